@@ -1,0 +1,6 @@
+using Android.Runtime;
+
+namespace Com.Teldazo.Smrv {
+	public partial class SwipeMenuLayout {
+	}
+}

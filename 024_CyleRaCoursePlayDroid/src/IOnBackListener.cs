@@ -1,0 +1,9 @@
+namespace CyleRa.CoursePlay.Droid {
+    /// <summary>
+    /// Back press hook. The bool result tells the caller whether the press was handled.
+    /// </summary>
+    public interface IOnBackListener
+    {
+        bool OnBack();
+    }
+}

@@ -1,0 +1,31 @@
+using Android.Content;
+using Android.Graphics;
+using CyleRa.CoursePlay.XForm.Utils;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace XFormsRenderer.Droid
+{
+    /// <summary>
+    /// Shows a VectorImage by setting its drawable straight from the resource id its enum maps to.
+    /// </summary>
+    public class VectorImageRenderer : ImageRenderer
+    {
+        public VectorImageRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Image> e)
+        {
+            base.OnElementChanged(e);
+
+            var vectorImage = e.NewElement as VectorImage;
+
+            // This assumes the new element is a VectorImage; any other Image leaves vectorImage
+            // null.
+            var resId = ImageResources.GetResource(vectorImage.Image);
+
+            Control.SetImageResource(resId);
+        }
+    }
+}

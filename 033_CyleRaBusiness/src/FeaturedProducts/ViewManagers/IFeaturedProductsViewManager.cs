@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using CyleRa.Business.Common;
+using CyleRa.Business.FeaturedProducts.ViewModels;
+using CyleRa.Checkout.Service.Model;
+
+namespace CyleRa.Business.FeaturedProducts.ViewManagers
+{
+    public interface IFeaturedProductsViewManager : IBaseViewManager
+    {
+        /// <summary>
+        /// Products arrive already as CartProduct values.
+        /// </summary>
+        void OnFeaturedProductsReceived(IEnumerable<CartProduct> featuredProducts);
+    }
+}

@@ -1,0 +1,18 @@
+using System.Threading.Tasks;
+using Cylera.Mobile.Services.AuthenticationService;
+
+namespace CyleRa.Business.Features
+{
+    public class GnFeatureItemAuthRequired : GnFeatureItemBase
+    {
+        protected IAuthenticationService AuthenticationService => Locator.Get<IAuthenticationService>();
+
+        /// <summary>
+        /// Active only while the authentication service reports a signed-in user.
+        /// </summary>
+        public override async Task<bool> IsActiveAsync()
+        {
+            return await AuthenticationService?.IsAuthenticated();
+        }
+    }
+}

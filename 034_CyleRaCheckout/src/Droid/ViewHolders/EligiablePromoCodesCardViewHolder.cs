@@ -1,0 +1,48 @@
+using System;
+using Android.Graphics;
+using Android.OS;
+using Android.Views;
+using Android.Views.Animations;
+using Android.Widget;
+using AndroidX.CardView.Widget;
+using AndroidX.RecyclerView.Widget;
+using CyleRa.Checkout.Model.RedeemPromoCodes;
+using Cylera.Mobile.Services.Common.Droid.Util;
+
+namespace CyleRa.Checkout.Droid.ViewHolders
+{
+    /// <summary>
+    /// Promo code card. The body is rendered as HTML.
+    /// </summary>
+    public class EligiablePromoCodesCardViewHolder: RecyclerView.ViewHolder
+    {
+        protected EventHandler cardViewClicked;
+
+        protected TextView Title => ItemView.FindViewById<TextView>(Resource.Id.promo_card_view_title_TextView);
+
+        protected TextView Body => ItemView.FindViewById<TextView>(Resource.Id.promo_card_view_body_TextView);
+
+        protected TextView Button => ItemView.FindViewById<TextView>(Resource.Id.promo_card_view_button_TextView);
+
+        protected CardView CardView => ItemView.FindViewById<CardView>(Resource.Id.promo_card_view);
+
+        public EligiablePromoCodesCardViewHolder(View view) : base(view)
+        {
+        }
+
+        public virtual void SetUi(CheckoutEligiblePromoCodesCardView checkoutEligiablePromoCodesCardView)
+        {
+            Title.Text = checkoutEligiablePromoCodesCardView.Title;
+            Body.TextFormatted = HtmlUtil.MakeHtmlSpan(checkoutEligiablePromoCodesCardView.Body);
+            Button.Text = checkoutEligiablePromoCodesCardView.ButtonTitle;
+
+            // The click handler is attached only once and captures the first model it was given,
+            // so later binds keep calling that first model's ItemClick.
+            if (this.cardViewClicked == null)
+            {
+                this.cardViewClicked = new EventHandler((object s, EventArgs e) => checkoutEligiablePromoCodesCardView.ItemClick());
+                CardView.Click += cardViewClicked;
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Runtime.Serialization;
+
+namespace CyleRa.Checkout.Model.Invoice
+{
+    /// <summary>
+    /// Implicit values follow declaration order, with Day = 0, so inserting a member renumbers
+    /// later ones.
+    /// </summary>
+    [DataContract]
+    public enum Name
+    {
+        Day,
+        Month,
+        Range,
+        Week,
+        Year
+    }
+}

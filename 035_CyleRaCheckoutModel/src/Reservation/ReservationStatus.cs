@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+
+namespace CyleRa.Checkout.Model.Reservation
+{
+	/// <summary>
+	/// Byte-backed with Cancelled = 0, so an unset default status reads as Cancelled.
+	/// </summary>
+	public enum ReservationStatus : byte
+	{
+		[EnumMember]
+		Cancelled = 0,
+
+		[EnumMember]
+		Reserved = 1
+	}
+}

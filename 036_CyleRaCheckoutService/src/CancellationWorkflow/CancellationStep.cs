@@ -1,0 +1,14 @@
+namespace CyleRa.Checkout.Service.CancellationWorkflow
+{
+    /// <summary>
+    /// Step indicator positions; the review step shows StepThree.
+    /// </summary>
+    public enum CancellationStep
+    {
+        StepOne,
+        StepTwo,
+        StepThree,
+        StepThreeComplete
+    }
+
+}

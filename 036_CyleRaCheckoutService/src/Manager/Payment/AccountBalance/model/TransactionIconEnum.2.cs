@@ -1,0 +1,15 @@
+namespace CyleRa.Checkout.Service.Manager.Payment.AccountBalance.model
+{
+    /// <summary>
+    /// The numbers are set explicitly so stored or mapped values keep their meaning.
+    /// </summary>
+    public enum TransactionIconEnum
+    {
+        ReverseIcon = 0,
+        DualArrowsIcon = 1,
+        CalendarFilledXIcon = 2,
+        CalendarCheckIcon = 3,
+        PersonEditIcon = 4,
+        DisksIcon = 5,
+    }
+}

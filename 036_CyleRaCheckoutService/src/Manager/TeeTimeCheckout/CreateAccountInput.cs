@@ -1,0 +1,21 @@
+using CyleRa.Mobile.Models.DataContracts;
+
+namespace CyleRa.Checkout.Service.Manager.TeeTimeCheckout
+{
+	/// <summary>
+	/// Names the account form field that failed validation; None means no one field.
+	/// </summary>
+	public enum CreateAccountInput
+	{
+        None,
+        Name,
+        Email,
+        Password,
+        Phone,
+        StreetAddress,
+        PostalCode,
+        State,
+        Country,
+        Age
+	}
+}

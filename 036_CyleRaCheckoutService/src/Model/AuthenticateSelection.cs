@@ -1,0 +1,12 @@
+namespace CyleRa.Checkout.Service.Model
+{
+    /// <summary>
+    /// Which path the user chose before checkout; None means none chosen yet.
+    /// </summary>
+    public enum AuthenticateSelection
+    {
+        None,
+        Guest,
+        Authenticate,
+    }
+}

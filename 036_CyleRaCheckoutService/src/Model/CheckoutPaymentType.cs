@@ -1,0 +1,13 @@
+namespace CyleRa.Checkout.Service.Model
+{
+	/// <summary>
+	/// None means no payment type has been chosen.
+	/// </summary>
+	public enum CheckoutPaymentType
+	{
+		None,
+		CreditCard,
+		MasterPass,
+		ApplePay,
+	}
+}

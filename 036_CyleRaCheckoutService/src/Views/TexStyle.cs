@@ -1,0 +1,10 @@
+namespace CyleRa.Checkout.Service.Views
+{
+    /// <summary>
+    /// Text style flag used by the VIP purchased content view.
+    /// </summary>
+    public class TexStyle
+    {
+        public bool Bold { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace CyleRa.Compete.Alerts.Models
+{
+	public enum AlertActionStyle
+	{
+		/// <summary>
+		/// Default is the zero value, so an unset style behaves as Default.
+		/// </summary>
+		Default = default,
+		Cancel,
+		Destructive
+	}
+}

@@ -1,0 +1,13 @@
+using CyleRa.Compete.Util;
+
+namespace CyleRa.Compete.Base.ViewManagers
+{
+	public static class IProgressViewManagerExtensions
+	{
+		public static void InvokeIsBusy(this IProgressViewManager viewManager, bool isBusy)
+		{
+			// Lets callers on background threads report busy state safely.
+			viewManager.RunOnUiThread(() => viewManager.IsBusy(isBusy));
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace CyleRa.Compete.CoursePlay.Models
+{
+	public enum SideGameChallengeType
+	{
+		/// <summary>
+		/// Numbering starts at 1, so the zero default matches no member.
+		/// </summary>
+		Round = 1,
+		Custom = 2,
+	}
+}

@@ -1,0 +1,28 @@
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Util;
+
+namespace CyleRa.Compete.Services.Common
+{
+    public class NavigationService : INavigationService
+    {
+        protected INavigationListener navigationListener;
+
+        protected IPlatformService PlatformService => Locator.Get<IPlatformService>();
+
+        /// <summary>
+        /// Must be called before NavigateToHome, or the home request is silently dropped.
+        /// </summary>
+        public void Initialize(INavigationListener navigationListener)
+        {
+            this.navigationListener = navigationListener;
+        }
+
+        public virtual void NavigateToHome()
+        {
+            // Cleared on the calling thread before the UI dispatch, even when no listener is set.
+            PlatformService.IsLoginViewShowing = false;
+
+            ThreadingUtil.RunOnUiThread(() => navigationListener?.OnNavigateToHomeRequested());
+        }
+    }
+}

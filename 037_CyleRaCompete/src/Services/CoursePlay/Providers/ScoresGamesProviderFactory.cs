@@ -1,0 +1,28 @@
+using CyleRa.Compete.Services.CoursePlay.Interfaces;
+using CyleRa.Compete.Services.ScoringEngine.Interfaces;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
+
+namespace CyleRa.Compete.Services.CoursePlay.Providers
+{
+    public static class ScoresGamesProviderFactory
+    {
+        /// <summary>
+        /// One round scoring service serves both scores and games.
+        /// </summary>
+        public static IScoresGamesProvider Create(IRoundScoringService roundScoringService)
+        {
+            return new RoundScoringScoresGamesProvider(roundScoringService);
+        }
+
+        /// <summary>
+        /// Pairs a scorecard provider and a games provider for the same round. No competition is
+        /// passed, so scores use Stroke format.
+        /// </summary>
+        public static IScoresGamesProvider Create(PlayerRoundDetail playerRoundDetail)
+        {
+            var scoresProvider = RoundScorecardProviderFactory.Create(playerRoundDetail);
+            var gamesProvider = GamesChallengesProviderFactory.Create(playerRoundDetail);
+            return new CompositeScoresGamesProvider(scoresProvider, gamesProvider);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Linq;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
+
+namespace CyleRa.Compete.Services.CoursePlay.Util
+{
+    /// <summary>
+    /// Null-tolerant helpers that read tee marker names, yardage and ratings.
+    /// </summary>
+    public static class TeeMarkerExtensions
+    {
+        /// <summary>
+        /// Ordinal, case-insensitive name match. A null marker compares equal only to a null name.
+        /// </summary>
+        public static bool CompareTo(this TeeMarker teeMarker, string markerName)
+        {
+            return string.Equals(teeMarker?.Name, markerName, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public static int GetTotalDistanceYards(this TeeMarker teeMarker)
+        {
+            // A missing marker or distance counts as 0, so a marker with only a front-nine
+            // distance of 3200 totals 3200.
+            var frontDist = (short?) teeMarker?.FrontNineDistanceYards ?? 0;
+            var backDist = (short?) teeMarker?.BackNineDistanceYards ?? 0;
+
+            return frontDist + backDist;
+        }
+
+        public static TeeMarkerRating GetRatingMale(this TeeMarker teeMarker)
+        {
+            // Returns the first male rating, or null when there is no marker, no ratings or no
+            // male entry.
+            return teeMarker?.Ratings?.Where(x=> x.Gender == TeeMarkerGender.Male).FirstOrDefault();
+        }
+
+        public static TeeMarkerRating GetRatingFemale(this TeeMarker teeMarker)
+        {
+            return teeMarker?.Ratings?.Where(x => x.Gender == TeeMarkerGender.Female).FirstOrDefault();
+        }
+
+    }
+}

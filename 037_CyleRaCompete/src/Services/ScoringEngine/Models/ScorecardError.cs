@@ -1,0 +1,14 @@
+namespace CyleRa.Compete.Services.ScoringEngine.Models
+{
+    /// <summary>
+    /// Starts at 1. ScoringNotPermitted is 3 here and in CompetitionError, but the two are distinct
+    /// types.
+    /// </summary>
+    public enum ScorecardError : byte
+    {
+        ViewFailed = 1,
+        ScoreUpdateFailed = 2,
+        ScoringNotPermitted = 3,
+        FinalizeFailed = 4
+    }
+}

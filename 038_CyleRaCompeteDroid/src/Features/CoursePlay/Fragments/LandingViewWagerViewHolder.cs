@@ -1,0 +1,51 @@
+using System;
+using Android.Views;
+using Android.Widget;
+using AndroidX.Core.Content;
+using AndroidX.RecyclerView.Widget;
+using CyleRa.Compete.Base.Models;
+using CyleRa.Compete.Features.CoursePlay.Models;
+using CyleRa.Compete.Features.CoursePlay.Util;
+
+namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
+{
+	/// <summary>
+	/// Holder for wager cards; a tap anywhere on the card runs Action.
+	/// </summary>
+	public class LandingViewWagerViewHolder : RecyclerView.ViewHolder
+	{
+		public TextView DescriptionLabel => ItemView.FindViewById<TextView>(Resource.Id.labelDescription);
+		public TextView DetailLabel => ItemView.FindViewById<TextView>(Resource.Id.labelDetail);
+
+		public TextView SubdescriptionLabel => ItemView.FindViewById<TextView>(Resource.Id.labelPoweredBy);
+
+		public System.Action Action { get; set; }
+
+		public LandingViewWagerViewHolder(View itemView) : base(itemView)
+		{
+			ItemView.Click += ItemViewClick;
+		}
+
+		protected void ItemViewClick(object sender, EventArgs e)
+		{
+			Action?.Invoke();
+		}
+
+		public void SetUi(LandingRoundItem item)
+		{
+
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			try
+			{
+				ItemView.Click -= ItemViewClick;
+			}
+			catch
+			{ }
+
+			base.Dispose(disposing);
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using Android.App;
+using Android.Graphics;
+using Android.OS;
+using Android.Views;
+using AndroidX.Activity;
+
+namespace CyleRa.Compete.Droid.Util
+{
+    public static class ActivityUtil
+    {
+        /// <summary>
+        /// Sets the color of the status bar for a given activity.
+        /// </summary>
+        /// <param name="activity">Activity.</param>
+        /// <param name="color">Color.</param>
+        public static void SetStatusBarColor(this Activity activity, Color color)
+        {
+            // API level 21 is Lollipop, the first release with Window.SetStatusBarColor. On older
+            // devices the call does nothing.
+            if ((int)Build.VERSION.SdkInt >= 21)
+            {
+                // Translucent status must be cleared and system bar background drawing enabled,
+                // otherwise the window does not draw the status bar colour.
+                activity.Window.ClearFlags(WindowManagerFlags.TranslucentStatus);
+                activity.Window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
+                activity.Window.SetStatusBarColor(color);
+            }
+        }
+
+        /// <summary>
+        /// Same as the overload above, for AndroidX ComponentActivity callers.
+        /// </summary>
+        public static void SetStatusBarColor(this ComponentActivity activity, Color color)
+        {
+            if ((int)Build.VERSION.SdkInt >= 21)
+            {
+                activity.Window.ClearFlags(WindowManagerFlags.TranslucentStatus);
+                activity.Window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
+                activity.Window.SetStatusBarColor(color);
+            }
+        }
+    }
+}

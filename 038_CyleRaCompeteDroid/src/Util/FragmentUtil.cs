@@ -1,0 +1,36 @@
+using CyleRa.Compete.Droid.Base;
+using CyleRa.Compete.Util;
+
+namespace CyleRa.Compete.Droid.Util
+{
+    public static class FragmentUtil
+    {
+        /// <summary>
+        /// Turns off pull-to-refresh so the spinner only shows progress set from code. A null
+        /// container or a missing SwipeRefresh is ignored.
+        /// </summary>
+        public static void SetShowProgressOnly(this ISwipeRefreshContainer @object)
+        {
+            if (@object?.SwipeRefresh == null)
+            {
+                return;
+            }
+            @object.SwipeRefresh.Enabled = false;
+        }
+
+        public static void ShowOrHideProgress(this ISwipeRefreshContainer @object,
+            bool showProgress)
+        {
+            if (@object?.SwipeRefresh == null)
+            {
+                return;
+            }
+
+            // Posted to the UI thread so it can be called from background work.
+            ThreadingUtil.RunOnUiThread(() =>
+            {
+                @object.SwipeRefresh.Refreshing = showProgress;
+            });
+        }
+    }
+}

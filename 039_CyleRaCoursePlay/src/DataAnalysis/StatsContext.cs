@@ -1,0 +1,18 @@
+namespace CyleRa.CoursePlay.DataAnalysis
+{
+	/// <summary>
+	/// Represents the list of valid stats contexts.
+	/// </summary>
+	public enum StatsContext
+	{
+		/// <summary>
+		/// Implicit values in declaration order, so append new members instead of inserting them.
+		/// </summary>
+		AllHoles,
+		Front9,
+		Back9,
+		Par3,
+		Par4,
+		Par5
+	}
+}

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace CyleRa.CoursePlay.Scoring.Score
+{
+    public abstract class TeamGame : RoundGame
+    {
+        protected IDictionary<int, int> PlayerPerTeamDistribution { get; set; }
+
+        public virtual void Initialize(IList<IHoleInfo> holeList, IList<ITeam> teamList, ISlopeInfo slopeInfo,
+            StatTracking statTracking, bool useHandicapScoring, int? handicapPercentage)
+        {
+            // Flattens every team into (player, team) pairs; the query is deferred, so it is
+            // enumerated twice below.
+            var tmp = teamList.SelectMany(t => t.Players, (t, p) => new { Player = p, TeamId = t.Id });
+            // ToDictionary throws if one player id appears in two teams, so a player may belong to
+            // only one team.
+            PlayerPerTeamDistribution = tmp.ToDictionary(r => r.Player.Id, r => r.TeamId);
+            var playerList = tmp.Select(r => r.Player).ToList<IPlayer>();
+            base.Initialize(holeList, playerList, slopeInfo, statTracking, useHandicapScoring, handicapPercentage);
+        }
+
+        /// <summary>
+        /// Team ids come from the player map, so a team with no players never appears here.
+        /// </summary>
+        protected IEnumerable<int> TeamIds => PlayerPerTeamDistribution.Select(p => p.Value).Distinct();
+
+        public override bool IsTeamEvent => true;
+    }
+}

@@ -1,0 +1,11 @@
+namespace CyleRa.CoursePlay
+{
+	/// <summary>
+	/// The numeric values come from the order, so reordering changes stored values.
+	/// </summary>
+	public enum UnitMeasurement
+	{
+		Meters,
+		Yards
+	}
+}

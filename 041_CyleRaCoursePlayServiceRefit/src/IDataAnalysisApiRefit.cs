@@ -1,0 +1,72 @@
+namespace CyleRa.CoursePlay.Service.Refit
+{
+    using System.Collections.Generic;
+    using System.Threading.Tasks;
+    using CyleRa.CoursePlay.DataAnalysis;
+    using Refit;
+
+    /// <summary>
+    /// Every call asks for JSON and carries the scoring signature header declared once on the
+    /// interface.
+    /// </summary>
+    [Headers("Accept: application/json")]
+    [ScoringSignatureHeaderAttribute]
+    public interface IDataAnalysisApiRefit : IDataAnalysisApi
+    {
+        /// <summary>
+        /// Each method hides the IDataAnalysisApi member of the same name with "new" so Refit can
+        /// attach the route and query names; the signatures must stay matched for callers typed as
+        /// the base interface.
+        /// </summary>
+        [Get("/dataAnalysis/")]
+        new Task<StatsSummary> GetStatsSummaryAsync(
+            [AliasAs("filter")] string filter, 
+            [AliasAs("roundType")] string roundType);
+
+        /// <summary>
+        /// All four option strings become query parameters under the AliasAs names, so those names
+        /// must match what the server reads; the strings come from the option converters.
+        /// </summary>
+        [Get("/dataAnalysis/strokes")]
+        new Task<AdvancedStatsBase<IList<ChartOverviewDetail>>> GetStrokesAnalysisAsync(
+            [AliasAs("filter")] string filter, 
+            [AliasAs("scope")] string scope, 
+            [AliasAs("context")] string context, 
+            [AliasAs("roundType")] string roundType);
+
+        [Get("/dataAnalysis/scoring")]
+        new Task<AdvancedStatsBase<IList<ChartOverviewDetail>>> GetScoringAnalysisAsync(
+            [AliasAs("filter")] string filter, 
+            [AliasAs("scope")] string scope, 
+            [AliasAs("context")] string context, 
+            [AliasAs("roundType")] string roundType);
+
+        [Get("/dataAnalysis/green")]
+        new Task<AdvancedStatsBase<IList<GreenOverviewDetail>>> GetGreenAnalysisAsync(
+            [AliasAs("filter")] string filter, 
+            [AliasAs("scope")] string scope, 
+            [AliasAs("context")] string context, 
+            [AliasAs("roundType")] string roundType);
+
+        [Get("/dataAnalysis/greenaccuracy")]
+        new Task<AdvancedStatsBase<IList<AccuracyOverviewDetail>>> GetGreenAccuracyAnalysisAsync(
+            [AliasAs("filter")] string filter, 
+            [AliasAs("scope")] string scope, 
+            [AliasAs("context")] string context, 
+            [AliasAs("roundType")] string roundType);
+
+        [Get("/dataAnalysis/fairwayaccuracy")]
+        new Task<AdvancedStatsBase<IList<AccuracyOverviewDetail>>> GetFairwayAccuracyAnalysisAsync(
+            [AliasAs("filter")] string filter, 
+            [AliasAs("scope")] string scope, 
+            [AliasAs("context")] string context, 
+            [AliasAs("roundType")] string roundType);
+
+        [Get("/dataAnalysis/hazard")]
+        new Task<AdvancedStatsBase<IList<HazardOverviewDetail>>> GetHazardAnalysisAsync(
+            [AliasAs("filter")] string filter,
+            [AliasAs("scope")] string scope,
+            [AliasAs("context")] string context,
+            [AliasAs("roundType")] string roundType);
+    }
+}

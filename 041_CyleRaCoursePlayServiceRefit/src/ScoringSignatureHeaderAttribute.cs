@@ -1,0 +1,30 @@
+using Refit;
+using System;
+
+namespace CyleRa.CoursePlay.Service.Refit
+{
+	/// <summary>
+	/// The marker name has to match the one the handler checks for, or requests are never signed.
+	/// </summary>
+	public class ScoringSignatureHeaderConst
+	{
+		public const string ScoringSignature = "CyleRaScoringSignature";
+
+		public const string AppKey = "AppKey";
+		public const string Timestamp = "Timestamp";
+		public const string Signature = "Sig";
+	}
+
+	/// <summary>
+	/// Marks a Refit method or interface so that its requests carry the marker header the handler
+	/// looks for.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Method | AttributeTargets.Interface)]
+	public class ScoringSignatureHeaderAttribute: HeadersAttribute
+	{
+		public ScoringSignatureHeaderAttribute()
+			:base($"{ScoringSignatureHeaderConst.ScoringSignature}:add")
+		{
+		}
+	}
+}

@@ -1,0 +1,96 @@
+using Android.Views;
+using Android.Widget;
+using CyleRa.Droid.Views;
+using Cylera.Mobile.TeetimesResult.Models;
+using System.Collections.Generic;
+
+namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
+{
+    internal class SortFilterManager : BaseFilterManager
+    {
+        SegmentedGroup segmentedGroup;
+        TeetimeSortingType sorting;
+
+        /// <summary>
+        /// Distance and Location both map to sort_distance, so a Distance setting shows the
+        /// distance button checked but is read back as Location once the user picks it.
+        /// </summary>
+        readonly Dictionary<TeetimeSortingType, int> sortingIds = new Dictionary<TeetimeSortingType, int>
+        {
+            {TeetimeSortingType.Distance, Resource.Id.sort_distance },
+            {TeetimeSortingType.Facility, Resource.Id.sort_relevance },
+            {TeetimeSortingType.Facility_alphabetic, Resource.Id.sort_name },
+            {TeetimeSortingType.Teetime, Resource.Id.sort_time },
+            {TeetimeSortingType.Price, Resource.Id.sort_price },
+            {TeetimeSortingType.Location, Resource.Id.sort_distance },
+            {TeetimeSortingType.Rating, Resource.Id.sort_rating },
+        };
+
+        public SortFilterManager(View view) : base(view) { }
+
+        /// <summary>
+        /// Only copies the pending choice into the provider; nothing reaches FilterProvider until
+        /// this runs.
+        /// </summary>
+        public override void ApplyFilters()
+        {
+            FilterProvider.Sorting = sorting;
+        }
+
+        /// <summary>
+        /// Re-checks the button from the provider each call, so a Reset followed by
+        /// Initialize(false) shows the reset value.
+        /// </summary>
+        public override void Initialize(bool registerEvent = true)
+        {
+            segmentedGroup = view.FindViewById<SegmentedGroup>(Resource.Id.sort_by);
+            // Throws KeyNotFoundException if the provider holds a sorting value missing from
+            // sortingIds.
+            segmentedGroup.Check(sortingIds[FilterProvider.Sorting]);
+
+            if (registerEvent)
+            {
+                // The pending choice is seeded only when events are registered; a re-initialize
+                // without events leaves the earlier pending value in place.
+                sorting = FilterProvider.Sorting;
+
+                segmentedGroup.CheckedChange += (sender, e) =>
+                {
+                    int selectedId = e.CheckedId;
+                    // Standalone if, not part of the chain below; sort_relevance matches none of
+                    // the later branches, so Facility stands.
+                    if (selectedId == Resource.Id.sort_relevance)
+                    {
+                        sorting = TeetimeSortingType.Facility;
+                    }
+
+                    if (selectedId == Resource.Id.sort_name)
+                    {
+                        sorting = TeetimeSortingType.Facility_alphabetic;
+                    }
+                    else if (selectedId == Resource.Id.sort_time)
+                    {
+                        sorting = TeetimeSortingType.Teetime;
+                    }
+                    else if (selectedId == Resource.Id.sort_price)
+                    {
+                        sorting = TeetimeSortingType.Price;
+                    }
+                    else if (selectedId == Resource.Id.sort_distance)
+                    {
+                        sorting = TeetimeSortingType.Location;
+                    }
+                    else if (selectedId == Resource.Id.sort_rating)
+                    {
+                        sorting = TeetimeSortingType.Rating;
+                    }
+                };
+            }
+        }
+
+        public override void Reset()
+        {
+            FilterProvider.Reset(Providers.SettingsFilterType.Sorting);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Cylera.Mobile.TeetimesResult.Models
+{
+	/// <summary>
+	/// Holes.
+	/// </summary>
+	public enum Holes
+	{
+		/// <summary>
+		/// Any number of holes.
+		/// </summary>
+		Any,
+		/// <summary>
+		/// Filter by 9 holes.
+		/// </summary>
+		Nine,
+		/// <summary>
+		/// Filter by 18 holes.
+		/// </summary>
+		Eighteen
+	}
+}

@@ -1,0 +1,29 @@
+namespace Cylera.Mobile.TeetimesResult.Providers
+{
+    /// <summary>
+    /// There are no explicit values, so members are numbered from 0 in order. Inserting or
+    /// reordering members renumbers every later one.
+    /// </summary>
+    public enum SettingsFilterType
+    {
+        ResetAll,
+        ResetLocation,
+        ResetActiveSearch,
+        ResetFilters,
+        Location,
+        ActiveSearchDate,
+        Players,
+        CartIncluded,
+        HotDealsOnly,
+        PrivateCoursesOnly,
+        MinPrice,
+        MaxPrice,
+        MinHour,
+        MaxHour,
+        Sorting,
+        DistanceInMiles,
+        NumberOfHoles,
+        MediaOn,
+        PromotedCampaignsOnly
+    }
+}

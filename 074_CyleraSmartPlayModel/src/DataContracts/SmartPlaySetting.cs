@@ -1,0 +1,12 @@
+namespace Cylera.Smart.Play.Model.DataContracts
+{
+    /// <summary>
+    /// Keys for GetSettingEnabled; each is a boolean feature toggle.
+    /// </summary>
+    public enum SmartPlaySetting
+    {
+        AddOrderStatus,
+        DeliveryAvaliable,
+        UpdateDeliveryOptionsForOrder
+    }
+}

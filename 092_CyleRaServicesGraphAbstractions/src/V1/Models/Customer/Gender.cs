@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace CyleRa.Services.Graph.Abstractions.V1.Models.Customer
+{
+    /// <summary>
+    /// Undefined = 0 is what an unset field deserialises to.
+    /// </summary>
+    [DataContract]
+    public enum Gender
+    {
+        [DataMember]
+        Undefined = 0,
+
+        [DataMember]
+        Male = 1,
+
+        [DataMember]
+        Female = 2,
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+
+namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
+{
+    /// <summary>
+    /// Decides whether leaderboards are built per division or across the whole competition.
+    /// </summary>
+    [DataContract]
+    public enum CompetitionLeaderBoardType : byte
+    {
+        [DataMember]
+        DivisionalLeaderboards = 1,
+        [DataMember]
+        OverallCompetitionLeaderboards = 2,
+    }
+}

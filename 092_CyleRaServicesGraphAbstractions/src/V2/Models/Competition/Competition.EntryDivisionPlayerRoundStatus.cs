@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+
+namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
+{
+    /// <summary>
+    /// Round progress for one player in a competition division, running from no scorecard to
+    /// scoring complete.
+    /// </summary>
+    [DataContract]
+    public enum CompetitionDivisionEntryPlayerRoundStatus : byte
+    {
+        [EnumMember]
+        NoScorecard = 1,
+
+        [EnumMember]
+        ScoringInProgress = 2,
+
+        [EnumMember]
+        ScoringComplete = 3,
+    }
+}

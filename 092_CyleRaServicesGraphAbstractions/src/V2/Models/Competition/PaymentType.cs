@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
+{
+    /// <summary>
+    /// A flags enum, so combine members with |. None = 0 means no payment method.
+    /// </summary>
+    [Flags]
+    [DataContract]
+    public enum PaymentType : byte
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        Cash = 1,
+    }
+}

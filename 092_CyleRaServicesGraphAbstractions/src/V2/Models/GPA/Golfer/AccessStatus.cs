@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer
+{
+    /// <summary>
+    /// Access state with the provider, where 0 means unset.
+    /// </summary>
+    [DataContract]
+    public enum AccessStatus
+    {
+        [DataMember]
+        Undefined = 0,
+
+        [EnumMember]
+        Pending = 1,
+
+        [EnumMember]
+        Inactive = 2,
+
+        [DataMember]
+        Approved = 3,
+    }
+}
