@@ -182,11 +182,10 @@ namespace CyleRa.Mobile.Util.UriQuery.Model
 
 		private DateTime GetTimeCodeDate(int timeCode)
 		{
-			// Code 27 gives 13:30; code 48 gives hour 24, which DateTime rejects, so GetEndTime
-			// throws for an open-ended window.
+			// Code 27 gives 13:30; code 48 gives midnight at the end of the day.
 			int i = timeCode / 2;
 			int j = (timeCode % 2) == 1 ? 30 : 0;
-			return new DateTime(this.Date.Year, this.Date.Month, this.Date.Day, i, j, 0);
+			return this.Date.Date.AddHours(i).AddMinutes(j);
 		}
 
 		/// <summary>

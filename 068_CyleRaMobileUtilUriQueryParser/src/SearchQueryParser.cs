@@ -92,7 +92,7 @@ namespace CyleRa.Mobile.Util.UriQuery.Parser
                 // time range adjusted after it.
                 if (!allowPastDate)
                 {
-                    builder.ConstrainDate(DateTime.Now.Date);
+                    builder.ConstrainDate(DateTime.Now.Date, null);
                     builder.ConstrainTimeRange();
                 }
             }

@@ -1,0 +1,8 @@
+namespace Golf.Abstractions.Paging
+{
+    public enum SortDirection
+    {
+        Asc,
+        Desc
+    }
+}
