@@ -147,10 +147,10 @@ namespace CyleRa.Mobile.AppTheme.Themes
                     case Color.Brand:
                         ret = BrandColors[cv];
                         break;
-                    case Color.LabelDark:
+                    case Color.TextDark:
                         ret = LabelDarkColors[cv];
                         break;
-                    case Color.LabelLight:
+                    case Color.TextLight:
                         ret = LabelLightColors[cv];
                         break;
                     case Color.ControlNormal:

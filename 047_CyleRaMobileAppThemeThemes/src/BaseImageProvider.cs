@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using CyleRa.Mobile.AppTheme.Core;
-using CyleRa.Mobile.AppTheme.Core.Images;
 using Splat;
 
 namespace CyleRa.Mobile.AppTheme.Themes
