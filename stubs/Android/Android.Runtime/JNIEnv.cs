@@ -11,6 +11,7 @@ namespace Android.Runtime
     {
         public static IntPtr FindClass (string classname) { return IntPtr.Zero; }
         public static IntPtr FindClass (Type type) { return IntPtr.Zero; }
+        public static IntPtr FindClass (string className, ref IntPtr cachedJniClassHandle) { return cachedJniClassHandle; }
         public static IntPtr GetMethodID (IntPtr kls, string name, string signature) { return IntPtr.Zero; }
         public static IntPtr GetStaticMethodID (IntPtr kls, string name, string signature) { return IntPtr.Zero; }
         public static IntPtr GetFieldID (IntPtr kls, string name, string signature) { return IntPtr.Zero; }

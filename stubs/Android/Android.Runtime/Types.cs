@@ -62,7 +62,6 @@ namespace Android.Runtime
     public struct JValue
     {
         readonly long value;
-        readonly object peer;
 
         public static JValue Zero = new JValue (IntPtr.Zero);
 
@@ -95,6 +94,20 @@ namespace Android.Runtime
 
         public XAPeerMembers (string jniPeerTypeName, Type managedPeerType, bool isInterface)
             : base (jniPeerTypeName, managedPeerType, isInterface)
+        {
+        }
+    }
+}
+
+namespace Android.Runtime
+{
+    /// <summary>
+    /// Generated Resource classes call this to take the ids of their libraries; the ids here are
+    /// the ones the Resource classes hold, so there is nothing to update.
+    /// </summary>
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues ()
         {
         }
     }
