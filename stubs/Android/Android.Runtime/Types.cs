@@ -112,3 +112,16 @@ namespace Android.Runtime
         }
     }
 }
+
+namespace Android.Runtime
+{
+    /// <summary>
+    /// Turns C# text into a Java char sequence handle; no Java strings are made here, so the
+    /// handle is empty.
+    /// </summary>
+    public static class CharSequence
+    {
+        public static IntPtr ToLocalJniHandle (string value) { return IntPtr.Zero; }
+        public static IntPtr ToLocalJniHandle (Java.Lang.ICharSequence value) { return value == null ? IntPtr.Zero : value.Handle; }
+    }
+}

@@ -7,7 +7,7 @@ namespace Com.Pellavex.Library
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.pellavex.library']/class[@name='CardOperator']"
 	[global::Android.Runtime.Register ("com/pellavex/library/CardOperator", DoNotGenerateAcw=true)]
-	public sealed class CardOperator : global::Java.Lang.Object {
+	public sealed unsafe class CardOperator : global::Java.Lang.Object {
 		/// <summary>
 		/// Shared JNI member table for CardOperator; every constructor and method call below
 		/// resolves through it.
