@@ -5,7 +5,7 @@ using Java.Interop;
 namespace Com.Salesforce.Marketingcloud.Sfmcsdk {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.salesforce.marketingcloud.sfmcsdk']/class[@name='SFMCSdkComponents']"
 	[global::Android.Runtime.Register ("com/salesforce/marketingcloud/sfmcsdk/SFMCSdkComponents", DoNotGenerateAcw=true)]
-	public sealed class SFMCSdkComponents : global::Java.Lang.Object {
+	public sealed unsafe class SFMCSdkComponents : global::Java.Lang.Object {
 
 		/// <summary>
 		/// Handle of the Java class, resolved through _members.
@@ -271,7 +271,7 @@ namespace Com.Salesforce.Marketingcloud.Sfmcsdk {
 namespace Com.Salesforce.Marketingcloud.Sfmcsdk {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.salesforce.marketingcloud.sfmcsdk']/class[@name='SFMCSdkInitializationStatus']"
 	[global::Android.Runtime.Register ("com/salesforce/marketingcloud/sfmcsdk/SFMCSdkInitializationStatus", DoNotGenerateAcw=true)]
-	public sealed class SFMCSdkInitializationStatus : global::Java.Lang.Object, global::Com.Salesforce.Marketingcloud.Sfmcsdk.IInitializationStatus {
+	public sealed unsafe class SFMCSdkInitializationStatus : global::Java.Lang.Object, global::Com.Salesforce.Marketingcloud.Sfmcsdk.IInitializationStatus {
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }

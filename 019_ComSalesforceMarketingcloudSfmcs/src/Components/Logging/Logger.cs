@@ -357,7 +357,7 @@ namespace Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Logging {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
 				__args [0] = new JniArgumentValue (native_tag);
 				// The throwable is optional, and a null one is sent as a zero handle.
-				__args [1] = new JniArgumentValue (throwable == null ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [1] = new JniArgumentValue (throwable == null ? IntPtr.Zero : ((global::Java.Lang.Throwable) throwable).Handle);
 				__args [2] = new JniArgumentValue (lazyMsg == null ? IntPtr.Zero : ((global::Java.Lang.Object) lazyMsg).Handle);
 				// Java.Interop dispatches on ThresholdType. For a plain Logger the Java method is
 				// called virtually. For a managed subclass it is called non-virtually on the Java
@@ -446,7 +446,7 @@ namespace Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Logging {
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
 				__args [0] = new JniArgumentValue (native_tag);
-				__args [1] = new JniArgumentValue (throwable == null ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [1] = new JniArgumentValue (throwable == null ? IntPtr.Zero : ((global::Java.Lang.Throwable) throwable).Handle);
 				__args [2] = new JniArgumentValue (lazyMsg == null ? IntPtr.Zero : ((global::Java.Lang.Object) lazyMsg).Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
@@ -523,7 +523,7 @@ namespace Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Logging {
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
 				__args [0] = new JniArgumentValue (native_tag);
-				__args [1] = new JniArgumentValue (throwable == null ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [1] = new JniArgumentValue (throwable == null ? IntPtr.Zero : ((global::Java.Lang.Throwable) throwable).Handle);
 				__args [2] = new JniArgumentValue (lazyMsg == null ? IntPtr.Zero : ((global::Java.Lang.Object) lazyMsg).Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
