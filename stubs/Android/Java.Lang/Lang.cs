@@ -88,6 +88,7 @@ namespace Java.Lang
         public Long (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
         public override double DoubleValue () { return value; }
         public override long LongValue () { return value; }
+        public static Long ValueOf (long l) { return new Long (l); }
         public override string ToString () { return value.ToString (System.Globalization.CultureInfo.InvariantCulture); }
         public override bool Equals (object obj) { return obj is Long l && l.value == value; }
         public override int GetHashCode () { return value.GetHashCode (); }
