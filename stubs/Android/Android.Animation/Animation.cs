@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Animation types. Nothing is animated here: Start runs the
-// animation to its end at once, so its listeners see the final value.
+// animation to its end at once, so its listeners and its target see the final value.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
@@ -26,7 +26,16 @@ namespace Android.Animation
         public event EventHandler AnimationStart;
         public event EventHandler AnimationEnd;
 
-        public virtual bool IsRunning { get; protected set; }
+        /// <summary>Always false: an animation ends within Start.</summary>
+        public virtual bool IsRunning { get { return false; } }
+
+        public virtual long Duration { get; set; } = 300;
+
+        public abstract Animator SetDuration (long duration);
+
+        public virtual void SetInterpolator (ITimeInterpolator value)
+        {
+        }
 
         public virtual void Start ()
         {
@@ -81,9 +90,7 @@ namespace Android.Animation
             this.values = Array.ConvertAll (values, v => (object) v);
         }
 
-        public virtual long Duration { get; set; } = 300;
-
-        public virtual ValueAnimator SetDuration (long duration)
+        public override ValueAnimator SetDuration (long duration)
         {
             Duration = duration;
             return this;
@@ -99,7 +106,75 @@ namespace Android.Animation
                 return;
             var last = values [values.Length - 1];
             AnimatedValue = last is int i ? (Java.Lang.Object) i : (Java.Lang.Object) (float) last;
+            OnAnimated ();
             Update?.Invoke (this, new AnimatorUpdateEventArgs (this));
+        }
+
+        protected virtual void OnAnimated ()
+        {
+        }
+    }
+
+    /// <summary>Animates a property of a target; at the end the property holds the last value.</summary>
+    [Register ("android/animation/ObjectAnimator", DoNotGenerateAcw = true)]
+    public sealed partial class ObjectAnimator : ValueAnimator
+    {
+        Java.Lang.Object target;
+        string propertyName;
+
+        public static ObjectAnimator OfFloat (Java.Lang.Object target, string propertyName, params float[] values)
+        {
+            var animator = new ObjectAnimator { target = target, propertyName = propertyName };
+            animator.SetFloatValues (values);
+            return animator;
+        }
+
+        public static ObjectAnimator OfInt (Java.Lang.Object target, string propertyName, params int[] values)
+        {
+            var animator = new ObjectAnimator { target = target, propertyName = propertyName };
+            animator.SetIntValues (values);
+            return animator;
+        }
+
+        public override ObjectAnimator SetDuration (long duration)
+        {
+            Duration = duration;
+            return this;
+        }
+
+        protected override void OnAnimated ()
+        {
+            if (target == null || string.IsNullOrEmpty (propertyName))
+                return;
+            var name = char.ToUpperInvariant (propertyName [0]) + propertyName.Substring (1);
+            var property = target.GetType ().GetProperty (name);
+            if (property != null && property.CanWrite)
+                property.SetValue (target, Convert.ChangeType (AnimatedValue is Java.Lang.Integer ? (object) (int) AnimatedValue : (float) AnimatedValue, property.PropertyType));
+        }
+    }
+
+    [Register ("android/animation/AnimatorSet", DoNotGenerateAcw = true)]
+    public sealed partial class AnimatorSet : Animator
+    {
+        readonly List<Animator> animators = new List<Animator> ();
+
+        public void PlayTogether (params Animator[] items)
+        {
+            animators.AddRange (items);
+        }
+
+        public override AnimatorSet SetDuration (long duration)
+        {
+            Duration = duration;
+            foreach (var animator in animators)
+                animator.SetDuration (duration);
+            return this;
+        }
+
+        protected override void Run ()
+        {
+            foreach (var animator in animators)
+                animator.Start ();
         }
     }
 

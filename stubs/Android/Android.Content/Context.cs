@@ -22,6 +22,39 @@ namespace Android.Content
         public virtual Context ApplicationContext { get { return this; } }
 
         public virtual string PackageName { get { return GetType ().Namespace; } }
+
+        public virtual Android.Content.Res.Resources Resources { get { return Android.Content.Res.Resources.System; } }
+    }
+
+    /// <summary>The buttons of a dialog, as DialogInterface numbers them.</summary>
+    public enum DialogButtonType
+    {
+        Positive = -1,
+        Negative = -2,
+        Neutral = -3,
+    }
+
+    [Register ("android/content/DialogInterface", "", "Android.Content.IDialogInterfaceInvoker")]
+    public partial interface IDialogInterface : IJavaObject, Java.Interop.IJavaPeerable
+    {
+        void Cancel ();
+        void Dismiss ();
+    }
+
+    [Register ("android/content/DialogInterface$OnClickListener", "", "Android.Content.IDialogInterfaceOnClickListenerInvoker")]
+    public partial interface IDialogInterfaceOnClickListener : IJavaObject, Java.Interop.IJavaPeerable
+    {
+        void OnClick (IDialogInterface dialog, int which);
+    }
+
+    public partial class DialogClickEventArgs : EventArgs
+    {
+        public DialogClickEventArgs (int which)
+        {
+            Which = which;
+        }
+
+        public int Which { get; private set; }
     }
 
     [Register ("android/content/ContextWrapper", DoNotGenerateAcw = true)]
@@ -39,6 +72,8 @@ namespace Android.Content
         public virtual Context BaseContext { get; private set; }
 
         public override Context ApplicationContext { get { return BaseContext != null ? BaseContext.ApplicationContext : this; } }
+
+        public override Android.Content.Res.Resources Resources { get { return BaseContext != null ? BaseContext.Resources : base.Resources; } }
 
         protected virtual void AttachBaseContext (Context @base)
         {

@@ -253,14 +253,3 @@ namespace Android.Graphics.Drawables
         public Bitmap Bitmap { get; private set; }
     }
 }
-
-namespace Android.Content.Res
-{
-    [Register ("android/content/res/Resources", DoNotGenerateAcw = true)]
-    public partial class Resources : Java.Lang.Object
-    {
-        protected Resources (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-        {
-        }
-    }
-}

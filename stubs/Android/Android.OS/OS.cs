@@ -26,6 +26,12 @@ namespace Android.OS
         public int Size () { return values.Count; }
 
         public void PutString (string key, string value) { values [key] = value; }
+        public void PutInt (string key, int value) { values [key] = value; }
+        public int GetInt (string key) { return Get (key, 0); }
+        public int GetInt (string key, int defaultValue) { return Get (key, defaultValue); }
+        public void PutBoolean (string key, bool value) { values [key] = value; }
+        public bool GetBoolean (string key) { return Get (key, false); }
+        public bool GetBoolean (string key, bool defaultValue) { return Get (key, defaultValue); }
         public string GetString (string key) { return Get<string> (key, null); }
         public string GetString (string key, string defaultValue) { return Get (key, defaultValue); }
 
@@ -66,5 +72,29 @@ namespace Android.OS
     {
         Java.Lang.Object CreateFromParcel (Parcel source);
         Java.Lang.Object[] NewArray (int size);
+    }
+}
+
+namespace Android.OS
+{
+    public enum BuildVersionCodes
+    {
+        M = 23,
+        N = 24,
+        O = 26,
+        P = 28,
+        Q = 29,
+        R = 30,
+        S = 31,
+        Tiramisu = 33,
+    }
+
+    /// <summary>The device the host stands in for: a current Android version.</summary>
+    public static partial class Build
+    {
+        public static partial class VERSION
+        {
+            public static BuildVersionCodes SdkInt { get { return BuildVersionCodes.Tiramisu; } }
+        }
     }
 }

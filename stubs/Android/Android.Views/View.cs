@@ -20,6 +20,8 @@ namespace Android.Views
     [Register ("android/view/ViewParent", "", "Android.Views.IViewParentInvoker")]
     public partial interface IViewParent : IJavaObject, Java.Interop.IJavaPeerable
     {
+        IViewParent Parent { get; }
+        void RequestLayout ();
     }
 
     [Register ("android/view/View", DoNotGenerateAcw = true)]
@@ -71,6 +73,30 @@ namespace Android.Views
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
 
         public IViewParent Parent { get; internal set; }
+
+        public Android.Content.Res.Resources Resources { get { return Context != null ? Context.Resources : Android.Content.Res.Resources.System; } }
+
+        public virtual float TranslationX { get; set; }
+
+        public virtual float TranslationY { get; set; }
+
+        public virtual float Alpha { get; set; } = 1f;
+
+        /// <summary>How many times the view has asked to be laid out again.</summary>
+        public int RequestLayoutCount { get; private set; }
+
+        public virtual void RequestLayout ()
+        {
+            RequestLayoutCount++;
+        }
+
+        public virtual void ClearAnimation ()
+        {
+        }
+
+        public virtual void DestroyDrawingCache ()
+        {
+        }
 
         public int Width { get; protected set; }
 
@@ -261,6 +287,53 @@ namespace Android.Views
                 RightMargin = right;
                 BottomMargin = bottom;
             }
+        }
+    }
+
+    /// <summary>
+    /// Builds views from layout resources. The layouts are read by the app's resource loader,
+    /// which sets Build; a layout that no loader knows does not inflate, as on a device.
+    /// </summary>
+    [Register ("android/view/LayoutInflater", DoNotGenerateAcw = true)]
+    public partial class LayoutInflater : Java.Lang.Object
+    {
+        public static Func<Context, int, ViewGroup, View> Build { get; set; }
+
+        protected LayoutInflater (Context context)
+        {
+            Context = context;
+        }
+
+        public virtual Context Context { get; private set; }
+
+        public static LayoutInflater From (Context context)
+        {
+            return new LayoutInflater (context);
+        }
+
+        public virtual View Inflate (int resource, ViewGroup root)
+        {
+            return Inflate (resource, root, root != null);
+        }
+
+        public virtual View Inflate (int resource, ViewGroup root, bool attachToRoot)
+        {
+            var view = Build == null ? null : Build (Context, resource, root);
+            if (view == null)
+                throw new InflateException ("Binary XML file: no layout resource #0x" + resource.ToString ("x"));
+            if (root != null && attachToRoot) {
+                root.AddView (view);
+                return root;
+            }
+            return view;
+        }
+    }
+
+    [Register ("android/view/InflateException", DoNotGenerateAcw = true)]
+    public partial class InflateException : Java.Lang.RuntimeException
+    {
+        public InflateException (string message) : base (message)
+        {
         }
     }
 

@@ -85,6 +85,40 @@ namespace Android.Widget
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 
         public virtual string Hint { get; set; }
+
+        public virtual string Error { get; set; }
+
+        public virtual Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+
+        public Android.Graphics.Color CurrentTextColor { get; private set; } = Android.Graphics.Color.Black;
+
+        public virtual void SetTextColor (Android.Graphics.Color color)
+        {
+            CurrentTextColor = color;
+        }
+
+        /// <summary>The text size in pixels.</summary>
+        public virtual float TextSize { get; set; } = 14f;
+
+        public virtual void SetTextSize (ComplexUnitType unit, float size)
+        {
+            TextSize = TypedValue.ApplyDimension (unit, size, Resources.DisplayMetrics);
+        }
+
+        readonly Android.Graphics.Drawables.Drawable[] compoundDrawables = new Android.Graphics.Drawables.Drawable [4];
+
+        public virtual void SetCompoundDrawablesRelative (Android.Graphics.Drawables.Drawable start, Android.Graphics.Drawables.Drawable top, Android.Graphics.Drawables.Drawable end, Android.Graphics.Drawables.Drawable bottom)
+        {
+            compoundDrawables [0] = start;
+            compoundDrawables [1] = top;
+            compoundDrawables [2] = end;
+            compoundDrawables [3] = bottom;
+        }
+
+        public virtual Android.Graphics.Drawables.Drawable[] GetCompoundDrawablesRelative ()
+        {
+            return (Android.Graphics.Drawables.Drawable[]) compoundDrawables.Clone ();
+        }
     }
 
     [Register ("android/widget/EditText", DoNotGenerateAcw = true)]
