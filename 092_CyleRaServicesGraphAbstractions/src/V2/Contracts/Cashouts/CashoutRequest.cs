@@ -1,6 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Wallet;
+using Golf.Abstractions.Models.Money;
 
 namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Cashouts
 {

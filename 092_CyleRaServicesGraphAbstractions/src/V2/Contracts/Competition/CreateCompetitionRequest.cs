@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
-using CyleRa.Services.Graph.Abstractions.V2.Models.Sponsorship;
 
 namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Competition
 {

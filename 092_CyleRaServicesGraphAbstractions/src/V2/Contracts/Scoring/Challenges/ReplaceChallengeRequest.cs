@@ -28,7 +28,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring.Challenges
         /// The identifier for currency used by this challenge.
         /// </summary>
         [DataMember]
-        public Currency CurrencyCode { get; set; }
+        public CurrencyCode CurrencyCode { get; set; }
 
         /// <summary>
         /// These stakes take the place of the challenge's current ones as a whole.

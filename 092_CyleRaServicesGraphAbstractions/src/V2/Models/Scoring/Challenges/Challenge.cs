@@ -48,7 +48,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges
         /// this currency.
         /// </summary>
         [DataMember] 
-        public Currency Currency { get; set; } 
+        public CurrencyCode Currency { get; set; } 
 
         [DataMember]
         public Money TotalBuyInAmount { get; set; }

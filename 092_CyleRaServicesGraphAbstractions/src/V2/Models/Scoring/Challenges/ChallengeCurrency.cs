@@ -10,7 +10,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges
     public class ChallengeCurrency
     {
         [DataMember]
-        public Currency CurrencyId { get; set; }
+        public CurrencyCode CurrencyId { get; set; }
 
         [DataMember]
         public string CurrencyIsoCode { get; set; }

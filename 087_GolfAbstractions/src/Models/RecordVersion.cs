@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Golf.Abstractions.Models
+{
+    /// <summary>
+    /// The version stamp a record carries.
+    /// </summary>
+    [DataContract]
+    public class RecordVersion
+    {
+    }
+}
