@@ -11,6 +11,10 @@ namespace CyleRa.Services.Graph.Abstractions.V1.Models.Customer
         [EnumMember]
         Customer = 1,
         [EnumMember]
-        Guest = 2
+        Guest = 2,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        Member = Customer
     }
 }

@@ -16,5 +16,9 @@ namespace CyleRa.Services.Graph.Abstractions.V1.Models.Customer
 
         [DataMember]
         Female = 2,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        NotSpecified = Undefined
     }
 }

@@ -17,5 +17,17 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
 
         [EnumMember]
         ScoringComplete = 3,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        Ready = NoScorecard,
+        [EnumMember]
+        InProgress = ScoringInProgress,
+        [EnumMember]
+        Finalized = ScoringComplete,
+        [EnumMember]
+        Completed = ScoringComplete,
+        [EnumMember]
+        Submitted = ScoringComplete
     }
 }

@@ -16,5 +16,9 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
 
         [EnumMember]
         Notes = 3,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        Competition = Notes
     }
 }

@@ -11,6 +11,12 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
         [DataMember]
         SearchEnabled = 1,
         [DataMember]
-        SearchDisabled = 2
+        SearchDisabled = 2,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        Searchable = SearchEnabled,
+        [EnumMember]
+        Unsearchable = SearchDisabled
     }
 }

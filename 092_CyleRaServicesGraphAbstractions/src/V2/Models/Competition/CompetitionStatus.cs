@@ -15,6 +15,12 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
         Cancelled = 1,
 
         [EnumMember]
-        Completed = 2
+        Completed = 2,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        FutureDated = Open,
+        [EnumMember]
+        Upcoming = Open
     }
 }

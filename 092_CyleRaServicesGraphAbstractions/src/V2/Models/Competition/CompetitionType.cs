@@ -11,6 +11,12 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
         [EnumMember]
         Virtual = 1,
         [EnumMember]
-        Standard = 2
+        Standard = 2,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        MultiDay = Virtual,
+        [EnumMember]
+        OneDay = Standard
     }
 }

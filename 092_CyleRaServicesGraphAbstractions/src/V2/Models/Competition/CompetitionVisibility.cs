@@ -13,6 +13,24 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
         [EnumMember]
         InviteOnly = 2,
         [EnumMember]
-        Private = 3
+        Private = 3,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        Open = Public,
+        [EnumMember]
+        Inviteonly = InviteOnly,
+
+        [EnumMember]
+        Unlisted = 4,
+
+        [EnumMember]
+        UnlistedPrivate = 5,
+
+        [EnumMember]
+        Facebook = 6,
+
+        [EnumMember]
+        Virtual = 7
     }
 }

@@ -16,5 +16,21 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
 
         [EnumMember]
         Points = 3,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        Stroke = StrokePlay,
+        [EnumMember]
+        Individual = StrokePlay,
+        [EnumMember]
+        Match = MatchPlay,
+        [EnumMember]
+        Stableford = Points,
+        [EnumMember]
+        StableFord = Points,
+        [EnumMember]
+        StablefordPoints = Points,
+        [EnumMember]
+        ModifiedStableford = Points
     }
 }

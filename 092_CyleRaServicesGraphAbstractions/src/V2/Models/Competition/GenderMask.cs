@@ -13,6 +13,10 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
         [EnumMember]
         Female = 2,
         [EnumMember]
-        All = 3
+        All = 3,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        Unisex = All
     }
 }

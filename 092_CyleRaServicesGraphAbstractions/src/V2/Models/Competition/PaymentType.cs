@@ -14,5 +14,15 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
         None = 0,
         [EnumMember]
         Cash = 1,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        NoPayment = None,
+        [EnumMember]
+        PaymentNone = None,
+        [EnumMember]
+        Individual = Cash,
+        [EnumMember]
+        Standard = Cash
     }
 }

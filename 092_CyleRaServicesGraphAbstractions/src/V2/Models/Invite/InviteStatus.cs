@@ -15,6 +15,16 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Invite
         Accepted = 1,
 
         [EnumMember]
-        Declined = 2
+        Declined = 2,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        Created = Pending,
+        [EnumMember]
+        Invited = Pending,
+        [EnumMember]
+        Confirmed = Accepted,
+        [EnumMember]
+        Removed = Declined
     }
 }

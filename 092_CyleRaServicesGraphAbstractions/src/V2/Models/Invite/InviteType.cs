@@ -37,6 +37,12 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Invite
         /// Value 3 is used only by this member.
         /// </summary>
         [DataMember]
-        CompeteGolfOuting = 3
+        CompeteGolfOuting = 3,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        CompetitionInvite = CompeteCompetition,
+        [EnumMember]
+        SharedScorecardInvite = CompeteGroupScoring
     }
 }

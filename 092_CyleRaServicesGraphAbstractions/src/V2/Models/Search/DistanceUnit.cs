@@ -19,5 +19,9 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Search
         /// </summary>
         [EnumMember]
         Kilometers = 2,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        Mi = Miles
     }
 }

@@ -40,6 +40,13 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges
         /// for side game challenges.
         /// </summary>
         [EnumMember]
-        SideGameCancelled = 5
+        SideGameCancelled = 5,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        InProgress = Pending,
+
+        [EnumMember]
+        BankRollReturned = 6
     }
 }

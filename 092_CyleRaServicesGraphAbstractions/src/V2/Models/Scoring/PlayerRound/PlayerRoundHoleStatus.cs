@@ -16,5 +16,9 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound
         Conceded = 3,
         [EnumMember]
         HoleNotPlayed = 4,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        NotStarted = Unscored
     }
 }

@@ -10,6 +10,10 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SharedScorecard
     {
         NotStarted = 1,
         InProgress = 3,
-        ScoringCompleted = 5
+        ScoringCompleted = 5,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        ScoringComplete = ScoringCompleted
     }
 }

@@ -19,5 +19,8 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame
         /// </summary>
         [EnumMember]
         Compete = 2,
+
+        [EnumMember]
+        Core = 3
     }
 }
