@@ -19,6 +19,8 @@ namespace CyleRa.Services.Graph.Abstractions.V1.Models.Customer
 
         // Names the app uses for the members above.
         [EnumMember]
-        NotSpecified = Undefined
+        NotSpecified = Undefined,
+        [EnumMember]
+        Men = Male
     }
 }

@@ -31,6 +31,8 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
         [EnumMember]
         StablefordPoints = Points,
         [EnumMember]
-        ModifiedStableford = Points
+        ModifiedStableford = Points,
+        [EnumMember]
+        golf = StrokePlay
     }
 }

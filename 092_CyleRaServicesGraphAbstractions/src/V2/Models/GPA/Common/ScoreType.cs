@@ -16,5 +16,8 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Common
 
         [DataMember]
         Away = 3,
+
+        [EnumMember]
+        Unknown = 0
     }
 }

@@ -19,5 +19,11 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer
 
         [DataMember]
         Approved = 3,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        LinkingPending = Pending,
+        [EnumMember]
+        Active = Approved
     }
 }

@@ -45,8 +45,13 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges
         // Names the app uses for the members above.
         [EnumMember]
         InProgress = Pending,
+        [EnumMember]
+        Concluded = Completed,
 
         [EnumMember]
-        BankRollReturned = 6
+        BankRollReturned = 6,
+
+        [EnumMember]
+        Open = 7
     }
 }

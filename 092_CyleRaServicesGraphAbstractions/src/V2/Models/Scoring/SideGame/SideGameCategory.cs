@@ -21,6 +21,12 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame
         Compete = 2,
 
         [EnumMember]
-        Core = 3
+        Core = 3,
+
+        [EnumMember]
+        Challenge = 4,
+
+        [EnumMember]
+        Quick = 5
     }
 }

@@ -31,6 +31,10 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges.Notifi
         /// Indicates all stake holes have been completed and all players accepted.
         /// </summary>
         [EnumMember]
-        Completed = 4
+        Completed = 4,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        Invited = Sent
     }
 }
