@@ -1,0 +1,7 @@
+namespace Cylera.Mobile.Services.Common.Advertising
+{
+	public interface IAdManager
+	{
+		IAdManagerConfiguration Configuration { get; set; }
+	}
+}

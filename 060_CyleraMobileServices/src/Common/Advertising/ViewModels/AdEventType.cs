@@ -1,0 +1,8 @@
+namespace Cylera.Mobile.Services.Common.Advertising.ViewModels
+{
+	public enum AdEventType
+	{
+		Unknown,
+		AdEvent
+	}
+}
