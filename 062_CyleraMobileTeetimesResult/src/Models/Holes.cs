@@ -16,6 +16,16 @@ namespace Cylera.Mobile.TeetimesResult.Models
 		/// <summary>
 		/// Filter by 18 holes.
 		/// </summary>
-		Eighteen
+		Eighteen,
+		None = Any,
+		All = Any,
+		FacilityDefaultHoles = Any,
+		One = Nine,
+		H9 = Nine,
+		NineHoles = Nine,
+		Two = Eighteen,
+		H18 = Eighteen,
+		Holes18 = Eighteen,
+		EighteenHoles = Eighteen
 	}
 }

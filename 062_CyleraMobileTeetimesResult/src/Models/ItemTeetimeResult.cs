@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CyleRa.Mobile.Common.Location;
 using CyleRa.Mobile.Models.DataContracts;
 using CyleRa.Mobile.Models.Enumerations;
 

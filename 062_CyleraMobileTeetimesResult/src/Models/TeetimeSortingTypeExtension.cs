@@ -11,16 +11,41 @@ namespace Cylera.Mobile.TeetimesResult.Models
 		{
 			switch (criteria) {
 			case TeetimeSortingType.ByName:
+			case TeetimeSortingType.Name:
+			case TeetimeSortingType.TitleAscending:
+			case TeetimeSortingType.Alphabetical:
+			case TeetimeSortingType.Facility_alphabetic:
+			case TeetimeSortingType.FacilityName:
 				return "Facilities.Name";
 			case TeetimeSortingType.ByTime:
+			case TeetimeSortingType.Time:
+			case TeetimeSortingType.StartTime:
+			case TeetimeSortingType.Teetime:
+			case TeetimeSortingType.TeetimeDate:
+			case TeetimeSortingType.Date:
 				return "Date.MinDate";
 			case TeetimeSortingType.ByDistance:
+			case TeetimeSortingType.Distance:
+			case TeetimeSortingType.DistanceAsc:
+			case TeetimeSortingType.Nearest:
+			case TeetimeSortingType.Location:
+			case TeetimeSortingType.FacilityDistance:
 				return "Facilities.Distance";
 			case TeetimeSortingType.ByPrice:
+			case TeetimeSortingType.Price:
+			case TeetimeSortingType.Cost:
+			case TeetimeSortingType.MinPrice:
 				return "GreensFees.MinPrice";
 			case TeetimeSortingType.ByRating:
+			case TeetimeSortingType.Rating:
+			case TeetimeSortingType.FacilityRating:
 				return "Facilities.Rating";
 			case TeetimeSortingType.ByPopularity:
+			case TeetimeSortingType.Popularity:
+			case TeetimeSortingType.BestSellers:
+			case TeetimeSortingType.BestDeals:
+			case TeetimeSortingType.Relevance:
+			case TeetimeSortingType.Facility:
 				return "Facilities.Weight";
 				
 			default:
@@ -35,16 +60,41 @@ namespace Cylera.Mobile.TeetimesResult.Models
 		{
 			switch (criteria) {
 			case TeetimeSortingType.ByName:
+			case TeetimeSortingType.Name:
+			case TeetimeSortingType.TitleAscending:
+			case TeetimeSortingType.Alphabetical:
+			case TeetimeSortingType.Facility_alphabetic:
+			case TeetimeSortingType.FacilityName:
 				return "A-Z";
 			case TeetimeSortingType.ByTime:
+			case TeetimeSortingType.Time:
+			case TeetimeSortingType.StartTime:
+			case TeetimeSortingType.Teetime:
+			case TeetimeSortingType.TeetimeDate:
+			case TeetimeSortingType.Date:
 				return "Time";
 			case TeetimeSortingType.ByDistance:
+			case TeetimeSortingType.Distance:
+			case TeetimeSortingType.DistanceAsc:
+			case TeetimeSortingType.Nearest:
+			case TeetimeSortingType.Location:
+			case TeetimeSortingType.FacilityDistance:
 				return "Distance";
 			case TeetimeSortingType.ByPrice:
+			case TeetimeSortingType.Price:
+			case TeetimeSortingType.Cost:
+			case TeetimeSortingType.MinPrice:
 				return "Price";
 			case TeetimeSortingType.ByRating:
+			case TeetimeSortingType.Rating:
+			case TeetimeSortingType.FacilityRating:
 				return "Rating";
 			case TeetimeSortingType.ByPopularity:
+			case TeetimeSortingType.Popularity:
+			case TeetimeSortingType.BestSellers:
+			case TeetimeSortingType.BestDeals:
+			case TeetimeSortingType.Relevance:
+			case TeetimeSortingType.Facility:
 				return "Best";
 			default:
 				return "Distance";
@@ -77,7 +127,9 @@ namespace Cylera.Mobile.TeetimesResult.Models
 			SortDirection ascOrDesc;
 			switch (v)
 			{
-				case TeetimeSortingType.ByRating: 
+				case TeetimeSortingType.ByRating:
+				case TeetimeSortingType.Rating:
+				case TeetimeSortingType.FacilityRating: 
 				ascOrDesc = SortDirection.Desc;
 				break;
 

@@ -13,6 +13,6 @@ namespace Cylera.Mobile.TeetimesResult.Providers
         /// Retrieves the TeetTimeResultsApp announcement configuration
         /// </summary>
         /// <returns>A AnnouncementConfig object with the properties from the TeeTimeResultsApp</returns>
-        Task<AnnouncementConfig> GetAnnouncementConfig();
+        Task<AnnouncementConfig> GetAnnouncementConfigAsync();
     }
 }

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace CyleRa.Mobile.Models.DataContracts
+{
+    [DataContract]
+    public class ReservationGroup
+    {
+        [DataMember]
+        public int TotalPlayerCount { get; set; }
+    }
+}

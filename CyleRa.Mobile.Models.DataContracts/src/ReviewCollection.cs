@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace CyleRa.Mobile.Models.DataContracts
+{
+    [DataContract]
+    public class ReviewCollection
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CyleRa.Mobile.Models.DataContracts
+{
+    public enum TeeTimeRateTransportationType
+    {
+        None,
+        Cart,
+        CartOrWalking
+    }
+}

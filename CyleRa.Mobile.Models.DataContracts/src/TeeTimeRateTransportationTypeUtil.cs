@@ -1,0 +1,15 @@
+using System;
+
+namespace CyleRa.Mobile.Models.DataContracts
+{
+    public static class TeeTimeRateTransportationTypeUtil
+    {
+        /// <summary>
+        /// Reads the transportation a rate names ("Cart", "CartOrWalking"); anything else is None.
+        /// </summary>
+        public static TeeTimeRateTransportationType GetTransportationType(this string value)
+        {
+            return Enum.TryParse(value?.Trim(), true, out TeeTimeRateTransportationType type) ? type : TeeTimeRateTransportationType.None;
+        }
+    }
+}
