@@ -11,8 +11,8 @@ namespace CyleRa.CoursePlay.DataAnalysis
 		AllHoles,
 		Front9,
 		Back9,
-		Par3,
-		Par4,
-		Par5
+		Par3s,
+		Par4s,
+		Par5s
 	}
 }

@@ -32,6 +32,24 @@ namespace CyleRa.CoursePlay.DataAnalysis
     }
 
     [DataContract]
+    public class OverallSummary
+    {
+        [DataMember(Name = "scoringSummary")]
+        public ScoringSummary ScoringSummary { get; set; }
+        [DataMember(Name = "strokeSummary")]
+        public StrokeSummary StrokeSummary { get; set; }
+    }
+
+    [DataContract]
+    public class ScopeSummary
+    {
+        [DataMember(Name = "scoringSummary")]
+        public ScoringSummary ScoringSummary { get; set; }
+        [DataMember(Name = "strokeSummary")]
+        public StrokeSummary StrokeSummary { get; set; }
+    }
+
+    [DataContract]
     public class StatsSummary
     {
         [DataMember(Name = "overallSummary")]

@@ -21,6 +21,11 @@ namespace CyleRa.CoursePlay.Scoring.Score
             this.Key2 = key2;
         }
 
+        public override bool Equals(object obj)
+        {
+            return obj is KeyPair<TKey1, TKey2> other && Equals(Key1, other.Key1) && Equals(Key2, other.Key2);
+        }
+
         public override int GetHashCode()
         {
             // XOR makes the hash order-independent, so swapped parts collide; a null part throws

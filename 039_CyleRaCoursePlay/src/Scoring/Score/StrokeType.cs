@@ -16,6 +16,22 @@ namespace CyleRa.CoursePlay.Scoring.Score
 		Bogey,
 		DoubleBogey,
 		TripleBogey,
-		Other
+		Other,
+		// Names the screens use; GameUtil does not produce them.
+		Empty,
+		NoScore,
+		Unknown,
+		UnknownScore,
+		DoubleEagle,
+		TripleEagle,
+		TripleBogeyOrPlus,
+		Ozone,
+		ReverseBirdie,
+		MinusTwo,
+		MinusThree,
+		EvenPar,
+		ReverseBogey,
+		PlusTwo,
+		PlusThree
 	}
 }

@@ -26,5 +26,44 @@ namespace CyleRa.CoursePlay.Scoring.Score
         protected IEnumerable<int> TeamIds => PlayerPerTeamDistribution.Select(p => p.Value).Distinct();
 
         public override bool IsTeamEvent => true;
+
+        /// <summary>
+        /// One TeamScoring per team, holding each member's own holes; winners as in RoundGame.
+        /// </summary>
+        public override BaseScorecard GetScorecard()
+        {
+            var winners = GetWinners();
+
+            var holes = Holes.Select(h => h.Value).OrderBy(h => h.HoleNumber).ToList();
+            var teamsScoring = new List<TeamScoring>();
+            foreach (var teamId in TeamIds)
+            {
+                var playersScoring = new List<PlayerScoring>();
+                foreach (var playerId in PlayerPerTeamDistribution.Where(p => p.Value == teamId).Select(p => p.Key))
+                {
+                    var holesScorings = holes.Select(h => new HoleScoring
+                    {
+                        HoleNumber = h.HoleNumber,
+                        StrokeScore = GetStrokesPerHoleAndId(h.HoleNumber, playerId),
+                        GrossScore = GetGrossScoreByHoleNumberById(h.HoleNumber, playerId) ?? 0,
+                        NetScore = GetNetScoreByHoleNumberById(h.HoleNumber, playerId) ?? 0,
+                        StrokeType = GetStrokeTypePerHole(h.HoleNumber, playerId)
+                    }).ToList();
+
+                    playersScoring.Add(new PlayerScoring { Player = Players[playerId], HolesScoring = holesScorings });
+                }
+
+                teamsScoring.Add(new TeamScoring { TeamId = teamId, PlayersScoring = playersScoring });
+            }
+
+            return new TeamScorecard<TeamScoring>
+            {
+                SlopeInfo = SlopeInfo,
+                Holes = holes,
+                UseHandicapScoring = UseHandicapScoring,
+                Winners = winners,
+                GameScoring = teamsScoring
+            };
+        }
     }
 }
