@@ -21,6 +21,9 @@ namespace CyleRa.CoursePlay.Scoring
 
         StandardStableford = 7,
 
-        ModifiedStableford = 8
+        ModifiedStableford = 8,
+
+        // The name the round history uses for a stroke-play round's scorecard.
+        PlayerScorecard = StrokePlay
     }
 }

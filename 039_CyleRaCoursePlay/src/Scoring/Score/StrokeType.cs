@@ -17,21 +17,21 @@ namespace CyleRa.CoursePlay.Scoring.Score
 		DoubleBogey,
 		TripleBogey,
 		Other,
-		// Names the screens use; GameUtil does not produce them.
-		Empty,
-		NoScore,
-		Unknown,
-		UnknownScore,
-		DoubleEagle,
-		TripleEagle,
-		TripleBogeyOrPlus,
-		Ozone,
-		ReverseBirdie,
-		MinusTwo,
-		MinusThree,
-		EvenPar,
-		ReverseBogey,
-		PlusTwo,
-		PlusThree
+		// Other names the screens and scorecards use for the values above.
+		Empty = DidNotPlay,
+		NoScore = DidNotPlay,
+		UnknownScore = DidNotPlay,
+		Unknown = Pickup,
+		EvenPar = Pickup,
+		TripleEagle = HoleInOne,
+		MinusTwo = HoleInOne,
+		ReverseBirdie = Condor,
+		MinusThree = Albatross,
+		DoubleEagle = Eagle,
+		PlusTwo = DoubleBogey,
+		TripleBogeyOrPlus = TripleBogey,
+		PlusThree = TripleBogey,
+		Ozone = Other,
+		ReverseBogey = Other
 	}
 }
