@@ -1,3 +1,4 @@
+using CyleRa.CoursePlay.HoleGps.Model;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
 

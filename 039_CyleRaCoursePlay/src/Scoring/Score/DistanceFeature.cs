@@ -1,3 +1,4 @@
+using CyleRa.CoursePlay.HoleGps.Model;
 using CyleRa.CoursePlay.Scoring.Model;
 
 namespace CyleRa.CoursePlay.Scoring.Score

@@ -1,4 +1,3 @@
-using CyleRa.CoursePlay.Service.Authentication;
 using System.Threading.Tasks;
 
 namespace CyleRa.CoursePlay.Service.ScoringFriend {

@@ -1,4 +1,4 @@
-namespace CyleRa.CoursePlay
+namespace CyleRa.CoursePlay.HoleGps.Model
 {
     /// <summary>
     /// A latitude and longitude pair in degrees.
@@ -16,5 +16,7 @@ namespace CyleRa.CoursePlay
         public double Lat { get; set; }
 
         public double Lng { get; set; }
+
+        public GeoCoordinate GeoCoordinate => new GeoCoordinate(Lat, Lng);
     }
 }
