@@ -24,5 +24,7 @@ namespace CyleRa.SmartPlay.WebApi.Contracts
         public DateTime PlacedDateTime { get; set; }
 
         public List<Product> Products { get; set; }
+
+        public DeliveryOptions DeliveryOptions { get; set; }
     }
 }

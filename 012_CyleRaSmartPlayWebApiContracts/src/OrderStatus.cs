@@ -9,6 +9,10 @@ namespace CyleRa.SmartPlay.WebApi.Contracts
         Preparing,
         OutForDelivery,
         Delivered,
-        Closed
+        Closed,
+        Accepted,
+        Cancelled,
+        Prepairing = Preparing,
+        Completed = Delivered
     }
 }
