@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CyleRa.CoursePlay.Scoring.Score;
 using CyleRa.CoursePlay.Service.SponsorCofigs;
-using CyleRa.CoursePlay.Service.SponsorCofigs.Models;
 using CyleRa.CoursePlay.XForm.Utils;
 using CyleRa.Mobile.ImageService;
 using ImageCircle.Forms.Plugin.Abstractions;
