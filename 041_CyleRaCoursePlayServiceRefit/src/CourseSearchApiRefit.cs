@@ -5,7 +5,7 @@ namespace CyleRa.CoursePlay.Service.Refit
     using CourseSearch.Service;
     using HoleGps.Model;
     using HoleGps.Service;
-    using Refit;
+    using global::Refit;
     using Service.Model;
 
     /// <summary>

@@ -3,13 +3,13 @@ namespace CyleRa.CoursePlay.Service.Refit
     using System.Collections.Generic;
     using System.Threading.Tasks;
     using CyleRa.CoursePlay.DataAnalysis;
-    using Refit;
+    using global::Refit;
 
     /// <summary>
     /// Every call asks for JSON and carries the scoring signature header declared once on the
     /// interface.
     /// </summary>
-    [Headers("Accept: application/json")]
+    [Headers("Accept: application/json", ScoringSignatureHeaderConst.ScoringSignatureHeader)]
     [ScoringSignatureHeaderAttribute]
     public interface IDataAnalysisApiRefit : IDataAnalysisApi
     {

@@ -1,13 +1,13 @@
 namespace CyleRa.CoursePlay.Service.Refit
 {
     using System.Threading.Tasks;
-    using Refit;
+    using global::Refit;
     using ScoringFriend;
 
     /// <summary>
     /// Friends are read through a filter string and changed by numeric id.
     /// </summary>
-    [Headers("Accept: application/json")]
+    [Headers("Accept: application/json", ScoringSignatureHeaderConst.ScoringSignatureHeader)]
     [ScoringSignatureHeaderAttribute]
     public interface IScoringFriendApiRefit : IScoringFriendApi
     {

@@ -2,12 +2,12 @@ namespace CyleRa.CoursePlay.Service.Refit
 {
     using System.Threading.Tasks;
     using Newtonsoft.Json;
-    using Refit;
+    using global::Refit;
 
     /// <summary>
     /// Rounds share the JSON Accept header and scoring signature with the other scoring calls.
     /// </summary>
-    [Headers("Accept: application/json")]
+    [Headers("Accept: application/json", ScoringSignatureHeaderConst.ScoringSignatureHeader)]
     [ScoringSignatureHeaderAttribute]
     public interface IScoringRoundApiRefit : IScoringRoundApi
     {

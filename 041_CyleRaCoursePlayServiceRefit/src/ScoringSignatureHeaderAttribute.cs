@@ -10,6 +10,8 @@ namespace CyleRa.CoursePlay.Service.Refit
 	{
 		public const string ScoringSignature = "CyleRaScoringSignature";
 
+		public const string ScoringSignatureHeader = ScoringSignature + ":add";
+
 		public const string AppKey = "AppKey";
 		public const string Timestamp = "Timestamp";
 		public const string Signature = "Sig";
@@ -19,12 +21,12 @@ namespace CyleRa.CoursePlay.Service.Refit
 	/// Marks a Refit method or interface so that its requests carry the marker header the handler
 	/// looks for.
 	/// </summary>
+	/// <summary>
+	/// Marks an API whose requests the scoring handler signs. Refit's HeadersAttribute is sealed,
+	/// so the marker header itself goes in each API's Headers list (ScoringSignatureHeader).
+	/// </summary>
 	[AttributeUsage(AttributeTargets.Method | AttributeTargets.Interface)]
-	public class ScoringSignatureHeaderAttribute: HeadersAttribute
+	public class ScoringSignatureHeaderAttribute: Attribute
 	{
-		public ScoringSignatureHeaderAttribute()
-			:base($"{ScoringSignatureHeaderConst.ScoringSignature}:add")
-		{
-		}
 	}
 }

@@ -7,7 +7,7 @@ namespace CyleRa.CoursePlay.Service.Refit.Account
     /// <summary>
     /// Not based on a shared service interface, so it is used only through this Refit contract.
     /// </summary>
-    [Headers("Accept: application/json")]
+    [Headers("Accept: application/json", ScoringSignatureHeaderConst.ScoringSignatureHeader)]
     [ScoringSignatureHeaderAttribute]
     public interface IUserAccountGpsServiceRefit
     {
