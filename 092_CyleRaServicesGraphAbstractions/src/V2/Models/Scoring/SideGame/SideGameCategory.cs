@@ -19,5 +19,14 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame
         /// </summary>
         [EnumMember]
         Compete = 2,
+
+        [EnumMember]
+        Core = 3,
+
+        [EnumMember]
+        Challenge = 4,
+
+        [EnumMember]
+        Quick = 5
     }
 }
