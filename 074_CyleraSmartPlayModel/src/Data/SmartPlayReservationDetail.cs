@@ -76,7 +76,19 @@ namespace Cylera.Smart.Play.Model.Data
         public int ReservationPlayerCount { get; set; }
 
         [DataMember]
-        public OrderDetailsResponse OrderDetails { get; set; }
+        public OrderDetailsResponse PayAndCheckInOrderDetails { get; set; }
+
+        /// <summary>
+        /// The order of the extra products bought along with pay and check-in.
+        /// </summary>
+        [DataMember]
+        public OrderDetailsResponse ProductOrderDetails { get; set; }
+
+        /// <summary>
+        /// Set when buying the extra products failed.
+        /// </summary>
+        [IgnoreDataMember]
+        public bool ProductError { get; set; }
 
         [DataMember]
         public bool AllPlayersCheckedIn { get; set; }

@@ -7,6 +7,9 @@ namespace Cylera.Smart.Play.Model.DataContracts
     {
         AddOrderStatus,
         DeliveryAvaliable,
-        UpdateDeliveryOptionsForOrder
+        UpdateDeliveryOptionsForOrder,
+        PickupDefault,
+        StagedOrder,
+        IMPORTANT_ORDER_STATUSES_ONLY
     }
 }

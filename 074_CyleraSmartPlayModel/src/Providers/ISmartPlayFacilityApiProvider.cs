@@ -24,11 +24,16 @@ namespace Cylera.Smart.Play.Model.Providers
         /// </summary>
         Task<HttpQueryResponse<CourseSettings>> GetCourseSettingsAsync(string vendorId, long courseId);
 
-        Task<HttpQueryResponse<ExpandedCourseSettings>> GetCourseSettingsAsync(long courseId, string channel);
+        Task<HttpQueryResponse<ExpandedCourseSettings>> GetCourseSettingsAsync(long facilityId, string channelId);
 
         /// <summary>
         /// Returns the facility with vendors expanded, from which a vendor id is read.
         /// </summary>
         Task<HttpQueryResponse<FacilityVendorDetail>> GetVendorIdByFacilityId(long facilityId, int channelId);
+
+        /// <summary>
+        /// The facility's product lines in stock, of the given line ids.
+        /// </summary>
+        Task<HttpQueryResponse<ProductLinesResponse>> GetProductLines(long facilityId, string vendorId, List<int> productLineIds);
     }
 }

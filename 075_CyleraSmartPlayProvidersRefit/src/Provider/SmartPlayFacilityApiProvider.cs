@@ -134,13 +134,13 @@ namespace Cylera.Smart.Play.Providers.Refit.Provider
         /// <param name="courseId">The course</param>
         /// <param name="channel">The channel</param>
         /// <returns>Expandable course settings</returns>
-        public async Task<HttpQueryResponse<ExpandedCourseSettings>> GetCourseSettingsAsync(long courseId, string channel)
+        public async Task<HttpQueryResponse<ExpandedCourseSettings>> GetCourseSettingsAsync(long facilityId, string channelId)
         {
             // This overload differs from the other GetCourseSettingsAsync only in parameter order
             // and types: long then string here, string then long there.
             try
             {
-                var result = await api.GetCourseSettingsWithCourseAndChannelIdAsync(courseId, channel).ConfigureAwait(true);
+                var result = await api.GetCourseSettingsWithCourseAndChannelIdAsync(facilityId, channelId).ConfigureAwait(true);
 
                 return new HttpQueryResponse<ExpandedCourseSettings>(result);
             }

@@ -151,6 +151,8 @@ namespace Cylera.Smart.Play.Services.LandingPage
 
         public event EventHandler<Exception> Error;
 
+        public event EventHandler FacilityNotFoundError;
+
         #endregion Events
 
         #region Public Methods
@@ -239,9 +241,9 @@ namespace Cylera.Smart.Play.Services.LandingPage
         /// Gets the reservations async.
         /// </summary>
         /// <returns>Reservation response</returns>
-        public virtual async Task<List<SmartPlayReservationDetail>> GetReservationsAsync()
+        public virtual async Task<List<SmartPlayReservationDetail>> GetReservationsAsync(long facilityId)
         {
-            var reservations = await this.generalProvider.GetReservationsForCheckInAsync();
+            var reservations = await this.generalProvider.GetReservationsForCheckInAsync(facilityId);
             // A null from the provider becomes an empty list, so callers can always enumerate the
             // result.
             if (reservations == null) reservations = new List<SmartPlayReservationDetail>();
@@ -396,6 +398,10 @@ namespace Cylera.Smart.Play.Services.LandingPage
                         // ActivateFacility receives null, clearing the active facility.
                         this.facilityVendorDetail = this.vendorService.NearByFacilities?.FirstOrDefault(x => x.ID == this.FacilityId);
                         this.vendorService.ActivateFacility(this.facilityVendorDetail);
+                        if (this.facilityVendorDetail == null)
+                        {
+                            this.FacilityNotFoundError?.Invoke(this, EventArgs.Empty);
+                        }
                     }
                 }
                 else

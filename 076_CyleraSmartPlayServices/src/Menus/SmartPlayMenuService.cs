@@ -1,4 +1,3 @@
-using Cylera.Mobile.Services.Common.Extension;
 using Cylera.Smart.Play.Model;
 using Cylera.Smart.Play.Model.DataContracts;
 using Cylera.Smart.Play.Model.Services;

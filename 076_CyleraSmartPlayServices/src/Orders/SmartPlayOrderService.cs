@@ -21,6 +21,7 @@ using Cylera.Smart.Play.Model.Services.Orders;
 using Cylera.Smart.Play.Model.Services.Vendor;
 using Cylera.Smart.Play.Utils;
 using CyleRa.SmartPlay.WebApi.Contracts;
+using Location = CyleRa.Mobile.Models.Location;
 
 namespace Cylera.Smart.Play.Services.Orders
 {
@@ -791,7 +792,7 @@ namespace Cylera.Smart.Play.Services.Orders
                     // therefore see the order only after these awaits finish.
                     await this.UpdateDeviceWithOrderAsync(response.Result.OrderId);
 
-                    bool updateDeliveryOptionsForOrder = generalProvider.GetSettingEnabled(SmartPlaySetting.UpdateDeliveryOptionForOrder);
+                    bool updateDeliveryOptionsForOrder = generalProvider.GetSettingEnabled(SmartPlaySetting.UpdateDeliveryOptionsForOrder);
                     if (updateDeliveryOptionsForOrder)
                     {
                         await this.UpdateDeliveryOptionsForOrderAsync(response.Result.OrderId, deliveryOptions);

@@ -21,6 +21,7 @@ using Cylera.Smart.Play.Model.Utils;
 using Cylera.Smart.Play.Utils;
 using Cylera.Smart.Play.ViewModels.Utils;
 using System.Diagnostics;
+using Money = Cylera.Smart.Play.Model.DataContracts.Money;
 
 namespace Cylera.Smart.Play.ViewModels.PayAndCheckIn
 {

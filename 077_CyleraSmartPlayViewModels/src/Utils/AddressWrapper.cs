@@ -1,4 +1,4 @@
-using Cylera.Mobile.Models.DataContracts;
+using CyleRa.Mobile.Models.DataContracts;
 
 namespace Cylera.Smart.Play.ViewModels.Utils
 {

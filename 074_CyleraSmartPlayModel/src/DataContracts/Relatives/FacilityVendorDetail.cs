@@ -14,6 +14,13 @@ namespace Cylera.Smart.Play.Model.DataContracts.Relatives
         /// </summary>
         [DataMember(EmitDefaultValue = false)]
         public Expandable<FacilityVendorExpandValue> FacilityVendors { get; set; }
+
+        /// <summary>
+        /// Menus already held for this facility; when present they are used instead of asking the
+        /// menu API.
+        /// </summary>
+        [IgnoreDataMember]
+        public IList<Menu> CachedMenu { get; set; }
     }
 
     [DataContract]

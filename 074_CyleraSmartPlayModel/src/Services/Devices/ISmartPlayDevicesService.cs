@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Cylera.Mobile.Services.Common.ErrorHandling;
 using CyleRa.SmartPlay.WebApi.Contracts;
 
 namespace Cylera.Smart.Play.Model.Services.Devices

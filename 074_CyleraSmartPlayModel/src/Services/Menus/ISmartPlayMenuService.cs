@@ -35,7 +35,7 @@ namespace Cylera.Smart.Play.Model.Services.Menus
         /// <summary>
         /// Request to the API and return the list 
         /// </summary>
-        Task LoadMenuListAsync();
+        Task<IList<Menu>> LoadMenuListAsync();
 
         /// <summary>
         /// Return the Menus list

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace Cylera.Smart.Play.Model.DataContracts
+{
+    /// <summary>
+    /// One unit on an invoice or order: its own line id and the product variant it is.
+    /// </summary>
+    [DataContract]
+    public class InvoiceItem
+    {
+        [DataMember]
+        public string Id { get; set; }
+
+        [DataMember]
+        public string VariantId { get; set; }
+    }
+}
