@@ -45,6 +45,9 @@ namespace Cylera.Smart.Play.Model.DataContracts
         [DataMember]
         public OrderPayment Payment { get; set; }
 
+        [DataMember]
+        public LoyaltyPointsEarned LoyaltyPointsEarned { get; set; }
+
         [IgnoreDataMember]
         public OrderStatus OrderStatus { get; set; }
 

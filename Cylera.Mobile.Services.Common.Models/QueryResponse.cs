@@ -1,0 +1,50 @@
+using System;
+
+namespace Cylera.Mobile.Services.Common.Models
+{
+    /// <summary>
+    /// Either carries a Result or an Error; building from an error leaves Result at the default of T.
+    /// </summary>
+    public class QueryResponse<T> : QueryResponse
+    {
+        public T Result { get; private set; }
+
+        public QueryResponse(T result)
+        {
+            this.Result = result;
+        }
+
+        public QueryResponse(Exception error) : base(error)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Success is true exactly when Error is null.
+    /// </summary>
+    public class QueryResponse
+    {
+        public virtual Exception Error { get; private set; }
+
+        public bool Success { get => (this.Error == null); }
+
+        public QueryResponse()
+        {
+        }
+
+        public QueryResponse(Exception error)
+        {
+            this.Error = error;
+        }
+
+        public QueryResponse ThrowException()
+        {
+            if (this.Error != null)
+            {
+                throw this.Error;
+            }
+
+            return this;
+        }
+    }
+}
