@@ -64,7 +64,7 @@ namespace Cylera.Social.Media.AmazonS3
             }
         }
 
-        protected virtual string GetAmazonS3WebUrl(string photoFilename)
+        public virtual string GetAmazonS3WebUrl(string photoFilename)
         {
             if (string.IsNullOrEmpty(photoFilename))
             {
@@ -142,7 +142,7 @@ namespace Cylera.Social.Media.AmazonS3
         {
             // The stored name comes from the generator, not the caller, so the returned name must
             // be kept to find the photo again.
-            var photoFilename = filenameGenerator.GenerateFilename(extension: contentType.GetFileExtension());
+            var photoFilename = filenameGenerator.GenerateFilename(filenameExtension: ContentTypeUtil.GetFileExtension(contentType));
 
             var transferUtility = new TransferUtility(this.Client);
             var request = new TransferUtilityUploadRequest
@@ -150,7 +150,7 @@ namespace Cylera.Social.Media.AmazonS3
                 BucketName = config.BucketName,
                 Key = GetAmazonS3FilePath(photoFilename),
                 InputStream = photoInputStream,
-                ContentType = contentType.GetContentType()
+                ContentType = ContentTypeUtil.GetContentType(contentType)
             };
             // The progress callback gets the whole-number percent reported by the transfer.
             request.UploadProgressEvent += (object sender, UploadProgressArgs e) =>
@@ -167,7 +167,7 @@ namespace Cylera.Social.Media.AmazonS3
         public virtual async Task<string> UploadPhotoAsync(IFilenameGenerator filenameGenerator, string photoFilePath, Action<int> uploadProgress = null, CancellationToken cancellationToken = default)
         {
             // The extension is taken from the local path as it is, including its leading dot.
-            var photoFilename = filenameGenerator.GenerateFilename(extension: Path.GetExtension(photoFilePath));
+            var photoFilename = filenameGenerator.GenerateFilename(filenameExtension: Path.GetExtension(photoFilePath));
 
             var transferUtility = new TransferUtility(this.Client);
             var request = new TransferUtilityUploadRequest

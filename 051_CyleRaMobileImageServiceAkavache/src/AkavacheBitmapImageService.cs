@@ -17,16 +17,16 @@ namespace CyleRa.Mobile.ImageServiceAkavache
 		{
 			var result = Task.Factory.StartNew(async () =>
 			{
-				var bitmapCache = await Task.Run(() => BlobCache.LocalMachine.LoadImageFromUrl(url, width, height, false));
+				var bitmapCache = await Task.Run(() => BlobCache.LocalMachine.LoadImageFromUrl(url, false, width, height));
 
-				// Each bitmap the cache yields goes to Success after conversion; an error goes to
-				// Failure instead.
+				// Each bitmap the cache yields goes to OnImageAvailable after conversion; an error goes
+				// to OnImageUnavailable instead.
 				bitmapCache.Subscribe(bitmap =>
 				{
-					listener.Success(ToNative(bitmap));
+					listener.OnImageAvailable(url, ToNative(bitmap));
 				}, exception =>
 				{
-					listener.Failure(exception);
+					listener.OnImageUnavailable(url, exception);
 				});
 			}, cancellationToken ?? default(CancellationToken));
 		}

@@ -1,5 +1,4 @@
 using System;
-using Cylera.Mobile.Services.Common.Exceptions;
 
 namespace Cylera.Mobile.Services.Authentication.Exceptions
 {

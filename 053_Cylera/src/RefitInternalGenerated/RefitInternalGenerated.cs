@@ -50,7 +50,7 @@ namespace Cylera.Mobile.Notification.Service.Refit {
         {
             // All request functions are built once, here, so a malformed attribute on any
             // interface method fails the constructor rather than the first call.
-            methodImpls = requestBuilder.InterfaceHttpMethods.ToDictionary(k => k, v => requestBuilder.BuildRestResultFuncForMethod(v));
+            methodImpls = typeof(INotificationApiProviderRefit).GetMethods().Select(m => m.Name).ToDictionary(k => k, v => requestBuilder.BuildRestResultFuncForMethod(v));
             Client = client;
         }
 

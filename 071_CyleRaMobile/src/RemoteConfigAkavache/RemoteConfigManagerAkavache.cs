@@ -46,7 +46,7 @@ namespace CyleRa.Mobile.RemoteConfigAkavache
                 await _cache.Invalidate(CacheKey);
 
                 // Save last on cache
-                await _cache.InsertObject(CacheKey, configData, TimeSpan.FromMinutes(0));
+                await _cache.InsertObject(CacheKey, configData);
             }
             catch (Exception e)
             {

@@ -1,7 +1,7 @@
 using System;
 using System.Net;
 
-namespace Cylera.Social.Model
+namespace Cylera.Mobile.Services.Common.Models
 {
     /// <summary>
     /// Adds an HTTP status to the query result; a successful result is always tagged OK.

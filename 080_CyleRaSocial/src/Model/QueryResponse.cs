@@ -1,6 +1,6 @@
 using System;
 
-namespace Cylera.Social.Model
+namespace Cylera.Mobile.Services.Common.Models
 {
     /// <summary>
     /// Either carries a Result or an Error; building from an error leaves Result at the default of

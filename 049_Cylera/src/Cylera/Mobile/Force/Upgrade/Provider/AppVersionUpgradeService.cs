@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using System;
 using Akavache;
+using System.Reactive.Linq;
 using Cylera.Mobile.Force.Upgrade.Model;
 
 

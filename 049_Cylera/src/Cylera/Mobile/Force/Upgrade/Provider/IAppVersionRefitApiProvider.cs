@@ -21,7 +21,7 @@ namespace Cylera.Mobile.Force.Upgrade.Provider
         {
             // Each interface method name maps to a Refit-built function that sends the request;
             // the key must match the method name used in calls below.
-            methodImpls = requestBuilder.InterfaceHttpMethods.ToDictionary(k => k, v => requestBuilder.BuildRestResultFuncForMethod(v));
+            methodImpls = typeof(IAppVersionRefitApiProvider).GetMethods().Select(m => m.Name).ToDictionary(k => k, v => requestBuilder.BuildRestResultFuncForMethod(v));
             Client = client;
         }
         

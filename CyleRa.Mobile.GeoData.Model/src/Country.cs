@@ -1,0 +1,30 @@
+using System;
+
+namespace CyleRa.Mobile.GeoData.Model
+{
+    /// <summary>
+    /// A country of the location lookup; lists sort by name.
+    /// </summary>
+    public class Country : IComparable<Country>
+    {
+        public string Code { get; set; }
+        public string Name { get; set; }
+
+        public int CompareTo(Country other) => string.Compare(Name, other?.Name, StringComparison.CurrentCultureIgnoreCase);
+
+        public override string ToString() => Name;
+    }
+
+    /// <summary>
+    /// A state or province of a country; lists sort by name.
+    /// </summary>
+    public class StateProvince : IComparable<StateProvince>
+    {
+        public string Code { get; set; }
+        public string Name { get; set; }
+
+        public int CompareTo(StateProvince other) => string.Compare(Name, other?.Name, StringComparison.CurrentCultureIgnoreCase);
+
+        public override string ToString() => Name;
+    }
+}

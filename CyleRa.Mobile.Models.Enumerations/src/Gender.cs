@@ -1,0 +1,8 @@
+namespace CyleRa.Mobile.Models.Enumerations
+{
+    public enum Gender
+    {
+        Male,
+        Female
+    }
+}
