@@ -62,7 +62,8 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             var method = GetApiMethod(request);
-            if (method == null || method.GetCustomAttribute<CustomerTokenHeaderAttribute>() == null)
+            if (method == null || (method.GetCustomAttribute<CustomerTokenHeaderAttribute>() == null
+                && method.DeclaringType.GetCustomAttribute<CustomerTokenHeaderAttribute>() == null))
             {
                 return await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
             }

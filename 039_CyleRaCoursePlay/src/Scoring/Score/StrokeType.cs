@@ -16,6 +16,22 @@ namespace CyleRa.CoursePlay.Scoring.Score
 		Bogey,
 		DoubleBogey,
 		TripleBogey,
-		Other
+		Other,
+		// Other names the screens and scorecards use for the values above.
+		Empty = DidNotPlay,
+		NoScore = DidNotPlay,
+		UnknownScore = DidNotPlay,
+		Unknown = Pickup,
+		EvenPar = Pickup,
+		TripleEagle = HoleInOne,
+		MinusTwo = HoleInOne,
+		ReverseBirdie = Condor,
+		MinusThree = Albatross,
+		DoubleEagle = Eagle,
+		PlusTwo = DoubleBogey,
+		TripleBogeyOrPlus = TripleBogey,
+		PlusThree = TripleBogey,
+		Ozone = Other,
+		ReverseBogey = Other
 	}
 }

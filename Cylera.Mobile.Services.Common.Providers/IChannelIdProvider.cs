@@ -1,7 +1,7 @@
 namespace Cylera.Mobile.Services.Common.Providers
 {
     /// <summary>
-    /// The sales channel the app books and signs up under.
+    /// Supplies the sales channel the app sends with its API calls.
     /// </summary>
     public interface IChannelIdProvider
     {
