@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Refit;
 using CyleRa.Mobile.Models.DataContracts;
+using Cylera.Mobile.Services.Authentication.Models;
 using CyleRa.Mobile.Services.MessageHandler.Refit;
 
 namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
@@ -21,7 +22,7 @@ namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
 
 	    [Get("/rest/customers/{customeremail}")]
 		[CustomerTokenHeader]
-		Task<CustomerProfileResponse> GetCustomerAsync(string customeremail, [AliasAs("expand")] ExpandRequest options);
+		Task<CustomerProfileResponse> GetCustomerAsync(string customeremail, [AliasAs("expand")] ExpandRequest options = null);
 
 	    [Post("/rest/customers/{customeremail}")]
 		[CustomerTokenHeader]
