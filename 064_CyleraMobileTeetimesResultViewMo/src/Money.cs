@@ -439,7 +439,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels
 				case "lo-LA": return "LA";
 				case "lt-LT": return "LT";
 				case "lv-LV": return "LV";
-				case "mg-MG": return "ID";
+				case "mg-MG": return "MG";
 				case "mi-NZ": return "NZ";
 				case "mk-MK": return "MK";
 				case "ml-IN": return "IN";
@@ -458,7 +458,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels
 				case "nl-BE": return "BE";
 				case "nl-NL": return "NL";
 				case "nn-NO": return "NO";
-				case "nqo-GN": return "ID";
+				case "nqo-GN": return "GN";
 				case "nso-ZA": return "ZA";
 				case "oc-FR": return "FR";
 				case "om-ET": return "ET";
@@ -468,7 +468,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels
 				case "pl-PL": return "PL";
 				case "prs-AF": return "AF";
 				case "ps-AF": return "AF";
-				case "pt-AO": return "ID";
+				case "pt-AO": return "AO";
 				case "pt-BR": return "BR";
 				case "pt-PT": return "PT";
 				case "qut-GT": return "GT";
@@ -495,7 +495,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels
 				case "smj-SE": return "SE";
 				case "smn-FI": return "FI";
 				case "sms-FI": return "FI";
-				case "sn-Latn-ZW": return "ID";
+				case "sn-Latn-ZW": return "ZW";
 				case "so-SO": return "SO";
 				case "sq-AL": return "AL";
 				case "sr-Cyrl-BA": return "BA";
@@ -536,7 +536,7 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels
 				case "wo-SN": return "SN";
 				case "xh-ZA": return "ZA";
 				case "yo-NG": return "NG";
-				case "zgh-Tfng-MA": return "ID";
+				case "zgh-Tfng-MA": return "MA";
 				case "zh-CN": return "CN";
 				case "zh-HK": return "HK";
 				case "zh-MO": return "MO";

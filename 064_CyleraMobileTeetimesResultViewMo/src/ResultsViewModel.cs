@@ -8,7 +8,6 @@ using Cylera.Mobile.TeetimesResult.Providers;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Models.FacilitySummaryResult;
 using Cylera.Mobile.Services.IoC;
-using Cylera.Mobile.Services.Common.Models.Parameters;
 using Cylera.Mobile.TeetimesResult.ViewModels.ViewModels;
 using Cylera.Mobile.TeetimesResult.ViewModels.Utils;
 using Cylera.Mobile.Services.Common.Models;

@@ -6,16 +6,16 @@ namespace CyleRa.Mobile.Models.DataContracts
     public class CourseStatistics
     {
         [DataMember]
-        public int? Par { get; set; }
+        public byte? Par { get; set; }
 
         [DataMember]
-        public int? Holes { get; set; }
+        public byte? Holes { get; set; }
 
         [DataMember]
-        public int? Yardage { get; set; }
+        public short? Yardage { get; set; }
 
         [DataMember]
-        public decimal? Slope { get; set; }
+        public int? Slope { get; set; }
 
         [DataMember]
         public decimal? Rating { get; set; }

@@ -21,7 +21,7 @@ namespace CyleRa.Mobile.Models.DataContracts
         public double Longitude { get; set; }
 
         [DataMember]
-        public double Distance { get; set; }
+        public float? Distance { get; set; }
 
         [DataMember]
         public decimal MinPrice { get; set; }

@@ -20,10 +20,10 @@ namespace CyleRa.Mobile.Models.DataContracts
         public Address Address { get; set; }
 
         [DataMember]
-        public double Latitude { get; set; }
+        public float Latitude { get; set; }
 
         [DataMember]
-        public double Longitude { get; set; }
+        public float Longitude { get; set; }
 
         [DataMember]
         public float Distance { get; set; }

@@ -11,5 +11,21 @@ namespace CyleRa.Mobile.Models.DataContracts
         {
             return Enum.TryParse(value?.Trim(), true, out TeeTimeRateTransportationType type) ? type : TeeTimeRateTransportationType.None;
         }
+
+        /// <summary>
+        /// The transportation as shown beside a rate; None shows nothing.
+        /// </summary>
+        public static string GetText(this TeeTimeRateTransportationType type)
+        {
+            switch (type)
+            {
+                case TeeTimeRateTransportationType.Cart:
+                    return "Cart";
+                case TeeTimeRateTransportationType.CartOrWalking:
+                    return "Cart or Walking";
+                default:
+                    return string.Empty;
+            }
+        }
     }
 }

@@ -16,6 +16,8 @@ namespace Cylera.Mobile.TeetimesResult.Models
 		/// <summary>
 		/// Sort by lowest rated.
 		/// </summary>
-		LowestRated
+		LowestRated,
+		Highest = HighestRated,
+		Lowest = LowestRated
 	}
 }

@@ -85,6 +85,14 @@ namespace Cylera.Mobile.TeetimesResult.Models
 		/// <summary>
 		/// 800 x 500
 		/// </summary>
-		Hdm
+		Hdm,
+
+		Smallest,
+
+		X180,
+
+		Resolution1080,
+
+		ExtraLarge
     }
 }

@@ -50,6 +50,26 @@ namespace Cylera.Mobile.TeetimesResult.Models
         /// <summary>
         /// Gets or sets a value indicating whether to filter by courses with private tee times. 
         /// </summary>
-        PrivateCourses
+        PrivateCourses,
+
+        Default = HotDeals,
+
+        HotDealsOnly = HotDeals,
+
+        Sorting = SortBy,
+
+        DistanceFilter = Distance,
+
+        Time = TimeRange,
+
+        Price = PriceRange,
+
+        Media = RichMedia,
+
+        Players = Golfers,
+
+        PlayersCount = Golfers,
+
+        Privacy = PrivateCourses
 	}
 }

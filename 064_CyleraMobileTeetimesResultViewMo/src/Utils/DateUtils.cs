@@ -6,19 +6,19 @@ namespace Cylera.Mobile.TeetimesResult.ViewModels.Utils
     public static class DateUtils
     {
         /// <summary>
-        /// Today and Tomorrow are found by day-of-year only, so the same day in another year also
-        /// matches; ignoreTodayTomorrow drops the date suffix just for those two.
+        /// Today and Tomorrow are found by calendar date; ignoreTodayTomorrow drops the date suffix
+        /// just for those two.
         /// </summary>
         public static string FormatSearchActiveDate(DateTime datetime, bool allCaps = true, bool longDayName = false, bool ignoreTodayTomorrow = false)
         {
             var now = DateTime.Now;
             string day;
             bool moreDay = false;
-            if (datetime.DayOfYear == now.DayOfYear)
+            if (datetime.Date == now.Date)
             {
                 day = "Today";
             }
-            else if (datetime.DayOfYear - 1 == now.DayOfYear)
+            else if (datetime.Date == now.Date.AddDays(1))
             {
                 day = "Tomorrow";
             }
