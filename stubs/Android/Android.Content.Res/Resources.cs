@@ -47,11 +47,18 @@ namespace Android.Content.Res
         {
             object value;
             if (values.TryGetValue (id, out value) || (this != System && System.values.TryGetValue (id, out value)))
-                return (T) Convert.ChangeType (value, typeof (T), global::System.Globalization.CultureInfo.InvariantCulture);
+                return typeof (T) == typeof (object) ? (T) value : (T) Convert.ChangeType (value, typeof (T), global::System.Globalization.CultureInfo.InvariantCulture);
             throw new NotFoundException ("Resource ID #0x" + id.ToString ("x"));
         }
 
         public virtual int GetInteger (int id) { return Get<int> (id); }
+
+        /// <summary>The drawable resource under id (its value names the drawable's file).</summary>
+        public virtual Android.Graphics.Drawables.Drawable GetDrawable (int id)
+        {
+            Get<object> (id);
+            return new Android.Graphics.Drawables.ResourceDrawable (id);
+        }
 
         public virtual string GetString (int id) { return Get<string> (id); }
 

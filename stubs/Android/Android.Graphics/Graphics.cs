@@ -252,4 +252,30 @@ namespace Android.Graphics.Drawables
 
         public Bitmap Bitmap { get; private set; }
     }
+
+    /// <summary>Fades from the first layer to the second; here the second shows at once.</summary>
+    [Register ("android/graphics/drawable/TransitionDrawable", DoNotGenerateAcw = true)]
+    public partial class TransitionDrawable : Drawable
+    {
+        public TransitionDrawable (Drawable[] layers)
+        {
+            Layers = layers;
+        }
+
+        protected TransitionDrawable (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+        {
+        }
+
+        public Drawable[] Layers { get; private set; }
+
+        /// <summary>The layer that shows: the first until the transition starts.</summary>
+        public Drawable Current { get { return Layers.Length == 0 ? null : Layers [transitioned ? Layers.Length - 1 : 0]; } }
+
+        bool transitioned;
+
+        public virtual void StartTransition (int durationMillis)
+        {
+            transitioned = true;
+        }
+    }
 }

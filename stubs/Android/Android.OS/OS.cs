@@ -98,3 +98,64 @@ namespace Android.OS
         }
     }
 }
+
+namespace Android.OS
+{
+    /// <summary>
+    /// A thread's queue of posted work. The host runs the main looper's work on its loop.
+    /// </summary>
+    [Register ("android/os/Looper", DoNotGenerateAcw = true)]
+    public sealed partial class Looper : Java.Lang.Object
+    {
+        readonly Queue<Action> queue = new Queue<Action> ();
+
+        public static Looper MainLooper { get; } = new Looper ();
+
+        internal void Enqueue (Action action)
+        {
+            lock (queue)
+                queue.Enqueue (action);
+        }
+
+        /// <summary>Runs the work posted so far (and what it posts in turn); gives how much ran.</summary>
+        public int RunPending ()
+        {
+            int count = 0;
+            while (true) {
+                Action next;
+                lock (queue) {
+                    if (queue.Count == 0)
+                        return count;
+                    next = queue.Dequeue ();
+                }
+                next ();
+                count++;
+            }
+        }
+    }
+
+    [Register ("android/os/Handler", DoNotGenerateAcw = true)]
+    public partial class Handler : Java.Lang.Object
+    {
+        public Handler () : this (Looper.MainLooper)
+        {
+        }
+
+        public Handler (Looper looper)
+        {
+            Looper = looper;
+        }
+
+        protected Handler (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+        {
+        }
+
+        public Looper Looper { get; private set; }
+
+        public bool Post (Action action)
+        {
+            Looper.Enqueue (action);
+            return true;
+        }
+    }
+}

@@ -70,6 +70,19 @@ namespace Android.Views
 
         public virtual Java.Lang.Object Tag { get; set; }
 
+        readonly Dictionary<int, Java.Lang.Object> keyedTags = new Dictionary<int, Java.Lang.Object> ();
+
+        public virtual Java.Lang.Object GetTag (int key)
+        {
+            Java.Lang.Object tag;
+            return keyedTags.TryGetValue (key, out tag) ? tag : null;
+        }
+
+        public virtual void SetTag (int key, Java.Lang.Object tag)
+        {
+            keyedTags [key] = tag;
+        }
+
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
 
         public IViewParent Parent { get; internal set; }

@@ -115,6 +115,11 @@ namespace Android.Widget
             compoundDrawables [3] = bottom;
         }
 
+        public virtual void SetCompoundDrawablesWithIntrinsicBounds (Android.Graphics.Drawables.Drawable left, Android.Graphics.Drawables.Drawable top, Android.Graphics.Drawables.Drawable right, Android.Graphics.Drawables.Drawable bottom)
+        {
+            SetCompoundDrawablesRelative (left, top, right, bottom);
+        }
+
         public virtual Android.Graphics.Drawables.Drawable[] GetCompoundDrawablesRelative ()
         {
             return (Android.Graphics.Drawables.Drawable[]) compoundDrawables.Clone ();
