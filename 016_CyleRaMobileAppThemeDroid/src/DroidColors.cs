@@ -14,9 +14,9 @@ namespace CyleRa.Mobile.AppTheme.Droid
 	{
 		/// <summary>
 		/// Looks the colour up in the shared Colors table and then converts it with Splat's
-		/// ToNative. With no variant given, the Normal variant is used.
+		/// ToNative. With no variant given, the Primary variant is used.
 		/// </summary>
-		public static Color FromColor(Core.Color color, ColorVariant variant = ColorVariant.Normal) 
+		public static Color FromColor(Core.Color color, ColorVariant variant = ColorVariant.Primary) 
 		{
 			return Colors.FromColor(color, variant).ToNative();
 		}

@@ -14,7 +14,7 @@ namespace CyleRa.Mobile.AppTheme.Droid
 		/// A missing image gives null instead of throwing, because of the null-conditional call.
 		/// Callers must check the result.
 		/// </summary>
-		public static Drawable FromImage(Image image, ImageVariant variant = ImageVariant.Normal) 
+		public static Drawable FromImage(Image image, ImageVariant variant = ImageVariant.Default) 
 		{
 			return Images.FromImage(image, variant)?.ToNative();
 		}

@@ -19,12 +19,11 @@ namespace Splat
     }
 
     /// <summary>
-    /// Holds the platform's bitmap loader; reading it before one is set throws, as Splat does on
-    /// a platform without one.
+    /// Holds the platform's bitmap loader: Android's, until another is set.
     /// </summary>
     public static class BitmapLoader
     {
-        private static IBitmapLoader current;
+        private static IBitmapLoader current = new PlatformBitmapLoader();
 
         public static IBitmapLoader Current
         {
