@@ -87,7 +87,7 @@ namespace CyleRa.Checkout.Service.Util
                         existingPromoCodes.Remove(sideCartPromoCode);
                     }
                     //2. if user purchasing vip but vip sku does not contain the sidecart pc (side cart monetization enabled by adding sidecart pc on backend, will be used when we want to monetize)
-                    else if (isPurchasingVip && existingPromoCodes?.Contains(sideCartPromoCode) == false)
+                    else if (isPurchasingVip && existingPromoCodes?.Contains(sideCartPromoCode) != true)
                     {
                         if (existingPromoCodes == null)
                         {

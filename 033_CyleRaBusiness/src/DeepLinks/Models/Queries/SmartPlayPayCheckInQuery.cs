@@ -55,7 +55,7 @@ namespace CyleRa.Business.DeepLinks.Models.Queries
 
                 if (reservationIdParsed && facilityIdParsed)
                 {
-                    return new SmartPlayPayCheckInQuery(uriString, facilityIdLong, reservationIdLong);
+                    return new SmartPlayPayCheckInQuery(uriString, reservationIdLong, facilityIdLong);
                 }
             }
 
