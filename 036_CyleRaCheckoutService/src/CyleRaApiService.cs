@@ -607,6 +607,11 @@ namespace CyleRa.Checkout.Service
             return await ReservationConfirmationApi.UpdateReservationDetail(emailAddress, reservationId, reservationDetail, reasonId);
         }
 
+        public async Task<CancellationWorkflow.CancellationDetails> GetCancellationInfoAsync(string emailAddress, long reservationId, int cancellationReasonId, CancellationWorkflow.ReservationDetails reservationDetails)
+        {
+            return await ReservationConfirmationApi.GetCancellationInfo(emailAddress, reservationId, cancellationReasonId, reservationDetails);
+        }
+
         public async Task<ReviewCollection> GetReviewCollectionAsync(int facilityId)
         {
             return await ReservationConfirmationApi.TakeOneReview(ChannelId, facilityId);

@@ -36,5 +36,11 @@ namespace CyleRa.Checkout.Service
             string reasonId = null);
 
         Task<CyleRa.Mobile.Models.DataContracts.ReviewCollection> GetReviewCollectionAsync(int facilityId);
+
+        Task<CancellationWorkflow.CancellationDetails> GetCancellationInfoAsync(
+            string emailAddress,
+            long reservationId,
+            int cancellationReasonId,
+            CancellationWorkflow.ReservationDetails reservationDetails);
     }
 }

@@ -39,6 +39,12 @@ namespace CyleRa.Checkout.Service.Api
         /// <summary>
         /// take=1 is fixed in the route, so at most one review is asked for.
         /// </summary>
+        /// <summary>
+        /// What cancelling the reservation down to the given players would refund.
+        /// </summary>
+        [Post("/api/v{api-version}/checkouts/users/{customeremail}/reservations/{reservationid}/cancellation-info?reasonid={reasonid}")]
+        Task<CancellationWorkflow.CancellationDetails> GetCancellationInfo(string customeremail, long reservationid, int reasonid, [Body] CancellationWorkflow.ReservationDetails reservationDetails);
+
         [Get("/api/v{api-version}/checkouts/reviews?channelid={channelid}&facilityid={facilityid}&take=1")]
         Task<ReviewCollection> TakeOneReview(string channelid, int facilityid);
     }

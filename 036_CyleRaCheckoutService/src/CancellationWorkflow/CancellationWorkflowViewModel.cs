@@ -6,7 +6,6 @@ using CyleRa.Checkout.Service.CancellationWorkflow.State;
 using CyleRa.Checkout.Service.CancellationWorkflow.State.Base;
 using CyleRa.Checkout.Service.Manager;
 using CyleRa.Checkout.Service.Util;
-using CyleRa.Checkout.Service.Views.CancellationWorkflow;
 using CyleRa.Checkout.Service.Xception;
 using CancellationBase = CyleRa.Checkout.Service.CancellationWorkflow.State.Base.ICancellationWorkflowState;
 using System;

@@ -11,7 +11,6 @@ using CyleRa.Checkout.Model.Order;
 using CyleRa.Checkout.Model.OrderProduct;
 using CyleRa.Checkout.Model.Reservation;
 using CyleRa.Checkout.Service.Common;
-using CyleRa.Checkout.Service.Localization;
 using CyleRa.Checkout.Service.Model.Cart;
 using CyleRa.Checkout.VIP;
 using Cylera.Mobile.Services.IoC;

@@ -2,7 +2,6 @@ using System;
 using CyleRa.Checkout.Model;
 using CyleRa.Checkout.Service.Manager;
 using CyleRa.Checkout.Service.Model;
-using CyleRa.Checkout.Service.Resources;
 using CyleRa.Checkout.Service.Views;
 using CyleRa.Checkout.Service.Views.CheckoutScreenUtil;
 

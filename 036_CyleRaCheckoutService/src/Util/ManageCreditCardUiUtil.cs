@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using CyleRa.Checkout.Model.PayOption;
 using CyleRa.Checkout.Service.Views;
-using static CyleRa.Checkout.Service.Resources.PaymentManagerResource;
+using static CyleRa.Checkout.Service.PaymentManagerResource;
 
 namespace CyleRa.Checkout.Service.Util
 {

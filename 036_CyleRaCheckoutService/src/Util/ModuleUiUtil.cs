@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Cylera.Mobile.Services.IoC;
-using static CyleRa.Checkout.Service.Resources.TeeTimeCheckoutFlowResource;
+using static CyleRa.Checkout.Service.TeeTimeCheckoutFlowResource;
 
 namespace CyleRa.Checkout.Service.Util
 {

@@ -4,7 +4,7 @@ using CyleRa.Checkout.Service.Manager;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Checkout.Service.Presenter;
 using CyleRa.Checkout.Service.Views;
-using static CyleRa.Checkout.Service.Resources.PaymentManagerResource;
+using static CyleRa.Checkout.Service.PaymentManagerResource;
 using System.Collections.Generic;
 using System.Linq;
 using CyleRa.Mobile.Models.DataContracts;

@@ -1,5 +1,4 @@
 using CyleRa.Checkout.Service.CancellationWorkflow.State.Base;
-using CyleRa.Checkout.Service.Toast;
 using System;
 using System.Collections.Generic;
 using System.Linq;

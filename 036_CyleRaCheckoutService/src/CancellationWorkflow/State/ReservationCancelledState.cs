@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Model.Reservation;
 using CyleRa.Checkout.Service.CancellationWorkflow.State.Base;
-using CyleRa.Checkout.Service.Toast;
 using CyleRa.Checkout.Service.Util;
 
 namespace CyleRa.Checkout.Service.CancellationWorkflow.State
