@@ -1,4 +1,3 @@
-using CyleRa.Checkout.Model.AlternateOffer;
 using CyleRa.Checkout.Model.PayOption;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Checkout.Service.Util;

@@ -1,13 +1,5 @@
 using CyleRa.Checkout.Model;
-using CyleRa.Checkout.Model.Data;
 using CyleRa.Checkout.Model.OrderProduct;
-using CyleRa.Checkout.Model.PassFail;
-using CyleRa.Checkout.Model.PromoCode;
-using CyleRa.Checkout.Model.Request.Data;
-using CyleRa.Checkout.Model.Request.PromoCode;
-using CyleRa.Checkout.Model.Response.Data;
-using CyleRa.Checkout.Model.Response.PromoCode;
-using Cylera.Mobile.Errors;
 
 namespace CyleRa.Checkout.Service.Manager
 {

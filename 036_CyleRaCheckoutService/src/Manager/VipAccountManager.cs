@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using CyleRa.Checkout.Model.OrderProduct;
-using CyleRa.Checkout.Model.Response.Data;
 using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Checkout.Service.Model;
 

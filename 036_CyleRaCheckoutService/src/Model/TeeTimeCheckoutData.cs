@@ -5,13 +5,11 @@ using Cylera.Mobile.Models.DataContracts;
 using Cylera.Mobile.Models.Enumerations;
 using Cylera.Mobile.Services.Authentication.Models;
 using CyleRa.Checkout.Model;
-using CyleRa.Checkout.Model.Cart;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Model.Order;
 using CyleRa.Checkout.Model.OrderProduct;
 using CyleRa.Checkout.Model.Reservation;
 using CyleRa.Checkout.Service.Common;
-using CyleRa.Checkout.Service.Model.Cart;
 using CyleRa.Checkout.VIP;
 using Cylera.Mobile.Services.IoC;
 

@@ -3,7 +3,6 @@ using CyleRa.Checkout.Model;
 using CyleRa.Checkout.Service.Manager;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Checkout.Service.Views;
-using CyleRa.Checkout.Service.Views.CheckoutScreenUtil;
 
 namespace CyleRa.Checkout.Service.Util
 {

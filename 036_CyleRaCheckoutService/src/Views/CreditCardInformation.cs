@@ -1,4 +1,3 @@
-using CyleRa.Checkout.Model.Wallet;
 
 namespace CyleRa.Checkout.Service.Views
 {
