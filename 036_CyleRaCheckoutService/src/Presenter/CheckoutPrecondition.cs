@@ -19,6 +19,8 @@ namespace CyleRa.Checkout.Service.Presenter
 		/// <summary>
 		/// The Apple Pay failure for the case of a zero amount due.
 		/// </summary>
-		ErrorUsingApplePaymentWithZeroMoney
+		ErrorUsingApplePaymentWithZeroMoney,
+		AgreeToTerms = MissingTeeTimePolicyAgreement,
+		Cvv = MissingCvv
 	}
 }
