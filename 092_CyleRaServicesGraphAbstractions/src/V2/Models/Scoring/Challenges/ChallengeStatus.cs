@@ -40,6 +40,18 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges
         /// for side game challenges.
         /// </summary>
         [EnumMember]
-        SideGameCancelled = 5
+        SideGameCancelled = 5,
+
+        // Names the app uses for the members above.
+        [EnumMember]
+        InProgress = Pending,
+        [EnumMember]
+        Concluded = Completed,
+
+        [EnumMember]
+        BankRollReturned = 6,
+
+        [EnumMember]
+        Open = 7
     }
 }
