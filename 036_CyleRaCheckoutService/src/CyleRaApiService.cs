@@ -19,11 +19,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Cylera.Mobile.Services.Authentication;
-using Cylera.Mobile.Validation.Data.Validators;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Mobile.Models.Enumerations;
 using CyleRa.Mobile.Models.WebFaults;
 using CyleRa.Mobile.GeoData.Model;
+
+using ChannelPaymentType = CyleRa.Checkout.Model.ChannelPaymentType;
 
 namespace CyleRa.Checkout.Service
 {

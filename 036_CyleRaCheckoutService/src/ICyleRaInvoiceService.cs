@@ -6,6 +6,8 @@ using CyleRa.Checkout.Model.Order;
 using CyleRa.Checkout.Model.Reservation;
 using CyleRa.Checkout.Service.Model;
 
+using ChannelPaymentType = CyleRa.Checkout.Model.ChannelPaymentType;
+
 namespace CyleRa.Checkout.Service
 {
     /// <summary>

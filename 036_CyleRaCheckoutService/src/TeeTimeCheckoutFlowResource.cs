@@ -229,6 +229,8 @@ namespace CyleRa.Checkout.Service
             return new PolicyText(combinedPolicyText, TOS, PP, CP);
         }
 
+        public static CancellationWorkflow.CancellationRequestCopy CancellationRequestCopy = new CancellationWorkflow.CancellationRequestCopy();
+
         public static string CancellationPolicyTeeTime = "Cancellation and Tee Time Policy";
         public static string CancellationPolicyBayTime = "Cancellation and Bay Time Policy";
         public static string TermsOfUse = "Terms of Use";

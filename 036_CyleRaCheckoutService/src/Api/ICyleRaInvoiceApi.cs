@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Refit;
 
+using ChannelPaymentType = CyleRa.Checkout.Model.ChannelPaymentType;
+
 namespace CyleRa.Checkout.Service.Api
 {
     public interface ICyleRaInvoiceApi

@@ -7,6 +7,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using ChannelPaymentType = CyleRa.Checkout.Model.Invoice.ChannelPaymentType;
+
 namespace CyleRa.Checkout.Service.Views
 {
     public static class PaymentManagerScreenUtil
