@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Cylera.Social.Model;
 using Cylera.Social.Services;
-using CyleRa.Social.ViewModels.EventArgs;
 using CyleRa.Social.ViewModels.Friends.DataWrappers;
 using CyleRa.Social.ViewModels.Utils;
 

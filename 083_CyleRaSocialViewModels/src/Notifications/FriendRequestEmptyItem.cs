@@ -1,6 +1,5 @@
 using System;
 using Cylera.Social.Model;
-using CyleRa.Social.Model.Providers;
 
 
 namespace CyleRa.Social.ViewModels.Notifications

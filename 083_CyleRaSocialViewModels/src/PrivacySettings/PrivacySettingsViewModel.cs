@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cylera.Social.Model;
-using CyleRa.Social.Model.Providers;
 using CyleRa.Social.ViewModels.PrivacySettings.Util;
 using Cylera.Mobile.Services.Authentication.Models;
-using Cylera.Social.Model.Api.Provider;
 
 namespace CyleRa.Social.ViewModels.PrivacySettings
 {

@@ -2,7 +2,6 @@ using CyleRa.Social.Media;
 using Cylera.Social.Model;
 using Splat;
 
-using static CyleRa.Social.ViewModels.SearchFriend.SearchItemPresenter;
 
 namespace CyleRa.Social.ViewModels.SearchFriend
 {
