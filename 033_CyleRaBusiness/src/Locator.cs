@@ -1,4 +1,5 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using System;
 
 namespace CyleRa.Business
@@ -80,7 +81,7 @@ namespace CyleRa.Business
         {
             if (lifetimeManager != null)
             {
-                instance.container.RegisterType<T, I>(lifetimeManager);
+                instance.container.RegisterType<T, I>((ITypeLifetimeManager)lifetimeManager);
             }
             else
             {
@@ -97,7 +98,7 @@ namespace CyleRa.Business
             // Get.
             if (lifetimeManager != null)
             {
-                instance.container.RegisterInstance<T>(obj, lifetimeManager);
+                instance.container.RegisterInstance<T>(obj, (IInstanceLifetimeManager)lifetimeManager);
             }
             else
             {
@@ -112,7 +113,7 @@ namespace CyleRa.Business
         {
             if (lifetimeManager != null)
             {
-                instance.container.RegisterType<T>(lifetimeManager);
+                instance.container.RegisterType<T>((ITypeLifetimeManager)lifetimeManager);
             }
             else
             {

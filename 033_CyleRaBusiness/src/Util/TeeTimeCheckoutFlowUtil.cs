@@ -27,7 +27,7 @@ using Cylera.Mobile.TeetimesResult.Providers;
 using Cylera.Mobile.TeetimesResult.ViewModels.Utils;
 using Cylera.Smart.Play.Services;
 using Cylera.Social.Services;
-using Microsoft.Practices.Unity;
+using Unity.Lifetime;
 using CyleRa.Mobile.Models.Enumerations;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.ViewModels;

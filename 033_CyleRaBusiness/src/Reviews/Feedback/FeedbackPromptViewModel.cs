@@ -9,7 +9,7 @@ using CyleRa.Model;
 using CyleRa.RemoteConfig;
 using SolreZo.AppConfig;
 using Cylera.Mobile.Services.Common.Models;
-using Microsoft.Practices.Unity;
+using Unity.Lifetime;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

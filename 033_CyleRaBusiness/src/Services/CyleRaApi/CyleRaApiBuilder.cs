@@ -33,6 +33,7 @@ using CyleRa.CoursePlay.Service.Refit.Account;
 using CyleRa.Mobile.Rewards.API;
 using CyleRa.SmartPlay.WebApi.Interfaces.WelveVel;
 using CyleRa.Model;
+using CyleRa.Business.Services.CyleRaApi;
 
 namespace CyleRa.Business.Services.CyleraAPI
 {

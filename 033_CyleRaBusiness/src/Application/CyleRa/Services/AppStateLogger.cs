@@ -3,7 +3,6 @@ using System.Linq;
 using CyleRa.Business.Application.CyleRa.Models;
 using CyleRa.Business.Events;
 using CyleRa.Business.Service;
-using Microsoft.Practices.ObjectBuilder2;
 
 namespace CyleRa.Business.Application.CyleRa.Services
 {
@@ -137,7 +136,7 @@ namespace CyleRa.Business.Application.CyleRa.Services
                 // with A, B and C, only A=true and C=true are logged.
                 EnumToDictionary(e.NewAppFlags)
                   .Where(pair => pair.Value) // Only log active app flags - this is to limit max flag parameters logged.
-                  .ForEach(pair => logAnalyticsEvent.Put(key: pair.Key,
+                  .ToList().ForEach(pair => logAnalyticsEvent.Put(key: pair.Key,
                                                          value: pair.Value));
 
                 var analyticsEvent = logAnalyticsEvent.Build();
