@@ -34,6 +34,14 @@ namespace CyleRa.Business.AppDebug.DeveloperMode
             IsRecording = false;
         }
 
+        /// <summary>
+        /// Nothing is kept between runs, so a start has nothing to restore: recording stays off
+        /// until SetRecording turns it on.
+        /// </summary>
+        public virtual void Initialize()
+        {
+        }
+
         protected virtual void ReportScreen(ScreenAnalyticsEvent screenEvent)
         {
             // Recording failures are swallowed, so the debug log cannot break the analytics report

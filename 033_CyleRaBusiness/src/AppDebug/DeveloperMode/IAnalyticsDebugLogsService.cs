@@ -7,6 +7,8 @@ namespace CyleRa.Business.AppDebug.DeveloperMode
     public interface IAnalyticsDebugLogsService
     {
         bool IsRecording { get; }
+
+        void Initialize();
         bool IsEventToastEnabled { get; }
         bool IsScreenToastEnabled { get; }
 
