@@ -78,7 +78,6 @@ using CyleRa.Business.Services.AppEntryFlow.Service;
 using CyleRa.Business.Services.CourseAppsApi;
 using CyleRa.Business.Services.CyleRaGeoApi;
 using CyleRa.Business.Services.CyleRaApi;
-using CyleRa.Business.Services.CyleraAPI;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.VIP;
 using CyleRa.Checkout.Service.Api;

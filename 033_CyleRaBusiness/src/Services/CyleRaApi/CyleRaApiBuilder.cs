@@ -33,9 +33,9 @@ using CyleRa.CoursePlay.Service.Refit.Account;
 using CyleRa.Mobile.Rewards.API;
 using CyleRa.SmartPlay.WebApi.Interfaces.WelveVel;
 using CyleRa.Model;
-using CyleRa.Business.Services.CyleRaApi;
+using CyleRa.Business.Services.CyleraAPI;
 
-namespace CyleRa.Business.Services.CyleraAPI
+namespace CyleRa.Business.Services.CyleRaApi
 {
     /// <summary>
     /// Generates configures and provides all APIs for CyleRa
