@@ -11,7 +11,7 @@ namespace RefitInternalGenerated
     /// read by whatever tooling looks for them.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Constructor | AttributeTargets.Delegate | AttributeTargets.Enum | AttributeTargets.Interface | AttributeTargets.Event | AttributeTargets.Field | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Struct)]
-    sealed class PreserveAttribute : System.Attribute
+    public sealed class PreserveAttribute : System.Attribute
     {
         public bool AllMembers;
         public bool Conditional;

@@ -33,6 +33,12 @@ using CyleRa.CoursePlay.Service.Refit.Account;
 using CyleRa.Mobile.Rewards.API;
 using CyleRa.SmartPlay.WebApi.Interfaces.WelveVel;
 using CyleRa.Model;
+using System.Globalization;
+using CyleRa.Business.CheckoutFlow;
+using CyleRa.Business.Membership.Service;
+using CyleRa.Business.Services.CourseAppsApi;
+using CyleRa.Business.Services.CoursePlay;
+using CyleRa.Business.Authentication.Services;
 using CyleRa.Business.Services.CyleraAPI;
 
 namespace CyleRa.Business.Services.CyleRaApi
@@ -124,6 +130,11 @@ namespace CyleRa.Business.Services.CyleRaApi
         ///     needlessly create new instances of that message handler.
         /// </summary>
         public ScoringSignatureMessageHandler ScoringSignatureMessageHandler { get; private set; }
+
+        /// <summary>
+        /// The culture values are written in when they go into JSON or a URL.
+        /// </summary>
+        public static CultureInfo GlobalCultureInfo { get; set; } = CultureInfo.InvariantCulture;
 
         /// <summary>
         /// Default settings: no type names in JSON, and null properties omitted.
@@ -351,5 +362,42 @@ namespace CyleRa.Business.Services.CyleRaApi
         /// SmartPlay providers above use the main client.
         /// </summary>
         public IWelveVel WelveVelRefit => RestService.For<IWelveVel>(_smartPlayHttpClient, _refitSettings);
+
+        public ICyleRaEmailOptInApiRefit CyleRaEmailOptInApi => RestService.For<ICyleRaEmailOptInApiRefit>(_httpClient, _refitSettings);
+
+        public CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInStatusApi CyleRaOptInStatusApi => RestService.For<ICyleRaCustomerOptInStatusApiRefit>(_httpClient, _refitSettings);
+
+        public CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInCreateApi CyleRaOptInCreateApi => RestService.For<ICyleRaCustomerOptInCreateApiRefit>(_httpClient, _refitSettings);
+
+        public CyleRa.CoursePlay.CourseSearch.Service.ICourseAppsScoringService CourseAppsScoringService => RestService.For<ICourseAppsScoringServiceRefit>(_httpClient, _refitSettings);
+
+        public CyleRa.CoursePlay.Service.CourseHoleLookup.HoleGps.Service.ICourseHoleGpsServiceCourseApp CourseHoleGpsServiceCourseApp => RestService.For<ICourseHoleGpsServiceCourseAppRefit>(_httpClient, _refitSettings);
+
+        public IInterstitialApiRefit InterstitialApi => RestService.For<IInterstitialApiRefit>(_httpClient, _refitSettings);
+
+        public ICharityConfigProviderRefit CharityConfigProviderRefit => RestService.For<ICharityConfigProviderRefit>(_httpClient, _refitSettings);
+
+        public ICyleraTrackingProviderRefit TrackingProviderRefit => RestService.For<ICyleraTrackingProviderRefit>(_httpClient, _refitSettings);
+
+        public ICourseAppsApiRefit CourseAppsRefit => RestService.For<ICourseAppsApiRefit>(_httpClient, _refitSettings);
+
+        public INotificationsApiRefit NotificationsRefit => RestService.For<INotificationsApiRefit>(_httpClient, _refitSettings);
+
+        public ITeeTimesApiRefit TeeTimesApiRefit => RestService.For<ITeeTimesApiRefit>(_httpClient, _refitSettings);
+
+        public IAuthenticationCourseAppApiRefit AuthenticationCourseAppApiRefit => RestService.For<IAuthenticationCourseAppApiRefit>(_httpClient, _refitSettings);
+
+        public IMembershipsApiRefit MembershipsApiRefit => RestService.For<IMembershipsApiRefit>(_httpClient, _refitSettings);
+
+        public IGiftCertificatesApiRefit GiftCertificatesApiRefit => RestService.For<IGiftCertificatesApiRefit>(_httpClient, _refitSettings);
+
+        public IFeaturedProductsApiRefit FeaturedProductsApiRefit => RestService.For<IFeaturedProductsApiRefit>(_httpClient, _refitSettings);
+
+        public IPartnerBookingApiRefit PartnerBookingApiRefit => RestService.For<IPartnerBookingApiRefit>(_httpClient, _refitSettings);
+
+        /// <summary>
+        /// Uses the critical client, like the other invoice API.
+        /// </summary>
+        public CyleRa.Checkout.Service.Api.ICourseAppsInvoiceApi TeeTimesInvoiceApiRefit => RestService.For<ICourseAppsInvoiceApiRefit>(_httpClientCritical, _refitSettings);
     }
 }
