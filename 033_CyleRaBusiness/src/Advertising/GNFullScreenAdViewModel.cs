@@ -2,7 +2,7 @@ using Cylera.Mobile.Services.Common.Advertising;
 using Cylera.Mobile.Services.Common.Advertising.ViewModels;
 using Cylera.Mobile.Services.Common.Providers;
 using SolreZo.AppConfig;
-using CyleRa.Business.RemoteConfigs.Interfaces;
+using CyleRa.Business.RemoteConfigs;
 using CyleRa.Business.Services.AboutPage;
 using CyleRa.Business.Services.DeepLinks.Util;
 using Newtonsoft.Json;

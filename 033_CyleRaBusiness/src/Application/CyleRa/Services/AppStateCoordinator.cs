@@ -4,7 +4,6 @@ using CyleRa.Business.Application.CyleRa.Models;
 using CyleRa.Business.Application.Shared.Interfaces;
 using CyleRa.Business.Application.Shared.Models;
 using CyleRa.Business.AppDebug.DeveloperMode;
-using CyleRa.Business.RemoteConfigs.Interfaces;
 using CyleRa.Business.Service;
 using CyleRa.Business.Services.AppConfig;
 using System;
