@@ -1,0 +1,10 @@
+using System.Threading;
+
+namespace CyleRa.Model
+{
+    public interface IStringLocalizerService
+    {
+        string ToTitleCase(string key);
+        string ToLower(string key);
+    }
+}

@@ -1,0 +1,8 @@
+using CyleRa.Business.Common;
+
+namespace CyleRa.Business.FederatedSearch
+{
+    public interface IFederatedSearchActionService : IActionService<FederatedSearchActionServiceResult>
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Akavache;
+using Cylera.Mobile.Infrastructure;
+using System;
+using System.Threading.Tasks;
+
+namespace CyleRa.Business.Notifications
+{
+    public interface INotificationCache
+    {
+        Task<bool> HasSeenAsync(string notificationId);
+        Task MarkNotificationAsRead(string notificationId);
+    }
+}
