@@ -5,7 +5,6 @@ using CyleRa.Checkout.Service.Common;
 using CyleRa.Checkout.Service.Views;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Mobile.Models.DataContracts;
-using CyleRa.Mobile.Models.Memberships;
 using CyleRa.Checkout.Model.Order;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Model.OrderProduct;

@@ -1,4 +1,3 @@
-using Cylera.Authentication;
 using CyleRa.Mobile.Models.DataContracts;
 using Cylera.Mobile.Services.Common.Providers;
 using Cylera.Mobile.Services.IoC;

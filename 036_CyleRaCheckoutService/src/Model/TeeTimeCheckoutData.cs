@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cylera.Mobile.Models.DataContracts;
-using Cylera.Mobile.Models.Enumerations;
+using CyleRa.Mobile.Models.DataContracts;
+using CyleRa.Mobile.Models.Enumerations;
 using Cylera.Mobile.Services.Authentication.Models;
 using CyleRa.Checkout.Model;
 using CyleRa.Checkout.Model.Invoice;

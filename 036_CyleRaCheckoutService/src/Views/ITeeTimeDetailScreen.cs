@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CyleRa.Checkout.Model.Invoice;
+using CyleRa.Checkout.Service.Model;
 using CyleRa.Mobile.Models.DataContracts;
 
 namespace CyleRa.Checkout.Service.Views

@@ -1,12 +1,10 @@
 using System;
 using Refit;
-using CyleRa.Mobile.Models.ViewReferenceModels;
 using CyleRa.Mobile.Models.WebFaults;
 using CyleRa.Checkout.Model;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Model.Pay;
 using CyleRa.Checkout.Model.Order;
-using CyleRa.Mobile.ErrorCodeConvert.Refit.Web;
 
 namespace CyleRa.Checkout.Service.Xception
 {

@@ -1,9 +1,6 @@
 using CyleRa.Checkout.Model;
 using CyleRa.Checkout.Model.Pay;
 using CyleRa.Checkout.Model.PayOption;
-using Cylera.Mobile.Services.Common.Event;
-using Cylera.Mobile.Services.Common.Manager;
-using Cylera.Mobile.Services.Common.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
