@@ -26,6 +26,12 @@ namespace Android.OS
         public int Size () { return values.Count; }
 
         public void PutString (string key, string value) { values [key] = value; }
+        public void PutInt (string key, int value) { values [key] = value; }
+        public int GetInt (string key) { return Get (key, 0); }
+        public int GetInt (string key, int defaultValue) { return Get (key, defaultValue); }
+        public void PutBoolean (string key, bool value) { values [key] = value; }
+        public bool GetBoolean (string key) { return Get (key, false); }
+        public bool GetBoolean (string key, bool defaultValue) { return Get (key, defaultValue); }
         public string GetString (string key) { return Get<string> (key, null); }
         public string GetString (string key, string defaultValue) { return Get (key, defaultValue); }
 
@@ -66,5 +72,90 @@ namespace Android.OS
     {
         Java.Lang.Object CreateFromParcel (Parcel source);
         Java.Lang.Object[] NewArray (int size);
+    }
+}
+
+namespace Android.OS
+{
+    public enum BuildVersionCodes
+    {
+        M = 23,
+        N = 24,
+        O = 26,
+        P = 28,
+        Q = 29,
+        R = 30,
+        S = 31,
+        Tiramisu = 33,
+    }
+
+    /// <summary>The device the host stands in for: a current Android version.</summary>
+    public static partial class Build
+    {
+        public static partial class VERSION
+        {
+            public static BuildVersionCodes SdkInt { get { return BuildVersionCodes.Tiramisu; } }
+        }
+    }
+}
+
+namespace Android.OS
+{
+    /// <summary>
+    /// A thread's queue of posted work. The host runs the main looper's work on its loop.
+    /// </summary>
+    [Register ("android/os/Looper", DoNotGenerateAcw = true)]
+    public sealed partial class Looper : Java.Lang.Object
+    {
+        readonly Queue<Action> queue = new Queue<Action> ();
+
+        public static Looper MainLooper { get; } = new Looper ();
+
+        internal void Enqueue (Action action)
+        {
+            lock (queue)
+                queue.Enqueue (action);
+        }
+
+        /// <summary>Runs the work posted so far (and what it posts in turn); gives how much ran.</summary>
+        public int RunPending ()
+        {
+            int count = 0;
+            while (true) {
+                Action next;
+                lock (queue) {
+                    if (queue.Count == 0)
+                        return count;
+                    next = queue.Dequeue ();
+                }
+                next ();
+                count++;
+            }
+        }
+    }
+
+    [Register ("android/os/Handler", DoNotGenerateAcw = true)]
+    public partial class Handler : Java.Lang.Object
+    {
+        public Handler () : this (Looper.MainLooper)
+        {
+        }
+
+        public Handler (Looper looper)
+        {
+            Looper = looper;
+        }
+
+        protected Handler (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+        {
+        }
+
+        public Looper Looper { get; private set; }
+
+        public bool Post (Action action)
+        {
+            Looper.Enqueue (action);
+            return true;
+        }
     }
 }
