@@ -5,5 +5,7 @@ namespace CyleRa.Mobile.Models.DataContracts
     [DataContract]
     public class RateTag
     {
+        [DataMember]
+        public string Code { get; set; }
     }
 }

@@ -41,19 +41,19 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.Util
                 // Types without a case leave item null and are skipped below.
                 switch (streamItem.Object.ActivityItemType)
                 {
-                    case ActivityStreamItemComponentType.ChangeProfileStatus:
+                    case ActivityStreamItemComponentType.FriendRequest:
                         item = TryGetFriendRequestActivityItem(socialProfileId, streamItem);
                         break;
 
-                    case ActivityStreamItemComponentType.GroupReservationInvite:
+                    case ActivityStreamItemComponentType.ReservationInvite:
                         item = TryGetReservationInviteActivityItem(socialProfileId, streamItem);
                         break;
 
-                    case ActivityStreamItemComponentType.Round:
+                    case ActivityStreamItemComponentType.Reservation:
                         item = TryGetReservationActivityItem(streamItem);
                         break;
 
-                    case ActivityStreamItemComponentType.GolferReward:
+                    case ActivityStreamItemComponentType.Reward:
                         item = TryGetRewardEarnedActivityItem(streamItem);
                         break;
                 }
@@ -129,19 +129,19 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.Util
                 case ActivityRequestType.FromMe:
                     switch (streamItem.Action)
                     {
-                        case ActivityStreamItemActionType.Created:
+                        case ActivityStreamItemActionType.Send:
                             item.TitleText = Resource.FriendRequestTitleSent;
                             item.BodyText = string.Format(Resource.FriendRequestBodySentFormat, name);
                             break;
 
-                        case ActivityStreamItemActionType.Accepted:
+                        case ActivityStreamItemActionType.Accept:
                             item.TitleText = Resource.FriendRequestTitleAccepted;
                             // Possessive form fits the body format, e.g. "Jane Doe" gives "You
                             // accepted Jane Doe's friend request."
                             item.BodyText = string.Format(Resource.FriendRequestBodyYouAcceptedFormat, name.ToPossessive());
                             break;
 
-                        case ActivityStreamItemActionType.Declined:
+                        case ActivityStreamItemActionType.Decline:
                             item.TitleText = Resource.FriendRequestTitleDeclined;
                             item.BodyText = string.Format(Resource.FriendRequestBodyYouDeclinedFormat, name.ToPossessive());
                             break;
@@ -155,17 +155,17 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.Util
                 case ActivityRequestType.FromThem:
                     switch (streamItem.Action)
                     {
-                        case ActivityStreamItemActionType.Created:
+                        case ActivityStreamItemActionType.Send:
                             item.TitleText = Resource.FriendRequestTitleReceived;
                             item.BodyText = string.Format(Resource.FriendRequestBodyReceivedFormat, name);
                             break;
 
-                        case ActivityStreamItemActionType.Accepted:
+                        case ActivityStreamItemActionType.Accept:
                             item.TitleText = Resource.FriendRequestTitleAccepted;
                             item.BodyText = string.Format(Resource.FriendRequestBodyTheyAcceptedFormat, name);
                             break;
 
-                        case ActivityStreamItemActionType.Declined:
+                        case ActivityStreamItemActionType.Decline:
                             item.TitleText = Resource.FriendRequestTitleDeclined;
                             item.BodyText = string.Format(Resource.FriendRequestBodyTheyDeclinedFormat, name);
                             break;
@@ -258,27 +258,27 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.Util
                 case ActivityRequestType.FromMe:
                     switch (streamItem.Action)
                     {
-                        case ActivityStreamItemActionType.Created:
+                        case ActivityStreamItemActionType.Send:
                             item.TitleText = isSplitPayment ? Resource.InviteSplitPayTitleSent : Resource.InvitePlayTitleSent;
                             item.BodyText = string.Format(isSplitPayment ? Resource.InviteSplitPayBodySentFormat : Resource.InvitePlayBodySentFormat, name, facilityName, playDate);
                             break;
 
-                        case ActivityStreamItemActionType.Accepted:
+                        case ActivityStreamItemActionType.Accept:
                             item.TitleText = isSplitPayment ? Resource.InviteSplitPayTitleAccepted : Resource.InvitePlayTitleAccepted;
                             item.BodyText = string.Format(isSplitPayment ? Resource.InviteSplitPayBodyYouAcceptedFormat : Resource.InvitePlayBodyYouAcceptedFormat, name.ToPossessive(), facilityName, playDate);
                             break;
 
-                        case ActivityStreamItemActionType.Declined:
+                        case ActivityStreamItemActionType.Decline:
                             item.TitleText = isSplitPayment ? Resource.InviteSplitPayTitleDeclined : Resource.InvitePlayTitleDeclined;
                             item.BodyText = string.Format(isSplitPayment ? Resource.InviteSplitPayBodyYouDeclinedFormat : Resource.InvitePlayBodyYouDeclinedFormat, name.ToPossessive(), facilityName, playDate);
                             break;
 
-                        case ActivityStreamItemActionType.Revoked:
+                        case ActivityStreamItemActionType.Revoke:
                             item.TitleText = isSplitPayment ? Resource.InviteSplitPayTitleRevoked : Resource.InvitePlayTitleRevoked;
                             item.BodyText = string.Format(isSplitPayment ? Resource.InviteSplitPayBodyYouRevokedFormat : Resource.InvitePlayBodyYouRevokedFormat, name, facilityName, playDate);
                             break;
 
-                        case ActivityStreamItemActionType.Cancelled:
+                        case ActivityStreamItemActionType.Cancel:
                             item.TitleText = isSplitPayment ? Resource.InviteSplitPayTitleCancelled : Resource.InvitePlayTitleCancelled;
                             // This format puts the name last ({2}), unlike the other invite
                             // formats, so the arguments are ordered facility, date, name.
@@ -293,27 +293,27 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.Util
                 case ActivityRequestType.FromThem:
                     switch (streamItem.Action)
                     {
-                        case ActivityStreamItemActionType.Created:
+                        case ActivityStreamItemActionType.Send:
                             item.TitleText = isSplitPayment ? Resource.InviteSplitPayTitleReceived : Resource.InvitePlayTitleReceived;
                             item.BodyText = string.Format(isSplitPayment ? Resource.InviteSplitPayBodyReceivedFormat : Resource.InvitePlayBodyReceivedFormat, name, facilityName, playDate);
                             break;
 
-                        case ActivityStreamItemActionType.Accepted:
+                        case ActivityStreamItemActionType.Accept:
                             item.TitleText = isSplitPayment ? Resource.InviteSplitPayTitleAccepted : Resource.InvitePlayTitleAccepted;
                             item.BodyText = string.Format(isSplitPayment ? Resource.InviteSplitPayBodyTheyAcceptedFormat : Resource.InvitePlayBodyTheyAcceptedFormat, name, facilityName, playDate);
                             break;
 
-                        case ActivityStreamItemActionType.Declined:
+                        case ActivityStreamItemActionType.Decline:
                             item.TitleText = isSplitPayment ? Resource.InviteSplitPayTitleDeclined : Resource.InvitePlayTitleDeclined;
                             item.BodyText = string.Format(isSplitPayment ? Resource.InviteSplitPayBodyTheyDeclinedFormat : Resource.InvitePlayBodyTheyDeclinedFormat, name, facilityName, playDate);
                             break;
 
-                        case ActivityStreamItemActionType.Revoked:
+                        case ActivityStreamItemActionType.Revoke:
                             item.TitleText = isSplitPayment ? Resource.InviteSplitPayTitleRevoked : Resource.InvitePlayTitleRevoked;
                             item.BodyText = string.Format(isSplitPayment ? Resource.InviteSplitPayBodyTheyRevokedFormat : Resource.InvitePlayBodyTheyRevokedFormat, name, facilityName, playDate);
                             break;
 
-                        case ActivityStreamItemActionType.Cancelled:
+                        case ActivityStreamItemActionType.Cancel:
                             item.TitleText = isSplitPayment ? Resource.InviteSplitPayTitleCancelled : Resource.InvitePlayTitleCancelled;
                             item.BodyText = string.Format(isSplitPayment ? Resource.InviteSplitPayBodyTheyCancelledFormat : Resource.InvitePlayBodyTheyCancelledFormat, name, facilityName, playDate);
                             break;
@@ -354,7 +354,7 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.Util
             // Only accepted invites with a known reservation get a destination; otherwise
             // DestinationUrl stays unset.
             if (!string.IsNullOrEmpty(item.ReservationId) &&
-                streamItem.Action == ActivityStreamItemActionType.Accepted)
+                streamItem.Action == ActivityStreamItemActionType.Accept)
             {
                 // The sender of the invite owns the reservation, so FromMe marks it as the
                 // viewer's own.
@@ -401,15 +401,15 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.Util
 
             var facilityName = item.FacilityName;
 
-            // Only the Round and Cancelled actions are shown; any other action drops the entry.
+            // Only the Book and Cancel actions are shown; any other action drops the entry.
             switch (streamItem.Action)
             {
-                case ActivityStreamItemActionType.Round:
+                case ActivityStreamItemActionType.Book:
                     item.TitleText = Resource.RoundBookedTitle;
                     item.BodyText = string.Format(Resource.RoundBookedBodyFormat, facilityName, playDate);
                     break;
 
-                case ActivityStreamItemActionType.Cancelled:
+                case ActivityStreamItemActionType.Cancel:
                     item.TitleText = Resource.RoundCancelledTitle;
                     item.BodyText = string.Format(Resource.RoundCancelledBodyFormat, facilityName, playDate);
                     break;
@@ -464,7 +464,7 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.Util
         /// </summary>
         private static string GetDateTimeTextString(System.DateTime dateTime)
         {
-            var datePart = Cylera.Mobile.Services.Common.Util.DateTimeUtil.GetDateTimeString(dateTime, Cylera.Mobile.Services.Common.Util.DateTimeUtil.Style.Proper, false, false);
+            var datePart = Cylera.Mobile.Services.Common.Util.DateTimeUtil.GetDateTimeString(dateTime, Cylera.Mobile.Services.Common.Util.DateTimeUtil.Style.Long, false, false);
             var timePart = dateTime.ToString("h:mm tt");
             return string.Format("{0} at {1}", datePart, timePart);
         }

@@ -99,7 +99,7 @@ namespace CyleRa.Mobile.Social.ViewModels.ActivityFeed.Util
         /// <typeparam name="T">Type of objects in the iList.</typeparam>
         /// <param name="list">The iList (may be null).</param>
         /// <returns>An iList (never null).</returns>
-        public static IList<T> ListOrEmpty<T>(IList<T> list) => list ?? new List<T>();
+        public static IList<T> ListOrEmpty<T>(this IList<T> list) => list ?? new List<T>();
 
         /// <summary>
         /// Appends only items not already present, using Contains and the item's equality; each

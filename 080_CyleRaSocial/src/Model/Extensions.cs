@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using cmp;
 
 namespace Cylera.Social.Model
 {

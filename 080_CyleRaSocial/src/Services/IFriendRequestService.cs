@@ -2,7 +2,7 @@ using Cylera.Social.Model;
 using System;
 using System.Threading.Tasks;
 
-namespace CyleRa.Social.Services
+namespace Cylera.Social.Services
 {
     /// <summary>
     /// The void methods report results only through the events; the Task methods return results

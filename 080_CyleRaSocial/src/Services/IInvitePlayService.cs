@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-namespace CyleRa.Social.Services
+namespace Cylera.Social.Services
 {
     /// <summary>
     /// Invite operations for the current profile; errors arrive as an array, so one call can report

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 
-namespace CyleRa.Social.Services
+namespace Cylera.Social.Services
 {
     public interface INotificationService
     {

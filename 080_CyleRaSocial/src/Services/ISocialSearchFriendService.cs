@@ -1,7 +1,7 @@
 using Cylera.Social.Model;
 using System;
 
-namespace CyleRa.Social.Services
+namespace Cylera.Social.Services
 {
     public interface ISocialSearchFriendService
     {
