@@ -1,0 +1,22 @@
+namespace Cylera.Geofence.Common.Model
+{
+    /// <summary>
+    /// A facility's geofence: a circle around its position.
+    /// </summary>
+    public class GeofenceDetails
+    {
+        public string Id { get; set; }
+
+        public long FacilityId { get; set; }
+
+        public string FacilityName { get; set; }
+
+        public double DistanceFromFacilityInMiles { get; set; }
+
+        public GeoCoordinate Location { get; set; }
+
+        public double RadiusInMeters { get; set; }
+
+        public bool IsGlobal { get; set; }
+    }
+}
