@@ -1,12 +1,14 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace CyleRa.Mobile.Models.DataContracts
 {
     /// <summary>
-    /// The related data a query asks the server to expand; sent as "Path1|Path2".
+    /// The related data a query asks the server to expand; sent as "Path1|Path2" (formattable, so
+    /// a query string carries it as one value).
     /// </summary>
-    public class ExpandRequest
+    public class ExpandRequest : IFormattable
     {
         public IList<ExpandSetting> ExpansionSettings { get; } = new List<ExpandSetting>();
 
@@ -23,6 +25,11 @@ namespace CyleRa.Mobile.Models.DataContracts
         public override string ToString()
         {
             return string.Join("|", ExpansionSettings.Select(s => s.ExpandPath));
+        }
+
+        public string ToString(string format, IFormatProvider formatProvider)
+        {
+            return ToString();
         }
     }
 

@@ -43,7 +43,9 @@ namespace Tests.TeetimesResult
                 HotDealsOnly = true,
                 Players = 2
             };
-            TestLocator.Use(api, filters);
+            TestServices.Register<ITeetimesApiProvider>(api);
+            TestServices.Register<ITeetimesFiltersProvider>(filters);
+            TestServices.Register<IConfigurationProvider>(new TestConfig());
             var view = new TestView();
 
             new SearchResultViewModel(view).LoadResults(false);
@@ -88,22 +90,6 @@ namespace Tests.TeetimesResult
             Assert.Equal(region, new Cylera.Mobile.TeetimesResult.ViewModels.Money().GetTwoLetterISORegionNameByCultureInfoName(culture));
         }
 
-        private sealed class TestLocator : IServiceIoCLocator
-        {
-            private static readonly TestLocator Instance = new TestLocator();
-            private readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
-
-            public static void Use(ITeetimesApiProvider api, ITeetimesFiltersProvider filters)
-            {
-                ServiceLocator.Initialize(Instance);
-                Instance.services[typeof(ITeetimesApiProvider)] = api;
-                Instance.services[typeof(ITeetimesFiltersProvider)] = filters;
-                Instance.services[typeof(IConfigurationProvider)] = new TestConfig();
-            }
-
-            public T Resolve<T>() where T : class => services.TryGetValue(typeof(T), out var service) ? (T)service : null;
-        }
-
         private sealed class TestTeetimesApi : ITeetimesApiProvider
         {
             public FacilitySummaryCollection Page { get; set; }
@@ -126,7 +112,7 @@ namespace Tests.TeetimesResult
             public Task<IList<FacilitySearch>> GetFacilitySearchResults(FacilitySearchPredicate predicate) => throw new NotSupportedException();
         }
 
-        private sealed class TestFilters : ITeetimesFiltersProvider
+        internal sealed class TestFilters : ITeetimesFiltersProvider
         {
             public event EventHandler<FilterChangedEventArgs> FilterChanged;
             public void ResetAll() { }
@@ -153,7 +139,7 @@ namespace Tests.TeetimesResult
             public bool PromotedCampaignsOnly { get; set; }
         }
 
-        private sealed class TestConfig : IConfigurationProvider
+        internal sealed class TestConfig : IConfigurationProvider
         {
             public int EndOffNightHour => 20;
             public bool CourseDetailsAdsEnabled => false;
