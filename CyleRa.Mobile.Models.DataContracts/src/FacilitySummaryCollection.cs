@@ -11,5 +11,8 @@ namespace CyleRa.Mobile.Models.DataContracts
     {
         [DataMember]
         public IList<FacilitySummaryListItem> Items { get; set; }
+
+        [DataMember]
+        public int ResultCount { get; set; }
     }
 }

@@ -47,6 +47,9 @@ namespace CyleRa.Mobile.Models.DataContracts
         public bool HasHotDeal { get; set; }
 
         [DataMember]
+        public int AvailableTeeTimes { get; set; }
+
+        [DataMember]
         public decimal AverageRating { get; set; }
 
         [DataMember]
