@@ -6,6 +6,9 @@ namespace CyleRa.CoursePlay
 	public enum UnitMeasurement
 	{
 		Meters,
-		Yards
+		Yards,
+		// The names the app configuration uses.
+		METERS = Meters,
+		YARDS = Yards
 	}
 }

@@ -45,6 +45,12 @@ namespace CyleRa.CoursePlay.Service.Refit
             [AliasAs("apiKey")] string apiKey,
             [AliasAs("apiSecret")] string apiSecret = "",
             [AliasAs("timestamp")] string timestamp = "");
+
+        // Calls through ICourseInfoScoreService go to the requests above.
+        Task<CourseListResponse> ICourseInfoScoreService.GetCourseListAsync(CourseListRequest request, string apiKey, string apiSecret, string timestamp) => GetCourseListAsync(request, apiKey, apiSecret, timestamp);
+        Task<CourseDetail> ICourseInfoScoreService.GetCourseDetailAsync(CourseIdRequest request, string apiKey, string apiSecret, string timestamp) => GetCourseDetailAsync(request, apiKey, apiSecret, timestamp);
+        Task<ScorecardResponse> ICourseInfoScoreService.GetScorecardDetailAsync(CourseIdRequest request, string apiKey, string apiSecret, string timestamp) => GetScorecardDetailAsync(request, apiKey, apiSecret, timestamp);
+        Task<TeeResponse> ICourseInfoScoreService.GetTeeDetailAsync(CourseIdRequest request, string apiKey, string apiSecret, string timestamp) => GetTeeDetailAsync(request, apiKey, apiSecret, timestamp);
     }
 
     /// <summary>
@@ -66,5 +72,9 @@ namespace CyleRa.CoursePlay.Service.Refit
             [AliasAs("apiKey")] string apiKey,
             [AliasAs("apiSecret")] string apiSecret = "",
             [AliasAs("timestamp")] string timestamp = "");
+
+        // Calls through ICourseHoleGpsService go to the requests above.
+        Task<GpsResponse> ICourseHoleGpsService.GetCourseGpsAsync(CourseIdRequest request, string apiKey, string apiSecret, string timestamp) => GetCourseGpsAsync(request, apiKey, apiSecret, timestamp);
+        Task<GpsVectorResponse> ICourseHoleGpsService.GetCourseGpsVectorAsync(CourseIdRequest request, string apiKey, string apiSecret, string timestamp) => GetCourseGpsVectorAsync(request, apiKey, apiSecret, timestamp);
     }
 }

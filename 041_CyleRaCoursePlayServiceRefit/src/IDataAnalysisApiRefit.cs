@@ -68,5 +68,14 @@ namespace CyleRa.CoursePlay.Service.Refit
             [AliasAs("scope")] string scope,
             [AliasAs("context")] string context,
             [AliasAs("roundType")] string roundType);
+
+        // Calls through IDataAnalysisApi go to the requests above.
+        Task<StatsSummary> IDataAnalysisApi.GetStatsSummaryAsync(string filter, string roundType) => GetStatsSummaryAsync(filter, roundType);
+        Task<AdvancedStatsBase<IList<ChartOverviewDetail>>> IDataAnalysisApi.GetStrokesAnalysisAsync(string filter, string scope, string context, string roundType) => GetStrokesAnalysisAsync(filter, scope, context, roundType);
+        Task<AdvancedStatsBase<IList<ChartOverviewDetail>>> IDataAnalysisApi.GetScoringAnalysisAsync(string filter, string scope, string context, string roundType) => GetScoringAnalysisAsync(filter, scope, context, roundType);
+        Task<AdvancedStatsBase<IList<GreenOverviewDetail>>> IDataAnalysisApi.GetGreenAnalysisAsync(string filter, string scope, string context, string roundType) => GetGreenAnalysisAsync(filter, scope, context, roundType);
+        Task<AdvancedStatsBase<IList<AccuracyOverviewDetail>>> IDataAnalysisApi.GetGreenAccuracyAnalysisAsync(string filter, string scope, string context, string roundType) => GetGreenAccuracyAnalysisAsync(filter, scope, context, roundType);
+        Task<AdvancedStatsBase<IList<AccuracyOverviewDetail>>> IDataAnalysisApi.GetFairwayAccuracyAnalysisAsync(string filter, string scope, string context, string roundType) => GetFairwayAccuracyAnalysisAsync(filter, scope, context, roundType);
+        Task<AdvancedStatsBase<IList<HazardOverviewDetail>>> IDataAnalysisApi.GetHazardAnalysisAsync(string filter, string scope, string context, string roundType) => GetHazardAnalysisAsync(filter, scope, context, roundType);
     }
 }

@@ -25,5 +25,11 @@ namespace CyleRa.CoursePlay.Service.Refit
 
         [Delete("/friends/{id}")]
         Task DeleteFriendAsync(int id);
+
+        // Calls through IScoringFriendApi go to the requests above.
+        Task<PagedList<Friend>> IScoringFriendApi.GetFriends(string filter) => GetFriends(filter);
+        Task<Friend> IScoringFriendApi.AddFriend(Friend friend) => AddFriend(friend);
+        Task<Friend> IScoringFriendApi.UpdateFriend(int friendId, Friend friend) => UpdateFriend(friendId, friend);
+        Task IScoringFriendApi.DeleteFriendAsync(int id) => DeleteFriendAsync(id);
     }
 }

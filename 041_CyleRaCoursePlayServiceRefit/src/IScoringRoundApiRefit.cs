@@ -23,5 +23,11 @@ namespace CyleRa.CoursePlay.Service.Refit
         Task<RoundData> CreateRoundAsync([Body(BodySerializationMethod.Json)] RoundData round);
         [Delete("/rounds/{id}")]
         Task DeleteRoundAsync([AliasAs("id")] int roundId);
+
+        // Calls through IScoringRoundApi go to the requests above.
+        Task<PagedList<RoundData>> IScoringRoundApi.GetRoundsAsync(string filter, int? limit, int? offset, string hideRelations) => GetRoundsAsync(filter, limit, offset, hideRelations);
+        Task<RoundData> IScoringRoundApi.GetRoundAsync(int roundId) => GetRoundAsync(roundId);
+        Task<RoundData> IScoringRoundApi.CreateRoundAsync(RoundData round) => CreateRoundAsync(round);
+        Task IScoringRoundApi.DeleteRoundAsync(int roundId) => DeleteRoundAsync(roundId);
     }
 }

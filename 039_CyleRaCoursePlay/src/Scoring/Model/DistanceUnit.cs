@@ -8,6 +8,8 @@ namespace CyleRa.CoursePlay.Scoring.Model
         Miles,
         Kilometers,
         Meters,
-        Yards
+        Yards,
+        // The name the map page uses.
+        Meter = Meters
     }
 }
