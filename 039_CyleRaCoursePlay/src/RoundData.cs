@@ -85,5 +85,17 @@ namespace CyleRa.CoursePlay
         [DataMember(Name = "score")]
         public int Score { get; set; }
 
+        [DataMember(Name = "putts")]
+        public int? Putts { get; set; }
+
+        [DataMember(Name = "fairway")]
+        public string Fairway { get; set; }
+
+        [DataMember(Name = "bunkers")]
+        public int? Bunkers { get; set; }
+
+        [DataMember(Name = "penalties")]
+        public int? Penalties { get; set; }
+
     }
 }

@@ -36,28 +36,6 @@ namespace Tests.CoursePlay
             }
         }
 
-        // The parts of the device cache the history reads: the signed-in scoring user.
-        class Cache : ICoursePlayCache
-        {
-            public GuidScoringUser User;
-            public int AverageDrivingDistance => 0;
-            public Task<GuidScoringUser> GetScoringUserAsync() => User != null ? Task.FromResult(User) : throw new KeyNotFoundException();
-            public Task ClearScoringUserAsync() => throw new NotImplementedException();
-            public Task SaveScoringUserAsync(GuidScoringUser userData) => throw new NotImplementedException();
-            public Task ClearScoringFriendsAsync() => throw new NotImplementedException();
-            public Task SaveScoringFriendsAsync(ScoringUserIdFriends data) => throw new NotImplementedException();
-            public Task<ScoringUserIdFriends> GetScoringFriendsAsync() => throw new NotImplementedException();
-            public Task ClearSavedRoundAsync() => throw new NotImplementedException();
-            public Task SaveRoundAsync(RoundGame round) => throw new NotImplementedException();
-            public Task<RoundGame> LoadSavedRoundAsync() => throw new NotImplementedException();
-            public Task SaveLastHoleNumberViewedAsync(int holeNumber) => throw new NotImplementedException();
-            public Task<int> GetLastHoleNumberViewedAsync() => throw new NotImplementedException();
-            public Task SaveUnitMeasurementAsync(UnitMeasurement um) => throw new NotImplementedException();
-            public Task<UnitMeasurement> GetUnitMeasurementAsync() => throw new NotImplementedException();
-            public Task SaveAverageDrivingDistanceAsync(int distance) => throw new NotImplementedException();
-            public Task<int> GetAverageDrivingDistanceAsync() => throw new NotImplementedException();
-        }
-
         class Screen : IScorecardHistoryPresenter
         {
             public event EventHandler<BoolEventArgs> QueryScorecardHistoryEvent;
@@ -83,7 +61,7 @@ namespace Tests.CoursePlay
         public async Task HistoryPagesOpensAndDeletesTheUsersRounds()
         {
             var backend = new Backend();
-            var cache = new Cache { User = new GuidScoringUser { Guid = "g", User = new User { Id = 42 } } };
+            var cache = new DeviceCache { User = new GuidScoringUser { Guid = "g", User = new User { Id = 42 } } };
             var api = RestService.For<IScoringRoundApiRefit>(new HttpClient(backend) { BaseAddress = new Uri("http://localhost/v1.1") }, new RefitSettings(new NewtonsoftJsonContentSerializer()));
             var manager = new BackendRoundScorecardManager(api, cache);
             var screen = new Screen();

@@ -47,6 +47,8 @@ namespace CyleRa.CoursePlay.Service
         public static string HandicapIndex = "Handicap Index";
         public static string SetHandicapTitle = "Set Handicap";
         public static string HandicapValueExplanation = "Your handicap index is used to give you strokes on the hardest holes.";
+        public static string NameRequired = "Enter the golfer's name.";
+        public static string EmailInvalid = "Enter a valid email address or leave it empty.";
 
         public static string MaximumGolfersInPlay(int maxPlayers) => $"A round can have at most {maxPlayers} golfers.";
 
@@ -76,6 +78,22 @@ namespace CyleRa.CoursePlay.Service
         public static int MaxPuttCount = 6;
         public static int MaxBunkerCount = 6;
         public static int MaxPenaltiesCount = 6;
+        public static string EndRound = "End Round";
+        public static string SaveRound = "Save Round";
+        public static string SaveRoundTitle = "Save Round";
+        public static string SaveRoundMessage = "Save this round to your scorecards? Holes of an unfinished nine are left out.";
+        public static string DiscardRoundTitle = "End Round";
+        public static string DiscardRoundMessage = "Finish nine holes to save a round. End this round without saving?";
+        public static string CancelAction = "Cancel";
+        public static string NoRoundInProgress = "There is no round in progress.";
+        public static string GreenFront = "Front";
+        public static string GreenCenter = "Center";
+        public static string GreenBack = "Back";
+
+        public static string HoleNumber(int holeNumber) => $"Hole {holeNumber}";
+        public static string HoleOfCount(int holeCount) => $"of {holeCount}";
+        public static string Par(int par) => $"Par {par}";
+        public static string Handicap(int handicap) => $"HCP {handicap}";
     }
 
     public static class RoundSetupResource
