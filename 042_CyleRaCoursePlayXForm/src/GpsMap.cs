@@ -1,6 +1,5 @@
 using Cylera.Mobile.Services.Common.EventArguments;
 using CyleRa.CoursePlay.HoleGps.Model;
-using CyleRa.CoursePlay.Model;
 using CyleRa.CoursePlay.Scoring.Model;
 using CyleRa.CoursePlay.Service.RoundScoring;
 using System;

@@ -1,4 +1,5 @@
 using System;
+using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Akavache;
 using CyleRa.CoursePlay.Scoring.Score;
