@@ -168,7 +168,7 @@ namespace CyleRa.Mobile.Rewards.ViewModels
 		private async Task<RewardsProfile> GetRewardsProfile()
 		{
 			var userProfile = await GetUserProfile();
-			RewardsProfile = await rewardsService.GetCustomerRewardsProfile(userProfile.EmailAddress);
+			RewardsProfile = await rewardsService.GetCustomerRewardsProfileAsync(userProfile.EmailAddress);
 			if (RewardsProfile == null)
 			{
 				throw new RewardsProfileNullException();
