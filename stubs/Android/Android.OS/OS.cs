@@ -1,0 +1,161 @@
+// Stand-in for Mono.Android's Android.OS types that the project names: Bundle (keyed values),
+// Parcel and IParcelable. Only the members that the project's files call.
+using System;
+using System.Collections.Generic;
+using Android.Runtime;
+
+namespace Android.OS
+{
+    [Register ("android/os/Bundle", DoNotGenerateAcw = true)]
+    public sealed partial class Bundle : Java.Lang.Object, IParcelable
+    {
+        readonly Dictionary<string, object> values = new Dictionary<string, object> ();
+
+        public Bundle ()
+        {
+        }
+
+        public Bundle (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+        {
+        }
+
+        public ICollection<string> KeySet () { return values.Keys; }
+        public bool ContainsKey (string key) { return values.ContainsKey (key); }
+        public void Remove (string key) { values.Remove (key); }
+        public bool IsEmpty { get { return values.Count == 0; } }
+        public int Size () { return values.Count; }
+
+        public void PutString (string key, string value) { values [key] = value; }
+        public void PutInt (string key, int value) { values [key] = value; }
+        public int GetInt (string key) { return Get (key, 0); }
+        public int GetInt (string key, int defaultValue) { return Get (key, defaultValue); }
+        public void PutBoolean (string key, bool value) { values [key] = value; }
+        public bool GetBoolean (string key) { return Get (key, false); }
+        public bool GetBoolean (string key, bool defaultValue) { return Get (key, defaultValue); }
+        public string GetString (string key) { return Get<string> (key, null); }
+        public string GetString (string key, string defaultValue) { return Get (key, defaultValue); }
+
+        public void WriteToParcel (Parcel dest, ParcelableWriteFlags flags) { }
+        public int DescribeContents () { return 0; }
+
+        T Get<T> (string key, T defaultValue)
+        {
+            object value;
+            return key != null && values.TryGetValue (key, out value) && value is T ? (T) value : defaultValue;
+        }
+    }
+
+    [Flags]
+    public enum ParcelableWriteFlags
+    {
+        None = 0,
+        ReturnValue = 1,
+    }
+
+    [Register ("android/os/Parcel", DoNotGenerateAcw = true)]
+    public sealed partial class Parcel : Java.Lang.Object
+    {
+        public Parcel (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+        {
+        }
+    }
+
+    [Register ("android/os/Parcelable", "", "Android.OS.IParcelableInvoker")]
+    public partial interface IParcelable : IJavaObject, Java.Interop.IJavaPeerable
+    {
+        int DescribeContents ();
+        void WriteToParcel (Parcel dest, ParcelableWriteFlags flags);
+    }
+
+    [Register ("android/os/Parcelable$Creator", "", "Android.OS.IParcelableCreatorInvoker")]
+    public partial interface IParcelableCreator : IJavaObject, Java.Interop.IJavaPeerable
+    {
+        Java.Lang.Object CreateFromParcel (Parcel source);
+        Java.Lang.Object[] NewArray (int size);
+    }
+}
+
+namespace Android.OS
+{
+    public enum BuildVersionCodes
+    {
+        M = 23,
+        N = 24,
+        O = 26,
+        P = 28,
+        Q = 29,
+        R = 30,
+        S = 31,
+        Tiramisu = 33,
+    }
+
+    /// <summary>The device the host stands in for: a current Android version.</summary>
+    public static partial class Build
+    {
+        public static partial class VERSION
+        {
+            public static BuildVersionCodes SdkInt { get { return BuildVersionCodes.Tiramisu; } }
+        }
+    }
+}
+
+namespace Android.OS
+{
+    /// <summary>
+    /// A thread's queue of posted work. The host runs the main looper's work on its loop.
+    /// </summary>
+    [Register ("android/os/Looper", DoNotGenerateAcw = true)]
+    public sealed partial class Looper : Java.Lang.Object
+    {
+        readonly Queue<Action> queue = new Queue<Action> ();
+
+        public static Looper MainLooper { get; } = new Looper ();
+
+        internal void Enqueue (Action action)
+        {
+            lock (queue)
+                queue.Enqueue (action);
+        }
+
+        /// <summary>Runs the work posted so far (and what it posts in turn); gives how much ran.</summary>
+        public int RunPending ()
+        {
+            int count = 0;
+            while (true) {
+                Action next;
+                lock (queue) {
+                    if (queue.Count == 0)
+                        return count;
+                    next = queue.Dequeue ();
+                }
+                next ();
+                count++;
+            }
+        }
+    }
+
+    [Register ("android/os/Handler", DoNotGenerateAcw = true)]
+    public partial class Handler : Java.Lang.Object
+    {
+        public Handler () : this (Looper.MainLooper)
+        {
+        }
+
+        public Handler (Looper looper)
+        {
+            Looper = looper;
+        }
+
+        protected Handler (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+        {
+        }
+
+        public Looper Looper { get; private set; }
+
+        public bool Post (Action action)
+        {
+            Looper.Enqueue (action);
+            return true;
+        }
+    }
+}
