@@ -11,6 +11,13 @@ namespace CyleRa.Mobile.QuickLinks.Models
         Width2_3 = 23,
         Width3_4 = 34,
         Width1_1 = 11,
+        Fourth = Width1_4,
+        Third = Width1_3,
+        Half = Width1_2,
+        TwoThirds = Width2_3,
+        ThreeFourths = Width3_4,
+        Full = Width1_1,
+        WideSingleItems = Width1_1,
     }
 
 
