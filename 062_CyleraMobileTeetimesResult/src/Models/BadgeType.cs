@@ -36,6 +36,13 @@ namespace Cylera.Mobile.TeetimesResult.Models
 		/// <summary>
 		/// Staff Pick badge.
 		/// </summary>
-		TopPick 
+		TopPick,
+		FeaturedData = Featured,
+		PrivateData = Private,
+		CourseBadgeType = Private,
+		PerksData = LanreDorPerks,
+		SmartPlayData = SmartPlay,
+		PromoDeal = PromotedCampaign,
+		LimitedTimeOffer = Deal
 	}
 }
