@@ -115,6 +115,9 @@ namespace CyleRa.CoursePlay.Service
         public static string ErrorTeamsNotDefined = "Choose the teams before starting the round.";
         public static string LocationNotEnabledMessage = "Turn on location services to find courses near you.";
         public static string RoundDetailLoginRequiredAction = "Log In";
+        public static string RoundDetailLoginRequiredMessage = "Log in or create an account to score a round.";
+        public static string RoundDetailCreateAccountAction = "Create Account";
+        public static string RoundDetailNoScoringAccount = "Your scoring account is not ready yet. Please try again.";
         public static string RoundDetailServerErrorAction = "Try Again";
         public static string HandicapPercentage = "Handicap Percentage";
         public static string HandicapScoring = "Handicap Scoring";
