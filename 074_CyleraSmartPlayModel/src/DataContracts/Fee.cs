@@ -6,6 +6,9 @@ namespace Cylera.Smart.Play.Model.DataContracts
     public class Fee
     {
         [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
         public Money Amount { get; set; }
     }
 }

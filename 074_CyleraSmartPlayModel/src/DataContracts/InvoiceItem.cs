@@ -13,5 +13,17 @@ namespace Cylera.Smart.Play.Model.DataContracts
 
         [DataMember]
         public string VariantId { get; set; }
+
+        [DataMember]
+        public string ProductName { get; set; }
+
+        /// <summary>
+        /// The unit price.
+        /// </summary>
+        [DataMember]
+        public Money ProductPrice { get; set; }
+
+        [DataMember]
+        public int Quantity { get; set; }
     }
 }

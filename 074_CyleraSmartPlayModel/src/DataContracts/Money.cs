@@ -67,6 +67,9 @@ namespace Cylera.Smart.Play.Model.DataContracts
             return new Money(left.Value + (right?.Value ?? 0), left.CurrencyCode ?? right?.CurrencyCode);
         }
 
+        public static Money operator *(Money left, decimal right) =>
+            left == null ? null : new Money(left.Value * right, left.CurrencyCode);
+
         public static bool operator >(Money left, decimal right) => left?.Value > right;
 
         public static bool operator <(Money left, decimal right) => left?.Value < right;

@@ -16,7 +16,7 @@ namespace Cylera.Smart.Play.Model.DataContracts
         public string OrderNumber { get; set; }
 
         [DataMember]
-        public long FacilityId { get; set; }
+        public int FacilityId { get; set; }
 
         [DataMember]
         public DateTime DateCreated { get; set; }

@@ -83,7 +83,7 @@ namespace Cylera.Smart.Play.Model.Providers
         /// <summary>
         /// Extras are key and value pairs attached to the logged exception.
         /// </summary>
-        void LogException(System.Exception ex, System.String methodName, (string, string)[] extras);
+        void LogException(System.Exception ex, System.String methodName, params (string, string)[] extras);
 
 
 
@@ -109,5 +109,38 @@ namespace Cylera.Smart.Play.Model.Providers
         GreenFeeOrderState GFOrderState { get; }
 
         bool GetSettingEnabled(SmartPlaySetting setting);
+
+        /// <summary>
+        /// Image of the food and beverage sponsor shown on the landing page's menu header.
+        /// </summary>
+        string FoodAndBeverageSponsorImageUrl { get; }
+
+        /// <summary>
+        /// Records that the food and beverage sponsor was shown.
+        /// </summary>
+        void TrackFoodAndBeverageSponsorShowing();
+
+        /// <summary>
+        /// Whether extra products (product lines) may be offered at pay and check-in.
+        /// </summary>
+        bool IsExtraProductsEnabled { get; }
+
+        /// <summary>
+        /// The product lines asked for at pay and check-in.
+        /// </summary>
+        List<int> GetProductLineIds { get; }
+
+        /// <summary>
+        /// Display names of product line categories by category id; the order of the keys is the
+        /// order the categories are shown in.
+        /// </summary>
+        Dictionary<string, string> CategoryNames { get; }
+
+        int MaxProducts { get; }
+
+        /// <summary>
+        /// Image URL of a product line category, with {0} for the category id.
+        /// </summary>
+        string ProductUrlTemplate { get; }
     }
 }

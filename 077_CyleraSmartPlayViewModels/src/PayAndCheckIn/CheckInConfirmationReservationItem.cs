@@ -20,6 +20,8 @@ namespace Cylera.Smart.Play.ViewModels.PayAndCheckIn
 
         public string PaidText { get; set; }
 
+        public string AtFrontDeskText { get; set; }
+
         //Product Info
 
         public bool HasProduct { get; set; }

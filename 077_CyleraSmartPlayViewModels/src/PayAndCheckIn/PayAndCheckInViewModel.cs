@@ -512,6 +512,41 @@ namespace Cylera.Smart.Play.ViewModels.PayAndCheckIn
             }
         }
 
+        /// <summary>
+        /// Adds the product section when there are products to offer, and invoices the products
+        /// picked. A failed product invoice is logged and leaves the products uninvoiced, so it
+        /// never blocks the check-in.
+        /// </summary>
+        protected virtual async Task AddProductsIfPossible(List<IPayCheckInItem> items)
+        {
+            if (!(Products?.Count > 0))
+                return;
+
+            productInvoice = null;
+            if (Products.Any(product => product.Quantity > 0))
+            {
+                var productInvoiceResponse = await OrderProvider.CreateInvoiceRequestAsync(CreateProductsInvoiceRequest(), VendorId);
+                if (productInvoiceResponse.Success)
+                {
+                    productInvoice = productInvoiceResponse.Result;
+                }
+                else
+                {
+                    GeneralProvider.LogException(productInvoiceResponse.Error, nameof(AddProductsIfPossible), ("FacilityId", FacilityId.ToString()), ("VendorId", VendorId));
+                }
+            }
+
+            CreateSpacerItem(items);
+            items.Add(new PayCheckInProductsItem
+            {
+                Title = CommonText.AddToRoundTitle,
+                SubTitle = CommonText.AddToRoundSubTitle,
+                Price = productInvoice?.GrandTotal?.ToString(),
+                Products = Products,
+                RemoveAction = ClearProductSelection
+            });
+        }
+
         protected virtual void AddInvoiceLoyaltyItemIfNeeded(List<IPayCheckInItem> items)
         {
             if (!CommonText.CheckInLoyaltyEnabled)
@@ -1188,7 +1223,7 @@ namespace Cylera.Smart.Play.ViewModels.PayAndCheckIn
             IsBusy(false);
             // The null check happens before the main-thread call. If Dispose runs in between,
             // viewManager is null when the action runs.
-            viewManager?.InvokeActionOnMainThread(() => viewManager.OnError(CommonText.ErrorUnknown, e));
+            viewManager?.InvokeActionOnMainThread(() => viewManager.OnError(CommonText.ErrorUnknown, e, false));
         }
     }
 }

@@ -28,6 +28,8 @@ namespace Cylera.Smart.Play.ViewModels.Utils
         public static string ErrorPaymentMethodRequiredMessage = "A payment option must be selected";
         public static string ErrorPopupCartEmptyTitle = "Your cart is empty";
         public static string ErrorPopupCartEmptyMessage = "Add a few items and try again.";
+        public static string ErrorMenuIssueMessage = "The menu could not be loaded. Please try again.";
+        public static string MessageMenuNotFound = "No menu is available at this course right now.";
         public static string ErrorConfirmationProductText = "You have successfully paid and checked in for your round. However, we were unable to process the range ball order at this time. Please proceed to the pro shop to purchase range balls.";
 
         #endregion
@@ -57,6 +59,7 @@ namespace Cylera.Smart.Play.ViewModels.Utils
         public static string CheckInDueNow = "Total Due Now";
         public static string CheckInPaid = "Total Paid";
         public static string CheckInPaidAtBooking = "Total Paid at Booking";
+        public static string PayCheckInAtDeskText = "Show this confirmation at the front desk.";
         public static string CheckInTotal = "Total";
         public static string CheckInGreenFees = "Green Fees";
         /// <summary>

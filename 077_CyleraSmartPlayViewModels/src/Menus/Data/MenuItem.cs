@@ -103,6 +103,13 @@ namespace Cylera.Smart.Play.ViewModels.Menus.Data
         /// </summary>
         public bool IsLast { get; set; }
         public int? FacilityId { get; }
+        /// <summary>
+        /// Drawable name of the group's icon and file name of its background image.
+        /// </summary>
+        public string ImageIcon { get; set; }
+        public string ImageBackground { get; set; }
+        public bool HasItems { get; set; }
+        public bool HasPackages { get; set; }
 
         public MenuItemGroup(string id, string name, Action productGroupAction, bool isLeft, bool selected = false, int? facilityId = null,
             Action<MenuItemGroup, Action<System.Threading.Tasks.TaskCompletionSource<bool>, string>, Action> loadImageAction = null) : base(name, productGroupAction)
@@ -112,6 +119,21 @@ namespace Cylera.Smart.Play.ViewModels.Menus.Data
             Selected = selected;
             IsLeft = isLeft;
             FacilityId = facilityId;
+        }
+
+        public MenuItemGroup(string id, string name, string imageIcon, string imageBackground, Action productGroupAction, bool hasItems, bool hasPackages, bool selected) : base(name, productGroupAction)
+        {
+            Id = id;
+            ImageIcon = imageIcon;
+            ImageBackground = imageBackground;
+            HasItems = hasItems;
+            HasPackages = hasPackages;
+            Selected = selected;
+        }
+
+        public void TouchProductGroup()
+        {
+            PressAction();
         }
 
         public void LoadImage(Action<TaskCompletionSource<bool>, string> loadImageAction, Action loadBackupImageAction)

@@ -8,5 +8,8 @@ namespace Cylera.Smart.Play.ViewModels.OrderDetail.Data
         Accepted,
         Preparing,
         Completed,
+        Delivery,
+        Pending = Accepted,
+        Received = Preparing,
     }
 }
