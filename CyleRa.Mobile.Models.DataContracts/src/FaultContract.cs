@@ -1,13 +1,17 @@
 using System.Runtime.Serialization;
+using CyleRa.Mobile.Models.WebFaults;
 
 namespace CyleRa.Mobile.Models.DataContracts
 {
     /// <summary>
-    /// The error body an API answers a failed call with.
+    /// The body of an API error: its code and the server's message.
     /// </summary>
     [DataContract]
     public class FaultContract
     {
+        [DataMember]
+        public ErrorCode ErrorCode { get; set; }
+
         [DataMember]
         public string Message { get; set; }
     }
