@@ -84,7 +84,7 @@ namespace Cylera.Smart.Play.Services.Menus
                     {
                         // Every menu was rejected as invalid; the response itself may have
                         // succeeded, so menus.Error can be null here.
-                        Error?.Invoke(this, menus.Error);
+                        HandleError(menus.Error);
 
                         return null;
                     }
@@ -92,7 +92,7 @@ namespace Cylera.Smart.Play.Services.Menus
                 }
                 else
                 {
-                    Error?.Invoke(this, menus.Error);
+                    HandleError(menus.Error);
 
                     return null;
                 }
@@ -107,7 +107,7 @@ namespace Cylera.Smart.Play.Services.Menus
         {
             if (MenuCached?.Menus == null)
             {
-                Error?.Invoke(this, new Exception("Load menus firts"));
+                HandleError(new Exception("Load menus firts"));
             }
 
             return MenuCached?.Menus;
@@ -130,6 +130,14 @@ namespace Cylera.Smart.Play.Services.Menus
         public bool ExistProduct(string id)
         {
             return MenuCached?.Menus?.Where(x => x.ProductGroups != null).SelectMany(x => x.ProductGroups).Where(x => x.Products != null).SelectMany(x => x.Products).Where(x => x.ProductVariants != null).SelectMany(x => x.ProductVariants).Where(x => x.Id == id).Any() ?? false;
+        }
+
+        /// <summary>
+        /// Reports a failure to the Error subscribers.
+        /// </summary>
+        public virtual void HandleError(Exception ex)
+        {
+            Error?.Invoke(this, ex);
         }
 
         #region protected
