@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace SolreZo.AppConfig
+{
+    [DataContract]
+    public class AlternateTeeTimesConfig
+    {
+        [DataMember]
+        public bool IsEnabled { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace SolreZo.AppConfig
+{
+    [DataContract]
+    public class MiscConfig
+    {
+        [DataMember]
+        public string GreetingNamePlaceholder { get; set; }
+    }
+}

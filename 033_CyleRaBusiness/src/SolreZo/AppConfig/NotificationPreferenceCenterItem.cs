@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace SolreZo.AppConfig
+{
+    [DataContract]
+    public class NotificationPreferenceCenterItem
+    {
+    }
+}
