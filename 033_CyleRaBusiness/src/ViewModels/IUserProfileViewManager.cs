@@ -1,0 +1,8 @@
+namespace CyleRa.Business.ViewModels
+{
+    public interface IUserProfileViewManager
+    {
+        void OnUserProfileUpdated();
+        void OnVipStatusUpdated();
+    }
+}
