@@ -5,7 +5,7 @@ using CyleRa.Business.Service.User;
 using CyleRa.Model;
 using CyleRa.Social.Media;
 
-namespace CyleRa.Business.Notification
+namespace CyleRa.Business.Notifications
 {
     /// <inheritdoc />
     public class NotificationGeneralProvider : INotificationGeneralProvider
