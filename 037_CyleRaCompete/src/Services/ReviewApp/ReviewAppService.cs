@@ -116,7 +116,7 @@ namespace CyleRa.Compete.Services.ReviewApp
                 emailTemplateId = feedBackInfo.EmailTemplateId;
             }
             // Missing settings or an empty recipient list fall back to the built-in address.
-            if(feedBackInfo != null && feedBackInfo.FeedbackRecipients.Count() > 0)
+            if(feedBackInfo?.FeedbackRecipients?.Count() > 0)
             {
                 feedbackRecipients = feedBackInfo.FeedbackRecipients.Select(x => new Recipient()
                 {

@@ -20,7 +20,6 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Social.Media;
-using TinyPubSub;
 
 namespace CyleRa.Compete.Features.Competitions.ViewModels
 {
