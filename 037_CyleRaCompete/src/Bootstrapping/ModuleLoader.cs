@@ -129,7 +129,7 @@ namespace CyleRa.Compete.Bootstrapping
             var parser = new DeepLinking.Services.DeepLinkParser();
             var uriFilter = new DeepLinking.Models.DeepLinkFilter();
 
-            Func<DeepLinking.Models.DeepLink, bool> shouldOpenDeepLink = deepLink => deepLink.Type != DeepLinking.Models.DeepLinkType.None;
+            Func<DeepLinking.Models.DeepLink, bool> shouldOpenDeepLink = deepLink => deepLink.Type != DeepLinking.Models.DeepLinkType.Unknown;
 
             var deepLinkService = new DeepLinking.Services.DeepLinkService(parser) {UriFilter = uriFilter, ShouldOpenDeepLink = shouldOpenDeepLink};
 

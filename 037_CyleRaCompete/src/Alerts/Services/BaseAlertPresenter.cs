@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using CyleRa.Compete.Alerts.Interfaces;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Bootstrapping;
-using CyleRa.Compete.Logging;
 using CyleRa.Compete.Services.Common;
 using Cylera.Mobile.Models.DataContracts;
 using Newtonsoft.Json;

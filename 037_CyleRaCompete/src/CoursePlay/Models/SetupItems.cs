@@ -1,4 +1,5 @@
 using CyleRa.Compete.Base.Models;
+using CyleRa.Compete.Social.Models;
 using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.Library;
 using CyleRa.Compete.Services.Competitions.Util;

@@ -2,7 +2,6 @@ using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Alerts.Util;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Errors;
-using CyleRa.Compete.Library.Logging;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Services.Competitions.Util;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.CoursePlay.Models;
+using CyleRa.Compete.Social.Models;
 using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.Library.ValueFormatters;

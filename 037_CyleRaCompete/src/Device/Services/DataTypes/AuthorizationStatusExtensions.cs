@@ -1,5 +1,4 @@
 using CyleRa.Compete.Device.Data.Interfaces;
-using CyleRa.Compete.Device.Data.Library;
 using CyleRa.Compete.Device.Services.Interfaces;
 
 namespace CyleRa.Compete.Device.Services.DataTypes

@@ -1,6 +1,5 @@
 using System;
 using CyleRa.Compete.Device.Data.Interfaces;
-using CyleRa.Compete.Device.Data.Library;
 using CyleRa.Compete.Device.Data.Util;
 using CyleRa.Compete.Device.Services.Interfaces;
 

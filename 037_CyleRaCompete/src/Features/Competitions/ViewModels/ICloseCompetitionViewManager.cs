@@ -15,7 +15,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
 
         void ShowPlayerScorecard(
             Compete.Services.CoursePlay.Interfaces.IRoundScorecardProvider scorecardProvider,
-            CoursePlay.ViewManagers.PlayerInfo playerInfo);
+            Compete.CoursePlay.ViewManagers.PlayerInfo playerInfo);
 
         void ShowCloseCompetitionSummary(List<BaseCompDetailItem> items);
 
