@@ -21,7 +21,7 @@ using System.Threading.Tasks;
 
 namespace CyleRa.Compete.Features.Competitions.ViewModels
 {
-    public class CreateCompetitionDetailViewModel : Base.ViewModels.BaseViewModel, ISelectCompetitionFormat
+    public class CreateCompetitionDetailViewModel : Compete.Base.ViewModels.BaseViewModel, ISelectCompetitionFormat
     {
         #region - Properties -
 
@@ -35,7 +35,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
 
         protected IGolfCoursesService CoursesService { get; }
 
-        protected List<Base.Models.ViewItem> Items { get; set; }
+        protected List<Compete.Base.Models.ViewItem> Items { get; set; }
 
         public List<SelectableItem<GameFormat>> GameFormats { get; protected set; }
 
@@ -192,9 +192,9 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         /// <summary>
         /// Returns the format options followed by the description of the currently selected format.
         /// </summary>
-        public List<Base.Models.ViewItem> GetGameFormatItems()
+        public List<Compete.Base.Models.ViewItem> GetGameFormatItems()
         {
-            var result = new List<Base.Models.ViewItem>();
+            var result = new List<Compete.Base.Models.ViewItem>();
             result.AddRange(GameFormats);
             result.Add(GetGameFormatDescriptionItem(CompetitionSetupService.SelectedGameFormat));
             return result;
@@ -298,7 +298,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             return item;
         }
 
-        protected virtual async Task<List<Base.Models.ViewItem>> BuildItems()
+        protected virtual async Task<List<Compete.Base.Models.ViewItem>> BuildItems()
         {
             var configuration = CompetitionSetupService.Configuration;
 
@@ -310,7 +310,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             var selectedGameFormatId = selectedGameFormat;
             var selectedGameFormatValue = selectedGameFormat?.GetName();
 
-            var items = new List<Base.Models.ViewItem>()
+            var items = new List<Compete.Base.Models.ViewItem>()
             {
                 ViewItemFactory.Create<SpaceItem>(),
 
@@ -332,7 +332,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     Click = () => SelectDateTimeAction(true),
                     SelectDateAction = () => ShowSelectDate(true),
                     SelectTimeAction = () => ShowSelectTime(true),
-                    Decoration = Base.Models.ViewItem.DecorationStyle.Detail,
+                    Decoration = Compete.Base.Models.ViewItem.DecorationStyle.Detail,
                     Date = configuration.StartDateTimeUtc.ToLocalTime(),
                     Start = true,
                     TitleLabel = "Starts"
@@ -345,7 +345,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     Click = () => SelectDateTimeAction(false),
                     SelectDateAction = () => ShowSelectDate(false),
                     SelectTimeAction = () => ShowSelectTime(false),
-                    Decoration = Base.Models.ViewItem.DecorationStyle.Detail,
+                    Decoration = Compete.Base.Models.ViewItem.DecorationStyle.Detail,
                     Date = configuration.EndDateTimeUtc.ToLocalTime(),
                     Start = false,
                     TitleLabel = "Ends"
@@ -388,7 +388,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     Clickable = true,
                     Enabled = true,
                     Click = () => SelectMarker(Gender.Male, (marker) => UpdateMaleMarker(maleMarkerItem, marker)),
-                    Decoration = Base.Models.ViewItem.DecorationStyle.Detail,
+                    Decoration = Compete.Base.Models.ViewItem.DecorationStyle.Detail,
                     Data = maleMarker,
                     TitleLabel = "Men's Tees",
                 };
@@ -398,12 +398,12 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     Clickable = true,
                     Enabled = true,
                     Click = () => SelectMarker(Gender.Female, (marker) => UpdateFemaleMarker(femaleMarkerItem, marker)),
-                    Decoration = Base.Models.ViewItem.DecorationStyle.Detail,
+                    Decoration = Compete.Base.Models.ViewItem.DecorationStyle.Detail,
                     Data = femaleMarker,
                     TitleLabel = "Women's Tees",
                 };
 
-                items.AddRange(new List<Base.Models.ViewItem>()
+                items.AddRange(new List<Compete.Base.Models.ViewItem>()
                 {
                     maleMarkerItem,
                     femaleMarkerItem,
@@ -413,14 +413,14 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 currencySymbol = "$";
             }
 
-            items.AddRange(new List<Base.Models.ViewItem>()
+            items.AddRange(new List<Compete.Base.Models.ViewItem>()
             {
                 new CompetitionRoundTypeItem()
                 {
                     Clickable = true,
                     Enabled = true,
                     Click = () => SelectRoundType(),
-                    Decoration = Base.Models.ViewItem.DecorationStyle.Detail,
+                    Decoration = Compete.Base.Models.ViewItem.DecorationStyle.Detail,
                     TitleLabel = "Competition Format",
                     RoundTypeId = (long?)(int?)selectedGameFormatId,
                     SelectedRoundType = (string)selectedGameFormatValue,
@@ -458,7 +458,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     Clickable = true,
                     Enabled = true,
                     Click = () => SelectPayout(),
-                    Decoration = Base.Models.ViewItem.DecorationStyle.Detail,
+                    Decoration = Compete.Base.Models.ViewItem.DecorationStyle.Detail,
                     TitleLabel = "Payout Settings",
                 },
 
@@ -758,7 +758,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             CompetitionSetupService.SelectedGameFormat = value;
             selectedGameFormat = value;
 
-            var result = new List<Base.Models.ViewItem>();
+            var result = new List<Compete.Base.Models.ViewItem>();
 
             result.AddRange(GameFormats);
             result.Add(GetGameFormatDescriptionItem(value));

@@ -1,6 +1,6 @@
 namespace CyleRa.Compete.Features.Invites.Models
 {
-    public class InviteEmptyViewItem : Base.Models.ViewItem, IInvitePriority
+    public class InviteEmptyViewItem : Compete.Base.Models.ViewItem, IInvitePriority
     {
         #region Props
 

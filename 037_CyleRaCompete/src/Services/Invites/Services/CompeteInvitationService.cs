@@ -1,5 +1,3 @@
-using CyleRa.Compete.Services.BackgroundTask.Services;
-using CyleRa.Compete.Services.BackgroundTask.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.Invites.Interfaces;
 using CyleRa.Compete.Services.Invites.Models;

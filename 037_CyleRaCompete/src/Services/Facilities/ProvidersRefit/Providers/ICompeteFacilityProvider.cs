@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using CyleRa.Compete.Services.Facilities.Model;
+using CyleRa.Mobile.Models.DataContracts;
 using Cylera.Mobile.Services.Common.Models;
 
 namespace CyleRa.Compete.Services.Facilities.ProvidersRefit.Providers

@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using CyleRa.Compete.Services.Facilities.Model;
+using CyleRa.Mobile.Models.DataContracts;
 using Refit;
 
 namespace CyleRa.Compete.Services.Facilities.ProvidersRefit.Refit
