@@ -1,5 +1,6 @@
 using CyleRa.Mobile.GeoData.Model;
 using System.Threading.Tasks;
+using Refit;
 
 namespace CyleRa.Mobile.GeoData.Service
 {
@@ -12,6 +13,7 @@ namespace CyleRa.Mobile.GeoData.Service
         /// Fetch a list of countries from the service.
         /// </summary>
         /// <returns>A list of Countries.</returns>
+        [Get("/rest/countries")]
         Task<Country[]> GetAllCountries();
 
         /// <summary>
@@ -19,6 +21,7 @@ namespace CyleRa.Mobile.GeoData.Service
         /// </summary>
         /// <param name="countrycode">Country name, code, or two letter abbreviation.</param>
         /// <returns>A list of StateProvinces.</returns>
+        [Get("/rest/countries/{countrycode}/states")]
         Task<StateProvince[]> GetStatesByCountryCode(string countrycode);
     }
 }

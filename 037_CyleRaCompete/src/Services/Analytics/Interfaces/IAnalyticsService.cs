@@ -1,0 +1,12 @@
+using CyleRa.Compete.Services.Analytics.Models;
+
+namespace CyleRa.Compete.Services.Analytics.Interfaces
+{
+    /// <summary>
+    /// Where the app's analytics events go; the platform registers its reporter.
+    /// </summary>
+    public interface IAnalyticsService
+    {
+        void ReportEvent(Event analyticsEvent);
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace CyleRa.Compete.Util
+{
+    /// <summary>
+    /// The app's UI-thread hand-off; the social view models' ThreadingUtil does the work.
+    /// </summary>
+    public static class ThreadingUtil
+    {
+        public static void RunOnUiThread(Action action)
+        {
+            CyleRa.Social.ViewModels.Utils.ThreadingUtil.RunOnUiThread(action);
+        }
+    }
+}
