@@ -1,6 +1,5 @@
 using CyleRa.Compete.Achievements.Interfaces;
 using CyleRa.Compete.Achievements.Model;
-using CyleRa.Compete.Graph;
 using CyleRa.Compete.Services.Analytics.Services;
 using CyleRa.Compete.Theme;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using CyleRa.Compete.Alerts.Interfaces;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Services.Common;
-using Cylera.Mobile.Models.DataContracts;
 using Newtonsoft.Json;
 
 namespace CyleRa.Compete.Alerts.Services

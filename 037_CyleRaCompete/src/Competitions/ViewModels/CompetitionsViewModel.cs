@@ -1,4 +1,3 @@
-using CyleRa.Compete.Business.ViewModels;
 using Cylera.Mobile.Notification.Model.Service;
 using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Compete.Device.Services.Interfaces;

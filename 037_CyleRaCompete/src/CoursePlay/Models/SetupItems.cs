@@ -160,7 +160,7 @@ namespace CyleRa.Compete.CoursePlay.Models
         /// Throws ArgumentException (message is the parameter name) when the metadata or its
         /// competition is missing.
         /// </summary>
-        public static RoundConfiguration CreateForCompetition(Services.Competitions.Models.CompetitionMetadata competitionDetails)
+        public static RoundConfiguration CreateForCompetition(Compete.Services.Competitions.Models.CompetitionMetadata competitionDetails)
         {
             if (competitionDetails?.Competition == null)
             {

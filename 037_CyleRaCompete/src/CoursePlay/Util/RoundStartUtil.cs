@@ -14,8 +14,6 @@ using CyleRa.Compete.Services.GraphApi.Models;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Util;
-using CyleRa.Mobile.Models.Domain;
-using CyleRa.Mobile.TeeTime.Models.DataContracts;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring;
 

@@ -1,6 +1,5 @@
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Services.CoursePlay.Models;
-using CyleRa.Compete.Services.Documents.Models;
 using CyleRa.Compete.Util;
 using CyleRa.Mobile.Models.Enumerations;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using CyleRa.Compete.Services.CoursePlay.Util;
-using CyleRa.Compete.Services.GraphApi.DataContracts.CoursePlay;
-using CyleRa.Mobile.Models.Domain;
 using CyleRa.Mobile.Models.Enumerations;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;

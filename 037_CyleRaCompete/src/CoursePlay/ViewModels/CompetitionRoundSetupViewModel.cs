@@ -12,13 +12,10 @@ using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Models;
-using CyleRa.Compete.Services.Util;
-using CyleRa.Compete.Services.Weather.Utils;
 using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
-using CyleRa.Services.Graph.Abstractions.V1.Models.Course;
 
 namespace CyleRa.Compete.CoursePlay.ViewModels
 {

@@ -1,4 +1,3 @@
-using CyleRa.Compete.Base.Extensions;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.CoursePlay.Models;

@@ -6,7 +6,6 @@ using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
-using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Scorecard;
 
 namespace CyleRa.Compete.CoursePlay.ViewModels
 {

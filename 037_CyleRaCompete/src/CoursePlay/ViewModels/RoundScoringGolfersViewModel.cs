@@ -1,4 +1,3 @@
-using CyleRa.Compete.CoursePlay.Delegates;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.CoursePlay.ViewManagers;
@@ -6,7 +5,6 @@ using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.Services.CoursePlay.Util;
-using CyleRa.Compete.Services.GraphApi.Domain.Scoring;
 using CyleRa.Compete.Services.GraphApi.Models;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Services.ScoringEngine.Util;

@@ -1,4 +1,3 @@
-using CyleRa.Compete.Base.ComponentModel;
 using CyleRa.Compete.Base.ViewManagers;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.Util;

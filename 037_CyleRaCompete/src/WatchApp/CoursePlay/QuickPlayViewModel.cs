@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 
-using CyleRa.Compete.Alerts.Extensions;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.CoursePlay.Services;
 using CyleRa.Compete.Util;

@@ -1,6 +1,5 @@
 using System;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
-using CyleRa.Services.Graph.Abstractions.V2.Models.Media;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 
 namespace CyleRa.Compete.Features.Competitions.ViewModels

@@ -5,7 +5,6 @@ using System.Timers;
 using CyleRa.Compete.Device.Data.Interfaces;
 using CyleRa.Compete.Device.Data.Models;
 using CyleRa.Compete.Library;
-using CyleRa.Compete.Library.Validation;
 using CyleRa.Compete.Services.AutoScoring.Models;
 using CyleRa.Compete.Services.AutoScoring.StateMachines;
 

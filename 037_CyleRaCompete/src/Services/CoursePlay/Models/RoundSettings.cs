@@ -1,4 +1,3 @@
-using CyleRa.Mobile.AppLocalizations;
 using System.Runtime.Serialization;
 
 namespace CyleRa.Compete.Services.CoursePlay.Models

@@ -1,7 +1,6 @@
 using Golf.Abstractions.Paging;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Search;
-using CyleRa.Services.Graph.Abstractions.V2.PagingResults;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using Golf.Abstractions;
 using CyleRa.Mobile.Services.MessageHandler.Refit;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;
-using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound.PlayerStats;
 using Refit;
 
 namespace CyleRa.Compete.Services.GraphApi.Refit
