@@ -261,23 +261,23 @@ namespace CyleRa.Compete.Bootstrapping
             Locator.RegisterType<Cylera.Social.Model.ISocialReservationApiProvider, Cylera.Social.Providers.Refit.SocialReservationApiProvider>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<Cylera.Social.Model.ISocialUserProfileApiProvider, Cylera.Social.Providers.Refit.SocialUserProfileApiProvider>(LifetimeManagers.SingletonTypeManager);
             
-            Locator.RegisterType<Social.ViewModels.ProfileScreen.ISocialGeneralProviderService, SocialService.SocialGeneralProviderService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<CyleRa.Social.ViewModels.ProfileScreen.ISocialGeneralProviderService, SocialService.SocialGeneralProviderService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<Cylera.Social.Services.IGnUserProfileProvider, SocialService.GnUserProfileProvider>(LifetimeManagers.SingletonTypeManager);
-            Locator.RegisterType<Social.Services.ISocialProfileService, Cylera.Social.Services.SocialProfileService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<CyleRa.Social.Services.ISocialProfileService, Cylera.Social.Services.SocialProfileService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<Cylera.Social.Services.IInvitePlayService, Cylera.Social.Services.InvitePlay.InvitePlayService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<Cylera.Social.Services.INotificationService, Cylera.Social.Services.Notification.NotificationService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<Cylera.Social.Services.ISocialSearchFriendService, Cylera.Social.Services.SocialSearchFriendService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<Cylera.Social.Services.IFriendRequestService, Cylera.Social.Services.FriendRequestService>(LifetimeManagers.SingletonTypeManager);
             
-            Locator.RegisterType<Social.Services.IObscenityFilterService, Cylera.Social.Services.ObscenityFilterService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<CyleRa.Social.Services.IObscenityFilterService, Cylera.Social.Services.ObscenityFilterService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<Cylera.Social.Services.IObsceneWordListProvider, SocialService.ObsceneWordsProvider>(LifetimeManagers.SingletonTypeManager);
             
-            Locator.RegisterType<Social.ViewModels.ProfileScreen.CustomerProfileValidationService, SocialService.CustomerProfileValidationApiErrorService>(LifetimeManagers.SingletonTypeManager);
-            Locator.RegisterType<Social.ViewModels.ProfileScreen.SocialProfileValidationService, SocialService.SocialProfileValidationApiErrorService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<CyleRa.Social.ViewModels.ProfileScreen.CustomerProfileValidationService, SocialService.CustomerProfileValidationApiErrorService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<CyleRa.Social.ViewModels.ProfileScreen.SocialProfileValidationService, SocialService.SocialProfileValidationApiErrorService>(LifetimeManagers.SingletonTypeManager);
 
-            Locator.RegisterInstance<Social.Media.IBitmapPhotoRepository>(PhotoRepository.AmazonS3RepositoryBuilder.CreateAmazonS3Repository());
+            Locator.RegisterInstance<CyleRa.Social.Media.IBitmapPhotoRepository>(PhotoRepository.AmazonS3RepositoryBuilder.CreateAmazonS3Repository());
             
-            Locator.RegisterType<Social.ViewModels.FriendSuggestions.IFriendSuggestionsServiceProvider, SocialService.FriendSuggestionsServiceProvider>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<CyleRa.Social.ViewModels.FriendSuggestions.IFriendSuggestionsServiceProvider, SocialService.FriendSuggestionsServiceProvider>(LifetimeManagers.SingletonTypeManager);
         }
 
         private static void RegisterCoursePlayModule()
@@ -386,7 +386,7 @@ namespace CyleRa.Compete.Bootstrapping
         
         private static void RegisterForceUpgradeService()
         {
-            Locator.RegisterType<Cylera.Mobile.Force.Upgrade.Business.Services.IAppVersionServiceProvider, Services.ForceUpgrade.AppVersionServiceProvider>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<Cylera.Mobile.Force.Upgrade.Business.Services.IAppVersionServiceProvider, Droid.Services.ForceUpgrade.AppVersionServiceProvider>(LifetimeManagers.SingletonTypeManager);
         }
 
         private static void RegisterMarketingCloud()

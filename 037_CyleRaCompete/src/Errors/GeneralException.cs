@@ -6,6 +6,10 @@ namespace CyleRa.Compete.Errors
     {
         public string Title { get; }
 
+        public GeneralException(string message) : this(null, message, null)
+        {
+        }
+
         public GeneralException(string title, string message) : this(title, message, null)
         {
 

@@ -11,5 +11,13 @@ namespace CyleRa.Compete.Util
         {
             CyleRa.Social.ViewModels.Utils.ThreadingUtil.RunOnUiThread(action);
         }
+
+        /// <summary>
+        /// The same hand-off, called on the object (a view manager, a service) it is done for.
+        /// </summary>
+        public static void RunOnUiThread(this object _, Action action)
+        {
+            RunOnUiThread(action);
+        }
     }
 }

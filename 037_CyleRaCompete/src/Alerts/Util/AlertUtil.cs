@@ -20,7 +20,7 @@ namespace CyleRa.Compete.Alerts.Util
         /// </summary>
         /// <param name="alert">The alert.</param>
         /// <remarks>Typically top level shoudl be callin this method, users of ccore services should use the <see cref="PresentAlertAsync(Alert)"/> method</remarks>
-        public static void PresentAlert(Alert alert)
+        public static void PresentAlert(this Alert alert)
         {
             // The returned task is dropped, so the caller never sees the chosen action, nor the
             // cancellation when the alert is queued.

@@ -58,7 +58,7 @@ namespace CyleRa.Compete.CoursePlay.Util
                     {
                         if (!ErrorUtil.TryHandleError(ex, null))
                         {
-                            ErrorUtil.HandleError(ex);
+                            Errors.ErrorUtil.HandleError(ex);
                         }
                     }
 

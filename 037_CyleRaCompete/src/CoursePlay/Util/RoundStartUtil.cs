@@ -224,7 +224,7 @@ namespace CyleRa.Compete.CoursePlay.Util
                         // when it declines.
                         if (!ErrorUtil.TryHandleError(ex))
                         {
-                            ErrorUtil.HandleError(ex);
+                            Errors.ErrorUtil.HandleError(ex);
                         }
                     }
                     // Runs after either path, because the catch takes every exception.
@@ -319,7 +319,7 @@ namespace CyleRa.Compete.CoursePlay.Util
                     {
                         if (!ErrorUtil.TryHandleError(ex))
                         {
-                            ErrorUtil.HandleError(ex);
+                            Errors.ErrorUtil.HandleError(ex);
                         }
                     }
                     viewManager.InvokeIsBusy(false);

@@ -103,7 +103,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
     public string AverageScoreText => SocialProfile.GetAverageScore(true);
 
-    public string BestRoundScoreText => Social.ViewModels.ProfileScreen.Util.Resource.DefaultValue;
+    public string BestRoundScoreText => CyleRa.Social.ViewModels.ProfileScreen.Util.Resource.DefaultValue;
 
     public string CompetitionThruText
     {
@@ -340,14 +340,14 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
       UserProfile = await AuthService.GetUserProfileAsync(forceFetch);
       // A null profile throws so the reload fails instead of rendering an empty header.
       if (UserProfile == null)
-        throw new Social.ViewModels.ProfileScreen.BaseProfileViewModel<object>.ProfileNullException();
+        throw new CyleRa.Social.ViewModels.ProfileScreen.BaseProfileViewModel<object>.ProfileNullException();
     }
 
     protected async Task GetSocialProfile(bool forceFetch = false)
     {
       SocialProfile = await ProfileService.GetSocialProfile(forceFetch);
       if (SocialProfile == null)
-        throw new Social.ViewModels.ProfileScreen.BaseProfileViewModel<object>.ProfileNullException();
+        throw new CyleRa.Social.ViewModels.ProfileScreen.BaseProfileViewModel<object>.ProfileNullException();
     }
 
     protected async Task GetNearestCourse(bool forceFetch = false)

@@ -56,7 +56,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             {
                 // Side games are fetched for the finalized round itself, not through the view
                 // manager's provider.
-                var provider = Services.CoursePlay.Providers.GamesChallengesProviderFactory.Create(playerRounds?.PlayerRound);
+                var provider = Compete.Services.CoursePlay.Providers.GamesChallengesProviderFactory.Create(playerRounds?.PlayerRound);
                 var challenges = await provider.GetRoundSideGames();
                 // This sets the challenges directly, so GetGamesChallenges and its cache check are
                 // skipped.

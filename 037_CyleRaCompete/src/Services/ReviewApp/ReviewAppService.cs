@@ -1,4 +1,5 @@
 using Akavache;
+using System.Reactive.Linq;
 using CyleRa.Compete.Alerts.Services;
 using CyleRa.Compete.Models;
 using CyleRa.Compete.Services.AppSettings;

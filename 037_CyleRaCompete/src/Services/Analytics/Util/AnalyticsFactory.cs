@@ -19,15 +19,15 @@ namespace CyleRa.Compete.Services.Analytics.Util
             switch (competition.CompetitionVisibility)
             {
                 case CompetitionVisibility.Public:
-                    logEventBuilder.SetName(Analytics.Compete.EventName.CompetitionCreatedPublic);
+                    logEventBuilder.SetName(Compete.EventName.CompetitionCreatedPublic);
                     break;
                 case CompetitionVisibility.Private:
-                    logEventBuilder.SetName(Analytics.Compete.EventName.CompetitionCreatedPrivate);
+                    logEventBuilder.SetName(Compete.EventName.CompetitionCreatedPrivate);
                     break;
             }
             // The title is sent under the shared Firebase Value parameter name; a null title is
             // still added as a parameter.
-            logEventBuilder.AddParameter(Analytics.Firebase.ParameterName.Value, competition.Title);
+            logEventBuilder.AddParameter(Firebase.ParameterName.Value, competition.Title);
 
             // ReportEvent comes in through the static import of Analytics, so every helper in this
             // class funnels through that one entry point.
@@ -43,13 +43,13 @@ namespace CyleRa.Compete.Services.Analytics.Util
             switch (competition.CompetitionVisibility)
             {
                 case CompetitionVisibility.Public:
-                    logEventBuilder.SetName(Analytics.Compete.EventName.CompetitionJoinedPublic);
+                    logEventBuilder.SetName(Compete.EventName.CompetitionJoinedPublic);
                     break;
                 case CompetitionVisibility.Private:
-                    logEventBuilder.SetName(Analytics.Compete.EventName.CompetitionJoinedPrivate);
+                    logEventBuilder.SetName(Compete.EventName.CompetitionJoinedPrivate);
                     break;
             }
-            logEventBuilder.AddParameter(Analytics.Firebase.ParameterName.Value, competition.Title);
+            logEventBuilder.AddParameter(Firebase.ParameterName.Value, competition.Title);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -60,12 +60,12 @@ namespace CyleRa.Compete.Services.Analytics.Util
             // Unlike the created and joined reports, the event name here does not depend on the
             // competition.
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.CompetitionCanceled);
+                .SetName(Compete.EventName.CompetitionCanceled);
             // A null competition is allowed here; the event is still reported, just without the
             // title parameter.
             if (competition != null)
             {
-                logEventBuilder.AddParameter(Analytics.Firebase.ParameterName.Value, competition.Title);
+                logEventBuilder.AddParameter(Firebase.ParameterName.Value, competition.Title);
             }
 
             ReportEvent(logEventBuilder.Build());
@@ -77,10 +77,10 @@ namespace CyleRa.Compete.Services.Analytics.Util
             // Same shape as the cancelled report: fixed name, title added only when a competition
             // is given.
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.CompetitionCompleted);
+                .SetName(Compete.EventName.CompetitionCompleted);
             if (competition != null)
             {
-                logEventBuilder.AddParameter(Analytics.Firebase.ParameterName.Value, competition.Title);
+                logEventBuilder.AddParameter(Firebase.ParameterName.Value, competition.Title);
             }
 
             ReportEvent(logEventBuilder.Build());
@@ -93,7 +93,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportCompetitionEntryWithdrawn()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.WithdrawfromCompetition);
+                .SetName(Compete.EventName.WithdrawfromCompetition);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -101,7 +101,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportCompetitionEntryRemoved()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.RemovedFromCompetition);
+                .SetName(Compete.EventName.RemovedFromCompetition);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -109,7 +109,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportFriendRequestSent()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.FriendRequestSent);
+                .SetName(Compete.EventName.FriendRequestSent);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -117,7 +117,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportFriendRequestAccepted()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.FriendRequestAccepted);
+                .SetName(Compete.EventName.FriendRequestAccepted);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -125,7 +125,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportFriendRequestDeclined()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.FriendRequestDeclined);
+                .SetName(Compete.EventName.FriendRequestDeclined);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -136,7 +136,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportCasualStartRound()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.CasualStartRound);
+                .SetName(Compete.EventName.CasualStartRound);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -147,7 +147,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportCasualAddGolfers()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.CasualAddGolfers);
+                .SetName(Compete.EventName.CasualAddGolfers);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -155,7 +155,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportCasualRemoveGolfer()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.CasualRemoveGolfer);
+                .SetName(Compete.EventName.CasualRemoveGolfer);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -163,7 +163,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportCasualQuickScoringModeEnabled()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.CasualQuickScoringModeEnabled);
+                .SetName(Compete.EventName.CasualQuickScoringModeEnabled);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -171,7 +171,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportCasualExitRoundWithoutSaving()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.CasualExitRoundWithoutSaving);
+                .SetName(Compete.EventName.CasualExitRoundWithoutSaving);
 
             ReportEvent(logEventBuilder.Build());
         }
@@ -182,7 +182,7 @@ namespace CyleRa.Compete.Services.Analytics.Util
         public static void ReportCasualSubmitScore()
         {
             LogEvent.Builder logEventBuilder = new LogEvent.Builder()
-                .SetName(Analytics.Compete.EventName.CasualSubmitScore);
+                .SetName(Compete.EventName.CasualSubmitScore);
 
             ReportEvent(logEventBuilder.Build());
         }

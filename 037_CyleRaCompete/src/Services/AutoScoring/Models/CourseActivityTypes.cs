@@ -22,6 +22,7 @@ namespace CyleRa.Compete.Services.AutoScoring.Models
 
     public enum ScoringActivityType
     {
-        ScoreEstimateReady
+        ScoreEstimateReady,
+        HoleArrival
     }
 }

@@ -1,4 +1,5 @@
 using System.Globalization;
+using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 
 namespace CyleRa.Compete.Services.CoursePlay.Util
@@ -32,6 +33,15 @@ namespace CyleRa.Compete.Services.CoursePlay.Util
             if (handicapPercentage == null) return name;
 
             return string.Format(CultureInfo.CurrentCulture, "{0} ({1:0.#}% Handicap)", name, handicapPercentage.Value);
+        }
+
+        /// <summary>
+        /// How a scorecard of the format is kept: Stableford counts points, every other format
+        /// strokes.
+        /// </summary>
+        public static ScoringFormat GetScoringFormat(this GameFormat gameFormat)
+        {
+            return gameFormat == GameFormat.Points ? ScoringFormat.Stableford : ScoringFormat.Stroke;
         }
     }
 }

@@ -10,6 +10,12 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
         ScoringNotPermitted = 3,
         WithdrawFailed = 4,
         InvalidDivision = 5,
-        InvalidEntry = 6
+        InvalidEntry = 6,
+        // Names the callers use for the members above.
+        CompetitionNotStarted = NotYetStarted,
+        CompetitionHasEnded = AlreadyEnded,
+        NotAcceptingScoreSubmissions = ScoringNotPermitted,
+        NoDefaultDivision = InvalidDivision,
+        NotCompetingInCompetition = InvalidEntry
     }
 }

@@ -9,6 +9,17 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
         ExistingPlayerRound = 2,
         StartPlayerRound = 3,
         EndPlayerRound = 4,
-        UpdatePlayerRound = 5
+        UpdatePlayerRound = 5,
+        ScoreNotFound = 6,
+        StartFlowOutOfOrder = 7,
+        // Names the callers use for the members above.
+        NoRoundToUpdate = NoPlayerRound,
+        RoundGameDoesNotExist = NoPlayerRound,
+        RoundAlreadyStarted = ExistingPlayerRound,
+        StartPlayerRoundFailed = StartPlayerRound,
+        StartRoundFailed = StartPlayerRound,
+        EndPlayerRoundFailed = EndPlayerRound,
+        EndRoundFailed = EndPlayerRound,
+        UpdateRoundFailed = UpdatePlayerRound
     }
 }

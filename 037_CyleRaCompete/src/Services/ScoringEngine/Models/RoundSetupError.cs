@@ -7,6 +7,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
     /// </summary>
     public enum RoundSetupError : byte
     {
-        InvalidRoundSetup
+        InvalidRoundSetup,
+        Unknown
     }
 }

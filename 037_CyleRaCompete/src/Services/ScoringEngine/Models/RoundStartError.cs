@@ -9,6 +9,11 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
         PlayerRound,
         SideGames,
         Challenges,
-        LinkCompetition
+        LinkCompetition,
+        // Names the callers use for the members above.
+        GetGolfCourseData = GolfCourseData,
+        CreatePlayerRound = PlayerRound,
+        CreateSideGame = SideGames,
+        CreateSideGameChallenge = Challenges
     }
 }

@@ -9,6 +9,11 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
         ViewFailed = 1,
         ScoreUpdateFailed = 2,
         ScoringNotPermitted = 3,
-        FinalizeFailed = 4
+        FinalizeFailed = 4,
+        RoundNotFound = 5,
+        // Names the callers use for the members above.
+        UpdateFailed = ScoreUpdateFailed,
+        FinalizeScorecardFailed = FinalizeFailed,
+        SubmitScoreFailed = FinalizeFailed
     }
 }
