@@ -5,9 +5,17 @@ namespace CyleRa.Compete.Util
 {
     public static class ArrayUtil
     {
-        public static IList<T> ListOrEmpty<T>(IEnumerable<T> items)
+        public static IList<T> ListOrEmpty<T>(this IEnumerable<T> items)
         {
             return items?.ToList() ?? new List<T>();
+        }
+
+        /// <summary>
+        /// True when the list holds an item at the index.
+        /// </summary>
+        public static bool IsIndexValid<T>(this IList<T> list, int index)
+        {
+            return list != null && index >= 0 && index < list.Count;
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace CyleRa.Compete.Util
         /// <summary>
         /// "Xa Yb Zc" gives "Xa Y.": the first word and the initial of the second.
         /// </summary>
-        public static string GetShortName(string name)
+        public static string GetShortName(this string name)
         {
             var parts = DeleteExtraSpaces(name)?.Split(' ');
             if (parts == null || parts.Length == 0 || parts[0].Length == 0) return null;

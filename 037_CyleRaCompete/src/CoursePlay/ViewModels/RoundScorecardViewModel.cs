@@ -431,7 +431,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 .AddAction(
                     title: TextResource.ScorecardGuestOptionShareText,
                     style: AlertActionStyle.Default,
-                    handler: (action) =>
+                    actionHandler: (action) =>
                     {
                         ShowEditGuest(scorecard);
                     }

@@ -240,7 +240,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         /// </summary>
         protected virtual async Task RefreshData(bool forceFetch = false)
         {
-            await RoundGameManager.LoadRoundDataIfNeededAsync(forceLoad: true);
+            await RoundGameManager.LoadRoundDataIfNeededAsync(true);
         }
 
         protected void UpdateGpsStats()

@@ -89,7 +89,7 @@ namespace CyleRa.Compete.Library.HttpResponse
             // 2xx and 304 pass through. Anything else throws Refit's ApiException to the caller.
             if (!IsSuccessStatusCode(statusCode))
             {
-                var exception = await ApiException.Create(responseMessage.RequestMessage?.RequestUri, responseMessage.RequestMessage?.Method, responseMessage);
+                var exception = await ApiException.Create(responseMessage.RequestMessage, responseMessage.RequestMessage?.Method, responseMessage, new RefitSettings());
                 throw exception;
             }
 

@@ -8,7 +8,7 @@ namespace CyleRa.Compete.Features.Competitions.Util
     /// </summary>
     public static class LeaderboardEntryUtil
     {
-        public static string GetPositionLabel(CompetitionDetail competition, LeaderBoardEntryBase leaderboardEntry)
+        public static string GetPositionLabel(this CompetitionDetail competition, LeaderBoardEntryBase leaderboardEntry)
         {
             // Only individual entries get a label; any other entry type gives an empty string.
             if (!(leaderboardEntry is IndividualLeaderBoardEntryBase individualLeaderboardEntry)) return string.Empty;

@@ -248,10 +248,10 @@ namespace CyleRa.Compete.Services.AutoScoring.Agents
 
             protected void OnStateTransition(Stateless.StateMachine<HoleTrackingState, HoleTrackingTrigger>.Transition transition)
             {
-                // Clearing on Nil happens before the callback, so the handler already sees the
+                // Clearing on Indeterminate happens before the callback, so the handler already sees the
                 // tracker as free.
                 var state = transition.Destination;
-                if (state == HoleTrackingState.Nil)
+                if (state == HoleTrackingState.Indeterminate)
                 {
                     CurrentHole = null;
                 }

@@ -14,6 +14,9 @@ namespace CyleRa.Compete.Services.Competitions.Interfaces
         Unknown,
         CreateCompetition,
         InvalidCompetitionSetup,
+        // Names the callers use for the members above.
+        CouldNotCreate = CreateCompetition,
+        InvalidConfiguration = InvalidCompetitionSetup,
     }
 
     /// <summary>

@@ -32,7 +32,7 @@ namespace CyleRa.Compete.Services.Competitions.Services
         public async Task<Golf.Abstractions.Paging.PagingResult<CompetitionMetadata>> GetMyCompetitionsAsync(CompetitionLookupQuery lookupQuery)
         {
             var competitionsResult = await CompetitionsService.GetMyCompetitionsAsync(lookupQuery).ConfigureAwait(false);
-            var competitions = competitionsResult.Results.ToList() ?? new List<CyleRa.Services.Graph.Abstractions.V2.Models.Competition.CompetitionDetail>();
+            var competitions = competitionsResult?.Items?.ToList() ?? new List<CyleRa.Services.Graph.Abstractions.V2.Models.Competition.CompetitionDetail>();
 
             // ConcurrentBag because the parallel bodies add from several threads; its order is
             // unspecified, so the results are sorted at the end.
@@ -43,7 +43,7 @@ namespace CyleRa.Compete.Services.Competitions.Services
             {
                 try
                 {
-                    CompetitionsService.GetCompetitionDetailsAsync(competition, fetchMyEntry: true, entriesToFetch: lookupQuery?.EntriesToFetch)
+                    CompetitionsService.GetCompetitionDetailsAsync(competition, fetchDivisionDetails: true, entriesToFetch: lookupQuery?.EntriesToFetch)
                         .ContinueWith(t =>
                         {
                             // On a faulted task, t.Result throws an AggregateException, which the
@@ -128,7 +128,7 @@ namespace CyleRa.Compete.Services.Competitions.Services
                 try
                 {
                     // The user's own entry is not fetched for nearby results.
-                    CompetitionsService.GetCompetitionDetailsAsync(sortResult.Data, fetchMyEntry: false, entriesToFetch: searchQuery?.EntriesToFetch)
+                    CompetitionsService.GetCompetitionDetailsAsync(sortResult.Data, fetchDivisionDetails: false, entriesToFetch: searchQuery?.EntriesToFetch)
                         .ContinueWith(t =>
                         {
                             var competitionData = t.Result;

@@ -162,7 +162,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Services
         {
             var nineHolesScoringInfo = playerRound.GetNineHoleScoringInfo();
             // A round with neither nine scored is left untouched.
-            if (nineHolesScoringInfo.hasFrontNine || nineHolesScoringInfo.hasBackNine)
+            if (nineHolesScoringInfo.OutScoresComplete || nineHolesScoringInfo.InScoresComplete)
             {
                 // Get rid of non-scoring holes during round. We need to do this because we extended back the number of hole's played for a 9-hole round.
                 var roundHoles = playerRound.NumberOfHoles;
@@ -174,7 +174,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Services
                     Holes = new List<int>()
                 };
 
-                if (!nineHolesScoringInfo.hasFrontNine)
+                if (!nineHolesScoringInfo.OutScoresComplete)
                 {
                     for (int i = 1; i <= numFrontHoles; i++)
                     {
@@ -182,7 +182,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Services
                     }
                 }
 
-                if (!nineHolesScoringInfo.hasBackNine)
+                if (!nineHolesScoringInfo.InScoresComplete)
                 {
                     for (int i = 10; i <= roundHoles; i++)
                     {

@@ -14,5 +14,13 @@ namespace CyleRa.Compete.Services.GraphApi.Interfaces
 
             return invite != null;
         }
+
+        /// <summary>
+        /// Every invite of the competition, whatever its status, in one page.
+        /// </summary>
+        public static Task<Golf.Abstractions.Paging.PagingWithAggregatesResult<CompetitionInvite, int>> GetCompetitionInvitesAsync(this ICompetitionInvitesService invitesService, int competitionId)
+        {
+            return invitesService.GetCompetitionInvitesAsync(competitionId, 1, int.MaxValue);
+        }
     }
 }

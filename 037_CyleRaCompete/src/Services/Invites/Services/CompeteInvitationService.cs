@@ -157,8 +157,8 @@ namespace CyleRa.Compete.Services.Invites.Services
 			{
 				var result = await FriendRequestService.GetFriendRequestsAsync(
 					FriendRequestStatus.Pending,
-					pageIndex: 1,
-					pageSize: Int32.MaxValue);
+					page: 1,
+					recordsPerPage: Int32.MaxValue);
 
 				FriendRequests = result?.Items;
 			}

@@ -25,7 +25,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Interfaces
         /// <summary>
         /// competitionId is nullable, matching the optional competitionId on the player round API.
         /// </summary>
-        Task ResumePlayerRound(int playerRoundId, int? competitionId);
+        Task ResumePlayerRound(int playerRoundId, int? competitionId = null);
 
         Task<PlayerRounds> EndPlayerRound(bool saveRound);
 

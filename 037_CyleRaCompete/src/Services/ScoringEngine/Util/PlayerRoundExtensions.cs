@@ -81,7 +81,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Util
 			// Guid.Empty fills in for a missing customer ID, so the lookup below needs no separate
 			// null branch.
 			var mainCustomerId = playerRound?.PlayerCustomerId ?? Guid.Empty;
-			var mainCustomer = playerRound?.CustomerProfiles?.Where(x => x.CustomerId.Equals(mainCustomerId)).FirstOrDefault();
+			CustomerBase mainCustomer = playerRound?.CustomerProfiles?.Where(x => x.CustomerId.Equals(mainCustomerId)).FirstOrDefault();
 
 			// When no profile matches, a guest summary is built from the round's own name, gender,
 			// handicap and email fields.

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CyleRa.Compete.Services.CoursePlay.Models;
+using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
@@ -30,6 +31,9 @@ namespace CyleRa.Compete.WatchApp.Core.Models
         public CyleRa.Mobile.Models.Enumerations.Gender? Gender { get; set; }
 
         public float? Handicap { get; set; }
+
+        [Newtonsoft.Json.JsonIgnore]
+        public string Initials => CommonTextUtil.GetName(FirstName, LastName)?.Initials();
     }
 
     public class WatchRoundSetup

@@ -5,7 +5,7 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.ViewManagers
 {
     // The watch's screens, as their view models drive them.
 
-    public interface IQuickPlayViewManager : IBaseViewManager
+    public interface IQuickPlayViewManager : IBaseViewManager, IProgressViewManager
     {
         void UpdateUi();
 

@@ -216,7 +216,7 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.ViewModels
             {
                 // RoundScoringInputViewModel reads this key in its constructor and throws if it is
                 // absent. It must be stored before the input view is shown.
-                CoursePlayData.Put (scoreChangeContext, "ScoreChangeContextKey", persist: true);
+                CoursePlayData.Put (scoreChangeContext, "ScoreChangeContextKey", true);
 
                 RunOnUiThread (ScorecardViewManager.ShowScoreUpdateView);
             }

@@ -152,7 +152,7 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.ViewModels
             // RoundScoringInputViewModel.
             var holeScoreChange = RoundGameManager?.CreateScoreChangeContext ();
 
-            CoursePlayData.Put (holeScoreChange, "ScoreChangeContextKey", persist: true);
+            CoursePlayData.Put (holeScoreChange, "ScoreChangeContextKey", true);
 
             RunOnUiThread (ViewManager.ShowScoreUpdateView);
         }

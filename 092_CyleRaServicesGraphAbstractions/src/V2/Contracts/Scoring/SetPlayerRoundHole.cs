@@ -19,7 +19,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring
         public byte? GrossStrokes { get; set; }
 
         [DataMember]
-        public byte PenaltyStrokes { get; set; }
+        public byte? PenaltyStrokes { get; set; }
 
         [DataMember]
         public bool GreenInRegulation { get; set; }
@@ -28,7 +28,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring
         public FairwayHit? FairwayHit { get; set; }
 
         [DataMember]
-        public byte Putts { get; set; }
+        public byte? Putts { get; set; }
 
         [DataMember]
         public byte GreenSideBunker { get; set; }
