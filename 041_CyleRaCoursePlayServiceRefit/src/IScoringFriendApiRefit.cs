@@ -1,13 +1,13 @@
 namespace CyleRa.CoursePlay.Service.Refit
 {
     using System.Threading.Tasks;
-    using Refit;
+    using global::Refit;
     using ScoringFriend;
 
     /// <summary>
     /// Friends are read through a filter string and changed by numeric id.
     /// </summary>
-    [Headers("Accept: application/json")]
+    [Headers("Accept: application/json", ScoringSignatureHeaderConst.ScoringSignatureHeader)]
     [ScoringSignatureHeaderAttribute]
     public interface IScoringFriendApiRefit : IScoringFriendApi
     {
@@ -25,5 +25,11 @@ namespace CyleRa.CoursePlay.Service.Refit
 
         [Delete("/friends/{id}")]
         Task DeleteFriendAsync(int id);
+
+        // Calls through IScoringFriendApi go to the requests above.
+        Task<PagedList<Friend>> IScoringFriendApi.GetFriends(string filter) => GetFriends(filter);
+        Task<Friend> IScoringFriendApi.AddFriend(Friend friend) => AddFriend(friend);
+        Task<Friend> IScoringFriendApi.UpdateFriend(int friendId, Friend friend) => UpdateFriend(friendId, friend);
+        Task IScoringFriendApi.DeleteFriendAsync(int id) => DeleteFriendAsync(id);
     }
 }

@@ -2,12 +2,12 @@ namespace CyleRa.CoursePlay.Service.Refit
 {
     using System.Threading.Tasks;
     using Newtonsoft.Json;
-    using Refit;
+    using global::Refit;
 
     /// <summary>
     /// Rounds share the JSON Accept header and scoring signature with the other scoring calls.
     /// </summary>
-    [Headers("Accept: application/json")]
+    [Headers("Accept: application/json", ScoringSignatureHeaderConst.ScoringSignatureHeader)]
     [ScoringSignatureHeaderAttribute]
     public interface IScoringRoundApiRefit : IScoringRoundApi
     {
@@ -23,5 +23,11 @@ namespace CyleRa.CoursePlay.Service.Refit
         Task<RoundData> CreateRoundAsync([Body(BodySerializationMethod.Json)] RoundData round);
         [Delete("/rounds/{id}")]
         Task DeleteRoundAsync([AliasAs("id")] int roundId);
+
+        // Calls through IScoringRoundApi go to the requests above.
+        Task<PagedList<RoundData>> IScoringRoundApi.GetRoundsAsync(string filter, int? limit, int? offset, string hideRelations) => GetRoundsAsync(filter, limit, offset, hideRelations);
+        Task<RoundData> IScoringRoundApi.GetRoundAsync(int roundId) => GetRoundAsync(roundId);
+        Task<RoundData> IScoringRoundApi.CreateRoundAsync(RoundData round) => CreateRoundAsync(round);
+        Task IScoringRoundApi.DeleteRoundAsync(int roundId) => DeleteRoundAsync(roundId);
     }
 }

@@ -62,7 +62,6 @@ namespace Android.Runtime
     public struct JValue
     {
         readonly long value;
-        readonly object peer;
 
         public static JValue Zero = new JValue (IntPtr.Zero);
 
@@ -97,5 +96,32 @@ namespace Android.Runtime
             : base (jniPeerTypeName, managedPeerType, isInterface)
         {
         }
+    }
+}
+
+namespace Android.Runtime
+{
+    /// <summary>
+    /// Generated Resource classes call this to take the ids of their libraries; the ids here are
+    /// the ones the Resource classes hold, so there is nothing to update.
+    /// </summary>
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues ()
+        {
+        }
+    }
+}
+
+namespace Android.Runtime
+{
+    /// <summary>
+    /// Turns C# text into a Java char sequence handle; no Java strings are made here, so the
+    /// handle is empty.
+    /// </summary>
+    public static class CharSequence
+    {
+        public static IntPtr ToLocalJniHandle (string value) { return IntPtr.Zero; }
+        public static IntPtr ToLocalJniHandle (Java.Lang.ICharSequence value) { return value == null ? IntPtr.Zero : value.Handle; }
     }
 }
