@@ -12,6 +12,7 @@ using CyleRa.Compete.Util;
 using CyleRa.Mobile.GeoData.Service;
 using CyleRa.Mobile.Services.AuthenticationServiceRefit;
 using CyleRa.Notifications.Api.Refit;
+using Cylera.Mobile.Notification.Service.Refit;
 using Cylera.Social.Providers.Refit;
 using Newtonsoft.Json;
 using Refit;

@@ -1,5 +1,4 @@
 using Cylera.Social.Model;
-using Cylera.Social.Model.Filters;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Social.Services;

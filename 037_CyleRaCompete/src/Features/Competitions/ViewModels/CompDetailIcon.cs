@@ -11,6 +11,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         Players,
         Money,
         Format,
-        Info
+        Info,
+        Lock
     }
 }

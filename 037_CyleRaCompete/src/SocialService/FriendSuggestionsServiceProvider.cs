@@ -1,0 +1,30 @@
+using System;
+using Cylera.Mobile.Services.AuthenticationService;
+using Cylera.Social.Services;
+using CyleRa.Social.Media;
+using CyleRa.Social.ViewModels.FriendSuggestions;
+
+namespace CyleRa.Compete.SocialService
+{
+    /// <summary>
+    /// The services the friend suggestions screen works with, as the app registers them.
+    /// </summary>
+    public class FriendSuggestionsServiceProvider : IFriendSuggestionsServiceProvider
+    {
+        public FriendSuggestionsServiceProvider(IFriendRequestService friendRequestService, IAuthenticationService authenticationService, IBitmapPhotoRepository bitmapPhotoRepository, ISocialSearchFriendService socialSearchFriendService)
+        {
+            FriendRequestService = friendRequestService ?? throw new ArgumentNullException(nameof(friendRequestService));
+            AuthenticationService = authenticationService ?? throw new ArgumentNullException(nameof(authenticationService));
+            BitmapPhotoRepository = bitmapPhotoRepository ?? throw new ArgumentNullException(nameof(bitmapPhotoRepository));
+            SocialSearchFriendService = socialSearchFriendService ?? throw new ArgumentNullException(nameof(socialSearchFriendService));
+        }
+
+        public IFriendRequestService FriendRequestService { get; }
+
+        public IAuthenticationService AuthenticationService { get; }
+
+        public IBitmapPhotoRepository BitmapPhotoRepository { get; }
+
+        public ISocialSearchFriendService SocialSearchFriendService { get; }
+    }
+}
