@@ -1,5 +1,3 @@
-using CyleRa.Compete.Services.BackgroundTask.Services;
-using CyleRa.Compete.Services.BackgroundTask.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.Invites.Interfaces;
 using CyleRa.Compete.Services.Invites.Models;
@@ -159,8 +157,8 @@ namespace CyleRa.Compete.Services.Invites.Services
 			{
 				var result = await FriendRequestService.GetFriendRequestsAsync(
 					FriendRequestStatus.Pending,
-					pageIndex: 1,
-					pageSize: Int32.MaxValue);
+					page: 1,
+					recordsPerPage: Int32.MaxValue);
 
 				FriendRequests = result?.Items;
 			}
