@@ -881,8 +881,8 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Style {
 			
-			// aapt resource value: 0x7F13000A
-			public static int SolreZoDialogTheme = 2131951626;
+			// aapt resource value: 0x7F13000D
+			public static int SolreZoDialogTheme = 2131951629;
 			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

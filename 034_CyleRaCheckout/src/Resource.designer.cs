@@ -1334,17 +1334,17 @@ namespace CyleRa.Checkout.Droid {
 		
 		public class Style {
 			
-			// aapt resource value: 0x7F130003
-			public static int CheckoutModuleDialogTheme = 2131951619;
-			
 			// aapt resource value: 0x7F130004
-			public static int CheckoutModuleDialogTheme_AlternateOffer = 2131951620;
+			public static int CheckoutModuleDialogTheme = 2131951620;
 			
 			// aapt resource value: 0x7F130005
-			public static int CyleRaCheckoutModule_Text_Loyalty = 2131951621;
+			public static int CheckoutModuleDialogTheme_AlternateOffer = 2131951621;
 			
 			// aapt resource value: 0x7F130006
-			public static int CyleRaCheckoutModule_Text_LoyaltyPointsMinor = 2131951622;
+			public static int CyleRaCheckoutModule_Text_Loyalty = 2131951622;
+			
+			// aapt resource value: 0x7F130007
+			public static int CyleRaCheckoutModule_Text_LoyaltyPointsMinor = 2131951623;
 			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

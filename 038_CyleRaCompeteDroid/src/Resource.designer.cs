@@ -4270,11 +4270,26 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F130001
 			public static int AppThemeDarkDialog = 2131951617;
 			
-			// aapt resource value: 0x7F130008
-			public static int Dialog = 2131951624;
+			// aapt resource value: 0x7F130003
+			public static int BaseEdgeToEdge = 2131951619;
+			
+			// aapt resource value: 0x7F130009
+			public static int Dialog = 2131951625;
 			
 			// aapt resource value: 0x7F13000A
-			public static int SolreZoDialogTheme = 2131951626;
+			public static int GolfIDAuthTheme = 2131951626;
+			
+			// aapt resource value: 0x7F13000B
+			public static int MyTheme_Base = 2131951627;
+			
+			// aapt resource value: 0x7F13000D
+			public static int SolreZoDialogTheme = 2131951629;
+			
+			// aapt resource value: 0x7F13000E
+			public static int SplashTheme = 2131951630;
+			
+			// aapt resource value: 0x7F130010
+			public static int Theme_Transparent = 2131951632;
 			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

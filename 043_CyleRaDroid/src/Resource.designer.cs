@@ -6111,32 +6111,32 @@ namespace CyleRa.Droid {
 			// aapt resource value: 0x7F130002
 			public static int AppTheme_Dialog_Primary = 2131951618;
 			
-			// aapt resource value: 0x7F130003
-			public static int CheckoutModuleDialogTheme = 2131951619;
-			
 			// aapt resource value: 0x7F130004
-			public static int CheckoutModuleDialogTheme_AlternateOffer = 2131951620;
+			public static int CheckoutModuleDialogTheme = 2131951620;
 			
 			// aapt resource value: 0x7F130005
-			public static int CyleRaCheckoutModule_Text_Loyalty = 2131951621;
+			public static int CheckoutModuleDialogTheme_AlternateOffer = 2131951621;
 			
 			// aapt resource value: 0x7F130006
-			public static int CyleRaCheckoutModule_Text_LoyaltyPointsMinor = 2131951622;
+			public static int CyleRaCheckoutModule_Text_Loyalty = 2131951622;
 			
 			// aapt resource value: 0x7F130007
-			public static int DatePicker = 2131951623;
+			public static int CyleRaCheckoutModule_Text_LoyaltyPointsMinor = 2131951623;
 			
-			// aapt resource value: 0x7F130009
-			public static int SearchFilterMediaSwitchTheme = 2131951625;
-			
-			// aapt resource value: 0x7F13000A
-			public static int SolreZoDialogTheme = 2131951626;
-			
-			// aapt resource value: 0x7F13000B
-			public static int SwitchThemeYellow = 2131951627;
+			// aapt resource value: 0x7F130008
+			public static int DatePicker = 2131951624;
 			
 			// aapt resource value: 0x7F13000C
-			public static int datepickerStyle = 2131951628;
+			public static int SearchFilterMediaSwitchTheme = 2131951628;
+			
+			// aapt resource value: 0x7F13000D
+			public static int SolreZoDialogTheme = 2131951629;
+			
+			// aapt resource value: 0x7F13000F
+			public static int SwitchThemeYellow = 2131951631;
+			
+			// aapt resource value: 0x7F130011
+			public static int datepickerStyle = 2131951633;
 			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

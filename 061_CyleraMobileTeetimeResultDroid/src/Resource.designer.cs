@@ -1083,14 +1083,14 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Style {
 			
-			// aapt resource value: 0x7F130007
-			public static int DatePicker = 2131951623;
+			// aapt resource value: 0x7F130008
+			public static int DatePicker = 2131951624;
 			
-			// aapt resource value: 0x7F130009
-			public static int SearchFilterMediaSwitchTheme = 2131951625;
+			// aapt resource value: 0x7F13000C
+			public static int SearchFilterMediaSwitchTheme = 2131951628;
 			
-			// aapt resource value: 0x7F13000B
-			public static int SwitchThemeYellow = 2131951627;
+			// aapt resource value: 0x7F13000F
+			public static int SwitchThemeYellow = 2131951631;
 			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
