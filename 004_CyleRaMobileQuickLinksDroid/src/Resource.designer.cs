@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0238
-			public static int errorContainerView = 2131624504;
+			// aapt resource value: 0x7F0E0236
+			public static int errorContainerView = 2131624502;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int errorImage = 2131624505;
+			// aapt resource value: 0x7F0E0237
+			public static int errorImage = 2131624503;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int fadeInView = 2131624564;
+			// aapt resource value: 0x7F0E0272
+			public static int fadeInView = 2131624562;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int progressBar = 2131625290;
+			// aapt resource value: 0x7F0E0548
+			public static int progressBar = 2131625288;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int retryBtn = 2131625400;
+			// aapt resource value: 0x7F0E05B6
+			public static int retryBtn = 2131625398;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int subtitleLbl = 2131625560;
+			// aapt resource value: 0x7F0E0656
+			public static int subtitleLbl = 2131625558;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int swipeRefreshLayout = 2131625574;
+			// aapt resource value: 0x7F0E0664
+			public static int swipeRefreshLayout = 2131625572;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int titleLbl = 2131625640;
+			// aapt resource value: 0x7F0E06A6
+			public static int titleLbl = 2131625638;
+			
+			// aapt resource value: 0x7F0E0754
+			public static int webView = 2131625812;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int webView = 2131625814;
+			public static int webview_custom_toolbar = 2131625814;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int webview_custom_toolbar = 2131625816;
-			
-			// aapt resource value: 0x7F0E0759
-			public static int webview_custom_toolbar_title = 2131625817;
+			// aapt resource value: 0x7F0E0757
+			public static int webview_custom_toolbar_title = 2131625815;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -32,53 +32,53 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E007B
-			public static int _actionButton = 2131624059;
+			// aapt resource value: 0x7F0E0079
+			public static int _actionButton = 2131624057;
 			
-			// aapt resource value: 0x7F0E0088
-			public static int _initialsView = 2131624072;
+			// aapt resource value: 0x7F0E0086
+			public static int _initialsView = 2131624070;
 			
-			// aapt resource value: 0x7F0E008C
-			public static int _photoImageView = 2131624076;
+			// aapt resource value: 0x7F0E008A
+			public static int _photoImageView = 2131624074;
 			
-			// aapt resource value: 0x7F0E008F
-			public static int _scoreImageView = 2131624079;
+			// aapt resource value: 0x7F0E008D
+			public static int _scoreImageView = 2131624077;
 			
-			// aapt resource value: 0x7F0E0090
-			public static int _scoreLabel = 2131624080;
+			// aapt resource value: 0x7F0E008E
+			public static int _scoreLabel = 2131624078;
 			
-			// aapt resource value: 0x7F0E009B
-			public static int _userNameLabel = 2131624091;
+			// aapt resource value: 0x7F0E0099
+			public static int _userNameLabel = 2131624089;
+			
+			// aapt resource value: 0x7F0E011F
+			public static int btn_finish_round = 2131624223;
 			
 			// aapt resource value: 0x7F0E0121
-			public static int btn_finish_round = 2131624225;
+			public static int btn_next_hole = 2131624225;
 			
 			// aapt resource value: 0x7F0E0123
-			public static int btn_next_hole = 2131624227;
+			public static int btn_prev_hole = 2131624227;
 			
-			// aapt resource value: 0x7F0E0125
-			public static int btn_prev_hole = 2131624229;
+			// aapt resource value: 0x7F0E0127
+			public static int btn_view_scorecard = 2131624231;
 			
-			// aapt resource value: 0x7F0E0129
-			public static int btn_view_scorecard = 2131624233;
+			// aapt resource value: 0x7F0E03EE
+			public static int label_current_hole = 2131624942;
+			
+			// aapt resource value: 0x7F0E03EF
+			public static int label_distance_unit = 2131624943;
 			
 			// aapt resource value: 0x7F0E03F0
-			public static int label_current_hole = 2131624944;
+			public static int label_distance_value = 2131624944;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int label_distance_unit = 2131624945;
+			public static int label_hole_handicap = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int label_distance_value = 2131624946;
+			public static int label_hole_par = 2131624946;
 			
-			// aapt resource value: 0x7F0E03F3
-			public static int label_hole_handicap = 2131624947;
-			
-			// aapt resource value: 0x7F0E03F4
-			public static int label_hole_par = 2131624948;
-			
-			// aapt resource value: 0x7F0E059C
-			public static int recycler_view = 2131625372;
+			// aapt resource value: 0x7F0E059A
+			public static int recycler_view = 2131625370;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

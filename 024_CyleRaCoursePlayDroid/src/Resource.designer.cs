@@ -139,530 +139,527 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0064
-			public static int Text1 = 2131624036;
+			// aapt resource value: 0x7F0E009C
+			public static int aChart = 2131624092;
 			
-			// aapt resource value: 0x7F0E009E
-			public static int aChart = 2131624094;
+			// aapt resource value: 0x7F0E00AE
+			public static int action_delete = 2131624110;
 			
-			// aapt resource value: 0x7F0E00B0
-			public static int action_delete = 2131624112;
+			// aapt resource value: 0x7F0E00AF
+			public static int action_edit = 2131624111;
 			
-			// aapt resource value: 0x7F0E00B1
-			public static int action_edit = 2131624113;
+			// aapt resource value: 0x7F0E00B3
+			public static int action_remove = 2131624115;
 			
-			// aapt resource value: 0x7F0E00B5
-			public static int action_remove = 2131624117;
+			// aapt resource value: 0x7F0E00C5
+			public static int address = 2131624133;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int address = 2131624135;
+			// aapt resource value: 0x7F0E00C9
+			public static int address_view = 2131624137;
 			
-			// aapt resource value: 0x7F0E00CB
-			public static int address_view = 2131624139;
+			// aapt resource value: 0x7F0E00D1
+			public static int amazingChart = 2131624145;
 			
-			// aapt resource value: 0x7F0E00D3
-			public static int amazingChart = 2131624147;
+			// aapt resource value: 0x7F0E00ED
+			public static int aveTxt = 2131624173;
 			
-			// aapt resource value: 0x7F0E00EF
-			public static int aveTxt = 2131624175;
+			// aapt resource value: 0x7F0E00F1
+			public static int backBtn = 2131624177;
 			
 			// aapt resource value: 0x7F0E00F3
-			public static int backBtn = 2131624179;
+			public static int background = 2131624179;
 			
-			// aapt resource value: 0x7F0E00F5
-			public static int background = 2131624181;
+			// aapt resource value: 0x7F0E00F8
+			public static int background_layout = 2131624184;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int background_layout = 2131624186;
+			// aapt resource value: 0x7F0E00FF
+			public static int bestTxt = 2131624191;
+			
+			// aapt resource value: 0x7F0E0100
+			public static int birdieTxt = 2131624192;
 			
 			// aapt resource value: 0x7F0E0101
-			public static int bestTxt = 2131624193;
+			public static int blocker = 2131624193;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int birdieTxt = 2131624194;
+			// aapt resource value: 0x7F0E0105
+			public static int bogeyTxt = 2131624197;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int blocker = 2131624195;
+			// aapt resource value: 0x7F0E010D
+			public static int bottom_sheet = 2131624205;
 			
-			// aapt resource value: 0x7F0E0107
-			public static int bogeyTxt = 2131624199;
+			// aapt resource value: 0x7F0E010E
+			public static int bottom_space = 2131624206;
 			
 			// aapt resource value: 0x7F0E010F
-			public static int bottom_sheet = 2131624207;
+			public static int bottom_view = 2131624207;
 			
 			// aapt resource value: 0x7F0E0110
-			public static int bottom_space = 2131624208;
+			public static int btExpandedWithService = 2131624208;
 			
 			// aapt resource value: 0x7F0E0111
-			public static int bottom_view = 2131624209;
+			public static int btExpandedWithoutService = 2131624209;
 			
 			// aapt resource value: 0x7F0E0112
-			public static int btExpandedWithService = 2131624210;
+			public static int btInCourseOrders = 2131624210;
 			
 			// aapt resource value: 0x7F0E0113
-			public static int btExpandedWithoutService = 2131624211;
+			public static int btInCourseOrdersImage = 2131624211;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int btInCourseOrders = 2131624212;
+			// aapt resource value: 0x7F0E0128
+			public static int bunkeerNp = 2131624232;
 			
-			// aapt resource value: 0x7F0E0115
-			public static int btInCourseOrdersImage = 2131624213;
+			// aapt resource value: 0x7F0E0132
+			public static int cancelBtn = 2131624242;
 			
-			// aapt resource value: 0x7F0E012A
-			public static int bunkeerNp = 2131624234;
+			// aapt resource value: 0x7F0E014D
+			public static int check_image = 2131624269;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int cancelBtn = 2131624244;
+			// aapt resource value: 0x7F0E0163
+			public static int clickableView = 2131624291;
 			
-			// aapt resource value: 0x7F0E014F
-			public static int check_image = 2131624271;
-			
-			// aapt resource value: 0x7F0E0165
-			public static int clickableView = 2131624293;
+			// aapt resource value: 0x7F0E018F
+			public static int content_inner_frame = 2131624335;
 			
 			// aapt resource value: 0x7F0E0191
-			public static int content_inner_frame = 2131624337;
+			public static int content_map_frame = 2131624337;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int content_map_frame = 2131624339;
+			// aapt resource value: 0x7F0E019A
+			public static int continue_action = 2131624346;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int continue_action = 2131624348;
+			// aapt resource value: 0x7F0E01A5
+			public static int courseAddress = 2131624357;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int courseAddress = 2131624359;
+			// aapt resource value: 0x7F0E01AB
+			public static int courseName = 2131624363;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int courseName = 2131624365;
+			// aapt resource value: 0x7F0E01D8
+			public static int date_view = 2131624408;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int date_view = 2131624410;
+			public static int day_name_view = 2131624410;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int day_name_view = 2131624412;
+			// aapt resource value: 0x7F0E01DB
+			public static int day_number_view = 2131624411;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int day_number_view = 2131624413;
+			// aapt resource value: 0x7F0E01DF
+			public static int decrease_value = 2131624415;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int decrease_value = 2131624417;
+			// aapt resource value: 0x7F0E01E0
+			public static int decrease_value_image = 2131624416;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int decrease_value_image = 2131624418;
+			// aapt resource value: 0x7F0E0208
+			public static int doneBtn = 2131624456;
 			
-			// aapt resource value: 0x7F0E020A
-			public static int doneBtn = 2131624458;
+			// aapt resource value: 0x7F0E020B
+			public static int doubleTxt = 2131624459;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int doubleTxt = 2131624461;
+			// aapt resource value: 0x7F0E0214
+			public static int eagleTxt = 2131624468;
 			
-			// aapt resource value: 0x7F0E0216
-			public static int eagleTxt = 2131624470;
+			// aapt resource value: 0x7F0E0228
+			public static int email_input = 2131624488;
 			
 			// aapt resource value: 0x7F0E022A
-			public static int email_input = 2131624490;
+			public static int endRoundBtn = 2131624490;
+			
+			// aapt resource value: 0x7F0E022B
+			public static int end_action = 2131624491;
 			
 			// aapt resource value: 0x7F0E022C
-			public static int endRoundBtn = 2131624492;
+			public static int end_image = 2131624492;
 			
 			// aapt resource value: 0x7F0E022D
-			public static int end_action = 2131624493;
+			public static int end_image_frame = 2131624493;
 			
 			// aapt resource value: 0x7F0E022E
-			public static int end_image = 2131624494;
-			
-			// aapt resource value: 0x7F0E022F
-			public static int end_image_frame = 2131624495;
+			public static int end_switch = 2131624494;
 			
 			// aapt resource value: 0x7F0E0230
-			public static int end_switch = 2131624496;
+			public static int end_view = 2131624496;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int end_view = 2131624498;
+			// aapt resource value: 0x7F0E0239
+			public static int errorLabel = 2131624505;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int errorLabel = 2131624507;
+			// aapt resource value: 0x7F0E0248
+			public static int evreVex_sponsor_img = 2131624520;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int evreVex_sponsor_img = 2131624522;
+			// aapt resource value: 0x7F0E025F
+			public static int fab_gps_distances = 2131624543;
+			
+			// aapt resource value: 0x7F0E0260
+			public static int fab_gps_map = 2131624544;
 			
 			// aapt resource value: 0x7F0E0261
-			public static int fab_gps_distances = 2131624545;
-			
-			// aapt resource value: 0x7F0E0262
-			public static int fab_gps_map = 2131624546;
+			public static int fab_gps_scoring = 2131624545;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int fab_gps_scoring = 2131624547;
+			public static int fab_scorecard = 2131624547;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int fab_scorecard = 2131624549;
+			// aapt resource value: 0x7F0E0274
+			public static int fairwayGreenTitleLabel = 2131624564;
 			
-			// aapt resource value: 0x7F0E0276
-			public static int fairwayGreenTitleLabel = 2131624566;
+			// aapt resource value: 0x7F0E0275
+			public static int fairwayNp = 2131624565;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int fairwayNp = 2131624567;
+			// aapt resource value: 0x7F0E0278
+			public static int favorite = 2131624568;
 			
-			// aapt resource value: 0x7F0E027A
-			public static int favorite = 2131624570;
+			// aapt resource value: 0x7F0E02BB
+			public static int fragment_container = 2131624635;
 			
-			// aapt resource value: 0x7F0E02BD
-			public static int fragment_container = 2131624637;
+			// aapt resource value: 0x7F0E02DA
+			public static int gender_control = 2131624666;
 			
-			// aapt resource value: 0x7F0E02DC
-			public static int gender_control = 2131624668;
+			// aapt resource value: 0x7F0E02DB
+			public static int gender_header = 2131624667;
 			
-			// aapt resource value: 0x7F0E02DD
-			public static int gender_header = 2131624669;
+			// aapt resource value: 0x7F0E0300
+			public static int golfer_image = 2131624704;
 			
-			// aapt resource value: 0x7F0E0302
-			public static int golfer_image = 2131624706;
+			// aapt resource value: 0x7F0E030D
+			public static int gridLayout = 2131624717;
 			
-			// aapt resource value: 0x7F0E030F
-			public static int gridLayout = 2131624719;
+			// aapt resource value: 0x7F0E0333
+			public static int handicap_header = 2131624755;
+			
+			// aapt resource value: 0x7F0E0334
+			public static int handicap_info = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int handicap_header = 2131624757;
+			public static int handicap_info_image = 2131624757;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int handicap_info = 2131624758;
+			// aapt resource value: 0x7F0E0338
+			public static int handicap_message = 2131624760;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int handicap_info_image = 2131624759;
+			// aapt resource value: 0x7F0E0339
+			public static int handicap_title = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicap_message = 2131624762;
-			
-			// aapt resource value: 0x7F0E033B
-			public static int handicap_title = 2131624763;
+			public static int handicap_value = 2131624762;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int handicap_value = 2131624764;
+			public static int handicap_view = 2131624764;
+			
+			// aapt resource value: 0x7F0E033D
+			public static int hcpLabel = 2131624765;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int handicap_view = 2131624766;
-			
-			// aapt resource value: 0x7F0E033F
-			public static int hcpLabel = 2131624767;
+			public static int hcpNumber = 2131624766;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int hcpNumber = 2131624768;
+			public static int header = 2131624768;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int header = 2131624770;
+			// aapt resource value: 0x7F0E0348
+			public static int hole1 = 2131624776;
+			
+			// aapt resource value: 0x7F0E0349
+			public static int hole10 = 2131624777;
 			
 			// aapt resource value: 0x7F0E034A
-			public static int hole1 = 2131624778;
+			public static int hole11 = 2131624778;
 			
 			// aapt resource value: 0x7F0E034B
-			public static int hole10 = 2131624779;
+			public static int hole12 = 2131624779;
 			
 			// aapt resource value: 0x7F0E034C
-			public static int hole11 = 2131624780;
+			public static int hole13 = 2131624780;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int hole12 = 2131624781;
+			public static int hole14 = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int hole13 = 2131624782;
+			public static int hole15 = 2131624782;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int hole14 = 2131624783;
+			public static int hole16 = 2131624783;
 			
 			// aapt resource value: 0x7F0E0350
-			public static int hole15 = 2131624784;
+			public static int hole17 = 2131624784;
 			
 			// aapt resource value: 0x7F0E0351
-			public static int hole16 = 2131624785;
+			public static int hole18 = 2131624785;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int hole17 = 2131624786;
+			public static int hole2 = 2131624786;
 			
 			// aapt resource value: 0x7F0E0353
-			public static int hole18 = 2131624787;
+			public static int hole3 = 2131624787;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int hole2 = 2131624788;
+			public static int hole4 = 2131624788;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int hole3 = 2131624789;
+			public static int hole5 = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int hole4 = 2131624790;
+			public static int hole6 = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int hole5 = 2131624791;
+			public static int hole7 = 2131624791;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int hole6 = 2131624792;
+			public static int hole8 = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int hole7 = 2131624793;
+			public static int hole9 = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int hole8 = 2131624794;
+			public static int holeNumber = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int hole9 = 2131624795;
+			public static int holeNumberSubText = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int holeNumber = 2131624796;
+			public static int hole_attribute_container = 2131624796;
 			
-			// aapt resource value: 0x7F0E035D
-			public static int holeNumberSubText = 2131624797;
+			// aapt resource value: 0x7F0E0361
+			public static int hole_selector = 2131624801;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int hole_attribute_container = 2131624798;
+			// aapt resource value: 0x7F0E0364
+			public static int holes18 = 2131624804;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int hole_selector = 2131624803;
+			// aapt resource value: 0x7F0E0365
+			public static int holes9 = 2131624805;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int holes18 = 2131624806;
+			// aapt resource value: 0x7F0E0373
+			public static int image = 2131624819;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int holes9 = 2131624807;
+			// aapt resource value: 0x7F0E0378
+			public static int imageView = 2131624824;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int image = 2131624821;
+			// aapt resource value: 0x7F0E0396
+			public static int increase_value = 2131624854;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int imageView = 2131624826;
+			// aapt resource value: 0x7F0E0397
+			public static int increase_value_image = 2131624855;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int increase_value = 2131624856;
+			// aapt resource value: 0x7F0E03A0
+			public static int information_container = 2131624864;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int increase_value_image = 2131624857;
+			// aapt resource value: 0x7F0E03A1
+			public static int information_header = 2131624865;
 			
 			// aapt resource value: 0x7F0E03A2
-			public static int information_container = 2131624866;
+			public static int information_name = 2131624866;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int information_header = 2131624867;
+			// aapt resource value: 0x7F0E03A9
+			public static int input = 2131624873;
 			
-			// aapt resource value: 0x7F0E03A4
-			public static int information_name = 2131624868;
+			// aapt resource value: 0x7F0E03AC
+			public static int invisibleLayer = 2131624876;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int input = 2131624875;
+			// aapt resource value: 0x7F0E03E1
+			public static int label = 2131624929;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int invisibleLayer = 2131624878;
+			// aapt resource value: 0x7F0E03E8
+			public static int labelDown = 2131624936;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int label = 2131624931;
+			// aapt resource value: 0x7F0E03EC
+			public static int labelUp = 2131624940;
 			
-			// aapt resource value: 0x7F0E03EA
-			public static int labelDown = 2131624938;
+			// aapt resource value: 0x7F0E040C
+			public static int linearLayout_tm = 2131624972;
 			
-			// aapt resource value: 0x7F0E03EE
-			public static int labelUp = 2131624942;
+			// aapt resource value: 0x7F0E0411
+			public static int list = 2131624977;
 			
-			// aapt resource value: 0x7F0E040E
-			public static int linearLayout_tm = 2131624974;
+			// aapt resource value: 0x7F0E041C
+			public static int loading_indicator = 2131624988;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int list = 2131624979;
-			
-			// aapt resource value: 0x7F0E041E
-			public static int loading_indicator = 2131624990;
+			// aapt resource value: 0x7F0E0433
+			public static int main_action = 2131625011;
 			
 			// aapt resource value: 0x7F0E0435
-			public static int main_action = 2131625013;
+			public static int main_view = 2131625013;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int main_view = 2131625015;
+			// aapt resource value: 0x7F0E0439
+			public static int map_view = 2131625017;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int map_view = 2131625019;
+			// aapt resource value: 0x7F0E0450
+			public static int message = 2131625040;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int message = 2131625042;
+			// aapt resource value: 0x7F0E0457
+			public static int middle_action = 2131625047;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int middle_action = 2131625049;
+			// aapt resource value: 0x7F0E046C
+			public static int month_name_view = 2131625068;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int month_name_view = 2131625070;
+			// aapt resource value: 0x7F0E0476
+			public static int name_input = 2131625078;
 			
 			// aapt resource value: 0x7F0E0478
-			public static int name_input = 2131625080;
+			public static int name_view = 2131625080;
 			
-			// aapt resource value: 0x7F0E047A
-			public static int name_view = 2131625082;
+			// aapt resource value: 0x7F0E047D
+			public static int nearby_card_image = 2131625085;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int nearby_card_image = 2131625087;
+			// aapt resource value: 0x7F0E047E
+			public static int nearby_card_image_shadow = 2131625086;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int nearby_card_image_shadow = 2131625088;
+			// aapt resource value: 0x7F0E0488
+			public static int nextBtn = 2131625096;
 			
-			// aapt resource value: 0x7F0E048A
-			public static int nextBtn = 2131625098;
+			// aapt resource value: 0x7F0E0489
+			public static int next_image = 2131625097;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int next_image = 2131625099;
+			// aapt resource value: 0x7F0E04A2
+			public static int order_header_icon = 2131625122;
+			
+			// aapt resource value: 0x7F0E04A3
+			public static int order_header_text = 2131625123;
 			
 			// aapt resource value: 0x7F0E04A4
-			public static int order_header_icon = 2131625124;
+			public static int order_header_text_status = 2131625124;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int order_header_text = 2131625125;
+			// aapt resource value: 0x7F0E04A7
+			public static int orders_caption_status_layout = 2131625127;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int order_header_text_status = 2131625126;
-			
-			// aapt resource value: 0x7F0E04A9
-			public static int orders_caption_status_layout = 2131625129;
+			// aapt resource value: 0x7F0E04AB
+			public static int oval_id = 2131625131;
 			
 			// aapt resource value: 0x7F0E04AD
-			public static int oval_id = 2131625133;
+			public static int overflow_action = 2131625133;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int overflow_action = 2131625135;
+			// aapt resource value: 0x7F0E04B4
+			public static int parLabel = 2131625140;
+			
+			// aapt resource value: 0x7F0E04B5
+			public static int parNumber = 2131625141;
 			
 			// aapt resource value: 0x7F0E04B6
-			public static int parLabel = 2131625142;
+			public static int parTxt = 2131625142;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int parNumber = 2131625143;
+			// aapt resource value: 0x7F0E04E6
+			public static int penaltiesNp = 2131625190;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int parTxt = 2131625144;
+			// aapt resource value: 0x7F0E04ED
+			public static int phone = 2131625197;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int penaltiesNp = 2131625192;
+			// aapt resource value: 0x7F0E0502
+			public static int playerName = 2131625218;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int phone = 2131625199;
+			// aapt resource value: 0x7F0E0506
+			public static int player_list = 2131625222;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int playerName = 2131625220;
+			// aapt resource value: 0x7F0E050D
+			public static int plus_handicap_radio = 2131625229;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int player_list = 2131625224;
+			// aapt resource value: 0x7F0E050E
+			public static int plus_handicap_symbol = 2131625230;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int plus_handicap_radio = 2131625231;
+			public static int plus_handicap_title = 2131625231;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int plus_handicap_symbol = 2131625232;
+			// aapt resource value: 0x7F0E0548
+			public static int progressBar = 2131625288;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int plus_handicap_title = 2131625233;
+			// aapt resource value: 0x7F0E056C
+			public static int puttsNp = 2131625324;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int progressBar = 2131625290;
+			// aapt resource value: 0x7F0E0596
+			public static int recyclerView = 2131625366;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int puttsNp = 2131625326;
-			
-			// aapt resource value: 0x7F0E0598
-			public static int recyclerView = 2131625368;
+			// aapt resource value: 0x7F0E059A
+			public static int recycler_view = 2131625370;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int recycler_view = 2131625372;
+			public static int recyclerview = 2131625372;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int recyclerview = 2131625374;
+			// aapt resource value: 0x7F0E05B5
+			public static int resumeRoundBtn = 2131625397;
 			
-			// aapt resource value: 0x7F0E05B7
-			public static int resumeRoundBtn = 2131625399;
+			// aapt resource value: 0x7F0E05DF
+			public static int save = 2131625439;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int save = 2131625441;
+			// aapt resource value: 0x7F0E05E0
+			public static int saveBtn = 2131625440;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int saveBtn = 2131625442;
+			// aapt resource value: 0x7F0E05E5
+			public static int scoreDecoration = 2131625445;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int scoreDecoration = 2131625447;
+			// aapt resource value: 0x7F0E05E6
+			public static int scoreNp = 2131625446;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int scoreNp = 2131625448;
+			// aapt resource value: 0x7F0E05EA
+			public static int score_view = 2131625450;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int score_view = 2131625452;
+			// aapt resource value: 0x7F0E05F1
+			public static int scoring_type_view = 2131625457;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int scoring_type_view = 2131625459;
+			// aapt resource value: 0x7F0E05F4
+			public static int searchCoursesBtn = 2131625460;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int searchCoursesBtn = 2131625462;
+			// aapt resource value: 0x7F0E0605
+			public static int select = 2131625477;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int select = 2131625479;
+			// aapt resource value: 0x7F0E0606
+			public static int select_golfers = 2131625478;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int select_golfers = 2131625480;
+			// aapt resource value: 0x7F0E061D
+			public static int slider = 2131625501;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int slider = 2131625503;
+			// aapt resource value: 0x7F0E063C
+			public static int startRoundBtn = 2131625532;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int startRoundBtn = 2131625534;
+			// aapt resource value: 0x7F0E063D
+			public static int start_action = 2131625533;
 			
 			// aapt resource value: 0x7F0E063F
-			public static int start_action = 2131625535;
+			public static int start_view = 2131625535;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int start_view = 2131625537;
+			// aapt resource value: 0x7F0E0647
+			public static int static_information_view_container = 2131625543;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int static_information_view_container = 2131625545;
+			// aapt resource value: 0x7F0E064D
+			public static int subTitle = 2131625549;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int subTitle = 2131625551;
+			// aapt resource value: 0x7F0E0651
+			public static int subtext_bottom = 2131625553;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int subtext_bottom = 2131625555;
+			// aapt resource value: 0x7F0E0652
+			public static int subtext_end = 2131625554;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int subtext_end = 2131625556;
+			// aapt resource value: 0x7F0E0666
+			public static int swipe_refresh = 2131625574;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int swipe_refresh = 2131625576;
+			public static int swiperefresh = 2131625576;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int swiperefresh = 2131625578;
+			// aapt resource value: 0x7F0E06A1
+			public static int time_header_text = 2131625633;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int time_header_text = 2131625635;
+			// aapt resource value: 0x7F0E06A4
+			public static int title = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int title = 2131625638;
+			// aapt resource value: 0x7F0E06AC
+			public static int title_view = 2131625644;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int title_view = 2131625646;
+			// aapt resource value: 0x7F0E06B0
+			public static int to_par_view = 2131625648;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int to_par_view = 2131625650;
+			// aapt resource value: 0x7F0E06B7
+			public static int toolbar = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int toolbar = 2131625657;
+			// aapt resource value: 0x7F0E06D4
+			public static int tripleTxt = 2131625684;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int tripleTxt = 2131625686;
+			// aapt resource value: 0x7F0E0735
+			public static int value = 2131625781;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int value = 2131625783;
+			// aapt resource value: 0x7F0E0739
+			public static int value_view = 2131625785;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int value_view = 2131625787;
+			// aapt resource value: 0x7F0E0749
+			public static int view_switcher = 2131625801;
+			
+			// aapt resource value: 0x7F0E074A
+			public static int view_tester23 = 2131625802;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int view_switcher = 2131625803;
+			public static int viewpager = 2131625803;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int view_tester23 = 2131625804;
-			
-			// aapt resource value: 0x7F0E074D
-			public static int viewpager = 2131625805;
-			
-			// aapt resource value: 0x7F0E0760
-			public static int worstTxt = 2131625824;
+			// aapt resource value: 0x7F0E075E
+			public static int worstTxt = 2131625822;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -51,59 +51,59 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00BC
-			public static int actionsContainerView = 2131624124;
+			// aapt resource value: 0x7F0E00BA
+			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int bodyLabel = 2131624197;
+			// aapt resource value: 0x7F0E0103
+			public static int bodyLabel = 2131624195;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int bottom_space = 2131624208;
+			// aapt resource value: 0x7F0E010E
+			public static int bottom_space = 2131624206;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int dateLabel = 2131624403;
+			// aapt resource value: 0x7F0E01D1
+			public static int dateLabel = 2131624401;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int image = 2131624821;
+			// aapt resource value: 0x7F0E0373
+			public static int image = 2131624819;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int imageView = 2131624826;
+			// aapt resource value: 0x7F0E0378
+			public static int imageView = 2131624824;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int loadingAnimationView = 2131624986;
+			// aapt resource value: 0x7F0E0418
+			public static int loadingAnimationView = 2131624984;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int main_action = 2131625013;
+			// aapt resource value: 0x7F0E0433
+			public static int main_action = 2131625011;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int message = 2131625042;
+			// aapt resource value: 0x7F0E0450
+			public static int message = 2131625040;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int overflowMenu = 2131625134;
+			// aapt resource value: 0x7F0E04AC
+			public static int overflowMenu = 2131625132;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int recyclerView = 2131625368;
+			// aapt resource value: 0x7F0E0596
+			public static int recyclerView = 2131625366;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int static_information_view_container = 2131625545;
+			// aapt resource value: 0x7F0E0647
+			public static int static_information_view_container = 2131625543;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int swipeRefresh = 2131625573;
+			// aapt resource value: 0x7F0E0663
+			public static int swipeRefresh = 2131625571;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int textCircleView = 2131625612;
+			// aapt resource value: 0x7F0E068A
+			public static int textCircleView = 2131625610;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int textLabel = 2131625613;
+			// aapt resource value: 0x7F0E068B
+			public static int textLabel = 2131625611;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int title = 2131625638;
+			// aapt resource value: 0x7F0E06A4
+			public static int title = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int titleLabel = 2131625639;
+			// aapt resource value: 0x7F0E06A5
+			public static int titleLabel = 2131625637;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int viewSwitcher = 2131625800;
+			// aapt resource value: 0x7F0E0746
+			public static int viewSwitcher = 2131625798;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -241,797 +241,791 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E000E
 			public static int ChLearnMore = 2131623950;
 			
-			// aapt resource value: 0x7F0E001F
-			public static int Content = 2131623967;
+			// aapt resource value: 0x7F0E0020
+			public static int CustomButton = 2131623968;
 			
 			// aapt resource value: 0x7F0E0021
-			public static int CustomButton = 2131623969;
+			public static int CvvInput = 2131623969;
 			
 			// aapt resource value: 0x7F0E0022
-			public static int CvvInput = 2131623970;
+			public static int CvvLabel = 2131623970;
 			
-			// aapt resource value: 0x7F0E0023
-			public static int CvvLabel = 2131623971;
+			// aapt resource value: 0x7F0E0024
+			public static int DonateButton = 2131623972;
 			
-			// aapt resource value: 0x7F0E0025
-			public static int DonateButton = 2131623973;
+			// aapt resource value: 0x7F0E0029
+			public static int FiveDollarButton = 2131623977;
 			
-			// aapt resource value: 0x7F0E002A
-			public static int FiveDollarButton = 2131623978;
+			// aapt resource value: 0x7F0E0035
+			public static int InfoBtn = 2131623989;
 			
-			// aapt resource value: 0x7F0E0036
-			public static int InfoBtn = 2131623990;
+			// aapt resource value: 0x7F0E0042
+			public static int NoDonateButton = 2131624002;
 			
 			// aapt resource value: 0x7F0E0043
-			public static int NoDonateButton = 2131624003;
+			public static int OneDollarButton = 2131624003;
 			
-			// aapt resource value: 0x7F0E0044
-			public static int OneDollarButton = 2131624004;
+			// aapt resource value: 0x7F0E0057
+			public static int RoundUpButton = 2131624023;
 			
-			// aapt resource value: 0x7F0E0058
-			public static int RoundUpButton = 2131624024;
+			// aapt resource value: 0x7F0E00A1
+			public static int accept_action = 2131624097;
 			
-			// aapt resource value: 0x7F0E0064
-			public static int Text1 = 2131624036;
-			
-			// aapt resource value: 0x7F0E00A3
-			public static int accept_action = 2131624099;
+			// aapt resource value: 0x7F0E00A2
+			public static int accept_button = 2131624098;
 			
 			// aapt resource value: 0x7F0E00A4
-			public static int accept_button = 2131624100;
+			public static int account_balance_amount_textview = 2131624100;
+			
+			// aapt resource value: 0x7F0E00A5
+			public static int account_balance_expiring_framelayout = 2131624101;
 			
 			// aapt resource value: 0x7F0E00A6
-			public static int account_balance_amount_textview = 2131624102;
+			public static int account_balance_expiring_textview = 2131624102;
 			
 			// aapt resource value: 0x7F0E00A7
-			public static int account_balance_expiring_framelayout = 2131624103;
-			
-			// aapt resource value: 0x7F0E00A8
-			public static int account_balance_expiring_textview = 2131624104;
+			public static int account_balance_recycler_view = 2131624103;
 			
 			// aapt resource value: 0x7F0E00A9
-			public static int account_balance_recycler_view = 2131624105;
+			public static int actionButton = 2131624105;
 			
-			// aapt resource value: 0x7F0E00AB
-			public static int actionButton = 2131624107;
+			// aapt resource value: 0x7F0E00AE
+			public static int action_delete = 2131624110;
 			
-			// aapt resource value: 0x7F0E00B0
-			public static int action_delete = 2131624112;
+			// aapt resource value: 0x7F0E00AF
+			public static int action_edit = 2131624111;
 			
-			// aapt resource value: 0x7F0E00B1
-			public static int action_edit = 2131624113;
+			// aapt resource value: 0x7F0E00B2
+			public static int action_next = 2131624114;
 			
 			// aapt resource value: 0x7F0E00B4
-			public static int action_next = 2131624116;
+			public static int action_save = 2131624116;
+			
+			// aapt resource value: 0x7F0E00B5
+			public static int action_set_primary = 2131624117;
 			
 			// aapt resource value: 0x7F0E00B6
-			public static int action_save = 2131624118;
+			public static int action_share = 2131624118;
 			
-			// aapt resource value: 0x7F0E00B7
-			public static int action_set_primary = 2131624119;
+			// aapt resource value: 0x7F0E00C4
+			public static int add_gift_card = 2131624132;
 			
-			// aapt resource value: 0x7F0E00B8
-			public static int action_share = 2131624120;
+			// aapt resource value: 0x7F0E00C5
+			public static int address = 2131624133;
 			
-			// aapt resource value: 0x7F0E00C6
-			public static int add_gift_card = 2131624134;
+			// aapt resource value: 0x7F0E00CC
+			public static int agree_switch = 2131624140;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int address = 2131624135;
+			// aapt resource value: 0x7F0E00CD
+			public static int agreement = 2131624141;
 			
 			// aapt resource value: 0x7F0E00CE
-			public static int agree_switch = 2131624142;
+			public static int alternate_offer_banner = 2131624142;
 			
 			// aapt resource value: 0x7F0E00CF
-			public static int agreement = 2131624143;
+			public static int alternate_offer_banner_spacer = 2131624143;
 			
-			// aapt resource value: 0x7F0E00D0
-			public static int alternate_offer_banner = 2131624144;
+			// aapt resource value: 0x7F0E00D2
+			public static int amount = 2131624146;
 			
-			// aapt resource value: 0x7F0E00D1
-			public static int alternate_offer_banner_spacer = 2131624145;
+			// aapt resource value: 0x7F0E00D3
+			public static int amountLabel = 2131624147;
 			
-			// aapt resource value: 0x7F0E00D4
-			public static int amount = 2131624148;
+			// aapt resource value: 0x7F0E00E0
+			public static int applyButton = 2131624160;
 			
-			// aapt resource value: 0x7F0E00D5
-			public static int amountLabel = 2131624149;
+			// aapt resource value: 0x7F0E00E1
+			public static int applyTextView = 2131624161;
 			
 			// aapt resource value: 0x7F0E00E2
-			public static int applyButton = 2131624162;
+			public static int apply_balance_switch = 2131624162;
 			
 			// aapt resource value: 0x7F0E00E3
-			public static int applyTextView = 2131624163;
+			public static int apply_balance_text = 2131624163;
 			
 			// aapt resource value: 0x7F0E00E4
-			public static int apply_balance_switch = 2131624164;
+			public static int apply_container = 2131624164;
 			
 			// aapt resource value: 0x7F0E00E5
-			public static int apply_balance_text = 2131624165;
+			public static int apply_limit = 2131624165;
 			
-			// aapt resource value: 0x7F0E00E6
-			public static int apply_container = 2131624166;
+			// aapt resource value: 0x7F0E00FC
+			public static int balance_header = 2131624188;
 			
-			// aapt resource value: 0x7F0E00E7
-			public static int apply_limit = 2131624167;
+			// aapt resource value: 0x7F0E0102
+			public static int body = 2131624194;
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int balance_header = 2131624190;
+			// aapt resource value: 0x7F0E0106
+			public static int booking_grand_total = 2131624198;
 			
-			// aapt resource value: 0x7F0E0104
-			public static int body = 2131624196;
+			// aapt resource value: 0x7F0E010C
+			public static int bottom_ad = 2131624204;
 			
-			// aapt resource value: 0x7F0E0108
-			public static int booking_grand_total = 2131624200;
+			// aapt resource value: 0x7F0E0131
+			public static int cancel = 2131624241;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bottom_ad = 2131624206;
+			// aapt resource value: 0x7F0E0135
+			public static int cancel_button = 2131624245;
 			
-			// aapt resource value: 0x7F0E0133
-			public static int cancel = 2131624243;
+			// aapt resource value: 0x7F0E0136
+			public static int cancel_modify_text = 2131624246;
 			
 			// aapt resource value: 0x7F0E0137
-			public static int cancel_button = 2131624247;
+			public static int cancellationStatusToast = 2131624247;
 			
 			// aapt resource value: 0x7F0E0138
-			public static int cancel_modify_text = 2131624248;
+			public static int cancelled = 2131624248;
 			
-			// aapt resource value: 0x7F0E0139
-			public static int cancellationStatusToast = 2131624249;
+			// aapt resource value: 0x7F0E0142
+			public static int cardViewText = 2131624258;
 			
-			// aapt resource value: 0x7F0E013A
-			public static int cancelled = 2131624250;
+			// aapt resource value: 0x7F0E014E
+			public static int checkoutLoadingView = 2131624270;
 			
-			// aapt resource value: 0x7F0E0144
-			public static int cardViewText = 2131624260;
+			// aapt resource value: 0x7F0E014F
+			public static int checkoutRecyclerView = 2131624271;
 			
-			// aapt resource value: 0x7F0E0150
-			public static int checkoutLoadingView = 2131624272;
+			// aapt resource value: 0x7F0E017D
+			public static int confirmationRecyclerView = 2131624317;
 			
-			// aapt resource value: 0x7F0E0151
-			public static int checkoutRecyclerView = 2131624273;
+			// aapt resource value: 0x7F0E0180
+			public static int confirmation_number = 2131624320;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int confirmationRecyclerView = 2131624319;
+			// aapt resource value: 0x7F0E018C
+			public static int content_container = 2131624332;
 			
-			// aapt resource value: 0x7F0E0182
-			public static int confirmation_number = 2131624322;
+			// aapt resource value: 0x7F0E0194
+			public static int content_switcher = 2131624340;
 			
-			// aapt resource value: 0x7F0E018E
-			public static int content_container = 2131624334;
+			// aapt resource value: 0x7F0E0195
+			public static int context_menu = 2131624341;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int content_switcher = 2131624342;
+			// aapt resource value: 0x7F0E019A
+			public static int continue_action = 2131624346;
 			
-			// aapt resource value: 0x7F0E0197
-			public static int context_menu = 2131624343;
+			// aapt resource value: 0x7F0E01A0
+			public static int country = 2131624352;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int continue_action = 2131624348;
+			// aapt resource value: 0x7F0E01A4
+			public static int country_select = 2131624356;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int country = 2131624354;
+			// aapt resource value: 0x7F0E01B5
+			public static int course_address = 2131624373;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int country_select = 2131624358;
-			
-			// aapt resource value: 0x7F0E01B7
-			public static int course_address = 2131624375;
+			// aapt resource value: 0x7F0E01BB
+			public static int course_image = 2131624379;
 			
 			// aapt resource value: 0x7F0E01BD
-			public static int course_image = 2131624381;
+			public static int course_name = 2131624381;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int course_name = 2131624383;
+			// aapt resource value: 0x7F0E01C3
+			public static int creditCardAddressNextFab = 2131624387;
+			
+			// aapt resource value: 0x7F0E01C4
+			public static int creditCardExpirationLabel = 2131624388;
 			
 			// aapt resource value: 0x7F0E01C5
-			public static int creditCardAddressNextFab = 2131624389;
+			public static int creditCardInformationNextFab = 2131624389;
 			
 			// aapt resource value: 0x7F0E01C6
-			public static int creditCardExpirationLabel = 2131624390;
+			public static int creditCardLastFourLabel = 2131624390;
 			
 			// aapt resource value: 0x7F0E01C7
-			public static int creditCardInformationNextFab = 2131624391;
+			public static int creditCardTypeLabel = 2131624391;
 			
 			// aapt resource value: 0x7F0E01C8
-			public static int creditCardLastFourLabel = 2131624392;
+			public static int credit_card_image = 2131624392;
 			
 			// aapt resource value: 0x7F0E01C9
-			public static int creditCardTypeLabel = 2131624393;
+			public static int credit_card_number = 2131624393;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int credit_card_image = 2131624394;
+			// aapt resource value: 0x7F0E01CC
+			public static int currency_balance_segmented_group = 2131624396;
 			
-			// aapt resource value: 0x7F0E01CB
-			public static int credit_card_number = 2131624395;
+			// aapt resource value: 0x7F0E01CD
+			public static int current_balance_amount = 2131624397;
 			
 			// aapt resource value: 0x7F0E01CE
-			public static int currency_balance_segmented_group = 2131624398;
-			
-			// aapt resource value: 0x7F0E01CF
-			public static int current_balance_amount = 2131624399;
+			public static int current_balance_text = 2131624398;
 			
 			// aapt resource value: 0x7F0E01D0
-			public static int current_balance_text = 2131624400;
+			public static int date = 2131624400;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int date = 2131624402;
+			// aapt resource value: 0x7F0E01E9
+			public static int description = 2131624425;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int description = 2131624427;
+			// aapt resource value: 0x7F0E01EA
+			public static int descriptionLabel = 2131624426;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int descriptionLabel = 2131624428;
+			// aapt resource value: 0x7F0E01F6
+			public static int detailsContainer = 2131624438;
 			
-			// aapt resource value: 0x7F0E01F8
-			public static int detailsContainer = 2131624440;
+			// aapt resource value: 0x7F0E01F7
+			public static int detailsTextView = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int detailsTextView = 2131624441;
+			public static int details_header = 2131624441;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int details_header = 2131624443;
+			// aapt resource value: 0x7F0E01FA
+			public static int details_list = 2131624442;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int details_list = 2131624444;
+			// aapt resource value: 0x7F0E0207
+			public static int dividing_line_view = 2131624455;
 			
-			// aapt resource value: 0x7F0E0209
-			public static int dividing_line_view = 2131624457;
+			// aapt resource value: 0x7F0E0210
+			public static int dropdownLabel = 2131624464;
 			
-			// aapt resource value: 0x7F0E0212
-			public static int dropdownLabel = 2131624466;
+			// aapt resource value: 0x7F0E0211
+			public static int dropdownLayout = 2131624465;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int dropdownLayout = 2131624467;
+			// aapt resource value: 0x7F0E021B
+			public static int eight_golfers_option = 2131624475;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int eight_golfers_option = 2131624477;
+			// aapt resource value: 0x7F0E021E
+			public static int email = 2131624478;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int email = 2131624480;
+			// aapt resource value: 0x7F0E022C
+			public static int end_image = 2131624492;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int end_image = 2131624494;
+			// aapt resource value: 0x7F0E022F
+			public static int end_text = 2131624495;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int end_text = 2131624497;
+			// aapt resource value: 0x7F0E023F
+			public static int error_view = 2131624511;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int error_view = 2131624513;
+			// aapt resource value: 0x7F0E0242
+			public static int estimated_savings_info_imageview = 2131624514;
+			
+			// aapt resource value: 0x7F0E0243
+			public static int estimated_savings_linearlayout = 2131624515;
 			
 			// aapt resource value: 0x7F0E0244
-			public static int estimated_savings_info_imageview = 2131624516;
+			public static int estimated_savings_product_textview = 2131624516;
 			
 			// aapt resource value: 0x7F0E0245
-			public static int estimated_savings_linearlayout = 2131624517;
+			public static int estimated_savings_value_textview = 2131624517;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int estimated_savings_product_textview = 2131624518;
-			
-			// aapt resource value: 0x7F0E0247
-			public static int estimated_savings_value_textview = 2131624519;
+			// aapt resource value: 0x7F0E0259
+			public static int expiration = 2131624537;
 			
 			// aapt resource value: 0x7F0E025B
-			public static int expiration = 2131624539;
+			public static int expiration_input = 2131624539;
 			
-			// aapt resource value: 0x7F0E025D
-			public static int expiration_input = 2131624541;
+			// aapt resource value: 0x7F0E025C
+			public static int expired = 2131624540;
 			
-			// aapt resource value: 0x7F0E025E
-			public static int expired = 2131624542;
+			// aapt resource value: 0x7F0E029E
+			public static int five_golfer_option = 2131624606;
 			
-			// aapt resource value: 0x7F0E02A0
-			public static int five_golfer_option = 2131624608;
+			// aapt resource value: 0x7F0E02AC
+			public static int four_golfers_option = 2131624620;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int four_golfers_option = 2131624622;
+			// aapt resource value: 0x7F0E02BB
+			public static int fragment_container = 2131624635;
 			
-			// aapt resource value: 0x7F0E02BD
-			public static int fragment_container = 2131624637;
+			// aapt resource value: 0x7F0E02EA
+			public static int gift_card_number = 2131624682;
+			
+			// aapt resource value: 0x7F0E02EB
+			public static int gift_card_number_label = 2131624683;
 			
 			// aapt resource value: 0x7F0E02EC
-			public static int gift_card_number = 2131624684;
+			public static int gift_card_pin_label = 2131624684;
 			
 			// aapt resource value: 0x7F0E02ED
-			public static int gift_card_number_label = 2131624685;
+			public static int gift_card_pin_number = 2131624685;
 			
 			// aapt resource value: 0x7F0E02EE
-			public static int gift_card_pin_label = 2131624686;
+			public static int gift_card_terms = 2131624686;
 			
-			// aapt resource value: 0x7F0E02EF
-			public static int gift_card_pin_number = 2131624687;
+			// aapt resource value: 0x7F0E02FC
+			public static int golferCountSubtext = 2131624700;
 			
-			// aapt resource value: 0x7F0E02F0
-			public static int gift_card_terms = 2131624688;
+			// aapt resource value: 0x7F0E02FF
+			public static int golfer_count_group = 2131624703;
 			
-			// aapt resource value: 0x7F0E02FE
-			public static int golferCountSubtext = 2131624702;
+			// aapt resource value: 0x7F0E0370
+			public static int iconImageView = 2131624816;
 			
-			// aapt resource value: 0x7F0E0301
-			public static int golfer_count_group = 2131624705;
+			// aapt resource value: 0x7F0E0378
+			public static int imageView = 2131624824;
 			
-			// aapt resource value: 0x7F0E0372
-			public static int iconImageView = 2131624818;
+			// aapt resource value: 0x7F0E03A9
+			public static int input = 2131624873;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int imageView = 2131624826;
+			// aapt resource value: 0x7F0E03B6
+			public static int invite_to_pay_view_details = 2131624886;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int input = 2131624875;
+			// aapt resource value: 0x7F0E03B7
+			public static int invite_to_pay_view_image = 2131624887;
 			
 			// aapt resource value: 0x7F0E03B8
-			public static int invite_to_pay_view_details = 2131624888;
+			public static int invite_to_pay_view_textcircle = 2131624888;
 			
-			// aapt resource value: 0x7F0E03B9
-			public static int invite_to_pay_view_image = 2131624889;
+			// aapt resource value: 0x7F0E03DC
+			public static int joinNowButton = 2131624924;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int invite_to_pay_view_textcircle = 2131624890;
+			// aapt resource value: 0x7F0E03E1
+			public static int label = 2131624929;
 			
-			// aapt resource value: 0x7F0E03DE
-			public static int joinNowButton = 2131624926;
+			// aapt resource value: 0x7F0E03EA
+			public static int labelTextView = 2131624938;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int label = 2131624931;
+			// aapt resource value: 0x7F0E03FC
+			public static int lanreDorLogoImage = 2131624956;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int labelTextView = 2131624940;
+			// aapt resource value: 0x7F0E0405
+			public static int learnMoreContainer = 2131624965;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int lanreDorLogoImage = 2131624958;
+			// aapt resource value: 0x7F0E0406
+			public static int leftFieldLabel = 2131624966;
 			
 			// aapt resource value: 0x7F0E0407
-			public static int learnMoreContainer = 2131624967;
-			
-			// aapt resource value: 0x7F0E0408
-			public static int leftFieldLabel = 2131624968;
+			public static int leftValueLabel = 2131624967;
 			
 			// aapt resource value: 0x7F0E0409
-			public static int leftValueLabel = 2131624969;
+			public static int line_item_linearLayout = 2131624969;
 			
-			// aapt resource value: 0x7F0E040B
-			public static int line_item_linearLayout = 2131624971;
+			// aapt resource value: 0x7F0E040E
+			public static int linkLabel = 2131624974;
 			
-			// aapt resource value: 0x7F0E0410
-			public static int linkLabel = 2131624976;
+			// aapt resource value: 0x7F0E0411
+			public static int list = 2131624977;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int list = 2131624979;
+			// aapt resource value: 0x7F0E041C
+			public static int loading_indicator = 2131624988;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int loading_indicator = 2131624990;
+			// aapt resource value: 0x7F0E0425
+			public static int loyalty_background = 2131624997;
+			
+			// aapt resource value: 0x7F0E0426
+			public static int loyalty_description_textView = 2131624998;
 			
 			// aapt resource value: 0x7F0E0427
-			public static int loyalty_background = 2131624999;
+			public static int loyalty_earn_textView = 2131624999;
 			
 			// aapt resource value: 0x7F0E0428
-			public static int loyalty_description_textView = 2131625000;
+			public static int loyalty_points_textView = 2131625000;
 			
 			// aapt resource value: 0x7F0E0429
-			public static int loyalty_earn_textView = 2131625001;
+			public static int loyalty_promotional_points_textView = 2131625001;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int loyalty_points_textView = 2131625002;
-			
-			// aapt resource value: 0x7F0E042B
-			public static int loyalty_promotional_points_textView = 2131625003;
+			// aapt resource value: 0x7F0E042F
+			public static int main = 2131625007;
 			
 			// aapt resource value: 0x7F0E0431
-			public static int main = 2131625009;
+			public static int mainLabel = 2131625009;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int mainLabel = 2131625011;
+			// aapt resource value: 0x7F0E0439
+			public static int map_view = 2131625017;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int map_view = 2131625019;
+			// aapt resource value: 0x7F0E0450
+			public static int message = 2131625040;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int message = 2131625042;
+			// aapt resource value: 0x7F0E046D
+			public static int moreInfoAction = 2131625069;
 			
-			// aapt resource value: 0x7F0E046F
-			public static int moreInfoAction = 2131625071;
+			// aapt resource value: 0x7F0E0470
+			public static int name = 2131625072;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int name = 2131625074;
+			// aapt resource value: 0x7F0E0496
+			public static int one_golfer_option = 2131625110;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int one_golfer_option = 2131625112;
+			// aapt resource value: 0x7F0E049B
+			public static int optin_switch = 2131625115;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int optin_switch = 2131625117;
+			// aapt resource value: 0x7F0E049C
+			public static int optin_title = 2131625116;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int optin_title = 2131625118;
+			// aapt resource value: 0x7F0E04BD
+			public static int password = 2131625149;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int password = 2131625151;
+			// aapt resource value: 0x7F0E04C4
+			public static int payCheckInBtn = 2131625156;
 			
 			// aapt resource value: 0x7F0E04C6
-			public static int payCheckInBtn = 2131625158;
+			public static int pay_image = 2131625158;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int pay_image = 2131625160;
+			// aapt resource value: 0x7F0E04C7
+			public static int payment = 2131625159;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int payment = 2131625161;
+			// aapt resource value: 0x7F0E04F1
+			public static int phone_number = 2131625201;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int phone_number = 2131625203;
+			// aapt resource value: 0x7F0E0514
+			public static int pointsTextView = 2131625236;
 			
 			// aapt resource value: 0x7F0E0516
-			public static int pointsTextView = 2131625238;
+			public static int policy = 2131625238;
+			
+			// aapt resource value: 0x7F0E0517
+			public static int policyAgreementSwitch = 2131625239;
 			
 			// aapt resource value: 0x7F0E0518
-			public static int policy = 2131625240;
+			public static int policyConstraintLayout = 2131625240;
 			
 			// aapt resource value: 0x7F0E0519
-			public static int policyAgreementSwitch = 2131625241;
+			public static int policyTextView = 2131625241;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int policyConstraintLayout = 2131625242;
+			// aapt resource value: 0x7F0E0526
+			public static int postal_code = 2131625254;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int policyTextView = 2131625243;
+			// aapt resource value: 0x7F0E0527
+			public static int price = 2131625255;
 			
-			// aapt resource value: 0x7F0E0528
-			public static int postal_code = 2131625256;
+			// aapt resource value: 0x7F0E0530
+			public static int primaryActionButton = 2131625264;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int price = 2131625257;
+			// aapt resource value: 0x7F0E0535
+			public static int primary_action = 2131625269;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int primaryActionButton = 2131625266;
+			// aapt resource value: 0x7F0E054A
+			public static int promo_bubble_imgview = 2131625290;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int primary_action = 2131625271;
+			// aapt resource value: 0x7F0E054B
+			public static int promo_card_view = 2131625291;
 			
 			// aapt resource value: 0x7F0E054C
-			public static int promo_bubble_imgview = 2131625292;
+			public static int promo_card_view_body_TextView = 2131625292;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int promo_card_view = 2131625293;
+			public static int promo_card_view_button_TextView = 2131625293;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int promo_card_view_body_TextView = 2131625294;
+			public static int promo_card_view_title_TextView = 2131625294;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int promo_card_view_button_TextView = 2131625295;
+			public static int promo_code = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int promo_card_view_title_TextView = 2131625296;
+			public static int promo_code_tv = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int promo_code = 2131625297;
+			public static int promo_description_tv = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int promo_code_tv = 2131625298;
+			public static int promo_disabled_whitewash = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int promo_description_tv = 2131625299;
+			public static int promo_expiration_tv = 2131625299;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int promo_disabled_whitewash = 2131625300;
+			public static int promo_layout = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int promo_expiration_tv = 2131625301;
+			public static int promo_selector_discount_amount = 2131625301;
 			
 			// aapt resource value: 0x7F0E0556
-			public static int promo_layout = 2131625302;
+			public static int promo_selector_due_now_amount = 2131625302;
 			
 			// aapt resource value: 0x7F0E0557
-			public static int promo_selector_discount_amount = 2131625303;
+			public static int promo_selector_recyclerview = 2131625303;
 			
 			// aapt resource value: 0x7F0E0558
-			public static int promo_selector_due_now_amount = 2131625304;
+			public static int promo_selector_remove_all_btn = 2131625304;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int promo_selector_recyclerview = 2131625305;
+			public static int promo_selector_retuen_button = 2131625305;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int promo_selector_remove_all_btn = 2131625306;
+			public static int promo_stckable_tv = 2131625306;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int promo_selector_retuen_button = 2131625307;
-			
-			// aapt resource value: 0x7F0E055C
-			public static int promo_stckable_tv = 2131625308;
+			// aapt resource value: 0x7F0E0568
+			public static int purchase_date = 2131625320;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int purchase_date = 2131625322;
+			public static int purchase_text = 2131625322;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int purchase_text = 2131625324;
+			// aapt resource value: 0x7F0E057F
+			public static int rate_tags_container = 2131625343;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int rate_tags_container = 2131625345;
+			// aapt resource value: 0x7F0E0580
+			public static int rate_type = 2131625344;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int rate_type = 2131625346;
+			// aapt resource value: 0x7F0E0585
+			public static int rating_bar = 2131625349;
 			
-			// aapt resource value: 0x7F0E0587
-			public static int rating_bar = 2131625351;
+			// aapt resource value: 0x7F0E0586
+			public static int rating_container = 2131625350;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int rating_container = 2131625352;
+			public static int rating_text = 2131625352;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int rating_text = 2131625354;
+			// aapt resource value: 0x7F0E0596
+			public static int recyclerView = 2131625366;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int recyclerView = 2131625368;
+			// aapt resource value: 0x7F0E059B
+			public static int recycler_view_cancel = 2131625371;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int recycler_view_cancel = 2131625373;
+			// aapt resource value: 0x7F0E05A3
+			public static int refundAmount = 2131625379;
+			
+			// aapt resource value: 0x7F0E05A4
+			public static int refundDescription = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int refundAmount = 2131625381;
+			public static int refundTitle = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int refundDescription = 2131625382;
-			
-			// aapt resource value: 0x7F0E05A7
-			public static int refundTitle = 2131625383;
+			public static int refundable = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int refundable = 2131625384;
+			public static int reject_action = 2131625384;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int reject_action = 2131625386;
+			// aapt resource value: 0x7F0E05A9
+			public static int reject_button = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int reject_button = 2131625387;
+			public static int remove_promo = 2131625387;
 			
-			// aapt resource value: 0x7F0E05AD
-			public static int remove_promo = 2131625389;
+			// aapt resource value: 0x7F0E05AE
+			public static int reservationDetailRecyclerView = 2131625390;
 			
-			// aapt resource value: 0x7F0E05B0
-			public static int reservationDetailRecyclerView = 2131625392;
+			// aapt resource value: 0x7F0E05B4
+			public static int restricted_message = 2131625396;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int restricted_message = 2131625398;
+			// aapt resource value: 0x7F0E05CB
+			public static int rightFieldLabel = 2131625419;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int rightFieldLabel = 2131625421;
+			public static int rightValueLabel = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int rightValueLabel = 2131625423;
+			public static int rootToolbar = 2131625423;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int rootToolbar = 2131625425;
+			// aapt resource value: 0x7F0E05FF
+			public static int secondary_totals = 2131625471;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int secondary_totals = 2131625473;
+			// aapt resource value: 0x7F0E0602
+			public static int section_header_checkout_image_view = 2131625474;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int section_header_checkout_image_view = 2131625476;
+			// aapt resource value: 0x7F0E0603
+			public static int section_header_checkout_text_view = 2131625475;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int section_header_checkout_text_view = 2131625477;
+			// aapt resource value: 0x7F0E0607
+			public static int select_month = 2131625479;
 			
-			// aapt resource value: 0x7F0E0609
-			public static int select_month = 2131625481;
+			// aapt resource value: 0x7F0E0608
+			public static int select_month_label = 2131625480;
 			
 			// aapt resource value: 0x7F0E060A
-			public static int select_month_label = 2131625482;
+			public static int select_year = 2131625482;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int select_year = 2131625484;
+			// aapt resource value: 0x7F0E060B
+			public static int select_year_label = 2131625483;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int select_year_label = 2131625485;
+			public static int selectedLabel = 2131625485;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int selectedLabel = 2131625487;
+			// aapt resource value: 0x7F0E060E
+			public static int selected_indicator = 2131625486;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int selected_indicator = 2131625488;
+			// aapt resource value: 0x7F0E0613
+			public static int settingsRecyclerView = 2131625491;
+			
+			// aapt resource value: 0x7F0E0614
+			public static int seven_golfers_option = 2131625492;
 			
 			// aapt resource value: 0x7F0E0615
-			public static int settingsRecyclerView = 2131625493;
+			public static int share = 2131625493;
 			
 			// aapt resource value: 0x7F0E0616
-			public static int seven_golfers_option = 2131625494;
+			public static int sidecart_webView = 2131625494;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int share = 2131625495;
+			public static int six_golfers_option = 2131625495;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int sidecart_webView = 2131625496;
+			// aapt resource value: 0x7F0E0635
+			public static int splitPaymentSwitch = 2131625525;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int six_golfers_option = 2131625497;
+			// aapt resource value: 0x7F0E063E
+			public static int start_text = 2131625534;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int splitPaymentSwitch = 2131625527;
+			// aapt resource value: 0x7F0E0644
+			public static int state_select = 2131625540;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int start_text = 2131625536;
+			// aapt resource value: 0x7F0E064B
+			public static int stepIndicator = 2131625547;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int state_select = 2131625542;
+			// aapt resource value: 0x7F0E0650
+			public static int subtext = 2131625552;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int stepIndicator = 2131625549;
-			
-			// aapt resource value: 0x7F0E0652
-			public static int subtext = 2131625554;
+			// aapt resource value: 0x7F0E0651
+			public static int subtext_bottom = 2131625553;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int subtext_bottom = 2131625555;
+			public static int subtext_top = 2131625555;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int subtext_top = 2131625557;
+			// aapt resource value: 0x7F0E0654
+			public static int subtitle = 2131625556;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int subtitle = 2131625558;
+			// aapt resource value: 0x7F0E0658
+			public static int subtitleTextView = 2131625560;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int subtitleTextView = 2131625562;
+			// aapt resource value: 0x7F0E0663
+			public static int swipeRefresh = 2131625571;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int swipeRefresh = 2131625573;
+			// aapt resource value: 0x7F0E0666
+			public static int swipe_refresh = 2131625574;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int swipe_refresh = 2131625576;
+			// aapt resource value: 0x7F0E0669
+			public static int switchControl = 2131625577;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int switchControl = 2131625579;
+			// aapt resource value: 0x7F0E0680
+			public static int tee_time_agreement_label = 2131625600;
+			
+			// aapt resource value: 0x7F0E0681
+			public static int tee_time_agreement_switch = 2131625601;
 			
 			// aapt resource value: 0x7F0E0682
-			public static int tee_time_agreement_label = 2131625602;
-			
-			// aapt resource value: 0x7F0E0683
-			public static int tee_time_agreement_switch = 2131625603;
+			public static int tee_time_confirmation_primary_action_btn = 2131625602;
 			
 			// aapt resource value: 0x7F0E0684
-			public static int tee_time_confirmation_primary_action_btn = 2131625604;
+			public static int terms = 2131625604;
+			
+			// aapt resource value: 0x7F0E0685
+			public static int terms_and_conditions = 2131625605;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int terms = 2131625606;
+			public static int terms_cond_string = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int terms_and_conditions = 2131625607;
+			public static int terms_summary = 2131625607;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int terms_cond_string = 2131625608;
+			// aapt resource value: 0x7F0E0694
+			public static int thank_you = 2131625620;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int terms_summary = 2131625609;
+			// aapt resource value: 0x7F0E069B
+			public static int three_golfers_option = 2131625627;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int thank_you = 2131625622;
-			
-			// aapt resource value: 0x7F0E069D
-			public static int three_golfers_option = 2131625629;
+			// aapt resource value: 0x7F0E069E
+			public static int time = 2131625630;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int time = 2131625632;
+			public static int time_and_golfers = 2131625632;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int time_and_golfers = 2131625634;
+			// aapt resource value: 0x7F0E06A4
+			public static int title = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int title = 2131625638;
+			// aapt resource value: 0x7F0E06A5
+			public static int titleLabel = 2131625637;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int titleLabel = 2131625639;
+			// aapt resource value: 0x7F0E06A9
+			public static int titleTextView = 2131625641;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int titleTextView = 2131625643;
+			// aapt resource value: 0x7F0E06B1
+			public static int toastHeaderText = 2131625649;
+			
+			// aapt resource value: 0x7F0E06B2
+			public static int toastIcon = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int toastHeaderText = 2131625651;
+			public static int toastLinkLabel = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int toastIcon = 2131625652;
+			public static int toastSubheaderText = 2131625652;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int toastLinkLabel = 2131625653;
+			// aapt resource value: 0x7F0E06B7
+			public static int toolbar = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int toastSubheaderText = 2131625654;
+			// aapt resource value: 0x7F0E06CD
+			public static int transaction_amount_tv = 2131625677;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int toolbar = 2131625657;
+			// aapt resource value: 0x7F0E06CE
+			public static int transaction_created_date_tv = 2131625678;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int transaction_amount_tv = 2131625679;
+			public static int transaction_description_tv = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int transaction_created_date_tv = 2131625680;
+			public static int transaction_expiration_tv = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int transaction_description_tv = 2131625681;
+			public static int transaction_icon_fl = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D2
-			public static int transaction_expiration_tv = 2131625682;
+			public static int transaction_icon_iv = 2131625682;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int transaction_icon_fl = 2131625683;
-			
-			// aapt resource value: 0x7F0E06D4
-			public static int transaction_icon_iv = 2131625684;
+			public static int transaction_reservation_tv = 2131625683;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int transaction_reservation_tv = 2131625685;
+			public static int ttp_add_protection_linearlayout = 2131625685;
+			
+			// aapt resource value: 0x7F0E06D6
+			public static int ttp_add_protection_radiobutton = 2131625686;
 			
 			// aapt resource value: 0x7F0E06D7
-			public static int ttp_add_protection_linearlayout = 2131625687;
+			public static int ttp_add_protection_title_textview = 2131625687;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int ttp_add_protection_radiobutton = 2131625688;
+			public static int ttp_add_protection_value_textview = 2131625688;
 			
 			// aapt resource value: 0x7F0E06D9
-			public static int ttp_add_protection_title_textview = 2131625689;
+			public static int ttp_description_textview = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int ttp_add_protection_value_textview = 2131625690;
+			public static int ttp_non_refundable_linearlayout = 2131625690;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int ttp_description_textview = 2131625691;
+			public static int ttp_non_refundable_radiobutton = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DC
-			public static int ttp_non_refundable_linearlayout = 2131625692;
+			public static int ttp_non_refundable_title_textview = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int ttp_non_refundable_radiobutton = 2131625693;
+			public static int ttp_non_refundable_value_textview = 2131625693;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int ttp_non_refundable_title_textview = 2131625694;
+			public static int ttp_policy_textview = 2131625694;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int ttp_non_refundable_value_textview = 2131625695;
+			public static int ttp_title_textview = 2131625695;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int ttp_policy_textview = 2131625696;
+			// aapt resource value: 0x7F0E070B
+			public static int two_golfers_option = 2131625739;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int ttp_title_textview = 2131625697;
+			// aapt resource value: 0x7F0E071E
+			public static int upsaleHeaderText = 2131625758;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int two_golfers_option = 2131625741;
+			// aapt resource value: 0x7F0E071F
+			public static int upsaleSubheaderText = 2131625759;
 			
 			// aapt resource value: 0x7F0E0720
-			public static int upsaleHeaderText = 2131625760;
+			public static int use_add_header = 2131625760;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int upsaleSubheaderText = 2131625761;
+			public static int use_header = 2131625761;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int use_add_header = 2131625762;
+			// aapt resource value: 0x7F0E0737
+			public static int valueTextView = 2131625783;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int use_header = 2131625763;
+			// aapt resource value: 0x7F0E0743
+			public static int viewBlocker = 2131625795;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int valueTextView = 2131625785;
+			// aapt resource value: 0x7F0E074C
+			public static int vipContinueButton = 2131625804;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int viewBlocker = 2131625797;
+			// aapt resource value: 0x7F0E074D
+			public static int vipWebView = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int vipContinueButton = 2131625806;
+			public static int vip_text = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int vipWebView = 2131625807;
+			public static int vox_toggle = 2131625807;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int vip_text = 2131625808;
-			
-			// aapt resource value: 0x7F0E0751
-			public static int vox_toggle = 2131625809;
+			// aapt resource value: 0x7F0E0753
+			public static int walletImageView = 2131625811;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int walletImageView = 2131625813;
+			public static int web_view = 2131625813;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int web_view = 2131625815;
+			// aapt resource value: 0x7F0E0758
+			public static int weekday_details = 2131625816;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int weekday_details = 2131625818;
-			
-			// aapt resource value: 0x7F0E0761
-			public static int write_course_review = 2131625825;
+			// aapt resource value: 0x7F0E075F
+			public static int write_course_review = 2131625823;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

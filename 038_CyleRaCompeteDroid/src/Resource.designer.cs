@@ -841,2611 +841,2608 @@ namespace CyleRa.Compete.Droid {
 			public static int ContainerView = 2131623966;
 			
 			// aapt resource value: 0x7F0E001F
-			public static int Content = 2131623967;
+			public static int CreateBtn = 2131623967;
 			
-			// aapt resource value: 0x7F0E0020
-			public static int CreateBtn = 2131623968;
+			// aapt resource value: 0x7F0E0023
+			public static int DetailLabel = 2131623971;
 			
-			// aapt resource value: 0x7F0E0024
-			public static int DetailLabel = 2131623972;
+			// aapt resource value: 0x7F0E0025
+			public static int DownArrow = 2131623973;
 			
 			// aapt resource value: 0x7F0E0026
-			public static int DownArrow = 2131623974;
+			public static int EmptyCardStartRoundLayout = 2131623974;
 			
 			// aapt resource value: 0x7F0E0027
-			public static int EmptyCardStartRoundLayout = 2131623975;
+			public static int EnableButton = 2131623975;
 			
 			// aapt resource value: 0x7F0E0028
-			public static int EnableButton = 2131623976;
+			public static int ExploreBtn = 2131623976;
 			
-			// aapt resource value: 0x7F0E0029
-			public static int ExploreBtn = 2131623977;
+			// aapt resource value: 0x7F0E002A
+			public static int FragmentContainerLayout = 2131623978;
 			
-			// aapt resource value: 0x7F0E002B
-			public static int FragmentContainerLayout = 2131623979;
+			// aapt resource value: 0x7F0E002C
+			public static int GameDescriptionLbl = 2131623980;
 			
 			// aapt resource value: 0x7F0E002D
-			public static int GameDescriptionLbl = 2131623981;
+			public static int GameLongDescriptionLbl = 2131623981;
 			
 			// aapt resource value: 0x7F0E002E
-			public static int GameLongDescriptionLbl = 2131623982;
+			public static int GameNameLbl = 2131623982;
 			
 			// aapt resource value: 0x7F0E002F
-			public static int GameNameLbl = 2131623983;
+			public static int GolfLeagueName = 2131623983;
 			
 			// aapt resource value: 0x7F0E0030
-			public static int GolfLeagueName = 2131623984;
+			public static int HandicapVerifiedImageView = 2131623984;
 			
 			// aapt resource value: 0x7F0E0031
-			public static int HandicapVerifiedImageView = 2131623985;
+			public static int HcpContainer = 2131623985;
 			
 			// aapt resource value: 0x7F0E0032
-			public static int HcpContainer = 2131623986;
+			public static int Image = 2131623986;
 			
 			// aapt resource value: 0x7F0E0033
-			public static int Image = 2131623987;
+			public static int ImageContainer = 2131623987;
 			
 			// aapt resource value: 0x7F0E0034
-			public static int ImageContainer = 2131623988;
+			public static int ImageView = 2131623988;
 			
-			// aapt resource value: 0x7F0E0035
-			public static int ImageView = 2131623989;
+			// aapt resource value: 0x7F0E0038
+			public static int ItemViewEndingIconImageView = 2131623992;
 			
 			// aapt resource value: 0x7F0E0039
-			public static int ItemViewEndingIconImageView = 2131623993;
+			public static int ItemViewLoadingIcon = 2131623993;
 			
 			// aapt resource value: 0x7F0E003A
-			public static int ItemViewLoadingIcon = 2131623994;
+			public static int JoinButton = 2131623994;
 			
 			// aapt resource value: 0x7F0E003B
-			public static int JoinButton = 2131623995;
+			public static int JoinCodeEditText = 2131623995;
 			
 			// aapt resource value: 0x7F0E003C
-			public static int JoinCodeEditText = 2131623996;
+			public static int LineChart = 2131623996;
 			
 			// aapt resource value: 0x7F0E003D
-			public static int LineChart = 2131623997;
+			public static int LocationProfile = 2131623997;
 			
 			// aapt resource value: 0x7F0E003E
-			public static int LocationProfile = 2131623998;
+			public static int LoginBtn = 2131623998;
 			
 			// aapt resource value: 0x7F0E003F
-			public static int LoginBtn = 2131623999;
+			public static int NameErrorMessage = 2131623999;
 			
 			// aapt resource value: 0x7F0E0040
-			public static int NameErrorMessage = 2131624000;
+			public static int NameProfile = 2131624000;
 			
 			// aapt resource value: 0x7F0E0041
-			public static int NameProfile = 2131624001;
+			public static int NextButton = 2131624001;
 			
-			// aapt resource value: 0x7F0E0042
-			public static int NextButton = 2131624002;
+			// aapt resource value: 0x7F0E0047
+			public static int PlayerEditEmailEditText = 2131624007;
 			
 			// aapt resource value: 0x7F0E0048
-			public static int PlayerEditEmailEditText = 2131624008;
+			public static int PlayerEditEmailInput = 2131624008;
 			
 			// aapt resource value: 0x7F0E0049
-			public static int PlayerEditEmailInput = 2131624009;
+			public static int PlayerEditFirstNameEditText = 2131624009;
 			
 			// aapt resource value: 0x7F0E004A
-			public static int PlayerEditFirstNameEditText = 2131624010;
+			public static int PlayerEditFirstNameInput = 2131624010;
 			
 			// aapt resource value: 0x7F0E004B
-			public static int PlayerEditFirstNameInput = 2131624011;
+			public static int PlayerEditGenderEditText = 2131624011;
 			
 			// aapt resource value: 0x7F0E004C
-			public static int PlayerEditGenderEditText = 2131624012;
+			public static int PlayerEditLastNameEditText = 2131624012;
 			
 			// aapt resource value: 0x7F0E004D
-			public static int PlayerEditLastNameEditText = 2131624013;
+			public static int PlayerEditLastNameInput = 2131624013;
 			
 			// aapt resource value: 0x7F0E004E
-			public static int PlayerEditLastNameInput = 2131624014;
+			public static int PostTitleImageView = 2131624014;
 			
 			// aapt resource value: 0x7F0E004F
-			public static int PostTitleImageView = 2131624015;
+			public static int PriceText = 2131624015;
 			
 			// aapt resource value: 0x7F0E0050
-			public static int PriceText = 2131624016;
+			public static int PrimaryActionBtn = 2131624016;
 			
 			// aapt resource value: 0x7F0E0051
-			public static int PrimaryActionBtn = 2131624017;
+			public static int PrimaryActionButton = 2131624017;
 			
 			// aapt resource value: 0x7F0E0052
-			public static int PrimaryActionButton = 2131624018;
+			public static int PrivateBtn = 2131624018;
 			
-			// aapt resource value: 0x7F0E0053
-			public static int PrivateBtn = 2131624019;
+			// aapt resource value: 0x7F0E0054
+			public static int PushAlertToggle = 2131624020;
 			
 			// aapt resource value: 0x7F0E0055
-			public static int PushAlertToggle = 2131624021;
+			public static int RecyclerView = 2131624021;
 			
-			// aapt resource value: 0x7F0E0056
-			public static int RecyclerView = 2131624022;
+			// aapt resource value: 0x7F0E0058
+			public static int SaveBtn = 2131624024;
 			
 			// aapt resource value: 0x7F0E0059
-			public static int SaveBtn = 2131624025;
+			public static int Separetor = 2131624025;
 			
 			// aapt resource value: 0x7F0E005A
-			public static int Separetor = 2131624026;
+			public static int SideGameImg = 2131624026;
 			
 			// aapt resource value: 0x7F0E005B
-			public static int SideGameImg = 2131624027;
+			public static int SideGameVariantsContainerView = 2131624027;
 			
 			// aapt resource value: 0x7F0E005C
-			public static int SideGameVariantsContainerView = 2131624028;
+			public static int StartRoundButton = 2131624028;
 			
 			// aapt resource value: 0x7F0E005D
-			public static int StartRoundButton = 2131624029;
+			public static int StartRoundTitle = 2131624029;
 			
 			// aapt resource value: 0x7F0E005E
-			public static int StartRoundTitle = 2131624030;
+			public static int StatusText = 2131624030;
 			
 			// aapt resource value: 0x7F0E005F
-			public static int StatusText = 2131624031;
+			public static int SubTitleText = 2131624031;
 			
 			// aapt resource value: 0x7F0E0060
-			public static int SubTitleText = 2131624032;
+			public static int SubTitleTextView = 2131624032;
 			
 			// aapt resource value: 0x7F0E0061
-			public static int SubTitleTextView = 2131624033;
+			public static int SubtitleLabel = 2131624033;
 			
-			// aapt resource value: 0x7F0E0062
-			public static int SubtitleLabel = 2131624034;
+			// aapt resource value: 0x7F0E0063
+			public static int TextCircle = 2131624035;
+			
+			// aapt resource value: 0x7F0E0064
+			public static int TextView = 2131624036;
 			
 			// aapt resource value: 0x7F0E0065
-			public static int TextCircle = 2131624037;
+			public static int TitleContainer = 2131624037;
 			
 			// aapt resource value: 0x7F0E0066
-			public static int TextView = 2131624038;
+			public static int TitleFooter = 2131624038;
 			
 			// aapt resource value: 0x7F0E0067
-			public static int TitleContainer = 2131624039;
+			public static int TitleLabel = 2131624039;
 			
 			// aapt resource value: 0x7F0E0068
-			public static int TitleFooter = 2131624040;
+			public static int TitleText = 2131624040;
 			
 			// aapt resource value: 0x7F0E0069
-			public static int TitleLabel = 2131624041;
+			public static int TitleTextView = 2131624041;
 			
 			// aapt resource value: 0x7F0E006A
-			public static int TitleText = 2131624042;
+			public static int TotalAmountDigit0Lbl = 2131624042;
 			
 			// aapt resource value: 0x7F0E006B
-			public static int TitleTextView = 2131624043;
+			public static int TotalAmountDigit1Lbl = 2131624043;
 			
 			// aapt resource value: 0x7F0E006C
-			public static int TotalAmountDigit0Lbl = 2131624044;
+			public static int TotalAmountDigit2Lbl = 2131624044;
 			
 			// aapt resource value: 0x7F0E006D
-			public static int TotalAmountDigit1Lbl = 2131624045;
+			public static int TotalAmountDigit3Lbl = 2131624045;
 			
 			// aapt resource value: 0x7F0E006E
-			public static int TotalAmountDigit2Lbl = 2131624046;
+			public static int USGALogoStacked = 2131624046;
 			
 			// aapt resource value: 0x7F0E006F
-			public static int TotalAmountDigit3Lbl = 2131624047;
+			public static int UserHandicapIndexNumberTextView = 2131624047;
 			
 			// aapt resource value: 0x7F0E0070
-			public static int USGALogoStacked = 2131624048;
+			public static int UserHandicapIndexText = 2131624048;
 			
 			// aapt resource value: 0x7F0E0071
-			public static int UserHandicapIndexNumberTextView = 2131624049;
+			public static int UserHomeClubItemText = 2131624049;
 			
 			// aapt resource value: 0x7F0E0072
-			public static int UserHandicapIndexText = 2131624050;
+			public static int UserHomeClubTextVew = 2131624050;
 			
 			// aapt resource value: 0x7F0E0073
-			public static int UserHomeClubItemText = 2131624051;
+			public static int UserNameTextView = 2131624051;
 			
 			// aapt resource value: 0x7F0E0074
-			public static int UserHomeClubTextVew = 2131624052;
+			public static int UserPhotoImageView = 2131624052;
 			
 			// aapt resource value: 0x7F0E0075
-			public static int UserNameTextView = 2131624053;
+			public static int VariantNameLabel = 2131624053;
 			
 			// aapt resource value: 0x7F0E0076
-			public static int UserPhotoImageView = 2131624054;
+			public static int _18Btn = 2131624054;
 			
 			// aapt resource value: 0x7F0E0077
-			public static int VariantNameLabel = 2131624055;
+			public static int _9Btn = 2131624055;
 			
 			// aapt resource value: 0x7F0E0078
-			public static int _18Btn = 2131624056;
+			public static int _WhiteCoverLayout = 2131624056;
 			
 			// aapt resource value: 0x7F0E0079
-			public static int _9Btn = 2131624057;
+			public static int _actionButton = 2131624057;
 			
 			// aapt resource value: 0x7F0E007A
-			public static int _WhiteCoverLayout = 2131624058;
+			public static int _badgeContainer = 2131624058;
 			
 			// aapt resource value: 0x7F0E007B
-			public static int _actionButton = 2131624059;
+			public static int _badgeImageView = 2131624059;
 			
 			// aapt resource value: 0x7F0E007C
-			public static int _badgeContainer = 2131624060;
+			public static int _cardLayout = 2131624060;
 			
 			// aapt resource value: 0x7F0E007D
-			public static int _badgeImageView = 2131624061;
+			public static int _closeImage = 2131624061;
 			
 			// aapt resource value: 0x7F0E007E
-			public static int _cardLayout = 2131624062;
+			public static int _contentView = 2131624062;
 			
 			// aapt resource value: 0x7F0E007F
-			public static int _closeImage = 2131624063;
+			public static int _dateLbl = 2131624063;
 			
 			// aapt resource value: 0x7F0E0080
-			public static int _contentView = 2131624064;
+			public static int _description = 2131624064;
 			
 			// aapt resource value: 0x7F0E0081
-			public static int _dateLbl = 2131624065;
+			public static int _gameFormatLabel = 2131624065;
 			
 			// aapt resource value: 0x7F0E0082
-			public static int _description = 2131624066;
+			public static int _handicapLabel = 2131624066;
 			
 			// aapt resource value: 0x7F0E0083
-			public static int _gameFormatLabel = 2131624067;
+			public static int _header = 2131624067;
 			
 			// aapt resource value: 0x7F0E0084
-			public static int _handicapLabel = 2131624068;
+			public static int _hostedByLabel = 2131624068;
 			
 			// aapt resource value: 0x7F0E0085
-			public static int _header = 2131624069;
+			public static int _image = 2131624069;
 			
 			// aapt resource value: 0x7F0E0086
-			public static int _hostedByLabel = 2131624070;
+			public static int _initialsView = 2131624070;
 			
 			// aapt resource value: 0x7F0E0087
-			public static int _image = 2131624071;
+			public static int _locationImageView = 2131624071;
 			
 			// aapt resource value: 0x7F0E0088
-			public static int _initialsView = 2131624072;
+			public static int _locationLbl = 2131624072;
 			
 			// aapt resource value: 0x7F0E0089
-			public static int _locationImageView = 2131624073;
+			public static int _nameLbl = 2131624073;
 			
 			// aapt resource value: 0x7F0E008A
-			public static int _locationLbl = 2131624074;
+			public static int _photoImageView = 2131624074;
 			
 			// aapt resource value: 0x7F0E008B
-			public static int _nameLbl = 2131624075;
+			public static int _recyclerView = 2131624075;
 			
 			// aapt resource value: 0x7F0E008C
-			public static int _photoImageView = 2131624076;
+			public static int _rightButton = 2131624076;
 			
 			// aapt resource value: 0x7F0E008D
-			public static int _recyclerView = 2131624077;
+			public static int _scoreImageView = 2131624077;
 			
 			// aapt resource value: 0x7F0E008E
-			public static int _rightButton = 2131624078;
+			public static int _scoreLabel = 2131624078;
 			
 			// aapt resource value: 0x7F0E008F
-			public static int _scoreImageView = 2131624079;
+			public static int _scoreNameLabel = 2131624079;
 			
 			// aapt resource value: 0x7F0E0090
-			public static int _scoreLabel = 2131624080;
+			public static int _scoreTotalLabel = 2131624080;
 			
 			// aapt resource value: 0x7F0E0091
-			public static int _scoreNameLabel = 2131624081;
+			public static int _selectedImageView = 2131624081;
 			
 			// aapt resource value: 0x7F0E0092
-			public static int _scoreTotalLabel = 2131624082;
+			public static int _statsLayout = 2131624082;
 			
 			// aapt resource value: 0x7F0E0093
-			public static int _selectedImageView = 2131624083;
+			public static int _statsList = 2131624083;
 			
 			// aapt resource value: 0x7F0E0094
-			public static int _statsLayout = 2131624084;
+			public static int _subtitle = 2131624084;
 			
 			// aapt resource value: 0x7F0E0095
-			public static int _statsList = 2131624085;
+			public static int _swipeLayout = 2131624085;
 			
 			// aapt resource value: 0x7F0E0096
-			public static int _subtitle = 2131624086;
+			public static int _teeMarkerLabel = 2131624086;
 			
 			// aapt resource value: 0x7F0E0097
-			public static int _swipeLayout = 2131624087;
+			public static int _title = 2131624087;
 			
 			// aapt resource value: 0x7F0E0098
-			public static int _teeMarkerLabel = 2131624088;
+			public static int _titleLbl = 2131624088;
 			
 			// aapt resource value: 0x7F0E0099
-			public static int _title = 2131624089;
+			public static int _userNameLabel = 2131624089;
 			
 			// aapt resource value: 0x7F0E009A
-			public static int _titleLbl = 2131624090;
+			public static int _valueLabel = 2131624090;
 			
 			// aapt resource value: 0x7F0E009B
-			public static int _userNameLabel = 2131624091;
-			
-			// aapt resource value: 0x7F0E009C
-			public static int _valueLabel = 2131624092;
+			public static int _viewPager = 2131624091;
 			
 			// aapt resource value: 0x7F0E009D
-			public static int _viewPager = 2131624093;
+			public static int aboutMeField = 2131624093;
+			
+			// aapt resource value: 0x7F0E009E
+			public static int aboutMeFieldLayout = 2131624094;
 			
 			// aapt resource value: 0x7F0E009F
-			public static int aboutMeField = 2131624095;
+			public static int aboutMeLabel = 2131624095;
 			
 			// aapt resource value: 0x7F0E00A0
-			public static int aboutMeFieldLayout = 2131624096;
+			public static int acceptBtn = 2131624096;
 			
-			// aapt resource value: 0x7F0E00A1
-			public static int aboutMeLabel = 2131624097;
+			// aapt resource value: 0x7F0E00A3
+			public static int accountEditSwipeRefresh = 2131624099;
 			
-			// aapt resource value: 0x7F0E00A2
-			public static int acceptBtn = 2131624098;
+			// aapt resource value: 0x7F0E00A8
+			public static int actionBtn = 2131624104;
 			
-			// aapt resource value: 0x7F0E00A5
-			public static int accountEditSwipeRefresh = 2131624101;
+			// aapt resource value: 0x7F0E00A9
+			public static int actionButton = 2131624105;
 			
 			// aapt resource value: 0x7F0E00AA
-			public static int actionBtn = 2131624106;
-			
-			// aapt resource value: 0x7F0E00AB
-			public static int actionButton = 2131624107;
+			public static int actionView = 2131624106;
 			
 			// aapt resource value: 0x7F0E00AC
-			public static int actionView = 2131624108;
+			public static int action_btn = 2131624108;
 			
-			// aapt resource value: 0x7F0E00AE
-			public static int action_btn = 2131624110;
+			// aapt resource value: 0x7F0E00AD
+			public static int action_button = 2131624109;
 			
-			// aapt resource value: 0x7F0E00AF
-			public static int action_button = 2131624111;
+			// aapt resource value: 0x7F0E00B7
+			public static int action_view = 2131624119;
+			
+			// aapt resource value: 0x7F0E00B8
+			public static int action_view_values = 2131624120;
 			
 			// aapt resource value: 0x7F0E00B9
-			public static int action_view = 2131624121;
+			public static int action_view_welteren_policy = 2131624121;
 			
 			// aapt resource value: 0x7F0E00BA
-			public static int action_view_values = 2131624122;
+			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E00BB
-			public static int action_view_welteren_policy = 2131624123;
-			
-			// aapt resource value: 0x7F0E00BC
-			public static int actionsContainerView = 2131624124;
+			// aapt resource value: 0x7F0E00C0
+			public static int ad_container = 2131624128;
 			
 			// aapt resource value: 0x7F0E00C2
-			public static int ad_container = 2131624130;
+			public static int addChallengeButton = 2131624130;
 			
-			// aapt resource value: 0x7F0E00C4
-			public static int addChallengeButton = 2131624132;
+			// aapt resource value: 0x7F0E00C3
+			public static int add_btn = 2131624131;
 			
-			// aapt resource value: 0x7F0E00C5
-			public static int add_btn = 2131624133;
+			// aapt resource value: 0x7F0E00C6
+			public static int addressLine1Field = 2131624134;
+			
+			// aapt resource value: 0x7F0E00C7
+			public static int addressLine1FieldLayout = 2131624135;
 			
 			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1Field = 2131624136;
+			public static int addressText = 2131624136;
 			
-			// aapt resource value: 0x7F0E00C9
-			public static int addressLine1FieldLayout = 2131624137;
+			// aapt resource value: 0x7F0E00CB
+			public static int age_switch = 2131624139;
 			
-			// aapt resource value: 0x7F0E00CA
-			public static int addressText = 2131624138;
+			// aapt resource value: 0x7F0E00D0
+			public static int altitude_value_label = 2131624144;
 			
-			// aapt resource value: 0x7F0E00CD
-			public static int age_switch = 2131624141;
+			// aapt resource value: 0x7F0E00D4
+			public static int amountSectionTitle = 2131624148;
 			
-			// aapt resource value: 0x7F0E00D2
-			public static int altitude_value_label = 2131624146;
+			// aapt resource value: 0x7F0E00D5
+			public static int amount_value = 2131624149;
 			
 			// aapt resource value: 0x7F0E00D6
-			public static int amountSectionTitle = 2131624150;
+			public static int animationContainer = 2131624150;
 			
-			// aapt resource value: 0x7F0E00D7
-			public static int amount_value = 2131624151;
+			// aapt resource value: 0x7F0E00DC
+			public static int appBayLayout = 2131624156;
 			
-			// aapt resource value: 0x7F0E00D8
-			public static int animationContainer = 2131624152;
+			// aapt resource value: 0x7F0E00DD
+			public static int app_bar = 2131624157;
 			
-			// aapt resource value: 0x7F0E00DE
-			public static int appBayLayout = 2131624158;
+			// aapt resource value: 0x7F0E00E7
+			public static int arrowTag = 2131624167;
 			
-			// aapt resource value: 0x7F0E00DF
-			public static int app_bar = 2131624159;
+			// aapt resource value: 0x7F0E00EE
+			public static int averageScoreField = 2131624174;
 			
-			// aapt resource value: 0x7F0E00E9
-			public static int arrowTag = 2131624169;
+			// aapt resource value: 0x7F0E00EF
+			public static int averageScoreFieldLayout = 2131624175;
 			
 			// aapt resource value: 0x7F0E00F0
-			public static int averageScoreField = 2131624176;
-			
-			// aapt resource value: 0x7F0E00F1
-			public static int averageScoreFieldLayout = 2131624177;
+			public static int averageScoreLabel = 2131624176;
 			
 			// aapt resource value: 0x7F0E00F2
-			public static int averageScoreLabel = 2131624178;
+			public static int backValueTextView = 2131624178;
 			
-			// aapt resource value: 0x7F0E00F4
-			public static int backValueTextView = 2131624180;
+			// aapt resource value: 0x7F0E00F3
+			public static int background = 2131624179;
 			
-			// aapt resource value: 0x7F0E00F5
-			public static int background = 2131624181;
+			// aapt resource value: 0x7F0E00F6
+			public static int background_image = 2131624182;
 			
-			// aapt resource value: 0x7F0E00F8
-			public static int background_image = 2131624184;
+			// aapt resource value: 0x7F0E00FA
+			public static int badgeView = 2131624186;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int badgeView = 2131624188;
+			// aapt resource value: 0x7F0E00FD
+			public static int bestRoundScoredContainerView = 2131624189;
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int bestRoundScoredContainerView = 2131624191;
+			// aapt resource value: 0x7F0E00FE
+			public static int bestRoundScoredLabel = 2131624190;
 			
-			// aapt resource value: 0x7F0E0100
-			public static int bestRoundScoredLabel = 2131624192;
+			// aapt resource value: 0x7F0E0101
+			public static int blocker = 2131624193;
+			
+			// aapt resource value: 0x7F0E0102
+			public static int body = 2131624194;
 			
 			// aapt resource value: 0x7F0E0103
-			public static int blocker = 2131624195;
+			public static int bodyLabel = 2131624195;
 			
 			// aapt resource value: 0x7F0E0104
-			public static int body = 2131624196;
+			public static int body_text_view = 2131624196;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int bodyLabel = 2131624197;
+			// aapt resource value: 0x7F0E0107
+			public static int bottomBar = 2131624199;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int body_text_view = 2131624198;
+			// aapt resource value: 0x7F0E0108
+			public static int bottomBarEmailBtn = 2131624200;
 			
-			// aapt resource value: 0x7F0E0109
-			public static int bottomBar = 2131624201;
+			// aapt resource value: 0x7F0E010B
+			public static int bottomSheetLayout = 2131624203;
 			
-			// aapt resource value: 0x7F0E010A
-			public static int bottomBarEmailBtn = 2131624202;
+			// aapt resource value: 0x7F0E010E
+			public static int bottom_space = 2131624206;
 			
-			// aapt resource value: 0x7F0E010D
-			public static int bottomSheetLayout = 2131624205;
+			// aapt resource value: 0x7F0E0114
+			public static int btnAccept = 2131624212;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int bottom_space = 2131624208;
+			// aapt resource value: 0x7F0E0115
+			public static int btnAction = 2131624213;
 			
 			// aapt resource value: 0x7F0E0116
-			public static int btnAccept = 2131624214;
-			
-			// aapt resource value: 0x7F0E0117
-			public static int btnAction = 2131624215;
+			public static int btnCancel = 2131624214;
 			
 			// aapt resource value: 0x7F0E0118
-			public static int btnCancel = 2131624216;
+			public static int btnEndRound = 2131624216;
 			
-			// aapt resource value: 0x7F0E011A
-			public static int btnEndRound = 2131624218;
+			// aapt resource value: 0x7F0E0119
+			public static int btnFindFriends = 2131624217;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btnFindFriends = 2131624219;
+			public static int btn_close = 2131624219;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btn_close = 2131624221;
+			// aapt resource value: 0x7F0E011C
+			public static int btn_editPhoto = 2131624220;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btn_editPhoto = 2131624222;
+			// aapt resource value: 0x7F0E011F
+			public static int btn_finish_round = 2131624223;
 			
 			// aapt resource value: 0x7F0E0121
-			public static int btn_finish_round = 2131624225;
+			public static int btn_next_hole = 2131624225;
 			
 			// aapt resource value: 0x7F0E0123
-			public static int btn_next_hole = 2131624227;
+			public static int btn_prev_hole = 2131624227;
 			
-			// aapt resource value: 0x7F0E0125
-			public static int btn_prev_hole = 2131624229;
+			// aapt resource value: 0x7F0E0124
+			public static int btn_primary_action = 2131624228;
 			
 			// aapt resource value: 0x7F0E0126
-			public static int btn_primary_action = 2131624230;
+			public static int btn_view_reservation = 2131624230;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int btn_view_reservation = 2131624232;
+			// aapt resource value: 0x7F0E0127
+			public static int btn_view_scorecard = 2131624231;
 			
-			// aapt resource value: 0x7F0E0129
-			public static int btn_view_scorecard = 2131624233;
+			// aapt resource value: 0x7F0E0131
+			public static int cancel = 2131624241;
+			
+			// aapt resource value: 0x7F0E0132
+			public static int cancelBtn = 2131624242;
 			
 			// aapt resource value: 0x7F0E0133
-			public static int cancel = 2131624243;
+			public static int cancelButton = 2131624243;
 			
 			// aapt resource value: 0x7F0E0134
-			public static int cancelBtn = 2131624244;
+			public static int cancel_btn = 2131624244;
 			
 			// aapt resource value: 0x7F0E0135
-			public static int cancelButton = 2131624245;
+			public static int cancel_button = 2131624245;
 			
-			// aapt resource value: 0x7F0E0136
-			public static int cancel_btn = 2131624246;
+			// aapt resource value: 0x7F0E0139
+			public static int cardTitle = 2131624249;
 			
-			// aapt resource value: 0x7F0E0137
-			public static int cancel_button = 2131624247;
+			// aapt resource value: 0x7F0E013E
+			public static int cardViewAd = 2131624254;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int cardTitle = 2131624251;
+			// aapt resource value: 0x7F0E013F
+			public static int cardViewComp = 2131624255;
 			
 			// aapt resource value: 0x7F0E0140
-			public static int cardViewAd = 2131624256;
+			public static int cardViewProfileUser = 2131624256;
 			
 			// aapt resource value: 0x7F0E0141
-			public static int cardViewComp = 2131624257;
+			public static int cardViewRound = 2131624257;
 			
-			// aapt resource value: 0x7F0E0142
-			public static int cardViewProfileUser = 2131624258;
+			// aapt resource value: 0x7F0E0148
+			public static int cds_close_btn = 2131624264;
 			
-			// aapt resource value: 0x7F0E0143
-			public static int cardViewRound = 2131624259;
+			// aapt resource value: 0x7F0E0149
+			public static int challengeAmountDescription = 2131624265;
 			
 			// aapt resource value: 0x7F0E014A
-			public static int cds_close_btn = 2131624266;
+			public static int challenge_description_txt = 2131624266;
 			
 			// aapt resource value: 0x7F0E014B
-			public static int challengeAmountDescription = 2131624267;
+			public static int challenge_title_txt = 2131624267;
 			
 			// aapt resource value: 0x7F0E014C
-			public static int challenge_description_txt = 2131624268;
+			public static int checkMailIcon = 2131624268;
 			
-			// aapt resource value: 0x7F0E014D
-			public static int challenge_title_txt = 2131624269;
+			// aapt resource value: 0x7F0E015E
+			public static int cityEd = 2131624286;
 			
-			// aapt resource value: 0x7F0E014E
-			public static int checkMailIcon = 2131624270;
+			// aapt resource value: 0x7F0E015F
+			public static int cityField = 2131624287;
 			
 			// aapt resource value: 0x7F0E0160
-			public static int cityEd = 2131624288;
+			public static int cityFieldLayout = 2131624288;
 			
 			// aapt resource value: 0x7F0E0161
-			public static int cityField = 2131624289;
+			public static int clearNetworkBtn = 2131624289;
 			
-			// aapt resource value: 0x7F0E0162
-			public static int cityFieldLayout = 2131624290;
+			// aapt resource value: 0x7F0E0165
+			public static int closeBtn = 2131624293;
 			
-			// aapt resource value: 0x7F0E0163
-			public static int clearNetworkBtn = 2131624291;
+			// aapt resource value: 0x7F0E0166
+			public static int closeButton = 2131624294;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int closeBtn = 2131624295;
+			public static int closeImage = 2131624295;
 			
-			// aapt resource value: 0x7F0E0168
-			public static int closeButton = 2131624296;
-			
-			// aapt resource value: 0x7F0E0169
-			public static int closeImage = 2131624297;
+			// aapt resource value: 0x7F0E016A
+			public static int collapsingToolbar = 2131624298;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int collapsingToolbar = 2131624300;
+			public static int comingText = 2131624300;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int comingText = 2131624302;
+			public static int compCount = 2131624302;
+			
+			// aapt resource value: 0x7F0E016F
+			public static int compDescription = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int compCount = 2131624304;
+			public static int compImageLogo = 2131624304;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int compDescription = 2131624305;
-			
-			// aapt resource value: 0x7F0E0172
-			public static int compImageLogo = 2131624306;
+			public static int compTitle = 2131624305;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int compTitle = 2131624307;
+			public static int compete_personal_profile_container = 2131624307;
+			
+			// aapt resource value: 0x7F0E0174
+			public static int competitionNameText = 2131624308;
 			
 			// aapt resource value: 0x7F0E0175
-			public static int compete_personal_profile_container = 2131624309;
+			public static int competition_format_img = 2131624309;
 			
 			// aapt resource value: 0x7F0E0176
-			public static int competitionNameText = 2131624310;
+			public static int competition_format_text = 2131624310;
 			
 			// aapt resource value: 0x7F0E0177
-			public static int competition_format_img = 2131624311;
+			public static int competition_name_text = 2131624311;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int competition_format_text = 2131624312;
+			// aapt resource value: 0x7F0E017A
+			public static int confirmationLayout = 2131624314;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int competition_name_text = 2131624313;
+			// aapt resource value: 0x7F0E017B
+			public static int confirmationLogo = 2131624315;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int confirmationLayout = 2131624316;
+			// aapt resource value: 0x7F0E017E
+			public static int confirmationTitle = 2131624318;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int confirmationLogo = 2131624317;
+			// aapt resource value: 0x7F0E0181
+			public static int container = 2131624321;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int confirmationTitle = 2131624320;
+			// aapt resource value: 0x7F0E0182
+			public static int containerActionLayout = 2131624322;
 			
 			// aapt resource value: 0x7F0E0183
-			public static int container = 2131624323;
+			public static int containerBtnLayout = 2131624323;
 			
 			// aapt resource value: 0x7F0E0184
-			public static int containerActionLayout = 2131624324;
+			public static int containerCancelActionLayout = 2131624324;
 			
 			// aapt resource value: 0x7F0E0185
-			public static int containerBtnLayout = 2131624325;
+			public static int containerView = 2131624325;
 			
 			// aapt resource value: 0x7F0E0186
-			public static int containerCancelActionLayout = 2131624326;
+			public static int container_error = 2131624326;
 			
 			// aapt resource value: 0x7F0E0187
-			public static int containerView = 2131624327;
-			
-			// aapt resource value: 0x7F0E0188
-			public static int container_error = 2131624328;
+			public static int container_loading = 2131624327;
 			
 			// aapt resource value: 0x7F0E0189
-			public static int container_loading = 2131624329;
+			public static int content = 2131624329;
+			
+			// aapt resource value: 0x7F0E018A
+			public static int contentContainer = 2131624330;
 			
 			// aapt resource value: 0x7F0E018B
-			public static int content = 2131624331;
-			
-			// aapt resource value: 0x7F0E018C
-			public static int contentContainer = 2131624332;
+			public static int contentView = 2131624331;
 			
 			// aapt resource value: 0x7F0E018D
-			public static int contentView = 2131624333;
+			public static int content_container_view = 2131624333;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int content_container_view = 2131624335;
+			// aapt resource value: 0x7F0E0190
+			public static int content_main_frame_layout = 2131624336;
 			
-			// aapt resource value: 0x7F0E0192
-			public static int content_main_frame_layout = 2131624338;
+			// aapt resource value: 0x7F0E0193
+			public static int content_scrollview = 2131624339;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int content_scrollview = 2131624341;
+			// aapt resource value: 0x7F0E0196
+			public static int continueAsGuest = 2131624342;
+			
+			// aapt resource value: 0x7F0E0197
+			public static int continueBtn = 2131624343;
 			
 			// aapt resource value: 0x7F0E0198
-			public static int continueAsGuest = 2131624344;
+			public static int continueButton = 2131624344;
 			
-			// aapt resource value: 0x7F0E0199
-			public static int continueBtn = 2131624345;
+			// aapt resource value: 0x7F0E019E
+			public static int copyBtn = 2131624350;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int continueButton = 2131624346;
+			// aapt resource value: 0x7F0E01A1
+			public static int countryField = 2131624353;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int copyBtn = 2131624352;
+			// aapt resource value: 0x7F0E01A2
+			public static int countryFieldLayout = 2131624354;
 			
 			// aapt resource value: 0x7F0E01A3
-			public static int countryField = 2131624355;
+			public static int countrySpinner = 2131624355;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int countryFieldLayout = 2131624356;
+			// aapt resource value: 0x7F0E01A9
+			public static int courseImage = 2131624361;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int countrySpinner = 2131624357;
-			
-			// aapt resource value: 0x7F0E01AB
-			public static int courseImage = 2131624363;
+			// aapt resource value: 0x7F0E01AA
+			public static int courseImageView = 2131624362;
 			
 			// aapt resource value: 0x7F0E01AC
-			public static int courseImageView = 2131624364;
+			public static int courseNameText = 2131624364;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int courseNameText = 2131624366;
+			// aapt resource value: 0x7F0E01AD
+			public static int courseNameTextView = 2131624365;
 			
 			// aapt resource value: 0x7F0E01AF
-			public static int courseNameTextView = 2131624367;
+			public static int coursePlaySwipeRefreshLayout = 2131624367;
 			
 			// aapt resource value: 0x7F0E01B1
-			public static int coursePlaySwipeRefreshLayout = 2131624369;
+			public static int courseSearchRecyclerView = 2131624369;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int courseSearchRecyclerView = 2131624371;
+			// aapt resource value: 0x7F0E01B2
+			public static int courseSearchSearchView = 2131624370;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int courseSearchSearchView = 2131624372;
+			// aapt resource value: 0x7F0E01B8
+			public static int course_details_gender_icon_image_view = 2131624376;
 			
-			// aapt resource value: 0x7F0E01BA
-			public static int course_details_gender_icon_image_view = 2131624378;
+			// aapt resource value: 0x7F0E01B9
+			public static int course_details_tees_type_label = 2131624377;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int course_details_tees_type_label = 2131624379;
+			// aapt resource value: 0x7F0E01BE
+			public static int course_name_textview = 2131624382;
+			
+			// aapt resource value: 0x7F0E01BF
+			public static int cp_stats_detail_content = 2131624383;
 			
 			// aapt resource value: 0x7F0E01C0
-			public static int course_name_textview = 2131624384;
+			public static int createAccountBtn = 2131624384;
 			
 			// aapt resource value: 0x7F0E01C1
-			public static int cp_stats_detail_content = 2131624385;
+			public static int create_competition_recyclerview = 2131624385;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int createAccountBtn = 2131624386;
+			// aapt resource value: 0x7F0E01CA
+			public static int crownIconImageView = 2131624394;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int create_competition_recyclerview = 2131624387;
+			// aapt resource value: 0x7F0E01CB
+			public static int crownImageView = 2131624395;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int crownIconImageView = 2131624396;
+			// aapt resource value: 0x7F0E01CF
+			public static int customer_profile_view = 2131624399;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int crownImageView = 2131624397;
+			// aapt resource value: 0x7F0E01D0
+			public static int date = 2131624400;
 			
 			// aapt resource value: 0x7F0E01D1
-			public static int customer_profile_view = 2131624401;
+			public static int dateLabel = 2131624401;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int date = 2131624402;
+			public static int dateOfBirthField = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int dateLabel = 2131624403;
+			public static int dateOfBirthFieldLayout = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int dateOfBirthField = 2131624404;
+			// aapt resource value: 0x7F0E01D9
+			public static int datesText = 2131624409;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int dateOfBirthFieldLayout = 2131624405;
+			// aapt resource value: 0x7F0E01DD
+			public static int declineBtn = 2131624413;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int datesText = 2131624411;
+			// aapt resource value: 0x7F0E01DE
+			public static int decorationImage = 2131624414;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int declineBtn = 2131624415;
+			// aapt resource value: 0x7F0E01E9
+			public static int description = 2131624425;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int decorationImage = 2131624416;
+			// aapt resource value: 0x7F0E01EA
+			public static int descriptionLabel = 2131624426;
 			
 			// aapt resource value: 0x7F0E01EB
-			public static int description = 2131624427;
+			public static int description_1 = 2131624427;
 			
 			// aapt resource value: 0x7F0E01EC
-			public static int descriptionLabel = 2131624428;
+			public static int description_2 = 2131624428;
 			
 			// aapt resource value: 0x7F0E01ED
-			public static int description_1 = 2131624429;
+			public static int description_label = 2131624429;
 			
 			// aapt resource value: 0x7F0E01EE
-			public static int description_2 = 2131624430;
-			
-			// aapt resource value: 0x7F0E01EF
-			public static int description_label = 2131624431;
+			public static int description_text = 2131624430;
 			
 			// aapt resource value: 0x7F0E01F0
-			public static int description_text = 2131624432;
+			public static int detail = 2131624432;
+			
+			// aapt resource value: 0x7F0E01F1
+			public static int detailButton = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F2
-			public static int detail = 2131624434;
+			public static int detailLabel = 2131624434;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int detailButton = 2131624435;
+			public static int detailText = 2131624435;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int detailLabel = 2131624436;
+			public static int detailTxt = 2131624436;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int detailText = 2131624437;
+			// aapt resource value: 0x7F0E01FC
+			public static int dialogFriendProfileTitle = 2131624444;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int detailTxt = 2131624438;
-			
-			// aapt resource value: 0x7F0E01FE
-			public static int dialogFriendProfileTitle = 2131624446;
+			// aapt resource value: 0x7F0E01FD
+			public static int distance_back_label = 2131624445;
 			
 			// aapt resource value: 0x7F0E01FF
-			public static int distance_back_label = 2131624447;
+			public static int distance_extras_indicator_view = 2131624447;
+			
+			// aapt resource value: 0x7F0E0200
+			public static int distance_extras_table_view = 2131624448;
 			
 			// aapt resource value: 0x7F0E0201
-			public static int distance_extras_indicator_view = 2131624449;
-			
-			// aapt resource value: 0x7F0E0202
-			public static int distance_extras_table_view = 2131624450;
+			public static int distance_front_label = 2131624449;
 			
 			// aapt resource value: 0x7F0E0203
-			public static int distance_front_label = 2131624451;
+			public static int distances_view = 2131624451;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int distances_view = 2131624453;
+			// aapt resource value: 0x7F0E0206
+			public static int divider_view = 2131624454;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int divider_view = 2131624456;
+			// aapt resource value: 0x7F0E0209
+			public static int dotLineView = 2131624457;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int dotLineView = 2131624459;
+			// aapt resource value: 0x7F0E020A
+			public static int dotsImageView = 2131624458;
 			
 			// aapt resource value: 0x7F0E020C
-			public static int dotsImageView = 2131624460;
+			public static int driving_accuracy_container = 2131624460;
+			
+			// aapt resource value: 0x7F0E020D
+			public static int driving_accuracy_hit_button = 2131624461;
 			
 			// aapt resource value: 0x7F0E020E
-			public static int driving_accuracy_container = 2131624462;
+			public static int driving_accuracy_left_button = 2131624462;
 			
 			// aapt resource value: 0x7F0E020F
-			public static int driving_accuracy_hit_button = 2131624463;
+			public static int driving_accuracy_right_button = 2131624463;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int driving_accuracy_left_button = 2131624464;
+			// aapt resource value: 0x7F0E0215
+			public static int earningsTextView = 2131624469;
 			
-			// aapt resource value: 0x7F0E0211
-			public static int driving_accuracy_right_button = 2131624465;
+			// aapt resource value: 0x7F0E0216
+			public static int editTextField = 2131624470;
 			
 			// aapt resource value: 0x7F0E0217
-			public static int earningsTextView = 2131624471;
+			public static int editTextView = 2131624471;
 			
 			// aapt resource value: 0x7F0E0218
-			public static int editTextField = 2131624472;
+			public static int editUserPhotoButton = 2131624472;
 			
 			// aapt resource value: 0x7F0E0219
-			public static int editTextView = 2131624473;
+			public static int editUserPhotoProgressbar = 2131624473;
 			
 			// aapt resource value: 0x7F0E021A
-			public static int editUserPhotoButton = 2131624474;
+			public static int editing_fragment_handicap_container = 2131624474;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int editUserPhotoProgressbar = 2131624475;
+			// aapt resource value: 0x7F0E021F
+			public static int emailAddressField = 2131624479;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int editing_fragment_handicap_container = 2131624476;
+			// aapt resource value: 0x7F0E0220
+			public static int emailAddressFieldLayout = 2131624480;
 			
 			// aapt resource value: 0x7F0E0221
-			public static int emailAddressField = 2131624481;
+			public static int emailBar = 2131624481;
 			
 			// aapt resource value: 0x7F0E0222
-			public static int emailAddressFieldLayout = 2131624482;
+			public static int emailEd = 2131624482;
 			
 			// aapt resource value: 0x7F0E0223
-			public static int emailBar = 2131624483;
+			public static int emailEditText = 2131624483;
 			
 			// aapt resource value: 0x7F0E0224
-			public static int emailEd = 2131624484;
+			public static int emailErrorMessage = 2131624484;
 			
 			// aapt resource value: 0x7F0E0225
-			public static int emailEditText = 2131624485;
+			public static int emailTextInputLayout = 2131624485;
 			
 			// aapt resource value: 0x7F0E0226
-			public static int emailErrorMessage = 2131624486;
+			public static int email_address_ed = 2131624486;
 			
 			// aapt resource value: 0x7F0E0227
-			public static int emailTextInputLayout = 2131624487;
-			
-			// aapt resource value: 0x7F0E0228
-			public static int email_address_ed = 2131624488;
+			public static int email_address_il = 2131624487;
 			
 			// aapt resource value: 0x7F0E0229
-			public static int email_address_il = 2131624489;
+			public static int email_label = 2131624489;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int email_label = 2131624491;
+			// aapt resource value: 0x7F0E0231
+			public static int entryFeeContainer = 2131624497;
+			
+			// aapt resource value: 0x7F0E0232
+			public static int entryFeeSwitch = 2131624498;
 			
 			// aapt resource value: 0x7F0E0233
-			public static int entryFeeContainer = 2131624499;
+			public static int entryFeeText = 2131624499;
 			
 			// aapt resource value: 0x7F0E0234
-			public static int entryFeeSwitch = 2131624500;
+			public static int entryFeeTitleLabel = 2131624500;
 			
 			// aapt resource value: 0x7F0E0235
-			public static int entryFeeText = 2131624501;
+			public static int entryFeeValue = 2131624501;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int entryFeeTitleLabel = 2131624502;
-			
-			// aapt resource value: 0x7F0E0237
-			public static int entryFeeValue = 2131624503;
+			// aapt resource value: 0x7F0E0239
+			public static int errorLabel = 2131624505;
 			
 			// aapt resource value: 0x7F0E023B
-			public static int errorLabel = 2131624507;
+			public static int errorTitle = 2131624507;
 			
 			// aapt resource value: 0x7F0E023D
-			public static int errorTitle = 2131624509;
+			public static int error_message = 2131624509;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int error_message = 2131624511;
+			// aapt resource value: 0x7F0E023E
+			public static int error_messages = 2131624510;
 			
-			// aapt resource value: 0x7F0E0240
-			public static int error_messages = 2131624512;
+			// aapt resource value: 0x7F0E0265
+			public static int facilityImage = 2131624549;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int facilityImage = 2131624551;
+			// aapt resource value: 0x7F0E026D
+			public static int facilityName = 2131624557;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int facilityName = 2131624559;
+			// aapt resource value: 0x7F0E0276
+			public static int fav_container = 2131624566;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int fav_container = 2131624568;
+			// aapt resource value: 0x7F0E0277
+			public static int fav_img = 2131624567;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int fav_img = 2131624569;
+			// aapt resource value: 0x7F0E027C
+			public static int field1NameLabel = 2131624572;
+			
+			// aapt resource value: 0x7F0E027D
+			public static int field1ValueLabel = 2131624573;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int field1NameLabel = 2131624574;
+			public static int field2NameLabel = 2131624574;
 			
 			// aapt resource value: 0x7F0E027F
-			public static int field1ValueLabel = 2131624575;
+			public static int field2ValueLabel = 2131624575;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int field2NameLabel = 2131624576;
+			public static int field3NameLabel = 2131624576;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int field2ValueLabel = 2131624577;
+			public static int field3ValueLabel = 2131624577;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int field3NameLabel = 2131624578;
+			// aapt resource value: 0x7F0E0286
+			public static int finalResults_bgGradient = 2131624582;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int field3ValueLabel = 2131624579;
+			// aapt resource value: 0x7F0E0287
+			public static int finalResults_closeBtn = 2131624583;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int finalResults_bgGradient = 2131624584;
+			public static int finalResults_firstPodiumImg = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int finalResults_closeBtn = 2131624585;
+			public static int finalResults_firstPodiumInitialsCircle = 2131624585;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int finalResults_firstPodiumImg = 2131624586;
+			public static int finalResults_firstPodiumNameLbl = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int finalResults_firstPodiumInitialsCircle = 2131624587;
+			public static int finalResults_firstPodiumView = 2131624587;
 			
 			// aapt resource value: 0x7F0E028C
-			public static int finalResults_firstPodiumNameLbl = 2131624588;
+			public static int finalResults_headerLbl = 2131624588;
 			
 			// aapt resource value: 0x7F0E028D
-			public static int finalResults_firstPodiumView = 2131624589;
+			public static int finalResults_resultsRecyclerView = 2131624589;
 			
 			// aapt resource value: 0x7F0E028E
-			public static int finalResults_headerLbl = 2131624590;
+			public static int finalResults_secondPodiumImg = 2131624590;
 			
 			// aapt resource value: 0x7F0E028F
-			public static int finalResults_resultsRecyclerView = 2131624591;
+			public static int finalResults_secondPodiumInitialsCircle = 2131624591;
 			
 			// aapt resource value: 0x7F0E0290
-			public static int finalResults_secondPodiumImg = 2131624592;
+			public static int finalResults_secondPodiumNameLbl = 2131624592;
 			
 			// aapt resource value: 0x7F0E0291
-			public static int finalResults_secondPodiumInitialsCircle = 2131624593;
+			public static int finalResults_secondPodiumView = 2131624593;
 			
 			// aapt resource value: 0x7F0E0292
-			public static int finalResults_secondPodiumNameLbl = 2131624594;
+			public static int finalResults_thirdPodiumImg = 2131624594;
 			
 			// aapt resource value: 0x7F0E0293
-			public static int finalResults_secondPodiumView = 2131624595;
+			public static int finalResults_thirdPodiumInitialsCircle = 2131624595;
 			
 			// aapt resource value: 0x7F0E0294
-			public static int finalResults_thirdPodiumImg = 2131624596;
+			public static int finalResults_thirdPodiumNameLbl = 2131624596;
 			
 			// aapt resource value: 0x7F0E0295
-			public static int finalResults_thirdPodiumInitialsCircle = 2131624597;
+			public static int finalResults_thirdPodiumView = 2131624597;
 			
 			// aapt resource value: 0x7F0E0296
-			public static int finalResults_thirdPodiumNameLbl = 2131624598;
+			public static int firstEarnings = 2131624598;
 			
 			// aapt resource value: 0x7F0E0297
-			public static int finalResults_thirdPodiumView = 2131624599;
+			public static int firstImageView = 2131624599;
 			
 			// aapt resource value: 0x7F0E0298
-			public static int firstEarnings = 2131624600;
+			public static int firstInitialsTCV = 2131624600;
 			
 			// aapt resource value: 0x7F0E0299
-			public static int firstImageView = 2131624601;
+			public static int firstNameEd = 2131624601;
 			
 			// aapt resource value: 0x7F0E029A
-			public static int firstInitialsTCV = 2131624602;
+			public static int firstNameEditText = 2131624602;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int firstNameEd = 2131624603;
+			public static int firstNameField = 2131624603;
 			
 			// aapt resource value: 0x7F0E029C
-			public static int firstNameEditText = 2131624604;
+			public static int firstNameFieldLayout = 2131624604;
 			
 			// aapt resource value: 0x7F0E029D
-			public static int firstNameField = 2131624605;
-			
-			// aapt resource value: 0x7F0E029E
-			public static int firstNameFieldLayout = 2131624606;
+			public static int firstView = 2131624605;
 			
 			// aapt resource value: 0x7F0E029F
-			public static int firstView = 2131624607;
+			public static int fl_toast = 2131624607;
+			
+			// aapt resource value: 0x7F0E02A0
+			public static int footerContainerView = 2131624608;
 			
 			// aapt resource value: 0x7F0E02A1
-			public static int fl_toast = 2131624609;
+			public static int footerLabel = 2131624609;
 			
 			// aapt resource value: 0x7F0E02A2
-			public static int footerContainerView = 2131624610;
+			public static int footerTitle = 2131624610;
 			
 			// aapt resource value: 0x7F0E02A3
-			public static int footerLabel = 2131624611;
+			public static int footerView = 2131624611;
 			
 			// aapt resource value: 0x7F0E02A4
-			public static int footerTitle = 2131624612;
+			public static int formLayout = 2131624612;
 			
 			// aapt resource value: 0x7F0E02A5
-			public static int footerView = 2131624613;
+			public static int formProviderLogo = 2131624613;
 			
 			// aapt resource value: 0x7F0E02A6
-			public static int formLayout = 2131624614;
+			public static int formScrollView = 2131624614;
 			
 			// aapt resource value: 0x7F0E02A7
-			public static int formProviderLogo = 2131624615;
+			public static int formSubmitBtn = 2131624615;
 			
 			// aapt resource value: 0x7F0E02A8
-			public static int formScrollView = 2131624616;
+			public static int formSubtitle = 2131624616;
 			
 			// aapt resource value: 0x7F0E02A9
-			public static int formSubmitBtn = 2131624617;
+			public static int formTitle = 2131624617;
 			
-			// aapt resource value: 0x7F0E02AA
-			public static int formSubtitle = 2131624618;
+			// aapt resource value: 0x7F0E02AD
+			public static int fragFeed = 2131624621;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int formTitle = 2131624619;
+			// aapt resource value: 0x7F0E02AE
+			public static int frag_container = 2131624622;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int fragFeed = 2131624623;
+			// aapt resource value: 0x7F0E02C2
+			public static int frame_card_overlay = 2131624642;
 			
-			// aapt resource value: 0x7F0E02B0
-			public static int frag_container = 2131624624;
+			// aapt resource value: 0x7F0E02C3
+			public static int frame_image_overlay = 2131624643;
 			
 			// aapt resource value: 0x7F0E02C4
-			public static int frame_card_overlay = 2131624644;
+			public static int frame_layout_manage_golfers_layout = 2131624644;
 			
 			// aapt resource value: 0x7F0E02C5
-			public static int frame_image_overlay = 2131624645;
+			public static int friendAddEmailMessage = 2131624645;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int frame_layout_manage_golfers_layout = 2131624646;
+			public static int friendCountLabel = 2131624646;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int friendAddEmailMessage = 2131624647;
+			public static int friendsAdapterRecyclerView = 2131624647;
 			
 			// aapt resource value: 0x7F0E02C8
-			public static int friendCountLabel = 2131624648;
+			public static int friendsAddFriendTitle = 2131624648;
 			
 			// aapt resource value: 0x7F0E02C9
-			public static int friendsAdapterRecyclerView = 2131624649;
+			public static int friendsCacheTournaments = 2131624649;
 			
 			// aapt resource value: 0x7F0E02CA
-			public static int friendsAddFriendTitle = 2131624650;
+			public static int friendsrecyclerview = 2131624650;
 			
 			// aapt resource value: 0x7F0E02CB
-			public static int friendsCacheTournaments = 2131624651;
-			
-			// aapt resource value: 0x7F0E02CC
-			public static int friendsrecyclerview = 2131624652;
+			public static int frontValueTextView = 2131624651;
 			
 			// aapt resource value: 0x7F0E02CD
-			public static int frontValueTextView = 2131624653;
+			public static int fullSelectionBackground = 2131624653;
+			
+			// aapt resource value: 0x7F0E02CE
+			public static int full_name_label = 2131624654;
 			
 			// aapt resource value: 0x7F0E02CF
-			public static int fullSelectionBackground = 2131624655;
+			public static int gameContainer = 2131624655;
 			
 			// aapt resource value: 0x7F0E02D0
-			public static int full_name_label = 2131624656;
+			public static int gameImage = 2131624656;
 			
 			// aapt resource value: 0x7F0E02D1
-			public static int gameContainer = 2131624657;
+			public static int gameName = 2131624657;
 			
 			// aapt resource value: 0x7F0E02D2
-			public static int gameImage = 2131624658;
+			public static int gameSectionTitle = 2131624658;
 			
 			// aapt resource value: 0x7F0E02D3
-			public static int gameName = 2131624659;
+			public static int game_amount_text_view = 2131624659;
 			
 			// aapt resource value: 0x7F0E02D4
-			public static int gameSectionTitle = 2131624660;
+			public static int game_name_text_view = 2131624660;
 			
 			// aapt resource value: 0x7F0E02D5
-			public static int game_amount_text_view = 2131624661;
+			public static int genderField = 2131624661;
 			
 			// aapt resource value: 0x7F0E02D6
-			public static int game_name_text_view = 2131624662;
+			public static int genderFieldLayout = 2131624662;
 			
 			// aapt resource value: 0x7F0E02D7
-			public static int genderField = 2131624663;
+			public static int genderInput = 2131624663;
 			
 			// aapt resource value: 0x7F0E02D8
-			public static int genderFieldLayout = 2131624664;
+			public static int genderSelectionButton = 2131624664;
 			
 			// aapt resource value: 0x7F0E02D9
-			public static int genderInput = 2131624665;
+			public static int genderSpinner = 2131624665;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int genderSelectionButton = 2131624666;
+			// aapt resource value: 0x7F0E02DC
+			public static int gender_label = 2131624668;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int genderSpinner = 2131624667;
+			// aapt resource value: 0x7F0E02F4
+			public static int gnImage = 2131624692;
 			
-			// aapt resource value: 0x7F0E02DE
-			public static int gender_label = 2131624670;
+			// aapt resource value: 0x7F0E02F7
+			public static int golfFrequencyContainerView = 2131624695;
 			
-			// aapt resource value: 0x7F0E02F6
-			public static int gnImage = 2131624694;
+			// aapt resource value: 0x7F0E02F8
+			public static int golfFrequencyField = 2131624696;
 			
 			// aapt resource value: 0x7F0E02F9
-			public static int golfFrequencyContainerView = 2131624697;
+			public static int golfFrequencyFieldLayout = 2131624697;
 			
 			// aapt resource value: 0x7F0E02FA
-			public static int golfFrequencyField = 2131624698;
+			public static int golfFrequencyLabel = 2131624698;
 			
 			// aapt resource value: 0x7F0E02FB
-			public static int golfFrequencyFieldLayout = 2131624699;
-			
-			// aapt resource value: 0x7F0E02FC
-			public static int golfFrequencyLabel = 2131624700;
+			public static int golfFrequencySpinner = 2131624699;
 			
 			// aapt resource value: 0x7F0E02FD
-			public static int golfFrequencySpinner = 2131624701;
+			public static int golferUserRecyclerView = 2131624701;
 			
-			// aapt resource value: 0x7F0E02FF
-			public static int golferUserRecyclerView = 2131624703;
+			// aapt resource value: 0x7F0E0302
+			public static int golfersContainer = 2131624706;
 			
 			// aapt resource value: 0x7F0E0304
-			public static int golfersContainer = 2131624708;
+			public static int googlePlacesAttribution = 2131624708;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int googlePlacesAttribution = 2131624710;
+			// aapt resource value: 0x7F0E030E
+			public static int grossValueTextView = 2131624718;
+			
+			// aapt resource value: 0x7F0E030F
+			public static int gross_container = 2131624719;
 			
 			// aapt resource value: 0x7F0E0310
-			public static int grossValueTextView = 2131624720;
+			public static int gross_image = 2131624720;
 			
 			// aapt resource value: 0x7F0E0311
-			public static int gross_container = 2131624721;
+			public static int gross_label = 2131624721;
 			
 			// aapt resource value: 0x7F0E0312
-			public static int gross_image = 2131624722;
+			public static int gross_to_par_label = 2131624722;
 			
-			// aapt resource value: 0x7F0E0313
-			public static int gross_label = 2131624723;
+			// aapt resource value: 0x7F0E0316
+			public static int guestEmailField = 2131624726;
 			
-			// aapt resource value: 0x7F0E0314
-			public static int gross_to_par_label = 2131624724;
+			// aapt resource value: 0x7F0E0317
+			public static int guest_description = 2131624727;
 			
 			// aapt resource value: 0x7F0E0318
-			public static int guestEmailField = 2131624728;
+			public static int guest_description_label = 2131624728;
 			
 			// aapt resource value: 0x7F0E0319
-			public static int guest_description = 2131624729;
+			public static int guest_email_edittext = 2131624729;
 			
 			// aapt resource value: 0x7F0E031A
-			public static int guest_description_label = 2131624730;
+			public static int guest_gender_edittext = 2131624730;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int guest_email_edittext = 2131624731;
+			public static int guest_last_name_edittext = 2131624731;
 			
 			// aapt resource value: 0x7F0E031C
-			public static int guest_gender_edittext = 2131624732;
+			public static int guest_link = 2131624732;
 			
 			// aapt resource value: 0x7F0E031D
-			public static int guest_last_name_edittext = 2131624733;
+			public static int guest_name_edittext = 2131624733;
 			
 			// aapt resource value: 0x7F0E031E
-			public static int guest_link = 2131624734;
+			public static int guest_view = 2131624734;
 			
 			// aapt resource value: 0x7F0E031F
-			public static int guest_name_edittext = 2131624735;
+			public static int handicapContainer = 2131624735;
 			
 			// aapt resource value: 0x7F0E0320
-			public static int guest_view = 2131624736;
+			public static int handicapContainerView = 2131624736;
 			
 			// aapt resource value: 0x7F0E0321
-			public static int handicapContainer = 2131624737;
+			public static int handicapDecreaseValueImage = 2131624737;
 			
 			// aapt resource value: 0x7F0E0322
-			public static int handicapContainerView = 2131624738;
+			public static int handicapDecreaseValueView = 2131624738;
 			
 			// aapt resource value: 0x7F0E0323
-			public static int handicapDecreaseValueImage = 2131624739;
+			public static int handicapEditText = 2131624739;
 			
 			// aapt resource value: 0x7F0E0324
-			public static int handicapDecreaseValueView = 2131624740;
+			public static int handicapField = 2131624740;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int handicapEditText = 2131624741;
+			public static int handicapFieldLayout = 2131624741;
 			
 			// aapt resource value: 0x7F0E0326
-			public static int handicapField = 2131624742;
+			public static int handicapIncreaseValueImage = 2131624742;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int handicapFieldLayout = 2131624743;
+			public static int handicapIncreaseValueView = 2131624743;
 			
 			// aapt resource value: 0x7F0E0328
-			public static int handicapIncreaseValueImage = 2131624744;
+			public static int handicapInput = 2131624744;
 			
 			// aapt resource value: 0x7F0E0329
-			public static int handicapIncreaseValueView = 2131624745;
+			public static int handicapLabel = 2131624745;
 			
 			// aapt resource value: 0x7F0E032A
-			public static int handicapInput = 2131624746;
+			public static int handicapPercentLabel = 2131624746;
 			
 			// aapt resource value: 0x7F0E032B
-			public static int handicapLabel = 2131624747;
+			public static int handicapSeekBar = 2131624747;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int handicapPercentLabel = 2131624748;
+			public static int handicapSlider = 2131624748;
 			
 			// aapt resource value: 0x7F0E032D
-			public static int handicapSeekBar = 2131624749;
+			public static int handicapStaticLabel = 2131624749;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int handicapSlider = 2131624750;
+			public static int handicapSwitch = 2131624750;
 			
 			// aapt resource value: 0x7F0E032F
-			public static int handicapStaticLabel = 2131624751;
+			public static int handicapTitleLabel = 2131624751;
 			
 			// aapt resource value: 0x7F0E0330
-			public static int handicapSwitch = 2131624752;
+			public static int handicapValueLabel = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int handicapTitleLabel = 2131624753;
+			public static int handicapView = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int handicapValueLabel = 2131624754;
+			public static int handicap_container = 2131624754;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int handicapView = 2131624755;
+			// aapt resource value: 0x7F0E0336
+			public static int handicap_layout = 2131624758;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int handicap_container = 2131624756;
+			// aapt resource value: 0x7F0E0337
+			public static int handicap_linked_value = 2131624759;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int handicap_layout = 2131624760;
+			public static int handicap_message = 2131624760;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int handicap_linked_value = 2131624761;
+			public static int handicap_title = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicap_message = 2131624762;
+			public static int handicap_value = 2131624762;
 			
 			// aapt resource value: 0x7F0E033B
-			public static int handicap_title = 2131624763;
+			public static int handicap_value_container = 2131624763;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int handicap_value = 2131624764;
+			// aapt resource value: 0x7F0E033F
+			public static int hcp_label = 2131624767;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int handicap_value_container = 2131624765;
+			// aapt resource value: 0x7F0E0340
+			public static int header = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int hcp_label = 2131624769;
-			
-			// aapt resource value: 0x7F0E0342
-			public static int header = 2131624770;
+			public static int headerText = 2131624769;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int headerText = 2131624771;
+			public static int headerTitle = 2131624771;
 			
 			// aapt resource value: 0x7F0E0345
-			public static int headerTitle = 2131624773;
+			public static int header_scrollview = 2131624773;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int header_scrollview = 2131624775;
+			// aapt resource value: 0x7F0E0346
+			public static int header_text_view = 2131624774;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int header_text_view = 2131624776;
+			// aapt resource value: 0x7F0E035D
+			public static int hole_hcp = 2131624797;
+			
+			// aapt resource value: 0x7F0E035E
+			public static int hole_info_label = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int hole_hcp = 2131624799;
+			public static int hole_number = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int hole_info_label = 2131624800;
-			
-			// aapt resource value: 0x7F0E0361
-			public static int hole_number = 2131624801;
+			public static int hole_par = 2131624800;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int hole_par = 2131624802;
+			public static int hole_separator = 2131624802;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int hole_separator = 2131624804;
+			// aapt resource value: 0x7F0E0368
+			public static int hostingContainer = 2131624808;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int hostingContainer = 2131624810;
+			// aapt resource value: 0x7F0E0369
+			public static int hostingText = 2131624809;
 			
-			// aapt resource value: 0x7F0E036B
-			public static int hostingText = 2131624811;
+			// aapt resource value: 0x7F0E036F
+			public static int i_imageview = 2131624815;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int i_imageview = 2131624817;
+			public static int iconImgView = 2131624817;
+			
+			// aapt resource value: 0x7F0E0372
+			public static int icon_image = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int iconImgView = 2131624819;
+			public static int image = 2131624819;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int icon_image = 2131624820;
+			public static int imageBackground = 2131624820;
 			
 			// aapt resource value: 0x7F0E0375
-			public static int image = 2131624821;
+			public static int imageContainer = 2131624821;
 			
-			// aapt resource value: 0x7F0E0376
-			public static int imageBackground = 2131624822;
+			// aapt resource value: 0x7F0E0378
+			public static int imageView = 2131624824;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int imageContainer = 2131624823;
+			// aapt resource value: 0x7F0E037C
+			public static int imageViewCount = 2131624828;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int imageView = 2131624826;
+			// aapt resource value: 0x7F0E037D
+			public static int imageViewPhoto = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int imageViewCount = 2131624830;
+			public static int imageViewRoundType = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int imageViewPhoto = 2131624831;
+			public static int imageViewStep = 2131624831;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int imageViewRoundType = 2131624832;
+			public static int imageViewWhyUseCaddie = 2131624832;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int imageViewStep = 2131624833;
+			// aapt resource value: 0x7F0E0383
+			public static int image_guest = 2131624835;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int imageViewWhyUseCaddie = 2131624834;
+			// aapt resource value: 0x7F0E0384
+			public static int imgCheck = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int image_guest = 2131624837;
+			public static int imgClose = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int imgCheck = 2131624838;
-			
-			// aapt resource value: 0x7F0E0387
-			public static int imgClose = 2131624839;
+			public static int imgProfile = 2131624838;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int imgProfile = 2131624840;
+			public static int imgStatus = 2131624840;
 			
-			// aapt resource value: 0x7F0E038A
-			public static int imgStatus = 2131624842;
+			// aapt resource value: 0x7F0E0395
+			public static int inactive_session_cover_view = 2131624853;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int inactive_session_cover_view = 2131624855;
+			// aapt resource value: 0x7F0E0398
+			public static int indexIDEditText = 2131624856;
+			
+			// aapt resource value: 0x7F0E0399
+			public static int indexIDTextInputLayout = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int indexIDEditText = 2131624858;
+			public static int indicatorView = 2131624858;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int indexIDTextInputLayout = 2131624859;
+			// aapt resource value: 0x7F0E039D
+			public static int infoText = 2131624861;
 			
-			// aapt resource value: 0x7F0E039C
-			public static int indicatorView = 2131624860;
+			// aapt resource value: 0x7F0E03A3
+			public static int initials = 2131624867;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int infoText = 2131624863;
+			// aapt resource value: 0x7F0E03A4
+			public static int initialsView = 2131624868;
 			
 			// aapt resource value: 0x7F0E03A5
-			public static int initials = 2131624869;
+			public static int initials_view = 2131624869;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int initialsView = 2131624870;
+			// aapt resource value: 0x7F0E03AA
+			public static int introScreenImg = 2131624874;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int initials_view = 2131624871;
-			
-			// aapt resource value: 0x7F0E03AC
-			public static int introScreenImg = 2131624876;
+			// aapt resource value: 0x7F0E03AB
+			public static int introScreenStartBg = 2131624875;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int introScreenStartBg = 2131624877;
+			public static int invitationLabel = 2131624877;
+			
+			// aapt resource value: 0x7F0E03AE
+			public static int inviteAddress = 2131624878;
 			
 			// aapt resource value: 0x7F0E03AF
-			public static int invitationLabel = 2131624879;
+			public static int inviteDescriptionTextView = 2131624879;
 			
 			// aapt resource value: 0x7F0E03B0
-			public static int inviteAddress = 2131624880;
+			public static int inviteGolfers = 2131624880;
 			
 			// aapt resource value: 0x7F0E03B1
-			public static int inviteDescriptionTextView = 2131624881;
+			public static int inviteImage = 2131624881;
 			
 			// aapt resource value: 0x7F0E03B2
-			public static int inviteGolfers = 2131624882;
+			public static int inviteInitials = 2131624882;
 			
 			// aapt resource value: 0x7F0E03B3
-			public static int inviteImage = 2131624883;
+			public static int inviteLayout = 2131624883;
 			
 			// aapt resource value: 0x7F0E03B4
-			public static int inviteInitials = 2131624884;
+			public static int inviteTextView = 2131624884;
 			
 			// aapt resource value: 0x7F0E03B5
-			public static int inviteLayout = 2131624885;
+			public static int inviteTime = 2131624885;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int inviteTextView = 2131624886;
+			// aapt resource value: 0x7F0E03B9
+			public static int inviteeListContainer = 2131624889;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int inviteTime = 2131624887;
+			// aapt resource value: 0x7F0E03BA
+			public static int inviterLayout = 2131624890;
 			
 			// aapt resource value: 0x7F0E03BB
-			public static int inviteeListContainer = 2131624891;
+			public static int invitesContainer = 2131624891;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int inviterLayout = 2131624892;
+			// aapt resource value: 0x7F0E03BE
+			public static int is_accepted_sw = 2131624894;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int invitesContainer = 2131624893;
+			// aapt resource value: 0x7F0E03BF
+			public static int itemIcon = 2131624895;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int is_accepted_sw = 2131624896;
-			
-			// aapt resource value: 0x7F0E03C1
-			public static int itemIcon = 2131624897;
+			// aapt resource value: 0x7F0E03C2
+			public static int itemText = 2131624898;
 			
 			// aapt resource value: 0x7F0E03C4
-			public static int itemText = 2131624900;
+			public static int item_image = 2131624900;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int item_image = 2131624902;
+			// aapt resource value: 0x7F0E03D0
+			public static int itemsContainer = 2131624912;
+			
+			// aapt resource value: 0x7F0E03D1
+			public static int items_container = 2131624913;
 			
 			// aapt resource value: 0x7F0E03D2
-			public static int itemsContainer = 2131624914;
+			public static int items_container_view = 2131624914;
 			
 			// aapt resource value: 0x7F0E03D3
-			public static int items_container = 2131624915;
+			public static int iv_game_icon = 2131624915;
 			
 			// aapt resource value: 0x7F0E03D4
-			public static int items_container_view = 2131624916;
+			public static int iv_more_info_icon = 2131624916;
 			
-			// aapt resource value: 0x7F0E03D5
-			public static int iv_game_icon = 2131624917;
+			// aapt resource value: 0x7F0E03D7
+			public static int iv_player_Status = 2131624919;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int iv_more_info_icon = 2131624918;
+			// aapt resource value: 0x7F0E03D8
+			public static int iv_player_image = 2131624920;
 			
 			// aapt resource value: 0x7F0E03D9
-			public static int iv_player_Status = 2131624921;
-			
-			// aapt resource value: 0x7F0E03DA
-			public static int iv_player_image = 2131624922;
+			public static int iv_restaurantimage = 2131624921;
 			
 			// aapt resource value: 0x7F0E03DB
-			public static int iv_restaurantimage = 2131624923;
+			public static int iv_userPhoto = 2131624923;
 			
 			// aapt resource value: 0x7F0E03DD
-			public static int iv_userPhoto = 2131624925;
+			public static int join_round_btn = 2131624925;
+			
+			// aapt resource value: 0x7F0E03DE
+			public static int join_round_layout = 2131624926;
 			
 			// aapt resource value: 0x7F0E03DF
-			public static int join_round_btn = 2131624927;
+			public static int keyIcon = 2131624927;
 			
 			// aapt resource value: 0x7F0E03E0
-			public static int join_round_layout = 2131624928;
-			
-			// aapt resource value: 0x7F0E03E1
-			public static int keyIcon = 2131624929;
+			public static int keyText = 2131624928;
 			
 			// aapt resource value: 0x7F0E03E2
-			public static int keyText = 2131624930;
+			public static int label1 = 2131624930;
+			
+			// aapt resource value: 0x7F0E03E3
+			public static int label2 = 2131624931;
 			
 			// aapt resource value: 0x7F0E03E4
-			public static int label1 = 2131624932;
+			public static int label3 = 2131624932;
 			
 			// aapt resource value: 0x7F0E03E5
-			public static int label2 = 2131624933;
+			public static int label4 = 2131624933;
 			
 			// aapt resource value: 0x7F0E03E6
-			public static int label3 = 2131624934;
+			public static int labelDescription = 2131624934;
 			
 			// aapt resource value: 0x7F0E03E7
-			public static int label4 = 2131624935;
-			
-			// aapt resource value: 0x7F0E03E8
-			public static int labelDescription = 2131624936;
+			public static int labelDetail = 2131624935;
 			
 			// aapt resource value: 0x7F0E03E9
-			public static int labelDetail = 2131624937;
+			public static int labelPoweredBy = 2131624937;
 			
 			// aapt resource value: 0x7F0E03EB
-			public static int labelPoweredBy = 2131624939;
+			public static int labelTitle = 2131624939;
 			
 			// aapt resource value: 0x7F0E03ED
-			public static int labelTitle = 2131624941;
+			public static int label_action_info = 2131624941;
+			
+			// aapt resource value: 0x7F0E03EE
+			public static int label_current_hole = 2131624942;
 			
 			// aapt resource value: 0x7F0E03EF
-			public static int label_action_info = 2131624943;
+			public static int label_distance_unit = 2131624943;
 			
 			// aapt resource value: 0x7F0E03F0
-			public static int label_current_hole = 2131624944;
+			public static int label_distance_value = 2131624944;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int label_distance_unit = 2131624945;
+			public static int label_hole_handicap = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int label_distance_value = 2131624946;
-			
-			// aapt resource value: 0x7F0E03F3
-			public static int label_hole_handicap = 2131624947;
+			public static int label_hole_par = 2131624946;
 			
 			// aapt resource value: 0x7F0E03F4
-			public static int label_hole_par = 2131624948;
+			public static int label_out = 2131624948;
+			
+			// aapt resource value: 0x7F0E03F5
+			public static int label_subtitle = 2131624949;
 			
 			// aapt resource value: 0x7F0E03F6
-			public static int label_out = 2131624950;
+			public static int label_title = 2131624950;
 			
 			// aapt resource value: 0x7F0E03F7
-			public static int label_subtitle = 2131624951;
+			public static int label_value1 = 2131624951;
 			
 			// aapt resource value: 0x7F0E03F8
-			public static int label_title = 2131624952;
+			public static int label_value2 = 2131624952;
 			
 			// aapt resource value: 0x7F0E03F9
-			public static int label_value1 = 2131624953;
+			public static int label_value3 = 2131624953;
 			
 			// aapt resource value: 0x7F0E03FA
-			public static int label_value2 = 2131624954;
+			public static int label_value4 = 2131624954;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int label_value3 = 2131624955;
+			// aapt resource value: 0x7F0E03FD
+			public static int lastNameEd = 2131624957;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int label_value4 = 2131624956;
+			// aapt resource value: 0x7F0E03FE
+			public static int lastNameEditText = 2131624958;
 			
 			// aapt resource value: 0x7F0E03FF
-			public static int lastNameEd = 2131624959;
+			public static int lastNameField = 2131624959;
 			
 			// aapt resource value: 0x7F0E0400
-			public static int lastNameEditText = 2131624960;
+			public static int lastNameFieldLayout = 2131624960;
 			
 			// aapt resource value: 0x7F0E0401
-			public static int lastNameField = 2131624961;
-			
-			// aapt resource value: 0x7F0E0402
-			public static int lastNameFieldLayout = 2131624962;
+			public static int last_name_label = 2131624961;
 			
 			// aapt resource value: 0x7F0E0403
-			public static int last_name_label = 2131624963;
+			public static int leaderboard_button = 2131624963;
 			
-			// aapt resource value: 0x7F0E0405
-			public static int leaderboard_button = 2131624965;
+			// aapt resource value: 0x7F0E0404
+			public static int leaderboard_view = 2131624964;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int leaderboard_view = 2131624966;
+			// aapt resource value: 0x7F0E040A
+			public static int linearLayout = 2131624970;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int linearLayout = 2131624972;
+			// aapt resource value: 0x7F0E040B
+			public static int linearLayoutUserPhotoContainer = 2131624971;
 			
 			// aapt resource value: 0x7F0E040D
-			public static int linearLayoutUserPhotoContainer = 2131624973;
+			public static int link = 2131624973;
 			
 			// aapt resource value: 0x7F0E040F
-			public static int link = 2131624975;
+			public static int linked_handicap_layout = 2131624975;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int linked_handicap_layout = 2131624977;
+			// aapt resource value: 0x7F0E0410
+			public static int linked_handicap_text = 2131624976;
 			
-			// aapt resource value: 0x7F0E0412
-			public static int linked_handicap_text = 2131624978;
+			// aapt resource value: 0x7F0E0415
+			public static int ll_star_container = 2131624981;
 			
 			// aapt resource value: 0x7F0E0417
-			public static int ll_star_container = 2131624983;
+			public static int loading = 2131624983;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int loading = 2131624985;
+			// aapt resource value: 0x7F0E0418
+			public static int loadingAnimationView = 2131624984;
 			
 			// aapt resource value: 0x7F0E041A
-			public static int loadingAnimationView = 2131624986;
+			public static int loadingFullScreen = 2131624986;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int loadingFullScreen = 2131624988;
+			// aapt resource value: 0x7F0E041E
+			public static int locationLabel = 2131624990;
+			
+			// aapt resource value: 0x7F0E041F
+			public static int locationProfile = 2131624991;
 			
 			// aapt resource value: 0x7F0E0420
-			public static int locationLabel = 2131624992;
+			public static int logInBtn = 2131624992;
 			
 			// aapt resource value: 0x7F0E0421
-			public static int locationProfile = 2131624993;
+			public static int loginBenefitsLabel = 2131624993;
 			
 			// aapt resource value: 0x7F0E0422
-			public static int logInBtn = 2131624994;
+			public static int login_btn = 2131624994;
 			
 			// aapt resource value: 0x7F0E0423
-			public static int loginBenefitsLabel = 2131624995;
+			public static int logsRecyclerView = 2131624995;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int login_btn = 2131624996;
+			// aapt resource value: 0x7F0E042B
+			public static int m_round_review_elrelix = 2131625003;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int logsRecyclerView = 2131624997;
+			// aapt resource value: 0x7F0E042C
+			public static int m_select_side_game_bottom_text_view = 2131625004;
 			
 			// aapt resource value: 0x7F0E042D
-			public static int m_round_review_elrelix = 2131625005;
+			public static int m_select_side_game_bottom_text_view2 = 2131625005;
 			
 			// aapt resource value: 0x7F0E042E
-			public static int m_select_side_game_bottom_text_view = 2131625006;
+			public static int mailTextView = 2131625006;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int m_select_side_game_bottom_text_view2 = 2131625007;
+			// aapt resource value: 0x7F0E0433
+			public static int main_action = 2131625011;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int mailTextView = 2131625008;
+			// aapt resource value: 0x7F0E0434
+			public static int main_layout = 2131625012;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int main_action = 2131625013;
+			// aapt resource value: 0x7F0E0437
+			public static int map_container = 2131625015;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int main_layout = 2131625014;
+			// aapt resource value: 0x7F0E0450
+			public static int message = 2131625040;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int map_container = 2131625017;
+			// aapt resource value: 0x7F0E0451
+			public static int messageButton = 2131625041;
 			
 			// aapt resource value: 0x7F0E0452
-			public static int message = 2131625042;
-			
-			// aapt resource value: 0x7F0E0453
-			public static int messageButton = 2131625043;
+			public static int messageDescriptionTextView = 2131625042;
 			
 			// aapt resource value: 0x7F0E0454
-			public static int messageDescriptionTextView = 2131625044;
+			public static int messageTitleTextView = 2131625044;
 			
 			// aapt resource value: 0x7F0E0456
-			public static int messageTitleTextView = 2131625046;
+			public static int message_error_label = 2131625046;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int message_error_label = 2131625048;
+			// aapt resource value: 0x7F0E0459
+			public static int modifyRound_addGamesBtn = 2131625049;
+			
+			// aapt resource value: 0x7F0E045A
+			public static int modifyRound_confirmBtn = 2131625050;
 			
 			// aapt resource value: 0x7F0E045B
-			public static int modifyRound_addGamesBtn = 2131625051;
+			public static int modifyRound_gamesChallengesBtn = 2131625051;
 			
 			// aapt resource value: 0x7F0E045C
-			public static int modifyRound_confirmBtn = 2131625052;
+			public static int modifyRound_golfersBtn = 2131625052;
 			
 			// aapt resource value: 0x7F0E045D
-			public static int modifyRound_gamesChallengesBtn = 2131625053;
+			public static int modifyRound_privateCheckbox = 2131625053;
 			
 			// aapt resource value: 0x7F0E045E
-			public static int modifyRound_golfersBtn = 2131625054;
+			public static int modifyRound_privateContainer = 2131625054;
 			
 			// aapt resource value: 0x7F0E045F
-			public static int modifyRound_privateCheckbox = 2131625055;
+			public static int modifyRound_privateDescription = 2131625055;
 			
 			// aapt resource value: 0x7F0E0460
-			public static int modifyRound_privateContainer = 2131625056;
+			public static int modifyRound_privateLockImage = 2131625056;
 			
 			// aapt resource value: 0x7F0E0461
-			public static int modifyRound_privateDescription = 2131625057;
+			public static int modifyRound_privateTitle = 2131625057;
 			
 			// aapt resource value: 0x7F0E0462
-			public static int modifyRound_privateLockImage = 2131625058;
+			public static int modifyRound_publicCheckbox = 2131625058;
 			
 			// aapt resource value: 0x7F0E0463
-			public static int modifyRound_privateTitle = 2131625059;
+			public static int modifyRound_publicContainer = 2131625059;
 			
 			// aapt resource value: 0x7F0E0464
-			public static int modifyRound_publicCheckbox = 2131625060;
+			public static int modifyRound_publicDescription = 2131625060;
 			
 			// aapt resource value: 0x7F0E0465
-			public static int modifyRound_publicContainer = 2131625061;
+			public static int modifyRound_publicLockImage = 2131625061;
 			
 			// aapt resource value: 0x7F0E0466
-			public static int modifyRound_publicDescription = 2131625062;
+			public static int modifyRound_publicTitle = 2131625062;
 			
 			// aapt resource value: 0x7F0E0467
-			public static int modifyRound_publicLockImage = 2131625063;
+			public static int modifyRound_toggleGroup = 2131625063;
 			
 			// aapt resource value: 0x7F0E0468
-			public static int modifyRound_publicTitle = 2131625064;
+			public static int modifyRound_viewPager = 2131625064;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int modifyRound_toggleGroup = 2131625065;
-			
-			// aapt resource value: 0x7F0E046A
-			public static int modifyRound_viewPager = 2131625066;
+			// aapt resource value: 0x7F0E046E
+			public static int myCompLabel = 2131625070;
 			
 			// aapt resource value: 0x7F0E0470
-			public static int myCompLabel = 2131625072;
+			public static int name = 2131625072;
+			
+			// aapt resource value: 0x7F0E0471
+			public static int nameLabel = 2131625073;
 			
 			// aapt resource value: 0x7F0E0472
-			public static int name = 2131625074;
+			public static int nameProfile = 2131625074;
 			
 			// aapt resource value: 0x7F0E0473
-			public static int nameLabel = 2131625075;
+			public static int nameText = 2131625075;
 			
 			// aapt resource value: 0x7F0E0474
-			public static int nameProfile = 2131625076;
+			public static int nameTextLabel = 2131625076;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int nameText = 2131625077;
-			
-			// aapt resource value: 0x7F0E0476
-			public static int nameTextLabel = 2131625078;
+			// aapt resource value: 0x7F0E0477
+			public static int name_label = 2131625079;
 			
 			// aapt resource value: 0x7F0E0479
-			public static int name_label = 2131625081;
+			public static int navigation_bar = 2131625081;
+			
+			// aapt resource value: 0x7F0E047A
+			public static int navigation_bar_left_button = 2131625082;
 			
 			// aapt resource value: 0x7F0E047B
-			public static int navigation_bar = 2131625083;
+			public static int navigation_bar_right_button = 2131625083;
 			
 			// aapt resource value: 0x7F0E047C
-			public static int navigation_bar_left_button = 2131625084;
+			public static int navigation_bar_title_button = 2131625084;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int navigation_bar_right_button = 2131625085;
+			// aapt resource value: 0x7F0E047F
+			public static int netValueTextView = 2131625087;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int navigation_bar_title_button = 2131625086;
+			// aapt resource value: 0x7F0E0480
+			public static int net_container = 2131625088;
 			
 			// aapt resource value: 0x7F0E0481
-			public static int netValueTextView = 2131625089;
+			public static int net_image = 2131625089;
 			
 			// aapt resource value: 0x7F0E0482
-			public static int net_container = 2131625090;
+			public static int net_label = 2131625090;
 			
 			// aapt resource value: 0x7F0E0483
-			public static int net_image = 2131625091;
+			public static int net_to_par_container_view = 2131625091;
 			
 			// aapt resource value: 0x7F0E0484
-			public static int net_label = 2131625092;
+			public static int net_to_par_label = 2131625092;
 			
 			// aapt resource value: 0x7F0E0485
-			public static int net_to_par_container_view = 2131625093;
+			public static int network_image_view_current_url = 2131625093;
 			
 			// aapt resource value: 0x7F0E0486
-			public static int net_to_par_label = 2131625094;
+			public static int network_image_view_loading_url = 2131625094;
 			
 			// aapt resource value: 0x7F0E0487
-			public static int network_image_view_current_url = 2131625095;
+			public static int newBadge = 2131625095;
 			
-			// aapt resource value: 0x7F0E0488
-			public static int network_image_view_loading_url = 2131625096;
+			// aapt resource value: 0x7F0E048E
+			public static int notice_text_view = 2131625102;
 			
-			// aapt resource value: 0x7F0E0489
-			public static int newBadge = 2131625097;
+			// aapt resource value: 0x7F0E0497
+			public static int openHomepageBtn = 2131625111;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int notice_text_view = 2131625104;
+			// aapt resource value: 0x7F0E0498
+			public static int optin_desc = 2131625112;
 			
 			// aapt resource value: 0x7F0E0499
-			public static int openHomepageBtn = 2131625113;
+			public static int optin_header = 2131625113;
 			
 			// aapt resource value: 0x7F0E049A
-			public static int optin_desc = 2131625114;
+			public static int optin_sub_header = 2131625114;
 			
 			// aapt resource value: 0x7F0E049B
-			public static int optin_header = 2131625115;
-			
-			// aapt resource value: 0x7F0E049C
-			public static int optin_sub_header = 2131625116;
+			public static int optin_switch = 2131625115;
 			
 			// aapt resource value: 0x7F0E049D
-			public static int optin_switch = 2131625117;
+			public static int option1 = 2131625117;
+			
+			// aapt resource value: 0x7F0E049E
+			public static int option2 = 2131625118;
 			
 			// aapt resource value: 0x7F0E049F
-			public static int option1 = 2131625119;
+			public static int option3 = 2131625119;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int option2 = 2131625120;
+			// aapt resource value: 0x7F0E04A5
+			public static int order_img = 2131625125;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int option3 = 2131625121;
-			
-			// aapt resource value: 0x7F0E04A7
-			public static int order_img = 2131625127;
+			// aapt resource value: 0x7F0E04AA
+			public static int outerCardView = 2131625130;
 			
 			// aapt resource value: 0x7F0E04AC
-			public static int outerCardView = 2131625132;
+			public static int overflowMenu = 2131625132;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int overflowMenu = 2131625134;
+			// aapt resource value: 0x7F0E04B7
+			public static int parentFrameLayout = 2131625143;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int parentFrameLayout = 2131625145;
+			// aapt resource value: 0x7F0E04BE
+			public static int passwordEd = 2131625150;
+			
+			// aapt resource value: 0x7F0E04BF
+			public static int passwordRecoveryEmailEditText = 2131625151;
 			
 			// aapt resource value: 0x7F0E04C0
-			public static int passwordEd = 2131625152;
+			public static int passwordRecoverySendButton = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C1
-			public static int passwordRecoveryEmailEditText = 2131625153;
+			public static int passwordRecoverySubTitleTextView = 2131625153;
 			
 			// aapt resource value: 0x7F0E04C2
-			public static int passwordRecoverySendButton = 2131625154;
+			public static int passwordRecoveryTitleTextView = 2131625154;
 			
 			// aapt resource value: 0x7F0E04C3
-			public static int passwordRecoverySubTitleTextView = 2131625155;
+			public static int password_ed = 2131625155;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int passwordRecoveryTitleTextView = 2131625156;
+			// aapt resource value: 0x7F0E04D7
+			public static int payout_description_label = 2131625175;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int password_ed = 2131625157;
+			// aapt resource value: 0x7F0E04D8
+			public static int payouts_recyclerView = 2131625176;
 			
 			// aapt resource value: 0x7F0E04D9
-			public static int payout_description_label = 2131625177;
+			public static int pb_editPhoto = 2131625177;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int payouts_recyclerView = 2131625178;
+			// aapt resource value: 0x7F0E04E7
+			public static int penalties_picker = 2131625191;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int pb_editPhoto = 2131625179;
+			// aapt resource value: 0x7F0E04E8
+			public static int pendingLayout = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int penalties_picker = 2131625193;
+			public static int pendingTag = 2131625193;
 			
 			// aapt resource value: 0x7F0E04EA
-			public static int pendingLayout = 2131625194;
+			public static int pendingTextView = 2131625194;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int pendingTag = 2131625195;
+			public static int pending_layout = 2131625195;
 			
-			// aapt resource value: 0x7F0E04EC
-			public static int pendingTextView = 2131625196;
+			// aapt resource value: 0x7F0E04EE
+			public static int phoneNumberEd = 2131625198;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int pending_layout = 2131625197;
+			// aapt resource value: 0x7F0E04EF
+			public static int phoneNumberField = 2131625199;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int phoneNumberEd = 2131625200;
-			
-			// aapt resource value: 0x7F0E04F1
-			public static int phoneNumberField = 2131625201;
+			public static int phoneNumberFieldLayout = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int phoneNumberFieldLayout = 2131625202;
+			public static int phone_number_ed = 2131625202;
+			
+			// aapt resource value: 0x7F0E04F3
+			public static int phone_number_il = 2131625203;
 			
 			// aapt resource value: 0x7F0E04F4
-			public static int phone_number_ed = 2131625204;
+			public static int photo_description = 2131625204;
 			
 			// aapt resource value: 0x7F0E04F5
-			public static int phone_number_il = 2131625205;
+			public static int photo_subTitle = 2131625205;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int photo_description = 2131625206;
+			public static int photo_subtitle = 2131625206;
 			
 			// aapt resource value: 0x7F0E04F7
-			public static int photo_subTitle = 2131625207;
+			public static int photo_title = 2131625207;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int photo_subtitle = 2131625208;
+			// aapt resource value: 0x7F0E04FC
+			public static int placeholderImageView = 2131625212;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int photo_title = 2131625209;
+			// aapt resource value: 0x7F0E04FD
+			public static int playStyleContainerView = 2131625213;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int placeholderImageView = 2131625214;
+			public static int playStyleOptionTextView = 2131625214;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int playStyleContainerView = 2131625215;
+			public static int playStyleOptionsView = 2131625215;
 			
 			// aapt resource value: 0x7F0E0500
-			public static int playStyleOptionTextView = 2131625216;
+			public static int playerImage = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int playStyleOptionsView = 2131625217;
-			
-			// aapt resource value: 0x7F0E0502
-			public static int playerImage = 2131625218;
+			public static int playerImageView = 2131625217;
 			
 			// aapt resource value: 0x7F0E0503
-			public static int playerImageView = 2131625219;
+			public static int playerNameLabel = 2131625219;
+			
+			// aapt resource value: 0x7F0E0504
+			public static int playerNameTextView = 2131625220;
 			
 			// aapt resource value: 0x7F0E0505
-			public static int playerNameLabel = 2131625221;
+			public static int player_header_label = 2131625221;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int playerNameTextView = 2131625222;
+			// aapt resource value: 0x7F0E0508
+			public static int playersText = 2131625224;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int player_header_label = 2131625223;
+			// aapt resource value: 0x7F0E0509
+			public static int players_container_view = 2131625225;
 			
 			// aapt resource value: 0x7F0E050A
-			public static int playersText = 2131625226;
+			public static int players_scrollview = 2131625226;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int players_container_view = 2131625227;
+			public static int playingWithFavorite = 2131625227;
 			
 			// aapt resource value: 0x7F0E050C
-			public static int players_scrollview = 2131625228;
+			public static int plusSwitch = 2131625228;
 			
 			// aapt resource value: 0x7F0E050D
-			public static int playingWithFavorite = 2131625229;
+			public static int plus_handicap_radio = 2131625229;
 			
 			// aapt resource value: 0x7F0E050E
-			public static int plusSwitch = 2131625230;
+			public static int plus_handicap_symbol = 2131625230;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int plus_handicap_radio = 2131625231;
+			public static int plus_handicap_title = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int plus_handicap_symbol = 2131625232;
+			public static int png_defaultProfile = 2131625232;
 			
 			// aapt resource value: 0x7F0E0511
-			public static int plus_handicap_title = 2131625233;
+			public static int point_container = 2131625233;
 			
 			// aapt resource value: 0x7F0E0512
-			public static int png_defaultProfile = 2131625234;
+			public static int point_image = 2131625234;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int point_container = 2131625235;
+			public static int point_label = 2131625235;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int point_image = 2131625236;
+			// aapt resource value: 0x7F0E051D
+			public static int popupSubtitleLabel = 2131625245;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int point_label = 2131625237;
+			// aapt resource value: 0x7F0E051E
+			public static int pos_header_label = 2131625246;
 			
 			// aapt resource value: 0x7F0E051F
-			public static int popupSubtitleLabel = 2131625247;
+			public static int positionTextView = 2131625247;
 			
 			// aapt resource value: 0x7F0E0520
-			public static int pos_header_label = 2131625248;
+			public static int position_container = 2131625248;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int positionTextView = 2131625249;
+			public static int position_label = 2131625249;
 			
 			// aapt resource value: 0x7F0E0522
-			public static int position_container = 2131625250;
+			public static int positioningView = 2131625250;
 			
 			// aapt resource value: 0x7F0E0523
-			public static int position_label = 2131625251;
+			public static int postBtn = 2131625251;
 			
 			// aapt resource value: 0x7F0E0524
-			public static int positioningView = 2131625252;
+			public static int postalCodeField = 2131625252;
 			
 			// aapt resource value: 0x7F0E0525
-			public static int postBtn = 2131625253;
+			public static int postalCodeFieldLayout = 2131625253;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int postalCodeField = 2131625254;
+			// aapt resource value: 0x7F0E0530
+			public static int primaryActionButton = 2131625264;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int postalCodeFieldLayout = 2131625255;
-			
-			// aapt resource value: 0x7F0E0532
-			public static int primaryActionButton = 2131625266;
+			// aapt resource value: 0x7F0E0531
+			public static int primaryBtn = 2131625265;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int primaryBtn = 2131625267;
+			public static int primaryImage = 2131625267;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int primaryImage = 2131625269;
+			// aapt resource value: 0x7F0E0534
+			public static int primaryImg = 2131625268;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int primaryImg = 2131625270;
+			public static int primary_action_button = 2131625270;
 			
-			// aapt resource value: 0x7F0E0538
-			public static int primary_action_button = 2131625272;
+			// aapt resource value: 0x7F0E0537
+			public static int primary_btn = 2131625271;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int primary_btn = 2131625273;
+			public static int privacy_green_check = 2131625273;
+			
+			// aapt resource value: 0x7F0E053A
+			public static int privacy_loading = 2131625274;
 			
 			// aapt resource value: 0x7F0E053B
-			public static int privacy_green_check = 2131625275;
+			public static int privacy_settings_description = 2131625275;
 			
 			// aapt resource value: 0x7F0E053C
-			public static int privacy_loading = 2131625276;
+			public static int privacy_settings_recyclerView = 2131625276;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int privacy_settings_description = 2131625277;
+			public static int privacy_settings_value = 2131625277;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int privacy_settings_recyclerView = 2131625278;
+			public static int privacy_settings_value_description = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int privacy_settings_value = 2131625279;
+			public static int privacy_settings_values_recycler_view = 2131625279;
 			
 			// aapt resource value: 0x7F0E0540
-			public static int privacy_settings_value_description = 2131625280;
+			public static int privacy_toolbar = 2131625280;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int privacy_settings_values_recycler_view = 2131625281;
+			// aapt resource value: 0x7F0E0543
+			public static int profileActionButton = 2131625283;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int privacy_toolbar = 2131625282;
+			// aapt resource value: 0x7F0E0544
+			public static int profile_badge_container = 2131625284;
 			
 			// aapt resource value: 0x7F0E0545
-			public static int profileActionButton = 2131625285;
+			public static int profile_image = 2131625285;
 			
 			// aapt resource value: 0x7F0E0546
-			public static int profile_badge_container = 2131625286;
+			public static int profile_img = 2131625286;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int profile_image = 2131625287;
+			public static int profile_initials_view = 2131625287;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int profile_img = 2131625288;
+			// aapt resource value: 0x7F0E0562
+			public static int promptLayout = 2131625314;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int profile_initials_view = 2131625289;
+			// aapt resource value: 0x7F0E0563
+			public static int promptText = 2131625315;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int promptLayout = 2131625316;
+			public static int providerLogo = 2131625316;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int promptText = 2131625317;
-			
-			// aapt resource value: 0x7F0E0566
-			public static int providerLogo = 2131625318;
+			public static int publicBtn = 2131625317;
 			
 			// aapt resource value: 0x7F0E0567
-			public static int publicBtn = 2131625319;
+			public static int purchaseHandicapIndexImage = 2131625319;
 			
 			// aapt resource value: 0x7F0E0569
-			public static int purchaseHandicapIndexImage = 2131625321;
+			public static int purchase_handicap_index = 2131625321;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int purchase_handicap_index = 2131625323;
+			// aapt resource value: 0x7F0E056D
+			public static int putts_picker = 2131625325;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int putts_picker = 2131625327;
+			// aapt resource value: 0x7F0E0570
+			public static int quick_back = 2131625328;
+			
+			// aapt resource value: 0x7F0E0571
+			public static int quick_done = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int quick_back = 2131625330;
+			public static int quick_next = 2131625330;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int quick_done = 2131625331;
+			public static int quick_num_0_btn = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int quick_next = 2131625332;
+			public static int quick_num_1_btn = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int quick_num_0_btn = 2131625333;
+			public static int quick_num_2_btn = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int quick_num_1_btn = 2131625334;
+			public static int quick_num_3_btn = 2131625334;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int quick_num_2_btn = 2131625335;
+			public static int quick_num_4_btn = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int quick_num_3_btn = 2131625336;
+			public static int quick_num_5_btn = 2131625336;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int quick_num_4_btn = 2131625337;
+			public static int quick_num_6_btn = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int quick_num_5_btn = 2131625338;
+			public static int quick_num_7_btn = 2131625338;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int quick_num_6_btn = 2131625339;
+			public static int quick_num_8_btn = 2131625339;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int quick_num_7_btn = 2131625340;
+			public static int quick_num_9_btn = 2131625340;
 			
 			// aapt resource value: 0x7F0E057D
-			public static int quick_num_8_btn = 2131625341;
+			public static int rangeText = 2131625341;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int quick_num_9_btn = 2131625342;
+			// aapt resource value: 0x7F0E0583
+			public static int ratingBar = 2131625347;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int rangeText = 2131625343;
+			// aapt resource value: 0x7F0E0589
+			public static int rb_star = 2131625353;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int ratingBar = 2131625349;
+			// aapt resource value: 0x7F0E0595
+			public static int recycler = 2131625365;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int rb_star = 2131625355;
-			
-			// aapt resource value: 0x7F0E0597
-			public static int recycler = 2131625367;
+			// aapt resource value: 0x7F0E0596
+			public static int recyclerView = 2131625366;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int recyclerView = 2131625368;
+			public static int recyclerView_scores = 2131625368;
+			
+			// aapt resource value: 0x7F0E0599
+			public static int recyclerView_side_games = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int recyclerView_scores = 2131625370;
-			
-			// aapt resource value: 0x7F0E059B
-			public static int recyclerView_side_games = 2131625371;
+			public static int recycler_view = 2131625370;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int recycler_view = 2131625372;
+			public static int recyclerview = 2131625372;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int recyclerview = 2131625374;
+			// aapt resource value: 0x7F0E05A7
+			public static int regionHeader = 2131625383;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int regionHeader = 2131625385;
+			// aapt resource value: 0x7F0E05AC
+			public static int requestTag = 2131625388;
 			
-			// aapt resource value: 0x7F0E05AE
-			public static int requestTag = 2131625390;
+			// aapt resource value: 0x7F0E05B1
+			public static int resetPassword = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int resetPassword = 2131625395;
+			public static int reset_map_button = 2131625395;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int reset_map_button = 2131625397;
+			// aapt resource value: 0x7F0E05B9
+			public static int review_challenges_rv = 2131625401;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int review_challenges_rv = 2131625403;
+			// aapt resource value: 0x7F0E05BA
+			public static int review_invite_layout = 2131625402;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int review_invite_layout = 2131625404;
+			// aapt resource value: 0x7F0E05CE
+			public static int right_overlay_view = 2131625422;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int right_overlay_view = 2131625424;
+			public static int root_view = 2131625424;
+			
+			// aapt resource value: 0x7F0E05D1
+			public static int roundDescription = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D2
-			public static int root_view = 2131625426;
+			public static int roundDetail = 2131625426;
 			
 			// aapt resource value: 0x7F0E05D3
-			public static int roundDescription = 2131625427;
+			public static int roundPlayCountLabel = 2131625427;
 			
 			// aapt resource value: 0x7F0E05D4
-			public static int roundDetail = 2131625428;
+			public static int roundTitle = 2131625428;
 			
 			// aapt resource value: 0x7F0E05D5
-			public static int roundPlayCountLabel = 2131625429;
+			public static int roundTypeClickView = 2131625429;
 			
 			// aapt resource value: 0x7F0E05D6
-			public static int roundTitle = 2131625430;
+			public static int roundTypeEditText = 2131625430;
 			
 			// aapt resource value: 0x7F0E05D7
-			public static int roundTypeClickView = 2131625431;
+			public static int roundTypeInfo = 2131625431;
 			
 			// aapt resource value: 0x7F0E05D8
-			public static int roundTypeEditText = 2131625432;
+			public static int roundTypeLayout = 2131625432;
 			
 			// aapt resource value: 0x7F0E05D9
-			public static int roundTypeInfo = 2131625433;
+			public static int round_invitation_text_view = 2131625433;
 			
 			// aapt resource value: 0x7F0E05DA
-			public static int roundTypeLayout = 2131625434;
+			public static int round_invite_contents = 2131625434;
 			
 			// aapt resource value: 0x7F0E05DB
-			public static int round_invitation_text_view = 2131625435;
+			public static int round_invite_usga_icon = 2131625435;
 			
 			// aapt resource value: 0x7F0E05DC
-			public static int round_invite_contents = 2131625436;
+			public static int round_invite_verified_icon = 2131625436;
 			
 			// aapt resource value: 0x7F0E05DD
-			public static int round_invite_usga_icon = 2131625437;
+			public static int rvSelected = 2131625437;
 			
 			// aapt resource value: 0x7F0E05DE
-			public static int round_invite_verified_icon = 2131625438;
+			public static int rv_settingsValues = 2131625438;
 			
 			// aapt resource value: 0x7F0E05DF
-			public static int rvSelected = 2131625439;
-			
-			// aapt resource value: 0x7F0E05E0
-			public static int rv_settingsValues = 2131625440;
+			public static int save = 2131625439;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int save = 2131625441;
+			public static int saveButton = 2131625441;
 			
 			// aapt resource value: 0x7F0E05E3
-			public static int saveButton = 2131625443;
+			public static int save_button = 2131625443;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int save_button = 2131625445;
+			// aapt resource value: 0x7F0E05E4
+			public static int scoreChart = 2131625444;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int scoreChart = 2131625446;
+			// aapt resource value: 0x7F0E05E7
+			public static int score_mode_btn = 2131625447;
+			
+			// aapt resource value: 0x7F0E05E8
+			public static int score_mode_container = 2131625448;
 			
 			// aapt resource value: 0x7F0E05E9
-			public static int score_mode_btn = 2131625449;
+			public static int score_stats_view = 2131625449;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int score_mode_container = 2131625450;
+			// aapt resource value: 0x7F0E05EE
+			public static int scorecard_stroke_adjust_container = 2131625454;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int score_stats_view = 2131625451;
+			// aapt resource value: 0x7F0E05EF
+			public static int scoring_summary_container = 2131625455;
 			
 			// aapt resource value: 0x7F0E05F0
-			public static int scorecard_stroke_adjust_container = 2131625456;
-			
-			// aapt resource value: 0x7F0E05F1
-			public static int scoring_summary_container = 2131625457;
+			public static int scoring_text_view = 2131625456;
 			
 			// aapt resource value: 0x7F0E05F2
-			public static int scoring_text_view = 2131625458;
+			public static int scrollView = 2131625458;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int scrollView = 2131625460;
+			// aapt resource value: 0x7F0E05F3
+			public static int searchBar = 2131625459;
 			
 			// aapt resource value: 0x7F0E05F5
-			public static int searchBar = 2131625461;
+			public static int searchView = 2131625461;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int searchView = 2131625463;
+			// aapt resource value: 0x7F0E05F8
+			public static int secondEarnings = 2131625464;
+			
+			// aapt resource value: 0x7F0E05F9
+			public static int secondImageView = 2131625465;
 			
 			// aapt resource value: 0x7F0E05FA
-			public static int secondEarnings = 2131625466;
+			public static int secondInitialsTCV = 2131625466;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int secondImageView = 2131625467;
+			public static int secondView = 2131625467;
 			
 			// aapt resource value: 0x7F0E05FC
-			public static int secondInitialsTCV = 2131625468;
+			public static int secondaryActionButton = 2131625468;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int secondView = 2131625469;
+			public static int secondary_btn = 2131625469;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int secondaryActionButton = 2131625470;
+			// aapt resource value: 0x7F0E0601
+			public static int sectionTitleTxt = 2131625473;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int secondary_btn = 2131625471;
+			// aapt resource value: 0x7F0E060C
+			public static int selectable = 2131625484;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int sectionTitleTxt = 2131625475;
+			// aapt resource value: 0x7F0E060F
+			public static int sendButton = 2131625487;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int selectable = 2131625486;
+			// aapt resource value: 0x7F0E0610
+			public static int sendInvitationBtn = 2131625488;
 			
 			// aapt resource value: 0x7F0E0611
-			public static int sendButton = 2131625489;
+			public static int separator = 2131625489;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int sendInvitationBtn = 2131625490;
+			// aapt resource value: 0x7F0E0618
+			public static int skillLevelContainerView = 2131625496;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int separator = 2131625491;
+			// aapt resource value: 0x7F0E0619
+			public static int skillLevelField = 2131625497;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int skillLevelContainerView = 2131625498;
+			public static int skillLevelFieldLayout = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int skillLevelField = 2131625499;
+			public static int skillLevelLabel = 2131625499;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int skillLevelFieldLayout = 2131625500;
+			public static int skillLevelSpinner = 2131625500;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int skillLevelLabel = 2131625501;
+			// aapt resource value: 0x7F0E0624
+			public static int solid_option_buttonPrimary = 2131625508;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int skillLevelSpinner = 2131625502;
+			// aapt resource value: 0x7F0E062E
+			public static int space = 2131625518;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int solid_option_buttonPrimary = 2131625510;
+			// aapt resource value: 0x7F0E0633
+			public static int spinner_country = 2131625523;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int space = 2131625520;
+			// aapt resource value: 0x7F0E0634
+			public static int spinner_state = 2131625524;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int spinner_country = 2131625525;
+			// aapt resource value: 0x7F0E0638
+			public static int stageNameTextView = 2131625528;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int spinner_state = 2131625526;
+			// aapt resource value: 0x7F0E0639
+			public static int stage_details_label = 2131625529;
 			
 			// aapt resource value: 0x7F0E063A
-			public static int stageNameTextView = 2131625530;
+			public static int startBtn = 2131625530;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int stage_details_label = 2131625531;
+			// aapt resource value: 0x7F0E0640
+			public static int stateField = 2131625536;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int startBtn = 2131625532;
+			// aapt resource value: 0x7F0E0641
+			public static int stateFieldLayout = 2131625537;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int stateField = 2131625538;
+			public static int stateProvinceSpinner = 2131625538;
 			
 			// aapt resource value: 0x7F0E0643
-			public static int stateFieldLayout = 2131625539;
+			public static int state_label = 2131625539;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int stateProvinceSpinner = 2131625540;
+			// aapt resource value: 0x7F0E0646
+			public static int staticPlaceholderContainer = 2131625542;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int state_label = 2131625541;
-			
-			// aapt resource value: 0x7F0E0648
-			public static int staticPlaceholderContainer = 2131625544;
+			// aapt resource value: 0x7F0E0647
+			public static int static_information_view_container = 2131625543;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int static_information_view_container = 2131625545;
+			public static int status = 2131625545;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int status = 2131625547;
+			// aapt resource value: 0x7F0E064A
+			public static int statusText = 2131625546;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int statusText = 2131625548;
+			public static int strokes_picker = 2131625548;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int strokes_picker = 2131625550;
+			// aapt resource value: 0x7F0E064F
+			public static int subTitleTextView = 2131625551;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int subTitleTextView = 2131625553;
+			// aapt resource value: 0x7F0E0654
+			public static int subtitle = 2131625556;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int subtitle = 2131625558;
+			// aapt resource value: 0x7F0E0655
+			public static int subtitleLabel = 2131625557;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int subtitleLabel = 2131625559;
+			public static int subtitleTextLabel = 2131625559;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int subtitleTextLabel = 2131625561;
+			public static int subtitle_label = 2131625561;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int subtitle_label = 2131625563;
+			// aapt resource value: 0x7F0E0661
+			public static int swipeContainer = 2131625569;
 			
 			// aapt resource value: 0x7F0E0663
-			public static int swipeContainer = 2131625571;
+			public static int swipeRefresh = 2131625571;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int swipeRefresh = 2131625573;
+			// aapt resource value: 0x7F0E0664
+			public static int swipeRefreshLayout = 2131625572;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int swipeRefreshLayout = 2131625574;
+			public static int swipe_refresh = 2131625574;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int swipe_refresh = 2131625576;
+			// aapt resource value: 0x7F0E0667
+			public static int swipe_refresh_layout = 2131625575;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int swipe_refresh_layout = 2131625577;
+			// aapt resource value: 0x7F0E066A
+			public static int switch_handicap = 2131625578;
 			
 			// aapt resource value: 0x7F0E066C
-			public static int switch_handicap = 2131625580;
+			public static int switch_side_game_item_is_enabled = 2131625580;
+			
+			// aapt resource value: 0x7F0E066D
+			public static int tabBarLy = 2131625581;
 			
 			// aapt resource value: 0x7F0E066E
-			public static int switch_side_game_item_is_enabled = 2131625582;
+			public static int tabContainerLy = 2131625582;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int tabBarLy = 2131625583;
+			// aapt resource value: 0x7F0E067B
+			public static int teeInfoTextView = 2131625595;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int tabContainerLy = 2131625584;
+			// aapt resource value: 0x7F0E0688
+			public static int text1 = 2131625608;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int teeInfoTextView = 2131625597;
+			// aapt resource value: 0x7F0E0689
+			public static int text2 = 2131625609;
 			
 			// aapt resource value: 0x7F0E068A
-			public static int text1 = 2131625610;
+			public static int textCircleView = 2131625610;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int text2 = 2131625611;
+			public static int textLabel = 2131625611;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int textCircleView = 2131625612;
+			public static int textView = 2131625612;
 			
 			// aapt resource value: 0x7F0E068D
-			public static int textLabel = 2131625613;
+			public static int textView2 = 2131625613;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int textView = 2131625614;
+			public static int textView3 = 2131625614;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int textView2 = 2131625615;
-			
-			// aapt resource value: 0x7F0E0690
-			public static int textView3 = 2131625616;
+			public static int textView5 = 2131625615;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int textView5 = 2131625617;
+			public static int textViewTitle = 2131625617;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int textViewTitle = 2131625619;
+			// aapt resource value: 0x7F0E0692
+			public static int text_circle_view_guest = 2131625618;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int text_circle_view_guest = 2131625620;
+			// aapt resource value: 0x7F0E0695
+			public static int thirdEarnings = 2131625621;
+			
+			// aapt resource value: 0x7F0E0696
+			public static int thirdImageView = 2131625622;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int thirdEarnings = 2131625623;
+			public static int thirdInitialsTCV = 2131625623;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int thirdImageView = 2131625624;
+			public static int thirdView = 2131625624;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int thirdInitialsTCV = 2131625625;
+			// aapt resource value: 0x7F0E069C
+			public static int thru_header_label = 2131625628;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int thirdView = 2131625626;
+			// aapt resource value: 0x7F0E069D
+			public static int thru_label = 2131625629;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int thru_header_label = 2131625630;
+			// aapt resource value: 0x7F0E06A4
+			public static int title = 2131625636;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int thru_label = 2131625631;
-			
-			// aapt resource value: 0x7F0E06A6
-			public static int title = 2131625638;
+			// aapt resource value: 0x7F0E06A5
+			public static int titleLabel = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int titleLabel = 2131625639;
+			public static int titleText = 2131625639;
+			
+			// aapt resource value: 0x7F0E06A8
+			public static int titleTextLabel = 2131625640;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int titleText = 2131625641;
-			
-			// aapt resource value: 0x7F0E06AA
-			public static int titleTextLabel = 2131625642;
+			public static int titleTextView = 2131625641;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int titleTextView = 2131625643;
+			public static int title_label = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int title_label = 2131625645;
+			public static int toParTextView = 2131625645;
+			
+			// aapt resource value: 0x7F0E06AE
+			public static int to_par_header_label = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int toParTextView = 2131625647;
+			public static int to_par_label = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int to_par_header_label = 2131625648;
-			
-			// aapt resource value: 0x7F0E06B1
-			public static int to_par_label = 2131625649;
+			// aapt resource value: 0x7F0E06B5
+			public static int toast_header = 2131625653;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int toast_header = 2131625655;
+			public static int toolbar = 2131625655;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int toolbar = 2131625657;
+			public static int toolbarTitle = 2131625657;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int toolbarTitle = 2131625659;
+			// aapt resource value: 0x7F0E06BA
+			public static int toolbar_layout = 2131625658;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int toolbar_layout = 2131625660;
+			// aapt resource value: 0x7F0E06BE
+			public static int topMargin = 2131625662;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int topMargin = 2131625664;
+			// aapt resource value: 0x7F0E06C4
+			public static int totalValueTextView = 2131625668;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int totalValueTextView = 2131625670;
+			// aapt resource value: 0x7F0E06CA
+			public static int total_wager_text_view = 2131625674;
+			
+			// aapt resource value: 0x7F0E06CB
+			public static int totals_container_view = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int total_wager_text_view = 2131625676;
+			public static int totals_scrollview = 2131625676;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int totals_container_view = 2131625677;
+			// aapt resource value: 0x7F0E06E2
+			public static int tv_account_settings = 2131625698;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int totals_scrollview = 2131625678;
+			// aapt resource value: 0x7F0E06E3
+			public static int tv_averageScoreLabel = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E4
-			public static int tv_account_settings = 2131625700;
-			
-			// aapt resource value: 0x7F0E06E5
-			public static int tv_averageScoreLabel = 2131625701;
+			public static int tv_course_address = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E6
-			public static int tv_course_address = 2131625702;
+			public static int tv_course_title = 2131625702;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int tv_course_title = 2131625704;
+			// aapt resource value: 0x7F0E06EB
+			public static int tv_friendCountLabel = 2131625707;
+			
+			// aapt resource value: 0x7F0E06EC
+			public static int tv_game_amount = 2131625708;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int tv_friendCountLabel = 2131625709;
+			public static int tv_game_description = 2131625709;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int tv_game_amount = 2131625710;
+			public static int tv_game_title = 2131625710;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int tv_game_description = 2131625711;
+			public static int tv_golfers_header = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int tv_game_title = 2131625712;
+			// aapt resource value: 0x7F0E06F8
+			public static int tv_player_SendInvites = 2131625720;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int tv_golfers_header = 2131625713;
+			// aapt resource value: 0x7F0E06F9
+			public static int tv_player_address = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int tv_player_SendInvites = 2131625722;
+			public static int tv_player_initials = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int tv_player_address = 2131625723;
+			public static int tv_player_name = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int tv_player_initials = 2131625724;
+			// aapt resource value: 0x7F0E06FE
+			public static int tv_privacySettingDescription = 2131625726;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int tv_player_name = 2131625725;
+			// aapt resource value: 0x7F0E06FF
+			public static int tv_reviewcount = 2131625727;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int tv_privacySettingDescription = 2131625728;
+			// aapt resource value: 0x7F0E0702
+			public static int tv_roundPlayCountLabel = 2131625730;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int tv_reviewcount = 2131625729;
+			// aapt resource value: 0x7F0E070F
+			public static int txtViewAmount = 2131625743;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int tv_roundPlayCountLabel = 2131625732;
+			// aapt resource value: 0x7F0E0710
+			public static int txtViewDesc = 2131625744;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int txtViewAmount = 2131625745;
+			public static int txtViewHandicap = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int txtViewDesc = 2131625746;
+			public static int txtViewStatus = 2131625746;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int txtViewHandicap = 2131625747;
-			
-			// aapt resource value: 0x7F0E0714
-			public static int txtViewStatus = 2131625748;
+			public static int txtViewTitle = 2131625747;
 			
 			// aapt resource value: 0x7F0E0715
-			public static int txtViewTitle = 2131625749;
+			public static int txt_handicap = 2131625749;
+			
+			// aapt resource value: 0x7F0E0716
+			public static int txt_handicap_index = 2131625750;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int txt_handicap = 2131625751;
+			public static int txt_handicap_subtitle = 2131625751;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int txt_handicap_index = 2131625752;
+			// aapt resource value: 0x7F0E071B
+			public static int upArrow = 2131625755;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int txt_handicap_subtitle = 2131625753;
+			// aapt resource value: 0x7F0E071C
+			public static int updateProfileButton = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int upArrow = 2131625757;
+			public static int update_handicap_text = 2131625757;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int updateProfileButton = 2131625758;
+			// aapt resource value: 0x7F0E0722
+			public static int userHour = 2131625762;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int update_handicap_text = 2131625759;
+			// aapt resource value: 0x7F0E0723
+			public static int userImage = 2131625763;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int userHour = 2131625764;
+			public static int userImageView = 2131625764;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int userImage = 2131625765;
+			public static int userInitialsTextView = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int userImageView = 2131625766;
+			public static int userInitialsView = 2131625766;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int userInitialsTextView = 2131625767;
+			public static int userNameTextView = 2131625767;
 			
 			// aapt resource value: 0x7F0E0728
-			public static int userInitialsView = 2131625768;
+			public static int userPhotoImageView = 2131625768;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int userNameTextView = 2131625769;
+			public static int userPhotoInitialsView = 2131625769;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int userPhotoImageView = 2131625770;
+			public static int userPhotoView = 2131625770;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int userPhotoInitialsView = 2131625771;
+			public static int user_circle_photo = 2131625771;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int userPhotoView = 2131625772;
-			
-			// aapt resource value: 0x7F0E072D
-			public static int user_circle_photo = 2131625773;
+			public static int user_circle_text = 2131625772;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int user_circle_text = 2131625774;
+			public static int user_name_text = 2131625774;
+			
+			// aapt resource value: 0x7F0E072F
+			public static int username = 2131625775;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int user_name_text = 2131625776;
+			public static int usernameEd = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int username = 2131625777;
+			public static int usernameField = 2131625777;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int usernameEd = 2131625778;
+			public static int usernameFieldLayout = 2131625778;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int usernameField = 2131625779;
+			public static int usernameLabel = 2131625779;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int usernameFieldLayout = 2131625780;
-			
-			// aapt resource value: 0x7F0E0735
-			public static int usernameLabel = 2131625781;
+			public static int v_menu_action = 2131625780;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int v_menu_action = 2131625782;
+			public static int valueLabel = 2131625782;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int valueLabel = 2131625784;
+			// aapt resource value: 0x7F0E073C
+			public static int verifiedIcon = 2131625788;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int verifiedIcon = 2131625790;
+			// aapt resource value: 0x7F0E073D
+			public static int verifiedTextView = 2131625789;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int verifiedTextView = 2131625791;
+			public static int vertical_scrollview = 2131625791;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int vertical_scrollview = 2131625793;
+			// aapt resource value: 0x7F0E0740
+			public static int view = 2131625792;
 			
 			// aapt resource value: 0x7F0E0742
-			public static int view = 2131625794;
+			public static int viewAnimator = 2131625794;
 			
 			// aapt resource value: 0x7F0E0744
-			public static int viewAnimator = 2131625796;
+			public static int viewDone = 2131625796;
+			
+			// aapt resource value: 0x7F0E0745
+			public static int viewPager = 2131625797;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int viewDone = 2131625798;
+			public static int viewSwitcher = 2131625798;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int viewPager = 2131625799;
+			// aapt resource value: 0x7F0E0750
+			public static int wager_profile_image = 2131625808;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int viewSwitcher = 2131625800;
+			// aapt resource value: 0x7F0E0751
+			public static int wager_profile_image_cv = 2131625809;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int wager_profile_image = 2131625810;
+			public static int wagers_info_layout = 2131625810;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int wager_profile_image_cv = 2131625811;
-			
-			// aapt resource value: 0x7F0E0754
-			public static int wagers_info_layout = 2131625812;
+			// aapt resource value: 0x7F0E0759
+			public static int welteren_privacy_policy_description = 2131625817;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int welteren_privacy_policy_description = 2131625819;
+			public static int wind_arrow_view = 2131625819;
+			
+			// aapt resource value: 0x7F0E075C
+			public static int wind_direction_label = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int wind_arrow_view = 2131625821;
+			public static int wind_speed_label = 2131625821;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int wind_direction_label = 2131625822;
+			// aapt resource value: 0x7F0E0761
+			public static int xBtn = 2131625825;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int wind_speed_label = 2131625823;
-			
-			// aapt resource value: 0x7F0E0763
-			public static int xBtn = 2131625827;
+			// aapt resource value: 0x7F0E0762
+			public static int xact_content = 2131625826;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int xact_content = 2131625828;
+			public static int zipcodeEd = 2131625828;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int zipcodeEd = 2131625830;
-			
-			// aapt resource value: 0x7F0E0767
-			public static int zipcodeEdLayout = 2131625831;
+			// aapt resource value: 0x7F0E0765
+			public static int zipcodeEdLayout = 2131625829;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

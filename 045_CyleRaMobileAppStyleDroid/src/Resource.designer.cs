@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0110
-			public static int bottom_space = 2131624208;
+			// aapt resource value: 0x7F0E010E
+			public static int bottom_space = 2131624206;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int image = 2131624821;
+			// aapt resource value: 0x7F0E0373
+			public static int image = 2131624819;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int iv_restaurantimage = 2131624923;
+			// aapt resource value: 0x7F0E03D9
+			public static int iv_restaurantimage = 2131624921;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int ll_star_container = 2131624983;
+			// aapt resource value: 0x7F0E0415
+			public static int ll_star_container = 2131624981;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int main_action = 2131625013;
+			// aapt resource value: 0x7F0E0433
+			public static int main_action = 2131625011;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int message = 2131625042;
+			// aapt resource value: 0x7F0E0450
+			public static int message = 2131625040;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int rb_star = 2131625355;
+			// aapt resource value: 0x7F0E0589
+			public static int rb_star = 2131625353;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int title = 2131625638;
+			// aapt resource value: 0x7F0E06A4
+			public static int title = 2131625636;
+			
+			// aapt resource value: 0x7F0E06E4
+			public static int tv_course_address = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E6
-			public static int tv_course_address = 2131625702;
+			public static int tv_course_title = 2131625702;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int tv_course_title = 2131625704;
+			// aapt resource value: 0x7F0E06FF
+			public static int tv_reviewcount = 2131625727;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int tv_reviewcount = 2131625729;
-			
-			// aapt resource value: 0x7F0E0736
-			public static int v_menu_action = 2131625782;
+			// aapt resource value: 0x7F0E0734
+			public static int v_menu_action = 2131625780;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -73,209 +73,209 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00A5
-			public static int accountEditSwipeRefresh = 2131624101;
+			// aapt resource value: 0x7F0E00A3
+			public static int accountEditSwipeRefresh = 2131624099;
 			
-			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1Field = 2131624136;
+			// aapt resource value: 0x7F0E00C6
+			public static int addressLine1Field = 2131624134;
 			
-			// aapt resource value: 0x7F0E00C9
-			public static int addressLine1FieldLayout = 2131624137;
+			// aapt resource value: 0x7F0E00C7
+			public static int addressLine1FieldLayout = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CD
-			public static int age_switch = 2131624141;
+			// aapt resource value: 0x7F0E00CB
+			public static int age_switch = 2131624139;
 			
-			// aapt resource value: 0x7F0E00F5
-			public static int background = 2131624181;
+			// aapt resource value: 0x7F0E00F3
+			public static int background = 2131624179;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int blocker = 2131624195;
+			// aapt resource value: 0x7F0E0101
+			public static int blocker = 2131624193;
+			
+			// aapt resource value: 0x7F0E015E
+			public static int cityEd = 2131624286;
+			
+			// aapt resource value: 0x7F0E015F
+			public static int cityField = 2131624287;
 			
 			// aapt resource value: 0x7F0E0160
-			public static int cityEd = 2131624288;
+			public static int cityFieldLayout = 2131624288;
 			
-			// aapt resource value: 0x7F0E0161
-			public static int cityField = 2131624289;
+			// aapt resource value: 0x7F0E0165
+			public static int closeBtn = 2131624293;
 			
-			// aapt resource value: 0x7F0E0162
-			public static int cityFieldLayout = 2131624290;
+			// aapt resource value: 0x7F0E0196
+			public static int continueAsGuest = 2131624342;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int closeBtn = 2131624295;
+			// aapt resource value: 0x7F0E0197
+			public static int continueBtn = 2131624343;
 			
 			// aapt resource value: 0x7F0E0198
-			public static int continueAsGuest = 2131624344;
+			public static int continueButton = 2131624344;
 			
-			// aapt resource value: 0x7F0E0199
-			public static int continueBtn = 2131624345;
+			// aapt resource value: 0x7F0E01A3
+			public static int countrySpinner = 2131624355;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int continueButton = 2131624346;
+			// aapt resource value: 0x7F0E01C0
+			public static int createAccountBtn = 2131624384;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int countrySpinner = 2131624357;
+			// aapt resource value: 0x7F0E01D2
+			public static int dateOfBirthField = 2131624402;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int createAccountBtn = 2131624386;
+			// aapt resource value: 0x7F0E01D3
+			public static int dateOfBirthFieldLayout = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int dateOfBirthField = 2131624404;
+			// aapt resource value: 0x7F0E021F
+			public static int emailAddressField = 2131624479;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int dateOfBirthFieldLayout = 2131624405;
-			
-			// aapt resource value: 0x7F0E0221
-			public static int emailAddressField = 2131624481;
+			// aapt resource value: 0x7F0E0220
+			public static int emailAddressFieldLayout = 2131624480;
 			
 			// aapt resource value: 0x7F0E0222
-			public static int emailAddressFieldLayout = 2131624482;
+			public static int emailEd = 2131624482;
 			
-			// aapt resource value: 0x7F0E0224
-			public static int emailEd = 2131624484;
+			// aapt resource value: 0x7F0E0226
+			public static int email_address_ed = 2131624486;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int email_address_ed = 2131624488;
+			// aapt resource value: 0x7F0E0227
+			public static int email_address_il = 2131624487;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int email_address_il = 2131624489;
+			// aapt resource value: 0x7F0E0299
+			public static int firstNameEd = 2131624601;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int firstNameEd = 2131624603;
+			public static int firstNameField = 2131624603;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int firstNameField = 2131624605;
+			// aapt resource value: 0x7F0E029C
+			public static int firstNameFieldLayout = 2131624604;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int firstNameFieldLayout = 2131624606;
+			// aapt resource value: 0x7F0E02D9
+			public static int genderSpinner = 2131624665;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int genderSpinner = 2131624667;
+			// aapt resource value: 0x7F0E02F4
+			public static int gnImage = 2131624692;
 			
-			// aapt resource value: 0x7F0E02F6
-			public static int gnImage = 2131624694;
+			// aapt resource value: 0x7F0E0320
+			public static int handicapContainerView = 2131624736;
+			
+			// aapt resource value: 0x7F0E0321
+			public static int handicapDecreaseValueImage = 2131624737;
 			
 			// aapt resource value: 0x7F0E0322
-			public static int handicapContainerView = 2131624738;
+			public static int handicapDecreaseValueView = 2131624738;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int handicapDecreaseValueImage = 2131624739;
+			// aapt resource value: 0x7F0E0326
+			public static int handicapIncreaseValueImage = 2131624742;
 			
-			// aapt resource value: 0x7F0E0324
-			public static int handicapDecreaseValueView = 2131624740;
+			// aapt resource value: 0x7F0E0327
+			public static int handicapIncreaseValueView = 2131624743;
 			
-			// aapt resource value: 0x7F0E0328
-			public static int handicapIncreaseValueImage = 2131624744;
+			// aapt resource value: 0x7F0E032C
+			public static int handicapSlider = 2131624748;
 			
-			// aapt resource value: 0x7F0E0329
-			public static int handicapIncreaseValueView = 2131624745;
+			// aapt resource value: 0x7F0E032D
+			public static int handicapStaticLabel = 2131624749;
 			
-			// aapt resource value: 0x7F0E032E
-			public static int handicapSlider = 2131624750;
+			// aapt resource value: 0x7F0E0330
+			public static int handicapValueLabel = 2131624752;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int handicapStaticLabel = 2131624751;
+			// aapt resource value: 0x7F0E037F
+			public static int imageViewStep = 2131624831;
 			
-			// aapt resource value: 0x7F0E0332
-			public static int handicapValueLabel = 2131624754;
-			
-			// aapt resource value: 0x7F0E0381
-			public static int imageViewStep = 2131624833;
+			// aapt resource value: 0x7F0E03FD
+			public static int lastNameEd = 2131624957;
 			
 			// aapt resource value: 0x7F0E03FF
-			public static int lastNameEd = 2131624959;
+			public static int lastNameField = 2131624959;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int lastNameField = 2131624961;
+			// aapt resource value: 0x7F0E0400
+			public static int lastNameFieldLayout = 2131624960;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int lastNameFieldLayout = 2131624962;
+			// aapt resource value: 0x7F0E0420
+			public static int logInBtn = 2131624992;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int logInBtn = 2131624994;
+			// aapt resource value: 0x7F0E0421
+			public static int loginBenefitsLabel = 2131624993;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int loginBenefitsLabel = 2131624995;
+			// aapt resource value: 0x7F0E0498
+			public static int optin_desc = 2131625112;
+			
+			// aapt resource value: 0x7F0E0499
+			public static int optin_header = 2131625113;
 			
 			// aapt resource value: 0x7F0E049A
-			public static int optin_desc = 2131625114;
+			public static int optin_sub_header = 2131625114;
 			
 			// aapt resource value: 0x7F0E049B
-			public static int optin_header = 2131625115;
+			public static int optin_switch = 2131625115;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int optin_sub_header = 2131625116;
+			// aapt resource value: 0x7F0E04BE
+			public static int passwordEd = 2131625150;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int optin_switch = 2131625117;
+			// aapt resource value: 0x7F0E04C3
+			public static int password_ed = 2131625155;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int passwordEd = 2131625152;
+			// aapt resource value: 0x7F0E04EE
+			public static int phoneNumberEd = 2131625198;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int password_ed = 2131625157;
+			// aapt resource value: 0x7F0E04EF
+			public static int phoneNumberField = 2131625199;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int phoneNumberEd = 2131625200;
-			
-			// aapt resource value: 0x7F0E04F1
-			public static int phoneNumberField = 2131625201;
+			public static int phoneNumberFieldLayout = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int phoneNumberFieldLayout = 2131625202;
+			public static int phone_number_ed = 2131625202;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int phone_number_ed = 2131625204;
+			// aapt resource value: 0x7F0E04F3
+			public static int phone_number_il = 2131625203;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int phone_number_il = 2131625205;
+			// aapt resource value: 0x7F0E0524
+			public static int postalCodeField = 2131625252;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int postalCodeField = 2131625254;
+			// aapt resource value: 0x7F0E0525
+			public static int postalCodeFieldLayout = 2131625253;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int postalCodeFieldLayout = 2131625255;
+			// aapt resource value: 0x7F0E05B1
+			public static int resetPassword = 2131625393;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int resetPassword = 2131625395;
+			// aapt resource value: 0x7F0E0624
+			public static int solid_option_buttonPrimary = 2131625508;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int solid_option_buttonPrimary = 2131625510;
+			// aapt resource value: 0x7F0E0633
+			public static int spinner_country = 2131625523;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int spinner_country = 2131625525;
+			// aapt resource value: 0x7F0E0634
+			public static int spinner_state = 2131625524;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int spinner_state = 2131625526;
+			// aapt resource value: 0x7F0E0642
+			public static int stateProvinceSpinner = 2131625538;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int stateProvinceSpinner = 2131625540;
+			// aapt resource value: 0x7F0E0643
+			public static int state_label = 2131625539;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int state_label = 2131625541;
+			// aapt resource value: 0x7F0E06B7
+			public static int toolbar = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int toolbar = 2131625657;
+			// aapt resource value: 0x7F0E071C
+			public static int updateProfileButton = 2131625756;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int updateProfileButton = 2131625758;
+			// aapt resource value: 0x7F0E0730
+			public static int usernameEd = 2131625776;
+			
+			// aapt resource value: 0x7F0E0731
+			public static int usernameField = 2131625777;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int usernameEd = 2131625778;
+			public static int usernameFieldLayout = 2131625778;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int usernameField = 2131625779;
+			// aapt resource value: 0x7F0E0742
+			public static int viewAnimator = 2131625794;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int usernameFieldLayout = 2131625780;
+			// aapt resource value: 0x7F0E0764
+			public static int zipcodeEd = 2131625828;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int viewAnimator = 2131625796;
-			
-			// aapt resource value: 0x7F0E0766
-			public static int zipcodeEd = 2131625830;
-			
-			// aapt resource value: 0x7F0E0767
-			public static int zipcodeEdLayout = 2131625831;
+			// aapt resource value: 0x7F0E0765
+			public static int zipcodeEdLayout = 2131625829;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -176,602 +176,602 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0034
-			public static int ImageContainer = 2131623988;
+			// aapt resource value: 0x7F0E0033
+			public static int ImageContainer = 2131623987;
 			
-			// aapt resource value: 0x7F0E0038
-			public static int ItemTeesList = 2131623992;
+			// aapt resource value: 0x7F0E0037
+			public static int ItemTeesList = 2131623991;
 			
-			// aapt resource value: 0x7F0E00B2
-			public static int action_fav = 2131624114;
+			// aapt resource value: 0x7F0E00B0
+			public static int action_fav = 2131624112;
 			
-			// aapt resource value: 0x7F0E00B3
-			public static int action_fav_fill = 2131624115;
+			// aapt resource value: 0x7F0E00B1
+			public static int action_fav_fill = 2131624113;
 			
-			// aapt resource value: 0x7F0E00B9
-			public static int action_view = 2131624121;
+			// aapt resource value: 0x7F0E00B7
+			public static int action_view = 2131624119;
 			
-			// aapt resource value: 0x7F0E00D9
-			public static int announcement_webview = 2131624153;
+			// aapt resource value: 0x7F0E00D7
+			public static int announcement_webview = 2131624151;
 			
-			// aapt resource value: 0x7F0E00DC
-			public static int any_golfer = 2131624156;
+			// aapt resource value: 0x7F0E00DA
+			public static int any_golfer = 2131624154;
 			
-			// aapt resource value: 0x7F0E00DD
-			public static int any_hole = 2131624157;
+			// aapt resource value: 0x7F0E00DB
+			public static int any_hole = 2131624155;
 			
-			// aapt resource value: 0x7F0E00E0
-			public static int app_bar_image = 2131624160;
+			// aapt resource value: 0x7F0E00DE
+			public static int app_bar_image = 2131624158;
 			
-			// aapt resource value: 0x7F0E00E1
-			public static int appbar = 2131624161;
+			// aapt resource value: 0x7F0E00DF
+			public static int appbar = 2131624159;
 			
-			// aapt resource value: 0x7F0E00ED
-			public static int avaliable_promoted_campaign_relativelayout = 2131624173;
+			// aapt resource value: 0x7F0E00EB
+			public static int avaliable_promoted_campaign_relativelayout = 2131624171;
 			
-			// aapt resource value: 0x7F0E00EE
-			public static int avaliable_promoted_campaign_title_textview = 2131624174;
+			// aapt resource value: 0x7F0E00EC
+			public static int avaliable_promoted_campaign_title_textview = 2131624172;
 			
-			// aapt resource value: 0x7F0E00F5
-			public static int background = 2131624181;
+			// aapt resource value: 0x7F0E00F3
+			public static int background = 2131624179;
+			
+			// aapt resource value: 0x7F0E00F9
+			public static int badge = 2131624185;
+			
+			// aapt resource value: 0x7F0E00FA
+			public static int badgeView = 2131624186;
 			
 			// aapt resource value: 0x7F0E00FB
-			public static int badge = 2131624187;
+			public static int badge_image = 2131624187;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int badgeView = 2131624188;
+			// aapt resource value: 0x7F0E010A
+			public static int bottomSeparator = 2131624202;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int badge_image = 2131624189;
-			
-			// aapt resource value: 0x7F0E010C
-			public static int bottomSeparator = 2131624204;
+			// aapt resource value: 0x7F0E010D
+			public static int bottom_sheet = 2131624205;
 			
 			// aapt resource value: 0x7F0E010F
-			public static int bottom_sheet = 2131624207;
+			public static int bottom_view = 2131624207;
 			
-			// aapt resource value: 0x7F0E0111
-			public static int bottom_view = 2131624209;
+			// aapt resource value: 0x7F0E011D
+			public static int btn_filter = 2131624221;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btn_filter = 2131624223;
+			// aapt resource value: 0x7F0E011E
+			public static int btn_filter_now = 2131624222;
 			
-			// aapt resource value: 0x7F0E0120
-			public static int btn_filter_now = 2131624224;
+			// aapt resource value: 0x7F0E0125
+			public static int btn_reset_filter = 2131624229;
 			
-			// aapt resource value: 0x7F0E0127
-			public static int btn_reset_filter = 2131624231;
+			// aapt resource value: 0x7F0E012E
+			public static int button_review = 2131624238;
 			
-			// aapt resource value: 0x7F0E0130
-			public static int button_review = 2131624240;
+			// aapt resource value: 0x7F0E0154
+			public static int chip_distance = 2131624276;
+			
+			// aapt resource value: 0x7F0E0155
+			public static int chip_golfers = 2131624277;
 			
 			// aapt resource value: 0x7F0E0156
-			public static int chip_distance = 2131624278;
+			public static int chip_holes = 2131624278;
 			
 			// aapt resource value: 0x7F0E0157
-			public static int chip_golfers = 2131624279;
+			public static int chip_hotdeal = 2131624279;
 			
 			// aapt resource value: 0x7F0E0158
-			public static int chip_holes = 2131624280;
+			public static int chip_media = 2131624280;
 			
 			// aapt resource value: 0x7F0E0159
-			public static int chip_hotdeal = 2131624281;
+			public static int chip_price = 2131624281;
 			
 			// aapt resource value: 0x7F0E015A
-			public static int chip_media = 2131624282;
+			public static int chip_privateCourses = 2131624282;
 			
 			// aapt resource value: 0x7F0E015B
-			public static int chip_price = 2131624283;
+			public static int chip_sort = 2131624283;
 			
 			// aapt resource value: 0x7F0E015C
-			public static int chip_privateCourses = 2131624284;
+			public static int chip_time = 2131624284;
 			
 			// aapt resource value: 0x7F0E015D
-			public static int chip_sort = 2131624285;
+			public static int chips_scroll = 2131624285;
 			
-			// aapt resource value: 0x7F0E015E
-			public static int chip_time = 2131624286;
+			// aapt resource value: 0x7F0E0168
+			public static int close_btn = 2131624296;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int chips_scroll = 2131624287;
-			
-			// aapt resource value: 0x7F0E016A
-			public static int close_btn = 2131624298;
+			// aapt resource value: 0x7F0E016B
+			public static int collapsingToolbarLayout = 2131624299;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int collapsingToolbarLayout = 2131624301;
+			public static int comment = 2131624301;
 			
-			// aapt resource value: 0x7F0E016F
-			public static int comment = 2131624303;
+			// aapt resource value: 0x7F0E0181
+			public static int container = 2131624321;
 			
-			// aapt resource value: 0x7F0E0183
-			public static int container = 2131624323;
+			// aapt resource value: 0x7F0E019D
+			public static int coordinator = 2131624349;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int coordinator = 2131624351;
+			// aapt resource value: 0x7F0E01B4
+			public static int course_action = 2131624372;
+			
+			// aapt resource value: 0x7F0E01B5
+			public static int course_address = 2131624373;
 			
 			// aapt resource value: 0x7F0E01B6
-			public static int course_action = 2131624374;
+			public static int course_cond_rb = 2131624374;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int course_address = 2131624375;
+			// aapt resource value: 0x7F0E01BA
+			public static int course_distance = 2131624378;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int course_cond_rb = 2131624376;
+			// aapt resource value: 0x7F0E01BB
+			public static int course_image = 2131624379;
 			
 			// aapt resource value: 0x7F0E01BC
-			public static int course_distance = 2131624380;
+			public static int course_ly_rb = 2131624380;
 			
 			// aapt resource value: 0x7F0E01BD
-			public static int course_image = 2131624381;
+			public static int course_name = 2131624381;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int course_ly_rb = 2131624382;
+			// aapt resource value: 0x7F0E01D0
+			public static int date = 2131624400;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int course_name = 2131624383;
+			// aapt resource value: 0x7F0E01D5
+			public static int date_action = 2131624405;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int date = 2131624402;
+			// aapt resource value: 0x7F0E01D6
+			public static int date_selector = 2131624406;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int date_action = 2131624407;
+			public static int date_value = 2131624407;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int date_selector = 2131624408;
+			// aapt resource value: 0x7F0E01DC
+			public static int deal_badge = 2131624412;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int date_value = 2131624409;
+			// aapt resource value: 0x7F0E01E9
+			public static int description = 2131624425;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int deal_badge = 2131624414;
+			// aapt resource value: 0x7F0E01F5
+			public static int details = 2131624437;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int description = 2131624427;
+			// aapt resource value: 0x7F0E01FB
+			public static int details_value = 2131624443;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int details = 2131624439;
+			// aapt resource value: 0x7F0E01FE
+			public static int distance_bar = 2131624446;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int details_value = 2131624445;
+			// aapt resource value: 0x7F0E0202
+			public static int distance_value = 2131624450;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int distance_bar = 2131624448;
+			// aapt resource value: 0x7F0E021D
+			public static int eighteen_hole = 2131624477;
 			
-			// aapt resource value: 0x7F0E0204
-			public static int distance_value = 2131624452;
+			// aapt resource value: 0x7F0E023C
+			public static int error_action = 2131624508;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int eighteen_hole = 2131624479;
+			// aapt resource value: 0x7F0E0249
+			public static int expand_comment = 2131624521;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int error_action = 2131624510;
+			// aapt resource value: 0x7F0E024A
+			public static int expanded_border_cardView = 2131624522;
 			
 			// aapt resource value: 0x7F0E024B
-			public static int expand_comment = 2131624523;
+			public static int expanded_buy_button = 2131624523;
 			
 			// aapt resource value: 0x7F0E024C
-			public static int expanded_border_cardView = 2131624524;
+			public static int expanded_cart_imageview = 2131624524;
 			
 			// aapt resource value: 0x7F0E024D
-			public static int expanded_buy_button = 2131624525;
+			public static int expanded_deals_only_imageview = 2131624525;
 			
 			// aapt resource value: 0x7F0E024E
-			public static int expanded_cart_imageview = 2131624526;
+			public static int expanded_deals_only_linearLayout = 2131624526;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int expanded_deals_only_imageview = 2131624527;
+			public static int expanded_deals_only_textview = 2131624527;
 			
 			// aapt resource value: 0x7F0E0250
-			public static int expanded_deals_only_linearLayout = 2131624528;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624528;
 			
 			// aapt resource value: 0x7F0E0251
-			public static int expanded_deals_only_textview = 2131624529;
+			public static int expanded_error_button = 2131624529;
 			
 			// aapt resource value: 0x7F0E0252
-			public static int expanded_elrelix_deal_tag_imageView = 2131624530;
+			public static int expanded_error_textView = 2131624530;
 			
 			// aapt resource value: 0x7F0E0253
-			public static int expanded_error_button = 2131624531;
+			public static int expanded_hole_18_imageview = 2131624531;
 			
 			// aapt resource value: 0x7F0E0254
-			public static int expanded_error_textView = 2131624532;
+			public static int expanded_hole_9_imageview = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int expanded_hole_18_imageview = 2131624533;
+			public static int expanded_multirate_textview = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int expanded_hole_9_imageview = 2131624534;
+			public static int expanded_players_count_textview = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int expanded_multirate_textview = 2131624535;
+			public static int expanded_price_textview = 2131624535;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int expanded_players_count_textview = 2131624536;
+			public static int expanded_time_textview = 2131624536;
 			
-			// aapt resource value: 0x7F0E0259
-			public static int expanded_price_textview = 2131624537;
+			// aapt resource value: 0x7F0E025E
+			public static int fab_filters = 2131624542;
 			
-			// aapt resource value: 0x7F0E025A
-			public static int expanded_time_textview = 2131624538;
+			// aapt resource value: 0x7F0E0262
+			public static int fab_map = 2131624546;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int fab_filters = 2131624544;
+			// aapt resource value: 0x7F0E0270
+			public static int facility_search_close_imageview = 2131624560;
 			
-			// aapt resource value: 0x7F0E0264
-			public static int fab_map = 2131624548;
+			// aapt resource value: 0x7F0E0271
+			public static int facility_search_title_textview = 2131624561;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int facility_search_close_imageview = 2131624562;
+			// aapt resource value: 0x7F0E0279
+			public static int featured_badge = 2131624569;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int facility_search_title_textview = 2131624563;
+			// aapt resource value: 0x7F0E0283
+			public static int filter_container = 2131624579;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int featured_badge = 2131624571;
+			// aapt resource value: 0x7F0E0284
+			public static int filter_price = 2131624580;
 			
 			// aapt resource value: 0x7F0E0285
-			public static int filter_container = 2131624581;
+			public static int filter_time = 2131624581;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int filter_price = 2131624582;
+			// aapt resource value: 0x7F0E02AB
+			public static int four_golfers = 2131624619;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int filter_time = 2131624583;
+			// aapt resource value: 0x7F0E02CC
+			public static int front_frame = 2131624652;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int four_golfers = 2131624621;
+			// aapt resource value: 0x7F0E02F5
+			public static int go_back = 2131624693;
 			
-			// aapt resource value: 0x7F0E02CE
-			public static int front_frame = 2131624654;
+			// aapt resource value: 0x7F0E02F6
+			public static int go_next = 2131624694;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int go_back = 2131624695;
+			// aapt resource value: 0x7F0E02FE
+			public static int golfer_count = 2131624702;
 			
-			// aapt resource value: 0x7F0E02F8
-			public static int go_next = 2131624696;
+			// aapt resource value: 0x7F0E0301
+			public static int golfer_value = 2131624705;
 			
-			// aapt resource value: 0x7F0E0300
-			public static int golfer_count = 2131624704;
+			// aapt resource value: 0x7F0E0340
+			public static int header = 2131624768;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int golfer_value = 2131624707;
+			// aapt resource value: 0x7F0E0344
+			public static int header_course_name = 2131624772;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int header = 2131624770;
+			// aapt resource value: 0x7F0E0347
+			public static int highestRated = 2131624775;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int header_course_name = 2131624774;
+			// aapt resource value: 0x7F0E0363
+			public static int holes = 2131624803;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int highestRated = 2131624777;
+			// aapt resource value: 0x7F0E0367
+			public static int holes_count = 2131624807;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int holes = 2131624805;
+			// aapt resource value: 0x7F0E036A
+			public static int hot_label = 2131624810;
 			
-			// aapt resource value: 0x7F0E0369
-			public static int holes_count = 2131624809;
-			
-			// aapt resource value: 0x7F0E036C
-			public static int hot_label = 2131624812;
+			// aapt resource value: 0x7F0E036B
+			public static int hotdeal_switch = 2131624811;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hotdeal_switch = 2131624813;
+			public static int hour_bar = 2131624813;
 			
-			// aapt resource value: 0x7F0E036F
-			public static int hour_bar = 2131624815;
+			// aapt resource value: 0x7F0E036E
+			public static int hour_value = 2131624814;
 			
-			// aapt resource value: 0x7F0E0370
-			public static int hour_value = 2131624816;
+			// aapt resource value: 0x7F0E0378
+			public static int imageView = 2131624824;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int imageView = 2131624826;
+			// aapt resource value: 0x7F0E0389
+			public static int img_gallery = 2131624841;
 			
-			// aapt resource value: 0x7F0E038B
-			public static int img_gallery = 2131624843;
+			// aapt resource value: 0x7F0E039B
+			public static int indicator_container = 2131624859;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int indicator_container = 2131624861;
+			// aapt resource value: 0x7F0E039F
+			public static int information = 2131624863;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int information = 2131624865;
+			// aapt resource value: 0x7F0E041D
+			public static int location = 2131624989;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int location = 2131624991;
+			// aapt resource value: 0x7F0E0424
+			public static int lowestRated = 2131624996;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int lowestRated = 2131624998;
+			// aapt resource value: 0x7F0E0436
+			public static int map = 2131625014;
 			
 			// aapt resource value: 0x7F0E0438
-			public static int map = 2131625016;
+			public static int map_container_address = 2131625016;
+			
+			// aapt resource value: 0x7F0E0439
+			public static int map_view = 2131625017;
 			
 			// aapt resource value: 0x7F0E043A
-			public static int map_container_address = 2131625018;
+			public static int media_switch = 2131625018;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int map_view = 2131625019;
+			// aapt resource value: 0x7F0E0450
+			public static int message = 2131625040;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int media_switch = 2131625020;
+			// aapt resource value: 0x7F0E046B
+			public static int money_value = 2131625067;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int message = 2131625042;
+			// aapt resource value: 0x7F0E0470
+			public static int name = 2131625072;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int money_value = 2131625069;
+			// aapt resource value: 0x7F0E048B
+			public static int nine_hole = 2131625099;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int name = 2131625074;
+			// aapt resource value: 0x7F0E0491
+			public static int off_course_rb = 2131625105;
 			
-			// aapt resource value: 0x7F0E048D
-			public static int nine_hole = 2131625101;
+			// aapt resource value: 0x7F0E0495
+			public static int one_golfer = 2131625109;
 			
-			// aapt resource value: 0x7F0E0493
-			public static int off_course_rb = 2131625107;
+			// aapt resource value: 0x7F0E04B3
+			public static int par = 2131625139;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int one_golfer = 2131625111;
+			// aapt resource value: 0x7F0E04DA
+			public static int pc_applicable_for_textView = 2131625178;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int par = 2131625141;
+			// aapt resource value: 0x7F0E04DB
+			public static int pc_blackout_dates_textView = 2131625179;
 			
 			// aapt resource value: 0x7F0E04DC
-			public static int pc_applicable_for_textView = 2131625180;
+			public static int pc_description_textview = 2131625180;
 			
 			// aapt resource value: 0x7F0E04DD
-			public static int pc_blackout_dates_textView = 2131625181;
+			public static int pc_gp_savings_textView = 2131625181;
 			
 			// aapt resource value: 0x7F0E04DE
-			public static int pc_description_textview = 2131625182;
+			public static int pc_icon_imageView = 2131625182;
 			
 			// aapt resource value: 0x7F0E04DF
-			public static int pc_gp_savings_textView = 2131625183;
+			public static int pc_linearlayout = 2131625183;
 			
 			// aapt resource value: 0x7F0E04E0
-			public static int pc_icon_imageView = 2131625184;
+			public static int pc_stackable_message_textView = 2131625184;
 			
 			// aapt resource value: 0x7F0E04E1
-			public static int pc_linearlayout = 2131625185;
+			public static int pc_title_textview = 2131625185;
 			
 			// aapt resource value: 0x7F0E04E2
-			public static int pc_stackable_message_textView = 2131625186;
+			public static int pc_valid_dates_header_textView = 2131625186;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int pc_title_textview = 2131625187;
+			public static int pc_valid_dates_textView = 2131625187;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int pc_valid_dates_header_textView = 2131625188;
+			public static int pc_valid_times_header_textView = 2131625188;
 			
 			// aapt resource value: 0x7F0E04E5
-			public static int pc_valid_dates_textView = 2131625189;
+			public static int pc_valid_times_textView = 2131625189;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int pc_valid_times_header_textView = 2131625190;
+			// aapt resource value: 0x7F0E04EC
+			public static int perks_image = 2131625196;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int pc_valid_times_textView = 2131625191;
+			// aapt resource value: 0x7F0E04FA
+			public static int place_play_rb = 2131625210;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int perks_image = 2131625198;
+			// aapt resource value: 0x7F0E04FB
+			public static int place_selector = 2131625211;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int place_play_rb = 2131625212;
+			// aapt resource value: 0x7F0E0527
+			public static int price = 2131625255;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int place_selector = 2131625213;
+			// aapt resource value: 0x7F0E052A
+			public static int price_bar = 2131625258;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int price = 2131625257;
-			
-			// aapt resource value: 0x7F0E052C
-			public static int price_bar = 2131625260;
+			// aapt resource value: 0x7F0E052B
+			public static int price_range = 2131625259;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int price_range = 2131625261;
+			public static int price_text = 2131625261;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int price_text = 2131625263;
+			// aapt resource value: 0x7F0E0541
+			public static int privateCourse_switch = 2131625281;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int privateCourse_switch = 2131625283;
+			// aapt resource value: 0x7F0E0542
+			public static int private_badge = 2131625282;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int private_badge = 2131625284;
+			// aapt resource value: 0x7F0E0549
+			public static int progress_bar_review = 2131625289;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int progress_bar_review = 2131625291;
+			// aapt resource value: 0x7F0E055B
+			public static int promoted_campaign_promos_relativelayout = 2131625307;
+			
+			// aapt resource value: 0x7F0E055C
+			public static int promoted_campaign_view = 2131625308;
 			
 			// aapt resource value: 0x7F0E055D
-			public static int promoted_campaign_promos_relativelayout = 2131625309;
+			public static int promoted_campaign_view_background = 2131625309;
 			
 			// aapt resource value: 0x7F0E055E
-			public static int promoted_campaign_view = 2131625310;
+			public static int promoted_campaign_view_close_imageview = 2131625310;
 			
 			// aapt resource value: 0x7F0E055F
-			public static int promoted_campaign_view_background = 2131625311;
+			public static int promoted_campaign_view_recyclerview = 2131625311;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int promoted_campaign_view_close_imageview = 2131625312;
+			public static int promoted_campaign_view_title_textview = 2131625312;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int promoted_campaign_view_recyclerview = 2131625313;
+			// aapt resource value: 0x7F0E057E
+			public static int rate_name_value = 2131625342;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int promoted_campaign_view_title_textview = 2131625314;
-			
-			// aapt resource value: 0x7F0E0580
-			public static int rate_name_value = 2131625344;
+			// aapt resource value: 0x7F0E0581
+			public static int rating = 2131625345;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int rating = 2131625347;
+			public static int ratingBar = 2131625347;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int ratingBar = 2131625349;
+			public static int rating_bar = 2131625349;
 			
-			// aapt resource value: 0x7F0E0587
-			public static int rating_bar = 2131625351;
+			// aapt resource value: 0x7F0E0594
+			public static int recomended = 2131625364;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int recomended = 2131625366;
+			public static int recyclerView = 2131625366;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int recyclerView = 2131625368;
+			// aapt resource value: 0x7F0E059C
+			public static int recyclerview = 2131625372;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int recyclerview = 2131625374;
+			// aapt resource value: 0x7F0E05A2
+			public static int refresh_map_btn = 2131625378;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int refresh_map_btn = 2131625380;
+			// aapt resource value: 0x7F0E05B8
+			public static int reviewSubmittedView = 2131625400;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int reviewSubmittedView = 2131625402;
+			// aapt resource value: 0x7F0E05BB
+			public static int review_rb = 2131625403;
 			
 			// aapt resource value: 0x7F0E05BD
-			public static int review_rb = 2131625405;
+			public static int reviewsWebView = 2131625405;
 			
-			// aapt resource value: 0x7F0E05BF
-			public static int reviewsWebView = 2131625407;
+			// aapt resource value: 0x7F0E05BE
+			public static int reviews_number = 2131625406;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int reviews_number = 2131625408;
+			// aapt resource value: 0x7F0E05DF
+			public static int save = 2131625439;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int save = 2131625441;
+			// aapt resource value: 0x7F0E05E2
+			public static int saveView = 2131625442;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int saveView = 2131625444;
+			// aapt resource value: 0x7F0E060C
+			public static int selectable = 2131625484;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int selectable = 2131625486;
+			// aapt resource value: 0x7F0E061E
+			public static int slope = 2131625502;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int slope = 2131625504;
+			// aapt resource value: 0x7F0E0621
+			public static int smartPlay_badge = 2131625505;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int smartPlay_badge = 2131625507;
+			// aapt resource value: 0x7F0E0624
+			public static int solid_option_buttonPrimary = 2131625508;
+			
+			// aapt resource value: 0x7F0E0625
+			public static int sort_btn = 2131625509;
 			
 			// aapt resource value: 0x7F0E0626
-			public static int solid_option_buttonPrimary = 2131625510;
+			public static int sort_by = 2131625510;
 			
 			// aapt resource value: 0x7F0E0627
-			public static int sort_btn = 2131625511;
+			public static int sort_distance = 2131625511;
 			
 			// aapt resource value: 0x7F0E0628
-			public static int sort_by = 2131625512;
+			public static int sort_name = 2131625512;
 			
 			// aapt resource value: 0x7F0E0629
-			public static int sort_distance = 2131625513;
+			public static int sort_price = 2131625513;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int sort_name = 2131625514;
+			public static int sort_rating = 2131625514;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int sort_price = 2131625515;
+			public static int sort_relevance = 2131625515;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int sort_rating = 2131625516;
+			public static int sort_time = 2131625516;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int sort_relevance = 2131625517;
+			// aapt resource value: 0x7F0E062F
+			public static int space_after_feature = 2131625519;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int sort_time = 2131625518;
+			// aapt resource value: 0x7F0E0630
+			public static int space_after_perks = 2131625520;
 			
 			// aapt resource value: 0x7F0E0631
-			public static int space_after_feature = 2131625521;
+			public static int space_after_private = 2131625521;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int space_after_perks = 2131625522;
+			// aapt resource value: 0x7F0E0636
+			public static int sponsorImage = 2131625526;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int space_after_private = 2131625523;
+			// aapt resource value: 0x7F0E0637
+			public static int staff_friend_rb = 2131625527;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int sponsorImage = 2131625528;
+			// aapt resource value: 0x7F0E0648
+			public static int stats_container = 2131625544;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int staff_friend_rb = 2131625529;
+			// aapt resource value: 0x7F0E0668
+			public static int swiperefresh = 2131625576;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int stats_container = 2131625546;
+			// aapt resource value: 0x7F0E0672
+			public static int tag_holes_value = 2131625586;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int swiperefresh = 2131625578;
+			// aapt resource value: 0x7F0E0673
+			public static int tag_more_action = 2131625587;
 			
 			// aapt resource value: 0x7F0E0674
-			public static int tag_holes_value = 2131625588;
+			public static int tag_par_value = 2131625588;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int tag_more_action = 2131625589;
+			public static int tag_yard_value = 2131625589;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int tag_par_value = 2131625590;
+			// aapt resource value: 0x7F0E069A
+			public static int three_golfers = 2131625626;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int tag_yard_value = 2131625591;
+			// aapt resource value: 0x7F0E069E
+			public static int time = 2131625630;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int three_golfers = 2131625628;
-			
-			// aapt resource value: 0x7F0E06A0
-			public static int time = 2131625632;
+			// aapt resource value: 0x7F0E06A2
+			public static int time_range = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int time_range = 2131625636;
+			public static int title = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int title = 2131625638;
+			// aapt resource value: 0x7F0E06AA
+			public static int title_bar = 2131625642;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int title_bar = 2131625644;
+			// aapt resource value: 0x7F0E06B7
+			public static int toolbar = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int toolbar = 2131625657;
+			// aapt resource value: 0x7F0E06BB
+			public static int topAnnoucement = 2131625659;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int topAnnoucement = 2131625661;
+			// aapt resource value: 0x7F0E06BC
+			public static int topAnnoucementWebview = 2131625660;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int topAnnoucementWebview = 2131625662;
+			// aapt resource value: 0x7F0E06BF
+			public static int top_pick_badge = 2131625663;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int top_pick_badge = 2131625665;
+			// aapt resource value: 0x7F0E06C0
+			public static int top_view = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int top_view = 2131625666;
+			// aapt resource value: 0x7F0E06C7
+			public static int total_number = 2131625671;
+			
+			// aapt resource value: 0x7F0E06C8
+			public static int total_rb = 2131625672;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int total_number = 2131625673;
+			public static int total_review = 2131625673;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int total_rb = 2131625674;
+			// aapt resource value: 0x7F0E070A
+			public static int two_golfers = 2131625738;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int total_review = 2131625675;
+			// aapt resource value: 0x7F0E0738
+			public static int value_rb = 2131625784;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int two_golfers = 2131625740;
+			// aapt resource value: 0x7F0E073B
+			public static int verified = 2131625787;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int value_rb = 2131625786;
+			// aapt resource value: 0x7F0E0741
+			public static int viewAllBtn = 2131625793;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int verified = 2131625789;
+			// aapt resource value: 0x7F0E0748
+			public static int view_pager = 2131625800;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int viewAllBtn = 2131625795;
+			// aapt resource value: 0x7F0E0754
+			public static int webView = 2131625812;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int view_pager = 2131625802;
+			// aapt resource value: 0x7F0E0760
+			public static int write_reviews_button = 2131625824;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int webView = 2131625814;
-			
-			// aapt resource value: 0x7F0E0762
-			public static int write_reviews_button = 2131625826;
-			
-			// aapt resource value: 0x7F0E0765
-			public static int yardage = 2131625829;
+			// aapt resource value: 0x7F0E0763
+			public static int yardage = 2131625827;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -166,434 +166,431 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E001A
 			public static int CheckInrecyclerView = 2131623962;
 			
-			// aapt resource value: 0x7F0E0064
-			public static int Text1 = 2131624036;
+			// aapt resource value: 0x7F0E00AD
+			public static int action_button = 2131624109;
 			
-			// aapt resource value: 0x7F0E00AF
-			public static int action_button = 2131624111;
+			// aapt resource value: 0x7F0E00BD
+			public static int activityRoot = 2131624125;
 			
-			// aapt resource value: 0x7F0E00BF
-			public static int activityRoot = 2131624127;
+			// aapt resource value: 0x7F0E00C1
+			public static int add = 2131624129;
 			
-			// aapt resource value: 0x7F0E00C3
-			public static int add = 2131624131;
+			// aapt resource value: 0x7F0E00D2
+			public static int amount = 2131624146;
 			
-			// aapt resource value: 0x7F0E00D4
-			public static int amount = 2131624148;
+			// aapt resource value: 0x7F0E00D3
+			public static int amountLabel = 2131624147;
 			
-			// aapt resource value: 0x7F0E00D5
-			public static int amountLabel = 2131624149;
+			// aapt resource value: 0x7F0E00E6
+			public static int arrow = 2131624166;
 			
 			// aapt resource value: 0x7F0E00E8
-			public static int arrow = 2131624168;
+			public static int arrow_up_card = 2131624168;
 			
-			// aapt resource value: 0x7F0E00EA
-			public static int arrow_up_card = 2131624170;
+			// aapt resource value: 0x7F0E00F3
+			public static int background = 2131624179;
 			
-			// aapt resource value: 0x7F0E00F5
-			public static int background = 2131624181;
+			// aapt resource value: 0x7F0E00F4
+			public static int backgroundEffect = 2131624180;
 			
-			// aapt resource value: 0x7F0E00F6
-			public static int backgroundEffect = 2131624182;
+			// aapt resource value: 0x7F0E00F7
+			public static int background_imageView = 2131624183;
 			
-			// aapt resource value: 0x7F0E00F9
-			public static int background_imageView = 2131624185;
+			// aapt resource value: 0x7F0E00F8
+			public static int background_layout = 2131624184;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int background_layout = 2131624186;
+			// aapt resource value: 0x7F0E0109
+			public static int bottomFringeImage = 2131624201;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int bottomFringeImage = 2131624203;
+			// aapt resource value: 0x7F0E0110
+			public static int btExpandedWithService = 2131624208;
+			
+			// aapt resource value: 0x7F0E0111
+			public static int btExpandedWithoutService = 2131624209;
 			
 			// aapt resource value: 0x7F0E0112
-			public static int btExpandedWithService = 2131624210;
+			public static int btInCourseOrders = 2131624210;
 			
 			// aapt resource value: 0x7F0E0113
-			public static int btExpandedWithoutService = 2131624211;
+			public static int btInCourseOrdersImage = 2131624211;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int btInCourseOrders = 2131624212;
+			// aapt resource value: 0x7F0E0122
+			public static int btn_place_order = 2131624226;
 			
-			// aapt resource value: 0x7F0E0115
-			public static int btInCourseOrdersImage = 2131624213;
+			// aapt resource value: 0x7F0E0129
+			public static int button = 2131624233;
 			
-			// aapt resource value: 0x7F0E0124
-			public static int btn_place_order = 2131624228;
+			// aapt resource value: 0x7F0E0130
+			public static int call_us = 2131624240;
 			
-			// aapt resource value: 0x7F0E012B
-			public static int button = 2131624235;
+			// aapt resource value: 0x7F0E0143
+			public static int card_container = 2131624259;
 			
-			// aapt resource value: 0x7F0E0132
-			public static int call_us = 2131624242;
+			// aapt resource value: 0x7F0E0144
+			public static int cart_action = 2131624260;
 			
 			// aapt resource value: 0x7F0E0145
-			public static int card_container = 2131624261;
+			public static int cart_badge = 2131624261;
 			
 			// aapt resource value: 0x7F0E0146
-			public static int cart_action = 2131624262;
+			public static int cart_quantity = 2131624262;
 			
 			// aapt resource value: 0x7F0E0147
-			public static int cart_badge = 2131624263;
+			public static int cart_view_animator = 2131624263;
 			
-			// aapt resource value: 0x7F0E0148
-			public static int cart_quantity = 2131624264;
+			// aapt resource value: 0x7F0E0150
+			public static int checkout_button = 2131624272;
 			
-			// aapt resource value: 0x7F0E0149
-			public static int cart_view_animator = 2131624265;
+			// aapt resource value: 0x7F0E0153
+			public static int chevronImageView = 2131624275;
 			
-			// aapt resource value: 0x7F0E0152
-			public static int checkout_button = 2131624274;
+			// aapt resource value: 0x7F0E0164
+			public static int close = 2131624292;
 			
-			// aapt resource value: 0x7F0E0155
-			public static int chevronImageView = 2131624277;
+			// aapt resource value: 0x7F0E0169
+			public static int close_card = 2131624297;
 			
-			// aapt resource value: 0x7F0E0166
-			public static int close = 2131624294;
+			// aapt resource value: 0x7F0E0172
+			public static int competeNoteLabel = 2131624306;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int close_card = 2131624299;
+			// aapt resource value: 0x7F0E0179
+			public static int confirmationLabel = 2131624313;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int competeNoteLabel = 2131624308;
+			// aapt resource value: 0x7F0E0187
+			public static int container_loading = 2131624327;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int confirmationLabel = 2131624315;
+			// aapt resource value: 0x7F0E0188
+			public static int container_order_list = 2131624328;
 			
-			// aapt resource value: 0x7F0E0189
-			public static int container_loading = 2131624329;
+			// aapt resource value: 0x7F0E01A6
+			public static int courseAddressTextView = 2131624358;
 			
-			// aapt resource value: 0x7F0E018A
-			public static int container_order_list = 2131624330;
+			// aapt resource value: 0x7F0E01A7
+			public static int courseDeliveryButton = 2131624359;
 			
 			// aapt resource value: 0x7F0E01A8
-			public static int courseAddressTextView = 2131624360;
+			public static int courseDeliveryButton_disabled_whitewash = 2131624360;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int courseDeliveryButton = 2131624361;
+			// aapt resource value: 0x7F0E01AD
+			public static int courseNameTextView = 2131624365;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int courseDeliveryButton_disabled_whitewash = 2131624362;
+			// aapt resource value: 0x7F0E01AE
+			public static int courseNoteLabel = 2131624366;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int courseNameTextView = 2131624367;
-			
-			// aapt resource value: 0x7F0E01B0
-			public static int courseNoteLabel = 2131624368;
+			// aapt resource value: 0x7F0E01B5
+			public static int course_address = 2131624373;
 			
 			// aapt resource value: 0x7F0E01B7
-			public static int course_address = 2131624375;
+			public static int course_container = 2131624375;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int course_container = 2131624377;
+			// aapt resource value: 0x7F0E01BB
+			public static int course_image = 2131624379;
 			
 			// aapt resource value: 0x7F0E01BD
-			public static int course_image = 2131624381;
+			public static int course_name = 2131624381;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int course_name = 2131624383;
+			// aapt resource value: 0x7F0E01D0
+			public static int date = 2131624400;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int date = 2131624402;
+			// aapt resource value: 0x7F0E01E4
+			public static int deliveryIcon = 2131624420;
+			
+			// aapt resource value: 0x7F0E01E5
+			public static int deliveryMessageTextView = 2131624421;
 			
 			// aapt resource value: 0x7F0E01E6
-			public static int deliveryIcon = 2131624422;
+			public static int deliveryMethodTextView = 2131624422;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int deliveryMessageTextView = 2131624423;
+			public static int deliveryOptionInfoButton = 2131624423;
 			
 			// aapt resource value: 0x7F0E01E8
-			public static int deliveryMethodTextView = 2131624424;
+			public static int deliveryOptionsHeaderTV = 2131624424;
 			
 			// aapt resource value: 0x7F0E01E9
-			public static int deliveryOptionInfoButton = 2131624425;
+			public static int description = 2131624425;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int deliveryOptionsHeaderTV = 2131624426;
+			// aapt resource value: 0x7F0E021B
+			public static int eight_golfers_option = 2131624475;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int description = 2131624427;
+			// aapt resource value: 0x7F0E025D
+			public static int exploreMenuButton = 2131624541;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int eight_golfers_option = 2131624477;
+			// aapt resource value: 0x7F0E0266
+			public static int facilityImageView = 2131624550;
 			
-			// aapt resource value: 0x7F0E025F
-			public static int exploreMenuButton = 2131624543;
-			
-			// aapt resource value: 0x7F0E0268
-			public static int facilityImageView = 2131624552;
+			// aapt resource value: 0x7F0E026C
+			public static int facilityLabel = 2131624556;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int facilityLabel = 2131624558;
+			public static int facilityNameTextView = 2131624558;
 			
-			// aapt resource value: 0x7F0E0270
-			public static int facilityNameTextView = 2131624560;
+			// aapt resource value: 0x7F0E029E
+			public static int five_golfer_option = 2131624606;
 			
-			// aapt resource value: 0x7F0E02A0
-			public static int five_golfer_option = 2131624608;
+			// aapt resource value: 0x7F0E02AC
+			public static int four_golfers_option = 2131624620;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int four_golfers_option = 2131624622;
+			// aapt resource value: 0x7F0E02BA
+			public static int fragment_ad_view = 2131624634;
 			
-			// aapt resource value: 0x7F0E02BC
-			public static int fragment_ad_view = 2131624636;
+			// aapt resource value: 0x7F0E02FC
+			public static int golferCountSubtext = 2131624700;
 			
-			// aapt resource value: 0x7F0E02FE
-			public static int golferCountSubtext = 2131624702;
+			// aapt resource value: 0x7F0E02FF
+			public static int golfer_count_group = 2131624703;
 			
-			// aapt resource value: 0x7F0E0301
-			public static int golfer_count_group = 2131624705;
+			// aapt resource value: 0x7F0E0303
+			public static int golfersLabel = 2131624707;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int golfersLabel = 2131624709;
+			// aapt resource value: 0x7F0E0315
+			public static int group_image = 2131624725;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int group_image = 2131624727;
+			// aapt resource value: 0x7F0E0373
+			public static int image = 2131624819;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int image = 2131624821;
+			// aapt resource value: 0x7F0E0374
+			public static int imageBackground = 2131624820;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int imageBackground = 2131624822;
+			public static int imageIcon = 2131624822;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int imageIcon = 2131624824;
+			public static int imageView = 2131624824;
+			
+			// aapt resource value: 0x7F0E0379
+			public static int imageView2 = 2131624825;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int imageView = 2131624826;
+			public static int imageView4 = 2131624826;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int imageView2 = 2131624827;
+			public static int imageViewContainer = 2131624827;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int imageView4 = 2131624828;
+			// aapt resource value: 0x7F0E0382
+			public static int image_card = 2131624834;
 			
-			// aapt resource value: 0x7F0E037D
-			public static int imageViewContainer = 2131624829;
+			// aapt resource value: 0x7F0E03A8
+			public static int inner_container = 2131624872;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int image_card = 2131624836;
+			// aapt resource value: 0x7F0E03BD
+			public static int invoiceItemLayout = 2131624893;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int inner_container = 2131624874;
+			// aapt resource value: 0x7F0E03FB
+			public static int landing_page_view_animator = 2131624955;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int invoiceItemLayout = 2131624895;
+			// aapt resource value: 0x7F0E0419
+			public static int loadingContainer = 2131624985;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int landing_page_view_animator = 2131624957;
+			// aapt resource value: 0x7F0E0432
+			public static int mainNoteLabel = 2131625010;
 			
-			// aapt resource value: 0x7F0E041B
-			public static int loadingContainer = 2131624987;
+			// aapt resource value: 0x7F0E0450
+			public static int message = 2131625040;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int mainNoteLabel = 2131625012;
+			// aapt resource value: 0x7F0E0455
+			public static int message_container = 2131625045;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int message = 2131625042;
+			// aapt resource value: 0x7F0E0469
+			public static int modify_img = 2131625065;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int message_container = 2131625047;
+			// aapt resource value: 0x7F0E046A
+			public static int modify_text = 2131625066;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int modify_img = 2131625067;
+			// aapt resource value: 0x7F0E0470
+			public static int name = 2131625072;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int modify_text = 2131625068;
+			// aapt resource value: 0x7F0E047D
+			public static int nearby_card_image = 2131625085;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int name = 2131625074;
+			// aapt resource value: 0x7F0E047E
+			public static int nearby_card_image_shadow = 2131625086;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int nearby_card_image = 2131625087;
+			// aapt resource value: 0x7F0E048F
+			public static int number = 2131625103;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int nearby_card_image_shadow = 2131625088;
+			// aapt resource value: 0x7F0E0490
+			public static int number_card = 2131625104;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int number = 2131625105;
+			// aapt resource value: 0x7F0E0496
+			public static int one_golfer_option = 2131625110;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int number_card = 2131625106;
+			// aapt resource value: 0x7F0E04A0
+			public static int order = 2131625120;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int one_golfer_option = 2131625112;
+			// aapt resource value: 0x7F0E04A1
+			public static int order_delivered = 2131625121;
 			
 			// aapt resource value: 0x7F0E04A2
-			public static int order = 2131625122;
+			public static int order_header_icon = 2131625122;
 			
 			// aapt resource value: 0x7F0E04A3
-			public static int order_delivered = 2131625123;
+			public static int order_header_text = 2131625123;
 			
 			// aapt resource value: 0x7F0E04A4
-			public static int order_header_icon = 2131625124;
-			
-			// aapt resource value: 0x7F0E04A5
-			public static int order_header_text = 2131625125;
+			public static int order_header_text_status = 2131625124;
 			
 			// aapt resource value: 0x7F0E04A6
-			public static int order_header_text_status = 2131625126;
+			public static int order_number = 2131625126;
+			
+			// aapt resource value: 0x7F0E04A7
+			public static int orders_caption_status_layout = 2131625127;
 			
 			// aapt resource value: 0x7F0E04A8
-			public static int order_number = 2131625128;
+			public static int orerPlacedTextView = 2131625128;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int orders_caption_status_layout = 2131625129;
+			// aapt resource value: 0x7F0E04AF
+			public static int overlay_imageView = 2131625135;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int orerPlacedTextView = 2131625130;
+			// aapt resource value: 0x7F0E04B8
+			public static int parent_container = 2131625144;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int overlay_imageView = 2131625137;
+			// aapt resource value: 0x7F0E04B9
+			public static int parent_selected = 2131625145;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int parent_container = 2131625146;
+			// aapt resource value: 0x7F0E04C5
+			public static int payCheckinHeaderLayout = 2131625157;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int parent_selected = 2131625147;
+			// aapt resource value: 0x7F0E04CD
+			public static int paymentInfoLabel = 2131625165;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int payCheckinHeaderLayout = 2131625159;
+			// aapt resource value: 0x7F0E04F1
+			public static int phone_number = 2131625201;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int paymentInfoLabel = 2131625167;
+			// aapt resource value: 0x7F0E04F8
+			public static int pickUpButn = 2131625208;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int phone_number = 2131625203;
+			// aapt resource value: 0x7F0E04F9
+			public static int pickUpButn_disabled_whitewash = 2131625209;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int pickUpButn = 2131625210;
+			// aapt resource value: 0x7F0E0527
+			public static int price = 2131625255;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int pickUpButn_disabled_whitewash = 2131625211;
+			// aapt resource value: 0x7F0E0566
+			public static int purchaseBtn = 2131625318;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int price = 2131625257;
+			// aapt resource value: 0x7F0E056B
+			public static int purchateTotalLabel = 2131625323;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int purchaseBtn = 2131625320;
+			// aapt resource value: 0x7F0E056E
+			public static int quantity = 2131625326;
 			
-			// aapt resource value: 0x7F0E056D
-			public static int purchateTotalLabel = 2131625325;
+			// aapt resource value: 0x7F0E0596
+			public static int recyclerView = 2131625366;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int quantity = 2131625328;
+			// aapt resource value: 0x7F0E059C
+			public static int recyclerview = 2131625372;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int recyclerView = 2131625368;
+			// aapt resource value: 0x7F0E059D
+			public static int recyclerviewGroup = 2131625373;
 			
 			// aapt resource value: 0x7F0E059E
-			public static int recyclerview = 2131625374;
+			public static int recyclerview_course = 2131625374;
 			
 			// aapt resource value: 0x7F0E059F
-			public static int recyclerviewGroup = 2131625375;
+			public static int recyclerview_payment = 2131625375;
 			
 			// aapt resource value: 0x7F0E05A0
-			public static int recyclerview_course = 2131625376;
+			public static int recyclerview_product = 2131625376;
 			
 			// aapt resource value: 0x7F0E05A1
-			public static int recyclerview_payment = 2131625377;
+			public static int recyclerview_total = 2131625377;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int recyclerview_product = 2131625378;
+			// aapt resource value: 0x7F0E05AA
+			public static int remove = 2131625386;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int recyclerview_total = 2131625379;
+			// aapt resource value: 0x7F0E05AF
+			public static int reservationDetailsLabel = 2131625391;
 			
-			// aapt resource value: 0x7F0E05AC
-			public static int remove = 2131625388;
+			// aapt resource value: 0x7F0E05CC
+			public static int rightTitleTextView = 2131625420;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int reservationDetailsLabel = 2131625393;
+			// aapt resource value: 0x7F0E05F2
+			public static int scrollView = 2131625458;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int rightTitleTextView = 2131625422;
-			
-			// aapt resource value: 0x7F0E05F4
-			public static int scrollView = 2131625460;
+			// aapt resource value: 0x7F0E0612
+			public static int server_name = 2131625490;
 			
 			// aapt resource value: 0x7F0E0614
-			public static int server_name = 2131625492;
+			public static int seven_golfers_option = 2131625492;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int seven_golfers_option = 2131625494;
+			// aapt resource value: 0x7F0E0617
+			public static int six_golfers_option = 2131625495;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int six_golfers_option = 2131625497;
+			// aapt resource value: 0x7F0E061F
+			public static int smMenuViewRight = 2131625503;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int smMenuViewRight = 2131625505;
+			// aapt resource value: 0x7F0E0620
+			public static int smartPlayCheckInMessage = 2131625504;
 			
 			// aapt resource value: 0x7F0E0622
-			public static int smartPlayCheckInMessage = 2131625506;
+			public static int smartplayMenu = 2131625506;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int smartplayMenu = 2131625508;
+			// aapt resource value: 0x7F0E0623
+			public static int sml = 2131625507;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int sml = 2131625509;
+			// aapt resource value: 0x7F0E063B
+			public static int startOrderButton = 2131625531;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int startOrderButton = 2131625533;
+			// aapt resource value: 0x7F0E0649
+			public static int status = 2131625545;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int status = 2131625547;
+			// aapt resource value: 0x7F0E064E
+			public static int subTitleRightTextView = 2131625550;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int subTitleRightTextView = 2131625552;
+			// aapt resource value: 0x7F0E0658
+			public static int subtitleTextView = 2131625560;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int subtitleTextView = 2131625562;
+			// aapt resource value: 0x7F0E0665
+			public static int swipeToRefresh = 2131625573;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int swipeToRefresh = 2131625575;
+			// aapt resource value: 0x7F0E067F
+			public static int teeTimeRating = 2131625599;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int teeTimeRating = 2131625601;
+			// aapt resource value: 0x7F0E068D
+			public static int textView2 = 2131625613;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int textView2 = 2131625615;
+			// aapt resource value: 0x7F0E068E
+			public static int textView3 = 2131625614;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int textView3 = 2131625616;
+			// aapt resource value: 0x7F0E069B
+			public static int three_golfers_option = 2131625627;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int three_golfers_option = 2131625629;
+			// aapt resource value: 0x7F0E069E
+			public static int time = 2131625630;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int time = 2131625632;
+			// aapt resource value: 0x7F0E06A1
+			public static int time_header_text = 2131625633;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int time_header_text = 2131625635;
+			// aapt resource value: 0x7F0E06A4
+			public static int title = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int title = 2131625638;
+			// aapt resource value: 0x7F0E06A9
+			public static int titleTextView = 2131625641;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int titleTextView = 2131625643;
+			// aapt resource value: 0x7F0E06B7
+			public static int toolbar = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int toolbar = 2131625657;
+			// aapt resource value: 0x7F0E06BD
+			public static int topFringeImage = 2131625661;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int topFringeImage = 2131625663;
+			// aapt resource value: 0x7F0E06C1
+			public static int totalLabel = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int totalLabel = 2131625667;
+			// aapt resource value: 0x7F0E070B
+			public static int two_golfers_option = 2131625739;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int two_golfers_option = 2131625741;
+			// aapt resource value: 0x7F0E070C
+			public static int txtProdName = 2131625740;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int txtProdName = 2131625742;
+			// aapt resource value: 0x7F0E073A
+			public static int vaultIcon = 2131625786;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int vaultIcon = 2131625788;
+			// aapt resource value: 0x7F0E073E
+			public static int vertical_line = 2131625790;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int vertical_line = 2131625792;
-			
-			// aapt resource value: 0x7F0E075C
-			public static int whatsNextLabel = 2131625820;
+			// aapt resource value: 0x7F0E075A
+			public static int whatsNextLabel = 2131625818;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

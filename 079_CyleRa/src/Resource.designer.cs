@@ -129,536 +129,536 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0005
 			public static int ArrowTag = 2131623941;
 			
-			// aapt resource value: 0x7F0E0033
-			public static int Image = 2131623987;
+			// aapt resource value: 0x7F0E0032
+			public static int Image = 2131623986;
 			
-			// aapt resource value: 0x7F0E003E
-			public static int LocationProfile = 2131623998;
+			// aapt resource value: 0x7F0E003D
+			public static int LocationProfile = 2131623997;
 			
-			// aapt resource value: 0x7F0E0041
-			public static int NameProfile = 2131624001;
+			// aapt resource value: 0x7F0E0040
+			public static int NameProfile = 2131624000;
 			
-			// aapt resource value: 0x7F0E0065
-			public static int TextCircle = 2131624037;
+			// aapt resource value: 0x7F0E0063
+			public static int TextCircle = 2131624035;
+			
+			// aapt resource value: 0x7F0E009D
+			public static int aboutMeField = 2131624093;
+			
+			// aapt resource value: 0x7F0E009E
+			public static int aboutMeFieldLayout = 2131624094;
 			
 			// aapt resource value: 0x7F0E009F
-			public static int aboutMeField = 2131624095;
+			public static int aboutMeLabel = 2131624095;
 			
 			// aapt resource value: 0x7F0E00A0
-			public static int aboutMeFieldLayout = 2131624096;
+			public static int acceptBtn = 2131624096;
 			
-			// aapt resource value: 0x7F0E00A1
-			public static int aboutMeLabel = 2131624097;
+			// aapt resource value: 0x7F0E00A8
+			public static int actionBtn = 2131624104;
 			
-			// aapt resource value: 0x7F0E00A2
-			public static int acceptBtn = 2131624098;
+			// aapt resource value: 0x7F0E00AD
+			public static int action_button = 2131624109;
 			
-			// aapt resource value: 0x7F0E00AA
-			public static int actionBtn = 2131624106;
+			// aapt resource value: 0x7F0E00B7
+			public static int action_view = 2131624119;
 			
-			// aapt resource value: 0x7F0E00AF
-			public static int action_button = 2131624111;
+			// aapt resource value: 0x7F0E00B8
+			public static int action_view_values = 2131624120;
 			
 			// aapt resource value: 0x7F0E00B9
-			public static int action_view = 2131624121;
+			public static int action_view_welteren_policy = 2131624121;
 			
-			// aapt resource value: 0x7F0E00BA
-			public static int action_view_values = 2131624122;
+			// aapt resource value: 0x7F0E00C6
+			public static int addressLine1Field = 2131624134;
 			
-			// aapt resource value: 0x7F0E00BB
-			public static int action_view_welteren_policy = 2131624123;
+			// aapt resource value: 0x7F0E00C7
+			public static int addressLine1FieldLayout = 2131624135;
 			
-			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1Field = 2131624136;
+			// aapt resource value: 0x7F0E00DC
+			public static int appBayLayout = 2131624156;
 			
-			// aapt resource value: 0x7F0E00C9
-			public static int addressLine1FieldLayout = 2131624137;
+			// aapt resource value: 0x7F0E00DD
+			public static int app_bar = 2131624157;
 			
-			// aapt resource value: 0x7F0E00DE
-			public static int appBayLayout = 2131624158;
+			// aapt resource value: 0x7F0E00E7
+			public static int arrowTag = 2131624167;
 			
-			// aapt resource value: 0x7F0E00DF
-			public static int app_bar = 2131624159;
+			// aapt resource value: 0x7F0E00EE
+			public static int averageScoreField = 2131624174;
 			
-			// aapt resource value: 0x7F0E00E9
-			public static int arrowTag = 2131624169;
+			// aapt resource value: 0x7F0E00EF
+			public static int averageScoreFieldLayout = 2131624175;
 			
 			// aapt resource value: 0x7F0E00F0
-			public static int averageScoreField = 2131624176;
+			public static int averageScoreLabel = 2131624176;
 			
-			// aapt resource value: 0x7F0E00F1
-			public static int averageScoreFieldLayout = 2131624177;
+			// aapt resource value: 0x7F0E00F3
+			public static int background = 2131624179;
 			
-			// aapt resource value: 0x7F0E00F2
-			public static int averageScoreLabel = 2131624178;
+			// aapt resource value: 0x7F0E00FA
+			public static int badgeView = 2131624186;
 			
-			// aapt resource value: 0x7F0E00F5
-			public static int background = 2131624181;
+			// aapt resource value: 0x7F0E00FD
+			public static int bestRoundScoredContainerView = 2131624189;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int badgeView = 2131624188;
+			// aapt resource value: 0x7F0E00FE
+			public static int bestRoundScoredLabel = 2131624190;
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int bestRoundScoredContainerView = 2131624191;
+			// aapt resource value: 0x7F0E011B
+			public static int btn_close = 2131624219;
 			
-			// aapt resource value: 0x7F0E0100
-			public static int bestRoundScoredLabel = 2131624192;
+			// aapt resource value: 0x7F0E011C
+			public static int btn_editPhoto = 2131624220;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btn_close = 2131624221;
+			// aapt resource value: 0x7F0E0126
+			public static int btn_view_reservation = 2131624230;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btn_editPhoto = 2131624222;
-			
-			// aapt resource value: 0x7F0E0128
-			public static int btn_view_reservation = 2131624232;
+			// aapt resource value: 0x7F0E0131
+			public static int cancel = 2131624241;
 			
 			// aapt resource value: 0x7F0E0133
-			public static int cancel = 2131624243;
+			public static int cancelButton = 2131624243;
 			
-			// aapt resource value: 0x7F0E0135
-			public static int cancelButton = 2131624245;
+			// aapt resource value: 0x7F0E015F
+			public static int cityField = 2131624287;
 			
-			// aapt resource value: 0x7F0E0161
-			public static int cityField = 2131624289;
+			// aapt resource value: 0x7F0E0160
+			public static int cityFieldLayout = 2131624288;
 			
-			// aapt resource value: 0x7F0E0162
-			public static int cityFieldLayout = 2131624290;
+			// aapt resource value: 0x7F0E016A
+			public static int collapsingToolbar = 2131624298;
 			
-			// aapt resource value: 0x7F0E016C
-			public static int collapsingToolbar = 2131624300;
+			// aapt resource value: 0x7F0E0181
+			public static int container = 2131624321;
 			
-			// aapt resource value: 0x7F0E0183
-			public static int container = 2131624323;
+			// aapt resource value: 0x7F0E0186
+			public static int container_error = 2131624326;
 			
-			// aapt resource value: 0x7F0E0188
-			public static int container_error = 2131624328;
+			// aapt resource value: 0x7F0E0187
+			public static int container_loading = 2131624327;
 			
-			// aapt resource value: 0x7F0E0189
-			public static int container_loading = 2131624329;
+			// aapt resource value: 0x7F0E018A
+			public static int contentContainer = 2131624330;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int contentContainer = 2131624332;
+			// aapt resource value: 0x7F0E018B
+			public static int contentView = 2131624331;
 			
-			// aapt resource value: 0x7F0E018D
-			public static int contentView = 2131624333;
+			// aapt resource value: 0x7F0E01A1
+			public static int countryField = 2131624353;
+			
+			// aapt resource value: 0x7F0E01A2
+			public static int countryFieldLayout = 2131624354;
 			
 			// aapt resource value: 0x7F0E01A3
-			public static int countryField = 2131624355;
+			public static int countrySpinner = 2131624355;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int countryFieldLayout = 2131624356;
+			// aapt resource value: 0x7F0E01D2
+			public static int dateOfBirthField = 2131624402;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int countrySpinner = 2131624357;
+			// aapt resource value: 0x7F0E01D3
+			public static int dateOfBirthFieldLayout = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int dateOfBirthField = 2131624404;
+			// aapt resource value: 0x7F0E01DD
+			public static int declineBtn = 2131624413;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int dateOfBirthFieldLayout = 2131624405;
+			// aapt resource value: 0x7F0E01EB
+			public static int description_1 = 2131624427;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int declineBtn = 2131624415;
-			
-			// aapt resource value: 0x7F0E01ED
-			public static int description_1 = 2131624429;
+			// aapt resource value: 0x7F0E01EC
+			public static int description_2 = 2131624428;
 			
 			// aapt resource value: 0x7F0E01EE
-			public static int description_2 = 2131624430;
+			public static int description_text = 2131624430;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int description_text = 2131624432;
+			// aapt resource value: 0x7F0E01F1
+			public static int detailButton = 2131624433;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int detailButton = 2131624435;
+			// aapt resource value: 0x7F0E0218
+			public static int editUserPhotoButton = 2131624472;
+			
+			// aapt resource value: 0x7F0E0219
+			public static int editUserPhotoProgressbar = 2131624473;
 			
 			// aapt resource value: 0x7F0E021A
-			public static int editUserPhotoButton = 2131624474;
+			public static int editing_fragment_handicap_container = 2131624474;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int editUserPhotoProgressbar = 2131624475;
+			// aapt resource value: 0x7F0E021F
+			public static int emailAddressField = 2131624479;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int editing_fragment_handicap_container = 2131624476;
+			// aapt resource value: 0x7F0E0220
+			public static int emailAddressFieldLayout = 2131624480;
 			
-			// aapt resource value: 0x7F0E0221
-			public static int emailAddressField = 2131624481;
-			
-			// aapt resource value: 0x7F0E0222
-			public static int emailAddressFieldLayout = 2131624482;
+			// aapt resource value: 0x7F0E023B
+			public static int errorTitle = 2131624507;
 			
 			// aapt resource value: 0x7F0E023D
-			public static int errorTitle = 2131624509;
+			public static int error_message = 2131624509;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int error_message = 2131624511;
+			// aapt resource value: 0x7F0E023E
+			public static int error_messages = 2131624510;
 			
-			// aapt resource value: 0x7F0E0240
-			public static int error_messages = 2131624512;
+			// aapt resource value: 0x7F0E0265
+			public static int facilityImage = 2131624549;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int facilityImage = 2131624551;
+			// aapt resource value: 0x7F0E026D
+			public static int facilityName = 2131624557;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int facilityName = 2131624559;
+			// aapt resource value: 0x7F0E029B
+			public static int firstNameField = 2131624603;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int firstNameField = 2131624605;
+			// aapt resource value: 0x7F0E029C
+			public static int firstNameFieldLayout = 2131624604;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int firstNameFieldLayout = 2131624606;
+			// aapt resource value: 0x7F0E02A0
+			public static int footerContainerView = 2131624608;
 			
-			// aapt resource value: 0x7F0E02A2
-			public static int footerContainerView = 2131624610;
+			// aapt resource value: 0x7F0E02A1
+			public static int footerLabel = 2131624609;
 			
-			// aapt resource value: 0x7F0E02A3
-			public static int footerLabel = 2131624611;
+			// aapt resource value: 0x7F0E02C6
+			public static int friendCountLabel = 2131624646;
 			
-			// aapt resource value: 0x7F0E02C8
-			public static int friendCountLabel = 2131624648;
+			// aapt resource value: 0x7F0E02D5
+			public static int genderField = 2131624661;
 			
-			// aapt resource value: 0x7F0E02D7
-			public static int genderField = 2131624663;
+			// aapt resource value: 0x7F0E02D6
+			public static int genderFieldLayout = 2131624662;
 			
-			// aapt resource value: 0x7F0E02D8
-			public static int genderFieldLayout = 2131624664;
+			// aapt resource value: 0x7F0E02D9
+			public static int genderSpinner = 2131624665;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int genderSpinner = 2131624667;
+			// aapt resource value: 0x7F0E02F7
+			public static int golfFrequencyContainerView = 2131624695;
+			
+			// aapt resource value: 0x7F0E02F8
+			public static int golfFrequencyField = 2131624696;
 			
 			// aapt resource value: 0x7F0E02F9
-			public static int golfFrequencyContainerView = 2131624697;
+			public static int golfFrequencyFieldLayout = 2131624697;
 			
 			// aapt resource value: 0x7F0E02FA
-			public static int golfFrequencyField = 2131624698;
+			public static int golfFrequencyLabel = 2131624698;
 			
 			// aapt resource value: 0x7F0E02FB
-			public static int golfFrequencyFieldLayout = 2131624699;
+			public static int golfFrequencySpinner = 2131624699;
 			
-			// aapt resource value: 0x7F0E02FC
-			public static int golfFrequencyLabel = 2131624700;
+			// aapt resource value: 0x7F0E0317
+			public static int guest_description = 2131624727;
 			
-			// aapt resource value: 0x7F0E02FD
-			public static int golfFrequencySpinner = 2131624701;
-			
-			// aapt resource value: 0x7F0E0319
-			public static int guest_description = 2131624729;
+			// aapt resource value: 0x7F0E031C
+			public static int guest_link = 2131624732;
 			
 			// aapt resource value: 0x7F0E031E
-			public static int guest_link = 2131624734;
+			public static int guest_view = 2131624734;
 			
 			// aapt resource value: 0x7F0E0320
-			public static int guest_view = 2131624736;
+			public static int handicapContainerView = 2131624736;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int handicapContainerView = 2131624738;
+			// aapt resource value: 0x7F0E0324
+			public static int handicapField = 2131624740;
 			
-			// aapt resource value: 0x7F0E0326
-			public static int handicapField = 2131624742;
+			// aapt resource value: 0x7F0E0325
+			public static int handicapFieldLayout = 2131624741;
 			
-			// aapt resource value: 0x7F0E0327
-			public static int handicapFieldLayout = 2131624743;
+			// aapt resource value: 0x7F0E0338
+			public static int handicap_message = 2131624760;
+			
+			// aapt resource value: 0x7F0E0339
+			public static int handicap_title = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicap_message = 2131624762;
+			public static int handicap_value = 2131624762;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int handicap_title = 2131624763;
+			// aapt resource value: 0x7F0E0343
+			public static int headerTitle = 2131624771;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int handicap_value = 2131624764;
+			// aapt resource value: 0x7F0E0373
+			public static int image = 2131624819;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int headerTitle = 2131624773;
+			// aapt resource value: 0x7F0E0378
+			public static int imageView = 2131624824;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int image = 2131624821;
+			// aapt resource value: 0x7F0E0383
+			public static int image_guest = 2131624835;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int imageView = 2131624826;
-			
-			// aapt resource value: 0x7F0E0385
-			public static int image_guest = 2131624837;
+			// aapt resource value: 0x7F0E0386
+			public static int imgProfile = 2131624838;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int imgProfile = 2131624840;
+			public static int imgStatus = 2131624840;
 			
-			// aapt resource value: 0x7F0E038A
-			public static int imgStatus = 2131624842;
+			// aapt resource value: 0x7F0E03A5
+			public static int initials_view = 2131624869;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int initials_view = 2131624871;
+			// aapt resource value: 0x7F0E03AD
+			public static int invitationLabel = 2131624877;
+			
+			// aapt resource value: 0x7F0E03AE
+			public static int inviteAddress = 2131624878;
 			
 			// aapt resource value: 0x7F0E03AF
-			public static int invitationLabel = 2131624879;
+			public static int inviteDescriptionTextView = 2131624879;
 			
 			// aapt resource value: 0x7F0E03B0
-			public static int inviteAddress = 2131624880;
+			public static int inviteGolfers = 2131624880;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int inviteDescriptionTextView = 2131624881;
+			// aapt resource value: 0x7F0E03B3
+			public static int inviteLayout = 2131624883;
 			
-			// aapt resource value: 0x7F0E03B2
-			public static int inviteGolfers = 2131624882;
+			// aapt resource value: 0x7F0E03B4
+			public static int inviteTextView = 2131624884;
 			
 			// aapt resource value: 0x7F0E03B5
-			public static int inviteLayout = 2131624885;
+			public static int inviteTime = 2131624885;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int inviteTextView = 2131624886;
+			// aapt resource value: 0x7F0E03BA
+			public static int inviterLayout = 2131624890;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int inviteTime = 2131624887;
+			// aapt resource value: 0x7F0E03DB
+			public static int iv_userPhoto = 2131624923;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int inviterLayout = 2131624892;
+			// aapt resource value: 0x7F0E03FF
+			public static int lastNameField = 2131624959;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int iv_userPhoto = 2131624925;
+			// aapt resource value: 0x7F0E0400
+			public static int lastNameFieldLayout = 2131624960;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int lastNameField = 2131624961;
+			// aapt resource value: 0x7F0E040D
+			public static int link = 2131624973;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int lastNameFieldLayout = 2131624962;
+			// aapt resource value: 0x7F0E041E
+			public static int locationLabel = 2131624990;
 			
-			// aapt resource value: 0x7F0E040F
-			public static int link = 2131624975;
+			// aapt resource value: 0x7F0E041F
+			public static int locationProfile = 2131624991;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int locationLabel = 2131624992;
+			// aapt resource value: 0x7F0E0470
+			public static int name = 2131625072;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int locationProfile = 2131624993;
+			// aapt resource value: 0x7F0E0471
+			public static int nameLabel = 2131625073;
 			
 			// aapt resource value: 0x7F0E0472
-			public static int name = 2131625074;
+			public static int nameProfile = 2131625074;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int nameLabel = 2131625075;
+			// aapt resource value: 0x7F0E04D9
+			public static int pb_editPhoto = 2131625177;
 			
-			// aapt resource value: 0x7F0E0474
-			public static int nameProfile = 2131625076;
+			// aapt resource value: 0x7F0E04E9
+			public static int pendingTag = 2131625193;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int pb_editPhoto = 2131625179;
+			// aapt resource value: 0x7F0E04EF
+			public static int phoneNumberField = 2131625199;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int pendingTag = 2131625195;
+			// aapt resource value: 0x7F0E04F0
+			public static int phoneNumberFieldLayout = 2131625200;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int phoneNumberField = 2131625201;
+			// aapt resource value: 0x7F0E04FC
+			public static int placeholderImageView = 2131625212;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int phoneNumberFieldLayout = 2131625202;
+			// aapt resource value: 0x7F0E04FD
+			public static int playStyleContainerView = 2131625213;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int placeholderImageView = 2131625214;
+			public static int playStyleOptionTextView = 2131625214;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int playStyleContainerView = 2131625215;
+			public static int playStyleOptionsView = 2131625215;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int playStyleOptionTextView = 2131625216;
+			// aapt resource value: 0x7F0E050D
+			public static int plus_handicap_radio = 2131625229;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int playStyleOptionsView = 2131625217;
+			// aapt resource value: 0x7F0E050E
+			public static int plus_handicap_symbol = 2131625230;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int plus_handicap_radio = 2131625231;
+			public static int plus_handicap_title = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int plus_handicap_symbol = 2131625232;
+			public static int png_defaultProfile = 2131625232;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int plus_handicap_title = 2131625233;
+			// aapt resource value: 0x7F0E0524
+			public static int postalCodeField = 2131625252;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int png_defaultProfile = 2131625234;
+			// aapt resource value: 0x7F0E0525
+			public static int postalCodeFieldLayout = 2131625253;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int postalCodeField = 2131625254;
-			
-			// aapt resource value: 0x7F0E0527
-			public static int postalCodeFieldLayout = 2131625255;
+			// aapt resource value: 0x7F0E0537
+			public static int primary_btn = 2131625271;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int primary_btn = 2131625273;
+			public static int privacy_green_check = 2131625273;
+			
+			// aapt resource value: 0x7F0E053A
+			public static int privacy_loading = 2131625274;
 			
 			// aapt resource value: 0x7F0E053B
-			public static int privacy_green_check = 2131625275;
+			public static int privacy_settings_description = 2131625275;
 			
 			// aapt resource value: 0x7F0E053C
-			public static int privacy_loading = 2131625276;
+			public static int privacy_settings_recyclerView = 2131625276;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int privacy_settings_description = 2131625277;
+			public static int privacy_settings_value = 2131625277;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int privacy_settings_recyclerView = 2131625278;
+			public static int privacy_settings_value_description = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int privacy_settings_value = 2131625279;
+			public static int privacy_settings_values_recycler_view = 2131625279;
 			
 			// aapt resource value: 0x7F0E0540
-			public static int privacy_settings_value_description = 2131625280;
+			public static int privacy_toolbar = 2131625280;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int privacy_settings_values_recycler_view = 2131625281;
+			// aapt resource value: 0x7F0E0543
+			public static int profileActionButton = 2131625283;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int privacy_toolbar = 2131625282;
+			// aapt resource value: 0x7F0E0583
+			public static int ratingBar = 2131625347;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int profileActionButton = 2131625285;
+			// aapt resource value: 0x7F0E0596
+			public static int recyclerView = 2131625366;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int ratingBar = 2131625349;
+			// aapt resource value: 0x7F0E059C
+			public static int recyclerview = 2131625372;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int recyclerView = 2131625368;
+			// aapt resource value: 0x7F0E05AC
+			public static int requestTag = 2131625388;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int recyclerview = 2131625374;
+			// aapt resource value: 0x7F0E05D3
+			public static int roundPlayCountLabel = 2131625427;
 			
-			// aapt resource value: 0x7F0E05AE
-			public static int requestTag = 2131625390;
+			// aapt resource value: 0x7F0E05DE
+			public static int rv_settingsValues = 2131625438;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int roundPlayCountLabel = 2131625429;
-			
-			// aapt resource value: 0x7F0E05E0
-			public static int rv_settingsValues = 2131625440;
+			// aapt resource value: 0x7F0E05DF
+			public static int save = 2131625439;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int save = 2131625441;
+			public static int saveButton = 2131625441;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int saveButton = 2131625443;
+			// aapt resource value: 0x7F0E05F2
+			public static int scrollView = 2131625458;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int scrollView = 2131625460;
+			// aapt resource value: 0x7F0E05F3
+			public static int searchBar = 2131625459;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int searchBar = 2131625461;
+			// aapt resource value: 0x7F0E05FD
+			public static int secondary_btn = 2131625469;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int secondary_btn = 2131625471;
+			// aapt resource value: 0x7F0E060C
+			public static int selectable = 2131625484;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int selectable = 2131625486;
+			// aapt resource value: 0x7F0E0618
+			public static int skillLevelContainerView = 2131625496;
+			
+			// aapt resource value: 0x7F0E0619
+			public static int skillLevelField = 2131625497;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int skillLevelContainerView = 2131625498;
+			public static int skillLevelFieldLayout = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int skillLevelField = 2131625499;
+			public static int skillLevelLabel = 2131625499;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int skillLevelFieldLayout = 2131625500;
+			public static int skillLevelSpinner = 2131625500;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int skillLevelLabel = 2131625501;
+			// aapt resource value: 0x7F0E0640
+			public static int stateField = 2131625536;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int skillLevelSpinner = 2131625502;
+			// aapt resource value: 0x7F0E0641
+			public static int stateFieldLayout = 2131625537;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int stateField = 2131625538;
+			public static int stateProvinceSpinner = 2131625538;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int stateFieldLayout = 2131625539;
+			// aapt resource value: 0x7F0E0649
+			public static int status = 2131625545;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int stateProvinceSpinner = 2131625540;
+			// aapt resource value: 0x7F0E0654
+			public static int subtitle = 2131625556;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int status = 2131625547;
+			// aapt resource value: 0x7F0E0663
+			public static int swipeRefresh = 2131625571;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int subtitle = 2131625558;
+			// aapt resource value: 0x7F0E0664
+			public static int swipeRefreshLayout = 2131625572;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int swipeRefresh = 2131625573;
+			// aapt resource value: 0x7F0E066D
+			public static int tabBarLy = 2131625581;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int swipeRefreshLayout = 2131625574;
+			// aapt resource value: 0x7F0E066E
+			public static int tabContainerLy = 2131625582;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int tabBarLy = 2131625583;
-			
-			// aapt resource value: 0x7F0E0670
-			public static int tabContainerLy = 2131625584;
+			// aapt resource value: 0x7F0E068A
+			public static int textCircleView = 2131625610;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int textCircleView = 2131625612;
+			public static int textView = 2131625612;
+			
+			// aapt resource value: 0x7F0E068D
+			public static int textView2 = 2131625613;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int textView = 2131625614;
+			public static int textView3 = 2131625614;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int textView2 = 2131625615;
+			public static int textView5 = 2131625615;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int textView3 = 2131625616;
+			// aapt resource value: 0x7F0E0692
+			public static int text_circle_view_guest = 2131625618;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int textView5 = 2131625617;
+			// aapt resource value: 0x7F0E06A4
+			public static int title = 2131625636;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int text_circle_view_guest = 2131625620;
+			// aapt resource value: 0x7F0E06A5
+			public static int titleLabel = 2131625637;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int title = 2131625638;
-			
-			// aapt resource value: 0x7F0E06A7
-			public static int titleLabel = 2131625639;
+			// aapt resource value: 0x7F0E06B7
+			public static int toolbar = 2131625655;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int toolbar = 2131625657;
+			public static int toolbarTitle = 2131625657;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int toolbarTitle = 2131625659;
+			// aapt resource value: 0x7F0E06BA
+			public static int toolbar_layout = 2131625658;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int toolbar_layout = 2131625660;
+			// aapt resource value: 0x7F0E06E3
+			public static int tv_averageScoreLabel = 2131625699;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int tv_averageScoreLabel = 2131625701;
+			// aapt resource value: 0x7F0E06EB
+			public static int tv_friendCountLabel = 2131625707;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int tv_friendCountLabel = 2131625709;
+			// aapt resource value: 0x7F0E06FE
+			public static int tv_privacySettingDescription = 2131625726;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int tv_privacySettingDescription = 2131625728;
+			// aapt resource value: 0x7F0E0702
+			public static int tv_roundPlayCountLabel = 2131625730;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int tv_roundPlayCountLabel = 2131625732;
+			// aapt resource value: 0x7F0E0722
+			public static int userHour = 2131625762;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int userHour = 2131625764;
+			// aapt resource value: 0x7F0E0723
+			public static int userImage = 2131625763;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int userImage = 2131625765;
+			// aapt resource value: 0x7F0E0728
+			public static int userPhotoImageView = 2131625768;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int userPhotoImageView = 2131625770;
+			// aapt resource value: 0x7F0E0731
+			public static int usernameField = 2131625777;
+			
+			// aapt resource value: 0x7F0E0732
+			public static int usernameFieldLayout = 2131625778;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int usernameField = 2131625779;
+			public static int usernameLabel = 2131625779;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int usernameFieldLayout = 2131625780;
+			// aapt resource value: 0x7F0E0740
+			public static int view = 2131625792;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int usernameLabel = 2131625781;
-			
-			// aapt resource value: 0x7F0E0742
-			public static int view = 2131625794;
-			
-			// aapt resource value: 0x7F0E075B
-			public static int welteren_privacy_policy_description = 2131625819;
+			// aapt resource value: 0x7F0E0759
+			public static int welteren_privacy_policy_description = 2131625817;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,29 +19,29 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
+			// aapt resource value: 0x7F0E00F3
+			public static int background = 2131624179;
+			
 			// aapt resource value: 0x7F0E00F5
-			public static int background = 2131624181;
+			public static int backgroundImageView = 2131624181;
 			
-			// aapt resource value: 0x7F0E00F7
-			public static int backgroundImageView = 2131624183;
+			// aapt resource value: 0x7F0E0181
+			public static int container = 2131624321;
 			
-			// aapt resource value: 0x7F0E0183
-			public static int container = 2131624323;
+			// aapt resource value: 0x7F0E0378
+			public static int imageView = 2131624824;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int imageView = 2131624826;
+			// aapt resource value: 0x7F0E04AE
+			public static int overlayView = 2131625134;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int overlayView = 2131625136;
+			// aapt resource value: 0x7F0E056F
+			public static int quickLinksGridView = 2131625327;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int quickLinksGridView = 2131625329;
+			// aapt resource value: 0x7F0E0658
+			public static int subtitleTextView = 2131625560;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int subtitleTextView = 2131625562;
-			
-			// aapt resource value: 0x7F0E06AB
-			public static int titleTextView = 2131625643;
+			// aapt resource value: 0x7F0E06A9
+			public static int titleTextView = 2131625641;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
