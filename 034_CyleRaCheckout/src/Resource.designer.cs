@@ -421,17 +421,8 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E01C3
 			public static int creditCardAddressNextFab = 2131624387;
 			
-			// aapt resource value: 0x7F0E01C4
-			public static int creditCardExpirationLabel = 2131624388;
-			
 			// aapt resource value: 0x7F0E01C5
 			public static int creditCardInformationNextFab = 2131624389;
-			
-			// aapt resource value: 0x7F0E01C6
-			public static int creditCardLastFourLabel = 2131624390;
-			
-			// aapt resource value: 0x7F0E01C7
-			public static int creditCardTypeLabel = 2131624391;
 			
 			// aapt resource value: 0x7F0E01C8
 			public static int credit_card_image = 2131624392;
@@ -459,9 +450,6 @@ namespace CyleRa.Checkout.Droid {
 			
 			// aapt resource value: 0x7F0E01F6
 			public static int detailsContainer = 2131624438;
-			
-			// aapt resource value: 0x7F0E01F7
-			public static int detailsTextView = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F9
 			public static int details_header = 2131624441;
@@ -553,23 +541,11 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E03A9
 			public static int input = 2131624873;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int invite_to_pay_view_details = 2131624886;
-			
-			// aapt resource value: 0x7F0E03B7
-			public static int invite_to_pay_view_image = 2131624887;
-			
-			// aapt resource value: 0x7F0E03B8
-			public static int invite_to_pay_view_textcircle = 2131624888;
-			
 			// aapt resource value: 0x7F0E03DC
 			public static int joinNowButton = 2131624924;
 			
 			// aapt resource value: 0x7F0E03E1
 			public static int label = 2131624929;
-			
-			// aapt resource value: 0x7F0E03EA
-			public static int labelTextView = 2131624938;
 			
 			// aapt resource value: 0x7F0E03FC
 			public static int lanreDorLogoImage = 2131624956;
@@ -859,17 +835,11 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0654
 			public static int subtitle = 2131625556;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int subtitleTextView = 2131625560;
-			
 			// aapt resource value: 0x7F0E0663
 			public static int swipeRefresh = 2131625571;
 			
 			// aapt resource value: 0x7F0E0666
 			public static int swipe_refresh = 2131625574;
-			
-			// aapt resource value: 0x7F0E0669
-			public static int switchControl = 2131625577;
 			
 			// aapt resource value: 0x7F0E0680
 			public static int tee_time_agreement_label = 2131625600;
@@ -909,9 +879,6 @@ namespace CyleRa.Checkout.Droid {
 			
 			// aapt resource value: 0x7F0E06A5
 			public static int titleLabel = 2131625637;
-			
-			// aapt resource value: 0x7F0E06A9
-			public static int titleTextView = 2131625641;
 			
 			// aapt resource value: 0x7F0E06B1
 			public static int toastHeaderText = 2131625649;
@@ -996,9 +963,6 @@ namespace CyleRa.Checkout.Droid {
 			
 			// aapt resource value: 0x7F0E0721
 			public static int use_header = 2131625761;
-			
-			// aapt resource value: 0x7F0E0737
-			public static int valueTextView = 2131625783;
 			
 			// aapt resource value: 0x7F0E0743
 			public static int viewBlocker = 2131625795;

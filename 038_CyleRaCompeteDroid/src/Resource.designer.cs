@@ -3054,9 +3054,6 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E061C
 			public static int skillLevelSpinner = 2131625500;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int solid_option_buttonPrimary = 2131625508;
-			
 			// aapt resource value: 0x7F0E062E
 			public static int space = 2131625518;
 			

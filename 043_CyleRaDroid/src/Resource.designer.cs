@@ -1735,9 +1735,6 @@ namespace CyleRa.Droid {
 			// aapt resource value: 0x7F0E01EC
 			public static int description_2 = 2131624428;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int description_text = 2131624430;
-			
 			// aapt resource value: 0x7F0E01EF
 			public static int design_bottom_sheet = 2131624431;
 			
@@ -2617,9 +2614,6 @@ namespace CyleRa.Droid {
 			// aapt resource value: 0x7F0E03A2
 			public static int information_name = 2131624866;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int initials_view = 2131624869;
-			
 			// aapt resource value: 0x7F0E03A6
 			public static int initiationFeeTitle = 2131624870;
 			
@@ -3418,9 +3412,6 @@ namespace CyleRa.Droid {
 			// aapt resource value: 0x7F0E0535
 			public static int primary_action = 2131625269;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int primary_btn = 2131625271;
-			
 			// aapt resource value: 0x7F0E0538
 			public static int primary_button = 2131625272;
 			
@@ -3831,9 +3822,6 @@ namespace CyleRa.Droid {
 			
 			// aapt resource value: 0x7F0E05F7
 			public static int search_recyclerview = 2131625463;
-			
-			// aapt resource value: 0x7F0E05FD
-			public static int secondary_btn = 2131625469;
 			
 			// aapt resource value: 0x7F0E05FE
 			public static int secondary_button = 2131625470;

@@ -85,9 +85,6 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00CB
 			public static int age_switch = 2131624139;
 			
-			// aapt resource value: 0x7F0E00F3
-			public static int background = 2131624179;
-			
 			// aapt resource value: 0x7F0E0101
 			public static int blocker = 2131624193;
 			
@@ -237,9 +234,6 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			
 			// aapt resource value: 0x7F0E05B1
 			public static int resetPassword = 2131625393;
-			
-			// aapt resource value: 0x7F0E0624
-			public static int solid_option_buttonPrimary = 2131625508;
 			
 			// aapt resource value: 0x7F0E0633
 			public static int spinner_country = 2131625523;

@@ -212,9 +212,6 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00EC
 			public static int avaliable_promoted_campaign_title_textview = 2131624172;
 			
-			// aapt resource value: 0x7F0E00F3
-			public static int background = 2131624179;
-			
 			// aapt resource value: 0x7F0E00F9
 			public static int badge = 2131624185;
 			
@@ -649,9 +646,6 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			
 			// aapt resource value: 0x7F0E0621
 			public static int smartPlay_badge = 2131625505;
-			
-			// aapt resource value: 0x7F0E0624
-			public static int solid_option_buttonPrimary = 2131625508;
 			
 			// aapt resource value: 0x7F0E0625
 			public static int sort_btn = 2131625509;

@@ -187,9 +187,6 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00E8
 			public static int arrow_up_card = 2131624168;
 			
-			// aapt resource value: 0x7F0E00F3
-			public static int background = 2131624179;
-			
 			// aapt resource value: 0x7F0E00F4
 			public static int backgroundEffect = 2131624180;
 			
@@ -333,12 +330,6 @@ namespace Cylera.Smart.Play.Droid {
 			
 			// aapt resource value: 0x7F0E02BA
 			public static int fragment_ad_view = 2131624634;
-			
-			// aapt resource value: 0x7F0E02FC
-			public static int golferCountSubtext = 2131624700;
-			
-			// aapt resource value: 0x7F0E02FF
-			public static int golfer_count_group = 2131624703;
 			
 			// aapt resource value: 0x7F0E0303
 			public static int golfersLabel = 2131624707;

@@ -192,9 +192,6 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00F0
 			public static int averageScoreLabel = 2131624176;
 			
-			// aapt resource value: 0x7F0E00F3
-			public static int background = 2131624179;
-			
 			// aapt resource value: 0x7F0E00FA
 			public static int badgeView = 2131624186;
 			
@@ -266,9 +263,6 @@ namespace CyleRa.Social.Droid {
 			
 			// aapt resource value: 0x7F0E01EC
 			public static int description_2 = 2131624428;
-			
-			// aapt resource value: 0x7F0E01EE
-			public static int description_text = 2131624430;
 			
 			// aapt resource value: 0x7F0E01F1
 			public static int detailButton = 2131624433;
@@ -387,9 +381,6 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0388
 			public static int imgStatus = 2131624840;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int initials_view = 2131624869;
-			
 			// aapt resource value: 0x7F0E03AD
 			public static int invitationLabel = 2131624877;
 			
@@ -483,9 +474,6 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0525
 			public static int postalCodeFieldLayout = 2131625253;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int primary_btn = 2131625271;
-			
 			// aapt resource value: 0x7F0E0539
 			public static int privacy_green_check = 2131625273;
 			
@@ -542,9 +530,6 @@ namespace CyleRa.Social.Droid {
 			
 			// aapt resource value: 0x7F0E05F3
 			public static int searchBar = 2131625459;
-			
-			// aapt resource value: 0x7F0E05FD
-			public static int secondary_btn = 2131625469;
 			
 			// aapt resource value: 0x7F0E060C
 			public static int selectable = 2131625484;

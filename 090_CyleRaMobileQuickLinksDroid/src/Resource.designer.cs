@@ -19,9 +19,6 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00F3
-			public static int background = 2131624179;
-			
 			// aapt resource value: 0x7F0E00F5
 			public static int backgroundImageView = 2131624181;
 			
