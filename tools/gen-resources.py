@@ -63,8 +63,20 @@ ANDROID_NS = '{http://schemas.android.com/apk/res/android}'
 ID_RE = re.compile(r'@\+id/([A-Za-z0-9_.]+)')
 
 
+KEYWORDS = set('abstract as base bool break byte case catch char checked class const continue decimal default '
+               'delegate do double else enum event explicit extern false finally fixed float for foreach goto if '
+               'implicit in int interface internal is lock long namespace new null object operator out override '
+               'params private protected public readonly ref return sbyte sealed short sizeof stackalloc static '
+               'string struct switch this throw true try typeof uint ulong unchecked unsafe ushort using virtual '
+               'void volatile while'.split())
+
+
 def field(name):
     return name.replace('.', '_')
+
+
+def ident(name):
+    return '@' + name if name in KEYWORDS else name
 
 
 def read_part(part):
@@ -173,7 +185,7 @@ def render(namespaces, res, styleables, values):
         else:
             for name in sorted(res[t]):
                 v = values[(t, name)]
-                out += ['\t\t\t', '\t\t\t// aapt resource value: 0x%X' % v, '\t\t\tpublic static int %s = %d;' % (name, v)]
+                out += ['\t\t\t', '\t\t\t// aapt resource value: 0x%X' % v, '\t\t\tpublic static int %s = %d;' % (ident(name), v)]
         out += ['\t\t\t', '\t\t\tstatic %s() {' % t, '\t\t\t\tglobal::Android.Runtime.ResourceIdManager.UpdateIdValues();',
                 '\t\t\t}', '\t\t\t', '\t\t\tprivate %s() {' % t, '\t\t\t}', '\t\t}']
     out += ['\t}', '}']
