@@ -131,11 +131,11 @@ namespace CyleRa.ActivityFeed.Droid.ActivityFeed.Views
 			// Other action types keep the platform default button style.
 			switch (action.Type)
 			{
-				case ItemActionType.Primary:
+				case ItemActionType.Positive:
 					button.SetTextColor(getColor(Resource.Color.primary_text_white));
 					button.SetBackgroundColor(getColor(Resource.Color.cylera_blue));
 					break;
-				case ItemActionType.Secondary:
+				case ItemActionType.Negative:
 					button.SetTextColor(getColor(Resource.Color.red_control_normal));
 					button.SetBackgroundColor(getColor(Resource.Color.primary_text_white));
 					break;

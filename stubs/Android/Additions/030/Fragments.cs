@@ -1,0 +1,289 @@
+// Stand-in for AndroidX Fragment's FragmentManager and FragmentTransaction, the fragment lifecycle
+// calls, Activity.RunOnUiThread, Looper.MyLooper and the support library v4 Fragment
+// (Android.Support.V4.App.Fragment, an AndroidX fragment under its old name). A committed
+// transaction runs its fragments' lifecycle at once (each keeps the view it made); the back stack
+// keeps the replaced fragments. Only the members that the project's files call.
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+
+namespace AndroidX.Fragment.App
+{
+    public partial class Fragment
+    {
+        FragmentManager fragmentManager;
+
+        /// <summary>The manager the fragment was added to (the activity's while it is not added).</summary>
+        public FragmentManager FragmentManager {
+            get { return fragmentManager ?? Activity?.SupportFragmentManager; }
+            internal set { fragmentManager = value; }
+        }
+
+        public string Tag { get; internal set; }
+
+        public View View { get; internal set; }
+
+        public Android.Content.Res.Resources Resources { get { return Context != null ? Context.Resources : Android.Content.Res.Resources.System; } }
+
+        public virtual View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            return null;
+        }
+
+        public virtual void OnViewCreated (View view, Bundle savedInstanceState)
+        {
+        }
+
+        public virtual void OnStart ()
+        {
+        }
+
+        public virtual void OnResume ()
+        {
+        }
+
+        public virtual void OnPause ()
+        {
+        }
+
+        public virtual void OnStop ()
+        {
+        }
+
+        public virtual void OnDestroyView ()
+        {
+        }
+
+        public virtual void OnDestroy ()
+        {
+        }
+    }
+
+    public partial class FragmentActivity
+    {
+        FragmentManager supportFragmentManager;
+
+        public virtual FragmentManager SupportFragmentManager {
+            get { return supportFragmentManager ?? (supportFragmentManager = new FragmentManager (this)); }
+        }
+    }
+
+    public partial class DialogFragment
+    {
+        /// <summary>Adds the fragment under the tag; its dialog is created and shown.</summary>
+        public virtual void Show (FragmentManager manager, string tag)
+        {
+            manager.BeginTransaction ().Add (this, tag).Commit ();
+            if (Dialog == null)
+                Dialog = OnCreateDialog (null);
+            Dialog?.Show ();
+        }
+    }
+
+    /// <summary>
+    /// The fragments of an activity: each added fragment keeps its container id and tag.
+    /// </summary>
+    [Register ("androidx/fragment/app/FragmentManager", DoNotGenerateAcw = true)]
+    public partial class FragmentManager : Java.Lang.Object
+    {
+        internal readonly List<Fragment> added = new List<Fragment> ();
+        internal readonly Stack<List<Action>> backStack = new Stack<List<Action>> ();
+
+        internal FragmentManager (FragmentActivity activity)
+        {
+            Activity = activity;
+        }
+
+        internal FragmentActivity Activity { get; private set; }
+
+        public virtual IList<Fragment> Fragments { get { return added.AsReadOnly (); } }
+
+        public virtual int BackStackEntryCount { get { return backStack.Count; } }
+
+        public virtual FragmentTransaction BeginTransaction ()
+        {
+            return new FragmentTransaction (this);
+        }
+
+        public virtual Fragment FindFragmentByTag (string tag)
+        {
+            return tag == null ? null : added.FindLast (f => f.Tag == tag);
+        }
+
+        public virtual Fragment FindFragmentById (int id)
+        {
+            return added.FindLast (f => f.ContainerId == id);
+        }
+
+        /// <summary>Undoes the last transaction put on the back stack; false when there is none.</summary>
+        public virtual bool PopBackStackImmediate ()
+        {
+            if (backStack.Count == 0)
+                return false;
+            var undo = backStack.Pop ();
+            for (int i = undo.Count - 1; i >= 0; i--)
+                undo [i] ();
+            return true;
+        }
+
+        internal void Attach (Fragment fragment, int containerId, string tag)
+        {
+            fragment.FragmentManager = this;
+            fragment.ContainerId = containerId;
+            if (tag != null)
+                fragment.Tag = tag;
+            added.Add (fragment);
+            fragment.Activity = Activity;
+            fragment.OnAttach (Activity);
+            fragment.OnCreate (null);
+            var inflater = Activity != null ? Activity.LayoutInflater : null;
+            var view = fragment.OnCreateView (inflater, null, null);
+            fragment.View = view;
+            if (view != null)
+                fragment.OnViewCreated (view, null);
+            fragment.OnStart ();
+            fragment.OnResume ();
+        }
+
+        internal void Detach (Fragment fragment)
+        {
+            if (!added.Remove (fragment))
+                return;
+            fragment.OnPause ();
+            fragment.OnStop ();
+            if (fragment.View != null) {
+                fragment.OnDestroyView ();
+                fragment.View = null;
+            }
+            fragment.OnDestroy ();
+            fragment.FragmentManager = null;
+        }
+    }
+
+    public partial class Fragment
+    {
+        internal int ContainerId { get; set; }
+    }
+
+    /// <summary>Steps kept until Commit, which runs them in order.</summary>
+    [Register ("androidx/fragment/app/FragmentTransaction", DoNotGenerateAcw = true)]
+    public partial class FragmentTransaction : Java.Lang.Object
+    {
+        readonly FragmentManager manager;
+        readonly List<Action<List<Action>>> steps = new List<Action<List<Action>>> ();
+        bool addToBackStack;
+
+        internal FragmentTransaction (FragmentManager manager)
+        {
+            this.manager = manager;
+        }
+
+        public virtual FragmentTransaction Add (Fragment fragment, string tag)
+        {
+            return Add (0, fragment, tag);
+        }
+
+        public virtual FragmentTransaction Add (int containerViewId, Fragment fragment, string tag = null)
+        {
+            steps.Add (undo => {
+                manager.Attach (fragment, containerViewId, tag);
+                undo.Add (() => manager.Detach (fragment));
+            });
+            return this;
+        }
+
+        public virtual FragmentTransaction Replace (int containerViewId, Fragment fragment, string tag = null)
+        {
+            steps.Add (undo => {
+                foreach (var old in manager.added.FindAll (f => f.ContainerId == containerViewId && containerViewId != 0)) {
+                    manager.Detach (old);
+                    undo.Add (() => manager.Attach (old, containerViewId, old.Tag));
+                }
+                manager.Attach (fragment, containerViewId, tag);
+                undo.Add (() => manager.Detach (fragment));
+            });
+            return this;
+        }
+
+        public virtual FragmentTransaction Remove (Fragment fragment)
+        {
+            steps.Add (undo => {
+                var containerId = fragment.ContainerId;
+                manager.Detach (fragment);
+                undo.Add (() => manager.Attach (fragment, containerId, fragment.Tag));
+            });
+            return this;
+        }
+
+        public virtual FragmentTransaction AddToBackStack (string name)
+        {
+            addToBackStack = true;
+            return this;
+        }
+
+        public virtual int Commit ()
+        {
+            var undo = new List<Action> ();
+            foreach (var step in steps)
+                step (undo);
+            if (addToBackStack)
+                manager.backStack.Push (undo);
+            return addToBackStack ? manager.BackStackEntryCount : -1;
+        }
+    }
+}
+
+namespace Android.Support.V4.App
+{
+    /// <summary>The support library's fragment: an AndroidX fragment under its old name.</summary>
+    [Register ("android/support/v4/app/Fragment", DoNotGenerateAcw = true)]
+    public partial class Fragment : AndroidX.Fragment.App.Fragment
+    {
+        public Fragment ()
+        {
+        }
+
+        protected Fragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+        {
+        }
+    }
+}
+
+namespace Android.App
+{
+    public partial class Activity
+    {
+        /// <summary>Runs at once on the main looper's thread, else posts to the main looper.</summary>
+        public void RunOnUiThread (Action action)
+        {
+            if (Android.OS.Looper.MyLooper () == Android.OS.Looper.MainLooper)
+                action ();
+            else
+                new Android.OS.Handler (Android.OS.Looper.MainLooper).Post (action);
+        }
+    }
+}
+
+namespace Android.OS
+{
+    public sealed partial class Looper
+    {
+        static int mainThreadId = -1;
+
+        /// <summary>Makes the calling thread the main thread (the host's loop calls it once).</summary>
+        public static void PrepareMainLooper ()
+        {
+            mainThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
+        }
+
+        /// <summary>The main looper on the main thread, null on other threads.</summary>
+        public static Looper MyLooper ()
+        {
+            return System.Threading.Thread.CurrentThread.ManagedThreadId == mainThreadId ? MainLooper : null;
+        }
+    }
+}
