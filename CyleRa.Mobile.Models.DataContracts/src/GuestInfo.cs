@@ -2,8 +2,22 @@ using System.Runtime.Serialization;
 
 namespace CyleRa.Mobile.Models.DataContracts
 {
+    /// <summary>
+    /// The buyer of a guest (not signed-in) checkout.
+    /// </summary>
     [DataContract]
     public class GuestInfo
     {
+        [DataMember]
+        public string FirstName { get; set; }
+
+        [DataMember]
+        public string LastName { get; set; }
+
+        [DataMember]
+        public string EmailAddress { get; set; }
+
+        [DataMember]
+        public string PhoneNumber { get; set; }
     }
 }

@@ -6,6 +6,6 @@ namespace CyleRa.Mobile.Models.DataContracts
     public class RateTag
     {
         [DataMember]
-        public string Code { get; set; }
+        public string Title { get; set; }
     }
 }
