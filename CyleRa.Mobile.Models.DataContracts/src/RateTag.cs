@@ -6,6 +6,9 @@ namespace CyleRa.Mobile.Models.DataContracts
     public class RateTag
     {
         [DataMember]
+        public string Code { get; set; }
+
+        [DataMember]
         public string Title { get; set; }
     }
 }
