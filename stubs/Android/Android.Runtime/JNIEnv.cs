@@ -18,7 +18,6 @@ namespace Android.Runtime
         public static IntPtr GetStaticFieldID (IntPtr kls, string name, string signature) { return IntPtr.Zero; }
         public static IntPtr GetObjectClass (IntPtr jobject) { return IntPtr.Zero; }
         public static bool IsInstanceOf (IntPtr obj, IntPtr clazz) { return false; }
-        public static bool IsSameObject (IntPtr ref1, IntPtr ref2) { return ref1 == ref2; }
         public static string GetClassNameFromInstance (IntPtr jobject) { return null; }
 
         public static string GetJniName (Type type)

@@ -38,11 +38,6 @@ namespace Java.Lang
         IEnumerator IEnumerable.GetEnumerator () { return GetEnumerator (); }
     }
 
-    public static class StringExtensions
-    {
-        public static ICharSequence ToCharSequence (this string value) { return value == null ? null : new String (value); }
-    }
-
     [Register ("java/lang/Number", DoNotGenerateAcw = true)]
     public abstract class Number : Object
     {
@@ -149,34 +144,9 @@ namespace Java.Lang
         public virtual int Ordinal () { return 0; }
     }
 
-    [Register ("java/lang/Runnable", "", "Java.Lang.IRunnableInvoker")]
-    public interface IRunnable : IJavaObject, IJavaPeerable
-    {
-        void Run ();
-    }
-
-    /// <summary>A runnable that runs a C# action.</summary>
-    public sealed class Runnable : Object, IRunnable
-    {
-        readonly Action handler;
-        public Runnable (Action handler) { this.handler = handler; }
-        public void Run () { handler?.Invoke (); }
-    }
-
     [Register ("java/lang/Iterable", "", "Java.Lang.IIterableInvoker")]
     public interface IIterable : IJavaObject, IJavaPeerable
     {
-    }
-
-    [Register ("java/lang/Cloneable", "", "Java.Lang.ICloneableInvoker")]
-    public interface ICloneable : IJavaObject, IJavaPeerable
-    {
-    }
-
-    [Register ("java/lang/Comparable", "", "Java.Lang.IComparableInvoker")]
-    public interface IComparable : IJavaObject, IJavaPeerable
-    {
-        int CompareTo (Object o);
     }
 
     [Register ("java/lang/Throwable", DoNotGenerateAcw = true)]
@@ -197,7 +167,6 @@ namespace Java.Lang
         public virtual JniPeerMembers JniPeerMembers { get { return _members; } }
         protected virtual IntPtr ThresholdClass { get { return IntPtr.Zero; } }
         protected virtual Type ThresholdType { get { return typeof (Throwable); } }
-        public virtual string LocalizedMessage { get { return Message; } }
         public virtual Throwable Cause { get { return InnerException as Throwable; } }
 
         protected void SetHandle (IntPtr value, JniHandleOwnership transfer) { handle = value; }
@@ -258,11 +227,6 @@ namespace Java.Lang.Annotation
 
 namespace Java.IO
 {
-    [Register ("java/io/Serializable", "", "Java.IO.ISerializableInvoker")]
-    public interface ISerializable : IJavaObject, IJavaPeerable
-    {
-    }
-
     [Register ("java/io/IOException", DoNotGenerateAcw = true)]
     public class IOException : Java.Lang.Exception
     {

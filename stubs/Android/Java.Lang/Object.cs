@@ -33,8 +33,6 @@ namespace Java.Lang
 
         protected virtual Type ThresholdType { get { return typeof (Object); } }
 
-        public bool IsDisposed { get; private set; }
-
         protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
         {
             handle = value;
@@ -59,12 +57,9 @@ namespace Java.Lang
 
         public Class Class { get { return new Class (GetType ()); } }
 
-        public virtual int GetHashCode_ () { return GetHashCode (); }
-
         public void Dispose ()
         {
             Dispose (true);
-            IsDisposed = true;
             GC.SuppressFinalize (this);
         }
 
