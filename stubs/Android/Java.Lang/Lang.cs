@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's java.lang types that the project names: boxes of primitive values,
-// String and ICharSequence, Class, Enum, Throwable and the exceptions, IRunnable, IIterable,
+// String and ICharSequence, Class, Enum, Throwable and the exceptions, IIterable,
 // Annotation. The boxes hold their value in C#.
 using System;
 using System.Collections;
