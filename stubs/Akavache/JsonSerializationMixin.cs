@@ -34,7 +34,7 @@ namespace Akavache
             return blobCache.InsertObject(key, value, DateTimeOffset.Now + expiration);
         }
 
-        public static IObservable<Unit> InsertAllObjects<T>(this IBlobCache blobCache, IDictionary<string, T> keyValuePairs, DateTimeOffset? absoluteExpiration = null)
+        public static IObservable<Unit> InsertObjects<T>(this IBlobCache blobCache, IDictionary<string, T> keyValuePairs, DateTimeOffset? absoluteExpiration = null)
         {
             foreach (var pair in keyValuePairs)
             {
@@ -112,6 +112,15 @@ namespace Akavache
         public static IObservable<Unit> InvalidateObject<T>(this IBlobCache blobCache, string key)
         {
             return blobCache.Invalidate(key);
+        }
+
+        public static IObservable<Unit> InvalidateObjects<T>(this IBlobCache blobCache, IEnumerable<string> keys)
+        {
+            foreach (var key in keys)
+            {
+                blobCache.Invalidate(key);
+            }
+            return Observable.Return(Unit.Default);
         }
 
         public static IObservable<Unit> InvalidateAllObjects<T>(this IBlobCache blobCache)
