@@ -1,4 +1,5 @@
 using Akavache;
+using System.Reactive.Linq;
 using CyleRa.Compete.Alerts.Services;
 using CyleRa.Compete.Models;
 using CyleRa.Compete.Services.AppSettings;
@@ -116,7 +117,7 @@ namespace CyleRa.Compete.Services.ReviewApp
                 emailTemplateId = feedBackInfo.EmailTemplateId;
             }
             // Missing settings or an empty recipient list fall back to the built-in address.
-            if(feedBackInfo != null && feedBackInfo.FeedbackRecipients.Count() > 0)
+            if(feedBackInfo?.FeedbackRecipients?.Count() > 0)
             {
                 feedbackRecipients = feedBackInfo.FeedbackRecipients.Select(x => new Recipient()
                 {
