@@ -36,11 +36,12 @@ namespace Tests.CoursePlay
                 : throw new NotSupportedException(method.Name);
         }
 
-        class Courses : ICourseAppsScoringService, ICourseHoleGpsServiceCourseApp, ICourseServiceApiKeyProvider
+        internal class Courses : ICourseAppsScoringService, ICourseHoleGpsServiceCourseApp, ICourseServiceApiKeyProvider
         {
             public string ApiKey => "key";
             public int ApplicationId => 3;
-            public Task<CourseListResponseViewModel> GetCourseListAsync(int applicationId, decimal latitude, decimal longitude, float distance, int unit, int? page) => throw new NotSupportedException();
+            public async Task<CourseListResponseViewModel> GetCourseListAsync(int applicationId, decimal latitude, decimal longitude, float distance, int unit, int? page) =>
+                new CourseListResponseViewModel { Items = new[] { new CourseInformationViewModel { Data = await GetCourseDetailAsync(applicationId, 77) } } };
             public Task<GolfCourseDetail> GetCourseDetailAsync(int applicationId, int golfCourseId) => Task.FromResult(new GolfCourseDetail
             {
                 CourseId = golfCourseId, CourseName = "Pines", NumberOfHoles = 9,

@@ -22,6 +22,11 @@ namespace CyleRa.CoursePlay.Service
         public static string AverageDrivingDistanceSubText = "Used to place the target on the hole map";
         public static string AverageDrivingDistanceInputHint = "Distance";
         public static string EnterAverageDrivingDistance = "Enter your average driving distance";
+        public static string SearchCourses = "Search Courses";
+        public static string NoCourseNearby = "No GPS course nearby";
+        public static string ScorecardsDescription = "Your scored rounds";
+        public static string StatsDescription = "Your scoring statistics";
+        public static string SettingsDescription = "Units and driving distance";
 
         public static string UnitMeasurementText(UnitMeasurement unit) => unit == UnitMeasurement.Meters ? "Meters" : "Yards";
 
