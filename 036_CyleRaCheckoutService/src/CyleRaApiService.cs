@@ -1,4 +1,3 @@
-using Cylera.Authentication;
 using CyleRa.Mobile.Models.DataContracts;
 using Cylera.Mobile.Services.Common.Providers;
 using Cylera.Mobile.Services.IoC;
@@ -19,11 +18,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Cylera.Mobile.Services.Authentication;
-using Cylera.Mobile.Validation.Data.Validators;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Mobile.Models.Enumerations;
 using CyleRa.Mobile.Models.WebFaults;
 using CyleRa.Mobile.GeoData.Model;
+
+using ChannelPaymentType = CyleRa.Checkout.Model.ChannelPaymentType;
 
 namespace CyleRa.Checkout.Service
 {
@@ -605,6 +605,11 @@ namespace CyleRa.Checkout.Service
         public async Task<ReservationDetailChange> UpdateReservation(string emailAddress, long reservationId, ReservationDetail reservationDetail, string reasonId = null)
         {
             return await ReservationConfirmationApi.UpdateReservationDetail(emailAddress, reservationId, reservationDetail, reasonId);
+        }
+
+        public async Task<CancellationWorkflow.CancellationDetails> GetCancellationInfoAsync(string emailAddress, long reservationId, int cancellationReasonId, CancellationWorkflow.ReservationDetails reservationDetails)
+        {
+            return await ReservationConfirmationApi.GetCancellationInfo(emailAddress, reservationId, cancellationReasonId, reservationDetails);
         }
 
         public async Task<ReviewCollection> GetReviewCollectionAsync(int facilityId)

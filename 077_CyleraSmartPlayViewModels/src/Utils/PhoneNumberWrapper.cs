@@ -1,4 +1,5 @@
 using CyleRa.Mobile.Validation.Data;
+using CyleRa.Mobile.Validation.Data.Validators;
 using System.Text.RegularExpressions;
 
 namespace Cylera.Smart.Play.ViewModels.Utils

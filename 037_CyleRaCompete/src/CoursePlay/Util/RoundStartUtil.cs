@@ -14,9 +14,6 @@ using CyleRa.Compete.Services.GraphApi.Models;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Util;
-using CyleRa.Compete.Util.Logging;
-using CyleRa.Mobile.Models.Domain;
-using CyleRa.Mobile.TeeTime.Models.DataContracts;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring;
 
@@ -227,7 +224,7 @@ namespace CyleRa.Compete.CoursePlay.Util
                         // when it declines.
                         if (!ErrorUtil.TryHandleError(ex))
                         {
-                            ErrorUtil.HandleError(ex);
+                            Errors.ErrorUtil.HandleError(ex);
                         }
                     }
                     // Runs after either path, because the catch takes every exception.
@@ -322,7 +319,7 @@ namespace CyleRa.Compete.CoursePlay.Util
                     {
                         if (!ErrorUtil.TryHandleError(ex))
                         {
-                            ErrorUtil.HandleError(ex);
+                            Errors.ErrorUtil.HandleError(ex);
                         }
                     }
                     viewManager.InvokeIsBusy(false);
