@@ -1,5 +1,6 @@
 using System;
 using System.Net.Http;
+using System.Threading.Tasks;
 using CyleRa.Compete.Util;
 using Refit;
 
@@ -11,6 +12,13 @@ namespace CyleRa.Compete.CyleRaGeoApi
     [Headers("Accept: application/json", "X-API-Key: YOUR_API_KEY")]
     public interface ICyleRaGeoApiRefit
     {
+        /// <summary>
+        /// Places matching the text, at most take of them; the app reads no field of the reply
+        /// yet, so it comes back as sent.
+        /// </summary>
+        [Get("/lookup?q={query}&take={take}")]
+        [Headers("RequestKey: GeoLookUp")]
+        Task<HttpResponseMessage> GeoLookUp(string query, int take);
     }
 
     public class CyleRaGeoApiBuilder
