@@ -1,5 +1,5 @@
 // Stand-in for Akavache's image extensions (BitmapImageMixin): an image is downloaded once, its
-// bytes kept in the cache under its URL, and handed back as a Splat bitmap.
+// bytes kept in the cache under its URL, and handed back as a bitmap of Splat's platform loader.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,20 +16,25 @@ namespace Akavache
 
         /// <summary>
         /// Reads the image under url from the cache, or downloads it (always, when fetchAlways is
-        /// set) and stores it with the given expiry. desiredWidth and desiredHeight are kept on the
-        /// bitmap for the platform to scale to.
+        /// set) and stores it with the given expiry; the platform loader makes the bitmap, at the
+        /// desired size where it scales.
         /// </summary>
         public static IObservable<IBitmap> LoadImageFromUrl(this IBlobCache blobCache, string url, bool fetchAlways = false, float? desiredWidth = null, float? desiredHeight = null, DateTimeOffset? absoluteExpiration = null)
         {
             var bytes = fetchAlways
                 ? Download(blobCache, url, absoluteExpiration)
                 : blobCache.Get(url).Catch<byte[], KeyNotFoundException>(_ => Download(blobCache, url, absoluteExpiration));
-            return bytes.Select(data => (IBitmap)new CachedBitmap(data, desiredWidth, desiredHeight));
+            return bytes.SelectMany(data => Load(data, desiredWidth, desiredHeight));
         }
 
         public static IObservable<IBitmap> LoadImage(this IBlobCache blobCache, string key, float? desiredWidth = null, float? desiredHeight = null)
         {
-            return blobCache.Get(key).Select(data => (IBitmap)new CachedBitmap(data, desiredWidth, desiredHeight));
+            return blobCache.Get(key).SelectMany(data => Load(data, desiredWidth, desiredHeight));
+        }
+
+        static IObservable<IBitmap> Load(byte[] data, float? desiredWidth, float? desiredHeight)
+        {
+            return Observable.FromAsync(() => BitmapLoader.Current.Load(new MemoryStream(data), desiredWidth, desiredHeight));
         }
 
         static IObservable<byte[]> Download(IBlobCache blobCache, string url, DateTimeOffset? absoluteExpiration)
@@ -40,34 +45,6 @@ namespace Akavache
                 await blobCache.Insert(url, data, absoluteExpiration);
                 return data;
             });
-        }
-    }
-
-    /// <summary>
-    /// The encoded image as it was downloaded.
-    /// </summary>
-    public class CachedBitmap : IBitmap
-    {
-        public byte[] Data { get; }
-
-        public float? Width { get; }
-
-        public float? Height { get; }
-
-        public CachedBitmap(byte[] data, float? width, float? height)
-        {
-            Data = data;
-            Width = width;
-            Height = height;
-        }
-
-        public Task Save(CompressedBitmapFormat format, float quality, Stream target)
-        {
-            return target.WriteAsync(Data, 0, Data.Length);
-        }
-
-        public void Dispose()
-        {
         }
     }
 }

@@ -7,10 +7,9 @@ using Akavache;
 using Cylera.Mobile.Force.Upgrade.Business.Models;
 using Cylera.Mobile.Force.Upgrade.Business.Services;
 using CyleRa.Mobile.ImageService;
-using CyleRa.Mobile.ImageServiceAkavache;
+using CyleRa.Mobile.ImageServiceAkavache.Droid;
 using CyleRa.Mobile.RemoteConfig;
 using CyleRa.Mobile.RemoteConfigAkavache;
-using Splat;
 using Xunit;
 
 namespace Tests.SharedServices
@@ -97,11 +96,6 @@ namespace Tests.SharedServices
             Assert.Equal(2, stub.Count("GET /app.json"));
         }
 
-        class BitmapService : AkavacheBitmapImageService<IBitmap>
-        {
-            protected override IBitmap ToNative(IBitmap bitmap) => bitmap;
-        }
-
         class ImageView : IBitmapImageListener
         {
             public readonly TaskCompletionSource<(string, object)> Shown = new TaskCompletionSource<(string, object)>();
@@ -113,16 +107,18 @@ namespace Tests.SharedServices
         [Fact]
         public async Task Image_FromTheCacheReachesItsView()
         {
+            // A PNG's signature and header: 64 x 32 pixels.
+            var png = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 64, 0, 0, 0, 32 };
             BlobCache.LocalMachine = new InMemoryBlobCache();
-            await BlobCache.LocalMachine.Insert("http://img.test/course.png", new byte[] { 1, 2, 3 });
+            await BlobCache.LocalMachine.Insert("http://img.test/course.png", png);
             var view = new ImageView();
 
-            new BitmapService().LoadImage("http://img.test/course.png", view, 64, 32);
+            new BitmapImageService().LoadImage("http://img.test/course.png", view, 64, 32);
             var (url, image) = await view.Shown.Task.WaitAsync(TimeSpan.FromSeconds(5));
 
             Assert.Equal("http://img.test/course.png", url);
-            var bitmap = Assert.IsType<CachedBitmap>(image);
-            Assert.Equal((64f, 32f), (bitmap.Width.Value, bitmap.Height.Value));
+            var drawable = Assert.IsType<Android.Graphics.Drawables.BitmapDrawable>(image);
+            Assert.Equal((64, 32), (drawable.Bitmap.Width, drawable.Bitmap.Height));
         }
     }
 }
