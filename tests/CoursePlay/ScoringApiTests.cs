@@ -38,7 +38,7 @@ namespace Tests.CoursePlay
             }
         }
 
-        internal static T Api<T>(Backend backend) =>
+        internal static T Api<T>(HttpMessageHandler backend) =>
             RestService.For<T>(new HttpClient(new ScoringSignatureMessageHandler(backend) { SignatureGenerator = new Signer() }) { BaseAddress = new System.Uri("http://localhost/v1.1") },
                 new RefitSettings(new NewtonsoftJsonContentSerializer()));
 
