@@ -7,7 +7,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using Cylera.Mobile.Services.Common.Droid.Util;
-using Cylera.Mobile.Services.Common.Logging.Loggers;
 using CyleRa.Mobile.QuickLinks;
 using CyleRa.Mobile.QuickLinks.Models;
 using CyleRa.Mobile.QuickLinks.Util;

@@ -11,7 +11,7 @@ namespace CyleRa.Mobile.QuickLinks.Util
         /// </summary>
         public const int MaximumSpanSize = 12;
 
-        public static int GetItemSpan(GridItemWidth widthSpan)
+        public static int GetItemSpan(this GridItemWidth widthSpan)
         {
             switch (widthSpan)
             {
@@ -80,7 +80,7 @@ namespace CyleRa.Mobile.QuickLinks.Util
         /// [2, 1]. An empty section still records one row of 0, and every section must have
         /// non-null Items.
         /// </summary>
-        public static IList<IList<int>> GetVirtualRowsPerSection(IList<QuickLinkSection> sections)
+        public static IList<IList<int>> GetVirtualRowsPerSection(this IList<QuickLinkSection> sections)
         {
             var rowsPerSection = new List<IList<int>>();
 
@@ -120,7 +120,7 @@ namespace CyleRa.Mobile.QuickLinks.Util
         /// Maps a flat item index to its row, its position in that row, and the row length; an
         /// index past the end returns (-1, -1, 0).
         /// </summary>
-        public static (int virtualRowIndex, int virtualRowItemIndex, int virtualRowLength) GetItemVirtualRowInfo(IList<IList<int>> rowsPerSection, int section, int item)
+        public static (int virtualRowIndex, int virtualRowItemIndex, int virtualRowLength) GetItemVirtualRowInfo(this IList<IList<int>> rowsPerSection, int section, int item)
         {
             var rowCounts = rowsPerSection[section];
 
