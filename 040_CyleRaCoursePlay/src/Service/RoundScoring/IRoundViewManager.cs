@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using CyleRa.CoursePlay.HoleGps.Model;
 using CyleRa.CoursePlay.Scoring.Model;
 using CyleRa.CoursePlay.Scoring.Score;
@@ -24,12 +25,71 @@ namespace CyleRa.CoursePlay.Service.RoundScoring
         void CancelRoundPopUp(string title, string message, string cancelBtn, string endRoundBtn, Action endRoundBtnAction);
     }
 
+    public class OnHoleSelectedChangedEventArgs : EventArgs
+    {
+        public readonly int HoleNumber;
+        public readonly int Position;
+
+        public OnHoleSelectedChangedEventArgs(int holeNumber, int position)
+        {
+            HoleNumber = holeNumber;
+            Position = position;
+        }
+    }
+
+    public class OnScoringChangedEventArgs : EventArgs
+    {
+        public readonly int PlayerId;
+        public readonly int Position;
+
+        public OnScoringChangedEventArgs(int playerId, int position)
+        {
+            PlayerId = playerId;
+            Position = position;
+        }
+    }
+
     /// <summary>
-    /// What the hole map needs of the round being played.
+    /// What the hole pages, the scoring sheets and the hole map need of the round being played.
     /// </summary>
     public interface IGpsRound
     {
+        event EventHandler<OnHoleSelectedChangedEventArgs> HoleSelectedChanged;
+        event EventHandler<OnScoringChangedEventArgs> ScoringChanged;
+
         int HoleNumberSelected { get; }
+
+        int HoleCount { get; }
+
+        int HolePar { get; }
+
+        int HoleHandicap { get; }
+
+        bool IsHandicapScoring { get; }
+
+        StatTracking StatTracking { get; }
+
+        IList<DistanceFeature> DistanceFeatures { get; }
+
+        int GetHoleNumberByPos(int pos);
+
+        void SetHoleSelection(int holeNumber);
+
+        void DismissHoleNumbersView();
+
+        void ShowRoundScoreCard();
+
+        int GetToPar(int playerId);
+
+        Tuple<int?, int?, string, int?, int?> GetPlayerScores(int holeNumber, int playerId);
+
+        void SetPlayerScores(int playerId, int pos, int? strokes, int? putts, string fairway, int? bunkers, int? penalties);
+
+        StrokeType GetStrokeType(int strokes);
+
+        void SetUserLocationListener(ILocationCoordinatesListener listener);
+
+        bool IsLocationPermissionGranted();
 
         HoleFeaturesInfo HoleFeatureCoordinates { get; }
 
