@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Util;
+
+namespace Tests.CompeteCore
+{
+    /// <summary>
+    /// The host's part for the Compete core: the platform services the Android app registers,
+    /// answered plainly, and the REST APIs answered by the test's own handler.
+    /// </summary>
+    public static class CompeteHost
+    {
+        public static readonly ApiHandler Api = new ApiHandler();
+
+        private static readonly Lazy<Exception> load = new Lazy<Exception>(() =>
+        {
+            ReportingUtil.DeviceReportingUtil = new TestReporting(Api);
+            Exception error = null;
+            var loader = ModuleLoader.Loader;
+            loader.LoadError = e => error = e;
+            loader.RegisterPlatform = () =>
+            {
+                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Interfaces.IAlertPresenter>());
+                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceLocationManager>());
+                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceMovementManager>());
+                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Services.IReviewAppPresenter>());
+            };
+            loader.LoadAllModulesSync();
+            return error;
+        });
+
+        /// <summary>
+        /// Runs the app's loader once for the test run; the error it reported, if any.
+        /// </summary>
+        public static Exception Load() => load.Value;
+    }
+
+    /// <summary>
+    /// A platform service that does nothing: every call returns the default answer.
+    /// </summary>
+    public class PlatformFake : DispatchProxy
+    {
+        protected override object Invoke(MethodInfo method, object[] args)
+        {
+            var type = method.ReturnType;
+            if (type == typeof(Task)) return Task.CompletedTask;
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>))
+            {
+                var result = type.GetGenericArguments()[0];
+                return typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(result)
+                    .Invoke(null, new[] { result.IsValueType ? Activator.CreateInstance(result) : null });
+            }
+            return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+        }
+
+        public static T Of<T>() => Create<T, PlatformFake>();
+    }
+
+    /// <summary>
+    /// Answers each request by its path; remembers what was sent.
+    /// </summary>
+    public class ApiHandler : HttpMessageHandler
+    {
+        public Dictionary<string, string> Replies { get; } = new Dictionary<string, string>();
+
+        public List<(HttpRequestMessage Request, string Body)> Sent { get; } = new List<(HttpRequestMessage, string)>();
+
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            var body = request.Content == null ? null : await request.Content.ReadAsStringAsync();
+            lock (Sent) Sent.Add((request, body));
+
+            string reply;
+            lock (Replies) Replies.TryGetValue(Uri.UnescapeDataString(request.RequestUri.AbsolutePath), out reply);
+            return reply == null
+                ? new HttpResponseMessage(HttpStatusCode.NotFound) { RequestMessage = request }
+                : new HttpResponseMessage(HttpStatusCode.OK) { RequestMessage = request, Content = new StringContent(reply, Encoding.UTF8, "application/json") };
+        }
+    }
+
+    public class TestReporting : IDeviceReportingUtil
+    {
+        private readonly HttpMessageHandler handler;
+
+        public TestReporting(HttpMessageHandler handler) => this.handler = handler;
+
+        public HttpMessageHandler GetPlatformMessageHandler(DecompressionMethods methods = DecompressionMethods.GZip | DecompressionMethods.Deflate) => handler;
+
+        public void ReportException(Exception ex, string extraMessage = "")
+        {
+        }
+    }
+}
