@@ -7,5 +7,8 @@ namespace CyleRa.Mobile.Models.DataContracts
     {
         [DataMember]
         public string Code { get; set; }
+
+        [DataMember]
+        public string Title { get; set; }
     }
 }

@@ -22,6 +22,11 @@ namespace CyleRa.CoursePlay.Service
         public static string AverageDrivingDistanceSubText = "Used to place the target on the hole map";
         public static string AverageDrivingDistanceInputHint = "Distance";
         public static string EnterAverageDrivingDistance = "Enter your average driving distance";
+        public static string SearchCourses = "Search Courses";
+        public static string NoCourseNearby = "No GPS course nearby";
+        public static string ScorecardsDescription = "Your scored rounds";
+        public static string StatsDescription = "Your scoring statistics";
+        public static string SettingsDescription = "Units and driving distance";
 
         public static string UnitMeasurementText(UnitMeasurement unit) => unit == UnitMeasurement.Meters ? "Meters" : "Yards";
 
@@ -115,6 +120,9 @@ namespace CyleRa.CoursePlay.Service
         public static string ErrorTeamsNotDefined = "Choose the teams before starting the round.";
         public static string LocationNotEnabledMessage = "Turn on location services to find courses near you.";
         public static string RoundDetailLoginRequiredAction = "Log In";
+        public static string RoundDetailLoginRequiredMessage = "Log in or create an account to score a round.";
+        public static string RoundDetailCreateAccountAction = "Create Account";
+        public static string RoundDetailNoScoringAccount = "Your scoring account is not ready yet. Please try again.";
         public static string RoundDetailServerErrorAction = "Try Again";
         public static string HandicapPercentage = "Handicap Percentage";
         public static string HandicapScoring = "Handicap Scoring";
