@@ -31,7 +31,7 @@ namespace CyleRa.Checkout.Service.Rewards
         /// <summary>
         /// What the available rewards are worth together.
         /// </summary>
-        public decimal RewardsValue => RewardsAvailable?.Sum(x => x.Value) ?? decimal.Zero;
+        public float RewardsValue => RewardsAvailable?.Sum(x => x.Value) ?? 0f;
 
         /// <summary>
         /// Loads the rewards in the background; the delegate hears the result.
@@ -71,7 +71,7 @@ namespace CyleRa.Checkout.Service.Rewards
                 {
                     Items = Enumerable.Range(0, count).Where(i => (mask & (1 << i)) != 0).Select(i => items[i]).ToList()
                 };
-                candidate.ItemsSum = candidate.Items.Sum(x => x.Value);
+                candidate.ItemsSum = (decimal)candidate.Items.Sum(x => x.Value);
                 candidate.Diff = price - candidate.ItemsSum;
                 candidate.CalculateAverageExpHours();
 

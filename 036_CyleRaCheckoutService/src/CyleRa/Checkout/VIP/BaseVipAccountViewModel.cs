@@ -120,7 +120,7 @@ namespace CyleRa.Checkout.VIP
         /// A null productId searches by type alone, which lets the auto-select path find any plan
         /// of the target type.
         /// </summary>
-        protected async Task<ProductSubscription> GetProductSubscriptionOfType(int productTypeId, int? productId)
+        protected async Task<ProductSubscription> GetProductSubscriptionOfType(int productTypeId, int? productId = null)
         {
             if (this.UserProfile == null)
                 ThrowUserProfileNullException();
