@@ -69,7 +69,13 @@ namespace SolviTro  {
 			cmp_unrecoverableError,
 			cmp_vendorListDataAvail,
 			cmp_gotErrorButWillRetry,
-			cmp_TCFV2StringAvail
+			cmp_TCFV2StringAvail,
+
+			//2P screens
+			onLandingPage2P,
+			savedConsent2P,
+			banner2PGeneralException,
+			pc2PGeneralException
 		};
 
 
