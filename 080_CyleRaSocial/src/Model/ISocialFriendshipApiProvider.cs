@@ -39,7 +39,11 @@ namespace Cylera.Social.Model
         Rejected = 3,
 
         [EnumMember]
-        Canceled = 4
+        Canceled = 4,
+        [EnumMember]
+        Established = Accepted,
+        [EnumMember]
+        Cancelled = Canceled
     }
 
     /// <summary>

@@ -48,7 +48,12 @@ namespace Cylera.Social.Model
         FriendRequestSent = 2,
 
         [EnumMember]
-        FriendRequestReceived = 3
+        FriendRequestReceived = 3,
+        None = NoRelationship,
+        NotFollowingNotFriends = NoRelationship,
+        Friend = Friends,
+        Confirmed = Friends,
+        Unconfirmed = FriendRequestSent
     }
 
     public interface ISocialUserProfileApiProvider

@@ -21,6 +21,12 @@ namespace Cylera.Social.Model
         ExtraSettings = 12,
         CourseVendorVisibility = 18,
         GroupScoringInvitesFromNonFriends = 13,
+        InvitesToPlay = ReceiveInvitesToPlay,
+        InvitesToBook = ReceiveInvitesToBook,
+        MyReservationsVisibility = ReservationVisibilty,
+        AllowFriendRequest = AllowFriendRequests,
+        BookingMetricsVisibility = BookingMetricsVisiblity,
+        CoursesPlayedVisibility = CoursesPlayedVisiblity,
     }
 
     /// <summary>

@@ -12,6 +12,9 @@ namespace Cylera.Social.Model
         Revoked,
         Cancelled,
         Expired,
-        Full
+        Full,
+        Denied = Rejected,
+        Declined = Rejected,
+        InviteMarkedForRemoval = Revoked
     }
 }

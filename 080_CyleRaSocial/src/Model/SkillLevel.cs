@@ -6,6 +6,7 @@ namespace Cylera.Social.Model
     public enum GolfFrequency
     {
         Unspecified = 0,
+        Undefined = Unspecified,
         FewTimesPerWeek = 1,
         OncePerWeek = 2,
         OncePerMonth = 3,
@@ -19,6 +20,7 @@ namespace Cylera.Social.Model
     public enum SkillLevel
     {
         Unspecified = 0,
+        Undefined = Unspecified,
         Beginner = 1,
         Duffer = 2,
         Intermediate = 3,

@@ -213,7 +213,7 @@ namespace CyleRa.Social.ViewModels.Friends
 
         public virtual async Task<bool> LoadInvitesAsync()
         {
-            var invites = await serviceProvider.InvitePlayService.GetInvitesByReservationAsync(viewManager.ReservationId);
+            var invites = await serviceProvider.InvitePlayService.GetInvitesByReservationAsync(viewManager.ReservationId, true);
             var emailInviteIndex = 1;
             var orderedInvites = invites?.Items?.OrderBy(x => x.InviteId)
                 .Select(x =>

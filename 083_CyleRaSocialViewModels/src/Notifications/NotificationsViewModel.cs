@@ -182,13 +182,12 @@ namespace CyleRa.Social.ViewModels.Notifications
             // rows at all.
             invitePlayNotificationPage = loadMore ? invitePlayNotificationPage + 1 : 1;
 
-            var invitePlayReservations = await serviceProvider.InvitePlayService.GetReservationInvitesReceivedByProfileAsync(page: invitePlayNotificationPage, 
+            var invitePlayReservations = await serviceProvider.InvitePlayService.GetReservationInvitesReceivedByProfileAsync(pageNumber: invitePlayNotificationPage,
                                                                                                                  resultsPerPage: invitePlayResultPerPage,
-                                                                                                                 facilityId: null, 
-                                                                                                                 status: new List<ReservationInviteStatus> { ReservationInviteStatus.Pending },
-                                                                                                                 fromDateUtc: null, 
-                                                                                                                 showDismissed: true,
-                                                                                                                 showCancelled: true);
+                                                                                                                 reservationId: null,
+                                                                                                                 reservationInviteStatusList: new List<ReservationInviteStatus> { ReservationInviteStatus.Pending },
+                                                                                                                 startDate: null,
+                                                                                                                 hideDismissed: false);
 
             var invitePlayList = invitePlayReservations?.Items ?? new List<ReservationInviteDetail>();
             var invitationPlays = new List<ReservationInviteDetail>();

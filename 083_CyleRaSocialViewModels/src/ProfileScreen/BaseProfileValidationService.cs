@@ -3,7 +3,6 @@ using System.Net;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using CyleRa.Mobile.Models.DataContracts;
-using CyleRa.Mobile.Models.DataContracts.Request;
 using Cylera.Social.Model;
 using CyleRa.Social.Services;
 using CyleRa.Social.ViewModels.Utils;

@@ -6,7 +6,6 @@ using CyleRa.Social.Services;
 using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Social.ViewModels.ProfileScreen.Util;
 using CyleRa.Social.ViewModels.Utils;
-using Cylera.Mobile.Services.Authentication.Singleton;
 
 namespace CyleRa.Social.ViewModels.ProfileScreen
 {

@@ -55,22 +55,22 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 
         public string AverageScore
         {
-            get { return SocialProfileUtil.GetAverageScore(Profile, spaceSeparator: true); }
+            get { return SocialProfileUtil.GetAverageScore(Profile, useDefaultIfNull: true); }
         }
 
         public string SkillLevel
         {
-            get { return SocialProfileUtil.GetSkillLevel(Profile, spaceSeparator: true); }
+            get { return SocialProfileUtil.GetSkillLevel(Profile, useDefaultIfNull: true); }
         }
 
         public string GolfFrequency
         {
-            get { return SocialProfileUtil.GetGolfFrequency(Profile, spaceSeparator: true); }
+            get { return SocialProfileUtil.GetGolfFrequency(Profile, useDefaultIfNull: true); }
         }
 
         public string PlayStyle
         {
-            get { return SocialProfileUtil.GetPlayStyle(Profile, spaceSeparator: true); }
+            get { return SocialProfileUtil.GetPlayStyle(Profile, useDefaultIfNull: true); }
         }
 
         public bool SkillLevelHidden => Profile?.SkillLevel == null;

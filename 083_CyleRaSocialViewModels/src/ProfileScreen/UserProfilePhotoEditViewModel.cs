@@ -166,7 +166,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
         protected virtual async Task<(Stream stream, ContentType contentType)> GetBitmapStream(IBitmap bitmap)
         {
             var stream = new MemoryStream();
-            var contentType = ContentType.Jpeg;
+            var contentType = ContentType.ImageJPEG;
             await bitmap.Save(CompressedBitmapFormat.Jpeg, 1f, stream);
             // An empty encoding is treated as a failure, so no empty file is uploaded.
             if (stream.Length == 0) throw new BitmapToStreamException();

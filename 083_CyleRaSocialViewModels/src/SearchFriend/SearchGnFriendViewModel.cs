@@ -120,7 +120,7 @@ namespace CyleRa.Social.ViewModels.SearchFriend
                         onError(result?.Error);
                     }
                 });
-            }, token: token, lifetime: TimeSpan.FromDays(2));
+            }, cancellationToken: token, timeInCache: TimeSpan.FromDays(2));
         }
 
         protected virtual void OnSearchQueryResponse(object sender, SearchQueryResultResponseEventArgs ev)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -64,6 +65,11 @@ namespace CyleRa.Social.ViewModels.ProfileScreen.Util
                 return roundsBooked.ToString();
             else
                 return Resource.DefaultValue;
+        }
+
+        public static string ConvertToString(this float value)
+        {
+            return value.ToString("0.0", CultureInfo.CurrentCulture);
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ namespace Cylera.Social.Model.Services.Common
     {
         None = 0,
         IsOwner = 1,
-        IsInvitee = 2
+        IsInvitee = 2,
+        NoParticipation = None
     }
 }
