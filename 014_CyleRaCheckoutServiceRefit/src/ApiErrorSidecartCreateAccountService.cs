@@ -1,5 +1,6 @@
 using CyleRa.Checkout.Service.Manager.TeeTimeCheckout;
 using CyleRa.Mobile.ErrorCodeConvert.Refit;
+using ErrorCodeConvert = CyleRa.Mobile.ErrorCodeConvert.Refit.ErrorCodeConvert;
 using CyleRa.Mobile.GeoData.Service;
 using CyleRa.Mobile.Models.WebFaults;
 using Cylera.Mobile.Services.AuthenticationService;

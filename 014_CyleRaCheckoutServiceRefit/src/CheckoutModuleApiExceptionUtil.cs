@@ -3,6 +3,7 @@ using System.Linq;
 using CyleRa.Checkout.Service.Util;
 using CyleRa.Checkout.Service.Xception;
 using CyleRa.Mobile.ErrorCodeConvert.Refit;
+using ErrorCodeConvert = CyleRa.Mobile.ErrorCodeConvert.Refit.ErrorCodeConvert;
 using CyleRa.Mobile.Models.DataContracts;
 using CyleRa.Mobile.Models.WebFaults;
 

@@ -11,6 +11,18 @@ namespace CyleRa.Checkout.Model
         /// </summary>
         public const CharitySupportType RoundType = CharitySupportType.NearestDollarRounding;
 
+        /// <summary>
+        /// The donation choice picked on the charity row of the checkout.
+        /// </summary>
+        public enum SelectedDonation
+        {
+            None,
+            RoundUp,
+            One,
+            Five,
+            Custom
+        }
+
         #region Data Members
 
         [DataMember(Name = "CharityID")]

@@ -11,6 +11,8 @@ namespace CyleRa.Checkout.Model
         [EnumMember]
         FreeForm = 1,
         [EnumMember]
-        NearestDollarRounding = 2
+        NearestDollarRounding = 2,
+        // The name the checkout screens use for the round-up type.
+        RoundUp = NearestDollarRounding
     }
 }

@@ -16,6 +16,9 @@ namespace CyleRa.Checkout.Model
         CyleRaBalance = 12,
         Masterpass = 13,
         CyleRaGiftCard = 14,
-        ApplePay = 17
+        ApplePay = 17,
+        // Names the payment manager screen uses for the members above.
+        AccountCredit = CyleRaBalance,
+        MasterPass = Masterpass
     }
 }

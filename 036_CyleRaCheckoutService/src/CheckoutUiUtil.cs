@@ -324,6 +324,14 @@ namespace CyleRa.Checkout.Service
             // Both TopGolf variants share reservation wording and per-player text.
             return golfRange == GolfRange.TopGolf || golfRange == GolfRange.TopGolfBucket;
         }
+        /// <summary>
+        /// The TopGolf venues, which sell bay times rather than tee times.
+        /// </summary>
+        public static bool IsGolfRangeJalleVia(GolfRange golfRange)
+        {
+            return IsGolfRangeTopGolf(golfRange) || golfRange == GolfRange.SingleTopGolfRange
+                || golfRange == GolfRange.TopgolfFallsChurch || golfRange == GolfRange.TopgolfMediaCity;
+        }
         public static void BindManagePaymentUi(IPaymentMethodView view, CyleRa.Checkout.Model.PayOption.PaymentOptionBase SelectedPaymentOption, bool showPaymentMethodLabel = false)
         {
             string ActionText = CheckoutActionKey.SelectPayment;

@@ -146,7 +146,7 @@ namespace CyleRa.Checkout.Service
         public async Task<InitialTeeTimeInvoice> GetTeeTimeInitialInvoiceAsync(int applicationId, int facilityId, long rateId, long? alternateRateId, int mainRateCount, int alternateRateCount, int? roundsToHold, int? primaryReservationId, bool isIOS)
         {
 
-            var invoice = await CourseAppsInvoiceApi.GetTeeTimeInitialInvoice(applicationId, facilityId, rateId, alternateRateId, mainRateCount, alternateRateCount, roundsToHold, primaryReservationId, facilityToFacilityEnabled: false, preSelectOffers:false, isIOS);
+            var invoice = await CourseAppsInvoiceApi.GetTeeTimeInitialInvoice(applicationId, facilityId, rateId, alternateRateId, mainRateCount, alternateRateCount, roundsToHold, primaryReservationId, extend: false, verify:false, isIOS);
             if (!invoice.IsSuccessful)
             {
                 throw new InvalidInvoiceException(TeeTimeCheckoutFlowResource.ErrorUnavailableInvoice, ErrorCode.InvalidTeeTimeRequest);

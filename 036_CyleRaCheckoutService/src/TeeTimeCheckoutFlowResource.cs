@@ -267,6 +267,14 @@ namespace CyleRa.Checkout.Service
         public static string Share = "Share";
 
         public static string VipPurchasedDetails = "No fees, more rewards";
+
+        // Membership pop-up: hours to wait after a short or long delay, the countries it shows
+        // in, the product type it offers and interstitial versions it skips.
+        public static int VIPShorDelay = 24;
+        public static int VIPLongDelay = 72;
+        public static System.Collections.Generic.IList<string> CountryAvailability = new[] { "US", "CA" };
+        public static int VipProductTypeId = 9;
+        public static System.Collections.Generic.IList<string> IgnoreInterstitialsVersions = new System.Collections.Generic.List<string>();
         public static string VipPurchasedText = "Purchased on";
         public static string VipPurchasedDateFormat = "ddd, MMM dd yyyy";
         public static Func<DateTime, string> VipPurchasedDate = date =>

@@ -10,6 +10,10 @@ namespace CyleRa.Mobile.GeoData.Model
         public string Code { get; set; }
         public string Name { get; set; }
 
+        // The names the checkout code reads.
+        public string CountryCode { get => Code; set => Code = value; }
+        public string CountryName { get => Name; set => Name = value; }
+
         public int CompareTo(Country other) => string.Compare(Name, other?.Name, StringComparison.CurrentCultureIgnoreCase);
 
         public override string ToString() => Name;
@@ -22,6 +26,10 @@ namespace CyleRa.Mobile.GeoData.Model
     {
         public string Code { get; set; }
         public string Name { get; set; }
+
+        // The names the checkout code reads.
+        public string StateProvinceCode { get => Code; set => Code = value; }
+        public string StateProvinceName { get => Name; set => Name = value; }
 
         public int CompareTo(StateProvince other) => string.Compare(Name, other?.Name, StringComparison.CurrentCultureIgnoreCase);
 

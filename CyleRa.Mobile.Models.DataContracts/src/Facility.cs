@@ -15,10 +15,10 @@ namespace CyleRa.Mobile.Models.DataContracts
         public string Name { get; set; }
 
         [DataMember]
-        public double Latitude { get; set; }
+        public double? Latitude { get; set; }
 
         [DataMember]
-        public double Longitude { get; set; }
+        public double? Longitude { get; set; }
 
         [DataMember]
         public float? Distance { get; set; }

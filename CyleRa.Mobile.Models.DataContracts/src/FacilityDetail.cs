@@ -32,5 +32,8 @@ namespace CyleRa.Mobile.Models.DataContracts
 
         [DataMember]
         public IList<FacilityTag> FacilityTags { get; set; }
+
+        [DataMember]
+        public decimal TimeZoneOffset { get; set; }
     }
 }

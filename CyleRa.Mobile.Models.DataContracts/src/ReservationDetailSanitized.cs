@@ -23,5 +23,17 @@ namespace CyleRa.Mobile.Models.DataContracts
 
         [DataMember]
         public string FacilityName { get; set; }
+
+        [DataMember]
+        public TeeTime TeeTime { get; set; }
+
+        [DataMember]
+        public int ChannelID { get; set; }
+
+        [DataMember]
+        public FacilityDetail FacilityDetail { get; set; }
+
+        [DataMember]
+        public ReservationGroup ReservationGroup { get; set; }
     }
 }

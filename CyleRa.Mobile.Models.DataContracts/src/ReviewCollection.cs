@@ -18,6 +18,12 @@ namespace CyleRa.Mobile.Models.DataContracts
 
         [DataMember]
         public IList<Subrating> Subratings { get; set; }
+
+        [DataMember]
+        public int TotalReviewCount { get; set; }
+
+        [DataMember]
+        public decimal AverageRating { get; set; }
     }
 
     [DataContract]

@@ -9,6 +9,7 @@ namespace CyleRa.Checkout.Model.Invoice
         GreensFee = 1,
         Fee = 2,
         Commission = 3,
-        Donation = 4
+        Donation = 4,
+        RangeFee = 5
     }
 }

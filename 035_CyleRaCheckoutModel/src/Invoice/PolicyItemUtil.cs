@@ -58,7 +58,7 @@ namespace CyleRa.Checkout.Model.Invoice
         /// <summary>
         /// Never returns null. A null invoice or null PolicyItems gives an empty list.
         /// </summary>
-        public static IList<PolicyItem> ProcessPolicies(TeeTimeInvoice invoice)
+        public static IList<PolicyItem> ProcessPolicies(this TeeTimeInvoice invoice)
         {
             var policies = new List<PolicyItem>();
 

@@ -12,6 +12,9 @@ namespace CyleRa.Checkout.Model.Reservation
 		Cancelled = 0,
 
 		[EnumMember]
-		Reserved = 1
+		Reserved = 1,
+		// Names the checkout code uses for the members above.
+		Confirmed = Reserved,
+		Voided = Cancelled
 	}
 }

@@ -310,6 +310,21 @@ namespace CyleRa.Checkout.Service.Manager
             return result;
         }
 
+        /// <summary>
+        /// The reservation's detail for the signed-in customer; throws when it cannot be had.
+        /// </summary>
+        public virtual async Task<ReservationConfirmationDetail> QueryReservationConfirmationDetailAsync(long reservationId)
+        {
+            var emailAddress = AuthenticatedEmailAddress;
+            if (string.IsNullOrWhiteSpace(emailAddress))
+            {
+                var user = await _authenticationService.GetUserProfileAsync(false);
+                emailAddress = user?.EmailAddress ?? string.Empty;
+            }
+            var result = await QueryReservationDetailAsync(emailAddress, reservationId);
+            return result.ThrowException().Data;
+        }
+
         protected virtual ReservationConfirmationDetail ToReservationConfirmationDetail(ReservationDetailSanitized detailSanitized)
         {
             if (detailSanitized == null)
@@ -800,7 +815,7 @@ namespace CyleRa.Checkout.Service.Manager
             Task.Run(() => AdjustReservationAsync(args.ReservationId, args.PlayerCount, args.ReasonId, args.ModifyCancelMessage));
         }
 
-        protected virtual async Task AdjustReservationAsync(long reservationId, int playerCount, String reasonId, String modifyCancelMessage)
+        public virtual async Task<ReservationDetailChange> AdjustReservationAsync(long reservationId, int playerCount, String reasonId, String modifyCancelMessage)
         {
             Exception exception = null;
             ReservationDetailChange detailChange = null;
@@ -863,6 +878,7 @@ namespace CyleRa.Checkout.Service.Manager
             {
                 ReservationAdjustorPresenter?.OnAdjustReservationResult(detailChange, playerCount);
             }
+            return detailChange;
         }
 
         #endregion Reservation Adjustor

@@ -181,7 +181,7 @@ namespace CyleRa.Checkout.Service.Manager
                 {
                     // Request an invoice for an alternative rate.
                     offerInvoice = await _invoiceService.GetTeeTimeInvoiceAsync
-                        (CheckoutData.FacilityId, CheckoutData.RateId, offerRequest: true);
+                        (CheckoutData.FacilityId, CheckoutData.RateId, playerCount: null);
                     var offer = offerInvoice.TeeTimeOffer;
 
                     if (offer != null)

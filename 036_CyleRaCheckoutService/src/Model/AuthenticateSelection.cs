@@ -8,5 +8,7 @@ namespace CyleRa.Checkout.Service.Model
         None,
         Guest,
         Authenticate,
+        // The name the detail manager uses for None.
+        NotSet = None,
     }
 }

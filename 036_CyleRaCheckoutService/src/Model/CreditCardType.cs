@@ -11,5 +11,6 @@ namespace CyleRa.Checkout.Service.Model
         MasterCard,
         JCB,
         Unknown,
+        InvalidLength,
     }
 }

@@ -82,7 +82,7 @@ namespace CyleRa.Checkout.Service.Model
 		public ProductInformation ProductInformation { get; set; }
 		public ProductInformationPrice VipProductInformationPrice => ProductInformation?.GetProductPrice(
 			targetProductId: TargetProductId.GetValueOrDefault(),
-			targetProductPrice: TargetProductPriceId.GetValueOrDefault());
+			targetProductPriceId: TargetProductPriceId.GetValueOrDefault());
 
 		public int VipInvoiceProductPriceId => VipProductInformationPrice?.ProductPriceId ?? 0;
 

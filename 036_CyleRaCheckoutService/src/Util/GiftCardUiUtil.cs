@@ -3,6 +3,7 @@ using CyleRa.Checkout.Model;
 using CyleRa.Checkout.Service.Manager;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Checkout.Service.Views;
+using static CyleRa.Checkout.Service.Views.CheckoutScreenUtil;
 
 namespace CyleRa.Checkout.Service.Util
 {

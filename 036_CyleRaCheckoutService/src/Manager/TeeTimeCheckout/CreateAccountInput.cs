@@ -16,6 +16,11 @@ namespace CyleRa.Checkout.Service.Manager.TeeTimeCheckout
         PostalCode,
         State,
         Country,
-        Age
+        Age,
+        // Names other checkout code uses for the members above.
+        EmailAddress = Email,
+        PhoneNumber = Phone,
+        ZipCode = PostalCode,
+        Address = StreetAddress
 	}
 }

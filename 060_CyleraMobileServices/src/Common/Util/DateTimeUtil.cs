@@ -35,7 +35,9 @@ namespace Cylera.Mobile.Services.Common.Util
 			Short = 0,
 			Medium,
 			Long,
-			ShortWithYear
+			ShortWithYear,
+			FullDateTimeAbbrev,
+			LocalDateWithTimezoneStyle
 		}
 
 		/// <summary>
@@ -93,9 +95,20 @@ namespace Cylera.Mobile.Services.Common.Util
 		/// <param name="style">Style.</param>
 		/// <param name="useRelativeDateText">If set to <c>true</c> use relative date text.</param>
 		/// <param name="omitDateWhenUsingRelativeDateText">If set to <c>true</c> omit date when using relative date text.</param>
-		public static string GetDateTimeString(DateTime date, Style style = Style.Short, bool useRelativeDateText = true,
+		public static string GetDateTimeString(this DateTime date, Style style = Style.Short, bool useRelativeDateText = true,
 			bool omitDateWhenUsingRelativeDateText = false)
 		{
+			// Full date and time styles show the moment itself, never a relative day.
+			switch (style)
+			{
+				case Style.FullDateTimeAbbrev:
+					return String.Format("{0:ddd, MMM d, yyyy h:mm tt}", date);
+				case Style.LocalDateWithTimezoneStyle:
+					var local = date.ToLocalTime();
+					return String.Format("{0:MMM d, yyyy} ({1})", local,
+						TimeZoneInfo.Local.IsDaylightSavingTime(local) ? TimeZoneInfo.Local.DaylightName : TimeZoneInfo.Local.StandardName);
+			}
+
 			string day = null;
 
 			switch (style)

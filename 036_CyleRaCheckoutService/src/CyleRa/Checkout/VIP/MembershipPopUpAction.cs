@@ -7,6 +7,9 @@ namespace CyleRa.Checkout.VIP
     {
         Cancel,
         RemindLater,
-        PrimaryAction
+        PrimaryAction,
+        // Names the pop-up presenter uses for the members above.
+        LearnMore = PrimaryAction,
+        DismissByX = Cancel
     }
 }

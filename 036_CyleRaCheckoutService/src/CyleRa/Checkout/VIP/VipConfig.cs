@@ -10,6 +10,8 @@ namespace CyleRa.Checkout.VIP
     {
         public static string[] FirstCountries { get; set; } = new string[] { "US" };
         public static string[] SupportedCountries { get; set; } = new string[] { "US", "CA" };
+        public static bool IsPopupEnabled { get; set; } = true;
+        public static string InterstitialBackUpUrl { get; set; }
 
         static VipConfig()
         {

@@ -11,5 +11,12 @@ namespace CyleRa.Checkout.Service.Manager.Payment.AccountBalance.model
         CalendarCheckIcon = 3,
         PersonEditIcon = 4,
         DisksIcon = 5,
+        // The names the transaction row uses, by the icon each shows.
+        TransactionIconCredit = DisksIcon,
+        TransactionIconExpireSoon = CalendarCheckIcon,
+        TransactionIconExpired = ReverseIcon,
+        TransactionIconFundsReceved = DualArrowsIcon,
+        TransactionIconVoucherExpired = CalendarFilledXIcon,
+        TransactionIconVoucherUsed = PersonEditIcon,
     }
 }
