@@ -27,12 +27,28 @@ namespace CyleRa.CrashlyticsLib
             Instance.SetBoolValue(key, b);
         }
 
+        public void SetCustomValue(string key, object obj)
+        {
+            switch (obj)
+            {
+                case bool b:
+                    SetBool(key, b);
+                    break;
+                case int or long:
+                    SetLong(key, Convert.ToInt64(obj));
+                    break;
+                default:
+                    SetString(key, obj?.ToString());
+                    break;
+            }
+        }
+
         public void SetUserIdentifier(string identifier)
         {
             Instance.SetUserIdentifier(identifier);
         }
 
-        public void LogException(Exception ex, string className, string methodName, params (string name, string val)[] extras)
+        public void LogException(Exception ex, string className, string methodName, params (string key, string value)[] extras)
         {
             // The exception is wrapped with class, method and extras first, so the recorded report
             // carries where it happened, not just the original exception.
