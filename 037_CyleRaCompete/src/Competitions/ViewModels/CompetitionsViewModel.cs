@@ -178,7 +178,7 @@ namespace CyleRa.Compete.Competitions.ViewModels
                     // out.
                     UserNameText = (this.SocialProfile?.FirstName ?? string.Empty).Trim();
 
-					RunOnUiThread(() => ViewManager.UpdateUi());
+					RunOnUiThread(() => ViewManager.UpdateUi(isAuth));
 				});
 
                 NotificationService.RefreshUnSeenNotificationCount(e =>

@@ -97,11 +97,11 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
     public string HandicapText => UserProfile?.Handicap.HandicapText();
 
-    public string NameText => SocialProfile.GetName();
+    public string NameText => SocialProfileUtil.GetName(SocialProfile);
 
-    public string RoundsPlayedText => SocialProfile.GetRoundsBooked();
+    public string RoundsPlayedText => SocialProfileUtil.GetRoundsBooked(SocialProfile);
 
-    public string AverageScoreText => SocialProfile.GetAverageScore(true);
+    public string AverageScoreText => SocialProfileUtil.GetAverageScore(SocialProfile, true);
 
     public string BestRoundScoreText => CyleRa.Social.ViewModels.ProfileScreen.Util.Resource.DefaultValue;
 
@@ -332,7 +332,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         {
           RunOnUiThread(ViewManager.OnNotAuthenticated);
         }
-      }, showLoadingIndicator: true);
+      });
     }
 
     protected async Task GetUserProfile(bool forceFetch = false)
@@ -453,7 +453,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
       ExecuteLoadingTask(async () =>
       {
         await RoundScoringService.EndPlayerRound(saveRound);
-      }, showLoadingIndicator: true);
+      });
     }
 
     #endregion Methods

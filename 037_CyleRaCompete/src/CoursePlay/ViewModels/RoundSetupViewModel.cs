@@ -489,7 +489,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 TeeMarker teesFemale = RoundConfig.SelectedFemaleTees;
 
                 // Prefer the tees matching the golfer's gender, falling back to the other tees.
-                teesSelected = (UserProfile.Gender == Gender.Men) ? teesMale ?? teesFemale : teesFemale ?? teesMale;
+                teesSelected = (UserProfile.Gender == Mobile.Models.Enumerations.Gender.Male) ? teesMale ?? teesFemale : teesFemale ?? teesMale;
             }
 
             if (!IsTeesValid(teesSelected))
