@@ -21,6 +21,9 @@ namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
         {
             // The converted exception supplies both the error code and the message tested below.
             var ex = CyleRa.Mobile.ErrorCodeConvert.Refit.ErrorCodeConvert.FaultContractUtil.ConvertException(error);
+            // An error without a fault body (no API error, or one the server did not explain)
+            // names no field.
+            if (ex == null) return base.IsApiError(error, out message, out errors);
             var errorCode = ex.ErrorCode;
             message = ex.Message;
             // Lowercased once so every field check compares against the same text.
