@@ -137,7 +137,7 @@ namespace Tests.Checkout
             public event EventHandler<TeeTimeProductPurchaseEventArgs> OnPurchase;
 
             public void Quote(int players, params string[] codes) => QueryCheckoutInvoice?.Invoke(this, new CheckoutInvoiceEventArgs(players, new List<string>(codes)));
-            public void Buy(string cvv, bool agreed = true) => OnPurchase?.Invoke(this, new TeeTimeProductPurchaseEventArgs(false, false, null, cvv, agreed));
+            public void Buy(string cvv, bool vip = false) => OnPurchase?.Invoke(this, new TeeTimeProductPurchaseEventArgs(vip, false, null, cvv));
 
             public void OnQueryCheckoutInvoiceResult(TeeTimeInvoice invoice, bool isVipCheckout = false) => Invoice.TrySetResult(invoice);
             public void ContinueToConfirmation() => Confirmed.TrySetResult(true);

@@ -48,25 +48,28 @@ namespace Tests.Checkout
             Assert.Equal("EXPIRED5|InvalidInvoiceException", Wait.For(second.Failed));
         }
 
-        [Fact]
-        public async Task ExpiredSavedCardStopsThePurchaseBeforeAnyOrderIsSent()
+        [Theory]
+        [InlineData("19", CheckoutPaymentType.CreditCard, false, CheckoutPrecondition.ExpiredPaymentMethod)]
+        [InlineData("30", CheckoutPaymentType.MasterPass, true, CheckoutPrecondition.InvalidPaymentMethodForVip)]
+        public async Task PaymentThatCannotPayStopsThePurchaseBeforeAnyOrderIsSent(string cardYear, CheckoutPaymentType paymentType, bool buyingMembership, CheckoutPrecondition expected)
         {
             var host = new CheckoutHost();
-            host.Answer("GET /rest/customers/golfer@example.com/wallet", CheckoutJobTests.Wallet.Replace("\"30\"", "\"19\""));
+            host.Answer("GET /rest/customers/golfer@example.com/wallet", CheckoutJobTests.Wallet.Replace("\"30\"", "\"" + cardYear + "\""));
             host.Answer("POST /applications/7/teetimes/invoice", CheckoutJobTests.Invoice);
             var general = CheckoutJobTests.SideCart("SIDECART");
             var account = await host.SignedInAccountAsync();
             var data = new TeeTimeCheckoutData(101, 7, 9001, 2, false, false, false, 0, 0, null, null, false);
             data.Payment.SetDefaultPaymentOption(account.Wallet);
+            data.Payment.PaymentType = paymentType;
             var manager = new TeeTimeCheckoutManager(data, account, null, host.Api, host.Api, account, host.Api, null, null, general.Object, null);
             var screen = new CheckoutJobTests.CheckoutScreen();
             manager.CheckoutPresenter = screen;
             screen.Quote(2);
             Wait.For(screen.Invoice);
 
-            screen.Buy("123");
+            screen.Buy("123", buyingMembership);
 
-            Assert.Equal(nameof(CheckoutPrecondition.ExpiredPaymentMethod), Wait.For(screen.Failed));
+            Assert.Equal(expected.ToString(), Wait.For(screen.Failed));
             Assert.DoesNotContain(host.Requests, r => r.Request.Contains("/orders"));
         }
 
