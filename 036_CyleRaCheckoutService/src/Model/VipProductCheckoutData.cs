@@ -79,6 +79,10 @@ namespace CyleRa.Checkout.Service.Model
 		public int? TargetProductPriceId => vipProductSelector?.CurrentProduct?.ProductPriceId;
 
 		public string PromoCodes { get; set; }
+		/// <summary>
+		/// Set once the membership was bought from the pop-up; the side cart reads and clears it.
+		/// </summary>
+		public bool InterstitialSelected { get; set; }
 		public ProductInformation ProductInformation { get; set; }
 		public ProductInformationPrice VipProductInformationPrice => ProductInformation?.GetProductPrice(
 			targetProductId: TargetProductId.GetValueOrDefault(),

@@ -10,6 +10,8 @@ namespace CyleRa.Checkout.VIP
         PrimaryAction,
         // Names the pop-up presenter uses for the members above.
         LearnMore = PrimaryAction,
-        DismissByX = Cancel
+        DismissByX = Cancel,
+        // The membership was bought from the pop-up.
+        PurchaseMembershipSuccessFinish = 3
     }
 }
