@@ -1,4 +1,5 @@
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Base.ViewManagers
 {

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using CyleRa.Compete.Base.ViewManagers;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using CyleRa.Compete.Alerts.Util;
 using CyleRa.Compete.Errors;
 using Cylera.Mobile.Services.Common.MessageHandler;

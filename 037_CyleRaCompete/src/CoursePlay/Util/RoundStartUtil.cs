@@ -14,6 +14,7 @@ using CyleRa.Compete.Services.GraphApi.Models;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring;
 

@@ -1,5 +1,6 @@
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Services.Common
 {

@@ -7,6 +7,7 @@ using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.NotificationApi;
 using CyleRa.Compete.Services.QueryResponse;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using Cylera.Mobile.Services.Common.Models;
 using Newtonsoft.Json.Linq;
 using System;

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 
 using CyleRa.Compete.WebView.Interfaces;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.WebView.Managers
 {

@@ -12,7 +12,7 @@ namespace CyleRa.Compete.Services.Analytics.Services
         {
             // Dispatch goes through RunOnUiThread instead of running inline, so the LogEvent and
             // SetScreen overrides are reached only from that callback.
-            CyleRa.Compete.Util.ThreadingUtil.RunOnUiThread(() => {
+            CyleRa.Social.ViewModels.Utils.ThreadingUtil.RunOnUiThread(() => {
                 DispatchEvent(analyticsEvent);
             });
         }

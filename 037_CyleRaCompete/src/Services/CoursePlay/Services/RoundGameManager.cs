@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using CourseRoundGame = CyleRa.Compete.Services.ScoringEngine.Models.RoundGame;
 
 namespace CyleRa.Compete.Services.CoursePlay.Services

@@ -3,6 +3,7 @@ using CyleRa.Compete.Alerts.Util;
 using CyleRa.Compete.Base.ViewManagers;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using CyleRa.Compete.WatchApp.Core.Errors;
 using CyleRa.Compete.WatchApp.Core.Interfaces;
 using CyleRa.Compete.WatchApp.Core.Models;
