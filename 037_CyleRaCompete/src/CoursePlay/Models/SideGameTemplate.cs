@@ -15,6 +15,14 @@ namespace CyleRa.Compete.CoursePlay.Models {
 	public SideGameTemplateGroup() {
     }
 
+	/// <summary>
+	/// One group per side-game category, titled with the category's name.
+	/// </summary>
+	public SideGameTemplateGroup(int category, List<SideGameTemplateItem> items) {
+		Title = ((SideGameCategory)category).GetCategoryName();
+		Items = items;
+    }
+
 	#endregion
   }
 

@@ -115,9 +115,9 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 		{
 			ExecuteLoadingTask(async () =>
 			{
-				var sideGames = await SideGamesService.GetSideGameTemplates(0, 20).ConfigureAwait(false);
+				var sideGames = await SideGamesService.GetSideGameTemplatesAsync(0, 20, RoundSetupService.SelectedGolfCourse?.CourseId ?? 0).ConfigureAwait(false);
 
-				var categories = sideGames?.Data?
+				var categories = sideGames?.Items?
 					.GroupBy(x => x.SideGameCategory)
 					.ToList();
 
@@ -133,7 +133,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
 				RunOnUiThread(() =>
 				{
-					ViewManager.ShowSideGames(SideGameGroups);
+					ViewManager.RefreshSideGameItems();
 					// This must run after SideGameGroups is assigned, because it looks up the
 					// saved choices among the freshly loaded items.
 					LoadSelectedItems();

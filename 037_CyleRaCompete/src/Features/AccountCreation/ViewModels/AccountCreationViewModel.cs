@@ -13,6 +13,7 @@ using CyleRa.Mobile.GeoData.Service;
 using CyleRa.Mobile.Models.Enumerations;
 using CyleRa.Mobile.Util.UriQuery.Parser;
 using CyleRa.Mobile.Validation.Data;
+using CyleRa.Mobile.Validation.Data.Validators;
 using Refit;
 using System;
 using System.Collections.Generic;
@@ -502,7 +503,7 @@ namespace CyleRa.Compete.Features.AccountCreation.ViewModels
                 // only busy is cleared below.
                 if (countryPassFail.Exception == null)
                 {
-                    var countryList = countryPassFail?.Data?.Select(x => new Country { CountryCode = x.CountryCode, CountryName = x.CountryName });
+                    var countryList = countryPassFail?.Data?.Select(x => new Country { Code = x.Code, Name = x.Name });
                     ShowDropDownForCountries(countryList, viewClosed);
 
                     // Preselects the first country when none is chosen. SelectCountry also clears
@@ -531,10 +532,10 @@ namespace CyleRa.Compete.Features.AccountCreation.ViewModels
             IsBusy(true);
             try
             {
-                var stateProvincePassFail = await locationLookupService.GetStateProvinceByCountryCodeAsync(accountAddressData.Country.CountryCode);
+                var stateProvincePassFail = await locationLookupService.GetStateProvinceByCountryCodeAsync(accountAddressData.Country.Code);
 
                 var stateList = stateProvincePassFail?.Data?.Select
-                    (x => new StateProvince { StateProvinceCode = x.StateProvinceCode, StateProvinceName = x.StateProvinceName }
+                    (x => new StateProvince { Code = x.Code, Name = x.Name }
                 );
 
                 ShowDropDownForStates(stateList, viewClosed);
@@ -555,7 +556,7 @@ namespace CyleRa.Compete.Features.AccountCreation.ViewModels
         {
             CountryLocaleUtil.SortPrimaryMarketCountries(ref countryList);
             var items = countryList?.Select(ToItem).ToList();
-            var itemInOrder = items?.FirstOrDefault(x => x.Label == accountAddressData.Country?.CountryName);
+            var itemInOrder = items?.FirstOrDefault(x => x.Label == accountAddressData.Country?.Name);
             // IndexOf gives -1 when the current selection is not in the list, including when no
             // country is chosen. The 0 applies only when items is null.
             var selectedItem = items?.IndexOf(itemInOrder) ?? 0;
@@ -565,7 +566,7 @@ namespace CyleRa.Compete.Features.AccountCreation.ViewModels
         protected virtual void ShowDropDownForStates(IEnumerable<StateProvince> stateList, Action viewClosed)
         {
             var items = stateList?.Select(ToItem).ToList();
-            var itemInOrder = items?.FirstOrDefault(x => x.Label == accountAddressData.State?.StateProvinceName);
+            var itemInOrder = items?.FirstOrDefault(x => x.Label == accountAddressData.State?.Name);
             var selectedItem = items?.IndexOf(itemInOrder) ?? 0;
             ShowDropDownList(items, selectedItem, DropDownType.States, viewClosed);
         }
@@ -585,9 +586,9 @@ namespace CyleRa.Compete.Features.AccountCreation.ViewModels
             }
         }
 
-        protected virtual DropDownItem ToItem(StateProvince state) => new StateDropDownItem(state.StateProvinceName, () => SelectState(state));
+        protected virtual DropDownItem ToItem(StateProvince state) => new StateDropDownItem(state.Name, () => SelectState(state));
 
-        protected virtual DropDownItem ToItem(Country country) => new CountryDropDownItem(country.CountryName, () => SelectCountry(country));
+        protected virtual DropDownItem ToItem(Country country) => new CountryDropDownItem(country.Name, () => SelectCountry(country));
 
         protected virtual void ShowDropDownList(IList<DropDownItem> items, int selectedPos, DropDownType type, Action viewClosed)
         {
