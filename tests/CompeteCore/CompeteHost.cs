@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
@@ -40,6 +42,66 @@ namespace Tests.CompeteCore
         /// Runs the app's loader once for the test run; the error it reported, if any.
         /// </summary>
         public static Exception Load() => load.Value;
+
+        public const string Email = "ann@golf.test";
+
+        /// <summary>
+        /// The customer's token and profile as the authentication API answers them.
+        /// </summary>
+        public static void AnswerSignIn()
+        {
+            Api.Replies["/rest/customers/" + Email + "/authentication-token"] = "\"tok-1\"";
+            Api.Replies["/rest/customers/" + Email] = "{\"CustomerGuid\":\"c-1\",\"EMailAddress\":\"ann@golf.test\",\"UserName\":\"annlee\",\"FirstName\":\"Ann\",\"LastName\":\"Lee\",\"Gender\":1,\"Address\":{\"City\":\"Par\",\"Country\":\"US\",\"StateProvinceCode\":\"FL\",\"PostalCode\":\"12345\"}}";
+        }
+
+        /// <summary>
+        /// Loads the app and signs the customer in through its authentication service.
+        /// </summary>
+        public static async Task SignIn()
+        {
+            Load();
+            AnswerSignIn();
+            var auth = Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>();
+            await auth.IsAuthenticated();
+            await auth.AuthenticateUserAsync(Email, "secret", null);
+        }
+    }
+
+    /// <summary>
+    /// A screen (view manager) that records each call the view model makes on it.
+    /// </summary>
+    public class Screen : DispatchProxy
+    {
+        public BlockingCollection<(string Name, object[] Args)> Calls { get; private set; }
+
+        protected override object Invoke(MethodInfo method, object[] args)
+        {
+            Calls.Add((method.Name, args));
+            var type = method.ReturnType;
+            return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+        }
+
+        public static T Of<T>(out Screen screen)
+        {
+            var proxy = Create<T, Screen>();
+            screen = (Screen)(object)proxy;
+            screen.Calls = new BlockingCollection<(string, object[])>();
+            return proxy;
+        }
+
+        /// <summary>
+        /// Waits for the named call and gives its arguments.
+        /// </summary>
+        public object[] WaitFor(string name)
+        {
+            var seen = new List<string>();
+            while (Calls.TryTake(out var call, TimeSpan.FromSeconds(10)))
+            {
+                if (call.Name == name) return call.Args;
+                seen.Add(call.Name);
+            }
+            throw new TimeoutException("The screen was never told " + name + "; it was told " + string.Join(", ", seen));
+        }
     }
 
     /// <summary>
