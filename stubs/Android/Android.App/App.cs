@@ -2,6 +2,7 @@
 // its title, message, view, buttons and shown state; nothing is drawn. Only the members that the
 // project's files call.
 using System;
+using System.Collections.Generic;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
@@ -52,6 +53,7 @@ namespace Android.App
         public virtual void Show ()
         {
             IsShowing = true;
+            ActivityThread.Shown (this);
         }
 
         public virtual void Dismiss ()
@@ -59,7 +61,23 @@ namespace Android.App
             if (!IsShowing)
                 return;
             IsShowing = false;
+            ActivityThread.Dismissed (this);
             DismissEvent?.Invoke (this, EventArgs.Empty);
+        }
+
+        /// <summary>The dialog's content view, if it has one.</summary>
+        public View ContentView { get; private set; }
+
+        public virtual void SetContentView (View view)
+        {
+            ContentView = view;
+        }
+
+        /// <summary>The views the dialog shows (read by the host's screen dump).</summary>
+        internal virtual IEnumerable<View> ScreenViews ()
+        {
+            if (ContentView != null)
+                yield return ContentView;
         }
 
         public virtual void Cancel ()
@@ -87,6 +105,28 @@ namespace Android.App
         public string GetButtonText (DialogButtonType which)
         {
             return buttonTexts [-1 - (int) which];
+        }
+
+        /// <summary>Title, message, view and buttons, under the framework's ids (alertTitle, message, button1-3).</summary>
+        internal override IEnumerable<View> ScreenViews ()
+        {
+            var panel = new Android.Widget.LinearLayout (Context) { Orientation = Android.Widget.Orientation.Vertical };
+            if (Title != null)
+                panel.AddView (new Android.Widget.TextView (Context) { Id = Android.Resource.Id.AlertTitle, Text = Title });
+            if (Message != null)
+                panel.AddView (new Android.Widget.TextView (Context) { Id = Android.Resource.Id.Message, Text = Message });
+            yield return panel;
+            if (View != null)
+                yield return View;
+            var buttons = new Android.Widget.LinearLayout (Context);
+            foreach (var which in new [] { DialogButtonType.Positive, DialogButtonType.Negative, DialogButtonType.Neutral }) {
+                if (GetButtonText (which) == null)
+                    continue;
+                var button = new Android.Widget.Button (Context) { Id = Android.Resource.Id.Button1 - 1 - (int) which, Text = GetButtonText (which) };
+                button.Click += (s, e) => PerformButtonClick (which);
+                buttons.AddView (button);
+            }
+            yield return buttons;
         }
 
         /// <summary>Taps a button: its listener runs, then the dialog closes.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Android.OS types that the project names: Bundle (keyed values),
-// Parcel and IParcelable. Only the members that the project's files call.
+// Parcel and IParcelable, Looper and Handler (posted work, run by the host's loop). Only the
+// members that the project's files call.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
@@ -34,6 +35,17 @@ namespace Android.OS
         public bool GetBoolean (string key, bool defaultValue) { return Get (key, defaultValue); }
         public string GetString (string key) { return Get<string> (key, null); }
         public string GetString (string key, string defaultValue) { return Get (key, defaultValue); }
+        public void PutLong (string key, long value) { values [key] = value; }
+        public long GetLong (string key) { return Get (key, 0L); }
+        public long GetLong (string key, long defaultValue) { return Get (key, defaultValue); }
+        public void PutDouble (string key, double value) { values [key] = value; }
+        public double GetDouble (string key) { return Get (key, 0d); }
+        public void PutStringArray (string key, string[] value) { values [key] = value; }
+        public string[] GetStringArray (string key) { return Get<string[]> (key, null); }
+        public void PutBundle (string key, Bundle value) { values [key] = value; }
+        public Bundle GetBundle (string key) { return Get<Bundle> (key, null); }
+        public void PutAll (Bundle bundle) { foreach (var e in bundle.values) values [e.Key] = e.Value; }
+        public object Get (string key) { object value; return key != null && values.TryGetValue (key, out value) ? value : null; }
 
         public void WriteToParcel (Parcel dest, ParcelableWriteFlags flags) { }
         public int DescribeContents () { return 0; }
@@ -102,31 +114,71 @@ namespace Android.OS
 namespace Android.OS
 {
     /// <summary>
-    /// A thread's queue of posted work. The host runs the main looper's work on its loop.
+    /// A thread's queue of posted work. The host runs the main looper's work on its loop; work
+    /// posted with a delay waits until it is due.
     /// </summary>
     [Register ("android/os/Looper", DoNotGenerateAcw = true)]
     public sealed partial class Looper : Java.Lang.Object
     {
-        readonly Queue<Action> queue = new Queue<Action> ();
+        readonly List<KeyValuePair<DateTime, Action>> queue = new List<KeyValuePair<DateTime, Action>> ();
 
         public static Looper MainLooper { get; } = new Looper ();
 
         internal void Enqueue (Action action)
         {
-            lock (queue)
-                queue.Enqueue (action);
+            Enqueue (action, DateTime.UtcNow);
         }
 
-        /// <summary>Runs the work posted so far (and what it posts in turn); gives how much ran.</summary>
+        internal void Enqueue (Action action, DateTime due)
+        {
+            lock (queue) {
+                int i = queue.Count;
+                while (i > 0 && queue [i - 1].Key > due)
+                    i--;
+                queue.Insert (i, new KeyValuePair<DateTime, Action> (due, action));
+                System.Threading.Monitor.PulseAll (queue);
+            }
+        }
+
+        internal void Remove (Action action)
+        {
+            lock (queue)
+                queue.RemoveAll (e => e.Value == action);
+        }
+
+        /// <summary>When the next piece of posted work is due; null when none waits.</summary>
+        public DateTime? NextDue {
+            get {
+                lock (queue)
+                    return queue.Count == 0 ? (DateTime?) null : queue [0].Key;
+            }
+        }
+
+        /// <summary>Waits until work is posted or the time is up; true when work is due.</summary>
+        public bool WaitForWork (TimeSpan timeout)
+        {
+            lock (queue) {
+                if (queue.Count > 0 && queue [0].Key <= DateTime.UtcNow)
+                    return true;
+                if (queue.Count > 0 && queue [0].Key - DateTime.UtcNow < timeout)
+                    timeout = queue [0].Key - DateTime.UtcNow;
+                if (timeout > TimeSpan.Zero)
+                    System.Threading.Monitor.Wait (queue, timeout);
+                return queue.Count > 0 && queue [0].Key <= DateTime.UtcNow;
+            }
+        }
+
+        /// <summary>Runs the work due so far (and what it posts in turn); gives how much ran.</summary>
         public int RunPending ()
         {
             int count = 0;
             while (true) {
                 Action next;
                 lock (queue) {
-                    if (queue.Count == 0)
+                    if (queue.Count == 0 || queue [0].Key > DateTime.UtcNow)
                         return count;
-                    next = queue.Dequeue ();
+                    next = queue [0].Value;
+                    queue.RemoveAt (0);
                 }
                 next ();
                 count++;
@@ -156,6 +208,52 @@ namespace Android.OS
         {
             Looper.Enqueue (action);
             return true;
+        }
+
+        public bool PostDelayed (Action action, long delayMillis)
+        {
+            Looper.Enqueue (action, DateTime.UtcNow.AddMilliseconds (Math.Max (0, delayMillis)));
+            return true;
+        }
+
+        public void RemoveCallbacks (Action action)
+        {
+            Looper.Remove (action);
+        }
+    }
+
+    /// <summary>
+    /// The main thread's context: awaited work comes back to the main looper, as in an app.
+    /// </summary>
+    sealed class LooperSynchronizationContext : System.Threading.SynchronizationContext
+    {
+        readonly Looper looper;
+
+        public LooperSynchronizationContext (Looper looper)
+        {
+            this.looper = looper;
+        }
+
+        public override void Post (System.Threading.SendOrPostCallback d, object state)
+        {
+            looper.Enqueue (() => d (state));
+        }
+
+        public override void Send (System.Threading.SendOrPostCallback d, object state)
+        {
+            if (Looper.MyLooper () == looper) {
+                d (state);
+                return;
+            }
+            using (var done = new System.Threading.ManualResetEventSlim ()) {
+                looper.Enqueue (() => { try { d (state); } finally { done.Set (); } });
+                done.Wait ();
+            }
+        }
+
+        public override System.Threading.SynchronizationContext CreateCopy ()
+        {
+            return this;
         }
     }
 }

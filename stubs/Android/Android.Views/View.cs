@@ -164,6 +164,20 @@ namespace Android.Views
             return Id == id ? this : null;
         }
 
+        /// <summary>The main looper's handler (the stand-in's views are all on the main thread).</summary>
+        public Android.OS.Handler Handler { get { return new Android.OS.Handler (Android.OS.Looper.MainLooper); } }
+
+        public virtual bool PostDelayed (Action action, long delayMillis)
+        {
+            return Handler.PostDelayed (action, delayMillis);
+        }
+
+        public virtual bool RemoveCallbacks (Action action)
+        {
+            Handler.RemoveCallbacks (action);
+            return true;
+        }
+
         public T FindViewById<T> (int id) where T : View
         {
             return FindViewById (id) as T;
@@ -237,11 +251,27 @@ namespace Android.Views
             children.Clear ();
         }
 
+        /// <summary>
+        /// The children on screen: the group's own, then the views of the activity's fragments
+        /// that were added into this container.
+        /// </summary>
+        internal virtual IEnumerable<View> ShownChildren ()
+        {
+            foreach (var child in children.ToArray ())
+                yield return child;
+            var activity = Context as AndroidX.Fragment.App.FragmentActivity;
+            if (activity == null || Id == 0 || Id == -1)
+                yield break;
+            foreach (var fragment in activity.SupportFragmentManager.Fragments)
+                if (fragment.ContainerId == Id && fragment.View != null && fragment.View.Parent == null)
+                    yield return fragment.View;
+        }
+
         public override View FindViewById (int id)
         {
             if (Id == id)
                 return this;
-            foreach (var child in children) {
+            foreach (var child in ShownChildren ()) {
                 var found = child.FindViewById (id);
                 if (found != null)
                     return found;
@@ -304,13 +334,17 @@ namespace Android.Views
     }
 
     /// <summary>
-    /// Builds views from layout resources. The layouts are read by the app's resource loader,
-    /// which sets Build; a layout that no loader knows does not inflate, as on a device.
+    /// Builds views from the app's layout resources: a framework view by its short name
+    /// (TextView), any other by its full class name, each made with (Context, IAttributeSet) or
+    /// (Context), given its id and its parent's kind of layout parameters. A layout or class that
+    /// the app does not hold does not inflate, as on a device.
     /// </summary>
     [Register ("android/view/LayoutInflater", DoNotGenerateAcw = true)]
     public partial class LayoutInflater : Java.Lang.Object
     {
-        public static Func<Context, int, ViewGroup, View> Build { get; set; }
+        static readonly string[] frameworkPrefixes = { "Android.Widget.", "Android.Views.", "Android.Webkit." };
+        static readonly Dictionary<string, Type> types = new Dictionary<string, Type> ();
+        const string AndroidNs = "{http://schemas.android.com/apk/res/android}";
 
         protected LayoutInflater (Context context)
         {
@@ -331,14 +365,116 @@ namespace Android.Views
 
         public virtual View Inflate (int resource, ViewGroup root, bool attachToRoot)
         {
-            var view = Build == null ? null : Build (Context, resource, root);
-            if (view == null)
+            var layout = Android.Content.Res.ResourceTable.Layout (resource);
+            if (layout == null)
                 throw new InflateException ("Binary XML file: no layout resource #0x" + resource.ToString ("x"));
+            var view = Build (layout, root);
             if (root != null && attachToRoot) {
                 root.AddView (view);
                 return root;
             }
             return view;
+        }
+
+        View Build (System.Xml.Linq.XElement element, ViewGroup parent)
+        {
+            var view = Create (element.Name.LocalName);
+            var id = (string) element.Attribute (AndroidNs + "id");
+            int value;
+            if (id != null && id.StartsWith ("@+id/", StringComparison.Ordinal) && Android.Content.Res.ResourceTable.TryGetId (id.Substring (5).Replace ('.', '_'), out value))
+                view.Id = value;
+            var orientation = (string) element.Attribute (AndroidNs + "orientation");
+            var linear = view as Android.Widget.LinearLayout;
+            if (linear != null && orientation != null)
+                linear.Orientation = orientation == "vertical" ? Android.Widget.Orientation.Vertical : Android.Widget.Orientation.Horizontal;
+            if (parent != null)
+                view.LayoutParameters = LayoutParamsFor (parent, Size ((string) element.Attribute (AndroidNs + "layout_width")), Size ((string) element.Attribute (AndroidNs + "layout_height")));
+            var group = view as ViewGroup;
+            foreach (var child in element.Elements ()) {
+                if (group == null)
+                    throw new InflateException ("Binary XML file: " + element.Name.LocalName + " cannot hold " + child.Name.LocalName);
+                group.AddView (Build (child, group));
+            }
+            return view;
+        }
+
+        static int Size (string size)
+        {
+            switch (size) {
+            case null: case "wrap_content": return ViewGroup.LayoutParams.WrapContent;
+            case "match_parent": case "fill_parent": return ViewGroup.LayoutParams.MatchParent;
+            }
+            float px;
+            float.TryParse (new string (System.Linq.Enumerable.ToArray (System.Linq.Enumerable.TakeWhile (size, c => char.IsDigit (c) || c == '.'))), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out px);
+            return (int) px;
+        }
+
+        /// <summary>The parent's own kind of layout parameters (LinearLayout.LayoutParams in a LinearLayout).</summary>
+        static ViewGroup.LayoutParams LayoutParamsFor (ViewGroup parent, int width, int height)
+        {
+            for (var type = parent.GetType (); type != null && type != typeof (ViewGroup); type = type.BaseType) {
+                var nested = type.GetNestedType ("LayoutParams");
+                var ctor = nested == null ? null : nested.GetConstructor (new [] { typeof (int), typeof (int) });
+                if (ctor != null)
+                    return (ViewGroup.LayoutParams) ctor.Invoke (new object [] { width, height });
+            }
+            return new ViewGroup.MarginLayoutParams (width, height);
+        }
+
+        View Create (string name)
+        {
+            var type = Resolve (name);
+            if (type == null || type.IsAbstract || !typeof (View).IsAssignableFrom (type))
+                throw new InflateException ("Binary XML file: Error inflating class " + name);
+            var withAttrs = type.GetConstructor (new [] { typeof (Context), typeof (IAttributeSet) });
+            if (withAttrs != null)
+                return (View) withAttrs.Invoke (new object [] { Context, new LayoutAttributes () });
+            var plain = type.GetConstructor (new [] { typeof (Context) });
+            if (plain != null)
+                return (View) plain.Invoke (new object [] { Context });
+            throw new InflateException ("Binary XML file: Error inflating class " + name + ": no view constructor");
+        }
+
+        static Type Resolve (string name)
+        {
+            lock (types) {
+                Type type;
+                if (types.TryGetValue (name, out type))
+                    return type;
+                if (name.IndexOf ('.') < 0) {
+                    foreach (var prefix in frameworkPrefixes)
+                        if ((type = typeof (View).Assembly.GetType (prefix + name)) != null)
+                            break;
+                } else {
+                    type = Find (name);
+                    if (type == null) {
+                        foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ())
+                            foreach (var reference in assembly.GetReferencedAssemblies ())
+                                try { System.Reflection.Assembly.Load (reference); } catch (System.IO.IOException) { }
+                        type = Find (name);
+                    }
+                }
+                types [name] = type;
+                return type;
+            }
+        }
+
+        static Type Find (string name)
+        {
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ()) {
+                var type = assembly.GetType (name);
+                if (type != null)
+                    return type;
+            }
+            return null;
+        }
+
+        /// <summary>The attributes a layout gives a view (the stand-in hands on none).</summary>
+        sealed class LayoutAttributes : Java.Lang.Object, IAttributeSet
+        {
+            public int AttributeCount { get { return 0; } }
+            public string GetAttributeName (int index) { return null; }
+            public string GetAttributeValue (int index) { return null; }
         }
     }
 

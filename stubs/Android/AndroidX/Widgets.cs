@@ -1,6 +1,7 @@
 // Stand-in for AndroidX widget libraries (RecyclerView, CoordinatorLayout, SwipeRefreshLayout)
 // and Google Material's TextInputLayout. Views keep their state (adapter, layout manager,
-// listeners, refreshing, hint, error); nothing is drawn, measured or scrolled. Only the members
+// listeners, refreshing, hint, error); a list binds its rows through its adapter when the screen
+// is read; nothing is drawn, measured or scrolled. Only the members
 // that the project's files call.
 using System;
 using System.Collections.Generic;
@@ -38,6 +39,34 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         public virtual void SetAdapter (Adapter adapter) { this.adapter = adapter; }
+
+        Adapter boundAdapter;
+        int boundChanges = -1, boundCount = -1;
+
+        /// <summary>
+        /// The rows on screen: each item of the adapter made and bound through its holder (no
+        /// recycling), again whenever the adapter, its count or its data-changed count has changed.
+        /// </summary>
+        internal override IEnumerable<View> ShownChildren ()
+        {
+            if (adapter != boundAdapter || (adapter != null && (adapter.DataSetChangedCount != boundChanges || adapter.ItemCount != boundCount))) {
+                RemoveAllViews ();
+                boundAdapter = adapter;
+                if (adapter != null) {
+                    boundChanges = adapter.DataSetChangedCount;
+                    boundCount = adapter.ItemCount;
+                    for (int position = 0; position < boundCount; position++) {
+                        var holder = adapter.OnCreateViewHolder (this, adapter.GetItemViewType (position));
+                        holder.AdapterPosition = position;
+                        adapter.OnBindViewHolder (holder, position);
+                        holder.ItemView.SetTag (ViewHolderTagKey, holder);
+                        if (holder.ItemView.Parent == null)
+                            AddView (holder.ItemView);
+                    }
+                }
+            }
+            return base.ShownChildren ();
+        }
         public virtual Adapter GetAdapter () { return adapter; }
 
         public virtual void SetLayoutManager (LayoutManager layout)

@@ -1,0 +1,107 @@
+// The host's part for one app: what the device does before the app's own code runs. It reads the
+// app's AndroidManifest.xml, loads its resources, creates its Application class and starts the
+// launcher activity on the Android stand-in, then hands on typed taps, text and back presses.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+
+namespace Host
+{
+    public static class AppHost
+    {
+        static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
+
+        /// <summary>The part folder that holds each app's manifest and code.</summary>
+        public static string PartOf (string app)
+        {
+            switch (app) {
+            case "compete": return "038_CyleRaCompeteDroid";
+            case "course": return "043_CyleRaDroid";
+            default: throw new ArgumentException ("unknown app: " + app + " (compete or course)");
+            }
+        }
+
+        /// <summary>The source tree's root (the folder that holds CyleRa.slnx).</summary>
+        public static string FindRoot ()
+        {
+            foreach (var start in new [] { Directory.GetCurrentDirectory (), AppContext.BaseDirectory })
+                for (var dir = new DirectoryInfo (start); dir != null; dir = dir.Parent)
+                    if (File.Exists (Path.Combine (dir.FullName, "CyleRa.slnx")))
+                        return dir.FullName;
+            throw new DirectoryNotFoundException ("CyleRa.slnx not found above " + Directory.GetCurrentDirectory ());
+        }
+
+        /// <summary>Starts the app as the device would and runs it until it is quiet; gives the screen.</summary>
+        public static string Start (string app, string root, string dataDirectory)
+        {
+            var part = PartOf (app);
+            var manifest = XDocument.Load (Path.Combine (root, part, "AndroidManifest.xml")).Root;
+            var application = manifest.Element ("application");
+            Assembly.Load (part);
+            var appClass = (string) application.Attribute (android + "name");
+            var launcher = application.Elements ("activity").First (a => a.Elements ("intent-filter").Any (f =>
+                f.Elements ("action").Any (e => (string) e.Attribute (android + "name") == Intent.ActionMain) &&
+                f.Elements ("category").Any (e => (string) e.Attribute (android + "name") == Intent.CategoryLauncher)));
+            var launcherType = TypeNamed ((string) launcher.Attribute (android + "name"));
+            var resourceClass = launcherType.Assembly.GetTypes ().First (t => t.Name == "Resource" && t.BaseType == typeof (object) && t.GetNestedType ("Id") != null);
+            var folders = new [] { Path.Combine (root, part, "Resources") }.Concat (Directory.GetDirectories (root)
+                .OrderBy (d => d, StringComparer.Ordinal).Select (d => Path.Combine (d, "Resources")).Where (Directory.Exists));
+            ActivityThread.PackageName = (string) manifest.Attribute ("package");
+            ActivityThread.DataDirectory = dataDirectory;
+            var context = ActivityThread.Start (appClass == null ? null : TypeNamed (appClass), resourceClass, folders.Distinct ());
+            context.StartActivity (new Intent (context, launcherType) { Action = Intent.ActionMain });
+            ActivityThread.RunUntilIdle ();
+            return ActivityThread.DumpScreen ();
+        }
+
+        static Type TypeNamed (string name)
+        {
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ()) {
+                var type = assembly.GetType (name);
+                if (type != null)
+                    return type;
+            }
+            throw new TypeLoadException ("the manifest names " + name + ", which the app does not hold");
+        }
+
+        /// <summary>
+        /// Runs one typed command (tap ID, type ID TEXT, back) and the work it starts; gives the
+        /// screen, or what was wrong with the command.
+        /// </summary>
+        public static string Execute (string line)
+        {
+            var words = line.Trim ().Split (new [] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                return ActivityThread.DumpScreen ();
+            switch (words [0]) {
+            case "back":
+                ActivityThread.Back ();
+                break;
+            case "tap":
+            case "type":
+                if (words.Length < (words [0] == "tap" ? 2 : 3))
+                    return "usage: tap ID | type ID TEXT";
+                var view = ActivityThread.FindView (words [1]);
+                if (view == null)
+                    return "no view #" + words [1] + " on screen";
+                if (words [0] == "tap")
+                    view.PerformClick ();
+                else if (view is TextView)
+                    ((TextView) view).Text = words [2];
+                else
+                    return "#" + words [1] + " takes no text";
+                break;
+            default:
+                return "commands: tap ID, type ID TEXT, back, quit";
+            }
+            ActivityThread.RunUntilIdle ();
+            return ActivityThread.DumpScreen ();
+        }
+    }
+}

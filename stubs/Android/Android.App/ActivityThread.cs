@@ -1,0 +1,311 @@
+// Stand-in for the Android host's main loop (the framework's ActivityThread): it creates the app's
+// Application, creates activities from intents and runs their lifecycle (start: OnCreate, OnStart,
+// OnResume; finish or back: OnPause, OnStop, OnDestroy and the one below comes back), runs posted
+// work on the main looper, and reads the current screen as text (view tree: type, id name, text,
+// state). Nothing is drawn.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Android.Content;
+using Android.Content.Res;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.App
+{
+    public static class ActivityThread
+    {
+        sealed class Record
+        {
+            public Activity Activity;
+            public Activity Caller;
+            public int RequestCode = -1;
+        }
+
+        static readonly List<Record> stack = new List<Record> ();
+        static readonly List<Dialog> dialogs = new List<Dialog> ();
+        static SynchronizationContext previousContext;
+
+        /// <summary>The running app's Application object.</summary>
+        public static Application Application { get; private set; }
+
+        /// <summary>The app's package (from its manifest).</summary>
+        public static string PackageName { get; set; }
+
+        /// <summary>The app's data folder (where its preferences files go); null keeps them in memory only.</summary>
+        public static string DataDirectory { get; set; }
+
+        /// <summary>The activities, the bottom first.</summary>
+        public static IList<Activity> Activities { get { return stack.Select (r => r.Activity).ToList (); } }
+
+        /// <summary>The activity on top (the one on screen), null when none is open.</summary>
+        public static Activity CurrentActivity { get { return stack.Count == 0 ? null : stack [stack.Count - 1].Activity; } }
+
+        /// <summary>
+        /// Makes the calling thread the app's main thread, loads the app's resources and creates its
+        /// Application (of the class the manifest names; Android's own when null) and runs OnCreate.
+        /// </summary>
+        public static Application Start (Type applicationClass, Type resourceClass, IEnumerable<string> resourceFolders)
+        {
+            Stop ();
+            Looper.PrepareMainLooper ();
+            previousContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext (new LooperSynchronizationContext (Looper.MainLooper));
+            ResourceTable.Load (resourceClass, resourceFolders);
+            var app = (Application) Create (applicationClass ?? typeof (Application));
+            Application = app;
+            app.OnCreate ();
+            return app;
+        }
+
+        /// <summary>Closes every activity and forgets the app (a test starts the next app afresh).</summary>
+        public static void Stop ()
+        {
+            while (stack.Count > 0) {
+                var record = stack [stack.Count - 1];
+                stack.RemoveAt (stack.Count - 1);
+                Close (record.Activity);
+            }
+            dialogs.Clear ();
+            Application = null;
+            SharedPreferences.CloseAll ();
+            if (previousContext != null || SynchronizationContext.Current is LooperSynchronizationContext)
+                SynchronizationContext.SetSynchronizationContext (previousContext);
+            previousContext = null;
+        }
+
+        static object Create (Type type)
+        {
+            var plain = type.GetConstructor (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            if (plain != null)
+                return plain.Invoke (null);
+            var peer = type.GetConstructor (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new [] { typeof (IntPtr), typeof (JniHandleOwnership) }, null);
+            if (peer != null)
+                return peer.Invoke (new object [] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer });
+            throw new Java.Lang.RuntimeException ("Unable to instantiate " + type.FullName + ": no usable constructor");
+        }
+
+        /// <summary>Starts the activity the intent names, once the work running now is done.</summary>
+        public static void StartActivity (Context from, Intent intent, int requestCode)
+        {
+            if (intent.Component == null)
+                throw new Android.Content.ActivityNotFoundException ("No Activity found to handle " + intent.Action);
+            var caller = from as Activity;
+            new Handler (Looper.MainLooper).Post (() => Launch (intent, caller, requestCode));
+        }
+
+        static void Launch (Intent intent, Activity caller, int requestCode)
+        {
+            if ((intent.Flags & ActivityFlags.ClearTask) != 0)
+                foreach (var r in stack.ToArray ())
+                    r.Activity.Finish ();
+            else if ((intent.Flags & ActivityFlags.ClearTop) != 0) {
+                var at = stack.FindIndex (r => r.Activity.GetType () == intent.Component && !r.Activity.IsFinishing);
+                if (at >= 0)
+                    foreach (var r in stack.Skip (at).ToArray ())
+                        r.Activity.Finish ();
+            }
+            var previous = CurrentActivity;
+            var activity = (Activity) Create (intent.Component);
+            activity.Attach (Application, intent);
+            if (previous != null && previous.state == Activity.State.Resumed)
+                previous.PerformPause ();
+            stack.Add (new Record { Activity = activity, Caller = caller, RequestCode = requestCode });
+            activity.PerformCreate ();
+            if (!activity.IsFinishing) {
+                activity.PerformStart ();
+                activity.PerformResume ();
+            }
+            if (previous != null && previous.state == Activity.State.Paused) {
+                previous.PerformStop ();
+                var declared = previous.GetType ().GetCustomAttribute<ActivityAttribute> ();
+                if (declared != null && declared.NoHistory)
+                    previous.Finish ();
+            }
+        }
+
+        internal static void Finish (Activity activity)
+        {
+            new Handler (Looper.MainLooper).Post (() => Remove (activity));
+        }
+
+        static void Remove (Activity activity)
+        {
+            var index = stack.FindIndex (r => r.Activity == activity);
+            if (index < 0)
+                return;
+            var record = stack [index];
+            var wasTop = index == stack.Count - 1;
+            if (activity.state == Activity.State.Resumed)
+                activity.PerformPause ();
+            stack.RemoveAt (index);
+            if (wasTop && stack.Count > 0) {
+                var below = CurrentActivity;
+                if (record.RequestCode >= 0 && record.Caller == below)
+                    below.PerformActivityResult (record.RequestCode, activity.ResultCode, activity.ResultData);
+                if (below.state == Activity.State.Stopped) {
+                    below.PerformRestart ();
+                    below.PerformStart ();
+                }
+                if (below.state != Activity.State.Resumed && !below.IsFinishing)
+                    below.PerformResume ();
+            }
+            Close (activity);
+        }
+
+        static void Close (Activity activity)
+        {
+            if (activity.state == Activity.State.Resumed)
+                activity.PerformPause ();
+            if (activity.state == Activity.State.Started || activity.state == Activity.State.Paused)
+                activity.PerformStop ();
+            if (activity.state != Activity.State.Destroyed)
+                activity.PerformDestroy ();
+        }
+
+        /// <summary>The back key: closes a shown dialog, else goes to the activity's OnBackPressed.</summary>
+        public static void Back ()
+        {
+            var dialog = dialogs.LastOrDefault ();
+            if (dialog != null) {
+                if (dialog.Cancelable)
+                    dialog.Cancel ();
+                return;
+            }
+            CurrentActivity?.OnBackPressed ();
+        }
+
+        internal static void Shown (Dialog dialog)
+        {
+            dialogs.Remove (dialog);
+            dialogs.Add (dialog);
+        }
+
+        internal static void Dismissed (Dialog dialog)
+        {
+            dialogs.Remove (dialog);
+        }
+
+        /// <summary>
+        /// Runs posted work until the app is quiet: nothing has been posted for the quiet time and no
+        /// delayed work falls due within a second. Stops after at most the given time.
+        /// </summary>
+        public static void RunUntilIdle (int quietMillis = 200, int maxMillis = 15000)
+        {
+            var looper = Looper.MainLooper;
+            var deadline = DateTime.UtcNow.AddMilliseconds (maxMillis);
+            var lastWork = DateTime.UtcNow;
+            while (DateTime.UtcNow < deadline) {
+                if (looper.RunPending () > 0) {
+                    lastWork = DateTime.UtcNow;
+                    continue;
+                }
+                var next = looper.NextDue;
+                var soon = next.HasValue && next.Value <= DateTime.UtcNow.AddSeconds (1);
+                if (!soon && DateTime.UtcNow - lastWork >= TimeSpan.FromMilliseconds (quietMillis))
+                    return;
+                looper.WaitForWork (TimeSpan.FromMilliseconds (20));
+            }
+        }
+
+        /// <summary>The views on screen: the shown dialogs' and the current activity's content.</summary>
+        static IEnumerable<View> ScreenRoots ()
+        {
+            for (int i = dialogs.Count - 1; i >= 0; i--)
+                foreach (var view in dialogs [i].ScreenViews ())
+                    yield return view;
+            var activity = CurrentActivity;
+            if (activity != null)
+                yield return activity.ContentFrame;
+        }
+
+        /// <summary>The first shown view under that id name on screen (dialogs first), null when none.</summary>
+        public static View FindView (string idName)
+        {
+            int id;
+            if (!ResourceTable.TryGetId (idName, out id))
+                return null;
+            foreach (var root in ScreenRoots ()) {
+                var found = Find (root, id);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        static View Find (View view, int id)
+        {
+            if (view.Visibility != ViewStates.Visible)
+                return null;
+            if (view.Id == id)
+                return view;
+            var group = view as ViewGroup;
+            if (group != null)
+                foreach (var child in group.ShownChildren ()) {
+                    var found = Find (child, id);
+                    if (found != null)
+                        return found;
+                }
+            return null;
+        }
+
+        /// <summary>The screen as text: the activity's name, then one line per view, indented by depth.</summary>
+        public static string DumpScreen ()
+        {
+            var text = new StringBuilder ();
+            var activity = CurrentActivity;
+            text.Append (activity == null ? "(no activity)" : activity.GetType ().FullName).Append ('\n');
+            if (activity != null)
+                Dump (activity.ContentFrame, 0, text);
+            foreach (var dialog in dialogs) {
+                text.Append ("dialog ").Append (dialog.GetType ().Name).Append ('\n');
+                foreach (var view in dialog.ScreenViews ())
+                    Dump (view, 1, text);
+            }
+            return text.ToString ();
+        }
+
+        static void Dump (View view, int depth, StringBuilder text)
+        {
+            text.Append (' ', depth * 2).Append (view.GetType ().Name);
+            var idName = view.Id != 0 ? ResourceTable.IdName (view.Id) : null;
+            if (idName != null)
+                text.Append (" #").Append (idName);
+            var textView = view as TextView;
+            if (textView != null && !string.IsNullOrEmpty (textView.Text))
+                text.Append (" \"").Append (textView.Text.Replace ("\n", "\\n")).Append ('"');
+            else if (textView != null && !string.IsNullOrEmpty (textView.Hint))
+                text.Append (" hint \"").Append (textView.Hint).Append ('"');
+            var checkable = view.GetType ().GetProperty ("Checked", typeof (bool));
+            if (checkable != null && (bool) checkable.GetValue (view))
+                text.Append (" checked");
+            if (!view.Enabled)
+                text.Append (" disabled");
+            if (view.Visibility != ViewStates.Visible) {
+                text.Append (view.Visibility == ViewStates.Gone ? " gone\n" : " invisible\n");
+                return;
+            }
+            text.Append ('\n');
+            var group = view as ViewGroup;
+            if (group != null)
+                foreach (var child in group.ShownChildren ())
+                    Dump (child, depth + 1, text);
+        }
+    }
+}
+
+namespace Android.Content
+{
+    [Register ("android/content/ActivityNotFoundException", DoNotGenerateAcw = true)]
+    public partial class ActivityNotFoundException : Java.Lang.RuntimeException
+    {
+        public ActivityNotFoundException (string message) : base (message)
+        {
+        }
+    }
+}
