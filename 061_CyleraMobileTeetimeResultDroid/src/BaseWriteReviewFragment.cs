@@ -12,7 +12,7 @@ using Android.Webkit;
 using Android.App;
 using System;
 using System.Text;
-using Cylera.Mobile.AppStyle.Droid;
+using CyleRa.Mobile.AppStyle.Droid;
 using Android.Content;
 
 namespace Cylera.Mobile.TeetimeResult.Droid

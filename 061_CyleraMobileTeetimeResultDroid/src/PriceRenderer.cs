@@ -12,7 +12,6 @@ using Com.Google.Maps.Android.Clustering;
 using Com.Google.Maps.Android.Clustering.View;
 using Com.Google.Maps.Android.UI;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Utils;
-using Cylera.Mobile.TeetimeResult.Droid.Views.Utils.Extensions;
 using Java.Lang;
 using Exception = System.Exception;
 using String = System.String;

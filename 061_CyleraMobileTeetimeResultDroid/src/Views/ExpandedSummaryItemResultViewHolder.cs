@@ -10,8 +10,7 @@ using Cylera.Mobile.TeetimesResult.Models.Api;
 using Cylera.Mobile.TeetimesResult.ViewModels;
 using Android.OS;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Utils;
-using CyleRa.Mobile.AppStyle;
-using Cylera.Mobile.AppStyle.Droid;
+using CyleRa.Mobile.AppStyle.Droid;
 using Cylera.Mobile.TeetimesResult.ViewModels.Utils;
 using FFImageLoading;
 

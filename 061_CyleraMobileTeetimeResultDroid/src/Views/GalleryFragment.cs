@@ -5,11 +5,9 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using FFImageLoading;
-using FFImageLoading.Views;
 using Cylera.Mobile.TeetimeResult.Droid.Helpers;
 using Google.Android.Material.BottomSheet;
 using Java.Lang;
-using Cylera.Mobile.Models.DataContracts;
 
 namespace Cylera.Mobile.TeetimeResult.Droid.Views
 {

@@ -19,7 +19,6 @@ using Cylera.Mobile.TeetimeResult.Droid.Helpers;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Filters;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Utils;
 using Cylera.Mobile.TeetimesResult.Exceptions;
-using Cylera.Mobile.TeetimesResult.Managers;
 using Cylera.Mobile.Services.Common.Managers;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.ViewModels;
@@ -32,7 +31,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using Android.Graphics;
-using Android.Transitions;
 
 namespace Cylera.Mobile.TeetimeResult.Droid.Views
 {
@@ -481,6 +479,9 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views
             ShowError(title: Resource.String.connectivity_error_title,
                       message: Resource.String.connectivity_error);
         }
+
+        public virtual void OnError(Exception ex)
+            => ShowError(Resource.String.error_message_title_ttr, Resource.String.error_message_ttr);
 
         public virtual void OnInitialized()
         {

@@ -1,7 +1,6 @@
 using Android.App;
 
 using Cylera.Mobile.TeetimeResult.Droid.Views.Utils;
-using Cylera.Mobile.TeetimesResult.Models.Enums;
 
 namespace Cylera.Mobile.TeetimeResult.Droid.Views
 {

@@ -68,8 +68,8 @@ namespace Cylera.Mobile.TeetimesResult.Models
 
 		public DateTime? DateOfPlay { get; set; }
 
-		public bool IsRecommended { get; set; }
+		public bool? IsRecommended { get; set; }
 
-		public bool VerifiedPurchaser { get; set; }
+		public bool? VerifiedPurchaser { get; set; }
 	}
 }

@@ -13,5 +13,28 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
         {
             activity?.RunOnUiThread(action);
         }
+
+        /// <summary>
+        /// As above; an exception thrown by the action goes to onError when one is given.
+        /// </summary>
+        public static void RunActionOnUiThread(Activity activity, Action action, Action<Exception> onError)
+        {
+            if (onError == null)
+            {
+                RunActionOnUiThread(activity, action);
+                return;
+            }
+            RunActionOnUiThread(activity, () =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    onError(ex);
+                }
+            });
+        }
     }
 }

@@ -50,7 +50,7 @@ namespace Java.Lang
     }
 
     [Register ("java/lang/Boolean", DoNotGenerateAcw = true)]
-    public sealed class Boolean : Object
+    public sealed partial class Boolean : Object
     {
         readonly bool value;
         public Boolean (bool value) { this.value = value; }
@@ -125,7 +125,7 @@ namespace Java.Lang
     }
 
     [Register ("java/lang/Class", DoNotGenerateAcw = true)]
-    public sealed class Class : Object
+    public sealed partial class Class : Object
     {
         readonly Type type;
         public Class (Type type) { this.type = type; }

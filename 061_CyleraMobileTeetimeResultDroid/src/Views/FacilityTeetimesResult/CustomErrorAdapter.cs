@@ -3,7 +3,6 @@ using Android.Util;
 using Android.Views;
 using AndroidX.AppCompat.Widget;
 using AndroidX.RecyclerView.Widget;
-using Cylera.Mobile.TeetimeResult.Droid.Views.Base;
 
 namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult
 {

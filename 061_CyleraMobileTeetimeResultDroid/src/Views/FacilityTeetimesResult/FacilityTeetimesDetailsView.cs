@@ -19,7 +19,6 @@ using System.Collections.Generic;
 using Cylera.Mobile.TeetimesResult.Models.Api;
 using Cylera.Mobile.TeetimesResult.Exceptions;
 using Cylera.Mobile.TeetimeResult.Droid.Helpers;
-using Cylera.Mobile.TeetimeResult.Droid.Views.Dialog;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Utils;
 using CyleRa.Mobile.AppStyle.Droid;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Filters;
@@ -85,6 +84,9 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult
         protected Toast toast;
 
         protected abstract bool UseExpandedTeetimeView { get; }
+
+        /// <summary>A facility that is a TopGolf venue has no course details; a host screen says so.</summary>
+        protected virtual bool IsTopGolfFacility => false;
 
 
         private FacilityTeeTimesDetailsViewModel ViewModel { get; set; }
@@ -585,6 +587,9 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult
 
 
         public virtual void OnAlternateTeetimeError(Exception ex)
+            => ShowError(Resource.String.error_message_title_ttr, Resource.String.error_message_ttr);
+
+        public virtual void OnError(Exception ex)
             => ShowError(Resource.String.error_message_title_ttr, Resource.String.error_message_ttr);
         #endregion
 

@@ -8,7 +8,6 @@ using Android.Widget;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Utils;
 using Cylera.Mobile.TeetimesResult.Models;
 using AndroidX.RecyclerView.Widget;
-using Cylera.Mobile.TeetimeResult.Droid.Views.Home;
 using CyleRa.Mobile.AppStyle.Droid;
 using Cylera.Mobile.Services.Common.Droid.Util;
 using Cylera.Mobile.TeetimesResult.ViewModels.Utils;

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Utils;
 using Cylera.Mobile.TeetimesResult.ViewModels;
-using Cylera.Mobile.TeetimeResult.Droid.Views.Home;
 using CyleRa.Mobile.AppStyle.Droid;
 using static Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult.MultirateBottomSheetDialogFragment;
 using Google.Android.Material.BottomSheet;
@@ -16,7 +15,6 @@ using Android.Animation;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.ViewModels.Utils;
 using Cylera.Mobile.Services.Common.Droid.Util;
-using Cylera.Mobile.Models.DataContracts.Responses;
 using Cylera.Mobile.Services.IoC;
 using Cylera.Mobile.TeetimesResult.Providers;
 

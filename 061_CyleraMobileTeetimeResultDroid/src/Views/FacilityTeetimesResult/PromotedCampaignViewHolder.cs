@@ -10,7 +10,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult
     /// <summary>
     /// Viewholder for a promo campaign.
     /// </summary>
-    public class PromotedCampaignViewHolder : Base.BaseResultViewHolder
+    public class PromotedCampaignViewHolder : BaseResultViewHolder
     {
         protected FacilityPromotedCampaign item;
         protected bool isInitialized;

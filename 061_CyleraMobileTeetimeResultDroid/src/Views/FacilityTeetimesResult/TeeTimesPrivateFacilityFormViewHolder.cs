@@ -1,11 +1,9 @@
 using System;
 using AndroidX.ConstraintLayout;
 using AndroidX.RecyclerView.Widget;
-using Cylera.Mobile.TeetimeResult.Droid.Views.Widgets;
 using Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.TeetimeDetails;
 using Android.Webkit;
 using Android.Views;
-using Cylera.Mobile.TeetimeResult.Droid.Views.Base;
 using Cylera.Mobile.Services.IoC;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Providers;

@@ -7,13 +7,8 @@ using Android.Util;
 using Android.Views;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Core.Content;
-using AndroidX.Lifecycle;
 using AndroidX.RecyclerView.Widget;
 using FFImageLoading;
-using FFImageLoading.Views;
-using Cylera.Mobile.TeetimeResult.Droid.Views.Base;
-using Cylera.Mobile.TeetimeResult.Droid.Views.Graphics;
-using Cylera.Mobile.TeetimeResult.Droid.Views.Widgets;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.Details;
 using Cylera.Mobile.Services.IoC;
@@ -153,7 +148,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult
             {
                 // A new tile adapter is swapped in on every bind so the tiles always reflect the
                 // current hotdeals list.
-                viewHolder.RecyclerView.SwapAdapter(new HotdealTileAdapter(hotdeals, fragment, useExpandedTeetimeView, showFilters:true), true);
+                viewHolder.RecyclerView.SwapAdapter(new HotdealTileAdapter(hotdeals, fragment, useExpandedTeetimeView, showNextDayOption:true), true);
             }
             else if(holder is AvaliablePromotedCampaignViewHolder campaignViewHolder)
             {

@@ -50,7 +50,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
 
         public override void Reset()
         {
-           FilterProvider.Reset(SettingsFilterType.Radius);
+           FilterProvider.Reset(SettingsFilterType.DistanceInMiles);
         }
     }
 }

@@ -54,7 +54,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
 
 		public override void Reset()
 		{
-			FilterProvider.Reset(SettingsFilterType.Holes);
+			FilterProvider.Reset(SettingsFilterType.NumberOfHoles);
 		}
 	}
 }

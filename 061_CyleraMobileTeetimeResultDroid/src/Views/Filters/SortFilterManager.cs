@@ -90,7 +90,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
 
         public override void Reset()
         {
-            FilterProvider.Reset(Providers.SettingsFilterType.Sorting);
+            FilterProvider.Reset(Cylera.Mobile.TeetimesResult.Providers.SettingsFilterType.Sorting);
         }
     }
 }

@@ -1,5 +1,4 @@
 using Android.OS;
-using Android.Text.Format;
 using Android.Views;
 using Android.Widget;
 using IO.Taltenix.Widget;
@@ -111,8 +110,8 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Filters
         /// </summary>
         public override void Reset()
         {
-            FilterProvider.Reset(Providers.SettingsFilterType.Time_MinTime);
-            FilterProvider.Reset(Providers.SettingsFilterType.Time_MaxTime);
+            FilterProvider.Reset(Cylera.Mobile.TeetimesResult.Providers.SettingsFilterType.MinHour);
+            FilterProvider.Reset(Cylera.Mobile.TeetimesResult.Providers.SettingsFilterType.MaxHour);
         }
 
 

@@ -34,7 +34,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.Utils
         /// <summary>
         /// Highlights the given part of the text by color and optionally bold, and makes it clickable
         /// </summary>
-        public static void AddHighlightLink(this TextView cmp, string textToHighlight, Color color, bool bold, System.Action OnCLick)
+        public static void AddHighlightLink(this TextView cmp, string textToHighlight, Color color, bool bold = false, System.Action OnCLick = null)
         {
             string text = cmp.Text;
 

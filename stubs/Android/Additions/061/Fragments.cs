@@ -1,0 +1,97 @@
+// Stands in for more of AndroidX.Fragment.App (Xamarin.AndroidX.Fragment): the fragment callbacks
+// and lookups the tee-time screens use, the child fragment manager, popping the back stack and the
+// transaction's animation and commit variants (animations are not run). Only the members that the
+// project's files call.
+using System;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+
+namespace AndroidX.Fragment.App
+{
+    public partial class Fragment
+    {
+        public FragmentManager ParentFragmentManager => FragmentManager;
+
+        FragmentManager childFragmentManager;
+
+        public FragmentManager ChildFragmentManager => childFragmentManager ??= new FragmentManager (Activity, this);
+
+        public Fragment ParentFragment => fragmentManager?.Parent;
+
+        public bool IsAdded => fragmentManager != null && fragmentManager.added.Contains (this);
+
+        public bool HasOptionsMenu { get; set; }
+
+        /// <summary>The stand-in's transactions have no Detach step, so no fragment is detached.</summary>
+        public bool IsDetached => false;
+
+        /// <summary>Removal runs at once at commit, so a fragment is never part way through it.</summary>
+        public bool IsRemoving => false;
+
+        public string GetText (int resId) => Resources.GetString (resId);
+
+        public virtual void SetHasOptionsMenu (bool hasMenu)
+        {
+            HasOptionsMenu = hasMenu;
+        }
+
+        public string GetString (int resId) => Resources.GetString (resId);
+
+        public Context RequireContext () => Context ?? throw new Java.Lang.IllegalStateException ("Fragment not attached to a context.");
+
+        public FragmentActivity RequireActivity () => Activity ?? throw new Java.Lang.IllegalStateException ("Fragment not attached to an activity.");
+
+        public virtual void OnActivityCreated (Bundle savedInstanceState) { }
+
+        public virtual void OnDetach () { }
+
+        public virtual void OnSaveInstanceState (Bundle outState) { }
+
+        public virtual void OnCreateOptionsMenu (IMenu menu, MenuInflater inflater) { }
+
+        public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
+
+        public virtual void OnActivityResult (int requestCode, int resultCode, Intent data) { }
+    }
+
+    public partial class DialogFragment
+    {
+        public virtual void DismissAllowingStateLoss ()
+        {
+            Dismiss ();
+        }
+    }
+
+    public partial class FragmentManager
+    {
+        /// <summary>A fragment's own manager for the fragments it hosts.</summary>
+        internal FragmentManager (FragmentActivity activity, Fragment parent) : this (activity)
+        {
+            Parent = parent;
+        }
+
+        internal Fragment Parent { get; }
+
+        /// <summary>Transactions run at commit, so nothing waits.</summary>
+        public virtual bool ExecutePendingTransactions () => false;
+
+        public virtual void PopBackStack ()
+        {
+            PopBackStackImmediate ();
+        }
+    }
+
+    public partial class FragmentTransaction
+    {
+        public virtual FragmentTransaction SetCustomAnimations (int enter, int exit) => this;
+
+        public virtual FragmentTransaction SetCustomAnimations (int enter, int exit, int popEnter, int popExit) => this;
+
+        public virtual FragmentTransaction SetTransition (int transit) => this;
+
+        public virtual int CommitAllowingStateLoss () => Commit ();
+
+        public virtual void CommitNow () => Commit ();
+    }
+}
