@@ -15,24 +15,20 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
         }
 
         /// <summary>
-        /// As above; an exception thrown by the action goes to onError when one is given.
+        /// Runs the action on the activity's UI thread; an exception it throws goes to onError when
+        /// one is given, else on up.
         /// </summary>
         public static void RunActionOnUiThread(Activity activity, Action action, Action<Exception> onError)
         {
-            if (onError == null)
-            {
-                RunActionOnUiThread(activity, action);
-                return;
-            }
             RunActionOnUiThread(activity, () =>
             {
                 try
                 {
                     action();
                 }
-                catch (Exception ex)
+                catch (Exception e) when (onError != null)
                 {
-                    onError(ex);
+                    onError(e);
                 }
             });
         }
