@@ -755,62 +755,62 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F04017A
 			public static int item_unit_measurement_course_play = 2130968954;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_gps_data_analysis_item = 2130969016;
-			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_gps_data_analysis_item_fairways = 2130969017;
+			public static int layout_gps_data_analysis_item = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_gps_data_analysis_item_hazards = 2130969018;
+			public static int layout_gps_data_analysis_item_fairways = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_gps_data_analysis_item_header = 2130969019;
+			public static int layout_gps_data_analysis_item_hazards = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_gps_data_analysis_item_no_data = 2130969020;
+			public static int layout_gps_data_analysis_item_header = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_gps_data_analysis_item_scores = 2130969021;
+			public static int layout_gps_data_analysis_item_no_data = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_gps_data_analysis_item_short_game = 2130969022;
+			public static int layout_gps_data_analysis_item_scores = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_gps_data_analysis_item_stroke = 2130969023;
+			public static int layout_gps_data_analysis_item_short_game = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_gps_distance_item = 2130969024;
+			public static int layout_gps_data_analysis_item_stroke = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_gps_distances = 2130969025;
+			public static int layout_gps_distance_item = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_nearby_course = 2130969026;
+			public static int layout_gps_distances = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_ongoing_round = 2130969027;
+			public static int layout_gps_nearby_course = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_option = 2130969028;
+			public static int layout_gps_ongoing_round = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_score = 2130969029;
+			public static int layout_gps_option = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_search_btn = 2130969030;
+			public static int layout_gps_score = 2130969030;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_header_recycler_view_course_play = 2130969033;
+			// aapt resource value: 0x7F0401C7
+			public static int layout_gps_search_btn = 2130969031;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_slider_action_view_course_play = 2130969096;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_header_recycler_view_course_play = 2130969034;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_template_distance = 2130969111;
+			// aapt resource value: 0x7F040209
+			public static int layout_slider_action_view_course_play = 2130969097;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_template_distance_icon = 2130969112;
+			public static int layout_template_distance = 2130969112;
+			
+			// aapt resource value: 0x7F040219
+			public static int layout_template_distance_icon = 2130969113;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -4010,175 +4010,178 @@ namespace CyleRa.Compete.Droid {
 			public static int layout_friend_list_item = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_friend_status_item = 2130969015;
+			public static int layout_friend_profile_dialog = 2130969015;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_guest_form = 2130969032;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_friend_status_item = 2130969016;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_hole_header_item_template_v2 = 2130969034;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_guest_form = 2130969033;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_image_selector_item = 2130969038;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_hole_header_item_template_v2 = 2130969035;
 			
-			// aapt resource value: 0x7F0401DF
-			public static int layout_more_menu_item = 2130969055;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_image_selector_item = 2130969039;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_notification_error_message = 2130969058;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_more_menu_item = 2130969056;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_notification_header_item = 2130969059;
+			public static int layout_notification_error_message = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_notification_invite_play_dialog = 2130969060;
+			public static int layout_notification_header_item = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_notification_invite_play_item = 2130969061;
+			public static int layout_notification_invite_play_dialog = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_no_result = 2130969062;
+			public static int layout_notification_invite_play_item = 2130969062;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_pending_friend_request_item = 2130969069;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_notification_no_result = 2130969063;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_pending_friend_request_load_more = 2130969070;
+			public static int layout_pending_friend_request_item = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_player_list_item_v2 = 2130969071;
+			public static int layout_pending_friend_request_load_more = 2130969071;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_privacy_settings_main = 2130969073;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_player_list_item_v2 = 2130969072;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_privacy_settings_privacy_policy = 2130969074;
+			public static int layout_privacy_settings_main = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_privacy_settings_value_description = 2130969075;
+			public static int layout_privacy_settings_privacy_policy = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_privacy_settings_values = 2130969076;
+			public static int layout_privacy_settings_value_description = 2130969076;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_profile_customer_editing_view = 2130969080;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_privacy_settings_values = 2130969077;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_profile_customer_view = 2130969081;
+			public static int layout_profile_customer_editing_view = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_profile_private_view = 2130969082;
+			public static int layout_profile_customer_view = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_profile_public_view = 2130969083;
+			public static int layout_profile_private_view = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_section_header_view = 2130969084;
+			public static int layout_profile_public_view = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_social_editing_view = 2130969085;
+			public static int layout_profile_section_header_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_social_view = 2130969086;
+			public static int layout_profile_social_editing_view = 2130969086;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_scorecard_cell_v2 = 2130969089;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_profile_social_view = 2130969087;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_scorecard_player_stroke_marker = 2130969090;
+			public static int layout_scorecard_cell_v2 = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_scorecard_player_team = 2130969091;
+			public static int layout_scorecard_player_stroke_marker = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_search_gn_invite = 2130969092;
+			public static int layout_scorecard_player_team = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_search_gn_load_more = 2130969093;
+			public static int layout_search_gn_invite = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_search_gn_profile_summary = 2130969094;
+			public static int layout_search_gn_load_more = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_search_gn_suggested_friends_panel = 2130969095;
+			public static int layout_search_gn_profile_summary = 2130969095;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_spinner_dropdown = 2130969103;
+			// aapt resource value: 0x7F040208
+			public static int layout_search_gn_suggested_friends_panel = 2130969096;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_spinner_item = 2130969104;
+			public static int layout_spinner_dropdown = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_spinner_item_contry_state_dropdown = 2130969105;
+			public static int layout_spinner_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_spinner_item_contry_state_white = 2130969106;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969106;
 			
-			// aapt resource value: 0x7F04021A
-			public static int listItemFriend = 2130969114;
+			// aapt resource value: 0x7F040213
+			public static int layout_spinner_item_contry_state_white = 2130969107;
 			
 			// aapt resource value: 0x7F04021B
-			public static int listItemFriendSelected = 2130969115;
+			public static int listItemFriend = 2130969115;
 			
-			// aapt resource value: 0x7F04021F
-			public static int load_more_communication_cell = 2130969119;
+			// aapt resource value: 0x7F04021C
+			public static int listItemFriendSelected = 2130969116;
 			
-			// aapt resource value: 0x7F040226
-			public static int nearby_competition_item = 2130969126;
+			// aapt resource value: 0x7F040220
+			public static int load_more_communication_cell = 2130969120;
 			
-			// aapt resource value: 0x7F04022B
-			public static int own_competition_item = 2130969131;
+			// aapt resource value: 0x7F040227
+			public static int nearby_competition_item = 2130969127;
 			
-			// aapt resource value: 0x7F040232
-			public static int quick_round_join_v2 = 2130969138;
+			// aapt resource value: 0x7F04022C
+			public static int own_competition_item = 2130969132;
 			
-			// aapt resource value: 0x7F040236
-			public static int review_round_wager_item = 2130969142;
+			// aapt resource value: 0x7F040233
+			public static int quick_round_join_v2 = 2130969139;
 			
 			// aapt resource value: 0x7F040237
-			public static int round_setup_update_player = 2130969143;
+			public static int review_round_wager_item = 2130969143;
 			
 			// aapt resource value: 0x7F040238
-			public static int row_guest_invitation_email = 2130969144;
+			public static int round_setup_update_player = 2130969144;
 			
 			// aapt resource value: 0x7F040239
-			public static int scorecard_grid_total_cell = 2130969145;
+			public static int row_guest_invitation_email = 2130969145;
 			
-			// aapt resource value: 0x7F04023C
-			public static int select_challenges_layout = 2130969148;
+			// aapt resource value: 0x7F04023A
+			public static int scorecard_grid_total_cell = 2130969146;
 			
 			// aapt resource value: 0x7F04023D
-			public static int setup_comp_privacy = 2130969149;
+			public static int select_challenges_layout = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int side_game_selected_holder = 2130969150;
+			public static int setup_comp_privacy = 2130969150;
 			
 			// aapt resource value: 0x7F04023F
-			public static int simplelist_item = 2130969151;
+			public static int side_game_selected_holder = 2130969151;
 			
-			// aapt resource value: 0x7F040243
-			public static int spaceDetailPickerView = 2130969155;
+			// aapt resource value: 0x7F040240
+			public static int simplelist_item = 2130969152;
 			
 			// aapt resource value: 0x7F040244
-			public static int stats_average_cell = 2130969156;
+			public static int spaceDetailPickerView = 2130969156;
 			
 			// aapt resource value: 0x7F040245
-			public static int stats_cell = 2130969157;
+			public static int stats_average_cell = 2130969157;
 			
-			// aapt resource value: 0x7F04025B
-			public static int view_holder_basic_title_detail = 2130969179;
+			// aapt resource value: 0x7F040246
+			public static int stats_cell = 2130969158;
 			
-			// aapt resource value: 0x7F04025E
-			public static int view_review_app_feedback_success = 2130969182;
+			// aapt resource value: 0x7F04025C
+			public static int view_holder_basic_title_detail = 2130969180;
 			
 			// aapt resource value: 0x7F04025F
-			public static int view_review_app_send_feedback = 2130969183;
+			public static int view_review_app_feedback_success = 2130969183;
 			
 			// aapt resource value: 0x7F040260
-			public static int view_review_first = 2130969184;
+			public static int view_review_app_send_feedback = 2130969184;
 			
 			// aapt resource value: 0x7F040261
-			public static int view_round_starting_view_selector = 2130969185;
+			public static int view_review_first = 2130969185;
+			
+			// aapt resource value: 0x7F040262
+			public static int view_round_starting_view_selector = 2130969186;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

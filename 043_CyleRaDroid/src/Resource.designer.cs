@@ -1060,6 +1060,9 @@ namespace CyleRa.Droid {
 			// aapt resource value: 0x7F0E00C7
 			public static int addressLine1FieldLayout = 2131624135;
 			
+			// aapt resource value: 0x7F0E00C8
+			public static int addressText = 2131624136;
+			
 			// aapt resource value: 0x7F0E00C9
 			public static int address_view = 2131624137;
 			
@@ -1254,6 +1257,12 @@ namespace CyleRa.Droid {
 			
 			// aapt resource value: 0x7F0E0113
 			public static int btInCourseOrdersImage = 2131624211;
+			
+			// aapt resource value: 0x7F0E0114
+			public static int btnAccept = 2131624212;
+			
+			// aapt resource value: 0x7F0E0116
+			public static int btnCancel = 2131624214;
 			
 			// aapt resource value: 0x7F0E0117
 			public static int btnContinueToPurchase = 2131624215;
@@ -3003,6 +3012,9 @@ namespace CyleRa.Droid {
 			
 			// aapt resource value: 0x7F0E0472
 			public static int nameProfile = 2131625074;
+			
+			// aapt resource value: 0x7F0E0473
+			public static int nameText = 2131625075;
 			
 			// aapt resource value: 0x7F0E0475
 			public static int nameTextView = 2131625077;
@@ -5448,433 +5460,436 @@ namespace CyleRa.Droid {
 			public static int layout_friend_list_item = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_friend_status_item = 2130969015;
+			public static int layout_friend_profile_dialog = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_gps_data_analysis_item = 2130969016;
+			public static int layout_friend_status_item = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_gps_data_analysis_item_fairways = 2130969017;
+			public static int layout_gps_data_analysis_item = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_gps_data_analysis_item_hazards = 2130969018;
+			public static int layout_gps_data_analysis_item_fairways = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_gps_data_analysis_item_header = 2130969019;
+			public static int layout_gps_data_analysis_item_hazards = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_gps_data_analysis_item_no_data = 2130969020;
+			public static int layout_gps_data_analysis_item_header = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_gps_data_analysis_item_scores = 2130969021;
+			public static int layout_gps_data_analysis_item_no_data = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_gps_data_analysis_item_short_game = 2130969022;
+			public static int layout_gps_data_analysis_item_scores = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_gps_data_analysis_item_stroke = 2130969023;
+			public static int layout_gps_data_analysis_item_short_game = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_gps_distance_item = 2130969024;
+			public static int layout_gps_data_analysis_item_stroke = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_gps_distances = 2130969025;
+			public static int layout_gps_distance_item = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_nearby_course = 2130969026;
+			public static int layout_gps_distances = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_ongoing_round = 2130969027;
+			public static int layout_gps_nearby_course = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_option = 2130969028;
+			public static int layout_gps_ongoing_round = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_score = 2130969029;
+			public static int layout_gps_option = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_search_btn = 2130969030;
+			public static int layout_gps_score = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_group_item = 2130969031;
+			public static int layout_gps_search_btn = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_guest_form = 2130969032;
+			public static int layout_group_item = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_header_recycler_view_course_play = 2130969033;
+			public static int layout_guest_form = 2130969033;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_hot_deal_next_tile = 2130969035;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_header_recycler_view_course_play = 2130969034;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_hot_deal_tiles = 2130969036;
+			public static int layout_hot_deal_next_tile = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_hot_deal_tiles_advance = 2130969037;
+			public static int layout_hot_deal_tiles = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_image_selector_item = 2130969038;
+			public static int layout_hot_deal_tiles_advance = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_item_hot_deal_soldout_tile = 2130969039;
+			public static int layout_image_selector_item = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_item_hot_deal_tile = 2130969040;
+			public static int layout_item_hot_deal_soldout_tile = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969041;
+			public static int layout_item_hot_deal_tile = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_item_hotdeal_teetime_details = 2130969042;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_item_rate_teetime_details = 2130969043;
+			public static int layout_item_hotdeal_teetime_details = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_item_teetime_details = 2130969044;
+			public static int layout_item_rate_teetime_details = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_landing_not_at_this_course_item = 2130969045;
+			public static int layout_item_teetime_details = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_landing_page_check_in_item = 2130969046;
+			public static int layout_landing_not_at_this_course_item = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_landing_page_collapsed_item = 2130969047;
+			public static int layout_landing_page_check_in_item = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_landing_page_course_item = 2130969048;
+			public static int layout_landing_page_collapsed_item = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_landing_page_expanded_item = 2130969049;
+			public static int layout_landing_page_course_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_landing_page_header_item = 2130969050;
+			public static int layout_landing_page_expanded_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_landing_page_not_found_facility = 2130969051;
+			public static int layout_landing_page_header_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_landing_page_order_item = 2130969052;
+			public static int layout_landing_page_not_found_facility = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_landing_page_permission_item = 2130969053;
+			public static int layout_landing_page_order_item = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_landing_page_reservation_info_item = 2130969054;
+			public static int layout_landing_page_permission_item = 2130969054;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_multi_rate_teetime = 2130969056;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_landing_page_reservation_info_item = 2130969055;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_next_days_deals = 2130969057;
+			public static int layout_multi_rate_teetime = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_notification_error_message = 2130969058;
+			public static int layout_next_days_deals = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_notification_header_item = 2130969059;
+			public static int layout_notification_error_message = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_notification_invite_play_dialog = 2130969060;
+			public static int layout_notification_header_item = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_notification_invite_play_item = 2130969061;
+			public static int layout_notification_invite_play_dialog = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_no_result = 2130969062;
+			public static int layout_notification_invite_play_item = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_order_detail_product_item = 2130969063;
+			public static int layout_notification_no_result = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_pay_checkIn_facility_item = 2130969064;
+			public static int layout_order_detail_product_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_pay_checkIn_header_item = 2130969065;
+			public static int layout_pay_checkIn_facility_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_pay_checkIn_invoice_item = 2130969066;
+			public static int layout_pay_checkIn_header_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_pay_checkIn_option_item = 2130969067;
+			public static int layout_pay_checkIn_invoice_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_pay_checkIn_reservation_item = 2130969068;
+			public static int layout_pay_checkIn_option_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_pending_friend_request_item = 2130969069;
+			public static int layout_pay_checkIn_reservation_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_pending_friend_request_load_more = 2130969070;
+			public static int layout_pending_friend_request_item = 2130969070;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_price_map_marker = 2130969072;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_pending_friend_request_load_more = 2130969071;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_privacy_settings_main = 2130969073;
+			public static int layout_price_map_marker = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_privacy_settings_privacy_policy = 2130969074;
+			public static int layout_privacy_settings_main = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_privacy_settings_value_description = 2130969075;
+			public static int layout_privacy_settings_privacy_policy = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_privacy_settings_values = 2130969076;
+			public static int layout_privacy_settings_value_description = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_private_course_webview = 2130969077;
+			public static int layout_privacy_settings_values = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_product_group_item = 2130969078;
+			public static int layout_private_course_webview = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_product_item = 2130969079;
+			public static int layout_product_group_item = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_profile_customer_editing_view = 2130969080;
+			public static int layout_product_item = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_profile_customer_view = 2130969081;
+			public static int layout_profile_customer_editing_view = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_profile_private_view = 2130969082;
+			public static int layout_profile_customer_view = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_profile_public_view = 2130969083;
+			public static int layout_profile_private_view = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_section_header_view = 2130969084;
+			public static int layout_profile_public_view = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_social_editing_view = 2130969085;
+			public static int layout_profile_section_header_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_social_view = 2130969086;
+			public static int layout_profile_social_editing_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_promoted_campaign = 2130969087;
+			public static int layout_profile_social_view = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_rate_appV3 = 2130969088;
+			public static int layout_promoted_campaign = 2130969088;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_search_gn_invite = 2130969092;
+			// aapt resource value: 0x7F040201
+			public static int layout_rate_appV3 = 2130969089;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_search_gn_load_more = 2130969093;
+			public static int layout_search_gn_invite = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_search_gn_profile_summary = 2130969094;
+			public static int layout_search_gn_load_more = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_search_gn_suggested_friends_panel = 2130969095;
+			public static int layout_search_gn_profile_summary = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_slider_action_view_course_play = 2130969096;
+			public static int layout_search_gn_suggested_friends_panel = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_smart_play_menu_item = 2130969097;
+			public static int layout_slider_action_view_course_play = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_smart_play_order_cell_item = 2130969098;
+			public static int layout_smart_play_menu_item = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_smart_play_order_header_item = 2130969099;
+			public static int layout_smart_play_order_cell_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_smart_play_order_message_item = 2130969100;
+			public static int layout_smart_play_order_header_item = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_smart_play_payment_base_item = 2130969101;
+			public static int layout_smart_play_order_message_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_smart_play_payment_credit_card_item = 2130969102;
+			public static int layout_smart_play_payment_base_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_spinner_dropdown = 2130969103;
+			public static int layout_smart_play_payment_credit_card_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_spinner_item = 2130969104;
+			public static int layout_spinner_dropdown = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_spinner_item_contry_state_dropdown = 2130969105;
+			public static int layout_spinner_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_spinner_item_contry_state_white = 2130969106;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_summary_item_no_image_result_tile = 2130969107;
+			public static int layout_spinner_item_contry_state_white = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_summary_item_result_tile = 2130969108;
+			public static int layout_summary_item_no_image_result_tile = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_summary_result_tile_top_pick = 2130969109;
+			public static int layout_summary_item_result_tile = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969110;
+			public static int layout_summary_result_tile_top_pick = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_template_distance = 2130969111;
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_template_distance_icon = 2130969112;
+			public static int layout_template_distance = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_write_review = 2130969113;
+			public static int layout_template_distance_icon = 2130969113;
 			
-			// aapt resource value: 0x7F04021C
-			public static int listitem_adapterposition_textview_disclose = 2130969116;
+			// aapt resource value: 0x7F04021A
+			public static int layout_write_review = 2130969114;
 			
 			// aapt resource value: 0x7F04021D
-			public static int listitem_settings_three_text_view = 2130969117;
+			public static int listitem_adapterposition_textview_disclose = 2130969117;
 			
 			// aapt resource value: 0x7F04021E
-			public static int listitem_settings_two_text_switch_view = 2130969118;
+			public static int listitem_settings_three_text_view = 2130969118;
 			
-			// aapt resource value: 0x7F040220
-			public static int membership_confirmation_membership = 2130969120;
+			// aapt resource value: 0x7F04021F
+			public static int listitem_settings_two_text_switch_view = 2130969119;
 			
 			// aapt resource value: 0x7F040221
-			public static int membership_confirmation_order = 2130969121;
+			public static int membership_confirmation_membership = 2130969121;
 			
 			// aapt resource value: 0x7F040222
-			public static int membership_confirmation_payment_summary = 2130969122;
+			public static int membership_confirmation_order = 2130969122;
 			
 			// aapt resource value: 0x7F040223
-			public static int membership_confirmation_policy_link = 2130969123;
+			public static int membership_confirmation_payment_summary = 2130969123;
 			
 			// aapt resource value: 0x7F040224
-			public static int membership_info_activity = 2130969124;
+			public static int membership_confirmation_policy_link = 2130969124;
 			
 			// aapt resource value: 0x7F040225
-			public static int membership_item = 2130969125;
+			public static int membership_info_activity = 2130969125;
 			
-			// aapt resource value: 0x7F040227
-			public static int online_store_payment_plan_card_view = 2130969127;
+			// aapt resource value: 0x7F040226
+			public static int membership_item = 2130969126;
 			
 			// aapt resource value: 0x7F040228
-			public static int onlinestore_checkout_gift_certificate_facility_details = 2130969128;
+			public static int online_store_payment_plan_card_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int onlinestore_checkout_gift_certificate_invoice = 2130969129;
+			public static int onlinestore_checkout_gift_certificate_facility_details = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int onlinestore_list_frag = 2130969130;
+			public static int onlinestore_checkout_gift_certificate_invoice = 2130969130;
 			
-			// aapt resource value: 0x7F04022C
-			public static int payment_method = 2130969132;
+			// aapt resource value: 0x7F04022B
+			public static int onlinestore_list_frag = 2130969131;
 			
 			// aapt resource value: 0x7F04022D
-			public static int player_invite_item = 2130969133;
+			public static int payment_method = 2130969133;
 			
 			// aapt resource value: 0x7F04022E
-			public static int players_search_layout = 2130969134;
+			public static int player_invite_item = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int pn_app_notification_item = 2130969135;
+			public static int players_search_layout = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int profile_header_section = 2130969136;
+			public static int pn_app_notification_item = 2130969136;
 			
 			// aapt resource value: 0x7F040231
-			public static int progress_loader_fragment = 2130969137;
+			public static int profile_header_section = 2130969137;
 			
-			// aapt resource value: 0x7F040233
-			public static int recyclerview_item_rewards = 2130969139;
+			// aapt resource value: 0x7F040232
+			public static int progress_loader_fragment = 2130969138;
 			
 			// aapt resource value: 0x7F040234
-			public static int reservation_check_in_instructions_layout = 2130969140;
+			public static int recyclerview_item_rewards = 2130969140;
 			
 			// aapt resource value: 0x7F040235
-			public static int reservationitemcircles = 2130969141;
+			public static int reservation_check_in_instructions_layout = 2130969141;
 			
-			// aapt resource value: 0x7F04023A
-			public static int scorecard_history_fragment = 2130969146;
+			// aapt resource value: 0x7F040236
+			public static int reservationitemcircles = 2130969142;
 			
 			// aapt resource value: 0x7F04023B
-			public static int scorecard_item = 2130969147;
+			public static int scorecard_history_fragment = 2130969147;
 			
-			// aapt resource value: 0x7F040240
-			public static int single_action_checkout_button = 2130969152;
+			// aapt resource value: 0x7F04023C
+			public static int scorecard_item = 2130969148;
 			
 			// aapt resource value: 0x7F040241
-			public static int smart_menu_group = 2130969153;
+			public static int single_action_checkout_button = 2130969153;
 			
 			// aapt resource value: 0x7F040242
-			public static int smartplay_course_app_list_items_products = 2130969154;
+			public static int smart_menu_group = 2130969154;
 			
-			// aapt resource value: 0x7F040246
-			public static int teetime_golfer_count_item = 2130969158;
+			// aapt resource value: 0x7F040243
+			public static int smartplay_course_app_list_items_products = 2130969155;
 			
 			// aapt resource value: 0x7F040247
-			public static int teetime_invoice_item = 2130969159;
+			public static int teetime_golfer_count_item = 2130969159;
 			
 			// aapt resource value: 0x7F040248
-			public static int teetimeaddplayerpartner = 2130969160;
+			public static int teetime_invoice_item = 2130969160;
 			
 			// aapt resource value: 0x7F040249
-			public static int teetimeplayerpartner = 2130969161;
+			public static int teetimeaddplayerpartner = 2130969161;
 			
 			// aapt resource value: 0x7F04024A
-			public static int teetimes_details_none_found_header = 2130969162;
+			public static int teetimeplayerpartner = 2130969162;
 			
 			// aapt resource value: 0x7F04024B
-			public static int tt_bay_reservation_view_holder = 2130969163;
+			public static int teetimes_details_none_found_header = 2130969163;
 			
 			// aapt resource value: 0x7F04024C
-			public static int tt_charity_info_view_holders = 2130969164;
+			public static int tt_bay_reservation_view_holder = 2130969164;
 			
 			// aapt resource value: 0x7F04024D
-			public static int tt_cvv_input_view_holder = 2130969165;
+			public static int tt_charity_info_view_holders = 2130969165;
 			
 			// aapt resource value: 0x7F04024E
-			public static int tt_eligible_promocodes_card_view_holder = 2130969166;
+			public static int tt_cvv_input_view_holder = 2130969166;
 			
 			// aapt resource value: 0x7F04024F
-			public static int tt_estimated_savings_view_holder = 2130969167;
+			public static int tt_eligible_promocodes_card_view_holder = 2130969167;
 			
 			// aapt resource value: 0x7F040250
-			public static int tt_facility_info_reviews_view_holder = 2130969168;
+			public static int tt_estimated_savings_view_holder = 2130969168;
 			
 			// aapt resource value: 0x7F040251
-			public static int tt_header_item = 2130969169;
+			public static int tt_facility_info_reviews_view_holder = 2130969169;
 			
 			// aapt resource value: 0x7F040252
-			public static int tt_line_item_view_holder = 2130969170;
+			public static int tt_header_item = 2130969170;
 			
 			// aapt resource value: 0x7F040253
-			public static int tt_optin_toggle_view_holder = 2130969171;
+			public static int tt_line_item_view_holder = 2130969171;
 			
 			// aapt resource value: 0x7F040254
-			public static int tt_payment_action_view_holder = 2130969172;
+			public static int tt_optin_toggle_view_holder = 2130969172;
 			
 			// aapt resource value: 0x7F040255
-			public static int tt_payment_method_good_view_holder = 2130969173;
+			public static int tt_payment_action_view_holder = 2130969173;
 			
 			// aapt resource value: 0x7F040256
-			public static int tt_promo_code_view_holder = 2130969174;
+			public static int tt_payment_method_good_view_holder = 2130969174;
 			
 			// aapt resource value: 0x7F040257
-			public static int tt_split_payment_view_holder = 2130969175;
+			public static int tt_promo_code_view_holder = 2130969175;
 			
 			// aapt resource value: 0x7F040258
-			public static int tt_tee_time_date_view_holder = 2130969176;
+			public static int tt_split_payment_view_holder = 2130969176;
 			
 			// aapt resource value: 0x7F040259
-			public static int tt_tee_time_rate_view_holder = 2130969177;
+			public static int tt_tee_time_date_view_holder = 2130969177;
 			
 			// aapt resource value: 0x7F04025A
-			public static int tt_vox_view_holder = 2130969178;
+			public static int tt_tee_time_rate_view_holder = 2130969178;
 			
-			// aapt resource value: 0x7F04025C
-			public static int view_membership_checkout_product_info = 2130969180;
+			// aapt resource value: 0x7F04025B
+			public static int tt_vox_view_holder = 2130969179;
 			
 			// aapt resource value: 0x7F04025D
-			public static int view_reservation_detail_modify_cancel_button = 2130969181;
+			public static int view_membership_checkout_product_info = 2130969181;
+			
+			// aapt resource value: 0x7F04025E
+			public static int view_reservation_detail_modify_cancel_button = 2130969182;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

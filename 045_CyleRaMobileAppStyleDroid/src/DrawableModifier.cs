@@ -32,7 +32,7 @@ namespace CyleRa.Mobile.AppStyle.Droid
             }
         }
 
-        public static void TintDrawable(ImageView view, int colorResId)
+        public static void TintDrawable(this ImageView view, int colorResId)
         {
             if (IsTintingRequired)
             {

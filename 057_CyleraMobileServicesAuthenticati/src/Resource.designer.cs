@@ -302,14 +302,14 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F04018D
 			public static int layout_blocker_view = 2130968973;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_guest_form = 2130969032;
-			
-			// aapt resource value: 0x7F040211
-			public static int layout_spinner_item_contry_state_dropdown = 2130969105;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_guest_form = 2130969033;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_spinner_item_contry_state_white = 2130969106;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969106;
+			
+			// aapt resource value: 0x7F040213
+			public static int layout_spinner_item_contry_state_white = 2130969107;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -906,62 +906,62 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0401B3
 			public static int layout_filter_time = 2130969011;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_hot_deal_next_tile = 2130969035;
-			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_hot_deal_tiles = 2130969036;
+			public static int layout_hot_deal_next_tile = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_hot_deal_tiles_advance = 2130969037;
+			public static int layout_hot_deal_tiles = 2130969037;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_item_hot_deal_soldout_tile = 2130969039;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_hot_deal_tiles_advance = 2130969038;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_item_hot_deal_tile = 2130969040;
+			public static int layout_item_hot_deal_soldout_tile = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969041;
+			public static int layout_item_hot_deal_tile = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_item_hotdeal_teetime_details = 2130969042;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_item_rate_teetime_details = 2130969043;
+			public static int layout_item_hotdeal_teetime_details = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_item_teetime_details = 2130969044;
+			public static int layout_item_rate_teetime_details = 2130969044;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_multi_rate_teetime = 2130969056;
+			// aapt resource value: 0x7F0401D5
+			public static int layout_item_teetime_details = 2130969045;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_next_days_deals = 2130969057;
+			public static int layout_multi_rate_teetime = 2130969057;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_price_map_marker = 2130969072;
+			// aapt resource value: 0x7F0401E2
+			public static int layout_next_days_deals = 2130969058;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_private_course_webview = 2130969077;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_price_map_marker = 2130969073;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_promoted_campaign = 2130969087;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_private_course_webview = 2130969078;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_summary_item_no_image_result_tile = 2130969107;
+			// aapt resource value: 0x7F040200
+			public static int layout_promoted_campaign = 2130969088;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_summary_item_result_tile = 2130969108;
+			public static int layout_summary_item_no_image_result_tile = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_summary_result_tile_top_pick = 2130969109;
+			public static int layout_summary_item_result_tile = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969110;
+			public static int layout_summary_result_tile_top_pick = 2130969110;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_write_review = 2130969113;
+			// aapt resource value: 0x7F040217
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969111;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_write_review = 2130969114;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -626,83 +626,83 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F040190
 			public static int layout_checkout_product_item = 2130968976;
 			
-			// aapt resource value: 0x7F0401C7
-			public static int layout_group_item = 2130969031;
-			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_landing_not_at_this_course_item = 2130969045;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_group_item = 2130969032;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_landing_page_check_in_item = 2130969046;
+			public static int layout_landing_not_at_this_course_item = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_landing_page_collapsed_item = 2130969047;
+			public static int layout_landing_page_check_in_item = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_landing_page_course_item = 2130969048;
+			public static int layout_landing_page_collapsed_item = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_landing_page_expanded_item = 2130969049;
+			public static int layout_landing_page_course_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_landing_page_header_item = 2130969050;
+			public static int layout_landing_page_expanded_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_landing_page_not_found_facility = 2130969051;
+			public static int layout_landing_page_header_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_landing_page_order_item = 2130969052;
+			public static int layout_landing_page_not_found_facility = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_landing_page_permission_item = 2130969053;
+			public static int layout_landing_page_order_item = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_landing_page_reservation_info_item = 2130969054;
+			public static int layout_landing_page_permission_item = 2130969054;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_order_detail_product_item = 2130969063;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_landing_page_reservation_info_item = 2130969055;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_pay_checkIn_facility_item = 2130969064;
+			public static int layout_order_detail_product_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_pay_checkIn_header_item = 2130969065;
+			public static int layout_pay_checkIn_facility_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_pay_checkIn_invoice_item = 2130969066;
+			public static int layout_pay_checkIn_header_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_pay_checkIn_option_item = 2130969067;
+			public static int layout_pay_checkIn_invoice_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_pay_checkIn_reservation_item = 2130969068;
+			public static int layout_pay_checkIn_option_item = 2130969068;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_product_group_item = 2130969078;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_pay_checkIn_reservation_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_product_item = 2130969079;
+			public static int layout_product_group_item = 2130969079;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_smart_play_menu_item = 2130969097;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_product_item = 2130969080;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_smart_play_order_cell_item = 2130969098;
+			public static int layout_smart_play_menu_item = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_smart_play_order_header_item = 2130969099;
+			public static int layout_smart_play_order_cell_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_smart_play_order_message_item = 2130969100;
+			public static int layout_smart_play_order_header_item = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_smart_play_payment_base_item = 2130969101;
+			public static int layout_smart_play_order_message_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_smart_play_payment_credit_card_item = 2130969102;
+			public static int layout_smart_play_payment_base_item = 2130969102;
 			
-			// aapt resource value: 0x7F040241
-			public static int smart_menu_group = 2130969153;
+			// aapt resource value: 0x7F04020F
+			public static int layout_smart_play_payment_credit_card_item = 2130969103;
+			
+			// aapt resource value: 0x7F040242
+			public static int smart_menu_group = 2130969154;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -28,6 +28,9 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0C0024
 			public static int cylera_blue = 2131492900;
 			
+			// aapt resource value: 0x7F0C0032
+			public static int golf_new_blue = 2131492914;
+			
 			// aapt resource value: 0x7F0C0034
 			public static int grey_200 = 2131492916;
 			
@@ -174,6 +177,9 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00C7
 			public static int addressLine1FieldLayout = 2131624135;
 			
+			// aapt resource value: 0x7F0E00C8
+			public static int addressText = 2131624136;
+			
 			// aapt resource value: 0x7F0E00DC
 			public static int appBayLayout = 2131624156;
 			
@@ -200,6 +206,12 @@ namespace CyleRa.Social.Droid {
 			
 			// aapt resource value: 0x7F0E00FE
 			public static int bestRoundScoredLabel = 2131624190;
+			
+			// aapt resource value: 0x7F0E0114
+			public static int btnAccept = 2131624212;
+			
+			// aapt resource value: 0x7F0E0116
+			public static int btnCancel = 2131624214;
 			
 			// aapt resource value: 0x7F0E011B
 			public static int btn_close = 2131624219;
@@ -431,6 +443,9 @@ namespace CyleRa.Social.Droid {
 			
 			// aapt resource value: 0x7F0E0472
 			public static int nameProfile = 2131625074;
+			
+			// aapt resource value: 0x7F0E0473
+			public static int nameText = 2131625075;
 			
 			// aapt resource value: 0x7F0E04D9
 			public static int pb_editPhoto = 2131625177;
@@ -692,82 +707,85 @@ namespace CyleRa.Social.Droid {
 			public static int layout_friend_list_item = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_friend_status_item = 2130969015;
+			public static int layout_friend_profile_dialog = 2130969015;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_image_selector_item = 2130969038;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_friend_status_item = 2130969016;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_notification_error_message = 2130969058;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_image_selector_item = 2130969039;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_notification_header_item = 2130969059;
+			public static int layout_notification_error_message = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_notification_invite_play_dialog = 2130969060;
+			public static int layout_notification_header_item = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_notification_invite_play_item = 2130969061;
+			public static int layout_notification_invite_play_dialog = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_no_result = 2130969062;
+			public static int layout_notification_invite_play_item = 2130969062;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_pending_friend_request_item = 2130969069;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_notification_no_result = 2130969063;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_pending_friend_request_load_more = 2130969070;
+			public static int layout_pending_friend_request_item = 2130969070;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_privacy_settings_main = 2130969073;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_pending_friend_request_load_more = 2130969071;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_privacy_settings_privacy_policy = 2130969074;
+			public static int layout_privacy_settings_main = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_privacy_settings_value_description = 2130969075;
+			public static int layout_privacy_settings_privacy_policy = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_privacy_settings_values = 2130969076;
+			public static int layout_privacy_settings_value_description = 2130969076;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_profile_customer_editing_view = 2130969080;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_privacy_settings_values = 2130969077;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_profile_customer_view = 2130969081;
+			public static int layout_profile_customer_editing_view = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_profile_private_view = 2130969082;
+			public static int layout_profile_customer_view = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_profile_public_view = 2130969083;
+			public static int layout_profile_private_view = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_section_header_view = 2130969084;
+			public static int layout_profile_public_view = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_social_editing_view = 2130969085;
+			public static int layout_profile_section_header_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_social_view = 2130969086;
+			public static int layout_profile_social_editing_view = 2130969086;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_search_gn_invite = 2130969092;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_profile_social_view = 2130969087;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_search_gn_load_more = 2130969093;
+			public static int layout_search_gn_invite = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_search_gn_profile_summary = 2130969094;
+			public static int layout_search_gn_load_more = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_search_gn_suggested_friends_panel = 2130969095;
+			public static int layout_search_gn_profile_summary = 2130969095;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_spinner_dropdown = 2130969103;
+			// aapt resource value: 0x7F040208
+			public static int layout_search_gn_suggested_friends_panel = 2130969096;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_spinner_item = 2130969104;
+			public static int layout_spinner_dropdown = 2130969104;
+			
+			// aapt resource value: 0x7F040211
+			public static int layout_spinner_item = 2130969105;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

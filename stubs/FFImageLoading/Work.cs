@@ -29,7 +29,7 @@ namespace FFImageLoading.Work
         Task Task { get; }
     }
 
-    public class TaskParameter
+    public partial class TaskParameter
     {
         readonly ImageService service;
         Action<Exception> onError;

@@ -32,6 +32,7 @@ namespace Cylera.Social.Model
         public enum Option: UInt64
         {
             Unspecified = 0,
+            None = Unspecified,
             Competitive = 1 << 0,
             Friendly = 1 << 1,
             Wager = 1 << 2,

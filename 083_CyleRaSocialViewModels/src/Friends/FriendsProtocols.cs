@@ -24,7 +24,10 @@ namespace CyleRa.Social.ViewModels.Friends
         /// </summary>
         Default,
         Adding, 
-        Selected
+        Selected,
+        None = Default,
+        SendRequest = Adding,
+        Friend = Selected
     }
 
     /// <summary>

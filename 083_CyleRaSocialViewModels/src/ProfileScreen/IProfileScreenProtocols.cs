@@ -13,7 +13,16 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
         /// <summary>
         /// Editing mode for the GPS scoring flow, as opposed to the normal profile edit.
         /// </summary>
-        GPSScoring
+        GPSScoring,
+        PreProfileRefactorStyle = Default,
+        /// <summary>
+        /// The compact form: the fields after gender are hidden.
+        /// </summary>
+        PostProfileRefactorStyle,
+        /// <summary>
+        /// A profile that lacks required fields: state and postal code follow the country.
+        /// </summary>
+        FIELD_EDITING
     }
 
     /// <summary>
@@ -44,6 +53,11 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
         AverageScore = 20,
         SkillLevel = 21,
         GolfFrequency = 22,
-        PlayStyle = 23
+        PlayStyle = 23,
+        Line1 = AddressLine1,
+        State = StateOrProvince,
+        GolfHandicap = Handicap,
+        ProfileDetails_Biography = AboutMe,
+        ProfileDetails_AverageScore = AverageScore
     }
 }

@@ -15,7 +15,9 @@ namespace CyleRa.Social.ViewModels.SearchFriend
         /// LoadMoreRow fetches the next page; InviteRow offers inviting someone who was not found.
         /// </summary>
         LoadMoreRow,
-        InviteRow
+        InviteRow,
+        LoadMore = LoadMoreRow,
+        Invite = InviteRow
     }
 
     /// <summary>

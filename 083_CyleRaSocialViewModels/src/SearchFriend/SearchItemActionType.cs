@@ -18,5 +18,6 @@ namespace CyleRa.Social.ViewModels.SearchFriend
         Details,
         FriendRequest,
         Pending,
+        AddFriend = FriendRequest,
     }
 }

@@ -13,5 +13,24 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
         {
             activity?.RunOnUiThread(action);
         }
+
+        /// <summary>
+        /// Runs the action on the activity's UI thread; an exception it throws goes to onError when
+        /// one is given, else on up.
+        /// </summary>
+        public static void RunActionOnUiThread(Activity activity, Action action, Action<Exception> onError)
+        {
+            RunActionOnUiThread(activity, () =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e) when (onError != null)
+                {
+                    onError(e);
+                }
+            });
+        }
     }
 }

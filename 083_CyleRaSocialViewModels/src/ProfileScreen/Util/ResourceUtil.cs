@@ -35,7 +35,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen.Util
         /// <summary>
         /// Returns null, not a default text, for any gender missing from GendersMap.
         /// </summary>
-        public static string GetGenderString(Gender gender)
+        public static string GetGenderString(this Gender gender)
         {
             if (GendersMap.ContainsKey(gender))
                 return GendersMap[gender];

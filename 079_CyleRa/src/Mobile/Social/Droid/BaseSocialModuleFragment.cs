@@ -9,6 +9,7 @@ using AndroidX.RecyclerView.Widget;
 using Fragment = AndroidX.Fragment.App.Fragment;
 
 using Cylera.Mobile.Services.Common;
+using MessageHandler = Cylera.Mobile.Services.Common.MessageHandler;
 using Cylera.Mobile.Services.Common.Droid.Util;
 
 using CyleRa.Mobile.AppStyle.Droid;

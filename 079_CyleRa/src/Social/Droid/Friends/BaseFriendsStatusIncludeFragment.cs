@@ -5,7 +5,7 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using FFImageLoading;
 using FFImageLoading.Transformations;
-using CyleRa.Mobile.Services.Common.Droid.Util;
+using Cylera.Mobile.Services.Common.Droid.Util;
 using CyleRa.Mobile.Social.Droid;
 using CyleRa.Social.Droid.Friends.Adapters;
 using Cylera.Social.Model;

@@ -8,7 +8,6 @@ using CyleRa.Social.ViewModels.Utils;
 using CyleRa.Social.ViewModels.Base;
 using AndroidX.SwipeRefreshLayout.Widget;
 using Android.Widget;
-using CyleRa.Mobile.Services.Analytics;
 using CyleRa.Social.Droid.Friends;
 using AndroidX.AppCompat.Widget;
 using CyleRa.Mobile.AppStyle.Droid;

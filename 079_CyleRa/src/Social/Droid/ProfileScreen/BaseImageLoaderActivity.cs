@@ -10,7 +10,7 @@ using Android.Provider;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Com.Nguyenhoanglam.Imagepicker.Ui.Imagepicker;
+using Com.Nguyenhoanglam.Imagepicker.UI.Imagepicker;
 using AndroidX.Fragment.App;
 using Android;
 using System.Linq;

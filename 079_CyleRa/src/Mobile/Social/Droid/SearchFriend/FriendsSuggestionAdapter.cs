@@ -5,6 +5,7 @@ using AndroidX.RecyclerView.Widget;
 using Cylera.AmazingViews.Droid;
 using CyleRa.Social.Droid;
 using CyleRa.Social.ViewModels.SearchFriend;
+using Resource = CyleRa.Social.Droid.Resource;
 
 namespace CyleRa.Mobile.Social.Droid.SearchFriend
 {

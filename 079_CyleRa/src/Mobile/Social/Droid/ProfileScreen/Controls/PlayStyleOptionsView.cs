@@ -14,6 +14,7 @@ using AndroidX.Core.Content;
 using CyleRa.Social.Droid;
 using CyleRa.Social.ViewModels.ProfileScreen;
 using CyleRa.Social.ViewModels.ProfileScreen.Util;
+using Resource = CyleRa.Social.Droid.Resource;
 
 namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Controls
 {

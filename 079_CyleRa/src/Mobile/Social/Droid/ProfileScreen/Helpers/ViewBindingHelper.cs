@@ -1,5 +1,5 @@
 using CyleRa.Mobile.AppTheme.Droid;
-using CyleRa.Mobile.Social.Droid.ProfileScreen.Utils;
+using CyleRa.Mobile.Social.Droid.ProfileScreen.Util;
 using CyleRa.Mobile.Social.Droid.ProfileScreen.Views;
 using CyleRa.Mobile.Social.Droid.Util;
 using CyleRa.Social.ViewModels.ProfileScreen;

@@ -15,8 +15,10 @@ using CyleRa.Social.ViewModels.ProfileScreen.Util;
 using CyleRa.Mobile.Models.Enumerations;
 using CyleRa.Mobile.GeoData.Model;
 using CyleRa.Mobile.Validation.Data;
+using CyleRa.Mobile.Validation.Data.Validators;
 using CyleRa.Mobile.AppStyle.Droid;
 using CyleRa.Mobile.Social.Droid.ProfileScreen.Util;
+using Resource = CyleRa.Social.ViewModels.ProfileScreen.Util.Resource;
 
 namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
 {

@@ -5,6 +5,7 @@ using IO.Taltenix.Widget;
 using CyleRa.Mobile.AppStyle.Droid;
 using DroidResource = CyleRa.Social.Droid.Resource;
 using CyleRa.Social.ViewModels.ProfileScreen.Util;
+using Resource = CyleRa.Social.ViewModels.ProfileScreen.Util.Resource;
 
 namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
 {
