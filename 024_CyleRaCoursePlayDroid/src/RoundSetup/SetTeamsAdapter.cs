@@ -56,7 +56,7 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             var itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.item_golfer_summary_course_play, parent, false);
-            var holder = new GolferSummaryViewHolder(itemView);
+            var holder = new GolferSummaryViewHolder(itemView, null);
             holder.OnGolferSelectEvent += OnGolferSelect;
             return holder;
         }
