@@ -18,7 +18,7 @@ using Android.Widget;
 
 namespace Android.App
 {
-    public static class ActivityThread
+    public static partial class ActivityThread
     {
         sealed class Record
         {

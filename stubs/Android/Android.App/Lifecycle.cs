@@ -38,6 +38,37 @@ namespace Android.App
         public virtual void OnCreate ()
         {
         }
+
+        readonly System.Collections.Generic.List<IActivityLifecycleCallbacks> callbacks = new System.Collections.Generic.List<IActivityLifecycleCallbacks> ();
+
+        public void RegisterActivityLifecycleCallbacks (IActivityLifecycleCallbacks callback)
+        {
+            callbacks.Add (callback);
+        }
+
+        public void UnregisterActivityLifecycleCallbacks (IActivityLifecycleCallbacks callback)
+        {
+            callbacks.Remove (callback);
+        }
+
+        /// <summary>Tells the registered callbacks of an activity's step (the host calls it after each).</summary>
+        internal void Dispatch (Action<IActivityLifecycleCallbacks> step)
+        {
+            foreach (var callback in callbacks.ToArray ())
+                step (callback);
+        }
+
+        [Register ("android/app/Application$ActivityLifecycleCallbacks", "", "Android.App.Application/IActivityLifecycleCallbacksInvoker")]
+        public partial interface IActivityLifecycleCallbacks : IJavaObject, Java.Interop.IJavaPeerable
+        {
+            void OnActivityCreated (Activity activity, Bundle savedInstanceState);
+            void OnActivityDestroyed (Activity activity);
+            void OnActivityPaused (Activity activity);
+            void OnActivityResumed (Activity activity);
+            void OnActivitySaveInstanceState (Activity activity, Bundle outState);
+            void OnActivityStarted (Activity activity);
+            void OnActivityStopped (Activity activity);
+        }
     }
 
     public partial class Activity
@@ -85,13 +116,18 @@ namespace Android.App
         protected virtual void OnDestroy () { }
         protected virtual void OnActivityResult (int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
 
-        internal void PerformCreate () { OnCreate (null); state = State.Created; }
-        internal void PerformStart () { OnStart (); state = State.Started; }
+        internal void PerformCreate () { OnCreate (null); state = State.Created; Dispatch (c => c.OnActivityCreated (this, null)); }
+        internal void PerformStart () { OnStart (); state = State.Started; Dispatch (c => c.OnActivityStarted (this)); }
         internal void PerformRestart () { OnRestart (); }
-        internal void PerformResume () { OnResume (); state = State.Resumed; }
-        internal void PerformPause () { OnPause (); state = State.Paused; }
-        internal void PerformStop () { OnStop (); state = State.Stopped; }
-        internal void PerformDestroy () { OnDestroy (); state = State.Destroyed; }
+        internal void PerformResume () { OnResume (); state = State.Resumed; Dispatch (c => c.OnActivityResumed (this)); }
+        internal void PerformPause () { OnPause (); state = State.Paused; Dispatch (c => c.OnActivityPaused (this)); }
+        internal void PerformStop () { OnStop (); state = State.Stopped; Dispatch (c => c.OnActivityStopped (this)); }
+        internal void PerformDestroy () { OnDestroy (); state = State.Destroyed; Dispatch (c => c.OnActivityDestroyed (this)); }
+
+        void Dispatch (Action<Application.IActivityLifecycleCallbacks> step)
+        {
+            ActivityThread.Application?.Dispatch (step);
+        }
         internal void PerformActivityResult (int requestCode, Result resultCode, Intent data) { OnActivityResult (requestCode, resultCode, data); }
 
         public virtual void SetContentView (int layoutResID)

@@ -1,4 +1,5 @@
-// Stand-in for AndroidX Fragment and AppCompat (AndroidX.Fragment.App, AndroidX.AppCompat.App):
+// Stand-in for AndroidX Fragment, Activity and AppCompat (AndroidX.Fragment.App, AndroidX.Activity,
+// AndroidX.AppCompat.App):
 // fragments keep their arguments, host activity and target; dialog fragments keep their dialog.
 // The lifecycle is run by the host; only the members that the project's files call.
 using System;
@@ -11,7 +12,7 @@ using Android.Views;
 namespace AndroidX.Fragment.App
 {
     [Register ("androidx/fragment/app/FragmentActivity", DoNotGenerateAcw = true)]
-    public partial class FragmentActivity : Activity
+    public partial class FragmentActivity : AndroidX.Activity.ComponentActivity
     {
         public FragmentActivity ()
         {
@@ -86,11 +87,32 @@ namespace AndroidX.Fragment.App
             Dialog?.Dismiss ();
         }
 
+        /// <summary>Shows the dialog with its transaction committed at once (as Show does here).</summary>
+        public virtual void ShowNow (FragmentManager manager, string tag)
+        {
+            Show (manager, tag);
+        }
+
         public virtual void OnCancel (IDialogInterface dialog)
         {
         }
 
         public virtual void OnDismiss (IDialogInterface dialog)
+        {
+        }
+    }
+}
+
+namespace AndroidX.Activity
+{
+    [Register ("androidx/activity/ComponentActivity", DoNotGenerateAcw = true)]
+    public partial class ComponentActivity : Android.App.Activity
+    {
+        public ComponentActivity ()
+        {
+        }
+
+        protected ComponentActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
         {
         }
     }

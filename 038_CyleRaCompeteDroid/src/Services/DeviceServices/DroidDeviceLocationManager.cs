@@ -118,15 +118,15 @@ namespace CyleRa.Compete.Droid.Services.DeviceServices
                 {
                     // The rationale flag is true only after the user has declined once. So "not
                     // granted" plus "rationale" maps to Denied, and "not granted" with no
-                    // rationale maps to Unauthorized. A never-asked permission and a "don't ask
-                    // again" refusal both land on Unauthorized.
+                    // rationale maps to Undetermined. A never-asked permission and a "don't ask
+                    // again" refusal both land on Undetermined.
                     var denied = AndroidX.Core.App.ActivityCompat.ShouldShowRequestPermissionRationale(CrossCurrentActivity.Current.Activity, LocationPermission);
                     if (denied)
                     {
                         return AuthorizationStatus.Denied;
                     }
                     
-                    return AuthorizationStatus.Unauthorized;
+                    return AuthorizationStatus.Undetermined;
                 }
 
                 return AuthorizationStatus.Authorized;
@@ -258,7 +258,7 @@ namespace CyleRa.Compete.Droid.Services.DeviceServices
         protected void OnPermissionsGranted(bool granted)
         {
             // A refusal always reports Denied here, even though the AuthorizationStatus getter may
-            // later report Unauthorized.
+            // later report Undetermined.
             this.CompleteAuthorizationRequest(granted ? AuthorizationStatus.Authorized : AuthorizationStatus.Denied);
         }
 

@@ -11,49 +11,8 @@ using Android.Views;
 
 namespace Android.App
 {
-    /// <summary>Declares an activity for the manifest.</summary>
-    [AttributeUsage (AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
-    public sealed partial class ActivityAttribute : Attribute
-    {
-        public string Label { get; set; }
-        public string Theme { get; set; }
-    }
-
-    /// <summary>The result codes an activity hands back.</summary>
-    public enum Result
-    {
-        Canceled = 0,
-        FirstUser = 1,
-        Ok = -1,
-    }
-
     public partial class Activity
     {
-        protected virtual void OnCreate (Bundle savedInstanceState)
-        {
-        }
-
-        protected virtual void OnActivityResult (int requestCode, [GeneratedEnum] Result resultCode, Intent data)
-        {
-        }
-
-        /// <summary>True once Finish ran.</summary>
-        public bool IsFinishing { get; private set; }
-
-        public virtual void Finish ()
-        {
-            IsFinishing = true;
-        }
-
-        /// <summary>Pops the fragment back stack; with nothing to pop the activity finishes.</summary>
-        public virtual void OnBackPressed ()
-        {
-            var fragmentActivity = this as AndroidX.Fragment.App.FragmentActivity;
-            if (fragmentActivity != null && fragmentActivity.SupportFragmentManager.PopBackStackImmediate ())
-                return;
-            Finish ();
-        }
-
         /// <summary>The app's cache folder (a folder under the machine's temp folder).</summary>
         public virtual Java.IO.File CacheDir {
             get {

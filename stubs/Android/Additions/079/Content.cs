@@ -24,16 +24,6 @@ namespace Android.Content
         /// <summary>The intents handed to StartActivity, in order.</summary>
         public IList<Intent> StartedActivities { get; } = new List<Intent> ();
 
-        public virtual void StartActivity (Intent intent)
-        {
-            StartedActivities.Add (intent);
-        }
-
-        public string GetString (int resId)
-        {
-            return Resources.GetString (resId);
-        }
-
         public Color GetColor (int id)
         {
             return new Color (Resources.GetColor (id));
@@ -50,62 +40,11 @@ namespace Android.Content
         }
     }
 
-    [Flags]
-    public enum ActivityFlags
-    {
-        ClearTop = 67108864,
-        NewTask = 268435456,
-        ClearTask = 32768,
-    }
-
     public partial class Intent
     {
-        public const string ActionView = "android.intent.action.VIEW";
-        public const string ActionSend = "android.intent.action.SEND";
         public const string ActionChooser = "android.intent.action.CHOOSER";
-        public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraIntent = "android.intent.extra.INTENT";
         public const string ExtraTitle = "android.intent.extra.TITLE";
-
-        public Intent (string action, Android.Net.Uri uri) : this (action)
-        {
-            Data = uri;
-        }
-
-        public virtual Android.Net.Uri Data { get; set; }
-
-        public virtual string Type { get; private set; }
-
-        public ActivityFlags Flags { get; private set; }
-
-        public virtual Intent SetAction (string action)
-        {
-            Action = action;
-            return this;
-        }
-
-        public virtual Intent SetType (string type)
-        {
-            Type = type;
-            return this;
-        }
-
-        public virtual Intent AddFlags (ActivityFlags flags)
-        {
-            Flags |= flags;
-            return this;
-        }
-
-        public virtual Intent PutExtra (string name, string value)
-        {
-            (Extras ?? (Extras = new Bundle ())).PutString (name, value);
-            return this;
-        }
-
-        public virtual string GetStringExtra (string name)
-        {
-            return Extras?.GetString (name);
-        }
 
         /// <summary>An intent that asks the user to pick the app for the target.</summary>
         public static Intent CreateChooser (Intent target, string title)
@@ -141,12 +80,9 @@ namespace Android.OS
 {
     public sealed partial class Bundle
     {
-        public void PutLong (string key, long value) { values [key] = value; }
         public void PutFloat (string key, float value) { values [key] = value; }
         public float GetFloat (string key) { return Get (key, 0f); }
         public float GetFloat (string key, float defaultValue) { return Get (key, defaultValue); }
-        public long GetLong (string key) { return Get (key, 0L); }
-        public long GetLong (string key, long defaultValue) { return Get (key, defaultValue); }
     }
 }
 
@@ -154,9 +90,6 @@ namespace Android.App
 {
     public partial class Activity
     {
-        /// <summary>The intent that started the activity.</summary>
-        public virtual Intent Intent { get; set; }
-
         /// <summary>How many times the options menu was asked to be built again.</summary>
         public int OptionsMenuInvalidatedCount { get; private set; }
 
@@ -446,7 +379,6 @@ namespace Android
     {
         public static partial class Id
         {
-            public const int Content = 0x01020002;
         }
 
         public static partial class String

@@ -25,7 +25,7 @@ namespace CyleRa.Compete.Droid.Features.Alerts.Services
                     case AlertStyle.Default:
                         PresentDefaultDialog(tcs, alert);
                         break;
-                    case AlertStyle.ActionSheet:
+                    case AlertStyle.Sheet:
                         PresentSheetDialog(tcs, alert);
                         break;
                 }

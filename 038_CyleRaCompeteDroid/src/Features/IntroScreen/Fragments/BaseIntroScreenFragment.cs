@@ -2,6 +2,7 @@ using System;
 
 using Android.OS;
 using Android.Views;
+using ViewGroup = Android.Views.ViewGroup;
 using Android.Widget;
 
 using CyleRa.Compete.Base.Models;

@@ -3,7 +3,6 @@ using Android.Animation;
 using Android.Graphics;
 using Android.Views;
 using Android.Views.Animations;
-using CyleRa.Compete.Helpers;
 using AndroidColor = Android.Graphics.Color;
 
 namespace CyleRa.Compete.Droid.Features.IntroScreen.Util

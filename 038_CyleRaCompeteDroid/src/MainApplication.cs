@@ -1,0 +1,48 @@
+using System;
+using Android.App;
+using Android.Runtime;
+using CyleRa.Compete.Alerts.Interfaces;
+using CyleRa.Compete.Alerts.Services;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Device.Services.Interfaces;
+using CyleRa.Compete.Droid.Features.Alerts.Services;
+using CyleRa.Compete.Droid.Services;
+using CyleRa.Compete.Droid.Services.DeviceServices;
+using CyleRa.Compete.Droid.Services.IntroScreen;
+using CyleRa.Compete.Services.Common;
+using CyleRa.Compete.Services.IntroScreen;
+using Plugin.CurrentActivity;
+
+namespace CyleRa.Compete.Droid
+{
+    /// <summary>
+    /// Runs before any activity: registers the Android implementations of the platform services
+    /// and loads the modules, so the locator is ready by the time the splash screen checks it.
+    /// </summary>
+    [Application]
+    public class MainApplication : Application
+    {
+        public MainApplication(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
+        {
+        }
+
+        public override void OnCreate()
+        {
+            base.OnCreate();
+
+            CrossCurrentActivity.Current.Init(this);
+
+            var loader = ModuleLoader.Loader;
+            loader.RegisterPlatform = RegisterPlatformDependencies;
+            loader.LoadAllModulesSync();
+        }
+
+        private static void RegisterPlatformDependencies()
+        {
+            Locator.RegisterType<IAlertPresenter, AlertPresenter>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IDeviceInfoService, DroidDeviceInfoService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IAppIntroScreenService, AppIntroScreenServiceDroid>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IDeviceLocationManager, DroidDeviceLocationManager>(LifetimeManagers.SingletonTypeManager);
+        }
+    }
+}
