@@ -1,5 +1,5 @@
-// Stands in for AndroidX.AppCompat.Widget (Xamarin.AndroidX.AppCompat): the switch and the toolbar
-// that the tee-time results and SmartPlay screens use.
+// Stands in for AndroidX.AppCompat.Widget (Xamarin.AndroidX.AppCompat): the switch
+// that the tee-time results screens use.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -14,26 +14,5 @@ namespace AndroidX.AppCompat.Widget
     {
         public SwitchCompat (Context context) : base (context) { }
         public SwitchCompat (Context context, IAttributeSet attrs) : base (context, attrs) { }
-    }
-
-    [Register ("androidx/appcompat/widget/Toolbar", DoNotGenerateAcw = true)]
-    public partial class Toolbar : ViewGroup
-    {
-        public Toolbar (Context context) : base (context) { }
-        public Toolbar (Context context, IAttributeSet attrs) : base (context, attrs) { }
-
-        public virtual string Title { get; set; }
-
-        public event EventHandler<NavigationClickEventArgs> NavigationClick;
-
-        /// <summary>Taps the navigation (up) button, as the host does.</summary>
-        public virtual void PerformNavigationClick ()
-        {
-            NavigationClick?.Invoke (this, new NavigationClickEventArgs ());
-        }
-
-        public partial class NavigationClickEventArgs : EventArgs
-        {
-        }
     }
 }

@@ -13,15 +13,24 @@ namespace AndroidX.Fragment.App
     {
         public FragmentManager ParentFragmentManager => FragmentManager;
 
-        FragmentManager childFragmentManager;
+        /// <summary>The fragment whose child manager holds this one, null for one the activity holds.</summary>
+        public Fragment ParentFragment => FindParent (Activity?.SupportFragmentManager);
 
-        public FragmentManager ChildFragmentManager => childFragmentManager ??= new FragmentManager (Activity, this);
-
-        public Fragment ParentFragment => fragmentManager?.Parent;
+        Fragment FindParent (FragmentManager manager)
+        {
+            if (manager == null || fragmentManager == null)
+                return null;
+            foreach (var fragment in manager.Fragments) {
+                if (fragment.childFragmentManager == fragmentManager)
+                    return fragment;
+                var found = FindParent (fragment.childFragmentManager);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
 
         public bool IsAdded => fragmentManager != null && fragmentManager.added.Contains (this);
-
-        public bool HasOptionsMenu { get; set; }
 
         /// <summary>The stand-in's transactions have no Detach step, so no fragment is detached.</summary>
         public bool IsDetached => false;
@@ -30,11 +39,6 @@ namespace AndroidX.Fragment.App
         public bool IsRemoving => false;
 
         public string GetText (int resId) => Resources.GetString (resId);
-
-        public virtual void SetHasOptionsMenu (bool hasMenu)
-        {
-            HasOptionsMenu = hasMenu;
-        }
 
         public string GetString (int resId) => Resources.GetString (resId);
 
@@ -46,40 +50,15 @@ namespace AndroidX.Fragment.App
 
         public virtual void OnDetach () { }
 
-        public virtual void OnSaveInstanceState (Bundle outState) { }
-
         public virtual void OnCreateOptionsMenu (IMenu menu, MenuInflater inflater) { }
-
-        public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
 
         public virtual void OnActivityResult (int requestCode, int resultCode, Intent data) { }
     }
 
-    public partial class DialogFragment
-    {
-        public virtual void DismissAllowingStateLoss ()
-        {
-            Dismiss ();
-        }
-    }
-
     public partial class FragmentManager
     {
-        /// <summary>A fragment's own manager for the fragments it hosts.</summary>
-        internal FragmentManager (FragmentActivity activity, Fragment parent) : this (activity)
-        {
-            Parent = parent;
-        }
-
-        internal Fragment Parent { get; }
-
         /// <summary>Transactions run at commit, so nothing waits.</summary>
         public virtual bool ExecutePendingTransactions () => false;
-
-        public virtual void PopBackStack ()
-        {
-            PopBackStackImmediate ();
-        }
     }
 
     public partial class FragmentTransaction
@@ -87,10 +66,6 @@ namespace AndroidX.Fragment.App
         public virtual FragmentTransaction SetCustomAnimations (int enter, int exit) => this;
 
         public virtual FragmentTransaction SetCustomAnimations (int enter, int exit, int popEnter, int popExit) => this;
-
-        public virtual FragmentTransaction SetTransition (int transit) => this;
-
-        public virtual int CommitAllowingStateLoss () => Commit ();
 
         public virtual void CommitNow () => Commit ();
     }

@@ -1,4 +1,4 @@
-// Stands in for Google Material (Xamarin.Google.Android.Material): bottom sheets, the app bar,
+// Stands in for Google Material (Xamarin.Google.Android.Material): the bottom sheet behaviour,
 // the floating action button and snackbars. Views keep their state; a behaviour keeps its state
 // and tells its callback when the state is set.
 using System;
@@ -10,12 +10,6 @@ using Android.Widget;
 
 namespace Google.Android.Material.BottomSheet
 {
-    [Register ("com/google/android/material/bottomsheet/BottomSheetDialogFragment", DoNotGenerateAcw = true)]
-    public partial class BottomSheetDialogFragment : AndroidX.AppCompat.App.AppCompatDialogFragment
-    {
-        public BottomSheetDialogFragment () { }
-    }
-
     [Register ("com/google/android/material/bottomsheet/BottomSheetBehavior", DoNotGenerateAcw = true)]
     public partial class BottomSheetBehavior : AndroidX.CoordinatorLayout.Widget.CoordinatorLayout.Behavior
     {
@@ -69,51 +63,6 @@ namespace Google.Android.Material.BottomSheet
         {
             public abstract void OnSlide (View bottomSheet, float slideOffset);
             public abstract void OnStateChanged (View bottomSheet, int newState);
-        }
-    }
-}
-
-namespace Google.Android.Material.AppBar
-{
-    [Register ("com/google/android/material/appbar/AppBarLayout", DoNotGenerateAcw = true)]
-    public partial class AppBarLayout : LinearLayout
-    {
-        public AppBarLayout (Context context) : base (context) { }
-        public AppBarLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
-
-        public bool Expanded { get; private set; } = true;
-
-        public virtual void SetExpanded (bool expanded)
-        {
-            Expanded = expanded;
-        }
-
-        public virtual void SetExpanded (bool expanded, bool animate)
-        {
-            Expanded = expanded;
-        }
-
-        /// <summary>How far the bar can scroll up (set by the host; nothing is measured).</summary>
-        public virtual int TotalScrollRange { get; set; }
-
-        public event EventHandler<OffsetChangedEventArgs> OffsetChanged;
-
-        /// <summary>Scrolls the bar, as the host does: the offset listeners are told.</summary>
-        public void ScrollTo (int verticalOffset)
-        {
-            OffsetChanged?.Invoke (this, new OffsetChangedEventArgs (this, verticalOffset));
-        }
-
-        public partial class OffsetChangedEventArgs : EventArgs
-        {
-            public OffsetChangedEventArgs (AppBarLayout appBarLayout, int verticalOffset)
-            {
-                AppBarLayout = appBarLayout;
-                VerticalOffset = verticalOffset;
-            }
-
-            public AppBarLayout AppBarLayout { get; }
-            public int VerticalOffset { get; }
         }
     }
 }

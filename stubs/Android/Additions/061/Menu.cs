@@ -8,7 +8,6 @@ namespace Android.Views
 {
     public partial interface IMenuItem : IJavaObject, Java.Interop.IJavaPeerable
     {
-        int ItemId { get; }
         bool IsVisible { get; }
         IMenuItem SetVisible (bool visible);
     }
@@ -16,7 +15,6 @@ namespace Android.Views
     public partial interface IMenu : IJavaObject, Java.Interop.IJavaPeerable
     {
         IMenuItem FindItem (int id);
-        void Clear ();
     }
 
     [Register ("android/view/MenuInflater", DoNotGenerateAcw = true)]

@@ -49,49 +49,26 @@ namespace Java.Util
     }
 }
 
-namespace Android.Widget
-{
-    [Register ("android/widget/DatePicker", DoNotGenerateAcw = true)]
-    public partial class DatePicker : FrameLayout
-    {
-        public DatePicker (Context context) : base (context) { }
-        public DatePicker (Context context, IAttributeSet attrs) : base (context, attrs) { }
-
-        public virtual long MinDate { get; set; }
-        public virtual long MaxDate { get; set; }
-        public virtual int Year { get; private set; }
-        public virtual int Month { get; private set; }
-        public virtual int DayOfMonth { get; private set; }
-
-        public virtual void UpdateDate (int year, int month, int dayOfMonth)
-        {
-            Year = year;
-            Month = month;
-            DayOfMonth = dayOfMonth;
-        }
-    }
-}
-
 namespace Android.App
 {
-    [Register ("android/app/DatePickerDialog", DoNotGenerateAcw = true)]
-    public partial class DatePickerDialog : AlertDialog
+    public partial class DatePickerDialog
     {
         readonly IOnDateSetListener listener;
 
         public DatePickerDialog (Context context, int themeResId, IOnDateSetListener listener, int year, int month, int dayOfMonth) : base (context)
         {
             this.listener = listener;
-            DatePicker = new DatePicker (context);
-            DatePicker.UpdateDate (year, month, dayOfMonth);
+            Year = year;
+            Month = month;
+            DayOfMonth = dayOfMonth;
         }
-
-        public DatePicker DatePicker { get; }
 
         /// <summary>Picks a date and confirms it, as the host does when the user taps OK.</summary>
         public virtual void PickDate (int year, int month, int dayOfMonth)
         {
-            DatePicker.UpdateDate (year, month, dayOfMonth);
+            Year = year;
+            Month = month;
+            DayOfMonth = dayOfMonth;
             listener?.OnDateSet (DatePicker, year, month, dayOfMonth);
             Dismiss ();
         }
@@ -114,9 +91,6 @@ namespace Android.Graphics
             Right = right;
             Bottom = bottom;
         }
-
-        public int Width () => Right - Left;
-        public int Height () => Bottom - Top;
 
         public bool Contains (Rect r) => Left <= r.Left && Top <= r.Top && Right >= r.Right && Bottom >= r.Bottom;
 

@@ -50,9 +50,6 @@ namespace Android.Graphics
 {
     public sealed partial class Bitmap
     {
-        /// <summary>A cut of the source bitmap: the stand-in keeps the size only.</summary>
-        public static Bitmap CreateBitmap (Bitmap source, int x, int y, int width, int height) => CreateBitmap (width, height, Config.Argb8888);
-
         /// <summary>Four bytes a pixel, as ARGB_8888 keeps them.</summary>
         public int ByteCount => Width * Height * 4;
     }

@@ -1,4 +1,4 @@
-// Stands in for Mono.Android's Android.Widget.PopupMenu and Google Material's CollapsingToolbarLayout:
+// Stands in for Mono.Android's Android.Widget.PopupMenu:
 // the popup keeps its menu and tells its listeners which item the host picked.
 using System;
 using System.Collections.Generic;
@@ -50,18 +50,32 @@ namespace Android.Widget
             readonly List<IMenuItem> items = new List<IMenuItem> ();
             public IMenuItem FindItem (int id) => items.Find (i => i.ItemId == id);
             public void Clear () => items.Clear ();
+
+            public IMenuItem Add (int groupId, int itemId, int order, string title)
+            {
+                var item = new PopupMenuItem (itemId, title);
+                items.Add (item);
+                return item;
+            }
         }
-    }
-}
 
-namespace Google.Android.Material.AppBar
-{
-    [Register ("com/google/android/material/appbar/CollapsingToolbarLayout", DoNotGenerateAcw = true)]
-    public partial class CollapsingToolbarLayout : global::Android.Widget.FrameLayout
-    {
-        public CollapsingToolbarLayout (Context context) : base (context) { }
-        public CollapsingToolbarLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
+        sealed class PopupMenuItem : Java.Lang.Object, IMenuItem
+        {
+            public PopupMenuItem (int itemId, string title)
+            {
+                ItemId = itemId;
+                Title = title;
+            }
 
-        public virtual string Title { get; set; }
+            public int ItemId { get; }
+            public string Title { get; }
+            public bool IsVisible { get; private set; } = true;
+
+            public IMenuItem SetVisible (bool visible)
+            {
+                IsVisible = visible;
+                return this;
+            }
+        }
     }
 }

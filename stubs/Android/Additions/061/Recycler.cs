@@ -23,9 +23,6 @@ namespace AndroidX.RecyclerView.Widget
 
             public void NotifyItemInserted (int position) => DataSetChangedCount++;
 
-            public void NotifyItemRemoved (int position) => DataSetChangedCount++;
-
-            public void NotifyItemRangeChanged (int positionStart, int itemCount) => DataSetChangedCount++;
         }
 
         [Register ("androidx/recyclerview/widget/RecyclerView$OnFlingListener", DoNotGenerateAcw = true)]

@@ -10,45 +10,6 @@ namespace Android.Text
     {
         public virtual int BaselineShift { get; set; }
     }
-
-    [Register ("android/text/SpannableStringBuilder", DoNotGenerateAcw = true)]
-    public partial class SpannableStringBuilder : Java.Lang.Object, Java.Lang.ICharSequence
-    {
-        readonly System.Text.StringBuilder text;
-        readonly List<(Java.Lang.Object span, int start, int end, SpanTypes flags)> spans = new List<(Java.Lang.Object, int, int, SpanTypes)> ();
-
-        public SpannableStringBuilder () : this (string.Empty) { }
-
-        public SpannableStringBuilder (string text)
-        {
-            this.text = new System.Text.StringBuilder (text ?? string.Empty);
-        }
-
-        public int Length () => text.Length;
-
-        public virtual void SetSpan (Java.Lang.Object what, int start, int end, SpanTypes flags)
-        {
-            spans.Add ((what, start, end, flags));
-        }
-
-        public IList<Java.Lang.Object> GetSpans () => spans.ConvertAll (s => s.span);
-
-        public virtual SpannableStringBuilder Append (string value)
-        {
-            text.Append (value);
-            return this;
-        }
-
-        public char CharAt (int index) => text[index];
-
-        public Java.Lang.ICharSequence SubSequenceFormatted (int start, int end) => new SpannableStringBuilder (text.ToString (start, end - start));
-
-        public IEnumerator<char> GetEnumerator () => text.ToString ().GetEnumerator ();
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator () => GetEnumerator ();
-
-        public override string ToString () => text.ToString ();
-    }
 }
 
 namespace Android.Graphics

@@ -15,13 +15,6 @@ namespace Android.Views
 {
     public partial class View
     {
-        public virtual Drawable Background { get; set; }
-
-        public virtual void SetBackgroundResource (int resid)
-        {
-            Background = resid == 0 ? null : Resources.GetDrawable (resid);
-        }
-
         public virtual void SetBackgroundDrawable (Drawable background)
         {
             Background = background;
@@ -30,22 +23,6 @@ namespace Android.Views
         public virtual float ScaleX { get; set; } = 1f;
 
         public virtual float ScaleY { get; set; } = 1f;
-
-        /// <summary>The right edge: nothing is laid out, so it is the view's width.</summary>
-        public int Right => Width;
-
-        public int PaddingLeft { get; private set; }
-        public int PaddingTop { get; private set; }
-        public int PaddingRight { get; private set; }
-        public int PaddingBottom { get; private set; }
-
-        public virtual void SetPadding (int left, int top, int right, int bottom)
-        {
-            PaddingLeft = left;
-            PaddingTop = top;
-            PaddingRight = right;
-            PaddingBottom = bottom;
-        }
 
         /// <summary>The animation last started on the view (it ends at once).</summary>
         public Android.Views.Animations.Animation Animation { get; private set; }
@@ -72,20 +49,13 @@ namespace Android.Views
         NoTitle = 1,
     }
 
-    /// <summary>An activity's or dialog's window: it keeps its bar colour, background, size and decor view.</summary>
-    [Register ("android/view/Window", DoNotGenerateAcw = true)]
-    public partial class Window : Java.Lang.Object
+    /// <summary>A window also keeps its status bar colour, size, features and decor view.</summary>
+    public partial class Window
     {
-        readonly Context context;
+        internal Context context;
         View decorView;
 
-        internal Window (Context context)
-        {
-            this.context = context;
-        }
-
         public Color StatusBarColor { get; private set; }
-        public Drawable BackgroundDrawable { get; private set; }
         public int LayoutWidth { get; private set; } = ViewGroup.LayoutParams.MatchParent;
         public int LayoutHeight { get; private set; } = ViewGroup.LayoutParams.MatchParent;
         public ISet<int> Features { get; } = new HashSet<int> ();
@@ -93,8 +63,6 @@ namespace Android.Views
         public View DecorView => decorView ??= new Android.Widget.FrameLayout (context);
 
         public virtual void SetStatusBarColor (Color color) => StatusBarColor = color;
-
-        public virtual void SetBackgroundDrawable (Drawable drawable) => BackgroundDrawable = drawable;
 
         public virtual void SetLayout (int width, int height)
         {
@@ -150,15 +118,22 @@ namespace Android.App
     {
         Android.Views.Window window;
 
-        public virtual Android.Views.Window Window => window ??= new Android.Views.Window (this);
+        public virtual Android.Views.Window Window => window ??= new Android.Views.Window { context = this };
+
+        /// <summary>The device's one clipboard.</summary>
+        static ClipboardManager clipboard;
+
+        /// <summary>The clipboard under ClipboardService; other names as the context serves them.</summary>
+        public override Java.Lang.Object GetSystemService (string name)
+        {
+            if (name == ClipboardService)
+                return clipboard ??= new ClipboardManager ();
+            return base.GetSystemService (name);
+        }
     }
 
     public partial class Dialog
     {
-        Android.Views.Window window;
-
-        public Android.Views.Window Window => window ??= new Android.Views.Window (Context);
-
         public bool RequestWindowFeature (int featureId) => Window.Features.Add (featureId);
     }
 
@@ -170,26 +145,6 @@ namespace Android.App
             public virtual Builder SetMessage (int messageId) => SetMessage (dialog.Context.Resources.GetString (messageId));
             public virtual Builder SetPositiveButton (int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton (dialog.Context.Resources.GetString (textId), handler);
             public virtual Builder SetNegativeButton (int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton (dialog.Context.Resources.GetString (textId), handler);
-        }
-    }
-}
-
-namespace AndroidX.AppCompat.App
-{
-    /// <summary>The AppCompat alert dialog: the framework's under AndroidX's name.</summary>
-    [Register ("androidx/appcompat/app/AlertDialog", DoNotGenerateAcw = true)]
-    public partial class AlertDialog : Android.App.AlertDialog
-    {
-        protected AlertDialog (Context context) : base (context)
-        {
-        }
-
-        [Register ("androidx/appcompat/app/AlertDialog$Builder", DoNotGenerateAcw = true)]
-        public new partial class Builder : Android.App.AlertDialog.Builder
-        {
-            public Builder (Context context) : base (context)
-            {
-            }
         }
     }
 }
@@ -217,18 +172,6 @@ namespace Android.Content
     public abstract partial class Context
     {
         public const string ClipboardService = "clipboard";
-
-        ClipboardManager clipboard;
-
-        public Drawable GetDrawable (int id) => Resources.GetDrawable (id);
-
-        /// <summary>The clipboard under ClipboardService; other services are not held (null).</summary>
-        public virtual Java.Lang.Object GetSystemService (string name)
-        {
-            if (name == ClipboardService)
-                return clipboard ??= new ClipboardManager ();
-            return null;
-        }
     }
 
     [Register ("android/content/ClipData", DoNotGenerateAcw = true)]
@@ -260,17 +203,6 @@ namespace Android.Graphics.Drawables
         public ColorFilter ColorFilter { get; private set; }
 
         public virtual void SetColorFilter (ColorFilter colorFilter) => ColorFilter = colorFilter;
-    }
-
-    [Register ("android/graphics/drawable/ColorDrawable", DoNotGenerateAcw = true)]
-    public partial class ColorDrawable : Drawable
-    {
-        public ColorDrawable (Color color)
-        {
-            Color = color;
-        }
-
-        public Color Color { get; }
     }
 }
 
@@ -331,19 +263,12 @@ namespace Android.Widget
 
         public virtual void SetHighlightColor (Color color) => HighlightColor = color;
 
-        public virtual Drawable[] GetCompoundDrawables () => GetCompoundDrawablesRelative ();
-
         public virtual void SetCompoundDrawables (Drawable left, Drawable top, Drawable right, Drawable bottom)
         {
             SetCompoundDrawablesWithIntrinsicBounds (left, top, right, bottom);
         }
 
         Drawable DrawableOf (int id) => id == 0 ? null : Resources.GetDrawable (id);
-
-        public virtual void SetCompoundDrawablesWithIntrinsicBounds (int left, int top, int right, int bottom)
-        {
-            SetCompoundDrawablesWithIntrinsicBounds (DrawableOf (left), DrawableOf (top), DrawableOf (right), DrawableOf (bottom));
-        }
 
         public virtual void SetCompoundDrawablesRelativeWithIntrinsicBounds (int start, int top, int end, int bottom)
         {
@@ -384,21 +309,6 @@ namespace Android.Text
 
 namespace Android.Text.Style
 {
-    [Register ("android/text/style/ForegroundColorSpan", DoNotGenerateAcw = true)]
-    public partial class ForegroundColorSpan : CharacterStyle
-    {
-        public ForegroundColorSpan (Color color)
-        {
-            ForegroundColor = color;
-        }
-
-        public Color ForegroundColor { get; }
-
-        public override void UpdateDrawState (TextPaint ds)
-        {
-        }
-    }
-
     [Register ("android/text/style/RelativeSizeSpan", DoNotGenerateAcw = true)]
     public partial class RelativeSizeSpan : MetricAffectingSpan
     {
@@ -468,20 +378,6 @@ namespace Android.Webkit
     }
 }
 
-namespace Android.Net
-{
-    public abstract partial class Uri
-    {
-        /// <summary>The path of a hierarchical URI, null when it has none.</summary>
-        public virtual string Path {
-            get {
-                System.Uri parsed;
-                return System.Uri.TryCreate (ToString (), UriKind.Absolute, out parsed) ? System.Uri.UnescapeDataString (parsed.AbsolutePath) : null;
-            }
-        }
-    }
-}
-
 namespace Android.Animation
 {
     /// <summary>Blends two ARGB colours (boxed ints) channel by channel.</summary>
@@ -510,16 +406,7 @@ namespace AndroidX.RecyclerView.Widget
 {
     public partial class RecyclerView
     {
-        ItemAnimator itemAnimator;
-
-        public virtual ItemAnimator GetItemAnimator () => itemAnimator;
-
-        public virtual void SetItemAnimator (ItemAnimator animator) => itemAnimator = animator;
-
         public virtual bool NestedScrollingEnabled { get; set; } = true;
-
-        /// <summary>Swaps the adapter; the stand-in keeps no recycled views, so both forms set it.</summary>
-        public virtual void SwapAdapter (Adapter adapter, bool removeAndRecycleExistingViews) => SetAdapter (adapter);
 
         /// <summary>A fling the list makes: the fling listener is told first, as on a device.</summary>
         public virtual bool Fling (int velocityX, int velocityY)
@@ -536,16 +423,6 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         bool flinging;
-
-        [Register ("androidx/recyclerview/widget/RecyclerView$ItemAnimator", DoNotGenerateAcw = true)]
-        public abstract partial class ItemAnimator : Java.Lang.Object
-        {
-        }
-    }
-
-    [Register ("androidx/recyclerview/widget/DefaultItemAnimator", DoNotGenerateAcw = true)]
-    public partial class DefaultItemAnimator : RecyclerView.ItemAnimator
-    {
     }
 
     public partial class LinearLayoutManager
@@ -601,9 +478,7 @@ namespace Android
     {
         public static partial class Color
         {
-            public const int Black = 0x0106000c;
             public const int Transparent = 0x01060000;
-            public const int White = 0x0106000b;
         }
     }
 }

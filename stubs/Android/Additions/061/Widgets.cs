@@ -8,44 +8,6 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    [Register ("android/widget/CompoundButton", DoNotGenerateAcw = true)]
-    public abstract partial class CompoundButton : Button
-    {
-        bool isChecked;
-
-        protected CompoundButton (Context context) : base (context) { }
-        protected CompoundButton (Context context, IAttributeSet attrs) : base (context, attrs) { }
-
-        public virtual bool Checked {
-            get { return isChecked; }
-            set {
-                if (isChecked == value)
-                    return;
-                isChecked = value;
-                CheckedChange?.Invoke (this, new CheckedChangeEventArgs (value));
-            }
-        }
-
-        public virtual void Toggle ()
-        {
-            Checked = !Checked;
-        }
-
-        public override bool PerformClick ()
-        {
-            Toggle ();
-            return base.PerformClick ();
-        }
-
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        public partial class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs (bool isChecked) { IsChecked = isChecked; }
-            public bool IsChecked { get; }
-        }
-    }
-
     [Register ("android/widget/RadioButton", DoNotGenerateAcw = true)]
     public partial class RadioButton : CompoundButton
     {
@@ -100,40 +62,11 @@ namespace Android.Widget
         }
     }
 
-    [Register ("android/widget/CheckBox", DoNotGenerateAcw = true)]
-    public partial class CheckBox : CompoundButton
-    {
-        public CheckBox (Context context) : base (context) { }
-        public CheckBox (Context context, IAttributeSet attrs) : base (context, attrs) { }
-    }
-
     [Register ("android/widget/Switch", DoNotGenerateAcw = true)]
     public partial class Switch : CompoundButton
     {
         public Switch (Context context) : base (context) { }
         public Switch (Context context, IAttributeSet attrs) : base (context, attrs) { }
-    }
-
-    [Register ("android/widget/ProgressBar", DoNotGenerateAcw = true)]
-    public partial class ProgressBar : View
-    {
-        public ProgressBar (Context context) : base (context) { }
-        public ProgressBar (Context context, IAttributeSet attrs) : base (context, attrs) { }
-
-        public virtual int Progress { get; set; }
-        public virtual int Max { get; set; } = 100;
-        public virtual bool Indeterminate { get; set; }
-    }
-
-    [Register ("android/widget/RatingBar", DoNotGenerateAcw = true)]
-    public partial class RatingBar : ProgressBar
-    {
-        public RatingBar (Context context) : base (context) { }
-        public RatingBar (Context context, IAttributeSet attrs) : base (context, attrs) { }
-
-        public virtual float Rating { get; set; }
-        public virtual float StepSize { get; set; } = 0.5f;
-        public virtual int NumStars { get; set; } = 5;
     }
 
     [Register ("android/widget/ScrollView", DoNotGenerateAcw = true)]
