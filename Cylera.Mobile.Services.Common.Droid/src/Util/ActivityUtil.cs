@@ -32,5 +32,14 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
                 }
             });
         }
+
+        /// <summary>
+        /// True while the activity can still show something: it exists and is neither finishing
+        /// nor destroyed.
+        /// </summary>
+        public static bool IsContextActive(Activity activity)
+        {
+            return activity != null && !activity.IsFinishing && !activity.IsDestroyed;
+        }
     }
 }

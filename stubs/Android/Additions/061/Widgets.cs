@@ -69,6 +69,11 @@ namespace Android.Widget
         public Switch (Context context, IAttributeSet attrs) : base (context, attrs) { }
     }
 
+    public partial class RatingBar
+    {
+        public virtual float StepSize { get; set; } = 0.5f;
+    }
+
     [Register ("android/widget/ScrollView", DoNotGenerateAcw = true)]
     public partial class ScrollView : FrameLayout
     {
