@@ -10,6 +10,12 @@ namespace CyleRa.Mobile.GeoData.Model
         public string Code { get; set; }
         public string Name { get; set; }
 
+        /// <summary>
+        /// The code and name under the names the sign-up forms read them by.
+        /// </summary>
+        public string CountryCode { get => Code; set => Code = value; }
+        public string CountryName { get => Name; set => Name = value; }
+
         public int CompareTo(Country other) => string.Compare(Name, other?.Name, StringComparison.CurrentCultureIgnoreCase);
 
         public override string ToString() => Name;
@@ -22,6 +28,12 @@ namespace CyleRa.Mobile.GeoData.Model
     {
         public string Code { get; set; }
         public string Name { get; set; }
+
+        /// <summary>
+        /// The code and name under the names the sign-up forms read them by.
+        /// </summary>
+        public string StateProvinceCode { get => Code; set => Code = value; }
+        public string StateProvinceName { get => Name; set => Name = value; }
 
         public int CompareTo(StateProvince other) => string.Compare(Name, other?.Name, StringComparison.CurrentCultureIgnoreCase);
 

@@ -13,5 +13,23 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
         {
             activity?.RunOnUiThread(action);
         }
+
+        /// <summary>
+        /// As above; an exception the action throws goes to onError when one is given.
+        /// </summary>
+        public static void RunActionOnUiThread(Activity activity, Action action, Action<Exception> onError)
+        {
+            RunActionOnUiThread(activity, () =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception ex) when (onError != null)
+                {
+                    onError(ex);
+                }
+            });
+        }
     }
 }

@@ -14,7 +14,7 @@ using Android.Text.Method;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
-using CyleRa.Mobile.Services.CountryStateData;
+using CyleRa.Services.CountryStateDataService;
 using CyleRa.Mobile.Models.DataContracts;
 using Cylera.Mobile.Services.Authentication.Droid.Utils;
 using Cylera.Mobile.Services.Authentication.Models;

@@ -19,7 +19,7 @@ using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.Services.Authentication.ViewModels;
 using Cylera.Mobile.Services.Common;
 using Cylera.Mobile.Services.Common.Droid.Util;
-using Cylera.Mobile.Services.CountryStateService;
+using CyleRa.Services.CountryStateDataService;
 using CyleRa.Mobile.AppStyle.Droid;
 using CyleRa.Mobile.GeoData.Model;
 using CyleRa.Mobile.GeoData.Service;
@@ -35,7 +35,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
     /// it will interface with the <see cref="AccountEditViewModel"/> to provide all of the underlying
     /// functionality.
     /// </summary>
-    public abstract class AccountEditView : Fragment, IAccountEditViewManager, ICountryStateProvinceDataHandler
+    public abstract class AccountEditView : Fragment, IAccountEditViewManager, ICountryStateDataHandler
     {
         //
         // Constants
@@ -120,7 +120,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
         public AccountEditViewModel ViewModel { get; private set; }
         
         // ViewModel data
-        public CountryStateProvinceService CountryStateService { get; private set; }
+        public CountryStateDataService CountryStateService { get; private set; }
 
         /// <summary>
         /// Gets or sets the mode the view uses to determine which data configuration to display; by
@@ -162,7 +162,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
             // both call back into this fragment.
             ViewModel = new AccountEditViewModel(this, AccountValidationService);
             var locationLookupService = LocationLookupService;
-            CountryStateService = new CountryStateProvinceService(this, locationLookupService);
+            CountryStateService = new CountryStateDataService(this, locationLookupService);
             // Countries listed here are placed first in the country list supplied by the service.
             CountryStateService.FirstCountries = new List<string>(AuthenticationModuleResource.FirstCountries);
         }
@@ -484,7 +484,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
             // Clear the state and set new state province lists
             ViewModel.UserProfile.Address.StateProvinceCode = null;
             StateProvinceSpinner.Adapter = null;
-            CountryStateService.GetStateProviceList(code);
+            CountryStateService.GetStateData(code);
             
             SetHasUnsavedChanges(true);
         }
@@ -617,12 +617,12 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
         {
             // The country list is always requested; a state list is requested only when the
             // profile has a country, since the regions depend on it.
-            CountryStateService.GetCountryList();
+            CountryStateService.GetCountryData();
 
             var countryCode = userProfile?.Address?.Country;
             if (!string.IsNullOrEmpty(countryCode))
             {
-                CountryStateService.GetStateProviceList(countryCode);
+                CountryStateService.GetStateData(countryCode);
             }
 
             //
@@ -815,7 +815,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
             // asynchronously and in either order, so this may do nothing on an early call.
             if (!string.IsNullOrEmpty(countryCode) && countryAdapter.Data?.Count > 0)
             {
-                var index = CountryStateProvinceService.GetIndexOfCountry(countryCode, countryAdapter.Data);
+                var index = CountryStateDataUtil.GetIndexOfCountry(countryCode, countryAdapter.Data);
                 // An unknown country code falls back to the first list entry, and the ItemSelected
                 // that follows is suppressed by the caller.
                 CountrySpinner.SetSelection(index ?? 0);
@@ -844,7 +844,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
             var stateProvinceCode = ViewModel?.UserProfile?.Address?.StateProvinceCode;
             if (!string.IsNullOrEmpty(stateProvinceCode) && stateProvinceAdapter.Data?.Count > 0)
             {
-                var index = CountryStateProvinceService.GetIndexOfStateProvince(stateProvinceCode, stateProvinceAdapter.Data);
+                var index = CountryStateDataUtil.GetIndexOfState(stateProvinceCode, stateProvinceAdapter.Data);
                 StateProvinceSpinner.SetSelection(index ?? 0);
             }
         }
