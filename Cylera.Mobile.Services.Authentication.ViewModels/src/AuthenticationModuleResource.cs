@@ -59,10 +59,8 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
         public static float HandicapFemaleMax => 40.4f;
 
         //Input Fields, as the server's messages name them
-        public static string InputEmail => "email";
         public static string InputEmailAddress => "email address";
         public static string InputPassword => "password";
-        public static string InputUsername => "username";
         public static string InputFirstName => "first name";
         public static string InputLastName => "last name";
         public static string InputDateOfBirth => "date of birth";
