@@ -10,9 +10,7 @@ namespace CyleRa.Mobile.GeoData.Model
         public string Code { get; set; }
         public string Name { get; set; }
 
-        /// <summary>
-        /// The code and name under the names the sign-up forms read them by.
-        /// </summary>
+        // The names the checkout code reads.
         public string CountryCode { get => Code; set => Code = value; }
         public string CountryName { get => Name; set => Name = value; }
 
@@ -29,9 +27,7 @@ namespace CyleRa.Mobile.GeoData.Model
         public string Code { get; set; }
         public string Name { get; set; }
 
-        /// <summary>
-        /// The code and name under the names the sign-up forms read them by.
-        /// </summary>
+        // The names the checkout code reads.
         public string StateProvinceCode { get => Code; set => Code = value; }
         public string StateProvinceName { get => Name; set => Name = value; }
 

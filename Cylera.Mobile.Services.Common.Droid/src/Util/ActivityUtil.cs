@@ -15,7 +15,8 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
         }
 
         /// <summary>
-        /// As above; an exception the action throws goes to onError when one is given.
+        /// Runs the action on the activity's UI thread; an exception it throws goes to onError when
+        /// one is given, else on up.
         /// </summary>
         public static void RunActionOnUiThread(Activity activity, Action action, Action<Exception> onError)
         {
@@ -25,9 +26,9 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
                 {
                     action();
                 }
-                catch (Exception ex) when (onError != null)
+                catch (Exception e) when (onError != null)
                 {
-                    onError(ex);
+                    onError(e);
                 }
             });
         }
