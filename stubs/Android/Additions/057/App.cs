@@ -3,6 +3,7 @@
 // the window's soft input mode, the framework's slide animation ids, and fragment commits that
 // finish at once. Only the members that the project's files call.
 using System;
+using Android.Content;
 using Android.Runtime;
 
 namespace Android.Views
