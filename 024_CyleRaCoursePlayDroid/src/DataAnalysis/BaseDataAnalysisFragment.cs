@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Android.Content;
-using Android.Locations;
 using Android.OS;
 using Android.Widget;
 using Android.Views;

@@ -1,0 +1,287 @@
+// Stands in for the Android menus, popup menus, floating action button, card view, gradient
+// drawable and the runtime permission calls that the course-play and SmartPlay screens use. A menu
+// holds the items its resource names once the host's inflater fills it; a popup menu keeps its
+// listener so the host can pick an item. Permissions answer "denied" (no device grants them here).
+// Only the members that the project's files call.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Views
+{
+    [Register ("android/view/MenuItem", "", "Android.Views.IMenuItemInvoker")]
+    public partial interface IMenuItem : IJavaObject, Java.Interop.IJavaPeerable
+    {
+        int ItemId { get; }
+    }
+
+    [Register ("android/view/Menu", "", "Android.Views.IMenuInvoker")]
+    public partial interface IMenu : IJavaObject, Java.Interop.IJavaPeerable
+    {
+        int Size ();
+
+        IMenuItem GetItem (int index);
+    }
+
+    /// <summary>A menu's items, as its resource lists them.</summary>
+    public sealed class HostMenu : Java.Lang.Object, IMenu
+    {
+        readonly List<IMenuItem> items = new List<IMenuItem> ();
+
+        public int Size () => items.Count;
+
+        public IMenuItem GetItem (int index) => items[index];
+
+        public IMenuItem Add (int itemId)
+        {
+            var item = new HostMenuItem (itemId);
+            items.Add (item);
+            return item;
+        }
+    }
+
+    public sealed class HostMenuItem : Java.Lang.Object, IMenuItem
+    {
+        public HostMenuItem (int itemId)
+        {
+            ItemId = itemId;
+        }
+
+        public int ItemId { get; private set; }
+    }
+
+    /// <summary>Fills a menu from a menu resource through Fill, which the host sets.</summary>
+    [Register ("android/view/MenuInflater", DoNotGenerateAcw = true)]
+    public partial class MenuInflater : Java.Lang.Object
+    {
+        public static Action<int, IMenu> Fill { get; set; }
+
+        public MenuInflater (Context context)
+        {
+        }
+
+        public virtual void Inflate (int menuRes, IMenu menu)
+        {
+            Fill?.Invoke (menuRes, menu);
+        }
+    }
+}
+
+namespace AndroidX.AppCompat.Widget
+{
+    [Register ("androidx/appcompat/widget/PopupMenu", DoNotGenerateAcw = true)]
+    public partial class PopupMenu : Java.Lang.Object
+    {
+        public PopupMenu (Context context, View anchor)
+        {
+            Anchor = anchor;
+            MenuInflater = new MenuInflater (context);
+        }
+
+        public View Anchor { get; private set; }
+
+        public virtual IMenu Menu { get; } = new HostMenu ();
+
+        public virtual MenuInflater MenuInflater { get; private set; }
+
+        public bool IsShowing { get; private set; }
+
+        IOnMenuItemClickListener listener;
+
+        public virtual void SetOnMenuItemClickListener (IOnMenuItemClickListener listener)
+        {
+            this.listener = listener;
+        }
+
+        public virtual void Show ()
+        {
+            IsShowing = true;
+        }
+
+        /// <summary>The user picks an item: the listener hears it and the popup closes.</summary>
+        public bool PerformItemClick (IMenuItem item)
+        {
+            IsShowing = false;
+            return listener != null && listener.OnMenuItemClick (item);
+        }
+
+        [Register ("androidx/appcompat/widget/PopupMenu$OnMenuItemClickListener", "", "AndroidX.AppCompat.Widget.PopupMenu/IOnMenuItemClickListenerInvoker")]
+        public partial interface IOnMenuItemClickListener : IJavaObject, Java.Interop.IJavaPeerable
+        {
+            bool OnMenuItemClick (IMenuItem item);
+        }
+    }
+}
+
+namespace Google.Android.Material.FloatingActionButton
+{
+    [Register ("com/google/android/material/floatingactionbutton/FloatingActionButton", DoNotGenerateAcw = true)]
+    public partial class FloatingActionButton : global::Android.Widget.ImageView
+    {
+        public FloatingActionButton (Context context) : base (context)
+        {
+        }
+
+        public FloatingActionButton (Context context, IAttributeSet attrs) : base (context, attrs)
+        {
+        }
+
+        protected FloatingActionButton (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+        {
+        }
+    }
+}
+
+namespace Android.Widget
+{
+    public partial class ImageView
+    {
+        public virtual Android.Content.Res.ColorStateList ImageTintList { get; set; }
+    }
+}
+
+namespace AndroidX.CardView.Widget
+{
+    [Register ("androidx/cardview/widget/CardView", DoNotGenerateAcw = true)]
+    public partial class CardView : global::Android.Widget.FrameLayout
+    {
+        public CardView (Context context) : base (context)
+        {
+        }
+
+        public CardView (Context context, IAttributeSet attrs) : base (context, attrs)
+        {
+        }
+
+        protected CardView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+        {
+        }
+    }
+}
+
+namespace Android.Views
+{
+    public partial class View
+    {
+        public virtual Android.Graphics.Drawables.Drawable Background { get; set; }
+
+        public virtual void SetBackground (Android.Graphics.Drawables.Drawable background)
+        {
+            Background = background;
+        }
+    }
+}
+
+namespace Android.Graphics.Drawables
+{
+    public enum ShapeType
+    {
+        Rectangle = 0,
+        Oval = 1,
+        Line = 2,
+        Ring = 3
+    }
+
+    /// <summary>A shape with a fill, a stroke and corners; it keeps what it is given.</summary>
+    [Register ("android/graphics/drawable/GradientDrawable", DoNotGenerateAcw = true)]
+    public partial class GradientDrawable : Drawable
+    {
+        public GradientDrawable ()
+        {
+        }
+
+        public ShapeType Shape { get; private set; }
+
+        public int Color { get; private set; }
+
+        public int StrokeWidth { get; private set; }
+
+        public int StrokeColor { get; private set; }
+
+        public float CornerRadius { get; private set; }
+
+        public Android.Content.Res.ColorStateList TintList { get; private set; }
+
+        public virtual void SetShape (ShapeType shape)
+        {
+            Shape = shape;
+        }
+
+        public virtual void SetColor (int argb)
+        {
+            Color = argb;
+        }
+
+        public virtual void SetStroke (int width, Android.Graphics.Color color)
+        {
+            StrokeWidth = width;
+            StrokeColor = color;
+        }
+
+        public virtual void SetCornerRadius (float radius)
+        {
+            CornerRadius = radius;
+        }
+
+        public virtual void SetTintList (Android.Content.Res.ColorStateList tint)
+        {
+            TintList = tint;
+        }
+    }
+}
+
+namespace Android.Content.PM
+{
+    public enum Permission
+    {
+        Denied = -1,
+        Granted = 0
+    }
+}
+
+namespace Android
+{
+    public sealed partial class Manifest
+    {
+        public static partial class Permission
+        {
+            public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
+            public const string CallPhone = "android.permission.CALL_PHONE";
+        }
+    }
+}
+
+namespace AndroidX.Core.Content
+{
+    public partial class ContextCompat
+    {
+        /// <summary>No device grants permissions here: every check answers denied.</summary>
+        public static Android.Content.PM.Permission CheckSelfPermission (Context context, string permission)
+        {
+            return Android.Content.PM.Permission.Denied;
+        }
+    }
+}
+
+namespace AndroidX.Core.App
+{
+    [Register ("androidx/core/app/ActivityCompat", DoNotGenerateAcw = true)]
+    public partial class ActivityCompat : AndroidX.Core.Content.ContextCompat
+    {
+        /// <summary>The permissions asked for, with their request codes, in order.</summary>
+        public static List<KeyValuePair<int, string[]>> Requests { get; } = new List<KeyValuePair<int, string[]>> ();
+
+        public static bool ShouldShowRequestPermissionRationale (Android.App.Activity activity, string permission)
+        {
+            return false;
+        }
+
+        public static void RequestPermissions (Android.App.Activity activity, string[] permissions, int requestCode)
+        {
+            Requests.Add (new KeyValuePair<int, string[]> (requestCode, permissions));
+        }
+    }
+}
