@@ -16,6 +16,10 @@ namespace Android.Views
     public partial interface IMenuItem : IJavaObject, Java.Interop.IJavaPeerable
     {
         int ItemId { get; }
+
+        bool IsVisible { get; }
+
+        IMenuItem SetVisible (bool visible);
     }
 
     [Register ("android/view/Menu", "", "Android.Views.IMenuInvoker")]
@@ -24,6 +28,12 @@ namespace Android.Views
         int Size ();
 
         IMenuItem GetItem (int index);
+
+        IMenuItem FindItem (int id);
+
+        void Clear ();
+
+        IMenuItem Add (int groupId, int itemId, int order, string title);
     }
 
     /// <summary>A menu's items, as its resource lists them.</summary>
@@ -41,6 +51,12 @@ namespace Android.Views
             items.Add (item);
             return item;
         }
+
+        public IMenuItem Add (int groupId, int itemId, int order, string title) => Add (itemId);
+
+        public IMenuItem FindItem (int id) => items.Find (i => i.ItemId == id);
+
+        public void Clear () => items.Clear ();
     }
 
     public sealed class HostMenuItem : Java.Lang.Object, IMenuItem
@@ -51,6 +67,14 @@ namespace Android.Views
         }
 
         public int ItemId { get; private set; }
+
+        public bool IsVisible { get; private set; } = true;
+
+        public IMenuItem SetVisible (bool visible)
+        {
+            IsVisible = visible;
+            return this;
+        }
     }
 
     /// <summary>Fills a menu from a menu resource through Fill, which the host sets.</summary>
@@ -118,21 +142,6 @@ namespace AndroidX.AppCompat.Widget
 
 namespace Google.Android.Material.FloatingActionButton
 {
-    [Register ("com/google/android/material/floatingactionbutton/FloatingActionButton", DoNotGenerateAcw = true)]
-    public partial class FloatingActionButton : global::Android.Widget.ImageView
-    {
-        public FloatingActionButton (Context context) : base (context)
-        {
-        }
-
-        public FloatingActionButton (Context context, IAttributeSet attrs) : base (context, attrs)
-        {
-        }
-
-        protected FloatingActionButton (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-        {
-        }
-    }
 }
 
 namespace Android.Widget
@@ -145,21 +154,6 @@ namespace Android.Widget
 
 namespace AndroidX.CardView.Widget
 {
-    [Register ("androidx/cardview/widget/CardView", DoNotGenerateAcw = true)]
-    public partial class CardView : global::Android.Widget.FrameLayout
-    {
-        public CardView (Context context) : base (context)
-        {
-        }
-
-        public CardView (Context context, IAttributeSet attrs) : base (context, attrs)
-        {
-        }
-
-        protected CardView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-        {
-        }
-    }
 }
 
 namespace Android.Views
@@ -235,53 +229,16 @@ namespace Android.Graphics.Drawables
 
 namespace Android.Content.PM
 {
-    public enum Permission
-    {
-        Denied = -1,
-        Granted = 0
-    }
 }
 
 namespace Android
 {
-    public sealed partial class Manifest
-    {
-        public static partial class Permission
-        {
-            public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
-            public const string CallPhone = "android.permission.CALL_PHONE";
-        }
-    }
 }
 
 namespace AndroidX.Core.Content
 {
-    public partial class ContextCompat
-    {
-        /// <summary>No device grants permissions here: every check answers denied.</summary>
-        public static Android.Content.PM.Permission CheckSelfPermission (Context context, string permission)
-        {
-            return Android.Content.PM.Permission.Denied;
-        }
-    }
 }
 
 namespace AndroidX.Core.App
 {
-    [Register ("androidx/core/app/ActivityCompat", DoNotGenerateAcw = true)]
-    public partial class ActivityCompat : AndroidX.Core.Content.ContextCompat
-    {
-        /// <summary>The permissions asked for, with their request codes, in order.</summary>
-        public static List<KeyValuePair<int, string[]>> Requests { get; } = new List<KeyValuePair<int, string[]>> ();
-
-        public static bool ShouldShowRequestPermissionRationale (Android.App.Activity activity, string permission)
-        {
-            return false;
-        }
-
-        public static void RequestPermissions (Android.App.Activity activity, string[] permissions, int requestCode)
-        {
-            Requests.Add (new KeyValuePair<int, string[]> (requestCode, permissions));
-        }
-    }
 }

@@ -286,10 +286,6 @@ namespace AndroidX.AppCompat.Widget
         protected SwitchCompat (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
         {
         }
-
-        public virtual Android.Graphics.Drawables.Drawable TrackDrawable { get; set; }
-
-        public virtual Android.Graphics.Drawables.Drawable ThumbDrawable { get; set; }
     }
 
     /// <summary>Holds its title; a tap on its navigation (up) button raises NavigationClick.</summary>
@@ -309,6 +305,9 @@ namespace AndroidX.AppCompat.Widget
         }
 
         public virtual string Title { get; set; }
+
+        /// <summary>The drawable resource of the navigation button, 0 when none.</summary>
+        public int NavigationIconResId { get; set; }
 
         public event EventHandler<NavigationClickEventArgs> NavigationClick;
 

@@ -201,17 +201,6 @@ namespace Android.Support.Design.Widget
 
 namespace Android.Support.V7.Widget
 {
-    [Register ("android/support/v7/widget/Toolbar", DoNotGenerateAcw = true)]
-    public partial class Toolbar : AndroidX.AppCompat.Widget.Toolbar
-    {
-        public Toolbar (Context context) : base (context)
-        {
-        }
-
-        public Toolbar (Context context, IAttributeSet attrs) : base (context, attrs)
-        {
-        }
-    }
 }
 
 namespace Android.Support.V7.App

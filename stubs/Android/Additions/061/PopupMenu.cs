@@ -50,6 +50,8 @@ namespace Android.Widget
             readonly List<IMenuItem> items = new List<IMenuItem> ();
             public IMenuItem FindItem (int id) => items.Find (i => i.ItemId == id);
             public void Clear () => items.Clear ();
+            public int Size () => items.Count;
+            public IMenuItem GetItem (int index) => items[index];
 
             public IMenuItem Add (int groupId, int itemId, int order, string title)
             {

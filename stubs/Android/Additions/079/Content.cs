@@ -59,21 +59,6 @@ namespace Android.Content
 
 namespace Android.Content.Res
 {
-    [Register ("android/content/res/ColorStateList", DoNotGenerateAcw = true)]
-    public partial class ColorStateList : Java.Lang.Object
-    {
-        ColorStateList (Color color)
-        {
-            DefaultColor = color.ToArgb ();
-        }
-
-        public int DefaultColor { get; private set; }
-
-        public static ColorStateList ValueOf (Color color)
-        {
-            return new ColorStateList (color);
-        }
-    }
 }
 
 namespace Android.OS
@@ -128,10 +113,6 @@ namespace Android.Views
     public partial class View
     {
         public virtual bool Selected { get; set; }
-
-        public virtual Drawable Background { get; set; }
-
-        public virtual ColorStateList BackgroundTintList { get; set; }
     }
 }
 

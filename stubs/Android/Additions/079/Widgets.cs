@@ -85,18 +85,6 @@ namespace Android.Views
         }
     }
 
-    [Register ("android/view/Menu", "", "Android.Views.IMenuInvoker")]
-    public partial interface IMenu : IJavaObject, Java.Interop.IJavaPeerable
-    {
-        void Clear ();
-        IMenuItem Add (int groupId, int itemId, int order, string title);
-    }
-
-    [Register ("android/view/MenuItem", "", "Android.Views.IMenuItemInvoker")]
-    public partial interface IMenuItem : IJavaObject, Java.Interop.IJavaPeerable
-    {
-        int ItemId { get; }
-    }
 }
 
 namespace Android.Views.InputMethods
@@ -404,62 +392,6 @@ namespace Android.Widget
         }
     }
 
-    [Register ("android/widget/CompoundButton", DoNotGenerateAcw = true)]
-    public abstract partial class CompoundButton : Button
-    {
-        protected CompoundButton (Context context) : base (context)
-        {
-        }
-
-        protected CompoundButton (Context context, IAttributeSet attrs) : base (context, attrs)
-        {
-        }
-
-        protected CompoundButton (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-        {
-        }
-
-        bool isChecked;
-
-        /// <summary>The CheckedChange listeners hear of each change.</summary>
-        public virtual bool Checked {
-            get { return isChecked; }
-            set {
-                if (isChecked == value)
-                    return;
-                isChecked = value;
-                CheckedChange?.Invoke (this, new CheckedChangeEventArgs (value));
-            }
-        }
-
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        public virtual void Toggle ()
-        {
-            Checked = !Checked;
-        }
-
-        /// <summary>A tap toggles the button, then runs the click listeners.</summary>
-        public override bool PerformClick ()
-        {
-            if (!Enabled)
-                return false;
-            Toggle ();
-            base.PerformClick ();
-            return true;
-        }
-
-        public partial class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs (bool isChecked)
-            {
-                IsChecked = isChecked;
-            }
-
-            public bool IsChecked { get; private set; }
-        }
-    }
-
     [Register ("android/widget/CheckBox", DoNotGenerateAcw = true)]
     public partial class CheckBox : CompoundButton
     {
@@ -479,38 +411,6 @@ namespace Android.Widget
 
 namespace AndroidX.AppCompat.Widget
 {
-    [Register ("androidx/appcompat/widget/Toolbar", DoNotGenerateAcw = true)]
-    public partial class Toolbar : ViewGroup
-    {
-        public Toolbar (Context context) : base (context)
-        {
-        }
-
-        public Toolbar (Context context, IAttributeSet attrs) : base (context, attrs)
-        {
-        }
-
-        protected Toolbar (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-        {
-        }
-
-        public virtual string Title { get; set; }
-
-        /// <summary>The drawable resource of the navigation button, 0 when none.</summary>
-        public int NavigationIconResId { get; set; }
-
-        public event EventHandler<NavigationClickEventArgs> NavigationClick;
-
-        /// <summary>Taps the navigation button.</summary>
-        public void PerformNavigationClick ()
-        {
-            NavigationClick?.Invoke (this, new NavigationClickEventArgs ());
-        }
-
-        public partial class NavigationClickEventArgs : EventArgs
-        {
-        }
-    }
 }
 
 namespace AndroidX.Core.Widget
@@ -710,17 +610,6 @@ namespace Google.Android.Material.AppBar
 
 namespace Google.Android.Material.BottomSheet
 {
-    [Register ("com/google/android/material/bottomsheet/BottomSheetDialogFragment", DoNotGenerateAcw = true)]
-    public partial class BottomSheetDialogFragment : AndroidX.AppCompat.App.AppCompatDialogFragment
-    {
-        public BottomSheetDialogFragment ()
-        {
-        }
-
-        protected BottomSheetDialogFragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-        {
-        }
-    }
 }
 
 namespace AndroidX.RecyclerView.Widget
