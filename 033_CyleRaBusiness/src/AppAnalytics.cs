@@ -21,7 +21,7 @@ using Cylera.Mobile.Services.Common.Resources;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Providers;
 using Cylera.Mobile.TeetimesResult.ViewModels.Utils;
-using Cylera.Mobile.Util.DeepLinks;
+using CyleRa.Mobile.Util.DeepLinks;
 
 namespace CyleRa.Business
 {

@@ -35,7 +35,6 @@ using CyleRa.Business.Store.Cache;
 using CyleRa.Business.SmartPlay.Services;
 using Cylera.Smart.Play.Model.Providers;
 using Cylera.Smart.Play.Model.Services;
-using CyleRa.Business.Geolocator;
 using CyleRa.Business.Services.Reviews;
 using CyleRa.Business.Services.CoursePlay;
 using CyleRa.Business.Services.SmartPlay;

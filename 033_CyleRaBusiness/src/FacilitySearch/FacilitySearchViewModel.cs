@@ -7,7 +7,6 @@ using CyleRa.CoursePlay.Scoring.Model;
 using Cylera.Mobile.Services.Common.Models;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Providers;
-using Cylera.Mobile.TeetimesResult.ViewModels.Extensions;
 using Cylera.Mobile.TeetimesResult.ViewModels.Utils;
 using System;
 using System.Collections.Generic;

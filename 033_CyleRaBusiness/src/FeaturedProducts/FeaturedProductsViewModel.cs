@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Cylera.Mobile.Util.DeepLinks;
+using CyleRa.Mobile.Util.DeepLinks;
 using CyleRa.Business.Common;
 using CyleRa.Business.FeaturedProducts.ViewManagers;
 using CyleRa.Business.Services.CourseAppsAPI.ApiModels.FeaturedProducts;

@@ -1,6 +1,5 @@
 using Akavache;
 using Fluid;
-using CyleRa.Business.Build;
 using CyleRa.Business.CheckoutFlow;
 using CyleRa.Business.Common.WebView.Managers;
 using CyleRa.Business.Service;

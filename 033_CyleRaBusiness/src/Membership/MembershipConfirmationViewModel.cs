@@ -3,7 +3,6 @@ using System.Linq;
 using CyleRa.Checkout.Model.Order;
 using CyleRa.Checkout.Model.OrderProduct;
 using CyleRa.Checkout.VIP;
-using CyleRa.Model.Analytics;
 
 namespace CyleRa.Business.Membership
 {

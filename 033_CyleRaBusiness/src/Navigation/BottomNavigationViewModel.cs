@@ -9,7 +9,6 @@ using CyleRa.Business.FederatedSearch;
 using CyleRa.Model;
 using CyleRa.Business.Features;
 using CyleRa.Business.Services.AppConfig;
-using Cylera.Mobile.Services.Common.Logger;
 using CyleRa.Business.Services.Membership;
 using CyleRa.Checkout.VIP;
 using CyleRa.Business.Services;

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using Akavache;
 using Cylera.Mobile.Notification.Model.Service;
-using CyleRa.Business.Service.User;
 using CyleRa.Model;
 using CyleRa.Social.Media;
 

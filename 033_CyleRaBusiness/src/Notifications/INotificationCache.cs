@@ -1,5 +1,4 @@
 using Akavache;
-using Cylera.Mobile.Infrastructure;
 using System;
 using System.Threading.Tasks;
 

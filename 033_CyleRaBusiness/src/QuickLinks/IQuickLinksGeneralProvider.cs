@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Akavache;
-using CyleRa.Business.Geolocator;
 using CyleRa.Business.Services.AppConfig;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Model.OrderProduct;

@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Mobile.TeetimesResult.Providers;
 using Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.WriteReviews;
-using CyleRa.Model.Metadata;
 using SolreZo.AppConfig;
 using Cylera.Mobile.Services.Authentication.Models;
 using CyleRa.Business.Services.AppConfig;

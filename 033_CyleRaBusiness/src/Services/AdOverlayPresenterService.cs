@@ -1,4 +1,3 @@
-using CyleRa.Business.Geolocator;
 using CyleRa.Business.Services.AppConfig;
 using Cylera.Mobile.Services.Common.Providers;
 using Cylera.Mobile.TeetimesResult.Providers;

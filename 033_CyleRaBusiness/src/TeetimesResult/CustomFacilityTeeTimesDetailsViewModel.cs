@@ -221,7 +221,7 @@ namespace CyleRa.Business.TeetimesResult
             }
         }
 
-        protected async override Task<ResultWrapper> LoadPromotedCampaignsAsync()
+        protected virtual async Task<ResultWrapper> LoadPromotedCampaignsAsync()
         {
             // Calls no API; it always wraps a null list.
             return new FacilityPromotedCampaignListResults((List<FacilityPromotedCampaign>)null);

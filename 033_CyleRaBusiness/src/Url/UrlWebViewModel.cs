@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Cylera.Mobile.Services.IoC;
 using CyleRa.Business.Services.DeepLinks;
-using CyleRa.Business.Services.GeoLocation;
-using CyleRa.Business.Services.Monarch;
-using CyleRa.Business.Services.Social;
 using CyleRa.Business.QuickLinks;
 using System.Threading.Tasks;
 using System;

@@ -6,6 +6,7 @@ namespace Cylera.Smart.Play.Model.DataContracts
     public enum GreenFeeOrderState
     {
         NoGreenFee,
-        GreenFeeInOrder
+        GreenFeeInOrder,
+        InProcess
     }
 }

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using CyleRa.Business.AdvertisingId;
 using CyleRa.Business.Common;
 using CyleRa.Model;
-using CyleRa.Model.Metadata;
 using SolviTro;
 
 namespace CyleRa.Business.AppDebug.DeveloperMode

@@ -6,7 +6,6 @@ using CyleRa.Business.Reviews.Feedback.Model;
 using CyleRa.Business.Reviews.Feedback.Providers;
 using CyleRa.Business.Services.AppConfig;
 using CyleRa.Model;
-using CyleRa.RemoteConfig;
 using SolreZo.AppConfig;
 using Cylera.Mobile.Services.Common.Models;
 using Unity.Lifetime;

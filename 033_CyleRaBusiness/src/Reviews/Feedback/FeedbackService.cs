@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Reactive.Linq;
 using Akavache;
 using CyleRa.Business.Services.AppConfig;
-using CyleRa.Business.Services.ConfigLoader.Opt;
 using CyleRa.Business.Util;
 using CyleRa.Business.Reviews.Feedback.Model;
 

@@ -1,5 +1,4 @@
 using CyleRa.Checkout.Service;
-using CyleRa.Business.Geolocator;
 using CyleRa.Business.Rewards.Model;
 using CyleRa.Business.Rewards.Model.DataContracts;
 using CyleRa.Business.Rewards.Model.RewardItems;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using CyleRa.Business.Service;
 using CyleRa.Mobile.RemoteConfig;
 using SolreZo.AppConfig;
-using cmpSDK;
 
 namespace CyleRa.Business.Services.AppConfig
 {

@@ -4,7 +4,6 @@ using CyleRa.Mobile.RemoteConfigAkavache;
 using SolreZo.AppConfig;
 using System;
 using System.Collections.Generic;
-using cmpSDK;
 
 namespace CyleRa.Business.Services.AppConfig
 {

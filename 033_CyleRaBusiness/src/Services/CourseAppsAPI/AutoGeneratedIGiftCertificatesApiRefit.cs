@@ -1,5 +1,4 @@
 using CyleRa.Business.Common.Pagination;
-using CyleRa.Business.Common.Utils;
 using CyleRa.Business.Services.CourseAppsAPI.ApiModels;
 using CyleRa.Business.Services.CourseAppsAPI.ApiModels.GiftCertificate;
 using CyleRa.Business.Services.CourseAppsAPI.ApiModels.Notifications;

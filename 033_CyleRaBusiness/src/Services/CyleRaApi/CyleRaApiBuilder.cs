@@ -1,15 +1,12 @@
 using System;
 using System.Net;
 using System.Net.Http;
-using CyleRa.Mobile.Services.Authentication;
 using CyleRa.Mobile.Services.AuthenticationServiceRefit;
 using Refit;
 using Cylera.Mobile.TeetimesResult.TeetimesApiProvider.Refit;
 using Cylera.Mobile.TeetimesResult.FacilityApiProvider.Refit;
 using Cylera.Mobile.TeetimesResult.IxraNexApiProvider.Refit;
 using System.Collections.Generic;
-using CyleRa.Mobile.Services.Authentication.AuthenticationManager;
-using CyleRa.Mobile.Services.AuthenticationServiceRefit.GroupToken;
 using Cylera.Mobile.Services.Common;
 using CyleRa.Mobile.Service.TeeTimeRateTag;
 using CyleRa.Checkout.Service.Refit;
@@ -20,9 +17,7 @@ using Newtonsoft.Json.Serialization;
 using CyleRa.CoursePlay.Service.Refit;
 using Cylera.Social.Providers.Refit;
 using CyleRa.ActivityFeed.Client.Refit;
-using Cylera.Mobile.QuickLinks.Settings;
 using Cylera.Smart.Play.Providers.Refit.Refit;
-using CyleRa.Mobile.GeoData.Service.Refit;
 using CyleRa.Checkout.Model.Order;
 using System.Linq;
 using CyleRa.Business.CyleraApi;
@@ -300,7 +295,7 @@ namespace CyleRa.Business.Services.CyleRaApi
 
         public ICyleRaAuthenticationApiRefit CyleRaAuthenticationAccountApi => RestService.For<ICyleRaAuthenticationApiRefit>(_httpClient, _refitSettings);
 
-        public CyleRa.Mobile.GeoData.Service.ICyleRaLocationLookupApi CyleRaLocationLookupApi => RestService.For<ICyleRaLocationLookupApiRefit>(_httpClient, _refitSettings);
+        public CyleRa.Mobile.GeoData.Service.ICyleRaLocationLookupApi CyleRaLocationLookupApi => RestService.For<CyleRa.Mobile.GeoData.Service.ICyleRaLocationLookupApi>(_httpClient, _refitSettings);
 
         public ICyleRaTeetimeApiRefit CyleRaTeetimeResultApi => RestService.For<ICyleRaTeetimeApiRefit>(_httpClient, _refitSettings);
         

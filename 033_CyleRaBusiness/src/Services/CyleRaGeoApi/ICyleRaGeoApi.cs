@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using CyleRa.Mobile.Models;
-using Cylera.Mobile.Service.TeeTimeRateTag;
+using CyleRa.Mobile.Service.TeeTimeRateTag;
 using Refit;
 
 namespace CyleRa.Business.Services.CyleRaGeoApi

@@ -1,9 +1,7 @@
 using Cylera.Mobile.Services.Authentication.ViewModels;
 using CyleRa.Business.DeepLinks.Models.Queries;
-using CyleRa.Mobile.Business.ViewModels.Dependencies.ApplicationInboxes.Models;
 using CyleRa.Mobile.ImageService;
-using CyleRa.Mobile.Services.Common.Providers;
-using CyleRa.Mobile.TeetimesResult.ViewModels.Dependencies.Facilities;
+using Cylera.Mobile.Services.Common.Providers;
 using CyleRa.Mobile.Util.UriQuery.Model;
 using CyleRa.Mobile.Util.UriQuery.Parser;
 using CyleRa.Model;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using CyleRa.Business.Features;
-using CyleRa.Business.Services.Extensions;
 using CyleRa.Model;
 
 namespace CyleRa.Business.Services.Features

@@ -2,7 +2,7 @@ using System.Net.Http;
 using Cylera.Mobile.Force.Upgrade.Model;
 using CyleRa.Business.Services.CourseAppsApi;
 using CyleRa.Dev.Http;
-using Cylera.Mobile.Services.MessageHandler.Refit;
+using CyleRa.Mobile.Services.MessageHandler.Refit;
 
 namespace CyleRa.Business.Services.ForceUpgrade
 {

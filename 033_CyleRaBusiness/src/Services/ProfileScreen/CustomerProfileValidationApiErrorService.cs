@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using CyleRa.Mobile.ErrorCodeConvert.Refit.ErrorCodeConvert;
 using CyleRa.Mobile.Models.DataContracts;
-using CyleRa.Mobile.Services.AuthenticationService;
+using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Social.Services;
 using CyleRa.Social.ViewModels.ProfileScreen;
 

@@ -1,8 +1,11 @@
+using CyleRa.Business.Helpers;
 using CyleRa.Business.Services.AppConfig;
 using CyleRa.Model;
+using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Providers;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 
 namespace CyleRa.Business.Services.TeetimesResult
 {
@@ -57,6 +60,26 @@ namespace CyleRa.Business.Services.TeetimesResult
         public int EndOffNightHour => AppConfigService.Configs.Search.NextDayResultsHour24;
 
         public string CurrencySymbol => DefaultCurrencySymbol;
+
+        public string SaveExtraDefaultText => "Save Extra";
+
+        public string GPDealText => "LanreDor Deal";
+
+        public string GPSavingsText => "LanreDor Savings";
+
+        /// <summary>
+        /// LanreDor-only deals are for a signed-in golfer with an active subscription.
+        /// </summary>
+        public async Task<bool> GPDealEligible()
+        {
+            var authService = Locator.Get<IAuthenticationService>();
+            if (!await authService.IsAuthenticated())
+            {
+                return false;
+            }
+            var profile = await authService.GetUserProfileAsync();
+            return profile != null && await SubscriptionHelper.IsSubscriptionActiveForEmailAsync(profile.EmailAddress);
+        }
 
         public bool CourseDetailsAdsEnabled
         {

@@ -219,6 +219,18 @@ namespace CyleRa.Business.Services.TeetimesResult
             AppSettings.Remove("HotDealsOnly");
         }
 
+        public static bool PromotedCampaignsOnly
+        {
+            get
+            {
+                return AppSettings.GetValueOrDefault("PromotedCampaignsOnly", false);
+            }
+            set
+            {
+                AppSettings.AddOrUpdateValue("PromotedCampaignsOnly", value);
+            }
+        }
+
         public static bool PrivateCoursesOnly
         {
             get

@@ -321,6 +321,16 @@ namespace CyleRa.Business.Services.TeetimesResult
             }
         }
 
+        public bool PromotedCampaignsOnly
+        {
+            get => Settings.PromotedCampaignsOnly;
+            set
+            {
+                Settings.PromotedCampaignsOnly = value;
+                this.OnFilterChanged(SettingsFilterType.PromotedCampaignsOnly);
+            }
+        }
+
         public bool PrivateCoursesOnly
         {
             get => Settings.PrivateCoursesOnly;

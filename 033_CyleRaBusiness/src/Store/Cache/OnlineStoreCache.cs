@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Akavache;
-using Cylera.Mobile.Infrastructure;
 
 namespace CyleRa.Business.Store.Cache
 {

@@ -1,7 +1,6 @@
 using Cylera.Mobile.Services.Common.Providers;
 using System;
 using System.Threading.Tasks;
-using cmpSDK;
 using Xamarin.Essentials;
 
 namespace CyleRa.Business.Services.AppEntryFlow.Service

@@ -5,7 +5,6 @@ using CyleRa.Business.Services.DeepLinks.Util;
 using CyleRa.Model;
 using System;
 using System.Collections.Generic;
-using cmpSDK;
 using Xamarin.Essentials;
 
 namespace CyleRa.Business.Services.AppEntryFlow.ViewModels

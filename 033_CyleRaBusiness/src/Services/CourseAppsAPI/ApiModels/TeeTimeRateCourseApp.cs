@@ -4,7 +4,7 @@ namespace CyleRa.Business.Services.CourseAppsAPI.ApiModels
     /// Rate returned in TeeTimesCourseApp.Rates. AlternateRateId stays null when the payload
     /// carries no alternate rate.
     /// </summary>
-    public class TeeTimeRateCourseApp : Cylera.Mobile.Models.DataContracts.TeeTimeRate
+    public class TeeTimeRateCourseApp : CyleRa.Mobile.Models.DataContracts.TeeTimeRate
     {
         /// <summary>
         /// Gets or sets a value indicating whether the rate is a member rate.

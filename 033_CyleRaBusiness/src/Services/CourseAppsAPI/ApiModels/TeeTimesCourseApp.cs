@@ -4,7 +4,7 @@ namespace CyleRa.Business.Services.CourseAppsAPI.ApiModels
     /// `new` hides the base Rates, so code holding the base TeeTimeRateset type does not see these
     /// typed rates.
     /// </summary>
-    public class TeeTimesCourseApp : Cylera.Mobile.Models.DataContracts.TeeTimeRateset
+    public class TeeTimesCourseApp : CyleRa.Mobile.Models.DataContracts.TeeTimeRateset
     {
         /// <summary>
         /// Gets or sets the rates for this tee time.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using CyleRa.Business.Common;
 using CyleRa.Business.DeepLinks.Models.Queries;
 using Cylera.Mobile.TeetimesResult.Models;
-using Cylera.Mobile.Util.UriQuery.Model;
+using CyleRa.Mobile.Util.UriQuery.Model;
 
 namespace CyleRa.Business.Services.DeepLinks.ViewModel
 {

@@ -1,0 +1,9 @@
+namespace CyleRa.Mobile.Services.FederatedSearch
+{
+    /// <summary>
+    /// An entry shown in a section of the search screen.
+    /// </summary>
+    public class FederatedSearchItem
+    {
+    }
+}
