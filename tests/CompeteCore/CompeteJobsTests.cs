@@ -4,6 +4,7 @@ using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Features.Login.ViewManagers;
 using CyleRa.Compete.Features.Login.ViewModels;
 using CyleRa.Compete.Services.Common;
+using CyleRa.Compete.Services.Subscriptions.Services;
 using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.Services.AuthenticationService;
 using Xunit;
@@ -33,6 +34,26 @@ namespace Tests.CompeteCore
             screen.WaitFor(nameof(ICompeteLoginViewManager.NavigateBack));
             Assert.True(await auth.IsAuthenticated());
             Assert.Contains("secret", CompeteHost.Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/authentication-token")).Body);
+        }
+
+        [Fact]
+        public async Task Subscription_CountsOnlyWhileRunning()
+        {
+            await CompeteHost.SignIn();
+            var path = "/rest/channel/21400/customers/" + CompeteHost.Email + "/product-subscriptions";
+            var subscriptions = Locator.Get<ICompeteLanreDorSubscriptionService>();
+            string Subscription(int startDays, int endDays, bool expired) =>
+                "[{\"StartDate\":\"" + System.DateTime.Now.AddDays(startDays).ToString("s") + "\",\"ExpirationDate\":\"" + System.DateTime.Now.AddDays(endDays).ToString("s") +
+                "\",\"IsExpired\":" + (expired ? "true" : "false") + ",\"Product\":{\"ProductIsActive\":true}}]";
+
+            CompeteHost.Api.Replies[path] = Subscription(-30, 30, false);
+            Assert.True(await subscriptions.AuthenticatedUserHasLanreDorSubscriptionAsync());
+
+            CompeteHost.Api.Replies[path] = Subscription(-30, -1, false);
+            Assert.False(await subscriptions.AuthenticatedUserHasLanreDorSubscriptionAsync());
+
+            CompeteHost.Api.Replies[path] = Subscription(-30, 30, true);
+            Assert.False(await subscriptions.AuthenticatedUserHasLanreDorSubscriptionAsync());
         }
     }
 }
