@@ -21,6 +21,13 @@ namespace Tests.CompeteCore
     {
         public static readonly ApiHandler Api = new ApiHandler();
 
+        private static Screen alerts;
+
+        /// <summary>
+        /// The alerts the app presents.
+        /// </summary>
+        public static Screen Alerts => alerts;
+
         private static readonly Lazy<Exception> load = new Lazy<Exception>(() =>
         {
             ReportingUtil.DeviceReportingUtil = new TestReporting(Api);
@@ -29,7 +36,7 @@ namespace Tests.CompeteCore
             loader.LoadError = e => error = e;
             loader.RegisterPlatform = () =>
             {
-                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Interfaces.IAlertPresenter>());
+                Locator.RegisterInstance(Screen.Of<CyleRa.Compete.Alerts.Interfaces.IAlertPresenter>(out alerts));
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceLocationManager>());
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceMovementManager>());
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Services.IReviewAppPresenter>());
@@ -77,8 +84,7 @@ namespace Tests.CompeteCore
         protected override object Invoke(MethodInfo method, object[] args)
         {
             Calls.Add((method.Name, args));
-            var type = method.ReturnType;
-            return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+            return PlatformFake.Default(method.ReturnType);
         }
 
         public static T Of<T>(out Screen screen)
@@ -109,9 +115,13 @@ namespace Tests.CompeteCore
     /// </summary>
     public class PlatformFake : DispatchProxy
     {
-        protected override object Invoke(MethodInfo method, object[] args)
+        protected override object Invoke(MethodInfo method, object[] args) => Default(method.ReturnType);
+
+        /// <summary>
+        /// The default answer of a call: a finished task, the type's default value.
+        /// </summary>
+        public static object Default(Type type)
         {
-            var type = method.ReturnType;
             if (type == typeof(Task)) return Task.CompletedTask;
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>))
             {

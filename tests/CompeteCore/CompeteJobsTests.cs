@@ -1,6 +1,12 @@
 using System.Linq;
 using System.Threading.Tasks;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.CoursePlay.ViewManagers;
+using CyleRa.Compete.CoursePlay.ViewModels;
+using CyleRa.Compete.Services.DataContainer.Interfaces;
+using CyleRa.Compete.Services.GraphApi.Interfaces;
+using CyleRa.Compete.Services.ScoringEngine.Interfaces;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using CyleRa.Compete.Features.Login.ViewManagers;
 using CyleRa.Compete.Features.Login.ViewModels;
 using CyleRa.Compete.Services.Common;
@@ -54,6 +60,27 @@ namespace Tests.CompeteCore
 
             CompeteHost.Api.Replies[path] = Subscription(-30, 30, true);
             Assert.False(await subscriptions.AuthenticatedUserHasLanreDorSubscriptionAsync());
+        }
+
+        [Fact]
+        public async Task SideGames_OfferedPerCategoryForTheChosenCourse()
+        {
+            await CompeteHost.SignIn();
+            var setup = Locator.Get<IRoundSetupService>();
+            setup.SelectedGolfCourse = new GolfCourse { CourseId = 77 };
+            CompeteHost.Api.Replies["/api/v2/scoring/sideGames/templates"] = "{\"Data\":{\"Items\":[" +
+                "{\"SideGameTemplateId\":1,\"Name\":\"Skins\",\"SideGameCategory\":1}," +
+                "{\"SideGameTemplateId\":2,\"Name\":\"Stroke\",\"SideGameCategory\":3}," +
+                "{\"SideGameTemplateId\":3,\"Name\":\"Nassau\",\"SideGameCategory\":2}],\"Paging\":{}},\"ResultMetadata\":{\"ResponseType\":0}}";
+            var view = Screen.Of<ISelectSideGamesViewManager>(out var screen);
+            var viewModel = new SelectSideGamesViewModel(view, setup, Locator.Get<IRoundScoringService>(), Locator.Get<ISideGamesService>(), Locator.Get<IDataContainer>());
+
+            viewModel.ViewActivated();
+
+            screen.WaitFor(nameof(ISelectSideGamesViewManager.RefreshSideGameItems));
+            Assert.Equal(new[] { "Traditional", "Compete" }, viewModel.SideGameGroups.Select(x => x.Title));
+            Assert.Equal("Skins", viewModel.SideGameGroups[0].Items.Single().Name);
+            Assert.Contains("golfCourseId=77", CompeteHost.Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/templates")).Request.RequestUri.Query);
         }
     }
 }
