@@ -42,6 +42,8 @@ namespace Tests.CompeteCore
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Services.IReviewAppPresenter>());
             };
             loader.LoadAllModulesSync();
+            // The first screen asks whether someone is signed in before any sign-in starts.
+            if (error == null) Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().IsAuthenticated().Wait();
             return error;
         });
 
@@ -68,9 +70,7 @@ namespace Tests.CompeteCore
         {
             Load();
             AnswerSignIn();
-            var auth = Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>();
-            await auth.IsAuthenticated();
-            await auth.AuthenticateUserAsync(Email, "secret", null);
+            await Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().AuthenticateUserAsync(Email, "secret", null);
         }
     }
 
