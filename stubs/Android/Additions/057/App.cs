@@ -1,0 +1,74 @@
+// Stand-in for the Android app pieces that the account screens use and that the other parts'
+// stand-ins do not hold: an alert dialog's buttons (the code may add click handlers to them),
+// the window's soft input mode, the framework's slide animation ids, and fragment commits that
+// finish at once. Only the members that the project's files call.
+using System;
+using Android.Content;
+using Android.Runtime;
+
+namespace Android.Views
+{
+    [Flags]
+    public enum SoftInput
+    {
+        StateUnspecified = 0,
+        StateUnchanged = 1,
+        StateHidden = 2,
+        StateAlwaysHidden = 3,
+        StateVisible = 4,
+        StateAlwaysVisible = 5,
+        AdjustResize = 16,
+        AdjustPan = 32
+    }
+
+    public partial class Window
+    {
+        public SoftInput SoftInputMode { get; private set; }
+
+        public virtual void SetSoftInputMode (SoftInput mode)
+        {
+            SoftInputMode = mode;
+        }
+    }
+}
+
+namespace Android.App
+{
+    public partial class AlertDialog
+    {
+        readonly Android.Widget.Button[] buttons = new Android.Widget.Button [3];
+
+        /// <summary>The dialog's button (DialogButtonType), null when the dialog has none.</summary>
+        public Android.Widget.Button GetButton (int whichButton)
+        {
+            var which = (DialogButtonType) whichButton;
+            if (GetButtonText (which) == null)
+                return null;
+            var index = -1 - whichButton;
+            return buttons [index] ?? (buttons [index] = new Android.Widget.Button (Context) { Text = GetButtonText (which) });
+        }
+    }
+}
+
+namespace Android
+{
+    public sealed partial class Resource
+    {
+        public static partial class Animation
+        {
+            public const int SlideInLeft = 0x010a0002;
+            public const int SlideOutRight = 0x010a0003;
+        }
+    }
+}
+
+namespace AndroidX.Fragment.App
+{
+    public partial class FragmentTransaction
+    {
+        public virtual void CommitNowAllowingStateLoss ()
+        {
+            Commit ();
+        }
+    }
+}
