@@ -40,24 +40,37 @@ namespace Host
         /// <summary>Starts the app as the device would and runs it until it is quiet; gives the screen.</summary>
         public static string Start (string app, string root, string dataDirectory)
         {
-            var part = PartOf (app);
-            var manifest = XDocument.Load (Path.Combine (root, part, "AndroidManifest.xml")).Root;
-            var application = manifest.Element ("application");
-            Assembly.Load (part);
-            var appClass = (string) application.Attribute (android + "name");
-            var launcher = application.Elements ("activity").First (a => a.Elements ("intent-filter").Any (f =>
+            var context = CreateApplication (app, root, dataDirectory);
+            var launcher = Manifest (app, root).Element ("application").Elements ("activity").First (a => a.Elements ("intent-filter").Any (f =>
                 f.Elements ("action").Any (e => (string) e.Attribute (android + "name") == Intent.ActionMain) &&
                 f.Elements ("category").Any (e => (string) e.Attribute (android + "name") == Intent.CategoryLauncher)));
-            var launcherType = TypeNamed ((string) launcher.Attribute (android + "name"));
-            var resourceClass = launcherType.Assembly.GetTypes ().First (t => t.Name == "Resource" && t.BaseType == typeof (object) && t.GetNestedType ("Id") != null);
+            context.StartActivity (new Intent (context, TypeNamed ((string) launcher.Attribute (android + "name"))) { Action = Intent.ActionMain });
+            ActivityThread.RunUntilIdle ();
+            return ActivityThread.DumpScreen ();
+        }
+
+        static XElement Manifest (string app, string root)
+        {
+            return XDocument.Load (Path.Combine (root, PartOf (app), "AndroidManifest.xml")).Root;
+        }
+
+        /// <summary>
+        /// The device's part before any activity: loads the app's code and resources and creates
+        /// the Application class its manifest names (its OnCreate runs).
+        /// </summary>
+        public static Application CreateApplication (string app, string root, string dataDirectory)
+        {
+            var part = PartOf (app);
+            var manifest = Manifest (app, root);
+            var application = manifest.Element ("application");
+            var assembly = Assembly.Load (part);
+            var appClass = (string) application.Attribute (android + "name");
+            var resourceClass = assembly.GetTypes ().First (t => t.Name == "Resource" && t.BaseType == typeof (object) && t.GetNestedType ("Id") != null);
             var folders = new [] { Path.Combine (root, part, "Resources") }.Concat (Directory.GetDirectories (root)
                 .OrderBy (d => d, StringComparer.Ordinal).Select (d => Path.Combine (d, "Resources")).Where (Directory.Exists));
             ActivityThread.PackageName = (string) manifest.Attribute ("package");
             ActivityThread.DataDirectory = dataDirectory;
-            var context = ActivityThread.Start (appClass == null ? null : TypeNamed (appClass), resourceClass, folders.Distinct ());
-            context.StartActivity (new Intent (context, launcherType) { Action = Intent.ActionMain });
-            ActivityThread.RunUntilIdle ();
-            return ActivityThread.DumpScreen ();
+            return ActivityThread.Start (appClass == null ? null : TypeNamed (appClass), resourceClass, folders.Distinct ());
         }
 
         static Type TypeNamed (string name)

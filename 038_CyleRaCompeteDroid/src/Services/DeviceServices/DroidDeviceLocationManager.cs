@@ -11,6 +11,7 @@ using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Device.Services.Managers;
 using CyleRa.Compete.Library;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using Plugin.CurrentActivity;
 using Location = Android.Locations.Location;
 

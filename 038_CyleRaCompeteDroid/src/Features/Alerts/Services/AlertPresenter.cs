@@ -1,6 +1,7 @@
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Alerts.Services;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using Plugin.CurrentActivity;
 using System.Threading.Tasks;
 

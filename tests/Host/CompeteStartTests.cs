@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using Android.App;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Droid;
+using CyleRa.Compete.Navigation.Models;
+using CyleRa.Compete.Services.IntroScreen;
+using Host;
+using Xunit;
+
+namespace Tests.Host
+{
+    /// <summary>
+    /// The Compete app started as the device starts it: the manifest's Application class registers
+    /// the Android services and runs the loader; screens open on the host's loop.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class CompeteStartTests
+    {
+        private static string NewDataFolder() => Path.Combine(Path.GetTempPath(), "cylera-host-tests", Guid.NewGuid().ToString("N"));
+
+        [Fact]
+        public void TheMainScreenOpensOnTheFeatureItWasAskedFor()
+        {
+            var app = AppHost.CreateApplication("compete", AppHost.FindRoot(), NewDataFolder());
+            try
+            {
+                MainActivity.ShowMainActivity(app, FeatureItem.Home);
+                ActivityThread.RunUntilIdle();
+
+                var screen = ActivityThread.DumpScreen();
+                Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
+                Assert.Contains("TextView #titleLabel \"Home\"", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        [Fact]
+        public void TheIntroIsDueOnlyUntilTheFirstInstallIsRecorded()
+        {
+            var data = NewDataFolder();
+            try
+            {
+                AppHost.CreateApplication("compete", AppHost.FindRoot(), data);
+                Assert.True(Locator.Get<IAppIntroScreenService>().IsFirstInstall);
+                Locator.Get<IAppIntroScreenService>().SetFirstInstall();
+                ActivityThread.Stop();
+
+                AppHost.CreateApplication("compete", AppHost.FindRoot(), data);
+                Assert.False(Locator.Get<IAppIntroScreenService>().IsFirstInstall);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+    }
+}
