@@ -1,7 +1,6 @@
 // Stand-in for Mono.Android's RelativeLayout.LayoutParams, TextView gravity and text alignment,
-// the window's background resource, FragmentTransaction.CommitNowAllowingStateLoss and the device's
-// make and model (Build). Nothing is drawn or measured. Only the members that the project's files
-// call.
+// the window's background resource and the device's make and model (Build). Nothing is drawn or
+// measured. Only the members that the project's files call.
 using System;
 using Android.Runtime;
 using Android.Views;
@@ -55,18 +54,6 @@ namespace Android.Views
         public virtual void SetBackgroundDrawableResource (int resId)
         {
             BackgroundResource = resId;
-        }
-    }
-}
-
-namespace AndroidX.Fragment.App
-{
-    public partial class FragmentTransaction
-    {
-        /// <summary>Commits at once (every commit runs at once here).</summary>
-        public virtual void CommitNowAllowingStateLoss ()
-        {
-            Commit ();
         }
     }
 }
