@@ -158,7 +158,7 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views.FacilitySearchResults
             this.RecyclerView.SwapAdapter(Adapter, false);
         }
 
-        protected virtual SearchResultAdapter GetViewAdapter(List<ItemResult> items) => new SearchResultAdapter(this, items, isSearchWithGoogleResults: false, isFacilityContext: true);
+        protected virtual SearchResultAdapter GetViewAdapter(List<ItemResult> items) => new SearchResultAdapter(this, items, useExpandedTeetimeView: false, isMediaOn: false);
 
         protected virtual SearchResultAdapter GetViewAdapter(int layoutResId) => new SearchResultAdapter(this, layoutResId);
 
