@@ -16,8 +16,11 @@ namespace Android.Views
 {
     public partial class View
     {
-        /// <summary>Runs when the layout inflater has added the view's children.</summary>
-        protected virtual void OnFinishInflate ()
+        /// <summary>
+        /// Runs when the layout inflater has added the view's children (internal so the inflater
+        /// can call it).
+        /// </summary>
+        protected internal virtual void OnFinishInflate ()
         {
         }
 
@@ -579,7 +582,7 @@ namespace Google.Android.Material.Tabs
         }
 
         /// <summary>The layout's TabItem children become tabs.</summary>
-        protected override void OnFinishInflate ()
+        protected internal override void OnFinishInflate ()
         {
             base.OnFinishInflate ();
             for (int i = 0; i < ChildCount; i++)
