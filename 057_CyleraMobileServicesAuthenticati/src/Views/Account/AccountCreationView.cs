@@ -14,7 +14,7 @@ using Android.Text.Method;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
-using CyleRa.Mobile.Services.CountryStateData;
+using CyleRa.Services.CountryStateDataService;
 using CyleRa.Mobile.Models.DataContracts;
 using Cylera.Mobile.Services.Authentication.Droid.Utils;
 using Cylera.Mobile.Services.Authentication.Models;
@@ -28,6 +28,7 @@ using CyleRa.Mobile.GeoData.Service;
 using Fragment = Android.Support.V4.App.Fragment;
 using AlertDialog = Android.App.AlertDialog;
 using Toolbar = Android.Support.V7.Widget.Toolbar;
+using ViewBlocker = Cylera.Mobile.TeetimeResult.Droid.ViewBlocker;
 
 namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
 {
