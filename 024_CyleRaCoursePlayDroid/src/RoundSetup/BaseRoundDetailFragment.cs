@@ -8,7 +8,6 @@ using AndroidX.RecyclerView.Widget;
 using AndroidX.SwipeRefreshLayout.Widget;
 using CyleRa.CoursePlay.CourseSearch.Model;
 using CyleRa.CoursePlay.Droid.Util;
-using CyleRa.CoursePlay.Module.View;
 using CyleRa.CoursePlay.Service;
 using CyleRa.CoursePlay.Service.CourseHoleLookup.HoleGps.Model;
 using CyleRa.CoursePlay.Service.EventArguments;

@@ -6,7 +6,6 @@ using Newtonsoft.Json.Linq;
 using CyleRa.CoursePlay.Droid.RoundSetup;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.CoursePlay.Droid.ViewHolders;
-using CyleRa.CoursePlay.Model;
 using CyleRa.CoursePlay.Scoring;
 using CyleRa.CoursePlay.Service;
 using CyleRa.CoursePlay.Service.RoundSetup;

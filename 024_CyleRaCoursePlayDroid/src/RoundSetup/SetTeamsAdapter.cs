@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Android.OS;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
-using CyleRa.CoursePlay.Droid.Enum;
 using CyleRa.CoursePlay.Droid.ViewHolders;
 using CyleRa.CoursePlay.Service;
 using CyleRa.CoursePlay.Service.EventArguments;

@@ -5,7 +5,6 @@ using AndroidX.SwipeRefreshLayout.Widget;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using Android.Widget;
-using AndroidX.Core.Widget;
 using Cylera.Mobile.Services.Common.EventArguments;
 using CyleRa.CoursePlay.Service.Settings;
 using CyleRa.Mobile.AppStyle.Droid;

@@ -70,9 +70,9 @@ namespace Android.Views
     }
 }
 
-namespace AndroidX.AppCompat.Widget
+namespace Android.Widget
 {
-    [Register ("androidx/appcompat/widget/PopupMenu", DoNotGenerateAcw = true)]
+    [Register ("android/widget/PopupMenu", DoNotGenerateAcw = true)]
     public partial class PopupMenu : Java.Lang.Object
     {
         public PopupMenu (Context context, View anchor)
@@ -108,7 +108,7 @@ namespace AndroidX.AppCompat.Widget
             return listener != null && listener.OnMenuItemClick (item);
         }
 
-        [Register ("androidx/appcompat/widget/PopupMenu$OnMenuItemClickListener", "", "AndroidX.AppCompat.Widget.PopupMenu/IOnMenuItemClickListenerInvoker")]
+        [Register ("android/widget/PopupMenu$OnMenuItemClickListener", "", "Android.Widget.PopupMenu/IOnMenuItemClickListenerInvoker")]
         public partial interface IOnMenuItemClickListener : IJavaObject, Java.Interop.IJavaPeerable
         {
             bool OnMenuItemClick (IMenuItem item);
