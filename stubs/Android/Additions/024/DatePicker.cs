@@ -22,30 +22,22 @@ namespace Android.Widget
         protected DatePicker (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
         {
         }
+
+        /// <summary>The date picker's allowed range, in milliseconds since 1970.</summary>
+        public long MinDate { get; set; }
+
+        public long MaxDate { get; set; }
     }
 }
 
 namespace Android.App
 {
-    [Register ("android/app/DatePickerDialog", DoNotGenerateAcw = true)]
-    public partial class DatePickerDialog : AlertDialog
+    public partial class DatePickerDialog
     {
         public DatePickerDialog (Context context) : base (context)
         {
-            DatePicker = new Android.Widget.DatePicker (context);
         }
 
-        public virtual Android.Widget.DatePicker DatePicker { get; private set; }
-    }
-}
-
-namespace Android.Content.Res
-{
-    public partial class Resources
-    {
-        public virtual int GetIdentifier (string name, string defType, string defPackage)
-        {
-            return 0;
-        }
+        public virtual Android.Widget.DatePicker DatePicker { get; } = new Android.Widget.DatePicker (Application.Context);
     }
 }

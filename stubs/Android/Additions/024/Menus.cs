@@ -129,6 +129,7 @@ namespace Android.Widget
         public bool PerformItemClick (IMenuItem item)
         {
             IsShowing = false;
+            MenuItemClick?.Invoke (this, new MenuItemClickEventArgs (item));
             return listener != null && listener.OnMenuItemClick (item);
         }
 

@@ -310,25 +310,6 @@ namespace Android.Widget
     }
 }
 
-namespace Android.App
-{
-    public partial class DatePickerDialog
-    {
-        public Android.Widget.DatePicker DatePicker { get; } = new Android.Widget.DatePicker ();
-    }
-}
-
-namespace Android.Widget
-{
-    /// <summary>The date picker's allowed range, in milliseconds since 1970.</summary>
-    [Register ("android/widget/DatePicker", DoNotGenerateAcw = true)]
-    public partial class DatePicker : Java.Lang.Object
-    {
-        public long MinDate { get; set; }
-        public long MaxDate { get; set; }
-    }
-}
-
 namespace AndroidX.AppCompat.App
 {
     /// <summary>AppCompat's alert dialog: the platform dialog under the AppCompat name.</summary>
