@@ -96,6 +96,16 @@ namespace Tests.CompeteCore
         }
 
         /// <summary>
+        /// Forgets the calls made so far.
+        /// </summary>
+        public void Clear()
+        {
+            while (Calls.TryTake(out _))
+            {
+            }
+        }
+
+        /// <summary>
         /// Waits for the named call and gives its arguments.
         /// </summary>
         public object[] WaitFor(string name)

@@ -90,6 +90,7 @@ namespace Tests.CompeteCore
         public void CreateAccount_ThreeStepsThenWelcome()
         {
             CompeteHost.Load();
+            CompeteHost.Alerts.Clear();
             var api = CompeteHost.Api;
             api.Replies["/rest/lookups/password-policy/regex"] = "[{\"PolicyDescription\":\"At least 8 characters\",\"PolicyRegularExpression\":\".{8,}\"}]";
             api.Replies["/rest/countries"] = "[{\"Code\":\"CA\",\"Name\":\"Canada\"},{\"Code\":\"US\",\"Name\":\"United States\"}]";
@@ -119,6 +120,24 @@ namespace Tests.CompeteCore
             var put = api.Sent.Last(x => x.Request.Method == System.Net.Http.HttpMethod.Put).Body;
             Assert.Contains("\"StateProvinceCode\":\"FL\"", put);
             Assert.Contains("\"Country\":\"US\"", put);
+        }
+
+        [Fact]
+        public void RecoverPassword_ConfirmsTheEmailAndGoesBack()
+        {
+            CompeteHost.Load();
+            CompeteHost.Alerts.Clear();
+            CompeteHost.Api.Replies["/rest/customers/" + CompeteHost.Email + "/forgot-password-emails"] = "";
+            var view = Screen.Of<ICompeteLoginViewManager>(out var screen);
+            var settings = Locator.Get<PasswordRecoverySettings>();
+            var viewModel = new CompeteLoginViewModel(view, Locator.Get<IAuthenticationService>(), Locator.Get<INavigationService>(), settings);
+
+            viewModel.RecoverPassword(CompeteHost.Email + " ");
+
+            var alert = (CyleRa.Compete.Alerts.Models.Alert)CompeteHost.Alerts.WaitFor("PresentAlertAsync")[0];
+            Assert.Equal(settings.SuccessText, alert.Message);
+            alert.Actions.Single().Handler(alert.Actions.Single());
+            screen.WaitFor(nameof(ICompeteLoginViewManager.NavigateBack));
         }
     }
 }
