@@ -1,5 +1,6 @@
 using Android.OS;
 using Android.Views;
+using ViewGroup = Android.Views.ViewGroup;
 using Android.Widget;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Droid.Base;

@@ -1,6 +1,7 @@
-// Stand-in for AndroidX CardView, AppCompat SwitchCompat's thumb and track drawables, and Android
-// Drawable colour filters given as a colour and mode. Nothing is drawn. Only the members that the
-// project's files call.
+// Stand-in for AndroidX CardView, AppCompat SwitchCompat's thumb and track drawables, Android
+// Drawable colour filters given as a colour and mode, view elevation and shadow colours, dialog
+// fragment styles, and Material's BottomSheetDialog (the dialog a bottom sheet fragment shows,
+// with its behaviour). Nothing is drawn. Only the members that the project's files call.
 using System;
 using Android.Content;
 using Android.Graphics;
@@ -49,6 +50,76 @@ namespace AndroidX.CardView.Widget
 
         protected CardView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
         {
+        }
+    }
+}
+
+namespace AndroidX.CardView.Widget
+{
+    public partial class CardView
+    {
+        public Color CardBackgroundColor { get; private set; }
+
+        public virtual float CardElevation { get; set; }
+
+        public virtual void SetCardBackgroundColor (int color)
+        {
+            CardBackgroundColor = new Color (color);
+        }
+    }
+}
+
+namespace Android.Views
+{
+    public partial class View
+    {
+        public virtual float Elevation { get; set; }
+
+        public Color OutlineAmbientShadowColor { get; private set; }
+
+        public Color OutlineSpotShadowColor { get; private set; }
+
+        public virtual void SetOutlineAmbientShadowColor (Color color) { OutlineAmbientShadowColor = color; }
+
+        public virtual void SetOutlineSpotShadowColor (Color color) { OutlineSpotShadowColor = color; }
+    }
+}
+
+namespace AndroidX.Fragment.App
+{
+    /// <summary>The styles a dialog fragment's window can take.</summary>
+    public enum DialogFragmentStyle
+    {
+        Normal = 0,
+        NoTitle = 1,
+        NoFrame = 2,
+        NoInput = 3,
+    }
+}
+
+namespace Google.Android.Material.BottomSheet
+{
+    /// <summary>The dialog a bottom sheet fragment shows: it carries the sheet's behaviour.</summary>
+    [Register ("com/google/android/material/bottomsheet/BottomSheetDialog", DoNotGenerateAcw = true)]
+    public partial class BottomSheetDialog : global::Android.App.Dialog
+    {
+        public BottomSheetDialog (Context context) : base (context)
+        {
+        }
+
+        public BottomSheetBehavior Behavior { get; } = new BottomSheetBehavior ();
+    }
+
+    public partial class BottomSheetBehavior
+    {
+        public virtual bool Draggable { get; set; } = true;
+    }
+
+    public partial class BottomSheetDialogFragment
+    {
+        public override global::Android.App.Dialog OnCreateDialog (global::Android.OS.Bundle savedInstanceState)
+        {
+            return new BottomSheetDialog (Activity);
         }
     }
 }

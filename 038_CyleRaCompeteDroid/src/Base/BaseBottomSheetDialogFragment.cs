@@ -1,0 +1,26 @@
+using System;
+using Android.Runtime;
+using CyleRa.Compete.Droid.Fragments;
+
+namespace CyleRa.Compete.Droid.Base
+{
+    /// <summary>
+    /// The bottom sheet under its older name: the same sheet as BaseBottomSheetXDialogFragment
+    /// (title header, close button, a hosted fragment or HTML text).
+    /// </summary>
+    public class BaseBottomSheetDialogFragment : BaseBottomSheetXDialogFragment
+    {
+        public BaseBottomSheetDialogFragment()
+        {
+        }
+
+        public BaseBottomSheetDialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public static new BaseBottomSheetDialogFragment GetInstance()
+        {
+            return new BaseBottomSheetDialogFragment();
+        }
+    }
+}
