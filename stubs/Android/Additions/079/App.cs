@@ -1,8 +1,7 @@
 // Stand-in for the Mono.Android and AndroidX members that the social screens (079) use around the
-// activity: the [Activity] attribute, activity results, the back press, the app's cache folder and
-// content resolver, the date picker dialog, AppCompat's support action bar, and the fragment's
-// visibility, options menu, back stack pop and transition. Only the members that the project's
-// files call; nothing is drawn.
+// activity: the app's cache folder and content resolver, the date picker dialog, AppCompat's
+// support action bar, and the fragment's visibility, options menu, saved state, back stack pop and
+// transition; java.io.File. Only the members that the project's files call; nothing is drawn.
 using System;
 using Android.Content;
 using Android.OS;

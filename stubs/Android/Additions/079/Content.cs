@@ -1,12 +1,11 @@
 // Stand-in for the Mono.Android, AndroidX and Material members that the social screens (079) use
-// for content, resources and lists: Context's strings, colours, colour state lists and drawables;
-// Bundle longs; Intents that view, send and choose (kept, as the host starts no other app); the
-// activity's Intent and an options menu rebuild; a fragment's child fragments, started
-// activities, state-loss commit and dismissal; the dialog window; colour drawables; selected and
-// background state of views; weighted LinearLayout parameters; input filters; spannable text
-// builders and colour spans; the AppCompat alert dialog; RecyclerView item animators, adapter
-// swaps and item notifications; ThumbnailUtils; bitmap crops and scaling; the framework's
-// Android.Resource ids. Only the members that the project's files call; nothing is drawn.
+// for content, resources and lists: Context's colours, colour state lists and drawables; Bundle
+// floats; the chooser intent; an options menu rebuild; a fragment's child fragments, started
+// activities, state-loss commit and dismissal; the dialog window; colour drawables; weighted
+// LinearLayout parameters; input filters; spannable text builders and colour spans; the AppCompat
+// alert dialog; RecyclerView item animators, adapter swaps and item notifications;
+// ThumbnailUtils; bitmap crops and scaling; the framework's Android.Resource ids. Only the members
+// that the project's files call; nothing is drawn.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -21,9 +20,6 @@ namespace Android.Content
 {
     public abstract partial class Context
     {
-        /// <summary>The intents handed to StartActivity, in order.</summary>
-        public IList<Intent> StartedActivities { get; } = new List<Intent> ();
-
         public Color GetColor (int id)
         {
             return new Color (Resources.GetColor (id));
@@ -55,10 +51,6 @@ namespace Android.Content
             return chooser;
         }
     }
-}
-
-namespace Android.Content.Res
-{
 }
 
 namespace Android.OS

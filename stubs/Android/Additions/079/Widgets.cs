@@ -1,10 +1,9 @@
 // Stand-in for the Mono.Android, AndroidX and Google Material views that the social screens (079)
-// use: touch events, inflation finished, focus order and padding of View; the options menu;
-// AdapterView and Spinner (selection and its event), ProgressBar, RatingBar, CompoundButton and
-// CheckBox; AppCompat's Toolbar; NestedScrollView; Material's TabLayout, AppBarLayout,
-// CollapsingToolbarLayout and BottomSheetDialogFragment; RecyclerView's ItemTouchHelper; the
-// input method manager. Views keep their state and fire their listeners; nothing is drawn,
-// measured or scrolled. Only the members that the project's files call.
+// use: touch events, inflation finished, focus order and padding of View; AdapterView and Spinner
+// (selection and its event), ProgressBar, RatingBar and CheckBox; NestedScrollView; Material's
+// TabLayout, AppBarLayout and CollapsingToolbarLayout; RecyclerView's ItemTouchHelper; the input
+// method manager and window tokens. Views keep their state and fire their listeners; nothing is
+// drawn, measured or scrolled. Only the members that the project's files call.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -412,10 +411,6 @@ namespace Android.Widget
     }
 }
 
-namespace AndroidX.AppCompat.Widget
-{
-}
-
 namespace AndroidX.Core.Widget
 {
     [Register ("androidx/core/widget/NestedScrollView", DoNotGenerateAcw = true)]
@@ -609,10 +604,6 @@ namespace Google.Android.Material.AppBar
 
         public virtual string Title { get; set; }
     }
-}
-
-namespace Google.Android.Material.BottomSheet
-{
 }
 
 namespace AndroidX.RecyclerView.Widget
