@@ -286,6 +286,7 @@ namespace CyleRa.Checkout.Droid {
         }
 
         public override void OnDestroyView() {
+            GetPayPalManager().OnTokenizationSuccessful -= Service_OnTokenizationSuccessful;
             UnsubscribeViewAdapter(viewAdapter);
             base.OnDestroyView();
         }
@@ -484,7 +485,7 @@ namespace CyleRa.Checkout.Droid {
         protected abstract CheckoutOptinManager GetOptinCheckoutManager();
         protected abstract IAccountManager GetAccountManager();
         protected abstract IPaymentManager GetPaymentManager();
-        protected abstract IPayPalServicePresenter GetPayPalManager();
+        protected abstract IPayServicePresenter GetPayPalManager();
         protected abstract IVipAccountManager GetVIPAccountManager();
         protected abstract Fragment NewPaymentManagerFragment();
         protected abstract Fragment NewGiftCardManagerFragment();
@@ -978,7 +979,7 @@ namespace CyleRa.Checkout.Droid {
 
         protected virtual void OnUiThreadOnCheckoutPreconditionFail(CheckoutPrecondition failCondition) {
             switch (failCondition) {
-                case CheckoutPrecondition.MissingTermsAcceptance:
+                case CheckoutPrecondition.MissingTeeTimePolicyAgreement:
                     ShowErrorAcknowledgeDialog(TeeTimeCheckoutFlowResource.ErrorMissingTermsAcceptance, 0);
                     this.HighlightTerms();
                     break;
@@ -1002,16 +1003,16 @@ namespace CyleRa.Checkout.Droid {
                 case CheckoutPrecondition.MissingPaymentMethod:
                     ShowErrorSelectPaymentManager(TeeTimeCheckoutFlowResource.ErrorMissingPaymentMethod);
                     break;
-                case CheckoutPrecondition.InRegionPayment:
+                case CheckoutPrecondition.InvalidPaymentMethod:
                     ShowErrorSelectPaymentManager(TeeTimeCheckoutFlowResource.ErrorInvalidPaymentMethod);
                     break;
-                case CheckoutPrecondition.InRegionPaymentVip:
+                case CheckoutPrecondition.InvalidPaymentMethodForVip:
                     ShowInvalidVipPaymentMethod();
                     break;
-                case CheckoutPrecondition.ExpiredPaymentCard:
+                case CheckoutPrecondition.ExpiredPaymentMethod:
                     ShowErrorSelectPaymentManager(TeeTimeCheckoutFlowResource.ErrorExpiredPaymentMethod);
                     break;
-                case CheckoutPrecondition.VipQueryFail:
+                case CheckoutPrecondition.MissingVipInformation:
                     ShowErrorAcknowledgeDialog(TeeTimeCheckoutFlowResource.ErrorVip);
                     break;
                 case CheckoutPrecondition.AuthenticationInconsistency:

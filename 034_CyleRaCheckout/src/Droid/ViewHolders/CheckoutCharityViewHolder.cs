@@ -16,7 +16,7 @@ using Cylera.Currency;
 using Cylera.Mobile.Services.IoC;
 using CyleRa.Checkout.Droid.Util;
 using CyleRa.Checkout.Model;
-using CyleRa.Checkout.Model.CharitableDonation;
+using static CyleRa.Checkout.Model.CharitableDonation;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Common;
 using System.Linq;

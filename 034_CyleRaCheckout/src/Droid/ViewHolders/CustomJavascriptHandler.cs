@@ -2,6 +2,7 @@ using System;
 using Android.Runtime;
 using Android.Webkit;
 using Java.Interop;
+using Cylera.Mobile.TeetimeResult.Droid;
 namespace CyleRa.Checkout.Droid.ViewHolders
 {
     /// <summary>

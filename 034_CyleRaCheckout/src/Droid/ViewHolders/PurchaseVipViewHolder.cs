@@ -8,6 +8,8 @@ using Android.Views;
 using Android.Webkit;
 using CyleRa.Checkout.Service.Model;
 using Java.Interop;
+using Cylera.Mobile.TeetimeResult.Droid;
+using Activity = Android.App.Activity;
 
 namespace CyleRa.Checkout.Droid.ViewHolders
 {

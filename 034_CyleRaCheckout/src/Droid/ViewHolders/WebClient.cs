@@ -6,6 +6,7 @@ using Android.Content;
 using Android.Webkit;
 using Android.Widget;
 using CyleRa.Checkout.Service.Model;
+using Activity = Android.App.Activity;
 
 namespace CyleRa.Checkout.Droid.ViewHolders
 {
