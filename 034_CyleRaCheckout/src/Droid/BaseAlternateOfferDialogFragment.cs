@@ -59,7 +59,7 @@ namespace CyleRa.Checkout.Droid
         {
             var root = Activity.LayoutInflater.Inflate(Resource.Layout.alternate_tee_time_offer_view, null);
             alternateOfferView = new AlternateOfferView(root);
-            AlternateOfferViewUtil.SetUi(alternateOfferView, GetCheckoutData());
+            AlternateOfferViewUtil.SetUi(alternateOfferView, GetCheckoutData(), false);
             // Back and outside taps cannot close the dialog, so the user has to accept or reject.
             Cancelable = false;
             return new AlertDialog.Builder(Activity, themeResId)

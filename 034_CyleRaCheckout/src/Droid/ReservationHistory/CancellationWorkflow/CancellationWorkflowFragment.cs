@@ -13,6 +13,7 @@ using CyleRa.Checkout.Service.CancellationWorkflow;
 using CyleRa.Checkout.Service.CancellationWorkflow.State.Base;
 using CyleRa.Checkout.VIP;
 using CyleRa.Checkout.VIP.Droid;
+using Cylera.Mobile.TeetimeResult.Droid;
 using Fragment = AndroidX.Fragment.App.Fragment;
 
 namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow

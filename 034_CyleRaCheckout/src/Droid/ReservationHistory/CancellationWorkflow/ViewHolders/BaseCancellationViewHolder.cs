@@ -42,12 +42,14 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow.ViewHold
     }
     
     /// <summary>
-    /// Typed base that limits T to workflow items; it adds no behaviour beyond the base.
+    /// Typed base that limits T to workflow items; ViewItem is the bound item as T (null for another type).
     /// </summary>
     public abstract class BaseCancellationViewHolder<T> : BaseCancellationViewHolder where T : BaseCancellationWorkflowViewItem
     {
         protected BaseCancellationViewHolder(View itemView) : base(itemView)
         {
         }
+
+        protected T ViewItem => Item as T;
     }
 }
