@@ -94,9 +94,9 @@ namespace Android.Views
     }
 }
 
-namespace Android.Widget
+namespace AndroidX.AppCompat.Widget
 {
-    [Register ("android/widget/PopupMenu", DoNotGenerateAcw = true)]
+    [Register ("androidx/appcompat/widget/PopupMenu", DoNotGenerateAcw = true)]
     public partial class PopupMenu : Java.Lang.Object
     {
         public PopupMenu (Context context, View anchor)
@@ -132,7 +132,7 @@ namespace Android.Widget
             return listener != null && listener.OnMenuItemClick (item);
         }
 
-        [Register ("android/widget/PopupMenu$OnMenuItemClickListener", "", "Android.Widget.PopupMenu/IOnMenuItemClickListenerInvoker")]
+        [Register ("androidx/appcompat/widget/PopupMenu$OnMenuItemClickListener", "", "AndroidX.AppCompat.Widget.PopupMenu/IOnMenuItemClickListenerInvoker")]
         public partial interface IOnMenuItemClickListener : IJavaObject, Java.Interop.IJavaPeerable
         {
             bool OnMenuItemClick (IMenuItem item);
