@@ -504,13 +504,13 @@ namespace CyleRa.Business
 
             private static void LoadSocialModule()
             {
-                Locator.Register<ISocialFriendshipApiProvider, CustomSocialFriendshipApiProvider>(GetSingletonScope());
+                Locator.Register<ISocialFriendshipApiProvider, Cylera.Social.Providers.Refit.SocialFriendshipApiProvider>(GetSingletonScope());
                 Locator.Register<ISocialPrivacySettingsApiProvider, Cylera.Social.Providers.Refit.SocialPrivacySettingsApiProvider>(GetSingletonScope());
-                Locator.Register<ISocialReservationApiProvider, CustomSocialReservationApiProvider>(GetSingletonScope());
+                Locator.Register<ISocialReservationApiProvider, Cylera.Social.Providers.Refit.SocialReservationApiProvider>(GetSingletonScope());
                 Locator.Register<ISocialUserProfileApiProvider, Cylera.Social.Providers.Refit.SocialUserProfileApiProvider>(GetSingletonScope());
                 Locator.Register<IGnUserProfileProvider, GnUserProfileProvider>(GetSingletonScope());
                 Locator.Register<ISocialProfileService, SocialProfileService>(GetSingletonScope());
-                Locator.Register<IInvitePlayService, CustomInvitePlayService>(GetSingletonScope());
+                Locator.Register<IInvitePlayService, Cylera.Social.Services.InvitePlay.InvitePlayService>(GetSingletonScope());
                 Locator.Register<INotificationService, Cylera.Social.Services.Notification.NotificationService>(GetSingletonScope());                
                 Locator.RegisterInstance(ServiceHelper.CreateSocialFindFriendService());
                 Locator.RegisterInstance(ServiceHelper.CreateSocialFriendRequestService());

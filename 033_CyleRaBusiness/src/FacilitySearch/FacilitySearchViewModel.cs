@@ -6,6 +6,7 @@ using CyleRa.Business.Services.CourseAppsAPI.ApiModels;
 using CyleRa.CoursePlay.Scoring.Model;
 using Cylera.Mobile.Services.Common.Models;
 using Cylera.Mobile.TeetimesResult.Models;
+using FacilitySummaryResult = Cylera.Mobile.TeetimesResult.Models.FacilitySummaryResult;
 using Cylera.Mobile.TeetimesResult.Providers;
 using Cylera.Mobile.TeetimesResult.ViewModels.Utils;
 using System;

@@ -14,7 +14,6 @@ namespace CyleRa.Business.Inbox
 {
     public interface IInAppNotificationsService
     {
-        NotificationZoneType Zone { get; set; }
         event System.EventHandler<NotificationsUpdatedEventArgs> NotificationsUpdated;
         int BlockSize { get; }
         Task<int> UnreadNotificationsCountAsync(NotificationZoneType zone);

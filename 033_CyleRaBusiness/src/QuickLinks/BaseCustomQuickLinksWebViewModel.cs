@@ -1,6 +1,6 @@
 using CyleRa.Business.Common.Navigation;
 using System.Collections.Generic;
-using static CyleRa.Business.QuickLinksAnalyticsUtil;
+using static CyleRa.Business.QuickLinks.QuickLinksAnalyticsUtil;
 
 namespace CyleRa.Business.QuickLinks
 {
