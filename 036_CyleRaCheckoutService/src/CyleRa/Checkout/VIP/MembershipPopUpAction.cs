@@ -7,6 +7,11 @@ namespace CyleRa.Checkout.VIP
     {
         Cancel,
         RemindLater,
-        PrimaryAction
+        PrimaryAction,
+        // Names the pop-up presenter uses for the members above.
+        LearnMore = PrimaryAction,
+        DismissByX = Cancel,
+        // The membership was bought from the pop-up.
+        PurchaseMembershipSuccessFinish = 3
     }
 }
