@@ -21,6 +21,13 @@ namespace Tests.CompeteCore
     {
         public static readonly ApiHandler Api = new ApiHandler();
 
+        private static Screen alerts;
+
+        /// <summary>
+        /// The alerts the app presents.
+        /// </summary>
+        public static Screen Alerts => alerts;
+
         private static readonly Lazy<Exception> load = new Lazy<Exception>(() =>
         {
             ReportingUtil.DeviceReportingUtil = new TestReporting(Api);
@@ -29,12 +36,14 @@ namespace Tests.CompeteCore
             loader.LoadError = e => error = e;
             loader.RegisterPlatform = () =>
             {
-                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Interfaces.IAlertPresenter>());
+                Locator.RegisterInstance(Screen.Of<CyleRa.Compete.Alerts.Interfaces.IAlertPresenter>(out alerts));
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceLocationManager>());
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceMovementManager>());
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Services.IReviewAppPresenter>());
             };
             loader.LoadAllModulesSync();
+            // The first screen asks whether someone is signed in before any sign-in starts.
+            if (error == null) Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().IsAuthenticated().Wait();
             return error;
         });
 
@@ -61,9 +70,7 @@ namespace Tests.CompeteCore
         {
             Load();
             AnswerSignIn();
-            var auth = Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>();
-            await auth.IsAuthenticated();
-            await auth.AuthenticateUserAsync(Email, "secret", null);
+            await Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().AuthenticateUserAsync(Email, "secret", null);
         }
     }
 
@@ -77,8 +84,7 @@ namespace Tests.CompeteCore
         protected override object Invoke(MethodInfo method, object[] args)
         {
             Calls.Add((method.Name, args));
-            var type = method.ReturnType;
-            return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+            return PlatformFake.Default(method.ReturnType);
         }
 
         public static T Of<T>(out Screen screen)
@@ -109,9 +115,13 @@ namespace Tests.CompeteCore
     /// </summary>
     public class PlatformFake : DispatchProxy
     {
-        protected override object Invoke(MethodInfo method, object[] args)
+        protected override object Invoke(MethodInfo method, object[] args) => Default(method.ReturnType);
+
+        /// <summary>
+        /// The default answer of a call: a finished task, the type's default value.
+        /// </summary>
+        public static object Default(Type type)
         {
-            var type = method.ReturnType;
             if (type == typeof(Task)) return Task.CompletedTask;
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>))
             {
