@@ -7,7 +7,7 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using CyleRa.Mobile.QuickLinks.Common;
+using CyleRa.Business.QuickLinks;
 using System;
 using System.Collections.Generic;
 
