@@ -25,7 +25,7 @@ namespace Android.Graphics
             color = (a << 24) | (r << 16) | (g << 8) | b;
         }
 
-        public byte A { get { return (byte) (color >> 24); } }
+        public byte A { get { return (byte) (color >> 24); } set { color = (color & 0x00FFFFFF) | (value << 24); } }
         public byte R { get { return (byte) (color >> 16); } }
         public byte G { get { return (byte) (color >> 8); } }
         public byte B { get { return (byte) color; } }

@@ -129,7 +129,6 @@ namespace AndroidX.AppCompat.Widget
         public bool PerformItemClick (IMenuItem item)
         {
             IsShowing = false;
-            MenuItemClick?.Invoke (this, new MenuItemClickEventArgs (item));
             return listener != null && listener.OnMenuItemClick (item);
         }
 

@@ -8,28 +8,6 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public partial class PopupMenu
-    {
-        public PopupMenu (Context context, View anchor) : this (context, anchor, GravityFlags.NoGravity)
-        {
-        }
-
-        IOnMenuItemClickListener onMenuItemClickListener;
-
-        public virtual void SetOnMenuItemClickListener (IOnMenuItemClickListener listener)
-        {
-            if (onMenuItemClickListener == null)
-                MenuItemClick += (s, e) => onMenuItemClickListener?.OnMenuItemClick (e.Item);
-            onMenuItemClickListener = listener;
-        }
-
-        [Register ("android/widget/PopupMenu$OnMenuItemClickListener", "", "Android.Widget.PopupMenu/IOnMenuItemClickListenerInvoker")]
-        public partial interface IOnMenuItemClickListener : IJavaObject, Java.Interop.IJavaPeerable
-        {
-            bool OnMenuItemClick (IMenuItem item);
-        }
-    }
-
     public partial class RadioGroup
     {
         IOnCheckedChangeListener onCheckedChangeListener;
