@@ -1,7 +1,6 @@
-// Stands in for the Android menus, popup menus, floating action button, card view, gradient
-// drawable and the runtime permission calls that the course-play and SmartPlay screens use. A menu
-// holds the items its resource names once the host's inflater fills it; a popup menu keeps its
-// listener so the host can pick an item. Permissions answer "denied" (no device grants them here).
+// Stands in for the Android menus, the AppCompat popup menu, image tints and the gradient drawable
+// that the course-play and SmartPlay screens use. A menu holds the items its resource names once
+// the host's inflater fills it; a popup menu keeps its listener so the host can pick an item.
 // Only the members that the project's files call.
 using System;
 using System.Collections.Generic;
@@ -140,20 +139,12 @@ namespace AndroidX.AppCompat.Widget
     }
 }
 
-namespace Google.Android.Material.FloatingActionButton
-{
-}
-
 namespace Android.Widget
 {
     public partial class ImageView
     {
         public virtual Android.Content.Res.ColorStateList ImageTintList { get; set; }
     }
-}
-
-namespace AndroidX.CardView.Widget
-{
 }
 
 namespace Android.Views
@@ -227,18 +218,3 @@ namespace Android.Graphics.Drawables
     }
 }
 
-namespace Android.Content.PM
-{
-}
-
-namespace Android
-{
-}
-
-namespace AndroidX.Core.Content
-{
-}
-
-namespace AndroidX.Core.App
-{
-}

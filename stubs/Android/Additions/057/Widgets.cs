@@ -199,10 +199,6 @@ namespace Android.Support.Design.Widget
     }
 }
 
-namespace Android.Support.V7.Widget
-{
-}
-
 namespace Android.Support.V7.App
 {
     [Register ("android/support/v7/app/AppCompatActivity", DoNotGenerateAcw = true)]
