@@ -16,6 +16,7 @@ using CyleRa.Checkout.Service.Common;
 using CyleRa.Checkout.Service.Manager;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Checkout.VIP;
+using MembershipPopUpAction = CyleRa.Business.Services.Membership.MembershipPopUpAction;
 using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Mobile.Services.Common.Resources;
 using Cylera.Mobile.TeetimesResult.Models;

@@ -19,6 +19,7 @@ using CyleRa.Checkout.VIP;
 using CyleRa.Model;
 using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Mobile.Services.Common.Models;
+using CustomerProductOffer = CyleRa.Business.Membership.Service.CustomerProductOffer;
 
 namespace CyleRa.Business.CheckoutFlow
 {

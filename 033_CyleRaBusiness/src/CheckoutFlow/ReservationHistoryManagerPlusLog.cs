@@ -8,7 +8,6 @@ using CyleRa.Business.Service;
 using CyleRa.Business.Services.AppConfig;
 using CyleRa.Mobile.Models.DataContracts;
 using Cylera.Mobile.Services.AuthenticationService;
-using CyleRa.Checkout.ApiProvider.BE.GolfApi;
 using CyleRa.Checkout.Model.Reservation;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Manager;

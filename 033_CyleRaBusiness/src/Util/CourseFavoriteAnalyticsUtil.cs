@@ -1,5 +1,4 @@
 using CyleRa.Business.Service;
-using CyleRa.Mobile.Services.FederatedSearch.Models;
 using CyleRa.Mobile.Models.DataContracts;
 
 

@@ -1,5 +1,6 @@
 using CyleRa.Business.Membership.Service;
 using System.Threading.Tasks;
+using Cylera.Mobile.Services.Common.Models;
 
 namespace CyleRa.Checkout.Service.Api
 {
@@ -8,6 +9,6 @@ namespace CyleRa.Checkout.Service.Api
         /// <summary>
         /// Posts the request with the given token value and returns the resulting offer.
         /// </summary>
-        Task<CustomerProductOffer> PostCustomerProductOfferAsync(string tokenValue, CustomerProductOfferRequest request);
+        Task<HttpQueryResponse<CustomerProductOffer>> PostCustomerProductOfferAsync(string tokenValue, CustomerProductOfferRequest request);
     }
 }

@@ -63,6 +63,6 @@ namespace CyleRa.Checkout.Service.Common
         /// <param name="productTypeId">Config Defined Product Type ID</param>
         /// <param name="guestEmail">Email of guest user</param>
         /// <returns></returns>
-        Task<CustomerProductOffer> RefreshCustomerProductOfferAsync(TeeTimeInvoice invoice, int productTypeId, string guestEmail = null);
+        Task<CyleRa.Business.Membership.Service.CustomerProductOffer> RefreshCustomerProductOfferAsync(TeeTimeInvoice invoice, int productTypeId, string guestEmail = null);
     }
 }

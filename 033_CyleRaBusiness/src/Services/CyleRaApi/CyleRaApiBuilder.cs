@@ -303,20 +303,20 @@ namespace CyleRa.Business.Services.CyleRaApi
 
         public IIxranexRefit IxraNexApi => RestService.For<IIxranexRefit>(_httpClientIxraNex, _refitSettings);
 
-        public CyleRa.Checkout.Service.Api.ICyleRaFacilityApi CyleRaFacilityApi => RestService.For<ICyleRaFacilityApiRefit>(_httpClient, _refitSettings);
+        public CyleRa.Checkout.Service.Api.ICyleRaFacilityApi CyleRaFacilityApi => RefitApiProxy<CyleRa.Checkout.Service.Api.ICyleRaFacilityApi, ICyleRaFacilityApiRefit>.For(_httpClient, _refitSettings);
 
-        public CyleRa.Checkout.Service.Api.ICyleRaPaymentApi CyleRaPaymentApi => RestService.For<ICyleRaPaymentApiRefit>(_httpClient, _refitSettings);
+        public CyleRa.Checkout.Service.Api.ICyleRaPaymentApi CyleRaPaymentApi => RefitApiProxy<CyleRa.Checkout.Service.Api.ICyleRaPaymentApi, ICyleRaPaymentApiRefit>.For(_httpClient, _refitSettings);
 
-        public CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInApi CyleRaOptinApi => RestService.For<ICyleRaCustomerOptInApiRefit>(_httpClient, _refitSettings);
+        public CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInApi CyleRaOptinApi => RefitApiProxy<CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInApi, ICyleRaCustomerOptInApiRefit>.For(_httpClient, _refitSettings);
 
         /// <summary>
         /// Uses the critical client, whose timeout defaults to 120 seconds instead of 30.
         /// </summary>
-        public CyleRa.Checkout.Service.Api.ICyleRaInvoiceApi CyleRaInvoiceApi => RestService.For<ICyleRaInvoiceApiRefit>(_httpClientCritical, _refitSettings);
+        public CyleRa.Checkout.Service.Api.ICyleRaInvoiceApi CyleRaInvoiceApi => RefitApiProxy<CyleRa.Checkout.Service.Api.ICyleRaInvoiceApi, ICyleRaInvoiceApiRefit>.For(_httpClientCritical, _refitSettings);
 
-        public CyleRa.Checkout.Service.Api.ICyleRaProductApi CyleRaProductApi => RestService.For<ICyleRaProductApiRefit>(_httpClient, _refitSettings);
+        public CyleRa.Checkout.Service.Api.ICyleRaProductApi CyleRaProductApi => RefitApiProxy<CyleRa.Checkout.Service.Api.ICyleRaProductApi, ICyleRaProductApiRefit>.For(_httpClient, _refitSettings);
 
-        public CyleRa.Checkout.Service.Api.ICyleRaReservationConfirmationApi CyleRaReservationConfirmationApi => RestService.For<ICyleRaReservationConfirmationApiRefit>(_httpClientCritical, _refitSettings);
+        public CyleRa.Checkout.Service.Api.ICyleRaReservationConfirmationApi CyleRaReservationConfirmationApi => RefitApiProxy<CyleRa.Checkout.Service.Api.ICyleRaReservationConfirmationApi, ICyleRaReservationConfirmationApiRefit>.For(_httpClientCritical, _refitSettings);
 
         public ICyleRaFavoriteFacilityApi CyleRaCourseFavoriteApi => RestService.For<ICyleRaFavoriteFacilityApiRefit>(_httpClient, _refitSettings);
 
@@ -360,9 +360,9 @@ namespace CyleRa.Business.Services.CyleRaApi
 
         public ICyleRaEmailOptInApiRefit CyleRaEmailOptInApi => RestService.For<ICyleRaEmailOptInApiRefit>(_httpClient, _refitSettings);
 
-        public CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInStatusApi CyleRaOptInStatusApi => RestService.For<ICyleRaCustomerOptInStatusApiRefit>(_httpClient, _refitSettings);
+        public CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInStatusApi CyleRaOptInStatusApi => RefitApiProxy<CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInStatusApi, ICyleRaCustomerOptInStatusApiRefit>.For(_httpClient, _refitSettings);
 
-        public CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInCreateApi CyleRaOptInCreateApi => RestService.For<ICyleRaCustomerOptInCreateApiRefit>(_httpClient, _refitSettings);
+        public CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInCreateApi CyleRaOptInCreateApi => RefitApiProxy<CyleRa.Checkout.Service.Api.ICyleRaCustomerOptInCreateApi, ICyleRaCustomerOptInCreateApiRefit>.For(_httpClient, _refitSettings);
 
         public CyleRa.CoursePlay.CourseSearch.Service.ICourseAppsScoringService CourseAppsScoringService => RestService.For<ICourseAppsScoringServiceRefit>(_httpClient, _refitSettings);
 
@@ -393,6 +393,6 @@ namespace CyleRa.Business.Services.CyleRaApi
         /// <summary>
         /// Uses the critical client, like the other invoice API.
         /// </summary>
-        public CyleRa.Checkout.Service.Api.ICourseAppsInvoiceApi TeeTimesInvoiceApiRefit => RestService.For<ICourseAppsInvoiceApiRefit>(_httpClientCritical, _refitSettings);
+        public CyleRa.Checkout.Service.Api.ICourseAppsInvoiceApi TeeTimesInvoiceApiRefit => RefitApiProxy<CyleRa.Checkout.Service.Api.ICourseAppsInvoiceApi, ICourseAppsInvoiceApiRefit>.For(_httpClientCritical, _refitSettings);
     }
 }
