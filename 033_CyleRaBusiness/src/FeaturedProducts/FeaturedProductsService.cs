@@ -8,8 +8,6 @@ using CyleRa.Business.Store.Models;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Mobile.Models;
 using CyleRa.Model;
-using CyleRa.SmartPlay.WebApi.Contracts.WelveVel.Credentials.RequestModels;
-using CyleRa.SmartPlay.WebApi.Contracts.WelveVel.Credentials.ResponseModels;
 using Cylera.Smart.Play.Model.Providers;
 using Cylera.Smart.Play.Utils;
 using Refit;

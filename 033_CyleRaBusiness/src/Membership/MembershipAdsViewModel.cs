@@ -1,5 +1,7 @@
 using CyleRa.Business.Services.Membership;
 using CyleRa.Checkout.VIP;
+using IMembershipPopUpService = CyleRa.Business.Services.Membership.IMembershipPopUpService;
+using MembershipPopUpAction = CyleRa.Business.Services.Membership.MembershipPopUpAction;
 using SolreZo.AppConfig;
 using CyleRa.Business.Services.AppConfig;
 

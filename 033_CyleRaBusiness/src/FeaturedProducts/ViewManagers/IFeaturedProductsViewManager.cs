@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CyleRa.Business.Common;
-using CyleRa.Business.FeaturedProducts.ViewModels;
 using CyleRa.Checkout.Service.Model;
 
 namespace CyleRa.Business.FeaturedProducts.ViewManagers

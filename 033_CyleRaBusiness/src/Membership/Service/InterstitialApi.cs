@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Model;
-using CyleRa.SmartPlay.WebApi.Contracts.WelveVel;
 using Cylera.Mobile.Services.Common.Models;
 using Cylera.Smart.Play.Model;
 using Refit;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Input;
-using CyleRa.Business.Services.CourseAppsAPI.ApiConverter;
 using CyleRa.Business.Services.CourseAppsAPI.ApiModels.GiftCertificate;
 using CyleRa.Model;
 

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using CyleRa.Business.Common;
 using CyleRa.Business.OnlineStore.Services.GiftCertificate;
 using CyleRa.Business.OnlineStore.ViewManagers.GiftCertificate;
-using CyleRa.Business.OnlineStore.ViewModels.GiftCertificate.Details.Fields;
 using CyleRa.Business.Resources;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Model;
