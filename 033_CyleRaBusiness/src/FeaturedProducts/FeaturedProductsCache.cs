@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
+using Akavache;
 using System.Threading.Tasks;
 
 namespace CyleRa.Business.FeaturedProducts

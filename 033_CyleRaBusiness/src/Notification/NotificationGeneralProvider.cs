@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Akavache;
+using System.Reactive.Linq;
 using Cylera.Mobile.Notification.Model.Service;
 using CyleRa.Model;
 using CyleRa.Social.Media;

@@ -1,4 +1,5 @@
 using Akavache;
+using System.Reactive.Linq;
 using System;
 using System.Threading.Tasks;
 

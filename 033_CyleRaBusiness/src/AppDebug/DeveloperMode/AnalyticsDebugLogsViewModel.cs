@@ -1,6 +1,7 @@
 using CsvHelper;
 using CyleRa.Business.Events;
 using CyleRa.Business.Util;
+using CyleRa.Social.ViewModels.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

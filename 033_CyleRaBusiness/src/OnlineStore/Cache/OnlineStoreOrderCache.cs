@@ -1,6 +1,7 @@
 using System;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
+using Akavache;
 using Akavache.Sqlite3;
 using CyleRa.Business.CyleraAPI.Models.Products;
 using Xamarin.Essentials;

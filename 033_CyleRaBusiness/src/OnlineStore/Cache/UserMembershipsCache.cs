@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
+using Akavache;
 using Akavache.Sqlite3;
 using CyleRa.Business.Services.CourseAppsApi.ApiModels.Membership;
 using Xamarin.Essentials;

@@ -4,6 +4,7 @@ using System.Reactive.Linq;
 using Akavache;
 using CyleRa.Business.Services.AppConfig;
 using CyleRa.Business.Util;
+using CyleRa.Social.ViewModels.Utils;
 using CyleRa.Business.Reviews.Feedback.Model;
 
 namespace CyleRa.Business.Reviews.Feedback

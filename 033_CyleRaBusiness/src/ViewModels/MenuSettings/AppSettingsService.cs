@@ -4,6 +4,7 @@ using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Mobile.TeetimesResult.Providers;
 using CyleRa.Business.FederatedSearch;
 using CyleRa.Business.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Business.ViewModels.MenuSettings
 {

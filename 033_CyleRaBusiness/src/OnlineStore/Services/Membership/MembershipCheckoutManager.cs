@@ -294,14 +294,14 @@ namespace CyleRa.Business.OnlineStore.Services.Membership
 
             if (!isAgreeToTerms)
             {
-                CheckoutPresenter?.OnCheckoutPreconditionFail(CheckoutPrecondition.Consent);
+                CheckoutPresenter?.OnCheckoutPreconditionFail(CheckoutPrecondition.MissingTeeTimePolicyAgreement);
                 return;
             }
 
             // A CVV under three characters is rejected, so "12" fails and "123" passes.
             if (CheckoutData.Payment.IsCreditCardSelected & cvvIsRequired && (string.IsNullOrWhiteSpace(cvv) || cvv.Length < 3))
             {
-                CheckoutPresenter?.OnCheckoutPreconditionFail(CheckoutPrecondition.PaymentInfoMissing);
+                CheckoutPresenter?.OnCheckoutPreconditionFail(CheckoutPrecondition.MissingCvv);
                 return;
             }
 
@@ -375,14 +375,14 @@ namespace CyleRa.Business.OnlineStore.Services.Membership
         /// </summary>
         protected virtual Task<CyleraAPI.Models.Products.PaymentMethod> GetVerifiedPaymentAsync(CreditCardPaymentOption creditCard, string currencyCode = "USD", string cvv = null)
         {
-            if (creditCard == null) throw new CheckoutPreconditionException(CheckoutPrecondition.PaymentMethodMissing);
+            if (creditCard == null) throw new CheckoutPreconditionException(CheckoutPrecondition.MissingPaymentMethod);
             if (creditCard.IsExpired())
-                throw new CheckoutPreconditionException(CheckoutPrecondition.CreditCardExpired);
+                throw new CheckoutPreconditionException(CheckoutPrecondition.ExpiredPaymentMethod);
 
             if (TeeTimeCheckoutFlowResource.IsCvvRequired && creditCard.IsCvvRequired && string.IsNullOrWhiteSpace(cvv))
-                throw new CheckoutPreconditionException(CheckoutPrecondition.PaymentInfoMissing);
+                throw new CheckoutPreconditionException(CheckoutPrecondition.MissingCvv);
 
-            return Task.FromResult(creditCard.GetPaymentMethod(cvv));
+            return Task.FromResult(PaymentMethodUtil.GetPaymentMethod(creditCard, cvv));
         }
     }
 

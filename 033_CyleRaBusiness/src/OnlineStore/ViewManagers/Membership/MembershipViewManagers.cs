@@ -1,3 +1,5 @@
+using CyleRa.Business.CyleraAPI.Models.Products;
+using CyleRa.Checkout.Service.Presenter;
 using System;
 using CyleRa.Business.Common;
 using CyleRa.Business.OnlineStore.ViewModels.Membership;
@@ -22,6 +24,12 @@ namespace CyleRa.Business.OnlineStore.ViewManagers.Membership
         void OnNotAuthenticated();
         void OnPaymentOptionReceived(CreditCardPaymentOption paymentOption);
         void ShowPaymentOptions();
+        void UpdateLoadingUi();
+        void UpdateActionUi();
+        void OnException(Exception exception);
+        void OnCheckoutPreconditionFail(CheckoutPrecondition precondition);
+        void OnProductInvoiceReceived(ProductInvoice productInvoice);
+        void ContinueToConfirmation();
     }
 
     /// <summary>
