@@ -12,27 +12,30 @@ namespace CyleRa.Business.SmartPlay
     /// </summary>
     public class CustomCheckInViewModel : CheckInViewModel
     {
-        public CustomCheckInViewModel(ICheckInViewManager viewManager, ISmartPlayVendorService vendorService) : base(viewManager, vendorService)
+        public CustomCheckInViewModel(ICheckInViewManager viewManager, ISmartPlayVendorService vendorService) : base(viewManager)
         {
+            this.vendorService = vendorService;
         }
 
-        protected override void CheckInRespose(object sender, SmartPlayReservationDetail details)
+        protected readonly ISmartPlayVendorService vendorService;
+
+        protected virtual void CheckInRespose(object sender, SmartPlayReservationDetail details)
         {
-            base.CheckInRespose(sender, details);
-            // Logging runs after the base call, so check-in handling finishes before any analytics
-            // work.
+            // 077's check-in screen only shows the confirmation: the check-in and its response
+            // run in PayAndCheckInViewModel, whose custom view model logs them, so nothing calls
+            // this.
             ReportAnalytics(details);
         }
 
         protected virtual void ReportAnalytics(SmartPlayReservationDetail details)
         {
-            // Any failure here, including facilityDetails not being a Facility, is swallowed so a
+            // Any failure here, including no active facility, is swallowed so a
             // logging error never breaks check-in.
             try
             {
                 bool isPickup = true;
-                string vendorName = ((Facility)facilityDetails).Name;
-                string vendorId = ((Facility)facilityDetails).ID.ToString();
+                string vendorName = ((Facility)vendorService?.ActiveFacility).Name;
+                string vendorId = ((Facility)vendorService?.ActiveFacility).ID.ToString();
                 int numOfPlayers = details.ReservationPlayerCount;
                 // On this screen both player figures are the reservation's player count.
                 int playerCount = numOfPlayers;

@@ -40,7 +40,7 @@ namespace CyleRa.Business.SmartPlay
                 FacilityVendorDetail facility = GetFacility();
                 // Only StorePickup counts as pickup; every other delivery method is logged as not
                 // pickup.
-                bool isPickup = deliveryOptions.DeliveryMethod == DeliveryMethod.StorePickup;
+                bool isPickup = deliveryOptions.DeliveryMethod == DeliveryMethod.Pickup;
                 string vendorName = ((Facility)facility).Name;
                 string vendorId = ((Facility)facility).ID.ToString();
                 Amount amount = payment.Amount;
@@ -65,7 +65,7 @@ namespace CyleRa.Business.SmartPlay
                     var user = await Locator.Get<IAuthenticationService>().GetUserProfileAsync(false);
                     // A missing profile is logged with an empty user ID.
                     string userId = user?.Guid ?? string.Empty;
-                    bool isPickup = deliveryOptions.DeliveryMethod == DeliveryMethod.StorePickup;
+                    bool isPickup = deliveryOptions.DeliveryMethod == DeliveryMethod.Pickup;
                     string purchaseType = deliveryOptions.DeliveryMethod.ToString();
                     ValnolorAnalyticsUtil.PostFoodAndBeveragePurchase(userId, facility, orderService, purchaseType);
                 }

@@ -23,5 +23,8 @@ namespace Cylera.Smart.Play.Model.DataContracts
 
         [DataMember]
         public OrderStatusDetail OrderStatus { get; set; }
+
+        [DataMember]
+        public string Note { get; set; }
     }
 }

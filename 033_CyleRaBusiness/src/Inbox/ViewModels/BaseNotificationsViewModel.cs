@@ -9,6 +9,7 @@ using System.Linq;
 using CyleRa.Business.Geofence;
 using System.Collections.Generic;
 using CyleRa.Business.Services.CourseAppsAPI.ApiModels.Notifications;
+using CyleRa.CoursePlay.Notifications;
 
 namespace CyleRa.Business.Inbox.ViewModels
 {

@@ -34,6 +34,8 @@ namespace CyleRa.Business.SmartPlay.Services
         public bool SPMenuScheduled = false;
         public long FacilityIdScheduled = 0;
 
+        public IList<FacilityDetailWithStatus> FacilitiesAvailability { get; protected set; }
+
         public SmartPlayLandingPageServiceCourseApps(ISmartPlayOrderApiProvider orderApiProvider, ISmartPlayVendorService vendorService, IGnGeneralProvider generalProvider, ISmartPlayDevicesService deviceService, IAuthenticationService AuthenticationService, ISmartPlayOrderService OrderService, ISmartPlayCheckInService CheckInApiService, ISmartPlayFacilityApiProvider smartPlayFacilityApiProvider, IFeatureService featureService) : 
             base(orderApiProvider, vendorService, generalProvider, deviceService, AuthenticationService, OrderService, CheckInApiService)
         {
@@ -55,7 +57,7 @@ namespace CyleRa.Business.SmartPlay.Services
             return null;
         }
 
-        protected override async Task LoadFacilitiesWithStatus()
+        protected virtual async Task LoadFacilitiesWithStatus()
         {
             var configuredFacilities = await GetMenuFacilitiesConfiguration();
             var curDateTime = DateTime.Now;
@@ -159,7 +161,7 @@ namespace CyleRa.Business.SmartPlay.Services
             return facilitiesConfiguration;
         }
 
-        public override void GoBackToHomeTab(int tabIndex)
+        public virtual void GoBackToHomeTab(int tabIndex)
         {
             _featureService.ActivateFeature(GnFeatureType.Home);
         }
