@@ -1,5 +1,6 @@
 using CyleRa.Mobile.Util.DeepLinks;
 using CyleRa.Model;
+using Cylera.Social.Model;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,6 @@
 using System;
 using CyleRa.Model;
+using Cylera.Social.Model;
 
 namespace CyleRa.Business.AppDebug.DeveloperMode
 {

@@ -240,7 +240,7 @@ namespace CyleRa.Business.OnlineStore.ViewModels.Membership.Checkout
                 Phone = UserProfile.PhoneNumber
             };
 
-            await MembershipCheckoutManager.QueryCheckoutInvoice(user, FacilityId, MembershipPlanId, includeTeeSheetMerchOffer: false);
+            await MembershipCheckoutManager.QueryCheckoutInvoice(user, FacilityId, MembershipPlanId);
         }
 
         /// <summary>
