@@ -13,6 +13,7 @@ using CyleRa.Checkout.VIP;
 using IMembershipPopUpService = CyleRa.Business.Services.Membership.IMembershipPopUpService;
 using MembershipPopUpAction = CyleRa.Business.Services.Membership.MembershipPopUpAction;
 using CyleRa.Mobile.Services.MessageHandler.Refit;
+using Cylera.Mobile.Services.Common.MessageHandler;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -156,7 +157,7 @@ namespace CyleRa.Business.Membership
                 // The product URL is a format string whose {0} receives the URL-encoded price,
                 // e.g. "$9.99" becomes "%249.99".
                 string url = string.Format(productUrl, encodedPrice);
-                await this.viewManager.WebViewManager.LoadUrlRequestAsync(url, this, shouldHandleUrl: true);
+                await this.viewManager.WebViewManager.LoadUrlRequestAsync(url, this, true);
             }
             catch (Exception ex)
             {

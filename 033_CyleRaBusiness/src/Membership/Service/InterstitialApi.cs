@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using CyleRa.Checkout.Service.Api;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Model;
 using Cylera.Mobile.Services.Common.Models;
