@@ -1,7 +1,9 @@
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Services.ReviewApp;
+using Cylera.Mobile.Services.AuthenticationService;
 using Xunit;
 
 namespace Tests.CompeteCore
@@ -16,6 +18,20 @@ namespace Tests.CompeteCore
 
             Assert.Null(error);
             Assert.True(Locator.Instance.IsReady);
+        }
+
+        [Fact]
+        public async Task SignInAfterSignOut_FetchesTheProfileWithTheCustomerToken()
+        {
+            await CompeteHost.SignIn();
+            var auth = Locator.Get<IAuthenticationService>();
+            await auth.InvalidateAuthenticationAsync();
+
+            await auth.AuthenticateUserAsync(CompeteHost.Email, "secret", null);
+
+            Assert.True(await auth.IsAuthenticated());
+            var profile = CompeteHost.Api.Sent.Last(x => x.Request.Method == HttpMethod.Get && System.Uri.UnescapeDataString(x.Request.RequestUri.AbsolutePath).EndsWith("/customers/" + CompeteHost.Email)).Request;
+            Assert.True(profile.Headers.Contains("CustomerToken"));
         }
 
         [Fact]

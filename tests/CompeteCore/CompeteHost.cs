@@ -40,10 +40,9 @@ namespace Tests.CompeteCore
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceLocationManager>());
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Device.Services.Interfaces.IDeviceMovementManager>());
                 Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Alerts.Services.IReviewAppPresenter>());
+                Locator.RegisterInstance(PlatformFake.Of<CyleRa.Compete.Services.Analytics.Interfaces.IAnalyticsService>());
             };
             loader.LoadAllModulesSync();
-            // The first screen asks whether someone is signed in before any sign-in starts.
-            if (error == null) Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().IsAuthenticated().Wait();
             return error;
         });
 
@@ -54,14 +53,28 @@ namespace Tests.CompeteCore
 
         public const string Email = "ann@golf.test";
 
+        public const string CustomerId = "0c0ffee0-0000-4000-8000-000000000001";
+
         /// <summary>
         /// The customer's token and profile as the authentication API answers them.
         /// </summary>
         public static void AnswerSignIn()
         {
             Api.Replies["/rest/customers/" + Email + "/authentication-token"] = "\"tok-1\"";
-            Api.Replies["/rest/customers/" + Email] = "{\"CustomerGuid\":\"c-1\",\"EMailAddress\":\"ann@golf.test\",\"UserName\":\"annlee\",\"FirstName\":\"Ann\",\"LastName\":\"Lee\",\"Gender\":1,\"Address\":{\"City\":\"Par\",\"Country\":\"US\",\"StateProvinceCode\":\"FL\",\"PostalCode\":\"12345\"}}";
+            Api.Replies["/rest/customers/" + Email] = "{\"CustomerGuid\":\"" + CustomerId + "\",\"EMailAddress\":\"ann@golf.test\",\"UserName\":\"annlee\",\"FirstName\":\"Ann\",\"LastName\":\"Lee\",\"Gender\":1,\"Address\":{\"City\":\"Par\",\"Country\":\"US\",\"StateProvinceCode\":\"FL\",\"PostalCode\":\"12345\"}}";
         }
+
+        /// <summary>
+        /// A Graph API answer that carries the data as a success.
+        /// </summary>
+        public static string Ok(string data) => "{\"Data\":" + data + ",\"ResultMetadata\":{\"ResponseType\":0}}";
+
+        /// <summary>
+        /// A competition with one division (entry fee given) and one round, at course 77, starting tomorrow.
+        /// </summary>
+        public static string Competition(int id, string title, int entryFee, string more = "") =>
+            "{\"CompetitionId\":" + id + ",\"Title\":\"" + title + "\",\"StartTimeUtc\":\"" + DateTime.UtcNow.AddDays(1).ToString("s") + "Z\",\"EndTimeUtc\":\"" +
+            DateTime.UtcNow.AddDays(3).ToString("s") + "Z\",\"Divisions\":[{\"DivisionId\":1,\"EntryFee\":" + entryFee + "}],\"Rounds\":[{\"CompetitionRoundId\":2}],\"Courses\":[{\"CourseId\":77}]" + more + "}";
 
         /// <summary>
         /// Loads the app and signs the customer in through its authentication service.
@@ -81,10 +94,15 @@ namespace Tests.CompeteCore
     {
         public BlockingCollection<(string Name, object[] Args)> Calls { get; private set; }
 
+        /// <summary>
+        /// What the screen answers, by member name (a property read is "get_Name").
+        /// </summary>
+        public Dictionary<string, object> Answers { get; } = new Dictionary<string, object>();
+
         protected override object Invoke(MethodInfo method, object[] args)
         {
             Calls.Add((method.Name, args));
-            return PlatformFake.Default(method.ReturnType);
+            return Answers.TryGetValue(method.Name, out var answer) ? answer : PlatformFake.Default(method.ReturnType);
         }
 
         public static T Of<T>(out Screen screen)

@@ -44,7 +44,8 @@ namespace CyleRa.Compete.CyleRaApi
         {
             refitSettings = new RefitSettings(new NewtonsoftJsonContentSerializer(new JsonSerializerSettings
             {
-                NullValueHandling = NullValueHandling.Ignore
+                NullValueHandling = NullValueHandling.Ignore,
+                Converters = { new Services.GraphApi.Util.InviteJsonConverter() }
             }));
 
             var platformHandler = ReportingUtil.GetPlatformMessageHandler();

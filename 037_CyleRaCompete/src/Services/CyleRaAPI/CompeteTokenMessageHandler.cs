@@ -37,7 +37,9 @@ namespace CyleRa.Compete.Services.CyleRaAPI
         {
             try
             {
-                return await AuthenticationService.IsAuthenticated();
+                // Stored credentials mark the golfer, as sign-in saves them before it fetches the
+                // profile through this handler; IsAuthenticated would fetch that profile again.
+                return await AuthenticationService.GetUserCredentialsAsync() != null;
             }
             catch
             {

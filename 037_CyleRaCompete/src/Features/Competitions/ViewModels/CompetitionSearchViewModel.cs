@@ -129,7 +129,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 // The profile is fetched once and the username is kept for later loads.
                 if(username == null)
                 {
-                    UserProfile user = await AuthenticationService.GetCurrentUserProfile();
+                    UserProfile user = await AuthenticationService.GetUserProfileAsync();
                     username = user.Username;
                 }
 
@@ -139,17 +139,17 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 var dateRangeFilter = (SearchDateRangeFilterItem)Filters.First(x => x is SearchDateRangeFilterItem);
                 var roundTypeFilter = (SearchRoundTypeFilterItem)Filters.First(x => x is SearchRoundTypeFilterItem);
 
-                // A price From of 0 is stored as null by the filter and sent as 0. The round type
-                // is read by SelectionIndex, which must stay within RoundTypes (0 to 2).
+                // A price From of 0 is stored as null by the filter and sent as 0. No round type
+                // selected sends a null game format, as "Any Type" does.
                 var result = await LookupService.SearchNearbyCompetitionsByStateAndCountry(new CompetitionsSearchByStateCountRequest
                 {
                     Page = page,
                     RecordsPerPage = pageCount,
                     Location = location,
                     StartDate = DateTime.Now,
-                    EndDate = dateRangeFilter.To,
+                    EndDate = dateRangeFilter.Until,
                     Radius = distanceFilter.Distance,
-                    GameFormat = roundTypeFilter.RoundTypes[roundTypeFilter.SelectionIndex].SearchParam,
+                    GameFormat = roundTypeFilter.RoundTypeFilterSelected?.SearchParam,
                     StrokesFrom = priceRangeFilter.From ?? 0,
                     StrokesTo = 100,
                     OrderBy = sortFilter.SortingType.GetSortingTypeSearchValue(),
@@ -175,9 +175,9 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                         RecordsPerPage = pageCount,
                         Location = location,
                         StartDate = DateTime.Now,
-                        EndDate = dateRangeFilter.To,
+                        EndDate = dateRangeFilter.Until,
                         Radius = 0,
-                        GameFormat = roundTypeFilter.RoundTypes[roundTypeFilter.SelectionIndex].SearchParam,
+                        GameFormat = roundTypeFilter.RoundTypeFilterSelected?.SearchParam,
                         StrokesFrom = priceRangeFilter.From ?? 0,
                         StrokesTo = 100,
                         OrderBy = sortFilter.SortingType.GetSortingTypeSearchValue(),
@@ -187,7 +187,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
 
                     suggestedCompetition = result?.Data;
 
-                    resultCompList.Add(new CompetitionHeaderItem
+                    resultCompList.Add(new GeoSearchEmptyItem
                     {
                         Title = "No Results For Your Search"
                     });
@@ -260,9 +260,9 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     RecordsPerPage = pageCount,
                     Location = location,
                     StartDate = DateTime.Now,
-                    EndDate = dateRangeFilter.To,
+                    EndDate = dateRangeFilter.Until,
                     Radius = distanceFilter.Distance,
-                    GameFormat = roundTypeFilter.RoundTypes[roundTypeFilter.SelectionIndex].SearchParam,
+                    GameFormat = roundTypeFilter.RoundTypeFilterSelected?.SearchParam,
                     StrokesFrom = priceRangeFilter.From ?? 0,
                     StrokesTo = 100,
                     OrderBy = sortFilter.SortingType.GetSortingTypeSearchValue(),

@@ -1,6 +1,8 @@
 using System.Threading.Tasks;
 using Golf.Abstractions.Paging;
 using CyleRa.Compete.Services.Competitions.Models;
+using CyleRa.Compete.Services.Competitions.Requests;
+using CyleRa.Compete.Services.GraphApi.Models;
 
 namespace CyleRa.Compete.Services.Competitions.Interfaces
 {
@@ -17,5 +19,10 @@ namespace CyleRa.Compete.Services.Competitions.Interfaces
         Task<PagingResult<CompetitionMetadata>> GetNearbyCompetitionsAsync(NearbyCompetitionSearch searchQuery);
 
         Task<PagingResult<CompetitionMetadata>> GetNearbyCompetitionsAsync(GraphCompetitionSearchQuery searchQuery);
+
+        /// <summary>
+        /// The found and the suggested competitions, each as metadata in the order the service gave.
+        /// </summary>
+        Task<CompetitionsSearchByStateCountResult<CompetitionMetadata>> SearchNearbyCompetitionsByStateAndCountry(CompetitionsSearchByStateCountRequest request);
     }
 }

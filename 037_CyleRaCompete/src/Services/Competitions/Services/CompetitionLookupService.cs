@@ -1,5 +1,6 @@
 using CyleRa.Compete.Services.Competitions.Interfaces;
 using CyleRa.Compete.Services.Competitions.Models;
+using CyleRa.Compete.Services.Competitions.Requests;
 using CyleRa.Compete.Services.GraphApi.Models;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Search;
 using System;
@@ -159,6 +160,48 @@ namespace CyleRa.Compete.Services.Competitions.Services
                     .Select(x => x.Data)
                     .ToList(),
                 searchResults?.TotalRecords ?? 0L);
+        }
+
+        public async Task<CompetitionsSearchByStateCountResult<CompetitionMetadata>> SearchNearbyCompetitionsByStateAndCountry(CompetitionsSearchByStateCountRequest request)
+        {
+            if (request == null) { throw new ArgumentNullException(nameof(request)); }
+
+            var searchResults = await CompetitionsService.SearchCompetitionsByStateAndCountryAsync(request);
+            if (searchResults == null)
+            {
+                return null;
+            }
+
+            return new CompetitionsSearchByStateCountResult<CompetitionMetadata>
+            {
+                Data = await GetSearchMetadataAsync(searchResults.Data),
+                SuggestedData = await GetSearchMetadataAsync(searchResults.SuggestedData),
+                Paging = searchResults.Paging
+            };
+        }
+
+        /// <summary>
+        /// Details load together; a competition whose details fail is left out, the rest keep
+        /// their order.
+        /// </summary>
+        private async Task<List<CompetitionMetadata>> GetSearchMetadataAsync(List<CyleRa.Services.Graph.Abstractions.V2.Models.Competition.CompetitionDetail> competitions)
+        {
+            if (competitions == null) { return null; }
+
+            var details = await Task.WhenAll(competitions.Select(async competition =>
+            {
+                try
+                {
+                    return await CompetitionsService.GetCompetitionDetailsAsync(competition).ConfigureAwait(false);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine($"[{GetType().Name}] {nameof(SearchNearbyCompetitionsByStateAndCountry)} Error: {e}");
+                    return null;
+                }
+            }));
+
+            return details.Where(x => x?.Competition != null).ToList();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Golf.Abstractions.Paging;
+using CyleRa.Compete.Services.Competitions.Requests;
 using CyleRa.Compete.Services.GraphApi.Models;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
@@ -30,6 +31,8 @@ namespace CyleRa.Compete.Services.GraphApi.Interfaces
         Task<CompetitionDetail> CancelCompetitionAsync(int competitionId);
 
         Task<CompetitionSearchResult> SearchCompetitionsAsync(SearchCompetitionsByGeoLocationRequest searchQuery);
+
+        Task<CompetitionsSearchByStateCountResult<CompetitionDetail>> SearchCompetitionsByStateAndCountryAsync(CompetitionsSearchByStateCountRequest searchQuery);
 
         /// <summary>
         /// The range bounds are UTC, so local times must be converted before calling; statuses

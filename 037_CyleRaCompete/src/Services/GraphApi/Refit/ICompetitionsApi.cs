@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using Golf.Abstractions;
 using Golf.Abstractions.Paging;
+using CyleRa.Compete.Services.Competitions.Requests;
 using CyleRa.Compete.Services.GraphApi.Models;
 using CyleRa.Mobile.Services.MessageHandler.Refit;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Competition;
@@ -79,6 +80,14 @@ namespace CyleRa.Compete.Services.GraphApi.Refit
         /// </summary>
         [Post("/api/v2/compete/competitions/search/geoCoordinate")]
         Task<ResponseWrapper<CompetitionSearchResult>> SearchCompetitionsGuestAsync([Body] SearchCompetitionsByGeoLocationRequest searchQuery);
+
+        /// <summary>
+        /// Search around the device within its state and country, posted as a body like the
+        /// geo-coordinate search.
+        /// </summary>
+        [CustomerTokenHeader]
+        [Post("/api/v2/compete/competitions/search/stateAndCountry")]
+        Task<ResponseWrapper<CompetitionsSearchByStateCountResult<CompetitionDetail>>> SearchCompetitionsByStateAndCountryAsync([Body] CompetitionsSearchByStateCountRequest searchQuery);
 
         /// <summary>
         /// The dates are plain strings written into the query as given, so the caller chooses their

@@ -3,7 +3,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using Golf.Abstractions;
 using Golf.Abstractions.Paging;
+using CyleRa.Compete.Services.Competitions.Requests;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
+using CyleRa.Compete.Services.GraphApi.Models;
 using CyleRa.Compete.Services.GraphApi.Refit;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
@@ -161,6 +163,13 @@ namespace CyleRa.Compete.Services.GraphApi.Services
             });
 
             return competitions;
+        }
+
+        public async Task<CompetitionsSearchByStateCountResult<CompetitionDetail>> SearchCompetitionsByStateAndCountryAsync(CompetitionsSearchByStateCountRequest searchQuery)
+        {
+            if (searchQuery == null) throw new ArgumentNullException(nameof(searchQuery));
+
+            return await GetHttpRequestResult(() => CompetitionsApi.SearchCompetitionsByStateAndCountryAsync(searchQuery));
         }
 
         public async Task<PagingResult<CompetitionDetail>> GetCreatedOrJoinedCompetitions(int page, int recordsPerPage, DateTime dateRangeStartUtc, DateTime dateRangeEndUtc, CompetitionStatus[] competitionStatuses = null)

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Alerts.Models;
+using CyleRa.Compete.Base.Models;
+using CyleRa.Compete.Device.Services.Interfaces;
+using CyleRa.Compete.Features.Competitions.ViewModels;
+using CyleRa.Compete.Features.Invites.Models;
+using CyleRa.Compete.Features.Invites.ViewManagers;
+using CyleRa.Compete.Features.Invites.ViewModels;
+using CyleRa.Compete.Services.Competitions.Interfaces;
+using CyleRa.Compete.Services.GraphApi.Interfaces;
+using CyleRa.Compete.Services.Invites.Interfaces;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
+using CyleRa.Social.Media;
+using CyleRa.Social.Services;
+using Cylera.Mobile.Services.AuthenticationService;
+using Xunit;
+using static Tests.CompeteCore.CompeteHost;
+
+namespace Tests.CompeteCore
+{
+    /// <summary>
+    /// Competitions: search, create, leaderboard, join and withdraw, through the app's own view models.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class CompetitionJobsTests
+    {
+        [Fact]
+        public async Task SearchNearby_ListsWhatTheServiceFindsForTheChosenFilters()
+        {
+            await SignIn();
+            Api.Replies["/api/v2/compete/competitions/search/stateAndCountry"] = Ok("{\"Data\":[" + Competition(5, "Spring Cup", 25) + "],\"SuggestedData\":[],\"Paging\":{\"Page\":1,\"RecordsPerPage\":10}}");
+            Api.Replies["/api/v2/scoring/golfCourses/77/detail"] = Ok("{\"CourseId\":77,\"CourseName\":\"Pine Hills\"}");
+            var view = Screen.Of<ICompetitionSearchViewManager>(out var screen);
+            var viewModel = new CompetitionSearchViewModel(view, Locator.Get<ICompetitionLookupService>(), Locator.Get<IDeviceLocationManager>(), Locator.Get<IAuthenticationService>());
+            viewModel.Initialize();
+            ((SearchDateRangeFilterItem)viewModel.Filters.Single(x => x is SearchDateRangeFilterItem)).Until = new DateTime(2027, 3, 5);
+            var types = (SearchRoundTypeFilterItem)viewModel.Filters.Single(x => x is SearchRoundTypeFilterItem);
+            types.RoundTypeFilterSelected = types.RoundTypes[1];
+
+            viewModel.Load();
+
+            var item = (GeoSearchCompItem)((List<BaseGeoSearchItem>)screen.WaitFor(nameof(ICompetitionSearchViewManager.CompetitionsResponse))[0]).Single();
+            Assert.Equal(("Spring Cup", "Pine Hills", "$25"), (item.CompetitionName, item.CourseName, item.EntryFee));
+            var body = Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/stateAndCountry")).Body;
+            Assert.Contains("\"EndDate\":\"2027-03-05T00:00:00\"", body);
+            Assert.Contains("\"GameFormat\":" + (int)GameFormat.StrokePlay + ",", body);
+            Assert.Contains("\"Radius\":50,", body);
+        }
+
+        [Fact]
+        public async Task CreateCompetition_PrivateGetsAJoinCodeThenOpensTheNewCompetition()
+        {
+            await SignIn();
+            Api.Replies["/api/v2/compete/competitions/createSimple"] = Ok(Competition(9, "Club Night", 0));
+            var setup = Locator.Get<ICompetitionSetupService>();
+            setup.ResetCompetitionSetup();
+            setup.Configuration.Title = "Club Night";
+            setup.Configuration.Capacity = 8;
+            setup.SelectedVisibility = CompetitionVisibility.Private;
+            var view = Screen.Of<ICreateCompetitionConfirmDetailViewManager>(out var screen);
+            var viewModel = new CreateCompetitionConfirmDetailViewModel(view, setup, Locator.Get<IAuthenticationService>(), Locator.Get<ISocialProfileService>());
+
+            viewModel.SaveCompetition();
+
+            Assert.Equal(9L, screen.WaitFor(nameof(ICreateCompetitionConfirmDetailViewManager.ShowCompetitionsDetails))[0]);
+            var body = Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/createSimple")).Body;
+            Assert.Contains("\"Title\":\"Club Night\"", body);
+            Assert.Matches("\"JoinCode\":\"\\w{4}-\\w{4}\"", body);
+        }
+
+        [Fact]
+        public async Task Leaderboard_FavouritesFirstThenEveryoneByPosition()
+        {
+            await SignIn();
+            Api.Replies["/api/v2/compete/competitions/5"] = Ok(Competition(5, "Spring Cup", 0));
+            string Entry(int position, bool favourite) => "{\"DisplayOrder\":" + position + ",\"IsFavorited\":" + (favourite ? "true" : "false") +
+                ",\"ThruHole\":18,\"Rank\":{\"Rank\":" + position + "},\"Holes\":[{\"Status\":2}],\"PlayerProfile\":{\"FirstName\":\"P" + position + "\",\"LastName\":\"Lee\"}}";
+            Api.Replies["/api/v2/compete/competitions/5/divisions/1/rounds/2/leaderBoard"] = Ok("{\"Items\":[" + Entry(2, true) + "," + Entry(1, false) + "],\"Paging\":{}}");
+            var view = Screen.Of<ILiveLeaderboardViewManager>(out var screen);
+            screen.Answers["get_CompetitionId"] = 5L;
+            var viewModel = new LiveLeaderboardViewModel(view, Locator.Get<ICompetitionsService>(), Locator.Get<ICompetitionLeaderboardsService>(), Locator.Get<IBitmapPhotoRepository>());
+
+            viewModel.Load();
+
+            var items = (List<BaseLeaderboardItem>)screen.WaitFor(nameof(ILiveLeaderboardViewManager.LeaderboardResponse))[1];
+            Assert.Equal(new[] { 2, 1, 2 }, items.OfType<LeaderboardItem>().Select(x => x.Position));
+            Assert.Equal(new[] { "MY FAVORITES", "FULL LEADERBOARD" }, items.OfType<LeaderboardTitleItem>().Select(x => x.Title));
+        }
+
+        [Fact]
+        public async Task Invitations_ListsTheCompetitionInviteWhichOpensTheCompetition()
+        {
+            await SignIn();
+            Api.Replies["/api/v2/invite/received"] = Ok("{\"Items\":[{\"InviteId\":3,\"InviteType\":1,\"CompetitionSummary\":" + Competition(5, "Spring Cup", 10) + "}],\"Paging\":{}}");
+            Api.Replies["/api/v1/customer/friends/requests/received"] = Ok("{\"Items\":[],\"Paging\":{}}");
+            var view = Screen.Of<IInvitationViewManager>(out var screen);
+            var viewModel = new InvitationViewModel(view, Locator.Get<ICompeteInvitationService>(), Locator.Get<IBitmapPhotoRepository>(), Locator.Get<IAuthenticationService>());
+
+            viewModel.Load(true);
+
+            var invite = ((IList<ViewItem>)screen.WaitFor(nameof(IInvitationViewManager.ReloadInvitations))[0]).OfType<CompetitionInviteViewItem>().Single();
+            invite.PrimaryAction();
+            Assert.Equal(5L, screen.WaitFor(nameof(IInvitationViewManager.ShowInviteDetails))[0]);
+        }
+
+        [Fact]
+        public async Task JoinCompetition_ConfirmSendsTheEntry()
+        {
+            await SignIn();
+            var screen = Details("");
+
+            var join = (CompetitionDetailActionButtonItem)screen.WaitFor(nameof(ICompetitionDetailsViewManager.CompetitionDetailResponse))[1];
+            Assert.Equal("Join Competition", join.ActionText);
+            join.Action();
+            ((List<BaseJoinCompItem>)screen.WaitFor(nameof(ICompetitionDetailsViewManager.ShowJoinCompetition))[0]).OfType<JoinCompBtnActionItem>().Single().ActionBtn2();
+
+            screen.WaitFor("set_ShowRegistrationModal");
+            Assert.Contains(Api.Sent, x => x.Request.Method == HttpMethod.Post && x.Request.RequestUri.AbsolutePath == "/api/v2/compete/competitions/5/divisions/1/entries");
+        }
+
+        [Fact]
+        public async Task LeaveCompetition_WithdrawsTheEntryOnceConfirmed()
+        {
+            await SignIn();
+            Alerts.Clear();
+            Api.Replies["/api/v2/compete/competitions/5/divisions/1/entries/withdraw"] = Ok("{}");
+            var screen = Details(",\"UserEntries\":[{\"DivisionId\":1,\"CustomerProfile\":{\"CustomerId\":\"" + CustomerId + "\"}}]");
+
+            var bar = ((List<BaseCompDetailItem>)screen.WaitFor(nameof(ICompetitionDetailsViewManager.CompetitionDetailResponse))[0]).OfType<CompetitionDetailStatusBarItem>().Single();
+            bar.Items.Concat(bar.Items.OfType<CompDetailStatusBarMoreItem>().SelectMany(x => x.MoreItems)).Single(x => x.ActionText == "Leave Competition").Action();
+            var leave = ((Alert)Alerts.WaitFor("PresentAlertAsync")[0]).Actions.Single(x => x.Title == "Leave");
+            leave.Handler(leave);
+
+            Assert.Equal("Confirmation", ((Alert)Alerts.WaitFor("PresentAlertAsync")[0]).Title);
+            Assert.Equal(HttpMethod.Put, Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/withdraw")).Request.Method);
+        }
+
+        /// <summary>
+        /// Opens the details of competition 5 (public, taking entries) with the given extra fields.
+        /// </summary>
+        private static Screen Details(string more)
+        {
+            Api.Replies["/api/v2/compete/competitions/5"] = Ok(Competition(5, "Spring Cup", 0, ",\"CompetitionVisibility\":1,\"EntryCutoffComputedUtc\":\"" + DateTime.UtcNow.AddDays(1).ToString("s") + "Z\"" + more));
+            Api.Replies["/api/v2/scoring/golfCourses/77/detail"] = Ok("{\"CourseId\":77,\"CourseName\":\"Pine Hills\"}");
+            Api.Replies["/social/profiles/by/type/customer/" + CustomerId] = "{\"ProfileId\":42,\"FirstName\":\"Ann\"}";
+            Api.Replies["/api/v2/compete/competitions/5/divisions/scoreSummary"] = Ok("[]");
+            Api.Replies["/api/v2/compete/competitions/5/divisions/1/entries"] = Ok("{\"Items\":[],\"Paging\":{}}");
+            var view = Screen.Of<ICompetitionDetailsViewManager>(out var screen);
+            screen.Answers["get_CompetitionId"] = 5L;
+            var viewModel = new CompetitionDetailsViewModel(view, Locator.Get<IAuthenticationService>(), Locator.Get<ISocialProfileService>(), Locator.Get<ICompetitionDetailsService>(),
+                Locator.Get<ICompetitionEntriesService>(), Locator.Get<ICompetitionInvitesService>(), Locator.Get<IBitmapPhotoRepository>());
+            viewModel.Initialize();
+            viewModel.Load();
+            return screen;
+        }
+    }
+}

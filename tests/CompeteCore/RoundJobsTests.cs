@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.CoursePlay.Models;
+using CyleRa.Compete.CoursePlay.ViewManagers;
+using CyleRa.Compete.CoursePlay.ViewModels;
+using CyleRa.Compete.Services.GraphApi.Interfaces;
+using CyleRa.Compete.Services.ScoringEngine.Interfaces;
+using CyleRa.Compete.Services.ScoringEngine.Models;
+using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
+using Cylera.Mobile.Services.AuthenticationService;
+using Xunit;
+using static Tests.CompeteCore.CompeteHost;
+
+namespace Tests.CompeteCore
+{
+    /// <summary>
+    /// A casual round from start to the saved scorecard, and the round history.
+    /// </summary>
+    [Collection("CompeteLocator")]
+    public class RoundJobsTests
+    {
+        [Fact]
+        public async Task Round_StartsScoresAHoleAndIsFinalized()
+        {
+            await SignIn();
+            var setup = Locator.Get<IRoundSetupService>();
+            var scoring = Locator.Get<IRoundScoringService>();
+            if (await scoring.IsScoringRound()) await scoring.EndPlayerRound(false);
+            setup.ResetRoundSetup();
+            setup.SelectedGolfCourse = new GolfCourse { CourseId = 77, NumberOfHoles = 18 };
+            setup.SelectedMarker = new TeeMarker { Name = "Blue" };
+            setup.HandicapPercentage = 100;
+            string Round(int strokes) => Ok("{\"PlayerRoundId\":31,\"GolfCourseId\":77,\"NumberOfHoles\":18,\"Holes\":[{\"HoleNumber\":1,\"GrossStrokes\":" + strokes + ",\"Status\":2}]}");
+            Api.Replies["/api/v2/scoring/golfCourses/77/holeFeatures"] = Ok("[]");
+            Api.Replies["/api/v2/scoring/playerRounds"] = Round(0);
+            Api.Replies["/api/v2/scoring/playerRounds/31/holes"] = Round(5);
+            Api.Replies["/api/v2/scoring/playerRounds/31/finalize"] = Round(5);
+
+            await scoring.StartPlayerRound(setup);
+            Assert.True(await scoring.IsScoringRound());
+            await scoring.UpdateRoundScore(new HoleScoreRequests { [31] = new SetHoleScoreRequest { HoleScores = new List<SetPlayerRoundHole> { new SetPlayerRoundHole { HoleNumber = 1, GrossStrokes = 5 } } } });
+            var saved = await scoring.EndPlayerRound(true);
+
+            Assert.False(await scoring.IsScoringRound());
+            Assert.Equal(5, saved.PlayerRound.Holes.Single().GrossStrokes);
+            Assert.Contains("\"TeeMarker\":\"Blue\"", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath == "/api/v2/scoring/playerRounds" && x.Body != null).Body);
+            Assert.Contains("\"GrossStrokes\":5", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/31/holes")).Body);
+        }
+
+        [Fact]
+        public async Task RoundHistory_ListsThePlayedRounds()
+        {
+            await SignIn();
+            Api.Replies["/api/v2/scoring/playerRounds"] = Ok("{\"Items\":[{\"PlayerRoundId\":12},{\"PlayerRoundId\":11}],\"Paging\":{}}");
+            var view = Screen.Of<IRoundHistoryViewManager>(out var screen);
+            var viewModel = new RoundHistoryViewModel(view, Locator.Get<IAuthenticationService>(), Locator.Get<IPlayerRoundsService>());
+
+            viewModel.ViewActivated();
+
+            var items = (IList<RoundHistoryItem>)screen.WaitFor(nameof(IRoundHistoryViewManager.OnRoundHistoryUpdated))[0];
+            Assert.Equal(new[] { 12, 11 }, items.Select(x => x.Data.PlayerRoundId));
+            Assert.Contains("recordsPerPage=20", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath == "/api/v2/scoring/playerRounds").Request.RequestUri.Query);
+        }
+    }
+}
