@@ -53,6 +53,27 @@ namespace Tests.CompeteCore
         }
 
         [Fact]
+        public async Task SearchLoadMore_ShowsTheLastShortPage()
+        {
+            await SignIn();
+            string Page(params int[] ids) => Ok("{\"Data\":[" + string.Join(",", ids.Select(id => Competition(id, "Cup " + id, 0))) + "],\"Paging\":{\"Page\":1,\"RecordsPerPage\":2}}");
+            Api.Replies["/api/v2/compete/competitions/search/stateAndCountry"] = Page(5, 6);
+            Api.Replies["/api/v2/scoring/golfCourses/77/detail"] = Ok("{\"CourseId\":77}");
+            var view = Screen.Of<ICompetitionSearchViewManager>(out var screen);
+            var viewModel = new CompetitionSearchViewModel(view, Locator.Get<ICompetitionLookupService>(), Locator.Get<IDeviceLocationManager>(), Locator.Get<IAuthenticationService>());
+            viewModel.Initialize();
+            viewModel.Load();
+            Assert.Equal(2, ((List<BaseGeoSearchItem>)screen.WaitFor(nameof(ICompetitionSearchViewManager.CompetitionsResponse))[0]).Count);
+            Api.Replies["/api/v2/compete/competitions/search/stateAndCountry"] = Page(7);
+
+            viewModel.LoadMore();
+
+            var more = (List<BaseGeoSearchItem>)screen.WaitFor(nameof(ICompetitionSearchViewManager.LoadMoreCompetitionResponse))[0];
+            Assert.Equal("Cup 7", ((GeoSearchCompItem)more.Single()).CompetitionName);
+            Assert.Contains("\"Page\":2,", Api.Sent.Last(x => x.Request.RequestUri.AbsolutePath.EndsWith("/stateAndCountry")).Body);
+        }
+
+        [Fact]
         public async Task CreateCompetition_PrivateGetsAJoinCodeThenOpensTheNewCompetition()
         {
             await SignIn();

@@ -273,7 +273,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 var competitionlist = result?.Data;
 
                 // if we have not more to request
-                if(competitionlist.Count < pageCount)
+                if(competitionlist.Count == 0)
                 {
                     RunOnUiThread(() =>
                     {
