@@ -41,29 +41,29 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0272
 			public static int fadeInView = 2131624562;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int progressBar = 2131625288;
+			// aapt resource value: 0x7F0E054D
+			public static int progressBar = 2131625293;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int retryBtn = 2131625398;
+			// aapt resource value: 0x7F0E05BB
+			public static int retryBtn = 2131625403;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int subtitleLbl = 2131625558;
+			// aapt resource value: 0x7F0E065C
+			public static int subtitleLbl = 2131625564;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int swipeRefreshLayout = 2131625572;
+			// aapt resource value: 0x7F0E066A
+			public static int swipeRefreshLayout = 2131625578;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int titleLbl = 2131625638;
+			// aapt resource value: 0x7F0E06AC
+			public static int titleLbl = 2131625644;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int webView = 2131625812;
+			// aapt resource value: 0x7F0E075A
+			public static int webView = 2131625818;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int webview_custom_toolbar = 2131625814;
+			// aapt resource value: 0x7F0E075C
+			public static int webview_custom_toolbar = 2131625820;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int webview_custom_toolbar_title = 2131625815;
+			// aapt resource value: 0x7F0E075D
+			public static int webview_custom_toolbar_title = 2131625821;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_quick_links_web = 2130968815;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_quick_links_web = 2130968816;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

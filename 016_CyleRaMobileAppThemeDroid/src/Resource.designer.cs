@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0127
 			public static int btn_view_scorecard = 2131624231;
 			
-			// aapt resource value: 0x7F0E03EE
-			public static int label_current_hole = 2131624942;
-			
 			// aapt resource value: 0x7F0E03EF
-			public static int label_distance_unit = 2131624943;
+			public static int label_current_hole = 2131624943;
 			
 			// aapt resource value: 0x7F0E03F0
-			public static int label_distance_value = 2131624944;
+			public static int label_distance_unit = 2131624944;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int label_hole_handicap = 2131624945;
+			public static int label_distance_value = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int label_hole_par = 2131624946;
+			public static int label_hole_handicap = 2131624946;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int recycler_view = 2131625370;
+			// aapt resource value: 0x7F0E03F3
+			public static int label_hole_par = 2131624947;
+			
+			// aapt resource value: 0x7F0E059F
+			public static int recycler_view = 2131625375;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_scoring_summary = 2130968827;
-			
 			// aapt resource value: 0x7F0400FC
-			public static int fragment_scoring_summary_recycler_item = 2130968828;
+			public static int fragment_scoring_summary = 2130968828;
+			
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_scoring_summary_recycler_item = 2130968829;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

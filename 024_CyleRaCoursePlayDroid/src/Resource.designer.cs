@@ -304,362 +304,362 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0278
 			public static int favorite = 2131624568;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int fragment_container = 2131624635;
-			
-			// aapt resource value: 0x7F0E02DA
-			public static int gender_control = 2131624666;
+			// aapt resource value: 0x7F0E02BC
+			public static int fragment_container = 2131624636;
 			
 			// aapt resource value: 0x7F0E02DB
-			public static int gender_header = 2131624667;
+			public static int gender_control = 2131624667;
 			
-			// aapt resource value: 0x7F0E0300
-			public static int golfer_image = 2131624704;
+			// aapt resource value: 0x7F0E02DC
+			public static int gender_header = 2131624668;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int gridLayout = 2131624717;
+			// aapt resource value: 0x7F0E0301
+			public static int golfer_image = 2131624705;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int handicap_header = 2131624755;
+			// aapt resource value: 0x7F0E030E
+			public static int gridLayout = 2131624718;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int handicap_info = 2131624756;
+			public static int handicap_header = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int handicap_info_image = 2131624757;
+			public static int handicap_info = 2131624757;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int handicap_message = 2131624760;
+			// aapt resource value: 0x7F0E0336
+			public static int handicap_info_image = 2131624758;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int handicap_title = 2131624761;
+			public static int handicap_message = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicap_value = 2131624762;
+			public static int handicap_title = 2131624762;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int handicap_view = 2131624764;
+			// aapt resource value: 0x7F0E033B
+			public static int handicap_value = 2131624763;
 			
 			// aapt resource value: 0x7F0E033D
-			public static int hcpLabel = 2131624765;
+			public static int handicap_view = 2131624765;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int hcpNumber = 2131624766;
+			public static int hcpLabel = 2131624766;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int header = 2131624768;
+			// aapt resource value: 0x7F0E033F
+			public static int hcpNumber = 2131624767;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int hole1 = 2131624776;
+			// aapt resource value: 0x7F0E0341
+			public static int header = 2131624769;
 			
 			// aapt resource value: 0x7F0E0349
-			public static int hole10 = 2131624777;
+			public static int hole1 = 2131624777;
 			
 			// aapt resource value: 0x7F0E034A
-			public static int hole11 = 2131624778;
+			public static int hole10 = 2131624778;
 			
 			// aapt resource value: 0x7F0E034B
-			public static int hole12 = 2131624779;
+			public static int hole11 = 2131624779;
 			
 			// aapt resource value: 0x7F0E034C
-			public static int hole13 = 2131624780;
+			public static int hole12 = 2131624780;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int hole14 = 2131624781;
+			public static int hole13 = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int hole15 = 2131624782;
+			public static int hole14 = 2131624782;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int hole16 = 2131624783;
+			public static int hole15 = 2131624783;
 			
 			// aapt resource value: 0x7F0E0350
-			public static int hole17 = 2131624784;
+			public static int hole16 = 2131624784;
 			
 			// aapt resource value: 0x7F0E0351
-			public static int hole18 = 2131624785;
+			public static int hole17 = 2131624785;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int hole2 = 2131624786;
+			public static int hole18 = 2131624786;
 			
 			// aapt resource value: 0x7F0E0353
-			public static int hole3 = 2131624787;
+			public static int hole2 = 2131624787;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int hole4 = 2131624788;
+			public static int hole3 = 2131624788;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int hole5 = 2131624789;
+			public static int hole4 = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int hole6 = 2131624790;
+			public static int hole5 = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int hole7 = 2131624791;
+			public static int hole6 = 2131624791;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int hole8 = 2131624792;
+			public static int hole7 = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int hole9 = 2131624793;
+			public static int hole8 = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int holeNumber = 2131624794;
+			public static int hole9 = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int holeNumberSubText = 2131624795;
+			public static int holeNumber = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int hole_attribute_container = 2131624796;
+			public static int holeNumberSubText = 2131624796;
 			
-			// aapt resource value: 0x7F0E0361
-			public static int hole_selector = 2131624801;
+			// aapt resource value: 0x7F0E035D
+			public static int hole_attribute_container = 2131624797;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int holes18 = 2131624804;
+			// aapt resource value: 0x7F0E0362
+			public static int hole_selector = 2131624802;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int holes9 = 2131624805;
+			public static int holes18 = 2131624805;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int image = 2131624819;
+			// aapt resource value: 0x7F0E0366
+			public static int holes9 = 2131624806;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0374
+			public static int image = 2131624820;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int increase_value = 2131624854;
+			// aapt resource value: 0x7F0E0379
+			public static int imageView = 2131624825;
 			
 			// aapt resource value: 0x7F0E0397
-			public static int increase_value_image = 2131624855;
+			public static int increase_value = 2131624855;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int information_container = 2131624864;
+			// aapt resource value: 0x7F0E0398
+			public static int increase_value_image = 2131624856;
 			
 			// aapt resource value: 0x7F0E03A1
-			public static int information_header = 2131624865;
+			public static int information_container = 2131624865;
 			
 			// aapt resource value: 0x7F0E03A2
-			public static int information_name = 2131624866;
+			public static int information_header = 2131624866;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int input = 2131624873;
+			// aapt resource value: 0x7F0E03A3
+			public static int information_name = 2131624867;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int invisibleLayer = 2131624876;
+			// aapt resource value: 0x7F0E03AA
+			public static int input = 2131624874;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int label = 2131624929;
+			// aapt resource value: 0x7F0E03AD
+			public static int invisibleLayer = 2131624877;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int labelDown = 2131624936;
+			// aapt resource value: 0x7F0E03E2
+			public static int label = 2131624930;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int labelUp = 2131624940;
+			// aapt resource value: 0x7F0E03E9
+			public static int labelDown = 2131624937;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int linearLayout_tm = 2131624972;
+			// aapt resource value: 0x7F0E03ED
+			public static int labelUp = 2131624941;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int list = 2131624977;
+			// aapt resource value: 0x7F0E040D
+			public static int linearLayout_tm = 2131624973;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int loading_indicator = 2131624988;
+			// aapt resource value: 0x7F0E0412
+			public static int list = 2131624978;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int main_action = 2131625011;
+			// aapt resource value: 0x7F0E041D
+			public static int loading_indicator = 2131624989;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int main_view = 2131625013;
+			// aapt resource value: 0x7F0E0438
+			public static int main_action = 2131625016;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int map_view = 2131625017;
+			// aapt resource value: 0x7F0E043A
+			public static int main_view = 2131625018;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E043E
+			public static int map_view = 2131625022;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int middle_action = 2131625047;
+			// aapt resource value: 0x7F0E0455
+			public static int message = 2131625045;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int month_name_view = 2131625068;
+			// aapt resource value: 0x7F0E045C
+			public static int middle_action = 2131625052;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int name_input = 2131625078;
+			// aapt resource value: 0x7F0E0471
+			public static int month_name_view = 2131625073;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int name_view = 2131625080;
+			// aapt resource value: 0x7F0E047B
+			public static int name_input = 2131625083;
 			
 			// aapt resource value: 0x7F0E047D
-			public static int nearby_card_image = 2131625085;
+			public static int name_view = 2131625085;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int nearby_card_image_shadow = 2131625086;
+			// aapt resource value: 0x7F0E0482
+			public static int nearby_card_image = 2131625090;
 			
-			// aapt resource value: 0x7F0E0488
-			public static int nextBtn = 2131625096;
+			// aapt resource value: 0x7F0E0483
+			public static int nearby_card_image_shadow = 2131625091;
 			
-			// aapt resource value: 0x7F0E0489
-			public static int next_image = 2131625097;
+			// aapt resource value: 0x7F0E048D
+			public static int nextBtn = 2131625101;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int order_header_icon = 2131625122;
-			
-			// aapt resource value: 0x7F0E04A3
-			public static int order_header_text = 2131625123;
-			
-			// aapt resource value: 0x7F0E04A4
-			public static int order_header_text_status = 2131625124;
+			// aapt resource value: 0x7F0E048E
+			public static int next_image = 2131625102;
 			
 			// aapt resource value: 0x7F0E04A7
-			public static int orders_caption_status_layout = 2131625127;
+			public static int order_header_icon = 2131625127;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int oval_id = 2131625131;
+			// aapt resource value: 0x7F0E04A8
+			public static int order_header_text = 2131625128;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int overflow_action = 2131625133;
+			// aapt resource value: 0x7F0E04A9
+			public static int order_header_text_status = 2131625129;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int parLabel = 2131625140;
+			// aapt resource value: 0x7F0E04AC
+			public static int orders_caption_status_layout = 2131625132;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int parNumber = 2131625141;
+			// aapt resource value: 0x7F0E04B0
+			public static int oval_id = 2131625136;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int parTxt = 2131625142;
+			// aapt resource value: 0x7F0E04B2
+			public static int overflow_action = 2131625138;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int penaltiesNp = 2131625190;
+			// aapt resource value: 0x7F0E04B9
+			public static int parLabel = 2131625145;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int phone = 2131625197;
+			// aapt resource value: 0x7F0E04BA
+			public static int parNumber = 2131625146;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int playerName = 2131625218;
+			// aapt resource value: 0x7F0E04BB
+			public static int parTxt = 2131625147;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int player_list = 2131625222;
+			// aapt resource value: 0x7F0E04EB
+			public static int penaltiesNp = 2131625195;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int plus_handicap_radio = 2131625229;
+			// aapt resource value: 0x7F0E04F2
+			public static int phone = 2131625202;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int plus_handicap_symbol = 2131625230;
+			// aapt resource value: 0x7F0E0507
+			public static int playerName = 2131625223;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int plus_handicap_title = 2131625231;
+			// aapt resource value: 0x7F0E050B
+			public static int player_list = 2131625227;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int progressBar = 2131625288;
+			// aapt resource value: 0x7F0E0512
+			public static int plus_handicap_radio = 2131625234;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int puttsNp = 2131625324;
+			// aapt resource value: 0x7F0E0513
+			public static int plus_handicap_symbol = 2131625235;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			// aapt resource value: 0x7F0E0514
+			public static int plus_handicap_title = 2131625236;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int recycler_view = 2131625370;
+			// aapt resource value: 0x7F0E054D
+			public static int progressBar = 2131625293;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int recyclerview = 2131625372;
+			// aapt resource value: 0x7F0E0571
+			public static int puttsNp = 2131625329;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int resumeRoundBtn = 2131625397;
+			// aapt resource value: 0x7F0E059B
+			public static int recyclerView = 2131625371;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int save = 2131625439;
+			// aapt resource value: 0x7F0E059F
+			public static int recycler_view = 2131625375;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int saveBtn = 2131625440;
+			// aapt resource value: 0x7F0E05A1
+			public static int recyclerview = 2131625377;
+			
+			// aapt resource value: 0x7F0E05BA
+			public static int resumeRoundBtn = 2131625402;
+			
+			// aapt resource value: 0x7F0E05E4
+			public static int save = 2131625444;
 			
 			// aapt resource value: 0x7F0E05E5
-			public static int scoreDecoration = 2131625445;
-			
-			// aapt resource value: 0x7F0E05E6
-			public static int scoreNp = 2131625446;
+			public static int saveBtn = 2131625445;
 			
 			// aapt resource value: 0x7F0E05EA
-			public static int score_view = 2131625450;
+			public static int scoreDecoration = 2131625450;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int scoring_type_view = 2131625457;
+			// aapt resource value: 0x7F0E05EB
+			public static int scoreNp = 2131625451;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int searchCoursesBtn = 2131625460;
+			// aapt resource value: 0x7F0E05EF
+			public static int score_view = 2131625455;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int select = 2131625477;
+			// aapt resource value: 0x7F0E05F6
+			public static int scoring_type_view = 2131625462;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int select_golfers = 2131625478;
+			// aapt resource value: 0x7F0E05F9
+			public static int searchCoursesBtn = 2131625465;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int slider = 2131625501;
+			// aapt resource value: 0x7F0E060A
+			public static int select = 2131625482;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int startRoundBtn = 2131625532;
+			// aapt resource value: 0x7F0E060B
+			public static int select_golfers = 2131625483;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int start_action = 2131625533;
+			// aapt resource value: 0x7F0E0623
+			public static int slider = 2131625507;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int start_view = 2131625535;
+			// aapt resource value: 0x7F0E0642
+			public static int startRoundBtn = 2131625538;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int static_information_view_container = 2131625543;
+			// aapt resource value: 0x7F0E0643
+			public static int start_action = 2131625539;
+			
+			// aapt resource value: 0x7F0E0645
+			public static int start_view = 2131625541;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int subTitle = 2131625549;
+			public static int static_information_view_container = 2131625549;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int subtext_bottom = 2131625553;
+			// aapt resource value: 0x7F0E0653
+			public static int subTitle = 2131625555;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int subtext_end = 2131625554;
+			// aapt resource value: 0x7F0E0657
+			public static int subtext_bottom = 2131625559;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int swipe_refresh = 2131625574;
+			// aapt resource value: 0x7F0E0658
+			public static int subtext_end = 2131625560;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int swiperefresh = 2131625576;
+			// aapt resource value: 0x7F0E066C
+			public static int swipe_refresh = 2131625580;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int time_header_text = 2131625633;
+			// aapt resource value: 0x7F0E066E
+			public static int swiperefresh = 2131625582;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E06A7
+			public static int time_header_text = 2131625639;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int title_view = 2131625644;
+			// aapt resource value: 0x7F0E06AA
+			public static int title = 2131625642;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int to_par_view = 2131625648;
+			// aapt resource value: 0x7F0E06B2
+			public static int title_view = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			// aapt resource value: 0x7F0E06B6
+			public static int to_par_view = 2131625654;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int tripleTxt = 2131625684;
+			// aapt resource value: 0x7F0E06BD
+			public static int toolbar = 2131625661;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int value = 2131625781;
+			// aapt resource value: 0x7F0E06DA
+			public static int tripleTxt = 2131625690;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int value_view = 2131625785;
+			// aapt resource value: 0x7F0E073B
+			public static int value = 2131625787;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int view_switcher = 2131625801;
+			// aapt resource value: 0x7F0E073F
+			public static int value_view = 2131625791;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int view_tester23 = 2131625802;
+			// aapt resource value: 0x7F0E074F
+			public static int view_switcher = 2131625807;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int viewpager = 2131625803;
+			// aapt resource value: 0x7F0E0750
+			public static int view_tester23 = 2131625808;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int worstTxt = 2131625822;
+			// aapt resource value: 0x7F0E0751
+			public static int viewpager = 2131625809;
+			
+			// aapt resource value: 0x7F0E0764
+			public static int worstTxt = 2131625828;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04006E
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968686;
+			// aapt resource value: 0x7F04006F
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968687;
 			
-			// aapt resource value: 0x7F0400A6
-			public static int fragment_average_driving_distance_input = 2130968742;
+			// aapt resource value: 0x7F0400A7
+			public static int fragment_average_driving_distance_input = 2130968743;
 			
-			// aapt resource value: 0x7F0400AC
-			public static int fragment_course_detail_course_play = 2130968748;
+			// aapt resource value: 0x7F0400AD
+			public static int fragment_course_detail_course_play = 2130968749;
 			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_course_play_settings = 2130968750;
+			// aapt resource value: 0x7F0400AF
+			public static int fragment_course_play_settings = 2130968751;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_edit_golfer_course_play = 2130968758;
+			// aapt resource value: 0x7F0400B7
+			public static int fragment_edit_golfer_course_play = 2130968759;
 			
-			// aapt resource value: 0x7F0400C2
-			public static int fragment_game_detail_course_play = 2130968770;
-			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_gps_data_analysis = 2130968773;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_game_detail_course_play = 2130968771;
 			
 			// aapt resource value: 0x7F0400C6
-			public static int fragment_gps_hole_scoring = 2130968774;
+			public static int fragment_gps_data_analysis = 2130968774;
 			
 			// aapt resource value: 0x7F0400C7
-			public static int fragment_gps_landing_page = 2130968775;
+			public static int fragment_gps_hole_scoring = 2130968775;
 			
 			// aapt resource value: 0x7F0400C8
-			public static int fragment_gps_map_view = 2130968776;
+			public static int fragment_gps_landing_page = 2130968776;
 			
 			// aapt resource value: 0x7F0400C9
-			public static int fragment_gps_round_view = 2130968777;
+			public static int fragment_gps_map_view = 2130968777;
 			
 			// aapt resource value: 0x7F0400CA
-			public static int fragment_gps_scoring_view = 2130968778;
+			public static int fragment_gps_round_view = 2130968778;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_round_detail_course_play = 2130968819;
+			// aapt resource value: 0x7F0400CB
+			public static int fragment_gps_scoring_view = 2130968779;
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_scorecard_history_course_play = 2130968824;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_round_detail_course_play = 2130968820;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_select_scoring_friend = 2130968836;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_scorecard_history_course_play = 2130968825;
 			
-			// aapt resource value: 0x7F04013C
-			public static int item_course_name_address_course_play = 2130968892;
+			// aapt resource value: 0x7F040105
+			public static int fragment_select_scoring_friend = 2130968837;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_course_play_module_header = 2130968893;
+			public static int item_course_name_address_course_play = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_course_play_settings = 2130968894;
+			public static int item_course_play_module_header = 2130968894;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_golfer_summary_course_play = 2130968900;
+			// aapt resource value: 0x7F04013F
+			public static int item_course_play_settings = 2130968895;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_golfer_summary_course_play_plus_separator = 2130968901;
+			public static int item_golfer_summary_course_play = 2130968901;
 			
-			// aapt resource value: 0x7F040147
-			public static int item_hole_select_course_play = 2130968903;
+			// aapt resource value: 0x7F040146
+			public static int item_golfer_summary_course_play_plus_separator = 2130968902;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_round_setup_action_course_play = 2130968926;
+			// aapt resource value: 0x7F040148
+			public static int item_hole_select_course_play = 2130968904;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_scorecard_history_course_play = 2130968934;
+			// aapt resource value: 0x7F04015F
+			public static int item_round_setup_action_course_play = 2130968927;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_scoring_select_info_course_play = 2130968935;
+			public static int item_scorecard_history_course_play = 2130968935;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_team_structure_course_play = 2130968942;
+			// aapt resource value: 0x7F040168
+			public static int item_scoring_select_info_course_play = 2130968936;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_text_check_course_play = 2130968951;
+			// aapt resource value: 0x7F04016F
+			public static int item_team_structure_course_play = 2130968943;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_text_switch = 2130968952;
+			public static int item_text_check_course_play = 2130968952;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_unit_measurement_course_play = 2130968954;
+			// aapt resource value: 0x7F040179
+			public static int item_text_switch = 2130968953;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_gps_data_analysis_item = 2130969017;
+			// aapt resource value: 0x7F04017B
+			public static int item_unit_measurement_course_play = 2130968955;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_gps_data_analysis_item_fairways = 2130969018;
+			public static int layout_gps_data_analysis_item = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_gps_data_analysis_item_hazards = 2130969019;
+			public static int layout_gps_data_analysis_item_fairways = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_gps_data_analysis_item_header = 2130969020;
+			public static int layout_gps_data_analysis_item_hazards = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_gps_data_analysis_item_no_data = 2130969021;
+			public static int layout_gps_data_analysis_item_header = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_gps_data_analysis_item_scores = 2130969022;
+			public static int layout_gps_data_analysis_item_no_data = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_gps_data_analysis_item_short_game = 2130969023;
+			public static int layout_gps_data_analysis_item_scores = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_gps_data_analysis_item_stroke = 2130969024;
+			public static int layout_gps_data_analysis_item_short_game = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_gps_distance_item = 2130969025;
+			public static int layout_gps_data_analysis_item_stroke = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_distances = 2130969026;
+			public static int layout_gps_distance_item = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_nearby_course = 2130969027;
+			public static int layout_gps_distances = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_ongoing_round = 2130969028;
+			public static int layout_gps_nearby_course = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_option = 2130969029;
+			public static int layout_gps_ongoing_round = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_score = 2130969030;
+			public static int layout_gps_option = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_gps_search_btn = 2130969031;
+			public static int layout_gps_score = 2130969031;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_header_recycler_view_course_play = 2130969034;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_gps_search_btn = 2130969032;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_slider_action_view_course_play = 2130969097;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_header_recycler_view_course_play = 2130969035;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_template_distance = 2130969112;
+			// aapt resource value: 0x7F04020A
+			public static int layout_slider_action_view_course_play = 2130969098;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_template_distance_icon = 2130969113;
+			public static int layout_template_distance = 2130969113;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_template_distance_icon = 2130969114;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

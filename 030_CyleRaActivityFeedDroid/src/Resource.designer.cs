@@ -63,47 +63,47 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E01D1
 			public static int dateLabel = 2131624401;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int image = 2131624819;
+			// aapt resource value: 0x7F0E0374
+			public static int image = 2131624820;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0379
+			public static int imageView = 2131624825;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int loadingAnimationView = 2131624984;
+			// aapt resource value: 0x7F0E0419
+			public static int loadingAnimationView = 2131624985;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int main_action = 2131625011;
+			// aapt resource value: 0x7F0E0438
+			public static int main_action = 2131625016;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E0455
+			public static int message = 2131625045;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int overflowMenu = 2131625132;
+			// aapt resource value: 0x7F0E04B1
+			public static int overflowMenu = 2131625137;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			// aapt resource value: 0x7F0E059B
+			public static int recyclerView = 2131625371;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int static_information_view_container = 2131625543;
+			// aapt resource value: 0x7F0E064D
+			public static int static_information_view_container = 2131625549;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int swipeRefresh = 2131625571;
+			// aapt resource value: 0x7F0E0669
+			public static int swipeRefresh = 2131625577;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int textCircleView = 2131625610;
+			// aapt resource value: 0x7F0E0690
+			public static int textCircleView = 2131625616;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int textLabel = 2131625611;
+			// aapt resource value: 0x7F0E0691
+			public static int textLabel = 2131625617;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E06AA
+			public static int title = 2131625642;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int titleLabel = 2131625637;
+			// aapt resource value: 0x7F0E06AB
+			public static int titleLabel = 2131625643;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int viewSwitcher = 2131625798;
+			// aapt resource value: 0x7F0E074C
+			public static int viewSwitcher = 2131625804;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_personal_activity_feed = 2130968806;
-			
-			// aapt resource value: 0x7F040121
-			public static int item_activity_feed_footer = 2130968865;
+			// aapt resource value: 0x7F0400E7
+			public static int fragment_personal_activity_feed = 2130968807;
 			
 			// aapt resource value: 0x7F040122
-			public static int item_activity_feed_item = 2130968866;
+			public static int item_activity_feed_footer = 2130968866;
+			
+			// aapt resource value: 0x7F040123
+			public static int item_activity_feed_item = 2130968867;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

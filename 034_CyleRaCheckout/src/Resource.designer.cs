@@ -505,491 +505,491 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E029E
 			public static int five_golfer_option = 2131624606;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int four_golfers_option = 2131624620;
+			// aapt resource value: 0x7F0E02AD
+			public static int four_golfers_option = 2131624621;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int fragment_container = 2131624635;
-			
-			// aapt resource value: 0x7F0E02EA
-			public static int gift_card_number = 2131624682;
+			// aapt resource value: 0x7F0E02BC
+			public static int fragment_container = 2131624636;
 			
 			// aapt resource value: 0x7F0E02EB
-			public static int gift_card_number_label = 2131624683;
+			public static int gift_card_number = 2131624683;
 			
 			// aapt resource value: 0x7F0E02EC
-			public static int gift_card_pin_label = 2131624684;
+			public static int gift_card_number_label = 2131624684;
 			
 			// aapt resource value: 0x7F0E02ED
-			public static int gift_card_pin_number = 2131624685;
+			public static int gift_card_pin_label = 2131624685;
 			
 			// aapt resource value: 0x7F0E02EE
-			public static int gift_card_terms = 2131624686;
+			public static int gift_card_pin_number = 2131624686;
 			
-			// aapt resource value: 0x7F0E02FC
-			public static int golferCountSubtext = 2131624700;
+			// aapt resource value: 0x7F0E02EF
+			public static int gift_card_terms = 2131624687;
 			
-			// aapt resource value: 0x7F0E02FF
-			public static int golfer_count_group = 2131624703;
+			// aapt resource value: 0x7F0E02FD
+			public static int golferCountSubtext = 2131624701;
 			
-			// aapt resource value: 0x7F0E0370
-			public static int iconImageView = 2131624816;
+			// aapt resource value: 0x7F0E0300
+			public static int golfer_count_group = 2131624704;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0371
+			public static int iconImageView = 2131624817;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int input = 2131624873;
+			// aapt resource value: 0x7F0E0379
+			public static int imageView = 2131624825;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int joinNowButton = 2131624924;
+			// aapt resource value: 0x7F0E03AA
+			public static int input = 2131624874;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int label = 2131624929;
+			// aapt resource value: 0x7F0E03DD
+			public static int joinNowButton = 2131624925;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int lanreDorLogoImage = 2131624956;
+			// aapt resource value: 0x7F0E03E2
+			public static int label = 2131624930;
 			
-			// aapt resource value: 0x7F0E0405
-			public static int learnMoreContainer = 2131624965;
+			// aapt resource value: 0x7F0E03FD
+			public static int lanreDorLogoImage = 2131624957;
 			
 			// aapt resource value: 0x7F0E0406
-			public static int leftFieldLabel = 2131624966;
+			public static int learnMoreContainer = 2131624966;
 			
 			// aapt resource value: 0x7F0E0407
-			public static int leftValueLabel = 2131624967;
+			public static int leftFieldLabel = 2131624967;
 			
-			// aapt resource value: 0x7F0E0409
-			public static int line_item_linearLayout = 2131624969;
+			// aapt resource value: 0x7F0E0408
+			public static int leftValueLabel = 2131624968;
 			
-			// aapt resource value: 0x7F0E040E
-			public static int linkLabel = 2131624974;
+			// aapt resource value: 0x7F0E040A
+			public static int line_item_linearLayout = 2131624970;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int list = 2131624977;
+			// aapt resource value: 0x7F0E040F
+			public static int linkLabel = 2131624975;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int loading_indicator = 2131624988;
+			// aapt resource value: 0x7F0E0412
+			public static int list = 2131624978;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int loyalty_background = 2131624997;
+			// aapt resource value: 0x7F0E041D
+			public static int loading_indicator = 2131624989;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int loyalty_description_textView = 2131624998;
+			// aapt resource value: 0x7F0E042A
+			public static int loyalty_background = 2131625002;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int loyalty_earn_textView = 2131624999;
+			// aapt resource value: 0x7F0E042B
+			public static int loyalty_description_textView = 2131625003;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int loyalty_points_textView = 2131625000;
+			// aapt resource value: 0x7F0E042C
+			public static int loyalty_earn_textView = 2131625004;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int loyalty_promotional_points_textView = 2131625001;
+			// aapt resource value: 0x7F0E042D
+			public static int loyalty_points_textView = 2131625005;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int main = 2131625007;
+			// aapt resource value: 0x7F0E042E
+			public static int loyalty_promotional_points_textView = 2131625006;
 			
-			// aapt resource value: 0x7F0E0431
-			public static int mainLabel = 2131625009;
+			// aapt resource value: 0x7F0E0434
+			public static int main = 2131625012;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int map_view = 2131625017;
+			// aapt resource value: 0x7F0E0436
+			public static int mainLabel = 2131625014;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E043E
+			public static int map_view = 2131625022;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int moreInfoAction = 2131625069;
+			// aapt resource value: 0x7F0E0455
+			public static int message = 2131625045;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int name = 2131625072;
+			// aapt resource value: 0x7F0E0472
+			public static int moreInfoAction = 2131625074;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int one_golfer_option = 2131625110;
+			// aapt resource value: 0x7F0E0475
+			public static int name = 2131625077;
 			
 			// aapt resource value: 0x7F0E049B
-			public static int optin_switch = 2131625115;
+			public static int one_golfer_option = 2131625115;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int optin_title = 2131625116;
+			// aapt resource value: 0x7F0E04A0
+			public static int optin_switch = 2131625120;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int password = 2131625149;
+			// aapt resource value: 0x7F0E04A1
+			public static int optin_title = 2131625121;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int payCheckInBtn = 2131625156;
+			// aapt resource value: 0x7F0E04C2
+			public static int password = 2131625154;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int pay_image = 2131625158;
+			// aapt resource value: 0x7F0E04C9
+			public static int payCheckInBtn = 2131625161;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int payment = 2131625159;
+			// aapt resource value: 0x7F0E04CB
+			public static int pay_image = 2131625163;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int phone_number = 2131625201;
+			// aapt resource value: 0x7F0E04CC
+			public static int payment = 2131625164;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int pointsTextView = 2131625236;
-			
-			// aapt resource value: 0x7F0E0516
-			public static int policy = 2131625238;
-			
-			// aapt resource value: 0x7F0E0517
-			public static int policyAgreementSwitch = 2131625239;
-			
-			// aapt resource value: 0x7F0E0518
-			public static int policyConstraintLayout = 2131625240;
+			// aapt resource value: 0x7F0E04F6
+			public static int phone_number = 2131625206;
 			
 			// aapt resource value: 0x7F0E0519
-			public static int policyTextView = 2131625241;
+			public static int pointsTextView = 2131625241;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int postal_code = 2131625254;
+			// aapt resource value: 0x7F0E051B
+			public static int policy = 2131625243;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int price = 2131625255;
+			// aapt resource value: 0x7F0E051C
+			public static int policyAgreementSwitch = 2131625244;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int primaryActionButton = 2131625264;
+			// aapt resource value: 0x7F0E051D
+			public static int policyConstraintLayout = 2131625245;
+			
+			// aapt resource value: 0x7F0E051E
+			public static int policyTextView = 2131625246;
+			
+			// aapt resource value: 0x7F0E052B
+			public static int postal_code = 2131625259;
+			
+			// aapt resource value: 0x7F0E052C
+			public static int price = 2131625260;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int primary_action = 2131625269;
+			public static int primaryActionButton = 2131625269;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int promo_bubble_imgview = 2131625290;
-			
-			// aapt resource value: 0x7F0E054B
-			public static int promo_card_view = 2131625291;
-			
-			// aapt resource value: 0x7F0E054C
-			public static int promo_card_view_body_TextView = 2131625292;
-			
-			// aapt resource value: 0x7F0E054D
-			public static int promo_card_view_button_TextView = 2131625293;
-			
-			// aapt resource value: 0x7F0E054E
-			public static int promo_card_view_title_TextView = 2131625294;
+			// aapt resource value: 0x7F0E053A
+			public static int primary_action = 2131625274;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int promo_code = 2131625295;
+			public static int promo_bubble_imgview = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int promo_code_tv = 2131625296;
+			public static int promo_card_view = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int promo_description_tv = 2131625297;
+			public static int promo_card_view_body_TextView = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int promo_disabled_whitewash = 2131625298;
+			public static int promo_card_view_button_TextView = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int promo_expiration_tv = 2131625299;
+			public static int promo_card_view_title_TextView = 2131625299;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int promo_layout = 2131625300;
+			public static int promo_code = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int promo_selector_discount_amount = 2131625301;
+			public static int promo_code_tv = 2131625301;
 			
 			// aapt resource value: 0x7F0E0556
-			public static int promo_selector_due_now_amount = 2131625302;
+			public static int promo_description_tv = 2131625302;
 			
 			// aapt resource value: 0x7F0E0557
-			public static int promo_selector_recyclerview = 2131625303;
+			public static int promo_disabled_whitewash = 2131625303;
 			
 			// aapt resource value: 0x7F0E0558
-			public static int promo_selector_remove_all_btn = 2131625304;
+			public static int promo_expiration_tv = 2131625304;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int promo_selector_retuen_button = 2131625305;
+			public static int promo_layout = 2131625305;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int promo_stckable_tv = 2131625306;
+			public static int promo_selector_discount_amount = 2131625306;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int purchase_date = 2131625320;
+			// aapt resource value: 0x7F0E055B
+			public static int promo_selector_due_now_amount = 2131625307;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int purchase_text = 2131625322;
+			// aapt resource value: 0x7F0E055C
+			public static int promo_selector_recyclerview = 2131625308;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int rate_tags_container = 2131625343;
+			// aapt resource value: 0x7F0E055D
+			public static int promo_selector_remove_all_btn = 2131625309;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int rate_type = 2131625344;
+			// aapt resource value: 0x7F0E055E
+			public static int promo_selector_retuen_button = 2131625310;
+			
+			// aapt resource value: 0x7F0E055F
+			public static int promo_stckable_tv = 2131625311;
+			
+			// aapt resource value: 0x7F0E056D
+			public static int purchase_date = 2131625325;
+			
+			// aapt resource value: 0x7F0E056F
+			public static int purchase_text = 2131625327;
+			
+			// aapt resource value: 0x7F0E0584
+			public static int rate_tags_container = 2131625348;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int rating_bar = 2131625349;
+			public static int rate_type = 2131625349;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int rating_container = 2131625350;
+			// aapt resource value: 0x7F0E058A
+			public static int rating_bar = 2131625354;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int rating_text = 2131625352;
+			// aapt resource value: 0x7F0E058B
+			public static int rating_container = 2131625355;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			// aapt resource value: 0x7F0E058D
+			public static int rating_text = 2131625357;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int recycler_view_cancel = 2131625371;
+			public static int recyclerView = 2131625371;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int refundAmount = 2131625379;
-			
-			// aapt resource value: 0x7F0E05A4
-			public static int refundDescription = 2131625380;
-			
-			// aapt resource value: 0x7F0E05A5
-			public static int refundTitle = 2131625381;
-			
-			// aapt resource value: 0x7F0E05A6
-			public static int refundable = 2131625382;
+			// aapt resource value: 0x7F0E05A0
+			public static int recycler_view_cancel = 2131625376;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int reject_action = 2131625384;
+			public static int refundAmount = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int reject_button = 2131625385;
+			public static int refundDescription = 2131625385;
+			
+			// aapt resource value: 0x7F0E05AA
+			public static int refundTitle = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int remove_promo = 2131625387;
+			public static int refundable = 2131625387;
+			
+			// aapt resource value: 0x7F0E05AD
+			public static int reject_action = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int reservationDetailRecyclerView = 2131625390;
+			public static int reject_button = 2131625390;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int restricted_message = 2131625396;
+			// aapt resource value: 0x7F0E05B0
+			public static int remove_promo = 2131625392;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int rightFieldLabel = 2131625419;
+			// aapt resource value: 0x7F0E05B3
+			public static int reservationDetailRecyclerView = 2131625395;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int rightValueLabel = 2131625421;
+			// aapt resource value: 0x7F0E05B9
+			public static int restricted_message = 2131625401;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int rootToolbar = 2131625423;
+			// aapt resource value: 0x7F0E05D0
+			public static int rightFieldLabel = 2131625424;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int secondary_totals = 2131625471;
+			// aapt resource value: 0x7F0E05D2
+			public static int rightValueLabel = 2131625426;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int section_header_checkout_image_view = 2131625474;
+			// aapt resource value: 0x7F0E05D4
+			public static int rootToolbar = 2131625428;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int section_header_checkout_text_view = 2131625475;
+			// aapt resource value: 0x7F0E0604
+			public static int secondary_totals = 2131625476;
 			
 			// aapt resource value: 0x7F0E0607
-			public static int select_month = 2131625479;
+			public static int section_header_checkout_image_view = 2131625479;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int select_month_label = 2131625480;
+			public static int section_header_checkout_text_view = 2131625480;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int select_year = 2131625482;
-			
-			// aapt resource value: 0x7F0E060B
-			public static int select_year_label = 2131625483;
+			// aapt resource value: 0x7F0E060C
+			public static int select_month = 2131625484;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int selectedLabel = 2131625485;
+			public static int select_month_label = 2131625485;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int selected_indicator = 2131625486;
+			// aapt resource value: 0x7F0E060F
+			public static int select_year = 2131625487;
+			
+			// aapt resource value: 0x7F0E0610
+			public static int select_year_label = 2131625488;
+			
+			// aapt resource value: 0x7F0E0612
+			public static int selectedLabel = 2131625490;
 			
 			// aapt resource value: 0x7F0E0613
-			public static int settingsRecyclerView = 2131625491;
+			public static int selected_indicator = 2131625491;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int seven_golfers_option = 2131625492;
+			// aapt resource value: 0x7F0E0618
+			public static int settingsRecyclerView = 2131625496;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int share = 2131625493;
+			// aapt resource value: 0x7F0E0619
+			public static int seven_golfers_option = 2131625497;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int sidecart_webView = 2131625494;
+			// aapt resource value: 0x7F0E061A
+			public static int share = 2131625498;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int six_golfers_option = 2131625495;
+			// aapt resource value: 0x7F0E061B
+			public static int sidecart_webView = 2131625499;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int splitPaymentSwitch = 2131625525;
+			// aapt resource value: 0x7F0E061D
+			public static int six_golfers_option = 2131625501;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int start_text = 2131625534;
+			// aapt resource value: 0x7F0E063B
+			public static int splitPaymentSwitch = 2131625531;
 			
 			// aapt resource value: 0x7F0E0644
-			public static int state_select = 2131625540;
+			public static int start_text = 2131625540;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int stepIndicator = 2131625547;
-			
-			// aapt resource value: 0x7F0E0650
-			public static int subtext = 2131625552;
+			// aapt resource value: 0x7F0E064A
+			public static int state_select = 2131625546;
 			
 			// aapt resource value: 0x7F0E0651
-			public static int subtext_bottom = 2131625553;
+			public static int stepIndicator = 2131625553;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int subtext_top = 2131625555;
+			// aapt resource value: 0x7F0E0656
+			public static int subtext = 2131625558;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int subtitle = 2131625556;
+			// aapt resource value: 0x7F0E0657
+			public static int subtext_bottom = 2131625559;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int swipeRefresh = 2131625571;
+			// aapt resource value: 0x7F0E0659
+			public static int subtext_top = 2131625561;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int swipe_refresh = 2131625574;
+			// aapt resource value: 0x7F0E065A
+			public static int subtitle = 2131625562;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int tee_time_agreement_label = 2131625600;
+			// aapt resource value: 0x7F0E0669
+			public static int swipeRefresh = 2131625577;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int tee_time_agreement_switch = 2131625601;
-			
-			// aapt resource value: 0x7F0E0682
-			public static int tee_time_confirmation_primary_action_btn = 2131625602;
-			
-			// aapt resource value: 0x7F0E0684
-			public static int terms = 2131625604;
-			
-			// aapt resource value: 0x7F0E0685
-			public static int terms_and_conditions = 2131625605;
+			// aapt resource value: 0x7F0E066C
+			public static int swipe_refresh = 2131625580;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int terms_cond_string = 2131625606;
+			public static int tee_time_agreement_label = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int terms_summary = 2131625607;
+			public static int tee_time_agreement_switch = 2131625607;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int thank_you = 2131625620;
+			// aapt resource value: 0x7F0E0688
+			public static int tee_time_confirmation_primary_action_btn = 2131625608;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int three_golfers_option = 2131625627;
+			// aapt resource value: 0x7F0E068A
+			public static int terms = 2131625610;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int time = 2131625630;
+			// aapt resource value: 0x7F0E068B
+			public static int terms_and_conditions = 2131625611;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int time_and_golfers = 2131625632;
+			// aapt resource value: 0x7F0E068C
+			public static int terms_cond_string = 2131625612;
+			
+			// aapt resource value: 0x7F0E068D
+			public static int terms_summary = 2131625613;
+			
+			// aapt resource value: 0x7F0E069A
+			public static int thank_you = 2131625626;
+			
+			// aapt resource value: 0x7F0E06A1
+			public static int three_golfers_option = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			public static int time = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int titleLabel = 2131625637;
+			// aapt resource value: 0x7F0E06A6
+			public static int time_and_golfers = 2131625638;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int toastHeaderText = 2131625649;
+			// aapt resource value: 0x7F0E06AA
+			public static int title = 2131625642;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int toastIcon = 2131625650;
-			
-			// aapt resource value: 0x7F0E06B3
-			public static int toastLinkLabel = 2131625651;
-			
-			// aapt resource value: 0x7F0E06B4
-			public static int toastSubheaderText = 2131625652;
+			// aapt resource value: 0x7F0E06AB
+			public static int titleLabel = 2131625643;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			public static int toastHeaderText = 2131625655;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int transaction_amount_tv = 2131625677;
+			// aapt resource value: 0x7F0E06B8
+			public static int toastIcon = 2131625656;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int transaction_created_date_tv = 2131625678;
+			// aapt resource value: 0x7F0E06B9
+			public static int toastLinkLabel = 2131625657;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int transaction_description_tv = 2131625679;
+			// aapt resource value: 0x7F0E06BA
+			public static int toastSubheaderText = 2131625658;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int transaction_expiration_tv = 2131625680;
-			
-			// aapt resource value: 0x7F0E06D1
-			public static int transaction_icon_fl = 2131625681;
-			
-			// aapt resource value: 0x7F0E06D2
-			public static int transaction_icon_iv = 2131625682;
+			// aapt resource value: 0x7F0E06BD
+			public static int toolbar = 2131625661;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int transaction_reservation_tv = 2131625683;
+			public static int transaction_amount_tv = 2131625683;
+			
+			// aapt resource value: 0x7F0E06D4
+			public static int transaction_created_date_tv = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int ttp_add_protection_linearlayout = 2131625685;
+			public static int transaction_description_tv = 2131625685;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int ttp_add_protection_radiobutton = 2131625686;
+			public static int transaction_expiration_tv = 2131625686;
 			
 			// aapt resource value: 0x7F0E06D7
-			public static int ttp_add_protection_title_textview = 2131625687;
+			public static int transaction_icon_fl = 2131625687;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int ttp_add_protection_value_textview = 2131625688;
+			public static int transaction_icon_iv = 2131625688;
 			
 			// aapt resource value: 0x7F0E06D9
-			public static int ttp_description_textview = 2131625689;
-			
-			// aapt resource value: 0x7F0E06DA
-			public static int ttp_non_refundable_linearlayout = 2131625690;
+			public static int transaction_reservation_tv = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int ttp_non_refundable_radiobutton = 2131625691;
+			public static int ttp_add_protection_linearlayout = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DC
-			public static int ttp_non_refundable_title_textview = 2131625692;
+			public static int ttp_add_protection_radiobutton = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int ttp_non_refundable_value_textview = 2131625693;
+			public static int ttp_add_protection_title_textview = 2131625693;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int ttp_policy_textview = 2131625694;
+			public static int ttp_add_protection_value_textview = 2131625694;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int ttp_title_textview = 2131625695;
+			public static int ttp_description_textview = 2131625695;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int two_golfers_option = 2131625739;
+			// aapt resource value: 0x7F0E06E0
+			public static int ttp_non_refundable_linearlayout = 2131625696;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int upsaleHeaderText = 2131625758;
+			// aapt resource value: 0x7F0E06E1
+			public static int ttp_non_refundable_radiobutton = 2131625697;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int upsaleSubheaderText = 2131625759;
+			// aapt resource value: 0x7F0E06E2
+			public static int ttp_non_refundable_title_textview = 2131625698;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int use_add_header = 2131625760;
+			// aapt resource value: 0x7F0E06E3
+			public static int ttp_non_refundable_value_textview = 2131625699;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int use_header = 2131625761;
+			// aapt resource value: 0x7F0E06E4
+			public static int ttp_policy_textview = 2131625700;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int viewBlocker = 2131625795;
+			// aapt resource value: 0x7F0E06E5
+			public static int ttp_title_textview = 2131625701;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int vipContinueButton = 2131625804;
+			// aapt resource value: 0x7F0E0711
+			public static int two_golfers_option = 2131625745;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int vipWebView = 2131625805;
+			// aapt resource value: 0x7F0E0724
+			public static int upsaleHeaderText = 2131625764;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int vip_text = 2131625806;
+			// aapt resource value: 0x7F0E0725
+			public static int upsaleSubheaderText = 2131625765;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int vox_toggle = 2131625807;
+			// aapt resource value: 0x7F0E0726
+			public static int use_add_header = 2131625766;
+			
+			// aapt resource value: 0x7F0E0727
+			public static int use_header = 2131625767;
+			
+			// aapt resource value: 0x7F0E0749
+			public static int viewBlocker = 2131625801;
+			
+			// aapt resource value: 0x7F0E0752
+			public static int vipContinueButton = 2131625810;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int walletImageView = 2131625811;
+			public static int vipWebView = 2131625811;
+			
+			// aapt resource value: 0x7F0E0754
+			public static int vip_text = 2131625812;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int web_view = 2131625813;
+			public static int vox_toggle = 2131625813;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int weekday_details = 2131625816;
+			// aapt resource value: 0x7F0E0759
+			public static int walletImageView = 2131625817;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int write_course_review = 2131625823;
+			// aapt resource value: 0x7F0E075B
+			public static int web_view = 2131625819;
+			
+			// aapt resource value: 0x7F0E075E
+			public static int weekday_details = 2131625822;
+			
+			// aapt resource value: 0x7F0E0765
+			public static int write_course_review = 2131625829;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1004,251 +1004,251 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040067
 			public static int activity_gift_cert_checkout = 2130968679;
 			
-			// aapt resource value: 0x7F040072
-			public static int alternate_tee_time_offer_view = 2130968690;
+			// aapt resource value: 0x7F040073
+			public static int alternate_tee_time_offer_view = 2130968691;
 			
-			// aapt resource value: 0x7F04009F
-			public static int fragment_account_balance = 2130968735;
-			
-			// aapt resource value: 0x7F0400A1
-			public static int fragment_account_credit_apply = 2130968737;
+			// aapt resource value: 0x7F0400A0
+			public static int fragment_account_balance = 2130968736;
 			
 			// aapt resource value: 0x7F0400A2
-			public static int fragment_account_credit_detail = 2130968738;
+			public static int fragment_account_credit_apply = 2130968738;
 			
-			// aapt resource value: 0x7F0400A4
-			public static int fragment_add_promo_dialog_fragment = 2130968740;
+			// aapt resource value: 0x7F0400A3
+			public static int fragment_account_credit_detail = 2130968739;
 			
-			// aapt resource value: 0x7F0400A8
-			public static int fragment_cancellation_workflow = 2130968744;
+			// aapt resource value: 0x7F0400A5
+			public static int fragment_add_promo_dialog_fragment = 2130968741;
 			
 			// aapt resource value: 0x7F0400A9
-			public static int fragment_cancellation_workflow_dropdown = 2130968745;
+			public static int fragment_cancellation_workflow = 2130968745;
 			
 			// aapt resource value: 0x7F0400AA
-			public static int fragment_charity_custom = 2130968746;
+			public static int fragment_cancellation_workflow_dropdown = 2130968746;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_credit_card_address = 2130968752;
+			// aapt resource value: 0x7F0400AB
+			public static int fragment_charity_custom = 2130968747;
 			
 			// aapt resource value: 0x7F0400B1
-			public static int fragment_credit_card_information = 2130968753;
+			public static int fragment_credit_card_address = 2130968753;
 			
-			// aapt resource value: 0x7F0400C3
-			public static int fragment_gift_card_manager = 2130968771;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_credit_card_information = 2130968754;
 			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_masterpass_login = 2130968791;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_gift_card_manager = 2130968772;
 			
-			// aapt resource value: 0x7F0400E4
-			public static int fragment_payment_manager = 2130968804;
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_masterpass_login = 2130968792;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_promo_selector = 2130968811;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_payment_manager = 2130968805;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968835;
+			// aapt resource value: 0x7F0400EC
+			public static int fragment_promo_selector = 2130968812;
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_sidecart_create_account = 2130968839;
+			// aapt resource value: 0x7F040104
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968836;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_split_payment_overlay = 2130968843;
+			// aapt resource value: 0x7F040108
+			public static int fragment_sidecart_create_account = 2130968840;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968845;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_split_payment_overlay = 2130968844;
 			
 			// aapt resource value: 0x7F04010E
-			public static int fragment_tee_time_confirmation = 2130968846;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968846;
 			
 			// aapt resource value: 0x7F04010F
-			public static int fragment_tee_time_detail_plus = 2130968847;
+			public static int fragment_tee_time_confirmation = 2130968847;
 			
 			// aapt resource value: 0x7F040110
-			public static int fragment_tee_time_reservation_detail = 2130968848;
+			public static int fragment_tee_time_detail_plus = 2130968848;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_vip_checkout = 2130968850;
+			// aapt resource value: 0x7F040111
+			public static int fragment_tee_time_reservation_detail = 2130968849;
 			
 			// aapt resource value: 0x7F040113
-			public static int fragment_vip_confirmation = 2130968851;
+			public static int fragment_vip_checkout = 2130968851;
 			
 			// aapt resource value: 0x7F040114
-			public static int fragment_vip_landing = 2130968852;
+			public static int fragment_vip_confirmation = 2130968852;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_vip_settings = 2130968853;
+			public static int fragment_vip_landing = 2130968853;
 			
-			// aapt resource value: 0x7F04011E
-			public static int item_account_balance_transaction = 2130968862;
+			// aapt resource value: 0x7F040116
+			public static int fragment_vip_settings = 2130968854;
 			
 			// aapt resource value: 0x7F04011F
-			public static int item_account_credit_detail = 2130968863;
+			public static int item_account_balance_transaction = 2130968863;
 			
 			// aapt resource value: 0x7F040120
-			public static int item_account_credit_terms = 2130968864;
+			public static int item_account_credit_detail = 2130968864;
 			
-			// aapt resource value: 0x7F040126
-			public static int item_bay_reservation = 2130968870;
+			// aapt resource value: 0x7F040121
+			public static int item_account_credit_terms = 2130968865;
 			
 			// aapt resource value: 0x7F040127
-			public static int item_cancellation_workflow_description = 2130968871;
+			public static int item_bay_reservation = 2130968871;
 			
 			// aapt resource value: 0x7F040128
-			public static int item_cancellation_workflow_dropdown_field = 2130968872;
+			public static int item_cancellation_workflow_description = 2130968872;
 			
 			// aapt resource value: 0x7F040129
-			public static int item_cancellation_workflow_header = 2130968873;
+			public static int item_cancellation_workflow_dropdown_field = 2130968873;
 			
 			// aapt resource value: 0x7F04012A
-			public static int item_cancellation_workflow_label_field = 2130968874;
+			public static int item_cancellation_workflow_header = 2130968874;
 			
 			// aapt resource value: 0x7F04012B
-			public static int item_cancellation_workflow_lanredor = 2130968875;
+			public static int item_cancellation_workflow_label_field = 2130968875;
 			
 			// aapt resource value: 0x7F04012C
-			public static int item_cancellation_workflow_refund_detail_item = 2130968876;
+			public static int item_cancellation_workflow_lanredor = 2130968876;
 			
 			// aapt resource value: 0x7F04012D
-			public static int item_cancellation_workflow_separator_line = 2130968877;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int item_cancellation_workflow_status_toast = 2130968878;
+			public static int item_cancellation_workflow_separator_line = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int item_cancellation_workflow_step_indicator = 2130968879;
+			public static int item_cancellation_workflow_status_toast = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int item_cancellation_workflow_tee_time_credits = 2130968880;
+			public static int item_cancellation_workflow_step_indicator = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int item_charity_section = 2130968881;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int item_checkout_eligiable_promo_view = 2130968882;
+			public static int item_charity_section = 2130968882;
 			
-			// aapt resource value: 0x7F04013B
-			public static int item_confirmation_action_view = 2130968891;
+			// aapt resource value: 0x7F040133
+			public static int item_checkout_eligiable_promo_view = 2130968883;
 			
-			// aapt resource value: 0x7F040140
-			public static int item_cvv_input = 2130968896;
+			// aapt resource value: 0x7F04013C
+			public static int item_confirmation_action_view = 2130968892;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_estimated_savings = 2130968897;
+			public static int item_cvv_input = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_facility_info_reviews_checkout_module = 2130968898;
+			public static int item_estimated_savings = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_golfer_count_checkout_module = 2130968899;
+			public static int item_facility_info_reviews_checkout_module = 2130968899;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_line_item_checkout_module = 2130968911;
+			// aapt resource value: 0x7F040144
+			public static int item_golfer_count_checkout_module = 2130968900;
 			
-			// aapt resource value: 0x7F040151
-			public static int item_loyalty = 2130968913;
+			// aapt resource value: 0x7F040150
+			public static int item_line_item_checkout_module = 2130968912;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_loyalty_points = 2130968914;
+			public static int item_loyalty = 2130968914;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_optin_checkout_module = 2130968916;
+			// aapt resource value: 0x7F040153
+			public static int item_loyalty_points = 2130968915;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_payment_action_checkout_module = 2130968917;
+			public static int item_optin_checkout_module = 2130968917;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_payment_method_checkout_module = 2130968918;
+			public static int item_payment_action_checkout_module = 2130968918;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_policy_checkout_module = 2130968920;
+			// aapt resource value: 0x7F040157
+			public static int item_payment_method_checkout_module = 2130968919;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_promo_code = 2130968921;
+			public static int item_policy_checkout_module = 2130968921;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_promo_code_remove = 2130968922;
+			public static int item_promo_code = 2130968922;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_purchase_vip = 2130968923;
+			public static int item_promo_code_remove = 2130968923;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_section_header_checkout_module = 2130968936;
+			// aapt resource value: 0x7F04015C
+			public static int item_purchase_vip = 2130968924;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_section_header_checkout_module_new = 2130968937;
+			public static int item_section_header_checkout_module = 2130968937;
 			
 			// aapt resource value: 0x7F04016A
-			public static int item_section_image_header_checkout_module = 2130968938;
+			public static int item_section_header_checkout_module_new = 2130968938;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_single_item_card_view = 2130968939;
+			public static int item_section_image_header_checkout_module = 2130968939;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_split_payment_checkout_module = 2130968940;
+			public static int item_single_item_card_view = 2130968940;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_tee_time_confirmation_error = 2130968943;
+			// aapt resource value: 0x7F04016D
+			public static int item_split_payment_checkout_module = 2130968941;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_tee_time_confirmation_vip_purchase = 2130968944;
+			public static int item_tee_time_confirmation_error = 2130968944;
 			
 			// aapt resource value: 0x7F040171
-			public static int item_tee_time_date_checkout_module = 2130968945;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968945;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_tee_time_protection = 2130968946;
+			public static int item_tee_time_date_checkout_module = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_tee_time_rate_checkout_module = 2130968947;
+			public static int item_tee_time_protection = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_tee_time_rate_tag_checkout_module = 2130968948;
+			public static int item_tee_time_rate_checkout_module = 2130968948;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968950;
+			// aapt resource value: 0x7F040175
+			public static int item_tee_time_rate_tag_checkout_module = 2130968949;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_vip_button_item = 2130968955;
+			// aapt resource value: 0x7F040177
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968951;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_vip_header = 2130968956;
+			public static int item_vip_button_item = 2130968956;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_vip_line_item = 2130968957;
+			public static int item_vip_header = 2130968957;
 			
 			// aapt resource value: 0x7F04017E
-			public static int item_vip_payment_option = 2130968958;
+			public static int item_vip_line_item = 2130968958;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_vip_rewards = 2130968959;
+			public static int item_vip_payment_option = 2130968959;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_vip_spinner = 2130968960;
+			public static int item_vip_rewards = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_vip_spinner_list_item = 2130968961;
+			public static int item_vip_spinner = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_vip_switch_input = 2130968962;
+			public static int item_vip_spinner_list_item = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_vip_user_profile_input = 2130968963;
+			public static int item_vip_switch_input = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_vox_elect = 2130968964;
+			public static int item_vip_user_profile_input = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_wallet_credit_card = 2130968965;
+			public static int item_vox_elect = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_wallet_image_check = 2130968966;
+			public static int item_wallet_credit_card = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_wallet_two_text = 2130968967;
+			public static int item_wallet_image_check = 2130968967;
 			
-			// aapt resource value: 0x7F04018D
-			public static int layout_blocker_view = 2130968973;
+			// aapt resource value: 0x7F040188
+			public static int item_wallet_two_text = 2130968968;
+			
+			// aapt resource value: 0x7F04018E
+			public static int layout_blocker_view = 2130968974;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -7,8 +7,10 @@ using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Droid.Features.Alerts.Services;
 using CyleRa.Compete.Droid.Services;
+using CyleRa.Compete.Droid.Services.Analytics;
 using CyleRa.Compete.Droid.Services.DeviceServices;
 using CyleRa.Compete.Droid.Services.IntroScreen;
+using CyleRa.Compete.Services.Analytics.Interfaces;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.IntroScreen;
 using Plugin.CurrentActivity;
@@ -43,6 +45,10 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IDeviceInfoService, DroidDeviceInfoService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAppIntroScreenService, AppIntroScreenServiceDroid>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceLocationManager, DroidDeviceLocationManager>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IDeviceMovementManager, DroidDeviceMovementManager>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IDeviceAltimeterManager, DroidDeviceAltimeterManager>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IPlatformService, PlatformService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IAnalyticsService, AnalyticsService>(LifetimeManagers.SingletonTypeManager);
         }
     }
 }

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E010E
 			public static int bottom_space = 2131624206;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int image = 2131624819;
+			// aapt resource value: 0x7F0E0374
+			public static int image = 2131624820;
 			
-			// aapt resource value: 0x7F0E03D9
-			public static int iv_restaurantimage = 2131624921;
+			// aapt resource value: 0x7F0E03DA
+			public static int iv_restaurantimage = 2131624922;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int ll_star_container = 2131624981;
+			// aapt resource value: 0x7F0E0416
+			public static int ll_star_container = 2131624982;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int main_action = 2131625011;
+			// aapt resource value: 0x7F0E0438
+			public static int main_action = 2131625016;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E0455
+			public static int message = 2131625045;
 			
-			// aapt resource value: 0x7F0E0589
-			public static int rb_star = 2131625353;
+			// aapt resource value: 0x7F0E058E
+			public static int rb_star = 2131625358;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E06AA
+			public static int title = 2131625642;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int tv_course_address = 2131625700;
+			// aapt resource value: 0x7F0E06EA
+			public static int tv_course_address = 2131625706;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int tv_course_title = 2131625702;
+			// aapt resource value: 0x7F0E06EC
+			public static int tv_course_title = 2131625708;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int tv_reviewcount = 2131625727;
+			// aapt resource value: 0x7F0E0705
+			public static int tv_reviewcount = 2131625733;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int v_menu_action = 2131625780;
+			// aapt resource value: 0x7F0E073A
+			public static int v_menu_action = 2131625786;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04008C
-			public static int course_favorite_item_layout = 2130968716;
+			// aapt resource value: 0x7F04008D
+			public static int course_favorite_item_layout = 2130968717;
 			
-			// aapt resource value: 0x7F0400CD
-			public static int fragment_html_dialog = 2130968781;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_html_dialog = 2130968782;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

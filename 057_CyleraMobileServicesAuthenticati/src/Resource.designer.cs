@@ -145,131 +145,131 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E029C
 			public static int firstNameFieldLayout = 2131624604;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int genderSpinner = 2131624665;
+			// aapt resource value: 0x7F0E02DA
+			public static int genderSpinner = 2131624666;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int gnImage = 2131624692;
-			
-			// aapt resource value: 0x7F0E0320
-			public static int handicapContainerView = 2131624736;
+			// aapt resource value: 0x7F0E02F5
+			public static int gnImage = 2131624693;
 			
 			// aapt resource value: 0x7F0E0321
-			public static int handicapDecreaseValueImage = 2131624737;
+			public static int handicapContainerView = 2131624737;
 			
 			// aapt resource value: 0x7F0E0322
-			public static int handicapDecreaseValueView = 2131624738;
+			public static int handicapDecreaseValueImage = 2131624738;
 			
-			// aapt resource value: 0x7F0E0326
-			public static int handicapIncreaseValueImage = 2131624742;
+			// aapt resource value: 0x7F0E0323
+			public static int handicapDecreaseValueView = 2131624739;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int handicapIncreaseValueView = 2131624743;
+			public static int handicapIncreaseValueImage = 2131624743;
 			
-			// aapt resource value: 0x7F0E032C
-			public static int handicapSlider = 2131624748;
+			// aapt resource value: 0x7F0E0328
+			public static int handicapIncreaseValueView = 2131624744;
 			
 			// aapt resource value: 0x7F0E032D
-			public static int handicapStaticLabel = 2131624749;
+			public static int handicapSlider = 2131624749;
 			
-			// aapt resource value: 0x7F0E0330
-			public static int handicapValueLabel = 2131624752;
+			// aapt resource value: 0x7F0E032E
+			public static int handicapStaticLabel = 2131624750;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int imageViewStep = 2131624831;
+			// aapt resource value: 0x7F0E0331
+			public static int handicapValueLabel = 2131624753;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int lastNameEd = 2131624957;
+			// aapt resource value: 0x7F0E0380
+			public static int imageViewStep = 2131624832;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int lastNameField = 2131624959;
+			// aapt resource value: 0x7F0E03FE
+			public static int lastNameEd = 2131624958;
 			
 			// aapt resource value: 0x7F0E0400
-			public static int lastNameFieldLayout = 2131624960;
+			public static int lastNameField = 2131624960;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int logInBtn = 2131624992;
+			// aapt resource value: 0x7F0E0401
+			public static int lastNameFieldLayout = 2131624961;
 			
 			// aapt resource value: 0x7F0E0421
-			public static int loginBenefitsLabel = 2131624993;
+			public static int logInBtn = 2131624993;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int optin_desc = 2131625112;
+			// aapt resource value: 0x7F0E0422
+			public static int loginBenefitsLabel = 2131624994;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int optin_header = 2131625113;
+			// aapt resource value: 0x7F0E049D
+			public static int optin_desc = 2131625117;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int optin_sub_header = 2131625114;
+			// aapt resource value: 0x7F0E049E
+			public static int optin_header = 2131625118;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int optin_switch = 2131625115;
+			// aapt resource value: 0x7F0E049F
+			public static int optin_sub_header = 2131625119;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int passwordEd = 2131625150;
+			// aapt resource value: 0x7F0E04A0
+			public static int optin_switch = 2131625120;
 			
 			// aapt resource value: 0x7F0E04C3
-			public static int password_ed = 2131625155;
+			public static int passwordEd = 2131625155;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int phoneNumberEd = 2131625198;
-			
-			// aapt resource value: 0x7F0E04EF
-			public static int phoneNumberField = 2131625199;
-			
-			// aapt resource value: 0x7F0E04F0
-			public static int phoneNumberFieldLayout = 2131625200;
-			
-			// aapt resource value: 0x7F0E04F2
-			public static int phone_number_ed = 2131625202;
+			// aapt resource value: 0x7F0E04C8
+			public static int password_ed = 2131625160;
 			
 			// aapt resource value: 0x7F0E04F3
-			public static int phone_number_il = 2131625203;
+			public static int phoneNumberEd = 2131625203;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int postalCodeField = 2131625252;
+			// aapt resource value: 0x7F0E04F4
+			public static int phoneNumberField = 2131625204;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int postalCodeFieldLayout = 2131625253;
+			// aapt resource value: 0x7F0E04F5
+			public static int phoneNumberFieldLayout = 2131625205;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int resetPassword = 2131625393;
+			// aapt resource value: 0x7F0E04F7
+			public static int phone_number_ed = 2131625207;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int spinner_country = 2131625523;
+			// aapt resource value: 0x7F0E04F8
+			public static int phone_number_il = 2131625208;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int spinner_state = 2131625524;
+			// aapt resource value: 0x7F0E0529
+			public static int postalCodeField = 2131625257;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int stateProvinceSpinner = 2131625538;
+			// aapt resource value: 0x7F0E052A
+			public static int postalCodeFieldLayout = 2131625258;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int state_label = 2131625539;
+			// aapt resource value: 0x7F0E05B6
+			public static int resetPassword = 2131625398;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			// aapt resource value: 0x7F0E0639
+			public static int spinner_country = 2131625529;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int updateProfileButton = 2131625756;
+			// aapt resource value: 0x7F0E063A
+			public static int spinner_state = 2131625530;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int usernameEd = 2131625776;
+			// aapt resource value: 0x7F0E0648
+			public static int stateProvinceSpinner = 2131625544;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int usernameField = 2131625777;
+			// aapt resource value: 0x7F0E0649
+			public static int state_label = 2131625545;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int usernameFieldLayout = 2131625778;
+			// aapt resource value: 0x7F0E06BD
+			public static int toolbar = 2131625661;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int viewAnimator = 2131625794;
+			// aapt resource value: 0x7F0E0722
+			public static int updateProfileButton = 2131625762;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int zipcodeEd = 2131625828;
+			// aapt resource value: 0x7F0E0736
+			public static int usernameEd = 2131625782;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int zipcodeEdLayout = 2131625829;
+			// aapt resource value: 0x7F0E0737
+			public static int usernameField = 2131625783;
+			
+			// aapt resource value: 0x7F0E0738
+			public static int usernameFieldLayout = 2131625784;
+			
+			// aapt resource value: 0x7F0E0748
+			public static int viewAnimator = 2131625800;
+			
+			// aapt resource value: 0x7F0E076A
+			public static int zipcodeEd = 2131625834;
+			
+			// aapt resource value: 0x7F0E076B
+			public static int zipcodeEdLayout = 2131625835;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A0
-			public static int fragment_account_creation = 2130968736;
+			// aapt resource value: 0x7F0400A1
+			public static int fragment_account_creation = 2130968737;
 			
-			// aapt resource value: 0x7F0400A3
-			public static int fragment_account_edit = 2130968739;
+			// aapt resource value: 0x7F0400A4
+			public static int fragment_account_edit = 2130968740;
 			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_login = 2130968787;
+			// aapt resource value: 0x7F0400D4
+			public static int fragment_login = 2130968788;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_password_recovery = 2130968802;
-			
-			// aapt resource value: 0x7F040189
-			public static int layout_account_edit_spinner = 2130968969;
+			// aapt resource value: 0x7F0400E3
+			public static int fragment_password_recovery = 2130968803;
 			
 			// aapt resource value: 0x7F04018A
-			public static int layout_account_edit_spinner_item = 2130968970;
+			public static int layout_account_edit_spinner = 2130968970;
 			
-			// aapt resource value: 0x7F04018D
-			public static int layout_blocker_view = 2130968973;
+			// aapt resource value: 0x7F04018B
+			public static int layout_account_edit_spinner_item = 2130968971;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_guest_form = 2130969033;
+			// aapt resource value: 0x7F04018E
+			public static int layout_blocker_view = 2130968974;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_spinner_item_contry_state_dropdown = 2130969106;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_guest_form = 2130969034;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_spinner_item_contry_state_white = 2130969107;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969107;
+			
+			// aapt resource value: 0x7F040214
+			public static int layout_spinner_item_contry_state_white = 2130969108;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -416,356 +416,356 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0285
 			public static int filter_time = 2131624581;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int four_golfers = 2131624619;
+			// aapt resource value: 0x7F0E02AC
+			public static int four_golfers = 2131624620;
 			
-			// aapt resource value: 0x7F0E02CC
-			public static int front_frame = 2131624652;
-			
-			// aapt resource value: 0x7F0E02F5
-			public static int go_back = 2131624693;
+			// aapt resource value: 0x7F0E02CD
+			public static int front_frame = 2131624653;
 			
 			// aapt resource value: 0x7F0E02F6
-			public static int go_next = 2131624694;
+			public static int go_back = 2131624694;
 			
-			// aapt resource value: 0x7F0E02FE
-			public static int golfer_count = 2131624702;
+			// aapt resource value: 0x7F0E02F7
+			public static int go_next = 2131624695;
 			
-			// aapt resource value: 0x7F0E0301
-			public static int golfer_value = 2131624705;
+			// aapt resource value: 0x7F0E02FF
+			public static int golfer_count = 2131624703;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int header = 2131624768;
+			// aapt resource value: 0x7F0E0302
+			public static int golfer_value = 2131624706;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int header_course_name = 2131624772;
+			// aapt resource value: 0x7F0E0341
+			public static int header = 2131624769;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int highestRated = 2131624775;
+			// aapt resource value: 0x7F0E0345
+			public static int header_course_name = 2131624773;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int holes = 2131624803;
+			// aapt resource value: 0x7F0E0348
+			public static int highestRated = 2131624776;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int holes_count = 2131624807;
+			// aapt resource value: 0x7F0E0364
+			public static int holes = 2131624804;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int hot_label = 2131624810;
+			// aapt resource value: 0x7F0E0368
+			public static int holes_count = 2131624808;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hotdeal_switch = 2131624811;
+			public static int hot_label = 2131624811;
 			
-			// aapt resource value: 0x7F0E036D
-			public static int hour_bar = 2131624813;
+			// aapt resource value: 0x7F0E036C
+			public static int hotdeal_switch = 2131624812;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hour_value = 2131624814;
+			public static int hour_bar = 2131624814;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E036F
+			public static int hour_value = 2131624815;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int img_gallery = 2131624841;
+			// aapt resource value: 0x7F0E0379
+			public static int imageView = 2131624825;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int indicator_container = 2131624859;
+			// aapt resource value: 0x7F0E038A
+			public static int img_gallery = 2131624842;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int information = 2131624863;
+			// aapt resource value: 0x7F0E039C
+			public static int indicator_container = 2131624860;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int location = 2131624989;
+			// aapt resource value: 0x7F0E03A0
+			public static int information = 2131624864;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lowestRated = 2131624996;
+			// aapt resource value: 0x7F0E041E
+			public static int location = 2131624990;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int map = 2131625014;
+			// aapt resource value: 0x7F0E0429
+			public static int lowestRated = 2131625001;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int map_container_address = 2131625016;
+			// aapt resource value: 0x7F0E043B
+			public static int map = 2131625019;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int map_view = 2131625017;
+			// aapt resource value: 0x7F0E043D
+			public static int map_container_address = 2131625021;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int media_switch = 2131625018;
+			// aapt resource value: 0x7F0E043E
+			public static int map_view = 2131625022;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E043F
+			public static int media_switch = 2131625023;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int money_value = 2131625067;
+			// aapt resource value: 0x7F0E0455
+			public static int message = 2131625045;
 			
 			// aapt resource value: 0x7F0E0470
-			public static int name = 2131625072;
+			public static int money_value = 2131625072;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int nine_hole = 2131625099;
+			// aapt resource value: 0x7F0E0475
+			public static int name = 2131625077;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int off_course_rb = 2131625105;
+			// aapt resource value: 0x7F0E0490
+			public static int nine_hole = 2131625104;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int one_golfer = 2131625109;
+			// aapt resource value: 0x7F0E0496
+			public static int off_course_rb = 2131625110;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int par = 2131625139;
+			// aapt resource value: 0x7F0E049A
+			public static int one_golfer = 2131625114;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int pc_applicable_for_textView = 2131625178;
-			
-			// aapt resource value: 0x7F0E04DB
-			public static int pc_blackout_dates_textView = 2131625179;
-			
-			// aapt resource value: 0x7F0E04DC
-			public static int pc_description_textview = 2131625180;
-			
-			// aapt resource value: 0x7F0E04DD
-			public static int pc_gp_savings_textView = 2131625181;
-			
-			// aapt resource value: 0x7F0E04DE
-			public static int pc_icon_imageView = 2131625182;
+			// aapt resource value: 0x7F0E04B8
+			public static int par = 2131625144;
 			
 			// aapt resource value: 0x7F0E04DF
-			public static int pc_linearlayout = 2131625183;
+			public static int pc_applicable_for_textView = 2131625183;
 			
 			// aapt resource value: 0x7F0E04E0
-			public static int pc_stackable_message_textView = 2131625184;
+			public static int pc_blackout_dates_textView = 2131625184;
 			
 			// aapt resource value: 0x7F0E04E1
-			public static int pc_title_textview = 2131625185;
+			public static int pc_description_textview = 2131625185;
 			
 			// aapt resource value: 0x7F0E04E2
-			public static int pc_valid_dates_header_textView = 2131625186;
+			public static int pc_gp_savings_textView = 2131625186;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int pc_valid_dates_textView = 2131625187;
+			public static int pc_icon_imageView = 2131625187;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int pc_valid_times_header_textView = 2131625188;
+			public static int pc_linearlayout = 2131625188;
 			
 			// aapt resource value: 0x7F0E04E5
-			public static int pc_valid_times_textView = 2131625189;
+			public static int pc_stackable_message_textView = 2131625189;
 			
-			// aapt resource value: 0x7F0E04EC
-			public static int perks_image = 2131625196;
+			// aapt resource value: 0x7F0E04E6
+			public static int pc_title_textview = 2131625190;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int place_play_rb = 2131625210;
+			// aapt resource value: 0x7F0E04E7
+			public static int pc_valid_dates_header_textView = 2131625191;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int place_selector = 2131625211;
+			// aapt resource value: 0x7F0E04E8
+			public static int pc_valid_dates_textView = 2131625192;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int price = 2131625255;
+			// aapt resource value: 0x7F0E04E9
+			public static int pc_valid_times_header_textView = 2131625193;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int price_bar = 2131625258;
+			// aapt resource value: 0x7F0E04EA
+			public static int pc_valid_times_textView = 2131625194;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int price_range = 2131625259;
+			// aapt resource value: 0x7F0E04F1
+			public static int perks_image = 2131625201;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int price_text = 2131625261;
+			// aapt resource value: 0x7F0E04FF
+			public static int place_play_rb = 2131625215;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int privateCourse_switch = 2131625281;
+			// aapt resource value: 0x7F0E0500
+			public static int place_selector = 2131625216;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int private_badge = 2131625282;
+			// aapt resource value: 0x7F0E052C
+			public static int price = 2131625260;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int progress_bar_review = 2131625289;
+			// aapt resource value: 0x7F0E052F
+			public static int price_bar = 2131625263;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int promoted_campaign_promos_relativelayout = 2131625307;
+			// aapt resource value: 0x7F0E0530
+			public static int price_range = 2131625264;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int promoted_campaign_view = 2131625308;
+			// aapt resource value: 0x7F0E0532
+			public static int price_text = 2131625266;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int promoted_campaign_view_background = 2131625309;
+			// aapt resource value: 0x7F0E0546
+			public static int privateCourse_switch = 2131625286;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int promoted_campaign_view_close_imageview = 2131625310;
+			// aapt resource value: 0x7F0E0547
+			public static int private_badge = 2131625287;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int promoted_campaign_view_recyclerview = 2131625311;
+			// aapt resource value: 0x7F0E054E
+			public static int progress_bar_review = 2131625294;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int promoted_campaign_view_title_textview = 2131625312;
+			public static int promoted_campaign_promos_relativelayout = 2131625312;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int rate_name_value = 2131625342;
+			// aapt resource value: 0x7F0E0561
+			public static int promoted_campaign_view = 2131625313;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int rating = 2131625345;
+			// aapt resource value: 0x7F0E0562
+			public static int promoted_campaign_view_background = 2131625314;
+			
+			// aapt resource value: 0x7F0E0563
+			public static int promoted_campaign_view_close_imageview = 2131625315;
+			
+			// aapt resource value: 0x7F0E0564
+			public static int promoted_campaign_view_recyclerview = 2131625316;
+			
+			// aapt resource value: 0x7F0E0565
+			public static int promoted_campaign_view_title_textview = 2131625317;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int ratingBar = 2131625347;
+			public static int rate_name_value = 2131625347;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int rating_bar = 2131625349;
+			// aapt resource value: 0x7F0E0586
+			public static int rating = 2131625350;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int recomended = 2131625364;
+			// aapt resource value: 0x7F0E0588
+			public static int ratingBar = 2131625352;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			// aapt resource value: 0x7F0E058A
+			public static int rating_bar = 2131625354;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int recyclerview = 2131625372;
+			// aapt resource value: 0x7F0E0599
+			public static int recomended = 2131625369;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int refresh_map_btn = 2131625378;
+			// aapt resource value: 0x7F0E059B
+			public static int recyclerView = 2131625371;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int reviewSubmittedView = 2131625400;
+			// aapt resource value: 0x7F0E05A1
+			public static int recyclerview = 2131625377;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int review_rb = 2131625403;
+			// aapt resource value: 0x7F0E05A7
+			public static int refresh_map_btn = 2131625383;
 			
 			// aapt resource value: 0x7F0E05BD
-			public static int reviewsWebView = 2131625405;
+			public static int reviewSubmittedView = 2131625405;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int reviews_number = 2131625406;
+			// aapt resource value: 0x7F0E05C0
+			public static int review_rb = 2131625408;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int save = 2131625439;
+			// aapt resource value: 0x7F0E05C2
+			public static int reviewsWebView = 2131625410;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int saveView = 2131625442;
+			// aapt resource value: 0x7F0E05C3
+			public static int reviews_number = 2131625411;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int selectable = 2131625484;
+			// aapt resource value: 0x7F0E05E4
+			public static int save = 2131625444;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int slope = 2131625502;
+			// aapt resource value: 0x7F0E05E7
+			public static int saveView = 2131625447;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int smartPlay_badge = 2131625505;
+			// aapt resource value: 0x7F0E0611
+			public static int selectable = 2131625489;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int sort_btn = 2131625509;
-			
-			// aapt resource value: 0x7F0E0626
-			public static int sort_by = 2131625510;
+			// aapt resource value: 0x7F0E0624
+			public static int slope = 2131625508;
 			
 			// aapt resource value: 0x7F0E0627
-			public static int sort_distance = 2131625511;
-			
-			// aapt resource value: 0x7F0E0628
-			public static int sort_name = 2131625512;
-			
-			// aapt resource value: 0x7F0E0629
-			public static int sort_price = 2131625513;
-			
-			// aapt resource value: 0x7F0E062A
-			public static int sort_rating = 2131625514;
+			public static int smartPlay_badge = 2131625511;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int sort_relevance = 2131625515;
+			public static int sort_btn = 2131625515;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int sort_time = 2131625516;
+			public static int sort_by = 2131625516;
+			
+			// aapt resource value: 0x7F0E062D
+			public static int sort_distance = 2131625517;
+			
+			// aapt resource value: 0x7F0E062E
+			public static int sort_name = 2131625518;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int space_after_feature = 2131625519;
+			public static int sort_price = 2131625519;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int space_after_perks = 2131625520;
+			public static int sort_rating = 2131625520;
 			
 			// aapt resource value: 0x7F0E0631
-			public static int space_after_private = 2131625521;
+			public static int sort_relevance = 2131625521;
+			
+			// aapt resource value: 0x7F0E0632
+			public static int sort_time = 2131625522;
+			
+			// aapt resource value: 0x7F0E0635
+			public static int space_after_feature = 2131625525;
 			
 			// aapt resource value: 0x7F0E0636
-			public static int sponsorImage = 2131625526;
+			public static int space_after_perks = 2131625526;
 			
 			// aapt resource value: 0x7F0E0637
-			public static int staff_friend_rb = 2131625527;
+			public static int space_after_private = 2131625527;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int stats_container = 2131625544;
+			// aapt resource value: 0x7F0E063C
+			public static int sponsorImage = 2131625532;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int swiperefresh = 2131625576;
+			// aapt resource value: 0x7F0E063D
+			public static int staff_friend_rb = 2131625533;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int tag_holes_value = 2131625586;
+			// aapt resource value: 0x7F0E064E
+			public static int stats_container = 2131625550;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int tag_more_action = 2131625587;
+			// aapt resource value: 0x7F0E066E
+			public static int swiperefresh = 2131625582;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int tag_par_value = 2131625588;
+			// aapt resource value: 0x7F0E0678
+			public static int tag_holes_value = 2131625592;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int tag_yard_value = 2131625589;
+			// aapt resource value: 0x7F0E0679
+			public static int tag_more_action = 2131625593;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int three_golfers = 2131625626;
+			// aapt resource value: 0x7F0E067A
+			public static int tag_par_value = 2131625594;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int time = 2131625630;
+			// aapt resource value: 0x7F0E067B
+			public static int tag_yard_value = 2131625595;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int time_range = 2131625634;
+			// aapt resource value: 0x7F0E06A0
+			public static int three_golfers = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			public static int time = 2131625636;
+			
+			// aapt resource value: 0x7F0E06A8
+			public static int time_range = 2131625640;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int title_bar = 2131625642;
+			public static int title = 2131625642;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			// aapt resource value: 0x7F0E06B0
+			public static int title_bar = 2131625648;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int topAnnoucement = 2131625659;
+			// aapt resource value: 0x7F0E06BD
+			public static int toolbar = 2131625661;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int topAnnoucementWebview = 2131625660;
+			// aapt resource value: 0x7F0E06C1
+			public static int topAnnoucement = 2131625665;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int top_pick_badge = 2131625663;
+			// aapt resource value: 0x7F0E06C2
+			public static int topAnnoucementWebview = 2131625666;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int top_view = 2131625664;
+			// aapt resource value: 0x7F0E06C5
+			public static int top_pick_badge = 2131625669;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int total_number = 2131625671;
+			// aapt resource value: 0x7F0E06C6
+			public static int top_view = 2131625670;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int total_rb = 2131625672;
+			// aapt resource value: 0x7F0E06CD
+			public static int total_number = 2131625677;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int total_review = 2131625673;
+			// aapt resource value: 0x7F0E06CE
+			public static int total_rb = 2131625678;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int two_golfers = 2131625738;
+			// aapt resource value: 0x7F0E06CF
+			public static int total_review = 2131625679;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int value_rb = 2131625784;
+			// aapt resource value: 0x7F0E0710
+			public static int two_golfers = 2131625744;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int verified = 2131625787;
+			// aapt resource value: 0x7F0E073E
+			public static int value_rb = 2131625790;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int viewAllBtn = 2131625793;
+			public static int verified = 2131625793;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int view_pager = 2131625800;
+			// aapt resource value: 0x7F0E0747
+			public static int viewAllBtn = 2131625799;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int webView = 2131625812;
+			// aapt resource value: 0x7F0E074E
+			public static int view_pager = 2131625806;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int write_reviews_button = 2131625824;
+			// aapt resource value: 0x7F0E075A
+			public static int webView = 2131625818;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int yardage = 2131625827;
+			// aapt resource value: 0x7F0E0766
+			public static int write_reviews_button = 2131625830;
+			
+			// aapt resource value: 0x7F0E0769
+			public static int yardage = 2131625833;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_course_details = 2130968749;
+			// aapt resource value: 0x7F0400AE
+			public static int fragment_course_details = 2130968750;
 			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_facility_search = 2130968759;
+			// aapt resource value: 0x7F0400B8
+			public static int fragment_facility_search = 2130968760;
 			
-			// aapt resource value: 0x7F0400B9
-			public static int fragment_facility_teetimes_details = 2130968761;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_facility_teetimes_details = 2130968762;
 			
-			// aapt resource value: 0x7F0400C1
-			public static int fragment_gallery_item = 2130968769;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_gallery_item = 2130968770;
 			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_map_search_view = 2130968790;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_map_search_view = 2130968791;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_search_result = 2130968833;
-			
-			// aapt resource value: 0x7F04018B
-			public static int layout_announcement = 2130968971;
+			// aapt resource value: 0x7F040102
+			public static int fragment_search_result = 2130968834;
 			
 			// aapt resource value: 0x7F04018C
-			public static int layout_avaliable_promoted_campaign = 2130968972;
+			public static int layout_announcement = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int layout_blocker_view = 2130968973;
+			public static int layout_avaliable_promoted_campaign = 2130968973;
 			
-			// aapt resource value: 0x7F040191
-			public static int layout_course_details_description = 2130968977;
+			// aapt resource value: 0x7F04018E
+			public static int layout_blocker_view = 2130968974;
 			
 			// aapt resource value: 0x7F040192
-			public static int layout_course_details_details = 2130968978;
+			public static int layout_course_details_description = 2130968978;
 			
 			// aapt resource value: 0x7F040193
-			public static int layout_course_details_gallery = 2130968979;
+			public static int layout_course_details_details = 2130968979;
 			
 			// aapt resource value: 0x7F040194
-			public static int layout_course_details_information = 2130968980;
+			public static int layout_course_details_gallery = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int layout_course_details_map = 2130968981;
+			public static int layout_course_details_information = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int layout_course_details_review = 2130968982;
+			public static int layout_course_details_map = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int layout_course_details_review_summary = 2130968983;
+			public static int layout_course_details_review = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int layout_error_location = 2130968984;
+			public static int layout_course_details_review_summary = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int layout_error_no_api_error = 2130968985;
+			public static int layout_error_location = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int layout_error_no_facility_results = 2130968986;
+			public static int layout_error_no_api_error = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int layout_error_no_signal = 2130968987;
+			public static int layout_error_no_facility_results = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int layout_error_noresult = 2130968988;
+			public static int layout_error_no_signal = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int layout_error_teetime_hidden_search_item = 2130968989;
+			public static int layout_error_noresult = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_error_teetime_search_nearby_item = 2130968990;
+			public static int layout_error_teetime_hidden_search_item = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int layout_error_teetime_search_next_available_item = 2130968991;
+			public static int layout_error_teetime_search_nearby_item = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int layout_error_teetime_search_title = 2130968992;
+			public static int layout_error_teetime_search_next_available_item = 2130968992;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int layout_expanded_error = 2130968993;
+			public static int layout_error_teetime_search_title = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int layout_expanded_loading = 2130968994;
+			public static int layout_expanded_error = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int layout_expanded_summary_item_result = 2130968995;
+			public static int layout_expanded_loading = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_expanded_summary_item_results_no_image = 2130968996;
+			public static int layout_expanded_summary_item_result = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_expanded_teetime_result_item = 2130968997;
+			public static int layout_expanded_summary_item_results_no_image = 2130968997;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_filter_all = 2130968999;
+			// aapt resource value: 0x7F0401A6
+			public static int layout_expanded_teetime_result_item = 2130968998;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int layout_filter_bottom_sheet = 2130969000;
+			public static int layout_filter_all = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_filter_distance = 2130969001;
+			public static int layout_filter_bottom_sheet = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_filter_expanded_deal_time = 2130969002;
+			public static int layout_filter_distance = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_filter_golfers = 2130969003;
+			public static int layout_filter_expanded_deal_time = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_filter_holes = 2130969004;
+			public static int layout_filter_golfers = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_filter_hotdeal = 2130969005;
+			public static int layout_filter_holes = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_filter_media = 2130969006;
+			public static int layout_filter_hotdeal = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_filter_price = 2130969007;
+			public static int layout_filter_media = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_filter_private_courses = 2130969008;
+			public static int layout_filter_price = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_filter_sortby = 2130969009;
+			public static int layout_filter_private_courses = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_filter_sponsors = 2130969010;
+			public static int layout_filter_sortby = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_filter_time = 2130969011;
+			public static int layout_filter_sponsors = 2130969011;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_hot_deal_next_tile = 2130969036;
+			// aapt resource value: 0x7F0401B4
+			public static int layout_filter_time = 2130969012;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_hot_deal_tiles = 2130969037;
+			public static int layout_hot_deal_next_tile = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_hot_deal_tiles_advance = 2130969038;
+			public static int layout_hot_deal_tiles = 2130969038;
 			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_item_hot_deal_soldout_tile = 2130969040;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_hot_deal_tiles_advance = 2130969039;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_item_hot_deal_tile = 2130969041;
+			public static int layout_item_hot_deal_soldout_tile = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969042;
+			public static int layout_item_hot_deal_tile = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_item_hotdeal_teetime_details = 2130969043;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_item_rate_teetime_details = 2130969044;
+			public static int layout_item_hotdeal_teetime_details = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_item_teetime_details = 2130969045;
+			public static int layout_item_rate_teetime_details = 2130969045;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_multi_rate_teetime = 2130969057;
+			// aapt resource value: 0x7F0401D6
+			public static int layout_item_teetime_details = 2130969046;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_next_days_deals = 2130969058;
+			public static int layout_multi_rate_teetime = 2130969058;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_price_map_marker = 2130969073;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_next_days_deals = 2130969059;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_private_course_webview = 2130969078;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_price_map_marker = 2130969074;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_promoted_campaign = 2130969088;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_private_course_webview = 2130969079;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_summary_item_no_image_result_tile = 2130969108;
+			// aapt resource value: 0x7F040201
+			public static int layout_promoted_campaign = 2130969089;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_summary_item_result_tile = 2130969109;
+			public static int layout_summary_item_no_image_result_tile = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_summary_result_tile_top_pick = 2130969110;
+			public static int layout_summary_item_result_tile = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969111;
+			public static int layout_summary_result_tile_top_pick = 2130969111;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_write_review = 2130969114;
+			// aapt resource value: 0x7F040218
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969112;
+			
+			// aapt resource value: 0x7F04021B
+			public static int layout_write_review = 2130969115;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -325,263 +325,263 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E029E
 			public static int five_golfer_option = 2131624606;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int four_golfers_option = 2131624620;
+			// aapt resource value: 0x7F0E02AD
+			public static int four_golfers_option = 2131624621;
 			
-			// aapt resource value: 0x7F0E02BA
-			public static int fragment_ad_view = 2131624634;
+			// aapt resource value: 0x7F0E02BB
+			public static int fragment_ad_view = 2131624635;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int golfersLabel = 2131624707;
+			// aapt resource value: 0x7F0E0304
+			public static int golfersLabel = 2131624708;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int group_image = 2131624725;
-			
-			// aapt resource value: 0x7F0E0373
-			public static int image = 2131624819;
+			// aapt resource value: 0x7F0E0316
+			public static int group_image = 2131624726;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int imageBackground = 2131624820;
+			public static int image = 2131624820;
 			
-			// aapt resource value: 0x7F0E0376
-			public static int imageIcon = 2131624822;
+			// aapt resource value: 0x7F0E0375
+			public static int imageBackground = 2131624821;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0377
+			public static int imageIcon = 2131624823;
 			
 			// aapt resource value: 0x7F0E0379
-			public static int imageView2 = 2131624825;
+			public static int imageView = 2131624825;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int imageView4 = 2131624826;
+			public static int imageView2 = 2131624826;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int imageViewContainer = 2131624827;
+			public static int imageView4 = 2131624827;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int image_card = 2131624834;
+			// aapt resource value: 0x7F0E037C
+			public static int imageViewContainer = 2131624828;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int inner_container = 2131624872;
+			// aapt resource value: 0x7F0E0383
+			public static int image_card = 2131624835;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int invoiceItemLayout = 2131624893;
+			// aapt resource value: 0x7F0E03A9
+			public static int inner_container = 2131624873;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int landing_page_view_animator = 2131624955;
+			// aapt resource value: 0x7F0E03BE
+			public static int invoiceItemLayout = 2131624894;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int loadingContainer = 2131624985;
+			// aapt resource value: 0x7F0E03FC
+			public static int landing_page_view_animator = 2131624956;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int mainNoteLabel = 2131625010;
+			// aapt resource value: 0x7F0E041A
+			public static int loadingContainer = 2131624986;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E0437
+			public static int mainNoteLabel = 2131625015;
 			
 			// aapt resource value: 0x7F0E0455
-			public static int message_container = 2131625045;
+			public static int message = 2131625045;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int modify_img = 2131625065;
+			// aapt resource value: 0x7F0E045A
+			public static int message_container = 2131625050;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int modify_text = 2131625066;
+			// aapt resource value: 0x7F0E046E
+			public static int modify_img = 2131625070;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int name = 2131625072;
+			// aapt resource value: 0x7F0E046F
+			public static int modify_text = 2131625071;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int nearby_card_image = 2131625085;
+			// aapt resource value: 0x7F0E0475
+			public static int name = 2131625077;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int nearby_card_image_shadow = 2131625086;
+			// aapt resource value: 0x7F0E0482
+			public static int nearby_card_image = 2131625090;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int number = 2131625103;
+			// aapt resource value: 0x7F0E0483
+			public static int nearby_card_image_shadow = 2131625091;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int number_card = 2131625104;
+			// aapt resource value: 0x7F0E0494
+			public static int number = 2131625108;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int one_golfer_option = 2131625110;
+			// aapt resource value: 0x7F0E0495
+			public static int number_card = 2131625109;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int order = 2131625120;
+			// aapt resource value: 0x7F0E049B
+			public static int one_golfer_option = 2131625115;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int order_delivered = 2131625121;
-			
-			// aapt resource value: 0x7F0E04A2
-			public static int order_header_icon = 2131625122;
-			
-			// aapt resource value: 0x7F0E04A3
-			public static int order_header_text = 2131625123;
-			
-			// aapt resource value: 0x7F0E04A4
-			public static int order_header_text_status = 2131625124;
+			// aapt resource value: 0x7F0E04A5
+			public static int order = 2131625125;
 			
 			// aapt resource value: 0x7F0E04A6
-			public static int order_number = 2131625126;
+			public static int order_delivered = 2131625126;
 			
 			// aapt resource value: 0x7F0E04A7
-			public static int orders_caption_status_layout = 2131625127;
+			public static int order_header_icon = 2131625127;
 			
 			// aapt resource value: 0x7F0E04A8
-			public static int orerPlacedTextView = 2131625128;
+			public static int order_header_text = 2131625128;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int overlay_imageView = 2131625135;
+			// aapt resource value: 0x7F0E04A9
+			public static int order_header_text_status = 2131625129;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int parent_container = 2131625144;
+			// aapt resource value: 0x7F0E04AB
+			public static int order_number = 2131625131;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int parent_selected = 2131625145;
+			// aapt resource value: 0x7F0E04AC
+			public static int orders_caption_status_layout = 2131625132;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int payCheckinHeaderLayout = 2131625157;
+			// aapt resource value: 0x7F0E04AD
+			public static int orerPlacedTextView = 2131625133;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int paymentInfoLabel = 2131625165;
+			// aapt resource value: 0x7F0E04B4
+			public static int overlay_imageView = 2131625140;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int phone_number = 2131625201;
+			// aapt resource value: 0x7F0E04BD
+			public static int parent_container = 2131625149;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int pickUpButn = 2131625208;
+			// aapt resource value: 0x7F0E04BE
+			public static int parent_selected = 2131625150;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int pickUpButn_disabled_whitewash = 2131625209;
+			// aapt resource value: 0x7F0E04CA
+			public static int payCheckinHeaderLayout = 2131625162;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int price = 2131625255;
+			// aapt resource value: 0x7F0E04D2
+			public static int paymentInfoLabel = 2131625170;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int purchaseBtn = 2131625318;
+			// aapt resource value: 0x7F0E04F6
+			public static int phone_number = 2131625206;
+			
+			// aapt resource value: 0x7F0E04FD
+			public static int pickUpButn = 2131625213;
+			
+			// aapt resource value: 0x7F0E04FE
+			public static int pickUpButn_disabled_whitewash = 2131625214;
+			
+			// aapt resource value: 0x7F0E052C
+			public static int price = 2131625260;
 			
 			// aapt resource value: 0x7F0E056B
-			public static int purchateTotalLabel = 2131625323;
+			public static int purchaseBtn = 2131625323;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int quantity = 2131625326;
+			// aapt resource value: 0x7F0E0570
+			public static int purchateTotalLabel = 2131625328;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			// aapt resource value: 0x7F0E0573
+			public static int quantity = 2131625331;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int recyclerview = 2131625372;
-			
-			// aapt resource value: 0x7F0E059D
-			public static int recyclerviewGroup = 2131625373;
-			
-			// aapt resource value: 0x7F0E059E
-			public static int recyclerview_course = 2131625374;
-			
-			// aapt resource value: 0x7F0E059F
-			public static int recyclerview_payment = 2131625375;
-			
-			// aapt resource value: 0x7F0E05A0
-			public static int recyclerview_product = 2131625376;
+			// aapt resource value: 0x7F0E059B
+			public static int recyclerView = 2131625371;
 			
 			// aapt resource value: 0x7F0E05A1
-			public static int recyclerview_total = 2131625377;
+			public static int recyclerview = 2131625377;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int remove = 2131625386;
+			// aapt resource value: 0x7F0E05A2
+			public static int recyclerviewGroup = 2131625378;
+			
+			// aapt resource value: 0x7F0E05A3
+			public static int recyclerview_course = 2131625379;
+			
+			// aapt resource value: 0x7F0E05A4
+			public static int recyclerview_payment = 2131625380;
+			
+			// aapt resource value: 0x7F0E05A5
+			public static int recyclerview_product = 2131625381;
+			
+			// aapt resource value: 0x7F0E05A6
+			public static int recyclerview_total = 2131625382;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int reservationDetailsLabel = 2131625391;
+			public static int remove = 2131625391;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int rightTitleTextView = 2131625420;
+			// aapt resource value: 0x7F0E05B4
+			public static int reservationDetailsLabel = 2131625396;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int scrollView = 2131625458;
+			// aapt resource value: 0x7F0E05D1
+			public static int rightTitleTextView = 2131625425;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int server_name = 2131625490;
-			
-			// aapt resource value: 0x7F0E0614
-			public static int seven_golfers_option = 2131625492;
+			// aapt resource value: 0x7F0E05F7
+			public static int scrollView = 2131625463;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int six_golfers_option = 2131625495;
+			public static int server_name = 2131625495;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int smMenuViewRight = 2131625503;
+			// aapt resource value: 0x7F0E0619
+			public static int seven_golfers_option = 2131625497;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int smartPlayCheckInMessage = 2131625504;
+			// aapt resource value: 0x7F0E061D
+			public static int six_golfers_option = 2131625501;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int smartplayMenu = 2131625506;
+			// aapt resource value: 0x7F0E0625
+			public static int smMenuViewRight = 2131625509;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int sml = 2131625507;
+			// aapt resource value: 0x7F0E0626
+			public static int smartPlayCheckInMessage = 2131625510;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int startOrderButton = 2131625531;
+			// aapt resource value: 0x7F0E0628
+			public static int smartplayMenu = 2131625512;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int status = 2131625545;
+			// aapt resource value: 0x7F0E0629
+			public static int sml = 2131625513;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int subTitleRightTextView = 2131625550;
+			// aapt resource value: 0x7F0E0641
+			public static int startOrderButton = 2131625537;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int subtitleTextView = 2131625560;
+			// aapt resource value: 0x7F0E064F
+			public static int status = 2131625551;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int swipeToRefresh = 2131625573;
+			// aapt resource value: 0x7F0E0654
+			public static int subTitleRightTextView = 2131625556;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int teeTimeRating = 2131625599;
+			// aapt resource value: 0x7F0E065E
+			public static int subtitleTextView = 2131625566;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int textView2 = 2131625613;
+			// aapt resource value: 0x7F0E066B
+			public static int swipeToRefresh = 2131625579;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int textView3 = 2131625614;
+			// aapt resource value: 0x7F0E0685
+			public static int teeTimeRating = 2131625605;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int three_golfers_option = 2131625627;
+			// aapt resource value: 0x7F0E0693
+			public static int textView2 = 2131625619;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int time = 2131625630;
+			// aapt resource value: 0x7F0E0694
+			public static int textView3 = 2131625620;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int time_header_text = 2131625633;
+			public static int three_golfers_option = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			public static int time = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int titleTextView = 2131625641;
+			// aapt resource value: 0x7F0E06A7
+			public static int time_header_text = 2131625639;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			// aapt resource value: 0x7F0E06AA
+			public static int title = 2131625642;
+			
+			// aapt resource value: 0x7F0E06AF
+			public static int titleTextView = 2131625647;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int topFringeImage = 2131625661;
+			public static int toolbar = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int totalLabel = 2131625665;
+			// aapt resource value: 0x7F0E06C3
+			public static int topFringeImage = 2131625667;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int two_golfers_option = 2131625739;
+			// aapt resource value: 0x7F0E06C7
+			public static int totalLabel = 2131625671;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int txtProdName = 2131625740;
+			// aapt resource value: 0x7F0E0711
+			public static int two_golfers_option = 2131625745;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int vaultIcon = 2131625786;
+			// aapt resource value: 0x7F0E0712
+			public static int txtProdName = 2131625746;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int vertical_line = 2131625790;
+			// aapt resource value: 0x7F0E0740
+			public static int vaultIcon = 2131625792;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int whatsNextLabel = 2131625818;
+			// aapt resource value: 0x7F0E0744
+			public static int vertical_line = 2131625796;
+			
+			// aapt resource value: 0x7F0E0760
+			public static int whatsNextLabel = 2131625824;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -593,116 +593,116 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_landing_page = 2130968783;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_landing_page = 2130968784;
 			
-			// aapt resource value: 0x7F0400E1
-			public static int fragment_order_detail = 2130968801;
+			// aapt resource value: 0x7F0400E2
+			public static int fragment_order_detail = 2130968802;
 			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_pay_checkIn = 2130968803;
+			// aapt resource value: 0x7F0400E4
+			public static int fragment_pay_checkIn = 2130968804;
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_product_list = 2130968808;
-			
-			// aapt resource value: 0x7F040108
-			public static int fragment_smart_play_check_in = 2130968840;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_product_list = 2130968809;
 			
 			// aapt resource value: 0x7F040109
-			public static int fragment_smart_play_checkout = 2130968841;
+			public static int fragment_smart_play_check_in = 2130968841;
 			
 			// aapt resource value: 0x7F04010A
-			public static int fragment_smart_play_order_history = 2130968842;
+			public static int fragment_smart_play_checkout = 2130968842;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968949;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_smart_play_order_history = 2130968843;
 			
-			// aapt resource value: 0x7F04018E
-			public static int layout_checkIn_notes = 2130968974;
+			// aapt resource value: 0x7F040176
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968950;
 			
 			// aapt resource value: 0x7F04018F
-			public static int layout_checkIn_thank_you = 2130968975;
+			public static int layout_checkIn_notes = 2130968975;
 			
 			// aapt resource value: 0x7F040190
-			public static int layout_checkout_product_item = 2130968976;
+			public static int layout_checkIn_thank_you = 2130968976;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_group_item = 2130969032;
+			// aapt resource value: 0x7F040191
+			public static int layout_checkout_product_item = 2130968977;
 			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_landing_not_at_this_course_item = 2130969046;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_group_item = 2130969033;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_landing_page_check_in_item = 2130969047;
+			public static int layout_landing_not_at_this_course_item = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_landing_page_collapsed_item = 2130969048;
+			public static int layout_landing_page_check_in_item = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_landing_page_course_item = 2130969049;
+			public static int layout_landing_page_collapsed_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_landing_page_expanded_item = 2130969050;
+			public static int layout_landing_page_course_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_landing_page_header_item = 2130969051;
+			public static int layout_landing_page_expanded_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_landing_page_not_found_facility = 2130969052;
+			public static int layout_landing_page_header_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_landing_page_order_item = 2130969053;
+			public static int layout_landing_page_not_found_facility = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_landing_page_permission_item = 2130969054;
+			public static int layout_landing_page_order_item = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_landing_page_reservation_info_item = 2130969055;
+			public static int layout_landing_page_permission_item = 2130969055;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_order_detail_product_item = 2130969064;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_landing_page_reservation_info_item = 2130969056;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_pay_checkIn_facility_item = 2130969065;
+			public static int layout_order_detail_product_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_pay_checkIn_header_item = 2130969066;
+			public static int layout_pay_checkIn_facility_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_pay_checkIn_invoice_item = 2130969067;
+			public static int layout_pay_checkIn_header_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_pay_checkIn_option_item = 2130969068;
+			public static int layout_pay_checkIn_invoice_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_pay_checkIn_reservation_item = 2130969069;
+			public static int layout_pay_checkIn_option_item = 2130969069;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_product_group_item = 2130969079;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_pay_checkIn_reservation_item = 2130969070;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_product_item = 2130969080;
+			public static int layout_product_group_item = 2130969080;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_smart_play_menu_item = 2130969098;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_product_item = 2130969081;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_smart_play_order_cell_item = 2130969099;
+			public static int layout_smart_play_menu_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_smart_play_order_header_item = 2130969100;
+			public static int layout_smart_play_order_cell_item = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_smart_play_order_message_item = 2130969101;
+			public static int layout_smart_play_order_header_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_smart_play_payment_base_item = 2130969102;
+			public static int layout_smart_play_order_message_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_smart_play_payment_credit_card_item = 2130969103;
+			public static int layout_smart_play_payment_base_item = 2130969103;
 			
-			// aapt resource value: 0x7F040242
-			public static int smart_menu_group = 2130969154;
+			// aapt resource value: 0x7F040210
+			public static int layout_smart_play_payment_credit_card_item = 2130969104;
+			
+			// aapt resource value: 0x7F040243
+			public static int smart_menu_group = 2130969155;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -321,344 +321,344 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E02A1
 			public static int footerLabel = 2131624609;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int friendCountLabel = 2131624646;
-			
-			// aapt resource value: 0x7F0E02D5
-			public static int genderField = 2131624661;
+			// aapt resource value: 0x7F0E02C7
+			public static int friendCountLabel = 2131624647;
 			
 			// aapt resource value: 0x7F0E02D6
-			public static int genderFieldLayout = 2131624662;
+			public static int genderField = 2131624662;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int genderSpinner = 2131624665;
+			// aapt resource value: 0x7F0E02D7
+			public static int genderFieldLayout = 2131624663;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int golfFrequencyContainerView = 2131624695;
+			// aapt resource value: 0x7F0E02DA
+			public static int genderSpinner = 2131624666;
 			
 			// aapt resource value: 0x7F0E02F8
-			public static int golfFrequencyField = 2131624696;
+			public static int golfFrequencyContainerView = 2131624696;
 			
 			// aapt resource value: 0x7F0E02F9
-			public static int golfFrequencyFieldLayout = 2131624697;
+			public static int golfFrequencyField = 2131624697;
 			
 			// aapt resource value: 0x7F0E02FA
-			public static int golfFrequencyLabel = 2131624698;
+			public static int golfFrequencyFieldLayout = 2131624698;
 			
 			// aapt resource value: 0x7F0E02FB
-			public static int golfFrequencySpinner = 2131624699;
+			public static int golfFrequencyLabel = 2131624699;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int guest_description = 2131624727;
+			// aapt resource value: 0x7F0E02FC
+			public static int golfFrequencySpinner = 2131624700;
 			
-			// aapt resource value: 0x7F0E031C
-			public static int guest_link = 2131624732;
+			// aapt resource value: 0x7F0E0318
+			public static int guest_description = 2131624728;
 			
-			// aapt resource value: 0x7F0E031E
-			public static int guest_view = 2131624734;
+			// aapt resource value: 0x7F0E031D
+			public static int guest_link = 2131624733;
 			
-			// aapt resource value: 0x7F0E0320
-			public static int handicapContainerView = 2131624736;
+			// aapt resource value: 0x7F0E031F
+			public static int guest_view = 2131624735;
 			
-			// aapt resource value: 0x7F0E0324
-			public static int handicapField = 2131624740;
+			// aapt resource value: 0x7F0E0321
+			public static int handicapContainerView = 2131624737;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int handicapFieldLayout = 2131624741;
+			public static int handicapField = 2131624741;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int handicap_message = 2131624760;
+			// aapt resource value: 0x7F0E0326
+			public static int handicapFieldLayout = 2131624742;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int handicap_title = 2131624761;
+			public static int handicap_message = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicap_value = 2131624762;
+			public static int handicap_title = 2131624762;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int headerTitle = 2131624771;
+			// aapt resource value: 0x7F0E033B
+			public static int handicap_value = 2131624763;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int image = 2131624819;
+			// aapt resource value: 0x7F0E0344
+			public static int headerTitle = 2131624772;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0374
+			public static int image = 2131624820;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int image_guest = 2131624835;
+			// aapt resource value: 0x7F0E0379
+			public static int imageView = 2131624825;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int imgProfile = 2131624838;
+			// aapt resource value: 0x7F0E0384
+			public static int image_guest = 2131624836;
 			
-			// aapt resource value: 0x7F0E0388
-			public static int imgStatus = 2131624840;
+			// aapt resource value: 0x7F0E0387
+			public static int imgProfile = 2131624839;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int invitationLabel = 2131624877;
+			// aapt resource value: 0x7F0E0389
+			public static int imgStatus = 2131624841;
 			
 			// aapt resource value: 0x7F0E03AE
-			public static int inviteAddress = 2131624878;
+			public static int invitationLabel = 2131624878;
 			
 			// aapt resource value: 0x7F0E03AF
-			public static int inviteDescriptionTextView = 2131624879;
+			public static int inviteAddress = 2131624879;
 			
 			// aapt resource value: 0x7F0E03B0
-			public static int inviteGolfers = 2131624880;
+			public static int inviteDescriptionTextView = 2131624880;
 			
-			// aapt resource value: 0x7F0E03B3
-			public static int inviteLayout = 2131624883;
+			// aapt resource value: 0x7F0E03B1
+			public static int inviteGolfers = 2131624881;
 			
 			// aapt resource value: 0x7F0E03B4
-			public static int inviteTextView = 2131624884;
+			public static int inviteLayout = 2131624884;
 			
 			// aapt resource value: 0x7F0E03B5
-			public static int inviteTime = 2131624885;
+			public static int inviteTextView = 2131624885;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int inviterLayout = 2131624890;
+			// aapt resource value: 0x7F0E03B6
+			public static int inviteTime = 2131624886;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int iv_userPhoto = 2131624923;
+			// aapt resource value: 0x7F0E03BB
+			public static int inviterLayout = 2131624891;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int lastNameField = 2131624959;
+			// aapt resource value: 0x7F0E03DC
+			public static int iv_userPhoto = 2131624924;
 			
 			// aapt resource value: 0x7F0E0400
-			public static int lastNameFieldLayout = 2131624960;
+			public static int lastNameField = 2131624960;
 			
-			// aapt resource value: 0x7F0E040D
-			public static int link = 2131624973;
+			// aapt resource value: 0x7F0E0401
+			public static int lastNameFieldLayout = 2131624961;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int locationLabel = 2131624990;
+			// aapt resource value: 0x7F0E040E
+			public static int link = 2131624974;
 			
 			// aapt resource value: 0x7F0E041F
-			public static int locationProfile = 2131624991;
+			public static int locationLabel = 2131624991;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int name = 2131625072;
+			// aapt resource value: 0x7F0E0420
+			public static int locationProfile = 2131624992;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int nameLabel = 2131625073;
+			// aapt resource value: 0x7F0E0475
+			public static int name = 2131625077;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int nameProfile = 2131625074;
+			// aapt resource value: 0x7F0E0476
+			public static int nameLabel = 2131625078;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int nameText = 2131625075;
+			// aapt resource value: 0x7F0E0477
+			public static int nameProfile = 2131625079;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int pb_editPhoto = 2131625177;
+			// aapt resource value: 0x7F0E0478
+			public static int nameText = 2131625080;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int pendingTag = 2131625193;
+			// aapt resource value: 0x7F0E04DE
+			public static int pb_editPhoto = 2131625182;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int phoneNumberField = 2131625199;
+			// aapt resource value: 0x7F0E04EE
+			public static int pendingTag = 2131625198;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int phoneNumberFieldLayout = 2131625200;
+			// aapt resource value: 0x7F0E04F4
+			public static int phoneNumberField = 2131625204;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int placeholderImageView = 2131625212;
+			// aapt resource value: 0x7F0E04F5
+			public static int phoneNumberFieldLayout = 2131625205;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int playStyleContainerView = 2131625213;
+			// aapt resource value: 0x7F0E0501
+			public static int placeholderImageView = 2131625217;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int playStyleOptionTextView = 2131625214;
+			// aapt resource value: 0x7F0E0502
+			public static int playStyleContainerView = 2131625218;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int playStyleOptionsView = 2131625215;
+			// aapt resource value: 0x7F0E0503
+			public static int playStyleOptionTextView = 2131625219;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int plus_handicap_radio = 2131625229;
+			// aapt resource value: 0x7F0E0504
+			public static int playStyleOptionsView = 2131625220;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int plus_handicap_symbol = 2131625230;
+			// aapt resource value: 0x7F0E0512
+			public static int plus_handicap_radio = 2131625234;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int plus_handicap_title = 2131625231;
+			// aapt resource value: 0x7F0E0513
+			public static int plus_handicap_symbol = 2131625235;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int png_defaultProfile = 2131625232;
+			// aapt resource value: 0x7F0E0514
+			public static int plus_handicap_title = 2131625236;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int postalCodeField = 2131625252;
+			// aapt resource value: 0x7F0E0515
+			public static int png_defaultProfile = 2131625237;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int postalCodeFieldLayout = 2131625253;
+			// aapt resource value: 0x7F0E0529
+			public static int postalCodeField = 2131625257;
 			
-			// aapt resource value: 0x7F0E0539
-			public static int privacy_green_check = 2131625273;
-			
-			// aapt resource value: 0x7F0E053A
-			public static int privacy_loading = 2131625274;
-			
-			// aapt resource value: 0x7F0E053B
-			public static int privacy_settings_description = 2131625275;
-			
-			// aapt resource value: 0x7F0E053C
-			public static int privacy_settings_recyclerView = 2131625276;
-			
-			// aapt resource value: 0x7F0E053D
-			public static int privacy_settings_value = 2131625277;
+			// aapt resource value: 0x7F0E052A
+			public static int postalCodeFieldLayout = 2131625258;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int privacy_settings_value_description = 2131625278;
+			public static int privacy_green_check = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int privacy_settings_values_recycler_view = 2131625279;
+			public static int privacy_loading = 2131625279;
 			
 			// aapt resource value: 0x7F0E0540
-			public static int privacy_toolbar = 2131625280;
+			public static int privacy_settings_description = 2131625280;
+			
+			// aapt resource value: 0x7F0E0541
+			public static int privacy_settings_recyclerView = 2131625281;
+			
+			// aapt resource value: 0x7F0E0542
+			public static int privacy_settings_value = 2131625282;
 			
 			// aapt resource value: 0x7F0E0543
-			public static int profileActionButton = 2131625283;
+			public static int privacy_settings_value_description = 2131625283;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int ratingBar = 2131625347;
+			// aapt resource value: 0x7F0E0544
+			public static int privacy_settings_values_recycler_view = 2131625284;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			// aapt resource value: 0x7F0E0545
+			public static int privacy_toolbar = 2131625285;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int recyclerview = 2131625372;
+			// aapt resource value: 0x7F0E0548
+			public static int profileActionButton = 2131625288;
 			
-			// aapt resource value: 0x7F0E05AC
-			public static int requestTag = 2131625388;
+			// aapt resource value: 0x7F0E0588
+			public static int ratingBar = 2131625352;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int roundPlayCountLabel = 2131625427;
+			// aapt resource value: 0x7F0E059B
+			public static int recyclerView = 2131625371;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int rv_settingsValues = 2131625438;
+			// aapt resource value: 0x7F0E05A1
+			public static int recyclerview = 2131625377;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int save = 2131625439;
+			// aapt resource value: 0x7F0E05B1
+			public static int requestTag = 2131625393;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int saveButton = 2131625441;
+			// aapt resource value: 0x7F0E05D8
+			public static int roundPlayCountLabel = 2131625432;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int scrollView = 2131625458;
+			// aapt resource value: 0x7F0E05E3
+			public static int rv_settingsValues = 2131625443;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int searchBar = 2131625459;
+			// aapt resource value: 0x7F0E05E4
+			public static int save = 2131625444;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int selectable = 2131625484;
+			// aapt resource value: 0x7F0E05E6
+			public static int saveButton = 2131625446;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int skillLevelContainerView = 2131625496;
+			// aapt resource value: 0x7F0E05F7
+			public static int scrollView = 2131625463;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int skillLevelField = 2131625497;
+			// aapt resource value: 0x7F0E05F8
+			public static int searchBar = 2131625464;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int skillLevelFieldLayout = 2131625498;
+			// aapt resource value: 0x7F0E0611
+			public static int selectable = 2131625489;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int skillLevelLabel = 2131625499;
+			// aapt resource value: 0x7F0E061E
+			public static int skillLevelContainerView = 2131625502;
 			
-			// aapt resource value: 0x7F0E061C
-			public static int skillLevelSpinner = 2131625500;
+			// aapt resource value: 0x7F0E061F
+			public static int skillLevelField = 2131625503;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int stateField = 2131625536;
+			// aapt resource value: 0x7F0E0620
+			public static int skillLevelFieldLayout = 2131625504;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int stateFieldLayout = 2131625537;
+			// aapt resource value: 0x7F0E0621
+			public static int skillLevelLabel = 2131625505;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int stateProvinceSpinner = 2131625538;
+			// aapt resource value: 0x7F0E0622
+			public static int skillLevelSpinner = 2131625506;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int status = 2131625545;
+			// aapt resource value: 0x7F0E0646
+			public static int stateField = 2131625542;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int subtitle = 2131625556;
+			// aapt resource value: 0x7F0E0647
+			public static int stateFieldLayout = 2131625543;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int swipeRefresh = 2131625571;
+			// aapt resource value: 0x7F0E0648
+			public static int stateProvinceSpinner = 2131625544;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int swipeRefreshLayout = 2131625572;
+			// aapt resource value: 0x7F0E064F
+			public static int status = 2131625551;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int tabBarLy = 2131625581;
+			// aapt resource value: 0x7F0E065A
+			public static int subtitle = 2131625562;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int tabContainerLy = 2131625582;
+			// aapt resource value: 0x7F0E0669
+			public static int swipeRefresh = 2131625577;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int textCircleView = 2131625610;
+			// aapt resource value: 0x7F0E066A
+			public static int swipeRefreshLayout = 2131625578;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int textView = 2131625612;
+			// aapt resource value: 0x7F0E0673
+			public static int tabBarLy = 2131625587;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int textView2 = 2131625613;
+			// aapt resource value: 0x7F0E0674
+			public static int tabContainerLy = 2131625588;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int textView3 = 2131625614;
-			
-			// aapt resource value: 0x7F0E068F
-			public static int textView5 = 2131625615;
+			// aapt resource value: 0x7F0E0690
+			public static int textCircleView = 2131625616;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int text_circle_view_guest = 2131625618;
+			public static int textView = 2131625618;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E0693
+			public static int textView2 = 2131625619;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int titleLabel = 2131625637;
+			// aapt resource value: 0x7F0E0694
+			public static int textView3 = 2131625620;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			// aapt resource value: 0x7F0E0695
+			public static int textView5 = 2131625621;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int toolbarTitle = 2131625657;
+			// aapt resource value: 0x7F0E0698
+			public static int text_circle_view_guest = 2131625624;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int toolbar_layout = 2131625658;
+			// aapt resource value: 0x7F0E06AA
+			public static int title = 2131625642;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int tv_averageScoreLabel = 2131625699;
+			// aapt resource value: 0x7F0E06AB
+			public static int titleLabel = 2131625643;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int tv_friendCountLabel = 2131625707;
+			// aapt resource value: 0x7F0E06BD
+			public static int toolbar = 2131625661;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int tv_privacySettingDescription = 2131625726;
+			// aapt resource value: 0x7F0E06BF
+			public static int toolbarTitle = 2131625663;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int tv_roundPlayCountLabel = 2131625730;
+			// aapt resource value: 0x7F0E06C0
+			public static int toolbar_layout = 2131625664;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int userHour = 2131625762;
+			// aapt resource value: 0x7F0E06E9
+			public static int tv_averageScoreLabel = 2131625705;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int userImage = 2131625763;
+			// aapt resource value: 0x7F0E06F1
+			public static int tv_friendCountLabel = 2131625713;
+			
+			// aapt resource value: 0x7F0E0704
+			public static int tv_privacySettingDescription = 2131625732;
+			
+			// aapt resource value: 0x7F0E0708
+			public static int tv_roundPlayCountLabel = 2131625736;
 			
 			// aapt resource value: 0x7F0E0728
-			public static int userPhotoImageView = 2131625768;
+			public static int userHour = 2131625768;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int usernameField = 2131625777;
+			// aapt resource value: 0x7F0E0729
+			public static int userImage = 2131625769;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int usernameFieldLayout = 2131625778;
+			// aapt resource value: 0x7F0E072E
+			public static int userPhotoImageView = 2131625774;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int usernameLabel = 2131625779;
+			// aapt resource value: 0x7F0E0737
+			public static int usernameField = 2131625783;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int view = 2131625792;
+			// aapt resource value: 0x7F0E0738
+			public static int usernameFieldLayout = 2131625784;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int welteren_privacy_policy_description = 2131625817;
+			// aapt resource value: 0x7F0E0739
+			public static int usernameLabel = 2131625785;
+			
+			// aapt resource value: 0x7F0E0746
+			public static int view = 2131625798;
+			
+			// aapt resource value: 0x7F0E075F
+			public static int welteren_privacy_policy_description = 2131625823;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_friend_status_include = 2130968768;
+			// aapt resource value: 0x7F0400C1
+			public static int fragment_friend_status_include = 2130968769;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_notification_view = 2130968798;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_notification_view = 2130968799;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_privacy_settings_view = 2130968807;
-			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_profile_edit_view = 2130968809;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_privacy_settings_view = 2130968808;
 			
 			// aapt resource value: 0x7F0400EA
-			public static int fragment_profile_screen_view = 2130968810;
+			public static int fragment_profile_edit_view = 2130968810;
 			
-			// aapt resource value: 0x7F0400FD
-			public static int fragment_search_contacts_view = 2130968829;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_profile_screen_view = 2130968811;
 			
 			// aapt resource value: 0x7F0400FE
-			public static int fragment_search_facebook_view = 2130968830;
+			public static int fragment_search_contacts_view = 2130968830;
 			
 			// aapt resource value: 0x7F0400FF
-			public static int fragment_search_friend_container_view = 2130968831;
+			public static int fragment_search_facebook_view = 2130968831;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_search_gn_friend_view = 2130968832;
+			public static int fragment_search_friend_container_view = 2130968832;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_play_style_option = 2130968919;
+			// aapt resource value: 0x7F040101
+			public static int fragment_search_gn_friend_view = 2130968833;
 			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_friend_invite_item = 2130969013;
+			// aapt resource value: 0x7F040158
+			public static int item_play_style_option = 2130968920;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_friend_list_item = 2130969014;
+			public static int layout_friend_invite_item = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_friend_profile_dialog = 2130969015;
+			public static int layout_friend_list_item = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_friend_status_item = 2130969016;
+			public static int layout_friend_profile_dialog = 2130969016;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_image_selector_item = 2130969039;
+			// aapt resource value: 0x7F0401B9
+			public static int layout_friend_status_item = 2130969017;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_notification_error_message = 2130969059;
+			// aapt resource value: 0x7F0401D0
+			public static int layout_image_selector_item = 2130969040;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_notification_header_item = 2130969060;
+			public static int layout_notification_error_message = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_notification_invite_play_dialog = 2130969061;
+			public static int layout_notification_header_item = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_invite_play_item = 2130969062;
+			public static int layout_notification_invite_play_dialog = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_no_result = 2130969063;
+			public static int layout_notification_invite_play_item = 2130969063;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_pending_friend_request_item = 2130969070;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_notification_no_result = 2130969064;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_pending_friend_request_load_more = 2130969071;
+			public static int layout_pending_friend_request_item = 2130969071;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_privacy_settings_main = 2130969074;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_pending_friend_request_load_more = 2130969072;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_privacy_settings_privacy_policy = 2130969075;
+			public static int layout_privacy_settings_main = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_privacy_settings_value_description = 2130969076;
+			public static int layout_privacy_settings_privacy_policy = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_privacy_settings_values = 2130969077;
+			public static int layout_privacy_settings_value_description = 2130969077;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_profile_customer_editing_view = 2130969081;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_privacy_settings_values = 2130969078;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_profile_customer_view = 2130969082;
+			public static int layout_profile_customer_editing_view = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_profile_private_view = 2130969083;
+			public static int layout_profile_customer_view = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_public_view = 2130969084;
+			public static int layout_profile_private_view = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_section_header_view = 2130969085;
+			public static int layout_profile_public_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_social_editing_view = 2130969086;
+			public static int layout_profile_section_header_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_social_view = 2130969087;
+			public static int layout_profile_social_editing_view = 2130969087;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_search_gn_invite = 2130969093;
+			// aapt resource value: 0x7F040200
+			public static int layout_profile_social_view = 2130969088;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_search_gn_load_more = 2130969094;
+			public static int layout_search_gn_invite = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_search_gn_profile_summary = 2130969095;
+			public static int layout_search_gn_load_more = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_search_gn_suggested_friends_panel = 2130969096;
+			public static int layout_search_gn_profile_summary = 2130969096;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_spinner_dropdown = 2130969104;
+			// aapt resource value: 0x7F040209
+			public static int layout_search_gn_suggested_friends_panel = 2130969097;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_spinner_item = 2130969105;
+			public static int layout_spinner_dropdown = 2130969105;
+			
+			// aapt resource value: 0x7F040212
+			public static int layout_spinner_item = 2130969106;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

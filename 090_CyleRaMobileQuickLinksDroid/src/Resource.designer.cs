@@ -25,20 +25,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0181
 			public static int container = 2131624321;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0379
+			public static int imageView = 2131624825;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int overlayView = 2131625134;
+			// aapt resource value: 0x7F0E04B3
+			public static int overlayView = 2131625139;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int quickLinksGridView = 2131625327;
+			// aapt resource value: 0x7F0E0574
+			public static int quickLinksGridView = 2131625332;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int subtitleTextView = 2131625560;
+			// aapt resource value: 0x7F0E065E
+			public static int subtitleTextView = 2131625566;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int titleTextView = 2131625641;
+			// aapt resource value: 0x7F0E06AF
+			public static int titleTextView = 2131625647;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_quick_links = 2130968814;
-			
-			// aapt resource value: 0x7F04015C
-			public static int item_quick_link_header = 2130968924;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_quick_links = 2130968815;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_quick_link_item = 2130968925;
+			public static int item_quick_link_header = 2130968925;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_sponsor_item = 2130968941;
+			// aapt resource value: 0x7F04015E
+			public static int item_quick_link_item = 2130968926;
+			
+			// aapt resource value: 0x7F04016E
+			public static int item_sponsor_item = 2130968942;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

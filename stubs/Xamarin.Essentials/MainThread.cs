@@ -12,6 +12,11 @@ namespace Xamarin.Essentials
 
 		public static bool IsMainThread => Thread.CurrentThread.ManagedThreadId == mainThreadId;
 
+		public static void BeginInvokeOnMainThread(Action action)
+		{
+			InvokeOnMainThreadAsync(action);
+		}
+
 		public static Task InvokeOnMainThreadAsync(Action action)
 		{
 			if (IsMainThread)

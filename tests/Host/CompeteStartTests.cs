@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reactive.Linq;
 using Android.App;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid;
@@ -31,6 +32,31 @@ namespace Tests.Host
                 var screen = ActivityThread.DumpScreen();
                 Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
                 Assert.Contains("TextView #titleLabel \"Home\"", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        [Fact]
+        public void TheFirstStartRunsTheIntroTourOnToTheSignInScreen()
+        {
+            try
+            {
+                // A first start: no one signed in on this device yet.
+                Akavache.BlobCache.Secure.InvalidateAll().Wait();
+                var screen = AppHost.Start("compete", AppHost.FindRoot(), NewDataFolder());
+                Assert.StartsWith("CyleRa.Compete.Droid.Features.IntroScreen.IntroActivity", screen);
+
+                AppHost.Execute("tap continueBtn");
+                for (var page = 0; page < 4; page++)
+                    screen = AppHost.Execute("tap NextButton");
+                Assert.Contains("TextView #TitleTextView \"Start Competing!\"", screen);
+
+                screen = AppHost.Execute("tap LoginBtn");
+                Assert.StartsWith("CyleRa.Compete.Droid.Account.LoginActivity", screen);
+                Assert.Contains("Button #loginButton \"Log In\"", screen);
             }
             finally
             {

@@ -1,5 +1,6 @@
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Util
 {

@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.Views;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using static IT.Sephiroth.Android.Library.Tooltip.Tooltip;
 using Gravity = IT.Sephiroth.Android.Library.Tooltip.Tooltip.Gravity;
 

@@ -395,6 +395,7 @@ namespace Android.Views
                     throw new InflateException ("Binary XML file: " + element.Name.LocalName + " cannot hold " + child.Name.LocalName);
                 group.AddView (Build (child, group));
             }
+            view.OnFinishInflate ();
             return view;
         }
 

@@ -13,6 +13,7 @@ using AndroidX.Fragment.App;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Features.HandicapLinking
 {

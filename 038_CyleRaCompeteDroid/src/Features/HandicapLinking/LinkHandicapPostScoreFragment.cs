@@ -17,6 +17,7 @@ using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.Analytics.Consts;
 using CyleRa.Compete.Services.HandicapSync.Models;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using Cylera.AmazingViews.Droid;
 using Google.Android.Material.TextField;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;

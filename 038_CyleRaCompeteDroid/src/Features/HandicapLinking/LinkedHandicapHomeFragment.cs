@@ -9,6 +9,7 @@ using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using CyleRa.Mobile.AppTheme.Droid;
 using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer;
 using Cylera.AmazingViews.Droid;

@@ -16,6 +16,7 @@ using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.Settings.ViewModels;
 using CyleRa.Compete.Services.Pools;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Features.Settings;
 

@@ -11,6 +11,7 @@ using CyleRa.Compete.Models;
 using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.RemoteConfig;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Services.Configs
 {

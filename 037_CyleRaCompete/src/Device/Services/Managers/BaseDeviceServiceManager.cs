@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using CyleRa.Compete.Device.Services.DataTypes;
 using CyleRa.Compete.Device.Services.Interfaces;
@@ -75,6 +76,22 @@ namespace CyleRa.Compete.Device.Services.Managers
             }
 
             return await operation();
+        }
+
+        /// <summary>
+        /// Hands the sample through each transformer in turn; no transformers leave it as it is.
+        /// </summary>
+        protected static void ApplyDataTransforms<T>(IList<IDeviceDataTransformer<T>> transformers, ref T data)
+        {
+            if (transformers == null)
+            {
+                return;
+            }
+
+            foreach (var transformer in transformers)
+            {
+                data = transformer.Transform(data);
+            }
         }
 
         private async Task<bool> EnsureAuthorizedAsync()

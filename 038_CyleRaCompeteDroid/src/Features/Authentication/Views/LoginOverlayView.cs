@@ -9,6 +9,7 @@ using CyleRa.Compete.Droid.Account;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Features.Authentication.Views
 {

@@ -1,6 +1,5 @@
 using System;
 using AndroidX.Fragment.App;
-using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
 using Xamarin.Essentials;
 
 namespace CyleRa.Compete.Droid.Features.IntroScreen.Fragments

@@ -2,7 +2,6 @@ using System;
 
 using AndroidX.Fragment.App;
 
-using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
 
 using Xamarin.Essentials;
 

@@ -12,6 +12,7 @@ using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid.Account;
 using CyleRa.Compete.Droid.Features.IntroScreen.Util;
 using CyleRa.Compete.Droid.Util;
+using CyleRa.Compete.Util;
 using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Services.IntroScreen;
 

@@ -19,6 +19,7 @@ using CyleRa.Compete.Features.GolfGame.ViewItems;
 using CyleRa.Compete.Features.Invites.Models;
 using CyleRa.Compete.Features.Round.ViewItems;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Features.Invites.ViewHolders
 {

@@ -10,6 +10,7 @@ using Cylera.AmazingViews.Droid;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.Invites.Models;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Features.Invites.ViewHolders
 {

@@ -7,6 +7,7 @@ using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Features.DeveloperMode;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Features.Settings.DeveloperMode
 {
