@@ -1,9 +1,7 @@
 using System;
 using Android.Content;
-using Android.Renderscripts;
 using Android.Runtime;
 using CyleRa.CoursePlay.Service;
-using Android.Gms.Common.Apis;
 using Android.Gms.Location;
 using Android.OS;
 using System.Linq;

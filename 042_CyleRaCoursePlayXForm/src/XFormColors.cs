@@ -3,12 +3,13 @@ using Xamarin.Forms;
 namespace CyleRa.CoursePlay.XForm
 {
     /// <summary>
-    /// Shared palette; each getter builds a new Color from its hex string on every read, so callers
-    /// get a fresh value rather than a cached one.
+    /// Shared palette; the host sets Primary and Secondary to its brand colours, and the other
+    /// getters build a new Color from their hex string on every read.
     /// </summary>
     public static class XFormColors
     {
-        public static Color Primary => Color.FromHex("#0076BB");
+        public static Color Primary { get; set; } = Color.FromHex("#0076BB");
+        public static Color Secondary { get; set; }
         public static Color PrimaryDark => Color.FromHex("#004b8a");
         public static Color Accent { get => Color.FromHex("#77BC43"); }
 

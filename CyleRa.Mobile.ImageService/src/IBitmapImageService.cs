@@ -32,5 +32,15 @@ namespace CyleRa.Mobile.ImageService
         string GolferId { get; set; }
 
         string GetGolferImageUrl();
+
+        /// <summary>
+        /// A scoring friend's photo; a service without friends' photos has none.
+        /// </summary>
+        string GetGolferFriendImageUrl(int? scoringFriendId) => string.Empty;
+
+        /// <summary>
+        /// The loader the photos are shown with; none where the service brings no loader.
+        /// </summary>
+        IBitmapImageService BitmapImageService => null;
     }
 }

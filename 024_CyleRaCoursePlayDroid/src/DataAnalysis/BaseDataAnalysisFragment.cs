@@ -102,7 +102,7 @@ namespace CyleRa.CoursePlay.Droid.DataAnalysis
 
         public void RunOnUiThread(Action action)
         {
-            ActivityUtil.RunActionOnUiThread(Activity, action);
+            Cylera.Mobile.Services.Common.Droid.Util.ActivityUtil.RunActionOnUiThread(Activity, action);
         }
 
 		public void OnRefresh(IList<SummaryBaseItem> items)

@@ -11,7 +11,7 @@ using CyleRa.CoursePlay.HoleGps.Model;
 using CyleRa.CoursePlay.Scoring.Model;
 using CyleRa.CoursePlay.Service.RoundScoring;
 using CyleRa.CoursePlay.XForm;
-using CyleRa.CoursePlay.XForm.Util;
+using CyleRa.CoursePlay.Service;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

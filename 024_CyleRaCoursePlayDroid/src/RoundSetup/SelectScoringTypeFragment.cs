@@ -46,7 +46,7 @@ namespace CyleRa.CoursePlay.Droid.RoundSetup
         {
             // Wraps the summary in padding before it goes to the web view dialog.
             html = $"<div style='padding:4px 8px'>{html}</div>";
-            var fragment = WebViewDialogFragment.NewInstance("", html);
+            var fragment = WebViewDialogFragment.NewInstance("", html, 0, CoursePlayModuleResource.AcknowledgeDialogAction);
             fragment.Show(FragmentManager, "scoringSummary");
         }
     }

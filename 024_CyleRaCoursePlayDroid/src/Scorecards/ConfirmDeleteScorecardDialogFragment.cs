@@ -21,12 +21,13 @@ namespace CyleRa.CoursePlay.Droid.Scorecards
         public static DialogFragment NewInstance(int scorecardPosition)
         {
             var fragment = new ConfirmDeleteScorecardDialogFragment();
-            // Image 0 is passed, so the dialog is built with no picture.
+            // Dialog code 0: the delete listener, not the dialog code, tells what was confirmed.
             var bundle = GetArguments(title: ScorecardHistoryResource.DeleteScorecardTitle,
                 message: ScorecardHistoryResource.ConfirmDeleteScorecardMessage,
-                image: 0,
-                primaryButtonText: ScorecardHistoryResource.DeleteAction,
-                secondaryButtonText: CoursePlayModuleResource.CancelAction);
+                dialogCode: 0,
+                positiveActionText: ScorecardHistoryResource.DeleteAction,
+                negativeActionText: CoursePlayModuleResource.CancelAction,
+                isModal: false);
 
             // The position is stored in the arguments bundle so it survives the fragment being
             // recreated.

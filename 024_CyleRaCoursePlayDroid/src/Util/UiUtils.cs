@@ -11,6 +11,7 @@ using CyleRa.Mobile.AppTheme.Droid;
 using CyleRa.Mobile.ImageService;
 using Google.Android.Material.FloatingActionButton;
 using AndroidColor = Android.Graphics.Color;
+using Color = Android.Graphics.Color;
 using AndroidX.AppCompat.Widget;
 using IO.Taltenix.Widget;
 using Xamarin.Forms.Platform.Android;
@@ -85,7 +86,7 @@ namespace CyleRa.CoursePlay.Droid.Util
             }
         }
 
-        public static void SetPrimaryStylesWithToolBar(AndroidX.AppCompat.Widget.Toolbar toolbar, Context context)
+        public static void SetPrimaryStylesWithToolBar(this AndroidX.AppCompat.Widget.Toolbar toolbar, Context context)
         {
             if (context != null)
             {

@@ -91,6 +91,7 @@ namespace Android.OS
 {
     public enum BuildVersionCodes
     {
+        Lollipop = 21,
         M = 23,
         N = 24,
         O = 26,

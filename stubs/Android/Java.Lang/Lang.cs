@@ -62,7 +62,7 @@ namespace Java.Lang
     }
 
     [Register ("java/lang/Integer", DoNotGenerateAcw = true)]
-    public sealed class Integer : Number
+    public sealed partial class Integer : Number
     {
         readonly int value;
         public Integer (int value) { this.value = value; }

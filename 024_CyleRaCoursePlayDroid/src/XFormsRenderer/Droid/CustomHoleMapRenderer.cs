@@ -193,7 +193,7 @@ namespace XFormsRenderer.Droid
             int width = 10;
             int height = 10;
 
-            if (customPin.PinType == CustomPinType.HoleTarget)
+            if (customPin.PinType == CustomPinType.Hole)
             {
                 resId = Resource.Drawable.ic_marker_hole;
                 width = 5;
@@ -387,7 +387,7 @@ namespace XFormsRenderer.Droid
 
             // The tee marker is rebuilt through CreateMarker so it gets the same tinted icon as
             // pins.
-            var options = CreateMarker(new CustomHolePin() { Position = TeePosition, PinType = CustomPinType.HoleTee});
+            var options = CreateMarker(new CustomHolePin() { Position = TeePosition, PinType = CustomPinType.Tee});
 
             teeMarker = NativeMap.AddMarker(options);
             midUpMarker = NativeMap.AddMarker(centerUpMarkerOptions);

@@ -12,31 +12,31 @@ namespace XFormsRenderer.Droid
         {
             switch (res)
             {
-                case XFormImages.GPS_PlayerPin:
+                case XFormImages.IcGpsPersonPlaceholder:
                     return Resource.Drawable.ic_gps_person_placeholder;
 
-                case XFormImages.GPS_GrossLabel:
+                case XFormImages.IcGross:
                     return Resource.Drawable.ic_gps_gross_label;
 
-                case XFormImages.GPS_NetLabel:
+                case XFormImages.IcNet:
                     return Resource.Drawable.ic_gps_net_label;
 
-                case XFormImages.Score_Eagle:
+                case XFormImages.IcScoreDoubleCircle:
                     return Resource.Drawable.ic_score_eagle;
 
-                case XFormImages.Score_Birdie:
+                case XFormImages.IcScoreSimpleCircle:
                     return Resource.Drawable.ic_score_birdie;
 
-                case XFormImages.Score_Bogey:
+                case XFormImages.IcScoreSimpleSquare:
                     return Resource.Drawable.ic_score_bogey;
 
-                case XFormImages.Score_DoubleBogeyUp:
+                case XFormImages.IcScoreDoubleSquare:
                     return Resource.Drawable.ic_score_double_b;
 
-                case XFormImages.Score_Blank:
+                case XFormImages.IcScoreBlank:
                     return Resource.Drawable.ic_score_blank;
 
-                case XFormImages.ScoreCard_Color:
+                case XFormImages.IcScorecard:
                     return Resource.Drawable.ic_scorecard_color;
 
             }

@@ -1,5 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using CyleRa.CoursePlay.Account.Model;
+using CyleRa.CoursePlay.Scoring;
+using Cylera.Mobile.Services.Authentication.Models;
 
 namespace CyleRa.CoursePlay.Service
 {
@@ -54,13 +59,19 @@ namespace CyleRa.CoursePlay.Service
         public static string HandicapValueExplanation = "Your handicap index is used to give you strokes on the hardest holes.";
         public static string NameRequired = "Enter the golfer's name.";
         public static string EmailInvalid = "Enter a valid email address or leave it empty.";
+        public static string InformationHeader = "Information";
+        public static string GenderHeader = "Gender";
+        public static string NameHint = "Name";
+        public static string EmailHint = "Email (optional)";
+        public static string MaleOption = "Male";
+        public static string FemaleOption = "Female";
 
         public static string MaximumGolfersInPlay(int maxPlayers) => $"A round can have at most {maxPlayers} golfers.";
 
         /// <summary>
-        /// The handicap slider works in tenths, so 123 reads 12.3.
+        /// The handicap slider works in tenths, so 123 reads 12.3; no value reads empty.
         /// </summary>
-        public static string ConvertEditingHandicap(int tenths) => (tenths / 10.0).ToString("0.0", CultureInfo.CurrentCulture);
+        public static string ConvertEditingHandicap(int? tenths) => tenths.HasValue ? (tenths.Value / 10.0).ToString("0.0", CultureInfo.CurrentCulture) : string.Empty;
 
         public static string SetHandicapLabel(double? handicap) =>
             handicap.HasValue ? handicap.Value.ToString("0.0", CultureInfo.CurrentCulture) : SetHandicapTitle;
@@ -131,11 +142,37 @@ namespace CyleRa.CoursePlay.Service
         public static string SkinValue = "Skin Value";
         public static string StartingHole = "Starting Hole";
         public static string StatTracking = "Stat Tracking";
-        public static string TeamStructure = "Team Structure";
+        /// <summary>
+        /// The teams row: team 1 (the ids picked) against the rest, e.g. "You & Ann vs Bob & Joe".
+        /// </summary>
+        public static Func<UserProfile, User, IList<Friend>, IList<int>, Tuple<string, string>> TeamStructure = (cyleRaUser, scoringUser, friends, team1UserIds) =>
+        {
+            var golfers = new List<KeyValuePair<int, string>> { new KeyValuePair<int, string>(scoringUser?.Id ?? 0, cyleRaUser?.FirstName) };
+            golfers.AddRange((friends ?? new List<Friend>()).Select(f => new KeyValuePair<int, string>(f.Id, f.Name)));
+            var team1 = golfers.Where(g => team1UserIds.Contains(g.Key)).Select(g => g.Value);
+            var team2 = golfers.Where(g => !team1UserIds.Contains(g.Key)).Select(g => g.Value);
+            return new Tuple<string, string>(Teams, $"{string.Join(" & ", team1)} vs {string.Join(" & ", team2)}");
+        };
         public static string Teams = "Teams";
         public static string TeeBox = "Tee Box";
-        public static string TrackingDimensions = "Tracking Dimensions";
-        public static string TrackingOptions = "Tracking Options";
+        /// <summary>
+        /// In the order of the settings' tracking rows: putts, fairways, greens, penalties, bunkers.
+        /// </summary>
+        public static IList<string> TrackingOptions = new List<string> { "Putts", "Fairways", "Greens", "Penalties", "Bunkers" };
+
+        /// <summary>
+        /// The tracked statistics named one after the other, e.g. "Putts, Greens"; "None" when none is tracked.
+        /// </summary>
+        public static Func<ScoringSettings, string> TrackingDimensions = settings =>
+        {
+            var tracked = TrackingOptions.Where((option, row) => settings.IsTrackingSelected(row)).ToList();
+            return tracked.Count == 0 ? "None" : string.Join(", ", tracked);
+        };
+        public static string ParLabel = "Par";
+        public static string HolesLabel = "Holes";
+        public static string YardageLabel = "Yardage";
+        public static string SlopeLabel = "Slope";
+        public static string RatingLabel = "Rating";
 
         public static string CourseDetailAddress(string address) => address ?? string.Empty;
 

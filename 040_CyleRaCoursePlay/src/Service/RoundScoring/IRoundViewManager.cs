@@ -69,6 +69,8 @@ namespace CyleRa.CoursePlay.Service.RoundScoring
 
         StatTracking StatTracking { get; }
 
+        IList<IPlayer> Players { get; }
+
         IList<DistanceFeature> DistanceFeatures { get; }
 
         int GetHoleNumberByPos(int pos);

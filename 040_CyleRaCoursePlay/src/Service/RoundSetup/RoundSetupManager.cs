@@ -260,6 +260,8 @@ namespace CyleRa.CoursePlay.Service.RoundSetup
             var courseId = int.Parse(SelectedCourseId);
             var detail = await courseHoleLookupService.GetCourseDetailAsync(courseId);
             var card = CourseHoleLookupService.ToScorecard(detail).MaleScorecard.First();
+            if (card.Pars.Count == 0)
+                throw new ScorecardNotAvailableException();
             var holes = card.Pars.Select((par, i) => (IHoleInfo)new HoleInfo { HoleNumber = i + 1, HolePar = par, HoleHandicap = card.Handicaps[i] }).ToList();
             var features = await courseHoleLookupService.GetHoleFeaturesAsync(courseId);
 

@@ -188,8 +188,6 @@ namespace Android.Graphics.Drawables
 
         public float CornerRadius { get; private set; }
 
-        public Android.Content.Res.ColorStateList TintList { get; private set; }
-
         public virtual void SetShape (ShapeType shape)
         {
             Shape = shape;
@@ -209,11 +207,6 @@ namespace Android.Graphics.Drawables
         public virtual void SetCornerRadius (float radius)
         {
             CornerRadius = radius;
-        }
-
-        public virtual void SetTintList (Android.Content.Res.ColorStateList tint)
-        {
-            TintList = tint;
         }
     }
 }

@@ -230,7 +230,7 @@ namespace Android.Widget
             var old = Value;
             Value = newValue;
             if (old != Value)
-                ValueChanged?.Invoke (this, new ValueChangeEventArgs (old, Value));
+                ValueChanged?.Invoke (this, new ValueChangeEventArgs (this, old, Value));
         }
 
         [Register ("android/widget/NumberPicker$Formatter", "", "Android.Widget.NumberPicker/IFormatterInvoker")]
@@ -241,11 +241,14 @@ namespace Android.Widget
 
         public partial class ValueChangeEventArgs : EventArgs
         {
-            public ValueChangeEventArgs (int oldVal, int newVal)
+            public ValueChangeEventArgs (NumberPicker picker, int oldVal, int newVal)
             {
+                Picker = picker;
                 OldVal = oldVal;
                 NewVal = newVal;
             }
+
+            public NumberPicker Picker { get; private set; }
 
             public int OldVal { get; private set; }
 
