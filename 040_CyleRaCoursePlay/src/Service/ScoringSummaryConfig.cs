@@ -5,11 +5,12 @@ namespace CyleRa.CoursePlay.Service
 {
     /// <summary>
     /// The explanation (HTML) of each scoring format, as the app configuration sets it, and the
-    /// name of the landing page's default scoring. A format without a text has none to show.
+    /// name of the format a round is scored in unless another is chosen. A format without a text
+    /// has none to show.
     /// </summary>
     public static class ScoringSummaryConfig
     {
-        public static string DefaultScoring = "GPS & Scoring";
+        public static string DefaultScoring = ScoringType.GetDisplayName(ScoringTypeEnum.StrokePlay);
 
         public static string StrokePlay;
         public static string MatchPlay;
