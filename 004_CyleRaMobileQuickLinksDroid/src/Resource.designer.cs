@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0236
-			public static int errorContainerView = 2131624502;
+			// aapt resource value: 0x7F0E023A
+			public static int errorContainerView = 2131624506;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int errorImage = 2131624503;
+			// aapt resource value: 0x7F0E023B
+			public static int errorImage = 2131624507;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int fadeInView = 2131624562;
+			// aapt resource value: 0x7F0E0276
+			public static int fadeInView = 2131624566;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int progressBar = 2131625288;
+			// aapt resource value: 0x7F0E055B
+			public static int progressBar = 2131625307;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int retryBtn = 2131625398;
+			// aapt resource value: 0x7F0E05C9
+			public static int retryBtn = 2131625417;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int subtitleLbl = 2131625558;
+			// aapt resource value: 0x7F0E0669
+			public static int subtitleLbl = 2131625577;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int swipeRefreshLayout = 2131625572;
+			// aapt resource value: 0x7F0E0677
+			public static int swipeRefreshLayout = 2131625591;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int titleLbl = 2131625638;
+			// aapt resource value: 0x7F0E06B9
+			public static int titleLbl = 2131625657;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int webView = 2131625812;
+			// aapt resource value: 0x7F0E0767
+			public static int webView = 2131625831;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int webview_custom_toolbar = 2131625814;
+			// aapt resource value: 0x7F0E0769
+			public static int webview_custom_toolbar = 2131625833;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int webview_custom_toolbar_title = 2131625815;
+			// aapt resource value: 0x7F0E076A
+			public static int webview_custom_toolbar_title = 2131625834;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_quick_links_web = 2130968815;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_quick_links_web = 2130968817;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

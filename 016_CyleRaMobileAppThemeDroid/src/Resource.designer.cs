@@ -50,35 +50,35 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0099
 			public static int _userNameLabel = 2131624089;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btn_finish_round = 2131624223;
-			
 			// aapt resource value: 0x7F0E0121
-			public static int btn_next_hole = 2131624225;
+			public static int btn_finish_round = 2131624225;
 			
 			// aapt resource value: 0x7F0E0123
-			public static int btn_prev_hole = 2131624227;
+			public static int btn_next_hole = 2131624227;
 			
-			// aapt resource value: 0x7F0E0127
-			public static int btn_view_scorecard = 2131624231;
+			// aapt resource value: 0x7F0E0125
+			public static int btn_prev_hole = 2131624229;
 			
-			// aapt resource value: 0x7F0E03EE
-			public static int label_current_hole = 2131624942;
+			// aapt resource value: 0x7F0E0129
+			public static int btn_view_scorecard = 2131624233;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int label_distance_unit = 2131624943;
+			// aapt resource value: 0x7F0E03FB
+			public static int label_current_hole = 2131624955;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int label_distance_value = 2131624944;
+			// aapt resource value: 0x7F0E03FC
+			public static int label_distance_unit = 2131624956;
 			
-			// aapt resource value: 0x7F0E03F1
-			public static int label_hole_handicap = 2131624945;
+			// aapt resource value: 0x7F0E03FD
+			public static int label_distance_value = 2131624957;
 			
-			// aapt resource value: 0x7F0E03F2
-			public static int label_hole_par = 2131624946;
+			// aapt resource value: 0x7F0E03FE
+			public static int label_hole_handicap = 2131624958;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int recycler_view = 2131625370;
+			// aapt resource value: 0x7F0E03FF
+			public static int label_hole_par = 2131624959;
+			
+			// aapt resource value: 0x7F0E05AD
+			public static int recycler_view = 2131625389;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_scoring_summary = 2130968827;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_scoring_summary = 2130968829;
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_scoring_summary_recycler_item = 2130968828;
+			// aapt resource value: 0x7F0400FE
+			public static int fragment_scoring_summary_recycler_item = 2130968830;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -154,512 +154,512 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00C5
 			public static int address = 2131624133;
 			
-			// aapt resource value: 0x7F0E00C9
-			public static int address_view = 2131624137;
+			// aapt resource value: 0x7F0E00CB
+			public static int address_view = 2131624139;
 			
-			// aapt resource value: 0x7F0E00D1
-			public static int amazingChart = 2131624145;
+			// aapt resource value: 0x7F0E00D3
+			public static int amazingChart = 2131624147;
 			
-			// aapt resource value: 0x7F0E00ED
-			public static int aveTxt = 2131624173;
-			
-			// aapt resource value: 0x7F0E00F1
-			public static int backBtn = 2131624177;
+			// aapt resource value: 0x7F0E00EF
+			public static int aveTxt = 2131624175;
 			
 			// aapt resource value: 0x7F0E00F3
-			public static int background = 2131624179;
+			public static int backBtn = 2131624179;
 			
-			// aapt resource value: 0x7F0E00F8
-			public static int background_layout = 2131624184;
+			// aapt resource value: 0x7F0E00F5
+			public static int background = 2131624181;
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int bestTxt = 2131624191;
-			
-			// aapt resource value: 0x7F0E0100
-			public static int birdieTxt = 2131624192;
+			// aapt resource value: 0x7F0E00FA
+			public static int background_layout = 2131624186;
 			
 			// aapt resource value: 0x7F0E0101
-			public static int blocker = 2131624193;
+			public static int bestTxt = 2131624193;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int bogeyTxt = 2131624197;
+			// aapt resource value: 0x7F0E0102
+			public static int birdieTxt = 2131624194;
 			
-			// aapt resource value: 0x7F0E010D
-			public static int bottom_sheet = 2131624205;
+			// aapt resource value: 0x7F0E0103
+			public static int blocker = 2131624195;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bottom_space = 2131624206;
+			// aapt resource value: 0x7F0E0107
+			public static int bogeyTxt = 2131624199;
 			
 			// aapt resource value: 0x7F0E010F
-			public static int bottom_view = 2131624207;
+			public static int bottom_sheet = 2131624207;
 			
 			// aapt resource value: 0x7F0E0110
-			public static int btExpandedWithService = 2131624208;
+			public static int bottom_space = 2131624208;
 			
 			// aapt resource value: 0x7F0E0111
-			public static int btExpandedWithoutService = 2131624209;
+			public static int bottom_view = 2131624209;
 			
 			// aapt resource value: 0x7F0E0112
-			public static int btInCourseOrders = 2131624210;
+			public static int btExpandedWithService = 2131624210;
 			
 			// aapt resource value: 0x7F0E0113
-			public static int btInCourseOrdersImage = 2131624211;
+			public static int btExpandedWithoutService = 2131624211;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int bunkeerNp = 2131624232;
+			// aapt resource value: 0x7F0E0114
+			public static int btInCourseOrders = 2131624212;
 			
-			// aapt resource value: 0x7F0E0132
-			public static int cancelBtn = 2131624242;
+			// aapt resource value: 0x7F0E0115
+			public static int btInCourseOrdersImage = 2131624213;
 			
-			// aapt resource value: 0x7F0E014D
-			public static int check_image = 2131624269;
+			// aapt resource value: 0x7F0E012A
+			public static int bunkeerNp = 2131624234;
 			
-			// aapt resource value: 0x7F0E0163
-			public static int clickableView = 2131624291;
+			// aapt resource value: 0x7F0E0134
+			public static int cancelBtn = 2131624244;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int content_inner_frame = 2131624335;
+			// aapt resource value: 0x7F0E014F
+			public static int check_image = 2131624271;
 			
-			// aapt resource value: 0x7F0E0191
-			public static int content_map_frame = 2131624337;
+			// aapt resource value: 0x7F0E0167
+			public static int clickableView = 2131624295;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int continue_action = 2131624346;
+			// aapt resource value: 0x7F0E0193
+			public static int content_inner_frame = 2131624339;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int courseAddress = 2131624357;
+			// aapt resource value: 0x7F0E0195
+			public static int content_map_frame = 2131624341;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int courseName = 2131624363;
+			// aapt resource value: 0x7F0E019E
+			public static int continue_action = 2131624350;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int date_view = 2131624408;
+			// aapt resource value: 0x7F0E01A9
+			public static int courseAddress = 2131624361;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int day_name_view = 2131624410;
+			// aapt resource value: 0x7F0E01AF
+			public static int courseName = 2131624367;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int day_number_view = 2131624411;
+			// aapt resource value: 0x7F0E01DC
+			public static int date_view = 2131624412;
+			
+			// aapt resource value: 0x7F0E01DE
+			public static int day_name_view = 2131624414;
 			
 			// aapt resource value: 0x7F0E01DF
-			public static int decrease_value = 2131624415;
+			public static int day_number_view = 2131624415;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int decrease_value_image = 2131624416;
+			// aapt resource value: 0x7F0E01E3
+			public static int decrease_value = 2131624419;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int doneBtn = 2131624456;
+			// aapt resource value: 0x7F0E01E4
+			public static int decrease_value_image = 2131624420;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int doubleTxt = 2131624459;
+			// aapt resource value: 0x7F0E020C
+			public static int doneBtn = 2131624460;
 			
-			// aapt resource value: 0x7F0E0214
-			public static int eagleTxt = 2131624468;
+			// aapt resource value: 0x7F0E020F
+			public static int doubleTxt = 2131624463;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int email_input = 2131624488;
-			
-			// aapt resource value: 0x7F0E022A
-			public static int endRoundBtn = 2131624490;
-			
-			// aapt resource value: 0x7F0E022B
-			public static int end_action = 2131624491;
+			// aapt resource value: 0x7F0E0218
+			public static int eagleTxt = 2131624472;
 			
 			// aapt resource value: 0x7F0E022C
-			public static int end_image = 2131624492;
-			
-			// aapt resource value: 0x7F0E022D
-			public static int end_image_frame = 2131624493;
+			public static int email_input = 2131624492;
 			
 			// aapt resource value: 0x7F0E022E
-			public static int end_switch = 2131624494;
+			public static int endRoundBtn = 2131624494;
+			
+			// aapt resource value: 0x7F0E022F
+			public static int end_action = 2131624495;
 			
 			// aapt resource value: 0x7F0E0230
-			public static int end_view = 2131624496;
+			public static int end_image = 2131624496;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int errorLabel = 2131624505;
+			// aapt resource value: 0x7F0E0231
+			public static int end_image_frame = 2131624497;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int evreVex_sponsor_img = 2131624520;
+			// aapt resource value: 0x7F0E0232
+			public static int end_switch = 2131624498;
 			
-			// aapt resource value: 0x7F0E025F
-			public static int fab_gps_distances = 2131624543;
+			// aapt resource value: 0x7F0E0234
+			public static int end_view = 2131624500;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int fab_gps_map = 2131624544;
+			// aapt resource value: 0x7F0E023D
+			public static int errorLabel = 2131624509;
 			
-			// aapt resource value: 0x7F0E0261
-			public static int fab_gps_scoring = 2131624545;
+			// aapt resource value: 0x7F0E024C
+			public static int evreVex_sponsor_img = 2131624524;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int fab_scorecard = 2131624547;
+			public static int fab_gps_distances = 2131624547;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int fairwayGreenTitleLabel = 2131624564;
+			// aapt resource value: 0x7F0E0264
+			public static int fab_gps_map = 2131624548;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int fairwayNp = 2131624565;
+			// aapt resource value: 0x7F0E0265
+			public static int fab_gps_scoring = 2131624549;
+			
+			// aapt resource value: 0x7F0E0267
+			public static int fab_scorecard = 2131624551;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int favorite = 2131624568;
+			public static int fairwayGreenTitleLabel = 2131624568;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int fragment_container = 2131624635;
+			// aapt resource value: 0x7F0E0279
+			public static int fairwayNp = 2131624569;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int gender_control = 2131624666;
+			// aapt resource value: 0x7F0E027C
+			public static int favorite = 2131624572;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int gender_header = 2131624667;
+			// aapt resource value: 0x7F0E02C1
+			public static int fragment_container = 2131624641;
 			
-			// aapt resource value: 0x7F0E0300
-			public static int golfer_image = 2131624704;
+			// aapt resource value: 0x7F0E02E0
+			public static int gender_control = 2131624672;
+			
+			// aapt resource value: 0x7F0E02E1
+			public static int gender_header = 2131624673;
 			
 			// aapt resource value: 0x7F0E030D
-			public static int gridLayout = 2131624717;
+			public static int golfer_image = 2131624717;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int handicap_header = 2131624755;
-			
-			// aapt resource value: 0x7F0E0334
-			public static int handicap_info = 2131624756;
-			
-			// aapt resource value: 0x7F0E0335
-			public static int handicap_info_image = 2131624757;
-			
-			// aapt resource value: 0x7F0E0338
-			public static int handicap_message = 2131624760;
-			
-			// aapt resource value: 0x7F0E0339
-			public static int handicap_title = 2131624761;
-			
-			// aapt resource value: 0x7F0E033A
-			public static int handicap_value = 2131624762;
-			
-			// aapt resource value: 0x7F0E033C
-			public static int handicap_view = 2131624764;
-			
-			// aapt resource value: 0x7F0E033D
-			public static int hcpLabel = 2131624765;
-			
-			// aapt resource value: 0x7F0E033E
-			public static int hcpNumber = 2131624766;
+			// aapt resource value: 0x7F0E031A
+			public static int gridLayout = 2131624730;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int header = 2131624768;
+			public static int handicap_header = 2131624768;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int hole1 = 2131624776;
+			// aapt resource value: 0x7F0E0341
+			public static int handicap_info = 2131624769;
+			
+			// aapt resource value: 0x7F0E0342
+			public static int handicap_info_image = 2131624770;
+			
+			// aapt resource value: 0x7F0E0345
+			public static int handicap_message = 2131624773;
+			
+			// aapt resource value: 0x7F0E0346
+			public static int handicap_title = 2131624774;
+			
+			// aapt resource value: 0x7F0E0347
+			public static int handicap_value = 2131624775;
 			
 			// aapt resource value: 0x7F0E0349
-			public static int hole10 = 2131624777;
+			public static int handicap_view = 2131624777;
 			
 			// aapt resource value: 0x7F0E034A
-			public static int hole11 = 2131624778;
+			public static int hcpLabel = 2131624778;
 			
 			// aapt resource value: 0x7F0E034B
-			public static int hole12 = 2131624779;
-			
-			// aapt resource value: 0x7F0E034C
-			public static int hole13 = 2131624780;
+			public static int hcpNumber = 2131624779;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int hole14 = 2131624781;
-			
-			// aapt resource value: 0x7F0E034E
-			public static int hole15 = 2131624782;
-			
-			// aapt resource value: 0x7F0E034F
-			public static int hole16 = 2131624783;
-			
-			// aapt resource value: 0x7F0E0350
-			public static int hole17 = 2131624784;
-			
-			// aapt resource value: 0x7F0E0351
-			public static int hole18 = 2131624785;
-			
-			// aapt resource value: 0x7F0E0352
-			public static int hole2 = 2131624786;
-			
-			// aapt resource value: 0x7F0E0353
-			public static int hole3 = 2131624787;
-			
-			// aapt resource value: 0x7F0E0354
-			public static int hole4 = 2131624788;
+			public static int header = 2131624781;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int hole5 = 2131624789;
+			public static int hole1 = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int hole6 = 2131624790;
+			public static int hole10 = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int hole7 = 2131624791;
+			public static int hole11 = 2131624791;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int hole8 = 2131624792;
+			public static int hole12 = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int hole9 = 2131624793;
+			public static int hole13 = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int holeNumber = 2131624794;
+			public static int hole14 = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int holeNumberSubText = 2131624795;
+			public static int hole15 = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int hole_attribute_container = 2131624796;
+			public static int hole16 = 2131624796;
+			
+			// aapt resource value: 0x7F0E035D
+			public static int hole17 = 2131624797;
+			
+			// aapt resource value: 0x7F0E035E
+			public static int hole18 = 2131624798;
+			
+			// aapt resource value: 0x7F0E035F
+			public static int hole2 = 2131624799;
+			
+			// aapt resource value: 0x7F0E0360
+			public static int hole3 = 2131624800;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int hole_selector = 2131624801;
+			public static int hole4 = 2131624801;
+			
+			// aapt resource value: 0x7F0E0362
+			public static int hole5 = 2131624802;
+			
+			// aapt resource value: 0x7F0E0363
+			public static int hole6 = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int holes18 = 2131624804;
+			public static int hole7 = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int holes9 = 2131624805;
+			public static int hole8 = 2131624805;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int image = 2131624819;
+			// aapt resource value: 0x7F0E0366
+			public static int hole9 = 2131624806;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0367
+			public static int holeNumber = 2131624807;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int increase_value = 2131624854;
+			// aapt resource value: 0x7F0E0368
+			public static int holeNumberSubText = 2131624808;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int increase_value_image = 2131624855;
+			// aapt resource value: 0x7F0E0369
+			public static int hole_attribute_container = 2131624809;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int information_container = 2131624864;
+			// aapt resource value: 0x7F0E036E
+			public static int hole_selector = 2131624814;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int information_header = 2131624865;
+			// aapt resource value: 0x7F0E0371
+			public static int holes18 = 2131624817;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int information_name = 2131624866;
+			// aapt resource value: 0x7F0E0372
+			public static int holes9 = 2131624818;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int input = 2131624873;
+			// aapt resource value: 0x7F0E0380
+			public static int image = 2131624832;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int invisibleLayer = 2131624876;
+			// aapt resource value: 0x7F0E0385
+			public static int imageView = 2131624837;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int label = 2131624929;
+			// aapt resource value: 0x7F0E03A3
+			public static int increase_value = 2131624867;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int labelDown = 2131624936;
+			// aapt resource value: 0x7F0E03A4
+			public static int increase_value_image = 2131624868;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int labelUp = 2131624940;
+			// aapt resource value: 0x7F0E03AD
+			public static int information_container = 2131624877;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int linearLayout_tm = 2131624972;
+			// aapt resource value: 0x7F0E03AE
+			public static int information_header = 2131624878;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int list = 2131624977;
+			// aapt resource value: 0x7F0E03AF
+			public static int information_name = 2131624879;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int loading_indicator = 2131624988;
+			// aapt resource value: 0x7F0E03B6
+			public static int input = 2131624886;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int main_action = 2131625011;
+			// aapt resource value: 0x7F0E03B9
+			public static int invisibleLayer = 2131624889;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int main_view = 2131625013;
+			// aapt resource value: 0x7F0E03EE
+			public static int label = 2131624942;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int map_view = 2131625017;
+			// aapt resource value: 0x7F0E03F5
+			public static int labelDown = 2131624949;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E03F9
+			public static int labelUp = 2131624953;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int middle_action = 2131625047;
+			// aapt resource value: 0x7F0E041B
+			public static int linearLayout_tm = 2131624987;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int month_name_view = 2131625068;
+			// aapt resource value: 0x7F0E0420
+			public static int list = 2131624992;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int name_input = 2131625078;
+			// aapt resource value: 0x7F0E042B
+			public static int loading_indicator = 2131625003;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int name_view = 2131625080;
+			// aapt resource value: 0x7F0E0442
+			public static int main_action = 2131625026;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int nearby_card_image = 2131625085;
+			// aapt resource value: 0x7F0E0444
+			public static int main_view = 2131625028;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int nearby_card_image_shadow = 2131625086;
+			// aapt resource value: 0x7F0E0448
+			public static int map_view = 2131625032;
 			
-			// aapt resource value: 0x7F0E0488
-			public static int nextBtn = 2131625096;
+			// aapt resource value: 0x7F0E045F
+			public static int message = 2131625055;
 			
-			// aapt resource value: 0x7F0E0489
-			public static int next_image = 2131625097;
+			// aapt resource value: 0x7F0E0466
+			public static int middle_action = 2131625062;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int order_header_icon = 2131625122;
+			// aapt resource value: 0x7F0E047B
+			public static int month_name_view = 2131625083;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int order_header_text = 2131625123;
+			// aapt resource value: 0x7F0E0485
+			public static int name_input = 2131625093;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int order_header_text_status = 2131625124;
+			// aapt resource value: 0x7F0E0487
+			public static int name_view = 2131625095;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int orders_caption_status_layout = 2131625127;
+			// aapt resource value: 0x7F0E048C
+			public static int nearby_card_image = 2131625100;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int oval_id = 2131625131;
+			// aapt resource value: 0x7F0E048D
+			public static int nearby_card_image_shadow = 2131625101;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int overflow_action = 2131625133;
+			// aapt resource value: 0x7F0E0497
+			public static int nextBtn = 2131625111;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int parLabel = 2131625140;
+			// aapt resource value: 0x7F0E0498
+			public static int next_image = 2131625112;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int parNumber = 2131625141;
+			// aapt resource value: 0x7F0E04B1
+			public static int order_header_icon = 2131625137;
+			
+			// aapt resource value: 0x7F0E04B2
+			public static int order_header_text = 2131625138;
+			
+			// aapt resource value: 0x7F0E04B3
+			public static int order_header_text_status = 2131625139;
 			
 			// aapt resource value: 0x7F0E04B6
-			public static int parTxt = 2131625142;
+			public static int orders_caption_status_layout = 2131625142;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int penaltiesNp = 2131625190;
+			// aapt resource value: 0x7F0E04BA
+			public static int oval_id = 2131625146;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int phone = 2131625197;
+			// aapt resource value: 0x7F0E04BC
+			public static int overflow_action = 2131625148;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int playerName = 2131625218;
+			// aapt resource value: 0x7F0E04C3
+			public static int parLabel = 2131625155;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int player_list = 2131625222;
+			// aapt resource value: 0x7F0E04C4
+			public static int parNumber = 2131625156;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int plus_handicap_radio = 2131625229;
+			// aapt resource value: 0x7F0E04C5
+			public static int parTxt = 2131625157;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int plus_handicap_symbol = 2131625230;
+			// aapt resource value: 0x7F0E04F5
+			public static int penaltiesNp = 2131625205;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int plus_handicap_title = 2131625231;
+			// aapt resource value: 0x7F0E04FC
+			public static int phone = 2131625212;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int progressBar = 2131625288;
+			// aapt resource value: 0x7F0E0513
+			public static int playerName = 2131625235;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int puttsNp = 2131625324;
+			// aapt resource value: 0x7F0E0517
+			public static int player_list = 2131625239;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			// aapt resource value: 0x7F0E051E
+			public static int plus_handicap_radio = 2131625246;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int recycler_view = 2131625370;
+			// aapt resource value: 0x7F0E051F
+			public static int plus_handicap_symbol = 2131625247;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int recyclerview = 2131625372;
+			// aapt resource value: 0x7F0E0520
+			public static int plus_handicap_title = 2131625248;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int resumeRoundBtn = 2131625397;
+			// aapt resource value: 0x7F0E055B
+			public static int progressBar = 2131625307;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int save = 2131625439;
+			// aapt resource value: 0x7F0E057F
+			public static int puttsNp = 2131625343;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int saveBtn = 2131625440;
+			// aapt resource value: 0x7F0E05A9
+			public static int recyclerView = 2131625385;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int scoreDecoration = 2131625445;
+			// aapt resource value: 0x7F0E05AD
+			public static int recycler_view = 2131625389;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int scoreNp = 2131625446;
+			// aapt resource value: 0x7F0E05AF
+			public static int recyclerview = 2131625391;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int score_view = 2131625450;
+			// aapt resource value: 0x7F0E05C8
+			public static int resumeRoundBtn = 2131625416;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int scoring_type_view = 2131625457;
+			// aapt resource value: 0x7F0E05F2
+			public static int save = 2131625458;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int searchCoursesBtn = 2131625460;
+			// aapt resource value: 0x7F0E05F3
+			public static int saveBtn = 2131625459;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int select = 2131625477;
+			// aapt resource value: 0x7F0E05F8
+			public static int scoreDecoration = 2131625464;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int select_golfers = 2131625478;
+			// aapt resource value: 0x7F0E05F9
+			public static int scoreNp = 2131625465;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int slider = 2131625501;
+			// aapt resource value: 0x7F0E05FD
+			public static int score_view = 2131625469;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int startRoundBtn = 2131625532;
+			// aapt resource value: 0x7F0E0604
+			public static int scoring_type_view = 2131625476;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int start_action = 2131625533;
+			// aapt resource value: 0x7F0E0607
+			public static int searchCoursesBtn = 2131625479;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int start_view = 2131625535;
+			// aapt resource value: 0x7F0E0618
+			public static int select = 2131625496;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int static_information_view_container = 2131625543;
+			// aapt resource value: 0x7F0E0619
+			public static int select_golfers = 2131625497;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int subTitle = 2131625549;
+			// aapt resource value: 0x7F0E0630
+			public static int slider = 2131625520;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int subtext_bottom = 2131625553;
+			// aapt resource value: 0x7F0E064F
+			public static int startRoundBtn = 2131625551;
+			
+			// aapt resource value: 0x7F0E0650
+			public static int start_action = 2131625552;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int subtext_end = 2131625554;
+			public static int start_view = 2131625554;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int swipe_refresh = 2131625574;
+			// aapt resource value: 0x7F0E065A
+			public static int static_information_view_container = 2131625562;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int swiperefresh = 2131625576;
+			// aapt resource value: 0x7F0E0660
+			public static int subTitle = 2131625568;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int time_header_text = 2131625633;
+			// aapt resource value: 0x7F0E0664
+			public static int subtext_bottom = 2131625572;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E0665
+			public static int subtext_end = 2131625573;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int title_view = 2131625644;
+			// aapt resource value: 0x7F0E0679
+			public static int swipe_refresh = 2131625593;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int to_par_view = 2131625648;
+			// aapt resource value: 0x7F0E067B
+			public static int swiperefresh = 2131625595;
+			
+			// aapt resource value: 0x7F0E06B4
+			public static int time_header_text = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			public static int title = 2131625655;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int tripleTxt = 2131625684;
+			// aapt resource value: 0x7F0E06BF
+			public static int title_view = 2131625663;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int value = 2131625781;
+			// aapt resource value: 0x7F0E06C3
+			public static int to_par_view = 2131625667;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int value_view = 2131625785;
+			// aapt resource value: 0x7F0E06CA
+			public static int toolbar = 2131625674;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int view_switcher = 2131625801;
+			// aapt resource value: 0x7F0E06E7
+			public static int tripleTxt = 2131625703;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int view_tester23 = 2131625802;
+			// aapt resource value: 0x7F0E0748
+			public static int value = 2131625800;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int viewpager = 2131625803;
+			// aapt resource value: 0x7F0E074C
+			public static int value_view = 2131625804;
+			
+			// aapt resource value: 0x7F0E075C
+			public static int view_switcher = 2131625820;
+			
+			// aapt resource value: 0x7F0E075D
+			public static int view_tester23 = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int worstTxt = 2131625822;
+			public static int viewpager = 2131625822;
+			
+			// aapt resource value: 0x7F0E0771
+			public static int worstTxt = 2131625841;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04006E
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968686;
+			// aapt resource value: 0x7F04006F
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968687;
 			
-			// aapt resource value: 0x7F0400A6
-			public static int fragment_average_driving_distance_input = 2130968742;
+			// aapt resource value: 0x7F0400A7
+			public static int fragment_average_driving_distance_input = 2130968743;
 			
-			// aapt resource value: 0x7F0400AC
-			public static int fragment_course_detail_course_play = 2130968748;
+			// aapt resource value: 0x7F0400AD
+			public static int fragment_course_detail_course_play = 2130968749;
 			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_course_play_settings = 2130968750;
+			// aapt resource value: 0x7F0400AF
+			public static int fragment_course_play_settings = 2130968751;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_edit_golfer_course_play = 2130968758;
+			// aapt resource value: 0x7F0400B7
+			public static int fragment_edit_golfer_course_play = 2130968759;
 			
-			// aapt resource value: 0x7F0400C2
-			public static int fragment_game_detail_course_play = 2130968770;
-			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_gps_data_analysis = 2130968773;
-			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_gps_hole_scoring = 2130968774;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_game_detail_course_play = 2130968771;
 			
 			// aapt resource value: 0x7F0400C7
-			public static int fragment_gps_landing_page = 2130968775;
+			public static int fragment_gps_data_analysis = 2130968775;
 			
 			// aapt resource value: 0x7F0400C8
-			public static int fragment_gps_map_view = 2130968776;
+			public static int fragment_gps_hole_scoring = 2130968776;
 			
 			// aapt resource value: 0x7F0400C9
-			public static int fragment_gps_round_view = 2130968777;
+			public static int fragment_gps_landing_page = 2130968777;
 			
 			// aapt resource value: 0x7F0400CA
-			public static int fragment_gps_scoring_view = 2130968778;
+			public static int fragment_gps_map_view = 2130968778;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_round_detail_course_play = 2130968819;
+			// aapt resource value: 0x7F0400CB
+			public static int fragment_gps_round_view = 2130968779;
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_scorecard_history_course_play = 2130968824;
+			// aapt resource value: 0x7F0400CC
+			public static int fragment_gps_scoring_view = 2130968780;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_select_scoring_friend = 2130968836;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_round_detail_course_play = 2130968821;
 			
-			// aapt resource value: 0x7F04013C
-			public static int item_course_name_address_course_play = 2130968892;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_scorecard_history_course_play = 2130968826;
 			
-			// aapt resource value: 0x7F04013D
-			public static int item_course_play_module_header = 2130968893;
+			// aapt resource value: 0x7F040106
+			public static int fragment_select_scoring_friend = 2130968838;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_course_play_settings = 2130968894;
+			public static int item_course_name_address_course_play = 2130968894;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_golfer_summary_course_play = 2130968900;
+			// aapt resource value: 0x7F04013F
+			public static int item_course_play_module_header = 2130968895;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_golfer_summary_course_play_plus_separator = 2130968901;
+			// aapt resource value: 0x7F040140
+			public static int item_course_play_settings = 2130968896;
+			
+			// aapt resource value: 0x7F040146
+			public static int item_golfer_summary_course_play = 2130968902;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_hole_select_course_play = 2130968903;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968903;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_round_setup_action_course_play = 2130968926;
+			// aapt resource value: 0x7F040149
+			public static int item_hole_select_course_play = 2130968905;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_scorecard_history_course_play = 2130968934;
+			// aapt resource value: 0x7F040160
+			public static int item_round_setup_action_course_play = 2130968928;
 			
-			// aapt resource value: 0x7F040167
-			public static int item_scoring_select_info_course_play = 2130968935;
+			// aapt resource value: 0x7F040168
+			public static int item_scorecard_history_course_play = 2130968936;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_team_structure_course_play = 2130968942;
+			// aapt resource value: 0x7F040169
+			public static int item_scoring_select_info_course_play = 2130968937;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_text_check_course_play = 2130968951;
+			// aapt resource value: 0x7F040170
+			public static int item_team_structure_course_play = 2130968944;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_text_switch = 2130968952;
+			// aapt resource value: 0x7F040179
+			public static int item_text_check_course_play = 2130968953;
 			
 			// aapt resource value: 0x7F04017A
-			public static int item_unit_measurement_course_play = 2130968954;
+			public static int item_text_switch = 2130968954;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_gps_data_analysis_item = 2130969017;
-			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_gps_data_analysis_item_fairways = 2130969018;
+			// aapt resource value: 0x7F04017C
+			public static int item_unit_measurement_course_play = 2130968956;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_gps_data_analysis_item_hazards = 2130969019;
+			public static int layout_gps_data_analysis_item = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_gps_data_analysis_item_header = 2130969020;
+			public static int layout_gps_data_analysis_item_fairways = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_gps_data_analysis_item_no_data = 2130969021;
+			public static int layout_gps_data_analysis_item_hazards = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_gps_data_analysis_item_scores = 2130969022;
+			public static int layout_gps_data_analysis_item_header = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_gps_data_analysis_item_short_game = 2130969023;
+			public static int layout_gps_data_analysis_item_no_data = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_gps_data_analysis_item_stroke = 2130969024;
+			public static int layout_gps_data_analysis_item_scores = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_gps_distance_item = 2130969025;
+			public static int layout_gps_data_analysis_item_short_game = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_distances = 2130969026;
+			public static int layout_gps_data_analysis_item_stroke = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_nearby_course = 2130969027;
+			public static int layout_gps_distance_item = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_ongoing_round = 2130969028;
+			public static int layout_gps_distances = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_option = 2130969029;
+			public static int layout_gps_nearby_course = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_score = 2130969030;
+			public static int layout_gps_ongoing_round = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_gps_search_btn = 2130969031;
+			public static int layout_gps_option = 2130969031;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_header_recycler_view_course_play = 2130969034;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_gps_score = 2130969032;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_slider_action_view_course_play = 2130969097;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_gps_search_btn = 2130969033;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_template_distance = 2130969112;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_header_recycler_view_course_play = 2130969036;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_template_distance_icon = 2130969113;
+			// aapt resource value: 0x7F04020B
+			public static int layout_slider_action_view_course_play = 2130969099;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_template_distance = 2130969114;
+			
+			// aapt resource value: 0x7F04021B
+			public static int layout_template_distance_icon = 2130969115;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

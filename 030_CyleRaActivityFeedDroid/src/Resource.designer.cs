@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int bodyLabel = 2131624195;
+			// aapt resource value: 0x7F0E0105
+			public static int bodyLabel = 2131624197;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bottom_space = 2131624206;
+			// aapt resource value: 0x7F0E0110
+			public static int bottom_space = 2131624208;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int dateLabel = 2131624401;
+			// aapt resource value: 0x7F0E01D5
+			public static int dateLabel = 2131624405;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int image = 2131624819;
+			// aapt resource value: 0x7F0E0380
+			public static int image = 2131624832;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0385
+			public static int imageView = 2131624837;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int loadingAnimationView = 2131624984;
+			// aapt resource value: 0x7F0E0427
+			public static int loadingAnimationView = 2131624999;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int main_action = 2131625011;
+			// aapt resource value: 0x7F0E0442
+			public static int main_action = 2131625026;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E045F
+			public static int message = 2131625055;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int overflowMenu = 2131625132;
+			// aapt resource value: 0x7F0E04BB
+			public static int overflowMenu = 2131625147;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			// aapt resource value: 0x7F0E05A9
+			public static int recyclerView = 2131625385;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int static_information_view_container = 2131625543;
+			// aapt resource value: 0x7F0E065A
+			public static int static_information_view_container = 2131625562;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int swipeRefresh = 2131625571;
+			// aapt resource value: 0x7F0E0676
+			public static int swipeRefresh = 2131625590;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int textCircleView = 2131625610;
+			// aapt resource value: 0x7F0E069D
+			public static int textCircleView = 2131625629;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int textLabel = 2131625611;
+			// aapt resource value: 0x7F0E069E
+			public static int textLabel = 2131625630;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E06B7
+			public static int title = 2131625655;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int titleLabel = 2131625637;
+			// aapt resource value: 0x7F0E06B8
+			public static int titleLabel = 2131625656;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int viewSwitcher = 2131625798;
+			// aapt resource value: 0x7F0E0759
+			public static int viewSwitcher = 2131625817;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_personal_activity_feed = 2130968806;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_personal_activity_feed = 2130968808;
 			
-			// aapt resource value: 0x7F040121
-			public static int item_activity_feed_footer = 2130968865;
+			// aapt resource value: 0x7F040123
+			public static int item_activity_feed_footer = 2130968867;
 			
-			// aapt resource value: 0x7F040122
-			public static int item_activity_feed_item = 2130968866;
+			// aapt resource value: 0x7F040124
+			public static int item_activity_feed_item = 2130968868;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

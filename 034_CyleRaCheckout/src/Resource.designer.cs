@@ -313,683 +313,725 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E00C5
 			public static int address = 2131624133;
 			
-			// aapt resource value: 0x7F0E00CC
-			public static int agree_switch = 2131624140;
+			// aapt resource value: 0x7F0E00C8
+			public static int addressLineTextField = 2131624136;
 			
-			// aapt resource value: 0x7F0E00CD
-			public static int agreement = 2131624141;
+			// aapt resource value: 0x7F0E00C9
+			public static int addressLineTextFieldLayout = 2131624137;
 			
 			// aapt resource value: 0x7F0E00CE
-			public static int alternate_offer_banner = 2131624142;
+			public static int agree_switch = 2131624142;
 			
 			// aapt resource value: 0x7F0E00CF
-			public static int alternate_offer_banner_spacer = 2131624143;
+			public static int agreement = 2131624143;
 			
-			// aapt resource value: 0x7F0E00D2
-			public static int amount = 2131624146;
+			// aapt resource value: 0x7F0E00D0
+			public static int alternate_offer_banner = 2131624144;
 			
-			// aapt resource value: 0x7F0E00D3
-			public static int amountLabel = 2131624147;
+			// aapt resource value: 0x7F0E00D1
+			public static int alternate_offer_banner_spacer = 2131624145;
 			
-			// aapt resource value: 0x7F0E00E0
-			public static int applyButton = 2131624160;
+			// aapt resource value: 0x7F0E00D4
+			public static int amount = 2131624148;
 			
-			// aapt resource value: 0x7F0E00E1
-			public static int applyTextView = 2131624161;
+			// aapt resource value: 0x7F0E00D5
+			public static int amountLabel = 2131624149;
 			
 			// aapt resource value: 0x7F0E00E2
-			public static int apply_balance_switch = 2131624162;
+			public static int applyButton = 2131624162;
 			
 			// aapt resource value: 0x7F0E00E3
-			public static int apply_balance_text = 2131624163;
+			public static int applyTextView = 2131624163;
 			
 			// aapt resource value: 0x7F0E00E4
-			public static int apply_container = 2131624164;
+			public static int apply_balance_switch = 2131624164;
 			
 			// aapt resource value: 0x7F0E00E5
-			public static int apply_limit = 2131624165;
+			public static int apply_balance_text = 2131624165;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int balance_header = 2131624188;
+			// aapt resource value: 0x7F0E00E6
+			public static int apply_container = 2131624166;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int body = 2131624194;
+			// aapt resource value: 0x7F0E00E7
+			public static int apply_limit = 2131624167;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int booking_grand_total = 2131624198;
+			// aapt resource value: 0x7F0E00FE
+			public static int balance_header = 2131624190;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int bottom_ad = 2131624204;
+			// aapt resource value: 0x7F0E0104
+			public static int body = 2131624196;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int cancel = 2131624241;
+			// aapt resource value: 0x7F0E0108
+			public static int booking_grand_total = 2131624200;
 			
-			// aapt resource value: 0x7F0E0135
-			public static int cancel_button = 2131624245;
+			// aapt resource value: 0x7F0E010E
+			public static int bottom_ad = 2131624206;
 			
-			// aapt resource value: 0x7F0E0136
-			public static int cancel_modify_text = 2131624246;
+			// aapt resource value: 0x7F0E0133
+			public static int cancel = 2131624243;
 			
 			// aapt resource value: 0x7F0E0137
-			public static int cancellationStatusToast = 2131624247;
+			public static int cancel_button = 2131624247;
 			
 			// aapt resource value: 0x7F0E0138
-			public static int cancelled = 2131624248;
+			public static int cancel_modify_text = 2131624248;
 			
-			// aapt resource value: 0x7F0E0142
-			public static int cardViewText = 2131624258;
+			// aapt resource value: 0x7F0E0139
+			public static int cancellationStatusToast = 2131624249;
 			
-			// aapt resource value: 0x7F0E014E
-			public static int checkoutLoadingView = 2131624270;
+			// aapt resource value: 0x7F0E013A
+			public static int cancelled = 2131624250;
 			
-			// aapt resource value: 0x7F0E014F
-			public static int checkoutRecyclerView = 2131624271;
+			// aapt resource value: 0x7F0E0144
+			public static int cardViewText = 2131624260;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int confirmationRecyclerView = 2131624317;
+			// aapt resource value: 0x7F0E0150
+			public static int checkoutLoadingView = 2131624272;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int confirmation_number = 2131624320;
+			// aapt resource value: 0x7F0E0151
+			public static int checkoutRecyclerView = 2131624273;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int content_container = 2131624332;
+			// aapt resource value: 0x7F0E0163
+			public static int cityTextField = 2131624291;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int content_switcher = 2131624340;
+			// aapt resource value: 0x7F0E0164
+			public static int cityTextFieldLayout = 2131624292;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int context_menu = 2131624341;
+			// aapt resource value: 0x7F0E0181
+			public static int confirmationRecyclerView = 2131624321;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int continue_action = 2131624346;
+			// aapt resource value: 0x7F0E0184
+			public static int confirmation_number = 2131624324;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int country = 2131624352;
+			// aapt resource value: 0x7F0E0190
+			public static int content_container = 2131624336;
+			
+			// aapt resource value: 0x7F0E0198
+			public static int content_switcher = 2131624344;
+			
+			// aapt resource value: 0x7F0E0199
+			public static int context_menu = 2131624345;
+			
+			// aapt resource value: 0x7F0E019E
+			public static int continue_action = 2131624350;
 			
 			// aapt resource value: 0x7F0E01A4
-			public static int country_select = 2131624356;
+			public static int country = 2131624356;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int course_address = 2131624373;
+			// aapt resource value: 0x7F0E01A7
+			public static int countrySpinner = 2131624359;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int course_image = 2131624379;
+			// aapt resource value: 0x7F0E01A8
+			public static int country_select = 2131624360;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int course_name = 2131624381;
+			// aapt resource value: 0x7F0E01B9
+			public static int course_address = 2131624377;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int creditCardAddressNextFab = 2131624387;
+			// aapt resource value: 0x7F0E01BF
+			public static int course_image = 2131624383;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int creditCardInformationNextFab = 2131624389;
+			// aapt resource value: 0x7F0E01C1
+			public static int course_name = 2131624385;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int credit_card_image = 2131624392;
+			// aapt resource value: 0x7F0E01C7
+			public static int creditCardAddressNextFab = 2131624391;
 			
 			// aapt resource value: 0x7F0E01C9
-			public static int credit_card_number = 2131624393;
+			public static int creditCardInformationNextFab = 2131624393;
 			
 			// aapt resource value: 0x7F0E01CC
-			public static int currency_balance_segmented_group = 2131624396;
+			public static int credit_card_image = 2131624396;
 			
 			// aapt resource value: 0x7F0E01CD
-			public static int current_balance_amount = 2131624397;
-			
-			// aapt resource value: 0x7F0E01CE
-			public static int current_balance_text = 2131624398;
+			public static int credit_card_number = 2131624397;
 			
 			// aapt resource value: 0x7F0E01D0
-			public static int date = 2131624400;
+			public static int currency_balance_segmented_group = 2131624400;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int description = 2131624425;
+			// aapt resource value: 0x7F0E01D1
+			public static int current_balance_amount = 2131624401;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int descriptionLabel = 2131624426;
+			// aapt resource value: 0x7F0E01D2
+			public static int current_balance_text = 2131624402;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int detailsContainer = 2131624438;
+			// aapt resource value: 0x7F0E01D4
+			public static int date = 2131624404;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int details_header = 2131624441;
+			// aapt resource value: 0x7F0E01ED
+			public static int description = 2131624429;
+			
+			// aapt resource value: 0x7F0E01EE
+			public static int descriptionLabel = 2131624430;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int details_list = 2131624442;
+			public static int detailsContainer = 2131624442;
 			
-			// aapt resource value: 0x7F0E0207
-			public static int dividing_line_view = 2131624455;
+			// aapt resource value: 0x7F0E01FD
+			public static int details_header = 2131624445;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int dropdownLabel = 2131624464;
+			// aapt resource value: 0x7F0E01FE
+			public static int details_list = 2131624446;
 			
-			// aapt resource value: 0x7F0E0211
-			public static int dropdownLayout = 2131624465;
+			// aapt resource value: 0x7F0E020B
+			public static int dividing_line_view = 2131624459;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int eight_golfers_option = 2131624475;
+			// aapt resource value: 0x7F0E0214
+			public static int dropdownLabel = 2131624468;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int email = 2131624478;
+			// aapt resource value: 0x7F0E0215
+			public static int dropdownLayout = 2131624469;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int end_image = 2131624492;
+			// aapt resource value: 0x7F0E021F
+			public static int eight_golfers_option = 2131624479;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int end_text = 2131624495;
+			// aapt resource value: 0x7F0E0222
+			public static int email = 2131624482;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int error_view = 2131624511;
+			// aapt resource value: 0x7F0E0230
+			public static int end_image = 2131624496;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int estimated_savings_info_imageview = 2131624514;
+			// aapt resource value: 0x7F0E0233
+			public static int end_text = 2131624499;
 			
 			// aapt resource value: 0x7F0E0243
-			public static int estimated_savings_linearlayout = 2131624515;
+			public static int error_view = 2131624515;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int estimated_savings_product_textview = 2131624516;
+			// aapt resource value: 0x7F0E0246
+			public static int estimated_savings_info_imageview = 2131624518;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int estimated_savings_value_textview = 2131624517;
+			// aapt resource value: 0x7F0E0247
+			public static int estimated_savings_linearlayout = 2131624519;
 			
-			// aapt resource value: 0x7F0E0259
-			public static int expiration = 2131624537;
+			// aapt resource value: 0x7F0E0248
+			public static int estimated_savings_product_textview = 2131624520;
 			
-			// aapt resource value: 0x7F0E025B
-			public static int expiration_input = 2131624539;
+			// aapt resource value: 0x7F0E0249
+			public static int estimated_savings_value_textview = 2131624521;
 			
-			// aapt resource value: 0x7F0E025C
-			public static int expired = 2131624540;
+			// aapt resource value: 0x7F0E025D
+			public static int expiration = 2131624541;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int five_golfer_option = 2131624606;
+			// aapt resource value: 0x7F0E025F
+			public static int expiration_input = 2131624543;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int four_golfers_option = 2131624620;
+			// aapt resource value: 0x7F0E0260
+			public static int expired = 2131624544;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int fragment_container = 2131624635;
+			// aapt resource value: 0x7F0E02A1
+			public static int firstNameTextField = 2131624609;
 			
-			// aapt resource value: 0x7F0E02EA
-			public static int gift_card_number = 2131624682;
+			// aapt resource value: 0x7F0E02A2
+			public static int firstNameTextFieldLayout = 2131624610;
 			
-			// aapt resource value: 0x7F0E02EB
-			public static int gift_card_number_label = 2131624683;
+			// aapt resource value: 0x7F0E02A4
+			public static int five_golfer_option = 2131624612;
 			
-			// aapt resource value: 0x7F0E02EC
-			public static int gift_card_pin_label = 2131624684;
+			// aapt resource value: 0x7F0E02B2
+			public static int four_golfers_option = 2131624626;
 			
-			// aapt resource value: 0x7F0E02ED
-			public static int gift_card_pin_number = 2131624685;
+			// aapt resource value: 0x7F0E02C1
+			public static int fragment_container = 2131624641;
 			
-			// aapt resource value: 0x7F0E02EE
-			public static int gift_card_terms = 2131624686;
+			// aapt resource value: 0x7F0E02F0
+			public static int gift_card_number = 2131624688;
 			
-			// aapt resource value: 0x7F0E02FC
-			public static int golferCountSubtext = 2131624700;
+			// aapt resource value: 0x7F0E02F1
+			public static int gift_card_number_label = 2131624689;
 			
-			// aapt resource value: 0x7F0E02FF
-			public static int golfer_count_group = 2131624703;
+			// aapt resource value: 0x7F0E02F2
+			public static int gift_card_pin_label = 2131624690;
 			
-			// aapt resource value: 0x7F0E0370
-			public static int iconImageView = 2131624816;
+			// aapt resource value: 0x7F0E02F3
+			public static int gift_card_pin_number = 2131624691;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E02F4
+			public static int gift_card_terms = 2131624692;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int input = 2131624873;
+			// aapt resource value: 0x7F0E0302
+			public static int golferCountSubtext = 2131624706;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int joinNowButton = 2131624924;
+			// aapt resource value: 0x7F0E0305
+			public static int golfer_count_group = 2131624709;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int label = 2131624929;
+			// aapt resource value: 0x7F0E037D
+			public static int iconImageView = 2131624829;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int lanreDorLogoImage = 2131624956;
+			// aapt resource value: 0x7F0E0385
+			public static int imageView = 2131624837;
 			
-			// aapt resource value: 0x7F0E0405
-			public static int learnMoreContainer = 2131624965;
+			// aapt resource value: 0x7F0E03B6
+			public static int input = 2131624886;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int leftFieldLabel = 2131624966;
+			// aapt resource value: 0x7F0E03E9
+			public static int joinNowButton = 2131624937;
 			
-			// aapt resource value: 0x7F0E0407
-			public static int leftValueLabel = 2131624967;
+			// aapt resource value: 0x7F0E03EE
+			public static int label = 2131624942;
 			
 			// aapt resource value: 0x7F0E0409
-			public static int line_item_linearLayout = 2131624969;
+			public static int lanreDorLogoImage = 2131624969;
 			
 			// aapt resource value: 0x7F0E040E
-			public static int linkLabel = 2131624974;
+			public static int lastNameTextField = 2131624974;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int list = 2131624977;
+			// aapt resource value: 0x7F0E040F
+			public static int lastNameTextFieldLayout = 2131624975;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int loading_indicator = 2131624988;
+			// aapt resource value: 0x7F0E0414
+			public static int learnMoreContainer = 2131624980;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int loyalty_background = 2131624997;
+			// aapt resource value: 0x7F0E0415
+			public static int leftFieldLabel = 2131624981;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int loyalty_description_textView = 2131624998;
+			// aapt resource value: 0x7F0E0416
+			public static int leftValueLabel = 2131624982;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int loyalty_earn_textView = 2131624999;
+			// aapt resource value: 0x7F0E0418
+			public static int line_item_linearLayout = 2131624984;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int loyalty_points_textView = 2131625000;
+			// aapt resource value: 0x7F0E041D
+			public static int linkLabel = 2131624989;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int loyalty_promotional_points_textView = 2131625001;
+			// aapt resource value: 0x7F0E0420
+			public static int list = 2131624992;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int main = 2131625007;
+			// aapt resource value: 0x7F0E042B
+			public static int loading_indicator = 2131625003;
 			
-			// aapt resource value: 0x7F0E0431
-			public static int mainLabel = 2131625009;
+			// aapt resource value: 0x7F0E0434
+			public static int loyalty_background = 2131625012;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int map_view = 2131625017;
+			// aapt resource value: 0x7F0E0435
+			public static int loyalty_description_textView = 2131625013;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E0436
+			public static int loyalty_earn_textView = 2131625014;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int moreInfoAction = 2131625069;
+			// aapt resource value: 0x7F0E0437
+			public static int loyalty_points_textView = 2131625015;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int name = 2131625072;
+			// aapt resource value: 0x7F0E0438
+			public static int loyalty_promotional_points_textView = 2131625016;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int one_golfer_option = 2131625110;
+			// aapt resource value: 0x7F0E043E
+			public static int main = 2131625022;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int optin_switch = 2131625115;
+			// aapt resource value: 0x7F0E0440
+			public static int mainLabel = 2131625024;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int optin_title = 2131625116;
+			// aapt resource value: 0x7F0E0448
+			public static int map_view = 2131625032;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int password = 2131625149;
+			// aapt resource value: 0x7F0E045F
+			public static int message = 2131625055;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int payCheckInBtn = 2131625156;
+			// aapt resource value: 0x7F0E047C
+			public static int moreInfoAction = 2131625084;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int pay_image = 2131625158;
+			// aapt resource value: 0x7F0E047F
+			public static int name = 2131625087;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int payment = 2131625159;
+			// aapt resource value: 0x7F0E04A5
+			public static int one_golfer_option = 2131625125;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int phone_number = 2131625201;
+			// aapt resource value: 0x7F0E04AA
+			public static int optin_switch = 2131625130;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int pointsTextView = 2131625236;
+			// aapt resource value: 0x7F0E04AB
+			public static int optin_title = 2131625131;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int policy = 2131625238;
+			// aapt resource value: 0x7F0E04CC
+			public static int password = 2131625164;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int policyAgreementSwitch = 2131625239;
+			// aapt resource value: 0x7F0E04D3
+			public static int payCheckInBtn = 2131625171;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int policyConstraintLayout = 2131625240;
+			// aapt resource value: 0x7F0E04D5
+			public static int pay_image = 2131625173;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int policyTextView = 2131625241;
+			// aapt resource value: 0x7F0E04D6
+			public static int payment = 2131625174;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int postal_code = 2131625254;
+			// aapt resource value: 0x7F0E0500
+			public static int phoneNumberTextField = 2131625216;
+			
+			// aapt resource value: 0x7F0E0501
+			public static int phoneNumberTextFieldLayout = 2131625217;
+			
+			// aapt resource value: 0x7F0E0502
+			public static int phone_number = 2131625218;
+			
+			// aapt resource value: 0x7F0E0525
+			public static int pointsTextView = 2131625253;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int price = 2131625255;
+			public static int policy = 2131625255;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int primaryActionButton = 2131625264;
+			// aapt resource value: 0x7F0E0528
+			public static int policyAgreementSwitch = 2131625256;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int primary_action = 2131625269;
+			// aapt resource value: 0x7F0E0529
+			public static int policyConstraintLayout = 2131625257;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int promo_bubble_imgview = 2131625290;
+			// aapt resource value: 0x7F0E052A
+			public static int policyTextView = 2131625258;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int promo_card_view = 2131625291;
+			// aapt resource value: 0x7F0E0537
+			public static int postalCodeTextField = 2131625271;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int promo_card_view_body_TextView = 2131625292;
+			// aapt resource value: 0x7F0E0538
+			public static int postalCodeTextFieldLayout = 2131625272;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int promo_card_view_button_TextView = 2131625293;
+			// aapt resource value: 0x7F0E0539
+			public static int postal_code = 2131625273;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int promo_card_view_title_TextView = 2131625294;
+			// aapt resource value: 0x7F0E053A
+			public static int price = 2131625274;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int promo_code = 2131625295;
+			// aapt resource value: 0x7F0E0543
+			public static int primaryActionButton = 2131625283;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int promo_code_tv = 2131625296;
+			// aapt resource value: 0x7F0E0548
+			public static int primary_action = 2131625288;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int promo_description_tv = 2131625297;
+			// aapt resource value: 0x7F0E055D
+			public static int promo_bubble_imgview = 2131625309;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int promo_disabled_whitewash = 2131625298;
+			// aapt resource value: 0x7F0E055E
+			public static int promo_card_view = 2131625310;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int promo_expiration_tv = 2131625299;
+			// aapt resource value: 0x7F0E055F
+			public static int promo_card_view_body_TextView = 2131625311;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int promo_layout = 2131625300;
+			// aapt resource value: 0x7F0E0560
+			public static int promo_card_view_button_TextView = 2131625312;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int promo_selector_discount_amount = 2131625301;
+			// aapt resource value: 0x7F0E0561
+			public static int promo_card_view_title_TextView = 2131625313;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int promo_selector_due_now_amount = 2131625302;
+			// aapt resource value: 0x7F0E0562
+			public static int promo_code = 2131625314;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int promo_selector_recyclerview = 2131625303;
+			// aapt resource value: 0x7F0E0563
+			public static int promo_code_tv = 2131625315;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int promo_selector_remove_all_btn = 2131625304;
+			// aapt resource value: 0x7F0E0564
+			public static int promo_description_tv = 2131625316;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int promo_selector_retuen_button = 2131625305;
+			// aapt resource value: 0x7F0E0565
+			public static int promo_disabled_whitewash = 2131625317;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int promo_stckable_tv = 2131625306;
+			// aapt resource value: 0x7F0E0566
+			public static int promo_expiration_tv = 2131625318;
+			
+			// aapt resource value: 0x7F0E0567
+			public static int promo_layout = 2131625319;
 			
 			// aapt resource value: 0x7F0E0568
-			public static int purchase_date = 2131625320;
+			public static int promo_selector_discount_amount = 2131625320;
+			
+			// aapt resource value: 0x7F0E0569
+			public static int promo_selector_due_now_amount = 2131625321;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int purchase_text = 2131625322;
+			public static int promo_selector_recyclerview = 2131625322;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int rate_tags_container = 2131625343;
+			// aapt resource value: 0x7F0E056B
+			public static int promo_selector_remove_all_btn = 2131625323;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int rate_type = 2131625344;
+			// aapt resource value: 0x7F0E056C
+			public static int promo_selector_retuen_button = 2131625324;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int rating_bar = 2131625349;
+			// aapt resource value: 0x7F0E056D
+			public static int promo_stckable_tv = 2131625325;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int rating_container = 2131625350;
+			// aapt resource value: 0x7F0E057B
+			public static int purchase_date = 2131625339;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int rating_text = 2131625352;
+			// aapt resource value: 0x7F0E057D
+			public static int purchase_text = 2131625341;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			// aapt resource value: 0x7F0E0592
+			public static int rate_tags_container = 2131625362;
+			
+			// aapt resource value: 0x7F0E0593
+			public static int rate_type = 2131625363;
+			
+			// aapt resource value: 0x7F0E0598
+			public static int rating_bar = 2131625368;
+			
+			// aapt resource value: 0x7F0E0599
+			public static int rating_container = 2131625369;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int recycler_view_cancel = 2131625371;
-			
-			// aapt resource value: 0x7F0E05A3
-			public static int refundAmount = 2131625379;
-			
-			// aapt resource value: 0x7F0E05A4
-			public static int refundDescription = 2131625380;
-			
-			// aapt resource value: 0x7F0E05A5
-			public static int refundTitle = 2131625381;
-			
-			// aapt resource value: 0x7F0E05A6
-			public static int refundable = 2131625382;
-			
-			// aapt resource value: 0x7F0E05A8
-			public static int reject_action = 2131625384;
+			public static int rating_text = 2131625371;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int reject_button = 2131625385;
-			
-			// aapt resource value: 0x7F0E05AB
-			public static int remove_promo = 2131625387;
+			public static int recyclerView = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int reservationDetailRecyclerView = 2131625390;
+			public static int recycler_view_cancel = 2131625390;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int restricted_message = 2131625396;
+			// aapt resource value: 0x7F0E05B6
+			public static int refundAmount = 2131625398;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int rightFieldLabel = 2131625419;
+			// aapt resource value: 0x7F0E05B7
+			public static int refundDescription = 2131625399;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int rightValueLabel = 2131625421;
+			// aapt resource value: 0x7F0E05B8
+			public static int refundTitle = 2131625400;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int rootToolbar = 2131625423;
+			// aapt resource value: 0x7F0E05B9
+			public static int refundable = 2131625401;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int secondary_totals = 2131625471;
+			// aapt resource value: 0x7F0E05BB
+			public static int reject_action = 2131625403;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int section_header_checkout_image_view = 2131625474;
+			// aapt resource value: 0x7F0E05BC
+			public static int reject_button = 2131625404;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int section_header_checkout_text_view = 2131625475;
+			// aapt resource value: 0x7F0E05BE
+			public static int remove_promo = 2131625406;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int select_month = 2131625479;
+			// aapt resource value: 0x7F0E05C1
+			public static int reservationDetailRecyclerView = 2131625409;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int select_month_label = 2131625480;
+			// aapt resource value: 0x7F0E05C7
+			public static int restricted_message = 2131625415;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int select_year = 2131625482;
+			// aapt resource value: 0x7F0E05DE
+			public static int rightFieldLabel = 2131625438;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int select_year_label = 2131625483;
+			// aapt resource value: 0x7F0E05E0
+			public static int rightValueLabel = 2131625440;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int selectedLabel = 2131625485;
+			// aapt resource value: 0x7F0E05E2
+			public static int rootToolbar = 2131625442;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int selected_indicator = 2131625486;
-			
-			// aapt resource value: 0x7F0E0613
-			public static int settingsRecyclerView = 2131625491;
-			
-			// aapt resource value: 0x7F0E0614
-			public static int seven_golfers_option = 2131625492;
+			// aapt resource value: 0x7F0E0612
+			public static int secondary_totals = 2131625490;
 			
 			// aapt resource value: 0x7F0E0615
-			public static int share = 2131625493;
+			public static int section_header_checkout_image_view = 2131625493;
 			
 			// aapt resource value: 0x7F0E0616
-			public static int sidecart_webView = 2131625494;
+			public static int section_header_checkout_text_view = 2131625494;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int six_golfers_option = 2131625495;
+			// aapt resource value: 0x7F0E061A
+			public static int select_month = 2131625498;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int splitPaymentSwitch = 2131625525;
+			// aapt resource value: 0x7F0E061B
+			public static int select_month_label = 2131625499;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int start_text = 2131625534;
+			// aapt resource value: 0x7F0E061D
+			public static int select_year = 2131625501;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int state_select = 2131625540;
+			// aapt resource value: 0x7F0E061E
+			public static int select_year_label = 2131625502;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int stepIndicator = 2131625547;
+			// aapt resource value: 0x7F0E0620
+			public static int selectedLabel = 2131625504;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int subtext = 2131625552;
+			// aapt resource value: 0x7F0E0621
+			public static int selected_indicator = 2131625505;
+			
+			// aapt resource value: 0x7F0E0626
+			public static int settingsRecyclerView = 2131625510;
+			
+			// aapt resource value: 0x7F0E0627
+			public static int seven_golfers_option = 2131625511;
+			
+			// aapt resource value: 0x7F0E0628
+			public static int share = 2131625512;
+			
+			// aapt resource value: 0x7F0E0629
+			public static int sidecart_webView = 2131625513;
+			
+			// aapt resource value: 0x7F0E062A
+			public static int six_golfers_option = 2131625514;
+			
+			// aapt resource value: 0x7F0E0648
+			public static int splitPaymentSwitch = 2131625544;
 			
 			// aapt resource value: 0x7F0E0651
-			public static int subtext_bottom = 2131625553;
+			public static int start_text = 2131625553;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int subtext_top = 2131625555;
+			// aapt resource value: 0x7F0E0655
+			public static int stateProvinceSpinner = 2131625557;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int subtitle = 2131625556;
+			// aapt resource value: 0x7F0E0657
+			public static int state_select = 2131625559;
+			
+			// aapt resource value: 0x7F0E065E
+			public static int stepIndicator = 2131625566;
 			
 			// aapt resource value: 0x7F0E0663
-			public static int swipeRefresh = 2131625571;
+			public static int subtext = 2131625571;
+			
+			// aapt resource value: 0x7F0E0664
+			public static int subtext_bottom = 2131625572;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int swipe_refresh = 2131625574;
+			public static int subtext_top = 2131625574;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int tee_time_agreement_label = 2131625600;
+			// aapt resource value: 0x7F0E0667
+			public static int subtitle = 2131625575;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int tee_time_agreement_switch = 2131625601;
+			// aapt resource value: 0x7F0E0676
+			public static int swipeRefresh = 2131625590;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int tee_time_confirmation_primary_action_btn = 2131625602;
+			// aapt resource value: 0x7F0E0679
+			public static int swipe_refresh = 2131625593;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int terms = 2131625604;
-			
-			// aapt resource value: 0x7F0E0685
-			public static int terms_and_conditions = 2131625605;
-			
-			// aapt resource value: 0x7F0E0686
-			public static int terms_cond_string = 2131625606;
-			
-			// aapt resource value: 0x7F0E0687
-			public static int terms_summary = 2131625607;
+			// aapt resource value: 0x7F0E0693
+			public static int tee_time_agreement_label = 2131625619;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int thank_you = 2131625620;
+			public static int tee_time_agreement_switch = 2131625620;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int three_golfers_option = 2131625627;
+			// aapt resource value: 0x7F0E0695
+			public static int tee_time_confirmation_primary_action_btn = 2131625621;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int time = 2131625630;
+			// aapt resource value: 0x7F0E0697
+			public static int terms = 2131625623;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int time_and_golfers = 2131625632;
+			// aapt resource value: 0x7F0E0698
+			public static int terms_and_conditions = 2131625624;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E0699
+			public static int terms_cond_string = 2131625625;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int titleLabel = 2131625637;
+			// aapt resource value: 0x7F0E069A
+			public static int terms_summary = 2131625626;
+			
+			// aapt resource value: 0x7F0E06A7
+			public static int thank_you = 2131625639;
+			
+			// aapt resource value: 0x7F0E06AE
+			public static int three_golfers_option = 2131625646;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int toastHeaderText = 2131625649;
-			
-			// aapt resource value: 0x7F0E06B2
-			public static int toastIcon = 2131625650;
+			public static int time = 2131625649;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int toastLinkLabel = 2131625651;
-			
-			// aapt resource value: 0x7F0E06B4
-			public static int toastSubheaderText = 2131625652;
+			public static int time_and_golfers = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			public static int title = 2131625655;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int transaction_amount_tv = 2131625677;
+			// aapt resource value: 0x7F0E06B8
+			public static int titleLabel = 2131625656;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int transaction_created_date_tv = 2131625678;
+			// aapt resource value: 0x7F0E06C4
+			public static int toastHeaderText = 2131625668;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int transaction_description_tv = 2131625679;
+			// aapt resource value: 0x7F0E06C5
+			public static int toastIcon = 2131625669;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int transaction_expiration_tv = 2131625680;
+			// aapt resource value: 0x7F0E06C6
+			public static int toastLinkLabel = 2131625670;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int transaction_icon_fl = 2131625681;
+			// aapt resource value: 0x7F0E06C7
+			public static int toastSubheaderText = 2131625671;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int transaction_icon_iv = 2131625682;
+			// aapt resource value: 0x7F0E06CA
+			public static int toolbar = 2131625674;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int transaction_reservation_tv = 2131625683;
+			// aapt resource value: 0x7F0E06E0
+			public static int transaction_amount_tv = 2131625696;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int ttp_add_protection_linearlayout = 2131625685;
+			// aapt resource value: 0x7F0E06E1
+			public static int transaction_created_date_tv = 2131625697;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int ttp_add_protection_radiobutton = 2131625686;
+			// aapt resource value: 0x7F0E06E2
+			public static int transaction_description_tv = 2131625698;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int ttp_add_protection_title_textview = 2131625687;
+			// aapt resource value: 0x7F0E06E3
+			public static int transaction_expiration_tv = 2131625699;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int ttp_add_protection_value_textview = 2131625688;
+			// aapt resource value: 0x7F0E06E4
+			public static int transaction_icon_fl = 2131625700;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int ttp_description_textview = 2131625689;
+			// aapt resource value: 0x7F0E06E5
+			public static int transaction_icon_iv = 2131625701;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int ttp_non_refundable_linearlayout = 2131625690;
+			// aapt resource value: 0x7F0E06E6
+			public static int transaction_reservation_tv = 2131625702;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int ttp_non_refundable_radiobutton = 2131625691;
+			// aapt resource value: 0x7F0E06E8
+			public static int ttp_add_protection_linearlayout = 2131625704;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int ttp_non_refundable_title_textview = 2131625692;
+			// aapt resource value: 0x7F0E06E9
+			public static int ttp_add_protection_radiobutton = 2131625705;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int ttp_non_refundable_value_textview = 2131625693;
+			// aapt resource value: 0x7F0E06EA
+			public static int ttp_add_protection_title_textview = 2131625706;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int ttp_policy_textview = 2131625694;
+			// aapt resource value: 0x7F0E06EB
+			public static int ttp_add_protection_value_textview = 2131625707;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int ttp_title_textview = 2131625695;
+			// aapt resource value: 0x7F0E06EC
+			public static int ttp_description_textview = 2131625708;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int two_golfers_option = 2131625739;
+			// aapt resource value: 0x7F0E06ED
+			public static int ttp_non_refundable_linearlayout = 2131625709;
+			
+			// aapt resource value: 0x7F0E06EE
+			public static int ttp_non_refundable_radiobutton = 2131625710;
+			
+			// aapt resource value: 0x7F0E06EF
+			public static int ttp_non_refundable_title_textview = 2131625711;
+			
+			// aapt resource value: 0x7F0E06F0
+			public static int ttp_non_refundable_value_textview = 2131625712;
+			
+			// aapt resource value: 0x7F0E06F1
+			public static int ttp_policy_textview = 2131625713;
+			
+			// aapt resource value: 0x7F0E06F2
+			public static int ttp_title_textview = 2131625714;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int upsaleHeaderText = 2131625758;
+			public static int two_golfers_option = 2131625758;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int upsaleSubheaderText = 2131625759;
+			// aapt resource value: 0x7F0E0731
+			public static int upsaleHeaderText = 2131625777;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int use_add_header = 2131625760;
+			// aapt resource value: 0x7F0E0732
+			public static int upsaleSubheaderText = 2131625778;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int use_header = 2131625761;
+			// aapt resource value: 0x7F0E0733
+			public static int use_add_header = 2131625779;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int viewBlocker = 2131625795;
+			// aapt resource value: 0x7F0E0734
+			public static int use_header = 2131625780;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int vipContinueButton = 2131625804;
-			
-			// aapt resource value: 0x7F0E074D
-			public static int vipWebView = 2131625805;
-			
-			// aapt resource value: 0x7F0E074E
-			public static int vip_text = 2131625806;
-			
-			// aapt resource value: 0x7F0E074F
-			public static int vox_toggle = 2131625807;
-			
-			// aapt resource value: 0x7F0E0753
-			public static int walletImageView = 2131625811;
-			
-			// aapt resource value: 0x7F0E0755
-			public static int web_view = 2131625813;
-			
-			// aapt resource value: 0x7F0E0758
-			public static int weekday_details = 2131625816;
+			// aapt resource value: 0x7F0E0756
+			public static int viewBlocker = 2131625814;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int write_course_review = 2131625823;
+			public static int vipContinueButton = 2131625823;
+			
+			// aapt resource value: 0x7F0E0760
+			public static int vipWebView = 2131625824;
+			
+			// aapt resource value: 0x7F0E0761
+			public static int vip_text = 2131625825;
+			
+			// aapt resource value: 0x7F0E0762
+			public static int vox_toggle = 2131625826;
+			
+			// aapt resource value: 0x7F0E0766
+			public static int walletImageView = 2131625830;
+			
+			// aapt resource value: 0x7F0E0768
+			public static int web_view = 2131625832;
+			
+			// aapt resource value: 0x7F0E076B
+			public static int weekday_details = 2131625835;
+			
+			// aapt resource value: 0x7F0E0772
+			public static int write_course_review = 2131625842;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1001,254 +1043,257 @@ namespace CyleRa.Checkout.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040067
-			public static int activity_gift_cert_checkout = 2130968679;
+			// aapt resource value: 0x7F040060
+			public static int activity_checkout_module = 2130968672;
 			
-			// aapt resource value: 0x7F040072
-			public static int alternate_tee_time_offer_view = 2130968690;
+			// aapt resource value: 0x7F040068
+			public static int activity_gift_cert_checkout = 2130968680;
 			
-			// aapt resource value: 0x7F04009F
-			public static int fragment_account_balance = 2130968735;
+			// aapt resource value: 0x7F040073
+			public static int alternate_tee_time_offer_view = 2130968691;
 			
-			// aapt resource value: 0x7F0400A1
-			public static int fragment_account_credit_apply = 2130968737;
+			// aapt resource value: 0x7F0400A0
+			public static int fragment_account_balance = 2130968736;
 			
 			// aapt resource value: 0x7F0400A2
-			public static int fragment_account_credit_detail = 2130968738;
+			public static int fragment_account_credit_apply = 2130968738;
 			
-			// aapt resource value: 0x7F0400A4
-			public static int fragment_add_promo_dialog_fragment = 2130968740;
+			// aapt resource value: 0x7F0400A3
+			public static int fragment_account_credit_detail = 2130968739;
 			
-			// aapt resource value: 0x7F0400A8
-			public static int fragment_cancellation_workflow = 2130968744;
+			// aapt resource value: 0x7F0400A5
+			public static int fragment_add_promo_dialog_fragment = 2130968741;
 			
 			// aapt resource value: 0x7F0400A9
-			public static int fragment_cancellation_workflow_dropdown = 2130968745;
+			public static int fragment_cancellation_workflow = 2130968745;
 			
 			// aapt resource value: 0x7F0400AA
-			public static int fragment_charity_custom = 2130968746;
+			public static int fragment_cancellation_workflow_dropdown = 2130968746;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_credit_card_address = 2130968752;
+			// aapt resource value: 0x7F0400AB
+			public static int fragment_charity_custom = 2130968747;
 			
 			// aapt resource value: 0x7F0400B1
-			public static int fragment_credit_card_information = 2130968753;
+			public static int fragment_credit_card_address = 2130968753;
 			
-			// aapt resource value: 0x7F0400C3
-			public static int fragment_gift_card_manager = 2130968771;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_credit_card_information = 2130968754;
 			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_masterpass_login = 2130968791;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_gift_card_manager = 2130968772;
 			
-			// aapt resource value: 0x7F0400E4
-			public static int fragment_payment_manager = 2130968804;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_masterpass_login = 2130968793;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_promo_selector = 2130968811;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_payment_manager = 2130968806;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968835;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_promo_selector = 2130968813;
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_sidecart_create_account = 2130968839;
+			// aapt resource value: 0x7F040105
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968837;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_split_payment_overlay = 2130968843;
+			// aapt resource value: 0x7F040109
+			public static int fragment_sidecart_create_account = 2130968841;
 			
 			// aapt resource value: 0x7F04010D
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968845;
-			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_tee_time_confirmation = 2130968846;
+			public static int fragment_split_payment_overlay = 2130968845;
 			
 			// aapt resource value: 0x7F04010F
-			public static int fragment_tee_time_detail_plus = 2130968847;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968847;
 			
 			// aapt resource value: 0x7F040110
-			public static int fragment_tee_time_reservation_detail = 2130968848;
+			public static int fragment_tee_time_confirmation = 2130968848;
+			
+			// aapt resource value: 0x7F040111
+			public static int fragment_tee_time_detail_plus = 2130968849;
 			
 			// aapt resource value: 0x7F040112
-			public static int fragment_vip_checkout = 2130968850;
-			
-			// aapt resource value: 0x7F040113
-			public static int fragment_vip_confirmation = 2130968851;
+			public static int fragment_tee_time_reservation_detail = 2130968850;
 			
 			// aapt resource value: 0x7F040114
-			public static int fragment_vip_landing = 2130968852;
+			public static int fragment_vip_checkout = 2130968852;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_vip_settings = 2130968853;
+			public static int fragment_vip_confirmation = 2130968853;
 			
-			// aapt resource value: 0x7F04011E
-			public static int item_account_balance_transaction = 2130968862;
+			// aapt resource value: 0x7F040116
+			public static int fragment_vip_landing = 2130968854;
 			
-			// aapt resource value: 0x7F04011F
-			public static int item_account_credit_detail = 2130968863;
+			// aapt resource value: 0x7F040117
+			public static int fragment_vip_settings = 2130968855;
 			
 			// aapt resource value: 0x7F040120
-			public static int item_account_credit_terms = 2130968864;
+			public static int item_account_balance_transaction = 2130968864;
 			
-			// aapt resource value: 0x7F040126
-			public static int item_bay_reservation = 2130968870;
+			// aapt resource value: 0x7F040121
+			public static int item_account_credit_detail = 2130968865;
 			
-			// aapt resource value: 0x7F040127
-			public static int item_cancellation_workflow_description = 2130968871;
+			// aapt resource value: 0x7F040122
+			public static int item_account_credit_terms = 2130968866;
 			
 			// aapt resource value: 0x7F040128
-			public static int item_cancellation_workflow_dropdown_field = 2130968872;
+			public static int item_bay_reservation = 2130968872;
 			
 			// aapt resource value: 0x7F040129
-			public static int item_cancellation_workflow_header = 2130968873;
+			public static int item_cancellation_workflow_description = 2130968873;
 			
 			// aapt resource value: 0x7F04012A
-			public static int item_cancellation_workflow_label_field = 2130968874;
+			public static int item_cancellation_workflow_dropdown_field = 2130968874;
 			
 			// aapt resource value: 0x7F04012B
-			public static int item_cancellation_workflow_lanredor = 2130968875;
+			public static int item_cancellation_workflow_header = 2130968875;
 			
 			// aapt resource value: 0x7F04012C
-			public static int item_cancellation_workflow_refund_detail_item = 2130968876;
+			public static int item_cancellation_workflow_label_field = 2130968876;
 			
 			// aapt resource value: 0x7F04012D
-			public static int item_cancellation_workflow_separator_line = 2130968877;
+			public static int item_cancellation_workflow_lanredor = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int item_cancellation_workflow_status_toast = 2130968878;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int item_cancellation_workflow_step_indicator = 2130968879;
+			public static int item_cancellation_workflow_separator_line = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int item_cancellation_workflow_tee_time_credits = 2130968880;
+			public static int item_cancellation_workflow_status_toast = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int item_charity_section = 2130968881;
+			public static int item_cancellation_workflow_step_indicator = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int item_checkout_eligiable_promo_view = 2130968882;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968882;
 			
-			// aapt resource value: 0x7F04013B
-			public static int item_confirmation_action_view = 2130968891;
+			// aapt resource value: 0x7F040133
+			public static int item_charity_section = 2130968883;
 			
-			// aapt resource value: 0x7F040140
-			public static int item_cvv_input = 2130968896;
+			// aapt resource value: 0x7F040134
+			public static int item_checkout_eligiable_promo_view = 2130968884;
 			
-			// aapt resource value: 0x7F040141
-			public static int item_estimated_savings = 2130968897;
+			// aapt resource value: 0x7F04013D
+			public static int item_confirmation_action_view = 2130968893;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_facility_info_reviews_checkout_module = 2130968898;
+			public static int item_cvv_input = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_golfer_count_checkout_module = 2130968899;
+			public static int item_estimated_savings = 2130968899;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_line_item_checkout_module = 2130968911;
+			// aapt resource value: 0x7F040144
+			public static int item_facility_info_reviews_checkout_module = 2130968900;
+			
+			// aapt resource value: 0x7F040145
+			public static int item_golfer_count_checkout_module = 2130968901;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_loyalty = 2130968913;
+			public static int item_line_item_checkout_module = 2130968913;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_loyalty_points = 2130968914;
+			// aapt resource value: 0x7F040153
+			public static int item_loyalty = 2130968915;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_optin_checkout_module = 2130968916;
-			
-			// aapt resource value: 0x7F040155
-			public static int item_payment_action_checkout_module = 2130968917;
+			public static int item_loyalty_points = 2130968916;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_payment_method_checkout_module = 2130968918;
+			public static int item_optin_checkout_module = 2130968918;
+			
+			// aapt resource value: 0x7F040157
+			public static int item_payment_action_checkout_module = 2130968919;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_policy_checkout_module = 2130968920;
-			
-			// aapt resource value: 0x7F040159
-			public static int item_promo_code = 2130968921;
+			public static int item_payment_method_checkout_module = 2130968920;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_promo_code_remove = 2130968922;
+			public static int item_policy_checkout_module = 2130968922;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_purchase_vip = 2130968923;
+			public static int item_promo_code = 2130968923;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_section_header_checkout_module = 2130968936;
+			// aapt resource value: 0x7F04015C
+			public static int item_promo_code_remove = 2130968924;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_section_header_checkout_module_new = 2130968937;
+			// aapt resource value: 0x7F04015D
+			public static int item_purchase_vip = 2130968925;
 			
 			// aapt resource value: 0x7F04016A
-			public static int item_section_image_header_checkout_module = 2130968938;
+			public static int item_section_header_checkout_module = 2130968938;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_single_item_card_view = 2130968939;
+			public static int item_section_header_checkout_module_new = 2130968939;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_split_payment_checkout_module = 2130968940;
+			public static int item_section_image_header_checkout_module = 2130968940;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_tee_time_confirmation_error = 2130968943;
+			// aapt resource value: 0x7F04016D
+			public static int item_single_item_card_view = 2130968941;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_tee_time_confirmation_vip_purchase = 2130968944;
+			// aapt resource value: 0x7F04016E
+			public static int item_split_payment_checkout_module = 2130968942;
 			
 			// aapt resource value: 0x7F040171
-			public static int item_tee_time_date_checkout_module = 2130968945;
+			public static int item_tee_time_confirmation_error = 2130968945;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_tee_time_protection = 2130968946;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_tee_time_rate_checkout_module = 2130968947;
+			public static int item_tee_time_date_checkout_module = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_tee_time_rate_tag_checkout_module = 2130968948;
+			public static int item_tee_time_protection = 2130968948;
+			
+			// aapt resource value: 0x7F040175
+			public static int item_tee_time_rate_checkout_module = 2130968949;
 			
 			// aapt resource value: 0x7F040176
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968950;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968950;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_vip_button_item = 2130968955;
-			
-			// aapt resource value: 0x7F04017C
-			public static int item_vip_header = 2130968956;
+			// aapt resource value: 0x7F040178
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968952;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_vip_line_item = 2130968957;
+			public static int item_vip_button_item = 2130968957;
 			
 			// aapt resource value: 0x7F04017E
-			public static int item_vip_payment_option = 2130968958;
+			public static int item_vip_header = 2130968958;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_vip_rewards = 2130968959;
+			public static int item_vip_line_item = 2130968959;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_vip_spinner = 2130968960;
+			public static int item_vip_payment_option = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_vip_spinner_list_item = 2130968961;
+			public static int item_vip_rewards = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_vip_switch_input = 2130968962;
+			public static int item_vip_spinner = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_vip_user_profile_input = 2130968963;
+			public static int item_vip_spinner_list_item = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_vox_elect = 2130968964;
+			public static int item_vip_switch_input = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_wallet_credit_card = 2130968965;
+			public static int item_vip_user_profile_input = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_wallet_image_check = 2130968966;
+			public static int item_vox_elect = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_wallet_two_text = 2130968967;
+			public static int item_wallet_credit_card = 2130968967;
 			
-			// aapt resource value: 0x7F04018D
-			public static int layout_blocker_view = 2130968973;
+			// aapt resource value: 0x7F040188
+			public static int item_wallet_image_check = 2130968968;
+			
+			// aapt resource value: 0x7F040189
+			public static int item_wallet_two_text = 2130968969;
+			
+			// aapt resource value: 0x7F04018F
+			public static int layout_blocker_view = 2130968975;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -6,6 +6,7 @@ using CyleRa.Mobile.Models.DataContracts;
 using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.Services.Common.EventArguments;
+using CyleRa.Checkout.Service.EventArguments;
 
 using CyleRa.Checkout.Model;
 using CyleRa.Checkout.Model.Pay;
@@ -382,9 +383,9 @@ namespace CyleRa.Checkout.Service
             BasePaymentManager?.SetPrimaryCreditCard(args.CreditCard);
         }
 
-        protected virtual void AddGiftCardListener(object sender, StringEventArgs args)
+        protected virtual void AddGiftCardListener(object sender, GiftCardEventArgs args)
         {
-            BasePaymentManager?.AddGiftCard(args.Value);
+            BasePaymentManager?.AddGiftCard(args.CardNumber);
         }
 
         public void OnSaveCreditCard(PassFail<CreditCardPaymentOption> passFail)

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace CyleRa.Checkout.Service
 {
-    public static class TeeTimeCheckoutFlowResource
+    public static partial class TeeTimeCheckoutFlowResource
     {
         public const string DefaultEmpty = "-";
         public static bool HideBayReservationSection = false;

@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bottom_space = 2131624206;
+			// aapt resource value: 0x7F0E0110
+			public static int bottom_space = 2131624208;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int image = 2131624819;
+			// aapt resource value: 0x7F0E0380
+			public static int image = 2131624832;
 			
-			// aapt resource value: 0x7F0E03D9
-			public static int iv_restaurantimage = 2131624921;
+			// aapt resource value: 0x7F0E03E6
+			public static int iv_restaurantimage = 2131624934;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int ll_star_container = 2131624981;
+			// aapt resource value: 0x7F0E0424
+			public static int ll_star_container = 2131624996;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int main_action = 2131625011;
+			// aapt resource value: 0x7F0E0442
+			public static int main_action = 2131625026;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E045F
+			public static int message = 2131625055;
 			
-			// aapt resource value: 0x7F0E0589
-			public static int rb_star = 2131625353;
+			// aapt resource value: 0x7F0E059C
+			public static int rb_star = 2131625372;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E06B7
+			public static int title = 2131625655;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int tv_course_address = 2131625700;
+			// aapt resource value: 0x7F0E06F7
+			public static int tv_course_address = 2131625719;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int tv_course_title = 2131625702;
+			// aapt resource value: 0x7F0E06F9
+			public static int tv_course_title = 2131625721;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int tv_reviewcount = 2131625727;
+			// aapt resource value: 0x7F0E0712
+			public static int tv_reviewcount = 2131625746;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int v_menu_action = 2131625780;
+			// aapt resource value: 0x7F0E0747
+			public static int v_menu_action = 2131625799;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04008C
-			public static int course_favorite_item_layout = 2130968716;
+			// aapt resource value: 0x7F04008D
+			public static int course_favorite_item_layout = 2130968717;
 			
-			// aapt resource value: 0x7F0400CD
-			public static int fragment_html_dialog = 2130968781;
+			// aapt resource value: 0x7F0400CF
+			public static int fragment_html_dialog = 2130968783;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0485
-			public static int network_image_view_current_url = 2131625093;
+			// aapt resource value: 0x7F0E0494
+			public static int network_image_view_current_url = 2131625108;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int network_image_view_loading_url = 2131625094;
+			// aapt resource value: 0x7F0E0495
+			public static int network_image_view_loading_url = 2131625109;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -82,194 +82,194 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00C7
 			public static int addressLine1FieldLayout = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CB
-			public static int age_switch = 2131624139;
+			// aapt resource value: 0x7F0E00CD
+			public static int age_switch = 2131624141;
 			
-			// aapt resource value: 0x7F0E0101
-			public static int blocker = 2131624193;
-			
-			// aapt resource value: 0x7F0E015E
-			public static int cityEd = 2131624286;
-			
-			// aapt resource value: 0x7F0E015F
-			public static int cityField = 2131624287;
+			// aapt resource value: 0x7F0E0103
+			public static int blocker = 2131624195;
 			
 			// aapt resource value: 0x7F0E0160
-			public static int cityFieldLayout = 2131624288;
+			public static int cityEd = 2131624288;
 			
-			// aapt resource value: 0x7F0E0165
-			public static int closeBtn = 2131624293;
+			// aapt resource value: 0x7F0E0161
+			public static int cityField = 2131624289;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int continueAsGuest = 2131624342;
+			// aapt resource value: 0x7F0E0162
+			public static int cityFieldLayout = 2131624290;
 			
-			// aapt resource value: 0x7F0E0197
-			public static int continueBtn = 2131624343;
+			// aapt resource value: 0x7F0E0169
+			public static int closeBtn = 2131624297;
 			
-			// aapt resource value: 0x7F0E0198
-			public static int continueButton = 2131624344;
+			// aapt resource value: 0x7F0E019A
+			public static int continueAsGuest = 2131624346;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int countrySpinner = 2131624355;
+			// aapt resource value: 0x7F0E019B
+			public static int continueBtn = 2131624347;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int createAccountBtn = 2131624384;
+			// aapt resource value: 0x7F0E019C
+			public static int continueButton = 2131624348;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int dateOfBirthField = 2131624402;
+			// aapt resource value: 0x7F0E01A7
+			public static int countrySpinner = 2131624359;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int dateOfBirthFieldLayout = 2131624403;
+			// aapt resource value: 0x7F0E01C4
+			public static int createAccountBtn = 2131624388;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int emailAddressField = 2131624479;
+			// aapt resource value: 0x7F0E01D6
+			public static int dateOfBirthField = 2131624406;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int emailAddressFieldLayout = 2131624480;
+			// aapt resource value: 0x7F0E01D7
+			public static int dateOfBirthFieldLayout = 2131624407;
 			
-			// aapt resource value: 0x7F0E0222
-			public static int emailEd = 2131624482;
+			// aapt resource value: 0x7F0E0223
+			public static int emailAddressField = 2131624483;
+			
+			// aapt resource value: 0x7F0E0224
+			public static int emailAddressFieldLayout = 2131624484;
 			
 			// aapt resource value: 0x7F0E0226
-			public static int email_address_ed = 2131624486;
+			public static int emailEd = 2131624486;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int email_address_il = 2131624487;
+			// aapt resource value: 0x7F0E022A
+			public static int email_address_ed = 2131624490;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int firstNameEd = 2131624601;
+			// aapt resource value: 0x7F0E022B
+			public static int email_address_il = 2131624491;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int firstNameField = 2131624603;
+			// aapt resource value: 0x7F0E029D
+			public static int firstNameEd = 2131624605;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int firstNameFieldLayout = 2131624604;
+			// aapt resource value: 0x7F0E029F
+			public static int firstNameField = 2131624607;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int genderSpinner = 2131624665;
+			// aapt resource value: 0x7F0E02A0
+			public static int firstNameFieldLayout = 2131624608;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int gnImage = 2131624692;
+			// aapt resource value: 0x7F0E02DF
+			public static int genderSpinner = 2131624671;
 			
-			// aapt resource value: 0x7F0E0320
-			public static int handicapContainerView = 2131624736;
-			
-			// aapt resource value: 0x7F0E0321
-			public static int handicapDecreaseValueImage = 2131624737;
-			
-			// aapt resource value: 0x7F0E0322
-			public static int handicapDecreaseValueView = 2131624738;
-			
-			// aapt resource value: 0x7F0E0326
-			public static int handicapIncreaseValueImage = 2131624742;
-			
-			// aapt resource value: 0x7F0E0327
-			public static int handicapIncreaseValueView = 2131624743;
-			
-			// aapt resource value: 0x7F0E032C
-			public static int handicapSlider = 2131624748;
+			// aapt resource value: 0x7F0E02FA
+			public static int gnImage = 2131624698;
 			
 			// aapt resource value: 0x7F0E032D
-			public static int handicapStaticLabel = 2131624749;
+			public static int handicapContainerView = 2131624749;
 			
-			// aapt resource value: 0x7F0E0330
-			public static int handicapValueLabel = 2131624752;
+			// aapt resource value: 0x7F0E032E
+			public static int handicapDecreaseValueImage = 2131624750;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int imageViewStep = 2131624831;
+			// aapt resource value: 0x7F0E032F
+			public static int handicapDecreaseValueView = 2131624751;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int lastNameEd = 2131624957;
+			// aapt resource value: 0x7F0E0333
+			public static int handicapIncreaseValueImage = 2131624755;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int lastNameField = 2131624959;
+			// aapt resource value: 0x7F0E0334
+			public static int handicapIncreaseValueView = 2131624756;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int lastNameFieldLayout = 2131624960;
+			// aapt resource value: 0x7F0E0339
+			public static int handicapSlider = 2131624761;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int logInBtn = 2131624992;
+			// aapt resource value: 0x7F0E033A
+			public static int handicapStaticLabel = 2131624762;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int loginBenefitsLabel = 2131624993;
+			// aapt resource value: 0x7F0E033D
+			public static int handicapValueLabel = 2131624765;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int optin_desc = 2131625112;
+			// aapt resource value: 0x7F0E038C
+			public static int imageViewStep = 2131624844;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int optin_header = 2131625113;
+			// aapt resource value: 0x7F0E040A
+			public static int lastNameEd = 2131624970;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int optin_sub_header = 2131625114;
+			// aapt resource value: 0x7F0E040C
+			public static int lastNameField = 2131624972;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int optin_switch = 2131625115;
+			// aapt resource value: 0x7F0E040D
+			public static int lastNameFieldLayout = 2131624973;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int passwordEd = 2131625150;
+			// aapt resource value: 0x7F0E042F
+			public static int logInBtn = 2131625007;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int password_ed = 2131625155;
+			// aapt resource value: 0x7F0E0430
+			public static int loginBenefitsLabel = 2131625008;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int phoneNumberEd = 2131625198;
+			// aapt resource value: 0x7F0E04A7
+			public static int optin_desc = 2131625127;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int phoneNumberField = 2131625199;
+			// aapt resource value: 0x7F0E04A8
+			public static int optin_header = 2131625128;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int phoneNumberFieldLayout = 2131625200;
+			// aapt resource value: 0x7F0E04A9
+			public static int optin_sub_header = 2131625129;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int phone_number_ed = 2131625202;
+			// aapt resource value: 0x7F0E04AA
+			public static int optin_switch = 2131625130;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int phone_number_il = 2131625203;
+			// aapt resource value: 0x7F0E04CD
+			public static int passwordEd = 2131625165;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int postalCodeField = 2131625252;
+			// aapt resource value: 0x7F0E04D2
+			public static int password_ed = 2131625170;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int postalCodeFieldLayout = 2131625253;
+			// aapt resource value: 0x7F0E04FD
+			public static int phoneNumberEd = 2131625213;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int resetPassword = 2131625393;
+			// aapt resource value: 0x7F0E04FE
+			public static int phoneNumberField = 2131625214;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int spinner_country = 2131625523;
+			// aapt resource value: 0x7F0E04FF
+			public static int phoneNumberFieldLayout = 2131625215;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int spinner_state = 2131625524;
+			// aapt resource value: 0x7F0E0503
+			public static int phone_number_ed = 2131625219;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int stateProvinceSpinner = 2131625538;
+			// aapt resource value: 0x7F0E0504
+			public static int phone_number_il = 2131625220;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int state_label = 2131625539;
+			// aapt resource value: 0x7F0E0535
+			public static int postalCodeField = 2131625269;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			// aapt resource value: 0x7F0E0536
+			public static int postalCodeFieldLayout = 2131625270;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int updateProfileButton = 2131625756;
+			// aapt resource value: 0x7F0E05C4
+			public static int resetPassword = 2131625412;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int usernameEd = 2131625776;
+			// aapt resource value: 0x7F0E0646
+			public static int spinner_country = 2131625542;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int usernameField = 2131625777;
+			// aapt resource value: 0x7F0E0647
+			public static int spinner_state = 2131625543;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int usernameFieldLayout = 2131625778;
+			// aapt resource value: 0x7F0E0655
+			public static int stateProvinceSpinner = 2131625557;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int viewAnimator = 2131625794;
+			// aapt resource value: 0x7F0E0656
+			public static int state_label = 2131625558;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int zipcodeEd = 2131625828;
+			// aapt resource value: 0x7F0E06CA
+			public static int toolbar = 2131625674;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int zipcodeEdLayout = 2131625829;
+			// aapt resource value: 0x7F0E072F
+			public static int updateProfileButton = 2131625775;
+			
+			// aapt resource value: 0x7F0E0743
+			public static int usernameEd = 2131625795;
+			
+			// aapt resource value: 0x7F0E0744
+			public static int usernameField = 2131625796;
+			
+			// aapt resource value: 0x7F0E0745
+			public static int usernameFieldLayout = 2131625797;
+			
+			// aapt resource value: 0x7F0E0755
+			public static int viewAnimator = 2131625813;
+			
+			// aapt resource value: 0x7F0E0777
+			public static int zipcodeEd = 2131625847;
+			
+			// aapt resource value: 0x7F0E0778
+			public static int zipcodeEdLayout = 2131625848;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A0
-			public static int fragment_account_creation = 2130968736;
+			// aapt resource value: 0x7F0400A1
+			public static int fragment_account_creation = 2130968737;
 			
-			// aapt resource value: 0x7F0400A3
-			public static int fragment_account_edit = 2130968739;
+			// aapt resource value: 0x7F0400A4
+			public static int fragment_account_edit = 2130968740;
 			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_login = 2130968787;
+			// aapt resource value: 0x7F0400D5
+			public static int fragment_login = 2130968789;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_password_recovery = 2130968802;
+			// aapt resource value: 0x7F0400E4
+			public static int fragment_password_recovery = 2130968804;
 			
-			// aapt resource value: 0x7F040189
-			public static int layout_account_edit_spinner = 2130968969;
+			// aapt resource value: 0x7F04018B
+			public static int layout_account_edit_spinner = 2130968971;
 			
-			// aapt resource value: 0x7F04018A
-			public static int layout_account_edit_spinner_item = 2130968970;
+			// aapt resource value: 0x7F04018C
+			public static int layout_account_edit_spinner_item = 2130968972;
 			
-			// aapt resource value: 0x7F04018D
-			public static int layout_blocker_view = 2130968973;
+			// aapt resource value: 0x7F04018F
+			public static int layout_blocker_view = 2130968975;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_guest_form = 2130969033;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_guest_form = 2130969035;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_spinner_item_contry_state_dropdown = 2130969106;
+			// aapt resource value: 0x7F040214
+			public static int layout_spinner_item_contry_state_dropdown = 2130969108;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_spinner_item_contry_state_white = 2130969107;
+			// aapt resource value: 0x7F040215
+			public static int layout_spinner_item_contry_state_white = 2130969109;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

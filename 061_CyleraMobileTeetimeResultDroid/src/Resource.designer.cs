@@ -191,581 +191,581 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00B7
 			public static int action_view = 2131624119;
 			
-			// aapt resource value: 0x7F0E00D7
-			public static int announcement_webview = 2131624151;
+			// aapt resource value: 0x7F0E00D9
+			public static int announcement_webview = 2131624153;
 			
-			// aapt resource value: 0x7F0E00DA
-			public static int any_golfer = 2131624154;
+			// aapt resource value: 0x7F0E00DC
+			public static int any_golfer = 2131624156;
 			
-			// aapt resource value: 0x7F0E00DB
-			public static int any_hole = 2131624155;
+			// aapt resource value: 0x7F0E00DD
+			public static int any_hole = 2131624157;
 			
-			// aapt resource value: 0x7F0E00DE
-			public static int app_bar_image = 2131624158;
+			// aapt resource value: 0x7F0E00E0
+			public static int app_bar_image = 2131624160;
 			
-			// aapt resource value: 0x7F0E00DF
-			public static int appbar = 2131624159;
+			// aapt resource value: 0x7F0E00E1
+			public static int appbar = 2131624161;
 			
-			// aapt resource value: 0x7F0E00EB
-			public static int avaliable_promoted_campaign_relativelayout = 2131624171;
+			// aapt resource value: 0x7F0E00ED
+			public static int avaliable_promoted_campaign_relativelayout = 2131624173;
 			
-			// aapt resource value: 0x7F0E00EC
-			public static int avaliable_promoted_campaign_title_textview = 2131624172;
-			
-			// aapt resource value: 0x7F0E00F9
-			public static int badge = 2131624185;
-			
-			// aapt resource value: 0x7F0E00FA
-			public static int badgeView = 2131624186;
+			// aapt resource value: 0x7F0E00EE
+			public static int avaliable_promoted_campaign_title_textview = 2131624174;
 			
 			// aapt resource value: 0x7F0E00FB
-			public static int badge_image = 2131624187;
+			public static int badge = 2131624187;
 			
-			// aapt resource value: 0x7F0E010A
-			public static int bottomSeparator = 2131624202;
+			// aapt resource value: 0x7F0E00FC
+			public static int badgeView = 2131624188;
 			
-			// aapt resource value: 0x7F0E010D
-			public static int bottom_sheet = 2131624205;
+			// aapt resource value: 0x7F0E00FD
+			public static int badge_image = 2131624189;
+			
+			// aapt resource value: 0x7F0E010C
+			public static int bottomSeparator = 2131624204;
 			
 			// aapt resource value: 0x7F0E010F
-			public static int bottom_view = 2131624207;
+			public static int bottom_sheet = 2131624207;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btn_filter = 2131624221;
+			// aapt resource value: 0x7F0E0111
+			public static int bottom_view = 2131624209;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btn_filter_now = 2131624222;
+			// aapt resource value: 0x7F0E011F
+			public static int btn_filter = 2131624223;
 			
-			// aapt resource value: 0x7F0E0125
-			public static int btn_reset_filter = 2131624229;
+			// aapt resource value: 0x7F0E0120
+			public static int btn_filter_now = 2131624224;
 			
-			// aapt resource value: 0x7F0E012E
-			public static int button_review = 2131624238;
+			// aapt resource value: 0x7F0E0127
+			public static int btn_reset_filter = 2131624231;
 			
-			// aapt resource value: 0x7F0E0154
-			public static int chip_distance = 2131624276;
-			
-			// aapt resource value: 0x7F0E0155
-			public static int chip_golfers = 2131624277;
+			// aapt resource value: 0x7F0E0130
+			public static int button_review = 2131624240;
 			
 			// aapt resource value: 0x7F0E0156
-			public static int chip_holes = 2131624278;
+			public static int chip_distance = 2131624278;
 			
 			// aapt resource value: 0x7F0E0157
-			public static int chip_hotdeal = 2131624279;
+			public static int chip_golfers = 2131624279;
 			
 			// aapt resource value: 0x7F0E0158
-			public static int chip_media = 2131624280;
+			public static int chip_holes = 2131624280;
 			
 			// aapt resource value: 0x7F0E0159
-			public static int chip_price = 2131624281;
+			public static int chip_hotdeal = 2131624281;
 			
 			// aapt resource value: 0x7F0E015A
-			public static int chip_privateCourses = 2131624282;
+			public static int chip_media = 2131624282;
 			
 			// aapt resource value: 0x7F0E015B
-			public static int chip_sort = 2131624283;
+			public static int chip_price = 2131624283;
 			
 			// aapt resource value: 0x7F0E015C
-			public static int chip_time = 2131624284;
+			public static int chip_privateCourses = 2131624284;
 			
 			// aapt resource value: 0x7F0E015D
-			public static int chips_scroll = 2131624285;
+			public static int chip_sort = 2131624285;
 			
-			// aapt resource value: 0x7F0E0168
-			public static int close_btn = 2131624296;
+			// aapt resource value: 0x7F0E015E
+			public static int chip_time = 2131624286;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int collapsingToolbarLayout = 2131624299;
+			// aapt resource value: 0x7F0E015F
+			public static int chips_scroll = 2131624287;
 			
-			// aapt resource value: 0x7F0E016D
-			public static int comment = 2131624301;
+			// aapt resource value: 0x7F0E016C
+			public static int close_btn = 2131624300;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int container = 2131624321;
+			// aapt resource value: 0x7F0E016F
+			public static int collapsingToolbarLayout = 2131624303;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int coordinator = 2131624349;
+			// aapt resource value: 0x7F0E0171
+			public static int comment = 2131624305;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int course_action = 2131624372;
+			// aapt resource value: 0x7F0E0185
+			public static int container = 2131624325;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int course_address = 2131624373;
+			// aapt resource value: 0x7F0E01A1
+			public static int coordinator = 2131624353;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int course_cond_rb = 2131624374;
+			// aapt resource value: 0x7F0E01B8
+			public static int course_action = 2131624376;
+			
+			// aapt resource value: 0x7F0E01B9
+			public static int course_address = 2131624377;
 			
 			// aapt resource value: 0x7F0E01BA
-			public static int course_distance = 2131624378;
+			public static int course_cond_rb = 2131624378;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int course_image = 2131624379;
+			// aapt resource value: 0x7F0E01BE
+			public static int course_distance = 2131624382;
 			
-			// aapt resource value: 0x7F0E01BC
-			public static int course_ly_rb = 2131624380;
+			// aapt resource value: 0x7F0E01BF
+			public static int course_image = 2131624383;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int course_name = 2131624381;
+			// aapt resource value: 0x7F0E01C0
+			public static int course_ly_rb = 2131624384;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int date = 2131624400;
+			// aapt resource value: 0x7F0E01C1
+			public static int course_name = 2131624385;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int date_action = 2131624405;
+			// aapt resource value: 0x7F0E01D4
+			public static int date = 2131624404;
 			
-			// aapt resource value: 0x7F0E01D6
-			public static int date_selector = 2131624406;
+			// aapt resource value: 0x7F0E01D9
+			public static int date_action = 2131624409;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int date_value = 2131624407;
+			// aapt resource value: 0x7F0E01DA
+			public static int date_selector = 2131624410;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int deal_badge = 2131624412;
+			// aapt resource value: 0x7F0E01DB
+			public static int date_value = 2131624411;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int description = 2131624425;
+			// aapt resource value: 0x7F0E01E0
+			public static int deal_badge = 2131624416;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int details = 2131624437;
+			// aapt resource value: 0x7F0E01ED
+			public static int description = 2131624429;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int details_value = 2131624443;
+			// aapt resource value: 0x7F0E01F9
+			public static int details = 2131624441;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int distance_bar = 2131624446;
+			// aapt resource value: 0x7F0E01FF
+			public static int details_value = 2131624447;
 			
 			// aapt resource value: 0x7F0E0202
-			public static int distance_value = 2131624450;
+			public static int distance_bar = 2131624450;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int eighteen_hole = 2131624477;
+			// aapt resource value: 0x7F0E0206
+			public static int distance_value = 2131624454;
 			
-			// aapt resource value: 0x7F0E023C
-			public static int error_action = 2131624508;
+			// aapt resource value: 0x7F0E0221
+			public static int eighteen_hole = 2131624481;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int expand_comment = 2131624521;
-			
-			// aapt resource value: 0x7F0E024A
-			public static int expanded_border_cardView = 2131624522;
-			
-			// aapt resource value: 0x7F0E024B
-			public static int expanded_buy_button = 2131624523;
-			
-			// aapt resource value: 0x7F0E024C
-			public static int expanded_cart_imageview = 2131624524;
+			// aapt resource value: 0x7F0E0240
+			public static int error_action = 2131624512;
 			
 			// aapt resource value: 0x7F0E024D
-			public static int expanded_deals_only_imageview = 2131624525;
+			public static int expand_comment = 2131624525;
 			
 			// aapt resource value: 0x7F0E024E
-			public static int expanded_deals_only_linearLayout = 2131624526;
+			public static int expanded_border_cardView = 2131624526;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int expanded_deals_only_textview = 2131624527;
+			public static int expanded_buy_button = 2131624527;
 			
 			// aapt resource value: 0x7F0E0250
-			public static int expanded_elrelix_deal_tag_imageView = 2131624528;
+			public static int expanded_cart_imageview = 2131624528;
 			
 			// aapt resource value: 0x7F0E0251
-			public static int expanded_error_button = 2131624529;
+			public static int expanded_deals_only_imageview = 2131624529;
 			
 			// aapt resource value: 0x7F0E0252
-			public static int expanded_error_textView = 2131624530;
+			public static int expanded_deals_only_linearLayout = 2131624530;
 			
 			// aapt resource value: 0x7F0E0253
-			public static int expanded_hole_18_imageview = 2131624531;
+			public static int expanded_deals_only_textview = 2131624531;
 			
 			// aapt resource value: 0x7F0E0254
-			public static int expanded_hole_9_imageview = 2131624532;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int expanded_multirate_textview = 2131624533;
+			public static int expanded_error_button = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int expanded_players_count_textview = 2131624534;
+			public static int expanded_error_textView = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int expanded_price_textview = 2131624535;
+			public static int expanded_hole_18_imageview = 2131624535;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int expanded_time_textview = 2131624536;
+			public static int expanded_hole_9_imageview = 2131624536;
 			
-			// aapt resource value: 0x7F0E025E
-			public static int fab_filters = 2131624542;
+			// aapt resource value: 0x7F0E0259
+			public static int expanded_multirate_textview = 2131624537;
+			
+			// aapt resource value: 0x7F0E025A
+			public static int expanded_players_count_textview = 2131624538;
+			
+			// aapt resource value: 0x7F0E025B
+			public static int expanded_price_textview = 2131624539;
+			
+			// aapt resource value: 0x7F0E025C
+			public static int expanded_time_textview = 2131624540;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int fab_map = 2131624546;
+			public static int fab_filters = 2131624546;
 			
-			// aapt resource value: 0x7F0E0270
-			public static int facility_search_close_imageview = 2131624560;
+			// aapt resource value: 0x7F0E0266
+			public static int fab_map = 2131624550;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int facility_search_title_textview = 2131624561;
+			// aapt resource value: 0x7F0E0274
+			public static int facility_search_close_imageview = 2131624564;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int featured_badge = 2131624569;
+			// aapt resource value: 0x7F0E0275
+			public static int facility_search_title_textview = 2131624565;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int filter_container = 2131624579;
+			// aapt resource value: 0x7F0E027D
+			public static int featured_badge = 2131624573;
 			
-			// aapt resource value: 0x7F0E0284
-			public static int filter_price = 2131624580;
+			// aapt resource value: 0x7F0E0287
+			public static int filter_container = 2131624583;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int filter_time = 2131624581;
+			// aapt resource value: 0x7F0E0288
+			public static int filter_price = 2131624584;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int four_golfers = 2131624619;
+			// aapt resource value: 0x7F0E0289
+			public static int filter_time = 2131624585;
 			
-			// aapt resource value: 0x7F0E02CC
-			public static int front_frame = 2131624652;
+			// aapt resource value: 0x7F0E02B1
+			public static int four_golfers = 2131624625;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int go_back = 2131624693;
+			// aapt resource value: 0x7F0E02D2
+			public static int front_frame = 2131624658;
 			
-			// aapt resource value: 0x7F0E02F6
-			public static int go_next = 2131624694;
+			// aapt resource value: 0x7F0E02FB
+			public static int go_back = 2131624699;
 			
-			// aapt resource value: 0x7F0E02FE
-			public static int golfer_count = 2131624702;
+			// aapt resource value: 0x7F0E02FC
+			public static int go_next = 2131624700;
 			
-			// aapt resource value: 0x7F0E0301
-			public static int golfer_value = 2131624705;
+			// aapt resource value: 0x7F0E0304
+			public static int golfer_count = 2131624708;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int header = 2131624768;
+			// aapt resource value: 0x7F0E030E
+			public static int golfer_value = 2131624718;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int header_course_name = 2131624772;
+			// aapt resource value: 0x7F0E034D
+			public static int header = 2131624781;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int highestRated = 2131624775;
+			// aapt resource value: 0x7F0E0351
+			public static int header_course_name = 2131624785;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int holes = 2131624803;
+			// aapt resource value: 0x7F0E0354
+			public static int highestRated = 2131624788;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int holes_count = 2131624807;
+			// aapt resource value: 0x7F0E0370
+			public static int holes = 2131624816;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int hot_label = 2131624810;
+			// aapt resource value: 0x7F0E0374
+			public static int holes_count = 2131624820;
 			
-			// aapt resource value: 0x7F0E036B
-			public static int hotdeal_switch = 2131624811;
-			
-			// aapt resource value: 0x7F0E036D
-			public static int hour_bar = 2131624813;
-			
-			// aapt resource value: 0x7F0E036E
-			public static int hour_value = 2131624814;
+			// aapt resource value: 0x7F0E0377
+			public static int hot_label = 2131624823;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			public static int hotdeal_switch = 2131624824;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int img_gallery = 2131624841;
+			// aapt resource value: 0x7F0E037A
+			public static int hour_bar = 2131624826;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int indicator_container = 2131624859;
+			// aapt resource value: 0x7F0E037B
+			public static int hour_value = 2131624827;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int information = 2131624863;
+			// aapt resource value: 0x7F0E0385
+			public static int imageView = 2131624837;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int location = 2131624989;
+			// aapt resource value: 0x7F0E0396
+			public static int img_gallery = 2131624854;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lowestRated = 2131624996;
+			// aapt resource value: 0x7F0E03A8
+			public static int indicator_container = 2131624872;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int map = 2131625014;
+			// aapt resource value: 0x7F0E03AC
+			public static int information = 2131624876;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int map_container_address = 2131625016;
+			// aapt resource value: 0x7F0E042C
+			public static int location = 2131625004;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int map_view = 2131625017;
+			// aapt resource value: 0x7F0E0433
+			public static int lowestRated = 2131625011;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int media_switch = 2131625018;
+			// aapt resource value: 0x7F0E0445
+			public static int map = 2131625029;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E0447
+			public static int map_container_address = 2131625031;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int money_value = 2131625067;
+			// aapt resource value: 0x7F0E0448
+			public static int map_view = 2131625032;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int name = 2131625072;
+			// aapt resource value: 0x7F0E0449
+			public static int media_switch = 2131625033;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int nine_hole = 2131625099;
+			// aapt resource value: 0x7F0E045F
+			public static int message = 2131625055;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int off_course_rb = 2131625105;
+			// aapt resource value: 0x7F0E047A
+			public static int money_value = 2131625082;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int one_golfer = 2131625109;
+			// aapt resource value: 0x7F0E047F
+			public static int name = 2131625087;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int par = 2131625139;
+			// aapt resource value: 0x7F0E049A
+			public static int nine_hole = 2131625114;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int pc_applicable_for_textView = 2131625178;
+			// aapt resource value: 0x7F0E04A0
+			public static int off_course_rb = 2131625120;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int pc_blackout_dates_textView = 2131625179;
+			// aapt resource value: 0x7F0E04A4
+			public static int one_golfer = 2131625124;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int pc_description_textview = 2131625180;
+			// aapt resource value: 0x7F0E04C2
+			public static int par = 2131625154;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int pc_gp_savings_textView = 2131625181;
+			// aapt resource value: 0x7F0E04E9
+			public static int pc_applicable_for_textView = 2131625193;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int pc_icon_imageView = 2131625182;
+			// aapt resource value: 0x7F0E04EA
+			public static int pc_blackout_dates_textView = 2131625194;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int pc_linearlayout = 2131625183;
-			
-			// aapt resource value: 0x7F0E04E0
-			public static int pc_stackable_message_textView = 2131625184;
-			
-			// aapt resource value: 0x7F0E04E1
-			public static int pc_title_textview = 2131625185;
-			
-			// aapt resource value: 0x7F0E04E2
-			public static int pc_valid_dates_header_textView = 2131625186;
-			
-			// aapt resource value: 0x7F0E04E3
-			public static int pc_valid_dates_textView = 2131625187;
-			
-			// aapt resource value: 0x7F0E04E4
-			public static int pc_valid_times_header_textView = 2131625188;
-			
-			// aapt resource value: 0x7F0E04E5
-			public static int pc_valid_times_textView = 2131625189;
+			// aapt resource value: 0x7F0E04EB
+			public static int pc_description_textview = 2131625195;
 			
 			// aapt resource value: 0x7F0E04EC
-			public static int perks_image = 2131625196;
+			public static int pc_gp_savings_textView = 2131625196;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int place_play_rb = 2131625210;
+			// aapt resource value: 0x7F0E04ED
+			public static int pc_icon_imageView = 2131625197;
+			
+			// aapt resource value: 0x7F0E04EE
+			public static int pc_linearlayout = 2131625198;
+			
+			// aapt resource value: 0x7F0E04EF
+			public static int pc_stackable_message_textView = 2131625199;
+			
+			// aapt resource value: 0x7F0E04F0
+			public static int pc_title_textview = 2131625200;
+			
+			// aapt resource value: 0x7F0E04F1
+			public static int pc_valid_dates_header_textView = 2131625201;
+			
+			// aapt resource value: 0x7F0E04F2
+			public static int pc_valid_dates_textView = 2131625202;
+			
+			// aapt resource value: 0x7F0E04F3
+			public static int pc_valid_times_header_textView = 2131625203;
+			
+			// aapt resource value: 0x7F0E04F4
+			public static int pc_valid_times_textView = 2131625204;
 			
 			// aapt resource value: 0x7F0E04FB
-			public static int place_selector = 2131625211;
+			public static int perks_image = 2131625211;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int price = 2131625255;
+			// aapt resource value: 0x7F0E050B
+			public static int place_play_rb = 2131625227;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int price_bar = 2131625258;
+			// aapt resource value: 0x7F0E050C
+			public static int place_selector = 2131625228;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int price_range = 2131625259;
+			// aapt resource value: 0x7F0E053A
+			public static int price = 2131625274;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int price_text = 2131625261;
+			// aapt resource value: 0x7F0E053D
+			public static int price_bar = 2131625277;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int privateCourse_switch = 2131625281;
+			// aapt resource value: 0x7F0E053E
+			public static int price_range = 2131625278;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int private_badge = 2131625282;
+			// aapt resource value: 0x7F0E0540
+			public static int price_text = 2131625280;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int progress_bar_review = 2131625289;
+			// aapt resource value: 0x7F0E0554
+			public static int privateCourse_switch = 2131625300;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int promoted_campaign_promos_relativelayout = 2131625307;
+			// aapt resource value: 0x7F0E0555
+			public static int private_badge = 2131625301;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int promoted_campaign_view = 2131625308;
+			public static int progress_bar_review = 2131625308;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int promoted_campaign_view_background = 2131625309;
+			// aapt resource value: 0x7F0E056E
+			public static int promoted_campaign_promos_relativelayout = 2131625326;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int promoted_campaign_view_close_imageview = 2131625310;
+			// aapt resource value: 0x7F0E056F
+			public static int promoted_campaign_view = 2131625327;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int promoted_campaign_view_recyclerview = 2131625311;
+			// aapt resource value: 0x7F0E0570
+			public static int promoted_campaign_view_background = 2131625328;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int promoted_campaign_view_title_textview = 2131625312;
+			// aapt resource value: 0x7F0E0571
+			public static int promoted_campaign_view_close_imageview = 2131625329;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int rate_name_value = 2131625342;
+			// aapt resource value: 0x7F0E0572
+			public static int promoted_campaign_view_recyclerview = 2131625330;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int rating = 2131625345;
+			// aapt resource value: 0x7F0E0573
+			public static int promoted_campaign_view_title_textview = 2131625331;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int ratingBar = 2131625347;
-			
-			// aapt resource value: 0x7F0E0585
-			public static int rating_bar = 2131625349;
+			// aapt resource value: 0x7F0E0591
+			public static int rate_name_value = 2131625361;
 			
 			// aapt resource value: 0x7F0E0594
-			public static int recomended = 2131625364;
+			public static int rating = 2131625364;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			public static int ratingBar = 2131625366;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int recyclerview = 2131625372;
+			// aapt resource value: 0x7F0E0598
+			public static int rating_bar = 2131625368;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int refresh_map_btn = 2131625378;
+			// aapt resource value: 0x7F0E05A7
+			public static int recomended = 2131625383;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int reviewSubmittedView = 2131625400;
+			// aapt resource value: 0x7F0E05A9
+			public static int recyclerView = 2131625385;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int review_rb = 2131625403;
+			// aapt resource value: 0x7F0E05AF
+			public static int recyclerview = 2131625391;
 			
-			// aapt resource value: 0x7F0E05BD
-			public static int reviewsWebView = 2131625405;
+			// aapt resource value: 0x7F0E05B5
+			public static int refresh_map_btn = 2131625397;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int reviews_number = 2131625406;
+			// aapt resource value: 0x7F0E05CB
+			public static int reviewSubmittedView = 2131625419;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int save = 2131625439;
+			// aapt resource value: 0x7F0E05CE
+			public static int review_rb = 2131625422;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int saveView = 2131625442;
+			// aapt resource value: 0x7F0E05D0
+			public static int reviewsWebView = 2131625424;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int selectable = 2131625484;
+			// aapt resource value: 0x7F0E05D1
+			public static int reviews_number = 2131625425;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int slope = 2131625502;
+			// aapt resource value: 0x7F0E05F2
+			public static int save = 2131625458;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int smartPlay_badge = 2131625505;
+			// aapt resource value: 0x7F0E05F5
+			public static int saveView = 2131625461;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int sort_btn = 2131625509;
-			
-			// aapt resource value: 0x7F0E0626
-			public static int sort_by = 2131625510;
-			
-			// aapt resource value: 0x7F0E0627
-			public static int sort_distance = 2131625511;
-			
-			// aapt resource value: 0x7F0E0628
-			public static int sort_name = 2131625512;
-			
-			// aapt resource value: 0x7F0E0629
-			public static int sort_price = 2131625513;
-			
-			// aapt resource value: 0x7F0E062A
-			public static int sort_rating = 2131625514;
-			
-			// aapt resource value: 0x7F0E062B
-			public static int sort_relevance = 2131625515;
-			
-			// aapt resource value: 0x7F0E062C
-			public static int sort_time = 2131625516;
-			
-			// aapt resource value: 0x7F0E062F
-			public static int space_after_feature = 2131625519;
-			
-			// aapt resource value: 0x7F0E0630
-			public static int space_after_perks = 2131625520;
+			// aapt resource value: 0x7F0E061F
+			public static int selectable = 2131625503;
 			
 			// aapt resource value: 0x7F0E0631
-			public static int space_after_private = 2131625521;
+			public static int slope = 2131625521;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int sponsorImage = 2131625526;
+			// aapt resource value: 0x7F0E0634
+			public static int smartPlay_badge = 2131625524;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int staff_friend_rb = 2131625527;
+			// aapt resource value: 0x7F0E0638
+			public static int sort_btn = 2131625528;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int stats_container = 2131625544;
+			// aapt resource value: 0x7F0E0639
+			public static int sort_by = 2131625529;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int swiperefresh = 2131625576;
+			// aapt resource value: 0x7F0E063A
+			public static int sort_distance = 2131625530;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int tag_holes_value = 2131625586;
+			// aapt resource value: 0x7F0E063B
+			public static int sort_name = 2131625531;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int tag_more_action = 2131625587;
+			// aapt resource value: 0x7F0E063C
+			public static int sort_price = 2131625532;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int tag_par_value = 2131625588;
+			// aapt resource value: 0x7F0E063D
+			public static int sort_rating = 2131625533;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int tag_yard_value = 2131625589;
+			// aapt resource value: 0x7F0E063E
+			public static int sort_relevance = 2131625534;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int three_golfers = 2131625626;
+			// aapt resource value: 0x7F0E063F
+			public static int sort_time = 2131625535;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int time = 2131625630;
+			// aapt resource value: 0x7F0E0642
+			public static int space_after_feature = 2131625538;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int time_range = 2131625634;
+			// aapt resource value: 0x7F0E0643
+			public static int space_after_perks = 2131625539;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E0644
+			public static int space_after_private = 2131625540;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int title_bar = 2131625642;
+			// aapt resource value: 0x7F0E0649
+			public static int sponsorImage = 2131625545;
+			
+			// aapt resource value: 0x7F0E064A
+			public static int staff_friend_rb = 2131625546;
+			
+			// aapt resource value: 0x7F0E065B
+			public static int stats_container = 2131625563;
+			
+			// aapt resource value: 0x7F0E067B
+			public static int swiperefresh = 2131625595;
+			
+			// aapt resource value: 0x7F0E0685
+			public static int tag_holes_value = 2131625605;
+			
+			// aapt resource value: 0x7F0E0686
+			public static int tag_more_action = 2131625606;
+			
+			// aapt resource value: 0x7F0E0687
+			public static int tag_par_value = 2131625607;
+			
+			// aapt resource value: 0x7F0E0688
+			public static int tag_yard_value = 2131625608;
+			
+			// aapt resource value: 0x7F0E06AD
+			public static int three_golfers = 2131625645;
+			
+			// aapt resource value: 0x7F0E06B1
+			public static int time = 2131625649;
+			
+			// aapt resource value: 0x7F0E06B5
+			public static int time_range = 2131625653;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			public static int title = 2131625655;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int topAnnoucement = 2131625659;
+			// aapt resource value: 0x7F0E06BD
+			public static int title_bar = 2131625661;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int topAnnoucementWebview = 2131625660;
+			// aapt resource value: 0x7F0E06CA
+			public static int toolbar = 2131625674;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int top_pick_badge = 2131625663;
+			// aapt resource value: 0x7F0E06CE
+			public static int topAnnoucement = 2131625678;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int top_view = 2131625664;
+			// aapt resource value: 0x7F0E06CF
+			public static int topAnnoucementWebview = 2131625679;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int total_number = 2131625671;
+			// aapt resource value: 0x7F0E06D2
+			public static int top_pick_badge = 2131625682;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int total_rb = 2131625672;
+			// aapt resource value: 0x7F0E06D3
+			public static int top_view = 2131625683;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int total_review = 2131625673;
+			// aapt resource value: 0x7F0E06DA
+			public static int total_number = 2131625690;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int two_golfers = 2131625738;
+			// aapt resource value: 0x7F0E06DB
+			public static int total_rb = 2131625691;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int value_rb = 2131625784;
+			// aapt resource value: 0x7F0E06DC
+			public static int total_review = 2131625692;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int verified = 2131625787;
+			// aapt resource value: 0x7F0E071D
+			public static int two_golfers = 2131625757;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int viewAllBtn = 2131625793;
+			// aapt resource value: 0x7F0E074B
+			public static int value_rb = 2131625803;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int view_pager = 2131625800;
+			// aapt resource value: 0x7F0E074E
+			public static int verified = 2131625806;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int webView = 2131625812;
+			public static int viewAllBtn = 2131625812;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int write_reviews_button = 2131625824;
+			// aapt resource value: 0x7F0E075B
+			public static int view_pager = 2131625819;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int yardage = 2131625827;
+			// aapt resource value: 0x7F0E0767
+			public static int webView = 2131625831;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int write_reviews_button = 2131625843;
+			
+			// aapt resource value: 0x7F0E0776
+			public static int yardage = 2131625846;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_course_details = 2130968749;
+			// aapt resource value: 0x7F0400AE
+			public static int fragment_course_details = 2130968750;
 			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_facility_search = 2130968759;
+			// aapt resource value: 0x7F0400B8
+			public static int fragment_facility_search = 2130968760;
 			
-			// aapt resource value: 0x7F0400B9
-			public static int fragment_facility_teetimes_details = 2130968761;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_facility_teetimes_details = 2130968762;
 			
-			// aapt resource value: 0x7F0400C1
-			public static int fragment_gallery_item = 2130968769;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_gallery_item = 2130968770;
 			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_map_search_view = 2130968790;
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_map_search_view = 2130968792;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_search_result = 2130968833;
-			
-			// aapt resource value: 0x7F04018B
-			public static int layout_announcement = 2130968971;
-			
-			// aapt resource value: 0x7F04018C
-			public static int layout_avaliable_promoted_campaign = 2130968972;
+			// aapt resource value: 0x7F040103
+			public static int fragment_search_result = 2130968835;
 			
 			// aapt resource value: 0x7F04018D
-			public static int layout_blocker_view = 2130968973;
+			public static int layout_announcement = 2130968973;
 			
-			// aapt resource value: 0x7F040191
-			public static int layout_course_details_description = 2130968977;
+			// aapt resource value: 0x7F04018E
+			public static int layout_avaliable_promoted_campaign = 2130968974;
 			
-			// aapt resource value: 0x7F040192
-			public static int layout_course_details_details = 2130968978;
+			// aapt resource value: 0x7F04018F
+			public static int layout_blocker_view = 2130968975;
 			
 			// aapt resource value: 0x7F040193
-			public static int layout_course_details_gallery = 2130968979;
+			public static int layout_course_details_description = 2130968979;
 			
 			// aapt resource value: 0x7F040194
-			public static int layout_course_details_information = 2130968980;
+			public static int layout_course_details_details = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int layout_course_details_map = 2130968981;
+			public static int layout_course_details_gallery = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int layout_course_details_review = 2130968982;
+			public static int layout_course_details_information = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int layout_course_details_review_summary = 2130968983;
+			public static int layout_course_details_map = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int layout_error_location = 2130968984;
+			public static int layout_course_details_review = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int layout_error_no_api_error = 2130968985;
+			public static int layout_course_details_review_summary = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int layout_error_no_facility_results = 2130968986;
+			public static int layout_error_location = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int layout_error_no_signal = 2130968987;
+			public static int layout_error_no_api_error = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int layout_error_noresult = 2130968988;
+			public static int layout_error_no_facility_results = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int layout_error_teetime_hidden_search_item = 2130968989;
+			public static int layout_error_no_signal = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_error_teetime_search_nearby_item = 2130968990;
+			public static int layout_error_noresult = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int layout_error_teetime_search_next_available_item = 2130968991;
+			public static int layout_error_teetime_hidden_search_item = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int layout_error_teetime_search_title = 2130968992;
+			public static int layout_error_teetime_search_nearby_item = 2130968992;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int layout_expanded_error = 2130968993;
+			public static int layout_error_teetime_search_next_available_item = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int layout_expanded_loading = 2130968994;
+			public static int layout_error_teetime_search_title = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int layout_expanded_summary_item_result = 2130968995;
+			public static int layout_expanded_error = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_expanded_summary_item_results_no_image = 2130968996;
+			public static int layout_expanded_loading = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_expanded_teetime_result_item = 2130968997;
+			public static int layout_expanded_summary_item_result = 2130968997;
+			
+			// aapt resource value: 0x7F0401A6
+			public static int layout_expanded_summary_item_results_no_image = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int layout_filter_all = 2130968999;
-			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_filter_bottom_sheet = 2130969000;
+			public static int layout_expanded_teetime_result_item = 2130968999;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_filter_distance = 2130969001;
+			public static int layout_filter_all = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_filter_expanded_deal_time = 2130969002;
+			public static int layout_filter_bottom_sheet = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_filter_golfers = 2130969003;
+			public static int layout_filter_distance = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_filter_holes = 2130969004;
+			public static int layout_filter_expanded_deal_time = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_filter_hotdeal = 2130969005;
+			public static int layout_filter_golfers = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_filter_media = 2130969006;
+			public static int layout_filter_holes = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_filter_price = 2130969007;
+			public static int layout_filter_hotdeal = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_filter_private_courses = 2130969008;
+			public static int layout_filter_media = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_filter_sortby = 2130969009;
+			public static int layout_filter_price = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_filter_sponsors = 2130969010;
+			public static int layout_filter_private_courses = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_filter_time = 2130969011;
+			public static int layout_filter_sortby = 2130969011;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_hot_deal_next_tile = 2130969036;
+			// aapt resource value: 0x7F0401B4
+			public static int layout_filter_sponsors = 2130969012;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_hot_deal_tiles = 2130969037;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_filter_time = 2130969013;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_hot_deal_tiles_advance = 2130969038;
+			public static int layout_hot_deal_next_tile = 2130969038;
+			
+			// aapt resource value: 0x7F0401CF
+			public static int layout_hot_deal_tiles = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_item_hot_deal_soldout_tile = 2130969040;
-			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_item_hot_deal_tile = 2130969041;
+			public static int layout_hot_deal_tiles_advance = 2130969040;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969042;
+			public static int layout_item_hot_deal_soldout_tile = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_item_hotdeal_teetime_details = 2130969043;
+			public static int layout_item_hot_deal_tile = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_item_rate_teetime_details = 2130969044;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_item_teetime_details = 2130969045;
+			public static int layout_item_hotdeal_teetime_details = 2130969045;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_multi_rate_teetime = 2130969057;
+			// aapt resource value: 0x7F0401D6
+			public static int layout_item_rate_teetime_details = 2130969046;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_next_days_deals = 2130969058;
+			// aapt resource value: 0x7F0401D7
+			public static int layout_item_teetime_details = 2130969047;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_price_map_marker = 2130969073;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_multi_rate_teetime = 2130969059;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_private_course_webview = 2130969078;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_next_days_deals = 2130969060;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_promoted_campaign = 2130969088;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_price_map_marker = 2130969075;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_summary_item_no_image_result_tile = 2130969108;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_private_course_webview = 2130969080;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_summary_item_result_tile = 2130969109;
+			// aapt resource value: 0x7F040202
+			public static int layout_promoted_campaign = 2130969090;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_summary_result_tile_top_pick = 2130969110;
+			public static int layout_summary_item_no_image_result_tile = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969111;
+			public static int layout_summary_item_result_tile = 2130969111;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_write_review = 2130969114;
+			// aapt resource value: 0x7F040218
+			public static int layout_summary_result_tile_top_pick = 2130969112;
+			
+			// aapt resource value: 0x7F040219
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969113;
+			
+			// aapt resource value: 0x7F04021C
+			public static int layout_write_review = 2130969116;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -175,413 +175,434 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00C1
 			public static int add = 2131624129;
 			
-			// aapt resource value: 0x7F0E00D2
-			public static int amount = 2131624146;
+			// aapt resource value: 0x7F0E00D4
+			public static int amount = 2131624148;
 			
-			// aapt resource value: 0x7F0E00D3
-			public static int amountLabel = 2131624147;
-			
-			// aapt resource value: 0x7F0E00E6
-			public static int arrow = 2131624166;
+			// aapt resource value: 0x7F0E00D5
+			public static int amountLabel = 2131624149;
 			
 			// aapt resource value: 0x7F0E00E8
-			public static int arrow_up_card = 2131624168;
+			public static int arrow = 2131624168;
 			
-			// aapt resource value: 0x7F0E00F4
-			public static int backgroundEffect = 2131624180;
+			// aapt resource value: 0x7F0E00EA
+			public static int arrow_up_card = 2131624170;
 			
-			// aapt resource value: 0x7F0E00F7
-			public static int background_imageView = 2131624183;
+			// aapt resource value: 0x7F0E00F6
+			public static int backgroundEffect = 2131624182;
 			
-			// aapt resource value: 0x7F0E00F8
-			public static int background_layout = 2131624184;
+			// aapt resource value: 0x7F0E00F9
+			public static int background_imageView = 2131624185;
 			
-			// aapt resource value: 0x7F0E0109
-			public static int bottomFringeImage = 2131624201;
+			// aapt resource value: 0x7F0E00FA
+			public static int background_layout = 2131624186;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int btExpandedWithService = 2131624208;
-			
-			// aapt resource value: 0x7F0E0111
-			public static int btExpandedWithoutService = 2131624209;
+			// aapt resource value: 0x7F0E010B
+			public static int bottomFringeImage = 2131624203;
 			
 			// aapt resource value: 0x7F0E0112
-			public static int btInCourseOrders = 2131624210;
+			public static int btExpandedWithService = 2131624210;
 			
 			// aapt resource value: 0x7F0E0113
-			public static int btInCourseOrdersImage = 2131624211;
+			public static int btExpandedWithoutService = 2131624211;
 			
-			// aapt resource value: 0x7F0E0122
-			public static int btn_place_order = 2131624226;
+			// aapt resource value: 0x7F0E0114
+			public static int btInCourseOrders = 2131624212;
 			
-			// aapt resource value: 0x7F0E0129
-			public static int button = 2131624233;
+			// aapt resource value: 0x7F0E0115
+			public static int btInCourseOrdersImage = 2131624213;
 			
-			// aapt resource value: 0x7F0E0130
-			public static int call_us = 2131624240;
+			// aapt resource value: 0x7F0E0124
+			public static int btn_place_order = 2131624228;
 			
-			// aapt resource value: 0x7F0E0143
-			public static int card_container = 2131624259;
+			// aapt resource value: 0x7F0E012B
+			public static int button = 2131624235;
 			
-			// aapt resource value: 0x7F0E0144
-			public static int cart_action = 2131624260;
+			// aapt resource value: 0x7F0E0132
+			public static int call_us = 2131624242;
 			
 			// aapt resource value: 0x7F0E0145
-			public static int cart_badge = 2131624261;
+			public static int card_container = 2131624261;
 			
 			// aapt resource value: 0x7F0E0146
-			public static int cart_quantity = 2131624262;
+			public static int cart_action = 2131624262;
 			
 			// aapt resource value: 0x7F0E0147
-			public static int cart_view_animator = 2131624263;
+			public static int cart_badge = 2131624263;
 			
-			// aapt resource value: 0x7F0E0150
-			public static int checkout_button = 2131624272;
+			// aapt resource value: 0x7F0E0148
+			public static int cart_quantity = 2131624264;
 			
-			// aapt resource value: 0x7F0E0153
-			public static int chevronImageView = 2131624275;
+			// aapt resource value: 0x7F0E0149
+			public static int cart_view_animator = 2131624265;
 			
-			// aapt resource value: 0x7F0E0164
-			public static int close = 2131624292;
+			// aapt resource value: 0x7F0E0152
+			public static int checkout_button = 2131624274;
 			
-			// aapt resource value: 0x7F0E0169
-			public static int close_card = 2131624297;
+			// aapt resource value: 0x7F0E0155
+			public static int chevronImageView = 2131624277;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int competeNoteLabel = 2131624306;
+			// aapt resource value: 0x7F0E0168
+			public static int close = 2131624296;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int confirmationLabel = 2131624313;
+			// aapt resource value: 0x7F0E016D
+			public static int close_card = 2131624301;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int container_loading = 2131624327;
+			// aapt resource value: 0x7F0E0176
+			public static int competeNoteLabel = 2131624310;
 			
-			// aapt resource value: 0x7F0E0188
-			public static int container_order_list = 2131624328;
+			// aapt resource value: 0x7F0E017D
+			public static int confirmationLabel = 2131624317;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int courseAddressTextView = 2131624358;
+			// aapt resource value: 0x7F0E018B
+			public static int container_loading = 2131624331;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int courseDeliveryButton = 2131624359;
+			// aapt resource value: 0x7F0E018C
+			public static int container_order_list = 2131624332;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int courseDeliveryButton_disabled_whitewash = 2131624360;
+			// aapt resource value: 0x7F0E01AA
+			public static int courseAddressTextView = 2131624362;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int courseNameTextView = 2131624365;
+			// aapt resource value: 0x7F0E01AB
+			public static int courseDeliveryButton = 2131624363;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int courseNoteLabel = 2131624366;
+			// aapt resource value: 0x7F0E01AC
+			public static int courseDeliveryButton_disabled_whitewash = 2131624364;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int course_address = 2131624373;
+			// aapt resource value: 0x7F0E01B1
+			public static int courseNameTextView = 2131624369;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int course_container = 2131624375;
+			// aapt resource value: 0x7F0E01B2
+			public static int courseNoteLabel = 2131624370;
+			
+			// aapt resource value: 0x7F0E01B9
+			public static int course_address = 2131624377;
 			
 			// aapt resource value: 0x7F0E01BB
-			public static int course_image = 2131624379;
+			public static int course_container = 2131624379;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int course_name = 2131624381;
+			// aapt resource value: 0x7F0E01BF
+			public static int course_image = 2131624383;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int date = 2131624400;
+			// aapt resource value: 0x7F0E01C1
+			public static int course_name = 2131624385;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int deliveryIcon = 2131624420;
-			
-			// aapt resource value: 0x7F0E01E5
-			public static int deliveryMessageTextView = 2131624421;
-			
-			// aapt resource value: 0x7F0E01E6
-			public static int deliveryMethodTextView = 2131624422;
-			
-			// aapt resource value: 0x7F0E01E7
-			public static int deliveryOptionInfoButton = 2131624423;
+			// aapt resource value: 0x7F0E01D4
+			public static int date = 2131624404;
 			
 			// aapt resource value: 0x7F0E01E8
-			public static int deliveryOptionsHeaderTV = 2131624424;
+			public static int deliveryIcon = 2131624424;
 			
 			// aapt resource value: 0x7F0E01E9
-			public static int description = 2131624425;
+			public static int deliveryMessageTextView = 2131624425;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int eight_golfers_option = 2131624475;
+			// aapt resource value: 0x7F0E01EA
+			public static int deliveryMethodTextView = 2131624426;
 			
-			// aapt resource value: 0x7F0E025D
-			public static int exploreMenuButton = 2131624541;
+			// aapt resource value: 0x7F0E01EB
+			public static int deliveryOptionInfoButton = 2131624427;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int facilityImageView = 2131624550;
+			// aapt resource value: 0x7F0E01EC
+			public static int deliveryOptionsHeaderTV = 2131624428;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int facilityLabel = 2131624556;
+			// aapt resource value: 0x7F0E01ED
+			public static int description = 2131624429;
 			
-			// aapt resource value: 0x7F0E026E
-			public static int facilityNameTextView = 2131624558;
+			// aapt resource value: 0x7F0E021F
+			public static int eight_golfers_option = 2131624479;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int five_golfer_option = 2131624606;
+			// aapt resource value: 0x7F0E0261
+			public static int exploreMenuButton = 2131624545;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int four_golfers_option = 2131624620;
+			// aapt resource value: 0x7F0E026A
+			public static int facilityImageView = 2131624554;
 			
-			// aapt resource value: 0x7F0E02BA
-			public static int fragment_ad_view = 2131624634;
+			// aapt resource value: 0x7F0E0270
+			public static int facilityLabel = 2131624560;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int golfersLabel = 2131624707;
+			// aapt resource value: 0x7F0E0272
+			public static int facilityNameTextView = 2131624562;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int group_image = 2131624725;
+			// aapt resource value: 0x7F0E02A4
+			public static int five_golfer_option = 2131624612;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int image = 2131624819;
+			// aapt resource value: 0x7F0E02B2
+			public static int four_golfers_option = 2131624626;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int imageBackground = 2131624820;
+			// aapt resource value: 0x7F0E02C0
+			public static int fragment_ad_view = 2131624640;
 			
-			// aapt resource value: 0x7F0E0376
-			public static int imageIcon = 2131624822;
+			// aapt resource value: 0x7F0E0306
+			public static int golfer_count_selection_action = 2131624710;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0307
+			public static int golfer_count_selection_four = 2131624711;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int imageView2 = 2131624825;
+			// aapt resource value: 0x7F0E0308
+			public static int golfer_count_selection_group = 2131624712;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int imageView4 = 2131624826;
+			// aapt resource value: 0x7F0E0309
+			public static int golfer_count_selection_one = 2131624713;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int imageViewContainer = 2131624827;
+			// aapt resource value: 0x7F0E030A
+			public static int golfer_count_selection_three = 2131624714;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int image_card = 2131624834;
+			// aapt resource value: 0x7F0E030B
+			public static int golfer_count_selection_title = 2131624715;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int inner_container = 2131624872;
+			// aapt resource value: 0x7F0E030C
+			public static int golfer_count_selection_two = 2131624716;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int invoiceItemLayout = 2131624893;
+			// aapt resource value: 0x7F0E0310
+			public static int golfersLabel = 2131624720;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int landing_page_view_animator = 2131624955;
+			// aapt resource value: 0x7F0E0322
+			public static int group_image = 2131624738;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int loadingContainer = 2131624985;
+			// aapt resource value: 0x7F0E0380
+			public static int image = 2131624832;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int mainNoteLabel = 2131625010;
+			// aapt resource value: 0x7F0E0381
+			public static int imageBackground = 2131624833;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int message = 2131625040;
+			// aapt resource value: 0x7F0E0383
+			public static int imageIcon = 2131624835;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int message_container = 2131625045;
+			// aapt resource value: 0x7F0E0385
+			public static int imageView = 2131624837;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int modify_img = 2131625065;
+			// aapt resource value: 0x7F0E0386
+			public static int imageView2 = 2131624838;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int modify_text = 2131625066;
+			// aapt resource value: 0x7F0E0387
+			public static int imageView4 = 2131624839;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int name = 2131625072;
+			// aapt resource value: 0x7F0E0388
+			public static int imageViewContainer = 2131624840;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int nearby_card_image = 2131625085;
+			// aapt resource value: 0x7F0E038F
+			public static int image_card = 2131624847;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int nearby_card_image_shadow = 2131625086;
+			// aapt resource value: 0x7F0E03B5
+			public static int inner_container = 2131624885;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int number = 2131625103;
+			// aapt resource value: 0x7F0E03CA
+			public static int invoiceItemLayout = 2131624906;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int number_card = 2131625104;
+			// aapt resource value: 0x7F0E0408
+			public static int landing_page_view_animator = 2131624968;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int one_golfer_option = 2131625110;
+			// aapt resource value: 0x7F0E0428
+			public static int loadingContainer = 2131625000;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int order = 2131625120;
+			// aapt resource value: 0x7F0E0441
+			public static int mainNoteLabel = 2131625025;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int order_delivered = 2131625121;
+			// aapt resource value: 0x7F0E045F
+			public static int message = 2131625055;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int order_header_icon = 2131625122;
+			// aapt resource value: 0x7F0E0464
+			public static int message_container = 2131625060;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int order_header_text = 2131625123;
+			// aapt resource value: 0x7F0E0478
+			public static int modify_img = 2131625080;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int order_header_text_status = 2131625124;
+			// aapt resource value: 0x7F0E0479
+			public static int modify_text = 2131625081;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int order_number = 2131625126;
+			// aapt resource value: 0x7F0E047F
+			public static int name = 2131625087;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int orders_caption_status_layout = 2131625127;
+			// aapt resource value: 0x7F0E048C
+			public static int nearby_card_image = 2131625100;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int orerPlacedTextView = 2131625128;
+			// aapt resource value: 0x7F0E048D
+			public static int nearby_card_image_shadow = 2131625101;
+			
+			// aapt resource value: 0x7F0E049E
+			public static int number = 2131625118;
+			
+			// aapt resource value: 0x7F0E049F
+			public static int number_card = 2131625119;
+			
+			// aapt resource value: 0x7F0E04A5
+			public static int one_golfer_option = 2131625125;
 			
 			// aapt resource value: 0x7F0E04AF
-			public static int overlay_imageView = 2131625135;
+			public static int order = 2131625135;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int parent_container = 2131625144;
+			// aapt resource value: 0x7F0E04B0
+			public static int order_delivered = 2131625136;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int parent_selected = 2131625145;
+			// aapt resource value: 0x7F0E04B1
+			public static int order_header_icon = 2131625137;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int payCheckinHeaderLayout = 2131625157;
+			// aapt resource value: 0x7F0E04B2
+			public static int order_header_text = 2131625138;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int paymentInfoLabel = 2131625165;
+			// aapt resource value: 0x7F0E04B3
+			public static int order_header_text_status = 2131625139;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int phone_number = 2131625201;
+			// aapt resource value: 0x7F0E04B5
+			public static int order_number = 2131625141;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int pickUpButn = 2131625208;
+			// aapt resource value: 0x7F0E04B6
+			public static int orders_caption_status_layout = 2131625142;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int pickUpButn_disabled_whitewash = 2131625209;
+			// aapt resource value: 0x7F0E04B7
+			public static int orerPlacedTextView = 2131625143;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int price = 2131625255;
+			// aapt resource value: 0x7F0E04BE
+			public static int overlay_imageView = 2131625150;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int purchaseBtn = 2131625318;
+			// aapt resource value: 0x7F0E04C7
+			public static int parent_container = 2131625159;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int purchateTotalLabel = 2131625323;
+			// aapt resource value: 0x7F0E04C8
+			public static int parent_selected = 2131625160;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int quantity = 2131625326;
+			// aapt resource value: 0x7F0E04D4
+			public static int payCheckinHeaderLayout = 2131625172;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			// aapt resource value: 0x7F0E04DC
+			public static int paymentInfoLabel = 2131625180;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int recyclerview = 2131625372;
+			// aapt resource value: 0x7F0E0502
+			public static int phone_number = 2131625218;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int recyclerviewGroup = 2131625373;
+			// aapt resource value: 0x7F0E0509
+			public static int pickUpButn = 2131625225;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int recyclerview_course = 2131625374;
+			// aapt resource value: 0x7F0E050A
+			public static int pickUpButn_disabled_whitewash = 2131625226;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int recyclerview_payment = 2131625375;
+			// aapt resource value: 0x7F0E053A
+			public static int price = 2131625274;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int recyclerview_product = 2131625376;
+			// aapt resource value: 0x7F0E0579
+			public static int purchaseBtn = 2131625337;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int recyclerview_total = 2131625377;
+			// aapt resource value: 0x7F0E057E
+			public static int purchateTotalLabel = 2131625342;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int remove = 2131625386;
+			// aapt resource value: 0x7F0E0581
+			public static int quantity = 2131625345;
+			
+			// aapt resource value: 0x7F0E05A9
+			public static int recyclerView = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int reservationDetailsLabel = 2131625391;
+			public static int recyclerview = 2131625391;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int rightTitleTextView = 2131625420;
+			// aapt resource value: 0x7F0E05B0
+			public static int recyclerviewGroup = 2131625392;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int scrollView = 2131625458;
+			// aapt resource value: 0x7F0E05B1
+			public static int recyclerview_course = 2131625393;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int server_name = 2131625490;
+			// aapt resource value: 0x7F0E05B2
+			public static int recyclerview_payment = 2131625394;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int seven_golfers_option = 2131625492;
+			// aapt resource value: 0x7F0E05B3
+			public static int recyclerview_product = 2131625395;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int six_golfers_option = 2131625495;
+			// aapt resource value: 0x7F0E05B4
+			public static int recyclerview_total = 2131625396;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int smMenuViewRight = 2131625503;
+			// aapt resource value: 0x7F0E05BD
+			public static int remove = 2131625405;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int smartPlayCheckInMessage = 2131625504;
+			// aapt resource value: 0x7F0E05C2
+			public static int reservationDetailsLabel = 2131625410;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int smartplayMenu = 2131625506;
+			// aapt resource value: 0x7F0E05DF
+			public static int rightTitleTextView = 2131625439;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int sml = 2131625507;
+			// aapt resource value: 0x7F0E0605
+			public static int scrollView = 2131625477;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int startOrderButton = 2131625531;
+			// aapt resource value: 0x7F0E0625
+			public static int server_name = 2131625509;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int status = 2131625545;
+			// aapt resource value: 0x7F0E0627
+			public static int seven_golfers_option = 2131625511;
+			
+			// aapt resource value: 0x7F0E062A
+			public static int six_golfers_option = 2131625514;
+			
+			// aapt resource value: 0x7F0E0632
+			public static int smMenuViewRight = 2131625522;
+			
+			// aapt resource value: 0x7F0E0633
+			public static int smartPlayCheckInMessage = 2131625523;
+			
+			// aapt resource value: 0x7F0E0635
+			public static int smartplayMenu = 2131625525;
+			
+			// aapt resource value: 0x7F0E0636
+			public static int sml = 2131625526;
 			
 			// aapt resource value: 0x7F0E064E
-			public static int subTitleRightTextView = 2131625550;
+			public static int startOrderButton = 2131625550;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int subtitleTextView = 2131625560;
+			// aapt resource value: 0x7F0E065C
+			public static int status = 2131625564;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int swipeToRefresh = 2131625573;
+			// aapt resource value: 0x7F0E0661
+			public static int subTitleRightTextView = 2131625569;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int teeTimeRating = 2131625599;
+			// aapt resource value: 0x7F0E066B
+			public static int subtitleTextView = 2131625579;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int textView2 = 2131625613;
+			// aapt resource value: 0x7F0E0678
+			public static int swipeToRefresh = 2131625592;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int textView3 = 2131625614;
+			// aapt resource value: 0x7F0E0692
+			public static int teeTimeRating = 2131625618;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int three_golfers_option = 2131625627;
-			
-			// aapt resource value: 0x7F0E069E
-			public static int time = 2131625630;
+			// aapt resource value: 0x7F0E06A0
+			public static int textView2 = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int time_header_text = 2131625633;
+			public static int textView3 = 2131625633;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E06AE
+			public static int three_golfers_option = 2131625646;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int titleTextView = 2131625641;
+			// aapt resource value: 0x7F0E06B1
+			public static int time = 2131625649;
+			
+			// aapt resource value: 0x7F0E06B4
+			public static int time_header_text = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			public static int title = 2131625655;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int topFringeImage = 2131625661;
+			// aapt resource value: 0x7F0E06BC
+			public static int titleTextView = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int totalLabel = 2131625665;
+			// aapt resource value: 0x7F0E06CA
+			public static int toolbar = 2131625674;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int two_golfers_option = 2131625739;
+			// aapt resource value: 0x7F0E06D0
+			public static int topFringeImage = 2131625680;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int txtProdName = 2131625740;
+			// aapt resource value: 0x7F0E06D4
+			public static int totalLabel = 2131625684;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int vaultIcon = 2131625786;
+			// aapt resource value: 0x7F0E071E
+			public static int two_golfers_option = 2131625758;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int vertical_line = 2131625790;
+			// aapt resource value: 0x7F0E071F
+			public static int txtProdName = 2131625759;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int whatsNextLabel = 2131625818;
+			// aapt resource value: 0x7F0E074D
+			public static int vaultIcon = 2131625805;
+			
+			// aapt resource value: 0x7F0E0751
+			public static int vertical_line = 2131625809;
+			
+			// aapt resource value: 0x7F0E076D
+			public static int whatsNextLabel = 2131625837;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -593,116 +614,119 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_landing_page = 2130968783;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_golfer_count_selection = 2130968774;
 			
-			// aapt resource value: 0x7F0400E1
-			public static int fragment_order_detail = 2130968801;
+			// aapt resource value: 0x7F0400D1
+			public static int fragment_landing_page = 2130968785;
 			
 			// aapt resource value: 0x7F0400E3
-			public static int fragment_pay_checkIn = 2130968803;
+			public static int fragment_order_detail = 2130968803;
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_product_list = 2130968808;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_pay_checkIn = 2130968805;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_smart_play_check_in = 2130968840;
-			
-			// aapt resource value: 0x7F040109
-			public static int fragment_smart_play_checkout = 2130968841;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_product_list = 2130968810;
 			
 			// aapt resource value: 0x7F04010A
-			public static int fragment_smart_play_order_history = 2130968842;
+			public static int fragment_smart_play_check_in = 2130968842;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968949;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_smart_play_checkout = 2130968843;
 			
-			// aapt resource value: 0x7F04018E
-			public static int layout_checkIn_notes = 2130968974;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_smart_play_order_history = 2130968844;
 			
-			// aapt resource value: 0x7F04018F
-			public static int layout_checkIn_thank_you = 2130968975;
+			// aapt resource value: 0x7F040177
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968951;
 			
 			// aapt resource value: 0x7F040190
-			public static int layout_checkout_product_item = 2130968976;
+			public static int layout_checkIn_notes = 2130968976;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_group_item = 2130969032;
+			// aapt resource value: 0x7F040191
+			public static int layout_checkIn_thank_you = 2130968977;
 			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_landing_not_at_this_course_item = 2130969046;
+			// aapt resource value: 0x7F040192
+			public static int layout_checkout_product_item = 2130968978;
 			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_landing_page_check_in_item = 2130969047;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_group_item = 2130969034;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_landing_page_collapsed_item = 2130969048;
+			public static int layout_landing_not_at_this_course_item = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_landing_page_course_item = 2130969049;
+			public static int layout_landing_page_check_in_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_landing_page_expanded_item = 2130969050;
+			public static int layout_landing_page_collapsed_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_landing_page_header_item = 2130969051;
+			public static int layout_landing_page_course_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_landing_page_not_found_facility = 2130969052;
+			public static int layout_landing_page_expanded_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_landing_page_order_item = 2130969053;
+			public static int layout_landing_page_header_item = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_landing_page_permission_item = 2130969054;
+			public static int layout_landing_page_not_found_facility = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_landing_page_reservation_info_item = 2130969055;
+			public static int layout_landing_page_order_item = 2130969055;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_order_detail_product_item = 2130969064;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_landing_page_permission_item = 2130969056;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_pay_checkIn_facility_item = 2130969065;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_landing_page_reservation_info_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_pay_checkIn_header_item = 2130969066;
+			public static int layout_order_detail_product_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_pay_checkIn_invoice_item = 2130969067;
+			public static int layout_pay_checkIn_facility_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_pay_checkIn_option_item = 2130969068;
+			public static int layout_pay_checkIn_header_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_pay_checkIn_reservation_item = 2130969069;
+			public static int layout_pay_checkIn_invoice_item = 2130969069;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_product_group_item = 2130969079;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_pay_checkIn_option_item = 2130969070;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_product_item = 2130969080;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_pay_checkIn_reservation_item = 2130969071;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_smart_play_menu_item = 2130969098;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_product_group_item = 2130969081;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_smart_play_order_cell_item = 2130969099;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_product_item = 2130969082;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_smart_play_order_header_item = 2130969100;
+			public static int layout_smart_play_menu_item = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_smart_play_order_message_item = 2130969101;
+			public static int layout_smart_play_order_cell_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_smart_play_payment_base_item = 2130969102;
+			public static int layout_smart_play_order_header_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_smart_play_payment_credit_card_item = 2130969103;
+			public static int layout_smart_play_order_message_item = 2130969103;
 			
-			// aapt resource value: 0x7F040242
-			public static int smart_menu_group = 2130969154;
+			// aapt resource value: 0x7F040210
+			public static int layout_smart_play_payment_base_item = 2130969104;
+			
+			// aapt resource value: 0x7F040211
+			public static int layout_smart_play_payment_credit_card_item = 2130969105;
+			
+			// aapt resource value: 0x7F040244
+			public static int smart_menu_group = 2130969156;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

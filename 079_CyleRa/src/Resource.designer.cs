@@ -177,488 +177,488 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00C7
 			public static int addressLine1FieldLayout = 2131624135;
 			
-			// aapt resource value: 0x7F0E00C8
-			public static int addressText = 2131624136;
+			// aapt resource value: 0x7F0E00CA
+			public static int addressText = 2131624138;
 			
-			// aapt resource value: 0x7F0E00DC
-			public static int appBayLayout = 2131624156;
+			// aapt resource value: 0x7F0E00DE
+			public static int appBayLayout = 2131624158;
 			
-			// aapt resource value: 0x7F0E00DD
-			public static int app_bar = 2131624157;
+			// aapt resource value: 0x7F0E00DF
+			public static int app_bar = 2131624159;
 			
-			// aapt resource value: 0x7F0E00E7
-			public static int arrowTag = 2131624167;
-			
-			// aapt resource value: 0x7F0E00EE
-			public static int averageScoreField = 2131624174;
-			
-			// aapt resource value: 0x7F0E00EF
-			public static int averageScoreFieldLayout = 2131624175;
+			// aapt resource value: 0x7F0E00E9
+			public static int arrowTag = 2131624169;
 			
 			// aapt resource value: 0x7F0E00F0
-			public static int averageScoreLabel = 2131624176;
+			public static int averageScoreField = 2131624176;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int badgeView = 2131624186;
+			// aapt resource value: 0x7F0E00F1
+			public static int averageScoreFieldLayout = 2131624177;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int bestRoundScoredContainerView = 2131624189;
+			// aapt resource value: 0x7F0E00F2
+			public static int averageScoreLabel = 2131624178;
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int bestRoundScoredLabel = 2131624190;
+			// aapt resource value: 0x7F0E00FC
+			public static int badgeView = 2131624188;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int btnAccept = 2131624212;
+			// aapt resource value: 0x7F0E00FF
+			public static int bestRoundScoredContainerView = 2131624191;
+			
+			// aapt resource value: 0x7F0E0100
+			public static int bestRoundScoredLabel = 2131624192;
 			
 			// aapt resource value: 0x7F0E0116
-			public static int btnCancel = 2131624214;
+			public static int btnAccept = 2131624214;
 			
-			// aapt resource value: 0x7F0E011B
-			public static int btn_close = 2131624219;
+			// aapt resource value: 0x7F0E0118
+			public static int btnCancel = 2131624216;
 			
-			// aapt resource value: 0x7F0E011C
-			public static int btn_editPhoto = 2131624220;
+			// aapt resource value: 0x7F0E011D
+			public static int btn_close = 2131624221;
 			
-			// aapt resource value: 0x7F0E0126
-			public static int btn_view_reservation = 2131624230;
+			// aapt resource value: 0x7F0E011E
+			public static int btn_editPhoto = 2131624222;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int cancel = 2131624241;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_view_reservation = 2131624232;
 			
 			// aapt resource value: 0x7F0E0133
-			public static int cancelButton = 2131624243;
+			public static int cancel = 2131624243;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int cityField = 2131624287;
+			// aapt resource value: 0x7F0E0135
+			public static int cancelButton = 2131624245;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int cityFieldLayout = 2131624288;
+			// aapt resource value: 0x7F0E0161
+			public static int cityField = 2131624289;
 			
-			// aapt resource value: 0x7F0E016A
-			public static int collapsingToolbar = 2131624298;
+			// aapt resource value: 0x7F0E0162
+			public static int cityFieldLayout = 2131624290;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int container = 2131624321;
+			// aapt resource value: 0x7F0E016E
+			public static int collapsingToolbar = 2131624302;
 			
-			// aapt resource value: 0x7F0E0186
-			public static int container_error = 2131624326;
-			
-			// aapt resource value: 0x7F0E0187
-			public static int container_loading = 2131624327;
+			// aapt resource value: 0x7F0E0185
+			public static int container = 2131624325;
 			
 			// aapt resource value: 0x7F0E018A
-			public static int contentContainer = 2131624330;
+			public static int container_error = 2131624330;
 			
 			// aapt resource value: 0x7F0E018B
-			public static int contentView = 2131624331;
+			public static int container_loading = 2131624331;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int countryField = 2131624353;
+			// aapt resource value: 0x7F0E018E
+			public static int contentContainer = 2131624334;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int countryFieldLayout = 2131624354;
+			// aapt resource value: 0x7F0E018F
+			public static int contentView = 2131624335;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int countrySpinner = 2131624355;
+			// aapt resource value: 0x7F0E01A5
+			public static int countryField = 2131624357;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int dateOfBirthField = 2131624402;
+			// aapt resource value: 0x7F0E01A6
+			public static int countryFieldLayout = 2131624358;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int dateOfBirthFieldLayout = 2131624403;
+			// aapt resource value: 0x7F0E01A7
+			public static int countrySpinner = 2131624359;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int declineBtn = 2131624413;
+			// aapt resource value: 0x7F0E01D6
+			public static int dateOfBirthField = 2131624406;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int description_1 = 2131624427;
+			// aapt resource value: 0x7F0E01D7
+			public static int dateOfBirthFieldLayout = 2131624407;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int description_2 = 2131624428;
+			// aapt resource value: 0x7F0E01E1
+			public static int declineBtn = 2131624417;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int detailButton = 2131624433;
+			// aapt resource value: 0x7F0E01EF
+			public static int description_1 = 2131624431;
 			
-			// aapt resource value: 0x7F0E0218
-			public static int editUserPhotoButton = 2131624472;
+			// aapt resource value: 0x7F0E01F0
+			public static int description_2 = 2131624432;
 			
-			// aapt resource value: 0x7F0E0219
-			public static int editUserPhotoProgressbar = 2131624473;
+			// aapt resource value: 0x7F0E01F5
+			public static int detailButton = 2131624437;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int editing_fragment_handicap_container = 2131624474;
+			// aapt resource value: 0x7F0E021C
+			public static int editUserPhotoButton = 2131624476;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int emailAddressField = 2131624479;
+			// aapt resource value: 0x7F0E021D
+			public static int editUserPhotoProgressbar = 2131624477;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int emailAddressFieldLayout = 2131624480;
+			// aapt resource value: 0x7F0E021E
+			public static int editing_fragment_handicap_container = 2131624478;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int errorTitle = 2131624507;
+			// aapt resource value: 0x7F0E0223
+			public static int emailAddressField = 2131624483;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int error_message = 2131624509;
+			// aapt resource value: 0x7F0E0224
+			public static int emailAddressFieldLayout = 2131624484;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int error_messages = 2131624510;
+			// aapt resource value: 0x7F0E023F
+			public static int errorTitle = 2131624511;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int facilityImage = 2131624549;
+			// aapt resource value: 0x7F0E0241
+			public static int error_message = 2131624513;
 			
-			// aapt resource value: 0x7F0E026D
-			public static int facilityName = 2131624557;
+			// aapt resource value: 0x7F0E0242
+			public static int error_messages = 2131624514;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int firstNameField = 2131624603;
+			// aapt resource value: 0x7F0E0269
+			public static int facilityImage = 2131624553;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int firstNameFieldLayout = 2131624604;
+			// aapt resource value: 0x7F0E0271
+			public static int facilityName = 2131624561;
+			
+			// aapt resource value: 0x7F0E029F
+			public static int firstNameField = 2131624607;
 			
 			// aapt resource value: 0x7F0E02A0
-			public static int footerContainerView = 2131624608;
+			public static int firstNameFieldLayout = 2131624608;
 			
-			// aapt resource value: 0x7F0E02A1
-			public static int footerLabel = 2131624609;
+			// aapt resource value: 0x7F0E02A6
+			public static int footerContainerView = 2131624614;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int friendCountLabel = 2131624646;
+			// aapt resource value: 0x7F0E02A7
+			public static int footerLabel = 2131624615;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int genderField = 2131624661;
+			// aapt resource value: 0x7F0E02CC
+			public static int friendCountLabel = 2131624652;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int genderFieldLayout = 2131624662;
+			// aapt resource value: 0x7F0E02DB
+			public static int genderField = 2131624667;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int genderSpinner = 2131624665;
+			// aapt resource value: 0x7F0E02DC
+			public static int genderFieldLayout = 2131624668;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int golfFrequencyContainerView = 2131624695;
+			// aapt resource value: 0x7F0E02DF
+			public static int genderSpinner = 2131624671;
 			
-			// aapt resource value: 0x7F0E02F8
-			public static int golfFrequencyField = 2131624696;
+			// aapt resource value: 0x7F0E02FD
+			public static int golfFrequencyContainerView = 2131624701;
 			
-			// aapt resource value: 0x7F0E02F9
-			public static int golfFrequencyFieldLayout = 2131624697;
+			// aapt resource value: 0x7F0E02FE
+			public static int golfFrequencyField = 2131624702;
 			
-			// aapt resource value: 0x7F0E02FA
-			public static int golfFrequencyLabel = 2131624698;
+			// aapt resource value: 0x7F0E02FF
+			public static int golfFrequencyFieldLayout = 2131624703;
 			
-			// aapt resource value: 0x7F0E02FB
-			public static int golfFrequencySpinner = 2131624699;
+			// aapt resource value: 0x7F0E0300
+			public static int golfFrequencyLabel = 2131624704;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int guest_description = 2131624727;
-			
-			// aapt resource value: 0x7F0E031C
-			public static int guest_link = 2131624732;
-			
-			// aapt resource value: 0x7F0E031E
-			public static int guest_view = 2131624734;
-			
-			// aapt resource value: 0x7F0E0320
-			public static int handicapContainerView = 2131624736;
+			// aapt resource value: 0x7F0E0301
+			public static int golfFrequencySpinner = 2131624705;
 			
 			// aapt resource value: 0x7F0E0324
-			public static int handicapField = 2131624740;
+			public static int guest_description = 2131624740;
 			
-			// aapt resource value: 0x7F0E0325
-			public static int handicapFieldLayout = 2131624741;
+			// aapt resource value: 0x7F0E0329
+			public static int guest_link = 2131624745;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int handicap_message = 2131624760;
+			// aapt resource value: 0x7F0E032B
+			public static int guest_view = 2131624747;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int handicap_title = 2131624761;
+			// aapt resource value: 0x7F0E032D
+			public static int handicapContainerView = 2131624749;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int handicap_value = 2131624762;
+			// aapt resource value: 0x7F0E0331
+			public static int handicapField = 2131624753;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int headerTitle = 2131624771;
+			// aapt resource value: 0x7F0E0332
+			public static int handicapFieldLayout = 2131624754;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int image = 2131624819;
+			// aapt resource value: 0x7F0E0345
+			public static int handicap_message = 2131624773;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0346
+			public static int handicap_title = 2131624774;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int image_guest = 2131624835;
+			// aapt resource value: 0x7F0E0347
+			public static int handicap_value = 2131624775;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int imgProfile = 2131624838;
+			// aapt resource value: 0x7F0E0350
+			public static int headerTitle = 2131624784;
 			
-			// aapt resource value: 0x7F0E0388
-			public static int imgStatus = 2131624840;
+			// aapt resource value: 0x7F0E0380
+			public static int image = 2131624832;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int invitationLabel = 2131624877;
+			// aapt resource value: 0x7F0E0385
+			public static int imageView = 2131624837;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int inviteAddress = 2131624878;
+			// aapt resource value: 0x7F0E0390
+			public static int image_guest = 2131624848;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int inviteDescriptionTextView = 2131624879;
+			// aapt resource value: 0x7F0E0393
+			public static int imgProfile = 2131624851;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int inviteGolfers = 2131624880;
-			
-			// aapt resource value: 0x7F0E03B3
-			public static int inviteLayout = 2131624883;
-			
-			// aapt resource value: 0x7F0E03B4
-			public static int inviteTextView = 2131624884;
-			
-			// aapt resource value: 0x7F0E03B5
-			public static int inviteTime = 2131624885;
+			// aapt resource value: 0x7F0E0395
+			public static int imgStatus = 2131624853;
 			
 			// aapt resource value: 0x7F0E03BA
-			public static int inviterLayout = 2131624890;
+			public static int invitationLabel = 2131624890;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int iv_userPhoto = 2131624923;
+			// aapt resource value: 0x7F0E03BB
+			public static int inviteAddress = 2131624891;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int lastNameField = 2131624959;
+			// aapt resource value: 0x7F0E03BC
+			public static int inviteDescriptionTextView = 2131624892;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int lastNameFieldLayout = 2131624960;
+			// aapt resource value: 0x7F0E03BD
+			public static int inviteGolfers = 2131624893;
+			
+			// aapt resource value: 0x7F0E03C0
+			public static int inviteLayout = 2131624896;
+			
+			// aapt resource value: 0x7F0E03C1
+			public static int inviteTextView = 2131624897;
+			
+			// aapt resource value: 0x7F0E03C2
+			public static int inviteTime = 2131624898;
+			
+			// aapt resource value: 0x7F0E03C7
+			public static int inviterLayout = 2131624903;
+			
+			// aapt resource value: 0x7F0E03E8
+			public static int iv_userPhoto = 2131624936;
+			
+			// aapt resource value: 0x7F0E040C
+			public static int lastNameField = 2131624972;
 			
 			// aapt resource value: 0x7F0E040D
-			public static int link = 2131624973;
+			public static int lastNameFieldLayout = 2131624973;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int locationLabel = 2131624990;
+			// aapt resource value: 0x7F0E041C
+			public static int link = 2131624988;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int locationProfile = 2131624991;
+			// aapt resource value: 0x7F0E042D
+			public static int locationLabel = 2131625005;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int name = 2131625072;
+			// aapt resource value: 0x7F0E042E
+			public static int locationProfile = 2131625006;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int nameLabel = 2131625073;
+			// aapt resource value: 0x7F0E047F
+			public static int name = 2131625087;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int nameProfile = 2131625074;
+			// aapt resource value: 0x7F0E0480
+			public static int nameLabel = 2131625088;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int nameText = 2131625075;
+			// aapt resource value: 0x7F0E0481
+			public static int nameProfile = 2131625089;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int pb_editPhoto = 2131625177;
+			// aapt resource value: 0x7F0E0482
+			public static int nameText = 2131625090;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int pendingTag = 2131625193;
+			// aapt resource value: 0x7F0E04E8
+			public static int pb_editPhoto = 2131625192;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int phoneNumberField = 2131625199;
-			
-			// aapt resource value: 0x7F0E04F0
-			public static int phoneNumberFieldLayout = 2131625200;
-			
-			// aapt resource value: 0x7F0E04FC
-			public static int placeholderImageView = 2131625212;
-			
-			// aapt resource value: 0x7F0E04FD
-			public static int playStyleContainerView = 2131625213;
+			// aapt resource value: 0x7F0E04F8
+			public static int pendingTag = 2131625208;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int playStyleOptionTextView = 2131625214;
+			public static int phoneNumberField = 2131625214;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int playStyleOptionsView = 2131625215;
+			public static int phoneNumberFieldLayout = 2131625215;
 			
 			// aapt resource value: 0x7F0E050D
-			public static int plus_handicap_radio = 2131625229;
+			public static int placeholderImageView = 2131625229;
 			
 			// aapt resource value: 0x7F0E050E
-			public static int plus_handicap_symbol = 2131625230;
+			public static int playStyleContainerView = 2131625230;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int plus_handicap_title = 2131625231;
+			public static int playStyleOptionTextView = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int png_defaultProfile = 2131625232;
+			public static int playStyleOptionsView = 2131625232;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int postalCodeField = 2131625252;
+			// aapt resource value: 0x7F0E051E
+			public static int plus_handicap_radio = 2131625246;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int postalCodeFieldLayout = 2131625253;
+			// aapt resource value: 0x7F0E051F
+			public static int plus_handicap_symbol = 2131625247;
 			
-			// aapt resource value: 0x7F0E0539
-			public static int privacy_green_check = 2131625273;
+			// aapt resource value: 0x7F0E0520
+			public static int plus_handicap_title = 2131625248;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int privacy_loading = 2131625274;
+			// aapt resource value: 0x7F0E0521
+			public static int png_defaultProfile = 2131625249;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int privacy_settings_description = 2131625275;
+			// aapt resource value: 0x7F0E0535
+			public static int postalCodeField = 2131625269;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int privacy_settings_recyclerView = 2131625276;
+			// aapt resource value: 0x7F0E0536
+			public static int postalCodeFieldLayout = 2131625270;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int privacy_settings_value = 2131625277;
+			// aapt resource value: 0x7F0E054C
+			public static int privacy_green_check = 2131625292;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int privacy_settings_value_description = 2131625278;
+			// aapt resource value: 0x7F0E054D
+			public static int privacy_loading = 2131625293;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int privacy_settings_values_recycler_view = 2131625279;
+			// aapt resource value: 0x7F0E054E
+			public static int privacy_settings_description = 2131625294;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int privacy_toolbar = 2131625280;
+			// aapt resource value: 0x7F0E054F
+			public static int privacy_settings_recyclerView = 2131625295;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int profileActionButton = 2131625283;
+			// aapt resource value: 0x7F0E0550
+			public static int privacy_settings_value = 2131625296;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int ratingBar = 2131625347;
+			// aapt resource value: 0x7F0E0551
+			public static int privacy_settings_value_description = 2131625297;
+			
+			// aapt resource value: 0x7F0E0552
+			public static int privacy_settings_values_recycler_view = 2131625298;
+			
+			// aapt resource value: 0x7F0E0553
+			public static int privacy_toolbar = 2131625299;
+			
+			// aapt resource value: 0x7F0E0556
+			public static int profileActionButton = 2131625302;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int recyclerView = 2131625366;
+			public static int ratingBar = 2131625366;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int recyclerview = 2131625372;
+			// aapt resource value: 0x7F0E05A9
+			public static int recyclerView = 2131625385;
 			
-			// aapt resource value: 0x7F0E05AC
-			public static int requestTag = 2131625388;
+			// aapt resource value: 0x7F0E05AF
+			public static int recyclerview = 2131625391;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int roundPlayCountLabel = 2131625427;
+			// aapt resource value: 0x7F0E05BF
+			public static int requestTag = 2131625407;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int rv_settingsValues = 2131625438;
+			// aapt resource value: 0x7F0E05E6
+			public static int roundPlayCountLabel = 2131625446;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int save = 2131625439;
-			
-			// aapt resource value: 0x7F0E05E1
-			public static int saveButton = 2131625441;
+			// aapt resource value: 0x7F0E05F1
+			public static int rv_settingsValues = 2131625457;
 			
 			// aapt resource value: 0x7F0E05F2
-			public static int scrollView = 2131625458;
+			public static int save = 2131625458;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int searchBar = 2131625459;
+			// aapt resource value: 0x7F0E05F4
+			public static int saveButton = 2131625460;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int selectable = 2131625484;
+			// aapt resource value: 0x7F0E0605
+			public static int scrollView = 2131625477;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int skillLevelContainerView = 2131625496;
+			// aapt resource value: 0x7F0E0606
+			public static int searchBar = 2131625478;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int skillLevelField = 2131625497;
+			// aapt resource value: 0x7F0E061F
+			public static int selectable = 2131625503;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int skillLevelFieldLayout = 2131625498;
+			// aapt resource value: 0x7F0E062B
+			public static int skillLevelContainerView = 2131625515;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int skillLevelLabel = 2131625499;
+			// aapt resource value: 0x7F0E062C
+			public static int skillLevelField = 2131625516;
 			
-			// aapt resource value: 0x7F0E061C
-			public static int skillLevelSpinner = 2131625500;
+			// aapt resource value: 0x7F0E062D
+			public static int skillLevelFieldLayout = 2131625517;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int stateField = 2131625536;
+			// aapt resource value: 0x7F0E062E
+			public static int skillLevelLabel = 2131625518;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int stateFieldLayout = 2131625537;
+			// aapt resource value: 0x7F0E062F
+			public static int skillLevelSpinner = 2131625519;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int stateProvinceSpinner = 2131625538;
-			
-			// aapt resource value: 0x7F0E0649
-			public static int status = 2131625545;
+			// aapt resource value: 0x7F0E0653
+			public static int stateField = 2131625555;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int subtitle = 2131625556;
+			public static int stateFieldLayout = 2131625556;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int swipeRefresh = 2131625571;
+			// aapt resource value: 0x7F0E0655
+			public static int stateProvinceSpinner = 2131625557;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int swipeRefreshLayout = 2131625572;
+			// aapt resource value: 0x7F0E065C
+			public static int status = 2131625564;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int tabBarLy = 2131625581;
+			// aapt resource value: 0x7F0E0667
+			public static int subtitle = 2131625575;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int tabContainerLy = 2131625582;
+			// aapt resource value: 0x7F0E0676
+			public static int swipeRefresh = 2131625590;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int textCircleView = 2131625610;
+			// aapt resource value: 0x7F0E0677
+			public static int swipeRefreshLayout = 2131625591;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int textView = 2131625612;
+			// aapt resource value: 0x7F0E0680
+			public static int tabBarLy = 2131625600;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int textView2 = 2131625613;
+			// aapt resource value: 0x7F0E0681
+			public static int tabContainerLy = 2131625601;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int textView3 = 2131625614;
+			// aapt resource value: 0x7F0E069D
+			public static int textCircleView = 2131625629;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int textView5 = 2131625615;
+			// aapt resource value: 0x7F0E069F
+			public static int textView = 2131625631;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int text_circle_view_guest = 2131625618;
+			// aapt resource value: 0x7F0E06A0
+			public static int textView2 = 2131625632;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int title = 2131625636;
+			// aapt resource value: 0x7F0E06A1
+			public static int textView3 = 2131625633;
+			
+			// aapt resource value: 0x7F0E06A2
+			public static int textView5 = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int titleLabel = 2131625637;
+			public static int text_circle_view_guest = 2131625637;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int toolbar = 2131625655;
+			public static int title = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int toolbarTitle = 2131625657;
+			// aapt resource value: 0x7F0E06B8
+			public static int titleLabel = 2131625656;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int toolbar_layout = 2131625658;
+			// aapt resource value: 0x7F0E06CA
+			public static int toolbar = 2131625674;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int tv_averageScoreLabel = 2131625699;
+			// aapt resource value: 0x7F0E06CC
+			public static int toolbarTitle = 2131625676;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int tv_friendCountLabel = 2131625707;
+			// aapt resource value: 0x7F0E06CD
+			public static int toolbar_layout = 2131625677;
+			
+			// aapt resource value: 0x7F0E06F6
+			public static int tv_averageScoreLabel = 2131625718;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int tv_privacySettingDescription = 2131625726;
+			public static int tv_friendCountLabel = 2131625726;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int tv_roundPlayCountLabel = 2131625730;
+			// aapt resource value: 0x7F0E0711
+			public static int tv_privacySettingDescription = 2131625745;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int userHour = 2131625762;
+			// aapt resource value: 0x7F0E0715
+			public static int tv_roundPlayCountLabel = 2131625749;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int userImage = 2131625763;
+			// aapt resource value: 0x7F0E0735
+			public static int userHour = 2131625781;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int userPhotoImageView = 2131625768;
+			// aapt resource value: 0x7F0E0736
+			public static int userImage = 2131625782;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int usernameField = 2131625777;
+			// aapt resource value: 0x7F0E073B
+			public static int userPhotoImageView = 2131625787;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int usernameFieldLayout = 2131625778;
+			// aapt resource value: 0x7F0E0744
+			public static int usernameField = 2131625796;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int usernameLabel = 2131625779;
+			// aapt resource value: 0x7F0E0745
+			public static int usernameFieldLayout = 2131625797;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int view = 2131625792;
+			// aapt resource value: 0x7F0E0746
+			public static int usernameLabel = 2131625798;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int welteren_privacy_policy_description = 2131625817;
+			// aapt resource value: 0x7F0E0753
+			public static int view = 2131625811;
+			
+			// aapt resource value: 0x7F0E076C
+			public static int welteren_privacy_policy_description = 2131625836;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_friend_status_include = 2130968768;
+			// aapt resource value: 0x7F0400C1
+			public static int fragment_friend_status_include = 2130968769;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_notification_view = 2130968798;
-			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_privacy_settings_view = 2130968807;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_notification_view = 2130968800;
 			
 			// aapt resource value: 0x7F0400E9
-			public static int fragment_profile_edit_view = 2130968809;
+			public static int fragment_privacy_settings_view = 2130968809;
 			
-			// aapt resource value: 0x7F0400EA
-			public static int fragment_profile_screen_view = 2130968810;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_profile_edit_view = 2130968811;
 			
-			// aapt resource value: 0x7F0400FD
-			public static int fragment_search_contacts_view = 2130968829;
-			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_search_facebook_view = 2130968830;
+			// aapt resource value: 0x7F0400EC
+			public static int fragment_profile_screen_view = 2130968812;
 			
 			// aapt resource value: 0x7F0400FF
-			public static int fragment_search_friend_container_view = 2130968831;
+			public static int fragment_search_contacts_view = 2130968831;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_search_gn_friend_view = 2130968832;
+			public static int fragment_search_facebook_view = 2130968832;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_play_style_option = 2130968919;
+			// aapt resource value: 0x7F040101
+			public static int fragment_search_friend_container_view = 2130968833;
 			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_friend_invite_item = 2130969013;
+			// aapt resource value: 0x7F040102
+			public static int fragment_search_gn_friend_view = 2130968834;
 			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_friend_list_item = 2130969014;
+			// aapt resource value: 0x7F040159
+			public static int item_play_style_option = 2130968921;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_friend_profile_dialog = 2130969015;
+			public static int layout_friend_invite_item = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_friend_status_item = 2130969016;
+			public static int layout_friend_list_item = 2130969016;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_image_selector_item = 2130969039;
+			// aapt resource value: 0x7F0401B9
+			public static int layout_friend_profile_dialog = 2130969017;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_notification_error_message = 2130969059;
+			// aapt resource value: 0x7F0401BA
+			public static int layout_friend_status_item = 2130969018;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_notification_header_item = 2130969060;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_image_selector_item = 2130969041;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_notification_invite_play_dialog = 2130969061;
+			public static int layout_notification_error_message = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_invite_play_item = 2130969062;
+			public static int layout_notification_header_item = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_no_result = 2130969063;
+			public static int layout_notification_invite_play_dialog = 2130969063;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_pending_friend_request_item = 2130969070;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_notification_invite_play_item = 2130969064;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_pending_friend_request_load_more = 2130969071;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_notification_no_result = 2130969065;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_privacy_settings_main = 2130969074;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_pending_friend_request_item = 2130969072;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_privacy_settings_privacy_policy = 2130969075;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_pending_friend_request_load_more = 2130969073;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_privacy_settings_value_description = 2130969076;
+			public static int layout_privacy_settings_main = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_privacy_settings_values = 2130969077;
+			public static int layout_privacy_settings_privacy_policy = 2130969077;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_profile_customer_editing_view = 2130969081;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_privacy_settings_value_description = 2130969078;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_profile_customer_view = 2130969082;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_privacy_settings_values = 2130969079;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_profile_private_view = 2130969083;
+			public static int layout_profile_customer_editing_view = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_public_view = 2130969084;
+			public static int layout_profile_customer_view = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_section_header_view = 2130969085;
+			public static int layout_profile_private_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_social_editing_view = 2130969086;
+			public static int layout_profile_public_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_social_view = 2130969087;
+			public static int layout_profile_section_header_view = 2130969087;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_search_gn_invite = 2130969093;
+			// aapt resource value: 0x7F040200
+			public static int layout_profile_social_editing_view = 2130969088;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_search_gn_load_more = 2130969094;
+			// aapt resource value: 0x7F040201
+			public static int layout_profile_social_view = 2130969089;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_search_gn_profile_summary = 2130969095;
+			public static int layout_search_gn_invite = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_search_gn_suggested_friends_panel = 2130969096;
+			public static int layout_search_gn_load_more = 2130969096;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_spinner_dropdown = 2130969104;
+			// aapt resource value: 0x7F040209
+			public static int layout_search_gn_profile_summary = 2130969097;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_spinner_item = 2130969105;
+			// aapt resource value: 0x7F04020A
+			public static int layout_search_gn_suggested_friends_panel = 2130969098;
+			
+			// aapt resource value: 0x7F040212
+			public static int layout_spinner_dropdown = 2130969106;
+			
+			// aapt resource value: 0x7F040213
+			public static int layout_spinner_item = 2130969107;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00F5
-			public static int backgroundImageView = 2131624181;
+			// aapt resource value: 0x7F0E00F7
+			public static int backgroundImageView = 2131624183;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int container = 2131624321;
+			// aapt resource value: 0x7F0E0185
+			public static int container = 2131624325;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int imageView = 2131624824;
+			// aapt resource value: 0x7F0E0385
+			public static int imageView = 2131624837;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int overlayView = 2131625134;
+			// aapt resource value: 0x7F0E04BD
+			public static int overlayView = 2131625149;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int quickLinksGridView = 2131625327;
+			// aapt resource value: 0x7F0E0582
+			public static int quickLinksGridView = 2131625346;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int subtitleTextView = 2131625560;
+			// aapt resource value: 0x7F0E066B
+			public static int subtitleTextView = 2131625579;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int titleTextView = 2131625641;
+			// aapt resource value: 0x7F0E06BC
+			public static int titleTextView = 2131625660;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_quick_links = 2130968814;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_quick_links = 2130968816;
 			
-			// aapt resource value: 0x7F04015C
-			public static int item_quick_link_header = 2130968924;
+			// aapt resource value: 0x7F04015E
+			public static int item_quick_link_header = 2130968926;
 			
-			// aapt resource value: 0x7F04015D
-			public static int item_quick_link_item = 2130968925;
+			// aapt resource value: 0x7F04015F
+			public static int item_quick_link_item = 2130968927;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_sponsor_item = 2130968941;
+			// aapt resource value: 0x7F04016F
+			public static int item_sponsor_item = 2130968943;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -11,7 +11,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
-using CyleRa.Checkout.Droid.CyleRaVIPView.VipWebView;
 using CyleRa.Checkout.Droid.PaymentView;
 using CyleRa.Checkout.Droid.PromoSelector;
 using CyleRa.Checkout.Droid.SplitPaymentView;
@@ -34,7 +33,6 @@ using CyleRa.Checkout.Service.Views;
 using CyleRa.Checkout.Service.Xception;
 using CyleRa.Checkout.VIP;
 using CyleRa.Checkout.VIP.Droid;
-using CyleRa.Droid.CustomViews;
 using CyleRa.Mobile.AppStyle.Droid;
 using CyleRa.Mobile.Models.DataContracts;
 using Cylera.Mobile.Services.Common.EventArguments;
@@ -1052,6 +1050,10 @@ namespace CyleRa.Checkout.Droid {
         public int GetGroupSize() => CheckoutData.GroupSize ?? 1;
 
         public GolfRange GetGolfRange() => CheckoutData.GolfRange;
+
+        public int GetMainGolfersCount() => CheckoutData.MainPlayerCount;
+
+        public int GetAlternateGolfersCount() => CheckoutData.TotalAlternatePlayerCount;
 
         public virtual void UpdatePaymentLoadingUi() => UpdateLoadingUi();
 

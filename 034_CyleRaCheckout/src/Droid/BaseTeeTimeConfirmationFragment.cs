@@ -12,7 +12,6 @@ using CyleRa.Checkout.Droid.TeeTimeConfirmationView;
 using CyleRa.Checkout.Droid.Util;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Model.Order;
-using CyleRa.Checkout.Model.Partner;
 using CyleRa.Checkout.Model.Reservation;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.EventArguments;

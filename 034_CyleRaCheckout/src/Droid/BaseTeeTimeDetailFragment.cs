@@ -471,6 +471,10 @@ namespace CyleRa.Checkout.Droid
         public int GetGroupSize() => CheckoutData.GroupSize ?? 1;
 
         public CyleRa.Mobile.Models.DataContracts.GolfRange GetGolfRange() => CheckoutData.GolfRange;
+
+        public int GetMainGolfersCount() => CheckoutData.MainPlayerCount;
+
+        public int GetAlternateGolfersCount() => CheckoutData.TotalAlternatePlayerCount;
         public event EventHandler<AuthenticateSelectionEventArgs> OnAuthenticateSelect;
 
         public void PresentLogin()

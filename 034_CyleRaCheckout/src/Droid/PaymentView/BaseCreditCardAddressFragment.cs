@@ -16,9 +16,7 @@ using CyleRa.Checkout.Service.Xception;
 using Cylera.Mobile.Services.Authentication.Models;
 using CyleRa.Mobile.GeoData.Model;
 using CyleRa.Mobile.AppStyle.Droid;
-using Cylera.Mobile.Services.Common.Droid.Ux;
 using Cylera.Mobile.Services.Common.Droid.Util;
-using CyleRa.Checkout.Droid.View;
 
 namespace CyleRa.Checkout.Droid.PaymentView
 {

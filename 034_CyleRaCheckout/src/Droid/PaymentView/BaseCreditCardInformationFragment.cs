@@ -9,7 +9,6 @@ using CyleRa.Checkout.Service.Util;
 using CyleRa.Checkout.Service.Views;
 using CyleRa.Mobile.AppStyle.Droid;
 using Cylera.Mobile.Services.Common.Droid;
-using Cylera.Mobile.Services.Common.Droid.Ux;
 using Cylera.Mobile.Services.Common.Droid.Util;
 using System;
 using System.Globalization;

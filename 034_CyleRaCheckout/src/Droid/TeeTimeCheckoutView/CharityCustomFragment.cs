@@ -15,6 +15,7 @@ using Android.Widget;
 using CyleRa.Checkout.Droid.ViewHolders;
 using CyleRa.Checkout.Model;
 using Cylera.Currency;
+using Money = Cylera.Mobile.TeetimesResult.ViewModels.Money;
 using Color = Android.Graphics.Color;
 using Math = System.Math;
 using Debug = System.Diagnostics.Debug;

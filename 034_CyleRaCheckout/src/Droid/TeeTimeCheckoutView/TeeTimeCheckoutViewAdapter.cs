@@ -29,18 +29,13 @@ using CyleRa.Checkout.Service.Util;
 using CyleRa.Checkout.Service.Views;
 using CyleRa.Checkout.VIP;
 using CyleRa.Mobile.AppStyle.Droid;
-using CyleRa.Mobile.AppStyle.Droid.NetworkLoading;
 using CyleRa.Mobile.ImageService;
-using CyleRa.Mobile.ImageService.Droid.Views;
 using CyleRa.Mobile.Models.DataContracts;
-using CyleRa.Mobile.Models.DataContracts.Tavant.LinkPackage;
 using Cylera.Mobile.Services.Common.EventArguments;
 using AView = Android.Views.View;
 using Activity = Android.App.Activity;
-using Google.Android.Material.Switch;
 using Android.Content.Res;
 using CyleRa.Checkout.Model.PayDetail;
-using V6.Checkout.Droid;
 
 namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 {

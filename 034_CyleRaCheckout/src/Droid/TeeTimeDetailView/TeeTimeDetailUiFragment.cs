@@ -8,7 +8,6 @@ using Android.Widget;
 using Android.App;
 using AndroidX.Fragment.App;
 using Google.Android.Material.FloatingActionButton;
-using CyleRa.Checkout.Service.Extensions;
 using CyleRa.Mobile.AppStyle.Droid;
 namespace CyleRa.Checkout.Droid.TeeTimeDetailView
 {

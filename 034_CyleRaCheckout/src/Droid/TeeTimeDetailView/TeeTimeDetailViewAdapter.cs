@@ -135,6 +135,23 @@ namespace CyleRa.Checkout.Droid.TeeTimeDetailView
         public bool IsSplitPaymentEnabled { get; set; }
         public bool IsSplitPaymentAvailable { get; set; }
         public bool IsHotDeal { get; set; }
+        public int GolferCount { get; set; }
+        public int MainGolferCount { get; set; }
+        public int AlternateGolferCount { get; set; }
+        public int GuestGolferCount { get; set; }
+        public bool GuestRateActive { get; set; }
+        public bool ShowAlternate { get; set; }
+        public bool ShowGuest { get; set; }
+        public bool ShowBanner { get; set; }
+        public int GroupSize { get; set; }
+        public GolfRange GolfRange { get; set; }
+        public int OptionalRows { get; set; }
+        public bool IsGuestRateActive { get; set; }
+        public int? GuestRate { get; set; }
+        public bool IsAuthenticated { get; set; }
+        public bool IsPlayerPartnerActive { get; set; }
+        public decimal? AlternateSinglePlayerPriceAmount { get; set; }
+        public ItemSummaryPrice AlternateTotalPrice { get; set; }
 
         public decimal? EarnableLoyaltyPoints { get; set; }
         public decimal? EarnablePromotionalLoyaltyPoints { get; set; }

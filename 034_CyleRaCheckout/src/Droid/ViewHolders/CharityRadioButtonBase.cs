@@ -1,6 +1,7 @@
 using System;
 using Android.Widget;
 using Cylera.Currency;
+using Money = Cylera.Mobile.TeetimesResult.ViewModels.Money;
 
 namespace CyleRa.Checkout.Droid.ViewHolders
 {

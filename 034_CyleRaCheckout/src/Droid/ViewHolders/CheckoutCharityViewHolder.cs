@@ -13,6 +13,7 @@ using AndroidX.RecyclerView.Widget;
 using FFImageLoading;
 using FFImageLoading.Transformations;
 using Cylera.Currency;
+using Money = Cylera.Mobile.TeetimesResult.ViewModels.Money;
 using Cylera.Mobile.Services.IoC;
 using CyleRa.Checkout.Droid.Util;
 using CyleRa.Checkout.Model;

@@ -1,7 +1,7 @@
 using System;
 using Android.Views;
 using Android.Widget;
-using Cylera.Mobile.Models.DataContracts;
+using CyleRa.Mobile.Models.DataContracts;
 using Cylera.Mobile.Services.Common.EventArguments;
 using CyleRa.Checkout.Service.EventArguments;
 

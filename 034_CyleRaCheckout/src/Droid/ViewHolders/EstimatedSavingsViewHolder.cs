@@ -3,7 +3,6 @@ using Android.Widget;
 using Android.Content;
 using AndroidX.RecyclerView.Widget;
 using Android.Views;
-using Cylera.Mobile.Models.DataContracts.Events;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Service;
 

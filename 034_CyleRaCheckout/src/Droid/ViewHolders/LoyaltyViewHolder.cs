@@ -5,6 +5,7 @@ using Android.Graphics;
 using AndroidX.Core.Content;
 using System;
 using Android.Content;
+using CyleRa.Checkout.Service;
 
 namespace CyleRa.Checkout.Droid.ViewHolders
 {

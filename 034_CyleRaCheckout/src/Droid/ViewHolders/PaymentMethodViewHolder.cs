@@ -42,6 +42,8 @@ namespace CyleRa.Checkout.Droid.ViewHolders
 
         public event EventHandler<StringEventArgs> OnPress;
         public string ActionKey { get; set; }
+        public string SectionTitle { get; set; }
+        public bool UseFullWidthView { get; set; }
 
         public string ActionText
         {

@@ -1,3 +1,4 @@
+using System;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
@@ -21,5 +22,7 @@ namespace CyleRa.Checkout.Droid.ViewHolders
 
         public string ThankYouText { set => ConfirmView.Text = value; }
         public string ConfirmationNumber { set => NumberView.Text = value; }
+        public Action<string> ButtonAction { get; set; }
+        public string LabelText { get; set; }
     }
 }

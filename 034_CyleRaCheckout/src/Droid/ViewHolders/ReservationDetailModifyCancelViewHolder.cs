@@ -46,5 +46,6 @@ namespace CyleRa.Checkout.Droid.ViewHolders
 
         public string CancelText { set => UpdateView(CancelButton, value); }
         public string MessageText { set => UpdateView(MessageView, value); }
+        public string ModifyText { get; set; }
     }
 }

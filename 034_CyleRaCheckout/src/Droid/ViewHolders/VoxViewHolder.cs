@@ -4,7 +4,6 @@ using CyleRa.Checkout.Service.Views;
 using AndroidX.RecyclerView.Widget;
 using Cylera.Mobile.Services.Common.EventArguments;
 using CyleRa.Checkout.Service;
-using CyleRa.Droid.XamarinViews;
 using Android.Views;
 using AndroidX.AppCompat.Widget;
 

@@ -10,6 +10,7 @@ using CyleRa.Checkout.Service.Util;
 using CyleRa.Checkout.Service.Views;
 using CyleRa.Mobile.GeoData.Model;
 using CyleRa.Services.CountryStateDataService;
+using Cylera.Mobile.Services.Authentication.Droid.Views.Account;
 using AndroidX.RecyclerView.Widget;
 using static CyleRa.Checkout.VIP.VipCheckoutViewModel;
 

@@ -1,0 +1,9 @@
+namespace CyleRa.Checkout.Service.Views
+{
+	/// <summary>
+	/// The payment manager screen on Android.
+	/// </summary>
+	public interface IPaymentManagerDroidScreen : IPaymentManagerScreen
+	{
+	}
+}
