@@ -4,6 +4,7 @@ using CyleRa.Business.Util;
 using System;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Business
 {

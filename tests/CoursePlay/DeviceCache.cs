@@ -32,5 +32,8 @@ namespace Tests.CoursePlay
         public Task<UnitMeasurement> GetUnitMeasurementAsync() => Task.FromResult(Unit);
         public Task SaveAverageDrivingDistanceAsync(int distance) { AverageDrivingDistance = distance; return Task.CompletedTask; }
         public Task<int> GetAverageDrivingDistanceAsync() => Task.FromResult(AverageDrivingDistance);
+        public bool AppEnabled;
+        public Task SetAppEnabled(bool isEnabled) { AppEnabled = isEnabled; return Task.CompletedTask; }
+        public Task<bool> GetAppEnabled() => Task.FromResult(AppEnabled);
     }
 }

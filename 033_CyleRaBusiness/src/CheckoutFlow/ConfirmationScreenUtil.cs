@@ -122,7 +122,7 @@ namespace CyleRa.Business.CheckoutFlow
             {
                 tax = (buyerPrice?.Summary?.SalesTax ?? 0)
                     + (guestPrice?.Summary?.SalesTax ?? 0)
-                    + (partnersConfirmations==null?0:partnersConfirmations?.Sum(conf => conf.Invoice?.TotalDue?.Summary?.SalesTax ?? 0))
+                    + (partnersConfirmations==null?0:partnersConfirmations.Sum(conf => conf.Invoice?.TotalDue?.Summary?.SalesTax ?? 0))
                     + (alternatePrice?.Summary?.SalesTax ?? 0) 
                     + (membershipData?.ProductTaxes ?? 0);
             }
@@ -168,7 +168,7 @@ namespace CyleRa.Business.CheckoutFlow
 			    total =
 			        (buyerPrice?.Summary?.Total ?? 0)
 			        + (guestPrice?.Summary?.Total ?? 0)
-			        + (partnersConfirmations==null?0:partnersConfirmations?.Sum(conf => conf.Invoice?.TotalDue?.Summary?.Total ?? 0))
+			        + (partnersConfirmations==null?0:partnersConfirmations.Sum(conf => conf.Invoice?.TotalDue?.Summary?.Total ?? 0))
 			        + (alternatePrice?.Summary?.Total ?? 0)
 			        + membershipProductWithTax;
 			}

@@ -33,6 +33,12 @@ namespace CyleRa.CoursePlay.Service
 
         Task SaveAverageDrivingDistanceAsync(int distance);
         Task<int> GetAverageDrivingDistanceAsync();
+
+        /// <summary>
+        /// The app's last known enabled flag, read when the app config cannot be fetched.
+        /// </summary>
+        Task SetAppEnabled(bool isEnabled);
+        Task<bool> GetAppEnabled();
     }
 
     /// <summary>

@@ -24,6 +24,13 @@ namespace Cylera.Mobile.TeetimesResult.Providers
         DistanceInMiles,
         NumberOfHoles,
         MediaOn,
-        PromotedCampaignsOnly
+        PromotedCampaignsOnly,
+        // The location point alone (no event), which the course app resets apart from Location.
+        LocationLatLon,
+        // Names the course app's filter provider and screens use for the members above.
+        All = ResetAll,
+        ActiveSearch = ResetActiveSearch,
+        Filters = ResetFilters,
+        NumberOfPlayers = Players
     }
 }

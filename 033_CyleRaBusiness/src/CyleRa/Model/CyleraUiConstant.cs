@@ -33,6 +33,7 @@ namespace CyleRa.Model
         public static bool UseTeetimeExpandedView { get; private set; } = false;
         public static bool IsGuestLoginEnabled { get; private set; } = false;
         public static HomeLayout HomeLayoutType { get; private set; } = HomeLayout.Welcome;
+        public static string DefaultAdProgressBarColor { get; private set; } = CyleRaAppConfig.GetConfigValue("#000000", "defaultAdProgressBarColor");
         public enum HomeLayout
         {
             Welcome,

@@ -6,5 +6,7 @@ namespace CyleRa.Model
     {
         string ToTitleCase(string key);
         string ToLower(string key);
+
+        string this[string key] { get; }
     }
 }

@@ -76,9 +76,7 @@ namespace CyleRa.Business.Services.CyleRaApi
         {
             errorListener = errorListener ?? ((sender, e) => ExceptionService.LogException(e?.ErrorContext?.Error, nameof(CyleRaApiBuilder), nameof(GetRefitSettings)));
 
-            var refitSettings = new RefitSettings
-            {
-                JsonSerializerSettings = new JsonSerializerSettings
+            var refitSettings = new RefitSettings(new NewtonsoftJsonContentSerializer(new JsonSerializerSettings
                 {
                     TypeNameHandling = typeNameHandling,
                     NullValueHandling = nullValueHandling,
@@ -87,8 +85,7 @@ namespace CyleRa.Business.Services.CyleRaApi
                     {
                         new OrderItemResultJsonConverter()
                     }
-                }
-            };
+                }));
             return refitSettings;
         }
 
@@ -160,15 +157,12 @@ namespace CyleRa.Business.Services.CyleRaApi
         public CyleRaApiBuilder(RefitSettings refitSettings, HttpClient httpClient = null)
         {
             _refitSettings = refitSettings;
-            _includeNullRefitSettings = new RefitSettings
-            {
-                JsonSerializerSettings = new JsonSerializerSettings
+            _includeNullRefitSettings = new RefitSettings(new NewtonsoftJsonContentSerializer(new JsonSerializerSettings
                 {
                     TypeNameHandling = TypeNameHandling.None,
                     NullValueHandling = NullValueHandling.Include,
                     Error = null
-                }
-            };
+                }));
 
             // Chain: NetworkStatusHandler, then CyleRaMessageHandler for the global headers,
             // then GnTokenMessageHandler, then the shared GnMessageHandler. This call also sets

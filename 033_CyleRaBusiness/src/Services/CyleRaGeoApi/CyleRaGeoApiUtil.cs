@@ -22,9 +22,7 @@ namespace CyleRa.Business.Services.CyleRaGeoApi
             // Each call builds a new client with its own handler.
             return RestService.For<ICyleRaGeoApi>(
                 httpClient,
-                new RefitSettings
-            {
-                JsonSerializerSettings = new JsonSerializerSettings
+                new RefitSettings(new NewtonsoftJsonContentSerializer(new JsonSerializerSettings
                 {
                     TypeNameHandling = TypeNameHandling.None,
                     NullValueHandling = NullValueHandling.Ignore,
@@ -32,8 +30,9 @@ namespace CyleRa.Business.Services.CyleRaGeoApi
                     {
                     },
                     Culture = CyleRaApiBuilder.GlobalCultureInfo
-                },
-                UrlParameterFormatter = new UrlParameterFormatter()
+                }))
+            {
+                UrlParameterFormatter = new DefaultUrlParameterFormatter()
             });
         }
         

@@ -7,5 +7,14 @@ namespace SolreZo.AppConfig
     {
         [DataMember]
         public bool IsEnabled { get; set; }
+
+        [DataMember]
+        public string ElectionText { get; set; }
+
+        [DataMember]
+        public string PrivacyUrl { get; set; }
+
+        [DataMember]
+        public string LinkText { get; set; }
     }
 }

@@ -6,9 +6,9 @@ namespace SolreZo.AppConfig
     public class HandicapConfig
     {
         [DataMember]
-        public double Default { get; set; }
+        public float Default { get; set; }
 
         [DataMember]
-        public double Maximum { get; set; }
+        public float Maximum { get; set; }
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Akavache;
+using System.Reactive.Linq;
 
 namespace CyleRa.Business.Store.Cache
 {

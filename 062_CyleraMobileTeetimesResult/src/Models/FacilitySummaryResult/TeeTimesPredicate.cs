@@ -46,6 +46,33 @@ namespace Cylera.Mobile.TeetimesResult.Models.FacilitySummaryResult
 		[DataMember]
 		public bool HotDealsOnly { get; set; }
 
+		// The course app's tee-time API takes these filters under its own query names.
+		public string Datemin => DateMin;
+		public string Datemax => DateMax;
+		public string Pricemin => PriceMin;
+		public string Pricemax => PriceMax;
+		public string Playercount => Players;
+		public string Timemin => TimeMin;
+		public string Timemax => TimeMax;
+		public string HoleCount => Holes;
+		public string Sortby => OrderBy;
+		public bool Tradeonly => HotDealsOnly;
+		public string Ratetags { get; set; }
+		public string Sortdirection { get; set; }
+		public string Ratetype { get; set; }
+		public string Mode { get; set; }
+
+		/// <summary>
+		/// The course app's facility search: no field selection, grouping or metrics, all rates.
+		/// </summary>
+		public TeeTimesPredicate(string facilityId, string dateMin, string dateMax, string priceMin, string priceMax, string players,
+		                         string playerRule, string timeMin, string timeMax, string holes, ExpandRequest expand, string take,
+		                         string skip, string orderBy)
+			: this(facilityId, dateMin, dateMax, priceMin, priceMax, players, playerRule, timeMin, timeMax, holes, expand, take,
+			       skip, orderBy, null, null, null, false)
+		{
+		}
+
 		public TeeTimesPredicate(string facilityId, string dateMin, string dateMax, string priceMin, string priceMax, string players,
 		                         string playerRule, string timeMin, string timeMax, string holes, ExpandRequest expand, string take,
 		                         string skip, string orderBy, string fields, string groupBy, string metricCalcs, bool hotDealsOnly)

@@ -130,7 +130,7 @@ namespace CyleRa.Business.Application.CyleRa.Services
             try
             {
                 var logAnalyticsEvent = new LogAnalyticsEvent
-                                       .Builder(name: AppFlagsChangedEvent);
+                                       .Builder(eventKey: AppFlagsChangedEvent);
 
                 // Only flags that are set become parameters. For a flags value of A|C on an enum
                 // with A, B and C, only A=true and C=true are logged.
@@ -156,7 +156,7 @@ namespace CyleRa.Business.Application.CyleRa.Services
             try
             {
                 var analyticsEvent = new LogAnalyticsEvent
-                                    .Builder(name: AppStateChangedEvent)
+                                    .Builder(eventKey: AppStateChangedEvent)
                                     .Put(key: NewAppStateParameter, value: GetEnumName(e.NewAppState))
                                     .Put(key: OldAppStateParameter, value: GetEnumName(e.OldAppState))
                                     .Build();
@@ -177,7 +177,7 @@ namespace CyleRa.Business.Application.CyleRa.Services
             try
             {
                 var analyticsEvent = new LogAnalyticsEvent
-                                    .Builder(name: AppUserStateChangedEvent)
+                                    .Builder(eventKey: AppUserStateChangedEvent)
                                     .Put(key: NewUserStateParameter, value: GetEnumName(e.NewUserState))
                                     .Put(key: OldUserStateParameter, value: GetEnumName(e.OldUserState))
                                     .Build();
@@ -209,7 +209,7 @@ namespace CyleRa.Business.Application.CyleRa.Services
                 // culture-sensitive, the date separator may also differ.
                 var startTimeString = string.Format("{0: MM/dd/yyyy HH:mm:ss.fff}", e.StartTime);
                 var analyticsEvent = new LogAnalyticsEvent
-                                    .Builder(name: CoordinatorTaskCompletedEvent)
+                                    .Builder(eventKey: CoordinatorTaskCompletedEvent)
                                     .Put(key: TaskNameParameter, value: taskName)
                                     .Put(key: StartTimeParameter, value: startTimeString)
                                     .Put(key: ExecutionTimeMsParameter, value: e.ExecutionTimeInMilliseconds)

@@ -13,6 +13,11 @@ namespace CyleRa.CoursePlay.Service.Account.Service
     public interface IGpsAccountService
     {
         Task<User> GetScoringUserAsync(bool forceFetch = false);
+
+        /// <summary>
+        /// Run on sign-in: the scoring account is looked up (or created) afresh and kept.
+        /// </summary>
+        Task CreateGpsUserAsync() => GetScoringUserAsync(true);
     }
 
     /// <summary>

@@ -29,6 +29,7 @@ namespace CyleRa.CoursePlay.AkavacheCache
         protected string LastHoleViewedKey => "LastHoleViewedKey";
         protected string UnitMeasurementKey => "UnitMeasurementKey";
         protected string AverageDrivingDistanceKey => "AverageDrivingDistanceKey";
+        protected string AppEnabledKey => "AppEnabledKey";
         #endregion
 
         #region AverageDrivingDistance
@@ -213,6 +214,25 @@ namespace CyleRa.CoursePlay.AkavacheCache
             catch { }
 
             return distance;
+        }
+        #endregion
+
+        #region App Enabled
+        public virtual async Task SetAppEnabled(bool isEnabled)
+        {
+            await cache.InsertObject(AppEnabledKey, isEnabled);
+        }
+        public virtual async Task<bool> GetAppEnabled()
+        {
+            // Never stored yet reads as disabled.
+            try
+            {
+                return await cache.GetObject<bool>(AppEnabledKey);
+            }
+            catch (KeyNotFoundException)
+            {
+                return false;
+            }
         }
         #endregion
     }
