@@ -1,8 +1,8 @@
 using System;
 using System.Threading.Tasks;
+using CyleRa.Checkout.Service.Api;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Model;
-using CyleRa.SmartPlay.WebApi.Contracts.WelveVel;
 using Cylera.Mobile.Services.Common.Models;
 using Cylera.Smart.Play.Model;
 using Refit;
