@@ -35,6 +35,27 @@ namespace Tests.CompeteCore
         }
 
         [Fact]
+        public async Task FirstSignInOfAFreshStart_SignsInWithoutAnEarlierAsk()
+        {
+            await CompeteHost.SignIn();
+            var started = Locator.Get<IAuthenticationService>();
+            await started.InvalidateAuthenticationAsync();
+            var fresh = new CyleRa.Compete.CoursePlay.ScoringAuthenticationService(
+                Locator.Get<Cylera.Mobile.Services.Authentication.Providers.IAuthenticationCacheProvider>(), Locator.Get<Cylera.Mobile.Services.Authentication.Providers.IAuthenticationApiProvider>());
+            Locator.RegisterInstance<IAuthenticationService>(fresh);
+            try
+            {
+                await fresh.AuthenticateUserAsync(CompeteHost.Email, "secret", null);
+
+                Assert.True(await fresh.IsAuthenticated());
+            }
+            finally
+            {
+                Locator.RegisterInstance(started);
+            }
+        }
+
+        [Fact]
         public async Task FeedbackGoesToTheBuiltInAddressWhenSettingsNameNoRecipients()
         {
             CompeteHost.Load();
