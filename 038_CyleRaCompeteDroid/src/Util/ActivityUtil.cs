@@ -3,6 +3,8 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using AndroidX.Activity;
+using CyleRa.Compete.Util;
+using Splat;
 
 namespace CyleRa.Compete.Droid.Util
 {
@@ -25,6 +27,22 @@ namespace CyleRa.Compete.Droid.Util
                 activity.Window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
                 activity.Window.SetStatusBarColor(color);
             }
+        }
+
+        /// <summary>
+        /// Colours the status bar of an edge-to-edge activity: from API 35 the window draws behind
+        /// the bars, so the activity paints the view behind them in its insets listener; before,
+        /// the window's status bar takes the colour.
+        /// </summary>
+        public static void SetStatusBarColorEdgeSupport(this Activity activity, Window window, string hexColor)
+        {
+            if ((int)Build.VERSION.SdkInt > 34)
+            {
+                window?.DecorView.SetOnApplyWindowInsetsListener(activity as View.IOnApplyWindowInsetsListener);
+                return;
+            }
+
+            window?.SetStatusBarColor(hexColor.GetColorFromHex().ToNative());
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using Android.Views;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Util;
 using CyleRa.Social.ViewModels.Utils;
@@ -32,6 +33,22 @@ namespace CyleRa.Compete.Droid.Util
             {
                 @object.SwipeRefresh.Refreshing = showProgress;
             });
+        }
+
+        /// <summary>
+        /// Keeps an edge-to-edge fragment's content clear of the system bars by padding its view
+        /// with their insets; null when there is no view or no insets.
+        /// </summary>
+        public static WindowInsets CustomApplyWindowInsets(this View view, WindowInsets insets)
+        {
+            if (view == null || insets == null)
+            {
+                return null;
+            }
+
+            var bars = insets.GetInsets(WindowInsets.Type.SystemBars());
+            view.SetPadding(bars.Left, bars.Top, bars.Right, bars.Bottom);
+            return insets;
         }
     }
 }

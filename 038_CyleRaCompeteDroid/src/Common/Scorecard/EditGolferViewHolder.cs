@@ -6,7 +6,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Google.Android.Material.TextField;
 using CyleRa.Compete.Droid.Common.Views;
-using CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard;
 using CyleRa.Compete.Util;
 using CyleRa.Mobile.Validation.Data;
 using CyleRa.Mobile.Validation.Data.Validators;

@@ -9,7 +9,6 @@ using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Fragments;
-using CyleRa.Compete.Droid.Layout;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.Competitions.ViewModels;
 using CyleRa.Compete.Features.Friends.ViewModels;
@@ -19,7 +18,6 @@ using CyleRa.Compete.Util;
 using CyleRa.Mobile.Social.Droid.ProfileScreen.Views;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
 using CyleRa.Social.ViewModels.ProfileScreen.Util;
-using CyleRa.Social.ViewModels.ProfileScreen.ViewModels;
 
 namespace CyleRa.Compete.Droid.Common.Views
 {

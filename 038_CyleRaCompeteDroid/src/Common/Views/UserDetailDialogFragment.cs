@@ -1,6 +1,5 @@
 using CyleRa.Compete.Bootstrapping;
 using System;
-using CyleRa.Compete.Droid.Social.Models;
 using Android.Graphics;
 using Android.Views;
 using Android.Widget;
@@ -8,7 +7,6 @@ using AndroidX.Fragment.App;
 using CyleRa.Social.Media;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
 using CyleRa.Compete.Services.GraphApi.Models;
-using CyleRa.Social.ViewModels.CompetitionSceen.Models;
 
 namespace CyleRa.Compete.Droid.Common.Views
 {

@@ -6,7 +6,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 
-using CyleRa.Compete.Droid.Layout;
 using AndroidX.AppCompat.Widget;
 
 namespace CyleRa.Compete.Droid.Common.Views

@@ -6,7 +6,6 @@ using CyleRa.ActivityFeed.Client;
 using CyleRa.ActivityFeed.Droid.ActivityFeed.Fragments;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.DeepLinking.Util;
-using CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Social.Media;
 using CyleRa.Social.Services;

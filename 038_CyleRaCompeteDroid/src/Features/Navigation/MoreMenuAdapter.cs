@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Model.DTO;
 using CyleRa.Compete.Util;
 
 namespace CyleRa.Compete.Droid.Features.Navigation

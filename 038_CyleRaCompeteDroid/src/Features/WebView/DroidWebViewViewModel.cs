@@ -1,7 +1,6 @@
 using System;
 using CyleRa.Compete.Base.ViewManagers;
 using CyleRa.Compete.WebView.Managers;
-using CyleRa.Compete.ViewModels;
 using CyleRa.Compete.Util;
 
 namespace CyleRa.Compete.Droid.Features.WebView

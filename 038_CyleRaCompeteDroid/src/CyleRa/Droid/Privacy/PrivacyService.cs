@@ -6,7 +6,6 @@ using Android.Content;
 using Android.Runtime;
 using AndroidX.AppCompat.App;
 using AndroidX.Preference;
-using CyleRa.Business.Privacy;
 using CyleRa.Compete.Util;
 using Microsoft.Maui.ApplicationModel;
 

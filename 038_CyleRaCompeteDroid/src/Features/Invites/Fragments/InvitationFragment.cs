@@ -1,4 +1,3 @@
-using CyleRa.Compete.Base.Interfaces;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid.Features.Authentication.Views;
 using CyleRa.Compete.Droid.Features.Competitions;

@@ -10,14 +10,8 @@ using FFImageLoading;
 using FFImageLoading.Transformations;
 using Cylera.AmazingViews.Droid;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Droid.Features.Competitions.ViewHolders;
-using CyleRa.Compete.Droid.Features.Foresome.ViewHolders;
 using CyleRa.Compete.Droid.Util;
-using CyleRa.Compete.Features.Competition.ViewItems;
-using CyleRa.Compete.Features.Foresome.ViewItems;
-using CyleRa.Compete.Features.GolfGame.ViewItems;
 using CyleRa.Compete.Features.Invites.Models;
-using CyleRa.Compete.Features.Round.ViewItems;
 using CyleRa.Compete.Util;
 using CyleRa.Social.ViewModels.Utils;
 

@@ -2,16 +2,8 @@ using Android.OS;
 using Android.Text.Style;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using CyleRa.Compete.Base.ViewItems;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Droid.Features.Competitions.ViewHolders;
-using CyleRa.Compete.Droid.Features.Foresome.ViewHolders;
-using CyleRa.Compete.Droid.Features.Round.ViewHolders;
-using CyleRa.Compete.Features.Competition.ViewItems;
-using CyleRa.Compete.Features.Foresome.ViewItems;
-using CyleRa.Compete.Features.GolfGame.ViewItems;
 using CyleRa.Compete.Features.Invites.Models;
-using CyleRa.Compete.Features.Round.ViewItems;
 using CyleRa.Compete.Util;
 
 namespace CyleRa.Compete.Droid.Features.Invites.ViewHolders
