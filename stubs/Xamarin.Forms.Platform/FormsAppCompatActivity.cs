@@ -1,6 +1,8 @@
 // Stands in for Xamarin.Forms' Android platform (Xamarin.Forms.Platform.Android): Forms.Init from
-// an activity, and FormsAppCompatActivity, the activity that hosts a Xamarin.Forms application.
+// an activity (it registers the renderers that the app's assemblies export), ExportRenderer, and
+// FormsAppCompatActivity, the activity that hosts a Xamarin.Forms application.
 // The platform draws nothing here; the hosted application and its page are kept for the run.
+using System;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -14,6 +16,16 @@ namespace Xamarin.Forms
         public static void Init (Context activity, Bundle bundle)
         {
             Platform.FormsPlatform.Init ();
+            Internals.Registrar.RegisterAll (new [] { typeof (ExportRendererAttribute) });
+        }
+    }
+
+    /// <summary>Names the renderer that draws a Forms element type on Android.</summary>
+    [AttributeUsage (AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class ExportRendererAttribute : HandlerAttribute
+    {
+        public ExportRendererAttribute (Type handler, Type target) : base (handler, target)
+        {
         }
     }
 }

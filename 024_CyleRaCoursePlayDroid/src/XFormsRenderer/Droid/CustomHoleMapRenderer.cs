@@ -16,6 +16,7 @@ using Xamarin.Forms.Maps;
 using Xamarin.Forms.Maps.Android;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(CustomHoleMap), typeof(XFormsRenderer.Droid.CustomHoleMapRenderer))]
 namespace XFormsRenderer.Droid
 {
     /// <summary>

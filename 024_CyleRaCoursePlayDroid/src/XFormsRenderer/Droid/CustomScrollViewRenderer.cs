@@ -4,6 +4,7 @@ using Android.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ScrollView), typeof(XFormsRenderer.Droid.CustomScrollViewRenderer))]
 namespace XFormsRenderer.Droid
 {
     /// <summary>

@@ -3,6 +3,7 @@ using Android.Views;
 using CyleRa.CoursePlay.XForm;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(TouchDetectorFrame), typeof(XFormsRenderer.Droid.TouchDetectorFrameRanderer))]
 namespace XFormsRenderer.Droid
 {
     /// <summary>

@@ -4,6 +4,7 @@ using CyleRa.CoursePlay.XForm.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(VectorImage), typeof(XFormsRenderer.Droid.VectorImageRenderer))]
 namespace XFormsRenderer.Droid
 {
     /// <summary>
