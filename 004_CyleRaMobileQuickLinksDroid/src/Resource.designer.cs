@@ -56,14 +56,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E06B9
 			public static int titleLbl = 2131625657;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int webView = 2131625831;
-			
 			// aapt resource value: 0x7F0E0769
-			public static int webview_custom_toolbar = 2131625833;
+			public static int webView = 2131625833;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int webview_custom_toolbar_title = 2131625834;
+			// aapt resource value: 0x7F0E076B
+			public static int webview_custom_toolbar = 2131625835;
+			
+			// aapt resource value: 0x7F0E076C
+			public static int webview_custom_toolbar_title = 2131625836;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -658,8 +658,8 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E075E
 			public static int viewpager = 2131625822;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int worstTxt = 2131625841;
+			// aapt resource value: 0x7F0E0773
+			public static int worstTxt = 2131625843;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -716,101 +716,101 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F040106
 			public static int fragment_select_scoring_friend = 2130968838;
 			
-			// aapt resource value: 0x7F04013E
-			public static int item_course_name_address_course_play = 2130968894;
-			
 			// aapt resource value: 0x7F04013F
-			public static int item_course_play_module_header = 2130968895;
+			public static int item_course_name_address_course_play = 2130968895;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_course_play_settings = 2130968896;
+			public static int item_course_play_module_header = 2130968896;
 			
-			// aapt resource value: 0x7F040146
-			public static int item_golfer_summary_course_play = 2130968902;
+			// aapt resource value: 0x7F040141
+			public static int item_course_play_settings = 2130968897;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_golfer_summary_course_play_plus_separator = 2130968903;
+			public static int item_golfer_summary_course_play = 2130968903;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_hole_select_course_play = 2130968905;
+			// aapt resource value: 0x7F040148
+			public static int item_golfer_summary_course_play_plus_separator = 2130968904;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_round_setup_action_course_play = 2130968928;
+			// aapt resource value: 0x7F04014A
+			public static int item_hole_select_course_play = 2130968906;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_scorecard_history_course_play = 2130968936;
+			// aapt resource value: 0x7F040161
+			public static int item_round_setup_action_course_play = 2130968929;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_scoring_select_info_course_play = 2130968937;
+			public static int item_scorecard_history_course_play = 2130968937;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_team_structure_course_play = 2130968944;
+			// aapt resource value: 0x7F04016A
+			public static int item_scoring_select_info_course_play = 2130968938;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_text_check_course_play = 2130968953;
+			// aapt resource value: 0x7F040171
+			public static int item_team_structure_course_play = 2130968945;
 			
 			// aapt resource value: 0x7F04017A
-			public static int item_text_switch = 2130968954;
+			public static int item_text_check_course_play = 2130968954;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_unit_measurement_course_play = 2130968956;
+			// aapt resource value: 0x7F04017B
+			public static int item_text_switch = 2130968955;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_gps_data_analysis_item = 2130969019;
+			// aapt resource value: 0x7F04017D
+			public static int item_unit_measurement_course_play = 2130968957;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_gps_data_analysis_item_fairways = 2130969020;
+			public static int layout_gps_data_analysis_item = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_gps_data_analysis_item_hazards = 2130969021;
+			public static int layout_gps_data_analysis_item_fairways = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_gps_data_analysis_item_header = 2130969022;
+			public static int layout_gps_data_analysis_item_hazards = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_gps_data_analysis_item_no_data = 2130969023;
+			public static int layout_gps_data_analysis_item_header = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_gps_data_analysis_item_scores = 2130969024;
+			public static int layout_gps_data_analysis_item_no_data = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_gps_data_analysis_item_short_game = 2130969025;
+			public static int layout_gps_data_analysis_item_scores = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_data_analysis_item_stroke = 2130969026;
+			public static int layout_gps_data_analysis_item_short_game = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_distance_item = 2130969027;
+			public static int layout_gps_data_analysis_item_stroke = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_distances = 2130969028;
+			public static int layout_gps_distance_item = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_nearby_course = 2130969029;
+			public static int layout_gps_distances = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_ongoing_round = 2130969030;
+			public static int layout_gps_nearby_course = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_gps_option = 2130969031;
+			public static int layout_gps_ongoing_round = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_gps_score = 2130969032;
+			public static int layout_gps_option = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_gps_search_btn = 2130969033;
+			public static int layout_gps_score = 2130969033;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_header_recycler_view_course_play = 2130969036;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_gps_search_btn = 2130969034;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_slider_action_view_course_play = 2130969099;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_header_recycler_view_course_play = 2130969037;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_template_distance = 2130969114;
+			// aapt resource value: 0x7F04020C
+			public static int layout_slider_action_view_course_play = 2130969100;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_template_distance_icon = 2130969115;
+			public static int layout_template_distance = 2130969115;
+			
+			// aapt resource value: 0x7F04021C
+			public static int layout_template_distance_icon = 2130969116;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

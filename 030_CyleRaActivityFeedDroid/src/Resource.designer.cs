@@ -118,11 +118,11 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0400E8
 			public static int fragment_personal_activity_feed = 2130968808;
 			
-			// aapt resource value: 0x7F040123
-			public static int item_activity_feed_footer = 2130968867;
-			
 			// aapt resource value: 0x7F040124
-			public static int item_activity_feed_item = 2130968868;
+			public static int item_activity_feed_footer = 2130968868;
+			
+			// aapt resource value: 0x7F040125
+			public static int item_activity_feed_item = 2130968869;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -46,6 +46,9 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0C0038
 			public static int grey_700 = 2131492920;
 			
+			// aapt resource value: 0x7F0C003B
+			public static int highlightTextColor = 2131492923;
+			
 			// aapt resource value: 0x7F0C003C
 			public static int hot_deals_orange = 2131492924;
 			
@@ -73,6 +76,15 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0C004E
 			public static int rate_tag_alert = 2131492942;
 			
+			// aapt resource value: 0x7F0C004F
+			public static int red_control_normal = 2131492943;
+			
+			// aapt resource value: 0x7F0C0053
+			public static int secondaryTextColor = 2131492947;
+			
+			// aapt resource value: 0x7F0C005F
+			public static int warningTextColor = 2131492959;
+			
 			static Color() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -85,6 +97,15 @@ namespace CyleRa.Checkout.Droid {
 			
 			// aapt resource value: 0x7F0D0001
 			public static int default_text_size = 2131558401;
+			
+			// aapt resource value: 0x7F0D0004
+			public static int lineItemTextSize = 2131558404;
+			
+			// aapt resource value: 0x7F0D0005
+			public static int lineItemTextSizeLarge = 2131558405;
+			
+			// aapt resource value: 0x7F0D0006
+			public static int lineItemTextSizeSmall = 2131558406;
 			
 			// aapt resource value: 0x7F0D0007
 			public static int line_item_text_size = 2131558407;
@@ -436,8 +457,17 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E01C7
 			public static int creditCardAddressNextFab = 2131624391;
 			
+			// aapt resource value: 0x7F0E01C8
+			public static int creditCardExpirationLabel = 2131624392;
+			
 			// aapt resource value: 0x7F0E01C9
 			public static int creditCardInformationNextFab = 2131624393;
+			
+			// aapt resource value: 0x7F0E01CA
+			public static int creditCardLastFourLabel = 2131624394;
+			
+			// aapt resource value: 0x7F0E01CB
+			public static int creditCardTypeLabel = 2131624395;
 			
 			// aapt resource value: 0x7F0E01CC
 			public static int credit_card_image = 2131624396;
@@ -465,6 +495,9 @@ namespace CyleRa.Checkout.Droid {
 			
 			// aapt resource value: 0x7F0E01FA
 			public static int detailsContainer = 2131624442;
+			
+			// aapt resource value: 0x7F0E01FB
+			public static int detailsTextView = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FD
 			public static int details_header = 2131624445;
@@ -567,6 +600,9 @@ namespace CyleRa.Checkout.Droid {
 			
 			// aapt resource value: 0x7F0E03EE
 			public static int label = 2131624942;
+			
+			// aapt resource value: 0x7F0E03F7
+			public static int labelTextView = 2131624951;
 			
 			// aapt resource value: 0x7F0E0409
 			public static int lanreDorLogoImage = 2131624969;
@@ -877,11 +913,17 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0667
 			public static int subtitle = 2131625575;
 			
+			// aapt resource value: 0x7F0E066B
+			public static int subtitleTextView = 2131625579;
+			
 			// aapt resource value: 0x7F0E0676
 			public static int swipeRefresh = 2131625590;
 			
 			// aapt resource value: 0x7F0E0679
 			public static int swipe_refresh = 2131625593;
+			
+			// aapt resource value: 0x7F0E067C
+			public static int switchControl = 2131625596;
 			
 			// aapt resource value: 0x7F0E0693
 			public static int tee_time_agreement_label = 2131625619;
@@ -921,6 +963,9 @@ namespace CyleRa.Checkout.Droid {
 			
 			// aapt resource value: 0x7F0E06B8
 			public static int titleLabel = 2131625656;
+			
+			// aapt resource value: 0x7F0E06BC
+			public static int titleTextView = 2131625660;
 			
 			// aapt resource value: 0x7F0E06C4
 			public static int toastHeaderText = 2131625668;
@@ -1006,6 +1051,9 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0734
 			public static int use_header = 2131625780;
 			
+			// aapt resource value: 0x7F0E074A
+			public static int valueTextView = 2131625802;
+			
 			// aapt resource value: 0x7F0E0756
 			public static int viewBlocker = 2131625814;
 			
@@ -1019,19 +1067,25 @@ namespace CyleRa.Checkout.Droid {
 			public static int vip_text = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int vox_toggle = 2131625826;
+			public static int vip_web_view = 2131625826;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int walletImageView = 2131625830;
+			// aapt resource value: 0x7F0E0763
+			public static int vip_web_view_done = 2131625827;
+			
+			// aapt resource value: 0x7F0E0764
+			public static int vox_toggle = 2131625828;
 			
 			// aapt resource value: 0x7F0E0768
-			public static int web_view = 2131625832;
+			public static int walletImageView = 2131625832;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int weekday_details = 2131625835;
+			// aapt resource value: 0x7F0E076A
+			public static int web_view = 2131625834;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int write_course_review = 2131625842;
+			// aapt resource value: 0x7F0E076D
+			public static int weekday_details = 2131625837;
+			
+			// aapt resource value: 0x7F0E0774
+			public static int write_course_review = 2131625844;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1124,176 +1178,179 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040117
 			public static int fragment_vip_settings = 2130968855;
 			
-			// aapt resource value: 0x7F040120
-			public static int item_account_balance_transaction = 2130968864;
+			// aapt resource value: 0x7F040118
+			public static int fragment_vip_web_view = 2130968856;
 			
 			// aapt resource value: 0x7F040121
-			public static int item_account_credit_detail = 2130968865;
+			public static int item_account_balance_transaction = 2130968865;
 			
 			// aapt resource value: 0x7F040122
-			public static int item_account_credit_terms = 2130968866;
+			public static int item_account_credit_detail = 2130968866;
 			
-			// aapt resource value: 0x7F040128
-			public static int item_bay_reservation = 2130968872;
+			// aapt resource value: 0x7F040123
+			public static int item_account_credit_terms = 2130968867;
 			
 			// aapt resource value: 0x7F040129
-			public static int item_cancellation_workflow_description = 2130968873;
+			public static int item_bay_reservation = 2130968873;
 			
 			// aapt resource value: 0x7F04012A
-			public static int item_cancellation_workflow_dropdown_field = 2130968874;
+			public static int item_cancellation_workflow_description = 2130968874;
 			
 			// aapt resource value: 0x7F04012B
-			public static int item_cancellation_workflow_header = 2130968875;
+			public static int item_cancellation_workflow_dropdown_field = 2130968875;
 			
 			// aapt resource value: 0x7F04012C
-			public static int item_cancellation_workflow_label_field = 2130968876;
+			public static int item_cancellation_workflow_header = 2130968876;
 			
 			// aapt resource value: 0x7F04012D
-			public static int item_cancellation_workflow_lanredor = 2130968877;
+			public static int item_cancellation_workflow_label_field = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int item_cancellation_workflow_refund_detail_item = 2130968878;
+			public static int item_cancellation_workflow_lanredor = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int item_cancellation_workflow_separator_line = 2130968879;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int item_cancellation_workflow_status_toast = 2130968880;
+			public static int item_cancellation_workflow_separator_line = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int item_cancellation_workflow_step_indicator = 2130968881;
+			public static int item_cancellation_workflow_status_toast = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int item_cancellation_workflow_tee_time_credits = 2130968882;
+			public static int item_cancellation_workflow_step_indicator = 2130968882;
 			
 			// aapt resource value: 0x7F040133
-			public static int item_charity_section = 2130968883;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int item_checkout_eligiable_promo_view = 2130968884;
+			public static int item_charity_section = 2130968884;
 			
-			// aapt resource value: 0x7F04013D
-			public static int item_confirmation_action_view = 2130968893;
+			// aapt resource value: 0x7F040135
+			public static int item_checkout_eligiable_promo_view = 2130968885;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_cvv_input = 2130968898;
+			// aapt resource value: 0x7F04013E
+			public static int item_confirmation_action_view = 2130968894;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_estimated_savings = 2130968899;
+			public static int item_cvv_input = 2130968899;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_facility_info_reviews_checkout_module = 2130968900;
+			public static int item_estimated_savings = 2130968900;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_golfer_count_checkout_module = 2130968901;
+			public static int item_facility_info_reviews_checkout_module = 2130968901;
 			
-			// aapt resource value: 0x7F040151
-			public static int item_line_item_checkout_module = 2130968913;
+			// aapt resource value: 0x7F040146
+			public static int item_golfer_count_checkout_module = 2130968902;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_loyalty = 2130968915;
+			// aapt resource value: 0x7F040152
+			public static int item_line_item_checkout_module = 2130968914;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_loyalty_points = 2130968916;
+			public static int item_loyalty = 2130968916;
 			
-			// aapt resource value: 0x7F040156
-			public static int item_optin_checkout_module = 2130968918;
+			// aapt resource value: 0x7F040155
+			public static int item_loyalty_points = 2130968917;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_payment_action_checkout_module = 2130968919;
+			public static int item_optin_checkout_module = 2130968919;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_payment_method_checkout_module = 2130968920;
+			public static int item_payment_action_checkout_module = 2130968920;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_policy_checkout_module = 2130968922;
+			// aapt resource value: 0x7F040159
+			public static int item_payment_method_checkout_module = 2130968921;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_promo_code = 2130968923;
+			public static int item_policy_checkout_module = 2130968923;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_promo_code_remove = 2130968924;
+			public static int item_promo_code = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_purchase_vip = 2130968925;
+			public static int item_promo_code_remove = 2130968925;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_section_header_checkout_module = 2130968938;
+			// aapt resource value: 0x7F04015E
+			public static int item_purchase_vip = 2130968926;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_section_header_checkout_module_new = 2130968939;
+			public static int item_section_header_checkout_module = 2130968939;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_section_image_header_checkout_module = 2130968940;
+			public static int item_section_header_checkout_module_new = 2130968940;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_single_item_card_view = 2130968941;
+			public static int item_section_image_header_checkout_module = 2130968941;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_split_payment_checkout_module = 2130968942;
+			public static int item_single_item_card_view = 2130968942;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_tee_time_confirmation_error = 2130968945;
+			// aapt resource value: 0x7F04016F
+			public static int item_split_payment_checkout_module = 2130968943;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_tee_time_confirmation_vip_purchase = 2130968946;
+			public static int item_tee_time_confirmation_error = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_tee_time_date_checkout_module = 2130968947;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_tee_time_protection = 2130968948;
+			public static int item_tee_time_date_checkout_module = 2130968948;
 			
 			// aapt resource value: 0x7F040175
-			public static int item_tee_time_rate_checkout_module = 2130968949;
+			public static int item_tee_time_protection = 2130968949;
 			
 			// aapt resource value: 0x7F040176
-			public static int item_tee_time_rate_tag_checkout_module = 2130968950;
+			public static int item_tee_time_rate_checkout_module = 2130968950;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968952;
+			// aapt resource value: 0x7F040177
+			public static int item_tee_time_rate_tag_checkout_module = 2130968951;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_vip_button_item = 2130968957;
+			// aapt resource value: 0x7F040179
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968953;
 			
 			// aapt resource value: 0x7F04017E
-			public static int item_vip_header = 2130968958;
+			public static int item_vip_button_item = 2130968958;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_vip_line_item = 2130968959;
+			public static int item_vip_header = 2130968959;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_vip_payment_option = 2130968960;
+			public static int item_vip_line_item = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_vip_rewards = 2130968961;
+			public static int item_vip_payment_option = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_vip_spinner = 2130968962;
+			public static int item_vip_rewards = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_vip_spinner_list_item = 2130968963;
+			public static int item_vip_spinner = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_vip_switch_input = 2130968964;
+			public static int item_vip_spinner_list_item = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_vip_user_profile_input = 2130968965;
+			public static int item_vip_switch_input = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_vox_elect = 2130968966;
+			public static int item_vip_user_profile_input = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_wallet_credit_card = 2130968967;
+			public static int item_vox_elect = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_wallet_image_check = 2130968968;
+			public static int item_wallet_credit_card = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_wallet_two_text = 2130968969;
+			public static int item_wallet_image_check = 2130968969;
 			
-			// aapt resource value: 0x7F04018F
-			public static int layout_blocker_view = 2130968975;
+			// aapt resource value: 0x7F04018A
+			public static int item_wallet_two_text = 2130968970;
+			
+			// aapt resource value: 0x7F040190
+			public static int layout_blocker_view = 2130968976;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -57,6 +57,13 @@ namespace CyleRa.Checkout.Service
         }
 
         public static string EmptyPrice = "-";
+
+        /// <summary>
+        /// Whether the price details rows of the invoice are shown; the invoice rows read it to
+        /// point their chevron.
+        /// </summary>
+        public static bool IsPriceDetailsExpanded { get; set; }
+
         public static string FormatMoney(decimal? amount)
         {
             if (!amount.HasValue)

@@ -133,6 +133,8 @@ namespace CyleRa.Checkout.Service
         public static string ErrorCreditCardPayment = "There seems to be a problem with credit cards, please try again later.";
         public static string ErrorGiftCard = "There was an error adding the gift card, check the number and try again.";
         public static string ErrorGiftCardNumberRequired = "A gift card number is required";
+        public static string ErrorGiftCardPinNumberRequired = "A gift card PIN is required";
+        public static string GiftCardContactURL = "https://www.teetimes.example/support/gift-cards";
         public static string ErrorInvalidGiftCardNumber = "The gift card number is invalid. Check the number and try again.";
         public static string ErrorMasterPassLoadFail = "MasterPass failed to load, try again later.";
         public static string ErrorInvalidPromoCode = "Promo code is invalid, check spelling and try again.";

@@ -3408,38 +3408,38 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E0759
 			public static int viewSwitcher = 2131625817;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int wager_profile_image = 2131625827;
-			
-			// aapt resource value: 0x7F0E0764
-			public static int wager_profile_image_cv = 2131625828;
-			
 			// aapt resource value: 0x7F0E0765
-			public static int wagers_info_layout = 2131625829;
+			public static int wager_profile_image = 2131625829;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int welteren_privacy_policy_description = 2131625836;
+			// aapt resource value: 0x7F0E0766
+			public static int wager_profile_image_cv = 2131625830;
+			
+			// aapt resource value: 0x7F0E0767
+			public static int wagers_info_layout = 2131625831;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int wind_arrow_view = 2131625838;
-			
-			// aapt resource value: 0x7F0E076F
-			public static int wind_direction_label = 2131625839;
+			public static int welteren_privacy_policy_description = 2131625838;
 			
 			// aapt resource value: 0x7F0E0770
-			public static int wind_speed_label = 2131625840;
+			public static int wind_arrow_view = 2131625840;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int xBtn = 2131625844;
+			// aapt resource value: 0x7F0E0771
+			public static int wind_direction_label = 2131625841;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int xact_content = 2131625845;
+			// aapt resource value: 0x7F0E0772
+			public static int wind_speed_label = 2131625842;
+			
+			// aapt resource value: 0x7F0E0776
+			public static int xBtn = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int zipcodeEd = 2131625847;
+			public static int xact_content = 2131625847;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int zipcodeEdLayout = 2131625848;
+			// aapt resource value: 0x7F0E0779
+			public static int zipcodeEd = 2131625849;
+			
+			// aapt resource value: 0x7F0E077A
+			public static int zipcodeEdLayout = 2131625850;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3880,308 +3880,308 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F040107
 			public static int fragment_select_side_games = 2130968839;
 			
-			// aapt resource value: 0x7F040118
-			public static int friendAddEmailDialog = 2130968856;
-			
 			// aapt resource value: 0x7F040119
-			public static int friendProfileDialog = 2130968857;
+			public static int friendAddEmailDialog = 2130968857;
 			
 			// aapt resource value: 0x7F04011A
-			public static int game_active_round_leaderboard_fragment = 2130968858;
+			public static int friendProfileDialog = 2130968858;
 			
 			// aapt resource value: 0x7F04011B
-			public static int game_info_modal = 2130968859;
+			public static int game_active_round_leaderboard_fragment = 2130968859;
 			
 			// aapt resource value: 0x7F04011C
-			public static int game_scorecard_leaderboard_list_item = 2130968860;
+			public static int game_info_modal = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int game_scorecard_leaderboard_player_list_item = 2130968861;
+			public static int game_scorecard_leaderboard_list_item = 2130968861;
 			
-			// aapt resource value: 0x7F040123
-			public static int item_activity_feed_footer = 2130968867;
+			// aapt resource value: 0x7F04011E
+			public static int game_scorecard_leaderboard_player_list_item = 2130968862;
 			
 			// aapt resource value: 0x7F040124
-			public static int item_activity_feed_item = 2130968868;
+			public static int item_activity_feed_footer = 2130968868;
 			
 			// aapt resource value: 0x7F040125
-			public static int item_add_invitation_manually = 2130968869;
+			public static int item_activity_feed_item = 2130968869;
 			
 			// aapt resource value: 0x7F040126
-			public static int item_add_manually = 2130968870;
+			public static int item_add_invitation_manually = 2130968870;
 			
 			// aapt resource value: 0x7F040127
-			public static int item_add_manually_list_title = 2130968871;
+			public static int item_add_manually = 2130968871;
 			
-			// aapt resource value: 0x7F040135
-			public static int item_compDetail_date_time_enable = 2130968885;
+			// aapt resource value: 0x7F040128
+			public static int item_add_manually_list_title = 2130968872;
 			
 			// aapt resource value: 0x7F040136
-			public static int item_compDetail_edit_field = 2130968886;
+			public static int item_compDetail_date_time_enable = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int item_compDetail_entry_fee = 2130968887;
+			public static int item_compDetail_edit_field = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int item_compDetail_handicap = 2130968888;
+			public static int item_compDetail_entry_fee = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_compDetail_info = 2130968889;
+			public static int item_compDetail_handicap = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_compDetail_title_detail = 2130968890;
+			public static int item_compDetail_info = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_compSetup_card_group = 2130968891;
+			public static int item_compDetail_title_detail = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_compSetup_card_group_with_image = 2130968892;
+			public static int item_compSetup_card_group = 2130968892;
 			
-			// aapt resource value: 0x7F040141
-			public static int item_course_search = 2130968897;
+			// aapt resource value: 0x7F04013D
+			public static int item_compSetup_card_group_with_image = 2130968893;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_header_title = 2130968904;
+			// aapt resource value: 0x7F040142
+			public static int item_course_search = 2130968898;
 			
-			// aapt resource value: 0x7F04014B
-			public static int item_invitatione_no_result = 2130968907;
+			// aapt resource value: 0x7F040149
+			public static int item_header_title = 2130968905;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_landing_google_ad = 2130968908;
+			public static int item_invitatione_no_result = 2130968908;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_landing_play_create_round = 2130968909;
+			public static int item_landing_google_ad = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_landing_play_round = 2130968910;
+			public static int item_landing_play_create_round = 2130968910;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_landing_play_titleaction = 2130968911;
+			public static int item_landing_play_round = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_landing_play_wager = 2130968912;
+			public static int item_landing_play_titleaction = 2130968912;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_list_skeleton = 2130968914;
+			// aapt resource value: 0x7F040151
+			public static int item_landing_play_wager = 2130968913;
 			
-			// aapt resource value: 0x7F040159
-			public static int item_play_style_option = 2130968921;
+			// aapt resource value: 0x7F040153
+			public static int item_list_skeleton = 2130968915;
 			
-			// aapt resource value: 0x7F040161
-			public static int item_round_setup_add_new_group = 2130968929;
+			// aapt resource value: 0x7F04015A
+			public static int item_play_style_option = 2130968922;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_round_setup_card = 2130968930;
+			public static int item_round_setup_add_new_group = 2130968930;
 			
 			// aapt resource value: 0x7F040163
-			public static int item_round_setup_challenge = 2130968931;
+			public static int item_round_setup_card = 2130968931;
 			
 			// aapt resource value: 0x7F040164
-			public static int item_round_setup_challenge_invites = 2130968932;
+			public static int item_round_setup_challenge = 2130968932;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_round_setup_confirm_handicap_view = 2130968933;
+			public static int item_round_setup_challenge_invites = 2130968933;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_round_setup_manage_golfers = 2130968934;
+			public static int item_round_setup_confirm_handicap_view = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_round_setup_side_game = 2130968935;
+			public static int item_round_setup_manage_golfers = 2130968935;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_title_detail = 2130968955;
+			// aapt resource value: 0x7F040168
+			public static int item_round_setup_side_game = 2130968936;
 			
-			// aapt resource value: 0x7F04018A
-			public static int landing_view_ad_caddy_ad = 2130968970;
+			// aapt resource value: 0x7F04017C
+			public static int item_title_detail = 2130968956;
 			
 			// aapt resource value: 0x7F04018B
-			public static int layout_account_edit_spinner = 2130968971;
+			public static int landing_view_ad_caddy_ad = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int layout_account_edit_spinner_item = 2130968972;
+			public static int layout_account_edit_spinner = 2130968972;
 			
-			// aapt resource value: 0x7F04018F
-			public static int layout_blocker_view = 2130968975;
+			// aapt resource value: 0x7F04018D
+			public static int layout_account_edit_spinner_item = 2130968973;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_friend_invite_item = 2130969015;
+			// aapt resource value: 0x7F040190
+			public static int layout_blocker_view = 2130968976;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_friend_list_item = 2130969016;
+			public static int layout_friend_invite_item = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_friend_profile_dialog = 2130969017;
+			public static int layout_friend_list_item = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_friend_status_item = 2130969018;
+			public static int layout_friend_profile_dialog = 2130969018;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_guest_form = 2130969035;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_friend_status_item = 2130969019;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_hole_header_item_template_v2 = 2130969037;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_guest_form = 2130969036;
 			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_image_selector_item = 2130969041;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_hole_header_item_template_v2 = 2130969038;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_more_menu_item = 2130969058;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_image_selector_item = 2130969042;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_notification_error_message = 2130969061;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_more_menu_item = 2130969059;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_header_item = 2130969062;
+			public static int layout_notification_error_message = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_invite_play_dialog = 2130969063;
+			public static int layout_notification_header_item = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_invite_play_item = 2130969064;
+			public static int layout_notification_invite_play_dialog = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_notification_no_result = 2130969065;
+			public static int layout_notification_invite_play_item = 2130969065;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_pending_friend_request_item = 2130969072;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_notification_no_result = 2130969066;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_pending_friend_request_load_more = 2130969073;
+			public static int layout_pending_friend_request_item = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_player_list_item_v2 = 2130969074;
+			public static int layout_pending_friend_request_load_more = 2130969074;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_privacy_settings_main = 2130969076;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_player_list_item_v2 = 2130969075;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_privacy_settings_privacy_policy = 2130969077;
+			public static int layout_privacy_settings_main = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_privacy_settings_value_description = 2130969078;
+			public static int layout_privacy_settings_privacy_policy = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_privacy_settings_values = 2130969079;
+			public static int layout_privacy_settings_value_description = 2130969079;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_profile_customer_editing_view = 2130969083;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_privacy_settings_values = 2130969080;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_customer_view = 2130969084;
+			public static int layout_profile_customer_editing_view = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_private_view = 2130969085;
+			public static int layout_profile_customer_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_public_view = 2130969086;
+			public static int layout_profile_private_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_section_header_view = 2130969087;
+			public static int layout_profile_public_view = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_profile_social_editing_view = 2130969088;
+			public static int layout_profile_section_header_view = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_profile_social_view = 2130969089;
+			public static int layout_profile_social_editing_view = 2130969089;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_scorecard_cell_v2 = 2130969092;
+			// aapt resource value: 0x7F040202
+			public static int layout_profile_social_view = 2130969090;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_scorecard_player_stroke_marker = 2130969093;
+			public static int layout_scorecard_cell_v2 = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_scorecard_player_team = 2130969094;
+			public static int layout_scorecard_player_stroke_marker = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_search_gn_invite = 2130969095;
+			public static int layout_scorecard_player_team = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_search_gn_load_more = 2130969096;
+			public static int layout_search_gn_invite = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_search_gn_profile_summary = 2130969097;
+			public static int layout_search_gn_load_more = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_search_gn_suggested_friends_panel = 2130969098;
+			public static int layout_search_gn_profile_summary = 2130969098;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_spinner_dropdown = 2130969106;
+			// aapt resource value: 0x7F04020B
+			public static int layout_search_gn_suggested_friends_panel = 2130969099;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_spinner_item = 2130969107;
+			public static int layout_spinner_dropdown = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_spinner_item_contry_state_dropdown = 2130969108;
+			public static int layout_spinner_item = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_spinner_item_contry_state_white = 2130969109;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969109;
 			
-			// aapt resource value: 0x7F04021D
-			public static int listItemFriend = 2130969117;
+			// aapt resource value: 0x7F040216
+			public static int layout_spinner_item_contry_state_white = 2130969110;
 			
 			// aapt resource value: 0x7F04021E
-			public static int listItemFriendSelected = 2130969118;
+			public static int listItemFriend = 2130969118;
 			
-			// aapt resource value: 0x7F040222
-			public static int load_more_communication_cell = 2130969122;
+			// aapt resource value: 0x7F04021F
+			public static int listItemFriendSelected = 2130969119;
 			
-			// aapt resource value: 0x7F040229
-			public static int nearby_competition_item = 2130969129;
+			// aapt resource value: 0x7F040223
+			public static int load_more_communication_cell = 2130969123;
 			
-			// aapt resource value: 0x7F04022E
-			public static int own_competition_item = 2130969134;
+			// aapt resource value: 0x7F04022A
+			public static int nearby_competition_item = 2130969130;
 			
-			// aapt resource value: 0x7F040235
-			public static int quick_round_join_v2 = 2130969141;
+			// aapt resource value: 0x7F04022F
+			public static int own_competition_item = 2130969135;
 			
-			// aapt resource value: 0x7F040239
-			public static int review_round_wager_item = 2130969145;
+			// aapt resource value: 0x7F040236
+			public static int quick_round_join_v2 = 2130969142;
 			
 			// aapt resource value: 0x7F04023A
-			public static int round_setup_update_player = 2130969146;
+			public static int review_round_wager_item = 2130969146;
 			
 			// aapt resource value: 0x7F04023B
-			public static int row_guest_invitation_email = 2130969147;
+			public static int round_setup_update_player = 2130969147;
 			
 			// aapt resource value: 0x7F04023C
-			public static int scorecard_grid_total_cell = 2130969148;
+			public static int row_guest_invitation_email = 2130969148;
 			
-			// aapt resource value: 0x7F04023F
-			public static int select_challenges_layout = 2130969151;
+			// aapt resource value: 0x7F04023D
+			public static int scorecard_grid_total_cell = 2130969149;
 			
 			// aapt resource value: 0x7F040240
-			public static int setup_comp_privacy = 2130969152;
+			public static int select_challenges_layout = 2130969152;
 			
 			// aapt resource value: 0x7F040241
-			public static int side_game_selected_holder = 2130969153;
+			public static int setup_comp_privacy = 2130969153;
 			
 			// aapt resource value: 0x7F040242
-			public static int simplelist_item = 2130969154;
+			public static int side_game_selected_holder = 2130969154;
 			
-			// aapt resource value: 0x7F040246
-			public static int spaceDetailPickerView = 2130969158;
+			// aapt resource value: 0x7F040243
+			public static int simplelist_item = 2130969155;
 			
 			// aapt resource value: 0x7F040247
-			public static int stats_average_cell = 2130969159;
+			public static int spaceDetailPickerView = 2130969159;
 			
 			// aapt resource value: 0x7F040248
-			public static int stats_cell = 2130969160;
+			public static int stats_average_cell = 2130969160;
 			
-			// aapt resource value: 0x7F04025E
-			public static int view_holder_basic_title_detail = 2130969182;
+			// aapt resource value: 0x7F040249
+			public static int stats_cell = 2130969161;
 			
-			// aapt resource value: 0x7F040261
-			public static int view_review_app_feedback_success = 2130969185;
+			// aapt resource value: 0x7F04025F
+			public static int view_holder_basic_title_detail = 2130969183;
 			
 			// aapt resource value: 0x7F040262
-			public static int view_review_app_send_feedback = 2130969186;
+			public static int view_review_app_feedback_success = 2130969186;
 			
 			// aapt resource value: 0x7F040263
-			public static int view_review_first = 2130969187;
+			public static int view_review_app_send_feedback = 2130969187;
 			
 			// aapt resource value: 0x7F040264
-			public static int view_round_starting_view_selector = 2130969188;
+			public static int view_review_first = 2130969188;
+			
+			// aapt resource value: 0x7F040265
+			public static int view_round_starting_view_selector = 2130969189;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

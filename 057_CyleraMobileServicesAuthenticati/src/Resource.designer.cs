@@ -265,11 +265,11 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0755
 			public static int viewAnimator = 2131625813;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int zipcodeEd = 2131625847;
+			// aapt resource value: 0x7F0E0779
+			public static int zipcodeEd = 2131625849;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int zipcodeEdLayout = 2131625848;
+			// aapt resource value: 0x7F0E077A
+			public static int zipcodeEdLayout = 2131625850;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -293,23 +293,23 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400E4
 			public static int fragment_password_recovery = 2130968804;
 			
-			// aapt resource value: 0x7F04018B
-			public static int layout_account_edit_spinner = 2130968971;
-			
 			// aapt resource value: 0x7F04018C
-			public static int layout_account_edit_spinner_item = 2130968972;
+			public static int layout_account_edit_spinner = 2130968972;
 			
-			// aapt resource value: 0x7F04018F
-			public static int layout_blocker_view = 2130968975;
+			// aapt resource value: 0x7F04018D
+			public static int layout_account_edit_spinner_item = 2130968973;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_guest_form = 2130969035;
+			// aapt resource value: 0x7F040190
+			public static int layout_blocker_view = 2130968976;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_spinner_item_contry_state_dropdown = 2130969108;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_guest_form = 2130969036;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_spinner_item_contry_state_white = 2130969109;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969109;
+			
+			// aapt resource value: 0x7F040216
+			public static int layout_spinner_item_contry_state_white = 2130969110;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

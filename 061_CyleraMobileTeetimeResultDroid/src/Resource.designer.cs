@@ -758,14 +758,14 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E075B
 			public static int view_pager = 2131625819;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int webView = 2131625831;
+			// aapt resource value: 0x7F0E0769
+			public static int webView = 2131625833;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int write_reviews_button = 2131625843;
+			// aapt resource value: 0x7F0E0775
+			public static int write_reviews_button = 2131625845;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int yardage = 2131625846;
+			// aapt resource value: 0x7F0E0778
+			public static int yardage = 2131625848;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -795,173 +795,173 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F040103
 			public static int fragment_search_result = 2130968835;
 			
-			// aapt resource value: 0x7F04018D
-			public static int layout_announcement = 2130968973;
-			
 			// aapt resource value: 0x7F04018E
-			public static int layout_avaliable_promoted_campaign = 2130968974;
+			public static int layout_announcement = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int layout_blocker_view = 2130968975;
+			public static int layout_avaliable_promoted_campaign = 2130968975;
 			
-			// aapt resource value: 0x7F040193
-			public static int layout_course_details_description = 2130968979;
+			// aapt resource value: 0x7F040190
+			public static int layout_blocker_view = 2130968976;
 			
 			// aapt resource value: 0x7F040194
-			public static int layout_course_details_details = 2130968980;
+			public static int layout_course_details_description = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int layout_course_details_gallery = 2130968981;
+			public static int layout_course_details_details = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int layout_course_details_information = 2130968982;
+			public static int layout_course_details_gallery = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int layout_course_details_map = 2130968983;
+			public static int layout_course_details_information = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int layout_course_details_review = 2130968984;
+			public static int layout_course_details_map = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int layout_course_details_review_summary = 2130968985;
+			public static int layout_course_details_review = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int layout_error_location = 2130968986;
+			public static int layout_course_details_review_summary = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int layout_error_no_api_error = 2130968987;
+			public static int layout_error_location = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int layout_error_no_facility_results = 2130968988;
+			public static int layout_error_no_api_error = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int layout_error_no_signal = 2130968989;
+			public static int layout_error_no_facility_results = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_error_noresult = 2130968990;
+			public static int layout_error_no_signal = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int layout_error_teetime_hidden_search_item = 2130968991;
+			public static int layout_error_noresult = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int layout_error_teetime_search_nearby_item = 2130968992;
+			public static int layout_error_teetime_hidden_search_item = 2130968992;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int layout_error_teetime_search_next_available_item = 2130968993;
+			public static int layout_error_teetime_search_nearby_item = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int layout_error_teetime_search_title = 2130968994;
+			public static int layout_error_teetime_search_next_available_item = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int layout_expanded_error = 2130968995;
+			public static int layout_error_teetime_search_title = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_expanded_loading = 2130968996;
+			public static int layout_expanded_error = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_expanded_summary_item_result = 2130968997;
+			public static int layout_expanded_loading = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int layout_expanded_summary_item_results_no_image = 2130968998;
+			public static int layout_expanded_summary_item_result = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int layout_expanded_teetime_result_item = 2130968999;
+			public static int layout_expanded_summary_item_results_no_image = 2130968999;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_filter_all = 2130969001;
+			// aapt resource value: 0x7F0401A8
+			public static int layout_expanded_teetime_result_item = 2130969000;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_filter_bottom_sheet = 2130969002;
+			public static int layout_filter_all = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_filter_distance = 2130969003;
+			public static int layout_filter_bottom_sheet = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_filter_expanded_deal_time = 2130969004;
+			public static int layout_filter_distance = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_filter_golfers = 2130969005;
+			public static int layout_filter_expanded_deal_time = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_filter_holes = 2130969006;
+			public static int layout_filter_golfers = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_filter_hotdeal = 2130969007;
+			public static int layout_filter_holes = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_filter_media = 2130969008;
+			public static int layout_filter_hotdeal = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_filter_price = 2130969009;
+			public static int layout_filter_media = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_filter_private_courses = 2130969010;
+			public static int layout_filter_price = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_filter_sortby = 2130969011;
+			public static int layout_filter_private_courses = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_filter_sponsors = 2130969012;
+			public static int layout_filter_sortby = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_filter_time = 2130969013;
+			public static int layout_filter_sponsors = 2130969013;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_hot_deal_next_tile = 2130969038;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_filter_time = 2130969014;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_hot_deal_tiles = 2130969039;
+			public static int layout_hot_deal_next_tile = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_hot_deal_tiles_advance = 2130969040;
+			public static int layout_hot_deal_tiles = 2130969040;
 			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_item_hot_deal_soldout_tile = 2130969042;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_hot_deal_tiles_advance = 2130969041;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_item_hot_deal_tile = 2130969043;
+			public static int layout_item_hot_deal_soldout_tile = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969044;
+			public static int layout_item_hot_deal_tile = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_item_hotdeal_teetime_details = 2130969045;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_item_rate_teetime_details = 2130969046;
+			public static int layout_item_hotdeal_teetime_details = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_item_teetime_details = 2130969047;
+			public static int layout_item_rate_teetime_details = 2130969047;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_multi_rate_teetime = 2130969059;
+			// aapt resource value: 0x7F0401D8
+			public static int layout_item_teetime_details = 2130969048;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_next_days_deals = 2130969060;
+			public static int layout_multi_rate_teetime = 2130969060;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_price_map_marker = 2130969075;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_next_days_deals = 2130969061;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_private_course_webview = 2130969080;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_price_map_marker = 2130969076;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_promoted_campaign = 2130969090;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_private_course_webview = 2130969081;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_summary_item_no_image_result_tile = 2130969110;
+			// aapt resource value: 0x7F040203
+			public static int layout_promoted_campaign = 2130969091;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_summary_item_result_tile = 2130969111;
+			public static int layout_summary_item_no_image_result_tile = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_summary_result_tile_top_pick = 2130969112;
+			public static int layout_summary_item_result_tile = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969113;
+			public static int layout_summary_result_tile_top_pick = 2130969113;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_write_review = 2130969116;
+			// aapt resource value: 0x7F04021A
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969114;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_write_review = 2130969117;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -601,8 +601,8 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0751
 			public static int vertical_line = 2131625809;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int whatsNextLabel = 2131625837;
+			// aapt resource value: 0x7F0E076F
+			public static int whatsNextLabel = 2131625839;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -638,95 +638,95 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F04010C
 			public static int fragment_smart_play_order_history = 2130968844;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968951;
-			
-			// aapt resource value: 0x7F040190
-			public static int layout_checkIn_notes = 2130968976;
+			// aapt resource value: 0x7F040178
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968952;
 			
 			// aapt resource value: 0x7F040191
-			public static int layout_checkIn_thank_you = 2130968977;
+			public static int layout_checkIn_notes = 2130968977;
 			
 			// aapt resource value: 0x7F040192
-			public static int layout_checkout_product_item = 2130968978;
+			public static int layout_checkIn_thank_you = 2130968978;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_group_item = 2130969034;
+			// aapt resource value: 0x7F040193
+			public static int layout_checkout_product_item = 2130968979;
 			
-			// aapt resource value: 0x7F0401D8
-			public static int layout_landing_not_at_this_course_item = 2130969048;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_group_item = 2130969035;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_landing_page_check_in_item = 2130969049;
+			public static int layout_landing_not_at_this_course_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_landing_page_collapsed_item = 2130969050;
+			public static int layout_landing_page_check_in_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_landing_page_course_item = 2130969051;
+			public static int layout_landing_page_collapsed_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_landing_page_expanded_item = 2130969052;
+			public static int layout_landing_page_course_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_landing_page_header_item = 2130969053;
+			public static int layout_landing_page_expanded_item = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_landing_page_not_found_facility = 2130969054;
+			public static int layout_landing_page_header_item = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_landing_page_order_item = 2130969055;
+			public static int layout_landing_page_not_found_facility = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_landing_page_permission_item = 2130969056;
+			public static int layout_landing_page_order_item = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_landing_page_reservation_info_item = 2130969057;
+			public static int layout_landing_page_permission_item = 2130969057;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_order_detail_product_item = 2130969066;
+			// aapt resource value: 0x7F0401E2
+			public static int layout_landing_page_reservation_info_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_pay_checkIn_facility_item = 2130969067;
+			public static int layout_order_detail_product_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_pay_checkIn_header_item = 2130969068;
+			public static int layout_pay_checkIn_facility_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_pay_checkIn_invoice_item = 2130969069;
+			public static int layout_pay_checkIn_header_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_pay_checkIn_option_item = 2130969070;
+			public static int layout_pay_checkIn_invoice_item = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_pay_checkIn_reservation_item = 2130969071;
+			public static int layout_pay_checkIn_option_item = 2130969071;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_product_group_item = 2130969081;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_pay_checkIn_reservation_item = 2130969072;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_product_item = 2130969082;
+			public static int layout_product_group_item = 2130969082;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_smart_play_menu_item = 2130969100;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_product_item = 2130969083;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_smart_play_order_cell_item = 2130969101;
+			public static int layout_smart_play_menu_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_smart_play_order_header_item = 2130969102;
+			public static int layout_smart_play_order_cell_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_smart_play_order_message_item = 2130969103;
+			public static int layout_smart_play_order_header_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_smart_play_payment_base_item = 2130969104;
+			public static int layout_smart_play_order_message_item = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_smart_play_payment_credit_card_item = 2130969105;
+			public static int layout_smart_play_payment_base_item = 2130969105;
 			
-			// aapt resource value: 0x7F040244
-			public static int smart_menu_group = 2130969156;
+			// aapt resource value: 0x7F040212
+			public static int layout_smart_play_payment_credit_card_item = 2130969106;
+			
+			// aapt resource value: 0x7F040245
+			public static int smart_menu_group = 2130969157;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -657,8 +657,8 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0753
 			public static int view = 2131625811;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int welteren_privacy_policy_description = 2131625836;
+			// aapt resource value: 0x7F0E076E
+			public static int welteren_privacy_policy_description = 2131625838;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -697,95 +697,95 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F040102
 			public static int fragment_search_gn_friend_view = 2130968834;
 			
-			// aapt resource value: 0x7F040159
-			public static int item_play_style_option = 2130968921;
-			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_friend_invite_item = 2130969015;
+			// aapt resource value: 0x7F04015A
+			public static int item_play_style_option = 2130968922;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_friend_list_item = 2130969016;
+			public static int layout_friend_invite_item = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_friend_profile_dialog = 2130969017;
+			public static int layout_friend_list_item = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_friend_status_item = 2130969018;
+			public static int layout_friend_profile_dialog = 2130969018;
 			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_image_selector_item = 2130969041;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_friend_status_item = 2130969019;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_notification_error_message = 2130969061;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_image_selector_item = 2130969042;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_header_item = 2130969062;
+			public static int layout_notification_error_message = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_invite_play_dialog = 2130969063;
+			public static int layout_notification_header_item = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_invite_play_item = 2130969064;
+			public static int layout_notification_invite_play_dialog = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_notification_no_result = 2130969065;
+			public static int layout_notification_invite_play_item = 2130969065;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_pending_friend_request_item = 2130969072;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_notification_no_result = 2130969066;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_pending_friend_request_load_more = 2130969073;
+			public static int layout_pending_friend_request_item = 2130969073;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_privacy_settings_main = 2130969076;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_pending_friend_request_load_more = 2130969074;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_privacy_settings_privacy_policy = 2130969077;
+			public static int layout_privacy_settings_main = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_privacy_settings_value_description = 2130969078;
+			public static int layout_privacy_settings_privacy_policy = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_privacy_settings_values = 2130969079;
+			public static int layout_privacy_settings_value_description = 2130969079;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_profile_customer_editing_view = 2130969083;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_privacy_settings_values = 2130969080;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_customer_view = 2130969084;
+			public static int layout_profile_customer_editing_view = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_private_view = 2130969085;
+			public static int layout_profile_customer_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_public_view = 2130969086;
+			public static int layout_profile_private_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_section_header_view = 2130969087;
+			public static int layout_profile_public_view = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_profile_social_editing_view = 2130969088;
+			public static int layout_profile_section_header_view = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_profile_social_view = 2130969089;
+			public static int layout_profile_social_editing_view = 2130969089;
 			
-			// aapt resource value: 0x7F040207
-			public static int layout_search_gn_invite = 2130969095;
+			// aapt resource value: 0x7F040202
+			public static int layout_profile_social_view = 2130969090;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_search_gn_load_more = 2130969096;
+			public static int layout_search_gn_invite = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_search_gn_profile_summary = 2130969097;
+			public static int layout_search_gn_load_more = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_search_gn_suggested_friends_panel = 2130969098;
+			public static int layout_search_gn_profile_summary = 2130969098;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_spinner_dropdown = 2130969106;
+			// aapt resource value: 0x7F04020B
+			public static int layout_search_gn_suggested_friends_panel = 2130969099;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_spinner_item = 2130969107;
+			public static int layout_spinner_dropdown = 2130969107;
+			
+			// aapt resource value: 0x7F040214
+			public static int layout_spinner_item = 2130969108;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -53,14 +53,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0400F0
 			public static int fragment_quick_links = 2130968816;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_quick_link_header = 2130968926;
-			
 			// aapt resource value: 0x7F04015F
-			public static int item_quick_link_item = 2130968927;
+			public static int item_quick_link_header = 2130968927;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_sponsor_item = 2130968943;
+			// aapt resource value: 0x7F040160
+			public static int item_quick_link_item = 2130968928;
+			
+			// aapt resource value: 0x7F040170
+			public static int item_sponsor_item = 2130968944;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -9,7 +9,7 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
         /// Runs the action on the activity's UI thread; with no activity (a detached fragment) it
         /// is dropped.
         /// </summary>
-        public static void RunActionOnUiThread(Activity activity, Action action)
+        public static void RunActionOnUiThread(this Activity activity, Action action)
         {
             activity?.RunOnUiThread(action);
         }
@@ -18,7 +18,7 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
         /// Runs the action on the activity's UI thread; an exception it throws goes to onError when
         /// one is given, else on up.
         /// </summary>
-        public static void RunActionOnUiThread(Activity activity, Action action, Action<Exception> onError)
+        public static void RunActionOnUiThread(this Activity activity, Action action, Action<Exception> onError)
         {
             RunActionOnUiThread(activity, () =>
             {

@@ -7,7 +7,7 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
         /// <summary>
         /// The styled text of an HTML snippet, for a TextView; null HTML gives empty text.
         /// </summary>
-        public static ISpanned CreateHtmlSpan(string html, FromHtmlOptions options = FromHtmlOptions.ModeLegacy)
+        public static ISpanned CreateHtmlSpan(this string html, FromHtmlOptions options = FromHtmlOptions.ModeLegacy)
         {
             return Html.FromHtml(html ?? string.Empty, options);
         }

@@ -267,7 +267,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
 
             if (payment != null)
             {
-                payment.PaymentType = CheckoutPaymentType.MASTER_PASS;
+                payment.PaymentType = CheckoutPaymentType.MasterPass;
                 payment.MasterPassPaymentCredentials = credentials;
                 FragmentManager.PopBackStack();
             }

@@ -33,7 +33,7 @@ namespace CyleRa.Checkout.Droid.ViewHolders
         public virtual void SetUi(CheckoutEligiblePromoCodesCardView checkoutEligiablePromoCodesCardView)
         {
             Title.Text = checkoutEligiablePromoCodesCardView.Title;
-            Body.TextFormatted = HtmlUtil.MakeHtmlSpan(checkoutEligiablePromoCodesCardView.Body);
+            Body.TextFormatted = HtmlUtil.CreateHtmlSpan(checkoutEligiablePromoCodesCardView.Body);
             Button.Text = checkoutEligiablePromoCodesCardView.ButtonTitle;
 
             // The click handler is attached only once and captures the first model it was given,

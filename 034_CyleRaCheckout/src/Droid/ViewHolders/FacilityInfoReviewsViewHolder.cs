@@ -69,7 +69,7 @@ namespace CyleRa.Checkout.Droid.ViewHolders
                     var resId = ContextCompat.GetColor(ItemView.Context, Resource.Color.accent);
                     // GetColor returns a packed ARGB int despite the resId name. Here it is
                     // round-tripped through Color.
-                    int accentColor = new Color(resId);
+                    Color accentColor = new Color(resId);
                     RatingTextView.SetTextColor(accentColor);
                 }
                 RatingContainer.Visibility = hasValue ? ViewStates.Visible : ViewStates.Gone;

@@ -11,6 +11,7 @@ namespace Android.Graphics
     [Flags]
     public enum PaintFlags
     {
+        UnderlineText = 8,
         StrikeThruText = 16,
         SubpixelText = 128,
     }

@@ -285,9 +285,9 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow
         {
             switch (cancellationButtonType)
             {
-                case CancellationButtonType.CancelReservation:
+                case CancellationButtonType.InProgress:
                     return Resource.Drawable.shape_cancel_reservation_red_border;
-                case CancellationButtonType.Continue:
+                case CancellationButtonType.Completed:
                     return Resource.Drawable.shape_cancel_reservation_dark_grey_border;
                 default:
                     // Each button type must map to a background here and to a color below; any
@@ -300,9 +300,9 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow
         {
             switch (cancellationButtonType)
             {
-                case CancellationButtonType.CancelReservation:
+                case CancellationButtonType.InProgress:
                     return GetResourceColor(Resource.Color.cancel_request_red);
-                case CancellationButtonType.Continue:
+                case CancellationButtonType.Completed:
                     return GetResourceColor(Resource.Color.cancel_request_grey_dark);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(cancellationButtonType), cancellationButtonType, null);

@@ -33,13 +33,13 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow.ViewHold
         {
             switch (icon)
             {
-                case CancellationStep.One:
+                case CancellationStep.StepOne:
                     return Resource.Drawable.ic_cancel_reservation_flow_step_1_active;
-                case CancellationStep.Two:
+                case CancellationStep.StepTwo:
                     return Resource.Drawable.ic_cancel_reservation_flow_step_2_active;
-                case CancellationStep.Three:
+                case CancellationStep.StepThree:
                     return Resource.Drawable.ic_cancel_reservation_flow_step_3_active;
-                case CancellationStep.Complete:
+                case CancellationStep.StepThreeComplete:
                     return Resource.Drawable.ic_cancel_reservation_flow_step_3_complete;
                 default:
                     throw new NotImplementedException();
