@@ -35,7 +35,6 @@ namespace Cylera.Smart.Play.Droid.Checkout
 	using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 	using AndroidX.AppCompat.Widget;
 	using Com.Teldazo.Smrv;
-	using Cylera.Smart.Play.Droid.Checkout.Adapters;
 	using Java.Lang;
 
 	/// <summary>

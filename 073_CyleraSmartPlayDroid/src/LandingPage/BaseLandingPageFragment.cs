@@ -17,7 +17,6 @@ using Cylera.Smart.Play.Droid.Base;
 using AndroidX.SwipeRefreshLayout.Widget;
 using Cylera.Smart.Play.ViewModels.LandingPage.Data;
 using Model = Cylera.Smart.Play.Model;
-using Console = Cylera.Smart.Play.Model.Utils.DebugConsole;
 
 namespace Cylera.Smart.Play.Droid.LandingPage
 {

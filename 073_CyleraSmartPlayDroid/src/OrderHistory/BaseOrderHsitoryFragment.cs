@@ -196,6 +196,6 @@ namespace Cylera.Smart.Play.Droid.OrderHistory
 			base.OnDestroy();
 		}
 
-		public abstract void ShowOrder(long orderId, long facilityId);
+		public abstract void ShowOrder(string orderId, long facilityId);
 	}
 }

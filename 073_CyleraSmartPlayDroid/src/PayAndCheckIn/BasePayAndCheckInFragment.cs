@@ -8,7 +8,6 @@ using Cylera.Smart.Play.ViewModels.PayAndCheckIn;
 using Cylera.Smart.Play.Droid.Base;
 using Cylera.Smart.Play.ViewModels.Utils;
 using Android.Content;
-using Cylera.Smart.Play.Droid.Controls;
 using AndroidX.AppCompat.Widget;
 using Cylera.Smart.Play.Droid.CheckIn;
 using Cylera.Smart.Play.Model.Data;

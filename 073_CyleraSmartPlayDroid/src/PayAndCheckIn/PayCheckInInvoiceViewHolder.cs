@@ -6,7 +6,6 @@ using Cylera.Smart.Play.ViewModels;
 using Cylera.Smart.Play.ViewModels.PayAndCheckIn;
 using CyleRa.Mobile.AppStyle.Droid;
 using System;
-using Xamarin.RecyclerView.SwipeMenu;
 
 namespace Cylera.Smart.Play.Droid.PayAndCheckIn
 {

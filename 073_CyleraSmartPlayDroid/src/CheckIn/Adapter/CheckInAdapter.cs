@@ -16,8 +16,6 @@ using CyleRa.Checkout.Droid.TeeTimeConfirmationView;
 using CyleRa.Checkout.Droid.ViewHolders;
 using CyleRa.Mobile.AppStyle;
 using CyleRa.Mobile.AppStyle.Droid;
-using Cylera.Mobile.Models.DataContracts;
-using Cylera.Smart.Play.Model.LandingPage.CustomEvent;
 using Cylera.Smart.Play.ViewModels.PayAndCheckIn;
 using static AndroidX.RecyclerView.Widget.RecyclerView;
 using AndroidX.Fragment.App;
