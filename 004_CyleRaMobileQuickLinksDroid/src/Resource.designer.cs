@@ -41,29 +41,29 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0276
 			public static int fadeInView = 2131624566;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int progressBar = 2131625307;
+			// aapt resource value: 0x7F0E0560
+			public static int progressBar = 2131625312;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int retryBtn = 2131625417;
+			// aapt resource value: 0x7F0E05CE
+			public static int retryBtn = 2131625422;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int subtitleLbl = 2131625577;
+			// aapt resource value: 0x7F0E066F
+			public static int subtitleLbl = 2131625583;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int swipeRefreshLayout = 2131625591;
+			// aapt resource value: 0x7F0E067D
+			public static int swipeRefreshLayout = 2131625597;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int titleLbl = 2131625657;
+			// aapt resource value: 0x7F0E06BF
+			public static int titleLbl = 2131625663;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int webView = 2131625833;
+			// aapt resource value: 0x7F0E076F
+			public static int webView = 2131625839;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int webview_custom_toolbar = 2131625835;
+			// aapt resource value: 0x7F0E0771
+			public static int webview_custom_toolbar = 2131625841;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int webview_custom_toolbar_title = 2131625836;
+			// aapt resource value: 0x7F0E0772
+			public static int webview_custom_toolbar_title = 2131625842;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_quick_links_web = 2130968817;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_quick_links_web = 2130968818;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0129
 			public static int btn_view_scorecard = 2131624233;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int label_current_hole = 2131624955;
-			
 			// aapt resource value: 0x7F0E03FC
-			public static int label_distance_unit = 2131624956;
+			public static int label_current_hole = 2131624956;
 			
 			// aapt resource value: 0x7F0E03FD
-			public static int label_distance_value = 2131624957;
+			public static int label_distance_unit = 2131624957;
 			
 			// aapt resource value: 0x7F0E03FE
-			public static int label_hole_handicap = 2131624958;
+			public static int label_distance_value = 2131624958;
 			
 			// aapt resource value: 0x7F0E03FF
-			public static int label_hole_par = 2131624959;
+			public static int label_hole_handicap = 2131624959;
 			
-			// aapt resource value: 0x7F0E05AD
-			public static int recycler_view = 2131625389;
+			// aapt resource value: 0x7F0E0400
+			public static int label_hole_par = 2131624960;
+			
+			// aapt resource value: 0x7F0E05B2
+			public static int recycler_view = 2131625394;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FD
-			public static int fragment_scoring_summary = 2130968829;
-			
 			// aapt resource value: 0x7F0400FE
-			public static int fragment_scoring_summary_recycler_item = 2130968830;
+			public static int fragment_scoring_summary = 2130968830;
+			
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_scoring_summary_recycler_item = 2130968831;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

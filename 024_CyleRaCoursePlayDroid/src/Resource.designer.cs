@@ -304,362 +304,362 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E027C
 			public static int favorite = 2131624572;
 			
-			// aapt resource value: 0x7F0E02C1
-			public static int fragment_container = 2131624641;
-			
-			// aapt resource value: 0x7F0E02E0
-			public static int gender_control = 2131624672;
+			// aapt resource value: 0x7F0E02C2
+			public static int fragment_container = 2131624642;
 			
 			// aapt resource value: 0x7F0E02E1
-			public static int gender_header = 2131624673;
+			public static int gender_control = 2131624673;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int golfer_image = 2131624717;
+			// aapt resource value: 0x7F0E02E2
+			public static int gender_header = 2131624674;
 			
-			// aapt resource value: 0x7F0E031A
-			public static int gridLayout = 2131624730;
+			// aapt resource value: 0x7F0E030E
+			public static int golfer_image = 2131624718;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int handicap_header = 2131624768;
+			// aapt resource value: 0x7F0E031B
+			public static int gridLayout = 2131624731;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int handicap_info = 2131624769;
+			public static int handicap_header = 2131624769;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int handicap_info_image = 2131624770;
+			public static int handicap_info = 2131624770;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int handicap_message = 2131624773;
+			// aapt resource value: 0x7F0E0343
+			public static int handicap_info_image = 2131624771;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int handicap_title = 2131624774;
+			public static int handicap_message = 2131624774;
 			
 			// aapt resource value: 0x7F0E0347
-			public static int handicap_value = 2131624775;
+			public static int handicap_title = 2131624775;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int handicap_view = 2131624777;
+			// aapt resource value: 0x7F0E0348
+			public static int handicap_value = 2131624776;
 			
 			// aapt resource value: 0x7F0E034A
-			public static int hcpLabel = 2131624778;
+			public static int handicap_view = 2131624778;
 			
 			// aapt resource value: 0x7F0E034B
-			public static int hcpNumber = 2131624779;
+			public static int hcpLabel = 2131624779;
 			
-			// aapt resource value: 0x7F0E034D
-			public static int header = 2131624781;
+			// aapt resource value: 0x7F0E034C
+			public static int hcpNumber = 2131624780;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int hole1 = 2131624789;
+			// aapt resource value: 0x7F0E034E
+			public static int header = 2131624782;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int hole10 = 2131624790;
+			public static int hole1 = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int hole11 = 2131624791;
+			public static int hole10 = 2131624791;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int hole12 = 2131624792;
+			public static int hole11 = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int hole13 = 2131624793;
+			public static int hole12 = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int hole14 = 2131624794;
+			public static int hole13 = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int hole15 = 2131624795;
+			public static int hole14 = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int hole16 = 2131624796;
+			public static int hole15 = 2131624796;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int hole17 = 2131624797;
+			public static int hole16 = 2131624797;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int hole18 = 2131624798;
+			public static int hole17 = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int hole2 = 2131624799;
+			public static int hole18 = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int hole3 = 2131624800;
+			public static int hole2 = 2131624800;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int hole4 = 2131624801;
+			public static int hole3 = 2131624801;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int hole5 = 2131624802;
+			public static int hole4 = 2131624802;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int hole6 = 2131624803;
+			public static int hole5 = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int hole7 = 2131624804;
+			public static int hole6 = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int hole8 = 2131624805;
+			public static int hole7 = 2131624805;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int hole9 = 2131624806;
+			public static int hole8 = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int holeNumber = 2131624807;
+			public static int hole9 = 2131624807;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int holeNumberSubText = 2131624808;
+			public static int holeNumber = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int hole_attribute_container = 2131624809;
+			public static int holeNumberSubText = 2131624809;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int hole_selector = 2131624814;
+			// aapt resource value: 0x7F0E036A
+			public static int hole_attribute_container = 2131624810;
 			
-			// aapt resource value: 0x7F0E0371
-			public static int holes18 = 2131624817;
+			// aapt resource value: 0x7F0E036F
+			public static int hole_selector = 2131624815;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int holes9 = 2131624818;
+			public static int holes18 = 2131624818;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int image = 2131624832;
+			// aapt resource value: 0x7F0E0373
+			public static int holes9 = 2131624819;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int imageView = 2131624837;
+			// aapt resource value: 0x7F0E0381
+			public static int image = 2131624833;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int increase_value = 2131624867;
+			// aapt resource value: 0x7F0E0386
+			public static int imageView = 2131624838;
 			
 			// aapt resource value: 0x7F0E03A4
-			public static int increase_value_image = 2131624868;
+			public static int increase_value = 2131624868;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int information_container = 2131624877;
+			// aapt resource value: 0x7F0E03A5
+			public static int increase_value_image = 2131624869;
 			
 			// aapt resource value: 0x7F0E03AE
-			public static int information_header = 2131624878;
+			public static int information_container = 2131624878;
 			
 			// aapt resource value: 0x7F0E03AF
-			public static int information_name = 2131624879;
+			public static int information_header = 2131624879;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int input = 2131624886;
+			// aapt resource value: 0x7F0E03B0
+			public static int information_name = 2131624880;
 			
-			// aapt resource value: 0x7F0E03B9
-			public static int invisibleLayer = 2131624889;
+			// aapt resource value: 0x7F0E03B7
+			public static int input = 2131624887;
 			
-			// aapt resource value: 0x7F0E03EE
-			public static int label = 2131624942;
+			// aapt resource value: 0x7F0E03BA
+			public static int invisibleLayer = 2131624890;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int labelDown = 2131624949;
+			// aapt resource value: 0x7F0E03EF
+			public static int label = 2131624943;
 			
-			// aapt resource value: 0x7F0E03F9
-			public static int labelUp = 2131624953;
+			// aapt resource value: 0x7F0E03F6
+			public static int labelDown = 2131624950;
 			
-			// aapt resource value: 0x7F0E041B
-			public static int linearLayout_tm = 2131624987;
+			// aapt resource value: 0x7F0E03FA
+			public static int labelUp = 2131624954;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int list = 2131624992;
+			// aapt resource value: 0x7F0E041C
+			public static int linearLayout_tm = 2131624988;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int loading_indicator = 2131625003;
+			// aapt resource value: 0x7F0E0421
+			public static int list = 2131624993;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int main_action = 2131625026;
+			// aapt resource value: 0x7F0E042C
+			public static int loading_indicator = 2131625004;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int main_view = 2131625028;
+			// aapt resource value: 0x7F0E0447
+			public static int main_action = 2131625031;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int map_view = 2131625032;
+			// aapt resource value: 0x7F0E0449
+			public static int main_view = 2131625033;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int message = 2131625055;
+			// aapt resource value: 0x7F0E044D
+			public static int map_view = 2131625037;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int middle_action = 2131625062;
+			// aapt resource value: 0x7F0E0464
+			public static int message = 2131625060;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int month_name_view = 2131625083;
+			// aapt resource value: 0x7F0E046B
+			public static int middle_action = 2131625067;
 			
-			// aapt resource value: 0x7F0E0485
-			public static int name_input = 2131625093;
+			// aapt resource value: 0x7F0E0480
+			public static int month_name_view = 2131625088;
 			
-			// aapt resource value: 0x7F0E0487
-			public static int name_view = 2131625095;
+			// aapt resource value: 0x7F0E048A
+			public static int name_input = 2131625098;
 			
 			// aapt resource value: 0x7F0E048C
-			public static int nearby_card_image = 2131625100;
+			public static int name_view = 2131625100;
 			
-			// aapt resource value: 0x7F0E048D
-			public static int nearby_card_image_shadow = 2131625101;
+			// aapt resource value: 0x7F0E0491
+			public static int nearby_card_image = 2131625105;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int nextBtn = 2131625111;
+			// aapt resource value: 0x7F0E0492
+			public static int nearby_card_image_shadow = 2131625106;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int next_image = 2131625112;
+			// aapt resource value: 0x7F0E049C
+			public static int nextBtn = 2131625116;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int order_header_icon = 2131625137;
-			
-			// aapt resource value: 0x7F0E04B2
-			public static int order_header_text = 2131625138;
-			
-			// aapt resource value: 0x7F0E04B3
-			public static int order_header_text_status = 2131625139;
+			// aapt resource value: 0x7F0E049D
+			public static int next_image = 2131625117;
 			
 			// aapt resource value: 0x7F0E04B6
-			public static int orders_caption_status_layout = 2131625142;
+			public static int order_header_icon = 2131625142;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int oval_id = 2131625146;
+			// aapt resource value: 0x7F0E04B7
+			public static int order_header_text = 2131625143;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int overflow_action = 2131625148;
+			// aapt resource value: 0x7F0E04B8
+			public static int order_header_text_status = 2131625144;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int parLabel = 2131625155;
+			// aapt resource value: 0x7F0E04BB
+			public static int orders_caption_status_layout = 2131625147;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int parNumber = 2131625156;
+			// aapt resource value: 0x7F0E04BF
+			public static int oval_id = 2131625151;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int parTxt = 2131625157;
+			// aapt resource value: 0x7F0E04C1
+			public static int overflow_action = 2131625153;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int penaltiesNp = 2131625205;
+			// aapt resource value: 0x7F0E04C8
+			public static int parLabel = 2131625160;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int phone = 2131625212;
+			// aapt resource value: 0x7F0E04C9
+			public static int parNumber = 2131625161;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int playerName = 2131625235;
+			// aapt resource value: 0x7F0E04CA
+			public static int parTxt = 2131625162;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int player_list = 2131625239;
+			// aapt resource value: 0x7F0E04FA
+			public static int penaltiesNp = 2131625210;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int plus_handicap_radio = 2131625246;
+			// aapt resource value: 0x7F0E0501
+			public static int phone = 2131625217;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int plus_handicap_symbol = 2131625247;
+			// aapt resource value: 0x7F0E0518
+			public static int playerName = 2131625240;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int plus_handicap_title = 2131625248;
+			// aapt resource value: 0x7F0E051C
+			public static int player_list = 2131625244;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int progressBar = 2131625307;
+			// aapt resource value: 0x7F0E0523
+			public static int plus_handicap_radio = 2131625251;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int puttsNp = 2131625343;
+			// aapt resource value: 0x7F0E0524
+			public static int plus_handicap_symbol = 2131625252;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int recyclerView = 2131625385;
+			// aapt resource value: 0x7F0E0525
+			public static int plus_handicap_title = 2131625253;
 			
-			// aapt resource value: 0x7F0E05AD
-			public static int recycler_view = 2131625389;
+			// aapt resource value: 0x7F0E0560
+			public static int progressBar = 2131625312;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int recyclerview = 2131625391;
+			// aapt resource value: 0x7F0E0584
+			public static int puttsNp = 2131625348;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int resumeRoundBtn = 2131625416;
+			// aapt resource value: 0x7F0E05AE
+			public static int recyclerView = 2131625390;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int save = 2131625458;
+			// aapt resource value: 0x7F0E05B2
+			public static int recycler_view = 2131625394;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int saveBtn = 2131625459;
+			// aapt resource value: 0x7F0E05B4
+			public static int recyclerview = 2131625396;
+			
+			// aapt resource value: 0x7F0E05CD
+			public static int resumeRoundBtn = 2131625421;
+			
+			// aapt resource value: 0x7F0E05F7
+			public static int save = 2131625463;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int scoreDecoration = 2131625464;
-			
-			// aapt resource value: 0x7F0E05F9
-			public static int scoreNp = 2131625465;
+			public static int saveBtn = 2131625464;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int score_view = 2131625469;
+			public static int scoreDecoration = 2131625469;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int scoring_type_view = 2131625476;
+			// aapt resource value: 0x7F0E05FE
+			public static int scoreNp = 2131625470;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int searchCoursesBtn = 2131625479;
+			// aapt resource value: 0x7F0E0602
+			public static int score_view = 2131625474;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int select = 2131625496;
+			// aapt resource value: 0x7F0E0609
+			public static int scoring_type_view = 2131625481;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int select_golfers = 2131625497;
+			// aapt resource value: 0x7F0E060C
+			public static int searchCoursesBtn = 2131625484;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int slider = 2131625520;
+			// aapt resource value: 0x7F0E061D
+			public static int select = 2131625501;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int startRoundBtn = 2131625551;
+			// aapt resource value: 0x7F0E061E
+			public static int select_golfers = 2131625502;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int start_action = 2131625552;
+			// aapt resource value: 0x7F0E0636
+			public static int slider = 2131625526;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int start_view = 2131625554;
+			// aapt resource value: 0x7F0E0655
+			public static int startRoundBtn = 2131625557;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int static_information_view_container = 2131625562;
+			// aapt resource value: 0x7F0E0656
+			public static int start_action = 2131625558;
+			
+			// aapt resource value: 0x7F0E0658
+			public static int start_view = 2131625560;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int subTitle = 2131625568;
+			public static int static_information_view_container = 2131625568;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int subtext_bottom = 2131625572;
+			// aapt resource value: 0x7F0E0666
+			public static int subTitle = 2131625574;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int subtext_end = 2131625573;
+			// aapt resource value: 0x7F0E066A
+			public static int subtext_bottom = 2131625578;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int swipe_refresh = 2131625593;
+			// aapt resource value: 0x7F0E066B
+			public static int subtext_end = 2131625579;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int swiperefresh = 2131625595;
+			// aapt resource value: 0x7F0E067F
+			public static int swipe_refresh = 2131625599;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int time_header_text = 2131625652;
+			// aapt resource value: 0x7F0E0681
+			public static int swiperefresh = 2131625601;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int title = 2131625655;
+			// aapt resource value: 0x7F0E06BA
+			public static int time_header_text = 2131625658;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int title_view = 2131625663;
+			// aapt resource value: 0x7F0E06BD
+			public static int title = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int to_par_view = 2131625667;
+			// aapt resource value: 0x7F0E06C5
+			public static int title_view = 2131625669;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int toolbar = 2131625674;
+			// aapt resource value: 0x7F0E06C9
+			public static int to_par_view = 2131625673;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int tripleTxt = 2131625703;
+			// aapt resource value: 0x7F0E06D0
+			public static int toolbar = 2131625680;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int value = 2131625800;
+			// aapt resource value: 0x7F0E06ED
+			public static int tripleTxt = 2131625709;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int value_view = 2131625804;
+			// aapt resource value: 0x7F0E074E
+			public static int value = 2131625806;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int view_switcher = 2131625820;
+			// aapt resource value: 0x7F0E0752
+			public static int value_view = 2131625810;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int view_tester23 = 2131625821;
+			// aapt resource value: 0x7F0E0762
+			public static int view_switcher = 2131625826;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int viewpager = 2131625822;
+			// aapt resource value: 0x7F0E0763
+			public static int view_tester23 = 2131625827;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int worstTxt = 2131625843;
+			// aapt resource value: 0x7F0E0764
+			public static int viewpager = 2131625828;
+			
+			// aapt resource value: 0x7F0E0779
+			public static int worstTxt = 2131625849;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04006F
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968687;
+			// aapt resource value: 0x7F040070
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968688;
 			
-			// aapt resource value: 0x7F0400A7
-			public static int fragment_average_driving_distance_input = 2130968743;
+			// aapt resource value: 0x7F0400A8
+			public static int fragment_average_driving_distance_input = 2130968744;
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_course_detail_course_play = 2130968749;
+			// aapt resource value: 0x7F0400AE
+			public static int fragment_course_detail_course_play = 2130968750;
 			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_course_play_settings = 2130968751;
+			// aapt resource value: 0x7F0400B0
+			public static int fragment_course_play_settings = 2130968752;
 			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_edit_golfer_course_play = 2130968759;
+			// aapt resource value: 0x7F0400B8
+			public static int fragment_edit_golfer_course_play = 2130968760;
 			
-			// aapt resource value: 0x7F0400C3
-			public static int fragment_game_detail_course_play = 2130968771;
-			
-			// aapt resource value: 0x7F0400C7
-			public static int fragment_gps_data_analysis = 2130968775;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_game_detail_course_play = 2130968772;
 			
 			// aapt resource value: 0x7F0400C8
-			public static int fragment_gps_hole_scoring = 2130968776;
+			public static int fragment_gps_data_analysis = 2130968776;
 			
 			// aapt resource value: 0x7F0400C9
-			public static int fragment_gps_landing_page = 2130968777;
+			public static int fragment_gps_hole_scoring = 2130968777;
 			
 			// aapt resource value: 0x7F0400CA
-			public static int fragment_gps_map_view = 2130968778;
+			public static int fragment_gps_landing_page = 2130968778;
 			
 			// aapt resource value: 0x7F0400CB
-			public static int fragment_gps_round_view = 2130968779;
+			public static int fragment_gps_map_view = 2130968779;
 			
 			// aapt resource value: 0x7F0400CC
-			public static int fragment_gps_scoring_view = 2130968780;
+			public static int fragment_gps_round_view = 2130968780;
 			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_round_detail_course_play = 2130968821;
+			// aapt resource value: 0x7F0400CD
+			public static int fragment_gps_scoring_view = 2130968781;
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_scorecard_history_course_play = 2130968826;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_round_detail_course_play = 2130968822;
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_select_scoring_friend = 2130968838;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_scorecard_history_course_play = 2130968827;
 			
-			// aapt resource value: 0x7F04013F
-			public static int item_course_name_address_course_play = 2130968895;
+			// aapt resource value: 0x7F040107
+			public static int fragment_select_scoring_friend = 2130968839;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_course_play_module_header = 2130968896;
+			public static int item_course_name_address_course_play = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_course_play_settings = 2130968897;
+			public static int item_course_play_module_header = 2130968897;
 			
-			// aapt resource value: 0x7F040147
-			public static int item_golfer_summary_course_play = 2130968903;
+			// aapt resource value: 0x7F040142
+			public static int item_course_play_settings = 2130968898;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_golfer_summary_course_play_plus_separator = 2130968904;
+			public static int item_golfer_summary_course_play = 2130968904;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_hole_select_course_play = 2130968906;
+			// aapt resource value: 0x7F040149
+			public static int item_golfer_summary_course_play_plus_separator = 2130968905;
 			
-			// aapt resource value: 0x7F040161
-			public static int item_round_setup_action_course_play = 2130968929;
+			// aapt resource value: 0x7F04014B
+			public static int item_hole_select_course_play = 2130968907;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_scorecard_history_course_play = 2130968937;
+			// aapt resource value: 0x7F040162
+			public static int item_round_setup_action_course_play = 2130968930;
 			
 			// aapt resource value: 0x7F04016A
-			public static int item_scoring_select_info_course_play = 2130968938;
+			public static int item_scorecard_history_course_play = 2130968938;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_team_structure_course_play = 2130968945;
+			// aapt resource value: 0x7F04016B
+			public static int item_scoring_select_info_course_play = 2130968939;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_text_check_course_play = 2130968954;
+			// aapt resource value: 0x7F040172
+			public static int item_team_structure_course_play = 2130968946;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_text_switch = 2130968955;
+			public static int item_text_check_course_play = 2130968955;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_unit_measurement_course_play = 2130968957;
+			// aapt resource value: 0x7F04017C
+			public static int item_text_switch = 2130968956;
 			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_gps_data_analysis_item = 2130969020;
+			// aapt resource value: 0x7F04017E
+			public static int item_unit_measurement_course_play = 2130968958;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_gps_data_analysis_item_fairways = 2130969021;
+			public static int layout_gps_data_analysis_item = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_gps_data_analysis_item_hazards = 2130969022;
+			public static int layout_gps_data_analysis_item_fairways = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_gps_data_analysis_item_header = 2130969023;
+			public static int layout_gps_data_analysis_item_hazards = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_gps_data_analysis_item_no_data = 2130969024;
+			public static int layout_gps_data_analysis_item_header = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_gps_data_analysis_item_scores = 2130969025;
+			public static int layout_gps_data_analysis_item_no_data = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_data_analysis_item_short_game = 2130969026;
+			public static int layout_gps_data_analysis_item_scores = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_data_analysis_item_stroke = 2130969027;
+			public static int layout_gps_data_analysis_item_short_game = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_distance_item = 2130969028;
+			public static int layout_gps_data_analysis_item_stroke = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_distances = 2130969029;
+			public static int layout_gps_distance_item = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_nearby_course = 2130969030;
+			public static int layout_gps_distances = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_gps_ongoing_round = 2130969031;
+			public static int layout_gps_nearby_course = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_gps_option = 2130969032;
+			public static int layout_gps_ongoing_round = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_gps_score = 2130969033;
+			public static int layout_gps_option = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_gps_search_btn = 2130969034;
+			public static int layout_gps_score = 2130969034;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_header_recycler_view_course_play = 2130969037;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_gps_search_btn = 2130969035;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_slider_action_view_course_play = 2130969100;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_header_recycler_view_course_play = 2130969038;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_template_distance = 2130969115;
+			// aapt resource value: 0x7F04020D
+			public static int layout_slider_action_view_course_play = 2130969101;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_template_distance_icon = 2130969116;
+			public static int layout_template_distance = 2130969116;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_template_distance_icon = 2130969117;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

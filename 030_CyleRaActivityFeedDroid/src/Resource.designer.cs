@@ -63,47 +63,47 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E01D5
 			public static int dateLabel = 2131624405;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int image = 2131624832;
+			// aapt resource value: 0x7F0E0381
+			public static int image = 2131624833;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int imageView = 2131624837;
+			// aapt resource value: 0x7F0E0386
+			public static int imageView = 2131624838;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int loadingAnimationView = 2131624999;
+			// aapt resource value: 0x7F0E0428
+			public static int loadingAnimationView = 2131625000;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int main_action = 2131625026;
+			// aapt resource value: 0x7F0E0447
+			public static int main_action = 2131625031;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int message = 2131625055;
+			// aapt resource value: 0x7F0E0464
+			public static int message = 2131625060;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int overflowMenu = 2131625147;
+			// aapt resource value: 0x7F0E04C0
+			public static int overflowMenu = 2131625152;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int recyclerView = 2131625385;
+			// aapt resource value: 0x7F0E05AE
+			public static int recyclerView = 2131625390;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int static_information_view_container = 2131625562;
+			// aapt resource value: 0x7F0E0660
+			public static int static_information_view_container = 2131625568;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int swipeRefresh = 2131625590;
+			// aapt resource value: 0x7F0E067C
+			public static int swipeRefresh = 2131625596;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int textCircleView = 2131625629;
+			// aapt resource value: 0x7F0E06A3
+			public static int textCircleView = 2131625635;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int textLabel = 2131625630;
+			// aapt resource value: 0x7F0E06A4
+			public static int textLabel = 2131625636;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int title = 2131625655;
+			// aapt resource value: 0x7F0E06BD
+			public static int title = 2131625661;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int titleLabel = 2131625656;
+			// aapt resource value: 0x7F0E06BE
+			public static int titleLabel = 2131625662;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int viewSwitcher = 2131625817;
+			// aapt resource value: 0x7F0E075F
+			public static int viewSwitcher = 2131625823;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_personal_activity_feed = 2130968808;
-			
-			// aapt resource value: 0x7F040124
-			public static int item_activity_feed_footer = 2130968868;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_personal_activity_feed = 2130968809;
 			
 			// aapt resource value: 0x7F040125
-			public static int item_activity_feed_item = 2130968869;
+			public static int item_activity_feed_footer = 2130968869;
+			
+			// aapt resource value: 0x7F040126
+			public static int item_activity_feed_item = 2130968870;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -559,533 +559,533 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E02A4
 			public static int five_golfer_option = 2131624612;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int four_golfers_option = 2131624626;
+			// aapt resource value: 0x7F0E02B3
+			public static int four_golfers_option = 2131624627;
 			
-			// aapt resource value: 0x7F0E02C1
-			public static int fragment_container = 2131624641;
-			
-			// aapt resource value: 0x7F0E02F0
-			public static int gift_card_number = 2131624688;
+			// aapt resource value: 0x7F0E02C2
+			public static int fragment_container = 2131624642;
 			
 			// aapt resource value: 0x7F0E02F1
-			public static int gift_card_number_label = 2131624689;
+			public static int gift_card_number = 2131624689;
 			
 			// aapt resource value: 0x7F0E02F2
-			public static int gift_card_pin_label = 2131624690;
+			public static int gift_card_number_label = 2131624690;
 			
 			// aapt resource value: 0x7F0E02F3
-			public static int gift_card_pin_number = 2131624691;
+			public static int gift_card_pin_label = 2131624691;
 			
 			// aapt resource value: 0x7F0E02F4
-			public static int gift_card_terms = 2131624692;
+			public static int gift_card_pin_number = 2131624692;
 			
-			// aapt resource value: 0x7F0E0302
-			public static int golferCountSubtext = 2131624706;
+			// aapt resource value: 0x7F0E02F5
+			public static int gift_card_terms = 2131624693;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int golfer_count_group = 2131624709;
+			// aapt resource value: 0x7F0E0303
+			public static int golferCountSubtext = 2131624707;
 			
-			// aapt resource value: 0x7F0E037D
-			public static int iconImageView = 2131624829;
+			// aapt resource value: 0x7F0E0306
+			public static int golfer_count_group = 2131624710;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int imageView = 2131624837;
+			// aapt resource value: 0x7F0E037E
+			public static int iconImageView = 2131624830;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int input = 2131624886;
+			// aapt resource value: 0x7F0E0386
+			public static int imageView = 2131624838;
 			
-			// aapt resource value: 0x7F0E03E9
-			public static int joinNowButton = 2131624937;
+			// aapt resource value: 0x7F0E03B7
+			public static int input = 2131624887;
 			
-			// aapt resource value: 0x7F0E03EE
-			public static int label = 2131624942;
+			// aapt resource value: 0x7F0E03EA
+			public static int joinNowButton = 2131624938;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int labelTextView = 2131624951;
+			// aapt resource value: 0x7F0E03EF
+			public static int label = 2131624943;
 			
-			// aapt resource value: 0x7F0E0409
-			public static int lanreDorLogoImage = 2131624969;
+			// aapt resource value: 0x7F0E03F8
+			public static int labelTextView = 2131624952;
 			
-			// aapt resource value: 0x7F0E040E
-			public static int lastNameTextField = 2131624974;
+			// aapt resource value: 0x7F0E040A
+			public static int lanreDorLogoImage = 2131624970;
 			
 			// aapt resource value: 0x7F0E040F
-			public static int lastNameTextFieldLayout = 2131624975;
+			public static int lastNameTextField = 2131624975;
 			
-			// aapt resource value: 0x7F0E0414
-			public static int learnMoreContainer = 2131624980;
+			// aapt resource value: 0x7F0E0410
+			public static int lastNameTextFieldLayout = 2131624976;
 			
 			// aapt resource value: 0x7F0E0415
-			public static int leftFieldLabel = 2131624981;
+			public static int learnMoreContainer = 2131624981;
 			
 			// aapt resource value: 0x7F0E0416
-			public static int leftValueLabel = 2131624982;
+			public static int leftFieldLabel = 2131624982;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int line_item_linearLayout = 2131624984;
+			// aapt resource value: 0x7F0E0417
+			public static int leftValueLabel = 2131624983;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int linkLabel = 2131624989;
+			// aapt resource value: 0x7F0E0419
+			public static int line_item_linearLayout = 2131624985;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int list = 2131624992;
+			// aapt resource value: 0x7F0E041E
+			public static int linkLabel = 2131624990;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int loading_indicator = 2131625003;
+			// aapt resource value: 0x7F0E0421
+			public static int list = 2131624993;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int loyalty_background = 2131625012;
+			// aapt resource value: 0x7F0E042C
+			public static int loading_indicator = 2131625004;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int loyalty_description_textView = 2131625013;
+			// aapt resource value: 0x7F0E0439
+			public static int loyalty_background = 2131625017;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int loyalty_earn_textView = 2131625014;
+			// aapt resource value: 0x7F0E043A
+			public static int loyalty_description_textView = 2131625018;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int loyalty_points_textView = 2131625015;
+			// aapt resource value: 0x7F0E043B
+			public static int loyalty_earn_textView = 2131625019;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int loyalty_promotional_points_textView = 2131625016;
+			// aapt resource value: 0x7F0E043C
+			public static int loyalty_points_textView = 2131625020;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int main = 2131625022;
+			// aapt resource value: 0x7F0E043D
+			public static int loyalty_promotional_points_textView = 2131625021;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int mainLabel = 2131625024;
+			// aapt resource value: 0x7F0E0443
+			public static int main = 2131625027;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int map_view = 2131625032;
+			// aapt resource value: 0x7F0E0445
+			public static int mainLabel = 2131625029;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int message = 2131625055;
+			// aapt resource value: 0x7F0E044D
+			public static int map_view = 2131625037;
 			
-			// aapt resource value: 0x7F0E047C
-			public static int moreInfoAction = 2131625084;
+			// aapt resource value: 0x7F0E0464
+			public static int message = 2131625060;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int name = 2131625087;
+			// aapt resource value: 0x7F0E0481
+			public static int moreInfoAction = 2131625089;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int one_golfer_option = 2131625125;
+			// aapt resource value: 0x7F0E0484
+			public static int name = 2131625092;
 			
 			// aapt resource value: 0x7F0E04AA
-			public static int optin_switch = 2131625130;
+			public static int one_golfer_option = 2131625130;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int optin_title = 2131625131;
+			// aapt resource value: 0x7F0E04AF
+			public static int optin_switch = 2131625135;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int password = 2131625164;
+			// aapt resource value: 0x7F0E04B0
+			public static int optin_title = 2131625136;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int payCheckInBtn = 2131625171;
+			// aapt resource value: 0x7F0E04D1
+			public static int password = 2131625169;
 			
-			// aapt resource value: 0x7F0E04D5
-			public static int pay_image = 2131625173;
+			// aapt resource value: 0x7F0E04D8
+			public static int payCheckInBtn = 2131625176;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int payment = 2131625174;
+			// aapt resource value: 0x7F0E04DA
+			public static int pay_image = 2131625178;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int phoneNumberTextField = 2131625216;
+			// aapt resource value: 0x7F0E04DB
+			public static int payment = 2131625179;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int phoneNumberTextFieldLayout = 2131625217;
+			// aapt resource value: 0x7F0E0505
+			public static int phoneNumberTextField = 2131625221;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int phone_number = 2131625218;
+			// aapt resource value: 0x7F0E0506
+			public static int phoneNumberTextFieldLayout = 2131625222;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int pointsTextView = 2131625253;
-			
-			// aapt resource value: 0x7F0E0527
-			public static int policy = 2131625255;
-			
-			// aapt resource value: 0x7F0E0528
-			public static int policyAgreementSwitch = 2131625256;
-			
-			// aapt resource value: 0x7F0E0529
-			public static int policyConstraintLayout = 2131625257;
+			// aapt resource value: 0x7F0E0507
+			public static int phone_number = 2131625223;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int policyTextView = 2131625258;
+			public static int pointsTextView = 2131625258;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int postalCodeTextField = 2131625271;
+			// aapt resource value: 0x7F0E052C
+			public static int policy = 2131625260;
 			
-			// aapt resource value: 0x7F0E0538
-			public static int postalCodeTextFieldLayout = 2131625272;
+			// aapt resource value: 0x7F0E052D
+			public static int policyAgreementSwitch = 2131625261;
 			
-			// aapt resource value: 0x7F0E0539
-			public static int postal_code = 2131625273;
+			// aapt resource value: 0x7F0E052E
+			public static int policyConstraintLayout = 2131625262;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int price = 2131625274;
+			// aapt resource value: 0x7F0E052F
+			public static int policyTextView = 2131625263;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int primaryActionButton = 2131625283;
+			// aapt resource value: 0x7F0E053C
+			public static int postalCodeTextField = 2131625276;
+			
+			// aapt resource value: 0x7F0E053D
+			public static int postalCodeTextFieldLayout = 2131625277;
+			
+			// aapt resource value: 0x7F0E053E
+			public static int postal_code = 2131625278;
+			
+			// aapt resource value: 0x7F0E053F
+			public static int price = 2131625279;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int primary_action = 2131625288;
+			public static int primaryActionButton = 2131625288;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int promo_bubble_imgview = 2131625309;
-			
-			// aapt resource value: 0x7F0E055E
-			public static int promo_card_view = 2131625310;
-			
-			// aapt resource value: 0x7F0E055F
-			public static int promo_card_view_body_TextView = 2131625311;
-			
-			// aapt resource value: 0x7F0E0560
-			public static int promo_card_view_button_TextView = 2131625312;
-			
-			// aapt resource value: 0x7F0E0561
-			public static int promo_card_view_title_TextView = 2131625313;
+			// aapt resource value: 0x7F0E054D
+			public static int primary_action = 2131625293;
 			
 			// aapt resource value: 0x7F0E0562
-			public static int promo_code = 2131625314;
+			public static int promo_bubble_imgview = 2131625314;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int promo_code_tv = 2131625315;
+			public static int promo_card_view = 2131625315;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int promo_description_tv = 2131625316;
+			public static int promo_card_view_body_TextView = 2131625316;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int promo_disabled_whitewash = 2131625317;
+			public static int promo_card_view_button_TextView = 2131625317;
 			
 			// aapt resource value: 0x7F0E0566
-			public static int promo_expiration_tv = 2131625318;
+			public static int promo_card_view_title_TextView = 2131625318;
 			
 			// aapt resource value: 0x7F0E0567
-			public static int promo_layout = 2131625319;
+			public static int promo_code = 2131625319;
 			
 			// aapt resource value: 0x7F0E0568
-			public static int promo_selector_discount_amount = 2131625320;
+			public static int promo_code_tv = 2131625320;
 			
 			// aapt resource value: 0x7F0E0569
-			public static int promo_selector_due_now_amount = 2131625321;
+			public static int promo_description_tv = 2131625321;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int promo_selector_recyclerview = 2131625322;
+			public static int promo_disabled_whitewash = 2131625322;
 			
 			// aapt resource value: 0x7F0E056B
-			public static int promo_selector_remove_all_btn = 2131625323;
+			public static int promo_expiration_tv = 2131625323;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int promo_selector_retuen_button = 2131625324;
+			public static int promo_layout = 2131625324;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int promo_stckable_tv = 2131625325;
+			public static int promo_selector_discount_amount = 2131625325;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int purchase_date = 2131625339;
+			// aapt resource value: 0x7F0E056E
+			public static int promo_selector_due_now_amount = 2131625326;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int purchase_text = 2131625341;
+			// aapt resource value: 0x7F0E056F
+			public static int promo_selector_recyclerview = 2131625327;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int rate_tags_container = 2131625362;
+			// aapt resource value: 0x7F0E0570
+			public static int promo_selector_remove_all_btn = 2131625328;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int rate_type = 2131625363;
+			// aapt resource value: 0x7F0E0571
+			public static int promo_selector_retuen_button = 2131625329;
+			
+			// aapt resource value: 0x7F0E0572
+			public static int promo_stckable_tv = 2131625330;
+			
+			// aapt resource value: 0x7F0E0580
+			public static int purchase_date = 2131625344;
+			
+			// aapt resource value: 0x7F0E0582
+			public static int purchase_text = 2131625346;
+			
+			// aapt resource value: 0x7F0E0597
+			public static int rate_tags_container = 2131625367;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int rating_bar = 2131625368;
+			public static int rate_type = 2131625368;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int rating_container = 2131625369;
+			// aapt resource value: 0x7F0E059D
+			public static int rating_bar = 2131625373;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int rating_text = 2131625371;
+			// aapt resource value: 0x7F0E059E
+			public static int rating_container = 2131625374;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int recyclerView = 2131625385;
+			// aapt resource value: 0x7F0E05A0
+			public static int rating_text = 2131625376;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int recycler_view_cancel = 2131625390;
+			public static int recyclerView = 2131625390;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int refundAmount = 2131625398;
-			
-			// aapt resource value: 0x7F0E05B7
-			public static int refundDescription = 2131625399;
-			
-			// aapt resource value: 0x7F0E05B8
-			public static int refundTitle = 2131625400;
-			
-			// aapt resource value: 0x7F0E05B9
-			public static int refundable = 2131625401;
+			// aapt resource value: 0x7F0E05B3
+			public static int recycler_view_cancel = 2131625395;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int reject_action = 2131625403;
+			public static int refundAmount = 2131625403;
 			
 			// aapt resource value: 0x7F0E05BC
-			public static int reject_button = 2131625404;
+			public static int refundDescription = 2131625404;
+			
+			// aapt resource value: 0x7F0E05BD
+			public static int refundTitle = 2131625405;
 			
 			// aapt resource value: 0x7F0E05BE
-			public static int remove_promo = 2131625406;
+			public static int refundable = 2131625406;
+			
+			// aapt resource value: 0x7F0E05C0
+			public static int reject_action = 2131625408;
 			
 			// aapt resource value: 0x7F0E05C1
-			public static int reservationDetailRecyclerView = 2131625409;
+			public static int reject_button = 2131625409;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int restricted_message = 2131625415;
+			// aapt resource value: 0x7F0E05C3
+			public static int remove_promo = 2131625411;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int rightFieldLabel = 2131625438;
+			// aapt resource value: 0x7F0E05C6
+			public static int reservationDetailRecyclerView = 2131625414;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int rightValueLabel = 2131625440;
+			// aapt resource value: 0x7F0E05CC
+			public static int restricted_message = 2131625420;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int rootToolbar = 2131625442;
+			// aapt resource value: 0x7F0E05E3
+			public static int rightFieldLabel = 2131625443;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int secondary_totals = 2131625490;
+			// aapt resource value: 0x7F0E05E5
+			public static int rightValueLabel = 2131625445;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int section_header_checkout_image_view = 2131625493;
+			// aapt resource value: 0x7F0E05E7
+			public static int rootToolbar = 2131625447;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int section_header_checkout_text_view = 2131625494;
+			// aapt resource value: 0x7F0E0617
+			public static int secondary_totals = 2131625495;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int select_month = 2131625498;
+			public static int section_header_checkout_image_view = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int select_month_label = 2131625499;
+			public static int section_header_checkout_text_view = 2131625499;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int select_year = 2131625501;
-			
-			// aapt resource value: 0x7F0E061E
-			public static int select_year_label = 2131625502;
+			// aapt resource value: 0x7F0E061F
+			public static int select_month = 2131625503;
 			
 			// aapt resource value: 0x7F0E0620
-			public static int selectedLabel = 2131625504;
+			public static int select_month_label = 2131625504;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int selected_indicator = 2131625505;
+			// aapt resource value: 0x7F0E0622
+			public static int select_year = 2131625506;
+			
+			// aapt resource value: 0x7F0E0623
+			public static int select_year_label = 2131625507;
+			
+			// aapt resource value: 0x7F0E0625
+			public static int selectedLabel = 2131625509;
 			
 			// aapt resource value: 0x7F0E0626
-			public static int settingsRecyclerView = 2131625510;
+			public static int selected_indicator = 2131625510;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int seven_golfers_option = 2131625511;
+			// aapt resource value: 0x7F0E062B
+			public static int settingsRecyclerView = 2131625515;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int share = 2131625512;
+			// aapt resource value: 0x7F0E062C
+			public static int seven_golfers_option = 2131625516;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int sidecart_webView = 2131625513;
+			// aapt resource value: 0x7F0E062D
+			public static int share = 2131625517;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int six_golfers_option = 2131625514;
+			// aapt resource value: 0x7F0E062E
+			public static int sidecart_webView = 2131625518;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int splitPaymentSwitch = 2131625544;
+			// aapt resource value: 0x7F0E0630
+			public static int six_golfers_option = 2131625520;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int start_text = 2131625553;
-			
-			// aapt resource value: 0x7F0E0655
-			public static int stateProvinceSpinner = 2131625557;
+			// aapt resource value: 0x7F0E064E
+			public static int splitPaymentSwitch = 2131625550;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int state_select = 2131625559;
+			public static int start_text = 2131625559;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int stepIndicator = 2131625566;
+			// aapt resource value: 0x7F0E065B
+			public static int stateProvinceSpinner = 2131625563;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int subtext = 2131625571;
+			// aapt resource value: 0x7F0E065D
+			public static int state_select = 2131625565;
 			
 			// aapt resource value: 0x7F0E0664
-			public static int subtext_bottom = 2131625572;
+			public static int stepIndicator = 2131625572;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int subtext_top = 2131625574;
+			// aapt resource value: 0x7F0E0669
+			public static int subtext = 2131625577;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int subtitle = 2131625575;
+			// aapt resource value: 0x7F0E066A
+			public static int subtext_bottom = 2131625578;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int subtitleTextView = 2131625579;
+			// aapt resource value: 0x7F0E066C
+			public static int subtext_top = 2131625580;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int swipeRefresh = 2131625590;
+			// aapt resource value: 0x7F0E066D
+			public static int subtitle = 2131625581;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int swipe_refresh = 2131625593;
+			// aapt resource value: 0x7F0E0671
+			public static int subtitleTextView = 2131625585;
 			
 			// aapt resource value: 0x7F0E067C
-			public static int switchControl = 2131625596;
+			public static int swipeRefresh = 2131625596;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int tee_time_agreement_label = 2131625619;
+			// aapt resource value: 0x7F0E067F
+			public static int swipe_refresh = 2131625599;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int tee_time_agreement_switch = 2131625620;
-			
-			// aapt resource value: 0x7F0E0695
-			public static int tee_time_confirmation_primary_action_btn = 2131625621;
-			
-			// aapt resource value: 0x7F0E0697
-			public static int terms = 2131625623;
-			
-			// aapt resource value: 0x7F0E0698
-			public static int terms_and_conditions = 2131625624;
+			// aapt resource value: 0x7F0E0682
+			public static int switchControl = 2131625602;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int terms_cond_string = 2131625625;
+			public static int tee_time_agreement_label = 2131625625;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int terms_summary = 2131625626;
+			public static int tee_time_agreement_switch = 2131625626;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int thank_you = 2131625639;
+			// aapt resource value: 0x7F0E069B
+			public static int tee_time_confirmation_primary_action_btn = 2131625627;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int three_golfers_option = 2131625646;
+			// aapt resource value: 0x7F0E069D
+			public static int terms = 2131625629;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int time = 2131625649;
+			// aapt resource value: 0x7F0E069E
+			public static int terms_and_conditions = 2131625630;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int time_and_golfers = 2131625651;
+			// aapt resource value: 0x7F0E069F
+			public static int terms_cond_string = 2131625631;
+			
+			// aapt resource value: 0x7F0E06A0
+			public static int terms_summary = 2131625632;
+			
+			// aapt resource value: 0x7F0E06AD
+			public static int thank_you = 2131625645;
+			
+			// aapt resource value: 0x7F0E06B4
+			public static int three_golfers_option = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int title = 2131625655;
+			public static int time = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int titleLabel = 2131625656;
+			// aapt resource value: 0x7F0E06B9
+			public static int time_and_golfers = 2131625657;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int titleTextView = 2131625660;
+			// aapt resource value: 0x7F0E06BD
+			public static int title = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int toastHeaderText = 2131625668;
+			// aapt resource value: 0x7F0E06BE
+			public static int titleLabel = 2131625662;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int toastIcon = 2131625669;
-			
-			// aapt resource value: 0x7F0E06C6
-			public static int toastLinkLabel = 2131625670;
-			
-			// aapt resource value: 0x7F0E06C7
-			public static int toastSubheaderText = 2131625671;
+			// aapt resource value: 0x7F0E06C2
+			public static int titleTextView = 2131625666;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int toolbar = 2131625674;
+			public static int toastHeaderText = 2131625674;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int transaction_amount_tv = 2131625696;
+			// aapt resource value: 0x7F0E06CB
+			public static int toastIcon = 2131625675;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int transaction_created_date_tv = 2131625697;
+			// aapt resource value: 0x7F0E06CC
+			public static int toastLinkLabel = 2131625676;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int transaction_description_tv = 2131625698;
+			// aapt resource value: 0x7F0E06CD
+			public static int toastSubheaderText = 2131625677;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int transaction_expiration_tv = 2131625699;
-			
-			// aapt resource value: 0x7F0E06E4
-			public static int transaction_icon_fl = 2131625700;
-			
-			// aapt resource value: 0x7F0E06E5
-			public static int transaction_icon_iv = 2131625701;
+			// aapt resource value: 0x7F0E06D0
+			public static int toolbar = 2131625680;
 			
 			// aapt resource value: 0x7F0E06E6
-			public static int transaction_reservation_tv = 2131625702;
+			public static int transaction_amount_tv = 2131625702;
+			
+			// aapt resource value: 0x7F0E06E7
+			public static int transaction_created_date_tv = 2131625703;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int ttp_add_protection_linearlayout = 2131625704;
+			public static int transaction_description_tv = 2131625704;
 			
 			// aapt resource value: 0x7F0E06E9
-			public static int ttp_add_protection_radiobutton = 2131625705;
+			public static int transaction_expiration_tv = 2131625705;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int ttp_add_protection_title_textview = 2131625706;
+			public static int transaction_icon_fl = 2131625706;
 			
 			// aapt resource value: 0x7F0E06EB
-			public static int ttp_add_protection_value_textview = 2131625707;
+			public static int transaction_icon_iv = 2131625707;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int ttp_description_textview = 2131625708;
-			
-			// aapt resource value: 0x7F0E06ED
-			public static int ttp_non_refundable_linearlayout = 2131625709;
+			public static int transaction_reservation_tv = 2131625708;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int ttp_non_refundable_radiobutton = 2131625710;
+			public static int ttp_add_protection_linearlayout = 2131625710;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int ttp_non_refundable_title_textview = 2131625711;
+			public static int ttp_add_protection_radiobutton = 2131625711;
 			
 			// aapt resource value: 0x7F0E06F0
-			public static int ttp_non_refundable_value_textview = 2131625712;
+			public static int ttp_add_protection_title_textview = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int ttp_policy_textview = 2131625713;
+			public static int ttp_add_protection_value_textview = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int ttp_title_textview = 2131625714;
+			public static int ttp_description_textview = 2131625714;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int two_golfers_option = 2131625758;
+			// aapt resource value: 0x7F0E06F3
+			public static int ttp_non_refundable_linearlayout = 2131625715;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int upsaleHeaderText = 2131625777;
+			// aapt resource value: 0x7F0E06F4
+			public static int ttp_non_refundable_radiobutton = 2131625716;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int upsaleSubheaderText = 2131625778;
+			// aapt resource value: 0x7F0E06F5
+			public static int ttp_non_refundable_title_textview = 2131625717;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int use_add_header = 2131625779;
+			// aapt resource value: 0x7F0E06F6
+			public static int ttp_non_refundable_value_textview = 2131625718;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int use_header = 2131625780;
+			// aapt resource value: 0x7F0E06F7
+			public static int ttp_policy_textview = 2131625719;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int valueTextView = 2131625802;
+			// aapt resource value: 0x7F0E06F8
+			public static int ttp_title_textview = 2131625720;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int viewBlocker = 2131625814;
+			// aapt resource value: 0x7F0E0724
+			public static int two_golfers_option = 2131625764;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int vipContinueButton = 2131625823;
+			// aapt resource value: 0x7F0E0737
+			public static int upsaleHeaderText = 2131625783;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int vipWebView = 2131625824;
+			// aapt resource value: 0x7F0E0738
+			public static int upsaleSubheaderText = 2131625784;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int vip_text = 2131625825;
+			// aapt resource value: 0x7F0E0739
+			public static int use_add_header = 2131625785;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int vip_web_view = 2131625826;
+			// aapt resource value: 0x7F0E073A
+			public static int use_header = 2131625786;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int vip_web_view_done = 2131625827;
+			// aapt resource value: 0x7F0E0750
+			public static int valueTextView = 2131625808;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int vox_toggle = 2131625828;
+			// aapt resource value: 0x7F0E075C
+			public static int viewBlocker = 2131625820;
+			
+			// aapt resource value: 0x7F0E0765
+			public static int vipContinueButton = 2131625829;
+			
+			// aapt resource value: 0x7F0E0766
+			public static int vipWebView = 2131625830;
+			
+			// aapt resource value: 0x7F0E0767
+			public static int vip_text = 2131625831;
 			
 			// aapt resource value: 0x7F0E0768
-			public static int walletImageView = 2131625832;
+			public static int vip_web_view = 2131625832;
+			
+			// aapt resource value: 0x7F0E0769
+			public static int vip_web_view_done = 2131625833;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int web_view = 2131625834;
+			public static int vox_toggle = 2131625834;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int weekday_details = 2131625837;
+			// aapt resource value: 0x7F0E076E
+			public static int walletImageView = 2131625838;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int write_course_review = 2131625844;
+			// aapt resource value: 0x7F0E0770
+			public static int web_view = 2131625840;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int weekday_details = 2131625843;
+			
+			// aapt resource value: 0x7F0E077A
+			public static int write_course_review = 2131625850;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1103,254 +1103,254 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040068
 			public static int activity_gift_cert_checkout = 2130968680;
 			
-			// aapt resource value: 0x7F040073
-			public static int alternate_tee_time_offer_view = 2130968691;
+			// aapt resource value: 0x7F040074
+			public static int alternate_tee_time_offer_view = 2130968692;
 			
-			// aapt resource value: 0x7F0400A0
-			public static int fragment_account_balance = 2130968736;
-			
-			// aapt resource value: 0x7F0400A2
-			public static int fragment_account_credit_apply = 2130968738;
+			// aapt resource value: 0x7F0400A1
+			public static int fragment_account_balance = 2130968737;
 			
 			// aapt resource value: 0x7F0400A3
-			public static int fragment_account_credit_detail = 2130968739;
+			public static int fragment_account_credit_apply = 2130968739;
 			
-			// aapt resource value: 0x7F0400A5
-			public static int fragment_add_promo_dialog_fragment = 2130968741;
+			// aapt resource value: 0x7F0400A4
+			public static int fragment_account_credit_detail = 2130968740;
 			
-			// aapt resource value: 0x7F0400A9
-			public static int fragment_cancellation_workflow = 2130968745;
+			// aapt resource value: 0x7F0400A6
+			public static int fragment_add_promo_dialog_fragment = 2130968742;
 			
 			// aapt resource value: 0x7F0400AA
-			public static int fragment_cancellation_workflow_dropdown = 2130968746;
+			public static int fragment_cancellation_workflow = 2130968746;
 			
 			// aapt resource value: 0x7F0400AB
-			public static int fragment_charity_custom = 2130968747;
+			public static int fragment_cancellation_workflow_dropdown = 2130968747;
 			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_credit_card_address = 2130968753;
+			// aapt resource value: 0x7F0400AC
+			public static int fragment_charity_custom = 2130968748;
 			
 			// aapt resource value: 0x7F0400B2
-			public static int fragment_credit_card_information = 2130968754;
+			public static int fragment_credit_card_address = 2130968754;
 			
-			// aapt resource value: 0x7F0400C4
-			public static int fragment_gift_card_manager = 2130968772;
+			// aapt resource value: 0x7F0400B3
+			public static int fragment_credit_card_information = 2130968755;
 			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_masterpass_login = 2130968793;
+			// aapt resource value: 0x7F0400C5
+			public static int fragment_gift_card_manager = 2130968773;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_payment_manager = 2130968806;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_masterpass_login = 2130968794;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_promo_selector = 2130968813;
+			// aapt resource value: 0x7F0400E7
+			public static int fragment_payment_manager = 2130968807;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968837;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_promo_selector = 2130968814;
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_sidecart_create_account = 2130968841;
+			// aapt resource value: 0x7F040106
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968838;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_split_payment_overlay = 2130968845;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_sidecart_create_account = 2130968842;
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968847;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_split_payment_overlay = 2130968846;
 			
 			// aapt resource value: 0x7F040110
-			public static int fragment_tee_time_confirmation = 2130968848;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968848;
 			
 			// aapt resource value: 0x7F040111
-			public static int fragment_tee_time_detail_plus = 2130968849;
+			public static int fragment_tee_time_confirmation = 2130968849;
 			
 			// aapt resource value: 0x7F040112
-			public static int fragment_tee_time_reservation_detail = 2130968850;
+			public static int fragment_tee_time_detail_plus = 2130968850;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_vip_checkout = 2130968852;
+			// aapt resource value: 0x7F040113
+			public static int fragment_tee_time_reservation_detail = 2130968851;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_vip_confirmation = 2130968853;
+			public static int fragment_vip_checkout = 2130968853;
 			
 			// aapt resource value: 0x7F040116
-			public static int fragment_vip_landing = 2130968854;
+			public static int fragment_vip_confirmation = 2130968854;
 			
 			// aapt resource value: 0x7F040117
-			public static int fragment_vip_settings = 2130968855;
+			public static int fragment_vip_landing = 2130968855;
 			
 			// aapt resource value: 0x7F040118
-			public static int fragment_vip_web_view = 2130968856;
+			public static int fragment_vip_settings = 2130968856;
 			
-			// aapt resource value: 0x7F040121
-			public static int item_account_balance_transaction = 2130968865;
+			// aapt resource value: 0x7F040119
+			public static int fragment_vip_web_view = 2130968857;
 			
 			// aapt resource value: 0x7F040122
-			public static int item_account_credit_detail = 2130968866;
+			public static int item_account_balance_transaction = 2130968866;
 			
 			// aapt resource value: 0x7F040123
-			public static int item_account_credit_terms = 2130968867;
+			public static int item_account_credit_detail = 2130968867;
 			
-			// aapt resource value: 0x7F040129
-			public static int item_bay_reservation = 2130968873;
+			// aapt resource value: 0x7F040124
+			public static int item_account_credit_terms = 2130968868;
 			
 			// aapt resource value: 0x7F04012A
-			public static int item_cancellation_workflow_description = 2130968874;
+			public static int item_bay_reservation = 2130968874;
 			
 			// aapt resource value: 0x7F04012B
-			public static int item_cancellation_workflow_dropdown_field = 2130968875;
+			public static int item_cancellation_workflow_description = 2130968875;
 			
 			// aapt resource value: 0x7F04012C
-			public static int item_cancellation_workflow_header = 2130968876;
+			public static int item_cancellation_workflow_dropdown_field = 2130968876;
 			
 			// aapt resource value: 0x7F04012D
-			public static int item_cancellation_workflow_label_field = 2130968877;
+			public static int item_cancellation_workflow_header = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int item_cancellation_workflow_lanredor = 2130968878;
+			public static int item_cancellation_workflow_label_field = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int item_cancellation_workflow_refund_detail_item = 2130968879;
+			public static int item_cancellation_workflow_lanredor = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int item_cancellation_workflow_separator_line = 2130968880;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int item_cancellation_workflow_status_toast = 2130968881;
+			public static int item_cancellation_workflow_separator_line = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int item_cancellation_workflow_step_indicator = 2130968882;
+			public static int item_cancellation_workflow_status_toast = 2130968882;
 			
 			// aapt resource value: 0x7F040133
-			public static int item_cancellation_workflow_tee_time_credits = 2130968883;
+			public static int item_cancellation_workflow_step_indicator = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int item_charity_section = 2130968884;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int item_checkout_eligiable_promo_view = 2130968885;
+			public static int item_charity_section = 2130968885;
 			
-			// aapt resource value: 0x7F04013E
-			public static int item_confirmation_action_view = 2130968894;
+			// aapt resource value: 0x7F040136
+			public static int item_checkout_eligiable_promo_view = 2130968886;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_cvv_input = 2130968899;
+			// aapt resource value: 0x7F04013F
+			public static int item_confirmation_action_view = 2130968895;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_estimated_savings = 2130968900;
+			public static int item_cvv_input = 2130968900;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_facility_info_reviews_checkout_module = 2130968901;
+			public static int item_estimated_savings = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_golfer_count_checkout_module = 2130968902;
+			public static int item_facility_info_reviews_checkout_module = 2130968902;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_line_item_checkout_module = 2130968914;
+			// aapt resource value: 0x7F040147
+			public static int item_golfer_count_checkout_module = 2130968903;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_loyalty = 2130968916;
+			// aapt resource value: 0x7F040153
+			public static int item_line_item_checkout_module = 2130968915;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_loyalty_points = 2130968917;
+			public static int item_loyalty = 2130968917;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_optin_checkout_module = 2130968919;
+			// aapt resource value: 0x7F040156
+			public static int item_loyalty_points = 2130968918;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_payment_action_checkout_module = 2130968920;
+			public static int item_optin_checkout_module = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_payment_method_checkout_module = 2130968921;
+			public static int item_payment_action_checkout_module = 2130968921;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_policy_checkout_module = 2130968923;
+			// aapt resource value: 0x7F04015A
+			public static int item_payment_method_checkout_module = 2130968922;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_promo_code = 2130968924;
+			public static int item_policy_checkout_module = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_promo_code_remove = 2130968925;
+			public static int item_promo_code = 2130968925;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_purchase_vip = 2130968926;
+			public static int item_promo_code_remove = 2130968926;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_section_header_checkout_module = 2130968939;
+			// aapt resource value: 0x7F04015F
+			public static int item_purchase_vip = 2130968927;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_section_header_checkout_module_new = 2130968940;
+			public static int item_section_header_checkout_module = 2130968940;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_section_image_header_checkout_module = 2130968941;
+			public static int item_section_header_checkout_module_new = 2130968941;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_single_item_card_view = 2130968942;
+			public static int item_section_image_header_checkout_module = 2130968942;
 			
 			// aapt resource value: 0x7F04016F
-			public static int item_split_payment_checkout_module = 2130968943;
+			public static int item_single_item_card_view = 2130968943;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_tee_time_confirmation_error = 2130968946;
+			// aapt resource value: 0x7F040170
+			public static int item_split_payment_checkout_module = 2130968944;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_tee_time_confirmation_vip_purchase = 2130968947;
+			public static int item_tee_time_confirmation_error = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_tee_time_date_checkout_module = 2130968948;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968948;
 			
 			// aapt resource value: 0x7F040175
-			public static int item_tee_time_protection = 2130968949;
+			public static int item_tee_time_date_checkout_module = 2130968949;
 			
 			// aapt resource value: 0x7F040176
-			public static int item_tee_time_rate_checkout_module = 2130968950;
+			public static int item_tee_time_protection = 2130968950;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_tee_time_rate_tag_checkout_module = 2130968951;
+			public static int item_tee_time_rate_checkout_module = 2130968951;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968953;
+			// aapt resource value: 0x7F040178
+			public static int item_tee_time_rate_tag_checkout_module = 2130968952;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_vip_button_item = 2130968958;
+			// aapt resource value: 0x7F04017A
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968954;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_vip_header = 2130968959;
+			public static int item_vip_button_item = 2130968959;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_vip_line_item = 2130968960;
+			public static int item_vip_header = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_vip_payment_option = 2130968961;
+			public static int item_vip_line_item = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_vip_rewards = 2130968962;
+			public static int item_vip_payment_option = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_vip_spinner = 2130968963;
+			public static int item_vip_rewards = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_vip_spinner_list_item = 2130968964;
+			public static int item_vip_spinner = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_vip_switch_input = 2130968965;
+			public static int item_vip_spinner_list_item = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_vip_user_profile_input = 2130968966;
+			public static int item_vip_switch_input = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_vox_elect = 2130968967;
+			public static int item_vip_user_profile_input = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_wallet_credit_card = 2130968968;
+			public static int item_vox_elect = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_wallet_image_check = 2130968969;
+			public static int item_wallet_credit_card = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_wallet_two_text = 2130968970;
+			public static int item_wallet_image_check = 2130968970;
 			
-			// aapt resource value: 0x7F040190
-			public static int layout_blocker_view = 2130968976;
+			// aapt resource value: 0x7F04018B
+			public static int item_wallet_two_text = 2130968971;
+			
+			// aapt resource value: 0x7F040191
+			public static int layout_blocker_view = 2130968977;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1837,1609 +1837,1627 @@ namespace CyleRa.Compete.Droid {
 			public static int footerView = 2131624617;
 			
 			// aapt resource value: 0x7F0E02AA
-			public static int formLayout = 2131624618;
+			public static int forgotPasswordButton = 2131624618;
 			
 			// aapt resource value: 0x7F0E02AB
-			public static int formProviderLogo = 2131624619;
+			public static int formLayout = 2131624619;
 			
 			// aapt resource value: 0x7F0E02AC
-			public static int formScrollView = 2131624620;
+			public static int formProviderLogo = 2131624620;
 			
 			// aapt resource value: 0x7F0E02AD
-			public static int formSubmitBtn = 2131624621;
+			public static int formScrollView = 2131624621;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int formSubtitle = 2131624622;
+			public static int formSubmitBtn = 2131624622;
 			
 			// aapt resource value: 0x7F0E02AF
-			public static int formTitle = 2131624623;
+			public static int formSubtitle = 2131624623;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int fragFeed = 2131624627;
+			// aapt resource value: 0x7F0E02B0
+			public static int formTitle = 2131624624;
 			
 			// aapt resource value: 0x7F0E02B4
-			public static int frag_container = 2131624628;
+			public static int fragFeed = 2131624628;
 			
-			// aapt resource value: 0x7F0E02C8
-			public static int frame_card_overlay = 2131624648;
+			// aapt resource value: 0x7F0E02B5
+			public static int frag_container = 2131624629;
 			
 			// aapt resource value: 0x7F0E02C9
-			public static int frame_image_overlay = 2131624649;
+			public static int frame_card_overlay = 2131624649;
 			
 			// aapt resource value: 0x7F0E02CA
-			public static int frame_layout_manage_golfers_layout = 2131624650;
+			public static int frame_image_overlay = 2131624650;
 			
 			// aapt resource value: 0x7F0E02CB
-			public static int friendAddEmailMessage = 2131624651;
+			public static int frame_layout_manage_golfers_layout = 2131624651;
 			
 			// aapt resource value: 0x7F0E02CC
-			public static int friendCountLabel = 2131624652;
+			public static int friendAddEmailMessage = 2131624652;
 			
 			// aapt resource value: 0x7F0E02CD
-			public static int friendsAdapterRecyclerView = 2131624653;
+			public static int friendCountLabel = 2131624653;
 			
 			// aapt resource value: 0x7F0E02CE
-			public static int friendsAddFriendTitle = 2131624654;
+			public static int friendsAdapterRecyclerView = 2131624654;
 			
 			// aapt resource value: 0x7F0E02CF
-			public static int friendsCacheTournaments = 2131624655;
+			public static int friendsAddFriendTitle = 2131624655;
 			
 			// aapt resource value: 0x7F0E02D0
-			public static int friendsrecyclerview = 2131624656;
+			public static int friendsCacheTournaments = 2131624656;
 			
 			// aapt resource value: 0x7F0E02D1
-			public static int frontValueTextView = 2131624657;
+			public static int friendsrecyclerview = 2131624657;
 			
-			// aapt resource value: 0x7F0E02D3
-			public static int fullSelectionBackground = 2131624659;
+			// aapt resource value: 0x7F0E02D2
+			public static int frontValueTextView = 2131624658;
 			
 			// aapt resource value: 0x7F0E02D4
-			public static int full_name_label = 2131624660;
+			public static int fullSelectionBackground = 2131624660;
 			
 			// aapt resource value: 0x7F0E02D5
-			public static int gameContainer = 2131624661;
+			public static int full_name_label = 2131624661;
 			
 			// aapt resource value: 0x7F0E02D6
-			public static int gameImage = 2131624662;
+			public static int gameContainer = 2131624662;
 			
 			// aapt resource value: 0x7F0E02D7
-			public static int gameName = 2131624663;
+			public static int gameImage = 2131624663;
 			
 			// aapt resource value: 0x7F0E02D8
-			public static int gameSectionTitle = 2131624664;
+			public static int gameName = 2131624664;
 			
 			// aapt resource value: 0x7F0E02D9
-			public static int game_amount_text_view = 2131624665;
+			public static int gameSectionTitle = 2131624665;
 			
 			// aapt resource value: 0x7F0E02DA
-			public static int game_name_text_view = 2131624666;
+			public static int game_amount_text_view = 2131624666;
 			
 			// aapt resource value: 0x7F0E02DB
-			public static int genderField = 2131624667;
+			public static int game_name_text_view = 2131624667;
 			
 			// aapt resource value: 0x7F0E02DC
-			public static int genderFieldLayout = 2131624668;
+			public static int genderField = 2131624668;
 			
 			// aapt resource value: 0x7F0E02DD
-			public static int genderInput = 2131624669;
+			public static int genderFieldLayout = 2131624669;
 			
 			// aapt resource value: 0x7F0E02DE
-			public static int genderSelectionButton = 2131624670;
+			public static int genderInput = 2131624670;
 			
 			// aapt resource value: 0x7F0E02DF
-			public static int genderSpinner = 2131624671;
+			public static int genderSelectionButton = 2131624671;
 			
-			// aapt resource value: 0x7F0E02E2
-			public static int gender_label = 2131624674;
+			// aapt resource value: 0x7F0E02E0
+			public static int genderSpinner = 2131624672;
 			
-			// aapt resource value: 0x7F0E02FA
-			public static int gnImage = 2131624698;
+			// aapt resource value: 0x7F0E02E3
+			public static int gender_label = 2131624675;
 			
-			// aapt resource value: 0x7F0E02FD
-			public static int golfFrequencyContainerView = 2131624701;
+			// aapt resource value: 0x7F0E02FB
+			public static int gnImage = 2131624699;
 			
 			// aapt resource value: 0x7F0E02FE
-			public static int golfFrequencyField = 2131624702;
+			public static int golfFrequencyContainerView = 2131624702;
 			
 			// aapt resource value: 0x7F0E02FF
-			public static int golfFrequencyFieldLayout = 2131624703;
+			public static int golfFrequencyField = 2131624703;
 			
 			// aapt resource value: 0x7F0E0300
-			public static int golfFrequencyLabel = 2131624704;
+			public static int golfFrequencyFieldLayout = 2131624704;
 			
 			// aapt resource value: 0x7F0E0301
-			public static int golfFrequencySpinner = 2131624705;
+			public static int golfFrequencyLabel = 2131624705;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int golferUserRecyclerView = 2131624707;
+			// aapt resource value: 0x7F0E0302
+			public static int golfFrequencySpinner = 2131624706;
 			
-			// aapt resource value: 0x7F0E030F
-			public static int golfersContainer = 2131624719;
+			// aapt resource value: 0x7F0E0304
+			public static int golferUserRecyclerView = 2131624708;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int googlePlacesAttribution = 2131624721;
+			// aapt resource value: 0x7F0E0310
+			public static int golfersContainer = 2131624720;
 			
-			// aapt resource value: 0x7F0E031B
-			public static int grossValueTextView = 2131624731;
+			// aapt resource value: 0x7F0E0312
+			public static int googlePlacesAttribution = 2131624722;
 			
 			// aapt resource value: 0x7F0E031C
-			public static int gross_container = 2131624732;
+			public static int grossValueTextView = 2131624732;
 			
 			// aapt resource value: 0x7F0E031D
-			public static int gross_image = 2131624733;
+			public static int gross_container = 2131624733;
 			
 			// aapt resource value: 0x7F0E031E
-			public static int gross_label = 2131624734;
+			public static int gross_image = 2131624734;
 			
 			// aapt resource value: 0x7F0E031F
-			public static int gross_to_par_label = 2131624735;
+			public static int gross_label = 2131624735;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int guestEmailField = 2131624739;
+			// aapt resource value: 0x7F0E0320
+			public static int gross_to_par_label = 2131624736;
 			
 			// aapt resource value: 0x7F0E0324
-			public static int guest_description = 2131624740;
+			public static int guestEmailField = 2131624740;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int guest_description_label = 2131624741;
+			public static int guest_description = 2131624741;
 			
 			// aapt resource value: 0x7F0E0326
-			public static int guest_email_edittext = 2131624742;
+			public static int guest_description_label = 2131624742;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int guest_gender_edittext = 2131624743;
+			public static int guest_email_edittext = 2131624743;
 			
 			// aapt resource value: 0x7F0E0328
-			public static int guest_last_name_edittext = 2131624744;
+			public static int guest_gender_edittext = 2131624744;
 			
 			// aapt resource value: 0x7F0E0329
-			public static int guest_link = 2131624745;
+			public static int guest_last_name_edittext = 2131624745;
 			
 			// aapt resource value: 0x7F0E032A
-			public static int guest_name_edittext = 2131624746;
+			public static int guest_link = 2131624746;
 			
 			// aapt resource value: 0x7F0E032B
-			public static int guest_view = 2131624747;
+			public static int guest_name_edittext = 2131624747;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int handicapContainer = 2131624748;
+			public static int guest_view = 2131624748;
 			
 			// aapt resource value: 0x7F0E032D
-			public static int handicapContainerView = 2131624749;
+			public static int handicapContainer = 2131624749;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int handicapDecreaseValueImage = 2131624750;
+			public static int handicapContainerView = 2131624750;
 			
 			// aapt resource value: 0x7F0E032F
-			public static int handicapDecreaseValueView = 2131624751;
+			public static int handicapDecreaseValueImage = 2131624751;
 			
 			// aapt resource value: 0x7F0E0330
-			public static int handicapEditText = 2131624752;
+			public static int handicapDecreaseValueView = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int handicapField = 2131624753;
+			public static int handicapEditText = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int handicapFieldLayout = 2131624754;
+			public static int handicapField = 2131624754;
 			
 			// aapt resource value: 0x7F0E0333
-			public static int handicapIncreaseValueImage = 2131624755;
+			public static int handicapFieldLayout = 2131624755;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int handicapIncreaseValueView = 2131624756;
+			public static int handicapIncreaseValueImage = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int handicapInput = 2131624757;
+			public static int handicapIncreaseValueView = 2131624757;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int handicapLabel = 2131624758;
+			public static int handicapInput = 2131624758;
 			
 			// aapt resource value: 0x7F0E0337
-			public static int handicapPercentLabel = 2131624759;
+			public static int handicapLabel = 2131624759;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int handicapSeekBar = 2131624760;
+			public static int handicapPercentLabel = 2131624760;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int handicapSlider = 2131624761;
+			public static int handicapSeekBar = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicapStaticLabel = 2131624762;
+			public static int handicapSlider = 2131624762;
 			
 			// aapt resource value: 0x7F0E033B
-			public static int handicapSwitch = 2131624763;
+			public static int handicapStaticLabel = 2131624763;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int handicapTitleLabel = 2131624764;
+			public static int handicapSwitch = 2131624764;
 			
 			// aapt resource value: 0x7F0E033D
-			public static int handicapValueLabel = 2131624765;
+			public static int handicapTitleLabel = 2131624765;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int handicapView = 2131624766;
+			public static int handicapValueLabel = 2131624766;
 			
 			// aapt resource value: 0x7F0E033F
-			public static int handicap_container = 2131624767;
+			public static int handicapView = 2131624767;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int handicap_layout = 2131624771;
+			// aapt resource value: 0x7F0E0340
+			public static int handicap_container = 2131624768;
 			
 			// aapt resource value: 0x7F0E0344
-			public static int handicap_linked_value = 2131624772;
+			public static int handicap_layout = 2131624772;
 			
 			// aapt resource value: 0x7F0E0345
-			public static int handicap_message = 2131624773;
+			public static int handicap_linked_value = 2131624773;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int handicap_title = 2131624774;
+			public static int handicap_message = 2131624774;
 			
 			// aapt resource value: 0x7F0E0347
-			public static int handicap_value = 2131624775;
+			public static int handicap_title = 2131624775;
 			
 			// aapt resource value: 0x7F0E0348
-			public static int handicap_value_container = 2131624776;
+			public static int handicap_value = 2131624776;
 			
-			// aapt resource value: 0x7F0E034C
-			public static int hcp_label = 2131624780;
+			// aapt resource value: 0x7F0E0349
+			public static int handicap_value_container = 2131624777;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int header = 2131624781;
+			public static int hcp_label = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int headerText = 2131624782;
+			public static int header = 2131624782;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int headerTitle = 2131624784;
+			// aapt resource value: 0x7F0E034F
+			public static int headerText = 2131624783;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int header_scrollview = 2131624786;
+			// aapt resource value: 0x7F0E0351
+			public static int headerTitle = 2131624785;
 			
 			// aapt resource value: 0x7F0E0353
-			public static int header_text_view = 2131624787;
+			public static int header_scrollview = 2131624787;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int hole_hcp = 2131624810;
+			// aapt resource value: 0x7F0E0354
+			public static int header_text_view = 2131624788;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hole_info_label = 2131624811;
+			public static int hole_hcp = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole_number = 2131624812;
+			public static int hole_info_label = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole_par = 2131624813;
+			public static int hole_number = 2131624813;
 			
-			// aapt resource value: 0x7F0E036F
-			public static int hole_separator = 2131624815;
+			// aapt resource value: 0x7F0E036E
+			public static int hole_par = 2131624814;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int hostingContainer = 2131624821;
+			// aapt resource value: 0x7F0E0370
+			public static int hole_separator = 2131624816;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int hostingText = 2131624822;
+			public static int hostingContainer = 2131624822;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int i_imageview = 2131624828;
+			// aapt resource value: 0x7F0E0377
+			public static int hostingText = 2131624823;
 			
-			// aapt resource value: 0x7F0E037E
-			public static int iconImgView = 2131624830;
+			// aapt resource value: 0x7F0E037D
+			public static int i_imageview = 2131624829;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int icon_image = 2131624831;
+			public static int iconImgView = 2131624831;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int image = 2131624832;
+			public static int icon_image = 2131624832;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int imageBackground = 2131624833;
+			public static int image = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int imageContainer = 2131624834;
+			public static int imageBackground = 2131624834;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int imageView = 2131624837;
+			// aapt resource value: 0x7F0E0383
+			public static int imageContainer = 2131624835;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int imageViewCount = 2131624841;
+			// aapt resource value: 0x7F0E0386
+			public static int imageView = 2131624838;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int imageViewPhoto = 2131624842;
+			public static int imageViewCount = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int imageViewRoundType = 2131624843;
+			public static int imageViewPhoto = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int imageViewStep = 2131624844;
+			public static int imageViewRoundType = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int imageViewWhyUseCaddie = 2131624845;
+			public static int imageViewStep = 2131624845;
 			
-			// aapt resource value: 0x7F0E0390
-			public static int image_guest = 2131624848;
+			// aapt resource value: 0x7F0E038E
+			public static int imageViewWhyUseCaddie = 2131624846;
 			
 			// aapt resource value: 0x7F0E0391
-			public static int imgCheck = 2131624849;
+			public static int image_guest = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int imgClose = 2131624850;
+			public static int imgCheck = 2131624850;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int imgProfile = 2131624851;
+			public static int imgClose = 2131624851;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int imgStatus = 2131624853;
+			// aapt resource value: 0x7F0E0394
+			public static int imgProfile = 2131624852;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int inactive_session_cover_view = 2131624866;
+			// aapt resource value: 0x7F0E0396
+			public static int imgStatus = 2131624854;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int indexIDEditText = 2131624869;
+			// aapt resource value: 0x7F0E03A3
+			public static int inactive_session_cover_view = 2131624867;
 			
 			// aapt resource value: 0x7F0E03A6
-			public static int indexIDTextInputLayout = 2131624870;
+			public static int indexIDEditText = 2131624870;
 			
 			// aapt resource value: 0x7F0E03A7
-			public static int indicatorView = 2131624871;
+			public static int indexIDTextInputLayout = 2131624871;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int infoText = 2131624874;
+			// aapt resource value: 0x7F0E03A8
+			public static int indicatorView = 2131624872;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int initials = 2131624880;
+			// aapt resource value: 0x7F0E03AB
+			public static int infoText = 2131624875;
 			
 			// aapt resource value: 0x7F0E03B1
-			public static int initialsView = 2131624881;
+			public static int initials = 2131624881;
 			
 			// aapt resource value: 0x7F0E03B2
-			public static int initials_view = 2131624882;
+			public static int initialsView = 2131624882;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int introScreenImg = 2131624887;
+			// aapt resource value: 0x7F0E03B3
+			public static int initials_view = 2131624883;
 			
 			// aapt resource value: 0x7F0E03B8
-			public static int introScreenStartBg = 2131624888;
+			public static int introScreenImg = 2131624888;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int invitationLabel = 2131624890;
+			// aapt resource value: 0x7F0E03B9
+			public static int introScreenStartBg = 2131624889;
 			
 			// aapt resource value: 0x7F0E03BB
-			public static int inviteAddress = 2131624891;
+			public static int invitationLabel = 2131624891;
 			
 			// aapt resource value: 0x7F0E03BC
-			public static int inviteDescriptionTextView = 2131624892;
+			public static int inviteAddress = 2131624892;
 			
 			// aapt resource value: 0x7F0E03BD
-			public static int inviteGolfers = 2131624893;
+			public static int inviteDescriptionTextView = 2131624893;
 			
 			// aapt resource value: 0x7F0E03BE
-			public static int inviteImage = 2131624894;
+			public static int inviteGolfers = 2131624894;
 			
 			// aapt resource value: 0x7F0E03BF
-			public static int inviteInitials = 2131624895;
+			public static int inviteImage = 2131624895;
 			
 			// aapt resource value: 0x7F0E03C0
-			public static int inviteLayout = 2131624896;
+			public static int inviteInitials = 2131624896;
 			
 			// aapt resource value: 0x7F0E03C1
-			public static int inviteTextView = 2131624897;
+			public static int inviteLayout = 2131624897;
 			
 			// aapt resource value: 0x7F0E03C2
-			public static int inviteTime = 2131624898;
+			public static int inviteTextView = 2131624898;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int inviteeListContainer = 2131624902;
+			// aapt resource value: 0x7F0E03C3
+			public static int inviteTime = 2131624899;
 			
 			// aapt resource value: 0x7F0E03C7
-			public static int inviterLayout = 2131624903;
+			public static int inviteeListContainer = 2131624903;
 			
 			// aapt resource value: 0x7F0E03C8
-			public static int invitesContainer = 2131624904;
+			public static int inviterLayout = 2131624904;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int is_accepted_sw = 2131624907;
+			// aapt resource value: 0x7F0E03C9
+			public static int invitesContainer = 2131624905;
 			
 			// aapt resource value: 0x7F0E03CC
-			public static int itemIcon = 2131624908;
+			public static int is_accepted_sw = 2131624908;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int itemText = 2131624911;
+			// aapt resource value: 0x7F0E03CD
+			public static int itemIcon = 2131624909;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int item_image = 2131624913;
+			// aapt resource value: 0x7F0E03D0
+			public static int itemText = 2131624912;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int itemsContainer = 2131624925;
+			// aapt resource value: 0x7F0E03D2
+			public static int item_image = 2131624914;
 			
 			// aapt resource value: 0x7F0E03DE
-			public static int items_container = 2131624926;
+			public static int itemsContainer = 2131624926;
 			
 			// aapt resource value: 0x7F0E03DF
-			public static int items_container_view = 2131624927;
+			public static int items_container = 2131624927;
 			
 			// aapt resource value: 0x7F0E03E0
-			public static int iv_game_icon = 2131624928;
+			public static int items_container_view = 2131624928;
 			
 			// aapt resource value: 0x7F0E03E1
-			public static int iv_more_info_icon = 2131624929;
+			public static int iv_game_icon = 2131624929;
 			
-			// aapt resource value: 0x7F0E03E4
-			public static int iv_player_Status = 2131624932;
+			// aapt resource value: 0x7F0E03E2
+			public static int iv_more_info_icon = 2131624930;
 			
 			// aapt resource value: 0x7F0E03E5
-			public static int iv_player_image = 2131624933;
+			public static int iv_player_Status = 2131624933;
 			
 			// aapt resource value: 0x7F0E03E6
-			public static int iv_restaurantimage = 2131624934;
+			public static int iv_player_image = 2131624934;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int iv_userPhoto = 2131624936;
+			// aapt resource value: 0x7F0E03E7
+			public static int iv_restaurantimage = 2131624935;
 			
-			// aapt resource value: 0x7F0E03EA
-			public static int join_round_btn = 2131624938;
+			// aapt resource value: 0x7F0E03E9
+			public static int iv_userPhoto = 2131624937;
 			
 			// aapt resource value: 0x7F0E03EB
-			public static int join_round_layout = 2131624939;
+			public static int join_round_btn = 2131624939;
 			
 			// aapt resource value: 0x7F0E03EC
-			public static int keyIcon = 2131624940;
+			public static int join_round_layout = 2131624940;
 			
 			// aapt resource value: 0x7F0E03ED
-			public static int keyText = 2131624941;
+			public static int keyIcon = 2131624941;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int label1 = 2131624943;
+			// aapt resource value: 0x7F0E03EE
+			public static int keyText = 2131624942;
 			
 			// aapt resource value: 0x7F0E03F0
-			public static int label2 = 2131624944;
+			public static int label1 = 2131624944;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int label3 = 2131624945;
+			public static int label2 = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int label4 = 2131624946;
+			public static int label3 = 2131624946;
 			
 			// aapt resource value: 0x7F0E03F3
-			public static int labelDescription = 2131624947;
+			public static int label4 = 2131624947;
 			
 			// aapt resource value: 0x7F0E03F4
-			public static int labelDetail = 2131624948;
+			public static int labelDescription = 2131624948;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int labelPoweredBy = 2131624950;
+			// aapt resource value: 0x7F0E03F5
+			public static int labelDetail = 2131624949;
 			
-			// aapt resource value: 0x7F0E03F8
-			public static int labelTitle = 2131624952;
+			// aapt resource value: 0x7F0E03F7
+			public static int labelPoweredBy = 2131624951;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int label_action_info = 2131624954;
+			// aapt resource value: 0x7F0E03F9
+			public static int labelTitle = 2131624953;
 			
 			// aapt resource value: 0x7F0E03FB
-			public static int label_current_hole = 2131624955;
+			public static int label_action_info = 2131624955;
 			
 			// aapt resource value: 0x7F0E03FC
-			public static int label_distance_unit = 2131624956;
+			public static int label_current_hole = 2131624956;
 			
 			// aapt resource value: 0x7F0E03FD
-			public static int label_distance_value = 2131624957;
+			public static int label_distance_unit = 2131624957;
 			
 			// aapt resource value: 0x7F0E03FE
-			public static int label_hole_handicap = 2131624958;
+			public static int label_distance_value = 2131624958;
 			
 			// aapt resource value: 0x7F0E03FF
-			public static int label_hole_par = 2131624959;
+			public static int label_hole_handicap = 2131624959;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int label_out = 2131624961;
+			// aapt resource value: 0x7F0E0400
+			public static int label_hole_par = 2131624960;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int label_subtitle = 2131624962;
+			public static int label_out = 2131624962;
 			
 			// aapt resource value: 0x7F0E0403
-			public static int label_title = 2131624963;
+			public static int label_subtitle = 2131624963;
 			
 			// aapt resource value: 0x7F0E0404
-			public static int label_value1 = 2131624964;
+			public static int label_title = 2131624964;
 			
 			// aapt resource value: 0x7F0E0405
-			public static int label_value2 = 2131624965;
+			public static int label_value1 = 2131624965;
 			
 			// aapt resource value: 0x7F0E0406
-			public static int label_value3 = 2131624966;
+			public static int label_value2 = 2131624966;
 			
 			// aapt resource value: 0x7F0E0407
-			public static int label_value4 = 2131624967;
+			public static int label_value3 = 2131624967;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int lastNameEd = 2131624970;
+			// aapt resource value: 0x7F0E0408
+			public static int label_value4 = 2131624968;
 			
 			// aapt resource value: 0x7F0E040B
-			public static int lastNameEditText = 2131624971;
+			public static int lastNameEd = 2131624971;
 			
 			// aapt resource value: 0x7F0E040C
-			public static int lastNameField = 2131624972;
+			public static int lastNameEditText = 2131624972;
 			
 			// aapt resource value: 0x7F0E040D
-			public static int lastNameFieldLayout = 2131624973;
+			public static int lastNameField = 2131624973;
 			
-			// aapt resource value: 0x7F0E0410
-			public static int last_name_label = 2131624976;
+			// aapt resource value: 0x7F0E040E
+			public static int lastNameFieldLayout = 2131624974;
 			
-			// aapt resource value: 0x7F0E0412
-			public static int leaderboard_button = 2131624978;
+			// aapt resource value: 0x7F0E0411
+			public static int last_name_label = 2131624977;
 			
 			// aapt resource value: 0x7F0E0413
-			public static int leaderboard_view = 2131624979;
+			public static int leaderboard_button = 2131624979;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int linearLayout = 2131624985;
+			// aapt resource value: 0x7F0E0414
+			public static int leaderboard_view = 2131624980;
 			
 			// aapt resource value: 0x7F0E041A
-			public static int linearLayoutUserPhotoContainer = 2131624986;
+			public static int linearLayout = 2131624986;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int link = 2131624988;
+			// aapt resource value: 0x7F0E041B
+			public static int linearLayoutUserPhotoContainer = 2131624987;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int linked_handicap_layout = 2131624990;
+			// aapt resource value: 0x7F0E041D
+			public static int link = 2131624989;
 			
 			// aapt resource value: 0x7F0E041F
-			public static int linked_handicap_text = 2131624991;
+			public static int linked_handicap_layout = 2131624991;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int ll_star_container = 2131624996;
+			// aapt resource value: 0x7F0E0420
+			public static int linked_handicap_text = 2131624992;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int loading = 2131624998;
+			// aapt resource value: 0x7F0E0425
+			public static int ll_star_container = 2131624997;
 			
 			// aapt resource value: 0x7F0E0427
-			public static int loadingAnimationView = 2131624999;
+			public static int loading = 2131624999;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int loadingFullScreen = 2131625001;
+			// aapt resource value: 0x7F0E0428
+			public static int loadingAnimationView = 2131625000;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int locationLabel = 2131625005;
+			// aapt resource value: 0x7F0E042A
+			public static int loadingFullScreen = 2131625002;
 			
 			// aapt resource value: 0x7F0E042E
-			public static int locationProfile = 2131625006;
+			public static int locationLabel = 2131625006;
 			
 			// aapt resource value: 0x7F0E042F
-			public static int logInBtn = 2131625007;
+			public static int locationProfile = 2131625007;
 			
 			// aapt resource value: 0x7F0E0430
-			public static int loginBenefitsLabel = 2131625008;
+			public static int logInBtn = 2131625008;
 			
 			// aapt resource value: 0x7F0E0431
-			public static int login_btn = 2131625009;
+			public static int loginBenefitsLabel = 2131625009;
 			
 			// aapt resource value: 0x7F0E0432
-			public static int logsRecyclerView = 2131625010;
+			public static int loginButton = 2131625010;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int m_round_review_elrelix = 2131625018;
+			// aapt resource value: 0x7F0E0433
+			public static int loginEmailEditText = 2131625011;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int m_select_side_game_bottom_text_view = 2131625019;
+			// aapt resource value: 0x7F0E0434
+			public static int loginPasswordEditText = 2131625012;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int m_select_side_game_bottom_text_view2 = 2131625020;
+			// aapt resource value: 0x7F0E0435
+			public static int loginTitleTextView = 2131625013;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int mailTextView = 2131625021;
+			// aapt resource value: 0x7F0E0436
+			public static int login_btn = 2131625014;
+			
+			// aapt resource value: 0x7F0E0437
+			public static int logsRecyclerView = 2131625015;
+			
+			// aapt resource value: 0x7F0E043F
+			public static int m_round_review_elrelix = 2131625023;
+			
+			// aapt resource value: 0x7F0E0440
+			public static int m_select_side_game_bottom_text_view = 2131625024;
+			
+			// aapt resource value: 0x7F0E0441
+			public static int m_select_side_game_bottom_text_view2 = 2131625025;
 			
 			// aapt resource value: 0x7F0E0442
-			public static int main_action = 2131625026;
+			public static int mailTextView = 2131625026;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int main_layout = 2131625027;
+			// aapt resource value: 0x7F0E0447
+			public static int main_action = 2131625031;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int map_container = 2131625030;
+			// aapt resource value: 0x7F0E0448
+			public static int main_layout = 2131625032;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int message = 2131625055;
+			// aapt resource value: 0x7F0E044B
+			public static int map_container = 2131625035;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int messageButton = 2131625056;
-			
-			// aapt resource value: 0x7F0E0461
-			public static int messageDescriptionTextView = 2131625057;
-			
-			// aapt resource value: 0x7F0E0463
-			public static int messageTitleTextView = 2131625059;
+			// aapt resource value: 0x7F0E0464
+			public static int message = 2131625060;
 			
 			// aapt resource value: 0x7F0E0465
-			public static int message_error_label = 2131625061;
+			public static int messageButton = 2131625061;
+			
+			// aapt resource value: 0x7F0E0466
+			public static int messageDescriptionTextView = 2131625062;
 			
 			// aapt resource value: 0x7F0E0468
-			public static int modifyRound_addGamesBtn = 2131625064;
-			
-			// aapt resource value: 0x7F0E0469
-			public static int modifyRound_confirmBtn = 2131625065;
+			public static int messageTitleTextView = 2131625064;
 			
 			// aapt resource value: 0x7F0E046A
-			public static int modifyRound_gamesChallengesBtn = 2131625066;
-			
-			// aapt resource value: 0x7F0E046B
-			public static int modifyRound_golfersBtn = 2131625067;
-			
-			// aapt resource value: 0x7F0E046C
-			public static int modifyRound_privateCheckbox = 2131625068;
+			public static int message_error_label = 2131625066;
 			
 			// aapt resource value: 0x7F0E046D
-			public static int modifyRound_privateContainer = 2131625069;
+			public static int modifyRound_addGamesBtn = 2131625069;
 			
 			// aapt resource value: 0x7F0E046E
-			public static int modifyRound_privateDescription = 2131625070;
+			public static int modifyRound_confirmBtn = 2131625070;
 			
 			// aapt resource value: 0x7F0E046F
-			public static int modifyRound_privateLockImage = 2131625071;
+			public static int modifyRound_gamesChallengesBtn = 2131625071;
 			
 			// aapt resource value: 0x7F0E0470
-			public static int modifyRound_privateTitle = 2131625072;
+			public static int modifyRound_golfersBtn = 2131625072;
 			
 			// aapt resource value: 0x7F0E0471
-			public static int modifyRound_publicCheckbox = 2131625073;
+			public static int modifyRound_privateCheckbox = 2131625073;
 			
 			// aapt resource value: 0x7F0E0472
-			public static int modifyRound_publicContainer = 2131625074;
+			public static int modifyRound_privateContainer = 2131625074;
 			
 			// aapt resource value: 0x7F0E0473
-			public static int modifyRound_publicDescription = 2131625075;
+			public static int modifyRound_privateDescription = 2131625075;
 			
 			// aapt resource value: 0x7F0E0474
-			public static int modifyRound_publicLockImage = 2131625076;
+			public static int modifyRound_privateLockImage = 2131625076;
 			
 			// aapt resource value: 0x7F0E0475
-			public static int modifyRound_publicTitle = 2131625077;
+			public static int modifyRound_privateTitle = 2131625077;
 			
 			// aapt resource value: 0x7F0E0476
-			public static int modifyRound_toggleGroup = 2131625078;
+			public static int modifyRound_publicCheckbox = 2131625078;
 			
 			// aapt resource value: 0x7F0E0477
-			public static int modifyRound_viewPager = 2131625079;
+			public static int modifyRound_publicContainer = 2131625079;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int myCompLabel = 2131625085;
+			// aapt resource value: 0x7F0E0478
+			public static int modifyRound_publicDescription = 2131625080;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int name = 2131625087;
+			// aapt resource value: 0x7F0E0479
+			public static int modifyRound_publicLockImage = 2131625081;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int nameLabel = 2131625088;
+			// aapt resource value: 0x7F0E047A
+			public static int modifyRound_publicTitle = 2131625082;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int nameProfile = 2131625089;
+			// aapt resource value: 0x7F0E047B
+			public static int modifyRound_toggleGroup = 2131625083;
+			
+			// aapt resource value: 0x7F0E047C
+			public static int modifyRound_viewPager = 2131625084;
 			
 			// aapt resource value: 0x7F0E0482
-			public static int nameText = 2131625090;
+			public static int myCompLabel = 2131625090;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int nameTextLabel = 2131625091;
+			// aapt resource value: 0x7F0E0484
+			public static int name = 2131625092;
+			
+			// aapt resource value: 0x7F0E0485
+			public static int nameLabel = 2131625093;
 			
 			// aapt resource value: 0x7F0E0486
-			public static int name_label = 2131625094;
+			public static int nameProfile = 2131625094;
+			
+			// aapt resource value: 0x7F0E0487
+			public static int nameText = 2131625095;
 			
 			// aapt resource value: 0x7F0E0488
-			public static int navigation_bar = 2131625096;
-			
-			// aapt resource value: 0x7F0E0489
-			public static int navigation_bar_left_button = 2131625097;
-			
-			// aapt resource value: 0x7F0E048A
-			public static int navigation_bar_right_button = 2131625098;
+			public static int nameTextLabel = 2131625096;
 			
 			// aapt resource value: 0x7F0E048B
-			public static int navigation_bar_title_button = 2131625099;
+			public static int name_label = 2131625099;
+			
+			// aapt resource value: 0x7F0E048D
+			public static int navigation_bar = 2131625101;
 			
 			// aapt resource value: 0x7F0E048E
-			public static int netValueTextView = 2131625102;
+			public static int navigation_bar_left_button = 2131625102;
 			
 			// aapt resource value: 0x7F0E048F
-			public static int net_container = 2131625103;
+			public static int navigation_bar_right_button = 2131625103;
 			
 			// aapt resource value: 0x7F0E0490
-			public static int net_image = 2131625104;
-			
-			// aapt resource value: 0x7F0E0491
-			public static int net_label = 2131625105;
-			
-			// aapt resource value: 0x7F0E0492
-			public static int net_to_par_container_view = 2131625106;
+			public static int navigation_bar_title_button = 2131625104;
 			
 			// aapt resource value: 0x7F0E0493
-			public static int net_to_par_label = 2131625107;
+			public static int netValueTextView = 2131625107;
 			
 			// aapt resource value: 0x7F0E0494
-			public static int network_image_view_current_url = 2131625108;
+			public static int net_container = 2131625108;
 			
 			// aapt resource value: 0x7F0E0495
-			public static int network_image_view_loading_url = 2131625109;
+			public static int net_image = 2131625109;
 			
 			// aapt resource value: 0x7F0E0496
-			public static int newBadge = 2131625110;
+			public static int net_label = 2131625110;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int notice_text_view = 2131625117;
+			// aapt resource value: 0x7F0E0497
+			public static int net_to_par_container_view = 2131625111;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int openHomepageBtn = 2131625126;
+			// aapt resource value: 0x7F0E0498
+			public static int net_to_par_label = 2131625112;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int optin_desc = 2131625127;
+			// aapt resource value: 0x7F0E0499
+			public static int network_image_view_current_url = 2131625113;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int optin_header = 2131625128;
+			// aapt resource value: 0x7F0E049A
+			public static int network_image_view_loading_url = 2131625114;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int optin_sub_header = 2131625129;
+			// aapt resource value: 0x7F0E049B
+			public static int newBadge = 2131625115;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int optin_switch = 2131625130;
+			// aapt resource value: 0x7F0E04A2
+			public static int notice_text_view = 2131625122;
+			
+			// aapt resource value: 0x7F0E04AB
+			public static int openHomepageBtn = 2131625131;
 			
 			// aapt resource value: 0x7F0E04AC
-			public static int option1 = 2131625132;
+			public static int optin_desc = 2131625132;
 			
 			// aapt resource value: 0x7F0E04AD
-			public static int option2 = 2131625133;
+			public static int optin_header = 2131625133;
 			
 			// aapt resource value: 0x7F0E04AE
-			public static int option3 = 2131625134;
+			public static int optin_sub_header = 2131625134;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int order_img = 2131625140;
+			// aapt resource value: 0x7F0E04AF
+			public static int optin_switch = 2131625135;
+			
+			// aapt resource value: 0x7F0E04B1
+			public static int option1 = 2131625137;
+			
+			// aapt resource value: 0x7F0E04B2
+			public static int option2 = 2131625138;
+			
+			// aapt resource value: 0x7F0E04B3
+			public static int option3 = 2131625139;
 			
 			// aapt resource value: 0x7F0E04B9
-			public static int outerCardView = 2131625145;
+			public static int order_img = 2131625145;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int overflowMenu = 2131625147;
+			// aapt resource value: 0x7F0E04BE
+			public static int outerCardView = 2131625150;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int parentFrameLayout = 2131625158;
+			// aapt resource value: 0x7F0E04C0
+			public static int overflowMenu = 2131625152;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int passwordEd = 2131625165;
-			
-			// aapt resource value: 0x7F0E04CE
-			public static int passwordRecoveryEmailEditText = 2131625166;
-			
-			// aapt resource value: 0x7F0E04CF
-			public static int passwordRecoverySendButton = 2131625167;
-			
-			// aapt resource value: 0x7F0E04D0
-			public static int passwordRecoverySubTitleTextView = 2131625168;
-			
-			// aapt resource value: 0x7F0E04D1
-			public static int passwordRecoveryTitleTextView = 2131625169;
+			// aapt resource value: 0x7F0E04CB
+			public static int parentFrameLayout = 2131625163;
 			
 			// aapt resource value: 0x7F0E04D2
-			public static int password_ed = 2131625170;
+			public static int passwordEd = 2131625170;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int payout_description_label = 2131625190;
+			// aapt resource value: 0x7F0E04D3
+			public static int passwordRecoveryEmailEditText = 2131625171;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int payouts_recyclerView = 2131625191;
+			// aapt resource value: 0x7F0E04D4
+			public static int passwordRecoverySendButton = 2131625172;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int pb_editPhoto = 2131625192;
+			// aapt resource value: 0x7F0E04D5
+			public static int passwordRecoverySubTitleTextView = 2131625173;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int penalties_picker = 2131625206;
+			// aapt resource value: 0x7F0E04D6
+			public static int passwordRecoveryTitleTextView = 2131625174;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int pendingLayout = 2131625207;
+			// aapt resource value: 0x7F0E04D7
+			public static int password_ed = 2131625175;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int pendingTag = 2131625208;
+			// aapt resource value: 0x7F0E04EB
+			public static int payout_description_label = 2131625195;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int pendingTextView = 2131625209;
+			// aapt resource value: 0x7F0E04EC
+			public static int payouts_recyclerView = 2131625196;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int pending_layout = 2131625210;
+			// aapt resource value: 0x7F0E04ED
+			public static int pb_editPhoto = 2131625197;
+			
+			// aapt resource value: 0x7F0E04FB
+			public static int penalties_picker = 2131625211;
+			
+			// aapt resource value: 0x7F0E04FC
+			public static int pendingLayout = 2131625212;
 			
 			// aapt resource value: 0x7F0E04FD
-			public static int phoneNumberEd = 2131625213;
+			public static int pendingTag = 2131625213;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int phoneNumberField = 2131625214;
+			public static int pendingTextView = 2131625214;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int phoneNumberFieldLayout = 2131625215;
+			public static int pending_layout = 2131625215;
+			
+			// aapt resource value: 0x7F0E0502
+			public static int phoneNumberEd = 2131625218;
 			
 			// aapt resource value: 0x7F0E0503
-			public static int phone_number_ed = 2131625219;
+			public static int phoneNumberField = 2131625219;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int phone_number_il = 2131625220;
-			
-			// aapt resource value: 0x7F0E0505
-			public static int photo_description = 2131625221;
-			
-			// aapt resource value: 0x7F0E0506
-			public static int photo_subTitle = 2131625222;
-			
-			// aapt resource value: 0x7F0E0507
-			public static int photo_subtitle = 2131625223;
+			public static int phoneNumberFieldLayout = 2131625220;
 			
 			// aapt resource value: 0x7F0E0508
-			public static int photo_title = 2131625224;
+			public static int phone_number_ed = 2131625224;
+			
+			// aapt resource value: 0x7F0E0509
+			public static int phone_number_il = 2131625225;
+			
+			// aapt resource value: 0x7F0E050A
+			public static int photo_description = 2131625226;
+			
+			// aapt resource value: 0x7F0E050B
+			public static int photo_subTitle = 2131625227;
+			
+			// aapt resource value: 0x7F0E050C
+			public static int photo_subtitle = 2131625228;
 			
 			// aapt resource value: 0x7F0E050D
-			public static int placeholderImageView = 2131625229;
-			
-			// aapt resource value: 0x7F0E050E
-			public static int playStyleContainerView = 2131625230;
-			
-			// aapt resource value: 0x7F0E050F
-			public static int playStyleOptionTextView = 2131625231;
-			
-			// aapt resource value: 0x7F0E0510
-			public static int playStyleOptionsView = 2131625232;
-			
-			// aapt resource value: 0x7F0E0511
-			public static int playerImage = 2131625233;
+			public static int photo_title = 2131625229;
 			
 			// aapt resource value: 0x7F0E0512
-			public static int playerImageView = 2131625234;
+			public static int placeholderImageView = 2131625234;
+			
+			// aapt resource value: 0x7F0E0513
+			public static int playStyleContainerView = 2131625235;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int playerNameLabel = 2131625236;
+			public static int playStyleOptionTextView = 2131625236;
 			
 			// aapt resource value: 0x7F0E0515
-			public static int playerNameTextView = 2131625237;
+			public static int playStyleOptionsView = 2131625237;
 			
 			// aapt resource value: 0x7F0E0516
-			public static int player_header_label = 2131625238;
+			public static int playerImage = 2131625238;
+			
+			// aapt resource value: 0x7F0E0517
+			public static int playerImageView = 2131625239;
 			
 			// aapt resource value: 0x7F0E0519
-			public static int playersText = 2131625241;
+			public static int playerNameLabel = 2131625241;
 			
 			// aapt resource value: 0x7F0E051A
-			public static int players_container_view = 2131625242;
+			public static int playerNameTextView = 2131625242;
 			
 			// aapt resource value: 0x7F0E051B
-			public static int players_scrollview = 2131625243;
-			
-			// aapt resource value: 0x7F0E051C
-			public static int playingWithFavorite = 2131625244;
-			
-			// aapt resource value: 0x7F0E051D
-			public static int plusSwitch = 2131625245;
+			public static int player_header_label = 2131625243;
 			
 			// aapt resource value: 0x7F0E051E
-			public static int plus_handicap_radio = 2131625246;
+			public static int playersText = 2131625246;
 			
 			// aapt resource value: 0x7F0E051F
-			public static int plus_handicap_symbol = 2131625247;
+			public static int players_container_view = 2131625247;
 			
 			// aapt resource value: 0x7F0E0520
-			public static int plus_handicap_title = 2131625248;
+			public static int players_scrollview = 2131625248;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int png_defaultProfile = 2131625249;
+			public static int playingWithFavorite = 2131625249;
 			
 			// aapt resource value: 0x7F0E0522
-			public static int point_container = 2131625250;
+			public static int plusSwitch = 2131625250;
 			
 			// aapt resource value: 0x7F0E0523
-			public static int point_image = 2131625251;
+			public static int plus_handicap_radio = 2131625251;
 			
 			// aapt resource value: 0x7F0E0524
-			public static int point_label = 2131625252;
+			public static int plus_handicap_symbol = 2131625252;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int popupSubtitleLabel = 2131625262;
+			// aapt resource value: 0x7F0E0525
+			public static int plus_handicap_title = 2131625253;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int pos_header_label = 2131625263;
+			// aapt resource value: 0x7F0E0526
+			public static int png_defaultProfile = 2131625254;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int positionTextView = 2131625264;
+			// aapt resource value: 0x7F0E0527
+			public static int point_container = 2131625255;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int position_container = 2131625265;
+			// aapt resource value: 0x7F0E0528
+			public static int point_image = 2131625256;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int position_label = 2131625266;
+			// aapt resource value: 0x7F0E0529
+			public static int point_label = 2131625257;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int positioningView = 2131625267;
+			public static int popupSubtitleLabel = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int postBtn = 2131625268;
+			public static int pos_header_label = 2131625268;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int postalCodeField = 2131625269;
+			public static int positionTextView = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int postalCodeFieldLayout = 2131625270;
+			public static int position_container = 2131625270;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int primaryActionButton = 2131625283;
+			// aapt resource value: 0x7F0E0537
+			public static int position_label = 2131625271;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int primaryBtn = 2131625284;
+			// aapt resource value: 0x7F0E0538
+			public static int positioningView = 2131625272;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int primaryImage = 2131625286;
+			// aapt resource value: 0x7F0E0539
+			public static int postBtn = 2131625273;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int primaryImg = 2131625287;
+			// aapt resource value: 0x7F0E053A
+			public static int postalCodeField = 2131625274;
+			
+			// aapt resource value: 0x7F0E053B
+			public static int postalCodeFieldLayout = 2131625275;
+			
+			// aapt resource value: 0x7F0E0548
+			public static int primaryActionButton = 2131625288;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int primary_action_button = 2131625289;
+			public static int primaryBtn = 2131625289;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int primary_btn = 2131625290;
+			// aapt resource value: 0x7F0E054B
+			public static int primaryImage = 2131625291;
 			
 			// aapt resource value: 0x7F0E054C
-			public static int privacy_green_check = 2131625292;
-			
-			// aapt resource value: 0x7F0E054D
-			public static int privacy_loading = 2131625293;
+			public static int primaryImg = 2131625292;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int privacy_settings_description = 2131625294;
+			public static int primary_action_button = 2131625294;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int privacy_settings_recyclerView = 2131625295;
-			
-			// aapt resource value: 0x7F0E0550
-			public static int privacy_settings_value = 2131625296;
+			public static int primary_btn = 2131625295;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int privacy_settings_value_description = 2131625297;
+			public static int privacy_green_check = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int privacy_settings_values_recycler_view = 2131625298;
+			public static int privacy_loading = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int privacy_toolbar = 2131625299;
+			public static int privacy_settings_description = 2131625299;
+			
+			// aapt resource value: 0x7F0E0554
+			public static int privacy_settings_recyclerView = 2131625300;
+			
+			// aapt resource value: 0x7F0E0555
+			public static int privacy_settings_value = 2131625301;
 			
 			// aapt resource value: 0x7F0E0556
-			public static int profileActionButton = 2131625302;
+			public static int privacy_settings_value_description = 2131625302;
 			
 			// aapt resource value: 0x7F0E0557
-			public static int profile_badge_container = 2131625303;
+			public static int privacy_settings_values_recycler_view = 2131625303;
 			
 			// aapt resource value: 0x7F0E0558
-			public static int profile_image = 2131625304;
+			public static int privacy_toolbar = 2131625304;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int profile_img = 2131625305;
+			// aapt resource value: 0x7F0E055B
+			public static int profileActionButton = 2131625307;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int profile_initials_view = 2131625306;
+			// aapt resource value: 0x7F0E055C
+			public static int profile_badge_container = 2131625308;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int promptLayout = 2131625333;
+			// aapt resource value: 0x7F0E055D
+			public static int profile_image = 2131625309;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int promptText = 2131625334;
+			// aapt resource value: 0x7F0E055E
+			public static int profile_img = 2131625310;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int providerLogo = 2131625335;
-			
-			// aapt resource value: 0x7F0E0578
-			public static int publicBtn = 2131625336;
+			// aapt resource value: 0x7F0E055F
+			public static int profile_initials_view = 2131625311;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int purchaseHandicapIndexImage = 2131625338;
+			public static int promptLayout = 2131625338;
+			
+			// aapt resource value: 0x7F0E057B
+			public static int promptText = 2131625339;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int purchase_handicap_index = 2131625340;
+			public static int providerLogo = 2131625340;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int putts_picker = 2131625344;
+			// aapt resource value: 0x7F0E057D
+			public static int publicBtn = 2131625341;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int quick_back = 2131625347;
+			// aapt resource value: 0x7F0E057F
+			public static int purchaseHandicapIndexImage = 2131625343;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int quick_done = 2131625348;
+			// aapt resource value: 0x7F0E0581
+			public static int purchase_handicap_index = 2131625345;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int quick_next = 2131625349;
-			
-			// aapt resource value: 0x7F0E0586
-			public static int quick_num_0_btn = 2131625350;
-			
-			// aapt resource value: 0x7F0E0587
-			public static int quick_num_1_btn = 2131625351;
+			public static int putts_picker = 2131625349;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int quick_num_2_btn = 2131625352;
+			public static int quick_back = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int quick_num_3_btn = 2131625353;
+			public static int quick_done = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int quick_num_4_btn = 2131625354;
+			public static int quick_next = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int quick_num_5_btn = 2131625355;
+			public static int quick_num_0_btn = 2131625355;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int quick_num_6_btn = 2131625356;
+			public static int quick_num_1_btn = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int quick_num_7_btn = 2131625357;
+			public static int quick_num_2_btn = 2131625357;
 			
 			// aapt resource value: 0x7F0E058E
-			public static int quick_num_8_btn = 2131625358;
+			public static int quick_num_3_btn = 2131625358;
 			
 			// aapt resource value: 0x7F0E058F
-			public static int quick_num_9_btn = 2131625359;
+			public static int quick_num_4_btn = 2131625359;
 			
 			// aapt resource value: 0x7F0E0590
-			public static int rangeText = 2131625360;
+			public static int quick_num_5_btn = 2131625360;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int ratingBar = 2131625366;
+			// aapt resource value: 0x7F0E0591
+			public static int quick_num_6_btn = 2131625361;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int rb_star = 2131625372;
+			// aapt resource value: 0x7F0E0592
+			public static int quick_num_7_btn = 2131625362;
 			
-			// aapt resource value: 0x7F0E05A8
-			public static int recycler = 2131625384;
+			// aapt resource value: 0x7F0E0593
+			public static int quick_num_8_btn = 2131625363;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int recyclerView = 2131625385;
+			// aapt resource value: 0x7F0E0594
+			public static int quick_num_9_btn = 2131625364;
 			
-			// aapt resource value: 0x7F0E05AB
-			public static int recyclerView_scores = 2131625387;
+			// aapt resource value: 0x7F0E0595
+			public static int rangeText = 2131625365;
 			
-			// aapt resource value: 0x7F0E05AC
-			public static int recyclerView_side_games = 2131625388;
+			// aapt resource value: 0x7F0E059B
+			public static int ratingBar = 2131625371;
+			
+			// aapt resource value: 0x7F0E05A1
+			public static int rb_star = 2131625377;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int recycler_view = 2131625389;
+			public static int recycler = 2131625389;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int recyclerview = 2131625391;
+			// aapt resource value: 0x7F0E05AE
+			public static int recyclerView = 2131625390;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int regionHeader = 2131625402;
+			// aapt resource value: 0x7F0E05B0
+			public static int recyclerView_scores = 2131625392;
+			
+			// aapt resource value: 0x7F0E05B1
+			public static int recyclerView_side_games = 2131625393;
+			
+			// aapt resource value: 0x7F0E05B2
+			public static int recycler_view = 2131625394;
+			
+			// aapt resource value: 0x7F0E05B4
+			public static int recyclerview = 2131625396;
 			
 			// aapt resource value: 0x7F0E05BF
-			public static int requestTag = 2131625407;
+			public static int regionHeader = 2131625407;
 			
 			// aapt resource value: 0x7F0E05C4
-			public static int resetPassword = 2131625412;
+			public static int requestTag = 2131625412;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int reset_map_button = 2131625414;
+			// aapt resource value: 0x7F0E05C9
+			public static int resetPassword = 2131625417;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int review_challenges_rv = 2131625420;
+			// aapt resource value: 0x7F0E05CB
+			public static int reset_map_button = 2131625419;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int review_invite_layout = 2131625421;
+			// aapt resource value: 0x7F0E05D1
+			public static int review_challenges_rv = 2131625425;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int right_overlay_view = 2131625441;
-			
-			// aapt resource value: 0x7F0E05E3
-			public static int root_view = 2131625443;
-			
-			// aapt resource value: 0x7F0E05E4
-			public static int roundDescription = 2131625444;
-			
-			// aapt resource value: 0x7F0E05E5
-			public static int roundDetail = 2131625445;
+			// aapt resource value: 0x7F0E05D2
+			public static int review_invite_layout = 2131625426;
 			
 			// aapt resource value: 0x7F0E05E6
-			public static int roundPlayCountLabel = 2131625446;
-			
-			// aapt resource value: 0x7F0E05E7
-			public static int roundTitle = 2131625447;
+			public static int right_overlay_view = 2131625446;
 			
 			// aapt resource value: 0x7F0E05E8
-			public static int roundTypeClickView = 2131625448;
+			public static int root_view = 2131625448;
 			
 			// aapt resource value: 0x7F0E05E9
-			public static int roundTypeEditText = 2131625449;
+			public static int roundDescription = 2131625449;
 			
 			// aapt resource value: 0x7F0E05EA
-			public static int roundTypeInfo = 2131625450;
+			public static int roundDetail = 2131625450;
 			
 			// aapt resource value: 0x7F0E05EB
-			public static int roundTypeLayout = 2131625451;
+			public static int roundPlayCountLabel = 2131625451;
 			
 			// aapt resource value: 0x7F0E05EC
-			public static int round_invitation_text_view = 2131625452;
+			public static int roundTitle = 2131625452;
 			
 			// aapt resource value: 0x7F0E05ED
-			public static int round_invite_contents = 2131625453;
+			public static int roundTypeClickView = 2131625453;
 			
 			// aapt resource value: 0x7F0E05EE
-			public static int round_invite_usga_icon = 2131625454;
+			public static int roundTypeEditText = 2131625454;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int round_invite_verified_icon = 2131625455;
+			public static int roundTypeInfo = 2131625455;
 			
 			// aapt resource value: 0x7F0E05F0
-			public static int rvSelected = 2131625456;
+			public static int roundTypeLayout = 2131625456;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int rv_settingsValues = 2131625457;
+			public static int round_invitation_text_view = 2131625457;
 			
 			// aapt resource value: 0x7F0E05F2
-			public static int save = 2131625458;
+			public static int round_invite_contents = 2131625458;
+			
+			// aapt resource value: 0x7F0E05F3
+			public static int round_invite_usga_icon = 2131625459;
 			
 			// aapt resource value: 0x7F0E05F4
-			public static int saveButton = 2131625460;
+			public static int round_invite_verified_icon = 2131625460;
+			
+			// aapt resource value: 0x7F0E05F5
+			public static int rvSelected = 2131625461;
 			
 			// aapt resource value: 0x7F0E05F6
-			public static int save_button = 2131625462;
+			public static int rv_settingsValues = 2131625462;
 			
 			// aapt resource value: 0x7F0E05F7
-			public static int scoreChart = 2131625463;
+			public static int save = 2131625463;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int score_mode_btn = 2131625466;
+			// aapt resource value: 0x7F0E05F9
+			public static int saveButton = 2131625465;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int score_mode_container = 2131625467;
+			public static int save_button = 2131625467;
 			
 			// aapt resource value: 0x7F0E05FC
-			public static int score_stats_view = 2131625468;
+			public static int scoreChart = 2131625468;
+			
+			// aapt resource value: 0x7F0E05FF
+			public static int score_mode_btn = 2131625471;
+			
+			// aapt resource value: 0x7F0E0600
+			public static int score_mode_container = 2131625472;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int scorecard_stroke_adjust_container = 2131625473;
-			
-			// aapt resource value: 0x7F0E0602
-			public static int scoring_summary_container = 2131625474;
-			
-			// aapt resource value: 0x7F0E0603
-			public static int scoring_text_view = 2131625475;
-			
-			// aapt resource value: 0x7F0E0605
-			public static int scrollView = 2131625477;
+			public static int score_stats_view = 2131625473;
 			
 			// aapt resource value: 0x7F0E0606
-			public static int searchBar = 2131625478;
+			public static int scorecard_stroke_adjust_container = 2131625478;
+			
+			// aapt resource value: 0x7F0E0607
+			public static int scoring_summary_container = 2131625479;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int searchView = 2131625480;
+			public static int scoring_text_view = 2131625480;
+			
+			// aapt resource value: 0x7F0E060A
+			public static int scrollView = 2131625482;
 			
 			// aapt resource value: 0x7F0E060B
-			public static int secondEarnings = 2131625483;
-			
-			// aapt resource value: 0x7F0E060C
-			public static int secondImageView = 2131625484;
+			public static int searchBar = 2131625483;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int secondInitialsTCV = 2131625485;
-			
-			// aapt resource value: 0x7F0E060E
-			public static int secondView = 2131625486;
-			
-			// aapt resource value: 0x7F0E060F
-			public static int secondaryActionButton = 2131625487;
+			public static int searchView = 2131625485;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int secondary_btn = 2131625488;
+			public static int secondEarnings = 2131625488;
+			
+			// aapt resource value: 0x7F0E0611
+			public static int secondImageView = 2131625489;
+			
+			// aapt resource value: 0x7F0E0612
+			public static int secondInitialsTCV = 2131625490;
+			
+			// aapt resource value: 0x7F0E0613
+			public static int secondView = 2131625491;
 			
 			// aapt resource value: 0x7F0E0614
-			public static int sectionTitleTxt = 2131625492;
+			public static int secondaryActionButton = 2131625492;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int selectable = 2131625503;
+			// aapt resource value: 0x7F0E0615
+			public static int secondary_btn = 2131625493;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int sendButton = 2131625506;
-			
-			// aapt resource value: 0x7F0E0623
-			public static int sendInvitationBtn = 2131625507;
+			// aapt resource value: 0x7F0E0619
+			public static int sectionTitleTxt = 2131625497;
 			
 			// aapt resource value: 0x7F0E0624
-			public static int separator = 2131625508;
+			public static int selectable = 2131625508;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int skillLevelContainerView = 2131625515;
+			// aapt resource value: 0x7F0E0627
+			public static int sendButton = 2131625511;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int skillLevelField = 2131625516;
+			// aapt resource value: 0x7F0E0628
+			public static int sendInvitationBtn = 2131625512;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int skillLevelFieldLayout = 2131625517;
-			
-			// aapt resource value: 0x7F0E062E
-			public static int skillLevelLabel = 2131625518;
+			// aapt resource value: 0x7F0E0629
+			public static int separator = 2131625513;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int skillLevelSpinner = 2131625519;
+			public static int signUpButton = 2131625519;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int space = 2131625537;
+			// aapt resource value: 0x7F0E0631
+			public static int skillLevelContainerView = 2131625521;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int spinner_country = 2131625542;
+			// aapt resource value: 0x7F0E0632
+			public static int skillLevelField = 2131625522;
+			
+			// aapt resource value: 0x7F0E0633
+			public static int skillLevelFieldLayout = 2131625523;
+			
+			// aapt resource value: 0x7F0E0634
+			public static int skillLevelLabel = 2131625524;
+			
+			// aapt resource value: 0x7F0E0635
+			public static int skillLevelSpinner = 2131625525;
 			
 			// aapt resource value: 0x7F0E0647
-			public static int spinner_state = 2131625543;
-			
-			// aapt resource value: 0x7F0E064B
-			public static int stageNameTextView = 2131625547;
+			public static int space = 2131625543;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int stage_details_label = 2131625548;
+			public static int spinner_country = 2131625548;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int startBtn = 2131625549;
+			public static int spinner_state = 2131625549;
+			
+			// aapt resource value: 0x7F0E0651
+			public static int stageNameTextView = 2131625553;
+			
+			// aapt resource value: 0x7F0E0652
+			public static int stage_details_label = 2131625554;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int stateField = 2131625555;
-			
-			// aapt resource value: 0x7F0E0654
-			public static int stateFieldLayout = 2131625556;
-			
-			// aapt resource value: 0x7F0E0655
-			public static int stateProvinceSpinner = 2131625557;
-			
-			// aapt resource value: 0x7F0E0656
-			public static int state_label = 2131625558;
+			public static int startBtn = 2131625555;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int staticPlaceholderContainer = 2131625561;
+			public static int stateField = 2131625561;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int static_information_view_container = 2131625562;
+			public static int stateFieldLayout = 2131625562;
+			
+			// aapt resource value: 0x7F0E065B
+			public static int stateProvinceSpinner = 2131625563;
 			
 			// aapt resource value: 0x7F0E065C
-			public static int status = 2131625564;
-			
-			// aapt resource value: 0x7F0E065D
-			public static int statusText = 2131625565;
+			public static int state_label = 2131625564;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int strokes_picker = 2131625567;
+			public static int staticPlaceholderContainer = 2131625567;
+			
+			// aapt resource value: 0x7F0E0660
+			public static int static_information_view_container = 2131625568;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int subTitleTextView = 2131625570;
+			public static int status = 2131625570;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int subtitle = 2131625575;
+			// aapt resource value: 0x7F0E0663
+			public static int statusText = 2131625571;
+			
+			// aapt resource value: 0x7F0E0665
+			public static int strokes_picker = 2131625573;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int subtitleLabel = 2131625576;
+			public static int subTitleTextView = 2131625576;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int subtitleTextLabel = 2131625578;
+			// aapt resource value: 0x7F0E066D
+			public static int subtitle = 2131625581;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int subtitle_label = 2131625580;
+			// aapt resource value: 0x7F0E066E
+			public static int subtitleLabel = 2131625582;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int swipeContainer = 2131625588;
+			// aapt resource value: 0x7F0E0670
+			public static int subtitleTextLabel = 2131625584;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int swipeRefresh = 2131625590;
-			
-			// aapt resource value: 0x7F0E0677
-			public static int swipeRefreshLayout = 2131625591;
-			
-			// aapt resource value: 0x7F0E0679
-			public static int swipe_refresh = 2131625593;
+			// aapt resource value: 0x7F0E0672
+			public static int subtitle_label = 2131625586;
 			
 			// aapt resource value: 0x7F0E067A
-			public static int swipe_refresh_layout = 2131625594;
+			public static int swipeContainer = 2131625594;
+			
+			// aapt resource value: 0x7F0E067C
+			public static int swipeRefresh = 2131625596;
 			
 			// aapt resource value: 0x7F0E067D
-			public static int switch_handicap = 2131625597;
+			public static int swipeRefreshLayout = 2131625597;
 			
 			// aapt resource value: 0x7F0E067F
-			public static int switch_side_game_item_is_enabled = 2131625599;
+			public static int swipe_refresh = 2131625599;
 			
 			// aapt resource value: 0x7F0E0680
-			public static int tabBarLy = 2131625600;
+			public static int swipe_refresh_layout = 2131625600;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int tabContainerLy = 2131625601;
+			// aapt resource value: 0x7F0E0683
+			public static int switch_handicap = 2131625603;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int teeInfoTextView = 2131625614;
+			// aapt resource value: 0x7F0E0685
+			public static int switch_side_game_item_is_enabled = 2131625605;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int text1 = 2131625627;
+			// aapt resource value: 0x7F0E0686
+			public static int tabBarLy = 2131625606;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int text2 = 2131625628;
+			// aapt resource value: 0x7F0E0687
+			public static int tabContainerLy = 2131625607;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int textCircleView = 2131625629;
-			
-			// aapt resource value: 0x7F0E069E
-			public static int textLabel = 2131625630;
-			
-			// aapt resource value: 0x7F0E069F
-			public static int textView = 2131625631;
-			
-			// aapt resource value: 0x7F0E06A0
-			public static int textView2 = 2131625632;
+			// aapt resource value: 0x7F0E0694
+			public static int teeInfoTextView = 2131625620;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int textView3 = 2131625633;
+			public static int text1 = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int textView5 = 2131625634;
+			public static int text2 = 2131625634;
+			
+			// aapt resource value: 0x7F0E06A3
+			public static int textCircleView = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int textViewTitle = 2131625636;
+			public static int textLabel = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int text_circle_view_guest = 2131625637;
+			public static int textView = 2131625637;
+			
+			// aapt resource value: 0x7F0E06A6
+			public static int textView2 = 2131625638;
+			
+			// aapt resource value: 0x7F0E06A7
+			public static int textView3 = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int thirdEarnings = 2131625640;
-			
-			// aapt resource value: 0x7F0E06A9
-			public static int thirdImageView = 2131625641;
+			public static int textView5 = 2131625640;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int thirdInitialsTCV = 2131625642;
+			public static int textViewTitle = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int thirdView = 2131625643;
+			public static int text_circle_view_guest = 2131625643;
+			
+			// aapt resource value: 0x7F0E06AE
+			public static int thirdEarnings = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int thru_header_label = 2131625647;
+			public static int thirdImageView = 2131625647;
 			
 			// aapt resource value: 0x7F0E06B0
-			public static int thru_label = 2131625648;
+			public static int thirdInitialsTCV = 2131625648;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int title = 2131625655;
+			// aapt resource value: 0x7F0E06B1
+			public static int thirdView = 2131625649;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int titleLabel = 2131625656;
+			// aapt resource value: 0x7F0E06B5
+			public static int thru_header_label = 2131625653;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int titleText = 2131625658;
+			// aapt resource value: 0x7F0E06B6
+			public static int thru_label = 2131625654;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int titleTextLabel = 2131625659;
-			
-			// aapt resource value: 0x7F0E06BC
-			public static int titleTextView = 2131625660;
+			// aapt resource value: 0x7F0E06BD
+			public static int title = 2131625661;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int title_label = 2131625662;
+			public static int titleLabel = 2131625662;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int toParTextView = 2131625664;
+			public static int titleText = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int to_par_header_label = 2131625665;
+			public static int titleTextLabel = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int to_par_label = 2131625666;
+			public static int titleTextView = 2131625666;
+			
+			// aapt resource value: 0x7F0E06C4
+			public static int title_label = 2131625668;
+			
+			// aapt resource value: 0x7F0E06C6
+			public static int toParTextView = 2131625670;
+			
+			// aapt resource value: 0x7F0E06C7
+			public static int to_par_header_label = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int toast_header = 2131625672;
+			public static int to_par_label = 2131625672;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int toolbar = 2131625674;
+			// aapt resource value: 0x7F0E06CE
+			public static int toast_header = 2131625678;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int toolbarTitle = 2131625676;
+			// aapt resource value: 0x7F0E06D0
+			public static int toolbar = 2131625680;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int toolbar_layout = 2131625677;
+			// aapt resource value: 0x7F0E06D2
+			public static int toolbarTitle = 2131625682;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int topMargin = 2131625681;
+			// aapt resource value: 0x7F0E06D3
+			public static int toolbar_layout = 2131625683;
 			
 			// aapt resource value: 0x7F0E06D7
-			public static int totalValueTextView = 2131625687;
+			public static int topMargin = 2131625687;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int total_wager_text_view = 2131625693;
+			public static int totalValueTextView = 2131625693;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int totals_container_view = 2131625694;
+			// aapt resource value: 0x7F0E06E3
+			public static int total_wager_text_view = 2131625699;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int totals_scrollview = 2131625695;
+			// aapt resource value: 0x7F0E06E4
+			public static int totals_container_view = 2131625700;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int tv_account_settings = 2131625717;
+			// aapt resource value: 0x7F0E06E5
+			public static int totals_scrollview = 2131625701;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int tv_averageScoreLabel = 2131625718;
+			// aapt resource value: 0x7F0E06FB
+			public static int tv_account_settings = 2131625723;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int tv_course_address = 2131625719;
+			// aapt resource value: 0x7F0E06FC
+			public static int tv_averageScoreLabel = 2131625724;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int tv_course_title = 2131625721;
-			
-			// aapt resource value: 0x7F0E06FE
-			public static int tv_friendCountLabel = 2131625726;
+			// aapt resource value: 0x7F0E06FD
+			public static int tv_course_address = 2131625725;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int tv_game_amount = 2131625727;
+			public static int tv_course_title = 2131625727;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int tv_game_description = 2131625728;
+			// aapt resource value: 0x7F0E0704
+			public static int tv_friendCountLabel = 2131625732;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int tv_game_title = 2131625729;
+			// aapt resource value: 0x7F0E0705
+			public static int tv_game_amount = 2131625733;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int tv_golfers_header = 2131625730;
+			// aapt resource value: 0x7F0E0706
+			public static int tv_game_description = 2131625734;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int tv_player_SendInvites = 2131625739;
+			// aapt resource value: 0x7F0E0707
+			public static int tv_game_title = 2131625735;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int tv_player_address = 2131625740;
-			
-			// aapt resource value: 0x7F0E070D
-			public static int tv_player_initials = 2131625741;
-			
-			// aapt resource value: 0x7F0E070E
-			public static int tv_player_name = 2131625742;
+			// aapt resource value: 0x7F0E0708
+			public static int tv_golfers_header = 2131625736;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int tv_privacySettingDescription = 2131625745;
+			public static int tv_player_SendInvites = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int tv_reviewcount = 2131625746;
+			public static int tv_player_address = 2131625746;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int tv_roundPlayCountLabel = 2131625749;
+			// aapt resource value: 0x7F0E0713
+			public static int tv_player_initials = 2131625747;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int txtViewAmount = 2131625762;
+			// aapt resource value: 0x7F0E0714
+			public static int tv_player_name = 2131625748;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int txtViewDesc = 2131625763;
+			// aapt resource value: 0x7F0E0717
+			public static int tv_privacySettingDescription = 2131625751;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int txtViewHandicap = 2131625764;
+			// aapt resource value: 0x7F0E0718
+			public static int tv_reviewcount = 2131625752;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int txtViewStatus = 2131625765;
-			
-			// aapt resource value: 0x7F0E0726
-			public static int txtViewTitle = 2131625766;
+			// aapt resource value: 0x7F0E071B
+			public static int tv_roundPlayCountLabel = 2131625755;
 			
 			// aapt resource value: 0x7F0E0728
-			public static int txt_handicap = 2131625768;
+			public static int txtViewAmount = 2131625768;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int txt_handicap_index = 2131625769;
+			public static int txtViewDesc = 2131625769;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int txt_handicap_subtitle = 2131625770;
+			public static int txtViewHandicap = 2131625770;
+			
+			// aapt resource value: 0x7F0E072B
+			public static int txtViewStatus = 2131625771;
+			
+			// aapt resource value: 0x7F0E072C
+			public static int txtViewTitle = 2131625772;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int upArrow = 2131625774;
+			public static int txt_handicap = 2131625774;
 			
 			// aapt resource value: 0x7F0E072F
-			public static int updateProfileButton = 2131625775;
+			public static int txt_handicap_index = 2131625775;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int update_handicap_text = 2131625776;
+			public static int txt_handicap_subtitle = 2131625776;
+			
+			// aapt resource value: 0x7F0E0734
+			public static int upArrow = 2131625780;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int userHour = 2131625781;
+			public static int updateProfileButton = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int userImage = 2131625782;
-			
-			// aapt resource value: 0x7F0E0737
-			public static int userImageView = 2131625783;
-			
-			// aapt resource value: 0x7F0E0738
-			public static int userInitialsTextView = 2131625784;
-			
-			// aapt resource value: 0x7F0E0739
-			public static int userInitialsView = 2131625785;
-			
-			// aapt resource value: 0x7F0E073A
-			public static int userNameTextView = 2131625786;
+			public static int update_handicap_text = 2131625782;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int userPhotoImageView = 2131625787;
+			public static int userHour = 2131625787;
 			
 			// aapt resource value: 0x7F0E073C
-			public static int userPhotoInitialsView = 2131625788;
+			public static int userImage = 2131625788;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int userPhotoView = 2131625789;
+			public static int userImageView = 2131625789;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int user_circle_photo = 2131625790;
+			public static int userInitialsTextView = 2131625790;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int user_circle_text = 2131625791;
+			public static int userInitialsView = 2131625791;
+			
+			// aapt resource value: 0x7F0E0740
+			public static int userNameTextView = 2131625792;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int user_name_text = 2131625793;
+			public static int userPhotoImageView = 2131625793;
 			
 			// aapt resource value: 0x7F0E0742
-			public static int username = 2131625794;
+			public static int userPhotoInitialsView = 2131625794;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int usernameEd = 2131625795;
+			public static int userPhotoView = 2131625795;
 			
 			// aapt resource value: 0x7F0E0744
-			public static int usernameField = 2131625796;
+			public static int user_circle_photo = 2131625796;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int usernameFieldLayout = 2131625797;
-			
-			// aapt resource value: 0x7F0E0746
-			public static int usernameLabel = 2131625798;
+			public static int user_circle_text = 2131625797;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int v_menu_action = 2131625799;
+			public static int user_name_text = 2131625799;
+			
+			// aapt resource value: 0x7F0E0748
+			public static int username = 2131625800;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int valueLabel = 2131625801;
+			public static int usernameEd = 2131625801;
+			
+			// aapt resource value: 0x7F0E074A
+			public static int usernameField = 2131625802;
+			
+			// aapt resource value: 0x7F0E074B
+			public static int usernameFieldLayout = 2131625803;
+			
+			// aapt resource value: 0x7F0E074C
+			public static int usernameLabel = 2131625804;
+			
+			// aapt resource value: 0x7F0E074D
+			public static int v_menu_action = 2131625805;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int verifiedIcon = 2131625807;
-			
-			// aapt resource value: 0x7F0E0750
-			public static int verifiedTextView = 2131625808;
-			
-			// aapt resource value: 0x7F0E0752
-			public static int vertical_scrollview = 2131625810;
-			
-			// aapt resource value: 0x7F0E0753
-			public static int view = 2131625811;
+			public static int valueLabel = 2131625807;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int viewAnimator = 2131625813;
+			public static int verifiedIcon = 2131625813;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int viewDone = 2131625815;
+			// aapt resource value: 0x7F0E0756
+			public static int verifiedTextView = 2131625814;
 			
 			// aapt resource value: 0x7F0E0758
-			public static int viewPager = 2131625816;
+			public static int vertical_scrollview = 2131625816;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int viewSwitcher = 2131625817;
+			public static int view = 2131625817;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int wager_profile_image = 2131625829;
+			// aapt resource value: 0x7F0E075B
+			public static int viewAnimator = 2131625819;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int wager_profile_image_cv = 2131625830;
+			// aapt resource value: 0x7F0E075D
+			public static int viewDone = 2131625821;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int wagers_info_layout = 2131625831;
+			// aapt resource value: 0x7F0E075E
+			public static int viewPager = 2131625822;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int welteren_privacy_policy_description = 2131625838;
+			// aapt resource value: 0x7F0E075F
+			public static int viewSwitcher = 2131625823;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int wind_arrow_view = 2131625840;
+			// aapt resource value: 0x7F0E076B
+			public static int wager_profile_image = 2131625835;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int wind_direction_label = 2131625841;
+			// aapt resource value: 0x7F0E076C
+			public static int wager_profile_image_cv = 2131625836;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int wind_speed_label = 2131625842;
+			// aapt resource value: 0x7F0E076D
+			public static int wagers_info_layout = 2131625837;
+			
+			// aapt resource value: 0x7F0E0774
+			public static int welteren_privacy_policy_description = 2131625844;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int xBtn = 2131625846;
+			public static int wind_arrow_view = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int xact_content = 2131625847;
+			public static int wind_direction_label = 2131625847;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int zipcodeEd = 2131625849;
+			// aapt resource value: 0x7F0E0778
+			public static int wind_speed_label = 2131625848;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int zipcodeEdLayout = 2131625850;
+			// aapt resource value: 0x7F0E077C
+			public static int xBtn = 2131625852;
+			
+			// aapt resource value: 0x7F0E077D
+			public static int xact_content = 2131625853;
+			
+			// aapt resource value: 0x7F0E077F
+			public static int zipcodeEd = 2131625855;
+			
+			// aapt resource value: 0x7F0E0780
+			public static int zipcodeEdLayout = 2131625856;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3655,533 +3673,536 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F040069
 			public static int activity_home = 2130968681;
 			
-			// aapt resource value: 0x7F04006D
-			public static int activity_scoringmap = 2130968685;
+			// aapt resource value: 0x7F04006B
+			public static int activity_login = 2130968683;
 			
-			// aapt resource value: 0x7F040075
-			public static int base_fragment_stats_view = 2130968693;
+			// aapt resource value: 0x7F04006E
+			public static int activity_scoringmap = 2130968686;
 			
 			// aapt resource value: 0x7F040076
-			public static int basicTitleDetailView = 2130968694;
+			public static int base_fragment_stats_view = 2130968694;
 			
 			// aapt resource value: 0x7F040077
-			public static int basic_title_detail_item = 2130968695;
+			public static int basicTitleDetailView = 2130968695;
 			
 			// aapt resource value: 0x7F040078
-			public static int candy_friends_circle_button = 2130968696;
+			public static int basic_title_detail_item = 2130968696;
 			
 			// aapt resource value: 0x7F040079
-			public static int cell_stats_breakdown_row = 2130968697;
+			public static int candy_friends_circle_button = 2130968697;
 			
 			// aapt resource value: 0x7F04007A
-			public static int cell_stats_section_header = 2130968698;
+			public static int cell_stats_breakdown_row = 2130968698;
 			
 			// aapt resource value: 0x7F04007B
-			public static int cell_user_stats_chart_row = 2130968699;
+			public static int cell_stats_section_header = 2130968699;
 			
 			// aapt resource value: 0x7F04007C
-			public static int cell_user_stats_score_average_row = 2130968700;
+			public static int cell_user_stats_chart_row = 2130968700;
 			
 			// aapt resource value: 0x7F04007D
-			public static int cell_user_stats_scores_perc_row = 2130968701;
+			public static int cell_user_stats_score_average_row = 2130968701;
 			
 			// aapt resource value: 0x7F04007E
-			public static int change_group_x_fragment = 2130968702;
+			public static int cell_user_stats_scores_perc_row = 2130968702;
 			
-			// aapt resource value: 0x7F040085
-			public static int common_list_item = 2130968709;
+			// aapt resource value: 0x7F04007F
+			public static int change_group_x_fragment = 2130968703;
 			
 			// aapt resource value: 0x7F040086
-			public static int compDetailDateTimeItemView = 2130968710;
+			public static int common_list_item = 2130968710;
 			
 			// aapt resource value: 0x7F040087
-			public static int compDetailEditFieldItemView = 2130968711;
+			public static int compDetailDateTimeItemView = 2130968711;
 			
 			// aapt resource value: 0x7F040088
-			public static int compDetailEntryFeeItemView = 2130968712;
+			public static int compDetailEditFieldItemView = 2130968712;
 			
 			// aapt resource value: 0x7F040089
-			public static int compDetailHandicapItemView = 2130968713;
+			public static int compDetailEntryFeeItemView = 2130968713;
 			
 			// aapt resource value: 0x7F04008A
-			public static int compDetailInfoItemView = 2130968714;
+			public static int compDetailHandicapItemView = 2130968714;
 			
 			// aapt resource value: 0x7F04008B
-			public static int compDetailSelectDateItemView = 2130968715;
+			public static int compDetailInfoItemView = 2130968715;
 			
 			// aapt resource value: 0x7F04008C
-			public static int competition_own_invite_item = 2130968716;
+			public static int compDetailSelectDateItemView = 2130968716;
 			
 			// aapt resource value: 0x7F04008D
-			public static int course_favorite_item_layout = 2130968717;
+			public static int competition_own_invite_item = 2130968717;
 			
-			// aapt resource value: 0x7F04008F
-			public static int course_search_fragment = 2130968719;
+			// aapt resource value: 0x7F04008E
+			public static int course_favorite_item_layout = 2130968718;
 			
 			// aapt resource value: 0x7F040090
-			public static int course_search_item_x = 2130968720;
+			public static int course_search_fragment = 2130968720;
 			
 			// aapt resource value: 0x7F040091
-			public static int course_search_pager_x_item = 2130968721;
+			public static int course_search_item_x = 2130968721;
 			
 			// aapt resource value: 0x7F040092
-			public static int cp_stats_detail_content = 2130968722;
+			public static int course_search_pager_x_item = 2130968722;
 			
 			// aapt resource value: 0x7F040093
-			public static int create_challenge_fragment = 2130968723;
+			public static int cp_stats_detail_content = 2130968723;
 			
-			// aapt resource value: 0x7F040096
-			public static int dialog_action_sheet_layout = 2130968726;
+			// aapt resource value: 0x7F040094
+			public static int create_challenge_fragment = 2130968724;
 			
 			// aapt resource value: 0x7F040097
-			public static int dialog_default_horizontal_btn_layout = 2130968727;
+			public static int dialog_action_sheet_layout = 2130968727;
 			
 			// aapt resource value: 0x7F040098
-			public static int dialog_default_layout = 2130968728;
+			public static int dialog_default_horizontal_btn_layout = 2130968728;
 			
 			// aapt resource value: 0x7F040099
-			public static int dialog_default_vertical_btn_layout = 2130968729;
+			public static int dialog_default_layout = 2130968729;
 			
 			// aapt resource value: 0x7F04009A
-			public static int dialog_guest_player_scorecard_info = 2130968730;
+			public static int dialog_default_vertical_btn_layout = 2130968730;
 			
 			// aapt resource value: 0x7F04009B
-			public static int dialog_review_app_layout = 2130968731;
+			public static int dialog_guest_player_scorecard_info = 2130968731;
 			
 			// aapt resource value: 0x7F04009C
-			public static int element_friend_error = 2130968732;
+			public static int dialog_review_app_layout = 2130968732;
 			
 			// aapt resource value: 0x7F04009D
-			public static int element_static_information = 2130968733;
+			public static int element_friend_error = 2130968733;
 			
-			// aapt resource value: 0x7F0400A1
-			public static int fragment_account_creation = 2130968737;
+			// aapt resource value: 0x7F04009E
+			public static int element_static_information = 2130968734;
 			
-			// aapt resource value: 0x7F0400A4
-			public static int fragment_account_edit = 2130968740;
+			// aapt resource value: 0x7F0400A2
+			public static int fragment_account_creation = 2130968738;
 			
-			// aapt resource value: 0x7F0400A8
-			public static int fragment_basic_scorecard = 2130968744;
+			// aapt resource value: 0x7F0400A5
+			public static int fragment_account_edit = 2130968741;
 			
-			// aapt resource value: 0x7F0400AC
-			public static int fragment_competition_detail = 2130968748;
+			// aapt resource value: 0x7F0400A9
+			public static int fragment_basic_scorecard = 2130968745;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_create_competition = 2130968752;
+			// aapt resource value: 0x7F0400AD
+			public static int fragment_competition_detail = 2130968749;
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_developermode_network_logs = 2130968756;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_create_competition = 2130968753;
 			
 			// aapt resource value: 0x7F0400B5
-			public static int fragment_developermode_qa_toggles = 2130968757;
+			public static int fragment_developermode_network_logs = 2130968757;
 			
 			// aapt resource value: 0x7F0400B6
-			public static int fragment_developermode_simulatedcrash = 2130968758;
+			public static int fragment_developermode_qa_toggles = 2130968758;
 			
-			// aapt resource value: 0x7F0400C1
-			public static int fragment_friend_status_include = 2130968769;
+			// aapt resource value: 0x7F0400B7
+			public static int fragment_developermode_simulatedcrash = 2130968759;
 			
-			// aapt resource value: 0x7F0400CD
-			public static int fragment_handicap_index_edit = 2130968781;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_friend_status_include = 2130968770;
 			
 			// aapt resource value: 0x7F0400CE
-			public static int fragment_handicap_index_info = 2130968782;
+			public static int fragment_handicap_index_edit = 2130968782;
 			
 			// aapt resource value: 0x7F0400CF
-			public static int fragment_html_dialog = 2130968783;
+			public static int fragment_handicap_index_info = 2130968783;
 			
-			// aapt resource value: 0x7F0400D2
-			public static int fragment_landing_play = 2130968786;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_html_dialog = 2130968784;
 			
 			// aapt resource value: 0x7F0400D3
-			public static int fragment_link_handicap_init = 2130968787;
+			public static int fragment_landing_play = 2130968787;
 			
 			// aapt resource value: 0x7F0400D4
-			public static int fragment_link_handicap_post_round_result = 2130968788;
+			public static int fragment_link_handicap_init = 2130968788;
 			
 			// aapt resource value: 0x7F0400D5
-			public static int fragment_login = 2130968789;
+			public static int fragment_link_handicap_post_round_result = 2130968789;
 			
 			// aapt resource value: 0x7F0400D6
-			public static int fragment_login_password_recovery = 2130968790;
+			public static int fragment_login = 2130968790;
 			
 			// aapt resource value: 0x7F0400D7
-			public static int fragment_manage_golfers = 2130968791;
+			public static int fragment_login_password_recovery = 2130968791;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_modify_round = 2130968797;
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_manage_golfers = 2130968792;
 			
 			// aapt resource value: 0x7F0400DE
-			public static int fragment_modify_round_final_results = 2130968798;
+			public static int fragment_modify_round = 2130968798;
 			
 			// aapt resource value: 0x7F0400DF
-			public static int fragment_modify_round_privacy_toggle = 2130968799;
+			public static int fragment_modify_round_final_results = 2130968799;
 			
 			// aapt resource value: 0x7F0400E0
-			public static int fragment_notification_view = 2130968800;
+			public static int fragment_modify_round_privacy_toggle = 2130968800;
 			
-			// aapt resource value: 0x7F0400E4
-			public static int fragment_password_recovery = 2130968804;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_notification_view = 2130968801;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_payouts = 2130968807;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_password_recovery = 2130968805;
 			
 			// aapt resource value: 0x7F0400E8
-			public static int fragment_personal_activity_feed = 2130968808;
+			public static int fragment_payouts = 2130968808;
 			
 			// aapt resource value: 0x7F0400E9
-			public static int fragment_privacy_settings_view = 2130968809;
+			public static int fragment_personal_activity_feed = 2130968809;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_profile_edit_view = 2130968811;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_privacy_settings_view = 2130968810;
 			
 			// aapt resource value: 0x7F0400EC
-			public static int fragment_profile_screen_view = 2130968812;
+			public static int fragment_profile_edit_view = 2130968812;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_quick_scoring_input = 2130968818;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_profile_screen_view = 2130968813;
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_round_scorecard_base = 2130968822;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_quick_scoring_input = 2130968819;
 			
 			// aapt resource value: 0x7F0400F7
-			public static int fragment_round_scoring = 2130968823;
+			public static int fragment_round_scorecard_base = 2130968823;
 			
 			// aapt resource value: 0x7F0400F8
-			public static int fragment_round_setup_hole_select = 2130968824;
+			public static int fragment_round_scoring = 2130968824;
 			
 			// aapt resource value: 0x7F0400F9
-			public static int fragment_round_summary_setup = 2130968825;
+			public static int fragment_round_setup_hole_select = 2130968825;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_scorecard_save = 2130968827;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_round_summary_setup = 2130968826;
 			
 			// aapt resource value: 0x7F0400FC
-			public static int fragment_scoring_input = 2130968828;
+			public static int fragment_scorecard_save = 2130968828;
 			
 			// aapt resource value: 0x7F0400FD
-			public static int fragment_scoring_summary = 2130968829;
+			public static int fragment_scoring_input = 2130968829;
 			
 			// aapt resource value: 0x7F0400FE
-			public static int fragment_scoring_summary_recycler_item = 2130968830;
+			public static int fragment_scoring_summary = 2130968830;
 			
 			// aapt resource value: 0x7F0400FF
-			public static int fragment_search_contacts_view = 2130968831;
+			public static int fragment_scoring_summary_recycler_item = 2130968831;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_search_facebook_view = 2130968832;
+			public static int fragment_search_contacts_view = 2130968832;
 			
 			// aapt resource value: 0x7F040101
-			public static int fragment_search_friend_container_view = 2130968833;
+			public static int fragment_search_facebook_view = 2130968833;
 			
 			// aapt resource value: 0x7F040102
-			public static int fragment_search_gn_friend_view = 2130968834;
+			public static int fragment_search_friend_container_view = 2130968834;
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_select_side_games = 2130968839;
+			// aapt resource value: 0x7F040103
+			public static int fragment_search_gn_friend_view = 2130968835;
 			
-			// aapt resource value: 0x7F040119
-			public static int friendAddEmailDialog = 2130968857;
+			// aapt resource value: 0x7F040108
+			public static int fragment_select_side_games = 2130968840;
 			
 			// aapt resource value: 0x7F04011A
-			public static int friendProfileDialog = 2130968858;
+			public static int friendAddEmailDialog = 2130968858;
 			
 			// aapt resource value: 0x7F04011B
-			public static int game_active_round_leaderboard_fragment = 2130968859;
+			public static int friendProfileDialog = 2130968859;
 			
 			// aapt resource value: 0x7F04011C
-			public static int game_info_modal = 2130968860;
+			public static int game_active_round_leaderboard_fragment = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int game_scorecard_leaderboard_list_item = 2130968861;
+			public static int game_info_modal = 2130968861;
 			
 			// aapt resource value: 0x7F04011E
-			public static int game_scorecard_leaderboard_player_list_item = 2130968862;
+			public static int game_scorecard_leaderboard_list_item = 2130968862;
 			
-			// aapt resource value: 0x7F040124
-			public static int item_activity_feed_footer = 2130968868;
+			// aapt resource value: 0x7F04011F
+			public static int game_scorecard_leaderboard_player_list_item = 2130968863;
 			
 			// aapt resource value: 0x7F040125
-			public static int item_activity_feed_item = 2130968869;
+			public static int item_activity_feed_footer = 2130968869;
 			
 			// aapt resource value: 0x7F040126
-			public static int item_add_invitation_manually = 2130968870;
+			public static int item_activity_feed_item = 2130968870;
 			
 			// aapt resource value: 0x7F040127
-			public static int item_add_manually = 2130968871;
+			public static int item_add_invitation_manually = 2130968871;
 			
 			// aapt resource value: 0x7F040128
-			public static int item_add_manually_list_title = 2130968872;
+			public static int item_add_manually = 2130968872;
 			
-			// aapt resource value: 0x7F040136
-			public static int item_compDetail_date_time_enable = 2130968886;
+			// aapt resource value: 0x7F040129
+			public static int item_add_manually_list_title = 2130968873;
 			
 			// aapt resource value: 0x7F040137
-			public static int item_compDetail_edit_field = 2130968887;
+			public static int item_compDetail_date_time_enable = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int item_compDetail_entry_fee = 2130968888;
+			public static int item_compDetail_edit_field = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_compDetail_handicap = 2130968889;
+			public static int item_compDetail_entry_fee = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_compDetail_info = 2130968890;
+			public static int item_compDetail_handicap = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_compDetail_title_detail = 2130968891;
+			public static int item_compDetail_info = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_compSetup_card_group = 2130968892;
+			public static int item_compDetail_title_detail = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_compSetup_card_group_with_image = 2130968893;
+			public static int item_compSetup_card_group = 2130968893;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_course_search = 2130968898;
+			// aapt resource value: 0x7F04013E
+			public static int item_compSetup_card_group_with_image = 2130968894;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_header_title = 2130968905;
+			// aapt resource value: 0x7F040143
+			public static int item_course_search = 2130968899;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_invitatione_no_result = 2130968908;
+			// aapt resource value: 0x7F04014A
+			public static int item_header_title = 2130968906;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_landing_google_ad = 2130968909;
+			public static int item_invitatione_no_result = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_landing_play_create_round = 2130968910;
+			public static int item_landing_google_ad = 2130968910;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_landing_play_round = 2130968911;
+			public static int item_landing_play_create_round = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_landing_play_titleaction = 2130968912;
+			public static int item_landing_play_round = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_landing_play_wager = 2130968913;
+			public static int item_landing_play_titleaction = 2130968913;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_list_skeleton = 2130968915;
+			// aapt resource value: 0x7F040152
+			public static int item_landing_play_wager = 2130968914;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_play_style_option = 2130968922;
+			// aapt resource value: 0x7F040154
+			public static int item_list_skeleton = 2130968916;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_round_setup_add_new_group = 2130968930;
+			// aapt resource value: 0x7F04015B
+			public static int item_play_style_option = 2130968923;
 			
 			// aapt resource value: 0x7F040163
-			public static int item_round_setup_card = 2130968931;
+			public static int item_round_setup_add_new_group = 2130968931;
 			
 			// aapt resource value: 0x7F040164
-			public static int item_round_setup_challenge = 2130968932;
+			public static int item_round_setup_card = 2130968932;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_round_setup_challenge_invites = 2130968933;
+			public static int item_round_setup_challenge = 2130968933;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_round_setup_confirm_handicap_view = 2130968934;
+			public static int item_round_setup_challenge_invites = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_round_setup_manage_golfers = 2130968935;
+			public static int item_round_setup_confirm_handicap_view = 2130968935;
 			
 			// aapt resource value: 0x7F040168
-			public static int item_round_setup_side_game = 2130968936;
+			public static int item_round_setup_manage_golfers = 2130968936;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_title_detail = 2130968956;
+			// aapt resource value: 0x7F040169
+			public static int item_round_setup_side_game = 2130968937;
 			
-			// aapt resource value: 0x7F04018B
-			public static int landing_view_ad_caddy_ad = 2130968971;
+			// aapt resource value: 0x7F04017D
+			public static int item_title_detail = 2130968957;
 			
 			// aapt resource value: 0x7F04018C
-			public static int layout_account_edit_spinner = 2130968972;
+			public static int landing_view_ad_caddy_ad = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int layout_account_edit_spinner_item = 2130968973;
+			public static int layout_account_edit_spinner = 2130968973;
 			
-			// aapt resource value: 0x7F040190
-			public static int layout_blocker_view = 2130968976;
+			// aapt resource value: 0x7F04018E
+			public static int layout_account_edit_spinner_item = 2130968974;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_friend_invite_item = 2130969016;
+			// aapt resource value: 0x7F040191
+			public static int layout_blocker_view = 2130968977;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_friend_list_item = 2130969017;
+			public static int layout_friend_invite_item = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_friend_profile_dialog = 2130969018;
+			public static int layout_friend_list_item = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_friend_status_item = 2130969019;
+			public static int layout_friend_profile_dialog = 2130969019;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_guest_form = 2130969036;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_friend_status_item = 2130969020;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_hole_header_item_template_v2 = 2130969038;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_guest_form = 2130969037;
 			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_image_selector_item = 2130969042;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_hole_header_item_template_v2 = 2130969039;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_more_menu_item = 2130969059;
+			// aapt resource value: 0x7F0401D3
+			public static int layout_image_selector_item = 2130969043;
 			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_error_message = 2130969062;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_more_menu_item = 2130969060;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_header_item = 2130969063;
+			public static int layout_notification_error_message = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_invite_play_dialog = 2130969064;
+			public static int layout_notification_header_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_notification_invite_play_item = 2130969065;
+			public static int layout_notification_invite_play_dialog = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_notification_no_result = 2130969066;
+			public static int layout_notification_invite_play_item = 2130969066;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_pending_friend_request_item = 2130969073;
+			// aapt resource value: 0x7F0401EB
+			public static int layout_notification_no_result = 2130969067;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_pending_friend_request_load_more = 2130969074;
+			public static int layout_pending_friend_request_item = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_player_list_item_v2 = 2130969075;
+			public static int layout_pending_friend_request_load_more = 2130969075;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_privacy_settings_main = 2130969077;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_player_list_item_v2 = 2130969076;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_privacy_settings_privacy_policy = 2130969078;
+			public static int layout_privacy_settings_main = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_privacy_settings_value_description = 2130969079;
+			public static int layout_privacy_settings_privacy_policy = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_privacy_settings_values = 2130969080;
+			public static int layout_privacy_settings_value_description = 2130969080;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_customer_editing_view = 2130969084;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_privacy_settings_values = 2130969081;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_customer_view = 2130969085;
+			public static int layout_profile_customer_editing_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_private_view = 2130969086;
+			public static int layout_profile_customer_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_public_view = 2130969087;
+			public static int layout_profile_private_view = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_profile_section_header_view = 2130969088;
+			public static int layout_profile_public_view = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_profile_social_editing_view = 2130969089;
+			public static int layout_profile_section_header_view = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_profile_social_view = 2130969090;
+			public static int layout_profile_social_editing_view = 2130969090;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_scorecard_cell_v2 = 2130969093;
+			// aapt resource value: 0x7F040203
+			public static int layout_profile_social_view = 2130969091;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_scorecard_player_stroke_marker = 2130969094;
+			public static int layout_scorecard_cell_v2 = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_scorecard_player_team = 2130969095;
+			public static int layout_scorecard_player_stroke_marker = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_search_gn_invite = 2130969096;
+			public static int layout_scorecard_player_team = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_search_gn_load_more = 2130969097;
+			public static int layout_search_gn_invite = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_search_gn_profile_summary = 2130969098;
+			public static int layout_search_gn_load_more = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_search_gn_suggested_friends_panel = 2130969099;
+			public static int layout_search_gn_profile_summary = 2130969099;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_spinner_dropdown = 2130969107;
+			// aapt resource value: 0x7F04020C
+			public static int layout_search_gn_suggested_friends_panel = 2130969100;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_spinner_item = 2130969108;
+			public static int layout_spinner_dropdown = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_spinner_item_contry_state_dropdown = 2130969109;
+			public static int layout_spinner_item = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_spinner_item_contry_state_white = 2130969110;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969110;
 			
-			// aapt resource value: 0x7F04021E
-			public static int listItemFriend = 2130969118;
+			// aapt resource value: 0x7F040217
+			public static int layout_spinner_item_contry_state_white = 2130969111;
 			
 			// aapt resource value: 0x7F04021F
-			public static int listItemFriendSelected = 2130969119;
+			public static int listItemFriend = 2130969119;
 			
-			// aapt resource value: 0x7F040223
-			public static int load_more_communication_cell = 2130969123;
+			// aapt resource value: 0x7F040220
+			public static int listItemFriendSelected = 2130969120;
 			
-			// aapt resource value: 0x7F04022A
-			public static int nearby_competition_item = 2130969130;
+			// aapt resource value: 0x7F040224
+			public static int load_more_communication_cell = 2130969124;
 			
-			// aapt resource value: 0x7F04022F
-			public static int own_competition_item = 2130969135;
+			// aapt resource value: 0x7F04022B
+			public static int nearby_competition_item = 2130969131;
 			
-			// aapt resource value: 0x7F040236
-			public static int quick_round_join_v2 = 2130969142;
+			// aapt resource value: 0x7F040230
+			public static int own_competition_item = 2130969136;
 			
-			// aapt resource value: 0x7F04023A
-			public static int review_round_wager_item = 2130969146;
+			// aapt resource value: 0x7F040237
+			public static int quick_round_join_v2 = 2130969143;
 			
 			// aapt resource value: 0x7F04023B
-			public static int round_setup_update_player = 2130969147;
+			public static int review_round_wager_item = 2130969147;
 			
 			// aapt resource value: 0x7F04023C
-			public static int row_guest_invitation_email = 2130969148;
+			public static int round_setup_update_player = 2130969148;
 			
 			// aapt resource value: 0x7F04023D
-			public static int scorecard_grid_total_cell = 2130969149;
+			public static int row_guest_invitation_email = 2130969149;
 			
-			// aapt resource value: 0x7F040240
-			public static int select_challenges_layout = 2130969152;
+			// aapt resource value: 0x7F04023E
+			public static int scorecard_grid_total_cell = 2130969150;
 			
 			// aapt resource value: 0x7F040241
-			public static int setup_comp_privacy = 2130969153;
+			public static int select_challenges_layout = 2130969153;
 			
 			// aapt resource value: 0x7F040242
-			public static int side_game_selected_holder = 2130969154;
+			public static int setup_comp_privacy = 2130969154;
 			
 			// aapt resource value: 0x7F040243
-			public static int simplelist_item = 2130969155;
+			public static int side_game_selected_holder = 2130969155;
 			
-			// aapt resource value: 0x7F040247
-			public static int spaceDetailPickerView = 2130969159;
+			// aapt resource value: 0x7F040244
+			public static int simplelist_item = 2130969156;
 			
 			// aapt resource value: 0x7F040248
-			public static int stats_average_cell = 2130969160;
+			public static int spaceDetailPickerView = 2130969160;
 			
 			// aapt resource value: 0x7F040249
-			public static int stats_cell = 2130969161;
+			public static int stats_average_cell = 2130969161;
 			
-			// aapt resource value: 0x7F04025F
-			public static int view_holder_basic_title_detail = 2130969183;
+			// aapt resource value: 0x7F04024A
+			public static int stats_cell = 2130969162;
 			
-			// aapt resource value: 0x7F040262
-			public static int view_review_app_feedback_success = 2130969186;
+			// aapt resource value: 0x7F040260
+			public static int view_holder_basic_title_detail = 2130969184;
 			
 			// aapt resource value: 0x7F040263
-			public static int view_review_app_send_feedback = 2130969187;
+			public static int view_review_app_feedback_success = 2130969187;
 			
 			// aapt resource value: 0x7F040264
-			public static int view_review_first = 2130969188;
+			public static int view_review_app_send_feedback = 2130969188;
 			
 			// aapt resource value: 0x7F040265
-			public static int view_round_starting_view_selector = 2130969189;
+			public static int view_review_first = 2130969189;
+			
+			// aapt resource value: 0x7F040266
+			public static int view_round_starting_view_selector = 2130969190;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0110
 			public static int bottom_space = 2131624208;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int image = 2131624832;
+			// aapt resource value: 0x7F0E0381
+			public static int image = 2131624833;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int iv_restaurantimage = 2131624934;
+			// aapt resource value: 0x7F0E03E7
+			public static int iv_restaurantimage = 2131624935;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int ll_star_container = 2131624996;
+			// aapt resource value: 0x7F0E0425
+			public static int ll_star_container = 2131624997;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int main_action = 2131625026;
+			// aapt resource value: 0x7F0E0447
+			public static int main_action = 2131625031;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int message = 2131625055;
+			// aapt resource value: 0x7F0E0464
+			public static int message = 2131625060;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int rb_star = 2131625372;
+			// aapt resource value: 0x7F0E05A1
+			public static int rb_star = 2131625377;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int title = 2131625655;
+			// aapt resource value: 0x7F0E06BD
+			public static int title = 2131625661;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int tv_course_address = 2131625719;
+			// aapt resource value: 0x7F0E06FD
+			public static int tv_course_address = 2131625725;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int tv_course_title = 2131625721;
+			// aapt resource value: 0x7F0E06FF
+			public static int tv_course_title = 2131625727;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int tv_reviewcount = 2131625746;
+			// aapt resource value: 0x7F0E0718
+			public static int tv_reviewcount = 2131625752;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int v_menu_action = 2131625799;
+			// aapt resource value: 0x7F0E074D
+			public static int v_menu_action = 2131625805;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04008D
-			public static int course_favorite_item_layout = 2130968717;
+			// aapt resource value: 0x7F04008E
+			public static int course_favorite_item_layout = 2130968718;
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_html_dialog = 2130968783;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_html_dialog = 2130968784;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

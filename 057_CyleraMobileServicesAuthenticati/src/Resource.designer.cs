@@ -145,131 +145,131 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E02A0
 			public static int firstNameFieldLayout = 2131624608;
 			
-			// aapt resource value: 0x7F0E02DF
-			public static int genderSpinner = 2131624671;
+			// aapt resource value: 0x7F0E02E0
+			public static int genderSpinner = 2131624672;
 			
-			// aapt resource value: 0x7F0E02FA
-			public static int gnImage = 2131624698;
-			
-			// aapt resource value: 0x7F0E032D
-			public static int handicapContainerView = 2131624749;
+			// aapt resource value: 0x7F0E02FB
+			public static int gnImage = 2131624699;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int handicapDecreaseValueImage = 2131624750;
+			public static int handicapContainerView = 2131624750;
 			
 			// aapt resource value: 0x7F0E032F
-			public static int handicapDecreaseValueView = 2131624751;
+			public static int handicapDecreaseValueImage = 2131624751;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int handicapIncreaseValueImage = 2131624755;
+			// aapt resource value: 0x7F0E0330
+			public static int handicapDecreaseValueView = 2131624752;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int handicapIncreaseValueView = 2131624756;
+			public static int handicapIncreaseValueImage = 2131624756;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int handicapSlider = 2131624761;
+			// aapt resource value: 0x7F0E0335
+			public static int handicapIncreaseValueView = 2131624757;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicapStaticLabel = 2131624762;
+			public static int handicapSlider = 2131624762;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int handicapValueLabel = 2131624765;
+			// aapt resource value: 0x7F0E033B
+			public static int handicapStaticLabel = 2131624763;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageViewStep = 2131624844;
+			// aapt resource value: 0x7F0E033E
+			public static int handicapValueLabel = 2131624766;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int lastNameEd = 2131624970;
+			// aapt resource value: 0x7F0E038D
+			public static int imageViewStep = 2131624845;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int lastNameField = 2131624972;
+			// aapt resource value: 0x7F0E040B
+			public static int lastNameEd = 2131624971;
 			
 			// aapt resource value: 0x7F0E040D
-			public static int lastNameFieldLayout = 2131624973;
+			public static int lastNameField = 2131624973;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int logInBtn = 2131625007;
+			// aapt resource value: 0x7F0E040E
+			public static int lastNameFieldLayout = 2131624974;
 			
 			// aapt resource value: 0x7F0E0430
-			public static int loginBenefitsLabel = 2131625008;
+			public static int logInBtn = 2131625008;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int optin_desc = 2131625127;
+			// aapt resource value: 0x7F0E0431
+			public static int loginBenefitsLabel = 2131625009;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int optin_header = 2131625128;
+			// aapt resource value: 0x7F0E04AC
+			public static int optin_desc = 2131625132;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int optin_sub_header = 2131625129;
+			// aapt resource value: 0x7F0E04AD
+			public static int optin_header = 2131625133;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int optin_switch = 2131625130;
+			// aapt resource value: 0x7F0E04AE
+			public static int optin_sub_header = 2131625134;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int passwordEd = 2131625165;
+			// aapt resource value: 0x7F0E04AF
+			public static int optin_switch = 2131625135;
 			
 			// aapt resource value: 0x7F0E04D2
-			public static int password_ed = 2131625170;
+			public static int passwordEd = 2131625170;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int phoneNumberEd = 2131625213;
+			// aapt resource value: 0x7F0E04D7
+			public static int password_ed = 2131625175;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int phoneNumberField = 2131625214;
-			
-			// aapt resource value: 0x7F0E04FF
-			public static int phoneNumberFieldLayout = 2131625215;
+			// aapt resource value: 0x7F0E0502
+			public static int phoneNumberEd = 2131625218;
 			
 			// aapt resource value: 0x7F0E0503
-			public static int phone_number_ed = 2131625219;
+			public static int phoneNumberField = 2131625219;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int phone_number_il = 2131625220;
+			public static int phoneNumberFieldLayout = 2131625220;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int postalCodeField = 2131625269;
+			// aapt resource value: 0x7F0E0508
+			public static int phone_number_ed = 2131625224;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int postalCodeFieldLayout = 2131625270;
+			// aapt resource value: 0x7F0E0509
+			public static int phone_number_il = 2131625225;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int resetPassword = 2131625412;
+			// aapt resource value: 0x7F0E053A
+			public static int postalCodeField = 2131625274;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int spinner_country = 2131625542;
+			// aapt resource value: 0x7F0E053B
+			public static int postalCodeFieldLayout = 2131625275;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int spinner_state = 2131625543;
+			// aapt resource value: 0x7F0E05C9
+			public static int resetPassword = 2131625417;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int stateProvinceSpinner = 2131625557;
+			// aapt resource value: 0x7F0E064C
+			public static int spinner_country = 2131625548;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int state_label = 2131625558;
+			// aapt resource value: 0x7F0E064D
+			public static int spinner_state = 2131625549;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int toolbar = 2131625674;
+			// aapt resource value: 0x7F0E065B
+			public static int stateProvinceSpinner = 2131625563;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int updateProfileButton = 2131625775;
+			// aapt resource value: 0x7F0E065C
+			public static int state_label = 2131625564;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int usernameEd = 2131625795;
+			// aapt resource value: 0x7F0E06D0
+			public static int toolbar = 2131625680;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int usernameField = 2131625796;
+			// aapt resource value: 0x7F0E0735
+			public static int updateProfileButton = 2131625781;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int usernameFieldLayout = 2131625797;
+			// aapt resource value: 0x7F0E0749
+			public static int usernameEd = 2131625801;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int viewAnimator = 2131625813;
+			// aapt resource value: 0x7F0E074A
+			public static int usernameField = 2131625802;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int zipcodeEd = 2131625849;
+			// aapt resource value: 0x7F0E074B
+			public static int usernameFieldLayout = 2131625803;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int zipcodeEdLayout = 2131625850;
+			// aapt resource value: 0x7F0E075B
+			public static int viewAnimator = 2131625819;
+			
+			// aapt resource value: 0x7F0E077F
+			public static int zipcodeEd = 2131625855;
+			
+			// aapt resource value: 0x7F0E0780
+			public static int zipcodeEdLayout = 2131625856;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A1
-			public static int fragment_account_creation = 2130968737;
+			// aapt resource value: 0x7F0400A2
+			public static int fragment_account_creation = 2130968738;
 			
-			// aapt resource value: 0x7F0400A4
-			public static int fragment_account_edit = 2130968740;
+			// aapt resource value: 0x7F0400A5
+			public static int fragment_account_edit = 2130968741;
 			
-			// aapt resource value: 0x7F0400D5
-			public static int fragment_login = 2130968789;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_login = 2130968790;
 			
-			// aapt resource value: 0x7F0400E4
-			public static int fragment_password_recovery = 2130968804;
-			
-			// aapt resource value: 0x7F04018C
-			public static int layout_account_edit_spinner = 2130968972;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_password_recovery = 2130968805;
 			
 			// aapt resource value: 0x7F04018D
-			public static int layout_account_edit_spinner_item = 2130968973;
+			public static int layout_account_edit_spinner = 2130968973;
 			
-			// aapt resource value: 0x7F040190
-			public static int layout_blocker_view = 2130968976;
+			// aapt resource value: 0x7F04018E
+			public static int layout_account_edit_spinner_item = 2130968974;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_guest_form = 2130969036;
+			// aapt resource value: 0x7F040191
+			public static int layout_blocker_view = 2130968977;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_spinner_item_contry_state_dropdown = 2130969109;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_guest_form = 2130969037;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_spinner_item_contry_state_white = 2130969110;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969110;
+			
+			// aapt resource value: 0x7F040217
+			public static int layout_spinner_item_contry_state_white = 2130969111;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -416,356 +416,356 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0289
 			public static int filter_time = 2131624585;
 			
-			// aapt resource value: 0x7F0E02B1
-			public static int four_golfers = 2131624625;
+			// aapt resource value: 0x7F0E02B2
+			public static int four_golfers = 2131624626;
 			
-			// aapt resource value: 0x7F0E02D2
-			public static int front_frame = 2131624658;
-			
-			// aapt resource value: 0x7F0E02FB
-			public static int go_back = 2131624699;
+			// aapt resource value: 0x7F0E02D3
+			public static int front_frame = 2131624659;
 			
 			// aapt resource value: 0x7F0E02FC
-			public static int go_next = 2131624700;
+			public static int go_back = 2131624700;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int golfer_count = 2131624708;
+			// aapt resource value: 0x7F0E02FD
+			public static int go_next = 2131624701;
 			
-			// aapt resource value: 0x7F0E030E
-			public static int golfer_value = 2131624718;
+			// aapt resource value: 0x7F0E0305
+			public static int golfer_count = 2131624709;
 			
-			// aapt resource value: 0x7F0E034D
-			public static int header = 2131624781;
+			// aapt resource value: 0x7F0E030F
+			public static int golfer_value = 2131624719;
 			
-			// aapt resource value: 0x7F0E0351
-			public static int header_course_name = 2131624785;
+			// aapt resource value: 0x7F0E034E
+			public static int header = 2131624782;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int highestRated = 2131624788;
+			// aapt resource value: 0x7F0E0352
+			public static int header_course_name = 2131624786;
 			
-			// aapt resource value: 0x7F0E0370
-			public static int holes = 2131624816;
+			// aapt resource value: 0x7F0E0355
+			public static int highestRated = 2131624789;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int holes_count = 2131624820;
+			// aapt resource value: 0x7F0E0371
+			public static int holes = 2131624817;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int hot_label = 2131624823;
+			// aapt resource value: 0x7F0E0375
+			public static int holes_count = 2131624821;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int hotdeal_switch = 2131624824;
+			public static int hot_label = 2131624824;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int hour_bar = 2131624826;
+			// aapt resource value: 0x7F0E0379
+			public static int hotdeal_switch = 2131624825;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int hour_value = 2131624827;
+			public static int hour_bar = 2131624827;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int imageView = 2131624837;
+			// aapt resource value: 0x7F0E037C
+			public static int hour_value = 2131624828;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int img_gallery = 2131624854;
+			// aapt resource value: 0x7F0E0386
+			public static int imageView = 2131624838;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int indicator_container = 2131624872;
+			// aapt resource value: 0x7F0E0397
+			public static int img_gallery = 2131624855;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int information = 2131624876;
+			// aapt resource value: 0x7F0E03A9
+			public static int indicator_container = 2131624873;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int location = 2131625004;
+			// aapt resource value: 0x7F0E03AD
+			public static int information = 2131624877;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int lowestRated = 2131625011;
+			// aapt resource value: 0x7F0E042D
+			public static int location = 2131625005;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int map = 2131625029;
+			// aapt resource value: 0x7F0E0438
+			public static int lowestRated = 2131625016;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int map_container_address = 2131625031;
+			// aapt resource value: 0x7F0E044A
+			public static int map = 2131625034;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int map_view = 2131625032;
+			// aapt resource value: 0x7F0E044C
+			public static int map_container_address = 2131625036;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int media_switch = 2131625033;
+			// aapt resource value: 0x7F0E044D
+			public static int map_view = 2131625037;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int message = 2131625055;
+			// aapt resource value: 0x7F0E044E
+			public static int media_switch = 2131625038;
 			
-			// aapt resource value: 0x7F0E047A
-			public static int money_value = 2131625082;
+			// aapt resource value: 0x7F0E0464
+			public static int message = 2131625060;
 			
 			// aapt resource value: 0x7F0E047F
-			public static int name = 2131625087;
+			public static int money_value = 2131625087;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int nine_hole = 2131625114;
+			// aapt resource value: 0x7F0E0484
+			public static int name = 2131625092;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int off_course_rb = 2131625120;
+			// aapt resource value: 0x7F0E049F
+			public static int nine_hole = 2131625119;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int one_golfer = 2131625124;
+			// aapt resource value: 0x7F0E04A5
+			public static int off_course_rb = 2131625125;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int par = 2131625154;
+			// aapt resource value: 0x7F0E04A9
+			public static int one_golfer = 2131625129;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int pc_applicable_for_textView = 2131625193;
-			
-			// aapt resource value: 0x7F0E04EA
-			public static int pc_blackout_dates_textView = 2131625194;
-			
-			// aapt resource value: 0x7F0E04EB
-			public static int pc_description_textview = 2131625195;
-			
-			// aapt resource value: 0x7F0E04EC
-			public static int pc_gp_savings_textView = 2131625196;
-			
-			// aapt resource value: 0x7F0E04ED
-			public static int pc_icon_imageView = 2131625197;
+			// aapt resource value: 0x7F0E04C7
+			public static int par = 2131625159;
 			
 			// aapt resource value: 0x7F0E04EE
-			public static int pc_linearlayout = 2131625198;
+			public static int pc_applicable_for_textView = 2131625198;
 			
 			// aapt resource value: 0x7F0E04EF
-			public static int pc_stackable_message_textView = 2131625199;
+			public static int pc_blackout_dates_textView = 2131625199;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int pc_title_textview = 2131625200;
+			public static int pc_description_textview = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F1
-			public static int pc_valid_dates_header_textView = 2131625201;
+			public static int pc_gp_savings_textView = 2131625201;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int pc_valid_dates_textView = 2131625202;
+			public static int pc_icon_imageView = 2131625202;
 			
 			// aapt resource value: 0x7F0E04F3
-			public static int pc_valid_times_header_textView = 2131625203;
+			public static int pc_linearlayout = 2131625203;
 			
 			// aapt resource value: 0x7F0E04F4
-			public static int pc_valid_times_textView = 2131625204;
+			public static int pc_stackable_message_textView = 2131625204;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int perks_image = 2131625211;
+			// aapt resource value: 0x7F0E04F5
+			public static int pc_title_textview = 2131625205;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int place_play_rb = 2131625227;
+			// aapt resource value: 0x7F0E04F6
+			public static int pc_valid_dates_header_textView = 2131625206;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int place_selector = 2131625228;
+			// aapt resource value: 0x7F0E04F7
+			public static int pc_valid_dates_textView = 2131625207;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int price = 2131625274;
+			// aapt resource value: 0x7F0E04F8
+			public static int pc_valid_times_header_textView = 2131625208;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int price_bar = 2131625277;
+			// aapt resource value: 0x7F0E04F9
+			public static int pc_valid_times_textView = 2131625209;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int price_range = 2131625278;
+			// aapt resource value: 0x7F0E0500
+			public static int perks_image = 2131625216;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int price_text = 2131625280;
+			// aapt resource value: 0x7F0E0510
+			public static int place_play_rb = 2131625232;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int privateCourse_switch = 2131625300;
+			// aapt resource value: 0x7F0E0511
+			public static int place_selector = 2131625233;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int private_badge = 2131625301;
+			// aapt resource value: 0x7F0E053F
+			public static int price = 2131625279;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int progress_bar_review = 2131625308;
+			// aapt resource value: 0x7F0E0542
+			public static int price_bar = 2131625282;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int promoted_campaign_promos_relativelayout = 2131625326;
+			// aapt resource value: 0x7F0E0543
+			public static int price_range = 2131625283;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int promoted_campaign_view = 2131625327;
+			// aapt resource value: 0x7F0E0545
+			public static int price_text = 2131625285;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int promoted_campaign_view_background = 2131625328;
+			// aapt resource value: 0x7F0E0559
+			public static int privateCourse_switch = 2131625305;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int promoted_campaign_view_close_imageview = 2131625329;
+			// aapt resource value: 0x7F0E055A
+			public static int private_badge = 2131625306;
 			
-			// aapt resource value: 0x7F0E0572
-			public static int promoted_campaign_view_recyclerview = 2131625330;
+			// aapt resource value: 0x7F0E0561
+			public static int progress_bar_review = 2131625313;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int promoted_campaign_view_title_textview = 2131625331;
+			public static int promoted_campaign_promos_relativelayout = 2131625331;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int rate_name_value = 2131625361;
+			// aapt resource value: 0x7F0E0574
+			public static int promoted_campaign_view = 2131625332;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int rating = 2131625364;
+			// aapt resource value: 0x7F0E0575
+			public static int promoted_campaign_view_background = 2131625333;
+			
+			// aapt resource value: 0x7F0E0576
+			public static int promoted_campaign_view_close_imageview = 2131625334;
+			
+			// aapt resource value: 0x7F0E0577
+			public static int promoted_campaign_view_recyclerview = 2131625335;
+			
+			// aapt resource value: 0x7F0E0578
+			public static int promoted_campaign_view_title_textview = 2131625336;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int ratingBar = 2131625366;
+			public static int rate_name_value = 2131625366;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int rating_bar = 2131625368;
+			// aapt resource value: 0x7F0E0599
+			public static int rating = 2131625369;
 			
-			// aapt resource value: 0x7F0E05A7
-			public static int recomended = 2131625383;
+			// aapt resource value: 0x7F0E059B
+			public static int ratingBar = 2131625371;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int recyclerView = 2131625385;
+			// aapt resource value: 0x7F0E059D
+			public static int rating_bar = 2131625373;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int recyclerview = 2131625391;
+			// aapt resource value: 0x7F0E05AC
+			public static int recomended = 2131625388;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int refresh_map_btn = 2131625397;
+			// aapt resource value: 0x7F0E05AE
+			public static int recyclerView = 2131625390;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int reviewSubmittedView = 2131625419;
+			// aapt resource value: 0x7F0E05B4
+			public static int recyclerview = 2131625396;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int review_rb = 2131625422;
+			// aapt resource value: 0x7F0E05BA
+			public static int refresh_map_btn = 2131625402;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int reviewsWebView = 2131625424;
+			public static int reviewSubmittedView = 2131625424;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int reviews_number = 2131625425;
+			// aapt resource value: 0x7F0E05D3
+			public static int review_rb = 2131625427;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int save = 2131625458;
+			// aapt resource value: 0x7F0E05D5
+			public static int reviewsWebView = 2131625429;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int saveView = 2131625461;
+			// aapt resource value: 0x7F0E05D6
+			public static int reviews_number = 2131625430;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int selectable = 2131625503;
+			// aapt resource value: 0x7F0E05F7
+			public static int save = 2131625463;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int slope = 2131625521;
+			// aapt resource value: 0x7F0E05FA
+			public static int saveView = 2131625466;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int smartPlay_badge = 2131625524;
+			// aapt resource value: 0x7F0E0624
+			public static int selectable = 2131625508;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int sort_btn = 2131625528;
-			
-			// aapt resource value: 0x7F0E0639
-			public static int sort_by = 2131625529;
+			// aapt resource value: 0x7F0E0637
+			public static int slope = 2131625527;
 			
 			// aapt resource value: 0x7F0E063A
-			public static int sort_distance = 2131625530;
-			
-			// aapt resource value: 0x7F0E063B
-			public static int sort_name = 2131625531;
-			
-			// aapt resource value: 0x7F0E063C
-			public static int sort_price = 2131625532;
-			
-			// aapt resource value: 0x7F0E063D
-			public static int sort_rating = 2131625533;
+			public static int smartPlay_badge = 2131625530;
 			
 			// aapt resource value: 0x7F0E063E
-			public static int sort_relevance = 2131625534;
+			public static int sort_btn = 2131625534;
 			
 			// aapt resource value: 0x7F0E063F
-			public static int sort_time = 2131625535;
+			public static int sort_by = 2131625535;
+			
+			// aapt resource value: 0x7F0E0640
+			public static int sort_distance = 2131625536;
+			
+			// aapt resource value: 0x7F0E0641
+			public static int sort_name = 2131625537;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int space_after_feature = 2131625538;
+			public static int sort_price = 2131625538;
 			
 			// aapt resource value: 0x7F0E0643
-			public static int space_after_perks = 2131625539;
+			public static int sort_rating = 2131625539;
 			
 			// aapt resource value: 0x7F0E0644
-			public static int space_after_private = 2131625540;
+			public static int sort_relevance = 2131625540;
+			
+			// aapt resource value: 0x7F0E0645
+			public static int sort_time = 2131625541;
+			
+			// aapt resource value: 0x7F0E0648
+			public static int space_after_feature = 2131625544;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int sponsorImage = 2131625545;
+			public static int space_after_perks = 2131625545;
 			
 			// aapt resource value: 0x7F0E064A
-			public static int staff_friend_rb = 2131625546;
+			public static int space_after_private = 2131625546;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int stats_container = 2131625563;
+			// aapt resource value: 0x7F0E064F
+			public static int sponsorImage = 2131625551;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int swiperefresh = 2131625595;
+			// aapt resource value: 0x7F0E0650
+			public static int staff_friend_rb = 2131625552;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int tag_holes_value = 2131625605;
+			// aapt resource value: 0x7F0E0661
+			public static int stats_container = 2131625569;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int tag_more_action = 2131625606;
+			// aapt resource value: 0x7F0E0681
+			public static int swiperefresh = 2131625601;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int tag_par_value = 2131625607;
+			// aapt resource value: 0x7F0E068B
+			public static int tag_holes_value = 2131625611;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int tag_yard_value = 2131625608;
+			// aapt resource value: 0x7F0E068C
+			public static int tag_more_action = 2131625612;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int three_golfers = 2131625645;
+			// aapt resource value: 0x7F0E068D
+			public static int tag_par_value = 2131625613;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int time = 2131625649;
+			// aapt resource value: 0x7F0E068E
+			public static int tag_yard_value = 2131625614;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int time_range = 2131625653;
+			// aapt resource value: 0x7F0E06B3
+			public static int three_golfers = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int title = 2131625655;
+			public static int time = 2131625655;
+			
+			// aapt resource value: 0x7F0E06BB
+			public static int time_range = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int title_bar = 2131625661;
+			public static int title = 2131625661;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int toolbar = 2131625674;
+			// aapt resource value: 0x7F0E06C3
+			public static int title_bar = 2131625667;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int topAnnoucement = 2131625678;
+			// aapt resource value: 0x7F0E06D0
+			public static int toolbar = 2131625680;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int topAnnoucementWebview = 2131625679;
+			// aapt resource value: 0x7F0E06D4
+			public static int topAnnoucement = 2131625684;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int top_pick_badge = 2131625682;
+			// aapt resource value: 0x7F0E06D5
+			public static int topAnnoucementWebview = 2131625685;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int top_view = 2131625683;
+			// aapt resource value: 0x7F0E06D8
+			public static int top_pick_badge = 2131625688;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int total_number = 2131625690;
+			// aapt resource value: 0x7F0E06D9
+			public static int top_view = 2131625689;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int total_rb = 2131625691;
+			// aapt resource value: 0x7F0E06E0
+			public static int total_number = 2131625696;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int total_review = 2131625692;
+			// aapt resource value: 0x7F0E06E1
+			public static int total_rb = 2131625697;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int two_golfers = 2131625757;
+			// aapt resource value: 0x7F0E06E2
+			public static int total_review = 2131625698;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int value_rb = 2131625803;
+			// aapt resource value: 0x7F0E0723
+			public static int two_golfers = 2131625763;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int verified = 2131625806;
+			// aapt resource value: 0x7F0E0751
+			public static int value_rb = 2131625809;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int viewAllBtn = 2131625812;
+			public static int verified = 2131625812;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int view_pager = 2131625819;
+			// aapt resource value: 0x7F0E075A
+			public static int viewAllBtn = 2131625818;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int webView = 2131625833;
+			// aapt resource value: 0x7F0E0761
+			public static int view_pager = 2131625825;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int write_reviews_button = 2131625845;
+			// aapt resource value: 0x7F0E076F
+			public static int webView = 2131625839;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int yardage = 2131625848;
+			// aapt resource value: 0x7F0E077B
+			public static int write_reviews_button = 2131625851;
+			
+			// aapt resource value: 0x7F0E077E
+			public static int yardage = 2131625854;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_course_details = 2130968750;
+			// aapt resource value: 0x7F0400AF
+			public static int fragment_course_details = 2130968751;
 			
-			// aapt resource value: 0x7F0400B8
-			public static int fragment_facility_search = 2130968760;
+			// aapt resource value: 0x7F0400B9
+			public static int fragment_facility_search = 2130968761;
 			
-			// aapt resource value: 0x7F0400BA
-			public static int fragment_facility_teetimes_details = 2130968762;
+			// aapt resource value: 0x7F0400BB
+			public static int fragment_facility_teetimes_details = 2130968763;
 			
-			// aapt resource value: 0x7F0400C2
-			public static int fragment_gallery_item = 2130968770;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_gallery_item = 2130968771;
 			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_map_search_view = 2130968792;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_map_search_view = 2130968793;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_search_result = 2130968835;
-			
-			// aapt resource value: 0x7F04018E
-			public static int layout_announcement = 2130968974;
+			// aapt resource value: 0x7F040104
+			public static int fragment_search_result = 2130968836;
 			
 			// aapt resource value: 0x7F04018F
-			public static int layout_avaliable_promoted_campaign = 2130968975;
+			public static int layout_announcement = 2130968975;
 			
 			// aapt resource value: 0x7F040190
-			public static int layout_blocker_view = 2130968976;
+			public static int layout_avaliable_promoted_campaign = 2130968976;
 			
-			// aapt resource value: 0x7F040194
-			public static int layout_course_details_description = 2130968980;
+			// aapt resource value: 0x7F040191
+			public static int layout_blocker_view = 2130968977;
 			
 			// aapt resource value: 0x7F040195
-			public static int layout_course_details_details = 2130968981;
+			public static int layout_course_details_description = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int layout_course_details_gallery = 2130968982;
+			public static int layout_course_details_details = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int layout_course_details_information = 2130968983;
+			public static int layout_course_details_gallery = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int layout_course_details_map = 2130968984;
+			public static int layout_course_details_information = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int layout_course_details_review = 2130968985;
+			public static int layout_course_details_map = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int layout_course_details_review_summary = 2130968986;
+			public static int layout_course_details_review = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int layout_error_location = 2130968987;
+			public static int layout_course_details_review_summary = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int layout_error_no_api_error = 2130968988;
+			public static int layout_error_location = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int layout_error_no_facility_results = 2130968989;
+			public static int layout_error_no_api_error = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_error_no_signal = 2130968990;
+			public static int layout_error_no_facility_results = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int layout_error_noresult = 2130968991;
+			public static int layout_error_no_signal = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int layout_error_teetime_hidden_search_item = 2130968992;
+			public static int layout_error_noresult = 2130968992;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int layout_error_teetime_search_nearby_item = 2130968993;
+			public static int layout_error_teetime_hidden_search_item = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int layout_error_teetime_search_next_available_item = 2130968994;
+			public static int layout_error_teetime_search_nearby_item = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int layout_error_teetime_search_title = 2130968995;
+			public static int layout_error_teetime_search_next_available_item = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_expanded_error = 2130968996;
+			public static int layout_error_teetime_search_title = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_expanded_loading = 2130968997;
+			public static int layout_expanded_error = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int layout_expanded_summary_item_result = 2130968998;
+			public static int layout_expanded_loading = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int layout_expanded_summary_item_results_no_image = 2130968999;
+			public static int layout_expanded_summary_item_result = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int layout_expanded_teetime_result_item = 2130969000;
+			public static int layout_expanded_summary_item_results_no_image = 2130969000;
 			
-			// aapt resource value: 0x7F0401AA
-			public static int layout_filter_all = 2130969002;
+			// aapt resource value: 0x7F0401A9
+			public static int layout_expanded_teetime_result_item = 2130969001;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_filter_bottom_sheet = 2130969003;
+			public static int layout_filter_all = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_filter_distance = 2130969004;
+			public static int layout_filter_bottom_sheet = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_filter_expanded_deal_time = 2130969005;
+			public static int layout_filter_distance = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_filter_golfers = 2130969006;
+			public static int layout_filter_expanded_deal_time = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_filter_holes = 2130969007;
+			public static int layout_filter_golfers = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_filter_hotdeal = 2130969008;
+			public static int layout_filter_holes = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_filter_media = 2130969009;
+			public static int layout_filter_hotdeal = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_filter_price = 2130969010;
+			public static int layout_filter_media = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_filter_private_courses = 2130969011;
+			public static int layout_filter_price = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_filter_sortby = 2130969012;
+			public static int layout_filter_private_courses = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_filter_sponsors = 2130969013;
+			public static int layout_filter_sortby = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_filter_time = 2130969014;
+			public static int layout_filter_sponsors = 2130969014;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_hot_deal_next_tile = 2130969039;
+			// aapt resource value: 0x7F0401B7
+			public static int layout_filter_time = 2130969015;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_hot_deal_tiles = 2130969040;
+			public static int layout_hot_deal_next_tile = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_hot_deal_tiles_advance = 2130969041;
+			public static int layout_hot_deal_tiles = 2130969041;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_item_hot_deal_soldout_tile = 2130969043;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_hot_deal_tiles_advance = 2130969042;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_item_hot_deal_tile = 2130969044;
+			public static int layout_item_hot_deal_soldout_tile = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969045;
+			public static int layout_item_hot_deal_tile = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_item_hotdeal_teetime_details = 2130969046;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_item_rate_teetime_details = 2130969047;
+			public static int layout_item_hotdeal_teetime_details = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_item_teetime_details = 2130969048;
+			public static int layout_item_rate_teetime_details = 2130969048;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_multi_rate_teetime = 2130969060;
+			// aapt resource value: 0x7F0401D9
+			public static int layout_item_teetime_details = 2130969049;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_next_days_deals = 2130969061;
+			public static int layout_multi_rate_teetime = 2130969061;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_price_map_marker = 2130969076;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_next_days_deals = 2130969062;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_private_course_webview = 2130969081;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_price_map_marker = 2130969077;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_promoted_campaign = 2130969091;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_private_course_webview = 2130969082;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_summary_item_no_image_result_tile = 2130969111;
+			// aapt resource value: 0x7F040204
+			public static int layout_promoted_campaign = 2130969092;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_summary_item_result_tile = 2130969112;
+			public static int layout_summary_item_no_image_result_tile = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_summary_result_tile_top_pick = 2130969113;
+			public static int layout_summary_item_result_tile = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969114;
+			public static int layout_summary_result_tile_top_pick = 2130969114;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_write_review = 2130969117;
+			// aapt resource value: 0x7F04021B
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969115;
+			
+			// aapt resource value: 0x7F04021E
+			public static int layout_write_review = 2130969118;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -325,284 +325,284 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E02A4
 			public static int five_golfer_option = 2131624612;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int four_golfers_option = 2131624626;
+			// aapt resource value: 0x7F0E02B3
+			public static int four_golfers_option = 2131624627;
 			
-			// aapt resource value: 0x7F0E02C0
-			public static int fragment_ad_view = 2131624640;
-			
-			// aapt resource value: 0x7F0E0306
-			public static int golfer_count_selection_action = 2131624710;
+			// aapt resource value: 0x7F0E02C1
+			public static int fragment_ad_view = 2131624641;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int golfer_count_selection_four = 2131624711;
+			public static int golfer_count_selection_action = 2131624711;
 			
 			// aapt resource value: 0x7F0E0308
-			public static int golfer_count_selection_group = 2131624712;
+			public static int golfer_count_selection_four = 2131624712;
 			
 			// aapt resource value: 0x7F0E0309
-			public static int golfer_count_selection_one = 2131624713;
+			public static int golfer_count_selection_group = 2131624713;
 			
 			// aapt resource value: 0x7F0E030A
-			public static int golfer_count_selection_three = 2131624714;
+			public static int golfer_count_selection_one = 2131624714;
 			
 			// aapt resource value: 0x7F0E030B
-			public static int golfer_count_selection_title = 2131624715;
+			public static int golfer_count_selection_three = 2131624715;
 			
 			// aapt resource value: 0x7F0E030C
-			public static int golfer_count_selection_two = 2131624716;
+			public static int golfer_count_selection_title = 2131624716;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int golfersLabel = 2131624720;
+			// aapt resource value: 0x7F0E030D
+			public static int golfer_count_selection_two = 2131624717;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int group_image = 2131624738;
+			// aapt resource value: 0x7F0E0311
+			public static int golfersLabel = 2131624721;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int image = 2131624832;
+			// aapt resource value: 0x7F0E0323
+			public static int group_image = 2131624739;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int imageBackground = 2131624833;
+			public static int image = 2131624833;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int imageIcon = 2131624835;
+			// aapt resource value: 0x7F0E0382
+			public static int imageBackground = 2131624834;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int imageView = 2131624837;
+			// aapt resource value: 0x7F0E0384
+			public static int imageIcon = 2131624836;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int imageView2 = 2131624838;
+			public static int imageView = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int imageView4 = 2131624839;
+			public static int imageView2 = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int imageViewContainer = 2131624840;
+			public static int imageView4 = 2131624840;
 			
-			// aapt resource value: 0x7F0E038F
-			public static int image_card = 2131624847;
+			// aapt resource value: 0x7F0E0389
+			public static int imageViewContainer = 2131624841;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int inner_container = 2131624885;
+			// aapt resource value: 0x7F0E0390
+			public static int image_card = 2131624848;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int invoiceItemLayout = 2131624906;
+			// aapt resource value: 0x7F0E03B6
+			public static int inner_container = 2131624886;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int landing_page_view_animator = 2131624968;
+			// aapt resource value: 0x7F0E03CB
+			public static int invoiceItemLayout = 2131624907;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int loadingContainer = 2131625000;
+			// aapt resource value: 0x7F0E0409
+			public static int landing_page_view_animator = 2131624969;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int mainNoteLabel = 2131625025;
+			// aapt resource value: 0x7F0E0429
+			public static int loadingContainer = 2131625001;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int message = 2131625055;
+			// aapt resource value: 0x7F0E0446
+			public static int mainNoteLabel = 2131625030;
 			
 			// aapt resource value: 0x7F0E0464
-			public static int message_container = 2131625060;
+			public static int message = 2131625060;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int modify_img = 2131625080;
+			// aapt resource value: 0x7F0E0469
+			public static int message_container = 2131625065;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int modify_text = 2131625081;
+			// aapt resource value: 0x7F0E047D
+			public static int modify_img = 2131625085;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int name = 2131625087;
+			// aapt resource value: 0x7F0E047E
+			public static int modify_text = 2131625086;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int nearby_card_image = 2131625100;
+			// aapt resource value: 0x7F0E0484
+			public static int name = 2131625092;
 			
-			// aapt resource value: 0x7F0E048D
-			public static int nearby_card_image_shadow = 2131625101;
+			// aapt resource value: 0x7F0E0491
+			public static int nearby_card_image = 2131625105;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int number = 2131625118;
+			// aapt resource value: 0x7F0E0492
+			public static int nearby_card_image_shadow = 2131625106;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int number_card = 2131625119;
+			// aapt resource value: 0x7F0E04A3
+			public static int number = 2131625123;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int one_golfer_option = 2131625125;
+			// aapt resource value: 0x7F0E04A4
+			public static int number_card = 2131625124;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int order = 2131625135;
+			// aapt resource value: 0x7F0E04AA
+			public static int one_golfer_option = 2131625130;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int order_delivered = 2131625136;
-			
-			// aapt resource value: 0x7F0E04B1
-			public static int order_header_icon = 2131625137;
-			
-			// aapt resource value: 0x7F0E04B2
-			public static int order_header_text = 2131625138;
-			
-			// aapt resource value: 0x7F0E04B3
-			public static int order_header_text_status = 2131625139;
+			// aapt resource value: 0x7F0E04B4
+			public static int order = 2131625140;
 			
 			// aapt resource value: 0x7F0E04B5
-			public static int order_number = 2131625141;
+			public static int order_delivered = 2131625141;
 			
 			// aapt resource value: 0x7F0E04B6
-			public static int orders_caption_status_layout = 2131625142;
+			public static int order_header_icon = 2131625142;
 			
 			// aapt resource value: 0x7F0E04B7
-			public static int orerPlacedTextView = 2131625143;
+			public static int order_header_text = 2131625143;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int overlay_imageView = 2131625150;
+			// aapt resource value: 0x7F0E04B8
+			public static int order_header_text_status = 2131625144;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int parent_container = 2131625159;
+			// aapt resource value: 0x7F0E04BA
+			public static int order_number = 2131625146;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int parent_selected = 2131625160;
+			// aapt resource value: 0x7F0E04BB
+			public static int orders_caption_status_layout = 2131625147;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int payCheckinHeaderLayout = 2131625172;
+			// aapt resource value: 0x7F0E04BC
+			public static int orerPlacedTextView = 2131625148;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int paymentInfoLabel = 2131625180;
+			// aapt resource value: 0x7F0E04C3
+			public static int overlay_imageView = 2131625155;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int phone_number = 2131625218;
+			// aapt resource value: 0x7F0E04CC
+			public static int parent_container = 2131625164;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int pickUpButn = 2131625225;
+			// aapt resource value: 0x7F0E04CD
+			public static int parent_selected = 2131625165;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int pickUpButn_disabled_whitewash = 2131625226;
+			// aapt resource value: 0x7F0E04D9
+			public static int payCheckinHeaderLayout = 2131625177;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int price = 2131625274;
+			// aapt resource value: 0x7F0E04E1
+			public static int paymentInfoLabel = 2131625185;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int purchaseBtn = 2131625337;
+			// aapt resource value: 0x7F0E0507
+			public static int phone_number = 2131625223;
+			
+			// aapt resource value: 0x7F0E050E
+			public static int pickUpButn = 2131625230;
+			
+			// aapt resource value: 0x7F0E050F
+			public static int pickUpButn_disabled_whitewash = 2131625231;
+			
+			// aapt resource value: 0x7F0E053F
+			public static int price = 2131625279;
 			
 			// aapt resource value: 0x7F0E057E
-			public static int purchateTotalLabel = 2131625342;
+			public static int purchaseBtn = 2131625342;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int quantity = 2131625345;
+			// aapt resource value: 0x7F0E0583
+			public static int purchateTotalLabel = 2131625347;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int recyclerView = 2131625385;
+			// aapt resource value: 0x7F0E0586
+			public static int quantity = 2131625350;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int recyclerview = 2131625391;
-			
-			// aapt resource value: 0x7F0E05B0
-			public static int recyclerviewGroup = 2131625392;
-			
-			// aapt resource value: 0x7F0E05B1
-			public static int recyclerview_course = 2131625393;
-			
-			// aapt resource value: 0x7F0E05B2
-			public static int recyclerview_payment = 2131625394;
-			
-			// aapt resource value: 0x7F0E05B3
-			public static int recyclerview_product = 2131625395;
+			// aapt resource value: 0x7F0E05AE
+			public static int recyclerView = 2131625390;
 			
 			// aapt resource value: 0x7F0E05B4
-			public static int recyclerview_total = 2131625396;
+			public static int recyclerview = 2131625396;
 			
-			// aapt resource value: 0x7F0E05BD
-			public static int remove = 2131625405;
+			// aapt resource value: 0x7F0E05B5
+			public static int recyclerviewGroup = 2131625397;
+			
+			// aapt resource value: 0x7F0E05B6
+			public static int recyclerview_course = 2131625398;
+			
+			// aapt resource value: 0x7F0E05B7
+			public static int recyclerview_payment = 2131625399;
+			
+			// aapt resource value: 0x7F0E05B8
+			public static int recyclerview_product = 2131625400;
+			
+			// aapt resource value: 0x7F0E05B9
+			public static int recyclerview_total = 2131625401;
 			
 			// aapt resource value: 0x7F0E05C2
-			public static int reservationDetailsLabel = 2131625410;
+			public static int remove = 2131625410;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int rightTitleTextView = 2131625439;
+			// aapt resource value: 0x7F0E05C7
+			public static int reservationDetailsLabel = 2131625415;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int scrollView = 2131625477;
+			// aapt resource value: 0x7F0E05E4
+			public static int rightTitleTextView = 2131625444;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int server_name = 2131625509;
-			
-			// aapt resource value: 0x7F0E0627
-			public static int seven_golfers_option = 2131625511;
+			// aapt resource value: 0x7F0E060A
+			public static int scrollView = 2131625482;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int six_golfers_option = 2131625514;
+			public static int server_name = 2131625514;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int smMenuViewRight = 2131625522;
+			// aapt resource value: 0x7F0E062C
+			public static int seven_golfers_option = 2131625516;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int smartPlayCheckInMessage = 2131625523;
+			// aapt resource value: 0x7F0E0630
+			public static int six_golfers_option = 2131625520;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int smartplayMenu = 2131625525;
+			// aapt resource value: 0x7F0E0638
+			public static int smMenuViewRight = 2131625528;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int sml = 2131625526;
+			// aapt resource value: 0x7F0E0639
+			public static int smartPlayCheckInMessage = 2131625529;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int startOrderButton = 2131625550;
+			// aapt resource value: 0x7F0E063B
+			public static int smartplayMenu = 2131625531;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int status = 2131625564;
+			// aapt resource value: 0x7F0E063C
+			public static int sml = 2131625532;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int subTitleRightTextView = 2131625569;
+			// aapt resource value: 0x7F0E0654
+			public static int startOrderButton = 2131625556;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int subtitleTextView = 2131625579;
+			// aapt resource value: 0x7F0E0662
+			public static int status = 2131625570;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int swipeToRefresh = 2131625592;
+			// aapt resource value: 0x7F0E0667
+			public static int subTitleRightTextView = 2131625575;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int teeTimeRating = 2131625618;
+			// aapt resource value: 0x7F0E0671
+			public static int subtitleTextView = 2131625585;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int textView2 = 2131625632;
+			// aapt resource value: 0x7F0E067E
+			public static int swipeToRefresh = 2131625598;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int textView3 = 2131625633;
+			// aapt resource value: 0x7F0E0698
+			public static int teeTimeRating = 2131625624;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int three_golfers_option = 2131625646;
+			// aapt resource value: 0x7F0E06A6
+			public static int textView2 = 2131625638;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int time = 2131625649;
+			// aapt resource value: 0x7F0E06A7
+			public static int textView3 = 2131625639;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int time_header_text = 2131625652;
+			public static int three_golfers_option = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int title = 2131625655;
+			public static int time = 2131625655;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int titleTextView = 2131625660;
+			// aapt resource value: 0x7F0E06BA
+			public static int time_header_text = 2131625658;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int toolbar = 2131625674;
+			// aapt resource value: 0x7F0E06BD
+			public static int title = 2131625661;
+			
+			// aapt resource value: 0x7F0E06C2
+			public static int titleTextView = 2131625666;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int topFringeImage = 2131625680;
+			public static int toolbar = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int totalLabel = 2131625684;
+			// aapt resource value: 0x7F0E06D6
+			public static int topFringeImage = 2131625686;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int two_golfers_option = 2131625758;
+			// aapt resource value: 0x7F0E06DA
+			public static int totalLabel = 2131625690;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int txtProdName = 2131625759;
+			// aapt resource value: 0x7F0E0724
+			public static int two_golfers_option = 2131625764;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int vaultIcon = 2131625805;
+			// aapt resource value: 0x7F0E0725
+			public static int txtProdName = 2131625765;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int vertical_line = 2131625809;
+			// aapt resource value: 0x7F0E0753
+			public static int vaultIcon = 2131625811;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int whatsNextLabel = 2131625839;
+			// aapt resource value: 0x7F0E0757
+			public static int vertical_line = 2131625815;
+			
+			// aapt resource value: 0x7F0E0775
+			public static int whatsNextLabel = 2131625845;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -614,119 +614,119 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_golfer_count_selection = 2130968774;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_golfer_count_selection = 2130968775;
 			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_landing_page = 2130968785;
+			// aapt resource value: 0x7F0400D2
+			public static int fragment_landing_page = 2130968786;
 			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_order_detail = 2130968803;
+			// aapt resource value: 0x7F0400E4
+			public static int fragment_order_detail = 2130968804;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_pay_checkIn = 2130968805;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_pay_checkIn = 2130968806;
 			
-			// aapt resource value: 0x7F0400EA
-			public static int fragment_product_list = 2130968810;
-			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_smart_play_check_in = 2130968842;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_product_list = 2130968811;
 			
 			// aapt resource value: 0x7F04010B
-			public static int fragment_smart_play_checkout = 2130968843;
+			public static int fragment_smart_play_check_in = 2130968843;
 			
 			// aapt resource value: 0x7F04010C
-			public static int fragment_smart_play_order_history = 2130968844;
+			public static int fragment_smart_play_checkout = 2130968844;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968952;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_smart_play_order_history = 2130968845;
 			
-			// aapt resource value: 0x7F040191
-			public static int layout_checkIn_notes = 2130968977;
+			// aapt resource value: 0x7F040179
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968953;
 			
 			// aapt resource value: 0x7F040192
-			public static int layout_checkIn_thank_you = 2130968978;
+			public static int layout_checkIn_notes = 2130968978;
 			
 			// aapt resource value: 0x7F040193
-			public static int layout_checkout_product_item = 2130968979;
+			public static int layout_checkIn_thank_you = 2130968979;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_group_item = 2130969035;
+			// aapt resource value: 0x7F040194
+			public static int layout_checkout_product_item = 2130968980;
 			
-			// aapt resource value: 0x7F0401D9
-			public static int layout_landing_not_at_this_course_item = 2130969049;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_group_item = 2130969036;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_landing_page_check_in_item = 2130969050;
+			public static int layout_landing_not_at_this_course_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_landing_page_collapsed_item = 2130969051;
+			public static int layout_landing_page_check_in_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_landing_page_course_item = 2130969052;
+			public static int layout_landing_page_collapsed_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_landing_page_expanded_item = 2130969053;
+			public static int layout_landing_page_course_item = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_landing_page_header_item = 2130969054;
+			public static int layout_landing_page_expanded_item = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_landing_page_not_found_facility = 2130969055;
+			public static int layout_landing_page_header_item = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_landing_page_order_item = 2130969056;
+			public static int layout_landing_page_not_found_facility = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_landing_page_permission_item = 2130969057;
+			public static int layout_landing_page_order_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_landing_page_reservation_info_item = 2130969058;
+			public static int layout_landing_page_permission_item = 2130969058;
 			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_order_detail_product_item = 2130969067;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_landing_page_reservation_info_item = 2130969059;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_pay_checkIn_facility_item = 2130969068;
+			public static int layout_order_detail_product_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_pay_checkIn_header_item = 2130969069;
+			public static int layout_pay_checkIn_facility_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_pay_checkIn_invoice_item = 2130969070;
+			public static int layout_pay_checkIn_header_item = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_pay_checkIn_option_item = 2130969071;
+			public static int layout_pay_checkIn_invoice_item = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_pay_checkIn_reservation_item = 2130969072;
+			public static int layout_pay_checkIn_option_item = 2130969072;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_product_group_item = 2130969082;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_pay_checkIn_reservation_item = 2130969073;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_product_item = 2130969083;
+			public static int layout_product_group_item = 2130969083;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_smart_play_menu_item = 2130969101;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_product_item = 2130969084;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_smart_play_order_cell_item = 2130969102;
+			public static int layout_smart_play_menu_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_smart_play_order_header_item = 2130969103;
+			public static int layout_smart_play_order_cell_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_smart_play_order_message_item = 2130969104;
+			public static int layout_smart_play_order_header_item = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_smart_play_payment_base_item = 2130969105;
+			public static int layout_smart_play_order_message_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_smart_play_payment_credit_card_item = 2130969106;
+			public static int layout_smart_play_payment_base_item = 2130969106;
 			
-			// aapt resource value: 0x7F040245
-			public static int smart_menu_group = 2130969157;
+			// aapt resource value: 0x7F040213
+			public static int layout_smart_play_payment_credit_card_item = 2130969107;
+			
+			// aapt resource value: 0x7F040246
+			public static int smart_menu_group = 2130969158;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -321,344 +321,344 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E02A7
 			public static int footerLabel = 2131624615;
 			
-			// aapt resource value: 0x7F0E02CC
-			public static int friendCountLabel = 2131624652;
-			
-			// aapt resource value: 0x7F0E02DB
-			public static int genderField = 2131624667;
+			// aapt resource value: 0x7F0E02CD
+			public static int friendCountLabel = 2131624653;
 			
 			// aapt resource value: 0x7F0E02DC
-			public static int genderFieldLayout = 2131624668;
+			public static int genderField = 2131624668;
 			
-			// aapt resource value: 0x7F0E02DF
-			public static int genderSpinner = 2131624671;
+			// aapt resource value: 0x7F0E02DD
+			public static int genderFieldLayout = 2131624669;
 			
-			// aapt resource value: 0x7F0E02FD
-			public static int golfFrequencyContainerView = 2131624701;
+			// aapt resource value: 0x7F0E02E0
+			public static int genderSpinner = 2131624672;
 			
 			// aapt resource value: 0x7F0E02FE
-			public static int golfFrequencyField = 2131624702;
+			public static int golfFrequencyContainerView = 2131624702;
 			
 			// aapt resource value: 0x7F0E02FF
-			public static int golfFrequencyFieldLayout = 2131624703;
+			public static int golfFrequencyField = 2131624703;
 			
 			// aapt resource value: 0x7F0E0300
-			public static int golfFrequencyLabel = 2131624704;
+			public static int golfFrequencyFieldLayout = 2131624704;
 			
 			// aapt resource value: 0x7F0E0301
-			public static int golfFrequencySpinner = 2131624705;
+			public static int golfFrequencyLabel = 2131624705;
 			
-			// aapt resource value: 0x7F0E0324
-			public static int guest_description = 2131624740;
+			// aapt resource value: 0x7F0E0302
+			public static int golfFrequencySpinner = 2131624706;
 			
-			// aapt resource value: 0x7F0E0329
-			public static int guest_link = 2131624745;
+			// aapt resource value: 0x7F0E0325
+			public static int guest_description = 2131624741;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int guest_view = 2131624747;
+			// aapt resource value: 0x7F0E032A
+			public static int guest_link = 2131624746;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int handicapContainerView = 2131624749;
+			// aapt resource value: 0x7F0E032C
+			public static int guest_view = 2131624748;
 			
-			// aapt resource value: 0x7F0E0331
-			public static int handicapField = 2131624753;
+			// aapt resource value: 0x7F0E032E
+			public static int handicapContainerView = 2131624750;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int handicapFieldLayout = 2131624754;
+			public static int handicapField = 2131624754;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int handicap_message = 2131624773;
+			// aapt resource value: 0x7F0E0333
+			public static int handicapFieldLayout = 2131624755;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int handicap_title = 2131624774;
+			public static int handicap_message = 2131624774;
 			
 			// aapt resource value: 0x7F0E0347
-			public static int handicap_value = 2131624775;
+			public static int handicap_title = 2131624775;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int headerTitle = 2131624784;
+			// aapt resource value: 0x7F0E0348
+			public static int handicap_value = 2131624776;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int image = 2131624832;
+			// aapt resource value: 0x7F0E0351
+			public static int headerTitle = 2131624785;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int imageView = 2131624837;
+			// aapt resource value: 0x7F0E0381
+			public static int image = 2131624833;
 			
-			// aapt resource value: 0x7F0E0390
-			public static int image_guest = 2131624848;
+			// aapt resource value: 0x7F0E0386
+			public static int imageView = 2131624838;
 			
-			// aapt resource value: 0x7F0E0393
-			public static int imgProfile = 2131624851;
+			// aapt resource value: 0x7F0E0391
+			public static int image_guest = 2131624849;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int imgStatus = 2131624853;
+			// aapt resource value: 0x7F0E0394
+			public static int imgProfile = 2131624852;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int invitationLabel = 2131624890;
+			// aapt resource value: 0x7F0E0396
+			public static int imgStatus = 2131624854;
 			
 			// aapt resource value: 0x7F0E03BB
-			public static int inviteAddress = 2131624891;
+			public static int invitationLabel = 2131624891;
 			
 			// aapt resource value: 0x7F0E03BC
-			public static int inviteDescriptionTextView = 2131624892;
+			public static int inviteAddress = 2131624892;
 			
 			// aapt resource value: 0x7F0E03BD
-			public static int inviteGolfers = 2131624893;
+			public static int inviteDescriptionTextView = 2131624893;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int inviteLayout = 2131624896;
+			// aapt resource value: 0x7F0E03BE
+			public static int inviteGolfers = 2131624894;
 			
 			// aapt resource value: 0x7F0E03C1
-			public static int inviteTextView = 2131624897;
+			public static int inviteLayout = 2131624897;
 			
 			// aapt resource value: 0x7F0E03C2
-			public static int inviteTime = 2131624898;
+			public static int inviteTextView = 2131624898;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int inviterLayout = 2131624903;
+			// aapt resource value: 0x7F0E03C3
+			public static int inviteTime = 2131624899;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int iv_userPhoto = 2131624936;
+			// aapt resource value: 0x7F0E03C8
+			public static int inviterLayout = 2131624904;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int lastNameField = 2131624972;
+			// aapt resource value: 0x7F0E03E9
+			public static int iv_userPhoto = 2131624937;
 			
 			// aapt resource value: 0x7F0E040D
-			public static int lastNameFieldLayout = 2131624973;
+			public static int lastNameField = 2131624973;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int link = 2131624988;
+			// aapt resource value: 0x7F0E040E
+			public static int lastNameFieldLayout = 2131624974;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int locationLabel = 2131625005;
+			// aapt resource value: 0x7F0E041D
+			public static int link = 2131624989;
 			
 			// aapt resource value: 0x7F0E042E
-			public static int locationProfile = 2131625006;
+			public static int locationLabel = 2131625006;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int name = 2131625087;
+			// aapt resource value: 0x7F0E042F
+			public static int locationProfile = 2131625007;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int nameLabel = 2131625088;
+			// aapt resource value: 0x7F0E0484
+			public static int name = 2131625092;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int nameProfile = 2131625089;
+			// aapt resource value: 0x7F0E0485
+			public static int nameLabel = 2131625093;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int nameText = 2131625090;
+			// aapt resource value: 0x7F0E0486
+			public static int nameProfile = 2131625094;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int pb_editPhoto = 2131625192;
+			// aapt resource value: 0x7F0E0487
+			public static int nameText = 2131625095;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int pendingTag = 2131625208;
+			// aapt resource value: 0x7F0E04ED
+			public static int pb_editPhoto = 2131625197;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int phoneNumberField = 2131625214;
+			// aapt resource value: 0x7F0E04FD
+			public static int pendingTag = 2131625213;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int phoneNumberFieldLayout = 2131625215;
+			// aapt resource value: 0x7F0E0503
+			public static int phoneNumberField = 2131625219;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int placeholderImageView = 2131625229;
+			// aapt resource value: 0x7F0E0504
+			public static int phoneNumberFieldLayout = 2131625220;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int playStyleContainerView = 2131625230;
+			// aapt resource value: 0x7F0E0512
+			public static int placeholderImageView = 2131625234;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int playStyleOptionTextView = 2131625231;
+			// aapt resource value: 0x7F0E0513
+			public static int playStyleContainerView = 2131625235;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int playStyleOptionsView = 2131625232;
+			// aapt resource value: 0x7F0E0514
+			public static int playStyleOptionTextView = 2131625236;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int plus_handicap_radio = 2131625246;
+			// aapt resource value: 0x7F0E0515
+			public static int playStyleOptionsView = 2131625237;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int plus_handicap_symbol = 2131625247;
+			// aapt resource value: 0x7F0E0523
+			public static int plus_handicap_radio = 2131625251;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int plus_handicap_title = 2131625248;
+			// aapt resource value: 0x7F0E0524
+			public static int plus_handicap_symbol = 2131625252;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int png_defaultProfile = 2131625249;
+			// aapt resource value: 0x7F0E0525
+			public static int plus_handicap_title = 2131625253;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int postalCodeField = 2131625269;
+			// aapt resource value: 0x7F0E0526
+			public static int png_defaultProfile = 2131625254;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int postalCodeFieldLayout = 2131625270;
+			// aapt resource value: 0x7F0E053A
+			public static int postalCodeField = 2131625274;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int privacy_green_check = 2131625292;
-			
-			// aapt resource value: 0x7F0E054D
-			public static int privacy_loading = 2131625293;
-			
-			// aapt resource value: 0x7F0E054E
-			public static int privacy_settings_description = 2131625294;
-			
-			// aapt resource value: 0x7F0E054F
-			public static int privacy_settings_recyclerView = 2131625295;
-			
-			// aapt resource value: 0x7F0E0550
-			public static int privacy_settings_value = 2131625296;
+			// aapt resource value: 0x7F0E053B
+			public static int postalCodeFieldLayout = 2131625275;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int privacy_settings_value_description = 2131625297;
+			public static int privacy_green_check = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int privacy_settings_values_recycler_view = 2131625298;
+			public static int privacy_loading = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int privacy_toolbar = 2131625299;
+			public static int privacy_settings_description = 2131625299;
+			
+			// aapt resource value: 0x7F0E0554
+			public static int privacy_settings_recyclerView = 2131625300;
+			
+			// aapt resource value: 0x7F0E0555
+			public static int privacy_settings_value = 2131625301;
 			
 			// aapt resource value: 0x7F0E0556
-			public static int profileActionButton = 2131625302;
+			public static int privacy_settings_value_description = 2131625302;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int ratingBar = 2131625366;
+			// aapt resource value: 0x7F0E0557
+			public static int privacy_settings_values_recycler_view = 2131625303;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int recyclerView = 2131625385;
+			// aapt resource value: 0x7F0E0558
+			public static int privacy_toolbar = 2131625304;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int recyclerview = 2131625391;
+			// aapt resource value: 0x7F0E055B
+			public static int profileActionButton = 2131625307;
 			
-			// aapt resource value: 0x7F0E05BF
-			public static int requestTag = 2131625407;
+			// aapt resource value: 0x7F0E059B
+			public static int ratingBar = 2131625371;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int roundPlayCountLabel = 2131625446;
+			// aapt resource value: 0x7F0E05AE
+			public static int recyclerView = 2131625390;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int rv_settingsValues = 2131625457;
+			// aapt resource value: 0x7F0E05B4
+			public static int recyclerview = 2131625396;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int save = 2131625458;
+			// aapt resource value: 0x7F0E05C4
+			public static int requestTag = 2131625412;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int saveButton = 2131625460;
+			// aapt resource value: 0x7F0E05EB
+			public static int roundPlayCountLabel = 2131625451;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int scrollView = 2131625477;
+			// aapt resource value: 0x7F0E05F6
+			public static int rv_settingsValues = 2131625462;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int searchBar = 2131625478;
+			// aapt resource value: 0x7F0E05F7
+			public static int save = 2131625463;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int selectable = 2131625503;
+			// aapt resource value: 0x7F0E05F9
+			public static int saveButton = 2131625465;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int skillLevelContainerView = 2131625515;
+			// aapt resource value: 0x7F0E060A
+			public static int scrollView = 2131625482;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int skillLevelField = 2131625516;
+			// aapt resource value: 0x7F0E060B
+			public static int searchBar = 2131625483;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int skillLevelFieldLayout = 2131625517;
+			// aapt resource value: 0x7F0E0624
+			public static int selectable = 2131625508;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int skillLevelLabel = 2131625518;
+			// aapt resource value: 0x7F0E0631
+			public static int skillLevelContainerView = 2131625521;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int skillLevelSpinner = 2131625519;
+			// aapt resource value: 0x7F0E0632
+			public static int skillLevelField = 2131625522;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int stateField = 2131625555;
+			// aapt resource value: 0x7F0E0633
+			public static int skillLevelFieldLayout = 2131625523;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int stateFieldLayout = 2131625556;
+			// aapt resource value: 0x7F0E0634
+			public static int skillLevelLabel = 2131625524;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int stateProvinceSpinner = 2131625557;
+			// aapt resource value: 0x7F0E0635
+			public static int skillLevelSpinner = 2131625525;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int status = 2131625564;
+			// aapt resource value: 0x7F0E0659
+			public static int stateField = 2131625561;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int subtitle = 2131625575;
+			// aapt resource value: 0x7F0E065A
+			public static int stateFieldLayout = 2131625562;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int swipeRefresh = 2131625590;
+			// aapt resource value: 0x7F0E065B
+			public static int stateProvinceSpinner = 2131625563;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int swipeRefreshLayout = 2131625591;
+			// aapt resource value: 0x7F0E0662
+			public static int status = 2131625570;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int tabBarLy = 2131625600;
+			// aapt resource value: 0x7F0E066D
+			public static int subtitle = 2131625581;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int tabContainerLy = 2131625601;
+			// aapt resource value: 0x7F0E067C
+			public static int swipeRefresh = 2131625596;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int textCircleView = 2131625629;
+			// aapt resource value: 0x7F0E067D
+			public static int swipeRefreshLayout = 2131625597;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int textView = 2131625631;
+			// aapt resource value: 0x7F0E0686
+			public static int tabBarLy = 2131625606;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int textView2 = 2131625632;
+			// aapt resource value: 0x7F0E0687
+			public static int tabContainerLy = 2131625607;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int textView3 = 2131625633;
-			
-			// aapt resource value: 0x7F0E06A2
-			public static int textView5 = 2131625634;
+			// aapt resource value: 0x7F0E06A3
+			public static int textCircleView = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int text_circle_view_guest = 2131625637;
+			public static int textView = 2131625637;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int title = 2131625655;
+			// aapt resource value: 0x7F0E06A6
+			public static int textView2 = 2131625638;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int titleLabel = 2131625656;
+			// aapt resource value: 0x7F0E06A7
+			public static int textView3 = 2131625639;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int toolbar = 2131625674;
+			// aapt resource value: 0x7F0E06A8
+			public static int textView5 = 2131625640;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int toolbarTitle = 2131625676;
+			// aapt resource value: 0x7F0E06AB
+			public static int text_circle_view_guest = 2131625643;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int toolbar_layout = 2131625677;
+			// aapt resource value: 0x7F0E06BD
+			public static int title = 2131625661;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int tv_averageScoreLabel = 2131625718;
+			// aapt resource value: 0x7F0E06BE
+			public static int titleLabel = 2131625662;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int tv_friendCountLabel = 2131625726;
+			// aapt resource value: 0x7F0E06D0
+			public static int toolbar = 2131625680;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int tv_privacySettingDescription = 2131625745;
+			// aapt resource value: 0x7F0E06D2
+			public static int toolbarTitle = 2131625682;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int tv_roundPlayCountLabel = 2131625749;
+			// aapt resource value: 0x7F0E06D3
+			public static int toolbar_layout = 2131625683;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int userHour = 2131625781;
+			// aapt resource value: 0x7F0E06FC
+			public static int tv_averageScoreLabel = 2131625724;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int userImage = 2131625782;
+			// aapt resource value: 0x7F0E0704
+			public static int tv_friendCountLabel = 2131625732;
+			
+			// aapt resource value: 0x7F0E0717
+			public static int tv_privacySettingDescription = 2131625751;
+			
+			// aapt resource value: 0x7F0E071B
+			public static int tv_roundPlayCountLabel = 2131625755;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int userPhotoImageView = 2131625787;
+			public static int userHour = 2131625787;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int usernameField = 2131625796;
+			// aapt resource value: 0x7F0E073C
+			public static int userImage = 2131625788;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int usernameFieldLayout = 2131625797;
+			// aapt resource value: 0x7F0E0741
+			public static int userPhotoImageView = 2131625793;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int usernameLabel = 2131625798;
+			// aapt resource value: 0x7F0E074A
+			public static int usernameField = 2131625802;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int view = 2131625811;
+			// aapt resource value: 0x7F0E074B
+			public static int usernameFieldLayout = 2131625803;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int welteren_privacy_policy_description = 2131625838;
+			// aapt resource value: 0x7F0E074C
+			public static int usernameLabel = 2131625804;
+			
+			// aapt resource value: 0x7F0E0759
+			public static int view = 2131625817;
+			
+			// aapt resource value: 0x7F0E0774
+			public static int welteren_privacy_policy_description = 2131625844;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C1
-			public static int fragment_friend_status_include = 2130968769;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_friend_status_include = 2130968770;
 			
-			// aapt resource value: 0x7F0400E0
-			public static int fragment_notification_view = 2130968800;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_notification_view = 2130968801;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_privacy_settings_view = 2130968809;
-			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_profile_edit_view = 2130968811;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_privacy_settings_view = 2130968810;
 			
 			// aapt resource value: 0x7F0400EC
-			public static int fragment_profile_screen_view = 2130968812;
+			public static int fragment_profile_edit_view = 2130968812;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_search_contacts_view = 2130968831;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_profile_screen_view = 2130968813;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_search_facebook_view = 2130968832;
+			public static int fragment_search_contacts_view = 2130968832;
 			
 			// aapt resource value: 0x7F040101
-			public static int fragment_search_friend_container_view = 2130968833;
+			public static int fragment_search_facebook_view = 2130968833;
 			
 			// aapt resource value: 0x7F040102
-			public static int fragment_search_gn_friend_view = 2130968834;
+			public static int fragment_search_friend_container_view = 2130968834;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_play_style_option = 2130968922;
+			// aapt resource value: 0x7F040103
+			public static int fragment_search_gn_friend_view = 2130968835;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_friend_invite_item = 2130969016;
+			// aapt resource value: 0x7F04015B
+			public static int item_play_style_option = 2130968923;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_friend_list_item = 2130969017;
+			public static int layout_friend_invite_item = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_friend_profile_dialog = 2130969018;
+			public static int layout_friend_list_item = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_friend_status_item = 2130969019;
+			public static int layout_friend_profile_dialog = 2130969019;
 			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_image_selector_item = 2130969042;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_friend_status_item = 2130969020;
 			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_error_message = 2130969062;
+			// aapt resource value: 0x7F0401D3
+			public static int layout_image_selector_item = 2130969043;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_header_item = 2130969063;
+			public static int layout_notification_error_message = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_invite_play_dialog = 2130969064;
+			public static int layout_notification_header_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_notification_invite_play_item = 2130969065;
+			public static int layout_notification_invite_play_dialog = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_notification_no_result = 2130969066;
+			public static int layout_notification_invite_play_item = 2130969066;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_pending_friend_request_item = 2130969073;
+			// aapt resource value: 0x7F0401EB
+			public static int layout_notification_no_result = 2130969067;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_pending_friend_request_load_more = 2130969074;
+			public static int layout_pending_friend_request_item = 2130969074;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_privacy_settings_main = 2130969077;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_pending_friend_request_load_more = 2130969075;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_privacy_settings_privacy_policy = 2130969078;
+			public static int layout_privacy_settings_main = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_privacy_settings_value_description = 2130969079;
+			public static int layout_privacy_settings_privacy_policy = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_privacy_settings_values = 2130969080;
+			public static int layout_privacy_settings_value_description = 2130969080;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_customer_editing_view = 2130969084;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_privacy_settings_values = 2130969081;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_customer_view = 2130969085;
+			public static int layout_profile_customer_editing_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_private_view = 2130969086;
+			public static int layout_profile_customer_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_public_view = 2130969087;
+			public static int layout_profile_private_view = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_profile_section_header_view = 2130969088;
+			public static int layout_profile_public_view = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_profile_social_editing_view = 2130969089;
+			public static int layout_profile_section_header_view = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_profile_social_view = 2130969090;
+			public static int layout_profile_social_editing_view = 2130969090;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_search_gn_invite = 2130969096;
+			// aapt resource value: 0x7F040203
+			public static int layout_profile_social_view = 2130969091;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_search_gn_load_more = 2130969097;
+			public static int layout_search_gn_invite = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_search_gn_profile_summary = 2130969098;
+			public static int layout_search_gn_load_more = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_search_gn_suggested_friends_panel = 2130969099;
+			public static int layout_search_gn_profile_summary = 2130969099;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_spinner_dropdown = 2130969107;
+			// aapt resource value: 0x7F04020C
+			public static int layout_search_gn_suggested_friends_panel = 2130969100;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_spinner_item = 2130969108;
+			public static int layout_spinner_dropdown = 2130969108;
+			
+			// aapt resource value: 0x7F040215
+			public static int layout_spinner_item = 2130969109;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -25,20 +25,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0185
 			public static int container = 2131624325;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int imageView = 2131624837;
+			// aapt resource value: 0x7F0E0386
+			public static int imageView = 2131624838;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int overlayView = 2131625149;
+			// aapt resource value: 0x7F0E04C2
+			public static int overlayView = 2131625154;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int quickLinksGridView = 2131625346;
+			// aapt resource value: 0x7F0E0587
+			public static int quickLinksGridView = 2131625351;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int subtitleTextView = 2131625579;
+			// aapt resource value: 0x7F0E0671
+			public static int subtitleTextView = 2131625585;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int titleTextView = 2131625660;
+			// aapt resource value: 0x7F0E06C2
+			public static int titleTextView = 2131625666;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_quick_links = 2130968816;
-			
-			// aapt resource value: 0x7F04015F
-			public static int item_quick_link_header = 2130968927;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_quick_links = 2130968817;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_quick_link_item = 2130968928;
+			public static int item_quick_link_header = 2130968928;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_sponsor_item = 2130968944;
+			// aapt resource value: 0x7F040161
+			public static int item_quick_link_item = 2130968929;
+			
+			// aapt resource value: 0x7F040171
+			public static int item_sponsor_item = 2130968945;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1,16 +1,7 @@
-// Stands in for Mono.Android's Fragment.LayoutInflater, Context.Theme with Resources.Theme and
-// Resources.GetColor (id, theme), and WebView.LoadDataWithBaseURL: the fragment inflates through
-// its activity's context; the theme adds nothing to a colour lookup; the web view keeps the data
+// Stands in for Mono.Android's Context.Theme with Resources.Theme and
+// Resources.GetColor (id, theme), and WebView.LoadDataWithBaseURL: the theme adds nothing to a colour lookup; the web view keeps the data
 // and takes the base URL as its URL.
 using Android.Runtime;
-
-namespace AndroidX.Fragment.App
-{
-    public partial class Fragment
-    {
-        public global::Android.Views.LayoutInflater LayoutInflater => global::Android.Views.LayoutInflater.From (Context);
-    }
-}
 
 namespace Android.Content.Res
 {
