@@ -265,11 +265,11 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E075B
 			public static int viewAnimator = 2131625819;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int zipcodeEd = 2131625853;
+			// aapt resource value: 0x7F0E077F
+			public static int zipcodeEd = 2131625855;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int zipcodeEdLayout = 2131625854;
+			// aapt resource value: 0x7F0E0780
+			public static int zipcodeEdLayout = 2131625856;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -293,23 +293,23 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400E5
 			public static int fragment_password_recovery = 2130968805;
 			
-			// aapt resource value: 0x7F04018C
-			public static int layout_account_edit_spinner = 2130968972;
-			
 			// aapt resource value: 0x7F04018D
-			public static int layout_account_edit_spinner_item = 2130968973;
+			public static int layout_account_edit_spinner = 2130968973;
 			
-			// aapt resource value: 0x7F040190
-			public static int layout_blocker_view = 2130968976;
+			// aapt resource value: 0x7F04018E
+			public static int layout_account_edit_spinner_item = 2130968974;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_guest_form = 2130969036;
+			// aapt resource value: 0x7F040191
+			public static int layout_blocker_view = 2130968977;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_spinner_item_contry_state_dropdown = 2130969109;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_guest_form = 2130969037;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_spinner_item_contry_state_white = 2130969110;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969110;
+			
+			// aapt resource value: 0x7F040217
+			public static int layout_spinner_item_contry_state_white = 2130969111;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -53,14 +53,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0400F1
 			public static int fragment_quick_links = 2130968817;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_quick_link_header = 2130968927;
-			
 			// aapt resource value: 0x7F040160
-			public static int item_quick_link_item = 2130968928;
+			public static int item_quick_link_header = 2130968928;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_sponsor_item = 2130968944;
+			// aapt resource value: 0x7F040161
+			public static int item_quick_link_item = 2130968929;
+			
+			// aapt resource value: 0x7F040171
+			public static int item_sponsor_item = 2130968945;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
