@@ -6,8 +6,6 @@ using Android.Views;
 using Android.Widget;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Device.Services.Interfaces;
-using CyleRa.Compete.Domain.Competitions.Requests;
-using CyleRa.Compete.Domain.Models.LookupService;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Features.Competitions.Models;
 using CyleRa.Compete.Features.Competitions.ViewModels;

@@ -13,6 +13,7 @@ using Xamarin.Essentials;
 using static Android.App.DatePickerDialog;
 using static Android.Widget.DatePicker;
 using Orientation = Android.Widget.Orientation;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.Competitions
 {

@@ -3,8 +3,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using CyleRa.Compete.Bootstrapping;
-using CyleRa.Compete.Domain.Competitions.Requests;
-using CyleRa.Compete.Domain.Models.LookupService;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Features.Competitions.ViewModels;
 using CyleRa.Compete.Services.Competitions.Interfaces;

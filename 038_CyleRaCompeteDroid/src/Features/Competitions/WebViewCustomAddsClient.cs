@@ -2,9 +2,7 @@ using Android.Graphics;
 using Android.Webkit;
 using Android.Widget;
 using CyleRa.Compete.Util;
-using CyleRa.Droid.Common.WebView.CompeteWebView;
 using System;
-using Android.Net.Http;
 
 namespace CyleRa.Compete.Droid.Features.Competitions
 {

@@ -6,12 +6,11 @@ using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Droid.Extensions;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.Competitions.Models;
 using CyleRa.Compete.Features.Competitions.ViewModels;
-using CyleRa.Compete.Services.Analytics.Compete;
+using static CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Util;
@@ -20,6 +19,7 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.Competitions.Create
 {

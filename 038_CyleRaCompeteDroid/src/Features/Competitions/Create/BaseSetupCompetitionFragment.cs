@@ -29,6 +29,7 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using Thread = System.Threading.Thread;
 using Activity = Android.App.Activity;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.Competitions.Create
 {

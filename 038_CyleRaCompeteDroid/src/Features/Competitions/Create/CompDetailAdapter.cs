@@ -7,6 +7,7 @@ using CyleRa.Compete.Droid.Common.ViewHolders;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Droid.Views;
 using CyleRa.Compete.Features.Competitions.Models;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.Competitions.Create
 {

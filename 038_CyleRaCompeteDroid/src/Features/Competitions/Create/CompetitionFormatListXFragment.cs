@@ -5,13 +5,13 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
-using CyleRa.Compete.Base.Services.Bindings;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.Competitions.ViewModels;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using RecyclerView = AndroidX.RecyclerView.Widget.RecyclerView;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.Competitions.Create
 {

@@ -10,7 +10,6 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Compete.Droid.Util;
 using Android.Views;
 using Android.Graphics;
-using AndroidX.Activity.Result.Contract;
 
 namespace CyleRa.Compete.Droid.Features.Competitions.Create
 {

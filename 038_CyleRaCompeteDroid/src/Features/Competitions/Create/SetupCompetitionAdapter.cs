@@ -5,13 +5,9 @@ using FFImageLoading;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Competitions;
 using CyleRa.Compete.CoursePlay.Models;
-using CyleRa.Compete.Droid.Library.ValueFormatters;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.Competitions.ViewModels;
-using CyleRa.Compete.Library.Navigation;
 using CyleRa.Compete.Library.ValueFormatters;
-using CyleRa.Compete.Natives.Providers.Navigation;
-using CyleRa.Compete.Natives.Services.Localizations;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Compete.Features.Competitions.Util;
@@ -26,7 +22,7 @@ using static AndroidX.RecyclerView.Widget.RecyclerView;
 using CyleRa.Compete.Droid.Views;
 using AndroidX.AppCompat.Widget;
 using Android.Widget;
-using CyleRa.Compete.Natives.Messages.Localizations;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.Competitions.Create
 {

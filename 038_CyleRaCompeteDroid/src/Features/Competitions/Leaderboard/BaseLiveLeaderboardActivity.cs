@@ -14,7 +14,7 @@ using CyleRa.Compete.Droid.Common.Scorecard;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.Competitions.ViewModels;
-using CyleRa.Compete.Services.Analytics.Compete;
+using static CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;

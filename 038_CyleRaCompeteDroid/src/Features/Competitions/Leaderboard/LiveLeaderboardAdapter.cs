@@ -13,6 +13,7 @@ using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.Competitions.ViewModels;
 using Java.Lang;
 using Cylera.AmazingViews.Droid;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.Competitions.Leaderboard
 {

@@ -4,11 +4,8 @@ using FFImageLoading;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders;
-using CyleRa.Compete.Droid.Library.Adapters.SectionedRecyclerView;
 using CyleRa.Compete.Droid.Util;
 using static Android.Content.ClipData;
-using static Android.Provider.ContactsContract.CommonDataKinds;
-using static Android.Provider.ContactsContract.CommonDataKinds.Im;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
 {

@@ -4,15 +4,12 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using FFImageLoading;
-using CyleRa.Compete.Analytics;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Common.Views;
 using CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders;
-using CyleRa.Compete.Droid.Library.Adapters.SectionedRecyclerView;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Droid.Views;
-using CyleRa.Compete.Logging;
 using CyleRa.Compete.Util;
 using AndroidX.AppCompat.Widget;
 

@@ -6,7 +6,6 @@ using Android.Widget;
 using FFImageLoading;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Droid.Util;
-using CyleRa.Compete.Logging;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
 {

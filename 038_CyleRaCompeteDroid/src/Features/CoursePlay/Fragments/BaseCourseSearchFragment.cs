@@ -12,7 +12,6 @@ using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Features.CoursePlay.Adapters;
-using CyleRa.Compete.Droid.Business;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;

@@ -7,7 +7,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.CardView.Widget;
-using AndroidX.Core.Net;
 using AndroidX.RecyclerView.Widget;
 using FFImageLoading;
 using FFImageLoading.Transformations;
@@ -19,28 +18,20 @@ using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.Droid.Util;
-using CyleRa.Compete.Features.Login.Util;
 using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
-using CyleRa.Compete.Services.Facebook;
-using CyleRa.Compete.Services.Facebook.EventArgs;
-using CyleRa.Mobile.Compete.Droid;
-using Cylera.Mobile.Compete.Droid.Features.Login;
 using Cylera.AmazingViews.Droid;
 using Q.Rorbin.Badgeview;
 using CyleRa.Mobile.AppTheme.Droid;
 using static Android.Views.View;
 using CyleRa.Compete.Util;
-using CyleRa.Compete.Features.Login.Activities;
-using CyleRa.Compete.Features.Login.Models;
 using CyleRa.Compete.Droid.Features.Settings;
-using CyleRa.Services.Graph.Abstractions.Interfaces.Services;
 using CyleRa.Compete.Features.CoursePlay.Models;
 using System.Linq;
 using CyleRa.Compete.Droid.Features.WebView;
-using CyleRa.Mobile.Compete.Droid.Base;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

@@ -9,7 +9,6 @@ using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Base.ViewModels;
-using CyleRa.Compete.CoursePlay.Entities;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Features.CoursePlay.Annotations;
 using CyleRa.Compete.Droid.Features.CoursePlay.Util;

@@ -6,7 +6,6 @@ using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Social.Media;
-using CyleRa.Social.ViewModels.FriendScreen;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

@@ -1,18 +1,13 @@
 using Android.OS;
 
-using CyleRa.ActivityFeed.Client.Models;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Droid.Features.ActivityFeed.ViewModels;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Util;
-using CyleRa.Montage.Enums;
-using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.DataConstants;
 using CyleRa.Social.Media;
-using CyleRa.Social.ViewModels.FriendScreen;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

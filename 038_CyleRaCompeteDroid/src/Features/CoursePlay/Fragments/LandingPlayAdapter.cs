@@ -14,7 +14,7 @@ using CyleRa.Mobile.AppTheme.Droid;
 using AndroidX.Core.Content;
 using CyleRa.Compete.Droid.Views;
 using static Android.Views.View;
-using CyleRa.Compete.Features.Grit.Models;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

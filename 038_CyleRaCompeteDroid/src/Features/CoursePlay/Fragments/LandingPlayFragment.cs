@@ -12,7 +12,6 @@ using CyleRa.Compete.Droid.Features.CoursePlay.Fragments;
 using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
-using CyleRa.Services.Graph.Abstractions.CompeteGolf;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

@@ -11,10 +11,8 @@ using CyleRa.Compete.Navigation.Models;
 
 using CyleRa.Compete.Features.CoursePlay.Models;
 using AndroidX.CardView.Widget;
-using CyleRa.Compete.Features.Common;
 using Android.Graphics;
 using CyleRa.Compete.Util;
-using AndroidX.Core.Net;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

@@ -5,7 +5,6 @@ using Android.Widget;
 using AndroidX.CardView.Widget;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
-using CyleRa.Compete.Features.Common;
 
 using CyleRa.Compete.Features.CoursePlay.Models;
 using CyleRa.Compete.Features.CoursePlay.Util;

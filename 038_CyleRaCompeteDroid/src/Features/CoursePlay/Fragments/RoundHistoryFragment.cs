@@ -15,7 +15,7 @@ using CyleRa.Compete.Droid.Features.Authentication.Views;
 using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
 using CyleRa.Compete.Droid.Features.CoursePlay.Adapters;
 using CyleRa.Compete.Droid.Fragments;
-using CyleRa.Compete.Services.Analytics.Compete;
+using static CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;

@@ -6,10 +6,8 @@ using Android.Views;
 
 using AndroidX.Fragment.App;
 
-using CyleRa.Compete.Base.Errors;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.ViewManagers;
-using CyleRa.Compete.Droid.Common.Util;
 using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
 using CyleRa.Compete.Droid.Features.Profile;
 using CyleRa.Compete.Droid.Fragments;
@@ -19,7 +17,6 @@ using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Util;
 using Cylera.Mobile.Services.AuthenticationService;
-using CyleRa.Services.Graph.Abstractions.V2.Models.Athlete;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Social.ViewModels.ProfileScreen;

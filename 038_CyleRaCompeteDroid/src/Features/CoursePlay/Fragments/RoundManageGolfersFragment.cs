@@ -23,7 +23,6 @@ using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using CyleRa.Social.Media;
-using CyleRa.Social.ViewModels.NotificationScreen;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

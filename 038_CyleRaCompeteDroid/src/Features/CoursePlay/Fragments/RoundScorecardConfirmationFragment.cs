@@ -14,7 +14,7 @@ using CyleRa.Compete.Droid.Common.Scorecard;
 using CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders;
 using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Droid.Util;
-using CyleRa.Compete.Services.Analytics.Compete;
+using static CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.Util;

@@ -16,12 +16,11 @@ using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
 using CyleRa.Compete.Droid.Library;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Navigation.Models;
-using CyleRa.Compete.Services.Analytics.Compete;
+using static CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using AndroidX.SwipeRefreshLayout.Widget;
 using CyleRa.Compete.Services.Analytics.Util;
-using CyleRa.Compete.Device.Storage.Services;
 using Object = Java.Lang.Object;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments

@@ -7,8 +7,8 @@ using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Droid.Views;
 using AndroidX.RecyclerView.Widget;
-using CyleRa.Compete.Device.Storage.Services;
 using CourseResource = CyleRa.Compete.Localization.Resources.Course;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

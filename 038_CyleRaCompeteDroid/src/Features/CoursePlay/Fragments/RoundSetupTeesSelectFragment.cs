@@ -9,6 +9,7 @@ using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Droid.Views;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

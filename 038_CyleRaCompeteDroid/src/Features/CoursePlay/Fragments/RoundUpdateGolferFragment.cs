@@ -17,7 +17,6 @@ using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Util;
-using CyleRa.Compete.Droid.Common.Util;
 using CyleRa.Compete.CoursePlay.Services;
 using CyleRa.Compete.CoursePlay.Models;
 

@@ -4,9 +4,7 @@ using AndroidX.RecyclerView.Widget;
 using Android.Views;
 using Android.Widget;
 
-using CyleRa.ActivityFeed.Client.Models;
 using CyleRa.Compete.CoursePlay.Models;
-using CyleRa.Compete.Droid.Features.Feed;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

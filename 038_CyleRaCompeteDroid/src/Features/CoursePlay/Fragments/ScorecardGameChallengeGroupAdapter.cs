@@ -3,7 +3,6 @@ using System;
 using AndroidX.RecyclerView.Widget;
 using Android.Views;
 
-using CyleRa.ActivityFeed.Client.Models;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewModels;
 

@@ -7,10 +7,8 @@ using AndroidX.RecyclerView.Widget;
 using FFImageLoading;
 using FFImageLoading.Transformations;
 
-using CyleRa.ActivityFeed.Client.Models;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Droid.Common.Views;
-using CyleRa.Compete.Droid.Features.Feed;
 using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges;
 

@@ -2,7 +2,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.CoursePlay.Models;
-using CyleRa.Compete.Droid.Common.Util;
 using CyleRa.Compete.Droid.Common.Views;
 using CyleRa.Compete.Droid.Features.CoursePlay.Adapters;
 

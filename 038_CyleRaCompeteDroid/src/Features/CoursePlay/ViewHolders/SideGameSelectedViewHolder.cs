@@ -3,7 +3,6 @@ using Android.Views;
 using Android.Widget;
 using FFImageLoading;
 using CyleRa.Compete.CoursePlay.Models;
-using CyleRa.Compete.Droid.Common.Util;
 using CyleRa.Compete.Droid.Common.Views;
 using CyleRa.Compete.Droid.Util;
 

@@ -4,7 +4,6 @@ using Android.Widget;
 using FFImageLoading;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.CoursePlay.Models;
-using CyleRa.Compete.Droid.Common.Util;
 using CyleRa.Compete.Droid.Common.Views;
 using CyleRa.Compete.Droid.Util;
 

@@ -4,7 +4,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Cylera.AmazingViews.Droid;
-using CyleRa.Compete.Droid.Base.Views;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Mobile.AppTheme.Droid;
 using System;

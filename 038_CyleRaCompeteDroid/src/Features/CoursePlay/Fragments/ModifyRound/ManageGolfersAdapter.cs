@@ -3,9 +3,9 @@ using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Droid.Features.CoursePlay.Adapters;
-using CyleRa.Compete.Droid.Features.Social.Activity;
 using System;
 using System.Collections.Generic;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound
 {

@@ -22,6 +22,7 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using System;
 using System.Collections.Generic;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound
 {

@@ -1,4 +1,3 @@
-using CyleRa.Compete.Base.EventArgs;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Base;
@@ -23,7 +22,6 @@ using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup;
-using CyleRa.Compete.Droid.Library.Adapters.SectionedRecyclerView;
 using AndroidX.RecyclerView.Widget;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound

@@ -13,7 +13,6 @@ using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.CoursePlay.Providers;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
-using CyleRa.Compete.Services.GraphApi.Interfaces.Scoring;
 using CyleRa.Compete.Util;
 using FFImageLoading;
 using FFImageLoading.Transformations;

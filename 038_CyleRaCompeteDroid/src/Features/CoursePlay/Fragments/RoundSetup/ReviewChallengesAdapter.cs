@@ -7,7 +7,6 @@ using System;
 using FFImageLoading;
 using FFImageLoading.Transformations;
 using Cylera.AmazingViews.Droid;
-using Google.Android.Material.ImageView;
 using View = Android.Views.View;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup

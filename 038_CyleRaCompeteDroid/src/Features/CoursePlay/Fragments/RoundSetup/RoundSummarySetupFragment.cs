@@ -1,15 +1,12 @@
 using AndroidX.Fragment.App;
-using CyleRa.Compete.Base.Contracts;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound;
 using CyleRa.Compete.Droid.Fragments;
-using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
-using CyleRa.Compete.Services.MFARewards.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame;

@@ -9,7 +9,7 @@ using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Services.Analytics.Compete;
+using static CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Compete.Droid.Features.Authentication.Views;
 using CyleRa.Compete.Navigation.Models;
 
