@@ -271,3 +271,40 @@ namespace Google.Android.Material.Button
         }
     }
 }
+
+namespace Android.Widget
+{
+    public partial class NumberPicker
+    {
+        IOnValueChangeListener valueChangeListener;
+
+        /// <summary>The listener hears the same changes as ValueChanged.</summary>
+        public virtual void SetOnValueChangedListener (IOnValueChangeListener onValueChangedListener)
+        {
+            if (valueChangeListener == null && onValueChangedListener != null)
+                ValueChanged += (sender, e) => valueChangeListener?.OnValueChange (this, e.OldVal, e.NewVal);
+            valueChangeListener = onValueChangedListener;
+        }
+
+        [Register ("android/widget/NumberPicker$OnValueChangeListener", "", "Android.Widget.NumberPicker/IOnValueChangeListenerInvoker")]
+        public partial interface IOnValueChangeListener : IJavaObject, Java.Interop.IJavaPeerable
+        {
+            void OnValueChange (NumberPicker picker, int oldVal, int newVal);
+        }
+    }
+}
+
+namespace Android.Views
+{
+    public enum DescendantFocusability
+    {
+        BeforeDescendants = 131072,
+        AfterDescendants = 262144,
+        BlockDescendants = 393216
+    }
+
+    public partial class ViewGroup
+    {
+        public virtual DescendantFocusability DescendantFocusability { get; set; } = DescendantFocusability.BeforeDescendants;
+    }
+}

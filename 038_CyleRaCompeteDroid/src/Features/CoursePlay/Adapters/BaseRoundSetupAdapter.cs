@@ -10,6 +10,7 @@ using Android.Widget;
 using FFImageLoading;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.CoursePlay.Models;
+using CyleRa.Compete.Droid.Library.Adapters.SectionedRecyclerView;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Util;
 using ViewGroup = Android.Views.ViewGroup;

@@ -4,6 +4,7 @@ using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewModels;
+using CyleRa.Compete.Droid.Library.Adapters.SectionedRecyclerView;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Droid.Views;
 using CyleRa.Compete.Util;

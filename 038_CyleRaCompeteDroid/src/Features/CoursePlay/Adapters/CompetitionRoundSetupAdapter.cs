@@ -4,6 +4,7 @@ using FFImageLoading;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders;
+using CyleRa.Compete.Droid.Library.Adapters.SectionedRecyclerView;
 using CyleRa.Compete.Droid.Util;
 using static Android.Content.ClipData;
 

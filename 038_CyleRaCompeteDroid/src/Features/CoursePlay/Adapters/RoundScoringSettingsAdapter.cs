@@ -8,6 +8,7 @@ using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Common.Views;
 using CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders;
+using CyleRa.Compete.Droid.Library.Adapters.SectionedRecyclerView;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Droid.Views;
 using CyleRa.Compete.Util;

@@ -2,7 +2,6 @@ using AndroidX.Fragment.App;
 using AndroidX.Lifecycle;
 using AndroidX.ViewPager2.Adapter;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Pending;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

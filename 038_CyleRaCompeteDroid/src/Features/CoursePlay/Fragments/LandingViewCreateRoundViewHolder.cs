@@ -7,7 +7,6 @@ using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
 
 using CyleRa.Compete.Features.CoursePlay.Models;
-using CyleRa.Compete.Features.CoursePlay.Util;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

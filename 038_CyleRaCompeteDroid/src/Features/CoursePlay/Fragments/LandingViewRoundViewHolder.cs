@@ -6,7 +6,6 @@ using AndroidX.Core.Content;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Features.CoursePlay.Models;
-using CyleRa.Compete.Features.CoursePlay.Util;
 using CyleRa.Mobile.AppTheme.Droid;
 using static Android.Views.View;
 

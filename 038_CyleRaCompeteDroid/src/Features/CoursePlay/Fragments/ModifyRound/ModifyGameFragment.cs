@@ -22,6 +22,7 @@ using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup;
+using CyleRa.Compete.Droid.Library.Adapters.SectionedRecyclerView;
 using AndroidX.RecyclerView.Widget;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound

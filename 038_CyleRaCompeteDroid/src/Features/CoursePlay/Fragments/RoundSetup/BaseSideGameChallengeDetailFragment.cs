@@ -20,6 +20,7 @@ using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.Droid.Common.Views;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Util;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame;

@@ -10,6 +10,7 @@ using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Droid.Views;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
+using RoundType = CyleRa.Compete.CoursePlay.Models.RoundType;
 using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup

@@ -4,6 +4,7 @@ using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.ModifyRound;
 using CyleRa.Compete.Droid.Fragments;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;

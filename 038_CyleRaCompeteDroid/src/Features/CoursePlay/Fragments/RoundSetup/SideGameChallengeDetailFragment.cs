@@ -7,6 +7,7 @@ using Android.OS;
 using Android.Views;
 using CyleRa.Compete.Util;
 using CyleRa.Compete.Droid.Util;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
