@@ -3605,583 +3605,586 @@ namespace CyleRa.Compete.Droid {
 			public static int ListItemPendingResultsStage = 2130968651;
 			
 			// aapt resource value: 0x7F04004C
-			public static int LiveLeaderboardActivity = 2130968652;
+			public static int ListItemRoundGolfer = 2130968652;
 			
-			// aapt resource value: 0x7F04004E
-			public static int NewAccountUserInfoFragment = 2130968654;
+			// aapt resource value: 0x7F04004D
+			public static int LiveLeaderboardActivity = 2130968653;
 			
-			// aapt resource value: 0x7F040050
-			public static int RV_Row_BasicCell_Item = 2130968656;
+			// aapt resource value: 0x7F04004F
+			public static int NewAccountUserInfoFragment = 2130968655;
 			
 			// aapt resource value: 0x7F040051
-			public static int RV_Row_Leaderboard_Header_Item = 2130968657;
+			public static int RV_Row_BasicCell_Item = 2130968657;
 			
 			// aapt resource value: 0x7F040052
-			public static int RV_Row_Leaderboard_Item = 2130968658;
+			public static int RV_Row_Leaderboard_Header_Item = 2130968658;
 			
-			// aapt resource value: 0x7F040054
-			public static int RowStatsPercItem = 2130968660;
+			// aapt resource value: 0x7F040053
+			public static int RV_Row_Leaderboard_Item = 2130968659;
 			
-			// aapt resource value: 0x7F040057
-			public static int SideGameVariantLinearLayout = 2130968663;
+			// aapt resource value: 0x7F040055
+			public static int RowStatsPercItem = 2130968661;
 			
-			// aapt resource value: 0x7F04005A
-			public static int StaticPlaceholder = 2130968666;
+			// aapt resource value: 0x7F040058
+			public static int SideGameVariantLinearLayout = 2130968664;
 			
 			// aapt resource value: 0x7F04005B
-			public static int ViewRoundSetupCompetitionHeaderItem = 2130968667;
+			public static int StaticPlaceholder = 2130968667;
 			
 			// aapt resource value: 0x7F04005C
-			public static int View_LoginOverlay = 2130968668;
+			public static int ViewRoundSetupCompetitionHeaderItem = 2130968668;
 			
 			// aapt resource value: 0x7F04005D
-			public static int XActivityFragmentLayout = 2130968669;
+			public static int View_LoginOverlay = 2130968669;
 			
-			// aapt resource value: 0x7F04005F
-			public static int activity = 2130968671;
+			// aapt resource value: 0x7F04005E
+			public static int XActivityFragmentLayout = 2130968670;
 			
 			// aapt resource value: 0x7F040060
-			public static int activity_compete_personal_profile = 2130968672;
+			public static int activity = 2130968672;
 			
 			// aapt resource value: 0x7F040061
-			public static int activity_compete_public_profile = 2130968673;
+			public static int activity_compete_personal_profile = 2130968673;
 			
-			// aapt resource value: 0x7F040064
-			public static int activity_frag_container = 2130968676;
+			// aapt resource value: 0x7F040062
+			public static int activity_compete_public_profile = 2130968674;
 			
 			// aapt resource value: 0x7F040065
-			public static int activity_fragcontainer = 2130968677;
+			public static int activity_frag_container = 2130968677;
 			
-			// aapt resource value: 0x7F040068
-			public static int activity_home = 2130968680;
+			// aapt resource value: 0x7F040066
+			public static int activity_fragcontainer = 2130968678;
 			
-			// aapt resource value: 0x7F04006C
-			public static int activity_scoringmap = 2130968684;
+			// aapt resource value: 0x7F040069
+			public static int activity_home = 2130968681;
 			
-			// aapt resource value: 0x7F040074
-			public static int base_fragment_stats_view = 2130968692;
+			// aapt resource value: 0x7F04006D
+			public static int activity_scoringmap = 2130968685;
 			
 			// aapt resource value: 0x7F040075
-			public static int basicTitleDetailView = 2130968693;
+			public static int base_fragment_stats_view = 2130968693;
 			
 			// aapt resource value: 0x7F040076
-			public static int basic_title_detail_item = 2130968694;
+			public static int basicTitleDetailView = 2130968694;
 			
 			// aapt resource value: 0x7F040077
-			public static int candy_friends_circle_button = 2130968695;
+			public static int basic_title_detail_item = 2130968695;
 			
 			// aapt resource value: 0x7F040078
-			public static int cell_stats_breakdown_row = 2130968696;
+			public static int candy_friends_circle_button = 2130968696;
 			
 			// aapt resource value: 0x7F040079
-			public static int cell_stats_section_header = 2130968697;
+			public static int cell_stats_breakdown_row = 2130968697;
 			
 			// aapt resource value: 0x7F04007A
-			public static int cell_user_stats_chart_row = 2130968698;
+			public static int cell_stats_section_header = 2130968698;
 			
 			// aapt resource value: 0x7F04007B
-			public static int cell_user_stats_score_average_row = 2130968699;
+			public static int cell_user_stats_chart_row = 2130968699;
 			
 			// aapt resource value: 0x7F04007C
-			public static int cell_user_stats_scores_perc_row = 2130968700;
+			public static int cell_user_stats_score_average_row = 2130968700;
 			
 			// aapt resource value: 0x7F04007D
-			public static int change_group_x_fragment = 2130968701;
+			public static int cell_user_stats_scores_perc_row = 2130968701;
 			
-			// aapt resource value: 0x7F040084
-			public static int common_list_item = 2130968708;
+			// aapt resource value: 0x7F04007E
+			public static int change_group_x_fragment = 2130968702;
 			
 			// aapt resource value: 0x7F040085
-			public static int compDetailDateTimeItemView = 2130968709;
+			public static int common_list_item = 2130968709;
 			
 			// aapt resource value: 0x7F040086
-			public static int compDetailEditFieldItemView = 2130968710;
+			public static int compDetailDateTimeItemView = 2130968710;
 			
 			// aapt resource value: 0x7F040087
-			public static int compDetailEntryFeeItemView = 2130968711;
+			public static int compDetailEditFieldItemView = 2130968711;
 			
 			// aapt resource value: 0x7F040088
-			public static int compDetailHandicapItemView = 2130968712;
+			public static int compDetailEntryFeeItemView = 2130968712;
 			
 			// aapt resource value: 0x7F040089
-			public static int compDetailInfoItemView = 2130968713;
+			public static int compDetailHandicapItemView = 2130968713;
 			
 			// aapt resource value: 0x7F04008A
-			public static int compDetailSelectDateItemView = 2130968714;
+			public static int compDetailInfoItemView = 2130968714;
 			
 			// aapt resource value: 0x7F04008B
-			public static int competition_own_invite_item = 2130968715;
+			public static int compDetailSelectDateItemView = 2130968715;
 			
 			// aapt resource value: 0x7F04008C
-			public static int course_favorite_item_layout = 2130968716;
+			public static int competition_own_invite_item = 2130968716;
 			
-			// aapt resource value: 0x7F04008E
-			public static int course_search_fragment = 2130968718;
+			// aapt resource value: 0x7F04008D
+			public static int course_favorite_item_layout = 2130968717;
 			
 			// aapt resource value: 0x7F04008F
-			public static int course_search_item_x = 2130968719;
+			public static int course_search_fragment = 2130968719;
 			
 			// aapt resource value: 0x7F040090
-			public static int course_search_pager_x_item = 2130968720;
+			public static int course_search_item_x = 2130968720;
 			
 			// aapt resource value: 0x7F040091
-			public static int cp_stats_detail_content = 2130968721;
+			public static int course_search_pager_x_item = 2130968721;
 			
 			// aapt resource value: 0x7F040092
-			public static int create_challenge_fragment = 2130968722;
+			public static int cp_stats_detail_content = 2130968722;
 			
-			// aapt resource value: 0x7F040095
-			public static int dialog_action_sheet_layout = 2130968725;
+			// aapt resource value: 0x7F040093
+			public static int create_challenge_fragment = 2130968723;
 			
 			// aapt resource value: 0x7F040096
-			public static int dialog_default_horizontal_btn_layout = 2130968726;
+			public static int dialog_action_sheet_layout = 2130968726;
 			
 			// aapt resource value: 0x7F040097
-			public static int dialog_default_layout = 2130968727;
+			public static int dialog_default_horizontal_btn_layout = 2130968727;
 			
 			// aapt resource value: 0x7F040098
-			public static int dialog_default_vertical_btn_layout = 2130968728;
+			public static int dialog_default_layout = 2130968728;
 			
 			// aapt resource value: 0x7F040099
-			public static int dialog_guest_player_scorecard_info = 2130968729;
+			public static int dialog_default_vertical_btn_layout = 2130968729;
 			
 			// aapt resource value: 0x7F04009A
-			public static int dialog_review_app_layout = 2130968730;
+			public static int dialog_guest_player_scorecard_info = 2130968730;
 			
 			// aapt resource value: 0x7F04009B
-			public static int element_friend_error = 2130968731;
+			public static int dialog_review_app_layout = 2130968731;
 			
 			// aapt resource value: 0x7F04009C
-			public static int element_static_information = 2130968732;
+			public static int element_friend_error = 2130968732;
 			
-			// aapt resource value: 0x7F0400A0
-			public static int fragment_account_creation = 2130968736;
+			// aapt resource value: 0x7F04009D
+			public static int element_static_information = 2130968733;
 			
-			// aapt resource value: 0x7F0400A3
-			public static int fragment_account_edit = 2130968739;
+			// aapt resource value: 0x7F0400A1
+			public static int fragment_account_creation = 2130968737;
 			
-			// aapt resource value: 0x7F0400A7
-			public static int fragment_basic_scorecard = 2130968743;
+			// aapt resource value: 0x7F0400A4
+			public static int fragment_account_edit = 2130968740;
 			
-			// aapt resource value: 0x7F0400AB
-			public static int fragment_competition_detail = 2130968747;
+			// aapt resource value: 0x7F0400A8
+			public static int fragment_basic_scorecard = 2130968744;
 			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_create_competition = 2130968751;
+			// aapt resource value: 0x7F0400AC
+			public static int fragment_competition_detail = 2130968748;
 			
-			// aapt resource value: 0x7F0400B3
-			public static int fragment_developermode_network_logs = 2130968755;
+			// aapt resource value: 0x7F0400B0
+			public static int fragment_create_competition = 2130968752;
 			
 			// aapt resource value: 0x7F0400B4
-			public static int fragment_developermode_qa_toggles = 2130968756;
+			public static int fragment_developermode_network_logs = 2130968756;
 			
 			// aapt resource value: 0x7F0400B5
-			public static int fragment_developermode_simulatedcrash = 2130968757;
+			public static int fragment_developermode_qa_toggles = 2130968757;
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_friend_status_include = 2130968768;
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_developermode_simulatedcrash = 2130968758;
 			
-			// aapt resource value: 0x7F0400CB
-			public static int fragment_handicap_index_edit = 2130968779;
+			// aapt resource value: 0x7F0400C1
+			public static int fragment_friend_status_include = 2130968769;
 			
 			// aapt resource value: 0x7F0400CC
-			public static int fragment_handicap_index_info = 2130968780;
+			public static int fragment_handicap_index_edit = 2130968780;
 			
 			// aapt resource value: 0x7F0400CD
-			public static int fragment_html_dialog = 2130968781;
+			public static int fragment_handicap_index_info = 2130968781;
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_landing_play = 2130968784;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_html_dialog = 2130968782;
 			
 			// aapt resource value: 0x7F0400D1
-			public static int fragment_link_handicap_init = 2130968785;
+			public static int fragment_landing_play = 2130968785;
 			
 			// aapt resource value: 0x7F0400D2
-			public static int fragment_link_handicap_post_round_result = 2130968786;
+			public static int fragment_link_handicap_init = 2130968786;
 			
 			// aapt resource value: 0x7F0400D3
-			public static int fragment_login = 2130968787;
+			public static int fragment_link_handicap_post_round_result = 2130968787;
 			
 			// aapt resource value: 0x7F0400D4
-			public static int fragment_login_password_recovery = 2130968788;
+			public static int fragment_login = 2130968788;
 			
 			// aapt resource value: 0x7F0400D5
-			public static int fragment_manage_golfers = 2130968789;
+			public static int fragment_login_password_recovery = 2130968789;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_modify_round = 2130968795;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_manage_golfers = 2130968790;
 			
 			// aapt resource value: 0x7F0400DC
-			public static int fragment_modify_round_final_results = 2130968796;
+			public static int fragment_modify_round = 2130968796;
 			
 			// aapt resource value: 0x7F0400DD
-			public static int fragment_modify_round_privacy_toggle = 2130968797;
+			public static int fragment_modify_round_final_results = 2130968797;
 			
 			// aapt resource value: 0x7F0400DE
-			public static int fragment_notification_view = 2130968798;
+			public static int fragment_modify_round_privacy_toggle = 2130968798;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_password_recovery = 2130968802;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_notification_view = 2130968799;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_payouts = 2130968805;
+			// aapt resource value: 0x7F0400E3
+			public static int fragment_password_recovery = 2130968803;
 			
 			// aapt resource value: 0x7F0400E6
-			public static int fragment_personal_activity_feed = 2130968806;
+			public static int fragment_payouts = 2130968806;
 			
 			// aapt resource value: 0x7F0400E7
-			public static int fragment_privacy_settings_view = 2130968807;
+			public static int fragment_personal_activity_feed = 2130968807;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_profile_edit_view = 2130968809;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_privacy_settings_view = 2130968808;
 			
 			// aapt resource value: 0x7F0400EA
-			public static int fragment_profile_screen_view = 2130968810;
+			public static int fragment_profile_edit_view = 2130968810;
 			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_quick_scoring_input = 2130968816;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_profile_screen_view = 2130968811;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_round_scorecard_base = 2130968820;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_quick_scoring_input = 2130968817;
 			
 			// aapt resource value: 0x7F0400F5
-			public static int fragment_round_scoring = 2130968821;
+			public static int fragment_round_scorecard_base = 2130968821;
 			
 			// aapt resource value: 0x7F0400F6
-			public static int fragment_round_setup_hole_select = 2130968822;
+			public static int fragment_round_scoring = 2130968822;
 			
 			// aapt resource value: 0x7F0400F7
-			public static int fragment_round_summary_setup = 2130968823;
+			public static int fragment_round_setup_hole_select = 2130968823;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_scorecard_save = 2130968825;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_round_summary_setup = 2130968824;
 			
 			// aapt resource value: 0x7F0400FA
-			public static int fragment_scoring_input = 2130968826;
+			public static int fragment_scorecard_save = 2130968826;
 			
 			// aapt resource value: 0x7F0400FB
-			public static int fragment_scoring_summary = 2130968827;
+			public static int fragment_scoring_input = 2130968827;
 			
 			// aapt resource value: 0x7F0400FC
-			public static int fragment_scoring_summary_recycler_item = 2130968828;
+			public static int fragment_scoring_summary = 2130968828;
 			
 			// aapt resource value: 0x7F0400FD
-			public static int fragment_search_contacts_view = 2130968829;
+			public static int fragment_scoring_summary_recycler_item = 2130968829;
 			
 			// aapt resource value: 0x7F0400FE
-			public static int fragment_search_facebook_view = 2130968830;
+			public static int fragment_search_contacts_view = 2130968830;
 			
 			// aapt resource value: 0x7F0400FF
-			public static int fragment_search_friend_container_view = 2130968831;
+			public static int fragment_search_facebook_view = 2130968831;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_search_gn_friend_view = 2130968832;
+			public static int fragment_search_friend_container_view = 2130968832;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_select_side_games = 2130968837;
+			// aapt resource value: 0x7F040101
+			public static int fragment_search_gn_friend_view = 2130968833;
 			
-			// aapt resource value: 0x7F040116
-			public static int friendAddEmailDialog = 2130968854;
+			// aapt resource value: 0x7F040106
+			public static int fragment_select_side_games = 2130968838;
 			
 			// aapt resource value: 0x7F040117
-			public static int friendProfileDialog = 2130968855;
+			public static int friendAddEmailDialog = 2130968855;
 			
 			// aapt resource value: 0x7F040118
-			public static int game_active_round_leaderboard_fragment = 2130968856;
+			public static int friendProfileDialog = 2130968856;
 			
 			// aapt resource value: 0x7F040119
-			public static int game_info_modal = 2130968857;
+			public static int game_active_round_leaderboard_fragment = 2130968857;
 			
 			// aapt resource value: 0x7F04011A
-			public static int game_scorecard_leaderboard_list_item = 2130968858;
+			public static int game_info_modal = 2130968858;
 			
 			// aapt resource value: 0x7F04011B
-			public static int game_scorecard_leaderboard_player_list_item = 2130968859;
+			public static int game_scorecard_leaderboard_list_item = 2130968859;
 			
-			// aapt resource value: 0x7F040121
-			public static int item_activity_feed_footer = 2130968865;
+			// aapt resource value: 0x7F04011C
+			public static int game_scorecard_leaderboard_player_list_item = 2130968860;
 			
 			// aapt resource value: 0x7F040122
-			public static int item_activity_feed_item = 2130968866;
+			public static int item_activity_feed_footer = 2130968866;
 			
 			// aapt resource value: 0x7F040123
-			public static int item_add_invitation_manually = 2130968867;
+			public static int item_activity_feed_item = 2130968867;
 			
 			// aapt resource value: 0x7F040124
-			public static int item_add_manually = 2130968868;
+			public static int item_add_invitation_manually = 2130968868;
 			
 			// aapt resource value: 0x7F040125
-			public static int item_add_manually_list_title = 2130968869;
+			public static int item_add_manually = 2130968869;
 			
-			// aapt resource value: 0x7F040133
-			public static int item_compDetail_date_time_enable = 2130968883;
+			// aapt resource value: 0x7F040126
+			public static int item_add_manually_list_title = 2130968870;
 			
 			// aapt resource value: 0x7F040134
-			public static int item_compDetail_edit_field = 2130968884;
+			public static int item_compDetail_date_time_enable = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int item_compDetail_entry_fee = 2130968885;
+			public static int item_compDetail_edit_field = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int item_compDetail_handicap = 2130968886;
+			public static int item_compDetail_entry_fee = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int item_compDetail_info = 2130968887;
+			public static int item_compDetail_handicap = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int item_compDetail_title_detail = 2130968888;
+			public static int item_compDetail_info = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_compSetup_card_group = 2130968889;
+			public static int item_compDetail_title_detail = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_compSetup_card_group_with_image = 2130968890;
+			public static int item_compSetup_card_group = 2130968890;
 			
-			// aapt resource value: 0x7F04013F
-			public static int item_course_search = 2130968895;
+			// aapt resource value: 0x7F04013B
+			public static int item_compSetup_card_group_with_image = 2130968891;
 			
-			// aapt resource value: 0x7F040146
-			public static int item_header_title = 2130968902;
+			// aapt resource value: 0x7F040140
+			public static int item_course_search = 2130968896;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_invitatione_no_result = 2130968905;
+			// aapt resource value: 0x7F040147
+			public static int item_header_title = 2130968903;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_landing_google_ad = 2130968906;
+			public static int item_invitatione_no_result = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_landing_play_create_round = 2130968907;
+			public static int item_landing_google_ad = 2130968907;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_landing_play_round = 2130968908;
+			public static int item_landing_play_create_round = 2130968908;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_landing_play_titleaction = 2130968909;
+			public static int item_landing_play_round = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_landing_play_wager = 2130968910;
+			public static int item_landing_play_titleaction = 2130968910;
 			
-			// aapt resource value: 0x7F040150
-			public static int item_list_skeleton = 2130968912;
+			// aapt resource value: 0x7F04014F
+			public static int item_landing_play_wager = 2130968911;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_play_style_option = 2130968919;
+			// aapt resource value: 0x7F040151
+			public static int item_list_skeleton = 2130968913;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_round_setup_add_new_group = 2130968927;
+			// aapt resource value: 0x7F040158
+			public static int item_play_style_option = 2130968920;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_round_setup_card = 2130968928;
+			public static int item_round_setup_add_new_group = 2130968928;
 			
 			// aapt resource value: 0x7F040161
-			public static int item_round_setup_challenge = 2130968929;
+			public static int item_round_setup_card = 2130968929;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_round_setup_challenge_invites = 2130968930;
+			public static int item_round_setup_challenge = 2130968930;
 			
 			// aapt resource value: 0x7F040163
-			public static int item_round_setup_confirm_handicap_view = 2130968931;
+			public static int item_round_setup_challenge_invites = 2130968931;
 			
 			// aapt resource value: 0x7F040164
-			public static int item_round_setup_manage_golfers = 2130968932;
+			public static int item_round_setup_confirm_handicap_view = 2130968932;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_round_setup_side_game = 2130968933;
+			public static int item_round_setup_manage_golfers = 2130968933;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_title_detail = 2130968953;
+			// aapt resource value: 0x7F040166
+			public static int item_round_setup_side_game = 2130968934;
 			
-			// aapt resource value: 0x7F040188
-			public static int landing_view_ad_caddy_ad = 2130968968;
+			// aapt resource value: 0x7F04017A
+			public static int item_title_detail = 2130968954;
 			
 			// aapt resource value: 0x7F040189
-			public static int layout_account_edit_spinner = 2130968969;
+			public static int landing_view_ad_caddy_ad = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int layout_account_edit_spinner_item = 2130968970;
+			public static int layout_account_edit_spinner = 2130968970;
 			
-			// aapt resource value: 0x7F04018D
-			public static int layout_blocker_view = 2130968973;
+			// aapt resource value: 0x7F04018B
+			public static int layout_account_edit_spinner_item = 2130968971;
 			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_friend_invite_item = 2130969013;
+			// aapt resource value: 0x7F04018E
+			public static int layout_blocker_view = 2130968974;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_friend_list_item = 2130969014;
+			public static int layout_friend_invite_item = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_friend_profile_dialog = 2130969015;
+			public static int layout_friend_list_item = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_friend_status_item = 2130969016;
+			public static int layout_friend_profile_dialog = 2130969016;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_guest_form = 2130969033;
+			// aapt resource value: 0x7F0401B9
+			public static int layout_friend_status_item = 2130969017;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_hole_header_item_template_v2 = 2130969035;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_guest_form = 2130969034;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_image_selector_item = 2130969039;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_hole_header_item_template_v2 = 2130969036;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_more_menu_item = 2130969056;
+			// aapt resource value: 0x7F0401D0
+			public static int layout_image_selector_item = 2130969040;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_notification_error_message = 2130969059;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_more_menu_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_notification_header_item = 2130969060;
+			public static int layout_notification_error_message = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_notification_invite_play_dialog = 2130969061;
+			public static int layout_notification_header_item = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_invite_play_item = 2130969062;
+			public static int layout_notification_invite_play_dialog = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_no_result = 2130969063;
+			public static int layout_notification_invite_play_item = 2130969063;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_pending_friend_request_item = 2130969070;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_notification_no_result = 2130969064;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_pending_friend_request_load_more = 2130969071;
+			public static int layout_pending_friend_request_item = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_player_list_item_v2 = 2130969072;
+			public static int layout_pending_friend_request_load_more = 2130969072;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_privacy_settings_main = 2130969074;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_player_list_item_v2 = 2130969073;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_privacy_settings_privacy_policy = 2130969075;
+			public static int layout_privacy_settings_main = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_privacy_settings_value_description = 2130969076;
+			public static int layout_privacy_settings_privacy_policy = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_privacy_settings_values = 2130969077;
+			public static int layout_privacy_settings_value_description = 2130969077;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_profile_customer_editing_view = 2130969081;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_privacy_settings_values = 2130969078;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_profile_customer_view = 2130969082;
+			public static int layout_profile_customer_editing_view = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_profile_private_view = 2130969083;
+			public static int layout_profile_customer_view = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_public_view = 2130969084;
+			public static int layout_profile_private_view = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_section_header_view = 2130969085;
+			public static int layout_profile_public_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_social_editing_view = 2130969086;
+			public static int layout_profile_section_header_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_social_view = 2130969087;
+			public static int layout_profile_social_editing_view = 2130969087;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_scorecard_cell_v2 = 2130969090;
+			// aapt resource value: 0x7F040200
+			public static int layout_profile_social_view = 2130969088;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_scorecard_player_stroke_marker = 2130969091;
+			public static int layout_scorecard_cell_v2 = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_scorecard_player_team = 2130969092;
+			public static int layout_scorecard_player_stroke_marker = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_search_gn_invite = 2130969093;
+			public static int layout_scorecard_player_team = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_search_gn_load_more = 2130969094;
+			public static int layout_search_gn_invite = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_search_gn_profile_summary = 2130969095;
+			public static int layout_search_gn_load_more = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_search_gn_suggested_friends_panel = 2130969096;
+			public static int layout_search_gn_profile_summary = 2130969096;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_spinner_dropdown = 2130969104;
+			// aapt resource value: 0x7F040209
+			public static int layout_search_gn_suggested_friends_panel = 2130969097;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_spinner_item = 2130969105;
+			public static int layout_spinner_dropdown = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_spinner_item_contry_state_dropdown = 2130969106;
+			public static int layout_spinner_item = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_spinner_item_contry_state_white = 2130969107;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969107;
 			
-			// aapt resource value: 0x7F04021B
-			public static int listItemFriend = 2130969115;
+			// aapt resource value: 0x7F040214
+			public static int layout_spinner_item_contry_state_white = 2130969108;
 			
 			// aapt resource value: 0x7F04021C
-			public static int listItemFriendSelected = 2130969116;
+			public static int listItemFriend = 2130969116;
 			
-			// aapt resource value: 0x7F040220
-			public static int load_more_communication_cell = 2130969120;
+			// aapt resource value: 0x7F04021D
+			public static int listItemFriendSelected = 2130969117;
 			
-			// aapt resource value: 0x7F040227
-			public static int nearby_competition_item = 2130969127;
+			// aapt resource value: 0x7F040221
+			public static int load_more_communication_cell = 2130969121;
 			
-			// aapt resource value: 0x7F04022C
-			public static int own_competition_item = 2130969132;
+			// aapt resource value: 0x7F040228
+			public static int nearby_competition_item = 2130969128;
 			
-			// aapt resource value: 0x7F040233
-			public static int quick_round_join_v2 = 2130969139;
+			// aapt resource value: 0x7F04022D
+			public static int own_competition_item = 2130969133;
 			
-			// aapt resource value: 0x7F040237
-			public static int review_round_wager_item = 2130969143;
+			// aapt resource value: 0x7F040234
+			public static int quick_round_join_v2 = 2130969140;
 			
 			// aapt resource value: 0x7F040238
-			public static int round_setup_update_player = 2130969144;
+			public static int review_round_wager_item = 2130969144;
 			
 			// aapt resource value: 0x7F040239
-			public static int row_guest_invitation_email = 2130969145;
+			public static int round_setup_update_player = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int scorecard_grid_total_cell = 2130969146;
+			public static int row_guest_invitation_email = 2130969146;
 			
-			// aapt resource value: 0x7F04023D
-			public static int select_challenges_layout = 2130969149;
+			// aapt resource value: 0x7F04023B
+			public static int scorecard_grid_total_cell = 2130969147;
 			
 			// aapt resource value: 0x7F04023E
-			public static int setup_comp_privacy = 2130969150;
+			public static int select_challenges_layout = 2130969150;
 			
 			// aapt resource value: 0x7F04023F
-			public static int side_game_selected_holder = 2130969151;
+			public static int setup_comp_privacy = 2130969151;
 			
 			// aapt resource value: 0x7F040240
-			public static int simplelist_item = 2130969152;
+			public static int side_game_selected_holder = 2130969152;
 			
-			// aapt resource value: 0x7F040244
-			public static int spaceDetailPickerView = 2130969156;
+			// aapt resource value: 0x7F040241
+			public static int simplelist_item = 2130969153;
 			
 			// aapt resource value: 0x7F040245
-			public static int stats_average_cell = 2130969157;
+			public static int spaceDetailPickerView = 2130969157;
 			
 			// aapt resource value: 0x7F040246
-			public static int stats_cell = 2130969158;
+			public static int stats_average_cell = 2130969158;
 			
-			// aapt resource value: 0x7F04025C
-			public static int view_holder_basic_title_detail = 2130969180;
+			// aapt resource value: 0x7F040247
+			public static int stats_cell = 2130969159;
 			
-			// aapt resource value: 0x7F04025F
-			public static int view_review_app_feedback_success = 2130969183;
+			// aapt resource value: 0x7F04025D
+			public static int view_holder_basic_title_detail = 2130969181;
 			
 			// aapt resource value: 0x7F040260
-			public static int view_review_app_send_feedback = 2130969184;
+			public static int view_review_app_feedback_success = 2130969184;
 			
 			// aapt resource value: 0x7F040261
-			public static int view_review_first = 2130969185;
+			public static int view_review_app_send_feedback = 2130969185;
 			
 			// aapt resource value: 0x7F040262
-			public static int view_round_starting_view_selector = 2130969186;
+			public static int view_review_first = 2130969186;
+			
+			// aapt resource value: 0x7F040263
+			public static int view_round_starting_view_selector = 2130969187;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

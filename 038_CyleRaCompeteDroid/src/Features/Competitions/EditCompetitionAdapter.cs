@@ -108,7 +108,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions
             }
 
 
-            var basicVH = holder as BasicTitleDetailViewHolder;
+            var basicVH = holder as BasicTitleDetailXViewHolder;
 
             if (basicVH != null)
             {
@@ -212,7 +212,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions
 
             if (viewType == Resource.Layout.BasicTitleDetailAccessory)
             {
-                return new BasicTitleDetailViewHolder(itemView);
+                return new BasicTitleDetailXViewHolder(itemView);
             }
 
             if (viewType == Resource.Layout.CompDetailInfo)

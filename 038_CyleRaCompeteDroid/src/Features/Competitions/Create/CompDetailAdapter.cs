@@ -85,7 +85,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
 				editFieldVH.ResetDateTimeItemAction = ResetDateTimeItemAction;
 				editFieldVH.Click = item.Click;
 			}
-            else if(holder is BasicTitleDetailViewHolder basicVH)
+            else if(holder is BasicTitleDetailXViewHolder basicVH)
             {
                 // Clears state left from an earlier row, such as a switch accessory, before this
                 // row is configured.
@@ -233,7 +233,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
 			else if (viewType == Resource.Layout.compDetailEditFieldItemView)
 				return new CompDetailEditFieldViewHolder(view);
 			else if(viewType == Resource.Layout.basicTitleDetailView)
-                return new BasicTitleDetailViewHolder(view);
+                return new BasicTitleDetailXViewHolder(view);
 			else if (viewType == Resource.Layout.compDetailHandicapItemView)
 				return new CompDetailHandicapViewHolder(view);
 			else if (viewType == Resource.Layout.compDetailEntryFeeItemView)

@@ -76,7 +76,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             {
                 var layout = Resource.Layout.view_holder_basic_title_detail;
                 var view = LayoutInflater.From (parent.Context).Inflate (layout, parent, false);
-                return new BasicTitleDetailViewHolder (view);
+                return new BasicTitleDetailXViewHolder (view);
             }
 
             public override void OnBindViewHolder (RecyclerView.ViewHolder holder, int position)
@@ -96,7 +96,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 
                 viewItem.SetCheckedDecoration(isSelected);
                 
-                if (holder is BasicTitleDetailViewHolder basicViewHolder)
+                if (holder is BasicTitleDetailXViewHolder basicViewHolder)
                 {
                     basicViewHolder.TitleLabel.Text = viewItem.ValueText;
                 }

@@ -8,7 +8,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
     /// Course search cell that renames the base title, subtitle and detail labels as name, address
     /// and distance.
     /// </summary>
-    public class CourseSearchItemViewHolder : BasicTitleDetailViewHolder
+    public class CourseSearchItemViewHolder : BasicTitleDetailXViewHolder
     {
         public TextView NameLabel => TitleLabel;
         public TextView AddressLabel => SubtitleLabel;

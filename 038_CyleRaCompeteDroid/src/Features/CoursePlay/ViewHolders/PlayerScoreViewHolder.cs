@@ -11,7 +11,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
     /// Player score cell. The button handler is attached once here, so rebinding only needs to
     /// replace ActionButtonClicked and never adds duplicate handlers.
     /// </summary>
-    public class PlayerScoreViewHolder : BasicViewHolder
+    public class PlayerScoreViewHolder : BasicXViewHolder
     {
         public TextCircleView UserInitialsView => ItemView.FindViewById<TextCircleView>(Resource.Id._initialsView);
         public ImageView UserImageView => ItemView.FindViewById<ImageView>(Resource.Id._photoImageView);

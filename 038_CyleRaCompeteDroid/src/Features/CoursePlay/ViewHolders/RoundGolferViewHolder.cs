@@ -12,7 +12,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
 	/// Golfer cell for a round that shows photo or initials, a badge, the tee marker and the
 	/// handicap.
 	/// </summary>
-	public class RoundGolferViewHolder : BasicViewHolder
+	public class RoundGolferViewHolder : BasicXViewHolder
     {
         public TextView UserNameLabel => ItemView.FindViewById<TextView>(Resource.Id._userNameLabel);
         public ImageView UserImageView => ItemView.FindViewById<ImageView>(Resource.Id._photoImageView);

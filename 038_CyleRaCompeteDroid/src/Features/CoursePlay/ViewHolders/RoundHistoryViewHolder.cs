@@ -14,7 +14,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
     /// <summary>
     /// Past round cell with a swipe menu; unlike the golfer cell, swiping is enabled here.
     /// </summary>
-    public class RoundHistoryViewHolder : BasicTitleDetailViewHolder
+    public class RoundHistoryViewHolder : BasicTitleDetailXViewHolder
     {
         public TextView ScoreLabel => ItemView.FindViewById<TextView>(Resource.Id._scoreLabel);
         public LinearLayout ContentView => ItemView.FindViewById<LinearLayout>(Resource.Id._contentView);

@@ -8,7 +8,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
     /// Header cell for an event during round setup. Every property calls FindViewById on each read,
     /// so repeated access in a bind repeats the lookup.
     /// </summary>
-    public class RoundSetupCompetitionHeaderViewHolder : BasicViewHolder
+    public class RoundSetupCompetitionHeaderViewHolder : BasicXViewHolder
 	{
 		public ImageView LocationImageView => ItemView.FindViewById<ImageView>(Resource.Id._locationImageView);
 		public TextView DateLabel => ItemView.FindViewById<TextView>(Resource.Id._dateLbl);

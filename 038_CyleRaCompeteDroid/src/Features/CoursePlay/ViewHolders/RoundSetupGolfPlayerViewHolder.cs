@@ -8,7 +8,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
     /// <summary>
     /// Round setup player cell that adds an initials circle to the base title and detail labels.
     /// </summary>
-    public class RoundSetupGolfPlayerViewHolder : BasicTitleDetailViewHolder
+    public class RoundSetupGolfPlayerViewHolder : BasicTitleDetailXViewHolder
     {
         public TextCircleView UserInitialsView => ItemView.FindViewById<TextCircleView>(Resource.Id._initialsView);
 

@@ -10,7 +10,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders
     /// Scorecard cell for one player, with a score name, a total and an image next to the user's
     /// initials or photo.
     /// </summary>
-    public class ScorecardPlayerScoreViewHolder : BasicViewHolder
+    public class ScorecardPlayerScoreViewHolder : BasicXViewHolder
 	{
 		public TextCircleView UserInitialsView => ItemView.FindViewById<TextCircleView>(Resource.Id._initialsView);
 		public ImageView UserImageView => ItemView.FindViewById<ImageView>(Resource.Id._photoImageView);
