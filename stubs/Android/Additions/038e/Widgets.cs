@@ -308,3 +308,56 @@ namespace Android.Views
         public virtual DescendantFocusability DescendantFocusability { get; set; } = DescendantFocusability.BeforeDescendants;
     }
 }
+
+namespace Android.Views
+{
+    public partial class View
+    {
+        public event EventHandler<FocusChangeEventArgs> FocusChange;
+
+        /// <summary>The view gains or loses focus, as the host does on a tap elsewhere; the listener and the event hear it.</summary>
+        public virtual void DispatchFocusChange (bool hasFocus)
+        {
+            OnFocusChangeListener?.OnFocusChange (this, hasFocus);
+            FocusChange?.Invoke (this, new FocusChangeEventArgs (hasFocus));
+        }
+
+        public partial class FocusChangeEventArgs : EventArgs
+        {
+            public FocusChangeEventArgs (bool hasFocus)
+            {
+                HasFocus = hasFocus;
+            }
+
+            public bool HasFocus { get; private set; }
+        }
+    }
+}
+
+namespace AndroidX.ViewPager.Widget
+{
+    public partial class ViewPager
+    {
+        public event EventHandler<PageScrolledEventArgs> PageScrolled;
+
+        /// <summary>The pager scrolls over a page, as the host does while the user drags.</summary>
+        public virtual void DispatchPageScrolled (int position, float positionOffset, int positionOffsetPixels)
+        {
+            PageScrolled?.Invoke (this, new PageScrolledEventArgs (position, positionOffset, positionOffsetPixels));
+        }
+
+        public partial class PageScrolledEventArgs : EventArgs
+        {
+            public PageScrolledEventArgs (int position, float positionOffset, int positionOffsetPixels)
+            {
+                Position = position;
+                PositionOffset = positionOffset;
+                PositionOffsetPixels = positionOffsetPixels;
+            }
+
+            public int Position { get; private set; }
+            public float PositionOffset { get; private set; }
+            public int PositionOffsetPixels { get; private set; }
+        }
+    }
+}

@@ -154,7 +154,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             HideLoginView();
         }
 
-        public void OnRoundHistoryUpdated(IList<RoundHistoryItem> items, Library.CollectionChange collectionChange)
+        public void OnRoundHistoryUpdated(IList<RoundHistoryItem> items, CyleRa.Compete.Library.CollectionChange collectionChange)
         {
             HideLoginView();
             // The adapter applies the specific change to RecyclerView instead of reloading every

@@ -7,7 +7,6 @@ using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Droid.Views;
 using AndroidX.RecyclerView.Widget;
-using CourseResource = CyleRa.Compete.Localization.Resources.Course;
 using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
