@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0236
-			public static int errorContainerView = 2131624502;
+			// aapt resource value: 0x7F0E023A
+			public static int errorContainerView = 2131624506;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int errorImage = 2131624503;
+			// aapt resource value: 0x7F0E023B
+			public static int errorImage = 2131624507;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int fadeInView = 2131624562;
+			// aapt resource value: 0x7F0E0276
+			public static int fadeInView = 2131624566;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int progressBar = 2131625293;
+			// aapt resource value: 0x7F0E0560
+			public static int progressBar = 2131625312;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int retryBtn = 2131625403;
+			// aapt resource value: 0x7F0E05CE
+			public static int retryBtn = 2131625422;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int subtitleLbl = 2131625564;
+			// aapt resource value: 0x7F0E066F
+			public static int subtitleLbl = 2131625583;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int swipeRefreshLayout = 2131625578;
+			// aapt resource value: 0x7F0E067D
+			public static int swipeRefreshLayout = 2131625597;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int titleLbl = 2131625644;
+			// aapt resource value: 0x7F0E06BF
+			public static int titleLbl = 2131625663;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int webView = 2131625818;
+			// aapt resource value: 0x7F0E076D
+			public static int webView = 2131625837;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int webview_custom_toolbar = 2131625820;
+			// aapt resource value: 0x7F0E076F
+			public static int webview_custom_toolbar = 2131625839;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int webview_custom_toolbar_title = 2131625821;
+			// aapt resource value: 0x7F0E0770
+			public static int webview_custom_toolbar_title = 2131625840;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_quick_links_web = 2130968816;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_quick_links_web = 2130968818;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -175,413 +175,434 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00C1
 			public static int add = 2131624129;
 			
-			// aapt resource value: 0x7F0E00D2
-			public static int amount = 2131624146;
+			// aapt resource value: 0x7F0E00D4
+			public static int amount = 2131624148;
 			
-			// aapt resource value: 0x7F0E00D3
-			public static int amountLabel = 2131624147;
-			
-			// aapt resource value: 0x7F0E00E6
-			public static int arrow = 2131624166;
+			// aapt resource value: 0x7F0E00D5
+			public static int amountLabel = 2131624149;
 			
 			// aapt resource value: 0x7F0E00E8
-			public static int arrow_up_card = 2131624168;
+			public static int arrow = 2131624168;
 			
-			// aapt resource value: 0x7F0E00F4
-			public static int backgroundEffect = 2131624180;
+			// aapt resource value: 0x7F0E00EA
+			public static int arrow_up_card = 2131624170;
 			
-			// aapt resource value: 0x7F0E00F7
-			public static int background_imageView = 2131624183;
+			// aapt resource value: 0x7F0E00F6
+			public static int backgroundEffect = 2131624182;
 			
-			// aapt resource value: 0x7F0E00F8
-			public static int background_layout = 2131624184;
+			// aapt resource value: 0x7F0E00F9
+			public static int background_imageView = 2131624185;
 			
-			// aapt resource value: 0x7F0E0109
-			public static int bottomFringeImage = 2131624201;
+			// aapt resource value: 0x7F0E00FA
+			public static int background_layout = 2131624186;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int btExpandedWithService = 2131624208;
-			
-			// aapt resource value: 0x7F0E0111
-			public static int btExpandedWithoutService = 2131624209;
+			// aapt resource value: 0x7F0E010B
+			public static int bottomFringeImage = 2131624203;
 			
 			// aapt resource value: 0x7F0E0112
-			public static int btInCourseOrders = 2131624210;
+			public static int btExpandedWithService = 2131624210;
 			
 			// aapt resource value: 0x7F0E0113
-			public static int btInCourseOrdersImage = 2131624211;
+			public static int btExpandedWithoutService = 2131624211;
 			
-			// aapt resource value: 0x7F0E0122
-			public static int btn_place_order = 2131624226;
+			// aapt resource value: 0x7F0E0114
+			public static int btInCourseOrders = 2131624212;
 			
-			// aapt resource value: 0x7F0E0129
-			public static int button = 2131624233;
+			// aapt resource value: 0x7F0E0115
+			public static int btInCourseOrdersImage = 2131624213;
 			
-			// aapt resource value: 0x7F0E0130
-			public static int call_us = 2131624240;
+			// aapt resource value: 0x7F0E0124
+			public static int btn_place_order = 2131624228;
 			
-			// aapt resource value: 0x7F0E0143
-			public static int card_container = 2131624259;
+			// aapt resource value: 0x7F0E012B
+			public static int button = 2131624235;
 			
-			// aapt resource value: 0x7F0E0144
-			public static int cart_action = 2131624260;
+			// aapt resource value: 0x7F0E0132
+			public static int call_us = 2131624242;
 			
 			// aapt resource value: 0x7F0E0145
-			public static int cart_badge = 2131624261;
+			public static int card_container = 2131624261;
 			
 			// aapt resource value: 0x7F0E0146
-			public static int cart_quantity = 2131624262;
+			public static int cart_action = 2131624262;
 			
 			// aapt resource value: 0x7F0E0147
-			public static int cart_view_animator = 2131624263;
+			public static int cart_badge = 2131624263;
 			
-			// aapt resource value: 0x7F0E0150
-			public static int checkout_button = 2131624272;
+			// aapt resource value: 0x7F0E0148
+			public static int cart_quantity = 2131624264;
 			
-			// aapt resource value: 0x7F0E0153
-			public static int chevronImageView = 2131624275;
+			// aapt resource value: 0x7F0E0149
+			public static int cart_view_animator = 2131624265;
 			
-			// aapt resource value: 0x7F0E0164
-			public static int close = 2131624292;
+			// aapt resource value: 0x7F0E0152
+			public static int checkout_button = 2131624274;
 			
-			// aapt resource value: 0x7F0E0169
-			public static int close_card = 2131624297;
+			// aapt resource value: 0x7F0E0155
+			public static int chevronImageView = 2131624277;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int competeNoteLabel = 2131624306;
+			// aapt resource value: 0x7F0E0168
+			public static int close = 2131624296;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int confirmationLabel = 2131624313;
+			// aapt resource value: 0x7F0E016D
+			public static int close_card = 2131624301;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int container_loading = 2131624327;
+			// aapt resource value: 0x7F0E0176
+			public static int competeNoteLabel = 2131624310;
 			
-			// aapt resource value: 0x7F0E0188
-			public static int container_order_list = 2131624328;
+			// aapt resource value: 0x7F0E017D
+			public static int confirmationLabel = 2131624317;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int courseAddressTextView = 2131624358;
+			// aapt resource value: 0x7F0E018B
+			public static int container_loading = 2131624331;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int courseDeliveryButton = 2131624359;
+			// aapt resource value: 0x7F0E018C
+			public static int container_order_list = 2131624332;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int courseDeliveryButton_disabled_whitewash = 2131624360;
+			// aapt resource value: 0x7F0E01AA
+			public static int courseAddressTextView = 2131624362;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int courseNameTextView = 2131624365;
+			// aapt resource value: 0x7F0E01AB
+			public static int courseDeliveryButton = 2131624363;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int courseNoteLabel = 2131624366;
+			// aapt resource value: 0x7F0E01AC
+			public static int courseDeliveryButton_disabled_whitewash = 2131624364;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int course_address = 2131624373;
+			// aapt resource value: 0x7F0E01B1
+			public static int courseNameTextView = 2131624369;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int course_container = 2131624375;
+			// aapt resource value: 0x7F0E01B2
+			public static int courseNoteLabel = 2131624370;
+			
+			// aapt resource value: 0x7F0E01B9
+			public static int course_address = 2131624377;
 			
 			// aapt resource value: 0x7F0E01BB
-			public static int course_image = 2131624379;
+			public static int course_container = 2131624379;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int course_name = 2131624381;
+			// aapt resource value: 0x7F0E01BF
+			public static int course_image = 2131624383;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int date = 2131624400;
+			// aapt resource value: 0x7F0E01C1
+			public static int course_name = 2131624385;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int deliveryIcon = 2131624420;
-			
-			// aapt resource value: 0x7F0E01E5
-			public static int deliveryMessageTextView = 2131624421;
-			
-			// aapt resource value: 0x7F0E01E6
-			public static int deliveryMethodTextView = 2131624422;
-			
-			// aapt resource value: 0x7F0E01E7
-			public static int deliveryOptionInfoButton = 2131624423;
+			// aapt resource value: 0x7F0E01D4
+			public static int date = 2131624404;
 			
 			// aapt resource value: 0x7F0E01E8
-			public static int deliveryOptionsHeaderTV = 2131624424;
+			public static int deliveryIcon = 2131624424;
 			
 			// aapt resource value: 0x7F0E01E9
-			public static int description = 2131624425;
+			public static int deliveryMessageTextView = 2131624425;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int eight_golfers_option = 2131624475;
+			// aapt resource value: 0x7F0E01EA
+			public static int deliveryMethodTextView = 2131624426;
 			
-			// aapt resource value: 0x7F0E025D
-			public static int exploreMenuButton = 2131624541;
+			// aapt resource value: 0x7F0E01EB
+			public static int deliveryOptionInfoButton = 2131624427;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int facilityImageView = 2131624550;
+			// aapt resource value: 0x7F0E01EC
+			public static int deliveryOptionsHeaderTV = 2131624428;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int facilityLabel = 2131624556;
+			// aapt resource value: 0x7F0E01ED
+			public static int description = 2131624429;
 			
-			// aapt resource value: 0x7F0E026E
-			public static int facilityNameTextView = 2131624558;
+			// aapt resource value: 0x7F0E021F
+			public static int eight_golfers_option = 2131624479;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int five_golfer_option = 2131624606;
+			// aapt resource value: 0x7F0E0261
+			public static int exploreMenuButton = 2131624545;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int four_golfers_option = 2131624621;
+			// aapt resource value: 0x7F0E026A
+			public static int facilityImageView = 2131624554;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int fragment_ad_view = 2131624635;
+			// aapt resource value: 0x7F0E0270
+			public static int facilityLabel = 2131624560;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int golfersLabel = 2131624708;
+			// aapt resource value: 0x7F0E0272
+			public static int facilityNameTextView = 2131624562;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int group_image = 2131624726;
+			// aapt resource value: 0x7F0E02A4
+			public static int five_golfer_option = 2131624612;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int image = 2131624820;
+			// aapt resource value: 0x7F0E02B3
+			public static int four_golfers_option = 2131624627;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int imageBackground = 2131624821;
+			// aapt resource value: 0x7F0E02C1
+			public static int fragment_ad_view = 2131624641;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int imageIcon = 2131624823;
+			// aapt resource value: 0x7F0E0307
+			public static int golfer_count_selection_action = 2131624711;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int imageView = 2131624825;
+			// aapt resource value: 0x7F0E0308
+			public static int golfer_count_selection_four = 2131624712;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int imageView2 = 2131624826;
+			// aapt resource value: 0x7F0E0309
+			public static int golfer_count_selection_group = 2131624713;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int imageView4 = 2131624827;
+			// aapt resource value: 0x7F0E030A
+			public static int golfer_count_selection_one = 2131624714;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int imageViewContainer = 2131624828;
+			// aapt resource value: 0x7F0E030B
+			public static int golfer_count_selection_three = 2131624715;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int image_card = 2131624835;
+			// aapt resource value: 0x7F0E030C
+			public static int golfer_count_selection_title = 2131624716;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int inner_container = 2131624873;
+			// aapt resource value: 0x7F0E030D
+			public static int golfer_count_selection_two = 2131624717;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int invoiceItemLayout = 2131624894;
+			// aapt resource value: 0x7F0E0311
+			public static int golfersLabel = 2131624721;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int landing_page_view_animator = 2131624956;
+			// aapt resource value: 0x7F0E0323
+			public static int group_image = 2131624739;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int loadingContainer = 2131624986;
+			// aapt resource value: 0x7F0E0381
+			public static int image = 2131624833;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int mainNoteLabel = 2131625015;
+			// aapt resource value: 0x7F0E0382
+			public static int imageBackground = 2131624834;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int message = 2131625045;
+			// aapt resource value: 0x7F0E0384
+			public static int imageIcon = 2131624836;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int message_container = 2131625050;
+			// aapt resource value: 0x7F0E0386
+			public static int imageView = 2131624838;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int modify_img = 2131625070;
+			// aapt resource value: 0x7F0E0387
+			public static int imageView2 = 2131624839;
 			
-			// aapt resource value: 0x7F0E046F
-			public static int modify_text = 2131625071;
+			// aapt resource value: 0x7F0E0388
+			public static int imageView4 = 2131624840;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int name = 2131625077;
+			// aapt resource value: 0x7F0E0389
+			public static int imageViewContainer = 2131624841;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int nearby_card_image = 2131625090;
+			// aapt resource value: 0x7F0E0390
+			public static int image_card = 2131624848;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int nearby_card_image_shadow = 2131625091;
+			// aapt resource value: 0x7F0E03B6
+			public static int inner_container = 2131624886;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int number = 2131625108;
+			// aapt resource value: 0x7F0E03CB
+			public static int invoiceItemLayout = 2131624907;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int number_card = 2131625109;
+			// aapt resource value: 0x7F0E0409
+			public static int landing_page_view_animator = 2131624969;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int one_golfer_option = 2131625115;
+			// aapt resource value: 0x7F0E0429
+			public static int loadingContainer = 2131625001;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int order = 2131625125;
+			// aapt resource value: 0x7F0E0446
+			public static int mainNoteLabel = 2131625030;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int order_delivered = 2131625126;
+			// aapt resource value: 0x7F0E0464
+			public static int message = 2131625060;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int order_header_icon = 2131625127;
+			// aapt resource value: 0x7F0E0469
+			public static int message_container = 2131625065;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int order_header_text = 2131625128;
+			// aapt resource value: 0x7F0E047D
+			public static int modify_img = 2131625085;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int order_header_text_status = 2131625129;
+			// aapt resource value: 0x7F0E047E
+			public static int modify_text = 2131625086;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int order_number = 2131625131;
+			// aapt resource value: 0x7F0E0484
+			public static int name = 2131625092;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int orders_caption_status_layout = 2131625132;
+			// aapt resource value: 0x7F0E0491
+			public static int nearby_card_image = 2131625105;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int orerPlacedTextView = 2131625133;
+			// aapt resource value: 0x7F0E0492
+			public static int nearby_card_image_shadow = 2131625106;
+			
+			// aapt resource value: 0x7F0E04A3
+			public static int number = 2131625123;
+			
+			// aapt resource value: 0x7F0E04A4
+			public static int number_card = 2131625124;
+			
+			// aapt resource value: 0x7F0E04AA
+			public static int one_golfer_option = 2131625130;
 			
 			// aapt resource value: 0x7F0E04B4
-			public static int overlay_imageView = 2131625140;
+			public static int order = 2131625140;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int parent_container = 2131625149;
+			// aapt resource value: 0x7F0E04B5
+			public static int order_delivered = 2131625141;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int parent_selected = 2131625150;
+			// aapt resource value: 0x7F0E04B6
+			public static int order_header_icon = 2131625142;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int payCheckinHeaderLayout = 2131625162;
+			// aapt resource value: 0x7F0E04B7
+			public static int order_header_text = 2131625143;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int paymentInfoLabel = 2131625170;
+			// aapt resource value: 0x7F0E04B8
+			public static int order_header_text_status = 2131625144;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int phone_number = 2131625206;
+			// aapt resource value: 0x7F0E04BA
+			public static int order_number = 2131625146;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int pickUpButn = 2131625213;
+			// aapt resource value: 0x7F0E04BB
+			public static int orders_caption_status_layout = 2131625147;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int pickUpButn_disabled_whitewash = 2131625214;
+			// aapt resource value: 0x7F0E04BC
+			public static int orerPlacedTextView = 2131625148;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int price = 2131625260;
+			// aapt resource value: 0x7F0E04C3
+			public static int overlay_imageView = 2131625155;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int purchaseBtn = 2131625323;
+			// aapt resource value: 0x7F0E04CC
+			public static int parent_container = 2131625164;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int purchateTotalLabel = 2131625328;
+			// aapt resource value: 0x7F0E04CD
+			public static int parent_selected = 2131625165;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int quantity = 2131625331;
+			// aapt resource value: 0x7F0E04D9
+			public static int payCheckinHeaderLayout = 2131625177;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int recyclerView = 2131625371;
+			// aapt resource value: 0x7F0E04E1
+			public static int paymentInfoLabel = 2131625185;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int recyclerview = 2131625377;
+			// aapt resource value: 0x7F0E0507
+			public static int phone_number = 2131625223;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int recyclerviewGroup = 2131625378;
+			// aapt resource value: 0x7F0E050E
+			public static int pickUpButn = 2131625230;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int recyclerview_course = 2131625379;
+			// aapt resource value: 0x7F0E050F
+			public static int pickUpButn_disabled_whitewash = 2131625231;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int recyclerview_payment = 2131625380;
+			// aapt resource value: 0x7F0E053F
+			public static int price = 2131625279;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int recyclerview_product = 2131625381;
+			// aapt resource value: 0x7F0E057E
+			public static int purchaseBtn = 2131625342;
 			
-			// aapt resource value: 0x7F0E05A6
-			public static int recyclerview_total = 2131625382;
+			// aapt resource value: 0x7F0E0583
+			public static int purchateTotalLabel = 2131625347;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int remove = 2131625391;
+			// aapt resource value: 0x7F0E0586
+			public static int quantity = 2131625350;
+			
+			// aapt resource value: 0x7F0E05AE
+			public static int recyclerView = 2131625390;
 			
 			// aapt resource value: 0x7F0E05B4
-			public static int reservationDetailsLabel = 2131625396;
+			public static int recyclerview = 2131625396;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int rightTitleTextView = 2131625425;
+			// aapt resource value: 0x7F0E05B5
+			public static int recyclerviewGroup = 2131625397;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int scrollView = 2131625463;
+			// aapt resource value: 0x7F0E05B6
+			public static int recyclerview_course = 2131625398;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int server_name = 2131625495;
+			// aapt resource value: 0x7F0E05B7
+			public static int recyclerview_payment = 2131625399;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int seven_golfers_option = 2131625497;
+			// aapt resource value: 0x7F0E05B8
+			public static int recyclerview_product = 2131625400;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int six_golfers_option = 2131625501;
+			// aapt resource value: 0x7F0E05B9
+			public static int recyclerview_total = 2131625401;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int smMenuViewRight = 2131625509;
+			// aapt resource value: 0x7F0E05C2
+			public static int remove = 2131625410;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int smartPlayCheckInMessage = 2131625510;
+			// aapt resource value: 0x7F0E05C7
+			public static int reservationDetailsLabel = 2131625415;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int smartplayMenu = 2131625512;
+			// aapt resource value: 0x7F0E05E4
+			public static int rightTitleTextView = 2131625444;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int sml = 2131625513;
+			// aapt resource value: 0x7F0E060A
+			public static int scrollView = 2131625482;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int startOrderButton = 2131625537;
+			// aapt resource value: 0x7F0E062A
+			public static int server_name = 2131625514;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int status = 2131625551;
+			// aapt resource value: 0x7F0E062C
+			public static int seven_golfers_option = 2131625516;
+			
+			// aapt resource value: 0x7F0E0630
+			public static int six_golfers_option = 2131625520;
+			
+			// aapt resource value: 0x7F0E0638
+			public static int smMenuViewRight = 2131625528;
+			
+			// aapt resource value: 0x7F0E0639
+			public static int smartPlayCheckInMessage = 2131625529;
+			
+			// aapt resource value: 0x7F0E063B
+			public static int smartplayMenu = 2131625531;
+			
+			// aapt resource value: 0x7F0E063C
+			public static int sml = 2131625532;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int subTitleRightTextView = 2131625556;
+			public static int startOrderButton = 2131625556;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int subtitleTextView = 2131625566;
+			// aapt resource value: 0x7F0E0662
+			public static int status = 2131625570;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int swipeToRefresh = 2131625579;
+			// aapt resource value: 0x7F0E0667
+			public static int subTitleRightTextView = 2131625575;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int teeTimeRating = 2131625605;
+			// aapt resource value: 0x7F0E0671
+			public static int subtitleTextView = 2131625585;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int textView2 = 2131625619;
+			// aapt resource value: 0x7F0E067E
+			public static int swipeToRefresh = 2131625598;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int textView3 = 2131625620;
+			// aapt resource value: 0x7F0E0698
+			public static int teeTimeRating = 2131625624;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int three_golfers_option = 2131625633;
-			
-			// aapt resource value: 0x7F0E06A4
-			public static int time = 2131625636;
+			// aapt resource value: 0x7F0E06A6
+			public static int textView2 = 2131625638;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int time_header_text = 2131625639;
+			public static int textView3 = 2131625639;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int title = 2131625642;
+			// aapt resource value: 0x7F0E06B4
+			public static int three_golfers_option = 2131625652;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int titleTextView = 2131625647;
+			// aapt resource value: 0x7F0E06B7
+			public static int time = 2131625655;
+			
+			// aapt resource value: 0x7F0E06BA
+			public static int time_header_text = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int toolbar = 2131625661;
+			public static int title = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int topFringeImage = 2131625667;
+			// aapt resource value: 0x7F0E06C2
+			public static int titleTextView = 2131625666;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int totalLabel = 2131625671;
+			// aapt resource value: 0x7F0E06D0
+			public static int toolbar = 2131625680;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int two_golfers_option = 2131625745;
+			// aapt resource value: 0x7F0E06D6
+			public static int topFringeImage = 2131625686;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int txtProdName = 2131625746;
+			// aapt resource value: 0x7F0E06DA
+			public static int totalLabel = 2131625690;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int vaultIcon = 2131625792;
+			// aapt resource value: 0x7F0E0724
+			public static int two_golfers_option = 2131625764;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int vertical_line = 2131625796;
+			// aapt resource value: 0x7F0E0725
+			public static int txtProdName = 2131625765;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int whatsNextLabel = 2131625824;
+			// aapt resource value: 0x7F0E0753
+			public static int vaultIcon = 2131625811;
+			
+			// aapt resource value: 0x7F0E0757
+			public static int vertical_line = 2131625815;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int whatsNextLabel = 2131625843;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -593,116 +614,119 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_landing_page = 2130968784;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_golfer_count_selection = 2130968775;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_order_detail = 2130968802;
+			// aapt resource value: 0x7F0400D2
+			public static int fragment_landing_page = 2130968786;
 			
 			// aapt resource value: 0x7F0400E4
-			public static int fragment_pay_checkIn = 2130968804;
+			public static int fragment_order_detail = 2130968804;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_product_list = 2130968809;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_pay_checkIn = 2130968806;
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_smart_play_check_in = 2130968841;
-			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_smart_play_checkout = 2130968842;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_product_list = 2130968811;
 			
 			// aapt resource value: 0x7F04010B
-			public static int fragment_smart_play_order_history = 2130968843;
+			public static int fragment_smart_play_check_in = 2130968843;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968950;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_smart_play_checkout = 2130968844;
 			
-			// aapt resource value: 0x7F04018F
-			public static int layout_checkIn_notes = 2130968975;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_smart_play_order_history = 2130968845;
 			
-			// aapt resource value: 0x7F040190
-			public static int layout_checkIn_thank_you = 2130968976;
+			// aapt resource value: 0x7F040178
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968952;
 			
 			// aapt resource value: 0x7F040191
-			public static int layout_checkout_product_item = 2130968977;
+			public static int layout_checkIn_notes = 2130968977;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_group_item = 2130969033;
+			// aapt resource value: 0x7F040192
+			public static int layout_checkIn_thank_you = 2130968978;
 			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_landing_not_at_this_course_item = 2130969047;
+			// aapt resource value: 0x7F040193
+			public static int layout_checkout_product_item = 2130968979;
 			
-			// aapt resource value: 0x7F0401D8
-			public static int layout_landing_page_check_in_item = 2130969048;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_group_item = 2130969035;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_landing_page_collapsed_item = 2130969049;
+			public static int layout_landing_not_at_this_course_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_landing_page_course_item = 2130969050;
+			public static int layout_landing_page_check_in_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_landing_page_expanded_item = 2130969051;
+			public static int layout_landing_page_collapsed_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_landing_page_header_item = 2130969052;
+			public static int layout_landing_page_course_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_landing_page_not_found_facility = 2130969053;
+			public static int layout_landing_page_expanded_item = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_landing_page_order_item = 2130969054;
+			public static int layout_landing_page_header_item = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_landing_page_permission_item = 2130969055;
+			public static int layout_landing_page_not_found_facility = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_landing_page_reservation_info_item = 2130969056;
+			public static int layout_landing_page_order_item = 2130969056;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_order_detail_product_item = 2130969065;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_landing_page_permission_item = 2130969057;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_pay_checkIn_facility_item = 2130969066;
+			// aapt resource value: 0x7F0401E2
+			public static int layout_landing_page_reservation_info_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_pay_checkIn_header_item = 2130969067;
+			public static int layout_order_detail_product_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_pay_checkIn_invoice_item = 2130969068;
+			public static int layout_pay_checkIn_facility_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_pay_checkIn_option_item = 2130969069;
+			public static int layout_pay_checkIn_header_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_pay_checkIn_reservation_item = 2130969070;
+			public static int layout_pay_checkIn_invoice_item = 2130969070;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_product_group_item = 2130969080;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_pay_checkIn_option_item = 2130969071;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_product_item = 2130969081;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_pay_checkIn_reservation_item = 2130969072;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_smart_play_menu_item = 2130969099;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_product_group_item = 2130969082;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_smart_play_order_cell_item = 2130969100;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_product_item = 2130969083;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_smart_play_order_header_item = 2130969101;
+			public static int layout_smart_play_menu_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_smart_play_order_message_item = 2130969102;
+			public static int layout_smart_play_order_cell_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_smart_play_payment_base_item = 2130969103;
+			public static int layout_smart_play_order_header_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_smart_play_payment_credit_card_item = 2130969104;
+			public static int layout_smart_play_order_message_item = 2130969104;
 			
-			// aapt resource value: 0x7F040243
-			public static int smart_menu_group = 2130969155;
+			// aapt resource value: 0x7F040211
+			public static int layout_smart_play_payment_base_item = 2130969105;
+			
+			// aapt resource value: 0x7F040212
+			public static int layout_smart_play_payment_credit_card_item = 2130969106;
+			
+			// aapt resource value: 0x7F040245
+			public static int smart_menu_group = 2130969157;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
