@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_quick_links_web = 2130968818;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_quick_links_web = 2130968819;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_scoring_summary = 2130968830;
-			
 			// aapt resource value: 0x7F0400FF
-			public static int fragment_scoring_summary_recycler_item = 2130968831;
+			public static int fragment_scoring_summary = 2130968831;
+			
+			// aapt resource value: 0x7F040100
+			public static int fragment_scoring_summary_recycler_item = 2130968832;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040070
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968688;
+			// aapt resource value: 0x7F040071
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968689;
 			
-			// aapt resource value: 0x7F0400A8
-			public static int fragment_average_driving_distance_input = 2130968744;
+			// aapt resource value: 0x7F0400A9
+			public static int fragment_average_driving_distance_input = 2130968745;
 			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_course_detail_course_play = 2130968750;
+			// aapt resource value: 0x7F0400AF
+			public static int fragment_course_detail_course_play = 2130968751;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_course_play_settings = 2130968752;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_course_play_settings = 2130968753;
 			
-			// aapt resource value: 0x7F0400B8
-			public static int fragment_edit_golfer_course_play = 2130968760;
+			// aapt resource value: 0x7F0400B9
+			public static int fragment_edit_golfer_course_play = 2130968761;
 			
-			// aapt resource value: 0x7F0400C4
-			public static int fragment_game_detail_course_play = 2130968772;
-			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_gps_data_analysis = 2130968776;
+			// aapt resource value: 0x7F0400C5
+			public static int fragment_game_detail_course_play = 2130968773;
 			
 			// aapt resource value: 0x7F0400C9
-			public static int fragment_gps_hole_scoring = 2130968777;
+			public static int fragment_gps_data_analysis = 2130968777;
 			
 			// aapt resource value: 0x7F0400CA
-			public static int fragment_gps_landing_page = 2130968778;
+			public static int fragment_gps_hole_scoring = 2130968778;
 			
 			// aapt resource value: 0x7F0400CB
-			public static int fragment_gps_map_view = 2130968779;
+			public static int fragment_gps_landing_page = 2130968779;
 			
 			// aapt resource value: 0x7F0400CC
-			public static int fragment_gps_round_view = 2130968780;
+			public static int fragment_gps_map_view = 2130968780;
 			
 			// aapt resource value: 0x7F0400CD
-			public static int fragment_gps_scoring_view = 2130968781;
+			public static int fragment_gps_round_view = 2130968781;
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_round_detail_course_play = 2130968822;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_gps_scoring_view = 2130968782;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_scorecard_history_course_play = 2130968827;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_round_detail_course_play = 2130968823;
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_select_scoring_friend = 2130968839;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_scorecard_history_course_play = 2130968828;
 			
-			// aapt resource value: 0x7F040140
-			public static int item_course_name_address_course_play = 2130968896;
+			// aapt resource value: 0x7F040108
+			public static int fragment_select_scoring_friend = 2130968840;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_course_play_module_header = 2130968897;
+			public static int item_course_name_address_course_play = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_course_play_settings = 2130968898;
+			public static int item_course_play_module_header = 2130968898;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_golfer_summary_course_play = 2130968904;
+			// aapt resource value: 0x7F040143
+			public static int item_course_play_settings = 2130968899;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_golfer_summary_course_play_plus_separator = 2130968905;
+			public static int item_golfer_summary_course_play = 2130968905;
 			
-			// aapt resource value: 0x7F04014B
-			public static int item_hole_select_course_play = 2130968907;
+			// aapt resource value: 0x7F04014A
+			public static int item_golfer_summary_course_play_plus_separator = 2130968906;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_round_setup_action_course_play = 2130968930;
+			// aapt resource value: 0x7F04014C
+			public static int item_hole_select_course_play = 2130968908;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_scorecard_history_course_play = 2130968938;
+			// aapt resource value: 0x7F040163
+			public static int item_round_setup_action_course_play = 2130968931;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_scoring_select_info_course_play = 2130968939;
+			public static int item_scorecard_history_course_play = 2130968939;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_team_structure_course_play = 2130968946;
+			// aapt resource value: 0x7F04016C
+			public static int item_scoring_select_info_course_play = 2130968940;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_text_check_course_play = 2130968955;
+			// aapt resource value: 0x7F040173
+			public static int item_team_structure_course_play = 2130968947;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_text_switch = 2130968956;
+			public static int item_text_check_course_play = 2130968956;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_unit_measurement_course_play = 2130968958;
+			// aapt resource value: 0x7F04017D
+			public static int item_text_switch = 2130968957;
 			
-			// aapt resource value: 0x7F0401BD
-			public static int layout_gps_data_analysis_item = 2130969021;
+			// aapt resource value: 0x7F04017F
+			public static int item_unit_measurement_course_play = 2130968959;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_gps_data_analysis_item_fairways = 2130969022;
+			public static int layout_gps_data_analysis_item = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_gps_data_analysis_item_hazards = 2130969023;
+			public static int layout_gps_data_analysis_item_fairways = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_gps_data_analysis_item_header = 2130969024;
+			public static int layout_gps_data_analysis_item_hazards = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_gps_data_analysis_item_no_data = 2130969025;
+			public static int layout_gps_data_analysis_item_header = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_data_analysis_item_scores = 2130969026;
+			public static int layout_gps_data_analysis_item_no_data = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_data_analysis_item_short_game = 2130969027;
+			public static int layout_gps_data_analysis_item_scores = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_data_analysis_item_stroke = 2130969028;
+			public static int layout_gps_data_analysis_item_short_game = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_distance_item = 2130969029;
+			public static int layout_gps_data_analysis_item_stroke = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_distances = 2130969030;
+			public static int layout_gps_distance_item = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_gps_nearby_course = 2130969031;
+			public static int layout_gps_distances = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_gps_ongoing_round = 2130969032;
+			public static int layout_gps_nearby_course = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_gps_option = 2130969033;
+			public static int layout_gps_ongoing_round = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_gps_score = 2130969034;
+			public static int layout_gps_option = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_gps_search_btn = 2130969035;
+			public static int layout_gps_score = 2130969035;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_header_recycler_view_course_play = 2130969038;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_gps_search_btn = 2130969036;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_slider_action_view_course_play = 2130969101;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_header_recycler_view_course_play = 2130969039;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_template_distance = 2130969116;
+			// aapt resource value: 0x7F04020E
+			public static int layout_slider_action_view_course_play = 2130969102;
 			
 			// aapt resource value: 0x7F04021D
-			public static int layout_template_distance_icon = 2130969117;
+			public static int layout_template_distance = 2130969117;
+			
+			// aapt resource value: 0x7F04021E
+			public static int layout_template_distance_icon = 2130969118;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

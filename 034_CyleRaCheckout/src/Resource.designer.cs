@@ -1097,260 +1097,260 @@ namespace CyleRa.Checkout.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040060
-			public static int activity_checkout_module = 2130968672;
+			// aapt resource value: 0x7F040061
+			public static int activity_checkout_module = 2130968673;
 			
-			// aapt resource value: 0x7F040068
-			public static int activity_gift_cert_checkout = 2130968680;
+			// aapt resource value: 0x7F040069
+			public static int activity_gift_cert_checkout = 2130968681;
 			
-			// aapt resource value: 0x7F040074
-			public static int alternate_tee_time_offer_view = 2130968692;
+			// aapt resource value: 0x7F040075
+			public static int alternate_tee_time_offer_view = 2130968693;
 			
-			// aapt resource value: 0x7F0400A1
-			public static int fragment_account_balance = 2130968737;
-			
-			// aapt resource value: 0x7F0400A3
-			public static int fragment_account_credit_apply = 2130968739;
+			// aapt resource value: 0x7F0400A2
+			public static int fragment_account_balance = 2130968738;
 			
 			// aapt resource value: 0x7F0400A4
-			public static int fragment_account_credit_detail = 2130968740;
+			public static int fragment_account_credit_apply = 2130968740;
 			
-			// aapt resource value: 0x7F0400A6
-			public static int fragment_add_promo_dialog_fragment = 2130968742;
+			// aapt resource value: 0x7F0400A5
+			public static int fragment_account_credit_detail = 2130968741;
 			
-			// aapt resource value: 0x7F0400AA
-			public static int fragment_cancellation_workflow = 2130968746;
+			// aapt resource value: 0x7F0400A7
+			public static int fragment_add_promo_dialog_fragment = 2130968743;
 			
 			// aapt resource value: 0x7F0400AB
-			public static int fragment_cancellation_workflow_dropdown = 2130968747;
+			public static int fragment_cancellation_workflow = 2130968747;
 			
 			// aapt resource value: 0x7F0400AC
-			public static int fragment_charity_custom = 2130968748;
+			public static int fragment_cancellation_workflow_dropdown = 2130968748;
 			
-			// aapt resource value: 0x7F0400B2
-			public static int fragment_credit_card_address = 2130968754;
+			// aapt resource value: 0x7F0400AD
+			public static int fragment_charity_custom = 2130968749;
 			
 			// aapt resource value: 0x7F0400B3
-			public static int fragment_credit_card_information = 2130968755;
+			public static int fragment_credit_card_address = 2130968755;
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_gift_card_manager = 2130968773;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_credit_card_information = 2130968756;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_masterpass_login = 2130968794;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_gift_card_manager = 2130968774;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_payment_manager = 2130968807;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_masterpass_login = 2130968795;
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_promo_selector = 2130968814;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_payment_manager = 2130968808;
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968838;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_promo_selector = 2130968815;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_sidecart_create_account = 2130968842;
+			// aapt resource value: 0x7F040107
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968839;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_split_payment_overlay = 2130968846;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_sidecart_create_account = 2130968843;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968848;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_split_payment_overlay = 2130968847;
 			
 			// aapt resource value: 0x7F040111
-			public static int fragment_tee_time_confirmation = 2130968849;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968849;
 			
 			// aapt resource value: 0x7F040112
-			public static int fragment_tee_time_detail_plus = 2130968850;
+			public static int fragment_tee_time_confirmation = 2130968850;
 			
 			// aapt resource value: 0x7F040113
-			public static int fragment_tee_time_reservation_detail = 2130968851;
+			public static int fragment_tee_time_detail_plus = 2130968851;
 			
-			// aapt resource value: 0x7F040115
-			public static int fragment_vip_checkout = 2130968853;
+			// aapt resource value: 0x7F040114
+			public static int fragment_tee_time_reservation_detail = 2130968852;
 			
 			// aapt resource value: 0x7F040116
-			public static int fragment_vip_confirmation = 2130968854;
+			public static int fragment_vip_checkout = 2130968854;
 			
 			// aapt resource value: 0x7F040117
-			public static int fragment_vip_landing = 2130968855;
+			public static int fragment_vip_confirmation = 2130968855;
 			
 			// aapt resource value: 0x7F040118
-			public static int fragment_vip_settings = 2130968856;
+			public static int fragment_vip_landing = 2130968856;
 			
 			// aapt resource value: 0x7F040119
-			public static int fragment_vip_web_view = 2130968857;
+			public static int fragment_vip_settings = 2130968857;
 			
-			// aapt resource value: 0x7F040122
-			public static int item_account_balance_transaction = 2130968866;
+			// aapt resource value: 0x7F04011A
+			public static int fragment_vip_web_view = 2130968858;
 			
 			// aapt resource value: 0x7F040123
-			public static int item_account_credit_detail = 2130968867;
+			public static int item_account_balance_transaction = 2130968867;
 			
 			// aapt resource value: 0x7F040124
-			public static int item_account_credit_terms = 2130968868;
+			public static int item_account_credit_detail = 2130968868;
 			
-			// aapt resource value: 0x7F04012A
-			public static int item_bay_reservation = 2130968874;
+			// aapt resource value: 0x7F040125
+			public static int item_account_credit_terms = 2130968869;
 			
 			// aapt resource value: 0x7F04012B
-			public static int item_cancellation_workflow_description = 2130968875;
+			public static int item_bay_reservation = 2130968875;
 			
 			// aapt resource value: 0x7F04012C
-			public static int item_cancellation_workflow_dropdown_field = 2130968876;
+			public static int item_cancellation_workflow_description = 2130968876;
 			
 			// aapt resource value: 0x7F04012D
-			public static int item_cancellation_workflow_header = 2130968877;
+			public static int item_cancellation_workflow_dropdown_field = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int item_cancellation_workflow_label_field = 2130968878;
+			public static int item_cancellation_workflow_header = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int item_cancellation_workflow_lanredor = 2130968879;
+			public static int item_cancellation_workflow_label_field = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int item_cancellation_workflow_refund_detail_item = 2130968880;
+			public static int item_cancellation_workflow_lanredor = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int item_cancellation_workflow_separator_line = 2130968881;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int item_cancellation_workflow_status_toast = 2130968882;
+			public static int item_cancellation_workflow_separator_line = 2130968882;
 			
 			// aapt resource value: 0x7F040133
-			public static int item_cancellation_workflow_step_indicator = 2130968883;
+			public static int item_cancellation_workflow_status_toast = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int item_cancellation_workflow_tee_time_credits = 2130968884;
+			public static int item_cancellation_workflow_step_indicator = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int item_charity_section = 2130968885;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int item_checkout_eligiable_promo_view = 2130968886;
+			public static int item_charity_section = 2130968886;
 			
-			// aapt resource value: 0x7F04013F
-			public static int item_confirmation_action_view = 2130968895;
+			// aapt resource value: 0x7F040137
+			public static int item_checkout_eligiable_promo_view = 2130968887;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_cvv_input = 2130968900;
+			// aapt resource value: 0x7F040140
+			public static int item_confirmation_action_view = 2130968896;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_estimated_savings = 2130968901;
+			public static int item_cvv_input = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_facility_info_reviews_checkout_module = 2130968902;
+			public static int item_estimated_savings = 2130968902;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_golfer_count_checkout_module = 2130968903;
+			public static int item_facility_info_reviews_checkout_module = 2130968903;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_line_item_checkout_module = 2130968915;
+			// aapt resource value: 0x7F040148
+			public static int item_golfer_count_checkout_module = 2130968904;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_loyalty = 2130968917;
+			// aapt resource value: 0x7F040154
+			public static int item_line_item_checkout_module = 2130968916;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_loyalty_points = 2130968918;
+			public static int item_loyalty = 2130968918;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_optin_checkout_module = 2130968920;
+			// aapt resource value: 0x7F040157
+			public static int item_loyalty_points = 2130968919;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_payment_action_checkout_module = 2130968921;
+			public static int item_optin_checkout_module = 2130968921;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_payment_method_checkout_module = 2130968922;
+			public static int item_payment_action_checkout_module = 2130968922;
 			
-			// aapt resource value: 0x7F04015C
-			public static int item_policy_checkout_module = 2130968924;
+			// aapt resource value: 0x7F04015B
+			public static int item_payment_method_checkout_module = 2130968923;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_promo_code = 2130968925;
+			public static int item_policy_checkout_module = 2130968925;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_promo_code_remove = 2130968926;
+			public static int item_promo_code = 2130968926;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_purchase_vip = 2130968927;
+			public static int item_promo_code_remove = 2130968927;
 			
-			// aapt resource value: 0x7F04016C
-			public static int item_section_header_checkout_module = 2130968940;
+			// aapt resource value: 0x7F040160
+			public static int item_purchase_vip = 2130968928;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_section_header_checkout_module_new = 2130968941;
+			public static int item_section_header_checkout_module = 2130968941;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_section_image_header_checkout_module = 2130968942;
+			public static int item_section_header_checkout_module_new = 2130968942;
 			
 			// aapt resource value: 0x7F04016F
-			public static int item_single_item_card_view = 2130968943;
+			public static int item_section_image_header_checkout_module = 2130968943;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_split_payment_checkout_module = 2130968944;
+			public static int item_single_item_card_view = 2130968944;
 			
-			// aapt resource value: 0x7F040173
-			public static int item_tee_time_confirmation_error = 2130968947;
+			// aapt resource value: 0x7F040171
+			public static int item_split_payment_checkout_module = 2130968945;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_tee_time_confirmation_vip_purchase = 2130968948;
+			public static int item_tee_time_confirmation_error = 2130968948;
 			
 			// aapt resource value: 0x7F040175
-			public static int item_tee_time_date_checkout_module = 2130968949;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968949;
 			
 			// aapt resource value: 0x7F040176
-			public static int item_tee_time_protection = 2130968950;
+			public static int item_tee_time_date_checkout_module = 2130968950;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_tee_time_rate_checkout_module = 2130968951;
+			public static int item_tee_time_protection = 2130968951;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_tee_time_rate_tag_checkout_module = 2130968952;
+			public static int item_tee_time_rate_checkout_module = 2130968952;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968954;
+			// aapt resource value: 0x7F040179
+			public static int item_tee_time_rate_tag_checkout_module = 2130968953;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_vip_button_item = 2130968959;
+			// aapt resource value: 0x7F04017B
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968955;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_vip_header = 2130968960;
+			public static int item_vip_button_item = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_vip_line_item = 2130968961;
+			public static int item_vip_header = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_vip_payment_option = 2130968962;
+			public static int item_vip_line_item = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_vip_rewards = 2130968963;
+			public static int item_vip_payment_option = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_vip_spinner = 2130968964;
+			public static int item_vip_rewards = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_vip_spinner_list_item = 2130968965;
+			public static int item_vip_spinner = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_vip_switch_input = 2130968966;
+			public static int item_vip_spinner_list_item = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_vip_user_profile_input = 2130968967;
+			public static int item_vip_switch_input = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_vox_elect = 2130968968;
+			public static int item_vip_user_profile_input = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_wallet_credit_card = 2130968969;
+			public static int item_vox_elect = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_wallet_image_check = 2130968970;
+			public static int item_wallet_credit_card = 2130968970;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_wallet_two_text = 2130968971;
+			public static int item_wallet_image_check = 2130968971;
 			
-			// aapt resource value: 0x7F040191
-			public static int layout_blocker_view = 2130968977;
+			// aapt resource value: 0x7F04018C
+			public static int item_wallet_two_text = 2130968972;
+			
+			// aapt resource value: 0x7F040192
+			public static int layout_blocker_view = 2130968978;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

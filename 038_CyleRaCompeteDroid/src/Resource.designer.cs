@@ -3623,586 +3623,589 @@ namespace CyleRa.Compete.Droid {
 			public static int ListItemPendingResultsStage = 2130968651;
 			
 			// aapt resource value: 0x7F04004C
-			public static int LiveLeaderboardActivity = 2130968652;
+			public static int ListItemRoundGolfer = 2130968652;
 			
-			// aapt resource value: 0x7F04004E
-			public static int NewAccountUserInfoFragment = 2130968654;
+			// aapt resource value: 0x7F04004D
+			public static int LiveLeaderboardActivity = 2130968653;
 			
-			// aapt resource value: 0x7F040050
-			public static int RV_Row_BasicCell_Item = 2130968656;
+			// aapt resource value: 0x7F04004F
+			public static int NewAccountUserInfoFragment = 2130968655;
 			
 			// aapt resource value: 0x7F040051
-			public static int RV_Row_Leaderboard_Header_Item = 2130968657;
+			public static int RV_Row_BasicCell_Item = 2130968657;
 			
 			// aapt resource value: 0x7F040052
-			public static int RV_Row_Leaderboard_Item = 2130968658;
+			public static int RV_Row_Leaderboard_Header_Item = 2130968658;
 			
-			// aapt resource value: 0x7F040054
-			public static int RowStatsPercItem = 2130968660;
+			// aapt resource value: 0x7F040053
+			public static int RV_Row_Leaderboard_Item = 2130968659;
 			
-			// aapt resource value: 0x7F040057
-			public static int SideGameVariantLinearLayout = 2130968663;
+			// aapt resource value: 0x7F040055
+			public static int RowStatsPercItem = 2130968661;
 			
-			// aapt resource value: 0x7F04005A
-			public static int StaticPlaceholder = 2130968666;
+			// aapt resource value: 0x7F040058
+			public static int SideGameVariantLinearLayout = 2130968664;
 			
 			// aapt resource value: 0x7F04005B
-			public static int ViewRoundSetupCompetitionHeaderItem = 2130968667;
+			public static int StaticPlaceholder = 2130968667;
 			
 			// aapt resource value: 0x7F04005C
-			public static int View_LoginOverlay = 2130968668;
+			public static int ViewRoundSetupCompetitionHeaderItem = 2130968668;
 			
 			// aapt resource value: 0x7F04005D
-			public static int XActivityFragmentLayout = 2130968669;
+			public static int View_LoginOverlay = 2130968669;
 			
-			// aapt resource value: 0x7F04005F
-			public static int activity = 2130968671;
+			// aapt resource value: 0x7F04005E
+			public static int XActivityFragmentLayout = 2130968670;
 			
-			// aapt resource value: 0x7F040061
-			public static int activity_compete_personal_profile = 2130968673;
+			// aapt resource value: 0x7F040060
+			public static int activity = 2130968672;
 			
 			// aapt resource value: 0x7F040062
-			public static int activity_compete_public_profile = 2130968674;
+			public static int activity_compete_personal_profile = 2130968674;
 			
-			// aapt resource value: 0x7F040065
-			public static int activity_frag_container = 2130968677;
+			// aapt resource value: 0x7F040063
+			public static int activity_compete_public_profile = 2130968675;
 			
 			// aapt resource value: 0x7F040066
-			public static int activity_fragcontainer = 2130968678;
+			public static int activity_frag_container = 2130968678;
 			
-			// aapt resource value: 0x7F040069
-			public static int activity_home = 2130968681;
+			// aapt resource value: 0x7F040067
+			public static int activity_fragcontainer = 2130968679;
 			
-			// aapt resource value: 0x7F04006B
-			public static int activity_login = 2130968683;
+			// aapt resource value: 0x7F04006A
+			public static int activity_home = 2130968682;
 			
-			// aapt resource value: 0x7F04006E
-			public static int activity_scoringmap = 2130968686;
+			// aapt resource value: 0x7F04006C
+			public static int activity_login = 2130968684;
 			
-			// aapt resource value: 0x7F040076
-			public static int base_fragment_stats_view = 2130968694;
+			// aapt resource value: 0x7F04006F
+			public static int activity_scoringmap = 2130968687;
 			
 			// aapt resource value: 0x7F040077
-			public static int basicTitleDetailView = 2130968695;
+			public static int base_fragment_stats_view = 2130968695;
 			
 			// aapt resource value: 0x7F040078
-			public static int basic_title_detail_item = 2130968696;
+			public static int basicTitleDetailView = 2130968696;
 			
 			// aapt resource value: 0x7F040079
-			public static int candy_friends_circle_button = 2130968697;
+			public static int basic_title_detail_item = 2130968697;
 			
 			// aapt resource value: 0x7F04007A
-			public static int cell_stats_breakdown_row = 2130968698;
+			public static int candy_friends_circle_button = 2130968698;
 			
 			// aapt resource value: 0x7F04007B
-			public static int cell_stats_section_header = 2130968699;
+			public static int cell_stats_breakdown_row = 2130968699;
 			
 			// aapt resource value: 0x7F04007C
-			public static int cell_user_stats_chart_row = 2130968700;
+			public static int cell_stats_section_header = 2130968700;
 			
 			// aapt resource value: 0x7F04007D
-			public static int cell_user_stats_score_average_row = 2130968701;
+			public static int cell_user_stats_chart_row = 2130968701;
 			
 			// aapt resource value: 0x7F04007E
-			public static int cell_user_stats_scores_perc_row = 2130968702;
+			public static int cell_user_stats_score_average_row = 2130968702;
 			
 			// aapt resource value: 0x7F04007F
-			public static int change_group_x_fragment = 2130968703;
+			public static int cell_user_stats_scores_perc_row = 2130968703;
 			
-			// aapt resource value: 0x7F040086
-			public static int common_list_item = 2130968710;
+			// aapt resource value: 0x7F040080
+			public static int change_group_x_fragment = 2130968704;
 			
 			// aapt resource value: 0x7F040087
-			public static int compDetailDateTimeItemView = 2130968711;
+			public static int common_list_item = 2130968711;
 			
 			// aapt resource value: 0x7F040088
-			public static int compDetailEditFieldItemView = 2130968712;
+			public static int compDetailDateTimeItemView = 2130968712;
 			
 			// aapt resource value: 0x7F040089
-			public static int compDetailEntryFeeItemView = 2130968713;
+			public static int compDetailEditFieldItemView = 2130968713;
 			
 			// aapt resource value: 0x7F04008A
-			public static int compDetailHandicapItemView = 2130968714;
+			public static int compDetailEntryFeeItemView = 2130968714;
 			
 			// aapt resource value: 0x7F04008B
-			public static int compDetailInfoItemView = 2130968715;
+			public static int compDetailHandicapItemView = 2130968715;
 			
 			// aapt resource value: 0x7F04008C
-			public static int compDetailSelectDateItemView = 2130968716;
+			public static int compDetailInfoItemView = 2130968716;
 			
 			// aapt resource value: 0x7F04008D
-			public static int competition_own_invite_item = 2130968717;
+			public static int compDetailSelectDateItemView = 2130968717;
 			
 			// aapt resource value: 0x7F04008E
-			public static int course_favorite_item_layout = 2130968718;
+			public static int competition_own_invite_item = 2130968718;
 			
-			// aapt resource value: 0x7F040090
-			public static int course_search_fragment = 2130968720;
+			// aapt resource value: 0x7F04008F
+			public static int course_favorite_item_layout = 2130968719;
 			
 			// aapt resource value: 0x7F040091
-			public static int course_search_item_x = 2130968721;
+			public static int course_search_fragment = 2130968721;
 			
 			// aapt resource value: 0x7F040092
-			public static int course_search_pager_x_item = 2130968722;
+			public static int course_search_item_x = 2130968722;
 			
 			// aapt resource value: 0x7F040093
-			public static int cp_stats_detail_content = 2130968723;
+			public static int course_search_pager_x_item = 2130968723;
 			
 			// aapt resource value: 0x7F040094
-			public static int create_challenge_fragment = 2130968724;
+			public static int cp_stats_detail_content = 2130968724;
 			
-			// aapt resource value: 0x7F040097
-			public static int dialog_action_sheet_layout = 2130968727;
+			// aapt resource value: 0x7F040095
+			public static int create_challenge_fragment = 2130968725;
 			
 			// aapt resource value: 0x7F040098
-			public static int dialog_default_horizontal_btn_layout = 2130968728;
+			public static int dialog_action_sheet_layout = 2130968728;
 			
 			// aapt resource value: 0x7F040099
-			public static int dialog_default_layout = 2130968729;
+			public static int dialog_default_horizontal_btn_layout = 2130968729;
 			
 			// aapt resource value: 0x7F04009A
-			public static int dialog_default_vertical_btn_layout = 2130968730;
+			public static int dialog_default_layout = 2130968730;
 			
 			// aapt resource value: 0x7F04009B
-			public static int dialog_guest_player_scorecard_info = 2130968731;
+			public static int dialog_default_vertical_btn_layout = 2130968731;
 			
 			// aapt resource value: 0x7F04009C
-			public static int dialog_review_app_layout = 2130968732;
+			public static int dialog_guest_player_scorecard_info = 2130968732;
 			
 			// aapt resource value: 0x7F04009D
-			public static int element_friend_error = 2130968733;
+			public static int dialog_review_app_layout = 2130968733;
 			
 			// aapt resource value: 0x7F04009E
-			public static int element_static_information = 2130968734;
+			public static int element_friend_error = 2130968734;
 			
-			// aapt resource value: 0x7F0400A2
-			public static int fragment_account_creation = 2130968738;
+			// aapt resource value: 0x7F04009F
+			public static int element_static_information = 2130968735;
 			
-			// aapt resource value: 0x7F0400A5
-			public static int fragment_account_edit = 2130968741;
+			// aapt resource value: 0x7F0400A3
+			public static int fragment_account_creation = 2130968739;
 			
-			// aapt resource value: 0x7F0400A9
-			public static int fragment_basic_scorecard = 2130968745;
+			// aapt resource value: 0x7F0400A6
+			public static int fragment_account_edit = 2130968742;
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_competition_detail = 2130968749;
+			// aapt resource value: 0x7F0400AA
+			public static int fragment_basic_scorecard = 2130968746;
 			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_create_competition = 2130968753;
+			// aapt resource value: 0x7F0400AE
+			public static int fragment_competition_detail = 2130968750;
 			
-			// aapt resource value: 0x7F0400B5
-			public static int fragment_developermode_network_logs = 2130968757;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_create_competition = 2130968754;
 			
 			// aapt resource value: 0x7F0400B6
-			public static int fragment_developermode_qa_toggles = 2130968758;
+			public static int fragment_developermode_network_logs = 2130968758;
 			
 			// aapt resource value: 0x7F0400B7
-			public static int fragment_developermode_simulatedcrash = 2130968759;
+			public static int fragment_developermode_qa_toggles = 2130968759;
 			
-			// aapt resource value: 0x7F0400C2
-			public static int fragment_friend_status_include = 2130968770;
+			// aapt resource value: 0x7F0400B8
+			public static int fragment_developermode_simulatedcrash = 2130968760;
 			
-			// aapt resource value: 0x7F0400CE
-			public static int fragment_handicap_index_edit = 2130968782;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_friend_status_include = 2130968771;
 			
 			// aapt resource value: 0x7F0400CF
-			public static int fragment_handicap_index_info = 2130968783;
+			public static int fragment_handicap_index_edit = 2130968783;
 			
 			// aapt resource value: 0x7F0400D0
-			public static int fragment_html_dialog = 2130968784;
+			public static int fragment_handicap_index_info = 2130968784;
 			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_landing_play = 2130968787;
+			// aapt resource value: 0x7F0400D1
+			public static int fragment_html_dialog = 2130968785;
 			
 			// aapt resource value: 0x7F0400D4
-			public static int fragment_link_handicap_init = 2130968788;
+			public static int fragment_landing_play = 2130968788;
 			
 			// aapt resource value: 0x7F0400D5
-			public static int fragment_link_handicap_post_round_result = 2130968789;
+			public static int fragment_link_handicap_init = 2130968789;
 			
 			// aapt resource value: 0x7F0400D6
-			public static int fragment_login = 2130968790;
+			public static int fragment_link_handicap_post_round_result = 2130968790;
 			
 			// aapt resource value: 0x7F0400D7
-			public static int fragment_login_password_recovery = 2130968791;
+			public static int fragment_login = 2130968791;
 			
 			// aapt resource value: 0x7F0400D8
-			public static int fragment_manage_golfers = 2130968792;
+			public static int fragment_login_password_recovery = 2130968792;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_modify_round = 2130968798;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_manage_golfers = 2130968793;
 			
 			// aapt resource value: 0x7F0400DF
-			public static int fragment_modify_round_final_results = 2130968799;
+			public static int fragment_modify_round = 2130968799;
 			
 			// aapt resource value: 0x7F0400E0
-			public static int fragment_modify_round_privacy_toggle = 2130968800;
+			public static int fragment_modify_round_final_results = 2130968800;
 			
 			// aapt resource value: 0x7F0400E1
-			public static int fragment_notification_view = 2130968801;
+			public static int fragment_modify_round_privacy_toggle = 2130968801;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_password_recovery = 2130968805;
+			// aapt resource value: 0x7F0400E2
+			public static int fragment_notification_view = 2130968802;
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_payouts = 2130968808;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_password_recovery = 2130968806;
 			
 			// aapt resource value: 0x7F0400E9
-			public static int fragment_personal_activity_feed = 2130968809;
+			public static int fragment_payouts = 2130968809;
 			
 			// aapt resource value: 0x7F0400EA
-			public static int fragment_privacy_settings_view = 2130968810;
+			public static int fragment_personal_activity_feed = 2130968810;
 			
-			// aapt resource value: 0x7F0400EC
-			public static int fragment_profile_edit_view = 2130968812;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_privacy_settings_view = 2130968811;
 			
 			// aapt resource value: 0x7F0400ED
-			public static int fragment_profile_screen_view = 2130968813;
+			public static int fragment_profile_edit_view = 2130968813;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_quick_scoring_input = 2130968819;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_profile_screen_view = 2130968814;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_round_scorecard_base = 2130968823;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_quick_scoring_input = 2130968820;
 			
 			// aapt resource value: 0x7F0400F8
-			public static int fragment_round_scoring = 2130968824;
+			public static int fragment_round_scorecard_base = 2130968824;
 			
 			// aapt resource value: 0x7F0400F9
-			public static int fragment_round_setup_hole_select = 2130968825;
+			public static int fragment_round_scoring = 2130968825;
 			
 			// aapt resource value: 0x7F0400FA
-			public static int fragment_round_summary_setup = 2130968826;
+			public static int fragment_round_setup_hole_select = 2130968826;
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_scorecard_save = 2130968828;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_round_summary_setup = 2130968827;
 			
 			// aapt resource value: 0x7F0400FD
-			public static int fragment_scoring_input = 2130968829;
+			public static int fragment_scorecard_save = 2130968829;
 			
 			// aapt resource value: 0x7F0400FE
-			public static int fragment_scoring_summary = 2130968830;
+			public static int fragment_scoring_input = 2130968830;
 			
 			// aapt resource value: 0x7F0400FF
-			public static int fragment_scoring_summary_recycler_item = 2130968831;
+			public static int fragment_scoring_summary = 2130968831;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_search_contacts_view = 2130968832;
+			public static int fragment_scoring_summary_recycler_item = 2130968832;
 			
 			// aapt resource value: 0x7F040101
-			public static int fragment_search_facebook_view = 2130968833;
+			public static int fragment_search_contacts_view = 2130968833;
 			
 			// aapt resource value: 0x7F040102
-			public static int fragment_search_friend_container_view = 2130968834;
+			public static int fragment_search_facebook_view = 2130968834;
 			
 			// aapt resource value: 0x7F040103
-			public static int fragment_search_gn_friend_view = 2130968835;
+			public static int fragment_search_friend_container_view = 2130968835;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_select_side_games = 2130968840;
+			// aapt resource value: 0x7F040104
+			public static int fragment_search_gn_friend_view = 2130968836;
 			
-			// aapt resource value: 0x7F04011A
-			public static int friendAddEmailDialog = 2130968858;
+			// aapt resource value: 0x7F040109
+			public static int fragment_select_side_games = 2130968841;
 			
 			// aapt resource value: 0x7F04011B
-			public static int friendProfileDialog = 2130968859;
+			public static int friendAddEmailDialog = 2130968859;
 			
 			// aapt resource value: 0x7F04011C
-			public static int game_active_round_leaderboard_fragment = 2130968860;
+			public static int friendProfileDialog = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int game_info_modal = 2130968861;
+			public static int game_active_round_leaderboard_fragment = 2130968861;
 			
 			// aapt resource value: 0x7F04011E
-			public static int game_scorecard_leaderboard_list_item = 2130968862;
+			public static int game_info_modal = 2130968862;
 			
 			// aapt resource value: 0x7F04011F
-			public static int game_scorecard_leaderboard_player_list_item = 2130968863;
+			public static int game_scorecard_leaderboard_list_item = 2130968863;
 			
-			// aapt resource value: 0x7F040125
-			public static int item_activity_feed_footer = 2130968869;
+			// aapt resource value: 0x7F040120
+			public static int game_scorecard_leaderboard_player_list_item = 2130968864;
 			
 			// aapt resource value: 0x7F040126
-			public static int item_activity_feed_item = 2130968870;
+			public static int item_activity_feed_footer = 2130968870;
 			
 			// aapt resource value: 0x7F040127
-			public static int item_add_invitation_manually = 2130968871;
+			public static int item_activity_feed_item = 2130968871;
 			
 			// aapt resource value: 0x7F040128
-			public static int item_add_manually = 2130968872;
+			public static int item_add_invitation_manually = 2130968872;
 			
 			// aapt resource value: 0x7F040129
-			public static int item_add_manually_list_title = 2130968873;
+			public static int item_add_manually = 2130968873;
 			
-			// aapt resource value: 0x7F040137
-			public static int item_compDetail_date_time_enable = 2130968887;
+			// aapt resource value: 0x7F04012A
+			public static int item_add_manually_list_title = 2130968874;
 			
 			// aapt resource value: 0x7F040138
-			public static int item_compDetail_edit_field = 2130968888;
+			public static int item_compDetail_date_time_enable = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_compDetail_entry_fee = 2130968889;
+			public static int item_compDetail_edit_field = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_compDetail_handicap = 2130968890;
+			public static int item_compDetail_entry_fee = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_compDetail_info = 2130968891;
+			public static int item_compDetail_handicap = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_compDetail_title_detail = 2130968892;
+			public static int item_compDetail_info = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_compSetup_card_group = 2130968893;
+			public static int item_compDetail_title_detail = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_compSetup_card_group_with_image = 2130968894;
+			public static int item_compSetup_card_group = 2130968894;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_course_search = 2130968899;
+			// aapt resource value: 0x7F04013F
+			public static int item_compSetup_card_group_with_image = 2130968895;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_header_title = 2130968906;
+			// aapt resource value: 0x7F040144
+			public static int item_course_search = 2130968900;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_invitatione_no_result = 2130968909;
+			// aapt resource value: 0x7F04014B
+			public static int item_header_title = 2130968907;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_landing_google_ad = 2130968910;
+			public static int item_invitatione_no_result = 2130968910;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_landing_play_create_round = 2130968911;
+			public static int item_landing_google_ad = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_landing_play_round = 2130968912;
+			public static int item_landing_play_create_round = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_landing_play_titleaction = 2130968913;
+			public static int item_landing_play_round = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_landing_play_wager = 2130968914;
+			public static int item_landing_play_titleaction = 2130968914;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_list_skeleton = 2130968916;
+			// aapt resource value: 0x7F040153
+			public static int item_landing_play_wager = 2130968915;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_play_style_option = 2130968923;
+			// aapt resource value: 0x7F040155
+			public static int item_list_skeleton = 2130968917;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_round_setup_add_new_group = 2130968931;
+			// aapt resource value: 0x7F04015C
+			public static int item_play_style_option = 2130968924;
 			
 			// aapt resource value: 0x7F040164
-			public static int item_round_setup_card = 2130968932;
+			public static int item_round_setup_add_new_group = 2130968932;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_round_setup_challenge = 2130968933;
+			public static int item_round_setup_card = 2130968933;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_round_setup_challenge_invites = 2130968934;
+			public static int item_round_setup_challenge = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_round_setup_confirm_handicap_view = 2130968935;
+			public static int item_round_setup_challenge_invites = 2130968935;
 			
 			// aapt resource value: 0x7F040168
-			public static int item_round_setup_manage_golfers = 2130968936;
+			public static int item_round_setup_confirm_handicap_view = 2130968936;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_round_setup_side_game = 2130968937;
+			public static int item_round_setup_manage_golfers = 2130968937;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_title_detail = 2130968957;
+			// aapt resource value: 0x7F04016A
+			public static int item_round_setup_side_game = 2130968938;
 			
-			// aapt resource value: 0x7F04018C
-			public static int landing_view_ad_caddy_ad = 2130968972;
+			// aapt resource value: 0x7F04017E
+			public static int item_title_detail = 2130968958;
 			
 			// aapt resource value: 0x7F04018D
-			public static int layout_account_edit_spinner = 2130968973;
+			public static int landing_view_ad_caddy_ad = 2130968973;
 			
 			// aapt resource value: 0x7F04018E
-			public static int layout_account_edit_spinner_item = 2130968974;
+			public static int layout_account_edit_spinner = 2130968974;
 			
-			// aapt resource value: 0x7F040191
-			public static int layout_blocker_view = 2130968977;
+			// aapt resource value: 0x7F04018F
+			public static int layout_account_edit_spinner_item = 2130968975;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_friend_invite_item = 2130969017;
+			// aapt resource value: 0x7F040192
+			public static int layout_blocker_view = 2130968978;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_friend_list_item = 2130969018;
+			public static int layout_friend_invite_item = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_friend_profile_dialog = 2130969019;
+			public static int layout_friend_list_item = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_friend_status_item = 2130969020;
+			public static int layout_friend_profile_dialog = 2130969020;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_guest_form = 2130969037;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_friend_status_item = 2130969021;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_hole_header_item_template_v2 = 2130969039;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_guest_form = 2130969038;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_image_selector_item = 2130969043;
+			// aapt resource value: 0x7F0401D0
+			public static int layout_hole_header_item_template_v2 = 2130969040;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_more_menu_item = 2130969060;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_image_selector_item = 2130969044;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_error_message = 2130969063;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_more_menu_item = 2130969061;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_header_item = 2130969064;
+			public static int layout_notification_error_message = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_notification_invite_play_dialog = 2130969065;
+			public static int layout_notification_header_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_notification_invite_play_item = 2130969066;
+			public static int layout_notification_invite_play_dialog = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_notification_no_result = 2130969067;
+			public static int layout_notification_invite_play_item = 2130969067;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_pending_friend_request_item = 2130969074;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_notification_no_result = 2130969068;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_pending_friend_request_load_more = 2130969075;
+			public static int layout_pending_friend_request_item = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_player_list_item_v2 = 2130969076;
+			public static int layout_pending_friend_request_load_more = 2130969076;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_privacy_settings_main = 2130969078;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_player_list_item_v2 = 2130969077;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_privacy_settings_privacy_policy = 2130969079;
+			public static int layout_privacy_settings_main = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_privacy_settings_value_description = 2130969080;
+			public static int layout_privacy_settings_privacy_policy = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_privacy_settings_values = 2130969081;
+			public static int layout_privacy_settings_value_description = 2130969081;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_customer_editing_view = 2130969085;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_privacy_settings_values = 2130969082;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_customer_view = 2130969086;
+			public static int layout_profile_customer_editing_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_private_view = 2130969087;
+			public static int layout_profile_customer_view = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_profile_public_view = 2130969088;
+			public static int layout_profile_private_view = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_profile_section_header_view = 2130969089;
+			public static int layout_profile_public_view = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_profile_social_editing_view = 2130969090;
+			public static int layout_profile_section_header_view = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_profile_social_view = 2130969091;
+			public static int layout_profile_social_editing_view = 2130969091;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_scorecard_cell_v2 = 2130969094;
+			// aapt resource value: 0x7F040204
+			public static int layout_profile_social_view = 2130969092;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_scorecard_player_stroke_marker = 2130969095;
+			public static int layout_scorecard_cell_v2 = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_scorecard_player_team = 2130969096;
+			public static int layout_scorecard_player_stroke_marker = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_search_gn_invite = 2130969097;
+			public static int layout_scorecard_player_team = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_search_gn_load_more = 2130969098;
+			public static int layout_search_gn_invite = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_search_gn_profile_summary = 2130969099;
+			public static int layout_search_gn_load_more = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_search_gn_suggested_friends_panel = 2130969100;
+			public static int layout_search_gn_profile_summary = 2130969100;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_spinner_dropdown = 2130969108;
+			// aapt resource value: 0x7F04020D
+			public static int layout_search_gn_suggested_friends_panel = 2130969101;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_spinner_item = 2130969109;
+			public static int layout_spinner_dropdown = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_spinner_item_contry_state_dropdown = 2130969110;
+			public static int layout_spinner_item = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_spinner_item_contry_state_white = 2130969111;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969111;
 			
-			// aapt resource value: 0x7F04021F
-			public static int listItemFriend = 2130969119;
+			// aapt resource value: 0x7F040218
+			public static int layout_spinner_item_contry_state_white = 2130969112;
 			
 			// aapt resource value: 0x7F040220
-			public static int listItemFriendSelected = 2130969120;
+			public static int listItemFriend = 2130969120;
 			
-			// aapt resource value: 0x7F040224
-			public static int load_more_communication_cell = 2130969124;
+			// aapt resource value: 0x7F040221
+			public static int listItemFriendSelected = 2130969121;
 			
-			// aapt resource value: 0x7F04022B
-			public static int nearby_competition_item = 2130969131;
+			// aapt resource value: 0x7F040225
+			public static int load_more_communication_cell = 2130969125;
 			
-			// aapt resource value: 0x7F040230
-			public static int own_competition_item = 2130969136;
+			// aapt resource value: 0x7F04022C
+			public static int nearby_competition_item = 2130969132;
 			
-			// aapt resource value: 0x7F040237
-			public static int quick_round_join_v2 = 2130969143;
+			// aapt resource value: 0x7F040231
+			public static int own_competition_item = 2130969137;
 			
-			// aapt resource value: 0x7F04023B
-			public static int review_round_wager_item = 2130969147;
+			// aapt resource value: 0x7F040238
+			public static int quick_round_join_v2 = 2130969144;
 			
 			// aapt resource value: 0x7F04023C
-			public static int round_setup_update_player = 2130969148;
+			public static int review_round_wager_item = 2130969148;
 			
 			// aapt resource value: 0x7F04023D
-			public static int row_guest_invitation_email = 2130969149;
+			public static int round_setup_update_player = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int scorecard_grid_total_cell = 2130969150;
+			public static int row_guest_invitation_email = 2130969150;
 			
-			// aapt resource value: 0x7F040241
-			public static int select_challenges_layout = 2130969153;
+			// aapt resource value: 0x7F04023F
+			public static int scorecard_grid_total_cell = 2130969151;
 			
 			// aapt resource value: 0x7F040242
-			public static int setup_comp_privacy = 2130969154;
+			public static int select_challenges_layout = 2130969154;
 			
 			// aapt resource value: 0x7F040243
-			public static int side_game_selected_holder = 2130969155;
+			public static int setup_comp_privacy = 2130969155;
 			
 			// aapt resource value: 0x7F040244
-			public static int simplelist_item = 2130969156;
+			public static int side_game_selected_holder = 2130969156;
 			
-			// aapt resource value: 0x7F040248
-			public static int spaceDetailPickerView = 2130969160;
+			// aapt resource value: 0x7F040245
+			public static int simplelist_item = 2130969157;
 			
 			// aapt resource value: 0x7F040249
-			public static int stats_average_cell = 2130969161;
+			public static int spaceDetailPickerView = 2130969161;
 			
 			// aapt resource value: 0x7F04024A
-			public static int stats_cell = 2130969162;
+			public static int stats_average_cell = 2130969162;
 			
-			// aapt resource value: 0x7F040260
-			public static int view_holder_basic_title_detail = 2130969184;
+			// aapt resource value: 0x7F04024B
+			public static int stats_cell = 2130969163;
 			
-			// aapt resource value: 0x7F040263
-			public static int view_review_app_feedback_success = 2130969187;
+			// aapt resource value: 0x7F040261
+			public static int view_holder_basic_title_detail = 2130969185;
 			
 			// aapt resource value: 0x7F040264
-			public static int view_review_app_send_feedback = 2130969188;
+			public static int view_review_app_feedback_success = 2130969188;
 			
 			// aapt resource value: 0x7F040265
-			public static int view_review_first = 2130969189;
+			public static int view_review_app_send_feedback = 2130969189;
 			
 			// aapt resource value: 0x7F040266
-			public static int view_round_starting_view_selector = 2130969190;
+			public static int view_review_first = 2130969190;
+			
+			// aapt resource value: 0x7F040267
+			public static int view_round_starting_view_selector = 2130969191;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04008E
-			public static int course_favorite_item_layout = 2130968718;
+			// aapt resource value: 0x7F04008F
+			public static int course_favorite_item_layout = 2130968719;
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_html_dialog = 2130968784;
+			// aapt resource value: 0x7F0400D1
+			public static int fragment_html_dialog = 2130968785;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

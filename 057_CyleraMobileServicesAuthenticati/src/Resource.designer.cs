@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A2
-			public static int fragment_account_creation = 2130968738;
+			// aapt resource value: 0x7F0400A3
+			public static int fragment_account_creation = 2130968739;
 			
-			// aapt resource value: 0x7F0400A5
-			public static int fragment_account_edit = 2130968741;
+			// aapt resource value: 0x7F0400A6
+			public static int fragment_account_edit = 2130968742;
 			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_login = 2130968790;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_login = 2130968791;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_password_recovery = 2130968805;
-			
-			// aapt resource value: 0x7F04018D
-			public static int layout_account_edit_spinner = 2130968973;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_password_recovery = 2130968806;
 			
 			// aapt resource value: 0x7F04018E
-			public static int layout_account_edit_spinner_item = 2130968974;
+			public static int layout_account_edit_spinner = 2130968974;
 			
-			// aapt resource value: 0x7F040191
-			public static int layout_blocker_view = 2130968977;
+			// aapt resource value: 0x7F04018F
+			public static int layout_account_edit_spinner_item = 2130968975;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_guest_form = 2130969037;
+			// aapt resource value: 0x7F040192
+			public static int layout_blocker_view = 2130968978;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_spinner_item_contry_state_dropdown = 2130969110;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_guest_form = 2130969038;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_spinner_item_contry_state_white = 2130969111;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969111;
+			
+			// aapt resource value: 0x7F040218
+			public static int layout_spinner_item_contry_state_white = 2130969112;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C2
-			public static int fragment_friend_status_include = 2130968770;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_friend_status_include = 2130968771;
 			
-			// aapt resource value: 0x7F0400E1
-			public static int fragment_notification_view = 2130968801;
+			// aapt resource value: 0x7F0400E2
+			public static int fragment_notification_view = 2130968802;
 			
-			// aapt resource value: 0x7F0400EA
-			public static int fragment_privacy_settings_view = 2130968810;
-			
-			// aapt resource value: 0x7F0400EC
-			public static int fragment_profile_edit_view = 2130968812;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_privacy_settings_view = 2130968811;
 			
 			// aapt resource value: 0x7F0400ED
-			public static int fragment_profile_screen_view = 2130968813;
+			public static int fragment_profile_edit_view = 2130968813;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_search_contacts_view = 2130968832;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_profile_screen_view = 2130968814;
 			
 			// aapt resource value: 0x7F040101
-			public static int fragment_search_facebook_view = 2130968833;
+			public static int fragment_search_contacts_view = 2130968833;
 			
 			// aapt resource value: 0x7F040102
-			public static int fragment_search_friend_container_view = 2130968834;
+			public static int fragment_search_facebook_view = 2130968834;
 			
 			// aapt resource value: 0x7F040103
-			public static int fragment_search_gn_friend_view = 2130968835;
+			public static int fragment_search_friend_container_view = 2130968835;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_play_style_option = 2130968923;
+			// aapt resource value: 0x7F040104
+			public static int fragment_search_gn_friend_view = 2130968836;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_friend_invite_item = 2130969017;
+			// aapt resource value: 0x7F04015C
+			public static int item_play_style_option = 2130968924;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_friend_list_item = 2130969018;
+			public static int layout_friend_invite_item = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_friend_profile_dialog = 2130969019;
+			public static int layout_friend_list_item = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_friend_status_item = 2130969020;
+			public static int layout_friend_profile_dialog = 2130969020;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_image_selector_item = 2130969043;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_friend_status_item = 2130969021;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_error_message = 2130969063;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_image_selector_item = 2130969044;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_header_item = 2130969064;
+			public static int layout_notification_error_message = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_notification_invite_play_dialog = 2130969065;
+			public static int layout_notification_header_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_notification_invite_play_item = 2130969066;
+			public static int layout_notification_invite_play_dialog = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_notification_no_result = 2130969067;
+			public static int layout_notification_invite_play_item = 2130969067;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_pending_friend_request_item = 2130969074;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_notification_no_result = 2130969068;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_pending_friend_request_load_more = 2130969075;
+			public static int layout_pending_friend_request_item = 2130969075;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_privacy_settings_main = 2130969078;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_pending_friend_request_load_more = 2130969076;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_privacy_settings_privacy_policy = 2130969079;
+			public static int layout_privacy_settings_main = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_privacy_settings_value_description = 2130969080;
+			public static int layout_privacy_settings_privacy_policy = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_privacy_settings_values = 2130969081;
+			public static int layout_privacy_settings_value_description = 2130969081;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_customer_editing_view = 2130969085;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_privacy_settings_values = 2130969082;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_customer_view = 2130969086;
+			public static int layout_profile_customer_editing_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_private_view = 2130969087;
+			public static int layout_profile_customer_view = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_profile_public_view = 2130969088;
+			public static int layout_profile_private_view = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_profile_section_header_view = 2130969089;
+			public static int layout_profile_public_view = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_profile_social_editing_view = 2130969090;
+			public static int layout_profile_section_header_view = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_profile_social_view = 2130969091;
+			public static int layout_profile_social_editing_view = 2130969091;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_search_gn_invite = 2130969097;
+			// aapt resource value: 0x7F040204
+			public static int layout_profile_social_view = 2130969092;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_search_gn_load_more = 2130969098;
+			public static int layout_search_gn_invite = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_search_gn_profile_summary = 2130969099;
+			public static int layout_search_gn_load_more = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_search_gn_suggested_friends_panel = 2130969100;
+			public static int layout_search_gn_profile_summary = 2130969100;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_spinner_dropdown = 2130969108;
+			// aapt resource value: 0x7F04020D
+			public static int layout_search_gn_suggested_friends_panel = 2130969101;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_spinner_item = 2130969109;
+			public static int layout_spinner_dropdown = 2130969109;
+			
+			// aapt resource value: 0x7F040216
+			public static int layout_spinner_item = 2130969110;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_quick_links = 2130968817;
-			
-			// aapt resource value: 0x7F040160
-			public static int item_quick_link_header = 2130968928;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_quick_links = 2130968818;
 			
 			// aapt resource value: 0x7F040161
-			public static int item_quick_link_item = 2130968929;
+			public static int item_quick_link_header = 2130968929;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_sponsor_item = 2130968945;
+			// aapt resource value: 0x7F040162
+			public static int item_quick_link_item = 2130968930;
+			
+			// aapt resource value: 0x7F040172
+			public static int item_sponsor_item = 2130968946;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

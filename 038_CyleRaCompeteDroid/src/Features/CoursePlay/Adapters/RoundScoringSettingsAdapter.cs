@@ -4,7 +4,6 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using FFImageLoading;
-using CyleRa.Compete.Analytics;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Common.Views;
@@ -12,7 +11,6 @@ using CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders;
 using CyleRa.Compete.Droid.Library.Adapters.SectionedRecyclerView;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Droid.Views;
-using CyleRa.Compete.Logging;
 using CyleRa.Compete.Util;
 using AndroidX.AppCompat.Widget;
 
@@ -95,7 +93,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
             RecyclerView.ViewHolder viewHolder = null;
 
             if (viewType == Resource.Layout.item_title_detail)
-                viewHolder = new Views.BasicTitleDetailViewHolder(view);
+                viewHolder = new Views.BasicTitleDetailXViewHolder(view);
 
             return viewHolder ?? throw new InvalidOperationException();
         }
@@ -112,7 +110,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
 
             if (unitOfMeasureItem != null)
             {
-                var titleDetailHolder = holder as Views.BasicTitleDetailViewHolder;
+                var titleDetailHolder = holder as Views.BasicTitleDetailXViewHolder;
                 if (titleDetailHolder != null)
                 {
                     titleDetailHolder.TitleLabel.Text = unitOfMeasureItem.TitleText;
@@ -120,7 +118,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
             }
             else if (autoScoringItem != null)
             {
-                var titleDetailHolder = holder as Views.BasicTitleDetailViewHolder;
+                var titleDetailHolder = holder as Views.BasicTitleDetailXViewHolder;
 
                 if (titleDetailHolder != null)
                 {
@@ -143,7 +141,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
             }
             else if (gpsConsoleItem != null)
             {
-                var titleDetailHolder = holder as Views.BasicTitleDetailViewHolder;
+                var titleDetailHolder = holder as Views.BasicTitleDetailXViewHolder;
                 if (titleDetailHolder != null)
                 {
                     titleDetailHolder.TitleLabel.Text = gpsConsoleItem.TitleText;

@@ -5,10 +5,8 @@ using Android.Widget;
 using AndroidX.CardView.Widget;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
-using CyleRa.Compete.Features.Common;
 
 using CyleRa.Compete.Features.CoursePlay.Models;
-using CyleRa.Compete.Features.CoursePlay.Util;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

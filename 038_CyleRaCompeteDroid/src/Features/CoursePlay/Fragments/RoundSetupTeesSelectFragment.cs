@@ -9,6 +9,7 @@ using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Droid.Views;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {
@@ -74,7 +75,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
                 var layout = Resource.Layout.view_holder_basic_title_detail;
                 var view = LayoutInflater.From (parent.Context)
                                         .Inflate (layout, parent, false);
-                return new BasicTitleDetailViewHolder (view);
+                return new BasicTitleDetailXViewHolder (view);
             }
 
             public override void OnBindViewHolder (RecyclerView.ViewHolder holder, int position)
@@ -89,7 +90,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
                 var viewItem = ViewItemFactory.CreateForList<SetupTeeMarkerItem, TeeMarker>(teeDetail);
                 viewItem.SetCheckedDecoration(isSelected);
                 
-                if (holder is BasicTitleDetailViewHolder basicViewHolder)
+                if (holder is BasicTitleDetailXViewHolder basicViewHolder)
                 {
                     basicViewHolder.TitleLabel.Text = viewItem.TeeNameText;
                     basicViewHolder.DetailLabel.Text = viewItem.YardageTotalText;

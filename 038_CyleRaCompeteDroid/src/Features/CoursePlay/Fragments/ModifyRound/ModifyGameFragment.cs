@@ -1,4 +1,3 @@
-using CyleRa.Compete.Base.EventArgs;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Base;
