@@ -170,12 +170,14 @@ namespace Tests.CompeteCore
     {
         public Dictionary<string, string> Replies { get; } = new Dictionary<string, string>();
 
-        public List<(HttpRequestMessage Request, string Body)> Sent { get; } = new List<(HttpRequestMessage, string)>();
+        private readonly List<(HttpRequestMessage Request, string Body)> sent = new List<(HttpRequestMessage, string)>();
+        /// <summary>The requests so far (a copy: the app's background calls may still be adding).</summary>
+        public List<(HttpRequestMessage Request, string Body)> Sent { get { lock (sent) return sent.ToList (); } }
 
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             var body = request.Content == null ? null : await request.Content.ReadAsStringAsync();
-            lock (Sent) Sent.Add((request, body));
+            lock (sent) sent.Add((request, body));
 
             string reply;
             lock (Replies) Replies.TryGetValue(Uri.UnescapeDataString(request.RequestUri.AbsolutePath), out reply);

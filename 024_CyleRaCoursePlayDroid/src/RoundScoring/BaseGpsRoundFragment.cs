@@ -369,12 +369,8 @@ namespace CyleRa.CoursePlay.Droid.RoundScoring
             nextBtn.Visibility = enableNextHole ? ViewStates.Visible : ViewStates.Invisible;
         }
 
-        /// <summary>
-        /// These setters write to the opposite labels: the par text goes to the handicap label and
-        /// the handicap text to the par label.
-        /// </summary>
-        public string HoleParText { set => holeHcpTxt.Text = value; }
-        public string HoleHandicapText { set => holeParTxt.Text = value; }
+        public string HoleParText { set => holeParTxt.Text = value; }
+        public string HoleHandicapText { set => holeHcpTxt.Text = value; }
         public string EndRoundButtonText { set => endRoundBtn.Text = value; }
 
         public string SaveRoundButtonText
