@@ -19,7 +19,10 @@ using CyleRa.Checkout.VIP;
 using CyleRa.Model;
 using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Mobile.Services.Common.Models;
+using CyleRa.Checkout.Service.Api;
 using CustomerProductOffer = CyleRa.Business.Membership.Service.CustomerProductOffer;
+using CustomerProductOfferRequest = CyleRa.Business.Membership.Service.CustomerProductOfferRequest;
+using CustomerProductOfferTeeTimeInvoice = CyleRa.Business.Membership.Service.CustomerProductOfferTeeTimeInvoice;
 
 namespace CyleRa.Business.CheckoutFlow
 {
@@ -331,9 +334,8 @@ namespace CyleRa.Business.CheckoutFlow
             var additionalTax = invoice?.AdditionalTax ?? 0;
             var productId = productDetail?.CustomerSubscription?.ProductId ?? 0;
             var productPricingId = invoice?.Items?.FirstOrDefault()?.ProductPricingId ?? 0;
-            string expiryDateText = null;
 
-            return VipProductUtil.GetProductDataBill(subtotal, additionalTax, productId, productPricingId, expiryDateText);
+            return VipProductUtil.GetProductDataBill(subtotal, additionalTax, productId, productPricingId);
         }
     }
 }
