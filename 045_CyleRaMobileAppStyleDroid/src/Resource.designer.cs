@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bottom_space = 2131624206;
+			// aapt resource value: 0x7F0E0110
+			public static int bottom_space = 2131624208;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int image = 2131624820;
+			// aapt resource value: 0x7F0E0381
+			public static int image = 2131624833;
 			
-			// aapt resource value: 0x7F0E03DA
-			public static int iv_restaurantimage = 2131624922;
+			// aapt resource value: 0x7F0E03E7
+			public static int iv_restaurantimage = 2131624935;
 			
-			// aapt resource value: 0x7F0E0416
-			public static int ll_star_container = 2131624982;
+			// aapt resource value: 0x7F0E0425
+			public static int ll_star_container = 2131624997;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int main_action = 2131625016;
+			// aapt resource value: 0x7F0E0447
+			public static int main_action = 2131625031;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int message = 2131625045;
+			// aapt resource value: 0x7F0E0464
+			public static int message = 2131625060;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int rb_star = 2131625358;
+			// aapt resource value: 0x7F0E05A1
+			public static int rb_star = 2131625377;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int title = 2131625642;
+			// aapt resource value: 0x7F0E06BD
+			public static int title = 2131625661;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int tv_course_address = 2131625706;
+			// aapt resource value: 0x7F0E06FD
+			public static int tv_course_address = 2131625725;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int tv_course_title = 2131625708;
+			// aapt resource value: 0x7F0E06FF
+			public static int tv_course_title = 2131625727;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int tv_reviewcount = 2131625733;
+			// aapt resource value: 0x7F0E0718
+			public static int tv_reviewcount = 2131625752;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int v_menu_action = 2131625786;
+			// aapt resource value: 0x7F0E074D
+			public static int v_menu_action = 2131625805;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04008D
-			public static int course_favorite_item_layout = 2130968717;
+			// aapt resource value: 0x7F04008E
+			public static int course_favorite_item_layout = 2130968718;
 			
-			// aapt resource value: 0x7F0400CE
-			public static int fragment_html_dialog = 2130968782;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_html_dialog = 2130968784;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -177,488 +177,488 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00C7
 			public static int addressLine1FieldLayout = 2131624135;
 			
-			// aapt resource value: 0x7F0E00C8
-			public static int addressText = 2131624136;
+			// aapt resource value: 0x7F0E00CA
+			public static int addressText = 2131624138;
 			
-			// aapt resource value: 0x7F0E00DC
-			public static int appBayLayout = 2131624156;
+			// aapt resource value: 0x7F0E00DE
+			public static int appBayLayout = 2131624158;
 			
-			// aapt resource value: 0x7F0E00DD
-			public static int app_bar = 2131624157;
+			// aapt resource value: 0x7F0E00DF
+			public static int app_bar = 2131624159;
 			
-			// aapt resource value: 0x7F0E00E7
-			public static int arrowTag = 2131624167;
-			
-			// aapt resource value: 0x7F0E00EE
-			public static int averageScoreField = 2131624174;
-			
-			// aapt resource value: 0x7F0E00EF
-			public static int averageScoreFieldLayout = 2131624175;
+			// aapt resource value: 0x7F0E00E9
+			public static int arrowTag = 2131624169;
 			
 			// aapt resource value: 0x7F0E00F0
-			public static int averageScoreLabel = 2131624176;
+			public static int averageScoreField = 2131624176;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int badgeView = 2131624186;
+			// aapt resource value: 0x7F0E00F1
+			public static int averageScoreFieldLayout = 2131624177;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int bestRoundScoredContainerView = 2131624189;
+			// aapt resource value: 0x7F0E00F2
+			public static int averageScoreLabel = 2131624178;
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int bestRoundScoredLabel = 2131624190;
+			// aapt resource value: 0x7F0E00FC
+			public static int badgeView = 2131624188;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int btnAccept = 2131624212;
+			// aapt resource value: 0x7F0E00FF
+			public static int bestRoundScoredContainerView = 2131624191;
+			
+			// aapt resource value: 0x7F0E0100
+			public static int bestRoundScoredLabel = 2131624192;
 			
 			// aapt resource value: 0x7F0E0116
-			public static int btnCancel = 2131624214;
+			public static int btnAccept = 2131624214;
 			
-			// aapt resource value: 0x7F0E011B
-			public static int btn_close = 2131624219;
+			// aapt resource value: 0x7F0E0118
+			public static int btnCancel = 2131624216;
 			
-			// aapt resource value: 0x7F0E011C
-			public static int btn_editPhoto = 2131624220;
+			// aapt resource value: 0x7F0E011D
+			public static int btn_close = 2131624221;
 			
-			// aapt resource value: 0x7F0E0126
-			public static int btn_view_reservation = 2131624230;
+			// aapt resource value: 0x7F0E011E
+			public static int btn_editPhoto = 2131624222;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int cancel = 2131624241;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_view_reservation = 2131624232;
 			
 			// aapt resource value: 0x7F0E0133
-			public static int cancelButton = 2131624243;
+			public static int cancel = 2131624243;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int cityField = 2131624287;
+			// aapt resource value: 0x7F0E0135
+			public static int cancelButton = 2131624245;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int cityFieldLayout = 2131624288;
+			// aapt resource value: 0x7F0E0161
+			public static int cityField = 2131624289;
 			
-			// aapt resource value: 0x7F0E016A
-			public static int collapsingToolbar = 2131624298;
+			// aapt resource value: 0x7F0E0162
+			public static int cityFieldLayout = 2131624290;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int container = 2131624321;
+			// aapt resource value: 0x7F0E016E
+			public static int collapsingToolbar = 2131624302;
 			
-			// aapt resource value: 0x7F0E0186
-			public static int container_error = 2131624326;
-			
-			// aapt resource value: 0x7F0E0187
-			public static int container_loading = 2131624327;
+			// aapt resource value: 0x7F0E0185
+			public static int container = 2131624325;
 			
 			// aapt resource value: 0x7F0E018A
-			public static int contentContainer = 2131624330;
+			public static int container_error = 2131624330;
 			
 			// aapt resource value: 0x7F0E018B
-			public static int contentView = 2131624331;
+			public static int container_loading = 2131624331;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int countryField = 2131624353;
+			// aapt resource value: 0x7F0E018E
+			public static int contentContainer = 2131624334;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int countryFieldLayout = 2131624354;
+			// aapt resource value: 0x7F0E018F
+			public static int contentView = 2131624335;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int countrySpinner = 2131624355;
+			// aapt resource value: 0x7F0E01A5
+			public static int countryField = 2131624357;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int dateOfBirthField = 2131624402;
+			// aapt resource value: 0x7F0E01A6
+			public static int countryFieldLayout = 2131624358;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int dateOfBirthFieldLayout = 2131624403;
+			// aapt resource value: 0x7F0E01A7
+			public static int countrySpinner = 2131624359;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int declineBtn = 2131624413;
+			// aapt resource value: 0x7F0E01D6
+			public static int dateOfBirthField = 2131624406;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int description_1 = 2131624427;
+			// aapt resource value: 0x7F0E01D7
+			public static int dateOfBirthFieldLayout = 2131624407;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int description_2 = 2131624428;
+			// aapt resource value: 0x7F0E01E1
+			public static int declineBtn = 2131624417;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int detailButton = 2131624433;
+			// aapt resource value: 0x7F0E01EF
+			public static int description_1 = 2131624431;
 			
-			// aapt resource value: 0x7F0E0218
-			public static int editUserPhotoButton = 2131624472;
+			// aapt resource value: 0x7F0E01F0
+			public static int description_2 = 2131624432;
 			
-			// aapt resource value: 0x7F0E0219
-			public static int editUserPhotoProgressbar = 2131624473;
+			// aapt resource value: 0x7F0E01F5
+			public static int detailButton = 2131624437;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int editing_fragment_handicap_container = 2131624474;
+			// aapt resource value: 0x7F0E021C
+			public static int editUserPhotoButton = 2131624476;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int emailAddressField = 2131624479;
+			// aapt resource value: 0x7F0E021D
+			public static int editUserPhotoProgressbar = 2131624477;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int emailAddressFieldLayout = 2131624480;
+			// aapt resource value: 0x7F0E021E
+			public static int editing_fragment_handicap_container = 2131624478;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int errorTitle = 2131624507;
+			// aapt resource value: 0x7F0E0223
+			public static int emailAddressField = 2131624483;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int error_message = 2131624509;
+			// aapt resource value: 0x7F0E0224
+			public static int emailAddressFieldLayout = 2131624484;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int error_messages = 2131624510;
+			// aapt resource value: 0x7F0E023F
+			public static int errorTitle = 2131624511;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int facilityImage = 2131624549;
+			// aapt resource value: 0x7F0E0241
+			public static int error_message = 2131624513;
 			
-			// aapt resource value: 0x7F0E026D
-			public static int facilityName = 2131624557;
+			// aapt resource value: 0x7F0E0242
+			public static int error_messages = 2131624514;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int firstNameField = 2131624603;
+			// aapt resource value: 0x7F0E0269
+			public static int facilityImage = 2131624553;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int firstNameFieldLayout = 2131624604;
+			// aapt resource value: 0x7F0E0271
+			public static int facilityName = 2131624561;
+			
+			// aapt resource value: 0x7F0E029F
+			public static int firstNameField = 2131624607;
 			
 			// aapt resource value: 0x7F0E02A0
-			public static int footerContainerView = 2131624608;
+			public static int firstNameFieldLayout = 2131624608;
 			
-			// aapt resource value: 0x7F0E02A1
-			public static int footerLabel = 2131624609;
+			// aapt resource value: 0x7F0E02A6
+			public static int footerContainerView = 2131624614;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int friendCountLabel = 2131624647;
+			// aapt resource value: 0x7F0E02A7
+			public static int footerLabel = 2131624615;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int genderField = 2131624662;
+			// aapt resource value: 0x7F0E02CD
+			public static int friendCountLabel = 2131624653;
 			
-			// aapt resource value: 0x7F0E02D7
-			public static int genderFieldLayout = 2131624663;
+			// aapt resource value: 0x7F0E02DC
+			public static int genderField = 2131624668;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int genderSpinner = 2131624666;
+			// aapt resource value: 0x7F0E02DD
+			public static int genderFieldLayout = 2131624669;
 			
-			// aapt resource value: 0x7F0E02F8
-			public static int golfFrequencyContainerView = 2131624696;
+			// aapt resource value: 0x7F0E02E0
+			public static int genderSpinner = 2131624672;
 			
-			// aapt resource value: 0x7F0E02F9
-			public static int golfFrequencyField = 2131624697;
+			// aapt resource value: 0x7F0E02FE
+			public static int golfFrequencyContainerView = 2131624702;
 			
-			// aapt resource value: 0x7F0E02FA
-			public static int golfFrequencyFieldLayout = 2131624698;
+			// aapt resource value: 0x7F0E02FF
+			public static int golfFrequencyField = 2131624703;
 			
-			// aapt resource value: 0x7F0E02FB
-			public static int golfFrequencyLabel = 2131624699;
+			// aapt resource value: 0x7F0E0300
+			public static int golfFrequencyFieldLayout = 2131624704;
 			
-			// aapt resource value: 0x7F0E02FC
-			public static int golfFrequencySpinner = 2131624700;
+			// aapt resource value: 0x7F0E0301
+			public static int golfFrequencyLabel = 2131624705;
 			
-			// aapt resource value: 0x7F0E0318
-			public static int guest_description = 2131624728;
-			
-			// aapt resource value: 0x7F0E031D
-			public static int guest_link = 2131624733;
-			
-			// aapt resource value: 0x7F0E031F
-			public static int guest_view = 2131624735;
-			
-			// aapt resource value: 0x7F0E0321
-			public static int handicapContainerView = 2131624737;
+			// aapt resource value: 0x7F0E0302
+			public static int golfFrequencySpinner = 2131624706;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int handicapField = 2131624741;
+			public static int guest_description = 2131624741;
 			
-			// aapt resource value: 0x7F0E0326
-			public static int handicapFieldLayout = 2131624742;
+			// aapt resource value: 0x7F0E032A
+			public static int guest_link = 2131624746;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int handicap_message = 2131624761;
+			// aapt resource value: 0x7F0E032C
+			public static int guest_view = 2131624748;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int handicap_title = 2131624762;
+			// aapt resource value: 0x7F0E032E
+			public static int handicapContainerView = 2131624750;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int handicap_value = 2131624763;
+			// aapt resource value: 0x7F0E0332
+			public static int handicapField = 2131624754;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int headerTitle = 2131624772;
+			// aapt resource value: 0x7F0E0333
+			public static int handicapFieldLayout = 2131624755;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int image = 2131624820;
+			// aapt resource value: 0x7F0E0346
+			public static int handicap_message = 2131624774;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int imageView = 2131624825;
+			// aapt resource value: 0x7F0E0347
+			public static int handicap_title = 2131624775;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int image_guest = 2131624836;
+			// aapt resource value: 0x7F0E0348
+			public static int handicap_value = 2131624776;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int imgProfile = 2131624839;
+			// aapt resource value: 0x7F0E0351
+			public static int headerTitle = 2131624785;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int imgStatus = 2131624841;
+			// aapt resource value: 0x7F0E0381
+			public static int image = 2131624833;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int invitationLabel = 2131624878;
+			// aapt resource value: 0x7F0E0386
+			public static int imageView = 2131624838;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int inviteAddress = 2131624879;
+			// aapt resource value: 0x7F0E0391
+			public static int image_guest = 2131624849;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int inviteDescriptionTextView = 2131624880;
+			// aapt resource value: 0x7F0E0394
+			public static int imgProfile = 2131624852;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int inviteGolfers = 2131624881;
-			
-			// aapt resource value: 0x7F0E03B4
-			public static int inviteLayout = 2131624884;
-			
-			// aapt resource value: 0x7F0E03B5
-			public static int inviteTextView = 2131624885;
-			
-			// aapt resource value: 0x7F0E03B6
-			public static int inviteTime = 2131624886;
+			// aapt resource value: 0x7F0E0396
+			public static int imgStatus = 2131624854;
 			
 			// aapt resource value: 0x7F0E03BB
-			public static int inviterLayout = 2131624891;
+			public static int invitationLabel = 2131624891;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int iv_userPhoto = 2131624924;
+			// aapt resource value: 0x7F0E03BC
+			public static int inviteAddress = 2131624892;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int lastNameField = 2131624960;
+			// aapt resource value: 0x7F0E03BD
+			public static int inviteDescriptionTextView = 2131624893;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int lastNameFieldLayout = 2131624961;
+			// aapt resource value: 0x7F0E03BE
+			public static int inviteGolfers = 2131624894;
+			
+			// aapt resource value: 0x7F0E03C1
+			public static int inviteLayout = 2131624897;
+			
+			// aapt resource value: 0x7F0E03C2
+			public static int inviteTextView = 2131624898;
+			
+			// aapt resource value: 0x7F0E03C3
+			public static int inviteTime = 2131624899;
+			
+			// aapt resource value: 0x7F0E03C8
+			public static int inviterLayout = 2131624904;
+			
+			// aapt resource value: 0x7F0E03E9
+			public static int iv_userPhoto = 2131624937;
+			
+			// aapt resource value: 0x7F0E040D
+			public static int lastNameField = 2131624973;
 			
 			// aapt resource value: 0x7F0E040E
-			public static int link = 2131624974;
+			public static int lastNameFieldLayout = 2131624974;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int locationLabel = 2131624991;
+			// aapt resource value: 0x7F0E041D
+			public static int link = 2131624989;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int locationProfile = 2131624992;
+			// aapt resource value: 0x7F0E042E
+			public static int locationLabel = 2131625006;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int name = 2131625077;
+			// aapt resource value: 0x7F0E042F
+			public static int locationProfile = 2131625007;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int nameLabel = 2131625078;
+			// aapt resource value: 0x7F0E0484
+			public static int name = 2131625092;
 			
-			// aapt resource value: 0x7F0E0477
-			public static int nameProfile = 2131625079;
+			// aapt resource value: 0x7F0E0485
+			public static int nameLabel = 2131625093;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int nameText = 2131625080;
+			// aapt resource value: 0x7F0E0486
+			public static int nameProfile = 2131625094;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int pb_editPhoto = 2131625182;
+			// aapt resource value: 0x7F0E0487
+			public static int nameText = 2131625095;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int pendingTag = 2131625198;
+			// aapt resource value: 0x7F0E04ED
+			public static int pb_editPhoto = 2131625197;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int phoneNumberField = 2131625204;
-			
-			// aapt resource value: 0x7F0E04F5
-			public static int phoneNumberFieldLayout = 2131625205;
-			
-			// aapt resource value: 0x7F0E0501
-			public static int placeholderImageView = 2131625217;
-			
-			// aapt resource value: 0x7F0E0502
-			public static int playStyleContainerView = 2131625218;
+			// aapt resource value: 0x7F0E04FD
+			public static int pendingTag = 2131625213;
 			
 			// aapt resource value: 0x7F0E0503
-			public static int playStyleOptionTextView = 2131625219;
+			public static int phoneNumberField = 2131625219;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int playStyleOptionsView = 2131625220;
+			public static int phoneNumberFieldLayout = 2131625220;
 			
 			// aapt resource value: 0x7F0E0512
-			public static int plus_handicap_radio = 2131625234;
+			public static int placeholderImageView = 2131625234;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int plus_handicap_symbol = 2131625235;
+			public static int playStyleContainerView = 2131625235;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int plus_handicap_title = 2131625236;
+			public static int playStyleOptionTextView = 2131625236;
 			
 			// aapt resource value: 0x7F0E0515
-			public static int png_defaultProfile = 2131625237;
+			public static int playStyleOptionsView = 2131625237;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int postalCodeField = 2131625257;
+			// aapt resource value: 0x7F0E0523
+			public static int plus_handicap_radio = 2131625251;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int postalCodeFieldLayout = 2131625258;
+			// aapt resource value: 0x7F0E0524
+			public static int plus_handicap_symbol = 2131625252;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int privacy_green_check = 2131625278;
+			// aapt resource value: 0x7F0E0525
+			public static int plus_handicap_title = 2131625253;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int privacy_loading = 2131625279;
+			// aapt resource value: 0x7F0E0526
+			public static int png_defaultProfile = 2131625254;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int privacy_settings_description = 2131625280;
+			// aapt resource value: 0x7F0E053A
+			public static int postalCodeField = 2131625274;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int privacy_settings_recyclerView = 2131625281;
+			// aapt resource value: 0x7F0E053B
+			public static int postalCodeFieldLayout = 2131625275;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int privacy_settings_value = 2131625282;
+			// aapt resource value: 0x7F0E0551
+			public static int privacy_green_check = 2131625297;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int privacy_settings_value_description = 2131625283;
+			// aapt resource value: 0x7F0E0552
+			public static int privacy_loading = 2131625298;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int privacy_settings_values_recycler_view = 2131625284;
+			// aapt resource value: 0x7F0E0553
+			public static int privacy_settings_description = 2131625299;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int privacy_toolbar = 2131625285;
+			// aapt resource value: 0x7F0E0554
+			public static int privacy_settings_recyclerView = 2131625300;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int profileActionButton = 2131625288;
+			// aapt resource value: 0x7F0E0555
+			public static int privacy_settings_value = 2131625301;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int ratingBar = 2131625352;
+			// aapt resource value: 0x7F0E0556
+			public static int privacy_settings_value_description = 2131625302;
+			
+			// aapt resource value: 0x7F0E0557
+			public static int privacy_settings_values_recycler_view = 2131625303;
+			
+			// aapt resource value: 0x7F0E0558
+			public static int privacy_toolbar = 2131625304;
+			
+			// aapt resource value: 0x7F0E055B
+			public static int profileActionButton = 2131625307;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int recyclerView = 2131625371;
+			public static int ratingBar = 2131625371;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int recyclerview = 2131625377;
+			// aapt resource value: 0x7F0E05AE
+			public static int recyclerView = 2131625390;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int requestTag = 2131625393;
+			// aapt resource value: 0x7F0E05B4
+			public static int recyclerview = 2131625396;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int roundPlayCountLabel = 2131625432;
+			// aapt resource value: 0x7F0E05C4
+			public static int requestTag = 2131625412;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int rv_settingsValues = 2131625443;
+			// aapt resource value: 0x7F0E05EB
+			public static int roundPlayCountLabel = 2131625451;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int save = 2131625444;
-			
-			// aapt resource value: 0x7F0E05E6
-			public static int saveButton = 2131625446;
+			// aapt resource value: 0x7F0E05F6
+			public static int rv_settingsValues = 2131625462;
 			
 			// aapt resource value: 0x7F0E05F7
-			public static int scrollView = 2131625463;
+			public static int save = 2131625463;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int searchBar = 2131625464;
+			// aapt resource value: 0x7F0E05F9
+			public static int saveButton = 2131625465;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int selectable = 2131625489;
+			// aapt resource value: 0x7F0E060A
+			public static int scrollView = 2131625482;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int skillLevelContainerView = 2131625502;
+			// aapt resource value: 0x7F0E060B
+			public static int searchBar = 2131625483;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int skillLevelField = 2131625503;
+			// aapt resource value: 0x7F0E0624
+			public static int selectable = 2131625508;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int skillLevelFieldLayout = 2131625504;
+			// aapt resource value: 0x7F0E0631
+			public static int skillLevelContainerView = 2131625521;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int skillLevelLabel = 2131625505;
+			// aapt resource value: 0x7F0E0632
+			public static int skillLevelField = 2131625522;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int skillLevelSpinner = 2131625506;
+			// aapt resource value: 0x7F0E0633
+			public static int skillLevelFieldLayout = 2131625523;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int stateField = 2131625542;
+			// aapt resource value: 0x7F0E0634
+			public static int skillLevelLabel = 2131625524;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int stateFieldLayout = 2131625543;
+			// aapt resource value: 0x7F0E0635
+			public static int skillLevelSpinner = 2131625525;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int stateProvinceSpinner = 2131625544;
-			
-			// aapt resource value: 0x7F0E064F
-			public static int status = 2131625551;
+			// aapt resource value: 0x7F0E0659
+			public static int stateField = 2131625561;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int subtitle = 2131625562;
+			public static int stateFieldLayout = 2131625562;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int swipeRefresh = 2131625577;
+			// aapt resource value: 0x7F0E065B
+			public static int stateProvinceSpinner = 2131625563;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int swipeRefreshLayout = 2131625578;
+			// aapt resource value: 0x7F0E0662
+			public static int status = 2131625570;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int tabBarLy = 2131625587;
+			// aapt resource value: 0x7F0E066D
+			public static int subtitle = 2131625581;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int tabContainerLy = 2131625588;
+			// aapt resource value: 0x7F0E067C
+			public static int swipeRefresh = 2131625596;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int textCircleView = 2131625616;
+			// aapt resource value: 0x7F0E067D
+			public static int swipeRefreshLayout = 2131625597;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int textView = 2131625618;
+			// aapt resource value: 0x7F0E0686
+			public static int tabBarLy = 2131625606;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int textView2 = 2131625619;
+			// aapt resource value: 0x7F0E0687
+			public static int tabContainerLy = 2131625607;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int textView3 = 2131625620;
+			// aapt resource value: 0x7F0E06A3
+			public static int textCircleView = 2131625635;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int textView5 = 2131625621;
+			// aapt resource value: 0x7F0E06A5
+			public static int textView = 2131625637;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int text_circle_view_guest = 2131625624;
+			// aapt resource value: 0x7F0E06A6
+			public static int textView2 = 2131625638;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int title = 2131625642;
+			// aapt resource value: 0x7F0E06A7
+			public static int textView3 = 2131625639;
+			
+			// aapt resource value: 0x7F0E06A8
+			public static int textView5 = 2131625640;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int titleLabel = 2131625643;
+			public static int text_circle_view_guest = 2131625643;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int toolbar = 2131625661;
+			public static int title = 2131625661;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int toolbarTitle = 2131625663;
+			// aapt resource value: 0x7F0E06BE
+			public static int titleLabel = 2131625662;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int toolbar_layout = 2131625664;
+			// aapt resource value: 0x7F0E06D0
+			public static int toolbar = 2131625680;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int tv_averageScoreLabel = 2131625705;
+			// aapt resource value: 0x7F0E06D2
+			public static int toolbarTitle = 2131625682;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int tv_friendCountLabel = 2131625713;
+			// aapt resource value: 0x7F0E06D3
+			public static int toolbar_layout = 2131625683;
+			
+			// aapt resource value: 0x7F0E06FC
+			public static int tv_averageScoreLabel = 2131625724;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int tv_privacySettingDescription = 2131625732;
+			public static int tv_friendCountLabel = 2131625732;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int tv_roundPlayCountLabel = 2131625736;
+			// aapt resource value: 0x7F0E0717
+			public static int tv_privacySettingDescription = 2131625751;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int userHour = 2131625768;
+			// aapt resource value: 0x7F0E071B
+			public static int tv_roundPlayCountLabel = 2131625755;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int userImage = 2131625769;
+			// aapt resource value: 0x7F0E073B
+			public static int userHour = 2131625787;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int userPhotoImageView = 2131625774;
+			// aapt resource value: 0x7F0E073C
+			public static int userImage = 2131625788;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int usernameField = 2131625783;
+			// aapt resource value: 0x7F0E0741
+			public static int userPhotoImageView = 2131625793;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int usernameFieldLayout = 2131625784;
+			// aapt resource value: 0x7F0E074A
+			public static int usernameField = 2131625802;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int usernameLabel = 2131625785;
+			// aapt resource value: 0x7F0E074B
+			public static int usernameFieldLayout = 2131625803;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int view = 2131625798;
+			// aapt resource value: 0x7F0E074C
+			public static int usernameLabel = 2131625804;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int welteren_privacy_policy_description = 2131625823;
+			// aapt resource value: 0x7F0E0759
+			public static int view = 2131625817;
+			
+			// aapt resource value: 0x7F0E0774
+			public static int welteren_privacy_policy_description = 2131625844;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C1
-			public static int fragment_friend_status_include = 2130968769;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_friend_status_include = 2130968770;
 			
-			// aapt resource value: 0x7F0400DF
-			public static int fragment_notification_view = 2130968799;
-			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_privacy_settings_view = 2130968808;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_notification_view = 2130968801;
 			
 			// aapt resource value: 0x7F0400EA
-			public static int fragment_profile_edit_view = 2130968810;
+			public static int fragment_privacy_settings_view = 2130968810;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_profile_screen_view = 2130968811;
+			// aapt resource value: 0x7F0400EC
+			public static int fragment_profile_edit_view = 2130968812;
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_search_contacts_view = 2130968830;
-			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_search_facebook_view = 2130968831;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_profile_screen_view = 2130968813;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_search_friend_container_view = 2130968832;
+			public static int fragment_search_contacts_view = 2130968832;
 			
 			// aapt resource value: 0x7F040101
-			public static int fragment_search_gn_friend_view = 2130968833;
+			public static int fragment_search_facebook_view = 2130968833;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_play_style_option = 2130968920;
+			// aapt resource value: 0x7F040102
+			public static int fragment_search_friend_container_view = 2130968834;
 			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_friend_invite_item = 2130969014;
+			// aapt resource value: 0x7F040103
+			public static int fragment_search_gn_friend_view = 2130968835;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_friend_list_item = 2130969015;
-			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_friend_profile_dialog = 2130969016;
+			// aapt resource value: 0x7F04015B
+			public static int item_play_style_option = 2130968923;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_friend_status_item = 2130969017;
+			public static int layout_friend_invite_item = 2130969017;
 			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_image_selector_item = 2130969040;
+			// aapt resource value: 0x7F0401BA
+			public static int layout_friend_list_item = 2130969018;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_notification_error_message = 2130969060;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_friend_profile_dialog = 2130969019;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_notification_header_item = 2130969061;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_friend_status_item = 2130969020;
 			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_invite_play_dialog = 2130969062;
+			// aapt resource value: 0x7F0401D3
+			public static int layout_image_selector_item = 2130969043;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_invite_play_item = 2130969063;
+			public static int layout_notification_error_message = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_no_result = 2130969064;
+			public static int layout_notification_header_item = 2130969064;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_pending_friend_request_item = 2130969071;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_notification_invite_play_dialog = 2130969065;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_pending_friend_request_load_more = 2130969072;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_notification_invite_play_item = 2130969066;
+			
+			// aapt resource value: 0x7F0401EB
+			public static int layout_notification_no_result = 2130969067;
+			
+			// aapt resource value: 0x7F0401F2
+			public static int layout_pending_friend_request_item = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_privacy_settings_main = 2130969075;
-			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_privacy_settings_privacy_policy = 2130969076;
-			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_privacy_settings_value_description = 2130969077;
+			public static int layout_pending_friend_request_load_more = 2130969075;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_privacy_settings_values = 2130969078;
+			public static int layout_privacy_settings_main = 2130969078;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_profile_customer_editing_view = 2130969082;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_privacy_settings_privacy_policy = 2130969079;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_profile_customer_view = 2130969083;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_privacy_settings_value_description = 2130969080;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_private_view = 2130969084;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_privacy_settings_values = 2130969081;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_public_view = 2130969085;
+			public static int layout_profile_customer_editing_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_section_header_view = 2130969086;
+			public static int layout_profile_customer_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_social_editing_view = 2130969087;
+			public static int layout_profile_private_view = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_profile_social_view = 2130969088;
+			public static int layout_profile_public_view = 2130969088;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_search_gn_invite = 2130969094;
+			// aapt resource value: 0x7F040201
+			public static int layout_profile_section_header_view = 2130969089;
 			
-			// aapt resource value: 0x7F040207
-			public static int layout_search_gn_load_more = 2130969095;
+			// aapt resource value: 0x7F040202
+			public static int layout_profile_social_editing_view = 2130969090;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_search_gn_profile_summary = 2130969096;
+			// aapt resource value: 0x7F040203
+			public static int layout_profile_social_view = 2130969091;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_search_gn_suggested_friends_panel = 2130969097;
+			public static int layout_search_gn_invite = 2130969097;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_spinner_dropdown = 2130969105;
+			// aapt resource value: 0x7F04020A
+			public static int layout_search_gn_load_more = 2130969098;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_spinner_item = 2130969106;
+			// aapt resource value: 0x7F04020B
+			public static int layout_search_gn_profile_summary = 2130969099;
+			
+			// aapt resource value: 0x7F04020C
+			public static int layout_search_gn_suggested_friends_panel = 2130969100;
+			
+			// aapt resource value: 0x7F040214
+			public static int layout_spinner_dropdown = 2130969108;
+			
+			// aapt resource value: 0x7F040215
+			public static int layout_spinner_item = 2130969109;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
