@@ -3,6 +3,7 @@ using Android.Views;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
+using ViewGroup = Android.Views.ViewGroup;
 using System;
 using System.Collections.Generic;
 

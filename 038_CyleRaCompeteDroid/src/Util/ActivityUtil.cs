@@ -3,7 +3,6 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using AndroidX.Activity;
-using CyleRa.Compete.Util;
 using Splat;
 
 namespace CyleRa.Compete.Droid.Util

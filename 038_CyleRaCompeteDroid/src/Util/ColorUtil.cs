@@ -5,6 +5,7 @@ using Android.Util;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Core.Content;
+using Splat;
 using Color = Android.Graphics.Color;
 
 namespace CyleRa.Compete.Droid.Util
@@ -14,6 +15,15 @@ namespace CyleRa.Compete.Droid.Util
         public static Color GetColorFromResource(Context context, int resourceId)
         {
             return new Color(ContextCompat.GetColor(context, resourceId));
+        }
+
+        /// <summary>
+        /// The colour of a "#RRGGBB" or "#AARRGGBB" text (short forms too); ToNative makes it an
+        /// Android colour.
+        /// </summary>
+        public static SplatColor GetColorFromHex(this string hex)
+        {
+            return SplatColor.FromArgb(Xamarin.Essentials.ColorConverters.FromHex(hex).ToArgb());
         }
 
         /// <summary>

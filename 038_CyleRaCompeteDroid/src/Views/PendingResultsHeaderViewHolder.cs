@@ -8,6 +8,7 @@ using AndroidX.RecyclerView.Widget;
 using Splat;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Alerts.Util;
+using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Util;
 
 namespace CyleRa.Compete.Droid.Views

@@ -6,6 +6,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using CyleRa.Compete.Base.Models;
+using ViewGroup = Android.Views.ViewGroup;
 using CyleRa.Compete.Common;
 using CyleRa.Compete.CoursePlay.Services;
 using CyleRa.Compete.CoursePlay.ViewManagers;

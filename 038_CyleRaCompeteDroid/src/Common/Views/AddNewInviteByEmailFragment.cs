@@ -6,6 +6,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using CyleRa.Compete.Base.Models;
+using ViewGroup = Android.Views.ViewGroup;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Fragments;

@@ -4,6 +4,7 @@ using Android.Graphics.Drawables;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
+using ViewGroup = Android.Views.ViewGroup;
 using CyleRa.Compete.Social.Models;
 
 namespace CyleRa.Compete.Droid.Common.Views

@@ -6,6 +6,7 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using Splat;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Util;
 
 namespace CyleRa.Compete.Droid.Features.GolfIDAuth

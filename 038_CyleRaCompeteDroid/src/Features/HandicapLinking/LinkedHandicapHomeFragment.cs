@@ -405,7 +405,7 @@ namespace CyleRa.Compete.Droid.Features.HandicapLinking
 
         private void HideProfileTextCircle(bool hidden)
         {
-            CyleRa.Compete.Util.ThreadingUtil.RunOnUiThread(() =>
+            CyleRa.Social.ViewModels.Utils.ThreadingUtil.RunOnUiThread(() =>
             {
                 TextCircle.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
             });

@@ -63,7 +63,7 @@ public class ConnectedAccountsActivity : BaseXActivity, Android.Views.View.IOnAp
 	public WindowInsets? OnApplyWindowInsets(View? v, WindowInsets? insets)
 	{
 		// Paints the view behind the system bars with the same colour used for the status bar.
-		v?.SetBackgroundColor(CyleRa.Compete.Util.ColorUtil.GetColorFromHex("#002F47").ToNative());
+		v?.SetBackgroundColor(CyleRa.Compete.Droid.Util.ColorUtil.GetColorFromHex("#002F47").ToNative());
 
 		return insets;
 	}

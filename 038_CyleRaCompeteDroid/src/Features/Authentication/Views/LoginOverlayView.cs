@@ -32,7 +32,7 @@ namespace CyleRa.Compete.Droid.Features.Authentication.Views
         /// </summary>
         public static void PresentLoginOverlay(this Fragment fragment, FeatureItem item)
         {
-            CyleRa.Compete.Util.ThreadingUtil.RunOnUiThread(() => 
+            CyleRa.Social.ViewModels.Utils.ThreadingUtil.RunOnUiThread(() => 
             {
                 try
                 {
@@ -75,7 +75,7 @@ namespace CyleRa.Compete.Droid.Features.Authentication.Views
 		/// </summary>
 		public static void DismissLoginOverlay(this Fragment fragment)
 		{
-            CyleRa.Compete.Util.ThreadingUtil.RunOnUiThread(() => 
+            CyleRa.Social.ViewModels.Utils.ThreadingUtil.RunOnUiThread(() => 
             {
 				try
 				{

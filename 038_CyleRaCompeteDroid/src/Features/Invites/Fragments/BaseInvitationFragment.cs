@@ -4,6 +4,7 @@ using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.SwipeRefreshLayout.Widget;
 using CyleRa.Compete.Base.Models;
+using ViewGroup = Android.Views.ViewGroup;
 using CyleRa.Compete.Features.Invites.Models;
 using CyleRa.Compete.Features.Invites.ViewManagers;
 using CyleRa.Compete.Features.Invites.ViewModels;

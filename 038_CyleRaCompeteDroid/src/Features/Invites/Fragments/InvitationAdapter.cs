@@ -5,6 +5,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
+using ViewGroup = Android.Views.ViewGroup;
 using CyleRa.Compete.Features.Invites.Models;
 using System.Collections.Generic;
 using CyleRa.Compete.Util;

@@ -12,6 +12,7 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Base.Models;
+using ViewGroup = Android.Views.ViewGroup;
 using CyleRa.Compete.Base.ViewManagers;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Droid.Account;

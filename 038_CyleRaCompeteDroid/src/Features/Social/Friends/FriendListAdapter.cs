@@ -12,6 +12,7 @@ using AndroidX.RecyclerView.Widget;
 using FFImageLoading;
 using FFImageLoading.Transformations;
 using CyleRa.Compete.Base.Models;
+using ViewGroup = Android.Views.ViewGroup;
 using CyleRa.Compete.Droid.Features.Competitions;
 using CyleRa.Compete.Droid.Features.Invites.ViewHolders;
 using CyleRa.Compete.Droid.Util;
