@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0236
-			public static int errorContainerView = 2131624502;
+			// aapt resource value: 0x7F0E023C
+			public static int errorContainerView = 2131624508;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int errorImage = 2131624503;
+			// aapt resource value: 0x7F0E023D
+			public static int errorImage = 2131624509;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int fadeInView = 2131624562;
+			// aapt resource value: 0x7F0E0278
+			public static int fadeInView = 2131624568;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int progressBar = 2131625293;
+			// aapt resource value: 0x7F0E0555
+			public static int progressBar = 2131625301;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int retryBtn = 2131625403;
+			// aapt resource value: 0x7F0E05C3
+			public static int retryBtn = 2131625411;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int subtitleLbl = 2131625564;
+			// aapt resource value: 0x7F0E0664
+			public static int subtitleLbl = 2131625572;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int swipeRefreshLayout = 2131625578;
+			// aapt resource value: 0x7F0E0672
+			public static int swipeRefreshLayout = 2131625586;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int titleLbl = 2131625644;
+			// aapt resource value: 0x7F0E06B4
+			public static int titleLbl = 2131625652;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int webView = 2131625818;
+			// aapt resource value: 0x7F0E0762
+			public static int webView = 2131625826;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int webview_custom_toolbar = 2131625820;
+			// aapt resource value: 0x7F0E0764
+			public static int webview_custom_toolbar = 2131625828;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int webview_custom_toolbar_title = 2131625821;
+			// aapt resource value: 0x7F0E0765
+			public static int webview_custom_toolbar_title = 2131625829;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_quick_links_web = 2130968816;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_quick_links_web = 2130968819;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -50,35 +50,35 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0099
 			public static int _userNameLabel = 2131624089;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btn_finish_round = 2131624223;
-			
-			// aapt resource value: 0x7F0E0121
-			public static int btn_next_hole = 2131624225;
-			
-			// aapt resource value: 0x7F0E0123
-			public static int btn_prev_hole = 2131624227;
+			// aapt resource value: 0x7F0E0125
+			public static int btn_finish_round = 2131624229;
 			
 			// aapt resource value: 0x7F0E0127
-			public static int btn_view_scorecard = 2131624231;
+			public static int btn_next_hole = 2131624231;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int label_current_hole = 2131624943;
+			// aapt resource value: 0x7F0E0129
+			public static int btn_prev_hole = 2131624233;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int label_distance_unit = 2131624944;
+			// aapt resource value: 0x7F0E012D
+			public static int btn_view_scorecard = 2131624237;
 			
-			// aapt resource value: 0x7F0E03F1
-			public static int label_distance_value = 2131624945;
+			// aapt resource value: 0x7F0E03F5
+			public static int label_current_hole = 2131624949;
 			
-			// aapt resource value: 0x7F0E03F2
-			public static int label_hole_handicap = 2131624946;
+			// aapt resource value: 0x7F0E03F6
+			public static int label_distance_unit = 2131624950;
 			
-			// aapt resource value: 0x7F0E03F3
-			public static int label_hole_par = 2131624947;
+			// aapt resource value: 0x7F0E03F7
+			public static int label_distance_value = 2131624951;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int recycler_view = 2131625375;
+			// aapt resource value: 0x7F0E03F8
+			public static int label_hole_handicap = 2131624952;
+			
+			// aapt resource value: 0x7F0E03F9
+			public static int label_hole_par = 2131624953;
+			
+			// aapt resource value: 0x7F0E05A7
+			public static int recycler_view = 2131625383;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_scoring_summary = 2130968828;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_scoring_summary = 2130968831;
 			
-			// aapt resource value: 0x7F0400FD
-			public static int fragment_scoring_summary_recycler_item = 2130968829;
+			// aapt resource value: 0x7F040100
+			public static int fragment_scoring_summary_recycler_item = 2130968832;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

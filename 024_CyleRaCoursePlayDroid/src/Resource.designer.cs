@@ -160,506 +160,506 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00D1
 			public static int amazingChart = 2131624145;
 			
-			// aapt resource value: 0x7F0E00ED
-			public static int aveTxt = 2131624173;
-			
-			// aapt resource value: 0x7F0E00F1
-			public static int backBtn = 2131624177;
-			
 			// aapt resource value: 0x7F0E00F3
-			public static int background = 2131624179;
+			public static int aveTxt = 2131624179;
 			
-			// aapt resource value: 0x7F0E00F8
-			public static int background_layout = 2131624184;
+			// aapt resource value: 0x7F0E00F7
+			public static int backBtn = 2131624183;
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int bestTxt = 2131624191;
+			// aapt resource value: 0x7F0E00F9
+			public static int background = 2131624185;
 			
-			// aapt resource value: 0x7F0E0100
-			public static int birdieTxt = 2131624192;
-			
-			// aapt resource value: 0x7F0E0101
-			public static int blocker = 2131624193;
+			// aapt resource value: 0x7F0E00FE
+			public static int background_layout = 2131624190;
 			
 			// aapt resource value: 0x7F0E0105
-			public static int bogeyTxt = 2131624197;
+			public static int bestTxt = 2131624197;
 			
-			// aapt resource value: 0x7F0E010D
-			public static int bottom_sheet = 2131624205;
+			// aapt resource value: 0x7F0E0106
+			public static int birdieTxt = 2131624198;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bottom_space = 2131624206;
+			// aapt resource value: 0x7F0E0107
+			public static int blocker = 2131624199;
 			
-			// aapt resource value: 0x7F0E010F
-			public static int bottom_view = 2131624207;
-			
-			// aapt resource value: 0x7F0E0110
-			public static int btExpandedWithService = 2131624208;
-			
-			// aapt resource value: 0x7F0E0111
-			public static int btExpandedWithoutService = 2131624209;
-			
-			// aapt resource value: 0x7F0E0112
-			public static int btInCourseOrders = 2131624210;
+			// aapt resource value: 0x7F0E010B
+			public static int bogeyTxt = 2131624203;
 			
 			// aapt resource value: 0x7F0E0113
-			public static int btInCourseOrdersImage = 2131624211;
+			public static int bottom_sheet = 2131624211;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int bunkeerNp = 2131624232;
+			// aapt resource value: 0x7F0E0114
+			public static int bottom_space = 2131624212;
 			
-			// aapt resource value: 0x7F0E0132
-			public static int cancelBtn = 2131624242;
+			// aapt resource value: 0x7F0E0115
+			public static int bottom_view = 2131624213;
 			
-			// aapt resource value: 0x7F0E014D
-			public static int check_image = 2131624269;
+			// aapt resource value: 0x7F0E0116
+			public static int btExpandedWithService = 2131624214;
 			
-			// aapt resource value: 0x7F0E0163
-			public static int clickableView = 2131624291;
+			// aapt resource value: 0x7F0E0117
+			public static int btExpandedWithoutService = 2131624215;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int content_inner_frame = 2131624335;
+			// aapt resource value: 0x7F0E0118
+			public static int btInCourseOrders = 2131624216;
 			
-			// aapt resource value: 0x7F0E0191
-			public static int content_map_frame = 2131624337;
+			// aapt resource value: 0x7F0E0119
+			public static int btInCourseOrdersImage = 2131624217;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int continue_action = 2131624346;
+			// aapt resource value: 0x7F0E012E
+			public static int bunkeerNp = 2131624238;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int courseAddress = 2131624357;
+			// aapt resource value: 0x7F0E0138
+			public static int cancelBtn = 2131624248;
+			
+			// aapt resource value: 0x7F0E0153
+			public static int check_image = 2131624275;
+			
+			// aapt resource value: 0x7F0E0169
+			public static int clickableView = 2131624297;
+			
+			// aapt resource value: 0x7F0E0195
+			public static int content_inner_frame = 2131624341;
+			
+			// aapt resource value: 0x7F0E0197
+			public static int content_map_frame = 2131624343;
+			
+			// aapt resource value: 0x7F0E01A0
+			public static int continue_action = 2131624352;
 			
 			// aapt resource value: 0x7F0E01AB
-			public static int courseName = 2131624363;
+			public static int courseAddress = 2131624363;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int date_view = 2131624408;
+			// aapt resource value: 0x7F0E01B1
+			public static int courseName = 2131624369;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int day_name_view = 2131624410;
-			
-			// aapt resource value: 0x7F0E01DB
-			public static int day_number_view = 2131624411;
-			
-			// aapt resource value: 0x7F0E01DF
-			public static int decrease_value = 2131624415;
+			// aapt resource value: 0x7F0E01DE
+			public static int date_view = 2131624414;
 			
 			// aapt resource value: 0x7F0E01E0
-			public static int decrease_value_image = 2131624416;
+			public static int day_name_view = 2131624416;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int doneBtn = 2131624456;
+			// aapt resource value: 0x7F0E01E1
+			public static int day_number_view = 2131624417;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int doubleTxt = 2131624459;
+			// aapt resource value: 0x7F0E01E5
+			public static int decrease_value = 2131624421;
 			
-			// aapt resource value: 0x7F0E0214
-			public static int eagleTxt = 2131624468;
+			// aapt resource value: 0x7F0E01E6
+			public static int decrease_value_image = 2131624422;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int email_input = 2131624488;
+			// aapt resource value: 0x7F0E020E
+			public static int doneBtn = 2131624462;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int endRoundBtn = 2131624490;
+			// aapt resource value: 0x7F0E0211
+			public static int doubleTxt = 2131624465;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int end_action = 2131624491;
-			
-			// aapt resource value: 0x7F0E022C
-			public static int end_image = 2131624492;
-			
-			// aapt resource value: 0x7F0E022D
-			public static int end_image_frame = 2131624493;
+			// aapt resource value: 0x7F0E021A
+			public static int eagleTxt = 2131624474;
 			
 			// aapt resource value: 0x7F0E022E
-			public static int end_switch = 2131624494;
+			public static int email_input = 2131624494;
 			
 			// aapt resource value: 0x7F0E0230
-			public static int end_view = 2131624496;
+			public static int endRoundBtn = 2131624496;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int errorLabel = 2131624505;
+			// aapt resource value: 0x7F0E0231
+			public static int end_action = 2131624497;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int evreVex_sponsor_img = 2131624520;
+			// aapt resource value: 0x7F0E0232
+			public static int end_image = 2131624498;
 			
-			// aapt resource value: 0x7F0E025F
-			public static int fab_gps_distances = 2131624543;
+			// aapt resource value: 0x7F0E0233
+			public static int end_image_frame = 2131624499;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int fab_gps_map = 2131624544;
+			// aapt resource value: 0x7F0E0234
+			public static int end_switch = 2131624500;
 			
-			// aapt resource value: 0x7F0E0261
-			public static int fab_gps_scoring = 2131624545;
+			// aapt resource value: 0x7F0E0236
+			public static int end_view = 2131624502;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int fab_scorecard = 2131624547;
+			// aapt resource value: 0x7F0E023F
+			public static int errorLabel = 2131624511;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int fairwayGreenTitleLabel = 2131624564;
+			// aapt resource value: 0x7F0E024E
+			public static int evreVex_sponsor_img = 2131624526;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int fairwayNp = 2131624565;
+			// aapt resource value: 0x7F0E0265
+			public static int fab_gps_distances = 2131624549;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int favorite = 2131624568;
+			// aapt resource value: 0x7F0E0266
+			public static int fab_gps_map = 2131624550;
 			
-			// aapt resource value: 0x7F0E02BC
-			public static int fragment_container = 2131624636;
+			// aapt resource value: 0x7F0E0267
+			public static int fab_gps_scoring = 2131624551;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int gender_control = 2131624667;
+			// aapt resource value: 0x7F0E0269
+			public static int fab_scorecard = 2131624553;
 			
-			// aapt resource value: 0x7F0E02DC
-			public static int gender_header = 2131624668;
+			// aapt resource value: 0x7F0E027A
+			public static int fairwayGreenTitleLabel = 2131624570;
 			
-			// aapt resource value: 0x7F0E0301
-			public static int golfer_image = 2131624705;
+			// aapt resource value: 0x7F0E027B
+			public static int fairwayNp = 2131624571;
 			
-			// aapt resource value: 0x7F0E030E
-			public static int gridLayout = 2131624718;
+			// aapt resource value: 0x7F0E027E
+			public static int favorite = 2131624574;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int handicap_header = 2131624756;
+			// aapt resource value: 0x7F0E02C2
+			public static int fragment_container = 2131624642;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int handicap_info = 2131624757;
+			// aapt resource value: 0x7F0E02E1
+			public static int gender_control = 2131624673;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int handicap_info_image = 2131624758;
+			// aapt resource value: 0x7F0E02E2
+			public static int gender_header = 2131624674;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int handicap_message = 2131624761;
+			// aapt resource value: 0x7F0E0307
+			public static int golfer_image = 2131624711;
+			
+			// aapt resource value: 0x7F0E0314
+			public static int gridLayout = 2131624724;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicap_title = 2131624762;
+			public static int handicap_header = 2131624762;
 			
 			// aapt resource value: 0x7F0E033B
-			public static int handicap_value = 2131624763;
+			public static int handicap_info = 2131624763;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int handicap_view = 2131624765;
-			
-			// aapt resource value: 0x7F0E033E
-			public static int hcpLabel = 2131624766;
+			// aapt resource value: 0x7F0E033C
+			public static int handicap_info_image = 2131624764;
 			
 			// aapt resource value: 0x7F0E033F
-			public static int hcpNumber = 2131624767;
+			public static int handicap_message = 2131624767;
+			
+			// aapt resource value: 0x7F0E0340
+			public static int handicap_title = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int header = 2131624769;
+			public static int handicap_value = 2131624769;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int hole1 = 2131624777;
+			// aapt resource value: 0x7F0E0343
+			public static int handicap_view = 2131624771;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int hole10 = 2131624778;
+			// aapt resource value: 0x7F0E0344
+			public static int hcpLabel = 2131624772;
 			
-			// aapt resource value: 0x7F0E034B
-			public static int hole11 = 2131624779;
+			// aapt resource value: 0x7F0E0345
+			public static int hcpNumber = 2131624773;
 			
-			// aapt resource value: 0x7F0E034C
-			public static int hole12 = 2131624780;
-			
-			// aapt resource value: 0x7F0E034D
-			public static int hole13 = 2131624781;
-			
-			// aapt resource value: 0x7F0E034E
-			public static int hole14 = 2131624782;
+			// aapt resource value: 0x7F0E0347
+			public static int header = 2131624775;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int hole15 = 2131624783;
+			public static int hole1 = 2131624783;
 			
 			// aapt resource value: 0x7F0E0350
-			public static int hole16 = 2131624784;
+			public static int hole10 = 2131624784;
 			
 			// aapt resource value: 0x7F0E0351
-			public static int hole17 = 2131624785;
+			public static int hole11 = 2131624785;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int hole18 = 2131624786;
+			public static int hole12 = 2131624786;
 			
 			// aapt resource value: 0x7F0E0353
-			public static int hole2 = 2131624787;
+			public static int hole13 = 2131624787;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int hole3 = 2131624788;
+			public static int hole14 = 2131624788;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int hole4 = 2131624789;
+			public static int hole15 = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int hole5 = 2131624790;
+			public static int hole16 = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int hole6 = 2131624791;
+			public static int hole17 = 2131624791;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int hole7 = 2131624792;
+			public static int hole18 = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int hole8 = 2131624793;
+			public static int hole2 = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int hole9 = 2131624794;
+			public static int hole3 = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int holeNumber = 2131624795;
+			public static int hole4 = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int holeNumberSubText = 2131624796;
+			public static int hole5 = 2131624796;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int hole_attribute_container = 2131624797;
+			public static int hole6 = 2131624797;
+			
+			// aapt resource value: 0x7F0E035E
+			public static int hole7 = 2131624798;
+			
+			// aapt resource value: 0x7F0E035F
+			public static int hole8 = 2131624799;
+			
+			// aapt resource value: 0x7F0E0360
+			public static int hole9 = 2131624800;
+			
+			// aapt resource value: 0x7F0E0361
+			public static int holeNumber = 2131624801;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int hole_selector = 2131624802;
+			public static int holeNumberSubText = 2131624802;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int holes18 = 2131624805;
+			// aapt resource value: 0x7F0E0363
+			public static int hole_attribute_container = 2131624803;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int holes9 = 2131624806;
+			// aapt resource value: 0x7F0E0368
+			public static int hole_selector = 2131624808;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int image = 2131624820;
+			// aapt resource value: 0x7F0E036B
+			public static int holes18 = 2131624811;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int imageView = 2131624825;
+			// aapt resource value: 0x7F0E036C
+			public static int holes9 = 2131624812;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int increase_value = 2131624855;
+			// aapt resource value: 0x7F0E037A
+			public static int image = 2131624826;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int increase_value_image = 2131624856;
+			// aapt resource value: 0x7F0E037F
+			public static int imageView = 2131624831;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int information_container = 2131624865;
+			// aapt resource value: 0x7F0E039D
+			public static int increase_value = 2131624861;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int information_header = 2131624866;
+			// aapt resource value: 0x7F0E039E
+			public static int increase_value_image = 2131624862;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int information_name = 2131624867;
+			// aapt resource value: 0x7F0E03A7
+			public static int information_container = 2131624871;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int input = 2131624874;
+			// aapt resource value: 0x7F0E03A8
+			public static int information_header = 2131624872;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int invisibleLayer = 2131624877;
+			// aapt resource value: 0x7F0E03A9
+			public static int information_name = 2131624873;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int label = 2131624930;
+			// aapt resource value: 0x7F0E03B0
+			public static int input = 2131624880;
 			
-			// aapt resource value: 0x7F0E03E9
-			public static int labelDown = 2131624937;
+			// aapt resource value: 0x7F0E03B3
+			public static int invisibleLayer = 2131624883;
 			
-			// aapt resource value: 0x7F0E03ED
-			public static int labelUp = 2131624941;
+			// aapt resource value: 0x7F0E03E8
+			public static int label = 2131624936;
 			
-			// aapt resource value: 0x7F0E040D
-			public static int linearLayout_tm = 2131624973;
+			// aapt resource value: 0x7F0E03EF
+			public static int labelDown = 2131624943;
 			
-			// aapt resource value: 0x7F0E0412
-			public static int list = 2131624978;
+			// aapt resource value: 0x7F0E03F3
+			public static int labelUp = 2131624947;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int loading_indicator = 2131624989;
+			// aapt resource value: 0x7F0E0413
+			public static int linearLayout_tm = 2131624979;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int main_action = 2131625016;
+			// aapt resource value: 0x7F0E0418
+			public static int list = 2131624984;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int main_view = 2131625018;
+			// aapt resource value: 0x7F0E0423
+			public static int loading_indicator = 2131624995;
 			
 			// aapt resource value: 0x7F0E043E
-			public static int map_view = 2131625022;
+			public static int main_action = 2131625022;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int message = 2131625045;
+			// aapt resource value: 0x7F0E0442
+			public static int main_view = 2131625026;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int middle_action = 2131625052;
+			// aapt resource value: 0x7F0E0446
+			public static int map_view = 2131625030;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int month_name_view = 2131625073;
+			// aapt resource value: 0x7F0E045D
+			public static int message = 2131625053;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int name_input = 2131625083;
+			// aapt resource value: 0x7F0E0464
+			public static int middle_action = 2131625060;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int name_view = 2131625085;
-			
-			// aapt resource value: 0x7F0E0482
-			public static int nearby_card_image = 2131625090;
+			// aapt resource value: 0x7F0E0479
+			public static int month_name_view = 2131625081;
 			
 			// aapt resource value: 0x7F0E0483
-			public static int nearby_card_image_shadow = 2131625091;
+			public static int name_input = 2131625091;
 			
-			// aapt resource value: 0x7F0E048D
-			public static int nextBtn = 2131625101;
+			// aapt resource value: 0x7F0E0485
+			public static int name_view = 2131625093;
 			
-			// aapt resource value: 0x7F0E048E
-			public static int next_image = 2131625102;
+			// aapt resource value: 0x7F0E048A
+			public static int nearby_card_image = 2131625098;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int order_header_icon = 2131625127;
+			// aapt resource value: 0x7F0E048B
+			public static int nearby_card_image_shadow = 2131625099;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int order_header_text = 2131625128;
+			// aapt resource value: 0x7F0E0495
+			public static int nextBtn = 2131625109;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int order_header_text_status = 2131625129;
+			// aapt resource value: 0x7F0E0496
+			public static int next_image = 2131625110;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int orders_caption_status_layout = 2131625132;
+			// aapt resource value: 0x7F0E04AF
+			public static int order_header_icon = 2131625135;
 			
 			// aapt resource value: 0x7F0E04B0
-			public static int oval_id = 2131625136;
+			public static int order_header_text = 2131625136;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int overflow_action = 2131625138;
+			// aapt resource value: 0x7F0E04B1
+			public static int order_header_text_status = 2131625137;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int parLabel = 2131625145;
+			// aapt resource value: 0x7F0E04B4
+			public static int orders_caption_status_layout = 2131625140;
+			
+			// aapt resource value: 0x7F0E04B8
+			public static int oval_id = 2131625144;
 			
 			// aapt resource value: 0x7F0E04BA
-			public static int parNumber = 2131625146;
+			public static int overflow_action = 2131625146;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int parTxt = 2131625147;
+			// aapt resource value: 0x7F0E04C1
+			public static int parLabel = 2131625153;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int penaltiesNp = 2131625195;
+			// aapt resource value: 0x7F0E04C2
+			public static int parNumber = 2131625154;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int phone = 2131625202;
+			// aapt resource value: 0x7F0E04C3
+			public static int parTxt = 2131625155;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int playerName = 2131625223;
+			// aapt resource value: 0x7F0E04F3
+			public static int penaltiesNp = 2131625203;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int player_list = 2131625227;
+			// aapt resource value: 0x7F0E04FA
+			public static int phone = 2131625210;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int plus_handicap_radio = 2131625234;
+			// aapt resource value: 0x7F0E050F
+			public static int playerName = 2131625231;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int plus_handicap_symbol = 2131625235;
+			public static int player_list = 2131625235;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int plus_handicap_title = 2131625236;
+			// aapt resource value: 0x7F0E051A
+			public static int plus_handicap_radio = 2131625242;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int progressBar = 2131625293;
+			// aapt resource value: 0x7F0E051B
+			public static int plus_handicap_symbol = 2131625243;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int puttsNp = 2131625329;
+			// aapt resource value: 0x7F0E051C
+			public static int plus_handicap_title = 2131625244;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int recyclerView = 2131625371;
+			// aapt resource value: 0x7F0E0555
+			public static int progressBar = 2131625301;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int recycler_view = 2131625375;
+			// aapt resource value: 0x7F0E0579
+			public static int puttsNp = 2131625337;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int recyclerview = 2131625377;
+			// aapt resource value: 0x7F0E05A3
+			public static int recyclerView = 2131625379;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int resumeRoundBtn = 2131625402;
+			// aapt resource value: 0x7F0E05A7
+			public static int recycler_view = 2131625383;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int save = 2131625444;
+			// aapt resource value: 0x7F0E05A9
+			public static int recyclerview = 2131625385;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int saveBtn = 2131625445;
+			// aapt resource value: 0x7F0E05C2
+			public static int resumeRoundBtn = 2131625410;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int scoreDecoration = 2131625450;
+			// aapt resource value: 0x7F0E05EC
+			public static int save = 2131625452;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int scoreNp = 2131625451;
+			// aapt resource value: 0x7F0E05ED
+			public static int saveBtn = 2131625453;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int score_view = 2131625455;
+			// aapt resource value: 0x7F0E05F2
+			public static int scoreDecoration = 2131625458;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int scoring_type_view = 2131625462;
+			// aapt resource value: 0x7F0E05F3
+			public static int scoreNp = 2131625459;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int searchCoursesBtn = 2131625465;
+			// aapt resource value: 0x7F0E05F7
+			public static int score_view = 2131625463;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int select = 2131625482;
+			// aapt resource value: 0x7F0E05FE
+			public static int scoring_type_view = 2131625470;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int select_golfers = 2131625483;
+			// aapt resource value: 0x7F0E0601
+			public static int searchCoursesBtn = 2131625473;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int slider = 2131625507;
+			// aapt resource value: 0x7F0E0612
+			public static int select = 2131625490;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int startRoundBtn = 2131625538;
+			// aapt resource value: 0x7F0E0613
+			public static int select_golfers = 2131625491;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int start_action = 2131625539;
+			// aapt resource value: 0x7F0E062B
+			public static int slider = 2131625515;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int start_view = 2131625541;
+			// aapt resource value: 0x7F0E064A
+			public static int startRoundBtn = 2131625546;
+			
+			// aapt resource value: 0x7F0E064B
+			public static int start_action = 2131625547;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int static_information_view_container = 2131625549;
+			public static int start_view = 2131625549;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int subTitle = 2131625555;
+			// aapt resource value: 0x7F0E0655
+			public static int static_information_view_container = 2131625557;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int subtext_bottom = 2131625559;
+			// aapt resource value: 0x7F0E065B
+			public static int subTitle = 2131625563;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int subtext_end = 2131625560;
+			// aapt resource value: 0x7F0E065F
+			public static int subtext_bottom = 2131625567;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int swipe_refresh = 2131625580;
+			// aapt resource value: 0x7F0E0660
+			public static int subtext_end = 2131625568;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int swiperefresh = 2131625582;
+			// aapt resource value: 0x7F0E0674
+			public static int swipe_refresh = 2131625588;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int time_header_text = 2131625639;
+			// aapt resource value: 0x7F0E0676
+			public static int swiperefresh = 2131625590;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int title = 2131625642;
+			// aapt resource value: 0x7F0E06AF
+			public static int time_header_text = 2131625647;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int title_view = 2131625650;
+			public static int title = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int to_par_view = 2131625654;
+			// aapt resource value: 0x7F0E06BA
+			public static int title_view = 2131625658;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int toolbar = 2131625661;
+			// aapt resource value: 0x7F0E06BE
+			public static int to_par_view = 2131625662;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int tripleTxt = 2131625690;
+			// aapt resource value: 0x7F0E06C5
+			public static int toolbar = 2131625669;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int value = 2131625787;
+			// aapt resource value: 0x7F0E06E2
+			public static int tripleTxt = 2131625698;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int value_view = 2131625791;
+			// aapt resource value: 0x7F0E0743
+			public static int value = 2131625795;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int view_switcher = 2131625807;
+			// aapt resource value: 0x7F0E0747
+			public static int value_view = 2131625799;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int view_tester23 = 2131625808;
+			// aapt resource value: 0x7F0E0757
+			public static int view_switcher = 2131625815;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int viewpager = 2131625809;
+			// aapt resource value: 0x7F0E0758
+			public static int view_tester23 = 2131625816;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int worstTxt = 2131625828;
+			// aapt resource value: 0x7F0E0759
+			public static int viewpager = 2131625817;
+			
+			// aapt resource value: 0x7F0E076C
+			public static int worstTxt = 2131625836;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04006F
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968687;
+			// aapt resource value: 0x7F040071
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968689;
 			
-			// aapt resource value: 0x7F0400A7
-			public static int fragment_average_driving_distance_input = 2130968743;
+			// aapt resource value: 0x7F0400AA
+			public static int fragment_average_driving_distance_input = 2130968746;
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_course_detail_course_play = 2130968749;
+			// aapt resource value: 0x7F0400B0
+			public static int fragment_course_detail_course_play = 2130968752;
 			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_course_play_settings = 2130968751;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_course_play_settings = 2130968754;
 			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_edit_golfer_course_play = 2130968759;
-			
-			// aapt resource value: 0x7F0400C3
-			public static int fragment_game_detail_course_play = 2130968771;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_edit_golfer_course_play = 2130968762;
 			
 			// aapt resource value: 0x7F0400C6
-			public static int fragment_gps_data_analysis = 2130968774;
-			
-			// aapt resource value: 0x7F0400C7
-			public static int fragment_gps_hole_scoring = 2130968775;
-			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_gps_landing_page = 2130968776;
+			public static int fragment_game_detail_course_play = 2130968774;
 			
 			// aapt resource value: 0x7F0400C9
-			public static int fragment_gps_map_view = 2130968777;
+			public static int fragment_gps_data_analysis = 2130968777;
 			
 			// aapt resource value: 0x7F0400CA
-			public static int fragment_gps_round_view = 2130968778;
+			public static int fragment_gps_hole_scoring = 2130968778;
 			
 			// aapt resource value: 0x7F0400CB
-			public static int fragment_gps_scoring_view = 2130968779;
+			public static int fragment_gps_landing_page = 2130968779;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_round_detail_course_play = 2130968820;
+			// aapt resource value: 0x7F0400CC
+			public static int fragment_gps_map_view = 2130968780;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_scorecard_history_course_play = 2130968825;
+			// aapt resource value: 0x7F0400CD
+			public static int fragment_gps_round_view = 2130968781;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_select_scoring_friend = 2130968837;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_gps_scoring_view = 2130968782;
 			
-			// aapt resource value: 0x7F04013D
-			public static int item_course_name_address_course_play = 2130968893;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_round_detail_course_play = 2130968823;
 			
-			// aapt resource value: 0x7F04013E
-			public static int item_course_play_module_header = 2130968894;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_scorecard_history_course_play = 2130968828;
 			
-			// aapt resource value: 0x7F04013F
-			public static int item_course_play_settings = 2130968895;
+			// aapt resource value: 0x7F040108
+			public static int fragment_select_scoring_friend = 2130968840;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_golfer_summary_course_play = 2130968901;
+			// aapt resource value: 0x7F040140
+			public static int item_course_name_address_course_play = 2130968896;
 			
-			// aapt resource value: 0x7F040146
-			public static int item_golfer_summary_course_play_plus_separator = 2130968902;
+			// aapt resource value: 0x7F040141
+			public static int item_course_play_module_header = 2130968897;
+			
+			// aapt resource value: 0x7F040142
+			public static int item_course_play_settings = 2130968898;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_hole_select_course_play = 2130968904;
+			public static int item_golfer_summary_course_play = 2130968904;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_round_setup_action_course_play = 2130968927;
+			// aapt resource value: 0x7F040149
+			public static int item_golfer_summary_course_play_plus_separator = 2130968905;
 			
-			// aapt resource value: 0x7F040167
-			public static int item_scorecard_history_course_play = 2130968935;
+			// aapt resource value: 0x7F04014B
+			public static int item_hole_select_course_play = 2130968907;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_scoring_select_info_course_play = 2130968936;
+			// aapt resource value: 0x7F040162
+			public static int item_round_setup_action_course_play = 2130968930;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_team_structure_course_play = 2130968943;
+			// aapt resource value: 0x7F04016A
+			public static int item_scorecard_history_course_play = 2130968938;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_text_check_course_play = 2130968952;
+			// aapt resource value: 0x7F04016B
+			public static int item_scoring_select_info_course_play = 2130968939;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_text_switch = 2130968953;
+			// aapt resource value: 0x7F040172
+			public static int item_team_structure_course_play = 2130968946;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_unit_measurement_course_play = 2130968955;
+			public static int item_text_check_course_play = 2130968955;
 			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_gps_data_analysis_item = 2130969018;
+			// aapt resource value: 0x7F04017C
+			public static int item_text_switch = 2130968956;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_gps_data_analysis_item_fairways = 2130969019;
-			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_gps_data_analysis_item_hazards = 2130969020;
+			// aapt resource value: 0x7F04017E
+			public static int item_unit_measurement_course_play = 2130968958;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_gps_data_analysis_item_header = 2130969021;
+			public static int layout_gps_data_analysis_item = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_gps_data_analysis_item_no_data = 2130969022;
+			public static int layout_gps_data_analysis_item_fairways = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_gps_data_analysis_item_scores = 2130969023;
+			public static int layout_gps_data_analysis_item_hazards = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_gps_data_analysis_item_short_game = 2130969024;
+			public static int layout_gps_data_analysis_item_header = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_gps_data_analysis_item_stroke = 2130969025;
+			public static int layout_gps_data_analysis_item_no_data = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_distance_item = 2130969026;
+			public static int layout_gps_data_analysis_item_scores = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_distances = 2130969027;
+			public static int layout_gps_data_analysis_item_short_game = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_nearby_course = 2130969028;
+			public static int layout_gps_data_analysis_item_stroke = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_ongoing_round = 2130969029;
+			public static int layout_gps_distance_item = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_option = 2130969030;
+			public static int layout_gps_distances = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_gps_score = 2130969031;
+			public static int layout_gps_nearby_course = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_gps_search_btn = 2130969032;
+			public static int layout_gps_ongoing_round = 2130969032;
+			
+			// aapt resource value: 0x7F0401C9
+			public static int layout_gps_option = 2130969033;
+			
+			// aapt resource value: 0x7F0401CA
+			public static int layout_gps_score = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_header_recycler_view_course_play = 2130969035;
+			public static int layout_gps_search_btn = 2130969035;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_slider_action_view_course_play = 2130969098;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_header_recycler_view_course_play = 2130969038;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_template_distance = 2130969113;
+			// aapt resource value: 0x7F04020D
+			public static int layout_slider_action_view_course_play = 2130969101;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_template_distance_icon = 2130969114;
+			// aapt resource value: 0x7F04021C
+			public static int layout_template_distance = 2130969116;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_template_distance_icon = 2130969117;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

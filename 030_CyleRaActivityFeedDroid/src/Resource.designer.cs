@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int bodyLabel = 2131624195;
+			// aapt resource value: 0x7F0E0109
+			public static int bodyLabel = 2131624201;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bottom_space = 2131624206;
+			// aapt resource value: 0x7F0E0114
+			public static int bottom_space = 2131624212;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int dateLabel = 2131624401;
+			// aapt resource value: 0x7F0E01D7
+			public static int dateLabel = 2131624407;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int image = 2131624820;
+			// aapt resource value: 0x7F0E037A
+			public static int image = 2131624826;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int imageView = 2131624825;
+			// aapt resource value: 0x7F0E037F
+			public static int imageView = 2131624831;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int loadingAnimationView = 2131624985;
+			// aapt resource value: 0x7F0E041F
+			public static int loadingAnimationView = 2131624991;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int main_action = 2131625016;
+			// aapt resource value: 0x7F0E043E
+			public static int main_action = 2131625022;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int message = 2131625045;
+			// aapt resource value: 0x7F0E045D
+			public static int message = 2131625053;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int overflowMenu = 2131625137;
+			// aapt resource value: 0x7F0E04B9
+			public static int overflowMenu = 2131625145;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int recyclerView = 2131625371;
+			// aapt resource value: 0x7F0E05A3
+			public static int recyclerView = 2131625379;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int static_information_view_container = 2131625549;
+			// aapt resource value: 0x7F0E0655
+			public static int static_information_view_container = 2131625557;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int swipeRefresh = 2131625577;
+			// aapt resource value: 0x7F0E0671
+			public static int swipeRefresh = 2131625585;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int textCircleView = 2131625616;
+			// aapt resource value: 0x7F0E0698
+			public static int textCircleView = 2131625624;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int textLabel = 2131625617;
+			// aapt resource value: 0x7F0E0699
+			public static int textLabel = 2131625625;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int title = 2131625642;
+			// aapt resource value: 0x7F0E06B2
+			public static int title = 2131625650;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int titleLabel = 2131625643;
+			// aapt resource value: 0x7F0E06B3
+			public static int titleLabel = 2131625651;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int viewSwitcher = 2131625804;
+			// aapt resource value: 0x7F0E0754
+			public static int viewSwitcher = 2131625812;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_personal_activity_feed = 2130968807;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_personal_activity_feed = 2130968810;
 			
-			// aapt resource value: 0x7F040122
-			public static int item_activity_feed_footer = 2130968866;
+			// aapt resource value: 0x7F040125
+			public static int item_activity_feed_footer = 2130968869;
 			
-			// aapt resource value: 0x7F040123
-			public static int item_activity_feed_item = 2130968867;
+			// aapt resource value: 0x7F040126
+			public static int item_activity_feed_item = 2130968870;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -331,665 +331,665 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E00D3
 			public static int amountLabel = 2131624147;
 			
-			// aapt resource value: 0x7F0E00E0
-			public static int applyButton = 2131624160;
+			// aapt resource value: 0x7F0E00E6
+			public static int applyButton = 2131624166;
 			
-			// aapt resource value: 0x7F0E00E1
-			public static int applyTextView = 2131624161;
+			// aapt resource value: 0x7F0E00E7
+			public static int applyTextView = 2131624167;
 			
-			// aapt resource value: 0x7F0E00E2
-			public static int apply_balance_switch = 2131624162;
+			// aapt resource value: 0x7F0E00E8
+			public static int apply_balance_switch = 2131624168;
 			
-			// aapt resource value: 0x7F0E00E3
-			public static int apply_balance_text = 2131624163;
+			// aapt resource value: 0x7F0E00E9
+			public static int apply_balance_text = 2131624169;
 			
-			// aapt resource value: 0x7F0E00E4
-			public static int apply_container = 2131624164;
+			// aapt resource value: 0x7F0E00EA
+			public static int apply_container = 2131624170;
 			
-			// aapt resource value: 0x7F0E00E5
-			public static int apply_limit = 2131624165;
-			
-			// aapt resource value: 0x7F0E00FC
-			public static int balance_header = 2131624188;
+			// aapt resource value: 0x7F0E00EB
+			public static int apply_limit = 2131624171;
 			
 			// aapt resource value: 0x7F0E0102
-			public static int body = 2131624194;
+			public static int balance_header = 2131624194;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int booking_grand_total = 2131624198;
+			// aapt resource value: 0x7F0E0108
+			public static int body = 2131624200;
 			
 			// aapt resource value: 0x7F0E010C
-			public static int bottom_ad = 2131624204;
+			public static int booking_grand_total = 2131624204;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int cancel = 2131624241;
-			
-			// aapt resource value: 0x7F0E0135
-			public static int cancel_button = 2131624245;
-			
-			// aapt resource value: 0x7F0E0136
-			public static int cancel_modify_text = 2131624246;
+			// aapt resource value: 0x7F0E0112
+			public static int bottom_ad = 2131624210;
 			
 			// aapt resource value: 0x7F0E0137
-			public static int cancellationStatusToast = 2131624247;
+			public static int cancel = 2131624247;
 			
-			// aapt resource value: 0x7F0E0138
-			public static int cancelled = 2131624248;
+			// aapt resource value: 0x7F0E013B
+			public static int cancel_button = 2131624251;
 			
-			// aapt resource value: 0x7F0E0142
-			public static int cardViewText = 2131624258;
+			// aapt resource value: 0x7F0E013C
+			public static int cancel_modify_text = 2131624252;
 			
-			// aapt resource value: 0x7F0E014E
-			public static int checkoutLoadingView = 2131624270;
+			// aapt resource value: 0x7F0E013D
+			public static int cancellationStatusToast = 2131624253;
 			
-			// aapt resource value: 0x7F0E014F
-			public static int checkoutRecyclerView = 2131624271;
+			// aapt resource value: 0x7F0E013E
+			public static int cancelled = 2131624254;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int confirmationRecyclerView = 2131624317;
+			// aapt resource value: 0x7F0E0148
+			public static int cardViewText = 2131624264;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int confirmation_number = 2131624320;
+			// aapt resource value: 0x7F0E0154
+			public static int checkoutLoadingView = 2131624276;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int content_container = 2131624332;
+			// aapt resource value: 0x7F0E0155
+			public static int checkoutRecyclerView = 2131624277;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int content_switcher = 2131624340;
+			// aapt resource value: 0x7F0E0183
+			public static int confirmationRecyclerView = 2131624323;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int context_menu = 2131624341;
+			// aapt resource value: 0x7F0E0186
+			public static int confirmation_number = 2131624326;
+			
+			// aapt resource value: 0x7F0E0192
+			public static int content_container = 2131624338;
 			
 			// aapt resource value: 0x7F0E019A
-			public static int continue_action = 2131624346;
+			public static int content_switcher = 2131624346;
+			
+			// aapt resource value: 0x7F0E019B
+			public static int context_menu = 2131624347;
 			
 			// aapt resource value: 0x7F0E01A0
-			public static int country = 2131624352;
+			public static int continue_action = 2131624352;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int country_select = 2131624356;
+			// aapt resource value: 0x7F0E01A6
+			public static int country = 2131624358;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int course_address = 2131624373;
+			// aapt resource value: 0x7F0E01AA
+			public static int country_select = 2131624362;
 			
 			// aapt resource value: 0x7F0E01BB
-			public static int course_image = 2131624379;
+			public static int course_address = 2131624379;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int course_name = 2131624381;
+			// aapt resource value: 0x7F0E01C1
+			public static int course_image = 2131624385;
 			
 			// aapt resource value: 0x7F0E01C3
-			public static int creditCardAddressNextFab = 2131624387;
-			
-			// aapt resource value: 0x7F0E01C5
-			public static int creditCardInformationNextFab = 2131624389;
-			
-			// aapt resource value: 0x7F0E01C8
-			public static int credit_card_image = 2131624392;
+			public static int course_name = 2131624387;
 			
 			// aapt resource value: 0x7F0E01C9
-			public static int credit_card_number = 2131624393;
+			public static int creditCardAddressNextFab = 2131624393;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int currency_balance_segmented_group = 2131624396;
-			
-			// aapt resource value: 0x7F0E01CD
-			public static int current_balance_amount = 2131624397;
+			// aapt resource value: 0x7F0E01CB
+			public static int creditCardInformationNextFab = 2131624395;
 			
 			// aapt resource value: 0x7F0E01CE
-			public static int current_balance_text = 2131624398;
+			public static int credit_card_image = 2131624398;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int date = 2131624400;
+			// aapt resource value: 0x7F0E01CF
+			public static int credit_card_number = 2131624399;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int description = 2131624425;
+			// aapt resource value: 0x7F0E01D2
+			public static int currency_balance_segmented_group = 2131624402;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int descriptionLabel = 2131624426;
+			// aapt resource value: 0x7F0E01D3
+			public static int current_balance_amount = 2131624403;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int detailsContainer = 2131624438;
+			// aapt resource value: 0x7F0E01D4
+			public static int current_balance_text = 2131624404;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int details_header = 2131624441;
+			// aapt resource value: 0x7F0E01D6
+			public static int date = 2131624406;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int details_list = 2131624442;
+			// aapt resource value: 0x7F0E01EF
+			public static int description = 2131624431;
 			
-			// aapt resource value: 0x7F0E0207
-			public static int dividing_line_view = 2131624455;
+			// aapt resource value: 0x7F0E01F0
+			public static int descriptionLabel = 2131624432;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int dropdownLabel = 2131624464;
+			// aapt resource value: 0x7F0E01FC
+			public static int detailsContainer = 2131624444;
 			
-			// aapt resource value: 0x7F0E0211
-			public static int dropdownLayout = 2131624465;
+			// aapt resource value: 0x7F0E01FF
+			public static int details_header = 2131624447;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int eight_golfers_option = 2131624475;
+			// aapt resource value: 0x7F0E0200
+			public static int details_list = 2131624448;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int email = 2131624478;
+			// aapt resource value: 0x7F0E020D
+			public static int dividing_line_view = 2131624461;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int end_image = 2131624492;
+			// aapt resource value: 0x7F0E0216
+			public static int dropdownLabel = 2131624470;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int end_text = 2131624495;
+			// aapt resource value: 0x7F0E0217
+			public static int dropdownLayout = 2131624471;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int error_view = 2131624511;
+			// aapt resource value: 0x7F0E0221
+			public static int eight_golfers_option = 2131624481;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int estimated_savings_info_imageview = 2131624514;
+			// aapt resource value: 0x7F0E0224
+			public static int email = 2131624484;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int estimated_savings_linearlayout = 2131624515;
+			// aapt resource value: 0x7F0E0232
+			public static int end_image = 2131624498;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int estimated_savings_product_textview = 2131624516;
+			// aapt resource value: 0x7F0E0235
+			public static int end_text = 2131624501;
 			
 			// aapt resource value: 0x7F0E0245
-			public static int estimated_savings_value_textview = 2131624517;
+			public static int error_view = 2131624517;
 			
-			// aapt resource value: 0x7F0E0259
-			public static int expiration = 2131624537;
+			// aapt resource value: 0x7F0E0248
+			public static int estimated_savings_info_imageview = 2131624520;
 			
-			// aapt resource value: 0x7F0E025B
-			public static int expiration_input = 2131624539;
+			// aapt resource value: 0x7F0E0249
+			public static int estimated_savings_linearlayout = 2131624521;
 			
-			// aapt resource value: 0x7F0E025C
-			public static int expired = 2131624540;
+			// aapt resource value: 0x7F0E024A
+			public static int estimated_savings_product_textview = 2131624522;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int five_golfer_option = 2131624606;
+			// aapt resource value: 0x7F0E024B
+			public static int estimated_savings_value_textview = 2131624523;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int four_golfers_option = 2131624621;
+			// aapt resource value: 0x7F0E025F
+			public static int expiration = 2131624543;
 			
-			// aapt resource value: 0x7F0E02BC
-			public static int fragment_container = 2131624636;
+			// aapt resource value: 0x7F0E0261
+			public static int expiration_input = 2131624545;
 			
-			// aapt resource value: 0x7F0E02EB
-			public static int gift_card_number = 2131624683;
+			// aapt resource value: 0x7F0E0262
+			public static int expired = 2131624546;
 			
-			// aapt resource value: 0x7F0E02EC
-			public static int gift_card_number_label = 2131624684;
+			// aapt resource value: 0x7F0E02A4
+			public static int five_golfer_option = 2131624612;
 			
-			// aapt resource value: 0x7F0E02ED
-			public static int gift_card_pin_label = 2131624685;
+			// aapt resource value: 0x7F0E02B3
+			public static int four_golfers_option = 2131624627;
 			
-			// aapt resource value: 0x7F0E02EE
-			public static int gift_card_pin_number = 2131624686;
+			// aapt resource value: 0x7F0E02C2
+			public static int fragment_container = 2131624642;
 			
-			// aapt resource value: 0x7F0E02EF
-			public static int gift_card_terms = 2131624687;
+			// aapt resource value: 0x7F0E02F1
+			public static int gift_card_number = 2131624689;
 			
-			// aapt resource value: 0x7F0E02FD
-			public static int golferCountSubtext = 2131624701;
+			// aapt resource value: 0x7F0E02F2
+			public static int gift_card_number_label = 2131624690;
 			
-			// aapt resource value: 0x7F0E0300
-			public static int golfer_count_group = 2131624704;
+			// aapt resource value: 0x7F0E02F3
+			public static int gift_card_pin_label = 2131624691;
 			
-			// aapt resource value: 0x7F0E0371
-			public static int iconImageView = 2131624817;
+			// aapt resource value: 0x7F0E02F4
+			public static int gift_card_pin_number = 2131624692;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int imageView = 2131624825;
+			// aapt resource value: 0x7F0E02F5
+			public static int gift_card_terms = 2131624693;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int input = 2131624874;
+			// aapt resource value: 0x7F0E0303
+			public static int golferCountSubtext = 2131624707;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int joinNowButton = 2131624925;
+			// aapt resource value: 0x7F0E0306
+			public static int golfer_count_group = 2131624710;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int label = 2131624930;
+			// aapt resource value: 0x7F0E0377
+			public static int iconImageView = 2131624823;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int lanreDorLogoImage = 2131624957;
+			// aapt resource value: 0x7F0E037F
+			public static int imageView = 2131624831;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int learnMoreContainer = 2131624966;
+			// aapt resource value: 0x7F0E03B0
+			public static int input = 2131624880;
 			
-			// aapt resource value: 0x7F0E0407
-			public static int leftFieldLabel = 2131624967;
+			// aapt resource value: 0x7F0E03E3
+			public static int joinNowButton = 2131624931;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int leftValueLabel = 2131624968;
+			// aapt resource value: 0x7F0E03E8
+			public static int label = 2131624936;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int line_item_linearLayout = 2131624970;
+			// aapt resource value: 0x7F0E0403
+			public static int lanreDorLogoImage = 2131624963;
 			
-			// aapt resource value: 0x7F0E040F
-			public static int linkLabel = 2131624975;
+			// aapt resource value: 0x7F0E040C
+			public static int learnMoreContainer = 2131624972;
 			
-			// aapt resource value: 0x7F0E0412
-			public static int list = 2131624978;
+			// aapt resource value: 0x7F0E040D
+			public static int leftFieldLabel = 2131624973;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int loading_indicator = 2131624989;
+			// aapt resource value: 0x7F0E040E
+			public static int leftValueLabel = 2131624974;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int loyalty_background = 2131625002;
+			// aapt resource value: 0x7F0E0410
+			public static int line_item_linearLayout = 2131624976;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int loyalty_description_textView = 2131625003;
+			// aapt resource value: 0x7F0E0415
+			public static int linkLabel = 2131624981;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int loyalty_earn_textView = 2131625004;
+			// aapt resource value: 0x7F0E0418
+			public static int list = 2131624984;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int loyalty_points_textView = 2131625005;
+			// aapt resource value: 0x7F0E0423
+			public static int loading_indicator = 2131624995;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int loyalty_promotional_points_textView = 2131625006;
+			// aapt resource value: 0x7F0E0430
+			public static int loyalty_background = 2131625008;
+			
+			// aapt resource value: 0x7F0E0431
+			public static int loyalty_description_textView = 2131625009;
+			
+			// aapt resource value: 0x7F0E0432
+			public static int loyalty_earn_textView = 2131625010;
+			
+			// aapt resource value: 0x7F0E0433
+			public static int loyalty_points_textView = 2131625011;
 			
 			// aapt resource value: 0x7F0E0434
-			public static int main = 2131625012;
+			public static int loyalty_promotional_points_textView = 2131625012;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int mainLabel = 2131625014;
+			// aapt resource value: 0x7F0E043A
+			public static int main = 2131625018;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int map_view = 2131625022;
+			// aapt resource value: 0x7F0E043C
+			public static int mainLabel = 2131625020;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int message = 2131625045;
+			// aapt resource value: 0x7F0E0446
+			public static int map_view = 2131625030;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int moreInfoAction = 2131625074;
+			// aapt resource value: 0x7F0E045D
+			public static int message = 2131625053;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int name = 2131625077;
+			// aapt resource value: 0x7F0E047A
+			public static int moreInfoAction = 2131625082;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int one_golfer_option = 2131625115;
+			// aapt resource value: 0x7F0E047D
+			public static int name = 2131625085;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int optin_switch = 2131625120;
+			// aapt resource value: 0x7F0E04A3
+			public static int one_golfer_option = 2131625123;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int optin_title = 2131625121;
+			// aapt resource value: 0x7F0E04A8
+			public static int optin_switch = 2131625128;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int password = 2131625154;
+			// aapt resource value: 0x7F0E04A9
+			public static int optin_title = 2131625129;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int payCheckInBtn = 2131625161;
+			// aapt resource value: 0x7F0E04CA
+			public static int password = 2131625162;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int pay_image = 2131625163;
+			// aapt resource value: 0x7F0E04D1
+			public static int payCheckInBtn = 2131625169;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int payment = 2131625164;
+			// aapt resource value: 0x7F0E04D3
+			public static int pay_image = 2131625171;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int phone_number = 2131625206;
+			// aapt resource value: 0x7F0E04D4
+			public static int payment = 2131625172;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int pointsTextView = 2131625241;
+			// aapt resource value: 0x7F0E04FE
+			public static int phone_number = 2131625214;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int policy = 2131625243;
+			// aapt resource value: 0x7F0E0521
+			public static int pointsTextView = 2131625249;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int policyAgreementSwitch = 2131625244;
+			// aapt resource value: 0x7F0E0523
+			public static int policy = 2131625251;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int policyConstraintLayout = 2131625245;
+			// aapt resource value: 0x7F0E0524
+			public static int policyAgreementSwitch = 2131625252;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int policyTextView = 2131625246;
+			// aapt resource value: 0x7F0E0525
+			public static int policyConstraintLayout = 2131625253;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int postal_code = 2131625259;
+			// aapt resource value: 0x7F0E0526
+			public static int policyTextView = 2131625254;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int price = 2131625260;
+			// aapt resource value: 0x7F0E0533
+			public static int postal_code = 2131625267;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int primaryActionButton = 2131625269;
+			// aapt resource value: 0x7F0E0534
+			public static int price = 2131625268;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int primary_action = 2131625274;
+			// aapt resource value: 0x7F0E053D
+			public static int primaryActionButton = 2131625277;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int promo_bubble_imgview = 2131625295;
-			
-			// aapt resource value: 0x7F0E0550
-			public static int promo_card_view = 2131625296;
-			
-			// aapt resource value: 0x7F0E0551
-			public static int promo_card_view_body_TextView = 2131625297;
-			
-			// aapt resource value: 0x7F0E0552
-			public static int promo_card_view_button_TextView = 2131625298;
-			
-			// aapt resource value: 0x7F0E0553
-			public static int promo_card_view_title_TextView = 2131625299;
-			
-			// aapt resource value: 0x7F0E0554
-			public static int promo_code = 2131625300;
-			
-			// aapt resource value: 0x7F0E0555
-			public static int promo_code_tv = 2131625301;
-			
-			// aapt resource value: 0x7F0E0556
-			public static int promo_description_tv = 2131625302;
+			// aapt resource value: 0x7F0E0542
+			public static int primary_action = 2131625282;
 			
 			// aapt resource value: 0x7F0E0557
-			public static int promo_disabled_whitewash = 2131625303;
+			public static int promo_bubble_imgview = 2131625303;
 			
 			// aapt resource value: 0x7F0E0558
-			public static int promo_expiration_tv = 2131625304;
+			public static int promo_card_view = 2131625304;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int promo_layout = 2131625305;
+			public static int promo_card_view_body_TextView = 2131625305;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int promo_selector_discount_amount = 2131625306;
+			public static int promo_card_view_button_TextView = 2131625306;
 			
 			// aapt resource value: 0x7F0E055B
-			public static int promo_selector_due_now_amount = 2131625307;
+			public static int promo_card_view_title_TextView = 2131625307;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int promo_selector_recyclerview = 2131625308;
+			public static int promo_code = 2131625308;
 			
 			// aapt resource value: 0x7F0E055D
-			public static int promo_selector_remove_all_btn = 2131625309;
+			public static int promo_code_tv = 2131625309;
 			
 			// aapt resource value: 0x7F0E055E
-			public static int promo_selector_retuen_button = 2131625310;
+			public static int promo_description_tv = 2131625310;
 			
 			// aapt resource value: 0x7F0E055F
-			public static int promo_stckable_tv = 2131625311;
+			public static int promo_disabled_whitewash = 2131625311;
 			
-			// aapt resource value: 0x7F0E056D
-			public static int purchase_date = 2131625325;
+			// aapt resource value: 0x7F0E0560
+			public static int promo_expiration_tv = 2131625312;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int purchase_text = 2131625327;
+			// aapt resource value: 0x7F0E0561
+			public static int promo_layout = 2131625313;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int rate_tags_container = 2131625348;
+			// aapt resource value: 0x7F0E0562
+			public static int promo_selector_discount_amount = 2131625314;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int rate_type = 2131625349;
+			// aapt resource value: 0x7F0E0563
+			public static int promo_selector_due_now_amount = 2131625315;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int rating_bar = 2131625354;
+			// aapt resource value: 0x7F0E0564
+			public static int promo_selector_recyclerview = 2131625316;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int rating_container = 2131625355;
+			// aapt resource value: 0x7F0E0565
+			public static int promo_selector_remove_all_btn = 2131625317;
+			
+			// aapt resource value: 0x7F0E0566
+			public static int promo_selector_retuen_button = 2131625318;
+			
+			// aapt resource value: 0x7F0E0567
+			public static int promo_stckable_tv = 2131625319;
+			
+			// aapt resource value: 0x7F0E0575
+			public static int purchase_date = 2131625333;
+			
+			// aapt resource value: 0x7F0E0577
+			public static int purchase_text = 2131625335;
+			
+			// aapt resource value: 0x7F0E058C
+			public static int rate_tags_container = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int rating_text = 2131625357;
+			public static int rate_type = 2131625357;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int recyclerView = 2131625371;
+			// aapt resource value: 0x7F0E0592
+			public static int rating_bar = 2131625362;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int recycler_view_cancel = 2131625376;
+			// aapt resource value: 0x7F0E0593
+			public static int rating_container = 2131625363;
+			
+			// aapt resource value: 0x7F0E0595
+			public static int rating_text = 2131625365;
+			
+			// aapt resource value: 0x7F0E05A3
+			public static int recyclerView = 2131625379;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int refundAmount = 2131625384;
-			
-			// aapt resource value: 0x7F0E05A9
-			public static int refundDescription = 2131625385;
-			
-			// aapt resource value: 0x7F0E05AA
-			public static int refundTitle = 2131625386;
-			
-			// aapt resource value: 0x7F0E05AB
-			public static int refundable = 2131625387;
-			
-			// aapt resource value: 0x7F0E05AD
-			public static int reject_action = 2131625389;
-			
-			// aapt resource value: 0x7F0E05AE
-			public static int reject_button = 2131625390;
+			public static int recycler_view_cancel = 2131625384;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int remove_promo = 2131625392;
+			public static int refundAmount = 2131625392;
+			
+			// aapt resource value: 0x7F0E05B1
+			public static int refundDescription = 2131625393;
+			
+			// aapt resource value: 0x7F0E05B2
+			public static int refundTitle = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int reservationDetailRecyclerView = 2131625395;
+			public static int refundable = 2131625395;
 			
-			// aapt resource value: 0x7F0E05B9
-			public static int restricted_message = 2131625401;
+			// aapt resource value: 0x7F0E05B5
+			public static int reject_action = 2131625397;
 			
-			// aapt resource value: 0x7F0E05D0
-			public static int rightFieldLabel = 2131625424;
+			// aapt resource value: 0x7F0E05B6
+			public static int reject_button = 2131625398;
 			
-			// aapt resource value: 0x7F0E05D2
-			public static int rightValueLabel = 2131625426;
+			// aapt resource value: 0x7F0E05B8
+			public static int remove_promo = 2131625400;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int rootToolbar = 2131625428;
+			// aapt resource value: 0x7F0E05BB
+			public static int reservationDetailRecyclerView = 2131625403;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int secondary_totals = 2131625476;
+			// aapt resource value: 0x7F0E05C1
+			public static int restricted_message = 2131625409;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int section_header_checkout_image_view = 2131625479;
+			// aapt resource value: 0x7F0E05D8
+			public static int rightFieldLabel = 2131625432;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int section_header_checkout_text_view = 2131625480;
+			// aapt resource value: 0x7F0E05DA
+			public static int rightValueLabel = 2131625434;
+			
+			// aapt resource value: 0x7F0E05DC
+			public static int rootToolbar = 2131625436;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int select_month = 2131625484;
-			
-			// aapt resource value: 0x7F0E060D
-			public static int select_month_label = 2131625485;
+			public static int secondary_totals = 2131625484;
 			
 			// aapt resource value: 0x7F0E060F
-			public static int select_year = 2131625487;
+			public static int section_header_checkout_image_view = 2131625487;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int select_year_label = 2131625488;
+			public static int section_header_checkout_text_view = 2131625488;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int selectedLabel = 2131625490;
+			// aapt resource value: 0x7F0E0614
+			public static int select_month = 2131625492;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int selected_indicator = 2131625491;
+			// aapt resource value: 0x7F0E0615
+			public static int select_month_label = 2131625493;
+			
+			// aapt resource value: 0x7F0E0617
+			public static int select_year = 2131625495;
 			
 			// aapt resource value: 0x7F0E0618
-			public static int settingsRecyclerView = 2131625496;
-			
-			// aapt resource value: 0x7F0E0619
-			public static int seven_golfers_option = 2131625497;
+			public static int select_year_label = 2131625496;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int share = 2131625498;
+			public static int selectedLabel = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int sidecart_webView = 2131625499;
+			public static int selected_indicator = 2131625499;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int six_golfers_option = 2131625501;
+			// aapt resource value: 0x7F0E0620
+			public static int settingsRecyclerView = 2131625504;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int splitPaymentSwitch = 2131625531;
+			// aapt resource value: 0x7F0E0621
+			public static int seven_golfers_option = 2131625505;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int start_text = 2131625540;
+			// aapt resource value: 0x7F0E0622
+			public static int share = 2131625506;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int state_select = 2131625546;
+			// aapt resource value: 0x7F0E0623
+			public static int sidecart_webView = 2131625507;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int stepIndicator = 2131625553;
+			// aapt resource value: 0x7F0E0625
+			public static int six_golfers_option = 2131625509;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int subtext = 2131625558;
+			// aapt resource value: 0x7F0E0643
+			public static int splitPaymentSwitch = 2131625539;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int subtext_bottom = 2131625559;
+			// aapt resource value: 0x7F0E064C
+			public static int start_text = 2131625548;
+			
+			// aapt resource value: 0x7F0E0652
+			public static int state_select = 2131625554;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int subtext_top = 2131625561;
+			public static int stepIndicator = 2131625561;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int subtitle = 2131625562;
+			// aapt resource value: 0x7F0E065E
+			public static int subtext = 2131625566;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int swipeRefresh = 2131625577;
+			// aapt resource value: 0x7F0E065F
+			public static int subtext_bottom = 2131625567;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int swipe_refresh = 2131625580;
+			// aapt resource value: 0x7F0E0661
+			public static int subtext_top = 2131625569;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int tee_time_agreement_label = 2131625606;
+			// aapt resource value: 0x7F0E0662
+			public static int subtitle = 2131625570;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int tee_time_agreement_switch = 2131625607;
+			// aapt resource value: 0x7F0E0671
+			public static int swipeRefresh = 2131625585;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int tee_time_confirmation_primary_action_btn = 2131625608;
+			// aapt resource value: 0x7F0E0674
+			public static int swipe_refresh = 2131625588;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int terms = 2131625610;
+			// aapt resource value: 0x7F0E068E
+			public static int tee_time_agreement_label = 2131625614;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int terms_and_conditions = 2131625611;
+			// aapt resource value: 0x7F0E068F
+			public static int tee_time_agreement_switch = 2131625615;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int terms_cond_string = 2131625612;
+			// aapt resource value: 0x7F0E0690
+			public static int tee_time_confirmation_primary_action_btn = 2131625616;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int terms_summary = 2131625613;
+			// aapt resource value: 0x7F0E0692
+			public static int terms = 2131625618;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int thank_you = 2131625626;
+			// aapt resource value: 0x7F0E0693
+			public static int terms_and_conditions = 2131625619;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int three_golfers_option = 2131625633;
+			// aapt resource value: 0x7F0E0694
+			public static int terms_cond_string = 2131625620;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int time = 2131625636;
+			// aapt resource value: 0x7F0E0695
+			public static int terms_summary = 2131625621;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int time_and_golfers = 2131625638;
+			// aapt resource value: 0x7F0E06A2
+			public static int thank_you = 2131625634;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int title = 2131625642;
+			// aapt resource value: 0x7F0E06A9
+			public static int three_golfers_option = 2131625641;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int titleLabel = 2131625643;
+			// aapt resource value: 0x7F0E06AC
+			public static int time = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int toastHeaderText = 2131625655;
+			// aapt resource value: 0x7F0E06AE
+			public static int time_and_golfers = 2131625646;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int toastIcon = 2131625656;
+			// aapt resource value: 0x7F0E06B2
+			public static int title = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int toastLinkLabel = 2131625657;
+			// aapt resource value: 0x7F0E06B3
+			public static int titleLabel = 2131625651;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int toastSubheaderText = 2131625658;
+			// aapt resource value: 0x7F0E06BF
+			public static int toastHeaderText = 2131625663;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int toolbar = 2131625661;
+			// aapt resource value: 0x7F0E06C0
+			public static int toastIcon = 2131625664;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int transaction_amount_tv = 2131625683;
+			// aapt resource value: 0x7F0E06C1
+			public static int toastLinkLabel = 2131625665;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int transaction_created_date_tv = 2131625684;
+			// aapt resource value: 0x7F0E06C2
+			public static int toastSubheaderText = 2131625666;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int transaction_description_tv = 2131625685;
-			
-			// aapt resource value: 0x7F0E06D6
-			public static int transaction_expiration_tv = 2131625686;
-			
-			// aapt resource value: 0x7F0E06D7
-			public static int transaction_icon_fl = 2131625687;
-			
-			// aapt resource value: 0x7F0E06D8
-			public static int transaction_icon_iv = 2131625688;
-			
-			// aapt resource value: 0x7F0E06D9
-			public static int transaction_reservation_tv = 2131625689;
+			// aapt resource value: 0x7F0E06C5
+			public static int toolbar = 2131625669;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int ttp_add_protection_linearlayout = 2131625691;
+			public static int transaction_amount_tv = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DC
-			public static int ttp_add_protection_radiobutton = 2131625692;
+			public static int transaction_created_date_tv = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int ttp_add_protection_title_textview = 2131625693;
+			public static int transaction_description_tv = 2131625693;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int ttp_add_protection_value_textview = 2131625694;
+			public static int transaction_expiration_tv = 2131625694;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int ttp_description_textview = 2131625695;
+			public static int transaction_icon_fl = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int ttp_non_refundable_linearlayout = 2131625696;
+			public static int transaction_icon_iv = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E1
-			public static int ttp_non_refundable_radiobutton = 2131625697;
-			
-			// aapt resource value: 0x7F0E06E2
-			public static int ttp_non_refundable_title_textview = 2131625698;
+			public static int transaction_reservation_tv = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int ttp_non_refundable_value_textview = 2131625699;
+			public static int ttp_add_protection_linearlayout = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E4
-			public static int ttp_policy_textview = 2131625700;
+			public static int ttp_add_protection_radiobutton = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int ttp_title_textview = 2131625701;
+			public static int ttp_add_protection_title_textview = 2131625701;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int two_golfers_option = 2131625745;
+			// aapt resource value: 0x7F0E06E6
+			public static int ttp_add_protection_value_textview = 2131625702;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int upsaleHeaderText = 2131625764;
+			// aapt resource value: 0x7F0E06E7
+			public static int ttp_description_textview = 2131625703;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int upsaleSubheaderText = 2131625765;
+			// aapt resource value: 0x7F0E06E8
+			public static int ttp_non_refundable_linearlayout = 2131625704;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int use_add_header = 2131625766;
+			// aapt resource value: 0x7F0E06E9
+			public static int ttp_non_refundable_radiobutton = 2131625705;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int use_header = 2131625767;
+			// aapt resource value: 0x7F0E06EA
+			public static int ttp_non_refundable_title_textview = 2131625706;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int viewBlocker = 2131625801;
+			// aapt resource value: 0x7F0E06EB
+			public static int ttp_non_refundable_value_textview = 2131625707;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int vipContinueButton = 2131625810;
+			// aapt resource value: 0x7F0E06EC
+			public static int ttp_policy_textview = 2131625708;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int vipWebView = 2131625811;
+			// aapt resource value: 0x7F0E06ED
+			public static int ttp_title_textview = 2131625709;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int vip_text = 2131625812;
+			// aapt resource value: 0x7F0E0719
+			public static int two_golfers_option = 2131625753;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int vox_toggle = 2131625813;
+			// aapt resource value: 0x7F0E072C
+			public static int upsaleHeaderText = 2131625772;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int walletImageView = 2131625817;
+			// aapt resource value: 0x7F0E072D
+			public static int upsaleSubheaderText = 2131625773;
+			
+			// aapt resource value: 0x7F0E072E
+			public static int use_add_header = 2131625774;
+			
+			// aapt resource value: 0x7F0E072F
+			public static int use_header = 2131625775;
+			
+			// aapt resource value: 0x7F0E0751
+			public static int viewBlocker = 2131625809;
+			
+			// aapt resource value: 0x7F0E075A
+			public static int vipContinueButton = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int web_view = 2131625819;
+			public static int vipWebView = 2131625819;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int weekday_details = 2131625822;
+			// aapt resource value: 0x7F0E075C
+			public static int vip_text = 2131625820;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int write_course_review = 2131625829;
+			// aapt resource value: 0x7F0E075D
+			public static int vox_toggle = 2131625821;
+			
+			// aapt resource value: 0x7F0E0761
+			public static int walletImageView = 2131625825;
+			
+			// aapt resource value: 0x7F0E0763
+			public static int web_view = 2131625827;
+			
+			// aapt resource value: 0x7F0E0766
+			public static int weekday_details = 2131625830;
+			
+			// aapt resource value: 0x7F0E076D
+			public static int write_course_review = 2131625837;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1001,254 +1001,254 @@ namespace CyleRa.Checkout.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040067
-			public static int activity_gift_cert_checkout = 2130968679;
+			// aapt resource value: 0x7F040068
+			public static int activity_gift_cert_checkout = 2130968680;
 			
-			// aapt resource value: 0x7F040073
-			public static int alternate_tee_time_offer_view = 2130968691;
-			
-			// aapt resource value: 0x7F0400A0
-			public static int fragment_account_balance = 2130968736;
+			// aapt resource value: 0x7F040075
+			public static int alternate_tee_time_offer_view = 2130968693;
 			
 			// aapt resource value: 0x7F0400A2
-			public static int fragment_account_credit_apply = 2130968738;
+			public static int fragment_account_balance = 2130968738;
 			
-			// aapt resource value: 0x7F0400A3
-			public static int fragment_account_credit_detail = 2130968739;
+			// aapt resource value: 0x7F0400A4
+			public static int fragment_account_credit_apply = 2130968740;
 			
 			// aapt resource value: 0x7F0400A5
-			public static int fragment_add_promo_dialog_fragment = 2130968741;
+			public static int fragment_account_credit_detail = 2130968741;
 			
-			// aapt resource value: 0x7F0400A9
-			public static int fragment_cancellation_workflow = 2130968745;
+			// aapt resource value: 0x7F0400A7
+			public static int fragment_add_promo_dialog_fragment = 2130968743;
 			
-			// aapt resource value: 0x7F0400AA
-			public static int fragment_cancellation_workflow_dropdown = 2130968746;
+			// aapt resource value: 0x7F0400AC
+			public static int fragment_cancellation_workflow = 2130968748;
 			
-			// aapt resource value: 0x7F0400AB
-			public static int fragment_charity_custom = 2130968747;
+			// aapt resource value: 0x7F0400AD
+			public static int fragment_cancellation_workflow_dropdown = 2130968749;
 			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_credit_card_address = 2130968753;
+			// aapt resource value: 0x7F0400AE
+			public static int fragment_charity_custom = 2130968750;
 			
-			// aapt resource value: 0x7F0400B2
-			public static int fragment_credit_card_information = 2130968754;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_credit_card_address = 2130968756;
 			
-			// aapt resource value: 0x7F0400C4
-			public static int fragment_gift_card_manager = 2130968772;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_credit_card_information = 2130968757;
 			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_masterpass_login = 2130968792;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_gift_card_manager = 2130968775;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_payment_manager = 2130968805;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_masterpass_login = 2130968795;
 			
-			// aapt resource value: 0x7F0400EC
-			public static int fragment_promo_selector = 2130968812;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_payment_manager = 2130968808;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968836;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_promo_selector = 2130968815;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_sidecart_create_account = 2130968840;
+			// aapt resource value: 0x7F040107
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968839;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_split_payment_overlay = 2130968844;
-			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968846;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_sidecart_create_account = 2130968843;
 			
 			// aapt resource value: 0x7F04010F
-			public static int fragment_tee_time_confirmation = 2130968847;
-			
-			// aapt resource value: 0x7F040110
-			public static int fragment_tee_time_detail_plus = 2130968848;
+			public static int fragment_split_payment_overlay = 2130968847;
 			
 			// aapt resource value: 0x7F040111
-			public static int fragment_tee_time_reservation_detail = 2130968849;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968849;
+			
+			// aapt resource value: 0x7F040112
+			public static int fragment_tee_time_confirmation = 2130968850;
 			
 			// aapt resource value: 0x7F040113
-			public static int fragment_vip_checkout = 2130968851;
+			public static int fragment_tee_time_detail_plus = 2130968851;
 			
 			// aapt resource value: 0x7F040114
-			public static int fragment_vip_confirmation = 2130968852;
-			
-			// aapt resource value: 0x7F040115
-			public static int fragment_vip_landing = 2130968853;
+			public static int fragment_tee_time_reservation_detail = 2130968852;
 			
 			// aapt resource value: 0x7F040116
-			public static int fragment_vip_settings = 2130968854;
+			public static int fragment_vip_checkout = 2130968854;
 			
-			// aapt resource value: 0x7F04011F
-			public static int item_account_balance_transaction = 2130968863;
+			// aapt resource value: 0x7F040117
+			public static int fragment_vip_confirmation = 2130968855;
 			
-			// aapt resource value: 0x7F040120
-			public static int item_account_credit_detail = 2130968864;
+			// aapt resource value: 0x7F040118
+			public static int fragment_vip_landing = 2130968856;
 			
-			// aapt resource value: 0x7F040121
-			public static int item_account_credit_terms = 2130968865;
+			// aapt resource value: 0x7F040119
+			public static int fragment_vip_settings = 2130968857;
 			
-			// aapt resource value: 0x7F040127
-			public static int item_bay_reservation = 2130968871;
+			// aapt resource value: 0x7F040122
+			public static int item_account_balance_transaction = 2130968866;
 			
-			// aapt resource value: 0x7F040128
-			public static int item_cancellation_workflow_description = 2130968872;
+			// aapt resource value: 0x7F040123
+			public static int item_account_credit_detail = 2130968867;
 			
-			// aapt resource value: 0x7F040129
-			public static int item_cancellation_workflow_dropdown_field = 2130968873;
+			// aapt resource value: 0x7F040124
+			public static int item_account_credit_terms = 2130968868;
 			
 			// aapt resource value: 0x7F04012A
-			public static int item_cancellation_workflow_header = 2130968874;
+			public static int item_bay_reservation = 2130968874;
 			
 			// aapt resource value: 0x7F04012B
-			public static int item_cancellation_workflow_label_field = 2130968875;
+			public static int item_cancellation_workflow_description = 2130968875;
 			
 			// aapt resource value: 0x7F04012C
-			public static int item_cancellation_workflow_lanredor = 2130968876;
+			public static int item_cancellation_workflow_dropdown_field = 2130968876;
 			
 			// aapt resource value: 0x7F04012D
-			public static int item_cancellation_workflow_refund_detail_item = 2130968877;
+			public static int item_cancellation_workflow_header = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int item_cancellation_workflow_separator_line = 2130968878;
+			public static int item_cancellation_workflow_label_field = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int item_cancellation_workflow_status_toast = 2130968879;
+			public static int item_cancellation_workflow_lanredor = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int item_cancellation_workflow_step_indicator = 2130968880;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int item_cancellation_workflow_tee_time_credits = 2130968881;
+			public static int item_cancellation_workflow_separator_line = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int item_charity_section = 2130968882;
+			public static int item_cancellation_workflow_status_toast = 2130968882;
 			
 			// aapt resource value: 0x7F040133
-			public static int item_checkout_eligiable_promo_view = 2130968883;
+			public static int item_cancellation_workflow_step_indicator = 2130968883;
 			
-			// aapt resource value: 0x7F04013C
-			public static int item_confirmation_action_view = 2130968892;
+			// aapt resource value: 0x7F040134
+			public static int item_cancellation_workflow_tee_time_credits = 2130968884;
 			
-			// aapt resource value: 0x7F040141
-			public static int item_cvv_input = 2130968897;
+			// aapt resource value: 0x7F040135
+			public static int item_charity_section = 2130968885;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_estimated_savings = 2130968898;
+			// aapt resource value: 0x7F040136
+			public static int item_checkout_eligiable_promo_view = 2130968886;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_facility_info_reviews_checkout_module = 2130968899;
+			// aapt resource value: 0x7F04013F
+			public static int item_confirmation_action_view = 2130968895;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_golfer_count_checkout_module = 2130968900;
+			public static int item_cvv_input = 2130968900;
 			
-			// aapt resource value: 0x7F040150
-			public static int item_line_item_checkout_module = 2130968912;
+			// aapt resource value: 0x7F040145
+			public static int item_estimated_savings = 2130968901;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_loyalty = 2130968914;
+			// aapt resource value: 0x7F040146
+			public static int item_facility_info_reviews_checkout_module = 2130968902;
+			
+			// aapt resource value: 0x7F040147
+			public static int item_golfer_count_checkout_module = 2130968903;
 			
 			// aapt resource value: 0x7F040153
-			public static int item_loyalty_points = 2130968915;
+			public static int item_line_item_checkout_module = 2130968915;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_optin_checkout_module = 2130968917;
+			public static int item_loyalty = 2130968917;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_payment_action_checkout_module = 2130968918;
+			public static int item_loyalty_points = 2130968918;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_payment_method_checkout_module = 2130968919;
+			// aapt resource value: 0x7F040158
+			public static int item_optin_checkout_module = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_policy_checkout_module = 2130968921;
+			public static int item_payment_action_checkout_module = 2130968921;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_promo_code = 2130968922;
-			
-			// aapt resource value: 0x7F04015B
-			public static int item_promo_code_remove = 2130968923;
+			public static int item_payment_method_checkout_module = 2130968922;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_purchase_vip = 2130968924;
+			public static int item_policy_checkout_module = 2130968924;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_section_header_checkout_module = 2130968937;
+			// aapt resource value: 0x7F04015D
+			public static int item_promo_code = 2130968925;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_section_header_checkout_module_new = 2130968938;
+			// aapt resource value: 0x7F04015E
+			public static int item_promo_code_remove = 2130968926;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_section_image_header_checkout_module = 2130968939;
+			// aapt resource value: 0x7F04015F
+			public static int item_purchase_vip = 2130968927;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_single_item_card_view = 2130968940;
+			public static int item_section_header_checkout_module = 2130968940;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_split_payment_checkout_module = 2130968941;
+			public static int item_section_header_checkout_module_new = 2130968941;
+			
+			// aapt resource value: 0x7F04016E
+			public static int item_section_image_header_checkout_module = 2130968942;
+			
+			// aapt resource value: 0x7F04016F
+			public static int item_single_item_card_view = 2130968943;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_tee_time_confirmation_error = 2130968944;
-			
-			// aapt resource value: 0x7F040171
-			public static int item_tee_time_confirmation_vip_purchase = 2130968945;
-			
-			// aapt resource value: 0x7F040172
-			public static int item_tee_time_date_checkout_module = 2130968946;
+			public static int item_split_payment_checkout_module = 2130968944;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_tee_time_protection = 2130968947;
+			public static int item_tee_time_confirmation_error = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_tee_time_rate_checkout_module = 2130968948;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968948;
 			
 			// aapt resource value: 0x7F040175
-			public static int item_tee_time_rate_tag_checkout_module = 2130968949;
+			public static int item_tee_time_date_checkout_module = 2130968949;
+			
+			// aapt resource value: 0x7F040176
+			public static int item_tee_time_protection = 2130968950;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968951;
+			public static int item_tee_time_rate_checkout_module = 2130968951;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_vip_button_item = 2130968956;
+			// aapt resource value: 0x7F040178
+			public static int item_tee_time_rate_tag_checkout_module = 2130968952;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_vip_header = 2130968957;
-			
-			// aapt resource value: 0x7F04017E
-			public static int item_vip_line_item = 2130968958;
+			// aapt resource value: 0x7F04017A
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968954;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_vip_payment_option = 2130968959;
+			public static int item_vip_button_item = 2130968959;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_vip_rewards = 2130968960;
+			public static int item_vip_header = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_vip_spinner = 2130968961;
+			public static int item_vip_line_item = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_vip_spinner_list_item = 2130968962;
+			public static int item_vip_payment_option = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_vip_switch_input = 2130968963;
+			public static int item_vip_rewards = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_vip_user_profile_input = 2130968964;
+			public static int item_vip_spinner = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_vox_elect = 2130968965;
+			public static int item_vip_spinner_list_item = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_wallet_credit_card = 2130968966;
+			public static int item_vip_switch_input = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_wallet_image_check = 2130968967;
+			public static int item_vip_user_profile_input = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_wallet_two_text = 2130968968;
+			public static int item_vox_elect = 2130968968;
 			
-			// aapt resource value: 0x7F04018E
-			public static int layout_blocker_view = 2130968974;
+			// aapt resource value: 0x7F040189
+			public static int item_wallet_credit_card = 2130968969;
+			
+			// aapt resource value: 0x7F04018A
+			public static int item_wallet_image_check = 2130968970;
+			
+			// aapt resource value: 0x7F04018B
+			public static int item_wallet_two_text = 2130968971;
+			
+			// aapt resource value: 0x7F040191
+			public static int layout_blocker_view = 2130968977;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bottom_space = 2131624206;
+			// aapt resource value: 0x7F0E0114
+			public static int bottom_space = 2131624212;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int image = 2131624820;
+			// aapt resource value: 0x7F0E037A
+			public static int image = 2131624826;
 			
-			// aapt resource value: 0x7F0E03DA
-			public static int iv_restaurantimage = 2131624922;
+			// aapt resource value: 0x7F0E03E0
+			public static int iv_restaurantimage = 2131624928;
 			
-			// aapt resource value: 0x7F0E0416
-			public static int ll_star_container = 2131624982;
+			// aapt resource value: 0x7F0E041C
+			public static int ll_star_container = 2131624988;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int main_action = 2131625016;
+			// aapt resource value: 0x7F0E043E
+			public static int main_action = 2131625022;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int message = 2131625045;
+			// aapt resource value: 0x7F0E045D
+			public static int message = 2131625053;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int rb_star = 2131625358;
+			// aapt resource value: 0x7F0E0596
+			public static int rb_star = 2131625366;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int title = 2131625642;
+			// aapt resource value: 0x7F0E06B2
+			public static int title = 2131625650;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int tv_course_address = 2131625706;
+			// aapt resource value: 0x7F0E06F2
+			public static int tv_course_address = 2131625714;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int tv_course_title = 2131625708;
+			// aapt resource value: 0x7F0E06F4
+			public static int tv_course_title = 2131625716;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int tv_reviewcount = 2131625733;
+			// aapt resource value: 0x7F0E070D
+			public static int tv_reviewcount = 2131625741;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int v_menu_action = 2131625786;
+			// aapt resource value: 0x7F0E0742
+			public static int v_menu_action = 2131625794;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04008D
-			public static int course_favorite_item_layout = 2130968717;
+			// aapt resource value: 0x7F04008F
+			public static int course_favorite_item_layout = 2130968719;
 			
-			// aapt resource value: 0x7F0400CE
-			public static int fragment_html_dialog = 2130968782;
+			// aapt resource value: 0x7F0400D1
+			public static int fragment_html_dialog = 2130968785;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

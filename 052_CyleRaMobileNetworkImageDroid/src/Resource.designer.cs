@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E048A
-			public static int network_image_view_current_url = 2131625098;
+			// aapt resource value: 0x7F0E0492
+			public static int network_image_view_current_url = 2131625106;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int network_image_view_loading_url = 2131625099;
+			// aapt resource value: 0x7F0E0493
+			public static int network_image_view_loading_url = 2131625107;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

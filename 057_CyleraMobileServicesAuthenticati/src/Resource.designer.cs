@@ -85,191 +85,191 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00CB
 			public static int age_switch = 2131624139;
 			
-			// aapt resource value: 0x7F0E0101
-			public static int blocker = 2131624193;
+			// aapt resource value: 0x7F0E0107
+			public static int blocker = 2131624199;
 			
-			// aapt resource value: 0x7F0E015E
-			public static int cityEd = 2131624286;
-			
-			// aapt resource value: 0x7F0E015F
-			public static int cityField = 2131624287;
-			
-			// aapt resource value: 0x7F0E0160
-			public static int cityFieldLayout = 2131624288;
+			// aapt resource value: 0x7F0E0164
+			public static int cityEd = 2131624292;
 			
 			// aapt resource value: 0x7F0E0165
-			public static int closeBtn = 2131624293;
+			public static int cityField = 2131624293;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int continueAsGuest = 2131624342;
+			// aapt resource value: 0x7F0E0166
+			public static int cityFieldLayout = 2131624294;
 			
-			// aapt resource value: 0x7F0E0197
-			public static int continueBtn = 2131624343;
+			// aapt resource value: 0x7F0E016B
+			public static int closeBtn = 2131624299;
 			
-			// aapt resource value: 0x7F0E0198
-			public static int continueButton = 2131624344;
+			// aapt resource value: 0x7F0E019C
+			public static int continueAsGuest = 2131624348;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int countrySpinner = 2131624355;
+			// aapt resource value: 0x7F0E019D
+			public static int continueBtn = 2131624349;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int createAccountBtn = 2131624384;
+			// aapt resource value: 0x7F0E019E
+			public static int continueButton = 2131624350;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int dateOfBirthField = 2131624402;
+			// aapt resource value: 0x7F0E01A9
+			public static int countrySpinner = 2131624361;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int dateOfBirthFieldLayout = 2131624403;
+			// aapt resource value: 0x7F0E01C6
+			public static int createAccountBtn = 2131624390;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int emailAddressField = 2131624479;
+			// aapt resource value: 0x7F0E01D8
+			public static int dateOfBirthField = 2131624408;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int emailAddressFieldLayout = 2131624480;
+			// aapt resource value: 0x7F0E01D9
+			public static int dateOfBirthFieldLayout = 2131624409;
 			
-			// aapt resource value: 0x7F0E0222
-			public static int emailEd = 2131624482;
+			// aapt resource value: 0x7F0E0225
+			public static int emailAddressField = 2131624485;
 			
 			// aapt resource value: 0x7F0E0226
-			public static int email_address_ed = 2131624486;
+			public static int emailAddressFieldLayout = 2131624486;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int email_address_il = 2131624487;
+			// aapt resource value: 0x7F0E0228
+			public static int emailEd = 2131624488;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int firstNameEd = 2131624601;
+			// aapt resource value: 0x7F0E022C
+			public static int email_address_ed = 2131624492;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int firstNameField = 2131624603;
+			// aapt resource value: 0x7F0E022D
+			public static int email_address_il = 2131624493;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int firstNameFieldLayout = 2131624604;
+			// aapt resource value: 0x7F0E029F
+			public static int firstNameEd = 2131624607;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int genderSpinner = 2131624666;
+			// aapt resource value: 0x7F0E02A1
+			public static int firstNameField = 2131624609;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int gnImage = 2131624693;
+			// aapt resource value: 0x7F0E02A2
+			public static int firstNameFieldLayout = 2131624610;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int handicapContainerView = 2131624737;
+			// aapt resource value: 0x7F0E02E0
+			public static int genderSpinner = 2131624672;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int handicapDecreaseValueImage = 2131624738;
-			
-			// aapt resource value: 0x7F0E0323
-			public static int handicapDecreaseValueView = 2131624739;
+			// aapt resource value: 0x7F0E02FB
+			public static int gnImage = 2131624699;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int handicapIncreaseValueImage = 2131624743;
+			public static int handicapContainerView = 2131624743;
 			
 			// aapt resource value: 0x7F0E0328
-			public static int handicapIncreaseValueView = 2131624744;
+			public static int handicapDecreaseValueImage = 2131624744;
+			
+			// aapt resource value: 0x7F0E0329
+			public static int handicapDecreaseValueView = 2131624745;
 			
 			// aapt resource value: 0x7F0E032D
-			public static int handicapSlider = 2131624749;
+			public static int handicapIncreaseValueImage = 2131624749;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int handicapStaticLabel = 2131624750;
+			public static int handicapIncreaseValueView = 2131624750;
 			
-			// aapt resource value: 0x7F0E0331
-			public static int handicapValueLabel = 2131624753;
+			// aapt resource value: 0x7F0E0333
+			public static int handicapSlider = 2131624755;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int imageViewStep = 2131624832;
+			// aapt resource value: 0x7F0E0334
+			public static int handicapStaticLabel = 2131624756;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int lastNameEd = 2131624958;
+			// aapt resource value: 0x7F0E0337
+			public static int handicapValueLabel = 2131624759;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int lastNameField = 2131624960;
+			// aapt resource value: 0x7F0E0386
+			public static int imageViewStep = 2131624838;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int lastNameFieldLayout = 2131624961;
+			// aapt resource value: 0x7F0E0404
+			public static int lastNameEd = 2131624964;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int logInBtn = 2131624993;
+			// aapt resource value: 0x7F0E0406
+			public static int lastNameField = 2131624966;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int loginBenefitsLabel = 2131624994;
+			// aapt resource value: 0x7F0E0407
+			public static int lastNameFieldLayout = 2131624967;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int optin_desc = 2131625117;
+			// aapt resource value: 0x7F0E0427
+			public static int logInBtn = 2131624999;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int optin_header = 2131625118;
+			// aapt resource value: 0x7F0E0428
+			public static int loginBenefitsLabel = 2131625000;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int optin_sub_header = 2131625119;
+			// aapt resource value: 0x7F0E04A5
+			public static int optin_desc = 2131625125;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int optin_switch = 2131625120;
+			// aapt resource value: 0x7F0E04A6
+			public static int optin_header = 2131625126;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int passwordEd = 2131625155;
+			// aapt resource value: 0x7F0E04A7
+			public static int optin_sub_header = 2131625127;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int password_ed = 2131625160;
+			// aapt resource value: 0x7F0E04A8
+			public static int optin_switch = 2131625128;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int phoneNumberEd = 2131625203;
+			// aapt resource value: 0x7F0E04CB
+			public static int passwordEd = 2131625163;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int phoneNumberField = 2131625204;
+			// aapt resource value: 0x7F0E04D0
+			public static int password_ed = 2131625168;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int phoneNumberFieldLayout = 2131625205;
+			// aapt resource value: 0x7F0E04FB
+			public static int phoneNumberEd = 2131625211;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int phone_number_ed = 2131625207;
+			// aapt resource value: 0x7F0E04FC
+			public static int phoneNumberField = 2131625212;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int phone_number_il = 2131625208;
+			// aapt resource value: 0x7F0E04FD
+			public static int phoneNumberFieldLayout = 2131625213;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int postalCodeField = 2131625257;
+			// aapt resource value: 0x7F0E04FF
+			public static int phone_number_ed = 2131625215;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int postalCodeFieldLayout = 2131625258;
+			// aapt resource value: 0x7F0E0500
+			public static int phone_number_il = 2131625216;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int resetPassword = 2131625398;
+			// aapt resource value: 0x7F0E0531
+			public static int postalCodeField = 2131625265;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int spinner_country = 2131625529;
+			// aapt resource value: 0x7F0E0532
+			public static int postalCodeFieldLayout = 2131625266;
 			
-			// aapt resource value: 0x7F0E063A
-			public static int spinner_state = 2131625530;
+			// aapt resource value: 0x7F0E05BE
+			public static int resetPassword = 2131625406;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int stateProvinceSpinner = 2131625544;
+			// aapt resource value: 0x7F0E0641
+			public static int spinner_country = 2131625537;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int state_label = 2131625545;
+			// aapt resource value: 0x7F0E0642
+			public static int spinner_state = 2131625538;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int toolbar = 2131625661;
+			// aapt resource value: 0x7F0E0650
+			public static int stateProvinceSpinner = 2131625552;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int updateProfileButton = 2131625762;
+			// aapt resource value: 0x7F0E0651
+			public static int state_label = 2131625553;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int usernameEd = 2131625782;
+			// aapt resource value: 0x7F0E06C5
+			public static int toolbar = 2131625669;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int usernameField = 2131625783;
+			// aapt resource value: 0x7F0E072A
+			public static int updateProfileButton = 2131625770;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int usernameFieldLayout = 2131625784;
+			// aapt resource value: 0x7F0E073E
+			public static int usernameEd = 2131625790;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int viewAnimator = 2131625800;
+			// aapt resource value: 0x7F0E073F
+			public static int usernameField = 2131625791;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int zipcodeEd = 2131625834;
+			// aapt resource value: 0x7F0E0740
+			public static int usernameFieldLayout = 2131625792;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int zipcodeEdLayout = 2131625835;
+			// aapt resource value: 0x7F0E0750
+			public static int viewAnimator = 2131625808;
+			
+			// aapt resource value: 0x7F0E0772
+			public static int zipcodeEd = 2131625842;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int zipcodeEdLayout = 2131625843;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A1
-			public static int fragment_account_creation = 2130968737;
+			// aapt resource value: 0x7F0400A3
+			public static int fragment_account_creation = 2130968739;
 			
-			// aapt resource value: 0x7F0400A4
-			public static int fragment_account_edit = 2130968740;
+			// aapt resource value: 0x7F0400A6
+			public static int fragment_account_edit = 2130968742;
 			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_login = 2130968788;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_login = 2130968791;
 			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_password_recovery = 2130968803;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_password_recovery = 2130968806;
 			
-			// aapt resource value: 0x7F04018A
-			public static int layout_account_edit_spinner = 2130968970;
-			
-			// aapt resource value: 0x7F04018B
-			public static int layout_account_edit_spinner_item = 2130968971;
+			// aapt resource value: 0x7F04018D
+			public static int layout_account_edit_spinner = 2130968973;
 			
 			// aapt resource value: 0x7F04018E
-			public static int layout_blocker_view = 2130968974;
+			public static int layout_account_edit_spinner_item = 2130968974;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_guest_form = 2130969034;
+			// aapt resource value: 0x7F040191
+			public static int layout_blocker_view = 2130968977;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_spinner_item_contry_state_dropdown = 2130969107;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_guest_form = 2130969037;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_spinner_item_contry_state_white = 2130969108;
+			// aapt resource value: 0x7F040216
+			public static int layout_spinner_item_contry_state_dropdown = 2130969110;
+			
+			// aapt resource value: 0x7F040217
+			public static int layout_spinner_item_contry_state_white = 2130969111;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -203,569 +203,569 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00DE
 			public static int app_bar_image = 2131624158;
 			
-			// aapt resource value: 0x7F0E00DF
-			public static int appbar = 2131624159;
+			// aapt resource value: 0x7F0E00E5
+			public static int appbar = 2131624165;
 			
-			// aapt resource value: 0x7F0E00EB
-			public static int avaliable_promoted_campaign_relativelayout = 2131624171;
+			// aapt resource value: 0x7F0E00F1
+			public static int avaliable_promoted_campaign_relativelayout = 2131624177;
 			
-			// aapt resource value: 0x7F0E00EC
-			public static int avaliable_promoted_campaign_title_textview = 2131624172;
+			// aapt resource value: 0x7F0E00F2
+			public static int avaliable_promoted_campaign_title_textview = 2131624178;
 			
-			// aapt resource value: 0x7F0E00F9
-			public static int badge = 2131624185;
+			// aapt resource value: 0x7F0E00FF
+			public static int badge = 2131624191;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int badgeView = 2131624186;
+			// aapt resource value: 0x7F0E0100
+			public static int badgeView = 2131624192;
 			
-			// aapt resource value: 0x7F0E00FB
-			public static int badge_image = 2131624187;
+			// aapt resource value: 0x7F0E0101
+			public static int badge_image = 2131624193;
 			
-			// aapt resource value: 0x7F0E010A
-			public static int bottomSeparator = 2131624202;
+			// aapt resource value: 0x7F0E0110
+			public static int bottomSeparator = 2131624208;
 			
-			// aapt resource value: 0x7F0E010D
-			public static int bottom_sheet = 2131624205;
+			// aapt resource value: 0x7F0E0113
+			public static int bottom_sheet = 2131624211;
 			
-			// aapt resource value: 0x7F0E010F
-			public static int bottom_view = 2131624207;
+			// aapt resource value: 0x7F0E0115
+			public static int bottom_view = 2131624213;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btn_filter = 2131624221;
+			// aapt resource value: 0x7F0E0123
+			public static int btn_filter = 2131624227;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btn_filter_now = 2131624222;
+			// aapt resource value: 0x7F0E0124
+			public static int btn_filter_now = 2131624228;
 			
-			// aapt resource value: 0x7F0E0125
-			public static int btn_reset_filter = 2131624229;
+			// aapt resource value: 0x7F0E012B
+			public static int btn_reset_filter = 2131624235;
 			
-			// aapt resource value: 0x7F0E012E
-			public static int button_review = 2131624238;
-			
-			// aapt resource value: 0x7F0E0154
-			public static int chip_distance = 2131624276;
-			
-			// aapt resource value: 0x7F0E0155
-			public static int chip_golfers = 2131624277;
-			
-			// aapt resource value: 0x7F0E0156
-			public static int chip_holes = 2131624278;
-			
-			// aapt resource value: 0x7F0E0157
-			public static int chip_hotdeal = 2131624279;
-			
-			// aapt resource value: 0x7F0E0158
-			public static int chip_media = 2131624280;
-			
-			// aapt resource value: 0x7F0E0159
-			public static int chip_price = 2131624281;
+			// aapt resource value: 0x7F0E0134
+			public static int button_review = 2131624244;
 			
 			// aapt resource value: 0x7F0E015A
-			public static int chip_privateCourses = 2131624282;
+			public static int chip_distance = 2131624282;
 			
 			// aapt resource value: 0x7F0E015B
-			public static int chip_sort = 2131624283;
+			public static int chip_golfers = 2131624283;
 			
 			// aapt resource value: 0x7F0E015C
-			public static int chip_time = 2131624284;
+			public static int chip_holes = 2131624284;
 			
 			// aapt resource value: 0x7F0E015D
-			public static int chips_scroll = 2131624285;
+			public static int chip_hotdeal = 2131624285;
 			
-			// aapt resource value: 0x7F0E0168
-			public static int close_btn = 2131624296;
+			// aapt resource value: 0x7F0E015E
+			public static int chip_media = 2131624286;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int collapsingToolbarLayout = 2131624299;
+			// aapt resource value: 0x7F0E015F
+			public static int chip_price = 2131624287;
 			
-			// aapt resource value: 0x7F0E016D
-			public static int comment = 2131624301;
+			// aapt resource value: 0x7F0E0160
+			public static int chip_privateCourses = 2131624288;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int container = 2131624321;
+			// aapt resource value: 0x7F0E0161
+			public static int chip_sort = 2131624289;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int coordinator = 2131624349;
+			// aapt resource value: 0x7F0E0162
+			public static int chip_time = 2131624290;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int course_action = 2131624372;
+			// aapt resource value: 0x7F0E0163
+			public static int chips_scroll = 2131624291;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int course_address = 2131624373;
+			// aapt resource value: 0x7F0E016E
+			public static int close_btn = 2131624302;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int course_cond_rb = 2131624374;
+			// aapt resource value: 0x7F0E0171
+			public static int collapsingToolbarLayout = 2131624305;
+			
+			// aapt resource value: 0x7F0E0173
+			public static int comment = 2131624307;
+			
+			// aapt resource value: 0x7F0E0187
+			public static int container = 2131624327;
+			
+			// aapt resource value: 0x7F0E01A3
+			public static int coordinator = 2131624355;
 			
 			// aapt resource value: 0x7F0E01BA
-			public static int course_distance = 2131624378;
+			public static int course_action = 2131624378;
 			
 			// aapt resource value: 0x7F0E01BB
-			public static int course_image = 2131624379;
+			public static int course_address = 2131624379;
 			
 			// aapt resource value: 0x7F0E01BC
-			public static int course_ly_rb = 2131624380;
+			public static int course_cond_rb = 2131624380;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int course_name = 2131624381;
+			// aapt resource value: 0x7F0E01C0
+			public static int course_distance = 2131624384;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int date = 2131624400;
+			// aapt resource value: 0x7F0E01C1
+			public static int course_image = 2131624385;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int date_action = 2131624405;
+			// aapt resource value: 0x7F0E01C2
+			public static int course_ly_rb = 2131624386;
+			
+			// aapt resource value: 0x7F0E01C3
+			public static int course_name = 2131624387;
 			
 			// aapt resource value: 0x7F0E01D6
-			public static int date_selector = 2131624406;
+			public static int date = 2131624406;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int date_value = 2131624407;
+			// aapt resource value: 0x7F0E01DB
+			public static int date_action = 2131624411;
 			
 			// aapt resource value: 0x7F0E01DC
-			public static int deal_badge = 2131624412;
+			public static int date_selector = 2131624412;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int description = 2131624425;
+			// aapt resource value: 0x7F0E01DD
+			public static int date_value = 2131624413;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int details = 2131624437;
+			// aapt resource value: 0x7F0E01E2
+			public static int deal_badge = 2131624418;
+			
+			// aapt resource value: 0x7F0E01EF
+			public static int description = 2131624431;
 			
 			// aapt resource value: 0x7F0E01FB
-			public static int details_value = 2131624443;
+			public static int details = 2131624443;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int distance_bar = 2131624446;
+			// aapt resource value: 0x7F0E0201
+			public static int details_value = 2131624449;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int distance_value = 2131624450;
+			// aapt resource value: 0x7F0E0204
+			public static int distance_bar = 2131624452;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int eighteen_hole = 2131624477;
+			// aapt resource value: 0x7F0E0208
+			public static int distance_value = 2131624456;
 			
-			// aapt resource value: 0x7F0E023C
-			public static int error_action = 2131624508;
+			// aapt resource value: 0x7F0E0223
+			public static int eighteen_hole = 2131624483;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int expand_comment = 2131624521;
-			
-			// aapt resource value: 0x7F0E024A
-			public static int expanded_border_cardView = 2131624522;
-			
-			// aapt resource value: 0x7F0E024B
-			public static int expanded_buy_button = 2131624523;
-			
-			// aapt resource value: 0x7F0E024C
-			public static int expanded_cart_imageview = 2131624524;
-			
-			// aapt resource value: 0x7F0E024D
-			public static int expanded_deals_only_imageview = 2131624525;
-			
-			// aapt resource value: 0x7F0E024E
-			public static int expanded_deals_only_linearLayout = 2131624526;
+			// aapt resource value: 0x7F0E0242
+			public static int error_action = 2131624514;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int expanded_deals_only_textview = 2131624527;
+			public static int expand_comment = 2131624527;
 			
 			// aapt resource value: 0x7F0E0250
-			public static int expanded_elrelix_deal_tag_imageView = 2131624528;
+			public static int expanded_border_cardView = 2131624528;
 			
 			// aapt resource value: 0x7F0E0251
-			public static int expanded_error_button = 2131624529;
+			public static int expanded_buy_button = 2131624529;
 			
 			// aapt resource value: 0x7F0E0252
-			public static int expanded_error_textView = 2131624530;
+			public static int expanded_cart_imageview = 2131624530;
 			
 			// aapt resource value: 0x7F0E0253
-			public static int expanded_hole_18_imageview = 2131624531;
+			public static int expanded_deals_only_imageview = 2131624531;
 			
 			// aapt resource value: 0x7F0E0254
-			public static int expanded_hole_9_imageview = 2131624532;
+			public static int expanded_deals_only_linearLayout = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int expanded_multirate_textview = 2131624533;
+			public static int expanded_deals_only_textview = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int expanded_players_count_textview = 2131624534;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int expanded_price_textview = 2131624535;
+			public static int expanded_error_button = 2131624535;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int expanded_time_textview = 2131624536;
+			public static int expanded_error_textView = 2131624536;
+			
+			// aapt resource value: 0x7F0E0259
+			public static int expanded_hole_18_imageview = 2131624537;
+			
+			// aapt resource value: 0x7F0E025A
+			public static int expanded_hole_9_imageview = 2131624538;
+			
+			// aapt resource value: 0x7F0E025B
+			public static int expanded_multirate_textview = 2131624539;
+			
+			// aapt resource value: 0x7F0E025C
+			public static int expanded_players_count_textview = 2131624540;
+			
+			// aapt resource value: 0x7F0E025D
+			public static int expanded_price_textview = 2131624541;
 			
 			// aapt resource value: 0x7F0E025E
-			public static int fab_filters = 2131624542;
+			public static int expanded_time_textview = 2131624542;
 			
-			// aapt resource value: 0x7F0E0262
-			public static int fab_map = 2131624546;
+			// aapt resource value: 0x7F0E0264
+			public static int fab_filters = 2131624548;
 			
-			// aapt resource value: 0x7F0E0270
-			public static int facility_search_close_imageview = 2131624560;
+			// aapt resource value: 0x7F0E0268
+			public static int fab_map = 2131624552;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int facility_search_title_textview = 2131624561;
+			// aapt resource value: 0x7F0E0276
+			public static int facility_search_close_imageview = 2131624566;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int featured_badge = 2131624569;
+			// aapt resource value: 0x7F0E0277
+			public static int facility_search_title_textview = 2131624567;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int filter_container = 2131624579;
+			// aapt resource value: 0x7F0E027F
+			public static int featured_badge = 2131624575;
 			
-			// aapt resource value: 0x7F0E0284
-			public static int filter_price = 2131624580;
+			// aapt resource value: 0x7F0E0289
+			public static int filter_container = 2131624585;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int filter_time = 2131624581;
+			// aapt resource value: 0x7F0E028A
+			public static int filter_price = 2131624586;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int four_golfers = 2131624620;
+			// aapt resource value: 0x7F0E028B
+			public static int filter_time = 2131624587;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int front_frame = 2131624653;
+			// aapt resource value: 0x7F0E02B2
+			public static int four_golfers = 2131624626;
 			
-			// aapt resource value: 0x7F0E02F6
-			public static int go_back = 2131624694;
+			// aapt resource value: 0x7F0E02D3
+			public static int front_frame = 2131624659;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int go_next = 2131624695;
+			// aapt resource value: 0x7F0E02FC
+			public static int go_back = 2131624700;
 			
-			// aapt resource value: 0x7F0E02FF
-			public static int golfer_count = 2131624703;
+			// aapt resource value: 0x7F0E02FD
+			public static int go_next = 2131624701;
 			
-			// aapt resource value: 0x7F0E0302
-			public static int golfer_value = 2131624706;
+			// aapt resource value: 0x7F0E0305
+			public static int golfer_count = 2131624709;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int header = 2131624769;
+			// aapt resource value: 0x7F0E0308
+			public static int golfer_value = 2131624712;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int header_course_name = 2131624773;
+			// aapt resource value: 0x7F0E0347
+			public static int header = 2131624775;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int highestRated = 2131624776;
+			// aapt resource value: 0x7F0E034B
+			public static int header_course_name = 2131624779;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int holes = 2131624804;
+			// aapt resource value: 0x7F0E034E
+			public static int highestRated = 2131624782;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int holes_count = 2131624808;
-			
-			// aapt resource value: 0x7F0E036B
-			public static int hot_label = 2131624811;
-			
-			// aapt resource value: 0x7F0E036C
-			public static int hotdeal_switch = 2131624812;
+			// aapt resource value: 0x7F0E036A
+			public static int holes = 2131624810;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hour_bar = 2131624814;
+			public static int holes_count = 2131624814;
 			
-			// aapt resource value: 0x7F0E036F
-			public static int hour_value = 2131624815;
+			// aapt resource value: 0x7F0E0371
+			public static int hot_label = 2131624817;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int imageView = 2131624825;
+			// aapt resource value: 0x7F0E0372
+			public static int hotdeal_switch = 2131624818;
 			
-			// aapt resource value: 0x7F0E038A
-			public static int img_gallery = 2131624842;
+			// aapt resource value: 0x7F0E0374
+			public static int hour_bar = 2131624820;
 			
-			// aapt resource value: 0x7F0E039C
-			public static int indicator_container = 2131624860;
+			// aapt resource value: 0x7F0E0375
+			public static int hour_value = 2131624821;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int information = 2131624864;
+			// aapt resource value: 0x7F0E037F
+			public static int imageView = 2131624831;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int location = 2131624990;
+			// aapt resource value: 0x7F0E0390
+			public static int img_gallery = 2131624848;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lowestRated = 2131625001;
+			// aapt resource value: 0x7F0E03A2
+			public static int indicator_container = 2131624866;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int map = 2131625019;
+			// aapt resource value: 0x7F0E03A6
+			public static int information = 2131624870;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int map_container_address = 2131625021;
+			// aapt resource value: 0x7F0E0424
+			public static int location = 2131624996;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int map_view = 2131625022;
+			// aapt resource value: 0x7F0E042F
+			public static int lowestRated = 2131625007;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int media_switch = 2131625023;
+			// aapt resource value: 0x7F0E0443
+			public static int map = 2131625027;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int message = 2131625045;
+			// aapt resource value: 0x7F0E0445
+			public static int map_container_address = 2131625029;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int money_value = 2131625072;
+			// aapt resource value: 0x7F0E0446
+			public static int map_view = 2131625030;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int name = 2131625077;
+			// aapt resource value: 0x7F0E0447
+			public static int media_switch = 2131625031;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int nine_hole = 2131625104;
+			// aapt resource value: 0x7F0E045D
+			public static int message = 2131625053;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int off_course_rb = 2131625110;
+			// aapt resource value: 0x7F0E0478
+			public static int money_value = 2131625080;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int one_golfer = 2131625114;
+			// aapt resource value: 0x7F0E047D
+			public static int name = 2131625085;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int par = 2131625144;
+			// aapt resource value: 0x7F0E0498
+			public static int nine_hole = 2131625112;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int pc_applicable_for_textView = 2131625183;
+			// aapt resource value: 0x7F0E049E
+			public static int off_course_rb = 2131625118;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int pc_blackout_dates_textView = 2131625184;
+			// aapt resource value: 0x7F0E04A2
+			public static int one_golfer = 2131625122;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int pc_description_textview = 2131625185;
-			
-			// aapt resource value: 0x7F0E04E2
-			public static int pc_gp_savings_textView = 2131625186;
-			
-			// aapt resource value: 0x7F0E04E3
-			public static int pc_icon_imageView = 2131625187;
-			
-			// aapt resource value: 0x7F0E04E4
-			public static int pc_linearlayout = 2131625188;
-			
-			// aapt resource value: 0x7F0E04E5
-			public static int pc_stackable_message_textView = 2131625189;
-			
-			// aapt resource value: 0x7F0E04E6
-			public static int pc_title_textview = 2131625190;
+			// aapt resource value: 0x7F0E04C0
+			public static int par = 2131625152;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int pc_valid_dates_header_textView = 2131625191;
+			public static int pc_applicable_for_textView = 2131625191;
 			
 			// aapt resource value: 0x7F0E04E8
-			public static int pc_valid_dates_textView = 2131625192;
+			public static int pc_blackout_dates_textView = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int pc_valid_times_header_textView = 2131625193;
+			public static int pc_description_textview = 2131625193;
 			
 			// aapt resource value: 0x7F0E04EA
-			public static int pc_valid_times_textView = 2131625194;
+			public static int pc_gp_savings_textView = 2131625194;
+			
+			// aapt resource value: 0x7F0E04EB
+			public static int pc_icon_imageView = 2131625195;
+			
+			// aapt resource value: 0x7F0E04EC
+			public static int pc_linearlayout = 2131625196;
+			
+			// aapt resource value: 0x7F0E04ED
+			public static int pc_stackable_message_textView = 2131625197;
+			
+			// aapt resource value: 0x7F0E04EE
+			public static int pc_title_textview = 2131625198;
+			
+			// aapt resource value: 0x7F0E04EF
+			public static int pc_valid_dates_header_textView = 2131625199;
+			
+			// aapt resource value: 0x7F0E04F0
+			public static int pc_valid_dates_textView = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F1
-			public static int perks_image = 2131625201;
+			public static int pc_valid_times_header_textView = 2131625201;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int place_play_rb = 2131625215;
+			// aapt resource value: 0x7F0E04F2
+			public static int pc_valid_times_textView = 2131625202;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int place_selector = 2131625216;
+			// aapt resource value: 0x7F0E04F9
+			public static int perks_image = 2131625209;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int price = 2131625260;
+			// aapt resource value: 0x7F0E0507
+			public static int place_play_rb = 2131625223;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int price_bar = 2131625263;
+			// aapt resource value: 0x7F0E0508
+			public static int place_selector = 2131625224;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int price_range = 2131625264;
+			// aapt resource value: 0x7F0E0534
+			public static int price = 2131625268;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int price_text = 2131625266;
+			// aapt resource value: 0x7F0E0537
+			public static int price_bar = 2131625271;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int privateCourse_switch = 2131625286;
+			// aapt resource value: 0x7F0E0538
+			public static int price_range = 2131625272;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int private_badge = 2131625287;
+			// aapt resource value: 0x7F0E053A
+			public static int price_text = 2131625274;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int progress_bar_review = 2131625294;
+			public static int privateCourse_switch = 2131625294;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int promoted_campaign_promos_relativelayout = 2131625312;
+			// aapt resource value: 0x7F0E054F
+			public static int private_badge = 2131625295;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int promoted_campaign_view = 2131625313;
+			// aapt resource value: 0x7F0E0556
+			public static int progress_bar_review = 2131625302;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int promoted_campaign_view_background = 2131625314;
+			// aapt resource value: 0x7F0E0568
+			public static int promoted_campaign_promos_relativelayout = 2131625320;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int promoted_campaign_view_close_imageview = 2131625315;
+			// aapt resource value: 0x7F0E0569
+			public static int promoted_campaign_view = 2131625321;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int promoted_campaign_view_recyclerview = 2131625316;
+			// aapt resource value: 0x7F0E056A
+			public static int promoted_campaign_view_background = 2131625322;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int promoted_campaign_view_title_textview = 2131625317;
+			// aapt resource value: 0x7F0E056B
+			public static int promoted_campaign_view_close_imageview = 2131625323;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int rate_name_value = 2131625347;
+			// aapt resource value: 0x7F0E056C
+			public static int promoted_campaign_view_recyclerview = 2131625324;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int rating = 2131625350;
+			// aapt resource value: 0x7F0E056D
+			public static int promoted_campaign_view_title_textview = 2131625325;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int ratingBar = 2131625352;
+			// aapt resource value: 0x7F0E058B
+			public static int rate_name_value = 2131625355;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int rating_bar = 2131625354;
+			// aapt resource value: 0x7F0E058E
+			public static int rating = 2131625358;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int recomended = 2131625369;
+			// aapt resource value: 0x7F0E0590
+			public static int ratingBar = 2131625360;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int recyclerView = 2131625371;
+			// aapt resource value: 0x7F0E0592
+			public static int rating_bar = 2131625362;
 			
 			// aapt resource value: 0x7F0E05A1
-			public static int recyclerview = 2131625377;
+			public static int recomended = 2131625377;
 			
-			// aapt resource value: 0x7F0E05A7
-			public static int refresh_map_btn = 2131625383;
+			// aapt resource value: 0x7F0E05A3
+			public static int recyclerView = 2131625379;
 			
-			// aapt resource value: 0x7F0E05BD
-			public static int reviewSubmittedView = 2131625405;
+			// aapt resource value: 0x7F0E05A9
+			public static int recyclerview = 2131625385;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int review_rb = 2131625408;
+			// aapt resource value: 0x7F0E05AF
+			public static int refresh_map_btn = 2131625391;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int reviewsWebView = 2131625410;
+			// aapt resource value: 0x7F0E05C5
+			public static int reviewSubmittedView = 2131625413;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int reviews_number = 2131625411;
+			// aapt resource value: 0x7F0E05C8
+			public static int review_rb = 2131625416;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int save = 2131625444;
+			// aapt resource value: 0x7F0E05CA
+			public static int reviewsWebView = 2131625418;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int saveView = 2131625447;
+			// aapt resource value: 0x7F0E05CB
+			public static int reviews_number = 2131625419;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int selectable = 2131625489;
+			// aapt resource value: 0x7F0E05EC
+			public static int save = 2131625452;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int slope = 2131625508;
+			// aapt resource value: 0x7F0E05EF
+			public static int saveView = 2131625455;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int smartPlay_badge = 2131625511;
-			
-			// aapt resource value: 0x7F0E062B
-			public static int sort_btn = 2131625515;
+			// aapt resource value: 0x7F0E0619
+			public static int selectable = 2131625497;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int sort_by = 2131625516;
-			
-			// aapt resource value: 0x7F0E062D
-			public static int sort_distance = 2131625517;
-			
-			// aapt resource value: 0x7F0E062E
-			public static int sort_name = 2131625518;
+			public static int slope = 2131625516;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int sort_price = 2131625519;
+			public static int smartPlay_badge = 2131625519;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int sort_rating = 2131625520;
+			// aapt resource value: 0x7F0E0633
+			public static int sort_btn = 2131625523;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int sort_relevance = 2131625521;
-			
-			// aapt resource value: 0x7F0E0632
-			public static int sort_time = 2131625522;
+			// aapt resource value: 0x7F0E0634
+			public static int sort_by = 2131625524;
 			
 			// aapt resource value: 0x7F0E0635
-			public static int space_after_feature = 2131625525;
+			public static int sort_distance = 2131625525;
 			
 			// aapt resource value: 0x7F0E0636
-			public static int space_after_perks = 2131625526;
+			public static int sort_name = 2131625526;
 			
 			// aapt resource value: 0x7F0E0637
-			public static int space_after_private = 2131625527;
+			public static int sort_price = 2131625527;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int sponsorImage = 2131625532;
+			// aapt resource value: 0x7F0E0638
+			public static int sort_rating = 2131625528;
+			
+			// aapt resource value: 0x7F0E0639
+			public static int sort_relevance = 2131625529;
+			
+			// aapt resource value: 0x7F0E063A
+			public static int sort_time = 2131625530;
 			
 			// aapt resource value: 0x7F0E063D
-			public static int staff_friend_rb = 2131625533;
+			public static int space_after_feature = 2131625533;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int stats_container = 2131625550;
+			// aapt resource value: 0x7F0E063E
+			public static int space_after_perks = 2131625534;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int swiperefresh = 2131625582;
+			// aapt resource value: 0x7F0E063F
+			public static int space_after_private = 2131625535;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int tag_holes_value = 2131625592;
+			// aapt resource value: 0x7F0E0644
+			public static int sponsorImage = 2131625540;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int tag_more_action = 2131625593;
+			// aapt resource value: 0x7F0E0645
+			public static int staff_friend_rb = 2131625541;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int tag_par_value = 2131625594;
+			// aapt resource value: 0x7F0E0656
+			public static int stats_container = 2131625558;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int tag_yard_value = 2131625595;
+			// aapt resource value: 0x7F0E0676
+			public static int swiperefresh = 2131625590;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int three_golfers = 2131625632;
+			// aapt resource value: 0x7F0E0680
+			public static int tag_holes_value = 2131625600;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int time = 2131625636;
+			// aapt resource value: 0x7F0E0681
+			public static int tag_more_action = 2131625601;
+			
+			// aapt resource value: 0x7F0E0682
+			public static int tag_par_value = 2131625602;
+			
+			// aapt resource value: 0x7F0E0683
+			public static int tag_yard_value = 2131625603;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int time_range = 2131625640;
+			public static int three_golfers = 2131625640;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int title = 2131625642;
+			// aapt resource value: 0x7F0E06AC
+			public static int time = 2131625644;
 			
 			// aapt resource value: 0x7F0E06B0
-			public static int title_bar = 2131625648;
+			public static int time_range = 2131625648;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int toolbar = 2131625661;
+			// aapt resource value: 0x7F0E06B2
+			public static int title = 2131625650;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int topAnnoucement = 2131625665;
-			
-			// aapt resource value: 0x7F0E06C2
-			public static int topAnnoucementWebview = 2131625666;
+			// aapt resource value: 0x7F0E06B8
+			public static int title_bar = 2131625656;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int top_pick_badge = 2131625669;
+			public static int toolbar = 2131625669;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int top_view = 2131625670;
+			// aapt resource value: 0x7F0E06C9
+			public static int topAnnoucement = 2131625673;
+			
+			// aapt resource value: 0x7F0E06CA
+			public static int topAnnoucementWebview = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int total_number = 2131625677;
+			public static int top_pick_badge = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int total_rb = 2131625678;
+			public static int top_view = 2131625678;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int total_review = 2131625679;
+			// aapt resource value: 0x7F0E06D5
+			public static int total_number = 2131625685;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int two_golfers = 2131625744;
+			// aapt resource value: 0x7F0E06D6
+			public static int total_rb = 2131625686;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int value_rb = 2131625790;
+			// aapt resource value: 0x7F0E06D7
+			public static int total_review = 2131625687;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int verified = 2131625793;
+			// aapt resource value: 0x7F0E0718
+			public static int two_golfers = 2131625752;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int viewAllBtn = 2131625799;
+			// aapt resource value: 0x7F0E0746
+			public static int value_rb = 2131625798;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int view_pager = 2131625806;
+			// aapt resource value: 0x7F0E0749
+			public static int verified = 2131625801;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int webView = 2131625818;
+			// aapt resource value: 0x7F0E074F
+			public static int viewAllBtn = 2131625807;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int write_reviews_button = 2131625830;
+			// aapt resource value: 0x7F0E0756
+			public static int view_pager = 2131625814;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int yardage = 2131625833;
+			// aapt resource value: 0x7F0E0762
+			public static int webView = 2131625826;
+			
+			// aapt resource value: 0x7F0E076E
+			public static int write_reviews_button = 2131625838;
+			
+			// aapt resource value: 0x7F0E0771
+			public static int yardage = 2131625841;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_course_details = 2130968750;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_course_details = 2130968753;
 			
-			// aapt resource value: 0x7F0400B8
-			public static int fragment_facility_search = 2130968760;
+			// aapt resource value: 0x7F0400BB
+			public static int fragment_facility_search = 2130968763;
 			
-			// aapt resource value: 0x7F0400BA
-			public static int fragment_facility_teetimes_details = 2130968762;
+			// aapt resource value: 0x7F0400BD
+			public static int fragment_facility_teetimes_details = 2130968765;
 			
-			// aapt resource value: 0x7F0400C2
-			public static int fragment_gallery_item = 2130968770;
+			// aapt resource value: 0x7F0400C5
+			public static int fragment_gallery_item = 2130968773;
 			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_map_search_view = 2130968791;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_map_search_view = 2130968794;
 			
-			// aapt resource value: 0x7F040102
-			public static int fragment_search_result = 2130968834;
+			// aapt resource value: 0x7F040105
+			public static int fragment_search_result = 2130968837;
 			
-			// aapt resource value: 0x7F04018C
-			public static int layout_announcement = 2130968972;
+			// aapt resource value: 0x7F04018F
+			public static int layout_announcement = 2130968975;
 			
-			// aapt resource value: 0x7F04018D
-			public static int layout_avaliable_promoted_campaign = 2130968973;
+			// aapt resource value: 0x7F040190
+			public static int layout_avaliable_promoted_campaign = 2130968976;
 			
-			// aapt resource value: 0x7F04018E
-			public static int layout_blocker_view = 2130968974;
-			
-			// aapt resource value: 0x7F040192
-			public static int layout_course_details_description = 2130968978;
-			
-			// aapt resource value: 0x7F040193
-			public static int layout_course_details_details = 2130968979;
-			
-			// aapt resource value: 0x7F040194
-			public static int layout_course_details_gallery = 2130968980;
+			// aapt resource value: 0x7F040191
+			public static int layout_blocker_view = 2130968977;
 			
 			// aapt resource value: 0x7F040195
-			public static int layout_course_details_information = 2130968981;
+			public static int layout_course_details_description = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int layout_course_details_map = 2130968982;
+			public static int layout_course_details_details = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int layout_course_details_review = 2130968983;
+			public static int layout_course_details_gallery = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int layout_course_details_review_summary = 2130968984;
+			public static int layout_course_details_information = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int layout_error_location = 2130968985;
+			public static int layout_course_details_map = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int layout_error_no_api_error = 2130968986;
+			public static int layout_course_details_review = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int layout_error_no_facility_results = 2130968987;
+			public static int layout_course_details_review_summary = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int layout_error_no_signal = 2130968988;
+			public static int layout_error_location = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int layout_error_noresult = 2130968989;
+			public static int layout_error_no_api_error = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_error_teetime_hidden_search_item = 2130968990;
+			public static int layout_error_no_facility_results = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int layout_error_teetime_search_nearby_item = 2130968991;
+			public static int layout_error_no_signal = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int layout_error_teetime_search_next_available_item = 2130968992;
+			public static int layout_error_noresult = 2130968992;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int layout_error_teetime_search_title = 2130968993;
+			public static int layout_error_teetime_hidden_search_item = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int layout_expanded_error = 2130968994;
+			public static int layout_error_teetime_search_nearby_item = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int layout_expanded_loading = 2130968995;
+			public static int layout_error_teetime_search_next_available_item = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_expanded_summary_item_result = 2130968996;
+			public static int layout_error_teetime_search_title = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_expanded_summary_item_results_no_image = 2130968997;
+			public static int layout_expanded_error = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int layout_expanded_teetime_result_item = 2130968998;
+			public static int layout_expanded_loading = 2130968998;
+			
+			// aapt resource value: 0x7F0401A7
+			public static int layout_expanded_summary_item_result = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int layout_filter_all = 2130969000;
+			public static int layout_expanded_summary_item_results_no_image = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_filter_bottom_sheet = 2130969001;
-			
-			// aapt resource value: 0x7F0401AA
-			public static int layout_filter_distance = 2130969002;
+			public static int layout_expanded_teetime_result_item = 2130969001;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_filter_expanded_deal_time = 2130969003;
+			public static int layout_filter_all = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_filter_golfers = 2130969004;
+			public static int layout_filter_bottom_sheet = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_filter_holes = 2130969005;
+			public static int layout_filter_distance = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_filter_hotdeal = 2130969006;
+			public static int layout_filter_expanded_deal_time = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_filter_media = 2130969007;
+			public static int layout_filter_golfers = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_filter_price = 2130969008;
+			public static int layout_filter_holes = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_filter_private_courses = 2130969009;
+			public static int layout_filter_hotdeal = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_filter_sortby = 2130969010;
+			public static int layout_filter_media = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_filter_sponsors = 2130969011;
+			public static int layout_filter_price = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_filter_time = 2130969012;
+			public static int layout_filter_private_courses = 2130969012;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_hot_deal_next_tile = 2130969037;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_filter_sortby = 2130969013;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_hot_deal_tiles = 2130969038;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_filter_sponsors = 2130969014;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_hot_deal_tiles_advance = 2130969039;
+			// aapt resource value: 0x7F0401B7
+			public static int layout_filter_time = 2130969015;
+			
+			// aapt resource value: 0x7F0401D0
+			public static int layout_hot_deal_next_tile = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_item_hot_deal_soldout_tile = 2130969041;
+			public static int layout_hot_deal_tiles = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_item_hot_deal_tile = 2130969042;
-			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969043;
+			public static int layout_hot_deal_tiles_advance = 2130969042;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_item_hotdeal_teetime_details = 2130969044;
+			public static int layout_item_hot_deal_soldout_tile = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_item_rate_teetime_details = 2130969045;
+			public static int layout_item_hot_deal_tile = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_item_teetime_details = 2130969046;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969046;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_multi_rate_teetime = 2130969058;
+			// aapt resource value: 0x7F0401D7
+			public static int layout_item_hotdeal_teetime_details = 2130969047;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_next_days_deals = 2130969059;
+			// aapt resource value: 0x7F0401D8
+			public static int layout_item_rate_teetime_details = 2130969048;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_price_map_marker = 2130969074;
+			// aapt resource value: 0x7F0401D9
+			public static int layout_item_teetime_details = 2130969049;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_private_course_webview = 2130969079;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_multi_rate_teetime = 2130969061;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_promoted_campaign = 2130969089;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_next_days_deals = 2130969062;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_summary_item_no_image_result_tile = 2130969109;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_price_map_marker = 2130969077;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_summary_item_result_tile = 2130969110;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_private_course_webview = 2130969082;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_summary_result_tile_top_pick = 2130969111;
+			// aapt resource value: 0x7F040204
+			public static int layout_promoted_campaign = 2130969092;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969112;
+			public static int layout_summary_item_no_image_result_tile = 2130969112;
+			
+			// aapt resource value: 0x7F040219
+			public static int layout_summary_item_result_tile = 2130969113;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_summary_result_tile_top_pick = 2130969114;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_write_review = 2130969115;
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969115;
+			
+			// aapt resource value: 0x7F04021E
+			public static int layout_write_review = 2130969118;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -181,407 +181,407 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00D3
 			public static int amountLabel = 2131624147;
 			
-			// aapt resource value: 0x7F0E00E6
-			public static int arrow = 2131624166;
+			// aapt resource value: 0x7F0E00EC
+			public static int arrow = 2131624172;
 			
-			// aapt resource value: 0x7F0E00E8
-			public static int arrow_up_card = 2131624168;
+			// aapt resource value: 0x7F0E00EE
+			public static int arrow_up_card = 2131624174;
 			
-			// aapt resource value: 0x7F0E00F4
-			public static int backgroundEffect = 2131624180;
+			// aapt resource value: 0x7F0E00FA
+			public static int backgroundEffect = 2131624186;
 			
-			// aapt resource value: 0x7F0E00F7
-			public static int background_imageView = 2131624183;
+			// aapt resource value: 0x7F0E00FD
+			public static int background_imageView = 2131624189;
 			
-			// aapt resource value: 0x7F0E00F8
-			public static int background_layout = 2131624184;
+			// aapt resource value: 0x7F0E00FE
+			public static int background_layout = 2131624190;
 			
-			// aapt resource value: 0x7F0E0109
-			public static int bottomFringeImage = 2131624201;
+			// aapt resource value: 0x7F0E010F
+			public static int bottomFringeImage = 2131624207;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int btExpandedWithService = 2131624208;
+			// aapt resource value: 0x7F0E0116
+			public static int btExpandedWithService = 2131624214;
 			
-			// aapt resource value: 0x7F0E0111
-			public static int btExpandedWithoutService = 2131624209;
+			// aapt resource value: 0x7F0E0117
+			public static int btExpandedWithoutService = 2131624215;
 			
-			// aapt resource value: 0x7F0E0112
-			public static int btInCourseOrders = 2131624210;
+			// aapt resource value: 0x7F0E0118
+			public static int btInCourseOrders = 2131624216;
 			
-			// aapt resource value: 0x7F0E0113
-			public static int btInCourseOrdersImage = 2131624211;
+			// aapt resource value: 0x7F0E0119
+			public static int btInCourseOrdersImage = 2131624217;
 			
-			// aapt resource value: 0x7F0E0122
-			public static int btn_place_order = 2131624226;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_place_order = 2131624232;
 			
-			// aapt resource value: 0x7F0E0129
-			public static int button = 2131624233;
+			// aapt resource value: 0x7F0E012F
+			public static int button = 2131624239;
 			
-			// aapt resource value: 0x7F0E0130
-			public static int call_us = 2131624240;
+			// aapt resource value: 0x7F0E0136
+			public static int call_us = 2131624246;
 			
-			// aapt resource value: 0x7F0E0143
-			public static int card_container = 2131624259;
+			// aapt resource value: 0x7F0E0149
+			public static int card_container = 2131624265;
 			
-			// aapt resource value: 0x7F0E0144
-			public static int cart_action = 2131624260;
+			// aapt resource value: 0x7F0E014A
+			public static int cart_action = 2131624266;
 			
-			// aapt resource value: 0x7F0E0145
-			public static int cart_badge = 2131624261;
+			// aapt resource value: 0x7F0E014B
+			public static int cart_badge = 2131624267;
 			
-			// aapt resource value: 0x7F0E0146
-			public static int cart_quantity = 2131624262;
+			// aapt resource value: 0x7F0E014C
+			public static int cart_quantity = 2131624268;
 			
-			// aapt resource value: 0x7F0E0147
-			public static int cart_view_animator = 2131624263;
+			// aapt resource value: 0x7F0E014D
+			public static int cart_view_animator = 2131624269;
 			
-			// aapt resource value: 0x7F0E0150
-			public static int checkout_button = 2131624272;
+			// aapt resource value: 0x7F0E0156
+			public static int checkout_button = 2131624278;
 			
-			// aapt resource value: 0x7F0E0153
-			public static int chevronImageView = 2131624275;
+			// aapt resource value: 0x7F0E0159
+			public static int chevronImageView = 2131624281;
 			
-			// aapt resource value: 0x7F0E0164
-			public static int close = 2131624292;
+			// aapt resource value: 0x7F0E016A
+			public static int close = 2131624298;
 			
-			// aapt resource value: 0x7F0E0169
-			public static int close_card = 2131624297;
+			// aapt resource value: 0x7F0E016F
+			public static int close_card = 2131624303;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int competeNoteLabel = 2131624306;
+			// aapt resource value: 0x7F0E0178
+			public static int competeNoteLabel = 2131624312;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int confirmationLabel = 2131624313;
+			// aapt resource value: 0x7F0E017F
+			public static int confirmationLabel = 2131624319;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int container_loading = 2131624327;
+			// aapt resource value: 0x7F0E018D
+			public static int container_loading = 2131624333;
 			
-			// aapt resource value: 0x7F0E0188
-			public static int container_order_list = 2131624328;
+			// aapt resource value: 0x7F0E018E
+			public static int container_order_list = 2131624334;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int courseAddressTextView = 2131624358;
-			
-			// aapt resource value: 0x7F0E01A7
-			public static int courseDeliveryButton = 2131624359;
-			
-			// aapt resource value: 0x7F0E01A8
-			public static int courseDeliveryButton_disabled_whitewash = 2131624360;
+			// aapt resource value: 0x7F0E01AC
+			public static int courseAddressTextView = 2131624364;
 			
 			// aapt resource value: 0x7F0E01AD
-			public static int courseNameTextView = 2131624365;
+			public static int courseDeliveryButton = 2131624365;
 			
 			// aapt resource value: 0x7F0E01AE
-			public static int courseNoteLabel = 2131624366;
+			public static int courseDeliveryButton_disabled_whitewash = 2131624366;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int course_address = 2131624373;
+			// aapt resource value: 0x7F0E01B3
+			public static int courseNameTextView = 2131624371;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int course_container = 2131624375;
+			// aapt resource value: 0x7F0E01B4
+			public static int courseNoteLabel = 2131624372;
 			
 			// aapt resource value: 0x7F0E01BB
-			public static int course_image = 2131624379;
+			public static int course_address = 2131624379;
 			
 			// aapt resource value: 0x7F0E01BD
-			public static int course_name = 2131624381;
+			public static int course_container = 2131624381;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int date = 2131624400;
+			// aapt resource value: 0x7F0E01C1
+			public static int course_image = 2131624385;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int deliveryIcon = 2131624420;
+			// aapt resource value: 0x7F0E01C3
+			public static int course_name = 2131624387;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int deliveryMessageTextView = 2131624421;
+			// aapt resource value: 0x7F0E01D6
+			public static int date = 2131624406;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int deliveryMethodTextView = 2131624422;
+			// aapt resource value: 0x7F0E01EA
+			public static int deliveryIcon = 2131624426;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int deliveryOptionInfoButton = 2131624423;
+			// aapt resource value: 0x7F0E01EB
+			public static int deliveryMessageTextView = 2131624427;
 			
-			// aapt resource value: 0x7F0E01E8
-			public static int deliveryOptionsHeaderTV = 2131624424;
+			// aapt resource value: 0x7F0E01EC
+			public static int deliveryMethodTextView = 2131624428;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int description = 2131624425;
+			// aapt resource value: 0x7F0E01ED
+			public static int deliveryOptionInfoButton = 2131624429;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int eight_golfers_option = 2131624475;
+			// aapt resource value: 0x7F0E01EE
+			public static int deliveryOptionsHeaderTV = 2131624430;
 			
-			// aapt resource value: 0x7F0E025D
-			public static int exploreMenuButton = 2131624541;
+			// aapt resource value: 0x7F0E01EF
+			public static int description = 2131624431;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int facilityImageView = 2131624550;
+			// aapt resource value: 0x7F0E0221
+			public static int eight_golfers_option = 2131624481;
+			
+			// aapt resource value: 0x7F0E0263
+			public static int exploreMenuButton = 2131624547;
 			
 			// aapt resource value: 0x7F0E026C
-			public static int facilityLabel = 2131624556;
+			public static int facilityImageView = 2131624556;
 			
-			// aapt resource value: 0x7F0E026E
-			public static int facilityNameTextView = 2131624558;
+			// aapt resource value: 0x7F0E0272
+			public static int facilityLabel = 2131624562;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int five_golfer_option = 2131624606;
+			// aapt resource value: 0x7F0E0274
+			public static int facilityNameTextView = 2131624564;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int four_golfers_option = 2131624621;
+			// aapt resource value: 0x7F0E02A4
+			public static int five_golfer_option = 2131624612;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int fragment_ad_view = 2131624635;
+			// aapt resource value: 0x7F0E02B3
+			public static int four_golfers_option = 2131624627;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int golfersLabel = 2131624708;
+			// aapt resource value: 0x7F0E02C1
+			public static int fragment_ad_view = 2131624641;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int group_image = 2131624726;
+			// aapt resource value: 0x7F0E030A
+			public static int golfersLabel = 2131624714;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int image = 2131624820;
-			
-			// aapt resource value: 0x7F0E0375
-			public static int imageBackground = 2131624821;
-			
-			// aapt resource value: 0x7F0E0377
-			public static int imageIcon = 2131624823;
-			
-			// aapt resource value: 0x7F0E0379
-			public static int imageView = 2131624825;
+			// aapt resource value: 0x7F0E031C
+			public static int group_image = 2131624732;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int imageView2 = 2131624826;
+			public static int image = 2131624826;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int imageView4 = 2131624827;
+			public static int imageBackground = 2131624827;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int imageViewContainer = 2131624828;
+			// aapt resource value: 0x7F0E037D
+			public static int imageIcon = 2131624829;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int image_card = 2131624835;
+			// aapt resource value: 0x7F0E037F
+			public static int imageView = 2131624831;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int inner_container = 2131624873;
+			// aapt resource value: 0x7F0E0380
+			public static int imageView2 = 2131624832;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int invoiceItemLayout = 2131624894;
+			// aapt resource value: 0x7F0E0381
+			public static int imageView4 = 2131624833;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int landing_page_view_animator = 2131624956;
+			// aapt resource value: 0x7F0E0382
+			public static int imageViewContainer = 2131624834;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int loadingContainer = 2131624986;
+			// aapt resource value: 0x7F0E0389
+			public static int image_card = 2131624841;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int mainNoteLabel = 2131625015;
+			// aapt resource value: 0x7F0E03AF
+			public static int inner_container = 2131624879;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int message = 2131625045;
+			// aapt resource value: 0x7F0E03C4
+			public static int invoiceItemLayout = 2131624900;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int message_container = 2131625050;
+			// aapt resource value: 0x7F0E0402
+			public static int landing_page_view_animator = 2131624962;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int modify_img = 2131625070;
+			// aapt resource value: 0x7F0E0420
+			public static int loadingContainer = 2131624992;
 			
-			// aapt resource value: 0x7F0E046F
-			public static int modify_text = 2131625071;
+			// aapt resource value: 0x7F0E043D
+			public static int mainNoteLabel = 2131625021;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int name = 2131625077;
+			// aapt resource value: 0x7F0E045D
+			public static int message = 2131625053;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int nearby_card_image = 2131625090;
+			// aapt resource value: 0x7F0E0462
+			public static int message_container = 2131625058;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int nearby_card_image_shadow = 2131625091;
+			// aapt resource value: 0x7F0E0476
+			public static int modify_img = 2131625078;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int number = 2131625108;
+			// aapt resource value: 0x7F0E0477
+			public static int modify_text = 2131625079;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int number_card = 2131625109;
+			// aapt resource value: 0x7F0E047D
+			public static int name = 2131625085;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int one_golfer_option = 2131625115;
+			// aapt resource value: 0x7F0E048A
+			public static int nearby_card_image = 2131625098;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int order = 2131625125;
+			// aapt resource value: 0x7F0E048B
+			public static int nearby_card_image_shadow = 2131625099;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int order_delivered = 2131625126;
+			// aapt resource value: 0x7F0E049C
+			public static int number = 2131625116;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int order_header_icon = 2131625127;
+			// aapt resource value: 0x7F0E049D
+			public static int number_card = 2131625117;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int order_header_text = 2131625128;
-			
-			// aapt resource value: 0x7F0E04A9
-			public static int order_header_text_status = 2131625129;
-			
-			// aapt resource value: 0x7F0E04AB
-			public static int order_number = 2131625131;
-			
-			// aapt resource value: 0x7F0E04AC
-			public static int orders_caption_status_layout = 2131625132;
+			// aapt resource value: 0x7F0E04A3
+			public static int one_golfer_option = 2131625123;
 			
 			// aapt resource value: 0x7F0E04AD
-			public static int orerPlacedTextView = 2131625133;
+			public static int order = 2131625133;
+			
+			// aapt resource value: 0x7F0E04AE
+			public static int order_delivered = 2131625134;
+			
+			// aapt resource value: 0x7F0E04AF
+			public static int order_header_icon = 2131625135;
+			
+			// aapt resource value: 0x7F0E04B0
+			public static int order_header_text = 2131625136;
+			
+			// aapt resource value: 0x7F0E04B1
+			public static int order_header_text_status = 2131625137;
+			
+			// aapt resource value: 0x7F0E04B3
+			public static int order_number = 2131625139;
 			
 			// aapt resource value: 0x7F0E04B4
-			public static int overlay_imageView = 2131625140;
+			public static int orders_caption_status_layout = 2131625140;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int parent_container = 2131625149;
+			// aapt resource value: 0x7F0E04B5
+			public static int orerPlacedTextView = 2131625141;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int parent_selected = 2131625150;
+			// aapt resource value: 0x7F0E04BC
+			public static int overlay_imageView = 2131625148;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int payCheckinHeaderLayout = 2131625162;
+			// aapt resource value: 0x7F0E04C5
+			public static int parent_container = 2131625157;
+			
+			// aapt resource value: 0x7F0E04C6
+			public static int parent_selected = 2131625158;
 			
 			// aapt resource value: 0x7F0E04D2
-			public static int paymentInfoLabel = 2131625170;
+			public static int payCheckinHeaderLayout = 2131625170;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int phone_number = 2131625206;
-			
-			// aapt resource value: 0x7F0E04FD
-			public static int pickUpButn = 2131625213;
+			// aapt resource value: 0x7F0E04DA
+			public static int paymentInfoLabel = 2131625178;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int pickUpButn_disabled_whitewash = 2131625214;
+			public static int phone_number = 2131625214;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int price = 2131625260;
+			// aapt resource value: 0x7F0E0505
+			public static int pickUpButn = 2131625221;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int purchaseBtn = 2131625323;
+			// aapt resource value: 0x7F0E0506
+			public static int pickUpButn_disabled_whitewash = 2131625222;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int purchateTotalLabel = 2131625328;
+			// aapt resource value: 0x7F0E0534
+			public static int price = 2131625268;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int quantity = 2131625331;
+			public static int purchaseBtn = 2131625331;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int recyclerView = 2131625371;
+			// aapt resource value: 0x7F0E0578
+			public static int purchateTotalLabel = 2131625336;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int recyclerview = 2131625377;
-			
-			// aapt resource value: 0x7F0E05A2
-			public static int recyclerviewGroup = 2131625378;
+			// aapt resource value: 0x7F0E057B
+			public static int quantity = 2131625339;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int recyclerview_course = 2131625379;
+			public static int recyclerView = 2131625379;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int recyclerview_payment = 2131625380;
+			// aapt resource value: 0x7F0E05A9
+			public static int recyclerview = 2131625385;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int recyclerview_product = 2131625381;
+			// aapt resource value: 0x7F0E05AA
+			public static int recyclerviewGroup = 2131625386;
 			
-			// aapt resource value: 0x7F0E05A6
-			public static int recyclerview_total = 2131625382;
+			// aapt resource value: 0x7F0E05AB
+			public static int recyclerview_course = 2131625387;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int remove = 2131625391;
+			// aapt resource value: 0x7F0E05AC
+			public static int recyclerview_payment = 2131625388;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int reservationDetailsLabel = 2131625396;
+			// aapt resource value: 0x7F0E05AD
+			public static int recyclerview_product = 2131625389;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int rightTitleTextView = 2131625425;
+			// aapt resource value: 0x7F0E05AE
+			public static int recyclerview_total = 2131625390;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int scrollView = 2131625463;
+			// aapt resource value: 0x7F0E05B7
+			public static int remove = 2131625399;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int server_name = 2131625495;
+			// aapt resource value: 0x7F0E05BC
+			public static int reservationDetailsLabel = 2131625404;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int seven_golfers_option = 2131625497;
+			// aapt resource value: 0x7F0E05D9
+			public static int rightTitleTextView = 2131625433;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int six_golfers_option = 2131625501;
+			// aapt resource value: 0x7F0E05FF
+			public static int scrollView = 2131625471;
+			
+			// aapt resource value: 0x7F0E061F
+			public static int server_name = 2131625503;
+			
+			// aapt resource value: 0x7F0E0621
+			public static int seven_golfers_option = 2131625505;
 			
 			// aapt resource value: 0x7F0E0625
-			public static int smMenuViewRight = 2131625509;
+			public static int six_golfers_option = 2131625509;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int smartPlayCheckInMessage = 2131625510;
+			// aapt resource value: 0x7F0E062D
+			public static int smMenuViewRight = 2131625517;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int smartplayMenu = 2131625512;
+			// aapt resource value: 0x7F0E062E
+			public static int smartPlayCheckInMessage = 2131625518;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int sml = 2131625513;
+			// aapt resource value: 0x7F0E0630
+			public static int smartplayMenu = 2131625520;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int startOrderButton = 2131625537;
+			// aapt resource value: 0x7F0E0631
+			public static int sml = 2131625521;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int status = 2131625551;
+			// aapt resource value: 0x7F0E0649
+			public static int startOrderButton = 2131625545;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int subTitleRightTextView = 2131625556;
+			// aapt resource value: 0x7F0E0657
+			public static int status = 2131625559;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int subtitleTextView = 2131625566;
+			// aapt resource value: 0x7F0E065C
+			public static int subTitleRightTextView = 2131625564;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int swipeToRefresh = 2131625579;
+			// aapt resource value: 0x7F0E0666
+			public static int subtitleTextView = 2131625574;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int teeTimeRating = 2131625605;
+			// aapt resource value: 0x7F0E0673
+			public static int swipeToRefresh = 2131625587;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int textView2 = 2131625619;
+			// aapt resource value: 0x7F0E068D
+			public static int teeTimeRating = 2131625613;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int textView3 = 2131625620;
+			// aapt resource value: 0x7F0E069B
+			public static int textView2 = 2131625627;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int three_golfers_option = 2131625633;
+			// aapt resource value: 0x7F0E069C
+			public static int textView3 = 2131625628;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int time = 2131625636;
+			// aapt resource value: 0x7F0E06A9
+			public static int three_golfers_option = 2131625641;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int time_header_text = 2131625639;
-			
-			// aapt resource value: 0x7F0E06AA
-			public static int title = 2131625642;
+			// aapt resource value: 0x7F0E06AC
+			public static int time = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int titleTextView = 2131625647;
+			public static int time_header_text = 2131625647;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int toolbar = 2131625661;
+			// aapt resource value: 0x7F0E06B2
+			public static int title = 2131625650;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int topFringeImage = 2131625667;
+			// aapt resource value: 0x7F0E06B7
+			public static int titleTextView = 2131625655;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int totalLabel = 2131625671;
+			// aapt resource value: 0x7F0E06C5
+			public static int toolbar = 2131625669;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int two_golfers_option = 2131625745;
+			// aapt resource value: 0x7F0E06CB
+			public static int topFringeImage = 2131625675;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int txtProdName = 2131625746;
+			// aapt resource value: 0x7F0E06CF
+			public static int totalLabel = 2131625679;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int vaultIcon = 2131625792;
+			// aapt resource value: 0x7F0E0719
+			public static int two_golfers_option = 2131625753;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int vertical_line = 2131625796;
+			// aapt resource value: 0x7F0E071A
+			public static int txtProdName = 2131625754;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int whatsNextLabel = 2131625824;
+			// aapt resource value: 0x7F0E0748
+			public static int vaultIcon = 2131625800;
+			
+			// aapt resource value: 0x7F0E074C
+			public static int vertical_line = 2131625804;
+			
+			// aapt resource value: 0x7F0E0768
+			public static int whatsNextLabel = 2131625832;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -593,116 +593,116 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_landing_page = 2130968784;
+			// aapt resource value: 0x7F0400D3
+			public static int fragment_landing_page = 2130968787;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_order_detail = 2130968802;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_order_detail = 2130968805;
 			
-			// aapt resource value: 0x7F0400E4
-			public static int fragment_pay_checkIn = 2130968804;
+			// aapt resource value: 0x7F0400E7
+			public static int fragment_pay_checkIn = 2130968807;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_product_list = 2130968809;
+			// aapt resource value: 0x7F0400EC
+			public static int fragment_product_list = 2130968812;
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_smart_play_check_in = 2130968841;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_smart_play_check_in = 2130968844;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_smart_play_checkout = 2130968842;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_smart_play_checkout = 2130968845;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_smart_play_order_history = 2130968843;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_smart_play_order_history = 2130968846;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968950;
+			// aapt resource value: 0x7F040179
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968953;
 			
-			// aapt resource value: 0x7F04018F
-			public static int layout_checkIn_notes = 2130968975;
+			// aapt resource value: 0x7F040192
+			public static int layout_checkIn_notes = 2130968978;
 			
-			// aapt resource value: 0x7F040190
-			public static int layout_checkIn_thank_you = 2130968976;
+			// aapt resource value: 0x7F040193
+			public static int layout_checkIn_thank_you = 2130968979;
 			
-			// aapt resource value: 0x7F040191
-			public static int layout_checkout_product_item = 2130968977;
+			// aapt resource value: 0x7F040194
+			public static int layout_checkout_product_item = 2130968980;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_group_item = 2130969033;
-			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_landing_not_at_this_course_item = 2130969047;
-			
-			// aapt resource value: 0x7F0401D8
-			public static int layout_landing_page_check_in_item = 2130969048;
-			
-			// aapt resource value: 0x7F0401D9
-			public static int layout_landing_page_collapsed_item = 2130969049;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_group_item = 2130969036;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_landing_page_course_item = 2130969050;
+			public static int layout_landing_not_at_this_course_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_landing_page_expanded_item = 2130969051;
+			public static int layout_landing_page_check_in_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_landing_page_header_item = 2130969052;
+			public static int layout_landing_page_collapsed_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_landing_page_not_found_facility = 2130969053;
+			public static int layout_landing_page_course_item = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_landing_page_order_item = 2130969054;
+			public static int layout_landing_page_expanded_item = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_landing_page_permission_item = 2130969055;
+			public static int layout_landing_page_header_item = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_landing_page_reservation_info_item = 2130969056;
+			public static int layout_landing_page_not_found_facility = 2130969056;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_order_detail_product_item = 2130969065;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_landing_page_order_item = 2130969057;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_pay_checkIn_facility_item = 2130969066;
+			// aapt resource value: 0x7F0401E2
+			public static int layout_landing_page_permission_item = 2130969058;
 			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_pay_checkIn_header_item = 2130969067;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_landing_page_reservation_info_item = 2130969059;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_pay_checkIn_invoice_item = 2130969068;
+			public static int layout_order_detail_product_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_pay_checkIn_option_item = 2130969069;
+			public static int layout_pay_checkIn_facility_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_pay_checkIn_reservation_item = 2130969070;
+			public static int layout_pay_checkIn_header_item = 2130969070;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_product_group_item = 2130969080;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_pay_checkIn_invoice_item = 2130969071;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_product_item = 2130969081;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_pay_checkIn_option_item = 2130969072;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_smart_play_menu_item = 2130969099;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_pay_checkIn_reservation_item = 2130969073;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_smart_play_order_cell_item = 2130969100;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_product_group_item = 2130969083;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_smart_play_order_header_item = 2130969101;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_product_item = 2130969084;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_smart_play_order_message_item = 2130969102;
+			public static int layout_smart_play_menu_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_smart_play_payment_base_item = 2130969103;
+			public static int layout_smart_play_order_cell_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_smart_play_payment_credit_card_item = 2130969104;
+			public static int layout_smart_play_order_header_item = 2130969104;
 			
-			// aapt resource value: 0x7F040243
-			public static int smart_menu_group = 2130969155;
+			// aapt resource value: 0x7F040211
+			public static int layout_smart_play_order_message_item = 2130969105;
+			
+			// aapt resource value: 0x7F040212
+			public static int layout_smart_play_payment_base_item = 2130969106;
+			
+			// aapt resource value: 0x7F040213
+			public static int layout_smart_play_payment_credit_card_item = 2130969107;
+			
+			// aapt resource value: 0x7F040246
+			public static int smart_menu_group = 2130969158;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

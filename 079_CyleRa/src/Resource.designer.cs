@@ -186,479 +186,479 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00DD
 			public static int app_bar = 2131624157;
 			
-			// aapt resource value: 0x7F0E00E7
-			public static int arrowTag = 2131624167;
+			// aapt resource value: 0x7F0E00ED
+			public static int arrowTag = 2131624173;
 			
-			// aapt resource value: 0x7F0E00EE
-			public static int averageScoreField = 2131624174;
+			// aapt resource value: 0x7F0E00F4
+			public static int averageScoreField = 2131624180;
 			
-			// aapt resource value: 0x7F0E00EF
-			public static int averageScoreFieldLayout = 2131624175;
+			// aapt resource value: 0x7F0E00F5
+			public static int averageScoreFieldLayout = 2131624181;
 			
-			// aapt resource value: 0x7F0E00F0
-			public static int averageScoreLabel = 2131624176;
+			// aapt resource value: 0x7F0E00F6
+			public static int averageScoreLabel = 2131624182;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int badgeView = 2131624186;
+			// aapt resource value: 0x7F0E0100
+			public static int badgeView = 2131624192;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int bestRoundScoredContainerView = 2131624189;
+			// aapt resource value: 0x7F0E0103
+			public static int bestRoundScoredContainerView = 2131624195;
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int bestRoundScoredLabel = 2131624190;
+			// aapt resource value: 0x7F0E0104
+			public static int bestRoundScoredLabel = 2131624196;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int btnAccept = 2131624212;
-			
-			// aapt resource value: 0x7F0E0116
-			public static int btnCancel = 2131624214;
-			
-			// aapt resource value: 0x7F0E011B
-			public static int btn_close = 2131624219;
+			// aapt resource value: 0x7F0E011A
+			public static int btnAccept = 2131624218;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btn_editPhoto = 2131624220;
+			public static int btnCancel = 2131624220;
 			
-			// aapt resource value: 0x7F0E0126
-			public static int btn_view_reservation = 2131624230;
+			// aapt resource value: 0x7F0E0121
+			public static int btn_close = 2131624225;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int cancel = 2131624241;
+			// aapt resource value: 0x7F0E0122
+			public static int btn_editPhoto = 2131624226;
 			
-			// aapt resource value: 0x7F0E0133
-			public static int cancelButton = 2131624243;
+			// aapt resource value: 0x7F0E012C
+			public static int btn_view_reservation = 2131624236;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int cityField = 2131624287;
+			// aapt resource value: 0x7F0E0137
+			public static int cancel = 2131624247;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int cityFieldLayout = 2131624288;
+			// aapt resource value: 0x7F0E0139
+			public static int cancelButton = 2131624249;
 			
-			// aapt resource value: 0x7F0E016A
-			public static int collapsingToolbar = 2131624298;
+			// aapt resource value: 0x7F0E0165
+			public static int cityField = 2131624293;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int container = 2131624321;
+			// aapt resource value: 0x7F0E0166
+			public static int cityFieldLayout = 2131624294;
 			
-			// aapt resource value: 0x7F0E0186
-			public static int container_error = 2131624326;
+			// aapt resource value: 0x7F0E0170
+			public static int collapsingToolbar = 2131624304;
 			
 			// aapt resource value: 0x7F0E0187
-			public static int container_loading = 2131624327;
+			public static int container = 2131624327;
 			
-			// aapt resource value: 0x7F0E018A
-			public static int contentContainer = 2131624330;
+			// aapt resource value: 0x7F0E018C
+			public static int container_error = 2131624332;
 			
-			// aapt resource value: 0x7F0E018B
-			public static int contentView = 2131624331;
+			// aapt resource value: 0x7F0E018D
+			public static int container_loading = 2131624333;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int countryField = 2131624353;
+			// aapt resource value: 0x7F0E0190
+			public static int contentContainer = 2131624336;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int countryFieldLayout = 2131624354;
+			// aapt resource value: 0x7F0E0191
+			public static int contentView = 2131624337;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int countrySpinner = 2131624355;
+			// aapt resource value: 0x7F0E01A7
+			public static int countryField = 2131624359;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int dateOfBirthField = 2131624402;
+			// aapt resource value: 0x7F0E01A8
+			public static int countryFieldLayout = 2131624360;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int dateOfBirthFieldLayout = 2131624403;
+			// aapt resource value: 0x7F0E01A9
+			public static int countrySpinner = 2131624361;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int declineBtn = 2131624413;
+			// aapt resource value: 0x7F0E01D8
+			public static int dateOfBirthField = 2131624408;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int description_1 = 2131624427;
+			// aapt resource value: 0x7F0E01D9
+			public static int dateOfBirthFieldLayout = 2131624409;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int description_2 = 2131624428;
+			// aapt resource value: 0x7F0E01E3
+			public static int declineBtn = 2131624419;
 			
 			// aapt resource value: 0x7F0E01F1
-			public static int detailButton = 2131624433;
+			public static int description_1 = 2131624433;
 			
-			// aapt resource value: 0x7F0E0218
-			public static int editUserPhotoButton = 2131624472;
+			// aapt resource value: 0x7F0E01F2
+			public static int description_2 = 2131624434;
 			
-			// aapt resource value: 0x7F0E0219
-			public static int editUserPhotoProgressbar = 2131624473;
+			// aapt resource value: 0x7F0E01F7
+			public static int detailButton = 2131624439;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int editing_fragment_handicap_container = 2131624474;
+			// aapt resource value: 0x7F0E021E
+			public static int editUserPhotoButton = 2131624478;
 			
 			// aapt resource value: 0x7F0E021F
-			public static int emailAddressField = 2131624479;
+			public static int editUserPhotoProgressbar = 2131624479;
 			
 			// aapt resource value: 0x7F0E0220
-			public static int emailAddressFieldLayout = 2131624480;
+			public static int editing_fragment_handicap_container = 2131624480;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int errorTitle = 2131624507;
+			// aapt resource value: 0x7F0E0225
+			public static int emailAddressField = 2131624485;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int error_message = 2131624509;
+			// aapt resource value: 0x7F0E0226
+			public static int emailAddressFieldLayout = 2131624486;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int error_messages = 2131624510;
+			// aapt resource value: 0x7F0E0241
+			public static int errorTitle = 2131624513;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int facilityImage = 2131624549;
+			// aapt resource value: 0x7F0E0243
+			public static int error_message = 2131624515;
 			
-			// aapt resource value: 0x7F0E026D
-			public static int facilityName = 2131624557;
+			// aapt resource value: 0x7F0E0244
+			public static int error_messages = 2131624516;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int firstNameField = 2131624603;
+			// aapt resource value: 0x7F0E026B
+			public static int facilityImage = 2131624555;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int firstNameFieldLayout = 2131624604;
-			
-			// aapt resource value: 0x7F0E02A0
-			public static int footerContainerView = 2131624608;
+			// aapt resource value: 0x7F0E0273
+			public static int facilityName = 2131624563;
 			
 			// aapt resource value: 0x7F0E02A1
-			public static int footerLabel = 2131624609;
+			public static int firstNameField = 2131624609;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int friendCountLabel = 2131624647;
+			// aapt resource value: 0x7F0E02A2
+			public static int firstNameFieldLayout = 2131624610;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int genderField = 2131624662;
+			// aapt resource value: 0x7F0E02A6
+			public static int footerContainerView = 2131624614;
 			
-			// aapt resource value: 0x7F0E02D7
-			public static int genderFieldLayout = 2131624663;
+			// aapt resource value: 0x7F0E02A7
+			public static int footerLabel = 2131624615;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int genderSpinner = 2131624666;
+			// aapt resource value: 0x7F0E02CD
+			public static int friendCountLabel = 2131624653;
 			
-			// aapt resource value: 0x7F0E02F8
-			public static int golfFrequencyContainerView = 2131624696;
+			// aapt resource value: 0x7F0E02DC
+			public static int genderField = 2131624668;
 			
-			// aapt resource value: 0x7F0E02F9
-			public static int golfFrequencyField = 2131624697;
+			// aapt resource value: 0x7F0E02DD
+			public static int genderFieldLayout = 2131624669;
 			
-			// aapt resource value: 0x7F0E02FA
-			public static int golfFrequencyFieldLayout = 2131624698;
+			// aapt resource value: 0x7F0E02E0
+			public static int genderSpinner = 2131624672;
 			
-			// aapt resource value: 0x7F0E02FB
-			public static int golfFrequencyLabel = 2131624699;
+			// aapt resource value: 0x7F0E02FE
+			public static int golfFrequencyContainerView = 2131624702;
 			
-			// aapt resource value: 0x7F0E02FC
-			public static int golfFrequencySpinner = 2131624700;
+			// aapt resource value: 0x7F0E02FF
+			public static int golfFrequencyField = 2131624703;
 			
-			// aapt resource value: 0x7F0E0318
-			public static int guest_description = 2131624728;
+			// aapt resource value: 0x7F0E0300
+			public static int golfFrequencyFieldLayout = 2131624704;
 			
-			// aapt resource value: 0x7F0E031D
-			public static int guest_link = 2131624733;
+			// aapt resource value: 0x7F0E0301
+			public static int golfFrequencyLabel = 2131624705;
 			
-			// aapt resource value: 0x7F0E031F
-			public static int guest_view = 2131624735;
+			// aapt resource value: 0x7F0E0302
+			public static int golfFrequencySpinner = 2131624706;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int handicapContainerView = 2131624737;
+			// aapt resource value: 0x7F0E031E
+			public static int guest_description = 2131624734;
+			
+			// aapt resource value: 0x7F0E0323
+			public static int guest_link = 2131624739;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int handicapField = 2131624741;
+			public static int guest_view = 2131624741;
 			
-			// aapt resource value: 0x7F0E0326
-			public static int handicapFieldLayout = 2131624742;
+			// aapt resource value: 0x7F0E0327
+			public static int handicapContainerView = 2131624743;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int handicap_message = 2131624761;
+			// aapt resource value: 0x7F0E032B
+			public static int handicapField = 2131624747;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int handicap_title = 2131624762;
+			// aapt resource value: 0x7F0E032C
+			public static int handicapFieldLayout = 2131624748;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int handicap_value = 2131624763;
+			// aapt resource value: 0x7F0E033F
+			public static int handicap_message = 2131624767;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int headerTitle = 2131624772;
+			// aapt resource value: 0x7F0E0340
+			public static int handicap_title = 2131624768;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int image = 2131624820;
+			// aapt resource value: 0x7F0E0341
+			public static int handicap_value = 2131624769;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int imageView = 2131624825;
+			// aapt resource value: 0x7F0E034A
+			public static int headerTitle = 2131624778;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int image_guest = 2131624836;
+			// aapt resource value: 0x7F0E037A
+			public static int image = 2131624826;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int imgProfile = 2131624839;
+			// aapt resource value: 0x7F0E037F
+			public static int imageView = 2131624831;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int imgStatus = 2131624841;
+			// aapt resource value: 0x7F0E038A
+			public static int image_guest = 2131624842;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int invitationLabel = 2131624878;
+			// aapt resource value: 0x7F0E038D
+			public static int imgProfile = 2131624845;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int inviteAddress = 2131624879;
-			
-			// aapt resource value: 0x7F0E03B0
-			public static int inviteDescriptionTextView = 2131624880;
-			
-			// aapt resource value: 0x7F0E03B1
-			public static int inviteGolfers = 2131624881;
+			// aapt resource value: 0x7F0E038F
+			public static int imgStatus = 2131624847;
 			
 			// aapt resource value: 0x7F0E03B4
-			public static int inviteLayout = 2131624884;
+			public static int invitationLabel = 2131624884;
 			
 			// aapt resource value: 0x7F0E03B5
-			public static int inviteTextView = 2131624885;
+			public static int inviteAddress = 2131624885;
 			
 			// aapt resource value: 0x7F0E03B6
-			public static int inviteTime = 2131624886;
+			public static int inviteDescriptionTextView = 2131624886;
+			
+			// aapt resource value: 0x7F0E03B7
+			public static int inviteGolfers = 2131624887;
+			
+			// aapt resource value: 0x7F0E03BA
+			public static int inviteLayout = 2131624890;
 			
 			// aapt resource value: 0x7F0E03BB
-			public static int inviterLayout = 2131624891;
+			public static int inviteTextView = 2131624891;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int iv_userPhoto = 2131624924;
+			// aapt resource value: 0x7F0E03BC
+			public static int inviteTime = 2131624892;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int lastNameField = 2131624960;
+			// aapt resource value: 0x7F0E03C1
+			public static int inviterLayout = 2131624897;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int lastNameFieldLayout = 2131624961;
+			// aapt resource value: 0x7F0E03E2
+			public static int iv_userPhoto = 2131624930;
 			
-			// aapt resource value: 0x7F0E040E
-			public static int link = 2131624974;
+			// aapt resource value: 0x7F0E0406
+			public static int lastNameField = 2131624966;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int locationLabel = 2131624991;
+			// aapt resource value: 0x7F0E0407
+			public static int lastNameFieldLayout = 2131624967;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int locationProfile = 2131624992;
+			// aapt resource value: 0x7F0E0414
+			public static int link = 2131624980;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int name = 2131625077;
+			// aapt resource value: 0x7F0E0425
+			public static int locationLabel = 2131624997;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int nameLabel = 2131625078;
+			// aapt resource value: 0x7F0E0426
+			public static int locationProfile = 2131624998;
 			
-			// aapt resource value: 0x7F0E0477
-			public static int nameProfile = 2131625079;
+			// aapt resource value: 0x7F0E047D
+			public static int name = 2131625085;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int nameText = 2131625080;
+			// aapt resource value: 0x7F0E047E
+			public static int nameLabel = 2131625086;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int pb_editPhoto = 2131625182;
+			// aapt resource value: 0x7F0E047F
+			public static int nameProfile = 2131625087;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int pendingTag = 2131625198;
+			// aapt resource value: 0x7F0E0480
+			public static int nameText = 2131625088;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int phoneNumberField = 2131625204;
+			// aapt resource value: 0x7F0E04E6
+			public static int pb_editPhoto = 2131625190;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int phoneNumberFieldLayout = 2131625205;
+			// aapt resource value: 0x7F0E04F6
+			public static int pendingTag = 2131625206;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int placeholderImageView = 2131625217;
+			// aapt resource value: 0x7F0E04FC
+			public static int phoneNumberField = 2131625212;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int playStyleContainerView = 2131625218;
+			// aapt resource value: 0x7F0E04FD
+			public static int phoneNumberFieldLayout = 2131625213;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int playStyleOptionTextView = 2131625219;
+			// aapt resource value: 0x7F0E0509
+			public static int placeholderImageView = 2131625225;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int playStyleOptionsView = 2131625220;
+			// aapt resource value: 0x7F0E050A
+			public static int playStyleContainerView = 2131625226;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int plus_handicap_radio = 2131625234;
+			// aapt resource value: 0x7F0E050B
+			public static int playStyleOptionTextView = 2131625227;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int plus_handicap_symbol = 2131625235;
+			// aapt resource value: 0x7F0E050C
+			public static int playStyleOptionsView = 2131625228;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int plus_handicap_title = 2131625236;
+			// aapt resource value: 0x7F0E051A
+			public static int plus_handicap_radio = 2131625242;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int png_defaultProfile = 2131625237;
+			// aapt resource value: 0x7F0E051B
+			public static int plus_handicap_symbol = 2131625243;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int postalCodeField = 2131625257;
+			// aapt resource value: 0x7F0E051C
+			public static int plus_handicap_title = 2131625244;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int postalCodeFieldLayout = 2131625258;
+			// aapt resource value: 0x7F0E051D
+			public static int png_defaultProfile = 2131625245;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int privacy_green_check = 2131625278;
+			// aapt resource value: 0x7F0E0531
+			public static int postalCodeField = 2131625265;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int privacy_loading = 2131625279;
+			// aapt resource value: 0x7F0E0532
+			public static int postalCodeFieldLayout = 2131625266;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int privacy_settings_description = 2131625280;
+			// aapt resource value: 0x7F0E0546
+			public static int privacy_green_check = 2131625286;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int privacy_settings_recyclerView = 2131625281;
-			
-			// aapt resource value: 0x7F0E0542
-			public static int privacy_settings_value = 2131625282;
-			
-			// aapt resource value: 0x7F0E0543
-			public static int privacy_settings_value_description = 2131625283;
-			
-			// aapt resource value: 0x7F0E0544
-			public static int privacy_settings_values_recycler_view = 2131625284;
-			
-			// aapt resource value: 0x7F0E0545
-			public static int privacy_toolbar = 2131625285;
+			// aapt resource value: 0x7F0E0547
+			public static int privacy_loading = 2131625287;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int profileActionButton = 2131625288;
+			public static int privacy_settings_description = 2131625288;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int ratingBar = 2131625352;
+			// aapt resource value: 0x7F0E0549
+			public static int privacy_settings_recyclerView = 2131625289;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int recyclerView = 2131625371;
+			// aapt resource value: 0x7F0E054A
+			public static int privacy_settings_value = 2131625290;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int recyclerview = 2131625377;
+			// aapt resource value: 0x7F0E054B
+			public static int privacy_settings_value_description = 2131625291;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int requestTag = 2131625393;
+			// aapt resource value: 0x7F0E054C
+			public static int privacy_settings_values_recycler_view = 2131625292;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int roundPlayCountLabel = 2131625432;
+			// aapt resource value: 0x7F0E054D
+			public static int privacy_toolbar = 2131625293;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int rv_settingsValues = 2131625443;
+			// aapt resource value: 0x7F0E0550
+			public static int profileActionButton = 2131625296;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int save = 2131625444;
+			// aapt resource value: 0x7F0E0590
+			public static int ratingBar = 2131625360;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int saveButton = 2131625446;
+			// aapt resource value: 0x7F0E05A3
+			public static int recyclerView = 2131625379;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int scrollView = 2131625463;
+			// aapt resource value: 0x7F0E05A9
+			public static int recyclerview = 2131625385;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int searchBar = 2131625464;
+			// aapt resource value: 0x7F0E05B9
+			public static int requestTag = 2131625401;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int selectable = 2131625489;
+			// aapt resource value: 0x7F0E05E0
+			public static int roundPlayCountLabel = 2131625440;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int skillLevelContainerView = 2131625502;
+			// aapt resource value: 0x7F0E05EB
+			public static int rv_settingsValues = 2131625451;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int skillLevelField = 2131625503;
+			// aapt resource value: 0x7F0E05EC
+			public static int save = 2131625452;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int skillLevelFieldLayout = 2131625504;
+			// aapt resource value: 0x7F0E05EE
+			public static int saveButton = 2131625454;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int skillLevelLabel = 2131625505;
+			// aapt resource value: 0x7F0E05FF
+			public static int scrollView = 2131625471;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int skillLevelSpinner = 2131625506;
+			// aapt resource value: 0x7F0E0600
+			public static int searchBar = 2131625472;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int stateField = 2131625542;
+			// aapt resource value: 0x7F0E0619
+			public static int selectable = 2131625497;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int stateFieldLayout = 2131625543;
+			// aapt resource value: 0x7F0E0626
+			public static int skillLevelContainerView = 2131625510;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int stateProvinceSpinner = 2131625544;
+			// aapt resource value: 0x7F0E0627
+			public static int skillLevelField = 2131625511;
+			
+			// aapt resource value: 0x7F0E0628
+			public static int skillLevelFieldLayout = 2131625512;
+			
+			// aapt resource value: 0x7F0E0629
+			public static int skillLevelLabel = 2131625513;
+			
+			// aapt resource value: 0x7F0E062A
+			public static int skillLevelSpinner = 2131625514;
+			
+			// aapt resource value: 0x7F0E064E
+			public static int stateField = 2131625550;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int status = 2131625551;
+			public static int stateFieldLayout = 2131625551;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int subtitle = 2131625562;
+			// aapt resource value: 0x7F0E0650
+			public static int stateProvinceSpinner = 2131625552;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int swipeRefresh = 2131625577;
+			// aapt resource value: 0x7F0E0657
+			public static int status = 2131625559;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int swipeRefreshLayout = 2131625578;
+			// aapt resource value: 0x7F0E0662
+			public static int subtitle = 2131625570;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int tabBarLy = 2131625587;
+			// aapt resource value: 0x7F0E0671
+			public static int swipeRefresh = 2131625585;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int tabContainerLy = 2131625588;
+			// aapt resource value: 0x7F0E0672
+			public static int swipeRefreshLayout = 2131625586;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int textCircleView = 2131625616;
+			// aapt resource value: 0x7F0E067B
+			public static int tabBarLy = 2131625595;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int textView = 2131625618;
-			
-			// aapt resource value: 0x7F0E0693
-			public static int textView2 = 2131625619;
-			
-			// aapt resource value: 0x7F0E0694
-			public static int textView3 = 2131625620;
-			
-			// aapt resource value: 0x7F0E0695
-			public static int textView5 = 2131625621;
+			// aapt resource value: 0x7F0E067C
+			public static int tabContainerLy = 2131625596;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int text_circle_view_guest = 2131625624;
+			public static int textCircleView = 2131625624;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int title = 2131625642;
+			// aapt resource value: 0x7F0E069A
+			public static int textView = 2131625626;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int titleLabel = 2131625643;
+			// aapt resource value: 0x7F0E069B
+			public static int textView2 = 2131625627;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int toolbar = 2131625661;
+			// aapt resource value: 0x7F0E069C
+			public static int textView3 = 2131625628;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int toolbarTitle = 2131625663;
+			// aapt resource value: 0x7F0E069D
+			public static int textView5 = 2131625629;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int toolbar_layout = 2131625664;
+			// aapt resource value: 0x7F0E06A0
+			public static int text_circle_view_guest = 2131625632;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int tv_averageScoreLabel = 2131625705;
+			// aapt resource value: 0x7F0E06B2
+			public static int title = 2131625650;
+			
+			// aapt resource value: 0x7F0E06B3
+			public static int titleLabel = 2131625651;
+			
+			// aapt resource value: 0x7F0E06C5
+			public static int toolbar = 2131625669;
+			
+			// aapt resource value: 0x7F0E06C7
+			public static int toolbarTitle = 2131625671;
+			
+			// aapt resource value: 0x7F0E06C8
+			public static int toolbar_layout = 2131625672;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int tv_friendCountLabel = 2131625713;
+			public static int tv_averageScoreLabel = 2131625713;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int tv_privacySettingDescription = 2131625732;
+			// aapt resource value: 0x7F0E06F9
+			public static int tv_friendCountLabel = 2131625721;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int tv_roundPlayCountLabel = 2131625736;
+			// aapt resource value: 0x7F0E070C
+			public static int tv_privacySettingDescription = 2131625740;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int userHour = 2131625768;
+			// aapt resource value: 0x7F0E0710
+			public static int tv_roundPlayCountLabel = 2131625744;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int userImage = 2131625769;
+			// aapt resource value: 0x7F0E0730
+			public static int userHour = 2131625776;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int userPhotoImageView = 2131625774;
+			// aapt resource value: 0x7F0E0731
+			public static int userImage = 2131625777;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int usernameField = 2131625783;
+			// aapt resource value: 0x7F0E0736
+			public static int userPhotoImageView = 2131625782;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int usernameFieldLayout = 2131625784;
+			// aapt resource value: 0x7F0E073F
+			public static int usernameField = 2131625791;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int usernameLabel = 2131625785;
+			// aapt resource value: 0x7F0E0740
+			public static int usernameFieldLayout = 2131625792;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int view = 2131625798;
+			// aapt resource value: 0x7F0E0741
+			public static int usernameLabel = 2131625793;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int welteren_privacy_policy_description = 2131625823;
+			// aapt resource value: 0x7F0E074E
+			public static int view = 2131625806;
+			
+			// aapt resource value: 0x7F0E0767
+			public static int welteren_privacy_policy_description = 2131625831;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C1
-			public static int fragment_friend_status_include = 2130968769;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_friend_status_include = 2130968772;
 			
-			// aapt resource value: 0x7F0400DF
-			public static int fragment_notification_view = 2130968799;
-			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_privacy_settings_view = 2130968808;
-			
-			// aapt resource value: 0x7F0400EA
-			public static int fragment_profile_edit_view = 2130968810;
+			// aapt resource value: 0x7F0400E2
+			public static int fragment_notification_view = 2130968802;
 			
 			// aapt resource value: 0x7F0400EB
-			public static int fragment_profile_screen_view = 2130968811;
+			public static int fragment_privacy_settings_view = 2130968811;
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_search_contacts_view = 2130968830;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_profile_edit_view = 2130968813;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_search_facebook_view = 2130968831;
-			
-			// aapt resource value: 0x7F040100
-			public static int fragment_search_friend_container_view = 2130968832;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_profile_screen_view = 2130968814;
 			
 			// aapt resource value: 0x7F040101
-			public static int fragment_search_gn_friend_view = 2130968833;
+			public static int fragment_search_contacts_view = 2130968833;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_play_style_option = 2130968920;
+			// aapt resource value: 0x7F040102
+			public static int fragment_search_facebook_view = 2130968834;
 			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_friend_invite_item = 2130969014;
+			// aapt resource value: 0x7F040103
+			public static int fragment_search_friend_container_view = 2130968835;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_friend_list_item = 2130969015;
+			// aapt resource value: 0x7F040104
+			public static int fragment_search_gn_friend_view = 2130968836;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_friend_profile_dialog = 2130969016;
+			// aapt resource value: 0x7F04015B
+			public static int item_play_style_option = 2130968923;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_friend_status_item = 2130969017;
+			public static int layout_friend_invite_item = 2130969017;
 			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_image_selector_item = 2130969040;
+			// aapt resource value: 0x7F0401BA
+			public static int layout_friend_list_item = 2130969018;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_notification_error_message = 2130969060;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_friend_profile_dialog = 2130969019;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_notification_header_item = 2130969061;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_friend_status_item = 2130969020;
 			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_notification_invite_play_dialog = 2130969062;
+			// aapt resource value: 0x7F0401D3
+			public static int layout_image_selector_item = 2130969043;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_invite_play_item = 2130969063;
+			public static int layout_notification_error_message = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_no_result = 2130969064;
+			public static int layout_notification_header_item = 2130969064;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_pending_friend_request_item = 2130969071;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_notification_invite_play_dialog = 2130969065;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_pending_friend_request_load_more = 2130969072;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_notification_invite_play_item = 2130969066;
+			
+			// aapt resource value: 0x7F0401EB
+			public static int layout_notification_no_result = 2130969067;
+			
+			// aapt resource value: 0x7F0401F2
+			public static int layout_pending_friend_request_item = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_privacy_settings_main = 2130969075;
-			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_privacy_settings_privacy_policy = 2130969076;
-			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_privacy_settings_value_description = 2130969077;
+			public static int layout_pending_friend_request_load_more = 2130969075;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_privacy_settings_values = 2130969078;
+			public static int layout_privacy_settings_main = 2130969078;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_profile_customer_editing_view = 2130969082;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_privacy_settings_privacy_policy = 2130969079;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_profile_customer_view = 2130969083;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_privacy_settings_value_description = 2130969080;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_profile_private_view = 2130969084;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_privacy_settings_values = 2130969081;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_public_view = 2130969085;
+			public static int layout_profile_customer_editing_view = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_section_header_view = 2130969086;
+			public static int layout_profile_customer_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_social_editing_view = 2130969087;
+			public static int layout_profile_private_view = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_profile_social_view = 2130969088;
+			public static int layout_profile_public_view = 2130969088;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_search_gn_invite = 2130969094;
+			// aapt resource value: 0x7F040201
+			public static int layout_profile_section_header_view = 2130969089;
 			
-			// aapt resource value: 0x7F040207
-			public static int layout_search_gn_load_more = 2130969095;
+			// aapt resource value: 0x7F040202
+			public static int layout_profile_social_editing_view = 2130969090;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_search_gn_profile_summary = 2130969096;
+			// aapt resource value: 0x7F040203
+			public static int layout_profile_social_view = 2130969091;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_search_gn_suggested_friends_panel = 2130969097;
+			public static int layout_search_gn_invite = 2130969097;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_spinner_dropdown = 2130969105;
+			// aapt resource value: 0x7F04020A
+			public static int layout_search_gn_load_more = 2130969098;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_spinner_item = 2130969106;
+			// aapt resource value: 0x7F04020B
+			public static int layout_search_gn_profile_summary = 2130969099;
+			
+			// aapt resource value: 0x7F04020C
+			public static int layout_search_gn_suggested_friends_panel = 2130969100;
+			
+			// aapt resource value: 0x7F040214
+			public static int layout_spinner_dropdown = 2130969108;
+			
+			// aapt resource value: 0x7F040215
+			public static int layout_spinner_item = 2130969109;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

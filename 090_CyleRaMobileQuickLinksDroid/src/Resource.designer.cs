@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00F5
-			public static int backgroundImageView = 2131624181;
+			// aapt resource value: 0x7F0E00FB
+			public static int backgroundImageView = 2131624187;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int container = 2131624321;
+			// aapt resource value: 0x7F0E0187
+			public static int container = 2131624327;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int imageView = 2131624825;
+			// aapt resource value: 0x7F0E037F
+			public static int imageView = 2131624831;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int overlayView = 2131625139;
+			// aapt resource value: 0x7F0E04BB
+			public static int overlayView = 2131625147;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int quickLinksGridView = 2131625332;
+			// aapt resource value: 0x7F0E057C
+			public static int quickLinksGridView = 2131625340;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int subtitleTextView = 2131625566;
+			// aapt resource value: 0x7F0E0666
+			public static int subtitleTextView = 2131625574;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int titleTextView = 2131625647;
+			// aapt resource value: 0x7F0E06B7
+			public static int titleTextView = 2131625655;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_quick_links = 2130968815;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_quick_links = 2130968818;
 			
-			// aapt resource value: 0x7F04015D
-			public static int item_quick_link_header = 2130968925;
+			// aapt resource value: 0x7F040160
+			public static int item_quick_link_header = 2130968928;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_quick_link_item = 2130968926;
+			// aapt resource value: 0x7F040161
+			public static int item_quick_link_item = 2130968929;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_sponsor_item = 2130968942;
+			// aapt resource value: 0x7F040171
+			public static int item_sponsor_item = 2130968945;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

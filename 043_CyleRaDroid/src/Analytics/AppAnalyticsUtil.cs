@@ -1,6 +1,7 @@
 using CyleRa.Business;
 using CyleRa.Business.Service;
 using CyleRa.Droid.Analytics;
+using IAnalyticsService = CyleRa.Business.Service.IAnalyticsService;
 
 namespace CyleRa.Droid.Analytics
 {
