@@ -56,7 +56,7 @@ namespace CyleRa.Droid
         {
             var analyticsService = new AnalyticsService();
             analyticsService.Initialize(this);
-            Locator.RegisterInstance<IAnalyticsService>(analyticsService);
+            Locator.RegisterInstance<CyleRa.Business.Service.IAnalyticsService>(analyticsService);
             Locator.RegisterInstance<ILocalNotificationsService>(new LocalNotificationsService(this, Locator.Get<INotificationCache>()));
         }
     }

@@ -20,12 +20,12 @@ namespace CyleRa.Droid.Base
 
         public virtual void ShowMessage(string message)
         {
-            AlertService.ShowAlert("Info", message, "Ok");
+            AlertService.ShowAlert("Info", message, "Ok", cancelText: null);
         }
 
         public virtual void OnError(Exception ex)
         {
-            AlertService.ShowAlert("Error", ex.Message, "OK");
+            AlertService.ShowAlert("Error", ex.Message, "OK", cancelText: null);
         }
 
         public virtual void IsBusy(bool busy)
