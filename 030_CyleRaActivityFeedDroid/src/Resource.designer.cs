@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E0109
-			public static int bodyLabel = 2131624201;
+			// aapt resource value: 0x7F0E010B
+			public static int bodyLabel = 2131624203;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int bottom_space = 2131624212;
+			// aapt resource value: 0x7F0E0116
+			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int dateLabel = 2131624407;
+			// aapt resource value: 0x7F0E01DB
+			public static int dateLabel = 2131624411;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int image = 2131624826;
+			// aapt resource value: 0x7F0E0387
+			public static int image = 2131624839;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int imageView = 2131624831;
+			// aapt resource value: 0x7F0E038C
+			public static int imageView = 2131624844;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int loadingAnimationView = 2131624991;
+			// aapt resource value: 0x7F0E042E
+			public static int loadingAnimationView = 2131625006;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int main_action = 2131625022;
+			// aapt resource value: 0x7F0E044D
+			public static int main_action = 2131625037;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int message = 2131625053;
+			// aapt resource value: 0x7F0E046C
+			public static int message = 2131625068;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int overflowMenu = 2131625145;
+			// aapt resource value: 0x7F0E04C8
+			public static int overflowMenu = 2131625160;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int recyclerView = 2131625379;
+			// aapt resource value: 0x7F0E05B6
+			public static int recyclerView = 2131625398;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int static_information_view_container = 2131625557;
+			// aapt resource value: 0x7F0E0668
+			public static int static_information_view_container = 2131625576;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int swipeRefresh = 2131625585;
+			// aapt resource value: 0x7F0E0684
+			public static int swipeRefresh = 2131625604;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int textCircleView = 2131625624;
+			// aapt resource value: 0x7F0E06AB
+			public static int textCircleView = 2131625643;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int textLabel = 2131625625;
+			// aapt resource value: 0x7F0E06AC
+			public static int textLabel = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int title = 2131625650;
+			// aapt resource value: 0x7F0E06C5
+			public static int title = 2131625669;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int titleLabel = 2131625651;
+			// aapt resource value: 0x7F0E06C6
+			public static int titleLabel = 2131625670;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int viewSwitcher = 2131625812;
+			// aapt resource value: 0x7F0E0767
+			public static int viewSwitcher = 2131625831;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400EA
-			public static int fragment_personal_activity_feed = 2130968810;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_personal_activity_feed = 2130968813;
 			
-			// aapt resource value: 0x7F040125
-			public static int item_activity_feed_footer = 2130968869;
+			// aapt resource value: 0x7F040129
+			public static int item_activity_feed_footer = 2130968873;
 			
-			// aapt resource value: 0x7F040126
-			public static int item_activity_feed_item = 2130968870;
+			// aapt resource value: 0x7F04012A
+			public static int item_activity_feed_item = 2130968874;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

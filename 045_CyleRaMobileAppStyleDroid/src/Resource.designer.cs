@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0114
-			public static int bottom_space = 2131624212;
+			// aapt resource value: 0x7F0E0116
+			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int image = 2131624826;
+			// aapt resource value: 0x7F0E0387
+			public static int image = 2131624839;
 			
-			// aapt resource value: 0x7F0E03E0
-			public static int iv_restaurantimage = 2131624928;
+			// aapt resource value: 0x7F0E03ED
+			public static int iv_restaurantimage = 2131624941;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int ll_star_container = 2131624988;
+			// aapt resource value: 0x7F0E042B
+			public static int ll_star_container = 2131625003;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int main_action = 2131625022;
+			// aapt resource value: 0x7F0E044D
+			public static int main_action = 2131625037;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int message = 2131625053;
+			// aapt resource value: 0x7F0E046C
+			public static int message = 2131625068;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int rb_star = 2131625366;
+			// aapt resource value: 0x7F0E05A9
+			public static int rb_star = 2131625385;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int title = 2131625650;
+			// aapt resource value: 0x7F0E06C5
+			public static int title = 2131625669;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int tv_course_address = 2131625714;
+			// aapt resource value: 0x7F0E0705
+			public static int tv_course_address = 2131625733;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int tv_course_title = 2131625716;
+			// aapt resource value: 0x7F0E0707
+			public static int tv_course_title = 2131625735;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int tv_reviewcount = 2131625741;
+			// aapt resource value: 0x7F0E0720
+			public static int tv_reviewcount = 2131625760;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int v_menu_action = 2131625794;
+			// aapt resource value: 0x7F0E0755
+			public static int v_menu_action = 2131625813;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04008F
-			public static int course_favorite_item_layout = 2130968719;
+			// aapt resource value: 0x7F040091
+			public static int course_favorite_item_layout = 2130968721;
 			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_html_dialog = 2130968785;
+			// aapt resource value: 0x7F0400D4
+			public static int fragment_html_dialog = 2130968788;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

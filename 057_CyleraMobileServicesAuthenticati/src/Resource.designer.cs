@@ -82,194 +82,194 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00C7
 			public static int addressLine1FieldLayout = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CB
-			public static int age_switch = 2131624139;
+			// aapt resource value: 0x7F0E00CD
+			public static int age_switch = 2131624141;
 			
-			// aapt resource value: 0x7F0E0107
-			public static int blocker = 2131624199;
-			
-			// aapt resource value: 0x7F0E0164
-			public static int cityEd = 2131624292;
-			
-			// aapt resource value: 0x7F0E0165
-			public static int cityField = 2131624293;
+			// aapt resource value: 0x7F0E0109
+			public static int blocker = 2131624201;
 			
 			// aapt resource value: 0x7F0E0166
-			public static int cityFieldLayout = 2131624294;
+			public static int cityEd = 2131624294;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int closeBtn = 2131624299;
+			// aapt resource value: 0x7F0E0167
+			public static int cityField = 2131624295;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int continueAsGuest = 2131624348;
+			// aapt resource value: 0x7F0E0168
+			public static int cityFieldLayout = 2131624296;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int continueBtn = 2131624349;
+			// aapt resource value: 0x7F0E016F
+			public static int closeBtn = 2131624303;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int continueButton = 2131624350;
+			// aapt resource value: 0x7F0E01A0
+			public static int continueAsGuest = 2131624352;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int countrySpinner = 2131624361;
+			// aapt resource value: 0x7F0E01A1
+			public static int continueBtn = 2131624353;
 			
-			// aapt resource value: 0x7F0E01C6
-			public static int createAccountBtn = 2131624390;
+			// aapt resource value: 0x7F0E01A2
+			public static int continueButton = 2131624354;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int dateOfBirthField = 2131624408;
+			// aapt resource value: 0x7F0E01AD
+			public static int countrySpinner = 2131624365;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int dateOfBirthFieldLayout = 2131624409;
+			// aapt resource value: 0x7F0E01CA
+			public static int createAccountBtn = 2131624394;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int emailAddressField = 2131624485;
+			// aapt resource value: 0x7F0E01DC
+			public static int dateOfBirthField = 2131624412;
 			
-			// aapt resource value: 0x7F0E0226
-			public static int emailAddressFieldLayout = 2131624486;
+			// aapt resource value: 0x7F0E01DD
+			public static int dateOfBirthFieldLayout = 2131624413;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int emailEd = 2131624488;
+			// aapt resource value: 0x7F0E0229
+			public static int emailAddressField = 2131624489;
+			
+			// aapt resource value: 0x7F0E022A
+			public static int emailAddressFieldLayout = 2131624490;
 			
 			// aapt resource value: 0x7F0E022C
-			public static int email_address_ed = 2131624492;
+			public static int emailEd = 2131624492;
 			
-			// aapt resource value: 0x7F0E022D
-			public static int email_address_il = 2131624493;
+			// aapt resource value: 0x7F0E0230
+			public static int email_address_ed = 2131624496;
 			
-			// aapt resource value: 0x7F0E029F
-			public static int firstNameEd = 2131624607;
+			// aapt resource value: 0x7F0E0231
+			public static int email_address_il = 2131624497;
 			
-			// aapt resource value: 0x7F0E02A1
-			public static int firstNameField = 2131624609;
+			// aapt resource value: 0x7F0E02A3
+			public static int firstNameEd = 2131624611;
 			
-			// aapt resource value: 0x7F0E02A2
-			public static int firstNameFieldLayout = 2131624610;
+			// aapt resource value: 0x7F0E02A5
+			public static int firstNameField = 2131624613;
 			
-			// aapt resource value: 0x7F0E02E0
-			public static int genderSpinner = 2131624672;
+			// aapt resource value: 0x7F0E02A6
+			public static int firstNameFieldLayout = 2131624614;
 			
-			// aapt resource value: 0x7F0E02FB
-			public static int gnImage = 2131624699;
+			// aapt resource value: 0x7F0E02E6
+			public static int genderSpinner = 2131624678;
 			
-			// aapt resource value: 0x7F0E0327
-			public static int handicapContainerView = 2131624743;
-			
-			// aapt resource value: 0x7F0E0328
-			public static int handicapDecreaseValueImage = 2131624744;
-			
-			// aapt resource value: 0x7F0E0329
-			public static int handicapDecreaseValueView = 2131624745;
-			
-			// aapt resource value: 0x7F0E032D
-			public static int handicapIncreaseValueImage = 2131624749;
-			
-			// aapt resource value: 0x7F0E032E
-			public static int handicapIncreaseValueView = 2131624750;
-			
-			// aapt resource value: 0x7F0E0333
-			public static int handicapSlider = 2131624755;
+			// aapt resource value: 0x7F0E0301
+			public static int gnImage = 2131624705;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int handicapStaticLabel = 2131624756;
+			public static int handicapContainerView = 2131624756;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int handicapValueLabel = 2131624759;
+			// aapt resource value: 0x7F0E0335
+			public static int handicapDecreaseValueImage = 2131624757;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int imageViewStep = 2131624838;
+			// aapt resource value: 0x7F0E0336
+			public static int handicapDecreaseValueView = 2131624758;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int lastNameEd = 2131624964;
+			// aapt resource value: 0x7F0E033A
+			public static int handicapIncreaseValueImage = 2131624762;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int lastNameField = 2131624966;
+			// aapt resource value: 0x7F0E033B
+			public static int handicapIncreaseValueView = 2131624763;
 			
-			// aapt resource value: 0x7F0E0407
-			public static int lastNameFieldLayout = 2131624967;
+			// aapt resource value: 0x7F0E0340
+			public static int handicapSlider = 2131624768;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int logInBtn = 2131624999;
+			// aapt resource value: 0x7F0E0341
+			public static int handicapStaticLabel = 2131624769;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int loginBenefitsLabel = 2131625000;
+			// aapt resource value: 0x7F0E0344
+			public static int handicapValueLabel = 2131624772;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int optin_desc = 2131625125;
+			// aapt resource value: 0x7F0E0393
+			public static int imageViewStep = 2131624851;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int optin_header = 2131625126;
+			// aapt resource value: 0x7F0E0411
+			public static int lastNameEd = 2131624977;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int optin_sub_header = 2131625127;
+			// aapt resource value: 0x7F0E0413
+			public static int lastNameField = 2131624979;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int optin_switch = 2131625128;
+			// aapt resource value: 0x7F0E0414
+			public static int lastNameFieldLayout = 2131624980;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int passwordEd = 2131625163;
+			// aapt resource value: 0x7F0E0436
+			public static int logInBtn = 2131625014;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int password_ed = 2131625168;
+			// aapt resource value: 0x7F0E0437
+			public static int loginBenefitsLabel = 2131625015;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int phoneNumberEd = 2131625211;
+			// aapt resource value: 0x7F0E04B4
+			public static int optin_desc = 2131625140;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int phoneNumberField = 2131625212;
+			// aapt resource value: 0x7F0E04B5
+			public static int optin_header = 2131625141;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int phoneNumberFieldLayout = 2131625213;
+			// aapt resource value: 0x7F0E04B6
+			public static int optin_sub_header = 2131625142;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int phone_number_ed = 2131625215;
+			// aapt resource value: 0x7F0E04B7
+			public static int optin_switch = 2131625143;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int phone_number_il = 2131625216;
+			// aapt resource value: 0x7F0E04DA
+			public static int passwordEd = 2131625178;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int postalCodeField = 2131625265;
+			// aapt resource value: 0x7F0E04DF
+			public static int password_ed = 2131625183;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int postalCodeFieldLayout = 2131625266;
+			// aapt resource value: 0x7F0E050A
+			public static int phoneNumberEd = 2131625226;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int resetPassword = 2131625406;
+			// aapt resource value: 0x7F0E050B
+			public static int phoneNumberField = 2131625227;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int spinner_country = 2131625537;
+			// aapt resource value: 0x7F0E050C
+			public static int phoneNumberFieldLayout = 2131625228;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int spinner_state = 2131625538;
+			// aapt resource value: 0x7F0E0510
+			public static int phone_number_ed = 2131625232;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int stateProvinceSpinner = 2131625552;
+			// aapt resource value: 0x7F0E0511
+			public static int phone_number_il = 2131625233;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int state_label = 2131625553;
+			// aapt resource value: 0x7F0E0542
+			public static int postalCodeField = 2131625282;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int toolbar = 2131625669;
+			// aapt resource value: 0x7F0E0543
+			public static int postalCodeFieldLayout = 2131625283;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int updateProfileButton = 2131625770;
+			// aapt resource value: 0x7F0E05D1
+			public static int resetPassword = 2131625425;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int usernameEd = 2131625790;
+			// aapt resource value: 0x7F0E0654
+			public static int spinner_country = 2131625556;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int usernameField = 2131625791;
+			// aapt resource value: 0x7F0E0655
+			public static int spinner_state = 2131625557;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int usernameFieldLayout = 2131625792;
+			// aapt resource value: 0x7F0E0663
+			public static int stateProvinceSpinner = 2131625571;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int viewAnimator = 2131625808;
+			// aapt resource value: 0x7F0E0664
+			public static int state_label = 2131625572;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int zipcodeEd = 2131625842;
+			// aapt resource value: 0x7F0E06D8
+			public static int toolbar = 2131625688;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int zipcodeEdLayout = 2131625843;
+			// aapt resource value: 0x7F0E073D
+			public static int updateProfileButton = 2131625789;
+			
+			// aapt resource value: 0x7F0E0751
+			public static int usernameEd = 2131625809;
+			
+			// aapt resource value: 0x7F0E0752
+			public static int usernameField = 2131625810;
+			
+			// aapt resource value: 0x7F0E0753
+			public static int usernameFieldLayout = 2131625811;
+			
+			// aapt resource value: 0x7F0E0763
+			public static int viewAnimator = 2131625827;
+			
+			// aapt resource value: 0x7F0E0787
+			public static int zipcodeEd = 2131625863;
+			
+			// aapt resource value: 0x7F0E0788
+			public static int zipcodeEdLayout = 2131625864;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A3
-			public static int fragment_account_creation = 2130968739;
+			// aapt resource value: 0x7F0400A5
+			public static int fragment_account_creation = 2130968741;
 			
-			// aapt resource value: 0x7F0400A6
-			public static int fragment_account_edit = 2130968742;
+			// aapt resource value: 0x7F0400A8
+			public static int fragment_account_edit = 2130968744;
 			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_login = 2130968791;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_login = 2130968794;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_password_recovery = 2130968806;
-			
-			// aapt resource value: 0x7F04018D
-			public static int layout_account_edit_spinner = 2130968973;
-			
-			// aapt resource value: 0x7F04018E
-			public static int layout_account_edit_spinner_item = 2130968974;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_password_recovery = 2130968809;
 			
 			// aapt resource value: 0x7F040191
-			public static int layout_blocker_view = 2130968977;
+			public static int layout_account_edit_spinner = 2130968977;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_guest_form = 2130969037;
+			// aapt resource value: 0x7F040192
+			public static int layout_account_edit_spinner_item = 2130968978;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_spinner_item_contry_state_dropdown = 2130969110;
+			// aapt resource value: 0x7F040195
+			public static int layout_blocker_view = 2130968981;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_spinner_item_contry_state_white = 2130969111;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_guest_form = 2130969041;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_spinner_item_contry_state_dropdown = 2130969114;
+			
+			// aapt resource value: 0x7F04021B
+			public static int layout_spinner_item_contry_state_white = 2130969115;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

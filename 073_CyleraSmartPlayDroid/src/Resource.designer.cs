@@ -175,413 +175,434 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00C1
 			public static int add = 2131624129;
 			
-			// aapt resource value: 0x7F0E00D2
-			public static int amount = 2131624146;
+			// aapt resource value: 0x7F0E00D4
+			public static int amount = 2131624148;
 			
-			// aapt resource value: 0x7F0E00D3
-			public static int amountLabel = 2131624147;
-			
-			// aapt resource value: 0x7F0E00EC
-			public static int arrow = 2131624172;
+			// aapt resource value: 0x7F0E00D5
+			public static int amountLabel = 2131624149;
 			
 			// aapt resource value: 0x7F0E00EE
-			public static int arrow_up_card = 2131624174;
+			public static int arrow = 2131624174;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int backgroundEffect = 2131624186;
+			// aapt resource value: 0x7F0E00F0
+			public static int arrow_up_card = 2131624176;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int background_imageView = 2131624189;
+			// aapt resource value: 0x7F0E00FC
+			public static int backgroundEffect = 2131624188;
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int background_layout = 2131624190;
+			// aapt resource value: 0x7F0E00FF
+			public static int background_imageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E010F
-			public static int bottomFringeImage = 2131624207;
+			// aapt resource value: 0x7F0E0100
+			public static int background_layout = 2131624192;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int btExpandedWithService = 2131624214;
-			
-			// aapt resource value: 0x7F0E0117
-			public static int btExpandedWithoutService = 2131624215;
+			// aapt resource value: 0x7F0E0111
+			public static int bottomFringeImage = 2131624209;
 			
 			// aapt resource value: 0x7F0E0118
-			public static int btInCourseOrders = 2131624216;
+			public static int btExpandedWithService = 2131624216;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int btInCourseOrdersImage = 2131624217;
+			public static int btExpandedWithoutService = 2131624217;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int btn_place_order = 2131624232;
+			// aapt resource value: 0x7F0E011A
+			public static int btInCourseOrders = 2131624218;
 			
-			// aapt resource value: 0x7F0E012F
-			public static int button = 2131624239;
+			// aapt resource value: 0x7F0E011B
+			public static int btInCourseOrdersImage = 2131624219;
 			
-			// aapt resource value: 0x7F0E0136
-			public static int call_us = 2131624246;
+			// aapt resource value: 0x7F0E012A
+			public static int btn_place_order = 2131624234;
 			
-			// aapt resource value: 0x7F0E0149
-			public static int card_container = 2131624265;
+			// aapt resource value: 0x7F0E0131
+			public static int button = 2131624241;
 			
-			// aapt resource value: 0x7F0E014A
-			public static int cart_action = 2131624266;
+			// aapt resource value: 0x7F0E0138
+			public static int call_us = 2131624248;
 			
 			// aapt resource value: 0x7F0E014B
-			public static int cart_badge = 2131624267;
+			public static int card_container = 2131624267;
 			
 			// aapt resource value: 0x7F0E014C
-			public static int cart_quantity = 2131624268;
+			public static int cart_action = 2131624268;
 			
 			// aapt resource value: 0x7F0E014D
-			public static int cart_view_animator = 2131624269;
+			public static int cart_badge = 2131624269;
 			
-			// aapt resource value: 0x7F0E0156
-			public static int checkout_button = 2131624278;
+			// aapt resource value: 0x7F0E014E
+			public static int cart_quantity = 2131624270;
 			
-			// aapt resource value: 0x7F0E0159
-			public static int chevronImageView = 2131624281;
+			// aapt resource value: 0x7F0E014F
+			public static int cart_view_animator = 2131624271;
 			
-			// aapt resource value: 0x7F0E016A
-			public static int close = 2131624298;
+			// aapt resource value: 0x7F0E0158
+			public static int checkout_button = 2131624280;
 			
-			// aapt resource value: 0x7F0E016F
-			public static int close_card = 2131624303;
+			// aapt resource value: 0x7F0E015B
+			public static int chevronImageView = 2131624283;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int competeNoteLabel = 2131624312;
+			// aapt resource value: 0x7F0E016E
+			public static int close = 2131624302;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int confirmationLabel = 2131624319;
+			// aapt resource value: 0x7F0E0173
+			public static int close_card = 2131624307;
 			
-			// aapt resource value: 0x7F0E018D
-			public static int container_loading = 2131624333;
+			// aapt resource value: 0x7F0E017C
+			public static int competeNoteLabel = 2131624316;
 			
-			// aapt resource value: 0x7F0E018E
-			public static int container_order_list = 2131624334;
+			// aapt resource value: 0x7F0E0183
+			public static int confirmationLabel = 2131624323;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int courseAddressTextView = 2131624364;
+			// aapt resource value: 0x7F0E0191
+			public static int container_loading = 2131624337;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int courseDeliveryButton = 2131624365;
+			// aapt resource value: 0x7F0E0192
+			public static int container_order_list = 2131624338;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int courseDeliveryButton_disabled_whitewash = 2131624366;
+			// aapt resource value: 0x7F0E01B0
+			public static int courseAddressTextView = 2131624368;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int courseNameTextView = 2131624371;
+			// aapt resource value: 0x7F0E01B1
+			public static int courseDeliveryButton = 2131624369;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int courseNoteLabel = 2131624372;
+			// aapt resource value: 0x7F0E01B2
+			public static int courseDeliveryButton_disabled_whitewash = 2131624370;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int course_address = 2131624379;
+			// aapt resource value: 0x7F0E01B7
+			public static int courseNameTextView = 2131624375;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int course_container = 2131624381;
+			// aapt resource value: 0x7F0E01B8
+			public static int courseNoteLabel = 2131624376;
+			
+			// aapt resource value: 0x7F0E01BF
+			public static int course_address = 2131624383;
 			
 			// aapt resource value: 0x7F0E01C1
-			public static int course_image = 2131624385;
+			public static int course_container = 2131624385;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int course_name = 2131624387;
+			// aapt resource value: 0x7F0E01C5
+			public static int course_image = 2131624389;
 			
-			// aapt resource value: 0x7F0E01D6
-			public static int date = 2131624406;
+			// aapt resource value: 0x7F0E01C7
+			public static int course_name = 2131624391;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int deliveryIcon = 2131624426;
-			
-			// aapt resource value: 0x7F0E01EB
-			public static int deliveryMessageTextView = 2131624427;
-			
-			// aapt resource value: 0x7F0E01EC
-			public static int deliveryMethodTextView = 2131624428;
-			
-			// aapt resource value: 0x7F0E01ED
-			public static int deliveryOptionInfoButton = 2131624429;
+			// aapt resource value: 0x7F0E01DA
+			public static int date = 2131624410;
 			
 			// aapt resource value: 0x7F0E01EE
-			public static int deliveryOptionsHeaderTV = 2131624430;
+			public static int deliveryIcon = 2131624430;
 			
 			// aapt resource value: 0x7F0E01EF
-			public static int description = 2131624431;
+			public static int deliveryMessageTextView = 2131624431;
 			
-			// aapt resource value: 0x7F0E0221
-			public static int eight_golfers_option = 2131624481;
+			// aapt resource value: 0x7F0E01F0
+			public static int deliveryMethodTextView = 2131624432;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int exploreMenuButton = 2131624547;
+			// aapt resource value: 0x7F0E01F1
+			public static int deliveryOptionInfoButton = 2131624433;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int facilityImageView = 2131624556;
+			// aapt resource value: 0x7F0E01F2
+			public static int deliveryOptionsHeaderTV = 2131624434;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int facilityLabel = 2131624562;
+			// aapt resource value: 0x7F0E01F3
+			public static int description = 2131624435;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int facilityNameTextView = 2131624564;
+			// aapt resource value: 0x7F0E0225
+			public static int eight_golfers_option = 2131624485;
 			
-			// aapt resource value: 0x7F0E02A4
-			public static int five_golfer_option = 2131624612;
+			// aapt resource value: 0x7F0E0267
+			public static int exploreMenuButton = 2131624551;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int four_golfers_option = 2131624627;
+			// aapt resource value: 0x7F0E0270
+			public static int facilityImageView = 2131624560;
 			
-			// aapt resource value: 0x7F0E02C1
-			public static int fragment_ad_view = 2131624641;
+			// aapt resource value: 0x7F0E0276
+			public static int facilityLabel = 2131624566;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int golfersLabel = 2131624714;
+			// aapt resource value: 0x7F0E0278
+			public static int facilityNameTextView = 2131624568;
 			
-			// aapt resource value: 0x7F0E031C
-			public static int group_image = 2131624732;
+			// aapt resource value: 0x7F0E02AA
+			public static int five_golfer_option = 2131624618;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int image = 2131624826;
+			// aapt resource value: 0x7F0E02B9
+			public static int four_golfers_option = 2131624633;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int imageBackground = 2131624827;
+			// aapt resource value: 0x7F0E02C7
+			public static int fragment_ad_view = 2131624647;
 			
-			// aapt resource value: 0x7F0E037D
-			public static int imageIcon = 2131624829;
+			// aapt resource value: 0x7F0E030D
+			public static int golfer_count_selection_action = 2131624717;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int imageView = 2131624831;
+			// aapt resource value: 0x7F0E030E
+			public static int golfer_count_selection_four = 2131624718;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int imageView2 = 2131624832;
+			// aapt resource value: 0x7F0E030F
+			public static int golfer_count_selection_group = 2131624719;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int imageView4 = 2131624833;
+			// aapt resource value: 0x7F0E0310
+			public static int golfer_count_selection_one = 2131624720;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int imageViewContainer = 2131624834;
+			// aapt resource value: 0x7F0E0311
+			public static int golfer_count_selection_three = 2131624721;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int image_card = 2131624841;
+			// aapt resource value: 0x7F0E0312
+			public static int golfer_count_selection_title = 2131624722;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int inner_container = 2131624879;
+			// aapt resource value: 0x7F0E0313
+			public static int golfer_count_selection_two = 2131624723;
 			
-			// aapt resource value: 0x7F0E03C4
-			public static int invoiceItemLayout = 2131624900;
+			// aapt resource value: 0x7F0E0317
+			public static int golfersLabel = 2131624727;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int landing_page_view_animator = 2131624962;
+			// aapt resource value: 0x7F0E0329
+			public static int group_image = 2131624745;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int loadingContainer = 2131624992;
+			// aapt resource value: 0x7F0E0387
+			public static int image = 2131624839;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int mainNoteLabel = 2131625021;
+			// aapt resource value: 0x7F0E0388
+			public static int imageBackground = 2131624840;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int message = 2131625053;
+			// aapt resource value: 0x7F0E038A
+			public static int imageIcon = 2131624842;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int message_container = 2131625058;
+			// aapt resource value: 0x7F0E038C
+			public static int imageView = 2131624844;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int modify_img = 2131625078;
+			// aapt resource value: 0x7F0E038D
+			public static int imageView2 = 2131624845;
 			
-			// aapt resource value: 0x7F0E0477
-			public static int modify_text = 2131625079;
+			// aapt resource value: 0x7F0E038E
+			public static int imageView4 = 2131624846;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int name = 2131625085;
+			// aapt resource value: 0x7F0E038F
+			public static int imageViewContainer = 2131624847;
 			
-			// aapt resource value: 0x7F0E048A
-			public static int nearby_card_image = 2131625098;
+			// aapt resource value: 0x7F0E0396
+			public static int image_card = 2131624854;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int nearby_card_image_shadow = 2131625099;
+			// aapt resource value: 0x7F0E03BC
+			public static int inner_container = 2131624892;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int number = 2131625116;
+			// aapt resource value: 0x7F0E03D1
+			public static int invoiceItemLayout = 2131624913;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int number_card = 2131625117;
+			// aapt resource value: 0x7F0E040F
+			public static int landing_page_view_animator = 2131624975;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int one_golfer_option = 2131625123;
+			// aapt resource value: 0x7F0E042F
+			public static int loadingContainer = 2131625007;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int order = 2131625133;
+			// aapt resource value: 0x7F0E044C
+			public static int mainNoteLabel = 2131625036;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int order_delivered = 2131625134;
+			// aapt resource value: 0x7F0E046C
+			public static int message = 2131625068;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int order_header_icon = 2131625135;
+			// aapt resource value: 0x7F0E0471
+			public static int message_container = 2131625073;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int order_header_text = 2131625136;
+			// aapt resource value: 0x7F0E0485
+			public static int modify_img = 2131625093;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int order_header_text_status = 2131625137;
+			// aapt resource value: 0x7F0E0486
+			public static int modify_text = 2131625094;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int order_number = 2131625139;
+			// aapt resource value: 0x7F0E048C
+			public static int name = 2131625100;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int orders_caption_status_layout = 2131625140;
+			// aapt resource value: 0x7F0E0499
+			public static int nearby_card_image = 2131625113;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int orerPlacedTextView = 2131625141;
+			// aapt resource value: 0x7F0E049A
+			public static int nearby_card_image_shadow = 2131625114;
+			
+			// aapt resource value: 0x7F0E04AB
+			public static int number = 2131625131;
+			
+			// aapt resource value: 0x7F0E04AC
+			public static int number_card = 2131625132;
+			
+			// aapt resource value: 0x7F0E04B2
+			public static int one_golfer_option = 2131625138;
 			
 			// aapt resource value: 0x7F0E04BC
-			public static int overlay_imageView = 2131625148;
+			public static int order = 2131625148;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int parent_container = 2131625157;
+			// aapt resource value: 0x7F0E04BD
+			public static int order_delivered = 2131625149;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int parent_selected = 2131625158;
+			// aapt resource value: 0x7F0E04BE
+			public static int order_header_icon = 2131625150;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int payCheckinHeaderLayout = 2131625170;
+			// aapt resource value: 0x7F0E04BF
+			public static int order_header_text = 2131625151;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int paymentInfoLabel = 2131625178;
+			// aapt resource value: 0x7F0E04C0
+			public static int order_header_text_status = 2131625152;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int phone_number = 2131625214;
+			// aapt resource value: 0x7F0E04C2
+			public static int order_number = 2131625154;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int pickUpButn = 2131625221;
+			// aapt resource value: 0x7F0E04C3
+			public static int orders_caption_status_layout = 2131625155;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int pickUpButn_disabled_whitewash = 2131625222;
+			// aapt resource value: 0x7F0E04C4
+			public static int orerPlacedTextView = 2131625156;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int price = 2131625268;
+			// aapt resource value: 0x7F0E04CB
+			public static int overlay_imageView = 2131625163;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int purchaseBtn = 2131625331;
+			// aapt resource value: 0x7F0E04D4
+			public static int parent_container = 2131625172;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int purchateTotalLabel = 2131625336;
+			// aapt resource value: 0x7F0E04D5
+			public static int parent_selected = 2131625173;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int quantity = 2131625339;
+			// aapt resource value: 0x7F0E04E1
+			public static int payCheckinHeaderLayout = 2131625185;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int recyclerView = 2131625379;
+			// aapt resource value: 0x7F0E04E9
+			public static int paymentInfoLabel = 2131625193;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int recyclerview = 2131625385;
+			// aapt resource value: 0x7F0E050F
+			public static int phone_number = 2131625231;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int recyclerviewGroup = 2131625386;
+			// aapt resource value: 0x7F0E0516
+			public static int pickUpButn = 2131625238;
 			
-			// aapt resource value: 0x7F0E05AB
-			public static int recyclerview_course = 2131625387;
+			// aapt resource value: 0x7F0E0517
+			public static int pickUpButn_disabled_whitewash = 2131625239;
 			
-			// aapt resource value: 0x7F0E05AC
-			public static int recyclerview_payment = 2131625388;
+			// aapt resource value: 0x7F0E0547
+			public static int price = 2131625287;
 			
-			// aapt resource value: 0x7F0E05AD
-			public static int recyclerview_product = 2131625389;
+			// aapt resource value: 0x7F0E0586
+			public static int purchaseBtn = 2131625350;
 			
-			// aapt resource value: 0x7F0E05AE
-			public static int recyclerview_total = 2131625390;
+			// aapt resource value: 0x7F0E058B
+			public static int purchateTotalLabel = 2131625355;
 			
-			// aapt resource value: 0x7F0E05B7
-			public static int remove = 2131625399;
+			// aapt resource value: 0x7F0E058E
+			public static int quantity = 2131625358;
+			
+			// aapt resource value: 0x7F0E05B6
+			public static int recyclerView = 2131625398;
 			
 			// aapt resource value: 0x7F0E05BC
-			public static int reservationDetailsLabel = 2131625404;
+			public static int recyclerview = 2131625404;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int rightTitleTextView = 2131625433;
+			// aapt resource value: 0x7F0E05BD
+			public static int recyclerviewGroup = 2131625405;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int scrollView = 2131625471;
+			// aapt resource value: 0x7F0E05BE
+			public static int recyclerview_course = 2131625406;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int server_name = 2131625503;
+			// aapt resource value: 0x7F0E05BF
+			public static int recyclerview_payment = 2131625407;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int seven_golfers_option = 2131625505;
+			// aapt resource value: 0x7F0E05C0
+			public static int recyclerview_product = 2131625408;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int six_golfers_option = 2131625509;
+			// aapt resource value: 0x7F0E05C1
+			public static int recyclerview_total = 2131625409;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int smMenuViewRight = 2131625517;
+			// aapt resource value: 0x7F0E05CA
+			public static int remove = 2131625418;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int smartPlayCheckInMessage = 2131625518;
+			// aapt resource value: 0x7F0E05CF
+			public static int reservationDetailsLabel = 2131625423;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int smartplayMenu = 2131625520;
+			// aapt resource value: 0x7F0E05EC
+			public static int rightTitleTextView = 2131625452;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int sml = 2131625521;
+			// aapt resource value: 0x7F0E0612
+			public static int scrollView = 2131625490;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int startOrderButton = 2131625545;
+			// aapt resource value: 0x7F0E0632
+			public static int server_name = 2131625522;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int status = 2131625559;
+			// aapt resource value: 0x7F0E0634
+			public static int seven_golfers_option = 2131625524;
+			
+			// aapt resource value: 0x7F0E0638
+			public static int six_golfers_option = 2131625528;
+			
+			// aapt resource value: 0x7F0E0640
+			public static int smMenuViewRight = 2131625536;
+			
+			// aapt resource value: 0x7F0E0641
+			public static int smartPlayCheckInMessage = 2131625537;
+			
+			// aapt resource value: 0x7F0E0643
+			public static int smartplayMenu = 2131625539;
+			
+			// aapt resource value: 0x7F0E0644
+			public static int sml = 2131625540;
 			
 			// aapt resource value: 0x7F0E065C
-			public static int subTitleRightTextView = 2131625564;
+			public static int startOrderButton = 2131625564;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int subtitleTextView = 2131625574;
+			// aapt resource value: 0x7F0E066A
+			public static int status = 2131625578;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int swipeToRefresh = 2131625587;
+			// aapt resource value: 0x7F0E066F
+			public static int subTitleRightTextView = 2131625583;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int teeTimeRating = 2131625613;
+			// aapt resource value: 0x7F0E0679
+			public static int subtitleTextView = 2131625593;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int textView2 = 2131625627;
+			// aapt resource value: 0x7F0E0686
+			public static int swipeToRefresh = 2131625606;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int textView3 = 2131625628;
+			// aapt resource value: 0x7F0E06A0
+			public static int teeTimeRating = 2131625632;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int three_golfers_option = 2131625641;
-			
-			// aapt resource value: 0x7F0E06AC
-			public static int time = 2131625644;
+			// aapt resource value: 0x7F0E06AE
+			public static int textView2 = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int time_header_text = 2131625647;
+			public static int textView3 = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int title = 2131625650;
+			// aapt resource value: 0x7F0E06BC
+			public static int three_golfers_option = 2131625660;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int titleTextView = 2131625655;
+			// aapt resource value: 0x7F0E06BF
+			public static int time = 2131625663;
+			
+			// aapt resource value: 0x7F0E06C2
+			public static int time_header_text = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int toolbar = 2131625669;
+			public static int title = 2131625669;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int topFringeImage = 2131625675;
+			// aapt resource value: 0x7F0E06CA
+			public static int titleTextView = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int totalLabel = 2131625679;
+			// aapt resource value: 0x7F0E06D8
+			public static int toolbar = 2131625688;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int two_golfers_option = 2131625753;
+			// aapt resource value: 0x7F0E06DE
+			public static int topFringeImage = 2131625694;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int txtProdName = 2131625754;
+			// aapt resource value: 0x7F0E06E2
+			public static int totalLabel = 2131625698;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int vaultIcon = 2131625800;
+			// aapt resource value: 0x7F0E072C
+			public static int two_golfers_option = 2131625772;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int vertical_line = 2131625804;
+			// aapt resource value: 0x7F0E072D
+			public static int txtProdName = 2131625773;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int whatsNextLabel = 2131625832;
+			// aapt resource value: 0x7F0E075B
+			public static int vaultIcon = 2131625819;
+			
+			// aapt resource value: 0x7F0E075F
+			public static int vertical_line = 2131625823;
+			
+			// aapt resource value: 0x7F0E077D
+			public static int whatsNextLabel = 2131625853;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -593,116 +614,119 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_landing_page = 2130968787;
+			// aapt resource value: 0x7F0400CB
+			public static int fragment_golfer_count_selection = 2130968779;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_order_detail = 2130968805;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_landing_page = 2130968790;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_pay_checkIn = 2130968807;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_order_detail = 2130968808;
 			
-			// aapt resource value: 0x7F0400EC
-			public static int fragment_product_list = 2130968812;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_pay_checkIn = 2130968810;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_smart_play_check_in = 2130968844;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_product_list = 2130968815;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_smart_play_checkout = 2130968845;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_smart_play_check_in = 2130968847;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_smart_play_order_history = 2130968846;
+			// aapt resource value: 0x7F040110
+			public static int fragment_smart_play_checkout = 2130968848;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968953;
+			// aapt resource value: 0x7F040111
+			public static int fragment_smart_play_order_history = 2130968849;
 			
-			// aapt resource value: 0x7F040192
-			public static int layout_checkIn_notes = 2130968978;
+			// aapt resource value: 0x7F04017D
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968957;
 			
-			// aapt resource value: 0x7F040193
-			public static int layout_checkIn_thank_you = 2130968979;
+			// aapt resource value: 0x7F040196
+			public static int layout_checkIn_notes = 2130968982;
 			
-			// aapt resource value: 0x7F040194
-			public static int layout_checkout_product_item = 2130968980;
+			// aapt resource value: 0x7F040197
+			public static int layout_checkIn_thank_you = 2130968983;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_group_item = 2130969036;
+			// aapt resource value: 0x7F040198
+			public static int layout_checkout_product_item = 2130968984;
 			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_landing_not_at_this_course_item = 2130969050;
-			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_landing_page_check_in_item = 2130969051;
-			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_landing_page_collapsed_item = 2130969052;
-			
-			// aapt resource value: 0x7F0401DD
-			public static int layout_landing_page_course_item = 2130969053;
+			// aapt resource value: 0x7F0401D0
+			public static int layout_group_item = 2130969040;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_landing_page_expanded_item = 2130969054;
+			public static int layout_landing_not_at_this_course_item = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_landing_page_header_item = 2130969055;
+			public static int layout_landing_page_check_in_item = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_landing_page_not_found_facility = 2130969056;
+			public static int layout_landing_page_collapsed_item = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_landing_page_order_item = 2130969057;
+			public static int layout_landing_page_course_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_landing_page_permission_item = 2130969058;
+			public static int layout_landing_page_expanded_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_landing_page_reservation_info_item = 2130969059;
+			public static int layout_landing_page_header_item = 2130969059;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_order_detail_product_item = 2130969068;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_landing_page_not_found_facility = 2130969060;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_pay_checkIn_facility_item = 2130969069;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_landing_page_order_item = 2130969061;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_pay_checkIn_header_item = 2130969070;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_landing_page_permission_item = 2130969062;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_pay_checkIn_invoice_item = 2130969071;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_landing_page_reservation_info_item = 2130969063;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_pay_checkIn_option_item = 2130969072;
+			public static int layout_order_detail_product_item = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_pay_checkIn_reservation_item = 2130969073;
+			public static int layout_pay_checkIn_facility_item = 2130969073;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_product_group_item = 2130969083;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_pay_checkIn_header_item = 2130969074;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_product_item = 2130969084;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_pay_checkIn_invoice_item = 2130969075;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_smart_play_menu_item = 2130969102;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_pay_checkIn_option_item = 2130969076;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_smart_play_order_cell_item = 2130969103;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_pay_checkIn_reservation_item = 2130969077;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_smart_play_order_header_item = 2130969104;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_product_group_item = 2130969087;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_smart_play_order_message_item = 2130969105;
+			// aapt resource value: 0x7F040200
+			public static int layout_product_item = 2130969088;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_smart_play_payment_base_item = 2130969106;
+			public static int layout_smart_play_menu_item = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_smart_play_payment_credit_card_item = 2130969107;
+			public static int layout_smart_play_order_cell_item = 2130969107;
 			
-			// aapt resource value: 0x7F040246
-			public static int smart_menu_group = 2130969158;
+			// aapt resource value: 0x7F040214
+			public static int layout_smart_play_order_header_item = 2130969108;
+			
+			// aapt resource value: 0x7F040215
+			public static int layout_smart_play_order_message_item = 2130969109;
+			
+			// aapt resource value: 0x7F040216
+			public static int layout_smart_play_payment_base_item = 2130969110;
+			
+			// aapt resource value: 0x7F040217
+			public static int layout_smart_play_payment_credit_card_item = 2130969111;
+			
+			// aapt resource value: 0x7F04024A
+			public static int smart_menu_group = 2130969162;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

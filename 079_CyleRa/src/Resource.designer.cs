@@ -177,488 +177,488 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00C7
 			public static int addressLine1FieldLayout = 2131624135;
 			
-			// aapt resource value: 0x7F0E00C8
-			public static int addressText = 2131624136;
+			// aapt resource value: 0x7F0E00CA
+			public static int addressText = 2131624138;
 			
-			// aapt resource value: 0x7F0E00DC
-			public static int appBayLayout = 2131624156;
+			// aapt resource value: 0x7F0E00DE
+			public static int appBayLayout = 2131624158;
 			
-			// aapt resource value: 0x7F0E00DD
-			public static int app_bar = 2131624157;
+			// aapt resource value: 0x7F0E00DF
+			public static int app_bar = 2131624159;
 			
-			// aapt resource value: 0x7F0E00ED
-			public static int arrowTag = 2131624173;
-			
-			// aapt resource value: 0x7F0E00F4
-			public static int averageScoreField = 2131624180;
-			
-			// aapt resource value: 0x7F0E00F5
-			public static int averageScoreFieldLayout = 2131624181;
+			// aapt resource value: 0x7F0E00EF
+			public static int arrowTag = 2131624175;
 			
 			// aapt resource value: 0x7F0E00F6
-			public static int averageScoreLabel = 2131624182;
+			public static int averageScoreField = 2131624182;
 			
-			// aapt resource value: 0x7F0E0100
-			public static int badgeView = 2131624192;
+			// aapt resource value: 0x7F0E00F7
+			public static int averageScoreFieldLayout = 2131624183;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int bestRoundScoredContainerView = 2131624195;
+			// aapt resource value: 0x7F0E00F8
+			public static int averageScoreLabel = 2131624184;
 			
-			// aapt resource value: 0x7F0E0104
-			public static int bestRoundScoredLabel = 2131624196;
+			// aapt resource value: 0x7F0E0102
+			public static int badgeView = 2131624194;
 			
-			// aapt resource value: 0x7F0E011A
-			public static int btnAccept = 2131624218;
+			// aapt resource value: 0x7F0E0105
+			public static int bestRoundScoredContainerView = 2131624197;
+			
+			// aapt resource value: 0x7F0E0106
+			public static int bestRoundScoredLabel = 2131624198;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btnCancel = 2131624220;
+			public static int btnAccept = 2131624220;
 			
-			// aapt resource value: 0x7F0E0121
-			public static int btn_close = 2131624225;
+			// aapt resource value: 0x7F0E011E
+			public static int btnCancel = 2131624222;
 			
-			// aapt resource value: 0x7F0E0122
-			public static int btn_editPhoto = 2131624226;
+			// aapt resource value: 0x7F0E0123
+			public static int btn_close = 2131624227;
 			
-			// aapt resource value: 0x7F0E012C
-			public static int btn_view_reservation = 2131624236;
+			// aapt resource value: 0x7F0E0124
+			public static int btn_editPhoto = 2131624228;
 			
-			// aapt resource value: 0x7F0E0137
-			public static int cancel = 2131624247;
+			// aapt resource value: 0x7F0E012E
+			public static int btn_view_reservation = 2131624238;
 			
 			// aapt resource value: 0x7F0E0139
-			public static int cancelButton = 2131624249;
+			public static int cancel = 2131624249;
 			
-			// aapt resource value: 0x7F0E0165
-			public static int cityField = 2131624293;
+			// aapt resource value: 0x7F0E013B
+			public static int cancelButton = 2131624251;
 			
-			// aapt resource value: 0x7F0E0166
-			public static int cityFieldLayout = 2131624294;
+			// aapt resource value: 0x7F0E0167
+			public static int cityField = 2131624295;
 			
-			// aapt resource value: 0x7F0E0170
-			public static int collapsingToolbar = 2131624304;
+			// aapt resource value: 0x7F0E0168
+			public static int cityFieldLayout = 2131624296;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int container = 2131624327;
+			// aapt resource value: 0x7F0E0174
+			public static int collapsingToolbar = 2131624308;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int container_error = 2131624332;
-			
-			// aapt resource value: 0x7F0E018D
-			public static int container_loading = 2131624333;
+			// aapt resource value: 0x7F0E018B
+			public static int container = 2131624331;
 			
 			// aapt resource value: 0x7F0E0190
-			public static int contentContainer = 2131624336;
+			public static int container_error = 2131624336;
 			
 			// aapt resource value: 0x7F0E0191
-			public static int contentView = 2131624337;
+			public static int container_loading = 2131624337;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int countryField = 2131624359;
+			// aapt resource value: 0x7F0E0194
+			public static int contentContainer = 2131624340;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int countryFieldLayout = 2131624360;
+			// aapt resource value: 0x7F0E0195
+			public static int contentView = 2131624341;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int countrySpinner = 2131624361;
+			// aapt resource value: 0x7F0E01AB
+			public static int countryField = 2131624363;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int dateOfBirthField = 2131624408;
+			// aapt resource value: 0x7F0E01AC
+			public static int countryFieldLayout = 2131624364;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int dateOfBirthFieldLayout = 2131624409;
+			// aapt resource value: 0x7F0E01AD
+			public static int countrySpinner = 2131624365;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int declineBtn = 2131624419;
+			// aapt resource value: 0x7F0E01DC
+			public static int dateOfBirthField = 2131624412;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int description_1 = 2131624433;
+			// aapt resource value: 0x7F0E01DD
+			public static int dateOfBirthFieldLayout = 2131624413;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int description_2 = 2131624434;
+			// aapt resource value: 0x7F0E01E7
+			public static int declineBtn = 2131624423;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int detailButton = 2131624439;
+			// aapt resource value: 0x7F0E01F5
+			public static int description_1 = 2131624437;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int editUserPhotoButton = 2131624478;
+			// aapt resource value: 0x7F0E01F6
+			public static int description_2 = 2131624438;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int editUserPhotoProgressbar = 2131624479;
+			// aapt resource value: 0x7F0E01FB
+			public static int detailButton = 2131624443;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int editing_fragment_handicap_container = 2131624480;
+			// aapt resource value: 0x7F0E0222
+			public static int editUserPhotoButton = 2131624482;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int emailAddressField = 2131624485;
+			// aapt resource value: 0x7F0E0223
+			public static int editUserPhotoProgressbar = 2131624483;
 			
-			// aapt resource value: 0x7F0E0226
-			public static int emailAddressFieldLayout = 2131624486;
+			// aapt resource value: 0x7F0E0224
+			public static int editing_fragment_handicap_container = 2131624484;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int errorTitle = 2131624513;
+			// aapt resource value: 0x7F0E0229
+			public static int emailAddressField = 2131624489;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int error_message = 2131624515;
+			// aapt resource value: 0x7F0E022A
+			public static int emailAddressFieldLayout = 2131624490;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int error_messages = 2131624516;
+			// aapt resource value: 0x7F0E0245
+			public static int errorTitle = 2131624517;
 			
-			// aapt resource value: 0x7F0E026B
-			public static int facilityImage = 2131624555;
+			// aapt resource value: 0x7F0E0247
+			public static int error_message = 2131624519;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int facilityName = 2131624563;
+			// aapt resource value: 0x7F0E0248
+			public static int error_messages = 2131624520;
 			
-			// aapt resource value: 0x7F0E02A1
-			public static int firstNameField = 2131624609;
+			// aapt resource value: 0x7F0E026F
+			public static int facilityImage = 2131624559;
 			
-			// aapt resource value: 0x7F0E02A2
-			public static int firstNameFieldLayout = 2131624610;
+			// aapt resource value: 0x7F0E0277
+			public static int facilityName = 2131624567;
+			
+			// aapt resource value: 0x7F0E02A5
+			public static int firstNameField = 2131624613;
 			
 			// aapt resource value: 0x7F0E02A6
-			public static int footerContainerView = 2131624614;
+			public static int firstNameFieldLayout = 2131624614;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int footerLabel = 2131624615;
+			// aapt resource value: 0x7F0E02AC
+			public static int footerContainerView = 2131624620;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int friendCountLabel = 2131624653;
+			// aapt resource value: 0x7F0E02AD
+			public static int footerLabel = 2131624621;
 			
-			// aapt resource value: 0x7F0E02DC
-			public static int genderField = 2131624668;
+			// aapt resource value: 0x7F0E02D3
+			public static int friendCountLabel = 2131624659;
 			
-			// aapt resource value: 0x7F0E02DD
-			public static int genderFieldLayout = 2131624669;
+			// aapt resource value: 0x7F0E02E2
+			public static int genderField = 2131624674;
 			
-			// aapt resource value: 0x7F0E02E0
-			public static int genderSpinner = 2131624672;
+			// aapt resource value: 0x7F0E02E3
+			public static int genderFieldLayout = 2131624675;
 			
-			// aapt resource value: 0x7F0E02FE
-			public static int golfFrequencyContainerView = 2131624702;
+			// aapt resource value: 0x7F0E02E6
+			public static int genderSpinner = 2131624678;
 			
-			// aapt resource value: 0x7F0E02FF
-			public static int golfFrequencyField = 2131624703;
+			// aapt resource value: 0x7F0E0304
+			public static int golfFrequencyContainerView = 2131624708;
 			
-			// aapt resource value: 0x7F0E0300
-			public static int golfFrequencyFieldLayout = 2131624704;
+			// aapt resource value: 0x7F0E0305
+			public static int golfFrequencyField = 2131624709;
 			
-			// aapt resource value: 0x7F0E0301
-			public static int golfFrequencyLabel = 2131624705;
+			// aapt resource value: 0x7F0E0306
+			public static int golfFrequencyFieldLayout = 2131624710;
 			
-			// aapt resource value: 0x7F0E0302
-			public static int golfFrequencySpinner = 2131624706;
+			// aapt resource value: 0x7F0E0307
+			public static int golfFrequencyLabel = 2131624711;
 			
-			// aapt resource value: 0x7F0E031E
-			public static int guest_description = 2131624734;
-			
-			// aapt resource value: 0x7F0E0323
-			public static int guest_link = 2131624739;
-			
-			// aapt resource value: 0x7F0E0325
-			public static int guest_view = 2131624741;
-			
-			// aapt resource value: 0x7F0E0327
-			public static int handicapContainerView = 2131624743;
+			// aapt resource value: 0x7F0E0308
+			public static int golfFrequencySpinner = 2131624712;
 			
 			// aapt resource value: 0x7F0E032B
-			public static int handicapField = 2131624747;
+			public static int guest_description = 2131624747;
 			
-			// aapt resource value: 0x7F0E032C
-			public static int handicapFieldLayout = 2131624748;
+			// aapt resource value: 0x7F0E0330
+			public static int guest_link = 2131624752;
 			
-			// aapt resource value: 0x7F0E033F
-			public static int handicap_message = 2131624767;
+			// aapt resource value: 0x7F0E0332
+			public static int guest_view = 2131624754;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int handicap_title = 2131624768;
+			// aapt resource value: 0x7F0E0334
+			public static int handicapContainerView = 2131624756;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int handicap_value = 2131624769;
+			// aapt resource value: 0x7F0E0338
+			public static int handicapField = 2131624760;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int headerTitle = 2131624778;
+			// aapt resource value: 0x7F0E0339
+			public static int handicapFieldLayout = 2131624761;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int image = 2131624826;
+			// aapt resource value: 0x7F0E034C
+			public static int handicap_message = 2131624780;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int imageView = 2131624831;
+			// aapt resource value: 0x7F0E034D
+			public static int handicap_title = 2131624781;
 			
-			// aapt resource value: 0x7F0E038A
-			public static int image_guest = 2131624842;
+			// aapt resource value: 0x7F0E034E
+			public static int handicap_value = 2131624782;
 			
-			// aapt resource value: 0x7F0E038D
-			public static int imgProfile = 2131624845;
+			// aapt resource value: 0x7F0E0357
+			public static int headerTitle = 2131624791;
 			
-			// aapt resource value: 0x7F0E038F
-			public static int imgStatus = 2131624847;
+			// aapt resource value: 0x7F0E0387
+			public static int image = 2131624839;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int invitationLabel = 2131624884;
+			// aapt resource value: 0x7F0E038C
+			public static int imageView = 2131624844;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int inviteAddress = 2131624885;
+			// aapt resource value: 0x7F0E0397
+			public static int image_guest = 2131624855;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int inviteDescriptionTextView = 2131624886;
+			// aapt resource value: 0x7F0E039A
+			public static int imgProfile = 2131624858;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int inviteGolfers = 2131624887;
-			
-			// aapt resource value: 0x7F0E03BA
-			public static int inviteLayout = 2131624890;
-			
-			// aapt resource value: 0x7F0E03BB
-			public static int inviteTextView = 2131624891;
-			
-			// aapt resource value: 0x7F0E03BC
-			public static int inviteTime = 2131624892;
+			// aapt resource value: 0x7F0E039C
+			public static int imgStatus = 2131624860;
 			
 			// aapt resource value: 0x7F0E03C1
-			public static int inviterLayout = 2131624897;
+			public static int invitationLabel = 2131624897;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int iv_userPhoto = 2131624930;
+			// aapt resource value: 0x7F0E03C2
+			public static int inviteAddress = 2131624898;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int lastNameField = 2131624966;
+			// aapt resource value: 0x7F0E03C3
+			public static int inviteDescriptionTextView = 2131624899;
 			
-			// aapt resource value: 0x7F0E0407
-			public static int lastNameFieldLayout = 2131624967;
+			// aapt resource value: 0x7F0E03C4
+			public static int inviteGolfers = 2131624900;
+			
+			// aapt resource value: 0x7F0E03C7
+			public static int inviteLayout = 2131624903;
+			
+			// aapt resource value: 0x7F0E03C8
+			public static int inviteTextView = 2131624904;
+			
+			// aapt resource value: 0x7F0E03C9
+			public static int inviteTime = 2131624905;
+			
+			// aapt resource value: 0x7F0E03CE
+			public static int inviterLayout = 2131624910;
+			
+			// aapt resource value: 0x7F0E03EF
+			public static int iv_userPhoto = 2131624943;
+			
+			// aapt resource value: 0x7F0E0413
+			public static int lastNameField = 2131624979;
 			
 			// aapt resource value: 0x7F0E0414
-			public static int link = 2131624980;
+			public static int lastNameFieldLayout = 2131624980;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int locationLabel = 2131624997;
+			// aapt resource value: 0x7F0E0423
+			public static int link = 2131624995;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int locationProfile = 2131624998;
+			// aapt resource value: 0x7F0E0434
+			public static int locationLabel = 2131625012;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int name = 2131625085;
+			// aapt resource value: 0x7F0E0435
+			public static int locationProfile = 2131625013;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int nameLabel = 2131625086;
+			// aapt resource value: 0x7F0E048C
+			public static int name = 2131625100;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int nameProfile = 2131625087;
+			// aapt resource value: 0x7F0E048D
+			public static int nameLabel = 2131625101;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int nameText = 2131625088;
+			// aapt resource value: 0x7F0E048E
+			public static int nameProfile = 2131625102;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int pb_editPhoto = 2131625190;
+			// aapt resource value: 0x7F0E048F
+			public static int nameText = 2131625103;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int pendingTag = 2131625206;
+			// aapt resource value: 0x7F0E04F5
+			public static int pb_editPhoto = 2131625205;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int phoneNumberField = 2131625212;
-			
-			// aapt resource value: 0x7F0E04FD
-			public static int phoneNumberFieldLayout = 2131625213;
-			
-			// aapt resource value: 0x7F0E0509
-			public static int placeholderImageView = 2131625225;
-			
-			// aapt resource value: 0x7F0E050A
-			public static int playStyleContainerView = 2131625226;
+			// aapt resource value: 0x7F0E0505
+			public static int pendingTag = 2131625221;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int playStyleOptionTextView = 2131625227;
+			public static int phoneNumberField = 2131625227;
 			
 			// aapt resource value: 0x7F0E050C
-			public static int playStyleOptionsView = 2131625228;
+			public static int phoneNumberFieldLayout = 2131625228;
 			
 			// aapt resource value: 0x7F0E051A
-			public static int plus_handicap_radio = 2131625242;
+			public static int placeholderImageView = 2131625242;
 			
 			// aapt resource value: 0x7F0E051B
-			public static int plus_handicap_symbol = 2131625243;
+			public static int playStyleContainerView = 2131625243;
 			
 			// aapt resource value: 0x7F0E051C
-			public static int plus_handicap_title = 2131625244;
+			public static int playStyleOptionTextView = 2131625244;
 			
 			// aapt resource value: 0x7F0E051D
-			public static int png_defaultProfile = 2131625245;
+			public static int playStyleOptionsView = 2131625245;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int postalCodeField = 2131625265;
+			// aapt resource value: 0x7F0E052B
+			public static int plus_handicap_radio = 2131625259;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int postalCodeFieldLayout = 2131625266;
+			// aapt resource value: 0x7F0E052C
+			public static int plus_handicap_symbol = 2131625260;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int privacy_green_check = 2131625286;
+			// aapt resource value: 0x7F0E052D
+			public static int plus_handicap_title = 2131625261;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int privacy_loading = 2131625287;
+			// aapt resource value: 0x7F0E052E
+			public static int png_defaultProfile = 2131625262;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int privacy_settings_description = 2131625288;
+			// aapt resource value: 0x7F0E0542
+			public static int postalCodeField = 2131625282;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int privacy_settings_recyclerView = 2131625289;
+			// aapt resource value: 0x7F0E0543
+			public static int postalCodeFieldLayout = 2131625283;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int privacy_settings_value = 2131625290;
+			// aapt resource value: 0x7F0E0559
+			public static int privacy_green_check = 2131625305;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int privacy_settings_value_description = 2131625291;
+			// aapt resource value: 0x7F0E055A
+			public static int privacy_loading = 2131625306;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int privacy_settings_values_recycler_view = 2131625292;
+			// aapt resource value: 0x7F0E055B
+			public static int privacy_settings_description = 2131625307;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int privacy_toolbar = 2131625293;
+			// aapt resource value: 0x7F0E055C
+			public static int privacy_settings_recyclerView = 2131625308;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int profileActionButton = 2131625296;
+			// aapt resource value: 0x7F0E055D
+			public static int privacy_settings_value = 2131625309;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int ratingBar = 2131625360;
+			// aapt resource value: 0x7F0E055E
+			public static int privacy_settings_value_description = 2131625310;
+			
+			// aapt resource value: 0x7F0E055F
+			public static int privacy_settings_values_recycler_view = 2131625311;
+			
+			// aapt resource value: 0x7F0E0560
+			public static int privacy_toolbar = 2131625312;
+			
+			// aapt resource value: 0x7F0E0563
+			public static int profileActionButton = 2131625315;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int recyclerView = 2131625379;
+			public static int ratingBar = 2131625379;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int recyclerview = 2131625385;
+			// aapt resource value: 0x7F0E05B6
+			public static int recyclerView = 2131625398;
 			
-			// aapt resource value: 0x7F0E05B9
-			public static int requestTag = 2131625401;
+			// aapt resource value: 0x7F0E05BC
+			public static int recyclerview = 2131625404;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int roundPlayCountLabel = 2131625440;
+			// aapt resource value: 0x7F0E05CC
+			public static int requestTag = 2131625420;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int rv_settingsValues = 2131625451;
+			// aapt resource value: 0x7F0E05F3
+			public static int roundPlayCountLabel = 2131625459;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int save = 2131625452;
-			
-			// aapt resource value: 0x7F0E05EE
-			public static int saveButton = 2131625454;
+			// aapt resource value: 0x7F0E05FE
+			public static int rv_settingsValues = 2131625470;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int scrollView = 2131625471;
+			public static int save = 2131625471;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int searchBar = 2131625472;
+			// aapt resource value: 0x7F0E0601
+			public static int saveButton = 2131625473;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int selectable = 2131625497;
+			// aapt resource value: 0x7F0E0612
+			public static int scrollView = 2131625490;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int skillLevelContainerView = 2131625510;
+			// aapt resource value: 0x7F0E0613
+			public static int searchBar = 2131625491;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int skillLevelField = 2131625511;
+			// aapt resource value: 0x7F0E062C
+			public static int selectable = 2131625516;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int skillLevelFieldLayout = 2131625512;
+			// aapt resource value: 0x7F0E0639
+			public static int skillLevelContainerView = 2131625529;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int skillLevelLabel = 2131625513;
+			// aapt resource value: 0x7F0E063A
+			public static int skillLevelField = 2131625530;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int skillLevelSpinner = 2131625514;
+			// aapt resource value: 0x7F0E063B
+			public static int skillLevelFieldLayout = 2131625531;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int stateField = 2131625550;
+			// aapt resource value: 0x7F0E063C
+			public static int skillLevelLabel = 2131625532;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int stateFieldLayout = 2131625551;
+			// aapt resource value: 0x7F0E063D
+			public static int skillLevelSpinner = 2131625533;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int stateProvinceSpinner = 2131625552;
-			
-			// aapt resource value: 0x7F0E0657
-			public static int status = 2131625559;
+			// aapt resource value: 0x7F0E0661
+			public static int stateField = 2131625569;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int subtitle = 2131625570;
+			public static int stateFieldLayout = 2131625570;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int swipeRefresh = 2131625585;
+			// aapt resource value: 0x7F0E0663
+			public static int stateProvinceSpinner = 2131625571;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int swipeRefreshLayout = 2131625586;
+			// aapt resource value: 0x7F0E066A
+			public static int status = 2131625578;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int tabBarLy = 2131625595;
+			// aapt resource value: 0x7F0E0675
+			public static int subtitle = 2131625589;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int tabContainerLy = 2131625596;
+			// aapt resource value: 0x7F0E0684
+			public static int swipeRefresh = 2131625604;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int textCircleView = 2131625624;
+			// aapt resource value: 0x7F0E0685
+			public static int swipeRefreshLayout = 2131625605;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int textView = 2131625626;
+			// aapt resource value: 0x7F0E068E
+			public static int tabBarLy = 2131625614;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int textView2 = 2131625627;
+			// aapt resource value: 0x7F0E068F
+			public static int tabContainerLy = 2131625615;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int textView3 = 2131625628;
+			// aapt resource value: 0x7F0E06AB
+			public static int textCircleView = 2131625643;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int textView5 = 2131625629;
+			// aapt resource value: 0x7F0E06AD
+			public static int textView = 2131625645;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int text_circle_view_guest = 2131625632;
+			// aapt resource value: 0x7F0E06AE
+			public static int textView2 = 2131625646;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int title = 2131625650;
+			// aapt resource value: 0x7F0E06AF
+			public static int textView3 = 2131625647;
+			
+			// aapt resource value: 0x7F0E06B0
+			public static int textView5 = 2131625648;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int titleLabel = 2131625651;
+			public static int text_circle_view_guest = 2131625651;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int toolbar = 2131625669;
+			public static int title = 2131625669;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int toolbarTitle = 2131625671;
+			// aapt resource value: 0x7F0E06C6
+			public static int titleLabel = 2131625670;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int toolbar_layout = 2131625672;
+			// aapt resource value: 0x7F0E06D8
+			public static int toolbar = 2131625688;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int tv_averageScoreLabel = 2131625713;
+			// aapt resource value: 0x7F0E06DA
+			public static int toolbarTitle = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int tv_friendCountLabel = 2131625721;
+			// aapt resource value: 0x7F0E06DB
+			public static int toolbar_layout = 2131625691;
+			
+			// aapt resource value: 0x7F0E0704
+			public static int tv_averageScoreLabel = 2131625732;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int tv_privacySettingDescription = 2131625740;
+			public static int tv_friendCountLabel = 2131625740;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int tv_roundPlayCountLabel = 2131625744;
+			// aapt resource value: 0x7F0E071F
+			public static int tv_privacySettingDescription = 2131625759;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int userHour = 2131625776;
+			// aapt resource value: 0x7F0E0723
+			public static int tv_roundPlayCountLabel = 2131625763;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int userImage = 2131625777;
+			// aapt resource value: 0x7F0E0743
+			public static int userHour = 2131625795;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int userPhotoImageView = 2131625782;
+			// aapt resource value: 0x7F0E0744
+			public static int userImage = 2131625796;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int usernameField = 2131625791;
+			// aapt resource value: 0x7F0E0749
+			public static int userPhotoImageView = 2131625801;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int usernameFieldLayout = 2131625792;
+			// aapt resource value: 0x7F0E0752
+			public static int usernameField = 2131625810;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int usernameLabel = 2131625793;
+			// aapt resource value: 0x7F0E0753
+			public static int usernameFieldLayout = 2131625811;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int view = 2131625806;
+			// aapt resource value: 0x7F0E0754
+			public static int usernameLabel = 2131625812;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int welteren_privacy_policy_description = 2131625831;
+			// aapt resource value: 0x7F0E0761
+			public static int view = 2131625825;
+			
+			// aapt resource value: 0x7F0E077C
+			public static int welteren_privacy_policy_description = 2131625852;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C4
-			public static int fragment_friend_status_include = 2130968772;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_friend_status_include = 2130968774;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_notification_view = 2130968802;
-			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_privacy_settings_view = 2130968811;
-			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_profile_edit_view = 2130968813;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_notification_view = 2130968805;
 			
 			// aapt resource value: 0x7F0400EE
-			public static int fragment_profile_screen_view = 2130968814;
+			public static int fragment_privacy_settings_view = 2130968814;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_search_contacts_view = 2130968833;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_profile_edit_view = 2130968816;
 			
-			// aapt resource value: 0x7F040102
-			public static int fragment_search_facebook_view = 2130968834;
-			
-			// aapt resource value: 0x7F040103
-			public static int fragment_search_friend_container_view = 2130968835;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_profile_screen_view = 2130968817;
 			
 			// aapt resource value: 0x7F040104
-			public static int fragment_search_gn_friend_view = 2130968836;
+			public static int fragment_search_contacts_view = 2130968836;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_play_style_option = 2130968923;
+			// aapt resource value: 0x7F040105
+			public static int fragment_search_facebook_view = 2130968837;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_friend_invite_item = 2130969017;
+			// aapt resource value: 0x7F040106
+			public static int fragment_search_friend_container_view = 2130968838;
 			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_friend_list_item = 2130969018;
+			// aapt resource value: 0x7F040107
+			public static int fragment_search_gn_friend_view = 2130968839;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_friend_profile_dialog = 2130969019;
+			// aapt resource value: 0x7F04015F
+			public static int item_play_style_option = 2130968927;
 			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_friend_status_item = 2130969020;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_friend_invite_item = 2130969021;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_image_selector_item = 2130969043;
+			// aapt resource value: 0x7F0401BE
+			public static int layout_friend_list_item = 2130969022;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_error_message = 2130969063;
+			// aapt resource value: 0x7F0401BF
+			public static int layout_friend_profile_dialog = 2130969023;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_header_item = 2130969064;
+			// aapt resource value: 0x7F0401C0
+			public static int layout_friend_status_item = 2130969024;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_notification_invite_play_dialog = 2130969065;
-			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_notification_invite_play_item = 2130969066;
+			// aapt resource value: 0x7F0401D7
+			public static int layout_image_selector_item = 2130969047;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_notification_no_result = 2130969067;
+			public static int layout_notification_error_message = 2130969067;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_pending_friend_request_item = 2130969074;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_notification_header_item = 2130969068;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_pending_friend_request_load_more = 2130969075;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_notification_invite_play_dialog = 2130969069;
+			
+			// aapt resource value: 0x7F0401EE
+			public static int layout_notification_invite_play_item = 2130969070;
+			
+			// aapt resource value: 0x7F0401EF
+			public static int layout_notification_no_result = 2130969071;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_privacy_settings_main = 2130969078;
+			public static int layout_pending_friend_request_item = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_privacy_settings_privacy_policy = 2130969079;
+			public static int layout_pending_friend_request_load_more = 2130969079;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_privacy_settings_value_description = 2130969080;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_privacy_settings_main = 2130969082;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_privacy_settings_values = 2130969081;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_privacy_settings_privacy_policy = 2130969083;
+			
+			// aapt resource value: 0x7F0401FC
+			public static int layout_privacy_settings_value_description = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_customer_editing_view = 2130969085;
-			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_customer_view = 2130969086;
-			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_private_view = 2130969087;
-			
-			// aapt resource value: 0x7F040200
-			public static int layout_profile_public_view = 2130969088;
+			public static int layout_privacy_settings_values = 2130969085;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_profile_section_header_view = 2130969089;
+			public static int layout_profile_customer_editing_view = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_profile_social_editing_view = 2130969090;
+			public static int layout_profile_customer_view = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_profile_social_view = 2130969091;
+			public static int layout_profile_private_view = 2130969091;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_search_gn_invite = 2130969097;
+			// aapt resource value: 0x7F040204
+			public static int layout_profile_public_view = 2130969092;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_search_gn_load_more = 2130969098;
+			// aapt resource value: 0x7F040205
+			public static int layout_profile_section_header_view = 2130969093;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_search_gn_profile_summary = 2130969099;
+			// aapt resource value: 0x7F040206
+			public static int layout_profile_social_editing_view = 2130969094;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_search_gn_suggested_friends_panel = 2130969100;
+			// aapt resource value: 0x7F040207
+			public static int layout_profile_social_view = 2130969095;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_spinner_dropdown = 2130969108;
+			// aapt resource value: 0x7F04020D
+			public static int layout_search_gn_invite = 2130969101;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_spinner_item = 2130969109;
+			// aapt resource value: 0x7F04020E
+			public static int layout_search_gn_load_more = 2130969102;
+			
+			// aapt resource value: 0x7F04020F
+			public static int layout_search_gn_profile_summary = 2130969103;
+			
+			// aapt resource value: 0x7F040210
+			public static int layout_search_gn_suggested_friends_panel = 2130969104;
+			
+			// aapt resource value: 0x7F040218
+			public static int layout_spinner_dropdown = 2130969112;
+			
+			// aapt resource value: 0x7F040219
+			public static int layout_spinner_item = 2130969113;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -13,6 +13,7 @@ using Xamarin.Essentials;
 using static Android.App.DatePickerDialog;
 using static Android.Widget.DatePicker;
 using Orientation = Android.Widget.Orientation;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.Competitions
 {
@@ -107,7 +108,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions
             }
 
 
-            var basicVH = holder as BasicTitleDetailViewHolder;
+            var basicVH = holder as BasicTitleDetailXViewHolder;
 
             if (basicVH != null)
             {
@@ -211,7 +212,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions
 
             if (viewType == Resource.Layout.BasicTitleDetailAccessory)
             {
-                return new BasicTitleDetailViewHolder(itemView);
+                return new BasicTitleDetailXViewHolder(itemView);
             }
 
             if (viewType == Resource.Layout.CompDetailInfo)

@@ -15,7 +15,7 @@ using CyleRa.Compete.Droid.Features.Authentication.Views;
 using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
 using CyleRa.Compete.Droid.Features.CoursePlay.Adapters;
 using CyleRa.Compete.Droid.Fragments;
-using CyleRa.Compete.Services.Analytics.Compete;
+using static CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
@@ -154,7 +154,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
             HideLoginView();
         }
 
-        public void OnRoundHistoryUpdated(IList<RoundHistoryItem> items, Library.CollectionChange collectionChange)
+        public void OnRoundHistoryUpdated(IList<RoundHistoryItem> items, CyleRa.Compete.Library.CollectionChange collectionChange)
         {
             HideLoginView();
             // The adapter applies the specific change to RecyclerView instead of reloading every

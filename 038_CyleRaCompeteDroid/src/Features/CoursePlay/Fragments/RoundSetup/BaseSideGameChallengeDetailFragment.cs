@@ -24,6 +24,7 @@ using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame;
+using ViewGroup = Android.Views.ViewGroup;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup
 {
