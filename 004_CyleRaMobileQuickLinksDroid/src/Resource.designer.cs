@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E023A
-			public static int errorContainerView = 2131624506;
+			// aapt resource value: 0x7F0E0240
+			public static int errorContainerView = 2131624512;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int errorImage = 2131624507;
+			// aapt resource value: 0x7F0E0241
+			public static int errorImage = 2131624513;
 			
-			// aapt resource value: 0x7F0E0276
-			public static int fadeInView = 2131624566;
+			// aapt resource value: 0x7F0E027C
+			public static int fadeInView = 2131624572;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int progressBar = 2131625312;
+			// aapt resource value: 0x7F0E0568
+			public static int progressBar = 2131625320;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int retryBtn = 2131625422;
+			// aapt resource value: 0x7F0E05D6
+			public static int retryBtn = 2131625430;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int subtitleLbl = 2131625583;
+			// aapt resource value: 0x7F0E0677
+			public static int subtitleLbl = 2131625591;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int swipeRefreshLayout = 2131625597;
+			// aapt resource value: 0x7F0E0685
+			public static int swipeRefreshLayout = 2131625605;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int titleLbl = 2131625663;
+			// aapt resource value: 0x7F0E06C7
+			public static int titleLbl = 2131625671;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int webView = 2131625839;
+			// aapt resource value: 0x7F0E0777
+			public static int webView = 2131625847;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int webview_custom_toolbar = 2131625841;
+			// aapt resource value: 0x7F0E0779
+			public static int webview_custom_toolbar = 2131625849;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int webview_custom_toolbar_title = 2131625842;
+			// aapt resource value: 0x7F0E077A
+			public static int webview_custom_toolbar_title = 2131625850;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_quick_links_web = 2130968819;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_quick_links_web = 2130968822;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -50,35 +50,35 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0099
 			public static int _userNameLabel = 2131624089;
 			
-			// aapt resource value: 0x7F0E0121
-			public static int btn_finish_round = 2131624225;
-			
-			// aapt resource value: 0x7F0E0123
-			public static int btn_next_hole = 2131624227;
-			
-			// aapt resource value: 0x7F0E0125
-			public static int btn_prev_hole = 2131624229;
+			// aapt resource value: 0x7F0E0127
+			public static int btn_finish_round = 2131624231;
 			
 			// aapt resource value: 0x7F0E0129
-			public static int btn_view_scorecard = 2131624233;
+			public static int btn_next_hole = 2131624233;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int label_current_hole = 2131624956;
+			// aapt resource value: 0x7F0E012B
+			public static int btn_prev_hole = 2131624235;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int label_distance_unit = 2131624957;
+			// aapt resource value: 0x7F0E012F
+			public static int btn_view_scorecard = 2131624239;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int label_distance_value = 2131624958;
+			// aapt resource value: 0x7F0E0402
+			public static int label_current_hole = 2131624962;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int label_hole_handicap = 2131624959;
+			// aapt resource value: 0x7F0E0403
+			public static int label_distance_unit = 2131624963;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int label_hole_par = 2131624960;
+			// aapt resource value: 0x7F0E0404
+			public static int label_distance_value = 2131624964;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int recycler_view = 2131625394;
+			// aapt resource value: 0x7F0E0405
+			public static int label_hole_handicap = 2131624965;
+			
+			// aapt resource value: 0x7F0E0406
+			public static int label_hole_par = 2131624966;
+			
+			// aapt resource value: 0x7F0E05BA
+			public static int recycler_view = 2131625402;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_scoring_summary = 2130968831;
+			// aapt resource value: 0x7F040102
+			public static int fragment_scoring_summary = 2130968834;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_scoring_summary_recycler_item = 2130968832;
+			// aapt resource value: 0x7F040103
+			public static int fragment_scoring_summary_recycler_item = 2130968835;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

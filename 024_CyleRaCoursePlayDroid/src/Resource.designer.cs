@@ -160,506 +160,506 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00D3
 			public static int amazingChart = 2131624147;
 			
-			// aapt resource value: 0x7F0E00EF
-			public static int aveTxt = 2131624175;
-			
-			// aapt resource value: 0x7F0E00F3
-			public static int backBtn = 2131624179;
-			
 			// aapt resource value: 0x7F0E00F5
-			public static int background = 2131624181;
+			public static int aveTxt = 2131624181;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int background_layout = 2131624186;
+			// aapt resource value: 0x7F0E00F9
+			public static int backBtn = 2131624185;
 			
-			// aapt resource value: 0x7F0E0101
-			public static int bestTxt = 2131624193;
+			// aapt resource value: 0x7F0E00FB
+			public static int background = 2131624187;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int birdieTxt = 2131624194;
-			
-			// aapt resource value: 0x7F0E0103
-			public static int blocker = 2131624195;
+			// aapt resource value: 0x7F0E0100
+			public static int background_layout = 2131624192;
 			
 			// aapt resource value: 0x7F0E0107
-			public static int bogeyTxt = 2131624199;
+			public static int bestTxt = 2131624199;
 			
-			// aapt resource value: 0x7F0E010F
-			public static int bottom_sheet = 2131624207;
+			// aapt resource value: 0x7F0E0108
+			public static int birdieTxt = 2131624200;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int bottom_space = 2131624208;
+			// aapt resource value: 0x7F0E0109
+			public static int blocker = 2131624201;
 			
-			// aapt resource value: 0x7F0E0111
-			public static int bottom_view = 2131624209;
-			
-			// aapt resource value: 0x7F0E0112
-			public static int btExpandedWithService = 2131624210;
-			
-			// aapt resource value: 0x7F0E0113
-			public static int btExpandedWithoutService = 2131624211;
-			
-			// aapt resource value: 0x7F0E0114
-			public static int btInCourseOrders = 2131624212;
+			// aapt resource value: 0x7F0E010D
+			public static int bogeyTxt = 2131624205;
 			
 			// aapt resource value: 0x7F0E0115
-			public static int btInCourseOrdersImage = 2131624213;
+			public static int bottom_sheet = 2131624213;
 			
-			// aapt resource value: 0x7F0E012A
-			public static int bunkeerNp = 2131624234;
+			// aapt resource value: 0x7F0E0116
+			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int cancelBtn = 2131624244;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_view = 2131624215;
 			
-			// aapt resource value: 0x7F0E014F
-			public static int check_image = 2131624271;
+			// aapt resource value: 0x7F0E0118
+			public static int btExpandedWithService = 2131624216;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int clickableView = 2131624295;
+			// aapt resource value: 0x7F0E0119
+			public static int btExpandedWithoutService = 2131624217;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int content_inner_frame = 2131624339;
+			// aapt resource value: 0x7F0E011A
+			public static int btInCourseOrders = 2131624218;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int content_map_frame = 2131624341;
+			// aapt resource value: 0x7F0E011B
+			public static int btInCourseOrdersImage = 2131624219;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int continue_action = 2131624350;
+			// aapt resource value: 0x7F0E0130
+			public static int bunkeerNp = 2131624240;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int courseAddress = 2131624361;
+			// aapt resource value: 0x7F0E013A
+			public static int cancelBtn = 2131624250;
+			
+			// aapt resource value: 0x7F0E0155
+			public static int check_image = 2131624277;
+			
+			// aapt resource value: 0x7F0E016D
+			public static int clickableView = 2131624301;
+			
+			// aapt resource value: 0x7F0E0199
+			public static int content_inner_frame = 2131624345;
+			
+			// aapt resource value: 0x7F0E019B
+			public static int content_map_frame = 2131624347;
+			
+			// aapt resource value: 0x7F0E01A4
+			public static int continue_action = 2131624356;
 			
 			// aapt resource value: 0x7F0E01AF
-			public static int courseName = 2131624367;
+			public static int courseAddress = 2131624367;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int date_view = 2131624412;
+			// aapt resource value: 0x7F0E01B5
+			public static int courseName = 2131624373;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int day_name_view = 2131624414;
-			
-			// aapt resource value: 0x7F0E01DF
-			public static int day_number_view = 2131624415;
-			
-			// aapt resource value: 0x7F0E01E3
-			public static int decrease_value = 2131624419;
+			// aapt resource value: 0x7F0E01E2
+			public static int date_view = 2131624418;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int decrease_value_image = 2131624420;
+			public static int day_name_view = 2131624420;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int doneBtn = 2131624460;
+			// aapt resource value: 0x7F0E01E5
+			public static int day_number_view = 2131624421;
 			
-			// aapt resource value: 0x7F0E020F
-			public static int doubleTxt = 2131624463;
+			// aapt resource value: 0x7F0E01E9
+			public static int decrease_value = 2131624425;
 			
-			// aapt resource value: 0x7F0E0218
-			public static int eagleTxt = 2131624472;
+			// aapt resource value: 0x7F0E01EA
+			public static int decrease_value_image = 2131624426;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int email_input = 2131624492;
+			// aapt resource value: 0x7F0E0212
+			public static int doneBtn = 2131624466;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int endRoundBtn = 2131624494;
+			// aapt resource value: 0x7F0E0215
+			public static int doubleTxt = 2131624469;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int end_action = 2131624495;
-			
-			// aapt resource value: 0x7F0E0230
-			public static int end_image = 2131624496;
-			
-			// aapt resource value: 0x7F0E0231
-			public static int end_image_frame = 2131624497;
+			// aapt resource value: 0x7F0E021E
+			public static int eagleTxt = 2131624478;
 			
 			// aapt resource value: 0x7F0E0232
-			public static int end_switch = 2131624498;
+			public static int email_input = 2131624498;
 			
 			// aapt resource value: 0x7F0E0234
-			public static int end_view = 2131624500;
+			public static int endRoundBtn = 2131624500;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int errorLabel = 2131624509;
+			// aapt resource value: 0x7F0E0235
+			public static int end_action = 2131624501;
 			
-			// aapt resource value: 0x7F0E024C
-			public static int evreVex_sponsor_img = 2131624524;
+			// aapt resource value: 0x7F0E0236
+			public static int end_image = 2131624502;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int fab_gps_distances = 2131624547;
+			// aapt resource value: 0x7F0E0237
+			public static int end_image_frame = 2131624503;
 			
-			// aapt resource value: 0x7F0E0264
-			public static int fab_gps_map = 2131624548;
+			// aapt resource value: 0x7F0E0238
+			public static int end_switch = 2131624504;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int fab_gps_scoring = 2131624549;
+			// aapt resource value: 0x7F0E023A
+			public static int end_view = 2131624506;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int fab_scorecard = 2131624551;
+			// aapt resource value: 0x7F0E0243
+			public static int errorLabel = 2131624515;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int fairwayGreenTitleLabel = 2131624568;
+			// aapt resource value: 0x7F0E0252
+			public static int evreVex_sponsor_img = 2131624530;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int fairwayNp = 2131624569;
+			// aapt resource value: 0x7F0E0269
+			public static int fab_gps_distances = 2131624553;
 			
-			// aapt resource value: 0x7F0E027C
-			public static int favorite = 2131624572;
+			// aapt resource value: 0x7F0E026A
+			public static int fab_gps_map = 2131624554;
 			
-			// aapt resource value: 0x7F0E02C2
-			public static int fragment_container = 2131624642;
+			// aapt resource value: 0x7F0E026B
+			public static int fab_gps_scoring = 2131624555;
 			
-			// aapt resource value: 0x7F0E02E1
-			public static int gender_control = 2131624673;
+			// aapt resource value: 0x7F0E026D
+			public static int fab_scorecard = 2131624557;
 			
-			// aapt resource value: 0x7F0E02E2
-			public static int gender_header = 2131624674;
+			// aapt resource value: 0x7F0E027E
+			public static int fairwayGreenTitleLabel = 2131624574;
 			
-			// aapt resource value: 0x7F0E030E
-			public static int golfer_image = 2131624718;
+			// aapt resource value: 0x7F0E027F
+			public static int fairwayNp = 2131624575;
 			
-			// aapt resource value: 0x7F0E031B
-			public static int gridLayout = 2131624731;
+			// aapt resource value: 0x7F0E0282
+			public static int favorite = 2131624578;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int handicap_header = 2131624769;
+			// aapt resource value: 0x7F0E02C8
+			public static int fragment_container = 2131624648;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int handicap_info = 2131624770;
+			// aapt resource value: 0x7F0E02E7
+			public static int gender_control = 2131624679;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int handicap_info_image = 2131624771;
+			// aapt resource value: 0x7F0E02E8
+			public static int gender_header = 2131624680;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int handicap_message = 2131624774;
+			// aapt resource value: 0x7F0E0314
+			public static int golfer_image = 2131624724;
+			
+			// aapt resource value: 0x7F0E0321
+			public static int gridLayout = 2131624737;
 			
 			// aapt resource value: 0x7F0E0347
-			public static int handicap_title = 2131624775;
+			public static int handicap_header = 2131624775;
 			
 			// aapt resource value: 0x7F0E0348
-			public static int handicap_value = 2131624776;
+			public static int handicap_info = 2131624776;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int handicap_view = 2131624778;
-			
-			// aapt resource value: 0x7F0E034B
-			public static int hcpLabel = 2131624779;
+			// aapt resource value: 0x7F0E0349
+			public static int handicap_info_image = 2131624777;
 			
 			// aapt resource value: 0x7F0E034C
-			public static int hcpNumber = 2131624780;
+			public static int handicap_message = 2131624780;
+			
+			// aapt resource value: 0x7F0E034D
+			public static int handicap_title = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int header = 2131624782;
+			public static int handicap_value = 2131624782;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int hole1 = 2131624790;
+			// aapt resource value: 0x7F0E0350
+			public static int handicap_view = 2131624784;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int hole10 = 2131624791;
+			// aapt resource value: 0x7F0E0351
+			public static int hcpLabel = 2131624785;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int hole11 = 2131624792;
+			// aapt resource value: 0x7F0E0352
+			public static int hcpNumber = 2131624786;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int hole12 = 2131624793;
-			
-			// aapt resource value: 0x7F0E035A
-			public static int hole13 = 2131624794;
-			
-			// aapt resource value: 0x7F0E035B
-			public static int hole14 = 2131624795;
+			// aapt resource value: 0x7F0E0354
+			public static int header = 2131624788;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int hole15 = 2131624796;
+			public static int hole1 = 2131624796;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int hole16 = 2131624797;
+			public static int hole10 = 2131624797;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int hole17 = 2131624798;
+			public static int hole11 = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int hole18 = 2131624799;
+			public static int hole12 = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int hole2 = 2131624800;
+			public static int hole13 = 2131624800;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int hole3 = 2131624801;
+			public static int hole14 = 2131624801;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int hole4 = 2131624802;
+			public static int hole15 = 2131624802;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int hole5 = 2131624803;
+			public static int hole16 = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int hole6 = 2131624804;
+			public static int hole17 = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int hole7 = 2131624805;
+			public static int hole18 = 2131624805;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int hole8 = 2131624806;
+			public static int hole2 = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int hole9 = 2131624807;
+			public static int hole3 = 2131624807;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int holeNumber = 2131624808;
+			public static int hole4 = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int holeNumberSubText = 2131624809;
+			public static int hole5 = 2131624809;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int hole_attribute_container = 2131624810;
+			public static int hole6 = 2131624810;
+			
+			// aapt resource value: 0x7F0E036B
+			public static int hole7 = 2131624811;
+			
+			// aapt resource value: 0x7F0E036C
+			public static int hole8 = 2131624812;
+			
+			// aapt resource value: 0x7F0E036D
+			public static int hole9 = 2131624813;
+			
+			// aapt resource value: 0x7F0E036E
+			public static int holeNumber = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int hole_selector = 2131624815;
+			public static int holeNumberSubText = 2131624815;
 			
-			// aapt resource value: 0x7F0E0372
-			public static int holes18 = 2131624818;
+			// aapt resource value: 0x7F0E0370
+			public static int hole_attribute_container = 2131624816;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int holes9 = 2131624819;
+			// aapt resource value: 0x7F0E0375
+			public static int hole_selector = 2131624821;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int image = 2131624833;
+			// aapt resource value: 0x7F0E0378
+			public static int holes18 = 2131624824;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int imageView = 2131624838;
+			// aapt resource value: 0x7F0E0379
+			public static int holes9 = 2131624825;
 			
-			// aapt resource value: 0x7F0E03A4
-			public static int increase_value = 2131624868;
+			// aapt resource value: 0x7F0E0387
+			public static int image = 2131624839;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int increase_value_image = 2131624869;
+			// aapt resource value: 0x7F0E038C
+			public static int imageView = 2131624844;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int information_container = 2131624878;
+			// aapt resource value: 0x7F0E03AA
+			public static int increase_value = 2131624874;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int information_header = 2131624879;
+			// aapt resource value: 0x7F0E03AB
+			public static int increase_value_image = 2131624875;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int information_name = 2131624880;
+			// aapt resource value: 0x7F0E03B4
+			public static int information_container = 2131624884;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int input = 2131624887;
+			// aapt resource value: 0x7F0E03B5
+			public static int information_header = 2131624885;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int invisibleLayer = 2131624890;
+			// aapt resource value: 0x7F0E03B6
+			public static int information_name = 2131624886;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int label = 2131624943;
+			// aapt resource value: 0x7F0E03BD
+			public static int input = 2131624893;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int labelDown = 2131624950;
+			// aapt resource value: 0x7F0E03C0
+			public static int invisibleLayer = 2131624896;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int labelUp = 2131624954;
+			// aapt resource value: 0x7F0E03F5
+			public static int label = 2131624949;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int linearLayout_tm = 2131624988;
+			// aapt resource value: 0x7F0E03FC
+			public static int labelDown = 2131624956;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int list = 2131624993;
+			// aapt resource value: 0x7F0E0400
+			public static int labelUp = 2131624960;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int loading_indicator = 2131625004;
+			// aapt resource value: 0x7F0E0422
+			public static int linearLayout_tm = 2131624994;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int main_action = 2131625031;
+			// aapt resource value: 0x7F0E0427
+			public static int list = 2131624999;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int main_view = 2131625033;
+			// aapt resource value: 0x7F0E0432
+			public static int loading_indicator = 2131625010;
 			
 			// aapt resource value: 0x7F0E044D
-			public static int map_view = 2131625037;
+			public static int main_action = 2131625037;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int message = 2131625060;
+			// aapt resource value: 0x7F0E0451
+			public static int main_view = 2131625041;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int middle_action = 2131625067;
+			// aapt resource value: 0x7F0E0455
+			public static int map_view = 2131625045;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int month_name_view = 2131625088;
+			// aapt resource value: 0x7F0E046C
+			public static int message = 2131625068;
 			
-			// aapt resource value: 0x7F0E048A
-			public static int name_input = 2131625098;
+			// aapt resource value: 0x7F0E0473
+			public static int middle_action = 2131625075;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int name_view = 2131625100;
-			
-			// aapt resource value: 0x7F0E0491
-			public static int nearby_card_image = 2131625105;
+			// aapt resource value: 0x7F0E0488
+			public static int month_name_view = 2131625096;
 			
 			// aapt resource value: 0x7F0E0492
-			public static int nearby_card_image_shadow = 2131625106;
+			public static int name_input = 2131625106;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int nextBtn = 2131625116;
+			// aapt resource value: 0x7F0E0494
+			public static int name_view = 2131625108;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int next_image = 2131625117;
+			// aapt resource value: 0x7F0E0499
+			public static int nearby_card_image = 2131625113;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int order_header_icon = 2131625142;
+			// aapt resource value: 0x7F0E049A
+			public static int nearby_card_image_shadow = 2131625114;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int order_header_text = 2131625143;
+			// aapt resource value: 0x7F0E04A4
+			public static int nextBtn = 2131625124;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int order_header_text_status = 2131625144;
+			// aapt resource value: 0x7F0E04A5
+			public static int next_image = 2131625125;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int orders_caption_status_layout = 2131625147;
+			// aapt resource value: 0x7F0E04BE
+			public static int order_header_icon = 2131625150;
 			
 			// aapt resource value: 0x7F0E04BF
-			public static int oval_id = 2131625151;
+			public static int order_header_text = 2131625151;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int overflow_action = 2131625153;
+			// aapt resource value: 0x7F0E04C0
+			public static int order_header_text_status = 2131625152;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int parLabel = 2131625160;
+			// aapt resource value: 0x7F0E04C3
+			public static int orders_caption_status_layout = 2131625155;
+			
+			// aapt resource value: 0x7F0E04C7
+			public static int oval_id = 2131625159;
 			
 			// aapt resource value: 0x7F0E04C9
-			public static int parNumber = 2131625161;
+			public static int overflow_action = 2131625161;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int parTxt = 2131625162;
+			// aapt resource value: 0x7F0E04D0
+			public static int parLabel = 2131625168;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int penaltiesNp = 2131625210;
+			// aapt resource value: 0x7F0E04D1
+			public static int parNumber = 2131625169;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int phone = 2131625217;
+			// aapt resource value: 0x7F0E04D2
+			public static int parTxt = 2131625170;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int playerName = 2131625240;
+			// aapt resource value: 0x7F0E0502
+			public static int penaltiesNp = 2131625218;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int player_list = 2131625244;
+			// aapt resource value: 0x7F0E0509
+			public static int phone = 2131625225;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int plus_handicap_radio = 2131625251;
+			// aapt resource value: 0x7F0E0520
+			public static int playerName = 2131625248;
 			
 			// aapt resource value: 0x7F0E0524
-			public static int plus_handicap_symbol = 2131625252;
+			public static int player_list = 2131625252;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int plus_handicap_title = 2131625253;
+			// aapt resource value: 0x7F0E052B
+			public static int plus_handicap_radio = 2131625259;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int progressBar = 2131625312;
+			// aapt resource value: 0x7F0E052C
+			public static int plus_handicap_symbol = 2131625260;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int puttsNp = 2131625348;
+			// aapt resource value: 0x7F0E052D
+			public static int plus_handicap_title = 2131625261;
 			
-			// aapt resource value: 0x7F0E05AE
-			public static int recyclerView = 2131625390;
+			// aapt resource value: 0x7F0E0568
+			public static int progressBar = 2131625320;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int recycler_view = 2131625394;
+			// aapt resource value: 0x7F0E058C
+			public static int puttsNp = 2131625356;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int recyclerview = 2131625396;
+			// aapt resource value: 0x7F0E05B6
+			public static int recyclerView = 2131625398;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int resumeRoundBtn = 2131625421;
+			// aapt resource value: 0x7F0E05BA
+			public static int recycler_view = 2131625402;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int save = 2131625463;
+			// aapt resource value: 0x7F0E05BC
+			public static int recyclerview = 2131625404;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int saveBtn = 2131625464;
+			// aapt resource value: 0x7F0E05D5
+			public static int resumeRoundBtn = 2131625429;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int scoreDecoration = 2131625469;
+			// aapt resource value: 0x7F0E05FF
+			public static int save = 2131625471;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int scoreNp = 2131625470;
+			// aapt resource value: 0x7F0E0600
+			public static int saveBtn = 2131625472;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int score_view = 2131625474;
+			// aapt resource value: 0x7F0E0605
+			public static int scoreDecoration = 2131625477;
 			
-			// aapt resource value: 0x7F0E0609
-			public static int scoring_type_view = 2131625481;
+			// aapt resource value: 0x7F0E0606
+			public static int scoreNp = 2131625478;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int searchCoursesBtn = 2131625484;
+			// aapt resource value: 0x7F0E060A
+			public static int score_view = 2131625482;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int select = 2131625501;
+			// aapt resource value: 0x7F0E0611
+			public static int scoring_type_view = 2131625489;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int select_golfers = 2131625502;
+			// aapt resource value: 0x7F0E0614
+			public static int searchCoursesBtn = 2131625492;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int slider = 2131625526;
+			// aapt resource value: 0x7F0E0625
+			public static int select = 2131625509;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int startRoundBtn = 2131625557;
+			// aapt resource value: 0x7F0E0626
+			public static int select_golfers = 2131625510;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int start_action = 2131625558;
+			// aapt resource value: 0x7F0E063E
+			public static int slider = 2131625534;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int start_view = 2131625560;
+			// aapt resource value: 0x7F0E065D
+			public static int startRoundBtn = 2131625565;
+			
+			// aapt resource value: 0x7F0E065E
+			public static int start_action = 2131625566;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int static_information_view_container = 2131625568;
+			public static int start_view = 2131625568;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int subTitle = 2131625574;
+			// aapt resource value: 0x7F0E0668
+			public static int static_information_view_container = 2131625576;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int subtext_bottom = 2131625578;
+			// aapt resource value: 0x7F0E066E
+			public static int subTitle = 2131625582;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int subtext_end = 2131625579;
+			// aapt resource value: 0x7F0E0672
+			public static int subtext_bottom = 2131625586;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int swipe_refresh = 2131625599;
+			// aapt resource value: 0x7F0E0673
+			public static int subtext_end = 2131625587;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int swiperefresh = 2131625601;
+			// aapt resource value: 0x7F0E0687
+			public static int swipe_refresh = 2131625607;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int time_header_text = 2131625658;
+			// aapt resource value: 0x7F0E0689
+			public static int swiperefresh = 2131625609;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int title = 2131625661;
+			// aapt resource value: 0x7F0E06C2
+			public static int time_header_text = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int title_view = 2131625669;
+			public static int title = 2131625669;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int to_par_view = 2131625673;
+			// aapt resource value: 0x7F0E06CD
+			public static int title_view = 2131625677;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int toolbar = 2131625680;
+			// aapt resource value: 0x7F0E06D1
+			public static int to_par_view = 2131625681;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int tripleTxt = 2131625709;
+			// aapt resource value: 0x7F0E06D8
+			public static int toolbar = 2131625688;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int value = 2131625806;
+			// aapt resource value: 0x7F0E06F5
+			public static int tripleTxt = 2131625717;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int value_view = 2131625810;
+			// aapt resource value: 0x7F0E0756
+			public static int value = 2131625814;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int view_switcher = 2131625826;
+			// aapt resource value: 0x7F0E075A
+			public static int value_view = 2131625818;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int view_tester23 = 2131625827;
+			// aapt resource value: 0x7F0E076A
+			public static int view_switcher = 2131625834;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int viewpager = 2131625828;
+			// aapt resource value: 0x7F0E076B
+			public static int view_tester23 = 2131625835;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int worstTxt = 2131625849;
+			// aapt resource value: 0x7F0E076C
+			public static int viewpager = 2131625836;
+			
+			// aapt resource value: 0x7F0E0781
+			public static int worstTxt = 2131625857;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040071
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968689;
+			// aapt resource value: 0x7F040073
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968691;
 			
-			// aapt resource value: 0x7F0400A9
-			public static int fragment_average_driving_distance_input = 2130968745;
+			// aapt resource value: 0x7F0400AC
+			public static int fragment_average_driving_distance_input = 2130968748;
 			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_course_detail_course_play = 2130968751;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_course_detail_course_play = 2130968754;
 			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_course_play_settings = 2130968753;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_course_play_settings = 2130968756;
 			
-			// aapt resource value: 0x7F0400B9
-			public static int fragment_edit_golfer_course_play = 2130968761;
+			// aapt resource value: 0x7F0400BC
+			public static int fragment_edit_golfer_course_play = 2130968764;
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_game_detail_course_play = 2130968773;
-			
-			// aapt resource value: 0x7F0400C9
-			public static int fragment_gps_data_analysis = 2130968777;
-			
-			// aapt resource value: 0x7F0400CA
-			public static int fragment_gps_hole_scoring = 2130968778;
-			
-			// aapt resource value: 0x7F0400CB
-			public static int fragment_gps_landing_page = 2130968779;
+			// aapt resource value: 0x7F0400C8
+			public static int fragment_game_detail_course_play = 2130968776;
 			
 			// aapt resource value: 0x7F0400CC
-			public static int fragment_gps_map_view = 2130968780;
+			public static int fragment_gps_data_analysis = 2130968780;
 			
 			// aapt resource value: 0x7F0400CD
-			public static int fragment_gps_round_view = 2130968781;
+			public static int fragment_gps_hole_scoring = 2130968781;
 			
 			// aapt resource value: 0x7F0400CE
-			public static int fragment_gps_scoring_view = 2130968782;
+			public static int fragment_gps_landing_page = 2130968782;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_round_detail_course_play = 2130968823;
+			// aapt resource value: 0x7F0400CF
+			public static int fragment_gps_map_view = 2130968783;
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_scorecard_history_course_play = 2130968828;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_gps_round_view = 2130968784;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_select_scoring_friend = 2130968840;
+			// aapt resource value: 0x7F0400D1
+			public static int fragment_gps_scoring_view = 2130968785;
 			
-			// aapt resource value: 0x7F040141
-			public static int item_course_name_address_course_play = 2130968897;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_round_detail_course_play = 2130968826;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_course_play_module_header = 2130968898;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_scorecard_history_course_play = 2130968831;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_course_play_settings = 2130968899;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_select_scoring_friend = 2130968843;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_golfer_summary_course_play = 2130968905;
+			// aapt resource value: 0x7F040144
+			public static int item_course_name_address_course_play = 2130968900;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_golfer_summary_course_play_plus_separator = 2130968906;
+			// aapt resource value: 0x7F040145
+			public static int item_course_play_module_header = 2130968901;
+			
+			// aapt resource value: 0x7F040146
+			public static int item_course_play_settings = 2130968902;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_hole_select_course_play = 2130968908;
+			public static int item_golfer_summary_course_play = 2130968908;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_round_setup_action_course_play = 2130968931;
+			// aapt resource value: 0x7F04014D
+			public static int item_golfer_summary_course_play_plus_separator = 2130968909;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_scorecard_history_course_play = 2130968939;
+			// aapt resource value: 0x7F04014F
+			public static int item_hole_select_course_play = 2130968911;
 			
-			// aapt resource value: 0x7F04016C
-			public static int item_scoring_select_info_course_play = 2130968940;
+			// aapt resource value: 0x7F040166
+			public static int item_round_setup_action_course_play = 2130968934;
 			
-			// aapt resource value: 0x7F040173
-			public static int item_team_structure_course_play = 2130968947;
+			// aapt resource value: 0x7F04016E
+			public static int item_scorecard_history_course_play = 2130968942;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_text_check_course_play = 2130968956;
+			// aapt resource value: 0x7F04016F
+			public static int item_scoring_select_info_course_play = 2130968943;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_text_switch = 2130968957;
+			// aapt resource value: 0x7F040176
+			public static int item_team_structure_course_play = 2130968950;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_unit_measurement_course_play = 2130968959;
+			public static int item_text_check_course_play = 2130968959;
 			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_gps_data_analysis_item = 2130969022;
+			// aapt resource value: 0x7F040180
+			public static int item_text_switch = 2130968960;
 			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_gps_data_analysis_item_fairways = 2130969023;
-			
-			// aapt resource value: 0x7F0401C0
-			public static int layout_gps_data_analysis_item_hazards = 2130969024;
+			// aapt resource value: 0x7F040182
+			public static int item_unit_measurement_course_play = 2130968962;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_gps_data_analysis_item_header = 2130969025;
+			public static int layout_gps_data_analysis_item = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_data_analysis_item_no_data = 2130969026;
+			public static int layout_gps_data_analysis_item_fairways = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_data_analysis_item_scores = 2130969027;
+			public static int layout_gps_data_analysis_item_hazards = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_data_analysis_item_short_game = 2130969028;
+			public static int layout_gps_data_analysis_item_header = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_data_analysis_item_stroke = 2130969029;
+			public static int layout_gps_data_analysis_item_no_data = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_distance_item = 2130969030;
+			public static int layout_gps_data_analysis_item_scores = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_gps_distances = 2130969031;
+			public static int layout_gps_data_analysis_item_short_game = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_gps_nearby_course = 2130969032;
+			public static int layout_gps_data_analysis_item_stroke = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_gps_ongoing_round = 2130969033;
+			public static int layout_gps_distance_item = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_gps_option = 2130969034;
+			public static int layout_gps_distances = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_gps_score = 2130969035;
+			public static int layout_gps_nearby_course = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_gps_search_btn = 2130969036;
+			public static int layout_gps_ongoing_round = 2130969036;
+			
+			// aapt resource value: 0x7F0401CD
+			public static int layout_gps_option = 2130969037;
+			
+			// aapt resource value: 0x7F0401CE
+			public static int layout_gps_score = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_header_recycler_view_course_play = 2130969039;
+			public static int layout_gps_search_btn = 2130969039;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_slider_action_view_course_play = 2130969102;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_header_recycler_view_course_play = 2130969042;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_template_distance = 2130969117;
+			// aapt resource value: 0x7F040211
+			public static int layout_slider_action_view_course_play = 2130969105;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_template_distance_icon = 2130969118;
+			// aapt resource value: 0x7F040220
+			public static int layout_template_distance = 2130969120;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_template_distance_icon = 2130969121;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0110
-			public static int bottom_space = 2131624208;
+			// aapt resource value: 0x7F0E0116
+			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int image = 2131624833;
+			// aapt resource value: 0x7F0E0387
+			public static int image = 2131624839;
 			
-			// aapt resource value: 0x7F0E03E7
-			public static int iv_restaurantimage = 2131624935;
+			// aapt resource value: 0x7F0E03ED
+			public static int iv_restaurantimage = 2131624941;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int ll_star_container = 2131624997;
+			// aapt resource value: 0x7F0E042B
+			public static int ll_star_container = 2131625003;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int main_action = 2131625031;
+			// aapt resource value: 0x7F0E044D
+			public static int main_action = 2131625037;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int message = 2131625060;
+			// aapt resource value: 0x7F0E046C
+			public static int message = 2131625068;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int rb_star = 2131625377;
+			// aapt resource value: 0x7F0E05A9
+			public static int rb_star = 2131625385;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int title = 2131625661;
+			// aapt resource value: 0x7F0E06C5
+			public static int title = 2131625669;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int tv_course_address = 2131625725;
+			// aapt resource value: 0x7F0E0705
+			public static int tv_course_address = 2131625733;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int tv_course_title = 2131625727;
+			// aapt resource value: 0x7F0E0707
+			public static int tv_course_title = 2131625735;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int tv_reviewcount = 2131625752;
+			// aapt resource value: 0x7F0E0720
+			public static int tv_reviewcount = 2131625760;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int v_menu_action = 2131625805;
+			// aapt resource value: 0x7F0E0755
+			public static int v_menu_action = 2131625813;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04008F
-			public static int course_favorite_item_layout = 2130968719;
+			// aapt resource value: 0x7F040091
+			public static int course_favorite_item_layout = 2130968721;
 			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_html_dialog = 2130968785;
+			// aapt resource value: 0x7F0400D4
+			public static int fragment_html_dialog = 2130968788;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -85,191 +85,191 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00CD
 			public static int age_switch = 2131624141;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int blocker = 2131624195;
+			// aapt resource value: 0x7F0E0109
+			public static int blocker = 2131624201;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int cityEd = 2131624288;
+			// aapt resource value: 0x7F0E0166
+			public static int cityEd = 2131624294;
 			
-			// aapt resource value: 0x7F0E0161
-			public static int cityField = 2131624289;
+			// aapt resource value: 0x7F0E0167
+			public static int cityField = 2131624295;
 			
-			// aapt resource value: 0x7F0E0162
-			public static int cityFieldLayout = 2131624290;
+			// aapt resource value: 0x7F0E0168
+			public static int cityFieldLayout = 2131624296;
 			
-			// aapt resource value: 0x7F0E0169
-			public static int closeBtn = 2131624297;
+			// aapt resource value: 0x7F0E016F
+			public static int closeBtn = 2131624303;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int continueAsGuest = 2131624346;
+			// aapt resource value: 0x7F0E01A0
+			public static int continueAsGuest = 2131624352;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int continueBtn = 2131624347;
+			// aapt resource value: 0x7F0E01A1
+			public static int continueBtn = 2131624353;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int continueButton = 2131624348;
+			// aapt resource value: 0x7F0E01A2
+			public static int continueButton = 2131624354;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int countrySpinner = 2131624359;
+			// aapt resource value: 0x7F0E01AD
+			public static int countrySpinner = 2131624365;
 			
-			// aapt resource value: 0x7F0E01C4
-			public static int createAccountBtn = 2131624388;
+			// aapt resource value: 0x7F0E01CA
+			public static int createAccountBtn = 2131624394;
 			
-			// aapt resource value: 0x7F0E01D6
-			public static int dateOfBirthField = 2131624406;
+			// aapt resource value: 0x7F0E01DC
+			public static int dateOfBirthField = 2131624412;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int dateOfBirthFieldLayout = 2131624407;
+			// aapt resource value: 0x7F0E01DD
+			public static int dateOfBirthFieldLayout = 2131624413;
 			
-			// aapt resource value: 0x7F0E0223
-			public static int emailAddressField = 2131624483;
-			
-			// aapt resource value: 0x7F0E0224
-			public static int emailAddressFieldLayout = 2131624484;
-			
-			// aapt resource value: 0x7F0E0226
-			public static int emailEd = 2131624486;
+			// aapt resource value: 0x7F0E0229
+			public static int emailAddressField = 2131624489;
 			
 			// aapt resource value: 0x7F0E022A
-			public static int email_address_ed = 2131624490;
+			public static int emailAddressFieldLayout = 2131624490;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int email_address_il = 2131624491;
+			// aapt resource value: 0x7F0E022C
+			public static int emailEd = 2131624492;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int firstNameEd = 2131624605;
+			// aapt resource value: 0x7F0E0230
+			public static int email_address_ed = 2131624496;
 			
-			// aapt resource value: 0x7F0E029F
-			public static int firstNameField = 2131624607;
+			// aapt resource value: 0x7F0E0231
+			public static int email_address_il = 2131624497;
 			
-			// aapt resource value: 0x7F0E02A0
-			public static int firstNameFieldLayout = 2131624608;
+			// aapt resource value: 0x7F0E02A3
+			public static int firstNameEd = 2131624611;
 			
-			// aapt resource value: 0x7F0E02E0
-			public static int genderSpinner = 2131624672;
+			// aapt resource value: 0x7F0E02A5
+			public static int firstNameField = 2131624613;
 			
-			// aapt resource value: 0x7F0E02FB
-			public static int gnImage = 2131624699;
+			// aapt resource value: 0x7F0E02A6
+			public static int firstNameFieldLayout = 2131624614;
 			
-			// aapt resource value: 0x7F0E032E
-			public static int handicapContainerView = 2131624750;
+			// aapt resource value: 0x7F0E02E6
+			public static int genderSpinner = 2131624678;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int handicapDecreaseValueImage = 2131624751;
-			
-			// aapt resource value: 0x7F0E0330
-			public static int handicapDecreaseValueView = 2131624752;
+			// aapt resource value: 0x7F0E0301
+			public static int gnImage = 2131624705;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int handicapIncreaseValueImage = 2131624756;
+			public static int handicapContainerView = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int handicapIncreaseValueView = 2131624757;
+			public static int handicapDecreaseValueImage = 2131624757;
+			
+			// aapt resource value: 0x7F0E0336
+			public static int handicapDecreaseValueView = 2131624758;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicapSlider = 2131624762;
+			public static int handicapIncreaseValueImage = 2131624762;
 			
 			// aapt resource value: 0x7F0E033B
-			public static int handicapStaticLabel = 2131624763;
+			public static int handicapIncreaseValueView = 2131624763;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int handicapValueLabel = 2131624766;
+			// aapt resource value: 0x7F0E0340
+			public static int handicapSlider = 2131624768;
 			
-			// aapt resource value: 0x7F0E038D
-			public static int imageViewStep = 2131624845;
+			// aapt resource value: 0x7F0E0341
+			public static int handicapStaticLabel = 2131624769;
 			
-			// aapt resource value: 0x7F0E040B
-			public static int lastNameEd = 2131624971;
+			// aapt resource value: 0x7F0E0344
+			public static int handicapValueLabel = 2131624772;
 			
-			// aapt resource value: 0x7F0E040D
-			public static int lastNameField = 2131624973;
+			// aapt resource value: 0x7F0E0393
+			public static int imageViewStep = 2131624851;
 			
-			// aapt resource value: 0x7F0E040E
-			public static int lastNameFieldLayout = 2131624974;
+			// aapt resource value: 0x7F0E0411
+			public static int lastNameEd = 2131624977;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int logInBtn = 2131625008;
+			// aapt resource value: 0x7F0E0413
+			public static int lastNameField = 2131624979;
 			
-			// aapt resource value: 0x7F0E0431
-			public static int loginBenefitsLabel = 2131625009;
+			// aapt resource value: 0x7F0E0414
+			public static int lastNameFieldLayout = 2131624980;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int optin_desc = 2131625132;
+			// aapt resource value: 0x7F0E0436
+			public static int logInBtn = 2131625014;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int optin_header = 2131625133;
+			// aapt resource value: 0x7F0E0437
+			public static int loginBenefitsLabel = 2131625015;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int optin_sub_header = 2131625134;
+			// aapt resource value: 0x7F0E04B4
+			public static int optin_desc = 2131625140;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int optin_switch = 2131625135;
+			// aapt resource value: 0x7F0E04B5
+			public static int optin_header = 2131625141;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int passwordEd = 2131625170;
+			// aapt resource value: 0x7F0E04B6
+			public static int optin_sub_header = 2131625142;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int password_ed = 2131625175;
+			// aapt resource value: 0x7F0E04B7
+			public static int optin_switch = 2131625143;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int phoneNumberEd = 2131625218;
+			// aapt resource value: 0x7F0E04DA
+			public static int passwordEd = 2131625178;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int phoneNumberField = 2131625219;
+			// aapt resource value: 0x7F0E04DF
+			public static int password_ed = 2131625183;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int phoneNumberFieldLayout = 2131625220;
+			// aapt resource value: 0x7F0E050A
+			public static int phoneNumberEd = 2131625226;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int phone_number_ed = 2131625224;
+			// aapt resource value: 0x7F0E050B
+			public static int phoneNumberField = 2131625227;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int phone_number_il = 2131625225;
+			// aapt resource value: 0x7F0E050C
+			public static int phoneNumberFieldLayout = 2131625228;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int postalCodeField = 2131625274;
+			// aapt resource value: 0x7F0E0510
+			public static int phone_number_ed = 2131625232;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int postalCodeFieldLayout = 2131625275;
+			// aapt resource value: 0x7F0E0511
+			public static int phone_number_il = 2131625233;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int resetPassword = 2131625417;
+			// aapt resource value: 0x7F0E0542
+			public static int postalCodeField = 2131625282;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int spinner_country = 2131625548;
+			// aapt resource value: 0x7F0E0543
+			public static int postalCodeFieldLayout = 2131625283;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int spinner_state = 2131625549;
+			// aapt resource value: 0x7F0E05D1
+			public static int resetPassword = 2131625425;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int stateProvinceSpinner = 2131625563;
+			// aapt resource value: 0x7F0E0654
+			public static int spinner_country = 2131625556;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int state_label = 2131625564;
+			// aapt resource value: 0x7F0E0655
+			public static int spinner_state = 2131625557;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int toolbar = 2131625680;
+			// aapt resource value: 0x7F0E0663
+			public static int stateProvinceSpinner = 2131625571;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int updateProfileButton = 2131625781;
+			// aapt resource value: 0x7F0E0664
+			public static int state_label = 2131625572;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int usernameEd = 2131625801;
+			// aapt resource value: 0x7F0E06D8
+			public static int toolbar = 2131625688;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int usernameField = 2131625802;
+			// aapt resource value: 0x7F0E073D
+			public static int updateProfileButton = 2131625789;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int usernameFieldLayout = 2131625803;
+			// aapt resource value: 0x7F0E0751
+			public static int usernameEd = 2131625809;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int viewAnimator = 2131625819;
+			// aapt resource value: 0x7F0E0752
+			public static int usernameField = 2131625810;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int zipcodeEd = 2131625855;
+			// aapt resource value: 0x7F0E0753
+			public static int usernameFieldLayout = 2131625811;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int zipcodeEdLayout = 2131625856;
+			// aapt resource value: 0x7F0E0763
+			public static int viewAnimator = 2131625827;
+			
+			// aapt resource value: 0x7F0E0787
+			public static int zipcodeEd = 2131625863;
+			
+			// aapt resource value: 0x7F0E0788
+			public static int zipcodeEdLayout = 2131625864;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A3
-			public static int fragment_account_creation = 2130968739;
+			// aapt resource value: 0x7F0400A5
+			public static int fragment_account_creation = 2130968741;
 			
-			// aapt resource value: 0x7F0400A6
-			public static int fragment_account_edit = 2130968742;
+			// aapt resource value: 0x7F0400A8
+			public static int fragment_account_edit = 2130968744;
 			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_login = 2130968791;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_login = 2130968794;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_password_recovery = 2130968806;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_password_recovery = 2130968809;
 			
-			// aapt resource value: 0x7F04018E
-			public static int layout_account_edit_spinner = 2130968974;
-			
-			// aapt resource value: 0x7F04018F
-			public static int layout_account_edit_spinner_item = 2130968975;
+			// aapt resource value: 0x7F040191
+			public static int layout_account_edit_spinner = 2130968977;
 			
 			// aapt resource value: 0x7F040192
-			public static int layout_blocker_view = 2130968978;
+			public static int layout_account_edit_spinner_item = 2130968978;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_guest_form = 2130969038;
+			// aapt resource value: 0x7F040195
+			public static int layout_blocker_view = 2130968981;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_spinner_item_contry_state_dropdown = 2130969111;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_guest_form = 2130969041;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_spinner_item_contry_state_white = 2130969112;
+			// aapt resource value: 0x7F04021A
+			public static int layout_spinner_item_contry_state_dropdown = 2130969114;
+			
+			// aapt resource value: 0x7F04021B
+			public static int layout_spinner_item_contry_state_white = 2130969115;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

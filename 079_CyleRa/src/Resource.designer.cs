@@ -186,479 +186,479 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00DF
 			public static int app_bar = 2131624159;
 			
-			// aapt resource value: 0x7F0E00E9
-			public static int arrowTag = 2131624169;
+			// aapt resource value: 0x7F0E00EF
+			public static int arrowTag = 2131624175;
 			
-			// aapt resource value: 0x7F0E00F0
-			public static int averageScoreField = 2131624176;
+			// aapt resource value: 0x7F0E00F6
+			public static int averageScoreField = 2131624182;
 			
-			// aapt resource value: 0x7F0E00F1
-			public static int averageScoreFieldLayout = 2131624177;
+			// aapt resource value: 0x7F0E00F7
+			public static int averageScoreFieldLayout = 2131624183;
 			
-			// aapt resource value: 0x7F0E00F2
-			public static int averageScoreLabel = 2131624178;
+			// aapt resource value: 0x7F0E00F8
+			public static int averageScoreLabel = 2131624184;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int badgeView = 2131624188;
+			// aapt resource value: 0x7F0E0102
+			public static int badgeView = 2131624194;
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int bestRoundScoredContainerView = 2131624191;
+			// aapt resource value: 0x7F0E0105
+			public static int bestRoundScoredContainerView = 2131624197;
 			
-			// aapt resource value: 0x7F0E0100
-			public static int bestRoundScoredLabel = 2131624192;
+			// aapt resource value: 0x7F0E0106
+			public static int bestRoundScoredLabel = 2131624198;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int btnAccept = 2131624214;
-			
-			// aapt resource value: 0x7F0E0118
-			public static int btnCancel = 2131624216;
-			
-			// aapt resource value: 0x7F0E011D
-			public static int btn_close = 2131624221;
+			// aapt resource value: 0x7F0E011C
+			public static int btnAccept = 2131624220;
 			
 			// aapt resource value: 0x7F0E011E
-			public static int btn_editPhoto = 2131624222;
+			public static int btnCancel = 2131624222;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int btn_view_reservation = 2131624232;
+			// aapt resource value: 0x7F0E0123
+			public static int btn_close = 2131624227;
 			
-			// aapt resource value: 0x7F0E0133
-			public static int cancel = 2131624243;
+			// aapt resource value: 0x7F0E0124
+			public static int btn_editPhoto = 2131624228;
 			
-			// aapt resource value: 0x7F0E0135
-			public static int cancelButton = 2131624245;
+			// aapt resource value: 0x7F0E012E
+			public static int btn_view_reservation = 2131624238;
 			
-			// aapt resource value: 0x7F0E0161
-			public static int cityField = 2131624289;
+			// aapt resource value: 0x7F0E0139
+			public static int cancel = 2131624249;
 			
-			// aapt resource value: 0x7F0E0162
-			public static int cityFieldLayout = 2131624290;
+			// aapt resource value: 0x7F0E013B
+			public static int cancelButton = 2131624251;
 			
-			// aapt resource value: 0x7F0E016E
-			public static int collapsingToolbar = 2131624302;
+			// aapt resource value: 0x7F0E0167
+			public static int cityField = 2131624295;
 			
-			// aapt resource value: 0x7F0E0185
-			public static int container = 2131624325;
+			// aapt resource value: 0x7F0E0168
+			public static int cityFieldLayout = 2131624296;
 			
-			// aapt resource value: 0x7F0E018A
-			public static int container_error = 2131624330;
+			// aapt resource value: 0x7F0E0174
+			public static int collapsingToolbar = 2131624308;
 			
 			// aapt resource value: 0x7F0E018B
-			public static int container_loading = 2131624331;
+			public static int container = 2131624331;
 			
-			// aapt resource value: 0x7F0E018E
-			public static int contentContainer = 2131624334;
+			// aapt resource value: 0x7F0E0190
+			public static int container_error = 2131624336;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int contentView = 2131624335;
+			// aapt resource value: 0x7F0E0191
+			public static int container_loading = 2131624337;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int countryField = 2131624357;
+			// aapt resource value: 0x7F0E0194
+			public static int contentContainer = 2131624340;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int countryFieldLayout = 2131624358;
+			// aapt resource value: 0x7F0E0195
+			public static int contentView = 2131624341;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int countrySpinner = 2131624359;
+			// aapt resource value: 0x7F0E01AB
+			public static int countryField = 2131624363;
 			
-			// aapt resource value: 0x7F0E01D6
-			public static int dateOfBirthField = 2131624406;
+			// aapt resource value: 0x7F0E01AC
+			public static int countryFieldLayout = 2131624364;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int dateOfBirthFieldLayout = 2131624407;
+			// aapt resource value: 0x7F0E01AD
+			public static int countrySpinner = 2131624365;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int declineBtn = 2131624417;
+			// aapt resource value: 0x7F0E01DC
+			public static int dateOfBirthField = 2131624412;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int description_1 = 2131624431;
+			// aapt resource value: 0x7F0E01DD
+			public static int dateOfBirthFieldLayout = 2131624413;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int description_2 = 2131624432;
+			// aapt resource value: 0x7F0E01E7
+			public static int declineBtn = 2131624423;
 			
 			// aapt resource value: 0x7F0E01F5
-			public static int detailButton = 2131624437;
+			public static int description_1 = 2131624437;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int editUserPhotoButton = 2131624476;
+			// aapt resource value: 0x7F0E01F6
+			public static int description_2 = 2131624438;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int editUserPhotoProgressbar = 2131624477;
+			// aapt resource value: 0x7F0E01FB
+			public static int detailButton = 2131624443;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int editing_fragment_handicap_container = 2131624478;
+			// aapt resource value: 0x7F0E0222
+			public static int editUserPhotoButton = 2131624482;
 			
 			// aapt resource value: 0x7F0E0223
-			public static int emailAddressField = 2131624483;
+			public static int editUserPhotoProgressbar = 2131624483;
 			
 			// aapt resource value: 0x7F0E0224
-			public static int emailAddressFieldLayout = 2131624484;
+			public static int editing_fragment_handicap_container = 2131624484;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int errorTitle = 2131624511;
+			// aapt resource value: 0x7F0E0229
+			public static int emailAddressField = 2131624489;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int error_message = 2131624513;
+			// aapt resource value: 0x7F0E022A
+			public static int emailAddressFieldLayout = 2131624490;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int error_messages = 2131624514;
+			// aapt resource value: 0x7F0E0245
+			public static int errorTitle = 2131624517;
 			
-			// aapt resource value: 0x7F0E0269
-			public static int facilityImage = 2131624553;
+			// aapt resource value: 0x7F0E0247
+			public static int error_message = 2131624519;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int facilityName = 2131624561;
+			// aapt resource value: 0x7F0E0248
+			public static int error_messages = 2131624520;
 			
-			// aapt resource value: 0x7F0E029F
-			public static int firstNameField = 2131624607;
+			// aapt resource value: 0x7F0E026F
+			public static int facilityImage = 2131624559;
 			
-			// aapt resource value: 0x7F0E02A0
-			public static int firstNameFieldLayout = 2131624608;
+			// aapt resource value: 0x7F0E0277
+			public static int facilityName = 2131624567;
+			
+			// aapt resource value: 0x7F0E02A5
+			public static int firstNameField = 2131624613;
 			
 			// aapt resource value: 0x7F0E02A6
-			public static int footerContainerView = 2131624614;
+			public static int firstNameFieldLayout = 2131624614;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int footerLabel = 2131624615;
+			// aapt resource value: 0x7F0E02AC
+			public static int footerContainerView = 2131624620;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int friendCountLabel = 2131624653;
+			// aapt resource value: 0x7F0E02AD
+			public static int footerLabel = 2131624621;
 			
-			// aapt resource value: 0x7F0E02DC
-			public static int genderField = 2131624668;
+			// aapt resource value: 0x7F0E02D3
+			public static int friendCountLabel = 2131624659;
 			
-			// aapt resource value: 0x7F0E02DD
-			public static int genderFieldLayout = 2131624669;
+			// aapt resource value: 0x7F0E02E2
+			public static int genderField = 2131624674;
 			
-			// aapt resource value: 0x7F0E02E0
-			public static int genderSpinner = 2131624672;
+			// aapt resource value: 0x7F0E02E3
+			public static int genderFieldLayout = 2131624675;
 			
-			// aapt resource value: 0x7F0E02FE
-			public static int golfFrequencyContainerView = 2131624702;
+			// aapt resource value: 0x7F0E02E6
+			public static int genderSpinner = 2131624678;
 			
-			// aapt resource value: 0x7F0E02FF
-			public static int golfFrequencyField = 2131624703;
+			// aapt resource value: 0x7F0E0304
+			public static int golfFrequencyContainerView = 2131624708;
 			
-			// aapt resource value: 0x7F0E0300
-			public static int golfFrequencyFieldLayout = 2131624704;
+			// aapt resource value: 0x7F0E0305
+			public static int golfFrequencyField = 2131624709;
 			
-			// aapt resource value: 0x7F0E0301
-			public static int golfFrequencyLabel = 2131624705;
+			// aapt resource value: 0x7F0E0306
+			public static int golfFrequencyFieldLayout = 2131624710;
 			
-			// aapt resource value: 0x7F0E0302
-			public static int golfFrequencySpinner = 2131624706;
+			// aapt resource value: 0x7F0E0307
+			public static int golfFrequencyLabel = 2131624711;
 			
-			// aapt resource value: 0x7F0E0325
-			public static int guest_description = 2131624741;
+			// aapt resource value: 0x7F0E0308
+			public static int golfFrequencySpinner = 2131624712;
 			
-			// aapt resource value: 0x7F0E032A
-			public static int guest_link = 2131624746;
+			// aapt resource value: 0x7F0E032B
+			public static int guest_description = 2131624747;
 			
-			// aapt resource value: 0x7F0E032C
-			public static int guest_view = 2131624748;
-			
-			// aapt resource value: 0x7F0E032E
-			public static int handicapContainerView = 2131624750;
+			// aapt resource value: 0x7F0E0330
+			public static int guest_link = 2131624752;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int handicapField = 2131624754;
+			public static int guest_view = 2131624754;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int handicapFieldLayout = 2131624755;
+			// aapt resource value: 0x7F0E0334
+			public static int handicapContainerView = 2131624756;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int handicap_message = 2131624774;
+			// aapt resource value: 0x7F0E0338
+			public static int handicapField = 2131624760;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int handicap_title = 2131624775;
+			// aapt resource value: 0x7F0E0339
+			public static int handicapFieldLayout = 2131624761;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int handicap_value = 2131624776;
+			// aapt resource value: 0x7F0E034C
+			public static int handicap_message = 2131624780;
 			
-			// aapt resource value: 0x7F0E0351
-			public static int headerTitle = 2131624785;
+			// aapt resource value: 0x7F0E034D
+			public static int handicap_title = 2131624781;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int image = 2131624833;
+			// aapt resource value: 0x7F0E034E
+			public static int handicap_value = 2131624782;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int imageView = 2131624838;
+			// aapt resource value: 0x7F0E0357
+			public static int headerTitle = 2131624791;
 			
-			// aapt resource value: 0x7F0E0391
-			public static int image_guest = 2131624849;
+			// aapt resource value: 0x7F0E0387
+			public static int image = 2131624839;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int imgProfile = 2131624852;
+			// aapt resource value: 0x7F0E038C
+			public static int imageView = 2131624844;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int imgStatus = 2131624854;
+			// aapt resource value: 0x7F0E0397
+			public static int image_guest = 2131624855;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int invitationLabel = 2131624891;
+			// aapt resource value: 0x7F0E039A
+			public static int imgProfile = 2131624858;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int inviteAddress = 2131624892;
-			
-			// aapt resource value: 0x7F0E03BD
-			public static int inviteDescriptionTextView = 2131624893;
-			
-			// aapt resource value: 0x7F0E03BE
-			public static int inviteGolfers = 2131624894;
+			// aapt resource value: 0x7F0E039C
+			public static int imgStatus = 2131624860;
 			
 			// aapt resource value: 0x7F0E03C1
-			public static int inviteLayout = 2131624897;
+			public static int invitationLabel = 2131624897;
 			
 			// aapt resource value: 0x7F0E03C2
-			public static int inviteTextView = 2131624898;
+			public static int inviteAddress = 2131624898;
 			
 			// aapt resource value: 0x7F0E03C3
-			public static int inviteTime = 2131624899;
+			public static int inviteDescriptionTextView = 2131624899;
+			
+			// aapt resource value: 0x7F0E03C4
+			public static int inviteGolfers = 2131624900;
+			
+			// aapt resource value: 0x7F0E03C7
+			public static int inviteLayout = 2131624903;
 			
 			// aapt resource value: 0x7F0E03C8
-			public static int inviterLayout = 2131624904;
+			public static int inviteTextView = 2131624904;
 			
-			// aapt resource value: 0x7F0E03E9
-			public static int iv_userPhoto = 2131624937;
+			// aapt resource value: 0x7F0E03C9
+			public static int inviteTime = 2131624905;
 			
-			// aapt resource value: 0x7F0E040D
-			public static int lastNameField = 2131624973;
+			// aapt resource value: 0x7F0E03CE
+			public static int inviterLayout = 2131624910;
 			
-			// aapt resource value: 0x7F0E040E
-			public static int lastNameFieldLayout = 2131624974;
+			// aapt resource value: 0x7F0E03EF
+			public static int iv_userPhoto = 2131624943;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int link = 2131624989;
+			// aapt resource value: 0x7F0E0413
+			public static int lastNameField = 2131624979;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int locationLabel = 2131625006;
+			// aapt resource value: 0x7F0E0414
+			public static int lastNameFieldLayout = 2131624980;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int locationProfile = 2131625007;
+			// aapt resource value: 0x7F0E0423
+			public static int link = 2131624995;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int name = 2131625092;
+			// aapt resource value: 0x7F0E0434
+			public static int locationLabel = 2131625012;
 			
-			// aapt resource value: 0x7F0E0485
-			public static int nameLabel = 2131625093;
+			// aapt resource value: 0x7F0E0435
+			public static int locationProfile = 2131625013;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int nameProfile = 2131625094;
+			// aapt resource value: 0x7F0E048C
+			public static int name = 2131625100;
 			
-			// aapt resource value: 0x7F0E0487
-			public static int nameText = 2131625095;
+			// aapt resource value: 0x7F0E048D
+			public static int nameLabel = 2131625101;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int pb_editPhoto = 2131625197;
+			// aapt resource value: 0x7F0E048E
+			public static int nameProfile = 2131625102;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int pendingTag = 2131625213;
+			// aapt resource value: 0x7F0E048F
+			public static int nameText = 2131625103;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int phoneNumberField = 2131625219;
+			// aapt resource value: 0x7F0E04F5
+			public static int pb_editPhoto = 2131625205;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int phoneNumberFieldLayout = 2131625220;
+			// aapt resource value: 0x7F0E0505
+			public static int pendingTag = 2131625221;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int placeholderImageView = 2131625234;
+			// aapt resource value: 0x7F0E050B
+			public static int phoneNumberField = 2131625227;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int playStyleContainerView = 2131625235;
+			// aapt resource value: 0x7F0E050C
+			public static int phoneNumberFieldLayout = 2131625228;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int playStyleOptionTextView = 2131625236;
+			// aapt resource value: 0x7F0E051A
+			public static int placeholderImageView = 2131625242;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int playStyleOptionsView = 2131625237;
+			// aapt resource value: 0x7F0E051B
+			public static int playStyleContainerView = 2131625243;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int plus_handicap_radio = 2131625251;
+			// aapt resource value: 0x7F0E051C
+			public static int playStyleOptionTextView = 2131625244;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int plus_handicap_symbol = 2131625252;
+			// aapt resource value: 0x7F0E051D
+			public static int playStyleOptionsView = 2131625245;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int plus_handicap_title = 2131625253;
+			// aapt resource value: 0x7F0E052B
+			public static int plus_handicap_radio = 2131625259;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int png_defaultProfile = 2131625254;
+			// aapt resource value: 0x7F0E052C
+			public static int plus_handicap_symbol = 2131625260;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int postalCodeField = 2131625274;
+			// aapt resource value: 0x7F0E052D
+			public static int plus_handicap_title = 2131625261;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int postalCodeFieldLayout = 2131625275;
+			// aapt resource value: 0x7F0E052E
+			public static int png_defaultProfile = 2131625262;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int privacy_green_check = 2131625297;
+			// aapt resource value: 0x7F0E0542
+			public static int postalCodeField = 2131625282;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int privacy_loading = 2131625298;
+			// aapt resource value: 0x7F0E0543
+			public static int postalCodeFieldLayout = 2131625283;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int privacy_settings_description = 2131625299;
+			// aapt resource value: 0x7F0E0559
+			public static int privacy_green_check = 2131625305;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int privacy_settings_recyclerView = 2131625300;
-			
-			// aapt resource value: 0x7F0E0555
-			public static int privacy_settings_value = 2131625301;
-			
-			// aapt resource value: 0x7F0E0556
-			public static int privacy_settings_value_description = 2131625302;
-			
-			// aapt resource value: 0x7F0E0557
-			public static int privacy_settings_values_recycler_view = 2131625303;
-			
-			// aapt resource value: 0x7F0E0558
-			public static int privacy_toolbar = 2131625304;
+			// aapt resource value: 0x7F0E055A
+			public static int privacy_loading = 2131625306;
 			
 			// aapt resource value: 0x7F0E055B
-			public static int profileActionButton = 2131625307;
+			public static int privacy_settings_description = 2131625307;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int ratingBar = 2131625371;
+			// aapt resource value: 0x7F0E055C
+			public static int privacy_settings_recyclerView = 2131625308;
 			
-			// aapt resource value: 0x7F0E05AE
-			public static int recyclerView = 2131625390;
+			// aapt resource value: 0x7F0E055D
+			public static int privacy_settings_value = 2131625309;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int recyclerview = 2131625396;
+			// aapt resource value: 0x7F0E055E
+			public static int privacy_settings_value_description = 2131625310;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int requestTag = 2131625412;
+			// aapt resource value: 0x7F0E055F
+			public static int privacy_settings_values_recycler_view = 2131625311;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int roundPlayCountLabel = 2131625451;
+			// aapt resource value: 0x7F0E0560
+			public static int privacy_toolbar = 2131625312;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int rv_settingsValues = 2131625462;
+			// aapt resource value: 0x7F0E0563
+			public static int profileActionButton = 2131625315;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int save = 2131625463;
+			// aapt resource value: 0x7F0E05A3
+			public static int ratingBar = 2131625379;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int saveButton = 2131625465;
+			// aapt resource value: 0x7F0E05B6
+			public static int recyclerView = 2131625398;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int scrollView = 2131625482;
+			// aapt resource value: 0x7F0E05BC
+			public static int recyclerview = 2131625404;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int searchBar = 2131625483;
+			// aapt resource value: 0x7F0E05CC
+			public static int requestTag = 2131625420;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int selectable = 2131625508;
+			// aapt resource value: 0x7F0E05F3
+			public static int roundPlayCountLabel = 2131625459;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int skillLevelContainerView = 2131625521;
+			// aapt resource value: 0x7F0E05FE
+			public static int rv_settingsValues = 2131625470;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int skillLevelField = 2131625522;
+			// aapt resource value: 0x7F0E05FF
+			public static int save = 2131625471;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int skillLevelFieldLayout = 2131625523;
+			// aapt resource value: 0x7F0E0601
+			public static int saveButton = 2131625473;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int skillLevelLabel = 2131625524;
+			// aapt resource value: 0x7F0E0612
+			public static int scrollView = 2131625490;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int skillLevelSpinner = 2131625525;
+			// aapt resource value: 0x7F0E0613
+			public static int searchBar = 2131625491;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int stateField = 2131625561;
+			// aapt resource value: 0x7F0E062C
+			public static int selectable = 2131625516;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int stateFieldLayout = 2131625562;
+			// aapt resource value: 0x7F0E0639
+			public static int skillLevelContainerView = 2131625529;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int stateProvinceSpinner = 2131625563;
+			// aapt resource value: 0x7F0E063A
+			public static int skillLevelField = 2131625530;
+			
+			// aapt resource value: 0x7F0E063B
+			public static int skillLevelFieldLayout = 2131625531;
+			
+			// aapt resource value: 0x7F0E063C
+			public static int skillLevelLabel = 2131625532;
+			
+			// aapt resource value: 0x7F0E063D
+			public static int skillLevelSpinner = 2131625533;
+			
+			// aapt resource value: 0x7F0E0661
+			public static int stateField = 2131625569;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int status = 2131625570;
+			public static int stateFieldLayout = 2131625570;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int subtitle = 2131625581;
+			// aapt resource value: 0x7F0E0663
+			public static int stateProvinceSpinner = 2131625571;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int swipeRefresh = 2131625596;
+			// aapt resource value: 0x7F0E066A
+			public static int status = 2131625578;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int swipeRefreshLayout = 2131625597;
+			// aapt resource value: 0x7F0E0675
+			public static int subtitle = 2131625589;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int tabBarLy = 2131625606;
+			// aapt resource value: 0x7F0E0684
+			public static int swipeRefresh = 2131625604;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int tabContainerLy = 2131625607;
+			// aapt resource value: 0x7F0E0685
+			public static int swipeRefreshLayout = 2131625605;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int textCircleView = 2131625635;
+			// aapt resource value: 0x7F0E068E
+			public static int tabBarLy = 2131625614;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int textView = 2131625637;
-			
-			// aapt resource value: 0x7F0E06A6
-			public static int textView2 = 2131625638;
-			
-			// aapt resource value: 0x7F0E06A7
-			public static int textView3 = 2131625639;
-			
-			// aapt resource value: 0x7F0E06A8
-			public static int textView5 = 2131625640;
+			// aapt resource value: 0x7F0E068F
+			public static int tabContainerLy = 2131625615;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int text_circle_view_guest = 2131625643;
+			public static int textCircleView = 2131625643;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int title = 2131625661;
+			// aapt resource value: 0x7F0E06AD
+			public static int textView = 2131625645;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int titleLabel = 2131625662;
+			// aapt resource value: 0x7F0E06AE
+			public static int textView2 = 2131625646;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int toolbar = 2131625680;
+			// aapt resource value: 0x7F0E06AF
+			public static int textView3 = 2131625647;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int toolbarTitle = 2131625682;
+			// aapt resource value: 0x7F0E06B0
+			public static int textView5 = 2131625648;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int toolbar_layout = 2131625683;
+			// aapt resource value: 0x7F0E06B3
+			public static int text_circle_view_guest = 2131625651;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int tv_averageScoreLabel = 2131625724;
+			// aapt resource value: 0x7F0E06C5
+			public static int title = 2131625669;
+			
+			// aapt resource value: 0x7F0E06C6
+			public static int titleLabel = 2131625670;
+			
+			// aapt resource value: 0x7F0E06D8
+			public static int toolbar = 2131625688;
+			
+			// aapt resource value: 0x7F0E06DA
+			public static int toolbarTitle = 2131625690;
+			
+			// aapt resource value: 0x7F0E06DB
+			public static int toolbar_layout = 2131625691;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int tv_friendCountLabel = 2131625732;
+			public static int tv_averageScoreLabel = 2131625732;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tv_privacySettingDescription = 2131625751;
+			// aapt resource value: 0x7F0E070C
+			public static int tv_friendCountLabel = 2131625740;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int tv_roundPlayCountLabel = 2131625755;
+			// aapt resource value: 0x7F0E071F
+			public static int tv_privacySettingDescription = 2131625759;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int userHour = 2131625787;
+			// aapt resource value: 0x7F0E0723
+			public static int tv_roundPlayCountLabel = 2131625763;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int userImage = 2131625788;
+			// aapt resource value: 0x7F0E0743
+			public static int userHour = 2131625795;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int userPhotoImageView = 2131625793;
+			// aapt resource value: 0x7F0E0744
+			public static int userImage = 2131625796;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int usernameField = 2131625802;
+			// aapt resource value: 0x7F0E0749
+			public static int userPhotoImageView = 2131625801;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int usernameFieldLayout = 2131625803;
+			// aapt resource value: 0x7F0E0752
+			public static int usernameField = 2131625810;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int usernameLabel = 2131625804;
+			// aapt resource value: 0x7F0E0753
+			public static int usernameFieldLayout = 2131625811;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int view = 2131625817;
+			// aapt resource value: 0x7F0E0754
+			public static int usernameLabel = 2131625812;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int welteren_privacy_policy_description = 2131625844;
+			// aapt resource value: 0x7F0E0761
+			public static int view = 2131625825;
+			
+			// aapt resource value: 0x7F0E077C
+			public static int welteren_privacy_policy_description = 2131625852;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C3
-			public static int fragment_friend_status_include = 2130968771;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_friend_status_include = 2130968774;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_notification_view = 2130968802;
-			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_privacy_settings_view = 2130968811;
-			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_profile_edit_view = 2130968813;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_notification_view = 2130968805;
 			
 			// aapt resource value: 0x7F0400EE
-			public static int fragment_profile_screen_view = 2130968814;
+			public static int fragment_privacy_settings_view = 2130968814;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_search_contacts_view = 2130968833;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_profile_edit_view = 2130968816;
 			
-			// aapt resource value: 0x7F040102
-			public static int fragment_search_facebook_view = 2130968834;
-			
-			// aapt resource value: 0x7F040103
-			public static int fragment_search_friend_container_view = 2130968835;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_profile_screen_view = 2130968817;
 			
 			// aapt resource value: 0x7F040104
-			public static int fragment_search_gn_friend_view = 2130968836;
+			public static int fragment_search_contacts_view = 2130968836;
 			
-			// aapt resource value: 0x7F04015C
-			public static int item_play_style_option = 2130968924;
+			// aapt resource value: 0x7F040105
+			public static int fragment_search_facebook_view = 2130968837;
 			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_friend_invite_item = 2130969018;
+			// aapt resource value: 0x7F040106
+			public static int fragment_search_friend_container_view = 2130968838;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_friend_list_item = 2130969019;
+			// aapt resource value: 0x7F040107
+			public static int fragment_search_gn_friend_view = 2130968839;
 			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_friend_profile_dialog = 2130969020;
+			// aapt resource value: 0x7F04015F
+			public static int item_play_style_option = 2130968927;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_friend_status_item = 2130969021;
+			public static int layout_friend_invite_item = 2130969021;
 			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_image_selector_item = 2130969044;
+			// aapt resource value: 0x7F0401BE
+			public static int layout_friend_list_item = 2130969022;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_error_message = 2130969064;
+			// aapt resource value: 0x7F0401BF
+			public static int layout_friend_profile_dialog = 2130969023;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_notification_header_item = 2130969065;
+			// aapt resource value: 0x7F0401C0
+			public static int layout_friend_status_item = 2130969024;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_notification_invite_play_dialog = 2130969066;
+			// aapt resource value: 0x7F0401D7
+			public static int layout_image_selector_item = 2130969047;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_notification_invite_play_item = 2130969067;
+			public static int layout_notification_error_message = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_notification_no_result = 2130969068;
+			public static int layout_notification_header_item = 2130969068;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_pending_friend_request_item = 2130969075;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_notification_invite_play_dialog = 2130969069;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_pending_friend_request_load_more = 2130969076;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_notification_invite_play_item = 2130969070;
+			
+			// aapt resource value: 0x7F0401EF
+			public static int layout_notification_no_result = 2130969071;
+			
+			// aapt resource value: 0x7F0401F6
+			public static int layout_pending_friend_request_item = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_privacy_settings_main = 2130969079;
-			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_privacy_settings_privacy_policy = 2130969080;
-			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_privacy_settings_value_description = 2130969081;
+			public static int layout_pending_friend_request_load_more = 2130969079;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_privacy_settings_values = 2130969082;
+			public static int layout_privacy_settings_main = 2130969082;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_customer_editing_view = 2130969086;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_privacy_settings_privacy_policy = 2130969083;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_customer_view = 2130969087;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_privacy_settings_value_description = 2130969084;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_profile_private_view = 2130969088;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_privacy_settings_values = 2130969085;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_profile_public_view = 2130969089;
+			public static int layout_profile_customer_editing_view = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_profile_section_header_view = 2130969090;
+			public static int layout_profile_customer_view = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_profile_social_editing_view = 2130969091;
+			public static int layout_profile_private_view = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_profile_social_view = 2130969092;
+			public static int layout_profile_public_view = 2130969092;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_search_gn_invite = 2130969098;
+			// aapt resource value: 0x7F040205
+			public static int layout_profile_section_header_view = 2130969093;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_search_gn_load_more = 2130969099;
+			// aapt resource value: 0x7F040206
+			public static int layout_profile_social_editing_view = 2130969094;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_search_gn_profile_summary = 2130969100;
+			// aapt resource value: 0x7F040207
+			public static int layout_profile_social_view = 2130969095;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_search_gn_suggested_friends_panel = 2130969101;
+			public static int layout_search_gn_invite = 2130969101;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_spinner_dropdown = 2130969109;
+			// aapt resource value: 0x7F04020E
+			public static int layout_search_gn_load_more = 2130969102;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_spinner_item = 2130969110;
+			// aapt resource value: 0x7F04020F
+			public static int layout_search_gn_profile_summary = 2130969103;
+			
+			// aapt resource value: 0x7F040210
+			public static int layout_search_gn_suggested_friends_panel = 2130969104;
+			
+			// aapt resource value: 0x7F040218
+			public static int layout_spinner_dropdown = 2130969112;
+			
+			// aapt resource value: 0x7F040219
+			public static int layout_spinner_item = 2130969113;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00F7
-			public static int backgroundImageView = 2131624183;
+			// aapt resource value: 0x7F0E00FD
+			public static int backgroundImageView = 2131624189;
 			
-			// aapt resource value: 0x7F0E0185
-			public static int container = 2131624325;
+			// aapt resource value: 0x7F0E018B
+			public static int container = 2131624331;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int imageView = 2131624838;
+			// aapt resource value: 0x7F0E038C
+			public static int imageView = 2131624844;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int overlayView = 2131625154;
+			// aapt resource value: 0x7F0E04CA
+			public static int overlayView = 2131625162;
 			
-			// aapt resource value: 0x7F0E0587
-			public static int quickLinksGridView = 2131625351;
+			// aapt resource value: 0x7F0E058F
+			public static int quickLinksGridView = 2131625359;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int subtitleTextView = 2131625585;
+			// aapt resource value: 0x7F0E0679
+			public static int subtitleTextView = 2131625593;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int titleTextView = 2131625666;
+			// aapt resource value: 0x7F0E06CA
+			public static int titleTextView = 2131625674;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_quick_links = 2130968818;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_quick_links = 2130968821;
 			
-			// aapt resource value: 0x7F040161
-			public static int item_quick_link_header = 2130968929;
+			// aapt resource value: 0x7F040164
+			public static int item_quick_link_header = 2130968932;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_quick_link_item = 2130968930;
+			// aapt resource value: 0x7F040165
+			public static int item_quick_link_item = 2130968933;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_sponsor_item = 2130968946;
+			// aapt resource value: 0x7F040175
+			public static int item_sponsor_item = 2130968949;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
