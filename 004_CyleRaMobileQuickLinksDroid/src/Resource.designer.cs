@@ -56,14 +56,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E06BF
 			public static int titleLbl = 2131625663;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int webView = 2131625837;
-			
 			// aapt resource value: 0x7F0E076F
-			public static int webview_custom_toolbar = 2131625839;
+			public static int webView = 2131625839;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int webview_custom_toolbar_title = 2131625840;
+			// aapt resource value: 0x7F0E0771
+			public static int webview_custom_toolbar = 2131625841;
+			
+			// aapt resource value: 0x7F0E0772
+			public static int webview_custom_toolbar_title = 2131625842;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

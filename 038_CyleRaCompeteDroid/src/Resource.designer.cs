@@ -3426,38 +3426,38 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E075F
 			public static int viewSwitcher = 2131625823;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int wager_profile_image = 2131625833;
-			
-			// aapt resource value: 0x7F0E076A
-			public static int wager_profile_image_cv = 2131625834;
-			
 			// aapt resource value: 0x7F0E076B
-			public static int wagers_info_layout = 2131625835;
+			public static int wager_profile_image = 2131625835;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int welteren_privacy_policy_description = 2131625842;
+			// aapt resource value: 0x7F0E076C
+			public static int wager_profile_image_cv = 2131625836;
+			
+			// aapt resource value: 0x7F0E076D
+			public static int wagers_info_layout = 2131625837;
 			
 			// aapt resource value: 0x7F0E0774
-			public static int wind_arrow_view = 2131625844;
-			
-			// aapt resource value: 0x7F0E0775
-			public static int wind_direction_label = 2131625845;
+			public static int welteren_privacy_policy_description = 2131625844;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int wind_speed_label = 2131625846;
+			public static int wind_arrow_view = 2131625846;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int xBtn = 2131625850;
+			// aapt resource value: 0x7F0E0777
+			public static int wind_direction_label = 2131625847;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int xact_content = 2131625851;
+			// aapt resource value: 0x7F0E0778
+			public static int wind_speed_label = 2131625848;
+			
+			// aapt resource value: 0x7F0E077C
+			public static int xBtn = 2131625852;
 			
 			// aapt resource value: 0x7F0E077D
-			public static int zipcodeEd = 2131625853;
+			public static int xact_content = 2131625853;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int zipcodeEdLayout = 2131625854;
+			// aapt resource value: 0x7F0E077F
+			public static int zipcodeEd = 2131625855;
+			
+			// aapt resource value: 0x7F0E0780
+			public static int zipcodeEdLayout = 2131625856;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3904,308 +3904,308 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F040109
 			public static int fragment_select_side_games = 2130968841;
 			
-			// aapt resource value: 0x7F04011A
-			public static int friendAddEmailDialog = 2130968858;
-			
 			// aapt resource value: 0x7F04011B
-			public static int friendProfileDialog = 2130968859;
+			public static int friendAddEmailDialog = 2130968859;
 			
 			// aapt resource value: 0x7F04011C
-			public static int game_active_round_leaderboard_fragment = 2130968860;
+			public static int friendProfileDialog = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int game_info_modal = 2130968861;
+			public static int game_active_round_leaderboard_fragment = 2130968861;
 			
 			// aapt resource value: 0x7F04011E
-			public static int game_scorecard_leaderboard_list_item = 2130968862;
+			public static int game_info_modal = 2130968862;
 			
 			// aapt resource value: 0x7F04011F
-			public static int game_scorecard_leaderboard_player_list_item = 2130968863;
+			public static int game_scorecard_leaderboard_list_item = 2130968863;
 			
-			// aapt resource value: 0x7F040125
-			public static int item_activity_feed_footer = 2130968869;
+			// aapt resource value: 0x7F040120
+			public static int game_scorecard_leaderboard_player_list_item = 2130968864;
 			
 			// aapt resource value: 0x7F040126
-			public static int item_activity_feed_item = 2130968870;
+			public static int item_activity_feed_footer = 2130968870;
 			
 			// aapt resource value: 0x7F040127
-			public static int item_add_invitation_manually = 2130968871;
+			public static int item_activity_feed_item = 2130968871;
 			
 			// aapt resource value: 0x7F040128
-			public static int item_add_manually = 2130968872;
+			public static int item_add_invitation_manually = 2130968872;
 			
 			// aapt resource value: 0x7F040129
-			public static int item_add_manually_list_title = 2130968873;
+			public static int item_add_manually = 2130968873;
 			
-			// aapt resource value: 0x7F040137
-			public static int item_compDetail_date_time_enable = 2130968887;
+			// aapt resource value: 0x7F04012A
+			public static int item_add_manually_list_title = 2130968874;
 			
 			// aapt resource value: 0x7F040138
-			public static int item_compDetail_edit_field = 2130968888;
+			public static int item_compDetail_date_time_enable = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_compDetail_entry_fee = 2130968889;
+			public static int item_compDetail_edit_field = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_compDetail_handicap = 2130968890;
+			public static int item_compDetail_entry_fee = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_compDetail_info = 2130968891;
+			public static int item_compDetail_handicap = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_compDetail_title_detail = 2130968892;
+			public static int item_compDetail_info = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_compSetup_card_group = 2130968893;
+			public static int item_compDetail_title_detail = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_compSetup_card_group_with_image = 2130968894;
+			public static int item_compSetup_card_group = 2130968894;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_course_search = 2130968899;
+			// aapt resource value: 0x7F04013F
+			public static int item_compSetup_card_group_with_image = 2130968895;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_header_title = 2130968906;
+			// aapt resource value: 0x7F040144
+			public static int item_course_search = 2130968900;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_invitatione_no_result = 2130968909;
+			// aapt resource value: 0x7F04014B
+			public static int item_header_title = 2130968907;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_landing_google_ad = 2130968910;
+			public static int item_invitatione_no_result = 2130968910;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_landing_play_create_round = 2130968911;
+			public static int item_landing_google_ad = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_landing_play_round = 2130968912;
+			public static int item_landing_play_create_round = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_landing_play_titleaction = 2130968913;
+			public static int item_landing_play_round = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_landing_play_wager = 2130968914;
+			public static int item_landing_play_titleaction = 2130968914;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_list_skeleton = 2130968916;
+			// aapt resource value: 0x7F040153
+			public static int item_landing_play_wager = 2130968915;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_play_style_option = 2130968923;
+			// aapt resource value: 0x7F040155
+			public static int item_list_skeleton = 2130968917;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_round_setup_add_new_group = 2130968931;
+			// aapt resource value: 0x7F04015C
+			public static int item_play_style_option = 2130968924;
 			
 			// aapt resource value: 0x7F040164
-			public static int item_round_setup_card = 2130968932;
+			public static int item_round_setup_add_new_group = 2130968932;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_round_setup_challenge = 2130968933;
+			public static int item_round_setup_card = 2130968933;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_round_setup_challenge_invites = 2130968934;
+			public static int item_round_setup_challenge = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_round_setup_confirm_handicap_view = 2130968935;
+			public static int item_round_setup_challenge_invites = 2130968935;
 			
 			// aapt resource value: 0x7F040168
-			public static int item_round_setup_manage_golfers = 2130968936;
+			public static int item_round_setup_confirm_handicap_view = 2130968936;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_round_setup_side_game = 2130968937;
+			public static int item_round_setup_manage_golfers = 2130968937;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_title_detail = 2130968957;
+			// aapt resource value: 0x7F04016A
+			public static int item_round_setup_side_game = 2130968938;
 			
-			// aapt resource value: 0x7F04018C
-			public static int landing_view_ad_caddy_ad = 2130968972;
+			// aapt resource value: 0x7F04017E
+			public static int item_title_detail = 2130968958;
 			
 			// aapt resource value: 0x7F04018D
-			public static int layout_account_edit_spinner = 2130968973;
+			public static int landing_view_ad_caddy_ad = 2130968973;
 			
 			// aapt resource value: 0x7F04018E
-			public static int layout_account_edit_spinner_item = 2130968974;
+			public static int layout_account_edit_spinner = 2130968974;
 			
-			// aapt resource value: 0x7F040191
-			public static int layout_blocker_view = 2130968977;
+			// aapt resource value: 0x7F04018F
+			public static int layout_account_edit_spinner_item = 2130968975;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_friend_invite_item = 2130969017;
+			// aapt resource value: 0x7F040192
+			public static int layout_blocker_view = 2130968978;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_friend_list_item = 2130969018;
+			public static int layout_friend_invite_item = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_friend_profile_dialog = 2130969019;
+			public static int layout_friend_list_item = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_friend_status_item = 2130969020;
+			public static int layout_friend_profile_dialog = 2130969020;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_guest_form = 2130969037;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_friend_status_item = 2130969021;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_hole_header_item_template_v2 = 2130969039;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_guest_form = 2130969038;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_image_selector_item = 2130969043;
+			// aapt resource value: 0x7F0401D0
+			public static int layout_hole_header_item_template_v2 = 2130969040;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_more_menu_item = 2130969060;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_image_selector_item = 2130969044;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_notification_error_message = 2130969063;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_more_menu_item = 2130969061;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_notification_header_item = 2130969064;
+			public static int layout_notification_error_message = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_notification_invite_play_dialog = 2130969065;
+			public static int layout_notification_header_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_notification_invite_play_item = 2130969066;
+			public static int layout_notification_invite_play_dialog = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_notification_no_result = 2130969067;
+			public static int layout_notification_invite_play_item = 2130969067;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_pending_friend_request_item = 2130969074;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_notification_no_result = 2130969068;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_pending_friend_request_load_more = 2130969075;
+			public static int layout_pending_friend_request_item = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_player_list_item_v2 = 2130969076;
+			public static int layout_pending_friend_request_load_more = 2130969076;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_privacy_settings_main = 2130969078;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_player_list_item_v2 = 2130969077;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_privacy_settings_privacy_policy = 2130969079;
+			public static int layout_privacy_settings_main = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_privacy_settings_value_description = 2130969080;
+			public static int layout_privacy_settings_privacy_policy = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_privacy_settings_values = 2130969081;
+			public static int layout_privacy_settings_value_description = 2130969081;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_profile_customer_editing_view = 2130969085;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_privacy_settings_values = 2130969082;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_profile_customer_view = 2130969086;
+			public static int layout_profile_customer_editing_view = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_profile_private_view = 2130969087;
+			public static int layout_profile_customer_view = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_profile_public_view = 2130969088;
+			public static int layout_profile_private_view = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_profile_section_header_view = 2130969089;
+			public static int layout_profile_public_view = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_profile_social_editing_view = 2130969090;
+			public static int layout_profile_section_header_view = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_profile_social_view = 2130969091;
+			public static int layout_profile_social_editing_view = 2130969091;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_scorecard_cell_v2 = 2130969094;
+			// aapt resource value: 0x7F040204
+			public static int layout_profile_social_view = 2130969092;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_scorecard_player_stroke_marker = 2130969095;
+			public static int layout_scorecard_cell_v2 = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_scorecard_player_team = 2130969096;
+			public static int layout_scorecard_player_stroke_marker = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_search_gn_invite = 2130969097;
+			public static int layout_scorecard_player_team = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_search_gn_load_more = 2130969098;
+			public static int layout_search_gn_invite = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_search_gn_profile_summary = 2130969099;
+			public static int layout_search_gn_load_more = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_search_gn_suggested_friends_panel = 2130969100;
+			public static int layout_search_gn_profile_summary = 2130969100;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_spinner_dropdown = 2130969108;
+			// aapt resource value: 0x7F04020D
+			public static int layout_search_gn_suggested_friends_panel = 2130969101;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_spinner_item = 2130969109;
+			public static int layout_spinner_dropdown = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_spinner_item_contry_state_dropdown = 2130969110;
+			public static int layout_spinner_item = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_spinner_item_contry_state_white = 2130969111;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969111;
 			
-			// aapt resource value: 0x7F04021F
-			public static int listItemFriend = 2130969119;
+			// aapt resource value: 0x7F040218
+			public static int layout_spinner_item_contry_state_white = 2130969112;
 			
 			// aapt resource value: 0x7F040220
-			public static int listItemFriendSelected = 2130969120;
+			public static int listItemFriend = 2130969120;
 			
-			// aapt resource value: 0x7F040224
-			public static int load_more_communication_cell = 2130969124;
+			// aapt resource value: 0x7F040221
+			public static int listItemFriendSelected = 2130969121;
 			
-			// aapt resource value: 0x7F04022B
-			public static int nearby_competition_item = 2130969131;
+			// aapt resource value: 0x7F040225
+			public static int load_more_communication_cell = 2130969125;
 			
-			// aapt resource value: 0x7F040230
-			public static int own_competition_item = 2130969136;
+			// aapt resource value: 0x7F04022C
+			public static int nearby_competition_item = 2130969132;
 			
-			// aapt resource value: 0x7F040237
-			public static int quick_round_join_v2 = 2130969143;
+			// aapt resource value: 0x7F040231
+			public static int own_competition_item = 2130969137;
 			
-			// aapt resource value: 0x7F04023B
-			public static int review_round_wager_item = 2130969147;
+			// aapt resource value: 0x7F040238
+			public static int quick_round_join_v2 = 2130969144;
 			
 			// aapt resource value: 0x7F04023C
-			public static int round_setup_update_player = 2130969148;
+			public static int review_round_wager_item = 2130969148;
 			
 			// aapt resource value: 0x7F04023D
-			public static int row_guest_invitation_email = 2130969149;
+			public static int round_setup_update_player = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int scorecard_grid_total_cell = 2130969150;
+			public static int row_guest_invitation_email = 2130969150;
 			
-			// aapt resource value: 0x7F040241
-			public static int select_challenges_layout = 2130969153;
+			// aapt resource value: 0x7F04023F
+			public static int scorecard_grid_total_cell = 2130969151;
 			
 			// aapt resource value: 0x7F040242
-			public static int setup_comp_privacy = 2130969154;
+			public static int select_challenges_layout = 2130969154;
 			
 			// aapt resource value: 0x7F040243
-			public static int side_game_selected_holder = 2130969155;
+			public static int setup_comp_privacy = 2130969155;
 			
 			// aapt resource value: 0x7F040244
-			public static int simplelist_item = 2130969156;
+			public static int side_game_selected_holder = 2130969156;
 			
-			// aapt resource value: 0x7F040248
-			public static int spaceDetailPickerView = 2130969160;
+			// aapt resource value: 0x7F040245
+			public static int simplelist_item = 2130969157;
 			
 			// aapt resource value: 0x7F040249
-			public static int stats_average_cell = 2130969161;
+			public static int spaceDetailPickerView = 2130969161;
 			
 			// aapt resource value: 0x7F04024A
-			public static int stats_cell = 2130969162;
+			public static int stats_average_cell = 2130969162;
 			
-			// aapt resource value: 0x7F040260
-			public static int view_holder_basic_title_detail = 2130969184;
+			// aapt resource value: 0x7F04024B
+			public static int stats_cell = 2130969163;
 			
-			// aapt resource value: 0x7F040263
-			public static int view_review_app_feedback_success = 2130969187;
+			// aapt resource value: 0x7F040261
+			public static int view_holder_basic_title_detail = 2130969185;
 			
 			// aapt resource value: 0x7F040264
-			public static int view_review_app_send_feedback = 2130969188;
+			public static int view_review_app_feedback_success = 2130969188;
 			
 			// aapt resource value: 0x7F040265
-			public static int view_review_first = 2130969189;
+			public static int view_review_app_send_feedback = 2130969189;
 			
 			// aapt resource value: 0x7F040266
-			public static int view_round_starting_view_selector = 2130969190;
+			public static int view_review_first = 2130969190;
+			
+			// aapt resource value: 0x7F040267
+			public static int view_round_starting_view_selector = 2130969191;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
