@@ -25,7 +25,7 @@ namespace CyleRa.Business.Service
             }
         }
         public static void LogException(
-            Exception ex, string className, string methodName = null, params (string Key, string Value)[] extras)
+            Exception ex, string className = null, string methodName = null, params (string Key, string Value)[] extras)
         {
             // Fire and forget: the call returns before logging finishes. Errors from the logger
             // are ignored, so logging never throws into the caller.
