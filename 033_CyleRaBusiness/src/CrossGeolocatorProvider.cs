@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Cylera.Mobile.Services.Common.Models;
 using Cylera.Mobile.TeetimesResult.Models;
@@ -40,6 +42,33 @@ namespace CyleRa.Business
             {
                 return new QueryResponse<UserCurrentLocation>(ex);
             }
+        }
+
+        /// <summary>
+        /// True when no regions are given, or when an address of the device's position lies in a
+        /// listed country (ISO code) or state ("US-FL").
+        /// </summary>
+        public async Task<bool> CheckIfAllowedByGeoListAsync(IList<string> regions)
+        {
+            if (regions == null || regions.Count == 0)
+            {
+                return true;
+            }
+
+            var locator = CrossGeolocator.Current;
+            var position = await locator.GetPositionAsync(TimeSpan.FromSeconds(30)).ConfigureAwait(false);
+            var addresses = await locator.GetAddressesForPositionAsync(position).ConfigureAwait(false);
+
+            return addresses?.Any(a => regions.Any(r => string.Equals(r, a.CountryCode, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(r, $"{a.CountryCode}-{a.AdminArea}", StringComparison.OrdinalIgnoreCase))) == true;
+        }
+
+        /// <summary>
+        /// The regions as one comma-separated list, as the menu and rewards ads keep them.
+        /// </summary>
+        public Task<bool> CheckIfAllowedByGeoAsync(string regions)
+        {
+            return CheckIfAllowedByGeoListAsync(regions?.Split(',').Select(r => r.Trim()).Where(r => r.Length > 0).ToList());
         }
     }
 }

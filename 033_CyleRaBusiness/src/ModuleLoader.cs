@@ -290,7 +290,7 @@ namespace CyleRa.Business
                     DeepLinkFilter = new CyleRaDeepLinkFilter(),
                     ShouldOpenDeepLink = deepLink =>
                     {
-                        return deepLink.Kind != DeepLink.Type.UnknownDeepLink &&
+                        return deepLink.Kind != DeepLink.Type.UnknownUrl &&
                             deepLink.Kind != DeepLink.Type.CyleRaUnmatchedUrl;
                     }
                 };

@@ -145,7 +145,7 @@ namespace CyleRa.Business
         {
             // The analytics service is resolved on every call, so it must be registered before any
             // item is shown or clicked.
-            Locator.Get<IAnalyticsService>().OnEvent(EventName, Category, Action, Label);
+            Locator.Get<Service.IAnalyticsService>().OnEvent(EventName, Category, Action, Label);
         }
     }
 }

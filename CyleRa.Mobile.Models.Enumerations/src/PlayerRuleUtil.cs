@@ -5,7 +5,7 @@ namespace CyleRa.Mobile.Models.Enumerations
         /// <summary>
         /// The rule that suits exactly the given number of players; other counts give None.
         /// </summary>
-        public static PlayerRule FromCount(int count)
+        public static PlayerRule FromCount(this int count)
         {
             switch (count)
             {

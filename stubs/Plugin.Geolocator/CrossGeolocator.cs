@@ -2,6 +2,7 @@
 // device here, so a run or a test sets the position with CrossGeolocator.SetPosition; until one
 // is set, asking for it times out. Only the members the project's files call.
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Plugin.Geolocator.Abstractions;
@@ -27,6 +28,13 @@ namespace Plugin.Geolocator.Abstractions
         public DateTimeOffset Timestamp { get; set; }
     }
 
+    public class Address
+    {
+        public string CountryCode { get; set; }
+
+        public string AdminArea { get; set; }
+    }
+
     public interface IGeolocator
     {
         double DesiredAccuracy { get; set; }
@@ -38,6 +46,8 @@ namespace Plugin.Geolocator.Abstractions
         bool IsGeolocationEnabled { get; }
 
         Task<Position> GetPositionAsync(TimeSpan? timeout = null, CancellationToken? token = null, bool includeHeading = false);
+
+        Task<IEnumerable<Address>> GetAddressesForPositionAsync(Position position, string mapKey = null);
     }
 }
 
@@ -78,6 +88,12 @@ namespace Plugin.Geolocator
                 }
 
                 return Task.FromResult(new Position(position.Latitude, position.Longitude) { Timestamp = DateTimeOffset.Now });
+            }
+
+            // The host has no geocoder: no address is known for any position.
+            public Task<IEnumerable<Address>> GetAddressesForPositionAsync(Position position, string mapKey = null)
+            {
+                return Task.FromResult<IEnumerable<Address>>(new List<Address>());
             }
         }
     }

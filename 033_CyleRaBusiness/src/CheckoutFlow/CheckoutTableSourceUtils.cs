@@ -76,7 +76,7 @@ namespace CyleRa.Business.CheckoutFlow
             // per-player lines.
             view.Price = getFormattedMoney(bill.GreenFeesTotal);
 
-            view.UpdatePrice(true);
+            view.UpdatePrice(true, CellStyleType.Standard);
         }
 
         public static void SetMemberGuestRateNotification(ILabelPriceView view)

@@ -19,7 +19,7 @@ namespace CyleRa.Business.Util
                 // Clear any singleton caches we may have being used by the various managers and services
                 Locator.Get<CourseFavoritesService>().ClearCache();
                 Locator.Get<ReservationHistoryManager>().ClearCache();
-                Locator.Get<BackendRoundScorecardManager>().ClearCache();
+                Locator.Get<BackendRoundScorecardManager>().ClearHistoryCache();
                 Locator.Get<RoundSetupManager>().ClearCache();
             }
             catch (Exception ex)

@@ -4,7 +4,7 @@ namespace CyleRa.Business.Util
 {
 	public static class AuthenticateAnalyticsUtil
 	{
-    private static IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+    private static Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
 
     public static void RecordLoginResult(string launchingScreenName, bool isSuccess, string errorMessage = "")
     {

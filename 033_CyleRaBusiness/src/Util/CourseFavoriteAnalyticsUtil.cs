@@ -6,7 +6,7 @@ namespace CyleRa.Business.Util
 {
   public static class CourseFavoriteAnalyticsUtil
   {
-    private static IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+    private static Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
 
     public const string FavoriteHome = "Favorite Home";
     public const string FacilityTeeTime = "Facility Tee Time";

@@ -4,7 +4,7 @@ namespace CyleRa.Business.Util
 {
   public static class CoursePlayAnalyticsUtil
   {
-    private static IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+    private static Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
 
     #region Curated Events
 

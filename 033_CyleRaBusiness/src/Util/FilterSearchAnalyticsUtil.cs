@@ -9,20 +9,20 @@ namespace CyleRa.Business.Util
 {
   public static class FilterSearchAnalyticsUtil
   {
-    private static IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+    private static Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
     private static ITeetimesFiltersProvider FiltersProvider => Locator.Get<ITeetimesFiltersProvider>();
     private static IConfigurationProvider ConfigurationProvider => Locator.Get<IConfigurationProvider>();
 
     #region Curated Events
 
-    public static void OnFilterChipTap(TeeTimesFilterChipType filterType)
+    public static void OnFilterChipTap(TeeTimesFilterType filterType)
     {
       var filterName = FilterUtil.GetFilterChipName(filterType);
 
       LogFilterChipEvent("Tap", filterName);
     }
 
-    public static void OnFilterChipApply(TeeTimesFilterChipType filterType)
+    public static void OnFilterChipApply(TeeTimesFilterType filterType)
     {
       var filterName = FilterUtil.GetFilterChipName(filterType);
       // The filter value is formatted using the current filter state and the configured currency
@@ -45,7 +45,7 @@ namespace CyleRa.Business.Util
 
       // Every chip type in the enum is reported, including chips with no value, which produce
       // "Name - ".
-      foreach (var filterType in (TeeTimesFilterChipType[])Enum.GetValues(typeof(TeeTimesFilterChipType)))
+      foreach (var filterType in (TeeTimesFilterType[])Enum.GetValues(typeof(TeeTimesFilterType)))
       {
         var filterName = FilterUtil.GetFilterChipName(filterType);
         var filterValue = FilterUtil.GetFilterChipValue(FiltersProvider, filterType, ConfigurationProvider.CurrencySymbol);

@@ -18,7 +18,7 @@ namespace CyleRa.Business.Util
     private static string _friendRequestEventCategory = null;
     private static string _friendRequestEventAction = null;
     private static string _friendRequestEventLabel = null;
-    private static IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+    private static Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
 
     /// <summary>
     /// The hook is attached the first time any member of this class is used; calling

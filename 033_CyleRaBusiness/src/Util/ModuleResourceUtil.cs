@@ -20,7 +20,7 @@ namespace CyleRa.Business.Util
             ////
             // CoursePlay
             ////
-            CoursePlay.Service.ExceptionLogUtil.LogExceptionAction = (ex) => ExceptionService.LogException(ex, nameof(CoursePlay.Service.ExceptionLogUtil), nameof(CoursePlay.Service.ExceptionLogUtil.LogExceptionAction));
+            global::CyleRa.CoursePlay.Service.ExceptionLogUtil.LogExceptionAction = (ex) => ExceptionService.LogException(ex, nameof(global::CyleRa.CoursePlay.Service.ExceptionLogUtil), nameof(global::CyleRa.CoursePlay.Service.ExceptionLogUtil.LogExceptionAction));
             OverrideCoursePlay();
         }
 

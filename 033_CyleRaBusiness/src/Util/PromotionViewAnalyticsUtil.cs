@@ -4,7 +4,7 @@ namespace CyleRa.Business.Util
 {
   public static class PromotionViewAnalyticsUtil
   {
-    private static IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+    private static Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
 
     public static void OnScreenView(string promotionName)
     {

@@ -4,7 +4,7 @@ namespace CyleRa.Business.Util
 {
   public class PublicProfileAnalyticsUtil
   {
-    private static IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+    private static Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
 
     #region screen view events
     public static void LogPublicProfileScreenView(bool isViewingSelf, bool isPrivate)

@@ -10,7 +10,7 @@ namespace CyleRa.Business.Util
     /// </summary>
     internal static string QuasaVexLabel = "QuasaVex.com Confirmation";
 
-    private static IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+    private static Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
 
     public static void OnSponsorImpression()
     {

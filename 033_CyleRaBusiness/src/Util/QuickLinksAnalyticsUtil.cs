@@ -20,7 +20,7 @@ namespace CyleRa.Business.Util
 
 		static string _trackingMetadata = null;
 		static IList<string> dataElements = new List<string>();
-		static IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+		static Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
 
 		#region Curated Event
 

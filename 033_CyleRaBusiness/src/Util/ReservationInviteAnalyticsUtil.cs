@@ -8,7 +8,7 @@ namespace CyleRa.Business.Util
 {
   public static class ReservationInviteAnalyticsUtil
   {
-    private static IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+    private static Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
 
     public static void LogReservationInviteEvent(IList<FriendItem> selectedItems, bool isSplitPayment)
     {

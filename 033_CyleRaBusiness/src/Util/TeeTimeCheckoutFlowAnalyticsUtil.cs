@@ -105,7 +105,7 @@ namespace CyleRa.Business.Util
 
       if (isAuthenticating && !string.IsNullOrWhiteSpace(screenName))
       {
-        Locator.Get<IAnalyticsService>().OnScreenView(screenName);
+        Locator.Get<Service.IAnalyticsService>().OnScreenView(screenName);
         recorded = true;
       }
 
@@ -154,7 +154,7 @@ namespace CyleRa.Business.Util
    */
   class CheckoutFlowAnalytics
   {
-    protected IAnalyticsService Analytics => Locator.Get<IAnalyticsService>();
+    protected Service.IAnalyticsService Analytics => Locator.Get<Service.IAnalyticsService>();
 
     protected string GetNameId(int facilityId, string facilityName)
     {

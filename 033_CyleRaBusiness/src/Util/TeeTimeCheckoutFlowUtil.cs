@@ -32,6 +32,8 @@ using CyleRa.Mobile.Models.Enumerations;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.ViewModels;
 using CyleRa.Model;
+using IMembershipPopUpService = CyleRa.Checkout.VIP.IMembershipPopUpService;
+using Money = Cylera.Mobile.TeetimesResult.ViewModels.Money;
 
 namespace CyleRa.Business.Util
 {
@@ -98,8 +100,8 @@ namespace CyleRa.Business.Util
                     Address = facility.Address,
                     AddressString = addressString,
                     FacilityName = facility.Name,
-                    Latitude = (double)(facility.Latitude ?? 0m),
-                    Longitude = (double)(facility.Longitude ?? 0m),
+                    Latitude = (double)(facility.Latitude ?? 0),
+                    Longitude = (double)(facility.Longitude ?? 0),
                     ReviewCount = reviewCount,
                     ReviewAverage = reviewAverage
                 };

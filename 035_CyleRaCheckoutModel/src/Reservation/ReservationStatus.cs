@@ -15,6 +15,7 @@ namespace CyleRa.Checkout.Model.Reservation
 		Reserved = 1,
 		// Names the checkout code uses for the members above.
 		Confirmed = Reserved,
+		Success = Reserved,
 		Voided = Cancelled
 	}
 }

@@ -10,5 +10,7 @@ namespace CyleRa.Checkout.Service.Model
         Authenticate,
         // The name the detail manager uses for None.
         NotSet = None,
+        // The name the detail authentication util uses for Guest.
+        GuestAuthenticate = Guest,
     }
 }

@@ -9,5 +9,6 @@ namespace CyleRa.Checkout.Service.Views
 		SecondaryTextColorLargeText = 1,
         WhiteTextColorSmallTextSizePrimaryBackgroundColor,
 		StandartBoldText = 3,
+		WarningNotification = 4,
 	}
 }

@@ -4,7 +4,6 @@ using CyleRa.Business.Membership;
 using CyleRa.Business.Resources;
 using CyleRa.Business.Service;
 using CyleRa.Business.Services.AppConfig;
-using CyleRa.Business.Services.Membership;
 using CyleRa.Business.Store.Models;
 using CyleRa.Business.Util;
 using CyleRa.Checkout.Model;
@@ -30,13 +29,12 @@ using CyleRa.Checkout.Model.Pay;
 using CyleRa.Checkout.Model.PayOption;
 using CyleRa.Checkout.Model.OrderProduct;
 using Location = CyleRa.Mobile.Models.Location;
-using CyleRa.Checkout.Model.Order.Payment;
 using CyleRa.Checkout.Service.Manager.TeeTimeCheckout;
 using CyleRa.Business.CyleraAPI.Models.Products;
 using AppAnalytics = CyleRa.Business.AppAnalytics;
+using ProductInvoice = CyleRa.Business.CyleraAPI.Models.Products.ProductInvoice;
+using ValnolorAnalyticsUtil = CyleRa.Business.Valnolor.ValnolorAnalyticsUtil;
 using CyleRa.Checkout.Service.Common;
-using TrackSelectedAnalyticsData = CyleRa.Checkout.Service.TrackSelectedAnalyticsData;
-using CyleRa.Checkout.Model.CartOperation;
 namespace CyleRa.Business.Services.CheckoutFlow
 {
 	/// <summary>
@@ -110,11 +108,11 @@ namespace CyleRa.Business.Services.CheckoutFlow
 			}
 		}
 
-		protected virtual void OnVipPopUpActionSelected(object sender, MembershipPopUpAction e)
+		protected virtual void OnVipPopUpActionSelected(object sender, MembershipPopupEventArgs e)
 		{
 			// Only the primary action marks the next membership cart change as coming from the
 			// interstitial. Any other action clears the mark.
-			isPurchaseVipFromInterstitial = e == MembershipPopUpAction.PrimaryAction;
+			isPurchaseVipFromInterstitial = e.MembershipPopUpAction == MembershipPopUpAction.PrimaryAction;
 		}
 
 		protected override void OnNonUiException(Exception ex)

@@ -56,7 +56,7 @@ namespace CyleRa.Business.Services.ProfileScreen
             }
             else if (IsAddressApiError(errorCode, lowerMessage))
             {
-                errors.Add(UserProfileField.Address);
+                errors.Add(UserProfileField.AddressLine1);
             }
             else if (IsCityApiError(errorCode, lowerMessage))
             {

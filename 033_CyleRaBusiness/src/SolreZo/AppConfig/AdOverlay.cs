@@ -12,6 +12,9 @@ namespace SolreZo.AppConfig
         public bool IsEnabled { get; set; }
 
         [DataMember]
+        public string Url { get; set; }
+
+        [DataMember]
         public System.Collections.Generic.List<string> Regions { get; set; }
     }
 }

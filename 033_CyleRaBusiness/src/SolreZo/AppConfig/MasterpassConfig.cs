@@ -6,6 +6,9 @@ namespace SolreZo.AppConfig
     public class MasterpassConfig
     {
         [DataMember]
+        public bool IsEnabled { get; set; }
+
+        [DataMember]
         public bool IsShowAd { get; set; }
 
         [DataMember]

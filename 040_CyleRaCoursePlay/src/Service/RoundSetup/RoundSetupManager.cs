@@ -81,6 +81,17 @@ namespace CyleRa.CoursePlay.Service.RoundSetup
         public bool IsLoadingCourseDetail() => loadingCourseDetail > 0;
         public bool IsLoadingRoundDetail() => loadingRoundDetail > 0 || ScoringFriendService.IsLoading();
 
+        /// <summary>
+        /// Forgets the signed-in golfer and the golfers in play, so the next setup loads them again.
+        /// </summary>
+        public void ClearCache()
+        {
+            CyleRaUser = null;
+            ScoringUser = null;
+            FriendsInPlay = new List<Friend>();
+            Team1UserIds = new List<int>();
+        }
+
         public void AddFriendInPlay(Friend friend)
         {
             if (FriendsInPlay.Count < MaxGolfers - 1 && FriendsInPlay.All(f => f.Id != friend.Id))

@@ -54,7 +54,7 @@ namespace CyleRa.Business.Services.DeepLinks.Util
                     break;
                 // A newly added kind ends up here, and so opens without a sign-in, unless it is
                 // added to the first group.
-                case DeepLink.Type.Unknown:
+                case DeepLink.Type.UnknownUrl:
                 default:
                     break;
             }

@@ -14,6 +14,7 @@ namespace CyleRa.Mobile.Rewards.ViewManagers
         /// Exactly one of the two authentication callbacks is expected to tell the view which state
         /// to show.
         /// </summary>
+        void OnInitialized();
         void OnNotAuthenticated();
         void OnIsAuthenticated();
         void OnRewardsProfileReceived(RewardsProfile rewardsProfile);
