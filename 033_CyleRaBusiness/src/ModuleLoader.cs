@@ -113,6 +113,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CyleRa.Business.Services.DeepLinks;
 using CyleRa.CoursePlay.Service.SponsorCofigs;
+using IMembershipPopUpService = CyleRa.Checkout.VIP.IMembershipPopUpService;
 
 namespace CyleRa.Business
 {
@@ -339,24 +340,21 @@ namespace CyleRa.Business
                 Locator.RegisterInstance<IFacilitiesCache>(facilityCache, GetSingletonScope());
 
                  var filterProvider = TeetimesFiltersProviderCourseApp.Create(
-                    minimumTimeFilterOption: 0,                    
-                    hasEdisonTeeTimes: false,                    
-                    hasWeatherGuaranteeTeeTimes: false,                    
-                    minPlayer: 0,
-                    rangeStartMax: 0,
-                    rangeEndMinimum: 0, 
-                    rangeEndMax: 0,
+                    players: 0,
                     sorting: TeetimeSortingType.Distance,                    
-                    maxDistanceInMiles: 25d,
-                    holes: Holes.None,           
-                    displayRate: true,
-                    showOnlyTeeTimeDeals: false,
-                    onCourseHidePrivate: CyleRaSearchConstant.HidePrivateCourseFilter,
-                    facility: null);        
+                    distanceInMiles: 25d,
+                    numberOfHoles: Holes.None,           
+                    hotDealsOnly: false,
+                    hidePrivateCourseFilter: CyleRaSearchConstant.HidePrivateCourseFilter,
+                    facilitiesSelected: null);        
                 
                 Locator.RegisterInstance<ITeetimesFiltersProvider>(filterProvider, GetSingletonScope());
 
                 Locator.Register<ITeetimesApiProvider, TeetimesApiProvider>(GetSingletonScope());
+
+                Locator.Register<ITeetimesGeneralProvider, TeetimesGeneralProvider>(GetSingletonScope());
+
+                Locator.Register<IAnnouncementProvider, AdServer.AnnouncementAdServer>(GetSingletonScope());
 
                 Locator.Register<IConfigurationProvider, CyleRa.Business.Services.TeetimesResult.ConfigurationProvider>(GetSingletonScope());
 
@@ -366,7 +364,7 @@ namespace CyleRa.Business
 
                 Locator.Register<IFacilityApiProvider, FacilityApiProvider>(GetSingletonScope());
 
-                Locator.Register<ITeeTimesResultCacheProvider, TeeTimesResultCacheProvider>(GetSingletonScope());
+                Locator.Register<ITeeTimesResultCacheProvider, CyleRa.Business.Services.TeetimesResult.TeeTimesResultCacheProvider>(GetSingletonScope());
 
                 Locator.Register<IFilterSponsorConfiguration, FilterSponsorConfiguration>(GetSingletonScope());
                 Locator.Register<IHotDealSponsorConfiguration, HotDealSponsorConfiguration>(GetSingletonScope());
