@@ -424,5 +424,27 @@ namespace CyleRa.Checkout.Service
             var data = promoCodes?.Count > index ? promoCodes[index] : string.Empty;
             view.PromoCode = data;
         }
+
+        /// <summary>
+        /// Shows the loyalty points row: applied mode once points are redeemed, apply mode with the
+        /// allowed discount otherwise. The toggle handler is set once however often this runs.
+        /// </summary>
+        public static void SetLoyaltyPointsUi(this ILoyaltyPointsView view, Loyalty loyalty, LoyaltyRedemptionDetail redemptionDetail, string currencyCode, Action<bool> toggleLoyaltyPoints, bool isLoading = false)
+        {
+            view.ToggleLoyaltyPointsAction -= toggleLoyaltyPoints;
+            view.ToggleLoyaltyPointsAction += toggleLoyaltyPoints;
+
+            if (redemptionDetail?.RedemptionPointsApplied > 0)
+            {
+                var remaining = (loyalty?.TotalPointsAvailable ?? 0) - redemptionDetail.RedemptionPointsApplied.Value;
+                var applied = string.Format(TeeTimeCheckoutFlowResource.LoyaltyAppliedText, FormatMoneyUtil.Format(currencyCode, redemptionDetail.RedemptionAmountApplied ?? 0));
+                view.SetAppliedUI(applied, string.Format(TeeTimeCheckoutFlowResource.LoyaltyPointsText, remaining));
+            }
+            else
+            {
+                var save = string.Format(TeeTimeCheckoutFlowResource.LoyaltySaveText, FormatMoneyUtil.Format(currencyCode, loyalty?.AllowedLoyaltyDiscountAmount ?? 0));
+                view.SetApplyUI(TeeTimeCheckoutFlowResource.LoyaltyApplyText, string.Format(TeeTimeCheckoutFlowResource.LoyaltyPointsText, loyalty?.TotalPointsAvailable ?? 0), save);
+            }
+        }
     }
 }

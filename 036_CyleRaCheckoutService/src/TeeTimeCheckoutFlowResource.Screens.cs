@@ -13,6 +13,14 @@ namespace CyleRa.Checkout.Service
         public static string LoyaltyRemoveText = "Remove";
         public static string LoyaltyGPPoints = "Rewards Points";
         public static string LoyaltyGPBlueHexColor = "#0074C8";
+        // The row shows only above this allowed discount; points are applied by the buyer unless
+        // auto-apply is on.
+        public static decimal LoyaltyDiscountAmountThreshold = decimal.Zero;
+        public static bool LoyaltyAutoApplyEnabled = false;
+        public static string LoyaltyApplyText = "Apply";
+        public static string LoyaltyAppliedText = "{0} applied";
+        public static string LoyaltySaveText = "Save {0}";
+        public static string LoyaltyPointsText = "{0:0} points";
 
         // Charity row
         public static string CharityOtherText = "Other";

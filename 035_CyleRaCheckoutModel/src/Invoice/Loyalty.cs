@@ -15,6 +15,15 @@ namespace CyleRa.Checkout.Model.Invoice
         [DataMember]
         public decimal? TotalPromotionalEarnablePoints { get; set; }
 
+        [DataMember]
+        public decimal? TotalPointsAvailable { get; set; }
+
+        [DataMember]
+        public decimal? TotalPointsToRedeem { get; set; }
+
+        [DataMember]
+        public decimal? AllowedLoyaltyDiscountAmount { get; set; }
+
         /// <summary>
         /// The larger of the two totals; a missing total counts as zero.
         /// </summary>

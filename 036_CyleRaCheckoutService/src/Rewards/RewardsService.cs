@@ -33,6 +33,8 @@ namespace CyleRa.Checkout.Service.Rewards
         /// </summary>
         public float RewardsValue => RewardsAvailable?.Sum(x => x.Value) ?? 0f;
 
+        public bool HasAvailableRewards => RewardsAvailable?.Count > 0;
+
         /// <summary>
         /// Loads the rewards in the background; the delegate hears the result.
         /// </summary>

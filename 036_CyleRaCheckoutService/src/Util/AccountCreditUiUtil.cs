@@ -51,6 +51,23 @@ namespace CyleRa.Checkout.Service.Util
             // for credit.
             screen.IsApplyBalance = visible && checkoutData.Payment.IsApplyAccountCredit;
         }
+
+        /// <summary>
+        /// The membership checkout's credit screen: the credit offered is capped by the total due.
+        /// </summary>
+        public static void UpdateApplyVIPScreenUi(IAccountCreditApplyScreen screen, decimal accountCreditTotal, decimal appliedCreditAmount, string currencyCode, decimal totalDue, bool isUsingAppliedCredit)
+        {
+            screen.CurrentBalanceAmountText = PaymentManagerResource.AccountCreditBalance(currencyCode, accountCreditTotal);
+
+            bool visible = 0 < accountCreditTotal && 0 < appliedCreditAmount && 0 < totalDue;
+            screen.IsApplyVisible = visible;
+            if (visible)
+            {
+                var amount = Math.Min(Math.Min(accountCreditTotal, appliedCreditAmount), totalDue);
+                screen.ApplyBalanceText = PaymentManagerResource.FormatApplyPaymentAmount(currencyCode, amount);
+            }
+            screen.IsApplyBalance = visible && isUsingAppliedCredit;
+        }
         public static void SetDetailScreenUi(IAccountCreditDetailScreen screen, Wallet wallet)
         {
             screen.BalanceHeaderText = PaymentManagerResource.CreditBalance;

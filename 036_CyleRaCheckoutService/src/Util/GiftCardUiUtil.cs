@@ -68,5 +68,28 @@ namespace CyleRa.Checkout.Service.Util
             // The limit note is shown only to guests whose gift total covers the apply amount.
             ui.IsApplyLimitVisible = wallet == null && giftTotal >= enableApplyBalance;
         }
+
+        /// <summary>
+        /// The membership checkout's gift card screen: the wallet's gift card total against the
+        /// most the purchase can take.
+        /// </summary>
+        public static void UpdateGiftCardScreenVIPSCreenUi(
+            IGiftCardManagerScreen ui, Wallet wallet, string currencyCode, decimal totalMax, bool isGiftCardApplied)
+        {
+            var giftTotal = wallet?.GetGiftCardTotal(currencyCode) ?? decimal.Zero;
+            ui.CurrentBalanceAmountText = FormatMoneyUtil.Format(currencyCode, giftTotal);
+
+            var enableApplyBalance = Math.Min(totalMax, giftTotal);
+            var hasBalanceToApply = enableApplyBalance > decimal.Zero;
+            ui.UseAddHeaderText = hasBalanceToApply ?
+                PaymentManagerResource.UseAddBalance : PaymentManagerResource.AddBalance;
+            ui.IsApplyVisible = hasBalanceToApply;
+            if (hasBalanceToApply) {
+                ui.ApplyBalanceText = PaymentManagerResource.FormatApplyPaymentAmount(currencyCode, enableApplyBalance);
+                ui.IsApplyBalance = isGiftCardApplied;
+            }
+            ui.IsAddActionEnabled = wallet != null;
+            ui.IsApplyLimitVisible = false;
+        }
     }
 }

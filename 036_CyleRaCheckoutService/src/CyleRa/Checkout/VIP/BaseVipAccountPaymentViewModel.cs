@@ -15,6 +15,10 @@ namespace CyleRa.Checkout.VIP
         protected readonly ICyleRaPaymentService paymentService;
 
         public CreditCardPaymentOption PaymentOption { get; private set; }
+        /// <summary>
+        /// The wallet loaded with the payment option.
+        /// </summary>
+        public Wallet Wallet { get; private set; }
         public string CreditCardType { get => this.PaymentOption?.Type; }
         public string CreditCardLastFour { get => this.PaymentOption?.LastFour; }
         public string CreditCardExpiration
@@ -78,6 +82,7 @@ namespace CyleRa.Checkout.VIP
             walletPassFail.ThrowException();
 
             var wallet = walletPassFail.Data;
+            this.Wallet = wallet;
             // With no wallet or preferred option, id 0 is looked up, and no card is expected for
             // it.
             var paymentOptId = wallet?.GetPreferredPaymentOptionId() ?? 0;

@@ -29,6 +29,9 @@ namespace CyleRa.Checkout.VIP
         void ShowApplyPromoCode();
         void ShowPaymentOptions();
         void ShowTermsAndConditions();
+        void ShowGiftCard();
+        void ShowAccountCredit();
+        void TrackAppliedLoyalty();
         void ShowApplyDiscountPopUp(string rewardsAndPromoCodesTitle, string rewardsAndPromoCodesDescription, string rewardsAndPromoCodesApplyBtn, string rewardsAndPromoCodesCancelBtn, Action applyOrUnapplyRewards);
         void AskForConfirmation(string askForRemovePromoCodeTitle, string askForRemovePromoCodeDescription, string askForRemovePromoCodeOkBtn, string askForRemovePromoCodeCancelBtn, bool delete, Action unapply);
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Model.PayDetail;
@@ -17,12 +18,74 @@ namespace CyleRa.Checkout.VIP
             EstimatedTaxes,
             Discounts,
             PaymentMethod,
-            TotalDue
+            TotalDue,
+            LoyaltyDiscounts,
+            Credit,
+            GiftCard,
+            // Names the confirmation screen uses for the same lines.
+            LoyaltyPoints = LoyaltyDiscounts,
+            Payment = PaymentMethod,
+            Credits = Credit,
+            GiftCards = GiftCard,
+            TotalPaid = TotalDue
         }
 
         public IList<LineItemType> Items { get; protected set; }
         public ProductInvoice ProductInvoice { get; protected set; }
         public CreditCardPaymentDetail PaymentDetail { get; protected set; }
+
+        /// <summary>
+        /// The payment record of the gift card share, when a purchase used one.
+        /// </summary>
+        public PaymentDetail GiftCardPaymentDetails { get; set; }
+
+        /// <summary>
+        /// Whether the screens offer a gift card for this purchase.
+        /// </summary>
+        public bool IsGiftCardTypeEnabled { get; set; }
+
+        private bool isGiftCardApplied;
+        private bool isUsingAppliedCredit;
+
+        /// <summary>
+        /// Set by the gift card screen; the line items follow it.
+        /// </summary>
+        public bool IsGiftCardApplied
+        {
+            get => isGiftCardApplied;
+            set { isGiftCardApplied = value; BuildLineItems(); }
+        }
+
+        /// <summary>
+        /// Set by the account credit screen; the line items follow it.
+        /// </summary>
+        public bool IsUsingAppliedCredit
+        {
+            get => isUsingAppliedCredit;
+            set { isUsingAppliedCredit = value; BuildLineItems(); }
+        }
+
+        /// <summary>
+        /// The account credit that can go towards this invoice.
+        /// </summary>
+        public decimal AppliedCreditAmount { get; set; }
+
+        private decimal loyaltyDiscountsValue;
+
+        /// <summary>
+        /// The loyalty points discount taken off this invoice; the line items follow it.
+        /// </summary>
+        public decimal LoyaltyDiscountsValue
+        {
+            get => loyaltyDiscountsValue;
+            set { loyaltyDiscountsValue = value; BuildLineItems(); }
+        }
+
+        public string AppliedCredit => $"({FormatMoneyUtil.Format(ProductInvoice?.CurrencyCode, AppliedCreditValue)})";
+
+        public string LoyaltyDiscounts => $"({FormatMoneyUtil.Format(ProductInvoice?.CurrencyCode, LoyaltyDiscountsValue)})";
+
+        protected decimal AppliedCreditValue => IsUsingAppliedCredit ? AppliedCreditAmount : decimal.Zero;
 
         public string Subtotal
         {
@@ -55,16 +118,18 @@ namespace CyleRa.Checkout.VIP
 
         public string PaymentMethodDetails => PaymentDetail?.CreditCardType ?? VipResource.EmptyValueConst;
 
-        public string TotalDue
+        /// <summary>
+        /// The invoice total less the applied credit, loyalty discount and the gift card amount
+        /// given, never below zero.
+        /// </summary>
+        public string TotalDue(decimal giftCardAmount = 0)
         {
-            get
-            {
-                var val = ProductInvoice?.TotalDue ?? decimal.Zero;
-                return FormatMoneyUtil.Format(ProductInvoice?.CurrencyCode, val);
-            }
+            var val = ProductInvoice?.TotalDue ?? decimal.Zero;
+            val = Math.Max(decimal.Zero, val - AppliedCreditValue - LoyaltyDiscountsValue - giftCardAmount);
+            return FormatMoneyUtil.Format(ProductInvoice?.CurrencyCode, val);
         }
 
-        public string TotalPaid => TotalDue;
+        public string TotalPaid => TotalDue();
 
         /// <summary>
         /// Original minus discounted subtotal, e.g. 50.00 - 40.00 = 10.00. A missing
@@ -95,7 +160,7 @@ namespace CyleRa.Checkout.VIP
             PaymentDetail = paymentDetail;
 
             // Must run after both assignments, since the optional lines depend on ProductInvoice
-            // and PaymentDetail; Items is not rebuilt later.
+            // and PaymentDetail; only the gift card and credit flags rebuild Items later.
             BuildLineItems();
         }
 
@@ -109,6 +174,21 @@ namespace CyleRa.Checkout.VIP
             if (HasDiscounts)
             {
                 items.Add(LineItemType.Discounts);
+            }
+
+            if (LoyaltyDiscountsValue > decimal.Zero)
+            {
+                items.Add(LineItemType.LoyaltyDiscounts);
+            }
+
+            if (AppliedCreditValue > decimal.Zero)
+            {
+                items.Add(LineItemType.Credit);
+            }
+
+            if (IsGiftCardApplied)
+            {
+                items.Add(LineItemType.GiftCard);
             }
 
             if (HasPaymentDetails)

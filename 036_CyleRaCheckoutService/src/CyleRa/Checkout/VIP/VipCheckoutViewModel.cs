@@ -3,6 +3,7 @@ using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Model.OrderProduct;
 using CyleRa.Checkout.Model.Order;
+using CyleRa.Checkout.Model;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -30,7 +31,14 @@ namespace CyleRa.Checkout.VIP
             ProductInvoice,
             PaymentMethod,
             UserProfile,
-            TermsAndConditions
+            TermsAndConditions,
+            // Names the checkout screens use for the same sections.
+            ProductInformation = ProductInfo,
+            ReviewAndPay = ProductInvoice,
+            Payment = PaymentMethod,
+            PaymentOption = PaymentMethod,
+            NameAndShippingAddress = UserProfile,
+            PostalAddress = UserProfile
         }
 
         private readonly IVipCheckoutViewManager viewManager;
@@ -91,6 +99,41 @@ namespace CyleRa.Checkout.VIP
         }
 
         public bool AcceptTermsAndConditions { get; set; }
+
+        /// <summary>
+        /// Whether loyalty points are applied without the buyer asking, as set by the screen.
+        /// </summary>
+        public bool LoyaltyAutoApplyEnabled { get; }
+
+        /// <summary>
+        /// The buyer's loyalty points for this purchase; null while none are offered.
+        /// </summary>
+        public Loyalty Loyalty { get; protected set; }
+
+        public LoyaltyRedemptionDetail LoyaltyRedemptionDetail { get; protected set; }
+
+        public bool LoyaltyRewardsApplied { get; protected set; }
+
+        /// <summary>
+        /// Same rule as the tee-time checkout: an allowed discount above the threshold, or points
+        /// already redeemed.
+        /// </summary>
+        public bool LoyaltyPointsIsVisible => Loyalty?.AllowedLoyaltyDiscountAmount > TeeTimeCheckoutFlowResource.LoyaltyDiscountAmountThreshold || LoyaltyRedemptionDetail?.RedemptionPointsApplied > 0;
+
+        /// <summary>
+        /// Account credit in the invoice currency, from the wallet loaded with the payment option.
+        /// </summary>
+        public decimal AccountCreditTotal => Wallet?.GetAccountCreditTotal(ProductInvoice?.CurrencyCode) ?? decimal.Zero;
+
+        public bool IsAccountCreditAvailable => AccountCreditTotal > decimal.Zero;
+
+        /// <summary>
+        /// The credit offered is the wallet's credit, capped at the invoice total.
+        /// </summary>
+        protected void UpdateAppliedCredit()
+        {
+            InvoiceItems.AppliedCreditAmount = Math.Min(AccountCreditTotal, ProductInvoice?.TotalDue ?? decimal.Zero);
+        }
 
         // Flag to omit validation of state/province for countries without any (i.e. stateProvinceCode should be null in user profile)
         public bool OmitStateProvinceValidation { get; set; }
@@ -188,9 +231,10 @@ namespace CyleRa.Checkout.VIP
 
         #endregion
 
-        public VipCheckoutViewModel(IVipCheckoutViewManager viewManager, IAuthenticationService authService, IVipAccountManager accountManager, ICyleRaPaymentService paymentService, ICyleRaProductService productService, ICyleRaInvoiceService invoiceService, IRewardsProvider rewardsProvider, IVipProductProvider vipProductProvider) :
+        public VipCheckoutViewModel(IVipCheckoutViewManager viewManager, IAuthenticationService authService, IVipAccountManager accountManager, ICyleRaPaymentService paymentService, ICyleRaProductService productService, ICyleRaInvoiceService invoiceService, IRewardsProvider rewardsProvider, IVipProductProvider vipProductProvider, bool loyaltyAutoApplyEnabled = false) :
             base(viewManager, authService, accountManager, paymentService)
         {
+            LoyaltyAutoApplyEnabled = loyaltyAutoApplyEnabled;
             this.viewManager = viewManager ?? throw new ArgumentNullException(nameof(viewManager));
             this.productService = productService ?? throw new ArgumentNullException(nameof(productService));
             this.invoiceService = invoiceService ?? throw new ArgumentNullException(nameof(invoiceService));
@@ -241,6 +285,7 @@ namespace CyleRa.Checkout.VIP
 
                     // Get customer-selected credit card
                     await GetPaymentOption();
+                    UpdateAppliedCredit();
 
                     // Check if VIP is available in customer country
                     string countryCode = UserProfile?.Address?.Country;
@@ -525,7 +570,8 @@ namespace CyleRa.Checkout.VIP
                     // Loads ProductSubscription, which the purchase call needs.
                     await GetProductSubscriptionOfType(productTypeId);
                     //Creates Invoice and Charges card
-                    var passfail = await purchaseManager.PurchaseVipProduct(productPriceId, UserProfile, ProductInvoice, PaymentOption, AllAppliedCodes, ProductSubscription);
+                    var passfail = await purchaseManager.PurchaseVipProduct(productPriceId, UserProfile, ProductInvoice, PaymentOption, AllAppliedCodes, ProductSubscription,
+                        InvoiceItems.IsUsingAppliedCredit ? InvoiceItems.AppliedCreditAmount : decimal.Zero);
                     // ThrowException moves a failed result into the catch block below. The success
                     // path only continues with valid data.
                     PurchaseDetail = passfail.ThrowException().Data;
@@ -578,6 +624,41 @@ namespace CyleRa.Checkout.VIP
         public void ShowApplyPromoCode() => viewManager.ShowApplyPromoCode();
 
         public void ShowTermsAndConditions() => viewManager.ShowTermsAndConditions();
+
+        public void ShowGiftCard() => viewManager.ShowGiftCard();
+
+        public void ShowAccountCredit() => viewManager.ShowAccountCredit();
+
+        /// <summary>
+        /// The gift card amount that can go towards what is left after credit and loyalty: the
+        /// wallet's gift card total in the invoice currency, capped at that remainder. Zero while
+        /// no gift card is applied.
+        /// </summary>
+        public decimal GetGiftCardMaxApplicable()
+        {
+            if (InvoiceItems?.IsGiftCardApplied != true)
+            {
+                return decimal.Zero;
+            }
+            var giftCardTotal = Wallet?.GetGiftCardTotal(ProductInvoice?.CurrencyCode) ?? decimal.Zero;
+            var credit = InvoiceItems.IsUsingAppliedCredit ? InvoiceItems.AppliedCreditAmount : decimal.Zero;
+            var remaining = Math.Max(decimal.Zero, (ProductInvoice?.TotalDue ?? decimal.Zero) - credit - InvoiceItems.LoyaltyDiscountsValue);
+            return Math.Min(giftCardTotal, remaining);
+        }
+
+        /// <summary>
+        /// Flips the loyalty points on or off; the invoice shows the allowed discount while on.
+        /// </summary>
+        public void ToggleLoyaltyRewardsApplied()
+        {
+            LoyaltyRewardsApplied = !LoyaltyRewardsApplied;
+            InvoiceItems.LoyaltyDiscountsValue = LoyaltyRewardsApplied ? Loyalty?.AllowedLoyaltyDiscountAmount ?? decimal.Zero : decimal.Zero;
+            if (LoyaltyRewardsApplied)
+            {
+                viewManager.TrackAppliedLoyalty();
+            }
+            viewManager.OnProductInvoiceReceived(ProductInvoice);
+        }
 
         public virtual void OnCustomerRewardsReceived()
         {
@@ -761,6 +842,7 @@ namespace CyleRa.Checkout.VIP
             {
                 ProductInvoice = productInvoice;
                 InvoiceItems = new VipCheckoutInvoice(ProductInvoice);
+                UpdateAppliedCredit();
                 viewManager.OnProductInvoiceReceived(ProductInvoice);
             }
 

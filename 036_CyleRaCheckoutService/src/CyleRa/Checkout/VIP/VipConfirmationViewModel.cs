@@ -44,7 +44,11 @@ namespace CyleRa.Checkout.VIP
         {
             ProductInfo,
             ProductPayment,
-            AdditionalInfo
+            AdditionalInfo,
+            // Names the confirmation screen uses for the same sections.
+            ProductConfirmation = ProductInfo,
+            PaymentConfirmation = ProductPayment,
+            MemberResources = AdditionalInfo
         }
 
         public string ProductName => ProductInformation?.ProductName ?? VipResource.EmptyValueConst;

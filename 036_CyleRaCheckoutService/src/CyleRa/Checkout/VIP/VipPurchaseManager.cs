@@ -29,7 +29,7 @@ namespace CyleRa.Checkout.VIP
         /// counts as missing. Service failures are not thrown; they come back inside the returned
         /// PassFail.
         /// </summary>
-        public async Task<PassFail<PurchaseDetail>> PurchaseVipProduct(int productPriceId, UserProfile userProfile, ProductInvoice productInvoice, CreditCardPaymentOption creditCard, IList<string> promoCodes, ProductSubscription productSubscription)
+        public async Task<PassFail<PurchaseDetail>> PurchaseVipProduct(int productPriceId, UserProfile userProfile, ProductInvoice productInvoice, CreditCardPaymentOption creditCard, IList<string> promoCodes, ProductSubscription productSubscription, decimal accountCredit = 0)
         {
             if (productPriceId == 0)
             {
@@ -61,10 +61,17 @@ namespace CyleRa.Checkout.VIP
             // Throws AuthenticationInconsistency if the profile lacks any of email, first name,
             // last name or phone, so nothing is sent for an incomplete account.
             GuestInfo guestInfo = GetVipGuestInfo(userProfile);
+            var cardPayment = GetVipPaymentInfo(creditCard, productInvoice);
             IList<PaymentInfo> payments = new List<PaymentInfo>
             {
-                GetVipPaymentInfo(creditCard, productInvoice)
+                cardPayment
             };
+            // Applied account credit pays its share first and the card is charged the rest.
+            if (accountCredit > decimal.Zero)
+            {
+                payments.Insert(0, new AccountBalancePayment());
+                ((CreditCardPaymentInfo)cardPayment).Amount = Math.Max(decimal.Zero, productInvoice.TotalDue - accountCredit);
+            }
 
             var itemDetails = new List<IItemDetail>();
 
@@ -162,8 +169,8 @@ namespace CyleRa.Checkout.VIP
                     PaymentOptionId = creditCard.WalletOptionId
                 };
             }
-            // Both payment kinds charge the invoice's TotalDue, so the single payment always
-            // covers the whole invoice.
+            // Both payment kinds charge the invoice's TotalDue; applied account credit lowers it
+            // afterwards.
             paymentInformation.Amount = productInvoice.TotalDue;
 
             return paymentInformation;
