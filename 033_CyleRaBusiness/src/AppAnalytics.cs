@@ -23,6 +23,7 @@ using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Providers;
 using Cylera.Mobile.TeetimesResult.ViewModels.Utils;
 using CyleRa.Mobile.Util.DeepLinks;
+using Cylera.Mobile.Services.Common.Advertising.ViewModels;
 
 namespace CyleRa.Business
 {
@@ -87,6 +88,7 @@ namespace CyleRa.Business
         public const string LanreDorInterstitialCustomEvent = "lanredor_interstitial";
         public const string ReservationErrorCustomEvent = "reservation_error";
         public const string EligiblePromoCodesCustomEvent = "eligible_promo_codes";
+        public const string StartUpAdCustomEvent = "startup_ad";
         #endregion
 
         #region Parameters
@@ -290,6 +292,27 @@ namespace CyleRa.Business
         public static void LogEvent(string name, params LogAnalyticsEvent.Parameter[] parameters)
         {
             ReportEvent(new LogAnalyticsEvent(name, parameters));
+        }
+
+        /// <summary>
+        /// The start-up ad's dismissal: how long it showed, whether it was skipped or never loaded,
+        /// and its creative.
+        /// </summary>
+        public static void LogStartUpAdEvent(TimeSpan adDuration, bool skipped, bool adLoadedSuccessfully, IAdEvent adEvent)
+        {
+            try
+            {
+                var builder = new LogAnalyticsEvent.Builder(StartUpAdCustomEvent)
+                    .Put(ExposureTimeParameter, $"{(long)adDuration.TotalMilliseconds}")
+                    .Put("skipped", $"{skipped}".ToLower())
+                    .Put("ad_loaded", $"{adLoadedSuccessfully}".ToLower())
+                    .Put(CreativeNameParameter, adEvent?.Image);
+
+                ReportEvent(builder.Build());
+            }
+            catch (Exception)
+            {
+            }
         }
 
         public static void ReportScreen(string screenName = null, string screenClass = null)

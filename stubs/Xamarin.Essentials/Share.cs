@@ -8,6 +8,8 @@ namespace Xamarin.Essentials
 	{
 		public string Text { get; set; }
 
+		public string Title { get; set; }
+
 		public string Uri { get; set; }
 	}
 

@@ -186,7 +186,7 @@ namespace CyleRa.Business.QuickLinks
                     return null;
                 }
                 // Cancelled tee times count neither as past nor as next.
-                var resList = res?.Reservations.Where(res => res.Status != TeeTimeStatus.Cancelled);
+                var resList = res?.Reservations.Where(res => res.Status != ReservationStatus.Cancelled);
 
                 foreach (ReservationConfirmation rt in resList)
                 {
