@@ -6,7 +6,6 @@ using Cylera.Mobile.Services.Common.Models;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Providers;
 using Plugin.Geolocator;
-using Xamarin.Essentials;
 
 namespace CyleRa.Business
 {
@@ -45,7 +44,26 @@ namespace CyleRa.Business
             }
         }
 
-        IEnumerable<Placemark> cachedPlacemarks;
+        /// <summary>
+        /// True when no regions are given, or when an address of the device's position lies in a
+        /// listed country (ISO code) or state ("US-FL").
+        /// </summary>
+        public async Task<bool> CheckIfAllowedByGeoListAsync(IList<string> regions)
+        {
+            if (regions == null || regions.Count == 0)
+            {
+                return true;
+            }
+
+            var locator = CrossGeolocator.Current;
+            var position = await locator.GetPositionAsync(TimeSpan.FromSeconds(30)).ConfigureAwait(false);
+            var addresses = await locator.GetAddressesForPositionAsync(position).ConfigureAwait(false);
+
+            return addresses?.Any(a => regions.Any(r => string.Equals(r, a.CountryCode, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(r, $"{a.CountryCode}-{a.AdminArea}", StringComparison.OrdinalIgnoreCase))) == true;
+        }
+
+        IEnumerable<Address> cachedPlacemarks;
 
         public Task<bool> IsLocationPermissionsEnabledAsync()
         {
@@ -54,39 +72,28 @@ namespace CyleRa.Business
         }
 
         /// <summary>
-        /// The places around the device's position, looked up once and kept; null while no position
-        /// can be had.
+        /// The addresses at the device's position, looked up once and kept.
         /// </summary>
-        public async Task<IEnumerable<Placemark>> GetCachedPlacemarkAsync()
+        public async Task<IEnumerable<Address>> GetCachedPlacemarkAsync()
         {
             if (cachedPlacemarks?.Any() == true)
             {
                 return cachedPlacemarks;
             }
-            var location = await GetLocation().ConfigureAwait(false);
-            if (location?.Result == null)
-            {
-                return null;
-            }
-            cachedPlacemarks = await Geocoding.GetPlacemarksAsync(location.Result.Lat, location.Result.Lon).ConfigureAwait(false);
+            var locator = CrossGeolocator.Current;
+            var position = await locator.GetPositionAsync(TimeSpan.FromSeconds(30)).ConfigureAwait(false);
+            cachedPlacemarks = await locator.GetAddressesForPositionAsync(position).ConfigureAwait(false);
             return cachedPlacemarks;
         }
 
-        public string GetLocationAdminArea(IEnumerable<Placemark> placemarks) => placemarks?.FirstOrDefault(p => !string.IsNullOrEmpty(p.AdminArea))?.AdminArea;
+        public string GetLocationAdminArea(IEnumerable<Address> placemarks) => placemarks?.FirstOrDefault(p => !string.IsNullOrEmpty(p.AdminArea))?.AdminArea;
 
         /// <summary>
-        /// True when the device's region is one of the comma-separated regions given, compared
-        /// without case; false when the region is unknown.
+        /// The regions as one comma-separated list, as the menu and rewards ads keep them.
         /// </summary>
-        public async Task<bool> CheckIfAllowedByGeoAsync(string geoAvailability)
+        public Task<bool> CheckIfAllowedByGeoAsync(string regions)
         {
-            var region = GetLocationAdminArea(await GetCachedPlacemarkAsync().ConfigureAwait(false));
-            if (string.IsNullOrEmpty(region))
-            {
-                return false;
-            }
-            var allowed = (geoAvailability ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(r => r.Trim());
-            return allowed.Any(r => string.Equals(r, region, StringComparison.OrdinalIgnoreCase));
+            return CheckIfAllowedByGeoListAsync(regions?.Split(',').Select(r => r.Trim()).Where(r => r.Length > 0).ToList());
         }
     }
 }
