@@ -6,6 +6,7 @@ using Cylera.Mobile.Services.Common.Models;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Providers;
 using Plugin.Geolocator;
+using Plugin.Geolocator.Abstractions;
 
 namespace CyleRa.Business
 {

@@ -22,6 +22,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web;
 using VipProductType = CyleRa.Checkout.VIP.VipProductType;
+using CustomerProductOffer = CyleRa.Business.Membership.Service.CustomerProductOffer;
 
 namespace CyleRa.Business.Membership
 {

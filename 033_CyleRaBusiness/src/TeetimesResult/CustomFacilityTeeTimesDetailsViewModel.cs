@@ -58,7 +58,7 @@ namespace CyleRa.Business.TeetimesResult
 
         #endregion
 
-        public CustomFacilityTeeTimesDetailsViewModel(int facilityId, IFacilityTeetimeDetailsViewManager viewManager, bool showHotdealsTiles = true, int imagesDaysInCache = 2, int maxPrice = 100, int advanceSearchDaysScope = 7, int? promoCount = null) : base(facilityId, viewManager, showHotdealsTiles, imagesDaysInCache, maxPrice, advanceSearchDaysScope, promoCount)
+        public CustomFacilityTeeTimesDetailsViewModel(int facilityId, IFacilityTeetimeDetailsViewManager viewManager, bool showHotdealsTiles = true, int imagesDaysInCache = 2, int maxPrice = 100, int advanceSearchDaysScope = 7, int? promoCount = null) : base(facilityId, viewManager, showHotdealsTiles, imagesDaysInCache, maxPrice, advanceSearchDaysScope)
         {
             FacilitiesSelected = new List<int>();
             Facilities = new List<FacilityFilter>();
