@@ -37,14 +37,22 @@ namespace Host
             throw new DirectoryNotFoundException ("CyleRa.slnx not found above " + Directory.GetCurrentDirectory ());
         }
 
-        /// <summary>Starts the app as the device would and runs it until it is quiet; gives the screen.</summary>
-        public static string Start (string app, string root, string dataDirectory)
+        /// <summary>
+        /// Starts the app as the device would and runs it until it is quiet; gives the screen. With
+        /// a link, the launcher is opened as the device opens a link it answers (a view intent).
+        /// </summary>
+        public static string Start (string app, string root, string dataDirectory, string link = null)
         {
             var context = CreateApplication (app, root, dataDirectory);
             var launcher = Manifest (app, root).Element ("application").Elements ("activity").First (a => a.Elements ("intent-filter").Any (f =>
                 f.Elements ("action").Any (e => (string) e.Attribute (android + "name") == Intent.ActionMain) &&
                 f.Elements ("category").Any (e => (string) e.Attribute (android + "name") == Intent.CategoryLauncher)));
-            context.StartActivity (new Intent (context, TypeNamed ((string) launcher.Attribute (android + "name"))) { Action = Intent.ActionMain });
+            var intent = new Intent (context, TypeNamed ((string) launcher.Attribute (android + "name"))) { Action = Intent.ActionMain };
+            if (link != null) {
+                intent.Action = Intent.ActionView;
+                intent.Data = Android.Net.Uri.Parse (link);
+            }
+            context.StartActivity (intent);
             ActivityThread.RunUntilIdle ();
             return ActivityThread.DumpScreen ();
         }

@@ -1,6 +1,6 @@
-// The example host program: dotnet run --project host -- compete (or course). It starts the app
-// as a device would, prints the screen, and reads commands from stdin (tap ID, type ID TEXT, back,
-// quit), printing the screen after each.
+// The example host program: dotnet run --project host -- compete (or course) [LINK]. It starts the
+// app as a device would (opening the link, if given), prints the screen, and reads commands from
+// stdin (tap ID, type ID TEXT, back, quit), printing the screen after each.
 using System;
 using System.IO;
 using Android.App;
@@ -11,14 +11,14 @@ namespace Host
     {
         static int Main (string[] args)
         {
-            if (args.Length != 1) {
-                Console.Error.WriteLine ("usage: dotnet run --project host -- compete|course");
+            if (args.Length != 1 && args.Length != 2) {
+                Console.Error.WriteLine ("usage: dotnet run --project host -- compete|course [LINK]");
                 return 2;
             }
             var root = AppHost.FindRoot ();
             var data = Path.Combine (Path.GetTempPath (), "cylera-host", args [0]);
             try {
-                Console.WriteLine (AppHost.Start (args [0], root, data));
+                Console.WriteLine (AppHost.Start (args [0], root, data, args.Length == 2 ? args [1] : null));
                 string line;
                 while ((line = Console.ReadLine ()) != null && line.Trim () != "quit") {
                     Console.WriteLine (AppHost.Execute (line));

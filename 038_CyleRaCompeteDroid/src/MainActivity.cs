@@ -2,6 +2,10 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.DeepLinking.Interfaces;
+using CyleRa.Compete.DeepLinking.Models;
+using CyleRa.Compete.DeepLinking.ViewModels;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.Droid.Util;
@@ -45,6 +49,7 @@ namespace CyleRa.Compete.Droid
         {
             base.OnCreate(savedInstanceState);
 
+            Locator.Get<IDeepLinkService>().OpenDeepLink += OnOpenDeepLink;
             FeatureItem = (FeatureItem)(Intent?.GetIntExtra(FeatureItemExtra, (int)FeatureItem.Home) ?? (int)FeatureItem.Home);
             ShowFeature(FeatureItem);
 
@@ -55,14 +60,85 @@ namespace CyleRa.Compete.Droid
             }
         }
 
+        protected override void OnDestroy()
+        {
+            Locator.Get<IDeepLinkService>().OpenDeepLink -= OnOpenDeepLink;
+            base.OnDestroy();
+        }
+
         public void ShowFeature(FeatureItem featureItem)
         {
             FeatureItem = featureItem;
-            var fragment = new StaticPlaceholderXFragment();
-            fragment.SetUI(Title(featureItem));
+            var fragment = FeatureFragment(featureItem);
             SupportFragmentManager.BeginTransaction()
                 .Replace(Android.Resource.Id.Content, fragment, featureItem.ToString())
                 .Commit();
+        }
+
+        /// <summary>
+        /// The screen that shows the feature; a feature whose screen is not in yet shows its title.
+        /// </summary>
+        private static AndroidX.Fragment.App.Fragment FeatureFragment(FeatureItem featureItem)
+        {
+            var fragment = new StaticPlaceholderXFragment();
+            fragment.SetUI(Title(featureItem));
+            return fragment;
+        }
+
+        private void OnOpenDeepLink(object sender, DeepLink deepLink)
+        {
+            RunOnUiThread(() =>
+            {
+                switch (deepLink.Type)
+                {
+                    case DeepLinkType.CompetitionsNearby: ShowFeature(FeatureItem.Competitions); break;
+                    case DeepLinkType.CompetitionsSearch: ShowCompetitionsSearch(); break;
+                    case DeepLinkType.CompetitionsCreate: ShowCompetitionsCreate(); break;
+                    case DeepLinkType.CompetitionDetails: ShowCompetitionDetails(LinkId(deepLink)); break;
+                    case DeepLinkType.CompetitionLeaderboard: ShowCompetitionLeaderboard(LinkId(deepLink)); break;
+                    case DeepLinkType.CoursePlayLanding: ShowFeature(FeatureItem.Play); break;
+                    case DeepLinkType.SharedScorecardUpdated:
+                    case DeepLinkType.RoundHistoryView: ShowRoundHistory(); break;
+                    case DeepLinkType.StatisticsView: ShowFeature(FeatureItem.Stats); break;
+                    case DeepLinkType.AccountView: ShowFeature(FeatureItem.Account); break;
+                    case DeepLinkType.AccountSettingsView: ShowFeature(FeatureItem.Settings); break;
+                    case DeepLinkType.UserProfileView: ShowUserProfile(((UserProfileQuery)deepLink.Query).Id); break;
+                    case DeepLinkType.ActivityFeedView: ShowActivityFeed(); break;
+                    case DeepLinkType.FriendsListView: ShowFriendsList(); break;
+                    case DeepLinkType.Notifications: ShowNotifications(); break;
+                    case DeepLinkType.Invites: ShowFeature(FeatureItem.Invites); break;
+                }
+            });
+        }
+
+        /// <summary>
+        /// The {id} segment of a competition route (/competitions/{id}/...).
+        /// </summary>
+        private static int LinkId(DeepLink deepLink)
+        {
+            return int.Parse(new Uri(deepLink.Query.SourceUri).Segments[2].TrimEnd('/'));
+        }
+
+        public void ShowCompetitionsSearch() => ShowFeature(FeatureItem.Competitions);
+
+        public void ShowCompetitionsCreate() => ShowFeature(FeatureItem.Competitions);
+
+        public void ShowCompetitionDetails(int id) => ShowFeature(FeatureItem.Competitions);
+
+        public void ShowCompetitionLeaderboard(int id) => ShowFeature(FeatureItem.Competitions);
+
+        public void ShowRoundHistory() => ShowFeature(FeatureItem.RoundHistory);
+
+        public void ShowFriendsList() => ShowFeature(FeatureItem.FriendsList);
+
+        public void ShowActivityFeed() => ShowFeature(FeatureItem.Profile);
+
+        public void ShowNotifications() => ShowFeature(FeatureItem.Invites);
+
+        public void ShowUserProfile(long id) => ShowFeature(FeatureItem.Profile);
+
+        public void VerifyTopViewPreviusFeatureActivation()
+        {
         }
 
         /// <summary>

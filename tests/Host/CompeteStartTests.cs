@@ -65,6 +65,52 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void AGuestLeavesTheIntroForTheMainScreenWhichLaterStartsOpen()
+        {
+            var data = NewDataFolder();
+            try
+            {
+                Akavache.BlobCache.Secure.InvalidateAll().Wait();
+                AppHost.Start("compete", AppHost.FindRoot(), data);
+                AppHost.Execute("tap continueBtn");
+                for (var page = 0; page < 4; page++)
+                    AppHost.Execute("tap NextButton");
+                var screen = AppHost.Execute("tap ExploreBtn");
+                Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
+                Assert.Contains("TextView #titleLabel \"My Golf\"", screen);
+                ActivityThread.Stop();
+
+                screen = AppHost.Start("compete", AppHost.FindRoot(), data);
+                Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
+                Assert.Contains("TextView #titleLabel \"Home\"", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        [Fact]
+        public void ALinkOpenedFromTheSplashShowsItsScreen()
+        {
+            var data = NewDataFolder();
+            try
+            {
+                AppHost.CreateApplication("compete", AppHost.FindRoot(), data);
+                Locator.Get<IAppIntroScreenService>().SetFirstInstall();
+                ActivityThread.Stop();
+
+                var screen = AppHost.Start("compete", AppHost.FindRoot(), data, "https://compete.example/invites");
+                Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
+                Assert.Contains("TextView #titleLabel \"Invites\"", screen);
+            }
+            finally
+            {
+                ActivityThread.Stop();
+            }
+        }
+
+        [Fact]
         public void TheIntroIsDueOnlyUntilTheFirstInstallIsRecorded()
         {
             var data = NewDataFolder();
