@@ -60,6 +60,11 @@ namespace CyleRa.Compete.Droid.Fragments
 
         public bool UseTransparentBackground { get; set; } = false;
 
+        /// <summary>
+        /// Closes the sheet; handed to the hosted fragment so its own buttons can close it.
+        /// </summary>
+        public Action CloseFragmentAction => DismissAllowingStateLoss;
+
         #endregion
 
         #region Base Class
