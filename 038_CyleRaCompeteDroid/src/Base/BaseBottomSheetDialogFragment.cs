@@ -1,8 +1,7 @@
 using System;
 using Android.Runtime;
-using CyleRa.Compete.Droid.Fragments;
 
-namespace CyleRa.Compete.Droid.Base
+namespace CyleRa.Compete.Droid.Fragments
 {
     /// <summary>
     /// The bottom sheet under its older name: the same sheet as BaseBottomSheetXDialogFragment

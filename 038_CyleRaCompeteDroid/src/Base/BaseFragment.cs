@@ -1,3 +1,7 @@
+using Android.Views;
+using AndroidX.RecyclerView.Widget;
+using Cylera.Mobile.Services.Common.Droid.Util;
+
 namespace CyleRa.Compete.Droid.Base
 {
     /// <summary>
@@ -5,5 +9,30 @@ namespace CyleRa.Compete.Droid.Base
     /// </summary>
     public abstract class BaseFragment : AndroidX.Fragment.App.Fragment
     {
+        /// <summary>
+        /// Titles the layout's toolbar (the view with id toolbar); a layout without one is left as it is.
+        /// </summary>
+        protected virtual void InitToolbar(View view, string title = null, bool addBg = true)
+        {
+            var toolbar = view?.FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
+            if (toolbar != null)
+            {
+                toolbar.Title = title;
+            }
+        }
+
+        /// <summary>
+        /// Posting defers the notify until the RecyclerView is not mid-layout or scroll, where a
+        /// direct call could throw.
+        /// </summary>
+        protected void RefreshViewAdapterSafely(RecyclerView recyclerView)
+        {
+            recyclerView?.Post(() => recyclerView.GetAdapter()?.NotifyDataSetChanged());
+        }
+
+        protected void ShowKeyboard(View view)
+        {
+            ScreenKeyboardUtil.ShowKeyboard(view);
+        }
     }
 }

@@ -1,9 +1,9 @@
 namespace CyleRa.Compete.Droid.Base
 {
     /// <summary>
-    /// The base of the app's AndroidX fragments.
+    /// The base of the app's AndroidX fragments: the same helpers as BaseFragment.
     /// </summary>
-    public abstract class BaseXFragment : AndroidX.Fragment.App.Fragment
+    public abstract class BaseXFragment : BaseFragment
     {
     }
 }

@@ -7,5 +7,6 @@ namespace CyleRa.Compete.CoursePlay.Models
 		/// </summary>
 		Declined = 1,
 		Accepted = 2,
+		Invited = 3,
 	}
 }

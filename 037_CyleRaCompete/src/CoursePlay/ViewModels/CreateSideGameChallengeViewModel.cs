@@ -28,7 +28,11 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         {
             Preset1,
             Preset2,
-            Preset3
+            Preset3,
+            // The names the challenge dialog gives the presets: a penny (1), a nickel (5), custom.
+            Penny = Preset1,
+            Nickel = Preset2,
+            Custom = Preset3
         }
 
         #endregion

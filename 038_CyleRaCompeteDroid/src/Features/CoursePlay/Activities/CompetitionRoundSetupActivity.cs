@@ -1,7 +1,6 @@
 using Android.App;
-using Android.OS;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Util;
+using Fragment = AndroidX.Fragment.App.Fragment;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Activities
@@ -10,23 +9,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Activities
     /// Hosts setting up a competition round (CompetitionRoundSetupFragment); the intent's extras become the fragment's arguments.
     /// </summary>
     [Activity]
-    public class CompetitionRoundSetupActivity : BaseXActivity
+    public class CompetitionRoundSetupActivity : FragmentHostActivity
     {
-        protected override void OnCreate(Bundle savedInstanceState)
-        {
-            base.OnCreate(savedInstanceState);
-
-            SetContentView(Resource.Layout.FragmentContainer);
-
-            if (SupportFragmentManager == null)
-            {
-                ReportingUtil.ReportException(new System.Exception("SupportFragmentManager null in CompetitionRoundSetupActivity.OnCreate"));
-                return;
-            }
-
-            var fragment = new CompetitionRoundSetupFragment();
-            fragment.Arguments = Intent.Extras;
-            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.FragmentContainerLayout, fragment).Commit();
-        }
+        protected override Fragment CreateFragment() => new CompetitionRoundSetupFragment();
     }
 }

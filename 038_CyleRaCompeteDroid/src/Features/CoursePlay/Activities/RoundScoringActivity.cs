@@ -1,7 +1,6 @@
 using Android.App;
-using Android.OS;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Util;
+using Fragment = AndroidX.Fragment.App.Fragment;
 using CyleRa.Compete.Droid.Features.CoursePlay.Fragments;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Activities
@@ -10,23 +9,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Activities
     /// Hosts the live scoring screen of the active round (RoundScoringFragment); the intent's extras become the fragment's arguments.
     /// </summary>
     [Activity]
-    public class RoundScoringActivity : BaseXActivity
+    public class RoundScoringActivity : FragmentHostActivity
     {
-        protected override void OnCreate(Bundle savedInstanceState)
-        {
-            base.OnCreate(savedInstanceState);
-
-            SetContentView(Resource.Layout.FragmentContainer);
-
-            if (SupportFragmentManager == null)
-            {
-                ReportingUtil.ReportException(new System.Exception("SupportFragmentManager null in RoundScoringActivity.OnCreate"));
-                return;
-            }
-
-            var fragment = RoundScoringFragment.NewInstance();
-            fragment.Arguments = Intent.Extras;
-            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.FragmentContainerLayout, fragment).Commit();
-        }
+        protected override Fragment CreateFragment() => RoundScoringFragment.NewInstance();
     }
 }

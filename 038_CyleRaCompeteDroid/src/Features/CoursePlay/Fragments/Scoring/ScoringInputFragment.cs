@@ -8,6 +8,7 @@ using AndroidX.Core.Graphics.Drawable;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
+using CyleRa.Compete.CoursePlay.Services;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Services.CoursePlay.Models;
@@ -138,7 +139,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Scoring
 
         public static ScoringInputFragment NewInstance(HoleScoreChange scoreChangeContext)
         {
-            var dataContainer = Locator.Get<IDataContainer>();
+            var dataContainer = Locator.Get<ICoursePlayDataContainer>();
             // The context is stored under a fixed key that the constructor reads back. Each new
             // instance therefore picks up whichever change was put here most recently.
             dataContainer.Put(scoreChangeContext, "HoleScoreChangeKey", true);
@@ -149,7 +150,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.Scoring
 
         public ScoringInputFragment()
         {
-            var dataContainer = Locator.Get<IDataContainer>();
+            var dataContainer = Locator.Get<ICoursePlayDataContainer>();
             // Throws when nothing is stored under the key. Any path that builds this fragment,
             // including the parameterless constructor on its own, needs a context put there first.
             dataContainer.TryGet<HoleScoreChange>("HoleScoreChangeKey", out var scoreChangeContext);
