@@ -189,7 +189,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
         private View BuildViewItem(ViewItem item, Context context)
         {
             var titleDetailView = LayoutInflater.From(context).Inflate(Resource.Layout.item_title_detail, null, false);
-            var titleDetailHolder = new Views.BasicTitleDetailXViewHolder(titleDetailView);
+            var titleDetailHolder = new Droid.Views.BasicTitleDetailXViewHolder(titleDetailView);
 
             if (item is SetupCourseItem courseItem)
             {

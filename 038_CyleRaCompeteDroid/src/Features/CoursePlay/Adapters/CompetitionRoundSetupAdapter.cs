@@ -42,7 +42,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
             var view = Android.Views.LayoutInflater.From(parent.Context).Inflate(viewType, parent, false);
             switch(viewType)
             {
-                case Resource.Layout.ViewRoundSetupCompetitionHeaderItem:
+                case var layout when layout == Resource.Layout.ViewRoundSetupCompetitionHeaderItem:
                     return new RoundSetupCompetitionHeaderViewHolder(view);
                 default:
                     return base.OnCreateItemViewHolder(parent, viewType);

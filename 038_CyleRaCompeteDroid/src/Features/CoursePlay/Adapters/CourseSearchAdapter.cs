@@ -36,7 +36,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
 
             switch (viewType)
             {
-                case Resource.Layout.item_course_search:
+                case var layout when layout == Resource.Layout.item_course_search:
                     return new CourseSearchItemViewHolder(view);
             }
 

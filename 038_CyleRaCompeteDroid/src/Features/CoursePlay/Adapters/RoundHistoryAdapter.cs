@@ -70,7 +70,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
 
 		public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
 		{
-			Util.ViewHolderUtil.TryPrepareForReuse(holder);
+			Droid.Util.ViewHolderUtil.TryPrepareForReuse(holder);
 
 			var item = this.ViewModel.Items[position];
 			if (holder is RoundHistoryViewHolder viewHolder)
@@ -94,7 +94,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
 				viewHolder.MainAction = item.Clickable ? item.Click : (System.Action)null;
 			}
 
-			Util.ViewHolderUtil.TryConfigure(holder, item, false);
+			Droid.Util.ViewHolderUtil.TryConfigure(holder, item, false);
 
 			// Binding the last row asks the view model for more history; this can fire again each
 			// time that row is rebound.

@@ -30,7 +30,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
 
 		public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
 		{
-			Util.ViewHolderUtil.TryPrepareForReuse(holder);
+			Droid.Util.ViewHolderUtil.TryPrepareForReuse(holder);
 
 			var item = this.ViewModel.GolferItems[position];
 			if (holder is RoundGolferViewHolder viewHolder)
@@ -55,7 +55,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
 				viewHolder.MainAction = item.Clickable ? item.Click : (System.Action)null;
 			}
 
-			Util.ViewHolderUtil.TryConfigure(holder, item, false);
+			Droid.Util.ViewHolderUtil.TryConfigure(holder, item, false);
 		}
 	}
 }

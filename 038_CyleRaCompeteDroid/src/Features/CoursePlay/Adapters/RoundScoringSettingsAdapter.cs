@@ -93,7 +93,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
             RecyclerView.ViewHolder viewHolder = null;
 
             if (viewType == Resource.Layout.item_title_detail)
-                viewHolder = new Views.BasicTitleDetailXViewHolder(view);
+                viewHolder = new Droid.Views.BasicTitleDetailXViewHolder(view);
 
             return viewHolder ?? throw new InvalidOperationException();
         }
@@ -110,7 +110,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
 
             if (unitOfMeasureItem != null)
             {
-                var titleDetailHolder = holder as Views.BasicTitleDetailXViewHolder;
+                var titleDetailHolder = holder as Droid.Views.BasicTitleDetailXViewHolder;
                 if (titleDetailHolder != null)
                 {
                     titleDetailHolder.TitleLabel.Text = unitOfMeasureItem.TitleText;
@@ -118,7 +118,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
             }
             else if (autoScoringItem != null)
             {
-                var titleDetailHolder = holder as Views.BasicTitleDetailXViewHolder;
+                var titleDetailHolder = holder as Droid.Views.BasicTitleDetailXViewHolder;
 
                 if (titleDetailHolder != null)
                 {
@@ -141,7 +141,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
             }
             else if (gpsConsoleItem != null)
             {
-                var titleDetailHolder = holder as Views.BasicTitleDetailXViewHolder;
+                var titleDetailHolder = holder as Droid.Views.BasicTitleDetailXViewHolder;
                 if (titleDetailHolder != null)
                 {
                     titleDetailHolder.TitleLabel.Text = gpsConsoleItem.TitleText;

@@ -31,7 +31,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Adapters
             // A new GolfersAdapter is attached on every bind. GolferItems must be non-null,
             // because it is enumerated directly.
             Golfers.DataAdapter = new GolfersAdapter();
-            Golfers.DataAdapter.LoadItems(setupManageGolfersItem.GolferItems.Cast<Base.Models.ViewItem>().ToList());
+            Golfers.DataAdapter.LoadItems(setupManageGolfersItem.GolferItems.Cast<Compete.Base.Models.ViewItem>().ToList());
         }
     }
 }

@@ -20,6 +20,7 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.GPA;
 using Splat;
 using CyleRa.Compete.Util;
 using SearchView = AndroidX.AppCompat.Widget.SearchView;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

@@ -30,6 +30,7 @@ using Android.Content;
 using Android.Views.Animations;
 using System.Collections.Generic;
 using Java.Lang;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
 {

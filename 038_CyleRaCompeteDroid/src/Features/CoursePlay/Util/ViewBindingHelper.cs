@@ -4,6 +4,7 @@ using FFImageLoading;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Features.CoursePlay.Views;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.Util
 {
