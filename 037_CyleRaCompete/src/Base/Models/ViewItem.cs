@@ -14,7 +14,9 @@ namespace CyleRa.Compete.Base.Models
 			Unchecked,
 			Checked,
 			Add,
-			Remove
+			Remove,
+			Right,
+			SelectedRight
 		}
 
 #endregion

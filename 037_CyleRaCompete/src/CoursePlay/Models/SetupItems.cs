@@ -332,6 +332,8 @@ namespace CyleRa.Compete.CoursePlay.Models
 
     public class SetupTeeMarkerItem : ViewItem<TeeMarker>
     {
+        public Mobile.Models.Enumerations.Gender Gender { get; set; }
+
         public string NameText => TextResource.SelectedTee;
 
         /// <summary>

@@ -256,7 +256,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             RunOnUiThread(() => ViewManager.IsBusy(false));
         }
 
-        protected ViewItem<string> GetGameFormatDescriptionItem(GameFormat gameFormat)
+        protected internal static ViewItem<string> GetGameFormatDescriptionItem(GameFormat gameFormat)
         {
             var item = new ViewItem<string>();
             // The description is display-only, so it cannot be picked like the format options

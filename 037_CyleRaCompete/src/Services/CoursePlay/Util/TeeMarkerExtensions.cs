@@ -27,6 +27,22 @@ namespace CyleRa.Compete.Services.CoursePlay.Util
             return frontDist + backDist;
         }
 
+        /// <summary>
+        /// The female distances for Female, the others for every other gender.
+        /// </summary>
+        public static int GetTotalDistanceYards(this TeeMarker teeMarker, CyleRa.Mobile.Models.Enumerations.Gender gender)
+        {
+            if (gender != CyleRa.Mobile.Models.Enumerations.Gender.Female)
+            {
+                return teeMarker.GetTotalDistanceYards();
+            }
+
+            var frontDist = (short?) teeMarker?.FrontNineFemaleDistanceYards ?? 0;
+            var backDist = (short?) teeMarker?.BackNineFemaleDistanceYards ?? 0;
+
+            return frontDist + backDist;
+        }
+
         public static TeeMarkerRating GetRatingMale(this TeeMarker teeMarker)
         {
             // Returns the first male rating, or null when there is no marker, no ratings or no
