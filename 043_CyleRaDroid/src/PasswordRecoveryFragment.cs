@@ -14,6 +14,7 @@ using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Mobile.Services.Common.Droid.Util;
 using AndroidX.Core.View;
 using Android.App;
+using ActivityUtil = Cylera.Mobile.Services.Common.Droid.Util.ActivityUtil;
 
 namespace CyleRa.Droid
 {

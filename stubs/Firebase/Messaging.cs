@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Firebase.Messaging
 {
-    public class RemoteMessage : Java.Lang.Object
+    public partial class RemoteMessage : Java.Lang.Object
     {
         public RemoteMessage (IDictionary<string, string> data)
         {

@@ -6,6 +6,7 @@ using System;
 using System.Threading.Tasks;
 using Context = Android.Content.Context;
 using Intent = Android.Content.Intent;
+using ActivityFlags = Android.Content.ActivityFlags;
 
 namespace CyleRa.Droid.Notifications
 {

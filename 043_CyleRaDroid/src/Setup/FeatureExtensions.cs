@@ -4,13 +4,7 @@ using AndroidX.Fragment.App;
 using CyleRa.Business;
 using CyleRa.Business.Features;
 using CyleRa.Business.Services.Features;
-using CyleRa.Droid.AboutPage;
 using CyleRa.Droid.Base;
-using CyleRa.Droid.Fragments;
-using CyleRa.Droid.Inbox;
-using CyleRa.Droid.OnlineStore.Fragments;
-using CyleRa.Droid.QuickLinks;
-using CyleRa.Droid.SmartPlay;
 
 namespace CyleRa.Droid.Setup
 {
@@ -48,13 +42,6 @@ namespace CyleRa.Droid.Setup
         /// </summary>
         public static void ShowFeature(this GnFeatureType type, Context context, Bundle args = null)
         {
-            switch (type)
-            {
-                case GnFeatureType.Inbox:
-                    InboxActivity.Show(context, args?.GetInt("ActiveTabByDefaultKey") ?? 0);
-                    return;
-            }
-
             var feature = Locator.Get<IFeatureService>().GetFeatureByType(type) ?? new GnFeatureItem(0, type, GnFeatureZone.None);
             var fragment = feature.GetFragment(context, args);
             if (fragment != null && context is BaseFeatureActivity activity)
@@ -70,34 +57,6 @@ namespace CyleRa.Droid.Setup
         {
             switch (type)
             {
-                case GnFeatureType.Search:
-                case GnFeatureType.TeeTimes:
-                    return SearchFragment.NewInstance();
-                case GnFeatureType.Reservations:
-                    return new ReservationsFragment();
-                case GnFeatureType.Rewards:
-                    return RewardsDashboardFragment.NewInstance();
-                case GnFeatureType.Gps:
-                    return GpsLandingFragment.NewInstance();
-                case GnFeatureType.FriendsList:
-                    return new FriendListViewFragment();
-                case GnFeatureType.FindFriends:
-                    return SearchFriendViewFragment.NewInstance();
-                case GnFeatureType.About:
-                    return new AboutPageFragment();
-                case GnFeatureType.Debug:
-                    return new TestFeatureActivationFragment();
-                case GnFeatureType.OnlineStore:
-                    return new OnlineStoreFragment();
-                case GnFeatureType.ManagePayments:
-                    return new PaymentManagerFragment();
-                case GnFeatureType.SolviTro:
-                case GnFeatureType.SolviTroPrefCenter:
-                    return SolviTroFragment.NewInstance();
-                case GnFeatureType.SmartPlayEvriVik:
-                    return LandingPageFragment.NewInstance();
-                case GnFeatureType.Advertisement:
-                    return AdFragment.NewInstance(context);
                 default:
                     return null;
             }

@@ -28,11 +28,20 @@ namespace AndroidX.ViewPager.Widget
     {
         readonly List<IOnPageChangeListener> listeners = new List<IOnPageChangeListener> ();
         int currentItem;
+        PagerAdapter adapter;
 
         public ViewPager (Context context) : base (context) { }
         public ViewPager (Context context, IAttributeSet attrs) : base (context, attrs) { }
 
-        public virtual PagerAdapter Adapter { get; set; }
+        public virtual PagerAdapter Adapter {
+            get { return adapter; }
+            set {
+                adapter = value;
+                ShowCurrentPage ();
+            }
+        }
+
+        partial void ShowCurrentPage ();
 
         public IPageTransformer PageTransformer { get; private set; }
 
@@ -42,6 +51,7 @@ namespace AndroidX.ViewPager.Widget
                 if (value == currentItem)
                     return;
                 currentItem = value;
+                ShowCurrentPage ();
                 foreach (var listener in listeners.ToArray ())
                     listener.OnPageSelected (value);
             }
