@@ -29,6 +29,7 @@ namespace CyleRa.Checkout.Service
         public static String PaymentMethod = "Payment method";
         public static String AddCreditCard = "AddCreditCard";
         public static String MasterPassLogin = "MasterPassLogin";
+        public static String PayPalLogin = "PayPalLogin";
         /// <summary>
         /// The value differs from the field name, so matching on "ApplePayLogin" would fail.
         /// </summary>

@@ -349,7 +349,7 @@ namespace CyleRa.Checkout.Droid {
             if (result) {
                 // The removed card may have been the checkout's choice, so the default is picked
                 // again from the updated wallet.
-                GetCheckoutData()?.Payment.SetDefaultPaymentOption(GetPaymentManager().Wallet, false, null);
+                GetCheckoutData()?.Payment.SetDefaultPaymentOption(GetPaymentManager().Wallet, null, false);
             }
             UpdateAccountPaymentUi();
         }
@@ -367,7 +367,7 @@ namespace CyleRa.Checkout.Droid {
         protected void CloseScreenOnSuccessInCheckout(bool isSuccess) {
             if ((IsTeeTimeCheckout || IsVipPayment) && isSuccess) {
                 IPaymentManager paymentManager = GetPaymentManager();
-                GetCheckoutData()?.Payment.SetDefaultPaymentOption(paymentManager.Wallet, true, paymentManager.GuestWallet);
+                GetCheckoutData()?.Payment.SetDefaultPaymentOption(paymentManager.Wallet, paymentManager.GuestWallet, true);
                 CloseScreen();
             } else
                 UpdateAccountPaymentUi();

@@ -9,5 +9,6 @@ namespace CyleRa.Checkout.Service.Model
 		CreditCard,
 		MasterPass,
 		ApplePay,
+		PayPal,
 	}
 }

@@ -14,6 +14,7 @@ namespace CyleRa.Checkout.Service.Model
 		public bool IsCreditCardSelected => PaymentType == CheckoutPaymentType.CreditCard;
 		public bool IsMasterPassSelected => PaymentType == CheckoutPaymentType.MasterPass;
 		public bool IsApplePaySelected => PaymentType == CheckoutPaymentType.ApplePay;
+		public bool IsPayPalSelected => PaymentType == CheckoutPaymentType.PayPal;
 		public int SelectedPaymentOptionId { get; set; }
 
 		public void SelectCreditCardPaymentOption(int walletOptionId)
@@ -91,6 +92,11 @@ namespace CyleRa.Checkout.Service.Model
 		public bool IsApplyAccountCredit { get; set; } = true;
 		public bool IsApplyGiftCard { get; set; } = true;
 		public bool IsApplePayEnabled { get; set; }
+		public bool IsPayPalEnabled { get; set; }
+		/// <summary>
+		/// The order id PayPal returns on approval, placed with the purchase.
+		/// </summary>
+		public string PayPalDirectPaymentOrderId { get; set; }
 
 		/// <summary>
 		/// Returns true when the choice was reset, so callers can react to the cleared payment.

@@ -19,9 +19,13 @@ namespace CyleRa.Checkout.Service.Presenter
 
         bool IsMasterPassSelected();
 
+        bool IsPayPalSelected();
+
         /// <summary>
         /// Shows the account credit information with the given title and description.
         /// </summary>
         void OnSelectAccountCreditInfo(string title, string description);
+
+        void OnSelectGiftCardInfo(string title, string description);
     }
 }

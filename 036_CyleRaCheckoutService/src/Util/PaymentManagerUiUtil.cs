@@ -83,6 +83,13 @@ namespace CyleRa.Checkout.Service.Util
                 false : (checkoutData?.Payment.IsApplePaySelected ?? false);
         }
 
+        public static bool IsPayPalSelected(TeeTimeCheckoutData checkoutData, bool isVipPayment)
+        {
+            // Same VIP rule as MasterPass, applied to PayPal.
+            return (isVipPayment || checkoutData?.IsPurchasingVip == true) ? 
+                false : (checkoutData?.Payment.IsPayPalSelected ?? false);
+        }
+
         public static void BindCreditCardUi(
             ICreditCardItemView view, int index, IList<CreditCardPaymentOption> creditCards,
             IAccountPaymentController paymentController)

@@ -17,6 +17,7 @@ using Cylera.Mobile.Services.Authentication.Models;
 using CyleRa.Mobile.GeoData.Model;
 using CyleRa.Mobile.AppStyle.Droid;
 using Cylera.Mobile.Services.Common.Droid.Util;
+using Cylera.Mobile.Services.Authentication.Droid.Views.Account;
 
 namespace CyleRa.Checkout.Droid.PaymentView
 {
@@ -67,7 +68,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
             CountrySpinner = view.FindViewById<Spinner>(Resource.Id.country);
             SaveAction = view.FindViewById<View>(Resource.Id.action_save);
             ContainerView.Click += DismissKeyboard;
-            LoadingIndicator.SetSwipeRefreshColors();
+            SwipeRefreshUtil.SetSwipeRefreshColors(LoadingIndicator);
             LoadingIndicator.Enabled = false;
             // Kept disabled until OnAddressInformationResult fills the adapter, so no selection
             // can happen against an empty spinner.
@@ -185,7 +186,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
                 CountryIndex = CountrySpinner.SelectedItemPosition
             };
             GetPaymentCardManager().AddressCache = newCache;
-            LoadingIndicator.StopRefreshing();
+            SwipeRefreshUtil.StopRefreshing(LoadingIndicator);
         }
 
         protected virtual void DismissKeyboard(object sender, EventArgs args)
@@ -215,7 +216,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
 
         protected virtual void SetCountrySpinner(IList<Country> countries)
         {
-            var adapter = new CountryAdapter(Activity, countries);
+            var adapter = new CountryAdapter(Activity, Android.Resource.Layout.SimpleSpinnerItem, Android.Resource.Layout.SimpleSpinnerDropDownItem, countries);
             CountrySpinner.Adapter = adapter;
         }
 
@@ -258,7 +259,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
             else 
             {
                 // A country error has no text field to mark, so the picker is opened instead.
-                if (address.ErrorField == CreditCardAddress.Field.COUNTRY) 
+                if (address.ErrorField == CreditCardAddress.Field.Country) 
                 {
                     OpenCountrySelect();
                 } 
@@ -267,10 +268,10 @@ namespace CyleRa.Checkout.Droid.PaymentView
                     EditText field = null;
                     switch (address.ErrorField) 
                     {
-                        case CreditCardAddress.Field.ADDRESS:
+                        case CreditCardAddress.Field.Address:
                             field = AddressView;
                             break;
-                        case CreditCardAddress.Field.POSTAL_CODE:
+                        case CreditCardAddress.Field.PostalCode:
                             field = PostalCodeView;
                             break;
                     }

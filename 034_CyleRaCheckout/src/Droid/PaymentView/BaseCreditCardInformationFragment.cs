@@ -4,6 +4,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using CyleRa.Checkout.Model.PayOption;
+using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Manager.Payment;
 using CyleRa.Checkout.Service.Util;
 using CyleRa.Checkout.Service.Views;
@@ -235,7 +236,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
                 GetPaymentCardManager().CreditCardInformation = information;
                 OpenAddressInputScreen();
             }
-            else if (information.ErrorField == CreditCardInformation.Field.ExpirationDate)
+            else if (information.ErrorField == CreditCardInformation.Field.Date)
             {
                 OpenDateSelect();
             }

@@ -566,7 +566,7 @@ namespace CyleRa.Checkout.Droid.PaymentView
                     ? Resource.Color.control_normal
                     : Resource.Color.primary_text_dark;
 
-                holderTwoText.StartView.UpdateColor(textColor);
+                TextViewModifier.UpdateColor(holderTwoText.StartView, textColor);
             }
         }
     }

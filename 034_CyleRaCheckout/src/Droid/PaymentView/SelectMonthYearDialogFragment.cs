@@ -3,6 +3,7 @@ using Android.Content;
 using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
+using Java.Interop;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.App;

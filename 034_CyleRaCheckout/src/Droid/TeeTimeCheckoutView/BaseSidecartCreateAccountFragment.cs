@@ -16,6 +16,7 @@ using CyleRa.Checkout.Service.Views;
 using CyleRa.Mobile.AppStyle.Droid;
 using CyleRa.Mobile.GeoData.Model;
 using Cylera.Mobile.Services.Common.Droid.Util;
+using Cylera.Mobile.Services.Authentication.Droid.Views.Account;
 using System;
 using System.Collections.Generic;
 
@@ -185,7 +186,7 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 
         protected virtual void SetStateSpinner(IList<StateProvince> states)
         {
-            var stateAdapter = new StateProvinceAdapter(Activity, states);
+            var stateAdapter = new StateProvinceAdapter(Activity, Android.Resource.Layout.SimpleSpinnerItem, Android.Resource.Layout.SimpleSpinnerDropDownItem, states);
             StateSelector.Adapter = stateAdapter;
         }
         protected virtual void OpenStateSelect() => StateSelector.PerformClick();
@@ -200,7 +201,7 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 
         protected virtual void SetCountrySpinner(IList<Country> countries)
         {
-            var stateAdapter = new CountryAdapter(Activity, countries);
+            var stateAdapter = new CountryAdapter(Activity, Android.Resource.Layout.SimpleSpinnerItem, Android.Resource.Layout.SimpleSpinnerDropDownItem, countries);
             CountrySelector.Adapter = stateAdapter;
         }
         protected virtual void OpenCountrySelect() => CountrySelector.PerformClick();
@@ -261,7 +262,7 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
         protected virtual void SetHint(EditText editText, string hint) => TextInputUtil.SetHint(editText, hint);
 
         #region ISidecartCreateAccountView
-        public string AgreementHtml { set => AgreementView.TextFormatted = HtmlUtil.MakeHtmlSpan(value); }
+        public string AgreementHtml { set => AgreementView.TextFormatted = HtmlUtil.CreateHtmlSpan(value); }
         public string NameHint { set => SetHint(NameInput, value); }
         public string EmailHint { set => SetHint(EmailInput, value); }
         public string PasswordHint { set => SetHint(PasswordInput, value); }

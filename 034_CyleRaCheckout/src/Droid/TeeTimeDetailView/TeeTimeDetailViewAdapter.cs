@@ -484,7 +484,7 @@ namespace CyleRa.Checkout.Droid.TeeTimeDetailView
                     EarnableLoyaltyPoints.Value,
                     EarnablePromotionalLoyaltyPoints.GetValueOrDefault(),
                     string.Empty,
-                    isHotDeal: false);
+                    forConfirmationOrReservation: false);
             }
         }
     }

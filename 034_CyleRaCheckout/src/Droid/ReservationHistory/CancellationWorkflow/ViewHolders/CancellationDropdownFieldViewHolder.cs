@@ -123,8 +123,8 @@ namespace CyleRa.Checkout.Droid.ReservationHistory.CancellationWorkflow.ViewHold
         /// theme-less overload.
         /// </summary>
         public static Color? GetColorFromResourceId(this Resources resources, int resourceId, Android.Content.Context context)
-            => Build.VERSION.SdkInt < BuildVersionCodes.M
-                ? resources?.GetColor(resourceId)
-                : resources?.GetColor(resourceId, context?.Theme);
+            => resources == null ? (Color?)null : new Color(Build.VERSION.SdkInt < BuildVersionCodes.M
+                ? resources.GetColor(resourceId)
+                : resources.GetColor(resourceId, context?.Theme));
     }
 }
