@@ -6,7 +6,6 @@ using CyleRa.Checkout.Droid;
 using CyleRa.Checkout.Droid.PaymentView;
 using CyleRa.Checkout.Droid.ViewHolders;
 using CyleRa.Checkout.Service.Model;
-using CyleRa.CoursePlay.Service.ServiceContracts.Models;
 using CyleRa.Droid.Fragments;
 using CyleRa.Droid.CheckoutFlow.Views;
 

@@ -2,7 +2,6 @@ using Android.App;
 using Android.OS;
 using AndroidX.AppCompat.App;
 using AndroidX.Fragment.App;
-using AndroidX.LocalBroadcastManager.Content;
 using Firebase.Analytics;
 using CyleRa.Checkout.Droid;
 using CyleRa.Checkout.Droid.PaymentView;

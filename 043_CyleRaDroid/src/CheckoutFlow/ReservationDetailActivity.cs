@@ -3,7 +3,6 @@ using Android.Content;
 using Android.OS;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
-using CyleRa.Business.BitmapCache;
 using CyleRa.Checkout.Droid;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Droid.CheckoutFlow;

@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using AndroidX.Core.Content.Resources;
 using AndroidX.CoordinatorLayout.Widget;
 using AndroidX.Fragment.App;
 using CyleRa.Business;
@@ -31,7 +30,6 @@ using Cylera.Mobile.Services.Common.EventArguments;
 using Android.Gms.Common.Apis;
 using CyleRa.Mobile.Models.DataContracts;
 using Google.Android.Material.Snackbar;
-using AndroidX.LocalBroadcastManager.Content;
 using static CyleRa.Checkout.Droid.ReservationDetailBundle;
 
 namespace CyleRa.Droid.CheckoutFlow

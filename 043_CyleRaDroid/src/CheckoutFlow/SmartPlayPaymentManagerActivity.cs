@@ -3,7 +3,6 @@ using Android.App;
 using Android.OS;
 using CyleRa.Business.Resources;
 using CyleRa.Droid.Base;
-using CyleRa.Droid.Profile.Activity;
 using CyleRa.Droid.CheckoutFlow;
 using AndroidX.AppCompat.Widget;
 

@@ -4,11 +4,9 @@ using Android.Content;
 using CyleRa.Business;
 using CyleRa.Business.Util;
 using CyleRa.Checkout.Droid;
-using CyleRa.Checkout.Droid.Fragments;
 using CyleRa.Checkout.Service.Manager;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.CoursePlay.Droid.Util;
-using CyleRa.Droid.DataManager;
 
 namespace CyleRa.Droid.CheckoutFlow
 {

@@ -17,15 +17,10 @@ using CyleRa.Business.PartnerBooking;
 using CyleRa.Business.QuickLinks;
 using CyleRa.Business.Services;
 using CyleRa.Business.Services.Features;
-using CyleRa.Business.Services.Payments;
 using CyleRa.Business.Util;
-using CyleRa.CoursePlay.Droid.GoogleFit;
 using CyleRa.Checkout.Droid.TeeTimeConfirmationView;
 using CyleRa.Checkout.Droid.Util;
 using CyleRa.Checkout.Droid;
-using CyleraMobile.Droid.CheckoutFlow.AddOns;
-using CyleRa.CoursePlay.Droid.CyleRa.SPGV;
-using Cylera.Smart.Play.Model.SPGV;
 using CyleRa.Mobile.Models.DataContracts;
 using CyleRa.Checkout.Model.Order;
 using CyleRa.CoursePlay.Droid.Util;
@@ -37,15 +32,9 @@ using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Util;
 using CyleRa.Checkout.Service.Model;
-using CyleRa.Droid.CheckoutFlow.Upsells;
 using CyleRa.Droid.CheckoutFlow.Views;
-using Android.Widget.Adapters;
 using Android.Widget;
 using FFImageLoading;
-using CyleRa.Droid.CheckoutFlow.Coupons;
-using CyleRa.Droid.CheckoutFlow.PayAtGolfCourse;
-using CyleraMobile.Droid.CheckoutFlow.PayAtCourse;
-using CyleRa.Droid.UpSells.Adapters.Recylclerview;
 
 namespace CyleRa.Droid.CheckoutFlow
 {

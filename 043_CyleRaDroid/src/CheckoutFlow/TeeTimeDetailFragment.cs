@@ -21,7 +21,6 @@ using CyleRa.Checkout.Service.Views;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Mobile.Models.DataContracts;
 using CyleRa.Model;
-using CyleRa_Android;
 using CyleRa.Checkout.Droid;
 using CyleRa.Checkout.Droid.TeeTimeDetailView;
 using CyleRa.Checkout.Droid.Util;

@@ -3,7 +3,6 @@ using Android.Content.Res;
 using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Text.Method;
-using Android.Text.Util;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;

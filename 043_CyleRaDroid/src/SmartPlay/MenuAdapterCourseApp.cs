@@ -4,7 +4,6 @@ using Android.Graphics.Drawables;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Bumptech.Glide;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Mobile.AppTheme.Droid;
 using Cylera.Smart.Play.Droid.Menu.Adapters;

@@ -2,10 +2,8 @@ using Android.Content.Res;
 using Android.Graphics.Drawables;
 using Android.Views;
 using Android.Widget;
-using CyleRa.Business.Validators;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Mobile.AppTheme.Droid;
-using Cylera.Smart.Play.Droid.Checkout.Adapters;
 using Cylera.Smart.Play.ViewModels.Checkout.Data;
 using System.Collections.Generic;
 

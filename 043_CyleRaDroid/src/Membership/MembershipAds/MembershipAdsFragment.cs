@@ -6,7 +6,6 @@ using CyleRa.Business;
 using CyleRa.Business.Common.WebView.Managers;
 using CyleRa.Business.Membership;
 using CyleRa.Business.Services.DeepLinks;
-using CyleRa.Business.Services.NavigationManager;
 using CyleRa.Checkout.VIP;
 using CyleRa.Droid.Common.Util;
 using CyleRa.Droid.Common.WebView;

@@ -21,9 +21,7 @@ using CyleRa.Droid.OnlineStore.ViewHolders;
 using CyleRa.Checkout.VIP;
 using CyleRa.Checkout.Model.RedeemPromoCodes;
 using CyleRa.Checkout.Droid;
-using CyleRa.Checkout.Business.Resources;
 using CyleRa.Checkout.Model;
-using CyleRa.Checkout.VIP.VIPTransactableSummaryDatacontracts;
 using Cylera.Mobile.Services.Common.EventArguments;
 using CyleRa.Checkout.Model.Invoice;
 

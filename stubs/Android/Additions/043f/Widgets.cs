@@ -1,7 +1,9 @@
 // Stands in for more of Mono.Android and the AndroidX/Material widget libraries for the course
 // app's commerce screens (043): the spinner progress dialog, hiding a dialog and setting an alert's
 // message, the framework grid layout, Material's card view with its stroke, and the tab bar's
-// selection listener (told of the tab left and the tab chosen when a tab is selected).
+// selection listener (told of the tab left and the tab chosen when a tab is selected), the floating
+// button's size (and its support-library name), a recycler adapter's attach and detach hooks, and a
+// fragment's user-visible hint.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -109,5 +111,57 @@ namespace Google.Android.Material.Tabs
                 listener.OnTabSelected (e.Tab);
             };
         }
+    }
+}
+
+namespace Google.Android.Material.FloatingActionButton
+{
+    public partial class FloatingActionButton
+    {
+        public const int SizeNormal = 0;
+        public const int SizeMini = 1;
+
+        public virtual int Size { get; set; }
+    }
+}
+
+namespace Android.Support.Design.Widget
+{
+    [Register ("android/support/design/widget/FloatingActionButton", DoNotGenerateAcw = true)]
+    public partial class FloatingActionButton : Google.Android.Material.FloatingActionButton.FloatingActionButton
+    {
+        public FloatingActionButton (Context context) : base (context)
+        {
+        }
+
+        public FloatingActionButton (Context context, IAttributeSet attrs) : base (context, attrs)
+        {
+        }
+    }
+}
+
+namespace AndroidX.RecyclerView.Widget
+{
+    public partial class RecyclerView
+    {
+        public partial class Adapter
+        {
+            public virtual void OnAttachedToRecyclerView (RecyclerView recyclerView)
+            {
+            }
+
+            public virtual void OnDetachedFromRecyclerView (RecyclerView recyclerView)
+            {
+            }
+        }
+    }
+}
+
+namespace AndroidX.Fragment.App
+{
+    public partial class Fragment
+    {
+        /// <summary>Whether the fragment's page is the one shown (a pager sets it); true unless set.</summary>
+        public virtual bool UserVisibleHint { get; set; } = true;
     }
 }

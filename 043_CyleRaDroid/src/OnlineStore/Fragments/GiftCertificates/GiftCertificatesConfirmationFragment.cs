@@ -9,7 +9,6 @@ using CyleRa.Business.Common;
 using CyleRa.Business.OnlineStore.ViewModels.GiftCertificate.Confirmation;
 using CyleRa.Business.OnlineStore.ViewModels.Membership.Confirmation;
 using CyleRa.Business.Services.Features;
-using CyleRa.Checkout.Droid.Fragment;
 using CyleRa.Checkout.Droid.Util;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Droid.Base;

@@ -8,7 +8,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.SwipeRefreshLayout.Widget;
 using CyleRa.Business;
-using CyleRa.Business.Exceptions;
 using CyleRa.Business.Features;
 using CyleRa.Business.OnlineStore.ViewManagers.GiftCertificate;
 using CyleRa.Business.OnlineStore.ViewModels.GiftCertificate;
