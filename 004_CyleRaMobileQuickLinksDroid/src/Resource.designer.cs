@@ -56,14 +56,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E06C7
 			public static int titleLbl = 2131625671;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int webView = 2131625847;
+			// aapt resource value: 0x7F0E077B
+			public static int webView = 2131625851;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int webview_custom_toolbar = 2131625849;
+			// aapt resource value: 0x7F0E077D
+			public static int webview_custom_toolbar = 2131625853;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int webview_custom_toolbar_title = 2131625850;
+			// aapt resource value: 0x7F0E077E
+			public static int webview_custom_toolbar_title = 2131625854;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -658,8 +658,8 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E076C
 			public static int viewpager = 2131625836;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int worstTxt = 2131625857;
+			// aapt resource value: 0x7F0E0785
+			public static int worstTxt = 2131625861;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1064,28 +1064,40 @@ namespace CyleRa.Checkout.Droid {
 			public static int vipWebView = 2131625838;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int vip_text = 2131625839;
+			public static int vip_button_label = 2131625839;
 			
 			// aapt resource value: 0x7F0E0770
-			public static int vip_web_view = 2131625840;
+			public static int vip_rewards_action = 2131625840;
 			
 			// aapt resource value: 0x7F0E0771
-			public static int vip_web_view_done = 2131625841;
+			public static int vip_rewards_label = 2131625841;
 			
 			// aapt resource value: 0x7F0E0772
-			public static int vox_toggle = 2131625842;
+			public static int vip_rewards_title = 2131625842;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int vip_text = 2131625843;
+			
+			// aapt resource value: 0x7F0E0774
+			public static int vip_web_view = 2131625844;
+			
+			// aapt resource value: 0x7F0E0775
+			public static int vip_web_view_done = 2131625845;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int walletImageView = 2131625846;
+			public static int vox_toggle = 2131625846;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int web_view = 2131625848;
+			// aapt resource value: 0x7F0E077A
+			public static int walletImageView = 2131625850;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int weekday_details = 2131625851;
+			// aapt resource value: 0x7F0E077C
+			public static int web_view = 2131625852;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int write_course_review = 2131625858;
+			// aapt resource value: 0x7F0E077F
+			public static int weekday_details = 2131625855;
+			
+			// aapt resource value: 0x7F0E0786
+			public static int write_course_review = 2131625862;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -3426,38 +3426,38 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E0767
 			public static int viewSwitcher = 2131625831;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int wager_profile_image = 2131625843;
+			// aapt resource value: 0x7F0E0777
+			public static int wager_profile_image = 2131625847;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int wager_profile_image_cv = 2131625844;
+			// aapt resource value: 0x7F0E0778
+			public static int wager_profile_image_cv = 2131625848;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int wagers_info_layout = 2131625845;
-			
-			// aapt resource value: 0x7F0E077C
-			public static int welteren_privacy_policy_description = 2131625852;
-			
-			// aapt resource value: 0x7F0E077E
-			public static int wind_arrow_view = 2131625854;
-			
-			// aapt resource value: 0x7F0E077F
-			public static int wind_direction_label = 2131625855;
+			// aapt resource value: 0x7F0E0779
+			public static int wagers_info_layout = 2131625849;
 			
 			// aapt resource value: 0x7F0E0780
-			public static int wind_speed_label = 2131625856;
+			public static int welteren_privacy_policy_description = 2131625856;
+			
+			// aapt resource value: 0x7F0E0782
+			public static int wind_arrow_view = 2131625858;
+			
+			// aapt resource value: 0x7F0E0783
+			public static int wind_direction_label = 2131625859;
 			
 			// aapt resource value: 0x7F0E0784
-			public static int xBtn = 2131625860;
-			
-			// aapt resource value: 0x7F0E0785
-			public static int xact_content = 2131625861;
-			
-			// aapt resource value: 0x7F0E0787
-			public static int zipcodeEd = 2131625863;
+			public static int wind_speed_label = 2131625860;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int zipcodeEdLayout = 2131625864;
+			public static int xBtn = 2131625864;
+			
+			// aapt resource value: 0x7F0E0789
+			public static int xact_content = 2131625865;
+			
+			// aapt resource value: 0x7F0E078B
+			public static int zipcodeEd = 2131625867;
+			
+			// aapt resource value: 0x7F0E078C
+			public static int zipcodeEdLayout = 2131625868;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -4706,61 +4706,73 @@ namespace CyleRa.Droid {
 			public static int vipWebView = 2131625838;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int vip_text = 2131625839;
+			public static int vip_button_label = 2131625839;
 			
 			// aapt resource value: 0x7F0E0770
-			public static int vip_web_view = 2131625840;
+			public static int vip_rewards_action = 2131625840;
 			
 			// aapt resource value: 0x7F0E0771
-			public static int vip_web_view_done = 2131625841;
+			public static int vip_rewards_label = 2131625841;
 			
 			// aapt resource value: 0x7F0E0772
-			public static int vox_toggle = 2131625842;
+			public static int vip_rewards_title = 2131625842;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int vip_text = 2131625843;
+			
+			// aapt resource value: 0x7F0E0774
+			public static int vip_web_view = 2131625844;
+			
+			// aapt resource value: 0x7F0E0775
+			public static int vip_web_view_done = 2131625845;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int walletImageView = 2131625846;
-			
-			// aapt resource value: 0x7F0E0777
-			public static int webView = 2131625847;
-			
-			// aapt resource value: 0x7F0E0778
-			public static int web_view = 2131625848;
-			
-			// aapt resource value: 0x7F0E0779
-			public static int webview_custom_toolbar = 2131625849;
+			public static int vox_toggle = 2131625846;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int webview_custom_toolbar_title = 2131625850;
+			public static int walletImageView = 2131625850;
 			
 			// aapt resource value: 0x7F0E077B
-			public static int weekday_details = 2131625851;
+			public static int webView = 2131625851;
 			
 			// aapt resource value: 0x7F0E077C
-			public static int welteren_privacy_policy_description = 2131625852;
+			public static int web_view = 2131625852;
 			
 			// aapt resource value: 0x7F0E077D
-			public static int whatsNextLabel = 2131625853;
+			public static int webview_custom_toolbar = 2131625853;
+			
+			// aapt resource value: 0x7F0E077E
+			public static int webview_custom_toolbar_title = 2131625854;
+			
+			// aapt resource value: 0x7F0E077F
+			public static int weekday_details = 2131625855;
+			
+			// aapt resource value: 0x7F0E0780
+			public static int welteren_privacy_policy_description = 2131625856;
 			
 			// aapt resource value: 0x7F0E0781
-			public static int worstTxt = 2131625857;
+			public static int whatsNextLabel = 2131625857;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int write_course_review = 2131625858;
-			
-			// aapt resource value: 0x7F0E0783
-			public static int write_reviews_button = 2131625859;
+			// aapt resource value: 0x7F0E0785
+			public static int worstTxt = 2131625861;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int yardage = 2131625862;
+			public static int write_course_review = 2131625862;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int zipcodeEd = 2131625863;
+			public static int write_reviews_button = 2131625863;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int zipcodeEdLayout = 2131625864;
+			// aapt resource value: 0x7F0E078A
+			public static int yardage = 2131625866;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int zoomLayout = 2131625865;
+			// aapt resource value: 0x7F0E078B
+			public static int zipcodeEd = 2131625867;
+			
+			// aapt resource value: 0x7F0E078C
+			public static int zipcodeEdLayout = 2131625868;
+			
+			// aapt resource value: 0x7F0E078D
+			public static int zoomLayout = 2131625869;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -265,11 +265,11 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0763
 			public static int viewAnimator = 2131625827;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int zipcodeEd = 2131625863;
+			// aapt resource value: 0x7F0E078B
+			public static int zipcodeEd = 2131625867;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int zipcodeEdLayout = 2131625864;
+			// aapt resource value: 0x7F0E078C
+			public static int zipcodeEdLayout = 2131625868;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -758,14 +758,14 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0769
 			public static int view_pager = 2131625833;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int webView = 2131625847;
+			// aapt resource value: 0x7F0E077B
+			public static int webView = 2131625851;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int write_reviews_button = 2131625859;
+			// aapt resource value: 0x7F0E0787
+			public static int write_reviews_button = 2131625863;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int yardage = 2131625862;
+			// aapt resource value: 0x7F0E078A
+			public static int yardage = 2131625866;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

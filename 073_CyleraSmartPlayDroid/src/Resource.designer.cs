@@ -601,8 +601,8 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E075F
 			public static int vertical_line = 2131625823;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int whatsNextLabel = 2131625853;
+			// aapt resource value: 0x7F0E0781
+			public static int whatsNextLabel = 2131625857;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

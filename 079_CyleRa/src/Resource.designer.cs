@@ -657,8 +657,8 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0761
 			public static int view = 2131625825;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int welteren_privacy_policy_description = 2131625852;
+			// aapt resource value: 0x7F0E0780
+			public static int welteren_privacy_policy_description = 2131625856;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -10,6 +10,7 @@ namespace Android.Views
     public enum WindowManagerFlags
     {
         DimBehind = 0x00000002,
+        NotTouchable = 0x00000010,
         KeepScreenOn = 0x00000080,
         Fullscreen = 0x00000400,
         TranslucentStatus = 0x04000000,

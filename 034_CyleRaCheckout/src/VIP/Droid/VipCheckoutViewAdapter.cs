@@ -78,7 +78,7 @@ namespace CyleRa.Checkout.VIP.Droid
         /// Clearing the recycled pool makes every row get a fresh holder, so no recycled holder
         /// keeps decorations or click handlers from an earlier layout.
         /// </summary>
-        public void ReloadSections(Section[] sections)
+        public void ReloadSections(params Section[] sections)
         {
             recyclerView.GetRecycledViewPool().Clear();
             this.recyclerView.Post(() => this.NotifyDataSetChanged());
