@@ -19,6 +19,9 @@ namespace CyleRa.Mobile.Models.DataContracts
         public string Description { get; set; }
 
         [DataMember]
+        public string PhoneNumber { get; set; }
+
+        [DataMember]
         public string Information { get; set; }
 
         [DataMember]

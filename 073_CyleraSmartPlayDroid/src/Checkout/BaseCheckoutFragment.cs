@@ -20,6 +20,7 @@ namespace Cylera.Smart.Play.Droid.Checkout
 	using Cylera.Mobile.Services.Authentication.Models;
 	using Cylera.Mobile.Services.AuthenticationService;
 	using Cylera.Smart.Play.Droid.Base;
+	using Cylera.Smart.Play.Droid.Checkout.Adapters;
 	using Cylera.Smart.Play.Droid.Menu.Adapters;
 	using Cylera.Smart.Play.Model.Providers;
 	using Cylera.Smart.Play.Model.Services.Devices;

@@ -19,6 +19,7 @@ using CyleRa.Mobile.Models.DataContracts;
 using Cylera.Mobile.Services.Common.Droid.Util;
 using Cylera.Smart.Play.Droid.Base;
 using Cylera.Smart.Play.Droid.Checkout;
+using Cylera.Smart.Play.Droid.Checkout.Adapters;
 using Cylera.Smart.Play.Droid.OrderDetails.Adapters;
 using Cylera.Smart.Play.Model.Services.Orders;
 using Cylera.Smart.Play.Model.Services.Vendor;

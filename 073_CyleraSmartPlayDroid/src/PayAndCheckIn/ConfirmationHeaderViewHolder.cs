@@ -30,7 +30,7 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn
             _titleTextView.SetTextColor(new Color(ContextCompat.GetColor(context, Resource.Color.text_white)));
             _titleTextView.SetTextSize(ComplexUnitType.Sp, 18);
             _titleTextView.SetTypeface(null, TypefaceStyle.BoldItalic);
-            _titleTextView.SetMargins(context, topMargin: 30, bottomMargin: 22);
+            _titleTextView.SetMargins(context, top: 30, bottom: 22);
             // The base call already set this text, and the visibility it chose is left unchanged.
             _titleTextView.Text = item?.Title;
         }

@@ -46,7 +46,7 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn.ViewHolders
             // and the divider are all hidden.
             if(item is PayCheckInInvoiceTotalItem invoiceTotal && string.IsNullOrWhiteSpace(invoiceTotal.Title))
             {
-                invoiceLayout.SetMargins(ItemView.Context,topMargin:16);
+                invoiceLayout.SetMargins(ItemView.Context,top:16);
                 titleTextView.Visibility = ViewStates.Gone;
                 rightTitleTextView.Visibility = ViewStates.Gone;
                 verticalLine.Visibility = ViewStates.Gone;
@@ -62,16 +62,16 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn.ViewHolders
                 rightTitleTextView.TextSize=17;
                 rightTitleTextView.SetTypeface(rightTitleTextView.Typeface,TypefaceStyle.Bold);
 
-                invoiceLayout.SetMargins(ItemView.Context,topMargin:11);
+                invoiceLayout.SetMargins(ItemView.Context,top:11);
 
-                rightTitleTextView.SetMargins(ItemView.Context,topMargin:11);
+                rightTitleTextView.SetMargins(ItemView.Context,top:11);
             }
             else if (item.BoldFont == true)
             {
                 titleTextView.SetTypeface(titleTextView.Typeface, TypefaceStyle.Bold);
                 titleTextView.TextSize = 18;
 
-                invoiceLayout.SetMargins(ItemView.Context, topMargin: 16);
+                invoiceLayout.SetMargins(ItemView.Context, top: 16);
                 invoiceLayout.RequestLayout();
                 rightTitleTextView.Visibility = ViewStates.Gone;
                 verticalLine.Visibility = ViewStates.Gone;
@@ -87,10 +87,10 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn.ViewHolders
                 if (isFirstInvoiceItem == true)
                 {
                     topMargin = 12;
-                    verticalLine.SetMargins(ItemView.Context, topMargin: topMargin);
+                    verticalLine.SetMargins(ItemView.Context, top: topMargin);
                 }
-                invoiceLayout.SetMargins(ItemView.Context,topMargin:topMargin);
-                rightTitleTextView.SetMargins(ItemView.Context,topMargin:topMargin);
+                invoiceLayout.SetMargins(ItemView.Context,top:topMargin);
+                rightTitleTextView.SetMargins(ItemView.Context,top:topMargin);
                 rightTitleTextView.SetTextColor(ColorUtil.GetColor(ItemView.Context, Resource.Color.text_black));
                 rightTitleTextView.TextSize=15;
                 rightTitleTextView.SetTypeface(rightTitleTextView.Typeface,TypefaceStyle.Normal);
