@@ -117,6 +117,8 @@ namespace CyleRa.Droid.CheckoutFlow
 
         public override void OnSelectAccountCreditInfo(string title, string description)=> ChildFragmentManager?.ShowSimpleBottomSheet(title, description);
 
+        public override void OnSelectGiftCardInfo(string title, string description) => ChildFragmentManager?.ShowSimpleBottomSheet(title, description);
+
         protected override Checkout.Droid.PaymentView.PaymentManagerViewAdapter MakeViewAdapter()
         {
             // The action bar is styled here because the adapter is built once the activity is

@@ -22,7 +22,7 @@ namespace CyleRa.Droid.SmartPlay.OrderHistory
     /// Order history screen for the course app; it can be hosted inside OrderHistoryActivity or as
     /// a feature zone.
     /// </summary>
-    public class OrderHistoryFragment : BaseOrderHistoryFragment, IFeatureFragment, ICustomOrderHistoryViewManager
+    public class OrderHistoryFragment : BaseOrderHsitoryFragment, IFeatureFragment, ICustomOrderHistoryViewManager
     {
         public GnFeatureZone Zone { get; set; }
         public override ISmartPlayOrderService OrderService => Locator.Get<ISmartPlayOrderService>();
