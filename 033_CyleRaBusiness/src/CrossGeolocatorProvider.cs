@@ -6,6 +6,7 @@ using Cylera.Mobile.Services.Common.Models;
 using Cylera.Mobile.TeetimesResult.Models;
 using Cylera.Mobile.TeetimesResult.Providers;
 using Plugin.Geolocator;
+using Plugin.Geolocator.Abstractions;
 
 namespace CyleRa.Business
 {
@@ -62,6 +63,31 @@ namespace CyleRa.Business
             return addresses?.Any(a => regions.Any(r => string.Equals(r, a.CountryCode, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(r, $"{a.CountryCode}-{a.AdminArea}", StringComparison.OrdinalIgnoreCase))) == true;
         }
+
+        IEnumerable<Address> cachedPlacemarks;
+
+        public Task<bool> IsLocationPermissionsEnabledAsync()
+        {
+            var locator = CrossGeolocator.Current;
+            return Task.FromResult(locator.IsGeolocationAvailable && locator.IsGeolocationEnabled);
+        }
+
+        /// <summary>
+        /// The addresses at the device's position, looked up once and kept.
+        /// </summary>
+        public async Task<IEnumerable<Address>> GetCachedPlacemarkAsync()
+        {
+            if (cachedPlacemarks?.Any() == true)
+            {
+                return cachedPlacemarks;
+            }
+            var locator = CrossGeolocator.Current;
+            var position = await locator.GetPositionAsync(TimeSpan.FromSeconds(30)).ConfigureAwait(false);
+            cachedPlacemarks = await locator.GetAddressesForPositionAsync(position).ConfigureAwait(false);
+            return cachedPlacemarks;
+        }
+
+        public string GetLocationAdminArea(IEnumerable<Address> placemarks) => placemarks?.FirstOrDefault(p => !string.IsNullOrEmpty(p.AdminArea))?.AdminArea;
 
         /// <summary>
         /// The regions as one comma-separated list, as the menu and rewards ads keep them.
