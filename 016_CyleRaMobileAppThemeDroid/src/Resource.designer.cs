@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E012F
 			public static int btn_view_scorecard = 2131624239;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int label_current_hole = 2131624962;
-			
-			// aapt resource value: 0x7F0E0403
-			public static int label_distance_unit = 2131624963;
-			
 			// aapt resource value: 0x7F0E0404
-			public static int label_distance_value = 2131624964;
+			public static int label_current_hole = 2131624964;
 			
 			// aapt resource value: 0x7F0E0405
-			public static int label_hole_handicap = 2131624965;
+			public static int label_distance_unit = 2131624965;
 			
 			// aapt resource value: 0x7F0E0406
-			public static int label_hole_par = 2131624966;
+			public static int label_distance_value = 2131624966;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int recycler_view = 2131625402;
+			// aapt resource value: 0x7F0E0407
+			public static int label_hole_handicap = 2131624967;
+			
+			// aapt resource value: 0x7F0E0408
+			public static int label_hole_par = 2131624968;
+			
+			// aapt resource value: 0x7F0E05BC
+			public static int recycler_view = 2131625404;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -63,47 +63,47 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E01DB
 			public static int dateLabel = 2131624411;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int image = 2131624839;
+			// aapt resource value: 0x7F0E0389
+			public static int image = 2131624841;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			// aapt resource value: 0x7F0E038E
+			public static int imageView = 2131624846;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int loadingAnimationView = 2131625006;
+			// aapt resource value: 0x7F0E0430
+			public static int loadingAnimationView = 2131625008;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int main_action = 2131625037;
+			// aapt resource value: 0x7F0E044F
+			public static int main_action = 2131625039;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E046E
+			public static int message = 2131625070;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int overflowMenu = 2131625160;
+			// aapt resource value: 0x7F0E04CA
+			public static int overflowMenu = 2131625162;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int recyclerView = 2131625398;
+			// aapt resource value: 0x7F0E05B8
+			public static int recyclerView = 2131625400;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int static_information_view_container = 2131625576;
+			// aapt resource value: 0x7F0E066A
+			public static int static_information_view_container = 2131625578;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int swipeRefresh = 2131625604;
+			// aapt resource value: 0x7F0E0686
+			public static int swipeRefresh = 2131625606;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int textCircleView = 2131625643;
+			// aapt resource value: 0x7F0E06AD
+			public static int textCircleView = 2131625645;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int textLabel = 2131625644;
+			// aapt resource value: 0x7F0E06AE
+			public static int textLabel = 2131625646;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			// aapt resource value: 0x7F0E06C7
+			public static int title = 2131625671;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int titleLabel = 2131625670;
+			// aapt resource value: 0x7F0E06C8
+			public static int titleLabel = 2131625672;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int viewSwitcher = 2131625831;
+			// aapt resource value: 0x7F0E0769
+			public static int viewSwitcher = 2131625833;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -487,605 +487,617 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E01DA
 			public static int date = 2131624410;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int description = 2131624435;
+			// aapt resource value: 0x7F0E01F5
+			public static int description = 2131624437;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int descriptionLabel = 2131624436;
+			// aapt resource value: 0x7F0E01F6
+			public static int descriptionLabel = 2131624438;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int detailsContainer = 2131624448;
-			
-			// aapt resource value: 0x7F0E0201
-			public static int detailsTextView = 2131624449;
+			// aapt resource value: 0x7F0E0202
+			public static int detailsContainer = 2131624450;
 			
 			// aapt resource value: 0x7F0E0203
-			public static int details_header = 2131624451;
+			public static int detailsTextView = 2131624451;
 			
-			// aapt resource value: 0x7F0E0204
-			public static int details_list = 2131624452;
+			// aapt resource value: 0x7F0E0205
+			public static int details_header = 2131624453;
 			
-			// aapt resource value: 0x7F0E0211
-			public static int dividing_line_view = 2131624465;
+			// aapt resource value: 0x7F0E0206
+			public static int details_list = 2131624454;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int dropdownLabel = 2131624474;
+			// aapt resource value: 0x7F0E0213
+			public static int dividing_line_view = 2131624467;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int dropdownLayout = 2131624475;
+			// aapt resource value: 0x7F0E021C
+			public static int dropdownLabel = 2131624476;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int eight_golfers_option = 2131624485;
+			// aapt resource value: 0x7F0E021D
+			public static int dropdownLayout = 2131624477;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int email = 2131624488;
+			// aapt resource value: 0x7F0E0227
+			public static int eight_golfers_option = 2131624487;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int end_image = 2131624502;
+			// aapt resource value: 0x7F0E022A
+			public static int email = 2131624490;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int end_text = 2131624505;
+			// aapt resource value: 0x7F0E0238
+			public static int end_image = 2131624504;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int error_view = 2131624521;
+			// aapt resource value: 0x7F0E023B
+			public static int end_text = 2131624507;
 			
-			// aapt resource value: 0x7F0E024C
-			public static int estimated_savings_info_imageview = 2131624524;
-			
-			// aapt resource value: 0x7F0E024D
-			public static int estimated_savings_linearlayout = 2131624525;
+			// aapt resource value: 0x7F0E024B
+			public static int error_view = 2131624523;
 			
 			// aapt resource value: 0x7F0E024E
-			public static int estimated_savings_product_textview = 2131624526;
+			public static int estimated_savings_info_imageview = 2131624526;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int estimated_savings_value_textview = 2131624527;
+			public static int estimated_savings_linearlayout = 2131624527;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int expiration = 2131624547;
+			// aapt resource value: 0x7F0E0250
+			public static int estimated_savings_product_textview = 2131624528;
+			
+			// aapt resource value: 0x7F0E0251
+			public static int estimated_savings_value_textview = 2131624529;
 			
 			// aapt resource value: 0x7F0E0265
-			public static int expiration_input = 2131624549;
+			public static int expiration = 2131624549;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int expired = 2131624550;
+			// aapt resource value: 0x7F0E0267
+			public static int expiration_input = 2131624551;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int firstNameTextField = 2131624615;
+			// aapt resource value: 0x7F0E0268
+			public static int expired = 2131624552;
 			
-			// aapt resource value: 0x7F0E02A8
-			public static int firstNameTextFieldLayout = 2131624616;
+			// aapt resource value: 0x7F0E02A9
+			public static int firstNameTextField = 2131624617;
 			
 			// aapt resource value: 0x7F0E02AA
-			public static int five_golfer_option = 2131624618;
+			public static int firstNameTextFieldLayout = 2131624618;
 			
-			// aapt resource value: 0x7F0E02B9
-			public static int four_golfers_option = 2131624633;
+			// aapt resource value: 0x7F0E02AC
+			public static int five_golfer_option = 2131624620;
 			
-			// aapt resource value: 0x7F0E02C8
-			public static int fragment_container = 2131624648;
+			// aapt resource value: 0x7F0E02BB
+			public static int four_golfers_option = 2131624635;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int gift_card_number = 2131624695;
-			
-			// aapt resource value: 0x7F0E02F8
-			public static int gift_card_number_label = 2131624696;
+			// aapt resource value: 0x7F0E02CA
+			public static int fragment_container = 2131624650;
 			
 			// aapt resource value: 0x7F0E02F9
-			public static int gift_card_pin_label = 2131624697;
+			public static int gift_card_number = 2131624697;
 			
 			// aapt resource value: 0x7F0E02FA
-			public static int gift_card_pin_number = 2131624698;
+			public static int gift_card_number_label = 2131624698;
 			
 			// aapt resource value: 0x7F0E02FB
-			public static int gift_card_terms = 2131624699;
+			public static int gift_card_pin_label = 2131624699;
 			
-			// aapt resource value: 0x7F0E0309
-			public static int golferCountSubtext = 2131624713;
+			// aapt resource value: 0x7F0E02FC
+			public static int gift_card_pin_number = 2131624700;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int golfer_count_group = 2131624716;
+			// aapt resource value: 0x7F0E02FD
+			public static int gift_card_terms = 2131624701;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int iconImageView = 2131624836;
+			// aapt resource value: 0x7F0E030B
+			public static int golferCountSubtext = 2131624715;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			// aapt resource value: 0x7F0E030E
+			public static int golfer_count_group = 2131624718;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int input = 2131624893;
+			// aapt resource value: 0x7F0E0386
+			public static int iconImageView = 2131624838;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int joinNowButton = 2131624944;
+			// aapt resource value: 0x7F0E038E
+			public static int imageView = 2131624846;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int label = 2131624949;
+			// aapt resource value: 0x7F0E03BF
+			public static int input = 2131624895;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int labelTextView = 2131624958;
+			// aapt resource value: 0x7F0E03F2
+			public static int joinNowButton = 2131624946;
 			
-			// aapt resource value: 0x7F0E0410
-			public static int lanreDorLogoImage = 2131624976;
+			// aapt resource value: 0x7F0E03F7
+			public static int label = 2131624951;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int lastNameTextField = 2131624981;
+			// aapt resource value: 0x7F0E0400
+			public static int labelTextView = 2131624960;
 			
-			// aapt resource value: 0x7F0E0416
-			public static int lastNameTextFieldLayout = 2131624982;
+			// aapt resource value: 0x7F0E0412
+			public static int lanreDorLogoImage = 2131624978;
 			
-			// aapt resource value: 0x7F0E041B
-			public static int learnMoreContainer = 2131624987;
+			// aapt resource value: 0x7F0E0417
+			public static int lastNameTextField = 2131624983;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int leftFieldLabel = 2131624988;
+			// aapt resource value: 0x7F0E0418
+			public static int lastNameTextFieldLayout = 2131624984;
 			
 			// aapt resource value: 0x7F0E041D
-			public static int leftValueLabel = 2131624989;
+			public static int learnMoreContainer = 2131624989;
+			
+			// aapt resource value: 0x7F0E041E
+			public static int leftFieldLabel = 2131624990;
 			
 			// aapt resource value: 0x7F0E041F
-			public static int line_item_linearLayout = 2131624991;
+			public static int leftValueLabel = 2131624991;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int linkLabel = 2131624996;
+			// aapt resource value: 0x7F0E0421
+			public static int line_item_linearLayout = 2131624993;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int list = 2131624999;
+			// aapt resource value: 0x7F0E0426
+			public static int linkLabel = 2131624998;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int loading_indicator = 2131625010;
+			// aapt resource value: 0x7F0E0429
+			public static int list = 2131625001;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int loyalty_background = 2131625023;
-			
-			// aapt resource value: 0x7F0E0440
-			public static int loyalty_description_textView = 2131625024;
+			// aapt resource value: 0x7F0E0434
+			public static int loading_indicator = 2131625012;
 			
 			// aapt resource value: 0x7F0E0441
-			public static int loyalty_earn_textView = 2131625025;
+			public static int loyalty_background = 2131625025;
 			
 			// aapt resource value: 0x7F0E0442
-			public static int loyalty_points_textView = 2131625026;
+			public static int loyalty_description_textView = 2131625026;
 			
 			// aapt resource value: 0x7F0E0443
-			public static int loyalty_promotional_points_textView = 2131625027;
+			public static int loyalty_earn_textView = 2131625027;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int main = 2131625033;
+			// aapt resource value: 0x7F0E0444
+			public static int loyalty_points_textView = 2131625028;
+			
+			// aapt resource value: 0x7F0E0445
+			public static int loyalty_promotional_points_textView = 2131625029;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int mainLabel = 2131625035;
+			public static int main = 2131625035;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int map_view = 2131625045;
+			// aapt resource value: 0x7F0E044D
+			public static int mainLabel = 2131625037;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E0457
+			public static int map_view = 2131625047;
 			
-			// aapt resource value: 0x7F0E0489
-			public static int moreInfoAction = 2131625097;
+			// aapt resource value: 0x7F0E046E
+			public static int message = 2131625070;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int name = 2131625100;
+			// aapt resource value: 0x7F0E048B
+			public static int moreInfoAction = 2131625099;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int one_golfer_option = 2131625138;
+			// aapt resource value: 0x7F0E048E
+			public static int name = 2131625102;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int optin_switch = 2131625143;
+			// aapt resource value: 0x7F0E04B4
+			public static int one_golfer_option = 2131625140;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int optin_title = 2131625144;
+			// aapt resource value: 0x7F0E04B9
+			public static int optin_switch = 2131625145;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int password = 2131625177;
+			// aapt resource value: 0x7F0E04BA
+			public static int optin_title = 2131625146;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int payCheckInBtn = 2131625184;
+			// aapt resource value: 0x7F0E04DB
+			public static int password = 2131625179;
 			
 			// aapt resource value: 0x7F0E04E2
-			public static int pay_image = 2131625186;
+			public static int payCheckInBtn = 2131625186;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int payment = 2131625187;
+			// aapt resource value: 0x7F0E04E4
+			public static int pay_image = 2131625188;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int phoneNumberTextField = 2131625229;
-			
-			// aapt resource value: 0x7F0E050E
-			public static int phoneNumberTextFieldLayout = 2131625230;
+			// aapt resource value: 0x7F0E04E5
+			public static int payment = 2131625189;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int phone_number = 2131625231;
+			public static int phoneNumberTextField = 2131625231;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int pointsTextView = 2131625266;
+			// aapt resource value: 0x7F0E0510
+			public static int phoneNumberTextFieldLayout = 2131625232;
+			
+			// aapt resource value: 0x7F0E0511
+			public static int phone_number = 2131625233;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int policy = 2131625268;
-			
-			// aapt resource value: 0x7F0E0535
-			public static int policyAgreementSwitch = 2131625269;
+			public static int pointsTextView = 2131625268;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int policyConstraintLayout = 2131625270;
+			public static int policy = 2131625270;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int policyTextView = 2131625271;
+			public static int policyAgreementSwitch = 2131625271;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int postalCodeTextField = 2131625284;
+			// aapt resource value: 0x7F0E0538
+			public static int policyConstraintLayout = 2131625272;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int postalCodeTextFieldLayout = 2131625285;
+			// aapt resource value: 0x7F0E0539
+			public static int policyTextView = 2131625273;
 			
 			// aapt resource value: 0x7F0E0546
-			public static int postal_code = 2131625286;
+			public static int postalCodeTextField = 2131625286;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int price = 2131625287;
+			public static int postalCodeTextFieldLayout = 2131625287;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int primaryActionButton = 2131625296;
+			// aapt resource value: 0x7F0E0548
+			public static int postal_code = 2131625288;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int primary_action = 2131625301;
+			// aapt resource value: 0x7F0E0549
+			public static int price = 2131625289;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int promo_bubble_imgview = 2131625322;
+			// aapt resource value: 0x7F0E0552
+			public static int primaryActionButton = 2131625298;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int promo_card_view = 2131625323;
+			// aapt resource value: 0x7F0E0557
+			public static int primary_action = 2131625303;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int promo_card_view_body_TextView = 2131625324;
+			public static int promo_bubble_imgview = 2131625324;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int promo_card_view_button_TextView = 2131625325;
+			public static int promo_card_view = 2131625325;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int promo_card_view_title_TextView = 2131625326;
+			public static int promo_card_view_body_TextView = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int promo_code = 2131625327;
+			public static int promo_card_view_button_TextView = 2131625327;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int promo_code_tv = 2131625328;
+			public static int promo_card_view_title_TextView = 2131625328;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int promo_description_tv = 2131625329;
+			public static int promo_code = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int promo_disabled_whitewash = 2131625330;
+			public static int promo_code_tv = 2131625330;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int promo_expiration_tv = 2131625331;
+			public static int promo_description_tv = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int promo_layout = 2131625332;
+			public static int promo_disabled_whitewash = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int promo_selector_discount_amount = 2131625333;
+			public static int promo_expiration_tv = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int promo_selector_due_now_amount = 2131625334;
+			public static int promo_layout = 2131625334;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int promo_selector_recyclerview = 2131625335;
+			public static int promo_selector_discount_amount = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int promo_selector_remove_all_btn = 2131625336;
+			public static int promo_selector_due_now_amount = 2131625336;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int promo_selector_retuen_button = 2131625337;
+			public static int promo_selector_recyclerview = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int promo_stckable_tv = 2131625338;
+			public static int promo_selector_remove_all_btn = 2131625338;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int purchase_date = 2131625352;
+			// aapt resource value: 0x7F0E057B
+			public static int promo_selector_retuen_button = 2131625339;
+			
+			// aapt resource value: 0x7F0E057C
+			public static int promo_stckable_tv = 2131625340;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int purchase_text = 2131625354;
+			public static int purchase_date = 2131625354;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int rate_tags_container = 2131625375;
+			// aapt resource value: 0x7F0E058C
+			public static int purchase_text = 2131625356;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int rate_type = 2131625376;
+			// aapt resource value: 0x7F0E05A1
+			public static int rate_tags_container = 2131625377;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int rating_bar = 2131625381;
+			// aapt resource value: 0x7F0E05A2
+			public static int rate_type = 2131625378;
 			
-			// aapt resource value: 0x7F0E05A6
-			public static int rating_container = 2131625382;
+			// aapt resource value: 0x7F0E05A7
+			public static int rating_bar = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int rating_text = 2131625384;
+			public static int rating_container = 2131625384;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int recyclerView = 2131625398;
+			// aapt resource value: 0x7F0E05AA
+			public static int rating_text = 2131625386;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int recycler_view_cancel = 2131625403;
+			// aapt resource value: 0x7F0E05B8
+			public static int recyclerView = 2131625400;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int refundAmount = 2131625411;
-			
-			// aapt resource value: 0x7F0E05C4
-			public static int refundDescription = 2131625412;
+			// aapt resource value: 0x7F0E05BD
+			public static int recycler_view_cancel = 2131625405;
 			
 			// aapt resource value: 0x7F0E05C5
-			public static int refundTitle = 2131625413;
+			public static int refundAmount = 2131625413;
 			
 			// aapt resource value: 0x7F0E05C6
-			public static int refundable = 2131625414;
+			public static int refundDescription = 2131625414;
+			
+			// aapt resource value: 0x7F0E05C7
+			public static int refundTitle = 2131625415;
 			
 			// aapt resource value: 0x7F0E05C8
-			public static int reject_action = 2131625416;
+			public static int refundable = 2131625416;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int reject_button = 2131625417;
+			// aapt resource value: 0x7F0E05CA
+			public static int reject_action = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int remove_promo = 2131625419;
+			public static int reject_button = 2131625419;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int reservationDetailRecyclerView = 2131625422;
+			// aapt resource value: 0x7F0E05CD
+			public static int remove_promo = 2131625421;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int restricted_message = 2131625428;
+			// aapt resource value: 0x7F0E05D0
+			public static int reservationDetailRecyclerView = 2131625424;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int rightFieldLabel = 2131625451;
+			// aapt resource value: 0x7F0E05D6
+			public static int restricted_message = 2131625430;
 			
 			// aapt resource value: 0x7F0E05ED
-			public static int rightValueLabel = 2131625453;
+			public static int rightFieldLabel = 2131625453;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int rootToolbar = 2131625455;
+			public static int rightValueLabel = 2131625455;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int secondary_totals = 2131625503;
+			// aapt resource value: 0x7F0E05F1
+			public static int rootToolbar = 2131625457;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int section_header_checkout_image_view = 2131625506;
+			// aapt resource value: 0x7F0E0621
+			public static int secondary_totals = 2131625505;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int section_header_checkout_text_view = 2131625507;
+			// aapt resource value: 0x7F0E0624
+			public static int section_header_checkout_image_view = 2131625508;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int select_month = 2131625511;
+			// aapt resource value: 0x7F0E0625
+			public static int section_header_checkout_text_view = 2131625509;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int select_month_label = 2131625512;
+			// aapt resource value: 0x7F0E0629
+			public static int select_month = 2131625513;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int select_year = 2131625514;
+			public static int select_month_label = 2131625514;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int select_year_label = 2131625515;
+			// aapt resource value: 0x7F0E062C
+			public static int select_year = 2131625516;
 			
 			// aapt resource value: 0x7F0E062D
-			public static int selectedLabel = 2131625517;
+			public static int select_year_label = 2131625517;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int selected_indicator = 2131625518;
+			// aapt resource value: 0x7F0E062F
+			public static int selectedLabel = 2131625519;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int settingsRecyclerView = 2131625523;
-			
-			// aapt resource value: 0x7F0E0634
-			public static int seven_golfers_option = 2131625524;
+			// aapt resource value: 0x7F0E0630
+			public static int selected_indicator = 2131625520;
 			
 			// aapt resource value: 0x7F0E0635
-			public static int share = 2131625525;
+			public static int settingsRecyclerView = 2131625525;
 			
 			// aapt resource value: 0x7F0E0636
-			public static int sidecart_webView = 2131625526;
+			public static int seven_golfers_option = 2131625526;
+			
+			// aapt resource value: 0x7F0E0637
+			public static int share = 2131625527;
 			
 			// aapt resource value: 0x7F0E0638
-			public static int six_golfers_option = 2131625528;
+			public static int sidecart_webView = 2131625528;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int splitPaymentSwitch = 2131625558;
+			// aapt resource value: 0x7F0E063A
+			public static int six_golfers_option = 2131625530;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int start_text = 2131625567;
+			// aapt resource value: 0x7F0E0658
+			public static int splitPaymentSwitch = 2131625560;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int stateProvinceSpinner = 2131625571;
+			// aapt resource value: 0x7F0E0661
+			public static int start_text = 2131625569;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int state_select = 2131625573;
+			public static int stateProvinceSpinner = 2131625573;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int stepIndicator = 2131625580;
+			// aapt resource value: 0x7F0E0667
+			public static int state_select = 2131625575;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int subtext = 2131625585;
+			// aapt resource value: 0x7F0E066E
+			public static int stepIndicator = 2131625582;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int subtext_bottom = 2131625586;
+			// aapt resource value: 0x7F0E0673
+			public static int subtext = 2131625587;
 			
 			// aapt resource value: 0x7F0E0674
-			public static int subtext_top = 2131625588;
+			public static int subtext_bottom = 2131625588;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int subtitle = 2131625589;
+			// aapt resource value: 0x7F0E0676
+			public static int subtext_top = 2131625590;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int subtitleTextView = 2131625593;
+			// aapt resource value: 0x7F0E0677
+			public static int subtitle = 2131625591;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int swipeRefresh = 2131625604;
+			// aapt resource value: 0x7F0E067B
+			public static int subtitleTextView = 2131625595;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int swipe_refresh = 2131625607;
+			// aapt resource value: 0x7F0E0686
+			public static int swipeRefresh = 2131625606;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int switchControl = 2131625610;
+			// aapt resource value: 0x7F0E0689
+			public static int swipe_refresh = 2131625609;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int tee_time_agreement_label = 2131625633;
-			
-			// aapt resource value: 0x7F0E06A2
-			public static int tee_time_agreement_switch = 2131625634;
+			// aapt resource value: 0x7F0E068C
+			public static int switchControl = 2131625612;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int tee_time_confirmation_primary_action_btn = 2131625635;
+			public static int tee_time_agreement_label = 2131625635;
+			
+			// aapt resource value: 0x7F0E06A4
+			public static int tee_time_agreement_switch = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int terms = 2131625637;
-			
-			// aapt resource value: 0x7F0E06A6
-			public static int terms_and_conditions = 2131625638;
+			public static int tee_time_confirmation_primary_action_btn = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int terms_cond_string = 2131625639;
+			public static int terms = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int terms_summary = 2131625640;
+			public static int terms_and_conditions = 2131625640;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int thank_you = 2131625653;
+			// aapt resource value: 0x7F0E06A9
+			public static int terms_cond_string = 2131625641;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int three_golfers_option = 2131625660;
+			// aapt resource value: 0x7F0E06AA
+			public static int terms_summary = 2131625642;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int time = 2131625663;
+			// aapt resource value: 0x7F0E06B7
+			public static int thank_you = 2131625655;
+			
+			// aapt resource value: 0x7F0E06BE
+			public static int three_golfers_option = 2131625662;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int time_and_golfers = 2131625665;
+			public static int time = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			// aapt resource value: 0x7F0E06C3
+			public static int time_and_golfers = 2131625667;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int titleLabel = 2131625670;
+			// aapt resource value: 0x7F0E06C7
+			public static int title = 2131625671;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int titleTextView = 2131625674;
+			// aapt resource value: 0x7F0E06C8
+			public static int titleLabel = 2131625672;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int toastHeaderText = 2131625682;
-			
-			// aapt resource value: 0x7F0E06D3
-			public static int toastIcon = 2131625683;
+			// aapt resource value: 0x7F0E06CC
+			public static int titleTextView = 2131625676;
 			
 			// aapt resource value: 0x7F0E06D4
-			public static int toastLinkLabel = 2131625684;
+			public static int toastHeaderText = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int toastSubheaderText = 2131625685;
+			public static int toastIcon = 2131625685;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int toolbar = 2131625688;
+			// aapt resource value: 0x7F0E06D6
+			public static int toastLinkLabel = 2131625686;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int transaction_amount_tv = 2131625710;
+			// aapt resource value: 0x7F0E06D7
+			public static int toastSubheaderText = 2131625687;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int transaction_created_date_tv = 2131625711;
+			// aapt resource value: 0x7F0E06DA
+			public static int toolbar = 2131625690;
 			
 			// aapt resource value: 0x7F0E06F0
-			public static int transaction_description_tv = 2131625712;
+			public static int transaction_amount_tv = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int transaction_expiration_tv = 2131625713;
+			public static int transaction_created_date_tv = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int transaction_icon_fl = 2131625714;
+			public static int transaction_description_tv = 2131625714;
 			
 			// aapt resource value: 0x7F0E06F3
-			public static int transaction_icon_iv = 2131625715;
+			public static int transaction_expiration_tv = 2131625715;
 			
 			// aapt resource value: 0x7F0E06F4
-			public static int transaction_reservation_tv = 2131625716;
+			public static int transaction_icon_fl = 2131625716;
+			
+			// aapt resource value: 0x7F0E06F5
+			public static int transaction_icon_iv = 2131625717;
 			
 			// aapt resource value: 0x7F0E06F6
-			public static int ttp_add_protection_linearlayout = 2131625718;
-			
-			// aapt resource value: 0x7F0E06F7
-			public static int ttp_add_protection_radiobutton = 2131625719;
+			public static int transaction_reservation_tv = 2131625718;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int ttp_add_protection_title_textview = 2131625720;
+			public static int ttp_add_protection_linearlayout = 2131625720;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int ttp_add_protection_value_textview = 2131625721;
+			public static int ttp_add_protection_radiobutton = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int ttp_description_textview = 2131625722;
+			public static int ttp_add_protection_title_textview = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int ttp_non_refundable_linearlayout = 2131625723;
+			public static int ttp_add_protection_value_textview = 2131625723;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int ttp_non_refundable_radiobutton = 2131625724;
+			public static int ttp_description_textview = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int ttp_non_refundable_title_textview = 2131625725;
+			public static int ttp_non_refundable_linearlayout = 2131625725;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int ttp_non_refundable_value_textview = 2131625726;
+			public static int ttp_non_refundable_radiobutton = 2131625726;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int ttp_policy_textview = 2131625727;
+			public static int ttp_non_refundable_title_textview = 2131625727;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int ttp_title_textview = 2131625728;
+			public static int ttp_non_refundable_value_textview = 2131625728;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int two_golfers_option = 2131625772;
+			// aapt resource value: 0x7F0E0701
+			public static int ttp_policy_textview = 2131625729;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int upsaleHeaderText = 2131625791;
+			// aapt resource value: 0x7F0E0702
+			public static int ttp_title_textview = 2131625730;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int upsaleSubheaderText = 2131625792;
+			// aapt resource value: 0x7F0E072E
+			public static int two_golfers_option = 2131625774;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int use_add_header = 2131625793;
+			public static int upsaleHeaderText = 2131625793;
 			
 			// aapt resource value: 0x7F0E0742
-			public static int use_header = 2131625794;
+			public static int upsaleSubheaderText = 2131625794;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int valueTextView = 2131625816;
+			// aapt resource value: 0x7F0E0743
+			public static int use_add_header = 2131625795;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int viewBlocker = 2131625828;
+			// aapt resource value: 0x7F0E0744
+			public static int use_header = 2131625796;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int vipContinueButton = 2131625837;
+			// aapt resource value: 0x7F0E075A
+			public static int valueTextView = 2131625818;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int vipWebView = 2131625838;
+			// aapt resource value: 0x7F0E0766
+			public static int viewBlocker = 2131625830;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int vip_text = 2131625839;
+			public static int vipContinueButton = 2131625839;
 			
 			// aapt resource value: 0x7F0E0770
-			public static int vip_web_view = 2131625840;
+			public static int vipWebView = 2131625840;
 			
 			// aapt resource value: 0x7F0E0771
-			public static int vip_web_view_done = 2131625841;
+			public static int vip_button_label = 2131625841;
 			
 			// aapt resource value: 0x7F0E0772
-			public static int vox_toggle = 2131625842;
+			public static int vip_rewards_action = 2131625842;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int vip_rewards_label = 2131625843;
+			
+			// aapt resource value: 0x7F0E0774
+			public static int vip_rewards_title = 2131625844;
+			
+			// aapt resource value: 0x7F0E0775
+			public static int vip_text = 2131625845;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int walletImageView = 2131625846;
+			public static int vip_web_view = 2131625846;
+			
+			// aapt resource value: 0x7F0E0777
+			public static int vip_web_view_done = 2131625847;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int web_view = 2131625848;
+			public static int vox_toggle = 2131625848;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int weekday_details = 2131625851;
+			// aapt resource value: 0x7F0E077C
+			public static int walletImageView = 2131625852;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int write_course_review = 2131625858;
+			// aapt resource value: 0x7F0E077E
+			public static int web_view = 2131625854;
+			
+			// aapt resource value: 0x7F0E0781
+			public static int weekday_details = 2131625857;
+			
+			// aapt resource value: 0x7F0E0788
+			public static int write_course_review = 2131625864;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

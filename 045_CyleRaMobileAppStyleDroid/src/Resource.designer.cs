@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0116
 			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int image = 2131624839;
+			// aapt resource value: 0x7F0E0389
+			public static int image = 2131624841;
 			
-			// aapt resource value: 0x7F0E03ED
-			public static int iv_restaurantimage = 2131624941;
+			// aapt resource value: 0x7F0E03EF
+			public static int iv_restaurantimage = 2131624943;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int ll_star_container = 2131625003;
+			// aapt resource value: 0x7F0E042D
+			public static int ll_star_container = 2131625005;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int main_action = 2131625037;
+			// aapt resource value: 0x7F0E044F
+			public static int main_action = 2131625039;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E046E
+			public static int message = 2131625070;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int rb_star = 2131625385;
+			// aapt resource value: 0x7F0E05AB
+			public static int rb_star = 2131625387;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
-			
-			// aapt resource value: 0x7F0E0705
-			public static int tv_course_address = 2131625733;
+			// aapt resource value: 0x7F0E06C7
+			public static int title = 2131625671;
 			
 			// aapt resource value: 0x7F0E0707
-			public static int tv_course_title = 2131625735;
+			public static int tv_course_address = 2131625735;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int tv_reviewcount = 2131625760;
+			// aapt resource value: 0x7F0E0709
+			public static int tv_course_title = 2131625737;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int v_menu_action = 2131625813;
+			// aapt resource value: 0x7F0E0722
+			public static int tv_reviewcount = 2131625762;
+			
+			// aapt resource value: 0x7F0E0757
+			public static int v_menu_action = 2131625815;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -323,449 +323,449 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E01E6
 			public static int deal_badge = 2131624422;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int description = 2131624435;
+			// aapt resource value: 0x7F0E01F5
+			public static int description = 2131624437;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int details = 2131624447;
+			// aapt resource value: 0x7F0E0201
+			public static int details = 2131624449;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int details_value = 2131624453;
+			// aapt resource value: 0x7F0E0207
+			public static int details_value = 2131624455;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int distance_bar = 2131624456;
+			// aapt resource value: 0x7F0E020A
+			public static int distance_bar = 2131624458;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int distance_value = 2131624460;
+			// aapt resource value: 0x7F0E020E
+			public static int distance_value = 2131624462;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int eighteen_hole = 2131624487;
+			// aapt resource value: 0x7F0E0229
+			public static int eighteen_hole = 2131624489;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int error_action = 2131624518;
-			
-			// aapt resource value: 0x7F0E0253
-			public static int expand_comment = 2131624531;
-			
-			// aapt resource value: 0x7F0E0254
-			public static int expanded_border_cardView = 2131624532;
+			// aapt resource value: 0x7F0E0248
+			public static int error_action = 2131624520;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int expanded_buy_button = 2131624533;
+			public static int expand_comment = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int expanded_cart_imageview = 2131624534;
+			public static int expanded_border_cardView = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int expanded_deals_only_imageview = 2131624535;
+			public static int expanded_buy_button = 2131624535;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int expanded_deals_only_linearLayout = 2131624536;
+			public static int expanded_cart_imageview = 2131624536;
 			
 			// aapt resource value: 0x7F0E0259
-			public static int expanded_deals_only_textview = 2131624537;
+			public static int expanded_deals_only_imageview = 2131624537;
 			
 			// aapt resource value: 0x7F0E025A
-			public static int expanded_elrelix_deal_tag_imageView = 2131624538;
+			public static int expanded_deals_only_linearLayout = 2131624538;
 			
 			// aapt resource value: 0x7F0E025B
-			public static int expanded_error_button = 2131624539;
+			public static int expanded_deals_only_textview = 2131624539;
 			
 			// aapt resource value: 0x7F0E025C
-			public static int expanded_error_textView = 2131624540;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624540;
 			
 			// aapt resource value: 0x7F0E025D
-			public static int expanded_hole_18_imageview = 2131624541;
+			public static int expanded_error_button = 2131624541;
 			
 			// aapt resource value: 0x7F0E025E
-			public static int expanded_hole_9_imageview = 2131624542;
+			public static int expanded_error_textView = 2131624542;
 			
 			// aapt resource value: 0x7F0E025F
-			public static int expanded_multirate_textview = 2131624543;
+			public static int expanded_hole_18_imageview = 2131624543;
 			
 			// aapt resource value: 0x7F0E0260
-			public static int expanded_players_count_textview = 2131624544;
+			public static int expanded_hole_9_imageview = 2131624544;
 			
 			// aapt resource value: 0x7F0E0261
-			public static int expanded_price_textview = 2131624545;
+			public static int expanded_multirate_textview = 2131624545;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int expanded_time_textview = 2131624546;
+			public static int expanded_players_count_textview = 2131624546;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int fab_filters = 2131624552;
+			// aapt resource value: 0x7F0E0263
+			public static int expanded_price_textview = 2131624547;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int fab_map = 2131624556;
+			// aapt resource value: 0x7F0E0264
+			public static int expanded_time_textview = 2131624548;
 			
-			// aapt resource value: 0x7F0E027A
-			public static int facility_search_close_imageview = 2131624570;
+			// aapt resource value: 0x7F0E026A
+			public static int fab_filters = 2131624554;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int facility_search_title_textview = 2131624571;
+			// aapt resource value: 0x7F0E026E
+			public static int fab_map = 2131624558;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int featured_badge = 2131624579;
+			// aapt resource value: 0x7F0E027C
+			public static int facility_search_close_imageview = 2131624572;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int filter_container = 2131624589;
+			// aapt resource value: 0x7F0E027D
+			public static int facility_search_title_textview = 2131624573;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int filter_price = 2131624590;
+			// aapt resource value: 0x7F0E0285
+			public static int featured_badge = 2131624581;
 			
 			// aapt resource value: 0x7F0E028F
-			public static int filter_time = 2131624591;
+			public static int filter_container = 2131624591;
 			
-			// aapt resource value: 0x7F0E02B8
-			public static int four_golfers = 2131624632;
+			// aapt resource value: 0x7F0E0290
+			public static int filter_price = 2131624592;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int front_frame = 2131624665;
+			// aapt resource value: 0x7F0E0291
+			public static int filter_time = 2131624593;
 			
-			// aapt resource value: 0x7F0E0302
-			public static int go_back = 2131624706;
+			// aapt resource value: 0x7F0E02BA
+			public static int four_golfers = 2131624634;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int go_next = 2131624707;
+			// aapt resource value: 0x7F0E02DB
+			public static int front_frame = 2131624667;
 			
-			// aapt resource value: 0x7F0E030B
-			public static int golfer_count = 2131624715;
+			// aapt resource value: 0x7F0E0304
+			public static int go_back = 2131624708;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int golfer_value = 2131624725;
+			// aapt resource value: 0x7F0E0305
+			public static int go_next = 2131624709;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int header = 2131624788;
+			// aapt resource value: 0x7F0E030D
+			public static int golfer_count = 2131624717;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int header_course_name = 2131624792;
+			// aapt resource value: 0x7F0E0317
+			public static int golfer_value = 2131624727;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int highestRated = 2131624795;
+			// aapt resource value: 0x7F0E0356
+			public static int header = 2131624790;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int holes = 2131624823;
+			// aapt resource value: 0x7F0E035A
+			public static int header_course_name = 2131624794;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int holes_count = 2131624827;
+			// aapt resource value: 0x7F0E035D
+			public static int highestRated = 2131624797;
 			
-			// aapt resource value: 0x7F0E037E
-			public static int hot_label = 2131624830;
+			// aapt resource value: 0x7F0E0379
+			public static int holes = 2131624825;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int hotdeal_switch = 2131624831;
+			// aapt resource value: 0x7F0E037D
+			public static int holes_count = 2131624829;
+			
+			// aapt resource value: 0x7F0E0380
+			public static int hot_label = 2131624832;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int hour_bar = 2131624833;
+			public static int hotdeal_switch = 2131624833;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int hour_value = 2131624834;
+			// aapt resource value: 0x7F0E0383
+			public static int hour_bar = 2131624835;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			// aapt resource value: 0x7F0E0384
+			public static int hour_value = 2131624836;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int img_gallery = 2131624861;
+			// aapt resource value: 0x7F0E038E
+			public static int imageView = 2131624846;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int indicator_container = 2131624879;
+			// aapt resource value: 0x7F0E039F
+			public static int img_gallery = 2131624863;
 			
-			// aapt resource value: 0x7F0E03B3
-			public static int information = 2131624883;
+			// aapt resource value: 0x7F0E03B1
+			public static int indicator_container = 2131624881;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int location = 2131625011;
+			// aapt resource value: 0x7F0E03B5
+			public static int information = 2131624885;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int lowestRated = 2131625022;
+			// aapt resource value: 0x7F0E0435
+			public static int location = 2131625013;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int map = 2131625042;
+			// aapt resource value: 0x7F0E0440
+			public static int lowestRated = 2131625024;
 			
 			// aapt resource value: 0x7F0E0454
-			public static int map_container_address = 2131625044;
-			
-			// aapt resource value: 0x7F0E0455
-			public static int map_view = 2131625045;
+			public static int map = 2131625044;
 			
 			// aapt resource value: 0x7F0E0456
-			public static int media_switch = 2131625046;
+			public static int map_container_address = 2131625046;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E0457
+			public static int map_view = 2131625047;
 			
-			// aapt resource value: 0x7F0E0487
-			public static int money_value = 2131625095;
+			// aapt resource value: 0x7F0E0458
+			public static int media_switch = 2131625048;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int name = 2131625100;
+			// aapt resource value: 0x7F0E046E
+			public static int message = 2131625070;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int nine_hole = 2131625127;
+			// aapt resource value: 0x7F0E0489
+			public static int money_value = 2131625097;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int off_course_rb = 2131625133;
+			// aapt resource value: 0x7F0E048E
+			public static int name = 2131625102;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int one_golfer = 2131625137;
+			// aapt resource value: 0x7F0E04A9
+			public static int nine_hole = 2131625129;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int par = 2131625167;
+			// aapt resource value: 0x7F0E04AF
+			public static int off_course_rb = 2131625135;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int pc_applicable_for_textView = 2131625206;
+			// aapt resource value: 0x7F0E04B3
+			public static int one_golfer = 2131625139;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int pc_blackout_dates_textView = 2131625207;
+			// aapt resource value: 0x7F0E04D1
+			public static int par = 2131625169;
 			
 			// aapt resource value: 0x7F0E04F8
-			public static int pc_description_textview = 2131625208;
+			public static int pc_applicable_for_textView = 2131625208;
 			
 			// aapt resource value: 0x7F0E04F9
-			public static int pc_gp_savings_textView = 2131625209;
+			public static int pc_blackout_dates_textView = 2131625209;
 			
 			// aapt resource value: 0x7F0E04FA
-			public static int pc_icon_imageView = 2131625210;
+			public static int pc_description_textview = 2131625210;
 			
 			// aapt resource value: 0x7F0E04FB
-			public static int pc_linearlayout = 2131625211;
+			public static int pc_gp_savings_textView = 2131625211;
 			
 			// aapt resource value: 0x7F0E04FC
-			public static int pc_stackable_message_textView = 2131625212;
+			public static int pc_icon_imageView = 2131625212;
 			
 			// aapt resource value: 0x7F0E04FD
-			public static int pc_title_textview = 2131625213;
+			public static int pc_linearlayout = 2131625213;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int pc_valid_dates_header_textView = 2131625214;
+			public static int pc_stackable_message_textView = 2131625214;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int pc_valid_dates_textView = 2131625215;
+			public static int pc_title_textview = 2131625215;
 			
 			// aapt resource value: 0x7F0E0500
-			public static int pc_valid_times_header_textView = 2131625216;
+			public static int pc_valid_dates_header_textView = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int pc_valid_times_textView = 2131625217;
+			public static int pc_valid_dates_textView = 2131625217;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int perks_image = 2131625224;
+			// aapt resource value: 0x7F0E0502
+			public static int pc_valid_times_header_textView = 2131625218;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int place_play_rb = 2131625240;
+			// aapt resource value: 0x7F0E0503
+			public static int pc_valid_times_textView = 2131625219;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int place_selector = 2131625241;
+			// aapt resource value: 0x7F0E050A
+			public static int perks_image = 2131625226;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int price = 2131625287;
+			// aapt resource value: 0x7F0E051A
+			public static int place_play_rb = 2131625242;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int price_bar = 2131625290;
+			// aapt resource value: 0x7F0E051B
+			public static int place_selector = 2131625243;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int price_range = 2131625291;
+			// aapt resource value: 0x7F0E0549
+			public static int price = 2131625289;
+			
+			// aapt resource value: 0x7F0E054C
+			public static int price_bar = 2131625292;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int price_text = 2131625293;
+			public static int price_range = 2131625293;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int privateCourse_switch = 2131625313;
+			// aapt resource value: 0x7F0E054F
+			public static int price_text = 2131625295;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int private_badge = 2131625314;
+			// aapt resource value: 0x7F0E0563
+			public static int privateCourse_switch = 2131625315;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int progress_bar_review = 2131625321;
+			// aapt resource value: 0x7F0E0564
+			public static int private_badge = 2131625316;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int promoted_campaign_promos_relativelayout = 2131625339;
-			
-			// aapt resource value: 0x7F0E057C
-			public static int promoted_campaign_view = 2131625340;
+			// aapt resource value: 0x7F0E056B
+			public static int progress_bar_review = 2131625323;
 			
 			// aapt resource value: 0x7F0E057D
-			public static int promoted_campaign_view_background = 2131625341;
+			public static int promoted_campaign_promos_relativelayout = 2131625341;
 			
 			// aapt resource value: 0x7F0E057E
-			public static int promoted_campaign_view_close_imageview = 2131625342;
+			public static int promoted_campaign_view = 2131625342;
 			
 			// aapt resource value: 0x7F0E057F
-			public static int promoted_campaign_view_recyclerview = 2131625343;
+			public static int promoted_campaign_view_background = 2131625343;
 			
 			// aapt resource value: 0x7F0E0580
-			public static int promoted_campaign_view_title_textview = 2131625344;
+			public static int promoted_campaign_view_close_imageview = 2131625344;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int rate_name_value = 2131625374;
+			// aapt resource value: 0x7F0E0581
+			public static int promoted_campaign_view_recyclerview = 2131625345;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int rating = 2131625377;
+			// aapt resource value: 0x7F0E0582
+			public static int promoted_campaign_view_title_textview = 2131625346;
+			
+			// aapt resource value: 0x7F0E05A0
+			public static int rate_name_value = 2131625376;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int ratingBar = 2131625379;
+			public static int rating = 2131625379;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int rating_bar = 2131625381;
+			public static int ratingBar = 2131625381;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int recomended = 2131625396;
+			// aapt resource value: 0x7F0E05A7
+			public static int rating_bar = 2131625383;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int recyclerView = 2131625398;
+			public static int recomended = 2131625398;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int recyclerview = 2131625404;
+			// aapt resource value: 0x7F0E05B8
+			public static int recyclerView = 2131625400;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int refresh_map_btn = 2131625410;
+			// aapt resource value: 0x7F0E05BE
+			public static int recyclerview = 2131625406;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int reviewSubmittedView = 2131625432;
+			// aapt resource value: 0x7F0E05C4
+			public static int refresh_map_btn = 2131625412;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int review_rb = 2131625435;
+			// aapt resource value: 0x7F0E05DA
+			public static int reviewSubmittedView = 2131625434;
 			
 			// aapt resource value: 0x7F0E05DD
-			public static int reviewsWebView = 2131625437;
+			public static int review_rb = 2131625437;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int reviews_number = 2131625438;
+			// aapt resource value: 0x7F0E05DF
+			public static int reviewsWebView = 2131625439;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int save = 2131625471;
+			// aapt resource value: 0x7F0E05E0
+			public static int reviews_number = 2131625440;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int saveView = 2131625474;
+			// aapt resource value: 0x7F0E0601
+			public static int save = 2131625473;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int selectable = 2131625516;
+			// aapt resource value: 0x7F0E0604
+			public static int saveView = 2131625476;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int slope = 2131625535;
+			// aapt resource value: 0x7F0E062E
+			public static int selectable = 2131625518;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int smartPlay_badge = 2131625538;
+			// aapt resource value: 0x7F0E0641
+			public static int slope = 2131625537;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int sort_btn = 2131625542;
-			
-			// aapt resource value: 0x7F0E0647
-			public static int sort_by = 2131625543;
+			// aapt resource value: 0x7F0E0644
+			public static int smartPlay_badge = 2131625540;
 			
 			// aapt resource value: 0x7F0E0648
-			public static int sort_distance = 2131625544;
+			public static int sort_btn = 2131625544;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int sort_name = 2131625545;
+			public static int sort_by = 2131625545;
 			
 			// aapt resource value: 0x7F0E064A
-			public static int sort_price = 2131625546;
+			public static int sort_distance = 2131625546;
 			
 			// aapt resource value: 0x7F0E064B
-			public static int sort_rating = 2131625547;
+			public static int sort_name = 2131625547;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int sort_relevance = 2131625548;
+			public static int sort_price = 2131625548;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int sort_time = 2131625549;
+			public static int sort_rating = 2131625549;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int space_after_feature = 2131625552;
+			// aapt resource value: 0x7F0E064E
+			public static int sort_relevance = 2131625550;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int space_after_perks = 2131625553;
+			// aapt resource value: 0x7F0E064F
+			public static int sort_time = 2131625551;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int space_after_private = 2131625554;
+			public static int space_after_feature = 2131625554;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int sponsorImage = 2131625559;
+			// aapt resource value: 0x7F0E0653
+			public static int space_after_perks = 2131625555;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int staff_friend_rb = 2131625560;
+			// aapt resource value: 0x7F0E0654
+			public static int space_after_private = 2131625556;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int stats_container = 2131625577;
+			// aapt resource value: 0x7F0E0659
+			public static int sponsorImage = 2131625561;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int swiperefresh = 2131625609;
+			// aapt resource value: 0x7F0E065A
+			public static int staff_friend_rb = 2131625562;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int tag_holes_value = 2131625619;
+			// aapt resource value: 0x7F0E066B
+			public static int stats_container = 2131625579;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int tag_more_action = 2131625620;
+			// aapt resource value: 0x7F0E068B
+			public static int swiperefresh = 2131625611;
 			
 			// aapt resource value: 0x7F0E0695
-			public static int tag_par_value = 2131625621;
+			public static int tag_holes_value = 2131625621;
 			
 			// aapt resource value: 0x7F0E0696
-			public static int tag_yard_value = 2131625622;
+			public static int tag_more_action = 2131625622;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int three_golfers = 2131625659;
+			// aapt resource value: 0x7F0E0697
+			public static int tag_par_value = 2131625623;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int time = 2131625663;
+			// aapt resource value: 0x7F0E0698
+			public static int tag_yard_value = 2131625624;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int time_range = 2131625667;
+			// aapt resource value: 0x7F0E06BD
+			public static int three_golfers = 2131625661;
+			
+			// aapt resource value: 0x7F0E06C1
+			public static int time = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			public static int time_range = 2131625669;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int title_bar = 2131625675;
+			// aapt resource value: 0x7F0E06C7
+			public static int title = 2131625671;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int toolbar = 2131625688;
+			// aapt resource value: 0x7F0E06CD
+			public static int title_bar = 2131625677;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int topAnnoucement = 2131625692;
+			// aapt resource value: 0x7F0E06DA
+			public static int toolbar = 2131625690;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int topAnnoucementWebview = 2131625693;
+			// aapt resource value: 0x7F0E06DE
+			public static int topAnnoucement = 2131625694;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int top_pick_badge = 2131625696;
+			// aapt resource value: 0x7F0E06DF
+			public static int topAnnoucementWebview = 2131625695;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int top_view = 2131625697;
+			// aapt resource value: 0x7F0E06E2
+			public static int top_pick_badge = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int total_number = 2131625704;
-			
-			// aapt resource value: 0x7F0E06E9
-			public static int total_rb = 2131625705;
+			// aapt resource value: 0x7F0E06E3
+			public static int top_view = 2131625699;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int total_review = 2131625706;
+			public static int total_number = 2131625706;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int two_golfers = 2131625771;
+			// aapt resource value: 0x7F0E06EB
+			public static int total_rb = 2131625707;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int value_rb = 2131625817;
+			// aapt resource value: 0x7F0E06EC
+			public static int total_review = 2131625708;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int verified = 2131625820;
+			// aapt resource value: 0x7F0E072D
+			public static int two_golfers = 2131625773;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int viewAllBtn = 2131625826;
+			// aapt resource value: 0x7F0E075B
+			public static int value_rb = 2131625819;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int view_pager = 2131625833;
+			// aapt resource value: 0x7F0E075E
+			public static int verified = 2131625822;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int webView = 2131625847;
+			// aapt resource value: 0x7F0E0764
+			public static int viewAllBtn = 2131625828;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int write_reviews_button = 2131625859;
+			// aapt resource value: 0x7F0E076B
+			public static int view_pager = 2131625835;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int yardage = 2131625862;
+			// aapt resource value: 0x7F0E077D
+			public static int webView = 2131625853;
+			
+			// aapt resource value: 0x7F0E0789
+			public static int write_reviews_button = 2131625865;
+			
+			// aapt resource value: 0x7F0E078C
+			public static int yardage = 2131625868;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -825,143 +825,143 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F04019F
 			public static int layout_course_details_review_summary = 2130968991;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_error_location = 2130968992;
-			
 			// aapt resource value: 0x7F0401A1
-			public static int layout_error_no_api_error = 2130968993;
+			public static int layout_error_location = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int layout_error_no_facility_results = 2130968994;
+			public static int layout_error_no_api_error = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int layout_error_no_signal = 2130968995;
+			public static int layout_error_no_facility_results = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_error_noresult = 2130968996;
+			public static int layout_error_no_signal = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_error_teetime_hidden_search_item = 2130968997;
+			public static int layout_error_noresult = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int layout_error_teetime_search_nearby_item = 2130968998;
+			public static int layout_error_teetime_hidden_search_item = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int layout_error_teetime_search_next_available_item = 2130968999;
+			public static int layout_error_teetime_search_nearby_item = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int layout_error_teetime_search_title = 2130969000;
+			public static int layout_error_teetime_search_next_available_item = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_expanded_error = 2130969001;
+			public static int layout_error_teetime_search_title = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_expanded_loading = 2130969002;
+			public static int layout_expanded_error = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_expanded_summary_item_result = 2130969003;
+			public static int layout_expanded_loading = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_expanded_summary_item_results_no_image = 2130969004;
+			public static int layout_expanded_summary_item_result = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_expanded_teetime_result_item = 2130969005;
+			public static int layout_expanded_summary_item_results_no_image = 2130969005;
 			
-			// aapt resource value: 0x7F0401AF
-			public static int layout_filter_all = 2130969007;
+			// aapt resource value: 0x7F0401AE
+			public static int layout_expanded_teetime_result_item = 2130969006;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_filter_bottom_sheet = 2130969008;
+			public static int layout_filter_all = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_filter_distance = 2130969009;
+			public static int layout_filter_bottom_sheet = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_filter_expanded_deal_time = 2130969010;
+			public static int layout_filter_distance = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_filter_golfers = 2130969011;
+			public static int layout_filter_expanded_deal_time = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_filter_holes = 2130969012;
+			public static int layout_filter_golfers = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_filter_hotdeal = 2130969013;
+			public static int layout_filter_holes = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_filter_media = 2130969014;
+			public static int layout_filter_hotdeal = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_filter_price = 2130969015;
+			public static int layout_filter_media = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_filter_private_courses = 2130969016;
+			public static int layout_filter_price = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_filter_sortby = 2130969017;
+			public static int layout_filter_private_courses = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_filter_sponsors = 2130969018;
+			public static int layout_filter_sortby = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_filter_time = 2130969019;
+			public static int layout_filter_sponsors = 2130969019;
 			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_hot_deal_next_tile = 2130969044;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_filter_time = 2130969020;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_hot_deal_tiles = 2130969045;
+			public static int layout_hot_deal_next_tile = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_hot_deal_tiles_advance = 2130969046;
+			public static int layout_hot_deal_tiles = 2130969046;
 			
-			// aapt resource value: 0x7F0401D8
-			public static int layout_item_hot_deal_soldout_tile = 2130969048;
+			// aapt resource value: 0x7F0401D7
+			public static int layout_hot_deal_tiles_advance = 2130969047;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_item_hot_deal_tile = 2130969049;
+			public static int layout_item_hot_deal_soldout_tile = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969050;
+			public static int layout_item_hot_deal_tile = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_item_hotdeal_teetime_details = 2130969051;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_item_rate_teetime_details = 2130969052;
+			public static int layout_item_hotdeal_teetime_details = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_item_teetime_details = 2130969053;
+			public static int layout_item_rate_teetime_details = 2130969053;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_multi_rate_teetime = 2130969065;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_item_teetime_details = 2130969054;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_next_days_deals = 2130969066;
+			public static int layout_multi_rate_teetime = 2130969066;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_price_map_marker = 2130969081;
+			// aapt resource value: 0x7F0401EB
+			public static int layout_next_days_deals = 2130969067;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_private_course_webview = 2130969086;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_price_map_marker = 2130969082;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_promoted_campaign = 2130969096;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_private_course_webview = 2130969087;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_summary_item_no_image_result_tile = 2130969116;
+			// aapt resource value: 0x7F040209
+			public static int layout_promoted_campaign = 2130969097;
 			
 			// aapt resource value: 0x7F04021D
-			public static int layout_summary_item_result_tile = 2130969117;
+			public static int layout_summary_item_no_image_result_tile = 2130969117;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_summary_result_tile_top_pick = 2130969118;
+			public static int layout_summary_item_result_tile = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969119;
+			public static int layout_summary_result_tile_top_pick = 2130969119;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_write_review = 2130969122;
+			// aapt resource value: 0x7F040220
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969120;
+			
+			// aapt resource value: 0x7F040224
+			public static int layout_write_review = 2130969124;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

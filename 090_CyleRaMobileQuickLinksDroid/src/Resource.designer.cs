@@ -25,20 +25,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E018B
 			public static int container = 2131624331;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			// aapt resource value: 0x7F0E038E
+			public static int imageView = 2131624846;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int overlayView = 2131625162;
+			// aapt resource value: 0x7F0E04CC
+			public static int overlayView = 2131625164;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int quickLinksGridView = 2131625359;
+			// aapt resource value: 0x7F0E0591
+			public static int quickLinksGridView = 2131625361;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int subtitleTextView = 2131625593;
+			// aapt resource value: 0x7F0E067B
+			public static int subtitleTextView = 2131625595;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int titleTextView = 2131625674;
+			// aapt resource value: 0x7F0E06CC
+			public static int titleTextView = 2131625676;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
