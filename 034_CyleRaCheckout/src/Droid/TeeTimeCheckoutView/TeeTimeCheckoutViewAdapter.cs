@@ -208,6 +208,8 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 		public bool IsUsBasedAccount { get; set; }
 		public bool IsOptinConfigEnabled { get; set; }
 		public List<string> PromoCodes { get; set; }
+		IList<string> ITeeTimeCheckoutScreen.PromoCodes { get => PromoCodes; set => PromoCodes = value?.ToList(); }
+		public VipProductType ProductType { get; set; }
 		protected virtual int PromoCodeCount => PromoCodes?.Count ?? 0;
 
 		protected static string PurchaseVipStateKey = "PurchaseVipStateKey";
