@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0242
-			public static int errorContainerView = 2131624514;
+			// aapt resource value: 0x7F0E0246
+			public static int errorContainerView = 2131624518;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int errorImage = 2131624515;
+			// aapt resource value: 0x7F0E0247
+			public static int errorImage = 2131624519;
 			
-			// aapt resource value: 0x7F0E027E
-			public static int fadeInView = 2131624574;
+			// aapt resource value: 0x7F0E0282
+			public static int fadeInView = 2131624578;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int progressBar = 2131625322;
+			// aapt resource value: 0x7F0E056E
+			public static int progressBar = 2131625326;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int retryBtn = 2131625432;
+			// aapt resource value: 0x7F0E05DC
+			public static int retryBtn = 2131625436;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int subtitleLbl = 2131625593;
+			// aapt resource value: 0x7F0E067D
+			public static int subtitleLbl = 2131625597;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int swipeRefreshLayout = 2131625607;
+			// aapt resource value: 0x7F0E068B
+			public static int swipeRefreshLayout = 2131625611;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int titleLbl = 2131625673;
+			// aapt resource value: 0x7F0E06CD
+			public static int titleLbl = 2131625677;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int webView = 2131625853;
+			// aapt resource value: 0x7F0E0781
+			public static int webView = 2131625857;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int webview_custom_toolbar = 2131625855;
+			// aapt resource value: 0x7F0E0783
+			public static int webview_custom_toolbar = 2131625859;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int webview_custom_toolbar_title = 2131625856;
+			// aapt resource value: 0x7F0E0784
+			public static int webview_custom_toolbar_title = 2131625860;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_quick_links_web = 2130968822;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_quick_links_web = 2130968823;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -214,452 +214,452 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0155
 			public static int check_image = 2131624277;
 			
-			// aapt resource value: 0x7F0E016D
-			public static int clickableView = 2131624301;
+			// aapt resource value: 0x7F0E0171
+			public static int clickableView = 2131624305;
 			
-			// aapt resource value: 0x7F0E0199
-			public static int content_inner_frame = 2131624345;
+			// aapt resource value: 0x7F0E019D
+			public static int content_inner_frame = 2131624349;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int content_map_frame = 2131624347;
+			// aapt resource value: 0x7F0E019F
+			public static int content_map_frame = 2131624351;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int continue_action = 2131624356;
+			// aapt resource value: 0x7F0E01A8
+			public static int continue_action = 2131624360;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int courseAddress = 2131624367;
+			// aapt resource value: 0x7F0E01B3
+			public static int courseAddress = 2131624371;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int courseName = 2131624373;
+			// aapt resource value: 0x7F0E01B9
+			public static int courseName = 2131624377;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int date_view = 2131624418;
+			// aapt resource value: 0x7F0E01E6
+			public static int date_view = 2131624422;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int day_name_view = 2131624420;
-			
-			// aapt resource value: 0x7F0E01E5
-			public static int day_number_view = 2131624421;
+			// aapt resource value: 0x7F0E01E8
+			public static int day_name_view = 2131624424;
 			
 			// aapt resource value: 0x7F0E01E9
-			public static int decrease_value = 2131624425;
+			public static int day_number_view = 2131624425;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int decrease_value_image = 2131624426;
+			// aapt resource value: 0x7F0E01ED
+			public static int decrease_value = 2131624429;
 			
-			// aapt resource value: 0x7F0E0214
-			public static int doneBtn = 2131624468;
+			// aapt resource value: 0x7F0E01EE
+			public static int decrease_value_image = 2131624430;
 			
-			// aapt resource value: 0x7F0E0217
-			public static int doubleTxt = 2131624471;
+			// aapt resource value: 0x7F0E0218
+			public static int doneBtn = 2131624472;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int eagleTxt = 2131624480;
+			// aapt resource value: 0x7F0E021B
+			public static int doubleTxt = 2131624475;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int email_input = 2131624500;
-			
-			// aapt resource value: 0x7F0E0236
-			public static int endRoundBtn = 2131624502;
-			
-			// aapt resource value: 0x7F0E0237
-			public static int end_action = 2131624503;
+			// aapt resource value: 0x7F0E0224
+			public static int eagleTxt = 2131624484;
 			
 			// aapt resource value: 0x7F0E0238
-			public static int end_image = 2131624504;
-			
-			// aapt resource value: 0x7F0E0239
-			public static int end_image_frame = 2131624505;
+			public static int email_input = 2131624504;
 			
 			// aapt resource value: 0x7F0E023A
-			public static int end_switch = 2131624506;
+			public static int endRoundBtn = 2131624506;
+			
+			// aapt resource value: 0x7F0E023B
+			public static int end_action = 2131624507;
 			
 			// aapt resource value: 0x7F0E023C
-			public static int end_view = 2131624508;
+			public static int end_image = 2131624508;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int errorLabel = 2131624517;
+			// aapt resource value: 0x7F0E023D
+			public static int end_image_frame = 2131624509;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int evreVex_sponsor_img = 2131624532;
+			// aapt resource value: 0x7F0E023E
+			public static int end_switch = 2131624510;
 			
-			// aapt resource value: 0x7F0E026B
-			public static int fab_gps_distances = 2131624555;
+			// aapt resource value: 0x7F0E0240
+			public static int end_view = 2131624512;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int fab_gps_map = 2131624556;
+			// aapt resource value: 0x7F0E0249
+			public static int errorLabel = 2131624521;
 			
-			// aapt resource value: 0x7F0E026D
-			public static int fab_gps_scoring = 2131624557;
+			// aapt resource value: 0x7F0E0258
+			public static int evreVex_sponsor_img = 2131624536;
 			
 			// aapt resource value: 0x7F0E026F
-			public static int fab_scorecard = 2131624559;
+			public static int fab_gps_distances = 2131624559;
 			
-			// aapt resource value: 0x7F0E0280
-			public static int fairwayGreenTitleLabel = 2131624576;
+			// aapt resource value: 0x7F0E0270
+			public static int fab_gps_map = 2131624560;
 			
-			// aapt resource value: 0x7F0E0281
-			public static int fairwayNp = 2131624577;
+			// aapt resource value: 0x7F0E0271
+			public static int fab_gps_scoring = 2131624561;
+			
+			// aapt resource value: 0x7F0E0273
+			public static int fab_scorecard = 2131624563;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int favorite = 2131624580;
+			public static int fairwayGreenTitleLabel = 2131624580;
 			
-			// aapt resource value: 0x7F0E02CA
-			public static int fragment_container = 2131624650;
+			// aapt resource value: 0x7F0E0285
+			public static int fairwayNp = 2131624581;
 			
-			// aapt resource value: 0x7F0E02E9
-			public static int gender_control = 2131624681;
+			// aapt resource value: 0x7F0E0288
+			public static int favorite = 2131624584;
 			
-			// aapt resource value: 0x7F0E02EA
-			public static int gender_header = 2131624682;
+			// aapt resource value: 0x7F0E02CE
+			public static int fragment_container = 2131624654;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int golfer_image = 2131624726;
+			// aapt resource value: 0x7F0E02ED
+			public static int gender_control = 2131624685;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int gridLayout = 2131624739;
+			// aapt resource value: 0x7F0E02EE
+			public static int gender_header = 2131624686;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int handicap_header = 2131624777;
+			// aapt resource value: 0x7F0E031A
+			public static int golfer_image = 2131624730;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int handicap_info = 2131624778;
+			// aapt resource value: 0x7F0E0327
+			public static int gridLayout = 2131624743;
 			
-			// aapt resource value: 0x7F0E034B
-			public static int handicap_info_image = 2131624779;
+			// aapt resource value: 0x7F0E034D
+			public static int handicap_header = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int handicap_message = 2131624782;
+			public static int handicap_info = 2131624782;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int handicap_title = 2131624783;
-			
-			// aapt resource value: 0x7F0E0350
-			public static int handicap_value = 2131624784;
+			public static int handicap_info_image = 2131624783;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int handicap_view = 2131624786;
+			public static int handicap_message = 2131624786;
 			
 			// aapt resource value: 0x7F0E0353
-			public static int hcpLabel = 2131624787;
+			public static int handicap_title = 2131624787;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int hcpNumber = 2131624788;
+			public static int handicap_value = 2131624788;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int header = 2131624790;
+			public static int handicap_view = 2131624790;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int hole1 = 2131624798;
+			// aapt resource value: 0x7F0E0357
+			public static int hcpLabel = 2131624791;
 			
-			// aapt resource value: 0x7F0E035F
-			public static int hole10 = 2131624799;
+			// aapt resource value: 0x7F0E0358
+			public static int hcpNumber = 2131624792;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int hole11 = 2131624800;
-			
-			// aapt resource value: 0x7F0E0361
-			public static int hole12 = 2131624801;
+			// aapt resource value: 0x7F0E035A
+			public static int header = 2131624794;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int hole13 = 2131624802;
+			public static int hole1 = 2131624802;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int hole14 = 2131624803;
+			public static int hole10 = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int hole15 = 2131624804;
+			public static int hole11 = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int hole16 = 2131624805;
+			public static int hole12 = 2131624805;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int hole17 = 2131624806;
+			public static int hole13 = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int hole18 = 2131624807;
+			public static int hole14 = 2131624807;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int hole2 = 2131624808;
+			public static int hole15 = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int hole3 = 2131624809;
+			public static int hole16 = 2131624809;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int hole4 = 2131624810;
+			public static int hole17 = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hole5 = 2131624811;
+			public static int hole18 = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole6 = 2131624812;
+			public static int hole2 = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole7 = 2131624813;
+			public static int hole3 = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hole8 = 2131624814;
+			public static int hole4 = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int hole9 = 2131624815;
+			public static int hole5 = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int holeNumber = 2131624816;
+			public static int hole6 = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int holeNumberSubText = 2131624817;
+			public static int hole7 = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hole_attribute_container = 2131624818;
+			public static int hole8 = 2131624818;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int hole_selector = 2131624823;
+			// aapt resource value: 0x7F0E0373
+			public static int hole9 = 2131624819;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int holes18 = 2131624826;
+			// aapt resource value: 0x7F0E0374
+			public static int holeNumber = 2131624820;
+			
+			// aapt resource value: 0x7F0E0375
+			public static int holeNumberSubText = 2131624821;
+			
+			// aapt resource value: 0x7F0E0376
+			public static int hole_attribute_container = 2131624822;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int holes9 = 2131624827;
+			public static int hole_selector = 2131624827;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int image = 2131624841;
+			// aapt resource value: 0x7F0E037E
+			public static int holes18 = 2131624830;
 			
-			// aapt resource value: 0x7F0E038E
-			public static int imageView = 2131624846;
+			// aapt resource value: 0x7F0E037F
+			public static int holes9 = 2131624831;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int increase_value = 2131624876;
+			// aapt resource value: 0x7F0E038D
+			public static int image = 2131624845;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int increase_value_image = 2131624877;
+			// aapt resource value: 0x7F0E0392
+			public static int imageView = 2131624850;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int information_container = 2131624886;
+			// aapt resource value: 0x7F0E03B0
+			public static int increase_value = 2131624880;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int information_header = 2131624887;
+			// aapt resource value: 0x7F0E03B1
+			public static int increase_value_image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B8
-			public static int information_name = 2131624888;
+			// aapt resource value: 0x7F0E03BA
+			public static int information_container = 2131624890;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int input = 2131624895;
+			// aapt resource value: 0x7F0E03BB
+			public static int information_header = 2131624891;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int invisibleLayer = 2131624898;
+			// aapt resource value: 0x7F0E03BC
+			public static int information_name = 2131624892;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int label = 2131624951;
+			// aapt resource value: 0x7F0E03C3
+			public static int input = 2131624899;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int labelDown = 2131624958;
+			// aapt resource value: 0x7F0E03C6
+			public static int invisibleLayer = 2131624902;
+			
+			// aapt resource value: 0x7F0E03FB
+			public static int label = 2131624955;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int labelUp = 2131624962;
+			public static int labelDown = 2131624962;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int linearLayout_tm = 2131624996;
+			// aapt resource value: 0x7F0E0406
+			public static int labelUp = 2131624966;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int list = 2131625001;
+			// aapt resource value: 0x7F0E0428
+			public static int linearLayout_tm = 2131625000;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int loading_indicator = 2131625012;
+			// aapt resource value: 0x7F0E042D
+			public static int list = 2131625005;
 			
-			// aapt resource value: 0x7F0E044F
-			public static int main_action = 2131625039;
+			// aapt resource value: 0x7F0E0438
+			public static int loading_indicator = 2131625016;
 			
 			// aapt resource value: 0x7F0E0453
-			public static int main_view = 2131625043;
+			public static int main_action = 2131625043;
 			
 			// aapt resource value: 0x7F0E0457
-			public static int map_view = 2131625047;
+			public static int main_view = 2131625047;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int message = 2131625070;
+			// aapt resource value: 0x7F0E045B
+			public static int map_view = 2131625051;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int middle_action = 2131625077;
+			// aapt resource value: 0x7F0E0472
+			public static int message = 2131625074;
 			
-			// aapt resource value: 0x7F0E048A
-			public static int month_name_view = 2131625098;
+			// aapt resource value: 0x7F0E0479
+			public static int middle_action = 2131625081;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int name_input = 2131625108;
+			// aapt resource value: 0x7F0E048E
+			public static int month_name_view = 2131625102;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int name_view = 2131625110;
+			// aapt resource value: 0x7F0E0498
+			public static int name_input = 2131625112;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int nearby_card_image = 2131625115;
+			// aapt resource value: 0x7F0E049A
+			public static int name_view = 2131625114;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int nearby_card_image_shadow = 2131625116;
+			// aapt resource value: 0x7F0E049F
+			public static int nearby_card_image = 2131625119;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int nextBtn = 2131625126;
+			// aapt resource value: 0x7F0E04A0
+			public static int nearby_card_image_shadow = 2131625120;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int next_image = 2131625127;
+			// aapt resource value: 0x7F0E04AA
+			public static int nextBtn = 2131625130;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int order_header_icon = 2131625152;
+			// aapt resource value: 0x7F0E04AB
+			public static int next_image = 2131625131;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int order_header_text = 2131625153;
-			
-			// aapt resource value: 0x7F0E04C2
-			public static int order_header_text_status = 2131625154;
+			// aapt resource value: 0x7F0E04C4
+			public static int order_header_icon = 2131625156;
 			
 			// aapt resource value: 0x7F0E04C5
-			public static int orders_caption_status_layout = 2131625157;
+			public static int order_header_text = 2131625157;
+			
+			// aapt resource value: 0x7F0E04C6
+			public static int order_header_text_status = 2131625158;
 			
 			// aapt resource value: 0x7F0E04C9
-			public static int oval_id = 2131625161;
+			public static int orders_caption_status_layout = 2131625161;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int overflow_action = 2131625163;
+			// aapt resource value: 0x7F0E04CD
+			public static int oval_id = 2131625165;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int parLabel = 2131625170;
+			// aapt resource value: 0x7F0E04CF
+			public static int overflow_action = 2131625167;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int parNumber = 2131625171;
+			// aapt resource value: 0x7F0E04D6
+			public static int parLabel = 2131625174;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int parTxt = 2131625172;
+			// aapt resource value: 0x7F0E04D7
+			public static int parNumber = 2131625175;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int penaltiesNp = 2131625220;
+			// aapt resource value: 0x7F0E04D8
+			public static int parTxt = 2131625176;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int phone = 2131625227;
+			// aapt resource value: 0x7F0E0508
+			public static int penaltiesNp = 2131625224;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int playerName = 2131625250;
+			// aapt resource value: 0x7F0E050F
+			public static int phone = 2131625231;
 			
 			// aapt resource value: 0x7F0E0526
-			public static int player_list = 2131625254;
+			public static int playerName = 2131625254;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int plus_handicap_radio = 2131625261;
+			// aapt resource value: 0x7F0E052A
+			public static int player_list = 2131625258;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int plus_handicap_symbol = 2131625262;
+			// aapt resource value: 0x7F0E0531
+			public static int plus_handicap_radio = 2131625265;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int plus_handicap_title = 2131625263;
+			// aapt resource value: 0x7F0E0532
+			public static int plus_handicap_symbol = 2131625266;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int progressBar = 2131625322;
+			// aapt resource value: 0x7F0E0533
+			public static int plus_handicap_title = 2131625267;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int puttsNp = 2131625358;
+			// aapt resource value: 0x7F0E056E
+			public static int progressBar = 2131625326;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int recyclerView = 2131625400;
+			// aapt resource value: 0x7F0E0592
+			public static int puttsNp = 2131625362;
 			
 			// aapt resource value: 0x7F0E05BC
-			public static int recycler_view = 2131625404;
+			public static int recyclerView = 2131625404;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int recyclerview = 2131625406;
+			// aapt resource value: 0x7F0E05C0
+			public static int recycler_view = 2131625408;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int resumeRoundBtn = 2131625431;
+			// aapt resource value: 0x7F0E05C2
+			public static int recyclerview = 2131625410;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int save = 2131625473;
+			// aapt resource value: 0x7F0E05DB
+			public static int resumeRoundBtn = 2131625435;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int saveBtn = 2131625474;
+			// aapt resource value: 0x7F0E0605
+			public static int save = 2131625477;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int scoreDecoration = 2131625479;
+			// aapt resource value: 0x7F0E0606
+			public static int saveBtn = 2131625478;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int scoreNp = 2131625480;
+			// aapt resource value: 0x7F0E060B
+			public static int scoreDecoration = 2131625483;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int score_view = 2131625484;
+			public static int scoreNp = 2131625484;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int scoring_type_view = 2131625491;
+			// aapt resource value: 0x7F0E0610
+			public static int score_view = 2131625488;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int searchCoursesBtn = 2131625494;
+			// aapt resource value: 0x7F0E0617
+			public static int scoring_type_view = 2131625495;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int select = 2131625511;
+			// aapt resource value: 0x7F0E061A
+			public static int searchCoursesBtn = 2131625498;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int select_golfers = 2131625512;
+			// aapt resource value: 0x7F0E062B
+			public static int select = 2131625515;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int slider = 2131625536;
+			// aapt resource value: 0x7F0E062C
+			public static int select_golfers = 2131625516;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int startRoundBtn = 2131625567;
+			// aapt resource value: 0x7F0E0644
+			public static int slider = 2131625540;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int start_action = 2131625568;
+			// aapt resource value: 0x7F0E0663
+			public static int startRoundBtn = 2131625571;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int start_view = 2131625570;
+			// aapt resource value: 0x7F0E0664
+			public static int start_action = 2131625572;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int static_information_view_container = 2131625578;
+			// aapt resource value: 0x7F0E0666
+			public static int start_view = 2131625574;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int subTitle = 2131625584;
+			// aapt resource value: 0x7F0E066E
+			public static int static_information_view_container = 2131625582;
 			
 			// aapt resource value: 0x7F0E0674
-			public static int subtext_bottom = 2131625588;
+			public static int subTitle = 2131625588;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int subtext_end = 2131625589;
+			// aapt resource value: 0x7F0E0678
+			public static int subtext_bottom = 2131625592;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int swipe_refresh = 2131625609;
+			// aapt resource value: 0x7F0E0679
+			public static int subtext_end = 2131625593;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int swiperefresh = 2131625611;
+			// aapt resource value: 0x7F0E068D
+			public static int swipe_refresh = 2131625613;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int time_header_text = 2131625668;
+			// aapt resource value: 0x7F0E068F
+			public static int swiperefresh = 2131625615;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int title = 2131625671;
+			// aapt resource value: 0x7F0E06C8
+			public static int time_header_text = 2131625672;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int title_view = 2131625679;
+			// aapt resource value: 0x7F0E06CB
+			public static int title = 2131625675;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int to_par_view = 2131625683;
+			public static int title_view = 2131625683;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int toolbar = 2131625690;
+			// aapt resource value: 0x7F0E06D7
+			public static int to_par_view = 2131625687;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int tripleTxt = 2131625719;
+			// aapt resource value: 0x7F0E06DE
+			public static int toolbar = 2131625694;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int value = 2131625816;
+			// aapt resource value: 0x7F0E06FB
+			public static int tripleTxt = 2131625723;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int value_view = 2131625820;
+			public static int value = 2131625820;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int view_switcher = 2131625836;
+			// aapt resource value: 0x7F0E0760
+			public static int value_view = 2131625824;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int view_tester23 = 2131625837;
+			// aapt resource value: 0x7F0E0770
+			public static int view_switcher = 2131625840;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int viewpager = 2131625838;
+			// aapt resource value: 0x7F0E0771
+			public static int view_tester23 = 2131625841;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int worstTxt = 2131625863;
+			// aapt resource value: 0x7F0E0772
+			public static int viewpager = 2131625842;
+			
+			// aapt resource value: 0x7F0E078B
+			public static int worstTxt = 2131625867;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -677,140 +677,140 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400AC
 			public static int fragment_average_driving_distance_input = 2130968748;
 			
-			// aapt resource value: 0x7F0400B2
-			public static int fragment_course_detail_course_play = 2130968754;
+			// aapt resource value: 0x7F0400B3
+			public static int fragment_course_detail_course_play = 2130968755;
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_course_play_settings = 2130968756;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_course_play_settings = 2130968757;
 			
-			// aapt resource value: 0x7F0400BC
-			public static int fragment_edit_golfer_course_play = 2130968764;
+			// aapt resource value: 0x7F0400BD
+			public static int fragment_edit_golfer_course_play = 2130968765;
 			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_game_detail_course_play = 2130968776;
-			
-			// aapt resource value: 0x7F0400CC
-			public static int fragment_gps_data_analysis = 2130968780;
+			// aapt resource value: 0x7F0400C9
+			public static int fragment_game_detail_course_play = 2130968777;
 			
 			// aapt resource value: 0x7F0400CD
-			public static int fragment_gps_hole_scoring = 2130968781;
+			public static int fragment_gps_data_analysis = 2130968781;
 			
 			// aapt resource value: 0x7F0400CE
-			public static int fragment_gps_landing_page = 2130968782;
+			public static int fragment_gps_hole_scoring = 2130968782;
 			
 			// aapt resource value: 0x7F0400CF
-			public static int fragment_gps_map_view = 2130968783;
+			public static int fragment_gps_landing_page = 2130968783;
 			
 			// aapt resource value: 0x7F0400D0
-			public static int fragment_gps_round_view = 2130968784;
+			public static int fragment_gps_map_view = 2130968784;
 			
 			// aapt resource value: 0x7F0400D1
-			public static int fragment_gps_scoring_view = 2130968785;
+			public static int fragment_gps_round_view = 2130968785;
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_round_detail_course_play = 2130968826;
+			// aapt resource value: 0x7F0400D2
+			public static int fragment_gps_scoring_view = 2130968786;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_scorecard_history_course_play = 2130968831;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_round_detail_course_play = 2130968827;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_select_scoring_friend = 2130968843;
+			// aapt resource value: 0x7F040100
+			public static int fragment_scorecard_history_course_play = 2130968832;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_course_name_address_course_play = 2130968900;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_select_scoring_friend = 2130968844;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_course_play_module_header = 2130968901;
+			public static int item_course_name_address_course_play = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_course_play_settings = 2130968902;
+			public static int item_course_play_module_header = 2130968902;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_golfer_summary_course_play = 2130968908;
+			// aapt resource value: 0x7F040147
+			public static int item_course_play_settings = 2130968903;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_golfer_summary_course_play_plus_separator = 2130968909;
+			public static int item_golfer_summary_course_play = 2130968909;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_hole_select_course_play = 2130968911;
+			// aapt resource value: 0x7F04014E
+			public static int item_golfer_summary_course_play_plus_separator = 2130968910;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_round_setup_action_course_play = 2130968934;
+			// aapt resource value: 0x7F040150
+			public static int item_hole_select_course_play = 2130968912;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_scorecard_history_course_play = 2130968942;
+			// aapt resource value: 0x7F040167
+			public static int item_round_setup_action_course_play = 2130968935;
 			
 			// aapt resource value: 0x7F04016F
-			public static int item_scoring_select_info_course_play = 2130968943;
+			public static int item_scorecard_history_course_play = 2130968943;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_team_structure_course_play = 2130968950;
+			// aapt resource value: 0x7F040170
+			public static int item_scoring_select_info_course_play = 2130968944;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_text_check_course_play = 2130968959;
+			// aapt resource value: 0x7F040177
+			public static int item_team_structure_course_play = 2130968951;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_text_switch = 2130968960;
+			public static int item_text_check_course_play = 2130968960;
 			
-			// aapt resource value: 0x7F040182
-			public static int item_unit_measurement_course_play = 2130968962;
+			// aapt resource value: 0x7F040181
+			public static int item_text_switch = 2130968961;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_data_analysis_item = 2130969026;
+			// aapt resource value: 0x7F040183
+			public static int item_unit_measurement_course_play = 2130968963;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_data_analysis_item_fairways = 2130969027;
+			public static int layout_gps_data_analysis_item = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_data_analysis_item_hazards = 2130969028;
+			public static int layout_gps_data_analysis_item_fairways = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_data_analysis_item_header = 2130969029;
+			public static int layout_gps_data_analysis_item_hazards = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_data_analysis_item_no_data = 2130969030;
+			public static int layout_gps_data_analysis_item_header = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_gps_data_analysis_item_scores = 2130969031;
+			public static int layout_gps_data_analysis_item_no_data = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_gps_data_analysis_item_short_game = 2130969032;
+			public static int layout_gps_data_analysis_item_scores = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_gps_data_analysis_item_stroke = 2130969033;
+			public static int layout_gps_data_analysis_item_short_game = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_gps_distance_item = 2130969034;
+			public static int layout_gps_data_analysis_item_stroke = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_gps_distances = 2130969035;
+			public static int layout_gps_distance_item = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_gps_nearby_course = 2130969036;
+			public static int layout_gps_distances = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_gps_ongoing_round = 2130969037;
+			public static int layout_gps_nearby_course = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_gps_option = 2130969038;
+			public static int layout_gps_ongoing_round = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_gps_score = 2130969039;
+			public static int layout_gps_option = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_gps_search_btn = 2130969040;
+			public static int layout_gps_score = 2130969040;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_header_recycler_view_course_play = 2130969043;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_gps_search_btn = 2130969041;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_slider_action_view_course_play = 2130969106;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_header_recycler_view_course_play = 2130969044;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_template_distance = 2130969121;
+			// aapt resource value: 0x7F040213
+			public static int layout_slider_action_view_course_play = 2130969107;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_template_distance_icon = 2130969122;
+			public static int layout_template_distance = 2130969122;
+			
+			// aapt resource value: 0x7F040223
+			public static int layout_template_distance_icon = 2130969123;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

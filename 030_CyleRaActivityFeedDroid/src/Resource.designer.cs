@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0116
 			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int dateLabel = 2131624411;
+			// aapt resource value: 0x7F0E01DF
+			public static int dateLabel = 2131624415;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int image = 2131624841;
+			// aapt resource value: 0x7F0E038D
+			public static int image = 2131624845;
 			
-			// aapt resource value: 0x7F0E038E
-			public static int imageView = 2131624846;
+			// aapt resource value: 0x7F0E0392
+			public static int imageView = 2131624850;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int loadingAnimationView = 2131625008;
+			// aapt resource value: 0x7F0E0434
+			public static int loadingAnimationView = 2131625012;
 			
-			// aapt resource value: 0x7F0E044F
-			public static int main_action = 2131625039;
+			// aapt resource value: 0x7F0E0453
+			public static int main_action = 2131625043;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int message = 2131625070;
+			// aapt resource value: 0x7F0E0472
+			public static int message = 2131625074;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int overflowMenu = 2131625162;
+			// aapt resource value: 0x7F0E04CE
+			public static int overflowMenu = 2131625166;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int recyclerView = 2131625400;
+			// aapt resource value: 0x7F0E05BC
+			public static int recyclerView = 2131625404;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int static_information_view_container = 2131625578;
+			// aapt resource value: 0x7F0E066E
+			public static int static_information_view_container = 2131625582;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int swipeRefresh = 2131625606;
+			// aapt resource value: 0x7F0E068A
+			public static int swipeRefresh = 2131625610;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int textCircleView = 2131625645;
+			// aapt resource value: 0x7F0E06B1
+			public static int textCircleView = 2131625649;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int textLabel = 2131625646;
+			// aapt resource value: 0x7F0E06B2
+			public static int textLabel = 2131625650;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int title = 2131625671;
+			// aapt resource value: 0x7F0E06CB
+			public static int title = 2131625675;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int titleLabel = 2131625672;
+			// aapt resource value: 0x7F0E06CC
+			public static int titleLabel = 2131625676;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int viewSwitcher = 2131625833;
+			// aapt resource value: 0x7F0E076D
+			public static int viewSwitcher = 2131625837;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_personal_activity_feed = 2130968813;
-			
-			// aapt resource value: 0x7F040129
-			public static int item_activity_feed_footer = 2130968873;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_personal_activity_feed = 2130968814;
 			
 			// aapt resource value: 0x7F04012A
-			public static int item_activity_feed_item = 2130968874;
+			public static int item_activity_feed_footer = 2130968874;
+			
+			// aapt resource value: 0x7F04012B
+			public static int item_activity_feed_item = 2130968875;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -412,692 +412,704 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0157
 			public static int checkoutRecyclerView = 2131624279;
 			
-			// aapt resource value: 0x7F0E0169
-			public static int cityTextField = 2131624297;
+			// aapt resource value: 0x7F0E015B
+			public static int checkout_sheet_close = 2131624283;
 			
-			// aapt resource value: 0x7F0E016A
-			public static int cityTextFieldLayout = 2131624298;
+			// aapt resource value: 0x7F0E015C
+			public static int checkout_sheet_container = 2131624284;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int confirmationRecyclerView = 2131624327;
+			// aapt resource value: 0x7F0E015D
+			public static int checkout_sheet_progress = 2131624285;
 			
-			// aapt resource value: 0x7F0E018A
-			public static int confirmation_number = 2131624330;
+			// aapt resource value: 0x7F0E015E
+			public static int checkout_sheet_title = 2131624286;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int content_container = 2131624342;
+			// aapt resource value: 0x7F0E016D
+			public static int cityTextField = 2131624301;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int content_switcher = 2131624350;
+			// aapt resource value: 0x7F0E016E
+			public static int cityTextFieldLayout = 2131624302;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int context_menu = 2131624351;
+			// aapt resource value: 0x7F0E018B
+			public static int confirmationRecyclerView = 2131624331;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int continue_action = 2131624356;
+			// aapt resource value: 0x7F0E018E
+			public static int confirmation_number = 2131624334;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int country = 2131624362;
+			// aapt resource value: 0x7F0E019A
+			public static int content_container = 2131624346;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int countrySpinner = 2131624365;
+			// aapt resource value: 0x7F0E01A2
+			public static int content_switcher = 2131624354;
+			
+			// aapt resource value: 0x7F0E01A3
+			public static int context_menu = 2131624355;
+			
+			// aapt resource value: 0x7F0E01A8
+			public static int continue_action = 2131624360;
 			
 			// aapt resource value: 0x7F0E01AE
-			public static int country_select = 2131624366;
+			public static int country = 2131624366;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int course_address = 2131624383;
+			// aapt resource value: 0x7F0E01B1
+			public static int countrySpinner = 2131624369;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int course_image = 2131624389;
+			// aapt resource value: 0x7F0E01B2
+			public static int country_select = 2131624370;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_name = 2131624391;
+			// aapt resource value: 0x7F0E01C3
+			public static int course_address = 2131624387;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int creditCardAddressNextFab = 2131624397;
+			// aapt resource value: 0x7F0E01C9
+			public static int course_image = 2131624393;
 			
-			// aapt resource value: 0x7F0E01CE
-			public static int creditCardExpirationLabel = 2131624398;
-			
-			// aapt resource value: 0x7F0E01CF
-			public static int creditCardInformationNextFab = 2131624399;
-			
-			// aapt resource value: 0x7F0E01D0
-			public static int creditCardLastFourLabel = 2131624400;
+			// aapt resource value: 0x7F0E01CB
+			public static int course_name = 2131624395;
 			
 			// aapt resource value: 0x7F0E01D1
-			public static int creditCardTypeLabel = 2131624401;
+			public static int creditCardAddressNextFab = 2131624401;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int credit_card_image = 2131624402;
+			public static int creditCardExpirationLabel = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int credit_card_number = 2131624403;
+			public static int creditCardInformationNextFab = 2131624403;
+			
+			// aapt resource value: 0x7F0E01D4
+			public static int creditCardLastFourLabel = 2131624404;
+			
+			// aapt resource value: 0x7F0E01D5
+			public static int creditCardTypeLabel = 2131624405;
 			
 			// aapt resource value: 0x7F0E01D6
-			public static int currency_balance_segmented_group = 2131624406;
+			public static int credit_card_image = 2131624406;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int current_balance_amount = 2131624407;
-			
-			// aapt resource value: 0x7F0E01D8
-			public static int current_balance_text = 2131624408;
+			public static int credit_card_number = 2131624407;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int date = 2131624410;
+			public static int currency_balance_segmented_group = 2131624410;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int description = 2131624437;
+			// aapt resource value: 0x7F0E01DB
+			public static int current_balance_amount = 2131624411;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int descriptionLabel = 2131624438;
+			// aapt resource value: 0x7F0E01DC
+			public static int current_balance_text = 2131624412;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int detailsContainer = 2131624450;
+			// aapt resource value: 0x7F0E01DE
+			public static int date = 2131624414;
 			
-			// aapt resource value: 0x7F0E0203
-			public static int detailsTextView = 2131624451;
+			// aapt resource value: 0x7F0E01F9
+			public static int description = 2131624441;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int details_header = 2131624453;
+			// aapt resource value: 0x7F0E01FA
+			public static int descriptionLabel = 2131624442;
 			
 			// aapt resource value: 0x7F0E0206
-			public static int details_list = 2131624454;
+			public static int detailsContainer = 2131624454;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int dividing_line_view = 2131624467;
+			// aapt resource value: 0x7F0E0207
+			public static int detailsTextView = 2131624455;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int dropdownLabel = 2131624476;
+			// aapt resource value: 0x7F0E0209
+			public static int details_header = 2131624457;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int dropdownLayout = 2131624477;
+			// aapt resource value: 0x7F0E020A
+			public static int details_list = 2131624458;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int eight_golfers_option = 2131624487;
+			// aapt resource value: 0x7F0E0217
+			public static int dividing_line_view = 2131624471;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int email = 2131624490;
+			// aapt resource value: 0x7F0E0220
+			public static int dropdownLabel = 2131624480;
 			
-			// aapt resource value: 0x7F0E0238
-			public static int end_image = 2131624504;
+			// aapt resource value: 0x7F0E0221
+			public static int dropdownLayout = 2131624481;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int end_text = 2131624507;
+			// aapt resource value: 0x7F0E022B
+			public static int eight_golfers_option = 2131624491;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int error_view = 2131624523;
+			// aapt resource value: 0x7F0E022E
+			public static int email = 2131624494;
 			
-			// aapt resource value: 0x7F0E024E
-			public static int estimated_savings_info_imageview = 2131624526;
+			// aapt resource value: 0x7F0E023C
+			public static int end_image = 2131624508;
+			
+			// aapt resource value: 0x7F0E023F
+			public static int end_text = 2131624511;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int estimated_savings_linearlayout = 2131624527;
+			public static int error_view = 2131624527;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int estimated_savings_product_textview = 2131624528;
+			// aapt resource value: 0x7F0E0252
+			public static int estimated_savings_info_imageview = 2131624530;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int estimated_savings_value_textview = 2131624529;
+			// aapt resource value: 0x7F0E0253
+			public static int estimated_savings_linearlayout = 2131624531;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int expiration = 2131624549;
+			// aapt resource value: 0x7F0E0254
+			public static int estimated_savings_product_textview = 2131624532;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int expiration_input = 2131624551;
+			// aapt resource value: 0x7F0E0255
+			public static int estimated_savings_value_textview = 2131624533;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int expired = 2131624552;
+			// aapt resource value: 0x7F0E0269
+			public static int expiration = 2131624553;
 			
-			// aapt resource value: 0x7F0E02A9
-			public static int firstNameTextField = 2131624617;
+			// aapt resource value: 0x7F0E026B
+			public static int expiration_input = 2131624555;
 			
-			// aapt resource value: 0x7F0E02AA
-			public static int firstNameTextFieldLayout = 2131624618;
+			// aapt resource value: 0x7F0E026C
+			public static int expired = 2131624556;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int five_golfer_option = 2131624620;
+			// aapt resource value: 0x7F0E02AD
+			public static int firstNameTextField = 2131624621;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int four_golfers_option = 2131624635;
+			// aapt resource value: 0x7F0E02AE
+			public static int firstNameTextFieldLayout = 2131624622;
 			
-			// aapt resource value: 0x7F0E02CA
-			public static int fragment_container = 2131624650;
+			// aapt resource value: 0x7F0E02B0
+			public static int five_golfer_option = 2131624624;
 			
-			// aapt resource value: 0x7F0E02F9
-			public static int gift_card_number = 2131624697;
+			// aapt resource value: 0x7F0E02BF
+			public static int four_golfers_option = 2131624639;
 			
-			// aapt resource value: 0x7F0E02FA
-			public static int gift_card_number_label = 2131624698;
-			
-			// aapt resource value: 0x7F0E02FB
-			public static int gift_card_pin_label = 2131624699;
-			
-			// aapt resource value: 0x7F0E02FC
-			public static int gift_card_pin_number = 2131624700;
+			// aapt resource value: 0x7F0E02CE
+			public static int fragment_container = 2131624654;
 			
 			// aapt resource value: 0x7F0E02FD
-			public static int gift_card_terms = 2131624701;
+			public static int gift_card_number = 2131624701;
 			
-			// aapt resource value: 0x7F0E030B
-			public static int golferCountSubtext = 2131624715;
+			// aapt resource value: 0x7F0E02FE
+			public static int gift_card_number_label = 2131624702;
 			
-			// aapt resource value: 0x7F0E030E
-			public static int golfer_count_group = 2131624718;
+			// aapt resource value: 0x7F0E02FF
+			public static int gift_card_pin_label = 2131624703;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int iconImageView = 2131624838;
+			// aapt resource value: 0x7F0E0300
+			public static int gift_card_pin_number = 2131624704;
 			
-			// aapt resource value: 0x7F0E038E
-			public static int imageView = 2131624846;
+			// aapt resource value: 0x7F0E0301
+			public static int gift_card_terms = 2131624705;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int input = 2131624895;
+			// aapt resource value: 0x7F0E030F
+			public static int golferCountSubtext = 2131624719;
 			
-			// aapt resource value: 0x7F0E03F2
-			public static int joinNowButton = 2131624946;
+			// aapt resource value: 0x7F0E0312
+			public static int golfer_count_group = 2131624722;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int label = 2131624951;
+			// aapt resource value: 0x7F0E038A
+			public static int iconImageView = 2131624842;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int labelTextView = 2131624960;
+			// aapt resource value: 0x7F0E0392
+			public static int imageView = 2131624850;
 			
-			// aapt resource value: 0x7F0E0412
-			public static int lanreDorLogoImage = 2131624978;
+			// aapt resource value: 0x7F0E03C3
+			public static int input = 2131624899;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int lastNameTextField = 2131624983;
+			// aapt resource value: 0x7F0E03F6
+			public static int joinNowButton = 2131624950;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int lastNameTextFieldLayout = 2131624984;
+			// aapt resource value: 0x7F0E03FB
+			public static int label = 2131624955;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int learnMoreContainer = 2131624989;
+			// aapt resource value: 0x7F0E0404
+			public static int labelTextView = 2131624964;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int leftFieldLabel = 2131624990;
+			// aapt resource value: 0x7F0E0416
+			public static int lanreDorLogoImage = 2131624982;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int leftValueLabel = 2131624991;
+			// aapt resource value: 0x7F0E041B
+			public static int lastNameTextField = 2131624987;
+			
+			// aapt resource value: 0x7F0E041C
+			public static int lastNameTextFieldLayout = 2131624988;
 			
 			// aapt resource value: 0x7F0E0421
-			public static int line_item_linearLayout = 2131624993;
+			public static int learnMoreContainer = 2131624993;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int linkLabel = 2131624998;
+			// aapt resource value: 0x7F0E0422
+			public static int leftFieldLabel = 2131624994;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int list = 2131625001;
+			// aapt resource value: 0x7F0E0423
+			public static int leftValueLabel = 2131624995;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int loading_indicator = 2131625012;
+			// aapt resource value: 0x7F0E0425
+			public static int line_item_linearLayout = 2131624997;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int loyalty_background = 2131625025;
+			// aapt resource value: 0x7F0E042A
+			public static int linkLabel = 2131625002;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int loyalty_description_textView = 2131625026;
+			// aapt resource value: 0x7F0E042D
+			public static int list = 2131625005;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loyalty_earn_textView = 2131625027;
-			
-			// aapt resource value: 0x7F0E0444
-			public static int loyalty_points_textView = 2131625028;
+			// aapt resource value: 0x7F0E0438
+			public static int loading_indicator = 2131625016;
 			
 			// aapt resource value: 0x7F0E0445
-			public static int loyalty_promotional_points_textView = 2131625029;
+			public static int loyalty_background = 2131625029;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int main = 2131625035;
+			// aapt resource value: 0x7F0E0446
+			public static int loyalty_description_textView = 2131625030;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int mainLabel = 2131625037;
+			// aapt resource value: 0x7F0E0447
+			public static int loyalty_earn_textView = 2131625031;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int map_view = 2131625047;
+			// aapt resource value: 0x7F0E0448
+			public static int loyalty_points_textView = 2131625032;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int message = 2131625070;
+			// aapt resource value: 0x7F0E0449
+			public static int loyalty_promotional_points_textView = 2131625033;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int moreInfoAction = 2131625099;
+			// aapt resource value: 0x7F0E044F
+			public static int main = 2131625039;
 			
-			// aapt resource value: 0x7F0E048E
-			public static int name = 2131625102;
+			// aapt resource value: 0x7F0E0451
+			public static int mainLabel = 2131625041;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int one_golfer_option = 2131625140;
+			// aapt resource value: 0x7F0E045B
+			public static int map_view = 2131625051;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int optin_switch = 2131625145;
+			// aapt resource value: 0x7F0E0472
+			public static int message = 2131625074;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int optin_title = 2131625146;
+			// aapt resource value: 0x7F0E048F
+			public static int moreInfoAction = 2131625103;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int password = 2131625179;
+			// aapt resource value: 0x7F0E0492
+			public static int name = 2131625106;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int payCheckInBtn = 2131625186;
+			// aapt resource value: 0x7F0E04B8
+			public static int one_golfer_option = 2131625144;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int pay_image = 2131625188;
+			// aapt resource value: 0x7F0E04BD
+			public static int optin_switch = 2131625149;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int payment = 2131625189;
+			// aapt resource value: 0x7F0E04BE
+			public static int optin_title = 2131625150;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int phoneNumberTextField = 2131625231;
+			// aapt resource value: 0x7F0E04DF
+			public static int password = 2131625183;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int phoneNumberTextFieldLayout = 2131625232;
+			// aapt resource value: 0x7F0E04E6
+			public static int payCheckInBtn = 2131625190;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int phone_number = 2131625233;
+			// aapt resource value: 0x7F0E04E8
+			public static int pay_image = 2131625192;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int pointsTextView = 2131625268;
+			// aapt resource value: 0x7F0E04E9
+			public static int payment = 2131625193;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int policy = 2131625270;
+			// aapt resource value: 0x7F0E0513
+			public static int phoneNumberTextField = 2131625235;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int policyAgreementSwitch = 2131625271;
+			// aapt resource value: 0x7F0E0514
+			public static int phoneNumberTextFieldLayout = 2131625236;
+			
+			// aapt resource value: 0x7F0E0515
+			public static int phone_number = 2131625237;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int policyConstraintLayout = 2131625272;
+			public static int pointsTextView = 2131625272;
 			
-			// aapt resource value: 0x7F0E0539
-			public static int policyTextView = 2131625273;
+			// aapt resource value: 0x7F0E053A
+			public static int policy = 2131625274;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int postalCodeTextField = 2131625286;
+			// aapt resource value: 0x7F0E053B
+			public static int policyAgreementSwitch = 2131625275;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int postalCodeTextFieldLayout = 2131625287;
+			// aapt resource value: 0x7F0E053C
+			public static int policyConstraintLayout = 2131625276;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int postal_code = 2131625288;
+			// aapt resource value: 0x7F0E053D
+			public static int policyTextView = 2131625277;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int price = 2131625289;
+			// aapt resource value: 0x7F0E054A
+			public static int postalCodeTextField = 2131625290;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int primaryActionButton = 2131625298;
+			// aapt resource value: 0x7F0E054B
+			public static int postalCodeTextFieldLayout = 2131625291;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int primary_action = 2131625303;
+			// aapt resource value: 0x7F0E054C
+			public static int postal_code = 2131625292;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int promo_bubble_imgview = 2131625324;
+			// aapt resource value: 0x7F0E054D
+			public static int price = 2131625293;
 			
-			// aapt resource value: 0x7F0E056D
-			public static int promo_card_view = 2131625325;
+			// aapt resource value: 0x7F0E0556
+			public static int primaryActionButton = 2131625302;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int promo_card_view_body_TextView = 2131625326;
-			
-			// aapt resource value: 0x7F0E056F
-			public static int promo_card_view_button_TextView = 2131625327;
+			// aapt resource value: 0x7F0E055B
+			public static int primary_action = 2131625307;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int promo_card_view_title_TextView = 2131625328;
+			public static int promo_bubble_imgview = 2131625328;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int promo_code = 2131625329;
+			public static int promo_card_view = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int promo_code_tv = 2131625330;
+			public static int promo_card_view_body_TextView = 2131625330;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int promo_description_tv = 2131625331;
+			public static int promo_card_view_button_TextView = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int promo_disabled_whitewash = 2131625332;
+			public static int promo_card_view_title_TextView = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int promo_expiration_tv = 2131625333;
+			public static int promo_code = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int promo_layout = 2131625334;
+			public static int promo_code_tv = 2131625334;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int promo_selector_discount_amount = 2131625335;
+			public static int promo_description_tv = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int promo_selector_due_now_amount = 2131625336;
+			public static int promo_disabled_whitewash = 2131625336;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int promo_selector_recyclerview = 2131625337;
+			public static int promo_expiration_tv = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int promo_selector_remove_all_btn = 2131625338;
+			public static int promo_layout = 2131625338;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int promo_selector_retuen_button = 2131625339;
+			public static int promo_selector_discount_amount = 2131625339;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int promo_stckable_tv = 2131625340;
+			public static int promo_selector_due_now_amount = 2131625340;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int purchase_date = 2131625354;
+			// aapt resource value: 0x7F0E057D
+			public static int promo_selector_recyclerview = 2131625341;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int purchase_text = 2131625356;
+			// aapt resource value: 0x7F0E057E
+			public static int promo_selector_remove_all_btn = 2131625342;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int rate_tags_container = 2131625377;
+			// aapt resource value: 0x7F0E057F
+			public static int promo_selector_retuen_button = 2131625343;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int rate_type = 2131625378;
+			// aapt resource value: 0x7F0E0580
+			public static int promo_stckable_tv = 2131625344;
 			
-			// aapt resource value: 0x7F0E05A7
-			public static int rating_bar = 2131625383;
+			// aapt resource value: 0x7F0E058E
+			public static int purchase_date = 2131625358;
 			
-			// aapt resource value: 0x7F0E05A8
-			public static int rating_container = 2131625384;
+			// aapt resource value: 0x7F0E0590
+			public static int purchase_text = 2131625360;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int rating_text = 2131625386;
+			// aapt resource value: 0x7F0E05A5
+			public static int rate_tags_container = 2131625381;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int recyclerView = 2131625400;
+			// aapt resource value: 0x7F0E05A6
+			public static int rate_type = 2131625382;
 			
-			// aapt resource value: 0x7F0E05BD
-			public static int recycler_view_cancel = 2131625405;
+			// aapt resource value: 0x7F0E05AB
+			public static int rating_bar = 2131625387;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int refundAmount = 2131625413;
+			// aapt resource value: 0x7F0E05AC
+			public static int rating_container = 2131625388;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int refundDescription = 2131625414;
+			// aapt resource value: 0x7F0E05AE
+			public static int rating_text = 2131625390;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int refundTitle = 2131625415;
+			// aapt resource value: 0x7F0E05BC
+			public static int recyclerView = 2131625404;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int refundable = 2131625416;
+			// aapt resource value: 0x7F0E05C1
+			public static int recycler_view_cancel = 2131625409;
+			
+			// aapt resource value: 0x7F0E05C9
+			public static int refundAmount = 2131625417;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int reject_action = 2131625418;
+			public static int refundDescription = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int reject_button = 2131625419;
+			public static int refundTitle = 2131625419;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int remove_promo = 2131625421;
+			// aapt resource value: 0x7F0E05CC
+			public static int refundable = 2131625420;
 			
-			// aapt resource value: 0x7F0E05D0
-			public static int reservationDetailRecyclerView = 2131625424;
+			// aapt resource value: 0x7F0E05CE
+			public static int reject_action = 2131625422;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int restricted_message = 2131625430;
+			// aapt resource value: 0x7F0E05CF
+			public static int reject_button = 2131625423;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int rightFieldLabel = 2131625453;
+			// aapt resource value: 0x7F0E05D1
+			public static int remove_promo = 2131625425;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int rightValueLabel = 2131625455;
+			// aapt resource value: 0x7F0E05D4
+			public static int reservationDetailRecyclerView = 2131625428;
+			
+			// aapt resource value: 0x7F0E05DA
+			public static int restricted_message = 2131625434;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int rootToolbar = 2131625457;
+			public static int rightFieldLabel = 2131625457;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int secondary_totals = 2131625505;
+			// aapt resource value: 0x7F0E05F3
+			public static int rightValueLabel = 2131625459;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int section_header_checkout_image_view = 2131625508;
+			// aapt resource value: 0x7F0E05F5
+			public static int rootToolbar = 2131625461;
 			
 			// aapt resource value: 0x7F0E0625
-			public static int section_header_checkout_text_view = 2131625509;
+			public static int secondary_totals = 2131625509;
+			
+			// aapt resource value: 0x7F0E0628
+			public static int section_header_checkout_image_view = 2131625512;
 			
 			// aapt resource value: 0x7F0E0629
-			public static int select_month = 2131625513;
-			
-			// aapt resource value: 0x7F0E062A
-			public static int select_month_label = 2131625514;
-			
-			// aapt resource value: 0x7F0E062C
-			public static int select_year = 2131625516;
+			public static int section_header_checkout_text_view = 2131625513;
 			
 			// aapt resource value: 0x7F0E062D
-			public static int select_year_label = 2131625517;
+			public static int select_month = 2131625517;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int selectedLabel = 2131625519;
+			// aapt resource value: 0x7F0E062E
+			public static int select_month_label = 2131625518;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int selected_indicator = 2131625520;
+			public static int select_year = 2131625520;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int settingsRecyclerView = 2131625525;
+			// aapt resource value: 0x7F0E0631
+			public static int select_year_label = 2131625521;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int seven_golfers_option = 2131625526;
+			// aapt resource value: 0x7F0E0633
+			public static int selectedLabel = 2131625523;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int share = 2131625527;
+			// aapt resource value: 0x7F0E0634
+			public static int selected_indicator = 2131625524;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int sidecart_webView = 2131625528;
+			// aapt resource value: 0x7F0E0639
+			public static int settingsRecyclerView = 2131625529;
 			
 			// aapt resource value: 0x7F0E063A
-			public static int six_golfers_option = 2131625530;
+			public static int seven_golfers_option = 2131625530;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int splitPaymentSwitch = 2131625560;
+			// aapt resource value: 0x7F0E063B
+			public static int share = 2131625531;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int start_text = 2131625569;
+			// aapt resource value: 0x7F0E063C
+			public static int sidecart_webView = 2131625532;
+			
+			// aapt resource value: 0x7F0E063E
+			public static int six_golfers_option = 2131625534;
+			
+			// aapt resource value: 0x7F0E065C
+			public static int splitPaymentSwitch = 2131625564;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int stateProvinceSpinner = 2131625573;
+			public static int start_text = 2131625573;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int state_select = 2131625575;
+			// aapt resource value: 0x7F0E0669
+			public static int stateProvinceSpinner = 2131625577;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int stepIndicator = 2131625582;
+			// aapt resource value: 0x7F0E066B
+			public static int state_select = 2131625579;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int subtext = 2131625587;
-			
-			// aapt resource value: 0x7F0E0674
-			public static int subtext_bottom = 2131625588;
-			
-			// aapt resource value: 0x7F0E0676
-			public static int subtext_top = 2131625590;
+			// aapt resource value: 0x7F0E0672
+			public static int stepIndicator = 2131625586;
 			
 			// aapt resource value: 0x7F0E0677
-			public static int subtitle = 2131625591;
+			public static int subtext = 2131625591;
+			
+			// aapt resource value: 0x7F0E0678
+			public static int subtext_bottom = 2131625592;
+			
+			// aapt resource value: 0x7F0E067A
+			public static int subtext_top = 2131625594;
 			
 			// aapt resource value: 0x7F0E067B
-			public static int subtitleTextView = 2131625595;
+			public static int subtitle = 2131625595;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int swipeRefresh = 2131625606;
+			// aapt resource value: 0x7F0E067F
+			public static int subtitleTextView = 2131625599;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int swipe_refresh = 2131625609;
+			// aapt resource value: 0x7F0E068A
+			public static int swipeRefresh = 2131625610;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int switchControl = 2131625612;
+			// aapt resource value: 0x7F0E068D
+			public static int swipe_refresh = 2131625613;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int tee_time_agreement_label = 2131625635;
-			
-			// aapt resource value: 0x7F0E06A4
-			public static int tee_time_agreement_switch = 2131625636;
-			
-			// aapt resource value: 0x7F0E06A5
-			public static int tee_time_confirmation_primary_action_btn = 2131625637;
+			// aapt resource value: 0x7F0E0690
+			public static int switchControl = 2131625616;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int terms = 2131625639;
+			public static int tee_time_agreement_label = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int terms_and_conditions = 2131625640;
+			public static int tee_time_agreement_switch = 2131625640;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int terms_cond_string = 2131625641;
+			public static int tee_time_confirmation_primary_action_btn = 2131625641;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int terms_summary = 2131625642;
+			// aapt resource value: 0x7F0E06AB
+			public static int terms = 2131625643;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int thank_you = 2131625655;
+			// aapt resource value: 0x7F0E06AC
+			public static int terms_and_conditions = 2131625644;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int three_golfers_option = 2131625662;
+			// aapt resource value: 0x7F0E06AD
+			public static int terms_cond_string = 2131625645;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int time = 2131625665;
+			// aapt resource value: 0x7F0E06AE
+			public static int terms_summary = 2131625646;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int time_and_golfers = 2131625667;
+			// aapt resource value: 0x7F0E06BB
+			public static int thank_you = 2131625659;
+			
+			// aapt resource value: 0x7F0E06C2
+			public static int three_golfers_option = 2131625666;
+			
+			// aapt resource value: 0x7F0E06C5
+			public static int time = 2131625669;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int title = 2131625671;
+			public static int time_and_golfers = 2131625671;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int titleLabel = 2131625672;
+			// aapt resource value: 0x7F0E06CB
+			public static int title = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int titleTextView = 2131625676;
+			public static int titleLabel = 2131625676;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int toastHeaderText = 2131625684;
+			// aapt resource value: 0x7F0E06D0
+			public static int titleTextView = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int toastIcon = 2131625685;
+			// aapt resource value: 0x7F0E06D8
+			public static int toastHeaderText = 2131625688;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int toastLinkLabel = 2131625686;
-			
-			// aapt resource value: 0x7F0E06D7
-			public static int toastSubheaderText = 2131625687;
+			// aapt resource value: 0x7F0E06D9
+			public static int toastIcon = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int toolbar = 2131625690;
+			public static int toastLinkLabel = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int transaction_amount_tv = 2131625712;
+			// aapt resource value: 0x7F0E06DB
+			public static int toastSubheaderText = 2131625691;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int transaction_created_date_tv = 2131625713;
-			
-			// aapt resource value: 0x7F0E06F2
-			public static int transaction_description_tv = 2131625714;
-			
-			// aapt resource value: 0x7F0E06F3
-			public static int transaction_expiration_tv = 2131625715;
+			// aapt resource value: 0x7F0E06DE
+			public static int toolbar = 2131625694;
 			
 			// aapt resource value: 0x7F0E06F4
-			public static int transaction_icon_fl = 2131625716;
+			public static int transaction_amount_tv = 2131625716;
 			
 			// aapt resource value: 0x7F0E06F5
-			public static int transaction_icon_iv = 2131625717;
+			public static int transaction_created_date_tv = 2131625717;
 			
 			// aapt resource value: 0x7F0E06F6
-			public static int transaction_reservation_tv = 2131625718;
+			public static int transaction_description_tv = 2131625718;
+			
+			// aapt resource value: 0x7F0E06F7
+			public static int transaction_expiration_tv = 2131625719;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int ttp_add_protection_linearlayout = 2131625720;
+			public static int transaction_icon_fl = 2131625720;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int ttp_add_protection_radiobutton = 2131625721;
+			public static int transaction_icon_iv = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int ttp_add_protection_title_textview = 2131625722;
-			
-			// aapt resource value: 0x7F0E06FB
-			public static int ttp_add_protection_value_textview = 2131625723;
+			public static int transaction_reservation_tv = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int ttp_description_textview = 2131625724;
+			public static int ttp_add_protection_linearlayout = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int ttp_non_refundable_linearlayout = 2131625725;
+			public static int ttp_add_protection_radiobutton = 2131625725;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int ttp_non_refundable_radiobutton = 2131625726;
+			public static int ttp_add_protection_title_textview = 2131625726;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int ttp_non_refundable_title_textview = 2131625727;
+			public static int ttp_add_protection_value_textview = 2131625727;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int ttp_non_refundable_value_textview = 2131625728;
+			public static int ttp_description_textview = 2131625728;
 			
 			// aapt resource value: 0x7F0E0701
-			public static int ttp_policy_textview = 2131625729;
+			public static int ttp_non_refundable_linearlayout = 2131625729;
 			
 			// aapt resource value: 0x7F0E0702
-			public static int ttp_title_textview = 2131625730;
+			public static int ttp_non_refundable_radiobutton = 2131625730;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int two_golfers_option = 2131625774;
+			// aapt resource value: 0x7F0E0703
+			public static int ttp_non_refundable_title_textview = 2131625731;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int upsaleHeaderText = 2131625793;
+			// aapt resource value: 0x7F0E0704
+			public static int ttp_non_refundable_value_textview = 2131625732;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int upsaleSubheaderText = 2131625794;
+			// aapt resource value: 0x7F0E0705
+			public static int ttp_policy_textview = 2131625733;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int use_add_header = 2131625795;
+			// aapt resource value: 0x7F0E0706
+			public static int ttp_title_textview = 2131625734;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int use_header = 2131625796;
+			// aapt resource value: 0x7F0E0732
+			public static int two_golfers_option = 2131625778;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int valueTextView = 2131625818;
+			// aapt resource value: 0x7F0E0745
+			public static int upsaleHeaderText = 2131625797;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int viewBlocker = 2131625830;
+			// aapt resource value: 0x7F0E0746
+			public static int upsaleSubheaderText = 2131625798;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int vipContinueButton = 2131625839;
+			// aapt resource value: 0x7F0E0747
+			public static int use_add_header = 2131625799;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int vipWebView = 2131625840;
+			// aapt resource value: 0x7F0E0748
+			public static int use_header = 2131625800;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int vip_button_label = 2131625841;
+			// aapt resource value: 0x7F0E075E
+			public static int valueTextView = 2131625822;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int vip_rewards_action = 2131625842;
+			// aapt resource value: 0x7F0E076A
+			public static int viewBlocker = 2131625834;
 			
 			// aapt resource value: 0x7F0E0773
-			public static int vip_rewards_label = 2131625843;
+			public static int vipContinueButton = 2131625843;
 			
 			// aapt resource value: 0x7F0E0774
-			public static int vip_rewards_title = 2131625844;
+			public static int vipWebView = 2131625844;
 			
 			// aapt resource value: 0x7F0E0775
-			public static int vip_text = 2131625845;
+			public static int vip_button_label = 2131625845;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int vip_web_view = 2131625846;
+			public static int vip_rewards_action = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int vip_web_view_done = 2131625847;
+			public static int vip_rewards_label = 2131625847;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int vox_toggle = 2131625848;
+			public static int vip_rewards_title = 2131625848;
+			
+			// aapt resource value: 0x7F0E0779
+			public static int vip_text = 2131625849;
+			
+			// aapt resource value: 0x7F0E077A
+			public static int vip_web_view = 2131625850;
+			
+			// aapt resource value: 0x7F0E077B
+			public static int vip_web_view_done = 2131625851;
 			
 			// aapt resource value: 0x7F0E077C
-			public static int walletImageView = 2131625852;
+			public static int vox_toggle = 2131625852;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int web_view = 2131625854;
+			// aapt resource value: 0x7F0E0780
+			public static int walletImageView = 2131625856;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int weekday_details = 2131625857;
+			// aapt resource value: 0x7F0E0782
+			public static int web_view = 2131625858;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int write_course_review = 2131625864;
+			// aapt resource value: 0x7F0E0785
+			public static int weekday_details = 2131625861;
+			
+			// aapt resource value: 0x7F0E078C
+			public static int write_course_review = 2131625868;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1139,230 +1151,233 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0400B0
 			public static int fragment_charity_custom = 2130968752;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_credit_card_address = 2130968758;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_checkout_bottom_sheet = 2130968753;
 			
 			// aapt resource value: 0x7F0400B7
-			public static int fragment_credit_card_information = 2130968759;
+			public static int fragment_credit_card_address = 2130968759;
 			
-			// aapt resource value: 0x7F0400C9
-			public static int fragment_gift_card_manager = 2130968777;
+			// aapt resource value: 0x7F0400B8
+			public static int fragment_credit_card_information = 2130968760;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_masterpass_login = 2130968798;
+			// aapt resource value: 0x7F0400CA
+			public static int fragment_gift_card_manager = 2130968778;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_payment_manager = 2130968811;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_masterpass_login = 2130968799;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_promo_selector = 2130968818;
+			// aapt resource value: 0x7F0400EC
+			public static int fragment_payment_manager = 2130968812;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968842;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_promo_selector = 2130968819;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_sidecart_create_account = 2130968846;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968843;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_split_payment_overlay = 2130968850;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_sidecart_create_account = 2130968847;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968852;
+			// aapt resource value: 0x7F040113
+			public static int fragment_split_payment_overlay = 2130968851;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_tee_time_confirmation = 2130968853;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968853;
 			
 			// aapt resource value: 0x7F040116
-			public static int fragment_tee_time_detail_plus = 2130968854;
+			public static int fragment_tee_time_confirmation = 2130968854;
 			
 			// aapt resource value: 0x7F040117
-			public static int fragment_tee_time_reservation_detail = 2130968855;
+			public static int fragment_tee_time_detail_plus = 2130968855;
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_vip_checkout = 2130968857;
+			// aapt resource value: 0x7F040118
+			public static int fragment_tee_time_reservation_detail = 2130968856;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_vip_confirmation = 2130968858;
+			public static int fragment_vip_checkout = 2130968858;
 			
 			// aapt resource value: 0x7F04011B
-			public static int fragment_vip_landing = 2130968859;
+			public static int fragment_vip_confirmation = 2130968859;
 			
 			// aapt resource value: 0x7F04011C
-			public static int fragment_vip_settings = 2130968860;
+			public static int fragment_vip_landing = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_vip_web_view = 2130968861;
+			public static int fragment_vip_settings = 2130968861;
 			
-			// aapt resource value: 0x7F040126
-			public static int item_account_balance_transaction = 2130968870;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_vip_web_view = 2130968862;
 			
 			// aapt resource value: 0x7F040127
-			public static int item_account_credit_detail = 2130968871;
+			public static int item_account_balance_transaction = 2130968871;
 			
 			// aapt resource value: 0x7F040128
-			public static int item_account_credit_terms = 2130968872;
+			public static int item_account_credit_detail = 2130968872;
 			
-			// aapt resource value: 0x7F04012E
-			public static int item_bay_reservation = 2130968878;
+			// aapt resource value: 0x7F040129
+			public static int item_account_credit_terms = 2130968873;
 			
 			// aapt resource value: 0x7F04012F
-			public static int item_cancellation_workflow_description = 2130968879;
+			public static int item_bay_reservation = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int item_cancellation_workflow_dropdown_field = 2130968880;
+			public static int item_cancellation_workflow_description = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int item_cancellation_workflow_header = 2130968881;
+			public static int item_cancellation_workflow_dropdown_field = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int item_cancellation_workflow_label_field = 2130968882;
+			public static int item_cancellation_workflow_header = 2130968882;
 			
 			// aapt resource value: 0x7F040133
-			public static int item_cancellation_workflow_lanredor = 2130968883;
+			public static int item_cancellation_workflow_label_field = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int item_cancellation_workflow_refund_detail_item = 2130968884;
+			public static int item_cancellation_workflow_lanredor = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int item_cancellation_workflow_separator_line = 2130968885;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int item_cancellation_workflow_status_toast = 2130968886;
+			public static int item_cancellation_workflow_separator_line = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int item_cancellation_workflow_step_indicator = 2130968887;
+			public static int item_cancellation_workflow_status_toast = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int item_cancellation_workflow_tee_time_credits = 2130968888;
+			public static int item_cancellation_workflow_step_indicator = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_charity_section = 2130968889;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_checkout_eligiable_promo_view = 2130968890;
+			public static int item_charity_section = 2130968890;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_confirmation_action_view = 2130968899;
+			// aapt resource value: 0x7F04013B
+			public static int item_checkout_eligiable_promo_view = 2130968891;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_cvv_input = 2130968904;
+			// aapt resource value: 0x7F040144
+			public static int item_confirmation_action_view = 2130968900;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_estimated_savings = 2130968905;
+			public static int item_cvv_input = 2130968905;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_facility_info_reviews_checkout_module = 2130968906;
+			public static int item_estimated_savings = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_golfer_count_checkout_module = 2130968907;
+			public static int item_facility_info_reviews_checkout_module = 2130968907;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_line_item_checkout_module = 2130968919;
+			// aapt resource value: 0x7F04014C
+			public static int item_golfer_count_checkout_module = 2130968908;
 			
-			// aapt resource value: 0x7F040159
-			public static int item_loyalty = 2130968921;
+			// aapt resource value: 0x7F040158
+			public static int item_line_item_checkout_module = 2130968920;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_loyalty_points = 2130968922;
+			public static int item_loyalty = 2130968922;
 			
-			// aapt resource value: 0x7F04015C
-			public static int item_optin_checkout_module = 2130968924;
+			// aapt resource value: 0x7F04015B
+			public static int item_loyalty_points = 2130968923;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_payment_action_checkout_module = 2130968925;
+			public static int item_optin_checkout_module = 2130968925;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_payment_method_checkout_module = 2130968926;
+			public static int item_payment_action_checkout_module = 2130968926;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_policy_checkout_module = 2130968928;
+			// aapt resource value: 0x7F04015F
+			public static int item_payment_method_checkout_module = 2130968927;
 			
 			// aapt resource value: 0x7F040161
-			public static int item_promo_code = 2130968929;
+			public static int item_policy_checkout_module = 2130968929;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_promo_code_remove = 2130968930;
+			public static int item_promo_code = 2130968930;
 			
 			// aapt resource value: 0x7F040163
-			public static int item_purchase_vip = 2130968931;
+			public static int item_promo_code_remove = 2130968931;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_section_header_checkout_module = 2130968944;
+			// aapt resource value: 0x7F040164
+			public static int item_purchase_vip = 2130968932;
 			
 			// aapt resource value: 0x7F040171
-			public static int item_section_header_checkout_module_new = 2130968945;
+			public static int item_section_header_checkout_module = 2130968945;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_section_image_header_checkout_module = 2130968946;
+			public static int item_section_header_checkout_module_new = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_single_item_card_view = 2130968947;
+			public static int item_section_image_header_checkout_module = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_split_payment_checkout_module = 2130968948;
+			public static int item_single_item_card_view = 2130968948;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_tee_time_confirmation_error = 2130968951;
+			// aapt resource value: 0x7F040175
+			public static int item_split_payment_checkout_module = 2130968949;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_tee_time_confirmation_vip_purchase = 2130968952;
+			public static int item_tee_time_confirmation_error = 2130968952;
 			
 			// aapt resource value: 0x7F040179
-			public static int item_tee_time_date_checkout_module = 2130968953;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968953;
 			
 			// aapt resource value: 0x7F04017A
-			public static int item_tee_time_protection = 2130968954;
+			public static int item_tee_time_date_checkout_module = 2130968954;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_tee_time_rate_checkout_module = 2130968955;
+			public static int item_tee_time_protection = 2130968955;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_tee_time_rate_tag_checkout_module = 2130968956;
+			public static int item_tee_time_rate_checkout_module = 2130968956;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968958;
+			// aapt resource value: 0x7F04017D
+			public static int item_tee_time_rate_tag_checkout_module = 2130968957;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_vip_button_item = 2130968963;
+			// aapt resource value: 0x7F04017F
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968959;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_vip_header = 2130968964;
+			public static int item_vip_button_item = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_vip_line_item = 2130968965;
+			public static int item_vip_header = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_vip_payment_option = 2130968966;
+			public static int item_vip_line_item = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_vip_rewards = 2130968967;
+			public static int item_vip_payment_option = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_vip_spinner = 2130968968;
+			public static int item_vip_rewards = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_vip_spinner_list_item = 2130968969;
+			public static int item_vip_spinner = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_vip_switch_input = 2130968970;
+			public static int item_vip_spinner_list_item = 2130968970;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_vip_user_profile_input = 2130968971;
+			public static int item_vip_switch_input = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_vox_elect = 2130968972;
+			public static int item_vip_user_profile_input = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_wallet_credit_card = 2130968973;
+			public static int item_vox_elect = 2130968973;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_wallet_image_check = 2130968974;
+			public static int item_wallet_credit_card = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_wallet_two_text = 2130968975;
+			public static int item_wallet_image_check = 2130968975;
 			
-			// aapt resource value: 0x7F040195
-			public static int layout_blocker_view = 2130968981;
+			// aapt resource value: 0x7F040190
+			public static int item_wallet_two_text = 2130968976;
+			
+			// aapt resource value: 0x7F040196
+			public static int layout_blocker_view = 2130968982;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0116
 			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int image = 2131624841;
+			// aapt resource value: 0x7F0E038D
+			public static int image = 2131624845;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int iv_restaurantimage = 2131624943;
+			// aapt resource value: 0x7F0E03F3
+			public static int iv_restaurantimage = 2131624947;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int ll_star_container = 2131625005;
+			// aapt resource value: 0x7F0E0431
+			public static int ll_star_container = 2131625009;
 			
-			// aapt resource value: 0x7F0E044F
-			public static int main_action = 2131625039;
+			// aapt resource value: 0x7F0E0453
+			public static int main_action = 2131625043;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int message = 2131625070;
+			// aapt resource value: 0x7F0E0472
+			public static int message = 2131625074;
 			
-			// aapt resource value: 0x7F0E05AB
-			public static int rb_star = 2131625387;
+			// aapt resource value: 0x7F0E05AF
+			public static int rb_star = 2131625391;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int title = 2131625671;
+			// aapt resource value: 0x7F0E06CB
+			public static int title = 2131625675;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int tv_course_address = 2131625735;
+			// aapt resource value: 0x7F0E070B
+			public static int tv_course_address = 2131625739;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int tv_course_title = 2131625737;
+			// aapt resource value: 0x7F0E070D
+			public static int tv_course_title = 2131625741;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int tv_reviewcount = 2131625762;
+			// aapt resource value: 0x7F0E0726
+			public static int tv_reviewcount = 2131625766;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int v_menu_action = 2131625815;
+			// aapt resource value: 0x7F0E075B
+			public static int v_menu_action = 2131625819;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -84,8 +84,8 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F040091
 			public static int course_favorite_item_layout = 2130968721;
 			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_html_dialog = 2130968788;
+			// aapt resource value: 0x7F0400D5
+			public static int fragment_html_dialog = 2130968789;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int network_image_view_current_url = 2131625123;
+			// aapt resource value: 0x7F0E04A7
+			public static int network_image_view_current_url = 2131625127;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int network_image_view_loading_url = 2131625124;
+			// aapt resource value: 0x7F0E04A8
+			public static int network_image_view_loading_url = 2131625128;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

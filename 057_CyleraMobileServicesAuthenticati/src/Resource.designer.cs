@@ -88,188 +88,188 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0109
 			public static int blocker = 2131624201;
 			
-			// aapt resource value: 0x7F0E0166
-			public static int cityEd = 2131624294;
+			// aapt resource value: 0x7F0E016A
+			public static int cityEd = 2131624298;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int cityField = 2131624295;
+			// aapt resource value: 0x7F0E016B
+			public static int cityField = 2131624299;
 			
-			// aapt resource value: 0x7F0E0168
-			public static int cityFieldLayout = 2131624296;
+			// aapt resource value: 0x7F0E016C
+			public static int cityFieldLayout = 2131624300;
 			
-			// aapt resource value: 0x7F0E016F
-			public static int closeBtn = 2131624303;
+			// aapt resource value: 0x7F0E0173
+			public static int closeBtn = 2131624307;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int continueAsGuest = 2131624352;
+			// aapt resource value: 0x7F0E01A4
+			public static int continueAsGuest = 2131624356;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int continueBtn = 2131624353;
+			// aapt resource value: 0x7F0E01A5
+			public static int continueBtn = 2131624357;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int continueButton = 2131624354;
+			// aapt resource value: 0x7F0E01A6
+			public static int continueButton = 2131624358;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int countrySpinner = 2131624365;
+			// aapt resource value: 0x7F0E01B1
+			public static int countrySpinner = 2131624369;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int createAccountBtn = 2131624394;
+			// aapt resource value: 0x7F0E01CE
+			public static int createAccountBtn = 2131624398;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int dateOfBirthField = 2131624412;
+			// aapt resource value: 0x7F0E01E0
+			public static int dateOfBirthField = 2131624416;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int dateOfBirthFieldLayout = 2131624413;
+			// aapt resource value: 0x7F0E01E1
+			public static int dateOfBirthFieldLayout = 2131624417;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int emailAddressField = 2131624491;
+			// aapt resource value: 0x7F0E022F
+			public static int emailAddressField = 2131624495;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int emailAddressFieldLayout = 2131624492;
-			
-			// aapt resource value: 0x7F0E022E
-			public static int emailEd = 2131624494;
+			// aapt resource value: 0x7F0E0230
+			public static int emailAddressFieldLayout = 2131624496;
 			
 			// aapt resource value: 0x7F0E0232
-			public static int email_address_ed = 2131624498;
+			public static int emailEd = 2131624498;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int email_address_il = 2131624499;
+			// aapt resource value: 0x7F0E0236
+			public static int email_address_ed = 2131624502;
 			
-			// aapt resource value: 0x7F0E02A5
-			public static int firstNameEd = 2131624613;
+			// aapt resource value: 0x7F0E0237
+			public static int email_address_il = 2131624503;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int firstNameField = 2131624615;
+			// aapt resource value: 0x7F0E02A9
+			public static int firstNameEd = 2131624617;
 			
-			// aapt resource value: 0x7F0E02A8
-			public static int firstNameFieldLayout = 2131624616;
+			// aapt resource value: 0x7F0E02AB
+			public static int firstNameField = 2131624619;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int genderSpinner = 2131624680;
+			// aapt resource value: 0x7F0E02AC
+			public static int firstNameFieldLayout = 2131624620;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int gnImage = 2131624707;
+			// aapt resource value: 0x7F0E02EC
+			public static int genderSpinner = 2131624684;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int handicapContainerView = 2131624758;
+			// aapt resource value: 0x7F0E0307
+			public static int gnImage = 2131624711;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int handicapDecreaseValueImage = 2131624759;
+			// aapt resource value: 0x7F0E033A
+			public static int handicapContainerView = 2131624762;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int handicapDecreaseValueView = 2131624760;
+			// aapt resource value: 0x7F0E033B
+			public static int handicapDecreaseValueImage = 2131624763;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int handicapIncreaseValueImage = 2131624764;
+			public static int handicapDecreaseValueView = 2131624764;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int handicapIncreaseValueView = 2131624765;
+			// aapt resource value: 0x7F0E0340
+			public static int handicapIncreaseValueImage = 2131624768;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int handicapSlider = 2131624770;
-			
-			// aapt resource value: 0x7F0E0343
-			public static int handicapStaticLabel = 2131624771;
+			// aapt resource value: 0x7F0E0341
+			public static int handicapIncreaseValueView = 2131624769;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int handicapValueLabel = 2131624774;
+			public static int handicapSlider = 2131624774;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int imageViewStep = 2131624853;
+			// aapt resource value: 0x7F0E0347
+			public static int handicapStaticLabel = 2131624775;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int lastNameEd = 2131624979;
+			// aapt resource value: 0x7F0E034A
+			public static int handicapValueLabel = 2131624778;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int lastNameField = 2131624981;
+			// aapt resource value: 0x7F0E0399
+			public static int imageViewStep = 2131624857;
 			
-			// aapt resource value: 0x7F0E0416
-			public static int lastNameFieldLayout = 2131624982;
+			// aapt resource value: 0x7F0E0417
+			public static int lastNameEd = 2131624983;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int logInBtn = 2131625016;
+			// aapt resource value: 0x7F0E0419
+			public static int lastNameField = 2131624985;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int loginBenefitsLabel = 2131625017;
+			// aapt resource value: 0x7F0E041A
+			public static int lastNameFieldLayout = 2131624986;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int optin_desc = 2131625142;
+			// aapt resource value: 0x7F0E043C
+			public static int logInBtn = 2131625020;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int optin_header = 2131625143;
+			// aapt resource value: 0x7F0E043D
+			public static int loginBenefitsLabel = 2131625021;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int optin_sub_header = 2131625144;
+			// aapt resource value: 0x7F0E04BA
+			public static int optin_desc = 2131625146;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int optin_switch = 2131625145;
+			// aapt resource value: 0x7F0E04BB
+			public static int optin_header = 2131625147;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int passwordEd = 2131625180;
+			// aapt resource value: 0x7F0E04BC
+			public static int optin_sub_header = 2131625148;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int password_ed = 2131625185;
+			// aapt resource value: 0x7F0E04BD
+			public static int optin_switch = 2131625149;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int phoneNumberEd = 2131625228;
+			// aapt resource value: 0x7F0E04E0
+			public static int passwordEd = 2131625184;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int phoneNumberField = 2131625229;
+			// aapt resource value: 0x7F0E04E5
+			public static int password_ed = 2131625189;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int phoneNumberFieldLayout = 2131625230;
+			// aapt resource value: 0x7F0E0510
+			public static int phoneNumberEd = 2131625232;
+			
+			// aapt resource value: 0x7F0E0511
+			public static int phoneNumberField = 2131625233;
 			
 			// aapt resource value: 0x7F0E0512
-			public static int phone_number_ed = 2131625234;
+			public static int phoneNumberFieldLayout = 2131625234;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int phone_number_il = 2131625235;
+			// aapt resource value: 0x7F0E0516
+			public static int phone_number_ed = 2131625238;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int postalCodeField = 2131625284;
+			// aapt resource value: 0x7F0E0517
+			public static int phone_number_il = 2131625239;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int postalCodeFieldLayout = 2131625285;
+			// aapt resource value: 0x7F0E0548
+			public static int postalCodeField = 2131625288;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int resetPassword = 2131625427;
+			// aapt resource value: 0x7F0E0549
+			public static int postalCodeFieldLayout = 2131625289;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int spinner_country = 2131625558;
+			// aapt resource value: 0x7F0E05D7
+			public static int resetPassword = 2131625431;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int spinner_state = 2131625559;
+			// aapt resource value: 0x7F0E065A
+			public static int spinner_country = 2131625562;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int stateProvinceSpinner = 2131625573;
+			// aapt resource value: 0x7F0E065B
+			public static int spinner_state = 2131625563;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int state_label = 2131625574;
+			// aapt resource value: 0x7F0E0669
+			public static int stateProvinceSpinner = 2131625577;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int toolbar = 2131625690;
+			// aapt resource value: 0x7F0E066A
+			public static int state_label = 2131625578;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int updateProfileButton = 2131625791;
+			// aapt resource value: 0x7F0E06DE
+			public static int toolbar = 2131625694;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int usernameEd = 2131625811;
+			// aapt resource value: 0x7F0E0743
+			public static int updateProfileButton = 2131625795;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int usernameField = 2131625812;
+			// aapt resource value: 0x7F0E0757
+			public static int usernameEd = 2131625815;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int usernameFieldLayout = 2131625813;
+			// aapt resource value: 0x7F0E0758
+			public static int usernameField = 2131625816;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int viewAnimator = 2131625829;
+			// aapt resource value: 0x7F0E0759
+			public static int usernameFieldLayout = 2131625817;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int zipcodeEd = 2131625869;
+			// aapt resource value: 0x7F0E0769
+			public static int viewAnimator = 2131625833;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int zipcodeEdLayout = 2131625870;
+			// aapt resource value: 0x7F0E0791
+			public static int zipcodeEd = 2131625873;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int zipcodeEdLayout = 2131625874;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -287,29 +287,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400A8
 			public static int fragment_account_edit = 2130968744;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_login = 2130968794;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_login = 2130968795;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_password_recovery = 2130968809;
-			
-			// aapt resource value: 0x7F040191
-			public static int layout_account_edit_spinner = 2130968977;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_password_recovery = 2130968810;
 			
 			// aapt resource value: 0x7F040192
-			public static int layout_account_edit_spinner_item = 2130968978;
+			public static int layout_account_edit_spinner = 2130968978;
 			
-			// aapt resource value: 0x7F040195
-			public static int layout_blocker_view = 2130968981;
+			// aapt resource value: 0x7F040193
+			public static int layout_account_edit_spinner_item = 2130968979;
 			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_guest_form = 2130969042;
+			// aapt resource value: 0x7F040196
+			public static int layout_blocker_view = 2130968982;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_spinner_item_contry_state_dropdown = 2130969115;
+			// aapt resource value: 0x7F0401D3
+			public static int layout_guest_form = 2130969043;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_spinner_item_contry_state_white = 2130969116;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969116;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_spinner_item_contry_state_white = 2130969117;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

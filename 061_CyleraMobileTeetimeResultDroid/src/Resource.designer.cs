@@ -242,530 +242,530 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0136
 			public static int button_review = 2131624246;
 			
-			// aapt resource value: 0x7F0E015C
-			public static int chip_distance = 2131624284;
-			
-			// aapt resource value: 0x7F0E015D
-			public static int chip_golfers = 2131624285;
-			
-			// aapt resource value: 0x7F0E015E
-			public static int chip_holes = 2131624286;
-			
-			// aapt resource value: 0x7F0E015F
-			public static int chip_hotdeal = 2131624287;
-			
 			// aapt resource value: 0x7F0E0160
-			public static int chip_media = 2131624288;
+			public static int chip_distance = 2131624288;
 			
 			// aapt resource value: 0x7F0E0161
-			public static int chip_price = 2131624289;
+			public static int chip_golfers = 2131624289;
 			
 			// aapt resource value: 0x7F0E0162
-			public static int chip_privateCourses = 2131624290;
+			public static int chip_holes = 2131624290;
 			
 			// aapt resource value: 0x7F0E0163
-			public static int chip_sort = 2131624291;
+			public static int chip_hotdeal = 2131624291;
 			
 			// aapt resource value: 0x7F0E0164
-			public static int chip_time = 2131624292;
+			public static int chip_media = 2131624292;
 			
 			// aapt resource value: 0x7F0E0165
-			public static int chips_scroll = 2131624293;
+			public static int chip_price = 2131624293;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int close_btn = 2131624306;
+			// aapt resource value: 0x7F0E0166
+			public static int chip_privateCourses = 2131624294;
 			
-			// aapt resource value: 0x7F0E0175
-			public static int collapsingToolbarLayout = 2131624309;
+			// aapt resource value: 0x7F0E0167
+			public static int chip_sort = 2131624295;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int comment = 2131624311;
+			// aapt resource value: 0x7F0E0168
+			public static int chip_time = 2131624296;
 			
-			// aapt resource value: 0x7F0E018B
-			public static int container = 2131624331;
+			// aapt resource value: 0x7F0E0169
+			public static int chips_scroll = 2131624297;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int coordinator = 2131624359;
+			// aapt resource value: 0x7F0E0176
+			public static int close_btn = 2131624310;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int course_action = 2131624382;
+			// aapt resource value: 0x7F0E0179
+			public static int collapsingToolbarLayout = 2131624313;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int course_address = 2131624383;
+			// aapt resource value: 0x7F0E017B
+			public static int comment = 2131624315;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int course_cond_rb = 2131624384;
+			// aapt resource value: 0x7F0E018F
+			public static int container = 2131624335;
+			
+			// aapt resource value: 0x7F0E01AB
+			public static int coordinator = 2131624363;
+			
+			// aapt resource value: 0x7F0E01C2
+			public static int course_action = 2131624386;
+			
+			// aapt resource value: 0x7F0E01C3
+			public static int course_address = 2131624387;
 			
 			// aapt resource value: 0x7F0E01C4
-			public static int course_distance = 2131624388;
+			public static int course_cond_rb = 2131624388;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int course_image = 2131624389;
+			// aapt resource value: 0x7F0E01C8
+			public static int course_distance = 2131624392;
 			
-			// aapt resource value: 0x7F0E01C6
-			public static int course_ly_rb = 2131624390;
+			// aapt resource value: 0x7F0E01C9
+			public static int course_image = 2131624393;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_name = 2131624391;
+			// aapt resource value: 0x7F0E01CA
+			public static int course_ly_rb = 2131624394;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int date = 2131624410;
+			// aapt resource value: 0x7F0E01CB
+			public static int course_name = 2131624395;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int date_action = 2131624415;
+			// aapt resource value: 0x7F0E01DE
+			public static int date = 2131624414;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int date_selector = 2131624416;
+			// aapt resource value: 0x7F0E01E3
+			public static int date_action = 2131624419;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int date_value = 2131624417;
+			// aapt resource value: 0x7F0E01E4
+			public static int date_selector = 2131624420;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int deal_badge = 2131624422;
+			// aapt resource value: 0x7F0E01E5
+			public static int date_value = 2131624421;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int description = 2131624437;
+			// aapt resource value: 0x7F0E01EA
+			public static int deal_badge = 2131624426;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int details = 2131624449;
+			// aapt resource value: 0x7F0E01F9
+			public static int description = 2131624441;
 			
-			// aapt resource value: 0x7F0E0207
-			public static int details_value = 2131624455;
+			// aapt resource value: 0x7F0E0205
+			public static int details = 2131624453;
 			
-			// aapt resource value: 0x7F0E020A
-			public static int distance_bar = 2131624458;
+			// aapt resource value: 0x7F0E020B
+			public static int details_value = 2131624459;
 			
 			// aapt resource value: 0x7F0E020E
-			public static int distance_value = 2131624462;
+			public static int distance_bar = 2131624462;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int eighteen_hole = 2131624489;
+			// aapt resource value: 0x7F0E0212
+			public static int distance_value = 2131624466;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int error_action = 2131624520;
+			// aapt resource value: 0x7F0E022D
+			public static int eighteen_hole = 2131624493;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int expand_comment = 2131624533;
-			
-			// aapt resource value: 0x7F0E0256
-			public static int expanded_border_cardView = 2131624534;
-			
-			// aapt resource value: 0x7F0E0257
-			public static int expanded_buy_button = 2131624535;
-			
-			// aapt resource value: 0x7F0E0258
-			public static int expanded_cart_imageview = 2131624536;
+			// aapt resource value: 0x7F0E024C
+			public static int error_action = 2131624524;
 			
 			// aapt resource value: 0x7F0E0259
-			public static int expanded_deals_only_imageview = 2131624537;
+			public static int expand_comment = 2131624537;
 			
 			// aapt resource value: 0x7F0E025A
-			public static int expanded_deals_only_linearLayout = 2131624538;
+			public static int expanded_border_cardView = 2131624538;
 			
 			// aapt resource value: 0x7F0E025B
-			public static int expanded_deals_only_textview = 2131624539;
+			public static int expanded_buy_button = 2131624539;
 			
 			// aapt resource value: 0x7F0E025C
-			public static int expanded_elrelix_deal_tag_imageView = 2131624540;
+			public static int expanded_cart_imageview = 2131624540;
 			
 			// aapt resource value: 0x7F0E025D
-			public static int expanded_error_button = 2131624541;
+			public static int expanded_deals_only_imageview = 2131624541;
 			
 			// aapt resource value: 0x7F0E025E
-			public static int expanded_error_textView = 2131624542;
+			public static int expanded_deals_only_linearLayout = 2131624542;
 			
 			// aapt resource value: 0x7F0E025F
-			public static int expanded_hole_18_imageview = 2131624543;
+			public static int expanded_deals_only_textview = 2131624543;
 			
 			// aapt resource value: 0x7F0E0260
-			public static int expanded_hole_9_imageview = 2131624544;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624544;
 			
 			// aapt resource value: 0x7F0E0261
-			public static int expanded_multirate_textview = 2131624545;
+			public static int expanded_error_button = 2131624545;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int expanded_players_count_textview = 2131624546;
+			public static int expanded_error_textView = 2131624546;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int expanded_price_textview = 2131624547;
+			public static int expanded_hole_18_imageview = 2131624547;
 			
 			// aapt resource value: 0x7F0E0264
-			public static int expanded_time_textview = 2131624548;
+			public static int expanded_hole_9_imageview = 2131624548;
 			
-			// aapt resource value: 0x7F0E026A
-			public static int fab_filters = 2131624554;
+			// aapt resource value: 0x7F0E0265
+			public static int expanded_multirate_textview = 2131624549;
+			
+			// aapt resource value: 0x7F0E0266
+			public static int expanded_players_count_textview = 2131624550;
+			
+			// aapt resource value: 0x7F0E0267
+			public static int expanded_price_textview = 2131624551;
+			
+			// aapt resource value: 0x7F0E0268
+			public static int expanded_time_textview = 2131624552;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int fab_map = 2131624558;
+			public static int fab_filters = 2131624558;
 			
-			// aapt resource value: 0x7F0E027C
-			public static int facility_search_close_imageview = 2131624572;
+			// aapt resource value: 0x7F0E0272
+			public static int fab_map = 2131624562;
 			
-			// aapt resource value: 0x7F0E027D
-			public static int facility_search_title_textview = 2131624573;
+			// aapt resource value: 0x7F0E0280
+			public static int facility_search_close_imageview = 2131624576;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int featured_badge = 2131624581;
+			// aapt resource value: 0x7F0E0281
+			public static int facility_search_title_textview = 2131624577;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int filter_container = 2131624591;
+			// aapt resource value: 0x7F0E0289
+			public static int featured_badge = 2131624585;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int filter_price = 2131624592;
+			// aapt resource value: 0x7F0E0293
+			public static int filter_container = 2131624595;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int filter_time = 2131624593;
+			// aapt resource value: 0x7F0E0294
+			public static int filter_price = 2131624596;
 			
-			// aapt resource value: 0x7F0E02BA
-			public static int four_golfers = 2131624634;
+			// aapt resource value: 0x7F0E0295
+			public static int filter_time = 2131624597;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int front_frame = 2131624667;
+			// aapt resource value: 0x7F0E02BE
+			public static int four_golfers = 2131624638;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int go_back = 2131624708;
+			// aapt resource value: 0x7F0E02DF
+			public static int front_frame = 2131624671;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int go_next = 2131624709;
+			// aapt resource value: 0x7F0E0308
+			public static int go_back = 2131624712;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int golfer_count = 2131624717;
+			// aapt resource value: 0x7F0E0309
+			public static int go_next = 2131624713;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int golfer_value = 2131624727;
+			// aapt resource value: 0x7F0E0311
+			public static int golfer_count = 2131624721;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int header = 2131624790;
+			// aapt resource value: 0x7F0E031B
+			public static int golfer_value = 2131624731;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int header_course_name = 2131624794;
+			public static int header = 2131624794;
 			
-			// aapt resource value: 0x7F0E035D
-			public static int highestRated = 2131624797;
+			// aapt resource value: 0x7F0E035E
+			public static int header_course_name = 2131624798;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int holes = 2131624825;
+			// aapt resource value: 0x7F0E0361
+			public static int highestRated = 2131624801;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int holes_count = 2131624829;
-			
-			// aapt resource value: 0x7F0E0380
-			public static int hot_label = 2131624832;
+			public static int holes = 2131624829;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int hotdeal_switch = 2131624833;
-			
-			// aapt resource value: 0x7F0E0383
-			public static int hour_bar = 2131624835;
+			public static int holes_count = 2131624833;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int hour_value = 2131624836;
+			public static int hot_label = 2131624836;
 			
-			// aapt resource value: 0x7F0E038E
-			public static int imageView = 2131624846;
+			// aapt resource value: 0x7F0E0385
+			public static int hotdeal_switch = 2131624837;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int img_gallery = 2131624863;
+			// aapt resource value: 0x7F0E0387
+			public static int hour_bar = 2131624839;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int indicator_container = 2131624881;
+			// aapt resource value: 0x7F0E0388
+			public static int hour_value = 2131624840;
+			
+			// aapt resource value: 0x7F0E0392
+			public static int imageView = 2131624850;
+			
+			// aapt resource value: 0x7F0E03A3
+			public static int img_gallery = 2131624867;
 			
 			// aapt resource value: 0x7F0E03B5
-			public static int information = 2131624885;
+			public static int indicator_container = 2131624885;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int location = 2131625013;
+			// aapt resource value: 0x7F0E03B9
+			public static int information = 2131624889;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int lowestRated = 2131625024;
+			// aapt resource value: 0x7F0E0439
+			public static int location = 2131625017;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int map = 2131625044;
-			
-			// aapt resource value: 0x7F0E0456
-			public static int map_container_address = 2131625046;
-			
-			// aapt resource value: 0x7F0E0457
-			public static int map_view = 2131625047;
+			// aapt resource value: 0x7F0E0444
+			public static int lowestRated = 2131625028;
 			
 			// aapt resource value: 0x7F0E0458
-			public static int media_switch = 2131625048;
+			public static int map = 2131625048;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int message = 2131625070;
+			// aapt resource value: 0x7F0E045A
+			public static int map_container_address = 2131625050;
 			
-			// aapt resource value: 0x7F0E0489
-			public static int money_value = 2131625097;
+			// aapt resource value: 0x7F0E045B
+			public static int map_view = 2131625051;
 			
-			// aapt resource value: 0x7F0E048E
-			public static int name = 2131625102;
+			// aapt resource value: 0x7F0E045C
+			public static int media_switch = 2131625052;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int nine_hole = 2131625129;
+			// aapt resource value: 0x7F0E0472
+			public static int message = 2131625074;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int off_course_rb = 2131625135;
+			// aapt resource value: 0x7F0E048D
+			public static int money_value = 2131625101;
+			
+			// aapt resource value: 0x7F0E0492
+			public static int name = 2131625106;
+			
+			// aapt resource value: 0x7F0E04AD
+			public static int nine_hole = 2131625133;
 			
 			// aapt resource value: 0x7F0E04B3
-			public static int one_golfer = 2131625139;
+			public static int off_course_rb = 2131625139;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int par = 2131625169;
+			// aapt resource value: 0x7F0E04B7
+			public static int one_golfer = 2131625143;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int pc_applicable_for_textView = 2131625208;
-			
-			// aapt resource value: 0x7F0E04F9
-			public static int pc_blackout_dates_textView = 2131625209;
-			
-			// aapt resource value: 0x7F0E04FA
-			public static int pc_description_textview = 2131625210;
-			
-			// aapt resource value: 0x7F0E04FB
-			public static int pc_gp_savings_textView = 2131625211;
+			// aapt resource value: 0x7F0E04D5
+			public static int par = 2131625173;
 			
 			// aapt resource value: 0x7F0E04FC
-			public static int pc_icon_imageView = 2131625212;
+			public static int pc_applicable_for_textView = 2131625212;
 			
 			// aapt resource value: 0x7F0E04FD
-			public static int pc_linearlayout = 2131625213;
+			public static int pc_blackout_dates_textView = 2131625213;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int pc_stackable_message_textView = 2131625214;
+			public static int pc_description_textview = 2131625214;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int pc_title_textview = 2131625215;
+			public static int pc_gp_savings_textView = 2131625215;
 			
 			// aapt resource value: 0x7F0E0500
-			public static int pc_valid_dates_header_textView = 2131625216;
+			public static int pc_icon_imageView = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int pc_valid_dates_textView = 2131625217;
+			public static int pc_linearlayout = 2131625217;
 			
 			// aapt resource value: 0x7F0E0502
-			public static int pc_valid_times_header_textView = 2131625218;
+			public static int pc_stackable_message_textView = 2131625218;
 			
 			// aapt resource value: 0x7F0E0503
-			public static int pc_valid_times_textView = 2131625219;
+			public static int pc_title_textview = 2131625219;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int perks_image = 2131625226;
+			// aapt resource value: 0x7F0E0504
+			public static int pc_valid_dates_header_textView = 2131625220;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int place_play_rb = 2131625242;
+			// aapt resource value: 0x7F0E0505
+			public static int pc_valid_dates_textView = 2131625221;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int place_selector = 2131625243;
+			// aapt resource value: 0x7F0E0506
+			public static int pc_valid_times_header_textView = 2131625222;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int price = 2131625289;
+			// aapt resource value: 0x7F0E0507
+			public static int pc_valid_times_textView = 2131625223;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int price_bar = 2131625292;
+			// aapt resource value: 0x7F0E050E
+			public static int perks_image = 2131625230;
+			
+			// aapt resource value: 0x7F0E051E
+			public static int place_play_rb = 2131625246;
+			
+			// aapt resource value: 0x7F0E051F
+			public static int place_selector = 2131625247;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int price_range = 2131625293;
+			public static int price = 2131625293;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int price_text = 2131625295;
+			// aapt resource value: 0x7F0E0550
+			public static int price_bar = 2131625296;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int privateCourse_switch = 2131625315;
+			// aapt resource value: 0x7F0E0551
+			public static int price_range = 2131625297;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int private_badge = 2131625316;
+			// aapt resource value: 0x7F0E0553
+			public static int price_text = 2131625299;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int progress_bar_review = 2131625323;
+			// aapt resource value: 0x7F0E0567
+			public static int privateCourse_switch = 2131625319;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int promoted_campaign_promos_relativelayout = 2131625341;
+			// aapt resource value: 0x7F0E0568
+			public static int private_badge = 2131625320;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int promoted_campaign_view = 2131625342;
-			
-			// aapt resource value: 0x7F0E057F
-			public static int promoted_campaign_view_background = 2131625343;
-			
-			// aapt resource value: 0x7F0E0580
-			public static int promoted_campaign_view_close_imageview = 2131625344;
+			// aapt resource value: 0x7F0E056F
+			public static int progress_bar_review = 2131625327;
 			
 			// aapt resource value: 0x7F0E0581
-			public static int promoted_campaign_view_recyclerview = 2131625345;
+			public static int promoted_campaign_promos_relativelayout = 2131625345;
 			
 			// aapt resource value: 0x7F0E0582
-			public static int promoted_campaign_view_title_textview = 2131625346;
+			public static int promoted_campaign_view = 2131625346;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int rate_name_value = 2131625376;
+			// aapt resource value: 0x7F0E0583
+			public static int promoted_campaign_view_background = 2131625347;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int rating = 2131625379;
+			// aapt resource value: 0x7F0E0584
+			public static int promoted_campaign_view_close_imageview = 2131625348;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int ratingBar = 2131625381;
+			// aapt resource value: 0x7F0E0585
+			public static int promoted_campaign_view_recyclerview = 2131625349;
+			
+			// aapt resource value: 0x7F0E0586
+			public static int promoted_campaign_view_title_textview = 2131625350;
+			
+			// aapt resource value: 0x7F0E05A4
+			public static int rate_name_value = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int rating_bar = 2131625383;
+			public static int rating = 2131625383;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int recomended = 2131625398;
+			// aapt resource value: 0x7F0E05A9
+			public static int ratingBar = 2131625385;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int recyclerView = 2131625400;
+			// aapt resource value: 0x7F0E05AB
+			public static int rating_bar = 2131625387;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int recyclerview = 2131625406;
+			// aapt resource value: 0x7F0E05BA
+			public static int recomended = 2131625402;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int refresh_map_btn = 2131625412;
+			// aapt resource value: 0x7F0E05BC
+			public static int recyclerView = 2131625404;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int reviewSubmittedView = 2131625434;
+			// aapt resource value: 0x7F0E05C2
+			public static int recyclerview = 2131625410;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int review_rb = 2131625437;
+			// aapt resource value: 0x7F0E05C8
+			public static int refresh_map_btn = 2131625416;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int reviewsWebView = 2131625439;
+			// aapt resource value: 0x7F0E05DE
+			public static int reviewSubmittedView = 2131625438;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int reviews_number = 2131625440;
+			// aapt resource value: 0x7F0E05E1
+			public static int review_rb = 2131625441;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int save = 2131625473;
+			// aapt resource value: 0x7F0E05E3
+			public static int reviewsWebView = 2131625443;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int saveView = 2131625476;
+			// aapt resource value: 0x7F0E05E4
+			public static int reviews_number = 2131625444;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int selectable = 2131625518;
+			// aapt resource value: 0x7F0E0605
+			public static int save = 2131625477;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int slope = 2131625537;
+			// aapt resource value: 0x7F0E0608
+			public static int saveView = 2131625480;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int smartPlay_badge = 2131625540;
+			// aapt resource value: 0x7F0E0632
+			public static int selectable = 2131625522;
+			
+			// aapt resource value: 0x7F0E0645
+			public static int slope = 2131625541;
 			
 			// aapt resource value: 0x7F0E0648
-			public static int sort_btn = 2131625544;
-			
-			// aapt resource value: 0x7F0E0649
-			public static int sort_by = 2131625545;
-			
-			// aapt resource value: 0x7F0E064A
-			public static int sort_distance = 2131625546;
-			
-			// aapt resource value: 0x7F0E064B
-			public static int sort_name = 2131625547;
+			public static int smartPlay_badge = 2131625544;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int sort_price = 2131625548;
+			public static int sort_btn = 2131625548;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int sort_rating = 2131625549;
+			public static int sort_by = 2131625549;
 			
 			// aapt resource value: 0x7F0E064E
-			public static int sort_relevance = 2131625550;
+			public static int sort_distance = 2131625550;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int sort_time = 2131625551;
+			public static int sort_name = 2131625551;
+			
+			// aapt resource value: 0x7F0E0650
+			public static int sort_price = 2131625552;
+			
+			// aapt resource value: 0x7F0E0651
+			public static int sort_rating = 2131625553;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int space_after_feature = 2131625554;
+			public static int sort_relevance = 2131625554;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int space_after_perks = 2131625555;
+			public static int sort_time = 2131625555;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int space_after_private = 2131625556;
+			// aapt resource value: 0x7F0E0656
+			public static int space_after_feature = 2131625558;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int sponsorImage = 2131625561;
+			// aapt resource value: 0x7F0E0657
+			public static int space_after_perks = 2131625559;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int staff_friend_rb = 2131625562;
+			// aapt resource value: 0x7F0E0658
+			public static int space_after_private = 2131625560;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int stats_container = 2131625579;
+			// aapt resource value: 0x7F0E065D
+			public static int sponsorImage = 2131625565;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int swiperefresh = 2131625611;
+			// aapt resource value: 0x7F0E065E
+			public static int staff_friend_rb = 2131625566;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int tag_holes_value = 2131625621;
+			// aapt resource value: 0x7F0E066F
+			public static int stats_container = 2131625583;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int tag_more_action = 2131625622;
+			// aapt resource value: 0x7F0E068F
+			public static int swiperefresh = 2131625615;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int tag_par_value = 2131625623;
+			// aapt resource value: 0x7F0E0699
+			public static int tag_holes_value = 2131625625;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int tag_yard_value = 2131625624;
+			// aapt resource value: 0x7F0E069A
+			public static int tag_more_action = 2131625626;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int three_golfers = 2131625661;
+			// aapt resource value: 0x7F0E069B
+			public static int tag_par_value = 2131625627;
+			
+			// aapt resource value: 0x7F0E069C
+			public static int tag_yard_value = 2131625628;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int time = 2131625665;
+			public static int three_golfers = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int time_range = 2131625669;
+			public static int time = 2131625669;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int title = 2131625671;
+			// aapt resource value: 0x7F0E06C9
+			public static int time_range = 2131625673;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int title_bar = 2131625677;
+			// aapt resource value: 0x7F0E06CB
+			public static int title = 2131625675;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int toolbar = 2131625690;
+			// aapt resource value: 0x7F0E06D1
+			public static int title_bar = 2131625681;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int topAnnoucement = 2131625694;
-			
-			// aapt resource value: 0x7F0E06DF
-			public static int topAnnoucementWebview = 2131625695;
+			public static int toolbar = 2131625694;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int top_pick_badge = 2131625698;
+			public static int topAnnoucement = 2131625698;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int top_view = 2131625699;
+			public static int topAnnoucementWebview = 2131625699;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int total_number = 2131625706;
+			// aapt resource value: 0x7F0E06E6
+			public static int top_pick_badge = 2131625702;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int total_rb = 2131625707;
+			// aapt resource value: 0x7F0E06E7
+			public static int top_view = 2131625703;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int total_review = 2131625708;
+			// aapt resource value: 0x7F0E06EE
+			public static int total_number = 2131625710;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int two_golfers = 2131625773;
+			// aapt resource value: 0x7F0E06EF
+			public static int total_rb = 2131625711;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int value_rb = 2131625819;
+			// aapt resource value: 0x7F0E06F0
+			public static int total_review = 2131625712;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int verified = 2131625822;
+			// aapt resource value: 0x7F0E0731
+			public static int two_golfers = 2131625777;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int viewAllBtn = 2131625828;
+			// aapt resource value: 0x7F0E075F
+			public static int value_rb = 2131625823;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int view_pager = 2131625835;
+			// aapt resource value: 0x7F0E0762
+			public static int verified = 2131625826;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int webView = 2131625853;
+			// aapt resource value: 0x7F0E0768
+			public static int viewAllBtn = 2131625832;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int write_reviews_button = 2131625865;
+			// aapt resource value: 0x7F0E076F
+			public static int view_pager = 2131625839;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int yardage = 2131625868;
+			// aapt resource value: 0x7F0E0781
+			public static int webView = 2131625857;
+			
+			// aapt resource value: 0x7F0E078D
+			public static int write_reviews_button = 2131625869;
+			
+			// aapt resource value: 0x7F0E0790
+			public static int yardage = 2131625872;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400B3
-			public static int fragment_course_details = 2130968755;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_course_details = 2130968756;
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_facility_search = 2130968765;
+			// aapt resource value: 0x7F0400BE
+			public static int fragment_facility_search = 2130968766;
 			
-			// aapt resource value: 0x7F0400BF
-			public static int fragment_facility_teetimes_details = 2130968767;
+			// aapt resource value: 0x7F0400C0
+			public static int fragment_facility_teetimes_details = 2130968768;
 			
-			// aapt resource value: 0x7F0400C7
-			public static int fragment_gallery_item = 2130968775;
+			// aapt resource value: 0x7F0400C8
+			public static int fragment_gallery_item = 2130968776;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_map_search_view = 2130968797;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_map_search_view = 2130968798;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_search_result = 2130968840;
-			
-			// aapt resource value: 0x7F040193
-			public static int layout_announcement = 2130968979;
+			// aapt resource value: 0x7F040109
+			public static int fragment_search_result = 2130968841;
 			
 			// aapt resource value: 0x7F040194
-			public static int layout_avaliable_promoted_campaign = 2130968980;
+			public static int layout_announcement = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int layout_blocker_view = 2130968981;
+			public static int layout_avaliable_promoted_campaign = 2130968981;
 			
-			// aapt resource value: 0x7F040199
-			public static int layout_course_details_description = 2130968985;
+			// aapt resource value: 0x7F040196
+			public static int layout_blocker_view = 2130968982;
 			
 			// aapt resource value: 0x7F04019A
-			public static int layout_course_details_details = 2130968986;
+			public static int layout_course_details_description = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int layout_course_details_gallery = 2130968987;
+			public static int layout_course_details_details = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int layout_course_details_information = 2130968988;
+			public static int layout_course_details_gallery = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int layout_course_details_map = 2130968989;
+			public static int layout_course_details_information = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_course_details_review = 2130968990;
+			public static int layout_course_details_map = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int layout_course_details_review_summary = 2130968991;
+			public static int layout_course_details_review = 2130968991;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_error_location = 2130968993;
+			// aapt resource value: 0x7F0401A0
+			public static int layout_course_details_review_summary = 2130968992;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int layout_error_no_api_error = 2130968994;
+			public static int layout_error_location = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int layout_error_no_facility_results = 2130968995;
+			public static int layout_error_no_api_error = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_error_no_signal = 2130968996;
+			public static int layout_error_no_facility_results = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_error_noresult = 2130968997;
+			public static int layout_error_no_signal = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int layout_error_teetime_hidden_search_item = 2130968998;
+			public static int layout_error_noresult = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int layout_error_teetime_search_nearby_item = 2130968999;
+			public static int layout_error_teetime_hidden_search_item = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int layout_error_teetime_search_next_available_item = 2130969000;
+			public static int layout_error_teetime_search_nearby_item = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_error_teetime_search_title = 2130969001;
+			public static int layout_error_teetime_search_next_available_item = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_expanded_error = 2130969002;
+			public static int layout_error_teetime_search_title = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_expanded_loading = 2130969003;
+			public static int layout_expanded_error = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_expanded_summary_item_result = 2130969004;
+			public static int layout_expanded_loading = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_expanded_summary_item_results_no_image = 2130969005;
+			public static int layout_expanded_summary_item_result = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_expanded_teetime_result_item = 2130969006;
+			public static int layout_expanded_summary_item_results_no_image = 2130969006;
 			
-			// aapt resource value: 0x7F0401B0
-			public static int layout_filter_all = 2130969008;
+			// aapt resource value: 0x7F0401AF
+			public static int layout_expanded_teetime_result_item = 2130969007;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_filter_bottom_sheet = 2130969009;
+			public static int layout_filter_all = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_filter_distance = 2130969010;
+			public static int layout_filter_bottom_sheet = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_filter_expanded_deal_time = 2130969011;
+			public static int layout_filter_distance = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_filter_golfers = 2130969012;
+			public static int layout_filter_expanded_deal_time = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_filter_holes = 2130969013;
+			public static int layout_filter_golfers = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_filter_hotdeal = 2130969014;
+			public static int layout_filter_holes = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_filter_media = 2130969015;
+			public static int layout_filter_hotdeal = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_filter_price = 2130969016;
+			public static int layout_filter_media = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_filter_private_courses = 2130969017;
+			public static int layout_filter_price = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_filter_sortby = 2130969018;
+			public static int layout_filter_private_courses = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_filter_sponsors = 2130969019;
+			public static int layout_filter_sortby = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_filter_time = 2130969020;
+			public static int layout_filter_sponsors = 2130969020;
 			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_hot_deal_next_tile = 2130969045;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_filter_time = 2130969021;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_hot_deal_tiles = 2130969046;
+			public static int layout_hot_deal_next_tile = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_hot_deal_tiles_advance = 2130969047;
+			public static int layout_hot_deal_tiles = 2130969047;
 			
-			// aapt resource value: 0x7F0401D9
-			public static int layout_item_hot_deal_soldout_tile = 2130969049;
+			// aapt resource value: 0x7F0401D8
+			public static int layout_hot_deal_tiles_advance = 2130969048;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_item_hot_deal_tile = 2130969050;
+			public static int layout_item_hot_deal_soldout_tile = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969051;
+			public static int layout_item_hot_deal_tile = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_item_hotdeal_teetime_details = 2130969052;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_item_rate_teetime_details = 2130969053;
+			public static int layout_item_hotdeal_teetime_details = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_item_teetime_details = 2130969054;
+			public static int layout_item_rate_teetime_details = 2130969054;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_multi_rate_teetime = 2130969066;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_item_teetime_details = 2130969055;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_next_days_deals = 2130969067;
+			public static int layout_multi_rate_teetime = 2130969067;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_price_map_marker = 2130969082;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_next_days_deals = 2130969068;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_private_course_webview = 2130969087;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_price_map_marker = 2130969083;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_promoted_campaign = 2130969097;
+			// aapt resource value: 0x7F040200
+			public static int layout_private_course_webview = 2130969088;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_summary_item_no_image_result_tile = 2130969117;
+			// aapt resource value: 0x7F04020A
+			public static int layout_promoted_campaign = 2130969098;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_summary_item_result_tile = 2130969118;
+			public static int layout_summary_item_no_image_result_tile = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_summary_result_tile_top_pick = 2130969119;
+			public static int layout_summary_item_result_tile = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969120;
+			public static int layout_summary_result_tile_top_pick = 2130969120;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_write_review = 2130969124;
+			// aapt resource value: 0x7F040221
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969121;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_write_review = 2130969125;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

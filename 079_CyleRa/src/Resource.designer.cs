@@ -228,437 +228,437 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E013B
 			public static int cancelButton = 2131624251;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int cityField = 2131624295;
+			// aapt resource value: 0x7F0E016B
+			public static int cityField = 2131624299;
 			
-			// aapt resource value: 0x7F0E0168
-			public static int cityFieldLayout = 2131624296;
+			// aapt resource value: 0x7F0E016C
+			public static int cityFieldLayout = 2131624300;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int collapsingToolbar = 2131624308;
+			// aapt resource value: 0x7F0E0178
+			public static int collapsingToolbar = 2131624312;
 			
-			// aapt resource value: 0x7F0E018B
-			public static int container = 2131624331;
-			
-			// aapt resource value: 0x7F0E0190
-			public static int container_error = 2131624336;
-			
-			// aapt resource value: 0x7F0E0191
-			public static int container_loading = 2131624337;
+			// aapt resource value: 0x7F0E018F
+			public static int container = 2131624335;
 			
 			// aapt resource value: 0x7F0E0194
-			public static int contentContainer = 2131624340;
+			public static int container_error = 2131624340;
 			
 			// aapt resource value: 0x7F0E0195
-			public static int contentView = 2131624341;
+			public static int container_loading = 2131624341;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int countryField = 2131624363;
+			// aapt resource value: 0x7F0E0198
+			public static int contentContainer = 2131624344;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int countryFieldLayout = 2131624364;
+			// aapt resource value: 0x7F0E0199
+			public static int contentView = 2131624345;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int countrySpinner = 2131624365;
+			// aapt resource value: 0x7F0E01AF
+			public static int countryField = 2131624367;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int dateOfBirthField = 2131624412;
+			// aapt resource value: 0x7F0E01B0
+			public static int countryFieldLayout = 2131624368;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int dateOfBirthFieldLayout = 2131624413;
+			// aapt resource value: 0x7F0E01B1
+			public static int countrySpinner = 2131624369;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int declineBtn = 2131624423;
+			// aapt resource value: 0x7F0E01E0
+			public static int dateOfBirthField = 2131624416;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int description_1 = 2131624439;
+			// aapt resource value: 0x7F0E01E1
+			public static int dateOfBirthFieldLayout = 2131624417;
 			
-			// aapt resource value: 0x7F0E01F8
-			public static int description_2 = 2131624440;
+			// aapt resource value: 0x7F0E01EB
+			public static int declineBtn = 2131624427;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int detailButton = 2131624445;
+			// aapt resource value: 0x7F0E01FB
+			public static int description_1 = 2131624443;
 			
-			// aapt resource value: 0x7F0E0224
-			public static int editUserPhotoButton = 2131624484;
+			// aapt resource value: 0x7F0E01FC
+			public static int description_2 = 2131624444;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int editUserPhotoProgressbar = 2131624485;
+			// aapt resource value: 0x7F0E0201
+			public static int detailButton = 2131624449;
 			
-			// aapt resource value: 0x7F0E0226
-			public static int editing_fragment_handicap_container = 2131624486;
+			// aapt resource value: 0x7F0E0228
+			public static int editUserPhotoButton = 2131624488;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int emailAddressField = 2131624491;
+			// aapt resource value: 0x7F0E0229
+			public static int editUserPhotoProgressbar = 2131624489;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int emailAddressFieldLayout = 2131624492;
+			// aapt resource value: 0x7F0E022A
+			public static int editing_fragment_handicap_container = 2131624490;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int errorTitle = 2131624519;
+			// aapt resource value: 0x7F0E022F
+			public static int emailAddressField = 2131624495;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int error_message = 2131624521;
+			// aapt resource value: 0x7F0E0230
+			public static int emailAddressFieldLayout = 2131624496;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int error_messages = 2131624522;
+			// aapt resource value: 0x7F0E024B
+			public static int errorTitle = 2131624523;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int facilityImage = 2131624561;
+			// aapt resource value: 0x7F0E024D
+			public static int error_message = 2131624525;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int facilityName = 2131624569;
+			// aapt resource value: 0x7F0E024E
+			public static int error_messages = 2131624526;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int firstNameField = 2131624615;
+			// aapt resource value: 0x7F0E0275
+			public static int facilityImage = 2131624565;
 			
-			// aapt resource value: 0x7F0E02A8
-			public static int firstNameFieldLayout = 2131624616;
+			// aapt resource value: 0x7F0E027D
+			public static int facilityName = 2131624573;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int footerContainerView = 2131624622;
+			// aapt resource value: 0x7F0E02AB
+			public static int firstNameField = 2131624619;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int footerLabel = 2131624623;
+			// aapt resource value: 0x7F0E02AC
+			public static int firstNameFieldLayout = 2131624620;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int friendCountLabel = 2131624661;
+			// aapt resource value: 0x7F0E02B2
+			public static int footerContainerView = 2131624626;
 			
-			// aapt resource value: 0x7F0E02E4
-			public static int genderField = 2131624676;
+			// aapt resource value: 0x7F0E02B3
+			public static int footerLabel = 2131624627;
 			
-			// aapt resource value: 0x7F0E02E5
-			public static int genderFieldLayout = 2131624677;
+			// aapt resource value: 0x7F0E02D9
+			public static int friendCountLabel = 2131624665;
 			
 			// aapt resource value: 0x7F0E02E8
-			public static int genderSpinner = 2131624680;
+			public static int genderField = 2131624680;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int golfFrequencyContainerView = 2131624710;
+			// aapt resource value: 0x7F0E02E9
+			public static int genderFieldLayout = 2131624681;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int golfFrequencyField = 2131624711;
-			
-			// aapt resource value: 0x7F0E0308
-			public static int golfFrequencyFieldLayout = 2131624712;
-			
-			// aapt resource value: 0x7F0E0309
-			public static int golfFrequencyLabel = 2131624713;
+			// aapt resource value: 0x7F0E02EC
+			public static int genderSpinner = 2131624684;
 			
 			// aapt resource value: 0x7F0E030A
-			public static int golfFrequencySpinner = 2131624714;
+			public static int golfFrequencyContainerView = 2131624714;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int guest_description = 2131624749;
+			// aapt resource value: 0x7F0E030B
+			public static int golfFrequencyField = 2131624715;
 			
-			// aapt resource value: 0x7F0E0332
-			public static int guest_link = 2131624754;
+			// aapt resource value: 0x7F0E030C
+			public static int golfFrequencyFieldLayout = 2131624716;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int guest_view = 2131624756;
+			// aapt resource value: 0x7F0E030D
+			public static int golfFrequencyLabel = 2131624717;
+			
+			// aapt resource value: 0x7F0E030E
+			public static int golfFrequencySpinner = 2131624718;
+			
+			// aapt resource value: 0x7F0E0331
+			public static int guest_description = 2131624753;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int handicapContainerView = 2131624758;
+			public static int guest_link = 2131624758;
+			
+			// aapt resource value: 0x7F0E0338
+			public static int guest_view = 2131624760;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicapField = 2131624762;
+			public static int handicapContainerView = 2131624762;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int handicapFieldLayout = 2131624763;
+			// aapt resource value: 0x7F0E033E
+			public static int handicapField = 2131624766;
 			
-			// aapt resource value: 0x7F0E034E
-			public static int handicap_message = 2131624782;
+			// aapt resource value: 0x7F0E033F
+			public static int handicapFieldLayout = 2131624767;
 			
-			// aapt resource value: 0x7F0E034F
-			public static int handicap_title = 2131624783;
+			// aapt resource value: 0x7F0E0352
+			public static int handicap_message = 2131624786;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int handicap_value = 2131624784;
+			// aapt resource value: 0x7F0E0353
+			public static int handicap_title = 2131624787;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int headerTitle = 2131624793;
+			// aapt resource value: 0x7F0E0354
+			public static int handicap_value = 2131624788;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int image = 2131624841;
+			// aapt resource value: 0x7F0E035D
+			public static int headerTitle = 2131624797;
 			
-			// aapt resource value: 0x7F0E038E
-			public static int imageView = 2131624846;
+			// aapt resource value: 0x7F0E038D
+			public static int image = 2131624845;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int image_guest = 2131624857;
+			// aapt resource value: 0x7F0E0392
+			public static int imageView = 2131624850;
 			
-			// aapt resource value: 0x7F0E039C
-			public static int imgProfile = 2131624860;
+			// aapt resource value: 0x7F0E039D
+			public static int image_guest = 2131624861;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int imgStatus = 2131624862;
+			// aapt resource value: 0x7F0E03A0
+			public static int imgProfile = 2131624864;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int invitationLabel = 2131624899;
+			// aapt resource value: 0x7F0E03A2
+			public static int imgStatus = 2131624866;
 			
-			// aapt resource value: 0x7F0E03C4
-			public static int inviteAddress = 2131624900;
+			// aapt resource value: 0x7F0E03C7
+			public static int invitationLabel = 2131624903;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int inviteDescriptionTextView = 2131624901;
-			
-			// aapt resource value: 0x7F0E03C6
-			public static int inviteGolfers = 2131624902;
+			// aapt resource value: 0x7F0E03C8
+			public static int inviteAddress = 2131624904;
 			
 			// aapt resource value: 0x7F0E03C9
-			public static int inviteLayout = 2131624905;
+			public static int inviteDescriptionTextView = 2131624905;
 			
 			// aapt resource value: 0x7F0E03CA
-			public static int inviteTextView = 2131624906;
+			public static int inviteGolfers = 2131624906;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int inviteTime = 2131624907;
+			// aapt resource value: 0x7F0E03CD
+			public static int inviteLayout = 2131624909;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int inviterLayout = 2131624912;
+			// aapt resource value: 0x7F0E03CE
+			public static int inviteTextView = 2131624910;
 			
-			// aapt resource value: 0x7F0E03F1
-			public static int iv_userPhoto = 2131624945;
+			// aapt resource value: 0x7F0E03CF
+			public static int inviteTime = 2131624911;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int lastNameField = 2131624981;
+			// aapt resource value: 0x7F0E03D4
+			public static int inviterLayout = 2131624916;
 			
-			// aapt resource value: 0x7F0E0416
-			public static int lastNameFieldLayout = 2131624982;
+			// aapt resource value: 0x7F0E03F5
+			public static int iv_userPhoto = 2131624949;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int link = 2131624997;
+			// aapt resource value: 0x7F0E0419
+			public static int lastNameField = 2131624985;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int locationLabel = 2131625014;
+			// aapt resource value: 0x7F0E041A
+			public static int lastNameFieldLayout = 2131624986;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int locationProfile = 2131625015;
+			// aapt resource value: 0x7F0E0429
+			public static int link = 2131625001;
 			
-			// aapt resource value: 0x7F0E048E
-			public static int name = 2131625102;
+			// aapt resource value: 0x7F0E043A
+			public static int locationLabel = 2131625018;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int nameLabel = 2131625103;
+			// aapt resource value: 0x7F0E043B
+			public static int locationProfile = 2131625019;
 			
-			// aapt resource value: 0x7F0E0490
-			public static int nameProfile = 2131625104;
+			// aapt resource value: 0x7F0E0492
+			public static int name = 2131625106;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int nameText = 2131625105;
+			// aapt resource value: 0x7F0E0493
+			public static int nameLabel = 2131625107;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int pb_editPhoto = 2131625207;
+			// aapt resource value: 0x7F0E0494
+			public static int nameProfile = 2131625108;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int pendingTag = 2131625223;
+			// aapt resource value: 0x7F0E0495
+			public static int nameText = 2131625109;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int phoneNumberField = 2131625229;
+			// aapt resource value: 0x7F0E04FB
+			public static int pb_editPhoto = 2131625211;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int phoneNumberFieldLayout = 2131625230;
+			// aapt resource value: 0x7F0E050B
+			public static int pendingTag = 2131625227;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int placeholderImageView = 2131625244;
+			// aapt resource value: 0x7F0E0511
+			public static int phoneNumberField = 2131625233;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int playStyleContainerView = 2131625245;
+			// aapt resource value: 0x7F0E0512
+			public static int phoneNumberFieldLayout = 2131625234;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int playStyleOptionTextView = 2131625246;
+			// aapt resource value: 0x7F0E0520
+			public static int placeholderImageView = 2131625248;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int playStyleOptionsView = 2131625247;
+			// aapt resource value: 0x7F0E0521
+			public static int playStyleContainerView = 2131625249;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int plus_handicap_radio = 2131625261;
+			// aapt resource value: 0x7F0E0522
+			public static int playStyleOptionTextView = 2131625250;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int plus_handicap_symbol = 2131625262;
+			// aapt resource value: 0x7F0E0523
+			public static int playStyleOptionsView = 2131625251;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int plus_handicap_title = 2131625263;
+			// aapt resource value: 0x7F0E0531
+			public static int plus_handicap_radio = 2131625265;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int png_defaultProfile = 2131625264;
+			// aapt resource value: 0x7F0E0532
+			public static int plus_handicap_symbol = 2131625266;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int postalCodeField = 2131625284;
+			// aapt resource value: 0x7F0E0533
+			public static int plus_handicap_title = 2131625267;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int postalCodeFieldLayout = 2131625285;
+			// aapt resource value: 0x7F0E0534
+			public static int png_defaultProfile = 2131625268;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int privacy_green_check = 2131625307;
+			// aapt resource value: 0x7F0E0548
+			public static int postalCodeField = 2131625288;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int privacy_loading = 2131625308;
-			
-			// aapt resource value: 0x7F0E055D
-			public static int privacy_settings_description = 2131625309;
-			
-			// aapt resource value: 0x7F0E055E
-			public static int privacy_settings_recyclerView = 2131625310;
+			// aapt resource value: 0x7F0E0549
+			public static int postalCodeFieldLayout = 2131625289;
 			
 			// aapt resource value: 0x7F0E055F
-			public static int privacy_settings_value = 2131625311;
+			public static int privacy_green_check = 2131625311;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int privacy_settings_value_description = 2131625312;
+			public static int privacy_loading = 2131625312;
 			
 			// aapt resource value: 0x7F0E0561
-			public static int privacy_settings_values_recycler_view = 2131625313;
+			public static int privacy_settings_description = 2131625313;
 			
 			// aapt resource value: 0x7F0E0562
-			public static int privacy_toolbar = 2131625314;
+			public static int privacy_settings_recyclerView = 2131625314;
+			
+			// aapt resource value: 0x7F0E0563
+			public static int privacy_settings_value = 2131625315;
+			
+			// aapt resource value: 0x7F0E0564
+			public static int privacy_settings_value_description = 2131625316;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int profileActionButton = 2131625317;
+			public static int privacy_settings_values_recycler_view = 2131625317;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int ratingBar = 2131625381;
+			// aapt resource value: 0x7F0E0566
+			public static int privacy_toolbar = 2131625318;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int recyclerView = 2131625400;
+			// aapt resource value: 0x7F0E0569
+			public static int profileActionButton = 2131625321;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int recyclerview = 2131625406;
+			// aapt resource value: 0x7F0E05A9
+			public static int ratingBar = 2131625385;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int requestTag = 2131625422;
+			// aapt resource value: 0x7F0E05BC
+			public static int recyclerView = 2131625404;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int roundPlayCountLabel = 2131625461;
+			// aapt resource value: 0x7F0E05C2
+			public static int recyclerview = 2131625410;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int rv_settingsValues = 2131625472;
+			// aapt resource value: 0x7F0E05D2
+			public static int requestTag = 2131625426;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int save = 2131625473;
+			// aapt resource value: 0x7F0E05F9
+			public static int roundPlayCountLabel = 2131625465;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int saveButton = 2131625475;
+			// aapt resource value: 0x7F0E0604
+			public static int rv_settingsValues = 2131625476;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int scrollView = 2131625492;
+			// aapt resource value: 0x7F0E0605
+			public static int save = 2131625477;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int searchBar = 2131625493;
+			// aapt resource value: 0x7F0E0607
+			public static int saveButton = 2131625479;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int selectable = 2131625518;
+			// aapt resource value: 0x7F0E0618
+			public static int scrollView = 2131625496;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int skillLevelContainerView = 2131625531;
+			// aapt resource value: 0x7F0E0619
+			public static int searchBar = 2131625497;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int skillLevelField = 2131625532;
-			
-			// aapt resource value: 0x7F0E063D
-			public static int skillLevelFieldLayout = 2131625533;
-			
-			// aapt resource value: 0x7F0E063E
-			public static int skillLevelLabel = 2131625534;
+			// aapt resource value: 0x7F0E0632
+			public static int selectable = 2131625522;
 			
 			// aapt resource value: 0x7F0E063F
-			public static int skillLevelSpinner = 2131625535;
+			public static int skillLevelContainerView = 2131625535;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int stateField = 2131625571;
+			// aapt resource value: 0x7F0E0640
+			public static int skillLevelField = 2131625536;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int stateFieldLayout = 2131625572;
+			// aapt resource value: 0x7F0E0641
+			public static int skillLevelFieldLayout = 2131625537;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int stateProvinceSpinner = 2131625573;
+			// aapt resource value: 0x7F0E0642
+			public static int skillLevelLabel = 2131625538;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int status = 2131625580;
+			// aapt resource value: 0x7F0E0643
+			public static int skillLevelSpinner = 2131625539;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int subtitle = 2131625591;
+			// aapt resource value: 0x7F0E0667
+			public static int stateField = 2131625575;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int swipeRefresh = 2131625606;
+			// aapt resource value: 0x7F0E0668
+			public static int stateFieldLayout = 2131625576;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int swipeRefreshLayout = 2131625607;
+			// aapt resource value: 0x7F0E0669
+			public static int stateProvinceSpinner = 2131625577;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int tabBarLy = 2131625616;
+			// aapt resource value: 0x7F0E0670
+			public static int status = 2131625584;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int tabContainerLy = 2131625617;
+			// aapt resource value: 0x7F0E067B
+			public static int subtitle = 2131625595;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int textCircleView = 2131625645;
+			// aapt resource value: 0x7F0E068A
+			public static int swipeRefresh = 2131625610;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int textView = 2131625647;
+			// aapt resource value: 0x7F0E068B
+			public static int swipeRefreshLayout = 2131625611;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int textView2 = 2131625648;
+			// aapt resource value: 0x7F0E0694
+			public static int tabBarLy = 2131625620;
+			
+			// aapt resource value: 0x7F0E0695
+			public static int tabContainerLy = 2131625621;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int textView3 = 2131625649;
+			public static int textCircleView = 2131625649;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int textView5 = 2131625650;
+			// aapt resource value: 0x7F0E06B3
+			public static int textView = 2131625651;
+			
+			// aapt resource value: 0x7F0E06B4
+			public static int textView2 = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B5
-			public static int text_circle_view_guest = 2131625653;
+			public static int textView3 = 2131625653;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int title = 2131625671;
+			// aapt resource value: 0x7F0E06B6
+			public static int textView5 = 2131625654;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int titleLabel = 2131625672;
+			// aapt resource value: 0x7F0E06B9
+			public static int text_circle_view_guest = 2131625657;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int toolbar = 2131625690;
+			// aapt resource value: 0x7F0E06CB
+			public static int title = 2131625675;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int toolbarTitle = 2131625692;
+			// aapt resource value: 0x7F0E06CC
+			public static int titleLabel = 2131625676;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int toolbar_layout = 2131625693;
+			// aapt resource value: 0x7F0E06DE
+			public static int toolbar = 2131625694;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int tv_averageScoreLabel = 2131625734;
+			// aapt resource value: 0x7F0E06E0
+			public static int toolbarTitle = 2131625696;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int tv_friendCountLabel = 2131625742;
+			// aapt resource value: 0x7F0E06E1
+			public static int toolbar_layout = 2131625697;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int tv_privacySettingDescription = 2131625761;
+			// aapt resource value: 0x7F0E070A
+			public static int tv_averageScoreLabel = 2131625738;
+			
+			// aapt resource value: 0x7F0E0712
+			public static int tv_friendCountLabel = 2131625746;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int tv_roundPlayCountLabel = 2131625765;
+			public static int tv_privacySettingDescription = 2131625765;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int userHour = 2131625797;
+			// aapt resource value: 0x7F0E0729
+			public static int tv_roundPlayCountLabel = 2131625769;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int userImage = 2131625798;
+			// aapt resource value: 0x7F0E0749
+			public static int userHour = 2131625801;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int userPhotoImageView = 2131625803;
+			// aapt resource value: 0x7F0E074A
+			public static int userImage = 2131625802;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int usernameField = 2131625812;
+			// aapt resource value: 0x7F0E074F
+			public static int userPhotoImageView = 2131625807;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int usernameFieldLayout = 2131625813;
+			// aapt resource value: 0x7F0E0758
+			public static int usernameField = 2131625816;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int usernameLabel = 2131625814;
+			// aapt resource value: 0x7F0E0759
+			public static int usernameFieldLayout = 2131625817;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int view = 2131625827;
+			// aapt resource value: 0x7F0E075A
+			public static int usernameLabel = 2131625818;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int welteren_privacy_policy_description = 2131625858;
+			// aapt resource value: 0x7F0E0767
+			public static int view = 2131625831;
+			
+			// aapt resource value: 0x7F0E0786
+			public static int welteren_privacy_policy_description = 2131625862;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_friend_status_include = 2130968774;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_friend_status_include = 2130968775;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_notification_view = 2130968805;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_notification_view = 2130968806;
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_privacy_settings_view = 2130968814;
-			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_profile_edit_view = 2130968816;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_privacy_settings_view = 2130968815;
 			
 			// aapt resource value: 0x7F0400F1
-			public static int fragment_profile_screen_view = 2130968817;
+			public static int fragment_profile_edit_view = 2130968817;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_search_contacts_view = 2130968836;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_profile_screen_view = 2130968818;
 			
 			// aapt resource value: 0x7F040105
-			public static int fragment_search_facebook_view = 2130968837;
+			public static int fragment_search_contacts_view = 2130968837;
 			
 			// aapt resource value: 0x7F040106
-			public static int fragment_search_friend_container_view = 2130968838;
+			public static int fragment_search_facebook_view = 2130968838;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_search_gn_friend_view = 2130968839;
+			public static int fragment_search_friend_container_view = 2130968839;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_play_style_option = 2130968927;
+			// aapt resource value: 0x7F040108
+			public static int fragment_search_gn_friend_view = 2130968840;
 			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_friend_invite_item = 2130969022;
+			// aapt resource value: 0x7F040160
+			public static int item_play_style_option = 2130968928;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_friend_list_item = 2130969023;
+			public static int layout_friend_invite_item = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_friend_profile_dialog = 2130969024;
+			public static int layout_friend_list_item = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_friend_status_item = 2130969025;
+			public static int layout_friend_profile_dialog = 2130969025;
 			
-			// aapt resource value: 0x7F0401D8
-			public static int layout_image_selector_item = 2130969048;
+			// aapt resource value: 0x7F0401C2
+			public static int layout_friend_status_item = 2130969026;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_notification_error_message = 2130969068;
+			// aapt resource value: 0x7F0401D9
+			public static int layout_image_selector_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_notification_header_item = 2130969069;
+			public static int layout_notification_error_message = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_notification_invite_play_dialog = 2130969070;
+			public static int layout_notification_header_item = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_notification_invite_play_item = 2130969071;
+			public static int layout_notification_invite_play_dialog = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_notification_no_result = 2130969072;
+			public static int layout_notification_invite_play_item = 2130969072;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_pending_friend_request_item = 2130969079;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_notification_no_result = 2130969073;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_pending_friend_request_load_more = 2130969080;
+			public static int layout_pending_friend_request_item = 2130969080;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_privacy_settings_main = 2130969083;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_pending_friend_request_load_more = 2130969081;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_privacy_settings_privacy_policy = 2130969084;
+			public static int layout_privacy_settings_main = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_privacy_settings_value_description = 2130969085;
+			public static int layout_privacy_settings_privacy_policy = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_privacy_settings_values = 2130969086;
+			public static int layout_privacy_settings_value_description = 2130969086;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_profile_customer_editing_view = 2130969090;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_privacy_settings_values = 2130969087;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_profile_customer_view = 2130969091;
+			public static int layout_profile_customer_editing_view = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_profile_private_view = 2130969092;
+			public static int layout_profile_customer_view = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_profile_public_view = 2130969093;
+			public static int layout_profile_private_view = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_profile_section_header_view = 2130969094;
+			public static int layout_profile_public_view = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_profile_social_editing_view = 2130969095;
+			public static int layout_profile_section_header_view = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_profile_social_view = 2130969096;
+			public static int layout_profile_social_editing_view = 2130969096;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_search_gn_invite = 2130969102;
+			// aapt resource value: 0x7F040209
+			public static int layout_profile_social_view = 2130969097;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_search_gn_load_more = 2130969103;
+			public static int layout_search_gn_invite = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_search_gn_profile_summary = 2130969104;
+			public static int layout_search_gn_load_more = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_search_gn_suggested_friends_panel = 2130969105;
+			public static int layout_search_gn_profile_summary = 2130969105;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_spinner_dropdown = 2130969113;
+			// aapt resource value: 0x7F040212
+			public static int layout_search_gn_suggested_friends_panel = 2130969106;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_spinner_item = 2130969114;
+			public static int layout_spinner_dropdown = 2130969114;
+			
+			// aapt resource value: 0x7F04021B
+			public static int layout_spinner_item = 2130969115;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

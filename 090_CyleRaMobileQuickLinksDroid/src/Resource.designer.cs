@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FD
 			public static int backgroundImageView = 2131624189;
 			
-			// aapt resource value: 0x7F0E018B
-			public static int container = 2131624331;
+			// aapt resource value: 0x7F0E018F
+			public static int container = 2131624335;
 			
-			// aapt resource value: 0x7F0E038E
-			public static int imageView = 2131624846;
+			// aapt resource value: 0x7F0E0392
+			public static int imageView = 2131624850;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int overlayView = 2131625164;
+			// aapt resource value: 0x7F0E04D0
+			public static int overlayView = 2131625168;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int quickLinksGridView = 2131625361;
+			// aapt resource value: 0x7F0E0595
+			public static int quickLinksGridView = 2131625365;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int subtitleTextView = 2131625595;
+			// aapt resource value: 0x7F0E067F
+			public static int subtitleTextView = 2131625599;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int titleTextView = 2131625676;
+			// aapt resource value: 0x7F0E06D0
+			public static int titleTextView = 2131625680;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_quick_links = 2130968821;
-			
-			// aapt resource value: 0x7F040164
-			public static int item_quick_link_header = 2130968932;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_quick_links = 2130968822;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_quick_link_item = 2130968933;
+			public static int item_quick_link_header = 2130968933;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_sponsor_item = 2130968949;
+			// aapt resource value: 0x7F040166
+			public static int item_quick_link_item = 2130968934;
+			
+			// aapt resource value: 0x7F040176
+			public static int item_sponsor_item = 2130968950;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
