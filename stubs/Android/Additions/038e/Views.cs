@@ -1,5 +1,5 @@
 // Stand-in for more of Mono.Android that Compete's course-play screens (038) use: the text field's
-// input type (and the InputTypes flags called), a text view's fixed line count, the root of a view's
+// a text view's fixed line count, the root of a view's
 // tree and the window's visible frame (the host window has no keyboard or system bars, so the frame
 // is the whole root view), the number picker's displayed values, the dark grey colour, a gradient
 // drawable made from an orientation and colours, and Xamarin.Essentials' Android colour conversions
@@ -7,22 +7,10 @@
 // members that the project's files call.
 using System;
 
-namespace Android.Text
-{
-    [Flags]
-    public enum InputTypes
-    {
-        Null = 0,
-        ClassNumber = 2
-    }
-}
-
 namespace Android.Widget
 {
     public partial class TextView
     {
-        public virtual Android.Text.InputTypes InputType { get; set; }
-
         public int Lines { get; private set; }
 
         public virtual void SetLines (int lines) => Lines = lines;

@@ -156,12 +156,3 @@ namespace AndroidX.RecyclerView.Widget
         }
     }
 }
-
-namespace AndroidX.Fragment.App
-{
-    public partial class Fragment
-    {
-        /// <summary>Whether the fragment's page is the one shown (a pager sets it); true unless set.</summary>
-        public virtual bool UserVisibleHint { get; set; } = true;
-    }
-}

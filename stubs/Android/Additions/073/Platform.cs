@@ -1,31 +1,11 @@
 // Stand-in for the Mono.Android and support-library members that the SmartPlay screens (073) use:
-// the app-settings page and phone-call intents, the call permission, a view's root, a scroll
+// the phone-call intent, the call permission, a scroll
 // view's full scroll, list orientation and animators under their support names, a text size
 // span, text colour as an int and the segmented control's tints. Only the members the project's
 // files call.
 using System;
 using Android.Content;
 using Android.Runtime;
-
-namespace Android.Net
-{
-    public abstract partial class Uri
-    {
-        /// <summary>An opaque URI from its parts, e.g. package:com.example.</summary>
-        public static Uri FromParts (string scheme, string ssp, string fragment)
-        {
-            return Parse (scheme + ":" + ssp + (fragment == null ? string.Empty : "#" + fragment));
-        }
-    }
-}
-
-namespace Android.Provider
-{
-    public partial class Settings
-    {
-        public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
-    }
-}
 
 namespace Android.Content
 {
@@ -66,17 +46,6 @@ namespace Android.Views
 
     public partial class View
     {
-        /// <summary>The topmost view of the tree this view is in (itself when it has no parent).</summary>
-        public View RootView
-        {
-            get {
-                View root = this;
-                while (root.Parent is View parent)
-                    root = parent;
-                return root;
-            }
-        }
-
         /// <summary>The listener is asked first about each touch the host hands this view.</summary>
         public virtual void SetOnTouchListener (IOnTouchListener listener)
         {
@@ -97,15 +66,6 @@ namespace AndroidX.Core.Widget
             FullScrollDirection = direction;
             return true;
         }
-    }
-}
-
-namespace AndroidX.RecyclerView.Widget
-{
-    public partial class RecyclerView
-    {
-        public const int Horizontal = 0;
-        public const int Vertical = 1;
     }
 }
 
