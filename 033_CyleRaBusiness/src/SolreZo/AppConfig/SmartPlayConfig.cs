@@ -123,5 +123,48 @@ namespace SolreZo.AppConfig
         [DataMember]
         public GreenFeeOrderState GFOrderState { get; private set; } = GFOrderStateConst;
 
+        /// <summary>
+        /// The codes the orders are tagged with, by what was bought; none unless configured.
+        /// </summary>
+        [DataMember]
+        public string FoodBeverageTrackingCode { get; set; }
+
+        [DataMember]
+        public string PayCheckInTrackingCode { get; set; }
+
+        [DataMember]
+        public string FeaturedProductTrackingCode { get; set; }
+
+        [DataMember]
+        public string PayCheckInAndFeaturedTrackingCode { get; set; }
+
+        /// <summary>
+        /// The SmartPlay settings switched on for this app; any other setting is off.
+        /// </summary>
+        [DataMember]
+        public List<SmartPlaySetting> EnabledSettings { get; set; } = new List<SmartPlaySetting>();
+
+        [DataMember]
+        public string FoodAndBeverageSponsorImageUrl { get; set; }
+
+        /// <summary>
+        /// Extra products at pay and check-in: the product lines asked for, the category names in
+        /// showing order, how many are offered and the image address of a category ({0}).
+        /// </summary>
+        [DataMember]
+        public bool IsExtraProductsEnabled { get; set; }
+
+        [DataMember]
+        public List<int> ProductLineIds { get; set; } = new List<int>();
+
+        [DataMember]
+        public Dictionary<string, string> CategoryNames { get; set; } = new Dictionary<string, string>();
+
+        [DataMember]
+        public int MaxProducts { get; set; } = 10;
+
+        [DataMember]
+        public string ProductUrlTemplate { get; set; }
+
     }
 }
