@@ -312,6 +312,9 @@ namespace CyleRa.Compete.Bootstrapping
             Locator.RegisterType<Services.CoursePlay.Interfaces.IRoundGameManager, Services.CoursePlay.Services.CompeteRoundGameManager>(LifetimeManagers.SingletonTypeManager);
             
             Locator.RegisterType<Services.CoursePlay.Interfaces.IRoundSettingsService, Services.CoursePlay.Services.RoundSettingsService>(LifetimeManagers.SingletonTypeManager);
+
+            // The course-play screens hand the round, golfer and competition to the next screen under text keys.
+            Locator.RegisterInstance<CoursePlay.Services.ICoursePlayDataContainer>(new CoursePlay.Services.CoursePlayDataContainer(Services.DataContainer.Interfaces.DataPolicy.Default), LifetimeManagers.SingletonInstanceManager);
         }
         
         private static void RegisterActivityFeedModule()
