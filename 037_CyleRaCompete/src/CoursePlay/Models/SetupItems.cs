@@ -123,6 +123,9 @@ namespace CyleRa.Compete.CoursePlay.Models
     {
         NineHoles = 1,
         EighteenHoles = 2,
+        // The names the stats pages give them: page 0 (the 18-hole button) and page 1 (the 9-hole button).
+        Back = EighteenHoles,
+        Front = NineHoles,
     }
 
     public static class RoundConfigFactory
