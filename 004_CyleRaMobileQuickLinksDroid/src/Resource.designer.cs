@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0240
-			public static int errorContainerView = 2131624512;
+			// aapt resource value: 0x7F0E0242
+			public static int errorContainerView = 2131624514;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int errorImage = 2131624513;
+			// aapt resource value: 0x7F0E0243
+			public static int errorImage = 2131624515;
 			
-			// aapt resource value: 0x7F0E027C
-			public static int fadeInView = 2131624572;
+			// aapt resource value: 0x7F0E027E
+			public static int fadeInView = 2131624574;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int progressBar = 2131625320;
+			// aapt resource value: 0x7F0E0571
+			public static int progressBar = 2131625329;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int retryBtn = 2131625430;
+			// aapt resource value: 0x7F0E05DF
+			public static int retryBtn = 2131625439;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int subtitleLbl = 2131625591;
+			// aapt resource value: 0x7F0E0680
+			public static int subtitleLbl = 2131625600;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int swipeRefreshLayout = 2131625605;
+			// aapt resource value: 0x7F0E068E
+			public static int swipeRefreshLayout = 2131625614;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int titleLbl = 2131625671;
+			// aapt resource value: 0x7F0E06D1
+			public static int titleLbl = 2131625681;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int webView = 2131625847;
+			// aapt resource value: 0x7F0E0781
+			public static int webView = 2131625857;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int webview_custom_toolbar = 2131625849;
+			// aapt resource value: 0x7F0E0783
+			public static int webview_custom_toolbar = 2131625859;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int webview_custom_toolbar_title = 2131625850;
+			// aapt resource value: 0x7F0E0784
+			public static int webview_custom_toolbar_title = 2131625860;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_quick_links_web = 2130968822;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_quick_links_web = 2130968825;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

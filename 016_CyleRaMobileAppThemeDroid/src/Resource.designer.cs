@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E012F
 			public static int btn_view_scorecard = 2131624239;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int label_current_hole = 2131624962;
+			// aapt resource value: 0x7F0E040B
+			public static int label_current_hole = 2131624971;
 			
-			// aapt resource value: 0x7F0E0403
-			public static int label_distance_unit = 2131624963;
+			// aapt resource value: 0x7F0E040C
+			public static int label_distance_unit = 2131624972;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int label_distance_value = 2131624964;
+			// aapt resource value: 0x7F0E040D
+			public static int label_distance_value = 2131624973;
 			
-			// aapt resource value: 0x7F0E0405
-			public static int label_hole_handicap = 2131624965;
+			// aapt resource value: 0x7F0E040E
+			public static int label_hole_handicap = 2131624974;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int label_hole_par = 2131624966;
+			// aapt resource value: 0x7F0E040F
+			public static int label_hole_par = 2131624975;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int recycler_view = 2131625402;
+			// aapt resource value: 0x7F0E05C3
+			public static int recycler_view = 2131625411;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040102
-			public static int fragment_scoring_summary = 2130968834;
+			// aapt resource value: 0x7F040105
+			public static int fragment_scoring_summary = 2130968837;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_scoring_summary_recycler_item = 2130968835;
+			// aapt resource value: 0x7F040106
+			public static int fragment_scoring_summary_recycler_item = 2130968838;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -232,434 +232,434 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E01B5
 			public static int courseName = 2131624373;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int date_view = 2131624418;
-			
-			// aapt resource value: 0x7F0E01E4
-			public static int day_name_view = 2131624420;
+			// aapt resource value: 0x7F0E01E3
+			public static int date_view = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int day_number_view = 2131624421;
+			public static int day_name_view = 2131624421;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int decrease_value = 2131624425;
+			// aapt resource value: 0x7F0E01E6
+			public static int day_number_view = 2131624422;
 			
 			// aapt resource value: 0x7F0E01EA
-			public static int decrease_value_image = 2131624426;
+			public static int decrease_value = 2131624426;
 			
-			// aapt resource value: 0x7F0E0212
-			public static int doneBtn = 2131624466;
+			// aapt resource value: 0x7F0E01EB
+			public static int decrease_value_image = 2131624427;
 			
-			// aapt resource value: 0x7F0E0215
-			public static int doubleTxt = 2131624469;
+			// aapt resource value: 0x7F0E0213
+			public static int doneBtn = 2131624467;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int eagleTxt = 2131624478;
+			// aapt resource value: 0x7F0E0216
+			public static int doubleTxt = 2131624470;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int email_input = 2131624498;
+			// aapt resource value: 0x7F0E021F
+			public static int eagleTxt = 2131624479;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int endRoundBtn = 2131624500;
+			// aapt resource value: 0x7F0E0233
+			public static int email_input = 2131624499;
 			
 			// aapt resource value: 0x7F0E0235
-			public static int end_action = 2131624501;
+			public static int endRoundBtn = 2131624501;
 			
 			// aapt resource value: 0x7F0E0236
-			public static int end_image = 2131624502;
+			public static int end_action = 2131624502;
 			
 			// aapt resource value: 0x7F0E0237
-			public static int end_image_frame = 2131624503;
+			public static int end_image = 2131624503;
 			
 			// aapt resource value: 0x7F0E0238
-			public static int end_switch = 2131624504;
+			public static int end_image_frame = 2131624504;
 			
-			// aapt resource value: 0x7F0E023A
-			public static int end_view = 2131624506;
+			// aapt resource value: 0x7F0E0239
+			public static int end_switch = 2131624505;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int errorLabel = 2131624515;
+			// aapt resource value: 0x7F0E023B
+			public static int end_view = 2131624507;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int evreVex_sponsor_img = 2131624530;
+			// aapt resource value: 0x7F0E0245
+			public static int errorLabel = 2131624517;
 			
-			// aapt resource value: 0x7F0E0269
-			public static int fab_gps_distances = 2131624553;
-			
-			// aapt resource value: 0x7F0E026A
-			public static int fab_gps_map = 2131624554;
+			// aapt resource value: 0x7F0E0254
+			public static int evreVex_sponsor_img = 2131624532;
 			
 			// aapt resource value: 0x7F0E026B
-			public static int fab_gps_scoring = 2131624555;
+			public static int fab_gps_distances = 2131624555;
+			
+			// aapt resource value: 0x7F0E026C
+			public static int fab_gps_map = 2131624556;
 			
 			// aapt resource value: 0x7F0E026D
-			public static int fab_scorecard = 2131624557;
+			public static int fab_gps_scoring = 2131624557;
 			
-			// aapt resource value: 0x7F0E027E
-			public static int fairwayGreenTitleLabel = 2131624574;
+			// aapt resource value: 0x7F0E026F
+			public static int fab_scorecard = 2131624559;
 			
-			// aapt resource value: 0x7F0E027F
-			public static int fairwayNp = 2131624575;
+			// aapt resource value: 0x7F0E0280
+			public static int fairwayGreenTitleLabel = 2131624576;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int favorite = 2131624578;
+			// aapt resource value: 0x7F0E0281
+			public static int fairwayNp = 2131624577;
 			
-			// aapt resource value: 0x7F0E02C8
-			public static int fragment_container = 2131624648;
+			// aapt resource value: 0x7F0E0284
+			public static int favorite = 2131624580;
 			
-			// aapt resource value: 0x7F0E02E7
-			public static int gender_control = 2131624679;
+			// aapt resource value: 0x7F0E02CA
+			public static int fragment_container = 2131624650;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int gender_header = 2131624680;
+			// aapt resource value: 0x7F0E02E9
+			public static int gender_control = 2131624681;
 			
-			// aapt resource value: 0x7F0E0314
-			public static int golfer_image = 2131624724;
+			// aapt resource value: 0x7F0E02EA
+			public static int gender_header = 2131624682;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int gridLayout = 2131624737;
+			// aapt resource value: 0x7F0E0316
+			public static int golfer_image = 2131624726;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int handicap_header = 2131624775;
-			
-			// aapt resource value: 0x7F0E0348
-			public static int handicap_info = 2131624776;
+			// aapt resource value: 0x7F0E0323
+			public static int gridLayout = 2131624739;
 			
 			// aapt resource value: 0x7F0E0349
-			public static int handicap_info_image = 2131624777;
+			public static int handicap_header = 2131624777;
 			
-			// aapt resource value: 0x7F0E034C
-			public static int handicap_message = 2131624780;
+			// aapt resource value: 0x7F0E034A
+			public static int handicap_info = 2131624778;
 			
-			// aapt resource value: 0x7F0E034D
-			public static int handicap_title = 2131624781;
+			// aapt resource value: 0x7F0E034B
+			public static int handicap_info_image = 2131624779;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int handicap_value = 2131624782;
+			public static int handicap_message = 2131624782;
+			
+			// aapt resource value: 0x7F0E034F
+			public static int handicap_title = 2131624783;
 			
 			// aapt resource value: 0x7F0E0350
-			public static int handicap_view = 2131624784;
-			
-			// aapt resource value: 0x7F0E0351
-			public static int hcpLabel = 2131624785;
+			public static int handicap_value = 2131624784;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int hcpNumber = 2131624786;
+			public static int handicap_view = 2131624786;
+			
+			// aapt resource value: 0x7F0E0353
+			public static int hcpLabel = 2131624787;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int header = 2131624788;
+			public static int hcpNumber = 2131624788;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int hole1 = 2131624796;
-			
-			// aapt resource value: 0x7F0E035D
-			public static int hole10 = 2131624797;
+			// aapt resource value: 0x7F0E0356
+			public static int header = 2131624790;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int hole11 = 2131624798;
+			public static int hole1 = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int hole12 = 2131624799;
+			public static int hole10 = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int hole13 = 2131624800;
+			public static int hole11 = 2131624800;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int hole14 = 2131624801;
+			public static int hole12 = 2131624801;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int hole15 = 2131624802;
+			public static int hole13 = 2131624802;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int hole16 = 2131624803;
+			public static int hole14 = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int hole17 = 2131624804;
+			public static int hole15 = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int hole18 = 2131624805;
+			public static int hole16 = 2131624805;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int hole2 = 2131624806;
+			public static int hole17 = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int hole3 = 2131624807;
+			public static int hole18 = 2131624807;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int hole4 = 2131624808;
+			public static int hole2 = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int hole5 = 2131624809;
+			public static int hole3 = 2131624809;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int hole6 = 2131624810;
+			public static int hole4 = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hole7 = 2131624811;
+			public static int hole5 = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole8 = 2131624812;
+			public static int hole6 = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole9 = 2131624813;
+			public static int hole7 = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int holeNumber = 2131624814;
+			public static int hole8 = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int holeNumberSubText = 2131624815;
+			public static int hole9 = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole_attribute_container = 2131624816;
+			public static int holeNumber = 2131624816;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int hole_selector = 2131624821;
+			// aapt resource value: 0x7F0E0371
+			public static int holeNumberSubText = 2131624817;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int holes18 = 2131624824;
+			// aapt resource value: 0x7F0E0372
+			public static int hole_attribute_container = 2131624818;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int holes9 = 2131624825;
+			// aapt resource value: 0x7F0E0377
+			public static int hole_selector = 2131624823;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int image = 2131624839;
+			// aapt resource value: 0x7F0E037A
+			public static int holes18 = 2131624826;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			// aapt resource value: 0x7F0E037B
+			public static int holes9 = 2131624827;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int increase_value = 2131624874;
+			// aapt resource value: 0x7F0E038E
+			public static int image = 2131624846;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int increase_value_image = 2131624875;
+			// aapt resource value: 0x7F0E0393
+			public static int imageView = 2131624851;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int information_container = 2131624884;
+			// aapt resource value: 0x7F0E03B1
+			public static int increase_value = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int information_header = 2131624885;
-			
-			// aapt resource value: 0x7F0E03B6
-			public static int information_name = 2131624886;
+			// aapt resource value: 0x7F0E03B2
+			public static int increase_value_image = 2131624882;
 			
 			// aapt resource value: 0x7F0E03BD
-			public static int input = 2131624893;
+			public static int information_container = 2131624893;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int invisibleLayer = 2131624896;
+			// aapt resource value: 0x7F0E03BE
+			public static int information_header = 2131624894;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int label = 2131624949;
+			// aapt resource value: 0x7F0E03BF
+			public static int information_name = 2131624895;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int labelDown = 2131624956;
+			// aapt resource value: 0x7F0E03C6
+			public static int input = 2131624902;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int labelUp = 2131624960;
+			// aapt resource value: 0x7F0E03C9
+			public static int invisibleLayer = 2131624905;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int linearLayout_tm = 2131624994;
+			// aapt resource value: 0x7F0E03FE
+			public static int label = 2131624958;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int list = 2131624999;
+			// aapt resource value: 0x7F0E0405
+			public static int labelDown = 2131624965;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int loading_indicator = 2131625010;
+			// aapt resource value: 0x7F0E0409
+			public static int labelUp = 2131624969;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int main_action = 2131625037;
+			// aapt resource value: 0x7F0E042B
+			public static int linearLayout_tm = 2131625003;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int main_view = 2131625041;
+			// aapt resource value: 0x7F0E0430
+			public static int list = 2131625008;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int map_view = 2131625045;
+			// aapt resource value: 0x7F0E043B
+			public static int loading_indicator = 2131625019;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E0456
+			public static int main_action = 2131625046;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int middle_action = 2131625075;
+			// aapt resource value: 0x7F0E045A
+			public static int main_view = 2131625050;
 			
-			// aapt resource value: 0x7F0E0488
-			public static int month_name_view = 2131625096;
+			// aapt resource value: 0x7F0E045E
+			public static int map_view = 2131625054;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int name_input = 2131625106;
+			// aapt resource value: 0x7F0E0475
+			public static int message = 2131625077;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int name_view = 2131625108;
+			// aapt resource value: 0x7F0E047C
+			public static int middle_action = 2131625084;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int nearby_card_image = 2131625113;
+			// aapt resource value: 0x7F0E0491
+			public static int month_name_view = 2131625105;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int nearby_card_image_shadow = 2131625114;
+			// aapt resource value: 0x7F0E049B
+			public static int name_input = 2131625115;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int nextBtn = 2131625124;
+			// aapt resource value: 0x7F0E049D
+			public static int name_view = 2131625117;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int next_image = 2131625125;
+			// aapt resource value: 0x7F0E04A2
+			public static int nearby_card_image = 2131625122;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int order_header_icon = 2131625150;
+			// aapt resource value: 0x7F0E04A3
+			public static int nearby_card_image_shadow = 2131625123;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int order_header_text = 2131625151;
+			// aapt resource value: 0x7F0E04AD
+			public static int nextBtn = 2131625133;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int order_header_text_status = 2131625152;
-			
-			// aapt resource value: 0x7F0E04C3
-			public static int orders_caption_status_layout = 2131625155;
+			// aapt resource value: 0x7F0E04AE
+			public static int next_image = 2131625134;
 			
 			// aapt resource value: 0x7F0E04C7
-			public static int oval_id = 2131625159;
+			public static int order_header_icon = 2131625159;
+			
+			// aapt resource value: 0x7F0E04C8
+			public static int order_header_text = 2131625160;
 			
 			// aapt resource value: 0x7F0E04C9
-			public static int overflow_action = 2131625161;
+			public static int order_header_text_status = 2131625161;
+			
+			// aapt resource value: 0x7F0E04CC
+			public static int orders_caption_status_layout = 2131625164;
 			
 			// aapt resource value: 0x7F0E04D0
-			public static int parLabel = 2131625168;
-			
-			// aapt resource value: 0x7F0E04D1
-			public static int parNumber = 2131625169;
+			public static int oval_id = 2131625168;
 			
 			// aapt resource value: 0x7F0E04D2
-			public static int parTxt = 2131625170;
+			public static int overflow_action = 2131625170;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int penaltiesNp = 2131625218;
+			// aapt resource value: 0x7F0E04D9
+			public static int parLabel = 2131625177;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int phone = 2131625225;
+			// aapt resource value: 0x7F0E04DA
+			public static int parNumber = 2131625178;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int playerName = 2131625248;
+			// aapt resource value: 0x7F0E04DB
+			public static int parTxt = 2131625179;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int player_list = 2131625252;
+			// aapt resource value: 0x7F0E050B
+			public static int penaltiesNp = 2131625227;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int plus_handicap_radio = 2131625259;
+			// aapt resource value: 0x7F0E0512
+			public static int phone = 2131625234;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int plus_handicap_symbol = 2131625260;
+			// aapt resource value: 0x7F0E0529
+			public static int playerName = 2131625257;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int plus_handicap_title = 2131625261;
+			public static int player_list = 2131625261;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int progressBar = 2131625320;
+			// aapt resource value: 0x7F0E0534
+			public static int plus_handicap_radio = 2131625268;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int puttsNp = 2131625356;
+			// aapt resource value: 0x7F0E0535
+			public static int plus_handicap_symbol = 2131625269;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int recyclerView = 2131625398;
+			// aapt resource value: 0x7F0E0536
+			public static int plus_handicap_title = 2131625270;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int recycler_view = 2131625402;
+			// aapt resource value: 0x7F0E0571
+			public static int progressBar = 2131625329;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int recyclerview = 2131625404;
+			// aapt resource value: 0x7F0E0595
+			public static int puttsNp = 2131625365;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int resumeRoundBtn = 2131625429;
+			// aapt resource value: 0x7F0E05BF
+			public static int recyclerView = 2131625407;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int save = 2131625471;
+			// aapt resource value: 0x7F0E05C3
+			public static int recycler_view = 2131625411;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int saveBtn = 2131625472;
+			// aapt resource value: 0x7F0E05C5
+			public static int recyclerview = 2131625413;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int scoreDecoration = 2131625477;
+			// aapt resource value: 0x7F0E05DE
+			public static int resumeRoundBtn = 2131625438;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int scoreNp = 2131625478;
+			// aapt resource value: 0x7F0E0608
+			public static int save = 2131625480;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int score_view = 2131625482;
+			// aapt resource value: 0x7F0E0609
+			public static int saveBtn = 2131625481;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int scoring_type_view = 2131625489;
+			// aapt resource value: 0x7F0E060E
+			public static int scoreDecoration = 2131625486;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int searchCoursesBtn = 2131625492;
+			// aapt resource value: 0x7F0E060F
+			public static int scoreNp = 2131625487;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int select = 2131625509;
+			// aapt resource value: 0x7F0E0613
+			public static int score_view = 2131625491;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int select_golfers = 2131625510;
+			// aapt resource value: 0x7F0E061A
+			public static int scoring_type_view = 2131625498;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int slider = 2131625534;
+			// aapt resource value: 0x7F0E061D
+			public static int searchCoursesBtn = 2131625501;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int startRoundBtn = 2131625565;
+			// aapt resource value: 0x7F0E062E
+			public static int select = 2131625518;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int start_action = 2131625566;
+			// aapt resource value: 0x7F0E062F
+			public static int select_golfers = 2131625519;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int start_view = 2131625568;
+			// aapt resource value: 0x7F0E0647
+			public static int slider = 2131625543;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int static_information_view_container = 2131625576;
+			// aapt resource value: 0x7F0E0666
+			public static int startRoundBtn = 2131625574;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int subTitle = 2131625582;
+			// aapt resource value: 0x7F0E0667
+			public static int start_action = 2131625575;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int subtext_bottom = 2131625586;
+			// aapt resource value: 0x7F0E0669
+			public static int start_view = 2131625577;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int subtext_end = 2131625587;
+			// aapt resource value: 0x7F0E0671
+			public static int static_information_view_container = 2131625585;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int swipe_refresh = 2131625607;
+			// aapt resource value: 0x7F0E0677
+			public static int subTitle = 2131625591;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int swiperefresh = 2131625609;
+			// aapt resource value: 0x7F0E067B
+			public static int subtext_bottom = 2131625595;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int time_header_text = 2131625666;
+			// aapt resource value: 0x7F0E067C
+			public static int subtext_end = 2131625596;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			// aapt resource value: 0x7F0E0690
+			public static int swipe_refresh = 2131625616;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int title_view = 2131625677;
+			// aapt resource value: 0x7F0E0692
+			public static int swiperefresh = 2131625618;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int to_par_view = 2131625681;
+			// aapt resource value: 0x7F0E06CC
+			public static int time_header_text = 2131625676;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int toolbar = 2131625688;
+			// aapt resource value: 0x7F0E06CF
+			public static int title = 2131625679;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int tripleTxt = 2131625717;
+			// aapt resource value: 0x7F0E06D7
+			public static int title_view = 2131625687;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int value = 2131625814;
+			// aapt resource value: 0x7F0E06DB
+			public static int to_par_view = 2131625691;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int value_view = 2131625818;
+			// aapt resource value: 0x7F0E06E2
+			public static int toolbar = 2131625698;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int view_switcher = 2131625834;
+			// aapt resource value: 0x7F0E06FF
+			public static int tripleTxt = 2131625727;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int view_tester23 = 2131625835;
+			// aapt resource value: 0x7F0E0760
+			public static int value = 2131625824;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int viewpager = 2131625836;
+			// aapt resource value: 0x7F0E0764
+			public static int value_view = 2131625828;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int worstTxt = 2131625857;
+			// aapt resource value: 0x7F0E0774
+			public static int view_switcher = 2131625844;
+			
+			// aapt resource value: 0x7F0E0775
+			public static int view_tester23 = 2131625845;
+			
+			// aapt resource value: 0x7F0E0776
+			public static int viewpager = 2131625846;
+			
+			// aapt resource value: 0x7F0E078B
+			public static int worstTxt = 2131625867;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -674,143 +674,143 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F040073
 			public static int activity_toolbar_fragment_host_course_play_module = 2130968691;
 			
-			// aapt resource value: 0x7F0400AC
-			public static int fragment_average_driving_distance_input = 2130968748;
+			// aapt resource value: 0x7F0400AF
+			public static int fragment_average_driving_distance_input = 2130968751;
 			
-			// aapt resource value: 0x7F0400B2
-			public static int fragment_course_detail_course_play = 2130968754;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_course_detail_course_play = 2130968757;
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_course_play_settings = 2130968756;
+			// aapt resource value: 0x7F0400B7
+			public static int fragment_course_play_settings = 2130968759;
 			
-			// aapt resource value: 0x7F0400BC
-			public static int fragment_edit_golfer_course_play = 2130968764;
+			// aapt resource value: 0x7F0400BF
+			public static int fragment_edit_golfer_course_play = 2130968767;
 			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_game_detail_course_play = 2130968776;
-			
-			// aapt resource value: 0x7F0400CC
-			public static int fragment_gps_data_analysis = 2130968780;
-			
-			// aapt resource value: 0x7F0400CD
-			public static int fragment_gps_hole_scoring = 2130968781;
-			
-			// aapt resource value: 0x7F0400CE
-			public static int fragment_gps_landing_page = 2130968782;
+			// aapt resource value: 0x7F0400CB
+			public static int fragment_game_detail_course_play = 2130968779;
 			
 			// aapt resource value: 0x7F0400CF
-			public static int fragment_gps_map_view = 2130968783;
+			public static int fragment_gps_data_analysis = 2130968783;
 			
 			// aapt resource value: 0x7F0400D0
-			public static int fragment_gps_round_view = 2130968784;
+			public static int fragment_gps_hole_scoring = 2130968784;
 			
 			// aapt resource value: 0x7F0400D1
-			public static int fragment_gps_scoring_view = 2130968785;
+			public static int fragment_gps_landing_page = 2130968785;
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_round_detail_course_play = 2130968826;
+			// aapt resource value: 0x7F0400D2
+			public static int fragment_gps_map_view = 2130968786;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_scorecard_history_course_play = 2130968831;
+			// aapt resource value: 0x7F0400D3
+			public static int fragment_gps_round_view = 2130968787;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_select_scoring_friend = 2130968843;
+			// aapt resource value: 0x7F0400D4
+			public static int fragment_gps_scoring_view = 2130968788;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_course_name_address_course_play = 2130968900;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_round_detail_course_play = 2130968829;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_course_play_module_header = 2130968901;
+			// aapt resource value: 0x7F040102
+			public static int fragment_scorecard_history_course_play = 2130968834;
 			
-			// aapt resource value: 0x7F040146
-			public static int item_course_play_settings = 2130968902;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_select_scoring_friend = 2130968846;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_golfer_summary_course_play = 2130968908;
+			// aapt resource value: 0x7F040147
+			public static int item_course_name_address_course_play = 2130968903;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_golfer_summary_course_play_plus_separator = 2130968909;
+			// aapt resource value: 0x7F040148
+			public static int item_course_play_module_header = 2130968904;
+			
+			// aapt resource value: 0x7F040149
+			public static int item_course_play_settings = 2130968905;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_hole_select_course_play = 2130968911;
+			public static int item_golfer_summary_course_play = 2130968911;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_round_setup_action_course_play = 2130968934;
+			// aapt resource value: 0x7F040150
+			public static int item_golfer_summary_course_play_plus_separator = 2130968912;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_scorecard_history_course_play = 2130968942;
+			// aapt resource value: 0x7F040152
+			public static int item_hole_select_course_play = 2130968914;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_scoring_select_info_course_play = 2130968943;
+			// aapt resource value: 0x7F040169
+			public static int item_round_setup_action_course_play = 2130968937;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_team_structure_course_play = 2130968950;
+			// aapt resource value: 0x7F040171
+			public static int item_scorecard_history_course_play = 2130968945;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_text_check_course_play = 2130968959;
+			// aapt resource value: 0x7F040172
+			public static int item_scoring_select_info_course_play = 2130968946;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_text_switch = 2130968960;
+			// aapt resource value: 0x7F040179
+			public static int item_team_structure_course_play = 2130968953;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_unit_measurement_course_play = 2130968962;
+			public static int item_text_check_course_play = 2130968962;
 			
-			// aapt resource value: 0x7F0401C1
-			public static int layout_gps_data_analysis_item = 2130969025;
+			// aapt resource value: 0x7F040183
+			public static int item_text_switch = 2130968963;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_gps_data_analysis_item_fairways = 2130969026;
-			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_gps_data_analysis_item_hazards = 2130969027;
+			// aapt resource value: 0x7F040185
+			public static int item_unit_measurement_course_play = 2130968965;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_gps_data_analysis_item_header = 2130969028;
+			public static int layout_gps_data_analysis_item = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_gps_data_analysis_item_no_data = 2130969029;
+			public static int layout_gps_data_analysis_item_fairways = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_data_analysis_item_scores = 2130969030;
+			public static int layout_gps_data_analysis_item_hazards = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_gps_data_analysis_item_short_game = 2130969031;
+			public static int layout_gps_data_analysis_item_header = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_gps_data_analysis_item_stroke = 2130969032;
+			public static int layout_gps_data_analysis_item_no_data = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_gps_distance_item = 2130969033;
+			public static int layout_gps_data_analysis_item_scores = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_gps_distances = 2130969034;
+			public static int layout_gps_data_analysis_item_short_game = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_gps_nearby_course = 2130969035;
+			public static int layout_gps_data_analysis_item_stroke = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_gps_ongoing_round = 2130969036;
+			public static int layout_gps_distance_item = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_gps_option = 2130969037;
+			public static int layout_gps_distances = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_gps_score = 2130969038;
+			public static int layout_gps_nearby_course = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_gps_search_btn = 2130969039;
+			public static int layout_gps_ongoing_round = 2130969039;
+			
+			// aapt resource value: 0x7F0401D0
+			public static int layout_gps_option = 2130969040;
+			
+			// aapt resource value: 0x7F0401D1
+			public static int layout_gps_score = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_header_recycler_view_course_play = 2130969042;
+			public static int layout_gps_search_btn = 2130969042;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_slider_action_view_course_play = 2130969105;
+			// aapt resource value: 0x7F0401D5
+			public static int layout_header_recycler_view_course_play = 2130969045;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_template_distance = 2130969120;
+			// aapt resource value: 0x7F040214
+			public static int layout_slider_action_view_course_play = 2130969108;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_template_distance_icon = 2130969121;
+			// aapt resource value: 0x7F040223
+			public static int layout_template_distance = 2130969123;
+			
+			// aapt resource value: 0x7F040224
+			public static int layout_template_distance_icon = 2130969124;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

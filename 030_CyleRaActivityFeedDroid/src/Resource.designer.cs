@@ -63,47 +63,47 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E01DB
 			public static int dateLabel = 2131624411;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int image = 2131624839;
+			// aapt resource value: 0x7F0E038E
+			public static int image = 2131624846;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			// aapt resource value: 0x7F0E0393
+			public static int imageView = 2131624851;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int loadingAnimationView = 2131625006;
+			// aapt resource value: 0x7F0E0437
+			public static int loadingAnimationView = 2131625015;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int main_action = 2131625037;
+			// aapt resource value: 0x7F0E0456
+			public static int main_action = 2131625046;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E0475
+			public static int message = 2131625077;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int overflowMenu = 2131625160;
+			// aapt resource value: 0x7F0E04D1
+			public static int overflowMenu = 2131625169;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int recyclerView = 2131625398;
+			// aapt resource value: 0x7F0E05BF
+			public static int recyclerView = 2131625407;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int static_information_view_container = 2131625576;
+			// aapt resource value: 0x7F0E0671
+			public static int static_information_view_container = 2131625585;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int swipeRefresh = 2131625604;
+			// aapt resource value: 0x7F0E068D
+			public static int swipeRefresh = 2131625613;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int textCircleView = 2131625643;
+			// aapt resource value: 0x7F0E06B4
+			public static int textCircleView = 2131625652;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int textLabel = 2131625644;
+			// aapt resource value: 0x7F0E06B5
+			public static int textLabel = 2131625653;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			// aapt resource value: 0x7F0E06CF
+			public static int title = 2131625679;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int titleLabel = 2131625670;
+			// aapt resource value: 0x7F0E06D0
+			public static int titleLabel = 2131625680;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int viewSwitcher = 2131625831;
+			// aapt resource value: 0x7F0E0771
+			public static int viewSwitcher = 2131625841;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_personal_activity_feed = 2130968813;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_personal_activity_feed = 2130968816;
 			
-			// aapt resource value: 0x7F040129
-			public static int item_activity_feed_footer = 2130968873;
+			// aapt resource value: 0x7F04012C
+			public static int item_activity_feed_footer = 2130968876;
 			
-			// aapt resource value: 0x7F04012A
-			public static int item_activity_feed_item = 2130968874;
+			// aapt resource value: 0x7F04012D
+			public static int item_activity_feed_item = 2130968877;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

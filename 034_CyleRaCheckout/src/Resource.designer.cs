@@ -487,605 +487,605 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E01DA
 			public static int date = 2131624410;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int description = 2131624435;
-			
 			// aapt resource value: 0x7F0E01F4
-			public static int descriptionLabel = 2131624436;
+			public static int description = 2131624436;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int detailsContainer = 2131624448;
+			// aapt resource value: 0x7F0E01F5
+			public static int descriptionLabel = 2131624437;
 			
 			// aapt resource value: 0x7F0E0201
-			public static int detailsTextView = 2131624449;
+			public static int detailsContainer = 2131624449;
 			
-			// aapt resource value: 0x7F0E0203
-			public static int details_header = 2131624451;
+			// aapt resource value: 0x7F0E0202
+			public static int detailsTextView = 2131624450;
 			
 			// aapt resource value: 0x7F0E0204
-			public static int details_list = 2131624452;
+			public static int details_header = 2131624452;
 			
-			// aapt resource value: 0x7F0E0211
-			public static int dividing_line_view = 2131624465;
+			// aapt resource value: 0x7F0E0205
+			public static int details_list = 2131624453;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int dropdownLabel = 2131624474;
+			// aapt resource value: 0x7F0E0212
+			public static int dividing_line_view = 2131624466;
 			
 			// aapt resource value: 0x7F0E021B
-			public static int dropdownLayout = 2131624475;
+			public static int dropdownLabel = 2131624475;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int eight_golfers_option = 2131624485;
+			// aapt resource value: 0x7F0E021C
+			public static int dropdownLayout = 2131624476;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int email = 2131624488;
+			// aapt resource value: 0x7F0E0226
+			public static int eight_golfers_option = 2131624486;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int end_image = 2131624502;
+			// aapt resource value: 0x7F0E0229
+			public static int email = 2131624489;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int end_text = 2131624505;
+			// aapt resource value: 0x7F0E0237
+			public static int end_image = 2131624503;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int error_view = 2131624521;
+			// aapt resource value: 0x7F0E023A
+			public static int end_text = 2131624506;
 			
-			// aapt resource value: 0x7F0E024C
-			public static int estimated_savings_info_imageview = 2131624524;
-			
-			// aapt resource value: 0x7F0E024D
-			public static int estimated_savings_linearlayout = 2131624525;
+			// aapt resource value: 0x7F0E024B
+			public static int error_view = 2131624523;
 			
 			// aapt resource value: 0x7F0E024E
-			public static int estimated_savings_product_textview = 2131624526;
+			public static int estimated_savings_info_imageview = 2131624526;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int estimated_savings_value_textview = 2131624527;
+			public static int estimated_savings_linearlayout = 2131624527;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int expiration = 2131624547;
+			// aapt resource value: 0x7F0E0250
+			public static int estimated_savings_product_textview = 2131624528;
+			
+			// aapt resource value: 0x7F0E0251
+			public static int estimated_savings_value_textview = 2131624529;
 			
 			// aapt resource value: 0x7F0E0265
-			public static int expiration_input = 2131624549;
+			public static int expiration = 2131624549;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int expired = 2131624550;
+			// aapt resource value: 0x7F0E0267
+			public static int expiration_input = 2131624551;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int firstNameTextField = 2131624615;
+			// aapt resource value: 0x7F0E0268
+			public static int expired = 2131624552;
 			
-			// aapt resource value: 0x7F0E02A8
-			public static int firstNameTextFieldLayout = 2131624616;
+			// aapt resource value: 0x7F0E02A9
+			public static int firstNameTextField = 2131624617;
 			
 			// aapt resource value: 0x7F0E02AA
-			public static int five_golfer_option = 2131624618;
+			public static int firstNameTextFieldLayout = 2131624618;
 			
-			// aapt resource value: 0x7F0E02B9
-			public static int four_golfers_option = 2131624633;
+			// aapt resource value: 0x7F0E02AC
+			public static int five_golfer_option = 2131624620;
 			
-			// aapt resource value: 0x7F0E02C8
-			public static int fragment_container = 2131624648;
+			// aapt resource value: 0x7F0E02BB
+			public static int four_golfers_option = 2131624635;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int gift_card_number = 2131624695;
-			
-			// aapt resource value: 0x7F0E02F8
-			public static int gift_card_number_label = 2131624696;
+			// aapt resource value: 0x7F0E02CA
+			public static int fragment_container = 2131624650;
 			
 			// aapt resource value: 0x7F0E02F9
-			public static int gift_card_pin_label = 2131624697;
+			public static int gift_card_number = 2131624697;
 			
 			// aapt resource value: 0x7F0E02FA
-			public static int gift_card_pin_number = 2131624698;
+			public static int gift_card_number_label = 2131624698;
 			
 			// aapt resource value: 0x7F0E02FB
-			public static int gift_card_terms = 2131624699;
+			public static int gift_card_pin_label = 2131624699;
 			
-			// aapt resource value: 0x7F0E0309
-			public static int golferCountSubtext = 2131624713;
+			// aapt resource value: 0x7F0E02FC
+			public static int gift_card_pin_number = 2131624700;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int golfer_count_group = 2131624716;
+			// aapt resource value: 0x7F0E02FD
+			public static int gift_card_terms = 2131624701;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int iconImageView = 2131624836;
+			// aapt resource value: 0x7F0E030B
+			public static int golferCountSubtext = 2131624715;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			// aapt resource value: 0x7F0E030E
+			public static int golfer_count_group = 2131624718;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int input = 2131624893;
+			// aapt resource value: 0x7F0E038B
+			public static int iconImageView = 2131624843;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int joinNowButton = 2131624944;
+			// aapt resource value: 0x7F0E0393
+			public static int imageView = 2131624851;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int label = 2131624949;
+			// aapt resource value: 0x7F0E03C6
+			public static int input = 2131624902;
+			
+			// aapt resource value: 0x7F0E03F9
+			public static int joinNowButton = 2131624953;
 			
 			// aapt resource value: 0x7F0E03FE
-			public static int labelTextView = 2131624958;
+			public static int label = 2131624958;
 			
-			// aapt resource value: 0x7F0E0410
-			public static int lanreDorLogoImage = 2131624976;
+			// aapt resource value: 0x7F0E0407
+			public static int labelTextView = 2131624967;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int lastNameTextField = 2131624981;
+			// aapt resource value: 0x7F0E0419
+			public static int lanreDorLogoImage = 2131624985;
 			
-			// aapt resource value: 0x7F0E0416
-			public static int lastNameTextFieldLayout = 2131624982;
-			
-			// aapt resource value: 0x7F0E041B
-			public static int learnMoreContainer = 2131624987;
-			
-			// aapt resource value: 0x7F0E041C
-			public static int leftFieldLabel = 2131624988;
-			
-			// aapt resource value: 0x7F0E041D
-			public static int leftValueLabel = 2131624989;
+			// aapt resource value: 0x7F0E041E
+			public static int lastNameTextField = 2131624990;
 			
 			// aapt resource value: 0x7F0E041F
-			public static int line_item_linearLayout = 2131624991;
+			public static int lastNameTextFieldLayout = 2131624991;
 			
 			// aapt resource value: 0x7F0E0424
-			public static int linkLabel = 2131624996;
+			public static int learnMoreContainer = 2131624996;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int list = 2131624999;
+			// aapt resource value: 0x7F0E0425
+			public static int leftFieldLabel = 2131624997;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int loading_indicator = 2131625010;
+			// aapt resource value: 0x7F0E0426
+			public static int leftValueLabel = 2131624998;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int loyalty_background = 2131625023;
+			// aapt resource value: 0x7F0E0428
+			public static int line_item_linearLayout = 2131625000;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int loyalty_description_textView = 2131625024;
+			// aapt resource value: 0x7F0E042D
+			public static int linkLabel = 2131625005;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int loyalty_earn_textView = 2131625025;
+			// aapt resource value: 0x7F0E0430
+			public static int list = 2131625008;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int loyalty_points_textView = 2131625026;
+			// aapt resource value: 0x7F0E043B
+			public static int loading_indicator = 2131625019;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loyalty_promotional_points_textView = 2131625027;
+			// aapt resource value: 0x7F0E0448
+			public static int loyalty_background = 2131625032;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int main = 2131625033;
+			public static int loyalty_description_textView = 2131625033;
+			
+			// aapt resource value: 0x7F0E044A
+			public static int loyalty_earn_textView = 2131625034;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int mainLabel = 2131625035;
+			public static int loyalty_points_textView = 2131625035;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int map_view = 2131625045;
+			// aapt resource value: 0x7F0E044C
+			public static int loyalty_promotional_points_textView = 2131625036;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E0452
+			public static int main = 2131625042;
 			
-			// aapt resource value: 0x7F0E0489
-			public static int moreInfoAction = 2131625097;
+			// aapt resource value: 0x7F0E0454
+			public static int mainLabel = 2131625044;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int name = 2131625100;
+			// aapt resource value: 0x7F0E045E
+			public static int map_view = 2131625054;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int one_golfer_option = 2131625138;
+			// aapt resource value: 0x7F0E0475
+			public static int message = 2131625077;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int optin_switch = 2131625143;
+			// aapt resource value: 0x7F0E0492
+			public static int moreInfoAction = 2131625106;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int optin_title = 2131625144;
+			// aapt resource value: 0x7F0E0495
+			public static int name = 2131625109;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int password = 2131625177;
+			// aapt resource value: 0x7F0E04BB
+			public static int one_golfer_option = 2131625147;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int payCheckInBtn = 2131625184;
+			// aapt resource value: 0x7F0E04C0
+			public static int optin_switch = 2131625152;
+			
+			// aapt resource value: 0x7F0E04C1
+			public static int optin_title = 2131625153;
 			
 			// aapt resource value: 0x7F0E04E2
-			public static int pay_image = 2131625186;
+			public static int password = 2131625186;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int payment = 2131625187;
+			// aapt resource value: 0x7F0E04E9
+			public static int payCheckInBtn = 2131625193;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int phoneNumberTextField = 2131625229;
+			// aapt resource value: 0x7F0E04EB
+			public static int pay_image = 2131625195;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int phoneNumberTextFieldLayout = 2131625230;
+			// aapt resource value: 0x7F0E04EC
+			public static int payment = 2131625196;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int phone_number = 2131625231;
+			// aapt resource value: 0x7F0E0516
+			public static int phoneNumberTextField = 2131625238;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int pointsTextView = 2131625266;
+			// aapt resource value: 0x7F0E0517
+			public static int phoneNumberTextFieldLayout = 2131625239;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int policy = 2131625268;
+			// aapt resource value: 0x7F0E0518
+			public static int phone_number = 2131625240;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int policyAgreementSwitch = 2131625269;
+			// aapt resource value: 0x7F0E053B
+			public static int pointsTextView = 2131625275;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int policyConstraintLayout = 2131625270;
+			// aapt resource value: 0x7F0E053D
+			public static int policy = 2131625277;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int policyTextView = 2131625271;
+			// aapt resource value: 0x7F0E053E
+			public static int policyAgreementSwitch = 2131625278;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int postalCodeTextField = 2131625284;
+			// aapt resource value: 0x7F0E053F
+			public static int policyConstraintLayout = 2131625279;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int postalCodeTextFieldLayout = 2131625285;
+			// aapt resource value: 0x7F0E0540
+			public static int policyTextView = 2131625280;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int postal_code = 2131625286;
+			// aapt resource value: 0x7F0E054D
+			public static int postalCodeTextField = 2131625293;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int price = 2131625287;
+			// aapt resource value: 0x7F0E054E
+			public static int postalCodeTextFieldLayout = 2131625294;
+			
+			// aapt resource value: 0x7F0E054F
+			public static int postal_code = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int primaryActionButton = 2131625296;
+			public static int price = 2131625296;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int primary_action = 2131625301;
+			// aapt resource value: 0x7F0E0559
+			public static int primaryActionButton = 2131625305;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int promo_bubble_imgview = 2131625322;
-			
-			// aapt resource value: 0x7F0E056B
-			public static int promo_card_view = 2131625323;
-			
-			// aapt resource value: 0x7F0E056C
-			public static int promo_card_view_body_TextView = 2131625324;
-			
-			// aapt resource value: 0x7F0E056D
-			public static int promo_card_view_button_TextView = 2131625325;
-			
-			// aapt resource value: 0x7F0E056E
-			public static int promo_card_view_title_TextView = 2131625326;
-			
-			// aapt resource value: 0x7F0E056F
-			public static int promo_code = 2131625327;
-			
-			// aapt resource value: 0x7F0E0570
-			public static int promo_code_tv = 2131625328;
-			
-			// aapt resource value: 0x7F0E0571
-			public static int promo_description_tv = 2131625329;
-			
-			// aapt resource value: 0x7F0E0572
-			public static int promo_disabled_whitewash = 2131625330;
+			// aapt resource value: 0x7F0E055E
+			public static int primary_action = 2131625310;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int promo_expiration_tv = 2131625331;
+			public static int promo_bubble_imgview = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int promo_layout = 2131625332;
+			public static int promo_card_view = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int promo_selector_discount_amount = 2131625333;
+			public static int promo_card_view_body_TextView = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int promo_selector_due_now_amount = 2131625334;
+			public static int promo_card_view_button_TextView = 2131625334;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int promo_selector_recyclerview = 2131625335;
+			public static int promo_card_view_title_TextView = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int promo_selector_remove_all_btn = 2131625336;
+			public static int promo_code = 2131625336;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int promo_selector_retuen_button = 2131625337;
+			public static int promo_code_tv = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int promo_stckable_tv = 2131625338;
+			public static int promo_description_tv = 2131625338;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int purchase_date = 2131625352;
+			// aapt resource value: 0x7F0E057B
+			public static int promo_disabled_whitewash = 2131625339;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int purchase_text = 2131625354;
+			// aapt resource value: 0x7F0E057C
+			public static int promo_expiration_tv = 2131625340;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int rate_tags_container = 2131625375;
+			// aapt resource value: 0x7F0E057D
+			public static int promo_layout = 2131625341;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int rate_type = 2131625376;
+			// aapt resource value: 0x7F0E057E
+			public static int promo_selector_discount_amount = 2131625342;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int rating_bar = 2131625381;
+			// aapt resource value: 0x7F0E057F
+			public static int promo_selector_due_now_amount = 2131625343;
 			
-			// aapt resource value: 0x7F0E05A6
-			public static int rating_container = 2131625382;
+			// aapt resource value: 0x7F0E0580
+			public static int promo_selector_recyclerview = 2131625344;
+			
+			// aapt resource value: 0x7F0E0581
+			public static int promo_selector_remove_all_btn = 2131625345;
+			
+			// aapt resource value: 0x7F0E0582
+			public static int promo_selector_retuen_button = 2131625346;
+			
+			// aapt resource value: 0x7F0E0583
+			public static int promo_stckable_tv = 2131625347;
+			
+			// aapt resource value: 0x7F0E0591
+			public static int purchase_date = 2131625361;
+			
+			// aapt resource value: 0x7F0E0593
+			public static int purchase_text = 2131625363;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int rating_text = 2131625384;
+			public static int rate_tags_container = 2131625384;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int recyclerView = 2131625398;
+			// aapt resource value: 0x7F0E05A9
+			public static int rate_type = 2131625385;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int recycler_view_cancel = 2131625403;
+			// aapt resource value: 0x7F0E05AE
+			public static int rating_bar = 2131625390;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int refundAmount = 2131625411;
+			// aapt resource value: 0x7F0E05AF
+			public static int rating_container = 2131625391;
+			
+			// aapt resource value: 0x7F0E05B1
+			public static int rating_text = 2131625393;
+			
+			// aapt resource value: 0x7F0E05BF
+			public static int recyclerView = 2131625407;
 			
 			// aapt resource value: 0x7F0E05C4
-			public static int refundDescription = 2131625412;
+			public static int recycler_view_cancel = 2131625412;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int refundTitle = 2131625413;
+			// aapt resource value: 0x7F0E05CC
+			public static int refundAmount = 2131625420;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int refundable = 2131625414;
-			
-			// aapt resource value: 0x7F0E05C8
-			public static int reject_action = 2131625416;
-			
-			// aapt resource value: 0x7F0E05C9
-			public static int reject_button = 2131625417;
-			
-			// aapt resource value: 0x7F0E05CB
-			public static int remove_promo = 2131625419;
+			// aapt resource value: 0x7F0E05CD
+			public static int refundDescription = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CE
-			public static int reservationDetailRecyclerView = 2131625422;
+			public static int refundTitle = 2131625422;
+			
+			// aapt resource value: 0x7F0E05CF
+			public static int refundable = 2131625423;
+			
+			// aapt resource value: 0x7F0E05D1
+			public static int reject_action = 2131625425;
+			
+			// aapt resource value: 0x7F0E05D2
+			public static int reject_button = 2131625426;
 			
 			// aapt resource value: 0x7F0E05D4
-			public static int restricted_message = 2131625428;
+			public static int remove_promo = 2131625428;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int rightFieldLabel = 2131625451;
+			// aapt resource value: 0x7F0E05D7
+			public static int reservationDetailRecyclerView = 2131625431;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int rightValueLabel = 2131625453;
+			// aapt resource value: 0x7F0E05DD
+			public static int restricted_message = 2131625437;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int rootToolbar = 2131625455;
+			// aapt resource value: 0x7F0E05F4
+			public static int rightFieldLabel = 2131625460;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int secondary_totals = 2131625503;
+			// aapt resource value: 0x7F0E05F6
+			public static int rightValueLabel = 2131625462;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int section_header_checkout_image_view = 2131625506;
-			
-			// aapt resource value: 0x7F0E0623
-			public static int section_header_checkout_text_view = 2131625507;
-			
-			// aapt resource value: 0x7F0E0627
-			public static int select_month = 2131625511;
+			// aapt resource value: 0x7F0E05F8
+			public static int rootToolbar = 2131625464;
 			
 			// aapt resource value: 0x7F0E0628
-			public static int select_month_label = 2131625512;
-			
-			// aapt resource value: 0x7F0E062A
-			public static int select_year = 2131625514;
+			public static int secondary_totals = 2131625512;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int select_year_label = 2131625515;
+			public static int section_header_checkout_image_view = 2131625515;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int selectedLabel = 2131625517;
+			// aapt resource value: 0x7F0E062C
+			public static int section_header_checkout_text_view = 2131625516;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int selected_indicator = 2131625518;
+			// aapt resource value: 0x7F0E0630
+			public static int select_month = 2131625520;
+			
+			// aapt resource value: 0x7F0E0631
+			public static int select_month_label = 2131625521;
 			
 			// aapt resource value: 0x7F0E0633
-			public static int settingsRecyclerView = 2131625523;
+			public static int select_year = 2131625523;
 			
 			// aapt resource value: 0x7F0E0634
-			public static int seven_golfers_option = 2131625524;
-			
-			// aapt resource value: 0x7F0E0635
-			public static int share = 2131625525;
+			public static int select_year_label = 2131625524;
 			
 			// aapt resource value: 0x7F0E0636
-			public static int sidecart_webView = 2131625526;
+			public static int selectedLabel = 2131625526;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int six_golfers_option = 2131625528;
+			// aapt resource value: 0x7F0E0637
+			public static int selected_indicator = 2131625527;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int splitPaymentSwitch = 2131625558;
+			// aapt resource value: 0x7F0E063C
+			public static int settingsRecyclerView = 2131625532;
+			
+			// aapt resource value: 0x7F0E063D
+			public static int seven_golfers_option = 2131625533;
+			
+			// aapt resource value: 0x7F0E063E
+			public static int share = 2131625534;
+			
+			// aapt resource value: 0x7F0E063F
+			public static int sidecart_webView = 2131625535;
+			
+			// aapt resource value: 0x7F0E0641
+			public static int six_golfers_option = 2131625537;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int start_text = 2131625567;
+			public static int splitPaymentSwitch = 2131625567;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int stateProvinceSpinner = 2131625571;
-			
-			// aapt resource value: 0x7F0E0665
-			public static int state_select = 2131625573;
+			// aapt resource value: 0x7F0E0668
+			public static int start_text = 2131625576;
 			
 			// aapt resource value: 0x7F0E066C
-			public static int stepIndicator = 2131625580;
+			public static int stateProvinceSpinner = 2131625580;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int subtext = 2131625585;
-			
-			// aapt resource value: 0x7F0E0672
-			public static int subtext_bottom = 2131625586;
-			
-			// aapt resource value: 0x7F0E0674
-			public static int subtext_top = 2131625588;
+			// aapt resource value: 0x7F0E066E
+			public static int state_select = 2131625582;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int subtitle = 2131625589;
+			public static int stepIndicator = 2131625589;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int subtitleTextView = 2131625593;
+			// aapt resource value: 0x7F0E067A
+			public static int subtext = 2131625594;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int swipeRefresh = 2131625604;
+			// aapt resource value: 0x7F0E067B
+			public static int subtext_bottom = 2131625595;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int swipe_refresh = 2131625607;
+			// aapt resource value: 0x7F0E067D
+			public static int subtext_top = 2131625597;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int switchControl = 2131625610;
+			// aapt resource value: 0x7F0E067E
+			public static int subtitle = 2131625598;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int tee_time_agreement_label = 2131625633;
+			// aapt resource value: 0x7F0E0682
+			public static int subtitleTextView = 2131625602;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int tee_time_agreement_switch = 2131625634;
+			// aapt resource value: 0x7F0E068D
+			public static int swipeRefresh = 2131625613;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int tee_time_confirmation_primary_action_btn = 2131625635;
+			// aapt resource value: 0x7F0E0690
+			public static int swipe_refresh = 2131625616;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int terms = 2131625637;
+			// aapt resource value: 0x7F0E0693
+			public static int switchControl = 2131625619;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int terms_and_conditions = 2131625638;
+			// aapt resource value: 0x7F0E06AA
+			public static int tee_time_agreement_label = 2131625642;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int terms_cond_string = 2131625639;
+			// aapt resource value: 0x7F0E06AB
+			public static int tee_time_agreement_switch = 2131625643;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int terms_summary = 2131625640;
+			// aapt resource value: 0x7F0E06AC
+			public static int tee_time_confirmation_primary_action_btn = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int thank_you = 2131625653;
+			// aapt resource value: 0x7F0E06AE
+			public static int terms = 2131625646;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int three_golfers_option = 2131625660;
+			// aapt resource value: 0x7F0E06AF
+			public static int terms_and_conditions = 2131625647;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int time = 2131625663;
+			// aapt resource value: 0x7F0E06B0
+			public static int terms_cond_string = 2131625648;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int time_and_golfers = 2131625665;
+			// aapt resource value: 0x7F0E06B1
+			public static int terms_summary = 2131625649;
+			
+			// aapt resource value: 0x7F0E06BE
+			public static int thank_you = 2131625662;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			public static int three_golfers_option = 2131625669;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int titleLabel = 2131625670;
+			// aapt resource value: 0x7F0E06C8
+			public static int time = 2131625672;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int titleTextView = 2131625674;
+			// aapt resource value: 0x7F0E06CB
+			public static int time_and_golfers = 2131625675;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int toastHeaderText = 2131625682;
+			// aapt resource value: 0x7F0E06CF
+			public static int title = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int toastIcon = 2131625683;
+			// aapt resource value: 0x7F0E06D0
+			public static int titleLabel = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D4
-			public static int toastLinkLabel = 2131625684;
+			public static int titleTextView = 2131625684;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int toastSubheaderText = 2131625685;
+			// aapt resource value: 0x7F0E06DC
+			public static int toastHeaderText = 2131625692;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int toolbar = 2131625688;
+			// aapt resource value: 0x7F0E06DD
+			public static int toastIcon = 2131625693;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int transaction_amount_tv = 2131625710;
+			// aapt resource value: 0x7F0E06DE
+			public static int toastLinkLabel = 2131625694;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int transaction_created_date_tv = 2131625711;
+			// aapt resource value: 0x7F0E06DF
+			public static int toastSubheaderText = 2131625695;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int transaction_description_tv = 2131625712;
-			
-			// aapt resource value: 0x7F0E06F1
-			public static int transaction_expiration_tv = 2131625713;
-			
-			// aapt resource value: 0x7F0E06F2
-			public static int transaction_icon_fl = 2131625714;
-			
-			// aapt resource value: 0x7F0E06F3
-			public static int transaction_icon_iv = 2131625715;
-			
-			// aapt resource value: 0x7F0E06F4
-			public static int transaction_reservation_tv = 2131625716;
-			
-			// aapt resource value: 0x7F0E06F6
-			public static int ttp_add_protection_linearlayout = 2131625718;
-			
-			// aapt resource value: 0x7F0E06F7
-			public static int ttp_add_protection_radiobutton = 2131625719;
+			// aapt resource value: 0x7F0E06E2
+			public static int toolbar = 2131625698;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int ttp_add_protection_title_textview = 2131625720;
+			public static int transaction_amount_tv = 2131625720;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int ttp_add_protection_value_textview = 2131625721;
+			public static int transaction_created_date_tv = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int ttp_description_textview = 2131625722;
+			public static int transaction_description_tv = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int ttp_non_refundable_linearlayout = 2131625723;
+			public static int transaction_expiration_tv = 2131625723;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int ttp_non_refundable_radiobutton = 2131625724;
+			public static int transaction_icon_fl = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int ttp_non_refundable_title_textview = 2131625725;
+			public static int transaction_icon_iv = 2131625725;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int ttp_non_refundable_value_textview = 2131625726;
-			
-			// aapt resource value: 0x7F0E06FF
-			public static int ttp_policy_textview = 2131625727;
+			public static int transaction_reservation_tv = 2131625726;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int ttp_title_textview = 2131625728;
+			public static int ttp_add_protection_linearlayout = 2131625728;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int two_golfers_option = 2131625772;
+			// aapt resource value: 0x7F0E0701
+			public static int ttp_add_protection_radiobutton = 2131625729;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int upsaleHeaderText = 2131625791;
+			// aapt resource value: 0x7F0E0702
+			public static int ttp_add_protection_title_textview = 2131625730;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int upsaleSubheaderText = 2131625792;
+			// aapt resource value: 0x7F0E0703
+			public static int ttp_add_protection_value_textview = 2131625731;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int use_add_header = 2131625793;
+			// aapt resource value: 0x7F0E0704
+			public static int ttp_description_textview = 2131625732;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int use_header = 2131625794;
+			// aapt resource value: 0x7F0E0705
+			public static int ttp_non_refundable_linearlayout = 2131625733;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int valueTextView = 2131625816;
+			// aapt resource value: 0x7F0E0706
+			public static int ttp_non_refundable_radiobutton = 2131625734;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int viewBlocker = 2131625828;
+			// aapt resource value: 0x7F0E0707
+			public static int ttp_non_refundable_title_textview = 2131625735;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int vipContinueButton = 2131625837;
+			// aapt resource value: 0x7F0E0708
+			public static int ttp_non_refundable_value_textview = 2131625736;
+			
+			// aapt resource value: 0x7F0E0709
+			public static int ttp_policy_textview = 2131625737;
+			
+			// aapt resource value: 0x7F0E070A
+			public static int ttp_title_textview = 2131625738;
+			
+			// aapt resource value: 0x7F0E0736
+			public static int two_golfers_option = 2131625782;
+			
+			// aapt resource value: 0x7F0E0749
+			public static int upsaleHeaderText = 2131625801;
+			
+			// aapt resource value: 0x7F0E074A
+			public static int upsaleSubheaderText = 2131625802;
+			
+			// aapt resource value: 0x7F0E074B
+			public static int use_add_header = 2131625803;
+			
+			// aapt resource value: 0x7F0E074C
+			public static int use_header = 2131625804;
+			
+			// aapt resource value: 0x7F0E0762
+			public static int valueTextView = 2131625826;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int vipWebView = 2131625838;
+			public static int viewBlocker = 2131625838;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int vip_text = 2131625839;
-			
-			// aapt resource value: 0x7F0E0770
-			public static int vip_web_view = 2131625840;
-			
-			// aapt resource value: 0x7F0E0771
-			public static int vip_web_view_done = 2131625841;
-			
-			// aapt resource value: 0x7F0E0772
-			public static int vox_toggle = 2131625842;
-			
-			// aapt resource value: 0x7F0E0776
-			public static int walletImageView = 2131625846;
+			// aapt resource value: 0x7F0E0777
+			public static int vipContinueButton = 2131625847;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int web_view = 2131625848;
+			public static int vipWebView = 2131625848;
+			
+			// aapt resource value: 0x7F0E0779
+			public static int vip_text = 2131625849;
+			
+			// aapt resource value: 0x7F0E077A
+			public static int vip_web_view = 2131625850;
 			
 			// aapt resource value: 0x7F0E077B
-			public static int weekday_details = 2131625851;
+			public static int vip_web_view_done = 2131625851;
+			
+			// aapt resource value: 0x7F0E077C
+			public static int vox_toggle = 2131625852;
+			
+			// aapt resource value: 0x7F0E0780
+			public static int walletImageView = 2131625856;
 			
 			// aapt resource value: 0x7F0E0782
-			public static int write_course_review = 2131625858;
+			public static int web_view = 2131625858;
+			
+			// aapt resource value: 0x7F0E0785
+			public static int weekday_details = 2131625861;
+			
+			// aapt resource value: 0x7F0E078C
+			public static int write_course_review = 2131625868;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1106,251 +1106,251 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040077
 			public static int alternate_tee_time_offer_view = 2130968695;
 			
-			// aapt resource value: 0x7F0400A4
-			public static int fragment_account_balance = 2130968740;
-			
-			// aapt resource value: 0x7F0400A6
-			public static int fragment_account_credit_apply = 2130968742;
-			
 			// aapt resource value: 0x7F0400A7
-			public static int fragment_account_credit_detail = 2130968743;
+			public static int fragment_account_balance = 2130968743;
 			
 			// aapt resource value: 0x7F0400A9
-			public static int fragment_add_promo_dialog_fragment = 2130968745;
+			public static int fragment_account_credit_apply = 2130968745;
 			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_cancellation_workflow = 2130968750;
+			// aapt resource value: 0x7F0400AA
+			public static int fragment_account_credit_detail = 2130968746;
 			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_cancellation_workflow_dropdown = 2130968751;
+			// aapt resource value: 0x7F0400AC
+			public static int fragment_add_promo_dialog_fragment = 2130968748;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_charity_custom = 2130968752;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_cancellation_workflow = 2130968753;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_credit_card_address = 2130968758;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_cancellation_workflow_dropdown = 2130968754;
 			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_credit_card_information = 2130968759;
+			// aapt resource value: 0x7F0400B3
+			public static int fragment_charity_custom = 2130968755;
 			
-			// aapt resource value: 0x7F0400C9
-			public static int fragment_gift_card_manager = 2130968777;
+			// aapt resource value: 0x7F0400B9
+			public static int fragment_credit_card_address = 2130968761;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_masterpass_login = 2130968798;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_credit_card_information = 2130968762;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_payment_manager = 2130968811;
+			// aapt resource value: 0x7F0400CC
+			public static int fragment_gift_card_manager = 2130968780;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_promo_selector = 2130968818;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_masterpass_login = 2130968801;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968842;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_payment_manager = 2130968814;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_sidecart_create_account = 2130968846;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_promo_selector = 2130968821;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_split_payment_overlay = 2130968850;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968845;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968852;
+			// aapt resource value: 0x7F040111
+			public static int fragment_sidecart_create_account = 2130968849;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_tee_time_confirmation = 2130968853;
-			
-			// aapt resource value: 0x7F040116
-			public static int fragment_tee_time_detail_plus = 2130968854;
+			public static int fragment_split_payment_overlay = 2130968853;
 			
 			// aapt resource value: 0x7F040117
-			public static int fragment_tee_time_reservation_detail = 2130968855;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968855;
+			
+			// aapt resource value: 0x7F040118
+			public static int fragment_tee_time_confirmation = 2130968856;
 			
 			// aapt resource value: 0x7F040119
-			public static int fragment_vip_checkout = 2130968857;
+			public static int fragment_tee_time_detail_plus = 2130968857;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_vip_confirmation = 2130968858;
-			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_vip_landing = 2130968859;
+			public static int fragment_tee_time_reservation_detail = 2130968858;
 			
 			// aapt resource value: 0x7F04011C
-			public static int fragment_vip_settings = 2130968860;
+			public static int fragment_vip_checkout = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_vip_web_view = 2130968861;
+			public static int fragment_vip_confirmation = 2130968861;
 			
-			// aapt resource value: 0x7F040126
-			public static int item_account_balance_transaction = 2130968870;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_vip_landing = 2130968862;
 			
-			// aapt resource value: 0x7F040127
-			public static int item_account_credit_detail = 2130968871;
+			// aapt resource value: 0x7F04011F
+			public static int fragment_vip_settings = 2130968863;
 			
-			// aapt resource value: 0x7F040128
-			public static int item_account_credit_terms = 2130968872;
+			// aapt resource value: 0x7F040120
+			public static int fragment_vip_web_view = 2130968864;
 			
-			// aapt resource value: 0x7F04012E
-			public static int item_bay_reservation = 2130968878;
+			// aapt resource value: 0x7F040129
+			public static int item_account_balance_transaction = 2130968873;
 			
-			// aapt resource value: 0x7F04012F
-			public static int item_cancellation_workflow_description = 2130968879;
+			// aapt resource value: 0x7F04012A
+			public static int item_account_credit_detail = 2130968874;
 			
-			// aapt resource value: 0x7F040130
-			public static int item_cancellation_workflow_dropdown_field = 2130968880;
+			// aapt resource value: 0x7F04012B
+			public static int item_account_credit_terms = 2130968875;
 			
 			// aapt resource value: 0x7F040131
-			public static int item_cancellation_workflow_header = 2130968881;
+			public static int item_bay_reservation = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int item_cancellation_workflow_label_field = 2130968882;
+			public static int item_cancellation_workflow_description = 2130968882;
 			
 			// aapt resource value: 0x7F040133
-			public static int item_cancellation_workflow_lanredor = 2130968883;
+			public static int item_cancellation_workflow_dropdown_field = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int item_cancellation_workflow_refund_detail_item = 2130968884;
+			public static int item_cancellation_workflow_header = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int item_cancellation_workflow_separator_line = 2130968885;
+			public static int item_cancellation_workflow_label_field = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int item_cancellation_workflow_status_toast = 2130968886;
+			public static int item_cancellation_workflow_lanredor = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int item_cancellation_workflow_step_indicator = 2130968887;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int item_cancellation_workflow_tee_time_credits = 2130968888;
+			public static int item_cancellation_workflow_separator_line = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_charity_section = 2130968889;
+			public static int item_cancellation_workflow_status_toast = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_checkout_eligiable_promo_view = 2130968890;
+			public static int item_cancellation_workflow_step_indicator = 2130968890;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_confirmation_action_view = 2130968899;
+			// aapt resource value: 0x7F04013B
+			public static int item_cancellation_workflow_tee_time_credits = 2130968891;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_cvv_input = 2130968904;
+			// aapt resource value: 0x7F04013C
+			public static int item_charity_section = 2130968892;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_estimated_savings = 2130968905;
+			// aapt resource value: 0x7F04013D
+			public static int item_checkout_eligiable_promo_view = 2130968893;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_facility_info_reviews_checkout_module = 2130968906;
+			// aapt resource value: 0x7F040146
+			public static int item_confirmation_action_view = 2130968902;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_golfer_count_checkout_module = 2130968907;
+			public static int item_cvv_input = 2130968907;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_line_item_checkout_module = 2130968919;
+			// aapt resource value: 0x7F04014C
+			public static int item_estimated_savings = 2130968908;
 			
-			// aapt resource value: 0x7F040159
-			public static int item_loyalty = 2130968921;
+			// aapt resource value: 0x7F04014D
+			public static int item_facility_info_reviews_checkout_module = 2130968909;
+			
+			// aapt resource value: 0x7F04014E
+			public static int item_golfer_count_checkout_module = 2130968910;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_loyalty_points = 2130968922;
+			public static int item_line_item_checkout_module = 2130968922;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_optin_checkout_module = 2130968924;
+			public static int item_loyalty = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_payment_action_checkout_module = 2130968925;
+			public static int item_loyalty_points = 2130968925;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_payment_method_checkout_module = 2130968926;
+			// aapt resource value: 0x7F04015F
+			public static int item_optin_checkout_module = 2130968927;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_policy_checkout_module = 2130968928;
+			public static int item_payment_action_checkout_module = 2130968928;
 			
 			// aapt resource value: 0x7F040161
-			public static int item_promo_code = 2130968929;
-			
-			// aapt resource value: 0x7F040162
-			public static int item_promo_code_remove = 2130968930;
+			public static int item_payment_method_checkout_module = 2130968929;
 			
 			// aapt resource value: 0x7F040163
-			public static int item_purchase_vip = 2130968931;
+			public static int item_policy_checkout_module = 2130968931;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_section_header_checkout_module = 2130968944;
+			// aapt resource value: 0x7F040164
+			public static int item_promo_code = 2130968932;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_section_header_checkout_module_new = 2130968945;
+			// aapt resource value: 0x7F040165
+			public static int item_promo_code_remove = 2130968933;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_section_image_header_checkout_module = 2130968946;
+			// aapt resource value: 0x7F040166
+			public static int item_purchase_vip = 2130968934;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_single_item_card_view = 2130968947;
+			public static int item_section_header_checkout_module = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_split_payment_checkout_module = 2130968948;
+			public static int item_section_header_checkout_module_new = 2130968948;
+			
+			// aapt resource value: 0x7F040175
+			public static int item_section_image_header_checkout_module = 2130968949;
+			
+			// aapt resource value: 0x7F040176
+			public static int item_single_item_card_view = 2130968950;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_tee_time_confirmation_error = 2130968951;
-			
-			// aapt resource value: 0x7F040178
-			public static int item_tee_time_confirmation_vip_purchase = 2130968952;
-			
-			// aapt resource value: 0x7F040179
-			public static int item_tee_time_date_checkout_module = 2130968953;
+			public static int item_split_payment_checkout_module = 2130968951;
 			
 			// aapt resource value: 0x7F04017A
-			public static int item_tee_time_protection = 2130968954;
+			public static int item_tee_time_confirmation_error = 2130968954;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_tee_time_rate_checkout_module = 2130968955;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968955;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_tee_time_rate_tag_checkout_module = 2130968956;
+			public static int item_tee_time_date_checkout_module = 2130968956;
+			
+			// aapt resource value: 0x7F04017D
+			public static int item_tee_time_protection = 2130968957;
 			
 			// aapt resource value: 0x7F04017E
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968958;
+			public static int item_tee_time_rate_checkout_module = 2130968958;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_vip_button_item = 2130968963;
+			// aapt resource value: 0x7F04017F
+			public static int item_tee_time_rate_tag_checkout_module = 2130968959;
 			
-			// aapt resource value: 0x7F040184
-			public static int item_vip_header = 2130968964;
-			
-			// aapt resource value: 0x7F040185
-			public static int item_vip_line_item = 2130968965;
+			// aapt resource value: 0x7F040181
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968961;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_vip_payment_option = 2130968966;
+			public static int item_vip_button_item = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_vip_rewards = 2130968967;
+			public static int item_vip_header = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_vip_spinner = 2130968968;
+			public static int item_vip_line_item = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_vip_spinner_list_item = 2130968969;
+			public static int item_vip_payment_option = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_vip_switch_input = 2130968970;
+			public static int item_vip_rewards = 2130968970;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_vip_user_profile_input = 2130968971;
+			public static int item_vip_spinner = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_vox_elect = 2130968972;
+			public static int item_vip_spinner_list_item = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_wallet_credit_card = 2130968973;
+			public static int item_vip_switch_input = 2130968973;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_wallet_image_check = 2130968974;
+			public static int item_vip_user_profile_input = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_wallet_two_text = 2130968975;
+			public static int item_vox_elect = 2130968975;
 			
-			// aapt resource value: 0x7F040195
-			public static int layout_blocker_view = 2130968981;
+			// aapt resource value: 0x7F040190
+			public static int item_wallet_credit_card = 2130968976;
+			
+			// aapt resource value: 0x7F040191
+			public static int item_wallet_image_check = 2130968977;
+			
+			// aapt resource value: 0x7F040192
+			public static int item_wallet_two_text = 2130968978;
+			
+			// aapt resource value: 0x7F040198
+			public static int layout_blocker_view = 2130968984;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

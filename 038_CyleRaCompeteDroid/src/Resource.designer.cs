@@ -1563,1901 +1563,1931 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E01DD
 			public static int dateOfBirthFieldLayout = 2131624413;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int datesText = 2131624419;
+			// aapt resource value: 0x7F0E01DF
+			public static int dateTimeTitleLabel = 2131624415;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int declineBtn = 2131624423;
+			// aapt resource value: 0x7F0E01E4
+			public static int datesText = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E8
-			public static int decorationImage = 2131624424;
+			public static int declineBtn = 2131624424;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int description = 2131624435;
+			// aapt resource value: 0x7F0E01E9
+			public static int decorationImage = 2131624425;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int descriptionLabel = 2131624436;
+			public static int description = 2131624436;
 			
 			// aapt resource value: 0x7F0E01F5
-			public static int description_1 = 2131624437;
+			public static int descriptionLabel = 2131624437;
 			
 			// aapt resource value: 0x7F0E01F6
-			public static int description_2 = 2131624438;
+			public static int description_1 = 2131624438;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int description_label = 2131624439;
+			public static int description_2 = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F8
-			public static int description_text = 2131624440;
+			public static int description_label = 2131624440;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int detail = 2131624442;
+			// aapt resource value: 0x7F0E01F9
+			public static int description_text = 2131624441;
 			
 			// aapt resource value: 0x7F0E01FB
-			public static int detailButton = 2131624443;
+			public static int detail = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int detailLabel = 2131624444;
+			public static int detailButton = 2131624444;
 			
 			// aapt resource value: 0x7F0E01FD
-			public static int detailText = 2131624445;
+			public static int detailLabel = 2131624445;
 			
 			// aapt resource value: 0x7F0E01FE
-			public static int detailTxt = 2131624446;
+			public static int detailText = 2131624446;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int dialogFriendProfileTitle = 2131624454;
+			// aapt resource value: 0x7F0E01FF
+			public static int detailTxt = 2131624447;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int distance_back_label = 2131624455;
+			public static int dialogFriendProfileTitle = 2131624455;
 			
-			// aapt resource value: 0x7F0E0209
-			public static int distance_extras_indicator_view = 2131624457;
+			// aapt resource value: 0x7F0E0208
+			public static int distance_back_label = 2131624456;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int distance_extras_table_view = 2131624458;
+			public static int distance_extras_indicator_view = 2131624458;
 			
 			// aapt resource value: 0x7F0E020B
-			public static int distance_front_label = 2131624459;
+			public static int distance_extras_table_view = 2131624459;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int distances_view = 2131624461;
+			// aapt resource value: 0x7F0E020C
+			public static int distance_front_label = 2131624460;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int divider_view = 2131624464;
+			// aapt resource value: 0x7F0E020E
+			public static int distances_view = 2131624462;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int dotLineView = 2131624467;
+			// aapt resource value: 0x7F0E0211
+			public static int divider_view = 2131624465;
 			
 			// aapt resource value: 0x7F0E0214
-			public static int dotsImageView = 2131624468;
+			public static int dotLineView = 2131624468;
 			
-			// aapt resource value: 0x7F0E0216
-			public static int driving_accuracy_container = 2131624470;
+			// aapt resource value: 0x7F0E0215
+			public static int dotsImageView = 2131624469;
 			
 			// aapt resource value: 0x7F0E0217
-			public static int driving_accuracy_hit_button = 2131624471;
+			public static int driving_accuracy_container = 2131624471;
 			
 			// aapt resource value: 0x7F0E0218
-			public static int driving_accuracy_left_button = 2131624472;
+			public static int driving_accuracy_hit_button = 2131624472;
 			
 			// aapt resource value: 0x7F0E0219
-			public static int driving_accuracy_right_button = 2131624473;
+			public static int driving_accuracy_left_button = 2131624473;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int earningsTextView = 2131624479;
+			// aapt resource value: 0x7F0E021A
+			public static int driving_accuracy_right_button = 2131624474;
 			
 			// aapt resource value: 0x7F0E0220
-			public static int editTextField = 2131624480;
+			public static int earningsTextView = 2131624480;
 			
 			// aapt resource value: 0x7F0E0221
-			public static int editTextView = 2131624481;
+			public static int editTextField = 2131624481;
 			
 			// aapt resource value: 0x7F0E0222
-			public static int editUserPhotoButton = 2131624482;
+			public static int editTextView = 2131624482;
 			
 			// aapt resource value: 0x7F0E0223
-			public static int editUserPhotoProgressbar = 2131624483;
+			public static int editUserPhotoButton = 2131624483;
 			
 			// aapt resource value: 0x7F0E0224
-			public static int editing_fragment_handicap_container = 2131624484;
+			public static int editUserPhotoProgressbar = 2131624484;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int emailAddressField = 2131624489;
+			// aapt resource value: 0x7F0E0225
+			public static int editing_fragment_handicap_container = 2131624485;
 			
 			// aapt resource value: 0x7F0E022A
-			public static int emailAddressFieldLayout = 2131624490;
+			public static int emailAddressField = 2131624490;
 			
 			// aapt resource value: 0x7F0E022B
-			public static int emailBar = 2131624491;
+			public static int emailAddressFieldLayout = 2131624491;
 			
 			// aapt resource value: 0x7F0E022C
-			public static int emailEd = 2131624492;
+			public static int emailBar = 2131624492;
 			
 			// aapt resource value: 0x7F0E022D
-			public static int emailEditText = 2131624493;
+			public static int emailEd = 2131624493;
 			
 			// aapt resource value: 0x7F0E022E
-			public static int emailErrorMessage = 2131624494;
+			public static int emailEditText = 2131624494;
 			
 			// aapt resource value: 0x7F0E022F
-			public static int emailTextInputLayout = 2131624495;
+			public static int emailErrorMessage = 2131624495;
 			
 			// aapt resource value: 0x7F0E0230
-			public static int email_address_ed = 2131624496;
+			public static int emailTextInputLayout = 2131624496;
 			
 			// aapt resource value: 0x7F0E0231
-			public static int email_address_il = 2131624497;
+			public static int email_address_ed = 2131624497;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int email_label = 2131624499;
+			// aapt resource value: 0x7F0E0232
+			public static int email_address_il = 2131624498;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int entryFeeContainer = 2131624507;
+			// aapt resource value: 0x7F0E0234
+			public static int email_label = 2131624500;
 			
 			// aapt resource value: 0x7F0E023C
-			public static int entryFeeSwitch = 2131624508;
+			public static int entryFeeContainer = 2131624508;
 			
 			// aapt resource value: 0x7F0E023D
-			public static int entryFeeText = 2131624509;
+			public static int entryFeeCurrencyLabel = 2131624509;
 			
 			// aapt resource value: 0x7F0E023E
-			public static int entryFeeTitleLabel = 2131624510;
+			public static int entryFeeSwitch = 2131624510;
 			
 			// aapt resource value: 0x7F0E023F
-			public static int entryFeeValue = 2131624511;
+			public static int entryFeeText = 2131624511;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int errorLabel = 2131624515;
+			// aapt resource value: 0x7F0E0240
+			public static int entryFeeTitleLabel = 2131624512;
+			
+			// aapt resource value: 0x7F0E0241
+			public static int entryFeeValue = 2131624513;
 			
 			// aapt resource value: 0x7F0E0245
-			public static int errorTitle = 2131624517;
+			public static int errorLabel = 2131624517;
 			
 			// aapt resource value: 0x7F0E0247
-			public static int error_message = 2131624519;
+			public static int errorTitle = 2131624519;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int error_messages = 2131624520;
+			// aapt resource value: 0x7F0E0249
+			public static int error_message = 2131624521;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int facilityImage = 2131624559;
+			// aapt resource value: 0x7F0E024A
+			public static int error_messages = 2131624522;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int facilityName = 2131624567;
+			// aapt resource value: 0x7F0E0271
+			public static int facilityImage = 2131624561;
 			
-			// aapt resource value: 0x7F0E0280
-			public static int fav_container = 2131624576;
+			// aapt resource value: 0x7F0E0279
+			public static int facilityName = 2131624569;
 			
-			// aapt resource value: 0x7F0E0281
-			public static int fav_img = 2131624577;
+			// aapt resource value: 0x7F0E0282
+			public static int fav_container = 2131624578;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int field1NameLabel = 2131624582;
-			
-			// aapt resource value: 0x7F0E0287
-			public static int field1ValueLabel = 2131624583;
+			// aapt resource value: 0x7F0E0283
+			public static int fav_img = 2131624579;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int field2NameLabel = 2131624584;
+			public static int field1NameLabel = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int field2ValueLabel = 2131624585;
+			public static int field1ValueLabel = 2131624585;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int field3NameLabel = 2131624586;
+			public static int field2NameLabel = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int field3ValueLabel = 2131624587;
+			public static int field2ValueLabel = 2131624587;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int finalResults_bgGradient = 2131624592;
+			// aapt resource value: 0x7F0E028C
+			public static int field3NameLabel = 2131624588;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int finalResults_closeBtn = 2131624593;
+			// aapt resource value: 0x7F0E028D
+			public static int field3ValueLabel = 2131624589;
 			
 			// aapt resource value: 0x7F0E0292
-			public static int finalResults_firstPodiumImg = 2131624594;
+			public static int finalResults_bgGradient = 2131624594;
 			
 			// aapt resource value: 0x7F0E0293
-			public static int finalResults_firstPodiumInitialsCircle = 2131624595;
+			public static int finalResults_closeBtn = 2131624595;
 			
 			// aapt resource value: 0x7F0E0294
-			public static int finalResults_firstPodiumNameLbl = 2131624596;
+			public static int finalResults_firstPodiumImg = 2131624596;
 			
 			// aapt resource value: 0x7F0E0295
-			public static int finalResults_firstPodiumView = 2131624597;
+			public static int finalResults_firstPodiumInitialsCircle = 2131624597;
 			
 			// aapt resource value: 0x7F0E0296
-			public static int finalResults_headerLbl = 2131624598;
+			public static int finalResults_firstPodiumNameLbl = 2131624598;
 			
 			// aapt resource value: 0x7F0E0297
-			public static int finalResults_resultsRecyclerView = 2131624599;
+			public static int finalResults_firstPodiumView = 2131624599;
 			
 			// aapt resource value: 0x7F0E0298
-			public static int finalResults_secondPodiumImg = 2131624600;
+			public static int finalResults_headerLbl = 2131624600;
 			
 			// aapt resource value: 0x7F0E0299
-			public static int finalResults_secondPodiumInitialsCircle = 2131624601;
+			public static int finalResults_resultsRecyclerView = 2131624601;
 			
 			// aapt resource value: 0x7F0E029A
-			public static int finalResults_secondPodiumNameLbl = 2131624602;
+			public static int finalResults_secondPodiumImg = 2131624602;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int finalResults_secondPodiumView = 2131624603;
+			public static int finalResults_secondPodiumInitialsCircle = 2131624603;
 			
 			// aapt resource value: 0x7F0E029C
-			public static int finalResults_thirdPodiumImg = 2131624604;
+			public static int finalResults_secondPodiumNameLbl = 2131624604;
 			
 			// aapt resource value: 0x7F0E029D
-			public static int finalResults_thirdPodiumInitialsCircle = 2131624605;
+			public static int finalResults_secondPodiumView = 2131624605;
 			
 			// aapt resource value: 0x7F0E029E
-			public static int finalResults_thirdPodiumNameLbl = 2131624606;
+			public static int finalResults_thirdPodiumImg = 2131624606;
 			
 			// aapt resource value: 0x7F0E029F
-			public static int finalResults_thirdPodiumView = 2131624607;
+			public static int finalResults_thirdPodiumInitialsCircle = 2131624607;
 			
 			// aapt resource value: 0x7F0E02A0
-			public static int firstEarnings = 2131624608;
+			public static int finalResults_thirdPodiumNameLbl = 2131624608;
 			
 			// aapt resource value: 0x7F0E02A1
-			public static int firstImageView = 2131624609;
+			public static int finalResults_thirdPodiumView = 2131624609;
 			
 			// aapt resource value: 0x7F0E02A2
-			public static int firstInitialsTCV = 2131624610;
+			public static int firstEarnings = 2131624610;
 			
 			// aapt resource value: 0x7F0E02A3
-			public static int firstNameEd = 2131624611;
+			public static int firstImageView = 2131624611;
 			
 			// aapt resource value: 0x7F0E02A4
-			public static int firstNameEditText = 2131624612;
+			public static int firstInitialsTCV = 2131624612;
 			
 			// aapt resource value: 0x7F0E02A5
-			public static int firstNameField = 2131624613;
+			public static int firstNameEd = 2131624613;
 			
 			// aapt resource value: 0x7F0E02A6
-			public static int firstNameFieldLayout = 2131624614;
+			public static int firstNameEditText = 2131624614;
 			
-			// aapt resource value: 0x7F0E02A9
-			public static int firstView = 2131624617;
+			// aapt resource value: 0x7F0E02A7
+			public static int firstNameField = 2131624615;
+			
+			// aapt resource value: 0x7F0E02A8
+			public static int firstNameFieldLayout = 2131624616;
 			
 			// aapt resource value: 0x7F0E02AB
-			public static int fl_toast = 2131624619;
-			
-			// aapt resource value: 0x7F0E02AC
-			public static int footerContainerView = 2131624620;
+			public static int firstView = 2131624619;
 			
 			// aapt resource value: 0x7F0E02AD
-			public static int footerLabel = 2131624621;
+			public static int fl_toast = 2131624621;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int footerTitle = 2131624622;
+			public static int footerContainerView = 2131624622;
 			
 			// aapt resource value: 0x7F0E02AF
-			public static int footerView = 2131624623;
+			public static int footerLabel = 2131624623;
 			
 			// aapt resource value: 0x7F0E02B0
-			public static int forgotPasswordButton = 2131624624;
+			public static int footerTitle = 2131624624;
 			
 			// aapt resource value: 0x7F0E02B1
-			public static int formLayout = 2131624625;
+			public static int footerView = 2131624625;
 			
 			// aapt resource value: 0x7F0E02B2
-			public static int formProviderLogo = 2131624626;
+			public static int forgotPasswordButton = 2131624626;
 			
 			// aapt resource value: 0x7F0E02B3
-			public static int formScrollView = 2131624627;
+			public static int formLayout = 2131624627;
 			
 			// aapt resource value: 0x7F0E02B4
-			public static int formSubmitBtn = 2131624628;
+			public static int formProviderLogo = 2131624628;
 			
 			// aapt resource value: 0x7F0E02B5
-			public static int formSubtitle = 2131624629;
+			public static int formScrollView = 2131624629;
 			
 			// aapt resource value: 0x7F0E02B6
-			public static int formTitle = 2131624630;
+			public static int formSubmitBtn = 2131624630;
 			
-			// aapt resource value: 0x7F0E02BA
-			public static int fragFeed = 2131624634;
+			// aapt resource value: 0x7F0E02B7
+			public static int formSubtitle = 2131624631;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int frag_container = 2131624635;
+			// aapt resource value: 0x7F0E02B8
+			public static int formTitle = 2131624632;
 			
-			// aapt resource value: 0x7F0E02CF
-			public static int frame_card_overlay = 2131624655;
+			// aapt resource value: 0x7F0E02BC
+			public static int fragFeed = 2131624636;
 			
-			// aapt resource value: 0x7F0E02D0
-			public static int frame_image_overlay = 2131624656;
+			// aapt resource value: 0x7F0E02BD
+			public static int frag_container = 2131624637;
 			
 			// aapt resource value: 0x7F0E02D1
-			public static int frame_layout_manage_golfers_layout = 2131624657;
+			public static int frame_card_overlay = 2131624657;
 			
 			// aapt resource value: 0x7F0E02D2
-			public static int friendAddEmailMessage = 2131624658;
+			public static int frame_image_overlay = 2131624658;
 			
 			// aapt resource value: 0x7F0E02D3
-			public static int friendCountLabel = 2131624659;
+			public static int frame_layout_manage_golfers_layout = 2131624659;
 			
 			// aapt resource value: 0x7F0E02D4
-			public static int friendsAdapterRecyclerView = 2131624660;
+			public static int friendAddEmailMessage = 2131624660;
 			
 			// aapt resource value: 0x7F0E02D5
-			public static int friendsAddFriendTitle = 2131624661;
+			public static int friendCountLabel = 2131624661;
 			
 			// aapt resource value: 0x7F0E02D6
-			public static int friendsCacheTournaments = 2131624662;
+			public static int friendsAdapterRecyclerView = 2131624662;
 			
 			// aapt resource value: 0x7F0E02D7
-			public static int friendsrecyclerview = 2131624663;
+			public static int friendsAddFriendTitle = 2131624663;
 			
 			// aapt resource value: 0x7F0E02D8
-			public static int frontValueTextView = 2131624664;
+			public static int friendsCacheTournaments = 2131624664;
+			
+			// aapt resource value: 0x7F0E02D9
+			public static int friendsrecyclerview = 2131624665;
 			
 			// aapt resource value: 0x7F0E02DA
-			public static int fullSelectionBackground = 2131624666;
-			
-			// aapt resource value: 0x7F0E02DB
-			public static int full_name_label = 2131624667;
+			public static int frontValueTextView = 2131624666;
 			
 			// aapt resource value: 0x7F0E02DC
-			public static int gameContainer = 2131624668;
+			public static int fullSelectionBackground = 2131624668;
 			
 			// aapt resource value: 0x7F0E02DD
-			public static int gameImage = 2131624669;
+			public static int full_name_label = 2131624669;
 			
 			// aapt resource value: 0x7F0E02DE
-			public static int gameName = 2131624670;
+			public static int gameContainer = 2131624670;
 			
 			// aapt resource value: 0x7F0E02DF
-			public static int gameSectionTitle = 2131624671;
+			public static int gameImage = 2131624671;
 			
 			// aapt resource value: 0x7F0E02E0
-			public static int game_amount_text_view = 2131624672;
+			public static int gameName = 2131624672;
 			
 			// aapt resource value: 0x7F0E02E1
-			public static int game_name_text_view = 2131624673;
+			public static int gameSectionTitle = 2131624673;
 			
 			// aapt resource value: 0x7F0E02E2
-			public static int genderField = 2131624674;
+			public static int game_amount_text_view = 2131624674;
 			
 			// aapt resource value: 0x7F0E02E3
-			public static int genderFieldLayout = 2131624675;
+			public static int game_name_text_view = 2131624675;
 			
 			// aapt resource value: 0x7F0E02E4
-			public static int genderInput = 2131624676;
+			public static int genderField = 2131624676;
 			
 			// aapt resource value: 0x7F0E02E5
-			public static int genderSelectionButton = 2131624677;
+			public static int genderFieldLayout = 2131624677;
 			
 			// aapt resource value: 0x7F0E02E6
-			public static int genderSpinner = 2131624678;
+			public static int genderInput = 2131624678;
 			
-			// aapt resource value: 0x7F0E02E9
-			public static int gender_label = 2131624681;
+			// aapt resource value: 0x7F0E02E7
+			public static int genderSelectionButton = 2131624679;
 			
-			// aapt resource value: 0x7F0E0301
-			public static int gnImage = 2131624705;
+			// aapt resource value: 0x7F0E02E8
+			public static int genderSpinner = 2131624680;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int golfFrequencyContainerView = 2131624708;
+			// aapt resource value: 0x7F0E02EB
+			public static int gender_label = 2131624683;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int golfFrequencyField = 2131624709;
+			// aapt resource value: 0x7F0E0303
+			public static int gnImage = 2131624707;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int golfFrequencyFieldLayout = 2131624710;
+			public static int golfFrequencyContainerView = 2131624710;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int golfFrequencyLabel = 2131624711;
+			public static int golfFrequencyField = 2131624711;
 			
 			// aapt resource value: 0x7F0E0308
-			public static int golfFrequencySpinner = 2131624712;
+			public static int golfFrequencyFieldLayout = 2131624712;
+			
+			// aapt resource value: 0x7F0E0309
+			public static int golfFrequencyLabel = 2131624713;
 			
 			// aapt resource value: 0x7F0E030A
-			public static int golferUserRecyclerView = 2131624714;
+			public static int golfFrequencySpinner = 2131624714;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int golfersContainer = 2131624726;
+			// aapt resource value: 0x7F0E030C
+			public static int golferUserRecyclerView = 2131624716;
 			
 			// aapt resource value: 0x7F0E0318
-			public static int googlePlacesAttribution = 2131624728;
+			public static int golfersContainer = 2131624728;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int grossValueTextView = 2131624738;
-			
-			// aapt resource value: 0x7F0E0323
-			public static int gross_container = 2131624739;
+			// aapt resource value: 0x7F0E031A
+			public static int googlePlacesAttribution = 2131624730;
 			
 			// aapt resource value: 0x7F0E0324
-			public static int gross_image = 2131624740;
+			public static int grossValueTextView = 2131624740;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int gross_label = 2131624741;
+			public static int gross_container = 2131624741;
 			
 			// aapt resource value: 0x7F0E0326
-			public static int gross_to_par_label = 2131624742;
+			public static int gross_image = 2131624742;
 			
-			// aapt resource value: 0x7F0E032A
-			public static int guestEmailField = 2131624746;
+			// aapt resource value: 0x7F0E0327
+			public static int gross_label = 2131624743;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int guest_description = 2131624747;
+			// aapt resource value: 0x7F0E0328
+			public static int gross_to_par_label = 2131624744;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int guest_description_label = 2131624748;
+			public static int guestEmailField = 2131624748;
 			
 			// aapt resource value: 0x7F0E032D
-			public static int guest_email_edittext = 2131624749;
+			public static int guest_description = 2131624749;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int guest_gender_edittext = 2131624750;
+			public static int guest_description_label = 2131624750;
 			
 			// aapt resource value: 0x7F0E032F
-			public static int guest_last_name_edittext = 2131624751;
+			public static int guest_email_edittext = 2131624751;
 			
 			// aapt resource value: 0x7F0E0330
-			public static int guest_link = 2131624752;
+			public static int guest_gender_edittext = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int guest_name_edittext = 2131624753;
+			public static int guest_last_name_edittext = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int guest_view = 2131624754;
+			public static int guest_link = 2131624754;
 			
 			// aapt resource value: 0x7F0E0333
-			public static int handicapContainer = 2131624755;
+			public static int guest_name_edittext = 2131624755;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int handicapContainerView = 2131624756;
+			public static int guest_view = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int handicapDecreaseValueImage = 2131624757;
+			public static int handicapContainer = 2131624757;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int handicapDecreaseValueView = 2131624758;
+			public static int handicapContainerView = 2131624758;
 			
 			// aapt resource value: 0x7F0E0337
-			public static int handicapEditText = 2131624759;
+			public static int handicapDecreaseValueImage = 2131624759;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int handicapField = 2131624760;
+			public static int handicapDecreaseValueView = 2131624760;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int handicapFieldLayout = 2131624761;
+			public static int handicapEditText = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicapIncreaseValueImage = 2131624762;
+			public static int handicapField = 2131624762;
 			
 			// aapt resource value: 0x7F0E033B
-			public static int handicapIncreaseValueView = 2131624763;
+			public static int handicapFieldLayout = 2131624763;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int handicapInput = 2131624764;
+			public static int handicapIncreaseValueImage = 2131624764;
 			
 			// aapt resource value: 0x7F0E033D
-			public static int handicapLabel = 2131624765;
+			public static int handicapIncreaseValueView = 2131624765;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int handicapPercentLabel = 2131624766;
+			public static int handicapInput = 2131624766;
 			
 			// aapt resource value: 0x7F0E033F
-			public static int handicapSeekBar = 2131624767;
+			public static int handicapLabel = 2131624767;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int handicapSlider = 2131624768;
+			public static int handicapPercentLabel = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int handicapStaticLabel = 2131624769;
+			public static int handicapSeekBar = 2131624769;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int handicapSwitch = 2131624770;
+			public static int handicapSlider = 2131624770;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int handicapTitleLabel = 2131624771;
+			public static int handicapStaticLabel = 2131624771;
 			
 			// aapt resource value: 0x7F0E0344
-			public static int handicapValueLabel = 2131624772;
+			public static int handicapSwitch = 2131624772;
 			
 			// aapt resource value: 0x7F0E0345
-			public static int handicapView = 2131624773;
+			public static int handicapTitleLabel = 2131624773;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int handicap_container = 2131624774;
+			public static int handicapValueLabel = 2131624774;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int handicap_layout = 2131624778;
+			// aapt resource value: 0x7F0E0347
+			public static int handicapView = 2131624775;
 			
-			// aapt resource value: 0x7F0E034B
-			public static int handicap_linked_value = 2131624779;
+			// aapt resource value: 0x7F0E0348
+			public static int handicap_container = 2131624776;
 			
 			// aapt resource value: 0x7F0E034C
-			public static int handicap_message = 2131624780;
+			public static int handicap_layout = 2131624780;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int handicap_title = 2131624781;
+			public static int handicap_linked_value = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int handicap_value = 2131624782;
+			public static int handicap_message = 2131624782;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int handicap_value_container = 2131624783;
+			public static int handicap_title = 2131624783;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int hcp_label = 2131624787;
+			// aapt resource value: 0x7F0E0350
+			public static int handicap_value = 2131624784;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int header = 2131624788;
+			// aapt resource value: 0x7F0E0351
+			public static int handicap_value_container = 2131624785;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int headerText = 2131624789;
+			public static int hcp_label = 2131624789;
+			
+			// aapt resource value: 0x7F0E0356
+			public static int header = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int headerTitle = 2131624791;
+			public static int headerText = 2131624791;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int header_scrollview = 2131624793;
+			public static int headerTitle = 2131624793;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int header_text_view = 2131624794;
+			// aapt resource value: 0x7F0E035B
+			public static int header_scrollview = 2131624795;
 			
-			// aapt resource value: 0x7F0E0371
-			public static int hole_hcp = 2131624817;
-			
-			// aapt resource value: 0x7F0E0372
-			public static int hole_info_label = 2131624818;
+			// aapt resource value: 0x7F0E035C
+			public static int header_text_view = 2131624796;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int hole_number = 2131624819;
+			public static int hole_hcp = 2131624819;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int hole_par = 2131624820;
+			public static int hole_info_label = 2131624820;
+			
+			// aapt resource value: 0x7F0E0375
+			public static int hole_number = 2131624821;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int hole_separator = 2131624822;
+			public static int hole_par = 2131624822;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int hostingContainer = 2131624828;
+			// aapt resource value: 0x7F0E0378
+			public static int hole_separator = 2131624824;
 			
-			// aapt resource value: 0x7F0E037D
-			public static int hostingText = 2131624829;
+			// aapt resource value: 0x7F0E037E
+			public static int homeRowAction = 2131624830;
+			
+			// aapt resource value: 0x7F0E037F
+			public static int homeRowCode = 2131624831;
+			
+			// aapt resource value: 0x7F0E0380
+			public static int homeRowDetail = 2131624832;
+			
+			// aapt resource value: 0x7F0E0381
+			public static int homeRowList = 2131624833;
+			
+			// aapt resource value: 0x7F0E0382
+			public static int homeRowTitle = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int i_imageview = 2131624835;
+			public static int hostingContainer = 2131624835;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int iconImgView = 2131624837;
+			// aapt resource value: 0x7F0E0384
+			public static int hostingText = 2131624836;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int icon_image = 2131624838;
-			
-			// aapt resource value: 0x7F0E0387
-			public static int image = 2131624839;
-			
-			// aapt resource value: 0x7F0E0388
-			public static int imageBackground = 2131624840;
-			
-			// aapt resource value: 0x7F0E0389
-			public static int imageContainer = 2131624841;
+			// aapt resource value: 0x7F0E038A
+			public static int i_imageview = 2131624842;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			public static int iconImgView = 2131624844;
+			
+			// aapt resource value: 0x7F0E038D
+			public static int icon_image = 2131624845;
+			
+			// aapt resource value: 0x7F0E038E
+			public static int image = 2131624846;
+			
+			// aapt resource value: 0x7F0E038F
+			public static int imageBackground = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int imageViewCount = 2131624848;
-			
-			// aapt resource value: 0x7F0E0391
-			public static int imageViewPhoto = 2131624849;
-			
-			// aapt resource value: 0x7F0E0392
-			public static int imageViewRoundType = 2131624850;
+			public static int imageContainer = 2131624848;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int imageViewStep = 2131624851;
-			
-			// aapt resource value: 0x7F0E0394
-			public static int imageViewWhyUseCaddie = 2131624852;
+			public static int imageView = 2131624851;
 			
 			// aapt resource value: 0x7F0E0397
-			public static int image_guest = 2131624855;
+			public static int imageViewCount = 2131624855;
 			
 			// aapt resource value: 0x7F0E0398
-			public static int imgCheck = 2131624856;
+			public static int imageViewPhoto = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int imgClose = 2131624857;
+			public static int imageViewRoundType = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int imgProfile = 2131624858;
+			public static int imageViewStep = 2131624858;
 			
-			// aapt resource value: 0x7F0E039C
-			public static int imgStatus = 2131624860;
+			// aapt resource value: 0x7F0E039B
+			public static int imageViewWhyUseCaddie = 2131624859;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int inactive_session_cover_view = 2131624873;
+			// aapt resource value: 0x7F0E039E
+			public static int image_guest = 2131624862;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int indexIDEditText = 2131624876;
+			// aapt resource value: 0x7F0E039F
+			public static int imgCheck = 2131624863;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int indexIDTextInputLayout = 2131624877;
+			// aapt resource value: 0x7F0E03A0
+			public static int imgClose = 2131624864;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int indicatorView = 2131624878;
+			// aapt resource value: 0x7F0E03A1
+			public static int imgProfile = 2131624865;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int infoText = 2131624881;
+			// aapt resource value: 0x7F0E03A3
+			public static int imgStatus = 2131624867;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int initials = 2131624887;
+			// aapt resource value: 0x7F0E03B0
+			public static int inactive_session_cover_view = 2131624880;
+			
+			// aapt resource value: 0x7F0E03B3
+			public static int indexIDEditText = 2131624883;
+			
+			// aapt resource value: 0x7F0E03B4
+			public static int indexIDTextInputLayout = 2131624884;
+			
+			// aapt resource value: 0x7F0E03B5
+			public static int indicatorView = 2131624885;
 			
 			// aapt resource value: 0x7F0E03B8
-			public static int initialsView = 2131624888;
+			public static int infoText = 2131624888;
 			
 			// aapt resource value: 0x7F0E03B9
-			public static int initials_view = 2131624889;
+			public static int infoTitleLabel = 2131624889;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int introScreenImg = 2131624894;
+			// aapt resource value: 0x7F0E03BA
+			public static int infoValueText = 2131624890;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int introScreenStartBg = 2131624895;
+			// aapt resource value: 0x7F0E03C0
+			public static int initials = 2131624896;
 			
 			// aapt resource value: 0x7F0E03C1
-			public static int invitationLabel = 2131624897;
+			public static int initialsView = 2131624897;
 			
 			// aapt resource value: 0x7F0E03C2
-			public static int inviteAddress = 2131624898;
-			
-			// aapt resource value: 0x7F0E03C3
-			public static int inviteDescriptionTextView = 2131624899;
-			
-			// aapt resource value: 0x7F0E03C4
-			public static int inviteGolfers = 2131624900;
-			
-			// aapt resource value: 0x7F0E03C5
-			public static int inviteImage = 2131624901;
-			
-			// aapt resource value: 0x7F0E03C6
-			public static int inviteInitials = 2131624902;
+			public static int initials_view = 2131624898;
 			
 			// aapt resource value: 0x7F0E03C7
-			public static int inviteLayout = 2131624903;
+			public static int introScreenImg = 2131624903;
 			
 			// aapt resource value: 0x7F0E03C8
-			public static int inviteTextView = 2131624904;
+			public static int introScreenStartBg = 2131624904;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int inviteTime = 2131624905;
+			// aapt resource value: 0x7F0E03CA
+			public static int invitationLabel = 2131624906;
+			
+			// aapt resource value: 0x7F0E03CB
+			public static int inviteAddress = 2131624907;
+			
+			// aapt resource value: 0x7F0E03CC
+			public static int inviteDescriptionTextView = 2131624908;
 			
 			// aapt resource value: 0x7F0E03CD
-			public static int inviteeListContainer = 2131624909;
+			public static int inviteGolfers = 2131624909;
 			
 			// aapt resource value: 0x7F0E03CE
-			public static int inviterLayout = 2131624910;
+			public static int inviteImage = 2131624910;
 			
 			// aapt resource value: 0x7F0E03CF
-			public static int invitesContainer = 2131624911;
+			public static int inviteInitials = 2131624911;
+			
+			// aapt resource value: 0x7F0E03D0
+			public static int inviteLayout = 2131624912;
+			
+			// aapt resource value: 0x7F0E03D1
+			public static int inviteTextView = 2131624913;
 			
 			// aapt resource value: 0x7F0E03D2
-			public static int is_accepted_sw = 2131624914;
-			
-			// aapt resource value: 0x7F0E03D3
-			public static int itemIcon = 2131624915;
+			public static int inviteTime = 2131624914;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int itemText = 2131624918;
+			public static int inviteeListContainer = 2131624918;
+			
+			// aapt resource value: 0x7F0E03D7
+			public static int inviterLayout = 2131624919;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int item_image = 2131624920;
+			public static int invitesContainer = 2131624920;
 			
-			// aapt resource value: 0x7F0E03E4
-			public static int itemsContainer = 2131624932;
+			// aapt resource value: 0x7F0E03DB
+			public static int is_accepted_sw = 2131624923;
 			
-			// aapt resource value: 0x7F0E03E5
-			public static int items_container = 2131624933;
+			// aapt resource value: 0x7F0E03DC
+			public static int itemIcon = 2131624924;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int items_container_view = 2131624934;
+			// aapt resource value: 0x7F0E03DF
+			public static int itemText = 2131624927;
 			
-			// aapt resource value: 0x7F0E03E7
-			public static int iv_game_icon = 2131624935;
-			
-			// aapt resource value: 0x7F0E03E8
-			public static int iv_more_info_icon = 2131624936;
-			
-			// aapt resource value: 0x7F0E03EB
-			public static int iv_player_Status = 2131624939;
-			
-			// aapt resource value: 0x7F0E03EC
-			public static int iv_player_image = 2131624940;
+			// aapt resource value: 0x7F0E03E1
+			public static int item_image = 2131624929;
 			
 			// aapt resource value: 0x7F0E03ED
-			public static int iv_restaurantimage = 2131624941;
+			public static int itemsContainer = 2131624941;
+			
+			// aapt resource value: 0x7F0E03EE
+			public static int items_container = 2131624942;
 			
 			// aapt resource value: 0x7F0E03EF
-			public static int iv_userPhoto = 2131624943;
+			public static int items_container_view = 2131624943;
+			
+			// aapt resource value: 0x7F0E03F0
+			public static int iv_game_icon = 2131624944;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int join_round_btn = 2131624945;
-			
-			// aapt resource value: 0x7F0E03F2
-			public static int join_round_layout = 2131624946;
-			
-			// aapt resource value: 0x7F0E03F3
-			public static int keyIcon = 2131624947;
+			public static int iv_more_info_icon = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F4
-			public static int keyText = 2131624948;
+			public static int iv_player_Status = 2131624948;
+			
+			// aapt resource value: 0x7F0E03F5
+			public static int iv_player_image = 2131624949;
 			
 			// aapt resource value: 0x7F0E03F6
-			public static int label1 = 2131624950;
-			
-			// aapt resource value: 0x7F0E03F7
-			public static int label2 = 2131624951;
+			public static int iv_restaurantimage = 2131624950;
 			
 			// aapt resource value: 0x7F0E03F8
-			public static int label3 = 2131624952;
-			
-			// aapt resource value: 0x7F0E03F9
-			public static int label4 = 2131624953;
+			public static int iv_userPhoto = 2131624952;
 			
 			// aapt resource value: 0x7F0E03FA
-			public static int labelDescription = 2131624954;
+			public static int join_round_btn = 2131624954;
 			
 			// aapt resource value: 0x7F0E03FB
-			public static int labelDetail = 2131624955;
+			public static int join_round_layout = 2131624955;
+			
+			// aapt resource value: 0x7F0E03FC
+			public static int keyIcon = 2131624956;
 			
 			// aapt resource value: 0x7F0E03FD
-			public static int labelPoweredBy = 2131624957;
+			public static int keyText = 2131624957;
 			
 			// aapt resource value: 0x7F0E03FF
-			public static int labelTitle = 2131624959;
+			public static int label1 = 2131624959;
+			
+			// aapt resource value: 0x7F0E0400
+			public static int label2 = 2131624960;
 			
 			// aapt resource value: 0x7F0E0401
-			public static int label_action_info = 2131624961;
+			public static int label3 = 2131624961;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int label_current_hole = 2131624962;
+			public static int label4 = 2131624962;
 			
 			// aapt resource value: 0x7F0E0403
-			public static int label_distance_unit = 2131624963;
+			public static int labelDescription = 2131624963;
 			
 			// aapt resource value: 0x7F0E0404
-			public static int label_distance_value = 2131624964;
-			
-			// aapt resource value: 0x7F0E0405
-			public static int label_hole_handicap = 2131624965;
+			public static int labelDetail = 2131624964;
 			
 			// aapt resource value: 0x7F0E0406
-			public static int label_hole_par = 2131624966;
+			public static int labelPoweredBy = 2131624966;
 			
 			// aapt resource value: 0x7F0E0408
-			public static int label_out = 2131624968;
-			
-			// aapt resource value: 0x7F0E0409
-			public static int label_subtitle = 2131624969;
+			public static int labelTitle = 2131624968;
 			
 			// aapt resource value: 0x7F0E040A
-			public static int label_title = 2131624970;
+			public static int label_action_info = 2131624970;
 			
 			// aapt resource value: 0x7F0E040B
-			public static int label_value1 = 2131624971;
+			public static int label_current_hole = 2131624971;
 			
 			// aapt resource value: 0x7F0E040C
-			public static int label_value2 = 2131624972;
+			public static int label_distance_unit = 2131624972;
 			
 			// aapt resource value: 0x7F0E040D
-			public static int label_value3 = 2131624973;
+			public static int label_distance_value = 2131624973;
 			
 			// aapt resource value: 0x7F0E040E
-			public static int label_value4 = 2131624974;
+			public static int label_hole_handicap = 2131624974;
+			
+			// aapt resource value: 0x7F0E040F
+			public static int label_hole_par = 2131624975;
 			
 			// aapt resource value: 0x7F0E0411
-			public static int lastNameEd = 2131624977;
+			public static int label_out = 2131624977;
 			
 			// aapt resource value: 0x7F0E0412
-			public static int lastNameEditText = 2131624978;
+			public static int label_subtitle = 2131624978;
 			
 			// aapt resource value: 0x7F0E0413
-			public static int lastNameField = 2131624979;
+			public static int label_title = 2131624979;
 			
 			// aapt resource value: 0x7F0E0414
-			public static int lastNameFieldLayout = 2131624980;
+			public static int label_value1 = 2131624980;
+			
+			// aapt resource value: 0x7F0E0415
+			public static int label_value2 = 2131624981;
+			
+			// aapt resource value: 0x7F0E0416
+			public static int label_value3 = 2131624982;
 			
 			// aapt resource value: 0x7F0E0417
-			public static int last_name_label = 2131624983;
-			
-			// aapt resource value: 0x7F0E0419
-			public static int leaderboard_button = 2131624985;
+			public static int label_value4 = 2131624983;
 			
 			// aapt resource value: 0x7F0E041A
-			public static int leaderboard_view = 2131624986;
+			public static int lastNameEd = 2131624986;
+			
+			// aapt resource value: 0x7F0E041B
+			public static int lastNameEditText = 2131624987;
+			
+			// aapt resource value: 0x7F0E041C
+			public static int lastNameField = 2131624988;
+			
+			// aapt resource value: 0x7F0E041D
+			public static int lastNameFieldLayout = 2131624989;
 			
 			// aapt resource value: 0x7F0E0420
-			public static int linearLayout = 2131624992;
+			public static int last_name_label = 2131624992;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int linearLayoutUserPhotoContainer = 2131624993;
+			// aapt resource value: 0x7F0E0422
+			public static int leaderboard_button = 2131624994;
 			
 			// aapt resource value: 0x7F0E0423
-			public static int link = 2131624995;
+			public static int leaderboard_view = 2131624995;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int linked_handicap_layout = 2131624997;
+			// aapt resource value: 0x7F0E0429
+			public static int linearLayout = 2131625001;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int linked_handicap_text = 2131624998;
+			// aapt resource value: 0x7F0E042A
+			public static int linearLayoutUserPhotoContainer = 2131625002;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int ll_star_container = 2131625003;
-			
-			// aapt resource value: 0x7F0E042D
-			public static int loading = 2131625005;
+			// aapt resource value: 0x7F0E042C
+			public static int link = 2131625004;
 			
 			// aapt resource value: 0x7F0E042E
-			public static int loadingAnimationView = 2131625006;
+			public static int linked_handicap_layout = 2131625006;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int loadingFullScreen = 2131625008;
+			// aapt resource value: 0x7F0E042F
+			public static int linked_handicap_text = 2131625007;
 			
 			// aapt resource value: 0x7F0E0434
-			public static int locationLabel = 2131625012;
-			
-			// aapt resource value: 0x7F0E0435
-			public static int locationProfile = 2131625013;
+			public static int ll_star_container = 2131625012;
 			
 			// aapt resource value: 0x7F0E0436
-			public static int logInBtn = 2131625014;
+			public static int loading = 2131625014;
 			
 			// aapt resource value: 0x7F0E0437
-			public static int loginBenefitsLabel = 2131625015;
-			
-			// aapt resource value: 0x7F0E0438
-			public static int loginButton = 2131625016;
+			public static int loadingAnimationView = 2131625015;
 			
 			// aapt resource value: 0x7F0E0439
-			public static int loginEmailEditText = 2131625017;
-			
-			// aapt resource value: 0x7F0E043A
-			public static int loginPasswordEditText = 2131625018;
-			
-			// aapt resource value: 0x7F0E043B
-			public static int loginTitleTextView = 2131625019;
-			
-			// aapt resource value: 0x7F0E043C
-			public static int login_btn = 2131625020;
+			public static int loadingFullScreen = 2131625017;
 			
 			// aapt resource value: 0x7F0E043D
-			public static int logsRecyclerView = 2131625021;
+			public static int locationLabel = 2131625021;
+			
+			// aapt resource value: 0x7F0E043E
+			public static int locationProfile = 2131625022;
+			
+			// aapt resource value: 0x7F0E043F
+			public static int logInBtn = 2131625023;
+			
+			// aapt resource value: 0x7F0E0440
+			public static int loginBenefitsLabel = 2131625024;
+			
+			// aapt resource value: 0x7F0E0441
+			public static int loginButton = 2131625025;
+			
+			// aapt resource value: 0x7F0E0442
+			public static int loginEmailEditText = 2131625026;
+			
+			// aapt resource value: 0x7F0E0443
+			public static int loginPasswordEditText = 2131625027;
+			
+			// aapt resource value: 0x7F0E0444
+			public static int loginTitleTextView = 2131625028;
 			
 			// aapt resource value: 0x7F0E0445
-			public static int m_round_review_elrelix = 2131625029;
+			public static int login_btn = 2131625029;
 			
 			// aapt resource value: 0x7F0E0446
-			public static int m_select_side_game_bottom_text_view = 2131625030;
-			
-			// aapt resource value: 0x7F0E0447
-			public static int m_select_side_game_bottom_text_view2 = 2131625031;
-			
-			// aapt resource value: 0x7F0E0448
-			public static int mailTextView = 2131625032;
-			
-			// aapt resource value: 0x7F0E044D
-			public static int main_action = 2131625037;
+			public static int logsRecyclerView = 2131625030;
 			
 			// aapt resource value: 0x7F0E044E
-			public static int main_layout = 2131625038;
+			public static int m_round_review_elrelix = 2131625038;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int map_container = 2131625043;
+			// aapt resource value: 0x7F0E044F
+			public static int m_select_side_game_bottom_text_view = 2131625039;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E0450
+			public static int m_select_side_game_bottom_text_view2 = 2131625040;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int messageButton = 2131625069;
+			// aapt resource value: 0x7F0E0451
+			public static int mailTextView = 2131625041;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int messageDescriptionTextView = 2131625070;
+			// aapt resource value: 0x7F0E0456
+			public static int main_action = 2131625046;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int messageTitleTextView = 2131625072;
+			// aapt resource value: 0x7F0E0457
+			public static int main_layout = 2131625047;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int message_error_label = 2131625074;
+			// aapt resource value: 0x7F0E045C
+			public static int map_container = 2131625052;
 			
 			// aapt resource value: 0x7F0E0475
-			public static int modifyRound_addGamesBtn = 2131625077;
+			public static int message = 2131625077;
 			
 			// aapt resource value: 0x7F0E0476
-			public static int modifyRound_confirmBtn = 2131625078;
+			public static int messageButton = 2131625078;
 			
 			// aapt resource value: 0x7F0E0477
-			public static int modifyRound_gamesChallengesBtn = 2131625079;
-			
-			// aapt resource value: 0x7F0E0478
-			public static int modifyRound_golfersBtn = 2131625080;
+			public static int messageDescriptionTextView = 2131625079;
 			
 			// aapt resource value: 0x7F0E0479
-			public static int modifyRound_privateCheckbox = 2131625081;
-			
-			// aapt resource value: 0x7F0E047A
-			public static int modifyRound_privateContainer = 2131625082;
+			public static int messageTitleTextView = 2131625081;
 			
 			// aapt resource value: 0x7F0E047B
-			public static int modifyRound_privateDescription = 2131625083;
-			
-			// aapt resource value: 0x7F0E047C
-			public static int modifyRound_privateLockImage = 2131625084;
-			
-			// aapt resource value: 0x7F0E047D
-			public static int modifyRound_privateTitle = 2131625085;
+			public static int message_error_label = 2131625083;
 			
 			// aapt resource value: 0x7F0E047E
-			public static int modifyRound_publicCheckbox = 2131625086;
+			public static int modifyRound_addGamesBtn = 2131625086;
 			
 			// aapt resource value: 0x7F0E047F
-			public static int modifyRound_publicContainer = 2131625087;
+			public static int modifyRound_confirmBtn = 2131625087;
 			
 			// aapt resource value: 0x7F0E0480
-			public static int modifyRound_publicDescription = 2131625088;
+			public static int modifyRound_gamesChallengesBtn = 2131625088;
 			
 			// aapt resource value: 0x7F0E0481
-			public static int modifyRound_publicLockImage = 2131625089;
+			public static int modifyRound_golfersBtn = 2131625089;
 			
 			// aapt resource value: 0x7F0E0482
-			public static int modifyRound_publicTitle = 2131625090;
+			public static int modifyRound_privateCheckbox = 2131625090;
 			
 			// aapt resource value: 0x7F0E0483
-			public static int modifyRound_toggleGroup = 2131625091;
+			public static int modifyRound_privateContainer = 2131625091;
 			
 			// aapt resource value: 0x7F0E0484
-			public static int modifyRound_viewPager = 2131625092;
+			public static int modifyRound_privateDescription = 2131625092;
+			
+			// aapt resource value: 0x7F0E0485
+			public static int modifyRound_privateLockImage = 2131625093;
+			
+			// aapt resource value: 0x7F0E0486
+			public static int modifyRound_privateTitle = 2131625094;
+			
+			// aapt resource value: 0x7F0E0487
+			public static int modifyRound_publicCheckbox = 2131625095;
+			
+			// aapt resource value: 0x7F0E0488
+			public static int modifyRound_publicContainer = 2131625096;
+			
+			// aapt resource value: 0x7F0E0489
+			public static int modifyRound_publicDescription = 2131625097;
 			
 			// aapt resource value: 0x7F0E048A
-			public static int myCompLabel = 2131625098;
+			public static int modifyRound_publicLockImage = 2131625098;
+			
+			// aapt resource value: 0x7F0E048B
+			public static int modifyRound_publicTitle = 2131625099;
 			
 			// aapt resource value: 0x7F0E048C
-			public static int name = 2131625100;
+			public static int modifyRound_toggleGroup = 2131625100;
 			
 			// aapt resource value: 0x7F0E048D
-			public static int nameLabel = 2131625101;
-			
-			// aapt resource value: 0x7F0E048E
-			public static int nameProfile = 2131625102;
-			
-			// aapt resource value: 0x7F0E048F
-			public static int nameText = 2131625103;
-			
-			// aapt resource value: 0x7F0E0490
-			public static int nameTextLabel = 2131625104;
+			public static int modifyRound_viewPager = 2131625101;
 			
 			// aapt resource value: 0x7F0E0493
-			public static int name_label = 2131625107;
+			public static int myCompLabel = 2131625107;
 			
 			// aapt resource value: 0x7F0E0495
-			public static int navigation_bar = 2131625109;
+			public static int name = 2131625109;
 			
 			// aapt resource value: 0x7F0E0496
-			public static int navigation_bar_left_button = 2131625110;
+			public static int nameLabel = 2131625110;
 			
 			// aapt resource value: 0x7F0E0497
-			public static int navigation_bar_right_button = 2131625111;
+			public static int nameProfile = 2131625111;
 			
 			// aapt resource value: 0x7F0E0498
-			public static int navigation_bar_title_button = 2131625112;
+			public static int nameText = 2131625112;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int netValueTextView = 2131625115;
+			// aapt resource value: 0x7F0E0499
+			public static int nameTextLabel = 2131625113;
 			
 			// aapt resource value: 0x7F0E049C
-			public static int net_container = 2131625116;
-			
-			// aapt resource value: 0x7F0E049D
-			public static int net_image = 2131625117;
+			public static int name_label = 2131625116;
 			
 			// aapt resource value: 0x7F0E049E
-			public static int net_label = 2131625118;
+			public static int navigation_bar = 2131625118;
 			
 			// aapt resource value: 0x7F0E049F
-			public static int net_to_par_container_view = 2131625119;
+			public static int navigation_bar_left_button = 2131625119;
 			
 			// aapt resource value: 0x7F0E04A0
-			public static int net_to_par_label = 2131625120;
+			public static int navigation_bar_right_button = 2131625120;
 			
 			// aapt resource value: 0x7F0E04A1
-			public static int network_image_view_current_url = 2131625121;
+			public static int navigation_bar_title_button = 2131625121;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int network_image_view_loading_url = 2131625122;
+			// aapt resource value: 0x7F0E04A4
+			public static int netValueTextView = 2131625124;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int newBadge = 2131625123;
+			// aapt resource value: 0x7F0E04A5
+			public static int net_container = 2131625125;
+			
+			// aapt resource value: 0x7F0E04A6
+			public static int net_image = 2131625126;
+			
+			// aapt resource value: 0x7F0E04A7
+			public static int net_label = 2131625127;
+			
+			// aapt resource value: 0x7F0E04A8
+			public static int net_to_par_container_view = 2131625128;
+			
+			// aapt resource value: 0x7F0E04A9
+			public static int net_to_par_label = 2131625129;
 			
 			// aapt resource value: 0x7F0E04AA
-			public static int notice_text_view = 2131625130;
+			public static int network_image_view_current_url = 2131625130;
+			
+			// aapt resource value: 0x7F0E04AB
+			public static int network_image_view_loading_url = 2131625131;
+			
+			// aapt resource value: 0x7F0E04AC
+			public static int newBadge = 2131625132;
 			
 			// aapt resource value: 0x7F0E04B3
-			public static int openHomepageBtn = 2131625139;
+			public static int notice_text_view = 2131625139;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int optin_desc = 2131625140;
+			// aapt resource value: 0x7F0E04BC
+			public static int openHomepageBtn = 2131625148;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int optin_header = 2131625141;
+			// aapt resource value: 0x7F0E04BD
+			public static int optin_desc = 2131625149;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int optin_sub_header = 2131625142;
+			// aapt resource value: 0x7F0E04BE
+			public static int optin_header = 2131625150;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int optin_switch = 2131625143;
+			// aapt resource value: 0x7F0E04BF
+			public static int optin_sub_header = 2131625151;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int option1 = 2131625145;
+			// aapt resource value: 0x7F0E04C0
+			public static int optin_switch = 2131625152;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int option2 = 2131625146;
+			// aapt resource value: 0x7F0E04C2
+			public static int option1 = 2131625154;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int option3 = 2131625147;
+			// aapt resource value: 0x7F0E04C3
+			public static int option2 = 2131625155;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int order_img = 2131625153;
+			// aapt resource value: 0x7F0E04C4
+			public static int option3 = 2131625156;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int outerCardView = 2131625158;
+			// aapt resource value: 0x7F0E04CA
+			public static int order_img = 2131625162;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int overflowMenu = 2131625160;
+			// aapt resource value: 0x7F0E04CF
+			public static int outerCardView = 2131625167;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int parentFrameLayout = 2131625171;
-			
-			// aapt resource value: 0x7F0E04DA
-			public static int passwordEd = 2131625178;
-			
-			// aapt resource value: 0x7F0E04DB
-			public static int passwordRecoveryEmailEditText = 2131625179;
+			// aapt resource value: 0x7F0E04D1
+			public static int overflowMenu = 2131625169;
 			
 			// aapt resource value: 0x7F0E04DC
-			public static int passwordRecoverySendButton = 2131625180;
+			public static int parentFrameLayout = 2131625180;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int passwordRecoverySubTitleTextView = 2131625181;
+			// aapt resource value: 0x7F0E04E3
+			public static int passwordEd = 2131625187;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int passwordRecoveryTitleTextView = 2131625182;
+			// aapt resource value: 0x7F0E04E4
+			public static int passwordRecoveryEmailEditText = 2131625188;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int password_ed = 2131625183;
+			// aapt resource value: 0x7F0E04E5
+			public static int passwordRecoverySendButton = 2131625189;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int payout_description_label = 2131625203;
+			// aapt resource value: 0x7F0E04E6
+			public static int passwordRecoverySubTitleTextView = 2131625190;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int payouts_recyclerView = 2131625204;
+			// aapt resource value: 0x7F0E04E7
+			public static int passwordRecoveryTitleTextView = 2131625191;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int pb_editPhoto = 2131625205;
+			// aapt resource value: 0x7F0E04E8
+			public static int password_ed = 2131625192;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int penalties_picker = 2131625219;
+			// aapt resource value: 0x7F0E04FC
+			public static int payout_description_label = 2131625212;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int pendingLayout = 2131625220;
+			// aapt resource value: 0x7F0E04FD
+			public static int payouts_recyclerView = 2131625213;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int pendingTag = 2131625221;
-			
-			// aapt resource value: 0x7F0E0506
-			public static int pendingTextView = 2131625222;
-			
-			// aapt resource value: 0x7F0E0507
-			public static int pending_layout = 2131625223;
-			
-			// aapt resource value: 0x7F0E050A
-			public static int phoneNumberEd = 2131625226;
-			
-			// aapt resource value: 0x7F0E050B
-			public static int phoneNumberField = 2131625227;
+			// aapt resource value: 0x7F0E04FE
+			public static int pb_editPhoto = 2131625214;
 			
 			// aapt resource value: 0x7F0E050C
-			public static int phoneNumberFieldLayout = 2131625228;
+			public static int penalties_picker = 2131625228;
+			
+			// aapt resource value: 0x7F0E050D
+			public static int pendingLayout = 2131625229;
+			
+			// aapt resource value: 0x7F0E050E
+			public static int pendingTag = 2131625230;
+			
+			// aapt resource value: 0x7F0E050F
+			public static int pendingTextView = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int phone_number_ed = 2131625232;
-			
-			// aapt resource value: 0x7F0E0511
-			public static int phone_number_il = 2131625233;
-			
-			// aapt resource value: 0x7F0E0512
-			public static int photo_description = 2131625234;
+			public static int pending_layout = 2131625232;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int photo_subTitle = 2131625235;
+			public static int phoneNumberEd = 2131625235;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int photo_subtitle = 2131625236;
+			public static int phoneNumberField = 2131625236;
 			
 			// aapt resource value: 0x7F0E0515
-			public static int photo_title = 2131625237;
+			public static int phoneNumberFieldLayout = 2131625237;
+			
+			// aapt resource value: 0x7F0E0519
+			public static int phone_number_ed = 2131625241;
 			
 			// aapt resource value: 0x7F0E051A
-			public static int placeholderImageView = 2131625242;
+			public static int phone_number_il = 2131625242;
 			
 			// aapt resource value: 0x7F0E051B
-			public static int playStyleContainerView = 2131625243;
+			public static int photo_description = 2131625243;
 			
 			// aapt resource value: 0x7F0E051C
-			public static int playStyleOptionTextView = 2131625244;
+			public static int photo_subTitle = 2131625244;
 			
 			// aapt resource value: 0x7F0E051D
-			public static int playStyleOptionsView = 2131625245;
+			public static int photo_subtitle = 2131625245;
 			
 			// aapt resource value: 0x7F0E051E
-			public static int playerImage = 2131625246;
-			
-			// aapt resource value: 0x7F0E051F
-			public static int playerImageView = 2131625247;
-			
-			// aapt resource value: 0x7F0E0521
-			public static int playerNameLabel = 2131625249;
-			
-			// aapt resource value: 0x7F0E0522
-			public static int playerNameTextView = 2131625250;
+			public static int photo_title = 2131625246;
 			
 			// aapt resource value: 0x7F0E0523
-			public static int player_header_label = 2131625251;
+			public static int placeholderImageView = 2131625251;
+			
+			// aapt resource value: 0x7F0E0524
+			public static int playStyleContainerView = 2131625252;
+			
+			// aapt resource value: 0x7F0E0525
+			public static int playStyleOptionTextView = 2131625253;
 			
 			// aapt resource value: 0x7F0E0526
-			public static int playersText = 2131625254;
+			public static int playStyleOptionsView = 2131625254;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int players_container_view = 2131625255;
+			public static int playerImage = 2131625255;
 			
 			// aapt resource value: 0x7F0E0528
-			public static int players_scrollview = 2131625256;
-			
-			// aapt resource value: 0x7F0E0529
-			public static int playingWithFavorite = 2131625257;
+			public static int playerImageView = 2131625256;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int plusSwitch = 2131625258;
+			public static int playerNameLabel = 2131625258;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int plus_handicap_radio = 2131625259;
+			public static int playerNameTextView = 2131625259;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int plus_handicap_symbol = 2131625260;
-			
-			// aapt resource value: 0x7F0E052D
-			public static int plus_handicap_title = 2131625261;
-			
-			// aapt resource value: 0x7F0E052E
-			public static int png_defaultProfile = 2131625262;
+			public static int player_header_label = 2131625260;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int point_container = 2131625263;
+			public static int playersText = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int point_image = 2131625264;
+			public static int players_container_view = 2131625264;
 			
 			// aapt resource value: 0x7F0E0531
-			public static int point_label = 2131625265;
+			public static int players_scrollview = 2131625265;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int popupSubtitleLabel = 2131625275;
+			// aapt resource value: 0x7F0E0532
+			public static int playingWithFavorite = 2131625266;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int pos_header_label = 2131625276;
+			// aapt resource value: 0x7F0E0533
+			public static int plusSwitch = 2131625267;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int positionTextView = 2131625277;
+			// aapt resource value: 0x7F0E0534
+			public static int plus_handicap_radio = 2131625268;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int position_container = 2131625278;
+			// aapt resource value: 0x7F0E0535
+			public static int plus_handicap_symbol = 2131625269;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int position_label = 2131625279;
+			// aapt resource value: 0x7F0E0536
+			public static int plus_handicap_title = 2131625270;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int positioningView = 2131625280;
+			// aapt resource value: 0x7F0E0537
+			public static int png_defaultProfile = 2131625271;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int postBtn = 2131625281;
+			// aapt resource value: 0x7F0E0538
+			public static int point_container = 2131625272;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int postalCodeField = 2131625282;
+			// aapt resource value: 0x7F0E0539
+			public static int point_image = 2131625273;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int postalCodeFieldLayout = 2131625283;
+			// aapt resource value: 0x7F0E053A
+			public static int point_label = 2131625274;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int primaryActionButton = 2131625296;
+			// aapt resource value: 0x7F0E0544
+			public static int popupSubtitleLabel = 2131625284;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int primaryBtn = 2131625297;
+			// aapt resource value: 0x7F0E0545
+			public static int pos_header_label = 2131625285;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int primaryImage = 2131625299;
+			// aapt resource value: 0x7F0E0546
+			public static int positionTextView = 2131625286;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int primaryImg = 2131625300;
+			// aapt resource value: 0x7F0E0547
+			public static int position_container = 2131625287;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int primary_action_button = 2131625302;
+			// aapt resource value: 0x7F0E0548
+			public static int position_label = 2131625288;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int primary_btn = 2131625303;
+			// aapt resource value: 0x7F0E0549
+			public static int positioningView = 2131625289;
+			
+			// aapt resource value: 0x7F0E054A
+			public static int postBtn = 2131625290;
+			
+			// aapt resource value: 0x7F0E054B
+			public static int postalCodeField = 2131625291;
+			
+			// aapt resource value: 0x7F0E054C
+			public static int postalCodeFieldLayout = 2131625292;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int privacy_green_check = 2131625305;
+			public static int primaryActionButton = 2131625305;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int privacy_loading = 2131625306;
-			
-			// aapt resource value: 0x7F0E055B
-			public static int privacy_settings_description = 2131625307;
+			public static int primaryBtn = 2131625306;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int privacy_settings_recyclerView = 2131625308;
+			public static int primaryImage = 2131625308;
 			
 			// aapt resource value: 0x7F0E055D
-			public static int privacy_settings_value = 2131625309;
-			
-			// aapt resource value: 0x7F0E055E
-			public static int privacy_settings_value_description = 2131625310;
+			public static int primaryImg = 2131625309;
 			
 			// aapt resource value: 0x7F0E055F
-			public static int privacy_settings_values_recycler_view = 2131625311;
+			public static int primary_action_button = 2131625311;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int privacy_toolbar = 2131625312;
+			public static int primary_btn = 2131625312;
+			
+			// aapt resource value: 0x7F0E0562
+			public static int privacy_green_check = 2131625314;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int profileActionButton = 2131625315;
+			public static int privacy_loading = 2131625315;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int profile_badge_container = 2131625316;
+			public static int privacy_settings_description = 2131625316;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int profile_image = 2131625317;
+			public static int privacy_settings_recyclerView = 2131625317;
 			
 			// aapt resource value: 0x7F0E0566
-			public static int profile_img = 2131625318;
+			public static int privacy_settings_value = 2131625318;
 			
 			// aapt resource value: 0x7F0E0567
-			public static int profile_initials_view = 2131625319;
+			public static int privacy_settings_value_description = 2131625319;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int promptLayout = 2131625346;
+			// aapt resource value: 0x7F0E0568
+			public static int privacy_settings_values_recycler_view = 2131625320;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int promptText = 2131625347;
+			// aapt resource value: 0x7F0E0569
+			public static int privacy_toolbar = 2131625321;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int providerLogo = 2131625348;
+			// aapt resource value: 0x7F0E056C
+			public static int profileActionButton = 2131625324;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int publicBtn = 2131625349;
+			// aapt resource value: 0x7F0E056D
+			public static int profile_badge_container = 2131625325;
 			
-			// aapt resource value: 0x7F0E0587
-			public static int purchaseHandicapIndexImage = 2131625351;
+			// aapt resource value: 0x7F0E056E
+			public static int profile_image = 2131625326;
 			
-			// aapt resource value: 0x7F0E0589
-			public static int purchase_handicap_index = 2131625353;
+			// aapt resource value: 0x7F0E056F
+			public static int profile_img = 2131625327;
+			
+			// aapt resource value: 0x7F0E0570
+			public static int profile_initials_view = 2131625328;
+			
+			// aapt resource value: 0x7F0E058B
+			public static int promptLayout = 2131625355;
+			
+			// aapt resource value: 0x7F0E058C
+			public static int promptText = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int putts_picker = 2131625357;
+			public static int providerLogo = 2131625357;
+			
+			// aapt resource value: 0x7F0E058E
+			public static int publicBtn = 2131625358;
 			
 			// aapt resource value: 0x7F0E0590
-			public static int quick_back = 2131625360;
-			
-			// aapt resource value: 0x7F0E0591
-			public static int quick_done = 2131625361;
+			public static int purchaseHandicapIndexImage = 2131625360;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int quick_next = 2131625362;
-			
-			// aapt resource value: 0x7F0E0593
-			public static int quick_num_0_btn = 2131625363;
-			
-			// aapt resource value: 0x7F0E0594
-			public static int quick_num_1_btn = 2131625364;
-			
-			// aapt resource value: 0x7F0E0595
-			public static int quick_num_2_btn = 2131625365;
+			public static int purchase_handicap_index = 2131625362;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int quick_num_3_btn = 2131625366;
-			
-			// aapt resource value: 0x7F0E0597
-			public static int quick_num_4_btn = 2131625367;
-			
-			// aapt resource value: 0x7F0E0598
-			public static int quick_num_5_btn = 2131625368;
+			public static int putts_picker = 2131625366;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int quick_num_6_btn = 2131625369;
+			public static int quick_back = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int quick_num_7_btn = 2131625370;
+			public static int quick_done = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int quick_num_8_btn = 2131625371;
+			public static int quick_next = 2131625371;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int quick_num_9_btn = 2131625372;
+			public static int quick_num_0_btn = 2131625372;
 			
 			// aapt resource value: 0x7F0E059D
-			public static int rangeText = 2131625373;
+			public static int quick_num_1_btn = 2131625373;
+			
+			// aapt resource value: 0x7F0E059E
+			public static int quick_num_2_btn = 2131625374;
+			
+			// aapt resource value: 0x7F0E059F
+			public static int quick_num_3_btn = 2131625375;
+			
+			// aapt resource value: 0x7F0E05A0
+			public static int quick_num_4_btn = 2131625376;
+			
+			// aapt resource value: 0x7F0E05A1
+			public static int quick_num_5_btn = 2131625377;
+			
+			// aapt resource value: 0x7F0E05A2
+			public static int quick_num_6_btn = 2131625378;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int ratingBar = 2131625379;
+			public static int quick_num_7_btn = 2131625379;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int rb_star = 2131625385;
+			// aapt resource value: 0x7F0E05A4
+			public static int quick_num_8_btn = 2131625380;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int recycler = 2131625397;
+			// aapt resource value: 0x7F0E05A5
+			public static int quick_num_9_btn = 2131625381;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int recyclerView = 2131625398;
+			// aapt resource value: 0x7F0E05A6
+			public static int rangeText = 2131625382;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int recyclerView_scores = 2131625400;
+			// aapt resource value: 0x7F0E05AC
+			public static int ratingBar = 2131625388;
 			
-			// aapt resource value: 0x7F0E05B9
-			public static int recyclerView_side_games = 2131625401;
+			// aapt resource value: 0x7F0E05B2
+			public static int rb_star = 2131625394;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int recycler_view = 2131625402;
+			// aapt resource value: 0x7F0E05BE
+			public static int recycler = 2131625406;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int recyclerview = 2131625404;
+			// aapt resource value: 0x7F0E05BF
+			public static int recyclerView = 2131625407;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int regionHeader = 2131625415;
+			// aapt resource value: 0x7F0E05C1
+			public static int recyclerView_scores = 2131625409;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int requestTag = 2131625420;
+			// aapt resource value: 0x7F0E05C2
+			public static int recyclerView_side_games = 2131625410;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int resetPassword = 2131625425;
+			// aapt resource value: 0x7F0E05C3
+			public static int recycler_view = 2131625411;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int reset_map_button = 2131625427;
+			// aapt resource value: 0x7F0E05C5
+			public static int recyclerview = 2131625413;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int review_challenges_rv = 2131625433;
+			// aapt resource value: 0x7F0E05D0
+			public static int regionHeader = 2131625424;
+			
+			// aapt resource value: 0x7F0E05D5
+			public static int requestTag = 2131625429;
 			
 			// aapt resource value: 0x7F0E05DA
-			public static int review_invite_layout = 2131625434;
+			public static int resetPassword = 2131625434;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int right_overlay_view = 2131625454;
+			// aapt resource value: 0x7F0E05DC
+			public static int reset_map_button = 2131625436;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int root_view = 2131625456;
+			// aapt resource value: 0x7F0E05E2
+			public static int review_challenges_rv = 2131625442;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int roundDescription = 2131625457;
-			
-			// aapt resource value: 0x7F0E05F2
-			public static int roundDetail = 2131625458;
-			
-			// aapt resource value: 0x7F0E05F3
-			public static int roundPlayCountLabel = 2131625459;
-			
-			// aapt resource value: 0x7F0E05F4
-			public static int roundTitle = 2131625460;
-			
-			// aapt resource value: 0x7F0E05F5
-			public static int roundTypeClickView = 2131625461;
-			
-			// aapt resource value: 0x7F0E05F6
-			public static int roundTypeEditText = 2131625462;
+			// aapt resource value: 0x7F0E05E3
+			public static int review_invite_layout = 2131625443;
 			
 			// aapt resource value: 0x7F0E05F7
-			public static int roundTypeInfo = 2131625463;
-			
-			// aapt resource value: 0x7F0E05F8
-			public static int roundTypeLayout = 2131625464;
+			public static int right_overlay_view = 2131625463;
 			
 			// aapt resource value: 0x7F0E05F9
-			public static int round_invitation_text_view = 2131625465;
+			public static int root_view = 2131625465;
 			
 			// aapt resource value: 0x7F0E05FA
-			public static int round_invite_contents = 2131625466;
+			public static int roundDescription = 2131625466;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int round_invite_usga_icon = 2131625467;
+			public static int roundDetail = 2131625467;
 			
 			// aapt resource value: 0x7F0E05FC
-			public static int round_invite_verified_icon = 2131625468;
+			public static int roundPlayCountLabel = 2131625468;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int rvSelected = 2131625469;
+			public static int roundTitle = 2131625469;
 			
 			// aapt resource value: 0x7F0E05FE
-			public static int rv_settingsValues = 2131625470;
+			public static int roundTypeClickView = 2131625470;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int save = 2131625471;
+			public static int roundTypeEditText = 2131625471;
+			
+			// aapt resource value: 0x7F0E0600
+			public static int roundTypeInfo = 2131625472;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int saveButton = 2131625473;
+			public static int roundTypeLayout = 2131625473;
+			
+			// aapt resource value: 0x7F0E0602
+			public static int round_invitation_text_view = 2131625474;
 			
 			// aapt resource value: 0x7F0E0603
-			public static int save_button = 2131625475;
+			public static int round_invite_contents = 2131625475;
 			
 			// aapt resource value: 0x7F0E0604
-			public static int scoreChart = 2131625476;
+			public static int round_invite_usga_icon = 2131625476;
+			
+			// aapt resource value: 0x7F0E0605
+			public static int round_invite_verified_icon = 2131625477;
+			
+			// aapt resource value: 0x7F0E0606
+			public static int rvSelected = 2131625478;
 			
 			// aapt resource value: 0x7F0E0607
-			public static int score_mode_btn = 2131625479;
+			public static int rv_settingsValues = 2131625479;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int score_mode_container = 2131625480;
+			public static int save = 2131625480;
 			
-			// aapt resource value: 0x7F0E0609
-			public static int score_stats_view = 2131625481;
+			// aapt resource value: 0x7F0E060A
+			public static int saveButton = 2131625482;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int scorecard_stroke_adjust_container = 2131625486;
+			// aapt resource value: 0x7F0E060C
+			public static int save_button = 2131625484;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int scoring_summary_container = 2131625487;
+			// aapt resource value: 0x7F0E060D
+			public static int scoreChart = 2131625485;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int scoring_text_view = 2131625488;
+			public static int score_mode_btn = 2131625488;
+			
+			// aapt resource value: 0x7F0E0611
+			public static int score_mode_container = 2131625489;
 			
 			// aapt resource value: 0x7F0E0612
-			public static int scrollView = 2131625490;
+			public static int score_stats_view = 2131625490;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int searchBar = 2131625491;
-			
-			// aapt resource value: 0x7F0E0615
-			public static int searchView = 2131625493;
+			// aapt resource value: 0x7F0E0617
+			public static int scorecard_stroke_adjust_container = 2131625495;
 			
 			// aapt resource value: 0x7F0E0618
-			public static int secondEarnings = 2131625496;
+			public static int scoring_summary_container = 2131625496;
 			
 			// aapt resource value: 0x7F0E0619
-			public static int secondImageView = 2131625497;
-			
-			// aapt resource value: 0x7F0E061A
-			public static int secondInitialsTCV = 2131625498;
+			public static int scoring_text_view = 2131625497;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int secondView = 2131625499;
+			public static int scrollView = 2131625499;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int secondaryActionButton = 2131625500;
+			public static int searchBar = 2131625500;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int secondary_btn = 2131625501;
+			// aapt resource value: 0x7F0E061E
+			public static int searchView = 2131625502;
 			
 			// aapt resource value: 0x7F0E0621
-			public static int sectionTitleTxt = 2131625505;
+			public static int secondEarnings = 2131625505;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int selectable = 2131625516;
+			// aapt resource value: 0x7F0E0622
+			public static int secondImageView = 2131625506;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int sendButton = 2131625519;
+			// aapt resource value: 0x7F0E0623
+			public static int secondInitialsTCV = 2131625507;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int sendInvitationBtn = 2131625520;
+			// aapt resource value: 0x7F0E0624
+			public static int secondView = 2131625508;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int separator = 2131625521;
+			// aapt resource value: 0x7F0E0625
+			public static int secondaryActionButton = 2131625509;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int signUpButton = 2131625527;
+			// aapt resource value: 0x7F0E0626
+			public static int secondary_btn = 2131625510;
+			
+			// aapt resource value: 0x7F0E062A
+			public static int sectionTitleTxt = 2131625514;
+			
+			// aapt resource value: 0x7F0E0635
+			public static int selectable = 2131625525;
+			
+			// aapt resource value: 0x7F0E0638
+			public static int sendButton = 2131625528;
 			
 			// aapt resource value: 0x7F0E0639
-			public static int skillLevelContainerView = 2131625529;
+			public static int sendInvitationBtn = 2131625529;
 			
 			// aapt resource value: 0x7F0E063A
-			public static int skillLevelField = 2131625530;
+			public static int separator = 2131625530;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int skillLevelFieldLayout = 2131625531;
+			// aapt resource value: 0x7F0E0640
+			public static int signUpButton = 2131625536;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int skillLevelLabel = 2131625532;
+			// aapt resource value: 0x7F0E0642
+			public static int skillLevelContainerView = 2131625538;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int skillLevelSpinner = 2131625533;
+			// aapt resource value: 0x7F0E0643
+			public static int skillLevelField = 2131625539;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int space = 2131625551;
+			// aapt resource value: 0x7F0E0644
+			public static int skillLevelFieldLayout = 2131625540;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int spinner_country = 2131625556;
+			// aapt resource value: 0x7F0E0645
+			public static int skillLevelLabel = 2131625541;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int spinner_state = 2131625557;
+			// aapt resource value: 0x7F0E0646
+			public static int skillLevelSpinner = 2131625542;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int stageNameTextView = 2131625561;
+			// aapt resource value: 0x7F0E0658
+			public static int space = 2131625560;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int stage_details_label = 2131625562;
+			// aapt resource value: 0x7F0E065D
+			public static int spinner_country = 2131625565;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int startBtn = 2131625563;
-			
-			// aapt resource value: 0x7F0E0661
-			public static int stateField = 2131625569;
+			// aapt resource value: 0x7F0E065E
+			public static int spinner_state = 2131625566;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int stateFieldLayout = 2131625570;
+			public static int stageNameTextView = 2131625570;
 			
 			// aapt resource value: 0x7F0E0663
-			public static int stateProvinceSpinner = 2131625571;
+			public static int stage_details_label = 2131625571;
 			
 			// aapt resource value: 0x7F0E0664
-			public static int state_label = 2131625572;
-			
-			// aapt resource value: 0x7F0E0667
-			public static int staticPlaceholderContainer = 2131625575;
-			
-			// aapt resource value: 0x7F0E0668
-			public static int static_information_view_container = 2131625576;
+			public static int startBtn = 2131625572;
 			
 			// aapt resource value: 0x7F0E066A
-			public static int status = 2131625578;
+			public static int stateField = 2131625578;
 			
 			// aapt resource value: 0x7F0E066B
-			public static int statusText = 2131625579;
+			public static int stateFieldLayout = 2131625579;
+			
+			// aapt resource value: 0x7F0E066C
+			public static int stateProvinceSpinner = 2131625580;
 			
 			// aapt resource value: 0x7F0E066D
-			public static int strokes_picker = 2131625581;
+			public static int state_label = 2131625581;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int subTitleTextView = 2131625584;
+			public static int staticPlaceholderContainer = 2131625584;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int subtitle = 2131625589;
+			// aapt resource value: 0x7F0E0671
+			public static int static_information_view_container = 2131625585;
+			
+			// aapt resource value: 0x7F0E0673
+			public static int status = 2131625587;
+			
+			// aapt resource value: 0x7F0E0674
+			public static int statusText = 2131625588;
 			
 			// aapt resource value: 0x7F0E0676
-			public static int subtitleLabel = 2131625590;
+			public static int strokes_picker = 2131625590;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int subtitleTextLabel = 2131625592;
+			// aapt resource value: 0x7F0E0679
+			public static int subTitleTextView = 2131625593;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int subtitle_label = 2131625594;
+			// aapt resource value: 0x7F0E067E
+			public static int subtitle = 2131625598;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int swipeContainer = 2131625602;
+			// aapt resource value: 0x7F0E067F
+			public static int subtitleLabel = 2131625599;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int swipeRefresh = 2131625604;
+			// aapt resource value: 0x7F0E0681
+			public static int subtitleTextLabel = 2131625601;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int swipeRefreshLayout = 2131625605;
-			
-			// aapt resource value: 0x7F0E0687
-			public static int swipe_refresh = 2131625607;
-			
-			// aapt resource value: 0x7F0E0688
-			public static int swipe_refresh_layout = 2131625608;
+			// aapt resource value: 0x7F0E0683
+			public static int subtitle_label = 2131625603;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int switch_handicap = 2131625611;
+			public static int swipeContainer = 2131625611;
 			
 			// aapt resource value: 0x7F0E068D
-			public static int switch_side_game_item_is_enabled = 2131625613;
+			public static int swipeRefresh = 2131625613;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int tabBarLy = 2131625614;
+			public static int swipeRefreshLayout = 2131625614;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int tabContainerLy = 2131625615;
+			// aapt resource value: 0x7F0E0690
+			public static int swipe_refresh = 2131625616;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int teeInfoTextView = 2131625628;
+			// aapt resource value: 0x7F0E0691
+			public static int swipe_refresh_layout = 2131625617;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int text1 = 2131625641;
+			// aapt resource value: 0x7F0E0694
+			public static int switch_handicap = 2131625620;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int text2 = 2131625642;
+			// aapt resource value: 0x7F0E0696
+			public static int switch_side_game_item_is_enabled = 2131625622;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int textCircleView = 2131625643;
+			// aapt resource value: 0x7F0E0697
+			public static int tabBarLy = 2131625623;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int textLabel = 2131625644;
+			// aapt resource value: 0x7F0E0698
+			public static int tabContainerLy = 2131625624;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int textView = 2131625645;
-			
-			// aapt resource value: 0x7F0E06AE
-			public static int textView2 = 2131625646;
-			
-			// aapt resource value: 0x7F0E06AF
-			public static int textView3 = 2131625647;
-			
-			// aapt resource value: 0x7F0E06B0
-			public static int textView5 = 2131625648;
+			// aapt resource value: 0x7F0E06A5
+			public static int teeInfoTextView = 2131625637;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int textViewTitle = 2131625650;
+			public static int text1 = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int text_circle_view_guest = 2131625651;
+			public static int text2 = 2131625651;
+			
+			// aapt resource value: 0x7F0E06B4
+			public static int textCircleView = 2131625652;
+			
+			// aapt resource value: 0x7F0E06B5
+			public static int textLabel = 2131625653;
 			
 			// aapt resource value: 0x7F0E06B6
-			public static int thirdEarnings = 2131625654;
+			public static int textView = 2131625654;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int thirdImageView = 2131625655;
+			public static int textView2 = 2131625655;
 			
 			// aapt resource value: 0x7F0E06B8
-			public static int thirdInitialsTCV = 2131625656;
+			public static int textView3 = 2131625656;
 			
 			// aapt resource value: 0x7F0E06B9
-			public static int thirdView = 2131625657;
+			public static int textView5 = 2131625657;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int thru_header_label = 2131625661;
+			// aapt resource value: 0x7F0E06BB
+			public static int textViewTitle = 2131625659;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int thru_label = 2131625662;
+			// aapt resource value: 0x7F0E06BC
+			public static int text_circle_view_guest = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			// aapt resource value: 0x7F0E06BF
+			public static int thirdEarnings = 2131625663;
+			
+			// aapt resource value: 0x7F0E06C0
+			public static int thirdImageView = 2131625664;
+			
+			// aapt resource value: 0x7F0E06C1
+			public static int thirdInitialsTCV = 2131625665;
+			
+			// aapt resource value: 0x7F0E06C2
+			public static int thirdView = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int titleLabel = 2131625670;
+			public static int thru_header_label = 2131625670;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int titleText = 2131625672;
+			// aapt resource value: 0x7F0E06C7
+			public static int thru_label = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int titleTextLabel = 2131625673;
-			
-			// aapt resource value: 0x7F0E06CA
-			public static int titleTextView = 2131625674;
-			
-			// aapt resource value: 0x7F0E06CC
-			public static int title_label = 2131625676;
-			
-			// aapt resource value: 0x7F0E06CE
-			public static int toParTextView = 2131625678;
+			public static int timeLabel = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int to_par_header_label = 2131625679;
+			public static int title = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int to_par_label = 2131625680;
+			public static int titleLabel = 2131625680;
+			
+			// aapt resource value: 0x7F0E06D2
+			public static int titleText = 2131625682;
+			
+			// aapt resource value: 0x7F0E06D3
+			public static int titleTextLabel = 2131625683;
+			
+			// aapt resource value: 0x7F0E06D4
+			public static int titleTextView = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int toast_header = 2131625686;
+			public static int title_label = 2131625686;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int toolbar = 2131625688;
+			public static int toParTextView = 2131625688;
+			
+			// aapt resource value: 0x7F0E06D9
+			public static int to_par_header_label = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int toolbarTitle = 2131625690;
+			public static int to_par_label = 2131625690;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int toolbar_layout = 2131625691;
+			// aapt resource value: 0x7F0E06E0
+			public static int toast_header = 2131625696;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int topMargin = 2131625695;
+			// aapt resource value: 0x7F0E06E2
+			public static int toolbar = 2131625698;
+			
+			// aapt resource value: 0x7F0E06E4
+			public static int toolbarTitle = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int totalValueTextView = 2131625701;
+			public static int toolbar_layout = 2131625701;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int total_wager_text_view = 2131625707;
+			// aapt resource value: 0x7F0E06E9
+			public static int topMargin = 2131625705;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int totals_container_view = 2131625708;
+			// aapt resource value: 0x7F0E06EF
+			public static int totalValueTextView = 2131625711;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int totals_scrollview = 2131625709;
+			// aapt resource value: 0x7F0E06F5
+			public static int total_wager_text_view = 2131625717;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int tv_account_settings = 2131625731;
+			// aapt resource value: 0x7F0E06F6
+			public static int totals_container_view = 2131625718;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int tv_averageScoreLabel = 2131625732;
-			
-			// aapt resource value: 0x7F0E0705
-			public static int tv_course_address = 2131625733;
-			
-			// aapt resource value: 0x7F0E0707
-			public static int tv_course_title = 2131625735;
-			
-			// aapt resource value: 0x7F0E070C
-			public static int tv_friendCountLabel = 2131625740;
+			// aapt resource value: 0x7F0E06F7
+			public static int totals_scrollview = 2131625719;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int tv_game_amount = 2131625741;
+			public static int tv_account_settings = 2131625741;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int tv_game_description = 2131625742;
+			public static int tv_averageScoreLabel = 2131625742;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int tv_game_title = 2131625743;
+			public static int tv_course_address = 2131625743;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int tv_golfers_header = 2131625744;
+			// aapt resource value: 0x7F0E0711
+			public static int tv_course_title = 2131625745;
+			
+			// aapt resource value: 0x7F0E0716
+			public static int tv_friendCountLabel = 2131625750;
+			
+			// aapt resource value: 0x7F0E0717
+			public static int tv_game_amount = 2131625751;
+			
+			// aapt resource value: 0x7F0E0718
+			public static int tv_game_description = 2131625752;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int tv_player_SendInvites = 2131625753;
+			public static int tv_game_title = 2131625753;
 			
 			// aapt resource value: 0x7F0E071A
-			public static int tv_player_address = 2131625754;
-			
-			// aapt resource value: 0x7F0E071B
-			public static int tv_player_initials = 2131625755;
-			
-			// aapt resource value: 0x7F0E071C
-			public static int tv_player_name = 2131625756;
-			
-			// aapt resource value: 0x7F0E071F
-			public static int tv_privacySettingDescription = 2131625759;
-			
-			// aapt resource value: 0x7F0E0720
-			public static int tv_reviewcount = 2131625760;
+			public static int tv_golfers_header = 2131625754;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int tv_roundPlayCountLabel = 2131625763;
+			public static int tv_player_SendInvites = 2131625763;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int txtViewAmount = 2131625776;
+			// aapt resource value: 0x7F0E0724
+			public static int tv_player_address = 2131625764;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int txtViewDesc = 2131625777;
+			// aapt resource value: 0x7F0E0725
+			public static int tv_player_initials = 2131625765;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int txtViewHandicap = 2131625778;
+			// aapt resource value: 0x7F0E0726
+			public static int tv_player_name = 2131625766;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int txtViewStatus = 2131625779;
+			// aapt resource value: 0x7F0E0729
+			public static int tv_privacySettingDescription = 2131625769;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int txtViewTitle = 2131625780;
+			// aapt resource value: 0x7F0E072A
+			public static int tv_reviewcount = 2131625770;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int txt_handicap = 2131625782;
+			// aapt resource value: 0x7F0E072D
+			public static int tv_roundPlayCountLabel = 2131625773;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int txt_handicap_index = 2131625783;
+			// aapt resource value: 0x7F0E073A
+			public static int txtViewAmount = 2131625786;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int txt_handicap_subtitle = 2131625784;
+			// aapt resource value: 0x7F0E073B
+			public static int txtViewDesc = 2131625787;
 			
 			// aapt resource value: 0x7F0E073C
-			public static int upArrow = 2131625788;
+			public static int txtViewHandicap = 2131625788;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int updateProfileButton = 2131625789;
+			public static int txtViewStatus = 2131625789;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int update_handicap_text = 2131625790;
+			public static int txtViewTitle = 2131625790;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int userHour = 2131625795;
+			// aapt resource value: 0x7F0E0740
+			public static int txt_handicap = 2131625792;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int userImage = 2131625796;
+			// aapt resource value: 0x7F0E0741
+			public static int txt_handicap_index = 2131625793;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int userImageView = 2131625797;
+			// aapt resource value: 0x7F0E0742
+			public static int txt_handicap_subtitle = 2131625794;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int userInitialsTextView = 2131625798;
+			public static int upArrow = 2131625798;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int userInitialsView = 2131625799;
+			public static int updateProfileButton = 2131625799;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int userNameTextView = 2131625800;
-			
-			// aapt resource value: 0x7F0E0749
-			public static int userPhotoImageView = 2131625801;
-			
-			// aapt resource value: 0x7F0E074A
-			public static int userPhotoInitialsView = 2131625802;
-			
-			// aapt resource value: 0x7F0E074B
-			public static int userPhotoView = 2131625803;
-			
-			// aapt resource value: 0x7F0E074C
-			public static int user_circle_photo = 2131625804;
+			public static int update_handicap_text = 2131625800;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int user_circle_text = 2131625805;
+			public static int userHour = 2131625805;
+			
+			// aapt resource value: 0x7F0E074E
+			public static int userImage = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int user_name_text = 2131625807;
+			public static int userImageView = 2131625807;
 			
 			// aapt resource value: 0x7F0E0750
-			public static int username = 2131625808;
+			public static int userInitialsTextView = 2131625808;
 			
 			// aapt resource value: 0x7F0E0751
-			public static int usernameEd = 2131625809;
+			public static int userInitialsView = 2131625809;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int usernameField = 2131625810;
+			public static int userNameTextView = 2131625810;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int usernameFieldLayout = 2131625811;
+			public static int userPhotoImageView = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int usernameLabel = 2131625812;
+			public static int userPhotoInitialsView = 2131625812;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int v_menu_action = 2131625813;
+			public static int userPhotoView = 2131625813;
+			
+			// aapt resource value: 0x7F0E0756
+			public static int user_circle_photo = 2131625814;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int valueLabel = 2131625815;
+			public static int user_circle_text = 2131625815;
+			
+			// aapt resource value: 0x7F0E0759
+			public static int user_name_text = 2131625817;
+			
+			// aapt resource value: 0x7F0E075A
+			public static int username = 2131625818;
+			
+			// aapt resource value: 0x7F0E075B
+			public static int usernameEd = 2131625819;
+			
+			// aapt resource value: 0x7F0E075C
+			public static int usernameField = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int verifiedIcon = 2131625821;
+			public static int usernameFieldLayout = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int verifiedTextView = 2131625822;
+			public static int usernameLabel = 2131625822;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int vertical_scrollview = 2131625824;
+			// aapt resource value: 0x7F0E075F
+			public static int v_menu_action = 2131625823;
 			
 			// aapt resource value: 0x7F0E0761
-			public static int view = 2131625825;
-			
-			// aapt resource value: 0x7F0E0763
-			public static int viewAnimator = 2131625827;
-			
-			// aapt resource value: 0x7F0E0765
-			public static int viewDone = 2131625829;
-			
-			// aapt resource value: 0x7F0E0766
-			public static int viewPager = 2131625830;
+			public static int valueLabel = 2131625825;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int viewSwitcher = 2131625831;
+			public static int verifiedIcon = 2131625831;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int wager_profile_image = 2131625843;
+			// aapt resource value: 0x7F0E0768
+			public static int verifiedTextView = 2131625832;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int wager_profile_image_cv = 2131625844;
+			// aapt resource value: 0x7F0E076A
+			public static int vertical_scrollview = 2131625834;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int wagers_info_layout = 2131625845;
+			// aapt resource value: 0x7F0E076B
+			public static int view = 2131625835;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int welteren_privacy_policy_description = 2131625852;
+			// aapt resource value: 0x7F0E076D
+			public static int viewAnimator = 2131625837;
+			
+			// aapt resource value: 0x7F0E076F
+			public static int viewDone = 2131625839;
+			
+			// aapt resource value: 0x7F0E0770
+			public static int viewPager = 2131625840;
+			
+			// aapt resource value: 0x7F0E0771
+			public static int viewSwitcher = 2131625841;
+			
+			// aapt resource value: 0x7F0E077D
+			public static int wager_profile_image = 2131625853;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int wind_arrow_view = 2131625854;
+			public static int wager_profile_image_cv = 2131625854;
 			
 			// aapt resource value: 0x7F0E077F
-			public static int wind_direction_label = 2131625855;
+			public static int wagers_info_layout = 2131625855;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int wind_speed_label = 2131625856;
-			
-			// aapt resource value: 0x7F0E0784
-			public static int xBtn = 2131625860;
-			
-			// aapt resource value: 0x7F0E0785
-			public static int xact_content = 2131625861;
-			
-			// aapt resource value: 0x7F0E0787
-			public static int zipcodeEd = 2131625863;
+			// aapt resource value: 0x7F0E0786
+			public static int welteren_privacy_policy_description = 2131625862;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int zipcodeEdLayout = 2131625864;
+			public static int wind_arrow_view = 2131625864;
+			
+			// aapt resource value: 0x7F0E0789
+			public static int wind_direction_label = 2131625865;
+			
+			// aapt resource value: 0x7F0E078A
+			public static int wind_speed_label = 2131625866;
+			
+			// aapt resource value: 0x7F0E078E
+			public static int xBtn = 2131625870;
+			
+			// aapt resource value: 0x7F0E078F
+			public static int xact_content = 2131625871;
+			
+			// aapt resource value: 0x7F0E0791
+			public static int zipcodeEd = 2131625873;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int zipcodeEdLayout = 2131625874;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3734,478 +3764,487 @@ namespace CyleRa.Compete.Droid {
 			public static int compDetailSelectDateItemView = 2130968719;
 			
 			// aapt resource value: 0x7F040090
-			public static int competition_own_invite_item = 2130968720;
+			public static int competition_handicap_tile = 2130968720;
 			
 			// aapt resource value: 0x7F040091
-			public static int course_favorite_item_layout = 2130968721;
+			public static int competition_home_row = 2130968721;
+			
+			// aapt resource value: 0x7F040092
+			public static int competition_host_comp_tile = 2130968722;
 			
 			// aapt resource value: 0x7F040093
-			public static int course_search_fragment = 2130968723;
+			public static int competition_own_invite_item = 2130968723;
 			
 			// aapt resource value: 0x7F040094
-			public static int course_search_item_x = 2130968724;
-			
-			// aapt resource value: 0x7F040095
-			public static int course_search_pager_x_item = 2130968725;
+			public static int course_favorite_item_layout = 2130968724;
 			
 			// aapt resource value: 0x7F040096
-			public static int cp_stats_detail_content = 2130968726;
+			public static int course_search_fragment = 2130968726;
 			
 			// aapt resource value: 0x7F040097
-			public static int create_challenge_fragment = 2130968727;
+			public static int course_search_item_x = 2130968727;
+			
+			// aapt resource value: 0x7F040098
+			public static int course_search_pager_x_item = 2130968728;
+			
+			// aapt resource value: 0x7F040099
+			public static int cp_stats_detail_content = 2130968729;
 			
 			// aapt resource value: 0x7F04009A
-			public static int dialog_action_sheet_layout = 2130968730;
-			
-			// aapt resource value: 0x7F04009B
-			public static int dialog_default_horizontal_btn_layout = 2130968731;
-			
-			// aapt resource value: 0x7F04009C
-			public static int dialog_default_layout = 2130968732;
+			public static int create_challenge_fragment = 2130968730;
 			
 			// aapt resource value: 0x7F04009D
-			public static int dialog_default_vertical_btn_layout = 2130968733;
+			public static int dialog_action_sheet_layout = 2130968733;
 			
 			// aapt resource value: 0x7F04009E
-			public static int dialog_guest_player_scorecard_info = 2130968734;
+			public static int dialog_default_horizontal_btn_layout = 2130968734;
 			
 			// aapt resource value: 0x7F04009F
-			public static int dialog_review_app_layout = 2130968735;
+			public static int dialog_default_layout = 2130968735;
 			
 			// aapt resource value: 0x7F0400A0
-			public static int element_friend_error = 2130968736;
+			public static int dialog_default_vertical_btn_layout = 2130968736;
 			
 			// aapt resource value: 0x7F0400A1
-			public static int element_static_information = 2130968737;
+			public static int dialog_guest_player_scorecard_info = 2130968737;
 			
-			// aapt resource value: 0x7F0400A5
-			public static int fragment_account_creation = 2130968741;
+			// aapt resource value: 0x7F0400A2
+			public static int dialog_review_app_layout = 2130968738;
+			
+			// aapt resource value: 0x7F0400A3
+			public static int element_friend_error = 2130968739;
+			
+			// aapt resource value: 0x7F0400A4
+			public static int element_static_information = 2130968740;
 			
 			// aapt resource value: 0x7F0400A8
-			public static int fragment_account_edit = 2130968744;
+			public static int fragment_account_creation = 2130968744;
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_basic_scorecard = 2130968749;
+			// aapt resource value: 0x7F0400AB
+			public static int fragment_account_edit = 2130968747;
 			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_competition_detail = 2130968753;
+			// aapt resource value: 0x7F0400B0
+			public static int fragment_basic_scorecard = 2130968752;
 			
-			// aapt resource value: 0x7F0400B5
-			public static int fragment_create_competition = 2130968757;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_competition_detail = 2130968756;
 			
-			// aapt resource value: 0x7F0400B9
-			public static int fragment_developermode_network_logs = 2130968761;
+			// aapt resource value: 0x7F0400B8
+			public static int fragment_create_competition = 2130968760;
 			
-			// aapt resource value: 0x7F0400BA
-			public static int fragment_developermode_qa_toggles = 2130968762;
+			// aapt resource value: 0x7F0400BC
+			public static int fragment_developermode_network_logs = 2130968764;
 			
-			// aapt resource value: 0x7F0400BB
-			public static int fragment_developermode_simulatedcrash = 2130968763;
+			// aapt resource value: 0x7F0400BD
+			public static int fragment_developermode_qa_toggles = 2130968765;
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_friend_status_include = 2130968774;
+			// aapt resource value: 0x7F0400BE
+			public static int fragment_developermode_simulatedcrash = 2130968766;
 			
-			// aapt resource value: 0x7F0400D2
-			public static int fragment_handicap_index_edit = 2130968786;
+			// aapt resource value: 0x7F0400C9
+			public static int fragment_friend_status_include = 2130968777;
 			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_handicap_index_info = 2130968787;
+			// aapt resource value: 0x7F0400D5
+			public static int fragment_handicap_index_edit = 2130968789;
 			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_html_dialog = 2130968788;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_handicap_index_info = 2130968790;
 			
 			// aapt resource value: 0x7F0400D7
-			public static int fragment_landing_play = 2130968791;
-			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_link_handicap_init = 2130968792;
-			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_link_handicap_post_round_result = 2130968793;
+			public static int fragment_html_dialog = 2130968791;
 			
 			// aapt resource value: 0x7F0400DA
-			public static int fragment_login = 2130968794;
+			public static int fragment_landing_play = 2130968794;
 			
 			// aapt resource value: 0x7F0400DB
-			public static int fragment_login_password_recovery = 2130968795;
+			public static int fragment_link_handicap_init = 2130968795;
 			
 			// aapt resource value: 0x7F0400DC
-			public static int fragment_manage_golfers = 2130968796;
+			public static int fragment_link_handicap_post_round_result = 2130968796;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_modify_round = 2130968802;
+			// aapt resource value: 0x7F0400DD
+			public static int fragment_login = 2130968797;
 			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_modify_round_final_results = 2130968803;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_login_password_recovery = 2130968798;
 			
-			// aapt resource value: 0x7F0400E4
-			public static int fragment_modify_round_privacy_toggle = 2130968804;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_manage_golfers = 2130968799;
 			
 			// aapt resource value: 0x7F0400E5
-			public static int fragment_notification_view = 2130968805;
+			public static int fragment_modify_round = 2130968805;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_password_recovery = 2130968809;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_modify_round_final_results = 2130968806;
+			
+			// aapt resource value: 0x7F0400E7
+			public static int fragment_modify_round_privacy_toggle = 2130968807;
+			
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_notification_view = 2130968808;
 			
 			// aapt resource value: 0x7F0400EC
-			public static int fragment_payouts = 2130968812;
+			public static int fragment_password_recovery = 2130968812;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_personal_activity_feed = 2130968813;
-			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_privacy_settings_view = 2130968814;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_payouts = 2130968815;
 			
 			// aapt resource value: 0x7F0400F0
-			public static int fragment_profile_edit_view = 2130968816;
+			public static int fragment_personal_activity_feed = 2130968816;
 			
 			// aapt resource value: 0x7F0400F1
-			public static int fragment_profile_screen_view = 2130968817;
+			public static int fragment_privacy_settings_view = 2130968817;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_quick_scoring_input = 2130968823;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_profile_edit_view = 2130968819;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_round_scorecard_base = 2130968827;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_profile_screen_view = 2130968820;
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_round_scoring = 2130968828;
-			
-			// aapt resource value: 0x7F0400FD
-			public static int fragment_round_setup_hole_select = 2130968829;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_quick_scoring_input = 2130968826;
 			
 			// aapt resource value: 0x7F0400FE
-			public static int fragment_round_summary_setup = 2130968830;
+			public static int fragment_round_scorecard_base = 2130968830;
+			
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_round_scoring = 2130968831;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_scorecard_save = 2130968832;
+			public static int fragment_round_setup_hole_select = 2130968832;
 			
 			// aapt resource value: 0x7F040101
-			public static int fragment_scoring_input = 2130968833;
-			
-			// aapt resource value: 0x7F040102
-			public static int fragment_scoring_summary = 2130968834;
+			public static int fragment_round_summary_setup = 2130968833;
 			
 			// aapt resource value: 0x7F040103
-			public static int fragment_scoring_summary_recycler_item = 2130968835;
+			public static int fragment_scorecard_save = 2130968835;
 			
 			// aapt resource value: 0x7F040104
-			public static int fragment_search_contacts_view = 2130968836;
+			public static int fragment_scoring_input = 2130968836;
 			
 			// aapt resource value: 0x7F040105
-			public static int fragment_search_facebook_view = 2130968837;
+			public static int fragment_scoring_summary = 2130968837;
 			
 			// aapt resource value: 0x7F040106
-			public static int fragment_search_friend_container_view = 2130968838;
+			public static int fragment_scoring_summary_recycler_item = 2130968838;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_search_gn_friend_view = 2130968839;
+			public static int fragment_search_contacts_view = 2130968839;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_select_side_games = 2130968844;
+			// aapt resource value: 0x7F040108
+			public static int fragment_search_facebook_view = 2130968840;
 			
-			// aapt resource value: 0x7F04011E
-			public static int friendAddEmailDialog = 2130968862;
+			// aapt resource value: 0x7F040109
+			public static int fragment_search_friend_container_view = 2130968841;
 			
-			// aapt resource value: 0x7F04011F
-			public static int friendProfileDialog = 2130968863;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_search_gn_friend_view = 2130968842;
 			
-			// aapt resource value: 0x7F040120
-			public static int game_active_round_leaderboard_fragment = 2130968864;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_select_side_games = 2130968847;
 			
 			// aapt resource value: 0x7F040121
-			public static int game_info_modal = 2130968865;
+			public static int friendAddEmailDialog = 2130968865;
 			
 			// aapt resource value: 0x7F040122
-			public static int game_scorecard_leaderboard_list_item = 2130968866;
+			public static int friendProfileDialog = 2130968866;
 			
 			// aapt resource value: 0x7F040123
-			public static int game_scorecard_leaderboard_player_list_item = 2130968867;
+			public static int game_active_round_leaderboard_fragment = 2130968867;
 			
-			// aapt resource value: 0x7F040129
-			public static int item_activity_feed_footer = 2130968873;
+			// aapt resource value: 0x7F040124
+			public static int game_info_modal = 2130968868;
 			
-			// aapt resource value: 0x7F04012A
-			public static int item_activity_feed_item = 2130968874;
+			// aapt resource value: 0x7F040125
+			public static int game_scorecard_leaderboard_list_item = 2130968869;
 			
-			// aapt resource value: 0x7F04012B
-			public static int item_add_invitation_manually = 2130968875;
+			// aapt resource value: 0x7F040126
+			public static int game_scorecard_leaderboard_player_list_item = 2130968870;
 			
 			// aapt resource value: 0x7F04012C
-			public static int item_add_manually = 2130968876;
+			public static int item_activity_feed_footer = 2130968876;
 			
 			// aapt resource value: 0x7F04012D
-			public static int item_add_manually_list_title = 2130968877;
+			public static int item_activity_feed_item = 2130968877;
 			
-			// aapt resource value: 0x7F04013B
-			public static int item_compDetail_date_time_enable = 2130968891;
+			// aapt resource value: 0x7F04012E
+			public static int item_add_invitation_manually = 2130968878;
 			
-			// aapt resource value: 0x7F04013C
-			public static int item_compDetail_edit_field = 2130968892;
+			// aapt resource value: 0x7F04012F
+			public static int item_add_manually = 2130968879;
 			
-			// aapt resource value: 0x7F04013D
-			public static int item_compDetail_entry_fee = 2130968893;
+			// aapt resource value: 0x7F040130
+			public static int item_add_manually_list_title = 2130968880;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_compDetail_handicap = 2130968894;
+			public static int item_compDetail_date_time_enable = 2130968894;
 			
 			// aapt resource value: 0x7F04013F
-			public static int item_compDetail_info = 2130968895;
+			public static int item_compDetail_edit_field = 2130968895;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_compDetail_title_detail = 2130968896;
+			public static int item_compDetail_entry_fee = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_compSetup_card_group = 2130968897;
+			public static int item_compDetail_handicap = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_compSetup_card_group_with_image = 2130968898;
+			public static int item_compDetail_info = 2130968898;
 			
-			// aapt resource value: 0x7F040147
-			public static int item_course_search = 2130968903;
+			// aapt resource value: 0x7F040143
+			public static int item_compDetail_title_detail = 2130968899;
 			
-			// aapt resource value: 0x7F04014E
-			public static int item_header_title = 2130968910;
+			// aapt resource value: 0x7F040144
+			public static int item_compSetup_card_group = 2130968900;
+			
+			// aapt resource value: 0x7F040145
+			public static int item_compSetup_card_group_with_image = 2130968901;
+			
+			// aapt resource value: 0x7F04014A
+			public static int item_course_search = 2130968906;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_invitatione_no_result = 2130968913;
-			
-			// aapt resource value: 0x7F040152
-			public static int item_landing_google_ad = 2130968914;
-			
-			// aapt resource value: 0x7F040153
-			public static int item_landing_play_create_round = 2130968915;
+			public static int item_header_title = 2130968913;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_landing_play_round = 2130968916;
+			public static int item_invitatione_no_result = 2130968916;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_landing_play_titleaction = 2130968917;
+			public static int item_landing_google_ad = 2130968917;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_landing_play_wager = 2130968918;
+			public static int item_landing_play_create_round = 2130968918;
+			
+			// aapt resource value: 0x7F040157
+			public static int item_landing_play_round = 2130968919;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_list_skeleton = 2130968920;
+			public static int item_landing_play_titleaction = 2130968920;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_play_style_option = 2130968927;
+			// aapt resource value: 0x7F040159
+			public static int item_landing_play_wager = 2130968921;
 			
-			// aapt resource value: 0x7F040167
-			public static int item_round_setup_add_new_group = 2130968935;
+			// aapt resource value: 0x7F04015B
+			public static int item_list_skeleton = 2130968923;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_round_setup_card = 2130968936;
-			
-			// aapt resource value: 0x7F040169
-			public static int item_round_setup_challenge = 2130968937;
+			// aapt resource value: 0x7F040162
+			public static int item_play_style_option = 2130968930;
 			
 			// aapt resource value: 0x7F04016A
-			public static int item_round_setup_challenge_invites = 2130968938;
+			public static int item_round_setup_add_new_group = 2130968938;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_round_setup_confirm_handicap_view = 2130968939;
+			public static int item_round_setup_card = 2130968939;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_round_setup_manage_golfers = 2130968940;
+			public static int item_round_setup_challenge = 2130968940;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_round_setup_side_game = 2130968941;
+			public static int item_round_setup_challenge_invites = 2130968941;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_title_detail = 2130968961;
+			// aapt resource value: 0x7F04016E
+			public static int item_round_setup_confirm_handicap_view = 2130968942;
 			
-			// aapt resource value: 0x7F040190
-			public static int landing_view_ad_caddy_ad = 2130968976;
+			// aapt resource value: 0x7F04016F
+			public static int item_round_setup_manage_golfers = 2130968943;
 			
-			// aapt resource value: 0x7F040191
-			public static int layout_account_edit_spinner = 2130968977;
+			// aapt resource value: 0x7F040170
+			public static int item_round_setup_side_game = 2130968944;
 			
-			// aapt resource value: 0x7F040192
-			public static int layout_account_edit_spinner_item = 2130968978;
+			// aapt resource value: 0x7F040184
+			public static int item_title_detail = 2130968964;
+			
+			// aapt resource value: 0x7F040193
+			public static int landing_view_ad_caddy_ad = 2130968979;
+			
+			// aapt resource value: 0x7F040194
+			public static int layout_account_edit_spinner = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int layout_blocker_view = 2130968981;
+			public static int layout_account_edit_spinner_item = 2130968981;
 			
-			// aapt resource value: 0x7F0401BD
-			public static int layout_friend_invite_item = 2130969021;
-			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_friend_list_item = 2130969022;
-			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_friend_profile_dialog = 2130969023;
+			// aapt resource value: 0x7F040198
+			public static int layout_blocker_view = 2130968984;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_friend_status_item = 2130969024;
+			public static int layout_friend_invite_item = 2130969024;
 			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_guest_form = 2130969041;
+			// aapt resource value: 0x7F0401C1
+			public static int layout_friend_list_item = 2130969025;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_hole_header_item_template_v2 = 2130969043;
+			// aapt resource value: 0x7F0401C2
+			public static int layout_friend_profile_dialog = 2130969026;
 			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_image_selector_item = 2130969047;
+			// aapt resource value: 0x7F0401C3
+			public static int layout_friend_status_item = 2130969027;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_more_menu_item = 2130969064;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_guest_form = 2130969044;
+			
+			// aapt resource value: 0x7F0401D6
+			public static int layout_hole_header_item_template_v2 = 2130969046;
+			
+			// aapt resource value: 0x7F0401DA
+			public static int layout_image_selector_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_notification_error_message = 2130969067;
-			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_notification_header_item = 2130969068;
-			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_notification_invite_play_dialog = 2130969069;
+			public static int layout_more_menu_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_notification_invite_play_item = 2130969070;
+			public static int layout_notification_error_message = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_notification_no_result = 2130969071;
+			public static int layout_notification_header_item = 2130969071;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_pending_friend_request_item = 2130969078;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_notification_invite_play_dialog = 2130969072;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_pending_friend_request_load_more = 2130969079;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_notification_invite_play_item = 2130969073;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_player_list_item_v2 = 2130969080;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_notification_no_result = 2130969074;
+			
+			// aapt resource value: 0x7F0401F9
+			public static int layout_pending_friend_request_item = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_privacy_settings_main = 2130969082;
+			public static int layout_pending_friend_request_load_more = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_privacy_settings_privacy_policy = 2130969083;
-			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_privacy_settings_value_description = 2130969084;
+			public static int layout_player_list_item_v2 = 2130969083;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_privacy_settings_values = 2130969085;
+			public static int layout_privacy_settings_main = 2130969085;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_profile_customer_editing_view = 2130969089;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_privacy_settings_privacy_policy = 2130969086;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_profile_customer_view = 2130969090;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_privacy_settings_value_description = 2130969087;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_profile_private_view = 2130969091;
+			// aapt resource value: 0x7F040200
+			public static int layout_privacy_settings_values = 2130969088;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_profile_public_view = 2130969092;
+			public static int layout_profile_customer_editing_view = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_profile_section_header_view = 2130969093;
+			public static int layout_profile_customer_view = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_profile_social_editing_view = 2130969094;
+			public static int layout_profile_private_view = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_profile_social_view = 2130969095;
+			public static int layout_profile_public_view = 2130969095;
+			
+			// aapt resource value: 0x7F040208
+			public static int layout_profile_section_header_view = 2130969096;
+			
+			// aapt resource value: 0x7F040209
+			public static int layout_profile_social_editing_view = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_scorecard_cell_v2 = 2130969098;
-			
-			// aapt resource value: 0x7F04020B
-			public static int layout_scorecard_player_stroke_marker = 2130969099;
-			
-			// aapt resource value: 0x7F04020C
-			public static int layout_scorecard_player_team = 2130969100;
+			public static int layout_profile_social_view = 2130969098;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_search_gn_invite = 2130969101;
+			public static int layout_scorecard_cell_v2 = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_search_gn_load_more = 2130969102;
+			public static int layout_scorecard_player_stroke_marker = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_search_gn_profile_summary = 2130969103;
+			public static int layout_scorecard_player_team = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_search_gn_suggested_friends_panel = 2130969104;
+			public static int layout_search_gn_invite = 2130969104;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_spinner_dropdown = 2130969112;
+			// aapt resource value: 0x7F040211
+			public static int layout_search_gn_load_more = 2130969105;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_spinner_item = 2130969113;
+			// aapt resource value: 0x7F040212
+			public static int layout_search_gn_profile_summary = 2130969106;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_spinner_item_contry_state_dropdown = 2130969114;
+			// aapt resource value: 0x7F040213
+			public static int layout_search_gn_suggested_friends_panel = 2130969107;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_spinner_item_contry_state_white = 2130969115;
+			public static int layout_spinner_dropdown = 2130969115;
 			
-			// aapt resource value: 0x7F040223
-			public static int listItemFriend = 2130969123;
+			// aapt resource value: 0x7F04021C
+			public static int layout_spinner_item = 2130969116;
 			
-			// aapt resource value: 0x7F040224
-			public static int listItemFriendSelected = 2130969124;
+			// aapt resource value: 0x7F04021D
+			public static int layout_spinner_item_contry_state_dropdown = 2130969117;
 			
-			// aapt resource value: 0x7F040228
-			public static int load_more_communication_cell = 2130969128;
+			// aapt resource value: 0x7F04021E
+			public static int layout_spinner_item_contry_state_white = 2130969118;
 			
-			// aapt resource value: 0x7F04022F
-			public static int nearby_competition_item = 2130969135;
+			// aapt resource value: 0x7F040226
+			public static int listItemFriend = 2130969126;
 			
-			// aapt resource value: 0x7F040234
-			public static int own_competition_item = 2130969140;
+			// aapt resource value: 0x7F040227
+			public static int listItemFriendSelected = 2130969127;
 			
-			// aapt resource value: 0x7F04023B
-			public static int quick_round_join_v2 = 2130969147;
+			// aapt resource value: 0x7F04022B
+			public static int load_more_communication_cell = 2130969131;
 			
-			// aapt resource value: 0x7F04023F
-			public static int review_round_wager_item = 2130969151;
+			// aapt resource value: 0x7F040232
+			public static int nearby_competition_item = 2130969138;
 			
-			// aapt resource value: 0x7F040240
-			public static int round_setup_update_player = 2130969152;
+			// aapt resource value: 0x7F040237
+			public static int own_competition_item = 2130969143;
 			
-			// aapt resource value: 0x7F040241
-			public static int row_guest_invitation_email = 2130969153;
+			// aapt resource value: 0x7F04023E
+			public static int quick_round_join_v2 = 2130969150;
 			
 			// aapt resource value: 0x7F040242
-			public static int scorecard_grid_total_cell = 2130969154;
+			public static int review_round_wager_item = 2130969154;
+			
+			// aapt resource value: 0x7F040243
+			public static int round_setup_update_player = 2130969155;
+			
+			// aapt resource value: 0x7F040244
+			public static int row_guest_invitation_email = 2130969156;
 			
 			// aapt resource value: 0x7F040245
-			public static int select_challenges_layout = 2130969157;
-			
-			// aapt resource value: 0x7F040246
-			public static int setup_comp_privacy = 2130969158;
-			
-			// aapt resource value: 0x7F040247
-			public static int side_game_selected_holder = 2130969159;
+			public static int scorecard_grid_total_cell = 2130969157;
 			
 			// aapt resource value: 0x7F040248
-			public static int simplelist_item = 2130969160;
+			public static int select_challenges_layout = 2130969160;
 			
-			// aapt resource value: 0x7F04024C
-			public static int spaceDetailPickerView = 2130969164;
+			// aapt resource value: 0x7F040249
+			public static int setup_comp_privacy = 2130969161;
 			
-			// aapt resource value: 0x7F04024D
-			public static int stats_average_cell = 2130969165;
+			// aapt resource value: 0x7F04024A
+			public static int side_game_selected_holder = 2130969162;
 			
-			// aapt resource value: 0x7F04024E
-			public static int stats_cell = 2130969166;
+			// aapt resource value: 0x7F04024B
+			public static int simplelist_item = 2130969163;
 			
-			// aapt resource value: 0x7F040264
-			public static int view_holder_basic_title_detail = 2130969188;
+			// aapt resource value: 0x7F04024F
+			public static int spaceDetailPickerView = 2130969167;
+			
+			// aapt resource value: 0x7F040250
+			public static int stats_average_cell = 2130969168;
+			
+			// aapt resource value: 0x7F040251
+			public static int stats_cell = 2130969169;
 			
 			// aapt resource value: 0x7F040267
-			public static int view_review_app_feedback_success = 2130969191;
-			
-			// aapt resource value: 0x7F040268
-			public static int view_review_app_send_feedback = 2130969192;
-			
-			// aapt resource value: 0x7F040269
-			public static int view_review_first = 2130969193;
+			public static int view_holder_basic_title_detail = 2130969191;
 			
 			// aapt resource value: 0x7F04026A
-			public static int view_round_starting_view_selector = 2130969194;
+			public static int view_review_app_feedback_success = 2130969194;
+			
+			// aapt resource value: 0x7F04026B
+			public static int view_review_app_send_feedback = 2130969195;
+			
+			// aapt resource value: 0x7F04026C
+			public static int view_review_first = 2130969196;
+			
+			// aapt resource value: 0x7F04026D
+			public static int view_round_starting_view_selector = 2130969197;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

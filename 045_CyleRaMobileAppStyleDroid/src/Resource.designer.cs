@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0116
 			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int image = 2131624839;
+			// aapt resource value: 0x7F0E038E
+			public static int image = 2131624846;
 			
-			// aapt resource value: 0x7F0E03ED
-			public static int iv_restaurantimage = 2131624941;
+			// aapt resource value: 0x7F0E03F6
+			public static int iv_restaurantimage = 2131624950;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int ll_star_container = 2131625003;
+			// aapt resource value: 0x7F0E0434
+			public static int ll_star_container = 2131625012;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int main_action = 2131625037;
+			// aapt resource value: 0x7F0E0456
+			public static int main_action = 2131625046;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E0475
+			public static int message = 2131625077;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int rb_star = 2131625385;
+			// aapt resource value: 0x7F0E05B2
+			public static int rb_star = 2131625394;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			// aapt resource value: 0x7F0E06CF
+			public static int title = 2131625679;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int tv_course_address = 2131625733;
+			// aapt resource value: 0x7F0E070F
+			public static int tv_course_address = 2131625743;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int tv_course_title = 2131625735;
+			// aapt resource value: 0x7F0E0711
+			public static int tv_course_title = 2131625745;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int tv_reviewcount = 2131625760;
+			// aapt resource value: 0x7F0E072A
+			public static int tv_reviewcount = 2131625770;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int v_menu_action = 2131625813;
+			// aapt resource value: 0x7F0E075F
+			public static int v_menu_action = 2131625823;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040091
-			public static int course_favorite_item_layout = 2130968721;
+			// aapt resource value: 0x7F040094
+			public static int course_favorite_item_layout = 2130968724;
 			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_html_dialog = 2130968788;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_html_dialog = 2130968791;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int network_image_view_current_url = 2131625121;
+			// aapt resource value: 0x7F0E04AA
+			public static int network_image_view_current_url = 2131625130;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int network_image_view_loading_url = 2131625122;
+			// aapt resource value: 0x7F0E04AB
+			public static int network_image_view_loading_url = 2131625131;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

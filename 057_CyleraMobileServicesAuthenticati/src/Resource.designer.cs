@@ -121,155 +121,155 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E01DD
 			public static int dateOfBirthFieldLayout = 2131624413;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int emailAddressField = 2131624489;
-			
 			// aapt resource value: 0x7F0E022A
-			public static int emailAddressFieldLayout = 2131624490;
+			public static int emailAddressField = 2131624490;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int emailEd = 2131624492;
+			// aapt resource value: 0x7F0E022B
+			public static int emailAddressFieldLayout = 2131624491;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int email_address_ed = 2131624496;
+			// aapt resource value: 0x7F0E022D
+			public static int emailEd = 2131624493;
 			
 			// aapt resource value: 0x7F0E0231
-			public static int email_address_il = 2131624497;
+			public static int email_address_ed = 2131624497;
 			
-			// aapt resource value: 0x7F0E02A3
-			public static int firstNameEd = 2131624611;
+			// aapt resource value: 0x7F0E0232
+			public static int email_address_il = 2131624498;
 			
 			// aapt resource value: 0x7F0E02A5
-			public static int firstNameField = 2131624613;
+			public static int firstNameEd = 2131624613;
 			
-			// aapt resource value: 0x7F0E02A6
-			public static int firstNameFieldLayout = 2131624614;
+			// aapt resource value: 0x7F0E02A7
+			public static int firstNameField = 2131624615;
 			
-			// aapt resource value: 0x7F0E02E6
-			public static int genderSpinner = 2131624678;
+			// aapt resource value: 0x7F0E02A8
+			public static int firstNameFieldLayout = 2131624616;
 			
-			// aapt resource value: 0x7F0E0301
-			public static int gnImage = 2131624705;
+			// aapt resource value: 0x7F0E02E8
+			public static int genderSpinner = 2131624680;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int handicapContainerView = 2131624756;
-			
-			// aapt resource value: 0x7F0E0335
-			public static int handicapDecreaseValueImage = 2131624757;
+			// aapt resource value: 0x7F0E0303
+			public static int gnImage = 2131624707;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int handicapDecreaseValueView = 2131624758;
+			public static int handicapContainerView = 2131624758;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int handicapIncreaseValueImage = 2131624762;
+			// aapt resource value: 0x7F0E0337
+			public static int handicapDecreaseValueImage = 2131624759;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int handicapIncreaseValueView = 2131624763;
+			// aapt resource value: 0x7F0E0338
+			public static int handicapDecreaseValueView = 2131624760;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int handicapSlider = 2131624768;
+			// aapt resource value: 0x7F0E033C
+			public static int handicapIncreaseValueImage = 2131624764;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int handicapStaticLabel = 2131624769;
+			// aapt resource value: 0x7F0E033D
+			public static int handicapIncreaseValueView = 2131624765;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int handicapValueLabel = 2131624772;
+			// aapt resource value: 0x7F0E0342
+			public static int handicapSlider = 2131624770;
 			
-			// aapt resource value: 0x7F0E0393
-			public static int imageViewStep = 2131624851;
+			// aapt resource value: 0x7F0E0343
+			public static int handicapStaticLabel = 2131624771;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int lastNameEd = 2131624977;
+			// aapt resource value: 0x7F0E0346
+			public static int handicapValueLabel = 2131624774;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int lastNameField = 2131624979;
+			// aapt resource value: 0x7F0E039A
+			public static int imageViewStep = 2131624858;
 			
-			// aapt resource value: 0x7F0E0414
-			public static int lastNameFieldLayout = 2131624980;
+			// aapt resource value: 0x7F0E041A
+			public static int lastNameEd = 2131624986;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int logInBtn = 2131625014;
+			// aapt resource value: 0x7F0E041C
+			public static int lastNameField = 2131624988;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int loginBenefitsLabel = 2131625015;
+			// aapt resource value: 0x7F0E041D
+			public static int lastNameFieldLayout = 2131624989;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int optin_desc = 2131625140;
+			// aapt resource value: 0x7F0E043F
+			public static int logInBtn = 2131625023;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int optin_header = 2131625141;
+			// aapt resource value: 0x7F0E0440
+			public static int loginBenefitsLabel = 2131625024;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int optin_sub_header = 2131625142;
+			// aapt resource value: 0x7F0E04BD
+			public static int optin_desc = 2131625149;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int optin_switch = 2131625143;
+			// aapt resource value: 0x7F0E04BE
+			public static int optin_header = 2131625150;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int passwordEd = 2131625178;
+			// aapt resource value: 0x7F0E04BF
+			public static int optin_sub_header = 2131625151;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int password_ed = 2131625183;
+			// aapt resource value: 0x7F0E04C0
+			public static int optin_switch = 2131625152;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int phoneNumberEd = 2131625226;
+			// aapt resource value: 0x7F0E04E3
+			public static int passwordEd = 2131625187;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int phoneNumberField = 2131625227;
+			// aapt resource value: 0x7F0E04E8
+			public static int password_ed = 2131625192;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int phoneNumberFieldLayout = 2131625228;
+			// aapt resource value: 0x7F0E0513
+			public static int phoneNumberEd = 2131625235;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int phone_number_ed = 2131625232;
+			// aapt resource value: 0x7F0E0514
+			public static int phoneNumberField = 2131625236;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int phone_number_il = 2131625233;
+			// aapt resource value: 0x7F0E0515
+			public static int phoneNumberFieldLayout = 2131625237;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int postalCodeField = 2131625282;
+			// aapt resource value: 0x7F0E0519
+			public static int phone_number_ed = 2131625241;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int postalCodeFieldLayout = 2131625283;
+			// aapt resource value: 0x7F0E051A
+			public static int phone_number_il = 2131625242;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int resetPassword = 2131625425;
+			// aapt resource value: 0x7F0E054B
+			public static int postalCodeField = 2131625291;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int spinner_country = 2131625556;
+			// aapt resource value: 0x7F0E054C
+			public static int postalCodeFieldLayout = 2131625292;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int spinner_state = 2131625557;
+			// aapt resource value: 0x7F0E05DA
+			public static int resetPassword = 2131625434;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int stateProvinceSpinner = 2131625571;
+			// aapt resource value: 0x7F0E065D
+			public static int spinner_country = 2131625565;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int state_label = 2131625572;
+			// aapt resource value: 0x7F0E065E
+			public static int spinner_state = 2131625566;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int toolbar = 2131625688;
+			// aapt resource value: 0x7F0E066C
+			public static int stateProvinceSpinner = 2131625580;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int updateProfileButton = 2131625789;
+			// aapt resource value: 0x7F0E066D
+			public static int state_label = 2131625581;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int usernameEd = 2131625809;
+			// aapt resource value: 0x7F0E06E2
+			public static int toolbar = 2131625698;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int usernameField = 2131625810;
+			// aapt resource value: 0x7F0E0747
+			public static int updateProfileButton = 2131625799;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int usernameFieldLayout = 2131625811;
+			// aapt resource value: 0x7F0E075B
+			public static int usernameEd = 2131625819;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int viewAnimator = 2131625827;
+			// aapt resource value: 0x7F0E075C
+			public static int usernameField = 2131625820;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int zipcodeEd = 2131625863;
+			// aapt resource value: 0x7F0E075D
+			public static int usernameFieldLayout = 2131625821;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int zipcodeEdLayout = 2131625864;
+			// aapt resource value: 0x7F0E076D
+			public static int viewAnimator = 2131625837;
+			
+			// aapt resource value: 0x7F0E0791
+			public static int zipcodeEd = 2131625873;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int zipcodeEdLayout = 2131625874;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A5
-			public static int fragment_account_creation = 2130968741;
-			
 			// aapt resource value: 0x7F0400A8
-			public static int fragment_account_edit = 2130968744;
+			public static int fragment_account_creation = 2130968744;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_login = 2130968794;
+			// aapt resource value: 0x7F0400AB
+			public static int fragment_account_edit = 2130968747;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_password_recovery = 2130968809;
+			// aapt resource value: 0x7F0400DD
+			public static int fragment_login = 2130968797;
 			
-			// aapt resource value: 0x7F040191
-			public static int layout_account_edit_spinner = 2130968977;
+			// aapt resource value: 0x7F0400EC
+			public static int fragment_password_recovery = 2130968812;
 			
-			// aapt resource value: 0x7F040192
-			public static int layout_account_edit_spinner_item = 2130968978;
+			// aapt resource value: 0x7F040194
+			public static int layout_account_edit_spinner = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int layout_blocker_view = 2130968981;
+			public static int layout_account_edit_spinner_item = 2130968981;
 			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_guest_form = 2130969041;
+			// aapt resource value: 0x7F040198
+			public static int layout_blocker_view = 2130968984;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_spinner_item_contry_state_dropdown = 2130969114;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_guest_form = 2130969044;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_spinner_item_contry_state_white = 2130969115;
+			// aapt resource value: 0x7F04021D
+			public static int layout_spinner_item_contry_state_dropdown = 2130969117;
+			
+			// aapt resource value: 0x7F04021E
+			public static int layout_spinner_item_contry_state_white = 2130969118;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -311,461 +311,461 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E01DA
 			public static int date = 2131624410;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int date_action = 2131624415;
-			
 			// aapt resource value: 0x7F0E01E0
-			public static int date_selector = 2131624416;
+			public static int date_action = 2131624416;
 			
 			// aapt resource value: 0x7F0E01E1
-			public static int date_value = 2131624417;
+			public static int date_selector = 2131624417;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int deal_badge = 2131624422;
+			// aapt resource value: 0x7F0E01E2
+			public static int date_value = 2131624418;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int description = 2131624435;
+			// aapt resource value: 0x7F0E01E7
+			public static int deal_badge = 2131624423;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int details = 2131624447;
+			// aapt resource value: 0x7F0E01F4
+			public static int description = 2131624436;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int details_value = 2131624453;
+			// aapt resource value: 0x7F0E0200
+			public static int details = 2131624448;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int distance_bar = 2131624456;
+			// aapt resource value: 0x7F0E0206
+			public static int details_value = 2131624454;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int distance_value = 2131624460;
+			// aapt resource value: 0x7F0E0209
+			public static int distance_bar = 2131624457;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int eighteen_hole = 2131624487;
+			// aapt resource value: 0x7F0E020D
+			public static int distance_value = 2131624461;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int error_action = 2131624518;
+			// aapt resource value: 0x7F0E0228
+			public static int eighteen_hole = 2131624488;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int expand_comment = 2131624531;
-			
-			// aapt resource value: 0x7F0E0254
-			public static int expanded_border_cardView = 2131624532;
+			// aapt resource value: 0x7F0E0248
+			public static int error_action = 2131624520;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int expanded_buy_button = 2131624533;
+			public static int expand_comment = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int expanded_cart_imageview = 2131624534;
+			public static int expanded_border_cardView = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int expanded_deals_only_imageview = 2131624535;
+			public static int expanded_buy_button = 2131624535;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int expanded_deals_only_linearLayout = 2131624536;
+			public static int expanded_cart_imageview = 2131624536;
 			
 			// aapt resource value: 0x7F0E0259
-			public static int expanded_deals_only_textview = 2131624537;
+			public static int expanded_deals_only_imageview = 2131624537;
 			
 			// aapt resource value: 0x7F0E025A
-			public static int expanded_elrelix_deal_tag_imageView = 2131624538;
+			public static int expanded_deals_only_linearLayout = 2131624538;
 			
 			// aapt resource value: 0x7F0E025B
-			public static int expanded_error_button = 2131624539;
+			public static int expanded_deals_only_textview = 2131624539;
 			
 			// aapt resource value: 0x7F0E025C
-			public static int expanded_error_textView = 2131624540;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624540;
 			
 			// aapt resource value: 0x7F0E025D
-			public static int expanded_hole_18_imageview = 2131624541;
+			public static int expanded_error_button = 2131624541;
 			
 			// aapt resource value: 0x7F0E025E
-			public static int expanded_hole_9_imageview = 2131624542;
+			public static int expanded_error_textView = 2131624542;
 			
 			// aapt resource value: 0x7F0E025F
-			public static int expanded_multirate_textview = 2131624543;
+			public static int expanded_hole_18_imageview = 2131624543;
 			
 			// aapt resource value: 0x7F0E0260
-			public static int expanded_players_count_textview = 2131624544;
+			public static int expanded_hole_9_imageview = 2131624544;
 			
 			// aapt resource value: 0x7F0E0261
-			public static int expanded_price_textview = 2131624545;
+			public static int expanded_multirate_textview = 2131624545;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int expanded_time_textview = 2131624546;
+			public static int expanded_players_count_textview = 2131624546;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int fab_filters = 2131624552;
+			// aapt resource value: 0x7F0E0263
+			public static int expanded_price_textview = 2131624547;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int fab_map = 2131624556;
+			// aapt resource value: 0x7F0E0264
+			public static int expanded_time_textview = 2131624548;
 			
-			// aapt resource value: 0x7F0E027A
-			public static int facility_search_close_imageview = 2131624570;
+			// aapt resource value: 0x7F0E026A
+			public static int fab_filters = 2131624554;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int facility_search_title_textview = 2131624571;
+			// aapt resource value: 0x7F0E026E
+			public static int fab_map = 2131624558;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int featured_badge = 2131624579;
+			// aapt resource value: 0x7F0E027C
+			public static int facility_search_close_imageview = 2131624572;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int filter_container = 2131624589;
+			// aapt resource value: 0x7F0E027D
+			public static int facility_search_title_textview = 2131624573;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int filter_price = 2131624590;
+			// aapt resource value: 0x7F0E0285
+			public static int featured_badge = 2131624581;
 			
 			// aapt resource value: 0x7F0E028F
-			public static int filter_time = 2131624591;
+			public static int filter_container = 2131624591;
 			
-			// aapt resource value: 0x7F0E02B8
-			public static int four_golfers = 2131624632;
+			// aapt resource value: 0x7F0E0290
+			public static int filter_price = 2131624592;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int front_frame = 2131624665;
+			// aapt resource value: 0x7F0E0291
+			public static int filter_time = 2131624593;
 			
-			// aapt resource value: 0x7F0E0302
-			public static int go_back = 2131624706;
+			// aapt resource value: 0x7F0E02BA
+			public static int four_golfers = 2131624634;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int go_next = 2131624707;
+			// aapt resource value: 0x7F0E02DB
+			public static int front_frame = 2131624667;
 			
-			// aapt resource value: 0x7F0E030B
-			public static int golfer_count = 2131624715;
+			// aapt resource value: 0x7F0E0304
+			public static int go_back = 2131624708;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int golfer_value = 2131624725;
+			// aapt resource value: 0x7F0E0305
+			public static int go_next = 2131624709;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int header = 2131624788;
+			// aapt resource value: 0x7F0E030D
+			public static int golfer_count = 2131624717;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int header_course_name = 2131624792;
+			// aapt resource value: 0x7F0E0317
+			public static int golfer_value = 2131624727;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int highestRated = 2131624795;
+			// aapt resource value: 0x7F0E0356
+			public static int header = 2131624790;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int holes = 2131624823;
+			// aapt resource value: 0x7F0E035A
+			public static int header_course_name = 2131624794;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int holes_count = 2131624827;
+			// aapt resource value: 0x7F0E035D
+			public static int highestRated = 2131624797;
 			
-			// aapt resource value: 0x7F0E037E
-			public static int hot_label = 2131624830;
+			// aapt resource value: 0x7F0E0379
+			public static int holes = 2131624825;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int hotdeal_switch = 2131624831;
+			// aapt resource value: 0x7F0E037D
+			public static int holes_count = 2131624829;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int hour_bar = 2131624833;
+			// aapt resource value: 0x7F0E0385
+			public static int hot_label = 2131624837;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int hour_value = 2131624834;
+			// aapt resource value: 0x7F0E0386
+			public static int hotdeal_switch = 2131624838;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			// aapt resource value: 0x7F0E0388
+			public static int hour_bar = 2131624840;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int img_gallery = 2131624861;
+			// aapt resource value: 0x7F0E0389
+			public static int hour_value = 2131624841;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int indicator_container = 2131624879;
+			// aapt resource value: 0x7F0E0393
+			public static int imageView = 2131624851;
 			
-			// aapt resource value: 0x7F0E03B3
-			public static int information = 2131624883;
+			// aapt resource value: 0x7F0E03A4
+			public static int img_gallery = 2131624868;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int location = 2131625011;
+			// aapt resource value: 0x7F0E03B6
+			public static int indicator_container = 2131624886;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int lowestRated = 2131625022;
+			// aapt resource value: 0x7F0E03BC
+			public static int information = 2131624892;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int map = 2131625042;
+			// aapt resource value: 0x7F0E043C
+			public static int location = 2131625020;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int map_container_address = 2131625044;
+			// aapt resource value: 0x7F0E0447
+			public static int lowestRated = 2131625031;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int map_view = 2131625045;
+			// aapt resource value: 0x7F0E045B
+			public static int map = 2131625051;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int media_switch = 2131625046;
+			// aapt resource value: 0x7F0E045D
+			public static int map_container_address = 2131625053;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E045E
+			public static int map_view = 2131625054;
 			
-			// aapt resource value: 0x7F0E0487
-			public static int money_value = 2131625095;
+			// aapt resource value: 0x7F0E045F
+			public static int media_switch = 2131625055;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int name = 2131625100;
+			// aapt resource value: 0x7F0E0475
+			public static int message = 2131625077;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int nine_hole = 2131625127;
+			// aapt resource value: 0x7F0E0490
+			public static int money_value = 2131625104;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int off_course_rb = 2131625133;
+			// aapt resource value: 0x7F0E0495
+			public static int name = 2131625109;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int one_golfer = 2131625137;
+			// aapt resource value: 0x7F0E04B0
+			public static int nine_hole = 2131625136;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int par = 2131625167;
+			// aapt resource value: 0x7F0E04B6
+			public static int off_course_rb = 2131625142;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int pc_applicable_for_textView = 2131625206;
+			// aapt resource value: 0x7F0E04BA
+			public static int one_golfer = 2131625146;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int pc_blackout_dates_textView = 2131625207;
-			
-			// aapt resource value: 0x7F0E04F8
-			public static int pc_description_textview = 2131625208;
-			
-			// aapt resource value: 0x7F0E04F9
-			public static int pc_gp_savings_textView = 2131625209;
-			
-			// aapt resource value: 0x7F0E04FA
-			public static int pc_icon_imageView = 2131625210;
-			
-			// aapt resource value: 0x7F0E04FB
-			public static int pc_linearlayout = 2131625211;
-			
-			// aapt resource value: 0x7F0E04FC
-			public static int pc_stackable_message_textView = 2131625212;
-			
-			// aapt resource value: 0x7F0E04FD
-			public static int pc_title_textview = 2131625213;
-			
-			// aapt resource value: 0x7F0E04FE
-			public static int pc_valid_dates_header_textView = 2131625214;
+			// aapt resource value: 0x7F0E04D8
+			public static int par = 2131625176;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int pc_valid_dates_textView = 2131625215;
+			public static int pc_applicable_for_textView = 2131625215;
 			
 			// aapt resource value: 0x7F0E0500
-			public static int pc_valid_times_header_textView = 2131625216;
+			public static int pc_blackout_dates_textView = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int pc_valid_times_textView = 2131625217;
+			public static int pc_description_textview = 2131625217;
+			
+			// aapt resource value: 0x7F0E0502
+			public static int pc_gp_savings_textView = 2131625218;
+			
+			// aapt resource value: 0x7F0E0503
+			public static int pc_icon_imageView = 2131625219;
+			
+			// aapt resource value: 0x7F0E0504
+			public static int pc_linearlayout = 2131625220;
+			
+			// aapt resource value: 0x7F0E0505
+			public static int pc_stackable_message_textView = 2131625221;
+			
+			// aapt resource value: 0x7F0E0506
+			public static int pc_title_textview = 2131625222;
+			
+			// aapt resource value: 0x7F0E0507
+			public static int pc_valid_dates_header_textView = 2131625223;
 			
 			// aapt resource value: 0x7F0E0508
-			public static int perks_image = 2131625224;
+			public static int pc_valid_dates_textView = 2131625224;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int place_play_rb = 2131625240;
+			// aapt resource value: 0x7F0E0509
+			public static int pc_valid_times_header_textView = 2131625225;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int place_selector = 2131625241;
+			// aapt resource value: 0x7F0E050A
+			public static int pc_valid_times_textView = 2131625226;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int price = 2131625287;
+			// aapt resource value: 0x7F0E0511
+			public static int perks_image = 2131625233;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int price_bar = 2131625290;
+			// aapt resource value: 0x7F0E0521
+			public static int place_play_rb = 2131625249;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int price_range = 2131625291;
+			// aapt resource value: 0x7F0E0522
+			public static int place_selector = 2131625250;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int price_text = 2131625293;
+			// aapt resource value: 0x7F0E0550
+			public static int price = 2131625296;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int privateCourse_switch = 2131625313;
+			// aapt resource value: 0x7F0E0553
+			public static int price_bar = 2131625299;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int private_badge = 2131625314;
+			// aapt resource value: 0x7F0E0554
+			public static int price_range = 2131625300;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int progress_bar_review = 2131625321;
+			// aapt resource value: 0x7F0E0556
+			public static int price_text = 2131625302;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int promoted_campaign_promos_relativelayout = 2131625339;
+			// aapt resource value: 0x7F0E056A
+			public static int privateCourse_switch = 2131625322;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int promoted_campaign_view = 2131625340;
+			// aapt resource value: 0x7F0E056B
+			public static int private_badge = 2131625323;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int promoted_campaign_view_background = 2131625341;
+			// aapt resource value: 0x7F0E0572
+			public static int progress_bar_review = 2131625330;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int promoted_campaign_view_close_imageview = 2131625342;
+			// aapt resource value: 0x7F0E0584
+			public static int promoted_campaign_promos_relativelayout = 2131625348;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int promoted_campaign_view_recyclerview = 2131625343;
+			// aapt resource value: 0x7F0E0585
+			public static int promoted_campaign_view = 2131625349;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int promoted_campaign_view_title_textview = 2131625344;
+			// aapt resource value: 0x7F0E0586
+			public static int promoted_campaign_view_background = 2131625350;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int rate_name_value = 2131625374;
+			// aapt resource value: 0x7F0E0587
+			public static int promoted_campaign_view_close_imageview = 2131625351;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int rating = 2131625377;
+			// aapt resource value: 0x7F0E0588
+			public static int promoted_campaign_view_recyclerview = 2131625352;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int ratingBar = 2131625379;
+			// aapt resource value: 0x7F0E0589
+			public static int promoted_campaign_view_title_textview = 2131625353;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int rating_bar = 2131625381;
+			// aapt resource value: 0x7F0E05A7
+			public static int rate_name_value = 2131625383;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int recomended = 2131625396;
+			// aapt resource value: 0x7F0E05AA
+			public static int rating = 2131625386;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int recyclerView = 2131625398;
+			// aapt resource value: 0x7F0E05AC
+			public static int ratingBar = 2131625388;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int recyclerview = 2131625404;
+			// aapt resource value: 0x7F0E05AE
+			public static int rating_bar = 2131625390;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int refresh_map_btn = 2131625410;
+			// aapt resource value: 0x7F0E05BD
+			public static int recomended = 2131625405;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int reviewSubmittedView = 2131625432;
+			// aapt resource value: 0x7F0E05BF
+			public static int recyclerView = 2131625407;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int review_rb = 2131625435;
+			// aapt resource value: 0x7F0E05C5
+			public static int recyclerview = 2131625413;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int reviewsWebView = 2131625437;
+			// aapt resource value: 0x7F0E05CB
+			public static int refresh_map_btn = 2131625419;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int reviews_number = 2131625438;
+			// aapt resource value: 0x7F0E05E1
+			public static int reviewSubmittedView = 2131625441;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int save = 2131625471;
+			// aapt resource value: 0x7F0E05E4
+			public static int review_rb = 2131625444;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int saveView = 2131625474;
+			// aapt resource value: 0x7F0E05E6
+			public static int reviewsWebView = 2131625446;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int selectable = 2131625516;
+			// aapt resource value: 0x7F0E05E7
+			public static int reviews_number = 2131625447;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int slope = 2131625535;
+			// aapt resource value: 0x7F0E0608
+			public static int save = 2131625480;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int smartPlay_badge = 2131625538;
+			// aapt resource value: 0x7F0E060B
+			public static int saveView = 2131625483;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int sort_btn = 2131625542;
-			
-			// aapt resource value: 0x7F0E0647
-			public static int sort_by = 2131625543;
+			// aapt resource value: 0x7F0E0635
+			public static int selectable = 2131625525;
 			
 			// aapt resource value: 0x7F0E0648
-			public static int sort_distance = 2131625544;
-			
-			// aapt resource value: 0x7F0E0649
-			public static int sort_name = 2131625545;
-			
-			// aapt resource value: 0x7F0E064A
-			public static int sort_price = 2131625546;
+			public static int slope = 2131625544;
 			
 			// aapt resource value: 0x7F0E064B
-			public static int sort_rating = 2131625547;
+			public static int smartPlay_badge = 2131625547;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int sort_relevance = 2131625548;
-			
-			// aapt resource value: 0x7F0E064D
-			public static int sort_time = 2131625549;
+			// aapt resource value: 0x7F0E064F
+			public static int sort_btn = 2131625551;
 			
 			// aapt resource value: 0x7F0E0650
-			public static int space_after_feature = 2131625552;
+			public static int sort_by = 2131625552;
 			
 			// aapt resource value: 0x7F0E0651
-			public static int space_after_perks = 2131625553;
+			public static int sort_distance = 2131625553;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int space_after_private = 2131625554;
+			public static int sort_name = 2131625554;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int sponsorImage = 2131625559;
+			// aapt resource value: 0x7F0E0653
+			public static int sort_price = 2131625555;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int staff_friend_rb = 2131625560;
+			// aapt resource value: 0x7F0E0654
+			public static int sort_rating = 2131625556;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int stats_container = 2131625577;
+			// aapt resource value: 0x7F0E0655
+			public static int sort_relevance = 2131625557;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int swiperefresh = 2131625609;
+			// aapt resource value: 0x7F0E0656
+			public static int sort_time = 2131625558;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int tag_holes_value = 2131625619;
+			// aapt resource value: 0x7F0E0659
+			public static int space_after_feature = 2131625561;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int tag_more_action = 2131625620;
+			// aapt resource value: 0x7F0E065A
+			public static int space_after_perks = 2131625562;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int tag_par_value = 2131625621;
+			// aapt resource value: 0x7F0E065B
+			public static int space_after_private = 2131625563;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int tag_yard_value = 2131625622;
+			// aapt resource value: 0x7F0E0660
+			public static int sponsorImage = 2131625568;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int three_golfers = 2131625659;
+			// aapt resource value: 0x7F0E0661
+			public static int staff_friend_rb = 2131625569;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int time = 2131625663;
+			// aapt resource value: 0x7F0E0672
+			public static int stats_container = 2131625586;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int time_range = 2131625667;
+			// aapt resource value: 0x7F0E0692
+			public static int swiperefresh = 2131625618;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			// aapt resource value: 0x7F0E069C
+			public static int tag_holes_value = 2131625628;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int title_bar = 2131625675;
+			// aapt resource value: 0x7F0E069D
+			public static int tag_more_action = 2131625629;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int toolbar = 2131625688;
+			// aapt resource value: 0x7F0E069E
+			public static int tag_par_value = 2131625630;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int topAnnoucement = 2131625692;
+			// aapt resource value: 0x7F0E069F
+			public static int tag_yard_value = 2131625631;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int topAnnoucementWebview = 2131625693;
+			// aapt resource value: 0x7F0E06C4
+			public static int three_golfers = 2131625668;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int top_pick_badge = 2131625696;
+			// aapt resource value: 0x7F0E06C8
+			public static int time = 2131625672;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int top_view = 2131625697;
+			// aapt resource value: 0x7F0E06CD
+			public static int time_range = 2131625677;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int total_number = 2131625704;
+			// aapt resource value: 0x7F0E06CF
+			public static int title = 2131625679;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int total_rb = 2131625705;
+			// aapt resource value: 0x7F0E06D5
+			public static int title_bar = 2131625685;
+			
+			// aapt resource value: 0x7F0E06E2
+			public static int toolbar = 2131625698;
+			
+			// aapt resource value: 0x7F0E06E6
+			public static int topAnnoucement = 2131625702;
+			
+			// aapt resource value: 0x7F0E06E7
+			public static int topAnnoucementWebview = 2131625703;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int total_review = 2131625706;
+			public static int top_pick_badge = 2131625706;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int two_golfers = 2131625771;
+			// aapt resource value: 0x7F0E06EB
+			public static int top_view = 2131625707;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int value_rb = 2131625817;
+			// aapt resource value: 0x7F0E06F2
+			public static int total_number = 2131625714;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int verified = 2131625820;
+			// aapt resource value: 0x7F0E06F3
+			public static int total_rb = 2131625715;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int viewAllBtn = 2131625826;
+			// aapt resource value: 0x7F0E06F4
+			public static int total_review = 2131625716;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int view_pager = 2131625833;
+			// aapt resource value: 0x7F0E0735
+			public static int two_golfers = 2131625781;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int webView = 2131625847;
+			// aapt resource value: 0x7F0E0763
+			public static int value_rb = 2131625827;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int write_reviews_button = 2131625859;
+			// aapt resource value: 0x7F0E0766
+			public static int verified = 2131625830;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int yardage = 2131625862;
+			// aapt resource value: 0x7F0E076C
+			public static int viewAllBtn = 2131625836;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int view_pager = 2131625843;
+			
+			// aapt resource value: 0x7F0E0781
+			public static int webView = 2131625857;
+			
+			// aapt resource value: 0x7F0E078D
+			public static int write_reviews_button = 2131625869;
+			
+			// aapt resource value: 0x7F0E0790
+			public static int yardage = 2131625872;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400B3
-			public static int fragment_course_details = 2130968755;
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_course_details = 2130968758;
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_facility_search = 2130968765;
+			// aapt resource value: 0x7F0400C0
+			public static int fragment_facility_search = 2130968768;
 			
-			// aapt resource value: 0x7F0400BF
-			public static int fragment_facility_teetimes_details = 2130968767;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_facility_teetimes_details = 2130968770;
 			
-			// aapt resource value: 0x7F0400C7
-			public static int fragment_gallery_item = 2130968775;
+			// aapt resource value: 0x7F0400CA
+			public static int fragment_gallery_item = 2130968778;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_map_search_view = 2130968797;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_map_search_view = 2130968800;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_search_result = 2130968840;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_search_result = 2130968843;
 			
-			// aapt resource value: 0x7F040193
-			public static int layout_announcement = 2130968979;
+			// aapt resource value: 0x7F040196
+			public static int layout_announcement = 2130968982;
 			
-			// aapt resource value: 0x7F040194
-			public static int layout_avaliable_promoted_campaign = 2130968980;
+			// aapt resource value: 0x7F040197
+			public static int layout_avaliable_promoted_campaign = 2130968983;
 			
-			// aapt resource value: 0x7F040195
-			public static int layout_blocker_view = 2130968981;
-			
-			// aapt resource value: 0x7F040199
-			public static int layout_course_details_description = 2130968985;
-			
-			// aapt resource value: 0x7F04019A
-			public static int layout_course_details_details = 2130968986;
-			
-			// aapt resource value: 0x7F04019B
-			public static int layout_course_details_gallery = 2130968987;
+			// aapt resource value: 0x7F040198
+			public static int layout_blocker_view = 2130968984;
 			
 			// aapt resource value: 0x7F04019C
-			public static int layout_course_details_information = 2130968988;
+			public static int layout_course_details_description = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int layout_course_details_map = 2130968989;
+			public static int layout_course_details_details = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_course_details_review = 2130968990;
+			public static int layout_course_details_gallery = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int layout_course_details_review_summary = 2130968991;
+			public static int layout_course_details_information = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int layout_error_location = 2130968992;
+			public static int layout_course_details_map = 2130968992;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int layout_error_no_api_error = 2130968993;
+			public static int layout_course_details_review = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int layout_error_no_facility_results = 2130968994;
+			public static int layout_course_details_review_summary = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int layout_error_no_signal = 2130968995;
+			public static int layout_error_location = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_error_noresult = 2130968996;
+			public static int layout_error_no_api_error = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_error_teetime_hidden_search_item = 2130968997;
+			public static int layout_error_no_facility_results = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int layout_error_teetime_search_nearby_item = 2130968998;
+			public static int layout_error_no_signal = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int layout_error_teetime_search_next_available_item = 2130968999;
+			public static int layout_error_noresult = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int layout_error_teetime_search_title = 2130969000;
+			public static int layout_error_teetime_hidden_search_item = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_expanded_error = 2130969001;
+			public static int layout_error_teetime_search_nearby_item = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_expanded_loading = 2130969002;
+			public static int layout_error_teetime_search_next_available_item = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_expanded_summary_item_result = 2130969003;
+			public static int layout_error_teetime_search_title = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_expanded_summary_item_results_no_image = 2130969004;
+			public static int layout_expanded_error = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_expanded_teetime_result_item = 2130969005;
+			public static int layout_expanded_loading = 2130969005;
+			
+			// aapt resource value: 0x7F0401AE
+			public static int layout_expanded_summary_item_result = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_filter_all = 2130969007;
+			public static int layout_expanded_summary_item_results_no_image = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_filter_bottom_sheet = 2130969008;
-			
-			// aapt resource value: 0x7F0401B1
-			public static int layout_filter_distance = 2130969009;
+			public static int layout_expanded_teetime_result_item = 2130969008;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_filter_expanded_deal_time = 2130969010;
+			public static int layout_filter_all = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_filter_golfers = 2130969011;
+			public static int layout_filter_bottom_sheet = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_filter_holes = 2130969012;
+			public static int layout_filter_distance = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_filter_hotdeal = 2130969013;
+			public static int layout_filter_expanded_deal_time = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_filter_media = 2130969014;
+			public static int layout_filter_golfers = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_filter_price = 2130969015;
+			public static int layout_filter_holes = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_filter_private_courses = 2130969016;
+			public static int layout_filter_hotdeal = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_filter_sortby = 2130969017;
+			public static int layout_filter_media = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_filter_sponsors = 2130969018;
+			public static int layout_filter_price = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_filter_time = 2130969019;
+			public static int layout_filter_private_courses = 2130969019;
 			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_hot_deal_next_tile = 2130969044;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_filter_sortby = 2130969020;
 			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_hot_deal_tiles = 2130969045;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_filter_sponsors = 2130969021;
 			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_hot_deal_tiles_advance = 2130969046;
+			// aapt resource value: 0x7F0401BE
+			public static int layout_filter_time = 2130969022;
+			
+			// aapt resource value: 0x7F0401D7
+			public static int layout_hot_deal_next_tile = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_item_hot_deal_soldout_tile = 2130969048;
+			public static int layout_hot_deal_tiles = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_item_hot_deal_tile = 2130969049;
-			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969050;
+			public static int layout_hot_deal_tiles_advance = 2130969049;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_item_hotdeal_teetime_details = 2130969051;
+			public static int layout_item_hot_deal_soldout_tile = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_item_rate_teetime_details = 2130969052;
+			public static int layout_item_hot_deal_tile = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_item_teetime_details = 2130969053;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969053;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_multi_rate_teetime = 2130969065;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_item_hotdeal_teetime_details = 2130969054;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_next_days_deals = 2130969066;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_item_rate_teetime_details = 2130969055;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_price_map_marker = 2130969081;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_item_teetime_details = 2130969056;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_private_course_webview = 2130969086;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_multi_rate_teetime = 2130969068;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_promoted_campaign = 2130969096;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_next_days_deals = 2130969069;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_summary_item_no_image_result_tile = 2130969116;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_price_map_marker = 2130969084;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_summary_item_result_tile = 2130969117;
+			// aapt resource value: 0x7F040201
+			public static int layout_private_course_webview = 2130969089;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_summary_result_tile_top_pick = 2130969118;
+			// aapt resource value: 0x7F04020B
+			public static int layout_promoted_campaign = 2130969099;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969119;
+			public static int layout_summary_item_no_image_result_tile = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_summary_item_result_tile = 2130969120;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_summary_result_tile_top_pick = 2130969121;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_write_review = 2130969122;
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969122;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_write_review = 2130969125;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

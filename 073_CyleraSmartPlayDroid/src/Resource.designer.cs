@@ -289,320 +289,320 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E01DA
 			public static int date = 2131624410;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int deliveryIcon = 2131624430;
-			
 			// aapt resource value: 0x7F0E01EF
-			public static int deliveryMessageTextView = 2131624431;
+			public static int deliveryIcon = 2131624431;
 			
 			// aapt resource value: 0x7F0E01F0
-			public static int deliveryMethodTextView = 2131624432;
+			public static int deliveryMessageTextView = 2131624432;
 			
 			// aapt resource value: 0x7F0E01F1
-			public static int deliveryOptionInfoButton = 2131624433;
+			public static int deliveryMethodTextView = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F2
-			public static int deliveryOptionsHeaderTV = 2131624434;
+			public static int deliveryOptionInfoButton = 2131624434;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int description = 2131624435;
+			public static int deliveryOptionsHeaderTV = 2131624435;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int eight_golfers_option = 2131624485;
+			// aapt resource value: 0x7F0E01F4
+			public static int description = 2131624436;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int exploreMenuButton = 2131624551;
+			// aapt resource value: 0x7F0E0226
+			public static int eight_golfers_option = 2131624486;
 			
-			// aapt resource value: 0x7F0E0270
-			public static int facilityImageView = 2131624560;
+			// aapt resource value: 0x7F0E0269
+			public static int exploreMenuButton = 2131624553;
 			
-			// aapt resource value: 0x7F0E0276
-			public static int facilityLabel = 2131624566;
+			// aapt resource value: 0x7F0E0272
+			public static int facilityImageView = 2131624562;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int facilityNameTextView = 2131624568;
+			public static int facilityLabel = 2131624568;
 			
-			// aapt resource value: 0x7F0E02AA
-			public static int five_golfer_option = 2131624618;
+			// aapt resource value: 0x7F0E027A
+			public static int facilityNameTextView = 2131624570;
 			
-			// aapt resource value: 0x7F0E02B9
-			public static int four_golfers_option = 2131624633;
+			// aapt resource value: 0x7F0E02AC
+			public static int five_golfer_option = 2131624620;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int fragment_ad_view = 2131624647;
+			// aapt resource value: 0x7F0E02BB
+			public static int four_golfers_option = 2131624635;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int golfer_count_selection_action = 2131624717;
-			
-			// aapt resource value: 0x7F0E030E
-			public static int golfer_count_selection_four = 2131624718;
+			// aapt resource value: 0x7F0E02C9
+			public static int fragment_ad_view = 2131624649;
 			
 			// aapt resource value: 0x7F0E030F
-			public static int golfer_count_selection_group = 2131624719;
+			public static int golfer_count_selection_action = 2131624719;
 			
 			// aapt resource value: 0x7F0E0310
-			public static int golfer_count_selection_one = 2131624720;
+			public static int golfer_count_selection_four = 2131624720;
 			
 			// aapt resource value: 0x7F0E0311
-			public static int golfer_count_selection_three = 2131624721;
+			public static int golfer_count_selection_group = 2131624721;
 			
 			// aapt resource value: 0x7F0E0312
-			public static int golfer_count_selection_title = 2131624722;
+			public static int golfer_count_selection_one = 2131624722;
 			
 			// aapt resource value: 0x7F0E0313
-			public static int golfer_count_selection_two = 2131624723;
+			public static int golfer_count_selection_three = 2131624723;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int golfersLabel = 2131624727;
+			// aapt resource value: 0x7F0E0314
+			public static int golfer_count_selection_title = 2131624724;
 			
-			// aapt resource value: 0x7F0E0329
-			public static int group_image = 2131624745;
+			// aapt resource value: 0x7F0E0315
+			public static int golfer_count_selection_two = 2131624725;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int image = 2131624839;
+			// aapt resource value: 0x7F0E0319
+			public static int golfersLabel = 2131624729;
 			
-			// aapt resource value: 0x7F0E0388
-			public static int imageBackground = 2131624840;
-			
-			// aapt resource value: 0x7F0E038A
-			public static int imageIcon = 2131624842;
-			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
-			
-			// aapt resource value: 0x7F0E038D
-			public static int imageView2 = 2131624845;
+			// aapt resource value: 0x7F0E032B
+			public static int group_image = 2131624747;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int imageView4 = 2131624846;
+			public static int image = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int imageViewContainer = 2131624847;
+			public static int imageBackground = 2131624847;
+			
+			// aapt resource value: 0x7F0E0391
+			public static int imageIcon = 2131624849;
+			
+			// aapt resource value: 0x7F0E0393
+			public static int imageView = 2131624851;
+			
+			// aapt resource value: 0x7F0E0394
+			public static int imageView2 = 2131624852;
+			
+			// aapt resource value: 0x7F0E0395
+			public static int imageView4 = 2131624853;
 			
 			// aapt resource value: 0x7F0E0396
-			public static int image_card = 2131624854;
+			public static int imageViewContainer = 2131624854;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int inner_container = 2131624892;
+			// aapt resource value: 0x7F0E039D
+			public static int image_card = 2131624861;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int invoiceItemLayout = 2131624913;
+			// aapt resource value: 0x7F0E03C5
+			public static int inner_container = 2131624901;
 			
-			// aapt resource value: 0x7F0E040F
-			public static int landing_page_view_animator = 2131624975;
+			// aapt resource value: 0x7F0E03DA
+			public static int invoiceItemLayout = 2131624922;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int loadingContainer = 2131625007;
+			// aapt resource value: 0x7F0E0418
+			public static int landing_page_view_animator = 2131624984;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int mainNoteLabel = 2131625036;
+			// aapt resource value: 0x7F0E0438
+			public static int loadingContainer = 2131625016;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int message = 2131625068;
+			// aapt resource value: 0x7F0E0455
+			public static int mainNoteLabel = 2131625045;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int message_container = 2131625073;
+			// aapt resource value: 0x7F0E0475
+			public static int message = 2131625077;
 			
-			// aapt resource value: 0x7F0E0485
-			public static int modify_img = 2131625093;
+			// aapt resource value: 0x7F0E047A
+			public static int message_container = 2131625082;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int modify_text = 2131625094;
+			// aapt resource value: 0x7F0E048E
+			public static int modify_img = 2131625102;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int name = 2131625100;
+			// aapt resource value: 0x7F0E048F
+			public static int modify_text = 2131625103;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int nearby_card_image = 2131625113;
+			// aapt resource value: 0x7F0E0495
+			public static int name = 2131625109;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int nearby_card_image_shadow = 2131625114;
+			// aapt resource value: 0x7F0E04A2
+			public static int nearby_card_image = 2131625122;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int number = 2131625131;
+			// aapt resource value: 0x7F0E04A3
+			public static int nearby_card_image_shadow = 2131625123;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int number_card = 2131625132;
+			// aapt resource value: 0x7F0E04B4
+			public static int number = 2131625140;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int one_golfer_option = 2131625138;
+			// aapt resource value: 0x7F0E04B5
+			public static int number_card = 2131625141;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int order = 2131625148;
+			// aapt resource value: 0x7F0E04BB
+			public static int one_golfer_option = 2131625147;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int order_delivered = 2131625149;
+			// aapt resource value: 0x7F0E04C5
+			public static int order = 2131625157;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int order_header_icon = 2131625150;
+			// aapt resource value: 0x7F0E04C6
+			public static int order_delivered = 2131625158;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int order_header_text = 2131625151;
+			// aapt resource value: 0x7F0E04C7
+			public static int order_header_icon = 2131625159;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int order_header_text_status = 2131625152;
+			// aapt resource value: 0x7F0E04C8
+			public static int order_header_text = 2131625160;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int order_number = 2131625154;
-			
-			// aapt resource value: 0x7F0E04C3
-			public static int orders_caption_status_layout = 2131625155;
-			
-			// aapt resource value: 0x7F0E04C4
-			public static int orerPlacedTextView = 2131625156;
+			// aapt resource value: 0x7F0E04C9
+			public static int order_header_text_status = 2131625161;
 			
 			// aapt resource value: 0x7F0E04CB
-			public static int overlay_imageView = 2131625163;
+			public static int order_number = 2131625163;
+			
+			// aapt resource value: 0x7F0E04CC
+			public static int orders_caption_status_layout = 2131625164;
+			
+			// aapt resource value: 0x7F0E04CD
+			public static int orerPlacedTextView = 2131625165;
 			
 			// aapt resource value: 0x7F0E04D4
-			public static int parent_container = 2131625172;
+			public static int overlay_imageView = 2131625172;
 			
-			// aapt resource value: 0x7F0E04D5
-			public static int parent_selected = 2131625173;
+			// aapt resource value: 0x7F0E04DD
+			public static int parent_container = 2131625181;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int payCheckinHeaderLayout = 2131625185;
+			// aapt resource value: 0x7F0E04DE
+			public static int parent_selected = 2131625182;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int paymentInfoLabel = 2131625193;
+			// aapt resource value: 0x7F0E04EA
+			public static int payCheckinHeaderLayout = 2131625194;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int phone_number = 2131625231;
+			// aapt resource value: 0x7F0E04F2
+			public static int paymentInfoLabel = 2131625202;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int pickUpButn = 2131625238;
+			// aapt resource value: 0x7F0E0518
+			public static int phone_number = 2131625240;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int pickUpButn_disabled_whitewash = 2131625239;
+			// aapt resource value: 0x7F0E051F
+			public static int pickUpButn = 2131625247;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int price = 2131625287;
+			// aapt resource value: 0x7F0E0520
+			public static int pickUpButn_disabled_whitewash = 2131625248;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int purchaseBtn = 2131625350;
+			// aapt resource value: 0x7F0E0550
+			public static int price = 2131625296;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int purchateTotalLabel = 2131625355;
+			// aapt resource value: 0x7F0E058F
+			public static int purchaseBtn = 2131625359;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int quantity = 2131625358;
+			// aapt resource value: 0x7F0E0594
+			public static int purchateTotalLabel = 2131625364;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int recyclerView = 2131625398;
-			
-			// aapt resource value: 0x7F0E05BC
-			public static int recyclerview = 2131625404;
-			
-			// aapt resource value: 0x7F0E05BD
-			public static int recyclerviewGroup = 2131625405;
-			
-			// aapt resource value: 0x7F0E05BE
-			public static int recyclerview_course = 2131625406;
+			// aapt resource value: 0x7F0E0597
+			public static int quantity = 2131625367;
 			
 			// aapt resource value: 0x7F0E05BF
-			public static int recyclerview_payment = 2131625407;
+			public static int recyclerView = 2131625407;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int recyclerview_product = 2131625408;
+			// aapt resource value: 0x7F0E05C5
+			public static int recyclerview = 2131625413;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int recyclerview_total = 2131625409;
+			// aapt resource value: 0x7F0E05C6
+			public static int recyclerviewGroup = 2131625414;
+			
+			// aapt resource value: 0x7F0E05C7
+			public static int recyclerview_course = 2131625415;
+			
+			// aapt resource value: 0x7F0E05C8
+			public static int recyclerview_payment = 2131625416;
+			
+			// aapt resource value: 0x7F0E05C9
+			public static int recyclerview_product = 2131625417;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int remove = 2131625418;
+			public static int recyclerview_total = 2131625418;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int reservationDetailsLabel = 2131625423;
+			// aapt resource value: 0x7F0E05D3
+			public static int remove = 2131625427;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int rightTitleTextView = 2131625452;
+			// aapt resource value: 0x7F0E05D8
+			public static int reservationDetailsLabel = 2131625432;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int scrollView = 2131625490;
+			// aapt resource value: 0x7F0E05F5
+			public static int rightTitleTextView = 2131625461;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int server_name = 2131625522;
+			// aapt resource value: 0x7F0E061B
+			public static int scrollView = 2131625499;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int seven_golfers_option = 2131625524;
+			// aapt resource value: 0x7F0E063B
+			public static int server_name = 2131625531;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int six_golfers_option = 2131625528;
-			
-			// aapt resource value: 0x7F0E0640
-			public static int smMenuViewRight = 2131625536;
+			// aapt resource value: 0x7F0E063D
+			public static int seven_golfers_option = 2131625533;
 			
 			// aapt resource value: 0x7F0E0641
-			public static int smartPlayCheckInMessage = 2131625537;
+			public static int six_golfers_option = 2131625537;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int smartplayMenu = 2131625539;
+			// aapt resource value: 0x7F0E0649
+			public static int smMenuViewRight = 2131625545;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int sml = 2131625540;
+			// aapt resource value: 0x7F0E064A
+			public static int smartPlayCheckInMessage = 2131625546;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int startOrderButton = 2131625564;
+			// aapt resource value: 0x7F0E064C
+			public static int smartplayMenu = 2131625548;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int status = 2131625578;
+			// aapt resource value: 0x7F0E064D
+			public static int sml = 2131625549;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int subTitleRightTextView = 2131625583;
+			// aapt resource value: 0x7F0E0665
+			public static int startOrderButton = 2131625573;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int subtitleTextView = 2131625593;
+			// aapt resource value: 0x7F0E0673
+			public static int status = 2131625587;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int swipeToRefresh = 2131625606;
+			// aapt resource value: 0x7F0E0678
+			public static int subTitleRightTextView = 2131625592;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int teeTimeRating = 2131625632;
+			// aapt resource value: 0x7F0E0682
+			public static int subtitleTextView = 2131625602;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int textView2 = 2131625646;
+			// aapt resource value: 0x7F0E068F
+			public static int swipeToRefresh = 2131625615;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int textView3 = 2131625647;
+			// aapt resource value: 0x7F0E06A9
+			public static int teeTimeRating = 2131625641;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int three_golfers_option = 2131625660;
+			// aapt resource value: 0x7F0E06B7
+			public static int textView2 = 2131625655;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int time = 2131625663;
-			
-			// aapt resource value: 0x7F0E06C2
-			public static int time_header_text = 2131625666;
+			// aapt resource value: 0x7F0E06B8
+			public static int textView3 = 2131625656;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			public static int three_golfers_option = 2131625669;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int titleTextView = 2131625674;
+			// aapt resource value: 0x7F0E06C8
+			public static int time = 2131625672;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int toolbar = 2131625688;
+			// aapt resource value: 0x7F0E06CC
+			public static int time_header_text = 2131625676;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int topFringeImage = 2131625694;
+			// aapt resource value: 0x7F0E06CF
+			public static int title = 2131625679;
+			
+			// aapt resource value: 0x7F0E06D4
+			public static int titleTextView = 2131625684;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int totalLabel = 2131625698;
+			public static int toolbar = 2131625698;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int two_golfers_option = 2131625772;
+			// aapt resource value: 0x7F0E06E8
+			public static int topFringeImage = 2131625704;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int txtProdName = 2131625773;
+			// aapt resource value: 0x7F0E06EC
+			public static int totalLabel = 2131625708;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int vaultIcon = 2131625819;
+			// aapt resource value: 0x7F0E0736
+			public static int two_golfers_option = 2131625782;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int vertical_line = 2131625823;
+			// aapt resource value: 0x7F0E0737
+			public static int txtProdName = 2131625783;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int whatsNextLabel = 2131625853;
+			// aapt resource value: 0x7F0E0765
+			public static int vaultIcon = 2131625829;
+			
+			// aapt resource value: 0x7F0E0769
+			public static int vertical_line = 2131625833;
+			
+			// aapt resource value: 0x7F0E0787
+			public static int whatsNextLabel = 2131625863;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -614,119 +614,119 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CB
-			public static int fragment_golfer_count_selection = 2130968779;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_golfer_count_selection = 2130968782;
 			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_landing_page = 2130968790;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_landing_page = 2130968793;
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_order_detail = 2130968808;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_order_detail = 2130968811;
 			
-			// aapt resource value: 0x7F0400EA
-			public static int fragment_pay_checkIn = 2130968810;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_pay_checkIn = 2130968813;
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_product_list = 2130968815;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_product_list = 2130968818;
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_smart_play_check_in = 2130968847;
+			// aapt resource value: 0x7F040112
+			public static int fragment_smart_play_check_in = 2130968850;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_smart_play_checkout = 2130968848;
+			// aapt resource value: 0x7F040113
+			public static int fragment_smart_play_checkout = 2130968851;
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_smart_play_order_history = 2130968849;
+			// aapt resource value: 0x7F040114
+			public static int fragment_smart_play_order_history = 2130968852;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968957;
+			// aapt resource value: 0x7F040180
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968960;
 			
-			// aapt resource value: 0x7F040196
-			public static int layout_checkIn_notes = 2130968982;
+			// aapt resource value: 0x7F040199
+			public static int layout_checkIn_notes = 2130968985;
 			
-			// aapt resource value: 0x7F040197
-			public static int layout_checkIn_thank_you = 2130968983;
+			// aapt resource value: 0x7F04019A
+			public static int layout_checkIn_thank_you = 2130968986;
 			
-			// aapt resource value: 0x7F040198
-			public static int layout_checkout_product_item = 2130968984;
+			// aapt resource value: 0x7F04019B
+			public static int layout_checkout_product_item = 2130968987;
 			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_group_item = 2130969040;
-			
-			// aapt resource value: 0x7F0401DE
-			public static int layout_landing_not_at_this_course_item = 2130969054;
-			
-			// aapt resource value: 0x7F0401DF
-			public static int layout_landing_page_check_in_item = 2130969055;
-			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_landing_page_collapsed_item = 2130969056;
+			// aapt resource value: 0x7F0401D3
+			public static int layout_group_item = 2130969043;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_landing_page_course_item = 2130969057;
+			public static int layout_landing_not_at_this_course_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_landing_page_expanded_item = 2130969058;
+			public static int layout_landing_page_check_in_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_landing_page_header_item = 2130969059;
+			public static int layout_landing_page_collapsed_item = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_landing_page_not_found_facility = 2130969060;
+			public static int layout_landing_page_course_item = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_landing_page_order_item = 2130969061;
+			public static int layout_landing_page_expanded_item = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_landing_page_permission_item = 2130969062;
+			public static int layout_landing_page_header_item = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_landing_page_reservation_info_item = 2130969063;
+			public static int layout_landing_page_not_found_facility = 2130969063;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_order_detail_product_item = 2130969072;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_landing_page_order_item = 2130969064;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_pay_checkIn_facility_item = 2130969073;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_landing_page_permission_item = 2130969065;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_pay_checkIn_header_item = 2130969074;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_landing_page_reservation_info_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_pay_checkIn_invoice_item = 2130969075;
+			public static int layout_order_detail_product_item = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_pay_checkIn_option_item = 2130969076;
+			public static int layout_pay_checkIn_facility_item = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_pay_checkIn_reservation_item = 2130969077;
+			public static int layout_pay_checkIn_header_item = 2130969077;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_product_group_item = 2130969087;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_pay_checkIn_invoice_item = 2130969078;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_product_item = 2130969088;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_pay_checkIn_option_item = 2130969079;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_smart_play_menu_item = 2130969106;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_pay_checkIn_reservation_item = 2130969080;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_smart_play_order_cell_item = 2130969107;
+			// aapt resource value: 0x7F040202
+			public static int layout_product_group_item = 2130969090;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_smart_play_order_header_item = 2130969108;
+			// aapt resource value: 0x7F040203
+			public static int layout_product_item = 2130969091;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_smart_play_order_message_item = 2130969109;
+			public static int layout_smart_play_menu_item = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_smart_play_payment_base_item = 2130969110;
+			public static int layout_smart_play_order_cell_item = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_smart_play_payment_credit_card_item = 2130969111;
+			public static int layout_smart_play_order_header_item = 2130969111;
 			
-			// aapt resource value: 0x7F04024A
-			public static int smart_menu_group = 2130969162;
+			// aapt resource value: 0x7F040218
+			public static int layout_smart_play_order_message_item = 2130969112;
+			
+			// aapt resource value: 0x7F040219
+			public static int layout_smart_play_payment_base_item = 2130969113;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_smart_play_payment_credit_card_item = 2130969114;
+			
+			// aapt resource value: 0x7F04024D
+			public static int smart_menu_group = 2130969165;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -267,398 +267,398 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E01DD
 			public static int dateOfBirthFieldLayout = 2131624413;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int declineBtn = 2131624423;
-			
-			// aapt resource value: 0x7F0E01F5
-			public static int description_1 = 2131624437;
+			// aapt resource value: 0x7F0E01E8
+			public static int declineBtn = 2131624424;
 			
 			// aapt resource value: 0x7F0E01F6
-			public static int description_2 = 2131624438;
+			public static int description_1 = 2131624438;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int detailButton = 2131624443;
+			// aapt resource value: 0x7F0E01F7
+			public static int description_2 = 2131624439;
 			
-			// aapt resource value: 0x7F0E0222
-			public static int editUserPhotoButton = 2131624482;
+			// aapt resource value: 0x7F0E01FC
+			public static int detailButton = 2131624444;
 			
 			// aapt resource value: 0x7F0E0223
-			public static int editUserPhotoProgressbar = 2131624483;
+			public static int editUserPhotoButton = 2131624483;
 			
 			// aapt resource value: 0x7F0E0224
-			public static int editing_fragment_handicap_container = 2131624484;
+			public static int editUserPhotoProgressbar = 2131624484;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int emailAddressField = 2131624489;
+			// aapt resource value: 0x7F0E0225
+			public static int editing_fragment_handicap_container = 2131624485;
 			
 			// aapt resource value: 0x7F0E022A
-			public static int emailAddressFieldLayout = 2131624490;
+			public static int emailAddressField = 2131624490;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int errorTitle = 2131624517;
+			// aapt resource value: 0x7F0E022B
+			public static int emailAddressFieldLayout = 2131624491;
 			
 			// aapt resource value: 0x7F0E0247
-			public static int error_message = 2131624519;
+			public static int errorTitle = 2131624519;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int error_messages = 2131624520;
+			// aapt resource value: 0x7F0E0249
+			public static int error_message = 2131624521;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int facilityImage = 2131624559;
+			// aapt resource value: 0x7F0E024A
+			public static int error_messages = 2131624522;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int facilityName = 2131624567;
+			// aapt resource value: 0x7F0E0271
+			public static int facilityImage = 2131624561;
 			
-			// aapt resource value: 0x7F0E02A5
-			public static int firstNameField = 2131624613;
+			// aapt resource value: 0x7F0E0279
+			public static int facilityName = 2131624569;
 			
-			// aapt resource value: 0x7F0E02A6
-			public static int firstNameFieldLayout = 2131624614;
+			// aapt resource value: 0x7F0E02A7
+			public static int firstNameField = 2131624615;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int footerContainerView = 2131624620;
+			// aapt resource value: 0x7F0E02A8
+			public static int firstNameFieldLayout = 2131624616;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int footerLabel = 2131624621;
+			// aapt resource value: 0x7F0E02AE
+			public static int footerContainerView = 2131624622;
 			
-			// aapt resource value: 0x7F0E02D3
-			public static int friendCountLabel = 2131624659;
+			// aapt resource value: 0x7F0E02AF
+			public static int footerLabel = 2131624623;
 			
-			// aapt resource value: 0x7F0E02E2
-			public static int genderField = 2131624674;
+			// aapt resource value: 0x7F0E02D5
+			public static int friendCountLabel = 2131624661;
 			
-			// aapt resource value: 0x7F0E02E3
-			public static int genderFieldLayout = 2131624675;
+			// aapt resource value: 0x7F0E02E4
+			public static int genderField = 2131624676;
 			
-			// aapt resource value: 0x7F0E02E6
-			public static int genderSpinner = 2131624678;
+			// aapt resource value: 0x7F0E02E5
+			public static int genderFieldLayout = 2131624677;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int golfFrequencyContainerView = 2131624708;
-			
-			// aapt resource value: 0x7F0E0305
-			public static int golfFrequencyField = 2131624709;
+			// aapt resource value: 0x7F0E02E8
+			public static int genderSpinner = 2131624680;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int golfFrequencyFieldLayout = 2131624710;
+			public static int golfFrequencyContainerView = 2131624710;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int golfFrequencyLabel = 2131624711;
+			public static int golfFrequencyField = 2131624711;
 			
 			// aapt resource value: 0x7F0E0308
-			public static int golfFrequencySpinner = 2131624712;
+			public static int golfFrequencyFieldLayout = 2131624712;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int guest_description = 2131624747;
+			// aapt resource value: 0x7F0E0309
+			public static int golfFrequencyLabel = 2131624713;
 			
-			// aapt resource value: 0x7F0E0330
-			public static int guest_link = 2131624752;
+			// aapt resource value: 0x7F0E030A
+			public static int golfFrequencySpinner = 2131624714;
+			
+			// aapt resource value: 0x7F0E032D
+			public static int guest_description = 2131624749;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int guest_view = 2131624754;
+			public static int guest_link = 2131624754;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int handicapContainerView = 2131624756;
+			public static int guest_view = 2131624756;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int handicapField = 2131624760;
+			// aapt resource value: 0x7F0E0336
+			public static int handicapContainerView = 2131624758;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int handicapFieldLayout = 2131624761;
+			// aapt resource value: 0x7F0E033A
+			public static int handicapField = 2131624762;
 			
-			// aapt resource value: 0x7F0E034C
-			public static int handicap_message = 2131624780;
-			
-			// aapt resource value: 0x7F0E034D
-			public static int handicap_title = 2131624781;
+			// aapt resource value: 0x7F0E033B
+			public static int handicapFieldLayout = 2131624763;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int handicap_value = 2131624782;
+			public static int handicap_message = 2131624782;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int headerTitle = 2131624791;
+			// aapt resource value: 0x7F0E034F
+			public static int handicap_title = 2131624783;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int image = 2131624839;
+			// aapt resource value: 0x7F0E0350
+			public static int handicap_value = 2131624784;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			// aapt resource value: 0x7F0E0359
+			public static int headerTitle = 2131624793;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int image_guest = 2131624855;
+			// aapt resource value: 0x7F0E038E
+			public static int image = 2131624846;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int imgProfile = 2131624858;
+			// aapt resource value: 0x7F0E0393
+			public static int imageView = 2131624851;
 			
-			// aapt resource value: 0x7F0E039C
-			public static int imgStatus = 2131624860;
+			// aapt resource value: 0x7F0E039E
+			public static int image_guest = 2131624862;
 			
-			// aapt resource value: 0x7F0E03C1
-			public static int invitationLabel = 2131624897;
+			// aapt resource value: 0x7F0E03A1
+			public static int imgProfile = 2131624865;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int inviteAddress = 2131624898;
+			// aapt resource value: 0x7F0E03A3
+			public static int imgStatus = 2131624867;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int inviteDescriptionTextView = 2131624899;
+			// aapt resource value: 0x7F0E03CA
+			public static int invitationLabel = 2131624906;
 			
-			// aapt resource value: 0x7F0E03C4
-			public static int inviteGolfers = 2131624900;
+			// aapt resource value: 0x7F0E03CB
+			public static int inviteAddress = 2131624907;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int inviteLayout = 2131624903;
+			// aapt resource value: 0x7F0E03CC
+			public static int inviteDescriptionTextView = 2131624908;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int inviteTextView = 2131624904;
+			// aapt resource value: 0x7F0E03CD
+			public static int inviteGolfers = 2131624909;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int inviteTime = 2131624905;
+			// aapt resource value: 0x7F0E03D0
+			public static int inviteLayout = 2131624912;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int inviterLayout = 2131624910;
+			// aapt resource value: 0x7F0E03D1
+			public static int inviteTextView = 2131624913;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int iv_userPhoto = 2131624943;
+			// aapt resource value: 0x7F0E03D2
+			public static int inviteTime = 2131624914;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int lastNameField = 2131624979;
+			// aapt resource value: 0x7F0E03D7
+			public static int inviterLayout = 2131624919;
 			
-			// aapt resource value: 0x7F0E0414
-			public static int lastNameFieldLayout = 2131624980;
+			// aapt resource value: 0x7F0E03F8
+			public static int iv_userPhoto = 2131624952;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int link = 2131624995;
+			// aapt resource value: 0x7F0E041C
+			public static int lastNameField = 2131624988;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int locationLabel = 2131625012;
+			// aapt resource value: 0x7F0E041D
+			public static int lastNameFieldLayout = 2131624989;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int locationProfile = 2131625013;
+			// aapt resource value: 0x7F0E042C
+			public static int link = 2131625004;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int name = 2131625100;
+			// aapt resource value: 0x7F0E043D
+			public static int locationLabel = 2131625021;
 			
-			// aapt resource value: 0x7F0E048D
-			public static int nameLabel = 2131625101;
+			// aapt resource value: 0x7F0E043E
+			public static int locationProfile = 2131625022;
 			
-			// aapt resource value: 0x7F0E048E
-			public static int nameProfile = 2131625102;
+			// aapt resource value: 0x7F0E0495
+			public static int name = 2131625109;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int nameText = 2131625103;
+			// aapt resource value: 0x7F0E0496
+			public static int nameLabel = 2131625110;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int pb_editPhoto = 2131625205;
+			// aapt resource value: 0x7F0E0497
+			public static int nameProfile = 2131625111;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int pendingTag = 2131625221;
+			// aapt resource value: 0x7F0E0498
+			public static int nameText = 2131625112;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int phoneNumberField = 2131625227;
+			// aapt resource value: 0x7F0E04FE
+			public static int pb_editPhoto = 2131625214;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int phoneNumberFieldLayout = 2131625228;
+			// aapt resource value: 0x7F0E050E
+			public static int pendingTag = 2131625230;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int placeholderImageView = 2131625242;
+			// aapt resource value: 0x7F0E0514
+			public static int phoneNumberField = 2131625236;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int playStyleContainerView = 2131625243;
+			// aapt resource value: 0x7F0E0515
+			public static int phoneNumberFieldLayout = 2131625237;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int playStyleOptionTextView = 2131625244;
+			// aapt resource value: 0x7F0E0523
+			public static int placeholderImageView = 2131625251;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int playStyleOptionsView = 2131625245;
+			// aapt resource value: 0x7F0E0524
+			public static int playStyleContainerView = 2131625252;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int plus_handicap_radio = 2131625259;
+			// aapt resource value: 0x7F0E0525
+			public static int playStyleOptionTextView = 2131625253;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int plus_handicap_symbol = 2131625260;
+			// aapt resource value: 0x7F0E0526
+			public static int playStyleOptionsView = 2131625254;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int plus_handicap_title = 2131625261;
+			// aapt resource value: 0x7F0E0534
+			public static int plus_handicap_radio = 2131625268;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int png_defaultProfile = 2131625262;
+			// aapt resource value: 0x7F0E0535
+			public static int plus_handicap_symbol = 2131625269;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int postalCodeField = 2131625282;
+			// aapt resource value: 0x7F0E0536
+			public static int plus_handicap_title = 2131625270;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int postalCodeFieldLayout = 2131625283;
+			// aapt resource value: 0x7F0E0537
+			public static int png_defaultProfile = 2131625271;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int privacy_green_check = 2131625305;
+			// aapt resource value: 0x7F0E054B
+			public static int postalCodeField = 2131625291;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int privacy_loading = 2131625306;
+			// aapt resource value: 0x7F0E054C
+			public static int postalCodeFieldLayout = 2131625292;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int privacy_settings_description = 2131625307;
-			
-			// aapt resource value: 0x7F0E055C
-			public static int privacy_settings_recyclerView = 2131625308;
-			
-			// aapt resource value: 0x7F0E055D
-			public static int privacy_settings_value = 2131625309;
-			
-			// aapt resource value: 0x7F0E055E
-			public static int privacy_settings_value_description = 2131625310;
-			
-			// aapt resource value: 0x7F0E055F
-			public static int privacy_settings_values_recycler_view = 2131625311;
-			
-			// aapt resource value: 0x7F0E0560
-			public static int privacy_toolbar = 2131625312;
+			// aapt resource value: 0x7F0E0562
+			public static int privacy_green_check = 2131625314;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int profileActionButton = 2131625315;
+			public static int privacy_loading = 2131625315;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int ratingBar = 2131625379;
+			// aapt resource value: 0x7F0E0564
+			public static int privacy_settings_description = 2131625316;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int recyclerView = 2131625398;
+			// aapt resource value: 0x7F0E0565
+			public static int privacy_settings_recyclerView = 2131625317;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int recyclerview = 2131625404;
+			// aapt resource value: 0x7F0E0566
+			public static int privacy_settings_value = 2131625318;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int requestTag = 2131625420;
+			// aapt resource value: 0x7F0E0567
+			public static int privacy_settings_value_description = 2131625319;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int roundPlayCountLabel = 2131625459;
+			// aapt resource value: 0x7F0E0568
+			public static int privacy_settings_values_recycler_view = 2131625320;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int rv_settingsValues = 2131625470;
+			// aapt resource value: 0x7F0E0569
+			public static int privacy_toolbar = 2131625321;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int save = 2131625471;
+			// aapt resource value: 0x7F0E056C
+			public static int profileActionButton = 2131625324;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int saveButton = 2131625473;
+			// aapt resource value: 0x7F0E05AC
+			public static int ratingBar = 2131625388;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int scrollView = 2131625490;
+			// aapt resource value: 0x7F0E05BF
+			public static int recyclerView = 2131625407;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int searchBar = 2131625491;
+			// aapt resource value: 0x7F0E05C5
+			public static int recyclerview = 2131625413;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int selectable = 2131625516;
+			// aapt resource value: 0x7F0E05D5
+			public static int requestTag = 2131625429;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int skillLevelContainerView = 2131625529;
+			// aapt resource value: 0x7F0E05FC
+			public static int roundPlayCountLabel = 2131625468;
 			
-			// aapt resource value: 0x7F0E063A
-			public static int skillLevelField = 2131625530;
+			// aapt resource value: 0x7F0E0607
+			public static int rv_settingsValues = 2131625479;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int skillLevelFieldLayout = 2131625531;
+			// aapt resource value: 0x7F0E0608
+			public static int save = 2131625480;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int skillLevelLabel = 2131625532;
+			// aapt resource value: 0x7F0E060A
+			public static int saveButton = 2131625482;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int skillLevelSpinner = 2131625533;
+			// aapt resource value: 0x7F0E061B
+			public static int scrollView = 2131625499;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int stateField = 2131625569;
+			// aapt resource value: 0x7F0E061C
+			public static int searchBar = 2131625500;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int stateFieldLayout = 2131625570;
+			// aapt resource value: 0x7F0E0635
+			public static int selectable = 2131625525;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int stateProvinceSpinner = 2131625571;
+			// aapt resource value: 0x7F0E0642
+			public static int skillLevelContainerView = 2131625538;
+			
+			// aapt resource value: 0x7F0E0643
+			public static int skillLevelField = 2131625539;
+			
+			// aapt resource value: 0x7F0E0644
+			public static int skillLevelFieldLayout = 2131625540;
+			
+			// aapt resource value: 0x7F0E0645
+			public static int skillLevelLabel = 2131625541;
+			
+			// aapt resource value: 0x7F0E0646
+			public static int skillLevelSpinner = 2131625542;
 			
 			// aapt resource value: 0x7F0E066A
-			public static int status = 2131625578;
+			public static int stateField = 2131625578;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int subtitle = 2131625589;
+			// aapt resource value: 0x7F0E066B
+			public static int stateFieldLayout = 2131625579;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int swipeRefresh = 2131625604;
+			// aapt resource value: 0x7F0E066C
+			public static int stateProvinceSpinner = 2131625580;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int swipeRefreshLayout = 2131625605;
+			// aapt resource value: 0x7F0E0673
+			public static int status = 2131625587;
+			
+			// aapt resource value: 0x7F0E067E
+			public static int subtitle = 2131625598;
+			
+			// aapt resource value: 0x7F0E068D
+			public static int swipeRefresh = 2131625613;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int tabBarLy = 2131625614;
+			public static int swipeRefreshLayout = 2131625614;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int tabContainerLy = 2131625615;
+			// aapt resource value: 0x7F0E0697
+			public static int tabBarLy = 2131625623;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int textCircleView = 2131625643;
+			// aapt resource value: 0x7F0E0698
+			public static int tabContainerLy = 2131625624;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int textView = 2131625645;
+			// aapt resource value: 0x7F0E06B4
+			public static int textCircleView = 2131625652;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int textView2 = 2131625646;
+			// aapt resource value: 0x7F0E06B6
+			public static int textView = 2131625654;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int textView3 = 2131625647;
+			// aapt resource value: 0x7F0E06B7
+			public static int textView2 = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int textView5 = 2131625648;
+			// aapt resource value: 0x7F0E06B8
+			public static int textView3 = 2131625656;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int text_circle_view_guest = 2131625651;
+			// aapt resource value: 0x7F0E06B9
+			public static int textView5 = 2131625657;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int title = 2131625669;
+			// aapt resource value: 0x7F0E06BC
+			public static int text_circle_view_guest = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int titleLabel = 2131625670;
+			// aapt resource value: 0x7F0E06CF
+			public static int title = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int toolbar = 2131625688;
+			// aapt resource value: 0x7F0E06D0
+			public static int titleLabel = 2131625680;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int toolbarTitle = 2131625690;
+			// aapt resource value: 0x7F0E06E2
+			public static int toolbar = 2131625698;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int toolbar_layout = 2131625691;
+			// aapt resource value: 0x7F0E06E4
+			public static int toolbarTitle = 2131625700;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int tv_averageScoreLabel = 2131625732;
+			// aapt resource value: 0x7F0E06E5
+			public static int toolbar_layout = 2131625701;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int tv_friendCountLabel = 2131625740;
+			// aapt resource value: 0x7F0E070E
+			public static int tv_averageScoreLabel = 2131625742;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int tv_privacySettingDescription = 2131625759;
+			// aapt resource value: 0x7F0E0716
+			public static int tv_friendCountLabel = 2131625750;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int tv_roundPlayCountLabel = 2131625763;
+			// aapt resource value: 0x7F0E0729
+			public static int tv_privacySettingDescription = 2131625769;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int userHour = 2131625795;
+			// aapt resource value: 0x7F0E072D
+			public static int tv_roundPlayCountLabel = 2131625773;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int userImage = 2131625796;
+			// aapt resource value: 0x7F0E074D
+			public static int userHour = 2131625805;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int userPhotoImageView = 2131625801;
-			
-			// aapt resource value: 0x7F0E0752
-			public static int usernameField = 2131625810;
+			// aapt resource value: 0x7F0E074E
+			public static int userImage = 2131625806;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int usernameFieldLayout = 2131625811;
+			public static int userPhotoImageView = 2131625811;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int usernameLabel = 2131625812;
+			// aapt resource value: 0x7F0E075C
+			public static int usernameField = 2131625820;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int view = 2131625825;
+			// aapt resource value: 0x7F0E075D
+			public static int usernameFieldLayout = 2131625821;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int welteren_privacy_policy_description = 2131625852;
+			// aapt resource value: 0x7F0E075E
+			public static int usernameLabel = 2131625822;
+			
+			// aapt resource value: 0x7F0E076B
+			public static int view = 2131625835;
+			
+			// aapt resource value: 0x7F0E0786
+			public static int welteren_privacy_policy_description = 2131625862;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_friend_status_include = 2130968774;
+			// aapt resource value: 0x7F0400C9
+			public static int fragment_friend_status_include = 2130968777;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_notification_view = 2130968805;
-			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_privacy_settings_view = 2130968814;
-			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_profile_edit_view = 2130968816;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_notification_view = 2130968808;
 			
 			// aapt resource value: 0x7F0400F1
-			public static int fragment_profile_screen_view = 2130968817;
+			public static int fragment_privacy_settings_view = 2130968817;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_search_contacts_view = 2130968836;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_profile_edit_view = 2130968819;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_search_facebook_view = 2130968837;
-			
-			// aapt resource value: 0x7F040106
-			public static int fragment_search_friend_container_view = 2130968838;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_profile_screen_view = 2130968820;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_search_gn_friend_view = 2130968839;
+			public static int fragment_search_contacts_view = 2130968839;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_play_style_option = 2130968927;
+			// aapt resource value: 0x7F040108
+			public static int fragment_search_facebook_view = 2130968840;
 			
-			// aapt resource value: 0x7F0401BD
-			public static int layout_friend_invite_item = 2130969021;
+			// aapt resource value: 0x7F040109
+			public static int fragment_search_friend_container_view = 2130968841;
 			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_friend_list_item = 2130969022;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_search_gn_friend_view = 2130968842;
 			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_friend_profile_dialog = 2130969023;
+			// aapt resource value: 0x7F040162
+			public static int item_play_style_option = 2130968930;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_friend_status_item = 2130969024;
+			public static int layout_friend_invite_item = 2130969024;
 			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_image_selector_item = 2130969047;
+			// aapt resource value: 0x7F0401C1
+			public static int layout_friend_list_item = 2130969025;
 			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_notification_error_message = 2130969067;
+			// aapt resource value: 0x7F0401C2
+			public static int layout_friend_profile_dialog = 2130969026;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_notification_header_item = 2130969068;
+			// aapt resource value: 0x7F0401C3
+			public static int layout_friend_status_item = 2130969027;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_notification_invite_play_dialog = 2130969069;
+			// aapt resource value: 0x7F0401DA
+			public static int layout_image_selector_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_notification_invite_play_item = 2130969070;
+			public static int layout_notification_error_message = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_notification_no_result = 2130969071;
+			public static int layout_notification_header_item = 2130969071;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_pending_friend_request_item = 2130969078;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_notification_invite_play_dialog = 2130969072;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_pending_friend_request_load_more = 2130969079;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_notification_invite_play_item = 2130969073;
+			
+			// aapt resource value: 0x7F0401F2
+			public static int layout_notification_no_result = 2130969074;
+			
+			// aapt resource value: 0x7F0401F9
+			public static int layout_pending_friend_request_item = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_privacy_settings_main = 2130969082;
-			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_privacy_settings_privacy_policy = 2130969083;
-			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_privacy_settings_value_description = 2130969084;
+			public static int layout_pending_friend_request_load_more = 2130969082;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_privacy_settings_values = 2130969085;
+			public static int layout_privacy_settings_main = 2130969085;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_profile_customer_editing_view = 2130969089;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_privacy_settings_privacy_policy = 2130969086;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_profile_customer_view = 2130969090;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_privacy_settings_value_description = 2130969087;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_profile_private_view = 2130969091;
+			// aapt resource value: 0x7F040200
+			public static int layout_privacy_settings_values = 2130969088;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_profile_public_view = 2130969092;
+			public static int layout_profile_customer_editing_view = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_profile_section_header_view = 2130969093;
+			public static int layout_profile_customer_view = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_profile_social_editing_view = 2130969094;
+			public static int layout_profile_private_view = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_profile_social_view = 2130969095;
+			public static int layout_profile_public_view = 2130969095;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_search_gn_invite = 2130969101;
+			// aapt resource value: 0x7F040208
+			public static int layout_profile_section_header_view = 2130969096;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_search_gn_load_more = 2130969102;
+			// aapt resource value: 0x7F040209
+			public static int layout_profile_social_editing_view = 2130969097;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_search_gn_profile_summary = 2130969103;
+			// aapt resource value: 0x7F04020A
+			public static int layout_profile_social_view = 2130969098;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_search_gn_suggested_friends_panel = 2130969104;
+			public static int layout_search_gn_invite = 2130969104;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_spinner_dropdown = 2130969112;
+			// aapt resource value: 0x7F040211
+			public static int layout_search_gn_load_more = 2130969105;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_spinner_item = 2130969113;
+			// aapt resource value: 0x7F040212
+			public static int layout_search_gn_profile_summary = 2130969106;
+			
+			// aapt resource value: 0x7F040213
+			public static int layout_search_gn_suggested_friends_panel = 2130969107;
+			
+			// aapt resource value: 0x7F04021B
+			public static int layout_spinner_dropdown = 2130969115;
+			
+			// aapt resource value: 0x7F04021C
+			public static int layout_spinner_item = 2130969116;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

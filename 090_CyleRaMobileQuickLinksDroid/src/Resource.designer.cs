@@ -25,20 +25,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E018B
 			public static int container = 2131624331;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int imageView = 2131624844;
+			// aapt resource value: 0x7F0E0393
+			public static int imageView = 2131624851;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int overlayView = 2131625162;
+			// aapt resource value: 0x7F0E04D3
+			public static int overlayView = 2131625171;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int quickLinksGridView = 2131625359;
+			// aapt resource value: 0x7F0E0598
+			public static int quickLinksGridView = 2131625368;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int subtitleTextView = 2131625593;
+			// aapt resource value: 0x7F0E0682
+			public static int subtitleTextView = 2131625602;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int titleTextView = 2131625674;
+			// aapt resource value: 0x7F0E06D4
+			public static int titleTextView = 2131625684;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_quick_links = 2130968821;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_quick_links = 2130968824;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_quick_link_header = 2130968932;
+			// aapt resource value: 0x7F040167
+			public static int item_quick_link_header = 2130968935;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_quick_link_item = 2130968933;
+			// aapt resource value: 0x7F040168
+			public static int item_quick_link_item = 2130968936;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_sponsor_item = 2130968949;
+			// aapt resource value: 0x7F040178
+			public static int item_sponsor_item = 2130968952;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

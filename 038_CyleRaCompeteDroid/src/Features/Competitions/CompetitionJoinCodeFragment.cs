@@ -86,7 +86,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions
             }
             else
             {
-                acceptBtn.ApplyStyle();
+                acceptBtn.ApplyStyle(ControlStyle.PrimaryButton);
                 acceptBtn.Enabled = true;
             }
 

@@ -124,6 +124,8 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
 		/// </summary>
 		public Action<int> UpdateDataText { get; set; }
 		public Action CLick { get; set; }
+		public string CurrencySymbol { get => EntryFeeCurrencyLabel.Text; set => EntryFeeCurrencyLabel.Text = value; }
+		public TextView EntryFeeCurrencyLabel => ItemView.FindViewById<TextView>(Resource.Id.entryFeeCurrencyLabel);
 		public CompDetailEntryFeeViewHolder(View itemView) : base(itemView)
 		{
 			EntryFeeContainer.Visibility = EntryFeeSwitch.Checked ? ViewStates.Visible : ViewStates.Gone;
