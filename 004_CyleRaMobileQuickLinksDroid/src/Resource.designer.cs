@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0246
-			public static int errorContainerView = 2131624518;
+			// aapt resource value: 0x7F0E0248
+			public static int errorContainerView = 2131624520;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int errorImage = 2131624519;
+			// aapt resource value: 0x7F0E0249
+			public static int errorImage = 2131624521;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int fadeInView = 2131624578;
+			// aapt resource value: 0x7F0E0284
+			public static int fadeInView = 2131624580;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int progressBar = 2131625326;
+			// aapt resource value: 0x7F0E0577
+			public static int progressBar = 2131625335;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int retryBtn = 2131625436;
+			// aapt resource value: 0x7F0E05E5
+			public static int retryBtn = 2131625445;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int subtitleLbl = 2131625597;
+			// aapt resource value: 0x7F0E0686
+			public static int subtitleLbl = 2131625606;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int swipeRefreshLayout = 2131625611;
+			// aapt resource value: 0x7F0E0694
+			public static int swipeRefreshLayout = 2131625620;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int titleLbl = 2131625677;
+			// aapt resource value: 0x7F0E06D7
+			public static int titleLbl = 2131625687;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int webView = 2131625857;
+			// aapt resource value: 0x7F0E078B
+			public static int webView = 2131625867;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int webview_custom_toolbar = 2131625859;
+			// aapt resource value: 0x7F0E078D
+			public static int webview_custom_toolbar = 2131625869;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int webview_custom_toolbar_title = 2131625860;
+			// aapt resource value: 0x7F0E078E
+			public static int webview_custom_toolbar_title = 2131625870;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_quick_links_web = 2130968823;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_quick_links_web = 2130968826;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0116
 			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E038D
-			public static int image = 2131624845;
+			// aapt resource value: 0x7F0E0394
+			public static int image = 2131624852;
 			
-			// aapt resource value: 0x7F0E03F3
-			public static int iv_restaurantimage = 2131624947;
+			// aapt resource value: 0x7F0E03FC
+			public static int iv_restaurantimage = 2131624956;
 			
-			// aapt resource value: 0x7F0E0431
-			public static int ll_star_container = 2131625009;
+			// aapt resource value: 0x7F0E043A
+			public static int ll_star_container = 2131625018;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int main_action = 2131625043;
+			// aapt resource value: 0x7F0E045C
+			public static int main_action = 2131625052;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int message = 2131625074;
+			// aapt resource value: 0x7F0E047B
+			public static int message = 2131625083;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int rb_star = 2131625391;
+			// aapt resource value: 0x7F0E05B8
+			public static int rb_star = 2131625400;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int title = 2131625675;
+			// aapt resource value: 0x7F0E06D5
+			public static int title = 2131625685;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int tv_course_address = 2131625739;
+			// aapt resource value: 0x7F0E0715
+			public static int tv_course_address = 2131625749;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int tv_course_title = 2131625741;
+			// aapt resource value: 0x7F0E0717
+			public static int tv_course_title = 2131625751;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int tv_reviewcount = 2131625766;
+			// aapt resource value: 0x7F0E0730
+			public static int tv_reviewcount = 2131625776;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int v_menu_action = 2131625819;
+			// aapt resource value: 0x7F0E0765
+			public static int v_menu_action = 2131625829;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040091
-			public static int course_favorite_item_layout = 2130968721;
+			// aapt resource value: 0x7F040094
+			public static int course_favorite_item_layout = 2130968724;
 			
-			// aapt resource value: 0x7F0400D5
-			public static int fragment_html_dialog = 2130968789;
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_html_dialog = 2130968792;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

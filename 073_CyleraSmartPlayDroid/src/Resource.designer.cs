@@ -289,332 +289,332 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E01DE
 			public static int date = 2131624414;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int deliveryIcon = 2131624434;
-			
 			// aapt resource value: 0x7F0E01F3
-			public static int deliveryMessageTextView = 2131624435;
+			public static int deliveryIcon = 2131624435;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int deliveryMethodTextView = 2131624436;
+			public static int deliveryMessageTextView = 2131624436;
 			
 			// aapt resource value: 0x7F0E01F5
-			public static int deliveryOptionInfoButton = 2131624437;
+			public static int deliveryMethodTextView = 2131624437;
 			
 			// aapt resource value: 0x7F0E01F6
-			public static int deliveryOptionsHeaderTV = 2131624438;
+			public static int deliveryOptionInfoButton = 2131624438;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int delivery_option_info_body = 2131624439;
+			public static int deliveryOptionsHeaderTV = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F8
-			public static int delivery_option_info_title = 2131624440;
+			public static int delivery_option_info_body = 2131624440;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int description = 2131624441;
+			public static int delivery_option_info_title = 2131624441;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int eight_golfers_option = 2131624491;
+			// aapt resource value: 0x7F0E01FA
+			public static int description = 2131624442;
 			
-			// aapt resource value: 0x7F0E026D
-			public static int exploreMenuButton = 2131624557;
+			// aapt resource value: 0x7F0E022C
+			public static int eight_golfers_option = 2131624492;
 			
-			// aapt resource value: 0x7F0E0276
-			public static int facilityImageView = 2131624566;
+			// aapt resource value: 0x7F0E026F
+			public static int exploreMenuButton = 2131624559;
 			
-			// aapt resource value: 0x7F0E027C
-			public static int facilityLabel = 2131624572;
+			// aapt resource value: 0x7F0E0278
+			public static int facilityImageView = 2131624568;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int facilityNameTextView = 2131624574;
+			public static int facilityLabel = 2131624574;
 			
-			// aapt resource value: 0x7F0E02B0
-			public static int five_golfer_option = 2131624624;
+			// aapt resource value: 0x7F0E0280
+			public static int facilityNameTextView = 2131624576;
 			
-			// aapt resource value: 0x7F0E02BF
-			public static int four_golfers_option = 2131624639;
+			// aapt resource value: 0x7F0E02B2
+			public static int five_golfer_option = 2131624626;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int fragment_ad_view = 2131624653;
+			// aapt resource value: 0x7F0E02C1
+			public static int four_golfers_option = 2131624641;
 			
-			// aapt resource value: 0x7F0E0313
-			public static int golfer_count_selection_action = 2131624723;
-			
-			// aapt resource value: 0x7F0E0314
-			public static int golfer_count_selection_four = 2131624724;
+			// aapt resource value: 0x7F0E02CF
+			public static int fragment_ad_view = 2131624655;
 			
 			// aapt resource value: 0x7F0E0315
-			public static int golfer_count_selection_group = 2131624725;
+			public static int golfer_count_selection_action = 2131624725;
 			
 			// aapt resource value: 0x7F0E0316
-			public static int golfer_count_selection_one = 2131624726;
+			public static int golfer_count_selection_four = 2131624726;
 			
 			// aapt resource value: 0x7F0E0317
-			public static int golfer_count_selection_three = 2131624727;
+			public static int golfer_count_selection_group = 2131624727;
 			
 			// aapt resource value: 0x7F0E0318
-			public static int golfer_count_selection_title = 2131624728;
+			public static int golfer_count_selection_one = 2131624728;
 			
 			// aapt resource value: 0x7F0E0319
-			public static int golfer_count_selection_two = 2131624729;
+			public static int golfer_count_selection_three = 2131624729;
 			
-			// aapt resource value: 0x7F0E031D
-			public static int golfersLabel = 2131624733;
+			// aapt resource value: 0x7F0E031A
+			public static int golfer_count_selection_title = 2131624730;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int group_image = 2131624751;
+			// aapt resource value: 0x7F0E031B
+			public static int golfer_count_selection_two = 2131624731;
 			
-			// aapt resource value: 0x7F0E038D
-			public static int image = 2131624845;
+			// aapt resource value: 0x7F0E031F
+			public static int golfersLabel = 2131624735;
 			
-			// aapt resource value: 0x7F0E038E
-			public static int imageBackground = 2131624846;
-			
-			// aapt resource value: 0x7F0E0390
-			public static int imageIcon = 2131624848;
-			
-			// aapt resource value: 0x7F0E0392
-			public static int imageView = 2131624850;
-			
-			// aapt resource value: 0x7F0E0393
-			public static int imageView2 = 2131624851;
+			// aapt resource value: 0x7F0E0331
+			public static int group_image = 2131624753;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int imageView4 = 2131624852;
+			public static int image = 2131624852;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int imageViewContainer = 2131624853;
+			public static int imageBackground = 2131624853;
+			
+			// aapt resource value: 0x7F0E0397
+			public static int imageIcon = 2131624855;
+			
+			// aapt resource value: 0x7F0E0399
+			public static int imageView = 2131624857;
+			
+			// aapt resource value: 0x7F0E039A
+			public static int imageView2 = 2131624858;
+			
+			// aapt resource value: 0x7F0E039B
+			public static int imageView4 = 2131624859;
 			
 			// aapt resource value: 0x7F0E039C
-			public static int image_card = 2131624860;
+			public static int imageViewContainer = 2131624860;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int inner_container = 2131624898;
+			// aapt resource value: 0x7F0E03A3
+			public static int image_card = 2131624867;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int invoiceItemLayout = 2131624919;
+			// aapt resource value: 0x7F0E03CB
+			public static int inner_container = 2131624907;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int landing_page_view_animator = 2131624981;
+			// aapt resource value: 0x7F0E03E0
+			public static int invoiceItemLayout = 2131624928;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int loadingContainer = 2131625013;
+			// aapt resource value: 0x7F0E041E
+			public static int landing_page_view_animator = 2131624990;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int mainNoteLabel = 2131625042;
+			// aapt resource value: 0x7F0E043E
+			public static int loadingContainer = 2131625022;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int message = 2131625074;
+			// aapt resource value: 0x7F0E045B
+			public static int mainNoteLabel = 2131625051;
 			
-			// aapt resource value: 0x7F0E0477
-			public static int message_container = 2131625079;
+			// aapt resource value: 0x7F0E047B
+			public static int message = 2131625083;
 			
-			// aapt resource value: 0x7F0E048B
-			public static int modify_img = 2131625099;
+			// aapt resource value: 0x7F0E0480
+			public static int message_container = 2131625088;
 			
-			// aapt resource value: 0x7F0E048C
-			public static int modify_text = 2131625100;
+			// aapt resource value: 0x7F0E0494
+			public static int modify_img = 2131625108;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int name = 2131625106;
+			// aapt resource value: 0x7F0E0495
+			public static int modify_text = 2131625109;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int nearby_card_image = 2131625119;
+			// aapt resource value: 0x7F0E049B
+			public static int name = 2131625115;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int nearby_card_image_shadow = 2131625120;
+			// aapt resource value: 0x7F0E04A8
+			public static int nearby_card_image = 2131625128;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int number = 2131625137;
+			// aapt resource value: 0x7F0E04A9
+			public static int nearby_card_image_shadow = 2131625129;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int number_card = 2131625138;
+			// aapt resource value: 0x7F0E04BA
+			public static int number = 2131625146;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int one_golfer_option = 2131625144;
+			// aapt resource value: 0x7F0E04BB
+			public static int number_card = 2131625147;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int order = 2131625154;
+			// aapt resource value: 0x7F0E04C1
+			public static int one_golfer_option = 2131625153;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int order_delivered = 2131625155;
+			// aapt resource value: 0x7F0E04CB
+			public static int order = 2131625163;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int order_header_icon = 2131625156;
+			// aapt resource value: 0x7F0E04CC
+			public static int order_delivered = 2131625164;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int order_header_text = 2131625157;
+			// aapt resource value: 0x7F0E04CD
+			public static int order_header_icon = 2131625165;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int order_header_text_status = 2131625158;
+			// aapt resource value: 0x7F0E04CE
+			public static int order_header_text = 2131625166;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int order_number = 2131625160;
-			
-			// aapt resource value: 0x7F0E04C9
-			public static int orders_caption_status_layout = 2131625161;
-			
-			// aapt resource value: 0x7F0E04CA
-			public static int orerPlacedTextView = 2131625162;
+			// aapt resource value: 0x7F0E04CF
+			public static int order_header_text_status = 2131625167;
 			
 			// aapt resource value: 0x7F0E04D1
-			public static int overlay_imageView = 2131625169;
+			public static int order_number = 2131625169;
+			
+			// aapt resource value: 0x7F0E04D2
+			public static int orders_caption_status_layout = 2131625170;
+			
+			// aapt resource value: 0x7F0E04D3
+			public static int orerPlacedTextView = 2131625171;
 			
 			// aapt resource value: 0x7F0E04DA
-			public static int parent_container = 2131625178;
+			public static int overlay_imageView = 2131625178;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int parent_selected = 2131625179;
+			// aapt resource value: 0x7F0E04E3
+			public static int parent_container = 2131625187;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int payCheckinHeaderLayout = 2131625191;
+			// aapt resource value: 0x7F0E04E4
+			public static int parent_selected = 2131625188;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int paymentInfoLabel = 2131625199;
+			// aapt resource value: 0x7F0E04F0
+			public static int payCheckinHeaderLayout = 2131625200;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int phone_number = 2131625237;
+			// aapt resource value: 0x7F0E04F8
+			public static int paymentInfoLabel = 2131625208;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int pickUpButn = 2131625244;
+			// aapt resource value: 0x7F0E051E
+			public static int phone_number = 2131625246;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int pickUpButn_disabled_whitewash = 2131625245;
+			// aapt resource value: 0x7F0E0525
+			public static int pickUpButn = 2131625253;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int price = 2131625293;
+			// aapt resource value: 0x7F0E0526
+			public static int pickUpButn_disabled_whitewash = 2131625254;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int purchaseBtn = 2131625356;
+			// aapt resource value: 0x7F0E0556
+			public static int price = 2131625302;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int purchateTotalLabel = 2131625361;
+			// aapt resource value: 0x7F0E0595
+			public static int purchaseBtn = 2131625365;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int quantity = 2131625364;
+			// aapt resource value: 0x7F0E059A
+			public static int purchateTotalLabel = 2131625370;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int recyclerView = 2131625404;
-			
-			// aapt resource value: 0x7F0E05C2
-			public static int recyclerview = 2131625410;
-			
-			// aapt resource value: 0x7F0E05C3
-			public static int recyclerviewGroup = 2131625411;
-			
-			// aapt resource value: 0x7F0E05C4
-			public static int recyclerview_course = 2131625412;
+			// aapt resource value: 0x7F0E059D
+			public static int quantity = 2131625373;
 			
 			// aapt resource value: 0x7F0E05C5
-			public static int recyclerview_payment = 2131625413;
+			public static int recyclerView = 2131625413;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int recyclerview_product = 2131625414;
+			// aapt resource value: 0x7F0E05CB
+			public static int recyclerview = 2131625419;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerview_total = 2131625415;
+			// aapt resource value: 0x7F0E05CC
+			public static int recyclerviewGroup = 2131625420;
+			
+			// aapt resource value: 0x7F0E05CD
+			public static int recyclerview_course = 2131625421;
+			
+			// aapt resource value: 0x7F0E05CE
+			public static int recyclerview_payment = 2131625422;
+			
+			// aapt resource value: 0x7F0E05CF
+			public static int recyclerview_product = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int remove = 2131625424;
+			public static int recyclerview_total = 2131625424;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int reservationDetailsLabel = 2131625429;
+			// aapt resource value: 0x7F0E05D9
+			public static int remove = 2131625433;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int rightTitleTextView = 2131625458;
+			// aapt resource value: 0x7F0E05DE
+			public static int reservationDetailsLabel = 2131625438;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int scrollView = 2131625496;
+			// aapt resource value: 0x7F0E05FB
+			public static int rightTitleTextView = 2131625467;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int server_name = 2131625528;
+			// aapt resource value: 0x7F0E0621
+			public static int scrollView = 2131625505;
 			
-			// aapt resource value: 0x7F0E063A
-			public static int seven_golfers_option = 2131625530;
+			// aapt resource value: 0x7F0E0641
+			public static int server_name = 2131625537;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int six_golfers_option = 2131625534;
-			
-			// aapt resource value: 0x7F0E0646
-			public static int smMenuViewRight = 2131625542;
+			// aapt resource value: 0x7F0E0643
+			public static int seven_golfers_option = 2131625539;
 			
 			// aapt resource value: 0x7F0E0647
-			public static int smartPlayCheckInMessage = 2131625543;
+			public static int six_golfers_option = 2131625543;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int smartplayMenu = 2131625545;
+			// aapt resource value: 0x7F0E064F
+			public static int smMenuViewRight = 2131625551;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int sml = 2131625546;
+			// aapt resource value: 0x7F0E0650
+			public static int smartPlayCheckInMessage = 2131625552;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int startOrderButton = 2131625570;
+			// aapt resource value: 0x7F0E0652
+			public static int smartplayMenu = 2131625554;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int status = 2131625584;
+			// aapt resource value: 0x7F0E0653
+			public static int sml = 2131625555;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int subTitleRightTextView = 2131625589;
+			// aapt resource value: 0x7F0E066B
+			public static int startOrderButton = 2131625579;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int subtitleTextView = 2131625599;
+			// aapt resource value: 0x7F0E0679
+			public static int status = 2131625593;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int swipeToRefresh = 2131625612;
+			// aapt resource value: 0x7F0E067E
+			public static int subTitleRightTextView = 2131625598;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int teeTimeRating = 2131625638;
+			// aapt resource value: 0x7F0E0688
+			public static int subtitleTextView = 2131625608;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int textView2 = 2131625652;
+			// aapt resource value: 0x7F0E0695
+			public static int swipeToRefresh = 2131625621;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int textView3 = 2131625653;
+			// aapt resource value: 0x7F0E06AF
+			public static int teeTimeRating = 2131625647;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int three_golfers_option = 2131625666;
+			// aapt resource value: 0x7F0E06BD
+			public static int textView2 = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int time = 2131625669;
-			
-			// aapt resource value: 0x7F0E06C8
-			public static int time_header_text = 2131625672;
+			// aapt resource value: 0x7F0E06BE
+			public static int textView3 = 2131625662;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int title = 2131625675;
+			public static int three_golfers_option = 2131625675;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int titleTextView = 2131625680;
+			// aapt resource value: 0x7F0E06CE
+			public static int time = 2131625678;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int toolbar = 2131625694;
+			// aapt resource value: 0x7F0E06D2
+			public static int time_header_text = 2131625682;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int topFringeImage = 2131625700;
+			// aapt resource value: 0x7F0E06D5
+			public static int title = 2131625685;
+			
+			// aapt resource value: 0x7F0E06DA
+			public static int titleTextView = 2131625690;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int totalLabel = 2131625704;
+			public static int toolbar = 2131625704;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int total_info_title = 2131625708;
+			// aapt resource value: 0x7F0E06EE
+			public static int topFringeImage = 2131625710;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int total_info_value = 2131625709;
+			// aapt resource value: 0x7F0E06F2
+			public static int totalLabel = 2131625714;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int two_golfers_option = 2131625778;
+			// aapt resource value: 0x7F0E06F6
+			public static int total_info_title = 2131625718;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int txtProdName = 2131625779;
+			// aapt resource value: 0x7F0E06F7
+			public static int total_info_value = 2131625719;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int vaultIcon = 2131625825;
+			// aapt resource value: 0x7F0E073C
+			public static int two_golfers_option = 2131625788;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int vertical_line = 2131625829;
+			// aapt resource value: 0x7F0E073D
+			public static int txtProdName = 2131625789;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int whatsNextLabel = 2131625863;
+			// aapt resource value: 0x7F0E076B
+			public static int vaultIcon = 2131625835;
+			
+			// aapt resource value: 0x7F0E076F
+			public static int vertical_line = 2131625839;
+			
+			// aapt resource value: 0x7F0E0791
+			public static int whatsNextLabel = 2131625873;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CC
-			public static int fragment_golfer_count_selection = 2130968780;
+			// aapt resource value: 0x7F0400CF
+			public static int fragment_golfer_count_selection = 2130968783;
 			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_landing_page = 2130968791;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_landing_page = 2130968794;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_order_detail = 2130968809;
+			// aapt resource value: 0x7F0400EC
+			public static int fragment_order_detail = 2130968812;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_pay_checkIn = 2130968811;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_pay_checkIn = 2130968814;
 			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_product_list = 2130968816;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_product_list = 2130968819;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_smart_play_check_in = 2130968848;
+			// aapt resource value: 0x7F040113
+			public static int fragment_smart_play_check_in = 2130968851;
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_smart_play_checkout = 2130968849;
+			// aapt resource value: 0x7F040114
+			public static int fragment_smart_play_checkout = 2130968852;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_smart_play_order_history = 2130968850;
+			// aapt resource value: 0x7F040115
+			public static int fragment_smart_play_order_history = 2130968853;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968958;
+			// aapt resource value: 0x7F040181
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968961;
 			
-			// aapt resource value: 0x7F040197
-			public static int layout_checkIn_notes = 2130968983;
+			// aapt resource value: 0x7F04019A
+			public static int layout_checkIn_notes = 2130968986;
 			
-			// aapt resource value: 0x7F040198
-			public static int layout_checkIn_thank_you = 2130968984;
+			// aapt resource value: 0x7F04019B
+			public static int layout_checkIn_thank_you = 2130968987;
 			
-			// aapt resource value: 0x7F040199
-			public static int layout_checkout_product_item = 2130968985;
+			// aapt resource value: 0x7F04019C
+			public static int layout_checkout_product_item = 2130968988;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_delivery_option_info = 2130968993;
+			// aapt resource value: 0x7F0401A4
+			public static int layout_delivery_option_info = 2130968996;
 			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_group_item = 2130969042;
-			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_landing_not_at_this_course_item = 2130969056;
-			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_landing_page_check_in_item = 2130969057;
-			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_landing_page_collapsed_item = 2130969058;
+			// aapt resource value: 0x7F0401D5
+			public static int layout_group_item = 2130969045;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_landing_page_course_item = 2130969059;
+			public static int layout_landing_not_at_this_course_item = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_landing_page_expanded_item = 2130969060;
+			public static int layout_landing_page_check_in_item = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_landing_page_header_item = 2130969061;
+			public static int layout_landing_page_collapsed_item = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_landing_page_not_found_facility = 2130969062;
+			public static int layout_landing_page_course_item = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_landing_page_order_item = 2130969063;
+			public static int layout_landing_page_expanded_item = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_landing_page_permission_item = 2130969064;
+			public static int layout_landing_page_header_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_landing_page_reservation_info_item = 2130969065;
+			public static int layout_landing_page_not_found_facility = 2130969065;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_order_detail_product_item = 2130969074;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_landing_page_order_item = 2130969066;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_pay_checkIn_facility_item = 2130969075;
+			// aapt resource value: 0x7F0401EB
+			public static int layout_landing_page_permission_item = 2130969067;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_pay_checkIn_header_item = 2130969076;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_landing_page_reservation_info_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_pay_checkIn_invoice_item = 2130969077;
+			public static int layout_order_detail_product_item = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_pay_checkIn_option_item = 2130969078;
+			public static int layout_pay_checkIn_facility_item = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_pay_checkIn_reservation_item = 2130969079;
+			public static int layout_pay_checkIn_header_item = 2130969079;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_product_group_item = 2130969089;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_pay_checkIn_invoice_item = 2130969080;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_product_item = 2130969090;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_pay_checkIn_option_item = 2130969081;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_smart_play_menu_item = 2130969108;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_pay_checkIn_reservation_item = 2130969082;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_smart_play_order_cell_item = 2130969109;
+			// aapt resource value: 0x7F040204
+			public static int layout_product_group_item = 2130969092;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_smart_play_order_header_item = 2130969110;
+			// aapt resource value: 0x7F040205
+			public static int layout_product_item = 2130969093;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_smart_play_order_message_item = 2130969111;
+			public static int layout_smart_play_menu_item = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_smart_play_payment_base_item = 2130969112;
+			public static int layout_smart_play_order_cell_item = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_smart_play_payment_credit_card_item = 2130969113;
+			public static int layout_smart_play_order_header_item = 2130969113;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_total_info_item = 2130969124;
+			// aapt resource value: 0x7F04021A
+			public static int layout_smart_play_order_message_item = 2130969114;
 			
-			// aapt resource value: 0x7F04024D
-			public static int smart_menu_group = 2130969165;
+			// aapt resource value: 0x7F04021B
+			public static int layout_smart_play_payment_base_item = 2130969115;
+			
+			// aapt resource value: 0x7F04021C
+			public static int layout_smart_play_payment_credit_card_item = 2130969116;
+			
+			// aapt resource value: 0x7F040227
+			public static int layout_total_info_item = 2130969127;
+			
+			// aapt resource value: 0x7F040250
+			public static int smart_menu_group = 2130969168;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -25,20 +25,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E018F
 			public static int container = 2131624335;
 			
-			// aapt resource value: 0x7F0E0392
-			public static int imageView = 2131624850;
+			// aapt resource value: 0x7F0E0399
+			public static int imageView = 2131624857;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int overlayView = 2131625168;
+			// aapt resource value: 0x7F0E04D9
+			public static int overlayView = 2131625177;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int quickLinksGridView = 2131625365;
+			// aapt resource value: 0x7F0E059E
+			public static int quickLinksGridView = 2131625374;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int subtitleTextView = 2131625599;
+			// aapt resource value: 0x7F0E0688
+			public static int subtitleTextView = 2131625608;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int titleTextView = 2131625680;
+			// aapt resource value: 0x7F0E06DA
+			public static int titleTextView = 2131625690;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_quick_links = 2130968822;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_quick_links = 2130968825;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_quick_link_header = 2130968933;
+			// aapt resource value: 0x7F040168
+			public static int item_quick_link_header = 2130968936;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_quick_link_item = 2130968934;
+			// aapt resource value: 0x7F040169
+			public static int item_quick_link_item = 2130968937;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_sponsor_item = 2130968950;
+			// aapt resource value: 0x7F040179
+			public static int item_sponsor_item = 2130968953;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
