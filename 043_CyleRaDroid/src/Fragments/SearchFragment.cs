@@ -274,7 +274,6 @@ namespace CyleRa.Droid.Fragments
 		protected virtual void OnViewVisible()
 		{
 			AppAnalytics.ReportSearchResultsScreen();
-			AppAnalytics.ReportSearchResultsScreen();
 		}
 
 		public override void OnResultsLoaded(List<ItemResult> items, bool IsTimeToRefresh = false)
