@@ -228,23 +228,26 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F020112
 			public static int rate_tag_background = 2130837778;
 			
-			// aapt resource value: 0x7F02012F
-			public static int shape_cancel_reservation_dark_grey_border = 2130837807;
+			// aapt resource value: 0x7F02012E
+			public static int shake = 2130837806;
 			
 			// aapt resource value: 0x7F020130
-			public static int shape_cancel_reservation_grey_border = 2130837808;
+			public static int shape_cancel_reservation_dark_grey_border = 2130837808;
 			
 			// aapt resource value: 0x7F020131
-			public static int shape_cancel_reservation_red_border = 2130837809;
+			public static int shape_cancel_reservation_grey_border = 2130837809;
 			
 			// aapt resource value: 0x7F020132
-			public static int shape_cancel_reservation_toast_info = 2130837810;
+			public static int shape_cancel_reservation_red_border = 2130837810;
 			
 			// aapt resource value: 0x7F020133
-			public static int shape_cancel_reservation_toast_success = 2130837811;
+			public static int shape_cancel_reservation_toast_info = 2130837811;
 			
 			// aapt resource value: 0x7F020134
-			public static int shape_cancel_reservation_toast_warning = 2130837812;
+			public static int shape_cancel_reservation_toast_success = 2130837812;
+			
+			// aapt resource value: 0x7F020135
+			public static int shape_cancel_reservation_toast_warning = 2130837813;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -387,6 +390,12 @@ namespace CyleRa.Checkout.Droid {
 			
 			// aapt resource value: 0x7F0E0114
 			public static int bottom_ad = 2131624212;
+			
+			// aapt resource value: 0x7F0E0134
+			public static int button_keep_benefits = 2131624244;
+			
+			// aapt resource value: 0x7F0E0137
+			public static int button_turn_off_auto_renewal = 2131624247;
 			
 			// aapt resource value: 0x7F0E0139
 			public static int cancel = 2131624249;
@@ -604,6 +613,9 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0392
 			public static int imageView = 2131624850;
 			
+			// aapt resource value: 0x7F0E039B
+			public static int imageView_benefits = 2131624859;
+			
 			// aapt resource value: 0x7F0E03C3
 			public static int input = 2131624899;
 			
@@ -615,6 +627,9 @@ namespace CyleRa.Checkout.Droid {
 			
 			// aapt resource value: 0x7F0E0404
 			public static int labelTextView = 2131624964;
+			
+			// aapt resource value: 0x7F0E040D
+			public static int label_lose_benefits = 2131624973;
 			
 			// aapt resource value: 0x7F0E0416
 			public static int lanreDorLogoImage = 2131624982;
@@ -898,6 +913,9 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E063E
 			public static int six_golfers_option = 2131625534;
 			
+			// aapt resource value: 0x7F0E0659
+			public static int spinner_cancellation_reason = 2131625561;
+			
 			// aapt resource value: 0x7F0E065C
 			public static int splitPaymentSwitch = 2131625564;
 			
@@ -1141,6 +1159,9 @@ namespace CyleRa.Checkout.Droid {
 			
 			// aapt resource value: 0x7F0400A9
 			public static int fragment_add_promo_dialog_fragment = 2130968745;
+			
+			// aapt resource value: 0x7F0400AB
+			public static int fragment_auto_renewal_off = 2130968747;
 			
 			// aapt resource value: 0x7F0400AE
 			public static int fragment_cancellation_workflow = 2130968750;

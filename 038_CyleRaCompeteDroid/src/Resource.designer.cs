@@ -686,68 +686,68 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F020128
 			public static int sh_primary_button_disable = 2130837800;
 			
-			// aapt resource value: 0x7F02013B
-			public static int side_game_dot_com = 2130837819;
-			
 			// aapt resource value: 0x7F02013C
-			public static int side_game_skins_original = 2130837820;
+			public static int side_game_dot_com = 2130837820;
 			
 			// aapt resource value: 0x7F02013D
-			public static int square_button_filled_orange = 2130837821;
+			public static int side_game_skins_original = 2130837821;
 			
 			// aapt resource value: 0x7F02013E
-			public static int square_button_outline = 2130837822;
+			public static int square_button_filled_orange = 2130837822;
 			
 			// aapt resource value: 0x7F02013F
-			public static int stablefolrd_img = 2130837823;
+			public static int square_button_outline = 2130837823;
 			
 			// aapt resource value: 0x7F020140
-			public static int stats_sc_round_shape = 2130837824;
+			public static int stablefolrd_img = 2130837824;
 			
 			// aapt resource value: 0x7F020141
-			public static int stay_connected = 2130837825;
+			public static int stats_sc_round_shape = 2130837825;
 			
 			// aapt resource value: 0x7F020142
-			public static int stroke_min = 2130837826;
+			public static int stay_connected = 2130837826;
 			
 			// aapt resource value: 0x7F020143
-			public static int stroke_plus = 2130837827;
+			public static int stroke_min = 2130837827;
 			
 			// aapt resource value: 0x7F020144
-			public static int themed_background = 2130837828;
+			public static int stroke_plus = 2130837828;
 			
 			// aapt resource value: 0x7F020145
-			public static int touch_effect_btn = 2130837829;
+			public static int themed_background = 2130837829;
 			
 			// aapt resource value: 0x7F020146
-			public static int transparent_circle = 2130837830;
+			public static int touch_effect_btn = 2130837830;
 			
-			// aapt resource value: 0x7F020148
-			public static int uncheck = 2130837832;
+			// aapt resource value: 0x7F020147
+			public static int transparent_circle = 2130837831;
 			
 			// aapt resource value: 0x7F020149
-			public static int user_outline_white_blue_background = 2130837833;
+			public static int uncheck = 2130837833;
 			
 			// aapt resource value: 0x7F02014A
-			public static int usga_icon = 2130837834;
+			public static int user_outline_white_blue_background = 2130837834;
 			
 			// aapt resource value: 0x7F02014B
-			public static int verified_icon = 2130837835;
+			public static int usga_icon = 2130837835;
 			
 			// aapt resource value: 0x7F02014C
-			public static int whiteCheck = 2130837836;
+			public static int verified_icon = 2130837836;
 			
 			// aapt resource value: 0x7F02014D
-			public static int white_smooth_drawable = 2130837837;
+			public static int whiteCheck = 2130837837;
 			
 			// aapt resource value: 0x7F02014E
-			public static int white_smooth_semi_drawable = 2130837838;
+			public static int white_smooth_drawable = 2130837838;
 			
 			// aapt resource value: 0x7F02014F
-			public static int white_stroke_drawable = 2130837839;
+			public static int white_smooth_semi_drawable = 2130837839;
 			
 			// aapt resource value: 0x7F020150
-			public static int yellowCircleBg = 2130837840;
+			public static int white_stroke_drawable = 2130837840;
+			
+			// aapt resource value: 0x7F020151
+			public static int yellowCircleBg = 2130837841;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -790,46 +790,49 @@ namespace CyleRa.Droid {
 			public static int sh_smartplay_pay_check_in_rounded_corners_grey = 2130837805;
 			
 			// aapt resource value: 0x7F02012E
-			public static int shape_badge_top_pick_elrelix = 2130837806;
+			public static int shake = 2130837806;
 			
 			// aapt resource value: 0x7F02012F
-			public static int shape_cancel_reservation_dark_grey_border = 2130837807;
+			public static int shape_badge_top_pick_elrelix = 2130837807;
 			
 			// aapt resource value: 0x7F020130
-			public static int shape_cancel_reservation_grey_border = 2130837808;
+			public static int shape_cancel_reservation_dark_grey_border = 2130837808;
 			
 			// aapt resource value: 0x7F020131
-			public static int shape_cancel_reservation_red_border = 2130837809;
+			public static int shape_cancel_reservation_grey_border = 2130837809;
 			
 			// aapt resource value: 0x7F020132
-			public static int shape_cancel_reservation_toast_info = 2130837810;
+			public static int shape_cancel_reservation_red_border = 2130837810;
 			
 			// aapt resource value: 0x7F020133
-			public static int shape_cancel_reservation_toast_success = 2130837811;
+			public static int shape_cancel_reservation_toast_info = 2130837811;
 			
 			// aapt resource value: 0x7F020134
-			public static int shape_cancel_reservation_toast_warning = 2130837812;
+			public static int shape_cancel_reservation_toast_success = 2130837812;
 			
 			// aapt resource value: 0x7F020135
-			public static int shape_deal_border_round_corners = 2130837813;
+			public static int shape_cancel_reservation_toast_warning = 2130837813;
 			
 			// aapt resource value: 0x7F020136
-			public static int shape_gp_blue_rounded_corners = 2130837814;
+			public static int shape_deal_border_round_corners = 2130837814;
 			
 			// aapt resource value: 0x7F020137
-			public static int shape_gp_deal_round_corners = 2130837815;
+			public static int shape_gp_blue_rounded_corners = 2130837815;
 			
 			// aapt resource value: 0x7F020138
-			public static int shape_gray_border_round_corners = 2130837816;
+			public static int shape_gp_deal_round_corners = 2130837816;
 			
 			// aapt resource value: 0x7F020139
-			public static int shape_hot_deals_orange_round_corners = 2130837817;
+			public static int shape_gray_border_round_corners = 2130837817;
 			
 			// aapt resource value: 0x7F02013A
-			public static int shape_hot_deals_round_corners = 2130837818;
+			public static int shape_hot_deals_orange_round_corners = 2130837818;
 			
-			// aapt resource value: 0x7F020147
-			public static int tt_rate_background = 2130837831;
+			// aapt resource value: 0x7F02013B
+			public static int shape_hot_deals_round_corners = 2130837819;
+			
+			// aapt resource value: 0x7F020148
+			public static int tt_rate_background = 2130837832;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

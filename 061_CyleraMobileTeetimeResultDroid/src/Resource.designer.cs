@@ -145,26 +145,26 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0200D5
 			public static int ic_walking = 2130837717;
 			
-			// aapt resource value: 0x7F02012E
-			public static int shape_badge_top_pick_elrelix = 2130837806;
-			
-			// aapt resource value: 0x7F020135
-			public static int shape_deal_border_round_corners = 2130837813;
+			// aapt resource value: 0x7F02012F
+			public static int shape_badge_top_pick_elrelix = 2130837807;
 			
 			// aapt resource value: 0x7F020136
-			public static int shape_gp_blue_rounded_corners = 2130837814;
+			public static int shape_deal_border_round_corners = 2130837814;
 			
 			// aapt resource value: 0x7F020137
-			public static int shape_gp_deal_round_corners = 2130837815;
+			public static int shape_gp_blue_rounded_corners = 2130837815;
 			
 			// aapt resource value: 0x7F020138
-			public static int shape_gray_border_round_corners = 2130837816;
+			public static int shape_gp_deal_round_corners = 2130837816;
 			
 			// aapt resource value: 0x7F020139
-			public static int shape_hot_deals_orange_round_corners = 2130837817;
+			public static int shape_gray_border_round_corners = 2130837817;
 			
 			// aapt resource value: 0x7F02013A
-			public static int shape_hot_deals_round_corners = 2130837818;
+			public static int shape_hot_deals_orange_round_corners = 2130837818;
+			
+			// aapt resource value: 0x7F02013B
+			public static int shape_hot_deals_round_corners = 2130837819;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1,5 +1,6 @@
 // Stand-in for the AndroidX.RecyclerView and Mono.Android members that the VIP checkout screens
 // (034) use: finding the holder bound at a position, scrolling to a row, the recycled-holder pool,
+// an array adapter made over a list of values,
 // and the device's feature check (no telephony on the host). Only the members the project's files
 // call.
 using System.Collections.Generic;
@@ -46,5 +47,18 @@ namespace Android.Content.PM
 
         /// <summary>The host is no phone: it has none of the device features.</summary>
         public virtual bool HasSystemFeature (string name) => false;
+    }
+}
+
+namespace Android.Widget
+{
+    public partial class ArrayAdapter<T>
+    {
+        /// <summary>An adapter over the given values, shown in the resource's text view.</summary>
+        public ArrayAdapter (Android.Content.Context context, int resource, IList<T> objects) : this (context, resource)
+        {
+            if (objects != null)
+                values.AddRange (objects);
+        }
     }
 }
