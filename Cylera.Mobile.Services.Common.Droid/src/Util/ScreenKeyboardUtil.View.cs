@@ -7,7 +7,7 @@ namespace Cylera.Mobile.Services.Common.Droid.Util
     public static partial class ScreenKeyboardUtil
     {
         /// <summary>
-        /// Hides the soft keyboard opened for the view's window.
+        /// Hides the soft keyboard that the view's window shows; without a view nothing happens.
         /// </summary>
         public static void HideKeyboard(View view)
         {
