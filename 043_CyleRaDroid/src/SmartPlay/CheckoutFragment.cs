@@ -13,6 +13,7 @@ using CyleRa.Droid.CheckoutFlow;
 using CyleRa.Mobile.AppTheme.Droid;
 using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Smart.Play.Droid.Checkout;
+using Cylera.Smart.Play.Droid.Checkout.Adapters;
 using Cylera.Smart.Play.Model.Providers;
 using Cylera.Smart.Play.Model.Services.Devices;
 using Cylera.Smart.Play.Model.Services.Orders;

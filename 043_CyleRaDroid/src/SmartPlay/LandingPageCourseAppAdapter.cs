@@ -6,6 +6,7 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Mobile.AppTheme.Droid;
+using Cylera.Smart.Play.Droid.Checkout.Adapters;
 using Cylera.Smart.Play.Droid.LandingPage;
 using Cylera.Smart.Play.Droid.Menu.Adapters;
 using Cylera.Smart.Play.ViewModels.LandingPage.Data;

@@ -4,6 +4,7 @@ using Android.Views;
 using Android.Widget;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Mobile.AppTheme.Droid;
+using Cylera.Smart.Play.Droid.Checkout.Adapters;
 using Cylera.Smart.Play.ViewModels.Checkout.Data;
 using System.Collections.Generic;
 
