@@ -2,8 +2,8 @@
 // app's commerce screens (043): the spinner progress dialog, hiding a dialog and setting an alert's
 // message, the framework grid layout, Material's card view with its stroke, and the tab bar's
 // selection listener (told of the tab left and the tab chosen when a tab is selected), the floating
-// button's size (and its support-library name), a recycler adapter's attach and detach hooks, and a
-// fragment's user-visible hint.
+// button's size (and its support-library name), and a recycler adapter's attach and detach
+// hooks.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -154,14 +154,5 @@ namespace AndroidX.RecyclerView.Widget
             {
             }
         }
-    }
-}
-
-namespace AndroidX.Fragment.App
-{
-    public partial class Fragment
-    {
-        /// <summary>Whether the fragment's page is the one shown (a pager sets it); true unless set.</summary>
-        public virtual bool UserVisibleHint { get; set; } = true;
     }
 }
