@@ -19,8 +19,10 @@ namespace CyleRa.Checkout.Service.Refit
 
         public static TApi For(HttpClient httpClient, RefitSettings settings)
         {
-            // TApi's own routes name an {api-version} no parameter fills; they are still built.
-            settings.AllowUnmatchedRouteParameters = true;
+            // TApi's own routes name an {api-version} no parameter fills; they are still built. The
+            // proxy's own copy carries this, so the clients that share the caller's settings keep theirs.
+            settings = new RefitSettings(settings.ContentSerializer, settings.UrlParameterFormatter,
+                settings.FormUrlEncodedParameterFormatter, settings.UrlParameterKeyFormatter) { AllowUnmatchedRouteParameters = true };
             var proxy = Create<TApi, RefitApiProxy<TApi, TRefit>>();
             ((RefitApiProxy<TApi, TRefit>)(object)proxy).client = RestService.For<TRefit>(httpClient, settings);
             return proxy;

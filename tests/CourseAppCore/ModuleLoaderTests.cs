@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Net.Http;
+using CyleRa.Checkout.Service.Api;
+using CyleRa.Checkout.Service.Refit;
+using Refit;
 using CyleRa.Model;
 using Microsoft.Extensions.Configuration;
 using CyleRa.Business;
@@ -76,6 +80,17 @@ namespace Tests.CourseAppCore
 
             Analytics.Verify(a => a.OnEvent("pmpImpression", "PMP", "PMP Impression", "Pine Hills | 42"), Times.Once);
             Analytics.Verify(a => a.OnEvent("standardImpression", It.IsAny<string>(), It.IsAny<string>(), It.IsAny<string>()), Times.Never);
+        }
+
+        [Fact]
+        public void CheckoutClientsLeaveTheSharedSettingsAsTheyWere()
+        {
+            var settings = new RefitSettings();
+
+            RefitApiProxy<ICyleRaFacilityApi, ICyleRaFacilityApiRefit>.For(
+                new HttpClient { BaseAddress = new Uri("https://api.teetimes.example") }, settings);
+
+            Assert.False(settings.AllowUnmatchedRouteParameters);
         }
     }
 }

@@ -16,6 +16,8 @@ using CyleRa.Business.Services.AppEntryFlow.Service;
 using CyleRa.Business.Services.DeepLinks.ViewModel;
 using CyleRa.Business.Common;
 using CyleRa.Business.Services.Reviews;
+using IMembershipPopUpPresenter = CyleRa.Business.Services.Membership.IMembershipPopUpPresenter;
+using IMembershipPopUpService = CyleRa.Business.Services.Membership.IMembershipPopUpService;
 
 namespace CyleRa.Business.Navigation
 {
