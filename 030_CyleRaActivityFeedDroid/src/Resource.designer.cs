@@ -63,47 +63,47 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E01DF
 			public static int dateLabel = 2131624415;
 			
-			// aapt resource value: 0x7F0E038D
-			public static int image = 2131624845;
+			// aapt resource value: 0x7F0E0394
+			public static int image = 2131624852;
 			
-			// aapt resource value: 0x7F0E0392
-			public static int imageView = 2131624850;
+			// aapt resource value: 0x7F0E0399
+			public static int imageView = 2131624857;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int loadingAnimationView = 2131625012;
+			// aapt resource value: 0x7F0E043D
+			public static int loadingAnimationView = 2131625021;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int main_action = 2131625043;
+			// aapt resource value: 0x7F0E045C
+			public static int main_action = 2131625052;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int message = 2131625074;
+			// aapt resource value: 0x7F0E047B
+			public static int message = 2131625083;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int overflowMenu = 2131625166;
+			// aapt resource value: 0x7F0E04D7
+			public static int overflowMenu = 2131625175;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int recyclerView = 2131625404;
+			// aapt resource value: 0x7F0E05C5
+			public static int recyclerView = 2131625413;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int static_information_view_container = 2131625582;
+			// aapt resource value: 0x7F0E0677
+			public static int static_information_view_container = 2131625591;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int swipeRefresh = 2131625610;
+			// aapt resource value: 0x7F0E0693
+			public static int swipeRefresh = 2131625619;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int textCircleView = 2131625649;
+			// aapt resource value: 0x7F0E06BA
+			public static int textCircleView = 2131625658;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int textLabel = 2131625650;
+			// aapt resource value: 0x7F0E06BB
+			public static int textLabel = 2131625659;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int title = 2131625675;
+			// aapt resource value: 0x7F0E06D5
+			public static int title = 2131625685;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int titleLabel = 2131625676;
+			// aapt resource value: 0x7F0E06D6
+			public static int titleLabel = 2131625686;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int viewSwitcher = 2131625837;
+			// aapt resource value: 0x7F0E0777
+			public static int viewSwitcher = 2131625847;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_personal_activity_feed = 2130968814;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_personal_activity_feed = 2130968817;
 			
-			// aapt resource value: 0x7F04012A
-			public static int item_activity_feed_footer = 2130968874;
+			// aapt resource value: 0x7F04012D
+			public static int item_activity_feed_footer = 2130968877;
 			
-			// aapt resource value: 0x7F04012B
-			public static int item_activity_feed_item = 2130968875;
+			// aapt resource value: 0x7F04012E
+			public static int item_activity_feed_item = 2130968878;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -121,155 +121,155 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E01E1
 			public static int dateOfBirthFieldLayout = 2131624417;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int emailAddressField = 2131624495;
-			
 			// aapt resource value: 0x7F0E0230
-			public static int emailAddressFieldLayout = 2131624496;
+			public static int emailAddressField = 2131624496;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int emailEd = 2131624498;
+			// aapt resource value: 0x7F0E0231
+			public static int emailAddressFieldLayout = 2131624497;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int email_address_ed = 2131624502;
+			// aapt resource value: 0x7F0E0233
+			public static int emailEd = 2131624499;
 			
 			// aapt resource value: 0x7F0E0237
-			public static int email_address_il = 2131624503;
+			public static int email_address_ed = 2131624503;
 			
-			// aapt resource value: 0x7F0E02A9
-			public static int firstNameEd = 2131624617;
+			// aapt resource value: 0x7F0E0238
+			public static int email_address_il = 2131624504;
 			
 			// aapt resource value: 0x7F0E02AB
-			public static int firstNameField = 2131624619;
+			public static int firstNameEd = 2131624619;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int firstNameFieldLayout = 2131624620;
+			// aapt resource value: 0x7F0E02AD
+			public static int firstNameField = 2131624621;
 			
-			// aapt resource value: 0x7F0E02EC
-			public static int genderSpinner = 2131624684;
+			// aapt resource value: 0x7F0E02AE
+			public static int firstNameFieldLayout = 2131624622;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int gnImage = 2131624711;
+			// aapt resource value: 0x7F0E02EE
+			public static int genderSpinner = 2131624686;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int handicapContainerView = 2131624762;
-			
-			// aapt resource value: 0x7F0E033B
-			public static int handicapDecreaseValueImage = 2131624763;
+			// aapt resource value: 0x7F0E0309
+			public static int gnImage = 2131624713;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int handicapDecreaseValueView = 2131624764;
+			public static int handicapContainerView = 2131624764;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int handicapIncreaseValueImage = 2131624768;
+			// aapt resource value: 0x7F0E033D
+			public static int handicapDecreaseValueImage = 2131624765;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int handicapIncreaseValueView = 2131624769;
+			// aapt resource value: 0x7F0E033E
+			public static int handicapDecreaseValueView = 2131624766;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int handicapSlider = 2131624774;
+			// aapt resource value: 0x7F0E0342
+			public static int handicapIncreaseValueImage = 2131624770;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int handicapStaticLabel = 2131624775;
+			// aapt resource value: 0x7F0E0343
+			public static int handicapIncreaseValueView = 2131624771;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int handicapValueLabel = 2131624778;
+			// aapt resource value: 0x7F0E0348
+			public static int handicapSlider = 2131624776;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageViewStep = 2131624857;
+			// aapt resource value: 0x7F0E0349
+			public static int handicapStaticLabel = 2131624777;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int lastNameEd = 2131624983;
+			// aapt resource value: 0x7F0E034C
+			public static int handicapValueLabel = 2131624780;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int lastNameField = 2131624985;
+			// aapt resource value: 0x7F0E03A0
+			public static int imageViewStep = 2131624864;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int lastNameFieldLayout = 2131624986;
+			// aapt resource value: 0x7F0E0420
+			public static int lastNameEd = 2131624992;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int logInBtn = 2131625020;
+			// aapt resource value: 0x7F0E0422
+			public static int lastNameField = 2131624994;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int loginBenefitsLabel = 2131625021;
+			// aapt resource value: 0x7F0E0423
+			public static int lastNameFieldLayout = 2131624995;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int optin_desc = 2131625146;
+			// aapt resource value: 0x7F0E0445
+			public static int logInBtn = 2131625029;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int optin_header = 2131625147;
+			// aapt resource value: 0x7F0E0446
+			public static int loginBenefitsLabel = 2131625030;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int optin_sub_header = 2131625148;
+			// aapt resource value: 0x7F0E04C3
+			public static int optin_desc = 2131625155;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int optin_switch = 2131625149;
+			// aapt resource value: 0x7F0E04C4
+			public static int optin_header = 2131625156;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int passwordEd = 2131625184;
+			// aapt resource value: 0x7F0E04C5
+			public static int optin_sub_header = 2131625157;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int password_ed = 2131625189;
+			// aapt resource value: 0x7F0E04C6
+			public static int optin_switch = 2131625158;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int phoneNumberEd = 2131625232;
+			// aapt resource value: 0x7F0E04E9
+			public static int passwordEd = 2131625193;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int phoneNumberField = 2131625233;
+			// aapt resource value: 0x7F0E04EE
+			public static int password_ed = 2131625198;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int phoneNumberFieldLayout = 2131625234;
+			// aapt resource value: 0x7F0E0519
+			public static int phoneNumberEd = 2131625241;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int phone_number_ed = 2131625238;
+			// aapt resource value: 0x7F0E051A
+			public static int phoneNumberField = 2131625242;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int phone_number_il = 2131625239;
+			// aapt resource value: 0x7F0E051B
+			public static int phoneNumberFieldLayout = 2131625243;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int postalCodeField = 2131625288;
+			// aapt resource value: 0x7F0E051F
+			public static int phone_number_ed = 2131625247;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int postalCodeFieldLayout = 2131625289;
+			// aapt resource value: 0x7F0E0520
+			public static int phone_number_il = 2131625248;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int resetPassword = 2131625431;
+			// aapt resource value: 0x7F0E0551
+			public static int postalCodeField = 2131625297;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int spinner_country = 2131625562;
+			// aapt resource value: 0x7F0E0552
+			public static int postalCodeFieldLayout = 2131625298;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int spinner_state = 2131625563;
+			// aapt resource value: 0x7F0E05E0
+			public static int resetPassword = 2131625440;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int stateProvinceSpinner = 2131625577;
+			// aapt resource value: 0x7F0E0663
+			public static int spinner_country = 2131625571;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int state_label = 2131625578;
+			// aapt resource value: 0x7F0E0664
+			public static int spinner_state = 2131625572;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int toolbar = 2131625694;
+			// aapt resource value: 0x7F0E0672
+			public static int stateProvinceSpinner = 2131625586;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int updateProfileButton = 2131625795;
+			// aapt resource value: 0x7F0E0673
+			public static int state_label = 2131625587;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int usernameEd = 2131625815;
+			// aapt resource value: 0x7F0E06E8
+			public static int toolbar = 2131625704;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int usernameField = 2131625816;
+			// aapt resource value: 0x7F0E074D
+			public static int updateProfileButton = 2131625805;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int usernameFieldLayout = 2131625817;
+			// aapt resource value: 0x7F0E0761
+			public static int usernameEd = 2131625825;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int viewAnimator = 2131625833;
+			// aapt resource value: 0x7F0E0762
+			public static int usernameField = 2131625826;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int zipcodeEd = 2131625873;
+			// aapt resource value: 0x7F0E0763
+			public static int usernameFieldLayout = 2131625827;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int zipcodeEdLayout = 2131625874;
+			// aapt resource value: 0x7F0E0773
+			public static int viewAnimator = 2131625843;
+			
+			// aapt resource value: 0x7F0E079B
+			public static int zipcodeEd = 2131625883;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int zipcodeEdLayout = 2131625884;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A5
-			public static int fragment_account_creation = 2130968741;
-			
 			// aapt resource value: 0x7F0400A8
-			public static int fragment_account_edit = 2130968744;
+			public static int fragment_account_creation = 2130968744;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_login = 2130968795;
+			// aapt resource value: 0x7F0400AB
+			public static int fragment_account_edit = 2130968747;
 			
-			// aapt resource value: 0x7F0400EA
-			public static int fragment_password_recovery = 2130968810;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_login = 2130968798;
 			
-			// aapt resource value: 0x7F040192
-			public static int layout_account_edit_spinner = 2130968978;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_password_recovery = 2130968813;
 			
-			// aapt resource value: 0x7F040193
-			public static int layout_account_edit_spinner_item = 2130968979;
+			// aapt resource value: 0x7F040195
+			public static int layout_account_edit_spinner = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int layout_blocker_view = 2130968982;
+			public static int layout_account_edit_spinner_item = 2130968982;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_guest_form = 2130969043;
+			// aapt resource value: 0x7F040199
+			public static int layout_blocker_view = 2130968985;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_spinner_item_contry_state_dropdown = 2130969116;
+			// aapt resource value: 0x7F0401D6
+			public static int layout_guest_form = 2130969046;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_spinner_item_contry_state_white = 2130969117;
+			// aapt resource value: 0x7F04021F
+			public static int layout_spinner_item_contry_state_dropdown = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_spinner_item_contry_state_white = 2130969120;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -267,398 +267,398 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E01E1
 			public static int dateOfBirthFieldLayout = 2131624417;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int declineBtn = 2131624427;
-			
-			// aapt resource value: 0x7F0E01FB
-			public static int description_1 = 2131624443;
+			// aapt resource value: 0x7F0E01EC
+			public static int declineBtn = 2131624428;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int description_2 = 2131624444;
+			public static int description_1 = 2131624444;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int detailButton = 2131624449;
+			// aapt resource value: 0x7F0E01FD
+			public static int description_2 = 2131624445;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int editUserPhotoButton = 2131624488;
+			// aapt resource value: 0x7F0E0202
+			public static int detailButton = 2131624450;
 			
 			// aapt resource value: 0x7F0E0229
-			public static int editUserPhotoProgressbar = 2131624489;
+			public static int editUserPhotoButton = 2131624489;
 			
 			// aapt resource value: 0x7F0E022A
-			public static int editing_fragment_handicap_container = 2131624490;
+			public static int editUserPhotoProgressbar = 2131624490;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int emailAddressField = 2131624495;
+			// aapt resource value: 0x7F0E022B
+			public static int editing_fragment_handicap_container = 2131624491;
 			
 			// aapt resource value: 0x7F0E0230
-			public static int emailAddressFieldLayout = 2131624496;
+			public static int emailAddressField = 2131624496;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int errorTitle = 2131624523;
+			// aapt resource value: 0x7F0E0231
+			public static int emailAddressFieldLayout = 2131624497;
 			
 			// aapt resource value: 0x7F0E024D
-			public static int error_message = 2131624525;
+			public static int errorTitle = 2131624525;
 			
-			// aapt resource value: 0x7F0E024E
-			public static int error_messages = 2131624526;
+			// aapt resource value: 0x7F0E024F
+			public static int error_message = 2131624527;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int facilityImage = 2131624565;
+			// aapt resource value: 0x7F0E0250
+			public static int error_messages = 2131624528;
 			
-			// aapt resource value: 0x7F0E027D
-			public static int facilityName = 2131624573;
+			// aapt resource value: 0x7F0E0277
+			public static int facilityImage = 2131624567;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int firstNameField = 2131624619;
+			// aapt resource value: 0x7F0E027F
+			public static int facilityName = 2131624575;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int firstNameFieldLayout = 2131624620;
+			// aapt resource value: 0x7F0E02AD
+			public static int firstNameField = 2131624621;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int footerContainerView = 2131624626;
+			// aapt resource value: 0x7F0E02AE
+			public static int firstNameFieldLayout = 2131624622;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int footerLabel = 2131624627;
+			// aapt resource value: 0x7F0E02B4
+			public static int footerContainerView = 2131624628;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int friendCountLabel = 2131624665;
+			// aapt resource value: 0x7F0E02B5
+			public static int footerLabel = 2131624629;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int genderField = 2131624680;
+			// aapt resource value: 0x7F0E02DB
+			public static int friendCountLabel = 2131624667;
 			
-			// aapt resource value: 0x7F0E02E9
-			public static int genderFieldLayout = 2131624681;
+			// aapt resource value: 0x7F0E02EA
+			public static int genderField = 2131624682;
 			
-			// aapt resource value: 0x7F0E02EC
-			public static int genderSpinner = 2131624684;
+			// aapt resource value: 0x7F0E02EB
+			public static int genderFieldLayout = 2131624683;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int golfFrequencyContainerView = 2131624714;
-			
-			// aapt resource value: 0x7F0E030B
-			public static int golfFrequencyField = 2131624715;
+			// aapt resource value: 0x7F0E02EE
+			public static int genderSpinner = 2131624686;
 			
 			// aapt resource value: 0x7F0E030C
-			public static int golfFrequencyFieldLayout = 2131624716;
+			public static int golfFrequencyContainerView = 2131624716;
 			
 			// aapt resource value: 0x7F0E030D
-			public static int golfFrequencyLabel = 2131624717;
+			public static int golfFrequencyField = 2131624717;
 			
 			// aapt resource value: 0x7F0E030E
-			public static int golfFrequencySpinner = 2131624718;
+			public static int golfFrequencyFieldLayout = 2131624718;
 			
-			// aapt resource value: 0x7F0E0331
-			public static int guest_description = 2131624753;
+			// aapt resource value: 0x7F0E030F
+			public static int golfFrequencyLabel = 2131624719;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int guest_link = 2131624758;
+			// aapt resource value: 0x7F0E0310
+			public static int golfFrequencySpinner = 2131624720;
+			
+			// aapt resource value: 0x7F0E0333
+			public static int guest_description = 2131624755;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int guest_view = 2131624760;
+			public static int guest_link = 2131624760;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicapContainerView = 2131624762;
+			public static int guest_view = 2131624762;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int handicapField = 2131624766;
+			// aapt resource value: 0x7F0E033C
+			public static int handicapContainerView = 2131624764;
 			
-			// aapt resource value: 0x7F0E033F
-			public static int handicapFieldLayout = 2131624767;
+			// aapt resource value: 0x7F0E0340
+			public static int handicapField = 2131624768;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int handicap_message = 2131624786;
-			
-			// aapt resource value: 0x7F0E0353
-			public static int handicap_title = 2131624787;
+			// aapt resource value: 0x7F0E0341
+			public static int handicapFieldLayout = 2131624769;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int handicap_value = 2131624788;
+			public static int handicap_message = 2131624788;
 			
-			// aapt resource value: 0x7F0E035D
-			public static int headerTitle = 2131624797;
+			// aapt resource value: 0x7F0E0355
+			public static int handicap_title = 2131624789;
 			
-			// aapt resource value: 0x7F0E038D
-			public static int image = 2131624845;
+			// aapt resource value: 0x7F0E0356
+			public static int handicap_value = 2131624790;
 			
-			// aapt resource value: 0x7F0E0392
-			public static int imageView = 2131624850;
+			// aapt resource value: 0x7F0E035F
+			public static int headerTitle = 2131624799;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int image_guest = 2131624861;
+			// aapt resource value: 0x7F0E0394
+			public static int image = 2131624852;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imgProfile = 2131624864;
+			// aapt resource value: 0x7F0E0399
+			public static int imageView = 2131624857;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int imgStatus = 2131624866;
+			// aapt resource value: 0x7F0E03A4
+			public static int image_guest = 2131624868;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int invitationLabel = 2131624903;
+			// aapt resource value: 0x7F0E03A7
+			public static int imgProfile = 2131624871;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int inviteAddress = 2131624904;
+			// aapt resource value: 0x7F0E03A9
+			public static int imgStatus = 2131624873;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int inviteDescriptionTextView = 2131624905;
+			// aapt resource value: 0x7F0E03D0
+			public static int invitationLabel = 2131624912;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int inviteGolfers = 2131624906;
+			// aapt resource value: 0x7F0E03D1
+			public static int inviteAddress = 2131624913;
 			
-			// aapt resource value: 0x7F0E03CD
-			public static int inviteLayout = 2131624909;
+			// aapt resource value: 0x7F0E03D2
+			public static int inviteDescriptionTextView = 2131624914;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int inviteTextView = 2131624910;
+			// aapt resource value: 0x7F0E03D3
+			public static int inviteGolfers = 2131624915;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int inviteTime = 2131624911;
+			// aapt resource value: 0x7F0E03D6
+			public static int inviteLayout = 2131624918;
 			
-			// aapt resource value: 0x7F0E03D4
-			public static int inviterLayout = 2131624916;
+			// aapt resource value: 0x7F0E03D7
+			public static int inviteTextView = 2131624919;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int iv_userPhoto = 2131624949;
+			// aapt resource value: 0x7F0E03D8
+			public static int inviteTime = 2131624920;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int lastNameField = 2131624985;
+			// aapt resource value: 0x7F0E03DD
+			public static int inviterLayout = 2131624925;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int lastNameFieldLayout = 2131624986;
+			// aapt resource value: 0x7F0E03FE
+			public static int iv_userPhoto = 2131624958;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int link = 2131625001;
+			// aapt resource value: 0x7F0E0422
+			public static int lastNameField = 2131624994;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int locationLabel = 2131625018;
+			// aapt resource value: 0x7F0E0423
+			public static int lastNameFieldLayout = 2131624995;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int locationProfile = 2131625019;
+			// aapt resource value: 0x7F0E0432
+			public static int link = 2131625010;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int name = 2131625106;
+			// aapt resource value: 0x7F0E0443
+			public static int locationLabel = 2131625027;
 			
-			// aapt resource value: 0x7F0E0493
-			public static int nameLabel = 2131625107;
+			// aapt resource value: 0x7F0E0444
+			public static int locationProfile = 2131625028;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int nameProfile = 2131625108;
+			// aapt resource value: 0x7F0E049B
+			public static int name = 2131625115;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int nameText = 2131625109;
+			// aapt resource value: 0x7F0E049C
+			public static int nameLabel = 2131625116;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int pb_editPhoto = 2131625211;
+			// aapt resource value: 0x7F0E049D
+			public static int nameProfile = 2131625117;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int pendingTag = 2131625227;
+			// aapt resource value: 0x7F0E049E
+			public static int nameText = 2131625118;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int phoneNumberField = 2131625233;
+			// aapt resource value: 0x7F0E0504
+			public static int pb_editPhoto = 2131625220;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int phoneNumberFieldLayout = 2131625234;
+			// aapt resource value: 0x7F0E0514
+			public static int pendingTag = 2131625236;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int placeholderImageView = 2131625248;
+			// aapt resource value: 0x7F0E051A
+			public static int phoneNumberField = 2131625242;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int playStyleContainerView = 2131625249;
+			// aapt resource value: 0x7F0E051B
+			public static int phoneNumberFieldLayout = 2131625243;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int playStyleOptionTextView = 2131625250;
+			// aapt resource value: 0x7F0E0529
+			public static int placeholderImageView = 2131625257;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int playStyleOptionsView = 2131625251;
+			// aapt resource value: 0x7F0E052A
+			public static int playStyleContainerView = 2131625258;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int plus_handicap_radio = 2131625265;
+			// aapt resource value: 0x7F0E052B
+			public static int playStyleOptionTextView = 2131625259;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int plus_handicap_symbol = 2131625266;
+			// aapt resource value: 0x7F0E052C
+			public static int playStyleOptionsView = 2131625260;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int plus_handicap_title = 2131625267;
+			// aapt resource value: 0x7F0E053A
+			public static int plus_handicap_radio = 2131625274;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int png_defaultProfile = 2131625268;
+			// aapt resource value: 0x7F0E053B
+			public static int plus_handicap_symbol = 2131625275;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int postalCodeField = 2131625288;
+			// aapt resource value: 0x7F0E053C
+			public static int plus_handicap_title = 2131625276;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int postalCodeFieldLayout = 2131625289;
+			// aapt resource value: 0x7F0E053D
+			public static int png_defaultProfile = 2131625277;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int privacy_green_check = 2131625311;
+			// aapt resource value: 0x7F0E0551
+			public static int postalCodeField = 2131625297;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int privacy_loading = 2131625312;
+			// aapt resource value: 0x7F0E0552
+			public static int postalCodeFieldLayout = 2131625298;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int privacy_settings_description = 2131625313;
-			
-			// aapt resource value: 0x7F0E0562
-			public static int privacy_settings_recyclerView = 2131625314;
-			
-			// aapt resource value: 0x7F0E0563
-			public static int privacy_settings_value = 2131625315;
-			
-			// aapt resource value: 0x7F0E0564
-			public static int privacy_settings_value_description = 2131625316;
-			
-			// aapt resource value: 0x7F0E0565
-			public static int privacy_settings_values_recycler_view = 2131625317;
-			
-			// aapt resource value: 0x7F0E0566
-			public static int privacy_toolbar = 2131625318;
+			// aapt resource value: 0x7F0E0568
+			public static int privacy_green_check = 2131625320;
 			
 			// aapt resource value: 0x7F0E0569
-			public static int profileActionButton = 2131625321;
+			public static int privacy_loading = 2131625321;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int ratingBar = 2131625385;
+			// aapt resource value: 0x7F0E056A
+			public static int privacy_settings_description = 2131625322;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int recyclerView = 2131625404;
+			// aapt resource value: 0x7F0E056B
+			public static int privacy_settings_recyclerView = 2131625323;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int recyclerview = 2131625410;
+			// aapt resource value: 0x7F0E056C
+			public static int privacy_settings_value = 2131625324;
 			
-			// aapt resource value: 0x7F0E05D2
-			public static int requestTag = 2131625426;
+			// aapt resource value: 0x7F0E056D
+			public static int privacy_settings_value_description = 2131625325;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int roundPlayCountLabel = 2131625465;
+			// aapt resource value: 0x7F0E056E
+			public static int privacy_settings_values_recycler_view = 2131625326;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int rv_settingsValues = 2131625476;
+			// aapt resource value: 0x7F0E056F
+			public static int privacy_toolbar = 2131625327;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int save = 2131625477;
+			// aapt resource value: 0x7F0E0572
+			public static int profileActionButton = 2131625330;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int saveButton = 2131625479;
+			// aapt resource value: 0x7F0E05B2
+			public static int ratingBar = 2131625394;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int scrollView = 2131625496;
+			// aapt resource value: 0x7F0E05C5
+			public static int recyclerView = 2131625413;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int searchBar = 2131625497;
+			// aapt resource value: 0x7F0E05CB
+			public static int recyclerview = 2131625419;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int selectable = 2131625522;
+			// aapt resource value: 0x7F0E05DB
+			public static int requestTag = 2131625435;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int skillLevelContainerView = 2131625535;
+			// aapt resource value: 0x7F0E0602
+			public static int roundPlayCountLabel = 2131625474;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int skillLevelField = 2131625536;
+			// aapt resource value: 0x7F0E060D
+			public static int rv_settingsValues = 2131625485;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int skillLevelFieldLayout = 2131625537;
+			// aapt resource value: 0x7F0E060E
+			public static int save = 2131625486;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int skillLevelLabel = 2131625538;
+			// aapt resource value: 0x7F0E0610
+			public static int saveButton = 2131625488;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int skillLevelSpinner = 2131625539;
+			// aapt resource value: 0x7F0E0621
+			public static int scrollView = 2131625505;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int stateField = 2131625575;
+			// aapt resource value: 0x7F0E0622
+			public static int searchBar = 2131625506;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int stateFieldLayout = 2131625576;
+			// aapt resource value: 0x7F0E063B
+			public static int selectable = 2131625531;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int stateProvinceSpinner = 2131625577;
+			// aapt resource value: 0x7F0E0648
+			public static int skillLevelContainerView = 2131625544;
+			
+			// aapt resource value: 0x7F0E0649
+			public static int skillLevelField = 2131625545;
+			
+			// aapt resource value: 0x7F0E064A
+			public static int skillLevelFieldLayout = 2131625546;
+			
+			// aapt resource value: 0x7F0E064B
+			public static int skillLevelLabel = 2131625547;
+			
+			// aapt resource value: 0x7F0E064C
+			public static int skillLevelSpinner = 2131625548;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int status = 2131625584;
+			public static int stateField = 2131625584;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int subtitle = 2131625595;
+			// aapt resource value: 0x7F0E0671
+			public static int stateFieldLayout = 2131625585;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int swipeRefresh = 2131625610;
+			// aapt resource value: 0x7F0E0672
+			public static int stateProvinceSpinner = 2131625586;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int swipeRefreshLayout = 2131625611;
+			// aapt resource value: 0x7F0E0679
+			public static int status = 2131625593;
+			
+			// aapt resource value: 0x7F0E0684
+			public static int subtitle = 2131625604;
+			
+			// aapt resource value: 0x7F0E0693
+			public static int swipeRefresh = 2131625619;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int tabBarLy = 2131625620;
+			public static int swipeRefreshLayout = 2131625620;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int tabContainerLy = 2131625621;
+			// aapt resource value: 0x7F0E069D
+			public static int tabBarLy = 2131625629;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int textCircleView = 2131625649;
+			// aapt resource value: 0x7F0E069E
+			public static int tabContainerLy = 2131625630;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int textView = 2131625651;
+			// aapt resource value: 0x7F0E06BA
+			public static int textCircleView = 2131625658;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int textView2 = 2131625652;
+			// aapt resource value: 0x7F0E06BC
+			public static int textView = 2131625660;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int textView3 = 2131625653;
+			// aapt resource value: 0x7F0E06BD
+			public static int textView2 = 2131625661;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int textView5 = 2131625654;
+			// aapt resource value: 0x7F0E06BE
+			public static int textView3 = 2131625662;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int text_circle_view_guest = 2131625657;
+			// aapt resource value: 0x7F0E06BF
+			public static int textView5 = 2131625663;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int title = 2131625675;
+			// aapt resource value: 0x7F0E06C2
+			public static int text_circle_view_guest = 2131625666;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int titleLabel = 2131625676;
+			// aapt resource value: 0x7F0E06D5
+			public static int title = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int toolbar = 2131625694;
+			// aapt resource value: 0x7F0E06D6
+			public static int titleLabel = 2131625686;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int toolbarTitle = 2131625696;
+			// aapt resource value: 0x7F0E06E8
+			public static int toolbar = 2131625704;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int toolbar_layout = 2131625697;
+			// aapt resource value: 0x7F0E06EA
+			public static int toolbarTitle = 2131625706;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int tv_averageScoreLabel = 2131625738;
+			// aapt resource value: 0x7F0E06EB
+			public static int toolbar_layout = 2131625707;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int tv_friendCountLabel = 2131625746;
+			// aapt resource value: 0x7F0E0714
+			public static int tv_averageScoreLabel = 2131625748;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int tv_privacySettingDescription = 2131625765;
+			// aapt resource value: 0x7F0E071C
+			public static int tv_friendCountLabel = 2131625756;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int tv_roundPlayCountLabel = 2131625769;
+			// aapt resource value: 0x7F0E072F
+			public static int tv_privacySettingDescription = 2131625775;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int userHour = 2131625801;
+			// aapt resource value: 0x7F0E0733
+			public static int tv_roundPlayCountLabel = 2131625779;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int userImage = 2131625802;
+			// aapt resource value: 0x7F0E0753
+			public static int userHour = 2131625811;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int userPhotoImageView = 2131625807;
-			
-			// aapt resource value: 0x7F0E0758
-			public static int usernameField = 2131625816;
+			// aapt resource value: 0x7F0E0754
+			public static int userImage = 2131625812;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int usernameFieldLayout = 2131625817;
+			public static int userPhotoImageView = 2131625817;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int usernameLabel = 2131625818;
+			// aapt resource value: 0x7F0E0762
+			public static int usernameField = 2131625826;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int view = 2131625831;
+			// aapt resource value: 0x7F0E0763
+			public static int usernameFieldLayout = 2131625827;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int welteren_privacy_policy_description = 2131625862;
+			// aapt resource value: 0x7F0E0764
+			public static int usernameLabel = 2131625828;
+			
+			// aapt resource value: 0x7F0E0771
+			public static int view = 2131625841;
+			
+			// aapt resource value: 0x7F0E0790
+			public static int welteren_privacy_policy_description = 2131625872;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C7
-			public static int fragment_friend_status_include = 2130968775;
+			// aapt resource value: 0x7F0400CA
+			public static int fragment_friend_status_include = 2130968778;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_notification_view = 2130968806;
-			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_privacy_settings_view = 2130968815;
-			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_profile_edit_view = 2130968817;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_notification_view = 2130968809;
 			
 			// aapt resource value: 0x7F0400F2
-			public static int fragment_profile_screen_view = 2130968818;
+			public static int fragment_privacy_settings_view = 2130968818;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_search_contacts_view = 2130968837;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_profile_edit_view = 2130968820;
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_search_facebook_view = 2130968838;
-			
-			// aapt resource value: 0x7F040107
-			public static int fragment_search_friend_container_view = 2130968839;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_profile_screen_view = 2130968821;
 			
 			// aapt resource value: 0x7F040108
-			public static int fragment_search_gn_friend_view = 2130968840;
+			public static int fragment_search_contacts_view = 2130968840;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_play_style_option = 2130968928;
+			// aapt resource value: 0x7F040109
+			public static int fragment_search_facebook_view = 2130968841;
 			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_friend_invite_item = 2130969023;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_search_friend_container_view = 2130968842;
 			
-			// aapt resource value: 0x7F0401C0
-			public static int layout_friend_list_item = 2130969024;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_search_gn_friend_view = 2130968843;
 			
-			// aapt resource value: 0x7F0401C1
-			public static int layout_friend_profile_dialog = 2130969025;
+			// aapt resource value: 0x7F040163
+			public static int item_play_style_option = 2130968931;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_friend_status_item = 2130969026;
+			public static int layout_friend_invite_item = 2130969026;
 			
-			// aapt resource value: 0x7F0401D9
-			public static int layout_image_selector_item = 2130969049;
+			// aapt resource value: 0x7F0401C3
+			public static int layout_friend_list_item = 2130969027;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_notification_error_message = 2130969069;
+			// aapt resource value: 0x7F0401C4
+			public static int layout_friend_profile_dialog = 2130969028;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_notification_header_item = 2130969070;
+			// aapt resource value: 0x7F0401C5
+			public static int layout_friend_status_item = 2130969029;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_notification_invite_play_dialog = 2130969071;
+			// aapt resource value: 0x7F0401DC
+			public static int layout_image_selector_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_notification_invite_play_item = 2130969072;
+			public static int layout_notification_error_message = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_notification_no_result = 2130969073;
+			public static int layout_notification_header_item = 2130969073;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_pending_friend_request_item = 2130969080;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_notification_invite_play_dialog = 2130969074;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_pending_friend_request_load_more = 2130969081;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_notification_invite_play_item = 2130969075;
+			
+			// aapt resource value: 0x7F0401F4
+			public static int layout_notification_no_result = 2130969076;
+			
+			// aapt resource value: 0x7F0401FB
+			public static int layout_pending_friend_request_item = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_privacy_settings_main = 2130969084;
-			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_privacy_settings_privacy_policy = 2130969085;
-			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_privacy_settings_value_description = 2130969086;
+			public static int layout_pending_friend_request_load_more = 2130969084;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_privacy_settings_values = 2130969087;
+			public static int layout_privacy_settings_main = 2130969087;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_profile_customer_editing_view = 2130969091;
+			// aapt resource value: 0x7F040200
+			public static int layout_privacy_settings_privacy_policy = 2130969088;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_profile_customer_view = 2130969092;
+			// aapt resource value: 0x7F040201
+			public static int layout_privacy_settings_value_description = 2130969089;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_profile_private_view = 2130969093;
+			// aapt resource value: 0x7F040202
+			public static int layout_privacy_settings_values = 2130969090;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_profile_public_view = 2130969094;
+			public static int layout_profile_customer_editing_view = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_profile_section_header_view = 2130969095;
+			public static int layout_profile_customer_view = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_profile_social_editing_view = 2130969096;
+			public static int layout_profile_private_view = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_profile_social_view = 2130969097;
+			public static int layout_profile_public_view = 2130969097;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_search_gn_invite = 2130969103;
+			// aapt resource value: 0x7F04020A
+			public static int layout_profile_section_header_view = 2130969098;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_search_gn_load_more = 2130969104;
+			// aapt resource value: 0x7F04020B
+			public static int layout_profile_social_editing_view = 2130969099;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_search_gn_profile_summary = 2130969105;
+			// aapt resource value: 0x7F04020C
+			public static int layout_profile_social_view = 2130969100;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_search_gn_suggested_friends_panel = 2130969106;
+			public static int layout_search_gn_invite = 2130969106;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_spinner_dropdown = 2130969114;
+			// aapt resource value: 0x7F040213
+			public static int layout_search_gn_load_more = 2130969107;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_spinner_item = 2130969115;
+			// aapt resource value: 0x7F040214
+			public static int layout_search_gn_profile_summary = 2130969108;
+			
+			// aapt resource value: 0x7F040215
+			public static int layout_search_gn_suggested_friends_panel = 2130969109;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_spinner_dropdown = 2130969117;
+			
+			// aapt resource value: 0x7F04021E
+			public static int layout_spinner_item = 2130969118;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
