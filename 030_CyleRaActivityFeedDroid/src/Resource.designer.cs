@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0116
 			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int dateLabel = 2131624411;
+			// aapt resource value: 0x7F0E01DF
+			public static int dateLabel = 2131624415;
 			
-			// aapt resource value: 0x7F0E038E
-			public static int image = 2131624846;
+			// aapt resource value: 0x7F0E0394
+			public static int image = 2131624852;
 			
-			// aapt resource value: 0x7F0E0393
-			public static int imageView = 2131624851;
+			// aapt resource value: 0x7F0E0399
+			public static int imageView = 2131624857;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int loadingAnimationView = 2131625015;
+			// aapt resource value: 0x7F0E043D
+			public static int loadingAnimationView = 2131625021;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int main_action = 2131625046;
+			// aapt resource value: 0x7F0E045C
+			public static int main_action = 2131625052;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int message = 2131625077;
+			// aapt resource value: 0x7F0E047B
+			public static int message = 2131625083;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int overflowMenu = 2131625169;
+			// aapt resource value: 0x7F0E04D7
+			public static int overflowMenu = 2131625175;
 			
-			// aapt resource value: 0x7F0E05BF
-			public static int recyclerView = 2131625407;
+			// aapt resource value: 0x7F0E05C5
+			public static int recyclerView = 2131625413;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int static_information_view_container = 2131625585;
+			// aapt resource value: 0x7F0E0677
+			public static int static_information_view_container = 2131625591;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int swipeRefresh = 2131625613;
+			// aapt resource value: 0x7F0E0693
+			public static int swipeRefresh = 2131625619;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int textCircleView = 2131625652;
+			// aapt resource value: 0x7F0E06BA
+			public static int textCircleView = 2131625658;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int textLabel = 2131625653;
+			// aapt resource value: 0x7F0E06BB
+			public static int textLabel = 2131625659;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int title = 2131625679;
+			// aapt resource value: 0x7F0E06D5
+			public static int title = 2131625685;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int titleLabel = 2131625680;
+			// aapt resource value: 0x7F0E06D6
+			public static int titleLabel = 2131625686;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int viewSwitcher = 2131625841;
+			// aapt resource value: 0x7F0E0777
+			public static int viewSwitcher = 2131625847;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_personal_activity_feed = 2130968816;
-			
-			// aapt resource value: 0x7F04012C
-			public static int item_activity_feed_footer = 2130968876;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_personal_activity_feed = 2130968817;
 			
 			// aapt resource value: 0x7F04012D
-			public static int item_activity_feed_item = 2130968877;
+			public static int item_activity_feed_footer = 2130968877;
+			
+			// aapt resource value: 0x7F04012E
+			public static int item_activity_feed_item = 2130968878;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

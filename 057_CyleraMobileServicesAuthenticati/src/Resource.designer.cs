@@ -88,188 +88,188 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0109
 			public static int blocker = 2131624201;
 			
-			// aapt resource value: 0x7F0E0166
-			public static int cityEd = 2131624294;
+			// aapt resource value: 0x7F0E016A
+			public static int cityEd = 2131624298;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int cityField = 2131624295;
+			// aapt resource value: 0x7F0E016B
+			public static int cityField = 2131624299;
 			
-			// aapt resource value: 0x7F0E0168
-			public static int cityFieldLayout = 2131624296;
+			// aapt resource value: 0x7F0E016C
+			public static int cityFieldLayout = 2131624300;
 			
-			// aapt resource value: 0x7F0E016F
-			public static int closeBtn = 2131624303;
+			// aapt resource value: 0x7F0E0173
+			public static int closeBtn = 2131624307;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int continueAsGuest = 2131624352;
+			// aapt resource value: 0x7F0E01A4
+			public static int continueAsGuest = 2131624356;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int continueBtn = 2131624353;
+			// aapt resource value: 0x7F0E01A5
+			public static int continueBtn = 2131624357;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int continueButton = 2131624354;
+			// aapt resource value: 0x7F0E01A6
+			public static int continueButton = 2131624358;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int countrySpinner = 2131624365;
+			// aapt resource value: 0x7F0E01B1
+			public static int countrySpinner = 2131624369;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int createAccountBtn = 2131624394;
+			// aapt resource value: 0x7F0E01CE
+			public static int createAccountBtn = 2131624398;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int dateOfBirthField = 2131624412;
+			// aapt resource value: 0x7F0E01E0
+			public static int dateOfBirthField = 2131624416;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int dateOfBirthFieldLayout = 2131624413;
+			// aapt resource value: 0x7F0E01E1
+			public static int dateOfBirthFieldLayout = 2131624417;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int emailAddressField = 2131624490;
-			
-			// aapt resource value: 0x7F0E022B
-			public static int emailAddressFieldLayout = 2131624491;
-			
-			// aapt resource value: 0x7F0E022D
-			public static int emailEd = 2131624493;
+			// aapt resource value: 0x7F0E0230
+			public static int emailAddressField = 2131624496;
 			
 			// aapt resource value: 0x7F0E0231
-			public static int email_address_ed = 2131624497;
+			public static int emailAddressFieldLayout = 2131624497;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int email_address_il = 2131624498;
+			// aapt resource value: 0x7F0E0233
+			public static int emailEd = 2131624499;
 			
-			// aapt resource value: 0x7F0E02A5
-			public static int firstNameEd = 2131624613;
+			// aapt resource value: 0x7F0E0237
+			public static int email_address_ed = 2131624503;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int firstNameField = 2131624615;
+			// aapt resource value: 0x7F0E0238
+			public static int email_address_il = 2131624504;
 			
-			// aapt resource value: 0x7F0E02A8
-			public static int firstNameFieldLayout = 2131624616;
+			// aapt resource value: 0x7F0E02AB
+			public static int firstNameEd = 2131624619;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int genderSpinner = 2131624680;
+			// aapt resource value: 0x7F0E02AD
+			public static int firstNameField = 2131624621;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int gnImage = 2131624707;
+			// aapt resource value: 0x7F0E02AE
+			public static int firstNameFieldLayout = 2131624622;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int handicapContainerView = 2131624758;
+			// aapt resource value: 0x7F0E02EE
+			public static int genderSpinner = 2131624686;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int handicapDecreaseValueImage = 2131624759;
-			
-			// aapt resource value: 0x7F0E0338
-			public static int handicapDecreaseValueView = 2131624760;
+			// aapt resource value: 0x7F0E0309
+			public static int gnImage = 2131624713;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int handicapIncreaseValueImage = 2131624764;
+			public static int handicapContainerView = 2131624764;
 			
 			// aapt resource value: 0x7F0E033D
-			public static int handicapIncreaseValueView = 2131624765;
+			public static int handicapDecreaseValueImage = 2131624765;
+			
+			// aapt resource value: 0x7F0E033E
+			public static int handicapDecreaseValueView = 2131624766;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int handicapSlider = 2131624770;
+			public static int handicapIncreaseValueImage = 2131624770;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int handicapStaticLabel = 2131624771;
+			public static int handicapIncreaseValueView = 2131624771;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int handicapValueLabel = 2131624774;
+			// aapt resource value: 0x7F0E0348
+			public static int handicapSlider = 2131624776;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int imageViewStep = 2131624858;
+			// aapt resource value: 0x7F0E0349
+			public static int handicapStaticLabel = 2131624777;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int lastNameEd = 2131624986;
+			// aapt resource value: 0x7F0E034C
+			public static int handicapValueLabel = 2131624780;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int lastNameField = 2131624988;
+			// aapt resource value: 0x7F0E03A0
+			public static int imageViewStep = 2131624864;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int lastNameFieldLayout = 2131624989;
+			// aapt resource value: 0x7F0E0420
+			public static int lastNameEd = 2131624992;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int logInBtn = 2131625023;
+			// aapt resource value: 0x7F0E0422
+			public static int lastNameField = 2131624994;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int loginBenefitsLabel = 2131625024;
+			// aapt resource value: 0x7F0E0423
+			public static int lastNameFieldLayout = 2131624995;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int optin_desc = 2131625149;
+			// aapt resource value: 0x7F0E0445
+			public static int logInBtn = 2131625029;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int optin_header = 2131625150;
+			// aapt resource value: 0x7F0E0446
+			public static int loginBenefitsLabel = 2131625030;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int optin_sub_header = 2131625151;
+			// aapt resource value: 0x7F0E04C3
+			public static int optin_desc = 2131625155;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int optin_switch = 2131625152;
+			// aapt resource value: 0x7F0E04C4
+			public static int optin_header = 2131625156;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int passwordEd = 2131625187;
+			// aapt resource value: 0x7F0E04C5
+			public static int optin_sub_header = 2131625157;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int password_ed = 2131625192;
+			// aapt resource value: 0x7F0E04C6
+			public static int optin_switch = 2131625158;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int phoneNumberEd = 2131625235;
+			// aapt resource value: 0x7F0E04E9
+			public static int passwordEd = 2131625193;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int phoneNumberField = 2131625236;
-			
-			// aapt resource value: 0x7F0E0515
-			public static int phoneNumberFieldLayout = 2131625237;
+			// aapt resource value: 0x7F0E04EE
+			public static int password_ed = 2131625198;
 			
 			// aapt resource value: 0x7F0E0519
-			public static int phone_number_ed = 2131625241;
+			public static int phoneNumberEd = 2131625241;
 			
 			// aapt resource value: 0x7F0E051A
-			public static int phone_number_il = 2131625242;
+			public static int phoneNumberField = 2131625242;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int postalCodeField = 2131625291;
+			// aapt resource value: 0x7F0E051B
+			public static int phoneNumberFieldLayout = 2131625243;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int postalCodeFieldLayout = 2131625292;
+			// aapt resource value: 0x7F0E051F
+			public static int phone_number_ed = 2131625247;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int resetPassword = 2131625434;
+			// aapt resource value: 0x7F0E0520
+			public static int phone_number_il = 2131625248;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int spinner_country = 2131625565;
+			// aapt resource value: 0x7F0E0551
+			public static int postalCodeField = 2131625297;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int spinner_state = 2131625566;
+			// aapt resource value: 0x7F0E0552
+			public static int postalCodeFieldLayout = 2131625298;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int stateProvinceSpinner = 2131625580;
+			// aapt resource value: 0x7F0E05E0
+			public static int resetPassword = 2131625440;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int state_label = 2131625581;
+			// aapt resource value: 0x7F0E0663
+			public static int spinner_country = 2131625571;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int toolbar = 2131625698;
+			// aapt resource value: 0x7F0E0664
+			public static int spinner_state = 2131625572;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int updateProfileButton = 2131625799;
+			// aapt resource value: 0x7F0E0672
+			public static int stateProvinceSpinner = 2131625586;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int usernameEd = 2131625819;
+			// aapt resource value: 0x7F0E0673
+			public static int state_label = 2131625587;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int usernameField = 2131625820;
+			// aapt resource value: 0x7F0E06E8
+			public static int toolbar = 2131625704;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int usernameFieldLayout = 2131625821;
+			// aapt resource value: 0x7F0E074D
+			public static int updateProfileButton = 2131625805;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int viewAnimator = 2131625837;
+			// aapt resource value: 0x7F0E0761
+			public static int usernameEd = 2131625825;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int zipcodeEd = 2131625873;
+			// aapt resource value: 0x7F0E0762
+			public static int usernameField = 2131625826;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int zipcodeEdLayout = 2131625874;
+			// aapt resource value: 0x7F0E0763
+			public static int usernameFieldLayout = 2131625827;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int viewAnimator = 2131625843;
+			
+			// aapt resource value: 0x7F0E079B
+			public static int zipcodeEd = 2131625883;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int zipcodeEdLayout = 2131625884;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -287,29 +287,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400AB
 			public static int fragment_account_edit = 2130968747;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_login = 2130968797;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_login = 2130968798;
 			
-			// aapt resource value: 0x7F0400EC
-			public static int fragment_password_recovery = 2130968812;
-			
-			// aapt resource value: 0x7F040194
-			public static int layout_account_edit_spinner = 2130968980;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_password_recovery = 2130968813;
 			
 			// aapt resource value: 0x7F040195
-			public static int layout_account_edit_spinner_item = 2130968981;
+			public static int layout_account_edit_spinner = 2130968981;
 			
-			// aapt resource value: 0x7F040198
-			public static int layout_blocker_view = 2130968984;
+			// aapt resource value: 0x7F040196
+			public static int layout_account_edit_spinner_item = 2130968982;
 			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_guest_form = 2130969044;
+			// aapt resource value: 0x7F040199
+			public static int layout_blocker_view = 2130968985;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_spinner_item_contry_state_dropdown = 2130969117;
+			// aapt resource value: 0x7F0401D6
+			public static int layout_guest_form = 2130969046;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_spinner_item_contry_state_white = 2130969118;
+			// aapt resource value: 0x7F04021F
+			public static int layout_spinner_item_contry_state_dropdown = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_spinner_item_contry_state_white = 2130969120;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

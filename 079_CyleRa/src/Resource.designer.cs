@@ -228,437 +228,437 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E013B
 			public static int cancelButton = 2131624251;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int cityField = 2131624295;
+			// aapt resource value: 0x7F0E016B
+			public static int cityField = 2131624299;
 			
-			// aapt resource value: 0x7F0E0168
-			public static int cityFieldLayout = 2131624296;
+			// aapt resource value: 0x7F0E016C
+			public static int cityFieldLayout = 2131624300;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int collapsingToolbar = 2131624308;
+			// aapt resource value: 0x7F0E0178
+			public static int collapsingToolbar = 2131624312;
 			
-			// aapt resource value: 0x7F0E018B
-			public static int container = 2131624331;
-			
-			// aapt resource value: 0x7F0E0190
-			public static int container_error = 2131624336;
-			
-			// aapt resource value: 0x7F0E0191
-			public static int container_loading = 2131624337;
+			// aapt resource value: 0x7F0E018F
+			public static int container = 2131624335;
 			
 			// aapt resource value: 0x7F0E0194
-			public static int contentContainer = 2131624340;
+			public static int container_error = 2131624340;
 			
 			// aapt resource value: 0x7F0E0195
-			public static int contentView = 2131624341;
+			public static int container_loading = 2131624341;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int countryField = 2131624363;
+			// aapt resource value: 0x7F0E0198
+			public static int contentContainer = 2131624344;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int countryFieldLayout = 2131624364;
+			// aapt resource value: 0x7F0E0199
+			public static int contentView = 2131624345;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int countrySpinner = 2131624365;
+			// aapt resource value: 0x7F0E01AF
+			public static int countryField = 2131624367;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int dateOfBirthField = 2131624412;
+			// aapt resource value: 0x7F0E01B0
+			public static int countryFieldLayout = 2131624368;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int dateOfBirthFieldLayout = 2131624413;
+			// aapt resource value: 0x7F0E01B1
+			public static int countrySpinner = 2131624369;
 			
-			// aapt resource value: 0x7F0E01E8
-			public static int declineBtn = 2131624424;
+			// aapt resource value: 0x7F0E01E0
+			public static int dateOfBirthField = 2131624416;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int description_1 = 2131624438;
+			// aapt resource value: 0x7F0E01E1
+			public static int dateOfBirthFieldLayout = 2131624417;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int description_2 = 2131624439;
+			// aapt resource value: 0x7F0E01EC
+			public static int declineBtn = 2131624428;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int detailButton = 2131624444;
+			public static int description_1 = 2131624444;
 			
-			// aapt resource value: 0x7F0E0223
-			public static int editUserPhotoButton = 2131624483;
+			// aapt resource value: 0x7F0E01FD
+			public static int description_2 = 2131624445;
 			
-			// aapt resource value: 0x7F0E0224
-			public static int editUserPhotoProgressbar = 2131624484;
+			// aapt resource value: 0x7F0E0202
+			public static int detailButton = 2131624450;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int editing_fragment_handicap_container = 2131624485;
+			// aapt resource value: 0x7F0E0229
+			public static int editUserPhotoButton = 2131624489;
 			
 			// aapt resource value: 0x7F0E022A
-			public static int emailAddressField = 2131624490;
+			public static int editUserPhotoProgressbar = 2131624490;
 			
 			// aapt resource value: 0x7F0E022B
-			public static int emailAddressFieldLayout = 2131624491;
+			public static int editing_fragment_handicap_container = 2131624491;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int errorTitle = 2131624519;
+			// aapt resource value: 0x7F0E0230
+			public static int emailAddressField = 2131624496;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int error_message = 2131624521;
+			// aapt resource value: 0x7F0E0231
+			public static int emailAddressFieldLayout = 2131624497;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int error_messages = 2131624522;
+			// aapt resource value: 0x7F0E024D
+			public static int errorTitle = 2131624525;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int facilityImage = 2131624561;
+			// aapt resource value: 0x7F0E024F
+			public static int error_message = 2131624527;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int facilityName = 2131624569;
+			// aapt resource value: 0x7F0E0250
+			public static int error_messages = 2131624528;
 			
-			// aapt resource value: 0x7F0E02A7
-			public static int firstNameField = 2131624615;
+			// aapt resource value: 0x7F0E0277
+			public static int facilityImage = 2131624567;
 			
-			// aapt resource value: 0x7F0E02A8
-			public static int firstNameFieldLayout = 2131624616;
+			// aapt resource value: 0x7F0E027F
+			public static int facilityName = 2131624575;
+			
+			// aapt resource value: 0x7F0E02AD
+			public static int firstNameField = 2131624621;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int footerContainerView = 2131624622;
+			public static int firstNameFieldLayout = 2131624622;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int footerLabel = 2131624623;
+			// aapt resource value: 0x7F0E02B4
+			public static int footerContainerView = 2131624628;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int friendCountLabel = 2131624661;
+			// aapt resource value: 0x7F0E02B5
+			public static int footerLabel = 2131624629;
 			
-			// aapt resource value: 0x7F0E02E4
-			public static int genderField = 2131624676;
+			// aapt resource value: 0x7F0E02DB
+			public static int friendCountLabel = 2131624667;
 			
-			// aapt resource value: 0x7F0E02E5
-			public static int genderFieldLayout = 2131624677;
+			// aapt resource value: 0x7F0E02EA
+			public static int genderField = 2131624682;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int genderSpinner = 2131624680;
+			// aapt resource value: 0x7F0E02EB
+			public static int genderFieldLayout = 2131624683;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int golfFrequencyContainerView = 2131624710;
+			// aapt resource value: 0x7F0E02EE
+			public static int genderSpinner = 2131624686;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int golfFrequencyField = 2131624711;
+			// aapt resource value: 0x7F0E030C
+			public static int golfFrequencyContainerView = 2131624716;
 			
-			// aapt resource value: 0x7F0E0308
-			public static int golfFrequencyFieldLayout = 2131624712;
+			// aapt resource value: 0x7F0E030D
+			public static int golfFrequencyField = 2131624717;
 			
-			// aapt resource value: 0x7F0E0309
-			public static int golfFrequencyLabel = 2131624713;
+			// aapt resource value: 0x7F0E030E
+			public static int golfFrequencyFieldLayout = 2131624718;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int golfFrequencySpinner = 2131624714;
+			// aapt resource value: 0x7F0E030F
+			public static int golfFrequencyLabel = 2131624719;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int guest_description = 2131624749;
+			// aapt resource value: 0x7F0E0310
+			public static int golfFrequencySpinner = 2131624720;
 			
-			// aapt resource value: 0x7F0E0332
-			public static int guest_link = 2131624754;
+			// aapt resource value: 0x7F0E0333
+			public static int guest_description = 2131624755;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int guest_view = 2131624756;
-			
-			// aapt resource value: 0x7F0E0336
-			public static int handicapContainerView = 2131624758;
+			// aapt resource value: 0x7F0E0338
+			public static int guest_link = 2131624760;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int handicapField = 2131624762;
+			public static int guest_view = 2131624762;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int handicapFieldLayout = 2131624763;
+			// aapt resource value: 0x7F0E033C
+			public static int handicapContainerView = 2131624764;
 			
-			// aapt resource value: 0x7F0E034E
-			public static int handicap_message = 2131624782;
+			// aapt resource value: 0x7F0E0340
+			public static int handicapField = 2131624768;
 			
-			// aapt resource value: 0x7F0E034F
-			public static int handicap_title = 2131624783;
+			// aapt resource value: 0x7F0E0341
+			public static int handicapFieldLayout = 2131624769;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int handicap_value = 2131624784;
+			// aapt resource value: 0x7F0E0354
+			public static int handicap_message = 2131624788;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int headerTitle = 2131624793;
+			// aapt resource value: 0x7F0E0355
+			public static int handicap_title = 2131624789;
 			
-			// aapt resource value: 0x7F0E038E
-			public static int image = 2131624846;
+			// aapt resource value: 0x7F0E0356
+			public static int handicap_value = 2131624790;
 			
-			// aapt resource value: 0x7F0E0393
-			public static int imageView = 2131624851;
+			// aapt resource value: 0x7F0E035F
+			public static int headerTitle = 2131624799;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int image_guest = 2131624862;
+			// aapt resource value: 0x7F0E0394
+			public static int image = 2131624852;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int imgProfile = 2131624865;
+			// aapt resource value: 0x7F0E0399
+			public static int imageView = 2131624857;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int imgStatus = 2131624867;
+			// aapt resource value: 0x7F0E03A4
+			public static int image_guest = 2131624868;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int invitationLabel = 2131624906;
+			// aapt resource value: 0x7F0E03A7
+			public static int imgProfile = 2131624871;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int inviteAddress = 2131624907;
-			
-			// aapt resource value: 0x7F0E03CC
-			public static int inviteDescriptionTextView = 2131624908;
-			
-			// aapt resource value: 0x7F0E03CD
-			public static int inviteGolfers = 2131624909;
+			// aapt resource value: 0x7F0E03A9
+			public static int imgStatus = 2131624873;
 			
 			// aapt resource value: 0x7F0E03D0
-			public static int inviteLayout = 2131624912;
+			public static int invitationLabel = 2131624912;
 			
 			// aapt resource value: 0x7F0E03D1
-			public static int inviteTextView = 2131624913;
+			public static int inviteAddress = 2131624913;
 			
 			// aapt resource value: 0x7F0E03D2
-			public static int inviteTime = 2131624914;
+			public static int inviteDescriptionTextView = 2131624914;
+			
+			// aapt resource value: 0x7F0E03D3
+			public static int inviteGolfers = 2131624915;
+			
+			// aapt resource value: 0x7F0E03D6
+			public static int inviteLayout = 2131624918;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int inviterLayout = 2131624919;
+			public static int inviteTextView = 2131624919;
 			
-			// aapt resource value: 0x7F0E03F8
-			public static int iv_userPhoto = 2131624952;
+			// aapt resource value: 0x7F0E03D8
+			public static int inviteTime = 2131624920;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int lastNameField = 2131624988;
+			// aapt resource value: 0x7F0E03DD
+			public static int inviterLayout = 2131624925;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int lastNameFieldLayout = 2131624989;
+			// aapt resource value: 0x7F0E03FE
+			public static int iv_userPhoto = 2131624958;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int link = 2131625004;
+			// aapt resource value: 0x7F0E0422
+			public static int lastNameField = 2131624994;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int locationLabel = 2131625021;
+			// aapt resource value: 0x7F0E0423
+			public static int lastNameFieldLayout = 2131624995;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int locationProfile = 2131625022;
+			// aapt resource value: 0x7F0E0432
+			public static int link = 2131625010;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int name = 2131625109;
+			// aapt resource value: 0x7F0E0443
+			public static int locationLabel = 2131625027;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int nameLabel = 2131625110;
+			// aapt resource value: 0x7F0E0444
+			public static int locationProfile = 2131625028;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int nameProfile = 2131625111;
+			// aapt resource value: 0x7F0E049B
+			public static int name = 2131625115;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int nameText = 2131625112;
+			// aapt resource value: 0x7F0E049C
+			public static int nameLabel = 2131625116;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int pb_editPhoto = 2131625214;
+			// aapt resource value: 0x7F0E049D
+			public static int nameProfile = 2131625117;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int pendingTag = 2131625230;
+			// aapt resource value: 0x7F0E049E
+			public static int nameText = 2131625118;
+			
+			// aapt resource value: 0x7F0E0504
+			public static int pb_editPhoto = 2131625220;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int phoneNumberField = 2131625236;
+			public static int pendingTag = 2131625236;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int phoneNumberFieldLayout = 2131625237;
+			// aapt resource value: 0x7F0E051A
+			public static int phoneNumberField = 2131625242;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int placeholderImageView = 2131625251;
+			// aapt resource value: 0x7F0E051B
+			public static int phoneNumberFieldLayout = 2131625243;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int playStyleContainerView = 2131625252;
+			// aapt resource value: 0x7F0E0529
+			public static int placeholderImageView = 2131625257;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int playStyleOptionTextView = 2131625253;
+			// aapt resource value: 0x7F0E052A
+			public static int playStyleContainerView = 2131625258;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int playStyleOptionsView = 2131625254;
+			// aapt resource value: 0x7F0E052B
+			public static int playStyleOptionTextView = 2131625259;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int plus_handicap_radio = 2131625268;
+			// aapt resource value: 0x7F0E052C
+			public static int playStyleOptionsView = 2131625260;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int plus_handicap_symbol = 2131625269;
+			// aapt resource value: 0x7F0E053A
+			public static int plus_handicap_radio = 2131625274;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int plus_handicap_title = 2131625270;
+			// aapt resource value: 0x7F0E053B
+			public static int plus_handicap_symbol = 2131625275;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int png_defaultProfile = 2131625271;
+			// aapt resource value: 0x7F0E053C
+			public static int plus_handicap_title = 2131625276;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int postalCodeField = 2131625291;
+			// aapt resource value: 0x7F0E053D
+			public static int png_defaultProfile = 2131625277;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int postalCodeFieldLayout = 2131625292;
+			// aapt resource value: 0x7F0E0551
+			public static int postalCodeField = 2131625297;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int privacy_green_check = 2131625314;
-			
-			// aapt resource value: 0x7F0E0563
-			public static int privacy_loading = 2131625315;
-			
-			// aapt resource value: 0x7F0E0564
-			public static int privacy_settings_description = 2131625316;
-			
-			// aapt resource value: 0x7F0E0565
-			public static int privacy_settings_recyclerView = 2131625317;
-			
-			// aapt resource value: 0x7F0E0566
-			public static int privacy_settings_value = 2131625318;
-			
-			// aapt resource value: 0x7F0E0567
-			public static int privacy_settings_value_description = 2131625319;
+			// aapt resource value: 0x7F0E0552
+			public static int postalCodeFieldLayout = 2131625298;
 			
 			// aapt resource value: 0x7F0E0568
-			public static int privacy_settings_values_recycler_view = 2131625320;
+			public static int privacy_green_check = 2131625320;
 			
 			// aapt resource value: 0x7F0E0569
-			public static int privacy_toolbar = 2131625321;
+			public static int privacy_loading = 2131625321;
+			
+			// aapt resource value: 0x7F0E056A
+			public static int privacy_settings_description = 2131625322;
+			
+			// aapt resource value: 0x7F0E056B
+			public static int privacy_settings_recyclerView = 2131625323;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int profileActionButton = 2131625324;
+			public static int privacy_settings_value = 2131625324;
 			
-			// aapt resource value: 0x7F0E05AC
-			public static int ratingBar = 2131625388;
+			// aapt resource value: 0x7F0E056D
+			public static int privacy_settings_value_description = 2131625325;
 			
-			// aapt resource value: 0x7F0E05BF
-			public static int recyclerView = 2131625407;
+			// aapt resource value: 0x7F0E056E
+			public static int privacy_settings_values_recycler_view = 2131625326;
+			
+			// aapt resource value: 0x7F0E056F
+			public static int privacy_toolbar = 2131625327;
+			
+			// aapt resource value: 0x7F0E0572
+			public static int profileActionButton = 2131625330;
+			
+			// aapt resource value: 0x7F0E05B2
+			public static int ratingBar = 2131625394;
 			
 			// aapt resource value: 0x7F0E05C5
-			public static int recyclerview = 2131625413;
+			public static int recyclerView = 2131625413;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int requestTag = 2131625429;
+			// aapt resource value: 0x7F0E05CB
+			public static int recyclerview = 2131625419;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int roundPlayCountLabel = 2131625468;
+			// aapt resource value: 0x7F0E05DB
+			public static int requestTag = 2131625435;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int rv_settingsValues = 2131625479;
+			// aapt resource value: 0x7F0E0602
+			public static int roundPlayCountLabel = 2131625474;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int save = 2131625480;
+			// aapt resource value: 0x7F0E060D
+			public static int rv_settingsValues = 2131625485;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int saveButton = 2131625482;
+			// aapt resource value: 0x7F0E060E
+			public static int save = 2131625486;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int scrollView = 2131625499;
+			// aapt resource value: 0x7F0E0610
+			public static int saveButton = 2131625488;
 			
-			// aapt resource value: 0x7F0E061C
-			public static int searchBar = 2131625500;
+			// aapt resource value: 0x7F0E0621
+			public static int scrollView = 2131625505;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int selectable = 2131625525;
+			// aapt resource value: 0x7F0E0622
+			public static int searchBar = 2131625506;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int skillLevelContainerView = 2131625538;
+			// aapt resource value: 0x7F0E063B
+			public static int selectable = 2131625531;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int skillLevelField = 2131625539;
+			// aapt resource value: 0x7F0E0648
+			public static int skillLevelContainerView = 2131625544;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int skillLevelFieldLayout = 2131625540;
+			// aapt resource value: 0x7F0E0649
+			public static int skillLevelField = 2131625545;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int skillLevelLabel = 2131625541;
+			// aapt resource value: 0x7F0E064A
+			public static int skillLevelFieldLayout = 2131625546;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int skillLevelSpinner = 2131625542;
+			// aapt resource value: 0x7F0E064B
+			public static int skillLevelLabel = 2131625547;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int stateField = 2131625578;
+			// aapt resource value: 0x7F0E064C
+			public static int skillLevelSpinner = 2131625548;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int stateFieldLayout = 2131625579;
+			// aapt resource value: 0x7F0E0670
+			public static int stateField = 2131625584;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int stateProvinceSpinner = 2131625580;
+			// aapt resource value: 0x7F0E0671
+			public static int stateFieldLayout = 2131625585;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int status = 2131625587;
+			// aapt resource value: 0x7F0E0672
+			public static int stateProvinceSpinner = 2131625586;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int subtitle = 2131625598;
+			// aapt resource value: 0x7F0E0679
+			public static int status = 2131625593;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int swipeRefresh = 2131625613;
+			// aapt resource value: 0x7F0E0684
+			public static int subtitle = 2131625604;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int swipeRefreshLayout = 2131625614;
+			// aapt resource value: 0x7F0E0693
+			public static int swipeRefresh = 2131625619;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int tabBarLy = 2131625623;
+			// aapt resource value: 0x7F0E0694
+			public static int swipeRefreshLayout = 2131625620;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int tabContainerLy = 2131625624;
+			// aapt resource value: 0x7F0E069D
+			public static int tabBarLy = 2131625629;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int textCircleView = 2131625652;
+			// aapt resource value: 0x7F0E069E
+			public static int tabContainerLy = 2131625630;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int textView = 2131625654;
-			
-			// aapt resource value: 0x7F0E06B7
-			public static int textView2 = 2131625655;
-			
-			// aapt resource value: 0x7F0E06B8
-			public static int textView3 = 2131625656;
-			
-			// aapt resource value: 0x7F0E06B9
-			public static int textView5 = 2131625657;
+			// aapt resource value: 0x7F0E06BA
+			public static int textCircleView = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int text_circle_view_guest = 2131625660;
+			public static int textView = 2131625660;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int title = 2131625679;
+			// aapt resource value: 0x7F0E06BD
+			public static int textView2 = 2131625661;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int titleLabel = 2131625680;
+			// aapt resource value: 0x7F0E06BE
+			public static int textView3 = 2131625662;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int toolbar = 2131625698;
+			// aapt resource value: 0x7F0E06BF
+			public static int textView5 = 2131625663;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int toolbarTitle = 2131625700;
+			// aapt resource value: 0x7F0E06C2
+			public static int text_circle_view_guest = 2131625666;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int toolbar_layout = 2131625701;
+			// aapt resource value: 0x7F0E06D5
+			public static int title = 2131625685;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int tv_averageScoreLabel = 2131625742;
+			// aapt resource value: 0x7F0E06D6
+			public static int titleLabel = 2131625686;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int tv_friendCountLabel = 2131625750;
+			// aapt resource value: 0x7F0E06E8
+			public static int toolbar = 2131625704;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int tv_privacySettingDescription = 2131625769;
+			// aapt resource value: 0x7F0E06EA
+			public static int toolbarTitle = 2131625706;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int tv_roundPlayCountLabel = 2131625773;
+			// aapt resource value: 0x7F0E06EB
+			public static int toolbar_layout = 2131625707;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int userHour = 2131625805;
+			// aapt resource value: 0x7F0E0714
+			public static int tv_averageScoreLabel = 2131625748;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int userImage = 2131625806;
+			// aapt resource value: 0x7F0E071C
+			public static int tv_friendCountLabel = 2131625756;
+			
+			// aapt resource value: 0x7F0E072F
+			public static int tv_privacySettingDescription = 2131625775;
+			
+			// aapt resource value: 0x7F0E0733
+			public static int tv_roundPlayCountLabel = 2131625779;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int userPhotoImageView = 2131625811;
+			public static int userHour = 2131625811;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int usernameField = 2131625820;
+			// aapt resource value: 0x7F0E0754
+			public static int userImage = 2131625812;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int usernameFieldLayout = 2131625821;
+			// aapt resource value: 0x7F0E0759
+			public static int userPhotoImageView = 2131625817;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int usernameLabel = 2131625822;
+			// aapt resource value: 0x7F0E0762
+			public static int usernameField = 2131625826;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int view = 2131625835;
+			// aapt resource value: 0x7F0E0763
+			public static int usernameFieldLayout = 2131625827;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int welteren_privacy_policy_description = 2131625862;
+			// aapt resource value: 0x7F0E0764
+			public static int usernameLabel = 2131625828;
+			
+			// aapt resource value: 0x7F0E0771
+			public static int view = 2131625841;
+			
+			// aapt resource value: 0x7F0E0790
+			public static int welteren_privacy_policy_description = 2131625872;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C9
-			public static int fragment_friend_status_include = 2130968777;
+			// aapt resource value: 0x7F0400CA
+			public static int fragment_friend_status_include = 2130968778;
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_notification_view = 2130968808;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_notification_view = 2130968809;
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_privacy_settings_view = 2130968817;
-			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_profile_edit_view = 2130968819;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_privacy_settings_view = 2130968818;
 			
 			// aapt resource value: 0x7F0400F4
-			public static int fragment_profile_screen_view = 2130968820;
+			public static int fragment_profile_edit_view = 2130968820;
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_search_contacts_view = 2130968839;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_profile_screen_view = 2130968821;
 			
 			// aapt resource value: 0x7F040108
-			public static int fragment_search_facebook_view = 2130968840;
+			public static int fragment_search_contacts_view = 2130968840;
 			
 			// aapt resource value: 0x7F040109
-			public static int fragment_search_friend_container_view = 2130968841;
+			public static int fragment_search_facebook_view = 2130968841;
 			
 			// aapt resource value: 0x7F04010A
-			public static int fragment_search_gn_friend_view = 2130968842;
+			public static int fragment_search_friend_container_view = 2130968842;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_play_style_option = 2130968930;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_search_gn_friend_view = 2130968843;
 			
-			// aapt resource value: 0x7F0401C0
-			public static int layout_friend_invite_item = 2130969024;
-			
-			// aapt resource value: 0x7F0401C1
-			public static int layout_friend_list_item = 2130969025;
+			// aapt resource value: 0x7F040163
+			public static int item_play_style_option = 2130968931;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_friend_profile_dialog = 2130969026;
+			public static int layout_friend_invite_item = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_friend_status_item = 2130969027;
+			public static int layout_friend_list_item = 2130969027;
 			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_image_selector_item = 2130969050;
+			// aapt resource value: 0x7F0401C4
+			public static int layout_friend_profile_dialog = 2130969028;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_notification_error_message = 2130969070;
+			// aapt resource value: 0x7F0401C5
+			public static int layout_friend_status_item = 2130969029;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_notification_header_item = 2130969071;
+			// aapt resource value: 0x7F0401DC
+			public static int layout_image_selector_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_notification_invite_play_dialog = 2130969072;
+			public static int layout_notification_error_message = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_notification_invite_play_item = 2130969073;
+			public static int layout_notification_header_item = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_notification_no_result = 2130969074;
+			public static int layout_notification_invite_play_dialog = 2130969074;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_pending_friend_request_item = 2130969081;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_notification_invite_play_item = 2130969075;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_pending_friend_request_load_more = 2130969082;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_notification_no_result = 2130969076;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_privacy_settings_main = 2130969085;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_pending_friend_request_item = 2130969083;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_privacy_settings_privacy_policy = 2130969086;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_pending_friend_request_load_more = 2130969084;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_privacy_settings_value_description = 2130969087;
+			public static int layout_privacy_settings_main = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_privacy_settings_values = 2130969088;
+			public static int layout_privacy_settings_privacy_policy = 2130969088;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_profile_customer_editing_view = 2130969092;
+			// aapt resource value: 0x7F040201
+			public static int layout_privacy_settings_value_description = 2130969089;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_profile_customer_view = 2130969093;
+			// aapt resource value: 0x7F040202
+			public static int layout_privacy_settings_values = 2130969090;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_profile_private_view = 2130969094;
+			public static int layout_profile_customer_editing_view = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_profile_public_view = 2130969095;
+			public static int layout_profile_customer_view = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_profile_section_header_view = 2130969096;
+			public static int layout_profile_private_view = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_profile_social_editing_view = 2130969097;
+			public static int layout_profile_public_view = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_profile_social_view = 2130969098;
+			public static int layout_profile_section_header_view = 2130969098;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_search_gn_invite = 2130969104;
+			// aapt resource value: 0x7F04020B
+			public static int layout_profile_social_editing_view = 2130969099;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_search_gn_load_more = 2130969105;
+			// aapt resource value: 0x7F04020C
+			public static int layout_profile_social_view = 2130969100;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_search_gn_profile_summary = 2130969106;
+			public static int layout_search_gn_invite = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_search_gn_suggested_friends_panel = 2130969107;
+			public static int layout_search_gn_load_more = 2130969107;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_spinner_dropdown = 2130969115;
+			// aapt resource value: 0x7F040214
+			public static int layout_search_gn_profile_summary = 2130969108;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_spinner_item = 2130969116;
+			// aapt resource value: 0x7F040215
+			public static int layout_search_gn_suggested_friends_panel = 2130969109;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_spinner_dropdown = 2130969117;
+			
+			// aapt resource value: 0x7F04021E
+			public static int layout_spinner_item = 2130969118;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

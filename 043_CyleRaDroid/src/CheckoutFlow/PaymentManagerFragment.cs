@@ -6,19 +6,15 @@ using AndroidX.Fragment.App;
 using CyleRa.Checkout.Service;
 using CyleRa.CoursePlay.Droid;
 using CyleRa.CoursePlay.Droid.Util;
-using CyleRa.Layouts;
 using CyleRa.Mobile.AppTheme.Droid;
 using CyleRa.Business;
 using CyleRa.Business.OnlineStore.Services.GiftCertificate;
 using CyleRa.Business.OnlineStore.Services.Membership;
-using CyleRa.Business.OperationalServices;
 using CyleRa.Checkout.Droid;
 using CyleRa.Checkout.Droid.PaymentView;
 using CyleRa.Checkout.Droid.ViewHolders;
 using CyleRa.Checkout.Service.Manager.Payment;
 using CyleRa.Checkout.Service.Model;
-using CyleRa.CoursePlay.Droid.Common;
-using CyleRa.CoursePlay.Service.ServiceContracts.Models;
 using CyleRa.Droid.Fragments;
 using CyleRa.Droid.Util;
 using CyleRa.Droid.CheckoutFlow.Views;
@@ -120,6 +116,8 @@ namespace CyleRa.Droid.CheckoutFlow
         protected override Fragment NewAccountCreditDetailFragment() => new AccountCreditDetailFragment();
 
         public override void OnSelectAccountCreditInfo(string title, string description)=> ChildFragmentManager?.ShowSimpleBottomSheet(title, description);
+
+        public override void OnSelectGiftCardInfo(string title, string description) => ChildFragmentManager?.ShowSimpleBottomSheet(title, description);
 
         protected override Checkout.Droid.PaymentView.PaymentManagerViewAdapter MakeViewAdapter()
         {
