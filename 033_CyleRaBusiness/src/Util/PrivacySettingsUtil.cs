@@ -7,7 +7,7 @@ namespace CyleRa.Business.Util
 {
     public static class PrivacySettingsUtil
     {
-        public static void SetExcludedPrivacySettings(PrivacySettingsViewModel viewModel)
+        public static void SetExcludedPrivacySettings(this PrivacySettingsViewModel viewModel)
         {
             // Sets which settings are included; the predicate below excludes none.
             viewModel.IncludeSettingList = new List<PrivacySettingsEnum>
@@ -27,7 +27,7 @@ namespace CyleRa.Business.Util
             {
                 if (setting.SettingId == (int) PrivacySettingsEnum.AllowFriendRequest)
                 {
-                    var option = setting.SettingOptions.SingleOrDefault(x => x.SettingDataValueId == (int)Visibility.Friends);
+                    var option = setting.SettingOptions.SingleOrDefault(x => x.SettingDataValueId == (int)PrivacySettingsOptionsEnum.Friends);
                     if (option != null)
                     {
                         setting.SettingOptions.Remove(option);

@@ -195,7 +195,7 @@ namespace CyleRa.Business.Util
     protected TransactionItem GetTransactionItem(int facilityId, string facilityName)
     {
       // The facility-level item carries no price, so 0 is used.
-      return new TransactionItem(facilityName, facilityId.ToString(), 0M);
+      return new TransactionItem(facilityName, facilityId.ToString(), 0M, null);
     }
 
     protected TransactionItem GetTransactionItem(FacilityDetail facilityResult, ItemTeetimeResult teetimeResult)

@@ -144,6 +144,11 @@ namespace Cylera.Smart.Play.Droid.LandingPage
 
         public bool IsSamsung { get; set; }
 
+        /// <summary>
+        /// A tab that is not shown keeps working in the background without navigating.
+        /// </summary>
+        public virtual bool IsOnBackgroundMode => !UserVisibleHint;
+
         protected bool PermissionRequested { get; set; } = false;
 
         public virtual void IsBusy(object sender, bool isBusy)
@@ -235,7 +240,7 @@ namespace Cylera.Smart.Play.Droid.LandingPage
 
         public abstract void ShowCheckIn(Model.Data.SmartPlayReservationDetail reservation);
 
-        public abstract void ShowPayAndCheckIn(long reservationId, long facilityId);
+        public abstract void ShowPayAndCheckIn(long reservationId, long facilityId, List<Model.Data.Slot> avaliableBookingSlots);
 
         /// <summary>
         /// Switches the animator to the nearby-course list; BackToLandingPage goes back with

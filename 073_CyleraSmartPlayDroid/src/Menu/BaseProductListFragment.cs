@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Animation;
 using Android.OS;
 using Android.Runtime;
@@ -151,7 +152,8 @@ namespace Cylera.Smart.Play.Droid.Menu
                 ShowActionDialog(
                     title: CommonText.ErrorPopupCartEmptyTitle,
                     message: CommonText.ErrorPopupCartEmptyMessage,
-                    actionOk: CommonText.AcknowledgeDialogAction);
+                    positiveAction: CommonText.AcknowledgeDialogAction,
+                    dialogCode: 0);
             }
         }
 
@@ -371,7 +373,7 @@ namespace Cylera.Smart.Play.Droid.Menu
             }
         }
 
-        public void OnResultProducts(IList<BaseProductItem> productItems, IList<MenuItemGroup> groupItems,  int categorySelectedPosition, int cartCount = 0)
+        public void OnResultProducts(IList<BaseExtendedMenuItem> productItems, IList<MenuItemGroup> groupItems,  int categorySelectedPosition, int cartCount = 0)
         {
             HideAddProductModal();
             UpdateProductList(productItems);
@@ -384,7 +386,7 @@ namespace Cylera.Smart.Play.Droid.Menu
             containerActionCart.Visibility = ViewStates.Gone;
         }
 
-        public void UpdateProductList(IList<BaseProductItem> productList,
+        public void UpdateProductList(IList<BaseExtendedMenuItem> productList,
             string groupId, string parentName = null)
         {
             CategoryId = groupId;
@@ -492,9 +494,10 @@ namespace Cylera.Smart.Play.Droid.Menu
             }
 		}
         
-        protected virtual void UpdateProductList(IList<BaseProductItem> productItems)
+        protected virtual void UpdateProductList(IList<BaseExtendedMenuItem> productItems)
         {
-            recyclerViewProduct.SetAdapter(new ProductAdapter(productItems));
+            // The list holds no row for the menu ad, so only the products are shown.
+            recyclerViewProduct.SetAdapter(new ProductAdapter(productItems?.OfType<BaseProductItem>().ToList()));
             RefreshViewAdapterSafely(recyclerViewProduct);
         }
         /// <summary>

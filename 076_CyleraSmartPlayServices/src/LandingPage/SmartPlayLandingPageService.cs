@@ -502,6 +502,23 @@ namespace Cylera.Smart.Play.Services.LandingPage
         }
         #endregion
 
+        public virtual void SelectAndTryToActivateFacility(FacilityDetailWithStatus facility)
+        {
+            this.FacilityId = facility?.FacilityDetail?.ID;
+            if (facility?.IsCurrentlyAvailable == true)
+            {
+                this.facilityVendorDetail = facility.FacilityDetail;
+                this.vendorService.ActivateFacility(this.facilityVendorDetail);
+            }
+        }
+
+        /// <summary>
+        /// The library has no tabs; an app with a tab host overrides this.
+        /// </summary>
+        public virtual void GoBackToHomeTab(int tabIndex)
+        {
+        }
+
         public virtual void CheckIn()
         {
             // Fire-and-forget; unlike UpdateDevicePositionAsync this has no try/catch and reads

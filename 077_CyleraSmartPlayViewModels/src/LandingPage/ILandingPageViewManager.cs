@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Cylera.Smart.Play.Model.Data;
 using Cylera.Smart.Play.Model.Services.LandingPage;
 using Cylera.Smart.Play.ViewModels.Base;
-using Cylera.Smart.Play.ViewModels.Menus.Data;
+using Cylera.Smart.Play.ViewModels.LandingPage.Data;
 
 namespace Cylera.Smart.Play.ViewModels.LandingPage
 {
@@ -17,8 +17,6 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 
         long? FacilityId { get; set; }
 
-        void LoadCategoryProducts(string menuId, string categoryId);
-
         void ShowAllOrders();
 
         void ShowError(string message, Exception ex);
@@ -27,7 +25,7 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 
         void ShowCheckIn(SmartPlayReservationDetail reservation);
 
-        void OnLandingPageResult(IList<MenuItem> landingPageItems);
+        void OnLandingPageResult(IList<LandingPageItem> landingPageItems);
 
         /// <summary>
         /// By default the landing page reloads when returning; pass false to keep the current
@@ -36,10 +34,19 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
         void BackToLandingPage(bool reload = true);
         
         /// <summary>
-        /// Offers other nearby courses with the given title and subtitle texts.
+        /// Offers the other nearby courses.
         /// </summary>
-        void FindDifferentCourse(string title, string subTitle, List<BaseNearbyCourse> nearbyCourseList);
-        
-        void UpdateUpcomingReservations(bool showReservations);
+        void FindDifferentCourse(List<BaseNearbyCourse> nearbyCourseList);
+
+        void DisplaySmartPlayMenuButtons(bool isSmartPlayMenuEnabled, string startBtnLabel, string exploreBtnLabel);
+
+        void ShowAppSettings();
+
+        /// <summary>
+        /// True while the screen is not shown; navigation is then skipped.
+        /// </summary>
+        bool IsOnBackgroundMode { get; }
+
+        void ShowMenu();
     }
 }

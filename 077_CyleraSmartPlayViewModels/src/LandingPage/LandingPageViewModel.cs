@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using CyleRa.Mobile.Models.DataContracts;
+using Cylera.Smart.Play.Model.Data;
 using Cylera.Smart.Play.Model.DataContracts;
 using Cylera.Smart.Play.Model.DataContracts.Relatives;
 using Cylera.Smart.Play.Model.Services.LandingPage;
@@ -68,6 +69,7 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 		{
 			landingPageService.LoadLandingPageResponse += OnLoadLandingPageResponse;
 			landingPageService.Error += OnErrorResponse;
+			landingPageService.FacilityNotFoundError += OnFacilityNotFoundResponse;
 			// The same handler instances are removed in UnsubscribeEvents. Calling SubscribeEvents
 			// twice attaches the handlers twice.
 			landingPageService.VendorService.Error += OnErrorVendor;
@@ -80,6 +82,7 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 		{
 			landingPageService.LoadLandingPageResponse -= OnLoadLandingPageResponse;
 			landingPageService.Error -= OnErrorResponse;
+			landingPageService.FacilityNotFoundError -= OnFacilityNotFoundResponse;
 			landingPageService.VendorService.Error -= OnErrorVendor;
 		}
 
@@ -115,6 +118,15 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 		}
 
 		/// <summary>
+		/// The requested facility is not nearby. The landing page response still follows, without
+		/// a facility.
+		/// </summary>
+		public virtual void OnFacilityNotFoundResponse(object sender, EventArgs e)
+		{
+			IsBusy(false);
+		}
+
+		/// <summary>
 		/// Called when [error].
 		/// </summary>
 		/// <param name="ex">The ex.</param>
@@ -146,6 +158,32 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 		}
 
 		/// <summary>
+		/// Taps are allowed from the start; Load allows them again on every load.
+		/// </summary>
+		public virtual void Initialize()
+		{
+			EnableActionClick = true;
+		}
+
+		/// <summary>
+		/// Without the location permission no course can be found, so the page shows only the
+		/// permission item, whose button opens the app settings.
+		/// </summary>
+		public virtual void LoadLocationPermissionError()
+		{
+			IsBusy(false);
+			List<Data.LandingPageItem> landingPageItemList = new List<Data.LandingPageItem>
+			{
+				new Data.PermissionCheckItem(CommonText.PermissionModalTitle
+					, CommonText.PermissionModalMessagesCallPhone
+					, CommonText.PermissionModalAppSettingsButton
+					, () => InvokeActionOnMainThread(() => viewManager.ShowAppSettings())
+					, System.Drawing.Color.Black)
+			};
+			InvokeActionOnMainThread(() => viewManager.OnLandingPageResult(landingPageItemList));
+		}
+
+		/// <summary>
 		/// Loads data to screen.
 		/// </summary>
 		public virtual void Load()
@@ -170,17 +208,8 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 				return;
 			}
 
-			// Create the list of menu items to show on landing page.
-			List<MenuItem> landingPageItemList = new List<MenuItem>();
-
-			// The reservation item is created once and reused across reloads, so it keeps its
-			// state and is always the first entry in the list.
-			if (this.UpcomingReservationsItem == null)
-			{
-				this.UpcomingReservationsItem = new MenuReservationItem();
-			}
-
-			landingPageItemList.Add(this.UpcomingReservationsItem);
+			// Create the list of items to show on landing page.
+			List<Data.LandingPageItem> landingPageItemList = new List<Data.LandingPageItem>();
 
 			// Only orders placed at the currently active facility are listed; an absent order list
 			// yields an empty list rather than null. The filter reads the active facility at call
@@ -207,8 +236,9 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 					// page result is sent, so the busy state set by Load is left on.
 					string orderStatus = OrderStatus(orderDetail.Result.OrderStatus);
 
-					MenuLatestOrderItem menuLatestOrderItem = new MenuLatestOrderItem(orderId
+					Data.LatestOrderCellItem menuLatestOrderItem = new Data.LatestOrderCellItem(orderId
 						, orderStatus
+						, System.Drawing.Color.Black
 						, CommonText.LandingPageViewOrderDetails
 						, () => ShowOrder(order.OrderId, order.FacilityId));
 
@@ -216,63 +246,27 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 				}
 			}
 
-			// Create the list of menu items to show on landing page.
-			if (landingPageResponse.FacilityDetail != null && landingPageResponse.Menus?.Count > 0)
+			// The course card is shown, and ordering offered, only for a facility with menus; the
+			// menu's categories are picked on the menu screen.
+			bool isSmartPlayMenuEnabled = landingPageResponse.FacilityDetail != null && landingPageResponse.Menus?.Count > 0;
+			if (isSmartPlayMenuEnabled)
 			{
-
-				// A null NotAtThisCourse item means the header offers no option to switch course.
-				MenuHeaderItem menuHeaderItem = new MenuHeaderItem(landingPageResponse.FacilityDetail.Name
+				// A null NotAtThisCourse item means the card offers no option to switch course.
+				Data.CourseGeneralInfoItem courseItem = new Data.CourseGeneralInfoItem(landingPageResponse.FacilityDetail.Name
+					, AddressWrapper.FullAddress(landingPageResponse.FacilityDetail.Address)
+					, landingPageResponse.FacilityDetail.ThumbnailImagePath
 					, CommonText.LandingPageFoodAndBeverageText
 					, CommonText.LandingPageFoodAndBeverageDescription
-					, landingPageService.GeneralProvider.FoodAndBeverageSponsorImageUrl
-					, NotAtThisCourse());
-
-				landingPageItemList.Add(menuHeaderItem);
-
-				int groupCounter = 0;
-				foreach (var menu in landingPageResponse.Menus)
+					, NotAtThisCourse()
+					, System.Drawing.Color.Black)
 				{
-					if (menu.ProductGroups != null)
-					{
-						foreach (var group in menu.ProductGroups)
-						{
-							// Groups alternate between the left and right column, counted across
-							// all menus rather than per menu. For example, groups 0, 2 and 4 are
-							// placed left and groups 1 and 3 are placed right.
-							bool leftAlignedItem = groupCounter % 2 == 0;
-
-							landingPageItemList.Add(new MenuItemGroup(
-								group.Id
-								, group.Name
-								, () => SelectCategory(menu.Id, group.Id)
-								, leftAlignedItem
-								, false
-								, (int?)landingPageResponse.FacilityDetail.ID
-								, LoadImage
-								));
-
-							groupCounter++;
-						}
-					}
-				}
-
-				// An odd group count leaves the last row with one item. For example, 5 groups get
-				// a sixth blank item so the bottom row has two cells.
-				if (groupCounter > 0 && groupCounter % 2 != 0) // need to add an empty item to have proper alignment on two columns on bottom row.
-				{
-					landingPageItemList.Add(new MenuItemGroup(string.Empty, string.Empty, null, false));
-				}
-
-				// This item is always added last and is marked IsLast, so it appears whenever the
-				// menu header is shown, even if no groups are present.
-				MenuItemGroup menuBottomTransparentOffsetItem = new MenuItemGroup(string.Empty, string.Empty, null, false)
-				{
-					IsLast = true
+					IsSmartPlayMenuEnabled = true
 				};
 
-				landingPageItemList.Add(menuBottomTransparentOffsetItem);
+				landingPageItemList.Add(courseItem);
 			}
 
+			InvokeActionOnMainThread(() => viewManager.DisplaySmartPlayMenuButtons(isSmartPlayMenuEnabled, CommonText.LandingPageStartOrderButton, CommonText.LandingPageExploreMenuButton));
 			InvokeActionOnMainThread(() => viewManager.OnLandingPageResult(landingPageItemList));
 
 			IsBusy(false);
@@ -351,22 +345,6 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 		}
 
 		/// <summary>
-		/// Selects the category.
-		/// </summary>
-		/// <param name="menuId">The menu identifier.</param>
-		/// <param name="categoryId">The category identifier.</param>
-		protected virtual void SelectCategory(string menuId, string categoryId)
-		{
-			// EnableActionClick acts as a one-shot guard that blocks double taps from opening two
-			// screens. Only Load sets it back to true.
-			if (EnableActionClick)
-			{
-				EnableActionClick = false;
-				InvokeActionOnMainThread(() => viewManager.LoadCategoryProducts(menuId, categoryId));
-			}
-		}
-
-		/// <summary>
 		/// Gets the not this course list.
 		/// </summary>
 		/// <returns></returns>
@@ -383,13 +361,13 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 		/// Nots at this course.
 		/// </summary>
 		/// <returns></returns>
-		protected virtual NotAtThisCourseItem NotAtThisCourse()
+		protected virtual Data.NotAtThisCourseItem NotAtThisCourse()
 		{
 			// Switching course is offered only when other nearby courses exist and the view was
 			// not opened for a fixed facility.
 			if (GetNotThisCourseList()?.Count > 0 && !viewManager.FacilityId.HasValue)
 			{
-				return new NotAtThisCourseItem(CommonText.LandingPageFindCourseAction, FindDifferentCourse);
+				return new Data.NotAtThisCourseItem(CommonText.LandingPageFindCourseAction, FindDifferentCourse, System.Drawing.Color.Black);
 			}
 
 			return null;
@@ -465,10 +443,7 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 					nearbyCourseList.Add(course);
 				}
 
-				// This formats the title with the active facility's name and assumes one exists
-				// whenever other courses are listed.
-				string title = string.Format(CommonText.LandingPageMenuNotAtThisCourseTitleTemplate, landingPageService.VendorService.ActiveFacility.Name);
-				InvokeActionOnMainThread(() => viewManager.FindDifferentCourse(title, CommonText.LandingPageMenuNotAtThisCourseSubTitle, nearbyCourseList));
+				InvokeActionOnMainThread(() => viewManager.FindDifferentCourse(nearbyCourseList));
 			}
 
 			// Busy is cleared even when there are no other courses, in which case nothing is
@@ -487,6 +462,15 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 			var reload = item != null && landingPageService.VendorService.ActiveFacility.ID != item.ID;
 			landingPageService.VendorService.ActivateFacility(item);
 			InvokeActionOnMainThread(() => viewManager.BackToLandingPage(reload));
+		}
+
+		/// <summary>
+		/// Activates the facility and opens its menu.
+		/// </summary>
+		protected virtual void TryToActivateAndGoToMenu(FacilityDetailWithStatus facilityDetail, bool goBackToHomeTab = false)
+		{
+			landingPageService.VendorService.ActivateFacility(facilityDetail?.FacilityDetail);
+			InvokeActionOnMainThread(() => viewManager?.ShowMenu());
 		}
 
 		/// <summary>

@@ -135,6 +135,8 @@ namespace Cylera.Smart.Play.ViewModels.Utils
         public static string LandingPageGolfersPayCheckingIn = "Pay & Check In";
         public static string LandingPageViewOrderDetails = "View Order Details";
         public static string LandingPageFindCourseAction = "Not at this course?";
+        public static string LandingPageStartOrderButton = "Start Order";
+        public static string LandingPageExploreMenuButton = "Explore Menu";
         public static string LandingPageReservationCheckIn = "Check In";
 
         public static string LandingPageMenuOrderStatesPreparing = "Preparing your order";

@@ -27,6 +27,13 @@ namespace Cylera.Social.Model
         AllowFriendRequest = AllowFriendRequests,
         BookingMetricsVisibility = BookingMetricsVisiblity,
         CoursesPlayedVisibility = CoursesPlayedVisiblity,
+        ShowProfile = ProfileVisibility,
+        ShowFriends = FriendsListVisibility,
+        // Named by the course app's include list; no setting above carries them.
+        ShowActivity = 19,
+        ShowBadges = 20,
+        ShowEmail = 21,
+        AllowAds = 22,
     }
 
     /// <summary>

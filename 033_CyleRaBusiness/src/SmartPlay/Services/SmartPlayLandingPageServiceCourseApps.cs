@@ -161,7 +161,7 @@ namespace CyleRa.Business.SmartPlay.Services
             return facilitiesConfiguration;
         }
 
-        public virtual void GoBackToHomeTab(int tabIndex)
+        public override void GoBackToHomeTab(int tabIndex)
         {
             _featureService.ActivateFeature(GnFeatureType.Home);
         }

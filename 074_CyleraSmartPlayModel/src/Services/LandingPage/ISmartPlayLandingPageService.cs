@@ -79,5 +79,15 @@ namespace Cylera.Smart.Play.Model.Services.LandingPage
         /// </summary>
         /// <returns></returns>
         Task<List<SmartPlayReservationDetail>> GetReservationsAsync(long facilityId);
+
+        /// <summary>
+        /// Selects the facility and activates it when it is available now.
+        /// </summary>
+        void SelectAndTryToActivateFacility(FacilityDetailWithStatus facility);
+
+        /// <summary>
+        /// Takes the app back to the given home tab.
+        /// </summary>
+        void GoBackToHomeTab(int tabIndex);
     }
 }
