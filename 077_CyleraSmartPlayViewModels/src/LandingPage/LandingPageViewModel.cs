@@ -253,7 +253,7 @@ namespace Cylera.Smart.Play.ViewModels.LandingPage
 			{
 				// A null NotAtThisCourse item means the card offers no option to switch course.
 				Data.CourseGeneralInfoItem courseItem = new Data.CourseGeneralInfoItem(landingPageResponse.FacilityDetail.Name
-					, AddressWrapper.FullAddress(landingPageResponse.FacilityDetail.Address)
+					, landingPageResponse.FacilityDetail.Address?.FullAddress()
 					, landingPageResponse.FacilityDetail.ThumbnailImagePath
 					, CommonText.LandingPageFoodAndBeverageText
 					, CommonText.LandingPageFoodAndBeverageDescription

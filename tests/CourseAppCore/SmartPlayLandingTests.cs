@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Cylera.Smart.Play.Model.Data;
+using Cylera.Smart.Play.Model.Providers;
+using Cylera.Smart.Play.Model.Services.LandingPage;
+using Cylera.Smart.Play.Services.Devices;
+using Cylera.Smart.Play.Services.LandingPage;
+using Cylera.Smart.Play.ViewModels.LandingPage;
+using Cylera.Smart.Play.ViewModels.LandingPage.Data;
+using Cylera.Mobile.Services.Common.Providers;
+using Moq;
+using Tests.SmartPlay;
+using Xunit;
+
+namespace Tests.CourseAppCore
+{
+    [Collection("SmartPlay cache")]
+    public class SmartPlayLandingTests
+    {
+        class Screen : ILandingPageViewManager
+        {
+            public readonly TaskCompletionSource<IList<LandingPageItem>> Items = new TaskCompletionSource<IList<LandingPageItem>>();
+            public bool MenuOffered;
+            public ISmartPlayLandingPageService LandingPageService { get; set; }
+            public long? FacilityId { get; set; }
+            public bool IsOnBackgroundMode => false;
+            public void InvokeActionOnMainThread(Action action) => action();
+            public void IsBusy(object sender, bool isBusy) { }
+            public void OnLandingPageResult(IList<LandingPageItem> landingPageItems) => Items.TrySetResult(landingPageItems);
+            public void DisplaySmartPlayMenuButtons(bool isSmartPlayMenuEnabled, string startBtnLabel, string exploreBtnLabel) => MenuOffered = isSmartPlayMenuEnabled;
+            public void ShowError(string message, Exception ex) => Items.TrySetException(ex);
+            public void ShowAllOrders() { }
+            public void ShowOrder(string orderId, long facilityId) { }
+            public void ShowCheckIn(SmartPlayReservationDetail reservation) { }
+            public void BackToLandingPage(bool reload = true) { }
+            public void FindDifferentCourse(List<BaseNearbyCourse> nearbyCourseList) { }
+            public void ShowAppSettings() { }
+            public void ShowMenu() { }
+        }
+
+        [Fact]
+        public async Task LandingPageShowsTheCourseTheGolferIsAtAndOffersItsMenu()
+        {
+            var host = new SmartPlayHost(signedIn: false);
+            host.Http.Answer("GET", "/rest/channel/21/facilities",
+                @"[{""ID"":42,""Name"":""Desert Links"",""FacilityVendors"":{""Value"":{""Vendors"":[{""VendorId"":""V1""}]}}}]");
+            host.Http.Answer("GET", "/internal/course/42/settings", @"{""VendorId"":""V1"",""EnableSmartPlayMenu"":true}");
+            var devices = new SmartPlayDevicesService(new Mock<ISmartPlayWebApiProvider>().Object, Mock.Of<IChannelIdProvider>(), host.General.Object);
+            var landing = new SmartPlayLandingPageService(new Mock<ISmartPlayOrderApiProvider>().Object,
+                host.Vendor, host.General.Object, devices, host.Auth.Object, host.Orders, host.CheckIn);
+            var screen = new Screen { LandingPageService = landing };
+            var viewModel = new LandingPageViewModel(screen, landing);
+            viewModel.SubscribeEvents();
+
+            viewModel.Load();
+
+            var course = Assert.IsType<CourseGeneralInfoItem>(Assert.Single(await screen.Items.Task));
+            Assert.Equal("Desert Links", course.CourseName);
+            Assert.True(course.IsSmartPlayMenuEnabled);
+            Assert.True(screen.MenuOffered);
+        }
+    }
+}
