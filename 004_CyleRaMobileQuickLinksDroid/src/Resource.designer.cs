@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0248
-			public static int errorContainerView = 2131624520;
-			
 			// aapt resource value: 0x7F0E0249
-			public static int errorImage = 2131624521;
+			public static int errorContainerView = 2131624521;
 			
-			// aapt resource value: 0x7F0E0284
-			public static int fadeInView = 2131624580;
+			// aapt resource value: 0x7F0E024A
+			public static int errorImage = 2131624522;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int progressBar = 2131625335;
+			// aapt resource value: 0x7F0E0285
+			public static int fadeInView = 2131624581;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int retryBtn = 2131625445;
+			// aapt resource value: 0x7F0E0579
+			public static int progressBar = 2131625337;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int subtitleLbl = 2131625606;
+			// aapt resource value: 0x7F0E05E7
+			public static int retryBtn = 2131625447;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int swipeRefreshLayout = 2131625620;
+			// aapt resource value: 0x7F0E0688
+			public static int subtitleLbl = 2131625608;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int titleLbl = 2131625687;
+			// aapt resource value: 0x7F0E0696
+			public static int swipeRefreshLayout = 2131625622;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int webView = 2131625867;
+			// aapt resource value: 0x7F0E06D9
+			public static int titleLbl = 2131625689;
 			
 			// aapt resource value: 0x7F0E078D
-			public static int webview_custom_toolbar = 2131625869;
+			public static int webView = 2131625869;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int webview_custom_toolbar_title = 2131625870;
+			// aapt resource value: 0x7F0E078F
+			public static int webview_custom_toolbar = 2131625871;
+			
+			// aapt resource value: 0x7F0E0790
+			public static int webview_custom_toolbar_title = 2131625872;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

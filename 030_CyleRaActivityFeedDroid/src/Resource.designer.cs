@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int bodyLabel = 2131624203;
+			// aapt resource value: 0x7F0E010C
+			public static int bodyLabel = 2131624204;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_space = 2131624214;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int dateLabel = 2131624415;
+			// aapt resource value: 0x7F0E01E0
+			public static int dateLabel = 2131624416;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0395
+			public static int image = 2131624853;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E039A
+			public static int imageView = 2131624858;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int loadingAnimationView = 2131625021;
+			// aapt resource value: 0x7F0E043F
+			public static int loadingAnimationView = 2131625023;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main_action = 2131625052;
+			// aapt resource value: 0x7F0E045E
+			public static int main_action = 2131625054;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E047D
+			public static int message = 2131625085;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int overflowMenu = 2131625175;
+			// aapt resource value: 0x7F0E04D9
+			public static int overflowMenu = 2131625177;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E05C7
+			public static int recyclerView = 2131625415;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int static_information_view_container = 2131625591;
+			// aapt resource value: 0x7F0E0679
+			public static int static_information_view_container = 2131625593;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int swipeRefresh = 2131625619;
+			// aapt resource value: 0x7F0E0695
+			public static int swipeRefresh = 2131625621;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int textCircleView = 2131625658;
+			// aapt resource value: 0x7F0E06BC
+			public static int textCircleView = 2131625660;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int textLabel = 2131625659;
+			// aapt resource value: 0x7F0E06BD
+			public static int textLabel = 2131625661;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06D7
+			public static int title = 2131625687;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int titleLabel = 2131625686;
+			// aapt resource value: 0x7F0E06D8
+			public static int titleLabel = 2131625688;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int viewSwitcher = 2131625847;
+			// aapt resource value: 0x7F0E0779
+			public static int viewSwitcher = 2131625849;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -8,6 +8,9 @@ using CyleRa.Mobile.Models.DataContracts;
 using CyleRa.Checkout.Model.Order;
 using CyleRa.Checkout.Model.Invoice;
 using CyleRa.Checkout.Model.OrderProduct;
+using CyleRa.Checkout.Model.PayDetail;
+using CyleRa.Checkout.Model.Reservation;
+using CyleRa.Checkout.Model;
 using CyleRa.Checkout.Service.Util;
 using CyleRa.Checkout.Service.Xception;
 
@@ -324,6 +327,39 @@ namespace CyleRa.Checkout.Service
             }
 
             return defaultReturn;
+        }
+
+        /// <summary>
+        /// The invoice row at index as an item for the price details list: the same rows, in the
+        /// same order, as SetInvoiceUi, so DisplayCount counts them. The grand total row expands
+        /// the price details when a callback is given, the donation row takes the charity's
+        /// colours, and with a confirmation the due row reads as paid with the card used.
+        /// </summary>
+        public static PriceDetailsInvoiceUiItems GetInvoiceUiItems(int index, string currencyCode, TeeTimeCheckoutInvoicePaymentBill bill, Action onPriceDetailsExpanded = null, Charity charity = null, ReservationConfirmation confirmation = null, IList<IAmountCharged> payments = null)
+        {
+            var row = new LabelPriceRow();
+            var attributes = SetInvoiceUiGetAttributes(row, index, currencyCode, bill);
+            var items = row.ToUiItems(attributes.Item1, attributes.Item2);
+            items.IsFirstItem = index == 0;
+            items.IsLastItem = index == bill.DisplayCount - 1;
+
+            if (onPriceDetailsExpanded != null && row.Label == TeeTimeCheckoutFlowResource.GrandTotal)
+            {
+                items.IsCollapsableCell = true;
+                items.OnPriceDetailsExpanded = onPriceDetailsExpanded;
+            }
+
+            if (row.Label == TeeTimeCheckoutFlowResource.CharitableDonation)
+            {
+                items.Charity = charity;
+            }
+
+            if (confirmation != null && bill.IsDueOrPaidIndex(index))
+            {
+                items.Label = $"{bill.GetDueOrPaidCopy()} {ReservationDetailUiUtil.GetPaidInfoText(bill, confirmation, payments)}".Trim();
+            }
+
+            return items;
         }
 
         public static bool IsGolfRangeTopGolf(GolfRange golfRange)

@@ -20,6 +20,16 @@ namespace CyleRa.Checkout.Service
             ui.UpdatePrice(true, attributes);
         }
 
+        /// <summary>
+        /// The detail row at index as an item for the price details list, in SetDetailUi's order.
+        /// </summary>
+        public static PriceDetailsInvoiceUiItems GetDetailUiItems(int index, int playerCount, int groupSize, string currencyCode, ItemSummaryPrice totalPrice, decimal singlePlayerPriceAmount, GolfRange golfRange)
+        {
+            var row = new LabelPriceRow();
+            var style = SetDetailUiGetAttributes(row, index, playerCount, groupSize, currencyCode, totalPrice, singlePlayerPriceAmount, golfRange);
+            return row.ToUiItems(true, style);
+        }
+
         public static CellStyleType SetDetailUiGetAttributes(ILabelPriceView ui, int index, int playerCount, int groupSize, string currencyCode, ItemSummaryPrice totalPrice, decimal singlePlayerPriceAmount, GolfRange golfRange)
         {
             ui.SubTextStart = string.Empty;

@@ -26,6 +26,11 @@ namespace CyleRa.Checkout.Service
         public static string CharityOtherText = "Other";
         public static string CharityDonateText = "Donate";
         public static string CharityRoundUpText = "Round Up";
+        public static string CharityDonationText = "Charitable Donation";
+
+        // Price details: whether the invoice opens expanded, and the saving the loyalty row shows
+        public static bool IsCheckoutPriceDetailsExpanded = false;
+        public static string LoayltySavingText = "You save {0}";
 
         // Tee time protection row
         public static string TeeTimeProtectionTitleText = "Tee Time Protection";

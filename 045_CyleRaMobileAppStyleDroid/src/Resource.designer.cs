@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_space = 2131624214;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0395
+			public static int image = 2131624853;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int iv_restaurantimage = 2131624956;
+			// aapt resource value: 0x7F0E03FE
+			public static int iv_restaurantimage = 2131624958;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int ll_star_container = 2131625018;
+			// aapt resource value: 0x7F0E043C
+			public static int ll_star_container = 2131625020;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main_action = 2131625052;
+			// aapt resource value: 0x7F0E045E
+			public static int main_action = 2131625054;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E047D
+			public static int message = 2131625085;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int rb_star = 2131625400;
+			// aapt resource value: 0x7F0E05BA
+			public static int rb_star = 2131625402;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
-			
-			// aapt resource value: 0x7F0E0715
-			public static int tv_course_address = 2131625749;
+			// aapt resource value: 0x7F0E06D7
+			public static int title = 2131625687;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int tv_course_title = 2131625751;
+			public static int tv_course_address = 2131625751;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int tv_reviewcount = 2131625776;
+			// aapt resource value: 0x7F0E0719
+			public static int tv_course_title = 2131625753;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int v_menu_action = 2131625829;
+			// aapt resource value: 0x7F0E0732
+			public static int tv_reviewcount = 2131625778;
+			
+			// aapt resource value: 0x7F0E0767
+			public static int v_menu_action = 2131625831;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

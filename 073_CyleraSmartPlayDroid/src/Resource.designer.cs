@@ -172,449 +172,449 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00BD
 			public static int activityRoot = 2131624125;
 			
-			// aapt resource value: 0x7F0E00C1
-			public static int add = 2131624129;
-			
-			// aapt resource value: 0x7F0E00D4
-			public static int amount = 2131624148;
+			// aapt resource value: 0x7F0E00C2
+			public static int add = 2131624130;
 			
 			// aapt resource value: 0x7F0E00D5
-			public static int amountLabel = 2131624149;
+			public static int amount = 2131624149;
 			
-			// aapt resource value: 0x7F0E00EE
-			public static int arrow = 2131624174;
+			// aapt resource value: 0x7F0E00D6
+			public static int amountLabel = 2131624150;
 			
-			// aapt resource value: 0x7F0E00F0
-			public static int arrow_up_card = 2131624176;
+			// aapt resource value: 0x7F0E00EF
+			public static int arrow = 2131624175;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int backgroundEffect = 2131624188;
+			// aapt resource value: 0x7F0E00F1
+			public static int arrow_up_card = 2131624177;
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int background_imageView = 2131624191;
+			// aapt resource value: 0x7F0E00FD
+			public static int backgroundEffect = 2131624189;
 			
 			// aapt resource value: 0x7F0E0100
-			public static int background_layout = 2131624192;
+			public static int background_imageView = 2131624192;
 			
-			// aapt resource value: 0x7F0E0111
-			public static int bottomFringeImage = 2131624209;
+			// aapt resource value: 0x7F0E0101
+			public static int background_layout = 2131624193;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int btExpandedWithService = 2131624216;
+			// aapt resource value: 0x7F0E0112
+			public static int bottomFringeImage = 2131624210;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int btExpandedWithoutService = 2131624217;
+			public static int btExpandedWithService = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btInCourseOrders = 2131624218;
+			public static int btExpandedWithoutService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btInCourseOrdersImage = 2131624219;
+			public static int btInCourseOrders = 2131624219;
 			
-			// aapt resource value: 0x7F0E012A
-			public static int btn_place_order = 2131624234;
+			// aapt resource value: 0x7F0E011C
+			public static int btInCourseOrdersImage = 2131624220;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int button = 2131624241;
+			// aapt resource value: 0x7F0E012B
+			public static int btn_place_order = 2131624235;
 			
-			// aapt resource value: 0x7F0E0138
-			public static int call_us = 2131624248;
+			// aapt resource value: 0x7F0E0132
+			public static int button = 2131624242;
 			
-			// aapt resource value: 0x7F0E014B
-			public static int card_container = 2131624267;
+			// aapt resource value: 0x7F0E0139
+			public static int call_us = 2131624249;
 			
 			// aapt resource value: 0x7F0E014C
-			public static int cart_action = 2131624268;
+			public static int card_container = 2131624268;
 			
 			// aapt resource value: 0x7F0E014D
-			public static int cart_badge = 2131624269;
+			public static int cart_action = 2131624269;
 			
 			// aapt resource value: 0x7F0E014E
-			public static int cart_quantity = 2131624270;
+			public static int cart_badge = 2131624270;
 			
 			// aapt resource value: 0x7F0E014F
-			public static int cart_view_animator = 2131624271;
+			public static int cart_quantity = 2131624271;
 			
-			// aapt resource value: 0x7F0E0158
-			public static int checkout_button = 2131624280;
+			// aapt resource value: 0x7F0E0150
+			public static int cart_view_animator = 2131624272;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int chevronImageView = 2131624287;
+			// aapt resource value: 0x7F0E0159
+			public static int checkout_button = 2131624281;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int close = 2131624306;
+			// aapt resource value: 0x7F0E0160
+			public static int chevronImageView = 2131624288;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int close_card = 2131624311;
+			// aapt resource value: 0x7F0E0173
+			public static int close = 2131624307;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int competeNoteLabel = 2131624320;
+			// aapt resource value: 0x7F0E0178
+			public static int close_card = 2131624312;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int confirmationLabel = 2131624327;
+			// aapt resource value: 0x7F0E0181
+			public static int competeNoteLabel = 2131624321;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int container_loading = 2131624341;
+			// aapt resource value: 0x7F0E0188
+			public static int confirmationLabel = 2131624328;
 			
 			// aapt resource value: 0x7F0E0196
-			public static int container_order_list = 2131624342;
+			public static int container_loading = 2131624342;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int courseAddressTextView = 2131624372;
+			// aapt resource value: 0x7F0E0197
+			public static int container_order_list = 2131624343;
 			
 			// aapt resource value: 0x7F0E01B5
-			public static int courseDeliveryButton = 2131624373;
+			public static int courseAddressTextView = 2131624373;
 			
 			// aapt resource value: 0x7F0E01B6
-			public static int courseDeliveryButton_disabled_whitewash = 2131624374;
+			public static int courseDeliveryButton = 2131624374;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int courseNameTextView = 2131624379;
+			// aapt resource value: 0x7F0E01B7
+			public static int courseDeliveryButton_disabled_whitewash = 2131624375;
 			
 			// aapt resource value: 0x7F0E01BC
-			public static int courseNoteLabel = 2131624380;
+			public static int courseNameTextView = 2131624380;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int course_address = 2131624387;
+			// aapt resource value: 0x7F0E01BD
+			public static int courseNoteLabel = 2131624381;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int course_container = 2131624389;
+			// aapt resource value: 0x7F0E01C4
+			public static int course_address = 2131624388;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_image = 2131624393;
+			// aapt resource value: 0x7F0E01C6
+			public static int course_container = 2131624390;
 			
-			// aapt resource value: 0x7F0E01CB
-			public static int course_name = 2131624395;
+			// aapt resource value: 0x7F0E01CA
+			public static int course_image = 2131624394;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int date = 2131624414;
+			// aapt resource value: 0x7F0E01CC
+			public static int course_name = 2131624396;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int deliveryIcon = 2131624435;
+			// aapt resource value: 0x7F0E01DF
+			public static int date = 2131624415;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int deliveryMessageTextView = 2131624436;
+			public static int deliveryIcon = 2131624436;
 			
 			// aapt resource value: 0x7F0E01F5
-			public static int deliveryMethodTextView = 2131624437;
+			public static int deliveryMessageTextView = 2131624437;
 			
 			// aapt resource value: 0x7F0E01F6
-			public static int deliveryOptionInfoButton = 2131624438;
+			public static int deliveryMethodTextView = 2131624438;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int deliveryOptionsHeaderTV = 2131624439;
+			public static int deliveryOptionInfoButton = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F8
-			public static int delivery_option_info_body = 2131624440;
+			public static int deliveryOptionsHeaderTV = 2131624440;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int delivery_option_info_title = 2131624441;
+			public static int delivery_option_info_body = 2131624441;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int description = 2131624442;
+			public static int delivery_option_info_title = 2131624442;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int eight_golfers_option = 2131624492;
+			// aapt resource value: 0x7F0E01FB
+			public static int description = 2131624443;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int exploreMenuButton = 2131624559;
+			// aapt resource value: 0x7F0E022D
+			public static int eight_golfers_option = 2131624493;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int facilityImageView = 2131624568;
+			// aapt resource value: 0x7F0E0270
+			public static int exploreMenuButton = 2131624560;
 			
-			// aapt resource value: 0x7F0E027E
-			public static int facilityLabel = 2131624574;
+			// aapt resource value: 0x7F0E0279
+			public static int facilityImageView = 2131624569;
 			
-			// aapt resource value: 0x7F0E0280
-			public static int facilityNameTextView = 2131624576;
+			// aapt resource value: 0x7F0E027F
+			public static int facilityLabel = 2131624575;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int five_golfer_option = 2131624626;
+			// aapt resource value: 0x7F0E0281
+			public static int facilityNameTextView = 2131624577;
 			
-			// aapt resource value: 0x7F0E02C1
-			public static int four_golfers_option = 2131624641;
+			// aapt resource value: 0x7F0E02B3
+			public static int five_golfer_option = 2131624627;
 			
-			// aapt resource value: 0x7F0E02CF
-			public static int fragment_ad_view = 2131624655;
+			// aapt resource value: 0x7F0E02C2
+			public static int four_golfers_option = 2131624642;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int golfer_count_selection_action = 2131624725;
+			// aapt resource value: 0x7F0E02D0
+			public static int fragment_ad_view = 2131624656;
 			
 			// aapt resource value: 0x7F0E0316
-			public static int golfer_count_selection_four = 2131624726;
+			public static int golfer_count_selection_action = 2131624726;
 			
 			// aapt resource value: 0x7F0E0317
-			public static int golfer_count_selection_group = 2131624727;
+			public static int golfer_count_selection_four = 2131624727;
 			
 			// aapt resource value: 0x7F0E0318
-			public static int golfer_count_selection_one = 2131624728;
+			public static int golfer_count_selection_group = 2131624728;
 			
 			// aapt resource value: 0x7F0E0319
-			public static int golfer_count_selection_three = 2131624729;
+			public static int golfer_count_selection_one = 2131624729;
 			
 			// aapt resource value: 0x7F0E031A
-			public static int golfer_count_selection_title = 2131624730;
+			public static int golfer_count_selection_three = 2131624730;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int golfer_count_selection_two = 2131624731;
+			public static int golfer_count_selection_title = 2131624731;
 			
-			// aapt resource value: 0x7F0E031F
-			public static int golfersLabel = 2131624735;
+			// aapt resource value: 0x7F0E031C
+			public static int golfer_count_selection_two = 2131624732;
 			
-			// aapt resource value: 0x7F0E0331
-			public static int group_image = 2131624753;
+			// aapt resource value: 0x7F0E0320
+			public static int golfersLabel = 2131624736;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0332
+			public static int group_image = 2131624754;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int imageBackground = 2131624853;
+			public static int image = 2131624853;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int imageIcon = 2131624855;
+			// aapt resource value: 0x7F0E0396
+			public static int imageBackground = 2131624854;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E0398
+			public static int imageIcon = 2131624856;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int imageView2 = 2131624858;
+			public static int imageView = 2131624858;
 			
 			// aapt resource value: 0x7F0E039B
-			public static int imageView4 = 2131624859;
+			public static int imageView2 = 2131624859;
 			
 			// aapt resource value: 0x7F0E039C
-			public static int imageViewContainer = 2131624860;
+			public static int imageView4 = 2131624860;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int image_card = 2131624867;
+			// aapt resource value: 0x7F0E039D
+			public static int imageViewContainer = 2131624861;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int inner_container = 2131624907;
+			// aapt resource value: 0x7F0E03A4
+			public static int image_card = 2131624868;
 			
-			// aapt resource value: 0x7F0E03E0
-			public static int invoiceItemLayout = 2131624928;
+			// aapt resource value: 0x7F0E03CC
+			public static int inner_container = 2131624908;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int landing_page_view_animator = 2131624990;
+			// aapt resource value: 0x7F0E03E2
+			public static int invoiceItemLayout = 2131624930;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int loadingContainer = 2131625022;
+			// aapt resource value: 0x7F0E0420
+			public static int landing_page_view_animator = 2131624992;
 			
-			// aapt resource value: 0x7F0E045B
-			public static int mainNoteLabel = 2131625051;
+			// aapt resource value: 0x7F0E0440
+			public static int loadingContainer = 2131625024;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E045D
+			public static int mainNoteLabel = 2131625053;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int message_container = 2131625088;
+			// aapt resource value: 0x7F0E047D
+			public static int message = 2131625085;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int modify_img = 2131625108;
+			// aapt resource value: 0x7F0E0482
+			public static int message_container = 2131625090;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int modify_text = 2131625109;
+			// aapt resource value: 0x7F0E0496
+			public static int modify_img = 2131625110;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int name = 2131625115;
+			// aapt resource value: 0x7F0E0497
+			public static int modify_text = 2131625111;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int nearby_card_image = 2131625128;
+			// aapt resource value: 0x7F0E049D
+			public static int name = 2131625117;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int nearby_card_image_shadow = 2131625129;
+			// aapt resource value: 0x7F0E04AA
+			public static int nearby_card_image = 2131625130;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int number = 2131625146;
+			// aapt resource value: 0x7F0E04AB
+			public static int nearby_card_image_shadow = 2131625131;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int number_card = 2131625147;
+			// aapt resource value: 0x7F0E04BC
+			public static int number = 2131625148;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int one_golfer_option = 2131625153;
+			// aapt resource value: 0x7F0E04BD
+			public static int number_card = 2131625149;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int order = 2131625163;
-			
-			// aapt resource value: 0x7F0E04CC
-			public static int order_delivered = 2131625164;
+			// aapt resource value: 0x7F0E04C3
+			public static int one_golfer_option = 2131625155;
 			
 			// aapt resource value: 0x7F0E04CD
-			public static int order_header_icon = 2131625165;
+			public static int order = 2131625165;
 			
 			// aapt resource value: 0x7F0E04CE
-			public static int order_header_text = 2131625166;
+			public static int order_delivered = 2131625166;
 			
 			// aapt resource value: 0x7F0E04CF
-			public static int order_header_text_status = 2131625167;
+			public static int order_header_icon = 2131625167;
+			
+			// aapt resource value: 0x7F0E04D0
+			public static int order_header_text = 2131625168;
 			
 			// aapt resource value: 0x7F0E04D1
-			public static int order_number = 2131625169;
-			
-			// aapt resource value: 0x7F0E04D2
-			public static int orders_caption_status_layout = 2131625170;
+			public static int order_header_text_status = 2131625169;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int orerPlacedTextView = 2131625171;
+			public static int order_number = 2131625171;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int overlay_imageView = 2131625178;
+			// aapt resource value: 0x7F0E04D4
+			public static int orders_caption_status_layout = 2131625172;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int parent_container = 2131625187;
+			// aapt resource value: 0x7F0E04D5
+			public static int orerPlacedTextView = 2131625173;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int parent_selected = 2131625188;
+			// aapt resource value: 0x7F0E04DC
+			public static int overlay_imageView = 2131625180;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int payCheckinHeaderLayout = 2131625200;
+			// aapt resource value: 0x7F0E04E5
+			public static int parent_container = 2131625189;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int paymentInfoLabel = 2131625208;
+			// aapt resource value: 0x7F0E04E6
+			public static int parent_selected = 2131625190;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phone_number = 2131625246;
+			// aapt resource value: 0x7F0E04F2
+			public static int payCheckinHeaderLayout = 2131625202;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int pickUpButn = 2131625253;
+			// aapt resource value: 0x7F0E04FA
+			public static int paymentInfoLabel = 2131625210;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int pickUpButn_disabled_whitewash = 2131625254;
+			// aapt resource value: 0x7F0E0520
+			public static int phone_number = 2131625248;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int price = 2131625302;
+			// aapt resource value: 0x7F0E0527
+			public static int pickUpButn = 2131625255;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int purchaseBtn = 2131625365;
+			// aapt resource value: 0x7F0E0528
+			public static int pickUpButn_disabled_whitewash = 2131625256;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int purchateTotalLabel = 2131625370;
+			// aapt resource value: 0x7F0E0558
+			public static int price = 2131625304;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int quantity = 2131625373;
+			// aapt resource value: 0x7F0E0597
+			public static int purchaseBtn = 2131625367;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E059C
+			public static int purchateTotalLabel = 2131625372;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerview = 2131625419;
+			// aapt resource value: 0x7F0E059F
+			public static int quantity = 2131625375;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int recyclerviewGroup = 2131625420;
+			// aapt resource value: 0x7F0E05C7
+			public static int recyclerView = 2131625415;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int recyclerview_course = 2131625421;
+			public static int recyclerview = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CE
-			public static int recyclerview_payment = 2131625422;
+			public static int recyclerviewGroup = 2131625422;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview_product = 2131625423;
+			public static int recyclerview_course = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int recyclerview_total = 2131625424;
+			public static int recyclerview_payment = 2131625424;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int remove = 2131625433;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerview_product = 2131625425;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int reservationDetailsLabel = 2131625438;
+			// aapt resource value: 0x7F0E05D2
+			public static int recyclerview_total = 2131625426;
 			
-			// aapt resource value: 0x7F0E05FB
-			public static int rightTitleTextView = 2131625467;
+			// aapt resource value: 0x7F0E05DB
+			public static int remove = 2131625435;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int scrollView = 2131625505;
+			// aapt resource value: 0x7F0E05E0
+			public static int reservationDetailsLabel = 2131625440;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int server_name = 2131625537;
+			// aapt resource value: 0x7F0E05FD
+			public static int rightTitleTextView = 2131625469;
+			
+			// aapt resource value: 0x7F0E0623
+			public static int scrollView = 2131625507;
 			
 			// aapt resource value: 0x7F0E0643
-			public static int seven_golfers_option = 2131625539;
+			public static int server_name = 2131625539;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int six_golfers_option = 2131625543;
+			// aapt resource value: 0x7F0E0645
+			public static int seven_golfers_option = 2131625541;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int smMenuViewRight = 2131625551;
+			// aapt resource value: 0x7F0E0649
+			public static int six_golfers_option = 2131625545;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int smartPlayCheckInMessage = 2131625552;
+			// aapt resource value: 0x7F0E0651
+			public static int smMenuViewRight = 2131625553;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int smartplayMenu = 2131625554;
+			public static int smartPlayCheckInMessage = 2131625554;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int sml = 2131625555;
+			// aapt resource value: 0x7F0E0654
+			public static int smartplayMenu = 2131625556;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int startOrderButton = 2131625579;
+			// aapt resource value: 0x7F0E0655
+			public static int sml = 2131625557;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int status = 2131625593;
+			// aapt resource value: 0x7F0E066D
+			public static int startOrderButton = 2131625581;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int subTitleRightTextView = 2131625598;
+			// aapt resource value: 0x7F0E067B
+			public static int status = 2131625595;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitleTextView = 2131625608;
+			// aapt resource value: 0x7F0E0680
+			public static int subTitleRightTextView = 2131625600;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int swipeToRefresh = 2131625621;
+			// aapt resource value: 0x7F0E068A
+			public static int subtitleTextView = 2131625610;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int teeTimeRating = 2131625647;
+			// aapt resource value: 0x7F0E0697
+			public static int swipeToRefresh = 2131625623;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int textView2 = 2131625661;
+			// aapt resource value: 0x7F0E06B1
+			public static int teeTimeRating = 2131625649;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int textView3 = 2131625662;
+			// aapt resource value: 0x7F0E06BF
+			public static int textView2 = 2131625663;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int three_golfers_option = 2131625675;
+			// aapt resource value: 0x7F0E06C0
+			public static int textView3 = 2131625664;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int time = 2131625678;
+			// aapt resource value: 0x7F0E06CD
+			public static int three_golfers_option = 2131625677;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int time_header_text = 2131625682;
+			// aapt resource value: 0x7F0E06D0
+			public static int time = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06D4
+			public static int time_header_text = 2131625684;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int titleTextView = 2131625690;
+			// aapt resource value: 0x7F0E06D7
+			public static int title = 2131625687;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			// aapt resource value: 0x7F0E06DC
+			public static int titleTextView = 2131625692;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int topFringeImage = 2131625710;
+			// aapt resource value: 0x7F0E06EA
+			public static int toolbar = 2131625706;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int totalLabel = 2131625714;
+			// aapt resource value: 0x7F0E06F0
+			public static int topFringeImage = 2131625712;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int total_info_title = 2131625718;
+			// aapt resource value: 0x7F0E06F4
+			public static int totalLabel = 2131625716;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int total_info_value = 2131625719;
+			// aapt resource value: 0x7F0E06F8
+			public static int total_info_title = 2131625720;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int two_golfers_option = 2131625788;
+			// aapt resource value: 0x7F0E06F9
+			public static int total_info_value = 2131625721;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int txtProdName = 2131625789;
+			// aapt resource value: 0x7F0E073E
+			public static int two_golfers_option = 2131625790;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int vaultIcon = 2131625835;
+			// aapt resource value: 0x7F0E073F
+			public static int txtProdName = 2131625791;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int vertical_line = 2131625839;
+			// aapt resource value: 0x7F0E076D
+			public static int vaultIcon = 2131625837;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int whatsNextLabel = 2131625873;
+			// aapt resource value: 0x7F0E0771
+			public static int vertical_line = 2131625841;
+			
+			// aapt resource value: 0x7F0E0793
+			public static int whatsNextLabel = 2131625875;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -650,101 +650,101 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F040115
 			public static int fragment_smart_play_order_history = 2130968853;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968961;
+			// aapt resource value: 0x7F040187
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968967;
 			
-			// aapt resource value: 0x7F04019A
-			public static int layout_checkIn_notes = 2130968986;
+			// aapt resource value: 0x7F0401A0
+			public static int layout_checkIn_notes = 2130968992;
 			
-			// aapt resource value: 0x7F04019B
-			public static int layout_checkIn_thank_you = 2130968987;
+			// aapt resource value: 0x7F0401A1
+			public static int layout_checkIn_thank_you = 2130968993;
 			
-			// aapt resource value: 0x7F04019C
-			public static int layout_checkout_product_item = 2130968988;
+			// aapt resource value: 0x7F0401A2
+			public static int layout_checkout_product_item = 2130968994;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int layout_delivery_option_info = 2130968996;
+			// aapt resource value: 0x7F0401AA
+			public static int layout_delivery_option_info = 2130969002;
 			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_group_item = 2130969045;
-			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_landing_not_at_this_course_item = 2130969059;
-			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_landing_page_check_in_item = 2130969060;
-			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_landing_page_collapsed_item = 2130969061;
-			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_landing_page_course_item = 2130969062;
-			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_landing_page_expanded_item = 2130969063;
-			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_landing_page_header_item = 2130969064;
+			// aapt resource value: 0x7F0401DB
+			public static int layout_group_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_landing_page_not_found_facility = 2130969065;
+			public static int layout_landing_not_at_this_course_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_landing_page_order_item = 2130969066;
+			public static int layout_landing_page_check_in_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_landing_page_permission_item = 2130969067;
+			public static int layout_landing_page_collapsed_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_landing_page_reservation_info_item = 2130969068;
+			public static int layout_landing_page_course_item = 2130969068;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_order_detail_product_item = 2130969077;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_landing_page_expanded_item = 2130969069;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_pay_checkIn_facility_item = 2130969078;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_landing_page_header_item = 2130969070;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_pay_checkIn_header_item = 2130969079;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_landing_page_not_found_facility = 2130969071;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_pay_checkIn_invoice_item = 2130969080;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_landing_page_order_item = 2130969072;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_pay_checkIn_option_item = 2130969081;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_landing_page_permission_item = 2130969073;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_pay_checkIn_reservation_item = 2130969082;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_landing_page_reservation_info_item = 2130969074;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_product_group_item = 2130969092;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_order_detail_product_item = 2130969083;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_product_item = 2130969093;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_pay_checkIn_facility_item = 2130969084;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_smart_play_menu_item = 2130969111;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_pay_checkIn_header_item = 2130969085;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_smart_play_order_cell_item = 2130969112;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_pay_checkIn_invoice_item = 2130969086;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_smart_play_order_header_item = 2130969113;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_pay_checkIn_option_item = 2130969087;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_smart_play_order_message_item = 2130969114;
+			// aapt resource value: 0x7F040200
+			public static int layout_pay_checkIn_reservation_item = 2130969088;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_smart_play_payment_base_item = 2130969115;
+			// aapt resource value: 0x7F04020A
+			public static int layout_product_group_item = 2130969098;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_smart_play_payment_credit_card_item = 2130969116;
+			// aapt resource value: 0x7F04020B
+			public static int layout_product_item = 2130969099;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_total_info_item = 2130969127;
+			// aapt resource value: 0x7F04021D
+			public static int layout_smart_play_menu_item = 2130969117;
 			
-			// aapt resource value: 0x7F040250
-			public static int smart_menu_group = 2130969168;
+			// aapt resource value: 0x7F04021E
+			public static int layout_smart_play_order_cell_item = 2130969118;
+			
+			// aapt resource value: 0x7F04021F
+			public static int layout_smart_play_order_header_item = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_smart_play_order_message_item = 2130969120;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_smart_play_payment_base_item = 2130969121;
+			
+			// aapt resource value: 0x7F040222
+			public static int layout_smart_play_payment_credit_card_item = 2130969122;
+			
+			// aapt resource value: 0x7F04022D
+			public static int layout_total_info_item = 2130969133;
+			
+			// aapt resource value: 0x7F040256
+			public static int smart_menu_group = 2130969174;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -171,494 +171,494 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00B9
 			public static int action_view_welteren_policy = 2131624121;
 			
-			// aapt resource value: 0x7F0E00C6
-			public static int addressLine1Field = 2131624134;
-			
 			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1FieldLayout = 2131624135;
+			public static int addressLine1Field = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CA
-			public static int addressText = 2131624138;
+			// aapt resource value: 0x7F0E00C8
+			public static int addressLine1FieldLayout = 2131624136;
 			
-			// aapt resource value: 0x7F0E00DE
-			public static int appBayLayout = 2131624158;
+			// aapt resource value: 0x7F0E00CB
+			public static int addressText = 2131624139;
 			
 			// aapt resource value: 0x7F0E00DF
-			public static int app_bar = 2131624159;
+			public static int appBayLayout = 2131624159;
 			
-			// aapt resource value: 0x7F0E00EF
-			public static int arrowTag = 2131624175;
+			// aapt resource value: 0x7F0E00E0
+			public static int app_bar = 2131624160;
 			
-			// aapt resource value: 0x7F0E00F6
-			public static int averageScoreField = 2131624182;
+			// aapt resource value: 0x7F0E00F0
+			public static int arrowTag = 2131624176;
 			
 			// aapt resource value: 0x7F0E00F7
-			public static int averageScoreFieldLayout = 2131624183;
+			public static int averageScoreField = 2131624183;
 			
 			// aapt resource value: 0x7F0E00F8
-			public static int averageScoreLabel = 2131624184;
+			public static int averageScoreFieldLayout = 2131624184;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int badgeView = 2131624194;
+			// aapt resource value: 0x7F0E00F9
+			public static int averageScoreLabel = 2131624185;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int bestRoundScoredContainerView = 2131624197;
+			// aapt resource value: 0x7F0E0103
+			public static int badgeView = 2131624195;
 			
 			// aapt resource value: 0x7F0E0106
-			public static int bestRoundScoredLabel = 2131624198;
+			public static int bestRoundScoredContainerView = 2131624198;
 			
-			// aapt resource value: 0x7F0E011C
-			public static int btnAccept = 2131624220;
+			// aapt resource value: 0x7F0E0107
+			public static int bestRoundScoredLabel = 2131624199;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btnCancel = 2131624222;
+			// aapt resource value: 0x7F0E011D
+			public static int btnAccept = 2131624221;
 			
-			// aapt resource value: 0x7F0E0123
-			public static int btn_close = 2131624227;
+			// aapt resource value: 0x7F0E011F
+			public static int btnCancel = 2131624223;
 			
 			// aapt resource value: 0x7F0E0124
-			public static int btn_editPhoto = 2131624228;
+			public static int btn_close = 2131624228;
 			
-			// aapt resource value: 0x7F0E012E
-			public static int btn_view_reservation = 2131624238;
+			// aapt resource value: 0x7F0E0125
+			public static int btn_editPhoto = 2131624229;
 			
-			// aapt resource value: 0x7F0E0139
-			public static int cancel = 2131624249;
+			// aapt resource value: 0x7F0E012F
+			public static int btn_view_reservation = 2131624239;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int cancelButton = 2131624251;
+			// aapt resource value: 0x7F0E013A
+			public static int cancel = 2131624250;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int cityField = 2131624299;
+			// aapt resource value: 0x7F0E013C
+			public static int cancelButton = 2131624252;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int cityFieldLayout = 2131624300;
+			public static int cityField = 2131624300;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int collapsingToolbar = 2131624312;
+			// aapt resource value: 0x7F0E016D
+			public static int cityFieldLayout = 2131624301;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int container = 2131624335;
+			// aapt resource value: 0x7F0E0179
+			public static int collapsingToolbar = 2131624313;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int container_error = 2131624340;
+			// aapt resource value: 0x7F0E0190
+			public static int container = 2131624336;
 			
 			// aapt resource value: 0x7F0E0195
-			public static int container_loading = 2131624341;
+			public static int container_error = 2131624341;
 			
-			// aapt resource value: 0x7F0E0198
-			public static int contentContainer = 2131624344;
+			// aapt resource value: 0x7F0E0196
+			public static int container_loading = 2131624342;
 			
 			// aapt resource value: 0x7F0E0199
-			public static int contentView = 2131624345;
+			public static int contentContainer = 2131624345;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int countryField = 2131624367;
+			// aapt resource value: 0x7F0E019A
+			public static int contentView = 2131624346;
 			
 			// aapt resource value: 0x7F0E01B0
-			public static int countryFieldLayout = 2131624368;
+			public static int countryField = 2131624368;
 			
 			// aapt resource value: 0x7F0E01B1
-			public static int countrySpinner = 2131624369;
+			public static int countryFieldLayout = 2131624369;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int dateOfBirthField = 2131624416;
+			// aapt resource value: 0x7F0E01B2
+			public static int countrySpinner = 2131624370;
 			
 			// aapt resource value: 0x7F0E01E1
-			public static int dateOfBirthFieldLayout = 2131624417;
+			public static int dateOfBirthField = 2131624417;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int declineBtn = 2131624428;
+			// aapt resource value: 0x7F0E01E2
+			public static int dateOfBirthFieldLayout = 2131624418;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int description_1 = 2131624444;
+			// aapt resource value: 0x7F0E01ED
+			public static int declineBtn = 2131624429;
 			
 			// aapt resource value: 0x7F0E01FD
-			public static int description_2 = 2131624445;
+			public static int description_1 = 2131624445;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int detailButton = 2131624450;
+			// aapt resource value: 0x7F0E01FE
+			public static int description_2 = 2131624446;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int editUserPhotoButton = 2131624489;
+			// aapt resource value: 0x7F0E0203
+			public static int detailButton = 2131624451;
 			
 			// aapt resource value: 0x7F0E022A
-			public static int editUserPhotoProgressbar = 2131624490;
+			public static int editUserPhotoButton = 2131624490;
 			
 			// aapt resource value: 0x7F0E022B
-			public static int editing_fragment_handicap_container = 2131624491;
+			public static int editUserPhotoProgressbar = 2131624491;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int emailAddressField = 2131624496;
+			// aapt resource value: 0x7F0E022C
+			public static int editing_fragment_handicap_container = 2131624492;
 			
 			// aapt resource value: 0x7F0E0231
-			public static int emailAddressFieldLayout = 2131624497;
+			public static int emailAddressField = 2131624497;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int errorTitle = 2131624525;
+			// aapt resource value: 0x7F0E0232
+			public static int emailAddressFieldLayout = 2131624498;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int error_message = 2131624527;
+			// aapt resource value: 0x7F0E024E
+			public static int errorTitle = 2131624526;
 			
 			// aapt resource value: 0x7F0E0250
-			public static int error_messages = 2131624528;
+			public static int error_message = 2131624528;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int facilityImage = 2131624567;
+			// aapt resource value: 0x7F0E0251
+			public static int error_messages = 2131624529;
 			
-			// aapt resource value: 0x7F0E027F
-			public static int facilityName = 2131624575;
+			// aapt resource value: 0x7F0E0278
+			public static int facilityImage = 2131624568;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int firstNameField = 2131624621;
+			// aapt resource value: 0x7F0E0280
+			public static int facilityName = 2131624576;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int firstNameFieldLayout = 2131624622;
+			public static int firstNameField = 2131624622;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int footerContainerView = 2131624628;
+			// aapt resource value: 0x7F0E02AF
+			public static int firstNameFieldLayout = 2131624623;
 			
 			// aapt resource value: 0x7F0E02B5
-			public static int footerLabel = 2131624629;
+			public static int footerContainerView = 2131624629;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int friendCountLabel = 2131624667;
+			// aapt resource value: 0x7F0E02B6
+			public static int footerLabel = 2131624630;
 			
-			// aapt resource value: 0x7F0E02EA
-			public static int genderField = 2131624682;
+			// aapt resource value: 0x7F0E02DC
+			public static int friendCountLabel = 2131624668;
 			
 			// aapt resource value: 0x7F0E02EB
-			public static int genderFieldLayout = 2131624683;
+			public static int genderField = 2131624683;
 			
-			// aapt resource value: 0x7F0E02EE
-			public static int genderSpinner = 2131624686;
+			// aapt resource value: 0x7F0E02EC
+			public static int genderFieldLayout = 2131624684;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int golfFrequencyContainerView = 2131624716;
+			// aapt resource value: 0x7F0E02EF
+			public static int genderSpinner = 2131624687;
 			
 			// aapt resource value: 0x7F0E030D
-			public static int golfFrequencyField = 2131624717;
+			public static int golfFrequencyContainerView = 2131624717;
 			
 			// aapt resource value: 0x7F0E030E
-			public static int golfFrequencyFieldLayout = 2131624718;
+			public static int golfFrequencyField = 2131624718;
 			
 			// aapt resource value: 0x7F0E030F
-			public static int golfFrequencyLabel = 2131624719;
+			public static int golfFrequencyFieldLayout = 2131624719;
 			
 			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencySpinner = 2131624720;
+			public static int golfFrequencyLabel = 2131624720;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int guest_description = 2131624755;
+			// aapt resource value: 0x7F0E0311
+			public static int golfFrequencySpinner = 2131624721;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int guest_link = 2131624760;
+			// aapt resource value: 0x7F0E0334
+			public static int guest_description = 2131624756;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int guest_view = 2131624762;
+			// aapt resource value: 0x7F0E0339
+			public static int guest_link = 2131624761;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int handicapContainerView = 2131624764;
+			// aapt resource value: 0x7F0E033B
+			public static int guest_view = 2131624763;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int handicapField = 2131624768;
+			// aapt resource value: 0x7F0E033D
+			public static int handicapContainerView = 2131624765;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int handicapFieldLayout = 2131624769;
+			public static int handicapField = 2131624769;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int handicap_message = 2131624788;
+			// aapt resource value: 0x7F0E0342
+			public static int handicapFieldLayout = 2131624770;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int handicap_title = 2131624789;
+			public static int handicap_message = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicap_value = 2131624790;
+			public static int handicap_title = 2131624790;
 			
-			// aapt resource value: 0x7F0E035F
-			public static int headerTitle = 2131624799;
+			// aapt resource value: 0x7F0E0357
+			public static int handicap_value = 2131624791;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0360
+			public static int headerTitle = 2131624800;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E0395
+			public static int image = 2131624853;
 			
-			// aapt resource value: 0x7F0E03A4
-			public static int image_guest = 2131624868;
+			// aapt resource value: 0x7F0E039A
+			public static int imageView = 2131624858;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int imgProfile = 2131624871;
+			// aapt resource value: 0x7F0E03A5
+			public static int image_guest = 2131624869;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int imgStatus = 2131624873;
+			// aapt resource value: 0x7F0E03A8
+			public static int imgProfile = 2131624872;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int invitationLabel = 2131624912;
+			// aapt resource value: 0x7F0E03AA
+			public static int imgStatus = 2131624874;
 			
 			// aapt resource value: 0x7F0E03D1
-			public static int inviteAddress = 2131624913;
+			public static int invitationLabel = 2131624913;
 			
 			// aapt resource value: 0x7F0E03D2
-			public static int inviteDescriptionTextView = 2131624914;
+			public static int inviteAddress = 2131624914;
 			
 			// aapt resource value: 0x7F0E03D3
-			public static int inviteGolfers = 2131624915;
+			public static int inviteDescriptionTextView = 2131624915;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int inviteLayout = 2131624918;
+			// aapt resource value: 0x7F0E03D4
+			public static int inviteGolfers = 2131624916;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int inviteTextView = 2131624919;
+			public static int inviteLayout = 2131624919;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int inviteTime = 2131624920;
+			public static int inviteTextView = 2131624920;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int inviterLayout = 2131624925;
+			// aapt resource value: 0x7F0E03D9
+			public static int inviteTime = 2131624921;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int iv_userPhoto = 2131624958;
+			// aapt resource value: 0x7F0E03DF
+			public static int inviterLayout = 2131624927;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int lastNameField = 2131624994;
+			// aapt resource value: 0x7F0E0400
+			public static int iv_userPhoto = 2131624960;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int lastNameFieldLayout = 2131624995;
+			// aapt resource value: 0x7F0E0424
+			public static int lastNameField = 2131624996;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int link = 2131625010;
+			// aapt resource value: 0x7F0E0425
+			public static int lastNameFieldLayout = 2131624997;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int locationLabel = 2131625027;
+			// aapt resource value: 0x7F0E0434
+			public static int link = 2131625012;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int locationProfile = 2131625028;
+			// aapt resource value: 0x7F0E0445
+			public static int locationLabel = 2131625029;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int name = 2131625115;
-			
-			// aapt resource value: 0x7F0E049C
-			public static int nameLabel = 2131625116;
+			// aapt resource value: 0x7F0E0446
+			public static int locationProfile = 2131625030;
 			
 			// aapt resource value: 0x7F0E049D
-			public static int nameProfile = 2131625117;
+			public static int name = 2131625117;
 			
 			// aapt resource value: 0x7F0E049E
-			public static int nameText = 2131625118;
+			public static int nameLabel = 2131625118;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int pb_editPhoto = 2131625220;
+			// aapt resource value: 0x7F0E049F
+			public static int nameProfile = 2131625119;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int pendingTag = 2131625236;
+			// aapt resource value: 0x7F0E04A0
+			public static int nameText = 2131625120;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int phoneNumberField = 2131625242;
+			// aapt resource value: 0x7F0E0506
+			public static int pb_editPhoto = 2131625222;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int phoneNumberFieldLayout = 2131625243;
+			// aapt resource value: 0x7F0E0516
+			public static int pendingTag = 2131625238;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int placeholderImageView = 2131625257;
+			// aapt resource value: 0x7F0E051C
+			public static int phoneNumberField = 2131625244;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int playStyleContainerView = 2131625258;
+			// aapt resource value: 0x7F0E051D
+			public static int phoneNumberFieldLayout = 2131625245;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int playStyleOptionTextView = 2131625259;
+			public static int placeholderImageView = 2131625259;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int playStyleOptionsView = 2131625260;
+			public static int playStyleContainerView = 2131625260;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int plus_handicap_radio = 2131625274;
+			// aapt resource value: 0x7F0E052D
+			public static int playStyleOptionTextView = 2131625261;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int plus_handicap_symbol = 2131625275;
+			// aapt resource value: 0x7F0E052E
+			public static int playStyleOptionsView = 2131625262;
 			
 			// aapt resource value: 0x7F0E053C
-			public static int plus_handicap_title = 2131625276;
+			public static int plus_handicap_radio = 2131625276;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int png_defaultProfile = 2131625277;
+			public static int plus_handicap_symbol = 2131625277;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int postalCodeField = 2131625297;
+			// aapt resource value: 0x7F0E053E
+			public static int plus_handicap_title = 2131625278;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int postalCodeFieldLayout = 2131625298;
+			// aapt resource value: 0x7F0E053F
+			public static int png_defaultProfile = 2131625279;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int privacy_green_check = 2131625320;
+			// aapt resource value: 0x7F0E0553
+			public static int postalCodeField = 2131625299;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int privacy_loading = 2131625321;
+			// aapt resource value: 0x7F0E0554
+			public static int postalCodeFieldLayout = 2131625300;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int privacy_settings_description = 2131625322;
+			public static int privacy_green_check = 2131625322;
 			
 			// aapt resource value: 0x7F0E056B
-			public static int privacy_settings_recyclerView = 2131625323;
+			public static int privacy_loading = 2131625323;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int privacy_settings_value = 2131625324;
+			public static int privacy_settings_description = 2131625324;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int privacy_settings_value_description = 2131625325;
+			public static int privacy_settings_recyclerView = 2131625325;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_values_recycler_view = 2131625326;
+			public static int privacy_settings_value = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int privacy_toolbar = 2131625327;
+			public static int privacy_settings_value_description = 2131625327;
 			
-			// aapt resource value: 0x7F0E0572
-			public static int profileActionButton = 2131625330;
+			// aapt resource value: 0x7F0E0570
+			public static int privacy_settings_values_recycler_view = 2131625328;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int ratingBar = 2131625394;
+			// aapt resource value: 0x7F0E0571
+			public static int privacy_toolbar = 2131625329;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E0574
+			public static int profileActionButton = 2131625332;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerview = 2131625419;
+			// aapt resource value: 0x7F0E05B4
+			public static int ratingBar = 2131625396;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int requestTag = 2131625435;
+			// aapt resource value: 0x7F0E05C7
+			public static int recyclerView = 2131625415;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int roundPlayCountLabel = 2131625474;
+			// aapt resource value: 0x7F0E05CD
+			public static int recyclerview = 2131625421;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int rv_settingsValues = 2131625485;
+			// aapt resource value: 0x7F0E05DD
+			public static int requestTag = 2131625437;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int save = 2131625486;
+			// aapt resource value: 0x7F0E0604
+			public static int roundPlayCountLabel = 2131625476;
+			
+			// aapt resource value: 0x7F0E060F
+			public static int rv_settingsValues = 2131625487;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int saveButton = 2131625488;
+			public static int save = 2131625488;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int scrollView = 2131625505;
+			// aapt resource value: 0x7F0E0612
+			public static int saveButton = 2131625490;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int searchBar = 2131625506;
+			// aapt resource value: 0x7F0E0623
+			public static int scrollView = 2131625507;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int selectable = 2131625531;
+			// aapt resource value: 0x7F0E0624
+			public static int searchBar = 2131625508;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int skillLevelContainerView = 2131625544;
-			
-			// aapt resource value: 0x7F0E0649
-			public static int skillLevelField = 2131625545;
+			// aapt resource value: 0x7F0E063D
+			public static int selectable = 2131625533;
 			
 			// aapt resource value: 0x7F0E064A
-			public static int skillLevelFieldLayout = 2131625546;
+			public static int skillLevelContainerView = 2131625546;
 			
 			// aapt resource value: 0x7F0E064B
-			public static int skillLevelLabel = 2131625547;
+			public static int skillLevelField = 2131625547;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int skillLevelSpinner = 2131625548;
+			public static int skillLevelFieldLayout = 2131625548;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int stateField = 2131625584;
+			// aapt resource value: 0x7F0E064D
+			public static int skillLevelLabel = 2131625549;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int stateFieldLayout = 2131625585;
+			// aapt resource value: 0x7F0E064E
+			public static int skillLevelSpinner = 2131625550;
 			
 			// aapt resource value: 0x7F0E0672
-			public static int stateProvinceSpinner = 2131625586;
+			public static int stateField = 2131625586;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int status = 2131625593;
+			// aapt resource value: 0x7F0E0673
+			public static int stateFieldLayout = 2131625587;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int subtitle = 2131625604;
+			// aapt resource value: 0x7F0E0674
+			public static int stateProvinceSpinner = 2131625588;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int swipeRefresh = 2131625619;
+			// aapt resource value: 0x7F0E067B
+			public static int status = 2131625595;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int swipeRefreshLayout = 2131625620;
+			// aapt resource value: 0x7F0E0686
+			public static int subtitle = 2131625606;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int tabBarLy = 2131625629;
+			// aapt resource value: 0x7F0E0695
+			public static int swipeRefresh = 2131625621;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int tabContainerLy = 2131625630;
+			// aapt resource value: 0x7F0E0696
+			public static int swipeRefreshLayout = 2131625622;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int textCircleView = 2131625658;
+			// aapt resource value: 0x7F0E069F
+			public static int tabBarLy = 2131625631;
+			
+			// aapt resource value: 0x7F0E06A0
+			public static int tabContainerLy = 2131625632;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int textView = 2131625660;
-			
-			// aapt resource value: 0x7F0E06BD
-			public static int textView2 = 2131625661;
+			public static int textCircleView = 2131625660;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int textView3 = 2131625662;
+			public static int textView = 2131625662;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int textView5 = 2131625663;
+			public static int textView2 = 2131625663;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int text_circle_view_guest = 2131625666;
+			// aapt resource value: 0x7F0E06C0
+			public static int textView3 = 2131625664;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06C1
+			public static int textView5 = 2131625665;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int titleLabel = 2131625686;
+			// aapt resource value: 0x7F0E06C4
+			public static int text_circle_view_guest = 2131625668;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			// aapt resource value: 0x7F0E06D7
+			public static int title = 2131625687;
+			
+			// aapt resource value: 0x7F0E06D8
+			public static int titleLabel = 2131625688;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int toolbarTitle = 2131625706;
+			public static int toolbar = 2131625706;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int toolbar_layout = 2131625707;
+			// aapt resource value: 0x7F0E06EC
+			public static int toolbarTitle = 2131625708;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int tv_averageScoreLabel = 2131625748;
+			// aapt resource value: 0x7F0E06ED
+			public static int toolbar_layout = 2131625709;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int tv_friendCountLabel = 2131625756;
+			// aapt resource value: 0x7F0E0716
+			public static int tv_averageScoreLabel = 2131625750;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int tv_privacySettingDescription = 2131625775;
+			// aapt resource value: 0x7F0E071E
+			public static int tv_friendCountLabel = 2131625758;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int tv_roundPlayCountLabel = 2131625779;
+			// aapt resource value: 0x7F0E0731
+			public static int tv_privacySettingDescription = 2131625777;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int userHour = 2131625811;
+			// aapt resource value: 0x7F0E0735
+			public static int tv_roundPlayCountLabel = 2131625781;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int userImage = 2131625812;
+			// aapt resource value: 0x7F0E0755
+			public static int userHour = 2131625813;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int userPhotoImageView = 2131625817;
+			// aapt resource value: 0x7F0E0756
+			public static int userImage = 2131625814;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int usernameField = 2131625826;
-			
-			// aapt resource value: 0x7F0E0763
-			public static int usernameFieldLayout = 2131625827;
+			// aapt resource value: 0x7F0E075B
+			public static int userPhotoImageView = 2131625819;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int usernameLabel = 2131625828;
+			public static int usernameField = 2131625828;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int view = 2131625841;
+			// aapt resource value: 0x7F0E0765
+			public static int usernameFieldLayout = 2131625829;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int welteren_privacy_policy_description = 2131625872;
+			// aapt resource value: 0x7F0E0766
+			public static int usernameLabel = 2131625830;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int view = 2131625843;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int welteren_privacy_policy_description = 2131625874;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -697,95 +697,95 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F04010B
 			public static int fragment_search_gn_friend_view = 2130968843;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_play_style_option = 2130968931;
+			// aapt resource value: 0x7F040168
+			public static int item_play_style_option = 2130968936;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_friend_invite_item = 2130969026;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_friend_invite_item = 2130969032;
 			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_friend_list_item = 2130969027;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_friend_list_item = 2130969033;
 			
-			// aapt resource value: 0x7F0401C4
-			public static int layout_friend_profile_dialog = 2130969028;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_friend_profile_dialog = 2130969034;
 			
-			// aapt resource value: 0x7F0401C5
-			public static int layout_friend_status_item = 2130969029;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_friend_status_item = 2130969035;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_image_selector_item = 2130969052;
+			// aapt resource value: 0x7F0401E2
+			public static int layout_image_selector_item = 2130969058;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_notification_error_message = 2130969072;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_notification_error_message = 2130969078;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_notification_header_item = 2130969073;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_notification_header_item = 2130969079;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_notification_invite_play_dialog = 2130969074;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_notification_invite_play_dialog = 2130969080;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_notification_invite_play_item = 2130969075;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_notification_invite_play_item = 2130969081;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_notification_no_result = 2130969076;
-			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_pending_friend_request_item = 2130969083;
-			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_pending_friend_request_load_more = 2130969084;
-			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_privacy_settings_main = 2130969087;
-			
-			// aapt resource value: 0x7F040200
-			public static int layout_privacy_settings_privacy_policy = 2130969088;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_notification_no_result = 2130969082;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_privacy_settings_value_description = 2130969089;
+			public static int layout_pending_friend_request_item = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_privacy_settings_values = 2130969090;
+			public static int layout_pending_friend_request_load_more = 2130969090;
+			
+			// aapt resource value: 0x7F040205
+			public static int layout_privacy_settings_main = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_profile_customer_editing_view = 2130969094;
+			public static int layout_privacy_settings_privacy_policy = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_profile_customer_view = 2130969095;
+			public static int layout_privacy_settings_value_description = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_profile_private_view = 2130969096;
-			
-			// aapt resource value: 0x7F040209
-			public static int layout_profile_public_view = 2130969097;
-			
-			// aapt resource value: 0x7F04020A
-			public static int layout_profile_section_header_view = 2130969098;
-			
-			// aapt resource value: 0x7F04020B
-			public static int layout_profile_social_editing_view = 2130969099;
+			public static int layout_privacy_settings_values = 2130969096;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_profile_social_view = 2130969100;
+			public static int layout_profile_customer_editing_view = 2130969100;
+			
+			// aapt resource value: 0x7F04020D
+			public static int layout_profile_customer_view = 2130969101;
+			
+			// aapt resource value: 0x7F04020E
+			public static int layout_profile_private_view = 2130969102;
+			
+			// aapt resource value: 0x7F04020F
+			public static int layout_profile_public_view = 2130969103;
+			
+			// aapt resource value: 0x7F040210
+			public static int layout_profile_section_header_view = 2130969104;
+			
+			// aapt resource value: 0x7F040211
+			public static int layout_profile_social_editing_view = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_search_gn_invite = 2130969106;
+			public static int layout_profile_social_view = 2130969106;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_search_gn_load_more = 2130969107;
+			// aapt resource value: 0x7F040218
+			public static int layout_search_gn_invite = 2130969112;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_search_gn_profile_summary = 2130969108;
+			// aapt resource value: 0x7F040219
+			public static int layout_search_gn_load_more = 2130969113;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_search_gn_suggested_friends_panel = 2130969109;
+			// aapt resource value: 0x7F04021A
+			public static int layout_search_gn_profile_summary = 2130969114;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_spinner_dropdown = 2130969117;
+			// aapt resource value: 0x7F04021B
+			public static int layout_search_gn_suggested_friends_panel = 2130969115;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_spinner_item = 2130969118;
+			// aapt resource value: 0x7F040223
+			public static int layout_spinner_dropdown = 2130969123;
+			
+			// aapt resource value: 0x7F040224
+			public static int layout_spinner_item = 2130969124;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

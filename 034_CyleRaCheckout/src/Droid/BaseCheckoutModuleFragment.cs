@@ -80,7 +80,7 @@ namespace CyleRa.Checkout.Droid
             string title,
             string message,
             string positiveAction,
-            int dialogCode,
+            int dialogCode = 0,
             string negativeAction = "",
             string tag = "",
             bool isModal = false)

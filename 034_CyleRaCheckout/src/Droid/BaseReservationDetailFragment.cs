@@ -28,6 +28,7 @@ namespace CyleRa.Checkout.Droid
     using CyleRa.Checkout.Service.Model;
     using CyleRa.Checkout.Service.Presenter;
     using CyleRa.Checkout.Service.Views;
+    using ViewBlocker = Cylera.Mobile.TeetimeResult.Droid.ViewBlocker;
 
     /// <summary>
     /// Base screen for one booked tee time; it registers itself as the manager's presenters and
@@ -50,7 +51,7 @@ namespace CyleRa.Checkout.Droid
         // gets setup in OnCreateView
         private SwipeRefreshLayout swipeRefresh;
 
-        protected ReservationHistoryDetailViewAdapter viewAdapter;
+        protected TeeTimeReservationViewAdapter viewAdapter;
 
         protected Fragment inviteToPlayFragment;
 
@@ -62,7 +63,7 @@ namespace CyleRa.Checkout.Droid
         public static string TriggerPayCheckInKey => ReservationDetailBundle.TriggerPayCheckInKey;
 
         protected virtual RecyclerView GetRecyclerView() => this.recyclerView;
-        protected virtual ReservationHistoryDetailViewAdapter GetViewAdapter() => this.viewAdapter;
+        protected virtual TeeTimeReservationViewAdapter GetViewAdapter() => this.viewAdapter;
 
         protected virtual long GetReservationIdFromArgs() => this.Arguments.GetLong(BaseReservationDetailFragment.ReservationIdKey);
         protected virtual bool GetIsSanitizedReservationFromArgs() => this.Arguments.GetBoolean(BaseReservationDetailFragment.IsSanitizedReservationKey);
@@ -187,8 +188,8 @@ namespace CyleRa.Checkout.Droid
             if (this.viewAdapter == null)
             {
                 this.viewAdapter = this.recyclerView.GetAdapter() == null
-                    ? new ReservationHistoryDetailViewAdapter(this.Activity, this)
-                    : this.recyclerView.GetAdapter() as ReservationHistoryDetailViewAdapter;
+                    ? new TeeTimeReservationViewAdapter(this.Activity, this)
+                    : this.recyclerView.GetAdapter() as TeeTimeReservationViewAdapter;
             }
 
             // These subscriptions are removed in OnDestroyView; adding one here without removing
@@ -290,7 +291,7 @@ namespace CyleRa.Checkout.Droid
 
             ReservationConfirmationDetail detail = this.ReservationDetail;
             bool isGolfer = !manager.IsAuthenticatedAccountVip;
-            ReservationHistoryDetailScreenUtil.SetData(this.viewAdapter, detail.DisplayRateTags, detail, isGolfer);
+            ReservationHistoryDetailScreenUtil.SetData(this.viewAdapter, detail.RateTags, detail, isGolfer);
 
             this.viewAdapter.ShowPayCheckIn = this.ShowPayCheckIn;
             this.viewAdapter.PayCheckInBtnLabel = manager.GetPayCheckInBtnLabel();

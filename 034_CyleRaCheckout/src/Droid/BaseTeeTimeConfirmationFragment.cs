@@ -243,10 +243,7 @@ namespace CyleRa.Checkout.Droid
                 CheckoutData.DisplayRateTags,
                 CheckoutData.TeeTimeResult,
                 ShowVip,
-                CheckoutData.ProductResult,
-                CheckoutData.TeeTimeProtectionItems,
-                CheckoutData.Payment.AccountCreditApplied,
-                CheckoutData.IsAuthenticated?.Invoke() ?? false);
+                CheckoutData.ProductResult);
 
             viewAdapter.ProductDetail = CheckoutData.ProductResult;
             // Left null when the reservation did not fail, so no error row is shown.

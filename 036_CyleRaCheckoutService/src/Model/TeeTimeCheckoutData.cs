@@ -490,6 +490,15 @@ namespace CyleRa.Checkout.Service.Model
         }
 
         public EstimatedSavings EstimatedSavings { get; set; }
+
+        /// <summary>
+        /// Whether the buyer's loyalty points go towards this tee time; ToggleLoyaltyPoints flips it.
+        /// </summary>
+        public bool LoyaltyPointsApplied { get; private set; }
+
+        public void ToggleLoyaltyPoints() => LoyaltyPointsApplied = !LoyaltyPointsApplied;
+
+        public bool IsTeeTimeProtectionAdded { get; set; }
         /// <summary>
         /// Like the restricted rate message, this returns the text only on the first call.
         /// </summary>

@@ -83,6 +83,20 @@ namespace CyleRa.Checkout.Service.Model
 		/// Set once the membership was bought from the pop-up; the side cart reads and clears it.
 		/// </summary>
 		public bool InterstitialSelected { get; set; }
+		/// <summary>
+		/// The side cart page offered in checkout, posted by its web view.
+		/// </summary>
+		public SideCartWebRequest SideCartWebRequest { get; set; }
+		/// <summary>
+		/// The membership offered with this checkout, with the promo codes it may not be combined
+		/// with.
+		/// </summary>
+		public CustomerProductOffer CustomerProductOffer { get; set; }
+		/// <summary>
+		/// Raised with the side cart's membership choice, or with null when the page failed.
+		/// </summary>
+		public Action<bool?> IsPurchasingSideCart { get; set; }
+		public bool DidPurchasingSideCartFailToLoad { get; set; }
 		public ProductInformation ProductInformation { get; set; }
 		public ProductInformationPrice VipProductInformationPrice => ProductInformation?.GetProductPrice(
 			targetProductId: TargetProductId.GetValueOrDefault(),

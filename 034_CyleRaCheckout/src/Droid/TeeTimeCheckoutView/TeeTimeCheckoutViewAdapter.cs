@@ -886,7 +886,7 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 			}
 			else if (type == PromoCodeType)
 			{
-				CheckoutUiUtil.SetPromoCodeUi(holder as IPromoCodeRemoveView, index, PromoCodes, VipProductData?.CustomerProductOffer?.SideCartPromoCode);
+				CheckoutUiUtil.SetPromoCodeUi(holder as IPromoCodeRemoveView, index, PromoCodes);
 			}
 			else if(type == ExtraType)
 			{
@@ -965,7 +965,7 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 			if (existingIds.SetEquals(currentIds))
 				return;
 
-			var money = new Cylera.Currency.Money(currencyCode, 0);
+			var money = new Cylera.Mobile.TeetimesResult.ViewModels.Money(0, currencyCode);
 
 			foreach (var item in charities)
 			{
