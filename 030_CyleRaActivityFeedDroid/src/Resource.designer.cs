@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int bodyLabel = 2131624203;
+			// aapt resource value: 0x7F0E010C
+			public static int bodyLabel = 2131624204;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_space = 2131624214;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int dateLabel = 2131624415;
+			// aapt resource value: 0x7F0E01E3
+			public static int dateLabel = 2131624419;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0398
+			public static int image = 2131624856;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E039D
+			public static int imageView = 2131624861;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int loadingAnimationView = 2131625021;
+			// aapt resource value: 0x7F0E0441
+			public static int loadingAnimationView = 2131625025;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main_action = 2131625052;
+			// aapt resource value: 0x7F0E0460
+			public static int main_action = 2131625056;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E047F
+			public static int message = 2131625087;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int overflowMenu = 2131625175;
+			// aapt resource value: 0x7F0E04DB
+			public static int overflowMenu = 2131625179;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E05C9
+			public static int recyclerView = 2131625417;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int static_information_view_container = 2131625591;
+			// aapt resource value: 0x7F0E067B
+			public static int static_information_view_container = 2131625595;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int swipeRefresh = 2131625619;
+			// aapt resource value: 0x7F0E0697
+			public static int swipeRefresh = 2131625623;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int textCircleView = 2131625658;
+			// aapt resource value: 0x7F0E06BF
+			public static int textCircleView = 2131625663;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int textLabel = 2131625659;
+			// aapt resource value: 0x7F0E06C0
+			public static int textLabel = 2131625664;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06DA
+			public static int title = 2131625690;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int titleLabel = 2131625686;
+			// aapt resource value: 0x7F0E06DB
+			public static int titleLabel = 2131625691;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int viewSwitcher = 2131625847;
+			// aapt resource value: 0x7F0E077E
+			public static int viewSwitcher = 2131625854;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_personal_activity_feed = 2130968817;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_personal_activity_feed = 2130968822;
 			
-			// aapt resource value: 0x7F04012D
-			public static int item_activity_feed_footer = 2130968877;
+			// aapt resource value: 0x7F040132
+			public static int item_activity_feed_footer = 2130968882;
 			
-			// aapt resource value: 0x7F04012E
-			public static int item_activity_feed_item = 2130968878;
+			// aapt resource value: 0x7F040133
+			public static int item_activity_feed_item = 2130968883;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -134,8 +134,8 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Menu {
 			
-			// aapt resource value: 0x7F100003
-			public static int item_activity_feed_item_context_menu = 2131755011;
+			// aapt resource value: 0x7F100004
+			public static int item_activity_feed_item_context_menu = 2131755012;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

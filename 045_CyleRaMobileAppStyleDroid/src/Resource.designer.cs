@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_space = 2131624214;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0398
+			public static int image = 2131624856;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int iv_restaurantimage = 2131624956;
+			// aapt resource value: 0x7F0E0400
+			public static int iv_restaurantimage = 2131624960;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int ll_star_container = 2131625018;
+			// aapt resource value: 0x7F0E043E
+			public static int ll_star_container = 2131625022;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main_action = 2131625052;
+			// aapt resource value: 0x7F0E0460
+			public static int main_action = 2131625056;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E047F
+			public static int message = 2131625087;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int rb_star = 2131625400;
+			// aapt resource value: 0x7F0E05BC
+			public static int rb_star = 2131625404;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06DA
+			public static int title = 2131625690;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int tv_course_address = 2131625749;
+			// aapt resource value: 0x7F0E071C
+			public static int tv_course_address = 2131625756;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tv_course_title = 2131625751;
+			// aapt resource value: 0x7F0E071E
+			public static int tv_course_title = 2131625758;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int tv_reviewcount = 2131625776;
+			// aapt resource value: 0x7F0E0737
+			public static int tv_reviewcount = 2131625783;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int v_menu_action = 2131625829;
+			// aapt resource value: 0x7F0E076C
+			public static int v_menu_action = 2131625836;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040094
-			public static int course_favorite_item_layout = 2130968724;
+			// aapt resource value: 0x7F040099
+			public static int course_favorite_item_layout = 2130968729;
 			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_html_dialog = 2130968792;
+			// aapt resource value: 0x7F0400DD
+			public static int fragment_html_dialog = 2130968797;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -76,200 +76,200 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00A3
 			public static int accountEditSwipeRefresh = 2131624099;
 			
-			// aapt resource value: 0x7F0E00C6
-			public static int addressLine1Field = 2131624134;
-			
 			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1FieldLayout = 2131624135;
+			public static int addressLine1Field = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CD
-			public static int age_switch = 2131624141;
+			// aapt resource value: 0x7F0E00C8
+			public static int addressLine1FieldLayout = 2131624136;
 			
-			// aapt resource value: 0x7F0E0109
-			public static int blocker = 2131624201;
+			// aapt resource value: 0x7F0E00CE
+			public static int age_switch = 2131624142;
 			
-			// aapt resource value: 0x7F0E016A
-			public static int cityEd = 2131624298;
+			// aapt resource value: 0x7F0E010A
+			public static int blocker = 2131624202;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int cityField = 2131624299;
+			// aapt resource value: 0x7F0E016E
+			public static int cityEd = 2131624302;
 			
-			// aapt resource value: 0x7F0E016C
-			public static int cityFieldLayout = 2131624300;
+			// aapt resource value: 0x7F0E016F
+			public static int cityField = 2131624303;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int closeBtn = 2131624307;
+			// aapt resource value: 0x7F0E0170
+			public static int cityFieldLayout = 2131624304;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int continueAsGuest = 2131624356;
+			// aapt resource value: 0x7F0E0177
+			public static int closeBtn = 2131624311;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int continueBtn = 2131624357;
+			// aapt resource value: 0x7F0E01A8
+			public static int continueAsGuest = 2131624360;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int continueButton = 2131624358;
+			// aapt resource value: 0x7F0E01A9
+			public static int continueBtn = 2131624361;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int countrySpinner = 2131624369;
+			// aapt resource value: 0x7F0E01AA
+			public static int continueButton = 2131624362;
 			
-			// aapt resource value: 0x7F0E01CE
-			public static int createAccountBtn = 2131624398;
+			// aapt resource value: 0x7F0E01B5
+			public static int countrySpinner = 2131624373;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int dateOfBirthField = 2131624416;
+			// aapt resource value: 0x7F0E01D2
+			public static int createAccountBtn = 2131624402;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int dateOfBirthFieldLayout = 2131624417;
+			// aapt resource value: 0x7F0E01E4
+			public static int dateOfBirthField = 2131624420;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int emailAddressField = 2131624496;
+			// aapt resource value: 0x7F0E01E5
+			public static int dateOfBirthFieldLayout = 2131624421;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int emailAddressFieldLayout = 2131624497;
+			// aapt resource value: 0x7F0E0234
+			public static int emailAddressField = 2131624500;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int emailEd = 2131624499;
+			// aapt resource value: 0x7F0E0235
+			public static int emailAddressFieldLayout = 2131624501;
 			
 			// aapt resource value: 0x7F0E0237
-			public static int email_address_ed = 2131624503;
+			public static int emailEd = 2131624503;
 			
-			// aapt resource value: 0x7F0E0238
-			public static int email_address_il = 2131624504;
+			// aapt resource value: 0x7F0E023B
+			public static int email_address_ed = 2131624507;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int firstNameEd = 2131624619;
+			// aapt resource value: 0x7F0E023C
+			public static int email_address_il = 2131624508;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int firstNameField = 2131624621;
+			// aapt resource value: 0x7F0E02AF
+			public static int firstNameEd = 2131624623;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int firstNameFieldLayout = 2131624622;
+			// aapt resource value: 0x7F0E02B1
+			public static int firstNameField = 2131624625;
 			
-			// aapt resource value: 0x7F0E02EE
-			public static int genderSpinner = 2131624686;
+			// aapt resource value: 0x7F0E02B2
+			public static int firstNameFieldLayout = 2131624626;
 			
-			// aapt resource value: 0x7F0E0309
-			public static int gnImage = 2131624713;
+			// aapt resource value: 0x7F0E02F2
+			public static int genderSpinner = 2131624690;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int handicapContainerView = 2131624764;
+			// aapt resource value: 0x7F0E030D
+			public static int gnImage = 2131624717;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int handicapDecreaseValueImage = 2131624765;
+			// aapt resource value: 0x7F0E0340
+			public static int handicapContainerView = 2131624768;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int handicapDecreaseValueView = 2131624766;
+			// aapt resource value: 0x7F0E0341
+			public static int handicapDecreaseValueImage = 2131624769;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int handicapIncreaseValueImage = 2131624770;
+			public static int handicapDecreaseValueView = 2131624770;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int handicapIncreaseValueView = 2131624771;
+			// aapt resource value: 0x7F0E0346
+			public static int handicapIncreaseValueImage = 2131624774;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int handicapSlider = 2131624776;
-			
-			// aapt resource value: 0x7F0E0349
-			public static int handicapStaticLabel = 2131624777;
+			// aapt resource value: 0x7F0E0347
+			public static int handicapIncreaseValueView = 2131624775;
 			
 			// aapt resource value: 0x7F0E034C
-			public static int handicapValueLabel = 2131624780;
+			public static int handicapSlider = 2131624780;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageViewStep = 2131624864;
+			// aapt resource value: 0x7F0E034D
+			public static int handicapStaticLabel = 2131624781;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int lastNameEd = 2131624992;
+			// aapt resource value: 0x7F0E0350
+			public static int handicapValueLabel = 2131624784;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int lastNameField = 2131624994;
+			// aapt resource value: 0x7F0E03A4
+			public static int imageViewStep = 2131624868;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int lastNameFieldLayout = 2131624995;
+			// aapt resource value: 0x7F0E0424
+			public static int lastNameEd = 2131624996;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int logInBtn = 2131625029;
+			// aapt resource value: 0x7F0E0426
+			public static int lastNameField = 2131624998;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int loginBenefitsLabel = 2131625030;
+			// aapt resource value: 0x7F0E0427
+			public static int lastNameFieldLayout = 2131624999;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int optin_desc = 2131625155;
+			// aapt resource value: 0x7F0E0449
+			public static int logInBtn = 2131625033;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int optin_header = 2131625156;
+			// aapt resource value: 0x7F0E044A
+			public static int loginBenefitsLabel = 2131625034;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int optin_sub_header = 2131625157;
+			// aapt resource value: 0x7F0E04C7
+			public static int optin_desc = 2131625159;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int optin_switch = 2131625158;
+			// aapt resource value: 0x7F0E04C8
+			public static int optin_header = 2131625160;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int passwordEd = 2131625193;
+			// aapt resource value: 0x7F0E04C9
+			public static int optin_sub_header = 2131625161;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int password_ed = 2131625198;
+			// aapt resource value: 0x7F0E04CA
+			public static int optin_switch = 2131625162;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int phoneNumberEd = 2131625241;
+			// aapt resource value: 0x7F0E04ED
+			public static int passwordEd = 2131625197;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int phoneNumberField = 2131625242;
+			// aapt resource value: 0x7F0E04F2
+			public static int password_ed = 2131625202;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int phoneNumberFieldLayout = 2131625243;
+			// aapt resource value: 0x7F0E051D
+			public static int phoneNumberEd = 2131625245;
+			
+			// aapt resource value: 0x7F0E051E
+			public static int phoneNumberField = 2131625246;
 			
 			// aapt resource value: 0x7F0E051F
-			public static int phone_number_ed = 2131625247;
+			public static int phoneNumberFieldLayout = 2131625247;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phone_number_il = 2131625248;
+			// aapt resource value: 0x7F0E0523
+			public static int phone_number_ed = 2131625251;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int postalCodeField = 2131625297;
+			// aapt resource value: 0x7F0E0524
+			public static int phone_number_il = 2131625252;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int postalCodeFieldLayout = 2131625298;
+			// aapt resource value: 0x7F0E0555
+			public static int postalCodeField = 2131625301;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int resetPassword = 2131625440;
+			// aapt resource value: 0x7F0E0556
+			public static int postalCodeFieldLayout = 2131625302;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int spinner_country = 2131625571;
+			// aapt resource value: 0x7F0E05E4
+			public static int resetPassword = 2131625444;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int spinner_state = 2131625572;
+			// aapt resource value: 0x7F0E0667
+			public static int spinner_country = 2131625575;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int stateProvinceSpinner = 2131625586;
+			// aapt resource value: 0x7F0E0668
+			public static int spinner_state = 2131625576;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int state_label = 2131625587;
+			// aapt resource value: 0x7F0E0676
+			public static int stateProvinceSpinner = 2131625590;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			// aapt resource value: 0x7F0E0677
+			public static int state_label = 2131625591;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int updateProfileButton = 2131625805;
+			// aapt resource value: 0x7F0E06EF
+			public static int toolbar = 2131625711;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int usernameEd = 2131625825;
+			// aapt resource value: 0x7F0E0754
+			public static int updateProfileButton = 2131625812;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int usernameField = 2131625826;
+			// aapt resource value: 0x7F0E0768
+			public static int usernameEd = 2131625832;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int usernameFieldLayout = 2131625827;
+			// aapt resource value: 0x7F0E0769
+			public static int usernameField = 2131625833;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int viewAnimator = 2131625843;
+			// aapt resource value: 0x7F0E076A
+			public static int usernameFieldLayout = 2131625834;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int zipcodeEd = 2131625883;
+			// aapt resource value: 0x7F0E077A
+			public static int viewAnimator = 2131625850;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int zipcodeEdLayout = 2131625884;
+			// aapt resource value: 0x7F0E07A2
+			public static int zipcodeEd = 2131625890;
+			
+			// aapt resource value: 0x7F0E07A3
+			public static int zipcodeEdLayout = 2131625891;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A8
-			public static int fragment_account_creation = 2130968744;
+			// aapt resource value: 0x7F0400AD
+			public static int fragment_account_creation = 2130968749;
 			
-			// aapt resource value: 0x7F0400AB
-			public static int fragment_account_edit = 2130968747;
+			// aapt resource value: 0x7F0400B0
+			public static int fragment_account_edit = 2130968752;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_login = 2130968798;
+			// aapt resource value: 0x7F0400E3
+			public static int fragment_login = 2130968803;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_password_recovery = 2130968813;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_password_recovery = 2130968818;
 			
-			// aapt resource value: 0x7F040195
-			public static int layout_account_edit_spinner = 2130968981;
+			// aapt resource value: 0x7F04019A
+			public static int layout_account_edit_spinner = 2130968986;
 			
-			// aapt resource value: 0x7F040196
-			public static int layout_account_edit_spinner_item = 2130968982;
+			// aapt resource value: 0x7F04019B
+			public static int layout_account_edit_spinner_item = 2130968987;
 			
-			// aapt resource value: 0x7F040199
-			public static int layout_blocker_view = 2130968985;
+			// aapt resource value: 0x7F04019E
+			public static int layout_blocker_view = 2130968990;
 			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_guest_form = 2130969046;
+			// aapt resource value: 0x7F0401DB
+			public static int layout_guest_form = 2130969051;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_spinner_item_contry_state_dropdown = 2130969119;
+			// aapt resource value: 0x7F040224
+			public static int layout_spinner_item_contry_state_dropdown = 2130969124;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_spinner_item_contry_state_white = 2130969120;
+			// aapt resource value: 0x7F040225
+			public static int layout_spinner_item_contry_state_white = 2130969125;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -321,38 +321,38 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class String {
 			
-			// aapt resource value: 0x7F120000
-			public static int account_creation_title = 2131886080;
+			// aapt resource value: 0x7F120001
+			public static int account_creation_title = 2131886081;
 			
-			// aapt resource value: 0x7F120006
-			public static int close_error = 2131886086;
-			
-			// aapt resource value: 0x7F12000E
-			public static int error_btn = 2131886094;
+			// aapt resource value: 0x7F120007
+			public static int close_error = 2131886087;
 			
 			// aapt resource value: 0x7F12000F
-			public static int error_message_api = 2131886095;
+			public static int error_btn = 2131886095;
 			
-			// aapt resource value: 0x7F120013
-			public static int error_title = 2131886099;
+			// aapt resource value: 0x7F120010
+			public static int error_message_api = 2131886096;
 			
-			// aapt resource value: 0x7F12001C
-			public static int general_error_message = 2131886108;
+			// aapt resource value: 0x7F120014
+			public static int error_title = 2131886100;
 			
-			// aapt resource value: 0x7F12001F
-			public static int invalid_email = 2131886111;
+			// aapt resource value: 0x7F12001D
+			public static int general_error_message = 2131886109;
 			
 			// aapt resource value: 0x7F120020
-			public static int invalid_login = 2131886112;
+			public static int invalid_email = 2131886112;
 			
 			// aapt resource value: 0x7F120021
-			public static int invalid_phonenumber = 2131886113;
+			public static int invalid_login = 2131886113;
 			
-			// aapt resource value: 0x7F120027
-			public static int select_spinner = 2131886119;
+			// aapt resource value: 0x7F120022
+			public static int invalid_phonenumber = 2131886114;
 			
-			// aapt resource value: 0x7F120031
-			public static int validation_error_title = 2131886129;
+			// aapt resource value: 0x7F120028
+			public static int select_spinner = 2131886120;
+			
+			// aapt resource value: 0x7F120032
+			public static int validation_error_title = 2131886130;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -171,494 +171,494 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00B9
 			public static int action_view_welteren_policy = 2131624121;
 			
-			// aapt resource value: 0x7F0E00C6
-			public static int addressLine1Field = 2131624134;
-			
 			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1FieldLayout = 2131624135;
+			public static int addressLine1Field = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CA
-			public static int addressText = 2131624138;
+			// aapt resource value: 0x7F0E00C8
+			public static int addressLine1FieldLayout = 2131624136;
 			
-			// aapt resource value: 0x7F0E00DE
-			public static int appBayLayout = 2131624158;
+			// aapt resource value: 0x7F0E00CB
+			public static int addressText = 2131624139;
 			
 			// aapt resource value: 0x7F0E00DF
-			public static int app_bar = 2131624159;
+			public static int appBayLayout = 2131624159;
 			
-			// aapt resource value: 0x7F0E00EF
-			public static int arrowTag = 2131624175;
+			// aapt resource value: 0x7F0E00E0
+			public static int app_bar = 2131624160;
 			
-			// aapt resource value: 0x7F0E00F6
-			public static int averageScoreField = 2131624182;
+			// aapt resource value: 0x7F0E00F0
+			public static int arrowTag = 2131624176;
 			
 			// aapt resource value: 0x7F0E00F7
-			public static int averageScoreFieldLayout = 2131624183;
+			public static int averageScoreField = 2131624183;
 			
 			// aapt resource value: 0x7F0E00F8
-			public static int averageScoreLabel = 2131624184;
+			public static int averageScoreFieldLayout = 2131624184;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int badgeView = 2131624194;
+			// aapt resource value: 0x7F0E00F9
+			public static int averageScoreLabel = 2131624185;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int bestRoundScoredContainerView = 2131624197;
+			// aapt resource value: 0x7F0E0103
+			public static int badgeView = 2131624195;
 			
 			// aapt resource value: 0x7F0E0106
-			public static int bestRoundScoredLabel = 2131624198;
+			public static int bestRoundScoredContainerView = 2131624198;
 			
-			// aapt resource value: 0x7F0E011C
-			public static int btnAccept = 2131624220;
+			// aapt resource value: 0x7F0E0107
+			public static int bestRoundScoredLabel = 2131624199;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btnCancel = 2131624222;
+			// aapt resource value: 0x7F0E011D
+			public static int btnAccept = 2131624221;
 			
-			// aapt resource value: 0x7F0E0123
-			public static int btn_close = 2131624227;
+			// aapt resource value: 0x7F0E011F
+			public static int btnCancel = 2131624223;
 			
-			// aapt resource value: 0x7F0E0124
-			public static int btn_editPhoto = 2131624228;
+			// aapt resource value: 0x7F0E0126
+			public static int btn_close = 2131624230;
 			
-			// aapt resource value: 0x7F0E012E
-			public static int btn_view_reservation = 2131624238;
+			// aapt resource value: 0x7F0E0127
+			public static int btn_editPhoto = 2131624231;
 			
-			// aapt resource value: 0x7F0E0139
-			public static int cancel = 2131624249;
+			// aapt resource value: 0x7F0E0131
+			public static int btn_view_reservation = 2131624241;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int cancelButton = 2131624251;
+			// aapt resource value: 0x7F0E013D
+			public static int cancel = 2131624253;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int cityField = 2131624299;
+			// aapt resource value: 0x7F0E013F
+			public static int cancelButton = 2131624255;
 			
-			// aapt resource value: 0x7F0E016C
-			public static int cityFieldLayout = 2131624300;
+			// aapt resource value: 0x7F0E016F
+			public static int cityField = 2131624303;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int collapsingToolbar = 2131624312;
+			// aapt resource value: 0x7F0E0170
+			public static int cityFieldLayout = 2131624304;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int container = 2131624335;
+			// aapt resource value: 0x7F0E017C
+			public static int collapsingToolbar = 2131624316;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int container_error = 2131624340;
-			
-			// aapt resource value: 0x7F0E0195
-			public static int container_loading = 2131624341;
+			// aapt resource value: 0x7F0E0193
+			public static int container = 2131624339;
 			
 			// aapt resource value: 0x7F0E0198
-			public static int contentContainer = 2131624344;
+			public static int container_error = 2131624344;
 			
 			// aapt resource value: 0x7F0E0199
-			public static int contentView = 2131624345;
+			public static int container_loading = 2131624345;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int countryField = 2131624367;
+			// aapt resource value: 0x7F0E019C
+			public static int contentContainer = 2131624348;
 			
-			// aapt resource value: 0x7F0E01B0
-			public static int countryFieldLayout = 2131624368;
+			// aapt resource value: 0x7F0E019D
+			public static int contentView = 2131624349;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int countrySpinner = 2131624369;
+			// aapt resource value: 0x7F0E01B3
+			public static int countryField = 2131624371;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int dateOfBirthField = 2131624416;
+			// aapt resource value: 0x7F0E01B4
+			public static int countryFieldLayout = 2131624372;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int dateOfBirthFieldLayout = 2131624417;
+			// aapt resource value: 0x7F0E01B5
+			public static int countrySpinner = 2131624373;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int declineBtn = 2131624428;
+			// aapt resource value: 0x7F0E01E4
+			public static int dateOfBirthField = 2131624420;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int description_1 = 2131624444;
+			// aapt resource value: 0x7F0E01E5
+			public static int dateOfBirthFieldLayout = 2131624421;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int description_2 = 2131624445;
+			// aapt resource value: 0x7F0E01F0
+			public static int declineBtn = 2131624432;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int detailButton = 2131624450;
+			// aapt resource value: 0x7F0E0200
+			public static int description_1 = 2131624448;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int editUserPhotoButton = 2131624489;
+			// aapt resource value: 0x7F0E0201
+			public static int description_2 = 2131624449;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int editUserPhotoProgressbar = 2131624490;
+			// aapt resource value: 0x7F0E0206
+			public static int detailButton = 2131624454;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int editing_fragment_handicap_container = 2131624491;
+			// aapt resource value: 0x7F0E022D
+			public static int editUserPhotoButton = 2131624493;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int emailAddressField = 2131624496;
+			// aapt resource value: 0x7F0E022E
+			public static int editUserPhotoProgressbar = 2131624494;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int emailAddressFieldLayout = 2131624497;
+			// aapt resource value: 0x7F0E022F
+			public static int editing_fragment_handicap_container = 2131624495;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int errorTitle = 2131624525;
+			// aapt resource value: 0x7F0E0234
+			public static int emailAddressField = 2131624500;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int error_message = 2131624527;
+			// aapt resource value: 0x7F0E0235
+			public static int emailAddressFieldLayout = 2131624501;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int error_messages = 2131624528;
+			// aapt resource value: 0x7F0E0251
+			public static int errorTitle = 2131624529;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int facilityImage = 2131624567;
+			// aapt resource value: 0x7F0E0253
+			public static int error_message = 2131624531;
 			
-			// aapt resource value: 0x7F0E027F
-			public static int facilityName = 2131624575;
+			// aapt resource value: 0x7F0E0254
+			public static int error_messages = 2131624532;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int firstNameField = 2131624621;
+			// aapt resource value: 0x7F0E027B
+			public static int facilityImage = 2131624571;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int firstNameFieldLayout = 2131624622;
+			// aapt resource value: 0x7F0E0283
+			public static int facilityName = 2131624579;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int footerContainerView = 2131624628;
+			// aapt resource value: 0x7F0E02B1
+			public static int firstNameField = 2131624625;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int footerLabel = 2131624629;
+			// aapt resource value: 0x7F0E02B2
+			public static int firstNameFieldLayout = 2131624626;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int friendCountLabel = 2131624667;
+			// aapt resource value: 0x7F0E02B8
+			public static int footerContainerView = 2131624632;
 			
-			// aapt resource value: 0x7F0E02EA
-			public static int genderField = 2131624682;
+			// aapt resource value: 0x7F0E02B9
+			public static int footerLabel = 2131624633;
 			
-			// aapt resource value: 0x7F0E02EB
-			public static int genderFieldLayout = 2131624683;
+			// aapt resource value: 0x7F0E02DF
+			public static int friendCountLabel = 2131624671;
 			
 			// aapt resource value: 0x7F0E02EE
-			public static int genderSpinner = 2131624686;
+			public static int genderField = 2131624686;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int golfFrequencyContainerView = 2131624716;
+			// aapt resource value: 0x7F0E02EF
+			public static int genderFieldLayout = 2131624687;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int golfFrequencyField = 2131624717;
-			
-			// aapt resource value: 0x7F0E030E
-			public static int golfFrequencyFieldLayout = 2131624718;
-			
-			// aapt resource value: 0x7F0E030F
-			public static int golfFrequencyLabel = 2131624719;
+			// aapt resource value: 0x7F0E02F2
+			public static int genderSpinner = 2131624690;
 			
 			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencySpinner = 2131624720;
+			public static int golfFrequencyContainerView = 2131624720;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int guest_description = 2131624755;
+			// aapt resource value: 0x7F0E0311
+			public static int golfFrequencyField = 2131624721;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int guest_link = 2131624760;
+			// aapt resource value: 0x7F0E0312
+			public static int golfFrequencyFieldLayout = 2131624722;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int guest_view = 2131624762;
+			// aapt resource value: 0x7F0E0313
+			public static int golfFrequencyLabel = 2131624723;
+			
+			// aapt resource value: 0x7F0E0314
+			public static int golfFrequencySpinner = 2131624724;
+			
+			// aapt resource value: 0x7F0E0337
+			public static int guest_description = 2131624759;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int handicapContainerView = 2131624764;
+			public static int guest_link = 2131624764;
+			
+			// aapt resource value: 0x7F0E033E
+			public static int guest_view = 2131624766;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int handicapField = 2131624768;
+			public static int handicapContainerView = 2131624768;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int handicapFieldLayout = 2131624769;
+			// aapt resource value: 0x7F0E0344
+			public static int handicapField = 2131624772;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int handicap_message = 2131624788;
+			// aapt resource value: 0x7F0E0345
+			public static int handicapFieldLayout = 2131624773;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int handicap_title = 2131624789;
+			// aapt resource value: 0x7F0E0358
+			public static int handicap_message = 2131624792;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int handicap_value = 2131624790;
+			// aapt resource value: 0x7F0E0359
+			public static int handicap_title = 2131624793;
 			
-			// aapt resource value: 0x7F0E035F
-			public static int headerTitle = 2131624799;
+			// aapt resource value: 0x7F0E035A
+			public static int handicap_value = 2131624794;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0363
+			public static int headerTitle = 2131624803;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E0398
+			public static int image = 2131624856;
 			
-			// aapt resource value: 0x7F0E03A4
-			public static int image_guest = 2131624868;
+			// aapt resource value: 0x7F0E039D
+			public static int imageView = 2131624861;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int imgProfile = 2131624871;
+			// aapt resource value: 0x7F0E03A8
+			public static int image_guest = 2131624872;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int imgStatus = 2131624873;
+			// aapt resource value: 0x7F0E03AB
+			public static int imgProfile = 2131624875;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int invitationLabel = 2131624912;
+			// aapt resource value: 0x7F0E03AD
+			public static int imgStatus = 2131624877;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int inviteAddress = 2131624913;
+			// aapt resource value: 0x7F0E03D4
+			public static int invitationLabel = 2131624916;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int inviteDescriptionTextView = 2131624914;
-			
-			// aapt resource value: 0x7F0E03D3
-			public static int inviteGolfers = 2131624915;
+			// aapt resource value: 0x7F0E03D5
+			public static int inviteAddress = 2131624917;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int inviteLayout = 2131624918;
+			public static int inviteDescriptionTextView = 2131624918;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int inviteTextView = 2131624919;
+			public static int inviteGolfers = 2131624919;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int inviteTime = 2131624920;
+			// aapt resource value: 0x7F0E03DA
+			public static int inviteLayout = 2131624922;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int inviterLayout = 2131624925;
+			// aapt resource value: 0x7F0E03DB
+			public static int inviteTextView = 2131624923;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int iv_userPhoto = 2131624958;
+			// aapt resource value: 0x7F0E03DC
+			public static int inviteTime = 2131624924;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int lastNameField = 2131624994;
+			// aapt resource value: 0x7F0E03E1
+			public static int inviterLayout = 2131624929;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int lastNameFieldLayout = 2131624995;
+			// aapt resource value: 0x7F0E0402
+			public static int iv_userPhoto = 2131624962;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int link = 2131625010;
+			// aapt resource value: 0x7F0E0426
+			public static int lastNameField = 2131624998;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int locationLabel = 2131625027;
+			// aapt resource value: 0x7F0E0427
+			public static int lastNameFieldLayout = 2131624999;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int locationProfile = 2131625028;
+			// aapt resource value: 0x7F0E0436
+			public static int link = 2131625014;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int name = 2131625115;
+			// aapt resource value: 0x7F0E0447
+			public static int locationLabel = 2131625031;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int nameLabel = 2131625116;
+			// aapt resource value: 0x7F0E0448
+			public static int locationProfile = 2131625032;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int nameProfile = 2131625117;
+			// aapt resource value: 0x7F0E049F
+			public static int name = 2131625119;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int nameText = 2131625118;
+			// aapt resource value: 0x7F0E04A0
+			public static int nameLabel = 2131625120;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int pb_editPhoto = 2131625220;
+			// aapt resource value: 0x7F0E04A1
+			public static int nameProfile = 2131625121;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int pendingTag = 2131625236;
+			// aapt resource value: 0x7F0E04A2
+			public static int nameText = 2131625122;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int phoneNumberField = 2131625242;
+			// aapt resource value: 0x7F0E0508
+			public static int pb_editPhoto = 2131625224;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int phoneNumberFieldLayout = 2131625243;
+			// aapt resource value: 0x7F0E0518
+			public static int pendingTag = 2131625240;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int placeholderImageView = 2131625257;
+			// aapt resource value: 0x7F0E051E
+			public static int phoneNumberField = 2131625246;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int playStyleContainerView = 2131625258;
+			// aapt resource value: 0x7F0E051F
+			public static int phoneNumberFieldLayout = 2131625247;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int playStyleOptionTextView = 2131625259;
+			// aapt resource value: 0x7F0E052D
+			public static int placeholderImageView = 2131625261;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int playStyleOptionsView = 2131625260;
+			// aapt resource value: 0x7F0E052E
+			public static int playStyleContainerView = 2131625262;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int plus_handicap_radio = 2131625274;
+			// aapt resource value: 0x7F0E052F
+			public static int playStyleOptionTextView = 2131625263;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int plus_handicap_symbol = 2131625275;
+			// aapt resource value: 0x7F0E0530
+			public static int playStyleOptionsView = 2131625264;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int plus_handicap_title = 2131625276;
+			// aapt resource value: 0x7F0E053E
+			public static int plus_handicap_radio = 2131625278;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int png_defaultProfile = 2131625277;
+			// aapt resource value: 0x7F0E053F
+			public static int plus_handicap_symbol = 2131625279;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int postalCodeField = 2131625297;
+			// aapt resource value: 0x7F0E0540
+			public static int plus_handicap_title = 2131625280;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int postalCodeFieldLayout = 2131625298;
+			// aapt resource value: 0x7F0E0541
+			public static int png_defaultProfile = 2131625281;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int privacy_green_check = 2131625320;
+			// aapt resource value: 0x7F0E0555
+			public static int postalCodeField = 2131625301;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int privacy_loading = 2131625321;
-			
-			// aapt resource value: 0x7F0E056A
-			public static int privacy_settings_description = 2131625322;
-			
-			// aapt resource value: 0x7F0E056B
-			public static int privacy_settings_recyclerView = 2131625323;
+			// aapt resource value: 0x7F0E0556
+			public static int postalCodeFieldLayout = 2131625302;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int privacy_settings_value = 2131625324;
+			public static int privacy_green_check = 2131625324;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int privacy_settings_value_description = 2131625325;
+			public static int privacy_loading = 2131625325;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_values_recycler_view = 2131625326;
+			public static int privacy_settings_description = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int privacy_toolbar = 2131625327;
+			public static int privacy_settings_recyclerView = 2131625327;
+			
+			// aapt resource value: 0x7F0E0570
+			public static int privacy_settings_value = 2131625328;
+			
+			// aapt resource value: 0x7F0E0571
+			public static int privacy_settings_value_description = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int profileActionButton = 2131625330;
+			public static int privacy_settings_values_recycler_view = 2131625330;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int ratingBar = 2131625394;
+			// aapt resource value: 0x7F0E0573
+			public static int privacy_toolbar = 2131625331;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E0576
+			public static int profileActionButton = 2131625334;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerview = 2131625419;
+			// aapt resource value: 0x7F0E05B6
+			public static int ratingBar = 2131625398;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int requestTag = 2131625435;
+			// aapt resource value: 0x7F0E05C9
+			public static int recyclerView = 2131625417;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int roundPlayCountLabel = 2131625474;
+			// aapt resource value: 0x7F0E05CF
+			public static int recyclerview = 2131625423;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int rv_settingsValues = 2131625485;
+			// aapt resource value: 0x7F0E05DF
+			public static int requestTag = 2131625439;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int save = 2131625486;
+			// aapt resource value: 0x7F0E0606
+			public static int roundPlayCountLabel = 2131625478;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int saveButton = 2131625488;
+			// aapt resource value: 0x7F0E0611
+			public static int rv_settingsValues = 2131625489;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int scrollView = 2131625505;
+			// aapt resource value: 0x7F0E0612
+			public static int save = 2131625490;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int searchBar = 2131625506;
+			// aapt resource value: 0x7F0E0614
+			public static int saveButton = 2131625492;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int selectable = 2131625531;
+			// aapt resource value: 0x7F0E0625
+			public static int scrollView = 2131625509;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int skillLevelContainerView = 2131625544;
+			// aapt resource value: 0x7F0E0626
+			public static int searchBar = 2131625510;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int skillLevelField = 2131625545;
-			
-			// aapt resource value: 0x7F0E064A
-			public static int skillLevelFieldLayout = 2131625546;
-			
-			// aapt resource value: 0x7F0E064B
-			public static int skillLevelLabel = 2131625547;
+			// aapt resource value: 0x7F0E063F
+			public static int selectable = 2131625535;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int skillLevelSpinner = 2131625548;
+			public static int skillLevelContainerView = 2131625548;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int stateField = 2131625584;
+			// aapt resource value: 0x7F0E064D
+			public static int skillLevelField = 2131625549;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int stateFieldLayout = 2131625585;
+			// aapt resource value: 0x7F0E064E
+			public static int skillLevelFieldLayout = 2131625550;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int stateProvinceSpinner = 2131625586;
+			// aapt resource value: 0x7F0E064F
+			public static int skillLevelLabel = 2131625551;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int status = 2131625593;
+			// aapt resource value: 0x7F0E0650
+			public static int skillLevelSpinner = 2131625552;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int subtitle = 2131625604;
+			// aapt resource value: 0x7F0E0674
+			public static int stateField = 2131625588;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int swipeRefresh = 2131625619;
+			// aapt resource value: 0x7F0E0675
+			public static int stateFieldLayout = 2131625589;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int swipeRefreshLayout = 2131625620;
+			// aapt resource value: 0x7F0E0676
+			public static int stateProvinceSpinner = 2131625590;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int tabBarLy = 2131625629;
+			// aapt resource value: 0x7F0E067D
+			public static int status = 2131625597;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int tabContainerLy = 2131625630;
+			// aapt resource value: 0x7F0E0688
+			public static int subtitle = 2131625608;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int textCircleView = 2131625658;
+			// aapt resource value: 0x7F0E0697
+			public static int swipeRefresh = 2131625623;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int textView = 2131625660;
+			// aapt resource value: 0x7F0E0698
+			public static int swipeRefreshLayout = 2131625624;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int textView2 = 2131625661;
+			// aapt resource value: 0x7F0E06A2
+			public static int tabBarLy = 2131625634;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int textView3 = 2131625662;
+			// aapt resource value: 0x7F0E06A3
+			public static int tabContainerLy = 2131625635;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int textView5 = 2131625663;
+			public static int textCircleView = 2131625663;
+			
+			// aapt resource value: 0x7F0E06C1
+			public static int textView = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int text_circle_view_guest = 2131625666;
+			public static int textView2 = 2131625666;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06C3
+			public static int textView3 = 2131625667;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int titleLabel = 2131625686;
+			// aapt resource value: 0x7F0E06C4
+			public static int textView5 = 2131625668;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			// aapt resource value: 0x7F0E06C7
+			public static int text_circle_view_guest = 2131625671;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int toolbarTitle = 2131625706;
+			// aapt resource value: 0x7F0E06DA
+			public static int title = 2131625690;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int toolbar_layout = 2131625707;
+			// aapt resource value: 0x7F0E06DB
+			public static int titleLabel = 2131625691;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int tv_averageScoreLabel = 2131625748;
+			// aapt resource value: 0x7F0E06EF
+			public static int toolbar = 2131625711;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int tv_friendCountLabel = 2131625756;
+			// aapt resource value: 0x7F0E06F1
+			public static int toolbarTitle = 2131625713;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int tv_privacySettingDescription = 2131625775;
+			// aapt resource value: 0x7F0E06F2
+			public static int toolbar_layout = 2131625714;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int tv_roundPlayCountLabel = 2131625779;
+			// aapt resource value: 0x7F0E071B
+			public static int tv_averageScoreLabel = 2131625755;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int userHour = 2131625811;
+			// aapt resource value: 0x7F0E0723
+			public static int tv_friendCountLabel = 2131625763;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int userImage = 2131625812;
+			// aapt resource value: 0x7F0E0736
+			public static int tv_privacySettingDescription = 2131625782;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int userPhotoImageView = 2131625817;
+			// aapt resource value: 0x7F0E073A
+			public static int tv_roundPlayCountLabel = 2131625786;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int usernameField = 2131625826;
+			// aapt resource value: 0x7F0E075A
+			public static int userHour = 2131625818;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int usernameFieldLayout = 2131625827;
+			// aapt resource value: 0x7F0E075B
+			public static int userImage = 2131625819;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int usernameLabel = 2131625828;
+			// aapt resource value: 0x7F0E0760
+			public static int userPhotoImageView = 2131625824;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int view = 2131625841;
+			// aapt resource value: 0x7F0E0769
+			public static int usernameField = 2131625833;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int welteren_privacy_policy_description = 2131625872;
+			// aapt resource value: 0x7F0E076A
+			public static int usernameFieldLayout = 2131625834;
+			
+			// aapt resource value: 0x7F0E076B
+			public static int usernameLabel = 2131625835;
+			
+			// aapt resource value: 0x7F0E0778
+			public static int view = 2131625848;
+			
+			// aapt resource value: 0x7F0E0797
+			public static int welteren_privacy_policy_description = 2131625879;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CA
-			public static int fragment_friend_status_include = 2130968778;
+			// aapt resource value: 0x7F0400CF
+			public static int fragment_friend_status_include = 2130968783;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_notification_view = 2130968809;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_notification_view = 2130968814;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_privacy_settings_view = 2130968818;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_privacy_settings_view = 2130968823;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_profile_edit_view = 2130968820;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_profile_edit_view = 2130968825;
 			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_profile_screen_view = 2130968821;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_profile_screen_view = 2130968826;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_search_contacts_view = 2130968840;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_search_contacts_view = 2130968845;
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_search_facebook_view = 2130968841;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_search_facebook_view = 2130968846;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_search_friend_container_view = 2130968842;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_search_friend_container_view = 2130968847;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_search_gn_friend_view = 2130968843;
+			// aapt resource value: 0x7F040110
+			public static int fragment_search_gn_friend_view = 2130968848;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_play_style_option = 2130968931;
+			// aapt resource value: 0x7F040168
+			public static int item_play_style_option = 2130968936;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_friend_invite_item = 2130969026;
+			// aapt resource value: 0x7F0401C7
+			public static int layout_friend_invite_item = 2130969031;
 			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_friend_list_item = 2130969027;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_friend_list_item = 2130969032;
 			
-			// aapt resource value: 0x7F0401C4
-			public static int layout_friend_profile_dialog = 2130969028;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_friend_profile_dialog = 2130969033;
 			
-			// aapt resource value: 0x7F0401C5
-			public static int layout_friend_status_item = 2130969029;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_friend_status_item = 2130969034;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_image_selector_item = 2130969052;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_image_selector_item = 2130969057;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_notification_error_message = 2130969072;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_notification_error_message = 2130969077;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_notification_header_item = 2130969073;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_notification_header_item = 2130969078;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_notification_invite_play_dialog = 2130969074;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_notification_invite_play_dialog = 2130969079;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_notification_invite_play_item = 2130969075;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_notification_invite_play_item = 2130969080;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_notification_no_result = 2130969076;
-			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_pending_friend_request_item = 2130969083;
-			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_pending_friend_request_load_more = 2130969084;
-			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_privacy_settings_main = 2130969087;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_notification_no_result = 2130969081;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_privacy_settings_privacy_policy = 2130969088;
+			public static int layout_pending_friend_request_item = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_privacy_settings_value_description = 2130969089;
+			public static int layout_pending_friend_request_load_more = 2130969089;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_privacy_settings_values = 2130969090;
+			// aapt resource value: 0x7F040204
+			public static int layout_privacy_settings_main = 2130969092;
+			
+			// aapt resource value: 0x7F040205
+			public static int layout_privacy_settings_privacy_policy = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_profile_customer_editing_view = 2130969094;
+			public static int layout_privacy_settings_value_description = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_profile_customer_view = 2130969095;
-			
-			// aapt resource value: 0x7F040208
-			public static int layout_profile_private_view = 2130969096;
-			
-			// aapt resource value: 0x7F040209
-			public static int layout_profile_public_view = 2130969097;
-			
-			// aapt resource value: 0x7F04020A
-			public static int layout_profile_section_header_view = 2130969098;
+			public static int layout_privacy_settings_values = 2130969095;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_profile_social_editing_view = 2130969099;
+			public static int layout_profile_customer_editing_view = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_profile_social_view = 2130969100;
+			public static int layout_profile_customer_view = 2130969100;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_search_gn_invite = 2130969106;
+			// aapt resource value: 0x7F04020D
+			public static int layout_profile_private_view = 2130969101;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_search_gn_load_more = 2130969107;
+			// aapt resource value: 0x7F04020E
+			public static int layout_profile_public_view = 2130969102;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_search_gn_profile_summary = 2130969108;
+			// aapt resource value: 0x7F04020F
+			public static int layout_profile_section_header_view = 2130969103;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_search_gn_suggested_friends_panel = 2130969109;
+			// aapt resource value: 0x7F040210
+			public static int layout_profile_social_editing_view = 2130969104;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_spinner_dropdown = 2130969117;
+			// aapt resource value: 0x7F040211
+			public static int layout_profile_social_view = 2130969105;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_spinner_item = 2130969118;
+			// aapt resource value: 0x7F040217
+			public static int layout_search_gn_invite = 2130969111;
+			
+			// aapt resource value: 0x7F040218
+			public static int layout_search_gn_load_more = 2130969112;
+			
+			// aapt resource value: 0x7F040219
+			public static int layout_search_gn_profile_summary = 2130969113;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_search_gn_suggested_friends_panel = 2130969114;
+			
+			// aapt resource value: 0x7F040222
+			public static int layout_spinner_dropdown = 2130969122;
+			
+			// aapt resource value: 0x7F040223
+			public static int layout_spinner_item = 2130969123;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

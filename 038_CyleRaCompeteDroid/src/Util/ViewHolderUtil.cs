@@ -60,19 +60,19 @@ namespace CyleRa.Compete.Droid.Util
         {
             switch (item.Decoration)
             {
-                case ViewItem.DecorationStyle.Arrow:
+                case ViewItem.DecorationStyle.Detail:
                     viewHolder.AccessoryType = ViewHolderAccessory.DisclosureIndicator;
                     break;
 
-                case ViewItem.DecorationStyle.Information:
+                case ViewItem.DecorationStyle.Informative:
                     viewHolder.AccessoryType = ViewHolderAccessory.Informative;
                     break;
 
-                case ViewItem.DecorationStyle.CheckboxUnchecked:
+                case ViewItem.DecorationStyle.Unchecked:
                     viewHolder.AccessoryType = ViewHolderAccessory.Unchecked;
                     break;
 
-                case ViewItem.DecorationStyle.CheckboxChecked:
+                case ViewItem.DecorationStyle.Checked:
                     viewHolder.AccessoryType = ViewHolderAccessory.Checked;
                     break;
                 case ViewItem.DecorationStyle.Add:

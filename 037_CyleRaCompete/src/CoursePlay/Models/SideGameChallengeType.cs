@@ -7,5 +7,8 @@ namespace CyleRa.Compete.CoursePlay.Models
 		/// </summary>
 		Round = 1,
 		Custom = 2,
+		SkinsOriginal = 3,
+		SkinsDotCom = 4,
+		NonAssisted = 5,
 	}
 }
