@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int image = 2131624853;
+			// aapt resource value: 0x7F0E0399
+			public static int image = 2131624857;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int iv_restaurantimage = 2131624958;
+			// aapt resource value: 0x7F0E0402
+			public static int iv_restaurantimage = 2131624962;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int ll_star_container = 2131625020;
+			// aapt resource value: 0x7F0E0440
+			public static int ll_star_container = 2131625024;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main_action = 2131625054;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int rb_star = 2131625402;
+			// aapt resource value: 0x7F0E05BE
+			public static int rb_star = 2131625406;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
+			// aapt resource value: 0x7F0E06DC
+			public static int title = 2131625692;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tv_course_address = 2131625751;
+			// aapt resource value: 0x7F0E071E
+			public static int tv_course_address = 2131625758;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int tv_course_title = 2131625753;
+			// aapt resource value: 0x7F0E0720
+			public static int tv_course_title = 2131625760;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int tv_reviewcount = 2131625778;
+			// aapt resource value: 0x7F0E0739
+			public static int tv_reviewcount = 2131625785;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int v_menu_action = 2131625831;
+			// aapt resource value: 0x7F0E076E
+			public static int v_menu_action = 2131625838;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040094
-			public static int course_favorite_item_layout = 2130968724;
+			// aapt resource value: 0x7F040099
+			public static int course_favorite_item_layout = 2130968729;
 			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_html_dialog = 2130968792;
+			// aapt resource value: 0x7F0400DD
+			public static int fragment_html_dialog = 2130968797;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
