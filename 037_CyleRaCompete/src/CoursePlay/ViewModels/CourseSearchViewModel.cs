@@ -31,6 +31,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         protected string LastSearchQuery { get; set; }
 
         public int CouseSearchRadiusMiles { get; set; }
+        public bool ShowVirtualCourseOption { get; set; }
+        public bool LinkedHandicapEnabled { get; set; }
         /// <summary>
         /// This is a reference comparison, so the nearby label shows only while no search results
         /// are set.
