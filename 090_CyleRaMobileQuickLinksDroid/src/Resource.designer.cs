@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int backgroundImageView = 2131624189;
+			// aapt resource value: 0x7F0E00FF
+			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int container = 2131624335;
+			// aapt resource value: 0x7F0E0194
+			public static int container = 2131624340;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E039E
+			public static int imageView = 2131624862;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int overlayView = 2131625177;
+			// aapt resource value: 0x7F0E04DF
+			public static int overlayView = 2131625183;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int quickLinksGridView = 2131625374;
+			// aapt resource value: 0x7F0E05A4
+			public static int quickLinksGridView = 2131625380;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitleTextView = 2131625608;
+			// aapt resource value: 0x7F0E068E
+			public static int subtitleTextView = 2131625614;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int titleTextView = 2131625690;
+			// aapt resource value: 0x7F0E06E1
+			public static int titleTextView = 2131625697;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_quick_links = 2130968825;
+			// aapt resource value: 0x7F0400FE
+			public static int fragment_quick_links = 2130968830;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_quick_link_header = 2130968936;
+			// aapt resource value: 0x7F040172
+			public static int item_quick_link_header = 2130968946;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_quick_link_item = 2130968937;
+			// aapt resource value: 0x7F040173
+			public static int item_quick_link_item = 2130968947;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_sponsor_item = 2130968953;
+			// aapt resource value: 0x7F040183
+			public static int item_sponsor_item = 2130968963;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
