@@ -20,7 +20,7 @@ namespace CyleRa.Checkout.Droid.ViewHolders
     /// Row of the price breakdown; holders are recycled, so every style set here is first reset to
     /// its default.
     /// </summary>
-    public class LineItemViewHolder : RecyclerView.ViewHolder
+    public class LineItemViewHolder : RecyclerView.ViewHolder, ILabelPriceView
     {
         protected TextView LabelView => ItemView.FindViewById<TextView>(Resource.Id.label);
         protected TextView PriceView => ItemView.FindViewById<TextView>(Resource.Id.price);
@@ -45,6 +45,41 @@ namespace CyleRa.Checkout.Droid.ViewHolders
                 SetFontStyle(invoiceUiItems);
                 SetExpandingCell(invoiceUiItems);
             }
+        }
+
+        // ILabelPriceView: CheckoutUiUtil.SetInvoiceUi and DetailInvoiceUiUtil.SetDetailUi write the
+        // row field by field, and UpdatePrice then styles it as SetUi does. The row has no image.
+        protected readonly LabelPriceRow labelPriceRow = new LabelPriceRow();
+
+        public string SectionTitle { set => labelPriceRow.SectionTitle = value; }
+        public bool TopSeparatorVisible { set => labelPriceRow.TopSeparatorVisible = value; }
+        public bool BottomSeparatorVisible { set => labelPriceRow.BottomSeparatorVisible = value; }
+        public bool UseFullWidthView { set => labelPriceRow.UseFullWidthView = value; }
+        public string SubTextStart { set => labelPriceRow.SubTextStart = value; }
+        public string SubTextBottom { set => labelPriceRow.SubTextBottom = value; }
+
+        public string Label
+        {
+            set
+            {
+                labelPriceRow.Label = value;
+                LabelView.TextFormatted = Html.FromHtml(value ?? string.Empty, FromHtmlOptions.ModeCompact);
+            }
+        }
+
+        public string Price
+        {
+            set
+            {
+                labelPriceRow.Price = value;
+                PriceView.TextFormatted = Html.FromHtml(value ?? string.Empty, FromHtmlOptions.ModeCompact);
+            }
+        }
+
+        public void UpdatePrice(bool isPositivePrice, CellStyleType cellStyleType) => SetUi(labelPriceRow.ToUiItems(isPositivePrice, cellStyleType));
+
+        public void HideImage(bool hideImage)
+        {
         }
 
         protected virtual void Initialize(PriceDetailsInvoiceUiItems invoiceUiItems)
