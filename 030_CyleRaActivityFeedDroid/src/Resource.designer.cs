@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int bodyLabel = 2131624204;
+			// aapt resource value: 0x7F0E010D
+			public static int bodyLabel = 2131624205;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int dateLabel = 2131624416;
+			// aapt resource value: 0x7F0E01E4
+			public static int dateLabel = 2131624420;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int image = 2131624853;
+			// aapt resource value: 0x7F0E0399
+			public static int image = 2131624857;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int imageView = 2131624858;
+			// aapt resource value: 0x7F0E039E
+			public static int imageView = 2131624862;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int loadingAnimationView = 2131625023;
+			// aapt resource value: 0x7F0E0443
+			public static int loadingAnimationView = 2131625027;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main_action = 2131625054;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int overflowMenu = 2131625177;
+			// aapt resource value: 0x7F0E04DD
+			public static int overflowMenu = 2131625181;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerView = 2131625415;
+			// aapt resource value: 0x7F0E05CB
+			public static int recyclerView = 2131625419;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int static_information_view_container = 2131625593;
+			// aapt resource value: 0x7F0E067D
+			public static int static_information_view_container = 2131625597;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int swipeRefresh = 2131625621;
+			// aapt resource value: 0x7F0E0699
+			public static int swipeRefresh = 2131625625;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int textCircleView = 2131625660;
+			// aapt resource value: 0x7F0E06C1
+			public static int textCircleView = 2131625665;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int textLabel = 2131625661;
+			// aapt resource value: 0x7F0E06C2
+			public static int textLabel = 2131625666;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
+			// aapt resource value: 0x7F0E06DC
+			public static int title = 2131625692;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int titleLabel = 2131625688;
+			// aapt resource value: 0x7F0E06DD
+			public static int titleLabel = 2131625693;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int viewSwitcher = 2131625849;
+			// aapt resource value: 0x7F0E0780
+			public static int viewSwitcher = 2131625856;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_personal_activity_feed = 2130968817;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_personal_activity_feed = 2130968822;
 			
-			// aapt resource value: 0x7F04012D
-			public static int item_activity_feed_footer = 2130968877;
+			// aapt resource value: 0x7F040132
+			public static int item_activity_feed_footer = 2130968882;
 			
-			// aapt resource value: 0x7F04012E
-			public static int item_activity_feed_item = 2130968878;
+			// aapt resource value: 0x7F040133
+			public static int item_activity_feed_item = 2130968883;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -134,8 +134,8 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Menu {
 			
-			// aapt resource value: 0x7F100003
-			public static int item_activity_feed_item_context_menu = 2131755011;
+			// aapt resource value: 0x7F100004
+			public static int item_activity_feed_item_context_menu = 2131755012;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

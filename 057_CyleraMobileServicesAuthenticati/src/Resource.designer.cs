@@ -76,200 +76,200 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00A3
 			public static int accountEditSwipeRefresh = 2131624099;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1Field = 2131624135;
-			
 			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1FieldLayout = 2131624136;
+			public static int addressLine1Field = 2131624136;
 			
-			// aapt resource value: 0x7F0E00CE
-			public static int age_switch = 2131624142;
+			// aapt resource value: 0x7F0E00C9
+			public static int addressLine1FieldLayout = 2131624137;
 			
-			// aapt resource value: 0x7F0E010A
-			public static int blocker = 2131624202;
+			// aapt resource value: 0x7F0E00CF
+			public static int age_switch = 2131624143;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int cityEd = 2131624299;
+			// aapt resource value: 0x7F0E010B
+			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E016C
-			public static int cityField = 2131624300;
+			// aapt resource value: 0x7F0E016F
+			public static int cityEd = 2131624303;
 			
-			// aapt resource value: 0x7F0E016D
-			public static int cityFieldLayout = 2131624301;
+			// aapt resource value: 0x7F0E0170
+			public static int cityField = 2131624304;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int closeBtn = 2131624308;
+			// aapt resource value: 0x7F0E0171
+			public static int cityFieldLayout = 2131624305;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int continueAsGuest = 2131624357;
+			// aapt resource value: 0x7F0E0178
+			public static int closeBtn = 2131624312;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int continueBtn = 2131624358;
+			// aapt resource value: 0x7F0E01A9
+			public static int continueAsGuest = 2131624361;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int continueButton = 2131624359;
+			// aapt resource value: 0x7F0E01AA
+			public static int continueBtn = 2131624362;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int countrySpinner = 2131624370;
+			// aapt resource value: 0x7F0E01AB
+			public static int continueButton = 2131624363;
 			
-			// aapt resource value: 0x7F0E01CF
-			public static int createAccountBtn = 2131624399;
+			// aapt resource value: 0x7F0E01B6
+			public static int countrySpinner = 2131624374;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int dateOfBirthField = 2131624417;
+			// aapt resource value: 0x7F0E01D3
+			public static int createAccountBtn = 2131624403;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int dateOfBirthFieldLayout = 2131624418;
+			// aapt resource value: 0x7F0E01E5
+			public static int dateOfBirthField = 2131624421;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int emailAddressField = 2131624497;
+			// aapt resource value: 0x7F0E01E6
+			public static int dateOfBirthFieldLayout = 2131624422;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int emailAddressFieldLayout = 2131624498;
+			// aapt resource value: 0x7F0E0235
+			public static int emailAddressField = 2131624501;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int emailEd = 2131624500;
+			// aapt resource value: 0x7F0E0236
+			public static int emailAddressFieldLayout = 2131624502;
 			
 			// aapt resource value: 0x7F0E0238
-			public static int email_address_ed = 2131624504;
+			public static int emailEd = 2131624504;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int email_address_il = 2131624505;
+			// aapt resource value: 0x7F0E023C
+			public static int email_address_ed = 2131624508;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int firstNameEd = 2131624620;
+			// aapt resource value: 0x7F0E023D
+			public static int email_address_il = 2131624509;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int firstNameField = 2131624622;
+			// aapt resource value: 0x7F0E02B0
+			public static int firstNameEd = 2131624624;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int firstNameFieldLayout = 2131624623;
+			// aapt resource value: 0x7F0E02B2
+			public static int firstNameField = 2131624626;
 			
-			// aapt resource value: 0x7F0E02EF
-			public static int genderSpinner = 2131624687;
+			// aapt resource value: 0x7F0E02B3
+			public static int firstNameFieldLayout = 2131624627;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int gnImage = 2131624714;
+			// aapt resource value: 0x7F0E02F3
+			public static int genderSpinner = 2131624691;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int handicapContainerView = 2131624765;
+			// aapt resource value: 0x7F0E030E
+			public static int gnImage = 2131624718;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int handicapDecreaseValueImage = 2131624766;
+			// aapt resource value: 0x7F0E0341
+			public static int handicapContainerView = 2131624769;
 			
-			// aapt resource value: 0x7F0E033F
-			public static int handicapDecreaseValueView = 2131624767;
+			// aapt resource value: 0x7F0E0342
+			public static int handicapDecreaseValueImage = 2131624770;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int handicapIncreaseValueImage = 2131624771;
+			public static int handicapDecreaseValueView = 2131624771;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int handicapIncreaseValueView = 2131624772;
+			// aapt resource value: 0x7F0E0347
+			public static int handicapIncreaseValueImage = 2131624775;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int handicapSlider = 2131624777;
-			
-			// aapt resource value: 0x7F0E034A
-			public static int handicapStaticLabel = 2131624778;
+			// aapt resource value: 0x7F0E0348
+			public static int handicapIncreaseValueView = 2131624776;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int handicapValueLabel = 2131624781;
+			public static int handicapSlider = 2131624781;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int imageViewStep = 2131624865;
+			// aapt resource value: 0x7F0E034E
+			public static int handicapStaticLabel = 2131624782;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int lastNameEd = 2131624994;
+			// aapt resource value: 0x7F0E0351
+			public static int handicapValueLabel = 2131624785;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lastNameField = 2131624996;
+			// aapt resource value: 0x7F0E03A5
+			public static int imageViewStep = 2131624869;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int lastNameFieldLayout = 2131624997;
+			// aapt resource value: 0x7F0E0426
+			public static int lastNameEd = 2131624998;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int logInBtn = 2131625031;
+			// aapt resource value: 0x7F0E0428
+			public static int lastNameField = 2131625000;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int loginBenefitsLabel = 2131625032;
+			// aapt resource value: 0x7F0E0429
+			public static int lastNameFieldLayout = 2131625001;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int optin_desc = 2131625157;
+			// aapt resource value: 0x7F0E044B
+			public static int logInBtn = 2131625035;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int optin_header = 2131625158;
+			// aapt resource value: 0x7F0E044C
+			public static int loginBenefitsLabel = 2131625036;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int optin_sub_header = 2131625159;
+			// aapt resource value: 0x7F0E04C9
+			public static int optin_desc = 2131625161;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int optin_switch = 2131625160;
+			// aapt resource value: 0x7F0E04CA
+			public static int optin_header = 2131625162;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int passwordEd = 2131625195;
+			// aapt resource value: 0x7F0E04CB
+			public static int optin_sub_header = 2131625163;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int password_ed = 2131625200;
+			// aapt resource value: 0x7F0E04CC
+			public static int optin_switch = 2131625164;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int phoneNumberEd = 2131625243;
+			// aapt resource value: 0x7F0E04EF
+			public static int passwordEd = 2131625199;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int phoneNumberField = 2131625244;
+			// aapt resource value: 0x7F0E04F4
+			public static int password_ed = 2131625204;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int phoneNumberFieldLayout = 2131625245;
+			// aapt resource value: 0x7F0E051F
+			public static int phoneNumberEd = 2131625247;
+			
+			// aapt resource value: 0x7F0E0520
+			public static int phoneNumberField = 2131625248;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int phone_number_ed = 2131625249;
+			public static int phoneNumberFieldLayout = 2131625249;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phone_number_il = 2131625250;
+			// aapt resource value: 0x7F0E0525
+			public static int phone_number_ed = 2131625253;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int postalCodeField = 2131625299;
+			// aapt resource value: 0x7F0E0526
+			public static int phone_number_il = 2131625254;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int postalCodeFieldLayout = 2131625300;
+			// aapt resource value: 0x7F0E0557
+			public static int postalCodeField = 2131625303;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int resetPassword = 2131625442;
+			// aapt resource value: 0x7F0E0558
+			public static int postalCodeFieldLayout = 2131625304;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int spinner_country = 2131625573;
+			// aapt resource value: 0x7F0E05E6
+			public static int resetPassword = 2131625446;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int spinner_state = 2131625574;
+			// aapt resource value: 0x7F0E0669
+			public static int spinner_country = 2131625577;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int stateProvinceSpinner = 2131625588;
+			// aapt resource value: 0x7F0E066A
+			public static int spinner_state = 2131625578;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int state_label = 2131625589;
+			// aapt resource value: 0x7F0E0678
+			public static int stateProvinceSpinner = 2131625592;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int toolbar = 2131625706;
+			// aapt resource value: 0x7F0E0679
+			public static int state_label = 2131625593;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int updateProfileButton = 2131625807;
+			// aapt resource value: 0x7F0E06F1
+			public static int toolbar = 2131625713;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int usernameEd = 2131625827;
+			// aapt resource value: 0x7F0E0756
+			public static int updateProfileButton = 2131625814;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int usernameField = 2131625828;
+			// aapt resource value: 0x7F0E076A
+			public static int usernameEd = 2131625834;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int usernameFieldLayout = 2131625829;
+			// aapt resource value: 0x7F0E076B
+			public static int usernameField = 2131625835;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int viewAnimator = 2131625845;
+			// aapt resource value: 0x7F0E076C
+			public static int usernameFieldLayout = 2131625836;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int zipcodeEd = 2131625885;
+			// aapt resource value: 0x7F0E077C
+			public static int viewAnimator = 2131625852;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int zipcodeEdLayout = 2131625886;
+			// aapt resource value: 0x7F0E07A4
+			public static int zipcodeEd = 2131625892;
+			
+			// aapt resource value: 0x7F0E07A5
+			public static int zipcodeEdLayout = 2131625893;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A8
-			public static int fragment_account_creation = 2130968744;
+			// aapt resource value: 0x7F0400AD
+			public static int fragment_account_creation = 2130968749;
 			
-			// aapt resource value: 0x7F0400AB
-			public static int fragment_account_edit = 2130968747;
+			// aapt resource value: 0x7F0400B0
+			public static int fragment_account_edit = 2130968752;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_login = 2130968798;
+			// aapt resource value: 0x7F0400E3
+			public static int fragment_login = 2130968803;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_password_recovery = 2130968813;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_password_recovery = 2130968818;
 			
-			// aapt resource value: 0x7F04019B
-			public static int layout_account_edit_spinner = 2130968987;
+			// aapt resource value: 0x7F0401A0
+			public static int layout_account_edit_spinner = 2130968992;
 			
-			// aapt resource value: 0x7F04019C
-			public static int layout_account_edit_spinner_item = 2130968988;
+			// aapt resource value: 0x7F0401A1
+			public static int layout_account_edit_spinner_item = 2130968993;
 			
-			// aapt resource value: 0x7F04019F
-			public static int layout_blocker_view = 2130968991;
+			// aapt resource value: 0x7F0401A4
+			public static int layout_blocker_view = 2130968996;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_guest_form = 2130969052;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_guest_form = 2130969057;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_spinner_item_contry_state_dropdown = 2130969125;
+			// aapt resource value: 0x7F04022A
+			public static int layout_spinner_item_contry_state_dropdown = 2130969130;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_spinner_item_contry_state_white = 2130969126;
+			// aapt resource value: 0x7F04022B
+			public static int layout_spinner_item_contry_state_white = 2130969131;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -321,38 +321,38 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class String {
 			
-			// aapt resource value: 0x7F120000
-			public static int account_creation_title = 2131886080;
+			// aapt resource value: 0x7F120001
+			public static int account_creation_title = 2131886081;
 			
-			// aapt resource value: 0x7F120006
-			public static int close_error = 2131886086;
-			
-			// aapt resource value: 0x7F12000E
-			public static int error_btn = 2131886094;
+			// aapt resource value: 0x7F120007
+			public static int close_error = 2131886087;
 			
 			// aapt resource value: 0x7F12000F
-			public static int error_message_api = 2131886095;
+			public static int error_btn = 2131886095;
 			
-			// aapt resource value: 0x7F120013
-			public static int error_title = 2131886099;
+			// aapt resource value: 0x7F120010
+			public static int error_message_api = 2131886096;
 			
-			// aapt resource value: 0x7F12001C
-			public static int general_error_message = 2131886108;
+			// aapt resource value: 0x7F120014
+			public static int error_title = 2131886100;
 			
-			// aapt resource value: 0x7F12001F
-			public static int invalid_email = 2131886111;
+			// aapt resource value: 0x7F12001D
+			public static int general_error_message = 2131886109;
 			
 			// aapt resource value: 0x7F120020
-			public static int invalid_login = 2131886112;
+			public static int invalid_email = 2131886112;
 			
 			// aapt resource value: 0x7F120021
-			public static int invalid_phonenumber = 2131886113;
+			public static int invalid_login = 2131886113;
 			
-			// aapt resource value: 0x7F120027
-			public static int select_spinner = 2131886119;
+			// aapt resource value: 0x7F120022
+			public static int invalid_phonenumber = 2131886114;
 			
-			// aapt resource value: 0x7F120031
-			public static int validation_error_title = 2131886129;
+			// aapt resource value: 0x7F120028
+			public static int select_spinner = 2131886120;
+			
+			// aapt resource value: 0x7F120032
+			public static int validation_error_title = 2131886130;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
