@@ -61,7 +61,6 @@ namespace CyleRa.Checkout.Droid.TeeTimeConfirmationView
         public EventHandler ShowDelayedPaymentDetailsEvent;
         public Action OnPriceDetailsExpanded;
 
-        protected readonly Context context;
         protected readonly LayoutInflater layoutInflater;
         protected readonly IInviteToPlayFragmentProvider inviteViewProvider;
         protected readonly IAdFragmentProvider adViewProvider;
@@ -71,7 +70,6 @@ namespace CyleRa.Checkout.Droid.TeeTimeConfirmationView
 
         public TeeTimeReservationViewAdapter(Context context, IInviteToPlayFragmentProvider inviteViewProvider, IAdFragmentProvider adViewProvider = null)
         {
-            this.context = context;
             this.inviteViewProvider = inviteViewProvider;
             this.adViewProvider = adViewProvider;
             layoutInflater = LayoutInflater.From(context);
