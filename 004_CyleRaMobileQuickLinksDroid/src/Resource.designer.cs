@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E024C
-			public static int errorContainerView = 2131624524;
+			// aapt resource value: 0x7F0E024E
+			public static int errorContainerView = 2131624526;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int errorImage = 2131624525;
+			// aapt resource value: 0x7F0E024F
+			public static int errorImage = 2131624527;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int fadeInView = 2131624584;
+			// aapt resource value: 0x7F0E028A
+			public static int fadeInView = 2131624586;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int progressBar = 2131625339;
+			// aapt resource value: 0x7F0E0581
+			public static int progressBar = 2131625345;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int retryBtn = 2131625449;
+			// aapt resource value: 0x7F0E05EF
+			public static int retryBtn = 2131625455;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int subtitleLbl = 2131625610;
+			// aapt resource value: 0x7F0E0695
+			public static int subtitleLbl = 2131625621;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int swipeRefreshLayout = 2131625624;
+			// aapt resource value: 0x7F0E06A3
+			public static int swipeRefreshLayout = 2131625635;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int titleLbl = 2131625692;
+			// aapt resource value: 0x7F0E06E7
+			public static int titleLbl = 2131625703;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int webView = 2131625874;
+			// aapt resource value: 0x7F0E079D
+			public static int webView = 2131625885;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int webview_custom_toolbar = 2131625876;
+			// aapt resource value: 0x7F0E079F
+			public static int webview_custom_toolbar = 2131625887;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int webview_custom_toolbar_title = 2131625877;
+			// aapt resource value: 0x7F0E07A0
+			public static int webview_custom_toolbar_title = 2131625888;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

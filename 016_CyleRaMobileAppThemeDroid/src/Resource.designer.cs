@@ -50,35 +50,35 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0099
 			public static int _userNameLabel = 2131624089;
 			
-			// aapt resource value: 0x7F0E012A
-			public static int btn_finish_round = 2131624234;
+			// aapt resource value: 0x7F0E012B
+			public static int btn_finish_round = 2131624235;
 			
-			// aapt resource value: 0x7F0E012C
-			public static int btn_next_hole = 2131624236;
+			// aapt resource value: 0x7F0E012D
+			public static int btn_next_hole = 2131624237;
 			
-			// aapt resource value: 0x7F0E012E
-			public static int btn_prev_hole = 2131624238;
+			// aapt resource value: 0x7F0E012F
+			public static int btn_prev_hole = 2131624239;
 			
-			// aapt resource value: 0x7F0E0132
-			public static int btn_view_scorecard = 2131624242;
-			
-			// aapt resource value: 0x7F0E0415
-			public static int label_current_hole = 2131624981;
-			
-			// aapt resource value: 0x7F0E0416
-			public static int label_distance_unit = 2131624982;
+			// aapt resource value: 0x7F0E0133
+			public static int btn_view_scorecard = 2131624243;
 			
 			// aapt resource value: 0x7F0E0417
-			public static int label_distance_value = 2131624983;
+			public static int label_current_hole = 2131624983;
 			
 			// aapt resource value: 0x7F0E0418
-			public static int label_hole_handicap = 2131624984;
+			public static int label_distance_unit = 2131624984;
 			
 			// aapt resource value: 0x7F0E0419
-			public static int label_hole_par = 2131624985;
+			public static int label_distance_value = 2131624985;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recycler_view = 2131625421;
+			// aapt resource value: 0x7F0E041A
+			public static int label_hole_handicap = 2131624986;
+			
+			// aapt resource value: 0x7F0E041B
+			public static int label_hole_par = 2131624987;
+			
+			// aapt resource value: 0x7F0E05D3
+			public static int recycler_view = 2131625427;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

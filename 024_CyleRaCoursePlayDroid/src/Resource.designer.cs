@@ -166,500 +166,500 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00FA
 			public static int backBtn = 2131624186;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int background = 2131624188;
+			// aapt resource value: 0x7F0E00FD
+			public static int background = 2131624189;
 			
-			// aapt resource value: 0x7F0E0101
-			public static int background_layout = 2131624193;
-			
-			// aapt resource value: 0x7F0E0108
-			public static int bestTxt = 2131624200;
+			// aapt resource value: 0x7F0E0102
+			public static int background_layout = 2131624194;
 			
 			// aapt resource value: 0x7F0E0109
-			public static int birdieTxt = 2131624201;
+			public static int bestTxt = 2131624201;
 			
 			// aapt resource value: 0x7F0E010A
-			public static int blocker = 2131624202;
+			public static int birdieTxt = 2131624202;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bogeyTxt = 2131624206;
+			// aapt resource value: 0x7F0E010B
+			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_sheet = 2131624214;
+			// aapt resource value: 0x7F0E010F
+			public static int bogeyTxt = 2131624207;
 			
 			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			public static int bottom_sheet = 2131624215;
 			
 			// aapt resource value: 0x7F0E0118
-			public static int bottom_view = 2131624216;
+			public static int bottom_space = 2131624216;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int btExpandedWithService = 2131624217;
+			public static int bottom_view = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithoutService = 2131624218;
+			public static int btExpandedWithService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btInCourseOrders = 2131624219;
+			public static int btExpandedWithoutService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrdersImage = 2131624220;
+			public static int btInCourseOrders = 2131624220;
 			
-			// aapt resource value: 0x7F0E0133
-			public static int bunkeerNp = 2131624243;
+			// aapt resource value: 0x7F0E011D
+			public static int btInCourseOrdersImage = 2131624221;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int cancelBtn = 2131624254;
+			// aapt resource value: 0x7F0E0134
+			public static int bunkeerNp = 2131624244;
 			
-			// aapt resource value: 0x7F0E0159
-			public static int check_image = 2131624281;
+			// aapt resource value: 0x7F0E013F
+			public static int cancelBtn = 2131624255;
 			
-			// aapt resource value: 0x7F0E0175
-			public static int clickableView = 2131624309;
+			// aapt resource value: 0x7F0E015A
+			public static int check_image = 2131624282;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int content_inner_frame = 2131624353;
+			// aapt resource value: 0x7F0E0176
+			public static int clickableView = 2131624310;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int content_map_frame = 2131624355;
+			// aapt resource value: 0x7F0E01A2
+			public static int content_inner_frame = 2131624354;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int continue_action = 2131624364;
+			// aapt resource value: 0x7F0E01A4
+			public static int content_map_frame = 2131624356;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int courseAddress = 2131624375;
+			// aapt resource value: 0x7F0E01AD
+			public static int continue_action = 2131624365;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int courseName = 2131624381;
+			// aapt resource value: 0x7F0E01B8
+			public static int courseAddress = 2131624376;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int date_view = 2131624427;
+			// aapt resource value: 0x7F0E01BE
+			public static int courseName = 2131624382;
 			
 			// aapt resource value: 0x7F0E01ED
-			public static int day_name_view = 2131624429;
+			public static int date_view = 2131624429;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int day_number_view = 2131624430;
+			// aapt resource value: 0x7F0E01EF
+			public static int day_name_view = 2131624431;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int decrease_value = 2131624434;
+			// aapt resource value: 0x7F0E01F0
+			public static int day_number_view = 2131624432;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int decrease_value_image = 2131624435;
+			// aapt resource value: 0x7F0E01F4
+			public static int decrease_value = 2131624436;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int doneBtn = 2131624477;
+			// aapt resource value: 0x7F0E01F5
+			public static int decrease_value_image = 2131624437;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int doubleTxt = 2131624480;
+			// aapt resource value: 0x7F0E021F
+			public static int doneBtn = 2131624479;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int eagleTxt = 2131624489;
+			// aapt resource value: 0x7F0E0222
+			public static int doubleTxt = 2131624482;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int email_input = 2131624509;
+			// aapt resource value: 0x7F0E022B
+			public static int eagleTxt = 2131624491;
 			
 			// aapt resource value: 0x7F0E023F
-			public static int endRoundBtn = 2131624511;
-			
-			// aapt resource value: 0x7F0E0240
-			public static int end_action = 2131624512;
+			public static int email_input = 2131624511;
 			
 			// aapt resource value: 0x7F0E0241
-			public static int end_image = 2131624513;
+			public static int endRoundBtn = 2131624513;
 			
 			// aapt resource value: 0x7F0E0242
-			public static int end_image_frame = 2131624514;
+			public static int end_action = 2131624514;
 			
 			// aapt resource value: 0x7F0E0243
-			public static int end_switch = 2131624515;
+			public static int end_image = 2131624515;
+			
+			// aapt resource value: 0x7F0E0244
+			public static int end_image_frame = 2131624516;
 			
 			// aapt resource value: 0x7F0E0245
-			public static int end_view = 2131624517;
+			public static int end_switch = 2131624517;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int errorLabel = 2131624527;
+			// aapt resource value: 0x7F0E0247
+			public static int end_view = 2131624519;
 			
-			// aapt resource value: 0x7F0E025E
-			public static int evreVex_sponsor_img = 2131624542;
+			// aapt resource value: 0x7F0E0251
+			public static int errorLabel = 2131624529;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int fab_gps_distances = 2131624565;
-			
-			// aapt resource value: 0x7F0E0276
-			public static int fab_gps_map = 2131624566;
+			// aapt resource value: 0x7F0E0260
+			public static int evreVex_sponsor_img = 2131624544;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int fab_gps_scoring = 2131624567;
+			public static int fab_gps_distances = 2131624567;
+			
+			// aapt resource value: 0x7F0E0278
+			public static int fab_gps_map = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int fab_scorecard = 2131624569;
+			public static int fab_gps_scoring = 2131624569;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int fairwayGreenTitleLabel = 2131624586;
+			// aapt resource value: 0x7F0E027B
+			public static int fab_scorecard = 2131624571;
 			
-			// aapt resource value: 0x7F0E028B
-			public static int fairwayNp = 2131624587;
+			// aapt resource value: 0x7F0E028C
+			public static int fairwayGreenTitleLabel = 2131624588;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int favorite = 2131624590;
+			// aapt resource value: 0x7F0E028D
+			public static int fairwayNp = 2131624589;
 			
-			// aapt resource value: 0x7F0E02D4
-			public static int fragment_container = 2131624660;
+			// aapt resource value: 0x7F0E0290
+			public static int favorite = 2131624592;
 			
-			// aapt resource value: 0x7F0E02F3
-			public static int gender_control = 2131624691;
+			// aapt resource value: 0x7F0E02D6
+			public static int fragment_container = 2131624662;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int gender_header = 2131624692;
+			// aapt resource value: 0x7F0E02F5
+			public static int gender_control = 2131624693;
 			
-			// aapt resource value: 0x7F0E0320
-			public static int golfer_image = 2131624736;
+			// aapt resource value: 0x7F0E02F6
+			public static int gender_header = 2131624694;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int gridLayout = 2131624749;
+			// aapt resource value: 0x7F0E0322
+			public static int golfer_image = 2131624738;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int handicap_header = 2131624787;
-			
-			// aapt resource value: 0x7F0E0354
-			public static int handicap_info = 2131624788;
+			// aapt resource value: 0x7F0E032F
+			public static int gridLayout = 2131624751;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int handicap_info_image = 2131624789;
+			public static int handicap_header = 2131624789;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicap_message = 2131624792;
+			// aapt resource value: 0x7F0E0356
+			public static int handicap_info = 2131624790;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int handicap_title = 2131624793;
+			// aapt resource value: 0x7F0E0357
+			public static int handicap_info_image = 2131624791;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicap_value = 2131624794;
+			public static int handicap_message = 2131624794;
+			
+			// aapt resource value: 0x7F0E035B
+			public static int handicap_title = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int handicap_view = 2131624796;
-			
-			// aapt resource value: 0x7F0E035D
-			public static int hcpLabel = 2131624797;
+			public static int handicap_value = 2131624796;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int hcpNumber = 2131624798;
+			public static int handicap_view = 2131624798;
+			
+			// aapt resource value: 0x7F0E035F
+			public static int hcpLabel = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int header = 2131624800;
+			public static int hcpNumber = 2131624800;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int hole1 = 2131624808;
-			
-			// aapt resource value: 0x7F0E0369
-			public static int hole10 = 2131624809;
+			// aapt resource value: 0x7F0E0362
+			public static int header = 2131624802;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int hole11 = 2131624810;
+			public static int hole1 = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hole12 = 2131624811;
+			public static int hole10 = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole13 = 2131624812;
+			public static int hole11 = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole14 = 2131624813;
+			public static int hole12 = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hole15 = 2131624814;
+			public static int hole13 = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int hole16 = 2131624815;
+			public static int hole14 = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole17 = 2131624816;
+			public static int hole15 = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hole18 = 2131624817;
+			public static int hole16 = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hole2 = 2131624818;
+			public static int hole17 = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int hole3 = 2131624819;
+			public static int hole18 = 2131624819;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int hole4 = 2131624820;
+			public static int hole2 = 2131624820;
 			
 			// aapt resource value: 0x7F0E0375
-			public static int hole5 = 2131624821;
+			public static int hole3 = 2131624821;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int hole6 = 2131624822;
+			public static int hole4 = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int hole7 = 2131624823;
+			public static int hole5 = 2131624823;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int hole8 = 2131624824;
+			public static int hole6 = 2131624824;
 			
 			// aapt resource value: 0x7F0E0379
-			public static int hole9 = 2131624825;
+			public static int hole7 = 2131624825;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int holeNumber = 2131624826;
+			public static int hole8 = 2131624826;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int holeNumberSubText = 2131624827;
+			public static int hole9 = 2131624827;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int hole_attribute_container = 2131624828;
+			public static int holeNumber = 2131624828;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int hole_selector = 2131624833;
+			// aapt resource value: 0x7F0E037D
+			public static int holeNumberSubText = 2131624829;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int holes18 = 2131624836;
+			// aapt resource value: 0x7F0E037E
+			public static int hole_attribute_container = 2131624830;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int holes9 = 2131624837;
+			// aapt resource value: 0x7F0E0383
+			public static int hole_selector = 2131624835;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E0386
+			public static int holes18 = 2131624838;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E0387
+			public static int holes9 = 2131624839;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int increase_value = 2131624891;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int increase_value_image = 2131624892;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int information_container = 2131624903;
+			// aapt resource value: 0x7F0E03BD
+			public static int increase_value = 2131624893;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int information_header = 2131624904;
+			// aapt resource value: 0x7F0E03BE
+			public static int increase_value_image = 2131624894;
 			
 			// aapt resource value: 0x7F0E03C9
-			public static int information_name = 2131624905;
+			public static int information_container = 2131624905;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int input = 2131624912;
+			// aapt resource value: 0x7F0E03CA
+			public static int information_header = 2131624906;
 			
-			// aapt resource value: 0x7F0E03D3
-			public static int invisibleLayer = 2131624915;
+			// aapt resource value: 0x7F0E03CB
+			public static int information_name = 2131624907;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int label = 2131624968;
+			// aapt resource value: 0x7F0E03D2
+			public static int input = 2131624914;
 			
-			// aapt resource value: 0x7F0E040F
-			public static int labelDown = 2131624975;
+			// aapt resource value: 0x7F0E03D5
+			public static int invisibleLayer = 2131624917;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int labelUp = 2131624979;
+			// aapt resource value: 0x7F0E040A
+			public static int label = 2131624970;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int linearLayout_tm = 2131625013;
+			// aapt resource value: 0x7F0E0411
+			public static int labelDown = 2131624977;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int list = 2131625018;
+			// aapt resource value: 0x7F0E0415
+			public static int labelUp = 2131624981;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int loading_indicator = 2131625029;
+			// aapt resource value: 0x7F0E0437
+			public static int linearLayout_tm = 2131625015;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			// aapt resource value: 0x7F0E043C
+			public static int list = 2131625020;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int main_view = 2131625060;
+			// aapt resource value: 0x7F0E0447
+			public static int loading_indicator = 2131625031;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int map_view = 2131625064;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0466
+			public static int main_view = 2131625062;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int middle_action = 2131625094;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int month_name_view = 2131625115;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int name_input = 2131625125;
+			// aapt resource value: 0x7F0E0489
+			public static int middle_action = 2131625097;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int name_view = 2131625127;
+			// aapt resource value: 0x7F0E049E
+			public static int month_name_view = 2131625118;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int nearby_card_image = 2131625132;
+			// aapt resource value: 0x7F0E04A8
+			public static int name_input = 2131625128;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int nearby_card_image_shadow = 2131625133;
+			// aapt resource value: 0x7F0E04AA
+			public static int name_view = 2131625130;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int nextBtn = 2131625143;
+			// aapt resource value: 0x7F0E04AF
+			public static int nearby_card_image = 2131625135;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int next_image = 2131625144;
+			// aapt resource value: 0x7F0E04B0
+			public static int nearby_card_image_shadow = 2131625136;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int order_header_icon = 2131625169;
+			// aapt resource value: 0x7F0E04BA
+			public static int nextBtn = 2131625146;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int order_header_text = 2131625170;
+			// aapt resource value: 0x7F0E04BB
+			public static int next_image = 2131625147;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int order_header_text_status = 2131625171;
+			// aapt resource value: 0x7F0E04D4
+			public static int order_header_icon = 2131625172;
+			
+			// aapt resource value: 0x7F0E04D5
+			public static int order_header_text = 2131625173;
 			
 			// aapt resource value: 0x7F0E04D6
-			public static int orders_caption_status_layout = 2131625174;
+			public static int order_header_text_status = 2131625174;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int oval_id = 2131625178;
+			// aapt resource value: 0x7F0E04D9
+			public static int orders_caption_status_layout = 2131625177;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int overflow_action = 2131625180;
+			// aapt resource value: 0x7F0E04DD
+			public static int oval_id = 2131625181;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int parLabel = 2131625187;
+			// aapt resource value: 0x7F0E04DF
+			public static int overflow_action = 2131625183;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int parNumber = 2131625188;
+			// aapt resource value: 0x7F0E04E6
+			public static int parLabel = 2131625190;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int parTxt = 2131625189;
+			// aapt resource value: 0x7F0E04E7
+			public static int parNumber = 2131625191;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int penaltiesNp = 2131625237;
+			// aapt resource value: 0x7F0E04E8
+			public static int parTxt = 2131625192;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int phone = 2131625244;
+			// aapt resource value: 0x7F0E0518
+			public static int penaltiesNp = 2131625240;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int playerName = 2131625267;
+			// aapt resource value: 0x7F0E051F
+			public static int phone = 2131625247;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int player_list = 2131625271;
+			// aapt resource value: 0x7F0E0536
+			public static int playerName = 2131625270;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_radio = 2131625278;
+			// aapt resource value: 0x7F0E053A
+			public static int player_list = 2131625274;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int plus_handicap_symbol = 2131625279;
+			// aapt resource value: 0x7F0E0541
+			public static int plus_handicap_radio = 2131625281;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_title = 2131625280;
+			// aapt resource value: 0x7F0E0542
+			public static int plus_handicap_symbol = 2131625282;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int progressBar = 2131625339;
+			// aapt resource value: 0x7F0E0543
+			public static int plus_handicap_title = 2131625283;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int puttsNp = 2131625375;
+			// aapt resource value: 0x7F0E0581
+			public static int progressBar = 2131625345;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
-			
-			// aapt resource value: 0x7F0E05CD
-			public static int recycler_view = 2131625421;
+			// aapt resource value: 0x7F0E05A5
+			public static int puttsNp = 2131625381;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int resumeRoundBtn = 2131625448;
+			// aapt resource value: 0x7F0E05D3
+			public static int recycler_view = 2131625427;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
+			// aapt resource value: 0x7F0E05D5
+			public static int recyclerview = 2131625429;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int saveBtn = 2131625491;
+			// aapt resource value: 0x7F0E05EE
+			public static int resumeRoundBtn = 2131625454;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int scoreDecoration = 2131625496;
+			// aapt resource value: 0x7F0E061B
+			public static int save = 2131625499;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int scoreNp = 2131625497;
+			// aapt resource value: 0x7F0E061C
+			public static int saveBtn = 2131625500;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int score_view = 2131625501;
+			// aapt resource value: 0x7F0E0621
+			public static int scoreDecoration = 2131625505;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int scoring_type_view = 2131625508;
+			// aapt resource value: 0x7F0E0622
+			public static int scoreNp = 2131625506;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int searchCoursesBtn = 2131625511;
+			// aapt resource value: 0x7F0E0626
+			public static int score_view = 2131625510;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int select = 2131625528;
+			// aapt resource value: 0x7F0E062D
+			public static int scoring_type_view = 2131625517;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int select_golfers = 2131625529;
+			// aapt resource value: 0x7F0E0630
+			public static int searchCoursesBtn = 2131625520;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int slider = 2131625553;
+			// aapt resource value: 0x7F0E0641
+			public static int select = 2131625537;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int startRoundBtn = 2131625584;
+			// aapt resource value: 0x7F0E0642
+			public static int select_golfers = 2131625538;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int start_action = 2131625585;
-			
-			// aapt resource value: 0x7F0E0673
-			public static int start_view = 2131625587;
+			// aapt resource value: 0x7F0E065C
+			public static int slider = 2131625564;
 			
 			// aapt resource value: 0x7F0E067B
-			public static int static_information_view_container = 2131625595;
+			public static int startRoundBtn = 2131625595;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int subTitle = 2131625601;
+			// aapt resource value: 0x7F0E067C
+			public static int start_action = 2131625596;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int subtext_bottom = 2131625605;
+			// aapt resource value: 0x7F0E067E
+			public static int start_view = 2131625598;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int subtext_end = 2131625606;
+			public static int static_information_view_container = 2131625606;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipe_refresh = 2131625626;
+			// aapt resource value: 0x7F0E068C
+			public static int subTitle = 2131625612;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int swiperefresh = 2131625628;
+			// aapt resource value: 0x7F0E0690
+			public static int subtext_bottom = 2131625616;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int time_header_text = 2131625687;
+			// aapt resource value: 0x7F0E0691
+			public static int subtext_end = 2131625617;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06A5
+			public static int swipe_refresh = 2131625637;
+			
+			// aapt resource value: 0x7F0E06A7
+			public static int swiperefresh = 2131625639;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int title_view = 2131625698;
+			public static int time_header_text = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int to_par_view = 2131625702;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06ED
+			public static int title_view = 2131625709;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int tripleTxt = 2131625740;
+			// aapt resource value: 0x7F0E06F1
+			public static int to_par_view = 2131625713;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int value = 2131625837;
+			// aapt resource value: 0x7F0E06FA
+			public static int toolbar = 2131625722;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int value_view = 2131625841;
+			// aapt resource value: 0x7F0E0717
+			public static int tripleTxt = 2131625751;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int view_switcher = 2131625857;
+			// aapt resource value: 0x7F0E0778
+			public static int value = 2131625848;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int view_tester23 = 2131625858;
+			// aapt resource value: 0x7F0E077C
+			public static int value_view = 2131625852;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int viewpager = 2131625859;
+			// aapt resource value: 0x7F0E078C
+			public static int view_switcher = 2131625868;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int worstTxt = 2131625884;
+			// aapt resource value: 0x7F0E078D
+			public static int view_tester23 = 2131625869;
+			
+			// aapt resource value: 0x7F0E078E
+			public static int viewpager = 2131625870;
+			
+			// aapt resource value: 0x7F0E07A7
+			public static int worstTxt = 2131625895;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int bodyLabel = 2131624204;
+			// aapt resource value: 0x7F0E010D
+			public static int bodyLabel = 2131624205;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int dateLabel = 2131624419;
+			// aapt resource value: 0x7F0E01E5
+			public static int dateLabel = 2131624421;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int loadingAnimationView = 2131625025;
+			// aapt resource value: 0x7F0E0443
+			public static int loadingAnimationView = 2131625027;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int overflowMenu = 2131625179;
+			// aapt resource value: 0x7F0E04DE
+			public static int overflowMenu = 2131625182;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05CF
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int static_information_view_container = 2131625595;
+			// aapt resource value: 0x7F0E0686
+			public static int static_information_view_container = 2131625606;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
+			// aapt resource value: 0x7F0E06A2
+			public static int swipeRefresh = 2131625634;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textCircleView = 2131625663;
+			// aapt resource value: 0x7F0E06CA
+			public static int textCircleView = 2131625674;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int textLabel = 2131625664;
+			// aapt resource value: 0x7F0E06CB
+			public static int textLabel = 2131625675;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			// aapt resource value: 0x7F0E06E6
+			public static int titleLabel = 2131625702;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int viewSwitcher = 2131625854;
+			// aapt resource value: 0x7F0E0789
+			public static int viewSwitcher = 2131625865;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -379,755 +379,755 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E00EE
 			public static int apply_limit = 2131624174;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int balance_header = 2131624197;
+			// aapt resource value: 0x7F0E0106
+			public static int balance_header = 2131624198;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int body = 2131624203;
+			// aapt resource value: 0x7F0E010C
+			public static int body = 2131624204;
 			
-			// aapt resource value: 0x7F0E010F
-			public static int booking_grand_total = 2131624207;
+			// aapt resource value: 0x7F0E0110
+			public static int booking_grand_total = 2131624208;
 			
-			// aapt resource value: 0x7F0E0115
-			public static int bottom_ad = 2131624213;
+			// aapt resource value: 0x7F0E0116
+			public static int bottom_ad = 2131624214;
 			
-			// aapt resource value: 0x7F0E0138
-			public static int button_keep_benefits = 2131624248;
+			// aapt resource value: 0x7F0E0139
+			public static int button_keep_benefits = 2131624249;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int button_turn_off_auto_renewal = 2131624251;
+			// aapt resource value: 0x7F0E013C
+			public static int button_turn_off_auto_renewal = 2131624252;
 			
-			// aapt resource value: 0x7F0E013D
-			public static int cancel = 2131624253;
-			
-			// aapt resource value: 0x7F0E0141
-			public static int cancel_button = 2131624257;
+			// aapt resource value: 0x7F0E013E
+			public static int cancel = 2131624254;
 			
 			// aapt resource value: 0x7F0E0142
-			public static int cancel_modify_text = 2131624258;
+			public static int cancel_button = 2131624258;
 			
 			// aapt resource value: 0x7F0E0143
-			public static int cancellationStatusToast = 2131624259;
+			public static int cancel_modify_text = 2131624259;
 			
 			// aapt resource value: 0x7F0E0144
-			public static int cancelled = 2131624260;
+			public static int cancellationStatusToast = 2131624260;
 			
-			// aapt resource value: 0x7F0E014E
-			public static int cardViewText = 2131624270;
+			// aapt resource value: 0x7F0E0145
+			public static int cancelled = 2131624261;
 			
-			// aapt resource value: 0x7F0E015A
-			public static int checkoutLoadingView = 2131624282;
+			// aapt resource value: 0x7F0E014F
+			public static int cardViewText = 2131624271;
 			
 			// aapt resource value: 0x7F0E015B
-			public static int checkoutRecyclerView = 2131624283;
+			public static int checkoutLoadingView = 2131624283;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int checkout_sheet_close = 2131624287;
+			// aapt resource value: 0x7F0E015C
+			public static int checkoutRecyclerView = 2131624284;
 			
 			// aapt resource value: 0x7F0E0160
-			public static int checkout_sheet_container = 2131624288;
+			public static int checkout_sheet_close = 2131624288;
 			
 			// aapt resource value: 0x7F0E0161
-			public static int checkout_sheet_progress = 2131624289;
+			public static int checkout_sheet_container = 2131624289;
 			
 			// aapt resource value: 0x7F0E0162
-			public static int checkout_sheet_title = 2131624290;
+			public static int checkout_sheet_progress = 2131624290;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int cityTextField = 2131624305;
+			// aapt resource value: 0x7F0E0163
+			public static int checkout_sheet_title = 2131624291;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int cityTextFieldLayout = 2131624306;
+			public static int cityTextField = 2131624306;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int confirmationRecyclerView = 2131624335;
+			// aapt resource value: 0x7F0E0173
+			public static int cityTextFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E0192
-			public static int confirmation_number = 2131624338;
+			// aapt resource value: 0x7F0E0190
+			public static int confirmationRecyclerView = 2131624336;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int content_container = 2131624350;
+			// aapt resource value: 0x7F0E0193
+			public static int confirmation_number = 2131624339;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int content_switcher = 2131624358;
+			// aapt resource value: 0x7F0E019F
+			public static int content_container = 2131624351;
 			
 			// aapt resource value: 0x7F0E01A7
-			public static int context_menu = 2131624359;
+			public static int content_switcher = 2131624359;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int continue_action = 2131624364;
+			// aapt resource value: 0x7F0E01A8
+			public static int context_menu = 2131624360;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int country = 2131624370;
+			// aapt resource value: 0x7F0E01AD
+			public static int continue_action = 2131624365;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int countrySpinner = 2131624373;
+			// aapt resource value: 0x7F0E01B3
+			public static int country = 2131624371;
 			
 			// aapt resource value: 0x7F0E01B6
-			public static int country_select = 2131624374;
+			public static int countrySpinner = 2131624374;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_address = 2131624391;
+			// aapt resource value: 0x7F0E01B7
+			public static int country_select = 2131624375;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_image = 2131624397;
+			// aapt resource value: 0x7F0E01C8
+			public static int course_address = 2131624392;
 			
-			// aapt resource value: 0x7F0E01CF
-			public static int course_name = 2131624399;
+			// aapt resource value: 0x7F0E01CE
+			public static int course_image = 2131624398;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int creditCardAddressNextFab = 2131624405;
+			// aapt resource value: 0x7F0E01D0
+			public static int course_name = 2131624400;
 			
 			// aapt resource value: 0x7F0E01D6
-			public static int creditCardExpirationLabel = 2131624406;
+			public static int creditCardAddressNextFab = 2131624406;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int creditCardInformationNextFab = 2131624407;
+			public static int creditCardExpirationLabel = 2131624407;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int creditCardLastFourLabel = 2131624408;
+			public static int creditCardInformationNextFab = 2131624408;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int creditCardTypeLabel = 2131624409;
+			public static int creditCardLastFourLabel = 2131624409;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int credit_card_image = 2131624410;
+			public static int creditCardTypeLabel = 2131624410;
 			
 			// aapt resource value: 0x7F0E01DB
-			public static int credit_card_number = 2131624411;
+			public static int credit_card_image = 2131624411;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int currency_balance_segmented_group = 2131624414;
+			// aapt resource value: 0x7F0E01DC
+			public static int credit_card_number = 2131624412;
 			
 			// aapt resource value: 0x7F0E01DF
-			public static int current_balance_amount = 2131624415;
+			public static int currency_balance_segmented_group = 2131624415;
 			
 			// aapt resource value: 0x7F0E01E0
-			public static int current_balance_text = 2131624416;
+			public static int current_balance_amount = 2131624416;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
+			// aapt resource value: 0x7F0E01E1
+			public static int current_balance_text = 2131624417;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
+			// aapt resource value: 0x7F0E01E4
+			public static int date = 2131624420;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int descriptionLabel = 2131624447;
+			// aapt resource value: 0x7F0E0200
+			public static int description = 2131624448;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int detailsContainer = 2131624459;
+			// aapt resource value: 0x7F0E0201
+			public static int descriptionLabel = 2131624449;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int detailsTextView = 2131624460;
+			// aapt resource value: 0x7F0E020D
+			public static int detailsContainer = 2131624461;
 			
 			// aapt resource value: 0x7F0E020E
-			public static int details_header = 2131624462;
+			public static int detailsTextView = 2131624462;
 			
-			// aapt resource value: 0x7F0E020F
-			public static int details_list = 2131624463;
+			// aapt resource value: 0x7F0E0210
+			public static int details_header = 2131624464;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int dividing_line_view = 2131624476;
+			// aapt resource value: 0x7F0E0211
+			public static int details_list = 2131624465;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int dropdownLabel = 2131624485;
+			// aapt resource value: 0x7F0E021E
+			public static int dividing_line_view = 2131624478;
 			
-			// aapt resource value: 0x7F0E0226
-			public static int dropdownLayout = 2131624486;
+			// aapt resource value: 0x7F0E0227
+			public static int dropdownLabel = 2131624487;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int eight_golfers_option = 2131624496;
+			// aapt resource value: 0x7F0E0228
+			public static int dropdownLayout = 2131624488;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int email = 2131624499;
+			// aapt resource value: 0x7F0E0232
+			public static int eight_golfers_option = 2131624498;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int end_image = 2131624513;
+			// aapt resource value: 0x7F0E0235
+			public static int email = 2131624501;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int end_text = 2131624516;
+			// aapt resource value: 0x7F0E0243
+			public static int end_image = 2131624515;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int error_view = 2131624533;
+			// aapt resource value: 0x7F0E0246
+			public static int end_text = 2131624518;
 			
-			// aapt resource value: 0x7F0E0258
-			public static int estimated_savings_info_imageview = 2131624536;
-			
-			// aapt resource value: 0x7F0E0259
-			public static int estimated_savings_linearlayout = 2131624537;
+			// aapt resource value: 0x7F0E0257
+			public static int error_view = 2131624535;
 			
 			// aapt resource value: 0x7F0E025A
-			public static int estimated_savings_product_textview = 2131624538;
+			public static int estimated_savings_info_imageview = 2131624538;
 			
 			// aapt resource value: 0x7F0E025B
-			public static int estimated_savings_value_textview = 2131624539;
+			public static int estimated_savings_linearlayout = 2131624539;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int expiration = 2131624559;
+			// aapt resource value: 0x7F0E025C
+			public static int estimated_savings_product_textview = 2131624540;
+			
+			// aapt resource value: 0x7F0E025D
+			public static int estimated_savings_value_textview = 2131624541;
 			
 			// aapt resource value: 0x7F0E0271
-			public static int expiration_input = 2131624561;
+			public static int expiration = 2131624561;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int expired = 2131624562;
+			// aapt resource value: 0x7F0E0273
+			public static int expiration_input = 2131624563;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int firstNameTextField = 2131624627;
+			// aapt resource value: 0x7F0E0274
+			public static int expired = 2131624564;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int firstNameTextFieldLayout = 2131624628;
+			// aapt resource value: 0x7F0E02B5
+			public static int firstNameTextField = 2131624629;
 			
 			// aapt resource value: 0x7F0E02B6
-			public static int five_golfer_option = 2131624630;
+			public static int firstNameTextFieldLayout = 2131624630;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int four_golfers_option = 2131624645;
+			// aapt resource value: 0x7F0E02B8
+			public static int five_golfer_option = 2131624632;
 			
-			// aapt resource value: 0x7F0E02D4
-			public static int fragment_container = 2131624660;
+			// aapt resource value: 0x7F0E02C7
+			public static int four_golfers_option = 2131624647;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int gift_card_number = 2131624707;
-			
-			// aapt resource value: 0x7F0E0304
-			public static int gift_card_number_label = 2131624708;
+			// aapt resource value: 0x7F0E02D6
+			public static int fragment_container = 2131624662;
 			
 			// aapt resource value: 0x7F0E0305
-			public static int gift_card_pin_label = 2131624709;
+			public static int gift_card_number = 2131624709;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int gift_card_pin_number = 2131624710;
+			public static int gift_card_number_label = 2131624710;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int gift_card_terms = 2131624711;
+			public static int gift_card_pin_label = 2131624711;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int golferCountSubtext = 2131624725;
+			// aapt resource value: 0x7F0E0308
+			public static int gift_card_pin_number = 2131624712;
 			
-			// aapt resource value: 0x7F0E0318
-			public static int golfer_count_group = 2131624728;
+			// aapt resource value: 0x7F0E0309
+			public static int gift_card_terms = 2131624713;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int iconImageView = 2131624853;
+			// aapt resource value: 0x7F0E0317
+			public static int golferCountSubtext = 2131624727;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E031A
+			public static int golfer_count_group = 2131624730;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int imageView_benefits = 2131624870;
+			// aapt resource value: 0x7F0E0397
+			public static int iconImageView = 2131624855;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int input = 2131624912;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E0403
-			public static int joinNowButton = 2131624963;
+			// aapt resource value: 0x7F0E03A8
+			public static int imageView_benefits = 2131624872;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int label = 2131624968;
+			// aapt resource value: 0x7F0E03D2
+			public static int input = 2131624914;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int labelTextView = 2131624977;
+			// aapt resource value: 0x7F0E0405
+			public static int joinNowButton = 2131624965;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int label_lose_benefits = 2131624986;
+			// aapt resource value: 0x7F0E040A
+			public static int label = 2131624970;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int lanreDorLogoImage = 2131624995;
+			// aapt resource value: 0x7F0E0413
+			public static int labelTextView = 2131624979;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameTextField = 2131625000;
+			// aapt resource value: 0x7F0E041C
+			public static int label_lose_benefits = 2131624988;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameTextFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E0425
+			public static int lanreDorLogoImage = 2131624997;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int learnMoreContainer = 2131625006;
+			// aapt resource value: 0x7F0E042A
+			public static int lastNameTextField = 2131625002;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int leftFieldLabel = 2131625007;
+			// aapt resource value: 0x7F0E042B
+			public static int lastNameTextFieldLayout = 2131625003;
 			
 			// aapt resource value: 0x7F0E0430
-			public static int leftValueLabel = 2131625008;
+			public static int learnMoreContainer = 2131625008;
+			
+			// aapt resource value: 0x7F0E0431
+			public static int leftFieldLabel = 2131625009;
 			
 			// aapt resource value: 0x7F0E0432
-			public static int line_item_linearLayout = 2131625010;
+			public static int leftValueLabel = 2131625010;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int linkLabel = 2131625015;
+			// aapt resource value: 0x7F0E0434
+			public static int line_item_linearLayout = 2131625012;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int list = 2131625018;
+			// aapt resource value: 0x7F0E0439
+			public static int linkLabel = 2131625017;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int loading_indicator = 2131625029;
+			// aapt resource value: 0x7F0E043C
+			public static int list = 2131625020;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int loyalty_background = 2131625042;
-			
-			// aapt resource value: 0x7F0E0453
-			public static int loyalty_description_textView = 2131625043;
+			// aapt resource value: 0x7F0E0447
+			public static int loading_indicator = 2131625031;
 			
 			// aapt resource value: 0x7F0E0454
-			public static int loyalty_earn_textView = 2131625044;
+			public static int loyalty_background = 2131625044;
 			
 			// aapt resource value: 0x7F0E0455
-			public static int loyalty_points_textView = 2131625045;
+			public static int loyalty_description_textView = 2131625045;
 			
 			// aapt resource value: 0x7F0E0456
-			public static int loyalty_promotional_points_textView = 2131625046;
+			public static int loyalty_earn_textView = 2131625046;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main = 2131625052;
+			// aapt resource value: 0x7F0E0457
+			public static int loyalty_points_textView = 2131625047;
+			
+			// aapt resource value: 0x7F0E0458
+			public static int loyalty_promotional_points_textView = 2131625048;
 			
 			// aapt resource value: 0x7F0E045E
-			public static int mainLabel = 2131625054;
+			public static int main = 2131625054;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int map_view = 2131625064;
+			// aapt resource value: 0x7F0E0460
+			public static int mainLabel = 2131625056;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int moreInfoAction = 2131625116;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
 			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			public static int moreInfoAction = 2131625119;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int one_golfer_option = 2131625157;
+			// aapt resource value: 0x7F0E04A2
+			public static int name = 2131625122;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int optin_switch = 2131625162;
+			// aapt resource value: 0x7F0E04C8
+			public static int one_golfer_option = 2131625160;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int optin_title = 2131625163;
+			// aapt resource value: 0x7F0E04CD
+			public static int optin_switch = 2131625165;
 			
-			// aapt resource value: 0x7F0E04EC
-			public static int password = 2131625196;
+			// aapt resource value: 0x7F0E04CE
+			public static int optin_title = 2131625166;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int payCheckInBtn = 2131625203;
-			
-			// aapt resource value: 0x7F0E04F5
-			public static int pay_image = 2131625205;
+			// aapt resource value: 0x7F0E04EF
+			public static int password = 2131625199;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int payment = 2131625206;
+			public static int payCheckInBtn = 2131625206;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phoneNumberTextField = 2131625248;
+			// aapt resource value: 0x7F0E04F8
+			public static int pay_image = 2131625208;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int phoneNumberTextFieldLayout = 2131625249;
+			// aapt resource value: 0x7F0E04F9
+			public static int payment = 2131625209;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phone_number = 2131625250;
+			// aapt resource value: 0x7F0E0523
+			public static int phoneNumberTextField = 2131625251;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int pointsTextView = 2131625285;
+			// aapt resource value: 0x7F0E0524
+			public static int phoneNumberTextFieldLayout = 2131625252;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int policy = 2131625287;
+			// aapt resource value: 0x7F0E0525
+			public static int phone_number = 2131625253;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int policyAgreementSwitch = 2131625288;
-			
-			// aapt resource value: 0x7F0E0549
-			public static int policyConstraintLayout = 2131625289;
+			public static int pointsTextView = 2131625288;
 			
 			// aapt resource value: 0x7F0E054A
-			public static int policyTextView = 2131625290;
+			public static int policy = 2131625290;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int postalCodeTextField = 2131625303;
+			// aapt resource value: 0x7F0E054B
+			public static int policyAgreementSwitch = 2131625291;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int postalCodeTextFieldLayout = 2131625304;
+			// aapt resource value: 0x7F0E054C
+			public static int policyConstraintLayout = 2131625292;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int postal_code = 2131625305;
+			// aapt resource value: 0x7F0E054D
+			public static int policyTextView = 2131625293;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int price = 2131625306;
+			public static int postalCodeTextField = 2131625306;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int primaryActionButton = 2131625315;
+			// aapt resource value: 0x7F0E055B
+			public static int postalCodeTextFieldLayout = 2131625307;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int primary_action = 2131625320;
+			// aapt resource value: 0x7F0E055C
+			public static int postal_code = 2131625308;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int promo_bubble_imgview = 2131625341;
+			// aapt resource value: 0x7F0E055D
+			public static int price = 2131625309;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int promo_card_view = 2131625342;
+			// aapt resource value: 0x7F0E0566
+			public static int primaryActionButton = 2131625318;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int promo_card_view_body_TextView = 2131625343;
-			
-			// aapt resource value: 0x7F0E0580
-			public static int promo_card_view_button_TextView = 2131625344;
-			
-			// aapt resource value: 0x7F0E0581
-			public static int promo_card_view_title_TextView = 2131625345;
-			
-			// aapt resource value: 0x7F0E0582
-			public static int promo_code = 2131625346;
+			// aapt resource value: 0x7F0E056B
+			public static int primary_action = 2131625323;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int promo_code_tv = 2131625347;
+			public static int promo_bubble_imgview = 2131625347;
 			
 			// aapt resource value: 0x7F0E0584
-			public static int promo_description_tv = 2131625348;
+			public static int promo_card_view = 2131625348;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int promo_disabled_whitewash = 2131625349;
+			public static int promo_card_view_body_TextView = 2131625349;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int promo_expiration_tv = 2131625350;
+			public static int promo_card_view_button_TextView = 2131625350;
 			
 			// aapt resource value: 0x7F0E0587
-			public static int promo_layout = 2131625351;
+			public static int promo_card_view_title_TextView = 2131625351;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int promo_selector_discount_amount = 2131625352;
+			public static int promo_code = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int promo_selector_due_now_amount = 2131625353;
+			public static int promo_code_tv = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int promo_selector_recyclerview = 2131625354;
+			public static int promo_description_tv = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int promo_selector_remove_all_btn = 2131625355;
+			public static int promo_disabled_whitewash = 2131625355;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int promo_selector_retuen_button = 2131625356;
+			public static int promo_expiration_tv = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int promo_stckable_tv = 2131625357;
+			public static int promo_layout = 2131625357;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int purchase_date = 2131625371;
+			// aapt resource value: 0x7F0E058E
+			public static int promo_selector_discount_amount = 2131625358;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int purchase_text = 2131625373;
+			// aapt resource value: 0x7F0E058F
+			public static int promo_selector_due_now_amount = 2131625359;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int rate_tags_container = 2131625394;
+			// aapt resource value: 0x7F0E0590
+			public static int promo_selector_recyclerview = 2131625360;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int rate_type = 2131625395;
+			// aapt resource value: 0x7F0E0591
+			public static int promo_selector_remove_all_btn = 2131625361;
+			
+			// aapt resource value: 0x7F0E0592
+			public static int promo_selector_retuen_button = 2131625362;
+			
+			// aapt resource value: 0x7F0E0593
+			public static int promo_stckable_tv = 2131625363;
+			
+			// aapt resource value: 0x7F0E05A1
+			public static int purchase_date = 2131625377;
+			
+			// aapt resource value: 0x7F0E05A3
+			public static int purchase_text = 2131625379;
 			
 			// aapt resource value: 0x7F0E05B8
-			public static int rating_bar = 2131625400;
+			public static int rate_tags_container = 2131625400;
 			
 			// aapt resource value: 0x7F0E05B9
-			public static int rating_container = 2131625401;
+			public static int rate_type = 2131625401;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int rating_text = 2131625403;
+			// aapt resource value: 0x7F0E05BE
+			public static int rating_bar = 2131625406;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05BF
+			public static int rating_container = 2131625407;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int recycler_view_cancel = 2131625422;
+			// aapt resource value: 0x7F0E05C1
+			public static int rating_text = 2131625409;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int refundAmount = 2131625430;
+			// aapt resource value: 0x7F0E05CF
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int refundDescription = 2131625431;
-			
-			// aapt resource value: 0x7F0E05D8
-			public static int refundTitle = 2131625432;
-			
-			// aapt resource value: 0x7F0E05D9
-			public static int refundable = 2131625433;
-			
-			// aapt resource value: 0x7F0E05DB
-			public static int reject_action = 2131625435;
+			// aapt resource value: 0x7F0E05D4
+			public static int recycler_view_cancel = 2131625428;
 			
 			// aapt resource value: 0x7F0E05DC
-			public static int reject_button = 2131625436;
+			public static int refundAmount = 2131625436;
+			
+			// aapt resource value: 0x7F0E05DD
+			public static int refundDescription = 2131625437;
 			
 			// aapt resource value: 0x7F0E05DE
-			public static int remove_promo = 2131625438;
+			public static int refundTitle = 2131625438;
+			
+			// aapt resource value: 0x7F0E05DF
+			public static int refundable = 2131625439;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int reservationDetailRecyclerView = 2131625441;
+			public static int reject_action = 2131625441;
+			
+			// aapt resource value: 0x7F0E05E2
+			public static int reject_button = 2131625442;
+			
+			// aapt resource value: 0x7F0E05E4
+			public static int remove_promo = 2131625444;
 			
 			// aapt resource value: 0x7F0E05E7
-			public static int restricted_message = 2131625447;
+			public static int reservationDetailRecyclerView = 2131625447;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int rightFieldLabel = 2131625470;
+			// aapt resource value: 0x7F0E05ED
+			public static int restricted_message = 2131625453;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int rightValueLabel = 2131625472;
+			// aapt resource value: 0x7F0E0607
+			public static int rightFieldLabel = 2131625479;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int rootToolbar = 2131625474;
+			// aapt resource value: 0x7F0E0609
+			public static int rightValueLabel = 2131625481;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int secondary_totals = 2131625522;
-			
-			// aapt resource value: 0x7F0E0635
-			public static int section_header_checkout_image_view = 2131625525;
-			
-			// aapt resource value: 0x7F0E0636
-			public static int section_header_checkout_text_view = 2131625526;
-			
-			// aapt resource value: 0x7F0E063A
-			public static int select_month = 2131625530;
+			// aapt resource value: 0x7F0E060B
+			public static int rootToolbar = 2131625483;
 			
 			// aapt resource value: 0x7F0E063B
-			public static int select_month_label = 2131625531;
-			
-			// aapt resource value: 0x7F0E063D
-			public static int select_year = 2131625533;
+			public static int secondary_totals = 2131625531;
 			
 			// aapt resource value: 0x7F0E063E
-			public static int select_year_label = 2131625534;
+			public static int section_header_checkout_image_view = 2131625534;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int selectedLabel = 2131625536;
+			// aapt resource value: 0x7F0E063F
+			public static int section_header_checkout_text_view = 2131625535;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int selected_indicator = 2131625537;
+			// aapt resource value: 0x7F0E0643
+			public static int select_month = 2131625539;
+			
+			// aapt resource value: 0x7F0E0644
+			public static int select_month_label = 2131625540;
 			
 			// aapt resource value: 0x7F0E0646
-			public static int settingsRecyclerView = 2131625542;
+			public static int select_year = 2131625542;
 			
 			// aapt resource value: 0x7F0E0647
-			public static int seven_golfers_option = 2131625543;
-			
-			// aapt resource value: 0x7F0E0648
-			public static int share = 2131625544;
+			public static int select_year_label = 2131625543;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int sidecart_webView = 2131625545;
+			public static int selectedLabel = 2131625545;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int six_golfers_option = 2131625547;
+			// aapt resource value: 0x7F0E064A
+			public static int selected_indicator = 2131625546;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int spinner_cancellation_reason = 2131625574;
+			// aapt resource value: 0x7F0E0651
+			public static int settingsRecyclerView = 2131625553;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int splitPaymentSwitch = 2131625577;
+			// aapt resource value: 0x7F0E0652
+			public static int seven_golfers_option = 2131625554;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int start_text = 2131625586;
+			// aapt resource value: 0x7F0E0653
+			public static int share = 2131625555;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E0654
+			public static int sidecart_webView = 2131625556;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int state_select = 2131625592;
+			// aapt resource value: 0x7F0E0656
+			public static int six_golfers_option = 2131625558;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int stepIndicator = 2131625599;
+			// aapt resource value: 0x7F0E0671
+			public static int spinner_cancellation_reason = 2131625585;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int subtext = 2131625604;
+			// aapt resource value: 0x7F0E0674
+			public static int splitPaymentSwitch = 2131625588;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int subtext_bottom = 2131625605;
+			// aapt resource value: 0x7F0E067D
+			public static int start_text = 2131625597;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int subtext_top = 2131625607;
+			// aapt resource value: 0x7F0E0681
+			public static int stateProvinceSpinner = 2131625601;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitle = 2131625608;
+			// aapt resource value: 0x7F0E0683
+			public static int state_select = 2131625603;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subtitleTextView = 2131625612;
+			// aapt resource value: 0x7F0E068A
+			public static int stepIndicator = 2131625610;
+			
+			// aapt resource value: 0x7F0E068F
+			public static int subtext = 2131625615;
+			
+			// aapt resource value: 0x7F0E0690
+			public static int subtext_bottom = 2131625616;
+			
+			// aapt resource value: 0x7F0E0692
+			public static int subtext_top = 2131625618;
+			
+			// aapt resource value: 0x7F0E0693
+			public static int subtitle = 2131625619;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
+			public static int subtitleTextView = 2131625623;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipe_refresh = 2131625626;
+			// aapt resource value: 0x7F0E06A2
+			public static int swipeRefresh = 2131625634;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int switchControl = 2131625629;
+			// aapt resource value: 0x7F0E06A5
+			public static int swipe_refresh = 2131625637;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int tee_time_agreement_label = 2131625653;
+			// aapt resource value: 0x7F0E06A8
+			public static int switchControl = 2131625640;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int tee_time_agreement_switch = 2131625654;
+			// aapt resource value: 0x7F0E06C0
+			public static int tee_time_agreement_label = 2131625664;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int tee_time_confirmation_primary_action_btn = 2131625655;
+			// aapt resource value: 0x7F0E06C1
+			public static int tee_time_agreement_switch = 2131625665;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int terms = 2131625657;
+			// aapt resource value: 0x7F0E06C2
+			public static int tee_time_confirmation_primary_action_btn = 2131625666;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int terms_and_conditions = 2131625658;
+			// aapt resource value: 0x7F0E06C4
+			public static int terms = 2131625668;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int terms_cond_string = 2131625659;
+			// aapt resource value: 0x7F0E06C5
+			public static int terms_and_conditions = 2131625669;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int terms_summary = 2131625660;
+			// aapt resource value: 0x7F0E06C6
+			public static int terms_cond_string = 2131625670;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int thank_you = 2131625673;
+			// aapt resource value: 0x7F0E06C7
+			public static int terms_summary = 2131625671;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int three_golfers_option = 2131625680;
-			
-			// aapt resource value: 0x7F0E06D3
-			public static int time = 2131625683;
-			
-			// aapt resource value: 0x7F0E06D6
-			public static int time_and_golfers = 2131625686;
-			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06D4
+			public static int thank_you = 2131625684;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			public static int three_golfers_option = 2131625691;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
+			// aapt resource value: 0x7F0E06DE
+			public static int time = 2131625694;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int toastHeaderText = 2131625703;
+			// aapt resource value: 0x7F0E06E1
+			public static int time_and_golfers = 2131625697;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toastIcon = 2131625704;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int toastLinkLabel = 2131625705;
+			// aapt resource value: 0x7F0E06E6
+			public static int titleLabel = 2131625702;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int toastSubheaderText = 2131625706;
+			public static int titleTextView = 2131625706;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06F2
+			public static int toastHeaderText = 2131625714;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int transaction_amount_tv = 2131625733;
+			// aapt resource value: 0x7F0E06F3
+			public static int toastIcon = 2131625715;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int transaction_created_date_tv = 2131625734;
+			// aapt resource value: 0x7F0E06F4
+			public static int toastLinkLabel = 2131625716;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int transaction_description_tv = 2131625735;
+			// aapt resource value: 0x7F0E06F5
+			public static int toastSubheaderText = 2131625717;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int transaction_expiration_tv = 2131625736;
-			
-			// aapt resource value: 0x7F0E0709
-			public static int transaction_icon_fl = 2131625737;
-			
-			// aapt resource value: 0x7F0E070A
-			public static int transaction_icon_iv = 2131625738;
-			
-			// aapt resource value: 0x7F0E070B
-			public static int transaction_reservation_tv = 2131625739;
-			
-			// aapt resource value: 0x7F0E070D
-			public static int ttp_add_protection_linearlayout = 2131625741;
-			
-			// aapt resource value: 0x7F0E070E
-			public static int ttp_add_protection_radiobutton = 2131625742;
-			
-			// aapt resource value: 0x7F0E070F
-			public static int ttp_add_protection_title_textview = 2131625743;
+			// aapt resource value: 0x7F0E06FA
+			public static int toolbar = 2131625722;
 			
 			// aapt resource value: 0x7F0E0710
-			public static int ttp_add_protection_value_textview = 2131625744;
+			public static int transaction_amount_tv = 2131625744;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int ttp_description_textview = 2131625745;
+			public static int transaction_created_date_tv = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int ttp_non_refundable_linearlayout = 2131625746;
+			public static int transaction_description_tv = 2131625746;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int ttp_non_refundable_radiobutton = 2131625747;
+			public static int transaction_expiration_tv = 2131625747;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int ttp_non_refundable_title_textview = 2131625748;
+			public static int transaction_icon_fl = 2131625748;
 			
 			// aapt resource value: 0x7F0E0715
-			public static int ttp_non_refundable_value_textview = 2131625749;
+			public static int transaction_icon_iv = 2131625749;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int ttp_policy_textview = 2131625750;
+			public static int transaction_reservation_tv = 2131625750;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int ttp_title_textview = 2131625751;
+			// aapt resource value: 0x7F0E0718
+			public static int ttp_add_protection_linearlayout = 2131625752;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int two_golfers_option = 2131625795;
+			// aapt resource value: 0x7F0E0719
+			public static int ttp_add_protection_radiobutton = 2131625753;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int upsaleHeaderText = 2131625814;
+			// aapt resource value: 0x7F0E071A
+			public static int ttp_add_protection_title_textview = 2131625754;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int upsaleSubheaderText = 2131625815;
+			// aapt resource value: 0x7F0E071B
+			public static int ttp_add_protection_value_textview = 2131625755;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int use_add_header = 2131625816;
+			// aapt resource value: 0x7F0E071C
+			public static int ttp_description_textview = 2131625756;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int use_header = 2131625817;
+			// aapt resource value: 0x7F0E071D
+			public static int ttp_non_refundable_linearlayout = 2131625757;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int valueTextView = 2131625839;
+			// aapt resource value: 0x7F0E071E
+			public static int ttp_non_refundable_radiobutton = 2131625758;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int viewBlocker = 2131625851;
+			// aapt resource value: 0x7F0E071F
+			public static int ttp_non_refundable_title_textview = 2131625759;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int vipContinueButton = 2131625860;
+			// aapt resource value: 0x7F0E0720
+			public static int ttp_non_refundable_value_textview = 2131625760;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int vipWebView = 2131625861;
+			// aapt resource value: 0x7F0E0721
+			public static int ttp_policy_textview = 2131625761;
+			
+			// aapt resource value: 0x7F0E0722
+			public static int ttp_title_textview = 2131625762;
+			
+			// aapt resource value: 0x7F0E074E
+			public static int two_golfers_option = 2131625806;
+			
+			// aapt resource value: 0x7F0E0761
+			public static int upsaleHeaderText = 2131625825;
+			
+			// aapt resource value: 0x7F0E0762
+			public static int upsaleSubheaderText = 2131625826;
+			
+			// aapt resource value: 0x7F0E0763
+			public static int use_add_header = 2131625827;
+			
+			// aapt resource value: 0x7F0E0764
+			public static int use_header = 2131625828;
+			
+			// aapt resource value: 0x7F0E077A
+			public static int valueTextView = 2131625850;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int vip_button_label = 2131625862;
+			public static int viewBlocker = 2131625862;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int vip_rewards_action = 2131625863;
+			// aapt resource value: 0x7F0E078F
+			public static int vipContinueButton = 2131625871;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int vip_rewards_label = 2131625864;
-			
-			// aapt resource value: 0x7F0E0789
-			public static int vip_rewards_title = 2131625865;
-			
-			// aapt resource value: 0x7F0E078A
-			public static int vip_text = 2131625866;
-			
-			// aapt resource value: 0x7F0E078B
-			public static int vip_web_view = 2131625867;
-			
-			// aapt resource value: 0x7F0E078C
-			public static int vip_web_view_done = 2131625868;
-			
-			// aapt resource value: 0x7F0E078D
-			public static int vox_toggle = 2131625869;
+			// aapt resource value: 0x7F0E0790
+			public static int vipWebView = 2131625872;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int walletImageView = 2131625873;
+			public static int vip_button_label = 2131625873;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int vip_rewards_action = 2131625874;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int web_view = 2131625875;
+			public static int vip_rewards_label = 2131625875;
+			
+			// aapt resource value: 0x7F0E0794
+			public static int vip_rewards_title = 2131625876;
+			
+			// aapt resource value: 0x7F0E0795
+			public static int vip_text = 2131625877;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int weekday_details = 2131625878;
+			public static int vip_web_view = 2131625878;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int write_course_review = 2131625885;
+			// aapt resource value: 0x7F0E0797
+			public static int vip_web_view_done = 2131625879;
+			
+			// aapt resource value: 0x7F0E0798
+			public static int vox_toggle = 2131625880;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int walletImageView = 2131625884;
+			
+			// aapt resource value: 0x7F0E079E
+			public static int web_view = 2131625886;
+			
+			// aapt resource value: 0x7F0E07A1
+			public static int weekday_details = 2131625889;
+			
+			// aapt resource value: 0x7F0E07A8
+			public static int write_course_review = 2131625896;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -42,6 +42,7 @@ namespace CyleRa.Compete.Droid
         private static void RegisterPlatformDependencies()
         {
             Locator.RegisterType<IAlertPresenter, AlertPresenter>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IReviewAppPresenter, ReviewAppPresenter>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceInfoService, DroidDeviceInfoService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAppIntroScreenService, AppIntroScreenServiceDroid>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceLocationManager, DroidDeviceLocationManager>(LifetimeManagers.SingletonTypeManager);

@@ -1258,2260 +1258,2293 @@ namespace CyleRa.Compete.Droid {
 			public static int averageScoreLabel = 2131624185;
 			
 			// aapt resource value: 0x7F0E00FB
-			public static int backValueTextView = 2131624187;
+			public static int backHomeBtn = 2131624187;
 			
 			// aapt resource value: 0x7F0E00FC
-			public static int background = 2131624188;
+			public static int backValueTextView = 2131624188;
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int background_image = 2131624191;
+			// aapt resource value: 0x7F0E00FD
+			public static int background = 2131624189;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int badgeView = 2131624195;
+			// aapt resource value: 0x7F0E0100
+			public static int background_image = 2131624192;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int bestRoundScoredContainerView = 2131624198;
+			// aapt resource value: 0x7F0E0104
+			public static int badgeView = 2131624196;
 			
 			// aapt resource value: 0x7F0E0107
-			public static int bestRoundScoredLabel = 2131624199;
+			public static int bestRoundScoredContainerView = 2131624199;
 			
-			// aapt resource value: 0x7F0E010A
-			public static int blocker = 2131624202;
+			// aapt resource value: 0x7F0E0108
+			public static int bestRoundScoredLabel = 2131624200;
 			
 			// aapt resource value: 0x7F0E010B
-			public static int body = 2131624203;
+			public static int blocker = 2131624203;
 			
 			// aapt resource value: 0x7F0E010C
-			public static int bodyLabel = 2131624204;
+			public static int body = 2131624204;
 			
 			// aapt resource value: 0x7F0E010D
-			public static int body_text_view = 2131624205;
+			public static int bodyLabel = 2131624205;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int bottomBar = 2131624208;
+			// aapt resource value: 0x7F0E010E
+			public static int body_text_view = 2131624206;
 			
 			// aapt resource value: 0x7F0E0111
-			public static int bottomBarEmailBtn = 2131624209;
+			public static int bottomBar = 2131624209;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int bottomSheetLayout = 2131624212;
+			// aapt resource value: 0x7F0E0112
+			public static int bottomBarEmailBtn = 2131624210;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0115
+			public static int bottomSheetLayout = 2131624213;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btnAccept = 2131624221;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
 			// aapt resource value: 0x7F0E011E
-			public static int btnAction = 2131624222;
+			public static int btnAccept = 2131624222;
 			
 			// aapt resource value: 0x7F0E011F
-			public static int btnCancel = 2131624223;
+			public static int btnAction = 2131624223;
 			
 			// aapt resource value: 0x7F0E0120
-			public static int btnClear = 2131624224;
+			public static int btnCancel = 2131624224;
 			
-			// aapt resource value: 0x7F0E0122
-			public static int btnEndRound = 2131624226;
+			// aapt resource value: 0x7F0E0121
+			public static int btnClear = 2131624225;
 			
 			// aapt resource value: 0x7F0E0123
-			public static int btnFindFriends = 2131624227;
+			public static int btnEndRound = 2131624227;
 			
-			// aapt resource value: 0x7F0E0125
-			public static int btnShare = 2131624229;
+			// aapt resource value: 0x7F0E0124
+			public static int btnFindFriends = 2131624228;
 			
 			// aapt resource value: 0x7F0E0126
-			public static int btn_close = 2131624230;
+			public static int btnShare = 2131624230;
 			
 			// aapt resource value: 0x7F0E0127
-			public static int btn_editPhoto = 2131624231;
+			public static int btn_close = 2131624231;
 			
-			// aapt resource value: 0x7F0E012A
-			public static int btn_finish_round = 2131624234;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_editPhoto = 2131624232;
 			
-			// aapt resource value: 0x7F0E012C
-			public static int btn_next_hole = 2131624236;
+			// aapt resource value: 0x7F0E012B
+			public static int btn_finish_round = 2131624235;
 			
-			// aapt resource value: 0x7F0E012E
-			public static int btn_prev_hole = 2131624238;
+			// aapt resource value: 0x7F0E012D
+			public static int btn_next_hole = 2131624237;
 			
 			// aapt resource value: 0x7F0E012F
-			public static int btn_primary_action = 2131624239;
+			public static int btn_prev_hole = 2131624239;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_view_reservation = 2131624241;
+			// aapt resource value: 0x7F0E0130
+			public static int btn_primary_action = 2131624240;
 			
 			// aapt resource value: 0x7F0E0132
-			public static int btn_view_scorecard = 2131624242;
+			public static int btn_view_reservation = 2131624242;
 			
-			// aapt resource value: 0x7F0E0135
-			public static int buttonNegate = 2131624245;
+			// aapt resource value: 0x7F0E0133
+			public static int btn_view_scorecard = 2131624243;
 			
-			// aapt resource value: 0x7F0E013D
-			public static int cancel = 2131624253;
+			// aapt resource value: 0x7F0E0136
+			public static int buttonNegate = 2131624246;
 			
 			// aapt resource value: 0x7F0E013E
-			public static int cancelBtn = 2131624254;
+			public static int cancel = 2131624254;
 			
 			// aapt resource value: 0x7F0E013F
-			public static int cancelButton = 2131624255;
+			public static int cancelBtn = 2131624255;
 			
 			// aapt resource value: 0x7F0E0140
-			public static int cancel_btn = 2131624256;
+			public static int cancelButton = 2131624256;
 			
 			// aapt resource value: 0x7F0E0141
-			public static int cancel_button = 2131624257;
+			public static int cancel_btn = 2131624257;
 			
-			// aapt resource value: 0x7F0E0145
-			public static int cardTitle = 2131624261;
+			// aapt resource value: 0x7F0E0142
+			public static int cancel_button = 2131624258;
 			
-			// aapt resource value: 0x7F0E014A
-			public static int cardViewAd = 2131624266;
+			// aapt resource value: 0x7F0E0146
+			public static int cardTitle = 2131624262;
 			
 			// aapt resource value: 0x7F0E014B
-			public static int cardViewComp = 2131624267;
+			public static int cardViewAd = 2131624267;
 			
 			// aapt resource value: 0x7F0E014C
-			public static int cardViewProfileUser = 2131624268;
+			public static int cardViewComp = 2131624268;
 			
 			// aapt resource value: 0x7F0E014D
-			public static int cardViewRound = 2131624269;
+			public static int cardViewProfileUser = 2131624269;
 			
-			// aapt resource value: 0x7F0E0154
-			public static int cds_close_btn = 2131624276;
+			// aapt resource value: 0x7F0E014E
+			public static int cardViewRound = 2131624270;
 			
 			// aapt resource value: 0x7F0E0155
-			public static int challengeAmountDescription = 2131624277;
+			public static int cds_close_btn = 2131624277;
 			
 			// aapt resource value: 0x7F0E0156
-			public static int challenge_description_txt = 2131624278;
+			public static int challengeAmountDescription = 2131624278;
 			
 			// aapt resource value: 0x7F0E0157
-			public static int challenge_title_txt = 2131624279;
+			public static int challenge_description_txt = 2131624279;
 			
 			// aapt resource value: 0x7F0E0158
-			public static int checkMailIcon = 2131624280;
+			public static int challenge_title_txt = 2131624280;
 			
-			// aapt resource value: 0x7F0E016E
-			public static int cityEd = 2131624302;
+			// aapt resource value: 0x7F0E0159
+			public static int checkMailIcon = 2131624281;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int cityField = 2131624303;
+			public static int cityEd = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int cityFieldLayout = 2131624304;
+			public static int cityField = 2131624304;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int clearNetworkBtn = 2131624307;
+			// aapt resource value: 0x7F0E0171
+			public static int cityFieldLayout = 2131624305;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int closeBtn = 2131624311;
+			// aapt resource value: 0x7F0E0174
+			public static int clearNetworkBtn = 2131624308;
 			
 			// aapt resource value: 0x7F0E0178
-			public static int closeButton = 2131624312;
+			public static int closeBtn = 2131624312;
 			
 			// aapt resource value: 0x7F0E0179
-			public static int closeImage = 2131624313;
+			public static int closeButton = 2131624313;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int collapsingToolbar = 2131624316;
+			// aapt resource value: 0x7F0E017A
+			public static int closeImage = 2131624314;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int comingText = 2131624318;
+			// aapt resource value: 0x7F0E017D
+			public static int collapsingToolbar = 2131624317;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int compCount = 2131624320;
+			// aapt resource value: 0x7F0E017F
+			public static int comingText = 2131624319;
 			
 			// aapt resource value: 0x7F0E0181
-			public static int compDescription = 2131624321;
+			public static int compCount = 2131624321;
 			
 			// aapt resource value: 0x7F0E0182
-			public static int compImageLogo = 2131624322;
+			public static int compDescription = 2131624322;
 			
 			// aapt resource value: 0x7F0E0183
-			public static int compTitle = 2131624323;
+			public static int compImageLogo = 2131624323;
 			
-			// aapt resource value: 0x7F0E0185
-			public static int compete_personal_profile_container = 2131624325;
+			// aapt resource value: 0x7F0E0184
+			public static int compTitle = 2131624324;
 			
 			// aapt resource value: 0x7F0E0186
-			public static int competitionNameText = 2131624326;
+			public static int compete_personal_profile_container = 2131624326;
 			
 			// aapt resource value: 0x7F0E0187
-			public static int competition_format_img = 2131624327;
+			public static int competitionNameText = 2131624327;
 			
 			// aapt resource value: 0x7F0E0188
-			public static int competition_format_text = 2131624328;
+			public static int competition_format_img = 2131624328;
 			
 			// aapt resource value: 0x7F0E0189
-			public static int competition_name_text = 2131624329;
+			public static int competition_format_text = 2131624329;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int confirmationLayout = 2131624332;
+			// aapt resource value: 0x7F0E018A
+			public static int competition_name_text = 2131624330;
 			
 			// aapt resource value: 0x7F0E018D
-			public static int confirmationLogo = 2131624333;
+			public static int confirmationLayout = 2131624333;
 			
-			// aapt resource value: 0x7F0E0190
-			public static int confirmationTitle = 2131624336;
+			// aapt resource value: 0x7F0E018E
+			public static int confirmationLogo = 2131624334;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E0191
+			public static int confirmationTitle = 2131624337;
 			
 			// aapt resource value: 0x7F0E0194
-			public static int containerActionLayout = 2131624340;
+			public static int container = 2131624340;
 			
 			// aapt resource value: 0x7F0E0195
-			public static int containerBtnLayout = 2131624341;
+			public static int containerActionLayout = 2131624341;
 			
 			// aapt resource value: 0x7F0E0196
-			public static int containerCancelActionLayout = 2131624342;
+			public static int containerBtnLayout = 2131624342;
 			
 			// aapt resource value: 0x7F0E0197
-			public static int containerView = 2131624343;
+			public static int containerCancelActionLayout = 2131624343;
 			
 			// aapt resource value: 0x7F0E0198
-			public static int container_error = 2131624344;
+			public static int containerView = 2131624344;
 			
 			// aapt resource value: 0x7F0E0199
-			public static int container_loading = 2131624345;
+			public static int container_error = 2131624345;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int content = 2131624347;
+			// aapt resource value: 0x7F0E019A
+			public static int container_loading = 2131624346;
 			
 			// aapt resource value: 0x7F0E019C
-			public static int contentContainer = 2131624348;
+			public static int content = 2131624348;
 			
 			// aapt resource value: 0x7F0E019D
-			public static int contentView = 2131624349;
+			public static int contentContainer = 2131624349;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int content_container_view = 2131624351;
+			// aapt resource value: 0x7F0E019E
+			public static int contentView = 2131624350;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int content_main_frame_layout = 2131624354;
+			// aapt resource value: 0x7F0E01A0
+			public static int content_container_view = 2131624352;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int content_scrollview = 2131624357;
+			// aapt resource value: 0x7F0E01A3
+			public static int content_main_frame_layout = 2131624355;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int continueAsGuest = 2131624360;
+			// aapt resource value: 0x7F0E01A6
+			public static int content_scrollview = 2131624358;
 			
 			// aapt resource value: 0x7F0E01A9
-			public static int continueBtn = 2131624361;
+			public static int continueAsGuest = 2131624361;
 			
 			// aapt resource value: 0x7F0E01AA
-			public static int continueButton = 2131624362;
+			public static int continueBtn = 2131624362;
 			
-			// aapt resource value: 0x7F0E01B0
-			public static int copyBtn = 2131624368;
+			// aapt resource value: 0x7F0E01AB
+			public static int continueButton = 2131624363;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int countryField = 2131624371;
+			// aapt resource value: 0x7F0E01B1
+			public static int copyBtn = 2131624369;
 			
 			// aapt resource value: 0x7F0E01B4
-			public static int countryFieldLayout = 2131624372;
+			public static int countryField = 2131624372;
 			
 			// aapt resource value: 0x7F0E01B5
-			public static int countrySpinner = 2131624373;
+			public static int countryFieldLayout = 2131624373;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int courseImage = 2131624379;
+			// aapt resource value: 0x7F0E01B6
+			public static int countrySpinner = 2131624374;
 			
 			// aapt resource value: 0x7F0E01BC
-			public static int courseImageView = 2131624380;
+			public static int courseImage = 2131624380;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int courseNameText = 2131624382;
+			// aapt resource value: 0x7F0E01BD
+			public static int courseImageView = 2131624381;
 			
 			// aapt resource value: 0x7F0E01BF
-			public static int courseNameTextView = 2131624383;
+			public static int courseNameText = 2131624383;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int coursePlaySwipeRefreshLayout = 2131624385;
+			// aapt resource value: 0x7F0E01C0
+			public static int courseNameTextView = 2131624384;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int courseSearchRecyclerView = 2131624387;
+			// aapt resource value: 0x7F0E01C2
+			public static int coursePlaySwipeRefreshLayout = 2131624386;
 			
 			// aapt resource value: 0x7F0E01C4
-			public static int courseSearchSearchView = 2131624388;
+			public static int courseSearchRecyclerView = 2131624388;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int course_details_gender_icon_image_view = 2131624394;
+			// aapt resource value: 0x7F0E01C5
+			public static int courseSearchSearchView = 2131624389;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int course_details_tees_type_label = 2131624395;
+			public static int course_details_gender_icon_image_view = 2131624395;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int course_name_textview = 2131624400;
+			// aapt resource value: 0x7F0E01CC
+			public static int course_details_tees_type_label = 2131624396;
 			
 			// aapt resource value: 0x7F0E01D1
-			public static int cp_stats_detail_content = 2131624401;
+			public static int course_name_textview = 2131624401;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int createAccountBtn = 2131624402;
+			public static int cp_stats_detail_content = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int create_competition_recyclerview = 2131624403;
+			public static int createAccountBtn = 2131624403;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int crownIconImageView = 2131624412;
+			// aapt resource value: 0x7F0E01D4
+			public static int create_competition_recyclerview = 2131624404;
 			
 			// aapt resource value: 0x7F0E01DD
-			public static int crownImageView = 2131624413;
+			public static int crownIconImageView = 2131624413;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int customer_profile_view = 2131624417;
+			// aapt resource value: 0x7F0E01DE
+			public static int crownImageView = 2131624414;
 			
 			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
+			public static int customer_profile_image = 2131624418;
 			
 			// aapt resource value: 0x7F0E01E3
-			public static int dateLabel = 2131624419;
+			public static int customer_profile_view = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int dateOfBirthField = 2131624420;
+			public static int date = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int dateOfBirthFieldLayout = 2131624421;
+			public static int dateLabel = 2131624421;
+			
+			// aapt resource value: 0x7F0E01E6
+			public static int dateOfBirthField = 2131624422;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int dateTimeTitleLabel = 2131624423;
+			public static int dateOfBirthFieldLayout = 2131624423;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int datesText = 2131624428;
+			// aapt resource value: 0x7F0E01E9
+			public static int dateTimeTitleLabel = 2131624425;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int declineBtn = 2131624432;
+			// aapt resource value: 0x7F0E01EE
+			public static int datesText = 2131624430;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int decorationImage = 2131624433;
+			// aapt resource value: 0x7F0E01F2
+			public static int declineBtn = 2131624434;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
-			
-			// aapt resource value: 0x7F0E01FF
-			public static int descriptionLabel = 2131624447;
+			// aapt resource value: 0x7F0E01F3
+			public static int decorationImage = 2131624435;
 			
 			// aapt resource value: 0x7F0E0200
-			public static int description_1 = 2131624448;
+			public static int description = 2131624448;
 			
 			// aapt resource value: 0x7F0E0201
-			public static int description_2 = 2131624449;
+			public static int descriptionLabel = 2131624449;
 			
 			// aapt resource value: 0x7F0E0202
-			public static int description_label = 2131624450;
+			public static int description_1 = 2131624450;
 			
 			// aapt resource value: 0x7F0E0203
-			public static int description_text = 2131624451;
+			public static int description_2 = 2131624451;
+			
+			// aapt resource value: 0x7F0E0204
+			public static int description_label = 2131624452;
 			
 			// aapt resource value: 0x7F0E0205
-			public static int detail = 2131624453;
-			
-			// aapt resource value: 0x7F0E0206
-			public static int detailButton = 2131624454;
+			public static int description_text = 2131624453;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int detailLabel = 2131624455;
+			public static int detail = 2131624455;
 			
 			// aapt resource value: 0x7F0E0208
-			public static int detailText = 2131624456;
+			public static int detailButton = 2131624456;
 			
 			// aapt resource value: 0x7F0E0209
-			public static int detailTxt = 2131624457;
+			public static int detailLabel = 2131624457;
 			
-			// aapt resource value: 0x7F0E0211
-			public static int dialogFriendProfileTitle = 2131624465;
+			// aapt resource value: 0x7F0E020A
+			public static int detailText = 2131624458;
 			
-			// aapt resource value: 0x7F0E0212
-			public static int distance_back_label = 2131624466;
+			// aapt resource value: 0x7F0E020B
+			public static int detailTxt = 2131624459;
+			
+			// aapt resource value: 0x7F0E0213
+			public static int dialogFriendProfileTitle = 2131624467;
 			
 			// aapt resource value: 0x7F0E0214
-			public static int distance_extras_indicator_view = 2131624468;
-			
-			// aapt resource value: 0x7F0E0215
-			public static int distance_extras_table_view = 2131624469;
+			public static int distance_back_label = 2131624468;
 			
 			// aapt resource value: 0x7F0E0216
-			public static int distance_front_label = 2131624470;
+			public static int distance_extras_indicator_view = 2131624470;
+			
+			// aapt resource value: 0x7F0E0217
+			public static int distance_extras_table_view = 2131624471;
 			
 			// aapt resource value: 0x7F0E0218
-			public static int distances_view = 2131624472;
+			public static int distance_front_label = 2131624472;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int divider_view = 2131624475;
+			// aapt resource value: 0x7F0E021A
+			public static int distances_view = 2131624474;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int dotLineView = 2131624478;
+			// aapt resource value: 0x7F0E021D
+			public static int divider_view = 2131624477;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int dotsImageView = 2131624479;
+			// aapt resource value: 0x7F0E0220
+			public static int dotLineView = 2131624480;
 			
 			// aapt resource value: 0x7F0E0221
-			public static int driving_accuracy_container = 2131624481;
-			
-			// aapt resource value: 0x7F0E0222
-			public static int driving_accuracy_hit_button = 2131624482;
+			public static int dotsImageView = 2131624481;
 			
 			// aapt resource value: 0x7F0E0223
-			public static int driving_accuracy_left_button = 2131624483;
+			public static int driving_accuracy_container = 2131624483;
 			
 			// aapt resource value: 0x7F0E0224
-			public static int driving_accuracy_right_button = 2131624484;
+			public static int driving_accuracy_hit_button = 2131624484;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int earningsTextView = 2131624490;
+			// aapt resource value: 0x7F0E0225
+			public static int driving_accuracy_left_button = 2131624485;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int editTextField = 2131624491;
+			// aapt resource value: 0x7F0E0226
+			public static int driving_accuracy_right_button = 2131624486;
 			
 			// aapt resource value: 0x7F0E022C
-			public static int editTextView = 2131624492;
+			public static int earningsTextView = 2131624492;
 			
 			// aapt resource value: 0x7F0E022D
-			public static int editUserPhotoButton = 2131624493;
+			public static int editTextField = 2131624493;
 			
 			// aapt resource value: 0x7F0E022E
-			public static int editUserPhotoProgressbar = 2131624494;
+			public static int editTextView = 2131624494;
 			
 			// aapt resource value: 0x7F0E022F
-			public static int editing_fragment_handicap_container = 2131624495;
+			public static int editUserPhotoButton = 2131624495;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int emailAddressField = 2131624500;
+			// aapt resource value: 0x7F0E0230
+			public static int editUserPhotoProgressbar = 2131624496;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int emailAddressFieldLayout = 2131624501;
+			// aapt resource value: 0x7F0E0231
+			public static int editing_fragment_handicap_container = 2131624497;
 			
 			// aapt resource value: 0x7F0E0236
-			public static int emailBar = 2131624502;
+			public static int emailAddressField = 2131624502;
 			
 			// aapt resource value: 0x7F0E0237
-			public static int emailEd = 2131624503;
+			public static int emailAddressFieldLayout = 2131624503;
 			
 			// aapt resource value: 0x7F0E0238
-			public static int emailEditText = 2131624504;
+			public static int emailBar = 2131624504;
 			
 			// aapt resource value: 0x7F0E0239
-			public static int emailErrorMessage = 2131624505;
+			public static int emailEd = 2131624505;
 			
 			// aapt resource value: 0x7F0E023A
-			public static int emailTextInputLayout = 2131624506;
+			public static int emailEditText = 2131624506;
 			
 			// aapt resource value: 0x7F0E023B
-			public static int email_address_ed = 2131624507;
+			public static int emailErrorMessage = 2131624507;
 			
 			// aapt resource value: 0x7F0E023C
-			public static int email_address_il = 2131624508;
+			public static int emailTextInputLayout = 2131624508;
+			
+			// aapt resource value: 0x7F0E023D
+			public static int email_address_ed = 2131624509;
 			
 			// aapt resource value: 0x7F0E023E
-			public static int email_label = 2131624510;
+			public static int email_address_il = 2131624510;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int entryFeeContainer = 2131624518;
-			
-			// aapt resource value: 0x7F0E0247
-			public static int entryFeeCurrencyLabel = 2131624519;
+			// aapt resource value: 0x7F0E0240
+			public static int email_label = 2131624512;
 			
 			// aapt resource value: 0x7F0E0248
-			public static int entryFeeSwitch = 2131624520;
+			public static int entryFeeContainer = 2131624520;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int entryFeeText = 2131624521;
+			public static int entryFeeCurrencyLabel = 2131624521;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int entryFeeTitleLabel = 2131624522;
+			public static int entryFeeSwitch = 2131624522;
 			
 			// aapt resource value: 0x7F0E024B
-			public static int entryFeeValue = 2131624523;
+			public static int entryFeeText = 2131624523;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int errorLabel = 2131624527;
+			// aapt resource value: 0x7F0E024C
+			public static int entryFeeTitleLabel = 2131624524;
+			
+			// aapt resource value: 0x7F0E024D
+			public static int entryFeeValue = 2131624525;
 			
 			// aapt resource value: 0x7F0E0251
-			public static int errorTitle = 2131624529;
+			public static int errorLabel = 2131624529;
 			
 			// aapt resource value: 0x7F0E0253
-			public static int error_message = 2131624531;
+			public static int errorTitle = 2131624531;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int error_messages = 2131624532;
+			// aapt resource value: 0x7F0E0255
+			public static int error_message = 2131624533;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int facilityImage = 2131624571;
+			// aapt resource value: 0x7F0E0256
+			public static int error_messages = 2131624534;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int facilityName = 2131624579;
+			// aapt resource value: 0x7F0E027D
+			public static int facilityImage = 2131624573;
 			
-			// aapt resource value: 0x7F0E028C
-			public static int fav_container = 2131624588;
+			// aapt resource value: 0x7F0E0285
+			public static int facilityName = 2131624581;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int fav_img = 2131624589;
+			// aapt resource value: 0x7F0E028E
+			public static int fav_container = 2131624590;
 			
-			// aapt resource value: 0x7F0E0292
-			public static int field1NameLabel = 2131624594;
-			
-			// aapt resource value: 0x7F0E0293
-			public static int field1ValueLabel = 2131624595;
+			// aapt resource value: 0x7F0E028F
+			public static int fav_img = 2131624591;
 			
 			// aapt resource value: 0x7F0E0294
-			public static int field2NameLabel = 2131624596;
+			public static int field1NameLabel = 2131624596;
 			
 			// aapt resource value: 0x7F0E0295
-			public static int field2ValueLabel = 2131624597;
+			public static int field1ValueLabel = 2131624597;
 			
 			// aapt resource value: 0x7F0E0296
-			public static int field3NameLabel = 2131624598;
+			public static int field2NameLabel = 2131624598;
 			
 			// aapt resource value: 0x7F0E0297
-			public static int field3ValueLabel = 2131624599;
+			public static int field2ValueLabel = 2131624599;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int finalResults_bgGradient = 2131624604;
+			// aapt resource value: 0x7F0E0298
+			public static int field3NameLabel = 2131624600;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int finalResults_closeBtn = 2131624605;
+			// aapt resource value: 0x7F0E0299
+			public static int field3ValueLabel = 2131624601;
 			
 			// aapt resource value: 0x7F0E029E
-			public static int finalResults_firstPodiumImg = 2131624606;
+			public static int finalResults_bgGradient = 2131624606;
 			
 			// aapt resource value: 0x7F0E029F
-			public static int finalResults_firstPodiumInitialsCircle = 2131624607;
+			public static int finalResults_closeBtn = 2131624607;
 			
 			// aapt resource value: 0x7F0E02A0
-			public static int finalResults_firstPodiumNameLbl = 2131624608;
+			public static int finalResults_firstPodiumImg = 2131624608;
 			
 			// aapt resource value: 0x7F0E02A1
-			public static int finalResults_firstPodiumView = 2131624609;
+			public static int finalResults_firstPodiumInitialsCircle = 2131624609;
 			
 			// aapt resource value: 0x7F0E02A2
-			public static int finalResults_headerLbl = 2131624610;
+			public static int finalResults_firstPodiumNameLbl = 2131624610;
 			
 			// aapt resource value: 0x7F0E02A3
-			public static int finalResults_resultsRecyclerView = 2131624611;
+			public static int finalResults_firstPodiumView = 2131624611;
 			
 			// aapt resource value: 0x7F0E02A4
-			public static int finalResults_secondPodiumImg = 2131624612;
+			public static int finalResults_headerLbl = 2131624612;
 			
 			// aapt resource value: 0x7F0E02A5
-			public static int finalResults_secondPodiumInitialsCircle = 2131624613;
+			public static int finalResults_resultsRecyclerView = 2131624613;
 			
 			// aapt resource value: 0x7F0E02A6
-			public static int finalResults_secondPodiumNameLbl = 2131624614;
+			public static int finalResults_secondPodiumImg = 2131624614;
 			
 			// aapt resource value: 0x7F0E02A7
-			public static int finalResults_secondPodiumView = 2131624615;
+			public static int finalResults_secondPodiumInitialsCircle = 2131624615;
 			
 			// aapt resource value: 0x7F0E02A8
-			public static int finalResults_thirdPodiumImg = 2131624616;
+			public static int finalResults_secondPodiumNameLbl = 2131624616;
 			
 			// aapt resource value: 0x7F0E02A9
-			public static int finalResults_thirdPodiumInitialsCircle = 2131624617;
+			public static int finalResults_secondPodiumView = 2131624617;
 			
 			// aapt resource value: 0x7F0E02AA
-			public static int finalResults_thirdPodiumNameLbl = 2131624618;
+			public static int finalResults_thirdPodiumImg = 2131624618;
 			
 			// aapt resource value: 0x7F0E02AB
-			public static int finalResults_thirdPodiumView = 2131624619;
+			public static int finalResults_thirdPodiumInitialsCircle = 2131624619;
 			
 			// aapt resource value: 0x7F0E02AC
-			public static int firstEarnings = 2131624620;
+			public static int finalResults_thirdPodiumNameLbl = 2131624620;
 			
 			// aapt resource value: 0x7F0E02AD
-			public static int firstImageView = 2131624621;
+			public static int finalResults_thirdPodiumView = 2131624621;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int firstInitialsTCV = 2131624622;
+			public static int firstEarnings = 2131624622;
 			
 			// aapt resource value: 0x7F0E02AF
-			public static int firstNameEd = 2131624623;
+			public static int firstImageView = 2131624623;
 			
 			// aapt resource value: 0x7F0E02B0
-			public static int firstNameEditText = 2131624624;
+			public static int firstInitialsTCV = 2131624624;
 			
 			// aapt resource value: 0x7F0E02B1
-			public static int firstNameField = 2131624625;
+			public static int firstNameEd = 2131624625;
 			
 			// aapt resource value: 0x7F0E02B2
-			public static int firstNameFieldLayout = 2131624626;
+			public static int firstNameEditText = 2131624626;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int firstView = 2131624629;
+			// aapt resource value: 0x7F0E02B3
+			public static int firstNameField = 2131624627;
+			
+			// aapt resource value: 0x7F0E02B4
+			public static int firstNameFieldLayout = 2131624628;
 			
 			// aapt resource value: 0x7F0E02B7
-			public static int fl_toast = 2131624631;
-			
-			// aapt resource value: 0x7F0E02B8
-			public static int footerContainerView = 2131624632;
+			public static int firstView = 2131624631;
 			
 			// aapt resource value: 0x7F0E02B9
-			public static int footerLabel = 2131624633;
+			public static int fl_toast = 2131624633;
 			
 			// aapt resource value: 0x7F0E02BA
-			public static int footerTitle = 2131624634;
+			public static int footerContainerView = 2131624634;
 			
 			// aapt resource value: 0x7F0E02BB
-			public static int footerView = 2131624635;
+			public static int footerLabel = 2131624635;
 			
 			// aapt resource value: 0x7F0E02BC
-			public static int forgotPasswordButton = 2131624636;
+			public static int footerTitle = 2131624636;
 			
 			// aapt resource value: 0x7F0E02BD
-			public static int formLayout = 2131624637;
+			public static int footerView = 2131624637;
 			
 			// aapt resource value: 0x7F0E02BE
-			public static int formProviderLogo = 2131624638;
+			public static int forgotPasswordButton = 2131624638;
 			
 			// aapt resource value: 0x7F0E02BF
-			public static int formScrollView = 2131624639;
+			public static int formLayout = 2131624639;
 			
 			// aapt resource value: 0x7F0E02C0
-			public static int formSubmitBtn = 2131624640;
+			public static int formProviderLogo = 2131624640;
 			
 			// aapt resource value: 0x7F0E02C1
-			public static int formSubtitle = 2131624641;
+			public static int formScrollView = 2131624641;
 			
 			// aapt resource value: 0x7F0E02C2
-			public static int formTitle = 2131624642;
+			public static int formSubmitBtn = 2131624642;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int fragFeed = 2131624646;
+			// aapt resource value: 0x7F0E02C3
+			public static int formSubtitle = 2131624643;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int frag_container = 2131624647;
+			// aapt resource value: 0x7F0E02C4
+			public static int formTitle = 2131624644;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int frame_card_overlay = 2131624667;
+			// aapt resource value: 0x7F0E02C8
+			public static int fragFeed = 2131624648;
 			
-			// aapt resource value: 0x7F0E02DC
-			public static int frame_image_overlay = 2131624668;
+			// aapt resource value: 0x7F0E02C9
+			public static int frag_container = 2131624649;
 			
 			// aapt resource value: 0x7F0E02DD
-			public static int frame_layout_manage_golfers_layout = 2131624669;
+			public static int frame_card_overlay = 2131624669;
 			
 			// aapt resource value: 0x7F0E02DE
-			public static int friendAddEmailMessage = 2131624670;
+			public static int frame_image_overlay = 2131624670;
 			
 			// aapt resource value: 0x7F0E02DF
-			public static int friendCountLabel = 2131624671;
+			public static int frame_layout_manage_golfers_layout = 2131624671;
 			
 			// aapt resource value: 0x7F0E02E0
-			public static int friendsAdapterRecyclerView = 2131624672;
+			public static int friendAddEmailMessage = 2131624672;
 			
 			// aapt resource value: 0x7F0E02E1
-			public static int friendsAddFriendTitle = 2131624673;
+			public static int friendCountLabel = 2131624673;
 			
 			// aapt resource value: 0x7F0E02E2
-			public static int friendsCacheTournaments = 2131624674;
+			public static int friendsAdapterRecyclerView = 2131624674;
 			
 			// aapt resource value: 0x7F0E02E3
-			public static int friendsrecyclerview = 2131624675;
+			public static int friendsAddFriendTitle = 2131624675;
 			
 			// aapt resource value: 0x7F0E02E4
-			public static int frontValueTextView = 2131624676;
+			public static int friendsCacheTournaments = 2131624676;
+			
+			// aapt resource value: 0x7F0E02E5
+			public static int friendsrecyclerview = 2131624677;
 			
 			// aapt resource value: 0x7F0E02E6
-			public static int fullSelectionBackground = 2131624678;
-			
-			// aapt resource value: 0x7F0E02E7
-			public static int full_name_label = 2131624679;
+			public static int frontValueTextView = 2131624678;
 			
 			// aapt resource value: 0x7F0E02E8
-			public static int gameContainer = 2131624680;
+			public static int fullSelectionBackground = 2131624680;
 			
 			// aapt resource value: 0x7F0E02E9
-			public static int gameImage = 2131624681;
+			public static int full_name_label = 2131624681;
 			
 			// aapt resource value: 0x7F0E02EA
-			public static int gameName = 2131624682;
+			public static int gameContainer = 2131624682;
 			
 			// aapt resource value: 0x7F0E02EB
-			public static int gameSectionTitle = 2131624683;
+			public static int gameImage = 2131624683;
 			
 			// aapt resource value: 0x7F0E02EC
-			public static int game_amount_text_view = 2131624684;
+			public static int gameName = 2131624684;
 			
 			// aapt resource value: 0x7F0E02ED
-			public static int game_name_text_view = 2131624685;
+			public static int gameSectionTitle = 2131624685;
 			
 			// aapt resource value: 0x7F0E02EE
-			public static int genderField = 2131624686;
+			public static int game_amount_text_view = 2131624686;
 			
 			// aapt resource value: 0x7F0E02EF
-			public static int genderFieldLayout = 2131624687;
+			public static int game_name_text_view = 2131624687;
 			
 			// aapt resource value: 0x7F0E02F0
-			public static int genderInput = 2131624688;
+			public static int genderField = 2131624688;
 			
 			// aapt resource value: 0x7F0E02F1
-			public static int genderSelectionButton = 2131624689;
+			public static int genderFieldLayout = 2131624689;
 			
 			// aapt resource value: 0x7F0E02F2
-			public static int genderSpinner = 2131624690;
+			public static int genderInput = 2131624690;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int gender_label = 2131624693;
+			// aapt resource value: 0x7F0E02F3
+			public static int genderSelectionButton = 2131624691;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int gnImage = 2131624717;
+			// aapt resource value: 0x7F0E02F4
+			public static int genderSpinner = 2131624692;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencyContainerView = 2131624720;
+			// aapt resource value: 0x7F0E02F7
+			public static int gender_label = 2131624695;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int golfFrequencyField = 2131624721;
+			// aapt resource value: 0x7F0E030F
+			public static int gnImage = 2131624719;
 			
 			// aapt resource value: 0x7F0E0312
-			public static int golfFrequencyFieldLayout = 2131624722;
+			public static int golfFrequencyContainerView = 2131624722;
 			
 			// aapt resource value: 0x7F0E0313
-			public static int golfFrequencyLabel = 2131624723;
+			public static int golfFrequencyField = 2131624723;
 			
 			// aapt resource value: 0x7F0E0314
-			public static int golfFrequencySpinner = 2131624724;
+			public static int golfFrequencyFieldLayout = 2131624724;
+			
+			// aapt resource value: 0x7F0E0315
+			public static int golfFrequencyLabel = 2131624725;
 			
 			// aapt resource value: 0x7F0E0316
-			public static int golferUserRecyclerView = 2131624726;
+			public static int golfFrequencySpinner = 2131624726;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int golfersContainer = 2131624738;
+			// aapt resource value: 0x7F0E0318
+			public static int golferUserRecyclerView = 2131624728;
 			
 			// aapt resource value: 0x7F0E0324
-			public static int googlePlacesAttribution = 2131624740;
+			public static int golfersContainer = 2131624740;
 			
-			// aapt resource value: 0x7F0E032E
-			public static int grossValueTextView = 2131624750;
-			
-			// aapt resource value: 0x7F0E032F
-			public static int gross_container = 2131624751;
+			// aapt resource value: 0x7F0E0326
+			public static int googlePlacesAttribution = 2131624742;
 			
 			// aapt resource value: 0x7F0E0330
-			public static int gross_image = 2131624752;
+			public static int grossValueTextView = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int gross_label = 2131624753;
+			public static int gross_container = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int gross_to_par_label = 2131624754;
+			public static int gross_image = 2131624754;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int guestEmailField = 2131624758;
+			// aapt resource value: 0x7F0E0333
+			public static int gross_label = 2131624755;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int guest_description = 2131624759;
+			// aapt resource value: 0x7F0E0334
+			public static int gross_to_par_label = 2131624756;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int guest_description_label = 2131624760;
+			public static int guestEmailField = 2131624760;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int guest_email_edittext = 2131624761;
+			public static int guest_description = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int guest_gender_edittext = 2131624762;
+			public static int guest_description_label = 2131624762;
 			
 			// aapt resource value: 0x7F0E033B
-			public static int guest_last_name_edittext = 2131624763;
+			public static int guest_email_edittext = 2131624763;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int guest_link = 2131624764;
+			public static int guest_gender_edittext = 2131624764;
 			
 			// aapt resource value: 0x7F0E033D
-			public static int guest_name_edittext = 2131624765;
+			public static int guest_last_name_edittext = 2131624765;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int guest_view = 2131624766;
+			public static int guest_link = 2131624766;
 			
 			// aapt resource value: 0x7F0E033F
-			public static int handicapContainer = 2131624767;
+			public static int guest_name_edittext = 2131624767;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int handicapContainerView = 2131624768;
+			public static int guest_view = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int handicapDecreaseValueImage = 2131624769;
+			public static int handicapContainer = 2131624769;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int handicapDecreaseValueView = 2131624770;
+			public static int handicapContainerView = 2131624770;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int handicapEditText = 2131624771;
+			public static int handicapDecreaseValueImage = 2131624771;
 			
 			// aapt resource value: 0x7F0E0344
-			public static int handicapField = 2131624772;
+			public static int handicapDecreaseValueView = 2131624772;
 			
 			// aapt resource value: 0x7F0E0345
-			public static int handicapFieldLayout = 2131624773;
+			public static int handicapEditText = 2131624773;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int handicapIncreaseValueImage = 2131624774;
+			public static int handicapField = 2131624774;
 			
 			// aapt resource value: 0x7F0E0347
-			public static int handicapIncreaseValueView = 2131624775;
+			public static int handicapFieldLayout = 2131624775;
 			
 			// aapt resource value: 0x7F0E0348
-			public static int handicapInput = 2131624776;
+			public static int handicapIncreaseValueImage = 2131624776;
 			
 			// aapt resource value: 0x7F0E0349
-			public static int handicapLabel = 2131624777;
+			public static int handicapIncreaseValueView = 2131624777;
 			
 			// aapt resource value: 0x7F0E034A
-			public static int handicapPercentLabel = 2131624778;
+			public static int handicapInput = 2131624778;
 			
 			// aapt resource value: 0x7F0E034B
-			public static int handicapSeekBar = 2131624779;
+			public static int handicapLabel = 2131624779;
 			
 			// aapt resource value: 0x7F0E034C
-			public static int handicapSlider = 2131624780;
+			public static int handicapPercentLabel = 2131624780;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int handicapStaticLabel = 2131624781;
+			public static int handicapSeekBar = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int handicapSwitch = 2131624782;
+			public static int handicapSlider = 2131624782;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int handicapTitleLabel = 2131624783;
+			public static int handicapStaticLabel = 2131624783;
 			
 			// aapt resource value: 0x7F0E0350
-			public static int handicapValueLabel = 2131624784;
+			public static int handicapSwitch = 2131624784;
 			
 			// aapt resource value: 0x7F0E0351
-			public static int handicapView = 2131624785;
+			public static int handicapTitleLabel = 2131624785;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int handicap_container = 2131624786;
+			public static int handicapValueLabel = 2131624786;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int handicap_layout = 2131624790;
+			// aapt resource value: 0x7F0E0353
+			public static int handicapView = 2131624787;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int handicap_linked_value = 2131624791;
+			// aapt resource value: 0x7F0E0354
+			public static int handicap_container = 2131624788;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int handicap_message = 2131624792;
+			public static int handicap_layout = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicap_title = 2131624793;
+			public static int handicap_linked_value = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicap_value = 2131624794;
+			public static int handicap_message = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int handicap_value_container = 2131624795;
+			public static int handicap_title = 2131624795;
 			
-			// aapt resource value: 0x7F0E035F
-			public static int hcp_label = 2131624799;
+			// aapt resource value: 0x7F0E035C
+			public static int handicap_value = 2131624796;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int header = 2131624800;
+			// aapt resource value: 0x7F0E035D
+			public static int handicap_value_container = 2131624797;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int headerText = 2131624801;
+			public static int hcp_label = 2131624801;
+			
+			// aapt resource value: 0x7F0E0362
+			public static int header = 2131624802;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int headerTitle = 2131624803;
+			public static int headerText = 2131624803;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int header_scrollview = 2131624805;
+			public static int headerTitle = 2131624805;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int header_text_view = 2131624806;
+			// aapt resource value: 0x7F0E0367
+			public static int header_scrollview = 2131624807;
 			
-			// aapt resource value: 0x7F0E037D
-			public static int hole_hcp = 2131624829;
-			
-			// aapt resource value: 0x7F0E037E
-			public static int hole_info_label = 2131624830;
+			// aapt resource value: 0x7F0E0368
+			public static int header_text_view = 2131624808;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int hole_number = 2131624831;
+			public static int hole_hcp = 2131624831;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int hole_par = 2131624832;
+			public static int hole_info_label = 2131624832;
+			
+			// aapt resource value: 0x7F0E0381
+			public static int hole_number = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int hole_separator = 2131624834;
+			public static int hole_par = 2131624834;
 			
-			// aapt resource value: 0x7F0E0388
-			public static int homeRowAction = 2131624840;
-			
-			// aapt resource value: 0x7F0E0389
-			public static int homeRowCode = 2131624841;
+			// aapt resource value: 0x7F0E0384
+			public static int hole_separator = 2131624836;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int homeRowDetail = 2131624842;
+			public static int homeRowAction = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int homeRowList = 2131624843;
+			public static int homeRowCode = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int homeRowTitle = 2131624844;
+			public static int homeRowDetail = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int hostingContainer = 2131624845;
+			public static int homeRowList = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hostingText = 2131624846;
+			public static int homeRowTitle = 2131624846;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int i_imageview = 2131624852;
+			// aapt resource value: 0x7F0E038F
+			public static int hostingContainer = 2131624847;
+			
+			// aapt resource value: 0x7F0E0390
+			public static int hostingText = 2131624848;
 			
 			// aapt resource value: 0x7F0E0396
-			public static int iconImgView = 2131624854;
-			
-			// aapt resource value: 0x7F0E0397
-			public static int icon_image = 2131624855;
+			public static int i_imageview = 2131624854;
 			
 			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			public static int iconImgView = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int imageBackground = 2131624857;
+			public static int icon_image = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int imageContainer = 2131624858;
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E039B
+			public static int imageBackground = 2131624859;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int imageViewCount = 2131624865;
+			// aapt resource value: 0x7F0E039C
+			public static int imageContainer = 2131624860;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int imageViewPhoto = 2131624866;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
 			// aapt resource value: 0x7F0E03A3
-			public static int imageViewRoundType = 2131624867;
+			public static int imageViewCount = 2131624867;
 			
 			// aapt resource value: 0x7F0E03A4
-			public static int imageViewStep = 2131624868;
+			public static int imageViewPhoto = 2131624868;
 			
 			// aapt resource value: 0x7F0E03A5
-			public static int imageViewWhyUseCaddie = 2131624869;
+			public static int imageViewRoundType = 2131624869;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int image_guest = 2131624872;
+			// aapt resource value: 0x7F0E03A6
+			public static int imageViewStep = 2131624870;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int imgCheck = 2131624873;
+			// aapt resource value: 0x7F0E03A7
+			public static int imageViewWhyUseCaddie = 2131624871;
 			
 			// aapt resource value: 0x7F0E03AA
-			public static int imgClose = 2131624874;
+			public static int image_guest = 2131624874;
 			
 			// aapt resource value: 0x7F0E03AB
-			public static int imgProfile = 2131624875;
+			public static int imgCheck = 2131624875;
+			
+			// aapt resource value: 0x7F0E03AC
+			public static int imgClose = 2131624876;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int imgStatus = 2131624877;
+			public static int imgProfile = 2131624877;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int inactive_session_cover_view = 2131624890;
+			// aapt resource value: 0x7F0E03AF
+			public static int imgStatus = 2131624879;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int indexIDEditText = 2131624893;
-			
-			// aapt resource value: 0x7F0E03BE
-			public static int indexIDTextInputLayout = 2131624894;
+			// aapt resource value: 0x7F0E03BC
+			public static int inactive_session_cover_view = 2131624892;
 			
 			// aapt resource value: 0x7F0E03BF
-			public static int indicatorView = 2131624895;
+			public static int indexIDEditText = 2131624895;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int infoText = 2131624898;
+			// aapt resource value: 0x7F0E03C0
+			public static int indexIDTextInputLayout = 2131624896;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int infoTitleLabel = 2131624899;
+			// aapt resource value: 0x7F0E03C1
+			public static int indicatorView = 2131624897;
 			
 			// aapt resource value: 0x7F0E03C4
-			public static int infoValueText = 2131624900;
+			public static int infoText = 2131624900;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int initials = 2131624906;
+			// aapt resource value: 0x7F0E03C5
+			public static int infoTitleLabel = 2131624901;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int initialsView = 2131624907;
+			// aapt resource value: 0x7F0E03C6
+			public static int infoValueText = 2131624902;
 			
 			// aapt resource value: 0x7F0E03CC
-			public static int initials_view = 2131624908;
+			public static int initials = 2131624908;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int introScreenImg = 2131624913;
+			// aapt resource value: 0x7F0E03CD
+			public static int initialsView = 2131624909;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int introScreenStartBg = 2131624914;
+			// aapt resource value: 0x7F0E03CE
+			public static int initials_view = 2131624910;
+			
+			// aapt resource value: 0x7F0E03D3
+			public static int introScreenImg = 2131624915;
 			
 			// aapt resource value: 0x7F0E03D4
-			public static int invitationLabel = 2131624916;
-			
-			// aapt resource value: 0x7F0E03D5
-			public static int inviteAddress = 2131624917;
+			public static int introScreenStartBg = 2131624916;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int inviteDescriptionTextView = 2131624918;
+			public static int invitationLabel = 2131624918;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int inviteGolfers = 2131624919;
+			public static int inviteAddress = 2131624919;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int inviteImage = 2131624920;
+			public static int inviteDescriptionTextView = 2131624920;
 			
 			// aapt resource value: 0x7F0E03D9
-			public static int inviteInitials = 2131624921;
+			public static int inviteGolfers = 2131624921;
 			
 			// aapt resource value: 0x7F0E03DA
-			public static int inviteLayout = 2131624922;
+			public static int inviteImage = 2131624922;
 			
 			// aapt resource value: 0x7F0E03DB
-			public static int inviteTextView = 2131624923;
+			public static int inviteInitials = 2131624923;
 			
 			// aapt resource value: 0x7F0E03DC
-			public static int inviteTime = 2131624924;
+			public static int inviteLayout = 2131624924;
 			
-			// aapt resource value: 0x7F0E03E0
-			public static int inviteeListContainer = 2131624928;
+			// aapt resource value: 0x7F0E03DD
+			public static int inviteTextView = 2131624925;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int inviterLayout = 2131624929;
+			// aapt resource value: 0x7F0E03DE
+			public static int inviteTime = 2131624926;
 			
 			// aapt resource value: 0x7F0E03E2
-			public static int invitesContainer = 2131624930;
+			public static int inviteeListContainer = 2131624930;
 			
-			// aapt resource value: 0x7F0E03E5
-			public static int is_accepted_sw = 2131624933;
+			// aapt resource value: 0x7F0E03E3
+			public static int inviterLayout = 2131624931;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int itemIcon = 2131624934;
+			// aapt resource value: 0x7F0E03E4
+			public static int invitesContainer = 2131624932;
 			
-			// aapt resource value: 0x7F0E03E9
-			public static int itemText = 2131624937;
+			// aapt resource value: 0x7F0E03E7
+			public static int is_accepted_sw = 2131624935;
+			
+			// aapt resource value: 0x7F0E03E8
+			public static int itemIcon = 2131624936;
 			
 			// aapt resource value: 0x7F0E03EB
-			public static int item_image = 2131624939;
+			public static int itemText = 2131624939;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int itemsContainer = 2131624951;
-			
-			// aapt resource value: 0x7F0E03F8
-			public static int items_container = 2131624952;
+			// aapt resource value: 0x7F0E03ED
+			public static int item_image = 2131624941;
 			
 			// aapt resource value: 0x7F0E03F9
-			public static int items_container_view = 2131624953;
+			public static int itemsContainer = 2131624953;
 			
 			// aapt resource value: 0x7F0E03FA
-			public static int iv_game_icon = 2131624954;
+			public static int items_container = 2131624954;
 			
 			// aapt resource value: 0x7F0E03FB
-			public static int iv_more_info_icon = 2131624955;
+			public static int items_container_view = 2131624955;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int iv_player_Status = 2131624958;
+			// aapt resource value: 0x7F0E03FC
+			public static int iv_game_icon = 2131624956;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int iv_player_image = 2131624959;
+			// aapt resource value: 0x7F0E03FD
+			public static int iv_more_info_icon = 2131624957;
 			
 			// aapt resource value: 0x7F0E0400
-			public static int iv_restaurantimage = 2131624960;
+			public static int iv_player_Status = 2131624960;
+			
+			// aapt resource value: 0x7F0E0401
+			public static int iv_player_image = 2131624961;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int iv_userPhoto = 2131624962;
+			public static int iv_restaurantimage = 2131624962;
 			
 			// aapt resource value: 0x7F0E0404
-			public static int join_round_btn = 2131624964;
-			
-			// aapt resource value: 0x7F0E0405
-			public static int join_round_layout = 2131624965;
+			public static int iv_userPhoto = 2131624964;
 			
 			// aapt resource value: 0x7F0E0406
-			public static int keyIcon = 2131624966;
+			public static int join_round_btn = 2131624966;
 			
 			// aapt resource value: 0x7F0E0407
-			public static int keyText = 2131624967;
+			public static int join_round_layout = 2131624967;
+			
+			// aapt resource value: 0x7F0E0408
+			public static int keyIcon = 2131624968;
 			
 			// aapt resource value: 0x7F0E0409
-			public static int label1 = 2131624969;
-			
-			// aapt resource value: 0x7F0E040A
-			public static int label2 = 2131624970;
+			public static int keyText = 2131624969;
 			
 			// aapt resource value: 0x7F0E040B
-			public static int label3 = 2131624971;
+			public static int label1 = 2131624971;
 			
 			// aapt resource value: 0x7F0E040C
-			public static int label4 = 2131624972;
+			public static int label2 = 2131624972;
 			
 			// aapt resource value: 0x7F0E040D
-			public static int labelDescription = 2131624973;
+			public static int label3 = 2131624973;
 			
 			// aapt resource value: 0x7F0E040E
-			public static int labelDetail = 2131624974;
+			public static int label4 = 2131624974;
+			
+			// aapt resource value: 0x7F0E040F
+			public static int labelDescription = 2131624975;
 			
 			// aapt resource value: 0x7F0E0410
-			public static int labelPoweredBy = 2131624976;
+			public static int labelDetail = 2131624976;
 			
 			// aapt resource value: 0x7F0E0412
-			public static int labelTitle = 2131624978;
+			public static int labelPoweredBy = 2131624978;
 			
 			// aapt resource value: 0x7F0E0414
-			public static int label_action_info = 2131624980;
-			
-			// aapt resource value: 0x7F0E0415
-			public static int label_current_hole = 2131624981;
+			public static int labelTitle = 2131624980;
 			
 			// aapt resource value: 0x7F0E0416
-			public static int label_distance_unit = 2131624982;
+			public static int label_action_info = 2131624982;
 			
 			// aapt resource value: 0x7F0E0417
-			public static int label_distance_value = 2131624983;
+			public static int label_current_hole = 2131624983;
 			
 			// aapt resource value: 0x7F0E0418
-			public static int label_hole_handicap = 2131624984;
+			public static int label_distance_unit = 2131624984;
 			
 			// aapt resource value: 0x7F0E0419
-			public static int label_hole_par = 2131624985;
+			public static int label_distance_value = 2131624985;
+			
+			// aapt resource value: 0x7F0E041A
+			public static int label_hole_handicap = 2131624986;
 			
 			// aapt resource value: 0x7F0E041B
-			public static int label_out = 2131624987;
-			
-			// aapt resource value: 0x7F0E041C
-			public static int label_subtitle = 2131624988;
+			public static int label_hole_par = 2131624987;
 			
 			// aapt resource value: 0x7F0E041D
-			public static int label_title = 2131624989;
+			public static int label_out = 2131624989;
 			
 			// aapt resource value: 0x7F0E041E
-			public static int label_value1 = 2131624990;
+			public static int label_subtitle = 2131624990;
 			
 			// aapt resource value: 0x7F0E041F
-			public static int label_value2 = 2131624991;
+			public static int label_title = 2131624991;
 			
 			// aapt resource value: 0x7F0E0420
-			public static int label_value3 = 2131624992;
+			public static int label_value1 = 2131624992;
 			
 			// aapt resource value: 0x7F0E0421
-			public static int label_value4 = 2131624993;
+			public static int label_value2 = 2131624993;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lastNameEd = 2131624996;
+			// aapt resource value: 0x7F0E0422
+			public static int label_value3 = 2131624994;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int lastNameEditText = 2131624997;
+			// aapt resource value: 0x7F0E0423
+			public static int label_value4 = 2131624995;
 			
 			// aapt resource value: 0x7F0E0426
-			public static int lastNameField = 2131624998;
+			public static int lastNameEd = 2131624998;
 			
 			// aapt resource value: 0x7F0E0427
-			public static int lastNameFieldLayout = 2131624999;
+			public static int lastNameEditText = 2131624999;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int last_name_label = 2131625002;
+			// aapt resource value: 0x7F0E0428
+			public static int lastNameField = 2131625000;
+			
+			// aapt resource value: 0x7F0E0429
+			public static int lastNameFieldLayout = 2131625001;
 			
 			// aapt resource value: 0x7F0E042C
-			public static int leaderboard_button = 2131625004;
+			public static int last_name_label = 2131625004;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int leaderboard_view = 2131625005;
+			// aapt resource value: 0x7F0E042E
+			public static int leaderboard_button = 2131625006;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int linearLayout = 2131625011;
+			// aapt resource value: 0x7F0E042F
+			public static int leaderboard_view = 2131625007;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int linearLayoutUserPhotoContainer = 2131625012;
+			// aapt resource value: 0x7F0E0435
+			public static int linearLayout = 2131625013;
 			
 			// aapt resource value: 0x7F0E0436
-			public static int link = 2131625014;
+			public static int linearLayoutUserPhotoContainer = 2131625014;
 			
 			// aapt resource value: 0x7F0E0438
-			public static int linked_handicap_layout = 2131625016;
+			public static int link = 2131625016;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int linked_handicap_text = 2131625017;
+			// aapt resource value: 0x7F0E043A
+			public static int linked_handicap_layout = 2131625018;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int ll_star_container = 2131625022;
+			// aapt resource value: 0x7F0E043B
+			public static int linked_handicap_text = 2131625019;
 			
 			// aapt resource value: 0x7F0E0440
-			public static int loading = 2131625024;
+			public static int ll_star_container = 2131625024;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int loadingAnimationView = 2131625025;
+			// aapt resource value: 0x7F0E0442
+			public static int loading = 2131625026;
 			
 			// aapt resource value: 0x7F0E0443
-			public static int loadingFullScreen = 2131625027;
+			public static int loadingAnimationView = 2131625027;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int locationLabel = 2131625031;
-			
-			// aapt resource value: 0x7F0E0448
-			public static int locationProfile = 2131625032;
+			// aapt resource value: 0x7F0E0445
+			public static int loadingFullScreen = 2131625029;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int logInBtn = 2131625033;
+			public static int locationLabel = 2131625033;
 			
 			// aapt resource value: 0x7F0E044A
-			public static int loginBenefitsLabel = 2131625034;
+			public static int locationProfile = 2131625034;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int loginButton = 2131625035;
+			public static int logInBtn = 2131625035;
 			
 			// aapt resource value: 0x7F0E044C
-			public static int loginEmailEditText = 2131625036;
+			public static int loginBenefitsLabel = 2131625036;
 			
 			// aapt resource value: 0x7F0E044D
-			public static int loginPasswordEditText = 2131625037;
+			public static int loginButton = 2131625037;
 			
 			// aapt resource value: 0x7F0E044E
-			public static int loginTitleTextView = 2131625038;
+			public static int loginEmailEditText = 2131625038;
 			
 			// aapt resource value: 0x7F0E044F
-			public static int login_btn = 2131625039;
+			public static int loginPasswordEditText = 2131625039;
 			
 			// aapt resource value: 0x7F0E0450
-			public static int logsRecyclerView = 2131625040;
+			public static int loginTitleTextView = 2131625040;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int m_round_review_elrelix = 2131625048;
+			// aapt resource value: 0x7F0E0451
+			public static int login_btn = 2131625041;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int m_select_side_game_bottom_text_view = 2131625049;
+			// aapt resource value: 0x7F0E0452
+			public static int logsRecyclerView = 2131625042;
 			
 			// aapt resource value: 0x7F0E045A
-			public static int m_select_side_game_bottom_text_view2 = 2131625050;
+			public static int m_round_review_elrelix = 2131625050;
 			
 			// aapt resource value: 0x7F0E045B
-			public static int mailTextView = 2131625051;
+			public static int m_select_side_game_bottom_text_view = 2131625051;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			// aapt resource value: 0x7F0E045C
+			public static int m_select_side_game_bottom_text_view2 = 2131625052;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int main_layout = 2131625057;
+			// aapt resource value: 0x7F0E045D
+			public static int mailTextView = 2131625053;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int map_container = 2131625062;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0463
+			public static int main_layout = 2131625059;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int messageButton = 2131625088;
+			// aapt resource value: 0x7F0E0468
+			public static int map_container = 2131625064;
 			
 			// aapt resource value: 0x7F0E0481
-			public static int messageDescriptionTextView = 2131625089;
+			public static int message = 2131625089;
+			
+			// aapt resource value: 0x7F0E0482
+			public static int messageButton = 2131625090;
 			
 			// aapt resource value: 0x7F0E0483
-			public static int messageTitleTextView = 2131625091;
+			public static int messageCountLabel = 2131625091;
 			
-			// aapt resource value: 0x7F0E0485
-			public static int message_error_label = 2131625093;
+			// aapt resource value: 0x7F0E0484
+			public static int messageDescriptionTextView = 2131625092;
+			
+			// aapt resource value: 0x7F0E0486
+			public static int messageTitleTextView = 2131625094;
 			
 			// aapt resource value: 0x7F0E0488
-			public static int modifyRound_addGamesBtn = 2131625096;
-			
-			// aapt resource value: 0x7F0E0489
-			public static int modifyRound_confirmBtn = 2131625097;
-			
-			// aapt resource value: 0x7F0E048A
-			public static int modifyRound_gamesChallengesBtn = 2131625098;
+			public static int message_error_label = 2131625096;
 			
 			// aapt resource value: 0x7F0E048B
-			public static int modifyRound_golfersBtn = 2131625099;
+			public static int modifyRound_addGamesBtn = 2131625099;
 			
 			// aapt resource value: 0x7F0E048C
-			public static int modifyRound_privateCheckbox = 2131625100;
+			public static int modifyRound_confirmBtn = 2131625100;
 			
 			// aapt resource value: 0x7F0E048D
-			public static int modifyRound_privateContainer = 2131625101;
+			public static int modifyRound_gamesChallengesBtn = 2131625101;
 			
 			// aapt resource value: 0x7F0E048E
-			public static int modifyRound_privateDescription = 2131625102;
+			public static int modifyRound_golfersBtn = 2131625102;
 			
 			// aapt resource value: 0x7F0E048F
-			public static int modifyRound_privateLockImage = 2131625103;
+			public static int modifyRound_privateCheckbox = 2131625103;
 			
 			// aapt resource value: 0x7F0E0490
-			public static int modifyRound_privateTitle = 2131625104;
+			public static int modifyRound_privateContainer = 2131625104;
 			
 			// aapt resource value: 0x7F0E0491
-			public static int modifyRound_publicCheckbox = 2131625105;
+			public static int modifyRound_privateDescription = 2131625105;
 			
 			// aapt resource value: 0x7F0E0492
-			public static int modifyRound_publicContainer = 2131625106;
+			public static int modifyRound_privateLockImage = 2131625106;
 			
 			// aapt resource value: 0x7F0E0493
-			public static int modifyRound_publicDescription = 2131625107;
+			public static int modifyRound_privateTitle = 2131625107;
 			
 			// aapt resource value: 0x7F0E0494
-			public static int modifyRound_publicLockImage = 2131625108;
+			public static int modifyRound_publicCheckbox = 2131625108;
 			
 			// aapt resource value: 0x7F0E0495
-			public static int modifyRound_publicTitle = 2131625109;
+			public static int modifyRound_publicContainer = 2131625109;
 			
 			// aapt resource value: 0x7F0E0496
-			public static int modifyRound_toggleGroup = 2131625110;
+			public static int modifyRound_publicDescription = 2131625110;
 			
 			// aapt resource value: 0x7F0E0497
-			public static int modifyRound_viewPager = 2131625111;
+			public static int modifyRound_publicLockImage = 2131625111;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int myCompLabel = 2131625117;
+			// aapt resource value: 0x7F0E0498
+			public static int modifyRound_publicTitle = 2131625112;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E0499
+			public static int modifyRound_toggleGroup = 2131625113;
+			
+			// aapt resource value: 0x7F0E049A
+			public static int modifyRound_viewPager = 2131625114;
 			
 			// aapt resource value: 0x7F0E04A0
-			public static int nameLabel = 2131625120;
-			
-			// aapt resource value: 0x7F0E04A1
-			public static int nameProfile = 2131625121;
+			public static int myCompLabel = 2131625120;
 			
 			// aapt resource value: 0x7F0E04A2
-			public static int nameText = 2131625122;
+			public static int name = 2131625122;
 			
 			// aapt resource value: 0x7F0E04A3
-			public static int nameTextLabel = 2131625123;
+			public static int nameLabel = 2131625123;
+			
+			// aapt resource value: 0x7F0E04A4
+			public static int nameProfile = 2131625124;
+			
+			// aapt resource value: 0x7F0E04A5
+			public static int nameText = 2131625125;
 			
 			// aapt resource value: 0x7F0E04A6
-			public static int name_label = 2131625126;
-			
-			// aapt resource value: 0x7F0E04A8
-			public static int navigation_bar = 2131625128;
+			public static int nameTextLabel = 2131625126;
 			
 			// aapt resource value: 0x7F0E04A9
-			public static int navigation_bar_left_button = 2131625129;
-			
-			// aapt resource value: 0x7F0E04AA
-			public static int navigation_bar_right_button = 2131625130;
+			public static int name_label = 2131625129;
 			
 			// aapt resource value: 0x7F0E04AB
-			public static int navigation_bar_title_button = 2131625131;
+			public static int navigation_bar = 2131625131;
+			
+			// aapt resource value: 0x7F0E04AC
+			public static int navigation_bar_left_button = 2131625132;
+			
+			// aapt resource value: 0x7F0E04AD
+			public static int navigation_bar_right_button = 2131625133;
 			
 			// aapt resource value: 0x7F0E04AE
-			public static int netValueTextView = 2131625134;
-			
-			// aapt resource value: 0x7F0E04AF
-			public static int net_container = 2131625135;
-			
-			// aapt resource value: 0x7F0E04B0
-			public static int net_image = 2131625136;
+			public static int navigation_bar_title_button = 2131625134;
 			
 			// aapt resource value: 0x7F0E04B1
-			public static int net_label = 2131625137;
+			public static int netValueTextView = 2131625137;
 			
 			// aapt resource value: 0x7F0E04B2
-			public static int net_to_par_container_view = 2131625138;
+			public static int net_container = 2131625138;
 			
 			// aapt resource value: 0x7F0E04B3
-			public static int net_to_par_label = 2131625139;
+			public static int net_image = 2131625139;
 			
 			// aapt resource value: 0x7F0E04B4
-			public static int network_image_view_current_url = 2131625140;
+			public static int net_label = 2131625140;
 			
 			// aapt resource value: 0x7F0E04B5
-			public static int network_image_view_loading_url = 2131625141;
+			public static int net_to_par_container_view = 2131625141;
 			
 			// aapt resource value: 0x7F0E04B6
-			public static int newBadge = 2131625142;
+			public static int net_to_par_label = 2131625142;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int notice_text_view = 2131625149;
+			// aapt resource value: 0x7F0E04B7
+			public static int network_image_view_current_url = 2131625143;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int openHomepageBtn = 2131625158;
+			// aapt resource value: 0x7F0E04B8
+			public static int network_image_view_loading_url = 2131625144;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int optin_desc = 2131625159;
+			// aapt resource value: 0x7F0E04B9
+			public static int newBadge = 2131625145;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int optin_header = 2131625160;
+			// aapt resource value: 0x7F0E04C0
+			public static int notice_text_view = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C9
-			public static int optin_sub_header = 2131625161;
+			public static int openHomepageBtn = 2131625161;
 			
 			// aapt resource value: 0x7F0E04CA
-			public static int optin_switch = 2131625162;
+			public static int optin_desc = 2131625162;
+			
+			// aapt resource value: 0x7F0E04CB
+			public static int optin_header = 2131625163;
 			
 			// aapt resource value: 0x7F0E04CC
-			public static int option1 = 2131625164;
+			public static int optin_sub_header = 2131625164;
 			
 			// aapt resource value: 0x7F0E04CD
-			public static int option2 = 2131625165;
+			public static int optin_switch = 2131625165;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int option3 = 2131625166;
+			// aapt resource value: 0x7F0E04CF
+			public static int option1 = 2131625167;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int order_img = 2131625172;
+			// aapt resource value: 0x7F0E04D0
+			public static int option2 = 2131625168;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int outerCardView = 2131625177;
+			// aapt resource value: 0x7F0E04D1
+			public static int option3 = 2131625169;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int overflowMenu = 2131625179;
+			// aapt resource value: 0x7F0E04D7
+			public static int order_img = 2131625175;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int parentFrameLayout = 2131625190;
+			// aapt resource value: 0x7F0E04DC
+			public static int outerCardView = 2131625180;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int passwordEd = 2131625197;
+			// aapt resource value: 0x7F0E04DE
+			public static int overflowMenu = 2131625182;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int passwordRecoveryEmailEditText = 2131625198;
-			
-			// aapt resource value: 0x7F0E04EF
-			public static int passwordRecoverySendButton = 2131625199;
+			// aapt resource value: 0x7F0E04E9
+			public static int parentFrameLayout = 2131625193;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int passwordRecoverySubTitleTextView = 2131625200;
+			public static int passwordEd = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F1
-			public static int passwordRecoveryTitleTextView = 2131625201;
+			public static int passwordRecoveryEmailEditText = 2131625201;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int password_ed = 2131625202;
+			public static int passwordRecoverySendButton = 2131625202;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int payout_description_label = 2131625222;
+			// aapt resource value: 0x7F0E04F3
+			public static int passwordRecoverySubTitleTextView = 2131625203;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int payouts_recyclerView = 2131625223;
+			// aapt resource value: 0x7F0E04F4
+			public static int passwordRecoveryTitleTextView = 2131625204;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int pb_editPhoto = 2131625224;
+			// aapt resource value: 0x7F0E04F5
+			public static int password_ed = 2131625205;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int penalties_picker = 2131625238;
+			// aapt resource value: 0x7F0E0509
+			public static int payout_description_label = 2131625225;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int pendingLayout = 2131625239;
+			// aapt resource value: 0x7F0E050A
+			public static int payouts_recyclerView = 2131625226;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int pendingTag = 2131625240;
+			// aapt resource value: 0x7F0E050B
+			public static int pb_editPhoto = 2131625227;
 			
 			// aapt resource value: 0x7F0E0519
-			public static int pendingTextView = 2131625241;
+			public static int penalties_picker = 2131625241;
 			
 			// aapt resource value: 0x7F0E051A
-			public static int pending_layout = 2131625242;
+			public static int pendingLayout = 2131625242;
+			
+			// aapt resource value: 0x7F0E051B
+			public static int pendingTag = 2131625243;
+			
+			// aapt resource value: 0x7F0E051C
+			public static int pendingTextView = 2131625244;
 			
 			// aapt resource value: 0x7F0E051D
-			public static int phoneNumberEd = 2131625245;
+			public static int pending_layout = 2131625245;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phoneNumberField = 2131625246;
+			// aapt resource value: 0x7F0E0520
+			public static int phoneNumberEd = 2131625248;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phoneNumberFieldLayout = 2131625247;
+			// aapt resource value: 0x7F0E0521
+			public static int phoneNumberField = 2131625249;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int phone_number_ed = 2131625251;
-			
-			// aapt resource value: 0x7F0E0524
-			public static int phone_number_il = 2131625252;
-			
-			// aapt resource value: 0x7F0E0525
-			public static int photo_description = 2131625253;
+			// aapt resource value: 0x7F0E0522
+			public static int phoneNumberFieldLayout = 2131625250;
 			
 			// aapt resource value: 0x7F0E0526
-			public static int photo_subTitle = 2131625254;
+			public static int phone_number_ed = 2131625254;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int photo_subtitle = 2131625255;
+			public static int phone_number_il = 2131625255;
 			
 			// aapt resource value: 0x7F0E0528
-			public static int photo_title = 2131625256;
+			public static int photo_description = 2131625256;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int placeholderImageView = 2131625261;
+			// aapt resource value: 0x7F0E0529
+			public static int photo_subTitle = 2131625257;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int playStyleContainerView = 2131625262;
+			// aapt resource value: 0x7F0E052A
+			public static int photo_subtitle = 2131625258;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int playStyleOptionTextView = 2131625263;
+			// aapt resource value: 0x7F0E052B
+			public static int photo_title = 2131625259;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int playStyleOptionsView = 2131625264;
+			public static int placeholderImageView = 2131625264;
 			
 			// aapt resource value: 0x7F0E0531
-			public static int playerImage = 2131625265;
+			public static int playStyleContainerView = 2131625265;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int playerImageView = 2131625266;
+			public static int playStyleOptionTextView = 2131625266;
+			
+			// aapt resource value: 0x7F0E0533
+			public static int playStyleOptionsView = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int playerNameLabel = 2131625268;
+			public static int playerImage = 2131625268;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int playerNameTextView = 2131625269;
+			public static int playerImageView = 2131625269;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int player_header_label = 2131625270;
+			// aapt resource value: 0x7F0E0537
+			public static int playerNameLabel = 2131625271;
+			
+			// aapt resource value: 0x7F0E0538
+			public static int playerNameTextView = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int playersText = 2131625273;
-			
-			// aapt resource value: 0x7F0E053A
-			public static int players_container_view = 2131625274;
-			
-			// aapt resource value: 0x7F0E053B
-			public static int players_scrollview = 2131625275;
+			public static int player_header_label = 2131625273;
 			
 			// aapt resource value: 0x7F0E053C
-			public static int playingWithFavorite = 2131625276;
+			public static int playersText = 2131625276;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int plusSwitch = 2131625277;
+			public static int players_container_view = 2131625277;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_radio = 2131625278;
+			public static int players_scrollview = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int plus_handicap_symbol = 2131625279;
+			public static int playingWithFavorite = 2131625279;
 			
 			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_title = 2131625280;
+			public static int plusSwitch = 2131625280;
 			
 			// aapt resource value: 0x7F0E0541
-			public static int png_defaultProfile = 2131625281;
+			public static int plus_handicap_radio = 2131625281;
 			
 			// aapt resource value: 0x7F0E0542
-			public static int point_container = 2131625282;
+			public static int plus_handicap_symbol = 2131625282;
 			
 			// aapt resource value: 0x7F0E0543
-			public static int point_image = 2131625283;
+			public static int plus_handicap_title = 2131625283;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int point_label = 2131625284;
+			public static int png_defaultProfile = 2131625284;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int popupSubtitleLabel = 2131625294;
+			// aapt resource value: 0x7F0E0545
+			public static int point_container = 2131625285;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int pos_header_label = 2131625295;
+			// aapt resource value: 0x7F0E0546
+			public static int point_image = 2131625286;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int positionTextView = 2131625296;
+			// aapt resource value: 0x7F0E0547
+			public static int point_label = 2131625287;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int position_container = 2131625297;
+			public static int popupSubtitleLabel = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int position_label = 2131625298;
+			public static int pos_header_label = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int positioningView = 2131625299;
+			public static int positionTextView = 2131625299;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int postBtn = 2131625300;
+			public static int position_container = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int postalCodeField = 2131625301;
+			public static int position_label = 2131625301;
 			
 			// aapt resource value: 0x7F0E0556
-			public static int postalCodeFieldLayout = 2131625302;
+			public static int positioningView = 2131625302;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int primaryActionButton = 2131625315;
+			// aapt resource value: 0x7F0E0557
+			public static int postBtn = 2131625303;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int primaryBtn = 2131625316;
+			// aapt resource value: 0x7F0E0558
+			public static int postalCodeField = 2131625304;
+			
+			// aapt resource value: 0x7F0E0559
+			public static int postalCodeFieldLayout = 2131625305;
 			
 			// aapt resource value: 0x7F0E0566
-			public static int primaryImage = 2131625318;
+			public static int primaryActionButton = 2131625318;
 			
 			// aapt resource value: 0x7F0E0567
-			public static int primaryImg = 2131625319;
+			public static int primaryBtn = 2131625319;
 			
 			// aapt resource value: 0x7F0E0569
-			public static int primary_action_button = 2131625321;
+			public static int primaryImage = 2131625321;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int primary_btn = 2131625322;
+			public static int primaryImg = 2131625322;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int privacy_green_check = 2131625324;
+			public static int primary_action_button = 2131625324;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int privacy_loading = 2131625325;
-			
-			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_description = 2131625326;
+			public static int primary_btn = 2131625325;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int privacy_settings_recyclerView = 2131625327;
+			public static int privacy_green_check = 2131625327;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int privacy_settings_value = 2131625328;
+			public static int privacy_loading = 2131625328;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int privacy_settings_value_description = 2131625329;
+			public static int privacy_settings_description = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int privacy_settings_values_recycler_view = 2131625330;
+			public static int privacy_settings_recyclerView = 2131625330;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int privacy_toolbar = 2131625331;
+			public static int privacy_settings_value = 2131625331;
+			
+			// aapt resource value: 0x7F0E0574
+			public static int privacy_settings_value_description = 2131625332;
+			
+			// aapt resource value: 0x7F0E0575
+			public static int privacy_settings_values_recycler_view = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int profileActionButton = 2131625334;
-			
-			// aapt resource value: 0x7F0E0577
-			public static int profile_badge_container = 2131625335;
-			
-			// aapt resource value: 0x7F0E0578
-			public static int profile_image = 2131625336;
+			public static int privacy_toolbar = 2131625334;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int profile_img = 2131625337;
+			public static int profileActionButton = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int profile_initials_view = 2131625338;
+			public static int profile_badge_container = 2131625338;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int progressBar = 2131625339;
+			public static int profile_badge_image = 2131625339;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int promptLayout = 2131625365;
+			// aapt resource value: 0x7F0E057C
+			public static int profile_badge_number_text = 2131625340;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int promptText = 2131625366;
+			// aapt resource value: 0x7F0E057D
+			public static int profile_firstname_lastname = 2131625341;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int providerLogo = 2131625367;
+			// aapt resource value: 0x7F0E057E
+			public static int profile_image = 2131625342;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int publicBtn = 2131625368;
+			// aapt resource value: 0x7F0E057F
+			public static int profile_img = 2131625343;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int purchaseHandicapIndexImage = 2131625370;
+			// aapt resource value: 0x7F0E0580
+			public static int profile_initials_view = 2131625344;
+			
+			// aapt resource value: 0x7F0E0581
+			public static int progressBar = 2131625345;
+			
+			// aapt resource value: 0x7F0E059B
+			public static int promptLayout = 2131625371;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int purchase_handicap_index = 2131625372;
+			public static int promptText = 2131625372;
+			
+			// aapt resource value: 0x7F0E059D
+			public static int providerLogo = 2131625373;
+			
+			// aapt resource value: 0x7F0E059E
+			public static int publicBtn = 2131625374;
 			
 			// aapt resource value: 0x7F0E05A0
-			public static int putts_picker = 2131625376;
+			public static int purchaseHandicapIndexImage = 2131625376;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int quick_back = 2131625379;
-			
-			// aapt resource value: 0x7F0E05A4
-			public static int quick_done = 2131625380;
-			
-			// aapt resource value: 0x7F0E05A5
-			public static int quick_next = 2131625381;
+			// aapt resource value: 0x7F0E05A2
+			public static int purchase_handicap_index = 2131625378;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int quick_num_0_btn = 2131625382;
-			
-			// aapt resource value: 0x7F0E05A7
-			public static int quick_num_1_btn = 2131625383;
-			
-			// aapt resource value: 0x7F0E05A8
-			public static int quick_num_2_btn = 2131625384;
+			public static int putts_picker = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int quick_num_3_btn = 2131625385;
+			public static int quick_back = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int quick_num_4_btn = 2131625386;
+			public static int quick_done = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int quick_num_5_btn = 2131625387;
+			public static int quick_next = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int quick_num_6_btn = 2131625388;
+			public static int quick_num_0_btn = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int quick_num_7_btn = 2131625389;
+			public static int quick_num_1_btn = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int quick_num_8_btn = 2131625390;
+			public static int quick_num_2_btn = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int quick_num_9_btn = 2131625391;
+			public static int quick_num_3_btn = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int rangeText = 2131625392;
+			public static int quick_num_4_btn = 2131625392;
+			
+			// aapt resource value: 0x7F0E05B1
+			public static int quick_num_5_btn = 2131625393;
+			
+			// aapt resource value: 0x7F0E05B2
+			public static int quick_num_6_btn = 2131625394;
+			
+			// aapt resource value: 0x7F0E05B3
+			public static int quick_num_7_btn = 2131625395;
+			
+			// aapt resource value: 0x7F0E05B4
+			public static int quick_num_8_btn = 2131625396;
+			
+			// aapt resource value: 0x7F0E05B5
+			public static int quick_num_9_btn = 2131625397;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int ratingBar = 2131625398;
+			public static int rangeText = 2131625398;
 			
 			// aapt resource value: 0x7F0E05BC
-			public static int rb_star = 2131625404;
+			public static int ratingBar = 2131625404;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int recycler = 2131625416;
+			// aapt resource value: 0x7F0E05C2
+			public static int rb_star = 2131625410;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
-			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView_scores = 2131625419;
-			
-			// aapt resource value: 0x7F0E05CC
-			public static int recyclerView_side_games = 2131625420;
-			
-			// aapt resource value: 0x7F0E05CD
-			public static int recycler_view = 2131625421;
+			// aapt resource value: 0x7F0E05CE
+			public static int recycler = 2131625422;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int regionHeader = 2131625434;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView_scores = 2131625425;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int requestTag = 2131625439;
+			// aapt resource value: 0x7F0E05D2
+			public static int recyclerView_side_games = 2131625426;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int resetPassword = 2131625444;
+			// aapt resource value: 0x7F0E05D3
+			public static int recycler_view = 2131625427;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int reset_map_button = 2131625446;
+			// aapt resource value: 0x7F0E05D5
+			public static int recyclerview = 2131625429;
+			
+			// aapt resource value: 0x7F0E05E0
+			public static int regionHeader = 2131625440;
+			
+			// aapt resource value: 0x7F0E05E5
+			public static int requestTag = 2131625445;
+			
+			// aapt resource value: 0x7F0E05EA
+			public static int resetPassword = 2131625450;
 			
 			// aapt resource value: 0x7F0E05EC
-			public static int review_challenges_rv = 2131625452;
+			public static int reset_map_button = 2131625452;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int review_invite_layout = 2131625453;
+			// aapt resource value: 0x7F0E05F0
+			public static int reviewAppBtn = 2131625456;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int right_overlay_view = 2131625473;
+			// aapt resource value: 0x7F0E05F1
+			public static int reviewCloseImage = 2131625457;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int root_view = 2131625475;
+			// aapt resource value: 0x7F0E05F3
+			public static int reviewMessage = 2131625459;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int roundDescription = 2131625476;
+			// aapt resource value: 0x7F0E05F5
+			public static int review_challenges_rv = 2131625461;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int roundDetail = 2131625477;
-			
-			// aapt resource value: 0x7F0E0606
-			public static int roundPlayCountLabel = 2131625478;
-			
-			// aapt resource value: 0x7F0E0607
-			public static int roundTitle = 2131625479;
-			
-			// aapt resource value: 0x7F0E0608
-			public static int roundTypeClickView = 2131625480;
-			
-			// aapt resource value: 0x7F0E0609
-			public static int roundTypeEditText = 2131625481;
+			// aapt resource value: 0x7F0E05F6
+			public static int review_invite_layout = 2131625462;
 			
 			// aapt resource value: 0x7F0E060A
-			public static int roundTypeInfo = 2131625482;
-			
-			// aapt resource value: 0x7F0E060B
-			public static int roundTypeLayout = 2131625483;
+			public static int right_overlay_view = 2131625482;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int round_invitation_text_view = 2131625484;
+			public static int root_view = 2131625484;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int round_invite_contents = 2131625485;
+			public static int roundDescription = 2131625485;
 			
 			// aapt resource value: 0x7F0E060E
-			public static int round_invite_usga_icon = 2131625486;
+			public static int roundDetail = 2131625486;
 			
 			// aapt resource value: 0x7F0E060F
-			public static int round_invite_verified_icon = 2131625487;
+			public static int roundPlayCountLabel = 2131625487;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int rvSelected = 2131625488;
+			public static int roundTitle = 2131625488;
 			
 			// aapt resource value: 0x7F0E0611
-			public static int rv_settingsValues = 2131625489;
+			public static int roundTypeClickView = 2131625489;
 			
 			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
+			public static int roundTypeEditText = 2131625490;
+			
+			// aapt resource value: 0x7F0E0613
+			public static int roundTypeInfo = 2131625491;
 			
 			// aapt resource value: 0x7F0E0614
-			public static int saveButton = 2131625492;
+			public static int roundTypeLayout = 2131625492;
+			
+			// aapt resource value: 0x7F0E0615
+			public static int round_invitation_text_view = 2131625493;
 			
 			// aapt resource value: 0x7F0E0616
-			public static int save_button = 2131625494;
+			public static int round_invite_contents = 2131625494;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int scoreChart = 2131625495;
+			public static int round_invite_usga_icon = 2131625495;
+			
+			// aapt resource value: 0x7F0E0618
+			public static int round_invite_verified_icon = 2131625496;
+			
+			// aapt resource value: 0x7F0E0619
+			public static int rvSelected = 2131625497;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int score_mode_btn = 2131625498;
+			public static int rv_settingsValues = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int score_mode_container = 2131625499;
+			public static int save = 2131625499;
 			
-			// aapt resource value: 0x7F0E061C
-			public static int score_stats_view = 2131625500;
+			// aapt resource value: 0x7F0E061D
+			public static int saveButton = 2131625501;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int scorecard_stroke_adjust_container = 2131625505;
+			// aapt resource value: 0x7F0E061F
+			public static int save_button = 2131625503;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int scoring_summary_container = 2131625506;
+			// aapt resource value: 0x7F0E0620
+			public static int scoreChart = 2131625504;
 			
 			// aapt resource value: 0x7F0E0623
-			public static int scoring_text_view = 2131625507;
+			public static int score_mode_btn = 2131625507;
+			
+			// aapt resource value: 0x7F0E0624
+			public static int score_mode_container = 2131625508;
 			
 			// aapt resource value: 0x7F0E0625
-			public static int scrollView = 2131625509;
+			public static int score_stats_view = 2131625509;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int searchBar = 2131625510;
-			
-			// aapt resource value: 0x7F0E0628
-			public static int searchView = 2131625512;
+			// aapt resource value: 0x7F0E062A
+			public static int scorecard_stroke_adjust_container = 2131625514;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int secondEarnings = 2131625515;
+			public static int scoring_summary_container = 2131625515;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int secondImageView = 2131625516;
-			
-			// aapt resource value: 0x7F0E062D
-			public static int secondInitialsTCV = 2131625517;
+			public static int scoring_text_view = 2131625516;
 			
 			// aapt resource value: 0x7F0E062E
-			public static int secondView = 2131625518;
+			public static int scrollView = 2131625518;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int secondaryActionButton = 2131625519;
+			public static int searchBar = 2131625519;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int secondary_btn = 2131625520;
+			// aapt resource value: 0x7F0E0631
+			public static int searchView = 2131625521;
 			
 			// aapt resource value: 0x7F0E0634
-			public static int sectionTitleTxt = 2131625524;
+			public static int secondEarnings = 2131625524;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int selectable = 2131625535;
+			// aapt resource value: 0x7F0E0635
+			public static int secondImageView = 2131625525;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int sendButton = 2131625538;
+			// aapt resource value: 0x7F0E0636
+			public static int secondInitialsTCV = 2131625526;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int sendInvitationBtn = 2131625539;
+			// aapt resource value: 0x7F0E0637
+			public static int secondView = 2131625527;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int separator = 2131625540;
+			// aapt resource value: 0x7F0E0638
+			public static int secondaryActionButton = 2131625528;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int signUpButton = 2131625546;
+			// aapt resource value: 0x7F0E0639
+			public static int secondary_btn = 2131625529;
+			
+			// aapt resource value: 0x7F0E063D
+			public static int sectionTitleTxt = 2131625533;
+			
+			// aapt resource value: 0x7F0E0648
+			public static int selectable = 2131625544;
+			
+			// aapt resource value: 0x7F0E064B
+			public static int sendButton = 2131625547;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int skillLevelContainerView = 2131625548;
+			public static int sendFeedbackBtn = 2131625548;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int skillLevelField = 2131625549;
+			public static int sendFeedbackMessageBtn = 2131625549;
 			
 			// aapt resource value: 0x7F0E064E
-			public static int skillLevelFieldLayout = 2131625550;
+			public static int sendInvitationBtn = 2131625550;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int skillLevelLabel = 2131625551;
+			public static int separator = 2131625551;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int skillLevelSpinner = 2131625552;
+			// aapt resource value: 0x7F0E0655
+			public static int signUpButton = 2131625557;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int space = 2131625570;
+			// aapt resource value: 0x7F0E0657
+			public static int skillLevelContainerView = 2131625559;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int spinner_country = 2131625575;
+			// aapt resource value: 0x7F0E0658
+			public static int skillLevelField = 2131625560;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int spinner_state = 2131625576;
+			// aapt resource value: 0x7F0E0659
+			public static int skillLevelFieldLayout = 2131625561;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int stageNameTextView = 2131625580;
+			// aapt resource value: 0x7F0E065A
+			public static int skillLevelLabel = 2131625562;
+			
+			// aapt resource value: 0x7F0E065B
+			public static int skillLevelSpinner = 2131625563;
 			
 			// aapt resource value: 0x7F0E066D
-			public static int stage_details_label = 2131625581;
+			public static int space = 2131625581;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int startBtn = 2131625582;
+			// aapt resource value: 0x7F0E0672
+			public static int spinner_country = 2131625586;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int stateField = 2131625588;
-			
-			// aapt resource value: 0x7F0E0675
-			public static int stateFieldLayout = 2131625589;
-			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E0673
+			public static int spinner_state = 2131625587;
 			
 			// aapt resource value: 0x7F0E0677
-			public static int state_label = 2131625591;
+			public static int stageNameTextView = 2131625591;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int staticPlaceholderContainer = 2131625594;
+			// aapt resource value: 0x7F0E0678
+			public static int stage_details_label = 2131625592;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int static_information_view_container = 2131625595;
+			// aapt resource value: 0x7F0E0679
+			public static int startBtn = 2131625593;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int status = 2131625597;
-			
-			// aapt resource value: 0x7F0E067E
-			public static int statusText = 2131625598;
+			// aapt resource value: 0x7F0E067F
+			public static int stateField = 2131625599;
 			
 			// aapt resource value: 0x7F0E0680
-			public static int strokes_picker = 2131625600;
+			public static int stateFieldLayout = 2131625600;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int subTitleTextView = 2131625603;
+			// aapt resource value: 0x7F0E0681
+			public static int stateProvinceSpinner = 2131625601;
+			
+			// aapt resource value: 0x7F0E0682
+			public static int state_label = 2131625602;
+			
+			// aapt resource value: 0x7F0E0685
+			public static int staticPlaceholderContainer = 2131625605;
+			
+			// aapt resource value: 0x7F0E0686
+			public static int static_information_view_container = 2131625606;
 			
 			// aapt resource value: 0x7F0E0688
-			public static int subtitle = 2131625608;
+			public static int status = 2131625608;
 			
 			// aapt resource value: 0x7F0E0689
-			public static int subtitleLabel = 2131625609;
+			public static int statusText = 2131625609;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int subtitleTextLabel = 2131625611;
+			public static int strokes_picker = 2131625611;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int subtitle_label = 2131625613;
+			// aapt resource value: 0x7F0E068E
+			public static int subTitleTextView = 2131625614;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int swipeContainer = 2131625621;
+			// aapt resource value: 0x7F0E0693
+			public static int subtitle = 2131625619;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
+			// aapt resource value: 0x7F0E0694
+			public static int subtitleLabel = 2131625620;
+			
+			// aapt resource value: 0x7F0E0696
+			public static int subtitleTextLabel = 2131625622;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int swipeRefreshLayout = 2131625624;
+			public static int subtitle_label = 2131625624;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipe_refresh = 2131625626;
-			
-			// aapt resource value: 0x7F0E069B
-			public static int swipe_refresh_layout = 2131625627;
-			
-			// aapt resource value: 0x7F0E069E
-			public static int switchTracking = 2131625630;
-			
-			// aapt resource value: 0x7F0E069F
-			public static int switch_handicap = 2131625631;
-			
-			// aapt resource value: 0x7F0E06A1
-			public static int switch_side_game_item_is_enabled = 2131625633;
+			// aapt resource value: 0x7F0E06A0
+			public static int swipeContainer = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int tabBarLy = 2131625634;
+			public static int swipeRefresh = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int tabContainerLy = 2131625635;
+			public static int swipeRefreshLayout = 2131625635;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int teeInfoTextView = 2131625648;
+			// aapt resource value: 0x7F0E06A5
+			public static int swipe_refresh = 2131625637;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int text1 = 2131625661;
+			// aapt resource value: 0x7F0E06A6
+			public static int swipe_refresh_layout = 2131625638;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int text2 = 2131625662;
+			// aapt resource value: 0x7F0E06A9
+			public static int switchTracking = 2131625641;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textCircleView = 2131625663;
+			// aapt resource value: 0x7F0E06AA
+			public static int switch_handicap = 2131625642;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int textLabel = 2131625664;
+			// aapt resource value: 0x7F0E06AC
+			public static int switch_side_game_item_is_enabled = 2131625644;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int textView = 2131625665;
+			// aapt resource value: 0x7F0E06AD
+			public static int tabBarLy = 2131625645;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int textView2 = 2131625666;
+			// aapt resource value: 0x7F0E06AE
+			public static int tabContainerLy = 2131625646;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int textView3 = 2131625667;
+			// aapt resource value: 0x7F0E06BB
+			public static int teeInfoTextView = 2131625659;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int textView5 = 2131625668;
+			// aapt resource value: 0x7F0E06C8
+			public static int text1 = 2131625672;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int textViewTitle = 2131625670;
-			
-			// aapt resource value: 0x7F0E06C7
-			public static int text_circle_view_guest = 2131625671;
+			// aapt resource value: 0x7F0E06C9
+			public static int text2 = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int thirdEarnings = 2131625674;
+			public static int textCircleView = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int thirdImageView = 2131625675;
+			public static int textLabel = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int thirdInitialsTCV = 2131625676;
+			public static int textView = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int thirdView = 2131625677;
+			public static int textView2 = 2131625677;
+			
+			// aapt resource value: 0x7F0E06CE
+			public static int textView3 = 2131625678;
+			
+			// aapt resource value: 0x7F0E06CF
+			public static int textView5 = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int thru_header_label = 2131625681;
+			public static int textViewTitle = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D2
-			public static int thru_label = 2131625682;
+			public static int text_circle_view_guest = 2131625682;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int timeLabel = 2131625684;
+			// aapt resource value: 0x7F0E06D5
+			public static int thirdEarnings = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06D6
+			public static int thirdImageView = 2131625686;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			// aapt resource value: 0x7F0E06D7
+			public static int thirdInitialsTCV = 2131625687;
+			
+			// aapt resource value: 0x7F0E06D8
+			public static int thirdView = 2131625688;
+			
+			// aapt resource value: 0x7F0E06DC
+			public static int thru_header_label = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int titleText = 2131625693;
-			
-			// aapt resource value: 0x7F0E06DE
-			public static int titleTextLabel = 2131625694;
+			public static int thru_label = 2131625693;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
-			
-			// aapt resource value: 0x7F0E06E1
-			public static int title_label = 2131625697;
-			
-			// aapt resource value: 0x7F0E06E3
-			public static int toParTextView = 2131625699;
-			
-			// aapt resource value: 0x7F0E06E4
-			public static int to_par_header_label = 2131625700;
+			public static int timeLabel = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int to_par_label = 2131625701;
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int toast_alert = 2131625707;
+			// aapt resource value: 0x7F0E06E6
+			public static int titleLabel = 2131625702;
+			
+			// aapt resource value: 0x7F0E06E8
+			public static int titleText = 2131625704;
+			
+			// aapt resource value: 0x7F0E06E9
+			public static int titleTextLabel = 2131625705;
+			
+			// aapt resource value: 0x7F0E06EA
+			public static int titleTextView = 2131625706;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int toast_header = 2131625708;
+			public static int title_label = 2131625708;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int toast_screen = 2131625709;
+			// aapt resource value: 0x7F0E06EE
+			public static int toParTextView = 2131625710;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			public static int to_par_header_label = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbarTitle = 2131625713;
-			
-			// aapt resource value: 0x7F0E06F2
-			public static int toolbar_layout = 2131625714;
+			// aapt resource value: 0x7F0E06F0
+			public static int to_par_label = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F6
-			public static int topMargin = 2131625718;
+			public static int toast_alert = 2131625718;
+			
+			// aapt resource value: 0x7F0E06F7
+			public static int toast_header = 2131625719;
+			
+			// aapt resource value: 0x7F0E06F8
+			public static int toast_screen = 2131625720;
+			
+			// aapt resource value: 0x7F0E06FA
+			public static int toolbar = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int totalValueTextView = 2131625724;
+			public static int toolbarTitle = 2131625724;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int total_wager_text_view = 2131625730;
+			// aapt resource value: 0x7F0E06FD
+			public static int toolbar_layout = 2131625725;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int totals_container_view = 2131625731;
+			// aapt resource value: 0x7F0E0701
+			public static int topMargin = 2131625729;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int totals_scrollview = 2131625732;
+			// aapt resource value: 0x7F0E0707
+			public static int totalValueTextView = 2131625735;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int tv_account_settings = 2131625754;
+			// aapt resource value: 0x7F0E070D
+			public static int total_wager_text_view = 2131625741;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int tv_averageScoreLabel = 2131625755;
+			// aapt resource value: 0x7F0E070E
+			public static int totals_container_view = 2131625742;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int tv_course_address = 2131625756;
-			
-			// aapt resource value: 0x7F0E071E
-			public static int tv_course_title = 2131625758;
-			
-			// aapt resource value: 0x7F0E0723
-			public static int tv_friendCountLabel = 2131625763;
-			
-			// aapt resource value: 0x7F0E0724
-			public static int tv_game_amount = 2131625764;
+			// aapt resource value: 0x7F0E070F
+			public static int totals_scrollview = 2131625743;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int tv_game_description = 2131625765;
+			public static int tv_account_settings = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int tv_game_title = 2131625766;
+			public static int tv_averageScoreLabel = 2131625766;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int tv_golfers_header = 2131625767;
+			public static int tv_course_address = 2131625767;
+			
+			// aapt resource value: 0x7F0E0729
+			public static int tv_course_title = 2131625769;
+			
+			// aapt resource value: 0x7F0E072E
+			public static int tv_friendCountLabel = 2131625774;
+			
+			// aapt resource value: 0x7F0E072F
+			public static int tv_game_amount = 2131625775;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int tv_player_SendInvites = 2131625776;
+			public static int tv_game_description = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int tv_player_address = 2131625777;
+			public static int tv_game_title = 2131625777;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int tv_player_initials = 2131625778;
+			public static int tv_golfers_header = 2131625778;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int tv_player_name = 2131625779;
+			// aapt resource value: 0x7F0E073B
+			public static int tv_player_SendInvites = 2131625787;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int tv_privacySettingDescription = 2131625782;
+			// aapt resource value: 0x7F0E073C
+			public static int tv_player_address = 2131625788;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int tv_reviewcount = 2131625783;
+			// aapt resource value: 0x7F0E073D
+			public static int tv_player_initials = 2131625789;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int tv_roundPlayCountLabel = 2131625786;
+			// aapt resource value: 0x7F0E073E
+			public static int tv_player_name = 2131625790;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int txtViewAmount = 2131625799;
+			// aapt resource value: 0x7F0E0741
+			public static int tv_privacySettingDescription = 2131625793;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int txtViewDesc = 2131625800;
+			// aapt resource value: 0x7F0E0742
+			public static int tv_reviewcount = 2131625794;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int txtViewHandicap = 2131625801;
+			// aapt resource value: 0x7F0E0745
+			public static int tv_roundPlayCountLabel = 2131625797;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int txtViewStatus = 2131625802;
-			
-			// aapt resource value: 0x7F0E074B
-			public static int txtViewTitle = 2131625803;
-			
-			// aapt resource value: 0x7F0E074D
-			public static int txt_handicap = 2131625805;
-			
-			// aapt resource value: 0x7F0E074E
-			public static int txt_handicap_index = 2131625806;
-			
-			// aapt resource value: 0x7F0E074F
-			public static int txt_handicap_subtitle = 2131625807;
+			// aapt resource value: 0x7F0E0752
+			public static int txtViewAmount = 2131625810;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int upArrow = 2131625811;
+			public static int txtViewDesc = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int updateProfileButton = 2131625812;
+			public static int txtViewHandicap = 2131625812;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int update_handicap_text = 2131625813;
+			public static int txtViewStatus = 2131625813;
+			
+			// aapt resource value: 0x7F0E0756
+			public static int txtViewTitle = 2131625814;
+			
+			// aapt resource value: 0x7F0E0758
+			public static int txt_handicap = 2131625816;
+			
+			// aapt resource value: 0x7F0E0759
+			public static int txt_handicap_index = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int userHour = 2131625818;
-			
-			// aapt resource value: 0x7F0E075B
-			public static int userImage = 2131625819;
-			
-			// aapt resource value: 0x7F0E075C
-			public static int userImageView = 2131625820;
-			
-			// aapt resource value: 0x7F0E075D
-			public static int userInitialsTextView = 2131625821;
+			public static int txt_handicap_subtitle = 2131625818;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int userInitialsView = 2131625822;
+			public static int upArrow = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int userNameTextView = 2131625823;
+			public static int updateProfileButton = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int userPhotoImageView = 2131625824;
+			public static int update_handicap_text = 2131625824;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int userPhotoInitialsView = 2131625825;
-			
-			// aapt resource value: 0x7F0E0762
-			public static int userPhotoView = 2131625826;
-			
-			// aapt resource value: 0x7F0E0763
-			public static int user_circle_photo = 2131625827;
-			
-			// aapt resource value: 0x7F0E0764
-			public static int user_circle_text = 2131625828;
+			// aapt resource value: 0x7F0E0765
+			public static int userHour = 2131625829;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int user_name_text = 2131625830;
+			public static int userImage = 2131625830;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int username = 2131625831;
+			public static int userImageView = 2131625831;
 			
 			// aapt resource value: 0x7F0E0768
-			public static int usernameEd = 2131625832;
+			public static int userInitialsTextView = 2131625832;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int usernameField = 2131625833;
+			public static int userInitialsView = 2131625833;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int usernameFieldLayout = 2131625834;
+			public static int userNameTextView = 2131625834;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int usernameLabel = 2131625835;
+			public static int userPhotoImageView = 2131625835;
 			
 			// aapt resource value: 0x7F0E076C
-			public static int v_menu_action = 2131625836;
+			public static int userPhotoInitialsView = 2131625836;
+			
+			// aapt resource value: 0x7F0E076D
+			public static int userPhotoView = 2131625837;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int valueLabel = 2131625838;
+			public static int user_circle_photo = 2131625838;
+			
+			// aapt resource value: 0x7F0E076F
+			public static int user_circle_text = 2131625839;
+			
+			// aapt resource value: 0x7F0E0771
+			public static int user_name_text = 2131625841;
+			
+			// aapt resource value: 0x7F0E0772
+			public static int username = 2131625842;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int usernameEd = 2131625843;
 			
 			// aapt resource value: 0x7F0E0774
-			public static int verifiedIcon = 2131625844;
+			public static int usernameField = 2131625844;
 			
 			// aapt resource value: 0x7F0E0775
-			public static int verifiedTextView = 2131625845;
+			public static int usernameFieldLayout = 2131625845;
+			
+			// aapt resource value: 0x7F0E0776
+			public static int usernameLabel = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int vertical_scrollview = 2131625847;
+			public static int v_menu_action = 2131625847;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int view = 2131625848;
+			// aapt resource value: 0x7F0E0779
+			public static int valueLabel = 2131625849;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int viewAnimator = 2131625850;
+			// aapt resource value: 0x7F0E077F
+			public static int verifiedIcon = 2131625855;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int viewDone = 2131625852;
+			// aapt resource value: 0x7F0E0780
+			public static int verifiedTextView = 2131625856;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int viewPager = 2131625853;
+			// aapt resource value: 0x7F0E0782
+			public static int vertical_scrollview = 2131625858;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int viewSwitcher = 2131625854;
+			// aapt resource value: 0x7F0E0783
+			public static int view = 2131625859;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int wager_profile_image = 2131625870;
+			// aapt resource value: 0x7F0E0785
+			public static int viewAnimator = 2131625861;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int wager_profile_image_cv = 2131625871;
+			// aapt resource value: 0x7F0E0787
+			public static int viewDone = 2131625863;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int wagers_info_layout = 2131625872;
+			// aapt resource value: 0x7F0E0788
+			public static int viewPager = 2131625864;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int welteren_privacy_policy_description = 2131625879;
+			// aapt resource value: 0x7F0E0789
+			public static int viewSwitcher = 2131625865;
 			
 			// aapt resource value: 0x7F0E0799
-			public static int wind_arrow_view = 2131625881;
+			public static int wager_profile_image = 2131625881;
 			
 			// aapt resource value: 0x7F0E079A
-			public static int wind_direction_label = 2131625882;
+			public static int wager_profile_image_cv = 2131625882;
 			
 			// aapt resource value: 0x7F0E079B
-			public static int wind_speed_label = 2131625883;
-			
-			// aapt resource value: 0x7F0E079F
-			public static int xBtn = 2131625887;
-			
-			// aapt resource value: 0x7F0E07A0
-			public static int xact_content = 2131625888;
+			public static int wagers_info_layout = 2131625883;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int zipcodeEd = 2131625890;
+			public static int welteren_privacy_policy_description = 2131625890;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int zipcodeEdLayout = 2131625891;
+			// aapt resource value: 0x7F0E07A4
+			public static int wind_arrow_view = 2131625892;
+			
+			// aapt resource value: 0x7F0E07A5
+			public static int wind_direction_label = 2131625893;
+			
+			// aapt resource value: 0x7F0E07A6
+			public static int wind_speed_label = 2131625894;
+			
+			// aapt resource value: 0x7F0E07AA
+			public static int xBtn = 2131625898;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int xact_content = 2131625899;
+			
+			// aapt resource value: 0x7F0E07AD
+			public static int zipcodeEd = 2131625901;
+			
+			// aapt resource value: 0x7F0E07AE
+			public static int zipcodeEdLayout = 2131625902;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3570,6 +3603,9 @@ namespace CyleRa.Compete.Droid {
 			
 			// aapt resource value: 0x7F040028
 			public static int CustomToastXFragment = 2130968616;
+			
+			// aapt resource value: 0x7F0C00B5
+			public static int CustomerProfileItem = 2131493045;
 			
 			// aapt resource value: 0x7F040029
 			public static int FeatureCardListView = 2130968617;

@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int iv_restaurantimage = 2131624960;
+			// aapt resource value: 0x7F0E0402
+			public static int iv_restaurantimage = 2131624962;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int ll_star_container = 2131625022;
+			// aapt resource value: 0x7F0E0440
+			public static int ll_star_container = 2131625024;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int rb_star = 2131625404;
+			// aapt resource value: 0x7F0E05C2
+			public static int rb_star = 2131625410;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int tv_course_address = 2131625756;
+			// aapt resource value: 0x7F0E0727
+			public static int tv_course_address = 2131625767;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int tv_course_title = 2131625758;
+			// aapt resource value: 0x7F0E0729
+			public static int tv_course_title = 2131625769;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int tv_reviewcount = 2131625783;
+			// aapt resource value: 0x7F0E0742
+			public static int tv_reviewcount = 2131625794;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int v_menu_action = 2131625836;
+			// aapt resource value: 0x7F0E0777
+			public static int v_menu_action = 2131625847;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

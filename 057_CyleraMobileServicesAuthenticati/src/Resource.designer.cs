@@ -85,191 +85,191 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00CE
 			public static int age_switch = 2131624142;
 			
-			// aapt resource value: 0x7F0E010A
-			public static int blocker = 2131624202;
-			
-			// aapt resource value: 0x7F0E016E
-			public static int cityEd = 2131624302;
+			// aapt resource value: 0x7F0E010B
+			public static int blocker = 2131624203;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int cityField = 2131624303;
+			public static int cityEd = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int cityFieldLayout = 2131624304;
+			public static int cityField = 2131624304;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int closeBtn = 2131624311;
+			// aapt resource value: 0x7F0E0171
+			public static int cityFieldLayout = 2131624305;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int continueAsGuest = 2131624360;
+			// aapt resource value: 0x7F0E0178
+			public static int closeBtn = 2131624312;
 			
 			// aapt resource value: 0x7F0E01A9
-			public static int continueBtn = 2131624361;
+			public static int continueAsGuest = 2131624361;
 			
 			// aapt resource value: 0x7F0E01AA
-			public static int continueButton = 2131624362;
+			public static int continueBtn = 2131624362;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int countrySpinner = 2131624373;
+			// aapt resource value: 0x7F0E01AB
+			public static int continueButton = 2131624363;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int createAccountBtn = 2131624402;
+			// aapt resource value: 0x7F0E01B6
+			public static int countrySpinner = 2131624374;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int dateOfBirthField = 2131624420;
+			// aapt resource value: 0x7F0E01D3
+			public static int createAccountBtn = 2131624403;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int dateOfBirthFieldLayout = 2131624421;
+			// aapt resource value: 0x7F0E01E6
+			public static int dateOfBirthField = 2131624422;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int emailAddressField = 2131624500;
+			// aapt resource value: 0x7F0E01E7
+			public static int dateOfBirthFieldLayout = 2131624423;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int emailAddressFieldLayout = 2131624501;
+			// aapt resource value: 0x7F0E0236
+			public static int emailAddressField = 2131624502;
 			
 			// aapt resource value: 0x7F0E0237
-			public static int emailEd = 2131624503;
+			public static int emailAddressFieldLayout = 2131624503;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int email_address_ed = 2131624507;
+			// aapt resource value: 0x7F0E0239
+			public static int emailEd = 2131624505;
 			
-			// aapt resource value: 0x7F0E023C
-			public static int email_address_il = 2131624508;
+			// aapt resource value: 0x7F0E023D
+			public static int email_address_ed = 2131624509;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int firstNameEd = 2131624623;
+			// aapt resource value: 0x7F0E023E
+			public static int email_address_il = 2131624510;
 			
 			// aapt resource value: 0x7F0E02B1
-			public static int firstNameField = 2131624625;
+			public static int firstNameEd = 2131624625;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int firstNameFieldLayout = 2131624626;
+			// aapt resource value: 0x7F0E02B3
+			public static int firstNameField = 2131624627;
 			
-			// aapt resource value: 0x7F0E02F2
-			public static int genderSpinner = 2131624690;
+			// aapt resource value: 0x7F0E02B4
+			public static int firstNameFieldLayout = 2131624628;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int gnImage = 2131624717;
+			// aapt resource value: 0x7F0E02F4
+			public static int genderSpinner = 2131624692;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int handicapContainerView = 2131624768;
-			
-			// aapt resource value: 0x7F0E0341
-			public static int handicapDecreaseValueImage = 2131624769;
+			// aapt resource value: 0x7F0E030F
+			public static int gnImage = 2131624719;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int handicapDecreaseValueView = 2131624770;
+			public static int handicapContainerView = 2131624770;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int handicapIncreaseValueImage = 2131624774;
+			// aapt resource value: 0x7F0E0343
+			public static int handicapDecreaseValueImage = 2131624771;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int handicapIncreaseValueView = 2131624775;
+			// aapt resource value: 0x7F0E0344
+			public static int handicapDecreaseValueView = 2131624772;
 			
-			// aapt resource value: 0x7F0E034C
-			public static int handicapSlider = 2131624780;
+			// aapt resource value: 0x7F0E0348
+			public static int handicapIncreaseValueImage = 2131624776;
 			
-			// aapt resource value: 0x7F0E034D
-			public static int handicapStaticLabel = 2131624781;
+			// aapt resource value: 0x7F0E0349
+			public static int handicapIncreaseValueView = 2131624777;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int handicapValueLabel = 2131624784;
+			// aapt resource value: 0x7F0E034E
+			public static int handicapSlider = 2131624782;
 			
-			// aapt resource value: 0x7F0E03A4
-			public static int imageViewStep = 2131624868;
+			// aapt resource value: 0x7F0E034F
+			public static int handicapStaticLabel = 2131624783;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lastNameEd = 2131624996;
+			// aapt resource value: 0x7F0E0352
+			public static int handicapValueLabel = 2131624786;
+			
+			// aapt resource value: 0x7F0E03A6
+			public static int imageViewStep = 2131624870;
 			
 			// aapt resource value: 0x7F0E0426
-			public static int lastNameField = 2131624998;
+			public static int lastNameEd = 2131624998;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int lastNameFieldLayout = 2131624999;
+			// aapt resource value: 0x7F0E0428
+			public static int lastNameField = 2131625000;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int logInBtn = 2131625033;
+			// aapt resource value: 0x7F0E0429
+			public static int lastNameFieldLayout = 2131625001;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int loginBenefitsLabel = 2131625034;
+			// aapt resource value: 0x7F0E044B
+			public static int logInBtn = 2131625035;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int optin_desc = 2131625159;
-			
-			// aapt resource value: 0x7F0E04C8
-			public static int optin_header = 2131625160;
-			
-			// aapt resource value: 0x7F0E04C9
-			public static int optin_sub_header = 2131625161;
+			// aapt resource value: 0x7F0E044C
+			public static int loginBenefitsLabel = 2131625036;
 			
 			// aapt resource value: 0x7F0E04CA
-			public static int optin_switch = 2131625162;
+			public static int optin_desc = 2131625162;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int passwordEd = 2131625197;
+			// aapt resource value: 0x7F0E04CB
+			public static int optin_header = 2131625163;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int password_ed = 2131625202;
+			// aapt resource value: 0x7F0E04CC
+			public static int optin_sub_header = 2131625164;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int phoneNumberEd = 2131625245;
+			// aapt resource value: 0x7F0E04CD
+			public static int optin_switch = 2131625165;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phoneNumberField = 2131625246;
+			// aapt resource value: 0x7F0E04F0
+			public static int passwordEd = 2131625200;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phoneNumberFieldLayout = 2131625247;
+			// aapt resource value: 0x7F0E04F5
+			public static int password_ed = 2131625205;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int phone_number_ed = 2131625251;
+			// aapt resource value: 0x7F0E0520
+			public static int phoneNumberEd = 2131625248;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int phone_number_il = 2131625252;
+			// aapt resource value: 0x7F0E0521
+			public static int phoneNumberField = 2131625249;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int postalCodeField = 2131625301;
+			// aapt resource value: 0x7F0E0522
+			public static int phoneNumberFieldLayout = 2131625250;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int postalCodeFieldLayout = 2131625302;
+			// aapt resource value: 0x7F0E0526
+			public static int phone_number_ed = 2131625254;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int resetPassword = 2131625444;
+			// aapt resource value: 0x7F0E0527
+			public static int phone_number_il = 2131625255;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int spinner_country = 2131625575;
+			// aapt resource value: 0x7F0E0558
+			public static int postalCodeField = 2131625304;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int spinner_state = 2131625576;
+			// aapt resource value: 0x7F0E0559
+			public static int postalCodeFieldLayout = 2131625305;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E05EA
+			public static int resetPassword = 2131625450;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int state_label = 2131625591;
+			// aapt resource value: 0x7F0E0672
+			public static int spinner_country = 2131625586;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E0673
+			public static int spinner_state = 2131625587;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int updateProfileButton = 2131625812;
+			// aapt resource value: 0x7F0E0681
+			public static int stateProvinceSpinner = 2131625601;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int usernameEd = 2131625832;
+			// aapt resource value: 0x7F0E0682
+			public static int state_label = 2131625602;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int usernameField = 2131625833;
+			// aapt resource value: 0x7F0E06FA
+			public static int toolbar = 2131625722;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int usernameFieldLayout = 2131625834;
+			// aapt resource value: 0x7F0E075F
+			public static int updateProfileButton = 2131625823;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int viewAnimator = 2131625850;
+			// aapt resource value: 0x7F0E0773
+			public static int usernameEd = 2131625843;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int zipcodeEd = 2131625890;
+			// aapt resource value: 0x7F0E0774
+			public static int usernameField = 2131625844;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int zipcodeEdLayout = 2131625891;
+			// aapt resource value: 0x7F0E0775
+			public static int usernameFieldLayout = 2131625845;
+			
+			// aapt resource value: 0x7F0E0785
+			public static int viewAnimator = 2131625861;
+			
+			// aapt resource value: 0x7F0E07AD
+			public static int zipcodeEd = 2131625901;
+			
+			// aapt resource value: 0x7F0E07AE
+			public static int zipcodeEdLayout = 2131625902;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -212,560 +212,560 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00F5
 			public static int avaliable_promoted_campaign_title_textview = 2131624181;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int badge = 2131624194;
-			
 			// aapt resource value: 0x7F0E0103
-			public static int badgeView = 2131624195;
+			public static int badge = 2131624195;
 			
 			// aapt resource value: 0x7F0E0104
-			public static int badge_image = 2131624196;
+			public static int badgeView = 2131624196;
 			
-			// aapt resource value: 0x7F0E0113
-			public static int bottomSeparator = 2131624211;
+			// aapt resource value: 0x7F0E0105
+			public static int badge_image = 2131624197;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_sheet = 2131624214;
+			// aapt resource value: 0x7F0E0114
+			public static int bottomSeparator = 2131624212;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_view = 2131624216;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_sheet = 2131624215;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int btn_filter = 2131624232;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_view = 2131624217;
 			
 			// aapt resource value: 0x7F0E0129
-			public static int btn_filter_now = 2131624233;
+			public static int btn_filter = 2131624233;
 			
-			// aapt resource value: 0x7F0E0130
-			public static int btn_reset_filter = 2131624240;
+			// aapt resource value: 0x7F0E012A
+			public static int btn_filter_now = 2131624234;
 			
-			// aapt resource value: 0x7F0E013A
-			public static int button_review = 2131624250;
+			// aapt resource value: 0x7F0E0131
+			public static int btn_reset_filter = 2131624241;
 			
-			// aapt resource value: 0x7F0E0164
-			public static int chip_distance = 2131624292;
+			// aapt resource value: 0x7F0E013B
+			public static int button_review = 2131624251;
 			
 			// aapt resource value: 0x7F0E0165
-			public static int chip_golfers = 2131624293;
+			public static int chip_distance = 2131624293;
 			
 			// aapt resource value: 0x7F0E0166
-			public static int chip_holes = 2131624294;
+			public static int chip_golfers = 2131624294;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int chip_hotdeal = 2131624295;
+			public static int chip_holes = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_media = 2131624296;
+			public static int chip_hotdeal = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_price = 2131624297;
+			public static int chip_media = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_privateCourses = 2131624298;
+			public static int chip_price = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_sort = 2131624299;
+			public static int chip_privateCourses = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_time = 2131624300;
+			public static int chip_sort = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chips_scroll = 2131624301;
+			public static int chip_time = 2131624301;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int close_btn = 2131624314;
+			// aapt resource value: 0x7F0E016E
+			public static int chips_scroll = 2131624302;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int collapsingToolbarLayout = 2131624317;
+			// aapt resource value: 0x7F0E017B
+			public static int close_btn = 2131624315;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int comment = 2131624319;
+			// aapt resource value: 0x7F0E017E
+			public static int collapsingToolbarLayout = 2131624318;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E0180
+			public static int comment = 2131624320;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int coordinator = 2131624367;
+			// aapt resource value: 0x7F0E0194
+			public static int container = 2131624340;
 			
-			// aapt resource value: 0x7F0E01C6
-			public static int course_action = 2131624390;
+			// aapt resource value: 0x7F0E01B0
+			public static int coordinator = 2131624368;
 			
 			// aapt resource value: 0x7F0E01C7
-			public static int course_address = 2131624391;
+			public static int course_action = 2131624391;
 			
 			// aapt resource value: 0x7F0E01C8
-			public static int course_cond_rb = 2131624392;
+			public static int course_address = 2131624392;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int course_distance = 2131624396;
+			// aapt resource value: 0x7F0E01C9
+			public static int course_cond_rb = 2131624393;
 			
 			// aapt resource value: 0x7F0E01CD
-			public static int course_image = 2131624397;
+			public static int course_distance = 2131624397;
 			
 			// aapt resource value: 0x7F0E01CE
-			public static int course_ly_rb = 2131624398;
+			public static int course_image = 2131624398;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int course_name = 2131624399;
+			public static int course_ly_rb = 2131624399;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
+			// aapt resource value: 0x7F0E01D0
+			public static int course_name = 2131624400;
 			
-			// aapt resource value: 0x7F0E01E8
-			public static int date_action = 2131624424;
-			
-			// aapt resource value: 0x7F0E01E9
-			public static int date_selector = 2131624425;
+			// aapt resource value: 0x7F0E01E4
+			public static int date = 2131624420;
 			
 			// aapt resource value: 0x7F0E01EA
-			public static int date_value = 2131624426;
+			public static int date_action = 2131624426;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int deal_badge = 2131624431;
+			// aapt resource value: 0x7F0E01EB
+			public static int date_selector = 2131624427;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
+			// aapt resource value: 0x7F0E01EC
+			public static int date_value = 2131624428;
 			
-			// aapt resource value: 0x7F0E020A
-			public static int details = 2131624458;
+			// aapt resource value: 0x7F0E01F1
+			public static int deal_badge = 2131624433;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int details_value = 2131624464;
+			// aapt resource value: 0x7F0E0200
+			public static int description = 2131624448;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int distance_bar = 2131624467;
+			// aapt resource value: 0x7F0E020C
+			public static int details = 2131624460;
 			
-			// aapt resource value: 0x7F0E0217
-			public static int distance_value = 2131624471;
+			// aapt resource value: 0x7F0E0212
+			public static int details_value = 2131624466;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int eighteen_hole = 2131624498;
+			// aapt resource value: 0x7F0E0215
+			public static int distance_bar = 2131624469;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int error_action = 2131624530;
+			// aapt resource value: 0x7F0E0219
+			public static int distance_value = 2131624473;
 			
-			// aapt resource value: 0x7F0E025F
-			public static int expand_comment = 2131624543;
+			// aapt resource value: 0x7F0E0234
+			public static int eighteen_hole = 2131624500;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int expanded_border_cardView = 2131624544;
+			// aapt resource value: 0x7F0E0254
+			public static int error_action = 2131624532;
 			
 			// aapt resource value: 0x7F0E0261
-			public static int expanded_buy_button = 2131624545;
+			public static int expand_comment = 2131624545;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int expanded_cart_imageview = 2131624546;
+			public static int expanded_border_cardView = 2131624546;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int expanded_deals_only_imageview = 2131624547;
+			public static int expanded_buy_button = 2131624547;
 			
 			// aapt resource value: 0x7F0E0264
-			public static int expanded_deals_only_linearLayout = 2131624548;
+			public static int expanded_cart_imageview = 2131624548;
 			
 			// aapt resource value: 0x7F0E0265
-			public static int expanded_deals_only_textview = 2131624549;
+			public static int expanded_deals_only_imageview = 2131624549;
 			
 			// aapt resource value: 0x7F0E0266
-			public static int expanded_elrelix_deal_tag_imageView = 2131624550;
+			public static int expanded_deals_only_linearLayout = 2131624550;
 			
 			// aapt resource value: 0x7F0E0267
-			public static int expanded_error_button = 2131624551;
+			public static int expanded_deals_only_textview = 2131624551;
 			
 			// aapt resource value: 0x7F0E0268
-			public static int expanded_error_textView = 2131624552;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624552;
 			
 			// aapt resource value: 0x7F0E0269
-			public static int expanded_hole_18_imageview = 2131624553;
+			public static int expanded_error_button = 2131624553;
 			
 			// aapt resource value: 0x7F0E026A
-			public static int expanded_hole_9_imageview = 2131624554;
+			public static int expanded_error_textView = 2131624554;
 			
 			// aapt resource value: 0x7F0E026B
-			public static int expanded_multirate_textview = 2131624555;
+			public static int expanded_hole_18_imageview = 2131624555;
 			
 			// aapt resource value: 0x7F0E026C
-			public static int expanded_players_count_textview = 2131624556;
+			public static int expanded_hole_9_imageview = 2131624556;
 			
 			// aapt resource value: 0x7F0E026D
-			public static int expanded_price_textview = 2131624557;
+			public static int expanded_multirate_textview = 2131624557;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int expanded_time_textview = 2131624558;
+			public static int expanded_players_count_textview = 2131624558;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int fab_filters = 2131624564;
+			// aapt resource value: 0x7F0E026F
+			public static int expanded_price_textview = 2131624559;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int fab_map = 2131624568;
+			// aapt resource value: 0x7F0E0270
+			public static int expanded_time_textview = 2131624560;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int facility_search_close_imageview = 2131624582;
+			// aapt resource value: 0x7F0E0276
+			public static int fab_filters = 2131624566;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int facility_search_title_textview = 2131624583;
+			// aapt resource value: 0x7F0E027A
+			public static int fab_map = 2131624570;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int featured_badge = 2131624591;
+			// aapt resource value: 0x7F0E0288
+			public static int facility_search_close_imageview = 2131624584;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int filter_container = 2131624601;
+			// aapt resource value: 0x7F0E0289
+			public static int facility_search_title_textview = 2131624585;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int filter_price = 2131624602;
+			// aapt resource value: 0x7F0E0291
+			public static int featured_badge = 2131624593;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int filter_time = 2131624603;
+			public static int filter_container = 2131624603;
 			
-			// aapt resource value: 0x7F0E02C4
-			public static int four_golfers = 2131624644;
+			// aapt resource value: 0x7F0E029C
+			public static int filter_price = 2131624604;
 			
-			// aapt resource value: 0x7F0E02E5
-			public static int front_frame = 2131624677;
+			// aapt resource value: 0x7F0E029D
+			public static int filter_time = 2131624605;
 			
-			// aapt resource value: 0x7F0E030E
-			public static int go_back = 2131624718;
+			// aapt resource value: 0x7F0E02C6
+			public static int four_golfers = 2131624646;
 			
-			// aapt resource value: 0x7F0E030F
-			public static int go_next = 2131624719;
+			// aapt resource value: 0x7F0E02E7
+			public static int front_frame = 2131624679;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int golfer_count = 2131624727;
+			// aapt resource value: 0x7F0E0310
+			public static int go_back = 2131624720;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int golfer_value = 2131624737;
+			// aapt resource value: 0x7F0E0311
+			public static int go_next = 2131624721;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int header = 2131624800;
+			// aapt resource value: 0x7F0E0319
+			public static int golfer_count = 2131624729;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int header_course_name = 2131624804;
+			// aapt resource value: 0x7F0E0323
+			public static int golfer_value = 2131624739;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int highestRated = 2131624807;
+			// aapt resource value: 0x7F0E0362
+			public static int header = 2131624802;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int holes = 2131624835;
+			// aapt resource value: 0x7F0E0366
+			public static int header_course_name = 2131624806;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int holes_count = 2131624839;
+			// aapt resource value: 0x7F0E0369
+			public static int highestRated = 2131624809;
 			
-			// aapt resource value: 0x7F0E038F
-			public static int hot_label = 2131624847;
+			// aapt resource value: 0x7F0E0385
+			public static int holes = 2131624837;
 			
-			// aapt resource value: 0x7F0E0390
-			public static int hotdeal_switch = 2131624848;
+			// aapt resource value: 0x7F0E0389
+			public static int holes_count = 2131624841;
+			
+			// aapt resource value: 0x7F0E0391
+			public static int hot_label = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int hour_bar = 2131624850;
+			public static int hotdeal_switch = 2131624850;
 			
-			// aapt resource value: 0x7F0E0393
-			public static int hour_value = 2131624851;
+			// aapt resource value: 0x7F0E0394
+			public static int hour_bar = 2131624852;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E0395
+			public static int hour_value = 2131624853;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int img_gallery = 2131624878;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int indicator_container = 2131624896;
+			// aapt resource value: 0x7F0E03B0
+			public static int img_gallery = 2131624880;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int information = 2131624902;
+			// aapt resource value: 0x7F0E03C2
+			public static int indicator_container = 2131624898;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int location = 2131625030;
+			// aapt resource value: 0x7F0E03C8
+			public static int information = 2131624904;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int lowestRated = 2131625041;
+			// aapt resource value: 0x7F0E0448
+			public static int location = 2131625032;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int map = 2131625061;
+			// aapt resource value: 0x7F0E0453
+			public static int lowestRated = 2131625043;
 			
 			// aapt resource value: 0x7F0E0467
-			public static int map_container_address = 2131625063;
-			
-			// aapt resource value: 0x7F0E0468
-			public static int map_view = 2131625064;
+			public static int map = 2131625063;
 			
 			// aapt resource value: 0x7F0E0469
-			public static int media_switch = 2131625065;
+			public static int map_container_address = 2131625065;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int money_value = 2131625114;
+			// aapt resource value: 0x7F0E046B
+			public static int media_switch = 2131625067;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int nine_hole = 2131625146;
+			// aapt resource value: 0x7F0E049D
+			public static int money_value = 2131625117;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int off_course_rb = 2131625152;
+			// aapt resource value: 0x7F0E04A2
+			public static int name = 2131625122;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int one_golfer = 2131625156;
+			// aapt resource value: 0x7F0E04BD
+			public static int nine_hole = 2131625149;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int par = 2131625186;
+			// aapt resource value: 0x7F0E04C3
+			public static int off_course_rb = 2131625155;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int pc_applicable_for_textView = 2131625225;
+			// aapt resource value: 0x7F0E04C7
+			public static int one_golfer = 2131625159;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int pc_blackout_dates_textView = 2131625226;
-			
-			// aapt resource value: 0x7F0E050B
-			public static int pc_description_textview = 2131625227;
+			// aapt resource value: 0x7F0E04E5
+			public static int par = 2131625189;
 			
 			// aapt resource value: 0x7F0E050C
-			public static int pc_gp_savings_textView = 2131625228;
+			public static int pc_applicable_for_textView = 2131625228;
 			
 			// aapt resource value: 0x7F0E050D
-			public static int pc_icon_imageView = 2131625229;
+			public static int pc_blackout_dates_textView = 2131625229;
 			
 			// aapt resource value: 0x7F0E050E
-			public static int pc_linearlayout = 2131625230;
+			public static int pc_description_textview = 2131625230;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int pc_stackable_message_textView = 2131625231;
+			public static int pc_gp_savings_textView = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int pc_title_textview = 2131625232;
+			public static int pc_icon_imageView = 2131625232;
 			
 			// aapt resource value: 0x7F0E0511
-			public static int pc_valid_dates_header_textView = 2131625233;
+			public static int pc_linearlayout = 2131625233;
 			
 			// aapt resource value: 0x7F0E0512
-			public static int pc_valid_dates_textView = 2131625234;
+			public static int pc_stackable_message_textView = 2131625234;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int pc_valid_times_header_textView = 2131625235;
+			public static int pc_title_textview = 2131625235;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int pc_valid_times_textView = 2131625236;
+			public static int pc_valid_dates_header_textView = 2131625236;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int perks_image = 2131625243;
+			// aapt resource value: 0x7F0E0515
+			public static int pc_valid_dates_textView = 2131625237;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int place_play_rb = 2131625259;
+			// aapt resource value: 0x7F0E0516
+			public static int pc_valid_times_header_textView = 2131625238;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int place_selector = 2131625260;
+			// aapt resource value: 0x7F0E0517
+			public static int pc_valid_times_textView = 2131625239;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int price = 2131625306;
+			// aapt resource value: 0x7F0E051E
+			public static int perks_image = 2131625246;
+			
+			// aapt resource value: 0x7F0E052E
+			public static int place_play_rb = 2131625262;
+			
+			// aapt resource value: 0x7F0E052F
+			public static int place_selector = 2131625263;
 			
 			// aapt resource value: 0x7F0E055D
-			public static int price_bar = 2131625309;
-			
-			// aapt resource value: 0x7F0E055E
-			public static int price_range = 2131625310;
+			public static int price = 2131625309;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int price_text = 2131625312;
+			public static int price_bar = 2131625312;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int privateCourse_switch = 2131625332;
+			// aapt resource value: 0x7F0E0561
+			public static int price_range = 2131625313;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int private_badge = 2131625333;
+			// aapt resource value: 0x7F0E0563
+			public static int price_text = 2131625315;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int progress_bar_review = 2131625340;
+			// aapt resource value: 0x7F0E0577
+			public static int privateCourse_switch = 2131625335;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int promoted_campaign_promos_relativelayout = 2131625358;
+			// aapt resource value: 0x7F0E0578
+			public static int private_badge = 2131625336;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int promoted_campaign_view = 2131625359;
+			// aapt resource value: 0x7F0E0582
+			public static int progress_bar_review = 2131625346;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int promoted_campaign_view_background = 2131625360;
+			// aapt resource value: 0x7F0E0594
+			public static int promoted_campaign_promos_relativelayout = 2131625364;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int promoted_campaign_view_close_imageview = 2131625361;
+			// aapt resource value: 0x7F0E0595
+			public static int promoted_campaign_view = 2131625365;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int promoted_campaign_view_recyclerview = 2131625362;
+			// aapt resource value: 0x7F0E0596
+			public static int promoted_campaign_view_background = 2131625366;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int promoted_campaign_view_title_textview = 2131625363;
+			// aapt resource value: 0x7F0E0597
+			public static int promoted_campaign_view_close_imageview = 2131625367;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int rate_name_value = 2131625393;
+			// aapt resource value: 0x7F0E0598
+			public static int promoted_campaign_view_recyclerview = 2131625368;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int rating = 2131625396;
+			// aapt resource value: 0x7F0E0599
+			public static int promoted_campaign_view_title_textview = 2131625369;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int ratingBar = 2131625398;
+			// aapt resource value: 0x7F0E05B7
+			public static int rate_name_value = 2131625399;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int rating_bar = 2131625400;
+			// aapt resource value: 0x7F0E05BA
+			public static int rating = 2131625402;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recomended = 2131625415;
+			// aapt resource value: 0x7F0E05BC
+			public static int ratingBar = 2131625404;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05BE
+			public static int rating_bar = 2131625406;
+			
+			// aapt resource value: 0x7F0E05CD
+			public static int recomended = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			public static int recyclerView = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D5
-			public static int refresh_map_btn = 2131625429;
+			public static int recyclerview = 2131625429;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int reviewSubmittedView = 2131625451;
+			// aapt resource value: 0x7F0E05DB
+			public static int refresh_map_btn = 2131625435;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int review_rb = 2131625454;
+			// aapt resource value: 0x7F0E05F4
+			public static int reviewSubmittedView = 2131625460;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int reviewsWebView = 2131625456;
+			// aapt resource value: 0x7F0E05F7
+			public static int review_rb = 2131625463;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int reviews_number = 2131625457;
+			// aapt resource value: 0x7F0E05F9
+			public static int reviewsWebView = 2131625465;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
+			// aapt resource value: 0x7F0E05FA
+			public static int reviews_number = 2131625466;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int saveView = 2131625493;
+			// aapt resource value: 0x7F0E061B
+			public static int save = 2131625499;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int selectable = 2131625535;
+			// aapt resource value: 0x7F0E061E
+			public static int saveView = 2131625502;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int slope = 2131625554;
-			
-			// aapt resource value: 0x7F0E0655
-			public static int smartPlay_badge = 2131625557;
-			
-			// aapt resource value: 0x7F0E0659
-			public static int sort_btn = 2131625561;
-			
-			// aapt resource value: 0x7F0E065A
-			public static int sort_by = 2131625562;
-			
-			// aapt resource value: 0x7F0E065B
-			public static int sort_distance = 2131625563;
-			
-			// aapt resource value: 0x7F0E065C
-			public static int sort_name = 2131625564;
+			// aapt resource value: 0x7F0E0648
+			public static int selectable = 2131625544;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int sort_price = 2131625565;
-			
-			// aapt resource value: 0x7F0E065E
-			public static int sort_rating = 2131625566;
-			
-			// aapt resource value: 0x7F0E065F
-			public static int sort_relevance = 2131625567;
+			public static int slope = 2131625565;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int sort_time = 2131625568;
-			
-			// aapt resource value: 0x7F0E0663
-			public static int space_after_feature = 2131625571;
+			public static int smartPlay_badge = 2131625568;
 			
 			// aapt resource value: 0x7F0E0664
-			public static int space_after_perks = 2131625572;
+			public static int sort_btn = 2131625572;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int space_after_private = 2131625573;
+			public static int sort_by = 2131625573;
+			
+			// aapt resource value: 0x7F0E0666
+			public static int sort_distance = 2131625574;
+			
+			// aapt resource value: 0x7F0E0667
+			public static int sort_name = 2131625575;
+			
+			// aapt resource value: 0x7F0E0668
+			public static int sort_price = 2131625576;
+			
+			// aapt resource value: 0x7F0E0669
+			public static int sort_rating = 2131625577;
 			
 			// aapt resource value: 0x7F0E066A
-			public static int sponsorImage = 2131625578;
+			public static int sort_relevance = 2131625578;
 			
 			// aapt resource value: 0x7F0E066B
-			public static int staff_friend_rb = 2131625579;
+			public static int sort_time = 2131625579;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int stats_container = 2131625596;
+			// aapt resource value: 0x7F0E066E
+			public static int space_after_feature = 2131625582;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int swiperefresh = 2131625628;
+			// aapt resource value: 0x7F0E066F
+			public static int space_after_perks = 2131625583;
+			
+			// aapt resource value: 0x7F0E0670
+			public static int space_after_private = 2131625584;
+			
+			// aapt resource value: 0x7F0E0675
+			public static int sponsorImage = 2131625589;
+			
+			// aapt resource value: 0x7F0E0676
+			public static int staff_friend_rb = 2131625590;
+			
+			// aapt resource value: 0x7F0E0687
+			public static int stats_container = 2131625607;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int tag_holes_value = 2131625639;
+			public static int swiperefresh = 2131625639;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int tag_more_action = 2131625640;
+			// aapt resource value: 0x7F0E06B2
+			public static int tag_holes_value = 2131625650;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int tag_par_value = 2131625641;
+			// aapt resource value: 0x7F0E06B3
+			public static int tag_more_action = 2131625651;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int tag_yard_value = 2131625642;
+			// aapt resource value: 0x7F0E06B4
+			public static int tag_par_value = 2131625652;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int three_golfers = 2131625679;
-			
-			// aapt resource value: 0x7F0E06D3
-			public static int time = 2131625683;
-			
-			// aapt resource value: 0x7F0E06D8
-			public static int time_range = 2131625688;
+			// aapt resource value: 0x7F0E06B5
+			public static int tag_yard_value = 2131625653;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			public static int three_golfers = 2131625690;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int title_bar = 2131625696;
+			// aapt resource value: 0x7F0E06DE
+			public static int time = 2131625694;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06E3
+			public static int time_range = 2131625699;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int topAnnoucement = 2131625715;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int topAnnoucementWebview = 2131625716;
+			// aapt resource value: 0x7F0E06EB
+			public static int title_bar = 2131625707;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int top_pick_badge = 2131625719;
+			// aapt resource value: 0x7F0E06FA
+			public static int toolbar = 2131625722;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int top_view = 2131625720;
+			// aapt resource value: 0x7F0E06FE
+			public static int topAnnoucement = 2131625726;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int total_number = 2131625727;
+			public static int topAnnoucementWebview = 2131625727;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int total_rb = 2131625728;
+			// aapt resource value: 0x7F0E0702
+			public static int top_pick_badge = 2131625730;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int total_review = 2131625729;
+			// aapt resource value: 0x7F0E0703
+			public static int top_view = 2131625731;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int two_golfers = 2131625794;
+			// aapt resource value: 0x7F0E070A
+			public static int total_number = 2131625738;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int value_rb = 2131625840;
+			// aapt resource value: 0x7F0E070B
+			public static int total_rb = 2131625739;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int verified = 2131625843;
+			// aapt resource value: 0x7F0E070C
+			public static int total_review = 2131625740;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int viewAllBtn = 2131625849;
+			// aapt resource value: 0x7F0E074D
+			public static int two_golfers = 2131625805;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int view_pager = 2131625856;
+			// aapt resource value: 0x7F0E077B
+			public static int value_rb = 2131625851;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int webView = 2131625874;
+			// aapt resource value: 0x7F0E077E
+			public static int verified = 2131625854;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int write_reviews_button = 2131625886;
+			// aapt resource value: 0x7F0E0784
+			public static int viewAllBtn = 2131625860;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int yardage = 2131625889;
+			// aapt resource value: 0x7F0E078B
+			public static int view_pager = 2131625867;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int webView = 2131625885;
+			
+			// aapt resource value: 0x7F0E07A9
+			public static int write_reviews_button = 2131625897;
+			
+			// aapt resource value: 0x7F0E07AC
+			public static int yardage = 2131625900;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

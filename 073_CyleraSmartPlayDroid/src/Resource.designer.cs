@@ -187,434 +187,434 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00F1
 			public static int arrow_up_card = 2131624177;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int backgroundEffect = 2131624189;
-			
-			// aapt resource value: 0x7F0E0100
-			public static int background_imageView = 2131624192;
+			// aapt resource value: 0x7F0E00FE
+			public static int backgroundEffect = 2131624190;
 			
 			// aapt resource value: 0x7F0E0101
-			public static int background_layout = 2131624193;
+			public static int background_imageView = 2131624193;
 			
-			// aapt resource value: 0x7F0E0112
-			public static int bottomFringeImage = 2131624210;
+			// aapt resource value: 0x7F0E0102
+			public static int background_layout = 2131624194;
 			
-			// aapt resource value: 0x7F0E0119
-			public static int btExpandedWithService = 2131624217;
+			// aapt resource value: 0x7F0E0113
+			public static int bottomFringeImage = 2131624211;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithoutService = 2131624218;
+			public static int btExpandedWithService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btInCourseOrders = 2131624219;
+			public static int btExpandedWithoutService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrdersImage = 2131624220;
+			public static int btInCourseOrders = 2131624220;
 			
-			// aapt resource value: 0x7F0E012D
-			public static int btn_place_order = 2131624237;
+			// aapt resource value: 0x7F0E011D
+			public static int btInCourseOrdersImage = 2131624221;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int button = 2131624244;
+			// aapt resource value: 0x7F0E012E
+			public static int btn_place_order = 2131624238;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int call_us = 2131624252;
+			// aapt resource value: 0x7F0E0135
+			public static int button = 2131624245;
 			
-			// aapt resource value: 0x7F0E014F
-			public static int card_container = 2131624271;
+			// aapt resource value: 0x7F0E013D
+			public static int call_us = 2131624253;
 			
 			// aapt resource value: 0x7F0E0150
-			public static int cart_action = 2131624272;
+			public static int card_container = 2131624272;
 			
 			// aapt resource value: 0x7F0E0151
-			public static int cart_badge = 2131624273;
+			public static int cart_action = 2131624273;
 			
 			// aapt resource value: 0x7F0E0152
-			public static int cart_quantity = 2131624274;
+			public static int cart_badge = 2131624274;
 			
 			// aapt resource value: 0x7F0E0153
-			public static int cart_view_animator = 2131624275;
+			public static int cart_quantity = 2131624275;
 			
-			// aapt resource value: 0x7F0E015C
-			public static int checkout_button = 2131624284;
+			// aapt resource value: 0x7F0E0154
+			public static int cart_view_animator = 2131624276;
 			
-			// aapt resource value: 0x7F0E0163
-			public static int chevronImageView = 2131624291;
+			// aapt resource value: 0x7F0E015D
+			public static int checkout_button = 2131624285;
 			
-			// aapt resource value: 0x7F0E0176
-			public static int close = 2131624310;
+			// aapt resource value: 0x7F0E0164
+			public static int chevronImageView = 2131624292;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int close_card = 2131624315;
+			// aapt resource value: 0x7F0E0177
+			public static int close = 2131624311;
 			
-			// aapt resource value: 0x7F0E0184
-			public static int competeNoteLabel = 2131624324;
+			// aapt resource value: 0x7F0E017C
+			public static int close_card = 2131624316;
 			
-			// aapt resource value: 0x7F0E018B
-			public static int confirmationLabel = 2131624331;
+			// aapt resource value: 0x7F0E0185
+			public static int competeNoteLabel = 2131624325;
 			
-			// aapt resource value: 0x7F0E0199
-			public static int container_loading = 2131624345;
+			// aapt resource value: 0x7F0E018C
+			public static int confirmationLabel = 2131624332;
 			
 			// aapt resource value: 0x7F0E019A
-			public static int container_order_list = 2131624346;
+			public static int container_loading = 2131624346;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int courseAddressTextView = 2131624376;
+			// aapt resource value: 0x7F0E019B
+			public static int container_order_list = 2131624347;
 			
 			// aapt resource value: 0x7F0E01B9
-			public static int courseDeliveryButton = 2131624377;
+			public static int courseAddressTextView = 2131624377;
 			
 			// aapt resource value: 0x7F0E01BA
-			public static int courseDeliveryButton_disabled_whitewash = 2131624378;
+			public static int courseDeliveryButton = 2131624378;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int courseNameTextView = 2131624383;
+			// aapt resource value: 0x7F0E01BB
+			public static int courseDeliveryButton_disabled_whitewash = 2131624379;
 			
 			// aapt resource value: 0x7F0E01C0
-			public static int courseNoteLabel = 2131624384;
+			public static int courseNameTextView = 2131624384;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_address = 2131624391;
+			// aapt resource value: 0x7F0E01C1
+			public static int courseNoteLabel = 2131624385;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_container = 2131624393;
+			// aapt resource value: 0x7F0E01C8
+			public static int course_address = 2131624392;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_image = 2131624397;
+			// aapt resource value: 0x7F0E01CA
+			public static int course_container = 2131624394;
 			
-			// aapt resource value: 0x7F0E01CF
-			public static int course_name = 2131624399;
+			// aapt resource value: 0x7F0E01CE
+			public static int course_image = 2131624398;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
+			// aapt resource value: 0x7F0E01D0
+			public static int course_name = 2131624400;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int deliveryIcon = 2131624439;
-			
-			// aapt resource value: 0x7F0E01F8
-			public static int deliveryMessageTextView = 2131624440;
+			// aapt resource value: 0x7F0E01E4
+			public static int date = 2131624420;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int deliveryMethodTextView = 2131624441;
+			public static int deliveryIcon = 2131624441;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int deliveryOptionInfoButton = 2131624442;
+			public static int deliveryMessageTextView = 2131624442;
 			
 			// aapt resource value: 0x7F0E01FB
-			public static int deliveryOptionsHeaderTV = 2131624443;
+			public static int deliveryMethodTextView = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int delivery_option_info_body = 2131624444;
+			public static int deliveryOptionInfoButton = 2131624444;
 			
 			// aapt resource value: 0x7F0E01FD
-			public static int delivery_option_info_title = 2131624445;
+			public static int deliveryOptionsHeaderTV = 2131624445;
 			
 			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
+			public static int delivery_option_info_body = 2131624446;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int eight_golfers_option = 2131624496;
+			// aapt resource value: 0x7F0E01FF
+			public static int delivery_option_info_title = 2131624447;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int exploreMenuButton = 2131624563;
+			// aapt resource value: 0x7F0E0200
+			public static int description = 2131624448;
 			
-			// aapt resource value: 0x7F0E027C
-			public static int facilityImageView = 2131624572;
+			// aapt resource value: 0x7F0E0232
+			public static int eight_golfers_option = 2131624498;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int facilityLabel = 2131624578;
+			// aapt resource value: 0x7F0E0275
+			public static int exploreMenuButton = 2131624565;
+			
+			// aapt resource value: 0x7F0E027E
+			public static int facilityImageView = 2131624574;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int facilityNameTextView = 2131624580;
+			public static int facilityLabel = 2131624580;
 			
-			// aapt resource value: 0x7F0E02B6
-			public static int five_golfer_option = 2131624630;
+			// aapt resource value: 0x7F0E0286
+			public static int facilityNameTextView = 2131624582;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int four_golfers_option = 2131624645;
+			// aapt resource value: 0x7F0E02B8
+			public static int five_golfer_option = 2131624632;
 			
-			// aapt resource value: 0x7F0E02D3
-			public static int fragment_ad_view = 2131624659;
+			// aapt resource value: 0x7F0E02C7
+			public static int four_golfers_option = 2131624647;
 			
-			// aapt resource value: 0x7F0E0319
-			public static int golfer_count_selection_action = 2131624729;
-			
-			// aapt resource value: 0x7F0E031A
-			public static int golfer_count_selection_four = 2131624730;
+			// aapt resource value: 0x7F0E02D5
+			public static int fragment_ad_view = 2131624661;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int golfer_count_selection_group = 2131624731;
+			public static int golfer_count_selection_action = 2131624731;
 			
 			// aapt resource value: 0x7F0E031C
-			public static int golfer_count_selection_one = 2131624732;
+			public static int golfer_count_selection_four = 2131624732;
 			
 			// aapt resource value: 0x7F0E031D
-			public static int golfer_count_selection_three = 2131624733;
+			public static int golfer_count_selection_group = 2131624733;
 			
 			// aapt resource value: 0x7F0E031E
-			public static int golfer_count_selection_title = 2131624734;
+			public static int golfer_count_selection_one = 2131624734;
 			
 			// aapt resource value: 0x7F0E031F
-			public static int golfer_count_selection_two = 2131624735;
+			public static int golfer_count_selection_three = 2131624735;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int golfersLabel = 2131624739;
+			// aapt resource value: 0x7F0E0320
+			public static int golfer_count_selection_title = 2131624736;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int group_image = 2131624757;
+			// aapt resource value: 0x7F0E0321
+			public static int golfer_count_selection_two = 2131624737;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E0325
+			public static int golfersLabel = 2131624741;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageBackground = 2131624857;
+			// aapt resource value: 0x7F0E0337
+			public static int group_image = 2131624759;
+			
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
 			// aapt resource value: 0x7F0E039B
-			public static int imageIcon = 2131624859;
+			public static int imageBackground = 2131624859;
 			
 			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
-			
-			// aapt resource value: 0x7F0E039E
-			public static int imageView2 = 2131624862;
+			public static int imageIcon = 2131624861;
 			
 			// aapt resource value: 0x7F0E039F
-			public static int imageView4 = 2131624863;
+			public static int imageView = 2131624863;
 			
 			// aapt resource value: 0x7F0E03A0
-			public static int imageViewContainer = 2131624864;
+			public static int imageView2 = 2131624864;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int image_card = 2131624871;
+			// aapt resource value: 0x7F0E03A1
+			public static int imageView4 = 2131624865;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int inner_container = 2131624911;
+			// aapt resource value: 0x7F0E03A2
+			public static int imageViewContainer = 2131624866;
 			
-			// aapt resource value: 0x7F0E03E4
-			public static int invoiceItemLayout = 2131624932;
+			// aapt resource value: 0x7F0E03A9
+			public static int image_card = 2131624873;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int landing_page_view_animator = 2131624994;
+			// aapt resource value: 0x7F0E03D1
+			public static int inner_container = 2131624913;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int loadingContainer = 2131625026;
+			// aapt resource value: 0x7F0E03E6
+			public static int invoiceItemLayout = 2131624934;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int mainNoteLabel = 2131625055;
+			// aapt resource value: 0x7F0E0424
+			public static int landing_page_view_animator = 2131624996;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0444
+			public static int loadingContainer = 2131625028;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int message_container = 2131625092;
+			// aapt resource value: 0x7F0E0461
+			public static int mainNoteLabel = 2131625057;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int modify_img = 2131625112;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int modify_text = 2131625113;
+			// aapt resource value: 0x7F0E0487
+			public static int message_container = 2131625095;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E049B
+			public static int modify_img = 2131625115;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int nearby_card_image = 2131625132;
+			// aapt resource value: 0x7F0E049C
+			public static int modify_text = 2131625116;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int nearby_card_image_shadow = 2131625133;
+			// aapt resource value: 0x7F0E04A2
+			public static int name = 2131625122;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int number = 2131625150;
+			// aapt resource value: 0x7F0E04AF
+			public static int nearby_card_image = 2131625135;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int number_card = 2131625151;
+			// aapt resource value: 0x7F0E04B0
+			public static int nearby_card_image_shadow = 2131625136;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int one_golfer_option = 2131625157;
+			// aapt resource value: 0x7F0E04C1
+			public static int number = 2131625153;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int order = 2131625167;
+			// aapt resource value: 0x7F0E04C2
+			public static int number_card = 2131625154;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int order_delivered = 2131625168;
-			
-			// aapt resource value: 0x7F0E04D1
-			public static int order_header_icon = 2131625169;
+			// aapt resource value: 0x7F0E04C8
+			public static int one_golfer_option = 2131625160;
 			
 			// aapt resource value: 0x7F0E04D2
-			public static int order_header_text = 2131625170;
+			public static int order = 2131625170;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int order_header_text_status = 2131625171;
+			public static int order_delivered = 2131625171;
+			
+			// aapt resource value: 0x7F0E04D4
+			public static int order_header_icon = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D5
-			public static int order_number = 2131625173;
+			public static int order_header_text = 2131625173;
 			
 			// aapt resource value: 0x7F0E04D6
-			public static int orders_caption_status_layout = 2131625174;
+			public static int order_header_text_status = 2131625174;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int orerPlacedTextView = 2131625175;
+			// aapt resource value: 0x7F0E04D8
+			public static int order_number = 2131625176;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int overlay_imageView = 2131625182;
+			// aapt resource value: 0x7F0E04D9
+			public static int orders_caption_status_layout = 2131625177;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int parent_container = 2131625191;
+			// aapt resource value: 0x7F0E04DA
+			public static int orerPlacedTextView = 2131625178;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int parent_selected = 2131625192;
+			// aapt resource value: 0x7F0E04E1
+			public static int overlay_imageView = 2131625185;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int payCheckinHeaderLayout = 2131625204;
+			// aapt resource value: 0x7F0E04EA
+			public static int parent_container = 2131625194;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int paymentInfoLabel = 2131625212;
+			// aapt resource value: 0x7F0E04EB
+			public static int parent_selected = 2131625195;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phone_number = 2131625250;
+			// aapt resource value: 0x7F0E04F7
+			public static int payCheckinHeaderLayout = 2131625207;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int pickUpButn = 2131625257;
+			// aapt resource value: 0x7F0E04FF
+			public static int paymentInfoLabel = 2131625215;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int pickUpButn_disabled_whitewash = 2131625258;
+			// aapt resource value: 0x7F0E0525
+			public static int phone_number = 2131625253;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int price = 2131625306;
+			// aapt resource value: 0x7F0E052C
+			public static int pickUpButn = 2131625260;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int purchaseBtn = 2131625369;
+			// aapt resource value: 0x7F0E052D
+			public static int pickUpButn_disabled_whitewash = 2131625261;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int purchateTotalLabel = 2131625374;
+			// aapt resource value: 0x7F0E055D
+			public static int price = 2131625309;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int quantity = 2131625377;
+			// aapt resource value: 0x7F0E059F
+			public static int purchaseBtn = 2131625375;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05A4
+			public static int purchateTotalLabel = 2131625380;
+			
+			// aapt resource value: 0x7F0E05A7
+			public static int quantity = 2131625383;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E05D0
-			public static int recyclerviewGroup = 2131625424;
+			// aapt resource value: 0x7F0E05D5
+			public static int recyclerview = 2131625429;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview_course = 2131625425;
+			// aapt resource value: 0x7F0E05D6
+			public static int recyclerviewGroup = 2131625430;
 			
-			// aapt resource value: 0x7F0E05D2
-			public static int recyclerview_payment = 2131625426;
+			// aapt resource value: 0x7F0E05D7
+			public static int recyclerview_course = 2131625431;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int recyclerview_product = 2131625427;
+			// aapt resource value: 0x7F0E05D8
+			public static int recyclerview_payment = 2131625432;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int recyclerview_total = 2131625428;
+			// aapt resource value: 0x7F0E05D9
+			public static int recyclerview_product = 2131625433;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int remove = 2131625437;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerview_total = 2131625434;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int reservationDetailsLabel = 2131625442;
+			// aapt resource value: 0x7F0E05E3
+			public static int remove = 2131625443;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int rightTitleTextView = 2131625471;
+			// aapt resource value: 0x7F0E05E8
+			public static int reservationDetailsLabel = 2131625448;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int scrollView = 2131625509;
+			// aapt resource value: 0x7F0E0608
+			public static int rightTitleTextView = 2131625480;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int server_name = 2131625541;
+			// aapt resource value: 0x7F0E062E
+			public static int scrollView = 2131625518;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int seven_golfers_option = 2131625543;
+			// aapt resource value: 0x7F0E0650
+			public static int server_name = 2131625552;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int six_golfers_option = 2131625547;
-			
-			// aapt resource value: 0x7F0E0653
-			public static int smMenuViewRight = 2131625555;
-			
-			// aapt resource value: 0x7F0E0654
-			public static int smartPlayCheckInMessage = 2131625556;
+			// aapt resource value: 0x7F0E0652
+			public static int seven_golfers_option = 2131625554;
 			
 			// aapt resource value: 0x7F0E0656
-			public static int smartplayMenu = 2131625558;
+			public static int six_golfers_option = 2131625558;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int sml = 2131625559;
+			// aapt resource value: 0x7F0E065E
+			public static int smMenuViewRight = 2131625566;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int startOrderButton = 2131625583;
+			// aapt resource value: 0x7F0E065F
+			public static int smartPlayCheckInMessage = 2131625567;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int status = 2131625597;
+			// aapt resource value: 0x7F0E0661
+			public static int smartplayMenu = 2131625569;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int subTitleRightTextView = 2131625602;
+			// aapt resource value: 0x7F0E0662
+			public static int sml = 2131625570;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subtitleTextView = 2131625612;
+			// aapt resource value: 0x7F0E067A
+			public static int startOrderButton = 2131625594;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int swipeToRefresh = 2131625625;
+			// aapt resource value: 0x7F0E0688
+			public static int status = 2131625608;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int teeTimeRating = 2131625652;
+			// aapt resource value: 0x7F0E068D
+			public static int subTitleRightTextView = 2131625613;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int textView2 = 2131625666;
+			// aapt resource value: 0x7F0E0697
+			public static int subtitleTextView = 2131625623;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int textView3 = 2131625667;
+			// aapt resource value: 0x7F0E06A4
+			public static int swipeToRefresh = 2131625636;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int three_golfers_option = 2131625680;
+			// aapt resource value: 0x7F0E06BF
+			public static int teeTimeRating = 2131625663;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int time = 2131625683;
+			// aapt resource value: 0x7F0E06CD
+			public static int textView2 = 2131625677;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int time_header_text = 2131625687;
+			// aapt resource value: 0x7F0E06CE
+			public static int textView3 = 2131625678;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06DB
+			public static int three_golfers_option = 2131625691;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
+			// aapt resource value: 0x7F0E06DE
+			public static int time = 2131625694;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06E2
+			public static int time_header_text = 2131625698;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int topFringeImage = 2131625717;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int totalLabel = 2131625721;
+			// aapt resource value: 0x7F0E06EA
+			public static int titleTextView = 2131625706;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int total_info_title = 2131625725;
+			// aapt resource value: 0x7F0E06FA
+			public static int toolbar = 2131625722;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int total_info_value = 2131625726;
+			// aapt resource value: 0x7F0E0700
+			public static int topFringeImage = 2131625728;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int two_golfers_option = 2131625795;
+			// aapt resource value: 0x7F0E0704
+			public static int totalLabel = 2131625732;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int txtProdName = 2131625796;
+			// aapt resource value: 0x7F0E0708
+			public static int total_info_title = 2131625736;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int vaultIcon = 2131625842;
+			// aapt resource value: 0x7F0E0709
+			public static int total_info_value = 2131625737;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int vertical_line = 2131625846;
+			// aapt resource value: 0x7F0E074E
+			public static int two_golfers_option = 2131625806;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int whatsNextLabel = 2131625880;
+			// aapt resource value: 0x7F0E074F
+			public static int txtProdName = 2131625807;
+			
+			// aapt resource value: 0x7F0E077D
+			public static int vaultIcon = 2131625853;
+			
+			// aapt resource value: 0x7F0E0781
+			public static int vertical_line = 2131625857;
+			
+			// aapt resource value: 0x7F0E07A3
+			public static int whatsNextLabel = 2131625891;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

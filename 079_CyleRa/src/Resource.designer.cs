@@ -198,467 +198,467 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00F9
 			public static int averageScoreLabel = 2131624185;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int badgeView = 2131624195;
-			
-			// aapt resource value: 0x7F0E0106
-			public static int bestRoundScoredContainerView = 2131624198;
+			// aapt resource value: 0x7F0E0104
+			public static int badgeView = 2131624196;
 			
 			// aapt resource value: 0x7F0E0107
-			public static int bestRoundScoredLabel = 2131624199;
+			public static int bestRoundScoredContainerView = 2131624199;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btnAccept = 2131624221;
+			// aapt resource value: 0x7F0E0108
+			public static int bestRoundScoredLabel = 2131624200;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btnCancel = 2131624223;
+			// aapt resource value: 0x7F0E011E
+			public static int btnAccept = 2131624222;
 			
-			// aapt resource value: 0x7F0E0126
-			public static int btn_close = 2131624230;
+			// aapt resource value: 0x7F0E0120
+			public static int btnCancel = 2131624224;
 			
 			// aapt resource value: 0x7F0E0127
-			public static int btn_editPhoto = 2131624231;
+			public static int btn_close = 2131624231;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_view_reservation = 2131624241;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_editPhoto = 2131624232;
 			
-			// aapt resource value: 0x7F0E013D
-			public static int cancel = 2131624253;
+			// aapt resource value: 0x7F0E0132
+			public static int btn_view_reservation = 2131624242;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int cancelButton = 2131624255;
+			// aapt resource value: 0x7F0E013E
+			public static int cancel = 2131624254;
 			
-			// aapt resource value: 0x7F0E016F
-			public static int cityField = 2131624303;
+			// aapt resource value: 0x7F0E0140
+			public static int cancelButton = 2131624256;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int cityFieldLayout = 2131624304;
+			public static int cityField = 2131624304;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int collapsingToolbar = 2131624316;
+			// aapt resource value: 0x7F0E0171
+			public static int cityFieldLayout = 2131624305;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E017D
+			public static int collapsingToolbar = 2131624317;
 			
-			// aapt resource value: 0x7F0E0198
-			public static int container_error = 2131624344;
+			// aapt resource value: 0x7F0E0194
+			public static int container = 2131624340;
 			
 			// aapt resource value: 0x7F0E0199
-			public static int container_loading = 2131624345;
+			public static int container_error = 2131624345;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int contentContainer = 2131624348;
+			// aapt resource value: 0x7F0E019A
+			public static int container_loading = 2131624346;
 			
 			// aapt resource value: 0x7F0E019D
-			public static int contentView = 2131624349;
+			public static int contentContainer = 2131624349;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int countryField = 2131624371;
+			// aapt resource value: 0x7F0E019E
+			public static int contentView = 2131624350;
 			
 			// aapt resource value: 0x7F0E01B4
-			public static int countryFieldLayout = 2131624372;
+			public static int countryField = 2131624372;
 			
 			// aapt resource value: 0x7F0E01B5
-			public static int countrySpinner = 2131624373;
+			public static int countryFieldLayout = 2131624373;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int dateOfBirthField = 2131624420;
+			// aapt resource value: 0x7F0E01B6
+			public static int countrySpinner = 2131624374;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int dateOfBirthFieldLayout = 2131624421;
+			// aapt resource value: 0x7F0E01E6
+			public static int dateOfBirthField = 2131624422;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int declineBtn = 2131624432;
+			// aapt resource value: 0x7F0E01E7
+			public static int dateOfBirthFieldLayout = 2131624423;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int description_1 = 2131624448;
+			// aapt resource value: 0x7F0E01F2
+			public static int declineBtn = 2131624434;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int description_2 = 2131624449;
+			// aapt resource value: 0x7F0E0202
+			public static int description_1 = 2131624450;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int detailButton = 2131624454;
+			// aapt resource value: 0x7F0E0203
+			public static int description_2 = 2131624451;
 			
-			// aapt resource value: 0x7F0E022D
-			public static int editUserPhotoButton = 2131624493;
-			
-			// aapt resource value: 0x7F0E022E
-			public static int editUserPhotoProgressbar = 2131624494;
+			// aapt resource value: 0x7F0E0208
+			public static int detailButton = 2131624456;
 			
 			// aapt resource value: 0x7F0E022F
-			public static int editing_fragment_handicap_container = 2131624495;
+			public static int editUserPhotoButton = 2131624495;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int emailAddressField = 2131624500;
+			// aapt resource value: 0x7F0E0230
+			public static int editUserPhotoProgressbar = 2131624496;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int emailAddressFieldLayout = 2131624501;
+			// aapt resource value: 0x7F0E0231
+			public static int editing_fragment_handicap_container = 2131624497;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int errorTitle = 2131624529;
+			// aapt resource value: 0x7F0E0236
+			public static int emailAddressField = 2131624502;
+			
+			// aapt resource value: 0x7F0E0237
+			public static int emailAddressFieldLayout = 2131624503;
 			
 			// aapt resource value: 0x7F0E0253
-			public static int error_message = 2131624531;
+			public static int errorTitle = 2131624531;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int error_messages = 2131624532;
+			// aapt resource value: 0x7F0E0255
+			public static int error_message = 2131624533;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int facilityImage = 2131624571;
+			// aapt resource value: 0x7F0E0256
+			public static int error_messages = 2131624534;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int facilityName = 2131624579;
+			// aapt resource value: 0x7F0E027D
+			public static int facilityImage = 2131624573;
 			
-			// aapt resource value: 0x7F0E02B1
-			public static int firstNameField = 2131624625;
+			// aapt resource value: 0x7F0E0285
+			public static int facilityName = 2131624581;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int firstNameFieldLayout = 2131624626;
+			// aapt resource value: 0x7F0E02B3
+			public static int firstNameField = 2131624627;
 			
-			// aapt resource value: 0x7F0E02B8
-			public static int footerContainerView = 2131624632;
+			// aapt resource value: 0x7F0E02B4
+			public static int firstNameFieldLayout = 2131624628;
 			
-			// aapt resource value: 0x7F0E02B9
-			public static int footerLabel = 2131624633;
+			// aapt resource value: 0x7F0E02BA
+			public static int footerContainerView = 2131624634;
 			
-			// aapt resource value: 0x7F0E02DF
-			public static int friendCountLabel = 2131624671;
+			// aapt resource value: 0x7F0E02BB
+			public static int footerLabel = 2131624635;
 			
-			// aapt resource value: 0x7F0E02EE
-			public static int genderField = 2131624686;
+			// aapt resource value: 0x7F0E02E1
+			public static int friendCountLabel = 2131624673;
 			
-			// aapt resource value: 0x7F0E02EF
-			public static int genderFieldLayout = 2131624687;
+			// aapt resource value: 0x7F0E02F0
+			public static int genderField = 2131624688;
 			
-			// aapt resource value: 0x7F0E02F2
-			public static int genderSpinner = 2131624690;
+			// aapt resource value: 0x7F0E02F1
+			public static int genderFieldLayout = 2131624689;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencyContainerView = 2131624720;
-			
-			// aapt resource value: 0x7F0E0311
-			public static int golfFrequencyField = 2131624721;
+			// aapt resource value: 0x7F0E02F4
+			public static int genderSpinner = 2131624692;
 			
 			// aapt resource value: 0x7F0E0312
-			public static int golfFrequencyFieldLayout = 2131624722;
+			public static int golfFrequencyContainerView = 2131624722;
 			
 			// aapt resource value: 0x7F0E0313
-			public static int golfFrequencyLabel = 2131624723;
+			public static int golfFrequencyField = 2131624723;
 			
 			// aapt resource value: 0x7F0E0314
-			public static int golfFrequencySpinner = 2131624724;
+			public static int golfFrequencyFieldLayout = 2131624724;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int guest_description = 2131624759;
+			// aapt resource value: 0x7F0E0315
+			public static int golfFrequencyLabel = 2131624725;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int guest_link = 2131624764;
+			// aapt resource value: 0x7F0E0316
+			public static int golfFrequencySpinner = 2131624726;
+			
+			// aapt resource value: 0x7F0E0339
+			public static int guest_description = 2131624761;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int guest_view = 2131624766;
+			public static int guest_link = 2131624766;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int handicapContainerView = 2131624768;
+			public static int guest_view = 2131624768;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int handicapField = 2131624772;
+			// aapt resource value: 0x7F0E0342
+			public static int handicapContainerView = 2131624770;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int handicapFieldLayout = 2131624773;
+			// aapt resource value: 0x7F0E0346
+			public static int handicapField = 2131624774;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicap_message = 2131624792;
-			
-			// aapt resource value: 0x7F0E0359
-			public static int handicap_title = 2131624793;
+			// aapt resource value: 0x7F0E0347
+			public static int handicapFieldLayout = 2131624775;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicap_value = 2131624794;
+			public static int handicap_message = 2131624794;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int headerTitle = 2131624803;
+			// aapt resource value: 0x7F0E035B
+			public static int handicap_title = 2131624795;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E035C
+			public static int handicap_value = 2131624796;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E0365
+			public static int headerTitle = 2131624805;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int image_guest = 2131624872;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int imgProfile = 2131624875;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
+			
+			// aapt resource value: 0x7F0E03AA
+			public static int image_guest = 2131624874;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int imgStatus = 2131624877;
+			public static int imgProfile = 2131624877;
 			
-			// aapt resource value: 0x7F0E03D4
-			public static int invitationLabel = 2131624916;
-			
-			// aapt resource value: 0x7F0E03D5
-			public static int inviteAddress = 2131624917;
+			// aapt resource value: 0x7F0E03AF
+			public static int imgStatus = 2131624879;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int inviteDescriptionTextView = 2131624918;
+			public static int invitationLabel = 2131624918;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int inviteGolfers = 2131624919;
+			public static int inviteAddress = 2131624919;
 			
-			// aapt resource value: 0x7F0E03DA
-			public static int inviteLayout = 2131624922;
+			// aapt resource value: 0x7F0E03D8
+			public static int inviteDescriptionTextView = 2131624920;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int inviteTextView = 2131624923;
+			// aapt resource value: 0x7F0E03D9
+			public static int inviteGolfers = 2131624921;
 			
 			// aapt resource value: 0x7F0E03DC
-			public static int inviteTime = 2131624924;
+			public static int inviteLayout = 2131624924;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int inviterLayout = 2131624929;
+			// aapt resource value: 0x7F0E03DD
+			public static int inviteTextView = 2131624925;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int iv_userPhoto = 2131624962;
+			// aapt resource value: 0x7F0E03DE
+			public static int inviteTime = 2131624926;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int lastNameField = 2131624998;
+			// aapt resource value: 0x7F0E03E3
+			public static int inviterLayout = 2131624931;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int lastNameFieldLayout = 2131624999;
+			// aapt resource value: 0x7F0E0404
+			public static int iv_userPhoto = 2131624964;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int link = 2131625014;
+			// aapt resource value: 0x7F0E0428
+			public static int lastNameField = 2131625000;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int locationLabel = 2131625031;
+			// aapt resource value: 0x7F0E0429
+			public static int lastNameFieldLayout = 2131625001;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int locationProfile = 2131625032;
+			// aapt resource value: 0x7F0E0438
+			public static int link = 2131625016;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E0449
+			public static int locationLabel = 2131625033;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int nameLabel = 2131625120;
-			
-			// aapt resource value: 0x7F0E04A1
-			public static int nameProfile = 2131625121;
+			// aapt resource value: 0x7F0E044A
+			public static int locationProfile = 2131625034;
 			
 			// aapt resource value: 0x7F0E04A2
-			public static int nameText = 2131625122;
+			public static int name = 2131625122;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int pb_editPhoto = 2131625224;
+			// aapt resource value: 0x7F0E04A3
+			public static int nameLabel = 2131625123;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int pendingTag = 2131625240;
+			// aapt resource value: 0x7F0E04A4
+			public static int nameProfile = 2131625124;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phoneNumberField = 2131625246;
+			// aapt resource value: 0x7F0E04A5
+			public static int nameText = 2131625125;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phoneNumberFieldLayout = 2131625247;
+			// aapt resource value: 0x7F0E050B
+			public static int pb_editPhoto = 2131625227;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int placeholderImageView = 2131625261;
+			// aapt resource value: 0x7F0E051B
+			public static int pendingTag = 2131625243;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int playStyleContainerView = 2131625262;
+			// aapt resource value: 0x7F0E0521
+			public static int phoneNumberField = 2131625249;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int playStyleOptionTextView = 2131625263;
+			// aapt resource value: 0x7F0E0522
+			public static int phoneNumberFieldLayout = 2131625250;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int playStyleOptionsView = 2131625264;
+			public static int placeholderImageView = 2131625264;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_radio = 2131625278;
+			// aapt resource value: 0x7F0E0531
+			public static int playStyleContainerView = 2131625265;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int plus_handicap_symbol = 2131625279;
+			// aapt resource value: 0x7F0E0532
+			public static int playStyleOptionTextView = 2131625266;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_title = 2131625280;
+			// aapt resource value: 0x7F0E0533
+			public static int playStyleOptionsView = 2131625267;
 			
 			// aapt resource value: 0x7F0E0541
-			public static int png_defaultProfile = 2131625281;
+			public static int plus_handicap_radio = 2131625281;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int postalCodeField = 2131625301;
+			// aapt resource value: 0x7F0E0542
+			public static int plus_handicap_symbol = 2131625282;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int postalCodeFieldLayout = 2131625302;
+			// aapt resource value: 0x7F0E0543
+			public static int plus_handicap_title = 2131625283;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int privacy_green_check = 2131625324;
+			// aapt resource value: 0x7F0E0544
+			public static int png_defaultProfile = 2131625284;
 			
-			// aapt resource value: 0x7F0E056D
-			public static int privacy_loading = 2131625325;
+			// aapt resource value: 0x7F0E0558
+			public static int postalCodeField = 2131625304;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_description = 2131625326;
+			// aapt resource value: 0x7F0E0559
+			public static int postalCodeFieldLayout = 2131625305;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int privacy_settings_recyclerView = 2131625327;
+			public static int privacy_green_check = 2131625327;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int privacy_settings_value = 2131625328;
+			public static int privacy_loading = 2131625328;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int privacy_settings_value_description = 2131625329;
+			public static int privacy_settings_description = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int privacy_settings_values_recycler_view = 2131625330;
+			public static int privacy_settings_recyclerView = 2131625330;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int privacy_toolbar = 2131625331;
+			public static int privacy_settings_value = 2131625331;
+			
+			// aapt resource value: 0x7F0E0574
+			public static int privacy_settings_value_description = 2131625332;
+			
+			// aapt resource value: 0x7F0E0575
+			public static int privacy_settings_values_recycler_view = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int profileActionButton = 2131625334;
+			public static int privacy_toolbar = 2131625334;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int ratingBar = 2131625398;
+			// aapt resource value: 0x7F0E0579
+			public static int profileActionButton = 2131625337;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05BC
+			public static int ratingBar = 2131625404;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int requestTag = 2131625439;
+			// aapt resource value: 0x7F0E05D5
+			public static int recyclerview = 2131625429;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int roundPlayCountLabel = 2131625478;
+			// aapt resource value: 0x7F0E05E5
+			public static int requestTag = 2131625445;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int rv_settingsValues = 2131625489;
+			// aapt resource value: 0x7F0E060F
+			public static int roundPlayCountLabel = 2131625487;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
+			// aapt resource value: 0x7F0E061A
+			public static int rv_settingsValues = 2131625498;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int saveButton = 2131625492;
+			// aapt resource value: 0x7F0E061B
+			public static int save = 2131625499;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int scrollView = 2131625509;
+			// aapt resource value: 0x7F0E061D
+			public static int saveButton = 2131625501;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int searchBar = 2131625510;
+			// aapt resource value: 0x7F0E062E
+			public static int scrollView = 2131625518;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int selectable = 2131625535;
+			// aapt resource value: 0x7F0E062F
+			public static int searchBar = 2131625519;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int skillLevelContainerView = 2131625548;
+			// aapt resource value: 0x7F0E0648
+			public static int selectable = 2131625544;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int skillLevelField = 2131625549;
+			// aapt resource value: 0x7F0E0657
+			public static int skillLevelContainerView = 2131625559;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int skillLevelFieldLayout = 2131625550;
+			// aapt resource value: 0x7F0E0658
+			public static int skillLevelField = 2131625560;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int skillLevelLabel = 2131625551;
+			// aapt resource value: 0x7F0E0659
+			public static int skillLevelFieldLayout = 2131625561;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int skillLevelSpinner = 2131625552;
+			// aapt resource value: 0x7F0E065A
+			public static int skillLevelLabel = 2131625562;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int stateField = 2131625588;
+			// aapt resource value: 0x7F0E065B
+			public static int skillLevelSpinner = 2131625563;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int stateFieldLayout = 2131625589;
+			// aapt resource value: 0x7F0E067F
+			public static int stateField = 2131625599;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E0680
+			public static int stateFieldLayout = 2131625600;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int status = 2131625597;
+			// aapt resource value: 0x7F0E0681
+			public static int stateProvinceSpinner = 2131625601;
 			
 			// aapt resource value: 0x7F0E0688
-			public static int subtitle = 2131625608;
+			public static int status = 2131625608;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
-			
-			// aapt resource value: 0x7F0E0698
-			public static int swipeRefreshLayout = 2131625624;
+			// aapt resource value: 0x7F0E0693
+			public static int subtitle = 2131625619;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int tabBarLy = 2131625634;
+			public static int swipeRefresh = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int tabContainerLy = 2131625635;
+			public static int swipeRefreshLayout = 2131625635;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textCircleView = 2131625663;
+			// aapt resource value: 0x7F0E06AD
+			public static int tabBarLy = 2131625645;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int textView = 2131625665;
+			// aapt resource value: 0x7F0E06AE
+			public static int tabContainerLy = 2131625646;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int textView2 = 2131625666;
+			// aapt resource value: 0x7F0E06CA
+			public static int textCircleView = 2131625674;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int textView3 = 2131625667;
+			// aapt resource value: 0x7F0E06CC
+			public static int textView = 2131625676;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int textView5 = 2131625668;
+			// aapt resource value: 0x7F0E06CD
+			public static int textView2 = 2131625677;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int text_circle_view_guest = 2131625671;
+			// aapt resource value: 0x7F0E06CE
+			public static int textView3 = 2131625678;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06CF
+			public static int textView5 = 2131625679;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			// aapt resource value: 0x7F0E06D2
+			public static int text_circle_view_guest = 2131625682;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbarTitle = 2131625713;
+			// aapt resource value: 0x7F0E06E6
+			public static int titleLabel = 2131625702;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int toolbar_layout = 2131625714;
+			// aapt resource value: 0x7F0E06FA
+			public static int toolbar = 2131625722;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int tv_averageScoreLabel = 2131625755;
+			// aapt resource value: 0x7F0E06FC
+			public static int toolbarTitle = 2131625724;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int tv_friendCountLabel = 2131625763;
+			// aapt resource value: 0x7F0E06FD
+			public static int toolbar_layout = 2131625725;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int tv_privacySettingDescription = 2131625782;
+			// aapt resource value: 0x7F0E0726
+			public static int tv_averageScoreLabel = 2131625766;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int tv_roundPlayCountLabel = 2131625786;
+			// aapt resource value: 0x7F0E072E
+			public static int tv_friendCountLabel = 2131625774;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int userHour = 2131625818;
+			// aapt resource value: 0x7F0E0741
+			public static int tv_privacySettingDescription = 2131625793;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int userImage = 2131625819;
+			// aapt resource value: 0x7F0E0745
+			public static int tv_roundPlayCountLabel = 2131625797;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int userPhotoImageView = 2131625824;
+			// aapt resource value: 0x7F0E0765
+			public static int userHour = 2131625829;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int usernameField = 2131625833;
-			
-			// aapt resource value: 0x7F0E076A
-			public static int usernameFieldLayout = 2131625834;
+			// aapt resource value: 0x7F0E0766
+			public static int userImage = 2131625830;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int usernameLabel = 2131625835;
+			public static int userPhotoImageView = 2131625835;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int view = 2131625848;
+			// aapt resource value: 0x7F0E0774
+			public static int usernameField = 2131625844;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int welteren_privacy_policy_description = 2131625879;
+			// aapt resource value: 0x7F0E0775
+			public static int usernameFieldLayout = 2131625845;
+			
+			// aapt resource value: 0x7F0E0776
+			public static int usernameLabel = 2131625846;
+			
+			// aapt resource value: 0x7F0E0783
+			public static int view = 2131625859;
+			
+			// aapt resource value: 0x7F0E07A2
+			public static int welteren_privacy_policy_description = 2131625890;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

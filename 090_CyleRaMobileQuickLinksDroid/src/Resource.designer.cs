@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int backgroundImageView = 2131624190;
+			// aapt resource value: 0x7F0E00FF
+			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E0194
+			public static int container = 2131624340;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int overlayView = 2131625181;
+			// aapt resource value: 0x7F0E04E0
+			public static int overlayView = 2131625184;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int quickLinksGridView = 2131625378;
+			// aapt resource value: 0x7F0E05A8
+			public static int quickLinksGridView = 2131625384;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subtitleTextView = 2131625612;
+			// aapt resource value: 0x7F0E0697
+			public static int subtitleTextView = 2131625623;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
+			// aapt resource value: 0x7F0E06EA
+			public static int titleTextView = 2131625706;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -61,5 +61,24 @@ namespace CyleRa.Compete.Droid.Util
                 switchCompact.ThumbDrawable.SetColorFilter(GetColorFromResource(context, Resource.Color.color_storm_gray), PorterDuff.Mode.SrcAtop);
             }
         }
+
+        /// <summary>
+        /// Compete's gold variant: active paints the thumb white and the track gold; inactive
+        /// tints only the thumb grey.
+        /// </summary>
+        public static void SetTintColorGoldCompete(this SwitchCompat switchCompact, bool active)
+        {
+            var context = Plugin.CurrentActivity.CrossCurrentActivity.Current.AppContext;
+
+            if (active)
+            {
+                switchCompact.ThumbDrawable.SetColorFilter(GetColorFromResource(context, Resource.Color.color_white), PorterDuff.Mode.SrcAtop);
+                switchCompact.TrackDrawable.SetColorFilter(GetColorFromResource(context, Resource.Color.gold), PorterDuff.Mode.SrcAtop);
+            }
+            else
+            {
+                switchCompact.ThumbDrawable.SetColorFilter(GetColorFromResource(context, Resource.Color.color_storm_gray), PorterDuff.Mode.SrcAtop);
+            }
+        }
     }
 }

@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Microsoft.Maui.ApplicationModel;
 using CyleRa.Compete.Features.CoursePlay.Models;
-using CyleRa.Compete.Features.EmailPreference.Models;
 using CyleRa.Compete.Util;
 using ReportingUtil = CyleRa.Compete.Util.ReportingUtil;
 

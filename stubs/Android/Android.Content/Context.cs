@@ -51,6 +51,7 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags
     {
+        GrantReadUriPermission = 0x00000001,
         ClearTask = 0x00008000,
         NoAnimation = 0x00010000,
         ReorderToFront = 0x00020000,

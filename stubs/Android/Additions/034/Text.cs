@@ -39,7 +39,7 @@ namespace Android.Graphics.Drawables
 {
     public abstract partial class Drawable
     {
-        public int Alpha { get; private set; } = 255;
+        public int Alpha { get; set; } = 255;
 
         public virtual void SetAlpha (int alpha) => Alpha = alpha;
     }

@@ -13,7 +13,7 @@ namespace Android.App
     public partial class Activity
     {
         /// <summary>The app's cache folder (a folder under the machine's temp folder).</summary>
-        public virtual Java.IO.File CacheDir {
+        public override Java.IO.File CacheDir {
             get {
                 var dir = new Java.IO.File (System.IO.Path.Combine (System.IO.Path.GetTempPath (), PackageName ?? "app", "cache"));
                 dir.Mkdirs ();

@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.Json;
+using System.Threading.Tasks;
 using Android.Content;
 using Android.Runtime;
 using AndroidX.AppCompat.App;
 using AndroidX.Preference;
+using CyleRa.Business.Privacy;
 using CyleRa.Compete.Util;
 using Microsoft.Maui.ApplicationModel;
 

@@ -85,7 +85,7 @@ namespace CyleRa.Compete.Droid.Features.Settings.DeveloperMode
                 .SetTitle("Are you sure you want to clear network log?")
                 .SetMessage("There's no undo button for this")
                 .AddAction(TextResource.DialogActionClose, AlertActionStyle.Cancel)
-                .AddAction("Delete Log", AlertActionStyle.Warning, alertAction =>
+                .AddAction("Delete Log", AlertActionStyle.Destructive, alertAction =>
                 {
                     // Not awaited; the alert callback returns before the cache is overwritten.
                     _ = ClearLogAsync();
