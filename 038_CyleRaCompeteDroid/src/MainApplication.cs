@@ -13,6 +13,8 @@ using CyleRa.Compete.Droid.Services.IntroScreen;
 using CyleRa.Compete.Services.Analytics.Interfaces;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.IntroScreen;
+using CyleRa.Business.Privacy;
+using CyleRa.Droid.Privacy;
 using Plugin.CurrentActivity;
 
 namespace CyleRa.Compete.Droid
@@ -50,6 +52,7 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IDeviceAltimeterManager, DroidDeviceAltimeterManager>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IPlatformService, PlatformService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAnalyticsService, AnalyticsService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IPrivacyService, PrivacyService>(LifetimeManagers.SingletonTypeManager);
         }
     }
 }
