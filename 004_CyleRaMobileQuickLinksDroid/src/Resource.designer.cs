@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E024C
-			public static int errorContainerView = 2131624524;
+			// aapt resource value: 0x7F0E025C
+			public static int errorContainerView = 2131624540;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int errorImage = 2131624525;
+			// aapt resource value: 0x7F0E025D
+			public static int errorImage = 2131624541;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int fadeInView = 2131624584;
+			// aapt resource value: 0x7F0E0298
+			public static int fadeInView = 2131624600;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int progressBar = 2131625339;
+			// aapt resource value: 0x7F0E058C
+			public static int progressBar = 2131625356;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int retryBtn = 2131625449;
+			// aapt resource value: 0x7F0E05FA
+			public static int retryBtn = 2131625466;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int subtitleLbl = 2131625610;
+			// aapt resource value: 0x7F0E06A4
+			public static int subtitleLbl = 2131625636;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int swipeRefreshLayout = 2131625624;
+			// aapt resource value: 0x7F0E06B2
+			public static int swipeRefreshLayout = 2131625650;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int titleLbl = 2131625692;
+			// aapt resource value: 0x7F0E06F6
+			public static int titleLbl = 2131625718;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int webView = 2131625874;
+			// aapt resource value: 0x7F0E07AC
+			public static int webView = 2131625900;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int webview_custom_toolbar = 2131625876;
+			// aapt resource value: 0x7F0E07AE
+			public static int webview_custom_toolbar = 2131625902;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int webview_custom_toolbar_title = 2131625877;
+			// aapt resource value: 0x7F0E07AF
+			public static int webview_custom_toolbar_title = 2131625903;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_quick_links_web = 2130968831;
+			// aapt resource value: 0x7F040106
+			public static int fragment_quick_links_web = 2130968838;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0132
 			public static int btn_view_scorecard = 2131624242;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int label_current_hole = 2131624981;
+			// aapt resource value: 0x7F0E0425
+			public static int label_current_hole = 2131624997;
 			
-			// aapt resource value: 0x7F0E0416
-			public static int label_distance_unit = 2131624982;
+			// aapt resource value: 0x7F0E0426
+			public static int label_distance_unit = 2131624998;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int label_distance_value = 2131624983;
+			// aapt resource value: 0x7F0E0427
+			public static int label_distance_value = 2131624999;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int label_hole_handicap = 2131624984;
+			// aapt resource value: 0x7F0E0428
+			public static int label_hole_handicap = 2131625000;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int label_hole_par = 2131624985;
+			// aapt resource value: 0x7F0E0429
+			public static int label_hole_par = 2131625001;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recycler_view = 2131625421;
+			// aapt resource value: 0x7F0E05DE
+			public static int recycler_view = 2131625438;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_scoring_summary = 2130968843;
+			// aapt resource value: 0x7F040112
+			public static int fragment_scoring_summary = 2130968850;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_scoring_summary_recycler_item = 2130968844;
+			// aapt resource value: 0x7F040113
+			public static int fragment_scoring_summary_recycler_item = 2130968851;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

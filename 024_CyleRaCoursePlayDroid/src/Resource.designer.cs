@@ -217,449 +217,449 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0175
 			public static int clickableView = 2131624309;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int content_inner_frame = 2131624353;
+			// aapt resource value: 0x7F0E01A9
+			public static int content_inner_frame = 2131624361;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int content_map_frame = 2131624355;
+			// aapt resource value: 0x7F0E01AB
+			public static int content_map_frame = 2131624363;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int continue_action = 2131624364;
+			// aapt resource value: 0x7F0E01B4
+			public static int continue_action = 2131624372;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int courseAddress = 2131624375;
+			// aapt resource value: 0x7F0E01BF
+			public static int courseAddress = 2131624383;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int courseName = 2131624381;
+			// aapt resource value: 0x7F0E01C5
+			public static int courseName = 2131624389;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int date_view = 2131624427;
+			// aapt resource value: 0x7F0E01F5
+			public static int date_view = 2131624437;
 			
-			// aapt resource value: 0x7F0E01ED
-			public static int day_name_view = 2131624429;
+			// aapt resource value: 0x7F0E01F7
+			public static int day_name_view = 2131624439;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int day_number_view = 2131624430;
+			// aapt resource value: 0x7F0E01F8
+			public static int day_number_view = 2131624440;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int decrease_value = 2131624434;
+			// aapt resource value: 0x7F0E01FC
+			public static int decrease_value = 2131624444;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int decrease_value_image = 2131624435;
+			// aapt resource value: 0x7F0E01FD
+			public static int decrease_value_image = 2131624445;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int doneBtn = 2131624477;
+			// aapt resource value: 0x7F0E022B
+			public static int doneBtn = 2131624491;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int doubleTxt = 2131624480;
+			// aapt resource value: 0x7F0E022E
+			public static int doubleTxt = 2131624494;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int eagleTxt = 2131624489;
+			// aapt resource value: 0x7F0E0237
+			public static int eagleTxt = 2131624503;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int email_input = 2131624509;
-			
-			// aapt resource value: 0x7F0E023F
-			public static int endRoundBtn = 2131624511;
-			
-			// aapt resource value: 0x7F0E0240
-			public static int end_action = 2131624512;
-			
-			// aapt resource value: 0x7F0E0241
-			public static int end_image = 2131624513;
-			
-			// aapt resource value: 0x7F0E0242
-			public static int end_image_frame = 2131624514;
-			
-			// aapt resource value: 0x7F0E0243
-			public static int end_switch = 2131624515;
-			
-			// aapt resource value: 0x7F0E0245
-			public static int end_view = 2131624517;
+			// aapt resource value: 0x7F0E024D
+			public static int email_input = 2131624525;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int errorLabel = 2131624527;
+			public static int endRoundBtn = 2131624527;
 			
-			// aapt resource value: 0x7F0E025E
-			public static int evreVex_sponsor_img = 2131624542;
+			// aapt resource value: 0x7F0E0250
+			public static int end_action = 2131624528;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int fab_gps_distances = 2131624565;
+			// aapt resource value: 0x7F0E0251
+			public static int end_image = 2131624529;
 			
-			// aapt resource value: 0x7F0E0276
-			public static int fab_gps_map = 2131624566;
+			// aapt resource value: 0x7F0E0252
+			public static int end_image_frame = 2131624530;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int fab_gps_scoring = 2131624567;
+			// aapt resource value: 0x7F0E0253
+			public static int end_switch = 2131624531;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int fab_scorecard = 2131624569;
+			// aapt resource value: 0x7F0E0255
+			public static int end_view = 2131624533;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int fairwayGreenTitleLabel = 2131624586;
+			// aapt resource value: 0x7F0E025F
+			public static int errorLabel = 2131624543;
 			
-			// aapt resource value: 0x7F0E028B
-			public static int fairwayNp = 2131624587;
+			// aapt resource value: 0x7F0E026E
+			public static int evreVex_sponsor_img = 2131624558;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int favorite = 2131624590;
+			// aapt resource value: 0x7F0E0285
+			public static int fab_gps_distances = 2131624581;
 			
-			// aapt resource value: 0x7F0E02D4
-			public static int fragment_container = 2131624660;
+			// aapt resource value: 0x7F0E0286
+			public static int fab_gps_map = 2131624582;
 			
-			// aapt resource value: 0x7F0E02F3
-			public static int gender_control = 2131624691;
+			// aapt resource value: 0x7F0E0287
+			public static int fab_gps_scoring = 2131624583;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int gender_header = 2131624692;
+			// aapt resource value: 0x7F0E0289
+			public static int fab_scorecard = 2131624585;
 			
-			// aapt resource value: 0x7F0E0320
-			public static int golfer_image = 2131624736;
+			// aapt resource value: 0x7F0E029A
+			public static int fairwayGreenTitleLabel = 2131624602;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int gridLayout = 2131624749;
+			// aapt resource value: 0x7F0E029B
+			public static int fairwayNp = 2131624603;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int handicap_header = 2131624787;
+			// aapt resource value: 0x7F0E029E
+			public static int favorite = 2131624606;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int handicap_info = 2131624788;
+			// aapt resource value: 0x7F0E02E4
+			public static int fragment_container = 2131624676;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int handicap_info_image = 2131624789;
+			// aapt resource value: 0x7F0E0303
+			public static int gender_control = 2131624707;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicap_message = 2131624792;
+			// aapt resource value: 0x7F0E0304
+			public static int gender_header = 2131624708;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int handicap_title = 2131624793;
+			// aapt resource value: 0x7F0E0330
+			public static int golfer_image = 2131624752;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicap_value = 2131624794;
+			// aapt resource value: 0x7F0E033D
+			public static int gridLayout = 2131624765;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int handicap_view = 2131624796;
+			// aapt resource value: 0x7F0E0363
+			public static int handicap_header = 2131624803;
 			
-			// aapt resource value: 0x7F0E035D
-			public static int hcpLabel = 2131624797;
+			// aapt resource value: 0x7F0E0364
+			public static int handicap_info = 2131624804;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int hcpNumber = 2131624798;
-			
-			// aapt resource value: 0x7F0E0360
-			public static int header = 2131624800;
+			// aapt resource value: 0x7F0E0365
+			public static int handicap_info_image = 2131624805;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int hole1 = 2131624808;
+			public static int handicap_message = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int hole10 = 2131624809;
+			public static int handicap_title = 2131624809;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int hole11 = 2131624810;
-			
-			// aapt resource value: 0x7F0E036B
-			public static int hole12 = 2131624811;
+			public static int handicap_value = 2131624810;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole13 = 2131624812;
+			public static int handicap_view = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole14 = 2131624813;
+			public static int hcpLabel = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hole15 = 2131624814;
-			
-			// aapt resource value: 0x7F0E036F
-			public static int hole16 = 2131624815;
+			public static int hcpNumber = 2131624814;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole17 = 2131624816;
-			
-			// aapt resource value: 0x7F0E0371
-			public static int hole18 = 2131624817;
-			
-			// aapt resource value: 0x7F0E0372
-			public static int hole2 = 2131624818;
-			
-			// aapt resource value: 0x7F0E0373
-			public static int hole3 = 2131624819;
-			
-			// aapt resource value: 0x7F0E0374
-			public static int hole4 = 2131624820;
-			
-			// aapt resource value: 0x7F0E0375
-			public static int hole5 = 2131624821;
-			
-			// aapt resource value: 0x7F0E0376
-			public static int hole6 = 2131624822;
-			
-			// aapt resource value: 0x7F0E0377
-			public static int hole7 = 2131624823;
+			public static int header = 2131624816;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int hole8 = 2131624824;
+			public static int hole1 = 2131624824;
 			
 			// aapt resource value: 0x7F0E0379
-			public static int hole9 = 2131624825;
+			public static int hole10 = 2131624825;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int holeNumber = 2131624826;
+			public static int hole11 = 2131624826;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int holeNumberSubText = 2131624827;
+			public static int hole12 = 2131624827;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int hole_attribute_container = 2131624828;
+			public static int hole13 = 2131624828;
+			
+			// aapt resource value: 0x7F0E037D
+			public static int hole14 = 2131624829;
+			
+			// aapt resource value: 0x7F0E037E
+			public static int hole15 = 2131624830;
+			
+			// aapt resource value: 0x7F0E037F
+			public static int hole16 = 2131624831;
+			
+			// aapt resource value: 0x7F0E0380
+			public static int hole17 = 2131624832;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int hole_selector = 2131624833;
+			public static int hole18 = 2131624833;
+			
+			// aapt resource value: 0x7F0E0382
+			public static int hole2 = 2131624834;
+			
+			// aapt resource value: 0x7F0E0383
+			public static int hole3 = 2131624835;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int holes18 = 2131624836;
+			public static int hole4 = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int holes9 = 2131624837;
+			public static int hole5 = 2131624837;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E0386
+			public static int hole6 = 2131624838;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E0387
+			public static int hole7 = 2131624839;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int increase_value = 2131624891;
+			// aapt resource value: 0x7F0E0388
+			public static int hole8 = 2131624840;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int increase_value_image = 2131624892;
+			// aapt resource value: 0x7F0E0389
+			public static int hole9 = 2131624841;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int information_container = 2131624903;
+			// aapt resource value: 0x7F0E038A
+			public static int holeNumber = 2131624842;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int information_header = 2131624904;
+			// aapt resource value: 0x7F0E038B
+			public static int holeNumberSubText = 2131624843;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int information_name = 2131624905;
+			// aapt resource value: 0x7F0E038C
+			public static int hole_attribute_container = 2131624844;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int input = 2131624912;
+			// aapt resource value: 0x7F0E0391
+			public static int hole_selector = 2131624849;
 			
-			// aapt resource value: 0x7F0E03D3
-			public static int invisibleLayer = 2131624915;
+			// aapt resource value: 0x7F0E0394
+			public static int holes18 = 2131624852;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int label = 2131624968;
+			// aapt resource value: 0x7F0E0395
+			public static int holes9 = 2131624853;
 			
-			// aapt resource value: 0x7F0E040F
-			public static int labelDown = 2131624975;
+			// aapt resource value: 0x7F0E03A8
+			public static int image = 2131624872;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int labelUp = 2131624979;
+			// aapt resource value: 0x7F0E03AD
+			public static int imageView = 2131624877;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int linearLayout_tm = 2131625013;
+			// aapt resource value: 0x7F0E03CB
+			public static int increase_value = 2131624907;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int list = 2131625018;
+			// aapt resource value: 0x7F0E03CC
+			public static int increase_value_image = 2131624908;
+			
+			// aapt resource value: 0x7F0E03D7
+			public static int information_container = 2131624919;
+			
+			// aapt resource value: 0x7F0E03D8
+			public static int information_header = 2131624920;
+			
+			// aapt resource value: 0x7F0E03D9
+			public static int information_name = 2131624921;
+			
+			// aapt resource value: 0x7F0E03E0
+			public static int input = 2131624928;
+			
+			// aapt resource value: 0x7F0E03E3
+			public static int invisibleLayer = 2131624931;
+			
+			// aapt resource value: 0x7F0E0418
+			public static int label = 2131624984;
+			
+			// aapt resource value: 0x7F0E041F
+			public static int labelDown = 2131624991;
+			
+			// aapt resource value: 0x7F0E0423
+			public static int labelUp = 2131624995;
 			
 			// aapt resource value: 0x7F0E0445
-			public static int loading_indicator = 2131625029;
+			public static int linearLayout_tm = 2131625029;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			// aapt resource value: 0x7F0E044A
+			public static int list = 2131625034;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int main_view = 2131625060;
+			// aapt resource value: 0x7F0E0455
+			public static int loading_indicator = 2131625045;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int map_view = 2131625064;
+			// aapt resource value: 0x7F0E0470
+			public static int main_action = 2131625072;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0474
+			public static int main_view = 2131625076;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int middle_action = 2131625094;
+			// aapt resource value: 0x7F0E0478
+			public static int map_view = 2131625080;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int month_name_view = 2131625115;
+			// aapt resource value: 0x7F0E048F
+			public static int message = 2131625103;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int name_input = 2131625125;
+			// aapt resource value: 0x7F0E0496
+			public static int middle_action = 2131625110;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int name_view = 2131625127;
+			// aapt resource value: 0x7F0E04AB
+			public static int month_name_view = 2131625131;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int nearby_card_image = 2131625132;
-			
-			// aapt resource value: 0x7F0E04AD
-			public static int nearby_card_image_shadow = 2131625133;
-			
-			// aapt resource value: 0x7F0E04B7
-			public static int nextBtn = 2131625143;
+			// aapt resource value: 0x7F0E04B6
+			public static int name_input = 2131625142;
 			
 			// aapt resource value: 0x7F0E04B8
-			public static int next_image = 2131625144;
+			public static int name_view = 2131625144;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int order_header_icon = 2131625169;
+			// aapt resource value: 0x7F0E04BD
+			public static int nearby_card_image = 2131625149;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int order_header_text = 2131625170;
+			// aapt resource value: 0x7F0E04BE
+			public static int nearby_card_image_shadow = 2131625150;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int order_header_text_status = 2131625171;
+			// aapt resource value: 0x7F0E04C8
+			public static int nextBtn = 2131625160;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int orders_caption_status_layout = 2131625174;
+			// aapt resource value: 0x7F0E04C9
+			public static int next_image = 2131625161;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int oval_id = 2131625178;
-			
-			// aapt resource value: 0x7F0E04DC
-			public static int overflow_action = 2131625180;
+			// aapt resource value: 0x7F0E04E2
+			public static int order_header_icon = 2131625186;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int parLabel = 2131625187;
+			public static int order_header_text = 2131625187;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int parNumber = 2131625188;
+			public static int order_header_text_status = 2131625188;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int parTxt = 2131625189;
+			// aapt resource value: 0x7F0E04E7
+			public static int orders_caption_status_layout = 2131625191;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int penaltiesNp = 2131625237;
+			// aapt resource value: 0x7F0E04EB
+			public static int oval_id = 2131625195;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int phone = 2131625244;
+			// aapt resource value: 0x7F0E04ED
+			public static int overflow_action = 2131625197;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int playerName = 2131625267;
+			// aapt resource value: 0x7F0E04F4
+			public static int parLabel = 2131625204;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int player_list = 2131625271;
+			// aapt resource value: 0x7F0E04F5
+			public static int parNumber = 2131625205;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_radio = 2131625278;
+			// aapt resource value: 0x7F0E04F6
+			public static int parTxt = 2131625206;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int plus_handicap_symbol = 2131625279;
+			// aapt resource value: 0x7F0E0526
+			public static int penaltiesNp = 2131625254;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_title = 2131625280;
+			// aapt resource value: 0x7F0E052D
+			public static int phone = 2131625261;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int progressBar = 2131625339;
+			// aapt resource value: 0x7F0E0544
+			public static int playerName = 2131625284;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int puttsNp = 2131625375;
+			// aapt resource value: 0x7F0E0548
+			public static int player_list = 2131625288;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E054F
+			public static int plus_handicap_radio = 2131625295;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recycler_view = 2131625421;
+			// aapt resource value: 0x7F0E0550
+			public static int plus_handicap_symbol = 2131625296;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			// aapt resource value: 0x7F0E0551
+			public static int plus_handicap_title = 2131625297;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int resumeRoundBtn = 2131625448;
+			// aapt resource value: 0x7F0E058C
+			public static int progressBar = 2131625356;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
+			// aapt resource value: 0x7F0E05B0
+			public static int puttsNp = 2131625392;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int saveBtn = 2131625491;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerView = 2131625434;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int scoreDecoration = 2131625496;
+			// aapt resource value: 0x7F0E05DE
+			public static int recycler_view = 2131625438;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int scoreNp = 2131625497;
+			// aapt resource value: 0x7F0E05E0
+			public static int recyclerview = 2131625440;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int score_view = 2131625501;
+			// aapt resource value: 0x7F0E05F9
+			public static int resumeRoundBtn = 2131625465;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int scoring_type_view = 2131625508;
+			// aapt resource value: 0x7F0E062A
+			public static int save = 2131625514;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int searchCoursesBtn = 2131625511;
+			// aapt resource value: 0x7F0E062B
+			public static int saveBtn = 2131625515;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int select = 2131625528;
+			// aapt resource value: 0x7F0E0630
+			public static int scoreDecoration = 2131625520;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int select_golfers = 2131625529;
+			// aapt resource value: 0x7F0E0631
+			public static int scoreNp = 2131625521;
+			
+			// aapt resource value: 0x7F0E0635
+			public static int score_view = 2131625525;
+			
+			// aapt resource value: 0x7F0E063C
+			public static int scoring_type_view = 2131625532;
+			
+			// aapt resource value: 0x7F0E063F
+			public static int searchCoursesBtn = 2131625535;
+			
+			// aapt resource value: 0x7F0E0650
+			public static int select = 2131625552;
 			
 			// aapt resource value: 0x7F0E0651
-			public static int slider = 2131625553;
+			public static int select_golfers = 2131625553;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int startRoundBtn = 2131625584;
+			// aapt resource value: 0x7F0E066B
+			public static int slider = 2131625579;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int start_action = 2131625585;
+			// aapt resource value: 0x7F0E068A
+			public static int startRoundBtn = 2131625610;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int start_view = 2131625587;
+			// aapt resource value: 0x7F0E068B
+			public static int start_action = 2131625611;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int static_information_view_container = 2131625595;
+			// aapt resource value: 0x7F0E068D
+			public static int start_view = 2131625613;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int subTitle = 2131625601;
+			// aapt resource value: 0x7F0E0695
+			public static int static_information_view_container = 2131625621;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int subtext_bottom = 2131625605;
+			// aapt resource value: 0x7F0E069B
+			public static int subTitle = 2131625627;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int subtext_end = 2131625606;
+			// aapt resource value: 0x7F0E069F
+			public static int subtext_bottom = 2131625631;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipe_refresh = 2131625626;
+			// aapt resource value: 0x7F0E06A0
+			public static int subtext_end = 2131625632;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int swiperefresh = 2131625628;
+			// aapt resource value: 0x7F0E06B4
+			public static int swipe_refresh = 2131625652;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int time_header_text = 2131625687;
+			// aapt resource value: 0x7F0E06B6
+			public static int swiperefresh = 2131625654;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06F1
+			public static int time_header_text = 2131625713;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int title_view = 2131625698;
+			// aapt resource value: 0x7F0E06F4
+			public static int title = 2131625716;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int to_par_view = 2131625702;
+			// aapt resource value: 0x7F0E06FC
+			public static int title_view = 2131625724;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E0700
+			public static int to_par_view = 2131625728;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int tripleTxt = 2131625740;
+			// aapt resource value: 0x7F0E0709
+			public static int toolbar = 2131625737;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int value = 2131625837;
+			// aapt resource value: 0x7F0E0726
+			public static int tripleTxt = 2131625766;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int value_view = 2131625841;
+			// aapt resource value: 0x7F0E0787
+			public static int value = 2131625863;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int view_switcher = 2131625857;
+			// aapt resource value: 0x7F0E078B
+			public static int value_view = 2131625867;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int view_tester23 = 2131625858;
-			
-			// aapt resource value: 0x7F0E0783
-			public static int viewpager = 2131625859;
+			// aapt resource value: 0x7F0E079B
+			public static int view_switcher = 2131625883;
 			
 			// aapt resource value: 0x7F0E079C
-			public static int worstTxt = 2131625884;
+			public static int view_tester23 = 2131625884;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int viewpager = 2131625885;
+			
+			// aapt resource value: 0x7F0E07B6
+			public static int worstTxt = 2131625910;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040078
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968696;
+			// aapt resource value: 0x7F04007C
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968700;
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_average_driving_distance_input = 2130968756;
+			// aapt resource value: 0x7F0400B9
+			public static int fragment_average_driving_distance_input = 2130968761;
 			
-			// aapt resource value: 0x7F0400BB
-			public static int fragment_course_detail_course_play = 2130968763;
+			// aapt resource value: 0x7F0400C1
+			public static int fragment_course_detail_course_play = 2130968769;
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_course_play_settings = 2130968765;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_course_play_settings = 2130968771;
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_edit_golfer_course_play = 2130968773;
-			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_game_detail_course_play = 2130968785;
-			
-			// aapt resource value: 0x7F0400D5
-			public static int fragment_gps_data_analysis = 2130968789;
-			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_gps_hole_scoring = 2130968790;
+			// aapt resource value: 0x7F0400CB
+			public static int fragment_edit_golfer_course_play = 2130968779;
 			
 			// aapt resource value: 0x7F0400D7
-			public static int fragment_gps_landing_page = 2130968791;
+			public static int fragment_game_detail_course_play = 2130968791;
 			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_gps_map_view = 2130968792;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_gps_data_analysis = 2130968795;
 			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_gps_round_view = 2130968793;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_gps_hole_scoring = 2130968796;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_gps_scoring_view = 2130968794;
+			// aapt resource value: 0x7F0400DD
+			public static int fragment_gps_landing_page = 2130968797;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_round_detail_course_play = 2130968835;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_gps_map_view = 2130968798;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_scorecard_history_course_play = 2130968840;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_gps_round_view = 2130968799;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_select_scoring_friend = 2130968852;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_gps_scoring_view = 2130968800;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_course_name_address_course_play = 2130968909;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_round_detail_course_play = 2130968842;
 			
-			// aapt resource value: 0x7F04014E
-			public static int item_course_play_module_header = 2130968910;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_scorecard_history_course_play = 2130968847;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_course_play_settings = 2130968911;
+			// aapt resource value: 0x7F04011C
+			public static int fragment_select_scoring_friend = 2130968860;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_golfer_summary_course_play = 2130968917;
+			public static int item_course_name_address_course_play = 2130968917;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_golfer_summary_course_play_plus_separator = 2130968918;
+			public static int item_course_play_module_header = 2130968918;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_hole_select_course_play = 2130968920;
+			// aapt resource value: 0x7F040157
+			public static int item_course_play_settings = 2130968919;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_round_setup_action_course_play = 2130968943;
+			// aapt resource value: 0x7F04015D
+			public static int item_golfer_summary_course_play = 2130968925;
+			
+			// aapt resource value: 0x7F04015E
+			public static int item_golfer_summary_course_play_plus_separator = 2130968926;
+			
+			// aapt resource value: 0x7F040160
+			public static int item_hole_select_course_play = 2130968928;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_scorecard_history_course_play = 2130968951;
-			
-			// aapt resource value: 0x7F040178
-			public static int item_scoring_select_info_course_play = 2130968952;
+			public static int item_round_setup_action_course_play = 2130968951;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_team_structure_course_play = 2130968959;
+			public static int item_scorecard_history_course_play = 2130968959;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_text_check_course_play = 2130968968;
+			// aapt resource value: 0x7F040180
+			public static int item_scoring_select_info_course_play = 2130968960;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_text_switch = 2130968969;
+			// aapt resource value: 0x7F040187
+			public static int item_team_structure_course_play = 2130968967;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_unit_measurement_course_play = 2130968971;
+			// aapt resource value: 0x7F040190
+			public static int item_text_check_course_play = 2130968976;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_gps_data_analysis_item = 2130969035;
+			// aapt resource value: 0x7F040191
+			public static int item_text_switch = 2130968977;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_gps_data_analysis_item_fairways = 2130969036;
-			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_gps_data_analysis_item_hazards = 2130969037;
-			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_gps_data_analysis_item_header = 2130969038;
-			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_gps_data_analysis_item_no_data = 2130969039;
-			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_gps_data_analysis_item_scores = 2130969040;
-			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_data_analysis_item_short_game = 2130969041;
-			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_data_analysis_item_stroke = 2130969042;
+			// aapt resource value: 0x7F040193
+			public static int item_unit_measurement_course_play = 2130968979;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_distance_item = 2130969043;
+			public static int layout_gps_data_analysis_item = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_distances = 2130969044;
+			public static int layout_gps_data_analysis_item_fairways = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_nearby_course = 2130969045;
+			public static int layout_gps_data_analysis_item_hazards = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_ongoing_round = 2130969046;
+			public static int layout_gps_data_analysis_item_header = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_option = 2130969047;
+			public static int layout_gps_data_analysis_item_no_data = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_score = 2130969048;
+			public static int layout_gps_data_analysis_item_scores = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_search_btn = 2130969049;
+			public static int layout_gps_data_analysis_item_short_game = 2130969049;
+			
+			// aapt resource value: 0x7F0401DA
+			public static int layout_gps_data_analysis_item_stroke = 2130969050;
+			
+			// aapt resource value: 0x7F0401DB
+			public static int layout_gps_distance_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_header_recycler_view_course_play = 2130969052;
+			public static int layout_gps_distances = 2130969052;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_slider_action_view_course_play = 2130969115;
+			// aapt resource value: 0x7F0401DD
+			public static int layout_gps_nearby_course = 2130969053;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_template_distance = 2130969130;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_gps_ongoing_round = 2130969054;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_template_distance_icon = 2130969131;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_gps_option = 2130969055;
+			
+			// aapt resource value: 0x7F0401E0
+			public static int layout_gps_score = 2130969056;
+			
+			// aapt resource value: 0x7F0401E1
+			public static int layout_gps_search_btn = 2130969057;
+			
+			// aapt resource value: 0x7F0401E4
+			public static int layout_header_recycler_view_course_play = 2130969060;
+			
+			// aapt resource value: 0x7F040223
+			public static int layout_slider_action_view_course_play = 2130969123;
+			
+			// aapt resource value: 0x7F040232
+			public static int layout_template_distance = 2130969138;
+			
+			// aapt resource value: 0x7F040233
+			public static int layout_template_distance_icon = 2130969139;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

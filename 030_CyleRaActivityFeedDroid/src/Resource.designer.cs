@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0117
 			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int dateLabel = 2131624419;
+			// aapt resource value: 0x7F0E01ED
+			public static int dateLabel = 2131624429;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E03A8
+			public static int image = 2131624872;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E03AD
+			public static int imageView = 2131624877;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int loadingAnimationView = 2131625025;
+			// aapt resource value: 0x7F0E0451
+			public static int loadingAnimationView = 2131625041;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			// aapt resource value: 0x7F0E0470
+			public static int main_action = 2131625072;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E048F
+			public static int message = 2131625103;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int overflowMenu = 2131625179;
+			// aapt resource value: 0x7F0E04EC
+			public static int overflowMenu = 2131625196;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerView = 2131625434;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int static_information_view_container = 2131625595;
+			// aapt resource value: 0x7F0E0695
+			public static int static_information_view_container = 2131625621;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
+			// aapt resource value: 0x7F0E06B1
+			public static int swipeRefresh = 2131625649;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textCircleView = 2131625663;
-			
-			// aapt resource value: 0x7F0E06C0
-			public static int textLabel = 2131625664;
+			// aapt resource value: 0x7F0E06D9
+			public static int textCircleView = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			public static int textLabel = 2131625690;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			// aapt resource value: 0x7F0E06F4
+			public static int title = 2131625716;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int viewSwitcher = 2131625854;
+			// aapt resource value: 0x7F0E06F5
+			public static int titleLabel = 2131625717;
+			
+			// aapt resource value: 0x7F0E0798
+			public static int viewSwitcher = 2131625880;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_personal_activity_feed = 2130968822;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_personal_activity_feed = 2130968829;
 			
-			// aapt resource value: 0x7F040132
-			public static int item_activity_feed_footer = 2130968882;
+			// aapt resource value: 0x7F04013A
+			public static int item_activity_feed_footer = 2130968890;
 			
-			// aapt resource value: 0x7F040133
-			public static int item_activity_feed_item = 2130968883;
+			// aapt resource value: 0x7F04013B
+			public static int item_activity_feed_item = 2130968891;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -439,695 +439,695 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0172
 			public static int cityTextFieldLayout = 2131624306;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int confirmationRecyclerView = 2131624335;
+			// aapt resource value: 0x7F0E0197
+			public static int confirmationRecyclerView = 2131624343;
 			
-			// aapt resource value: 0x7F0E0192
-			public static int confirmation_number = 2131624338;
-			
-			// aapt resource value: 0x7F0E019E
-			public static int content_container = 2131624350;
+			// aapt resource value: 0x7F0E019A
+			public static int confirmation_number = 2131624346;
 			
 			// aapt resource value: 0x7F0E01A6
-			public static int content_switcher = 2131624358;
+			public static int content_container = 2131624358;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int context_menu = 2131624359;
+			// aapt resource value: 0x7F0E01AE
+			public static int content_switcher = 2131624366;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int continue_action = 2131624364;
+			// aapt resource value: 0x7F0E01AF
+			public static int context_menu = 2131624367;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int country = 2131624370;
+			// aapt resource value: 0x7F0E01B4
+			public static int continue_action = 2131624372;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int countrySpinner = 2131624373;
+			// aapt resource value: 0x7F0E01BA
+			public static int country = 2131624378;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int country_select = 2131624374;
+			// aapt resource value: 0x7F0E01BD
+			public static int countrySpinner = 2131624381;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_address = 2131624391;
-			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_image = 2131624397;
+			// aapt resource value: 0x7F0E01BE
+			public static int country_select = 2131624382;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int course_name = 2131624399;
+			public static int course_address = 2131624399;
 			
 			// aapt resource value: 0x7F0E01D5
-			public static int creditCardAddressNextFab = 2131624405;
-			
-			// aapt resource value: 0x7F0E01D6
-			public static int creditCardExpirationLabel = 2131624406;
+			public static int course_image = 2131624405;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int creditCardInformationNextFab = 2131624407;
-			
-			// aapt resource value: 0x7F0E01D8
-			public static int creditCardLastFourLabel = 2131624408;
-			
-			// aapt resource value: 0x7F0E01D9
-			public static int creditCardTypeLabel = 2131624409;
-			
-			// aapt resource value: 0x7F0E01DA
-			public static int credit_card_image = 2131624410;
-			
-			// aapt resource value: 0x7F0E01DB
-			public static int credit_card_number = 2131624411;
-			
-			// aapt resource value: 0x7F0E01DE
-			public static int currency_balance_segmented_group = 2131624414;
+			public static int course_name = 2131624407;
 			
 			// aapt resource value: 0x7F0E01DF
-			public static int current_balance_amount = 2131624415;
+			public static int creditCardAddressNextFab = 2131624415;
 			
 			// aapt resource value: 0x7F0E01E0
-			public static int current_balance_text = 2131624416;
+			public static int creditCardExpirationLabel = 2131624416;
+			
+			// aapt resource value: 0x7F0E01E1
+			public static int creditCardInformationNextFab = 2131624417;
 			
 			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
+			public static int creditCardLastFourLabel = 2131624418;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
+			// aapt resource value: 0x7F0E01E3
+			public static int creditCardTypeLabel = 2131624419;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int descriptionLabel = 2131624447;
+			// aapt resource value: 0x7F0E01E4
+			public static int credit_card_image = 2131624420;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int detailsContainer = 2131624459;
+			// aapt resource value: 0x7F0E01E5
+			public static int credit_card_number = 2131624421;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int detailsTextView = 2131624460;
+			// aapt resource value: 0x7F0E01E8
+			public static int currency_balance_segmented_group = 2131624424;
 			
-			// aapt resource value: 0x7F0E020E
-			public static int details_header = 2131624462;
+			// aapt resource value: 0x7F0E01E9
+			public static int current_balance_amount = 2131624425;
 			
-			// aapt resource value: 0x7F0E020F
-			public static int details_list = 2131624463;
+			// aapt resource value: 0x7F0E01EA
+			public static int current_balance_text = 2131624426;
+			
+			// aapt resource value: 0x7F0E01EC
+			public static int date = 2131624428;
+			
+			// aapt resource value: 0x7F0E0208
+			public static int description = 2131624456;
+			
+			// aapt resource value: 0x7F0E0209
+			public static int descriptionLabel = 2131624457;
+			
+			// aapt resource value: 0x7F0E0219
+			public static int detailsContainer = 2131624473;
+			
+			// aapt resource value: 0x7F0E021A
+			public static int detailsTextView = 2131624474;
 			
 			// aapt resource value: 0x7F0E021C
-			public static int dividing_line_view = 2131624476;
+			public static int details_header = 2131624476;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int dropdownLabel = 2131624485;
+			// aapt resource value: 0x7F0E021D
+			public static int details_list = 2131624477;
 			
-			// aapt resource value: 0x7F0E0226
-			public static int dropdownLayout = 2131624486;
-			
-			// aapt resource value: 0x7F0E0230
-			public static int eight_golfers_option = 2131624496;
+			// aapt resource value: 0x7F0E022A
+			public static int dividing_line_view = 2131624490;
 			
 			// aapt resource value: 0x7F0E0233
-			public static int email = 2131624499;
+			public static int dropdownLabel = 2131624499;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int end_image = 2131624513;
+			// aapt resource value: 0x7F0E0234
+			public static int dropdownLayout = 2131624500;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int end_text = 2131624516;
+			// aapt resource value: 0x7F0E0240
+			public static int eight_golfers_option = 2131624512;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int error_view = 2131624533;
+			// aapt resource value: 0x7F0E0243
+			public static int email = 2131624515;
 			
-			// aapt resource value: 0x7F0E0258
-			public static int estimated_savings_info_imageview = 2131624536;
+			// aapt resource value: 0x7F0E0251
+			public static int end_image = 2131624529;
 			
-			// aapt resource value: 0x7F0E0259
-			public static int estimated_savings_linearlayout = 2131624537;
+			// aapt resource value: 0x7F0E0254
+			public static int end_text = 2131624532;
 			
-			// aapt resource value: 0x7F0E025A
-			public static int estimated_savings_product_textview = 2131624538;
+			// aapt resource value: 0x7F0E0265
+			public static int error_view = 2131624549;
 			
-			// aapt resource value: 0x7F0E025B
-			public static int estimated_savings_value_textview = 2131624539;
+			// aapt resource value: 0x7F0E0268
+			public static int estimated_savings_info_imageview = 2131624552;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int expiration = 2131624559;
+			// aapt resource value: 0x7F0E0269
+			public static int estimated_savings_linearlayout = 2131624553;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int expiration_input = 2131624561;
+			// aapt resource value: 0x7F0E026A
+			public static int estimated_savings_product_textview = 2131624554;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int expired = 2131624562;
+			// aapt resource value: 0x7F0E026B
+			public static int estimated_savings_value_textview = 2131624555;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int firstNameTextField = 2131624627;
+			// aapt resource value: 0x7F0E027F
+			public static int expiration = 2131624575;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int firstNameTextFieldLayout = 2131624628;
+			// aapt resource value: 0x7F0E0281
+			public static int expiration_input = 2131624577;
 			
-			// aapt resource value: 0x7F0E02B6
-			public static int five_golfer_option = 2131624630;
+			// aapt resource value: 0x7F0E0282
+			public static int expired = 2131624578;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int four_golfers_option = 2131624645;
+			// aapt resource value: 0x7F0E02C3
+			public static int firstNameTextField = 2131624643;
 			
-			// aapt resource value: 0x7F0E02D4
-			public static int fragment_container = 2131624660;
+			// aapt resource value: 0x7F0E02C4
+			public static int firstNameTextFieldLayout = 2131624644;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int gift_card_number = 2131624707;
+			// aapt resource value: 0x7F0E02C6
+			public static int five_golfer_option = 2131624646;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int gift_card_number_label = 2131624708;
+			// aapt resource value: 0x7F0E02D5
+			public static int four_golfers_option = 2131624661;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int gift_card_pin_label = 2131624709;
+			// aapt resource value: 0x7F0E02E4
+			public static int fragment_container = 2131624676;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int gift_card_pin_number = 2131624710;
+			// aapt resource value: 0x7F0E0313
+			public static int gift_card_number = 2131624723;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int gift_card_terms = 2131624711;
+			// aapt resource value: 0x7F0E0314
+			public static int gift_card_number_label = 2131624724;
 			
 			// aapt resource value: 0x7F0E0315
-			public static int golferCountSubtext = 2131624725;
+			public static int gift_card_pin_label = 2131624725;
 			
-			// aapt resource value: 0x7F0E0318
-			public static int golfer_count_group = 2131624728;
+			// aapt resource value: 0x7F0E0316
+			public static int gift_card_pin_number = 2131624726;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int iconImageView = 2131624853;
+			// aapt resource value: 0x7F0E0317
+			public static int gift_card_terms = 2131624727;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E0325
+			public static int golferCountSubtext = 2131624741;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int imageView_benefits = 2131624870;
+			// aapt resource value: 0x7F0E0328
+			public static int golfer_count_group = 2131624744;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int input = 2131624912;
+			// aapt resource value: 0x7F0E03A5
+			public static int iconImageView = 2131624869;
 			
-			// aapt resource value: 0x7F0E0403
-			public static int joinNowButton = 2131624963;
+			// aapt resource value: 0x7F0E03AD
+			public static int imageView = 2131624877;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int label = 2131624968;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView_benefits = 2131624886;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int labelTextView = 2131624977;
+			// aapt resource value: 0x7F0E03E0
+			public static int input = 2131624928;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int label_lose_benefits = 2131624986;
+			// aapt resource value: 0x7F0E0413
+			public static int joinNowButton = 2131624979;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int lanreDorLogoImage = 2131624995;
+			// aapt resource value: 0x7F0E0418
+			public static int label = 2131624984;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameTextField = 2131625000;
+			// aapt resource value: 0x7F0E0421
+			public static int labelTextView = 2131624993;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameTextFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E042A
+			public static int label_lose_benefits = 2131625002;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int learnMoreContainer = 2131625006;
+			// aapt resource value: 0x7F0E0433
+			public static int lanreDorLogoImage = 2131625011;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int leftFieldLabel = 2131625007;
+			// aapt resource value: 0x7F0E0438
+			public static int lastNameTextField = 2131625016;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int leftValueLabel = 2131625008;
+			// aapt resource value: 0x7F0E0439
+			public static int lastNameTextFieldLayout = 2131625017;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int line_item_linearLayout = 2131625010;
+			// aapt resource value: 0x7F0E043E
+			public static int learnMoreContainer = 2131625022;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int linkLabel = 2131625015;
+			// aapt resource value: 0x7F0E043F
+			public static int leftFieldLabel = 2131625023;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int list = 2131625018;
+			// aapt resource value: 0x7F0E0440
+			public static int leftValueLabel = 2131625024;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int loading_indicator = 2131625029;
+			// aapt resource value: 0x7F0E0442
+			public static int line_item_linearLayout = 2131625026;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int loyalty_background = 2131625042;
+			// aapt resource value: 0x7F0E0447
+			public static int linkLabel = 2131625031;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int loyalty_description_textView = 2131625043;
-			
-			// aapt resource value: 0x7F0E0454
-			public static int loyalty_earn_textView = 2131625044;
+			// aapt resource value: 0x7F0E044A
+			public static int list = 2131625034;
 			
 			// aapt resource value: 0x7F0E0455
-			public static int loyalty_points_textView = 2131625045;
+			public static int loading_indicator = 2131625045;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int loyalty_promotional_points_textView = 2131625046;
+			// aapt resource value: 0x7F0E0462
+			public static int loyalty_background = 2131625058;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main = 2131625052;
+			// aapt resource value: 0x7F0E0463
+			public static int loyalty_description_textView = 2131625059;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int mainLabel = 2131625054;
+			// aapt resource value: 0x7F0E0464
+			public static int loyalty_earn_textView = 2131625060;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int map_view = 2131625064;
+			// aapt resource value: 0x7F0E0465
+			public static int loyalty_points_textView = 2131625061;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0466
+			public static int loyalty_promotional_points_textView = 2131625062;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int moreInfoAction = 2131625116;
+			// aapt resource value: 0x7F0E046C
+			public static int main = 2131625068;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E046E
+			public static int mainLabel = 2131625070;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int one_golfer_option = 2131625157;
+			// aapt resource value: 0x7F0E0478
+			public static int map_view = 2131625080;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int optin_switch = 2131625162;
+			// aapt resource value: 0x7F0E048F
+			public static int message = 2131625103;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int optin_title = 2131625163;
+			// aapt resource value: 0x7F0E04AC
+			public static int moreInfoAction = 2131625132;
 			
-			// aapt resource value: 0x7F0E04EC
-			public static int password = 2131625196;
+			// aapt resource value: 0x7F0E04B0
+			public static int name = 2131625136;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int payCheckInBtn = 2131625203;
+			// aapt resource value: 0x7F0E04D6
+			public static int one_golfer_option = 2131625174;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int pay_image = 2131625205;
+			// aapt resource value: 0x7F0E04DB
+			public static int optin_switch = 2131625179;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int payment = 2131625206;
+			// aapt resource value: 0x7F0E04DC
+			public static int optin_title = 2131625180;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phoneNumberTextField = 2131625248;
+			// aapt resource value: 0x7F0E04FD
+			public static int password = 2131625213;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int phoneNumberTextFieldLayout = 2131625249;
+			// aapt resource value: 0x7F0E0504
+			public static int payCheckInBtn = 2131625220;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phone_number = 2131625250;
+			// aapt resource value: 0x7F0E0506
+			public static int pay_image = 2131625222;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int pointsTextView = 2131625285;
+			// aapt resource value: 0x7F0E0507
+			public static int payment = 2131625223;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int policy = 2131625287;
+			// aapt resource value: 0x7F0E0531
+			public static int phoneNumberTextField = 2131625265;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int policyAgreementSwitch = 2131625288;
+			// aapt resource value: 0x7F0E0532
+			public static int phoneNumberTextFieldLayout = 2131625266;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int policyConstraintLayout = 2131625289;
+			// aapt resource value: 0x7F0E0533
+			public static int phone_number = 2131625267;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int policyTextView = 2131625290;
-			
-			// aapt resource value: 0x7F0E0557
-			public static int postalCodeTextField = 2131625303;
+			// aapt resource value: 0x7F0E0556
+			public static int pointsTextView = 2131625302;
 			
 			// aapt resource value: 0x7F0E0558
-			public static int postalCodeTextFieldLayout = 2131625304;
+			public static int policy = 2131625304;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int postal_code = 2131625305;
+			public static int policyAgreementSwitch = 2131625305;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int price = 2131625306;
+			public static int policyConstraintLayout = 2131625306;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int primaryActionButton = 2131625315;
+			// aapt resource value: 0x7F0E055B
+			public static int policyTextView = 2131625307;
 			
 			// aapt resource value: 0x7F0E0568
-			public static int primary_action = 2131625320;
+			public static int postalCodeTextField = 2131625320;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int promo_bubble_imgview = 2131625341;
+			// aapt resource value: 0x7F0E0569
+			public static int postalCodeTextFieldLayout = 2131625321;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int promo_card_view = 2131625342;
+			// aapt resource value: 0x7F0E056A
+			public static int postal_code = 2131625322;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int promo_card_view_body_TextView = 2131625343;
+			// aapt resource value: 0x7F0E056B
+			public static int price = 2131625323;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int promo_card_view_button_TextView = 2131625344;
+			// aapt resource value: 0x7F0E0574
+			public static int primaryActionButton = 2131625332;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int promo_card_view_title_TextView = 2131625345;
+			// aapt resource value: 0x7F0E0579
+			public static int primary_action = 2131625337;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int promo_code = 2131625346;
+			// aapt resource value: 0x7F0E058E
+			public static int promo_bubble_imgview = 2131625358;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int promo_code_tv = 2131625347;
+			// aapt resource value: 0x7F0E058F
+			public static int promo_card_view = 2131625359;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int promo_description_tv = 2131625348;
+			// aapt resource value: 0x7F0E0590
+			public static int promo_card_view_body_TextView = 2131625360;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int promo_disabled_whitewash = 2131625349;
+			// aapt resource value: 0x7F0E0591
+			public static int promo_card_view_button_TextView = 2131625361;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int promo_expiration_tv = 2131625350;
+			// aapt resource value: 0x7F0E0592
+			public static int promo_card_view_title_TextView = 2131625362;
 			
-			// aapt resource value: 0x7F0E0587
-			public static int promo_layout = 2131625351;
+			// aapt resource value: 0x7F0E0593
+			public static int promo_code = 2131625363;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int promo_selector_discount_amount = 2131625352;
+			// aapt resource value: 0x7F0E0594
+			public static int promo_code_tv = 2131625364;
 			
-			// aapt resource value: 0x7F0E0589
-			public static int promo_selector_due_now_amount = 2131625353;
+			// aapt resource value: 0x7F0E0595
+			public static int promo_description_tv = 2131625365;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int promo_selector_recyclerview = 2131625354;
+			// aapt resource value: 0x7F0E0596
+			public static int promo_disabled_whitewash = 2131625366;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int promo_selector_remove_all_btn = 2131625355;
+			// aapt resource value: 0x7F0E0597
+			public static int promo_expiration_tv = 2131625367;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int promo_selector_retuen_button = 2131625356;
+			// aapt resource value: 0x7F0E0598
+			public static int promo_layout = 2131625368;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int promo_stckable_tv = 2131625357;
+			// aapt resource value: 0x7F0E0599
+			public static int promo_selector_discount_amount = 2131625369;
+			
+			// aapt resource value: 0x7F0E059A
+			public static int promo_selector_due_now_amount = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int purchase_date = 2131625371;
+			public static int promo_selector_recyclerview = 2131625371;
+			
+			// aapt resource value: 0x7F0E059C
+			public static int promo_selector_remove_all_btn = 2131625372;
 			
 			// aapt resource value: 0x7F0E059D
-			public static int purchase_text = 2131625373;
+			public static int promo_selector_retuen_button = 2131625373;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int rate_tags_container = 2131625394;
+			// aapt resource value: 0x7F0E059E
+			public static int promo_stckable_tv = 2131625374;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int rate_type = 2131625395;
+			// aapt resource value: 0x7F0E05AC
+			public static int purchase_date = 2131625388;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int rating_bar = 2131625400;
+			// aapt resource value: 0x7F0E05AE
+			public static int purchase_text = 2131625390;
 			
-			// aapt resource value: 0x7F0E05B9
-			public static int rating_container = 2131625401;
+			// aapt resource value: 0x7F0E05C3
+			public static int rate_tags_container = 2131625411;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int rating_text = 2131625403;
+			// aapt resource value: 0x7F0E05C4
+			public static int rate_type = 2131625412;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			public static int rating_bar = 2131625417;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int recycler_view_cancel = 2131625422;
+			// aapt resource value: 0x7F0E05CA
+			public static int rating_container = 2131625418;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int refundAmount = 2131625430;
+			// aapt resource value: 0x7F0E05CC
+			public static int rating_text = 2131625420;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int refundDescription = 2131625431;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerView = 2131625434;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int refundTitle = 2131625432;
-			
-			// aapt resource value: 0x7F0E05D9
-			public static int refundable = 2131625433;
-			
-			// aapt resource value: 0x7F0E05DB
-			public static int reject_action = 2131625435;
-			
-			// aapt resource value: 0x7F0E05DC
-			public static int reject_button = 2131625436;
-			
-			// aapt resource value: 0x7F0E05DE
-			public static int remove_promo = 2131625438;
-			
-			// aapt resource value: 0x7F0E05E1
-			public static int reservationDetailRecyclerView = 2131625441;
+			// aapt resource value: 0x7F0E05DF
+			public static int recycler_view_cancel = 2131625439;
 			
 			// aapt resource value: 0x7F0E05E7
-			public static int restricted_message = 2131625447;
+			public static int refundAmount = 2131625447;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int rightFieldLabel = 2131625470;
+			// aapt resource value: 0x7F0E05E8
+			public static int refundDescription = 2131625448;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int rightValueLabel = 2131625472;
+			// aapt resource value: 0x7F0E05E9
+			public static int refundTitle = 2131625449;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int rootToolbar = 2131625474;
+			// aapt resource value: 0x7F0E05EA
+			public static int refundable = 2131625450;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int secondary_totals = 2131625522;
+			// aapt resource value: 0x7F0E05EC
+			public static int reject_action = 2131625452;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int section_header_checkout_image_view = 2131625525;
+			// aapt resource value: 0x7F0E05ED
+			public static int reject_button = 2131625453;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int section_header_checkout_text_view = 2131625526;
+			// aapt resource value: 0x7F0E05EF
+			public static int remove_promo = 2131625455;
 			
-			// aapt resource value: 0x7F0E063A
-			public static int select_month = 2131625530;
+			// aapt resource value: 0x7F0E05F2
+			public static int reservationDetailRecyclerView = 2131625458;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int select_month_label = 2131625531;
+			// aapt resource value: 0x7F0E05F8
+			public static int restricted_message = 2131625464;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int select_year = 2131625533;
+			// aapt resource value: 0x7F0E0616
+			public static int rightFieldLabel = 2131625494;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int select_year_label = 2131625534;
+			// aapt resource value: 0x7F0E0618
+			public static int rightValueLabel = 2131625496;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int selectedLabel = 2131625536;
+			// aapt resource value: 0x7F0E061A
+			public static int rootToolbar = 2131625498;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int selected_indicator = 2131625537;
+			// aapt resource value: 0x7F0E064A
+			public static int secondary_totals = 2131625546;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int settingsRecyclerView = 2131625542;
+			// aapt resource value: 0x7F0E064D
+			public static int section_header_checkout_image_view = 2131625549;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int seven_golfers_option = 2131625543;
+			// aapt resource value: 0x7F0E064E
+			public static int section_header_checkout_text_view = 2131625550;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int share = 2131625544;
+			// aapt resource value: 0x7F0E0654
+			public static int select_month = 2131625556;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int sidecart_webView = 2131625545;
+			// aapt resource value: 0x7F0E0655
+			public static int select_month_label = 2131625557;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int six_golfers_option = 2131625547;
+			// aapt resource value: 0x7F0E0657
+			public static int select_year = 2131625559;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int spinner_cancellation_reason = 2131625574;
+			// aapt resource value: 0x7F0E0658
+			public static int select_year_label = 2131625560;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int splitPaymentSwitch = 2131625577;
+			// aapt resource value: 0x7F0E065A
+			public static int selectedLabel = 2131625562;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int start_text = 2131625586;
+			// aapt resource value: 0x7F0E065B
+			public static int selected_indicator = 2131625563;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E0660
+			public static int settingsRecyclerView = 2131625568;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int state_select = 2131625592;
+			// aapt resource value: 0x7F0E0661
+			public static int seven_golfers_option = 2131625569;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int stepIndicator = 2131625599;
+			// aapt resource value: 0x7F0E0662
+			public static int share = 2131625570;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int subtext = 2131625604;
+			// aapt resource value: 0x7F0E0663
+			public static int sidecart_webView = 2131625571;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int subtext_bottom = 2131625605;
+			// aapt resource value: 0x7F0E0665
+			public static int six_golfers_option = 2131625573;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int subtext_top = 2131625607;
+			// aapt resource value: 0x7F0E0680
+			public static int spinner_cancellation_reason = 2131625600;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitle = 2131625608;
+			// aapt resource value: 0x7F0E0683
+			public static int splitPaymentSwitch = 2131625603;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int subtitleTextView = 2131625612;
+			public static int start_text = 2131625612;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
+			// aapt resource value: 0x7F0E0690
+			public static int stateProvinceSpinner = 2131625616;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipe_refresh = 2131625626;
+			// aapt resource value: 0x7F0E0692
+			public static int state_select = 2131625618;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int switchControl = 2131625629;
+			// aapt resource value: 0x7F0E0699
+			public static int stepIndicator = 2131625625;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int tee_time_agreement_label = 2131625653;
+			// aapt resource value: 0x7F0E069E
+			public static int subtext = 2131625630;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int tee_time_agreement_switch = 2131625654;
+			// aapt resource value: 0x7F0E069F
+			public static int subtext_bottom = 2131625631;
+			
+			// aapt resource value: 0x7F0E06A1
+			public static int subtext_top = 2131625633;
+			
+			// aapt resource value: 0x7F0E06A2
+			public static int subtitle = 2131625634;
+			
+			// aapt resource value: 0x7F0E06A6
+			public static int subtitleTextView = 2131625638;
+			
+			// aapt resource value: 0x7F0E06B1
+			public static int swipeRefresh = 2131625649;
+			
+			// aapt resource value: 0x7F0E06B4
+			public static int swipe_refresh = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int tee_time_confirmation_primary_action_btn = 2131625655;
+			public static int switchControl = 2131625655;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int terms = 2131625657;
-			
-			// aapt resource value: 0x7F0E06BA
-			public static int terms_and_conditions = 2131625658;
-			
-			// aapt resource value: 0x7F0E06BB
-			public static int terms_cond_string = 2131625659;
-			
-			// aapt resource value: 0x7F0E06BC
-			public static int terms_summary = 2131625660;
-			
-			// aapt resource value: 0x7F0E06C9
-			public static int thank_you = 2131625673;
+			// aapt resource value: 0x7F0E06CF
+			public static int tee_time_agreement_label = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int three_golfers_option = 2131625680;
+			public static int tee_time_agreement_switch = 2131625680;
+			
+			// aapt resource value: 0x7F0E06D1
+			public static int tee_time_confirmation_primary_action_btn = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int time = 2131625683;
+			public static int terms = 2131625683;
+			
+			// aapt resource value: 0x7F0E06D4
+			public static int terms_and_conditions = 2131625684;
+			
+			// aapt resource value: 0x7F0E06D5
+			public static int terms_cond_string = 2131625685;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int time_and_golfers = 2131625686;
+			public static int terms_summary = 2131625686;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
-			
-			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
-			
-			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
-			
-			// aapt resource value: 0x7F0E06E7
-			public static int toastHeaderText = 2131625703;
-			
-			// aapt resource value: 0x7F0E06E8
-			public static int toastIcon = 2131625704;
-			
-			// aapt resource value: 0x7F0E06E9
-			public static int toastLinkLabel = 2131625705;
+			// aapt resource value: 0x7F0E06E3
+			public static int thank_you = 2131625699;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int toastSubheaderText = 2131625706;
+			public static int three_golfers_option = 2131625706;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06ED
+			public static int time = 2131625709;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int transaction_amount_tv = 2131625733;
+			// aapt resource value: 0x7F0E06F0
+			public static int time_and_golfers = 2131625712;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int transaction_created_date_tv = 2131625734;
+			// aapt resource value: 0x7F0E06F4
+			public static int title = 2131625716;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int transaction_description_tv = 2131625735;
+			// aapt resource value: 0x7F0E06F5
+			public static int titleLabel = 2131625717;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int transaction_expiration_tv = 2131625736;
+			// aapt resource value: 0x7F0E06F9
+			public static int titleTextView = 2131625721;
+			
+			// aapt resource value: 0x7F0E0701
+			public static int toastHeaderText = 2131625729;
+			
+			// aapt resource value: 0x7F0E0702
+			public static int toastIcon = 2131625730;
+			
+			// aapt resource value: 0x7F0E0703
+			public static int toastLinkLabel = 2131625731;
+			
+			// aapt resource value: 0x7F0E0704
+			public static int toastSubheaderText = 2131625732;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int transaction_icon_fl = 2131625737;
+			public static int toolbar = 2131625737;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int transaction_icon_iv = 2131625738;
+			// aapt resource value: 0x7F0E071F
+			public static int transaction_amount_tv = 2131625759;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int transaction_reservation_tv = 2131625739;
+			// aapt resource value: 0x7F0E0720
+			public static int transaction_created_date_tv = 2131625760;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int ttp_add_protection_linearlayout = 2131625741;
+			// aapt resource value: 0x7F0E0721
+			public static int transaction_description_tv = 2131625761;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int ttp_add_protection_radiobutton = 2131625742;
+			// aapt resource value: 0x7F0E0722
+			public static int transaction_expiration_tv = 2131625762;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int ttp_add_protection_title_textview = 2131625743;
+			// aapt resource value: 0x7F0E0723
+			public static int transaction_icon_fl = 2131625763;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int ttp_add_protection_value_textview = 2131625744;
+			// aapt resource value: 0x7F0E0724
+			public static int transaction_icon_iv = 2131625764;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int ttp_description_textview = 2131625745;
+			// aapt resource value: 0x7F0E0725
+			public static int transaction_reservation_tv = 2131625765;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int ttp_non_refundable_linearlayout = 2131625746;
+			// aapt resource value: 0x7F0E0727
+			public static int ttp_add_protection_linearlayout = 2131625767;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int ttp_non_refundable_radiobutton = 2131625747;
+			// aapt resource value: 0x7F0E0728
+			public static int ttp_add_protection_radiobutton = 2131625768;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int ttp_non_refundable_title_textview = 2131625748;
+			// aapt resource value: 0x7F0E0729
+			public static int ttp_add_protection_title_textview = 2131625769;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int ttp_non_refundable_value_textview = 2131625749;
+			// aapt resource value: 0x7F0E072A
+			public static int ttp_add_protection_value_textview = 2131625770;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int ttp_policy_textview = 2131625750;
+			// aapt resource value: 0x7F0E072B
+			public static int ttp_description_textview = 2131625771;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int ttp_title_textview = 2131625751;
+			// aapt resource value: 0x7F0E072C
+			public static int ttp_non_refundable_linearlayout = 2131625772;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int two_golfers_option = 2131625795;
+			// aapt resource value: 0x7F0E072D
+			public static int ttp_non_refundable_radiobutton = 2131625773;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int upsaleHeaderText = 2131625814;
+			// aapt resource value: 0x7F0E072E
+			public static int ttp_non_refundable_title_textview = 2131625774;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int upsaleSubheaderText = 2131625815;
+			// aapt resource value: 0x7F0E072F
+			public static int ttp_non_refundable_value_textview = 2131625775;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int use_add_header = 2131625816;
+			// aapt resource value: 0x7F0E0730
+			public static int ttp_policy_textview = 2131625776;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int use_header = 2131625817;
+			// aapt resource value: 0x7F0E0731
+			public static int ttp_title_textview = 2131625777;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int valueTextView = 2131625839;
+			// aapt resource value: 0x7F0E075D
+			public static int two_golfers_option = 2131625821;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int viewBlocker = 2131625851;
+			// aapt resource value: 0x7F0E0770
+			public static int upsaleHeaderText = 2131625840;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int vipContinueButton = 2131625860;
+			// aapt resource value: 0x7F0E0771
+			public static int upsaleSubheaderText = 2131625841;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int vipWebView = 2131625861;
+			// aapt resource value: 0x7F0E0772
+			public static int use_add_header = 2131625842;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int vip_button_label = 2131625862;
-			
-			// aapt resource value: 0x7F0E0787
-			public static int vip_rewards_action = 2131625863;
-			
-			// aapt resource value: 0x7F0E0788
-			public static int vip_rewards_label = 2131625864;
+			// aapt resource value: 0x7F0E0773
+			public static int use_header = 2131625843;
 			
 			// aapt resource value: 0x7F0E0789
-			public static int vip_rewards_title = 2131625865;
+			public static int valueTextView = 2131625865;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int vip_text = 2131625866;
+			// aapt resource value: 0x7F0E0795
+			public static int viewBlocker = 2131625877;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int vip_web_view = 2131625867;
+			// aapt resource value: 0x7F0E079E
+			public static int vipContinueButton = 2131625886;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int vip_web_view_done = 2131625868;
+			// aapt resource value: 0x7F0E079F
+			public static int vipWebView = 2131625887;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int vox_toggle = 2131625869;
+			// aapt resource value: 0x7F0E07A0
+			public static int vip_button_label = 2131625888;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int walletImageView = 2131625873;
+			// aapt resource value: 0x7F0E07A1
+			public static int vip_rewards_action = 2131625889;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int web_view = 2131625875;
+			// aapt resource value: 0x7F0E07A2
+			public static int vip_rewards_label = 2131625890;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int weekday_details = 2131625878;
+			// aapt resource value: 0x7F0E07A3
+			public static int vip_rewards_title = 2131625891;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int write_course_review = 2131625885;
+			// aapt resource value: 0x7F0E07A4
+			public static int vip_text = 2131625892;
+			
+			// aapt resource value: 0x7F0E07A5
+			public static int vip_web_view = 2131625893;
+			
+			// aapt resource value: 0x7F0E07A6
+			public static int vip_web_view_done = 2131625894;
+			
+			// aapt resource value: 0x7F0E07A7
+			public static int vox_toggle = 2131625895;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int walletImageView = 2131625899;
+			
+			// aapt resource value: 0x7F0E07AD
+			public static int web_view = 2131625901;
+			
+			// aapt resource value: 0x7F0E07B0
+			public static int weekday_details = 2131625904;
+			
+			// aapt resource value: 0x7F0E07B7
+			public static int write_course_review = 2131625911;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1142,263 +1142,263 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040067
 			public static int activity_checkout_module = 2130968679;
 			
-			// aapt resource value: 0x7F04006F
-			public static int activity_gift_cert_checkout = 2130968687;
+			// aapt resource value: 0x7F040073
+			public static int activity_gift_cert_checkout = 2130968691;
 			
-			// aapt resource value: 0x7F04007C
-			public static int alternate_tee_time_offer_view = 2130968700;
-			
-			// aapt resource value: 0x7F0400AC
-			public static int fragment_account_balance = 2130968748;
-			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_account_credit_apply = 2130968750;
-			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_account_credit_detail = 2130968751;
+			// aapt resource value: 0x7F040080
+			public static int alternate_tee_time_offer_view = 2130968704;
 			
 			// aapt resource value: 0x7F0400B1
-			public static int fragment_add_promo_dialog_fragment = 2130968753;
+			public static int fragment_account_balance = 2130968753;
 			
 			// aapt resource value: 0x7F0400B3
-			public static int fragment_auto_renewal_off = 2130968755;
+			public static int fragment_account_credit_apply = 2130968755;
+			
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_account_credit_detail = 2130968756;
 			
 			// aapt resource value: 0x7F0400B6
-			public static int fragment_cancellation_workflow = 2130968758;
-			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_cancellation_workflow_dropdown = 2130968759;
+			public static int fragment_add_promo_dialog_fragment = 2130968758;
 			
 			// aapt resource value: 0x7F0400B8
-			public static int fragment_charity_custom = 2130968760;
+			public static int fragment_auto_renewal_off = 2130968760;
 			
-			// aapt resource value: 0x7F0400B9
-			public static int fragment_checkout_bottom_sheet = 2130968761;
+			// aapt resource value: 0x7F0400BB
+			public static int fragment_cancellation_workflow = 2130968763;
 			
-			// aapt resource value: 0x7F0400BF
-			public static int fragment_credit_card_address = 2130968767;
+			// aapt resource value: 0x7F0400BC
+			public static int fragment_cancellation_workflow_dropdown = 2130968764;
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_credit_card_information = 2130968768;
+			// aapt resource value: 0x7F0400BD
+			public static int fragment_charity_custom = 2130968765;
 			
-			// aapt resource value: 0x7F0400D2
-			public static int fragment_gift_card_manager = 2130968786;
+			// aapt resource value: 0x7F0400BE
+			public static int fragment_checkout_bottom_sheet = 2130968766;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_masterpass_login = 2130968807;
+			// aapt resource value: 0x7F0400C5
+			public static int fragment_credit_card_address = 2130968773;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_payment_manager = 2130968820;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_credit_card_information = 2130968774;
+			
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_gift_card_manager = 2130968792;
+			
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_masterpass_login = 2130968813;
 			
 			// aapt resource value: 0x7F0400FB
-			public static int fragment_promo_selector = 2130968827;
+			public static int fragment_payment_manager = 2130968827;
 			
-			// aapt resource value: 0x7F040113
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968851;
-			
-			// aapt resource value: 0x7F040117
-			public static int fragment_sidecart_create_account = 2130968855;
+			// aapt resource value: 0x7F040102
+			public static int fragment_promo_selector = 2130968834;
 			
 			// aapt resource value: 0x7F04011B
-			public static int fragment_split_payment_overlay = 2130968859;
-			
-			// aapt resource value: 0x7F04011D
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968861;
-			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_tee_time_confirmation = 2130968862;
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968859;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_tee_time_detail_plus = 2130968863;
-			
-			// aapt resource value: 0x7F040120
-			public static int fragment_tee_time_reservation_detail = 2130968864;
-			
-			// aapt resource value: 0x7F040122
-			public static int fragment_vip_checkout = 2130968866;
+			public static int fragment_sidecart_create_account = 2130968863;
 			
 			// aapt resource value: 0x7F040123
-			public static int fragment_vip_confirmation = 2130968867;
-			
-			// aapt resource value: 0x7F040124
-			public static int fragment_vip_landing = 2130968868;
+			public static int fragment_split_payment_overlay = 2130968867;
 			
 			// aapt resource value: 0x7F040125
-			public static int fragment_vip_settings = 2130968869;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968869;
 			
 			// aapt resource value: 0x7F040126
-			public static int fragment_vip_web_view = 2130968870;
+			public static int fragment_tee_time_confirmation = 2130968870;
 			
-			// aapt resource value: 0x7F04012F
-			public static int item_account_balance_transaction = 2130968879;
+			// aapt resource value: 0x7F040127
+			public static int fragment_tee_time_detail_plus = 2130968871;
 			
-			// aapt resource value: 0x7F040130
-			public static int item_account_credit_detail = 2130968880;
+			// aapt resource value: 0x7F040128
+			public static int fragment_tee_time_reservation_detail = 2130968872;
 			
-			// aapt resource value: 0x7F040131
-			public static int item_account_credit_terms = 2130968881;
+			// aapt resource value: 0x7F04012A
+			public static int fragment_vip_checkout = 2130968874;
+			
+			// aapt resource value: 0x7F04012B
+			public static int fragment_vip_confirmation = 2130968875;
+			
+			// aapt resource value: 0x7F04012C
+			public static int fragment_vip_landing = 2130968876;
+			
+			// aapt resource value: 0x7F04012D
+			public static int fragment_vip_settings = 2130968877;
+			
+			// aapt resource value: 0x7F04012E
+			public static int fragment_vip_web_view = 2130968878;
 			
 			// aapt resource value: 0x7F040137
-			public static int item_bay_reservation = 2130968887;
+			public static int item_account_balance_transaction = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int item_cancellation_workflow_description = 2130968888;
+			public static int item_account_credit_detail = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_cancellation_workflow_dropdown_field = 2130968889;
-			
-			// aapt resource value: 0x7F04013A
-			public static int item_cancellation_workflow_header = 2130968890;
-			
-			// aapt resource value: 0x7F04013B
-			public static int item_cancellation_workflow_label_field = 2130968891;
-			
-			// aapt resource value: 0x7F04013C
-			public static int item_cancellation_workflow_lanredor = 2130968892;
-			
-			// aapt resource value: 0x7F04013D
-			public static int item_cancellation_workflow_refund_detail_item = 2130968893;
-			
-			// aapt resource value: 0x7F04013E
-			public static int item_cancellation_workflow_separator_line = 2130968894;
+			public static int item_account_credit_terms = 2130968889;
 			
 			// aapt resource value: 0x7F04013F
-			public static int item_cancellation_workflow_status_toast = 2130968895;
+			public static int item_bay_reservation = 2130968895;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_cancellation_workflow_step_indicator = 2130968896;
+			public static int item_cancellation_workflow_description = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_cancellation_workflow_tee_time_credits = 2130968897;
+			public static int item_cancellation_workflow_dropdown_field = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_charity_section = 2130968898;
+			public static int item_cancellation_workflow_header = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_checkout_eligiable_promo_view = 2130968899;
+			public static int item_cancellation_workflow_label_field = 2130968899;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_confirmation_action_view = 2130968908;
+			// aapt resource value: 0x7F040144
+			public static int item_cancellation_workflow_lanredor = 2130968900;
 			
-			// aapt resource value: 0x7F040151
-			public static int item_cvv_input = 2130968913;
+			// aapt resource value: 0x7F040145
+			public static int item_cancellation_workflow_refund_detail_item = 2130968901;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_estimated_savings = 2130968914;
+			// aapt resource value: 0x7F040146
+			public static int item_cancellation_workflow_separator_line = 2130968902;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_facility_info_reviews_checkout_module = 2130968915;
+			// aapt resource value: 0x7F040147
+			public static int item_cancellation_workflow_status_toast = 2130968903;
+			
+			// aapt resource value: 0x7F040148
+			public static int item_cancellation_workflow_step_indicator = 2130968904;
+			
+			// aapt resource value: 0x7F040149
+			public static int item_cancellation_workflow_tee_time_credits = 2130968905;
+			
+			// aapt resource value: 0x7F04014A
+			public static int item_charity_section = 2130968906;
+			
+			// aapt resource value: 0x7F04014B
+			public static int item_checkout_eligiable_promo_view = 2130968907;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_golfer_count_checkout_module = 2130968916;
+			public static int item_confirmation_action_view = 2130968916;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_line_item_checkout_module = 2130968928;
+			// aapt resource value: 0x7F040159
+			public static int item_cvv_input = 2130968921;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_loyalty = 2130968930;
+			// aapt resource value: 0x7F04015A
+			public static int item_estimated_savings = 2130968922;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_loyalty_points = 2130968931;
+			// aapt resource value: 0x7F04015B
+			public static int item_facility_info_reviews_checkout_module = 2130968923;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_optin_checkout_module = 2130968933;
+			// aapt resource value: 0x7F04015C
+			public static int item_golfer_count_checkout_module = 2130968924;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_payment_action_checkout_module = 2130968934;
-			
-			// aapt resource value: 0x7F040167
-			public static int item_payment_method_checkout_module = 2130968935;
-			
-			// aapt resource value: 0x7F040169
-			public static int item_policy_checkout_module = 2130968937;
+			// aapt resource value: 0x7F040168
+			public static int item_line_item_checkout_module = 2130968936;
 			
 			// aapt resource value: 0x7F04016A
-			public static int item_promo_code = 2130968938;
+			public static int item_loyalty = 2130968938;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_promo_code_remove = 2130968939;
+			public static int item_loyalty_points = 2130968939;
 			
-			// aapt resource value: 0x7F04016C
-			public static int item_purchase_vip = 2130968940;
+			// aapt resource value: 0x7F04016D
+			public static int item_optin_checkout_module = 2130968941;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_section_header_checkout_module = 2130968953;
+			// aapt resource value: 0x7F04016E
+			public static int item_payment_action_checkout_module = 2130968942;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_section_header_checkout_module_new = 2130968954;
+			// aapt resource value: 0x7F04016F
+			public static int item_payment_method_checkout_module = 2130968943;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_section_image_header_checkout_module = 2130968955;
+			// aapt resource value: 0x7F040171
+			public static int item_policy_checkout_module = 2130968945;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_single_item_card_view = 2130968956;
+			// aapt resource value: 0x7F040172
+			public static int item_promo_code = 2130968946;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_split_payment_checkout_module = 2130968957;
+			// aapt resource value: 0x7F040173
+			public static int item_promo_code_remove = 2130968947;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_tee_time_confirmation_error = 2130968960;
+			// aapt resource value: 0x7F040174
+			public static int item_purchase_vip = 2130968948;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_tee_time_confirmation_vip_purchase = 2130968961;
+			public static int item_section_header_checkout_module = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_tee_time_date_checkout_module = 2130968962;
+			public static int item_section_header_checkout_module_new = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_tee_time_protection = 2130968963;
+			public static int item_section_image_header_checkout_module = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_tee_time_rate_checkout_module = 2130968964;
+			public static int item_single_item_card_view = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_tee_time_rate_tag_checkout_module = 2130968965;
+			public static int item_split_payment_checkout_module = 2130968965;
 			
-			// aapt resource value: 0x7F040187
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968967;
+			// aapt resource value: 0x7F040188
+			public static int item_tee_time_confirmation_error = 2130968968;
+			
+			// aapt resource value: 0x7F040189
+			public static int item_tee_time_confirmation_vip_purchase = 2130968969;
+			
+			// aapt resource value: 0x7F04018A
+			public static int item_tee_time_date_checkout_module = 2130968970;
+			
+			// aapt resource value: 0x7F04018B
+			public static int item_tee_time_protection = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_vip_button_item = 2130968972;
+			public static int item_tee_time_rate_checkout_module = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_vip_header = 2130968973;
-			
-			// aapt resource value: 0x7F04018E
-			public static int item_vip_line_item = 2130968974;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968973;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_vip_payment_option = 2130968975;
-			
-			// aapt resource value: 0x7F040190
-			public static int item_vip_rewards = 2130968976;
-			
-			// aapt resource value: 0x7F040191
-			public static int item_vip_spinner = 2130968977;
-			
-			// aapt resource value: 0x7F040192
-			public static int item_vip_spinner_list_item = 2130968978;
-			
-			// aapt resource value: 0x7F040193
-			public static int item_vip_switch_input = 2130968979;
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968975;
 			
 			// aapt resource value: 0x7F040194
-			public static int item_vip_user_profile_input = 2130968980;
+			public static int item_vip_button_item = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int item_vox_elect = 2130968981;
+			public static int item_vip_header = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_wallet_credit_card = 2130968982;
+			public static int item_vip_line_item = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_wallet_image_check = 2130968983;
+			public static int item_vip_payment_option = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int item_wallet_two_text = 2130968984;
+			public static int item_vip_rewards = 2130968984;
+			
+			// aapt resource value: 0x7F040199
+			public static int item_vip_spinner = 2130968985;
+			
+			// aapt resource value: 0x7F04019A
+			public static int item_vip_spinner_list_item = 2130968986;
+			
+			// aapt resource value: 0x7F04019B
+			public static int item_vip_switch_input = 2130968987;
+			
+			// aapt resource value: 0x7F04019C
+			public static int item_vip_user_profile_input = 2130968988;
+			
+			// aapt resource value: 0x7F04019D
+			public static int item_vox_elect = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
+			public static int item_wallet_credit_card = 2130968990;
+			
+			// aapt resource value: 0x7F04019F
+			public static int item_wallet_image_check = 2130968991;
+			
+			// aapt resource value: 0x7F0401A0
+			public static int item_wallet_two_text = 2130968992;
+			
+			// aapt resource value: 0x7F0401A6
+			public static int layout_blocker_view = 2130968998;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1438,2080 +1438,2158 @@ namespace CyleRa.Compete.Droid {
 			public static int competitionNameText = 2131624326;
 			
 			// aapt resource value: 0x7F0E0187
-			public static int competition_format_img = 2131624327;
+			public static int competition_detail_action_btn = 2131624327;
 			
 			// aapt resource value: 0x7F0E0188
-			public static int competition_format_text = 2131624328;
+			public static int competition_detail_list = 2131624328;
 			
 			// aapt resource value: 0x7F0E0189
-			public static int competition_name_text = 2131624329;
+			public static int competition_format_img = 2131624329;
+			
+			// aapt resource value: 0x7F0E018A
+			public static int competition_format_text = 2131624330;
+			
+			// aapt resource value: 0x7F0E018B
+			public static int competition_name_text = 2131624331;
 			
 			// aapt resource value: 0x7F0E018C
-			public static int confirmationLayout = 2131624332;
+			public static int competition_search_filters = 2131624332;
 			
 			// aapt resource value: 0x7F0E018D
-			public static int confirmationLogo = 2131624333;
+			public static int competition_search_list = 2131624333;
+			
+			// aapt resource value: 0x7F0E018E
+			public static int competitions_invites_btn = 2131624334;
+			
+			// aapt resource value: 0x7F0E018F
+			public static int competitions_list = 2131624335;
 			
 			// aapt resource value: 0x7F0E0190
-			public static int confirmationTitle = 2131624336;
+			public static int competitions_login_btn = 2131624336;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E0191
+			public static int competitions_user_name = 2131624337;
 			
 			// aapt resource value: 0x7F0E0194
-			public static int containerActionLayout = 2131624340;
+			public static int confirmationLayout = 2131624340;
 			
 			// aapt resource value: 0x7F0E0195
-			public static int containerBtnLayout = 2131624341;
-			
-			// aapt resource value: 0x7F0E0196
-			public static int containerCancelActionLayout = 2131624342;
-			
-			// aapt resource value: 0x7F0E0197
-			public static int containerView = 2131624343;
+			public static int confirmationLogo = 2131624341;
 			
 			// aapt resource value: 0x7F0E0198
-			public static int container_error = 2131624344;
-			
-			// aapt resource value: 0x7F0E0199
-			public static int container_loading = 2131624345;
+			public static int confirmationTitle = 2131624344;
 			
 			// aapt resource value: 0x7F0E019B
-			public static int content = 2131624347;
+			public static int container = 2131624347;
 			
 			// aapt resource value: 0x7F0E019C
-			public static int contentContainer = 2131624348;
+			public static int containerActionLayout = 2131624348;
 			
 			// aapt resource value: 0x7F0E019D
-			public static int contentView = 2131624349;
+			public static int containerBtnLayout = 2131624349;
+			
+			// aapt resource value: 0x7F0E019E
+			public static int containerCancelActionLayout = 2131624350;
 			
 			// aapt resource value: 0x7F0E019F
-			public static int content_container_view = 2131624351;
+			public static int containerView = 2131624351;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int content_main_frame_layout = 2131624354;
+			// aapt resource value: 0x7F0E01A0
+			public static int container_error = 2131624352;
+			
+			// aapt resource value: 0x7F0E01A1
+			public static int container_loading = 2131624353;
+			
+			// aapt resource value: 0x7F0E01A3
+			public static int content = 2131624355;
+			
+			// aapt resource value: 0x7F0E01A4
+			public static int contentContainer = 2131624356;
 			
 			// aapt resource value: 0x7F0E01A5
-			public static int content_scrollview = 2131624357;
+			public static int contentView = 2131624357;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int continueAsGuest = 2131624360;
-			
-			// aapt resource value: 0x7F0E01A9
-			public static int continueBtn = 2131624361;
+			// aapt resource value: 0x7F0E01A7
+			public static int content_container_view = 2131624359;
 			
 			// aapt resource value: 0x7F0E01AA
-			public static int continueButton = 2131624362;
+			public static int content_main_frame_layout = 2131624362;
+			
+			// aapt resource value: 0x7F0E01AD
+			public static int content_scrollview = 2131624365;
 			
 			// aapt resource value: 0x7F0E01B0
-			public static int copyBtn = 2131624368;
+			public static int continueAsGuest = 2131624368;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int countryField = 2131624371;
+			// aapt resource value: 0x7F0E01B1
+			public static int continueBtn = 2131624369;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int countryFieldLayout = 2131624372;
+			// aapt resource value: 0x7F0E01B2
+			public static int continueButton = 2131624370;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int countrySpinner = 2131624373;
+			// aapt resource value: 0x7F0E01B8
+			public static int copyBtn = 2131624376;
 			
 			// aapt resource value: 0x7F0E01BB
-			public static int courseImage = 2131624379;
+			public static int countryField = 2131624379;
 			
 			// aapt resource value: 0x7F0E01BC
-			public static int courseImageView = 2131624380;
+			public static int countryFieldLayout = 2131624380;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int courseNameText = 2131624382;
-			
-			// aapt resource value: 0x7F0E01BF
-			public static int courseNameTextView = 2131624383;
-			
-			// aapt resource value: 0x7F0E01C1
-			public static int coursePlaySwipeRefreshLayout = 2131624385;
+			// aapt resource value: 0x7F0E01BD
+			public static int countrySpinner = 2131624381;
 			
 			// aapt resource value: 0x7F0E01C3
-			public static int courseSearchRecyclerView = 2131624387;
+			public static int courseImage = 2131624387;
 			
 			// aapt resource value: 0x7F0E01C4
-			public static int courseSearchSearchView = 2131624388;
+			public static int courseImageView = 2131624388;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int course_details_gender_icon_image_view = 2131624394;
+			// aapt resource value: 0x7F0E01C6
+			public static int courseNameText = 2131624390;
+			
+			// aapt resource value: 0x7F0E01C7
+			public static int courseNameTextView = 2131624391;
+			
+			// aapt resource value: 0x7F0E01C9
+			public static int coursePlaySwipeRefreshLayout = 2131624393;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int course_details_tees_type_label = 2131624395;
+			public static int courseSearchRecyclerView = 2131624395;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int course_name_textview = 2131624400;
-			
-			// aapt resource value: 0x7F0E01D1
-			public static int cp_stats_detail_content = 2131624401;
+			// aapt resource value: 0x7F0E01CC
+			public static int courseSearchSearchView = 2131624396;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int createAccountBtn = 2131624402;
+			public static int course_details_gender_icon_image_view = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int create_competition_recyclerview = 2131624403;
+			public static int course_details_tees_type_label = 2131624403;
+			
+			// aapt resource value: 0x7F0E01D8
+			public static int course_name_textview = 2131624408;
+			
+			// aapt resource value: 0x7F0E01D9
+			public static int cp_stats_detail_content = 2131624409;
+			
+			// aapt resource value: 0x7F0E01DA
+			public static int createAccountBtn = 2131624410;
+			
+			// aapt resource value: 0x7F0E01DB
+			public static int create_competition_container = 2131624411;
 			
 			// aapt resource value: 0x7F0E01DC
-			public static int crownIconImageView = 2131624412;
+			public static int create_competition_list = 2131624412;
 			
 			// aapt resource value: 0x7F0E01DD
-			public static int crownImageView = 2131624413;
+			public static int create_competition_recyclerview = 2131624413;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int customer_profile_view = 2131624417;
-			
-			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
-			
-			// aapt resource value: 0x7F0E01E3
-			public static int dateLabel = 2131624419;
-			
-			// aapt resource value: 0x7F0E01E4
-			public static int dateOfBirthField = 2131624420;
-			
-			// aapt resource value: 0x7F0E01E5
-			public static int dateOfBirthFieldLayout = 2131624421;
+			// aapt resource value: 0x7F0E01E6
+			public static int crownIconImageView = 2131624422;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int dateTimeTitleLabel = 2131624423;
+			public static int crownImageView = 2131624423;
+			
+			// aapt resource value: 0x7F0E01EB
+			public static int customer_profile_view = 2131624427;
 			
 			// aapt resource value: 0x7F0E01EC
-			public static int datesText = 2131624428;
+			public static int date = 2131624428;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int declineBtn = 2131624432;
+			// aapt resource value: 0x7F0E01ED
+			public static int dateLabel = 2131624429;
+			
+			// aapt resource value: 0x7F0E01EE
+			public static int dateOfBirthField = 2131624430;
+			
+			// aapt resource value: 0x7F0E01EF
+			public static int dateOfBirthFieldLayout = 2131624431;
 			
 			// aapt resource value: 0x7F0E01F1
-			public static int decorationImage = 2131624433;
+			public static int dateTimeTitleLabel = 2131624433;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
+			// aapt resource value: 0x7F0E01F6
+			public static int datesText = 2131624438;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int descriptionLabel = 2131624447;
+			// aapt resource value: 0x7F0E01FA
+			public static int declineBtn = 2131624442;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int description_1 = 2131624448;
-			
-			// aapt resource value: 0x7F0E0201
-			public static int description_2 = 2131624449;
-			
-			// aapt resource value: 0x7F0E0202
-			public static int description_label = 2131624450;
-			
-			// aapt resource value: 0x7F0E0203
-			public static int description_text = 2131624451;
-			
-			// aapt resource value: 0x7F0E0205
-			public static int detail = 2131624453;
-			
-			// aapt resource value: 0x7F0E0206
-			public static int detailButton = 2131624454;
-			
-			// aapt resource value: 0x7F0E0207
-			public static int detailLabel = 2131624455;
+			// aapt resource value: 0x7F0E01FB
+			public static int decorationImage = 2131624443;
 			
 			// aapt resource value: 0x7F0E0208
-			public static int detailText = 2131624456;
+			public static int description = 2131624456;
 			
 			// aapt resource value: 0x7F0E0209
-			public static int detailTxt = 2131624457;
+			public static int descriptionLabel = 2131624457;
+			
+			// aapt resource value: 0x7F0E020A
+			public static int description_1 = 2131624458;
+			
+			// aapt resource value: 0x7F0E020B
+			public static int description_2 = 2131624459;
+			
+			// aapt resource value: 0x7F0E020C
+			public static int description_label = 2131624460;
+			
+			// aapt resource value: 0x7F0E020D
+			public static int description_text = 2131624461;
+			
+			// aapt resource value: 0x7F0E020F
+			public static int detail = 2131624463;
+			
+			// aapt resource value: 0x7F0E0210
+			public static int detailButton = 2131624464;
 			
 			// aapt resource value: 0x7F0E0211
-			public static int dialogFriendProfileTitle = 2131624465;
+			public static int detailLabel = 2131624465;
 			
 			// aapt resource value: 0x7F0E0212
-			public static int distance_back_label = 2131624466;
+			public static int detailRowAction = 2131624466;
+			
+			// aapt resource value: 0x7F0E0213
+			public static int detailRowButtons = 2131624467;
 			
 			// aapt resource value: 0x7F0E0214
-			public static int distance_extras_indicator_view = 2131624468;
+			public static int detailRowDetail = 2131624468;
 			
 			// aapt resource value: 0x7F0E0215
-			public static int distance_extras_table_view = 2131624469;
+			public static int detailRowTitle = 2131624469;
 			
 			// aapt resource value: 0x7F0E0216
-			public static int distance_front_label = 2131624470;
+			public static int detailText = 2131624470;
 			
-			// aapt resource value: 0x7F0E0218
-			public static int distances_view = 2131624472;
-			
-			// aapt resource value: 0x7F0E021B
-			public static int divider_view = 2131624475;
-			
-			// aapt resource value: 0x7F0E021E
-			public static int dotLineView = 2131624478;
+			// aapt resource value: 0x7F0E0217
+			public static int detailTxt = 2131624471;
 			
 			// aapt resource value: 0x7F0E021F
-			public static int dotsImageView = 2131624479;
+			public static int dialogFriendProfileTitle = 2131624479;
 			
-			// aapt resource value: 0x7F0E0221
-			public static int driving_accuracy_container = 2131624481;
+			// aapt resource value: 0x7F0E0220
+			public static int distance_back_label = 2131624480;
 			
 			// aapt resource value: 0x7F0E0222
-			public static int driving_accuracy_hit_button = 2131624482;
+			public static int distance_extras_indicator_view = 2131624482;
 			
 			// aapt resource value: 0x7F0E0223
-			public static int driving_accuracy_left_button = 2131624483;
+			public static int distance_extras_table_view = 2131624483;
 			
 			// aapt resource value: 0x7F0E0224
-			public static int driving_accuracy_right_button = 2131624484;
+			public static int distance_front_label = 2131624484;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int earningsTextView = 2131624490;
+			// aapt resource value: 0x7F0E0226
+			public static int distances_view = 2131624486;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int editTextField = 2131624491;
+			// aapt resource value: 0x7F0E0229
+			public static int divider_view = 2131624489;
 			
 			// aapt resource value: 0x7F0E022C
-			public static int editTextView = 2131624492;
+			public static int dotLineView = 2131624492;
 			
 			// aapt resource value: 0x7F0E022D
-			public static int editUserPhotoButton = 2131624493;
-			
-			// aapt resource value: 0x7F0E022E
-			public static int editUserPhotoProgressbar = 2131624494;
+			public static int dotsImageView = 2131624493;
 			
 			// aapt resource value: 0x7F0E022F
-			public static int editing_fragment_handicap_container = 2131624495;
+			public static int driving_accuracy_container = 2131624495;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int emailAddressField = 2131624500;
+			// aapt resource value: 0x7F0E0230
+			public static int driving_accuracy_hit_button = 2131624496;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int emailAddressFieldLayout = 2131624501;
+			// aapt resource value: 0x7F0E0231
+			public static int driving_accuracy_left_button = 2131624497;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int emailBar = 2131624502;
-			
-			// aapt resource value: 0x7F0E0237
-			public static int emailEd = 2131624503;
+			// aapt resource value: 0x7F0E0232
+			public static int driving_accuracy_right_button = 2131624498;
 			
 			// aapt resource value: 0x7F0E0238
-			public static int emailEditText = 2131624504;
+			public static int earningsTextView = 2131624504;
 			
 			// aapt resource value: 0x7F0E0239
-			public static int emailErrorMessage = 2131624505;
+			public static int editTextField = 2131624505;
 			
 			// aapt resource value: 0x7F0E023A
-			public static int emailTextInputLayout = 2131624506;
+			public static int editTextView = 2131624506;
 			
 			// aapt resource value: 0x7F0E023B
-			public static int email_address_ed = 2131624507;
+			public static int editUserPhotoButton = 2131624507;
 			
 			// aapt resource value: 0x7F0E023C
-			public static int email_address_il = 2131624508;
+			public static int editUserPhotoProgressbar = 2131624508;
+			
+			// aapt resource value: 0x7F0E023D
+			public static int edit_competition_list = 2131624509;
 			
 			// aapt resource value: 0x7F0E023E
-			public static int email_label = 2131624510;
+			public static int edit_competition_save_btn = 2131624510;
+			
+			// aapt resource value: 0x7F0E023F
+			public static int editing_fragment_handicap_container = 2131624511;
+			
+			// aapt resource value: 0x7F0E0244
+			public static int emailAddressField = 2131624516;
+			
+			// aapt resource value: 0x7F0E0245
+			public static int emailAddressFieldLayout = 2131624517;
 			
 			// aapt resource value: 0x7F0E0246
-			public static int entryFeeContainer = 2131624518;
+			public static int emailBar = 2131624518;
 			
 			// aapt resource value: 0x7F0E0247
-			public static int entryFeeCurrencyLabel = 2131624519;
+			public static int emailEd = 2131624519;
 			
 			// aapt resource value: 0x7F0E0248
-			public static int entryFeeSwitch = 2131624520;
+			public static int emailEditText = 2131624520;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int entryFeeText = 2131624521;
+			public static int emailErrorMessage = 2131624521;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int entryFeeTitleLabel = 2131624522;
+			public static int emailTextInputLayout = 2131624522;
 			
 			// aapt resource value: 0x7F0E024B
-			public static int entryFeeValue = 2131624523;
+			public static int email_address_ed = 2131624523;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int errorLabel = 2131624527;
+			// aapt resource value: 0x7F0E024C
+			public static int email_address_il = 2131624524;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int errorTitle = 2131624529;
+			// aapt resource value: 0x7F0E024E
+			public static int email_label = 2131624526;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int error_message = 2131624531;
+			// aapt resource value: 0x7F0E0256
+			public static int entryFeeContainer = 2131624534;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int error_messages = 2131624532;
+			// aapt resource value: 0x7F0E0257
+			public static int entryFeeCurrencyLabel = 2131624535;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int facilityImage = 2131624571;
+			// aapt resource value: 0x7F0E0258
+			public static int entryFeeSwitch = 2131624536;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int facilityName = 2131624579;
+			// aapt resource value: 0x7F0E0259
+			public static int entryFeeText = 2131624537;
 			
-			// aapt resource value: 0x7F0E028C
-			public static int fav_container = 2131624588;
+			// aapt resource value: 0x7F0E025A
+			public static int entryFeeTitleLabel = 2131624538;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int fav_img = 2131624589;
+			// aapt resource value: 0x7F0E025B
+			public static int entryFeeValue = 2131624539;
 			
-			// aapt resource value: 0x7F0E0292
-			public static int field1NameLabel = 2131624594;
+			// aapt resource value: 0x7F0E025F
+			public static int errorLabel = 2131624543;
+			
+			// aapt resource value: 0x7F0E0261
+			public static int errorTitle = 2131624545;
+			
+			// aapt resource value: 0x7F0E0263
+			public static int error_message = 2131624547;
+			
+			// aapt resource value: 0x7F0E0264
+			public static int error_messages = 2131624548;
+			
+			// aapt resource value: 0x7F0E028B
+			public static int facilityImage = 2131624587;
 			
 			// aapt resource value: 0x7F0E0293
-			public static int field1ValueLabel = 2131624595;
-			
-			// aapt resource value: 0x7F0E0294
-			public static int field2NameLabel = 2131624596;
-			
-			// aapt resource value: 0x7F0E0295
-			public static int field2ValueLabel = 2131624597;
-			
-			// aapt resource value: 0x7F0E0296
-			public static int field3NameLabel = 2131624598;
-			
-			// aapt resource value: 0x7F0E0297
-			public static int field3ValueLabel = 2131624599;
+			public static int facilityName = 2131624595;
 			
 			// aapt resource value: 0x7F0E029C
-			public static int finalResults_bgGradient = 2131624604;
+			public static int fav_container = 2131624604;
 			
 			// aapt resource value: 0x7F0E029D
-			public static int finalResults_closeBtn = 2131624605;
-			
-			// aapt resource value: 0x7F0E029E
-			public static int finalResults_firstPodiumImg = 2131624606;
-			
-			// aapt resource value: 0x7F0E029F
-			public static int finalResults_firstPodiumInitialsCircle = 2131624607;
-			
-			// aapt resource value: 0x7F0E02A0
-			public static int finalResults_firstPodiumNameLbl = 2131624608;
-			
-			// aapt resource value: 0x7F0E02A1
-			public static int finalResults_firstPodiumView = 2131624609;
+			public static int fav_img = 2131624605;
 			
 			// aapt resource value: 0x7F0E02A2
-			public static int finalResults_headerLbl = 2131624610;
+			public static int field1NameLabel = 2131624610;
 			
 			// aapt resource value: 0x7F0E02A3
-			public static int finalResults_resultsRecyclerView = 2131624611;
+			public static int field1ValueLabel = 2131624611;
 			
 			// aapt resource value: 0x7F0E02A4
-			public static int finalResults_secondPodiumImg = 2131624612;
+			public static int field2NameLabel = 2131624612;
 			
 			// aapt resource value: 0x7F0E02A5
-			public static int finalResults_secondPodiumInitialsCircle = 2131624613;
+			public static int field2ValueLabel = 2131624613;
 			
 			// aapt resource value: 0x7F0E02A6
-			public static int finalResults_secondPodiumNameLbl = 2131624614;
+			public static int field3NameLabel = 2131624614;
 			
 			// aapt resource value: 0x7F0E02A7
-			public static int finalResults_secondPodiumView = 2131624615;
-			
-			// aapt resource value: 0x7F0E02A8
-			public static int finalResults_thirdPodiumImg = 2131624616;
-			
-			// aapt resource value: 0x7F0E02A9
-			public static int finalResults_thirdPodiumInitialsCircle = 2131624617;
-			
-			// aapt resource value: 0x7F0E02AA
-			public static int finalResults_thirdPodiumNameLbl = 2131624618;
-			
-			// aapt resource value: 0x7F0E02AB
-			public static int finalResults_thirdPodiumView = 2131624619;
+			public static int field3ValueLabel = 2131624615;
 			
 			// aapt resource value: 0x7F0E02AC
-			public static int firstEarnings = 2131624620;
+			public static int finalResults_bgGradient = 2131624620;
 			
 			// aapt resource value: 0x7F0E02AD
-			public static int firstImageView = 2131624621;
+			public static int finalResults_closeBtn = 2131624621;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int firstInitialsTCV = 2131624622;
+			public static int finalResults_firstPodiumImg = 2131624622;
 			
 			// aapt resource value: 0x7F0E02AF
-			public static int firstNameEd = 2131624623;
+			public static int finalResults_firstPodiumInitialsCircle = 2131624623;
 			
 			// aapt resource value: 0x7F0E02B0
-			public static int firstNameEditText = 2131624624;
+			public static int finalResults_firstPodiumNameLbl = 2131624624;
 			
 			// aapt resource value: 0x7F0E02B1
-			public static int firstNameField = 2131624625;
+			public static int finalResults_firstPodiumView = 2131624625;
 			
 			// aapt resource value: 0x7F0E02B2
-			public static int firstNameFieldLayout = 2131624626;
+			public static int finalResults_headerLbl = 2131624626;
+			
+			// aapt resource value: 0x7F0E02B3
+			public static int finalResults_resultsRecyclerView = 2131624627;
+			
+			// aapt resource value: 0x7F0E02B4
+			public static int finalResults_secondPodiumImg = 2131624628;
 			
 			// aapt resource value: 0x7F0E02B5
-			public static int firstView = 2131624629;
+			public static int finalResults_secondPodiumInitialsCircle = 2131624629;
+			
+			// aapt resource value: 0x7F0E02B6
+			public static int finalResults_secondPodiumNameLbl = 2131624630;
 			
 			// aapt resource value: 0x7F0E02B7
-			public static int fl_toast = 2131624631;
+			public static int finalResults_secondPodiumView = 2131624631;
 			
 			// aapt resource value: 0x7F0E02B8
-			public static int footerContainerView = 2131624632;
+			public static int finalResults_thirdPodiumImg = 2131624632;
 			
 			// aapt resource value: 0x7F0E02B9
-			public static int footerLabel = 2131624633;
+			public static int finalResults_thirdPodiumInitialsCircle = 2131624633;
 			
 			// aapt resource value: 0x7F0E02BA
-			public static int footerTitle = 2131624634;
+			public static int finalResults_thirdPodiumNameLbl = 2131624634;
 			
 			// aapt resource value: 0x7F0E02BB
-			public static int footerView = 2131624635;
+			public static int finalResults_thirdPodiumView = 2131624635;
 			
 			// aapt resource value: 0x7F0E02BC
-			public static int forgotPasswordButton = 2131624636;
+			public static int firstEarnings = 2131624636;
 			
 			// aapt resource value: 0x7F0E02BD
-			public static int formLayout = 2131624637;
+			public static int firstImageView = 2131624637;
 			
 			// aapt resource value: 0x7F0E02BE
-			public static int formProviderLogo = 2131624638;
+			public static int firstInitialsTCV = 2131624638;
 			
 			// aapt resource value: 0x7F0E02BF
-			public static int formScrollView = 2131624639;
+			public static int firstNameEd = 2131624639;
 			
 			// aapt resource value: 0x7F0E02C0
-			public static int formSubmitBtn = 2131624640;
+			public static int firstNameEditText = 2131624640;
 			
 			// aapt resource value: 0x7F0E02C1
-			public static int formSubtitle = 2131624641;
+			public static int firstNameField = 2131624641;
 			
 			// aapt resource value: 0x7F0E02C2
-			public static int formTitle = 2131624642;
+			public static int firstNameFieldLayout = 2131624642;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int fragFeed = 2131624646;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstView = 2131624645;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int frag_container = 2131624647;
+			public static int fl_toast = 2131624647;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int frame_card_overlay = 2131624667;
+			// aapt resource value: 0x7F0E02C8
+			public static int footerContainerView = 2131624648;
 			
-			// aapt resource value: 0x7F0E02DC
-			public static int frame_image_overlay = 2131624668;
+			// aapt resource value: 0x7F0E02C9
+			public static int footerLabel = 2131624649;
 			
-			// aapt resource value: 0x7F0E02DD
-			public static int frame_layout_manage_golfers_layout = 2131624669;
+			// aapt resource value: 0x7F0E02CA
+			public static int footerTitle = 2131624650;
 			
-			// aapt resource value: 0x7F0E02DE
-			public static int friendAddEmailMessage = 2131624670;
+			// aapt resource value: 0x7F0E02CB
+			public static int footerView = 2131624651;
 			
-			// aapt resource value: 0x7F0E02DF
-			public static int friendCountLabel = 2131624671;
+			// aapt resource value: 0x7F0E02CC
+			public static int forgotPasswordButton = 2131624652;
 			
-			// aapt resource value: 0x7F0E02E0
-			public static int friendsAdapterRecyclerView = 2131624672;
+			// aapt resource value: 0x7F0E02CD
+			public static int formLayout = 2131624653;
 			
-			// aapt resource value: 0x7F0E02E1
-			public static int friendsAddFriendTitle = 2131624673;
+			// aapt resource value: 0x7F0E02CE
+			public static int formProviderLogo = 2131624654;
 			
-			// aapt resource value: 0x7F0E02E2
-			public static int friendsCacheTournaments = 2131624674;
+			// aapt resource value: 0x7F0E02CF
+			public static int formScrollView = 2131624655;
 			
-			// aapt resource value: 0x7F0E02E3
-			public static int friendsrecyclerview = 2131624675;
+			// aapt resource value: 0x7F0E02D0
+			public static int formSubmitBtn = 2131624656;
 			
-			// aapt resource value: 0x7F0E02E4
-			public static int frontValueTextView = 2131624676;
+			// aapt resource value: 0x7F0E02D1
+			public static int formSubtitle = 2131624657;
 			
-			// aapt resource value: 0x7F0E02E6
-			public static int fullSelectionBackground = 2131624678;
+			// aapt resource value: 0x7F0E02D2
+			public static int formTitle = 2131624658;
 			
-			// aapt resource value: 0x7F0E02E7
-			public static int full_name_label = 2131624679;
+			// aapt resource value: 0x7F0E02D6
+			public static int fragFeed = 2131624662;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int gameContainer = 2131624680;
-			
-			// aapt resource value: 0x7F0E02E9
-			public static int gameImage = 2131624681;
-			
-			// aapt resource value: 0x7F0E02EA
-			public static int gameName = 2131624682;
+			// aapt resource value: 0x7F0E02D7
+			public static int frag_container = 2131624663;
 			
 			// aapt resource value: 0x7F0E02EB
-			public static int gameSectionTitle = 2131624683;
+			public static int frame_card_overlay = 2131624683;
 			
 			// aapt resource value: 0x7F0E02EC
-			public static int game_amount_text_view = 2131624684;
+			public static int frame_image_overlay = 2131624684;
 			
 			// aapt resource value: 0x7F0E02ED
-			public static int game_name_text_view = 2131624685;
+			public static int frame_layout_manage_golfers_layout = 2131624685;
 			
 			// aapt resource value: 0x7F0E02EE
-			public static int genderField = 2131624686;
+			public static int friendAddEmailMessage = 2131624686;
 			
 			// aapt resource value: 0x7F0E02EF
-			public static int genderFieldLayout = 2131624687;
+			public static int friendCountLabel = 2131624687;
 			
 			// aapt resource value: 0x7F0E02F0
-			public static int genderInput = 2131624688;
+			public static int friendsAdapterRecyclerView = 2131624688;
 			
 			// aapt resource value: 0x7F0E02F1
-			public static int genderSelectionButton = 2131624689;
+			public static int friendsAddFriendTitle = 2131624689;
 			
 			// aapt resource value: 0x7F0E02F2
-			public static int genderSpinner = 2131624690;
+			public static int friendsCacheTournaments = 2131624690;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int gender_label = 2131624693;
+			// aapt resource value: 0x7F0E02F3
+			public static int friendsrecyclerview = 2131624691;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int gnImage = 2131624717;
+			// aapt resource value: 0x7F0E02F4
+			public static int frontValueTextView = 2131624692;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencyContainerView = 2131624720;
+			// aapt resource value: 0x7F0E02F6
+			public static int fullSelectionBackground = 2131624694;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int golfFrequencyField = 2131624721;
+			// aapt resource value: 0x7F0E02F7
+			public static int full_name_label = 2131624695;
 			
-			// aapt resource value: 0x7F0E0312
-			public static int golfFrequencyFieldLayout = 2131624722;
+			// aapt resource value: 0x7F0E02F8
+			public static int gameContainer = 2131624696;
 			
-			// aapt resource value: 0x7F0E0313
-			public static int golfFrequencyLabel = 2131624723;
+			// aapt resource value: 0x7F0E02F9
+			public static int gameImage = 2131624697;
 			
-			// aapt resource value: 0x7F0E0314
-			public static int golfFrequencySpinner = 2131624724;
+			// aapt resource value: 0x7F0E02FA
+			public static int gameName = 2131624698;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int golferUserRecyclerView = 2131624726;
+			// aapt resource value: 0x7F0E02FB
+			public static int gameSectionTitle = 2131624699;
+			
+			// aapt resource value: 0x7F0E02FC
+			public static int game_amount_text_view = 2131624700;
+			
+			// aapt resource value: 0x7F0E02FD
+			public static int game_name_text_view = 2131624701;
+			
+			// aapt resource value: 0x7F0E02FE
+			public static int genderField = 2131624702;
+			
+			// aapt resource value: 0x7F0E02FF
+			public static int genderFieldLayout = 2131624703;
+			
+			// aapt resource value: 0x7F0E0300
+			public static int genderInput = 2131624704;
+			
+			// aapt resource value: 0x7F0E0301
+			public static int genderSelectionButton = 2131624705;
+			
+			// aapt resource value: 0x7F0E0302
+			public static int genderSpinner = 2131624706;
+			
+			// aapt resource value: 0x7F0E0305
+			public static int gender_label = 2131624709;
+			
+			// aapt resource value: 0x7F0E031D
+			public static int gnImage = 2131624733;
+			
+			// aapt resource value: 0x7F0E0320
+			public static int golfFrequencyContainerView = 2131624736;
+			
+			// aapt resource value: 0x7F0E0321
+			public static int golfFrequencyField = 2131624737;
 			
 			// aapt resource value: 0x7F0E0322
-			public static int golfersContainer = 2131624738;
+			public static int golfFrequencyFieldLayout = 2131624738;
+			
+			// aapt resource value: 0x7F0E0323
+			public static int golfFrequencyLabel = 2131624739;
 			
 			// aapt resource value: 0x7F0E0324
-			public static int googlePlacesAttribution = 2131624740;
+			public static int golfFrequencySpinner = 2131624740;
 			
-			// aapt resource value: 0x7F0E032E
-			public static int grossValueTextView = 2131624750;
-			
-			// aapt resource value: 0x7F0E032F
-			public static int gross_container = 2131624751;
-			
-			// aapt resource value: 0x7F0E0330
-			public static int gross_image = 2131624752;
-			
-			// aapt resource value: 0x7F0E0331
-			public static int gross_label = 2131624753;
+			// aapt resource value: 0x7F0E0326
+			public static int golferUserRecyclerView = 2131624742;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int gross_to_par_label = 2131624754;
+			public static int golfersContainer = 2131624754;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int guestEmailField = 2131624758;
-			
-			// aapt resource value: 0x7F0E0337
-			public static int guest_description = 2131624759;
-			
-			// aapt resource value: 0x7F0E0338
-			public static int guest_description_label = 2131624760;
-			
-			// aapt resource value: 0x7F0E0339
-			public static int guest_email_edittext = 2131624761;
-			
-			// aapt resource value: 0x7F0E033A
-			public static int guest_gender_edittext = 2131624762;
-			
-			// aapt resource value: 0x7F0E033B
-			public static int guest_last_name_edittext = 2131624763;
-			
-			// aapt resource value: 0x7F0E033C
-			public static int guest_link = 2131624764;
-			
-			// aapt resource value: 0x7F0E033D
-			public static int guest_name_edittext = 2131624765;
+			// aapt resource value: 0x7F0E0334
+			public static int googlePlacesAttribution = 2131624756;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int guest_view = 2131624766;
+			public static int grossValueTextView = 2131624766;
 			
 			// aapt resource value: 0x7F0E033F
-			public static int handicapContainer = 2131624767;
+			public static int gross_container = 2131624767;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int handicapContainerView = 2131624768;
+			public static int gross_image = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int handicapDecreaseValueImage = 2131624769;
+			public static int gross_label = 2131624769;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int handicapDecreaseValueView = 2131624770;
-			
-			// aapt resource value: 0x7F0E0343
-			public static int handicapEditText = 2131624771;
-			
-			// aapt resource value: 0x7F0E0344
-			public static int handicapField = 2131624772;
-			
-			// aapt resource value: 0x7F0E0345
-			public static int handicapFieldLayout = 2131624773;
+			public static int gross_to_par_label = 2131624770;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int handicapIncreaseValueImage = 2131624774;
+			public static int guestEmailField = 2131624774;
 			
 			// aapt resource value: 0x7F0E0347
-			public static int handicapIncreaseValueView = 2131624775;
+			public static int guest_description = 2131624775;
 			
 			// aapt resource value: 0x7F0E0348
-			public static int handicapInput = 2131624776;
+			public static int guest_description_label = 2131624776;
 			
 			// aapt resource value: 0x7F0E0349
-			public static int handicapLabel = 2131624777;
+			public static int guest_email_edittext = 2131624777;
 			
 			// aapt resource value: 0x7F0E034A
-			public static int handicapPercentLabel = 2131624778;
+			public static int guest_gender_edittext = 2131624778;
 			
 			// aapt resource value: 0x7F0E034B
-			public static int handicapSeekBar = 2131624779;
+			public static int guest_last_name_edittext = 2131624779;
 			
 			// aapt resource value: 0x7F0E034C
-			public static int handicapSlider = 2131624780;
+			public static int guest_link = 2131624780;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int handicapStaticLabel = 2131624781;
+			public static int guest_name_edittext = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int handicapSwitch = 2131624782;
+			public static int guest_view = 2131624782;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int handicapTitleLabel = 2131624783;
+			public static int handicapContainer = 2131624783;
 			
 			// aapt resource value: 0x7F0E0350
-			public static int handicapValueLabel = 2131624784;
+			public static int handicapContainerView = 2131624784;
 			
 			// aapt resource value: 0x7F0E0351
-			public static int handicapView = 2131624785;
+			public static int handicapDecreaseValueImage = 2131624785;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int handicap_container = 2131624786;
+			public static int handicapDecreaseValueView = 2131624786;
+			
+			// aapt resource value: 0x7F0E0353
+			public static int handicapEditText = 2131624787;
+			
+			// aapt resource value: 0x7F0E0354
+			public static int handicapField = 2131624788;
+			
+			// aapt resource value: 0x7F0E0355
+			public static int handicapFieldLayout = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicap_layout = 2131624790;
+			public static int handicapIncreaseValueImage = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int handicap_linked_value = 2131624791;
+			public static int handicapIncreaseValueView = 2131624791;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int handicap_message = 2131624792;
+			public static int handicapInput = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicap_title = 2131624793;
+			public static int handicapLabel = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicap_value = 2131624794;
+			public static int handicapPercentLabel = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int handicap_value_container = 2131624795;
+			public static int handicapSeekBar = 2131624795;
+			
+			// aapt resource value: 0x7F0E035C
+			public static int handicapSlider = 2131624796;
+			
+			// aapt resource value: 0x7F0E035D
+			public static int handicapStaticLabel = 2131624797;
+			
+			// aapt resource value: 0x7F0E035E
+			public static int handicapSwitch = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int hcp_label = 2131624799;
+			public static int handicapTitleLabel = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int header = 2131624800;
+			public static int handicapValueLabel = 2131624800;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int headerText = 2131624801;
+			public static int handicapView = 2131624801;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int headerTitle = 2131624803;
-			
-			// aapt resource value: 0x7F0E0365
-			public static int header_scrollview = 2131624805;
+			// aapt resource value: 0x7F0E0362
+			public static int handicap_container = 2131624802;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int header_text_view = 2131624806;
+			public static int handicap_layout = 2131624806;
 			
-			// aapt resource value: 0x7F0E037D
-			public static int hole_hcp = 2131624829;
+			// aapt resource value: 0x7F0E0367
+			public static int handicap_linked_value = 2131624807;
 			
-			// aapt resource value: 0x7F0E037E
-			public static int hole_info_label = 2131624830;
+			// aapt resource value: 0x7F0E0368
+			public static int handicap_message = 2131624808;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int hole_number = 2131624831;
+			// aapt resource value: 0x7F0E0369
+			public static int handicap_title = 2131624809;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int hole_par = 2131624832;
+			// aapt resource value: 0x7F0E036A
+			public static int handicap_value = 2131624810;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int hole_separator = 2131624834;
+			// aapt resource value: 0x7F0E036B
+			public static int handicap_value_container = 2131624811;
 			
-			// aapt resource value: 0x7F0E0388
-			public static int homeRowAction = 2131624840;
+			// aapt resource value: 0x7F0E036F
+			public static int hcp_label = 2131624815;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int homeRowCode = 2131624841;
+			// aapt resource value: 0x7F0E0370
+			public static int header = 2131624816;
 			
-			// aapt resource value: 0x7F0E038A
-			public static int homeRowDetail = 2131624842;
+			// aapt resource value: 0x7F0E0371
+			public static int headerText = 2131624817;
 			
-			// aapt resource value: 0x7F0E038B
-			public static int homeRowList = 2131624843;
+			// aapt resource value: 0x7F0E0373
+			public static int headerTitle = 2131624819;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int homeRowTitle = 2131624844;
+			// aapt resource value: 0x7F0E0375
+			public static int header_scrollview = 2131624821;
+			
+			// aapt resource value: 0x7F0E0376
+			public static int header_text_view = 2131624822;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int hostingContainer = 2131624845;
+			public static int hole_hcp = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hostingText = 2131624846;
+			public static int hole_info_label = 2131624846;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int i_imageview = 2131624852;
+			// aapt resource value: 0x7F0E038F
+			public static int hole_number = 2131624847;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int iconImgView = 2131624854;
+			// aapt resource value: 0x7F0E0390
+			public static int hole_par = 2131624848;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int icon_image = 2131624855;
+			// aapt resource value: 0x7F0E0392
+			public static int hole_separator = 2131624850;
 			
 			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			public static int homeRowAction = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int imageBackground = 2131624857;
+			public static int homeRowCode = 2131624857;
 			
 			// aapt resource value: 0x7F0E039A
-			public static int imageContainer = 2131624858;
+			public static int homeRowDetail = 2131624858;
+			
+			// aapt resource value: 0x7F0E039B
+			public static int homeRowList = 2131624859;
+			
+			// aapt resource value: 0x7F0E039C
+			public static int homeRowTitle = 2131624860;
 			
 			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			public static int hostingContainer = 2131624861;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int imageViewCount = 2131624865;
-			
-			// aapt resource value: 0x7F0E03A2
-			public static int imageViewPhoto = 2131624866;
-			
-			// aapt resource value: 0x7F0E03A3
-			public static int imageViewRoundType = 2131624867;
+			// aapt resource value: 0x7F0E039E
+			public static int hostingText = 2131624862;
 			
 			// aapt resource value: 0x7F0E03A4
-			public static int imageViewStep = 2131624868;
+			public static int i_imageview = 2131624868;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int imageViewWhyUseCaddie = 2131624869;
+			// aapt resource value: 0x7F0E03A6
+			public static int iconImgView = 2131624870;
+			
+			// aapt resource value: 0x7F0E03A7
+			public static int icon_image = 2131624871;
 			
 			// aapt resource value: 0x7F0E03A8
-			public static int image_guest = 2131624872;
+			public static int image = 2131624872;
 			
 			// aapt resource value: 0x7F0E03A9
-			public static int imgCheck = 2131624873;
+			public static int imageBackground = 2131624873;
 			
 			// aapt resource value: 0x7F0E03AA
-			public static int imgClose = 2131624874;
-			
-			// aapt resource value: 0x7F0E03AB
-			public static int imgProfile = 2131624875;
+			public static int imageContainer = 2131624874;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int imgStatus = 2131624877;
+			public static int imageView = 2131624877;
+			
+			// aapt resource value: 0x7F0E03B1
+			public static int imageViewCount = 2131624881;
+			
+			// aapt resource value: 0x7F0E03B2
+			public static int imageViewPhoto = 2131624882;
+			
+			// aapt resource value: 0x7F0E03B3
+			public static int imageViewRoundType = 2131624883;
+			
+			// aapt resource value: 0x7F0E03B4
+			public static int imageViewStep = 2131624884;
+			
+			// aapt resource value: 0x7F0E03B5
+			public static int imageViewWhyUseCaddie = 2131624885;
+			
+			// aapt resource value: 0x7F0E03B8
+			public static int image_guest = 2131624888;
+			
+			// aapt resource value: 0x7F0E03B9
+			public static int imgCheck = 2131624889;
 			
 			// aapt resource value: 0x7F0E03BA
-			public static int inactive_session_cover_view = 2131624890;
+			public static int imgClose = 2131624890;
+			
+			// aapt resource value: 0x7F0E03BB
+			public static int imgProfile = 2131624891;
 			
 			// aapt resource value: 0x7F0E03BD
-			public static int indexIDEditText = 2131624893;
-			
-			// aapt resource value: 0x7F0E03BE
-			public static int indexIDTextInputLayout = 2131624894;
-			
-			// aapt resource value: 0x7F0E03BF
-			public static int indicatorView = 2131624895;
-			
-			// aapt resource value: 0x7F0E03C2
-			public static int infoText = 2131624898;
-			
-			// aapt resource value: 0x7F0E03C3
-			public static int infoTitleLabel = 2131624899;
-			
-			// aapt resource value: 0x7F0E03C4
-			public static int infoValueText = 2131624900;
+			public static int imgStatus = 2131624893;
 			
 			// aapt resource value: 0x7F0E03CA
-			public static int initials = 2131624906;
+			public static int inactive_session_cover_view = 2131624906;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int initialsView = 2131624907;
+			// aapt resource value: 0x7F0E03CD
+			public static int indexIDEditText = 2131624909;
 			
-			// aapt resource value: 0x7F0E03CC
-			public static int initials_view = 2131624908;
+			// aapt resource value: 0x7F0E03CE
+			public static int indexIDTextInputLayout = 2131624910;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int introScreenImg = 2131624913;
+			// aapt resource value: 0x7F0E03CF
+			public static int indicatorView = 2131624911;
 			
 			// aapt resource value: 0x7F0E03D2
-			public static int introScreenStartBg = 2131624914;
+			public static int infoText = 2131624914;
+			
+			// aapt resource value: 0x7F0E03D3
+			public static int infoTitleLabel = 2131624915;
 			
 			// aapt resource value: 0x7F0E03D4
-			public static int invitationLabel = 2131624916;
-			
-			// aapt resource value: 0x7F0E03D5
-			public static int inviteAddress = 2131624917;
-			
-			// aapt resource value: 0x7F0E03D6
-			public static int inviteDescriptionTextView = 2131624918;
-			
-			// aapt resource value: 0x7F0E03D7
-			public static int inviteGolfers = 2131624919;
-			
-			// aapt resource value: 0x7F0E03D8
-			public static int inviteImage = 2131624920;
-			
-			// aapt resource value: 0x7F0E03D9
-			public static int inviteInitials = 2131624921;
+			public static int infoValueText = 2131624916;
 			
 			// aapt resource value: 0x7F0E03DA
-			public static int inviteLayout = 2131624922;
+			public static int initials = 2131624922;
 			
 			// aapt resource value: 0x7F0E03DB
-			public static int inviteTextView = 2131624923;
+			public static int initialsView = 2131624923;
 			
 			// aapt resource value: 0x7F0E03DC
-			public static int inviteTime = 2131624924;
-			
-			// aapt resource value: 0x7F0E03E0
-			public static int inviteeListContainer = 2131624928;
+			public static int initials_view = 2131624924;
 			
 			// aapt resource value: 0x7F0E03E1
-			public static int inviterLayout = 2131624929;
+			public static int introScreenImg = 2131624929;
 			
 			// aapt resource value: 0x7F0E03E2
-			public static int invitesContainer = 2131624930;
+			public static int introScreenStartBg = 2131624930;
+			
+			// aapt resource value: 0x7F0E03E4
+			public static int invitationLabel = 2131624932;
 			
 			// aapt resource value: 0x7F0E03E5
-			public static int is_accepted_sw = 2131624933;
+			public static int inviteAddress = 2131624933;
 			
 			// aapt resource value: 0x7F0E03E6
-			public static int itemIcon = 2131624934;
+			public static int inviteDescriptionTextView = 2131624934;
+			
+			// aapt resource value: 0x7F0E03E7
+			public static int inviteGolfers = 2131624935;
+			
+			// aapt resource value: 0x7F0E03E8
+			public static int inviteImage = 2131624936;
 			
 			// aapt resource value: 0x7F0E03E9
-			public static int itemText = 2131624937;
+			public static int inviteInitials = 2131624937;
+			
+			// aapt resource value: 0x7F0E03EA
+			public static int inviteLayout = 2131624938;
 			
 			// aapt resource value: 0x7F0E03EB
-			public static int item_image = 2131624939;
+			public static int inviteTextView = 2131624939;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int itemsContainer = 2131624951;
+			// aapt resource value: 0x7F0E03EC
+			public static int inviteTime = 2131624940;
 			
-			// aapt resource value: 0x7F0E03F8
-			public static int items_container = 2131624952;
+			// aapt resource value: 0x7F0E03F0
+			public static int inviteeListContainer = 2131624944;
+			
+			// aapt resource value: 0x7F0E03F1
+			public static int inviterLayout = 2131624945;
+			
+			// aapt resource value: 0x7F0E03F2
+			public static int invitesContainer = 2131624946;
+			
+			// aapt resource value: 0x7F0E03F5
+			public static int is_accepted_sw = 2131624949;
+			
+			// aapt resource value: 0x7F0E03F6
+			public static int itemIcon = 2131624950;
 			
 			// aapt resource value: 0x7F0E03F9
-			public static int items_container_view = 2131624953;
-			
-			// aapt resource value: 0x7F0E03FA
-			public static int iv_game_icon = 2131624954;
+			public static int itemText = 2131624953;
 			
 			// aapt resource value: 0x7F0E03FB
-			public static int iv_more_info_icon = 2131624955;
-			
-			// aapt resource value: 0x7F0E03FE
-			public static int iv_player_Status = 2131624958;
-			
-			// aapt resource value: 0x7F0E03FF
-			public static int iv_player_image = 2131624959;
-			
-			// aapt resource value: 0x7F0E0400
-			public static int iv_restaurantimage = 2131624960;
-			
-			// aapt resource value: 0x7F0E0402
-			public static int iv_userPhoto = 2131624962;
-			
-			// aapt resource value: 0x7F0E0404
-			public static int join_round_btn = 2131624964;
-			
-			// aapt resource value: 0x7F0E0405
-			public static int join_round_layout = 2131624965;
-			
-			// aapt resource value: 0x7F0E0406
-			public static int keyIcon = 2131624966;
+			public static int item_image = 2131624955;
 			
 			// aapt resource value: 0x7F0E0407
-			public static int keyText = 2131624967;
+			public static int itemsContainer = 2131624967;
+			
+			// aapt resource value: 0x7F0E0408
+			public static int items_container = 2131624968;
 			
 			// aapt resource value: 0x7F0E0409
-			public static int label1 = 2131624969;
+			public static int items_container_view = 2131624969;
 			
 			// aapt resource value: 0x7F0E040A
-			public static int label2 = 2131624970;
+			public static int iv_game_icon = 2131624970;
 			
 			// aapt resource value: 0x7F0E040B
-			public static int label3 = 2131624971;
-			
-			// aapt resource value: 0x7F0E040C
-			public static int label4 = 2131624972;
-			
-			// aapt resource value: 0x7F0E040D
-			public static int labelDescription = 2131624973;
+			public static int iv_more_info_icon = 2131624971;
 			
 			// aapt resource value: 0x7F0E040E
-			public static int labelDetail = 2131624974;
+			public static int iv_player_Status = 2131624974;
+			
+			// aapt resource value: 0x7F0E040F
+			public static int iv_player_image = 2131624975;
 			
 			// aapt resource value: 0x7F0E0410
-			public static int labelPoweredBy = 2131624976;
+			public static int iv_restaurantimage = 2131624976;
 			
 			// aapt resource value: 0x7F0E0412
-			public static int labelTitle = 2131624978;
+			public static int iv_userPhoto = 2131624978;
 			
 			// aapt resource value: 0x7F0E0414
-			public static int label_action_info = 2131624980;
+			public static int join_round_btn = 2131624980;
 			
 			// aapt resource value: 0x7F0E0415
-			public static int label_current_hole = 2131624981;
+			public static int join_round_layout = 2131624981;
 			
 			// aapt resource value: 0x7F0E0416
-			public static int label_distance_unit = 2131624982;
+			public static int keyIcon = 2131624982;
 			
 			// aapt resource value: 0x7F0E0417
-			public static int label_distance_value = 2131624983;
-			
-			// aapt resource value: 0x7F0E0418
-			public static int label_hole_handicap = 2131624984;
+			public static int keyText = 2131624983;
 			
 			// aapt resource value: 0x7F0E0419
-			public static int label_hole_par = 2131624985;
+			public static int label1 = 2131624985;
+			
+			// aapt resource value: 0x7F0E041A
+			public static int label2 = 2131624986;
 			
 			// aapt resource value: 0x7F0E041B
-			public static int label_out = 2131624987;
+			public static int label3 = 2131624987;
 			
 			// aapt resource value: 0x7F0E041C
-			public static int label_subtitle = 2131624988;
+			public static int label4 = 2131624988;
 			
 			// aapt resource value: 0x7F0E041D
-			public static int label_title = 2131624989;
+			public static int labelDescription = 2131624989;
 			
 			// aapt resource value: 0x7F0E041E
-			public static int label_value1 = 2131624990;
-			
-			// aapt resource value: 0x7F0E041F
-			public static int label_value2 = 2131624991;
+			public static int labelDetail = 2131624990;
 			
 			// aapt resource value: 0x7F0E0420
-			public static int label_value3 = 2131624992;
+			public static int labelPoweredBy = 2131624992;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int label_value4 = 2131624993;
+			// aapt resource value: 0x7F0E0422
+			public static int labelTitle = 2131624994;
 			
 			// aapt resource value: 0x7F0E0424
-			public static int lastNameEd = 2131624996;
+			public static int label_action_info = 2131624996;
 			
 			// aapt resource value: 0x7F0E0425
-			public static int lastNameEditText = 2131624997;
+			public static int label_current_hole = 2131624997;
 			
 			// aapt resource value: 0x7F0E0426
-			public static int lastNameField = 2131624998;
+			public static int label_distance_unit = 2131624998;
 			
 			// aapt resource value: 0x7F0E0427
-			public static int lastNameFieldLayout = 2131624999;
+			public static int label_distance_value = 2131624999;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int last_name_label = 2131625002;
+			// aapt resource value: 0x7F0E0428
+			public static int label_hole_handicap = 2131625000;
+			
+			// aapt resource value: 0x7F0E0429
+			public static int label_hole_par = 2131625001;
+			
+			// aapt resource value: 0x7F0E042B
+			public static int label_out = 2131625003;
 			
 			// aapt resource value: 0x7F0E042C
-			public static int leaderboard_button = 2131625004;
+			public static int label_subtitle = 2131625004;
 			
 			// aapt resource value: 0x7F0E042D
-			public static int leaderboard_view = 2131625005;
+			public static int label_title = 2131625005;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int linearLayout = 2131625011;
+			// aapt resource value: 0x7F0E042E
+			public static int label_value1 = 2131625006;
+			
+			// aapt resource value: 0x7F0E042F
+			public static int label_value2 = 2131625007;
+			
+			// aapt resource value: 0x7F0E0430
+			public static int label_value3 = 2131625008;
+			
+			// aapt resource value: 0x7F0E0431
+			public static int label_value4 = 2131625009;
 			
 			// aapt resource value: 0x7F0E0434
-			public static int linearLayoutUserPhotoContainer = 2131625012;
+			public static int lastNameEd = 2131625012;
+			
+			// aapt resource value: 0x7F0E0435
+			public static int lastNameEditText = 2131625013;
 			
 			// aapt resource value: 0x7F0E0436
-			public static int link = 2131625014;
+			public static int lastNameField = 2131625014;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int linked_handicap_layout = 2131625016;
+			// aapt resource value: 0x7F0E0437
+			public static int lastNameFieldLayout = 2131625015;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int linked_handicap_text = 2131625017;
+			// aapt resource value: 0x7F0E043A
+			public static int last_name_label = 2131625018;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int ll_star_container = 2131625022;
+			// aapt resource value: 0x7F0E043C
+			public static int leaderboard_button = 2131625020;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int loading = 2131625024;
-			
-			// aapt resource value: 0x7F0E0441
-			public static int loadingAnimationView = 2131625025;
+			// aapt resource value: 0x7F0E043D
+			public static int leaderboard_view = 2131625021;
 			
 			// aapt resource value: 0x7F0E0443
-			public static int loadingFullScreen = 2131625027;
+			public static int linearLayout = 2131625027;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int locationLabel = 2131625031;
+			// aapt resource value: 0x7F0E0444
+			public static int linearLayoutUserPhotoContainer = 2131625028;
+			
+			// aapt resource value: 0x7F0E0446
+			public static int link = 2131625030;
 			
 			// aapt resource value: 0x7F0E0448
-			public static int locationProfile = 2131625032;
+			public static int linked_handicap_layout = 2131625032;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int logInBtn = 2131625033;
-			
-			// aapt resource value: 0x7F0E044A
-			public static int loginBenefitsLabel = 2131625034;
-			
-			// aapt resource value: 0x7F0E044B
-			public static int loginButton = 2131625035;
-			
-			// aapt resource value: 0x7F0E044C
-			public static int loginEmailEditText = 2131625036;
-			
-			// aapt resource value: 0x7F0E044D
-			public static int loginPasswordEditText = 2131625037;
+			public static int linked_handicap_text = 2131625033;
 			
 			// aapt resource value: 0x7F0E044E
-			public static int loginTitleTextView = 2131625038;
-			
-			// aapt resource value: 0x7F0E044F
-			public static int login_btn = 2131625039;
+			public static int ll_star_container = 2131625038;
 			
 			// aapt resource value: 0x7F0E0450
-			public static int logsRecyclerView = 2131625040;
+			public static int loading = 2131625040;
+			
+			// aapt resource value: 0x7F0E0451
+			public static int loadingAnimationView = 2131625041;
+			
+			// aapt resource value: 0x7F0E0453
+			public static int loadingFullScreen = 2131625043;
+			
+			// aapt resource value: 0x7F0E0457
+			public static int locationLabel = 2131625047;
 			
 			// aapt resource value: 0x7F0E0458
-			public static int m_round_review_elrelix = 2131625048;
+			public static int locationProfile = 2131625048;
 			
 			// aapt resource value: 0x7F0E0459
-			public static int m_select_side_game_bottom_text_view = 2131625049;
+			public static int logInBtn = 2131625049;
 			
 			// aapt resource value: 0x7F0E045A
-			public static int m_select_side_game_bottom_text_view2 = 2131625050;
+			public static int loginBenefitsLabel = 2131625050;
 			
 			// aapt resource value: 0x7F0E045B
-			public static int mailTextView = 2131625051;
+			public static int loginButton = 2131625051;
+			
+			// aapt resource value: 0x7F0E045C
+			public static int loginEmailEditText = 2131625052;
+			
+			// aapt resource value: 0x7F0E045D
+			public static int loginPasswordEditText = 2131625053;
+			
+			// aapt resource value: 0x7F0E045E
+			public static int loginTitleTextView = 2131625054;
+			
+			// aapt resource value: 0x7F0E045F
+			public static int login_btn = 2131625055;
 			
 			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			public static int logsRecyclerView = 2131625056;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int main_layout = 2131625057;
+			// aapt resource value: 0x7F0E0468
+			public static int m_round_review_elrelix = 2131625064;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int map_container = 2131625062;
+			// aapt resource value: 0x7F0E0469
+			public static int m_select_side_game_bottom_text_view = 2131625065;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E046A
+			public static int m_select_side_game_bottom_text_view2 = 2131625066;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int messageButton = 2131625088;
+			// aapt resource value: 0x7F0E046B
+			public static int mailTextView = 2131625067;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int messageDescriptionTextView = 2131625089;
+			// aapt resource value: 0x7F0E0470
+			public static int main_action = 2131625072;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int messageTitleTextView = 2131625091;
+			// aapt resource value: 0x7F0E0471
+			public static int main_layout = 2131625073;
 			
-			// aapt resource value: 0x7F0E0485
-			public static int message_error_label = 2131625093;
-			
-			// aapt resource value: 0x7F0E0488
-			public static int modifyRound_addGamesBtn = 2131625096;
-			
-			// aapt resource value: 0x7F0E0489
-			public static int modifyRound_confirmBtn = 2131625097;
-			
-			// aapt resource value: 0x7F0E048A
-			public static int modifyRound_gamesChallengesBtn = 2131625098;
-			
-			// aapt resource value: 0x7F0E048B
-			public static int modifyRound_golfersBtn = 2131625099;
-			
-			// aapt resource value: 0x7F0E048C
-			public static int modifyRound_privateCheckbox = 2131625100;
-			
-			// aapt resource value: 0x7F0E048D
-			public static int modifyRound_privateContainer = 2131625101;
-			
-			// aapt resource value: 0x7F0E048E
-			public static int modifyRound_privateDescription = 2131625102;
+			// aapt resource value: 0x7F0E0476
+			public static int map_container = 2131625078;
 			
 			// aapt resource value: 0x7F0E048F
-			public static int modifyRound_privateLockImage = 2131625103;
+			public static int message = 2131625103;
 			
 			// aapt resource value: 0x7F0E0490
-			public static int modifyRound_privateTitle = 2131625104;
+			public static int messageButton = 2131625104;
 			
 			// aapt resource value: 0x7F0E0491
-			public static int modifyRound_publicCheckbox = 2131625105;
-			
-			// aapt resource value: 0x7F0E0492
-			public static int modifyRound_publicContainer = 2131625106;
+			public static int messageDescriptionTextView = 2131625105;
 			
 			// aapt resource value: 0x7F0E0493
-			public static int modifyRound_publicDescription = 2131625107;
-			
-			// aapt resource value: 0x7F0E0494
-			public static int modifyRound_publicLockImage = 2131625108;
+			public static int messageTitleTextView = 2131625107;
 			
 			// aapt resource value: 0x7F0E0495
-			public static int modifyRound_publicTitle = 2131625109;
+			public static int message_error_label = 2131625109;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int modifyRound_toggleGroup = 2131625110;
+			// aapt resource value: 0x7F0E0498
+			public static int modifyRound_addGamesBtn = 2131625112;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int modifyRound_viewPager = 2131625111;
+			// aapt resource value: 0x7F0E0499
+			public static int modifyRound_confirmBtn = 2131625113;
+			
+			// aapt resource value: 0x7F0E049A
+			public static int modifyRound_gamesChallengesBtn = 2131625114;
+			
+			// aapt resource value: 0x7F0E049B
+			public static int modifyRound_golfersBtn = 2131625115;
+			
+			// aapt resource value: 0x7F0E049C
+			public static int modifyRound_privateCheckbox = 2131625116;
 			
 			// aapt resource value: 0x7F0E049D
-			public static int myCompLabel = 2131625117;
+			public static int modifyRound_privateContainer = 2131625117;
+			
+			// aapt resource value: 0x7F0E049E
+			public static int modifyRound_privateDescription = 2131625118;
 			
 			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			public static int modifyRound_privateLockImage = 2131625119;
 			
 			// aapt resource value: 0x7F0E04A0
-			public static int nameLabel = 2131625120;
+			public static int modifyRound_privateTitle = 2131625120;
 			
 			// aapt resource value: 0x7F0E04A1
-			public static int nameProfile = 2131625121;
+			public static int modifyRound_publicCheckbox = 2131625121;
 			
 			// aapt resource value: 0x7F0E04A2
-			public static int nameText = 2131625122;
+			public static int modifyRound_publicContainer = 2131625122;
 			
 			// aapt resource value: 0x7F0E04A3
-			public static int nameTextLabel = 2131625123;
+			public static int modifyRound_publicDescription = 2131625123;
+			
+			// aapt resource value: 0x7F0E04A4
+			public static int modifyRound_publicLockImage = 2131625124;
+			
+			// aapt resource value: 0x7F0E04A5
+			public static int modifyRound_publicTitle = 2131625125;
 			
 			// aapt resource value: 0x7F0E04A6
-			public static int name_label = 2131625126;
+			public static int modifyRound_toggleGroup = 2131625126;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int navigation_bar = 2131625128;
+			// aapt resource value: 0x7F0E04A7
+			public static int modifyRound_viewPager = 2131625127;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int navigation_bar_left_button = 2131625129;
-			
-			// aapt resource value: 0x7F0E04AA
-			public static int navigation_bar_right_button = 2131625130;
-			
-			// aapt resource value: 0x7F0E04AB
-			public static int navigation_bar_title_button = 2131625131;
-			
-			// aapt resource value: 0x7F0E04AE
-			public static int netValueTextView = 2131625134;
+			// aapt resource value: 0x7F0E04AD
+			public static int myCompLabel = 2131625133;
 			
 			// aapt resource value: 0x7F0E04AF
-			public static int net_container = 2131625135;
+			public static int my_competitions_list = 2131625135;
 			
 			// aapt resource value: 0x7F0E04B0
-			public static int net_image = 2131625136;
+			public static int name = 2131625136;
 			
 			// aapt resource value: 0x7F0E04B1
-			public static int net_label = 2131625137;
+			public static int nameLabel = 2131625137;
 			
 			// aapt resource value: 0x7F0E04B2
-			public static int net_to_par_container_view = 2131625138;
+			public static int nameProfile = 2131625138;
 			
 			// aapt resource value: 0x7F0E04B3
-			public static int net_to_par_label = 2131625139;
+			public static int nameText = 2131625139;
 			
 			// aapt resource value: 0x7F0E04B4
-			public static int network_image_view_current_url = 2131625140;
+			public static int nameTextLabel = 2131625140;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int network_image_view_loading_url = 2131625141;
+			// aapt resource value: 0x7F0E04B7
+			public static int name_label = 2131625143;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int newBadge = 2131625142;
+			// aapt resource value: 0x7F0E04B9
+			public static int navigation_bar = 2131625145;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int notice_text_view = 2131625149;
+			// aapt resource value: 0x7F0E04BA
+			public static int navigation_bar_left_button = 2131625146;
+			
+			// aapt resource value: 0x7F0E04BB
+			public static int navigation_bar_right_button = 2131625147;
+			
+			// aapt resource value: 0x7F0E04BC
+			public static int navigation_bar_title_button = 2131625148;
+			
+			// aapt resource value: 0x7F0E04BF
+			public static int netValueTextView = 2131625151;
+			
+			// aapt resource value: 0x7F0E04C0
+			public static int net_container = 2131625152;
+			
+			// aapt resource value: 0x7F0E04C1
+			public static int net_image = 2131625153;
+			
+			// aapt resource value: 0x7F0E04C2
+			public static int net_label = 2131625154;
+			
+			// aapt resource value: 0x7F0E04C3
+			public static int net_to_par_container_view = 2131625155;
+			
+			// aapt resource value: 0x7F0E04C4
+			public static int net_to_par_label = 2131625156;
+			
+			// aapt resource value: 0x7F0E04C5
+			public static int network_image_view_current_url = 2131625157;
 			
 			// aapt resource value: 0x7F0E04C6
-			public static int openHomepageBtn = 2131625158;
+			public static int network_image_view_loading_url = 2131625158;
 			
 			// aapt resource value: 0x7F0E04C7
-			public static int optin_desc = 2131625159;
-			
-			// aapt resource value: 0x7F0E04C8
-			public static int optin_header = 2131625160;
-			
-			// aapt resource value: 0x7F0E04C9
-			public static int optin_sub_header = 2131625161;
-			
-			// aapt resource value: 0x7F0E04CA
-			public static int optin_switch = 2131625162;
-			
-			// aapt resource value: 0x7F0E04CC
-			public static int option1 = 2131625164;
-			
-			// aapt resource value: 0x7F0E04CD
-			public static int option2 = 2131625165;
+			public static int newBadge = 2131625159;
 			
 			// aapt resource value: 0x7F0E04CE
-			public static int option3 = 2131625166;
+			public static int notice_text_view = 2131625166;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int order_img = 2131625172;
+			// aapt resource value: 0x7F0E04D7
+			public static int openHomepageBtn = 2131625175;
+			
+			// aapt resource value: 0x7F0E04D8
+			public static int optin_desc = 2131625176;
 			
 			// aapt resource value: 0x7F0E04D9
-			public static int outerCardView = 2131625177;
+			public static int optin_header = 2131625177;
+			
+			// aapt resource value: 0x7F0E04DA
+			public static int optin_sub_header = 2131625178;
 			
 			// aapt resource value: 0x7F0E04DB
-			public static int overflowMenu = 2131625179;
+			public static int optin_switch = 2131625179;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int parentFrameLayout = 2131625190;
+			// aapt resource value: 0x7F0E04DD
+			public static int option1 = 2131625181;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int passwordEd = 2131625197;
+			// aapt resource value: 0x7F0E04DE
+			public static int option2 = 2131625182;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int passwordRecoveryEmailEditText = 2131625198;
+			// aapt resource value: 0x7F0E04DF
+			public static int option3 = 2131625183;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int passwordRecoverySendButton = 2131625199;
+			// aapt resource value: 0x7F0E04E5
+			public static int order_img = 2131625189;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int passwordRecoverySubTitleTextView = 2131625200;
+			// aapt resource value: 0x7F0E04EA
+			public static int outerCardView = 2131625194;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int passwordRecoveryTitleTextView = 2131625201;
+			// aapt resource value: 0x7F0E04EC
+			public static int overflowMenu = 2131625196;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int password_ed = 2131625202;
+			// aapt resource value: 0x7F0E04F7
+			public static int parentFrameLayout = 2131625207;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int payout_description_label = 2131625222;
+			// aapt resource value: 0x7F0E04FE
+			public static int passwordEd = 2131625214;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int payouts_recyclerView = 2131625223;
+			// aapt resource value: 0x7F0E04FF
+			public static int passwordRecoveryEmailEditText = 2131625215;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int pb_editPhoto = 2131625224;
+			// aapt resource value: 0x7F0E0500
+			public static int passwordRecoverySendButton = 2131625216;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int penalties_picker = 2131625238;
+			// aapt resource value: 0x7F0E0501
+			public static int passwordRecoverySubTitleTextView = 2131625217;
+			
+			// aapt resource value: 0x7F0E0502
+			public static int passwordRecoveryTitleTextView = 2131625218;
+			
+			// aapt resource value: 0x7F0E0503
+			public static int password_ed = 2131625219;
 			
 			// aapt resource value: 0x7F0E0517
-			public static int pendingLayout = 2131625239;
+			public static int payout_description_label = 2131625239;
 			
 			// aapt resource value: 0x7F0E0518
-			public static int pendingTag = 2131625240;
+			public static int payouts_recyclerView = 2131625240;
 			
 			// aapt resource value: 0x7F0E0519
-			public static int pendingTextView = 2131625241;
-			
-			// aapt resource value: 0x7F0E051A
-			public static int pending_layout = 2131625242;
-			
-			// aapt resource value: 0x7F0E051D
-			public static int phoneNumberEd = 2131625245;
-			
-			// aapt resource value: 0x7F0E051E
-			public static int phoneNumberField = 2131625246;
-			
-			// aapt resource value: 0x7F0E051F
-			public static int phoneNumberFieldLayout = 2131625247;
-			
-			// aapt resource value: 0x7F0E0523
-			public static int phone_number_ed = 2131625251;
-			
-			// aapt resource value: 0x7F0E0524
-			public static int phone_number_il = 2131625252;
-			
-			// aapt resource value: 0x7F0E0525
-			public static int photo_description = 2131625253;
-			
-			// aapt resource value: 0x7F0E0526
-			public static int photo_subTitle = 2131625254;
+			public static int pb_editPhoto = 2131625241;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int photo_subtitle = 2131625255;
+			public static int penalties_picker = 2131625255;
 			
 			// aapt resource value: 0x7F0E0528
-			public static int photo_title = 2131625256;
+			public static int pendingLayout = 2131625256;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int placeholderImageView = 2131625261;
+			// aapt resource value: 0x7F0E0529
+			public static int pendingTag = 2131625257;
+			
+			// aapt resource value: 0x7F0E052A
+			public static int pendingTextView = 2131625258;
+			
+			// aapt resource value: 0x7F0E052B
+			public static int pending_layout = 2131625259;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int playStyleContainerView = 2131625262;
+			public static int phoneNumberEd = 2131625262;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int playStyleOptionTextView = 2131625263;
+			public static int phoneNumberField = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int playStyleOptionsView = 2131625264;
-			
-			// aapt resource value: 0x7F0E0531
-			public static int playerImage = 2131625265;
-			
-			// aapt resource value: 0x7F0E0532
-			public static int playerImageView = 2131625266;
+			public static int phoneNumberFieldLayout = 2131625264;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int playerNameLabel = 2131625268;
+			public static int phone_number_ed = 2131625268;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int playerNameTextView = 2131625269;
+			public static int phone_number_il = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int player_header_label = 2131625270;
+			public static int photo_description = 2131625270;
+			
+			// aapt resource value: 0x7F0E0537
+			public static int photo_subTitle = 2131625271;
+			
+			// aapt resource value: 0x7F0E0538
+			public static int photo_subtitle = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int playersText = 2131625273;
-			
-			// aapt resource value: 0x7F0E053A
-			public static int players_container_view = 2131625274;
-			
-			// aapt resource value: 0x7F0E053B
-			public static int players_scrollview = 2131625275;
-			
-			// aapt resource value: 0x7F0E053C
-			public static int playingWithFavorite = 2131625276;
-			
-			// aapt resource value: 0x7F0E053D
-			public static int plusSwitch = 2131625277;
+			public static int photo_title = 2131625273;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_radio = 2131625278;
+			public static int placeholderImageView = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int plus_handicap_symbol = 2131625279;
+			public static int playStyleContainerView = 2131625279;
 			
 			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_title = 2131625280;
+			public static int playStyleOptionTextView = 2131625280;
 			
 			// aapt resource value: 0x7F0E0541
-			public static int png_defaultProfile = 2131625281;
+			public static int playStyleOptionsView = 2131625281;
 			
 			// aapt resource value: 0x7F0E0542
-			public static int point_container = 2131625282;
+			public static int playerImage = 2131625282;
 			
 			// aapt resource value: 0x7F0E0543
-			public static int point_image = 2131625283;
+			public static int playerImageView = 2131625283;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int point_label = 2131625284;
+			// aapt resource value: 0x7F0E0545
+			public static int playerNameLabel = 2131625285;
+			
+			// aapt resource value: 0x7F0E0546
+			public static int playerNameTextView = 2131625286;
+			
+			// aapt resource value: 0x7F0E0547
+			public static int player_header_label = 2131625287;
+			
+			// aapt resource value: 0x7F0E054A
+			public static int playersText = 2131625290;
+			
+			// aapt resource value: 0x7F0E054B
+			public static int players_container_view = 2131625291;
+			
+			// aapt resource value: 0x7F0E054C
+			public static int players_scrollview = 2131625292;
+			
+			// aapt resource value: 0x7F0E054D
+			public static int playingWithFavorite = 2131625293;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int popupSubtitleLabel = 2131625294;
+			public static int plusSwitch = 2131625294;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int pos_header_label = 2131625295;
+			public static int plus_handicap_radio = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int positionTextView = 2131625296;
+			public static int plus_handicap_symbol = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int position_container = 2131625297;
+			public static int plus_handicap_title = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int position_label = 2131625298;
+			public static int png_defaultProfile = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int positioningView = 2131625299;
+			public static int point_container = 2131625299;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int postBtn = 2131625300;
+			public static int point_image = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int postalCodeField = 2131625301;
+			public static int point_label = 2131625301;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int postalCodeFieldLayout = 2131625302;
+			// aapt resource value: 0x7F0E055F
+			public static int popupSubtitleLabel = 2131625311;
+			
+			// aapt resource value: 0x7F0E0560
+			public static int pos_header_label = 2131625312;
+			
+			// aapt resource value: 0x7F0E0561
+			public static int positionTextView = 2131625313;
+			
+			// aapt resource value: 0x7F0E0562
+			public static int position_container = 2131625314;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int primaryActionButton = 2131625315;
+			public static int position_label = 2131625315;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int primaryBtn = 2131625316;
+			public static int positioningView = 2131625316;
+			
+			// aapt resource value: 0x7F0E0565
+			public static int postBtn = 2131625317;
 			
 			// aapt resource value: 0x7F0E0566
-			public static int primaryImage = 2131625318;
+			public static int postalCodeField = 2131625318;
 			
 			// aapt resource value: 0x7F0E0567
-			public static int primaryImg = 2131625319;
+			public static int postalCodeFieldLayout = 2131625319;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int primary_action_button = 2131625321;
+			// aapt resource value: 0x7F0E0574
+			public static int primaryActionButton = 2131625332;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int primary_btn = 2131625322;
-			
-			// aapt resource value: 0x7F0E056C
-			public static int privacy_green_check = 2131625324;
-			
-			// aapt resource value: 0x7F0E056D
-			public static int privacy_loading = 2131625325;
-			
-			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_description = 2131625326;
-			
-			// aapt resource value: 0x7F0E056F
-			public static int privacy_settings_recyclerView = 2131625327;
-			
-			// aapt resource value: 0x7F0E0570
-			public static int privacy_settings_value = 2131625328;
-			
-			// aapt resource value: 0x7F0E0571
-			public static int privacy_settings_value_description = 2131625329;
-			
-			// aapt resource value: 0x7F0E0572
-			public static int privacy_settings_values_recycler_view = 2131625330;
-			
-			// aapt resource value: 0x7F0E0573
-			public static int privacy_toolbar = 2131625331;
-			
-			// aapt resource value: 0x7F0E0576
-			public static int profileActionButton = 2131625334;
+			// aapt resource value: 0x7F0E0575
+			public static int primaryBtn = 2131625333;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int profile_badge_container = 2131625335;
+			public static int primaryImage = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int profile_image = 2131625336;
-			
-			// aapt resource value: 0x7F0E0579
-			public static int profile_img = 2131625337;
+			public static int primaryImg = 2131625336;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int profile_initials_view = 2131625338;
+			public static int primary_action_button = 2131625338;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int progressBar = 2131625339;
+			public static int primary_btn = 2131625339;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int promptLayout = 2131625365;
+			// aapt resource value: 0x7F0E057D
+			public static int privacy_green_check = 2131625341;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int promptText = 2131625366;
+			// aapt resource value: 0x7F0E057E
+			public static int privacy_loading = 2131625342;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int providerLogo = 2131625367;
+			// aapt resource value: 0x7F0E057F
+			public static int privacy_settings_description = 2131625343;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int publicBtn = 2131625368;
+			// aapt resource value: 0x7F0E0580
+			public static int privacy_settings_recyclerView = 2131625344;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int purchaseHandicapIndexImage = 2131625370;
+			// aapt resource value: 0x7F0E0581
+			public static int privacy_settings_value = 2131625345;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int purchase_handicap_index = 2131625372;
+			// aapt resource value: 0x7F0E0582
+			public static int privacy_settings_value_description = 2131625346;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int putts_picker = 2131625376;
+			// aapt resource value: 0x7F0E0583
+			public static int privacy_settings_values_recycler_view = 2131625347;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int quick_back = 2131625379;
+			// aapt resource value: 0x7F0E0584
+			public static int privacy_toolbar = 2131625348;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int quick_done = 2131625380;
+			// aapt resource value: 0x7F0E0587
+			public static int profileActionButton = 2131625351;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int quick_next = 2131625381;
+			// aapt resource value: 0x7F0E0588
+			public static int profile_badge_container = 2131625352;
+			
+			// aapt resource value: 0x7F0E0589
+			public static int profile_image = 2131625353;
+			
+			// aapt resource value: 0x7F0E058A
+			public static int profile_img = 2131625354;
+			
+			// aapt resource value: 0x7F0E058B
+			public static int profile_initials_view = 2131625355;
+			
+			// aapt resource value: 0x7F0E058C
+			public static int progressBar = 2131625356;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int quick_num_0_btn = 2131625382;
+			public static int promptLayout = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int quick_num_1_btn = 2131625383;
+			public static int promptText = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int quick_num_2_btn = 2131625384;
+			public static int providerLogo = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int quick_num_3_btn = 2131625385;
-			
-			// aapt resource value: 0x7F0E05AA
-			public static int quick_num_4_btn = 2131625386;
+			public static int publicBtn = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int quick_num_5_btn = 2131625387;
-			
-			// aapt resource value: 0x7F0E05AC
-			public static int quick_num_6_btn = 2131625388;
+			public static int purchaseHandicapIndexImage = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int quick_num_7_btn = 2131625389;
+			public static int purchase_handicap_index = 2131625389;
 			
-			// aapt resource value: 0x7F0E05AE
-			public static int quick_num_8_btn = 2131625390;
+			// aapt resource value: 0x7F0E05B1
+			public static int putts_picker = 2131625393;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int quick_num_9_btn = 2131625391;
+			// aapt resource value: 0x7F0E05B4
+			public static int quick_back = 2131625396;
 			
-			// aapt resource value: 0x7F0E05B0
-			public static int rangeText = 2131625392;
+			// aapt resource value: 0x7F0E05B5
+			public static int quick_done = 2131625397;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int ratingBar = 2131625398;
+			public static int quick_next = 2131625398;
+			
+			// aapt resource value: 0x7F0E05B7
+			public static int quick_num_0_btn = 2131625399;
+			
+			// aapt resource value: 0x7F0E05B8
+			public static int quick_num_1_btn = 2131625400;
+			
+			// aapt resource value: 0x7F0E05B9
+			public static int quick_num_2_btn = 2131625401;
+			
+			// aapt resource value: 0x7F0E05BA
+			public static int quick_num_3_btn = 2131625402;
+			
+			// aapt resource value: 0x7F0E05BB
+			public static int quick_num_4_btn = 2131625403;
 			
 			// aapt resource value: 0x7F0E05BC
-			public static int rb_star = 2131625404;
+			public static int quick_num_5_btn = 2131625404;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int recycler = 2131625416;
+			// aapt resource value: 0x7F0E05BD
+			public static int quick_num_6_btn = 2131625405;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05BE
+			public static int quick_num_7_btn = 2131625406;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView_scores = 2131625419;
+			// aapt resource value: 0x7F0E05BF
+			public static int quick_num_8_btn = 2131625407;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int recyclerView_side_games = 2131625420;
+			// aapt resource value: 0x7F0E05C0
+			public static int quick_num_9_btn = 2131625408;
+			
+			// aapt resource value: 0x7F0E05C1
+			public static int rangeText = 2131625409;
+			
+			// aapt resource value: 0x7F0E05C7
+			public static int ratingBar = 2131625415;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int recycler_view = 2131625421;
+			public static int rb_star = 2131625421;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			// aapt resource value: 0x7F0E05D9
+			public static int recycler = 2131625433;
 			
 			// aapt resource value: 0x7F0E05DA
-			public static int regionHeader = 2131625434;
+			public static int recyclerView = 2131625434;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int requestTag = 2131625439;
+			// aapt resource value: 0x7F0E05DC
+			public static int recyclerView_scores = 2131625436;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int resetPassword = 2131625444;
+			// aapt resource value: 0x7F0E05DD
+			public static int recyclerView_side_games = 2131625437;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int reset_map_button = 2131625446;
+			// aapt resource value: 0x7F0E05DE
+			public static int recycler_view = 2131625438;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int review_challenges_rv = 2131625452;
+			// aapt resource value: 0x7F0E05E0
+			public static int recyclerview = 2131625440;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int review_invite_layout = 2131625453;
+			// aapt resource value: 0x7F0E05EB
+			public static int regionHeader = 2131625451;
+			
+			// aapt resource value: 0x7F0E05F0
+			public static int requestTag = 2131625456;
+			
+			// aapt resource value: 0x7F0E05F5
+			public static int resetPassword = 2131625461;
+			
+			// aapt resource value: 0x7F0E05F7
+			public static int reset_map_button = 2131625463;
+			
+			// aapt resource value: 0x7F0E05FD
+			public static int review_app_close = 2131625469;
+			
+			// aapt resource value: 0x7F0E05FE
+			public static int review_app_feedback_btn = 2131625470;
+			
+			// aapt resource value: 0x7F0E05FF
+			public static int review_app_home_btn = 2131625471;
+			
+			// aapt resource value: 0x7F0E0600
+			public static int review_app_message = 2131625472;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int right_overlay_view = 2131625473;
+			public static int review_app_message_count = 2131625473;
+			
+			// aapt resource value: 0x7F0E0602
+			public static int review_app_rate_btn = 2131625474;
 			
 			// aapt resource value: 0x7F0E0603
-			public static int root_view = 2131625475;
+			public static int review_app_send_btn = 2131625475;
 			
 			// aapt resource value: 0x7F0E0604
-			public static int roundDescription = 2131625476;
+			public static int review_challenges_rv = 2131625476;
 			
 			// aapt resource value: 0x7F0E0605
-			public static int roundDetail = 2131625477;
+			public static int review_invite_layout = 2131625477;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int roundPlayCountLabel = 2131625478;
-			
-			// aapt resource value: 0x7F0E0607
-			public static int roundTitle = 2131625479;
-			
-			// aapt resource value: 0x7F0E0608
-			public static int roundTypeClickView = 2131625480;
-			
-			// aapt resource value: 0x7F0E0609
-			public static int roundTypeEditText = 2131625481;
-			
-			// aapt resource value: 0x7F0E060A
-			public static int roundTypeInfo = 2131625482;
-			
-			// aapt resource value: 0x7F0E060B
-			public static int roundTypeLayout = 2131625483;
-			
-			// aapt resource value: 0x7F0E060C
-			public static int round_invitation_text_view = 2131625484;
-			
-			// aapt resource value: 0x7F0E060D
-			public static int round_invite_contents = 2131625485;
-			
-			// aapt resource value: 0x7F0E060E
-			public static int round_invite_usga_icon = 2131625486;
-			
-			// aapt resource value: 0x7F0E060F
-			public static int round_invite_verified_icon = 2131625487;
-			
-			// aapt resource value: 0x7F0E0610
-			public static int rvSelected = 2131625488;
-			
-			// aapt resource value: 0x7F0E0611
-			public static int rv_settingsValues = 2131625489;
-			
-			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
-			
-			// aapt resource value: 0x7F0E0614
-			public static int saveButton = 2131625492;
-			
-			// aapt resource value: 0x7F0E0616
-			public static int save_button = 2131625494;
-			
-			// aapt resource value: 0x7F0E0617
-			public static int scoreChart = 2131625495;
-			
-			// aapt resource value: 0x7F0E061A
-			public static int score_mode_btn = 2131625498;
+			// aapt resource value: 0x7F0E0619
+			public static int right_overlay_view = 2131625497;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int score_mode_container = 2131625499;
+			public static int root_view = 2131625499;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int score_stats_view = 2131625500;
+			public static int roundDescription = 2131625500;
+			
+			// aapt resource value: 0x7F0E061D
+			public static int roundDetail = 2131625501;
+			
+			// aapt resource value: 0x7F0E061E
+			public static int roundPlayCountLabel = 2131625502;
+			
+			// aapt resource value: 0x7F0E061F
+			public static int roundTitle = 2131625503;
+			
+			// aapt resource value: 0x7F0E0620
+			public static int roundTypeClickView = 2131625504;
 			
 			// aapt resource value: 0x7F0E0621
-			public static int scorecard_stroke_adjust_container = 2131625505;
+			public static int roundTypeEditText = 2131625505;
 			
 			// aapt resource value: 0x7F0E0622
-			public static int scoring_summary_container = 2131625506;
+			public static int roundTypeInfo = 2131625506;
 			
 			// aapt resource value: 0x7F0E0623
-			public static int scoring_text_view = 2131625507;
+			public static int roundTypeLayout = 2131625507;
+			
+			// aapt resource value: 0x7F0E0624
+			public static int round_invitation_text_view = 2131625508;
 			
 			// aapt resource value: 0x7F0E0625
-			public static int scrollView = 2131625509;
+			public static int round_invite_contents = 2131625509;
 			
 			// aapt resource value: 0x7F0E0626
-			public static int searchBar = 2131625510;
+			public static int round_invite_usga_icon = 2131625510;
+			
+			// aapt resource value: 0x7F0E0627
+			public static int round_invite_verified_icon = 2131625511;
 			
 			// aapt resource value: 0x7F0E0628
-			public static int searchView = 2131625512;
+			public static int rvSelected = 2131625512;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int secondEarnings = 2131625515;
+			// aapt resource value: 0x7F0E0629
+			public static int rv_settingsValues = 2131625513;
+			
+			// aapt resource value: 0x7F0E062A
+			public static int save = 2131625514;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int secondImageView = 2131625516;
-			
-			// aapt resource value: 0x7F0E062D
-			public static int secondInitialsTCV = 2131625517;
+			public static int saveButton = 2131625516;
 			
 			// aapt resource value: 0x7F0E062E
-			public static int secondView = 2131625518;
+			public static int save_button = 2131625518;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int secondaryActionButton = 2131625519;
+			public static int scoreChart = 2131625519;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int secondary_btn = 2131625520;
+			// aapt resource value: 0x7F0E0632
+			public static int score_mode_btn = 2131625522;
+			
+			// aapt resource value: 0x7F0E0633
+			public static int score_mode_container = 2131625523;
 			
 			// aapt resource value: 0x7F0E0634
-			public static int sectionTitleTxt = 2131625524;
+			public static int score_stats_view = 2131625524;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int selectable = 2131625535;
+			// aapt resource value: 0x7F0E0639
+			public static int scorecard_stroke_adjust_container = 2131625529;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int sendButton = 2131625538;
+			// aapt resource value: 0x7F0E063A
+			public static int scoring_summary_container = 2131625530;
+			
+			// aapt resource value: 0x7F0E063B
+			public static int scoring_text_view = 2131625531;
+			
+			// aapt resource value: 0x7F0E063D
+			public static int scrollView = 2131625533;
+			
+			// aapt resource value: 0x7F0E063E
+			public static int searchBar = 2131625534;
+			
+			// aapt resource value: 0x7F0E0640
+			public static int searchView = 2131625536;
 			
 			// aapt resource value: 0x7F0E0643
-			public static int sendInvitationBtn = 2131625539;
+			public static int secondEarnings = 2131625539;
 			
 			// aapt resource value: 0x7F0E0644
-			public static int separator = 2131625540;
+			public static int secondImageView = 2131625540;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int signUpButton = 2131625546;
+			// aapt resource value: 0x7F0E0645
+			public static int secondInitialsTCV = 2131625541;
+			
+			// aapt resource value: 0x7F0E0646
+			public static int secondView = 2131625542;
+			
+			// aapt resource value: 0x7F0E0647
+			public static int secondaryActionButton = 2131625543;
+			
+			// aapt resource value: 0x7F0E0648
+			public static int secondary_btn = 2131625544;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int skillLevelContainerView = 2131625548;
+			public static int sectionTitleTxt = 2131625548;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int skillLevelField = 2131625549;
+			// aapt resource value: 0x7F0E0652
+			public static int select_location_list = 2131625554;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int skillLevelFieldLayout = 2131625550;
+			// aapt resource value: 0x7F0E0653
+			public static int select_location_search = 2131625555;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int skillLevelLabel = 2131625551;
+			// aapt resource value: 0x7F0E0659
+			public static int selectable = 2131625561;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int skillLevelSpinner = 2131625552;
+			// aapt resource value: 0x7F0E065C
+			public static int sendButton = 2131625564;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int space = 2131625570;
+			// aapt resource value: 0x7F0E065D
+			public static int sendInvitationBtn = 2131625565;
+			
+			// aapt resource value: 0x7F0E065E
+			public static int separator = 2131625566;
+			
+			// aapt resource value: 0x7F0E0664
+			public static int signUpButton = 2131625572;
+			
+			// aapt resource value: 0x7F0E0666
+			public static int skillLevelContainerView = 2131625574;
 			
 			// aapt resource value: 0x7F0E0667
-			public static int spinner_country = 2131625575;
+			public static int skillLevelField = 2131625575;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int spinner_state = 2131625576;
+			public static int skillLevelFieldLayout = 2131625576;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int stageNameTextView = 2131625580;
+			// aapt resource value: 0x7F0E0669
+			public static int skillLevelLabel = 2131625577;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int stage_details_label = 2131625581;
+			// aapt resource value: 0x7F0E066A
+			public static int skillLevelSpinner = 2131625578;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int startBtn = 2131625582;
+			// aapt resource value: 0x7F0E067C
+			public static int space = 2131625596;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int stateField = 2131625588;
+			// aapt resource value: 0x7F0E0681
+			public static int spinner_country = 2131625601;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int stateFieldLayout = 2131625589;
+			// aapt resource value: 0x7F0E0682
+			public static int spinner_state = 2131625602;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E0686
+			public static int stageNameTextView = 2131625606;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int state_label = 2131625591;
-			
-			// aapt resource value: 0x7F0E067A
-			public static int staticPlaceholderContainer = 2131625594;
-			
-			// aapt resource value: 0x7F0E067B
-			public static int static_information_view_container = 2131625595;
-			
-			// aapt resource value: 0x7F0E067D
-			public static int status = 2131625597;
-			
-			// aapt resource value: 0x7F0E067E
-			public static int statusText = 2131625598;
-			
-			// aapt resource value: 0x7F0E0680
-			public static int strokes_picker = 2131625600;
-			
-			// aapt resource value: 0x7F0E0683
-			public static int subTitleTextView = 2131625603;
+			// aapt resource value: 0x7F0E0687
+			public static int stage_details_label = 2131625607;
 			
 			// aapt resource value: 0x7F0E0688
-			public static int subtitle = 2131625608;
+			public static int startBtn = 2131625608;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int subtitleLabel = 2131625609;
+			// aapt resource value: 0x7F0E068E
+			public static int stateField = 2131625614;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int subtitleTextLabel = 2131625611;
+			// aapt resource value: 0x7F0E068F
+			public static int stateFieldLayout = 2131625615;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int subtitle_label = 2131625613;
+			// aapt resource value: 0x7F0E0690
+			public static int stateProvinceSpinner = 2131625616;
+			
+			// aapt resource value: 0x7F0E0691
+			public static int state_label = 2131625617;
+			
+			// aapt resource value: 0x7F0E0694
+			public static int staticPlaceholderContainer = 2131625620;
 			
 			// aapt resource value: 0x7F0E0695
-			public static int swipeContainer = 2131625621;
+			public static int static_information_view_container = 2131625621;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
+			public static int status = 2131625623;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int swipeRefreshLayout = 2131625624;
+			public static int statusText = 2131625624;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int swipe_refresh = 2131625626;
+			public static int strokes_picker = 2131625626;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int swipe_refresh_layout = 2131625627;
-			
-			// aapt resource value: 0x7F0E069E
-			public static int switchTracking = 2131625630;
-			
-			// aapt resource value: 0x7F0E069F
-			public static int switch_handicap = 2131625631;
-			
-			// aapt resource value: 0x7F0E06A1
-			public static int switch_side_game_item_is_enabled = 2131625633;
+			// aapt resource value: 0x7F0E069D
+			public static int subTitleTextView = 2131625629;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int tabBarLy = 2131625634;
+			public static int subtitle = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int tabContainerLy = 2131625635;
+			public static int subtitleLabel = 2131625635;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int teeInfoTextView = 2131625648;
+			// aapt resource value: 0x7F0E06A5
+			public static int subtitleTextLabel = 2131625637;
+			
+			// aapt resource value: 0x7F0E06A7
+			public static int subtitle_label = 2131625639;
+			
+			// aapt resource value: 0x7F0E06AF
+			public static int swipeContainer = 2131625647;
+			
+			// aapt resource value: 0x7F0E06B1
+			public static int swipeRefresh = 2131625649;
+			
+			// aapt resource value: 0x7F0E06B2
+			public static int swipeRefreshLayout = 2131625650;
+			
+			// aapt resource value: 0x7F0E06B4
+			public static int swipe_refresh = 2131625652;
+			
+			// aapt resource value: 0x7F0E06B5
+			public static int swipe_refresh_layout = 2131625653;
+			
+			// aapt resource value: 0x7F0E06B8
+			public static int switchTracking = 2131625656;
+			
+			// aapt resource value: 0x7F0E06B9
+			public static int switch_handicap = 2131625657;
+			
+			// aapt resource value: 0x7F0E06BB
+			public static int switch_side_game_item_is_enabled = 2131625659;
+			
+			// aapt resource value: 0x7F0E06BC
+			public static int tabBarLy = 2131625660;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int text1 = 2131625661;
-			
-			// aapt resource value: 0x7F0E06BE
-			public static int text2 = 2131625662;
-			
-			// aapt resource value: 0x7F0E06BF
-			public static int textCircleView = 2131625663;
-			
-			// aapt resource value: 0x7F0E06C0
-			public static int textLabel = 2131625664;
-			
-			// aapt resource value: 0x7F0E06C1
-			public static int textView = 2131625665;
-			
-			// aapt resource value: 0x7F0E06C2
-			public static int textView2 = 2131625666;
-			
-			// aapt resource value: 0x7F0E06C3
-			public static int textView3 = 2131625667;
-			
-			// aapt resource value: 0x7F0E06C4
-			public static int textView5 = 2131625668;
-			
-			// aapt resource value: 0x7F0E06C6
-			public static int textViewTitle = 2131625670;
-			
-			// aapt resource value: 0x7F0E06C7
-			public static int text_circle_view_guest = 2131625671;
+			public static int tabContainerLy = 2131625661;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int thirdEarnings = 2131625674;
+			public static int teeInfoTextView = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int thirdImageView = 2131625675;
+			// aapt resource value: 0x7F0E06D7
+			public static int text1 = 2131625687;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int thirdInitialsTCV = 2131625676;
+			// aapt resource value: 0x7F0E06D8
+			public static int text2 = 2131625688;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int thirdView = 2131625677;
-			
-			// aapt resource value: 0x7F0E06D1
-			public static int thru_header_label = 2131625681;
-			
-			// aapt resource value: 0x7F0E06D2
-			public static int thru_label = 2131625682;
-			
-			// aapt resource value: 0x7F0E06D4
-			public static int timeLabel = 2131625684;
+			// aapt resource value: 0x7F0E06D9
+			public static int textCircleView = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			public static int textLabel = 2131625690;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			public static int textView = 2131625691;
+			
+			// aapt resource value: 0x7F0E06DC
+			public static int textView2 = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int titleText = 2131625693;
+			public static int textView3 = 2131625693;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int titleTextLabel = 2131625694;
+			public static int textView5 = 2131625694;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
+			// aapt resource value: 0x7F0E06E0
+			public static int textViewTitle = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E1
-			public static int title_label = 2131625697;
-			
-			// aapt resource value: 0x7F0E06E3
-			public static int toParTextView = 2131625699;
+			public static int text_circle_view_guest = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E4
-			public static int to_par_header_label = 2131625700;
+			public static int thirdEarnings = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int to_par_label = 2131625701;
+			public static int thirdImageView = 2131625701;
+			
+			// aapt resource value: 0x7F0E06E6
+			public static int thirdInitialsTCV = 2131625702;
+			
+			// aapt resource value: 0x7F0E06E7
+			public static int thirdView = 2131625703;
 			
 			// aapt resource value: 0x7F0E06EB
-			public static int toast_alert = 2131625707;
+			public static int thru_header_label = 2131625707;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int toast_header = 2131625708;
+			public static int thru_label = 2131625708;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int toast_screen = 2131625709;
+			// aapt resource value: 0x7F0E06EE
+			public static int timeLabel = 2131625710;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06F4
+			public static int title = 2131625716;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbarTitle = 2131625713;
+			// aapt resource value: 0x7F0E06F5
+			public static int titleLabel = 2131625717;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int toolbar_layout = 2131625714;
+			// aapt resource value: 0x7F0E06F7
+			public static int titleText = 2131625719;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int topMargin = 2131625718;
+			// aapt resource value: 0x7F0E06F8
+			public static int titleTextLabel = 2131625720;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int totalValueTextView = 2131625724;
+			// aapt resource value: 0x7F0E06F9
+			public static int titleTextView = 2131625721;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int total_wager_text_view = 2131625730;
+			// aapt resource value: 0x7F0E06FB
+			public static int title_label = 2131625723;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int totals_container_view = 2131625731;
+			// aapt resource value: 0x7F0E06FD
+			public static int toParTextView = 2131625725;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int totals_scrollview = 2131625732;
+			// aapt resource value: 0x7F0E06FE
+			public static int to_par_header_label = 2131625726;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int tv_account_settings = 2131625754;
+			// aapt resource value: 0x7F0E06FF
+			public static int to_par_label = 2131625727;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int tv_averageScoreLabel = 2131625755;
+			// aapt resource value: 0x7F0E0705
+			public static int toast_alert = 2131625733;
+			
+			// aapt resource value: 0x7F0E0706
+			public static int toast_header = 2131625734;
+			
+			// aapt resource value: 0x7F0E0707
+			public static int toast_screen = 2131625735;
+			
+			// aapt resource value: 0x7F0E0709
+			public static int toolbar = 2131625737;
+			
+			// aapt resource value: 0x7F0E070B
+			public static int toolbarTitle = 2131625739;
+			
+			// aapt resource value: 0x7F0E070C
+			public static int toolbar_layout = 2131625740;
+			
+			// aapt resource value: 0x7F0E0710
+			public static int topMargin = 2131625744;
+			
+			// aapt resource value: 0x7F0E0716
+			public static int totalValueTextView = 2131625750;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int tv_course_address = 2131625756;
+			public static int total_wager_text_view = 2131625756;
+			
+			// aapt resource value: 0x7F0E071D
+			public static int totals_container_view = 2131625757;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int tv_course_title = 2131625758;
+			public static int totals_scrollview = 2131625758;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int tv_friendCountLabel = 2131625763;
+			// aapt resource value: 0x7F0E0734
+			public static int tv_account_settings = 2131625780;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int tv_game_amount = 2131625764;
-			
-			// aapt resource value: 0x7F0E0725
-			public static int tv_game_description = 2131625765;
-			
-			// aapt resource value: 0x7F0E0726
-			public static int tv_game_title = 2131625766;
-			
-			// aapt resource value: 0x7F0E0727
-			public static int tv_golfers_header = 2131625767;
-			
-			// aapt resource value: 0x7F0E0730
-			public static int tv_player_SendInvites = 2131625776;
-			
-			// aapt resource value: 0x7F0E0731
-			public static int tv_player_address = 2131625777;
-			
-			// aapt resource value: 0x7F0E0732
-			public static int tv_player_initials = 2131625778;
-			
-			// aapt resource value: 0x7F0E0733
-			public static int tv_player_name = 2131625779;
+			// aapt resource value: 0x7F0E0735
+			public static int tv_averageScoreLabel = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int tv_privacySettingDescription = 2131625782;
+			public static int tv_course_address = 2131625782;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int tv_reviewcount = 2131625783;
+			// aapt resource value: 0x7F0E0738
+			public static int tv_course_title = 2131625784;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int tv_roundPlayCountLabel = 2131625786;
+			// aapt resource value: 0x7F0E073D
+			public static int tv_friendCountLabel = 2131625789;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int txtViewAmount = 2131625799;
+			// aapt resource value: 0x7F0E073E
+			public static int tv_game_amount = 2131625790;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int txtViewDesc = 2131625800;
+			// aapt resource value: 0x7F0E073F
+			public static int tv_game_description = 2131625791;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int txtViewHandicap = 2131625801;
+			// aapt resource value: 0x7F0E0740
+			public static int tv_game_title = 2131625792;
+			
+			// aapt resource value: 0x7F0E0741
+			public static int tv_golfers_header = 2131625793;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int txtViewStatus = 2131625802;
+			public static int tv_player_SendInvites = 2131625802;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int txtViewTitle = 2131625803;
+			public static int tv_player_address = 2131625803;
+			
+			// aapt resource value: 0x7F0E074C
+			public static int tv_player_initials = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int txt_handicap = 2131625805;
+			public static int tv_player_name = 2131625805;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int txt_handicap_index = 2131625806;
+			// aapt resource value: 0x7F0E0750
+			public static int tv_privacySettingDescription = 2131625808;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int txt_handicap_subtitle = 2131625807;
-			
-			// aapt resource value: 0x7F0E0753
-			public static int upArrow = 2131625811;
+			// aapt resource value: 0x7F0E0751
+			public static int tv_reviewcount = 2131625809;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int updateProfileButton = 2131625812;
-			
-			// aapt resource value: 0x7F0E0755
-			public static int update_handicap_text = 2131625813;
-			
-			// aapt resource value: 0x7F0E075A
-			public static int userHour = 2131625818;
-			
-			// aapt resource value: 0x7F0E075B
-			public static int userImage = 2131625819;
-			
-			// aapt resource value: 0x7F0E075C
-			public static int userImageView = 2131625820;
-			
-			// aapt resource value: 0x7F0E075D
-			public static int userInitialsTextView = 2131625821;
-			
-			// aapt resource value: 0x7F0E075E
-			public static int userInitialsView = 2131625822;
-			
-			// aapt resource value: 0x7F0E075F
-			public static int userNameTextView = 2131625823;
-			
-			// aapt resource value: 0x7F0E0760
-			public static int userPhotoImageView = 2131625824;
+			public static int tv_roundPlayCountLabel = 2131625812;
 			
 			// aapt resource value: 0x7F0E0761
-			public static int userPhotoInitialsView = 2131625825;
+			public static int txtViewAmount = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int userPhotoView = 2131625826;
+			public static int txtViewDesc = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int user_circle_photo = 2131625827;
+			public static int txtViewHandicap = 2131625827;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int user_circle_text = 2131625828;
+			public static int txtViewStatus = 2131625828;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int user_name_text = 2131625830;
+			// aapt resource value: 0x7F0E0765
+			public static int txtViewTitle = 2131625829;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int username = 2131625831;
+			public static int txt_handicap = 2131625831;
 			
 			// aapt resource value: 0x7F0E0768
-			public static int usernameEd = 2131625832;
+			public static int txt_handicap_index = 2131625832;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int usernameField = 2131625833;
+			public static int txt_handicap_subtitle = 2131625833;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int usernameFieldLayout = 2131625834;
-			
-			// aapt resource value: 0x7F0E076B
-			public static int usernameLabel = 2131625835;
-			
-			// aapt resource value: 0x7F0E076C
-			public static int v_menu_action = 2131625836;
+			// aapt resource value: 0x7F0E076D
+			public static int upArrow = 2131625837;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int valueLabel = 2131625838;
+			public static int updateProfileButton = 2131625838;
+			
+			// aapt resource value: 0x7F0E076F
+			public static int update_handicap_text = 2131625839;
 			
 			// aapt resource value: 0x7F0E0774
-			public static int verifiedIcon = 2131625844;
+			public static int userHour = 2131625844;
 			
 			// aapt resource value: 0x7F0E0775
-			public static int verifiedTextView = 2131625845;
+			public static int userImage = 2131625845;
+			
+			// aapt resource value: 0x7F0E0776
+			public static int userImageView = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int vertical_scrollview = 2131625847;
+			public static int userInitialsTextView = 2131625847;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int view = 2131625848;
+			public static int userInitialsView = 2131625848;
+			
+			// aapt resource value: 0x7F0E0779
+			public static int userNameTextView = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int viewAnimator = 2131625850;
+			public static int userPhotoImageView = 2131625850;
+			
+			// aapt resource value: 0x7F0E077B
+			public static int userPhotoInitialsView = 2131625851;
 			
 			// aapt resource value: 0x7F0E077C
-			public static int viewDone = 2131625852;
+			public static int userPhotoView = 2131625852;
 			
 			// aapt resource value: 0x7F0E077D
-			public static int viewPager = 2131625853;
+			public static int user_circle_photo = 2131625853;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int viewSwitcher = 2131625854;
+			public static int user_circle_text = 2131625854;
+			
+			// aapt resource value: 0x7F0E0780
+			public static int user_name_text = 2131625856;
+			
+			// aapt resource value: 0x7F0E0781
+			public static int username = 2131625857;
+			
+			// aapt resource value: 0x7F0E0782
+			public static int usernameEd = 2131625858;
+			
+			// aapt resource value: 0x7F0E0783
+			public static int usernameField = 2131625859;
+			
+			// aapt resource value: 0x7F0E0784
+			public static int usernameFieldLayout = 2131625860;
+			
+			// aapt resource value: 0x7F0E0785
+			public static int usernameLabel = 2131625861;
+			
+			// aapt resource value: 0x7F0E0786
+			public static int v_menu_action = 2131625862;
+			
+			// aapt resource value: 0x7F0E0788
+			public static int valueLabel = 2131625864;
 			
 			// aapt resource value: 0x7F0E078E
-			public static int wager_profile_image = 2131625870;
+			public static int verifiedIcon = 2131625870;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int wager_profile_image_cv = 2131625871;
+			public static int verifiedTextView = 2131625871;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int wagers_info_layout = 2131625872;
+			// aapt resource value: 0x7F0E0791
+			public static int vertical_scrollview = 2131625873;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int view = 2131625874;
+			
+			// aapt resource value: 0x7F0E0794
+			public static int viewAnimator = 2131625876;
+			
+			// aapt resource value: 0x7F0E0796
+			public static int viewDone = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int welteren_privacy_policy_description = 2131625879;
+			public static int viewPager = 2131625879;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int wind_arrow_view = 2131625881;
+			// aapt resource value: 0x7F0E0798
+			public static int viewSwitcher = 2131625880;
 			
-			// aapt resource value: 0x7F0E079A
-			public static int wind_direction_label = 2131625882;
+			// aapt resource value: 0x7F0E07A8
+			public static int wager_profile_image = 2131625896;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int wind_speed_label = 2131625883;
+			// aapt resource value: 0x7F0E07A9
+			public static int wager_profile_image_cv = 2131625897;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int xBtn = 2131625887;
+			// aapt resource value: 0x7F0E07AA
+			public static int wagers_info_layout = 2131625898;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int xact_content = 2131625888;
+			// aapt resource value: 0x7F0E07B1
+			public static int welteren_privacy_policy_description = 2131625905;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int zipcodeEd = 2131625890;
+			// aapt resource value: 0x7F0E07B3
+			public static int wind_arrow_view = 2131625907;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int zipcodeEdLayout = 2131625891;
+			// aapt resource value: 0x7F0E07B4
+			public static int wind_direction_label = 2131625908;
+			
+			// aapt resource value: 0x7F0E07B5
+			public static int wind_speed_label = 2131625909;
+			
+			// aapt resource value: 0x7F0E07B9
+			public static int xBtn = 2131625913;
+			
+			// aapt resource value: 0x7F0E07BA
+			public static int xact_content = 2131625914;
+			
+			// aapt resource value: 0x7F0E07BC
+			public static int zipcodeEd = 2131625916;
+			
+			// aapt resource value: 0x7F0E07BD
+			public static int zipcodeEdLayout = 2131625917;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3736,554 +3814,578 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F040069
 			public static int activity_compete_public_profile = 2130968681;
 			
+			// aapt resource value: 0x7F04006A
+			public static int activity_competition_detail = 2130968682;
+			
+			// aapt resource value: 0x7F04006B
+			public static int activity_competition_search = 2130968683;
+			
 			// aapt resource value: 0x7F04006C
-			public static int activity_frag_container = 2130968684;
+			public static int activity_create_competition = 2130968684;
 			
 			// aapt resource value: 0x7F04006D
-			public static int activity_fragcontainer = 2130968685;
+			public static int activity_edit_competition = 2130968685;
 			
 			// aapt resource value: 0x7F040070
-			public static int activity_home = 2130968688;
+			public static int activity_frag_container = 2130968688;
 			
-			// aapt resource value: 0x7F040072
-			public static int activity_login = 2130968690;
+			// aapt resource value: 0x7F040071
+			public static int activity_fragcontainer = 2130968689;
+			
+			// aapt resource value: 0x7F040074
+			public static int activity_home = 2130968692;
 			
 			// aapt resource value: 0x7F040076
-			public static int activity_scoringmap = 2130968694;
+			public static int activity_login = 2130968694;
 			
-			// aapt resource value: 0x7F04007E
-			public static int base_fragment_stats_view = 2130968702;
-			
-			// aapt resource value: 0x7F04007F
-			public static int basicTitleDetailView = 2130968703;
-			
-			// aapt resource value: 0x7F040080
-			public static int basic_title_detail_item = 2130968704;
-			
-			// aapt resource value: 0x7F040081
-			public static int candy_friends_circle_button = 2130968705;
+			// aapt resource value: 0x7F04007A
+			public static int activity_scoringmap = 2130968698;
 			
 			// aapt resource value: 0x7F040082
-			public static int cell_stats_breakdown_row = 2130968706;
+			public static int base_fragment_stats_view = 2130968706;
 			
 			// aapt resource value: 0x7F040083
-			public static int cell_stats_section_header = 2130968707;
+			public static int basicTitleDetailView = 2130968707;
 			
 			// aapt resource value: 0x7F040084
-			public static int cell_user_stats_chart_row = 2130968708;
+			public static int basic_title_detail_item = 2130968708;
 			
 			// aapt resource value: 0x7F040085
-			public static int cell_user_stats_score_average_row = 2130968709;
+			public static int candy_friends_circle_button = 2130968709;
 			
 			// aapt resource value: 0x7F040086
-			public static int cell_user_stats_scores_perc_row = 2130968710;
+			public static int cell_stats_breakdown_row = 2130968710;
 			
 			// aapt resource value: 0x7F040087
-			public static int change_group_x_fragment = 2130968711;
+			public static int cell_stats_section_header = 2130968711;
 			
-			// aapt resource value: 0x7F04008E
-			public static int common_list_item = 2130968718;
+			// aapt resource value: 0x7F040088
+			public static int cell_user_stats_chart_row = 2130968712;
 			
-			// aapt resource value: 0x7F04008F
-			public static int compDetailDateTimeItemView = 2130968719;
+			// aapt resource value: 0x7F040089
+			public static int cell_user_stats_score_average_row = 2130968713;
 			
-			// aapt resource value: 0x7F040090
-			public static int compDetailEditFieldItemView = 2130968720;
+			// aapt resource value: 0x7F04008A
+			public static int cell_user_stats_scores_perc_row = 2130968714;
 			
-			// aapt resource value: 0x7F040091
-			public static int compDetailEntryFeeItemView = 2130968721;
+			// aapt resource value: 0x7F04008B
+			public static int change_group_x_fragment = 2130968715;
 			
 			// aapt resource value: 0x7F040092
-			public static int compDetailHandicapItemView = 2130968722;
+			public static int common_list_item = 2130968722;
 			
 			// aapt resource value: 0x7F040093
-			public static int compDetailInfoItemView = 2130968723;
+			public static int compDetailDateTimeItemView = 2130968723;
 			
 			// aapt resource value: 0x7F040094
-			public static int compDetailSelectDateItemView = 2130968724;
+			public static int compDetailEditFieldItemView = 2130968724;
 			
 			// aapt resource value: 0x7F040095
-			public static int competition_handicap_tile = 2130968725;
+			public static int compDetailEntryFeeItemView = 2130968725;
 			
 			// aapt resource value: 0x7F040096
-			public static int competition_home_row = 2130968726;
+			public static int compDetailHandicapItemView = 2130968726;
 			
 			// aapt resource value: 0x7F040097
-			public static int competition_host_comp_tile = 2130968727;
+			public static int compDetailInfoItemView = 2130968727;
 			
 			// aapt resource value: 0x7F040098
-			public static int competition_own_invite_item = 2130968728;
+			public static int compDetailSelectDateItemView = 2130968728;
 			
 			// aapt resource value: 0x7F040099
-			public static int course_favorite_item_layout = 2130968729;
+			public static int competition_detail_row = 2130968729;
+			
+			// aapt resource value: 0x7F04009A
+			public static int competition_handicap_tile = 2130968730;
 			
 			// aapt resource value: 0x7F04009B
-			public static int course_search_fragment = 2130968731;
+			public static int competition_home_row = 2130968731;
 			
 			// aapt resource value: 0x7F04009C
-			public static int course_search_item_x = 2130968732;
+			public static int competition_host_comp_tile = 2130968732;
 			
 			// aapt resource value: 0x7F04009D
-			public static int course_search_pager_x_item = 2130968733;
+			public static int competition_own_invite_item = 2130968733;
 			
 			// aapt resource value: 0x7F04009E
-			public static int cp_stats_detail_content = 2130968734;
+			public static int course_favorite_item_layout = 2130968734;
 			
-			// aapt resource value: 0x7F04009F
-			public static int create_challenge_fragment = 2130968735;
+			// aapt resource value: 0x7F0400A0
+			public static int course_search_fragment = 2130968736;
+			
+			// aapt resource value: 0x7F0400A1
+			public static int course_search_item_x = 2130968737;
 			
 			// aapt resource value: 0x7F0400A2
-			public static int dialog_action_sheet_layout = 2130968738;
+			public static int course_search_pager_x_item = 2130968738;
 			
 			// aapt resource value: 0x7F0400A3
-			public static int dialog_default_horizontal_btn_layout = 2130968739;
+			public static int cp_stats_detail_content = 2130968739;
 			
 			// aapt resource value: 0x7F0400A4
-			public static int dialog_default_layout = 2130968740;
-			
-			// aapt resource value: 0x7F0400A5
-			public static int dialog_default_vertical_btn_layout = 2130968741;
-			
-			// aapt resource value: 0x7F0400A6
-			public static int dialog_guest_player_scorecard_info = 2130968742;
+			public static int create_challenge_fragment = 2130968740;
 			
 			// aapt resource value: 0x7F0400A7
-			public static int dialog_review_app_layout = 2130968743;
+			public static int dialog_action_sheet_layout = 2130968743;
 			
 			// aapt resource value: 0x7F0400A8
-			public static int element_friend_error = 2130968744;
+			public static int dialog_default_horizontal_btn_layout = 2130968744;
 			
 			// aapt resource value: 0x7F0400A9
-			public static int element_static_information = 2130968745;
+			public static int dialog_default_layout = 2130968745;
+			
+			// aapt resource value: 0x7F0400AA
+			public static int dialog_default_vertical_btn_layout = 2130968746;
+			
+			// aapt resource value: 0x7F0400AB
+			public static int dialog_guest_player_scorecard_info = 2130968747;
+			
+			// aapt resource value: 0x7F0400AC
+			public static int dialog_review_app_layout = 2130968748;
 			
 			// aapt resource value: 0x7F0400AD
-			public static int fragment_account_creation = 2130968749;
+			public static int element_friend_error = 2130968749;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_account_edit = 2130968752;
+			// aapt resource value: 0x7F0400AE
+			public static int element_static_information = 2130968750;
+			
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_account_creation = 2130968754;
 			
 			// aapt resource value: 0x7F0400B5
-			public static int fragment_basic_scorecard = 2130968757;
+			public static int fragment_account_edit = 2130968757;
 			
 			// aapt resource value: 0x7F0400BA
-			public static int fragment_competition_detail = 2130968762;
+			public static int fragment_basic_scorecard = 2130968762;
 			
-			// aapt resource value: 0x7F0400BE
-			public static int fragment_create_competition = 2130968766;
+			// aapt resource value: 0x7F0400BF
+			public static int fragment_competition_detail = 2130968767;
 			
-			// aapt resource value: 0x7F0400C2
-			public static int fragment_developermode_network_logs = 2130968770;
-			
-			// aapt resource value: 0x7F0400C3
-			public static int fragment_developermode_qa_toggles = 2130968771;
+			// aapt resource value: 0x7F0400C0
+			public static int fragment_competitions = 2130968768;
 			
 			// aapt resource value: 0x7F0400C4
-			public static int fragment_developermode_simulatedcrash = 2130968772;
+			public static int fragment_create_competition = 2130968772;
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_friend_status_include = 2130968783;
+			// aapt resource value: 0x7F0400C8
+			public static int fragment_developermode_network_logs = 2130968776;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_handicap_index_edit = 2130968795;
+			// aapt resource value: 0x7F0400C9
+			public static int fragment_developermode_qa_toggles = 2130968777;
 			
-			// aapt resource value: 0x7F0400DC
-			public static int fragment_handicap_index_info = 2130968796;
+			// aapt resource value: 0x7F0400CA
+			public static int fragment_developermode_simulatedcrash = 2130968778;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_html_dialog = 2130968797;
-			
-			// aapt resource value: 0x7F0400E0
-			public static int fragment_landing_play = 2130968800;
+			// aapt resource value: 0x7F0400D5
+			public static int fragment_friend_status_include = 2130968789;
 			
 			// aapt resource value: 0x7F0400E1
-			public static int fragment_link_handicap_init = 2130968801;
+			public static int fragment_handicap_index_edit = 2130968801;
 			
 			// aapt resource value: 0x7F0400E2
-			public static int fragment_link_handicap_post_round_result = 2130968802;
+			public static int fragment_handicap_index_info = 2130968802;
 			
 			// aapt resource value: 0x7F0400E3
-			public static int fragment_login = 2130968803;
+			public static int fragment_html_dialog = 2130968803;
 			
-			// aapt resource value: 0x7F0400E4
-			public static int fragment_login_password_recovery = 2130968804;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_landing_play = 2130968806;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_manage_golfers = 2130968805;
+			// aapt resource value: 0x7F0400E7
+			public static int fragment_link_handicap_init = 2130968807;
+			
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_link_handicap_post_round_result = 2130968808;
+			
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_login = 2130968809;
+			
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_login_password_recovery = 2130968810;
 			
 			// aapt resource value: 0x7F0400EB
-			public static int fragment_modify_round = 2130968811;
+			public static int fragment_manage_golfers = 2130968811;
 			
-			// aapt resource value: 0x7F0400EC
-			public static int fragment_modify_round_final_results = 2130968812;
-			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_modify_round_privacy_toggle = 2130968813;
-			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_notification_view = 2130968814;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_modify_round = 2130968817;
 			
 			// aapt resource value: 0x7F0400F2
-			public static int fragment_password_recovery = 2130968818;
+			public static int fragment_modify_round_final_results = 2130968818;
+			
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_modify_round_privacy_toggle = 2130968819;
+			
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_my_competitions = 2130968820;
 			
 			// aapt resource value: 0x7F0400F5
-			public static int fragment_payouts = 2130968821;
-			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_personal_activity_feed = 2130968822;
-			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_privacy_settings_view = 2130968823;
+			public static int fragment_notification_view = 2130968821;
 			
 			// aapt resource value: 0x7F0400F9
-			public static int fragment_profile_edit_view = 2130968825;
+			public static int fragment_password_recovery = 2130968825;
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_profile_screen_view = 2130968826;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_payouts = 2130968828;
+			
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_personal_activity_feed = 2130968829;
+			
+			// aapt resource value: 0x7F0400FE
+			public static int fragment_privacy_settings_view = 2130968830;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_quick_scoring_input = 2130968832;
+			public static int fragment_profile_edit_view = 2130968832;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_round_scorecard_base = 2130968836;
-			
-			// aapt resource value: 0x7F040105
-			public static int fragment_round_scoring = 2130968837;
-			
-			// aapt resource value: 0x7F040106
-			public static int fragment_round_setup_hole_select = 2130968838;
+			// aapt resource value: 0x7F040101
+			public static int fragment_profile_screen_view = 2130968833;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_round_summary_setup = 2130968839;
-			
-			// aapt resource value: 0x7F040109
-			public static int fragment_scorecard_save = 2130968841;
-			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_scoring_input = 2130968842;
+			public static int fragment_quick_scoring_input = 2130968839;
 			
 			// aapt resource value: 0x7F04010B
-			public static int fragment_scoring_summary = 2130968843;
+			public static int fragment_round_scorecard_base = 2130968843;
 			
 			// aapt resource value: 0x7F04010C
-			public static int fragment_scoring_summary_recycler_item = 2130968844;
+			public static int fragment_round_scoring = 2130968844;
 			
 			// aapt resource value: 0x7F04010D
-			public static int fragment_search_contacts_view = 2130968845;
+			public static int fragment_round_setup_hole_select = 2130968845;
 			
 			// aapt resource value: 0x7F04010E
-			public static int fragment_search_facebook_view = 2130968846;
-			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_search_friend_container_view = 2130968847;
+			public static int fragment_round_summary_setup = 2130968846;
 			
 			// aapt resource value: 0x7F040110
-			public static int fragment_search_gn_friend_view = 2130968848;
+			public static int fragment_scorecard_save = 2130968848;
+			
+			// aapt resource value: 0x7F040111
+			public static int fragment_scoring_input = 2130968849;
+			
+			// aapt resource value: 0x7F040112
+			public static int fragment_scoring_summary = 2130968850;
+			
+			// aapt resource value: 0x7F040113
+			public static int fragment_scoring_summary_recycler_item = 2130968851;
+			
+			// aapt resource value: 0x7F040114
+			public static int fragment_search_contacts_view = 2130968852;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_select_side_games = 2130968853;
+			public static int fragment_search_facebook_view = 2130968853;
 			
-			// aapt resource value: 0x7F040127
-			public static int friendAddEmailDialog = 2130968871;
+			// aapt resource value: 0x7F040116
+			public static int fragment_search_friend_container_view = 2130968854;
 			
-			// aapt resource value: 0x7F040128
-			public static int friendProfileDialog = 2130968872;
+			// aapt resource value: 0x7F040117
+			public static int fragment_search_gn_friend_view = 2130968855;
 			
-			// aapt resource value: 0x7F040129
-			public static int game_active_round_leaderboard_fragment = 2130968873;
+			// aapt resource value: 0x7F040119
+			public static int fragment_select_location = 2130968857;
 			
-			// aapt resource value: 0x7F04012A
-			public static int game_info_modal = 2130968874;
+			// aapt resource value: 0x7F04011D
+			public static int fragment_select_side_games = 2130968861;
 			
-			// aapt resource value: 0x7F04012B
-			public static int game_scorecard_leaderboard_list_item = 2130968875;
+			// aapt resource value: 0x7F04012F
+			public static int friendAddEmailDialog = 2130968879;
 			
-			// aapt resource value: 0x7F04012C
-			public static int game_scorecard_leaderboard_player_list_item = 2130968876;
+			// aapt resource value: 0x7F040130
+			public static int friendProfileDialog = 2130968880;
+			
+			// aapt resource value: 0x7F040131
+			public static int game_active_round_leaderboard_fragment = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int item_activity_feed_footer = 2130968882;
+			public static int game_info_modal = 2130968882;
 			
 			// aapt resource value: 0x7F040133
-			public static int item_activity_feed_item = 2130968883;
+			public static int game_scorecard_leaderboard_list_item = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int item_add_invitation_manually = 2130968884;
+			public static int game_scorecard_leaderboard_player_list_item = 2130968884;
 			
-			// aapt resource value: 0x7F040135
-			public static int item_add_manually = 2130968885;
+			// aapt resource value: 0x7F04013A
+			public static int item_activity_feed_footer = 2130968890;
 			
-			// aapt resource value: 0x7F040136
-			public static int item_add_manually_list_title = 2130968886;
+			// aapt resource value: 0x7F04013B
+			public static int item_activity_feed_item = 2130968891;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_compDetail_date_time_enable = 2130968900;
+			// aapt resource value: 0x7F04013C
+			public static int item_add_invitation_manually = 2130968892;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_compDetail_edit_field = 2130968901;
+			// aapt resource value: 0x7F04013D
+			public static int item_add_manually = 2130968893;
 			
-			// aapt resource value: 0x7F040146
-			public static int item_compDetail_entry_fee = 2130968902;
+			// aapt resource value: 0x7F04013E
+			public static int item_add_manually_list_title = 2130968894;
 			
-			// aapt resource value: 0x7F040147
-			public static int item_compDetail_handicap = 2130968903;
+			// aapt resource value: 0x7F04014C
+			public static int item_compDetail_date_time_enable = 2130968908;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_compDetail_info = 2130968904;
+			// aapt resource value: 0x7F04014D
+			public static int item_compDetail_edit_field = 2130968909;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_compDetail_title_detail = 2130968905;
+			// aapt resource value: 0x7F04014E
+			public static int item_compDetail_entry_fee = 2130968910;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_compSetup_card_group = 2130968906;
-			
-			// aapt resource value: 0x7F04014B
-			public static int item_compSetup_card_group_with_image = 2130968907;
+			// aapt resource value: 0x7F04014F
+			public static int item_compDetail_handicap = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_course_search = 2130968912;
+			public static int item_compDetail_info = 2130968912;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_header_title = 2130968919;
+			// aapt resource value: 0x7F040151
+			public static int item_compDetail_title_detail = 2130968913;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_invitatione_no_result = 2130968922;
+			// aapt resource value: 0x7F040152
+			public static int item_compSetup_card_group = 2130968914;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_landing_google_ad = 2130968923;
+			// aapt resource value: 0x7F040153
+			public static int item_compSetup_card_group_with_image = 2130968915;
 			
-			// aapt resource value: 0x7F04015C
-			public static int item_landing_play_create_round = 2130968924;
-			
-			// aapt resource value: 0x7F04015D
-			public static int item_landing_play_round = 2130968925;
-			
-			// aapt resource value: 0x7F04015E
-			public static int item_landing_play_titleaction = 2130968926;
+			// aapt resource value: 0x7F040158
+			public static int item_course_search = 2130968920;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_landing_play_wager = 2130968927;
+			public static int item_header_title = 2130968927;
 			
-			// aapt resource value: 0x7F040161
-			public static int item_list_skeleton = 2130968929;
+			// aapt resource value: 0x7F040162
+			public static int item_invitatione_no_result = 2130968930;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_play_style_option = 2130968936;
+			// aapt resource value: 0x7F040163
+			public static int item_landing_google_ad = 2130968931;
+			
+			// aapt resource value: 0x7F040164
+			public static int item_landing_play_create_round = 2130968932;
+			
+			// aapt resource value: 0x7F040165
+			public static int item_landing_play_round = 2130968933;
+			
+			// aapt resource value: 0x7F040166
+			public static int item_landing_play_titleaction = 2130968934;
+			
+			// aapt resource value: 0x7F040167
+			public static int item_landing_play_wager = 2130968935;
+			
+			// aapt resource value: 0x7F040169
+			public static int item_list_skeleton = 2130968937;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_round_setup_add_new_group = 2130968944;
+			public static int item_play_style_option = 2130968944;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_round_setup_card = 2130968945;
+			// aapt resource value: 0x7F040178
+			public static int item_round_setup_add_new_group = 2130968952;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_round_setup_challenge = 2130968946;
+			// aapt resource value: 0x7F040179
+			public static int item_round_setup_card = 2130968953;
 			
-			// aapt resource value: 0x7F040173
-			public static int item_round_setup_challenge_invites = 2130968947;
+			// aapt resource value: 0x7F04017A
+			public static int item_round_setup_challenge = 2130968954;
 			
-			// aapt resource value: 0x7F040174
-			public static int item_round_setup_confirm_handicap_view = 2130968948;
+			// aapt resource value: 0x7F04017B
+			public static int item_round_setup_challenge_invites = 2130968955;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_round_setup_manage_golfers = 2130968949;
+			// aapt resource value: 0x7F04017C
+			public static int item_round_setup_confirm_handicap_view = 2130968956;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_round_setup_side_game = 2130968950;
+			// aapt resource value: 0x7F04017D
+			public static int item_round_setup_manage_golfers = 2130968957;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_title_detail = 2130968970;
+			// aapt resource value: 0x7F04017E
+			public static int item_round_setup_side_game = 2130968958;
 			
-			// aapt resource value: 0x7F040199
-			public static int landing_view_ad_caddy_ad = 2130968985;
+			// aapt resource value: 0x7F040192
+			public static int item_title_detail = 2130968978;
 			
-			// aapt resource value: 0x7F04019A
-			public static int layout_account_edit_spinner = 2130968986;
+			// aapt resource value: 0x7F0401A1
+			public static int landing_view_ad_caddy_ad = 2130968993;
 			
-			// aapt resource value: 0x7F04019B
-			public static int layout_account_edit_spinner_item = 2130968987;
+			// aapt resource value: 0x7F0401A2
+			public static int layout_account_edit_spinner = 2130968994;
 			
-			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
+			// aapt resource value: 0x7F0401A3
+			public static int layout_account_edit_spinner_item = 2130968995;
 			
-			// aapt resource value: 0x7F0401C7
-			public static int layout_friend_invite_item = 2130969031;
+			// aapt resource value: 0x7F0401A6
+			public static int layout_blocker_view = 2130968998;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_friend_list_item = 2130969032;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_friend_invite_item = 2130969039;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_friend_profile_dialog = 2130969033;
+			// aapt resource value: 0x7F0401D0
+			public static int layout_friend_list_item = 2130969040;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_friend_status_item = 2130969034;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_friend_profile_dialog = 2130969041;
 			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_guest_form = 2130969051;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_friend_status_item = 2130969042;
 			
-			// aapt resource value: 0x7F0401DD
-			public static int layout_hole_header_item_template_v2 = 2130969053;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_guest_form = 2130969059;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_image_selector_item = 2130969057;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_hole_header_item_template_v2 = 2130969061;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_more_menu_item = 2130969074;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_image_selector_item = 2130969065;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_notification_error_message = 2130969077;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_more_menu_item = 2130969082;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_notification_header_item = 2130969078;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_notification_error_message = 2130969085;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_notification_invite_play_dialog = 2130969079;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_notification_header_item = 2130969086;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_notification_invite_play_item = 2130969080;
-			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_notification_no_result = 2130969081;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_notification_invite_play_dialog = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_pending_friend_request_item = 2130969088;
+			public static int layout_notification_invite_play_item = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_pending_friend_request_load_more = 2130969089;
+			public static int layout_notification_no_result = 2130969089;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_player_list_item_v2 = 2130969090;
+			// aapt resource value: 0x7F040208
+			public static int layout_pending_friend_request_item = 2130969096;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_privacy_settings_main = 2130969092;
+			// aapt resource value: 0x7F040209
+			public static int layout_pending_friend_request_load_more = 2130969097;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_privacy_settings_privacy_policy = 2130969093;
-			
-			// aapt resource value: 0x7F040206
-			public static int layout_privacy_settings_value_description = 2130969094;
-			
-			// aapt resource value: 0x7F040207
-			public static int layout_privacy_settings_values = 2130969095;
-			
-			// aapt resource value: 0x7F04020B
-			public static int layout_profile_customer_editing_view = 2130969099;
+			// aapt resource value: 0x7F04020A
+			public static int layout_player_list_item_v2 = 2130969098;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_profile_customer_view = 2130969100;
+			public static int layout_privacy_settings_main = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_profile_private_view = 2130969101;
+			public static int layout_privacy_settings_privacy_policy = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_profile_public_view = 2130969102;
+			public static int layout_privacy_settings_value_description = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_profile_section_header_view = 2130969103;
+			public static int layout_privacy_settings_values = 2130969103;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_profile_social_editing_view = 2130969104;
-			
-			// aapt resource value: 0x7F040211
-			public static int layout_profile_social_view = 2130969105;
+			// aapt resource value: 0x7F040213
+			public static int layout_profile_customer_editing_view = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_scorecard_cell_v2 = 2130969108;
+			public static int layout_profile_customer_view = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_scorecard_player_stroke_marker = 2130969109;
+			public static int layout_profile_private_view = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_scorecard_player_team = 2130969110;
+			public static int layout_profile_public_view = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_search_gn_invite = 2130969111;
+			public static int layout_profile_section_header_view = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_search_gn_load_more = 2130969112;
+			public static int layout_profile_social_editing_view = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_search_gn_profile_summary = 2130969113;
+			public static int layout_profile_social_view = 2130969113;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_search_gn_suggested_friends_panel = 2130969114;
+			// aapt resource value: 0x7F04021C
+			public static int layout_scorecard_cell_v2 = 2130969116;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_scorecard_player_stroke_marker = 2130969117;
+			
+			// aapt resource value: 0x7F04021E
+			public static int layout_scorecard_player_team = 2130969118;
+			
+			// aapt resource value: 0x7F04021F
+			public static int layout_search_gn_invite = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_search_gn_load_more = 2130969120;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_search_gn_profile_summary = 2130969121;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_spinner_dropdown = 2130969122;
+			public static int layout_search_gn_suggested_friends_panel = 2130969122;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_spinner_item = 2130969123;
+			// aapt resource value: 0x7F04022A
+			public static int layout_spinner_dropdown = 2130969130;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_spinner_item_contry_state_dropdown = 2130969124;
+			// aapt resource value: 0x7F04022B
+			public static int layout_spinner_item = 2130969131;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_spinner_item_contry_state_white = 2130969125;
+			// aapt resource value: 0x7F04022C
+			public static int layout_spinner_item_contry_state_dropdown = 2130969132;
 			
-			// aapt resource value: 0x7F04022E
-			public static int listItemFriend = 2130969134;
+			// aapt resource value: 0x7F04022D
+			public static int layout_spinner_item_contry_state_white = 2130969133;
 			
-			// aapt resource value: 0x7F04022F
-			public static int listItemFriendSelected = 2130969135;
+			// aapt resource value: 0x7F040236
+			public static int listItemFriend = 2130969142;
 			
-			// aapt resource value: 0x7F040233
-			public static int load_more_communication_cell = 2130969139;
+			// aapt resource value: 0x7F040237
+			public static int listItemFriendSelected = 2130969143;
 			
-			// aapt resource value: 0x7F04023A
-			public static int nearby_competition_item = 2130969146;
+			// aapt resource value: 0x7F04023B
+			public static int load_more_communication_cell = 2130969147;
 			
-			// aapt resource value: 0x7F04023F
-			public static int own_competition_item = 2130969151;
+			// aapt resource value: 0x7F040242
+			public static int nearby_competition_item = 2130969154;
 			
-			// aapt resource value: 0x7F040246
-			public static int quick_round_join_v2 = 2130969158;
+			// aapt resource value: 0x7F040247
+			public static int own_competition_item = 2130969159;
 			
-			// aapt resource value: 0x7F04024A
-			public static int review_round_wager_item = 2130969162;
-			
-			// aapt resource value: 0x7F04024B
-			public static int round_setup_update_player = 2130969163;
-			
-			// aapt resource value: 0x7F04024C
-			public static int row_guest_invitation_email = 2130969164;
-			
-			// aapt resource value: 0x7F04024D
-			public static int scorecard_grid_total_cell = 2130969165;
-			
-			// aapt resource value: 0x7F040250
-			public static int select_challenges_layout = 2130969168;
-			
-			// aapt resource value: 0x7F040251
-			public static int setup_comp_privacy = 2130969169;
+			// aapt resource value: 0x7F04024E
+			public static int quick_round_join_v2 = 2130969166;
 			
 			// aapt resource value: 0x7F040252
-			public static int side_game_selected_holder = 2130969170;
+			public static int review_round_wager_item = 2130969170;
 			
 			// aapt resource value: 0x7F040253
-			public static int simplelist_item = 2130969171;
+			public static int round_setup_update_player = 2130969171;
 			
-			// aapt resource value: 0x7F040257
-			public static int spaceDetailPickerView = 2130969175;
+			// aapt resource value: 0x7F040254
+			public static int row_guest_invitation_email = 2130969172;
+			
+			// aapt resource value: 0x7F040255
+			public static int scorecard_grid_total_cell = 2130969173;
 			
 			// aapt resource value: 0x7F040258
-			public static int stats_average_cell = 2130969176;
+			public static int select_challenges_layout = 2130969176;
 			
 			// aapt resource value: 0x7F040259
-			public static int stats_cell = 2130969177;
+			public static int setup_comp_privacy = 2130969177;
 			
-			// aapt resource value: 0x7F04026F
-			public static int view_holder_basic_title_detail = 2130969199;
+			// aapt resource value: 0x7F04025A
+			public static int side_game_selected_holder = 2130969178;
 			
-			// aapt resource value: 0x7F040272
-			public static int view_review_app_feedback_success = 2130969202;
+			// aapt resource value: 0x7F04025B
+			public static int simplelist_item = 2130969179;
 			
-			// aapt resource value: 0x7F040273
-			public static int view_review_app_send_feedback = 2130969203;
+			// aapt resource value: 0x7F04025F
+			public static int spaceDetailPickerView = 2130969183;
 			
-			// aapt resource value: 0x7F040274
-			public static int view_review_first = 2130969204;
+			// aapt resource value: 0x7F040260
+			public static int stats_average_cell = 2130969184;
 			
-			// aapt resource value: 0x7F040275
-			public static int view_round_starting_view_selector = 2130969205;
+			// aapt resource value: 0x7F040261
+			public static int stats_cell = 2130969185;
+			
+			// aapt resource value: 0x7F040277
+			public static int view_holder_basic_title_detail = 2130969207;
+			
+			// aapt resource value: 0x7F04027A
+			public static int view_review_app_feedback_success = 2130969210;
+			
+			// aapt resource value: 0x7F04027B
+			public static int view_review_app_send_feedback = 2130969211;
+			
+			// aapt resource value: 0x7F04027C
+			public static int view_review_first = 2130969212;
+			
+			// aapt resource value: 0x7F04027D
+			public static int view_round_starting_view_selector = 2130969213;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

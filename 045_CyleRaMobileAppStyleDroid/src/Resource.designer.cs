@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0117
 			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E03A8
+			public static int image = 2131624872;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int iv_restaurantimage = 2131624960;
+			// aapt resource value: 0x7F0E0410
+			public static int iv_restaurantimage = 2131624976;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int ll_star_container = 2131625022;
+			// aapt resource value: 0x7F0E044E
+			public static int ll_star_container = 2131625038;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			// aapt resource value: 0x7F0E0470
+			public static int main_action = 2131625072;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E048F
+			public static int message = 2131625103;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int rb_star = 2131625404;
+			// aapt resource value: 0x7F0E05CD
+			public static int rb_star = 2131625421;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06F4
+			public static int title = 2131625716;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int tv_course_address = 2131625756;
+			// aapt resource value: 0x7F0E0736
+			public static int tv_course_address = 2131625782;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int tv_course_title = 2131625758;
+			// aapt resource value: 0x7F0E0738
+			public static int tv_course_title = 2131625784;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int tv_reviewcount = 2131625783;
+			// aapt resource value: 0x7F0E0751
+			public static int tv_reviewcount = 2131625809;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int v_menu_action = 2131625836;
+			// aapt resource value: 0x7F0E0786
+			public static int v_menu_action = 2131625862;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040099
-			public static int course_favorite_item_layout = 2130968729;
+			// aapt resource value: 0x7F04009E
+			public static int course_favorite_item_layout = 2130968734;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_html_dialog = 2130968797;
+			// aapt resource value: 0x7F0400E3
+			public static int fragment_html_dialog = 2130968803;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

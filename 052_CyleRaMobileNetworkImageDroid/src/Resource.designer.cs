@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int network_image_view_current_url = 2131625140;
+			// aapt resource value: 0x7F0E04C5
+			public static int network_image_view_current_url = 2131625157;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int network_image_view_loading_url = 2131625141;
+			// aapt resource value: 0x7F0E04C6
+			public static int network_image_view_loading_url = 2131625158;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -100,176 +100,176 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0177
 			public static int closeBtn = 2131624311;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int continueAsGuest = 2131624360;
+			// aapt resource value: 0x7F0E01B0
+			public static int continueAsGuest = 2131624368;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int continueBtn = 2131624361;
+			// aapt resource value: 0x7F0E01B1
+			public static int continueBtn = 2131624369;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int continueButton = 2131624362;
+			// aapt resource value: 0x7F0E01B2
+			public static int continueButton = 2131624370;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int countrySpinner = 2131624373;
+			// aapt resource value: 0x7F0E01BD
+			public static int countrySpinner = 2131624381;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int createAccountBtn = 2131624402;
+			// aapt resource value: 0x7F0E01DA
+			public static int createAccountBtn = 2131624410;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int dateOfBirthField = 2131624420;
+			// aapt resource value: 0x7F0E01EE
+			public static int dateOfBirthField = 2131624430;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int dateOfBirthFieldLayout = 2131624421;
+			// aapt resource value: 0x7F0E01EF
+			public static int dateOfBirthFieldLayout = 2131624431;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int emailAddressField = 2131624500;
+			// aapt resource value: 0x7F0E0244
+			public static int emailAddressField = 2131624516;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int emailAddressFieldLayout = 2131624501;
+			// aapt resource value: 0x7F0E0245
+			public static int emailAddressFieldLayout = 2131624517;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int emailEd = 2131624503;
+			// aapt resource value: 0x7F0E0247
+			public static int emailEd = 2131624519;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int email_address_ed = 2131624507;
+			// aapt resource value: 0x7F0E024B
+			public static int email_address_ed = 2131624523;
 			
-			// aapt resource value: 0x7F0E023C
-			public static int email_address_il = 2131624508;
+			// aapt resource value: 0x7F0E024C
+			public static int email_address_il = 2131624524;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int firstNameEd = 2131624623;
+			// aapt resource value: 0x7F0E02BF
+			public static int firstNameEd = 2131624639;
 			
-			// aapt resource value: 0x7F0E02B1
-			public static int firstNameField = 2131624625;
+			// aapt resource value: 0x7F0E02C1
+			public static int firstNameField = 2131624641;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int firstNameFieldLayout = 2131624626;
+			// aapt resource value: 0x7F0E02C2
+			public static int firstNameFieldLayout = 2131624642;
 			
-			// aapt resource value: 0x7F0E02F2
-			public static int genderSpinner = 2131624690;
+			// aapt resource value: 0x7F0E0302
+			public static int genderSpinner = 2131624706;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int gnImage = 2131624717;
-			
-			// aapt resource value: 0x7F0E0340
-			public static int handicapContainerView = 2131624768;
-			
-			// aapt resource value: 0x7F0E0341
-			public static int handicapDecreaseValueImage = 2131624769;
-			
-			// aapt resource value: 0x7F0E0342
-			public static int handicapDecreaseValueView = 2131624770;
-			
-			// aapt resource value: 0x7F0E0346
-			public static int handicapIncreaseValueImage = 2131624774;
-			
-			// aapt resource value: 0x7F0E0347
-			public static int handicapIncreaseValueView = 2131624775;
-			
-			// aapt resource value: 0x7F0E034C
-			public static int handicapSlider = 2131624780;
-			
-			// aapt resource value: 0x7F0E034D
-			public static int handicapStaticLabel = 2131624781;
+			// aapt resource value: 0x7F0E031D
+			public static int gnImage = 2131624733;
 			
 			// aapt resource value: 0x7F0E0350
-			public static int handicapValueLabel = 2131624784;
+			public static int handicapContainerView = 2131624784;
 			
-			// aapt resource value: 0x7F0E03A4
-			public static int imageViewStep = 2131624868;
+			// aapt resource value: 0x7F0E0351
+			public static int handicapDecreaseValueImage = 2131624785;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lastNameEd = 2131624996;
+			// aapt resource value: 0x7F0E0352
+			public static int handicapDecreaseValueView = 2131624786;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int lastNameField = 2131624998;
+			// aapt resource value: 0x7F0E0356
+			public static int handicapIncreaseValueImage = 2131624790;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int lastNameFieldLayout = 2131624999;
+			// aapt resource value: 0x7F0E0357
+			public static int handicapIncreaseValueView = 2131624791;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int logInBtn = 2131625033;
+			// aapt resource value: 0x7F0E035C
+			public static int handicapSlider = 2131624796;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int loginBenefitsLabel = 2131625034;
+			// aapt resource value: 0x7F0E035D
+			public static int handicapStaticLabel = 2131624797;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int optin_desc = 2131625159;
+			// aapt resource value: 0x7F0E0360
+			public static int handicapValueLabel = 2131624800;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int optin_header = 2131625160;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageViewStep = 2131624884;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int optin_sub_header = 2131625161;
+			// aapt resource value: 0x7F0E0434
+			public static int lastNameEd = 2131625012;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int optin_switch = 2131625162;
+			// aapt resource value: 0x7F0E0436
+			public static int lastNameField = 2131625014;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int passwordEd = 2131625197;
+			// aapt resource value: 0x7F0E0437
+			public static int lastNameFieldLayout = 2131625015;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int password_ed = 2131625202;
+			// aapt resource value: 0x7F0E0459
+			public static int logInBtn = 2131625049;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int phoneNumberEd = 2131625245;
+			// aapt resource value: 0x7F0E045A
+			public static int loginBenefitsLabel = 2131625050;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phoneNumberField = 2131625246;
+			// aapt resource value: 0x7F0E04D8
+			public static int optin_desc = 2131625176;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phoneNumberFieldLayout = 2131625247;
+			// aapt resource value: 0x7F0E04D9
+			public static int optin_header = 2131625177;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int phone_number_ed = 2131625251;
+			// aapt resource value: 0x7F0E04DA
+			public static int optin_sub_header = 2131625178;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int phone_number_il = 2131625252;
+			// aapt resource value: 0x7F0E04DB
+			public static int optin_switch = 2131625179;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int postalCodeField = 2131625301;
+			// aapt resource value: 0x7F0E04FE
+			public static int passwordEd = 2131625214;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int postalCodeFieldLayout = 2131625302;
+			// aapt resource value: 0x7F0E0503
+			public static int password_ed = 2131625219;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int resetPassword = 2131625444;
+			// aapt resource value: 0x7F0E052E
+			public static int phoneNumberEd = 2131625262;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int spinner_country = 2131625575;
+			// aapt resource value: 0x7F0E052F
+			public static int phoneNumberField = 2131625263;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int spinner_state = 2131625576;
+			// aapt resource value: 0x7F0E0530
+			public static int phoneNumberFieldLayout = 2131625264;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E0534
+			public static int phone_number_ed = 2131625268;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int state_label = 2131625591;
+			// aapt resource value: 0x7F0E0535
+			public static int phone_number_il = 2131625269;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E0566
+			public static int postalCodeField = 2131625318;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int updateProfileButton = 2131625812;
+			// aapt resource value: 0x7F0E0567
+			public static int postalCodeFieldLayout = 2131625319;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int usernameEd = 2131625832;
+			// aapt resource value: 0x7F0E05F5
+			public static int resetPassword = 2131625461;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int usernameField = 2131625833;
+			// aapt resource value: 0x7F0E0681
+			public static int spinner_country = 2131625601;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int usernameFieldLayout = 2131625834;
+			// aapt resource value: 0x7F0E0682
+			public static int spinner_state = 2131625602;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int viewAnimator = 2131625850;
+			// aapt resource value: 0x7F0E0690
+			public static int stateProvinceSpinner = 2131625616;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int zipcodeEd = 2131625890;
+			// aapt resource value: 0x7F0E0691
+			public static int state_label = 2131625617;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int zipcodeEdLayout = 2131625891;
+			// aapt resource value: 0x7F0E0709
+			public static int toolbar = 2131625737;
+			
+			// aapt resource value: 0x7F0E076E
+			public static int updateProfileButton = 2131625838;
+			
+			// aapt resource value: 0x7F0E0782
+			public static int usernameEd = 2131625858;
+			
+			// aapt resource value: 0x7F0E0783
+			public static int usernameField = 2131625859;
+			
+			// aapt resource value: 0x7F0E0784
+			public static int usernameFieldLayout = 2131625860;
+			
+			// aapt resource value: 0x7F0E0794
+			public static int viewAnimator = 2131625876;
+			
+			// aapt resource value: 0x7F0E07BC
+			public static int zipcodeEd = 2131625916;
+			
+			// aapt resource value: 0x7F0E07BD
+			public static int zipcodeEdLayout = 2131625917;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_account_creation = 2130968749;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_account_creation = 2130968754;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_account_edit = 2130968752;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_account_edit = 2130968757;
 			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_login = 2130968803;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_login = 2130968809;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_password_recovery = 2130968818;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_password_recovery = 2130968825;
 			
-			// aapt resource value: 0x7F04019A
-			public static int layout_account_edit_spinner = 2130968986;
+			// aapt resource value: 0x7F0401A2
+			public static int layout_account_edit_spinner = 2130968994;
 			
-			// aapt resource value: 0x7F04019B
-			public static int layout_account_edit_spinner_item = 2130968987;
+			// aapt resource value: 0x7F0401A3
+			public static int layout_account_edit_spinner_item = 2130968995;
 			
-			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
+			// aapt resource value: 0x7F0401A6
+			public static int layout_blocker_view = 2130968998;
 			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_guest_form = 2130969051;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_guest_form = 2130969059;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_spinner_item_contry_state_dropdown = 2130969124;
+			// aapt resource value: 0x7F04022C
+			public static int layout_spinner_item_contry_state_dropdown = 2130969132;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_spinner_item_contry_state_white = 2130969125;
+			// aapt resource value: 0x7F04022D
+			public static int layout_spinner_item_contry_state_white = 2130969133;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

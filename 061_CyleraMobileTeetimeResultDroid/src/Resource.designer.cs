@@ -281,491 +281,491 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E017F
 			public static int comment = 2131624319;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E019B
+			public static int container = 2131624347;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int coordinator = 2131624367;
-			
-			// aapt resource value: 0x7F0E01C6
-			public static int course_action = 2131624390;
-			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_address = 2131624391;
-			
-			// aapt resource value: 0x7F0E01C8
-			public static int course_cond_rb = 2131624392;
-			
-			// aapt resource value: 0x7F0E01CC
-			public static int course_distance = 2131624396;
-			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_image = 2131624397;
+			// aapt resource value: 0x7F0E01B7
+			public static int coordinator = 2131624375;
 			
 			// aapt resource value: 0x7F0E01CE
-			public static int course_ly_rb = 2131624398;
+			public static int course_action = 2131624398;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int course_name = 2131624399;
+			public static int course_address = 2131624399;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
+			// aapt resource value: 0x7F0E01D0
+			public static int course_cond_rb = 2131624400;
 			
-			// aapt resource value: 0x7F0E01E8
-			public static int date_action = 2131624424;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_distance = 2131624404;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int date_selector = 2131624425;
+			// aapt resource value: 0x7F0E01D5
+			public static int course_image = 2131624405;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int date_value = 2131624426;
+			// aapt resource value: 0x7F0E01D6
+			public static int course_ly_rb = 2131624406;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int deal_badge = 2131624431;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_name = 2131624407;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
+			// aapt resource value: 0x7F0E01EC
+			public static int date = 2131624428;
 			
-			// aapt resource value: 0x7F0E020A
-			public static int details = 2131624458;
+			// aapt resource value: 0x7F0E01F2
+			public static int date_action = 2131624434;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int details_value = 2131624464;
+			// aapt resource value: 0x7F0E01F3
+			public static int date_selector = 2131624435;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int distance_bar = 2131624467;
+			// aapt resource value: 0x7F0E01F4
+			public static int date_value = 2131624436;
 			
-			// aapt resource value: 0x7F0E0217
-			public static int distance_value = 2131624471;
+			// aapt resource value: 0x7F0E01F9
+			public static int deal_badge = 2131624441;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int eighteen_hole = 2131624498;
+			// aapt resource value: 0x7F0E0208
+			public static int description = 2131624456;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int error_action = 2131624530;
+			// aapt resource value: 0x7F0E0218
+			public static int details = 2131624472;
 			
-			// aapt resource value: 0x7F0E025F
-			public static int expand_comment = 2131624543;
+			// aapt resource value: 0x7F0E021E
+			public static int details_value = 2131624478;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int expanded_border_cardView = 2131624544;
+			// aapt resource value: 0x7F0E0221
+			public static int distance_bar = 2131624481;
 			
-			// aapt resource value: 0x7F0E0261
-			public static int expanded_buy_button = 2131624545;
+			// aapt resource value: 0x7F0E0225
+			public static int distance_value = 2131624485;
+			
+			// aapt resource value: 0x7F0E0242
+			public static int eighteen_hole = 2131624514;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int expanded_cart_imageview = 2131624546;
+			public static int error_action = 2131624546;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int expanded_deals_only_imageview = 2131624547;
+			// aapt resource value: 0x7F0E026F
+			public static int expand_comment = 2131624559;
 			
-			// aapt resource value: 0x7F0E0264
-			public static int expanded_deals_only_linearLayout = 2131624548;
+			// aapt resource value: 0x7F0E0270
+			public static int expanded_border_cardView = 2131624560;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int expanded_deals_only_textview = 2131624549;
+			// aapt resource value: 0x7F0E0271
+			public static int expanded_buy_button = 2131624561;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int expanded_elrelix_deal_tag_imageView = 2131624550;
+			// aapt resource value: 0x7F0E0272
+			public static int expanded_cart_imageview = 2131624562;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int expanded_error_button = 2131624551;
-			
-			// aapt resource value: 0x7F0E0268
-			public static int expanded_error_textView = 2131624552;
-			
-			// aapt resource value: 0x7F0E0269
-			public static int expanded_hole_18_imageview = 2131624553;
-			
-			// aapt resource value: 0x7F0E026A
-			public static int expanded_hole_9_imageview = 2131624554;
-			
-			// aapt resource value: 0x7F0E026B
-			public static int expanded_multirate_textview = 2131624555;
-			
-			// aapt resource value: 0x7F0E026C
-			public static int expanded_players_count_textview = 2131624556;
-			
-			// aapt resource value: 0x7F0E026D
-			public static int expanded_price_textview = 2131624557;
-			
-			// aapt resource value: 0x7F0E026E
-			public static int expanded_time_textview = 2131624558;
+			// aapt resource value: 0x7F0E0273
+			public static int expanded_deals_only_imageview = 2131624563;
 			
 			// aapt resource value: 0x7F0E0274
-			public static int fab_filters = 2131624564;
+			public static int expanded_deals_only_linearLayout = 2131624564;
+			
+			// aapt resource value: 0x7F0E0275
+			public static int expanded_deals_only_textview = 2131624565;
+			
+			// aapt resource value: 0x7F0E0276
+			public static int expanded_elrelix_deal_tag_imageView = 2131624566;
+			
+			// aapt resource value: 0x7F0E0277
+			public static int expanded_error_button = 2131624567;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int fab_map = 2131624568;
+			public static int expanded_error_textView = 2131624568;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int facility_search_close_imageview = 2131624582;
+			// aapt resource value: 0x7F0E0279
+			public static int expanded_hole_18_imageview = 2131624569;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int facility_search_title_textview = 2131624583;
+			// aapt resource value: 0x7F0E027A
+			public static int expanded_hole_9_imageview = 2131624570;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int featured_badge = 2131624591;
+			// aapt resource value: 0x7F0E027B
+			public static int expanded_multirate_textview = 2131624571;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int filter_container = 2131624601;
+			// aapt resource value: 0x7F0E027C
+			public static int expanded_players_count_textview = 2131624572;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int filter_price = 2131624602;
+			// aapt resource value: 0x7F0E027D
+			public static int expanded_price_textview = 2131624573;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int filter_time = 2131624603;
+			// aapt resource value: 0x7F0E027E
+			public static int expanded_time_textview = 2131624574;
 			
-			// aapt resource value: 0x7F0E02C4
-			public static int four_golfers = 2131624644;
+			// aapt resource value: 0x7F0E0284
+			public static int fab_filters = 2131624580;
 			
-			// aapt resource value: 0x7F0E02E5
-			public static int front_frame = 2131624677;
+			// aapt resource value: 0x7F0E0288
+			public static int fab_map = 2131624584;
 			
-			// aapt resource value: 0x7F0E030E
-			public static int go_back = 2131624718;
+			// aapt resource value: 0x7F0E0296
+			public static int facility_search_close_imageview = 2131624598;
 			
-			// aapt resource value: 0x7F0E030F
-			public static int go_next = 2131624719;
+			// aapt resource value: 0x7F0E0297
+			public static int facility_search_title_textview = 2131624599;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int golfer_count = 2131624727;
+			// aapt resource value: 0x7F0E029F
+			public static int featured_badge = 2131624607;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int golfer_value = 2131624737;
+			// aapt resource value: 0x7F0E02A9
+			public static int filter_container = 2131624617;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int header = 2131624800;
+			// aapt resource value: 0x7F0E02AA
+			public static int filter_price = 2131624618;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int header_course_name = 2131624804;
+			// aapt resource value: 0x7F0E02AB
+			public static int filter_time = 2131624619;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int highestRated = 2131624807;
+			// aapt resource value: 0x7F0E02D4
+			public static int four_golfers = 2131624660;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int holes = 2131624835;
+			// aapt resource value: 0x7F0E02F5
+			public static int front_frame = 2131624693;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int holes_count = 2131624839;
+			// aapt resource value: 0x7F0E031E
+			public static int go_back = 2131624734;
 			
-			// aapt resource value: 0x7F0E038F
-			public static int hot_label = 2131624847;
+			// aapt resource value: 0x7F0E031F
+			public static int go_next = 2131624735;
 			
-			// aapt resource value: 0x7F0E0390
-			public static int hotdeal_switch = 2131624848;
+			// aapt resource value: 0x7F0E0327
+			public static int golfer_count = 2131624743;
 			
-			// aapt resource value: 0x7F0E0392
-			public static int hour_bar = 2131624850;
+			// aapt resource value: 0x7F0E0331
+			public static int golfer_value = 2131624753;
+			
+			// aapt resource value: 0x7F0E0370
+			public static int header = 2131624816;
+			
+			// aapt resource value: 0x7F0E0374
+			public static int header_course_name = 2131624820;
+			
+			// aapt resource value: 0x7F0E0377
+			public static int highestRated = 2131624823;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int hour_value = 2131624851;
+			public static int holes = 2131624851;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E0397
+			public static int holes_count = 2131624855;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int img_gallery = 2131624878;
+			// aapt resource value: 0x7F0E039F
+			public static int hot_label = 2131624863;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int indicator_container = 2131624896;
+			// aapt resource value: 0x7F0E03A0
+			public static int hotdeal_switch = 2131624864;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int information = 2131624902;
+			// aapt resource value: 0x7F0E03A2
+			public static int hour_bar = 2131624866;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int location = 2131625030;
+			// aapt resource value: 0x7F0E03A3
+			public static int hour_value = 2131624867;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int lowestRated = 2131625041;
+			// aapt resource value: 0x7F0E03AD
+			public static int imageView = 2131624877;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int map = 2131625061;
+			// aapt resource value: 0x7F0E03BE
+			public static int img_gallery = 2131624894;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int map_container_address = 2131625063;
+			// aapt resource value: 0x7F0E03D0
+			public static int indicator_container = 2131624912;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int map_view = 2131625064;
+			// aapt resource value: 0x7F0E03D6
+			public static int information = 2131624918;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int media_switch = 2131625065;
+			// aapt resource value: 0x7F0E0456
+			public static int location = 2131625046;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0461
+			public static int lowestRated = 2131625057;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int money_value = 2131625114;
+			// aapt resource value: 0x7F0E0475
+			public static int map = 2131625077;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E0477
+			public static int map_container_address = 2131625079;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int nine_hole = 2131625146;
+			// aapt resource value: 0x7F0E0478
+			public static int map_view = 2131625080;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int off_course_rb = 2131625152;
+			// aapt resource value: 0x7F0E0479
+			public static int media_switch = 2131625081;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int one_golfer = 2131625156;
+			// aapt resource value: 0x7F0E048F
+			public static int message = 2131625103;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int par = 2131625186;
+			// aapt resource value: 0x7F0E04AA
+			public static int money_value = 2131625130;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int pc_applicable_for_textView = 2131625225;
+			// aapt resource value: 0x7F0E04B0
+			public static int name = 2131625136;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int pc_blackout_dates_textView = 2131625226;
+			// aapt resource value: 0x7F0E04CB
+			public static int nine_hole = 2131625163;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int pc_description_textview = 2131625227;
+			// aapt resource value: 0x7F0E04D1
+			public static int off_course_rb = 2131625169;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int pc_gp_savings_textView = 2131625228;
+			// aapt resource value: 0x7F0E04D5
+			public static int one_golfer = 2131625173;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int pc_icon_imageView = 2131625229;
+			// aapt resource value: 0x7F0E04F3
+			public static int par = 2131625203;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int pc_linearlayout = 2131625230;
-			
-			// aapt resource value: 0x7F0E050F
-			public static int pc_stackable_message_textView = 2131625231;
-			
-			// aapt resource value: 0x7F0E0510
-			public static int pc_title_textview = 2131625232;
-			
-			// aapt resource value: 0x7F0E0511
-			public static int pc_valid_dates_header_textView = 2131625233;
-			
-			// aapt resource value: 0x7F0E0512
-			public static int pc_valid_dates_textView = 2131625234;
-			
-			// aapt resource value: 0x7F0E0513
-			public static int pc_valid_times_header_textView = 2131625235;
-			
-			// aapt resource value: 0x7F0E0514
-			public static int pc_valid_times_textView = 2131625236;
+			// aapt resource value: 0x7F0E051A
+			public static int pc_applicable_for_textView = 2131625242;
 			
 			// aapt resource value: 0x7F0E051B
-			public static int perks_image = 2131625243;
+			public static int pc_blackout_dates_textView = 2131625243;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int place_play_rb = 2131625259;
+			// aapt resource value: 0x7F0E051C
+			public static int pc_description_textview = 2131625244;
+			
+			// aapt resource value: 0x7F0E051D
+			public static int pc_gp_savings_textView = 2131625245;
+			
+			// aapt resource value: 0x7F0E051E
+			public static int pc_icon_imageView = 2131625246;
+			
+			// aapt resource value: 0x7F0E051F
+			public static int pc_linearlayout = 2131625247;
+			
+			// aapt resource value: 0x7F0E0520
+			public static int pc_stackable_message_textView = 2131625248;
+			
+			// aapt resource value: 0x7F0E0521
+			public static int pc_title_textview = 2131625249;
+			
+			// aapt resource value: 0x7F0E0522
+			public static int pc_valid_dates_header_textView = 2131625250;
+			
+			// aapt resource value: 0x7F0E0523
+			public static int pc_valid_dates_textView = 2131625251;
+			
+			// aapt resource value: 0x7F0E0524
+			public static int pc_valid_times_header_textView = 2131625252;
+			
+			// aapt resource value: 0x7F0E0525
+			public static int pc_valid_times_textView = 2131625253;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int place_selector = 2131625260;
+			public static int perks_image = 2131625260;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int price = 2131625306;
+			// aapt resource value: 0x7F0E053C
+			public static int place_play_rb = 2131625276;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int price_bar = 2131625309;
+			// aapt resource value: 0x7F0E053D
+			public static int place_selector = 2131625277;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int price_range = 2131625310;
+			// aapt resource value: 0x7F0E056B
+			public static int price = 2131625323;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int price_text = 2131625312;
+			// aapt resource value: 0x7F0E056E
+			public static int price_bar = 2131625326;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int privateCourse_switch = 2131625332;
+			// aapt resource value: 0x7F0E056F
+			public static int price_range = 2131625327;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int private_badge = 2131625333;
+			// aapt resource value: 0x7F0E0571
+			public static int price_text = 2131625329;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int progress_bar_review = 2131625340;
+			// aapt resource value: 0x7F0E0585
+			public static int privateCourse_switch = 2131625349;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int promoted_campaign_promos_relativelayout = 2131625358;
+			// aapt resource value: 0x7F0E0586
+			public static int private_badge = 2131625350;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int promoted_campaign_view = 2131625359;
+			// aapt resource value: 0x7F0E058D
+			public static int progress_bar_review = 2131625357;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int promoted_campaign_view_background = 2131625360;
+			// aapt resource value: 0x7F0E059F
+			public static int promoted_campaign_promos_relativelayout = 2131625375;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int promoted_campaign_view_close_imageview = 2131625361;
+			// aapt resource value: 0x7F0E05A0
+			public static int promoted_campaign_view = 2131625376;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int promoted_campaign_view_recyclerview = 2131625362;
+			// aapt resource value: 0x7F0E05A1
+			public static int promoted_campaign_view_background = 2131625377;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int promoted_campaign_view_title_textview = 2131625363;
+			// aapt resource value: 0x7F0E05A2
+			public static int promoted_campaign_view_close_imageview = 2131625378;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int rate_name_value = 2131625393;
+			// aapt resource value: 0x7F0E05A3
+			public static int promoted_campaign_view_recyclerview = 2131625379;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int rating = 2131625396;
+			// aapt resource value: 0x7F0E05A4
+			public static int promoted_campaign_view_title_textview = 2131625380;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int ratingBar = 2131625398;
+			// aapt resource value: 0x7F0E05C2
+			public static int rate_name_value = 2131625410;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int rating_bar = 2131625400;
+			// aapt resource value: 0x7F0E05C5
+			public static int rating = 2131625413;
 			
 			// aapt resource value: 0x7F0E05C7
-			public static int recomended = 2131625415;
+			public static int ratingBar = 2131625415;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			public static int rating_bar = 2131625417;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			// aapt resource value: 0x7F0E05D8
+			public static int recomended = 2131625432;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int refresh_map_btn = 2131625429;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerView = 2131625434;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int reviewSubmittedView = 2131625451;
+			// aapt resource value: 0x7F0E05E0
+			public static int recyclerview = 2131625440;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int review_rb = 2131625454;
+			// aapt resource value: 0x7F0E05E6
+			public static int refresh_map_btn = 2131625446;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int reviewsWebView = 2131625456;
+			// aapt resource value: 0x7F0E05FC
+			public static int reviewSubmittedView = 2131625468;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int reviews_number = 2131625457;
+			// aapt resource value: 0x7F0E0606
+			public static int review_rb = 2131625478;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
+			// aapt resource value: 0x7F0E0608
+			public static int reviewsWebView = 2131625480;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int saveView = 2131625493;
+			// aapt resource value: 0x7F0E0609
+			public static int reviews_number = 2131625481;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int selectable = 2131625535;
+			// aapt resource value: 0x7F0E062A
+			public static int save = 2131625514;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int slope = 2131625554;
-			
-			// aapt resource value: 0x7F0E0655
-			public static int smartPlay_badge = 2131625557;
+			// aapt resource value: 0x7F0E062D
+			public static int saveView = 2131625517;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int sort_btn = 2131625561;
+			public static int selectable = 2131625561;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int sort_by = 2131625562;
+			// aapt resource value: 0x7F0E066C
+			public static int slope = 2131625580;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int sort_distance = 2131625563;
+			// aapt resource value: 0x7F0E066F
+			public static int smartPlay_badge = 2131625583;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int sort_name = 2131625564;
+			// aapt resource value: 0x7F0E0673
+			public static int sort_btn = 2131625587;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int sort_price = 2131625565;
+			// aapt resource value: 0x7F0E0674
+			public static int sort_by = 2131625588;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int sort_rating = 2131625566;
+			// aapt resource value: 0x7F0E0675
+			public static int sort_distance = 2131625589;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int sort_relevance = 2131625567;
+			// aapt resource value: 0x7F0E0676
+			public static int sort_name = 2131625590;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int sort_time = 2131625568;
+			// aapt resource value: 0x7F0E0677
+			public static int sort_price = 2131625591;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int space_after_feature = 2131625571;
+			// aapt resource value: 0x7F0E0678
+			public static int sort_rating = 2131625592;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int space_after_perks = 2131625572;
+			// aapt resource value: 0x7F0E0679
+			public static int sort_relevance = 2131625593;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int space_after_private = 2131625573;
+			// aapt resource value: 0x7F0E067A
+			public static int sort_time = 2131625594;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int sponsorImage = 2131625578;
+			// aapt resource value: 0x7F0E067D
+			public static int space_after_feature = 2131625597;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int staff_friend_rb = 2131625579;
+			// aapt resource value: 0x7F0E067E
+			public static int space_after_perks = 2131625598;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int stats_container = 2131625596;
+			// aapt resource value: 0x7F0E067F
+			public static int space_after_private = 2131625599;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int swiperefresh = 2131625628;
+			// aapt resource value: 0x7F0E0684
+			public static int sponsorImage = 2131625604;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int tag_holes_value = 2131625639;
+			// aapt resource value: 0x7F0E0685
+			public static int staff_friend_rb = 2131625605;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int tag_more_action = 2131625640;
+			// aapt resource value: 0x7F0E0696
+			public static int stats_container = 2131625622;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int tag_par_value = 2131625641;
+			// aapt resource value: 0x7F0E06B6
+			public static int swiperefresh = 2131625654;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int tag_yard_value = 2131625642;
+			// aapt resource value: 0x7F0E06C1
+			public static int tag_holes_value = 2131625665;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int three_golfers = 2131625679;
+			// aapt resource value: 0x7F0E06C2
+			public static int tag_more_action = 2131625666;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int time = 2131625683;
+			// aapt resource value: 0x7F0E06C3
+			public static int tag_par_value = 2131625667;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int time_range = 2131625688;
+			// aapt resource value: 0x7F0E06C4
+			public static int tag_yard_value = 2131625668;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06E9
+			public static int three_golfers = 2131625705;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int title_bar = 2131625696;
+			// aapt resource value: 0x7F0E06ED
+			public static int time = 2131625709;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
-			
-			// aapt resource value: 0x7F0E06F3
-			public static int topAnnoucement = 2131625715;
+			// aapt resource value: 0x7F0E06F2
+			public static int time_range = 2131625714;
 			
 			// aapt resource value: 0x7F0E06F4
-			public static int topAnnoucementWebview = 2131625716;
+			public static int title = 2131625716;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int top_pick_badge = 2131625719;
+			// aapt resource value: 0x7F0E06FA
+			public static int title_bar = 2131625722;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int top_view = 2131625720;
+			// aapt resource value: 0x7F0E0709
+			public static int toolbar = 2131625737;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int total_number = 2131625727;
+			// aapt resource value: 0x7F0E070D
+			public static int topAnnoucement = 2131625741;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int total_rb = 2131625728;
+			// aapt resource value: 0x7F0E070E
+			public static int topAnnoucementWebview = 2131625742;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int total_review = 2131625729;
+			// aapt resource value: 0x7F0E0711
+			public static int top_pick_badge = 2131625745;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int two_golfers = 2131625794;
+			// aapt resource value: 0x7F0E0712
+			public static int top_view = 2131625746;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int value_rb = 2131625840;
+			// aapt resource value: 0x7F0E0719
+			public static int total_number = 2131625753;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int verified = 2131625843;
+			// aapt resource value: 0x7F0E071A
+			public static int total_rb = 2131625754;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int viewAllBtn = 2131625849;
+			// aapt resource value: 0x7F0E071B
+			public static int total_review = 2131625755;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int view_pager = 2131625856;
+			// aapt resource value: 0x7F0E075C
+			public static int two_golfers = 2131625820;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int webView = 2131625874;
+			// aapt resource value: 0x7F0E078A
+			public static int value_rb = 2131625866;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int write_reviews_button = 2131625886;
+			// aapt resource value: 0x7F0E078D
+			public static int verified = 2131625869;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int yardage = 2131625889;
+			// aapt resource value: 0x7F0E0793
+			public static int viewAllBtn = 2131625875;
+			
+			// aapt resource value: 0x7F0E079A
+			public static int view_pager = 2131625882;
+			
+			// aapt resource value: 0x7F0E07AC
+			public static int webView = 2131625900;
+			
+			// aapt resource value: 0x7F0E07B8
+			public static int write_reviews_button = 2131625912;
+			
+			// aapt resource value: 0x7F0E07BB
+			public static int yardage = 2131625915;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400BC
-			public static int fragment_course_details = 2130968764;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_course_details = 2130968770;
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_facility_search = 2130968774;
+			// aapt resource value: 0x7F0400CC
+			public static int fragment_facility_search = 2130968780;
 			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_facility_teetimes_details = 2130968776;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_facility_teetimes_details = 2130968782;
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_gallery_item = 2130968784;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_gallery_item = 2130968790;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_map_search_view = 2130968806;
+			// aapt resource value: 0x7F0400EC
+			public static int fragment_map_search_view = 2130968812;
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_search_result = 2130968849;
-			
-			// aapt resource value: 0x7F04019C
-			public static int layout_announcement = 2130968988;
-			
-			// aapt resource value: 0x7F04019D
-			public static int layout_avaliable_promoted_campaign = 2130968989;
-			
-			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
-			
-			// aapt resource value: 0x7F0401A2
-			public static int layout_course_details_description = 2130968994;
-			
-			// aapt resource value: 0x7F0401A3
-			public static int layout_course_details_details = 2130968995;
+			// aapt resource value: 0x7F040118
+			public static int fragment_search_result = 2130968856;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_course_details_gallery = 2130968996;
+			public static int layout_announcement = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_course_details_information = 2130968997;
+			public static int layout_avaliable_promoted_campaign = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int layout_course_details_map = 2130968998;
-			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_course_details_review = 2130968999;
-			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_course_details_review_summary = 2130969000;
+			public static int layout_blocker_view = 2130968998;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_error_location = 2130969002;
+			public static int layout_course_details_description = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_error_no_api_error = 2130969003;
+			public static int layout_course_details_details = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_error_no_facility_results = 2130969004;
+			public static int layout_course_details_gallery = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_error_no_signal = 2130969005;
+			public static int layout_course_details_information = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_error_noresult = 2130969006;
+			public static int layout_course_details_map = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_error_teetime_hidden_search_item = 2130969007;
+			public static int layout_course_details_review = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_error_teetime_search_nearby_item = 2130969008;
-			
-			// aapt resource value: 0x7F0401B1
-			public static int layout_error_teetime_search_next_available_item = 2130969009;
+			public static int layout_course_details_review_summary = 2130969008;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_error_teetime_search_title = 2130969010;
+			public static int layout_error_location = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_expanded_error = 2130969011;
+			public static int layout_error_no_api_error = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_expanded_loading = 2130969012;
+			public static int layout_error_no_facility_results = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_expanded_summary_item_result = 2130969013;
+			public static int layout_error_no_signal = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_expanded_summary_item_results_no_image = 2130969014;
+			public static int layout_error_noresult = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_expanded_teetime_result_item = 2130969015;
+			public static int layout_error_teetime_hidden_search_item = 2130969015;
+			
+			// aapt resource value: 0x7F0401B8
+			public static int layout_error_teetime_search_nearby_item = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_filter_all = 2130969017;
+			public static int layout_error_teetime_search_next_available_item = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_filter_bottom_sheet = 2130969018;
+			public static int layout_error_teetime_search_title = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_filter_distance = 2130969019;
+			public static int layout_expanded_error = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_filter_expanded_deal_time = 2130969020;
+			public static int layout_expanded_loading = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_filter_golfers = 2130969021;
+			public static int layout_expanded_summary_item_result = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_filter_holes = 2130969022;
+			public static int layout_expanded_summary_item_results_no_image = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_filter_hotdeal = 2130969023;
-			
-			// aapt resource value: 0x7F0401C0
-			public static int layout_filter_media = 2130969024;
+			public static int layout_expanded_teetime_result_item = 2130969023;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_filter_price = 2130969025;
+			public static int layout_filter_all = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_filter_private_courses = 2130969026;
+			public static int layout_filter_bottom_sheet = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_filter_sortby = 2130969027;
+			public static int layout_filter_distance = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_filter_sponsors = 2130969028;
+			public static int layout_filter_expanded_deal_time = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_filter_time = 2130969029;
+			public static int layout_filter_golfers = 2130969029;
 			
-			// aapt resource value: 0x7F0401DE
-			public static int layout_hot_deal_next_tile = 2130969054;
+			// aapt resource value: 0x7F0401C6
+			public static int layout_filter_holes = 2130969030;
 			
-			// aapt resource value: 0x7F0401DF
-			public static int layout_hot_deal_tiles = 2130969055;
+			// aapt resource value: 0x7F0401C7
+			public static int layout_filter_hotdeal = 2130969031;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_hot_deal_tiles_advance = 2130969056;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_filter_media = 2130969032;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_item_hot_deal_soldout_tile = 2130969058;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_filter_price = 2130969033;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_item_hot_deal_tile = 2130969059;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_filter_private_courses = 2130969034;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969060;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_filter_sortby = 2130969035;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_item_hotdeal_teetime_details = 2130969061;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_filter_sponsors = 2130969036;
+			
+			// aapt resource value: 0x7F0401CD
+			public static int layout_filter_time = 2130969037;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_item_rate_teetime_details = 2130969062;
+			public static int layout_hot_deal_next_tile = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_item_teetime_details = 2130969063;
+			public static int layout_hot_deal_tiles = 2130969063;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_multi_rate_teetime = 2130969075;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_hot_deal_tiles_advance = 2130969064;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_next_days_deals = 2130969076;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_item_hot_deal_soldout_tile = 2130969066;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_price_map_marker = 2130969091;
+			// aapt resource value: 0x7F0401EB
+			public static int layout_item_hot_deal_tile = 2130969067;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_private_course_webview = 2130969096;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969068;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_promoted_campaign = 2130969106;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_item_hotdeal_teetime_details = 2130969069;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_summary_item_no_image_result_tile = 2130969126;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_item_rate_teetime_details = 2130969070;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_summary_item_result_tile = 2130969127;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_item_teetime_details = 2130969071;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_summary_result_tile_top_pick = 2130969128;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_multi_rate_teetime = 2130969083;
 			
-			// aapt resource value: 0x7F040229
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969129;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_next_days_deals = 2130969084;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_write_review = 2130969133;
+			// aapt resource value: 0x7F04020B
+			public static int layout_price_map_marker = 2130969099;
+			
+			// aapt resource value: 0x7F040210
+			public static int layout_private_course_webview = 2130969104;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_promoted_campaign = 2130969114;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_summary_item_no_image_result_tile = 2130969134;
+			
+			// aapt resource value: 0x7F04022F
+			public static int layout_summary_item_result_tile = 2130969135;
+			
+			// aapt resource value: 0x7F040230
+			public static int layout_summary_result_tile_top_pick = 2130969136;
+			
+			// aapt resource value: 0x7F040231
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969137;
+			
+			// aapt resource value: 0x7F040235
+			public static int layout_write_review = 2130969141;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

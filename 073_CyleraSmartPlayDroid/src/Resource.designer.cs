@@ -250,371 +250,371 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0184
 			public static int competeNoteLabel = 2131624324;
 			
-			// aapt resource value: 0x7F0E018B
-			public static int confirmationLabel = 2131624331;
+			// aapt resource value: 0x7F0E0193
+			public static int confirmationLabel = 2131624339;
 			
-			// aapt resource value: 0x7F0E0199
-			public static int container_loading = 2131624345;
+			// aapt resource value: 0x7F0E01A1
+			public static int container_loading = 2131624353;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int container_order_list = 2131624346;
-			
-			// aapt resource value: 0x7F0E01B8
-			public static int courseAddressTextView = 2131624376;
-			
-			// aapt resource value: 0x7F0E01B9
-			public static int courseDeliveryButton = 2131624377;
-			
-			// aapt resource value: 0x7F0E01BA
-			public static int courseDeliveryButton_disabled_whitewash = 2131624378;
-			
-			// aapt resource value: 0x7F0E01BF
-			public static int courseNameTextView = 2131624383;
+			// aapt resource value: 0x7F0E01A2
+			public static int container_order_list = 2131624354;
 			
 			// aapt resource value: 0x7F0E01C0
-			public static int courseNoteLabel = 2131624384;
+			public static int courseAddressTextView = 2131624384;
+			
+			// aapt resource value: 0x7F0E01C1
+			public static int courseDeliveryButton = 2131624385;
+			
+			// aapt resource value: 0x7F0E01C2
+			public static int courseDeliveryButton_disabled_whitewash = 2131624386;
 			
 			// aapt resource value: 0x7F0E01C7
-			public static int course_address = 2131624391;
+			public static int courseNameTextView = 2131624391;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_container = 2131624393;
-			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_image = 2131624397;
+			// aapt resource value: 0x7F0E01C8
+			public static int courseNoteLabel = 2131624392;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int course_name = 2131624399;
+			public static int course_address = 2131624399;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
+			// aapt resource value: 0x7F0E01D1
+			public static int course_container = 2131624401;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int deliveryIcon = 2131624439;
+			// aapt resource value: 0x7F0E01D5
+			public static int course_image = 2131624405;
 			
-			// aapt resource value: 0x7F0E01F8
-			public static int deliveryMessageTextView = 2131624440;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_name = 2131624407;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int deliveryMethodTextView = 2131624441;
+			// aapt resource value: 0x7F0E01EC
+			public static int date = 2131624428;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int deliveryOptionInfoButton = 2131624442;
+			// aapt resource value: 0x7F0E0201
+			public static int deliveryIcon = 2131624449;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int deliveryOptionsHeaderTV = 2131624443;
+			// aapt resource value: 0x7F0E0202
+			public static int deliveryMessageTextView = 2131624450;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int delivery_option_info_body = 2131624444;
+			// aapt resource value: 0x7F0E0203
+			public static int deliveryMethodTextView = 2131624451;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int delivery_option_info_title = 2131624445;
+			// aapt resource value: 0x7F0E0204
+			public static int deliveryOptionInfoButton = 2131624452;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
+			// aapt resource value: 0x7F0E0205
+			public static int deliveryOptionsHeaderTV = 2131624453;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int eight_golfers_option = 2131624496;
+			// aapt resource value: 0x7F0E0206
+			public static int delivery_option_info_body = 2131624454;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int exploreMenuButton = 2131624563;
+			// aapt resource value: 0x7F0E0207
+			public static int delivery_option_info_title = 2131624455;
 			
-			// aapt resource value: 0x7F0E027C
-			public static int facilityImageView = 2131624572;
+			// aapt resource value: 0x7F0E0208
+			public static int description = 2131624456;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int facilityLabel = 2131624578;
+			// aapt resource value: 0x7F0E0240
+			public static int eight_golfers_option = 2131624512;
 			
-			// aapt resource value: 0x7F0E0284
-			public static int facilityNameTextView = 2131624580;
+			// aapt resource value: 0x7F0E0283
+			public static int exploreMenuButton = 2131624579;
 			
-			// aapt resource value: 0x7F0E02B6
-			public static int five_golfer_option = 2131624630;
+			// aapt resource value: 0x7F0E028C
+			public static int facilityImageView = 2131624588;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int four_golfers_option = 2131624645;
+			// aapt resource value: 0x7F0E0292
+			public static int facilityLabel = 2131624594;
 			
-			// aapt resource value: 0x7F0E02D3
-			public static int fragment_ad_view = 2131624659;
+			// aapt resource value: 0x7F0E0294
+			public static int facilityNameTextView = 2131624596;
 			
-			// aapt resource value: 0x7F0E0319
-			public static int golfer_count_selection_action = 2131624729;
+			// aapt resource value: 0x7F0E02C6
+			public static int five_golfer_option = 2131624646;
 			
-			// aapt resource value: 0x7F0E031A
-			public static int golfer_count_selection_four = 2131624730;
+			// aapt resource value: 0x7F0E02D5
+			public static int four_golfers_option = 2131624661;
 			
-			// aapt resource value: 0x7F0E031B
-			public static int golfer_count_selection_group = 2131624731;
+			// aapt resource value: 0x7F0E02E3
+			public static int fragment_ad_view = 2131624675;
 			
-			// aapt resource value: 0x7F0E031C
-			public static int golfer_count_selection_one = 2131624732;
+			// aapt resource value: 0x7F0E0329
+			public static int golfer_count_selection_action = 2131624745;
 			
-			// aapt resource value: 0x7F0E031D
-			public static int golfer_count_selection_three = 2131624733;
+			// aapt resource value: 0x7F0E032A
+			public static int golfer_count_selection_four = 2131624746;
 			
-			// aapt resource value: 0x7F0E031E
-			public static int golfer_count_selection_title = 2131624734;
+			// aapt resource value: 0x7F0E032B
+			public static int golfer_count_selection_group = 2131624747;
 			
-			// aapt resource value: 0x7F0E031F
-			public static int golfer_count_selection_two = 2131624735;
+			// aapt resource value: 0x7F0E032C
+			public static int golfer_count_selection_one = 2131624748;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int golfersLabel = 2131624739;
+			// aapt resource value: 0x7F0E032D
+			public static int golfer_count_selection_three = 2131624749;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int group_image = 2131624757;
+			// aapt resource value: 0x7F0E032E
+			public static int golfer_count_selection_title = 2131624750;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E032F
+			public static int golfer_count_selection_two = 2131624751;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageBackground = 2131624857;
+			// aapt resource value: 0x7F0E0333
+			public static int golfersLabel = 2131624755;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int imageIcon = 2131624859;
+			// aapt resource value: 0x7F0E0345
+			public static int group_image = 2131624773;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E03A8
+			public static int image = 2131624872;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int imageView2 = 2131624862;
+			// aapt resource value: 0x7F0E03A9
+			public static int imageBackground = 2131624873;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView4 = 2131624863;
+			// aapt resource value: 0x7F0E03AB
+			public static int imageIcon = 2131624875;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageViewContainer = 2131624864;
+			// aapt resource value: 0x7F0E03AD
+			public static int imageView = 2131624877;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int image_card = 2131624871;
+			// aapt resource value: 0x7F0E03AE
+			public static int imageView2 = 2131624878;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int inner_container = 2131624911;
+			// aapt resource value: 0x7F0E03AF
+			public static int imageView4 = 2131624879;
 			
-			// aapt resource value: 0x7F0E03E4
-			public static int invoiceItemLayout = 2131624932;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageViewContainer = 2131624880;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int landing_page_view_animator = 2131624994;
+			// aapt resource value: 0x7F0E03B7
+			public static int image_card = 2131624887;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int loadingContainer = 2131625026;
+			// aapt resource value: 0x7F0E03DF
+			public static int inner_container = 2131624927;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int mainNoteLabel = 2131625055;
+			// aapt resource value: 0x7F0E03F4
+			public static int invoiceItemLayout = 2131624948;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0432
+			public static int landing_page_view_animator = 2131625010;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int message_container = 2131625092;
+			// aapt resource value: 0x7F0E0452
+			public static int loadingContainer = 2131625042;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int modify_img = 2131625112;
+			// aapt resource value: 0x7F0E046F
+			public static int mainNoteLabel = 2131625071;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int modify_text = 2131625113;
+			// aapt resource value: 0x7F0E048F
+			public static int message = 2131625103;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E0494
+			public static int message_container = 2131625108;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int nearby_card_image = 2131625132;
+			// aapt resource value: 0x7F0E04A8
+			public static int modify_img = 2131625128;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int nearby_card_image_shadow = 2131625133;
+			// aapt resource value: 0x7F0E04A9
+			public static int modify_text = 2131625129;
+			
+			// aapt resource value: 0x7F0E04B0
+			public static int name = 2131625136;
+			
+			// aapt resource value: 0x7F0E04BD
+			public static int nearby_card_image = 2131625149;
 			
 			// aapt resource value: 0x7F0E04BE
-			public static int number = 2131625150;
-			
-			// aapt resource value: 0x7F0E04BF
-			public static int number_card = 2131625151;
-			
-			// aapt resource value: 0x7F0E04C5
-			public static int one_golfer_option = 2131625157;
+			public static int nearby_card_image_shadow = 2131625150;
 			
 			// aapt resource value: 0x7F0E04CF
-			public static int order = 2131625167;
+			public static int number = 2131625167;
 			
 			// aapt resource value: 0x7F0E04D0
-			public static int order_delivered = 2131625168;
-			
-			// aapt resource value: 0x7F0E04D1
-			public static int order_header_icon = 2131625169;
-			
-			// aapt resource value: 0x7F0E04D2
-			public static int order_header_text = 2131625170;
-			
-			// aapt resource value: 0x7F0E04D3
-			public static int order_header_text_status = 2131625171;
-			
-			// aapt resource value: 0x7F0E04D5
-			public static int order_number = 2131625173;
+			public static int number_card = 2131625168;
 			
 			// aapt resource value: 0x7F0E04D6
-			public static int orders_caption_status_layout = 2131625174;
+			public static int one_golfer_option = 2131625174;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int orerPlacedTextView = 2131625175;
+			// aapt resource value: 0x7F0E04E0
+			public static int order = 2131625184;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int overlay_imageView = 2131625182;
+			// aapt resource value: 0x7F0E04E1
+			public static int order_delivered = 2131625185;
+			
+			// aapt resource value: 0x7F0E04E2
+			public static int order_header_icon = 2131625186;
+			
+			// aapt resource value: 0x7F0E04E3
+			public static int order_header_text = 2131625187;
+			
+			// aapt resource value: 0x7F0E04E4
+			public static int order_header_text_status = 2131625188;
+			
+			// aapt resource value: 0x7F0E04E6
+			public static int order_number = 2131625190;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int parent_container = 2131625191;
+			public static int orders_caption_status_layout = 2131625191;
 			
 			// aapt resource value: 0x7F0E04E8
-			public static int parent_selected = 2131625192;
+			public static int orerPlacedTextView = 2131625192;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int payCheckinHeaderLayout = 2131625204;
+			// aapt resource value: 0x7F0E04EF
+			public static int overlay_imageView = 2131625199;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int paymentInfoLabel = 2131625212;
+			// aapt resource value: 0x7F0E04F8
+			public static int parent_container = 2131625208;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phone_number = 2131625250;
+			// aapt resource value: 0x7F0E04F9
+			public static int parent_selected = 2131625209;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int pickUpButn = 2131625257;
+			// aapt resource value: 0x7F0E0505
+			public static int payCheckinHeaderLayout = 2131625221;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int pickUpButn_disabled_whitewash = 2131625258;
+			// aapt resource value: 0x7F0E050D
+			public static int paymentInfoLabel = 2131625229;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int price = 2131625306;
+			// aapt resource value: 0x7F0E0533
+			public static int phone_number = 2131625267;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int purchaseBtn = 2131625369;
+			// aapt resource value: 0x7F0E053A
+			public static int pickUpButn = 2131625274;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int purchateTotalLabel = 2131625374;
+			// aapt resource value: 0x7F0E053B
+			public static int pickUpButn_disabled_whitewash = 2131625275;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int quantity = 2131625377;
+			// aapt resource value: 0x7F0E056B
+			public static int price = 2131625323;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05AA
+			public static int purchaseBtn = 2131625386;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			// aapt resource value: 0x7F0E05AF
+			public static int purchateTotalLabel = 2131625391;
 			
-			// aapt resource value: 0x7F0E05D0
-			public static int recyclerviewGroup = 2131625424;
+			// aapt resource value: 0x7F0E05B2
+			public static int quantity = 2131625394;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview_course = 2131625425;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerView = 2131625434;
 			
-			// aapt resource value: 0x7F0E05D2
-			public static int recyclerview_payment = 2131625426;
+			// aapt resource value: 0x7F0E05E0
+			public static int recyclerview = 2131625440;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int recyclerview_product = 2131625427;
-			
-			// aapt resource value: 0x7F0E05D4
-			public static int recyclerview_total = 2131625428;
-			
-			// aapt resource value: 0x7F0E05DD
-			public static int remove = 2131625437;
+			// aapt resource value: 0x7F0E05E1
+			public static int recyclerviewGroup = 2131625441;
 			
 			// aapt resource value: 0x7F0E05E2
-			public static int reservationDetailsLabel = 2131625442;
+			public static int recyclerview_course = 2131625442;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int rightTitleTextView = 2131625471;
+			// aapt resource value: 0x7F0E05E3
+			public static int recyclerview_payment = 2131625443;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int scrollView = 2131625509;
+			// aapt resource value: 0x7F0E05E4
+			public static int recyclerview_product = 2131625444;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int server_name = 2131625541;
+			// aapt resource value: 0x7F0E05E5
+			public static int recyclerview_total = 2131625445;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int seven_golfers_option = 2131625543;
+			// aapt resource value: 0x7F0E05EE
+			public static int remove = 2131625454;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int six_golfers_option = 2131625547;
+			// aapt resource value: 0x7F0E05F3
+			public static int reservationDetailsLabel = 2131625459;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int smMenuViewRight = 2131625555;
+			// aapt resource value: 0x7F0E0617
+			public static int rightTitleTextView = 2131625495;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int smartPlayCheckInMessage = 2131625556;
+			// aapt resource value: 0x7F0E063D
+			public static int scrollView = 2131625533;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int smartplayMenu = 2131625558;
+			// aapt resource value: 0x7F0E065F
+			public static int server_name = 2131625567;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int sml = 2131625559;
+			// aapt resource value: 0x7F0E0661
+			public static int seven_golfers_option = 2131625569;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int startOrderButton = 2131625583;
+			// aapt resource value: 0x7F0E0665
+			public static int six_golfers_option = 2131625573;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int status = 2131625597;
+			// aapt resource value: 0x7F0E066D
+			public static int smMenuViewRight = 2131625581;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int subTitleRightTextView = 2131625602;
+			// aapt resource value: 0x7F0E066E
+			public static int smartPlayCheckInMessage = 2131625582;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subtitleTextView = 2131625612;
+			// aapt resource value: 0x7F0E0670
+			public static int smartplayMenu = 2131625584;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int swipeToRefresh = 2131625625;
+			// aapt resource value: 0x7F0E0671
+			public static int sml = 2131625585;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int teeTimeRating = 2131625652;
+			// aapt resource value: 0x7F0E0689
+			public static int startOrderButton = 2131625609;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int textView2 = 2131625666;
+			// aapt resource value: 0x7F0E0697
+			public static int status = 2131625623;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int textView3 = 2131625667;
+			// aapt resource value: 0x7F0E069C
+			public static int subTitleRightTextView = 2131625628;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int three_golfers_option = 2131625680;
+			// aapt resource value: 0x7F0E06A6
+			public static int subtitleTextView = 2131625638;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int time = 2131625683;
+			// aapt resource value: 0x7F0E06B3
+			public static int swipeToRefresh = 2131625651;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int time_header_text = 2131625687;
+			// aapt resource value: 0x7F0E06CE
+			public static int teeTimeRating = 2131625678;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06DC
+			public static int textView2 = 2131625692;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
+			// aapt resource value: 0x7F0E06DD
+			public static int textView3 = 2131625693;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06EA
+			public static int three_golfers_option = 2131625706;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int topFringeImage = 2131625717;
+			// aapt resource value: 0x7F0E06ED
+			public static int time = 2131625709;
+			
+			// aapt resource value: 0x7F0E06F1
+			public static int time_header_text = 2131625713;
+			
+			// aapt resource value: 0x7F0E06F4
+			public static int title = 2131625716;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int totalLabel = 2131625721;
+			public static int titleTextView = 2131625721;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int total_info_title = 2131625725;
+			// aapt resource value: 0x7F0E0709
+			public static int toolbar = 2131625737;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int total_info_value = 2131625726;
+			// aapt resource value: 0x7F0E070F
+			public static int topFringeImage = 2131625743;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int two_golfers_option = 2131625795;
+			// aapt resource value: 0x7F0E0713
+			public static int totalLabel = 2131625747;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int txtProdName = 2131625796;
+			// aapt resource value: 0x7F0E0717
+			public static int total_info_title = 2131625751;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int vaultIcon = 2131625842;
+			// aapt resource value: 0x7F0E0718
+			public static int total_info_value = 2131625752;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int vertical_line = 2131625846;
+			// aapt resource value: 0x7F0E075D
+			public static int two_golfers_option = 2131625821;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int whatsNextLabel = 2131625880;
+			// aapt resource value: 0x7F0E075E
+			public static int txtProdName = 2131625822;
+			
+			// aapt resource value: 0x7F0E078C
+			public static int vaultIcon = 2131625868;
+			
+			// aapt resource value: 0x7F0E0790
+			public static int vertical_line = 2131625872;
+			
+			// aapt resource value: 0x7F0E07B2
+			public static int whatsNextLabel = 2131625906;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_golfer_count_selection = 2130968788;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_golfer_count_selection = 2130968794;
 			
-			// aapt resource value: 0x7F0400DF
-			public static int fragment_landing_page = 2130968799;
-			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_order_detail = 2130968817;
-			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_pay_checkIn = 2130968819;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_landing_page = 2130968805;
 			
 			// aapt resource value: 0x7F0400F8
-			public static int fragment_product_list = 2130968824;
+			public static int fragment_order_detail = 2130968824;
 			
-			// aapt resource value: 0x7F040118
-			public static int fragment_smart_play_check_in = 2130968856;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_pay_checkIn = 2130968826;
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_smart_play_checkout = 2130968857;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_product_list = 2130968831;
 			
-			// aapt resource value: 0x7F04011A
-			public static int fragment_smart_play_order_history = 2130968858;
+			// aapt resource value: 0x7F040120
+			public static int fragment_smart_play_check_in = 2130968864;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968966;
+			// aapt resource value: 0x7F040121
+			public static int fragment_smart_play_checkout = 2130968865;
 			
-			// aapt resource value: 0x7F04019F
-			public static int layout_checkIn_notes = 2130968991;
+			// aapt resource value: 0x7F040122
+			public static int fragment_smart_play_order_history = 2130968866;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_checkIn_thank_you = 2130968992;
+			// aapt resource value: 0x7F04018E
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968974;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_checkout_product_item = 2130968993;
+			// aapt resource value: 0x7F0401A7
+			public static int layout_checkIn_notes = 2130968999;
+			
+			// aapt resource value: 0x7F0401A8
+			public static int layout_checkIn_thank_you = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_delivery_option_info = 2130969001;
+			public static int layout_checkout_product_item = 2130969001;
 			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_group_item = 2130969050;
+			// aapt resource value: 0x7F0401B1
+			public static int layout_delivery_option_info = 2130969009;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_landing_not_at_this_course_item = 2130969064;
-			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_landing_page_check_in_item = 2130969065;
-			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_landing_page_collapsed_item = 2130969066;
-			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_landing_page_course_item = 2130969067;
-			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_landing_page_expanded_item = 2130969068;
-			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_landing_page_header_item = 2130969069;
-			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_landing_page_not_found_facility = 2130969070;
-			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_landing_page_order_item = 2130969071;
+			// aapt resource value: 0x7F0401E2
+			public static int layout_group_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_landing_page_permission_item = 2130969072;
+			public static int layout_landing_not_at_this_course_item = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_landing_page_reservation_info_item = 2130969073;
+			public static int layout_landing_page_check_in_item = 2130969073;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_order_detail_product_item = 2130969082;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_landing_page_collapsed_item = 2130969074;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_pay_checkIn_facility_item = 2130969083;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_landing_page_course_item = 2130969075;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_pay_checkIn_header_item = 2130969084;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_landing_page_expanded_item = 2130969076;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_pay_checkIn_invoice_item = 2130969085;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_landing_page_header_item = 2130969077;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_pay_checkIn_option_item = 2130969086;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_landing_page_not_found_facility = 2130969078;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_pay_checkIn_reservation_item = 2130969087;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_landing_page_order_item = 2130969079;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_product_group_item = 2130969097;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_landing_page_permission_item = 2130969080;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_product_item = 2130969098;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_landing_page_reservation_info_item = 2130969081;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_smart_play_menu_item = 2130969116;
+			// aapt resource value: 0x7F040202
+			public static int layout_order_detail_product_item = 2130969090;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_smart_play_order_cell_item = 2130969117;
+			// aapt resource value: 0x7F040203
+			public static int layout_pay_checkIn_facility_item = 2130969091;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_smart_play_order_header_item = 2130969118;
+			// aapt resource value: 0x7F040204
+			public static int layout_pay_checkIn_header_item = 2130969092;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_smart_play_order_message_item = 2130969119;
+			// aapt resource value: 0x7F040205
+			public static int layout_pay_checkIn_invoice_item = 2130969093;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_smart_play_payment_base_item = 2130969120;
+			// aapt resource value: 0x7F040206
+			public static int layout_pay_checkIn_option_item = 2130969094;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_smart_play_payment_credit_card_item = 2130969121;
+			// aapt resource value: 0x7F040207
+			public static int layout_pay_checkIn_reservation_item = 2130969095;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_total_info_item = 2130969132;
+			// aapt resource value: 0x7F040211
+			public static int layout_product_group_item = 2130969105;
 			
-			// aapt resource value: 0x7F040255
-			public static int smart_menu_group = 2130969173;
+			// aapt resource value: 0x7F040212
+			public static int layout_product_item = 2130969106;
+			
+			// aapt resource value: 0x7F040224
+			public static int layout_smart_play_menu_item = 2130969124;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_smart_play_order_cell_item = 2130969125;
+			
+			// aapt resource value: 0x7F040226
+			public static int layout_smart_play_order_header_item = 2130969126;
+			
+			// aapt resource value: 0x7F040227
+			public static int layout_smart_play_order_message_item = 2130969127;
+			
+			// aapt resource value: 0x7F040228
+			public static int layout_smart_play_payment_base_item = 2130969128;
+			
+			// aapt resource value: 0x7F040229
+			public static int layout_smart_play_payment_credit_card_item = 2130969129;
+			
+			// aapt resource value: 0x7F040234
+			public static int layout_total_info_item = 2130969140;
+			
+			// aapt resource value: 0x7F04025D
+			public static int smart_menu_group = 2130969181;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -237,428 +237,428 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E017C
 			public static int collapsingToolbar = 2131624316;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E019B
+			public static int container = 2131624347;
 			
-			// aapt resource value: 0x7F0E0198
-			public static int container_error = 2131624344;
+			// aapt resource value: 0x7F0E01A0
+			public static int container_error = 2131624352;
 			
-			// aapt resource value: 0x7F0E0199
-			public static int container_loading = 2131624345;
+			// aapt resource value: 0x7F0E01A1
+			public static int container_loading = 2131624353;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int contentContainer = 2131624348;
+			// aapt resource value: 0x7F0E01A4
+			public static int contentContainer = 2131624356;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int contentView = 2131624349;
+			// aapt resource value: 0x7F0E01A5
+			public static int contentView = 2131624357;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int countryField = 2131624371;
+			// aapt resource value: 0x7F0E01BB
+			public static int countryField = 2131624379;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int countryFieldLayout = 2131624372;
+			// aapt resource value: 0x7F0E01BC
+			public static int countryFieldLayout = 2131624380;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int countrySpinner = 2131624373;
+			// aapt resource value: 0x7F0E01BD
+			public static int countrySpinner = 2131624381;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int dateOfBirthField = 2131624420;
+			// aapt resource value: 0x7F0E01EE
+			public static int dateOfBirthField = 2131624430;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int dateOfBirthFieldLayout = 2131624421;
+			// aapt resource value: 0x7F0E01EF
+			public static int dateOfBirthFieldLayout = 2131624431;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int declineBtn = 2131624432;
+			// aapt resource value: 0x7F0E01FA
+			public static int declineBtn = 2131624442;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int description_1 = 2131624448;
+			// aapt resource value: 0x7F0E020A
+			public static int description_1 = 2131624458;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int description_2 = 2131624449;
+			// aapt resource value: 0x7F0E020B
+			public static int description_2 = 2131624459;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int detailButton = 2131624454;
+			// aapt resource value: 0x7F0E0210
+			public static int detailButton = 2131624464;
 			
-			// aapt resource value: 0x7F0E022D
-			public static int editUserPhotoButton = 2131624493;
+			// aapt resource value: 0x7F0E023B
+			public static int editUserPhotoButton = 2131624507;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int editUserPhotoProgressbar = 2131624494;
+			// aapt resource value: 0x7F0E023C
+			public static int editUserPhotoProgressbar = 2131624508;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int editing_fragment_handicap_container = 2131624495;
+			// aapt resource value: 0x7F0E023F
+			public static int editing_fragment_handicap_container = 2131624511;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int emailAddressField = 2131624500;
+			// aapt resource value: 0x7F0E0244
+			public static int emailAddressField = 2131624516;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int emailAddressFieldLayout = 2131624501;
+			// aapt resource value: 0x7F0E0245
+			public static int emailAddressFieldLayout = 2131624517;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int errorTitle = 2131624529;
+			// aapt resource value: 0x7F0E0261
+			public static int errorTitle = 2131624545;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int error_message = 2131624531;
+			// aapt resource value: 0x7F0E0263
+			public static int error_message = 2131624547;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int error_messages = 2131624532;
+			// aapt resource value: 0x7F0E0264
+			public static int error_messages = 2131624548;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int facilityImage = 2131624571;
+			// aapt resource value: 0x7F0E028B
+			public static int facilityImage = 2131624587;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int facilityName = 2131624579;
+			// aapt resource value: 0x7F0E0293
+			public static int facilityName = 2131624595;
 			
-			// aapt resource value: 0x7F0E02B1
-			public static int firstNameField = 2131624625;
+			// aapt resource value: 0x7F0E02C1
+			public static int firstNameField = 2131624641;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int firstNameFieldLayout = 2131624626;
+			// aapt resource value: 0x7F0E02C2
+			public static int firstNameFieldLayout = 2131624642;
 			
-			// aapt resource value: 0x7F0E02B8
-			public static int footerContainerView = 2131624632;
+			// aapt resource value: 0x7F0E02C8
+			public static int footerContainerView = 2131624648;
 			
-			// aapt resource value: 0x7F0E02B9
-			public static int footerLabel = 2131624633;
-			
-			// aapt resource value: 0x7F0E02DF
-			public static int friendCountLabel = 2131624671;
-			
-			// aapt resource value: 0x7F0E02EE
-			public static int genderField = 2131624686;
+			// aapt resource value: 0x7F0E02C9
+			public static int footerLabel = 2131624649;
 			
 			// aapt resource value: 0x7F0E02EF
-			public static int genderFieldLayout = 2131624687;
+			public static int friendCountLabel = 2131624687;
 			
-			// aapt resource value: 0x7F0E02F2
-			public static int genderSpinner = 2131624690;
+			// aapt resource value: 0x7F0E02FE
+			public static int genderField = 2131624702;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencyContainerView = 2131624720;
+			// aapt resource value: 0x7F0E02FF
+			public static int genderFieldLayout = 2131624703;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int golfFrequencyField = 2131624721;
+			// aapt resource value: 0x7F0E0302
+			public static int genderSpinner = 2131624706;
 			
-			// aapt resource value: 0x7F0E0312
-			public static int golfFrequencyFieldLayout = 2131624722;
+			// aapt resource value: 0x7F0E0320
+			public static int golfFrequencyContainerView = 2131624736;
 			
-			// aapt resource value: 0x7F0E0313
-			public static int golfFrequencyLabel = 2131624723;
+			// aapt resource value: 0x7F0E0321
+			public static int golfFrequencyField = 2131624737;
 			
-			// aapt resource value: 0x7F0E0314
-			public static int golfFrequencySpinner = 2131624724;
+			// aapt resource value: 0x7F0E0322
+			public static int golfFrequencyFieldLayout = 2131624738;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int guest_description = 2131624759;
+			// aapt resource value: 0x7F0E0323
+			public static int golfFrequencyLabel = 2131624739;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int guest_link = 2131624764;
+			// aapt resource value: 0x7F0E0324
+			public static int golfFrequencySpinner = 2131624740;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int guest_view = 2131624766;
+			// aapt resource value: 0x7F0E0347
+			public static int guest_description = 2131624775;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int handicapContainerView = 2131624768;
+			// aapt resource value: 0x7F0E034C
+			public static int guest_link = 2131624780;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int handicapField = 2131624772;
+			// aapt resource value: 0x7F0E034E
+			public static int guest_view = 2131624782;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int handicapFieldLayout = 2131624773;
+			// aapt resource value: 0x7F0E0350
+			public static int handicapContainerView = 2131624784;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicap_message = 2131624792;
+			// aapt resource value: 0x7F0E0354
+			public static int handicapField = 2131624788;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int handicap_title = 2131624793;
+			// aapt resource value: 0x7F0E0355
+			public static int handicapFieldLayout = 2131624789;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicap_value = 2131624794;
+			// aapt resource value: 0x7F0E0368
+			public static int handicap_message = 2131624808;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int headerTitle = 2131624803;
+			// aapt resource value: 0x7F0E0369
+			public static int handicap_title = 2131624809;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E036A
+			public static int handicap_value = 2131624810;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E0373
+			public static int headerTitle = 2131624819;
 			
 			// aapt resource value: 0x7F0E03A8
-			public static int image_guest = 2131624872;
-			
-			// aapt resource value: 0x7F0E03AB
-			public static int imgProfile = 2131624875;
+			public static int image = 2131624872;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int imgStatus = 2131624877;
+			public static int imageView = 2131624877;
 			
-			// aapt resource value: 0x7F0E03D4
-			public static int invitationLabel = 2131624916;
+			// aapt resource value: 0x7F0E03B8
+			public static int image_guest = 2131624888;
 			
-			// aapt resource value: 0x7F0E03D5
-			public static int inviteAddress = 2131624917;
+			// aapt resource value: 0x7F0E03BB
+			public static int imgProfile = 2131624891;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int inviteDescriptionTextView = 2131624918;
+			// aapt resource value: 0x7F0E03BD
+			public static int imgStatus = 2131624893;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int inviteGolfers = 2131624919;
+			// aapt resource value: 0x7F0E03E4
+			public static int invitationLabel = 2131624932;
 			
-			// aapt resource value: 0x7F0E03DA
-			public static int inviteLayout = 2131624922;
+			// aapt resource value: 0x7F0E03E5
+			public static int inviteAddress = 2131624933;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int inviteTextView = 2131624923;
+			// aapt resource value: 0x7F0E03E6
+			public static int inviteDescriptionTextView = 2131624934;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int inviteTime = 2131624924;
+			// aapt resource value: 0x7F0E03E7
+			public static int inviteGolfers = 2131624935;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int inviterLayout = 2131624929;
+			// aapt resource value: 0x7F0E03EA
+			public static int inviteLayout = 2131624938;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int iv_userPhoto = 2131624962;
+			// aapt resource value: 0x7F0E03EB
+			public static int inviteTextView = 2131624939;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int lastNameField = 2131624998;
+			// aapt resource value: 0x7F0E03EC
+			public static int inviteTime = 2131624940;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int lastNameFieldLayout = 2131624999;
+			// aapt resource value: 0x7F0E03F1
+			public static int inviterLayout = 2131624945;
+			
+			// aapt resource value: 0x7F0E0412
+			public static int iv_userPhoto = 2131624978;
 			
 			// aapt resource value: 0x7F0E0436
-			public static int link = 2131625014;
+			public static int lastNameField = 2131625014;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int locationLabel = 2131625031;
+			// aapt resource value: 0x7F0E0437
+			public static int lastNameFieldLayout = 2131625015;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int locationProfile = 2131625032;
+			// aapt resource value: 0x7F0E0446
+			public static int link = 2131625030;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E0457
+			public static int locationLabel = 2131625047;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int nameLabel = 2131625120;
+			// aapt resource value: 0x7F0E0458
+			public static int locationProfile = 2131625048;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int nameProfile = 2131625121;
+			// aapt resource value: 0x7F0E04B0
+			public static int name = 2131625136;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int nameText = 2131625122;
+			// aapt resource value: 0x7F0E04B1
+			public static int nameLabel = 2131625137;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int pb_editPhoto = 2131625224;
+			// aapt resource value: 0x7F0E04B2
+			public static int nameProfile = 2131625138;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int pendingTag = 2131625240;
+			// aapt resource value: 0x7F0E04B3
+			public static int nameText = 2131625139;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phoneNumberField = 2131625246;
+			// aapt resource value: 0x7F0E0519
+			public static int pb_editPhoto = 2131625241;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phoneNumberFieldLayout = 2131625247;
-			
-			// aapt resource value: 0x7F0E052D
-			public static int placeholderImageView = 2131625261;
-			
-			// aapt resource value: 0x7F0E052E
-			public static int playStyleContainerView = 2131625262;
+			// aapt resource value: 0x7F0E0529
+			public static int pendingTag = 2131625257;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int playStyleOptionTextView = 2131625263;
+			public static int phoneNumberField = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int playStyleOptionsView = 2131625264;
+			public static int phoneNumberFieldLayout = 2131625264;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_radio = 2131625278;
+			public static int placeholderImageView = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int plus_handicap_symbol = 2131625279;
+			public static int playStyleContainerView = 2131625279;
 			
 			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_title = 2131625280;
+			public static int playStyleOptionTextView = 2131625280;
 			
 			// aapt resource value: 0x7F0E0541
-			public static int png_defaultProfile = 2131625281;
+			public static int playStyleOptionsView = 2131625281;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int postalCodeField = 2131625301;
+			// aapt resource value: 0x7F0E054F
+			public static int plus_handicap_radio = 2131625295;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int postalCodeFieldLayout = 2131625302;
+			// aapt resource value: 0x7F0E0550
+			public static int plus_handicap_symbol = 2131625296;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int privacy_green_check = 2131625324;
+			// aapt resource value: 0x7F0E0551
+			public static int plus_handicap_title = 2131625297;
 			
-			// aapt resource value: 0x7F0E056D
-			public static int privacy_loading = 2131625325;
+			// aapt resource value: 0x7F0E0552
+			public static int png_defaultProfile = 2131625298;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_description = 2131625326;
+			// aapt resource value: 0x7F0E0566
+			public static int postalCodeField = 2131625318;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int privacy_settings_recyclerView = 2131625327;
+			// aapt resource value: 0x7F0E0567
+			public static int postalCodeFieldLayout = 2131625319;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int privacy_settings_value = 2131625328;
+			// aapt resource value: 0x7F0E057D
+			public static int privacy_green_check = 2131625341;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int privacy_settings_value_description = 2131625329;
+			// aapt resource value: 0x7F0E057E
+			public static int privacy_loading = 2131625342;
 			
-			// aapt resource value: 0x7F0E0572
-			public static int privacy_settings_values_recycler_view = 2131625330;
+			// aapt resource value: 0x7F0E057F
+			public static int privacy_settings_description = 2131625343;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int privacy_toolbar = 2131625331;
+			// aapt resource value: 0x7F0E0580
+			public static int privacy_settings_recyclerView = 2131625344;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int profileActionButton = 2131625334;
+			// aapt resource value: 0x7F0E0581
+			public static int privacy_settings_value = 2131625345;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int ratingBar = 2131625398;
+			// aapt resource value: 0x7F0E0582
+			public static int privacy_settings_value_description = 2131625346;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E0583
+			public static int privacy_settings_values_recycler_view = 2131625347;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			// aapt resource value: 0x7F0E0584
+			public static int privacy_toolbar = 2131625348;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int requestTag = 2131625439;
+			// aapt resource value: 0x7F0E0587
+			public static int profileActionButton = 2131625351;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int roundPlayCountLabel = 2131625478;
+			// aapt resource value: 0x7F0E05C7
+			public static int ratingBar = 2131625415;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int rv_settingsValues = 2131625489;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerView = 2131625434;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
+			// aapt resource value: 0x7F0E05E0
+			public static int recyclerview = 2131625440;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int saveButton = 2131625492;
+			// aapt resource value: 0x7F0E05F0
+			public static int requestTag = 2131625456;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int scrollView = 2131625509;
+			// aapt resource value: 0x7F0E061E
+			public static int roundPlayCountLabel = 2131625502;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int searchBar = 2131625510;
+			// aapt resource value: 0x7F0E0629
+			public static int rv_settingsValues = 2131625513;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int selectable = 2131625535;
+			// aapt resource value: 0x7F0E062A
+			public static int save = 2131625514;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int skillLevelContainerView = 2131625548;
+			// aapt resource value: 0x7F0E062C
+			public static int saveButton = 2131625516;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int skillLevelField = 2131625549;
+			// aapt resource value: 0x7F0E063D
+			public static int scrollView = 2131625533;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int skillLevelFieldLayout = 2131625550;
+			// aapt resource value: 0x7F0E063E
+			public static int searchBar = 2131625534;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int skillLevelLabel = 2131625551;
+			// aapt resource value: 0x7F0E0659
+			public static int selectable = 2131625561;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int skillLevelSpinner = 2131625552;
+			// aapt resource value: 0x7F0E0666
+			public static int skillLevelContainerView = 2131625574;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int stateField = 2131625588;
+			// aapt resource value: 0x7F0E0667
+			public static int skillLevelField = 2131625575;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int stateFieldLayout = 2131625589;
+			// aapt resource value: 0x7F0E0668
+			public static int skillLevelFieldLayout = 2131625576;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E0669
+			public static int skillLevelLabel = 2131625577;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int status = 2131625597;
+			// aapt resource value: 0x7F0E066A
+			public static int skillLevelSpinner = 2131625578;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitle = 2131625608;
+			// aapt resource value: 0x7F0E068E
+			public static int stateField = 2131625614;
+			
+			// aapt resource value: 0x7F0E068F
+			public static int stateFieldLayout = 2131625615;
+			
+			// aapt resource value: 0x7F0E0690
+			public static int stateProvinceSpinner = 2131625616;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
-			
-			// aapt resource value: 0x7F0E0698
-			public static int swipeRefreshLayout = 2131625624;
+			public static int status = 2131625623;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int tabBarLy = 2131625634;
+			public static int subtitle = 2131625634;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int tabContainerLy = 2131625635;
+			// aapt resource value: 0x7F0E06B1
+			public static int swipeRefresh = 2131625649;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textCircleView = 2131625663;
+			// aapt resource value: 0x7F0E06B2
+			public static int swipeRefreshLayout = 2131625650;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int textView = 2131625665;
+			// aapt resource value: 0x7F0E06BC
+			public static int tabBarLy = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int textView2 = 2131625666;
+			// aapt resource value: 0x7F0E06BD
+			public static int tabContainerLy = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int textView3 = 2131625667;
-			
-			// aapt resource value: 0x7F0E06C4
-			public static int textView5 = 2131625668;
-			
-			// aapt resource value: 0x7F0E06C7
-			public static int text_circle_view_guest = 2131625671;
-			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06D9
+			public static int textCircleView = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			public static int textView = 2131625691;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06DC
+			public static int textView2 = 2131625692;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbarTitle = 2131625713;
+			// aapt resource value: 0x7F0E06DD
+			public static int textView3 = 2131625693;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int toolbar_layout = 2131625714;
+			// aapt resource value: 0x7F0E06DE
+			public static int textView5 = 2131625694;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int tv_averageScoreLabel = 2131625755;
+			// aapt resource value: 0x7F0E06E1
+			public static int text_circle_view_guest = 2131625697;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int tv_friendCountLabel = 2131625763;
+			// aapt resource value: 0x7F0E06F4
+			public static int title = 2131625716;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int tv_privacySettingDescription = 2131625782;
+			// aapt resource value: 0x7F0E06F5
+			public static int titleLabel = 2131625717;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int tv_roundPlayCountLabel = 2131625786;
+			// aapt resource value: 0x7F0E0709
+			public static int toolbar = 2131625737;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int userHour = 2131625818;
+			// aapt resource value: 0x7F0E070B
+			public static int toolbarTitle = 2131625739;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int userImage = 2131625819;
+			// aapt resource value: 0x7F0E070C
+			public static int toolbar_layout = 2131625740;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int userPhotoImageView = 2131625824;
+			// aapt resource value: 0x7F0E0735
+			public static int tv_averageScoreLabel = 2131625781;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int usernameField = 2131625833;
+			// aapt resource value: 0x7F0E073D
+			public static int tv_friendCountLabel = 2131625789;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int usernameFieldLayout = 2131625834;
+			// aapt resource value: 0x7F0E0750
+			public static int tv_privacySettingDescription = 2131625808;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int usernameLabel = 2131625835;
+			// aapt resource value: 0x7F0E0754
+			public static int tv_roundPlayCountLabel = 2131625812;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int view = 2131625848;
+			// aapt resource value: 0x7F0E0774
+			public static int userHour = 2131625844;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int welteren_privacy_policy_description = 2131625879;
+			// aapt resource value: 0x7F0E0775
+			public static int userImage = 2131625845;
+			
+			// aapt resource value: 0x7F0E077A
+			public static int userPhotoImageView = 2131625850;
+			
+			// aapt resource value: 0x7F0E0783
+			public static int usernameField = 2131625859;
+			
+			// aapt resource value: 0x7F0E0784
+			public static int usernameFieldLayout = 2131625860;
+			
+			// aapt resource value: 0x7F0E0785
+			public static int usernameLabel = 2131625861;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int view = 2131625874;
+			
+			// aapt resource value: 0x7F0E07B1
+			public static int welteren_privacy_policy_description = 2131625905;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_friend_status_include = 2130968783;
+			// aapt resource value: 0x7F0400D5
+			public static int fragment_friend_status_include = 2130968789;
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_notification_view = 2130968814;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_notification_view = 2130968821;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_privacy_settings_view = 2130968823;
+			// aapt resource value: 0x7F0400FE
+			public static int fragment_privacy_settings_view = 2130968830;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_profile_edit_view = 2130968825;
+			// aapt resource value: 0x7F040100
+			public static int fragment_profile_edit_view = 2130968832;
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_profile_screen_view = 2130968826;
+			// aapt resource value: 0x7F040101
+			public static int fragment_profile_screen_view = 2130968833;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_search_contacts_view = 2130968845;
+			// aapt resource value: 0x7F040114
+			public static int fragment_search_contacts_view = 2130968852;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_search_facebook_view = 2130968846;
+			// aapt resource value: 0x7F040115
+			public static int fragment_search_facebook_view = 2130968853;
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_search_friend_container_view = 2130968847;
+			// aapt resource value: 0x7F040116
+			public static int fragment_search_friend_container_view = 2130968854;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_search_gn_friend_view = 2130968848;
+			// aapt resource value: 0x7F040117
+			public static int fragment_search_gn_friend_view = 2130968855;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_play_style_option = 2130968936;
+			// aapt resource value: 0x7F040170
+			public static int item_play_style_option = 2130968944;
 			
-			// aapt resource value: 0x7F0401C7
-			public static int layout_friend_invite_item = 2130969031;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_friend_invite_item = 2130969039;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_friend_list_item = 2130969032;
+			// aapt resource value: 0x7F0401D0
+			public static int layout_friend_list_item = 2130969040;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_friend_profile_dialog = 2130969033;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_friend_profile_dialog = 2130969041;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_friend_status_item = 2130969034;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_friend_status_item = 2130969042;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_image_selector_item = 2130969057;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_image_selector_item = 2130969065;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_notification_error_message = 2130969077;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_notification_error_message = 2130969085;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_notification_header_item = 2130969078;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_notification_header_item = 2130969086;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_notification_invite_play_dialog = 2130969079;
-			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_notification_invite_play_item = 2130969080;
-			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_notification_no_result = 2130969081;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_notification_invite_play_dialog = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_pending_friend_request_item = 2130969088;
+			public static int layout_notification_invite_play_item = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_pending_friend_request_load_more = 2130969089;
+			public static int layout_notification_no_result = 2130969089;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_privacy_settings_main = 2130969092;
+			// aapt resource value: 0x7F040208
+			public static int layout_pending_friend_request_item = 2130969096;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_privacy_settings_privacy_policy = 2130969093;
-			
-			// aapt resource value: 0x7F040206
-			public static int layout_privacy_settings_value_description = 2130969094;
-			
-			// aapt resource value: 0x7F040207
-			public static int layout_privacy_settings_values = 2130969095;
-			
-			// aapt resource value: 0x7F04020B
-			public static int layout_profile_customer_editing_view = 2130969099;
+			// aapt resource value: 0x7F040209
+			public static int layout_pending_friend_request_load_more = 2130969097;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_profile_customer_view = 2130969100;
+			public static int layout_privacy_settings_main = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_profile_private_view = 2130969101;
+			public static int layout_privacy_settings_privacy_policy = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_profile_public_view = 2130969102;
+			public static int layout_privacy_settings_value_description = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_profile_section_header_view = 2130969103;
+			public static int layout_privacy_settings_values = 2130969103;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_profile_social_editing_view = 2130969104;
+			// aapt resource value: 0x7F040213
+			public static int layout_profile_customer_editing_view = 2130969107;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_profile_social_view = 2130969105;
+			// aapt resource value: 0x7F040214
+			public static int layout_profile_customer_view = 2130969108;
+			
+			// aapt resource value: 0x7F040215
+			public static int layout_profile_private_view = 2130969109;
+			
+			// aapt resource value: 0x7F040216
+			public static int layout_profile_public_view = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_search_gn_invite = 2130969111;
+			public static int layout_profile_section_header_view = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_search_gn_load_more = 2130969112;
+			public static int layout_profile_social_editing_view = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_search_gn_profile_summary = 2130969113;
+			public static int layout_profile_social_view = 2130969113;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_search_gn_suggested_friends_panel = 2130969114;
+			// aapt resource value: 0x7F04021F
+			public static int layout_search_gn_invite = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_search_gn_load_more = 2130969120;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_search_gn_profile_summary = 2130969121;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_spinner_dropdown = 2130969122;
+			public static int layout_search_gn_suggested_friends_panel = 2130969122;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_spinner_item = 2130969123;
+			// aapt resource value: 0x7F04022A
+			public static int layout_spinner_dropdown = 2130969130;
+			
+			// aapt resource value: 0x7F04022B
+			public static int layout_spinner_item = 2130969131;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FE
 			public static int backgroundImageView = 2131624190;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E019B
+			public static int container = 2131624347;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E03AD
+			public static int imageView = 2131624877;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int overlayView = 2131625181;
+			// aapt resource value: 0x7F0E04EE
+			public static int overlayView = 2131625198;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int quickLinksGridView = 2131625378;
+			// aapt resource value: 0x7F0E05B3
+			public static int quickLinksGridView = 2131625395;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subtitleTextView = 2131625612;
+			// aapt resource value: 0x7F0E06A6
+			public static int subtitleTextView = 2131625638;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
+			// aapt resource value: 0x7F0E06F9
+			public static int titleTextView = 2131625721;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_quick_links = 2130968830;
+			// aapt resource value: 0x7F040105
+			public static int fragment_quick_links = 2130968837;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_quick_link_header = 2130968941;
+			// aapt resource value: 0x7F040175
+			public static int item_quick_link_header = 2130968949;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_quick_link_item = 2130968942;
+			// aapt resource value: 0x7F040176
+			public static int item_quick_link_item = 2130968950;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_sponsor_item = 2130968958;
+			// aapt resource value: 0x7F040186
+			public static int item_sponsor_item = 2130968966;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -61,5 +61,23 @@ namespace CyleRa.Compete.Droid.Util
                 switchCompact.ThumbDrawable.SetColorFilter(GetColorFromResource(context, Resource.Color.color_storm_gray), PorterDuff.Mode.SrcAtop);
             }
         }
+
+        /// <summary>
+        /// As SetTintColor, with the track in the Compete gold when active.
+        /// </summary>
+        public static void SetTintColorGoldCompete(this SwitchCompat switchCompact, bool active)
+        {
+            var context = Plugin.CurrentActivity.CrossCurrentActivity.Current.AppContext;
+
+            if (active)
+            {
+                switchCompact.ThumbDrawable.SetColorFilter(GetColorFromResource(context, Resource.Color.color_white), PorterDuff.Mode.SrcAtop);
+                switchCompact.TrackDrawable.SetColorFilter(GetColorFromResource(context, Resource.Color.gold), PorterDuff.Mode.SrcAtop);
+            }
+            else
+            {
+                switchCompact.ThumbDrawable.SetColorFilter(GetColorFromResource(context, Resource.Color.color_storm_gray), PorterDuff.Mode.SrcAtop);
+            }
+        }
     }
 }

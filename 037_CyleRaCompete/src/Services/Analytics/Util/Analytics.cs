@@ -31,5 +31,13 @@ namespace CyleRa.Compete.Services.Analytics.Util
         {
             ReportEvent(new ScreenEvent(screenName, screenClass));
         }
+
+        /// <summary>
+        /// The screen as a view shows it: the view's type is the screen class.
+        /// </summary>
+        public static void SetScreen(object view, string screenName)
+        {
+            SetScreen(screenName, view?.GetType().Name);
+        }
     }
 }

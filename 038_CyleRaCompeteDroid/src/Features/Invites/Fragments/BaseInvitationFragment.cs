@@ -23,6 +23,7 @@ namespace CyleRa.Compete.Droid.Features.Invites.Fragments
         : BaseFragment
         , IInvitationViewManager
         , ISwipeRefreshContainer
+        , SwipeRefreshLayout.IOnRefreshListener
     {
         protected InvitationViewModel viewModel;
         protected InvitationAdapter adapter;
