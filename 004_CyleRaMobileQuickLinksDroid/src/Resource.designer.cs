@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0248
-			public static int errorContainerView = 2131624520;
+			// aapt resource value: 0x7F0E024A
+			public static int errorContainerView = 2131624522;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int errorImage = 2131624521;
+			// aapt resource value: 0x7F0E024B
+			public static int errorImage = 2131624523;
 			
-			// aapt resource value: 0x7F0E0284
-			public static int fadeInView = 2131624580;
+			// aapt resource value: 0x7F0E0286
+			public static int fadeInView = 2131624582;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int progressBar = 2131625335;
+			// aapt resource value: 0x7F0E057F
+			public static int progressBar = 2131625343;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int retryBtn = 2131625445;
+			// aapt resource value: 0x7F0E05EE
+			public static int retryBtn = 2131625454;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int subtitleLbl = 2131625606;
+			// aapt resource value: 0x7F0E0691
+			public static int subtitleLbl = 2131625617;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int swipeRefreshLayout = 2131625620;
+			// aapt resource value: 0x7F0E069F
+			public static int swipeRefreshLayout = 2131625631;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int titleLbl = 2131625687;
+			// aapt resource value: 0x7F0E06E2
+			public static int titleLbl = 2131625698;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int webView = 2131625867;
+			// aapt resource value: 0x7F0E0797
+			public static int webView = 2131625879;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int webview_custom_toolbar = 2131625869;
+			// aapt resource value: 0x7F0E0799
+			public static int webview_custom_toolbar = 2131625881;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int webview_custom_toolbar_title = 2131625870;
+			// aapt resource value: 0x7F0E079A
+			public static int webview_custom_toolbar_title = 2131625882;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_quick_links_web = 2130968826;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_quick_links_web = 2130968827;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

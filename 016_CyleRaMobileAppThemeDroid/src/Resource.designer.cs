@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E012F
 			public static int btn_view_scorecard = 2131624239;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int label_current_hole = 2131624977;
-			
-			// aapt resource value: 0x7F0E0412
-			public static int label_distance_unit = 2131624978;
-			
 			// aapt resource value: 0x7F0E0413
-			public static int label_distance_value = 2131624979;
+			public static int label_current_hole = 2131624979;
 			
 			// aapt resource value: 0x7F0E0414
-			public static int label_hole_handicap = 2131624980;
+			public static int label_distance_unit = 2131624980;
 			
 			// aapt resource value: 0x7F0E0415
-			public static int label_hole_par = 2131624981;
+			public static int label_distance_value = 2131624981;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recycler_view = 2131625417;
+			// aapt resource value: 0x7F0E0416
+			public static int label_hole_handicap = 2131624982;
+			
+			// aapt resource value: 0x7F0E0417
+			public static int label_hole_par = 2131624983;
+			
+			// aapt resource value: 0x7F0E05D2
+			public static int recycler_view = 2131625426;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_scoring_summary = 2130968838;
-			
 			// aapt resource value: 0x7F040107
-			public static int fragment_scoring_summary_recycler_item = 2130968839;
+			public static int fragment_scoring_summary = 2130968839;
+			
+			// aapt resource value: 0x7F040108
+			public static int fragment_scoring_summary_recycler_item = 2130968840;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

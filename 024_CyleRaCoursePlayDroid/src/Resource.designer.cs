@@ -211,455 +211,455 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E013A
 			public static int cancelBtn = 2131624250;
 			
-			// aapt resource value: 0x7F0E0155
-			public static int check_image = 2131624277;
+			// aapt resource value: 0x7F0E0157
+			public static int check_image = 2131624279;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int clickableView = 2131624305;
-			
-			// aapt resource value: 0x7F0E019D
-			public static int content_inner_frame = 2131624349;
+			// aapt resource value: 0x7F0E0173
+			public static int clickableView = 2131624307;
 			
 			// aapt resource value: 0x7F0E019F
-			public static int content_map_frame = 2131624351;
+			public static int content_inner_frame = 2131624351;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int continue_action = 2131624360;
+			// aapt resource value: 0x7F0E01A1
+			public static int content_map_frame = 2131624353;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int courseAddress = 2131624371;
+			// aapt resource value: 0x7F0E01AA
+			public static int continue_action = 2131624362;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int courseName = 2131624377;
+			// aapt resource value: 0x7F0E01B5
+			public static int courseAddress = 2131624373;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int date_view = 2131624423;
+			// aapt resource value: 0x7F0E01BB
+			public static int courseName = 2131624379;
 			
 			// aapt resource value: 0x7F0E01E9
-			public static int day_name_view = 2131624425;
+			public static int date_view = 2131624425;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int day_number_view = 2131624426;
+			// aapt resource value: 0x7F0E01EB
+			public static int day_name_view = 2131624427;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int decrease_value = 2131624430;
+			// aapt resource value: 0x7F0E01EC
+			public static int day_number_view = 2131624428;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int decrease_value_image = 2131624431;
+			// aapt resource value: 0x7F0E01F0
+			public static int decrease_value = 2131624432;
 			
-			// aapt resource value: 0x7F0E0219
-			public static int doneBtn = 2131624473;
+			// aapt resource value: 0x7F0E01F1
+			public static int decrease_value_image = 2131624433;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int doubleTxt = 2131624476;
+			// aapt resource value: 0x7F0E021B
+			public static int doneBtn = 2131624475;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int eagleTxt = 2131624485;
+			// aapt resource value: 0x7F0E021E
+			public static int doubleTxt = 2131624478;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int email_input = 2131624505;
+			// aapt resource value: 0x7F0E0227
+			public static int eagleTxt = 2131624487;
 			
 			// aapt resource value: 0x7F0E023B
-			public static int endRoundBtn = 2131624507;
-			
-			// aapt resource value: 0x7F0E023C
-			public static int end_action = 2131624508;
+			public static int email_input = 2131624507;
 			
 			// aapt resource value: 0x7F0E023D
-			public static int end_image = 2131624509;
+			public static int endRoundBtn = 2131624509;
 			
 			// aapt resource value: 0x7F0E023E
-			public static int end_image_frame = 2131624510;
+			public static int end_action = 2131624510;
 			
 			// aapt resource value: 0x7F0E023F
-			public static int end_switch = 2131624511;
+			public static int end_image = 2131624511;
+			
+			// aapt resource value: 0x7F0E0240
+			public static int end_image_frame = 2131624512;
 			
 			// aapt resource value: 0x7F0E0241
-			public static int end_view = 2131624513;
+			public static int end_switch = 2131624513;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int errorLabel = 2131624523;
+			// aapt resource value: 0x7F0E0243
+			public static int end_view = 2131624515;
 			
-			// aapt resource value: 0x7F0E025A
-			public static int evreVex_sponsor_img = 2131624538;
+			// aapt resource value: 0x7F0E024D
+			public static int errorLabel = 2131624525;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int fab_gps_distances = 2131624561;
-			
-			// aapt resource value: 0x7F0E0272
-			public static int fab_gps_map = 2131624562;
+			// aapt resource value: 0x7F0E025C
+			public static int evreVex_sponsor_img = 2131624540;
 			
 			// aapt resource value: 0x7F0E0273
-			public static int fab_gps_scoring = 2131624563;
+			public static int fab_gps_distances = 2131624563;
+			
+			// aapt resource value: 0x7F0E0274
+			public static int fab_gps_map = 2131624564;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int fab_scorecard = 2131624565;
+			public static int fab_gps_scoring = 2131624565;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int fairwayGreenTitleLabel = 2131624582;
+			// aapt resource value: 0x7F0E0277
+			public static int fab_scorecard = 2131624567;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int fairwayNp = 2131624583;
+			// aapt resource value: 0x7F0E0288
+			public static int fairwayGreenTitleLabel = 2131624584;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int favorite = 2131624586;
+			// aapt resource value: 0x7F0E0289
+			public static int fairwayNp = 2131624585;
 			
-			// aapt resource value: 0x7F0E02D0
-			public static int fragment_container = 2131624656;
+			// aapt resource value: 0x7F0E028C
+			public static int favorite = 2131624588;
 			
-			// aapt resource value: 0x7F0E02EF
-			public static int gender_control = 2131624687;
+			// aapt resource value: 0x7F0E02D2
+			public static int fragment_container = 2131624658;
 			
-			// aapt resource value: 0x7F0E02F0
-			public static int gender_header = 2131624688;
+			// aapt resource value: 0x7F0E02F1
+			public static int gender_control = 2131624689;
 			
-			// aapt resource value: 0x7F0E031C
-			public static int golfer_image = 2131624732;
+			// aapt resource value: 0x7F0E02F2
+			public static int gender_header = 2131624690;
 			
-			// aapt resource value: 0x7F0E0329
-			public static int gridLayout = 2131624745;
+			// aapt resource value: 0x7F0E031E
+			public static int golfer_image = 2131624734;
 			
-			// aapt resource value: 0x7F0E034F
-			public static int handicap_header = 2131624783;
-			
-			// aapt resource value: 0x7F0E0350
-			public static int handicap_info = 2131624784;
+			// aapt resource value: 0x7F0E032B
+			public static int gridLayout = 2131624747;
 			
 			// aapt resource value: 0x7F0E0351
-			public static int handicap_info_image = 2131624785;
+			public static int handicap_header = 2131624785;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int handicap_message = 2131624788;
+			// aapt resource value: 0x7F0E0352
+			public static int handicap_info = 2131624786;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int handicap_title = 2131624789;
+			// aapt resource value: 0x7F0E0353
+			public static int handicap_info_image = 2131624787;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicap_value = 2131624790;
+			public static int handicap_message = 2131624790;
+			
+			// aapt resource value: 0x7F0E0357
+			public static int handicap_title = 2131624791;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int handicap_view = 2131624792;
-			
-			// aapt resource value: 0x7F0E0359
-			public static int hcpLabel = 2131624793;
+			public static int handicap_value = 2131624792;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int hcpNumber = 2131624794;
+			public static int handicap_view = 2131624794;
+			
+			// aapt resource value: 0x7F0E035B
+			public static int hcpLabel = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int header = 2131624796;
+			public static int hcpNumber = 2131624796;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int hole1 = 2131624804;
-			
-			// aapt resource value: 0x7F0E0365
-			public static int hole10 = 2131624805;
+			// aapt resource value: 0x7F0E035E
+			public static int header = 2131624798;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int hole11 = 2131624806;
+			public static int hole1 = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int hole12 = 2131624807;
+			public static int hole10 = 2131624807;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int hole13 = 2131624808;
+			public static int hole11 = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int hole14 = 2131624809;
+			public static int hole12 = 2131624809;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int hole15 = 2131624810;
+			public static int hole13 = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hole16 = 2131624811;
+			public static int hole14 = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole17 = 2131624812;
+			public static int hole15 = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole18 = 2131624813;
+			public static int hole16 = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hole2 = 2131624814;
+			public static int hole17 = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int hole3 = 2131624815;
+			public static int hole18 = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole4 = 2131624816;
+			public static int hole2 = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hole5 = 2131624817;
+			public static int hole3 = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hole6 = 2131624818;
+			public static int hole4 = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int hole7 = 2131624819;
+			public static int hole5 = 2131624819;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int hole8 = 2131624820;
+			public static int hole6 = 2131624820;
 			
 			// aapt resource value: 0x7F0E0375
-			public static int hole9 = 2131624821;
+			public static int hole7 = 2131624821;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int holeNumber = 2131624822;
+			public static int hole8 = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int holeNumberSubText = 2131624823;
+			public static int hole9 = 2131624823;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int hole_attribute_container = 2131624824;
+			public static int holeNumber = 2131624824;
 			
-			// aapt resource value: 0x7F0E037D
-			public static int hole_selector = 2131624829;
+			// aapt resource value: 0x7F0E0379
+			public static int holeNumberSubText = 2131624825;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int holes18 = 2131624832;
+			// aapt resource value: 0x7F0E037A
+			public static int hole_attribute_container = 2131624826;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int holes9 = 2131624833;
+			// aapt resource value: 0x7F0E037F
+			public static int hole_selector = 2131624831;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0382
+			public static int holes18 = 2131624834;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E0383
+			public static int holes9 = 2131624835;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int increase_value = 2131624887;
+			// aapt resource value: 0x7F0E0396
+			public static int image = 2131624854;
 			
-			// aapt resource value: 0x7F0E03B8
-			public static int increase_value_image = 2131624888;
+			// aapt resource value: 0x7F0E039B
+			public static int imageView = 2131624859;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int information_container = 2131624899;
+			// aapt resource value: 0x7F0E03B9
+			public static int increase_value = 2131624889;
 			
-			// aapt resource value: 0x7F0E03C4
-			public static int information_header = 2131624900;
+			// aapt resource value: 0x7F0E03BA
+			public static int increase_value_image = 2131624890;
 			
 			// aapt resource value: 0x7F0E03C5
-			public static int information_name = 2131624901;
+			public static int information_container = 2131624901;
 			
-			// aapt resource value: 0x7F0E03CC
-			public static int input = 2131624908;
+			// aapt resource value: 0x7F0E03C6
+			public static int information_header = 2131624902;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int invisibleLayer = 2131624911;
+			// aapt resource value: 0x7F0E03C7
+			public static int information_name = 2131624903;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int label = 2131624964;
+			// aapt resource value: 0x7F0E03CE
+			public static int input = 2131624910;
 			
-			// aapt resource value: 0x7F0E040B
-			public static int labelDown = 2131624971;
+			// aapt resource value: 0x7F0E03D1
+			public static int invisibleLayer = 2131624913;
 			
-			// aapt resource value: 0x7F0E040F
-			public static int labelUp = 2131624975;
+			// aapt resource value: 0x7F0E0406
+			public static int label = 2131624966;
 			
-			// aapt resource value: 0x7F0E0431
-			public static int linearLayout_tm = 2131625009;
+			// aapt resource value: 0x7F0E040D
+			public static int labelDown = 2131624973;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int list = 2131625014;
+			// aapt resource value: 0x7F0E0411
+			public static int labelUp = 2131624977;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int loading_indicator = 2131625025;
+			// aapt resource value: 0x7F0E0433
+			public static int linearLayout_tm = 2131625011;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main_action = 2131625052;
+			// aapt resource value: 0x7F0E0438
+			public static int list = 2131625016;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_view = 2131625056;
+			// aapt resource value: 0x7F0E0443
+			public static int loading_indicator = 2131625027;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int map_view = 2131625060;
+			// aapt resource value: 0x7F0E045E
+			public static int main_action = 2131625054;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E0462
+			public static int main_view = 2131625058;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int middle_action = 2131625090;
+			// aapt resource value: 0x7F0E0466
+			public static int map_view = 2131625062;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int month_name_view = 2131625111;
+			// aapt resource value: 0x7F0E047D
+			public static int message = 2131625085;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int name_input = 2131625121;
+			// aapt resource value: 0x7F0E0484
+			public static int middle_action = 2131625092;
+			
+			// aapt resource value: 0x7F0E0499
+			public static int month_name_view = 2131625113;
 			
 			// aapt resource value: 0x7F0E04A3
-			public static int name_view = 2131625123;
+			public static int name_input = 2131625123;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int nearby_card_image = 2131625128;
+			// aapt resource value: 0x7F0E04A5
+			public static int name_view = 2131625125;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int nearby_card_image_shadow = 2131625129;
+			// aapt resource value: 0x7F0E04AA
+			public static int nearby_card_image = 2131625130;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int nextBtn = 2131625139;
+			// aapt resource value: 0x7F0E04AB
+			public static int nearby_card_image_shadow = 2131625131;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int next_image = 2131625140;
+			// aapt resource value: 0x7F0E04B5
+			public static int nextBtn = 2131625141;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int order_header_icon = 2131625165;
-			
-			// aapt resource value: 0x7F0E04CE
-			public static int order_header_text = 2131625166;
+			// aapt resource value: 0x7F0E04B6
+			public static int next_image = 2131625142;
 			
 			// aapt resource value: 0x7F0E04CF
-			public static int order_header_text_status = 2131625167;
+			public static int order_header_icon = 2131625167;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int orders_caption_status_layout = 2131625170;
+			// aapt resource value: 0x7F0E04D0
+			public static int order_header_text = 2131625168;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int oval_id = 2131625174;
+			// aapt resource value: 0x7F0E04D1
+			public static int order_header_text_status = 2131625169;
+			
+			// aapt resource value: 0x7F0E04D4
+			public static int orders_caption_status_layout = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D8
-			public static int overflow_action = 2131625176;
+			public static int oval_id = 2131625176;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int parLabel = 2131625183;
-			
-			// aapt resource value: 0x7F0E04E0
-			public static int parNumber = 2131625184;
+			// aapt resource value: 0x7F0E04DA
+			public static int overflow_action = 2131625178;
 			
 			// aapt resource value: 0x7F0E04E1
-			public static int parTxt = 2131625185;
+			public static int parLabel = 2131625185;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int penaltiesNp = 2131625233;
+			// aapt resource value: 0x7F0E04E2
+			public static int parNumber = 2131625186;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int phone = 2131625240;
+			// aapt resource value: 0x7F0E04E3
+			public static int parTxt = 2131625187;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int playerName = 2131625263;
+			// aapt resource value: 0x7F0E0519
+			public static int penaltiesNp = 2131625241;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int player_list = 2131625267;
+			// aapt resource value: 0x7F0E0520
+			public static int phone = 2131625248;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int plus_handicap_radio = 2131625274;
+			// aapt resource value: 0x7F0E0537
+			public static int playerName = 2131625271;
 			
 			// aapt resource value: 0x7F0E053B
-			public static int plus_handicap_symbol = 2131625275;
+			public static int player_list = 2131625275;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int plus_handicap_title = 2131625276;
+			// aapt resource value: 0x7F0E0542
+			public static int plus_handicap_radio = 2131625282;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int progressBar = 2131625335;
+			// aapt resource value: 0x7F0E0543
+			public static int plus_handicap_symbol = 2131625283;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int puttsNp = 2131625371;
+			// aapt resource value: 0x7F0E0544
+			public static int plus_handicap_title = 2131625284;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E057F
+			public static int progressBar = 2131625343;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recycler_view = 2131625417;
+			// aapt resource value: 0x7F0E05A3
+			public static int puttsNp = 2131625379;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerview = 2131625419;
+			// aapt resource value: 0x7F0E05CD
+			public static int recyclerView = 2131625421;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int resumeRoundBtn = 2131625444;
+			// aapt resource value: 0x7F0E05D2
+			public static int recycler_view = 2131625426;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int save = 2131625486;
+			// aapt resource value: 0x7F0E05D4
+			public static int recyclerview = 2131625428;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int saveBtn = 2131625487;
+			// aapt resource value: 0x7F0E05ED
+			public static int resumeRoundBtn = 2131625453;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int scoreDecoration = 2131625492;
+			// aapt resource value: 0x7F0E0617
+			public static int save = 2131625495;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int scoreNp = 2131625493;
+			// aapt resource value: 0x7F0E0618
+			public static int saveBtn = 2131625496;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int score_view = 2131625497;
+			// aapt resource value: 0x7F0E061D
+			public static int scoreDecoration = 2131625501;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int scoring_type_view = 2131625504;
+			// aapt resource value: 0x7F0E061E
+			public static int scoreNp = 2131625502;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int searchCoursesBtn = 2131625507;
+			// aapt resource value: 0x7F0E0622
+			public static int score_view = 2131625506;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int select = 2131625524;
+			// aapt resource value: 0x7F0E0629
+			public static int scoring_type_view = 2131625513;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int select_golfers = 2131625525;
+			// aapt resource value: 0x7F0E062C
+			public static int searchCoursesBtn = 2131625516;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int slider = 2131625549;
+			// aapt resource value: 0x7F0E063D
+			public static int select = 2131625533;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int startRoundBtn = 2131625580;
+			// aapt resource value: 0x7F0E063E
+			public static int select_golfers = 2131625534;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int start_action = 2131625581;
-			
-			// aapt resource value: 0x7F0E066F
-			public static int start_view = 2131625583;
+			// aapt resource value: 0x7F0E0658
+			public static int slider = 2131625560;
 			
 			// aapt resource value: 0x7F0E0677
-			public static int static_information_view_container = 2131625591;
+			public static int startRoundBtn = 2131625591;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int subTitle = 2131625597;
+			// aapt resource value: 0x7F0E0678
+			public static int start_action = 2131625592;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int subtext_bottom = 2131625601;
+			// aapt resource value: 0x7F0E067A
+			public static int start_view = 2131625594;
 			
 			// aapt resource value: 0x7F0E0682
-			public static int subtext_end = 2131625602;
+			public static int static_information_view_container = 2131625602;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int swipe_refresh = 2131625622;
+			// aapt resource value: 0x7F0E0688
+			public static int subTitle = 2131625608;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int swiperefresh = 2131625624;
+			// aapt resource value: 0x7F0E068C
+			public static int subtext_bottom = 2131625612;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int time_header_text = 2131625682;
+			// aapt resource value: 0x7F0E068D
+			public static int subtext_end = 2131625613;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06A1
+			public static int swipe_refresh = 2131625633;
+			
+			// aapt resource value: 0x7F0E06A3
+			public static int swiperefresh = 2131625635;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int title_view = 2131625693;
+			public static int time_header_text = 2131625693;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int to_par_view = 2131625697;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			public static int title_view = 2131625704;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int tripleTxt = 2131625733;
+			// aapt resource value: 0x7F0E06ED
+			public static int to_par_view = 2131625709;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int value = 2131625830;
+			// aapt resource value: 0x7F0E06F4
+			public static int toolbar = 2131625716;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int value_view = 2131625834;
+			// aapt resource value: 0x7F0E0711
+			public static int tripleTxt = 2131625745;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int view_switcher = 2131625850;
+			// aapt resource value: 0x7F0E0772
+			public static int value = 2131625842;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int view_tester23 = 2131625851;
+			// aapt resource value: 0x7F0E0776
+			public static int value_view = 2131625846;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int viewpager = 2131625852;
+			// aapt resource value: 0x7F0E0786
+			public static int view_switcher = 2131625862;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int worstTxt = 2131625877;
+			// aapt resource value: 0x7F0E0787
+			public static int view_tester23 = 2131625863;
+			
+			// aapt resource value: 0x7F0E0788
+			public static int viewpager = 2131625864;
+			
+			// aapt resource value: 0x7F0E07A1
+			public static int worstTxt = 2131625889;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040073
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968691;
+			// aapt resource value: 0x7F040074
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968692;
 			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_average_driving_distance_input = 2130968751;
+			// aapt resource value: 0x7F0400B0
+			public static int fragment_average_driving_distance_input = 2130968752;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_course_detail_course_play = 2130968758;
+			// aapt resource value: 0x7F0400B7
+			public static int fragment_course_detail_course_play = 2130968759;
 			
-			// aapt resource value: 0x7F0400B8
-			public static int fragment_course_play_settings = 2130968760;
+			// aapt resource value: 0x7F0400B9
+			public static int fragment_course_play_settings = 2130968761;
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_edit_golfer_course_play = 2130968768;
+			// aapt resource value: 0x7F0400C1
+			public static int fragment_edit_golfer_course_play = 2130968769;
 			
-			// aapt resource value: 0x7F0400CC
-			public static int fragment_game_detail_course_play = 2130968780;
-			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_gps_data_analysis = 2130968784;
+			// aapt resource value: 0x7F0400CD
+			public static int fragment_game_detail_course_play = 2130968781;
 			
 			// aapt resource value: 0x7F0400D1
-			public static int fragment_gps_hole_scoring = 2130968785;
+			public static int fragment_gps_data_analysis = 2130968785;
 			
 			// aapt resource value: 0x7F0400D2
-			public static int fragment_gps_landing_page = 2130968786;
+			public static int fragment_gps_hole_scoring = 2130968786;
 			
 			// aapt resource value: 0x7F0400D3
-			public static int fragment_gps_map_view = 2130968787;
+			public static int fragment_gps_landing_page = 2130968787;
 			
 			// aapt resource value: 0x7F0400D4
-			public static int fragment_gps_round_view = 2130968788;
+			public static int fragment_gps_map_view = 2130968788;
 			
 			// aapt resource value: 0x7F0400D5
-			public static int fragment_gps_scoring_view = 2130968789;
+			public static int fragment_gps_round_view = 2130968789;
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_round_detail_course_play = 2130968830;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_gps_scoring_view = 2130968790;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_scorecard_history_course_play = 2130968835;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_round_detail_course_play = 2130968831;
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_select_scoring_friend = 2130968847;
+			// aapt resource value: 0x7F040104
+			public static int fragment_scorecard_history_course_play = 2130968836;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_course_name_address_course_play = 2130968904;
+			// aapt resource value: 0x7F040111
+			public static int fragment_select_scoring_friend = 2130968849;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_course_play_module_header = 2130968905;
+			// aapt resource value: 0x7F04014B
+			public static int item_course_name_address_course_play = 2130968907;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_course_play_settings = 2130968906;
+			// aapt resource value: 0x7F04014C
+			public static int item_course_play_module_header = 2130968908;
 			
-			// aapt resource value: 0x7F040150
-			public static int item_golfer_summary_course_play = 2130968912;
-			
-			// aapt resource value: 0x7F040151
-			public static int item_golfer_summary_course_play_plus_separator = 2130968913;
+			// aapt resource value: 0x7F04014D
+			public static int item_course_play_settings = 2130968909;
 			
 			// aapt resource value: 0x7F040153
-			public static int item_hole_select_course_play = 2130968915;
+			public static int item_golfer_summary_course_play = 2130968915;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_round_setup_action_course_play = 2130968938;
+			// aapt resource value: 0x7F040154
+			public static int item_golfer_summary_course_play_plus_separator = 2130968916;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_scorecard_history_course_play = 2130968946;
+			// aapt resource value: 0x7F040156
+			public static int item_hole_select_course_play = 2130968918;
 			
-			// aapt resource value: 0x7F040173
-			public static int item_scoring_select_info_course_play = 2130968947;
+			// aapt resource value: 0x7F04016D
+			public static int item_round_setup_action_course_play = 2130968941;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_team_structure_course_play = 2130968954;
+			// aapt resource value: 0x7F040175
+			public static int item_scorecard_history_course_play = 2130968949;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_text_check_course_play = 2130968963;
+			// aapt resource value: 0x7F040176
+			public static int item_scoring_select_info_course_play = 2130968950;
 			
-			// aapt resource value: 0x7F040184
-			public static int item_text_switch = 2130968964;
+			// aapt resource value: 0x7F04017F
+			public static int item_team_structure_course_play = 2130968959;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_unit_measurement_course_play = 2130968966;
+			// aapt resource value: 0x7F040188
+			public static int item_text_check_course_play = 2130968968;
 			
-			// aapt resource value: 0x7F0401C6
-			public static int layout_gps_data_analysis_item = 2130969030;
+			// aapt resource value: 0x7F040189
+			public static int item_text_switch = 2130968969;
 			
-			// aapt resource value: 0x7F0401C7
-			public static int layout_gps_data_analysis_item_fairways = 2130969031;
-			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_gps_data_analysis_item_hazards = 2130969032;
-			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_gps_data_analysis_item_header = 2130969033;
-			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_gps_data_analysis_item_no_data = 2130969034;
+			// aapt resource value: 0x7F04018B
+			public static int item_unit_measurement_course_play = 2130968971;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_gps_data_analysis_item_scores = 2130969035;
+			public static int layout_gps_data_analysis_item = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_gps_data_analysis_item_short_game = 2130969036;
+			public static int layout_gps_data_analysis_item_fairways = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_gps_data_analysis_item_stroke = 2130969037;
+			public static int layout_gps_data_analysis_item_hazards = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_gps_distance_item = 2130969038;
+			public static int layout_gps_data_analysis_item_header = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_gps_distances = 2130969039;
+			public static int layout_gps_data_analysis_item_no_data = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_gps_nearby_course = 2130969040;
+			public static int layout_gps_data_analysis_item_scores = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_ongoing_round = 2130969041;
+			public static int layout_gps_data_analysis_item_short_game = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_option = 2130969042;
+			public static int layout_gps_data_analysis_item_stroke = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_score = 2130969043;
+			public static int layout_gps_distance_item = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_search_btn = 2130969044;
+			public static int layout_gps_distances = 2130969044;
+			
+			// aapt resource value: 0x7F0401D5
+			public static int layout_gps_nearby_course = 2130969045;
+			
+			// aapt resource value: 0x7F0401D6
+			public static int layout_gps_ongoing_round = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_header_recycler_view_course_play = 2130969047;
+			public static int layout_gps_option = 2130969047;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_slider_action_view_course_play = 2130969110;
+			// aapt resource value: 0x7F0401D8
+			public static int layout_gps_score = 2130969048;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_template_distance = 2130969125;
+			// aapt resource value: 0x7F0401D9
+			public static int layout_gps_search_btn = 2130969049;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_template_distance_icon = 2130969126;
+			// aapt resource value: 0x7F0401DC
+			public static int layout_header_recycler_view_course_play = 2130969052;
+			
+			// aapt resource value: 0x7F04021B
+			public static int layout_slider_action_view_course_play = 2130969115;
+			
+			// aapt resource value: 0x7F04022A
+			public static int layout_template_distance = 2130969130;
+			
+			// aapt resource value: 0x7F04022B
+			public static int layout_template_distance_icon = 2130969131;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0116
 			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int dateLabel = 2131624415;
+			// aapt resource value: 0x7F0E01E1
+			public static int dateLabel = 2131624417;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0396
+			public static int image = 2131624854;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E039B
+			public static int imageView = 2131624859;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int loadingAnimationView = 2131625021;
+			// aapt resource value: 0x7F0E043F
+			public static int loadingAnimationView = 2131625023;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main_action = 2131625052;
+			// aapt resource value: 0x7F0E045E
+			public static int main_action = 2131625054;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E047D
+			public static int message = 2131625085;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int overflowMenu = 2131625175;
+			// aapt resource value: 0x7F0E04D9
+			public static int overflowMenu = 2131625177;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E05CD
+			public static int recyclerView = 2131625421;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int static_information_view_container = 2131625591;
+			// aapt resource value: 0x7F0E0682
+			public static int static_information_view_container = 2131625602;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int swipeRefresh = 2131625619;
+			// aapt resource value: 0x7F0E069E
+			public static int swipeRefresh = 2131625630;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int textCircleView = 2131625658;
+			// aapt resource value: 0x7F0E06C5
+			public static int textCircleView = 2131625669;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int textLabel = 2131625659;
+			// aapt resource value: 0x7F0E06C6
+			public static int textLabel = 2131625670;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int titleLabel = 2131625686;
+			// aapt resource value: 0x7F0E06E1
+			public static int titleLabel = 2131625697;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int viewSwitcher = 2131625847;
+			// aapt resource value: 0x7F0E0783
+			public static int viewSwitcher = 2131625859;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_personal_activity_feed = 2130968817;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_personal_activity_feed = 2130968818;
 			
-			// aapt resource value: 0x7F04012D
-			public static int item_activity_feed_footer = 2130968877;
+			// aapt resource value: 0x7F04012F
+			public static int item_activity_feed_footer = 2130968879;
 			
-			// aapt resource value: 0x7F04012E
-			public static int item_activity_feed_item = 2130968878;
+			// aapt resource value: 0x7F040130
+			public static int item_activity_feed_item = 2130968880;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

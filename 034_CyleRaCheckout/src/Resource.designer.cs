@@ -415,719 +415,719 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E014A
 			public static int cardViewText = 2131624266;
 			
-			// aapt resource value: 0x7F0E0156
-			public static int checkoutLoadingView = 2131624278;
+			// aapt resource value: 0x7F0E0158
+			public static int checkoutLoadingView = 2131624280;
 			
-			// aapt resource value: 0x7F0E0157
-			public static int checkoutRecyclerView = 2131624279;
-			
-			// aapt resource value: 0x7F0E015B
-			public static int checkout_sheet_close = 2131624283;
-			
-			// aapt resource value: 0x7F0E015C
-			public static int checkout_sheet_container = 2131624284;
+			// aapt resource value: 0x7F0E0159
+			public static int checkoutRecyclerView = 2131624281;
 			
 			// aapt resource value: 0x7F0E015D
-			public static int checkout_sheet_progress = 2131624285;
+			public static int checkout_sheet_close = 2131624285;
 			
 			// aapt resource value: 0x7F0E015E
-			public static int checkout_sheet_title = 2131624286;
+			public static int checkout_sheet_container = 2131624286;
 			
-			// aapt resource value: 0x7F0E016D
-			public static int cityTextField = 2131624301;
+			// aapt resource value: 0x7F0E015F
+			public static int checkout_sheet_progress = 2131624287;
 			
-			// aapt resource value: 0x7F0E016E
-			public static int cityTextFieldLayout = 2131624302;
+			// aapt resource value: 0x7F0E0160
+			public static int checkout_sheet_title = 2131624288;
 			
-			// aapt resource value: 0x7F0E018B
-			public static int confirmationRecyclerView = 2131624331;
+			// aapt resource value: 0x7F0E016F
+			public static int cityTextField = 2131624303;
 			
-			// aapt resource value: 0x7F0E018E
-			public static int confirmation_number = 2131624334;
+			// aapt resource value: 0x7F0E0170
+			public static int cityTextFieldLayout = 2131624304;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int content_container = 2131624346;
+			// aapt resource value: 0x7F0E018D
+			public static int confirmationRecyclerView = 2131624333;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int content_switcher = 2131624354;
+			// aapt resource value: 0x7F0E0190
+			public static int confirmation_number = 2131624336;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int context_menu = 2131624355;
+			// aapt resource value: 0x7F0E019C
+			public static int content_container = 2131624348;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int continue_action = 2131624360;
+			// aapt resource value: 0x7F0E01A4
+			public static int content_switcher = 2131624356;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int country = 2131624366;
+			// aapt resource value: 0x7F0E01A5
+			public static int context_menu = 2131624357;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int countrySpinner = 2131624369;
+			// aapt resource value: 0x7F0E01AA
+			public static int continue_action = 2131624362;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int country_select = 2131624370;
+			// aapt resource value: 0x7F0E01B0
+			public static int country = 2131624368;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int course_address = 2131624387;
+			// aapt resource value: 0x7F0E01B3
+			public static int countrySpinner = 2131624371;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_image = 2131624393;
+			// aapt resource value: 0x7F0E01B4
+			public static int country_select = 2131624372;
+			
+			// aapt resource value: 0x7F0E01C5
+			public static int course_address = 2131624389;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int course_name = 2131624395;
+			public static int course_image = 2131624395;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int creditCardAddressNextFab = 2131624401;
-			
-			// aapt resource value: 0x7F0E01D2
-			public static int creditCardExpirationLabel = 2131624402;
+			// aapt resource value: 0x7F0E01CD
+			public static int course_name = 2131624397;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int creditCardInformationNextFab = 2131624403;
+			public static int creditCardAddressNextFab = 2131624403;
 			
 			// aapt resource value: 0x7F0E01D4
-			public static int creditCardLastFourLabel = 2131624404;
+			public static int creditCardExpirationLabel = 2131624404;
 			
 			// aapt resource value: 0x7F0E01D5
-			public static int creditCardTypeLabel = 2131624405;
+			public static int creditCardInformationNextFab = 2131624405;
 			
 			// aapt resource value: 0x7F0E01D6
-			public static int credit_card_image = 2131624406;
+			public static int creditCardLastFourLabel = 2131624406;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int credit_card_number = 2131624407;
+			public static int creditCardTypeLabel = 2131624407;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int currency_balance_segmented_group = 2131624410;
+			// aapt resource value: 0x7F0E01D8
+			public static int credit_card_image = 2131624408;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int current_balance_amount = 2131624411;
+			// aapt resource value: 0x7F0E01D9
+			public static int credit_card_number = 2131624409;
 			
 			// aapt resource value: 0x7F0E01DC
-			public static int current_balance_text = 2131624412;
+			public static int currency_balance_segmented_group = 2131624412;
+			
+			// aapt resource value: 0x7F0E01DD
+			public static int current_balance_amount = 2131624413;
 			
 			// aapt resource value: 0x7F0E01DE
-			public static int date = 2131624414;
+			public static int current_balance_text = 2131624414;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int description = 2131624442;
+			// aapt resource value: 0x7F0E01E0
+			public static int date = 2131624416;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int descriptionLabel = 2131624443;
+			// aapt resource value: 0x7F0E01FC
+			public static int description = 2131624444;
 			
-			// aapt resource value: 0x7F0E0207
-			public static int detailsContainer = 2131624455;
+			// aapt resource value: 0x7F0E01FD
+			public static int descriptionLabel = 2131624445;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int detailsTextView = 2131624456;
+			// aapt resource value: 0x7F0E0209
+			public static int detailsContainer = 2131624457;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int details_header = 2131624458;
+			public static int detailsTextView = 2131624458;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int details_list = 2131624459;
+			// aapt resource value: 0x7F0E020C
+			public static int details_header = 2131624460;
 			
-			// aapt resource value: 0x7F0E0218
-			public static int dividing_line_view = 2131624472;
+			// aapt resource value: 0x7F0E020D
+			public static int details_list = 2131624461;
 			
-			// aapt resource value: 0x7F0E0221
-			public static int dropdownLabel = 2131624481;
+			// aapt resource value: 0x7F0E021A
+			public static int dividing_line_view = 2131624474;
 			
-			// aapt resource value: 0x7F0E0222
-			public static int dropdownLayout = 2131624482;
+			// aapt resource value: 0x7F0E0223
+			public static int dropdownLabel = 2131624483;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int eight_golfers_option = 2131624492;
+			// aapt resource value: 0x7F0E0224
+			public static int dropdownLayout = 2131624484;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int email = 2131624495;
+			// aapt resource value: 0x7F0E022E
+			public static int eight_golfers_option = 2131624494;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int end_image = 2131624509;
+			// aapt resource value: 0x7F0E0231
+			public static int email = 2131624497;
 			
-			// aapt resource value: 0x7F0E0240
-			public static int end_text = 2131624512;
+			// aapt resource value: 0x7F0E023F
+			public static int end_image = 2131624511;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int error_view = 2131624529;
+			// aapt resource value: 0x7F0E0242
+			public static int end_text = 2131624514;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int estimated_savings_info_imageview = 2131624532;
-			
-			// aapt resource value: 0x7F0E0255
-			public static int estimated_savings_linearlayout = 2131624533;
+			// aapt resource value: 0x7F0E0253
+			public static int error_view = 2131624531;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int estimated_savings_product_textview = 2131624534;
+			public static int estimated_savings_info_imageview = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int estimated_savings_value_textview = 2131624535;
+			public static int estimated_savings_linearlayout = 2131624535;
 			
-			// aapt resource value: 0x7F0E026B
-			public static int expiration = 2131624555;
+			// aapt resource value: 0x7F0E0258
+			public static int estimated_savings_product_textview = 2131624536;
+			
+			// aapt resource value: 0x7F0E0259
+			public static int estimated_savings_value_textview = 2131624537;
 			
 			// aapt resource value: 0x7F0E026D
-			public static int expiration_input = 2131624557;
+			public static int expiration = 2131624557;
 			
-			// aapt resource value: 0x7F0E026E
-			public static int expired = 2131624558;
+			// aapt resource value: 0x7F0E026F
+			public static int expiration_input = 2131624559;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int firstNameTextField = 2131624623;
+			// aapt resource value: 0x7F0E0270
+			public static int expired = 2131624560;
 			
-			// aapt resource value: 0x7F0E02B0
-			public static int firstNameTextFieldLayout = 2131624624;
+			// aapt resource value: 0x7F0E02B1
+			public static int firstNameTextField = 2131624625;
 			
 			// aapt resource value: 0x7F0E02B2
-			public static int five_golfer_option = 2131624626;
+			public static int firstNameTextFieldLayout = 2131624626;
 			
-			// aapt resource value: 0x7F0E02C1
-			public static int four_golfers_option = 2131624641;
+			// aapt resource value: 0x7F0E02B4
+			public static int five_golfer_option = 2131624628;
 			
-			// aapt resource value: 0x7F0E02D0
-			public static int fragment_container = 2131624656;
+			// aapt resource value: 0x7F0E02C3
+			public static int four_golfers_option = 2131624643;
 			
-			// aapt resource value: 0x7F0E02FF
-			public static int gift_card_number = 2131624703;
-			
-			// aapt resource value: 0x7F0E0300
-			public static int gift_card_number_label = 2131624704;
+			// aapt resource value: 0x7F0E02D2
+			public static int fragment_container = 2131624658;
 			
 			// aapt resource value: 0x7F0E0301
-			public static int gift_card_pin_label = 2131624705;
+			public static int gift_card_number = 2131624705;
 			
 			// aapt resource value: 0x7F0E0302
-			public static int gift_card_pin_number = 2131624706;
+			public static int gift_card_number_label = 2131624706;
 			
 			// aapt resource value: 0x7F0E0303
-			public static int gift_card_terms = 2131624707;
+			public static int gift_card_pin_label = 2131624707;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int golferCountSubtext = 2131624721;
+			// aapt resource value: 0x7F0E0304
+			public static int gift_card_pin_number = 2131624708;
 			
-			// aapt resource value: 0x7F0E0314
-			public static int golfer_count_group = 2131624724;
+			// aapt resource value: 0x7F0E0305
+			public static int gift_card_terms = 2131624709;
 			
-			// aapt resource value: 0x7F0E0391
-			public static int iconImageView = 2131624849;
+			// aapt resource value: 0x7F0E0313
+			public static int golferCountSubtext = 2131624723;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E0316
+			public static int golfer_count_group = 2131624726;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int imageView_benefits = 2131624866;
+			// aapt resource value: 0x7F0E0393
+			public static int iconImageView = 2131624851;
 			
-			// aapt resource value: 0x7F0E03CC
-			public static int input = 2131624908;
+			// aapt resource value: 0x7F0E039B
+			public static int imageView = 2131624859;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int joinNowButton = 2131624959;
+			// aapt resource value: 0x7F0E03A4
+			public static int imageView_benefits = 2131624868;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int label = 2131624964;
+			// aapt resource value: 0x7F0E03CE
+			public static int input = 2131624910;
 			
-			// aapt resource value: 0x7F0E040D
-			public static int labelTextView = 2131624973;
+			// aapt resource value: 0x7F0E0401
+			public static int joinNowButton = 2131624961;
 			
-			// aapt resource value: 0x7F0E0416
-			public static int label_lose_benefits = 2131624982;
+			// aapt resource value: 0x7F0E0406
+			public static int label = 2131624966;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int lanreDorLogoImage = 2131624991;
+			// aapt resource value: 0x7F0E040F
+			public static int labelTextView = 2131624975;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lastNameTextField = 2131624996;
+			// aapt resource value: 0x7F0E0418
+			public static int label_lose_benefits = 2131624984;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int lastNameTextFieldLayout = 2131624997;
+			// aapt resource value: 0x7F0E0421
+			public static int lanreDorLogoImage = 2131624993;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int learnMoreContainer = 2131625002;
+			// aapt resource value: 0x7F0E0426
+			public static int lastNameTextField = 2131624998;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int leftFieldLabel = 2131625003;
+			// aapt resource value: 0x7F0E0427
+			public static int lastNameTextFieldLayout = 2131624999;
 			
 			// aapt resource value: 0x7F0E042C
-			public static int leftValueLabel = 2131625004;
+			public static int learnMoreContainer = 2131625004;
+			
+			// aapt resource value: 0x7F0E042D
+			public static int leftFieldLabel = 2131625005;
 			
 			// aapt resource value: 0x7F0E042E
-			public static int line_item_linearLayout = 2131625006;
+			public static int leftValueLabel = 2131625006;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int linkLabel = 2131625011;
+			// aapt resource value: 0x7F0E0430
+			public static int line_item_linearLayout = 2131625008;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int list = 2131625014;
+			// aapt resource value: 0x7F0E0435
+			public static int linkLabel = 2131625013;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int loading_indicator = 2131625025;
+			// aapt resource value: 0x7F0E0438
+			public static int list = 2131625016;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int loyalty_background = 2131625038;
-			
-			// aapt resource value: 0x7F0E044F
-			public static int loyalty_description_textView = 2131625039;
+			// aapt resource value: 0x7F0E0443
+			public static int loading_indicator = 2131625027;
 			
 			// aapt resource value: 0x7F0E0450
-			public static int loyalty_earn_textView = 2131625040;
+			public static int loyalty_background = 2131625040;
 			
 			// aapt resource value: 0x7F0E0451
-			public static int loyalty_points_textView = 2131625041;
+			public static int loyalty_description_textView = 2131625041;
 			
 			// aapt resource value: 0x7F0E0452
-			public static int loyalty_promotional_points_textView = 2131625042;
+			public static int loyalty_earn_textView = 2131625042;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int main = 2131625048;
+			// aapt resource value: 0x7F0E0453
+			public static int loyalty_points_textView = 2131625043;
+			
+			// aapt resource value: 0x7F0E0454
+			public static int loyalty_promotional_points_textView = 2131625044;
 			
 			// aapt resource value: 0x7F0E045A
-			public static int mainLabel = 2131625050;
+			public static int main = 2131625050;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int map_view = 2131625060;
+			// aapt resource value: 0x7F0E045C
+			public static int mainLabel = 2131625052;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E0466
+			public static int map_view = 2131625062;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int moreInfoAction = 2131625112;
+			// aapt resource value: 0x7F0E047D
+			public static int message = 2131625085;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int name = 2131625115;
+			// aapt resource value: 0x7F0E049A
+			public static int moreInfoAction = 2131625114;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int one_golfer_option = 2131625153;
+			// aapt resource value: 0x7F0E049D
+			public static int name = 2131625117;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int optin_switch = 2131625158;
+			// aapt resource value: 0x7F0E04C3
+			public static int one_golfer_option = 2131625155;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int optin_title = 2131625159;
+			// aapt resource value: 0x7F0E04C8
+			public static int optin_switch = 2131625160;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int password = 2131625192;
+			// aapt resource value: 0x7F0E04C9
+			public static int optin_title = 2131625161;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int payCheckInBtn = 2131625199;
+			// aapt resource value: 0x7F0E04EA
+			public static int password = 2131625194;
 			
 			// aapt resource value: 0x7F0E04F1
-			public static int pay_image = 2131625201;
+			public static int payCheckInBtn = 2131625201;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int payment = 2131625202;
+			// aapt resource value: 0x7F0E04F3
+			public static int pay_image = 2131625203;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int phoneNumberTextField = 2131625244;
+			// aapt resource value: 0x7F0E04F4
+			public static int payment = 2131625204;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int phoneNumberTextFieldLayout = 2131625245;
+			// aapt resource value: 0x7F0E0524
+			public static int phoneNumberTextField = 2131625252;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phone_number = 2131625246;
+			// aapt resource value: 0x7F0E0525
+			public static int phoneNumberTextFieldLayout = 2131625253;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int pointsTextView = 2131625281;
+			// aapt resource value: 0x7F0E0526
+			public static int phone_number = 2131625254;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int policy = 2131625283;
+			// aapt resource value: 0x7F0E0549
+			public static int pointsTextView = 2131625289;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int policyAgreementSwitch = 2131625284;
+			// aapt resource value: 0x7F0E054B
+			public static int policy = 2131625291;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int policyConstraintLayout = 2131625285;
+			// aapt resource value: 0x7F0E054C
+			public static int policyAgreementSwitch = 2131625292;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int policyTextView = 2131625286;
+			// aapt resource value: 0x7F0E054D
+			public static int policyConstraintLayout = 2131625293;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int postalCodeTextField = 2131625299;
+			// aapt resource value: 0x7F0E054E
+			public static int policyTextView = 2131625294;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int postalCodeTextFieldLayout = 2131625300;
+			// aapt resource value: 0x7F0E055B
+			public static int postalCodeTextField = 2131625307;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int postal_code = 2131625301;
+			// aapt resource value: 0x7F0E055C
+			public static int postalCodeTextFieldLayout = 2131625308;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int price = 2131625302;
+			// aapt resource value: 0x7F0E055D
+			public static int postal_code = 2131625309;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int primaryActionButton = 2131625311;
+			// aapt resource value: 0x7F0E055E
+			public static int price = 2131625310;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int primary_action = 2131625316;
+			// aapt resource value: 0x7F0E0567
+			public static int primaryActionButton = 2131625319;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int promo_bubble_imgview = 2131625337;
-			
-			// aapt resource value: 0x7F0E057A
-			public static int promo_card_view = 2131625338;
-			
-			// aapt resource value: 0x7F0E057B
-			public static int promo_card_view_body_TextView = 2131625339;
-			
-			// aapt resource value: 0x7F0E057C
-			public static int promo_card_view_button_TextView = 2131625340;
-			
-			// aapt resource value: 0x7F0E057D
-			public static int promo_card_view_title_TextView = 2131625341;
-			
-			// aapt resource value: 0x7F0E057E
-			public static int promo_code = 2131625342;
-			
-			// aapt resource value: 0x7F0E057F
-			public static int promo_code_tv = 2131625343;
-			
-			// aapt resource value: 0x7F0E0580
-			public static int promo_description_tv = 2131625344;
+			// aapt resource value: 0x7F0E056C
+			public static int primary_action = 2131625324;
 			
 			// aapt resource value: 0x7F0E0581
-			public static int promo_disabled_whitewash = 2131625345;
+			public static int promo_bubble_imgview = 2131625345;
 			
 			// aapt resource value: 0x7F0E0582
-			public static int promo_expiration_tv = 2131625346;
+			public static int promo_card_view = 2131625346;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int promo_layout = 2131625347;
+			public static int promo_card_view_body_TextView = 2131625347;
 			
 			// aapt resource value: 0x7F0E0584
-			public static int promo_selector_discount_amount = 2131625348;
+			public static int promo_card_view_button_TextView = 2131625348;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int promo_selector_due_now_amount = 2131625349;
+			public static int promo_card_view_title_TextView = 2131625349;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int promo_selector_recyclerview = 2131625350;
+			public static int promo_code = 2131625350;
 			
 			// aapt resource value: 0x7F0E0587
-			public static int promo_selector_remove_all_btn = 2131625351;
+			public static int promo_code_tv = 2131625351;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int promo_selector_retuen_button = 2131625352;
+			public static int promo_description_tv = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int promo_stckable_tv = 2131625353;
+			public static int promo_disabled_whitewash = 2131625353;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int purchase_date = 2131625367;
+			// aapt resource value: 0x7F0E058A
+			public static int promo_expiration_tv = 2131625354;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int purchase_text = 2131625369;
+			// aapt resource value: 0x7F0E058B
+			public static int promo_layout = 2131625355;
 			
-			// aapt resource value: 0x7F0E05AE
-			public static int rate_tags_container = 2131625390;
+			// aapt resource value: 0x7F0E058C
+			public static int promo_selector_discount_amount = 2131625356;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int rate_type = 2131625391;
+			// aapt resource value: 0x7F0E058D
+			public static int promo_selector_due_now_amount = 2131625357;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int rating_bar = 2131625396;
+			// aapt resource value: 0x7F0E058E
+			public static int promo_selector_recyclerview = 2131625358;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int rating_container = 2131625397;
+			// aapt resource value: 0x7F0E058F
+			public static int promo_selector_remove_all_btn = 2131625359;
+			
+			// aapt resource value: 0x7F0E0590
+			public static int promo_selector_retuen_button = 2131625360;
+			
+			// aapt resource value: 0x7F0E0591
+			public static int promo_stckable_tv = 2131625361;
+			
+			// aapt resource value: 0x7F0E059F
+			public static int purchase_date = 2131625375;
+			
+			// aapt resource value: 0x7F0E05A1
+			public static int purchase_text = 2131625377;
+			
+			// aapt resource value: 0x7F0E05B6
+			public static int rate_tags_container = 2131625398;
 			
 			// aapt resource value: 0x7F0E05B7
-			public static int rating_text = 2131625399;
+			public static int rate_type = 2131625399;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E05BC
+			public static int rating_bar = 2131625404;
 			
-			// aapt resource value: 0x7F0E05CA
-			public static int recycler_view_cancel = 2131625418;
+			// aapt resource value: 0x7F0E05BD
+			public static int rating_container = 2131625405;
 			
-			// aapt resource value: 0x7F0E05D2
-			public static int refundAmount = 2131625426;
+			// aapt resource value: 0x7F0E05BF
+			public static int rating_text = 2131625407;
+			
+			// aapt resource value: 0x7F0E05CD
+			public static int recyclerView = 2131625421;
 			
 			// aapt resource value: 0x7F0E05D3
-			public static int refundDescription = 2131625427;
+			public static int recycler_view_cancel = 2131625427;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int refundTitle = 2131625428;
+			// aapt resource value: 0x7F0E05DB
+			public static int refundAmount = 2131625435;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int refundable = 2131625429;
-			
-			// aapt resource value: 0x7F0E05D7
-			public static int reject_action = 2131625431;
-			
-			// aapt resource value: 0x7F0E05D8
-			public static int reject_button = 2131625432;
-			
-			// aapt resource value: 0x7F0E05DA
-			public static int remove_promo = 2131625434;
+			// aapt resource value: 0x7F0E05DC
+			public static int refundDescription = 2131625436;
 			
 			// aapt resource value: 0x7F0E05DD
-			public static int reservationDetailRecyclerView = 2131625437;
+			public static int refundTitle = 2131625437;
+			
+			// aapt resource value: 0x7F0E05DE
+			public static int refundable = 2131625438;
+			
+			// aapt resource value: 0x7F0E05E0
+			public static int reject_action = 2131625440;
+			
+			// aapt resource value: 0x7F0E05E1
+			public static int reject_button = 2131625441;
 			
 			// aapt resource value: 0x7F0E05E3
-			public static int restricted_message = 2131625443;
+			public static int remove_promo = 2131625443;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int rightFieldLabel = 2131625466;
+			// aapt resource value: 0x7F0E05E6
+			public static int reservationDetailRecyclerView = 2131625446;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int rightValueLabel = 2131625468;
+			// aapt resource value: 0x7F0E05EC
+			public static int restricted_message = 2131625452;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int rootToolbar = 2131625470;
+			// aapt resource value: 0x7F0E0603
+			public static int rightFieldLabel = 2131625475;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int secondary_totals = 2131625518;
+			// aapt resource value: 0x7F0E0605
+			public static int rightValueLabel = 2131625477;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int section_header_checkout_image_view = 2131625521;
-			
-			// aapt resource value: 0x7F0E0632
-			public static int section_header_checkout_text_view = 2131625522;
-			
-			// aapt resource value: 0x7F0E0636
-			public static int select_month = 2131625526;
+			// aapt resource value: 0x7F0E0607
+			public static int rootToolbar = 2131625479;
 			
 			// aapt resource value: 0x7F0E0637
-			public static int select_month_label = 2131625527;
-			
-			// aapt resource value: 0x7F0E0639
-			public static int select_year = 2131625529;
+			public static int secondary_totals = 2131625527;
 			
 			// aapt resource value: 0x7F0E063A
-			public static int select_year_label = 2131625530;
+			public static int section_header_checkout_image_view = 2131625530;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int selectedLabel = 2131625532;
+			// aapt resource value: 0x7F0E063B
+			public static int section_header_checkout_text_view = 2131625531;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int selected_indicator = 2131625533;
+			// aapt resource value: 0x7F0E063F
+			public static int select_month = 2131625535;
+			
+			// aapt resource value: 0x7F0E0640
+			public static int select_month_label = 2131625536;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int settingsRecyclerView = 2131625538;
+			public static int select_year = 2131625538;
 			
 			// aapt resource value: 0x7F0E0643
-			public static int seven_golfers_option = 2131625539;
+			public static int select_year_label = 2131625539;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int share = 2131625540;
-			
-			// aapt resource value: 0x7F0E0645
-			public static int sidecart_webView = 2131625541;
+			// aapt resource value: 0x7F0E0646
+			public static int selectedLabel = 2131625542;
 			
 			// aapt resource value: 0x7F0E0647
-			public static int six_golfers_option = 2131625543;
+			public static int selected_indicator = 2131625543;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int spinner_cancellation_reason = 2131625570;
+			// aapt resource value: 0x7F0E064C
+			public static int settingsRecyclerView = 2131625548;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int splitPaymentSwitch = 2131625573;
+			// aapt resource value: 0x7F0E064D
+			public static int seven_golfers_option = 2131625549;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int start_text = 2131625582;
+			// aapt resource value: 0x7F0E064E
+			public static int share = 2131625550;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int stateProvinceSpinner = 2131625586;
+			// aapt resource value: 0x7F0E0650
+			public static int sidecart_webView = 2131625552;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int state_select = 2131625588;
+			// aapt resource value: 0x7F0E0652
+			public static int six_golfers_option = 2131625554;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int stepIndicator = 2131625595;
+			// aapt resource value: 0x7F0E066D
+			public static int spinner_cancellation_reason = 2131625581;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int subtext = 2131625600;
+			// aapt resource value: 0x7F0E0670
+			public static int splitPaymentSwitch = 2131625584;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int subtext_bottom = 2131625601;
+			// aapt resource value: 0x7F0E0679
+			public static int start_text = 2131625593;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int subtext_top = 2131625603;
+			// aapt resource value: 0x7F0E067D
+			public static int stateProvinceSpinner = 2131625597;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int subtitle = 2131625604;
+			// aapt resource value: 0x7F0E067F
+			public static int state_select = 2131625599;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitleTextView = 2131625608;
+			// aapt resource value: 0x7F0E0686
+			public static int stepIndicator = 2131625606;
+			
+			// aapt resource value: 0x7F0E068B
+			public static int subtext = 2131625611;
+			
+			// aapt resource value: 0x7F0E068C
+			public static int subtext_bottom = 2131625612;
+			
+			// aapt resource value: 0x7F0E068E
+			public static int subtext_top = 2131625614;
+			
+			// aapt resource value: 0x7F0E068F
+			public static int subtitle = 2131625615;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int swipeRefresh = 2131625619;
+			public static int subtitleTextView = 2131625619;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int swipe_refresh = 2131625622;
+			// aapt resource value: 0x7F0E069E
+			public static int swipeRefresh = 2131625630;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int switchControl = 2131625625;
+			// aapt resource value: 0x7F0E06A1
+			public static int swipe_refresh = 2131625633;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int tee_time_agreement_label = 2131625648;
+			// aapt resource value: 0x7F0E06A4
+			public static int switchControl = 2131625636;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int tee_time_agreement_switch = 2131625649;
+			// aapt resource value: 0x7F0E06BB
+			public static int tee_time_agreement_label = 2131625659;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int tee_time_confirmation_primary_action_btn = 2131625650;
+			// aapt resource value: 0x7F0E06BC
+			public static int tee_time_agreement_switch = 2131625660;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int terms = 2131625652;
+			// aapt resource value: 0x7F0E06BD
+			public static int tee_time_confirmation_primary_action_btn = 2131625661;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int terms_and_conditions = 2131625653;
+			// aapt resource value: 0x7F0E06BF
+			public static int terms = 2131625663;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int terms_cond_string = 2131625654;
+			// aapt resource value: 0x7F0E06C0
+			public static int terms_and_conditions = 2131625664;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int terms_summary = 2131625655;
+			// aapt resource value: 0x7F0E06C1
+			public static int terms_cond_string = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int thank_you = 2131625668;
+			// aapt resource value: 0x7F0E06C2
+			public static int terms_summary = 2131625666;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int three_golfers_option = 2131625675;
-			
-			// aapt resource value: 0x7F0E06CE
-			public static int time = 2131625678;
-			
-			// aapt resource value: 0x7F0E06D1
-			public static int time_and_golfers = 2131625681;
-			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06CF
+			public static int thank_you = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int titleLabel = 2131625686;
+			public static int three_golfers_option = 2131625686;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int titleTextView = 2131625690;
+			// aapt resource value: 0x7F0E06D9
+			public static int time = 2131625689;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int toastHeaderText = 2131625698;
+			// aapt resource value: 0x7F0E06DC
+			public static int time_and_golfers = 2131625692;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int toastIcon = 2131625699;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int toastLinkLabel = 2131625700;
+			// aapt resource value: 0x7F0E06E1
+			public static int titleLabel = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int toastSubheaderText = 2131625701;
+			public static int titleTextView = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			// aapt resource value: 0x7F0E06EE
+			public static int toastHeaderText = 2131625710;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int transaction_amount_tv = 2131625726;
+			// aapt resource value: 0x7F0E06EF
+			public static int toastIcon = 2131625711;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int transaction_created_date_tv = 2131625727;
+			// aapt resource value: 0x7F0E06F0
+			public static int toastLinkLabel = 2131625712;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int transaction_description_tv = 2131625728;
+			// aapt resource value: 0x7F0E06F1
+			public static int toastSubheaderText = 2131625713;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int transaction_expiration_tv = 2131625729;
-			
-			// aapt resource value: 0x7F0E0702
-			public static int transaction_icon_fl = 2131625730;
-			
-			// aapt resource value: 0x7F0E0703
-			public static int transaction_icon_iv = 2131625731;
-			
-			// aapt resource value: 0x7F0E0704
-			public static int transaction_reservation_tv = 2131625732;
-			
-			// aapt resource value: 0x7F0E0706
-			public static int ttp_add_protection_linearlayout = 2131625734;
-			
-			// aapt resource value: 0x7F0E0707
-			public static int ttp_add_protection_radiobutton = 2131625735;
-			
-			// aapt resource value: 0x7F0E0708
-			public static int ttp_add_protection_title_textview = 2131625736;
-			
-			// aapt resource value: 0x7F0E0709
-			public static int ttp_add_protection_value_textview = 2131625737;
+			// aapt resource value: 0x7F0E06F4
+			public static int toolbar = 2131625716;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int ttp_description_textview = 2131625738;
+			public static int transaction_amount_tv = 2131625738;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int ttp_non_refundable_linearlayout = 2131625739;
+			public static int transaction_created_date_tv = 2131625739;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int ttp_non_refundable_radiobutton = 2131625740;
+			public static int transaction_description_tv = 2131625740;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int ttp_non_refundable_title_textview = 2131625741;
+			public static int transaction_expiration_tv = 2131625741;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int ttp_non_refundable_value_textview = 2131625742;
+			public static int transaction_icon_fl = 2131625742;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int ttp_policy_textview = 2131625743;
+			public static int transaction_icon_iv = 2131625743;
 			
 			// aapt resource value: 0x7F0E0710
-			public static int ttp_title_textview = 2131625744;
+			public static int transaction_reservation_tv = 2131625744;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int two_golfers_option = 2131625788;
+			// aapt resource value: 0x7F0E0712
+			public static int ttp_add_protection_linearlayout = 2131625746;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int upsaleHeaderText = 2131625807;
+			// aapt resource value: 0x7F0E0713
+			public static int ttp_add_protection_radiobutton = 2131625747;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int upsaleSubheaderText = 2131625808;
+			// aapt resource value: 0x7F0E0714
+			public static int ttp_add_protection_title_textview = 2131625748;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int use_add_header = 2131625809;
+			// aapt resource value: 0x7F0E0715
+			public static int ttp_add_protection_value_textview = 2131625749;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int use_header = 2131625810;
+			// aapt resource value: 0x7F0E0716
+			public static int ttp_description_textview = 2131625750;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int valueTextView = 2131625832;
+			// aapt resource value: 0x7F0E0717
+			public static int ttp_non_refundable_linearlayout = 2131625751;
+			
+			// aapt resource value: 0x7F0E0718
+			public static int ttp_non_refundable_radiobutton = 2131625752;
+			
+			// aapt resource value: 0x7F0E0719
+			public static int ttp_non_refundable_title_textview = 2131625753;
+			
+			// aapt resource value: 0x7F0E071A
+			public static int ttp_non_refundable_value_textview = 2131625754;
+			
+			// aapt resource value: 0x7F0E071B
+			public static int ttp_policy_textview = 2131625755;
+			
+			// aapt resource value: 0x7F0E071C
+			public static int ttp_title_textview = 2131625756;
+			
+			// aapt resource value: 0x7F0E0748
+			public static int two_golfers_option = 2131625800;
+			
+			// aapt resource value: 0x7F0E075B
+			public static int upsaleHeaderText = 2131625819;
+			
+			// aapt resource value: 0x7F0E075C
+			public static int upsaleSubheaderText = 2131625820;
+			
+			// aapt resource value: 0x7F0E075D
+			public static int use_add_header = 2131625821;
+			
+			// aapt resource value: 0x7F0E075E
+			public static int use_header = 2131625822;
 			
 			// aapt resource value: 0x7F0E0774
-			public static int viewBlocker = 2131625844;
-			
-			// aapt resource value: 0x7F0E077D
-			public static int vipContinueButton = 2131625853;
-			
-			// aapt resource value: 0x7F0E077E
-			public static int vipWebView = 2131625854;
-			
-			// aapt resource value: 0x7F0E077F
-			public static int vip_button_label = 2131625855;
+			public static int valueTextView = 2131625844;
 			
 			// aapt resource value: 0x7F0E0780
-			public static int vip_rewards_action = 2131625856;
+			public static int viewBlocker = 2131625856;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int vip_rewards_label = 2131625857;
-			
-			// aapt resource value: 0x7F0E0782
-			public static int vip_rewards_title = 2131625858;
-			
-			// aapt resource value: 0x7F0E0783
-			public static int vip_text = 2131625859;
-			
-			// aapt resource value: 0x7F0E0784
-			public static int vip_web_view = 2131625860;
-			
-			// aapt resource value: 0x7F0E0785
-			public static int vip_web_view_done = 2131625861;
-			
-			// aapt resource value: 0x7F0E0786
-			public static int vox_toggle = 2131625862;
+			// aapt resource value: 0x7F0E0789
+			public static int vipContinueButton = 2131625865;
 			
 			// aapt resource value: 0x7F0E078A
-			public static int walletImageView = 2131625866;
+			public static int vipWebView = 2131625866;
+			
+			// aapt resource value: 0x7F0E078B
+			public static int vip_button_label = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int web_view = 2131625868;
+			public static int vip_rewards_action = 2131625868;
+			
+			// aapt resource value: 0x7F0E078D
+			public static int vip_rewards_label = 2131625869;
+			
+			// aapt resource value: 0x7F0E078E
+			public static int vip_rewards_title = 2131625870;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int weekday_details = 2131625871;
+			public static int vip_text = 2131625871;
+			
+			// aapt resource value: 0x7F0E0790
+			public static int vip_web_view = 2131625872;
+			
+			// aapt resource value: 0x7F0E0791
+			public static int vip_web_view_done = 2131625873;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int vox_toggle = 2131625874;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int write_course_review = 2131625878;
+			public static int walletImageView = 2131625878;
+			
+			// aapt resource value: 0x7F0E0798
+			public static int web_view = 2131625880;
+			
+			// aapt resource value: 0x7F0E079B
+			public static int weekday_details = 2131625883;
+			
+			// aapt resource value: 0x7F0E07A2
+			public static int write_course_review = 2131625890;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1145,260 +1145,260 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F04006A
 			public static int activity_gift_cert_checkout = 2130968682;
 			
-			// aapt resource value: 0x7F040077
-			public static int alternate_tee_time_offer_view = 2130968695;
+			// aapt resource value: 0x7F040078
+			public static int alternate_tee_time_offer_view = 2130968696;
 			
-			// aapt resource value: 0x7F0400A7
-			public static int fragment_account_balance = 2130968743;
-			
-			// aapt resource value: 0x7F0400A9
-			public static int fragment_account_credit_apply = 2130968745;
+			// aapt resource value: 0x7F0400A8
+			public static int fragment_account_balance = 2130968744;
 			
 			// aapt resource value: 0x7F0400AA
-			public static int fragment_account_credit_detail = 2130968746;
+			public static int fragment_account_credit_apply = 2130968746;
 			
-			// aapt resource value: 0x7F0400AC
-			public static int fragment_add_promo_dialog_fragment = 2130968748;
+			// aapt resource value: 0x7F0400AB
+			public static int fragment_account_credit_detail = 2130968747;
 			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_auto_renewal_off = 2130968750;
+			// aapt resource value: 0x7F0400AD
+			public static int fragment_add_promo_dialog_fragment = 2130968749;
 			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_cancellation_workflow = 2130968753;
+			// aapt resource value: 0x7F0400AF
+			public static int fragment_auto_renewal_off = 2130968751;
 			
 			// aapt resource value: 0x7F0400B2
-			public static int fragment_cancellation_workflow_dropdown = 2130968754;
+			public static int fragment_cancellation_workflow = 2130968754;
 			
 			// aapt resource value: 0x7F0400B3
-			public static int fragment_charity_custom = 2130968755;
+			public static int fragment_cancellation_workflow_dropdown = 2130968755;
 			
 			// aapt resource value: 0x7F0400B4
-			public static int fragment_checkout_bottom_sheet = 2130968756;
+			public static int fragment_charity_custom = 2130968756;
 			
-			// aapt resource value: 0x7F0400BA
-			public static int fragment_credit_card_address = 2130968762;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_checkout_bottom_sheet = 2130968757;
 			
 			// aapt resource value: 0x7F0400BB
-			public static int fragment_credit_card_information = 2130968763;
+			public static int fragment_credit_card_address = 2130968763;
 			
-			// aapt resource value: 0x7F0400CD
-			public static int fragment_gift_card_manager = 2130968781;
+			// aapt resource value: 0x7F0400BC
+			public static int fragment_credit_card_information = 2130968764;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_masterpass_login = 2130968802;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_gift_card_manager = 2130968782;
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_payment_manager = 2130968815;
+			// aapt resource value: 0x7F0400E3
+			public static int fragment_masterpass_login = 2130968803;
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_promo_selector = 2130968822;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_payment_manager = 2130968816;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968846;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_promo_selector = 2130968823;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_sidecart_create_account = 2130968850;
+			// aapt resource value: 0x7F040110
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968848;
 			
-			// aapt resource value: 0x7F040116
-			public static int fragment_split_payment_overlay = 2130968854;
+			// aapt resource value: 0x7F040114
+			public static int fragment_sidecart_create_account = 2130968852;
 			
 			// aapt resource value: 0x7F040118
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968856;
-			
-			// aapt resource value: 0x7F040119
-			public static int fragment_tee_time_confirmation = 2130968857;
+			public static int fragment_split_payment_overlay = 2130968856;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_tee_time_detail_plus = 2130968858;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968858;
 			
 			// aapt resource value: 0x7F04011B
-			public static int fragment_tee_time_reservation_detail = 2130968859;
+			public static int fragment_tee_time_confirmation = 2130968859;
+			
+			// aapt resource value: 0x7F04011C
+			public static int fragment_tee_time_detail_plus = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_vip_checkout = 2130968861;
-			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_vip_confirmation = 2130968862;
+			public static int fragment_tee_time_reservation_detail = 2130968861;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_vip_landing = 2130968863;
+			public static int fragment_vip_checkout = 2130968863;
 			
 			// aapt resource value: 0x7F040120
-			public static int fragment_vip_settings = 2130968864;
+			public static int fragment_vip_confirmation = 2130968864;
 			
 			// aapt resource value: 0x7F040121
-			public static int fragment_vip_web_view = 2130968865;
+			public static int fragment_vip_landing = 2130968865;
 			
-			// aapt resource value: 0x7F04012A
-			public static int item_account_balance_transaction = 2130968874;
+			// aapt resource value: 0x7F040122
+			public static int fragment_vip_settings = 2130968866;
 			
-			// aapt resource value: 0x7F04012B
-			public static int item_account_credit_detail = 2130968875;
+			// aapt resource value: 0x7F040123
+			public static int fragment_vip_web_view = 2130968867;
 			
 			// aapt resource value: 0x7F04012C
-			public static int item_account_credit_terms = 2130968876;
+			public static int item_account_balance_transaction = 2130968876;
 			
-			// aapt resource value: 0x7F040132
-			public static int item_bay_reservation = 2130968882;
+			// aapt resource value: 0x7F04012D
+			public static int item_account_credit_detail = 2130968877;
 			
-			// aapt resource value: 0x7F040133
-			public static int item_cancellation_workflow_description = 2130968883;
+			// aapt resource value: 0x7F04012E
+			public static int item_account_credit_terms = 2130968878;
 			
 			// aapt resource value: 0x7F040134
-			public static int item_cancellation_workflow_dropdown_field = 2130968884;
+			public static int item_bay_reservation = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int item_cancellation_workflow_header = 2130968885;
+			public static int item_cancellation_workflow_description = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int item_cancellation_workflow_label_field = 2130968886;
+			public static int item_cancellation_workflow_dropdown_field = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int item_cancellation_workflow_lanredor = 2130968887;
+			public static int item_cancellation_workflow_header = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int item_cancellation_workflow_refund_detail_item = 2130968888;
+			public static int item_cancellation_workflow_label_field = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_cancellation_workflow_separator_line = 2130968889;
+			public static int item_cancellation_workflow_lanredor = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_cancellation_workflow_status_toast = 2130968890;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_cancellation_workflow_step_indicator = 2130968891;
+			public static int item_cancellation_workflow_separator_line = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_cancellation_workflow_tee_time_credits = 2130968892;
+			public static int item_cancellation_workflow_status_toast = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_charity_section = 2130968893;
+			public static int item_cancellation_workflow_step_indicator = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_checkout_eligiable_promo_view = 2130968894;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968894;
 			
-			// aapt resource value: 0x7F040147
-			public static int item_confirmation_action_view = 2130968903;
+			// aapt resource value: 0x7F040140
+			public static int item_charity_section = 2130968896;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_cvv_input = 2130968908;
+			// aapt resource value: 0x7F040141
+			public static int item_checkout_eligiable_promo_view = 2130968897;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_estimated_savings = 2130968909;
-			
-			// aapt resource value: 0x7F04014E
-			public static int item_facility_info_reviews_checkout_module = 2130968910;
+			// aapt resource value: 0x7F04014A
+			public static int item_confirmation_action_view = 2130968906;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_golfer_count_checkout_module = 2130968911;
+			public static int item_cvv_input = 2130968911;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_line_item_checkout_module = 2130968923;
+			// aapt resource value: 0x7F040150
+			public static int item_estimated_savings = 2130968912;
 			
-			// aapt resource value: 0x7F04015D
-			public static int item_loyalty = 2130968925;
+			// aapt resource value: 0x7F040151
+			public static int item_facility_info_reviews_checkout_module = 2130968913;
+			
+			// aapt resource value: 0x7F040152
+			public static int item_golfer_count_checkout_module = 2130968914;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_loyalty_points = 2130968926;
+			public static int item_line_item_checkout_module = 2130968926;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_optin_checkout_module = 2130968928;
+			public static int item_loyalty = 2130968928;
 			
 			// aapt resource value: 0x7F040161
-			public static int item_payment_action_checkout_module = 2130968929;
+			public static int item_loyalty_points = 2130968929;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_payment_method_checkout_module = 2130968930;
+			// aapt resource value: 0x7F040163
+			public static int item_optin_checkout_module = 2130968931;
 			
 			// aapt resource value: 0x7F040164
-			public static int item_policy_checkout_module = 2130968932;
+			public static int item_payment_action_checkout_module = 2130968932;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_promo_code = 2130968933;
-			
-			// aapt resource value: 0x7F040166
-			public static int item_promo_code_remove = 2130968934;
+			public static int item_payment_method_checkout_module = 2130968933;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_purchase_vip = 2130968935;
+			public static int item_policy_checkout_module = 2130968935;
 			
-			// aapt resource value: 0x7F040174
-			public static int item_section_header_checkout_module = 2130968948;
+			// aapt resource value: 0x7F040168
+			public static int item_promo_code = 2130968936;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_section_header_checkout_module_new = 2130968949;
+			// aapt resource value: 0x7F040169
+			public static int item_promo_code_remove = 2130968937;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_section_image_header_checkout_module = 2130968950;
+			// aapt resource value: 0x7F04016A
+			public static int item_purchase_vip = 2130968938;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_single_item_card_view = 2130968951;
+			public static int item_section_header_checkout_module = 2130968951;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_split_payment_checkout_module = 2130968952;
+			public static int item_section_header_checkout_module_new = 2130968952;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_tee_time_confirmation_error = 2130968955;
+			// aapt resource value: 0x7F040179
+			public static int item_section_image_header_checkout_module = 2130968953;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_tee_time_confirmation_vip_purchase = 2130968956;
+			public static int item_single_item_card_view = 2130968956;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_tee_time_date_checkout_module = 2130968957;
-			
-			// aapt resource value: 0x7F04017E
-			public static int item_tee_time_protection = 2130968958;
-			
-			// aapt resource value: 0x7F04017F
-			public static int item_tee_time_rate_checkout_module = 2130968959;
+			public static int item_split_payment_checkout_module = 2130968957;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_tee_time_rate_tag_checkout_module = 2130968960;
+			public static int item_tee_time_confirmation_error = 2130968960;
+			
+			// aapt resource value: 0x7F040181
+			public static int item_tee_time_confirmation_vip_purchase = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968962;
+			public static int item_tee_time_date_checkout_module = 2130968962;
+			
+			// aapt resource value: 0x7F040183
+			public static int item_tee_time_protection = 2130968963;
+			
+			// aapt resource value: 0x7F040184
+			public static int item_tee_time_rate_checkout_module = 2130968964;
+			
+			// aapt resource value: 0x7F040185
+			public static int item_tee_time_rate_tag_checkout_module = 2130968965;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_vip_button_item = 2130968967;
-			
-			// aapt resource value: 0x7F040188
-			public static int item_vip_header = 2130968968;
-			
-			// aapt resource value: 0x7F040189
-			public static int item_vip_line_item = 2130968969;
-			
-			// aapt resource value: 0x7F04018A
-			public static int item_vip_payment_option = 2130968970;
-			
-			// aapt resource value: 0x7F04018B
-			public static int item_vip_rewards = 2130968971;
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968967;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_vip_spinner = 2130968972;
+			public static int item_vip_button_item = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_vip_spinner_list_item = 2130968973;
+			public static int item_vip_header = 2130968973;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_vip_switch_input = 2130968974;
+			public static int item_vip_line_item = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_vip_user_profile_input = 2130968975;
+			public static int item_vip_payment_option = 2130968975;
 			
 			// aapt resource value: 0x7F040190
-			public static int item_vox_elect = 2130968976;
+			public static int item_vip_rewards = 2130968976;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_wallet_credit_card = 2130968977;
+			public static int item_vip_spinner = 2130968977;
 			
 			// aapt resource value: 0x7F040192
-			public static int item_wallet_image_check = 2130968978;
+			public static int item_vip_spinner_list_item = 2130968978;
 			
 			// aapt resource value: 0x7F040193
-			public static int item_wallet_two_text = 2130968979;
+			public static int item_vip_switch_input = 2130968979;
 			
-			// aapt resource value: 0x7F040199
-			public static int layout_blocker_view = 2130968985;
+			// aapt resource value: 0x7F040194
+			public static int item_vip_user_profile_input = 2130968980;
+			
+			// aapt resource value: 0x7F040195
+			public static int item_vox_elect = 2130968981;
+			
+			// aapt resource value: 0x7F040196
+			public static int item_wallet_credit_card = 2130968982;
+			
+			// aapt resource value: 0x7F040197
+			public static int item_wallet_image_check = 2130968983;
+			
+			// aapt resource value: 0x7F040198
+			public static int item_wallet_two_text = 2130968984;
+			
+			// aapt resource value: 0x7F04019E
+			public static int layout_blocker_view = 2130968990;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1372,2122 +1372,2158 @@ namespace CyleRa.Compete.Droid {
 			public static int challengeAmountDescription = 2131624273;
 			
 			// aapt resource value: 0x7F0E0152
-			public static int challenge_description_txt = 2131624274;
+			public static int challengeIconImageView = 2131624274;
 			
 			// aapt resource value: 0x7F0E0153
-			public static int challenge_title_txt = 2131624275;
+			public static int challengeNameTextView = 2131624275;
 			
 			// aapt resource value: 0x7F0E0154
-			public static int checkMailIcon = 2131624276;
+			public static int challenge_description_txt = 2131624276;
 			
-			// aapt resource value: 0x7F0E016A
-			public static int cityEd = 2131624298;
+			// aapt resource value: 0x7F0E0155
+			public static int challenge_title_txt = 2131624277;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int cityField = 2131624299;
+			// aapt resource value: 0x7F0E0156
+			public static int checkMailIcon = 2131624278;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int cityFieldLayout = 2131624300;
+			public static int cityEd = 2131624300;
 			
-			// aapt resource value: 0x7F0E016F
-			public static int clearNetworkBtn = 2131624303;
+			// aapt resource value: 0x7F0E016D
+			public static int cityField = 2131624301;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int closeBtn = 2131624307;
+			// aapt resource value: 0x7F0E016E
+			public static int cityFieldLayout = 2131624302;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int closeButton = 2131624308;
+			// aapt resource value: 0x7F0E0171
+			public static int clearNetworkBtn = 2131624305;
 			
 			// aapt resource value: 0x7F0E0175
-			public static int closeImage = 2131624309;
+			public static int closeBtn = 2131624309;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int collapsingToolbar = 2131624312;
+			// aapt resource value: 0x7F0E0176
+			public static int closeButton = 2131624310;
+			
+			// aapt resource value: 0x7F0E0177
+			public static int closeImage = 2131624311;
 			
 			// aapt resource value: 0x7F0E017A
-			public static int comingText = 2131624314;
+			public static int collapsingToolbar = 2131624314;
 			
 			// aapt resource value: 0x7F0E017C
-			public static int compCount = 2131624316;
-			
-			// aapt resource value: 0x7F0E017D
-			public static int compDescription = 2131624317;
+			public static int comingText = 2131624316;
 			
 			// aapt resource value: 0x7F0E017E
-			public static int compImageLogo = 2131624318;
+			public static int compCount = 2131624318;
 			
 			// aapt resource value: 0x7F0E017F
-			public static int compTitle = 2131624319;
+			public static int compDescription = 2131624319;
+			
+			// aapt resource value: 0x7F0E0180
+			public static int compImageLogo = 2131624320;
 			
 			// aapt resource value: 0x7F0E0181
-			public static int compete_personal_profile_container = 2131624321;
-			
-			// aapt resource value: 0x7F0E0182
-			public static int competitionNameText = 2131624322;
+			public static int compTitle = 2131624321;
 			
 			// aapt resource value: 0x7F0E0183
-			public static int competition_format_img = 2131624323;
+			public static int compete_personal_profile_container = 2131624323;
 			
 			// aapt resource value: 0x7F0E0184
-			public static int competition_format_text = 2131624324;
+			public static int competitionNameText = 2131624324;
 			
 			// aapt resource value: 0x7F0E0185
-			public static int competition_name_text = 2131624325;
+			public static int competition_format_img = 2131624325;
 			
-			// aapt resource value: 0x7F0E0188
-			public static int confirmationLayout = 2131624328;
+			// aapt resource value: 0x7F0E0186
+			public static int competition_format_text = 2131624326;
 			
-			// aapt resource value: 0x7F0E0189
-			public static int confirmationLogo = 2131624329;
+			// aapt resource value: 0x7F0E0187
+			public static int competition_name_text = 2131624327;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int confirmationTitle = 2131624332;
+			// aapt resource value: 0x7F0E018A
+			public static int confirmationLayout = 2131624330;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int container = 2131624335;
+			// aapt resource value: 0x7F0E018B
+			public static int confirmationLogo = 2131624331;
 			
-			// aapt resource value: 0x7F0E0190
-			public static int containerActionLayout = 2131624336;
+			// aapt resource value: 0x7F0E018E
+			public static int confirmationTitle = 2131624334;
 			
 			// aapt resource value: 0x7F0E0191
-			public static int containerBtnLayout = 2131624337;
+			public static int container = 2131624337;
 			
 			// aapt resource value: 0x7F0E0192
-			public static int containerCancelActionLayout = 2131624338;
+			public static int containerActionLayout = 2131624338;
 			
 			// aapt resource value: 0x7F0E0193
-			public static int containerView = 2131624339;
+			public static int containerBtnLayout = 2131624339;
 			
 			// aapt resource value: 0x7F0E0194
-			public static int container_error = 2131624340;
+			public static int containerCancelActionLayout = 2131624340;
 			
 			// aapt resource value: 0x7F0E0195
-			public static int container_loading = 2131624341;
+			public static int containerView = 2131624341;
+			
+			// aapt resource value: 0x7F0E0196
+			public static int container_error = 2131624342;
 			
 			// aapt resource value: 0x7F0E0197
-			public static int content = 2131624343;
-			
-			// aapt resource value: 0x7F0E0198
-			public static int contentContainer = 2131624344;
+			public static int container_loading = 2131624343;
 			
 			// aapt resource value: 0x7F0E0199
-			public static int contentView = 2131624345;
+			public static int content = 2131624345;
+			
+			// aapt resource value: 0x7F0E019A
+			public static int contentContainer = 2131624346;
 			
 			// aapt resource value: 0x7F0E019B
-			public static int content_container_view = 2131624347;
+			public static int contentView = 2131624347;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int content_main_frame_layout = 2131624350;
+			// aapt resource value: 0x7F0E019D
+			public static int content_container_view = 2131624349;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int content_scrollview = 2131624353;
+			// aapt resource value: 0x7F0E01A0
+			public static int content_main_frame_layout = 2131624352;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int continueAsGuest = 2131624356;
-			
-			// aapt resource value: 0x7F0E01A5
-			public static int continueBtn = 2131624357;
+			// aapt resource value: 0x7F0E01A3
+			public static int content_scrollview = 2131624355;
 			
 			// aapt resource value: 0x7F0E01A6
-			public static int continueButton = 2131624358;
+			public static int continueAsGuest = 2131624358;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int copyBtn = 2131624364;
+			// aapt resource value: 0x7F0E01A7
+			public static int continueBtn = 2131624359;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int countryField = 2131624367;
+			// aapt resource value: 0x7F0E01A8
+			public static int continueButton = 2131624360;
 			
-			// aapt resource value: 0x7F0E01B0
-			public static int countryFieldLayout = 2131624368;
+			// aapt resource value: 0x7F0E01AE
+			public static int copyBtn = 2131624366;
 			
 			// aapt resource value: 0x7F0E01B1
-			public static int countrySpinner = 2131624369;
+			public static int countryField = 2131624369;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int courseImage = 2131624375;
+			// aapt resource value: 0x7F0E01B2
+			public static int countryFieldLayout = 2131624370;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int courseImageView = 2131624376;
+			// aapt resource value: 0x7F0E01B3
+			public static int countrySpinner = 2131624371;
+			
+			// aapt resource value: 0x7F0E01B9
+			public static int courseImage = 2131624377;
 			
 			// aapt resource value: 0x7F0E01BA
-			public static int courseNameText = 2131624378;
+			public static int courseImageView = 2131624378;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int courseNameTextView = 2131624379;
+			// aapt resource value: 0x7F0E01BC
+			public static int courseNameText = 2131624380;
 			
 			// aapt resource value: 0x7F0E01BD
-			public static int coursePlaySwipeRefreshLayout = 2131624381;
+			public static int courseNameTextView = 2131624381;
 			
 			// aapt resource value: 0x7F0E01BF
-			public static int courseSearchRecyclerView = 2131624383;
+			public static int coursePlaySwipeRefreshLayout = 2131624383;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int courseSearchSearchView = 2131624384;
+			// aapt resource value: 0x7F0E01C1
+			public static int courseSearchRecyclerView = 2131624385;
 			
-			// aapt resource value: 0x7F0E01C6
-			public static int course_details_gender_icon_image_view = 2131624390;
+			// aapt resource value: 0x7F0E01C2
+			public static int courseSearchSearchView = 2131624386;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_details_tees_type_label = 2131624391;
+			// aapt resource value: 0x7F0E01C8
+			public static int course_details_gender_icon_image_view = 2131624392;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int course_name_textview = 2131624396;
-			
-			// aapt resource value: 0x7F0E01CD
-			public static int cp_stats_detail_content = 2131624397;
+			// aapt resource value: 0x7F0E01C9
+			public static int course_details_tees_type_label = 2131624393;
 			
 			// aapt resource value: 0x7F0E01CE
-			public static int createAccountBtn = 2131624398;
+			public static int course_name_textview = 2131624398;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int create_competition_recyclerview = 2131624399;
+			public static int cp_stats_detail_content = 2131624399;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int crownIconImageView = 2131624408;
+			// aapt resource value: 0x7F0E01D0
+			public static int createAccountBtn = 2131624400;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int crownImageView = 2131624409;
+			// aapt resource value: 0x7F0E01D1
+			public static int create_competition_recyclerview = 2131624401;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int customer_profile_view = 2131624413;
+			// aapt resource value: 0x7F0E01DA
+			public static int crownIconImageView = 2131624410;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int date = 2131624414;
+			// aapt resource value: 0x7F0E01DB
+			public static int crownImageView = 2131624411;
 			
 			// aapt resource value: 0x7F0E01DF
-			public static int dateLabel = 2131624415;
+			public static int customer_profile_view = 2131624415;
 			
 			// aapt resource value: 0x7F0E01E0
-			public static int dateOfBirthField = 2131624416;
+			public static int date = 2131624416;
 			
 			// aapt resource value: 0x7F0E01E1
-			public static int dateOfBirthFieldLayout = 2131624417;
+			public static int dateLabel = 2131624417;
+			
+			// aapt resource value: 0x7F0E01E2
+			public static int dateOfBirthField = 2131624418;
 			
 			// aapt resource value: 0x7F0E01E3
-			public static int dateTimeTitleLabel = 2131624419;
+			public static int dateOfBirthFieldLayout = 2131624419;
 			
-			// aapt resource value: 0x7F0E01E8
-			public static int datesText = 2131624424;
+			// aapt resource value: 0x7F0E01E5
+			public static int dateTimeTitleLabel = 2131624421;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int declineBtn = 2131624428;
+			// aapt resource value: 0x7F0E01EA
+			public static int datesText = 2131624426;
 			
-			// aapt resource value: 0x7F0E01ED
-			public static int decorationImage = 2131624429;
+			// aapt resource value: 0x7F0E01EE
+			public static int declineBtn = 2131624430;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int description = 2131624442;
-			
-			// aapt resource value: 0x7F0E01FB
-			public static int descriptionLabel = 2131624443;
+			// aapt resource value: 0x7F0E01EF
+			public static int decorationImage = 2131624431;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int description_1 = 2131624444;
+			public static int description = 2131624444;
 			
 			// aapt resource value: 0x7F0E01FD
-			public static int description_2 = 2131624445;
+			public static int descriptionLabel = 2131624445;
 			
 			// aapt resource value: 0x7F0E01FE
-			public static int description_label = 2131624446;
+			public static int description_1 = 2131624446;
 			
 			// aapt resource value: 0x7F0E01FF
-			public static int description_text = 2131624447;
+			public static int description_2 = 2131624447;
+			
+			// aapt resource value: 0x7F0E0200
+			public static int description_label = 2131624448;
 			
 			// aapt resource value: 0x7F0E0201
-			public static int detail = 2131624449;
-			
-			// aapt resource value: 0x7F0E0202
-			public static int detailButton = 2131624450;
+			public static int description_text = 2131624449;
 			
 			// aapt resource value: 0x7F0E0203
-			public static int detailLabel = 2131624451;
+			public static int detail = 2131624451;
 			
 			// aapt resource value: 0x7F0E0204
-			public static int detailText = 2131624452;
+			public static int detailButton = 2131624452;
 			
 			// aapt resource value: 0x7F0E0205
-			public static int detailTxt = 2131624453;
+			public static int detailLabel = 2131624453;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int dialogFriendProfileTitle = 2131624461;
+			// aapt resource value: 0x7F0E0206
+			public static int detailText = 2131624454;
 			
-			// aapt resource value: 0x7F0E020E
-			public static int distance_back_label = 2131624462;
+			// aapt resource value: 0x7F0E0207
+			public static int detailTxt = 2131624455;
+			
+			// aapt resource value: 0x7F0E020F
+			public static int dialogFriendProfileTitle = 2131624463;
 			
 			// aapt resource value: 0x7F0E0210
-			public static int distance_extras_indicator_view = 2131624464;
-			
-			// aapt resource value: 0x7F0E0211
-			public static int distance_extras_table_view = 2131624465;
+			public static int distance_back_label = 2131624464;
 			
 			// aapt resource value: 0x7F0E0212
-			public static int distance_front_label = 2131624466;
+			public static int distance_extras_indicator_view = 2131624466;
+			
+			// aapt resource value: 0x7F0E0213
+			public static int distance_extras_table_view = 2131624467;
 			
 			// aapt resource value: 0x7F0E0214
-			public static int distances_view = 2131624468;
+			public static int distance_front_label = 2131624468;
 			
-			// aapt resource value: 0x7F0E0217
-			public static int divider_view = 2131624471;
+			// aapt resource value: 0x7F0E0216
+			public static int distances_view = 2131624470;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int dotLineView = 2131624474;
+			// aapt resource value: 0x7F0E0219
+			public static int divider_view = 2131624473;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int dotsImageView = 2131624475;
+			// aapt resource value: 0x7F0E021C
+			public static int dotLineView = 2131624476;
 			
 			// aapt resource value: 0x7F0E021D
-			public static int driving_accuracy_container = 2131624477;
-			
-			// aapt resource value: 0x7F0E021E
-			public static int driving_accuracy_hit_button = 2131624478;
+			public static int dotsImageView = 2131624477;
 			
 			// aapt resource value: 0x7F0E021F
-			public static int driving_accuracy_left_button = 2131624479;
+			public static int driving_accuracy_container = 2131624479;
 			
 			// aapt resource value: 0x7F0E0220
-			public static int driving_accuracy_right_button = 2131624480;
+			public static int driving_accuracy_hit_button = 2131624480;
 			
-			// aapt resource value: 0x7F0E0226
-			public static int earningsTextView = 2131624486;
+			// aapt resource value: 0x7F0E0221
+			public static int driving_accuracy_left_button = 2131624481;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int editTextField = 2131624487;
+			// aapt resource value: 0x7F0E0222
+			public static int driving_accuracy_right_button = 2131624482;
 			
 			// aapt resource value: 0x7F0E0228
-			public static int editTextView = 2131624488;
+			public static int earningsTextView = 2131624488;
 			
 			// aapt resource value: 0x7F0E0229
-			public static int editUserPhotoButton = 2131624489;
+			public static int editTextField = 2131624489;
 			
 			// aapt resource value: 0x7F0E022A
-			public static int editUserPhotoProgressbar = 2131624490;
+			public static int editTextView = 2131624490;
 			
 			// aapt resource value: 0x7F0E022B
-			public static int editing_fragment_handicap_container = 2131624491;
+			public static int editUserPhotoButton = 2131624491;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int emailAddressField = 2131624496;
+			// aapt resource value: 0x7F0E022C
+			public static int editUserPhotoProgressbar = 2131624492;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int emailAddressFieldLayout = 2131624497;
+			// aapt resource value: 0x7F0E022D
+			public static int editing_fragment_handicap_container = 2131624493;
 			
 			// aapt resource value: 0x7F0E0232
-			public static int emailBar = 2131624498;
+			public static int emailAddressField = 2131624498;
 			
 			// aapt resource value: 0x7F0E0233
-			public static int emailEd = 2131624499;
+			public static int emailAddressFieldLayout = 2131624499;
 			
 			// aapt resource value: 0x7F0E0234
-			public static int emailEditText = 2131624500;
+			public static int emailBar = 2131624500;
 			
 			// aapt resource value: 0x7F0E0235
-			public static int emailErrorMessage = 2131624501;
+			public static int emailEd = 2131624501;
 			
 			// aapt resource value: 0x7F0E0236
-			public static int emailTextInputLayout = 2131624502;
+			public static int emailEditText = 2131624502;
 			
 			// aapt resource value: 0x7F0E0237
-			public static int email_address_ed = 2131624503;
+			public static int emailErrorMessage = 2131624503;
 			
 			// aapt resource value: 0x7F0E0238
-			public static int email_address_il = 2131624504;
+			public static int emailTextInputLayout = 2131624504;
+			
+			// aapt resource value: 0x7F0E0239
+			public static int email_address_ed = 2131624505;
 			
 			// aapt resource value: 0x7F0E023A
-			public static int email_label = 2131624506;
+			public static int email_address_il = 2131624506;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int entryFeeContainer = 2131624514;
-			
-			// aapt resource value: 0x7F0E0243
-			public static int entryFeeCurrencyLabel = 2131624515;
+			// aapt resource value: 0x7F0E023C
+			public static int email_label = 2131624508;
 			
 			// aapt resource value: 0x7F0E0244
-			public static int entryFeeSwitch = 2131624516;
+			public static int entryFeeContainer = 2131624516;
 			
 			// aapt resource value: 0x7F0E0245
-			public static int entryFeeText = 2131624517;
+			public static int entryFeeCurrencyLabel = 2131624517;
 			
 			// aapt resource value: 0x7F0E0246
-			public static int entryFeeTitleLabel = 2131624518;
+			public static int entryFeeSwitch = 2131624518;
 			
 			// aapt resource value: 0x7F0E0247
-			public static int entryFeeValue = 2131624519;
+			public static int entryFeeText = 2131624519;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int errorLabel = 2131624523;
+			// aapt resource value: 0x7F0E0248
+			public static int entryFeeTitleLabel = 2131624520;
+			
+			// aapt resource value: 0x7F0E0249
+			public static int entryFeeValue = 2131624521;
 			
 			// aapt resource value: 0x7F0E024D
-			public static int errorTitle = 2131624525;
+			public static int errorLabel = 2131624525;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int error_message = 2131624527;
+			public static int errorTitle = 2131624527;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int error_messages = 2131624528;
+			// aapt resource value: 0x7F0E0251
+			public static int error_message = 2131624529;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int facilityImage = 2131624567;
+			// aapt resource value: 0x7F0E0252
+			public static int error_messages = 2131624530;
 			
-			// aapt resource value: 0x7F0E027F
-			public static int facilityName = 2131624575;
+			// aapt resource value: 0x7F0E0279
+			public static int facilityImage = 2131624569;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int fav_container = 2131624584;
+			// aapt resource value: 0x7F0E0281
+			public static int facilityName = 2131624577;
 			
-			// aapt resource value: 0x7F0E0289
-			public static int fav_img = 2131624585;
+			// aapt resource value: 0x7F0E028A
+			public static int fav_container = 2131624586;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int field1NameLabel = 2131624590;
-			
-			// aapt resource value: 0x7F0E028F
-			public static int field1ValueLabel = 2131624591;
+			// aapt resource value: 0x7F0E028B
+			public static int fav_img = 2131624587;
 			
 			// aapt resource value: 0x7F0E0290
-			public static int field2NameLabel = 2131624592;
+			public static int field1NameLabel = 2131624592;
 			
 			// aapt resource value: 0x7F0E0291
-			public static int field2ValueLabel = 2131624593;
+			public static int field1ValueLabel = 2131624593;
 			
 			// aapt resource value: 0x7F0E0292
-			public static int field3NameLabel = 2131624594;
+			public static int field2NameLabel = 2131624594;
 			
 			// aapt resource value: 0x7F0E0293
-			public static int field3ValueLabel = 2131624595;
+			public static int field2ValueLabel = 2131624595;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int finalResults_bgGradient = 2131624600;
+			// aapt resource value: 0x7F0E0294
+			public static int field3NameLabel = 2131624596;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int finalResults_closeBtn = 2131624601;
+			// aapt resource value: 0x7F0E0295
+			public static int field3ValueLabel = 2131624597;
 			
 			// aapt resource value: 0x7F0E029A
-			public static int finalResults_firstPodiumImg = 2131624602;
+			public static int finalResults_bgGradient = 2131624602;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int finalResults_firstPodiumInitialsCircle = 2131624603;
+			public static int finalResults_closeBtn = 2131624603;
 			
 			// aapt resource value: 0x7F0E029C
-			public static int finalResults_firstPodiumNameLbl = 2131624604;
+			public static int finalResults_firstPodiumImg = 2131624604;
 			
 			// aapt resource value: 0x7F0E029D
-			public static int finalResults_firstPodiumView = 2131624605;
+			public static int finalResults_firstPodiumInitialsCircle = 2131624605;
 			
 			// aapt resource value: 0x7F0E029E
-			public static int finalResults_headerLbl = 2131624606;
+			public static int finalResults_firstPodiumNameLbl = 2131624606;
 			
 			// aapt resource value: 0x7F0E029F
-			public static int finalResults_resultsRecyclerView = 2131624607;
+			public static int finalResults_firstPodiumView = 2131624607;
 			
 			// aapt resource value: 0x7F0E02A0
-			public static int finalResults_secondPodiumImg = 2131624608;
+			public static int finalResults_headerLbl = 2131624608;
 			
 			// aapt resource value: 0x7F0E02A1
-			public static int finalResults_secondPodiumInitialsCircle = 2131624609;
+			public static int finalResults_resultsRecyclerView = 2131624609;
 			
 			// aapt resource value: 0x7F0E02A2
-			public static int finalResults_secondPodiumNameLbl = 2131624610;
+			public static int finalResults_secondPodiumImg = 2131624610;
 			
 			// aapt resource value: 0x7F0E02A3
-			public static int finalResults_secondPodiumView = 2131624611;
+			public static int finalResults_secondPodiumInitialsCircle = 2131624611;
 			
 			// aapt resource value: 0x7F0E02A4
-			public static int finalResults_thirdPodiumImg = 2131624612;
+			public static int finalResults_secondPodiumNameLbl = 2131624612;
 			
 			// aapt resource value: 0x7F0E02A5
-			public static int finalResults_thirdPodiumInitialsCircle = 2131624613;
+			public static int finalResults_secondPodiumView = 2131624613;
 			
 			// aapt resource value: 0x7F0E02A6
-			public static int finalResults_thirdPodiumNameLbl = 2131624614;
+			public static int finalResults_thirdPodiumImg = 2131624614;
 			
 			// aapt resource value: 0x7F0E02A7
-			public static int finalResults_thirdPodiumView = 2131624615;
+			public static int finalResults_thirdPodiumInitialsCircle = 2131624615;
 			
 			// aapt resource value: 0x7F0E02A8
-			public static int firstEarnings = 2131624616;
+			public static int finalResults_thirdPodiumNameLbl = 2131624616;
 			
 			// aapt resource value: 0x7F0E02A9
-			public static int firstImageView = 2131624617;
+			public static int finalResults_thirdPodiumView = 2131624617;
 			
 			// aapt resource value: 0x7F0E02AA
-			public static int firstInitialsTCV = 2131624618;
+			public static int firstEarnings = 2131624618;
 			
 			// aapt resource value: 0x7F0E02AB
-			public static int firstNameEd = 2131624619;
+			public static int firstImageView = 2131624619;
 			
 			// aapt resource value: 0x7F0E02AC
-			public static int firstNameEditText = 2131624620;
+			public static int firstInitialsTCV = 2131624620;
 			
 			// aapt resource value: 0x7F0E02AD
-			public static int firstNameField = 2131624621;
+			public static int firstNameEd = 2131624621;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int firstNameFieldLayout = 2131624622;
+			public static int firstNameEditText = 2131624622;
 			
-			// aapt resource value: 0x7F0E02B1
-			public static int firstView = 2131624625;
+			// aapt resource value: 0x7F0E02AF
+			public static int firstNameField = 2131624623;
+			
+			// aapt resource value: 0x7F0E02B0
+			public static int firstNameFieldLayout = 2131624624;
 			
 			// aapt resource value: 0x7F0E02B3
-			public static int fl_toast = 2131624627;
-			
-			// aapt resource value: 0x7F0E02B4
-			public static int footerContainerView = 2131624628;
+			public static int firstView = 2131624627;
 			
 			// aapt resource value: 0x7F0E02B5
-			public static int footerLabel = 2131624629;
+			public static int fl_toast = 2131624629;
 			
 			// aapt resource value: 0x7F0E02B6
-			public static int footerTitle = 2131624630;
+			public static int footerContainerView = 2131624630;
 			
 			// aapt resource value: 0x7F0E02B7
-			public static int footerView = 2131624631;
+			public static int footerLabel = 2131624631;
 			
 			// aapt resource value: 0x7F0E02B8
-			public static int forgotPasswordButton = 2131624632;
+			public static int footerTitle = 2131624632;
 			
 			// aapt resource value: 0x7F0E02B9
-			public static int formLayout = 2131624633;
+			public static int footerView = 2131624633;
 			
 			// aapt resource value: 0x7F0E02BA
-			public static int formProviderLogo = 2131624634;
+			public static int forgotPasswordButton = 2131624634;
 			
 			// aapt resource value: 0x7F0E02BB
-			public static int formScrollView = 2131624635;
+			public static int formLayout = 2131624635;
 			
 			// aapt resource value: 0x7F0E02BC
-			public static int formSubmitBtn = 2131624636;
+			public static int formProviderLogo = 2131624636;
 			
 			// aapt resource value: 0x7F0E02BD
-			public static int formSubtitle = 2131624637;
+			public static int formScrollView = 2131624637;
 			
 			// aapt resource value: 0x7F0E02BE
-			public static int formTitle = 2131624638;
+			public static int formSubmitBtn = 2131624638;
 			
-			// aapt resource value: 0x7F0E02C2
-			public static int fragFeed = 2131624642;
+			// aapt resource value: 0x7F0E02BF
+			public static int formSubtitle = 2131624639;
 			
-			// aapt resource value: 0x7F0E02C3
-			public static int frag_container = 2131624643;
+			// aapt resource value: 0x7F0E02C0
+			public static int formTitle = 2131624640;
 			
-			// aapt resource value: 0x7F0E02D7
-			public static int frame_card_overlay = 2131624663;
+			// aapt resource value: 0x7F0E02C4
+			public static int fragFeed = 2131624644;
 			
-			// aapt resource value: 0x7F0E02D8
-			public static int frame_image_overlay = 2131624664;
+			// aapt resource value: 0x7F0E02C5
+			public static int frag_container = 2131624645;
 			
 			// aapt resource value: 0x7F0E02D9
-			public static int frame_layout_manage_golfers_layout = 2131624665;
+			public static int frame_card_overlay = 2131624665;
 			
 			// aapt resource value: 0x7F0E02DA
-			public static int friendAddEmailMessage = 2131624666;
+			public static int frame_image_overlay = 2131624666;
 			
 			// aapt resource value: 0x7F0E02DB
-			public static int friendCountLabel = 2131624667;
+			public static int frame_layout_manage_golfers_layout = 2131624667;
 			
 			// aapt resource value: 0x7F0E02DC
-			public static int friendsAdapterRecyclerView = 2131624668;
+			public static int friendAddEmailMessage = 2131624668;
 			
 			// aapt resource value: 0x7F0E02DD
-			public static int friendsAddFriendTitle = 2131624669;
+			public static int friendCountLabel = 2131624669;
 			
 			// aapt resource value: 0x7F0E02DE
-			public static int friendsCacheTournaments = 2131624670;
+			public static int friendsAdapterRecyclerView = 2131624670;
 			
 			// aapt resource value: 0x7F0E02DF
-			public static int friendsrecyclerview = 2131624671;
+			public static int friendsAddFriendTitle = 2131624671;
 			
 			// aapt resource value: 0x7F0E02E0
-			public static int frontValueTextView = 2131624672;
+			public static int friendsCacheTournaments = 2131624672;
+			
+			// aapt resource value: 0x7F0E02E1
+			public static int friendsrecyclerview = 2131624673;
 			
 			// aapt resource value: 0x7F0E02E2
-			public static int fullSelectionBackground = 2131624674;
-			
-			// aapt resource value: 0x7F0E02E3
-			public static int full_name_label = 2131624675;
+			public static int frontValueTextView = 2131624674;
 			
 			// aapt resource value: 0x7F0E02E4
-			public static int gameContainer = 2131624676;
+			public static int fullSelectionBackground = 2131624676;
 			
 			// aapt resource value: 0x7F0E02E5
-			public static int gameImage = 2131624677;
+			public static int full_name_label = 2131624677;
 			
 			// aapt resource value: 0x7F0E02E6
-			public static int gameName = 2131624678;
+			public static int gameContainer = 2131624678;
 			
 			// aapt resource value: 0x7F0E02E7
-			public static int gameSectionTitle = 2131624679;
+			public static int gameImage = 2131624679;
 			
 			// aapt resource value: 0x7F0E02E8
-			public static int game_amount_text_view = 2131624680;
+			public static int gameName = 2131624680;
 			
 			// aapt resource value: 0x7F0E02E9
-			public static int game_name_text_view = 2131624681;
+			public static int gameSectionTitle = 2131624681;
 			
 			// aapt resource value: 0x7F0E02EA
-			public static int genderField = 2131624682;
+			public static int game_amount_text_view = 2131624682;
 			
 			// aapt resource value: 0x7F0E02EB
-			public static int genderFieldLayout = 2131624683;
+			public static int game_name_text_view = 2131624683;
 			
 			// aapt resource value: 0x7F0E02EC
-			public static int genderInput = 2131624684;
+			public static int genderField = 2131624684;
 			
 			// aapt resource value: 0x7F0E02ED
-			public static int genderSelectionButton = 2131624685;
+			public static int genderFieldLayout = 2131624685;
 			
 			// aapt resource value: 0x7F0E02EE
-			public static int genderSpinner = 2131624686;
+			public static int genderInput = 2131624686;
 			
-			// aapt resource value: 0x7F0E02F1
-			public static int gender_label = 2131624689;
+			// aapt resource value: 0x7F0E02EF
+			public static int genderSelectionButton = 2131624687;
 			
-			// aapt resource value: 0x7F0E0309
-			public static int gnImage = 2131624713;
+			// aapt resource value: 0x7F0E02F0
+			public static int genderSpinner = 2131624688;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int golfFrequencyContainerView = 2131624716;
+			// aapt resource value: 0x7F0E02F3
+			public static int gender_label = 2131624691;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int golfFrequencyField = 2131624717;
+			// aapt resource value: 0x7F0E030B
+			public static int gnImage = 2131624715;
 			
 			// aapt resource value: 0x7F0E030E
-			public static int golfFrequencyFieldLayout = 2131624718;
+			public static int golfFrequencyContainerView = 2131624718;
 			
 			// aapt resource value: 0x7F0E030F
-			public static int golfFrequencyLabel = 2131624719;
+			public static int golfFrequencyField = 2131624719;
 			
 			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencySpinner = 2131624720;
+			public static int golfFrequencyFieldLayout = 2131624720;
+			
+			// aapt resource value: 0x7F0E0311
+			public static int golfFrequencyLabel = 2131624721;
 			
 			// aapt resource value: 0x7F0E0312
-			public static int golferUserRecyclerView = 2131624722;
+			public static int golfFrequencySpinner = 2131624722;
 			
-			// aapt resource value: 0x7F0E031E
-			public static int golfersContainer = 2131624734;
+			// aapt resource value: 0x7F0E0314
+			public static int golferUserRecyclerView = 2131624724;
 			
 			// aapt resource value: 0x7F0E0320
-			public static int googlePlacesAttribution = 2131624736;
+			public static int golfersContainer = 2131624736;
 			
-			// aapt resource value: 0x7F0E032A
-			public static int grossValueTextView = 2131624746;
-			
-			// aapt resource value: 0x7F0E032B
-			public static int gross_container = 2131624747;
+			// aapt resource value: 0x7F0E0322
+			public static int googlePlacesAttribution = 2131624738;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int gross_image = 2131624748;
+			public static int grossValueTextView = 2131624748;
 			
 			// aapt resource value: 0x7F0E032D
-			public static int gross_label = 2131624749;
+			public static int gross_container = 2131624749;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int gross_to_par_label = 2131624750;
+			public static int gross_image = 2131624750;
 			
-			// aapt resource value: 0x7F0E0332
-			public static int guestEmailField = 2131624754;
+			// aapt resource value: 0x7F0E032F
+			public static int gross_label = 2131624751;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int guest_description = 2131624755;
+			// aapt resource value: 0x7F0E0330
+			public static int gross_to_par_label = 2131624752;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int guest_description_label = 2131624756;
+			public static int guestEmailField = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int guest_email_edittext = 2131624757;
+			public static int guest_description = 2131624757;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int guest_gender_edittext = 2131624758;
+			public static int guest_description_label = 2131624758;
 			
 			// aapt resource value: 0x7F0E0337
-			public static int guest_last_name_edittext = 2131624759;
+			public static int guest_email_edittext = 2131624759;
 			
 			// aapt resource value: 0x7F0E0338
-			public static int guest_link = 2131624760;
+			public static int guest_gender_edittext = 2131624760;
 			
 			// aapt resource value: 0x7F0E0339
-			public static int guest_name_edittext = 2131624761;
+			public static int guest_last_name_edittext = 2131624761;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int guest_view = 2131624762;
+			public static int guest_link = 2131624762;
 			
 			// aapt resource value: 0x7F0E033B
-			public static int handicapContainer = 2131624763;
+			public static int guest_name_edittext = 2131624763;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int handicapContainerView = 2131624764;
+			public static int guest_view = 2131624764;
 			
 			// aapt resource value: 0x7F0E033D
-			public static int handicapDecreaseValueImage = 2131624765;
+			public static int handicapContainer = 2131624765;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int handicapDecreaseValueView = 2131624766;
+			public static int handicapContainerView = 2131624766;
 			
 			// aapt resource value: 0x7F0E033F
-			public static int handicapEditText = 2131624767;
+			public static int handicapDecreaseValueImage = 2131624767;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int handicapField = 2131624768;
+			public static int handicapDecreaseValueView = 2131624768;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int handicapFieldLayout = 2131624769;
+			public static int handicapEditText = 2131624769;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int handicapIncreaseValueImage = 2131624770;
+			public static int handicapField = 2131624770;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int handicapIncreaseValueView = 2131624771;
+			public static int handicapFieldLayout = 2131624771;
 			
 			// aapt resource value: 0x7F0E0344
-			public static int handicapInput = 2131624772;
+			public static int handicapIncreaseValueImage = 2131624772;
 			
 			// aapt resource value: 0x7F0E0345
-			public static int handicapLabel = 2131624773;
+			public static int handicapIncreaseValueView = 2131624773;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int handicapPercentLabel = 2131624774;
+			public static int handicapInput = 2131624774;
 			
 			// aapt resource value: 0x7F0E0347
-			public static int handicapSeekBar = 2131624775;
+			public static int handicapLabel = 2131624775;
 			
 			// aapt resource value: 0x7F0E0348
-			public static int handicapSlider = 2131624776;
+			public static int handicapPercentLabel = 2131624776;
 			
 			// aapt resource value: 0x7F0E0349
-			public static int handicapStaticLabel = 2131624777;
+			public static int handicapSeekBar = 2131624777;
 			
 			// aapt resource value: 0x7F0E034A
-			public static int handicapSwitch = 2131624778;
+			public static int handicapSlider = 2131624778;
 			
 			// aapt resource value: 0x7F0E034B
-			public static int handicapTitleLabel = 2131624779;
+			public static int handicapStaticLabel = 2131624779;
 			
 			// aapt resource value: 0x7F0E034C
-			public static int handicapValueLabel = 2131624780;
+			public static int handicapSwitch = 2131624780;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int handicapView = 2131624781;
+			public static int handicapTitleLabel = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int handicap_container = 2131624782;
+			public static int handicapValueLabel = 2131624782;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int handicap_layout = 2131624786;
+			// aapt resource value: 0x7F0E034F
+			public static int handicapView = 2131624783;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int handicap_linked_value = 2131624787;
+			// aapt resource value: 0x7F0E0350
+			public static int handicap_container = 2131624784;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int handicap_message = 2131624788;
+			public static int handicap_layout = 2131624788;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int handicap_title = 2131624789;
+			public static int handicap_linked_value = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicap_value = 2131624790;
+			public static int handicap_message = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int handicap_value_container = 2131624791;
+			public static int handicap_title = 2131624791;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int hcp_label = 2131624795;
+			// aapt resource value: 0x7F0E0358
+			public static int handicap_value = 2131624792;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int header = 2131624796;
+			// aapt resource value: 0x7F0E0359
+			public static int handicap_value_container = 2131624793;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int headerText = 2131624797;
+			public static int hcp_label = 2131624797;
+			
+			// aapt resource value: 0x7F0E035E
+			public static int header = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int headerTitle = 2131624799;
+			public static int headerText = 2131624799;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int header_scrollview = 2131624801;
+			public static int headerTitle = 2131624801;
 			
-			// aapt resource value: 0x7F0E0362
-			public static int header_text_view = 2131624802;
+			// aapt resource value: 0x7F0E0363
+			public static int header_scrollview = 2131624803;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int hole_hcp = 2131624825;
-			
-			// aapt resource value: 0x7F0E037A
-			public static int hole_info_label = 2131624826;
+			// aapt resource value: 0x7F0E0364
+			public static int header_text_view = 2131624804;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int hole_number = 2131624827;
+			public static int hole_hcp = 2131624827;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int hole_par = 2131624828;
+			public static int hole_info_label = 2131624828;
+			
+			// aapt resource value: 0x7F0E037D
+			public static int hole_number = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int hole_separator = 2131624830;
+			public static int hole_par = 2131624830;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int homeRowAction = 2131624836;
-			
-			// aapt resource value: 0x7F0E0385
-			public static int homeRowCode = 2131624837;
+			// aapt resource value: 0x7F0E0380
+			public static int hole_separator = 2131624832;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int homeRowDetail = 2131624838;
+			public static int homeRowAction = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int homeRowList = 2131624839;
+			public static int homeRowCode = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int homeRowTitle = 2131624840;
+			public static int homeRowDetail = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int hostingContainer = 2131624841;
+			public static int homeRowList = 2131624841;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int hostingText = 2131624842;
+			public static int homeRowTitle = 2131624842;
 			
-			// aapt resource value: 0x7F0E0390
-			public static int i_imageview = 2131624848;
+			// aapt resource value: 0x7F0E038B
+			public static int hostingContainer = 2131624843;
+			
+			// aapt resource value: 0x7F0E038C
+			public static int hostingText = 2131624844;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int iconImgView = 2131624850;
-			
-			// aapt resource value: 0x7F0E0393
-			public static int icon_image = 2131624851;
+			public static int i_imageview = 2131624850;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			public static int iconImgView = 2131624852;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int imageBackground = 2131624853;
+			public static int icon_image = 2131624853;
 			
 			// aapt resource value: 0x7F0E0396
-			public static int imageContainer = 2131624854;
+			public static int image = 2131624854;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E0397
+			public static int imageBackground = 2131624855;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageViewCount = 2131624861;
+			// aapt resource value: 0x7F0E0398
+			public static int imageContainer = 2131624856;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int imageViewPhoto = 2131624862;
+			// aapt resource value: 0x7F0E039B
+			public static int imageView = 2131624859;
 			
 			// aapt resource value: 0x7F0E039F
-			public static int imageViewRoundType = 2131624863;
+			public static int imageViewCount = 2131624863;
 			
 			// aapt resource value: 0x7F0E03A0
-			public static int imageViewStep = 2131624864;
+			public static int imageViewPhoto = 2131624864;
 			
 			// aapt resource value: 0x7F0E03A1
-			public static int imageViewWhyUseCaddie = 2131624865;
+			public static int imageViewRoundType = 2131624865;
 			
-			// aapt resource value: 0x7F0E03A4
-			public static int image_guest = 2131624868;
+			// aapt resource value: 0x7F0E03A2
+			public static int imageViewStep = 2131624866;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int imgCheck = 2131624869;
+			// aapt resource value: 0x7F0E03A3
+			public static int imageViewWhyUseCaddie = 2131624867;
 			
 			// aapt resource value: 0x7F0E03A6
-			public static int imgClose = 2131624870;
+			public static int image_guest = 2131624870;
 			
 			// aapt resource value: 0x7F0E03A7
-			public static int imgProfile = 2131624871;
+			public static int imgCheck = 2131624871;
+			
+			// aapt resource value: 0x7F0E03A8
+			public static int imgClose = 2131624872;
 			
 			// aapt resource value: 0x7F0E03A9
-			public static int imgStatus = 2131624873;
+			public static int imgProfile = 2131624873;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int inactive_session_cover_view = 2131624886;
+			// aapt resource value: 0x7F0E03AB
+			public static int imgStatus = 2131624875;
 			
-			// aapt resource value: 0x7F0E03B9
-			public static int indexIDEditText = 2131624889;
-			
-			// aapt resource value: 0x7F0E03BA
-			public static int indexIDTextInputLayout = 2131624890;
+			// aapt resource value: 0x7F0E03B8
+			public static int inactive_session_cover_view = 2131624888;
 			
 			// aapt resource value: 0x7F0E03BB
-			public static int indicatorView = 2131624891;
+			public static int indexIDEditText = 2131624891;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int infoText = 2131624894;
+			// aapt resource value: 0x7F0E03BC
+			public static int indexIDTextInputLayout = 2131624892;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int infoTitleLabel = 2131624895;
+			// aapt resource value: 0x7F0E03BD
+			public static int indicatorView = 2131624893;
 			
 			// aapt resource value: 0x7F0E03C0
-			public static int infoValueText = 2131624896;
+			public static int infoText = 2131624896;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int initials = 2131624902;
+			// aapt resource value: 0x7F0E03C1
+			public static int infoTitleLabel = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int initialsView = 2131624903;
+			// aapt resource value: 0x7F0E03C2
+			public static int infoValueText = 2131624898;
 			
 			// aapt resource value: 0x7F0E03C8
-			public static int initials_view = 2131624904;
+			public static int initials = 2131624904;
 			
-			// aapt resource value: 0x7F0E03CD
-			public static int introScreenImg = 2131624909;
+			// aapt resource value: 0x7F0E03C9
+			public static int initialsView = 2131624905;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int introScreenStartBg = 2131624910;
+			// aapt resource value: 0x7F0E03CA
+			public static int initials_view = 2131624906;
+			
+			// aapt resource value: 0x7F0E03CF
+			public static int introScreenImg = 2131624911;
 			
 			// aapt resource value: 0x7F0E03D0
-			public static int invitationLabel = 2131624912;
-			
-			// aapt resource value: 0x7F0E03D1
-			public static int inviteAddress = 2131624913;
+			public static int introScreenStartBg = 2131624912;
 			
 			// aapt resource value: 0x7F0E03D2
-			public static int inviteDescriptionTextView = 2131624914;
+			public static int invitationLabel = 2131624914;
 			
 			// aapt resource value: 0x7F0E03D3
-			public static int inviteGolfers = 2131624915;
+			public static int inviteAddress = 2131624915;
 			
 			// aapt resource value: 0x7F0E03D4
-			public static int inviteImage = 2131624916;
+			public static int inviteDescriptionTextView = 2131624916;
 			
 			// aapt resource value: 0x7F0E03D5
-			public static int inviteInitials = 2131624917;
+			public static int inviteGolfers = 2131624917;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int inviteLayout = 2131624918;
+			public static int inviteImage = 2131624918;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int inviteTextView = 2131624919;
+			public static int inviteInitials = 2131624919;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int inviteTime = 2131624920;
+			public static int inviteLayout = 2131624920;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int inviteeListContainer = 2131624924;
+			// aapt resource value: 0x7F0E03D9
+			public static int inviteTextView = 2131624921;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int inviterLayout = 2131624925;
+			// aapt resource value: 0x7F0E03DA
+			public static int inviteTime = 2131624922;
 			
 			// aapt resource value: 0x7F0E03DE
-			public static int invitesContainer = 2131624926;
+			public static int inviteeListContainer = 2131624926;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int is_accepted_sw = 2131624929;
+			// aapt resource value: 0x7F0E03DF
+			public static int inviterLayout = 2131624927;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int itemIcon = 2131624930;
+			// aapt resource value: 0x7F0E03E0
+			public static int invitesContainer = 2131624928;
 			
-			// aapt resource value: 0x7F0E03E5
-			public static int itemText = 2131624933;
+			// aapt resource value: 0x7F0E03E3
+			public static int is_accepted_sw = 2131624931;
+			
+			// aapt resource value: 0x7F0E03E4
+			public static int itemIcon = 2131624932;
 			
 			// aapt resource value: 0x7F0E03E7
-			public static int item_image = 2131624935;
+			public static int itemText = 2131624935;
 			
-			// aapt resource value: 0x7F0E03F3
-			public static int itemsContainer = 2131624947;
-			
-			// aapt resource value: 0x7F0E03F4
-			public static int items_container = 2131624948;
+			// aapt resource value: 0x7F0E03E9
+			public static int item_image = 2131624937;
 			
 			// aapt resource value: 0x7F0E03F5
-			public static int items_container_view = 2131624949;
+			public static int itemsContainer = 2131624949;
 			
 			// aapt resource value: 0x7F0E03F6
-			public static int iv_game_icon = 2131624950;
+			public static int items_container = 2131624950;
 			
 			// aapt resource value: 0x7F0E03F7
-			public static int iv_more_info_icon = 2131624951;
+			public static int items_container_view = 2131624951;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int iv_player_Status = 2131624954;
+			// aapt resource value: 0x7F0E03F8
+			public static int iv_game_icon = 2131624952;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int iv_player_image = 2131624955;
+			// aapt resource value: 0x7F0E03F9
+			public static int iv_more_info_icon = 2131624953;
 			
 			// aapt resource value: 0x7F0E03FC
-			public static int iv_restaurantimage = 2131624956;
+			public static int iv_player_Status = 2131624956;
+			
+			// aapt resource value: 0x7F0E03FD
+			public static int iv_player_image = 2131624957;
 			
 			// aapt resource value: 0x7F0E03FE
-			public static int iv_userPhoto = 2131624958;
+			public static int iv_restaurantimage = 2131624958;
 			
 			// aapt resource value: 0x7F0E0400
-			public static int join_round_btn = 2131624960;
-			
-			// aapt resource value: 0x7F0E0401
-			public static int join_round_layout = 2131624961;
+			public static int iv_userPhoto = 2131624960;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int keyIcon = 2131624962;
+			public static int join_round_btn = 2131624962;
 			
 			// aapt resource value: 0x7F0E0403
-			public static int keyText = 2131624963;
+			public static int join_round_layout = 2131624963;
+			
+			// aapt resource value: 0x7F0E0404
+			public static int keyIcon = 2131624964;
 			
 			// aapt resource value: 0x7F0E0405
-			public static int label1 = 2131624965;
-			
-			// aapt resource value: 0x7F0E0406
-			public static int label2 = 2131624966;
+			public static int keyText = 2131624965;
 			
 			// aapt resource value: 0x7F0E0407
-			public static int label3 = 2131624967;
+			public static int label1 = 2131624967;
 			
 			// aapt resource value: 0x7F0E0408
-			public static int label4 = 2131624968;
+			public static int label2 = 2131624968;
 			
 			// aapt resource value: 0x7F0E0409
-			public static int labelDescription = 2131624969;
+			public static int label3 = 2131624969;
 			
 			// aapt resource value: 0x7F0E040A
-			public static int labelDetail = 2131624970;
+			public static int label4 = 2131624970;
+			
+			// aapt resource value: 0x7F0E040B
+			public static int labelDescription = 2131624971;
 			
 			// aapt resource value: 0x7F0E040C
-			public static int labelPoweredBy = 2131624972;
+			public static int labelDetail = 2131624972;
 			
 			// aapt resource value: 0x7F0E040E
-			public static int labelTitle = 2131624974;
+			public static int labelPoweredBy = 2131624974;
 			
 			// aapt resource value: 0x7F0E0410
-			public static int label_action_info = 2131624976;
-			
-			// aapt resource value: 0x7F0E0411
-			public static int label_current_hole = 2131624977;
+			public static int labelTitle = 2131624976;
 			
 			// aapt resource value: 0x7F0E0412
-			public static int label_distance_unit = 2131624978;
+			public static int label_action_info = 2131624978;
 			
 			// aapt resource value: 0x7F0E0413
-			public static int label_distance_value = 2131624979;
+			public static int label_current_hole = 2131624979;
 			
 			// aapt resource value: 0x7F0E0414
-			public static int label_hole_handicap = 2131624980;
+			public static int label_distance_unit = 2131624980;
 			
 			// aapt resource value: 0x7F0E0415
-			public static int label_hole_par = 2131624981;
+			public static int label_distance_value = 2131624981;
+			
+			// aapt resource value: 0x7F0E0416
+			public static int label_hole_handicap = 2131624982;
 			
 			// aapt resource value: 0x7F0E0417
-			public static int label_out = 2131624983;
-			
-			// aapt resource value: 0x7F0E0418
-			public static int label_subtitle = 2131624984;
+			public static int label_hole_par = 2131624983;
 			
 			// aapt resource value: 0x7F0E0419
-			public static int label_title = 2131624985;
+			public static int label_out = 2131624985;
 			
 			// aapt resource value: 0x7F0E041A
-			public static int label_value1 = 2131624986;
+			public static int label_subtitle = 2131624986;
 			
 			// aapt resource value: 0x7F0E041B
-			public static int label_value2 = 2131624987;
+			public static int label_title = 2131624987;
 			
 			// aapt resource value: 0x7F0E041C
-			public static int label_value3 = 2131624988;
+			public static int label_value1 = 2131624988;
 			
 			// aapt resource value: 0x7F0E041D
-			public static int label_value4 = 2131624989;
+			public static int label_value2 = 2131624989;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int lastNameEd = 2131624992;
+			// aapt resource value: 0x7F0E041E
+			public static int label_value3 = 2131624990;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int lastNameEditText = 2131624993;
+			// aapt resource value: 0x7F0E041F
+			public static int label_value4 = 2131624991;
 			
 			// aapt resource value: 0x7F0E0422
-			public static int lastNameField = 2131624994;
+			public static int lastNameEd = 2131624994;
 			
 			// aapt resource value: 0x7F0E0423
-			public static int lastNameFieldLayout = 2131624995;
+			public static int lastNameEditText = 2131624995;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int last_name_label = 2131624998;
+			// aapt resource value: 0x7F0E0424
+			public static int lastNameField = 2131624996;
+			
+			// aapt resource value: 0x7F0E0425
+			public static int lastNameFieldLayout = 2131624997;
 			
 			// aapt resource value: 0x7F0E0428
-			public static int leaderboard_button = 2131625000;
+			public static int last_name_label = 2131625000;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int leaderboard_view = 2131625001;
+			// aapt resource value: 0x7F0E042A
+			public static int leaderboard_button = 2131625002;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int linearLayout = 2131625007;
+			// aapt resource value: 0x7F0E042B
+			public static int leaderboard_view = 2131625003;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int linearLayoutUserPhotoContainer = 2131625008;
+			// aapt resource value: 0x7F0E0431
+			public static int linearLayout = 2131625009;
 			
 			// aapt resource value: 0x7F0E0432
-			public static int link = 2131625010;
+			public static int linearLayoutUserPhotoContainer = 2131625010;
 			
 			// aapt resource value: 0x7F0E0434
-			public static int linked_handicap_layout = 2131625012;
+			public static int link = 2131625012;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int linked_handicap_text = 2131625013;
+			// aapt resource value: 0x7F0E0436
+			public static int linked_handicap_layout = 2131625014;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int ll_star_container = 2131625018;
+			// aapt resource value: 0x7F0E0437
+			public static int linked_handicap_text = 2131625015;
 			
 			// aapt resource value: 0x7F0E043C
-			public static int loading = 2131625020;
+			public static int ll_star_container = 2131625020;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int loadingAnimationView = 2131625021;
+			// aapt resource value: 0x7F0E043E
+			public static int loading = 2131625022;
 			
 			// aapt resource value: 0x7F0E043F
-			public static int loadingFullScreen = 2131625023;
+			public static int loadingAnimationView = 2131625023;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int locationLabel = 2131625027;
-			
-			// aapt resource value: 0x7F0E0444
-			public static int locationProfile = 2131625028;
+			// aapt resource value: 0x7F0E0441
+			public static int loadingFullScreen = 2131625025;
 			
 			// aapt resource value: 0x7F0E0445
-			public static int logInBtn = 2131625029;
+			public static int locationLabel = 2131625029;
 			
 			// aapt resource value: 0x7F0E0446
-			public static int loginBenefitsLabel = 2131625030;
+			public static int locationProfile = 2131625030;
 			
 			// aapt resource value: 0x7F0E0447
-			public static int loginButton = 2131625031;
+			public static int logInBtn = 2131625031;
 			
 			// aapt resource value: 0x7F0E0448
-			public static int loginEmailEditText = 2131625032;
+			public static int loginBenefitsLabel = 2131625032;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int loginPasswordEditText = 2131625033;
+			public static int loginButton = 2131625033;
 			
 			// aapt resource value: 0x7F0E044A
-			public static int loginTitleTextView = 2131625034;
+			public static int loginEmailEditText = 2131625034;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int login_btn = 2131625035;
+			public static int loginPasswordEditText = 2131625035;
 			
 			// aapt resource value: 0x7F0E044C
-			public static int logsRecyclerView = 2131625036;
+			public static int loginTitleTextView = 2131625036;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int m_round_review_elrelix = 2131625044;
+			// aapt resource value: 0x7F0E044D
+			public static int login_btn = 2131625037;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int m_select_side_game_bottom_text_view = 2131625045;
+			// aapt resource value: 0x7F0E044E
+			public static int logsRecyclerView = 2131625038;
 			
 			// aapt resource value: 0x7F0E0456
-			public static int m_select_side_game_bottom_text_view2 = 2131625046;
+			public static int m_round_review_elrelix = 2131625046;
 			
 			// aapt resource value: 0x7F0E0457
-			public static int mailTextView = 2131625047;
+			public static int m_select_side_game_bottom_text_view = 2131625047;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main_action = 2131625052;
+			// aapt resource value: 0x7F0E0458
+			public static int m_select_side_game_bottom_text_view2 = 2131625048;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int main_layout = 2131625053;
+			// aapt resource value: 0x7F0E0459
+			public static int mailTextView = 2131625049;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int map_container = 2131625058;
+			// aapt resource value: 0x7F0E045E
+			public static int main_action = 2131625054;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E045F
+			public static int main_layout = 2131625055;
 			
-			// aapt resource value: 0x7F0E047C
-			public static int messageButton = 2131625084;
+			// aapt resource value: 0x7F0E0464
+			public static int map_container = 2131625060;
 			
 			// aapt resource value: 0x7F0E047D
-			public static int messageDescriptionTextView = 2131625085;
+			public static int message = 2131625085;
+			
+			// aapt resource value: 0x7F0E047E
+			public static int messageButton = 2131625086;
 			
 			// aapt resource value: 0x7F0E047F
-			public static int messageTitleTextView = 2131625087;
+			public static int messageDescriptionTextView = 2131625087;
 			
 			// aapt resource value: 0x7F0E0481
-			public static int message_error_label = 2131625089;
+			public static int messageTitleTextView = 2131625089;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int modifyRound_addGamesBtn = 2131625092;
-			
-			// aapt resource value: 0x7F0E0485
-			public static int modifyRound_confirmBtn = 2131625093;
+			// aapt resource value: 0x7F0E0483
+			public static int message_error_label = 2131625091;
 			
 			// aapt resource value: 0x7F0E0486
-			public static int modifyRound_gamesChallengesBtn = 2131625094;
+			public static int modifyRound_addGamesBtn = 2131625094;
 			
 			// aapt resource value: 0x7F0E0487
-			public static int modifyRound_golfersBtn = 2131625095;
+			public static int modifyRound_confirmBtn = 2131625095;
 			
 			// aapt resource value: 0x7F0E0488
-			public static int modifyRound_privateCheckbox = 2131625096;
+			public static int modifyRound_gamesChallengesBtn = 2131625096;
 			
 			// aapt resource value: 0x7F0E0489
-			public static int modifyRound_privateContainer = 2131625097;
+			public static int modifyRound_golfersBtn = 2131625097;
 			
 			// aapt resource value: 0x7F0E048A
-			public static int modifyRound_privateDescription = 2131625098;
+			public static int modifyRound_privateCheckbox = 2131625098;
 			
 			// aapt resource value: 0x7F0E048B
-			public static int modifyRound_privateLockImage = 2131625099;
+			public static int modifyRound_privateContainer = 2131625099;
 			
 			// aapt resource value: 0x7F0E048C
-			public static int modifyRound_privateTitle = 2131625100;
+			public static int modifyRound_privateDescription = 2131625100;
 			
 			// aapt resource value: 0x7F0E048D
-			public static int modifyRound_publicCheckbox = 2131625101;
+			public static int modifyRound_privateLockImage = 2131625101;
 			
 			// aapt resource value: 0x7F0E048E
-			public static int modifyRound_publicContainer = 2131625102;
+			public static int modifyRound_privateTitle = 2131625102;
 			
 			// aapt resource value: 0x7F0E048F
-			public static int modifyRound_publicDescription = 2131625103;
+			public static int modifyRound_publicCheckbox = 2131625103;
 			
 			// aapt resource value: 0x7F0E0490
-			public static int modifyRound_publicLockImage = 2131625104;
+			public static int modifyRound_publicContainer = 2131625104;
 			
 			// aapt resource value: 0x7F0E0491
-			public static int modifyRound_publicTitle = 2131625105;
+			public static int modifyRound_publicDescription = 2131625105;
 			
 			// aapt resource value: 0x7F0E0492
-			public static int modifyRound_toggleGroup = 2131625106;
+			public static int modifyRound_publicLockImage = 2131625106;
 			
 			// aapt resource value: 0x7F0E0493
-			public static int modifyRound_viewPager = 2131625107;
+			public static int modifyRound_publicTitle = 2131625107;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int myCompLabel = 2131625113;
+			// aapt resource value: 0x7F0E0494
+			public static int modifyRound_toggleGroup = 2131625108;
+			
+			// aapt resource value: 0x7F0E0495
+			public static int modifyRound_viewPager = 2131625109;
 			
 			// aapt resource value: 0x7F0E049B
-			public static int name = 2131625115;
-			
-			// aapt resource value: 0x7F0E049C
-			public static int nameLabel = 2131625116;
+			public static int myCompLabel = 2131625115;
 			
 			// aapt resource value: 0x7F0E049D
-			public static int nameProfile = 2131625117;
+			public static int name = 2131625117;
 			
 			// aapt resource value: 0x7F0E049E
-			public static int nameText = 2131625118;
+			public static int nameLabel = 2131625118;
 			
 			// aapt resource value: 0x7F0E049F
-			public static int nameTextLabel = 2131625119;
+			public static int nameProfile = 2131625119;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int name_label = 2131625122;
+			// aapt resource value: 0x7F0E04A0
+			public static int nameText = 2131625120;
+			
+			// aapt resource value: 0x7F0E04A1
+			public static int nameTextLabel = 2131625121;
 			
 			// aapt resource value: 0x7F0E04A4
-			public static int navigation_bar = 2131625124;
-			
-			// aapt resource value: 0x7F0E04A5
-			public static int navigation_bar_left_button = 2131625125;
+			public static int name_label = 2131625124;
 			
 			// aapt resource value: 0x7F0E04A6
-			public static int navigation_bar_right_button = 2131625126;
+			public static int navigation_bar = 2131625126;
 			
 			// aapt resource value: 0x7F0E04A7
-			public static int navigation_bar_title_button = 2131625127;
+			public static int navigation_bar_left_button = 2131625127;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int netValueTextView = 2131625130;
+			// aapt resource value: 0x7F0E04A8
+			public static int navigation_bar_right_button = 2131625128;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int net_container = 2131625131;
+			// aapt resource value: 0x7F0E04A9
+			public static int navigation_bar_title_button = 2131625129;
 			
 			// aapt resource value: 0x7F0E04AC
-			public static int net_image = 2131625132;
+			public static int netValueTextView = 2131625132;
 			
 			// aapt resource value: 0x7F0E04AD
-			public static int net_label = 2131625133;
+			public static int net_container = 2131625133;
 			
 			// aapt resource value: 0x7F0E04AE
-			public static int net_to_par_container_view = 2131625134;
+			public static int net_image = 2131625134;
 			
 			// aapt resource value: 0x7F0E04AF
-			public static int net_to_par_label = 2131625135;
+			public static int net_label = 2131625135;
 			
 			// aapt resource value: 0x7F0E04B0
-			public static int network_image_view_current_url = 2131625136;
+			public static int net_to_par_container_view = 2131625136;
 			
 			// aapt resource value: 0x7F0E04B1
-			public static int network_image_view_loading_url = 2131625137;
+			public static int net_to_par_label = 2131625137;
 			
 			// aapt resource value: 0x7F0E04B2
-			public static int newBadge = 2131625138;
+			public static int network_image_view_current_url = 2131625138;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int notice_text_view = 2131625145;
+			// aapt resource value: 0x7F0E04B3
+			public static int network_image_view_loading_url = 2131625139;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int openHomepageBtn = 2131625154;
+			// aapt resource value: 0x7F0E04B4
+			public static int newBadge = 2131625140;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int optin_desc = 2131625155;
+			// aapt resource value: 0x7F0E04BB
+			public static int notice_text_view = 2131625147;
 			
 			// aapt resource value: 0x7F0E04C4
-			public static int optin_header = 2131625156;
+			public static int openHomepageBtn = 2131625156;
 			
 			// aapt resource value: 0x7F0E04C5
-			public static int optin_sub_header = 2131625157;
+			public static int optin_desc = 2131625157;
 			
 			// aapt resource value: 0x7F0E04C6
-			public static int optin_switch = 2131625158;
+			public static int optin_header = 2131625158;
+			
+			// aapt resource value: 0x7F0E04C7
+			public static int optin_sub_header = 2131625159;
 			
 			// aapt resource value: 0x7F0E04C8
-			public static int option1 = 2131625160;
-			
-			// aapt resource value: 0x7F0E04C9
-			public static int option2 = 2131625161;
+			public static int optin_switch = 2131625160;
 			
 			// aapt resource value: 0x7F0E04CA
-			public static int option3 = 2131625162;
+			public static int option1 = 2131625162;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int order_img = 2131625168;
+			// aapt resource value: 0x7F0E04CB
+			public static int option2 = 2131625163;
 			
-			// aapt resource value: 0x7F0E04D5
-			public static int outerCardView = 2131625173;
+			// aapt resource value: 0x7F0E04CC
+			public static int option3 = 2131625164;
+			
+			// aapt resource value: 0x7F0E04D2
+			public static int order_img = 2131625170;
 			
 			// aapt resource value: 0x7F0E04D7
-			public static int overflowMenu = 2131625175;
+			public static int outerCardView = 2131625175;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int parentFrameLayout = 2131625186;
+			// aapt resource value: 0x7F0E04D9
+			public static int overflowMenu = 2131625177;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int passwordEd = 2131625193;
-			
-			// aapt resource value: 0x7F0E04EA
-			public static int passwordRecoveryEmailEditText = 2131625194;
+			// aapt resource value: 0x7F0E04E4
+			public static int parentFrameLayout = 2131625188;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int passwordRecoverySendButton = 2131625195;
+			public static int passwordEd = 2131625195;
 			
 			// aapt resource value: 0x7F0E04EC
-			public static int passwordRecoverySubTitleTextView = 2131625196;
+			public static int passwordRecoveryEmailEditText = 2131625196;
 			
 			// aapt resource value: 0x7F0E04ED
-			public static int passwordRecoveryTitleTextView = 2131625197;
+			public static int passwordRecoverySendButton = 2131625197;
 			
 			// aapt resource value: 0x7F0E04EE
-			public static int password_ed = 2131625198;
+			public static int passwordRecoverySubTitleTextView = 2131625198;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int payout_description_label = 2131625218;
+			// aapt resource value: 0x7F0E04EF
+			public static int passwordRecoveryTitleTextView = 2131625199;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int payouts_recyclerView = 2131625219;
+			// aapt resource value: 0x7F0E04F0
+			public static int password_ed = 2131625200;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int pb_editPhoto = 2131625220;
+			public static int payoutAmountTextView = 2131625220;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int penalties_picker = 2131625234;
+			// aapt resource value: 0x7F0E0505
+			public static int payoutEmptyTextView = 2131625221;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int pendingLayout = 2131625235;
+			// aapt resource value: 0x7F0E0506
+			public static int payoutHeaderTextView = 2131625222;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int pendingTag = 2131625236;
+			// aapt resource value: 0x7F0E0507
+			public static int payoutNameTextView = 2131625223;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int pendingTextView = 2131625237;
+			// aapt resource value: 0x7F0E0508
+			public static int payoutPendingBodyTextView = 2131625224;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int pending_layout = 2131625238;
+			// aapt resource value: 0x7F0E0509
+			public static int payoutPendingHeaderTextView = 2131625225;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int phoneNumberEd = 2131625241;
+			// aapt resource value: 0x7F0E050A
+			public static int payout_description_label = 2131625226;
+			
+			// aapt resource value: 0x7F0E050B
+			public static int payouts_recyclerView = 2131625227;
+			
+			// aapt resource value: 0x7F0E050C
+			public static int pb_editPhoto = 2131625228;
 			
 			// aapt resource value: 0x7F0E051A
-			public static int phoneNumberField = 2131625242;
+			public static int penalties_picker = 2131625242;
 			
 			// aapt resource value: 0x7F0E051B
-			public static int phoneNumberFieldLayout = 2131625243;
+			public static int pendingLayout = 2131625243;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phone_number_ed = 2131625247;
+			// aapt resource value: 0x7F0E051C
+			public static int pendingTag = 2131625244;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phone_number_il = 2131625248;
+			// aapt resource value: 0x7F0E051D
+			public static int pendingTextView = 2131625245;
+			
+			// aapt resource value: 0x7F0E051E
+			public static int pending_layout = 2131625246;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int photo_description = 2131625249;
+			public static int phoneNumberEd = 2131625249;
 			
 			// aapt resource value: 0x7F0E0522
-			public static int photo_subTitle = 2131625250;
+			public static int phoneNumberField = 2131625250;
 			
 			// aapt resource value: 0x7F0E0523
-			public static int photo_subtitle = 2131625251;
+			public static int phoneNumberFieldLayout = 2131625251;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int photo_title = 2131625252;
+			// aapt resource value: 0x7F0E0527
+			public static int phone_number_ed = 2131625255;
+			
+			// aapt resource value: 0x7F0E0528
+			public static int phone_number_il = 2131625256;
 			
 			// aapt resource value: 0x7F0E0529
-			public static int placeholderImageView = 2131625257;
+			public static int photo_description = 2131625257;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int playStyleContainerView = 2131625258;
+			public static int photo_subTitle = 2131625258;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int playStyleOptionTextView = 2131625259;
+			public static int photo_subtitle = 2131625259;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int playStyleOptionsView = 2131625260;
-			
-			// aapt resource value: 0x7F0E052D
-			public static int playerImage = 2131625261;
-			
-			// aapt resource value: 0x7F0E052E
-			public static int playerImageView = 2131625262;
-			
-			// aapt resource value: 0x7F0E0530
-			public static int playerNameLabel = 2131625264;
+			public static int photo_title = 2131625260;
 			
 			// aapt resource value: 0x7F0E0531
-			public static int playerNameTextView = 2131625265;
+			public static int placeholderImageView = 2131625265;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int player_header_label = 2131625266;
+			public static int playStyleContainerView = 2131625266;
+			
+			// aapt resource value: 0x7F0E0533
+			public static int playStyleOptionTextView = 2131625267;
+			
+			// aapt resource value: 0x7F0E0534
+			public static int playStyleOptionsView = 2131625268;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int playersText = 2131625269;
+			public static int playerImage = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int players_container_view = 2131625270;
-			
-			// aapt resource value: 0x7F0E0537
-			public static int players_scrollview = 2131625271;
+			public static int playerImageView = 2131625270;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int playingWithFavorite = 2131625272;
+			public static int playerNameLabel = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int plusSwitch = 2131625273;
+			public static int playerNameTextView = 2131625273;
 			
 			// aapt resource value: 0x7F0E053A
-			public static int plus_handicap_radio = 2131625274;
-			
-			// aapt resource value: 0x7F0E053B
-			public static int plus_handicap_symbol = 2131625275;
-			
-			// aapt resource value: 0x7F0E053C
-			public static int plus_handicap_title = 2131625276;
+			public static int player_header_label = 2131625274;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int png_defaultProfile = 2131625277;
+			public static int playersText = 2131625277;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int point_container = 2131625278;
+			public static int players_container_view = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int point_image = 2131625279;
+			public static int players_scrollview = 2131625279;
 			
 			// aapt resource value: 0x7F0E0540
-			public static int point_label = 2131625280;
+			public static int playingWithFavorite = 2131625280;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int popupSubtitleLabel = 2131625290;
+			// aapt resource value: 0x7F0E0541
+			public static int plusSwitch = 2131625281;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int pos_header_label = 2131625291;
+			// aapt resource value: 0x7F0E0542
+			public static int plus_handicap_radio = 2131625282;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int positionTextView = 2131625292;
+			// aapt resource value: 0x7F0E0543
+			public static int plus_handicap_symbol = 2131625283;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int position_container = 2131625293;
+			// aapt resource value: 0x7F0E0544
+			public static int plus_handicap_title = 2131625284;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int position_label = 2131625294;
+			// aapt resource value: 0x7F0E0545
+			public static int png_defaultProfile = 2131625285;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int positioningView = 2131625295;
+			// aapt resource value: 0x7F0E0546
+			public static int point_container = 2131625286;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int postBtn = 2131625296;
+			// aapt resource value: 0x7F0E0547
+			public static int point_image = 2131625287;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int postalCodeField = 2131625297;
+			// aapt resource value: 0x7F0E0548
+			public static int point_label = 2131625288;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int postalCodeFieldLayout = 2131625298;
+			public static int popupSubtitleLabel = 2131625298;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int primaryActionButton = 2131625311;
+			// aapt resource value: 0x7F0E0553
+			public static int pos_header_label = 2131625299;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int primaryBtn = 2131625312;
+			// aapt resource value: 0x7F0E0554
+			public static int positionTextView = 2131625300;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int primaryImage = 2131625314;
+			// aapt resource value: 0x7F0E0555
+			public static int position_container = 2131625301;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int primaryImg = 2131625315;
+			// aapt resource value: 0x7F0E0556
+			public static int position_label = 2131625302;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int primary_action_button = 2131625317;
+			// aapt resource value: 0x7F0E0557
+			public static int positioningView = 2131625303;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int primary_btn = 2131625318;
+			// aapt resource value: 0x7F0E0558
+			public static int postBtn = 2131625304;
+			
+			// aapt resource value: 0x7F0E0559
+			public static int postalCodeField = 2131625305;
+			
+			// aapt resource value: 0x7F0E055A
+			public static int postalCodeFieldLayout = 2131625306;
+			
+			// aapt resource value: 0x7F0E0567
+			public static int primaryActionButton = 2131625319;
 			
 			// aapt resource value: 0x7F0E0568
-			public static int privacy_green_check = 2131625320;
-			
-			// aapt resource value: 0x7F0E0569
-			public static int privacy_loading = 2131625321;
+			public static int primaryBtn = 2131625320;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int privacy_settings_description = 2131625322;
+			public static int primaryImage = 2131625322;
 			
 			// aapt resource value: 0x7F0E056B
-			public static int privacy_settings_recyclerView = 2131625323;
-			
-			// aapt resource value: 0x7F0E056C
-			public static int privacy_settings_value = 2131625324;
+			public static int primaryImg = 2131625323;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int privacy_settings_value_description = 2131625325;
+			public static int primary_action_button = 2131625325;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_values_recycler_view = 2131625326;
+			public static int primary_btn = 2131625326;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int privacy_toolbar = 2131625327;
+			// aapt resource value: 0x7F0E0570
+			public static int privacy_green_check = 2131625328;
+			
+			// aapt resource value: 0x7F0E0571
+			public static int privacy_loading = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int profileActionButton = 2131625330;
+			public static int privacy_settings_description = 2131625330;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int profile_badge_container = 2131625331;
+			public static int privacy_settings_recyclerView = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int profile_image = 2131625332;
+			public static int privacy_settings_value = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int profile_img = 2131625333;
+			public static int privacy_settings_value_description = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int profile_initials_view = 2131625334;
+			public static int privacy_settings_values_recycler_view = 2131625334;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int promptLayout = 2131625361;
+			// aapt resource value: 0x7F0E0577
+			public static int privacy_toolbar = 2131625335;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int promptText = 2131625362;
+			// aapt resource value: 0x7F0E057A
+			public static int profileActionButton = 2131625338;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int providerLogo = 2131625363;
+			// aapt resource value: 0x7F0E057B
+			public static int profile_badge_container = 2131625339;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int publicBtn = 2131625364;
+			// aapt resource value: 0x7F0E057C
+			public static int profile_image = 2131625340;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int purchaseHandicapIndexImage = 2131625366;
+			// aapt resource value: 0x7F0E057D
+			public static int profile_img = 2131625341;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int purchase_handicap_index = 2131625368;
+			// aapt resource value: 0x7F0E057E
+			public static int profile_initials_view = 2131625342;
+			
+			// aapt resource value: 0x7F0E0599
+			public static int promptLayout = 2131625369;
+			
+			// aapt resource value: 0x7F0E059A
+			public static int promptText = 2131625370;
+			
+			// aapt resource value: 0x7F0E059B
+			public static int providerLogo = 2131625371;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int putts_picker = 2131625372;
+			public static int publicBtn = 2131625372;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int quick_back = 2131625375;
+			// aapt resource value: 0x7F0E059E
+			public static int purchaseHandicapIndexImage = 2131625374;
 			
 			// aapt resource value: 0x7F0E05A0
-			public static int quick_done = 2131625376;
-			
-			// aapt resource value: 0x7F0E05A1
-			public static int quick_next = 2131625377;
-			
-			// aapt resource value: 0x7F0E05A2
-			public static int quick_num_0_btn = 2131625378;
-			
-			// aapt resource value: 0x7F0E05A3
-			public static int quick_num_1_btn = 2131625379;
+			public static int purchase_handicap_index = 2131625376;
 			
 			// aapt resource value: 0x7F0E05A4
-			public static int quick_num_2_btn = 2131625380;
-			
-			// aapt resource value: 0x7F0E05A5
-			public static int quick_num_3_btn = 2131625381;
-			
-			// aapt resource value: 0x7F0E05A6
-			public static int quick_num_4_btn = 2131625382;
+			public static int putts_picker = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int quick_num_5_btn = 2131625383;
+			public static int quick_back = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int quick_num_6_btn = 2131625384;
+			public static int quick_done = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int quick_num_7_btn = 2131625385;
+			public static int quick_next = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int quick_num_8_btn = 2131625386;
+			public static int quick_num_0_btn = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int quick_num_9_btn = 2131625387;
+			public static int quick_num_1_btn = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int rangeText = 2131625388;
+			public static int quick_num_2_btn = 2131625388;
+			
+			// aapt resource value: 0x7F0E05AD
+			public static int quick_num_3_btn = 2131625389;
+			
+			// aapt resource value: 0x7F0E05AE
+			public static int quick_num_4_btn = 2131625390;
+			
+			// aapt resource value: 0x7F0E05AF
+			public static int quick_num_5_btn = 2131625391;
+			
+			// aapt resource value: 0x7F0E05B0
+			public static int quick_num_6_btn = 2131625392;
+			
+			// aapt resource value: 0x7F0E05B1
+			public static int quick_num_7_btn = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int ratingBar = 2131625394;
+			public static int quick_num_8_btn = 2131625394;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int rb_star = 2131625400;
+			// aapt resource value: 0x7F0E05B3
+			public static int quick_num_9_btn = 2131625395;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int recycler = 2131625412;
+			// aapt resource value: 0x7F0E05B4
+			public static int rangeText = 2131625396;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E05BA
+			public static int ratingBar = 2131625402;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerView_scores = 2131625415;
+			// aapt resource value: 0x7F0E05C0
+			public static int rb_star = 2131625408;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int recyclerView_side_games = 2131625416;
+			// aapt resource value: 0x7F0E05CC
+			public static int recycler = 2131625420;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recycler_view = 2131625417;
+			// aapt resource value: 0x7F0E05CD
+			public static int recyclerView = 2131625421;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerview = 2131625419;
+			// aapt resource value: 0x7F0E05CF
+			public static int recyclerView_challenges = 2131625423;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int regionHeader = 2131625430;
+			// aapt resource value: 0x7F0E05D0
+			public static int recyclerView_scores = 2131625424;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int requestTag = 2131625435;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView_side_games = 2131625425;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int resetPassword = 2131625440;
+			// aapt resource value: 0x7F0E05D2
+			public static int recycler_view = 2131625426;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int reset_map_button = 2131625442;
+			// aapt resource value: 0x7F0E05D4
+			public static int recyclerview = 2131625428;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int review_challenges_rv = 2131625448;
+			// aapt resource value: 0x7F0E05DF
+			public static int regionHeader = 2131625439;
+			
+			// aapt resource value: 0x7F0E05E4
+			public static int requestTag = 2131625444;
 			
 			// aapt resource value: 0x7F0E05E9
-			public static int review_invite_layout = 2131625449;
+			public static int resetPassword = 2131625449;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int right_overlay_view = 2131625469;
+			// aapt resource value: 0x7F0E05EB
+			public static int reset_map_button = 2131625451;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int root_view = 2131625471;
+			// aapt resource value: 0x7F0E05F1
+			public static int review_challenges_rv = 2131625457;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int roundDescription = 2131625472;
-			
-			// aapt resource value: 0x7F0E0601
-			public static int roundDetail = 2131625473;
-			
-			// aapt resource value: 0x7F0E0602
-			public static int roundPlayCountLabel = 2131625474;
-			
-			// aapt resource value: 0x7F0E0603
-			public static int roundTitle = 2131625475;
-			
-			// aapt resource value: 0x7F0E0604
-			public static int roundTypeClickView = 2131625476;
-			
-			// aapt resource value: 0x7F0E0605
-			public static int roundTypeEditText = 2131625477;
+			// aapt resource value: 0x7F0E05F2
+			public static int review_invite_layout = 2131625458;
 			
 			// aapt resource value: 0x7F0E0606
-			public static int roundTypeInfo = 2131625478;
-			
-			// aapt resource value: 0x7F0E0607
-			public static int roundTypeLayout = 2131625479;
+			public static int right_overlay_view = 2131625478;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int round_invitation_text_view = 2131625480;
+			public static int root_view = 2131625480;
 			
 			// aapt resource value: 0x7F0E0609
-			public static int round_invite_contents = 2131625481;
+			public static int roundDescription = 2131625481;
 			
 			// aapt resource value: 0x7F0E060A
-			public static int round_invite_usga_icon = 2131625482;
+			public static int roundDetail = 2131625482;
 			
 			// aapt resource value: 0x7F0E060B
-			public static int round_invite_verified_icon = 2131625483;
+			public static int roundPlayCountLabel = 2131625483;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int rvSelected = 2131625484;
+			public static int roundTitle = 2131625484;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int rv_settingsValues = 2131625485;
+			public static int roundTypeClickView = 2131625485;
 			
 			// aapt resource value: 0x7F0E060E
-			public static int save = 2131625486;
+			public static int roundTypeEditText = 2131625486;
+			
+			// aapt resource value: 0x7F0E060F
+			public static int roundTypeInfo = 2131625487;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int saveButton = 2131625488;
+			public static int roundTypeLayout = 2131625488;
+			
+			// aapt resource value: 0x7F0E0611
+			public static int round_invitation_text_view = 2131625489;
 			
 			// aapt resource value: 0x7F0E0612
-			public static int save_button = 2131625490;
+			public static int round_invite_contents = 2131625490;
 			
 			// aapt resource value: 0x7F0E0613
-			public static int scoreChart = 2131625491;
+			public static int round_invite_usga_icon = 2131625491;
+			
+			// aapt resource value: 0x7F0E0614
+			public static int round_invite_verified_icon = 2131625492;
+			
+			// aapt resource value: 0x7F0E0615
+			public static int rvSelected = 2131625493;
 			
 			// aapt resource value: 0x7F0E0616
-			public static int score_mode_btn = 2131625494;
+			public static int rv_settingsValues = 2131625494;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int score_mode_container = 2131625495;
+			public static int save = 2131625495;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int score_stats_view = 2131625496;
+			// aapt resource value: 0x7F0E0619
+			public static int saveButton = 2131625497;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int scorecard_stroke_adjust_container = 2131625501;
+			// aapt resource value: 0x7F0E061B
+			public static int save_button = 2131625499;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int scoring_summary_container = 2131625502;
+			// aapt resource value: 0x7F0E061C
+			public static int scoreChart = 2131625500;
 			
 			// aapt resource value: 0x7F0E061F
-			public static int scoring_text_view = 2131625503;
+			public static int score_mode_btn = 2131625503;
+			
+			// aapt resource value: 0x7F0E0620
+			public static int score_mode_container = 2131625504;
 			
 			// aapt resource value: 0x7F0E0621
-			public static int scrollView = 2131625505;
+			public static int score_stats_view = 2131625505;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int searchBar = 2131625506;
-			
-			// aapt resource value: 0x7F0E0624
-			public static int searchView = 2131625508;
+			// aapt resource value: 0x7F0E0626
+			public static int scorecard_stroke_adjust_container = 2131625510;
 			
 			// aapt resource value: 0x7F0E0627
-			public static int secondEarnings = 2131625511;
+			public static int scoring_summary_container = 2131625511;
 			
 			// aapt resource value: 0x7F0E0628
-			public static int secondImageView = 2131625512;
-			
-			// aapt resource value: 0x7F0E0629
-			public static int secondInitialsTCV = 2131625513;
+			public static int scoring_text_view = 2131625512;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int secondView = 2131625514;
+			public static int scrollView = 2131625514;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int secondaryActionButton = 2131625515;
+			public static int searchBar = 2131625515;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int secondary_btn = 2131625516;
+			// aapt resource value: 0x7F0E062D
+			public static int searchView = 2131625517;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int sectionTitleTxt = 2131625520;
+			public static int secondEarnings = 2131625520;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int selectable = 2131625531;
+			// aapt resource value: 0x7F0E0631
+			public static int secondImageView = 2131625521;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int sendButton = 2131625534;
+			// aapt resource value: 0x7F0E0632
+			public static int secondInitialsTCV = 2131625522;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int sendInvitationBtn = 2131625535;
+			// aapt resource value: 0x7F0E0633
+			public static int secondView = 2131625523;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int separator = 2131625536;
+			// aapt resource value: 0x7F0E0634
+			public static int secondaryActionButton = 2131625524;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int signUpButton = 2131625542;
+			// aapt resource value: 0x7F0E0635
+			public static int secondary_btn = 2131625525;
+			
+			// aapt resource value: 0x7F0E0639
+			public static int sectionTitleTxt = 2131625529;
+			
+			// aapt resource value: 0x7F0E0644
+			public static int selectable = 2131625540;
+			
+			// aapt resource value: 0x7F0E0645
+			public static int selectedChallengesContainer = 2131625541;
 			
 			// aapt resource value: 0x7F0E0648
-			public static int skillLevelContainerView = 2131625544;
+			public static int sendButton = 2131625544;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int skillLevelField = 2131625545;
+			public static int sendInvitationBtn = 2131625545;
 			
 			// aapt resource value: 0x7F0E064A
-			public static int skillLevelFieldLayout = 2131625546;
+			public static int separator = 2131625546;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int skillLevelLabel = 2131625547;
+			// aapt resource value: 0x7F0E064F
+			public static int shareButton = 2131625551;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int skillLevelSpinner = 2131625548;
+			// aapt resource value: 0x7F0E0651
+			public static int signUpButton = 2131625553;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int space = 2131625566;
+			// aapt resource value: 0x7F0E0653
+			public static int skillLevelContainerView = 2131625555;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int spinner_country = 2131625571;
+			// aapt resource value: 0x7F0E0654
+			public static int skillLevelField = 2131625556;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int spinner_state = 2131625572;
+			// aapt resource value: 0x7F0E0655
+			public static int skillLevelFieldLayout = 2131625557;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int stageNameTextView = 2131625576;
+			// aapt resource value: 0x7F0E0656
+			public static int skillLevelLabel = 2131625558;
+			
+			// aapt resource value: 0x7F0E0657
+			public static int skillLevelSpinner = 2131625559;
 			
 			// aapt resource value: 0x7F0E0669
-			public static int stage_details_label = 2131625577;
+			public static int space = 2131625577;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int startBtn = 2131625578;
+			// aapt resource value: 0x7F0E066E
+			public static int spinner_country = 2131625582;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int stateField = 2131625584;
-			
-			// aapt resource value: 0x7F0E0671
-			public static int stateFieldLayout = 2131625585;
-			
-			// aapt resource value: 0x7F0E0672
-			public static int stateProvinceSpinner = 2131625586;
+			// aapt resource value: 0x7F0E066F
+			public static int spinner_state = 2131625583;
 			
 			// aapt resource value: 0x7F0E0673
-			public static int state_label = 2131625587;
+			public static int stageNameTextView = 2131625587;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int staticPlaceholderContainer = 2131625590;
+			// aapt resource value: 0x7F0E0674
+			public static int stage_details_label = 2131625588;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int static_information_view_container = 2131625591;
+			// aapt resource value: 0x7F0E0675
+			public static int startBtn = 2131625589;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int status = 2131625593;
-			
-			// aapt resource value: 0x7F0E067A
-			public static int statusText = 2131625594;
+			// aapt resource value: 0x7F0E067B
+			public static int stateField = 2131625595;
 			
 			// aapt resource value: 0x7F0E067C
-			public static int strokes_picker = 2131625596;
+			public static int stateFieldLayout = 2131625596;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int subTitleTextView = 2131625599;
+			// aapt resource value: 0x7F0E067D
+			public static int stateProvinceSpinner = 2131625597;
+			
+			// aapt resource value: 0x7F0E067E
+			public static int state_label = 2131625598;
+			
+			// aapt resource value: 0x7F0E0681
+			public static int staticPlaceholderContainer = 2131625601;
+			
+			// aapt resource value: 0x7F0E0682
+			public static int static_information_view_container = 2131625602;
 			
 			// aapt resource value: 0x7F0E0684
-			public static int subtitle = 2131625604;
+			public static int status = 2131625604;
 			
 			// aapt resource value: 0x7F0E0685
-			public static int subtitleLabel = 2131625605;
+			public static int statusText = 2131625605;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int subtitleTextLabel = 2131625607;
+			public static int strokes_picker = 2131625607;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int subtitle_label = 2131625609;
+			// aapt resource value: 0x7F0E068A
+			public static int subTitleTextView = 2131625610;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int swipeContainer = 2131625617;
+			// aapt resource value: 0x7F0E068F
+			public static int subtitle = 2131625615;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int swipeRefresh = 2131625619;
+			// aapt resource value: 0x7F0E0690
+			public static int subtitleLabel = 2131625616;
+			
+			// aapt resource value: 0x7F0E0692
+			public static int subtitleTextLabel = 2131625618;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int swipeRefreshLayout = 2131625620;
-			
-			// aapt resource value: 0x7F0E0696
-			public static int swipe_refresh = 2131625622;
-			
-			// aapt resource value: 0x7F0E0697
-			public static int swipe_refresh_layout = 2131625623;
-			
-			// aapt resource value: 0x7F0E069A
-			public static int switch_handicap = 2131625626;
+			public static int subtitle_label = 2131625620;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int switch_side_game_item_is_enabled = 2131625628;
-			
-			// aapt resource value: 0x7F0E069D
-			public static int tabBarLy = 2131625629;
+			public static int swipeContainer = 2131625628;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int tabContainerLy = 2131625630;
+			public static int swipeRefresh = 2131625630;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int teeInfoTextView = 2131625643;
+			// aapt resource value: 0x7F0E069F
+			public static int swipeRefreshLayout = 2131625631;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int text1 = 2131625656;
+			// aapt resource value: 0x7F0E06A1
+			public static int swipe_refresh = 2131625633;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int text2 = 2131625657;
+			// aapt resource value: 0x7F0E06A2
+			public static int swipe_refresh_layout = 2131625634;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int textCircleView = 2131625658;
+			// aapt resource value: 0x7F0E06A5
+			public static int switch_handicap = 2131625637;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int textLabel = 2131625659;
+			// aapt resource value: 0x7F0E06A7
+			public static int switch_side_game_item_is_enabled = 2131625639;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int textView = 2131625660;
+			// aapt resource value: 0x7F0E06A8
+			public static int tabBarLy = 2131625640;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int textView2 = 2131625661;
+			// aapt resource value: 0x7F0E06A9
+			public static int tabContainerLy = 2131625641;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int textView3 = 2131625662;
+			// aapt resource value: 0x7F0E06B6
+			public static int teeInfoTextView = 2131625654;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textView5 = 2131625663;
+			// aapt resource value: 0x7F0E06C3
+			public static int text1 = 2131625667;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int textViewTitle = 2131625665;
-			
-			// aapt resource value: 0x7F0E06C2
-			public static int text_circle_view_guest = 2131625666;
+			// aapt resource value: 0x7F0E06C4
+			public static int text2 = 2131625668;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int thirdEarnings = 2131625669;
+			public static int textCircleView = 2131625669;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int thirdImageView = 2131625670;
+			public static int textLabel = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int thirdInitialsTCV = 2131625671;
+			public static int textView = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int thirdView = 2131625672;
+			public static int textView2 = 2131625672;
+			
+			// aapt resource value: 0x7F0E06C9
+			public static int textView3 = 2131625673;
+			
+			// aapt resource value: 0x7F0E06CA
+			public static int textView5 = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int thru_header_label = 2131625676;
+			public static int textViewTitle = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int thru_label = 2131625677;
+			public static int text_circle_view_guest = 2131625677;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int timeLabel = 2131625679;
+			// aapt resource value: 0x7F0E06D0
+			public static int thirdEarnings = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06D1
+			public static int thirdImageView = 2131625681;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int titleLabel = 2131625686;
+			// aapt resource value: 0x7F0E06D2
+			public static int thirdInitialsTCV = 2131625682;
+			
+			// aapt resource value: 0x7F0E06D3
+			public static int thirdView = 2131625683;
+			
+			// aapt resource value: 0x7F0E06D7
+			public static int thru_header_label = 2131625687;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int titleText = 2131625688;
-			
-			// aapt resource value: 0x7F0E06D9
-			public static int titleTextLabel = 2131625689;
+			public static int thru_label = 2131625688;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int titleTextView = 2131625690;
-			
-			// aapt resource value: 0x7F0E06DC
-			public static int title_label = 2131625692;
-			
-			// aapt resource value: 0x7F0E06DE
-			public static int toParTextView = 2131625694;
-			
-			// aapt resource value: 0x7F0E06DF
-			public static int to_par_header_label = 2131625695;
+			public static int timeLabel = 2131625690;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int to_par_label = 2131625696;
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int toast_header = 2131625702;
+			// aapt resource value: 0x7F0E06E1
+			public static int titleLabel = 2131625697;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			// aapt resource value: 0x7F0E06E3
+			public static int titleText = 2131625699;
+			
+			// aapt resource value: 0x7F0E06E4
+			public static int titleTextLabel = 2131625700;
+			
+			// aapt resource value: 0x7F0E06E5
+			public static int titleTextView = 2131625701;
+			
+			// aapt resource value: 0x7F0E06E7
+			public static int title_label = 2131625703;
+			
+			// aapt resource value: 0x7F0E06E9
+			public static int toParHeaderTextView = 2131625705;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int toolbarTitle = 2131625706;
+			public static int toParTextView = 2131625706;
 			
 			// aapt resource value: 0x7F0E06EB
-			public static int toolbar_layout = 2131625707;
+			public static int to_par_header_label = 2131625707;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int topMargin = 2131625711;
+			// aapt resource value: 0x7F0E06EC
+			public static int to_par_label = 2131625708;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int totalValueTextView = 2131625717;
+			// aapt resource value: 0x7F0E06F2
+			public static int toast_header = 2131625714;
+			
+			// aapt resource value: 0x7F0E06F4
+			public static int toolbar = 2131625716;
+			
+			// aapt resource value: 0x7F0E06F6
+			public static int toolbarTitle = 2131625718;
+			
+			// aapt resource value: 0x7F0E06F7
+			public static int toolbar_layout = 2131625719;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int total_wager_text_view = 2131625723;
+			public static int topMargin = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int totals_container_view = 2131625724;
+			// aapt resource value: 0x7F0E0701
+			public static int totalValueTextView = 2131625729;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int totals_scrollview = 2131625725;
+			// aapt resource value: 0x7F0E0707
+			public static int total_wager_text_view = 2131625735;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int tv_account_settings = 2131625747;
+			// aapt resource value: 0x7F0E0708
+			public static int totals_container_view = 2131625736;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int tv_averageScoreLabel = 2131625748;
-			
-			// aapt resource value: 0x7F0E0715
-			public static int tv_course_address = 2131625749;
-			
-			// aapt resource value: 0x7F0E0717
-			public static int tv_course_title = 2131625751;
-			
-			// aapt resource value: 0x7F0E071C
-			public static int tv_friendCountLabel = 2131625756;
-			
-			// aapt resource value: 0x7F0E071D
-			public static int tv_game_amount = 2131625757;
-			
-			// aapt resource value: 0x7F0E071E
-			public static int tv_game_description = 2131625758;
+			// aapt resource value: 0x7F0E0709
+			public static int totals_scrollview = 2131625737;
 			
 			// aapt resource value: 0x7F0E071F
-			public static int tv_game_title = 2131625759;
+			public static int tv_account_settings = 2131625759;
 			
 			// aapt resource value: 0x7F0E0720
-			public static int tv_golfers_header = 2131625760;
+			public static int tv_averageScoreLabel = 2131625760;
+			
+			// aapt resource value: 0x7F0E0721
+			public static int tv_course_address = 2131625761;
+			
+			// aapt resource value: 0x7F0E0723
+			public static int tv_course_title = 2131625763;
+			
+			// aapt resource value: 0x7F0E0728
+			public static int tv_friendCountLabel = 2131625768;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int tv_player_SendInvites = 2131625769;
+			public static int tv_game_amount = 2131625769;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int tv_player_address = 2131625770;
+			public static int tv_game_description = 2131625770;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int tv_player_initials = 2131625771;
+			public static int tv_game_title = 2131625771;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int tv_player_name = 2131625772;
+			public static int tv_golfers_header = 2131625772;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int tv_privacySettingDescription = 2131625775;
+			// aapt resource value: 0x7F0E0735
+			public static int tv_player_SendInvites = 2131625781;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int tv_reviewcount = 2131625776;
+			// aapt resource value: 0x7F0E0736
+			public static int tv_player_address = 2131625782;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int tv_roundPlayCountLabel = 2131625779;
+			// aapt resource value: 0x7F0E0737
+			public static int tv_player_initials = 2131625783;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int txtViewAmount = 2131625792;
+			// aapt resource value: 0x7F0E0738
+			public static int tv_player_name = 2131625784;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int txtViewDesc = 2131625793;
+			// aapt resource value: 0x7F0E073B
+			public static int tv_privacySettingDescription = 2131625787;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int txtViewHandicap = 2131625794;
+			// aapt resource value: 0x7F0E073C
+			public static int tv_reviewcount = 2131625788;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int txtViewStatus = 2131625795;
-			
-			// aapt resource value: 0x7F0E0744
-			public static int txtViewTitle = 2131625796;
-			
-			// aapt resource value: 0x7F0E0746
-			public static int txt_handicap = 2131625798;
-			
-			// aapt resource value: 0x7F0E0747
-			public static int txt_handicap_index = 2131625799;
-			
-			// aapt resource value: 0x7F0E0748
-			public static int txt_handicap_subtitle = 2131625800;
+			// aapt resource value: 0x7F0E073F
+			public static int tv_roundPlayCountLabel = 2131625791;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int upArrow = 2131625804;
+			public static int txtViewAmount = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int updateProfileButton = 2131625805;
+			public static int txtViewDesc = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int update_handicap_text = 2131625806;
+			public static int txtViewHandicap = 2131625806;
+			
+			// aapt resource value: 0x7F0E074F
+			public static int txtViewStatus = 2131625807;
+			
+			// aapt resource value: 0x7F0E0750
+			public static int txtViewTitle = 2131625808;
+			
+			// aapt resource value: 0x7F0E0752
+			public static int txt_handicap = 2131625810;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int userHour = 2131625811;
+			public static int txt_handicap_index = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int userImage = 2131625812;
-			
-			// aapt resource value: 0x7F0E0755
-			public static int userImageView = 2131625813;
-			
-			// aapt resource value: 0x7F0E0756
-			public static int userInitialsTextView = 2131625814;
-			
-			// aapt resource value: 0x7F0E0757
-			public static int userInitialsView = 2131625815;
+			public static int txt_handicap_subtitle = 2131625812;
 			
 			// aapt resource value: 0x7F0E0758
-			public static int userNameTextView = 2131625816;
+			public static int upArrow = 2131625816;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int userPhotoImageView = 2131625817;
+			public static int updateProfileButton = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int userPhotoInitialsView = 2131625818;
-			
-			// aapt resource value: 0x7F0E075B
-			public static int userPhotoView = 2131625819;
-			
-			// aapt resource value: 0x7F0E075C
-			public static int user_circle_photo = 2131625820;
-			
-			// aapt resource value: 0x7F0E075D
-			public static int user_circle_text = 2131625821;
+			public static int update_handicap_text = 2131625818;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int user_name_text = 2131625823;
+			public static int userHour = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int username = 2131625824;
+			public static int userImage = 2131625824;
 			
 			// aapt resource value: 0x7F0E0761
-			public static int usernameEd = 2131625825;
+			public static int userImageView = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int usernameField = 2131625826;
+			public static int userInitialsTextView = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int usernameFieldLayout = 2131625827;
+			public static int userInitialsView = 2131625827;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int usernameLabel = 2131625828;
+			public static int userNameTextView = 2131625828;
 			
 			// aapt resource value: 0x7F0E0765
-			public static int v_menu_action = 2131625829;
+			public static int userPhotoImageView = 2131625829;
+			
+			// aapt resource value: 0x7F0E0766
+			public static int userPhotoInitialsView = 2131625830;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int valueLabel = 2131625831;
+			public static int userPhotoView = 2131625831;
+			
+			// aapt resource value: 0x7F0E0768
+			public static int user_circle_photo = 2131625832;
+			
+			// aapt resource value: 0x7F0E0769
+			public static int user_circle_text = 2131625833;
+			
+			// aapt resource value: 0x7F0E076B
+			public static int user_name_text = 2131625835;
+			
+			// aapt resource value: 0x7F0E076C
+			public static int username = 2131625836;
 			
 			// aapt resource value: 0x7F0E076D
-			public static int verifiedIcon = 2131625837;
+			public static int usernameEd = 2131625837;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int verifiedTextView = 2131625838;
+			public static int usernameField = 2131625838;
+			
+			// aapt resource value: 0x7F0E076F
+			public static int usernameFieldLayout = 2131625839;
 			
 			// aapt resource value: 0x7F0E0770
-			public static int vertical_scrollview = 2131625840;
+			public static int usernameLabel = 2131625840;
 			
 			// aapt resource value: 0x7F0E0771
-			public static int view = 2131625841;
+			public static int v_menu_action = 2131625841;
 			
 			// aapt resource value: 0x7F0E0773
-			public static int viewAnimator = 2131625843;
+			public static int valueLabel = 2131625843;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int viewDone = 2131625845;
+			// aapt resource value: 0x7F0E0779
+			public static int verifiedIcon = 2131625849;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int viewPager = 2131625846;
+			// aapt resource value: 0x7F0E077A
+			public static int verifiedTextView = 2131625850;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int viewSwitcher = 2131625847;
+			// aapt resource value: 0x7F0E077C
+			public static int vertical_scrollview = 2131625852;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int wager_profile_image = 2131625863;
+			// aapt resource value: 0x7F0E077D
+			public static int view = 2131625853;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int wager_profile_image_cv = 2131625864;
+			// aapt resource value: 0x7F0E077F
+			public static int viewAnimator = 2131625855;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int wagers_info_layout = 2131625865;
+			// aapt resource value: 0x7F0E0781
+			public static int viewDone = 2131625857;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int welteren_privacy_policy_description = 2131625872;
+			// aapt resource value: 0x7F0E0782
+			public static int viewPager = 2131625858;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int wind_arrow_view = 2131625874;
+			// aapt resource value: 0x7F0E0783
+			public static int viewSwitcher = 2131625859;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int wind_direction_label = 2131625875;
+			public static int wager_profile_image = 2131625875;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int wind_speed_label = 2131625876;
+			public static int wager_profile_image_cv = 2131625876;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int xBtn = 2131625880;
-			
-			// aapt resource value: 0x7F0E0799
-			public static int xact_content = 2131625881;
-			
-			// aapt resource value: 0x7F0E079B
-			public static int zipcodeEd = 2131625883;
+			// aapt resource value: 0x7F0E0795
+			public static int wagers_info_layout = 2131625877;
 			
 			// aapt resource value: 0x7F0E079C
-			public static int zipcodeEdLayout = 2131625884;
+			public static int welteren_privacy_policy_description = 2131625884;
+			
+			// aapt resource value: 0x7F0E079E
+			public static int wind_arrow_view = 2131625886;
+			
+			// aapt resource value: 0x7F0E079F
+			public static int wind_direction_label = 2131625887;
+			
+			// aapt resource value: 0x7F0E07A0
+			public static int wind_speed_label = 2131625888;
+			
+			// aapt resource value: 0x7F0E07A4
+			public static int xBtn = 2131625892;
+			
+			// aapt resource value: 0x7F0E07A5
+			public static int xact_content = 2131625893;
+			
+			// aapt resource value: 0x7F0E07A7
+			public static int zipcodeEd = 2131625895;
+			
+			// aapt resource value: 0x7F0E07A8
+			public static int zipcodeEdLayout = 2131625896;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3712,539 +3748,554 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F040071
 			public static int activity_scoringmap = 2130968689;
 			
-			// aapt resource value: 0x7F040079
-			public static int base_fragment_stats_view = 2130968697;
+			// aapt resource value: 0x7F040072
+			public static int activity_share_round = 2130968690;
 			
 			// aapt resource value: 0x7F04007A
-			public static int basicTitleDetailView = 2130968698;
+			public static int base_fragment_stats_view = 2130968698;
 			
 			// aapt resource value: 0x7F04007B
-			public static int basic_title_detail_item = 2130968699;
+			public static int basicTitleDetailView = 2130968699;
 			
 			// aapt resource value: 0x7F04007C
-			public static int candy_friends_circle_button = 2130968700;
+			public static int basic_title_detail_item = 2130968700;
 			
 			// aapt resource value: 0x7F04007D
-			public static int cell_stats_breakdown_row = 2130968701;
+			public static int candy_friends_circle_button = 2130968701;
 			
 			// aapt resource value: 0x7F04007E
-			public static int cell_stats_section_header = 2130968702;
+			public static int cell_stats_breakdown_row = 2130968702;
 			
 			// aapt resource value: 0x7F04007F
-			public static int cell_user_stats_chart_row = 2130968703;
+			public static int cell_stats_section_header = 2130968703;
 			
 			// aapt resource value: 0x7F040080
-			public static int cell_user_stats_score_average_row = 2130968704;
+			public static int cell_user_stats_chart_row = 2130968704;
 			
 			// aapt resource value: 0x7F040081
-			public static int cell_user_stats_scores_perc_row = 2130968705;
+			public static int cell_user_stats_score_average_row = 2130968705;
 			
 			// aapt resource value: 0x7F040082
-			public static int change_group_x_fragment = 2130968706;
+			public static int cell_user_stats_scores_perc_row = 2130968706;
 			
-			// aapt resource value: 0x7F040089
-			public static int common_list_item = 2130968713;
+			// aapt resource value: 0x7F040083
+			public static int change_group_x_fragment = 2130968707;
 			
 			// aapt resource value: 0x7F04008A
-			public static int compDetailDateTimeItemView = 2130968714;
+			public static int common_list_item = 2130968714;
 			
 			// aapt resource value: 0x7F04008B
-			public static int compDetailEditFieldItemView = 2130968715;
+			public static int compDetailDateTimeItemView = 2130968715;
 			
 			// aapt resource value: 0x7F04008C
-			public static int compDetailEntryFeeItemView = 2130968716;
+			public static int compDetailEditFieldItemView = 2130968716;
 			
 			// aapt resource value: 0x7F04008D
-			public static int compDetailHandicapItemView = 2130968717;
+			public static int compDetailEntryFeeItemView = 2130968717;
 			
 			// aapt resource value: 0x7F04008E
-			public static int compDetailInfoItemView = 2130968718;
+			public static int compDetailHandicapItemView = 2130968718;
 			
 			// aapt resource value: 0x7F04008F
-			public static int compDetailSelectDateItemView = 2130968719;
+			public static int compDetailInfoItemView = 2130968719;
 			
 			// aapt resource value: 0x7F040090
-			public static int competition_handicap_tile = 2130968720;
+			public static int compDetailSelectDateItemView = 2130968720;
 			
 			// aapt resource value: 0x7F040091
-			public static int competition_home_row = 2130968721;
+			public static int competition_handicap_tile = 2130968721;
 			
 			// aapt resource value: 0x7F040092
-			public static int competition_host_comp_tile = 2130968722;
+			public static int competition_home_row = 2130968722;
 			
 			// aapt resource value: 0x7F040093
-			public static int competition_own_invite_item = 2130968723;
+			public static int competition_host_comp_tile = 2130968723;
 			
 			// aapt resource value: 0x7F040094
-			public static int course_favorite_item_layout = 2130968724;
+			public static int competition_own_invite_item = 2130968724;
 			
-			// aapt resource value: 0x7F040096
-			public static int course_search_fragment = 2130968726;
+			// aapt resource value: 0x7F040095
+			public static int course_favorite_item_layout = 2130968725;
 			
 			// aapt resource value: 0x7F040097
-			public static int course_search_item_x = 2130968727;
+			public static int course_search_fragment = 2130968727;
 			
 			// aapt resource value: 0x7F040098
-			public static int course_search_pager_x_item = 2130968728;
+			public static int course_search_item_x = 2130968728;
 			
 			// aapt resource value: 0x7F040099
-			public static int cp_stats_detail_content = 2130968729;
+			public static int course_search_pager_x_item = 2130968729;
 			
 			// aapt resource value: 0x7F04009A
-			public static int create_challenge_fragment = 2130968730;
+			public static int cp_stats_detail_content = 2130968730;
 			
-			// aapt resource value: 0x7F04009D
-			public static int dialog_action_sheet_layout = 2130968733;
+			// aapt resource value: 0x7F04009B
+			public static int create_challenge_fragment = 2130968731;
 			
 			// aapt resource value: 0x7F04009E
-			public static int dialog_default_horizontal_btn_layout = 2130968734;
+			public static int dialog_action_sheet_layout = 2130968734;
 			
 			// aapt resource value: 0x7F04009F
-			public static int dialog_default_layout = 2130968735;
+			public static int dialog_default_horizontal_btn_layout = 2130968735;
 			
 			// aapt resource value: 0x7F0400A0
-			public static int dialog_default_vertical_btn_layout = 2130968736;
+			public static int dialog_default_layout = 2130968736;
 			
 			// aapt resource value: 0x7F0400A1
-			public static int dialog_guest_player_scorecard_info = 2130968737;
+			public static int dialog_default_vertical_btn_layout = 2130968737;
 			
 			// aapt resource value: 0x7F0400A2
-			public static int dialog_review_app_layout = 2130968738;
+			public static int dialog_guest_player_scorecard_info = 2130968738;
 			
 			// aapt resource value: 0x7F0400A3
-			public static int element_friend_error = 2130968739;
+			public static int dialog_review_app_layout = 2130968739;
 			
 			// aapt resource value: 0x7F0400A4
-			public static int element_static_information = 2130968740;
+			public static int element_friend_error = 2130968740;
 			
-			// aapt resource value: 0x7F0400A8
-			public static int fragment_account_creation = 2130968744;
+			// aapt resource value: 0x7F0400A5
+			public static int element_static_information = 2130968741;
 			
-			// aapt resource value: 0x7F0400AB
-			public static int fragment_account_edit = 2130968747;
+			// aapt resource value: 0x7F0400A9
+			public static int fragment_account_creation = 2130968745;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_basic_scorecard = 2130968752;
+			// aapt resource value: 0x7F0400AC
+			public static int fragment_account_edit = 2130968748;
 			
-			// aapt resource value: 0x7F0400B5
-			public static int fragment_competition_detail = 2130968757;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_basic_scorecard = 2130968753;
 			
-			// aapt resource value: 0x7F0400B9
-			public static int fragment_create_competition = 2130968761;
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_competition_detail = 2130968758;
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_developermode_network_logs = 2130968765;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_create_competition = 2130968762;
 			
 			// aapt resource value: 0x7F0400BE
-			public static int fragment_developermode_qa_toggles = 2130968766;
+			public static int fragment_developermode_network_logs = 2130968766;
 			
 			// aapt resource value: 0x7F0400BF
-			public static int fragment_developermode_simulatedcrash = 2130968767;
+			public static int fragment_developermode_qa_toggles = 2130968767;
 			
-			// aapt resource value: 0x7F0400CA
-			public static int fragment_friend_status_include = 2130968778;
+			// aapt resource value: 0x7F0400C0
+			public static int fragment_developermode_simulatedcrash = 2130968768;
 			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_handicap_index_edit = 2130968790;
+			// aapt resource value: 0x7F0400CB
+			public static int fragment_friend_status_include = 2130968779;
 			
 			// aapt resource value: 0x7F0400D7
-			public static int fragment_handicap_index_info = 2130968791;
+			public static int fragment_handicap_index_edit = 2130968791;
 			
 			// aapt resource value: 0x7F0400D8
-			public static int fragment_html_dialog = 2130968792;
+			public static int fragment_handicap_index_info = 2130968792;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_landing_play = 2130968795;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_html_dialog = 2130968793;
 			
 			// aapt resource value: 0x7F0400DC
-			public static int fragment_link_handicap_init = 2130968796;
+			public static int fragment_landing_play = 2130968796;
 			
 			// aapt resource value: 0x7F0400DD
-			public static int fragment_link_handicap_post_round_result = 2130968797;
+			public static int fragment_link_handicap_init = 2130968797;
 			
 			// aapt resource value: 0x7F0400DE
-			public static int fragment_login = 2130968798;
+			public static int fragment_link_handicap_post_round_result = 2130968798;
 			
 			// aapt resource value: 0x7F0400DF
-			public static int fragment_login_password_recovery = 2130968799;
+			public static int fragment_login = 2130968799;
 			
 			// aapt resource value: 0x7F0400E0
-			public static int fragment_manage_golfers = 2130968800;
+			public static int fragment_login_password_recovery = 2130968800;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_modify_round = 2130968806;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_manage_golfers = 2130968801;
 			
 			// aapt resource value: 0x7F0400E7
-			public static int fragment_modify_round_final_results = 2130968807;
+			public static int fragment_modify_round = 2130968807;
 			
 			// aapt resource value: 0x7F0400E8
-			public static int fragment_modify_round_privacy_toggle = 2130968808;
+			public static int fragment_modify_round_final_results = 2130968808;
 			
 			// aapt resource value: 0x7F0400E9
-			public static int fragment_notification_view = 2130968809;
+			public static int fragment_modify_round_privacy_toggle = 2130968809;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_password_recovery = 2130968813;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_notification_view = 2130968810;
 			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_payouts = 2130968816;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_password_recovery = 2130968814;
 			
 			// aapt resource value: 0x7F0400F1
-			public static int fragment_personal_activity_feed = 2130968817;
+			public static int fragment_payouts = 2130968817;
 			
 			// aapt resource value: 0x7F0400F2
-			public static int fragment_privacy_settings_view = 2130968818;
+			public static int fragment_personal_activity_feed = 2130968818;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_profile_edit_view = 2130968820;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_privacy_settings_view = 2130968819;
 			
 			// aapt resource value: 0x7F0400F5
-			public static int fragment_profile_screen_view = 2130968821;
+			public static int fragment_profile_edit_view = 2130968821;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_quick_scoring_input = 2130968827;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_profile_screen_view = 2130968822;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_round_scorecard_base = 2130968831;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_quick_scoring_input = 2130968828;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_round_scoring = 2130968832;
+			public static int fragment_round_scorecard_base = 2130968832;
 			
 			// aapt resource value: 0x7F040101
-			public static int fragment_round_setup_hole_select = 2130968833;
+			public static int fragment_round_scoring = 2130968833;
 			
 			// aapt resource value: 0x7F040102
-			public static int fragment_round_summary_setup = 2130968834;
+			public static int fragment_round_setup_hole_select = 2130968834;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_scorecard_save = 2130968836;
+			// aapt resource value: 0x7F040103
+			public static int fragment_round_summary_setup = 2130968835;
 			
 			// aapt resource value: 0x7F040105
-			public static int fragment_scoring_input = 2130968837;
+			public static int fragment_scorecard_save = 2130968837;
 			
 			// aapt resource value: 0x7F040106
-			public static int fragment_scoring_summary = 2130968838;
+			public static int fragment_scoring_input = 2130968838;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_scoring_summary_recycler_item = 2130968839;
+			public static int fragment_scoring_summary = 2130968839;
 			
 			// aapt resource value: 0x7F040108
-			public static int fragment_search_contacts_view = 2130968840;
+			public static int fragment_scoring_summary_recycler_item = 2130968840;
 			
 			// aapt resource value: 0x7F040109
-			public static int fragment_search_facebook_view = 2130968841;
+			public static int fragment_search_contacts_view = 2130968841;
 			
 			// aapt resource value: 0x7F04010A
-			public static int fragment_search_friend_container_view = 2130968842;
+			public static int fragment_search_facebook_view = 2130968842;
 			
 			// aapt resource value: 0x7F04010B
-			public static int fragment_search_gn_friend_view = 2130968843;
+			public static int fragment_search_friend_container_view = 2130968843;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_select_side_games = 2130968848;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_search_gn_friend_view = 2130968844;
 			
-			// aapt resource value: 0x7F040122
-			public static int friendAddEmailDialog = 2130968866;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_select_challenges = 2130968846;
 			
-			// aapt resource value: 0x7F040123
-			public static int friendProfileDialog = 2130968867;
+			// aapt resource value: 0x7F040112
+			public static int fragment_select_side_games = 2130968850;
 			
 			// aapt resource value: 0x7F040124
-			public static int game_active_round_leaderboard_fragment = 2130968868;
+			public static int friendAddEmailDialog = 2130968868;
 			
 			// aapt resource value: 0x7F040125
-			public static int game_info_modal = 2130968869;
+			public static int friendProfileDialog = 2130968869;
 			
 			// aapt resource value: 0x7F040126
-			public static int game_scorecard_leaderboard_list_item = 2130968870;
+			public static int game_active_round_leaderboard_fragment = 2130968870;
 			
 			// aapt resource value: 0x7F040127
-			public static int game_scorecard_leaderboard_player_list_item = 2130968871;
+			public static int game_info_modal = 2130968871;
 			
-			// aapt resource value: 0x7F04012D
-			public static int item_activity_feed_footer = 2130968877;
+			// aapt resource value: 0x7F040128
+			public static int game_scorecard_leaderboard_list_item = 2130968872;
 			
-			// aapt resource value: 0x7F04012E
-			public static int item_activity_feed_item = 2130968878;
+			// aapt resource value: 0x7F040129
+			public static int game_scorecard_leaderboard_player_list_item = 2130968873;
 			
 			// aapt resource value: 0x7F04012F
-			public static int item_add_invitation_manually = 2130968879;
+			public static int item_activity_feed_footer = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int item_add_manually = 2130968880;
+			public static int item_activity_feed_item = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int item_add_manually_list_title = 2130968881;
+			public static int item_add_invitation_manually = 2130968881;
+			
+			// aapt resource value: 0x7F040132
+			public static int item_add_manually = 2130968882;
+			
+			// aapt resource value: 0x7F040133
+			public static int item_add_manually_list_title = 2130968883;
 			
 			// aapt resource value: 0x7F04013F
-			public static int item_compDetail_date_time_enable = 2130968895;
-			
-			// aapt resource value: 0x7F040140
-			public static int item_compDetail_edit_field = 2130968896;
-			
-			// aapt resource value: 0x7F040141
-			public static int item_compDetail_entry_fee = 2130968897;
+			public static int item_challenges_group = 2130968895;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_compDetail_handicap = 2130968898;
+			public static int item_compDetail_date_time_enable = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_compDetail_info = 2130968899;
+			public static int item_compDetail_edit_field = 2130968899;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_compDetail_title_detail = 2130968900;
+			public static int item_compDetail_entry_fee = 2130968900;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_compSetup_card_group = 2130968901;
+			public static int item_compDetail_handicap = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_compSetup_card_group_with_image = 2130968902;
+			public static int item_compDetail_info = 2130968902;
 			
-			// aapt resource value: 0x7F04014B
-			public static int item_course_search = 2130968907;
+			// aapt resource value: 0x7F040147
+			public static int item_compDetail_title_detail = 2130968903;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_header_title = 2130968914;
+			// aapt resource value: 0x7F040148
+			public static int item_compSetup_card_group = 2130968904;
+			
+			// aapt resource value: 0x7F040149
+			public static int item_compSetup_card_group_with_image = 2130968905;
+			
+			// aapt resource value: 0x7F04014E
+			public static int item_course_search = 2130968910;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_invitatione_no_result = 2130968917;
-			
-			// aapt resource value: 0x7F040156
-			public static int item_landing_google_ad = 2130968918;
-			
-			// aapt resource value: 0x7F040157
-			public static int item_landing_play_create_round = 2130968919;
+			public static int item_header_title = 2130968917;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_landing_play_round = 2130968920;
+			public static int item_invitatione_no_result = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_landing_play_titleaction = 2130968921;
+			public static int item_landing_google_ad = 2130968921;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_landing_play_wager = 2130968922;
+			public static int item_landing_play_create_round = 2130968922;
+			
+			// aapt resource value: 0x7F04015B
+			public static int item_landing_play_round = 2130968923;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_list_skeleton = 2130968924;
+			public static int item_landing_play_titleaction = 2130968924;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_play_style_option = 2130968931;
+			// aapt resource value: 0x7F04015D
+			public static int item_landing_play_wager = 2130968925;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_round_setup_add_new_group = 2130968939;
+			// aapt resource value: 0x7F04015F
+			public static int item_list_skeleton = 2130968927;
 			
-			// aapt resource value: 0x7F04016C
-			public static int item_round_setup_card = 2130968940;
-			
-			// aapt resource value: 0x7F04016D
-			public static int item_round_setup_challenge = 2130968941;
+			// aapt resource value: 0x7F040166
+			public static int item_play_style_option = 2130968934;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_round_setup_challenge_invites = 2130968942;
+			public static int item_round_setup_add_new_group = 2130968942;
 			
 			// aapt resource value: 0x7F04016F
-			public static int item_round_setup_confirm_handicap_view = 2130968943;
+			public static int item_round_setup_card = 2130968943;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_round_setup_manage_golfers = 2130968944;
+			public static int item_round_setup_challenge = 2130968944;
 			
 			// aapt resource value: 0x7F040171
-			public static int item_round_setup_side_game = 2130968945;
+			public static int item_round_setup_challenge_invites = 2130968945;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_title_detail = 2130968965;
+			// aapt resource value: 0x7F040172
+			public static int item_round_setup_confirm_handicap_view = 2130968946;
 			
-			// aapt resource value: 0x7F040194
-			public static int landing_view_ad_caddy_ad = 2130968980;
+			// aapt resource value: 0x7F040173
+			public static int item_round_setup_manage_golfers = 2130968947;
 			
-			// aapt resource value: 0x7F040195
-			public static int layout_account_edit_spinner = 2130968981;
+			// aapt resource value: 0x7F040174
+			public static int item_round_setup_side_game = 2130968948;
 			
-			// aapt resource value: 0x7F040196
-			public static int layout_account_edit_spinner_item = 2130968982;
+			// aapt resource value: 0x7F04017A
+			public static int item_side_game = 2130968954;
+			
+			// aapt resource value: 0x7F04017B
+			public static int item_side_game_group = 2130968955;
+			
+			// aapt resource value: 0x7F04018A
+			public static int item_title_detail = 2130968970;
 			
 			// aapt resource value: 0x7F040199
-			public static int layout_blocker_view = 2130968985;
+			public static int landing_view_ad_caddy_ad = 2130968985;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_friend_invite_item = 2130969026;
+			// aapt resource value: 0x7F04019A
+			public static int layout_account_edit_spinner = 2130968986;
 			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_friend_list_item = 2130969027;
+			// aapt resource value: 0x7F04019B
+			public static int layout_account_edit_spinner_item = 2130968987;
 			
-			// aapt resource value: 0x7F0401C4
-			public static int layout_friend_profile_dialog = 2130969028;
+			// aapt resource value: 0x7F04019E
+			public static int layout_blocker_view = 2130968990;
 			
-			// aapt resource value: 0x7F0401C5
-			public static int layout_friend_status_item = 2130969029;
+			// aapt resource value: 0x7F0401C7
+			public static int layout_friend_invite_item = 2130969031;
 			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_guest_form = 2130969046;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_friend_list_item = 2130969032;
 			
-			// aapt resource value: 0x7F0401D8
-			public static int layout_hole_header_item_template_v2 = 2130969048;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_friend_profile_dialog = 2130969033;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_image_selector_item = 2130969052;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_friend_status_item = 2130969034;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_more_menu_item = 2130969069;
+			// aapt resource value: 0x7F0401DB
+			public static int layout_guest_form = 2130969051;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_notification_error_message = 2130969072;
+			// aapt resource value: 0x7F0401DD
+			public static int layout_hole_header_item_template_v2 = 2130969053;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_notification_header_item = 2130969073;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_image_selector_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_notification_invite_play_dialog = 2130969074;
+			public static int layout_more_menu_item = 2130969074;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_notification_invite_play_item = 2130969075;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_notification_error_message = 2130969077;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_notification_no_result = 2130969076;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_notification_header_item = 2130969078;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_pending_friend_request_item = 2130969083;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_notification_invite_play_dialog = 2130969079;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_pending_friend_request_load_more = 2130969084;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_notification_invite_play_item = 2130969080;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_player_list_item_v2 = 2130969085;
-			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_privacy_settings_main = 2130969087;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_notification_no_result = 2130969081;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_privacy_settings_privacy_policy = 2130969088;
+			public static int layout_pending_friend_request_item = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_privacy_settings_value_description = 2130969089;
+			public static int layout_pending_friend_request_load_more = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_privacy_settings_values = 2130969090;
+			public static int layout_player_list_item_v2 = 2130969090;
+			
+			// aapt resource value: 0x7F040204
+			public static int layout_privacy_settings_main = 2130969092;
+			
+			// aapt resource value: 0x7F040205
+			public static int layout_privacy_settings_privacy_policy = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_profile_customer_editing_view = 2130969094;
+			public static int layout_privacy_settings_value_description = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_profile_customer_view = 2130969095;
-			
-			// aapt resource value: 0x7F040208
-			public static int layout_profile_private_view = 2130969096;
-			
-			// aapt resource value: 0x7F040209
-			public static int layout_profile_public_view = 2130969097;
-			
-			// aapt resource value: 0x7F04020A
-			public static int layout_profile_section_header_view = 2130969098;
+			public static int layout_privacy_settings_values = 2130969095;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_profile_social_editing_view = 2130969099;
+			public static int layout_profile_customer_editing_view = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_profile_social_view = 2130969100;
+			public static int layout_profile_customer_view = 2130969100;
+			
+			// aapt resource value: 0x7F04020D
+			public static int layout_profile_private_view = 2130969101;
+			
+			// aapt resource value: 0x7F04020E
+			public static int layout_profile_public_view = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_scorecard_cell_v2 = 2130969103;
+			public static int layout_profile_section_header_view = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_scorecard_player_stroke_marker = 2130969104;
+			public static int layout_profile_social_editing_view = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_scorecard_player_team = 2130969105;
-			
-			// aapt resource value: 0x7F040212
-			public static int layout_search_gn_invite = 2130969106;
-			
-			// aapt resource value: 0x7F040213
-			public static int layout_search_gn_load_more = 2130969107;
+			public static int layout_profile_social_view = 2130969105;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_search_gn_profile_summary = 2130969108;
+			public static int layout_scorecard_cell_v2 = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_search_gn_suggested_friends_panel = 2130969109;
+			public static int layout_scorecard_player_stroke_marker = 2130969109;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_spinner_dropdown = 2130969117;
+			// aapt resource value: 0x7F040216
+			public static int layout_scorecard_player_team = 2130969110;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_spinner_item = 2130969118;
+			// aapt resource value: 0x7F040217
+			public static int layout_search_gn_invite = 2130969111;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_spinner_item_contry_state_dropdown = 2130969119;
+			// aapt resource value: 0x7F040218
+			public static int layout_search_gn_load_more = 2130969112;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_spinner_item_contry_state_white = 2130969120;
+			// aapt resource value: 0x7F040219
+			public static int layout_search_gn_profile_summary = 2130969113;
 			
-			// aapt resource value: 0x7F040229
-			public static int listItemFriend = 2130969129;
+			// aapt resource value: 0x7F04021A
+			public static int layout_search_gn_suggested_friends_panel = 2130969114;
 			
-			// aapt resource value: 0x7F04022A
-			public static int listItemFriendSelected = 2130969130;
+			// aapt resource value: 0x7F040222
+			public static int layout_spinner_dropdown = 2130969122;
+			
+			// aapt resource value: 0x7F040223
+			public static int layout_spinner_item = 2130969123;
+			
+			// aapt resource value: 0x7F040224
+			public static int layout_spinner_item_contry_state_dropdown = 2130969124;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_spinner_item_contry_state_white = 2130969125;
 			
 			// aapt resource value: 0x7F04022E
-			public static int load_more_communication_cell = 2130969134;
+			public static int listItemFriend = 2130969134;
 			
-			// aapt resource value: 0x7F040235
-			public static int nearby_competition_item = 2130969141;
+			// aapt resource value: 0x7F04022F
+			public static int listItemFriendSelected = 2130969135;
+			
+			// aapt resource value: 0x7F040233
+			public static int load_more_communication_cell = 2130969139;
 			
 			// aapt resource value: 0x7F04023A
-			public static int own_competition_item = 2130969146;
+			public static int nearby_competition_item = 2130969146;
 			
-			// aapt resource value: 0x7F040241
-			public static int quick_round_join_v2 = 2130969153;
-			
-			// aapt resource value: 0x7F040245
-			public static int review_round_wager_item = 2130969157;
+			// aapt resource value: 0x7F04023F
+			public static int own_competition_item = 2130969151;
 			
 			// aapt resource value: 0x7F040246
-			public static int round_setup_update_player = 2130969158;
+			public static int quick_round_join_v2 = 2130969158;
 			
-			// aapt resource value: 0x7F040247
-			public static int row_guest_invitation_email = 2130969159;
-			
-			// aapt resource value: 0x7F040248
-			public static int scorecard_grid_total_cell = 2130969160;
+			// aapt resource value: 0x7F04024A
+			public static int review_round_wager_item = 2130969162;
 			
 			// aapt resource value: 0x7F04024B
-			public static int select_challenges_layout = 2130969163;
+			public static int round_setup_update_player = 2130969163;
 			
 			// aapt resource value: 0x7F04024C
-			public static int setup_comp_privacy = 2130969164;
+			public static int row_guest_invitation_email = 2130969164;
 			
 			// aapt resource value: 0x7F04024D
-			public static int side_game_selected_holder = 2130969165;
+			public static int scorecard_grid_total_cell = 2130969165;
 			
-			// aapt resource value: 0x7F04024E
-			public static int simplelist_item = 2130969166;
+			// aapt resource value: 0x7F040250
+			public static int select_challenges_layout = 2130969168;
+			
+			// aapt resource value: 0x7F040251
+			public static int setup_comp_privacy = 2130969169;
 			
 			// aapt resource value: 0x7F040252
-			public static int spaceDetailPickerView = 2130969170;
+			public static int side_game_selected_holder = 2130969170;
 			
 			// aapt resource value: 0x7F040253
-			public static int stats_average_cell = 2130969171;
+			public static int simplelist_item = 2130969171;
 			
-			// aapt resource value: 0x7F040254
-			public static int stats_cell = 2130969172;
+			// aapt resource value: 0x7F040257
+			public static int spaceDetailPickerView = 2130969175;
 			
-			// aapt resource value: 0x7F04026A
-			public static int view_holder_basic_title_detail = 2130969194;
+			// aapt resource value: 0x7F040258
+			public static int stats_average_cell = 2130969176;
 			
-			// aapt resource value: 0x7F04026D
-			public static int view_review_app_feedback_success = 2130969197;
-			
-			// aapt resource value: 0x7F04026E
-			public static int view_review_app_send_feedback = 2130969198;
+			// aapt resource value: 0x7F040259
+			public static int stats_cell = 2130969177;
 			
 			// aapt resource value: 0x7F04026F
-			public static int view_review_first = 2130969199;
+			public static int view_holder_basic_title_detail = 2130969199;
 			
-			// aapt resource value: 0x7F040270
-			public static int view_round_starting_view_selector = 2130969200;
+			// aapt resource value: 0x7F040272
+			public static int view_review_app_feedback_success = 2130969202;
+			
+			// aapt resource value: 0x7F040273
+			public static int view_review_app_send_feedback = 2130969203;
+			
+			// aapt resource value: 0x7F040274
+			public static int view_review_first = 2130969204;
+			
+			// aapt resource value: 0x7F040275
+			public static int view_round_starting_view_selector = 2130969205;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0116
 			public static int bottom_space = 2131624214;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0396
+			public static int image = 2131624854;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int iv_restaurantimage = 2131624956;
+			// aapt resource value: 0x7F0E03FE
+			public static int iv_restaurantimage = 2131624958;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int ll_star_container = 2131625018;
+			// aapt resource value: 0x7F0E043C
+			public static int ll_star_container = 2131625020;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main_action = 2131625052;
+			// aapt resource value: 0x7F0E045E
+			public static int main_action = 2131625054;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E047D
+			public static int message = 2131625085;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int rb_star = 2131625400;
+			// aapt resource value: 0x7F0E05C0
+			public static int rb_star = 2131625408;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int tv_course_address = 2131625749;
+			// aapt resource value: 0x7F0E0721
+			public static int tv_course_address = 2131625761;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tv_course_title = 2131625751;
+			// aapt resource value: 0x7F0E0723
+			public static int tv_course_title = 2131625763;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int tv_reviewcount = 2131625776;
+			// aapt resource value: 0x7F0E073C
+			public static int tv_reviewcount = 2131625788;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int v_menu_action = 2131625829;
+			// aapt resource value: 0x7F0E0771
+			public static int v_menu_action = 2131625841;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040094
-			public static int course_favorite_item_layout = 2130968724;
+			// aapt resource value: 0x7F040095
+			public static int course_favorite_item_layout = 2130968725;
 			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_html_dialog = 2130968792;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_html_dialog = 2130968793;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -88,188 +88,188 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0109
 			public static int blocker = 2131624201;
 			
-			// aapt resource value: 0x7F0E016A
-			public static int cityEd = 2131624298;
-			
-			// aapt resource value: 0x7F0E016B
-			public static int cityField = 2131624299;
-			
 			// aapt resource value: 0x7F0E016C
-			public static int cityFieldLayout = 2131624300;
+			public static int cityEd = 2131624300;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int closeBtn = 2131624307;
+			// aapt resource value: 0x7F0E016D
+			public static int cityField = 2131624301;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int continueAsGuest = 2131624356;
+			// aapt resource value: 0x7F0E016E
+			public static int cityFieldLayout = 2131624302;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int continueBtn = 2131624357;
+			// aapt resource value: 0x7F0E0175
+			public static int closeBtn = 2131624309;
 			
 			// aapt resource value: 0x7F0E01A6
-			public static int continueButton = 2131624358;
+			public static int continueAsGuest = 2131624358;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int countrySpinner = 2131624369;
+			// aapt resource value: 0x7F0E01A7
+			public static int continueBtn = 2131624359;
 			
-			// aapt resource value: 0x7F0E01CE
-			public static int createAccountBtn = 2131624398;
+			// aapt resource value: 0x7F0E01A8
+			public static int continueButton = 2131624360;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int dateOfBirthField = 2131624416;
+			// aapt resource value: 0x7F0E01B3
+			public static int countrySpinner = 2131624371;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int dateOfBirthFieldLayout = 2131624417;
+			// aapt resource value: 0x7F0E01D0
+			public static int createAccountBtn = 2131624400;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int emailAddressField = 2131624496;
+			// aapt resource value: 0x7F0E01E2
+			public static int dateOfBirthField = 2131624418;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int emailAddressFieldLayout = 2131624497;
+			// aapt resource value: 0x7F0E01E3
+			public static int dateOfBirthFieldLayout = 2131624419;
+			
+			// aapt resource value: 0x7F0E0232
+			public static int emailAddressField = 2131624498;
 			
 			// aapt resource value: 0x7F0E0233
-			public static int emailEd = 2131624499;
+			public static int emailAddressFieldLayout = 2131624499;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int email_address_ed = 2131624503;
+			// aapt resource value: 0x7F0E0235
+			public static int emailEd = 2131624501;
 			
-			// aapt resource value: 0x7F0E0238
-			public static int email_address_il = 2131624504;
+			// aapt resource value: 0x7F0E0239
+			public static int email_address_ed = 2131624505;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int firstNameEd = 2131624619;
+			// aapt resource value: 0x7F0E023A
+			public static int email_address_il = 2131624506;
 			
 			// aapt resource value: 0x7F0E02AD
-			public static int firstNameField = 2131624621;
+			public static int firstNameEd = 2131624621;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int firstNameFieldLayout = 2131624622;
+			// aapt resource value: 0x7F0E02AF
+			public static int firstNameField = 2131624623;
 			
-			// aapt resource value: 0x7F0E02EE
-			public static int genderSpinner = 2131624686;
+			// aapt resource value: 0x7F0E02B0
+			public static int firstNameFieldLayout = 2131624624;
 			
-			// aapt resource value: 0x7F0E0309
-			public static int gnImage = 2131624713;
+			// aapt resource value: 0x7F0E02F0
+			public static int genderSpinner = 2131624688;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int handicapContainerView = 2131624764;
-			
-			// aapt resource value: 0x7F0E033D
-			public static int handicapDecreaseValueImage = 2131624765;
+			// aapt resource value: 0x7F0E030B
+			public static int gnImage = 2131624715;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int handicapDecreaseValueView = 2131624766;
+			public static int handicapContainerView = 2131624766;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int handicapIncreaseValueImage = 2131624770;
+			// aapt resource value: 0x7F0E033F
+			public static int handicapDecreaseValueImage = 2131624767;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int handicapIncreaseValueView = 2131624771;
+			// aapt resource value: 0x7F0E0340
+			public static int handicapDecreaseValueView = 2131624768;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int handicapSlider = 2131624776;
+			// aapt resource value: 0x7F0E0344
+			public static int handicapIncreaseValueImage = 2131624772;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int handicapStaticLabel = 2131624777;
+			// aapt resource value: 0x7F0E0345
+			public static int handicapIncreaseValueView = 2131624773;
 			
-			// aapt resource value: 0x7F0E034C
-			public static int handicapValueLabel = 2131624780;
+			// aapt resource value: 0x7F0E034A
+			public static int handicapSlider = 2131624778;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageViewStep = 2131624864;
+			// aapt resource value: 0x7F0E034B
+			public static int handicapStaticLabel = 2131624779;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int lastNameEd = 2131624992;
+			// aapt resource value: 0x7F0E034E
+			public static int handicapValueLabel = 2131624782;
+			
+			// aapt resource value: 0x7F0E03A2
+			public static int imageViewStep = 2131624866;
 			
 			// aapt resource value: 0x7F0E0422
-			public static int lastNameField = 2131624994;
+			public static int lastNameEd = 2131624994;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int lastNameFieldLayout = 2131624995;
+			// aapt resource value: 0x7F0E0424
+			public static int lastNameField = 2131624996;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int logInBtn = 2131625029;
+			// aapt resource value: 0x7F0E0425
+			public static int lastNameFieldLayout = 2131624997;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int loginBenefitsLabel = 2131625030;
+			// aapt resource value: 0x7F0E0447
+			public static int logInBtn = 2131625031;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int optin_desc = 2131625155;
-			
-			// aapt resource value: 0x7F0E04C4
-			public static int optin_header = 2131625156;
+			// aapt resource value: 0x7F0E0448
+			public static int loginBenefitsLabel = 2131625032;
 			
 			// aapt resource value: 0x7F0E04C5
-			public static int optin_sub_header = 2131625157;
+			public static int optin_desc = 2131625157;
 			
 			// aapt resource value: 0x7F0E04C6
-			public static int optin_switch = 2131625158;
+			public static int optin_header = 2131625158;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int passwordEd = 2131625193;
+			// aapt resource value: 0x7F0E04C7
+			public static int optin_sub_header = 2131625159;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int password_ed = 2131625198;
+			// aapt resource value: 0x7F0E04C8
+			public static int optin_switch = 2131625160;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int phoneNumberEd = 2131625241;
+			// aapt resource value: 0x7F0E04EB
+			public static int passwordEd = 2131625195;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int phoneNumberField = 2131625242;
+			// aapt resource value: 0x7F0E04F0
+			public static int password_ed = 2131625200;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int phoneNumberFieldLayout = 2131625243;
+			// aapt resource value: 0x7F0E0521
+			public static int phoneNumberEd = 2131625249;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phone_number_ed = 2131625247;
+			// aapt resource value: 0x7F0E0522
+			public static int phoneNumberField = 2131625250;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phone_number_il = 2131625248;
+			// aapt resource value: 0x7F0E0523
+			public static int phoneNumberFieldLayout = 2131625251;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int postalCodeField = 2131625297;
+			// aapt resource value: 0x7F0E0527
+			public static int phone_number_ed = 2131625255;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int postalCodeFieldLayout = 2131625298;
+			// aapt resource value: 0x7F0E0528
+			public static int phone_number_il = 2131625256;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int resetPassword = 2131625440;
+			// aapt resource value: 0x7F0E0559
+			public static int postalCodeField = 2131625305;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int spinner_country = 2131625571;
+			// aapt resource value: 0x7F0E055A
+			public static int postalCodeFieldLayout = 2131625306;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int spinner_state = 2131625572;
+			// aapt resource value: 0x7F0E05E9
+			public static int resetPassword = 2131625449;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int stateProvinceSpinner = 2131625586;
+			// aapt resource value: 0x7F0E066E
+			public static int spinner_country = 2131625582;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int state_label = 2131625587;
+			// aapt resource value: 0x7F0E066F
+			public static int spinner_state = 2131625583;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			// aapt resource value: 0x7F0E067D
+			public static int stateProvinceSpinner = 2131625597;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int updateProfileButton = 2131625805;
+			// aapt resource value: 0x7F0E067E
+			public static int state_label = 2131625598;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int usernameEd = 2131625825;
+			// aapt resource value: 0x7F0E06F4
+			public static int toolbar = 2131625716;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int usernameField = 2131625826;
+			// aapt resource value: 0x7F0E0759
+			public static int updateProfileButton = 2131625817;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int usernameFieldLayout = 2131625827;
+			// aapt resource value: 0x7F0E076D
+			public static int usernameEd = 2131625837;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int viewAnimator = 2131625843;
+			// aapt resource value: 0x7F0E076E
+			public static int usernameField = 2131625838;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int zipcodeEd = 2131625883;
+			// aapt resource value: 0x7F0E076F
+			public static int usernameFieldLayout = 2131625839;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int zipcodeEdLayout = 2131625884;
+			// aapt resource value: 0x7F0E077F
+			public static int viewAnimator = 2131625855;
+			
+			// aapt resource value: 0x7F0E07A7
+			public static int zipcodeEd = 2131625895;
+			
+			// aapt resource value: 0x7F0E07A8
+			public static int zipcodeEdLayout = 2131625896;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A8
-			public static int fragment_account_creation = 2130968744;
+			// aapt resource value: 0x7F0400A9
+			public static int fragment_account_creation = 2130968745;
 			
-			// aapt resource value: 0x7F0400AB
-			public static int fragment_account_edit = 2130968747;
+			// aapt resource value: 0x7F0400AC
+			public static int fragment_account_edit = 2130968748;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_login = 2130968798;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_login = 2130968799;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_password_recovery = 2130968813;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_password_recovery = 2130968814;
 			
-			// aapt resource value: 0x7F040195
-			public static int layout_account_edit_spinner = 2130968981;
+			// aapt resource value: 0x7F04019A
+			public static int layout_account_edit_spinner = 2130968986;
 			
-			// aapt resource value: 0x7F040196
-			public static int layout_account_edit_spinner_item = 2130968982;
+			// aapt resource value: 0x7F04019B
+			public static int layout_account_edit_spinner_item = 2130968987;
 			
-			// aapt resource value: 0x7F040199
-			public static int layout_blocker_view = 2130968985;
+			// aapt resource value: 0x7F04019E
+			public static int layout_blocker_view = 2130968990;
 			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_guest_form = 2130969046;
+			// aapt resource value: 0x7F0401DB
+			public static int layout_guest_form = 2130969051;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_spinner_item_contry_state_dropdown = 2130969119;
+			// aapt resource value: 0x7F040224
+			public static int layout_spinner_item_contry_state_dropdown = 2130969124;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_spinner_item_contry_state_white = 2130969120;
+			// aapt resource value: 0x7F040225
+			public static int layout_spinner_item_contry_state_white = 2130969125;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -242,530 +242,530 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0136
 			public static int button_review = 2131624246;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int chip_distance = 2131624288;
-			
-			// aapt resource value: 0x7F0E0161
-			public static int chip_golfers = 2131624289;
-			
 			// aapt resource value: 0x7F0E0162
-			public static int chip_holes = 2131624290;
+			public static int chip_distance = 2131624290;
 			
 			// aapt resource value: 0x7F0E0163
-			public static int chip_hotdeal = 2131624291;
+			public static int chip_golfers = 2131624291;
 			
 			// aapt resource value: 0x7F0E0164
-			public static int chip_media = 2131624292;
+			public static int chip_holes = 2131624292;
 			
 			// aapt resource value: 0x7F0E0165
-			public static int chip_price = 2131624293;
+			public static int chip_hotdeal = 2131624293;
 			
 			// aapt resource value: 0x7F0E0166
-			public static int chip_privateCourses = 2131624294;
+			public static int chip_media = 2131624294;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int chip_sort = 2131624295;
+			public static int chip_price = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_time = 2131624296;
+			public static int chip_privateCourses = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chips_scroll = 2131624297;
+			public static int chip_sort = 2131624297;
 			
-			// aapt resource value: 0x7F0E0176
-			public static int close_btn = 2131624310;
+			// aapt resource value: 0x7F0E016A
+			public static int chip_time = 2131624298;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int collapsingToolbarLayout = 2131624313;
+			// aapt resource value: 0x7F0E016B
+			public static int chips_scroll = 2131624299;
+			
+			// aapt resource value: 0x7F0E0178
+			public static int close_btn = 2131624312;
 			
 			// aapt resource value: 0x7F0E017B
-			public static int comment = 2131624315;
+			public static int collapsingToolbarLayout = 2131624315;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int container = 2131624335;
+			// aapt resource value: 0x7F0E017D
+			public static int comment = 2131624317;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int coordinator = 2131624363;
+			// aapt resource value: 0x7F0E0191
+			public static int container = 2131624337;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int course_action = 2131624386;
-			
-			// aapt resource value: 0x7F0E01C3
-			public static int course_address = 2131624387;
+			// aapt resource value: 0x7F0E01AD
+			public static int coordinator = 2131624365;
 			
 			// aapt resource value: 0x7F0E01C4
-			public static int course_cond_rb = 2131624388;
+			public static int course_action = 2131624388;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int course_distance = 2131624392;
+			// aapt resource value: 0x7F0E01C5
+			public static int course_address = 2131624389;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_image = 2131624393;
+			// aapt resource value: 0x7F0E01C6
+			public static int course_cond_rb = 2131624390;
 			
 			// aapt resource value: 0x7F0E01CA
-			public static int course_ly_rb = 2131624394;
+			public static int course_distance = 2131624394;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int course_name = 2131624395;
+			public static int course_image = 2131624395;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int date = 2131624414;
+			// aapt resource value: 0x7F0E01CC
+			public static int course_ly_rb = 2131624396;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int date_action = 2131624420;
+			// aapt resource value: 0x7F0E01CD
+			public static int course_name = 2131624397;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int date_selector = 2131624421;
+			// aapt resource value: 0x7F0E01E0
+			public static int date = 2131624416;
 			
 			// aapt resource value: 0x7F0E01E6
-			public static int date_value = 2131624422;
+			public static int date_action = 2131624422;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int deal_badge = 2131624427;
+			// aapt resource value: 0x7F0E01E7
+			public static int date_selector = 2131624423;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int description = 2131624442;
+			// aapt resource value: 0x7F0E01E8
+			public static int date_value = 2131624424;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int details = 2131624454;
+			// aapt resource value: 0x7F0E01ED
+			public static int deal_badge = 2131624429;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int details_value = 2131624460;
+			// aapt resource value: 0x7F0E01FC
+			public static int description = 2131624444;
 			
-			// aapt resource value: 0x7F0E020F
-			public static int distance_bar = 2131624463;
+			// aapt resource value: 0x7F0E0208
+			public static int details = 2131624456;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int distance_value = 2131624467;
+			// aapt resource value: 0x7F0E020E
+			public static int details_value = 2131624462;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int eighteen_hole = 2131624494;
+			// aapt resource value: 0x7F0E0211
+			public static int distance_bar = 2131624465;
 			
-			// aapt resource value: 0x7F0E024E
-			public static int error_action = 2131624526;
+			// aapt resource value: 0x7F0E0215
+			public static int distance_value = 2131624469;
 			
-			// aapt resource value: 0x7F0E025B
-			public static int expand_comment = 2131624539;
+			// aapt resource value: 0x7F0E0230
+			public static int eighteen_hole = 2131624496;
 			
-			// aapt resource value: 0x7F0E025C
-			public static int expanded_border_cardView = 2131624540;
+			// aapt resource value: 0x7F0E0250
+			public static int error_action = 2131624528;
 			
 			// aapt resource value: 0x7F0E025D
-			public static int expanded_buy_button = 2131624541;
+			public static int expand_comment = 2131624541;
 			
 			// aapt resource value: 0x7F0E025E
-			public static int expanded_cart_imageview = 2131624542;
+			public static int expanded_border_cardView = 2131624542;
 			
 			// aapt resource value: 0x7F0E025F
-			public static int expanded_deals_only_imageview = 2131624543;
+			public static int expanded_buy_button = 2131624543;
 			
 			// aapt resource value: 0x7F0E0260
-			public static int expanded_deals_only_linearLayout = 2131624544;
+			public static int expanded_cart_imageview = 2131624544;
 			
 			// aapt resource value: 0x7F0E0261
-			public static int expanded_deals_only_textview = 2131624545;
+			public static int expanded_deals_only_imageview = 2131624545;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int expanded_elrelix_deal_tag_imageView = 2131624546;
+			public static int expanded_deals_only_linearLayout = 2131624546;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int expanded_error_button = 2131624547;
+			public static int expanded_deals_only_textview = 2131624547;
 			
 			// aapt resource value: 0x7F0E0264
-			public static int expanded_error_textView = 2131624548;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624548;
 			
 			// aapt resource value: 0x7F0E0265
-			public static int expanded_hole_18_imageview = 2131624549;
+			public static int expanded_error_button = 2131624549;
 			
 			// aapt resource value: 0x7F0E0266
-			public static int expanded_hole_9_imageview = 2131624550;
+			public static int expanded_error_textView = 2131624550;
 			
 			// aapt resource value: 0x7F0E0267
-			public static int expanded_multirate_textview = 2131624551;
+			public static int expanded_hole_18_imageview = 2131624551;
 			
 			// aapt resource value: 0x7F0E0268
-			public static int expanded_players_count_textview = 2131624552;
+			public static int expanded_hole_9_imageview = 2131624552;
 			
 			// aapt resource value: 0x7F0E0269
-			public static int expanded_price_textview = 2131624553;
+			public static int expanded_multirate_textview = 2131624553;
 			
 			// aapt resource value: 0x7F0E026A
-			public static int expanded_time_textview = 2131624554;
+			public static int expanded_players_count_textview = 2131624554;
 			
-			// aapt resource value: 0x7F0E0270
-			public static int fab_filters = 2131624560;
+			// aapt resource value: 0x7F0E026B
+			public static int expanded_price_textview = 2131624555;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int fab_map = 2131624564;
+			// aapt resource value: 0x7F0E026C
+			public static int expanded_time_textview = 2131624556;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int facility_search_close_imageview = 2131624578;
+			// aapt resource value: 0x7F0E0272
+			public static int fab_filters = 2131624562;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int facility_search_title_textview = 2131624579;
+			// aapt resource value: 0x7F0E0276
+			public static int fab_map = 2131624566;
 			
-			// aapt resource value: 0x7F0E028B
-			public static int featured_badge = 2131624587;
+			// aapt resource value: 0x7F0E0284
+			public static int facility_search_close_imageview = 2131624580;
 			
-			// aapt resource value: 0x7F0E0295
-			public static int filter_container = 2131624597;
+			// aapt resource value: 0x7F0E0285
+			public static int facility_search_title_textview = 2131624581;
 			
-			// aapt resource value: 0x7F0E0296
-			public static int filter_price = 2131624598;
+			// aapt resource value: 0x7F0E028D
+			public static int featured_badge = 2131624589;
 			
 			// aapt resource value: 0x7F0E0297
-			public static int filter_time = 2131624599;
+			public static int filter_container = 2131624599;
 			
-			// aapt resource value: 0x7F0E02C0
-			public static int four_golfers = 2131624640;
+			// aapt resource value: 0x7F0E0298
+			public static int filter_price = 2131624600;
 			
-			// aapt resource value: 0x7F0E02E1
-			public static int front_frame = 2131624673;
+			// aapt resource value: 0x7F0E0299
+			public static int filter_time = 2131624601;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int go_back = 2131624714;
+			// aapt resource value: 0x7F0E02C2
+			public static int four_golfers = 2131624642;
 			
-			// aapt resource value: 0x7F0E030B
-			public static int go_next = 2131624715;
+			// aapt resource value: 0x7F0E02E3
+			public static int front_frame = 2131624675;
 			
-			// aapt resource value: 0x7F0E0313
-			public static int golfer_count = 2131624723;
+			// aapt resource value: 0x7F0E030C
+			public static int go_back = 2131624716;
 			
-			// aapt resource value: 0x7F0E031D
-			public static int golfer_value = 2131624733;
+			// aapt resource value: 0x7F0E030D
+			public static int go_next = 2131624717;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int header = 2131624796;
+			// aapt resource value: 0x7F0E0315
+			public static int golfer_count = 2131624725;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int header_course_name = 2131624800;
+			// aapt resource value: 0x7F0E031F
+			public static int golfer_value = 2131624735;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int highestRated = 2131624803;
+			// aapt resource value: 0x7F0E035E
+			public static int header = 2131624798;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int holes = 2131624831;
+			// aapt resource value: 0x7F0E0362
+			public static int header_course_name = 2131624802;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int holes_count = 2131624835;
+			// aapt resource value: 0x7F0E0365
+			public static int highestRated = 2131624805;
 			
-			// aapt resource value: 0x7F0E038B
-			public static int hot_label = 2131624843;
+			// aapt resource value: 0x7F0E0381
+			public static int holes = 2131624833;
 			
-			// aapt resource value: 0x7F0E038C
-			public static int hotdeal_switch = 2131624844;
+			// aapt resource value: 0x7F0E0385
+			public static int holes_count = 2131624837;
+			
+			// aapt resource value: 0x7F0E038D
+			public static int hot_label = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hour_bar = 2131624846;
+			public static int hotdeal_switch = 2131624846;
 			
-			// aapt resource value: 0x7F0E038F
-			public static int hour_value = 2131624847;
+			// aapt resource value: 0x7F0E0390
+			public static int hour_bar = 2131624848;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E0391
+			public static int hour_value = 2131624849;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int img_gallery = 2131624874;
+			// aapt resource value: 0x7F0E039B
+			public static int imageView = 2131624859;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int indicator_container = 2131624892;
+			// aapt resource value: 0x7F0E03AC
+			public static int img_gallery = 2131624876;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int information = 2131624898;
+			// aapt resource value: 0x7F0E03BE
+			public static int indicator_container = 2131624894;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int location = 2131625026;
+			// aapt resource value: 0x7F0E03C4
+			public static int information = 2131624900;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int lowestRated = 2131625037;
+			// aapt resource value: 0x7F0E0444
+			public static int location = 2131625028;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int map = 2131625057;
+			// aapt resource value: 0x7F0E044F
+			public static int lowestRated = 2131625039;
 			
 			// aapt resource value: 0x7F0E0463
-			public static int map_container_address = 2131625059;
-			
-			// aapt resource value: 0x7F0E0464
-			public static int map_view = 2131625060;
+			public static int map = 2131625059;
 			
 			// aapt resource value: 0x7F0E0465
-			public static int media_switch = 2131625061;
+			public static int map_container_address = 2131625061;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E0466
+			public static int map_view = 2131625062;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int money_value = 2131625110;
+			// aapt resource value: 0x7F0E0467
+			public static int media_switch = 2131625063;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int name = 2131625115;
+			// aapt resource value: 0x7F0E047D
+			public static int message = 2131625085;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int nine_hole = 2131625142;
+			// aapt resource value: 0x7F0E0498
+			public static int money_value = 2131625112;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int off_course_rb = 2131625148;
+			// aapt resource value: 0x7F0E049D
+			public static int name = 2131625117;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int one_golfer = 2131625152;
+			// aapt resource value: 0x7F0E04B8
+			public static int nine_hole = 2131625144;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int par = 2131625182;
+			// aapt resource value: 0x7F0E04BE
+			public static int off_course_rb = 2131625150;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int pc_applicable_for_textView = 2131625221;
+			// aapt resource value: 0x7F0E04C2
+			public static int one_golfer = 2131625154;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int pc_blackout_dates_textView = 2131625222;
-			
-			// aapt resource value: 0x7F0E0507
-			public static int pc_description_textview = 2131625223;
-			
-			// aapt resource value: 0x7F0E0508
-			public static int pc_gp_savings_textView = 2131625224;
-			
-			// aapt resource value: 0x7F0E0509
-			public static int pc_icon_imageView = 2131625225;
-			
-			// aapt resource value: 0x7F0E050A
-			public static int pc_linearlayout = 2131625226;
-			
-			// aapt resource value: 0x7F0E050B
-			public static int pc_stackable_message_textView = 2131625227;
-			
-			// aapt resource value: 0x7F0E050C
-			public static int pc_title_textview = 2131625228;
+			// aapt resource value: 0x7F0E04E0
+			public static int par = 2131625184;
 			
 			// aapt resource value: 0x7F0E050D
-			public static int pc_valid_dates_header_textView = 2131625229;
+			public static int pc_applicable_for_textView = 2131625229;
 			
 			// aapt resource value: 0x7F0E050E
-			public static int pc_valid_dates_textView = 2131625230;
+			public static int pc_blackout_dates_textView = 2131625230;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int pc_valid_times_header_textView = 2131625231;
+			public static int pc_description_textview = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int pc_valid_times_textView = 2131625232;
+			public static int pc_gp_savings_textView = 2131625232;
+			
+			// aapt resource value: 0x7F0E0511
+			public static int pc_icon_imageView = 2131625233;
+			
+			// aapt resource value: 0x7F0E0512
+			public static int pc_linearlayout = 2131625234;
+			
+			// aapt resource value: 0x7F0E0513
+			public static int pc_stackable_message_textView = 2131625235;
+			
+			// aapt resource value: 0x7F0E0514
+			public static int pc_title_textview = 2131625236;
+			
+			// aapt resource value: 0x7F0E0515
+			public static int pc_valid_dates_header_textView = 2131625237;
+			
+			// aapt resource value: 0x7F0E0516
+			public static int pc_valid_dates_textView = 2131625238;
 			
 			// aapt resource value: 0x7F0E0517
-			public static int perks_image = 2131625239;
+			public static int pc_valid_times_header_textView = 2131625239;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int place_play_rb = 2131625255;
+			// aapt resource value: 0x7F0E0518
+			public static int pc_valid_times_textView = 2131625240;
 			
-			// aapt resource value: 0x7F0E0528
-			public static int place_selector = 2131625256;
+			// aapt resource value: 0x7F0E051F
+			public static int perks_image = 2131625247;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int price = 2131625302;
+			// aapt resource value: 0x7F0E052F
+			public static int place_play_rb = 2131625263;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int price_bar = 2131625305;
+			// aapt resource value: 0x7F0E0530
+			public static int place_selector = 2131625264;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int price_range = 2131625306;
+			// aapt resource value: 0x7F0E055E
+			public static int price = 2131625310;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int price_text = 2131625308;
+			// aapt resource value: 0x7F0E0561
+			public static int price_bar = 2131625313;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int privateCourse_switch = 2131625328;
+			// aapt resource value: 0x7F0E0562
+			public static int price_range = 2131625314;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int private_badge = 2131625329;
+			// aapt resource value: 0x7F0E0564
+			public static int price_text = 2131625316;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int progress_bar_review = 2131625336;
+			public static int privateCourse_switch = 2131625336;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int promoted_campaign_promos_relativelayout = 2131625354;
+			// aapt resource value: 0x7F0E0579
+			public static int private_badge = 2131625337;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int promoted_campaign_view = 2131625355;
+			// aapt resource value: 0x7F0E0580
+			public static int progress_bar_review = 2131625344;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int promoted_campaign_view_background = 2131625356;
+			// aapt resource value: 0x7F0E0592
+			public static int promoted_campaign_promos_relativelayout = 2131625362;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int promoted_campaign_view_close_imageview = 2131625357;
+			// aapt resource value: 0x7F0E0593
+			public static int promoted_campaign_view = 2131625363;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int promoted_campaign_view_recyclerview = 2131625358;
+			// aapt resource value: 0x7F0E0594
+			public static int promoted_campaign_view_background = 2131625364;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int promoted_campaign_view_title_textview = 2131625359;
+			// aapt resource value: 0x7F0E0595
+			public static int promoted_campaign_view_close_imageview = 2131625365;
 			
-			// aapt resource value: 0x7F0E05AD
-			public static int rate_name_value = 2131625389;
+			// aapt resource value: 0x7F0E0596
+			public static int promoted_campaign_view_recyclerview = 2131625366;
 			
-			// aapt resource value: 0x7F0E05B0
-			public static int rating = 2131625392;
+			// aapt resource value: 0x7F0E0597
+			public static int promoted_campaign_view_title_textview = 2131625367;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int ratingBar = 2131625394;
+			// aapt resource value: 0x7F0E05B5
+			public static int rate_name_value = 2131625397;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int rating_bar = 2131625396;
+			// aapt resource value: 0x7F0E05B8
+			public static int rating = 2131625400;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int recomended = 2131625411;
+			// aapt resource value: 0x7F0E05BA
+			public static int ratingBar = 2131625402;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E05BC
+			public static int rating_bar = 2131625404;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int recyclerview = 2131625419;
+			public static int recomended = 2131625419;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int refresh_map_btn = 2131625425;
+			// aapt resource value: 0x7F0E05CD
+			public static int recyclerView = 2131625421;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int reviewSubmittedView = 2131625447;
+			// aapt resource value: 0x7F0E05D4
+			public static int recyclerview = 2131625428;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int review_rb = 2131625450;
+			// aapt resource value: 0x7F0E05DA
+			public static int refresh_map_btn = 2131625434;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int reviewsWebView = 2131625452;
+			// aapt resource value: 0x7F0E05F0
+			public static int reviewSubmittedView = 2131625456;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int reviews_number = 2131625453;
+			// aapt resource value: 0x7F0E05F3
+			public static int review_rb = 2131625459;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int save = 2131625486;
+			// aapt resource value: 0x7F0E05F5
+			public static int reviewsWebView = 2131625461;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int saveView = 2131625489;
+			// aapt resource value: 0x7F0E05F6
+			public static int reviews_number = 2131625462;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int selectable = 2131625531;
+			// aapt resource value: 0x7F0E0617
+			public static int save = 2131625495;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int slope = 2131625550;
+			// aapt resource value: 0x7F0E061A
+			public static int saveView = 2131625498;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int smartPlay_badge = 2131625553;
-			
-			// aapt resource value: 0x7F0E0655
-			public static int sort_btn = 2131625557;
-			
-			// aapt resource value: 0x7F0E0656
-			public static int sort_by = 2131625558;
-			
-			// aapt resource value: 0x7F0E0657
-			public static int sort_distance = 2131625559;
-			
-			// aapt resource value: 0x7F0E0658
-			public static int sort_name = 2131625560;
+			// aapt resource value: 0x7F0E0644
+			public static int selectable = 2131625540;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int sort_price = 2131625561;
-			
-			// aapt resource value: 0x7F0E065A
-			public static int sort_rating = 2131625562;
-			
-			// aapt resource value: 0x7F0E065B
-			public static int sort_relevance = 2131625563;
+			public static int slope = 2131625561;
 			
 			// aapt resource value: 0x7F0E065C
-			public static int sort_time = 2131625564;
-			
-			// aapt resource value: 0x7F0E065F
-			public static int space_after_feature = 2131625567;
+			public static int smartPlay_badge = 2131625564;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int space_after_perks = 2131625568;
+			public static int sort_btn = 2131625568;
 			
 			// aapt resource value: 0x7F0E0661
-			public static int space_after_private = 2131625569;
+			public static int sort_by = 2131625569;
+			
+			// aapt resource value: 0x7F0E0662
+			public static int sort_distance = 2131625570;
+			
+			// aapt resource value: 0x7F0E0663
+			public static int sort_name = 2131625571;
+			
+			// aapt resource value: 0x7F0E0664
+			public static int sort_price = 2131625572;
+			
+			// aapt resource value: 0x7F0E0665
+			public static int sort_rating = 2131625573;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int sponsorImage = 2131625574;
+			public static int sort_relevance = 2131625574;
 			
 			// aapt resource value: 0x7F0E0667
-			public static int staff_friend_rb = 2131625575;
+			public static int sort_time = 2131625575;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int stats_container = 2131625592;
+			// aapt resource value: 0x7F0E066A
+			public static int space_after_feature = 2131625578;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int swiperefresh = 2131625624;
+			// aapt resource value: 0x7F0E066B
+			public static int space_after_perks = 2131625579;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int tag_holes_value = 2131625634;
+			// aapt resource value: 0x7F0E066C
+			public static int space_after_private = 2131625580;
+			
+			// aapt resource value: 0x7F0E0671
+			public static int sponsorImage = 2131625585;
+			
+			// aapt resource value: 0x7F0E0672
+			public static int staff_friend_rb = 2131625586;
+			
+			// aapt resource value: 0x7F0E0683
+			public static int stats_container = 2131625603;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int tag_more_action = 2131625635;
+			public static int swiperefresh = 2131625635;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int tag_par_value = 2131625636;
+			// aapt resource value: 0x7F0E06AD
+			public static int tag_holes_value = 2131625645;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int tag_yard_value = 2131625637;
+			// aapt resource value: 0x7F0E06AE
+			public static int tag_more_action = 2131625646;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int three_golfers = 2131625674;
+			// aapt resource value: 0x7F0E06AF
+			public static int tag_par_value = 2131625647;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int time = 2131625678;
-			
-			// aapt resource value: 0x7F0E06D3
-			public static int time_range = 2131625683;
+			// aapt resource value: 0x7F0E06B0
+			public static int tag_yard_value = 2131625648;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			public static int three_golfers = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int title_bar = 2131625691;
+			// aapt resource value: 0x7F0E06D9
+			public static int time = 2131625689;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			// aapt resource value: 0x7F0E06DE
+			public static int time_range = 2131625694;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int topAnnoucement = 2131625708;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int topAnnoucementWebview = 2131625709;
+			// aapt resource value: 0x7F0E06E6
+			public static int title_bar = 2131625702;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int top_pick_badge = 2131625712;
-			
-			// aapt resource value: 0x7F0E06F1
-			public static int top_view = 2131625713;
+			// aapt resource value: 0x7F0E06F4
+			public static int toolbar = 2131625716;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int total_number = 2131625720;
+			public static int topAnnoucement = 2131625720;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int total_rb = 2131625721;
+			public static int topAnnoucementWebview = 2131625721;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int total_review = 2131625722;
+			// aapt resource value: 0x7F0E06FC
+			public static int top_pick_badge = 2131625724;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int two_golfers = 2131625787;
+			// aapt resource value: 0x7F0E06FD
+			public static int top_view = 2131625725;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int value_rb = 2131625833;
+			// aapt resource value: 0x7F0E0704
+			public static int total_number = 2131625732;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int verified = 2131625836;
+			// aapt resource value: 0x7F0E0705
+			public static int total_rb = 2131625733;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int viewAllBtn = 2131625842;
+			// aapt resource value: 0x7F0E0706
+			public static int total_review = 2131625734;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int view_pager = 2131625849;
+			// aapt resource value: 0x7F0E0747
+			public static int two_golfers = 2131625799;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int webView = 2131625867;
+			// aapt resource value: 0x7F0E0775
+			public static int value_rb = 2131625845;
+			
+			// aapt resource value: 0x7F0E0778
+			public static int verified = 2131625848;
+			
+			// aapt resource value: 0x7F0E077E
+			public static int viewAllBtn = 2131625854;
+			
+			// aapt resource value: 0x7F0E0785
+			public static int view_pager = 2131625861;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int write_reviews_button = 2131625879;
+			public static int webView = 2131625879;
 			
-			// aapt resource value: 0x7F0E079A
-			public static int yardage = 2131625882;
+			// aapt resource value: 0x7F0E07A3
+			public static int write_reviews_button = 2131625891;
+			
+			// aapt resource value: 0x7F0E07A6
+			public static int yardage = 2131625894;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_course_details = 2130968759;
+			// aapt resource value: 0x7F0400B8
+			public static int fragment_course_details = 2130968760;
 			
-			// aapt resource value: 0x7F0400C1
-			public static int fragment_facility_search = 2130968769;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_facility_search = 2130968770;
 			
-			// aapt resource value: 0x7F0400C3
-			public static int fragment_facility_teetimes_details = 2130968771;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_facility_teetimes_details = 2130968772;
 			
-			// aapt resource value: 0x7F0400CB
-			public static int fragment_gallery_item = 2130968779;
+			// aapt resource value: 0x7F0400CC
+			public static int fragment_gallery_item = 2130968780;
 			
-			// aapt resource value: 0x7F0400E1
-			public static int fragment_map_search_view = 2130968801;
+			// aapt resource value: 0x7F0400E2
+			public static int fragment_map_search_view = 2130968802;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_search_result = 2130968844;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_search_result = 2130968845;
 			
-			// aapt resource value: 0x7F040197
-			public static int layout_announcement = 2130968983;
-			
-			// aapt resource value: 0x7F040198
-			public static int layout_avaliable_promoted_campaign = 2130968984;
-			
-			// aapt resource value: 0x7F040199
-			public static int layout_blocker_view = 2130968985;
+			// aapt resource value: 0x7F04019C
+			public static int layout_announcement = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int layout_course_details_description = 2130968989;
+			public static int layout_avaliable_promoted_campaign = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_course_details_details = 2130968990;
-			
-			// aapt resource value: 0x7F04019F
-			public static int layout_course_details_gallery = 2130968991;
-			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_course_details_information = 2130968992;
-			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_course_details_map = 2130968993;
+			public static int layout_blocker_view = 2130968990;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int layout_course_details_review = 2130968994;
+			public static int layout_course_details_description = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int layout_course_details_review_summary = 2130968995;
+			public static int layout_course_details_details = 2130968995;
+			
+			// aapt resource value: 0x7F0401A4
+			public static int layout_course_details_gallery = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_error_location = 2130968997;
+			public static int layout_course_details_information = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int layout_error_no_api_error = 2130968998;
+			public static int layout_course_details_map = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int layout_error_no_facility_results = 2130968999;
+			public static int layout_course_details_review = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int layout_error_no_signal = 2130969000;
-			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_error_noresult = 2130969001;
+			public static int layout_course_details_review_summary = 2130969000;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_error_teetime_hidden_search_item = 2130969002;
+			public static int layout_error_location = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_error_teetime_search_nearby_item = 2130969003;
+			public static int layout_error_no_api_error = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_error_teetime_search_next_available_item = 2130969004;
+			public static int layout_error_no_facility_results = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_error_teetime_search_title = 2130969005;
+			public static int layout_error_no_signal = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_expanded_error = 2130969006;
+			public static int layout_error_noresult = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_expanded_loading = 2130969007;
+			public static int layout_error_teetime_hidden_search_item = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_expanded_summary_item_result = 2130969008;
+			public static int layout_error_teetime_search_nearby_item = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_expanded_summary_item_results_no_image = 2130969009;
+			public static int layout_error_teetime_search_next_available_item = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_expanded_teetime_result_item = 2130969010;
+			public static int layout_error_teetime_search_title = 2130969010;
+			
+			// aapt resource value: 0x7F0401B3
+			public static int layout_expanded_error = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_filter_all = 2130969012;
+			public static int layout_expanded_loading = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_filter_bottom_sheet = 2130969013;
+			public static int layout_expanded_summary_item_result = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_filter_distance = 2130969014;
+			public static int layout_expanded_summary_item_results_no_image = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_filter_expanded_deal_time = 2130969015;
-			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_filter_golfers = 2130969016;
+			public static int layout_expanded_teetime_result_item = 2130969015;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_filter_holes = 2130969017;
+			public static int layout_filter_all = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_filter_hotdeal = 2130969018;
+			public static int layout_filter_bottom_sheet = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_filter_media = 2130969019;
+			public static int layout_filter_distance = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_filter_price = 2130969020;
+			public static int layout_filter_expanded_deal_time = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_filter_private_courses = 2130969021;
+			public static int layout_filter_golfers = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_filter_sortby = 2130969022;
+			public static int layout_filter_holes = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_filter_sponsors = 2130969023;
+			public static int layout_filter_hotdeal = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_filter_time = 2130969024;
+			public static int layout_filter_media = 2130969024;
 			
-			// aapt resource value: 0x7F0401D9
-			public static int layout_hot_deal_next_tile = 2130969049;
+			// aapt resource value: 0x7F0401C1
+			public static int layout_filter_price = 2130969025;
 			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_hot_deal_tiles = 2130969050;
+			// aapt resource value: 0x7F0401C2
+			public static int layout_filter_private_courses = 2130969026;
 			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_hot_deal_tiles_advance = 2130969051;
+			// aapt resource value: 0x7F0401C3
+			public static int layout_filter_sortby = 2130969027;
 			
-			// aapt resource value: 0x7F0401DD
-			public static int layout_item_hot_deal_soldout_tile = 2130969053;
+			// aapt resource value: 0x7F0401C4
+			public static int layout_filter_sponsors = 2130969028;
+			
+			// aapt resource value: 0x7F0401C5
+			public static int layout_filter_time = 2130969029;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_item_hot_deal_tile = 2130969054;
+			public static int layout_hot_deal_next_tile = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969055;
+			public static int layout_hot_deal_tiles = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_item_hotdeal_teetime_details = 2130969056;
-			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_item_rate_teetime_details = 2130969057;
+			public static int layout_hot_deal_tiles_advance = 2130969056;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_item_teetime_details = 2130969058;
+			public static int layout_item_hot_deal_soldout_tile = 2130969058;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_multi_rate_teetime = 2130969070;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_item_hot_deal_tile = 2130969059;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_next_days_deals = 2130969071;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969060;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_price_map_marker = 2130969086;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_item_hotdeal_teetime_details = 2130969061;
+			
+			// aapt resource value: 0x7F0401E6
+			public static int layout_item_rate_teetime_details = 2130969062;
+			
+			// aapt resource value: 0x7F0401E7
+			public static int layout_item_teetime_details = 2130969063;
+			
+			// aapt resource value: 0x7F0401F3
+			public static int layout_multi_rate_teetime = 2130969075;
+			
+			// aapt resource value: 0x7F0401F4
+			public static int layout_next_days_deals = 2130969076;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_private_course_webview = 2130969091;
+			public static int layout_price_map_marker = 2130969091;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_promoted_campaign = 2130969101;
+			// aapt resource value: 0x7F040208
+			public static int layout_private_course_webview = 2130969096;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_summary_item_no_image_result_tile = 2130969121;
+			// aapt resource value: 0x7F040212
+			public static int layout_promoted_campaign = 2130969106;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_summary_item_result_tile = 2130969122;
+			// aapt resource value: 0x7F040226
+			public static int layout_summary_item_no_image_result_tile = 2130969126;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_summary_result_tile_top_pick = 2130969123;
-			
-			// aapt resource value: 0x7F040224
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969124;
+			// aapt resource value: 0x7F040227
+			public static int layout_summary_item_result_tile = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_write_review = 2130969128;
+			public static int layout_summary_result_tile_top_pick = 2130969128;
+			
+			// aapt resource value: 0x7F040229
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969129;
+			
+			// aapt resource value: 0x7F04022D
+			public static int layout_write_review = 2130969133;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

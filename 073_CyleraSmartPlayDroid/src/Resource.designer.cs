@@ -235,386 +235,386 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E014F
 			public static int cart_view_animator = 2131624271;
 			
-			// aapt resource value: 0x7F0E0158
-			public static int checkout_button = 2131624280;
+			// aapt resource value: 0x7F0E015A
+			public static int checkout_button = 2131624282;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int chevronImageView = 2131624287;
+			// aapt resource value: 0x7F0E0161
+			public static int chevronImageView = 2131624289;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int close = 2131624306;
+			// aapt resource value: 0x7F0E0174
+			public static int close = 2131624308;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int close_card = 2131624311;
+			// aapt resource value: 0x7F0E0179
+			public static int close_card = 2131624313;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int competeNoteLabel = 2131624320;
+			// aapt resource value: 0x7F0E0182
+			public static int competeNoteLabel = 2131624322;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int confirmationLabel = 2131624327;
+			// aapt resource value: 0x7F0E0189
+			public static int confirmationLabel = 2131624329;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int container_loading = 2131624341;
+			// aapt resource value: 0x7F0E0197
+			public static int container_loading = 2131624343;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int container_order_list = 2131624342;
-			
-			// aapt resource value: 0x7F0E01B4
-			public static int courseAddressTextView = 2131624372;
-			
-			// aapt resource value: 0x7F0E01B5
-			public static int courseDeliveryButton = 2131624373;
+			// aapt resource value: 0x7F0E0198
+			public static int container_order_list = 2131624344;
 			
 			// aapt resource value: 0x7F0E01B6
-			public static int courseDeliveryButton_disabled_whitewash = 2131624374;
+			public static int courseAddressTextView = 2131624374;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int courseNameTextView = 2131624379;
+			// aapt resource value: 0x7F0E01B7
+			public static int courseDeliveryButton = 2131624375;
 			
-			// aapt resource value: 0x7F0E01BC
-			public static int courseNoteLabel = 2131624380;
+			// aapt resource value: 0x7F0E01B8
+			public static int courseDeliveryButton_disabled_whitewash = 2131624376;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int course_address = 2131624387;
+			// aapt resource value: 0x7F0E01BD
+			public static int courseNameTextView = 2131624381;
+			
+			// aapt resource value: 0x7F0E01BE
+			public static int courseNoteLabel = 2131624382;
 			
 			// aapt resource value: 0x7F0E01C5
-			public static int course_container = 2131624389;
+			public static int course_address = 2131624389;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_image = 2131624393;
+			// aapt resource value: 0x7F0E01C7
+			public static int course_container = 2131624391;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int course_name = 2131624395;
+			public static int course_image = 2131624395;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int date = 2131624414;
+			// aapt resource value: 0x7F0E01CD
+			public static int course_name = 2131624397;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int deliveryIcon = 2131624435;
-			
-			// aapt resource value: 0x7F0E01F4
-			public static int deliveryMessageTextView = 2131624436;
+			// aapt resource value: 0x7F0E01E0
+			public static int date = 2131624416;
 			
 			// aapt resource value: 0x7F0E01F5
-			public static int deliveryMethodTextView = 2131624437;
+			public static int deliveryIcon = 2131624437;
 			
 			// aapt resource value: 0x7F0E01F6
-			public static int deliveryOptionInfoButton = 2131624438;
+			public static int deliveryMessageTextView = 2131624438;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int deliveryOptionsHeaderTV = 2131624439;
+			public static int deliveryMethodTextView = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F8
-			public static int delivery_option_info_body = 2131624440;
+			public static int deliveryOptionInfoButton = 2131624440;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int delivery_option_info_title = 2131624441;
+			public static int deliveryOptionsHeaderTV = 2131624441;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int description = 2131624442;
+			public static int delivery_option_info_body = 2131624442;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int eight_golfers_option = 2131624492;
+			// aapt resource value: 0x7F0E01FB
+			public static int delivery_option_info_title = 2131624443;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int exploreMenuButton = 2131624559;
+			// aapt resource value: 0x7F0E01FC
+			public static int description = 2131624444;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int facilityImageView = 2131624568;
+			// aapt resource value: 0x7F0E022E
+			public static int eight_golfers_option = 2131624494;
 			
-			// aapt resource value: 0x7F0E027E
-			public static int facilityLabel = 2131624574;
+			// aapt resource value: 0x7F0E0271
+			public static int exploreMenuButton = 2131624561;
+			
+			// aapt resource value: 0x7F0E027A
+			public static int facilityImageView = 2131624570;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int facilityNameTextView = 2131624576;
+			public static int facilityLabel = 2131624576;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int five_golfer_option = 2131624626;
+			// aapt resource value: 0x7F0E0282
+			public static int facilityNameTextView = 2131624578;
 			
-			// aapt resource value: 0x7F0E02C1
-			public static int four_golfers_option = 2131624641;
+			// aapt resource value: 0x7F0E02B4
+			public static int five_golfer_option = 2131624628;
 			
-			// aapt resource value: 0x7F0E02CF
-			public static int fragment_ad_view = 2131624655;
+			// aapt resource value: 0x7F0E02C3
+			public static int four_golfers_option = 2131624643;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int golfer_count_selection_action = 2131624725;
-			
-			// aapt resource value: 0x7F0E0316
-			public static int golfer_count_selection_four = 2131624726;
+			// aapt resource value: 0x7F0E02D1
+			public static int fragment_ad_view = 2131624657;
 			
 			// aapt resource value: 0x7F0E0317
-			public static int golfer_count_selection_group = 2131624727;
+			public static int golfer_count_selection_action = 2131624727;
 			
 			// aapt resource value: 0x7F0E0318
-			public static int golfer_count_selection_one = 2131624728;
+			public static int golfer_count_selection_four = 2131624728;
 			
 			// aapt resource value: 0x7F0E0319
-			public static int golfer_count_selection_three = 2131624729;
+			public static int golfer_count_selection_group = 2131624729;
 			
 			// aapt resource value: 0x7F0E031A
-			public static int golfer_count_selection_title = 2131624730;
+			public static int golfer_count_selection_one = 2131624730;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int golfer_count_selection_two = 2131624731;
+			public static int golfer_count_selection_three = 2131624731;
 			
-			// aapt resource value: 0x7F0E031F
-			public static int golfersLabel = 2131624735;
+			// aapt resource value: 0x7F0E031C
+			public static int golfer_count_selection_title = 2131624732;
 			
-			// aapt resource value: 0x7F0E0331
-			public static int group_image = 2131624753;
+			// aapt resource value: 0x7F0E031D
+			public static int golfer_count_selection_two = 2131624733;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0321
+			public static int golfersLabel = 2131624737;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int imageBackground = 2131624853;
+			// aapt resource value: 0x7F0E0333
+			public static int group_image = 2131624755;
+			
+			// aapt resource value: 0x7F0E0396
+			public static int image = 2131624854;
 			
 			// aapt resource value: 0x7F0E0397
-			public static int imageIcon = 2131624855;
+			public static int imageBackground = 2131624855;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
-			
-			// aapt resource value: 0x7F0E039A
-			public static int imageView2 = 2131624858;
+			public static int imageIcon = 2131624857;
 			
 			// aapt resource value: 0x7F0E039B
-			public static int imageView4 = 2131624859;
+			public static int imageView = 2131624859;
 			
 			// aapt resource value: 0x7F0E039C
-			public static int imageViewContainer = 2131624860;
+			public static int imageView2 = 2131624860;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int image_card = 2131624867;
+			// aapt resource value: 0x7F0E039D
+			public static int imageView4 = 2131624861;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int inner_container = 2131624907;
+			// aapt resource value: 0x7F0E039E
+			public static int imageViewContainer = 2131624862;
 			
-			// aapt resource value: 0x7F0E03E0
-			public static int invoiceItemLayout = 2131624928;
+			// aapt resource value: 0x7F0E03A5
+			public static int image_card = 2131624869;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int landing_page_view_animator = 2131624990;
+			// aapt resource value: 0x7F0E03CD
+			public static int inner_container = 2131624909;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int loadingContainer = 2131625022;
+			// aapt resource value: 0x7F0E03E2
+			public static int invoiceItemLayout = 2131624930;
 			
-			// aapt resource value: 0x7F0E045B
-			public static int mainNoteLabel = 2131625051;
+			// aapt resource value: 0x7F0E0420
+			public static int landing_page_view_animator = 2131624992;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int message = 2131625083;
+			// aapt resource value: 0x7F0E0440
+			public static int loadingContainer = 2131625024;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int message_container = 2131625088;
+			// aapt resource value: 0x7F0E045D
+			public static int mainNoteLabel = 2131625053;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int modify_img = 2131625108;
+			// aapt resource value: 0x7F0E047D
+			public static int message = 2131625085;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int modify_text = 2131625109;
+			// aapt resource value: 0x7F0E0482
+			public static int message_container = 2131625090;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int name = 2131625115;
+			// aapt resource value: 0x7F0E0496
+			public static int modify_img = 2131625110;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int nearby_card_image = 2131625128;
+			// aapt resource value: 0x7F0E0497
+			public static int modify_text = 2131625111;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int nearby_card_image_shadow = 2131625129;
+			// aapt resource value: 0x7F0E049D
+			public static int name = 2131625117;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int number = 2131625146;
+			// aapt resource value: 0x7F0E04AA
+			public static int nearby_card_image = 2131625130;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int number_card = 2131625147;
+			// aapt resource value: 0x7F0E04AB
+			public static int nearby_card_image_shadow = 2131625131;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int one_golfer_option = 2131625153;
+			// aapt resource value: 0x7F0E04BC
+			public static int number = 2131625148;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int order = 2131625163;
+			// aapt resource value: 0x7F0E04BD
+			public static int number_card = 2131625149;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int order_delivered = 2131625164;
+			// aapt resource value: 0x7F0E04C3
+			public static int one_golfer_option = 2131625155;
 			
 			// aapt resource value: 0x7F0E04CD
-			public static int order_header_icon = 2131625165;
+			public static int order = 2131625165;
 			
 			// aapt resource value: 0x7F0E04CE
-			public static int order_header_text = 2131625166;
+			public static int order_delivered = 2131625166;
 			
 			// aapt resource value: 0x7F0E04CF
-			public static int order_header_text_status = 2131625167;
+			public static int order_header_icon = 2131625167;
+			
+			// aapt resource value: 0x7F0E04D0
+			public static int order_header_text = 2131625168;
 			
 			// aapt resource value: 0x7F0E04D1
-			public static int order_number = 2131625169;
-			
-			// aapt resource value: 0x7F0E04D2
-			public static int orders_caption_status_layout = 2131625170;
+			public static int order_header_text_status = 2131625169;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int orerPlacedTextView = 2131625171;
+			public static int order_number = 2131625171;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int overlay_imageView = 2131625178;
+			// aapt resource value: 0x7F0E04D4
+			public static int orders_caption_status_layout = 2131625172;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int parent_container = 2131625187;
+			// aapt resource value: 0x7F0E04D5
+			public static int orerPlacedTextView = 2131625173;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int parent_selected = 2131625188;
+			// aapt resource value: 0x7F0E04DC
+			public static int overlay_imageView = 2131625180;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int payCheckinHeaderLayout = 2131625200;
+			// aapt resource value: 0x7F0E04E5
+			public static int parent_container = 2131625189;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int paymentInfoLabel = 2131625208;
+			// aapt resource value: 0x7F0E04E6
+			public static int parent_selected = 2131625190;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phone_number = 2131625246;
+			// aapt resource value: 0x7F0E04F2
+			public static int payCheckinHeaderLayout = 2131625202;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int pickUpButn = 2131625253;
+			// aapt resource value: 0x7F0E04FA
+			public static int paymentInfoLabel = 2131625210;
 			
 			// aapt resource value: 0x7F0E0526
-			public static int pickUpButn_disabled_whitewash = 2131625254;
+			public static int phone_number = 2131625254;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int price = 2131625302;
+			// aapt resource value: 0x7F0E052D
+			public static int pickUpButn = 2131625261;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int purchaseBtn = 2131625365;
+			// aapt resource value: 0x7F0E052E
+			public static int pickUpButn_disabled_whitewash = 2131625262;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int purchateTotalLabel = 2131625370;
+			// aapt resource value: 0x7F0E055E
+			public static int price = 2131625310;
 			
 			// aapt resource value: 0x7F0E059D
-			public static int quantity = 2131625373;
+			public static int purchaseBtn = 2131625373;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E05A2
+			public static int purchateTotalLabel = 2131625378;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerview = 2131625419;
-			
-			// aapt resource value: 0x7F0E05CC
-			public static int recyclerviewGroup = 2131625420;
+			// aapt resource value: 0x7F0E05A5
+			public static int quantity = 2131625381;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int recyclerview_course = 2131625421;
+			public static int recyclerView = 2131625421;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int recyclerview_payment = 2131625422;
+			// aapt resource value: 0x7F0E05D4
+			public static int recyclerview = 2131625428;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview_product = 2131625423;
+			// aapt resource value: 0x7F0E05D5
+			public static int recyclerviewGroup = 2131625429;
 			
-			// aapt resource value: 0x7F0E05D0
-			public static int recyclerview_total = 2131625424;
+			// aapt resource value: 0x7F0E05D6
+			public static int recyclerview_course = 2131625430;
+			
+			// aapt resource value: 0x7F0E05D7
+			public static int recyclerview_payment = 2131625431;
+			
+			// aapt resource value: 0x7F0E05D8
+			public static int recyclerview_product = 2131625432;
 			
 			// aapt resource value: 0x7F0E05D9
-			public static int remove = 2131625433;
+			public static int recyclerview_total = 2131625433;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int reservationDetailsLabel = 2131625438;
+			// aapt resource value: 0x7F0E05E2
+			public static int remove = 2131625442;
 			
-			// aapt resource value: 0x7F0E05FB
-			public static int rightTitleTextView = 2131625467;
+			// aapt resource value: 0x7F0E05E7
+			public static int reservationDetailsLabel = 2131625447;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int scrollView = 2131625505;
+			// aapt resource value: 0x7F0E0604
+			public static int rightTitleTextView = 2131625476;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int server_name = 2131625537;
+			// aapt resource value: 0x7F0E062A
+			public static int scrollView = 2131625514;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int seven_golfers_option = 2131625539;
+			// aapt resource value: 0x7F0E064B
+			public static int server_name = 2131625547;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int six_golfers_option = 2131625543;
-			
-			// aapt resource value: 0x7F0E064F
-			public static int smMenuViewRight = 2131625551;
-			
-			// aapt resource value: 0x7F0E0650
-			public static int smartPlayCheckInMessage = 2131625552;
+			// aapt resource value: 0x7F0E064D
+			public static int seven_golfers_option = 2131625549;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int smartplayMenu = 2131625554;
+			public static int six_golfers_option = 2131625554;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int sml = 2131625555;
+			// aapt resource value: 0x7F0E065A
+			public static int smMenuViewRight = 2131625562;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int startOrderButton = 2131625579;
+			// aapt resource value: 0x7F0E065B
+			public static int smartPlayCheckInMessage = 2131625563;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int status = 2131625593;
+			// aapt resource value: 0x7F0E065D
+			public static int smartplayMenu = 2131625565;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int subTitleRightTextView = 2131625598;
+			// aapt resource value: 0x7F0E065E
+			public static int sml = 2131625566;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitleTextView = 2131625608;
+			// aapt resource value: 0x7F0E0676
+			public static int startOrderButton = 2131625590;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int swipeToRefresh = 2131625621;
+			// aapt resource value: 0x7F0E0684
+			public static int status = 2131625604;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int teeTimeRating = 2131625647;
+			// aapt resource value: 0x7F0E0689
+			public static int subTitleRightTextView = 2131625609;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int textView2 = 2131625661;
+			// aapt resource value: 0x7F0E0693
+			public static int subtitleTextView = 2131625619;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int textView3 = 2131625662;
+			// aapt resource value: 0x7F0E06A0
+			public static int swipeToRefresh = 2131625632;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int three_golfers_option = 2131625675;
+			// aapt resource value: 0x7F0E06BA
+			public static int teeTimeRating = 2131625658;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int time = 2131625678;
+			// aapt resource value: 0x7F0E06C8
+			public static int textView2 = 2131625672;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int time_header_text = 2131625682;
+			// aapt resource value: 0x7F0E06C9
+			public static int textView3 = 2131625673;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06D6
+			public static int three_golfers_option = 2131625686;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int titleTextView = 2131625690;
+			// aapt resource value: 0x7F0E06D9
+			public static int time = 2131625689;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			// aapt resource value: 0x7F0E06DD
+			public static int time_header_text = 2131625693;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int topFringeImage = 2131625710;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int totalLabel = 2131625714;
+			// aapt resource value: 0x7F0E06E5
+			public static int titleTextView = 2131625701;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int total_info_title = 2131625718;
+			// aapt resource value: 0x7F0E06F4
+			public static int toolbar = 2131625716;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int total_info_value = 2131625719;
+			// aapt resource value: 0x7F0E06FA
+			public static int topFringeImage = 2131625722;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int two_golfers_option = 2131625788;
+			// aapt resource value: 0x7F0E06FE
+			public static int totalLabel = 2131625726;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int txtProdName = 2131625789;
+			// aapt resource value: 0x7F0E0702
+			public static int total_info_title = 2131625730;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int vaultIcon = 2131625835;
+			// aapt resource value: 0x7F0E0703
+			public static int total_info_value = 2131625731;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int vertical_line = 2131625839;
+			// aapt resource value: 0x7F0E0748
+			public static int two_golfers_option = 2131625800;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int whatsNextLabel = 2131625873;
+			// aapt resource value: 0x7F0E0749
+			public static int txtProdName = 2131625801;
+			
+			// aapt resource value: 0x7F0E0777
+			public static int vaultIcon = 2131625847;
+			
+			// aapt resource value: 0x7F0E077B
+			public static int vertical_line = 2131625851;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int whatsNextLabel = 2131625885;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_golfer_count_selection = 2130968783;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_golfer_count_selection = 2130968784;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_landing_page = 2130968794;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_landing_page = 2130968795;
 			
-			// aapt resource value: 0x7F0400EC
-			public static int fragment_order_detail = 2130968812;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_order_detail = 2130968813;
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_pay_checkIn = 2130968814;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_pay_checkIn = 2130968815;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_product_list = 2130968819;
-			
-			// aapt resource value: 0x7F040113
-			public static int fragment_smart_play_check_in = 2130968851;
-			
-			// aapt resource value: 0x7F040114
-			public static int fragment_smart_play_checkout = 2130968852;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_product_list = 2130968820;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_smart_play_order_history = 2130968853;
+			public static int fragment_smart_play_check_in = 2130968853;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968961;
+			// aapt resource value: 0x7F040116
+			public static int fragment_smart_play_checkout = 2130968854;
 			
-			// aapt resource value: 0x7F04019A
-			public static int layout_checkIn_notes = 2130968986;
+			// aapt resource value: 0x7F040117
+			public static int fragment_smart_play_order_history = 2130968855;
 			
-			// aapt resource value: 0x7F04019B
-			public static int layout_checkIn_thank_you = 2130968987;
+			// aapt resource value: 0x7F040186
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968966;
 			
-			// aapt resource value: 0x7F04019C
-			public static int layout_checkout_product_item = 2130968988;
+			// aapt resource value: 0x7F04019F
+			public static int layout_checkIn_notes = 2130968991;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int layout_delivery_option_info = 2130968996;
+			// aapt resource value: 0x7F0401A0
+			public static int layout_checkIn_thank_you = 2130968992;
 			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_group_item = 2130969045;
+			// aapt resource value: 0x7F0401A1
+			public static int layout_checkout_product_item = 2130968993;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_landing_not_at_this_course_item = 2130969059;
+			// aapt resource value: 0x7F0401A9
+			public static int layout_delivery_option_info = 2130969001;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_landing_page_check_in_item = 2130969060;
-			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_landing_page_collapsed_item = 2130969061;
-			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_landing_page_course_item = 2130969062;
-			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_landing_page_expanded_item = 2130969063;
+			// aapt resource value: 0x7F0401DA
+			public static int layout_group_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_landing_page_header_item = 2130969064;
+			public static int layout_landing_not_at_this_course_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_landing_page_not_found_facility = 2130969065;
+			public static int layout_landing_page_check_in_item = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_landing_page_order_item = 2130969066;
+			public static int layout_landing_page_collapsed_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_landing_page_permission_item = 2130969067;
+			public static int layout_landing_page_course_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_landing_page_reservation_info_item = 2130969068;
+			public static int layout_landing_page_expanded_item = 2130969068;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_order_detail_product_item = 2130969077;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_landing_page_header_item = 2130969069;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_pay_checkIn_facility_item = 2130969078;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_landing_page_not_found_facility = 2130969070;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_pay_checkIn_header_item = 2130969079;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_landing_page_order_item = 2130969071;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_pay_checkIn_invoice_item = 2130969080;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_landing_page_permission_item = 2130969072;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_pay_checkIn_option_item = 2130969081;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_landing_page_reservation_info_item = 2130969073;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_pay_checkIn_reservation_item = 2130969082;
+			public static int layout_order_detail_product_item = 2130969082;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_product_group_item = 2130969092;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_pay_checkIn_facility_item = 2130969083;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_product_item = 2130969093;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_pay_checkIn_header_item = 2130969084;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_smart_play_menu_item = 2130969111;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_pay_checkIn_invoice_item = 2130969085;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_smart_play_order_cell_item = 2130969112;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_pay_checkIn_option_item = 2130969086;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_smart_play_order_header_item = 2130969113;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_pay_checkIn_reservation_item = 2130969087;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_smart_play_order_message_item = 2130969114;
+			// aapt resource value: 0x7F040209
+			public static int layout_product_group_item = 2130969097;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_smart_play_payment_base_item = 2130969115;
+			// aapt resource value: 0x7F04020A
+			public static int layout_product_item = 2130969098;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_smart_play_payment_credit_card_item = 2130969116;
+			public static int layout_smart_play_menu_item = 2130969116;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_total_info_item = 2130969127;
+			// aapt resource value: 0x7F04021D
+			public static int layout_smart_play_order_cell_item = 2130969117;
 			
-			// aapt resource value: 0x7F040250
-			public static int smart_menu_group = 2130969168;
+			// aapt resource value: 0x7F04021E
+			public static int layout_smart_play_order_header_item = 2130969118;
+			
+			// aapt resource value: 0x7F04021F
+			public static int layout_smart_play_order_message_item = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_smart_play_payment_base_item = 2130969120;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_smart_play_payment_credit_card_item = 2130969121;
+			
+			// aapt resource value: 0x7F04022C
+			public static int layout_total_info_item = 2130969132;
+			
+			// aapt resource value: 0x7F040255
+			public static int smart_menu_group = 2130969173;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

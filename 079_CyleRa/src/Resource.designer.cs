@@ -228,437 +228,437 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E013B
 			public static int cancelButton = 2131624251;
 			
-			// aapt resource value: 0x7F0E016B
-			public static int cityField = 2131624299;
+			// aapt resource value: 0x7F0E016D
+			public static int cityField = 2131624301;
 			
-			// aapt resource value: 0x7F0E016C
-			public static int cityFieldLayout = 2131624300;
+			// aapt resource value: 0x7F0E016E
+			public static int cityFieldLayout = 2131624302;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int collapsingToolbar = 2131624312;
+			// aapt resource value: 0x7F0E017A
+			public static int collapsingToolbar = 2131624314;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int container = 2131624335;
+			// aapt resource value: 0x7F0E0191
+			public static int container = 2131624337;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int container_error = 2131624340;
+			// aapt resource value: 0x7F0E0196
+			public static int container_error = 2131624342;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int container_loading = 2131624341;
+			// aapt resource value: 0x7F0E0197
+			public static int container_loading = 2131624343;
 			
-			// aapt resource value: 0x7F0E0198
-			public static int contentContainer = 2131624344;
+			// aapt resource value: 0x7F0E019A
+			public static int contentContainer = 2131624346;
 			
-			// aapt resource value: 0x7F0E0199
-			public static int contentView = 2131624345;
-			
-			// aapt resource value: 0x7F0E01AF
-			public static int countryField = 2131624367;
-			
-			// aapt resource value: 0x7F0E01B0
-			public static int countryFieldLayout = 2131624368;
+			// aapt resource value: 0x7F0E019B
+			public static int contentView = 2131624347;
 			
 			// aapt resource value: 0x7F0E01B1
-			public static int countrySpinner = 2131624369;
+			public static int countryField = 2131624369;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int dateOfBirthField = 2131624416;
+			// aapt resource value: 0x7F0E01B2
+			public static int countryFieldLayout = 2131624370;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int dateOfBirthFieldLayout = 2131624417;
+			// aapt resource value: 0x7F0E01B3
+			public static int countrySpinner = 2131624371;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int declineBtn = 2131624428;
+			// aapt resource value: 0x7F0E01E2
+			public static int dateOfBirthField = 2131624418;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int description_1 = 2131624444;
+			// aapt resource value: 0x7F0E01E3
+			public static int dateOfBirthFieldLayout = 2131624419;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int description_2 = 2131624445;
+			// aapt resource value: 0x7F0E01EE
+			public static int declineBtn = 2131624430;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int detailButton = 2131624450;
+			// aapt resource value: 0x7F0E01FE
+			public static int description_1 = 2131624446;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int editUserPhotoButton = 2131624489;
+			// aapt resource value: 0x7F0E01FF
+			public static int description_2 = 2131624447;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int editUserPhotoProgressbar = 2131624490;
+			// aapt resource value: 0x7F0E0204
+			public static int detailButton = 2131624452;
 			
 			// aapt resource value: 0x7F0E022B
-			public static int editing_fragment_handicap_container = 2131624491;
+			public static int editUserPhotoButton = 2131624491;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int emailAddressField = 2131624496;
+			// aapt resource value: 0x7F0E022C
+			public static int editUserPhotoProgressbar = 2131624492;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int emailAddressFieldLayout = 2131624497;
+			// aapt resource value: 0x7F0E022D
+			public static int editing_fragment_handicap_container = 2131624493;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int errorTitle = 2131624525;
+			// aapt resource value: 0x7F0E0232
+			public static int emailAddressField = 2131624498;
+			
+			// aapt resource value: 0x7F0E0233
+			public static int emailAddressFieldLayout = 2131624499;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int error_message = 2131624527;
+			public static int errorTitle = 2131624527;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int error_messages = 2131624528;
+			// aapt resource value: 0x7F0E0251
+			public static int error_message = 2131624529;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int facilityImage = 2131624567;
+			// aapt resource value: 0x7F0E0252
+			public static int error_messages = 2131624530;
 			
-			// aapt resource value: 0x7F0E027F
-			public static int facilityName = 2131624575;
+			// aapt resource value: 0x7F0E0279
+			public static int facilityImage = 2131624569;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int firstNameField = 2131624621;
+			// aapt resource value: 0x7F0E0281
+			public static int facilityName = 2131624577;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int firstNameFieldLayout = 2131624622;
+			// aapt resource value: 0x7F0E02AF
+			public static int firstNameField = 2131624623;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int footerContainerView = 2131624628;
+			// aapt resource value: 0x7F0E02B0
+			public static int firstNameFieldLayout = 2131624624;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int footerLabel = 2131624629;
+			// aapt resource value: 0x7F0E02B6
+			public static int footerContainerView = 2131624630;
 			
-			// aapt resource value: 0x7F0E02DB
-			public static int friendCountLabel = 2131624667;
+			// aapt resource value: 0x7F0E02B7
+			public static int footerLabel = 2131624631;
 			
-			// aapt resource value: 0x7F0E02EA
-			public static int genderField = 2131624682;
+			// aapt resource value: 0x7F0E02DD
+			public static int friendCountLabel = 2131624669;
 			
-			// aapt resource value: 0x7F0E02EB
-			public static int genderFieldLayout = 2131624683;
+			// aapt resource value: 0x7F0E02EC
+			public static int genderField = 2131624684;
 			
-			// aapt resource value: 0x7F0E02EE
-			public static int genderSpinner = 2131624686;
+			// aapt resource value: 0x7F0E02ED
+			public static int genderFieldLayout = 2131624685;
 			
-			// aapt resource value: 0x7F0E030C
-			public static int golfFrequencyContainerView = 2131624716;
-			
-			// aapt resource value: 0x7F0E030D
-			public static int golfFrequencyField = 2131624717;
+			// aapt resource value: 0x7F0E02F0
+			public static int genderSpinner = 2131624688;
 			
 			// aapt resource value: 0x7F0E030E
-			public static int golfFrequencyFieldLayout = 2131624718;
+			public static int golfFrequencyContainerView = 2131624718;
 			
 			// aapt resource value: 0x7F0E030F
-			public static int golfFrequencyLabel = 2131624719;
+			public static int golfFrequencyField = 2131624719;
 			
 			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencySpinner = 2131624720;
+			public static int golfFrequencyFieldLayout = 2131624720;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int guest_description = 2131624755;
+			// aapt resource value: 0x7F0E0311
+			public static int golfFrequencyLabel = 2131624721;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int guest_link = 2131624760;
+			// aapt resource value: 0x7F0E0312
+			public static int golfFrequencySpinner = 2131624722;
+			
+			// aapt resource value: 0x7F0E0335
+			public static int guest_description = 2131624757;
 			
 			// aapt resource value: 0x7F0E033A
-			public static int guest_view = 2131624762;
+			public static int guest_link = 2131624762;
 			
 			// aapt resource value: 0x7F0E033C
-			public static int handicapContainerView = 2131624764;
+			public static int guest_view = 2131624764;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int handicapField = 2131624768;
+			// aapt resource value: 0x7F0E033E
+			public static int handicapContainerView = 2131624766;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int handicapFieldLayout = 2131624769;
+			// aapt resource value: 0x7F0E0342
+			public static int handicapField = 2131624770;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int handicap_message = 2131624788;
-			
-			// aapt resource value: 0x7F0E0355
-			public static int handicap_title = 2131624789;
+			// aapt resource value: 0x7F0E0343
+			public static int handicapFieldLayout = 2131624771;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicap_value = 2131624790;
+			public static int handicap_message = 2131624790;
 			
-			// aapt resource value: 0x7F0E035F
-			public static int headerTitle = 2131624799;
+			// aapt resource value: 0x7F0E0357
+			public static int handicap_title = 2131624791;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int image = 2131624852;
+			// aapt resource value: 0x7F0E0358
+			public static int handicap_value = 2131624792;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E0361
+			public static int headerTitle = 2131624801;
 			
-			// aapt resource value: 0x7F0E03A4
-			public static int image_guest = 2131624868;
+			// aapt resource value: 0x7F0E0396
+			public static int image = 2131624854;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int imgProfile = 2131624871;
+			// aapt resource value: 0x7F0E039B
+			public static int imageView = 2131624859;
+			
+			// aapt resource value: 0x7F0E03A6
+			public static int image_guest = 2131624870;
 			
 			// aapt resource value: 0x7F0E03A9
-			public static int imgStatus = 2131624873;
+			public static int imgProfile = 2131624873;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int invitationLabel = 2131624912;
-			
-			// aapt resource value: 0x7F0E03D1
-			public static int inviteAddress = 2131624913;
+			// aapt resource value: 0x7F0E03AB
+			public static int imgStatus = 2131624875;
 			
 			// aapt resource value: 0x7F0E03D2
-			public static int inviteDescriptionTextView = 2131624914;
+			public static int invitationLabel = 2131624914;
 			
 			// aapt resource value: 0x7F0E03D3
-			public static int inviteGolfers = 2131624915;
+			public static int inviteAddress = 2131624915;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int inviteLayout = 2131624918;
+			// aapt resource value: 0x7F0E03D4
+			public static int inviteDescriptionTextView = 2131624916;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int inviteTextView = 2131624919;
+			// aapt resource value: 0x7F0E03D5
+			public static int inviteGolfers = 2131624917;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int inviteTime = 2131624920;
+			public static int inviteLayout = 2131624920;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int inviterLayout = 2131624925;
+			// aapt resource value: 0x7F0E03D9
+			public static int inviteTextView = 2131624921;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int iv_userPhoto = 2131624958;
+			// aapt resource value: 0x7F0E03DA
+			public static int inviteTime = 2131624922;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int lastNameField = 2131624994;
+			// aapt resource value: 0x7F0E03DF
+			public static int inviterLayout = 2131624927;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int lastNameFieldLayout = 2131624995;
+			// aapt resource value: 0x7F0E0400
+			public static int iv_userPhoto = 2131624960;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int link = 2131625010;
+			// aapt resource value: 0x7F0E0424
+			public static int lastNameField = 2131624996;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int locationLabel = 2131625027;
+			// aapt resource value: 0x7F0E0425
+			public static int lastNameFieldLayout = 2131624997;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int locationProfile = 2131625028;
+			// aapt resource value: 0x7F0E0434
+			public static int link = 2131625012;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int name = 2131625115;
+			// aapt resource value: 0x7F0E0445
+			public static int locationLabel = 2131625029;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int nameLabel = 2131625116;
+			// aapt resource value: 0x7F0E0446
+			public static int locationProfile = 2131625030;
 			
 			// aapt resource value: 0x7F0E049D
-			public static int nameProfile = 2131625117;
+			public static int name = 2131625117;
 			
 			// aapt resource value: 0x7F0E049E
-			public static int nameText = 2131625118;
+			public static int nameLabel = 2131625118;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int pb_editPhoto = 2131625220;
+			// aapt resource value: 0x7F0E049F
+			public static int nameProfile = 2131625119;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int pendingTag = 2131625236;
+			// aapt resource value: 0x7F0E04A0
+			public static int nameText = 2131625120;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int phoneNumberField = 2131625242;
+			// aapt resource value: 0x7F0E050C
+			public static int pb_editPhoto = 2131625228;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int phoneNumberFieldLayout = 2131625243;
+			// aapt resource value: 0x7F0E051C
+			public static int pendingTag = 2131625244;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int placeholderImageView = 2131625257;
+			// aapt resource value: 0x7F0E0522
+			public static int phoneNumberField = 2131625250;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int playStyleContainerView = 2131625258;
+			// aapt resource value: 0x7F0E0523
+			public static int phoneNumberFieldLayout = 2131625251;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int playStyleOptionTextView = 2131625259;
+			// aapt resource value: 0x7F0E0531
+			public static int placeholderImageView = 2131625265;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int playStyleOptionsView = 2131625260;
+			// aapt resource value: 0x7F0E0532
+			public static int playStyleContainerView = 2131625266;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int plus_handicap_radio = 2131625274;
+			// aapt resource value: 0x7F0E0533
+			public static int playStyleOptionTextView = 2131625267;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int plus_handicap_symbol = 2131625275;
+			// aapt resource value: 0x7F0E0534
+			public static int playStyleOptionsView = 2131625268;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int plus_handicap_title = 2131625276;
+			// aapt resource value: 0x7F0E0542
+			public static int plus_handicap_radio = 2131625282;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int png_defaultProfile = 2131625277;
+			// aapt resource value: 0x7F0E0543
+			public static int plus_handicap_symbol = 2131625283;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int postalCodeField = 2131625297;
+			// aapt resource value: 0x7F0E0544
+			public static int plus_handicap_title = 2131625284;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int postalCodeFieldLayout = 2131625298;
+			// aapt resource value: 0x7F0E0545
+			public static int png_defaultProfile = 2131625285;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int privacy_green_check = 2131625320;
+			// aapt resource value: 0x7F0E0559
+			public static int postalCodeField = 2131625305;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int privacy_loading = 2131625321;
+			// aapt resource value: 0x7F0E055A
+			public static int postalCodeFieldLayout = 2131625306;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int privacy_settings_description = 2131625322;
+			// aapt resource value: 0x7F0E0570
+			public static int privacy_green_check = 2131625328;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int privacy_settings_recyclerView = 2131625323;
-			
-			// aapt resource value: 0x7F0E056C
-			public static int privacy_settings_value = 2131625324;
-			
-			// aapt resource value: 0x7F0E056D
-			public static int privacy_settings_value_description = 2131625325;
-			
-			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_values_recycler_view = 2131625326;
-			
-			// aapt resource value: 0x7F0E056F
-			public static int privacy_toolbar = 2131625327;
+			// aapt resource value: 0x7F0E0571
+			public static int privacy_loading = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int profileActionButton = 2131625330;
+			public static int privacy_settings_description = 2131625330;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int ratingBar = 2131625394;
+			// aapt resource value: 0x7F0E0573
+			public static int privacy_settings_recyclerView = 2131625331;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recyclerView = 2131625413;
+			// aapt resource value: 0x7F0E0574
+			public static int privacy_settings_value = 2131625332;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerview = 2131625419;
+			// aapt resource value: 0x7F0E0575
+			public static int privacy_settings_value_description = 2131625333;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int requestTag = 2131625435;
+			// aapt resource value: 0x7F0E0576
+			public static int privacy_settings_values_recycler_view = 2131625334;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int roundPlayCountLabel = 2131625474;
+			// aapt resource value: 0x7F0E0577
+			public static int privacy_toolbar = 2131625335;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int rv_settingsValues = 2131625485;
+			// aapt resource value: 0x7F0E057A
+			public static int profileActionButton = 2131625338;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int save = 2131625486;
+			// aapt resource value: 0x7F0E05BA
+			public static int ratingBar = 2131625402;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int saveButton = 2131625488;
+			// aapt resource value: 0x7F0E05CD
+			public static int recyclerView = 2131625421;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int scrollView = 2131625505;
+			// aapt resource value: 0x7F0E05D4
+			public static int recyclerview = 2131625428;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int searchBar = 2131625506;
+			// aapt resource value: 0x7F0E05E4
+			public static int requestTag = 2131625444;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int selectable = 2131625531;
+			// aapt resource value: 0x7F0E060B
+			public static int roundPlayCountLabel = 2131625483;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int skillLevelContainerView = 2131625544;
+			// aapt resource value: 0x7F0E0616
+			public static int rv_settingsValues = 2131625494;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int skillLevelField = 2131625545;
+			// aapt resource value: 0x7F0E0617
+			public static int save = 2131625495;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int skillLevelFieldLayout = 2131625546;
+			// aapt resource value: 0x7F0E0619
+			public static int saveButton = 2131625497;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int skillLevelLabel = 2131625547;
+			// aapt resource value: 0x7F0E062A
+			public static int scrollView = 2131625514;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int skillLevelSpinner = 2131625548;
+			// aapt resource value: 0x7F0E062B
+			public static int searchBar = 2131625515;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int stateField = 2131625584;
+			// aapt resource value: 0x7F0E0644
+			public static int selectable = 2131625540;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int stateFieldLayout = 2131625585;
+			// aapt resource value: 0x7F0E0653
+			public static int skillLevelContainerView = 2131625555;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int stateProvinceSpinner = 2131625586;
+			// aapt resource value: 0x7F0E0654
+			public static int skillLevelField = 2131625556;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int status = 2131625593;
+			// aapt resource value: 0x7F0E0655
+			public static int skillLevelFieldLayout = 2131625557;
+			
+			// aapt resource value: 0x7F0E0656
+			public static int skillLevelLabel = 2131625558;
+			
+			// aapt resource value: 0x7F0E0657
+			public static int skillLevelSpinner = 2131625559;
+			
+			// aapt resource value: 0x7F0E067B
+			public static int stateField = 2131625595;
+			
+			// aapt resource value: 0x7F0E067C
+			public static int stateFieldLayout = 2131625596;
+			
+			// aapt resource value: 0x7F0E067D
+			public static int stateProvinceSpinner = 2131625597;
 			
 			// aapt resource value: 0x7F0E0684
-			public static int subtitle = 2131625604;
+			public static int status = 2131625604;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int swipeRefresh = 2131625619;
-			
-			// aapt resource value: 0x7F0E0694
-			public static int swipeRefreshLayout = 2131625620;
-			
-			// aapt resource value: 0x7F0E069D
-			public static int tabBarLy = 2131625629;
+			// aapt resource value: 0x7F0E068F
+			public static int subtitle = 2131625615;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int tabContainerLy = 2131625630;
+			public static int swipeRefresh = 2131625630;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int textCircleView = 2131625658;
+			// aapt resource value: 0x7F0E069F
+			public static int swipeRefreshLayout = 2131625631;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int textView = 2131625660;
+			// aapt resource value: 0x7F0E06A8
+			public static int tabBarLy = 2131625640;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int textView2 = 2131625661;
+			// aapt resource value: 0x7F0E06A9
+			public static int tabContainerLy = 2131625641;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int textView3 = 2131625662;
+			// aapt resource value: 0x7F0E06C5
+			public static int textCircleView = 2131625669;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textView5 = 2131625663;
+			// aapt resource value: 0x7F0E06C7
+			public static int textView = 2131625671;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int text_circle_view_guest = 2131625666;
+			// aapt resource value: 0x7F0E06C8
+			public static int textView2 = 2131625672;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int title = 2131625685;
+			// aapt resource value: 0x7F0E06C9
+			public static int textView3 = 2131625673;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int titleLabel = 2131625686;
+			// aapt resource value: 0x7F0E06CA
+			public static int textView5 = 2131625674;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toolbar = 2131625704;
+			// aapt resource value: 0x7F0E06CD
+			public static int text_circle_view_guest = 2131625677;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int toolbarTitle = 2131625706;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int toolbar_layout = 2131625707;
+			// aapt resource value: 0x7F0E06E1
+			public static int titleLabel = 2131625697;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int tv_averageScoreLabel = 2131625748;
+			// aapt resource value: 0x7F0E06F4
+			public static int toolbar = 2131625716;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int tv_friendCountLabel = 2131625756;
+			// aapt resource value: 0x7F0E06F6
+			public static int toolbarTitle = 2131625718;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int tv_privacySettingDescription = 2131625775;
+			// aapt resource value: 0x7F0E06F7
+			public static int toolbar_layout = 2131625719;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int tv_roundPlayCountLabel = 2131625779;
+			// aapt resource value: 0x7F0E0720
+			public static int tv_averageScoreLabel = 2131625760;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int userHour = 2131625811;
+			// aapt resource value: 0x7F0E0728
+			public static int tv_friendCountLabel = 2131625768;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int userImage = 2131625812;
+			// aapt resource value: 0x7F0E073B
+			public static int tv_privacySettingDescription = 2131625787;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int userPhotoImageView = 2131625817;
+			// aapt resource value: 0x7F0E073F
+			public static int tv_roundPlayCountLabel = 2131625791;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int usernameField = 2131625826;
+			// aapt resource value: 0x7F0E075F
+			public static int userHour = 2131625823;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int usernameFieldLayout = 2131625827;
+			// aapt resource value: 0x7F0E0760
+			public static int userImage = 2131625824;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int usernameLabel = 2131625828;
+			// aapt resource value: 0x7F0E0765
+			public static int userPhotoImageView = 2131625829;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int view = 2131625841;
+			// aapt resource value: 0x7F0E076E
+			public static int usernameField = 2131625838;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int welteren_privacy_policy_description = 2131625872;
+			// aapt resource value: 0x7F0E076F
+			public static int usernameFieldLayout = 2131625839;
+			
+			// aapt resource value: 0x7F0E0770
+			public static int usernameLabel = 2131625840;
+			
+			// aapt resource value: 0x7F0E077D
+			public static int view = 2131625853;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int welteren_privacy_policy_description = 2131625884;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CA
-			public static int fragment_friend_status_include = 2130968778;
+			// aapt resource value: 0x7F0400CB
+			public static int fragment_friend_status_include = 2130968779;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_notification_view = 2130968809;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_notification_view = 2130968810;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_privacy_settings_view = 2130968818;
-			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_profile_edit_view = 2130968820;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_privacy_settings_view = 2130968819;
 			
 			// aapt resource value: 0x7F0400F5
-			public static int fragment_profile_screen_view = 2130968821;
+			public static int fragment_profile_edit_view = 2130968821;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_search_contacts_view = 2130968840;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_profile_screen_view = 2130968822;
 			
 			// aapt resource value: 0x7F040109
-			public static int fragment_search_facebook_view = 2130968841;
+			public static int fragment_search_contacts_view = 2130968841;
 			
 			// aapt resource value: 0x7F04010A
-			public static int fragment_search_friend_container_view = 2130968842;
+			public static int fragment_search_facebook_view = 2130968842;
 			
 			// aapt resource value: 0x7F04010B
-			public static int fragment_search_gn_friend_view = 2130968843;
+			public static int fragment_search_friend_container_view = 2130968843;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_play_style_option = 2130968931;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_search_gn_friend_view = 2130968844;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_friend_invite_item = 2130969026;
+			// aapt resource value: 0x7F040166
+			public static int item_play_style_option = 2130968934;
 			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_friend_list_item = 2130969027;
+			// aapt resource value: 0x7F0401C7
+			public static int layout_friend_invite_item = 2130969031;
 			
-			// aapt resource value: 0x7F0401C4
-			public static int layout_friend_profile_dialog = 2130969028;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_friend_list_item = 2130969032;
 			
-			// aapt resource value: 0x7F0401C5
-			public static int layout_friend_status_item = 2130969029;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_friend_profile_dialog = 2130969033;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_image_selector_item = 2130969052;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_friend_status_item = 2130969034;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_notification_error_message = 2130969072;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_image_selector_item = 2130969057;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_notification_header_item = 2130969073;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_notification_error_message = 2130969077;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_notification_invite_play_dialog = 2130969074;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_notification_header_item = 2130969078;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_notification_invite_play_item = 2130969075;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_notification_invite_play_dialog = 2130969079;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_notification_no_result = 2130969076;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_notification_invite_play_item = 2130969080;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_pending_friend_request_item = 2130969083;
-			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_pending_friend_request_load_more = 2130969084;
-			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_privacy_settings_main = 2130969087;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_notification_no_result = 2130969081;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_privacy_settings_privacy_policy = 2130969088;
+			public static int layout_pending_friend_request_item = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_privacy_settings_value_description = 2130969089;
+			public static int layout_pending_friend_request_load_more = 2130969089;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_privacy_settings_values = 2130969090;
+			// aapt resource value: 0x7F040204
+			public static int layout_privacy_settings_main = 2130969092;
+			
+			// aapt resource value: 0x7F040205
+			public static int layout_privacy_settings_privacy_policy = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_profile_customer_editing_view = 2130969094;
+			public static int layout_privacy_settings_value_description = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_profile_customer_view = 2130969095;
-			
-			// aapt resource value: 0x7F040208
-			public static int layout_profile_private_view = 2130969096;
-			
-			// aapt resource value: 0x7F040209
-			public static int layout_profile_public_view = 2130969097;
-			
-			// aapt resource value: 0x7F04020A
-			public static int layout_profile_section_header_view = 2130969098;
+			public static int layout_privacy_settings_values = 2130969095;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_profile_social_editing_view = 2130969099;
+			public static int layout_profile_customer_editing_view = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_profile_social_view = 2130969100;
+			public static int layout_profile_customer_view = 2130969100;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_search_gn_invite = 2130969106;
+			// aapt resource value: 0x7F04020D
+			public static int layout_profile_private_view = 2130969101;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_search_gn_load_more = 2130969107;
+			// aapt resource value: 0x7F04020E
+			public static int layout_profile_public_view = 2130969102;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_search_gn_profile_summary = 2130969108;
+			// aapt resource value: 0x7F04020F
+			public static int layout_profile_section_header_view = 2130969103;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_search_gn_suggested_friends_panel = 2130969109;
+			// aapt resource value: 0x7F040210
+			public static int layout_profile_social_editing_view = 2130969104;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_spinner_dropdown = 2130969117;
+			// aapt resource value: 0x7F040211
+			public static int layout_profile_social_view = 2130969105;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_spinner_item = 2130969118;
+			// aapt resource value: 0x7F040217
+			public static int layout_search_gn_invite = 2130969111;
+			
+			// aapt resource value: 0x7F040218
+			public static int layout_search_gn_load_more = 2130969112;
+			
+			// aapt resource value: 0x7F040219
+			public static int layout_search_gn_profile_summary = 2130969113;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_search_gn_suggested_friends_panel = 2130969114;
+			
+			// aapt resource value: 0x7F040222
+			public static int layout_spinner_dropdown = 2130969122;
+			
+			// aapt resource value: 0x7F040223
+			public static int layout_spinner_item = 2130969123;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

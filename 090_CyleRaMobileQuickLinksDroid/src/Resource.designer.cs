@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FD
 			public static int backgroundImageView = 2131624189;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int container = 2131624335;
+			// aapt resource value: 0x7F0E0191
+			public static int container = 2131624337;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageView = 2131624857;
+			// aapt resource value: 0x7F0E039B
+			public static int imageView = 2131624859;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int overlayView = 2131625177;
+			// aapt resource value: 0x7F0E04DB
+			public static int overlayView = 2131625179;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int quickLinksGridView = 2131625374;
+			// aapt resource value: 0x7F0E05A6
+			public static int quickLinksGridView = 2131625382;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitleTextView = 2131625608;
+			// aapt resource value: 0x7F0E0693
+			public static int subtitleTextView = 2131625619;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int titleTextView = 2131625690;
+			// aapt resource value: 0x7F0E06E5
+			public static int titleTextView = 2131625701;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_quick_links = 2130968825;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_quick_links = 2130968826;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_quick_link_header = 2130968936;
+			// aapt resource value: 0x7F04016B
+			public static int item_quick_link_header = 2130968939;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_quick_link_item = 2130968937;
+			// aapt resource value: 0x7F04016C
+			public static int item_quick_link_item = 2130968940;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_sponsor_item = 2130968953;
+			// aapt resource value: 0x7F04017E
+			public static int item_sponsor_item = 2130968958;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

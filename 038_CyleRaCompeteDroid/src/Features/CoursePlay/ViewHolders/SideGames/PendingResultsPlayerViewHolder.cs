@@ -9,6 +9,7 @@ using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges;
 using Cylera.AmazingViews.Droid;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using ColorUtil = CyleRa.Compete.Droid.Util.ColorUtil;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders.SideGames

@@ -5,6 +5,7 @@ using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges;
 using Splat;
 using CyleRa.Compete.Util;
+using ColorUtil = CyleRa.Compete.Droid.Util.ColorUtil;
 
 namespace CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders.SideGames
 {
