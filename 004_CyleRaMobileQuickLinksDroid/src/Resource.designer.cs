@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E024A
-			public static int errorContainerView = 2131624522;
+			// aapt resource value: 0x7F0E024E
+			public static int errorContainerView = 2131624526;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int errorImage = 2131624523;
+			// aapt resource value: 0x7F0E024F
+			public static int errorImage = 2131624527;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int fadeInView = 2131624582;
+			// aapt resource value: 0x7F0E028A
+			public static int fadeInView = 2131624586;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int progressBar = 2131625343;
+			// aapt resource value: 0x7F0E0583
+			public static int progressBar = 2131625347;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int retryBtn = 2131625454;
+			// aapt resource value: 0x7F0E05F2
+			public static int retryBtn = 2131625458;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int subtitleLbl = 2131625617;
+			// aapt resource value: 0x7F0E0695
+			public static int subtitleLbl = 2131625621;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int swipeRefreshLayout = 2131625631;
+			// aapt resource value: 0x7F0E06A3
+			public static int swipeRefreshLayout = 2131625635;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int titleLbl = 2131625698;
+			// aapt resource value: 0x7F0E06E7
+			public static int titleLbl = 2131625703;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int webView = 2131625879;
+			// aapt resource value: 0x7F0E079E
+			public static int webView = 2131625886;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int webview_custom_toolbar = 2131625881;
+			// aapt resource value: 0x7F0E07A0
+			public static int webview_custom_toolbar = 2131625888;
 			
-			// aapt resource value: 0x7F0E079A
-			public static int webview_custom_toolbar_title = 2131625882;
+			// aapt resource value: 0x7F0E07A1
+			public static int webview_custom_toolbar_title = 2131625889;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_quick_links_web = 2130968827;
+			// aapt resource value: 0x7F040100
+			public static int fragment_quick_links_web = 2130968832;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

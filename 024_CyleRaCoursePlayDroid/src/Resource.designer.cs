@@ -151,515 +151,515 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00B3
 			public static int action_remove = 2131624115;
 			
-			// aapt resource value: 0x7F0E00C5
-			public static int address = 2131624133;
+			// aapt resource value: 0x7F0E00C6
+			public static int address = 2131624134;
 			
-			// aapt resource value: 0x7F0E00CB
-			public static int address_view = 2131624139;
+			// aapt resource value: 0x7F0E00CC
+			public static int address_view = 2131624140;
 			
-			// aapt resource value: 0x7F0E00D3
-			public static int amazingChart = 2131624147;
+			// aapt resource value: 0x7F0E00D4
+			public static int amazingChart = 2131624148;
 			
-			// aapt resource value: 0x7F0E00F5
-			public static int aveTxt = 2131624181;
+			// aapt resource value: 0x7F0E00F6
+			public static int aveTxt = 2131624182;
 			
-			// aapt resource value: 0x7F0E00F9
-			public static int backBtn = 2131624185;
+			// aapt resource value: 0x7F0E00FA
+			public static int backBtn = 2131624186;
 			
-			// aapt resource value: 0x7F0E00FB
-			public static int background = 2131624187;
+			// aapt resource value: 0x7F0E00FC
+			public static int background = 2131624188;
 			
-			// aapt resource value: 0x7F0E0100
-			public static int background_layout = 2131624192;
-			
-			// aapt resource value: 0x7F0E0107
-			public static int bestTxt = 2131624199;
+			// aapt resource value: 0x7F0E0101
+			public static int background_layout = 2131624193;
 			
 			// aapt resource value: 0x7F0E0108
-			public static int birdieTxt = 2131624200;
+			public static int bestTxt = 2131624200;
 			
 			// aapt resource value: 0x7F0E0109
-			public static int blocker = 2131624201;
+			public static int birdieTxt = 2131624201;
 			
-			// aapt resource value: 0x7F0E010D
-			public static int bogeyTxt = 2131624205;
+			// aapt resource value: 0x7F0E010A
+			public static int blocker = 2131624202;
 			
-			// aapt resource value: 0x7F0E0115
-			public static int bottom_sheet = 2131624213;
+			// aapt resource value: 0x7F0E010E
+			public static int bogeyTxt = 2131624206;
 			
 			// aapt resource value: 0x7F0E0116
-			public static int bottom_space = 2131624214;
+			public static int bottom_sheet = 2131624214;
 			
 			// aapt resource value: 0x7F0E0117
-			public static int bottom_view = 2131624215;
+			public static int bottom_space = 2131624215;
 			
 			// aapt resource value: 0x7F0E0118
-			public static int btExpandedWithService = 2131624216;
+			public static int bottom_view = 2131624216;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int btExpandedWithoutService = 2131624217;
+			public static int btExpandedWithService = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btInCourseOrders = 2131624218;
+			public static int btExpandedWithoutService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btInCourseOrdersImage = 2131624219;
+			public static int btInCourseOrders = 2131624219;
 			
-			// aapt resource value: 0x7F0E0130
-			public static int bunkeerNp = 2131624240;
+			// aapt resource value: 0x7F0E011C
+			public static int btInCourseOrdersImage = 2131624220;
 			
-			// aapt resource value: 0x7F0E013A
-			public static int cancelBtn = 2131624250;
+			// aapt resource value: 0x7F0E0133
+			public static int bunkeerNp = 2131624243;
 			
-			// aapt resource value: 0x7F0E0157
-			public static int check_image = 2131624279;
+			// aapt resource value: 0x7F0E013E
+			public static int cancelBtn = 2131624254;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int clickableView = 2131624307;
+			// aapt resource value: 0x7F0E015B
+			public static int check_image = 2131624283;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int content_inner_frame = 2131624351;
+			// aapt resource value: 0x7F0E0177
+			public static int clickableView = 2131624311;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int content_map_frame = 2131624353;
+			// aapt resource value: 0x7F0E01A3
+			public static int content_inner_frame = 2131624355;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int continue_action = 2131624362;
+			// aapt resource value: 0x7F0E01A5
+			public static int content_map_frame = 2131624357;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int courseAddress = 2131624373;
+			// aapt resource value: 0x7F0E01AE
+			public static int continue_action = 2131624366;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int courseName = 2131624379;
+			// aapt resource value: 0x7F0E01B9
+			public static int courseAddress = 2131624377;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int date_view = 2131624425;
+			// aapt resource value: 0x7F0E01BF
+			public static int courseName = 2131624383;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int day_name_view = 2131624427;
+			// aapt resource value: 0x7F0E01ED
+			public static int date_view = 2131624429;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int day_number_view = 2131624428;
+			// aapt resource value: 0x7F0E01EF
+			public static int day_name_view = 2131624431;
 			
 			// aapt resource value: 0x7F0E01F0
-			public static int decrease_value = 2131624432;
+			public static int day_number_view = 2131624432;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int decrease_value_image = 2131624433;
+			// aapt resource value: 0x7F0E01F4
+			public static int decrease_value = 2131624436;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int doneBtn = 2131624475;
+			// aapt resource value: 0x7F0E01F5
+			public static int decrease_value_image = 2131624437;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int doubleTxt = 2131624478;
+			// aapt resource value: 0x7F0E021F
+			public static int doneBtn = 2131624479;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int eagleTxt = 2131624487;
+			// aapt resource value: 0x7F0E0222
+			public static int doubleTxt = 2131624482;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int email_input = 2131624507;
-			
-			// aapt resource value: 0x7F0E023D
-			public static int endRoundBtn = 2131624509;
-			
-			// aapt resource value: 0x7F0E023E
-			public static int end_action = 2131624510;
+			// aapt resource value: 0x7F0E022B
+			public static int eagleTxt = 2131624491;
 			
 			// aapt resource value: 0x7F0E023F
-			public static int end_image = 2131624511;
-			
-			// aapt resource value: 0x7F0E0240
-			public static int end_image_frame = 2131624512;
+			public static int email_input = 2131624511;
 			
 			// aapt resource value: 0x7F0E0241
-			public static int end_switch = 2131624513;
+			public static int endRoundBtn = 2131624513;
+			
+			// aapt resource value: 0x7F0E0242
+			public static int end_action = 2131624514;
 			
 			// aapt resource value: 0x7F0E0243
-			public static int end_view = 2131624515;
+			public static int end_image = 2131624515;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int errorLabel = 2131624525;
+			// aapt resource value: 0x7F0E0244
+			public static int end_image_frame = 2131624516;
 			
-			// aapt resource value: 0x7F0E025C
-			public static int evreVex_sponsor_img = 2131624540;
+			// aapt resource value: 0x7F0E0245
+			public static int end_switch = 2131624517;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int fab_gps_distances = 2131624563;
+			// aapt resource value: 0x7F0E0247
+			public static int end_view = 2131624519;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int fab_gps_map = 2131624564;
+			// aapt resource value: 0x7F0E0251
+			public static int errorLabel = 2131624529;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int fab_gps_scoring = 2131624565;
+			// aapt resource value: 0x7F0E0260
+			public static int evreVex_sponsor_img = 2131624544;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int fab_scorecard = 2131624567;
+			public static int fab_gps_distances = 2131624567;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int fairwayGreenTitleLabel = 2131624584;
+			// aapt resource value: 0x7F0E0278
+			public static int fab_gps_map = 2131624568;
 			
-			// aapt resource value: 0x7F0E0289
-			public static int fairwayNp = 2131624585;
+			// aapt resource value: 0x7F0E0279
+			public static int fab_gps_scoring = 2131624569;
+			
+			// aapt resource value: 0x7F0E027B
+			public static int fab_scorecard = 2131624571;
 			
 			// aapt resource value: 0x7F0E028C
-			public static int favorite = 2131624588;
+			public static int fairwayGreenTitleLabel = 2131624588;
 			
-			// aapt resource value: 0x7F0E02D2
-			public static int fragment_container = 2131624658;
+			// aapt resource value: 0x7F0E028D
+			public static int fairwayNp = 2131624589;
 			
-			// aapt resource value: 0x7F0E02F1
-			public static int gender_control = 2131624689;
+			// aapt resource value: 0x7F0E0290
+			public static int favorite = 2131624592;
 			
-			// aapt resource value: 0x7F0E02F2
-			public static int gender_header = 2131624690;
+			// aapt resource value: 0x7F0E02D6
+			public static int fragment_container = 2131624662;
 			
-			// aapt resource value: 0x7F0E031E
-			public static int golfer_image = 2131624734;
+			// aapt resource value: 0x7F0E02F5
+			public static int gender_control = 2131624693;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int gridLayout = 2131624747;
+			// aapt resource value: 0x7F0E02F6
+			public static int gender_header = 2131624694;
 			
-			// aapt resource value: 0x7F0E0351
-			public static int handicap_header = 2131624785;
+			// aapt resource value: 0x7F0E0322
+			public static int golfer_image = 2131624738;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int handicap_info = 2131624786;
+			// aapt resource value: 0x7F0E032F
+			public static int gridLayout = 2131624751;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int handicap_info_image = 2131624787;
+			// aapt resource value: 0x7F0E0355
+			public static int handicap_header = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicap_message = 2131624790;
+			public static int handicap_info = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int handicap_title = 2131624791;
-			
-			// aapt resource value: 0x7F0E0358
-			public static int handicap_value = 2131624792;
+			public static int handicap_info_image = 2131624791;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicap_view = 2131624794;
+			public static int handicap_message = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int hcpLabel = 2131624795;
+			public static int handicap_title = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int hcpNumber = 2131624796;
+			public static int handicap_value = 2131624796;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int header = 2131624798;
+			public static int handicap_view = 2131624798;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int hole1 = 2131624806;
+			// aapt resource value: 0x7F0E035F
+			public static int hcpLabel = 2131624799;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int hole10 = 2131624807;
+			// aapt resource value: 0x7F0E0360
+			public static int hcpNumber = 2131624800;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int hole11 = 2131624808;
-			
-			// aapt resource value: 0x7F0E0369
-			public static int hole12 = 2131624809;
+			// aapt resource value: 0x7F0E0362
+			public static int header = 2131624802;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int hole13 = 2131624810;
+			public static int hole1 = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hole14 = 2131624811;
+			public static int hole10 = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole15 = 2131624812;
+			public static int hole11 = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole16 = 2131624813;
+			public static int hole12 = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hole17 = 2131624814;
+			public static int hole13 = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int hole18 = 2131624815;
+			public static int hole14 = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole2 = 2131624816;
+			public static int hole15 = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hole3 = 2131624817;
+			public static int hole16 = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hole4 = 2131624818;
+			public static int hole17 = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int hole5 = 2131624819;
+			public static int hole18 = 2131624819;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int hole6 = 2131624820;
+			public static int hole2 = 2131624820;
 			
 			// aapt resource value: 0x7F0E0375
-			public static int hole7 = 2131624821;
+			public static int hole3 = 2131624821;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int hole8 = 2131624822;
+			public static int hole4 = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int hole9 = 2131624823;
+			public static int hole5 = 2131624823;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int holeNumber = 2131624824;
+			public static int hole6 = 2131624824;
 			
 			// aapt resource value: 0x7F0E0379
-			public static int holeNumberSubText = 2131624825;
+			public static int hole7 = 2131624825;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int hole_attribute_container = 2131624826;
+			public static int hole8 = 2131624826;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int hole_selector = 2131624831;
+			// aapt resource value: 0x7F0E037B
+			public static int hole9 = 2131624827;
 			
-			// aapt resource value: 0x7F0E0382
-			public static int holes18 = 2131624834;
+			// aapt resource value: 0x7F0E037C
+			public static int holeNumber = 2131624828;
+			
+			// aapt resource value: 0x7F0E037D
+			public static int holeNumberSubText = 2131624829;
+			
+			// aapt resource value: 0x7F0E037E
+			public static int hole_attribute_container = 2131624830;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int holes9 = 2131624835;
+			public static int hole_selector = 2131624835;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int image = 2131624854;
+			// aapt resource value: 0x7F0E0386
+			public static int holes18 = 2131624838;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int imageView = 2131624859;
+			// aapt resource value: 0x7F0E0387
+			public static int holes9 = 2131624839;
 			
-			// aapt resource value: 0x7F0E03B9
-			public static int increase_value = 2131624889;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int increase_value_image = 2131624890;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int information_container = 2131624901;
+			// aapt resource value: 0x7F0E03BD
+			public static int increase_value = 2131624893;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int information_header = 2131624902;
+			// aapt resource value: 0x7F0E03BE
+			public static int increase_value_image = 2131624894;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int information_name = 2131624903;
+			// aapt resource value: 0x7F0E03C9
+			public static int information_container = 2131624905;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int input = 2131624910;
+			// aapt resource value: 0x7F0E03CA
+			public static int information_header = 2131624906;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int invisibleLayer = 2131624913;
+			// aapt resource value: 0x7F0E03CB
+			public static int information_name = 2131624907;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int label = 2131624966;
+			// aapt resource value: 0x7F0E03D2
+			public static int input = 2131624914;
 			
-			// aapt resource value: 0x7F0E040D
-			public static int labelDown = 2131624973;
+			// aapt resource value: 0x7F0E03D5
+			public static int invisibleLayer = 2131624917;
+			
+			// aapt resource value: 0x7F0E040A
+			public static int label = 2131624970;
 			
 			// aapt resource value: 0x7F0E0411
-			public static int labelUp = 2131624977;
+			public static int labelDown = 2131624977;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int linearLayout_tm = 2131625011;
+			// aapt resource value: 0x7F0E0415
+			public static int labelUp = 2131624981;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int list = 2131625016;
+			// aapt resource value: 0x7F0E0437
+			public static int linearLayout_tm = 2131625015;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loading_indicator = 2131625027;
+			// aapt resource value: 0x7F0E043C
+			public static int list = 2131625020;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main_action = 2131625054;
+			// aapt resource value: 0x7F0E0447
+			public static int loading_indicator = 2131625031;
 			
 			// aapt resource value: 0x7F0E0462
-			public static int main_view = 2131625058;
+			public static int main_action = 2131625058;
 			
 			// aapt resource value: 0x7F0E0466
-			public static int map_view = 2131625062;
+			public static int main_view = 2131625062;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int middle_action = 2131625092;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int month_name_view = 2131625113;
+			// aapt resource value: 0x7F0E0488
+			public static int middle_action = 2131625096;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int name_input = 2131625123;
+			// aapt resource value: 0x7F0E049D
+			public static int month_name_view = 2131625117;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int name_view = 2131625125;
+			// aapt resource value: 0x7F0E04A7
+			public static int name_input = 2131625127;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int nearby_card_image = 2131625130;
+			// aapt resource value: 0x7F0E04A9
+			public static int name_view = 2131625129;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int nearby_card_image_shadow = 2131625131;
+			// aapt resource value: 0x7F0E04AE
+			public static int nearby_card_image = 2131625134;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int nextBtn = 2131625141;
+			// aapt resource value: 0x7F0E04AF
+			public static int nearby_card_image_shadow = 2131625135;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int next_image = 2131625142;
+			// aapt resource value: 0x7F0E04B9
+			public static int nextBtn = 2131625145;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int order_header_icon = 2131625167;
+			// aapt resource value: 0x7F0E04BA
+			public static int next_image = 2131625146;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int order_header_text = 2131625168;
-			
-			// aapt resource value: 0x7F0E04D1
-			public static int order_header_text_status = 2131625169;
+			// aapt resource value: 0x7F0E04D3
+			public static int order_header_icon = 2131625171;
 			
 			// aapt resource value: 0x7F0E04D4
-			public static int orders_caption_status_layout = 2131625172;
+			public static int order_header_text = 2131625172;
+			
+			// aapt resource value: 0x7F0E04D5
+			public static int order_header_text_status = 2131625173;
 			
 			// aapt resource value: 0x7F0E04D8
-			public static int oval_id = 2131625176;
+			public static int orders_caption_status_layout = 2131625176;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int overflow_action = 2131625178;
+			// aapt resource value: 0x7F0E04DC
+			public static int oval_id = 2131625180;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int parLabel = 2131625185;
+			// aapt resource value: 0x7F0E04DE
+			public static int overflow_action = 2131625182;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int parNumber = 2131625186;
+			// aapt resource value: 0x7F0E04E5
+			public static int parLabel = 2131625189;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int parTxt = 2131625187;
+			// aapt resource value: 0x7F0E04E6
+			public static int parNumber = 2131625190;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int penaltiesNp = 2131625241;
+			// aapt resource value: 0x7F0E04E7
+			public static int parTxt = 2131625191;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phone = 2131625248;
+			// aapt resource value: 0x7F0E051D
+			public static int penaltiesNp = 2131625245;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int playerName = 2131625271;
+			// aapt resource value: 0x7F0E0524
+			public static int phone = 2131625252;
 			
 			// aapt resource value: 0x7F0E053B
-			public static int player_list = 2131625275;
+			public static int playerName = 2131625275;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int plus_handicap_radio = 2131625282;
+			// aapt resource value: 0x7F0E053F
+			public static int player_list = 2131625279;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int plus_handicap_symbol = 2131625283;
+			// aapt resource value: 0x7F0E0546
+			public static int plus_handicap_radio = 2131625286;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int plus_handicap_title = 2131625284;
+			// aapt resource value: 0x7F0E0547
+			public static int plus_handicap_symbol = 2131625287;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int progressBar = 2131625343;
+			// aapt resource value: 0x7F0E0548
+			public static int plus_handicap_title = 2131625288;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int puttsNp = 2131625379;
+			// aapt resource value: 0x7F0E0583
+			public static int progressBar = 2131625347;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recyclerView = 2131625421;
+			// aapt resource value: 0x7F0E05A7
+			public static int puttsNp = 2131625383;
 			
-			// aapt resource value: 0x7F0E05D2
-			public static int recycler_view = 2131625426;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView = 2131625425;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int recyclerview = 2131625428;
+			// aapt resource value: 0x7F0E05D6
+			public static int recycler_view = 2131625430;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int resumeRoundBtn = 2131625453;
+			// aapt resource value: 0x7F0E05D8
+			public static int recyclerview = 2131625432;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int save = 2131625495;
+			// aapt resource value: 0x7F0E05F1
+			public static int resumeRoundBtn = 2131625457;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int saveBtn = 2131625496;
+			// aapt resource value: 0x7F0E061B
+			public static int save = 2131625499;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int scoreDecoration = 2131625501;
+			// aapt resource value: 0x7F0E061C
+			public static int saveBtn = 2131625500;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int scoreNp = 2131625502;
+			// aapt resource value: 0x7F0E0621
+			public static int scoreDecoration = 2131625505;
 			
 			// aapt resource value: 0x7F0E0622
-			public static int score_view = 2131625506;
+			public static int scoreNp = 2131625506;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int scoring_type_view = 2131625513;
+			// aapt resource value: 0x7F0E0626
+			public static int score_view = 2131625510;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int searchCoursesBtn = 2131625516;
+			// aapt resource value: 0x7F0E062D
+			public static int scoring_type_view = 2131625517;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int select = 2131625533;
+			// aapt resource value: 0x7F0E0630
+			public static int searchCoursesBtn = 2131625520;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int select_golfers = 2131625534;
+			// aapt resource value: 0x7F0E0641
+			public static int select = 2131625537;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int slider = 2131625560;
+			// aapt resource value: 0x7F0E0642
+			public static int select_golfers = 2131625538;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int startRoundBtn = 2131625591;
+			// aapt resource value: 0x7F0E065C
+			public static int slider = 2131625564;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int start_action = 2131625592;
+			// aapt resource value: 0x7F0E067B
+			public static int startRoundBtn = 2131625595;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int start_view = 2131625594;
+			// aapt resource value: 0x7F0E067C
+			public static int start_action = 2131625596;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int static_information_view_container = 2131625602;
+			// aapt resource value: 0x7F0E067E
+			public static int start_view = 2131625598;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subTitle = 2131625608;
+			// aapt resource value: 0x7F0E0686
+			public static int static_information_view_container = 2131625606;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int subtext_bottom = 2131625612;
+			public static int subTitle = 2131625612;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int subtext_end = 2131625613;
+			// aapt resource value: 0x7F0E0690
+			public static int subtext_bottom = 2131625616;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int swipe_refresh = 2131625633;
+			// aapt resource value: 0x7F0E0691
+			public static int subtext_end = 2131625617;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int swiperefresh = 2131625635;
+			// aapt resource value: 0x7F0E06A5
+			public static int swipe_refresh = 2131625637;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int time_header_text = 2131625693;
+			// aapt resource value: 0x7F0E06A7
+			public static int swiperefresh = 2131625639;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int title = 2131625696;
+			// aapt resource value: 0x7F0E06E2
+			public static int time_header_text = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int title_view = 2131625704;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int to_par_view = 2131625709;
+			public static int title_view = 2131625709;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int toolbar = 2131625716;
+			// aapt resource value: 0x7F0E06F2
+			public static int to_par_view = 2131625714;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int tripleTxt = 2131625745;
+			// aapt resource value: 0x7F0E06FB
+			public static int toolbar = 2131625723;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int value = 2131625842;
+			// aapt resource value: 0x7F0E0718
+			public static int tripleTxt = 2131625752;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int value_view = 2131625846;
+			// aapt resource value: 0x7F0E0779
+			public static int value = 2131625849;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int view_switcher = 2131625862;
+			// aapt resource value: 0x7F0E077D
+			public static int value_view = 2131625853;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int view_tester23 = 2131625863;
+			// aapt resource value: 0x7F0E078D
+			public static int view_switcher = 2131625869;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int viewpager = 2131625864;
+			// aapt resource value: 0x7F0E078E
+			public static int view_tester23 = 2131625870;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int worstTxt = 2131625889;
+			// aapt resource value: 0x7F0E078F
+			public static int viewpager = 2131625871;
+			
+			// aapt resource value: 0x7F0E07A8
+			public static int worstTxt = 2131625896;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040074
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968692;
+			// aapt resource value: 0x7F040079
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968697;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_average_driving_distance_input = 2130968752;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_average_driving_distance_input = 2130968757;
 			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_course_detail_course_play = 2130968759;
+			// aapt resource value: 0x7F0400BC
+			public static int fragment_course_detail_course_play = 2130968764;
 			
-			// aapt resource value: 0x7F0400B9
-			public static int fragment_course_play_settings = 2130968761;
+			// aapt resource value: 0x7F0400BE
+			public static int fragment_course_play_settings = 2130968766;
 			
-			// aapt resource value: 0x7F0400C1
-			public static int fragment_edit_golfer_course_play = 2130968769;
-			
-			// aapt resource value: 0x7F0400CD
-			public static int fragment_game_detail_course_play = 2130968781;
-			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_gps_data_analysis = 2130968785;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_edit_golfer_course_play = 2130968774;
 			
 			// aapt resource value: 0x7F0400D2
-			public static int fragment_gps_hole_scoring = 2130968786;
-			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_gps_landing_page = 2130968787;
-			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_gps_map_view = 2130968788;
-			
-			// aapt resource value: 0x7F0400D5
-			public static int fragment_gps_round_view = 2130968789;
+			public static int fragment_game_detail_course_play = 2130968786;
 			
 			// aapt resource value: 0x7F0400D6
-			public static int fragment_gps_scoring_view = 2130968790;
+			public static int fragment_gps_data_analysis = 2130968790;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_round_detail_course_play = 2130968831;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_gps_hole_scoring = 2130968791;
+			
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_gps_landing_page = 2130968792;
+			
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_gps_map_view = 2130968793;
+			
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_gps_round_view = 2130968794;
+			
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_gps_scoring_view = 2130968795;
 			
 			// aapt resource value: 0x7F040104
-			public static int fragment_scorecard_history_course_play = 2130968836;
+			public static int fragment_round_detail_course_play = 2130968836;
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_select_scoring_friend = 2130968849;
+			// aapt resource value: 0x7F040109
+			public static int fragment_scorecard_history_course_play = 2130968841;
 			
-			// aapt resource value: 0x7F04014B
-			public static int item_course_name_address_course_play = 2130968907;
+			// aapt resource value: 0x7F040116
+			public static int fragment_select_scoring_friend = 2130968854;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_course_play_module_header = 2130968908;
+			// aapt resource value: 0x7F040150
+			public static int item_course_name_address_course_play = 2130968912;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_course_play_settings = 2130968909;
+			// aapt resource value: 0x7F040151
+			public static int item_course_play_module_header = 2130968913;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_golfer_summary_course_play = 2130968915;
+			// aapt resource value: 0x7F040152
+			public static int item_course_play_settings = 2130968914;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_golfer_summary_course_play_plus_separator = 2130968916;
+			// aapt resource value: 0x7F040158
+			public static int item_golfer_summary_course_play = 2130968920;
 			
-			// aapt resource value: 0x7F040156
-			public static int item_hole_select_course_play = 2130968918;
+			// aapt resource value: 0x7F040159
+			public static int item_golfer_summary_course_play_plus_separator = 2130968921;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_round_setup_action_course_play = 2130968941;
+			// aapt resource value: 0x7F04015B
+			public static int item_hole_select_course_play = 2130968923;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_scorecard_history_course_play = 2130968949;
+			// aapt resource value: 0x7F040172
+			public static int item_round_setup_action_course_play = 2130968946;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_scoring_select_info_course_play = 2130968950;
+			// aapt resource value: 0x7F04017A
+			public static int item_scorecard_history_course_play = 2130968954;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_team_structure_course_play = 2130968959;
+			// aapt resource value: 0x7F04017B
+			public static int item_scoring_select_info_course_play = 2130968955;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_text_check_course_play = 2130968968;
+			// aapt resource value: 0x7F040184
+			public static int item_team_structure_course_play = 2130968964;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_text_switch = 2130968969;
+			// aapt resource value: 0x7F04018D
+			public static int item_text_check_course_play = 2130968973;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_unit_measurement_course_play = 2130968971;
+			// aapt resource value: 0x7F04018E
+			public static int item_text_switch = 2130968974;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_gps_data_analysis_item = 2130969035;
-			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_gps_data_analysis_item_fairways = 2130969036;
-			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_gps_data_analysis_item_hazards = 2130969037;
-			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_gps_data_analysis_item_header = 2130969038;
-			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_gps_data_analysis_item_no_data = 2130969039;
+			// aapt resource value: 0x7F040190
+			public static int item_unit_measurement_course_play = 2130968976;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_gps_data_analysis_item_scores = 2130969040;
+			public static int layout_gps_data_analysis_item = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_data_analysis_item_short_game = 2130969041;
+			public static int layout_gps_data_analysis_item_fairways = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_data_analysis_item_stroke = 2130969042;
+			public static int layout_gps_data_analysis_item_hazards = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_distance_item = 2130969043;
+			public static int layout_gps_data_analysis_item_header = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_distances = 2130969044;
+			public static int layout_gps_data_analysis_item_no_data = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_nearby_course = 2130969045;
+			public static int layout_gps_data_analysis_item_scores = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_ongoing_round = 2130969046;
+			public static int layout_gps_data_analysis_item_short_game = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_option = 2130969047;
+			public static int layout_gps_data_analysis_item_stroke = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_score = 2130969048;
+			public static int layout_gps_distance_item = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_search_btn = 2130969049;
+			public static int layout_gps_distances = 2130969049;
+			
+			// aapt resource value: 0x7F0401DA
+			public static int layout_gps_nearby_course = 2130969050;
+			
+			// aapt resource value: 0x7F0401DB
+			public static int layout_gps_ongoing_round = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_header_recycler_view_course_play = 2130969052;
+			public static int layout_gps_option = 2130969052;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_slider_action_view_course_play = 2130969115;
+			// aapt resource value: 0x7F0401DD
+			public static int layout_gps_score = 2130969053;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_template_distance = 2130969130;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_gps_search_btn = 2130969054;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_template_distance_icon = 2130969131;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_header_recycler_view_course_play = 2130969057;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_slider_action_view_course_play = 2130969120;
+			
+			// aapt resource value: 0x7F04022F
+			public static int layout_template_distance = 2130969135;
+			
+			// aapt resource value: 0x7F040230
+			public static int layout_template_distance_icon = 2130969136;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -822,14 +822,14 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Menu {
 			
-			// aapt resource value: 0x7F100000
-			public static int course_play_friend_in_round_item = 2131755008;
-			
 			// aapt resource value: 0x7F100001
-			public static int course_play_scorecard_history_item = 2131755009;
+			public static int course_play_friend_in_round_item = 2131755009;
 			
 			// aapt resource value: 0x7F100002
-			public static int course_play_scoring_friend_item = 2131755010;
+			public static int course_play_scorecard_history_item = 2131755010;
+			
+			// aapt resource value: 0x7F100003
+			public static int course_play_scoring_friend_item = 2131755011;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -841,32 +841,32 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class String {
 			
-			// aapt resource value: 0x7F120003
-			public static int birdie_0_stats = 2131886083;
-			
 			// aapt resource value: 0x7F120004
-			public static int bogey_0_stats = 2131886084;
+			public static int birdie_0_stats = 2131886084;
 			
-			// aapt resource value: 0x7F12000C
-			public static int double_0_stats = 2131886092;
+			// aapt resource value: 0x7F120005
+			public static int bogey_0_stats = 2131886085;
 			
 			// aapt resource value: 0x7F12000D
-			public static int eagle_0_stats = 2131886093;
+			public static int double_0_stats = 2131886093;
 			
-			// aapt resource value: 0x7F12001D
-			public static int gps_main_title = 2131886109;
+			// aapt resource value: 0x7F12000E
+			public static int eagle_0_stats = 2131886094;
 			
 			// aapt resource value: 0x7F12001E
-			public static int gps_scoring_title = 2131886110;
+			public static int gps_main_title = 2131886110;
 			
-			// aapt resource value: 0x7F120025
-			public static int par_0_stats = 2131886117;
+			// aapt resource value: 0x7F12001F
+			public static int gps_scoring_title = 2131886111;
 			
-			// aapt resource value: 0x7F12002F
-			public static int text_stats = 2131886127;
+			// aapt resource value: 0x7F120026
+			public static int par_0_stats = 2131886118;
 			
 			// aapt resource value: 0x7F120030
-			public static int triple_0_stats = 2131886128;
+			public static int text_stats = 2131886128;
+			
+			// aapt resource value: 0x7F120031
+			public static int triple_0_stats = 2131886129;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

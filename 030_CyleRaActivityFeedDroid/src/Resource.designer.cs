@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int bodyLabel = 2131624203;
+			// aapt resource value: 0x7F0E010C
+			public static int bodyLabel = 2131624204;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_space = 2131624214;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int dateLabel = 2131624417;
+			// aapt resource value: 0x7F0E01E5
+			public static int dateLabel = 2131624421;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int image = 2131624854;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int imageView = 2131624859;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int loadingAnimationView = 2131625023;
+			// aapt resource value: 0x7F0E0443
+			public static int loadingAnimationView = 2131625027;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main_action = 2131625054;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int overflowMenu = 2131625177;
+			// aapt resource value: 0x7F0E04DD
+			public static int overflowMenu = 2131625181;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recyclerView = 2131625421;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView = 2131625425;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int static_information_view_container = 2131625602;
+			// aapt resource value: 0x7F0E0686
+			public static int static_information_view_container = 2131625606;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int swipeRefresh = 2131625630;
+			// aapt resource value: 0x7F0E06A2
+			public static int swipeRefresh = 2131625634;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int textCircleView = 2131625669;
+			// aapt resource value: 0x7F0E06CA
+			public static int textCircleView = 2131625674;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int textLabel = 2131625670;
+			// aapt resource value: 0x7F0E06CB
+			public static int textLabel = 2131625675;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int title = 2131625696;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int titleLabel = 2131625697;
+			// aapt resource value: 0x7F0E06E6
+			public static int titleLabel = 2131625702;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int viewSwitcher = 2131625859;
+			// aapt resource value: 0x7F0E078A
+			public static int viewSwitcher = 2131625866;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_personal_activity_feed = 2130968818;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_personal_activity_feed = 2130968823;
 			
-			// aapt resource value: 0x7F04012F
-			public static int item_activity_feed_footer = 2130968879;
+			// aapt resource value: 0x7F040134
+			public static int item_activity_feed_footer = 2130968884;
 			
-			// aapt resource value: 0x7F040130
-			public static int item_activity_feed_item = 2130968880;
+			// aapt resource value: 0x7F040135
+			public static int item_activity_feed_item = 2130968885;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -134,8 +134,8 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Menu {
 			
-			// aapt resource value: 0x7F100003
-			public static int item_activity_feed_item_context_menu = 2131755011;
+			// aapt resource value: 0x7F100004
+			public static int item_activity_feed_item_context_menu = 2131755012;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

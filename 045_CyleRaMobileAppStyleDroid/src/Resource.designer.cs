@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_space = 2131624214;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int image = 2131624854;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int iv_restaurantimage = 2131624958;
+			// aapt resource value: 0x7F0E0402
+			public static int iv_restaurantimage = 2131624962;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int ll_star_container = 2131625020;
+			// aapt resource value: 0x7F0E0440
+			public static int ll_star_container = 2131625024;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main_action = 2131625054;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int rb_star = 2131625408;
+			// aapt resource value: 0x7F0E05C4
+			public static int rb_star = 2131625412;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int title = 2131625696;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int tv_course_address = 2131625761;
+			// aapt resource value: 0x7F0E0728
+			public static int tv_course_address = 2131625768;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int tv_course_title = 2131625763;
+			// aapt resource value: 0x7F0E072A
+			public static int tv_course_title = 2131625770;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int tv_reviewcount = 2131625788;
+			// aapt resource value: 0x7F0E0743
+			public static int tv_reviewcount = 2131625795;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int v_menu_action = 2131625841;
+			// aapt resource value: 0x7F0E0778
+			public static int v_menu_action = 2131625848;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040095
-			public static int course_favorite_item_layout = 2130968725;
+			// aapt resource value: 0x7F04009A
+			public static int course_favorite_item_layout = 2130968730;
 			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_html_dialog = 2130968793;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_html_dialog = 2130968798;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -76,200 +76,200 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00A3
 			public static int accountEditSwipeRefresh = 2131624099;
 			
-			// aapt resource value: 0x7F0E00C6
-			public static int addressLine1Field = 2131624134;
-			
 			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1FieldLayout = 2131624135;
+			public static int addressLine1Field = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CD
-			public static int age_switch = 2131624141;
+			// aapt resource value: 0x7F0E00C8
+			public static int addressLine1FieldLayout = 2131624136;
 			
-			// aapt resource value: 0x7F0E0109
-			public static int blocker = 2131624201;
+			// aapt resource value: 0x7F0E00CE
+			public static int age_switch = 2131624142;
 			
-			// aapt resource value: 0x7F0E016C
-			public static int cityEd = 2131624300;
+			// aapt resource value: 0x7F0E010A
+			public static int blocker = 2131624202;
 			
-			// aapt resource value: 0x7F0E016D
-			public static int cityField = 2131624301;
+			// aapt resource value: 0x7F0E0170
+			public static int cityEd = 2131624304;
 			
-			// aapt resource value: 0x7F0E016E
-			public static int cityFieldLayout = 2131624302;
+			// aapt resource value: 0x7F0E0171
+			public static int cityField = 2131624305;
 			
-			// aapt resource value: 0x7F0E0175
-			public static int closeBtn = 2131624309;
+			// aapt resource value: 0x7F0E0172
+			public static int cityFieldLayout = 2131624306;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int continueAsGuest = 2131624358;
+			// aapt resource value: 0x7F0E0179
+			public static int closeBtn = 2131624313;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int continueBtn = 2131624359;
+			// aapt resource value: 0x7F0E01AA
+			public static int continueAsGuest = 2131624362;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int continueButton = 2131624360;
+			// aapt resource value: 0x7F0E01AB
+			public static int continueBtn = 2131624363;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int countrySpinner = 2131624371;
+			// aapt resource value: 0x7F0E01AC
+			public static int continueButton = 2131624364;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int createAccountBtn = 2131624400;
+			// aapt resource value: 0x7F0E01B7
+			public static int countrySpinner = 2131624375;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int dateOfBirthField = 2131624418;
+			// aapt resource value: 0x7F0E01D4
+			public static int createAccountBtn = 2131624404;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int dateOfBirthFieldLayout = 2131624419;
+			// aapt resource value: 0x7F0E01E6
+			public static int dateOfBirthField = 2131624422;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int emailAddressField = 2131624498;
+			// aapt resource value: 0x7F0E01E7
+			public static int dateOfBirthFieldLayout = 2131624423;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int emailAddressFieldLayout = 2131624499;
+			// aapt resource value: 0x7F0E0236
+			public static int emailAddressField = 2131624502;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int emailEd = 2131624501;
+			// aapt resource value: 0x7F0E0237
+			public static int emailAddressFieldLayout = 2131624503;
 			
 			// aapt resource value: 0x7F0E0239
-			public static int email_address_ed = 2131624505;
+			public static int emailEd = 2131624505;
 			
-			// aapt resource value: 0x7F0E023A
-			public static int email_address_il = 2131624506;
+			// aapt resource value: 0x7F0E023D
+			public static int email_address_ed = 2131624509;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int firstNameEd = 2131624621;
+			// aapt resource value: 0x7F0E023E
+			public static int email_address_il = 2131624510;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int firstNameField = 2131624623;
+			// aapt resource value: 0x7F0E02B1
+			public static int firstNameEd = 2131624625;
 			
-			// aapt resource value: 0x7F0E02B0
-			public static int firstNameFieldLayout = 2131624624;
+			// aapt resource value: 0x7F0E02B3
+			public static int firstNameField = 2131624627;
 			
-			// aapt resource value: 0x7F0E02F0
-			public static int genderSpinner = 2131624688;
+			// aapt resource value: 0x7F0E02B4
+			public static int firstNameFieldLayout = 2131624628;
 			
-			// aapt resource value: 0x7F0E030B
-			public static int gnImage = 2131624715;
+			// aapt resource value: 0x7F0E02F4
+			public static int genderSpinner = 2131624692;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int handicapContainerView = 2131624766;
+			// aapt resource value: 0x7F0E030F
+			public static int gnImage = 2131624719;
 			
-			// aapt resource value: 0x7F0E033F
-			public static int handicapDecreaseValueImage = 2131624767;
+			// aapt resource value: 0x7F0E0342
+			public static int handicapContainerView = 2131624770;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int handicapDecreaseValueView = 2131624768;
+			// aapt resource value: 0x7F0E0343
+			public static int handicapDecreaseValueImage = 2131624771;
 			
 			// aapt resource value: 0x7F0E0344
-			public static int handicapIncreaseValueImage = 2131624772;
+			public static int handicapDecreaseValueView = 2131624772;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int handicapIncreaseValueView = 2131624773;
+			// aapt resource value: 0x7F0E0348
+			public static int handicapIncreaseValueImage = 2131624776;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int handicapSlider = 2131624778;
-			
-			// aapt resource value: 0x7F0E034B
-			public static int handicapStaticLabel = 2131624779;
+			// aapt resource value: 0x7F0E0349
+			public static int handicapIncreaseValueView = 2131624777;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int handicapValueLabel = 2131624782;
+			public static int handicapSlider = 2131624782;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int imageViewStep = 2131624866;
+			// aapt resource value: 0x7F0E034F
+			public static int handicapStaticLabel = 2131624783;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int lastNameEd = 2131624994;
+			// aapt resource value: 0x7F0E0352
+			public static int handicapValueLabel = 2131624786;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lastNameField = 2131624996;
+			// aapt resource value: 0x7F0E03A6
+			public static int imageViewStep = 2131624870;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int lastNameFieldLayout = 2131624997;
+			// aapt resource value: 0x7F0E0426
+			public static int lastNameEd = 2131624998;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int logInBtn = 2131625031;
+			// aapt resource value: 0x7F0E0428
+			public static int lastNameField = 2131625000;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int loginBenefitsLabel = 2131625032;
+			// aapt resource value: 0x7F0E0429
+			public static int lastNameFieldLayout = 2131625001;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int optin_desc = 2131625157;
+			// aapt resource value: 0x7F0E044B
+			public static int logInBtn = 2131625035;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int optin_header = 2131625158;
+			// aapt resource value: 0x7F0E044C
+			public static int loginBenefitsLabel = 2131625036;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int optin_sub_header = 2131625159;
+			// aapt resource value: 0x7F0E04C9
+			public static int optin_desc = 2131625161;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int optin_switch = 2131625160;
+			// aapt resource value: 0x7F0E04CA
+			public static int optin_header = 2131625162;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int passwordEd = 2131625195;
+			// aapt resource value: 0x7F0E04CB
+			public static int optin_sub_header = 2131625163;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int password_ed = 2131625200;
+			// aapt resource value: 0x7F0E04CC
+			public static int optin_switch = 2131625164;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int phoneNumberEd = 2131625249;
+			// aapt resource value: 0x7F0E04EF
+			public static int passwordEd = 2131625199;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phoneNumberField = 2131625250;
+			// aapt resource value: 0x7F0E04F4
+			public static int password_ed = 2131625204;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int phoneNumberFieldLayout = 2131625251;
+			// aapt resource value: 0x7F0E0525
+			public static int phoneNumberEd = 2131625253;
+			
+			// aapt resource value: 0x7F0E0526
+			public static int phoneNumberField = 2131625254;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int phone_number_ed = 2131625255;
+			public static int phoneNumberFieldLayout = 2131625255;
 			
-			// aapt resource value: 0x7F0E0528
-			public static int phone_number_il = 2131625256;
+			// aapt resource value: 0x7F0E052B
+			public static int phone_number_ed = 2131625259;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int postalCodeField = 2131625305;
+			// aapt resource value: 0x7F0E052C
+			public static int phone_number_il = 2131625260;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int postalCodeFieldLayout = 2131625306;
+			// aapt resource value: 0x7F0E055D
+			public static int postalCodeField = 2131625309;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int resetPassword = 2131625449;
+			// aapt resource value: 0x7F0E055E
+			public static int postalCodeFieldLayout = 2131625310;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int spinner_country = 2131625582;
+			// aapt resource value: 0x7F0E05ED
+			public static int resetPassword = 2131625453;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int spinner_state = 2131625583;
+			// aapt resource value: 0x7F0E0672
+			public static int spinner_country = 2131625586;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int stateProvinceSpinner = 2131625597;
+			// aapt resource value: 0x7F0E0673
+			public static int spinner_state = 2131625587;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int state_label = 2131625598;
+			// aapt resource value: 0x7F0E0681
+			public static int stateProvinceSpinner = 2131625601;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int toolbar = 2131625716;
+			// aapt resource value: 0x7F0E0682
+			public static int state_label = 2131625602;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int updateProfileButton = 2131625817;
+			// aapt resource value: 0x7F0E06FB
+			public static int toolbar = 2131625723;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int usernameEd = 2131625837;
+			// aapt resource value: 0x7F0E0760
+			public static int updateProfileButton = 2131625824;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int usernameField = 2131625838;
+			// aapt resource value: 0x7F0E0774
+			public static int usernameEd = 2131625844;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int usernameFieldLayout = 2131625839;
+			// aapt resource value: 0x7F0E0775
+			public static int usernameField = 2131625845;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int viewAnimator = 2131625855;
+			// aapt resource value: 0x7F0E0776
+			public static int usernameFieldLayout = 2131625846;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int zipcodeEd = 2131625895;
+			// aapt resource value: 0x7F0E0786
+			public static int viewAnimator = 2131625862;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int zipcodeEdLayout = 2131625896;
+			// aapt resource value: 0x7F0E07AE
+			public static int zipcodeEd = 2131625902;
+			
+			// aapt resource value: 0x7F0E07AF
+			public static int zipcodeEdLayout = 2131625903;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400A9
-			public static int fragment_account_creation = 2130968745;
+			// aapt resource value: 0x7F0400AE
+			public static int fragment_account_creation = 2130968750;
 			
-			// aapt resource value: 0x7F0400AC
-			public static int fragment_account_edit = 2130968748;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_account_edit = 2130968753;
 			
-			// aapt resource value: 0x7F0400DF
-			public static int fragment_login = 2130968799;
+			// aapt resource value: 0x7F0400E4
+			public static int fragment_login = 2130968804;
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_password_recovery = 2130968814;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_password_recovery = 2130968819;
 			
-			// aapt resource value: 0x7F04019A
-			public static int layout_account_edit_spinner = 2130968986;
+			// aapt resource value: 0x7F04019F
+			public static int layout_account_edit_spinner = 2130968991;
 			
-			// aapt resource value: 0x7F04019B
-			public static int layout_account_edit_spinner_item = 2130968987;
+			// aapt resource value: 0x7F0401A0
+			public static int layout_account_edit_spinner_item = 2130968992;
 			
-			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
+			// aapt resource value: 0x7F0401A3
+			public static int layout_blocker_view = 2130968995;
 			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_guest_form = 2130969051;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_guest_form = 2130969056;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_spinner_item_contry_state_dropdown = 2130969124;
+			// aapt resource value: 0x7F040229
+			public static int layout_spinner_item_contry_state_dropdown = 2130969129;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_spinner_item_contry_state_white = 2130969125;
+			// aapt resource value: 0x7F04022A
+			public static int layout_spinner_item_contry_state_white = 2130969130;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -321,38 +321,38 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class String {
 			
-			// aapt resource value: 0x7F120000
-			public static int account_creation_title = 2131886080;
+			// aapt resource value: 0x7F120001
+			public static int account_creation_title = 2131886081;
 			
-			// aapt resource value: 0x7F120006
-			public static int close_error = 2131886086;
-			
-			// aapt resource value: 0x7F12000E
-			public static int error_btn = 2131886094;
+			// aapt resource value: 0x7F120007
+			public static int close_error = 2131886087;
 			
 			// aapt resource value: 0x7F12000F
-			public static int error_message_api = 2131886095;
+			public static int error_btn = 2131886095;
 			
-			// aapt resource value: 0x7F120013
-			public static int error_title = 2131886099;
+			// aapt resource value: 0x7F120010
+			public static int error_message_api = 2131886096;
 			
-			// aapt resource value: 0x7F12001C
-			public static int general_error_message = 2131886108;
+			// aapt resource value: 0x7F120014
+			public static int error_title = 2131886100;
 			
-			// aapt resource value: 0x7F12001F
-			public static int invalid_email = 2131886111;
+			// aapt resource value: 0x7F12001D
+			public static int general_error_message = 2131886109;
 			
 			// aapt resource value: 0x7F120020
-			public static int invalid_login = 2131886112;
+			public static int invalid_email = 2131886112;
 			
 			// aapt resource value: 0x7F120021
-			public static int invalid_phonenumber = 2131886113;
+			public static int invalid_login = 2131886113;
 			
-			// aapt resource value: 0x7F120027
-			public static int select_spinner = 2131886119;
+			// aapt resource value: 0x7F120022
+			public static int invalid_phonenumber = 2131886114;
 			
-			// aapt resource value: 0x7F120031
-			public static int validation_error_title = 2131886129;
+			// aapt resource value: 0x7F120028
+			public static int select_spinner = 2131886120;
+			
+			// aapt resource value: 0x7F120032
+			public static int validation_error_title = 2131886130;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -172,449 +172,449 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00BD
 			public static int activityRoot = 2131624125;
 			
-			// aapt resource value: 0x7F0E00C1
-			public static int add = 2131624129;
-			
-			// aapt resource value: 0x7F0E00D4
-			public static int amount = 2131624148;
+			// aapt resource value: 0x7F0E00C2
+			public static int add = 2131624130;
 			
 			// aapt resource value: 0x7F0E00D5
-			public static int amountLabel = 2131624149;
+			public static int amount = 2131624149;
 			
-			// aapt resource value: 0x7F0E00EE
-			public static int arrow = 2131624174;
+			// aapt resource value: 0x7F0E00D6
+			public static int amountLabel = 2131624150;
 			
-			// aapt resource value: 0x7F0E00F0
-			public static int arrow_up_card = 2131624176;
+			// aapt resource value: 0x7F0E00EF
+			public static int arrow = 2131624175;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int backgroundEffect = 2131624188;
+			// aapt resource value: 0x7F0E00F1
+			public static int arrow_up_card = 2131624177;
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int background_imageView = 2131624191;
+			// aapt resource value: 0x7F0E00FD
+			public static int backgroundEffect = 2131624189;
 			
 			// aapt resource value: 0x7F0E0100
-			public static int background_layout = 2131624192;
+			public static int background_imageView = 2131624192;
 			
-			// aapt resource value: 0x7F0E0111
-			public static int bottomFringeImage = 2131624209;
+			// aapt resource value: 0x7F0E0101
+			public static int background_layout = 2131624193;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int btExpandedWithService = 2131624216;
+			// aapt resource value: 0x7F0E0112
+			public static int bottomFringeImage = 2131624210;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int btExpandedWithoutService = 2131624217;
+			public static int btExpandedWithService = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btInCourseOrders = 2131624218;
+			public static int btExpandedWithoutService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btInCourseOrdersImage = 2131624219;
+			public static int btInCourseOrders = 2131624219;
 			
-			// aapt resource value: 0x7F0E012A
-			public static int btn_place_order = 2131624234;
+			// aapt resource value: 0x7F0E011C
+			public static int btInCourseOrdersImage = 2131624220;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int button = 2131624241;
+			// aapt resource value: 0x7F0E012D
+			public static int btn_place_order = 2131624237;
 			
-			// aapt resource value: 0x7F0E0138
-			public static int call_us = 2131624248;
+			// aapt resource value: 0x7F0E0134
+			public static int button = 2131624244;
 			
-			// aapt resource value: 0x7F0E014B
-			public static int card_container = 2131624267;
-			
-			// aapt resource value: 0x7F0E014C
-			public static int cart_action = 2131624268;
-			
-			// aapt resource value: 0x7F0E014D
-			public static int cart_badge = 2131624269;
-			
-			// aapt resource value: 0x7F0E014E
-			public static int cart_quantity = 2131624270;
+			// aapt resource value: 0x7F0E013C
+			public static int call_us = 2131624252;
 			
 			// aapt resource value: 0x7F0E014F
-			public static int cart_view_animator = 2131624271;
+			public static int card_container = 2131624271;
 			
-			// aapt resource value: 0x7F0E015A
-			public static int checkout_button = 2131624282;
+			// aapt resource value: 0x7F0E0150
+			public static int cart_action = 2131624272;
 			
-			// aapt resource value: 0x7F0E0161
-			public static int chevronImageView = 2131624289;
+			// aapt resource value: 0x7F0E0151
+			public static int cart_badge = 2131624273;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int close = 2131624308;
+			// aapt resource value: 0x7F0E0152
+			public static int cart_quantity = 2131624274;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int close_card = 2131624313;
+			// aapt resource value: 0x7F0E0153
+			public static int cart_view_animator = 2131624275;
 			
-			// aapt resource value: 0x7F0E0182
-			public static int competeNoteLabel = 2131624322;
+			// aapt resource value: 0x7F0E015E
+			public static int checkout_button = 2131624286;
 			
-			// aapt resource value: 0x7F0E0189
-			public static int confirmationLabel = 2131624329;
+			// aapt resource value: 0x7F0E0165
+			public static int chevronImageView = 2131624293;
 			
-			// aapt resource value: 0x7F0E0197
-			public static int container_loading = 2131624343;
+			// aapt resource value: 0x7F0E0178
+			public static int close = 2131624312;
 			
-			// aapt resource value: 0x7F0E0198
-			public static int container_order_list = 2131624344;
+			// aapt resource value: 0x7F0E017D
+			public static int close_card = 2131624317;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int courseAddressTextView = 2131624374;
+			// aapt resource value: 0x7F0E0186
+			public static int competeNoteLabel = 2131624326;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int courseDeliveryButton = 2131624375;
+			// aapt resource value: 0x7F0E018D
+			public static int confirmationLabel = 2131624333;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int courseDeliveryButton_disabled_whitewash = 2131624376;
+			// aapt resource value: 0x7F0E019B
+			public static int container_loading = 2131624347;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int courseNameTextView = 2131624381;
+			// aapt resource value: 0x7F0E019C
+			public static int container_order_list = 2131624348;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int courseNoteLabel = 2131624382;
+			// aapt resource value: 0x7F0E01BA
+			public static int courseAddressTextView = 2131624378;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int course_address = 2131624389;
+			// aapt resource value: 0x7F0E01BB
+			public static int courseDeliveryButton = 2131624379;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_container = 2131624391;
+			// aapt resource value: 0x7F0E01BC
+			public static int courseDeliveryButton_disabled_whitewash = 2131624380;
+			
+			// aapt resource value: 0x7F0E01C1
+			public static int courseNameTextView = 2131624385;
+			
+			// aapt resource value: 0x7F0E01C2
+			public static int courseNoteLabel = 2131624386;
+			
+			// aapt resource value: 0x7F0E01C9
+			public static int course_address = 2131624393;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int course_image = 2131624395;
+			public static int course_container = 2131624395;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_name = 2131624397;
+			// aapt resource value: 0x7F0E01CF
+			public static int course_image = 2131624399;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int date = 2131624416;
+			// aapt resource value: 0x7F0E01D1
+			public static int course_name = 2131624401;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int deliveryIcon = 2131624437;
-			
-			// aapt resource value: 0x7F0E01F6
-			public static int deliveryMessageTextView = 2131624438;
-			
-			// aapt resource value: 0x7F0E01F7
-			public static int deliveryMethodTextView = 2131624439;
-			
-			// aapt resource value: 0x7F0E01F8
-			public static int deliveryOptionInfoButton = 2131624440;
+			// aapt resource value: 0x7F0E01E4
+			public static int date = 2131624420;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int deliveryOptionsHeaderTV = 2131624441;
+			public static int deliveryIcon = 2131624441;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int delivery_option_info_body = 2131624442;
+			public static int deliveryMessageTextView = 2131624442;
 			
 			// aapt resource value: 0x7F0E01FB
-			public static int delivery_option_info_title = 2131624443;
+			public static int deliveryMethodTextView = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int description = 2131624444;
+			public static int deliveryOptionInfoButton = 2131624444;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int eight_golfers_option = 2131624494;
+			// aapt resource value: 0x7F0E01FD
+			public static int deliveryOptionsHeaderTV = 2131624445;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int exploreMenuButton = 2131624561;
+			// aapt resource value: 0x7F0E01FE
+			public static int delivery_option_info_body = 2131624446;
 			
-			// aapt resource value: 0x7F0E027A
-			public static int facilityImageView = 2131624570;
+			// aapt resource value: 0x7F0E01FF
+			public static int delivery_option_info_title = 2131624447;
 			
-			// aapt resource value: 0x7F0E0280
-			public static int facilityLabel = 2131624576;
+			// aapt resource value: 0x7F0E0200
+			public static int description = 2131624448;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int facilityNameTextView = 2131624578;
+			// aapt resource value: 0x7F0E0232
+			public static int eight_golfers_option = 2131624498;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int five_golfer_option = 2131624628;
+			// aapt resource value: 0x7F0E0275
+			public static int exploreMenuButton = 2131624565;
 			
-			// aapt resource value: 0x7F0E02C3
-			public static int four_golfers_option = 2131624643;
+			// aapt resource value: 0x7F0E027E
+			public static int facilityImageView = 2131624574;
 			
-			// aapt resource value: 0x7F0E02D1
-			public static int fragment_ad_view = 2131624657;
+			// aapt resource value: 0x7F0E0284
+			public static int facilityLabel = 2131624580;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int golfer_count_selection_action = 2131624727;
+			// aapt resource value: 0x7F0E0286
+			public static int facilityNameTextView = 2131624582;
 			
-			// aapt resource value: 0x7F0E0318
-			public static int golfer_count_selection_four = 2131624728;
+			// aapt resource value: 0x7F0E02B8
+			public static int five_golfer_option = 2131624632;
 			
-			// aapt resource value: 0x7F0E0319
-			public static int golfer_count_selection_group = 2131624729;
+			// aapt resource value: 0x7F0E02C7
+			public static int four_golfers_option = 2131624647;
 			
-			// aapt resource value: 0x7F0E031A
-			public static int golfer_count_selection_one = 2131624730;
+			// aapt resource value: 0x7F0E02D5
+			public static int fragment_ad_view = 2131624661;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int golfer_count_selection_three = 2131624731;
+			public static int golfer_count_selection_action = 2131624731;
 			
 			// aapt resource value: 0x7F0E031C
-			public static int golfer_count_selection_title = 2131624732;
+			public static int golfer_count_selection_four = 2131624732;
 			
 			// aapt resource value: 0x7F0E031D
-			public static int golfer_count_selection_two = 2131624733;
+			public static int golfer_count_selection_group = 2131624733;
+			
+			// aapt resource value: 0x7F0E031E
+			public static int golfer_count_selection_one = 2131624734;
+			
+			// aapt resource value: 0x7F0E031F
+			public static int golfer_count_selection_three = 2131624735;
+			
+			// aapt resource value: 0x7F0E0320
+			public static int golfer_count_selection_title = 2131624736;
 			
 			// aapt resource value: 0x7F0E0321
-			public static int golfersLabel = 2131624737;
+			public static int golfer_count_selection_two = 2131624737;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int group_image = 2131624755;
+			// aapt resource value: 0x7F0E0325
+			public static int golfersLabel = 2131624741;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int image = 2131624854;
+			// aapt resource value: 0x7F0E0337
+			public static int group_image = 2131624759;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int imageBackground = 2131624855;
-			
-			// aapt resource value: 0x7F0E0399
-			public static int imageIcon = 2131624857;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
 			// aapt resource value: 0x7F0E039B
-			public static int imageView = 2131624859;
-			
-			// aapt resource value: 0x7F0E039C
-			public static int imageView2 = 2131624860;
+			public static int imageBackground = 2131624859;
 			
 			// aapt resource value: 0x7F0E039D
-			public static int imageView4 = 2131624861;
+			public static int imageIcon = 2131624861;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int imageViewContainer = 2131624862;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int image_card = 2131624869;
+			// aapt resource value: 0x7F0E03A0
+			public static int imageView2 = 2131624864;
 			
-			// aapt resource value: 0x7F0E03CD
-			public static int inner_container = 2131624909;
+			// aapt resource value: 0x7F0E03A1
+			public static int imageView4 = 2131624865;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int invoiceItemLayout = 2131624930;
+			// aapt resource value: 0x7F0E03A2
+			public static int imageViewContainer = 2131624866;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int landing_page_view_animator = 2131624992;
+			// aapt resource value: 0x7F0E03A9
+			public static int image_card = 2131624873;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int loadingContainer = 2131625024;
+			// aapt resource value: 0x7F0E03D1
+			public static int inner_container = 2131624913;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int mainNoteLabel = 2131625053;
+			// aapt resource value: 0x7F0E03E6
+			public static int invoiceItemLayout = 2131624934;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E0424
+			public static int landing_page_view_animator = 2131624996;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int message_container = 2131625090;
+			// aapt resource value: 0x7F0E0444
+			public static int loadingContainer = 2131625028;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int modify_img = 2131625110;
+			// aapt resource value: 0x7F0E0461
+			public static int mainNoteLabel = 2131625057;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int modify_text = 2131625111;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int name = 2131625117;
+			// aapt resource value: 0x7F0E0486
+			public static int message_container = 2131625094;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int nearby_card_image = 2131625130;
+			// aapt resource value: 0x7F0E049A
+			public static int modify_img = 2131625114;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int nearby_card_image_shadow = 2131625131;
+			// aapt resource value: 0x7F0E049B
+			public static int modify_text = 2131625115;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int number = 2131625148;
+			// aapt resource value: 0x7F0E04A1
+			public static int name = 2131625121;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int number_card = 2131625149;
+			// aapt resource value: 0x7F0E04AE
+			public static int nearby_card_image = 2131625134;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int one_golfer_option = 2131625155;
+			// aapt resource value: 0x7F0E04AF
+			public static int nearby_card_image_shadow = 2131625135;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int order = 2131625165;
+			// aapt resource value: 0x7F0E04C0
+			public static int number = 2131625152;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int order_delivered = 2131625166;
+			// aapt resource value: 0x7F0E04C1
+			public static int number_card = 2131625153;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int order_header_icon = 2131625167;
-			
-			// aapt resource value: 0x7F0E04D0
-			public static int order_header_text = 2131625168;
+			// aapt resource value: 0x7F0E04C7
+			public static int one_golfer_option = 2131625159;
 			
 			// aapt resource value: 0x7F0E04D1
-			public static int order_header_text_status = 2131625169;
+			public static int order = 2131625169;
+			
+			// aapt resource value: 0x7F0E04D2
+			public static int order_delivered = 2131625170;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int order_number = 2131625171;
+			public static int order_header_icon = 2131625171;
 			
 			// aapt resource value: 0x7F0E04D4
-			public static int orders_caption_status_layout = 2131625172;
+			public static int order_header_text = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D5
-			public static int orerPlacedTextView = 2131625173;
+			public static int order_header_text_status = 2131625173;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int overlay_imageView = 2131625180;
+			// aapt resource value: 0x7F0E04D7
+			public static int order_number = 2131625175;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int parent_container = 2131625189;
+			// aapt resource value: 0x7F0E04D8
+			public static int orders_caption_status_layout = 2131625176;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int parent_selected = 2131625190;
+			// aapt resource value: 0x7F0E04D9
+			public static int orerPlacedTextView = 2131625177;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int payCheckinHeaderLayout = 2131625202;
+			// aapt resource value: 0x7F0E04E0
+			public static int overlay_imageView = 2131625184;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int paymentInfoLabel = 2131625210;
+			// aapt resource value: 0x7F0E04E9
+			public static int parent_container = 2131625193;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int phone_number = 2131625254;
+			// aapt resource value: 0x7F0E04EA
+			public static int parent_selected = 2131625194;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int pickUpButn = 2131625261;
+			// aapt resource value: 0x7F0E04F6
+			public static int payCheckinHeaderLayout = 2131625206;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int pickUpButn_disabled_whitewash = 2131625262;
+			// aapt resource value: 0x7F0E04FE
+			public static int paymentInfoLabel = 2131625214;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int price = 2131625310;
+			// aapt resource value: 0x7F0E052A
+			public static int phone_number = 2131625258;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int purchaseBtn = 2131625373;
+			// aapt resource value: 0x7F0E0531
+			public static int pickUpButn = 2131625265;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int purchateTotalLabel = 2131625378;
+			// aapt resource value: 0x7F0E0532
+			public static int pickUpButn_disabled_whitewash = 2131625266;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int quantity = 2131625381;
+			// aapt resource value: 0x7F0E0562
+			public static int price = 2131625314;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recyclerView = 2131625421;
+			// aapt resource value: 0x7F0E05A1
+			public static int purchaseBtn = 2131625377;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int recyclerview = 2131625428;
+			// aapt resource value: 0x7F0E05A6
+			public static int purchateTotalLabel = 2131625382;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int recyclerviewGroup = 2131625429;
+			// aapt resource value: 0x7F0E05A9
+			public static int quantity = 2131625385;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int recyclerview_course = 2131625430;
-			
-			// aapt resource value: 0x7F0E05D7
-			public static int recyclerview_payment = 2131625431;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D8
-			public static int recyclerview_product = 2131625432;
+			public static int recyclerview = 2131625432;
 			
 			// aapt resource value: 0x7F0E05D9
-			public static int recyclerview_total = 2131625433;
+			public static int recyclerviewGroup = 2131625433;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int remove = 2131625442;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerview_course = 2131625434;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int reservationDetailsLabel = 2131625447;
+			// aapt resource value: 0x7F0E05DB
+			public static int recyclerview_payment = 2131625435;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int rightTitleTextView = 2131625476;
+			// aapt resource value: 0x7F0E05DC
+			public static int recyclerview_product = 2131625436;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int scrollView = 2131625514;
+			// aapt resource value: 0x7F0E05DD
+			public static int recyclerview_total = 2131625437;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int server_name = 2131625547;
+			// aapt resource value: 0x7F0E05E6
+			public static int remove = 2131625446;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int seven_golfers_option = 2131625549;
+			// aapt resource value: 0x7F0E05EB
+			public static int reservationDetailsLabel = 2131625451;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int six_golfers_option = 2131625554;
+			// aapt resource value: 0x7F0E0608
+			public static int rightTitleTextView = 2131625480;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int smMenuViewRight = 2131625562;
+			// aapt resource value: 0x7F0E062E
+			public static int scrollView = 2131625518;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int smartPlayCheckInMessage = 2131625563;
+			// aapt resource value: 0x7F0E064F
+			public static int server_name = 2131625551;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int smartplayMenu = 2131625565;
+			// aapt resource value: 0x7F0E0651
+			public static int seven_golfers_option = 2131625553;
+			
+			// aapt resource value: 0x7F0E0656
+			public static int six_golfers_option = 2131625558;
 			
 			// aapt resource value: 0x7F0E065E
-			public static int sml = 2131625566;
+			public static int smMenuViewRight = 2131625566;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int startOrderButton = 2131625590;
+			// aapt resource value: 0x7F0E065F
+			public static int smartPlayCheckInMessage = 2131625567;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int status = 2131625604;
+			// aapt resource value: 0x7F0E0661
+			public static int smartplayMenu = 2131625569;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int subTitleRightTextView = 2131625609;
+			// aapt resource value: 0x7F0E0662
+			public static int sml = 2131625570;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int subtitleTextView = 2131625619;
+			// aapt resource value: 0x7F0E067A
+			public static int startOrderButton = 2131625594;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int swipeToRefresh = 2131625632;
+			// aapt resource value: 0x7F0E0688
+			public static int status = 2131625608;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int teeTimeRating = 2131625658;
+			// aapt resource value: 0x7F0E068D
+			public static int subTitleRightTextView = 2131625613;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int textView2 = 2131625672;
+			// aapt resource value: 0x7F0E0697
+			public static int subtitleTextView = 2131625623;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int textView3 = 2131625673;
+			// aapt resource value: 0x7F0E06A4
+			public static int swipeToRefresh = 2131625636;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int three_golfers_option = 2131625686;
+			// aapt resource value: 0x7F0E06BF
+			public static int teeTimeRating = 2131625663;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int time = 2131625689;
+			// aapt resource value: 0x7F0E06CD
+			public static int textView2 = 2131625677;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int time_header_text = 2131625693;
+			// aapt resource value: 0x7F0E06CE
+			public static int textView3 = 2131625678;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int title = 2131625696;
+			// aapt resource value: 0x7F0E06DB
+			public static int three_golfers_option = 2131625691;
+			
+			// aapt resource value: 0x7F0E06DE
+			public static int time = 2131625694;
+			
+			// aapt resource value: 0x7F0E06E2
+			public static int time_header_text = 2131625698;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int titleTextView = 2131625701;
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int toolbar = 2131625716;
+			// aapt resource value: 0x7F0E06EA
+			public static int titleTextView = 2131625706;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int topFringeImage = 2131625722;
+			// aapt resource value: 0x7F0E06FB
+			public static int toolbar = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int totalLabel = 2131625726;
+			// aapt resource value: 0x7F0E0701
+			public static int topFringeImage = 2131625729;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int total_info_title = 2131625730;
+			// aapt resource value: 0x7F0E0705
+			public static int totalLabel = 2131625733;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int total_info_value = 2131625731;
+			// aapt resource value: 0x7F0E0709
+			public static int total_info_title = 2131625737;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int two_golfers_option = 2131625800;
+			// aapt resource value: 0x7F0E070A
+			public static int total_info_value = 2131625738;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int txtProdName = 2131625801;
+			// aapt resource value: 0x7F0E074F
+			public static int two_golfers_option = 2131625807;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int vaultIcon = 2131625847;
+			// aapt resource value: 0x7F0E0750
+			public static int txtProdName = 2131625808;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int vertical_line = 2131625851;
+			// aapt resource value: 0x7F0E077E
+			public static int vaultIcon = 2131625854;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int whatsNextLabel = 2131625885;
+			// aapt resource value: 0x7F0E0782
+			public static int vertical_line = 2131625858;
+			
+			// aapt resource value: 0x7F0E07A4
+			public static int whatsNextLabel = 2131625892;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_golfer_count_selection = 2130968784;
+			// aapt resource value: 0x7F0400D5
+			public static int fragment_golfer_count_selection = 2130968789;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_landing_page = 2130968795;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_landing_page = 2130968800;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_order_detail = 2130968813;
-			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_pay_checkIn = 2130968815;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_order_detail = 2130968818;
 			
 			// aapt resource value: 0x7F0400F4
-			public static int fragment_product_list = 2130968820;
+			public static int fragment_pay_checkIn = 2130968820;
 			
-			// aapt resource value: 0x7F040115
-			public static int fragment_smart_play_check_in = 2130968853;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_product_list = 2130968825;
 			
-			// aapt resource value: 0x7F040116
-			public static int fragment_smart_play_checkout = 2130968854;
+			// aapt resource value: 0x7F04011A
+			public static int fragment_smart_play_check_in = 2130968858;
 			
-			// aapt resource value: 0x7F040117
-			public static int fragment_smart_play_order_history = 2130968855;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_smart_play_checkout = 2130968859;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968966;
+			// aapt resource value: 0x7F04011C
+			public static int fragment_smart_play_order_history = 2130968860;
 			
-			// aapt resource value: 0x7F04019F
-			public static int layout_checkIn_notes = 2130968991;
+			// aapt resource value: 0x7F04018B
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968971;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_checkIn_thank_you = 2130968992;
+			// aapt resource value: 0x7F0401A4
+			public static int layout_checkIn_notes = 2130968996;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_checkout_product_item = 2130968993;
+			// aapt resource value: 0x7F0401A5
+			public static int layout_checkIn_thank_you = 2130968997;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_delivery_option_info = 2130969001;
+			// aapt resource value: 0x7F0401A6
+			public static int layout_checkout_product_item = 2130968998;
 			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_group_item = 2130969050;
+			// aapt resource value: 0x7F0401AE
+			public static int layout_delivery_option_info = 2130969006;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_landing_not_at_this_course_item = 2130969064;
-			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_landing_page_check_in_item = 2130969065;
-			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_landing_page_collapsed_item = 2130969066;
-			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_landing_page_course_item = 2130969067;
-			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_landing_page_expanded_item = 2130969068;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_group_item = 2130969055;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_landing_page_header_item = 2130969069;
+			public static int layout_landing_not_at_this_course_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_landing_page_not_found_facility = 2130969070;
+			public static int layout_landing_page_check_in_item = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_landing_page_order_item = 2130969071;
+			public static int layout_landing_page_collapsed_item = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_landing_page_permission_item = 2130969072;
+			public static int layout_landing_page_course_item = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_landing_page_reservation_info_item = 2130969073;
+			public static int layout_landing_page_expanded_item = 2130969073;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_order_detail_product_item = 2130969082;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_landing_page_header_item = 2130969074;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_pay_checkIn_facility_item = 2130969083;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_landing_page_not_found_facility = 2130969075;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_pay_checkIn_header_item = 2130969084;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_landing_page_order_item = 2130969076;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_pay_checkIn_invoice_item = 2130969085;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_landing_page_permission_item = 2130969077;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_pay_checkIn_option_item = 2130969086;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_landing_page_reservation_info_item = 2130969078;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_pay_checkIn_reservation_item = 2130969087;
+			public static int layout_order_detail_product_item = 2130969087;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_product_group_item = 2130969097;
+			// aapt resource value: 0x7F040200
+			public static int layout_pay_checkIn_facility_item = 2130969088;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_product_item = 2130969098;
+			// aapt resource value: 0x7F040201
+			public static int layout_pay_checkIn_header_item = 2130969089;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_smart_play_menu_item = 2130969116;
+			// aapt resource value: 0x7F040202
+			public static int layout_pay_checkIn_invoice_item = 2130969090;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_smart_play_order_cell_item = 2130969117;
+			// aapt resource value: 0x7F040203
+			public static int layout_pay_checkIn_option_item = 2130969091;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_smart_play_order_header_item = 2130969118;
+			// aapt resource value: 0x7F040204
+			public static int layout_pay_checkIn_reservation_item = 2130969092;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_smart_play_order_message_item = 2130969119;
+			// aapt resource value: 0x7F04020E
+			public static int layout_product_group_item = 2130969102;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_smart_play_payment_base_item = 2130969120;
+			// aapt resource value: 0x7F04020F
+			public static int layout_product_item = 2130969103;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_smart_play_payment_credit_card_item = 2130969121;
+			public static int layout_smart_play_menu_item = 2130969121;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_total_info_item = 2130969132;
+			// aapt resource value: 0x7F040222
+			public static int layout_smart_play_order_cell_item = 2130969122;
 			
-			// aapt resource value: 0x7F040255
-			public static int smart_menu_group = 2130969173;
+			// aapt resource value: 0x7F040223
+			public static int layout_smart_play_order_header_item = 2130969123;
+			
+			// aapt resource value: 0x7F040224
+			public static int layout_smart_play_order_message_item = 2130969124;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_smart_play_payment_base_item = 2130969125;
+			
+			// aapt resource value: 0x7F040226
+			public static int layout_smart_play_payment_credit_card_item = 2130969126;
+			
+			// aapt resource value: 0x7F040231
+			public static int layout_total_info_item = 2130969137;
+			
+			// aapt resource value: 0x7F04025A
+			public static int smart_menu_group = 2130969178;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -171,494 +171,494 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00B9
 			public static int action_view_welteren_policy = 2131624121;
 			
-			// aapt resource value: 0x7F0E00C6
-			public static int addressLine1Field = 2131624134;
-			
 			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1FieldLayout = 2131624135;
+			public static int addressLine1Field = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CA
-			public static int addressText = 2131624138;
+			// aapt resource value: 0x7F0E00C8
+			public static int addressLine1FieldLayout = 2131624136;
 			
-			// aapt resource value: 0x7F0E00DE
-			public static int appBayLayout = 2131624158;
+			// aapt resource value: 0x7F0E00CB
+			public static int addressText = 2131624139;
 			
 			// aapt resource value: 0x7F0E00DF
-			public static int app_bar = 2131624159;
+			public static int appBayLayout = 2131624159;
 			
-			// aapt resource value: 0x7F0E00EF
-			public static int arrowTag = 2131624175;
+			// aapt resource value: 0x7F0E00E0
+			public static int app_bar = 2131624160;
 			
-			// aapt resource value: 0x7F0E00F6
-			public static int averageScoreField = 2131624182;
+			// aapt resource value: 0x7F0E00F0
+			public static int arrowTag = 2131624176;
 			
 			// aapt resource value: 0x7F0E00F7
-			public static int averageScoreFieldLayout = 2131624183;
+			public static int averageScoreField = 2131624183;
 			
 			// aapt resource value: 0x7F0E00F8
-			public static int averageScoreLabel = 2131624184;
+			public static int averageScoreFieldLayout = 2131624184;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int badgeView = 2131624194;
+			// aapt resource value: 0x7F0E00F9
+			public static int averageScoreLabel = 2131624185;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int bestRoundScoredContainerView = 2131624197;
+			// aapt resource value: 0x7F0E0103
+			public static int badgeView = 2131624195;
 			
 			// aapt resource value: 0x7F0E0106
-			public static int bestRoundScoredLabel = 2131624198;
+			public static int bestRoundScoredContainerView = 2131624198;
 			
-			// aapt resource value: 0x7F0E011C
-			public static int btnAccept = 2131624220;
+			// aapt resource value: 0x7F0E0107
+			public static int bestRoundScoredLabel = 2131624199;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btnCancel = 2131624222;
+			// aapt resource value: 0x7F0E011D
+			public static int btnAccept = 2131624221;
 			
-			// aapt resource value: 0x7F0E0123
-			public static int btn_close = 2131624227;
+			// aapt resource value: 0x7F0E011F
+			public static int btnCancel = 2131624223;
 			
-			// aapt resource value: 0x7F0E0124
-			public static int btn_editPhoto = 2131624228;
+			// aapt resource value: 0x7F0E0126
+			public static int btn_close = 2131624230;
 			
-			// aapt resource value: 0x7F0E012E
-			public static int btn_view_reservation = 2131624238;
+			// aapt resource value: 0x7F0E0127
+			public static int btn_editPhoto = 2131624231;
 			
-			// aapt resource value: 0x7F0E0139
-			public static int cancel = 2131624249;
+			// aapt resource value: 0x7F0E0131
+			public static int btn_view_reservation = 2131624241;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int cancelButton = 2131624251;
+			// aapt resource value: 0x7F0E013D
+			public static int cancel = 2131624253;
 			
-			// aapt resource value: 0x7F0E016D
-			public static int cityField = 2131624301;
+			// aapt resource value: 0x7F0E013F
+			public static int cancelButton = 2131624255;
 			
-			// aapt resource value: 0x7F0E016E
-			public static int cityFieldLayout = 2131624302;
+			// aapt resource value: 0x7F0E0171
+			public static int cityField = 2131624305;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int collapsingToolbar = 2131624314;
+			// aapt resource value: 0x7F0E0172
+			public static int cityFieldLayout = 2131624306;
 			
-			// aapt resource value: 0x7F0E0191
-			public static int container = 2131624337;
+			// aapt resource value: 0x7F0E017E
+			public static int collapsingToolbar = 2131624318;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int container_error = 2131624342;
-			
-			// aapt resource value: 0x7F0E0197
-			public static int container_loading = 2131624343;
+			// aapt resource value: 0x7F0E0195
+			public static int container = 2131624341;
 			
 			// aapt resource value: 0x7F0E019A
-			public static int contentContainer = 2131624346;
+			public static int container_error = 2131624346;
 			
 			// aapt resource value: 0x7F0E019B
-			public static int contentView = 2131624347;
+			public static int container_loading = 2131624347;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int countryField = 2131624369;
+			// aapt resource value: 0x7F0E019E
+			public static int contentContainer = 2131624350;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int countryFieldLayout = 2131624370;
+			// aapt resource value: 0x7F0E019F
+			public static int contentView = 2131624351;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int countrySpinner = 2131624371;
+			// aapt resource value: 0x7F0E01B5
+			public static int countryField = 2131624373;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int dateOfBirthField = 2131624418;
+			// aapt resource value: 0x7F0E01B6
+			public static int countryFieldLayout = 2131624374;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int dateOfBirthFieldLayout = 2131624419;
+			// aapt resource value: 0x7F0E01B7
+			public static int countrySpinner = 2131624375;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int declineBtn = 2131624430;
+			// aapt resource value: 0x7F0E01E6
+			public static int dateOfBirthField = 2131624422;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description_1 = 2131624446;
+			// aapt resource value: 0x7F0E01E7
+			public static int dateOfBirthFieldLayout = 2131624423;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int description_2 = 2131624447;
+			// aapt resource value: 0x7F0E01F2
+			public static int declineBtn = 2131624434;
 			
-			// aapt resource value: 0x7F0E0204
-			public static int detailButton = 2131624452;
+			// aapt resource value: 0x7F0E0202
+			public static int description_1 = 2131624450;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int editUserPhotoButton = 2131624491;
+			// aapt resource value: 0x7F0E0203
+			public static int description_2 = 2131624451;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int editUserPhotoProgressbar = 2131624492;
+			// aapt resource value: 0x7F0E0208
+			public static int detailButton = 2131624456;
 			
-			// aapt resource value: 0x7F0E022D
-			public static int editing_fragment_handicap_container = 2131624493;
+			// aapt resource value: 0x7F0E022F
+			public static int editUserPhotoButton = 2131624495;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int emailAddressField = 2131624498;
+			// aapt resource value: 0x7F0E0230
+			public static int editUserPhotoProgressbar = 2131624496;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int emailAddressFieldLayout = 2131624499;
+			// aapt resource value: 0x7F0E0231
+			public static int editing_fragment_handicap_container = 2131624497;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int errorTitle = 2131624527;
+			// aapt resource value: 0x7F0E0236
+			public static int emailAddressField = 2131624502;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int error_message = 2131624529;
+			// aapt resource value: 0x7F0E0237
+			public static int emailAddressFieldLayout = 2131624503;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int error_messages = 2131624530;
+			// aapt resource value: 0x7F0E0253
+			public static int errorTitle = 2131624531;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int facilityImage = 2131624569;
+			// aapt resource value: 0x7F0E0255
+			public static int error_message = 2131624533;
 			
-			// aapt resource value: 0x7F0E0281
-			public static int facilityName = 2131624577;
+			// aapt resource value: 0x7F0E0256
+			public static int error_messages = 2131624534;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int firstNameField = 2131624623;
+			// aapt resource value: 0x7F0E027D
+			public static int facilityImage = 2131624573;
 			
-			// aapt resource value: 0x7F0E02B0
-			public static int firstNameFieldLayout = 2131624624;
+			// aapt resource value: 0x7F0E0285
+			public static int facilityName = 2131624581;
 			
-			// aapt resource value: 0x7F0E02B6
-			public static int footerContainerView = 2131624630;
+			// aapt resource value: 0x7F0E02B3
+			public static int firstNameField = 2131624627;
 			
-			// aapt resource value: 0x7F0E02B7
-			public static int footerLabel = 2131624631;
+			// aapt resource value: 0x7F0E02B4
+			public static int firstNameFieldLayout = 2131624628;
 			
-			// aapt resource value: 0x7F0E02DD
-			public static int friendCountLabel = 2131624669;
+			// aapt resource value: 0x7F0E02BA
+			public static int footerContainerView = 2131624634;
 			
-			// aapt resource value: 0x7F0E02EC
-			public static int genderField = 2131624684;
+			// aapt resource value: 0x7F0E02BB
+			public static int footerLabel = 2131624635;
 			
-			// aapt resource value: 0x7F0E02ED
-			public static int genderFieldLayout = 2131624685;
+			// aapt resource value: 0x7F0E02E1
+			public static int friendCountLabel = 2131624673;
 			
 			// aapt resource value: 0x7F0E02F0
-			public static int genderSpinner = 2131624688;
+			public static int genderField = 2131624688;
 			
-			// aapt resource value: 0x7F0E030E
-			public static int golfFrequencyContainerView = 2131624718;
+			// aapt resource value: 0x7F0E02F1
+			public static int genderFieldLayout = 2131624689;
 			
-			// aapt resource value: 0x7F0E030F
-			public static int golfFrequencyField = 2131624719;
-			
-			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencyFieldLayout = 2131624720;
-			
-			// aapt resource value: 0x7F0E0311
-			public static int golfFrequencyLabel = 2131624721;
+			// aapt resource value: 0x7F0E02F4
+			public static int genderSpinner = 2131624692;
 			
 			// aapt resource value: 0x7F0E0312
-			public static int golfFrequencySpinner = 2131624722;
+			public static int golfFrequencyContainerView = 2131624722;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int guest_description = 2131624757;
+			// aapt resource value: 0x7F0E0313
+			public static int golfFrequencyField = 2131624723;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int guest_link = 2131624762;
+			// aapt resource value: 0x7F0E0314
+			public static int golfFrequencyFieldLayout = 2131624724;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int guest_view = 2131624764;
+			// aapt resource value: 0x7F0E0315
+			public static int golfFrequencyLabel = 2131624725;
+			
+			// aapt resource value: 0x7F0E0316
+			public static int golfFrequencySpinner = 2131624726;
+			
+			// aapt resource value: 0x7F0E0339
+			public static int guest_description = 2131624761;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int handicapContainerView = 2131624766;
+			public static int guest_link = 2131624766;
+			
+			// aapt resource value: 0x7F0E0340
+			public static int guest_view = 2131624768;
 			
 			// aapt resource value: 0x7F0E0342
-			public static int handicapField = 2131624770;
+			public static int handicapContainerView = 2131624770;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int handicapFieldLayout = 2131624771;
+			// aapt resource value: 0x7F0E0346
+			public static int handicapField = 2131624774;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int handicap_message = 2131624790;
+			// aapt resource value: 0x7F0E0347
+			public static int handicapFieldLayout = 2131624775;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int handicap_title = 2131624791;
+			// aapt resource value: 0x7F0E035A
+			public static int handicap_message = 2131624794;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicap_value = 2131624792;
+			// aapt resource value: 0x7F0E035B
+			public static int handicap_title = 2131624795;
 			
-			// aapt resource value: 0x7F0E0361
-			public static int headerTitle = 2131624801;
+			// aapt resource value: 0x7F0E035C
+			public static int handicap_value = 2131624796;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int image = 2131624854;
+			// aapt resource value: 0x7F0E0365
+			public static int headerTitle = 2131624805;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int imageView = 2131624859;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int image_guest = 2131624870;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int imgProfile = 2131624873;
+			// aapt resource value: 0x7F0E03AA
+			public static int image_guest = 2131624874;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int imgStatus = 2131624875;
+			// aapt resource value: 0x7F0E03AD
+			public static int imgProfile = 2131624877;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int invitationLabel = 2131624914;
+			// aapt resource value: 0x7F0E03AF
+			public static int imgStatus = 2131624879;
 			
-			// aapt resource value: 0x7F0E03D3
-			public static int inviteAddress = 2131624915;
+			// aapt resource value: 0x7F0E03D6
+			public static int invitationLabel = 2131624918;
 			
-			// aapt resource value: 0x7F0E03D4
-			public static int inviteDescriptionTextView = 2131624916;
-			
-			// aapt resource value: 0x7F0E03D5
-			public static int inviteGolfers = 2131624917;
+			// aapt resource value: 0x7F0E03D7
+			public static int inviteAddress = 2131624919;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int inviteLayout = 2131624920;
+			public static int inviteDescriptionTextView = 2131624920;
 			
 			// aapt resource value: 0x7F0E03D9
-			public static int inviteTextView = 2131624921;
+			public static int inviteGolfers = 2131624921;
 			
-			// aapt resource value: 0x7F0E03DA
-			public static int inviteTime = 2131624922;
+			// aapt resource value: 0x7F0E03DC
+			public static int inviteLayout = 2131624924;
 			
-			// aapt resource value: 0x7F0E03DF
-			public static int inviterLayout = 2131624927;
+			// aapt resource value: 0x7F0E03DD
+			public static int inviteTextView = 2131624925;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int iv_userPhoto = 2131624960;
+			// aapt resource value: 0x7F0E03DE
+			public static int inviteTime = 2131624926;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lastNameField = 2131624996;
+			// aapt resource value: 0x7F0E03E3
+			public static int inviterLayout = 2131624931;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int lastNameFieldLayout = 2131624997;
+			// aapt resource value: 0x7F0E0404
+			public static int iv_userPhoto = 2131624964;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int link = 2131625012;
+			// aapt resource value: 0x7F0E0428
+			public static int lastNameField = 2131625000;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int locationLabel = 2131625029;
+			// aapt resource value: 0x7F0E0429
+			public static int lastNameFieldLayout = 2131625001;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int locationProfile = 2131625030;
+			// aapt resource value: 0x7F0E0438
+			public static int link = 2131625016;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int name = 2131625117;
+			// aapt resource value: 0x7F0E0449
+			public static int locationLabel = 2131625033;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int nameLabel = 2131625118;
+			// aapt resource value: 0x7F0E044A
+			public static int locationProfile = 2131625034;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int nameProfile = 2131625119;
+			// aapt resource value: 0x7F0E04A1
+			public static int name = 2131625121;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int nameText = 2131625120;
+			// aapt resource value: 0x7F0E04A2
+			public static int nameLabel = 2131625122;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int pb_editPhoto = 2131625228;
+			// aapt resource value: 0x7F0E04A3
+			public static int nameProfile = 2131625123;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int pendingTag = 2131625244;
+			// aapt resource value: 0x7F0E04A4
+			public static int nameText = 2131625124;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phoneNumberField = 2131625250;
+			// aapt resource value: 0x7F0E0510
+			public static int pb_editPhoto = 2131625232;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int phoneNumberFieldLayout = 2131625251;
+			// aapt resource value: 0x7F0E0520
+			public static int pendingTag = 2131625248;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int placeholderImageView = 2131625265;
+			// aapt resource value: 0x7F0E0526
+			public static int phoneNumberField = 2131625254;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int playStyleContainerView = 2131625266;
+			// aapt resource value: 0x7F0E0527
+			public static int phoneNumberFieldLayout = 2131625255;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int playStyleOptionTextView = 2131625267;
+			// aapt resource value: 0x7F0E0535
+			public static int placeholderImageView = 2131625269;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int playStyleOptionsView = 2131625268;
+			// aapt resource value: 0x7F0E0536
+			public static int playStyleContainerView = 2131625270;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int plus_handicap_radio = 2131625282;
+			// aapt resource value: 0x7F0E0537
+			public static int playStyleOptionTextView = 2131625271;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int plus_handicap_symbol = 2131625283;
+			// aapt resource value: 0x7F0E0538
+			public static int playStyleOptionsView = 2131625272;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int plus_handicap_title = 2131625284;
+			// aapt resource value: 0x7F0E0546
+			public static int plus_handicap_radio = 2131625286;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int png_defaultProfile = 2131625285;
+			// aapt resource value: 0x7F0E0547
+			public static int plus_handicap_symbol = 2131625287;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int postalCodeField = 2131625305;
+			// aapt resource value: 0x7F0E0548
+			public static int plus_handicap_title = 2131625288;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int postalCodeFieldLayout = 2131625306;
+			// aapt resource value: 0x7F0E0549
+			public static int png_defaultProfile = 2131625289;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int privacy_green_check = 2131625328;
+			// aapt resource value: 0x7F0E055D
+			public static int postalCodeField = 2131625309;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int privacy_loading = 2131625329;
-			
-			// aapt resource value: 0x7F0E0572
-			public static int privacy_settings_description = 2131625330;
-			
-			// aapt resource value: 0x7F0E0573
-			public static int privacy_settings_recyclerView = 2131625331;
+			// aapt resource value: 0x7F0E055E
+			public static int postalCodeFieldLayout = 2131625310;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int privacy_settings_value = 2131625332;
+			public static int privacy_green_check = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int privacy_settings_value_description = 2131625333;
+			public static int privacy_loading = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int privacy_settings_values_recycler_view = 2131625334;
+			public static int privacy_settings_description = 2131625334;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int privacy_toolbar = 2131625335;
+			public static int privacy_settings_recyclerView = 2131625335;
+			
+			// aapt resource value: 0x7F0E0578
+			public static int privacy_settings_value = 2131625336;
+			
+			// aapt resource value: 0x7F0E0579
+			public static int privacy_settings_value_description = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int profileActionButton = 2131625338;
+			public static int privacy_settings_values_recycler_view = 2131625338;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int ratingBar = 2131625402;
+			// aapt resource value: 0x7F0E057B
+			public static int privacy_toolbar = 2131625339;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recyclerView = 2131625421;
+			// aapt resource value: 0x7F0E057E
+			public static int profileActionButton = 2131625342;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int recyclerview = 2131625428;
+			// aapt resource value: 0x7F0E05BE
+			public static int ratingBar = 2131625406;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int requestTag = 2131625444;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView = 2131625425;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int roundPlayCountLabel = 2131625483;
+			// aapt resource value: 0x7F0E05D8
+			public static int recyclerview = 2131625432;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int rv_settingsValues = 2131625494;
+			// aapt resource value: 0x7F0E05E8
+			public static int requestTag = 2131625448;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int save = 2131625495;
+			// aapt resource value: 0x7F0E060F
+			public static int roundPlayCountLabel = 2131625487;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int saveButton = 2131625497;
+			// aapt resource value: 0x7F0E061A
+			public static int rv_settingsValues = 2131625498;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int scrollView = 2131625514;
+			// aapt resource value: 0x7F0E061B
+			public static int save = 2131625499;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int searchBar = 2131625515;
+			// aapt resource value: 0x7F0E061D
+			public static int saveButton = 2131625501;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int selectable = 2131625540;
+			// aapt resource value: 0x7F0E062E
+			public static int scrollView = 2131625518;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int skillLevelContainerView = 2131625555;
+			// aapt resource value: 0x7F0E062F
+			public static int searchBar = 2131625519;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int skillLevelField = 2131625556;
-			
-			// aapt resource value: 0x7F0E0655
-			public static int skillLevelFieldLayout = 2131625557;
-			
-			// aapt resource value: 0x7F0E0656
-			public static int skillLevelLabel = 2131625558;
+			// aapt resource value: 0x7F0E0648
+			public static int selectable = 2131625544;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int skillLevelSpinner = 2131625559;
+			public static int skillLevelContainerView = 2131625559;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int stateField = 2131625595;
+			// aapt resource value: 0x7F0E0658
+			public static int skillLevelField = 2131625560;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int stateFieldLayout = 2131625596;
+			// aapt resource value: 0x7F0E0659
+			public static int skillLevelFieldLayout = 2131625561;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int stateProvinceSpinner = 2131625597;
+			// aapt resource value: 0x7F0E065A
+			public static int skillLevelLabel = 2131625562;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int status = 2131625604;
+			// aapt resource value: 0x7F0E065B
+			public static int skillLevelSpinner = 2131625563;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int subtitle = 2131625615;
+			// aapt resource value: 0x7F0E067F
+			public static int stateField = 2131625599;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int swipeRefresh = 2131625630;
+			// aapt resource value: 0x7F0E0680
+			public static int stateFieldLayout = 2131625600;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int swipeRefreshLayout = 2131625631;
+			// aapt resource value: 0x7F0E0681
+			public static int stateProvinceSpinner = 2131625601;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int tabBarLy = 2131625640;
+			// aapt resource value: 0x7F0E0688
+			public static int status = 2131625608;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int tabContainerLy = 2131625641;
+			// aapt resource value: 0x7F0E0693
+			public static int subtitle = 2131625619;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int textCircleView = 2131625669;
+			// aapt resource value: 0x7F0E06A2
+			public static int swipeRefresh = 2131625634;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int textView = 2131625671;
+			// aapt resource value: 0x7F0E06A3
+			public static int swipeRefreshLayout = 2131625635;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int textView2 = 2131625672;
+			// aapt resource value: 0x7F0E06AD
+			public static int tabBarLy = 2131625645;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int textView3 = 2131625673;
+			// aapt resource value: 0x7F0E06AE
+			public static int tabContainerLy = 2131625646;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int textView5 = 2131625674;
+			public static int textCircleView = 2131625674;
+			
+			// aapt resource value: 0x7F0E06CC
+			public static int textView = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int text_circle_view_guest = 2131625677;
+			public static int textView2 = 2131625677;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int title = 2131625696;
+			// aapt resource value: 0x7F0E06CE
+			public static int textView3 = 2131625678;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int titleLabel = 2131625697;
+			// aapt resource value: 0x7F0E06CF
+			public static int textView5 = 2131625679;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int toolbar = 2131625716;
+			// aapt resource value: 0x7F0E06D2
+			public static int text_circle_view_guest = 2131625682;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int toolbarTitle = 2131625718;
+			// aapt resource value: 0x7F0E06E5
+			public static int title = 2131625701;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int toolbar_layout = 2131625719;
+			// aapt resource value: 0x7F0E06E6
+			public static int titleLabel = 2131625702;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int tv_averageScoreLabel = 2131625760;
+			// aapt resource value: 0x7F0E06FB
+			public static int toolbar = 2131625723;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int tv_friendCountLabel = 2131625768;
+			// aapt resource value: 0x7F0E06FD
+			public static int toolbarTitle = 2131625725;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int tv_privacySettingDescription = 2131625787;
+			// aapt resource value: 0x7F0E06FE
+			public static int toolbar_layout = 2131625726;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int tv_roundPlayCountLabel = 2131625791;
+			// aapt resource value: 0x7F0E0727
+			public static int tv_averageScoreLabel = 2131625767;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int userHour = 2131625823;
+			// aapt resource value: 0x7F0E072F
+			public static int tv_friendCountLabel = 2131625775;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int userImage = 2131625824;
+			// aapt resource value: 0x7F0E0742
+			public static int tv_privacySettingDescription = 2131625794;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int userPhotoImageView = 2131625829;
+			// aapt resource value: 0x7F0E0746
+			public static int tv_roundPlayCountLabel = 2131625798;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int usernameField = 2131625838;
+			// aapt resource value: 0x7F0E0766
+			public static int userHour = 2131625830;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int usernameFieldLayout = 2131625839;
+			// aapt resource value: 0x7F0E0767
+			public static int userImage = 2131625831;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int usernameLabel = 2131625840;
+			// aapt resource value: 0x7F0E076C
+			public static int userPhotoImageView = 2131625836;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int view = 2131625853;
+			// aapt resource value: 0x7F0E0775
+			public static int usernameField = 2131625845;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int welteren_privacy_policy_description = 2131625884;
+			// aapt resource value: 0x7F0E0776
+			public static int usernameFieldLayout = 2131625846;
+			
+			// aapt resource value: 0x7F0E0777
+			public static int usernameLabel = 2131625847;
+			
+			// aapt resource value: 0x7F0E0784
+			public static int view = 2131625860;
+			
+			// aapt resource value: 0x7F0E07A3
+			public static int welteren_privacy_policy_description = 2131625891;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CB
-			public static int fragment_friend_status_include = 2130968779;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_friend_status_include = 2130968784;
 			
-			// aapt resource value: 0x7F0400EA
-			public static int fragment_notification_view = 2130968810;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_notification_view = 2130968815;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_privacy_settings_view = 2130968819;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_privacy_settings_view = 2130968824;
 			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_profile_edit_view = 2130968821;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_profile_edit_view = 2130968826;
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_profile_screen_view = 2130968822;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_profile_screen_view = 2130968827;
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_search_contacts_view = 2130968841;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_search_contacts_view = 2130968846;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_search_facebook_view = 2130968842;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_search_facebook_view = 2130968847;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_search_friend_container_view = 2130968843;
+			// aapt resource value: 0x7F040110
+			public static int fragment_search_friend_container_view = 2130968848;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_search_gn_friend_view = 2130968844;
+			// aapt resource value: 0x7F040111
+			public static int fragment_search_gn_friend_view = 2130968849;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_play_style_option = 2130968934;
+			// aapt resource value: 0x7F04016B
+			public static int item_play_style_option = 2130968939;
 			
-			// aapt resource value: 0x7F0401C7
-			public static int layout_friend_invite_item = 2130969031;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_friend_invite_item = 2130969036;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_friend_list_item = 2130969032;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_friend_list_item = 2130969037;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_friend_profile_dialog = 2130969033;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_friend_profile_dialog = 2130969038;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_friend_status_item = 2130969034;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_friend_status_item = 2130969039;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_image_selector_item = 2130969057;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_image_selector_item = 2130969062;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_notification_error_message = 2130969077;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_notification_error_message = 2130969082;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_notification_header_item = 2130969078;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_notification_header_item = 2130969083;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_notification_invite_play_dialog = 2130969079;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_notification_invite_play_dialog = 2130969084;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_notification_invite_play_item = 2130969080;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_notification_invite_play_item = 2130969085;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_notification_no_result = 2130969081;
-			
-			// aapt resource value: 0x7F040200
-			public static int layout_pending_friend_request_item = 2130969088;
-			
-			// aapt resource value: 0x7F040201
-			public static int layout_pending_friend_request_load_more = 2130969089;
-			
-			// aapt resource value: 0x7F040204
-			public static int layout_privacy_settings_main = 2130969092;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_notification_no_result = 2130969086;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_privacy_settings_privacy_policy = 2130969093;
+			public static int layout_pending_friend_request_item = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_privacy_settings_value_description = 2130969094;
+			public static int layout_pending_friend_request_load_more = 2130969094;
 			
-			// aapt resource value: 0x7F040207
-			public static int layout_privacy_settings_values = 2130969095;
+			// aapt resource value: 0x7F040209
+			public static int layout_privacy_settings_main = 2130969097;
+			
+			// aapt resource value: 0x7F04020A
+			public static int layout_privacy_settings_privacy_policy = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_profile_customer_editing_view = 2130969099;
+			public static int layout_privacy_settings_value_description = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_profile_customer_view = 2130969100;
-			
-			// aapt resource value: 0x7F04020D
-			public static int layout_profile_private_view = 2130969101;
-			
-			// aapt resource value: 0x7F04020E
-			public static int layout_profile_public_view = 2130969102;
-			
-			// aapt resource value: 0x7F04020F
-			public static int layout_profile_section_header_view = 2130969103;
+			public static int layout_privacy_settings_values = 2130969100;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_profile_social_editing_view = 2130969104;
+			public static int layout_profile_customer_editing_view = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_profile_social_view = 2130969105;
+			public static int layout_profile_customer_view = 2130969105;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_search_gn_invite = 2130969111;
+			// aapt resource value: 0x7F040212
+			public static int layout_profile_private_view = 2130969106;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_search_gn_load_more = 2130969112;
+			// aapt resource value: 0x7F040213
+			public static int layout_profile_public_view = 2130969107;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_search_gn_profile_summary = 2130969113;
+			// aapt resource value: 0x7F040214
+			public static int layout_profile_section_header_view = 2130969108;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_search_gn_suggested_friends_panel = 2130969114;
+			// aapt resource value: 0x7F040215
+			public static int layout_profile_social_editing_view = 2130969109;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_spinner_dropdown = 2130969122;
+			// aapt resource value: 0x7F040216
+			public static int layout_profile_social_view = 2130969110;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_spinner_item = 2130969123;
+			// aapt resource value: 0x7F04021C
+			public static int layout_search_gn_invite = 2130969116;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_search_gn_load_more = 2130969117;
+			
+			// aapt resource value: 0x7F04021E
+			public static int layout_search_gn_profile_summary = 2130969118;
+			
+			// aapt resource value: 0x7F04021F
+			public static int layout_search_gn_suggested_friends_panel = 2130969119;
+			
+			// aapt resource value: 0x7F040227
+			public static int layout_spinner_dropdown = 2130969127;
+			
+			// aapt resource value: 0x7F040228
+			public static int layout_spinner_item = 2130969128;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int backgroundImageView = 2131624189;
+			// aapt resource value: 0x7F0E00FE
+			public static int backgroundImageView = 2131624190;
 			
-			// aapt resource value: 0x7F0E0191
-			public static int container = 2131624337;
+			// aapt resource value: 0x7F0E0195
+			public static int container = 2131624341;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int imageView = 2131624859;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int overlayView = 2131625179;
+			// aapt resource value: 0x7F0E04DF
+			public static int overlayView = 2131625183;
 			
-			// aapt resource value: 0x7F0E05A6
-			public static int quickLinksGridView = 2131625382;
+			// aapt resource value: 0x7F0E05AA
+			public static int quickLinksGridView = 2131625386;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int subtitleTextView = 2131625619;
+			// aapt resource value: 0x7F0E0697
+			public static int subtitleTextView = 2131625623;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int titleTextView = 2131625701;
+			// aapt resource value: 0x7F0E06EA
+			public static int titleTextView = 2131625706;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_quick_links = 2130968826;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_quick_links = 2130968831;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_quick_link_header = 2130968939;
+			// aapt resource value: 0x7F040170
+			public static int item_quick_link_header = 2130968944;
 			
-			// aapt resource value: 0x7F04016C
-			public static int item_quick_link_item = 2130968940;
+			// aapt resource value: 0x7F040171
+			public static int item_quick_link_item = 2130968945;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_sponsor_item = 2130968958;
+			// aapt resource value: 0x7F040183
+			public static int item_sponsor_item = 2130968963;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
