@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E025C
-			public static int errorContainerView = 2131624540;
+			// aapt resource value: 0x7F0E025E
+			public static int errorContainerView = 2131624542;
 			
-			// aapt resource value: 0x7F0E025D
-			public static int errorImage = 2131624541;
+			// aapt resource value: 0x7F0E025F
+			public static int errorImage = 2131624543;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int fadeInView = 2131624600;
+			// aapt resource value: 0x7F0E029A
+			public static int fadeInView = 2131624602;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int progressBar = 2131625356;
+			// aapt resource value: 0x7F0E0594
+			public static int progressBar = 2131625364;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int retryBtn = 2131625466;
+			// aapt resource value: 0x7F0E0603
+			public static int retryBtn = 2131625475;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int subtitleLbl = 2131625636;
+			// aapt resource value: 0x7F0E06AF
+			public static int subtitleLbl = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int swipeRefreshLayout = 2131625650;
+			// aapt resource value: 0x7F0E06BD
+			public static int swipeRefreshLayout = 2131625661;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int titleLbl = 2131625718;
+			// aapt resource value: 0x7F0E0701
+			public static int titleLbl = 2131625729;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int webView = 2131625900;
+			// aapt resource value: 0x7F0E07B8
+			public static int webView = 2131625912;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int webview_custom_toolbar = 2131625902;
+			// aapt resource value: 0x7F0E07BA
+			public static int webview_custom_toolbar = 2131625914;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int webview_custom_toolbar_title = 2131625903;
+			// aapt resource value: 0x7F0E07BB
+			public static int webview_custom_toolbar_title = 2131625915;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_quick_links_web = 2130968838;
+			// aapt resource value: 0x7F040107
+			public static int fragment_quick_links_web = 2130968839;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

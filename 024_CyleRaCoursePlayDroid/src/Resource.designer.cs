@@ -211,455 +211,455 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E013E
 			public static int cancelBtn = 2131624254;
 			
-			// aapt resource value: 0x7F0E0159
-			public static int check_image = 2131624281;
+			// aapt resource value: 0x7F0E015B
+			public static int check_image = 2131624283;
 			
-			// aapt resource value: 0x7F0E0175
-			public static int clickableView = 2131624309;
-			
-			// aapt resource value: 0x7F0E01A9
-			public static int content_inner_frame = 2131624361;
+			// aapt resource value: 0x7F0E0177
+			public static int clickableView = 2131624311;
 			
 			// aapt resource value: 0x7F0E01AB
-			public static int content_map_frame = 2131624363;
+			public static int content_inner_frame = 2131624363;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int continue_action = 2131624372;
+			// aapt resource value: 0x7F0E01AD
+			public static int content_map_frame = 2131624365;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int courseAddress = 2131624383;
+			// aapt resource value: 0x7F0E01B6
+			public static int continue_action = 2131624374;
 			
-			// aapt resource value: 0x7F0E01C5
-			public static int courseName = 2131624389;
+			// aapt resource value: 0x7F0E01C1
+			public static int courseAddress = 2131624385;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int date_view = 2131624437;
+			// aapt resource value: 0x7F0E01C7
+			public static int courseName = 2131624391;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int day_name_view = 2131624439;
+			public static int date_view = 2131624439;
 			
-			// aapt resource value: 0x7F0E01F8
-			public static int day_number_view = 2131624440;
+			// aapt resource value: 0x7F0E01F9
+			public static int day_name_view = 2131624441;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int decrease_value = 2131624444;
+			// aapt resource value: 0x7F0E01FA
+			public static int day_number_view = 2131624442;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int decrease_value_image = 2131624445;
+			// aapt resource value: 0x7F0E01FE
+			public static int decrease_value = 2131624446;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int doneBtn = 2131624491;
+			// aapt resource value: 0x7F0E01FF
+			public static int decrease_value_image = 2131624447;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int doubleTxt = 2131624494;
+			// aapt resource value: 0x7F0E022D
+			public static int doneBtn = 2131624493;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int eagleTxt = 2131624503;
+			// aapt resource value: 0x7F0E0230
+			public static int doubleTxt = 2131624496;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int email_input = 2131624525;
+			// aapt resource value: 0x7F0E0239
+			public static int eagleTxt = 2131624505;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int endRoundBtn = 2131624527;
-			
-			// aapt resource value: 0x7F0E0250
-			public static int end_action = 2131624528;
+			public static int email_input = 2131624527;
 			
 			// aapt resource value: 0x7F0E0251
-			public static int end_image = 2131624529;
+			public static int endRoundBtn = 2131624529;
 			
 			// aapt resource value: 0x7F0E0252
-			public static int end_image_frame = 2131624530;
+			public static int end_action = 2131624530;
 			
 			// aapt resource value: 0x7F0E0253
-			public static int end_switch = 2131624531;
+			public static int end_image = 2131624531;
+			
+			// aapt resource value: 0x7F0E0254
+			public static int end_image_frame = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int end_view = 2131624533;
+			public static int end_switch = 2131624533;
 			
-			// aapt resource value: 0x7F0E025F
-			public static int errorLabel = 2131624543;
+			// aapt resource value: 0x7F0E0257
+			public static int end_view = 2131624535;
 			
-			// aapt resource value: 0x7F0E026E
-			public static int evreVex_sponsor_img = 2131624558;
+			// aapt resource value: 0x7F0E0261
+			public static int errorLabel = 2131624545;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int fab_gps_distances = 2131624581;
-			
-			// aapt resource value: 0x7F0E0286
-			public static int fab_gps_map = 2131624582;
+			// aapt resource value: 0x7F0E0270
+			public static int evreVex_sponsor_img = 2131624560;
 			
 			// aapt resource value: 0x7F0E0287
-			public static int fab_gps_scoring = 2131624583;
+			public static int fab_gps_distances = 2131624583;
+			
+			// aapt resource value: 0x7F0E0288
+			public static int fab_gps_map = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int fab_scorecard = 2131624585;
+			public static int fab_gps_scoring = 2131624585;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int fairwayGreenTitleLabel = 2131624602;
+			// aapt resource value: 0x7F0E028B
+			public static int fab_scorecard = 2131624587;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int fairwayNp = 2131624603;
+			// aapt resource value: 0x7F0E029C
+			public static int fairwayGreenTitleLabel = 2131624604;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int favorite = 2131624606;
+			// aapt resource value: 0x7F0E029D
+			public static int fairwayNp = 2131624605;
 			
-			// aapt resource value: 0x7F0E02E4
-			public static int fragment_container = 2131624676;
+			// aapt resource value: 0x7F0E02A0
+			public static int favorite = 2131624608;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int gender_control = 2131624707;
+			// aapt resource value: 0x7F0E02E6
+			public static int fragment_container = 2131624678;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int gender_header = 2131624708;
+			// aapt resource value: 0x7F0E0305
+			public static int gender_control = 2131624709;
 			
-			// aapt resource value: 0x7F0E0330
-			public static int golfer_image = 2131624752;
+			// aapt resource value: 0x7F0E0306
+			public static int gender_header = 2131624710;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int gridLayout = 2131624765;
+			// aapt resource value: 0x7F0E0332
+			public static int golfer_image = 2131624754;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int handicap_header = 2131624803;
-			
-			// aapt resource value: 0x7F0E0364
-			public static int handicap_info = 2131624804;
+			// aapt resource value: 0x7F0E033F
+			public static int gridLayout = 2131624767;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicap_info_image = 2131624805;
+			public static int handicap_header = 2131624805;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int handicap_message = 2131624808;
+			// aapt resource value: 0x7F0E0366
+			public static int handicap_info = 2131624806;
 			
-			// aapt resource value: 0x7F0E0369
-			public static int handicap_title = 2131624809;
+			// aapt resource value: 0x7F0E0367
+			public static int handicap_info_image = 2131624807;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int handicap_value = 2131624810;
+			public static int handicap_message = 2131624810;
+			
+			// aapt resource value: 0x7F0E036B
+			public static int handicap_title = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicap_view = 2131624812;
-			
-			// aapt resource value: 0x7F0E036D
-			public static int hcpLabel = 2131624813;
+			public static int handicap_value = 2131624812;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hcpNumber = 2131624814;
+			public static int handicap_view = 2131624814;
+			
+			// aapt resource value: 0x7F0E036F
+			public static int hcpLabel = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int header = 2131624816;
+			public static int hcpNumber = 2131624816;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int hole1 = 2131624824;
-			
-			// aapt resource value: 0x7F0E0379
-			public static int hole10 = 2131624825;
+			// aapt resource value: 0x7F0E0372
+			public static int header = 2131624818;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int hole11 = 2131624826;
+			public static int hole1 = 2131624826;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int hole12 = 2131624827;
+			public static int hole10 = 2131624827;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int hole13 = 2131624828;
+			public static int hole11 = 2131624828;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int hole14 = 2131624829;
+			public static int hole12 = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int hole15 = 2131624830;
+			public static int hole13 = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int hole16 = 2131624831;
+			public static int hole14 = 2131624831;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int hole17 = 2131624832;
+			public static int hole15 = 2131624832;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int hole18 = 2131624833;
+			public static int hole16 = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int hole2 = 2131624834;
+			public static int hole17 = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int hole3 = 2131624835;
+			public static int hole18 = 2131624835;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int hole4 = 2131624836;
+			public static int hole2 = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int hole5 = 2131624837;
+			public static int hole3 = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int hole6 = 2131624838;
+			public static int hole4 = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int hole7 = 2131624839;
+			public static int hole5 = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int hole8 = 2131624840;
+			public static int hole6 = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int hole9 = 2131624841;
+			public static int hole7 = 2131624841;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int holeNumber = 2131624842;
+			public static int hole8 = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int holeNumberSubText = 2131624843;
+			public static int hole9 = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int hole_attribute_container = 2131624844;
+			public static int holeNumber = 2131624844;
 			
-			// aapt resource value: 0x7F0E0391
-			public static int hole_selector = 2131624849;
+			// aapt resource value: 0x7F0E038D
+			public static int holeNumberSubText = 2131624845;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int holes18 = 2131624852;
+			// aapt resource value: 0x7F0E038E
+			public static int hole_attribute_container = 2131624846;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int holes9 = 2131624853;
+			// aapt resource value: 0x7F0E0393
+			public static int hole_selector = 2131624851;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int image = 2131624872;
+			// aapt resource value: 0x7F0E0396
+			public static int holes18 = 2131624854;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int imageView = 2131624877;
+			// aapt resource value: 0x7F0E0397
+			public static int holes9 = 2131624855;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int increase_value = 2131624907;
+			// aapt resource value: 0x7F0E03AA
+			public static int image = 2131624874;
 			
-			// aapt resource value: 0x7F0E03CC
-			public static int increase_value_image = 2131624908;
+			// aapt resource value: 0x7F0E03AF
+			public static int imageView = 2131624879;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int information_container = 2131624919;
+			// aapt resource value: 0x7F0E03CD
+			public static int increase_value = 2131624909;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int information_header = 2131624920;
+			// aapt resource value: 0x7F0E03CE
+			public static int increase_value_image = 2131624910;
 			
 			// aapt resource value: 0x7F0E03D9
-			public static int information_name = 2131624921;
+			public static int information_container = 2131624921;
 			
-			// aapt resource value: 0x7F0E03E0
-			public static int input = 2131624928;
+			// aapt resource value: 0x7F0E03DA
+			public static int information_header = 2131624922;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int invisibleLayer = 2131624931;
+			// aapt resource value: 0x7F0E03DB
+			public static int information_name = 2131624923;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int label = 2131624984;
+			// aapt resource value: 0x7F0E03E2
+			public static int input = 2131624930;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int labelDown = 2131624991;
+			// aapt resource value: 0x7F0E03E5
+			public static int invisibleLayer = 2131624933;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int labelUp = 2131624995;
+			// aapt resource value: 0x7F0E041A
+			public static int label = 2131624986;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int linearLayout_tm = 2131625029;
+			// aapt resource value: 0x7F0E0421
+			public static int labelDown = 2131624993;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int list = 2131625034;
+			// aapt resource value: 0x7F0E0425
+			public static int labelUp = 2131624997;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int loading_indicator = 2131625045;
+			// aapt resource value: 0x7F0E0447
+			public static int linearLayout_tm = 2131625031;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int main_action = 2131625072;
+			// aapt resource value: 0x7F0E044C
+			public static int list = 2131625036;
 			
-			// aapt resource value: 0x7F0E0474
-			public static int main_view = 2131625076;
+			// aapt resource value: 0x7F0E0457
+			public static int loading_indicator = 2131625047;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int map_view = 2131625080;
+			// aapt resource value: 0x7F0E0472
+			public static int main_action = 2131625074;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int message = 2131625103;
+			// aapt resource value: 0x7F0E0476
+			public static int main_view = 2131625078;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int middle_action = 2131625110;
+			// aapt resource value: 0x7F0E047A
+			public static int map_view = 2131625082;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int month_name_view = 2131625131;
+			// aapt resource value: 0x7F0E0491
+			public static int message = 2131625105;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int name_input = 2131625142;
+			// aapt resource value: 0x7F0E0498
+			public static int middle_action = 2131625112;
+			
+			// aapt resource value: 0x7F0E04AD
+			public static int month_name_view = 2131625133;
 			
 			// aapt resource value: 0x7F0E04B8
-			public static int name_view = 2131625144;
+			public static int name_input = 2131625144;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int nearby_card_image = 2131625149;
+			// aapt resource value: 0x7F0E04BA
+			public static int name_view = 2131625146;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int nearby_card_image_shadow = 2131625150;
+			// aapt resource value: 0x7F0E04BF
+			public static int nearby_card_image = 2131625151;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int nextBtn = 2131625160;
+			// aapt resource value: 0x7F0E04C0
+			public static int nearby_card_image_shadow = 2131625152;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int next_image = 2131625161;
+			// aapt resource value: 0x7F0E04CA
+			public static int nextBtn = 2131625162;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int order_header_icon = 2131625186;
-			
-			// aapt resource value: 0x7F0E04E3
-			public static int order_header_text = 2131625187;
+			// aapt resource value: 0x7F0E04CB
+			public static int next_image = 2131625163;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int order_header_text_status = 2131625188;
+			public static int order_header_icon = 2131625188;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int orders_caption_status_layout = 2131625191;
+			// aapt resource value: 0x7F0E04E5
+			public static int order_header_text = 2131625189;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int oval_id = 2131625195;
+			// aapt resource value: 0x7F0E04E6
+			public static int order_header_text_status = 2131625190;
+			
+			// aapt resource value: 0x7F0E04E9
+			public static int orders_caption_status_layout = 2131625193;
 			
 			// aapt resource value: 0x7F0E04ED
-			public static int overflow_action = 2131625197;
+			public static int oval_id = 2131625197;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int parLabel = 2131625204;
-			
-			// aapt resource value: 0x7F0E04F5
-			public static int parNumber = 2131625205;
+			// aapt resource value: 0x7F0E04EF
+			public static int overflow_action = 2131625199;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int parTxt = 2131625206;
+			public static int parLabel = 2131625206;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int penaltiesNp = 2131625254;
+			// aapt resource value: 0x7F0E04F7
+			public static int parNumber = 2131625207;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int phone = 2131625261;
+			// aapt resource value: 0x7F0E04F8
+			public static int parTxt = 2131625208;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int playerName = 2131625284;
+			// aapt resource value: 0x7F0E052E
+			public static int penaltiesNp = 2131625262;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int player_list = 2131625288;
+			// aapt resource value: 0x7F0E0535
+			public static int phone = 2131625269;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int plus_handicap_radio = 2131625295;
+			// aapt resource value: 0x7F0E054C
+			public static int playerName = 2131625292;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int plus_handicap_symbol = 2131625296;
+			public static int player_list = 2131625296;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int plus_handicap_title = 2131625297;
+			// aapt resource value: 0x7F0E0557
+			public static int plus_handicap_radio = 2131625303;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int progressBar = 2131625356;
+			// aapt resource value: 0x7F0E0558
+			public static int plus_handicap_symbol = 2131625304;
 			
-			// aapt resource value: 0x7F0E05B0
-			public static int puttsNp = 2131625392;
+			// aapt resource value: 0x7F0E0559
+			public static int plus_handicap_title = 2131625305;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int recyclerView = 2131625434;
+			// aapt resource value: 0x7F0E0594
+			public static int progressBar = 2131625364;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int recycler_view = 2131625438;
+			// aapt resource value: 0x7F0E05B8
+			public static int puttsNp = 2131625400;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int recyclerview = 2131625440;
+			// aapt resource value: 0x7F0E05E2
+			public static int recyclerView = 2131625442;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int resumeRoundBtn = 2131625465;
+			// aapt resource value: 0x7F0E05E7
+			public static int recycler_view = 2131625447;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int save = 2131625514;
+			// aapt resource value: 0x7F0E05E9
+			public static int recyclerview = 2131625449;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int saveBtn = 2131625515;
+			// aapt resource value: 0x7F0E0602
+			public static int resumeRoundBtn = 2131625474;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int scoreDecoration = 2131625520;
+			// aapt resource value: 0x7F0E0633
+			public static int save = 2131625523;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int scoreNp = 2131625521;
+			// aapt resource value: 0x7F0E0634
+			public static int saveBtn = 2131625524;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int score_view = 2131625525;
+			// aapt resource value: 0x7F0E0639
+			public static int scoreDecoration = 2131625529;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int scoring_type_view = 2131625532;
+			// aapt resource value: 0x7F0E063A
+			public static int scoreNp = 2131625530;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int searchCoursesBtn = 2131625535;
+			// aapt resource value: 0x7F0E063E
+			public static int score_view = 2131625534;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int select = 2131625552;
+			// aapt resource value: 0x7F0E0645
+			public static int scoring_type_view = 2131625541;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int select_golfers = 2131625553;
+			// aapt resource value: 0x7F0E0648
+			public static int searchCoursesBtn = 2131625544;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int slider = 2131625579;
+			// aapt resource value: 0x7F0E0659
+			public static int select = 2131625561;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int startRoundBtn = 2131625610;
+			// aapt resource value: 0x7F0E065A
+			public static int select_golfers = 2131625562;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int start_action = 2131625611;
-			
-			// aapt resource value: 0x7F0E068D
-			public static int start_view = 2131625613;
+			// aapt resource value: 0x7F0E0676
+			public static int slider = 2131625590;
 			
 			// aapt resource value: 0x7F0E0695
-			public static int static_information_view_container = 2131625621;
+			public static int startRoundBtn = 2131625621;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int subTitle = 2131625627;
+			// aapt resource value: 0x7F0E0696
+			public static int start_action = 2131625622;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int subtext_bottom = 2131625631;
+			// aapt resource value: 0x7F0E0698
+			public static int start_view = 2131625624;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int subtext_end = 2131625632;
+			public static int static_information_view_container = 2131625632;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int swipe_refresh = 2131625652;
+			// aapt resource value: 0x7F0E06A6
+			public static int subTitle = 2131625638;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int swiperefresh = 2131625654;
+			// aapt resource value: 0x7F0E06AA
+			public static int subtext_bottom = 2131625642;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int time_header_text = 2131625713;
+			// aapt resource value: 0x7F0E06AB
+			public static int subtext_end = 2131625643;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int title = 2131625716;
+			// aapt resource value: 0x7F0E06BF
+			public static int swipe_refresh = 2131625663;
+			
+			// aapt resource value: 0x7F0E06C1
+			public static int swiperefresh = 2131625665;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int title_view = 2131625724;
+			public static int time_header_text = 2131625724;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int to_par_view = 2131625728;
+			// aapt resource value: 0x7F0E06FF
+			public static int title = 2131625727;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int toolbar = 2131625737;
+			// aapt resource value: 0x7F0E0707
+			public static int title_view = 2131625735;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int tripleTxt = 2131625766;
+			// aapt resource value: 0x7F0E070C
+			public static int to_par_view = 2131625740;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int value = 2131625863;
+			// aapt resource value: 0x7F0E0715
+			public static int toolbar = 2131625749;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int value_view = 2131625867;
+			// aapt resource value: 0x7F0E0732
+			public static int tripleTxt = 2131625778;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int view_switcher = 2131625883;
+			// aapt resource value: 0x7F0E0793
+			public static int value = 2131625875;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int view_tester23 = 2131625884;
+			// aapt resource value: 0x7F0E0797
+			public static int value_view = 2131625879;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int viewpager = 2131625885;
+			// aapt resource value: 0x7F0E07A7
+			public static int view_switcher = 2131625895;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int worstTxt = 2131625910;
+			// aapt resource value: 0x7F0E07A8
+			public static int view_tester23 = 2131625896;
+			
+			// aapt resource value: 0x7F0E07A9
+			public static int viewpager = 2131625897;
+			
+			// aapt resource value: 0x7F0E07C2
+			public static int worstTxt = 2131625922;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04007C
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968700;
+			// aapt resource value: 0x7F04007D
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968701;
 			
-			// aapt resource value: 0x7F0400B9
-			public static int fragment_average_driving_distance_input = 2130968761;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_average_driving_distance_input = 2130968762;
 			
-			// aapt resource value: 0x7F0400C1
-			public static int fragment_course_detail_course_play = 2130968769;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_course_detail_course_play = 2130968770;
 			
-			// aapt resource value: 0x7F0400C3
-			public static int fragment_course_play_settings = 2130968771;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_course_play_settings = 2130968772;
 			
-			// aapt resource value: 0x7F0400CB
-			public static int fragment_edit_golfer_course_play = 2130968779;
+			// aapt resource value: 0x7F0400CC
+			public static int fragment_edit_golfer_course_play = 2130968780;
 			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_game_detail_course_play = 2130968791;
-			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_gps_data_analysis = 2130968795;
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_game_detail_course_play = 2130968792;
 			
 			// aapt resource value: 0x7F0400DC
-			public static int fragment_gps_hole_scoring = 2130968796;
+			public static int fragment_gps_data_analysis = 2130968796;
 			
 			// aapt resource value: 0x7F0400DD
-			public static int fragment_gps_landing_page = 2130968797;
+			public static int fragment_gps_hole_scoring = 2130968797;
 			
 			// aapt resource value: 0x7F0400DE
-			public static int fragment_gps_map_view = 2130968798;
+			public static int fragment_gps_landing_page = 2130968798;
 			
 			// aapt resource value: 0x7F0400DF
-			public static int fragment_gps_round_view = 2130968799;
+			public static int fragment_gps_map_view = 2130968799;
 			
 			// aapt resource value: 0x7F0400E0
-			public static int fragment_gps_scoring_view = 2130968800;
+			public static int fragment_gps_round_view = 2130968800;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_round_detail_course_play = 2130968842;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_gps_scoring_view = 2130968801;
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_scorecard_history_course_play = 2130968847;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_round_detail_course_play = 2130968843;
 			
-			// aapt resource value: 0x7F04011C
-			public static int fragment_select_scoring_friend = 2130968860;
+			// aapt resource value: 0x7F040110
+			public static int fragment_scorecard_history_course_play = 2130968848;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_course_name_address_course_play = 2130968917;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_select_scoring_friend = 2130968862;
 			
-			// aapt resource value: 0x7F040156
-			public static int item_course_play_module_header = 2130968918;
+			// aapt resource value: 0x7F040158
+			public static int item_course_name_address_course_play = 2130968920;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_course_play_settings = 2130968919;
+			// aapt resource value: 0x7F040159
+			public static int item_course_play_module_header = 2130968921;
 			
-			// aapt resource value: 0x7F04015D
-			public static int item_golfer_summary_course_play = 2130968925;
-			
-			// aapt resource value: 0x7F04015E
-			public static int item_golfer_summary_course_play_plus_separator = 2130968926;
+			// aapt resource value: 0x7F04015A
+			public static int item_course_play_settings = 2130968922;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_hole_select_course_play = 2130968928;
+			public static int item_golfer_summary_course_play = 2130968928;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_round_setup_action_course_play = 2130968951;
+			// aapt resource value: 0x7F040161
+			public static int item_golfer_summary_course_play_plus_separator = 2130968929;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_scorecard_history_course_play = 2130968959;
+			// aapt resource value: 0x7F040163
+			public static int item_hole_select_course_play = 2130968931;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_scoring_select_info_course_play = 2130968960;
+			// aapt resource value: 0x7F04017A
+			public static int item_round_setup_action_course_play = 2130968954;
 			
-			// aapt resource value: 0x7F040187
-			public static int item_team_structure_course_play = 2130968967;
+			// aapt resource value: 0x7F040182
+			public static int item_scorecard_history_course_play = 2130968962;
 			
-			// aapt resource value: 0x7F040190
-			public static int item_text_check_course_play = 2130968976;
+			// aapt resource value: 0x7F040183
+			public static int item_scoring_select_info_course_play = 2130968963;
 			
-			// aapt resource value: 0x7F040191
-			public static int item_text_switch = 2130968977;
+			// aapt resource value: 0x7F04018C
+			public static int item_team_structure_course_play = 2130968972;
 			
-			// aapt resource value: 0x7F040193
-			public static int item_unit_measurement_course_play = 2130968979;
+			// aapt resource value: 0x7F040195
+			public static int item_text_check_course_play = 2130968981;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_data_analysis_item = 2130969043;
+			// aapt resource value: 0x7F040196
+			public static int item_text_switch = 2130968982;
 			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_data_analysis_item_fairways = 2130969044;
-			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_data_analysis_item_hazards = 2130969045;
-			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_data_analysis_item_header = 2130969046;
-			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_data_analysis_item_no_data = 2130969047;
+			// aapt resource value: 0x7F040198
+			public static int item_unit_measurement_course_play = 2130968984;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_data_analysis_item_scores = 2130969048;
+			public static int layout_gps_data_analysis_item = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_data_analysis_item_short_game = 2130969049;
+			public static int layout_gps_data_analysis_item_fairways = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_gps_data_analysis_item_stroke = 2130969050;
+			public static int layout_gps_data_analysis_item_hazards = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_gps_distance_item = 2130969051;
+			public static int layout_gps_data_analysis_item_header = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_gps_distances = 2130969052;
+			public static int layout_gps_data_analysis_item_no_data = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_gps_nearby_course = 2130969053;
+			public static int layout_gps_data_analysis_item_scores = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_gps_ongoing_round = 2130969054;
+			public static int layout_gps_data_analysis_item_short_game = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_gps_option = 2130969055;
+			public static int layout_gps_data_analysis_item_stroke = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_gps_score = 2130969056;
+			public static int layout_gps_distance_item = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_gps_search_btn = 2130969057;
+			public static int layout_gps_distances = 2130969057;
+			
+			// aapt resource value: 0x7F0401E2
+			public static int layout_gps_nearby_course = 2130969058;
+			
+			// aapt resource value: 0x7F0401E3
+			public static int layout_gps_ongoing_round = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_header_recycler_view_course_play = 2130969060;
+			public static int layout_gps_option = 2130969060;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_slider_action_view_course_play = 2130969123;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_gps_score = 2130969061;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_template_distance = 2130969138;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_gps_search_btn = 2130969062;
 			
-			// aapt resource value: 0x7F040233
-			public static int layout_template_distance_icon = 2130969139;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_header_recycler_view_course_play = 2130969065;
+			
+			// aapt resource value: 0x7F040228
+			public static int layout_slider_action_view_course_play = 2130969128;
+			
+			// aapt resource value: 0x7F040237
+			public static int layout_template_distance = 2130969143;
+			
+			// aapt resource value: 0x7F040238
+			public static int layout_template_distance_icon = 2130969144;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

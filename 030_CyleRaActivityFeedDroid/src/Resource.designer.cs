@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0117
 			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E01ED
-			public static int dateLabel = 2131624429;
+			// aapt resource value: 0x7F0E01EF
+			public static int dateLabel = 2131624431;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int image = 2131624872;
+			// aapt resource value: 0x7F0E03AA
+			public static int image = 2131624874;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int imageView = 2131624877;
+			// aapt resource value: 0x7F0E03AF
+			public static int imageView = 2131624879;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int loadingAnimationView = 2131625041;
+			// aapt resource value: 0x7F0E0453
+			public static int loadingAnimationView = 2131625043;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int main_action = 2131625072;
+			// aapt resource value: 0x7F0E0472
+			public static int main_action = 2131625074;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int message = 2131625103;
+			// aapt resource value: 0x7F0E0491
+			public static int message = 2131625105;
 			
-			// aapt resource value: 0x7F0E04EC
-			public static int overflowMenu = 2131625196;
+			// aapt resource value: 0x7F0E04EE
+			public static int overflowMenu = 2131625198;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int recyclerView = 2131625434;
+			// aapt resource value: 0x7F0E05E2
+			public static int recyclerView = 2131625442;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int static_information_view_container = 2131625621;
+			// aapt resource value: 0x7F0E06A0
+			public static int static_information_view_container = 2131625632;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int swipeRefresh = 2131625649;
+			// aapt resource value: 0x7F0E06BC
+			public static int swipeRefresh = 2131625660;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int textCircleView = 2131625689;
+			// aapt resource value: 0x7F0E06E4
+			public static int textCircleView = 2131625700;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int textLabel = 2131625690;
+			// aapt resource value: 0x7F0E06E5
+			public static int textLabel = 2131625701;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int title = 2131625716;
+			// aapt resource value: 0x7F0E06FF
+			public static int title = 2131625727;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int titleLabel = 2131625717;
+			// aapt resource value: 0x7F0E0700
+			public static int titleLabel = 2131625728;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int viewSwitcher = 2131625880;
+			// aapt resource value: 0x7F0E07A4
+			public static int viewSwitcher = 2131625892;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FD
-			public static int fragment_personal_activity_feed = 2130968829;
+			// aapt resource value: 0x7F0400FE
+			public static int fragment_personal_activity_feed = 2130968830;
 			
-			// aapt resource value: 0x7F04013A
-			public static int item_activity_feed_footer = 2130968890;
+			// aapt resource value: 0x7F04013C
+			public static int item_activity_feed_footer = 2130968892;
 			
-			// aapt resource value: 0x7F04013B
-			public static int item_activity_feed_item = 2130968891;
+			// aapt resource value: 0x7F04013D
+			public static int item_activity_feed_item = 2130968893;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -415,719 +415,719 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E014E
 			public static int cardViewText = 2131624270;
 			
-			// aapt resource value: 0x7F0E015A
-			public static int checkoutLoadingView = 2131624282;
+			// aapt resource value: 0x7F0E015C
+			public static int checkoutLoadingView = 2131624284;
 			
-			// aapt resource value: 0x7F0E015B
-			public static int checkoutRecyclerView = 2131624283;
-			
-			// aapt resource value: 0x7F0E015F
-			public static int checkout_sheet_close = 2131624287;
-			
-			// aapt resource value: 0x7F0E0160
-			public static int checkout_sheet_container = 2131624288;
+			// aapt resource value: 0x7F0E015D
+			public static int checkoutRecyclerView = 2131624285;
 			
 			// aapt resource value: 0x7F0E0161
-			public static int checkout_sheet_progress = 2131624289;
+			public static int checkout_sheet_close = 2131624289;
 			
 			// aapt resource value: 0x7F0E0162
-			public static int checkout_sheet_title = 2131624290;
+			public static int checkout_sheet_container = 2131624290;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int cityTextField = 2131624305;
+			// aapt resource value: 0x7F0E0163
+			public static int checkout_sheet_progress = 2131624291;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int cityTextFieldLayout = 2131624306;
+			// aapt resource value: 0x7F0E0164
+			public static int checkout_sheet_title = 2131624292;
 			
-			// aapt resource value: 0x7F0E0197
-			public static int confirmationRecyclerView = 2131624343;
+			// aapt resource value: 0x7F0E0173
+			public static int cityTextField = 2131624307;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int confirmation_number = 2131624346;
+			// aapt resource value: 0x7F0E0174
+			public static int cityTextFieldLayout = 2131624308;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int content_container = 2131624358;
+			// aapt resource value: 0x7F0E0199
+			public static int confirmationRecyclerView = 2131624345;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int content_switcher = 2131624366;
+			// aapt resource value: 0x7F0E019C
+			public static int confirmation_number = 2131624348;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int context_menu = 2131624367;
+			// aapt resource value: 0x7F0E01A8
+			public static int content_container = 2131624360;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int continue_action = 2131624372;
+			// aapt resource value: 0x7F0E01B0
+			public static int content_switcher = 2131624368;
 			
-			// aapt resource value: 0x7F0E01BA
-			public static int country = 2131624378;
+			// aapt resource value: 0x7F0E01B1
+			public static int context_menu = 2131624369;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int countrySpinner = 2131624381;
+			// aapt resource value: 0x7F0E01B6
+			public static int continue_action = 2131624374;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int country_select = 2131624382;
+			// aapt resource value: 0x7F0E01BC
+			public static int country = 2131624380;
 			
-			// aapt resource value: 0x7F0E01CF
-			public static int course_address = 2131624399;
+			// aapt resource value: 0x7F0E01BF
+			public static int countrySpinner = 2131624383;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int course_image = 2131624405;
+			// aapt resource value: 0x7F0E01C0
+			public static int country_select = 2131624384;
+			
+			// aapt resource value: 0x7F0E01D1
+			public static int course_address = 2131624401;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int course_name = 2131624407;
+			public static int course_image = 2131624407;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int creditCardAddressNextFab = 2131624415;
-			
-			// aapt resource value: 0x7F0E01E0
-			public static int creditCardExpirationLabel = 2131624416;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_name = 2131624409;
 			
 			// aapt resource value: 0x7F0E01E1
-			public static int creditCardInformationNextFab = 2131624417;
+			public static int creditCardAddressNextFab = 2131624417;
 			
 			// aapt resource value: 0x7F0E01E2
-			public static int creditCardLastFourLabel = 2131624418;
+			public static int creditCardExpirationLabel = 2131624418;
 			
 			// aapt resource value: 0x7F0E01E3
-			public static int creditCardTypeLabel = 2131624419;
+			public static int creditCardInformationNextFab = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int credit_card_image = 2131624420;
+			public static int creditCardLastFourLabel = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int credit_card_number = 2131624421;
+			public static int creditCardTypeLabel = 2131624421;
 			
-			// aapt resource value: 0x7F0E01E8
-			public static int currency_balance_segmented_group = 2131624424;
+			// aapt resource value: 0x7F0E01E6
+			public static int credit_card_image = 2131624422;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int current_balance_amount = 2131624425;
+			// aapt resource value: 0x7F0E01E7
+			public static int credit_card_number = 2131624423;
 			
 			// aapt resource value: 0x7F0E01EA
-			public static int current_balance_text = 2131624426;
+			public static int currency_balance_segmented_group = 2131624426;
+			
+			// aapt resource value: 0x7F0E01EB
+			public static int current_balance_amount = 2131624427;
 			
 			// aapt resource value: 0x7F0E01EC
-			public static int date = 2131624428;
+			public static int current_balance_text = 2131624428;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int description = 2131624456;
+			// aapt resource value: 0x7F0E01EE
+			public static int date = 2131624430;
 			
-			// aapt resource value: 0x7F0E0209
-			public static int descriptionLabel = 2131624457;
+			// aapt resource value: 0x7F0E020A
+			public static int description = 2131624458;
 			
-			// aapt resource value: 0x7F0E0219
-			public static int detailsContainer = 2131624473;
+			// aapt resource value: 0x7F0E020B
+			public static int descriptionLabel = 2131624459;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int detailsTextView = 2131624474;
+			// aapt resource value: 0x7F0E021B
+			public static int detailsContainer = 2131624475;
 			
 			// aapt resource value: 0x7F0E021C
-			public static int details_header = 2131624476;
+			public static int detailsTextView = 2131624476;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int details_list = 2131624477;
+			// aapt resource value: 0x7F0E021E
+			public static int details_header = 2131624478;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int dividing_line_view = 2131624490;
+			// aapt resource value: 0x7F0E021F
+			public static int details_list = 2131624479;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int dropdownLabel = 2131624499;
+			// aapt resource value: 0x7F0E022C
+			public static int dividing_line_view = 2131624492;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int dropdownLayout = 2131624500;
+			// aapt resource value: 0x7F0E0235
+			public static int dropdownLabel = 2131624501;
 			
-			// aapt resource value: 0x7F0E0240
-			public static int eight_golfers_option = 2131624512;
+			// aapt resource value: 0x7F0E0236
+			public static int dropdownLayout = 2131624502;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int email = 2131624515;
+			// aapt resource value: 0x7F0E0242
+			public static int eight_golfers_option = 2131624514;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int end_image = 2131624529;
+			// aapt resource value: 0x7F0E0245
+			public static int email = 2131624517;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int end_text = 2131624532;
+			// aapt resource value: 0x7F0E0253
+			public static int end_image = 2131624531;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int error_view = 2131624549;
+			// aapt resource value: 0x7F0E0256
+			public static int end_text = 2131624534;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int estimated_savings_info_imageview = 2131624552;
-			
-			// aapt resource value: 0x7F0E0269
-			public static int estimated_savings_linearlayout = 2131624553;
+			// aapt resource value: 0x7F0E0267
+			public static int error_view = 2131624551;
 			
 			// aapt resource value: 0x7F0E026A
-			public static int estimated_savings_product_textview = 2131624554;
+			public static int estimated_savings_info_imageview = 2131624554;
 			
 			// aapt resource value: 0x7F0E026B
-			public static int estimated_savings_value_textview = 2131624555;
+			public static int estimated_savings_linearlayout = 2131624555;
 			
-			// aapt resource value: 0x7F0E027F
-			public static int expiration = 2131624575;
+			// aapt resource value: 0x7F0E026C
+			public static int estimated_savings_product_textview = 2131624556;
+			
+			// aapt resource value: 0x7F0E026D
+			public static int estimated_savings_value_textview = 2131624557;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int expiration_input = 2131624577;
+			public static int expiration = 2131624577;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int expired = 2131624578;
+			// aapt resource value: 0x7F0E0283
+			public static int expiration_input = 2131624579;
 			
-			// aapt resource value: 0x7F0E02C3
-			public static int firstNameTextField = 2131624643;
+			// aapt resource value: 0x7F0E0284
+			public static int expired = 2131624580;
 			
-			// aapt resource value: 0x7F0E02C4
-			public static int firstNameTextFieldLayout = 2131624644;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameTextField = 2131624645;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int five_golfer_option = 2131624646;
+			public static int firstNameTextFieldLayout = 2131624646;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int four_golfers_option = 2131624661;
+			// aapt resource value: 0x7F0E02C8
+			public static int five_golfer_option = 2131624648;
 			
-			// aapt resource value: 0x7F0E02E4
-			public static int fragment_container = 2131624676;
+			// aapt resource value: 0x7F0E02D7
+			public static int four_golfers_option = 2131624663;
 			
-			// aapt resource value: 0x7F0E0313
-			public static int gift_card_number = 2131624723;
-			
-			// aapt resource value: 0x7F0E0314
-			public static int gift_card_number_label = 2131624724;
+			// aapt resource value: 0x7F0E02E6
+			public static int fragment_container = 2131624678;
 			
 			// aapt resource value: 0x7F0E0315
-			public static int gift_card_pin_label = 2131624725;
+			public static int gift_card_number = 2131624725;
 			
 			// aapt resource value: 0x7F0E0316
-			public static int gift_card_pin_number = 2131624726;
+			public static int gift_card_number_label = 2131624726;
 			
 			// aapt resource value: 0x7F0E0317
-			public static int gift_card_terms = 2131624727;
+			public static int gift_card_pin_label = 2131624727;
 			
-			// aapt resource value: 0x7F0E0325
-			public static int golferCountSubtext = 2131624741;
+			// aapt resource value: 0x7F0E0318
+			public static int gift_card_pin_number = 2131624728;
 			
-			// aapt resource value: 0x7F0E0328
-			public static int golfer_count_group = 2131624744;
+			// aapt resource value: 0x7F0E0319
+			public static int gift_card_terms = 2131624729;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int iconImageView = 2131624869;
+			// aapt resource value: 0x7F0E0327
+			public static int golferCountSubtext = 2131624743;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int imageView = 2131624877;
+			// aapt resource value: 0x7F0E032A
+			public static int golfer_count_group = 2131624746;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int imageView_benefits = 2131624886;
+			// aapt resource value: 0x7F0E03A7
+			public static int iconImageView = 2131624871;
 			
-			// aapt resource value: 0x7F0E03E0
-			public static int input = 2131624928;
+			// aapt resource value: 0x7F0E03AF
+			public static int imageView = 2131624879;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int joinNowButton = 2131624979;
+			// aapt resource value: 0x7F0E03B8
+			public static int imageView_benefits = 2131624888;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int label = 2131624984;
+			// aapt resource value: 0x7F0E03E2
+			public static int input = 2131624930;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int labelTextView = 2131624993;
+			// aapt resource value: 0x7F0E0415
+			public static int joinNowButton = 2131624981;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int label_lose_benefits = 2131625002;
+			// aapt resource value: 0x7F0E041A
+			public static int label = 2131624986;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int lanreDorLogoImage = 2131625011;
+			// aapt resource value: 0x7F0E0423
+			public static int labelTextView = 2131624995;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int lastNameTextField = 2131625016;
+			// aapt resource value: 0x7F0E042C
+			public static int label_lose_benefits = 2131625004;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int lastNameTextFieldLayout = 2131625017;
+			// aapt resource value: 0x7F0E0435
+			public static int lanreDorLogoImage = 2131625013;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int learnMoreContainer = 2131625022;
+			// aapt resource value: 0x7F0E043A
+			public static int lastNameTextField = 2131625018;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int leftFieldLabel = 2131625023;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameTextFieldLayout = 2131625019;
 			
 			// aapt resource value: 0x7F0E0440
-			public static int leftValueLabel = 2131625024;
+			public static int learnMoreContainer = 2131625024;
+			
+			// aapt resource value: 0x7F0E0441
+			public static int leftFieldLabel = 2131625025;
 			
 			// aapt resource value: 0x7F0E0442
-			public static int line_item_linearLayout = 2131625026;
+			public static int leftValueLabel = 2131625026;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int linkLabel = 2131625031;
+			// aapt resource value: 0x7F0E0444
+			public static int line_item_linearLayout = 2131625028;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int list = 2131625034;
+			// aapt resource value: 0x7F0E0449
+			public static int linkLabel = 2131625033;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int loading_indicator = 2131625045;
+			// aapt resource value: 0x7F0E044C
+			public static int list = 2131625036;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int loyalty_background = 2131625058;
-			
-			// aapt resource value: 0x7F0E0463
-			public static int loyalty_description_textView = 2131625059;
+			// aapt resource value: 0x7F0E0457
+			public static int loading_indicator = 2131625047;
 			
 			// aapt resource value: 0x7F0E0464
-			public static int loyalty_earn_textView = 2131625060;
+			public static int loyalty_background = 2131625060;
 			
 			// aapt resource value: 0x7F0E0465
-			public static int loyalty_points_textView = 2131625061;
+			public static int loyalty_description_textView = 2131625061;
 			
 			// aapt resource value: 0x7F0E0466
-			public static int loyalty_promotional_points_textView = 2131625062;
+			public static int loyalty_earn_textView = 2131625062;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int main = 2131625068;
+			// aapt resource value: 0x7F0E0467
+			public static int loyalty_points_textView = 2131625063;
+			
+			// aapt resource value: 0x7F0E0468
+			public static int loyalty_promotional_points_textView = 2131625064;
 			
 			// aapt resource value: 0x7F0E046E
-			public static int mainLabel = 2131625070;
+			public static int main = 2131625070;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int map_view = 2131625080;
+			// aapt resource value: 0x7F0E0470
+			public static int mainLabel = 2131625072;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int message = 2131625103;
+			// aapt resource value: 0x7F0E047A
+			public static int map_view = 2131625082;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int moreInfoAction = 2131625132;
+			// aapt resource value: 0x7F0E0491
+			public static int message = 2131625105;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int name = 2131625136;
+			// aapt resource value: 0x7F0E04AE
+			public static int moreInfoAction = 2131625134;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int one_golfer_option = 2131625174;
+			// aapt resource value: 0x7F0E04B2
+			public static int name = 2131625138;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int optin_switch = 2131625179;
+			// aapt resource value: 0x7F0E04D8
+			public static int one_golfer_option = 2131625176;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int optin_title = 2131625180;
+			// aapt resource value: 0x7F0E04DD
+			public static int optin_switch = 2131625181;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int password = 2131625213;
+			// aapt resource value: 0x7F0E04DE
+			public static int optin_title = 2131625182;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int payCheckInBtn = 2131625220;
+			// aapt resource value: 0x7F0E04FF
+			public static int password = 2131625215;
 			
 			// aapt resource value: 0x7F0E0506
-			public static int pay_image = 2131625222;
+			public static int payCheckInBtn = 2131625222;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int payment = 2131625223;
+			// aapt resource value: 0x7F0E0508
+			public static int pay_image = 2131625224;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int phoneNumberTextField = 2131625265;
+			// aapt resource value: 0x7F0E0509
+			public static int payment = 2131625225;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int phoneNumberTextFieldLayout = 2131625266;
+			// aapt resource value: 0x7F0E0539
+			public static int phoneNumberTextField = 2131625273;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int phone_number = 2131625267;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberTextFieldLayout = 2131625274;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int pointsTextView = 2131625302;
+			// aapt resource value: 0x7F0E053B
+			public static int phone_number = 2131625275;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int policy = 2131625304;
+			// aapt resource value: 0x7F0E055E
+			public static int pointsTextView = 2131625310;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int policyAgreementSwitch = 2131625305;
+			// aapt resource value: 0x7F0E0560
+			public static int policy = 2131625312;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int policyConstraintLayout = 2131625306;
+			// aapt resource value: 0x7F0E0561
+			public static int policyAgreementSwitch = 2131625313;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int policyTextView = 2131625307;
+			// aapt resource value: 0x7F0E0562
+			public static int policyConstraintLayout = 2131625314;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int postalCodeTextField = 2131625320;
+			// aapt resource value: 0x7F0E0563
+			public static int policyTextView = 2131625315;
 			
-			// aapt resource value: 0x7F0E0569
-			public static int postalCodeTextFieldLayout = 2131625321;
+			// aapt resource value: 0x7F0E0570
+			public static int postalCodeTextField = 2131625328;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int postal_code = 2131625322;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeTextFieldLayout = 2131625329;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int price = 2131625323;
+			// aapt resource value: 0x7F0E0572
+			public static int postal_code = 2131625330;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int primaryActionButton = 2131625332;
+			// aapt resource value: 0x7F0E0573
+			public static int price = 2131625331;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int primary_action = 2131625337;
+			// aapt resource value: 0x7F0E057C
+			public static int primaryActionButton = 2131625340;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int promo_bubble_imgview = 2131625358;
-			
-			// aapt resource value: 0x7F0E058F
-			public static int promo_card_view = 2131625359;
-			
-			// aapt resource value: 0x7F0E0590
-			public static int promo_card_view_body_TextView = 2131625360;
-			
-			// aapt resource value: 0x7F0E0591
-			public static int promo_card_view_button_TextView = 2131625361;
-			
-			// aapt resource value: 0x7F0E0592
-			public static int promo_card_view_title_TextView = 2131625362;
-			
-			// aapt resource value: 0x7F0E0593
-			public static int promo_code = 2131625363;
-			
-			// aapt resource value: 0x7F0E0594
-			public static int promo_code_tv = 2131625364;
-			
-			// aapt resource value: 0x7F0E0595
-			public static int promo_description_tv = 2131625365;
+			// aapt resource value: 0x7F0E0581
+			public static int primary_action = 2131625345;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int promo_disabled_whitewash = 2131625366;
+			public static int promo_bubble_imgview = 2131625366;
 			
 			// aapt resource value: 0x7F0E0597
-			public static int promo_expiration_tv = 2131625367;
+			public static int promo_card_view = 2131625367;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int promo_layout = 2131625368;
+			public static int promo_card_view_body_TextView = 2131625368;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int promo_selector_discount_amount = 2131625369;
+			public static int promo_card_view_button_TextView = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int promo_selector_due_now_amount = 2131625370;
+			public static int promo_card_view_title_TextView = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int promo_selector_recyclerview = 2131625371;
+			public static int promo_code = 2131625371;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int promo_selector_remove_all_btn = 2131625372;
+			public static int promo_code_tv = 2131625372;
 			
 			// aapt resource value: 0x7F0E059D
-			public static int promo_selector_retuen_button = 2131625373;
+			public static int promo_description_tv = 2131625373;
 			
 			// aapt resource value: 0x7F0E059E
-			public static int promo_stckable_tv = 2131625374;
+			public static int promo_disabled_whitewash = 2131625374;
 			
-			// aapt resource value: 0x7F0E05AC
-			public static int purchase_date = 2131625388;
+			// aapt resource value: 0x7F0E059F
+			public static int promo_expiration_tv = 2131625375;
 			
-			// aapt resource value: 0x7F0E05AE
-			public static int purchase_text = 2131625390;
+			// aapt resource value: 0x7F0E05A0
+			public static int promo_layout = 2131625376;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int rate_tags_container = 2131625411;
+			// aapt resource value: 0x7F0E05A1
+			public static int promo_selector_discount_amount = 2131625377;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int rate_type = 2131625412;
+			// aapt resource value: 0x7F0E05A2
+			public static int promo_selector_due_now_amount = 2131625378;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int rating_bar = 2131625417;
+			// aapt resource value: 0x7F0E05A3
+			public static int promo_selector_recyclerview = 2131625379;
 			
-			// aapt resource value: 0x7F0E05CA
-			public static int rating_container = 2131625418;
+			// aapt resource value: 0x7F0E05A4
+			public static int promo_selector_remove_all_btn = 2131625380;
+			
+			// aapt resource value: 0x7F0E05A5
+			public static int promo_selector_retuen_button = 2131625381;
+			
+			// aapt resource value: 0x7F0E05A6
+			public static int promo_stckable_tv = 2131625382;
+			
+			// aapt resource value: 0x7F0E05B4
+			public static int purchase_date = 2131625396;
+			
+			// aapt resource value: 0x7F0E05B6
+			public static int purchase_text = 2131625398;
+			
+			// aapt resource value: 0x7F0E05CB
+			public static int rate_tags_container = 2131625419;
 			
 			// aapt resource value: 0x7F0E05CC
-			public static int rating_text = 2131625420;
+			public static int rate_type = 2131625420;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int recyclerView = 2131625434;
+			// aapt resource value: 0x7F0E05D1
+			public static int rating_bar = 2131625425;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int recycler_view_cancel = 2131625439;
+			// aapt resource value: 0x7F0E05D2
+			public static int rating_container = 2131625426;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int refundAmount = 2131625447;
+			// aapt resource value: 0x7F0E05D4
+			public static int rating_text = 2131625428;
+			
+			// aapt resource value: 0x7F0E05E2
+			public static int recyclerView = 2131625442;
 			
 			// aapt resource value: 0x7F0E05E8
-			public static int refundDescription = 2131625448;
+			public static int recycler_view_cancel = 2131625448;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int refundTitle = 2131625449;
+			// aapt resource value: 0x7F0E05F0
+			public static int refundAmount = 2131625456;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int refundable = 2131625450;
-			
-			// aapt resource value: 0x7F0E05EC
-			public static int reject_action = 2131625452;
-			
-			// aapt resource value: 0x7F0E05ED
-			public static int reject_button = 2131625453;
-			
-			// aapt resource value: 0x7F0E05EF
-			public static int remove_promo = 2131625455;
+			// aapt resource value: 0x7F0E05F1
+			public static int refundDescription = 2131625457;
 			
 			// aapt resource value: 0x7F0E05F2
-			public static int reservationDetailRecyclerView = 2131625458;
+			public static int refundTitle = 2131625458;
+			
+			// aapt resource value: 0x7F0E05F3
+			public static int refundable = 2131625459;
+			
+			// aapt resource value: 0x7F0E05F5
+			public static int reject_action = 2131625461;
+			
+			// aapt resource value: 0x7F0E05F6
+			public static int reject_button = 2131625462;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int restricted_message = 2131625464;
+			public static int remove_promo = 2131625464;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int rightFieldLabel = 2131625494;
+			// aapt resource value: 0x7F0E05FB
+			public static int reservationDetailRecyclerView = 2131625467;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int rightValueLabel = 2131625496;
+			// aapt resource value: 0x7F0E0601
+			public static int restricted_message = 2131625473;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int rootToolbar = 2131625498;
+			// aapt resource value: 0x7F0E061F
+			public static int rightFieldLabel = 2131625503;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int secondary_totals = 2131625546;
+			// aapt resource value: 0x7F0E0621
+			public static int rightValueLabel = 2131625505;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int section_header_checkout_image_view = 2131625549;
+			// aapt resource value: 0x7F0E0623
+			public static int rootToolbar = 2131625507;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int section_header_checkout_text_view = 2131625550;
+			// aapt resource value: 0x7F0E0653
+			public static int secondary_totals = 2131625555;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int select_month = 2131625556;
-			
-			// aapt resource value: 0x7F0E0655
-			public static int select_month_label = 2131625557;
+			// aapt resource value: 0x7F0E0656
+			public static int section_header_checkout_image_view = 2131625558;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int select_year = 2131625559;
+			public static int section_header_checkout_text_view = 2131625559;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int select_year_label = 2131625560;
+			// aapt resource value: 0x7F0E065D
+			public static int select_month = 2131625565;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int selectedLabel = 2131625562;
-			
-			// aapt resource value: 0x7F0E065B
-			public static int selected_indicator = 2131625563;
+			// aapt resource value: 0x7F0E065E
+			public static int select_month_label = 2131625566;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int settingsRecyclerView = 2131625568;
+			public static int select_year = 2131625568;
 			
 			// aapt resource value: 0x7F0E0661
-			public static int seven_golfers_option = 2131625569;
+			public static int select_year_label = 2131625569;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int share = 2131625570;
-			
-			// aapt resource value: 0x7F0E0663
-			public static int sidecart_webView = 2131625571;
+			// aapt resource value: 0x7F0E0664
+			public static int selectedLabel = 2131625572;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int six_golfers_option = 2131625573;
+			public static int selected_indicator = 2131625573;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int spinner_cancellation_reason = 2131625600;
+			// aapt resource value: 0x7F0E066A
+			public static int settingsRecyclerView = 2131625578;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int splitPaymentSwitch = 2131625603;
+			// aapt resource value: 0x7F0E066B
+			public static int seven_golfers_option = 2131625579;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int start_text = 2131625612;
+			// aapt resource value: 0x7F0E066C
+			public static int share = 2131625580;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int stateProvinceSpinner = 2131625616;
+			// aapt resource value: 0x7F0E066E
+			public static int sidecart_webView = 2131625582;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int state_select = 2131625618;
+			// aapt resource value: 0x7F0E0670
+			public static int six_golfers_option = 2131625584;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int stepIndicator = 2131625625;
+			// aapt resource value: 0x7F0E068B
+			public static int spinner_cancellation_reason = 2131625611;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int subtext = 2131625630;
+			// aapt resource value: 0x7F0E068E
+			public static int splitPaymentSwitch = 2131625614;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int subtext_bottom = 2131625631;
+			// aapt resource value: 0x7F0E0697
+			public static int start_text = 2131625623;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int subtext_top = 2131625633;
+			// aapt resource value: 0x7F0E069B
+			public static int stateProvinceSpinner = 2131625627;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int subtitle = 2131625634;
+			// aapt resource value: 0x7F0E069D
+			public static int state_select = 2131625629;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int subtitleTextView = 2131625638;
+			// aapt resource value: 0x7F0E06A4
+			public static int stepIndicator = 2131625636;
+			
+			// aapt resource value: 0x7F0E06A9
+			public static int subtext = 2131625641;
+			
+			// aapt resource value: 0x7F0E06AA
+			public static int subtext_bottom = 2131625642;
+			
+			// aapt resource value: 0x7F0E06AC
+			public static int subtext_top = 2131625644;
+			
+			// aapt resource value: 0x7F0E06AD
+			public static int subtitle = 2131625645;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int swipeRefresh = 2131625649;
+			public static int subtitleTextView = 2131625649;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int swipe_refresh = 2131625652;
+			// aapt resource value: 0x7F0E06BC
+			public static int swipeRefresh = 2131625660;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int switchControl = 2131625655;
+			// aapt resource value: 0x7F0E06BF
+			public static int swipe_refresh = 2131625663;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int tee_time_agreement_label = 2131625679;
+			// aapt resource value: 0x7F0E06C2
+			public static int switchControl = 2131625666;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int tee_time_agreement_switch = 2131625680;
+			// aapt resource value: 0x7F0E06DA
+			public static int tee_time_agreement_label = 2131625690;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int tee_time_confirmation_primary_action_btn = 2131625681;
+			// aapt resource value: 0x7F0E06DB
+			public static int tee_time_agreement_switch = 2131625691;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int terms = 2131625683;
+			// aapt resource value: 0x7F0E06DC
+			public static int tee_time_confirmation_primary_action_btn = 2131625692;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int terms_and_conditions = 2131625684;
+			// aapt resource value: 0x7F0E06DE
+			public static int terms = 2131625694;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int terms_cond_string = 2131625685;
+			// aapt resource value: 0x7F0E06DF
+			public static int terms_and_conditions = 2131625695;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int terms_summary = 2131625686;
+			// aapt resource value: 0x7F0E06E0
+			public static int terms_cond_string = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int thank_you = 2131625699;
+			// aapt resource value: 0x7F0E06E1
+			public static int terms_summary = 2131625697;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int three_golfers_option = 2131625706;
-			
-			// aapt resource value: 0x7F0E06ED
-			public static int time = 2131625709;
-			
-			// aapt resource value: 0x7F0E06F0
-			public static int time_and_golfers = 2131625712;
-			
-			// aapt resource value: 0x7F0E06F4
-			public static int title = 2131625716;
+			// aapt resource value: 0x7F0E06EE
+			public static int thank_you = 2131625710;
 			
 			// aapt resource value: 0x7F0E06F5
-			public static int titleLabel = 2131625717;
+			public static int three_golfers_option = 2131625717;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int titleTextView = 2131625721;
+			// aapt resource value: 0x7F0E06F8
+			public static int time = 2131625720;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int toastHeaderText = 2131625729;
+			// aapt resource value: 0x7F0E06FB
+			public static int time_and_golfers = 2131625723;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int toastIcon = 2131625730;
+			// aapt resource value: 0x7F0E06FF
+			public static int title = 2131625727;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int toastLinkLabel = 2131625731;
+			// aapt resource value: 0x7F0E0700
+			public static int titleLabel = 2131625728;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int toastSubheaderText = 2131625732;
+			public static int titleTextView = 2131625732;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int toolbar = 2131625737;
+			// aapt resource value: 0x7F0E070D
+			public static int toastHeaderText = 2131625741;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int transaction_amount_tv = 2131625759;
+			// aapt resource value: 0x7F0E070E
+			public static int toastIcon = 2131625742;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int transaction_created_date_tv = 2131625760;
+			// aapt resource value: 0x7F0E070F
+			public static int toastLinkLabel = 2131625743;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int transaction_description_tv = 2131625761;
+			// aapt resource value: 0x7F0E0710
+			public static int toastSubheaderText = 2131625744;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int transaction_expiration_tv = 2131625762;
-			
-			// aapt resource value: 0x7F0E0723
-			public static int transaction_icon_fl = 2131625763;
-			
-			// aapt resource value: 0x7F0E0724
-			public static int transaction_icon_iv = 2131625764;
-			
-			// aapt resource value: 0x7F0E0725
-			public static int transaction_reservation_tv = 2131625765;
-			
-			// aapt resource value: 0x7F0E0727
-			public static int ttp_add_protection_linearlayout = 2131625767;
-			
-			// aapt resource value: 0x7F0E0728
-			public static int ttp_add_protection_radiobutton = 2131625768;
-			
-			// aapt resource value: 0x7F0E0729
-			public static int ttp_add_protection_title_textview = 2131625769;
-			
-			// aapt resource value: 0x7F0E072A
-			public static int ttp_add_protection_value_textview = 2131625770;
+			// aapt resource value: 0x7F0E0715
+			public static int toolbar = 2131625749;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int ttp_description_textview = 2131625771;
+			public static int transaction_amount_tv = 2131625771;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int ttp_non_refundable_linearlayout = 2131625772;
+			public static int transaction_created_date_tv = 2131625772;
 			
 			// aapt resource value: 0x7F0E072D
-			public static int ttp_non_refundable_radiobutton = 2131625773;
+			public static int transaction_description_tv = 2131625773;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int ttp_non_refundable_title_textview = 2131625774;
+			public static int transaction_expiration_tv = 2131625774;
 			
 			// aapt resource value: 0x7F0E072F
-			public static int ttp_non_refundable_value_textview = 2131625775;
+			public static int transaction_icon_fl = 2131625775;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int ttp_policy_textview = 2131625776;
+			public static int transaction_icon_iv = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int ttp_title_textview = 2131625777;
+			public static int transaction_reservation_tv = 2131625777;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int two_golfers_option = 2131625821;
+			// aapt resource value: 0x7F0E0733
+			public static int ttp_add_protection_linearlayout = 2131625779;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int upsaleHeaderText = 2131625840;
+			// aapt resource value: 0x7F0E0734
+			public static int ttp_add_protection_radiobutton = 2131625780;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int upsaleSubheaderText = 2131625841;
+			// aapt resource value: 0x7F0E0735
+			public static int ttp_add_protection_title_textview = 2131625781;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int use_add_header = 2131625842;
+			// aapt resource value: 0x7F0E0736
+			public static int ttp_add_protection_value_textview = 2131625782;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int use_header = 2131625843;
+			// aapt resource value: 0x7F0E0737
+			public static int ttp_description_textview = 2131625783;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int valueTextView = 2131625865;
+			// aapt resource value: 0x7F0E0738
+			public static int ttp_non_refundable_linearlayout = 2131625784;
+			
+			// aapt resource value: 0x7F0E0739
+			public static int ttp_non_refundable_radiobutton = 2131625785;
+			
+			// aapt resource value: 0x7F0E073A
+			public static int ttp_non_refundable_title_textview = 2131625786;
+			
+			// aapt resource value: 0x7F0E073B
+			public static int ttp_non_refundable_value_textview = 2131625787;
+			
+			// aapt resource value: 0x7F0E073C
+			public static int ttp_policy_textview = 2131625788;
+			
+			// aapt resource value: 0x7F0E073D
+			public static int ttp_title_textview = 2131625789;
+			
+			// aapt resource value: 0x7F0E0769
+			public static int two_golfers_option = 2131625833;
+			
+			// aapt resource value: 0x7F0E077C
+			public static int upsaleHeaderText = 2131625852;
+			
+			// aapt resource value: 0x7F0E077D
+			public static int upsaleSubheaderText = 2131625853;
+			
+			// aapt resource value: 0x7F0E077E
+			public static int use_add_header = 2131625854;
+			
+			// aapt resource value: 0x7F0E077F
+			public static int use_header = 2131625855;
 			
 			// aapt resource value: 0x7F0E0795
-			public static int viewBlocker = 2131625877;
-			
-			// aapt resource value: 0x7F0E079E
-			public static int vipContinueButton = 2131625886;
-			
-			// aapt resource value: 0x7F0E079F
-			public static int vipWebView = 2131625887;
-			
-			// aapt resource value: 0x7F0E07A0
-			public static int vip_button_label = 2131625888;
+			public static int valueTextView = 2131625877;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int vip_rewards_action = 2131625889;
+			public static int viewBlocker = 2131625889;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int vip_rewards_label = 2131625890;
-			
-			// aapt resource value: 0x7F0E07A3
-			public static int vip_rewards_title = 2131625891;
-			
-			// aapt resource value: 0x7F0E07A4
-			public static int vip_text = 2131625892;
-			
-			// aapt resource value: 0x7F0E07A5
-			public static int vip_web_view = 2131625893;
-			
-			// aapt resource value: 0x7F0E07A6
-			public static int vip_web_view_done = 2131625894;
-			
-			// aapt resource value: 0x7F0E07A7
-			public static int vox_toggle = 2131625895;
+			// aapt resource value: 0x7F0E07AA
+			public static int vipContinueButton = 2131625898;
 			
 			// aapt resource value: 0x7F0E07AB
-			public static int walletImageView = 2131625899;
+			public static int vipWebView = 2131625899;
+			
+			// aapt resource value: 0x7F0E07AC
+			public static int vip_button_label = 2131625900;
 			
 			// aapt resource value: 0x7F0E07AD
-			public static int web_view = 2131625901;
+			public static int vip_rewards_action = 2131625901;
+			
+			// aapt resource value: 0x7F0E07AE
+			public static int vip_rewards_label = 2131625902;
+			
+			// aapt resource value: 0x7F0E07AF
+			public static int vip_rewards_title = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int weekday_details = 2131625904;
+			public static int vip_text = 2131625904;
+			
+			// aapt resource value: 0x7F0E07B1
+			public static int vip_web_view = 2131625905;
+			
+			// aapt resource value: 0x7F0E07B2
+			public static int vip_web_view_done = 2131625906;
+			
+			// aapt resource value: 0x7F0E07B3
+			public static int vox_toggle = 2131625907;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int write_course_review = 2131625911;
+			public static int walletImageView = 2131625911;
+			
+			// aapt resource value: 0x7F0E07B9
+			public static int web_view = 2131625913;
+			
+			// aapt resource value: 0x7F0E07BC
+			public static int weekday_details = 2131625916;
+			
+			// aapt resource value: 0x7F0E07C3
+			public static int write_course_review = 2131625923;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1145,260 +1145,260 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040073
 			public static int activity_gift_cert_checkout = 2130968691;
 			
-			// aapt resource value: 0x7F040080
-			public static int alternate_tee_time_offer_view = 2130968704;
+			// aapt resource value: 0x7F040081
+			public static int alternate_tee_time_offer_view = 2130968705;
 			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_account_balance = 2130968753;
-			
-			// aapt resource value: 0x7F0400B3
-			public static int fragment_account_credit_apply = 2130968755;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_account_balance = 2130968754;
 			
 			// aapt resource value: 0x7F0400B4
-			public static int fragment_account_credit_detail = 2130968756;
+			public static int fragment_account_credit_apply = 2130968756;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_add_promo_dialog_fragment = 2130968758;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_account_credit_detail = 2130968757;
 			
-			// aapt resource value: 0x7F0400B8
-			public static int fragment_auto_renewal_off = 2130968760;
+			// aapt resource value: 0x7F0400B7
+			public static int fragment_add_promo_dialog_fragment = 2130968759;
 			
-			// aapt resource value: 0x7F0400BB
-			public static int fragment_cancellation_workflow = 2130968763;
+			// aapt resource value: 0x7F0400B9
+			public static int fragment_auto_renewal_off = 2130968761;
 			
 			// aapt resource value: 0x7F0400BC
-			public static int fragment_cancellation_workflow_dropdown = 2130968764;
+			public static int fragment_cancellation_workflow = 2130968764;
 			
 			// aapt resource value: 0x7F0400BD
-			public static int fragment_charity_custom = 2130968765;
+			public static int fragment_cancellation_workflow_dropdown = 2130968765;
 			
 			// aapt resource value: 0x7F0400BE
-			public static int fragment_checkout_bottom_sheet = 2130968766;
+			public static int fragment_charity_custom = 2130968766;
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_credit_card_address = 2130968773;
+			// aapt resource value: 0x7F0400BF
+			public static int fragment_checkout_bottom_sheet = 2130968767;
 			
 			// aapt resource value: 0x7F0400C6
-			public static int fragment_credit_card_information = 2130968774;
+			public static int fragment_credit_card_address = 2130968774;
 			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_gift_card_manager = 2130968792;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_credit_card_information = 2130968775;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_masterpass_login = 2130968813;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_gift_card_manager = 2130968793;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_payment_manager = 2130968827;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_masterpass_login = 2130968814;
 			
-			// aapt resource value: 0x7F040102
-			public static int fragment_promo_selector = 2130968834;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_payment_manager = 2130968828;
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968859;
+			// aapt resource value: 0x7F040103
+			public static int fragment_promo_selector = 2130968835;
 			
-			// aapt resource value: 0x7F04011F
-			public static int fragment_sidecart_create_account = 2130968863;
+			// aapt resource value: 0x7F04011D
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968861;
 			
-			// aapt resource value: 0x7F040123
-			public static int fragment_split_payment_overlay = 2130968867;
+			// aapt resource value: 0x7F040121
+			public static int fragment_sidecart_create_account = 2130968865;
 			
 			// aapt resource value: 0x7F040125
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968869;
-			
-			// aapt resource value: 0x7F040126
-			public static int fragment_tee_time_confirmation = 2130968870;
+			public static int fragment_split_payment_overlay = 2130968869;
 			
 			// aapt resource value: 0x7F040127
-			public static int fragment_tee_time_detail_plus = 2130968871;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968871;
 			
 			// aapt resource value: 0x7F040128
-			public static int fragment_tee_time_reservation_detail = 2130968872;
+			public static int fragment_tee_time_confirmation = 2130968872;
+			
+			// aapt resource value: 0x7F040129
+			public static int fragment_tee_time_detail_plus = 2130968873;
 			
 			// aapt resource value: 0x7F04012A
-			public static int fragment_vip_checkout = 2130968874;
-			
-			// aapt resource value: 0x7F04012B
-			public static int fragment_vip_confirmation = 2130968875;
+			public static int fragment_tee_time_reservation_detail = 2130968874;
 			
 			// aapt resource value: 0x7F04012C
-			public static int fragment_vip_landing = 2130968876;
+			public static int fragment_vip_checkout = 2130968876;
 			
 			// aapt resource value: 0x7F04012D
-			public static int fragment_vip_settings = 2130968877;
+			public static int fragment_vip_confirmation = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int fragment_vip_web_view = 2130968878;
+			public static int fragment_vip_landing = 2130968878;
 			
-			// aapt resource value: 0x7F040137
-			public static int item_account_balance_transaction = 2130968887;
+			// aapt resource value: 0x7F04012F
+			public static int fragment_vip_settings = 2130968879;
 			
-			// aapt resource value: 0x7F040138
-			public static int item_account_credit_detail = 2130968888;
+			// aapt resource value: 0x7F040130
+			public static int fragment_vip_web_view = 2130968880;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_account_credit_terms = 2130968889;
+			public static int item_account_balance_transaction = 2130968889;
 			
-			// aapt resource value: 0x7F04013F
-			public static int item_bay_reservation = 2130968895;
+			// aapt resource value: 0x7F04013A
+			public static int item_account_credit_detail = 2130968890;
 			
-			// aapt resource value: 0x7F040140
-			public static int item_cancellation_workflow_description = 2130968896;
+			// aapt resource value: 0x7F04013B
+			public static int item_account_credit_terms = 2130968891;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_cancellation_workflow_dropdown_field = 2130968897;
+			public static int item_bay_reservation = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_cancellation_workflow_header = 2130968898;
+			public static int item_cancellation_workflow_description = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_cancellation_workflow_label_field = 2130968899;
+			public static int item_cancellation_workflow_dropdown_field = 2130968899;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_cancellation_workflow_lanredor = 2130968900;
+			public static int item_cancellation_workflow_header = 2130968900;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_cancellation_workflow_refund_detail_item = 2130968901;
+			public static int item_cancellation_workflow_label_field = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_cancellation_workflow_separator_line = 2130968902;
+			public static int item_cancellation_workflow_lanredor = 2130968902;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_cancellation_workflow_status_toast = 2130968903;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968903;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_cancellation_workflow_step_indicator = 2130968904;
+			public static int item_cancellation_workflow_separator_line = 2130968904;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_cancellation_workflow_tee_time_credits = 2130968905;
+			public static int item_cancellation_workflow_status_toast = 2130968905;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_charity_section = 2130968906;
+			public static int item_cancellation_workflow_step_indicator = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_checkout_eligiable_promo_view = 2130968907;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968907;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_confirmation_action_view = 2130968916;
+			// aapt resource value: 0x7F04014D
+			public static int item_charity_section = 2130968909;
 			
-			// aapt resource value: 0x7F040159
-			public static int item_cvv_input = 2130968921;
+			// aapt resource value: 0x7F04014E
+			public static int item_checkout_eligiable_promo_view = 2130968910;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_estimated_savings = 2130968922;
-			
-			// aapt resource value: 0x7F04015B
-			public static int item_facility_info_reviews_checkout_module = 2130968923;
+			// aapt resource value: 0x7F040157
+			public static int item_confirmation_action_view = 2130968919;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_golfer_count_checkout_module = 2130968924;
+			public static int item_cvv_input = 2130968924;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_line_item_checkout_module = 2130968936;
+			// aapt resource value: 0x7F04015D
+			public static int item_estimated_savings = 2130968925;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_loyalty = 2130968938;
+			// aapt resource value: 0x7F04015E
+			public static int item_facility_info_reviews_checkout_module = 2130968926;
+			
+			// aapt resource value: 0x7F04015F
+			public static int item_golfer_count_checkout_module = 2130968927;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_loyalty_points = 2130968939;
+			public static int item_line_item_checkout_module = 2130968939;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_optin_checkout_module = 2130968941;
+			public static int item_loyalty = 2130968941;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_payment_action_checkout_module = 2130968942;
+			public static int item_loyalty_points = 2130968942;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_payment_method_checkout_module = 2130968943;
+			// aapt resource value: 0x7F040170
+			public static int item_optin_checkout_module = 2130968944;
 			
 			// aapt resource value: 0x7F040171
-			public static int item_policy_checkout_module = 2130968945;
+			public static int item_payment_action_checkout_module = 2130968945;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_promo_code = 2130968946;
-			
-			// aapt resource value: 0x7F040173
-			public static int item_promo_code_remove = 2130968947;
+			public static int item_payment_method_checkout_module = 2130968946;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_purchase_vip = 2130968948;
+			public static int item_policy_checkout_module = 2130968948;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_section_header_checkout_module = 2130968961;
+			// aapt resource value: 0x7F040175
+			public static int item_promo_code = 2130968949;
 			
-			// aapt resource value: 0x7F040182
-			public static int item_section_header_checkout_module_new = 2130968962;
+			// aapt resource value: 0x7F040176
+			public static int item_promo_code_remove = 2130968950;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_section_image_header_checkout_module = 2130968963;
+			// aapt resource value: 0x7F040177
+			public static int item_purchase_vip = 2130968951;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_single_item_card_view = 2130968964;
+			public static int item_section_header_checkout_module = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_split_payment_checkout_module = 2130968965;
+			public static int item_section_header_checkout_module_new = 2130968965;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_tee_time_confirmation_error = 2130968968;
+			// aapt resource value: 0x7F040186
+			public static int item_section_image_header_checkout_module = 2130968966;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_tee_time_confirmation_vip_purchase = 2130968969;
+			public static int item_single_item_card_view = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_tee_time_date_checkout_module = 2130968970;
-			
-			// aapt resource value: 0x7F04018B
-			public static int item_tee_time_protection = 2130968971;
-			
-			// aapt resource value: 0x7F04018C
-			public static int item_tee_time_rate_checkout_module = 2130968972;
+			public static int item_split_payment_checkout_module = 2130968970;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_tee_time_rate_tag_checkout_module = 2130968973;
+			public static int item_tee_time_confirmation_error = 2130968973;
+			
+			// aapt resource value: 0x7F04018E
+			public static int item_tee_time_confirmation_vip_purchase = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968975;
+			public static int item_tee_time_date_checkout_module = 2130968975;
+			
+			// aapt resource value: 0x7F040190
+			public static int item_tee_time_protection = 2130968976;
+			
+			// aapt resource value: 0x7F040191
+			public static int item_tee_time_rate_checkout_module = 2130968977;
+			
+			// aapt resource value: 0x7F040192
+			public static int item_tee_time_rate_tag_checkout_module = 2130968978;
 			
 			// aapt resource value: 0x7F040194
-			public static int item_vip_button_item = 2130968980;
-			
-			// aapt resource value: 0x7F040195
-			public static int item_vip_header = 2130968981;
-			
-			// aapt resource value: 0x7F040196
-			public static int item_vip_line_item = 2130968982;
-			
-			// aapt resource value: 0x7F040197
-			public static int item_vip_payment_option = 2130968983;
-			
-			// aapt resource value: 0x7F040198
-			public static int item_vip_rewards = 2130968984;
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968980;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_vip_spinner = 2130968985;
+			public static int item_vip_button_item = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_vip_spinner_list_item = 2130968986;
+			public static int item_vip_header = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int item_vip_switch_input = 2130968987;
+			public static int item_vip_line_item = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int item_vip_user_profile_input = 2130968988;
+			public static int item_vip_payment_option = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int item_vox_elect = 2130968989;
+			public static int item_vip_rewards = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int item_wallet_credit_card = 2130968990;
+			public static int item_vip_spinner = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int item_wallet_image_check = 2130968991;
+			public static int item_vip_spinner_list_item = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int item_wallet_two_text = 2130968992;
+			public static int item_vip_switch_input = 2130968992;
 			
-			// aapt resource value: 0x7F0401A6
-			public static int layout_blocker_view = 2130968998;
+			// aapt resource value: 0x7F0401A1
+			public static int item_vip_user_profile_input = 2130968993;
+			
+			// aapt resource value: 0x7F0401A2
+			public static int item_vox_elect = 2130968994;
+			
+			// aapt resource value: 0x7F0401A3
+			public static int item_wallet_credit_card = 2130968995;
+			
+			// aapt resource value: 0x7F0401A4
+			public static int item_wallet_image_check = 2130968996;
+			
+			// aapt resource value: 0x7F0401A5
+			public static int item_wallet_two_text = 2130968997;
+			
+			// aapt resource value: 0x7F0401AB
+			public static int layout_blocker_view = 2130969003;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0117
 			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int image = 2131624872;
+			// aapt resource value: 0x7F0E03AA
+			public static int image = 2131624874;
 			
-			// aapt resource value: 0x7F0E0410
-			public static int iv_restaurantimage = 2131624976;
+			// aapt resource value: 0x7F0E0412
+			public static int iv_restaurantimage = 2131624978;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int ll_star_container = 2131625038;
+			// aapt resource value: 0x7F0E0450
+			public static int ll_star_container = 2131625040;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int main_action = 2131625072;
+			// aapt resource value: 0x7F0E0472
+			public static int main_action = 2131625074;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int message = 2131625103;
+			// aapt resource value: 0x7F0E0491
+			public static int message = 2131625105;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int rb_star = 2131625421;
+			// aapt resource value: 0x7F0E05D5
+			public static int rb_star = 2131625429;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int title = 2131625716;
+			// aapt resource value: 0x7F0E06FF
+			public static int title = 2131625727;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int tv_course_address = 2131625782;
+			// aapt resource value: 0x7F0E0742
+			public static int tv_course_address = 2131625794;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int tv_course_title = 2131625784;
+			// aapt resource value: 0x7F0E0744
+			public static int tv_course_title = 2131625796;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int tv_reviewcount = 2131625809;
+			// aapt resource value: 0x7F0E075D
+			public static int tv_reviewcount = 2131625821;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int v_menu_action = 2131625862;
+			// aapt resource value: 0x7F0E0792
+			public static int v_menu_action = 2131625874;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04009E
-			public static int course_favorite_item_layout = 2130968734;
+			// aapt resource value: 0x7F04009F
+			public static int course_favorite_item_layout = 2130968735;
 			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_html_dialog = 2130968803;
+			// aapt resource value: 0x7F0400E4
+			public static int fragment_html_dialog = 2130968804;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

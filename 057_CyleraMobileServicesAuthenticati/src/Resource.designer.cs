@@ -88,188 +88,188 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E010A
 			public static int blocker = 2131624202;
 			
-			// aapt resource value: 0x7F0E016E
-			public static int cityEd = 2131624302;
-			
-			// aapt resource value: 0x7F0E016F
-			public static int cityField = 2131624303;
-			
 			// aapt resource value: 0x7F0E0170
-			public static int cityFieldLayout = 2131624304;
+			public static int cityEd = 2131624304;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int closeBtn = 2131624311;
+			// aapt resource value: 0x7F0E0171
+			public static int cityField = 2131624305;
 			
-			// aapt resource value: 0x7F0E01B0
-			public static int continueAsGuest = 2131624368;
+			// aapt resource value: 0x7F0E0172
+			public static int cityFieldLayout = 2131624306;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int continueBtn = 2131624369;
+			// aapt resource value: 0x7F0E0179
+			public static int closeBtn = 2131624313;
 			
 			// aapt resource value: 0x7F0E01B2
-			public static int continueButton = 2131624370;
+			public static int continueAsGuest = 2131624370;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int countrySpinner = 2131624381;
+			// aapt resource value: 0x7F0E01B3
+			public static int continueBtn = 2131624371;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int createAccountBtn = 2131624410;
+			// aapt resource value: 0x7F0E01B4
+			public static int continueButton = 2131624372;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int dateOfBirthField = 2131624430;
+			// aapt resource value: 0x7F0E01BF
+			public static int countrySpinner = 2131624383;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int dateOfBirthFieldLayout = 2131624431;
+			// aapt resource value: 0x7F0E01DC
+			public static int createAccountBtn = 2131624412;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int emailAddressField = 2131624516;
+			// aapt resource value: 0x7F0E01F0
+			public static int dateOfBirthField = 2131624432;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int emailAddressFieldLayout = 2131624517;
+			// aapt resource value: 0x7F0E01F1
+			public static int dateOfBirthFieldLayout = 2131624433;
+			
+			// aapt resource value: 0x7F0E0246
+			public static int emailAddressField = 2131624518;
 			
 			// aapt resource value: 0x7F0E0247
-			public static int emailEd = 2131624519;
+			public static int emailAddressFieldLayout = 2131624519;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int email_address_ed = 2131624523;
+			// aapt resource value: 0x7F0E0249
+			public static int emailEd = 2131624521;
 			
-			// aapt resource value: 0x7F0E024C
-			public static int email_address_il = 2131624524;
+			// aapt resource value: 0x7F0E024D
+			public static int email_address_ed = 2131624525;
 			
-			// aapt resource value: 0x7F0E02BF
-			public static int firstNameEd = 2131624639;
+			// aapt resource value: 0x7F0E024E
+			public static int email_address_il = 2131624526;
 			
 			// aapt resource value: 0x7F0E02C1
-			public static int firstNameField = 2131624641;
+			public static int firstNameEd = 2131624641;
 			
-			// aapt resource value: 0x7F0E02C2
-			public static int firstNameFieldLayout = 2131624642;
+			// aapt resource value: 0x7F0E02C3
+			public static int firstNameField = 2131624643;
 			
-			// aapt resource value: 0x7F0E0302
-			public static int genderSpinner = 2131624706;
+			// aapt resource value: 0x7F0E02C4
+			public static int firstNameFieldLayout = 2131624644;
 			
-			// aapt resource value: 0x7F0E031D
-			public static int gnImage = 2131624733;
+			// aapt resource value: 0x7F0E0304
+			public static int genderSpinner = 2131624708;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int handicapContainerView = 2131624784;
-			
-			// aapt resource value: 0x7F0E0351
-			public static int handicapDecreaseValueImage = 2131624785;
+			// aapt resource value: 0x7F0E031F
+			public static int gnImage = 2131624735;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int handicapDecreaseValueView = 2131624786;
+			public static int handicapContainerView = 2131624786;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int handicapIncreaseValueImage = 2131624790;
+			// aapt resource value: 0x7F0E0353
+			public static int handicapDecreaseValueImage = 2131624787;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int handicapIncreaseValueView = 2131624791;
+			// aapt resource value: 0x7F0E0354
+			public static int handicapDecreaseValueView = 2131624788;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int handicapSlider = 2131624796;
+			// aapt resource value: 0x7F0E0358
+			public static int handicapIncreaseValueImage = 2131624792;
 			
-			// aapt resource value: 0x7F0E035D
-			public static int handicapStaticLabel = 2131624797;
+			// aapt resource value: 0x7F0E0359
+			public static int handicapIncreaseValueView = 2131624793;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int handicapValueLabel = 2131624800;
+			// aapt resource value: 0x7F0E035E
+			public static int handicapSlider = 2131624798;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int imageViewStep = 2131624884;
+			// aapt resource value: 0x7F0E035F
+			public static int handicapStaticLabel = 2131624799;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int lastNameEd = 2131625012;
+			// aapt resource value: 0x7F0E0362
+			public static int handicapValueLabel = 2131624802;
+			
+			// aapt resource value: 0x7F0E03B6
+			public static int imageViewStep = 2131624886;
 			
 			// aapt resource value: 0x7F0E0436
-			public static int lastNameField = 2131625014;
+			public static int lastNameEd = 2131625014;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int lastNameFieldLayout = 2131625015;
+			// aapt resource value: 0x7F0E0438
+			public static int lastNameField = 2131625016;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int logInBtn = 2131625049;
+			// aapt resource value: 0x7F0E0439
+			public static int lastNameFieldLayout = 2131625017;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int loginBenefitsLabel = 2131625050;
+			// aapt resource value: 0x7F0E045B
+			public static int logInBtn = 2131625051;
 			
-			// aapt resource value: 0x7F0E04D8
-			public static int optin_desc = 2131625176;
-			
-			// aapt resource value: 0x7F0E04D9
-			public static int optin_header = 2131625177;
+			// aapt resource value: 0x7F0E045C
+			public static int loginBenefitsLabel = 2131625052;
 			
 			// aapt resource value: 0x7F0E04DA
-			public static int optin_sub_header = 2131625178;
+			public static int optin_desc = 2131625178;
 			
 			// aapt resource value: 0x7F0E04DB
-			public static int optin_switch = 2131625179;
+			public static int optin_header = 2131625179;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int passwordEd = 2131625214;
+			// aapt resource value: 0x7F0E04DC
+			public static int optin_sub_header = 2131625180;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int password_ed = 2131625219;
+			// aapt resource value: 0x7F0E04DD
+			public static int optin_switch = 2131625181;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int phoneNumberEd = 2131625262;
+			// aapt resource value: 0x7F0E0500
+			public static int passwordEd = 2131625216;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int phoneNumberField = 2131625263;
+			// aapt resource value: 0x7F0E0505
+			public static int password_ed = 2131625221;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int phoneNumberFieldLayout = 2131625264;
+			// aapt resource value: 0x7F0E0536
+			public static int phoneNumberEd = 2131625270;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int phone_number_ed = 2131625268;
+			// aapt resource value: 0x7F0E0537
+			public static int phoneNumberField = 2131625271;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int phone_number_il = 2131625269;
+			// aapt resource value: 0x7F0E0538
+			public static int phoneNumberFieldLayout = 2131625272;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int postalCodeField = 2131625318;
+			// aapt resource value: 0x7F0E053C
+			public static int phone_number_ed = 2131625276;
 			
-			// aapt resource value: 0x7F0E0567
-			public static int postalCodeFieldLayout = 2131625319;
+			// aapt resource value: 0x7F0E053D
+			public static int phone_number_il = 2131625277;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int resetPassword = 2131625461;
+			// aapt resource value: 0x7F0E056E
+			public static int postalCodeField = 2131625326;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int spinner_country = 2131625601;
+			// aapt resource value: 0x7F0E056F
+			public static int postalCodeFieldLayout = 2131625327;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int spinner_state = 2131625602;
+			// aapt resource value: 0x7F0E05FE
+			public static int resetPassword = 2131625470;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int stateProvinceSpinner = 2131625616;
+			// aapt resource value: 0x7F0E068C
+			public static int spinner_country = 2131625612;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int state_label = 2131625617;
+			// aapt resource value: 0x7F0E068D
+			public static int spinner_state = 2131625613;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int toolbar = 2131625737;
+			// aapt resource value: 0x7F0E069B
+			public static int stateProvinceSpinner = 2131625627;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int updateProfileButton = 2131625838;
+			// aapt resource value: 0x7F0E069C
+			public static int state_label = 2131625628;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int usernameEd = 2131625858;
+			// aapt resource value: 0x7F0E0715
+			public static int toolbar = 2131625749;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int usernameField = 2131625859;
+			// aapt resource value: 0x7F0E077A
+			public static int updateProfileButton = 2131625850;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int usernameFieldLayout = 2131625860;
+			// aapt resource value: 0x7F0E078E
+			public static int usernameEd = 2131625870;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int viewAnimator = 2131625876;
+			// aapt resource value: 0x7F0E078F
+			public static int usernameField = 2131625871;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int zipcodeEd = 2131625916;
+			// aapt resource value: 0x7F0E0790
+			public static int usernameFieldLayout = 2131625872;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int zipcodeEdLayout = 2131625917;
+			// aapt resource value: 0x7F0E07A0
+			public static int viewAnimator = 2131625888;
+			
+			// aapt resource value: 0x7F0E07C8
+			public static int zipcodeEd = 2131625928;
+			
+			// aapt resource value: 0x7F0E07C9
+			public static int zipcodeEdLayout = 2131625929;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400B2
-			public static int fragment_account_creation = 2130968754;
+			// aapt resource value: 0x7F0400B3
+			public static int fragment_account_creation = 2130968755;
 			
-			// aapt resource value: 0x7F0400B5
-			public static int fragment_account_edit = 2130968757;
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_account_edit = 2130968758;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_login = 2130968809;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_login = 2130968810;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_password_recovery = 2130968825;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_password_recovery = 2130968826;
 			
-			// aapt resource value: 0x7F0401A2
-			public static int layout_account_edit_spinner = 2130968994;
+			// aapt resource value: 0x7F0401A7
+			public static int layout_account_edit_spinner = 2130968999;
 			
-			// aapt resource value: 0x7F0401A3
-			public static int layout_account_edit_spinner_item = 2130968995;
+			// aapt resource value: 0x7F0401A8
+			public static int layout_account_edit_spinner_item = 2130969000;
 			
-			// aapt resource value: 0x7F0401A6
-			public static int layout_blocker_view = 2130968998;
+			// aapt resource value: 0x7F0401AB
+			public static int layout_blocker_view = 2130969003;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_guest_form = 2130969059;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_guest_form = 2130969064;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_spinner_item_contry_state_dropdown = 2130969132;
+			// aapt resource value: 0x7F040231
+			public static int layout_spinner_item_contry_state_dropdown = 2130969137;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_spinner_item_contry_state_white = 2130969133;
+			// aapt resource value: 0x7F040232
+			public static int layout_spinner_item_contry_state_white = 2130969138;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -235,386 +235,386 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0153
 			public static int cart_view_animator = 2131624275;
 			
-			// aapt resource value: 0x7F0E015C
-			public static int checkout_button = 2131624284;
+			// aapt resource value: 0x7F0E015E
+			public static int checkout_button = 2131624286;
 			
-			// aapt resource value: 0x7F0E0163
-			public static int chevronImageView = 2131624291;
+			// aapt resource value: 0x7F0E0165
+			public static int chevronImageView = 2131624293;
 			
-			// aapt resource value: 0x7F0E0176
-			public static int close = 2131624310;
+			// aapt resource value: 0x7F0E0178
+			public static int close = 2131624312;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int close_card = 2131624315;
+			// aapt resource value: 0x7F0E017D
+			public static int close_card = 2131624317;
 			
-			// aapt resource value: 0x7F0E0184
-			public static int competeNoteLabel = 2131624324;
+			// aapt resource value: 0x7F0E0186
+			public static int competeNoteLabel = 2131624326;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int confirmationLabel = 2131624339;
+			// aapt resource value: 0x7F0E0195
+			public static int confirmationLabel = 2131624341;
 			
-			// aapt resource value: 0x7F0E01A1
-			public static int container_loading = 2131624353;
+			// aapt resource value: 0x7F0E01A3
+			public static int container_loading = 2131624355;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int container_order_list = 2131624354;
-			
-			// aapt resource value: 0x7F0E01C0
-			public static int courseAddressTextView = 2131624384;
-			
-			// aapt resource value: 0x7F0E01C1
-			public static int courseDeliveryButton = 2131624385;
+			// aapt resource value: 0x7F0E01A4
+			public static int container_order_list = 2131624356;
 			
 			// aapt resource value: 0x7F0E01C2
-			public static int courseDeliveryButton_disabled_whitewash = 2131624386;
+			public static int courseAddressTextView = 2131624386;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int courseNameTextView = 2131624391;
+			// aapt resource value: 0x7F0E01C3
+			public static int courseDeliveryButton = 2131624387;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int courseNoteLabel = 2131624392;
+			// aapt resource value: 0x7F0E01C4
+			public static int courseDeliveryButton_disabled_whitewash = 2131624388;
 			
-			// aapt resource value: 0x7F0E01CF
-			public static int course_address = 2131624399;
+			// aapt resource value: 0x7F0E01C9
+			public static int courseNameTextView = 2131624393;
+			
+			// aapt resource value: 0x7F0E01CA
+			public static int courseNoteLabel = 2131624394;
 			
 			// aapt resource value: 0x7F0E01D1
-			public static int course_container = 2131624401;
+			public static int course_address = 2131624401;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int course_image = 2131624405;
+			// aapt resource value: 0x7F0E01D3
+			public static int course_container = 2131624403;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int course_name = 2131624407;
+			public static int course_image = 2131624407;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int date = 2131624428;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_name = 2131624409;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int deliveryIcon = 2131624449;
-			
-			// aapt resource value: 0x7F0E0202
-			public static int deliveryMessageTextView = 2131624450;
+			// aapt resource value: 0x7F0E01EE
+			public static int date = 2131624430;
 			
 			// aapt resource value: 0x7F0E0203
-			public static int deliveryMethodTextView = 2131624451;
+			public static int deliveryIcon = 2131624451;
 			
 			// aapt resource value: 0x7F0E0204
-			public static int deliveryOptionInfoButton = 2131624452;
+			public static int deliveryMessageTextView = 2131624452;
 			
 			// aapt resource value: 0x7F0E0205
-			public static int deliveryOptionsHeaderTV = 2131624453;
+			public static int deliveryMethodTextView = 2131624453;
 			
 			// aapt resource value: 0x7F0E0206
-			public static int delivery_option_info_body = 2131624454;
+			public static int deliveryOptionInfoButton = 2131624454;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int delivery_option_info_title = 2131624455;
+			public static int deliveryOptionsHeaderTV = 2131624455;
 			
 			// aapt resource value: 0x7F0E0208
-			public static int description = 2131624456;
+			public static int delivery_option_info_body = 2131624456;
 			
-			// aapt resource value: 0x7F0E0240
-			public static int eight_golfers_option = 2131624512;
+			// aapt resource value: 0x7F0E0209
+			public static int delivery_option_info_title = 2131624457;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int exploreMenuButton = 2131624579;
+			// aapt resource value: 0x7F0E020A
+			public static int description = 2131624458;
 			
-			// aapt resource value: 0x7F0E028C
-			public static int facilityImageView = 2131624588;
+			// aapt resource value: 0x7F0E0242
+			public static int eight_golfers_option = 2131624514;
 			
-			// aapt resource value: 0x7F0E0292
-			public static int facilityLabel = 2131624594;
+			// aapt resource value: 0x7F0E0285
+			public static int exploreMenuButton = 2131624581;
+			
+			// aapt resource value: 0x7F0E028E
+			public static int facilityImageView = 2131624590;
 			
 			// aapt resource value: 0x7F0E0294
-			public static int facilityNameTextView = 2131624596;
+			public static int facilityLabel = 2131624596;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int five_golfer_option = 2131624646;
+			// aapt resource value: 0x7F0E0296
+			public static int facilityNameTextView = 2131624598;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int four_golfers_option = 2131624661;
+			// aapt resource value: 0x7F0E02C8
+			public static int five_golfer_option = 2131624648;
 			
-			// aapt resource value: 0x7F0E02E3
-			public static int fragment_ad_view = 2131624675;
+			// aapt resource value: 0x7F0E02D7
+			public static int four_golfers_option = 2131624663;
 			
-			// aapt resource value: 0x7F0E0329
-			public static int golfer_count_selection_action = 2131624745;
-			
-			// aapt resource value: 0x7F0E032A
-			public static int golfer_count_selection_four = 2131624746;
+			// aapt resource value: 0x7F0E02E5
+			public static int fragment_ad_view = 2131624677;
 			
 			// aapt resource value: 0x7F0E032B
-			public static int golfer_count_selection_group = 2131624747;
+			public static int golfer_count_selection_action = 2131624747;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int golfer_count_selection_one = 2131624748;
+			public static int golfer_count_selection_four = 2131624748;
 			
 			// aapt resource value: 0x7F0E032D
-			public static int golfer_count_selection_three = 2131624749;
+			public static int golfer_count_selection_group = 2131624749;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int golfer_count_selection_title = 2131624750;
+			public static int golfer_count_selection_one = 2131624750;
 			
 			// aapt resource value: 0x7F0E032F
-			public static int golfer_count_selection_two = 2131624751;
+			public static int golfer_count_selection_three = 2131624751;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int golfersLabel = 2131624755;
+			// aapt resource value: 0x7F0E0330
+			public static int golfer_count_selection_title = 2131624752;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int group_image = 2131624773;
+			// aapt resource value: 0x7F0E0331
+			public static int golfer_count_selection_two = 2131624753;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int image = 2131624872;
+			// aapt resource value: 0x7F0E0335
+			public static int golfersLabel = 2131624757;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int imageBackground = 2131624873;
+			// aapt resource value: 0x7F0E0347
+			public static int group_image = 2131624775;
+			
+			// aapt resource value: 0x7F0E03AA
+			public static int image = 2131624874;
 			
 			// aapt resource value: 0x7F0E03AB
-			public static int imageIcon = 2131624875;
+			public static int imageBackground = 2131624875;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int imageView = 2131624877;
-			
-			// aapt resource value: 0x7F0E03AE
-			public static int imageView2 = 2131624878;
+			public static int imageIcon = 2131624877;
 			
 			// aapt resource value: 0x7F0E03AF
-			public static int imageView4 = 2131624879;
+			public static int imageView = 2131624879;
 			
 			// aapt resource value: 0x7F0E03B0
-			public static int imageViewContainer = 2131624880;
+			public static int imageView2 = 2131624880;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int image_card = 2131624887;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView4 = 2131624881;
 			
-			// aapt resource value: 0x7F0E03DF
-			public static int inner_container = 2131624927;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageViewContainer = 2131624882;
 			
-			// aapt resource value: 0x7F0E03F4
-			public static int invoiceItemLayout = 2131624948;
+			// aapt resource value: 0x7F0E03B9
+			public static int image_card = 2131624889;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int landing_page_view_animator = 2131625010;
+			// aapt resource value: 0x7F0E03E1
+			public static int inner_container = 2131624929;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int loadingContainer = 2131625042;
+			// aapt resource value: 0x7F0E03F6
+			public static int invoiceItemLayout = 2131624950;
 			
-			// aapt resource value: 0x7F0E046F
-			public static int mainNoteLabel = 2131625071;
+			// aapt resource value: 0x7F0E0434
+			public static int landing_page_view_animator = 2131625012;
 			
-			// aapt resource value: 0x7F0E048F
-			public static int message = 2131625103;
+			// aapt resource value: 0x7F0E0454
+			public static int loadingContainer = 2131625044;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int message_container = 2131625108;
+			// aapt resource value: 0x7F0E0471
+			public static int mainNoteLabel = 2131625073;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int modify_img = 2131625128;
+			// aapt resource value: 0x7F0E0491
+			public static int message = 2131625105;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int modify_text = 2131625129;
+			// aapt resource value: 0x7F0E0496
+			public static int message_container = 2131625110;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int name = 2131625136;
+			// aapt resource value: 0x7F0E04AA
+			public static int modify_img = 2131625130;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int nearby_card_image = 2131625149;
+			// aapt resource value: 0x7F0E04AB
+			public static int modify_text = 2131625131;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int nearby_card_image_shadow = 2131625150;
+			// aapt resource value: 0x7F0E04B2
+			public static int name = 2131625138;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int number = 2131625167;
+			// aapt resource value: 0x7F0E04BF
+			public static int nearby_card_image = 2131625151;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int number_card = 2131625168;
+			// aapt resource value: 0x7F0E04C0
+			public static int nearby_card_image_shadow = 2131625152;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int one_golfer_option = 2131625174;
+			// aapt resource value: 0x7F0E04D1
+			public static int number = 2131625169;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int order = 2131625184;
+			// aapt resource value: 0x7F0E04D2
+			public static int number_card = 2131625170;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int order_delivered = 2131625185;
+			// aapt resource value: 0x7F0E04D8
+			public static int one_golfer_option = 2131625176;
 			
 			// aapt resource value: 0x7F0E04E2
-			public static int order_header_icon = 2131625186;
+			public static int order = 2131625186;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int order_header_text = 2131625187;
+			public static int order_delivered = 2131625187;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int order_header_text_status = 2131625188;
+			public static int order_header_icon = 2131625188;
+			
+			// aapt resource value: 0x7F0E04E5
+			public static int order_header_text = 2131625189;
 			
 			// aapt resource value: 0x7F0E04E6
-			public static int order_number = 2131625190;
-			
-			// aapt resource value: 0x7F0E04E7
-			public static int orders_caption_status_layout = 2131625191;
+			public static int order_header_text_status = 2131625190;
 			
 			// aapt resource value: 0x7F0E04E8
-			public static int orerPlacedTextView = 2131625192;
+			public static int order_number = 2131625192;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int overlay_imageView = 2131625199;
+			// aapt resource value: 0x7F0E04E9
+			public static int orders_caption_status_layout = 2131625193;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int parent_container = 2131625208;
+			// aapt resource value: 0x7F0E04EA
+			public static int orerPlacedTextView = 2131625194;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int parent_selected = 2131625209;
+			// aapt resource value: 0x7F0E04F1
+			public static int overlay_imageView = 2131625201;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int payCheckinHeaderLayout = 2131625221;
+			// aapt resource value: 0x7F0E04FA
+			public static int parent_container = 2131625210;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int paymentInfoLabel = 2131625229;
+			// aapt resource value: 0x7F0E04FB
+			public static int parent_selected = 2131625211;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int phone_number = 2131625267;
+			// aapt resource value: 0x7F0E0507
+			public static int payCheckinHeaderLayout = 2131625223;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int pickUpButn = 2131625274;
+			// aapt resource value: 0x7F0E050F
+			public static int paymentInfoLabel = 2131625231;
 			
 			// aapt resource value: 0x7F0E053B
-			public static int pickUpButn_disabled_whitewash = 2131625275;
+			public static int phone_number = 2131625275;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int price = 2131625323;
+			// aapt resource value: 0x7F0E0542
+			public static int pickUpButn = 2131625282;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int purchaseBtn = 2131625386;
+			// aapt resource value: 0x7F0E0543
+			public static int pickUpButn_disabled_whitewash = 2131625283;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int purchateTotalLabel = 2131625391;
+			// aapt resource value: 0x7F0E0573
+			public static int price = 2131625331;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int quantity = 2131625394;
+			public static int purchaseBtn = 2131625394;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int recyclerView = 2131625434;
+			// aapt resource value: 0x7F0E05B7
+			public static int purchateTotalLabel = 2131625399;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int recyclerview = 2131625440;
-			
-			// aapt resource value: 0x7F0E05E1
-			public static int recyclerviewGroup = 2131625441;
+			// aapt resource value: 0x7F0E05BA
+			public static int quantity = 2131625402;
 			
 			// aapt resource value: 0x7F0E05E2
-			public static int recyclerview_course = 2131625442;
+			public static int recyclerView = 2131625442;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int recyclerview_payment = 2131625443;
+			// aapt resource value: 0x7F0E05E9
+			public static int recyclerview = 2131625449;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int recyclerview_product = 2131625444;
+			// aapt resource value: 0x7F0E05EA
+			public static int recyclerviewGroup = 2131625450;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int recyclerview_total = 2131625445;
+			// aapt resource value: 0x7F0E05EB
+			public static int recyclerview_course = 2131625451;
+			
+			// aapt resource value: 0x7F0E05EC
+			public static int recyclerview_payment = 2131625452;
+			
+			// aapt resource value: 0x7F0E05ED
+			public static int recyclerview_product = 2131625453;
 			
 			// aapt resource value: 0x7F0E05EE
-			public static int remove = 2131625454;
+			public static int recyclerview_total = 2131625454;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int reservationDetailsLabel = 2131625459;
+			// aapt resource value: 0x7F0E05F7
+			public static int remove = 2131625463;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int rightTitleTextView = 2131625495;
+			// aapt resource value: 0x7F0E05FC
+			public static int reservationDetailsLabel = 2131625468;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int scrollView = 2131625533;
+			// aapt resource value: 0x7F0E0620
+			public static int rightTitleTextView = 2131625504;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int server_name = 2131625567;
+			// aapt resource value: 0x7F0E0646
+			public static int scrollView = 2131625542;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int seven_golfers_option = 2131625569;
+			// aapt resource value: 0x7F0E0669
+			public static int server_name = 2131625577;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int six_golfers_option = 2131625573;
-			
-			// aapt resource value: 0x7F0E066D
-			public static int smMenuViewRight = 2131625581;
-			
-			// aapt resource value: 0x7F0E066E
-			public static int smartPlayCheckInMessage = 2131625582;
+			// aapt resource value: 0x7F0E066B
+			public static int seven_golfers_option = 2131625579;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int smartplayMenu = 2131625584;
+			public static int six_golfers_option = 2131625584;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int sml = 2131625585;
+			// aapt resource value: 0x7F0E0678
+			public static int smMenuViewRight = 2131625592;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int startOrderButton = 2131625609;
+			// aapt resource value: 0x7F0E0679
+			public static int smartPlayCheckInMessage = 2131625593;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int status = 2131625623;
+			// aapt resource value: 0x7F0E067B
+			public static int smartplayMenu = 2131625595;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int subTitleRightTextView = 2131625628;
+			// aapt resource value: 0x7F0E067C
+			public static int sml = 2131625596;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int subtitleTextView = 2131625638;
+			// aapt resource value: 0x7F0E0694
+			public static int startOrderButton = 2131625620;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int swipeToRefresh = 2131625651;
+			// aapt resource value: 0x7F0E06A2
+			public static int status = 2131625634;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int teeTimeRating = 2131625678;
+			// aapt resource value: 0x7F0E06A7
+			public static int subTitleRightTextView = 2131625639;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int textView2 = 2131625692;
+			// aapt resource value: 0x7F0E06B1
+			public static int subtitleTextView = 2131625649;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int textView3 = 2131625693;
+			// aapt resource value: 0x7F0E06BE
+			public static int swipeToRefresh = 2131625662;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int three_golfers_option = 2131625706;
+			// aapt resource value: 0x7F0E06D9
+			public static int teeTimeRating = 2131625689;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int time = 2131625709;
+			// aapt resource value: 0x7F0E06E7
+			public static int textView2 = 2131625703;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int time_header_text = 2131625713;
+			// aapt resource value: 0x7F0E06E8
+			public static int textView3 = 2131625704;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int title = 2131625716;
+			// aapt resource value: 0x7F0E06F5
+			public static int three_golfers_option = 2131625717;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int titleTextView = 2131625721;
+			// aapt resource value: 0x7F0E06F8
+			public static int time = 2131625720;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int toolbar = 2131625737;
+			// aapt resource value: 0x7F0E06FC
+			public static int time_header_text = 2131625724;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int topFringeImage = 2131625743;
+			// aapt resource value: 0x7F0E06FF
+			public static int title = 2131625727;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int totalLabel = 2131625747;
+			// aapt resource value: 0x7F0E0704
+			public static int titleTextView = 2131625732;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int total_info_title = 2131625751;
+			// aapt resource value: 0x7F0E0715
+			public static int toolbar = 2131625749;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int total_info_value = 2131625752;
+			// aapt resource value: 0x7F0E071B
+			public static int topFringeImage = 2131625755;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int two_golfers_option = 2131625821;
+			// aapt resource value: 0x7F0E071F
+			public static int totalLabel = 2131625759;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int txtProdName = 2131625822;
+			// aapt resource value: 0x7F0E0723
+			public static int total_info_title = 2131625763;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int vaultIcon = 2131625868;
+			// aapt resource value: 0x7F0E0724
+			public static int total_info_value = 2131625764;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int vertical_line = 2131625872;
+			// aapt resource value: 0x7F0E0769
+			public static int two_golfers_option = 2131625833;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int whatsNextLabel = 2131625906;
+			// aapt resource value: 0x7F0E076A
+			public static int txtProdName = 2131625834;
+			
+			// aapt resource value: 0x7F0E0798
+			public static int vaultIcon = 2131625880;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int vertical_line = 2131625884;
+			
+			// aapt resource value: 0x7F0E07BE
+			public static int whatsNextLabel = 2131625918;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_golfer_count_selection = 2130968794;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_golfer_count_selection = 2130968795;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_landing_page = 2130968805;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_landing_page = 2130968806;
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_order_detail = 2130968824;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_order_detail = 2130968825;
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_pay_checkIn = 2130968826;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_pay_checkIn = 2130968827;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_product_list = 2130968831;
-			
-			// aapt resource value: 0x7F040120
-			public static int fragment_smart_play_check_in = 2130968864;
-			
-			// aapt resource value: 0x7F040121
-			public static int fragment_smart_play_checkout = 2130968865;
+			// aapt resource value: 0x7F040100
+			public static int fragment_product_list = 2130968832;
 			
 			// aapt resource value: 0x7F040122
-			public static int fragment_smart_play_order_history = 2130968866;
+			public static int fragment_smart_play_check_in = 2130968866;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968974;
+			// aapt resource value: 0x7F040123
+			public static int fragment_smart_play_checkout = 2130968867;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_checkIn_notes = 2130968999;
+			// aapt resource value: 0x7F040124
+			public static int fragment_smart_play_order_history = 2130968868;
 			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_checkIn_thank_you = 2130969000;
+			// aapt resource value: 0x7F040193
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968979;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_checkout_product_item = 2130969001;
+			// aapt resource value: 0x7F0401AC
+			public static int layout_checkIn_notes = 2130969004;
 			
-			// aapt resource value: 0x7F0401B1
-			public static int layout_delivery_option_info = 2130969009;
+			// aapt resource value: 0x7F0401AD
+			public static int layout_checkIn_thank_you = 2130969005;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_group_item = 2130969058;
+			// aapt resource value: 0x7F0401AE
+			public static int layout_checkout_product_item = 2130969006;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_landing_not_at_this_course_item = 2130969072;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_delivery_option_info = 2130969014;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_landing_page_check_in_item = 2130969073;
-			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_landing_page_collapsed_item = 2130969074;
-			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_landing_page_course_item = 2130969075;
-			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_landing_page_expanded_item = 2130969076;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_group_item = 2130969063;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_landing_page_header_item = 2130969077;
+			public static int layout_landing_not_at_this_course_item = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_landing_page_not_found_facility = 2130969078;
+			public static int layout_landing_page_check_in_item = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_landing_page_order_item = 2130969079;
+			public static int layout_landing_page_collapsed_item = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_landing_page_permission_item = 2130969080;
+			public static int layout_landing_page_course_item = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_landing_page_reservation_info_item = 2130969081;
+			public static int layout_landing_page_expanded_item = 2130969081;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_order_detail_product_item = 2130969090;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_landing_page_header_item = 2130969082;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_pay_checkIn_facility_item = 2130969091;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_landing_page_not_found_facility = 2130969083;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_pay_checkIn_header_item = 2130969092;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_landing_page_order_item = 2130969084;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_pay_checkIn_invoice_item = 2130969093;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_landing_page_permission_item = 2130969085;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_pay_checkIn_option_item = 2130969094;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_landing_page_reservation_info_item = 2130969086;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_pay_checkIn_reservation_item = 2130969095;
+			public static int layout_order_detail_product_item = 2130969095;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_product_group_item = 2130969105;
+			// aapt resource value: 0x7F040208
+			public static int layout_pay_checkIn_facility_item = 2130969096;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_product_item = 2130969106;
+			// aapt resource value: 0x7F040209
+			public static int layout_pay_checkIn_header_item = 2130969097;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_smart_play_menu_item = 2130969124;
+			// aapt resource value: 0x7F04020A
+			public static int layout_pay_checkIn_invoice_item = 2130969098;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_smart_play_order_cell_item = 2130969125;
+			// aapt resource value: 0x7F04020B
+			public static int layout_pay_checkIn_option_item = 2130969099;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_smart_play_order_header_item = 2130969126;
+			// aapt resource value: 0x7F04020C
+			public static int layout_pay_checkIn_reservation_item = 2130969100;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_smart_play_order_message_item = 2130969127;
+			// aapt resource value: 0x7F040216
+			public static int layout_product_group_item = 2130969110;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_smart_play_payment_base_item = 2130969128;
+			// aapt resource value: 0x7F040217
+			public static int layout_product_item = 2130969111;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_smart_play_payment_credit_card_item = 2130969129;
+			public static int layout_smart_play_menu_item = 2130969129;
 			
-			// aapt resource value: 0x7F040234
-			public static int layout_total_info_item = 2130969140;
+			// aapt resource value: 0x7F04022A
+			public static int layout_smart_play_order_cell_item = 2130969130;
 			
-			// aapt resource value: 0x7F04025D
-			public static int smart_menu_group = 2130969181;
+			// aapt resource value: 0x7F04022B
+			public static int layout_smart_play_order_header_item = 2130969131;
+			
+			// aapt resource value: 0x7F04022C
+			public static int layout_smart_play_order_message_item = 2130969132;
+			
+			// aapt resource value: 0x7F04022D
+			public static int layout_smart_play_payment_base_item = 2130969133;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_smart_play_payment_credit_card_item = 2130969134;
+			
+			// aapt resource value: 0x7F040239
+			public static int layout_total_info_item = 2130969145;
+			
+			// aapt resource value: 0x7F040262
+			public static int smart_menu_group = 2130969186;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

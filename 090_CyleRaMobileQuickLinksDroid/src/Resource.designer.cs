@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FE
 			public static int backgroundImageView = 2131624190;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int container = 2131624347;
+			// aapt resource value: 0x7F0E019D
+			public static int container = 2131624349;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int imageView = 2131624877;
+			// aapt resource value: 0x7F0E03AF
+			public static int imageView = 2131624879;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int overlayView = 2131625198;
+			// aapt resource value: 0x7F0E04F0
+			public static int overlayView = 2131625200;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int quickLinksGridView = 2131625395;
+			// aapt resource value: 0x7F0E05BB
+			public static int quickLinksGridView = 2131625403;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int subtitleTextView = 2131625638;
+			// aapt resource value: 0x7F0E06B1
+			public static int subtitleTextView = 2131625649;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int titleTextView = 2131625721;
+			// aapt resource value: 0x7F0E0704
+			public static int titleTextView = 2131625732;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_quick_links = 2130968837;
+			// aapt resource value: 0x7F040106
+			public static int fragment_quick_links = 2130968838;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_quick_link_header = 2130968949;
+			// aapt resource value: 0x7F040178
+			public static int item_quick_link_header = 2130968952;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_quick_link_item = 2130968950;
+			// aapt resource value: 0x7F040179
+			public static int item_quick_link_item = 2130968953;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_sponsor_item = 2130968966;
+			// aapt resource value: 0x7F04018B
+			public static int item_sponsor_item = 2130968971;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
