@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E024E
-			public static int errorContainerView = 2131624526;
+			// aapt resource value: 0x7F0E025F
+			public static int errorContainerView = 2131624543;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int errorImage = 2131624527;
+			// aapt resource value: 0x7F0E0260
+			public static int errorImage = 2131624544;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int fadeInView = 2131624586;
+			// aapt resource value: 0x7F0E029B
+			public static int fadeInView = 2131624603;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int progressBar = 2131625345;
+			// aapt resource value: 0x7F0E0598
+			public static int progressBar = 2131625368;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int retryBtn = 2131625455;
+			// aapt resource value: 0x7F0E0607
+			public static int retryBtn = 2131625479;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int subtitleLbl = 2131625621;
+			// aapt resource value: 0x7F0E06B3
+			public static int subtitleLbl = 2131625651;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int swipeRefreshLayout = 2131625635;
+			// aapt resource value: 0x7F0E06C1
+			public static int swipeRefreshLayout = 2131625665;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int titleLbl = 2131625703;
+			// aapt resource value: 0x7F0E0705
+			public static int titleLbl = 2131625733;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int webView = 2131625885;
+			// aapt resource value: 0x7F0E07BC
+			public static int webView = 2131625916;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int webview_custom_toolbar = 2131625887;
+			// aapt resource value: 0x7F0E07BE
+			public static int webview_custom_toolbar = 2131625918;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int webview_custom_toolbar_title = 2131625888;
+			// aapt resource value: 0x7F0E07BF
+			public static int webview_custom_toolbar_title = 2131625919;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_quick_links_web = 2130968831;
+			// aapt resource value: 0x7F040107
+			public static int fragment_quick_links_web = 2130968839;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -166,500 +166,500 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00FA
 			public static int backBtn = 2131624186;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int background = 2131624189;
+			// aapt resource value: 0x7F0E00FC
+			public static int background = 2131624188;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int background_layout = 2131624194;
+			// aapt resource value: 0x7F0E0101
+			public static int background_layout = 2131624193;
+			
+			// aapt resource value: 0x7F0E0108
+			public static int bestTxt = 2131624200;
 			
 			// aapt resource value: 0x7F0E0109
-			public static int bestTxt = 2131624201;
+			public static int birdieTxt = 2131624201;
 			
 			// aapt resource value: 0x7F0E010A
-			public static int birdieTxt = 2131624202;
+			public static int blocker = 2131624202;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int blocker = 2131624203;
+			// aapt resource value: 0x7F0E010E
+			public static int bogeyTxt = 2131624206;
 			
-			// aapt resource value: 0x7F0E010F
-			public static int bogeyTxt = 2131624207;
+			// aapt resource value: 0x7F0E0116
+			public static int bottom_sheet = 2131624214;
 			
 			// aapt resource value: 0x7F0E0117
-			public static int bottom_sheet = 2131624215;
+			public static int bottom_space = 2131624215;
 			
 			// aapt resource value: 0x7F0E0118
-			public static int bottom_space = 2131624216;
+			public static int bottom_view = 2131624216;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int bottom_view = 2131624217;
+			public static int btExpandedWithService = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithService = 2131624218;
+			public static int btExpandedWithoutService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btExpandedWithoutService = 2131624219;
+			public static int btInCourseOrders = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrders = 2131624220;
+			public static int btInCourseOrdersImage = 2131624220;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btInCourseOrdersImage = 2131624221;
+			// aapt resource value: 0x7F0E0133
+			public static int bunkeerNp = 2131624243;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int bunkeerNp = 2131624244;
+			// aapt resource value: 0x7F0E013E
+			public static int cancelBtn = 2131624254;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int cancelBtn = 2131624255;
+			// aapt resource value: 0x7F0E015B
+			public static int check_image = 2131624283;
 			
-			// aapt resource value: 0x7F0E015A
-			public static int check_image = 2131624282;
+			// aapt resource value: 0x7F0E0177
+			public static int clickableView = 2131624311;
 			
-			// aapt resource value: 0x7F0E0176
-			public static int clickableView = 2131624310;
-			
-			// aapt resource value: 0x7F0E01A2
-			public static int content_inner_frame = 2131624354;
-			
-			// aapt resource value: 0x7F0E01A4
-			public static int content_map_frame = 2131624356;
+			// aapt resource value: 0x7F0E01AB
+			public static int content_inner_frame = 2131624363;
 			
 			// aapt resource value: 0x7F0E01AD
-			public static int continue_action = 2131624365;
+			public static int content_map_frame = 2131624365;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int courseAddress = 2131624376;
+			// aapt resource value: 0x7F0E01B6
+			public static int continue_action = 2131624374;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int courseName = 2131624382;
+			// aapt resource value: 0x7F0E01C1
+			public static int courseAddress = 2131624385;
 			
-			// aapt resource value: 0x7F0E01ED
-			public static int date_view = 2131624429;
+			// aapt resource value: 0x7F0E01C7
+			public static int courseName = 2131624391;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int day_name_view = 2131624431;
+			// aapt resource value: 0x7F0E01F8
+			public static int date_view = 2131624440;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int day_number_view = 2131624432;
+			// aapt resource value: 0x7F0E01FA
+			public static int day_name_view = 2131624442;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int decrease_value = 2131624436;
+			// aapt resource value: 0x7F0E01FB
+			public static int day_number_view = 2131624443;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int decrease_value_image = 2131624437;
+			// aapt resource value: 0x7F0E01FF
+			public static int decrease_value = 2131624447;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int doneBtn = 2131624479;
+			// aapt resource value: 0x7F0E0200
+			public static int decrease_value_image = 2131624448;
 			
-			// aapt resource value: 0x7F0E0222
-			public static int doubleTxt = 2131624482;
+			// aapt resource value: 0x7F0E022E
+			public static int doneBtn = 2131624494;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int eagleTxt = 2131624491;
+			// aapt resource value: 0x7F0E0231
+			public static int doubleTxt = 2131624497;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int email_input = 2131624511;
+			// aapt resource value: 0x7F0E023A
+			public static int eagleTxt = 2131624506;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int endRoundBtn = 2131624513;
+			// aapt resource value: 0x7F0E0250
+			public static int email_input = 2131624528;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int end_action = 2131624514;
+			// aapt resource value: 0x7F0E0252
+			public static int endRoundBtn = 2131624530;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int end_image = 2131624515;
+			// aapt resource value: 0x7F0E0253
+			public static int end_action = 2131624531;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int end_image_frame = 2131624516;
+			// aapt resource value: 0x7F0E0254
+			public static int end_image = 2131624532;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int end_switch = 2131624517;
+			// aapt resource value: 0x7F0E0255
+			public static int end_image_frame = 2131624533;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int end_view = 2131624519;
+			// aapt resource value: 0x7F0E0256
+			public static int end_switch = 2131624534;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int errorLabel = 2131624529;
+			// aapt resource value: 0x7F0E0258
+			public static int end_view = 2131624536;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int evreVex_sponsor_img = 2131624544;
+			// aapt resource value: 0x7F0E0262
+			public static int errorLabel = 2131624546;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int fab_gps_distances = 2131624567;
+			// aapt resource value: 0x7F0E0271
+			public static int evreVex_sponsor_img = 2131624561;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int fab_gps_map = 2131624568;
+			// aapt resource value: 0x7F0E0288
+			public static int fab_gps_distances = 2131624584;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int fab_gps_scoring = 2131624569;
+			// aapt resource value: 0x7F0E0289
+			public static int fab_gps_map = 2131624585;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int fab_scorecard = 2131624571;
+			// aapt resource value: 0x7F0E028A
+			public static int fab_gps_scoring = 2131624586;
 			
 			// aapt resource value: 0x7F0E028C
-			public static int fairwayGreenTitleLabel = 2131624588;
+			public static int fab_scorecard = 2131624588;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int fairwayNp = 2131624589;
+			// aapt resource value: 0x7F0E029D
+			public static int fairwayGreenTitleLabel = 2131624605;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int favorite = 2131624592;
+			// aapt resource value: 0x7F0E029E
+			public static int fairwayNp = 2131624606;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int fragment_container = 2131624662;
+			// aapt resource value: 0x7F0E02A1
+			public static int favorite = 2131624609;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int gender_control = 2131624693;
+			// aapt resource value: 0x7F0E02E7
+			public static int fragment_container = 2131624679;
 			
-			// aapt resource value: 0x7F0E02F6
-			public static int gender_header = 2131624694;
+			// aapt resource value: 0x7F0E0306
+			public static int gender_control = 2131624710;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int golfer_image = 2131624738;
+			// aapt resource value: 0x7F0E0307
+			public static int gender_header = 2131624711;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int gridLayout = 2131624751;
+			// aapt resource value: 0x7F0E0333
+			public static int golfer_image = 2131624755;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int handicap_header = 2131624789;
+			// aapt resource value: 0x7F0E0340
+			public static int gridLayout = 2131624768;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int handicap_info = 2131624790;
+			// aapt resource value: 0x7F0E0366
+			public static int handicap_header = 2131624806;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int handicap_info_image = 2131624791;
+			// aapt resource value: 0x7F0E0367
+			public static int handicap_info = 2131624807;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicap_message = 2131624794;
-			
-			// aapt resource value: 0x7F0E035B
-			public static int handicap_title = 2131624795;
-			
-			// aapt resource value: 0x7F0E035C
-			public static int handicap_value = 2131624796;
-			
-			// aapt resource value: 0x7F0E035E
-			public static int handicap_view = 2131624798;
-			
-			// aapt resource value: 0x7F0E035F
-			public static int hcpLabel = 2131624799;
-			
-			// aapt resource value: 0x7F0E0360
-			public static int hcpNumber = 2131624800;
-			
-			// aapt resource value: 0x7F0E0362
-			public static int header = 2131624802;
-			
-			// aapt resource value: 0x7F0E036A
-			public static int hole1 = 2131624810;
+			// aapt resource value: 0x7F0E0368
+			public static int handicap_info_image = 2131624808;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hole10 = 2131624811;
+			public static int handicap_message = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole11 = 2131624812;
+			public static int handicap_title = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole12 = 2131624813;
-			
-			// aapt resource value: 0x7F0E036E
-			public static int hole13 = 2131624814;
+			public static int handicap_value = 2131624813;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int hole14 = 2131624815;
+			public static int handicap_view = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole15 = 2131624816;
+			public static int hcpLabel = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hole16 = 2131624817;
-			
-			// aapt resource value: 0x7F0E0372
-			public static int hole17 = 2131624818;
+			public static int hcpNumber = 2131624817;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int hole18 = 2131624819;
-			
-			// aapt resource value: 0x7F0E0374
-			public static int hole2 = 2131624820;
-			
-			// aapt resource value: 0x7F0E0375
-			public static int hole3 = 2131624821;
-			
-			// aapt resource value: 0x7F0E0376
-			public static int hole4 = 2131624822;
-			
-			// aapt resource value: 0x7F0E0377
-			public static int hole5 = 2131624823;
-			
-			// aapt resource value: 0x7F0E0378
-			public static int hole6 = 2131624824;
-			
-			// aapt resource value: 0x7F0E0379
-			public static int hole7 = 2131624825;
-			
-			// aapt resource value: 0x7F0E037A
-			public static int hole8 = 2131624826;
+			public static int header = 2131624819;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int hole9 = 2131624827;
+			public static int hole1 = 2131624827;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int holeNumber = 2131624828;
+			public static int hole10 = 2131624828;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int holeNumberSubText = 2131624829;
+			public static int hole11 = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int hole_attribute_container = 2131624830;
+			public static int hole12 = 2131624830;
+			
+			// aapt resource value: 0x7F0E037F
+			public static int hole13 = 2131624831;
+			
+			// aapt resource value: 0x7F0E0380
+			public static int hole14 = 2131624832;
+			
+			// aapt resource value: 0x7F0E0381
+			public static int hole15 = 2131624833;
+			
+			// aapt resource value: 0x7F0E0382
+			public static int hole16 = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int hole_selector = 2131624835;
+			public static int hole17 = 2131624835;
+			
+			// aapt resource value: 0x7F0E0384
+			public static int hole18 = 2131624836;
+			
+			// aapt resource value: 0x7F0E0385
+			public static int hole2 = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int holes18 = 2131624838;
+			public static int hole3 = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int holes9 = 2131624839;
+			public static int hole4 = 2131624839;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E0388
+			public static int hole5 = 2131624840;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E0389
+			public static int hole6 = 2131624841;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int increase_value = 2131624893;
+			// aapt resource value: 0x7F0E038A
+			public static int hole7 = 2131624842;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int increase_value_image = 2131624894;
+			// aapt resource value: 0x7F0E038B
+			public static int hole8 = 2131624843;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int information_container = 2131624905;
+			// aapt resource value: 0x7F0E038C
+			public static int hole9 = 2131624844;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int information_header = 2131624906;
+			// aapt resource value: 0x7F0E038D
+			public static int holeNumber = 2131624845;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int information_name = 2131624907;
+			// aapt resource value: 0x7F0E038E
+			public static int holeNumberSubText = 2131624846;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int input = 2131624914;
+			// aapt resource value: 0x7F0E038F
+			public static int hole_attribute_container = 2131624847;
 			
-			// aapt resource value: 0x7F0E03D5
-			public static int invisibleLayer = 2131624917;
+			// aapt resource value: 0x7F0E0394
+			public static int hole_selector = 2131624852;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int label = 2131624970;
+			// aapt resource value: 0x7F0E0397
+			public static int holes18 = 2131624855;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int labelDown = 2131624977;
+			// aapt resource value: 0x7F0E0398
+			public static int holes9 = 2131624856;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int labelUp = 2131624981;
+			// aapt resource value: 0x7F0E03AB
+			public static int image = 2131624875;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int linearLayout_tm = 2131625015;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int list = 2131625020;
+			// aapt resource value: 0x7F0E03CE
+			public static int increase_value = 2131624910;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int loading_indicator = 2131625031;
+			// aapt resource value: 0x7F0E03CF
+			public static int increase_value_image = 2131624911;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E03DA
+			public static int information_container = 2131624922;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int main_view = 2131625062;
+			// aapt resource value: 0x7F0E03DB
+			public static int information_header = 2131624923;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int map_view = 2131625066;
+			// aapt resource value: 0x7F0E03DC
+			public static int information_name = 2131624924;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E03E3
+			public static int input = 2131624931;
 			
-			// aapt resource value: 0x7F0E0489
-			public static int middle_action = 2131625097;
+			// aapt resource value: 0x7F0E03E6
+			public static int invisibleLayer = 2131624934;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int month_name_view = 2131625118;
+			// aapt resource value: 0x7F0E041B
+			public static int label = 2131624987;
 			
-			// aapt resource value: 0x7F0E04A8
-			public static int name_input = 2131625128;
+			// aapt resource value: 0x7F0E0422
+			public static int labelDown = 2131624994;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int name_view = 2131625130;
+			// aapt resource value: 0x7F0E0426
+			public static int labelUp = 2131624998;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int nearby_card_image = 2131625135;
+			// aapt resource value: 0x7F0E0448
+			public static int linearLayout_tm = 2131625032;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int nearby_card_image_shadow = 2131625136;
+			// aapt resource value: 0x7F0E044D
+			public static int list = 2131625037;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int nextBtn = 2131625146;
+			// aapt resource value: 0x7F0E0458
+			public static int loading_indicator = 2131625048;
+			
+			// aapt resource value: 0x7F0E0473
+			public static int main_action = 2131625075;
+			
+			// aapt resource value: 0x7F0E0477
+			public static int main_view = 2131625079;
+			
+			// aapt resource value: 0x7F0E047B
+			public static int map_view = 2131625083;
+			
+			// aapt resource value: 0x7F0E0492
+			public static int message = 2131625106;
+			
+			// aapt resource value: 0x7F0E0499
+			public static int middle_action = 2131625113;
+			
+			// aapt resource value: 0x7F0E04AE
+			public static int month_name_view = 2131625134;
+			
+			// aapt resource value: 0x7F0E04B9
+			public static int name_input = 2131625145;
 			
 			// aapt resource value: 0x7F0E04BB
-			public static int next_image = 2131625147;
+			public static int name_view = 2131625147;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int order_header_icon = 2131625172;
+			// aapt resource value: 0x7F0E04C0
+			public static int nearby_card_image = 2131625152;
 			
-			// aapt resource value: 0x7F0E04D5
-			public static int order_header_text = 2131625173;
+			// aapt resource value: 0x7F0E04C1
+			public static int nearby_card_image_shadow = 2131625153;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int order_header_text_status = 2131625174;
+			// aapt resource value: 0x7F0E04CB
+			public static int nextBtn = 2131625163;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int orders_caption_status_layout = 2131625177;
+			// aapt resource value: 0x7F0E04CC
+			public static int next_image = 2131625164;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int oval_id = 2131625181;
-			
-			// aapt resource value: 0x7F0E04DF
-			public static int overflow_action = 2131625183;
+			// aapt resource value: 0x7F0E04E5
+			public static int order_header_icon = 2131625189;
 			
 			// aapt resource value: 0x7F0E04E6
-			public static int parLabel = 2131625190;
+			public static int order_header_text = 2131625190;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int parNumber = 2131625191;
+			public static int order_header_text_status = 2131625191;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int parTxt = 2131625192;
+			// aapt resource value: 0x7F0E04EA
+			public static int orders_caption_status_layout = 2131625194;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int penaltiesNp = 2131625240;
+			// aapt resource value: 0x7F0E04EE
+			public static int oval_id = 2131625198;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phone = 2131625247;
+			// aapt resource value: 0x7F0E04F0
+			public static int overflow_action = 2131625200;
+			
+			// aapt resource value: 0x7F0E04F7
+			public static int parLabel = 2131625207;
+			
+			// aapt resource value: 0x7F0E04F8
+			public static int parNumber = 2131625208;
+			
+			// aapt resource value: 0x7F0E04F9
+			public static int parTxt = 2131625209;
+			
+			// aapt resource value: 0x7F0E052F
+			public static int penaltiesNp = 2131625263;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int playerName = 2131625270;
+			public static int phone = 2131625270;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int player_list = 2131625274;
+			// aapt resource value: 0x7F0E054D
+			public static int playerName = 2131625293;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int plus_handicap_radio = 2131625281;
+			// aapt resource value: 0x7F0E0551
+			public static int player_list = 2131625297;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int plus_handicap_symbol = 2131625282;
+			// aapt resource value: 0x7F0E0558
+			public static int plus_handicap_radio = 2131625304;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int plus_handicap_title = 2131625283;
+			// aapt resource value: 0x7F0E0559
+			public static int plus_handicap_symbol = 2131625305;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int progressBar = 2131625345;
+			// aapt resource value: 0x7F0E055A
+			public static int plus_handicap_title = 2131625306;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int puttsNp = 2131625381;
+			// aapt resource value: 0x7F0E0598
+			public static int progressBar = 2131625368;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerView = 2131625423;
+			// aapt resource value: 0x7F0E05BC
+			public static int puttsNp = 2131625404;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int recycler_view = 2131625427;
+			// aapt resource value: 0x7F0E05E6
+			public static int recyclerView = 2131625446;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int recyclerview = 2131625429;
+			// aapt resource value: 0x7F0E05EB
+			public static int recycler_view = 2131625451;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int resumeRoundBtn = 2131625454;
+			// aapt resource value: 0x7F0E05ED
+			public static int recyclerview = 2131625453;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int save = 2131625499;
+			// aapt resource value: 0x7F0E0606
+			public static int resumeRoundBtn = 2131625478;
 			
-			// aapt resource value: 0x7F0E061C
-			public static int saveBtn = 2131625500;
+			// aapt resource value: 0x7F0E0637
+			public static int save = 2131625527;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int scoreDecoration = 2131625505;
+			// aapt resource value: 0x7F0E0638
+			public static int saveBtn = 2131625528;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int scoreNp = 2131625506;
+			// aapt resource value: 0x7F0E063D
+			public static int scoreDecoration = 2131625533;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int score_view = 2131625510;
-			
-			// aapt resource value: 0x7F0E062D
-			public static int scoring_type_view = 2131625517;
-			
-			// aapt resource value: 0x7F0E0630
-			public static int searchCoursesBtn = 2131625520;
-			
-			// aapt resource value: 0x7F0E0641
-			public static int select = 2131625537;
+			// aapt resource value: 0x7F0E063E
+			public static int scoreNp = 2131625534;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int select_golfers = 2131625538;
+			public static int score_view = 2131625538;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int slider = 2131625564;
+			// aapt resource value: 0x7F0E0649
+			public static int scoring_type_view = 2131625545;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int startRoundBtn = 2131625595;
+			// aapt resource value: 0x7F0E064C
+			public static int searchCoursesBtn = 2131625548;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int start_action = 2131625596;
+			// aapt resource value: 0x7F0E065D
+			public static int select = 2131625565;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int start_view = 2131625598;
+			// aapt resource value: 0x7F0E065E
+			public static int select_golfers = 2131625566;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int static_information_view_container = 2131625606;
+			// aapt resource value: 0x7F0E067A
+			public static int slider = 2131625594;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subTitle = 2131625612;
+			// aapt resource value: 0x7F0E0699
+			public static int startRoundBtn = 2131625625;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int subtext_bottom = 2131625616;
+			// aapt resource value: 0x7F0E069A
+			public static int start_action = 2131625626;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int subtext_end = 2131625617;
+			// aapt resource value: 0x7F0E069C
+			public static int start_view = 2131625628;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int swipe_refresh = 2131625637;
+			// aapt resource value: 0x7F0E06A4
+			public static int static_information_view_container = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int swiperefresh = 2131625639;
+			// aapt resource value: 0x7F0E06AA
+			public static int subTitle = 2131625642;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int time_header_text = 2131625698;
+			// aapt resource value: 0x7F0E06AE
+			public static int subtext_bottom = 2131625646;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
+			// aapt resource value: 0x7F0E06AF
+			public static int subtext_end = 2131625647;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int title_view = 2131625709;
+			// aapt resource value: 0x7F0E06C3
+			public static int swipe_refresh = 2131625667;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int to_par_view = 2131625713;
+			// aapt resource value: 0x7F0E06C5
+			public static int swiperefresh = 2131625669;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int toolbar = 2131625722;
+			// aapt resource value: 0x7F0E0700
+			public static int time_header_text = 2131625728;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tripleTxt = 2131625751;
+			// aapt resource value: 0x7F0E0703
+			public static int title = 2131625731;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int value = 2131625848;
+			// aapt resource value: 0x7F0E070B
+			public static int title_view = 2131625739;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int value_view = 2131625852;
+			// aapt resource value: 0x7F0E0710
+			public static int to_par_view = 2131625744;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int view_switcher = 2131625868;
+			// aapt resource value: 0x7F0E0719
+			public static int toolbar = 2131625753;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int view_tester23 = 2131625869;
+			// aapt resource value: 0x7F0E0736
+			public static int tripleTxt = 2131625782;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int viewpager = 2131625870;
+			// aapt resource value: 0x7F0E0797
+			public static int value = 2131625879;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int worstTxt = 2131625895;
+			// aapt resource value: 0x7F0E079B
+			public static int value_view = 2131625883;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int view_switcher = 2131625899;
+			
+			// aapt resource value: 0x7F0E07AC
+			public static int view_tester23 = 2131625900;
+			
+			// aapt resource value: 0x7F0E07AD
+			public static int viewpager = 2131625901;
+			
+			// aapt resource value: 0x7F0E07C6
+			public static int worstTxt = 2131625926;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040078
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968696;
+			// aapt resource value: 0x7F04007D
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968701;
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_average_driving_distance_input = 2130968756;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_average_driving_distance_input = 2130968762;
 			
-			// aapt resource value: 0x7F0400BB
-			public static int fragment_course_detail_course_play = 2130968763;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_course_detail_course_play = 2130968770;
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_course_play_settings = 2130968765;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_course_play_settings = 2130968772;
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_edit_golfer_course_play = 2130968773;
-			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_game_detail_course_play = 2130968785;
-			
-			// aapt resource value: 0x7F0400D5
-			public static int fragment_gps_data_analysis = 2130968789;
-			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_gps_hole_scoring = 2130968790;
-			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_gps_landing_page = 2130968791;
+			// aapt resource value: 0x7F0400CC
+			public static int fragment_edit_golfer_course_play = 2130968780;
 			
 			// aapt resource value: 0x7F0400D8
-			public static int fragment_gps_map_view = 2130968792;
+			public static int fragment_game_detail_course_play = 2130968792;
 			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_gps_round_view = 2130968793;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_gps_data_analysis = 2130968796;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_gps_scoring_view = 2130968794;
+			// aapt resource value: 0x7F0400DD
+			public static int fragment_gps_hole_scoring = 2130968797;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_round_detail_course_play = 2130968835;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_gps_landing_page = 2130968798;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_scorecard_history_course_play = 2130968840;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_gps_map_view = 2130968799;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_select_scoring_friend = 2130968852;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_gps_round_view = 2130968800;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_course_name_address_course_play = 2130968909;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_gps_scoring_view = 2130968801;
 			
-			// aapt resource value: 0x7F04014E
-			public static int item_course_play_module_header = 2130968910;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_round_detail_course_play = 2130968843;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_course_play_settings = 2130968911;
+			// aapt resource value: 0x7F040110
+			public static int fragment_scorecard_history_course_play = 2130968848;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_golfer_summary_course_play = 2130968917;
-			
-			// aapt resource value: 0x7F040156
-			public static int item_golfer_summary_course_play_plus_separator = 2130968918;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_select_scoring_friend = 2130968862;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_hole_select_course_play = 2130968920;
+			public static int item_course_name_address_course_play = 2130968920;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_round_setup_action_course_play = 2130968943;
+			// aapt resource value: 0x7F040159
+			public static int item_course_play_module_header = 2130968921;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_scorecard_history_course_play = 2130968951;
+			// aapt resource value: 0x7F04015A
+			public static int item_course_play_settings = 2130968922;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_scoring_select_info_course_play = 2130968952;
+			// aapt resource value: 0x7F040160
+			public static int item_golfer_summary_course_play = 2130968928;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_team_structure_course_play = 2130968959;
+			// aapt resource value: 0x7F040161
+			public static int item_golfer_summary_course_play_plus_separator = 2130968929;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_text_check_course_play = 2130968968;
+			// aapt resource value: 0x7F040163
+			public static int item_hole_select_course_play = 2130968931;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_text_switch = 2130968969;
+			// aapt resource value: 0x7F04017A
+			public static int item_round_setup_action_course_play = 2130968954;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_unit_measurement_course_play = 2130968971;
+			// aapt resource value: 0x7F040182
+			public static int item_scorecard_history_course_play = 2130968962;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_gps_data_analysis_item = 2130969035;
+			// aapt resource value: 0x7F040183
+			public static int item_scoring_select_info_course_play = 2130968963;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_gps_data_analysis_item_fairways = 2130969036;
+			// aapt resource value: 0x7F04018C
+			public static int item_team_structure_course_play = 2130968972;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_gps_data_analysis_item_hazards = 2130969037;
+			// aapt resource value: 0x7F040195
+			public static int item_text_check_course_play = 2130968981;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_gps_data_analysis_item_header = 2130969038;
+			// aapt resource value: 0x7F040196
+			public static int item_text_switch = 2130968982;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_gps_data_analysis_item_no_data = 2130969039;
-			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_gps_data_analysis_item_scores = 2130969040;
-			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_data_analysis_item_short_game = 2130969041;
-			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_data_analysis_item_stroke = 2130969042;
-			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_distance_item = 2130969043;
-			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_distances = 2130969044;
-			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_nearby_course = 2130969045;
-			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_ongoing_round = 2130969046;
-			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_option = 2130969047;
+			// aapt resource value: 0x7F040198
+			public static int item_unit_measurement_course_play = 2130968984;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_score = 2130969048;
+			public static int layout_gps_data_analysis_item = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_search_btn = 2130969049;
+			public static int layout_gps_data_analysis_item_fairways = 2130969049;
+			
+			// aapt resource value: 0x7F0401DA
+			public static int layout_gps_data_analysis_item_hazards = 2130969050;
+			
+			// aapt resource value: 0x7F0401DB
+			public static int layout_gps_data_analysis_item_header = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_header_recycler_view_course_play = 2130969052;
+			public static int layout_gps_data_analysis_item_no_data = 2130969052;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_slider_action_view_course_play = 2130969115;
+			// aapt resource value: 0x7F0401DD
+			public static int layout_gps_data_analysis_item_scores = 2130969053;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_template_distance = 2130969130;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_gps_data_analysis_item_short_game = 2130969054;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_template_distance_icon = 2130969131;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_gps_data_analysis_item_stroke = 2130969055;
+			
+			// aapt resource value: 0x7F0401E0
+			public static int layout_gps_distance_item = 2130969056;
+			
+			// aapt resource value: 0x7F0401E1
+			public static int layout_gps_distances = 2130969057;
+			
+			// aapt resource value: 0x7F0401E2
+			public static int layout_gps_nearby_course = 2130969058;
+			
+			// aapt resource value: 0x7F0401E3
+			public static int layout_gps_ongoing_round = 2130969059;
+			
+			// aapt resource value: 0x7F0401E4
+			public static int layout_gps_option = 2130969060;
+			
+			// aapt resource value: 0x7F0401E5
+			public static int layout_gps_score = 2130969061;
+			
+			// aapt resource value: 0x7F0401E6
+			public static int layout_gps_search_btn = 2130969062;
+			
+			// aapt resource value: 0x7F0401E9
+			public static int layout_header_recycler_view_course_play = 2130969065;
+			
+			// aapt resource value: 0x7F040228
+			public static int layout_slider_action_view_course_play = 2130969128;
+			
+			// aapt resource value: 0x7F040237
+			public static int layout_template_distance = 2130969143;
+			
+			// aapt resource value: 0x7F040238
+			public static int layout_template_distance_icon = 2130969144;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010D
-			public static int bodyLabel = 2131624205;
+			// aapt resource value: 0x7F0E010C
+			public static int bodyLabel = 2131624204;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_space = 2131624216;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int dateLabel = 2131624421;
+			// aapt resource value: 0x7F0E01F0
+			public static int dateLabel = 2131624432;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E03AB
+			public static int image = 2131624875;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loadingAnimationView = 2131625027;
+			// aapt resource value: 0x7F0E0454
+			public static int loadingAnimationView = 2131625044;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0473
+			public static int main_action = 2131625075;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0492
+			public static int message = 2131625106;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int overflowMenu = 2131625182;
+			// aapt resource value: 0x7F0E04EF
+			public static int overflowMenu = 2131625199;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerView = 2131625423;
+			// aapt resource value: 0x7F0E05E6
+			public static int recyclerView = 2131625446;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int static_information_view_container = 2131625606;
+			// aapt resource value: 0x7F0E06A4
+			public static int static_information_view_container = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int swipeRefresh = 2131625634;
+			// aapt resource value: 0x7F0E06C0
+			public static int swipeRefresh = 2131625664;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int textCircleView = 2131625674;
+			// aapt resource value: 0x7F0E06E8
+			public static int textCircleView = 2131625704;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int textLabel = 2131625675;
+			// aapt resource value: 0x7F0E06E9
+			public static int textLabel = 2131625705;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
+			// aapt resource value: 0x7F0E0703
+			public static int title = 2131625731;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int titleLabel = 2131625702;
+			// aapt resource value: 0x7F0E0704
+			public static int titleLabel = 2131625732;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int viewSwitcher = 2131625865;
+			// aapt resource value: 0x7F0E07A8
+			public static int viewSwitcher = 2131625896;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_personal_activity_feed = 2130968822;
+			// aapt resource value: 0x7F0400FE
+			public static int fragment_personal_activity_feed = 2130968830;
 			
-			// aapt resource value: 0x7F040132
-			public static int item_activity_feed_footer = 2130968882;
+			// aapt resource value: 0x7F04013C
+			public static int item_activity_feed_footer = 2130968892;
 			
-			// aapt resource value: 0x7F040133
-			public static int item_activity_feed_item = 2130968883;
+			// aapt resource value: 0x7F04013D
+			public static int item_activity_feed_item = 2130968893;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -379,755 +379,755 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E00EE
 			public static int apply_limit = 2131624174;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int balance_header = 2131624198;
+			// aapt resource value: 0x7F0E0105
+			public static int balance_header = 2131624197;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int body = 2131624204;
+			// aapt resource value: 0x7F0E010B
+			public static int body = 2131624203;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int booking_grand_total = 2131624208;
+			// aapt resource value: 0x7F0E010F
+			public static int booking_grand_total = 2131624207;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_ad = 2131624214;
+			// aapt resource value: 0x7F0E0115
+			public static int bottom_ad = 2131624213;
 			
-			// aapt resource value: 0x7F0E0139
-			public static int button_keep_benefits = 2131624249;
+			// aapt resource value: 0x7F0E0138
+			public static int button_keep_benefits = 2131624248;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int button_turn_off_auto_renewal = 2131624252;
+			// aapt resource value: 0x7F0E013B
+			public static int button_turn_off_auto_renewal = 2131624251;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int cancel = 2131624254;
+			// aapt resource value: 0x7F0E013D
+			public static int cancel = 2131624253;
+			
+			// aapt resource value: 0x7F0E0141
+			public static int cancel_button = 2131624257;
 			
 			// aapt resource value: 0x7F0E0142
-			public static int cancel_button = 2131624258;
+			public static int cancel_modify_text = 2131624258;
 			
 			// aapt resource value: 0x7F0E0143
-			public static int cancel_modify_text = 2131624259;
+			public static int cancellationStatusToast = 2131624259;
 			
 			// aapt resource value: 0x7F0E0144
-			public static int cancellationStatusToast = 2131624260;
+			public static int cancelled = 2131624260;
 			
-			// aapt resource value: 0x7F0E0145
-			public static int cancelled = 2131624261;
-			
-			// aapt resource value: 0x7F0E014F
-			public static int cardViewText = 2131624271;
-			
-			// aapt resource value: 0x7F0E015B
-			public static int checkoutLoadingView = 2131624283;
+			// aapt resource value: 0x7F0E014E
+			public static int cardViewText = 2131624270;
 			
 			// aapt resource value: 0x7F0E015C
-			public static int checkoutRecyclerView = 2131624284;
+			public static int checkoutLoadingView = 2131624284;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int checkout_sheet_close = 2131624288;
+			// aapt resource value: 0x7F0E015D
+			public static int checkoutRecyclerView = 2131624285;
 			
 			// aapt resource value: 0x7F0E0161
-			public static int checkout_sheet_container = 2131624289;
+			public static int checkout_sheet_close = 2131624289;
 			
 			// aapt resource value: 0x7F0E0162
-			public static int checkout_sheet_progress = 2131624290;
+			public static int checkout_sheet_container = 2131624290;
 			
 			// aapt resource value: 0x7F0E0163
-			public static int checkout_sheet_title = 2131624291;
+			public static int checkout_sheet_progress = 2131624291;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int cityTextField = 2131624306;
+			// aapt resource value: 0x7F0E0164
+			public static int checkout_sheet_title = 2131624292;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int cityTextFieldLayout = 2131624307;
+			public static int cityTextField = 2131624307;
 			
-			// aapt resource value: 0x7F0E0190
-			public static int confirmationRecyclerView = 2131624336;
+			// aapt resource value: 0x7F0E0174
+			public static int cityTextFieldLayout = 2131624308;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int confirmation_number = 2131624339;
+			// aapt resource value: 0x7F0E0199
+			public static int confirmationRecyclerView = 2131624345;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int content_container = 2131624351;
-			
-			// aapt resource value: 0x7F0E01A7
-			public static int content_switcher = 2131624359;
+			// aapt resource value: 0x7F0E019C
+			public static int confirmation_number = 2131624348;
 			
 			// aapt resource value: 0x7F0E01A8
-			public static int context_menu = 2131624360;
+			public static int content_container = 2131624360;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int continue_action = 2131624365;
+			// aapt resource value: 0x7F0E01B0
+			public static int content_switcher = 2131624368;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int country = 2131624371;
+			// aapt resource value: 0x7F0E01B1
+			public static int context_menu = 2131624369;
 			
 			// aapt resource value: 0x7F0E01B6
-			public static int countrySpinner = 2131624374;
+			public static int continue_action = 2131624374;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int country_select = 2131624375;
+			// aapt resource value: 0x7F0E01BC
+			public static int country = 2131624380;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int course_address = 2131624392;
+			// aapt resource value: 0x7F0E01BF
+			public static int countrySpinner = 2131624383;
 			
-			// aapt resource value: 0x7F0E01CE
-			public static int course_image = 2131624398;
+			// aapt resource value: 0x7F0E01C0
+			public static int country_select = 2131624384;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int course_name = 2131624400;
-			
-			// aapt resource value: 0x7F0E01D6
-			public static int creditCardAddressNextFab = 2131624406;
+			// aapt resource value: 0x7F0E01D1
+			public static int course_address = 2131624401;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int creditCardExpirationLabel = 2131624407;
-			
-			// aapt resource value: 0x7F0E01D8
-			public static int creditCardInformationNextFab = 2131624408;
+			public static int course_image = 2131624407;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int creditCardLastFourLabel = 2131624409;
-			
-			// aapt resource value: 0x7F0E01DA
-			public static int creditCardTypeLabel = 2131624410;
-			
-			// aapt resource value: 0x7F0E01DB
-			public static int credit_card_image = 2131624411;
-			
-			// aapt resource value: 0x7F0E01DC
-			public static int credit_card_number = 2131624412;
-			
-			// aapt resource value: 0x7F0E01DF
-			public static int currency_balance_segmented_group = 2131624415;
-			
-			// aapt resource value: 0x7F0E01E0
-			public static int current_balance_amount = 2131624416;
+			public static int course_name = 2131624409;
 			
 			// aapt resource value: 0x7F0E01E1
-			public static int current_balance_text = 2131624417;
+			public static int creditCardAddressNextFab = 2131624417;
+			
+			// aapt resource value: 0x7F0E01E2
+			public static int creditCardExpirationLabel = 2131624418;
+			
+			// aapt resource value: 0x7F0E01E3
+			public static int creditCardInformationNextFab = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int date = 2131624420;
+			public static int creditCardLastFourLabel = 2131624420;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int description = 2131624448;
+			// aapt resource value: 0x7F0E01E5
+			public static int creditCardTypeLabel = 2131624421;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int descriptionLabel = 2131624449;
+			// aapt resource value: 0x7F0E01E6
+			public static int credit_card_image = 2131624422;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int detailsContainer = 2131624461;
+			// aapt resource value: 0x7F0E01E7
+			public static int credit_card_number = 2131624423;
 			
-			// aapt resource value: 0x7F0E020E
-			public static int detailsTextView = 2131624462;
+			// aapt resource value: 0x7F0E01EA
+			public static int currency_balance_segmented_group = 2131624426;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int details_header = 2131624464;
+			// aapt resource value: 0x7F0E01EB
+			public static int current_balance_amount = 2131624427;
 			
-			// aapt resource value: 0x7F0E0211
-			public static int details_list = 2131624465;
+			// aapt resource value: 0x7F0E01EC
+			public static int current_balance_text = 2131624428;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int dividing_line_view = 2131624478;
+			// aapt resource value: 0x7F0E01EF
+			public static int date = 2131624431;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int dropdownLabel = 2131624487;
+			// aapt resource value: 0x7F0E020B
+			public static int description = 2131624459;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int dropdownLayout = 2131624488;
+			// aapt resource value: 0x7F0E020C
+			public static int descriptionLabel = 2131624460;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int eight_golfers_option = 2131624498;
+			// aapt resource value: 0x7F0E021C
+			public static int detailsContainer = 2131624476;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int email = 2131624501;
+			// aapt resource value: 0x7F0E021D
+			public static int detailsTextView = 2131624477;
+			
+			// aapt resource value: 0x7F0E021F
+			public static int details_header = 2131624479;
+			
+			// aapt resource value: 0x7F0E0220
+			public static int details_list = 2131624480;
+			
+			// aapt resource value: 0x7F0E022D
+			public static int dividing_line_view = 2131624493;
+			
+			// aapt resource value: 0x7F0E0236
+			public static int dropdownLabel = 2131624502;
+			
+			// aapt resource value: 0x7F0E0237
+			public static int dropdownLayout = 2131624503;
 			
 			// aapt resource value: 0x7F0E0243
-			public static int end_image = 2131624515;
+			public static int eight_golfers_option = 2131624515;
 			
 			// aapt resource value: 0x7F0E0246
-			public static int end_text = 2131624518;
+			public static int email = 2131624518;
+			
+			// aapt resource value: 0x7F0E0254
+			public static int end_image = 2131624532;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int error_view = 2131624535;
+			public static int end_text = 2131624535;
 			
-			// aapt resource value: 0x7F0E025A
-			public static int estimated_savings_info_imageview = 2131624538;
+			// aapt resource value: 0x7F0E0268
+			public static int error_view = 2131624552;
 			
-			// aapt resource value: 0x7F0E025B
-			public static int estimated_savings_linearlayout = 2131624539;
+			// aapt resource value: 0x7F0E026B
+			public static int estimated_savings_info_imageview = 2131624555;
 			
-			// aapt resource value: 0x7F0E025C
-			public static int estimated_savings_product_textview = 2131624540;
+			// aapt resource value: 0x7F0E026C
+			public static int estimated_savings_linearlayout = 2131624556;
 			
-			// aapt resource value: 0x7F0E025D
-			public static int estimated_savings_value_textview = 2131624541;
+			// aapt resource value: 0x7F0E026D
+			public static int estimated_savings_product_textview = 2131624557;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int expiration = 2131624561;
+			// aapt resource value: 0x7F0E026E
+			public static int estimated_savings_value_textview = 2131624558;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int expiration_input = 2131624563;
+			// aapt resource value: 0x7F0E0282
+			public static int expiration = 2131624578;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int expired = 2131624564;
+			// aapt resource value: 0x7F0E0284
+			public static int expiration_input = 2131624580;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int firstNameTextField = 2131624629;
+			// aapt resource value: 0x7F0E0285
+			public static int expired = 2131624581;
 			
-			// aapt resource value: 0x7F0E02B6
-			public static int firstNameTextFieldLayout = 2131624630;
-			
-			// aapt resource value: 0x7F0E02B8
-			public static int five_golfer_option = 2131624632;
+			// aapt resource value: 0x7F0E02C6
+			public static int firstNameTextField = 2131624646;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int four_golfers_option = 2131624647;
+			public static int firstNameTextFieldLayout = 2131624647;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int fragment_container = 2131624662;
+			// aapt resource value: 0x7F0E02C9
+			public static int five_golfer_option = 2131624649;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int gift_card_number = 2131624709;
+			// aapt resource value: 0x7F0E02D8
+			public static int four_golfers_option = 2131624664;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int gift_card_number_label = 2131624710;
+			// aapt resource value: 0x7F0E02E7
+			public static int fragment_container = 2131624679;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int gift_card_pin_label = 2131624711;
-			
-			// aapt resource value: 0x7F0E0308
-			public static int gift_card_pin_number = 2131624712;
-			
-			// aapt resource value: 0x7F0E0309
-			public static int gift_card_terms = 2131624713;
+			// aapt resource value: 0x7F0E0316
+			public static int gift_card_number = 2131624726;
 			
 			// aapt resource value: 0x7F0E0317
-			public static int golferCountSubtext = 2131624727;
+			public static int gift_card_number_label = 2131624727;
+			
+			// aapt resource value: 0x7F0E0318
+			public static int gift_card_pin_label = 2131624728;
+			
+			// aapt resource value: 0x7F0E0319
+			public static int gift_card_pin_number = 2131624729;
 			
 			// aapt resource value: 0x7F0E031A
-			public static int golfer_count_group = 2131624730;
+			public static int gift_card_terms = 2131624730;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int iconImageView = 2131624855;
+			// aapt resource value: 0x7F0E0328
+			public static int golferCountSubtext = 2131624744;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E032B
+			public static int golfer_count_group = 2131624747;
 			
 			// aapt resource value: 0x7F0E03A8
-			public static int imageView_benefits = 2131624872;
+			public static int iconImageView = 2131624872;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int input = 2131624914;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E0405
-			public static int joinNowButton = 2131624965;
+			// aapt resource value: 0x7F0E03B9
+			public static int imageView_benefits = 2131624889;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int label = 2131624970;
+			// aapt resource value: 0x7F0E03E3
+			public static int input = 2131624931;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int labelTextView = 2131624979;
+			// aapt resource value: 0x7F0E0416
+			public static int joinNowButton = 2131624982;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int label_lose_benefits = 2131624988;
+			// aapt resource value: 0x7F0E041B
+			public static int label = 2131624987;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int lanreDorLogoImage = 2131624997;
+			// aapt resource value: 0x7F0E0424
+			public static int labelTextView = 2131624996;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int lastNameTextField = 2131625002;
+			// aapt resource value: 0x7F0E042D
+			public static int label_lose_benefits = 2131625005;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int lastNameTextFieldLayout = 2131625003;
+			// aapt resource value: 0x7F0E0436
+			public static int lanreDorLogoImage = 2131625014;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int learnMoreContainer = 2131625008;
-			
-			// aapt resource value: 0x7F0E0431
-			public static int leftFieldLabel = 2131625009;
-			
-			// aapt resource value: 0x7F0E0432
-			public static int leftValueLabel = 2131625010;
-			
-			// aapt resource value: 0x7F0E0434
-			public static int line_item_linearLayout = 2131625012;
-			
-			// aapt resource value: 0x7F0E0439
-			public static int linkLabel = 2131625017;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameTextField = 2131625019;
 			
 			// aapt resource value: 0x7F0E043C
-			public static int list = 2131625020;
+			public static int lastNameTextFieldLayout = 2131625020;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int loading_indicator = 2131625031;
+			// aapt resource value: 0x7F0E0441
+			public static int learnMoreContainer = 2131625025;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int loyalty_background = 2131625044;
+			// aapt resource value: 0x7F0E0442
+			public static int leftFieldLabel = 2131625026;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int loyalty_description_textView = 2131625045;
+			// aapt resource value: 0x7F0E0443
+			public static int leftValueLabel = 2131625027;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int loyalty_earn_textView = 2131625046;
+			// aapt resource value: 0x7F0E0445
+			public static int line_item_linearLayout = 2131625029;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int loyalty_points_textView = 2131625047;
+			// aapt resource value: 0x7F0E044A
+			public static int linkLabel = 2131625034;
+			
+			// aapt resource value: 0x7F0E044D
+			public static int list = 2131625037;
 			
 			// aapt resource value: 0x7F0E0458
-			public static int loyalty_promotional_points_textView = 2131625048;
+			public static int loading_indicator = 2131625048;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main = 2131625054;
+			// aapt resource value: 0x7F0E0465
+			public static int loyalty_background = 2131625061;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int mainLabel = 2131625056;
+			// aapt resource value: 0x7F0E0466
+			public static int loyalty_description_textView = 2131625062;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int map_view = 2131625066;
+			// aapt resource value: 0x7F0E0467
+			public static int loyalty_earn_textView = 2131625063;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0468
+			public static int loyalty_points_textView = 2131625064;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int moreInfoAction = 2131625119;
+			// aapt resource value: 0x7F0E0469
+			public static int loyalty_promotional_points_textView = 2131625065;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int name = 2131625122;
+			// aapt resource value: 0x7F0E046F
+			public static int main = 2131625071;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int one_golfer_option = 2131625160;
+			// aapt resource value: 0x7F0E0471
+			public static int mainLabel = 2131625073;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int optin_switch = 2131625165;
+			// aapt resource value: 0x7F0E047B
+			public static int map_view = 2131625083;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int optin_title = 2131625166;
+			// aapt resource value: 0x7F0E0492
+			public static int message = 2131625106;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int password = 2131625199;
+			// aapt resource value: 0x7F0E04AF
+			public static int moreInfoAction = 2131625135;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int payCheckInBtn = 2131625206;
+			// aapt resource value: 0x7F0E04B3
+			public static int name = 2131625139;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int pay_image = 2131625208;
+			// aapt resource value: 0x7F0E04D9
+			public static int one_golfer_option = 2131625177;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int payment = 2131625209;
+			// aapt resource value: 0x7F0E04DE
+			public static int optin_switch = 2131625182;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int phoneNumberTextField = 2131625251;
+			// aapt resource value: 0x7F0E04DF
+			public static int optin_title = 2131625183;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int phoneNumberTextFieldLayout = 2131625252;
+			// aapt resource value: 0x7F0E0500
+			public static int password = 2131625216;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int phone_number = 2131625253;
+			// aapt resource value: 0x7F0E0507
+			public static int payCheckInBtn = 2131625223;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int pointsTextView = 2131625288;
+			// aapt resource value: 0x7F0E0509
+			public static int pay_image = 2131625225;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int policy = 2131625290;
+			// aapt resource value: 0x7F0E050A
+			public static int payment = 2131625226;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int policyAgreementSwitch = 2131625291;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberTextField = 2131625274;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int policyConstraintLayout = 2131625292;
+			// aapt resource value: 0x7F0E053B
+			public static int phoneNumberTextFieldLayout = 2131625275;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int policyTextView = 2131625293;
+			// aapt resource value: 0x7F0E053C
+			public static int phone_number = 2131625276;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int postalCodeTextField = 2131625306;
+			// aapt resource value: 0x7F0E055F
+			public static int pointsTextView = 2131625311;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int postalCodeTextFieldLayout = 2131625307;
+			// aapt resource value: 0x7F0E0561
+			public static int policy = 2131625313;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int postal_code = 2131625308;
+			// aapt resource value: 0x7F0E0562
+			public static int policyAgreementSwitch = 2131625314;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int price = 2131625309;
+			// aapt resource value: 0x7F0E0563
+			public static int policyConstraintLayout = 2131625315;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int primaryActionButton = 2131625318;
+			// aapt resource value: 0x7F0E0564
+			public static int policyTextView = 2131625316;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int primary_action = 2131625323;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeTextField = 2131625329;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int promo_bubble_imgview = 2131625347;
+			// aapt resource value: 0x7F0E0572
+			public static int postalCodeTextFieldLayout = 2131625330;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int promo_card_view = 2131625348;
+			// aapt resource value: 0x7F0E0573
+			public static int postal_code = 2131625331;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int promo_card_view_body_TextView = 2131625349;
+			// aapt resource value: 0x7F0E0574
+			public static int price = 2131625332;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int promo_card_view_button_TextView = 2131625350;
+			// aapt resource value: 0x7F0E057D
+			public static int primaryActionButton = 2131625341;
 			
-			// aapt resource value: 0x7F0E0587
-			public static int promo_card_view_title_TextView = 2131625351;
+			// aapt resource value: 0x7F0E0582
+			public static int primary_action = 2131625346;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int promo_code = 2131625352;
+			// aapt resource value: 0x7F0E059A
+			public static int promo_bubble_imgview = 2131625370;
 			
-			// aapt resource value: 0x7F0E0589
-			public static int promo_code_tv = 2131625353;
+			// aapt resource value: 0x7F0E059B
+			public static int promo_card_view = 2131625371;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int promo_description_tv = 2131625354;
+			// aapt resource value: 0x7F0E059C
+			public static int promo_card_view_body_TextView = 2131625372;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int promo_disabled_whitewash = 2131625355;
+			// aapt resource value: 0x7F0E059D
+			public static int promo_card_view_button_TextView = 2131625373;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int promo_expiration_tv = 2131625356;
+			// aapt resource value: 0x7F0E059E
+			public static int promo_card_view_title_TextView = 2131625374;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int promo_layout = 2131625357;
+			// aapt resource value: 0x7F0E059F
+			public static int promo_code = 2131625375;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int promo_selector_discount_amount = 2131625358;
-			
-			// aapt resource value: 0x7F0E058F
-			public static int promo_selector_due_now_amount = 2131625359;
-			
-			// aapt resource value: 0x7F0E0590
-			public static int promo_selector_recyclerview = 2131625360;
-			
-			// aapt resource value: 0x7F0E0591
-			public static int promo_selector_remove_all_btn = 2131625361;
-			
-			// aapt resource value: 0x7F0E0592
-			public static int promo_selector_retuen_button = 2131625362;
-			
-			// aapt resource value: 0x7F0E0593
-			public static int promo_stckable_tv = 2131625363;
+			// aapt resource value: 0x7F0E05A0
+			public static int promo_code_tv = 2131625376;
 			
 			// aapt resource value: 0x7F0E05A1
-			public static int purchase_date = 2131625377;
+			public static int promo_description_tv = 2131625377;
+			
+			// aapt resource value: 0x7F0E05A2
+			public static int promo_disabled_whitewash = 2131625378;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int purchase_text = 2131625379;
+			public static int promo_expiration_tv = 2131625379;
+			
+			// aapt resource value: 0x7F0E05A4
+			public static int promo_layout = 2131625380;
+			
+			// aapt resource value: 0x7F0E05A5
+			public static int promo_selector_discount_amount = 2131625381;
+			
+			// aapt resource value: 0x7F0E05A6
+			public static int promo_selector_due_now_amount = 2131625382;
+			
+			// aapt resource value: 0x7F0E05A7
+			public static int promo_selector_recyclerview = 2131625383;
+			
+			// aapt resource value: 0x7F0E05A8
+			public static int promo_selector_remove_all_btn = 2131625384;
+			
+			// aapt resource value: 0x7F0E05A9
+			public static int promo_selector_retuen_button = 2131625385;
+			
+			// aapt resource value: 0x7F0E05AA
+			public static int promo_stckable_tv = 2131625386;
 			
 			// aapt resource value: 0x7F0E05B8
-			public static int rate_tags_container = 2131625400;
+			public static int purchase_date = 2131625400;
 			
-			// aapt resource value: 0x7F0E05B9
-			public static int rate_type = 2131625401;
-			
-			// aapt resource value: 0x7F0E05BE
-			public static int rating_bar = 2131625406;
-			
-			// aapt resource value: 0x7F0E05BF
-			public static int rating_container = 2131625407;
-			
-			// aapt resource value: 0x7F0E05C1
-			public static int rating_text = 2131625409;
+			// aapt resource value: 0x7F0E05BA
+			public static int purchase_text = 2131625402;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int recyclerView = 2131625423;
+			public static int rate_tags_container = 2131625423;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int recycler_view_cancel = 2131625428;
+			// aapt resource value: 0x7F0E05D0
+			public static int rate_type = 2131625424;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int refundAmount = 2131625436;
+			// aapt resource value: 0x7F0E05D5
+			public static int rating_bar = 2131625429;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int refundDescription = 2131625437;
+			// aapt resource value: 0x7F0E05D6
+			public static int rating_container = 2131625430;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int refundTitle = 2131625438;
+			// aapt resource value: 0x7F0E05D8
+			public static int rating_text = 2131625432;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int refundable = 2131625439;
+			// aapt resource value: 0x7F0E05E6
+			public static int recyclerView = 2131625446;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int reject_action = 2131625441;
+			// aapt resource value: 0x7F0E05EC
+			public static int recycler_view_cancel = 2131625452;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int reject_button = 2131625442;
+			// aapt resource value: 0x7F0E05F4
+			public static int refundAmount = 2131625460;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int remove_promo = 2131625444;
+			// aapt resource value: 0x7F0E05F5
+			public static int refundDescription = 2131625461;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int reservationDetailRecyclerView = 2131625447;
+			// aapt resource value: 0x7F0E05F6
+			public static int refundTitle = 2131625462;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int restricted_message = 2131625453;
+			// aapt resource value: 0x7F0E05F7
+			public static int refundable = 2131625463;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int rightFieldLabel = 2131625479;
+			// aapt resource value: 0x7F0E05F9
+			public static int reject_action = 2131625465;
 			
-			// aapt resource value: 0x7F0E0609
-			public static int rightValueLabel = 2131625481;
+			// aapt resource value: 0x7F0E05FA
+			public static int reject_button = 2131625466;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int rootToolbar = 2131625483;
+			// aapt resource value: 0x7F0E05FC
+			public static int remove_promo = 2131625468;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int secondary_totals = 2131625531;
+			// aapt resource value: 0x7F0E05FF
+			public static int reservationDetailRecyclerView = 2131625471;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int section_header_checkout_image_view = 2131625534;
+			// aapt resource value: 0x7F0E0605
+			public static int restricted_message = 2131625477;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int section_header_checkout_text_view = 2131625535;
+			// aapt resource value: 0x7F0E0623
+			public static int rightFieldLabel = 2131625507;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int select_month = 2131625539;
+			// aapt resource value: 0x7F0E0625
+			public static int rightValueLabel = 2131625509;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int select_month_label = 2131625540;
+			// aapt resource value: 0x7F0E0627
+			public static int rootToolbar = 2131625511;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int select_year = 2131625542;
+			// aapt resource value: 0x7F0E0657
+			public static int secondary_totals = 2131625559;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int select_year_label = 2131625543;
+			// aapt resource value: 0x7F0E065A
+			public static int section_header_checkout_image_view = 2131625562;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int selectedLabel = 2131625545;
+			// aapt resource value: 0x7F0E065B
+			public static int section_header_checkout_text_view = 2131625563;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int selected_indicator = 2131625546;
+			// aapt resource value: 0x7F0E0661
+			public static int select_month = 2131625569;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int settingsRecyclerView = 2131625553;
+			// aapt resource value: 0x7F0E0662
+			public static int select_month_label = 2131625570;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int seven_golfers_option = 2131625554;
+			// aapt resource value: 0x7F0E0664
+			public static int select_year = 2131625572;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int share = 2131625555;
+			// aapt resource value: 0x7F0E0665
+			public static int select_year_label = 2131625573;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int sidecart_webView = 2131625556;
+			// aapt resource value: 0x7F0E0668
+			public static int selectedLabel = 2131625576;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int six_golfers_option = 2131625558;
+			// aapt resource value: 0x7F0E0669
+			public static int selected_indicator = 2131625577;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int spinner_cancellation_reason = 2131625585;
+			// aapt resource value: 0x7F0E066E
+			public static int settingsRecyclerView = 2131625582;
+			
+			// aapt resource value: 0x7F0E066F
+			public static int seven_golfers_option = 2131625583;
+			
+			// aapt resource value: 0x7F0E0670
+			public static int share = 2131625584;
+			
+			// aapt resource value: 0x7F0E0672
+			public static int sidecart_webView = 2131625586;
 			
 			// aapt resource value: 0x7F0E0674
-			public static int splitPaymentSwitch = 2131625588;
-			
-			// aapt resource value: 0x7F0E067D
-			public static int start_text = 2131625597;
-			
-			// aapt resource value: 0x7F0E0681
-			public static int stateProvinceSpinner = 2131625601;
-			
-			// aapt resource value: 0x7F0E0683
-			public static int state_select = 2131625603;
-			
-			// aapt resource value: 0x7F0E068A
-			public static int stepIndicator = 2131625610;
+			public static int six_golfers_option = 2131625588;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int subtext = 2131625615;
-			
-			// aapt resource value: 0x7F0E0690
-			public static int subtext_bottom = 2131625616;
+			public static int spinner_cancellation_reason = 2131625615;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int subtext_top = 2131625618;
+			public static int splitPaymentSwitch = 2131625618;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int subtitle = 2131625619;
+			// aapt resource value: 0x7F0E069B
+			public static int start_text = 2131625627;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int subtitleTextView = 2131625623;
+			// aapt resource value: 0x7F0E069F
+			public static int stateProvinceSpinner = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int swipeRefresh = 2131625634;
-			
-			// aapt resource value: 0x7F0E06A5
-			public static int swipe_refresh = 2131625637;
+			// aapt resource value: 0x7F0E06A1
+			public static int state_select = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int switchControl = 2131625640;
+			public static int stepIndicator = 2131625640;
+			
+			// aapt resource value: 0x7F0E06AD
+			public static int subtext = 2131625645;
+			
+			// aapt resource value: 0x7F0E06AE
+			public static int subtext_bottom = 2131625646;
+			
+			// aapt resource value: 0x7F0E06B0
+			public static int subtext_top = 2131625648;
+			
+			// aapt resource value: 0x7F0E06B1
+			public static int subtitle = 2131625649;
+			
+			// aapt resource value: 0x7F0E06B5
+			public static int subtitleTextView = 2131625653;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int tee_time_agreement_label = 2131625664;
+			public static int swipeRefresh = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int tee_time_agreement_switch = 2131625665;
-			
-			// aapt resource value: 0x7F0E06C2
-			public static int tee_time_confirmation_primary_action_btn = 2131625666;
-			
-			// aapt resource value: 0x7F0E06C4
-			public static int terms = 2131625668;
-			
-			// aapt resource value: 0x7F0E06C5
-			public static int terms_and_conditions = 2131625669;
+			// aapt resource value: 0x7F0E06C3
+			public static int swipe_refresh = 2131625667;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int terms_cond_string = 2131625670;
-			
-			// aapt resource value: 0x7F0E06C7
-			public static int terms_summary = 2131625671;
-			
-			// aapt resource value: 0x7F0E06D4
-			public static int thank_you = 2131625684;
-			
-			// aapt resource value: 0x7F0E06DB
-			public static int three_golfers_option = 2131625691;
+			public static int switchControl = 2131625670;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int time = 2131625694;
+			public static int tee_time_agreement_label = 2131625694;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int time_and_golfers = 2131625697;
+			// aapt resource value: 0x7F0E06DF
+			public static int tee_time_agreement_switch = 2131625695;
+			
+			// aapt resource value: 0x7F0E06E0
+			public static int tee_time_confirmation_primary_action_btn = 2131625696;
+			
+			// aapt resource value: 0x7F0E06E2
+			public static int terms = 2131625698;
+			
+			// aapt resource value: 0x7F0E06E3
+			public static int terms_and_conditions = 2131625699;
+			
+			// aapt resource value: 0x7F0E06E4
+			public static int terms_cond_string = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
-			
-			// aapt resource value: 0x7F0E06E6
-			public static int titleLabel = 2131625702;
-			
-			// aapt resource value: 0x7F0E06EA
-			public static int titleTextView = 2131625706;
+			public static int terms_summary = 2131625701;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int toastHeaderText = 2131625714;
+			public static int thank_you = 2131625714;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int toastIcon = 2131625715;
+			// aapt resource value: 0x7F0E06F9
+			public static int three_golfers_option = 2131625721;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int toastLinkLabel = 2131625716;
+			// aapt resource value: 0x7F0E06FC
+			public static int time = 2131625724;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int toastSubheaderText = 2131625717;
+			// aapt resource value: 0x7F0E06FF
+			public static int time_and_golfers = 2131625727;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int toolbar = 2131625722;
+			// aapt resource value: 0x7F0E0703
+			public static int title = 2131625731;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int transaction_amount_tv = 2131625744;
+			// aapt resource value: 0x7F0E0704
+			public static int titleLabel = 2131625732;
+			
+			// aapt resource value: 0x7F0E0708
+			public static int titleTextView = 2131625736;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int transaction_created_date_tv = 2131625745;
+			public static int toastHeaderText = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int transaction_description_tv = 2131625746;
+			public static int toastIcon = 2131625746;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int transaction_expiration_tv = 2131625747;
+			public static int toastLinkLabel = 2131625747;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int transaction_icon_fl = 2131625748;
-			
-			// aapt resource value: 0x7F0E0715
-			public static int transaction_icon_iv = 2131625749;
-			
-			// aapt resource value: 0x7F0E0716
-			public static int transaction_reservation_tv = 2131625750;
-			
-			// aapt resource value: 0x7F0E0718
-			public static int ttp_add_protection_linearlayout = 2131625752;
+			public static int toastSubheaderText = 2131625748;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int ttp_add_protection_radiobutton = 2131625753;
+			public static int toolbar = 2131625753;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int ttp_add_protection_title_textview = 2131625754;
+			// aapt resource value: 0x7F0E072F
+			public static int transaction_amount_tv = 2131625775;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int ttp_add_protection_value_textview = 2131625755;
+			// aapt resource value: 0x7F0E0730
+			public static int transaction_created_date_tv = 2131625776;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int ttp_description_textview = 2131625756;
+			// aapt resource value: 0x7F0E0731
+			public static int transaction_description_tv = 2131625777;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int ttp_non_refundable_linearlayout = 2131625757;
+			// aapt resource value: 0x7F0E0732
+			public static int transaction_expiration_tv = 2131625778;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int ttp_non_refundable_radiobutton = 2131625758;
+			// aapt resource value: 0x7F0E0733
+			public static int transaction_icon_fl = 2131625779;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int ttp_non_refundable_title_textview = 2131625759;
+			// aapt resource value: 0x7F0E0734
+			public static int transaction_icon_iv = 2131625780;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int ttp_non_refundable_value_textview = 2131625760;
+			// aapt resource value: 0x7F0E0735
+			public static int transaction_reservation_tv = 2131625781;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int ttp_policy_textview = 2131625761;
+			// aapt resource value: 0x7F0E0737
+			public static int ttp_add_protection_linearlayout = 2131625783;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int ttp_title_textview = 2131625762;
+			// aapt resource value: 0x7F0E0738
+			public static int ttp_add_protection_radiobutton = 2131625784;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int two_golfers_option = 2131625806;
+			// aapt resource value: 0x7F0E0739
+			public static int ttp_add_protection_title_textview = 2131625785;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int upsaleHeaderText = 2131625825;
+			// aapt resource value: 0x7F0E073A
+			public static int ttp_add_protection_value_textview = 2131625786;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int upsaleSubheaderText = 2131625826;
+			// aapt resource value: 0x7F0E073B
+			public static int ttp_description_textview = 2131625787;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int use_add_header = 2131625827;
+			// aapt resource value: 0x7F0E073C
+			public static int ttp_non_refundable_linearlayout = 2131625788;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int use_header = 2131625828;
+			// aapt resource value: 0x7F0E073D
+			public static int ttp_non_refundable_radiobutton = 2131625789;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int valueTextView = 2131625850;
+			// aapt resource value: 0x7F0E073E
+			public static int ttp_non_refundable_title_textview = 2131625790;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int viewBlocker = 2131625862;
+			// aapt resource value: 0x7F0E073F
+			public static int ttp_non_refundable_value_textview = 2131625791;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int vipContinueButton = 2131625871;
+			// aapt resource value: 0x7F0E0740
+			public static int ttp_policy_textview = 2131625792;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int vipWebView = 2131625872;
+			// aapt resource value: 0x7F0E0741
+			public static int ttp_title_textview = 2131625793;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int vip_button_label = 2131625873;
+			// aapt resource value: 0x7F0E076D
+			public static int two_golfers_option = 2131625837;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int vip_rewards_action = 2131625874;
+			// aapt resource value: 0x7F0E0780
+			public static int upsaleHeaderText = 2131625856;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int vip_rewards_label = 2131625875;
+			// aapt resource value: 0x7F0E0781
+			public static int upsaleSubheaderText = 2131625857;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int vip_rewards_title = 2131625876;
+			// aapt resource value: 0x7F0E0782
+			public static int use_add_header = 2131625858;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int vip_text = 2131625877;
+			// aapt resource value: 0x7F0E0783
+			public static int use_header = 2131625859;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int vip_web_view = 2131625878;
+			// aapt resource value: 0x7F0E0799
+			public static int valueTextView = 2131625881;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int vip_web_view_done = 2131625879;
+			// aapt resource value: 0x7F0E07A5
+			public static int viewBlocker = 2131625893;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int vox_toggle = 2131625880;
+			// aapt resource value: 0x7F0E07AE
+			public static int vipContinueButton = 2131625902;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int walletImageView = 2131625884;
+			// aapt resource value: 0x7F0E07AF
+			public static int vipWebView = 2131625903;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int web_view = 2131625886;
+			// aapt resource value: 0x7F0E07B0
+			public static int vip_button_label = 2131625904;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int weekday_details = 2131625889;
+			// aapt resource value: 0x7F0E07B1
+			public static int vip_rewards_action = 2131625905;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int write_course_review = 2131625896;
+			// aapt resource value: 0x7F0E07B2
+			public static int vip_rewards_label = 2131625906;
+			
+			// aapt resource value: 0x7F0E07B3
+			public static int vip_rewards_title = 2131625907;
+			
+			// aapt resource value: 0x7F0E07B4
+			public static int vip_text = 2131625908;
+			
+			// aapt resource value: 0x7F0E07B5
+			public static int vip_web_view = 2131625909;
+			
+			// aapt resource value: 0x7F0E07B6
+			public static int vip_web_view_done = 2131625910;
+			
+			// aapt resource value: 0x7F0E07B7
+			public static int vox_toggle = 2131625911;
+			
+			// aapt resource value: 0x7F0E07BB
+			public static int walletImageView = 2131625915;
+			
+			// aapt resource value: 0x7F0E07BD
+			public static int web_view = 2131625917;
+			
+			// aapt resource value: 0x7F0E07C0
+			public static int weekday_details = 2131625920;
+			
+			// aapt resource value: 0x7F0E07C7
+			public static int write_course_review = 2131625927;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1142,263 +1142,263 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040067
 			public static int activity_checkout_module = 2130968679;
 			
-			// aapt resource value: 0x7F04006F
-			public static int activity_gift_cert_checkout = 2130968687;
+			// aapt resource value: 0x7F040073
+			public static int activity_gift_cert_checkout = 2130968691;
 			
-			// aapt resource value: 0x7F04007C
-			public static int alternate_tee_time_offer_view = 2130968700;
+			// aapt resource value: 0x7F040081
+			public static int alternate_tee_time_offer_view = 2130968705;
 			
-			// aapt resource value: 0x7F0400AC
-			public static int fragment_account_balance = 2130968748;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_account_balance = 2130968754;
 			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_account_credit_apply = 2130968750;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_account_credit_apply = 2130968756;
 			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_account_credit_detail = 2130968751;
-			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_add_promo_dialog_fragment = 2130968753;
-			
-			// aapt resource value: 0x7F0400B3
-			public static int fragment_auto_renewal_off = 2130968755;
-			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_cancellation_workflow = 2130968758;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_account_credit_detail = 2130968757;
 			
 			// aapt resource value: 0x7F0400B7
-			public static int fragment_cancellation_workflow_dropdown = 2130968759;
-			
-			// aapt resource value: 0x7F0400B8
-			public static int fragment_charity_custom = 2130968760;
+			public static int fragment_add_promo_dialog_fragment = 2130968759;
 			
 			// aapt resource value: 0x7F0400B9
-			public static int fragment_checkout_bottom_sheet = 2130968761;
+			public static int fragment_auto_renewal_off = 2130968761;
+			
+			// aapt resource value: 0x7F0400BC
+			public static int fragment_cancellation_workflow = 2130968764;
+			
+			// aapt resource value: 0x7F0400BD
+			public static int fragment_cancellation_workflow_dropdown = 2130968765;
+			
+			// aapt resource value: 0x7F0400BE
+			public static int fragment_charity_custom = 2130968766;
 			
 			// aapt resource value: 0x7F0400BF
-			public static int fragment_credit_card_address = 2130968767;
+			public static int fragment_checkout_bottom_sheet = 2130968767;
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_credit_card_information = 2130968768;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_credit_card_address = 2130968774;
 			
-			// aapt resource value: 0x7F0400D2
-			public static int fragment_gift_card_manager = 2130968786;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_credit_card_information = 2130968775;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_masterpass_login = 2130968807;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_gift_card_manager = 2130968793;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_payment_manager = 2130968820;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_masterpass_login = 2130968814;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_promo_selector = 2130968827;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_payment_manager = 2130968828;
 			
-			// aapt resource value: 0x7F040113
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968851;
-			
-			// aapt resource value: 0x7F040117
-			public static int fragment_sidecart_create_account = 2130968855;
-			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_split_payment_overlay = 2130968859;
+			// aapt resource value: 0x7F040103
+			public static int fragment_promo_selector = 2130968835;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968861;
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968861;
 			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_tee_time_confirmation = 2130968862;
-			
-			// aapt resource value: 0x7F04011F
-			public static int fragment_tee_time_detail_plus = 2130968863;
-			
-			// aapt resource value: 0x7F040120
-			public static int fragment_tee_time_reservation_detail = 2130968864;
-			
-			// aapt resource value: 0x7F040122
-			public static int fragment_vip_checkout = 2130968866;
-			
-			// aapt resource value: 0x7F040123
-			public static int fragment_vip_confirmation = 2130968867;
-			
-			// aapt resource value: 0x7F040124
-			public static int fragment_vip_landing = 2130968868;
+			// aapt resource value: 0x7F040121
+			public static int fragment_sidecart_create_account = 2130968865;
 			
 			// aapt resource value: 0x7F040125
-			public static int fragment_vip_settings = 2130968869;
+			public static int fragment_split_payment_overlay = 2130968869;
 			
-			// aapt resource value: 0x7F040126
-			public static int fragment_vip_web_view = 2130968870;
+			// aapt resource value: 0x7F040127
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968871;
+			
+			// aapt resource value: 0x7F040128
+			public static int fragment_tee_time_confirmation = 2130968872;
+			
+			// aapt resource value: 0x7F040129
+			public static int fragment_tee_time_detail_plus = 2130968873;
+			
+			// aapt resource value: 0x7F04012A
+			public static int fragment_tee_time_reservation_detail = 2130968874;
+			
+			// aapt resource value: 0x7F04012C
+			public static int fragment_vip_checkout = 2130968876;
+			
+			// aapt resource value: 0x7F04012D
+			public static int fragment_vip_confirmation = 2130968877;
+			
+			// aapt resource value: 0x7F04012E
+			public static int fragment_vip_landing = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int item_account_balance_transaction = 2130968879;
+			public static int fragment_vip_settings = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int item_account_credit_detail = 2130968880;
-			
-			// aapt resource value: 0x7F040131
-			public static int item_account_credit_terms = 2130968881;
-			
-			// aapt resource value: 0x7F040137
-			public static int item_bay_reservation = 2130968887;
-			
-			// aapt resource value: 0x7F040138
-			public static int item_cancellation_workflow_description = 2130968888;
+			public static int fragment_vip_web_view = 2130968880;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_cancellation_workflow_dropdown_field = 2130968889;
+			public static int item_account_balance_transaction = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_cancellation_workflow_header = 2130968890;
+			public static int item_account_credit_detail = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_cancellation_workflow_label_field = 2130968891;
-			
-			// aapt resource value: 0x7F04013C
-			public static int item_cancellation_workflow_lanredor = 2130968892;
-			
-			// aapt resource value: 0x7F04013D
-			public static int item_cancellation_workflow_refund_detail_item = 2130968893;
-			
-			// aapt resource value: 0x7F04013E
-			public static int item_cancellation_workflow_separator_line = 2130968894;
-			
-			// aapt resource value: 0x7F04013F
-			public static int item_cancellation_workflow_status_toast = 2130968895;
-			
-			// aapt resource value: 0x7F040140
-			public static int item_cancellation_workflow_step_indicator = 2130968896;
+			public static int item_account_credit_terms = 2130968891;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_cancellation_workflow_tee_time_credits = 2130968897;
+			public static int item_bay_reservation = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_charity_section = 2130968898;
+			public static int item_cancellation_workflow_description = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_checkout_eligiable_promo_view = 2130968899;
+			public static int item_cancellation_workflow_dropdown_field = 2130968899;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_confirmation_action_view = 2130968908;
+			// aapt resource value: 0x7F040144
+			public static int item_cancellation_workflow_header = 2130968900;
 			
-			// aapt resource value: 0x7F040151
-			public static int item_cvv_input = 2130968913;
+			// aapt resource value: 0x7F040145
+			public static int item_cancellation_workflow_label_field = 2130968901;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_estimated_savings = 2130968914;
+			// aapt resource value: 0x7F040146
+			public static int item_cancellation_workflow_lanredor = 2130968902;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_facility_info_reviews_checkout_module = 2130968915;
+			// aapt resource value: 0x7F040147
+			public static int item_cancellation_workflow_refund_detail_item = 2130968903;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_golfer_count_checkout_module = 2130968916;
+			// aapt resource value: 0x7F040148
+			public static int item_cancellation_workflow_separator_line = 2130968904;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_line_item_checkout_module = 2130968928;
+			// aapt resource value: 0x7F040149
+			public static int item_cancellation_workflow_status_toast = 2130968905;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_loyalty = 2130968930;
+			// aapt resource value: 0x7F04014A
+			public static int item_cancellation_workflow_step_indicator = 2130968906;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_loyalty_points = 2130968931;
+			// aapt resource value: 0x7F04014B
+			public static int item_cancellation_workflow_tee_time_credits = 2130968907;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_optin_checkout_module = 2130968933;
+			// aapt resource value: 0x7F04014D
+			public static int item_charity_section = 2130968909;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_payment_action_checkout_module = 2130968934;
+			// aapt resource value: 0x7F04014E
+			public static int item_checkout_eligiable_promo_view = 2130968910;
 			
-			// aapt resource value: 0x7F040167
-			public static int item_payment_method_checkout_module = 2130968935;
+			// aapt resource value: 0x7F040157
+			public static int item_confirmation_action_view = 2130968919;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_policy_checkout_module = 2130968937;
+			// aapt resource value: 0x7F04015C
+			public static int item_cvv_input = 2130968924;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_promo_code = 2130968938;
+			// aapt resource value: 0x7F04015D
+			public static int item_estimated_savings = 2130968925;
+			
+			// aapt resource value: 0x7F04015E
+			public static int item_facility_info_reviews_checkout_module = 2130968926;
+			
+			// aapt resource value: 0x7F04015F
+			public static int item_golfer_count_checkout_module = 2130968927;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_promo_code_remove = 2130968939;
+			public static int item_line_item_checkout_module = 2130968939;
 			
-			// aapt resource value: 0x7F04016C
-			public static int item_purchase_vip = 2130968940;
+			// aapt resource value: 0x7F04016D
+			public static int item_loyalty = 2130968941;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_section_header_checkout_module = 2130968953;
+			// aapt resource value: 0x7F04016E
+			public static int item_loyalty_points = 2130968942;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_section_header_checkout_module_new = 2130968954;
+			// aapt resource value: 0x7F040170
+			public static int item_optin_checkout_module = 2130968944;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_section_image_header_checkout_module = 2130968955;
+			// aapt resource value: 0x7F040171
+			public static int item_payment_action_checkout_module = 2130968945;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_single_item_card_view = 2130968956;
+			// aapt resource value: 0x7F040172
+			public static int item_payment_method_checkout_module = 2130968946;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_split_payment_checkout_module = 2130968957;
+			// aapt resource value: 0x7F040174
+			public static int item_policy_checkout_module = 2130968948;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_tee_time_confirmation_error = 2130968960;
+			// aapt resource value: 0x7F040175
+			public static int item_promo_code = 2130968949;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_tee_time_confirmation_vip_purchase = 2130968961;
+			// aapt resource value: 0x7F040176
+			public static int item_promo_code_remove = 2130968950;
 			
-			// aapt resource value: 0x7F040182
-			public static int item_tee_time_date_checkout_module = 2130968962;
-			
-			// aapt resource value: 0x7F040183
-			public static int item_tee_time_protection = 2130968963;
+			// aapt resource value: 0x7F040177
+			public static int item_purchase_vip = 2130968951;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_tee_time_rate_checkout_module = 2130968964;
+			public static int item_section_header_checkout_module = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_tee_time_rate_tag_checkout_module = 2130968965;
+			public static int item_section_header_checkout_module_new = 2130968965;
 			
-			// aapt resource value: 0x7F040187
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968967;
+			// aapt resource value: 0x7F040186
+			public static int item_section_image_header_checkout_module = 2130968966;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_vip_button_item = 2130968972;
+			// aapt resource value: 0x7F040189
+			public static int item_single_item_card_view = 2130968969;
+			
+			// aapt resource value: 0x7F04018A
+			public static int item_split_payment_checkout_module = 2130968970;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_vip_header = 2130968973;
+			public static int item_tee_time_confirmation_error = 2130968973;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_vip_line_item = 2130968974;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_vip_payment_option = 2130968975;
+			public static int item_tee_time_date_checkout_module = 2130968975;
 			
 			// aapt resource value: 0x7F040190
-			public static int item_vip_rewards = 2130968976;
+			public static int item_tee_time_protection = 2130968976;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_vip_spinner = 2130968977;
+			public static int item_tee_time_rate_checkout_module = 2130968977;
 			
 			// aapt resource value: 0x7F040192
-			public static int item_vip_spinner_list_item = 2130968978;
-			
-			// aapt resource value: 0x7F040193
-			public static int item_vip_switch_input = 2130968979;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968978;
 			
 			// aapt resource value: 0x7F040194
-			public static int item_vip_user_profile_input = 2130968980;
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968980;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_vox_elect = 2130968981;
+			// aapt resource value: 0x7F040199
+			public static int item_vip_button_item = 2130968985;
 			
-			// aapt resource value: 0x7F040196
-			public static int item_wallet_credit_card = 2130968982;
+			// aapt resource value: 0x7F04019A
+			public static int item_vip_header = 2130968986;
 			
-			// aapt resource value: 0x7F040197
-			public static int item_wallet_image_check = 2130968983;
+			// aapt resource value: 0x7F04019B
+			public static int item_vip_line_item = 2130968987;
 			
-			// aapt resource value: 0x7F040198
-			public static int item_wallet_two_text = 2130968984;
+			// aapt resource value: 0x7F04019C
+			public static int item_vip_payment_option = 2130968988;
+			
+			// aapt resource value: 0x7F04019D
+			public static int item_vip_rewards = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
+			public static int item_vip_spinner = 2130968990;
+			
+			// aapt resource value: 0x7F04019F
+			public static int item_vip_spinner_list_item = 2130968991;
+			
+			// aapt resource value: 0x7F0401A0
+			public static int item_vip_switch_input = 2130968992;
+			
+			// aapt resource value: 0x7F0401A1
+			public static int item_vip_user_profile_input = 2130968993;
+			
+			// aapt resource value: 0x7F0401A2
+			public static int item_vox_elect = 2130968994;
+			
+			// aapt resource value: 0x7F0401A3
+			public static int item_wallet_credit_card = 2130968995;
+			
+			// aapt resource value: 0x7F0401A4
+			public static int item_wallet_image_check = 2130968996;
+			
+			// aapt resource value: 0x7F0401A5
+			public static int item_wallet_two_text = 2130968997;
+			
+			// aapt resource value: 0x7F0401AB
+			public static int layout_blocker_view = 2130969003;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_space = 2131624216;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E03AB
+			public static int image = 2131624875;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int iv_restaurantimage = 2131624962;
+			// aapt resource value: 0x7F0E0413
+			public static int iv_restaurantimage = 2131624979;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int ll_star_container = 2131625024;
+			// aapt resource value: 0x7F0E0451
+			public static int ll_star_container = 2131625041;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0473
+			public static int main_action = 2131625075;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0492
+			public static int message = 2131625106;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int rb_star = 2131625410;
+			// aapt resource value: 0x7F0E05D9
+			public static int rb_star = 2131625433;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
+			// aapt resource value: 0x7F0E0703
+			public static int title = 2131625731;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int tv_course_address = 2131625767;
+			// aapt resource value: 0x7F0E0746
+			public static int tv_course_address = 2131625798;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int tv_course_title = 2131625769;
+			// aapt resource value: 0x7F0E0748
+			public static int tv_course_title = 2131625800;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int tv_reviewcount = 2131625794;
+			// aapt resource value: 0x7F0E0761
+			public static int tv_reviewcount = 2131625825;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int v_menu_action = 2131625847;
+			// aapt resource value: 0x7F0E0796
+			public static int v_menu_action = 2131625878;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040099
-			public static int course_favorite_item_layout = 2130968729;
+			// aapt resource value: 0x7F04009F
+			public static int course_favorite_item_layout = 2130968735;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_html_dialog = 2130968797;
+			// aapt resource value: 0x7F0400E4
+			public static int fragment_html_dialog = 2130968804;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int network_image_view_current_url = 2131625143;
+			// aapt resource value: 0x7F0E04C8
+			public static int network_image_view_current_url = 2131625160;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int network_image_view_loading_url = 2131625144;
+			// aapt resource value: 0x7F0E04C9
+			public static int network_image_view_loading_url = 2131625161;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -85,191 +85,191 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00CE
 			public static int age_switch = 2131624142;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int blocker = 2131624203;
-			
-			// aapt resource value: 0x7F0E016F
-			public static int cityEd = 2131624303;
+			// aapt resource value: 0x7F0E010A
+			public static int blocker = 2131624202;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int cityField = 2131624304;
+			public static int cityEd = 2131624304;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int cityFieldLayout = 2131624305;
+			public static int cityField = 2131624305;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int closeBtn = 2131624312;
+			// aapt resource value: 0x7F0E0172
+			public static int cityFieldLayout = 2131624306;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int continueAsGuest = 2131624361;
+			// aapt resource value: 0x7F0E0179
+			public static int closeBtn = 2131624313;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int continueBtn = 2131624362;
+			// aapt resource value: 0x7F0E01B2
+			public static int continueAsGuest = 2131624370;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int continueButton = 2131624363;
+			// aapt resource value: 0x7F0E01B3
+			public static int continueBtn = 2131624371;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int countrySpinner = 2131624374;
+			// aapt resource value: 0x7F0E01B4
+			public static int continueButton = 2131624372;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int createAccountBtn = 2131624403;
+			// aapt resource value: 0x7F0E01BF
+			public static int countrySpinner = 2131624383;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int dateOfBirthField = 2131624422;
+			// aapt resource value: 0x7F0E01DC
+			public static int createAccountBtn = 2131624412;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int dateOfBirthFieldLayout = 2131624423;
+			// aapt resource value: 0x7F0E01F1
+			public static int dateOfBirthField = 2131624433;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int emailAddressField = 2131624502;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateOfBirthFieldLayout = 2131624434;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int emailAddressFieldLayout = 2131624503;
+			// aapt resource value: 0x7F0E0247
+			public static int emailAddressField = 2131624519;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int emailEd = 2131624505;
+			// aapt resource value: 0x7F0E0248
+			public static int emailAddressFieldLayout = 2131624520;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int email_address_ed = 2131624509;
+			// aapt resource value: 0x7F0E024A
+			public static int emailEd = 2131624522;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int email_address_il = 2131624510;
+			// aapt resource value: 0x7F0E024E
+			public static int email_address_ed = 2131624526;
 			
-			// aapt resource value: 0x7F0E02B1
-			public static int firstNameEd = 2131624625;
+			// aapt resource value: 0x7F0E024F
+			public static int email_address_il = 2131624527;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int firstNameField = 2131624627;
+			// aapt resource value: 0x7F0E02C2
+			public static int firstNameEd = 2131624642;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int firstNameFieldLayout = 2131624628;
+			// aapt resource value: 0x7F0E02C4
+			public static int firstNameField = 2131624644;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int genderSpinner = 2131624692;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameFieldLayout = 2131624645;
 			
-			// aapt resource value: 0x7F0E030F
-			public static int gnImage = 2131624719;
+			// aapt resource value: 0x7F0E0305
+			public static int genderSpinner = 2131624709;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int handicapContainerView = 2131624770;
+			// aapt resource value: 0x7F0E0320
+			public static int gnImage = 2131624736;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int handicapDecreaseValueImage = 2131624771;
+			// aapt resource value: 0x7F0E0353
+			public static int handicapContainerView = 2131624787;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int handicapDecreaseValueView = 2131624772;
+			// aapt resource value: 0x7F0E0354
+			public static int handicapDecreaseValueImage = 2131624788;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int handicapIncreaseValueImage = 2131624776;
+			// aapt resource value: 0x7F0E0355
+			public static int handicapDecreaseValueView = 2131624789;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int handicapIncreaseValueView = 2131624777;
+			// aapt resource value: 0x7F0E0359
+			public static int handicapIncreaseValueImage = 2131624793;
 			
-			// aapt resource value: 0x7F0E034E
-			public static int handicapSlider = 2131624782;
+			// aapt resource value: 0x7F0E035A
+			public static int handicapIncreaseValueView = 2131624794;
 			
-			// aapt resource value: 0x7F0E034F
-			public static int handicapStaticLabel = 2131624783;
+			// aapt resource value: 0x7F0E035F
+			public static int handicapSlider = 2131624799;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int handicapValueLabel = 2131624786;
+			// aapt resource value: 0x7F0E0360
+			public static int handicapStaticLabel = 2131624800;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int imageViewStep = 2131624870;
+			// aapt resource value: 0x7F0E0363
+			public static int handicapValueLabel = 2131624803;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int lastNameEd = 2131624998;
+			// aapt resource value: 0x7F0E03B7
+			public static int imageViewStep = 2131624887;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameField = 2131625000;
+			// aapt resource value: 0x7F0E0437
+			public static int lastNameEd = 2131625015;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E0439
+			public static int lastNameField = 2131625017;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int logInBtn = 2131625035;
+			// aapt resource value: 0x7F0E043A
+			public static int lastNameFieldLayout = 2131625018;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int loginBenefitsLabel = 2131625036;
+			// aapt resource value: 0x7F0E045C
+			public static int logInBtn = 2131625052;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int optin_desc = 2131625162;
+			// aapt resource value: 0x7F0E045D
+			public static int loginBenefitsLabel = 2131625053;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int optin_header = 2131625163;
+			// aapt resource value: 0x7F0E04DB
+			public static int optin_desc = 2131625179;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int optin_sub_header = 2131625164;
+			// aapt resource value: 0x7F0E04DC
+			public static int optin_header = 2131625180;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int optin_switch = 2131625165;
+			// aapt resource value: 0x7F0E04DD
+			public static int optin_sub_header = 2131625181;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int passwordEd = 2131625200;
+			// aapt resource value: 0x7F0E04DE
+			public static int optin_switch = 2131625182;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int password_ed = 2131625205;
+			// aapt resource value: 0x7F0E0501
+			public static int passwordEd = 2131625217;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phoneNumberEd = 2131625248;
+			// aapt resource value: 0x7F0E0506
+			public static int password_ed = 2131625222;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int phoneNumberField = 2131625249;
+			// aapt resource value: 0x7F0E0537
+			public static int phoneNumberEd = 2131625271;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phoneNumberFieldLayout = 2131625250;
+			// aapt resource value: 0x7F0E0538
+			public static int phoneNumberField = 2131625272;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int phone_number_ed = 2131625254;
+			// aapt resource value: 0x7F0E0539
+			public static int phoneNumberFieldLayout = 2131625273;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int phone_number_il = 2131625255;
+			// aapt resource value: 0x7F0E053D
+			public static int phone_number_ed = 2131625277;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int postalCodeField = 2131625304;
+			// aapt resource value: 0x7F0E053E
+			public static int phone_number_il = 2131625278;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int postalCodeFieldLayout = 2131625305;
+			// aapt resource value: 0x7F0E056F
+			public static int postalCodeField = 2131625327;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int resetPassword = 2131625450;
+			// aapt resource value: 0x7F0E0570
+			public static int postalCodeFieldLayout = 2131625328;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int spinner_country = 2131625586;
+			// aapt resource value: 0x7F0E0602
+			public static int resetPassword = 2131625474;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int spinner_state = 2131625587;
+			// aapt resource value: 0x7F0E0690
+			public static int spinner_country = 2131625616;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int stateProvinceSpinner = 2131625601;
+			// aapt resource value: 0x7F0E0691
+			public static int spinner_state = 2131625617;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int state_label = 2131625602;
+			// aapt resource value: 0x7F0E069F
+			public static int stateProvinceSpinner = 2131625631;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int toolbar = 2131625722;
+			// aapt resource value: 0x7F0E06A0
+			public static int state_label = 2131625632;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int updateProfileButton = 2131625823;
+			// aapt resource value: 0x7F0E0719
+			public static int toolbar = 2131625753;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int usernameEd = 2131625843;
+			// aapt resource value: 0x7F0E077E
+			public static int updateProfileButton = 2131625854;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int usernameField = 2131625844;
+			// aapt resource value: 0x7F0E0792
+			public static int usernameEd = 2131625874;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int usernameFieldLayout = 2131625845;
+			// aapt resource value: 0x7F0E0793
+			public static int usernameField = 2131625875;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int viewAnimator = 2131625861;
+			// aapt resource value: 0x7F0E0794
+			public static int usernameFieldLayout = 2131625876;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int zipcodeEd = 2131625901;
+			// aapt resource value: 0x7F0E07A4
+			public static int viewAnimator = 2131625892;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int zipcodeEdLayout = 2131625902;
+			// aapt resource value: 0x7F0E07CC
+			public static int zipcodeEd = 2131625932;
+			
+			// aapt resource value: 0x7F0E07CD
+			public static int zipcodeEdLayout = 2131625933;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_account_creation = 2130968749;
+			// aapt resource value: 0x7F0400B3
+			public static int fragment_account_creation = 2130968755;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_account_edit = 2130968752;
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_account_edit = 2130968758;
 			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_login = 2130968803;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_login = 2130968810;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_password_recovery = 2130968818;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_password_recovery = 2130968826;
 			
-			// aapt resource value: 0x7F04019A
-			public static int layout_account_edit_spinner = 2130968986;
+			// aapt resource value: 0x7F0401A7
+			public static int layout_account_edit_spinner = 2130968999;
 			
-			// aapt resource value: 0x7F04019B
-			public static int layout_account_edit_spinner_item = 2130968987;
+			// aapt resource value: 0x7F0401A8
+			public static int layout_account_edit_spinner_item = 2130969000;
 			
-			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
+			// aapt resource value: 0x7F0401AB
+			public static int layout_blocker_view = 2130969003;
 			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_guest_form = 2130969051;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_guest_form = 2130969064;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_spinner_item_contry_state_dropdown = 2130969124;
+			// aapt resource value: 0x7F040231
+			public static int layout_spinner_item_contry_state_dropdown = 2130969137;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_spinner_item_contry_state_white = 2130969125;
+			// aapt resource value: 0x7F040232
+			public static int layout_spinner_item_contry_state_white = 2130969138;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -212,560 +212,560 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00F5
 			public static int avaliable_promoted_campaign_title_textview = 2131624181;
 			
+			// aapt resource value: 0x7F0E0102
+			public static int badge = 2131624194;
+			
 			// aapt resource value: 0x7F0E0103
-			public static int badge = 2131624195;
+			public static int badgeView = 2131624195;
 			
 			// aapt resource value: 0x7F0E0104
-			public static int badgeView = 2131624196;
+			public static int badge_image = 2131624196;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int badge_image = 2131624197;
+			// aapt resource value: 0x7F0E0113
+			public static int bottomSeparator = 2131624211;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int bottomSeparator = 2131624212;
+			// aapt resource value: 0x7F0E0116
+			public static int bottom_sheet = 2131624214;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_sheet = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_view = 2131624216;
 			
-			// aapt resource value: 0x7F0E0119
-			public static int bottom_view = 2131624217;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_filter = 2131624232;
 			
 			// aapt resource value: 0x7F0E0129
-			public static int btn_filter = 2131624233;
+			public static int btn_filter_now = 2131624233;
 			
-			// aapt resource value: 0x7F0E012A
-			public static int btn_filter_now = 2131624234;
+			// aapt resource value: 0x7F0E0130
+			public static int btn_reset_filter = 2131624240;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_reset_filter = 2131624241;
-			
-			// aapt resource value: 0x7F0E013B
-			public static int button_review = 2131624251;
-			
-			// aapt resource value: 0x7F0E0165
-			public static int chip_distance = 2131624293;
+			// aapt resource value: 0x7F0E013A
+			public static int button_review = 2131624250;
 			
 			// aapt resource value: 0x7F0E0166
-			public static int chip_golfers = 2131624294;
+			public static int chip_distance = 2131624294;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int chip_holes = 2131624295;
+			public static int chip_golfers = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_hotdeal = 2131624296;
+			public static int chip_holes = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_media = 2131624297;
+			public static int chip_hotdeal = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_price = 2131624298;
+			public static int chip_media = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_privateCourses = 2131624299;
+			public static int chip_price = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_sort = 2131624300;
+			public static int chip_privateCourses = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_time = 2131624301;
+			public static int chip_sort = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chips_scroll = 2131624302;
+			public static int chip_time = 2131624302;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int close_btn = 2131624315;
+			// aapt resource value: 0x7F0E016F
+			public static int chips_scroll = 2131624303;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int collapsingToolbarLayout = 2131624318;
+			// aapt resource value: 0x7F0E017C
+			public static int close_btn = 2131624316;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int comment = 2131624320;
+			// aapt resource value: 0x7F0E017F
+			public static int collapsingToolbarLayout = 2131624319;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int container = 2131624340;
+			// aapt resource value: 0x7F0E0181
+			public static int comment = 2131624321;
 			
-			// aapt resource value: 0x7F0E01B0
-			public static int coordinator = 2131624368;
+			// aapt resource value: 0x7F0E019D
+			public static int container = 2131624349;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_action = 2131624391;
-			
-			// aapt resource value: 0x7F0E01C8
-			public static int course_address = 2131624392;
-			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_cond_rb = 2131624393;
-			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_distance = 2131624397;
-			
-			// aapt resource value: 0x7F0E01CE
-			public static int course_image = 2131624398;
-			
-			// aapt resource value: 0x7F0E01CF
-			public static int course_ly_rb = 2131624399;
+			// aapt resource value: 0x7F0E01B9
+			public static int coordinator = 2131624377;
 			
 			// aapt resource value: 0x7F0E01D0
-			public static int course_name = 2131624400;
+			public static int course_action = 2131624400;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int date = 2131624420;
+			// aapt resource value: 0x7F0E01D1
+			public static int course_address = 2131624401;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int date_action = 2131624426;
+			// aapt resource value: 0x7F0E01D2
+			public static int course_cond_rb = 2131624402;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int date_selector = 2131624427;
+			// aapt resource value: 0x7F0E01D6
+			public static int course_distance = 2131624406;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int date_value = 2131624428;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_image = 2131624407;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int deal_badge = 2131624433;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_ly_rb = 2131624408;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int description = 2131624448;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_name = 2131624409;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int details = 2131624460;
+			// aapt resource value: 0x7F0E01EF
+			public static int date = 2131624431;
 			
-			// aapt resource value: 0x7F0E0212
-			public static int details_value = 2131624466;
+			// aapt resource value: 0x7F0E01F5
+			public static int date_action = 2131624437;
 			
-			// aapt resource value: 0x7F0E0215
-			public static int distance_bar = 2131624469;
+			// aapt resource value: 0x7F0E01F6
+			public static int date_selector = 2131624438;
 			
-			// aapt resource value: 0x7F0E0219
-			public static int distance_value = 2131624473;
+			// aapt resource value: 0x7F0E01F7
+			public static int date_value = 2131624439;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int eighteen_hole = 2131624500;
+			// aapt resource value: 0x7F0E01FC
+			public static int deal_badge = 2131624444;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int error_action = 2131624532;
+			// aapt resource value: 0x7F0E020B
+			public static int description = 2131624459;
 			
-			// aapt resource value: 0x7F0E0261
-			public static int expand_comment = 2131624545;
+			// aapt resource value: 0x7F0E021B
+			public static int details = 2131624475;
 			
-			// aapt resource value: 0x7F0E0262
-			public static int expanded_border_cardView = 2131624546;
+			// aapt resource value: 0x7F0E0221
+			public static int details_value = 2131624481;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int expanded_buy_button = 2131624547;
+			// aapt resource value: 0x7F0E0224
+			public static int distance_bar = 2131624484;
 			
-			// aapt resource value: 0x7F0E0264
-			public static int expanded_cart_imageview = 2131624548;
+			// aapt resource value: 0x7F0E0228
+			public static int distance_value = 2131624488;
+			
+			// aapt resource value: 0x7F0E0245
+			public static int eighteen_hole = 2131624517;
 			
 			// aapt resource value: 0x7F0E0265
-			public static int expanded_deals_only_imageview = 2131624549;
+			public static int error_action = 2131624549;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int expanded_deals_only_linearLayout = 2131624550;
+			// aapt resource value: 0x7F0E0272
+			public static int expand_comment = 2131624562;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int expanded_deals_only_textview = 2131624551;
+			// aapt resource value: 0x7F0E0273
+			public static int expanded_border_cardView = 2131624563;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int expanded_elrelix_deal_tag_imageView = 2131624552;
+			// aapt resource value: 0x7F0E0274
+			public static int expanded_buy_button = 2131624564;
 			
-			// aapt resource value: 0x7F0E0269
-			public static int expanded_error_button = 2131624553;
-			
-			// aapt resource value: 0x7F0E026A
-			public static int expanded_error_textView = 2131624554;
-			
-			// aapt resource value: 0x7F0E026B
-			public static int expanded_hole_18_imageview = 2131624555;
-			
-			// aapt resource value: 0x7F0E026C
-			public static int expanded_hole_9_imageview = 2131624556;
-			
-			// aapt resource value: 0x7F0E026D
-			public static int expanded_multirate_textview = 2131624557;
-			
-			// aapt resource value: 0x7F0E026E
-			public static int expanded_players_count_textview = 2131624558;
-			
-			// aapt resource value: 0x7F0E026F
-			public static int expanded_price_textview = 2131624559;
-			
-			// aapt resource value: 0x7F0E0270
-			public static int expanded_time_textview = 2131624560;
+			// aapt resource value: 0x7F0E0275
+			public static int expanded_cart_imageview = 2131624565;
 			
 			// aapt resource value: 0x7F0E0276
-			public static int fab_filters = 2131624566;
+			public static int expanded_deals_only_imageview = 2131624566;
+			
+			// aapt resource value: 0x7F0E0277
+			public static int expanded_deals_only_linearLayout = 2131624567;
+			
+			// aapt resource value: 0x7F0E0278
+			public static int expanded_deals_only_textview = 2131624568;
+			
+			// aapt resource value: 0x7F0E0279
+			public static int expanded_elrelix_deal_tag_imageView = 2131624569;
 			
 			// aapt resource value: 0x7F0E027A
-			public static int fab_map = 2131624570;
+			public static int expanded_error_button = 2131624570;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int facility_search_close_imageview = 2131624584;
+			// aapt resource value: 0x7F0E027B
+			public static int expanded_error_textView = 2131624571;
 			
-			// aapt resource value: 0x7F0E0289
-			public static int facility_search_title_textview = 2131624585;
+			// aapt resource value: 0x7F0E027C
+			public static int expanded_hole_18_imageview = 2131624572;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int featured_badge = 2131624593;
+			// aapt resource value: 0x7F0E027D
+			public static int expanded_hole_9_imageview = 2131624573;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int filter_container = 2131624603;
+			// aapt resource value: 0x7F0E027E
+			public static int expanded_multirate_textview = 2131624574;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int filter_price = 2131624604;
+			// aapt resource value: 0x7F0E027F
+			public static int expanded_players_count_textview = 2131624575;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int filter_time = 2131624605;
+			// aapt resource value: 0x7F0E0280
+			public static int expanded_price_textview = 2131624576;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int four_golfers = 2131624646;
+			// aapt resource value: 0x7F0E0281
+			public static int expanded_time_textview = 2131624577;
 			
-			// aapt resource value: 0x7F0E02E7
-			public static int front_frame = 2131624679;
+			// aapt resource value: 0x7F0E0287
+			public static int fab_filters = 2131624583;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int go_back = 2131624720;
+			// aapt resource value: 0x7F0E028B
+			public static int fab_map = 2131624587;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int go_next = 2131624721;
+			// aapt resource value: 0x7F0E0299
+			public static int facility_search_close_imageview = 2131624601;
 			
-			// aapt resource value: 0x7F0E0319
-			public static int golfer_count = 2131624729;
+			// aapt resource value: 0x7F0E029A
+			public static int facility_search_title_textview = 2131624602;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int golfer_value = 2131624739;
+			// aapt resource value: 0x7F0E02A2
+			public static int featured_badge = 2131624610;
 			
-			// aapt resource value: 0x7F0E0362
-			public static int header = 2131624802;
+			// aapt resource value: 0x7F0E02AC
+			public static int filter_container = 2131624620;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int header_course_name = 2131624806;
+			// aapt resource value: 0x7F0E02AD
+			public static int filter_price = 2131624621;
 			
-			// aapt resource value: 0x7F0E0369
-			public static int highestRated = 2131624809;
+			// aapt resource value: 0x7F0E02AE
+			public static int filter_time = 2131624622;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int holes = 2131624837;
+			// aapt resource value: 0x7F0E02D7
+			public static int four_golfers = 2131624663;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int holes_count = 2131624841;
+			// aapt resource value: 0x7F0E02F8
+			public static int front_frame = 2131624696;
 			
-			// aapt resource value: 0x7F0E0391
-			public static int hot_label = 2131624849;
+			// aapt resource value: 0x7F0E0321
+			public static int go_back = 2131624737;
 			
-			// aapt resource value: 0x7F0E0392
-			public static int hotdeal_switch = 2131624850;
+			// aapt resource value: 0x7F0E0322
+			public static int go_next = 2131624738;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int hour_bar = 2131624852;
+			// aapt resource value: 0x7F0E032A
+			public static int golfer_count = 2131624746;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int hour_value = 2131624853;
+			// aapt resource value: 0x7F0E0334
+			public static int golfer_value = 2131624756;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E0373
+			public static int header = 2131624819;
+			
+			// aapt resource value: 0x7F0E0377
+			public static int header_course_name = 2131624823;
+			
+			// aapt resource value: 0x7F0E037A
+			public static int highestRated = 2131624826;
+			
+			// aapt resource value: 0x7F0E0396
+			public static int holes = 2131624854;
+			
+			// aapt resource value: 0x7F0E039A
+			public static int holes_count = 2131624858;
+			
+			// aapt resource value: 0x7F0E03A2
+			public static int hot_label = 2131624866;
+			
+			// aapt resource value: 0x7F0E03A3
+			public static int hotdeal_switch = 2131624867;
+			
+			// aapt resource value: 0x7F0E03A5
+			public static int hour_bar = 2131624869;
+			
+			// aapt resource value: 0x7F0E03A6
+			public static int hour_value = 2131624870;
 			
 			// aapt resource value: 0x7F0E03B0
-			public static int img_gallery = 2131624880;
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int indicator_container = 2131624898;
+			// aapt resource value: 0x7F0E03C1
+			public static int img_gallery = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int information = 2131624904;
+			// aapt resource value: 0x7F0E03D3
+			public static int indicator_container = 2131624915;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int location = 2131625032;
+			// aapt resource value: 0x7F0E03D9
+			public static int information = 2131624921;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int lowestRated = 2131625043;
+			// aapt resource value: 0x7F0E0459
+			public static int location = 2131625049;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int map = 2131625063;
+			// aapt resource value: 0x7F0E0464
+			public static int lowestRated = 2131625060;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int map_container_address = 2131625065;
+			// aapt resource value: 0x7F0E0478
+			public static int map = 2131625080;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int map_view = 2131625066;
+			// aapt resource value: 0x7F0E047A
+			public static int map_container_address = 2131625082;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int media_switch = 2131625067;
+			// aapt resource value: 0x7F0E047B
+			public static int map_view = 2131625083;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E047C
+			public static int media_switch = 2131625084;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int money_value = 2131625117;
+			// aapt resource value: 0x7F0E0492
+			public static int message = 2131625106;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int name = 2131625122;
+			// aapt resource value: 0x7F0E04AD
+			public static int money_value = 2131625133;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int nine_hole = 2131625149;
+			// aapt resource value: 0x7F0E04B3
+			public static int name = 2131625139;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int off_course_rb = 2131625155;
+			// aapt resource value: 0x7F0E04CE
+			public static int nine_hole = 2131625166;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int one_golfer = 2131625159;
+			// aapt resource value: 0x7F0E04D4
+			public static int off_course_rb = 2131625172;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int par = 2131625189;
+			// aapt resource value: 0x7F0E04D8
+			public static int one_golfer = 2131625176;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int pc_applicable_for_textView = 2131625228;
+			// aapt resource value: 0x7F0E04F6
+			public static int par = 2131625206;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int pc_blackout_dates_textView = 2131625229;
+			// aapt resource value: 0x7F0E0523
+			public static int pc_applicable_for_textView = 2131625251;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int pc_description_textview = 2131625230;
+			// aapt resource value: 0x7F0E0524
+			public static int pc_blackout_dates_textView = 2131625252;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int pc_gp_savings_textView = 2131625231;
+			// aapt resource value: 0x7F0E0525
+			public static int pc_description_textview = 2131625253;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int pc_icon_imageView = 2131625232;
+			// aapt resource value: 0x7F0E0526
+			public static int pc_gp_savings_textView = 2131625254;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int pc_linearlayout = 2131625233;
+			// aapt resource value: 0x7F0E0527
+			public static int pc_icon_imageView = 2131625255;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int pc_stackable_message_textView = 2131625234;
+			// aapt resource value: 0x7F0E0528
+			public static int pc_linearlayout = 2131625256;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int pc_title_textview = 2131625235;
+			// aapt resource value: 0x7F0E0529
+			public static int pc_stackable_message_textView = 2131625257;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int pc_valid_dates_header_textView = 2131625236;
+			// aapt resource value: 0x7F0E052A
+			public static int pc_title_textview = 2131625258;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int pc_valid_dates_textView = 2131625237;
+			// aapt resource value: 0x7F0E052B
+			public static int pc_valid_dates_header_textView = 2131625259;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int pc_valid_times_header_textView = 2131625238;
+			// aapt resource value: 0x7F0E052C
+			public static int pc_valid_dates_textView = 2131625260;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int pc_valid_times_textView = 2131625239;
-			
-			// aapt resource value: 0x7F0E051E
-			public static int perks_image = 2131625246;
+			// aapt resource value: 0x7F0E052D
+			public static int pc_valid_times_header_textView = 2131625261;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int place_play_rb = 2131625262;
+			public static int pc_valid_times_textView = 2131625262;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int place_selector = 2131625263;
+			// aapt resource value: 0x7F0E0535
+			public static int perks_image = 2131625269;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int price = 2131625309;
+			// aapt resource value: 0x7F0E0545
+			public static int place_play_rb = 2131625285;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int price_bar = 2131625312;
+			// aapt resource value: 0x7F0E0546
+			public static int place_selector = 2131625286;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int price_range = 2131625313;
-			
-			// aapt resource value: 0x7F0E0563
-			public static int price_text = 2131625315;
+			// aapt resource value: 0x7F0E0574
+			public static int price = 2131625332;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int privateCourse_switch = 2131625335;
+			public static int price_bar = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int private_badge = 2131625336;
+			public static int price_range = 2131625336;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int progress_bar_review = 2131625346;
+			// aapt resource value: 0x7F0E057A
+			public static int price_text = 2131625338;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int promoted_campaign_promos_relativelayout = 2131625364;
+			// aapt resource value: 0x7F0E058E
+			public static int privateCourse_switch = 2131625358;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int promoted_campaign_view = 2131625365;
-			
-			// aapt resource value: 0x7F0E0596
-			public static int promoted_campaign_view_background = 2131625366;
-			
-			// aapt resource value: 0x7F0E0597
-			public static int promoted_campaign_view_close_imageview = 2131625367;
-			
-			// aapt resource value: 0x7F0E0598
-			public static int promoted_campaign_view_recyclerview = 2131625368;
+			// aapt resource value: 0x7F0E058F
+			public static int private_badge = 2131625359;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int promoted_campaign_view_title_textview = 2131625369;
+			public static int progress_bar_review = 2131625369;
 			
-			// aapt resource value: 0x7F0E05B7
-			public static int rate_name_value = 2131625399;
+			// aapt resource value: 0x7F0E05AB
+			public static int promoted_campaign_promos_relativelayout = 2131625387;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int rating = 2131625402;
+			// aapt resource value: 0x7F0E05AC
+			public static int promoted_campaign_view = 2131625388;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int ratingBar = 2131625404;
+			// aapt resource value: 0x7F0E05AD
+			public static int promoted_campaign_view_background = 2131625389;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int rating_bar = 2131625406;
+			// aapt resource value: 0x7F0E05AE
+			public static int promoted_campaign_view_close_imageview = 2131625390;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recomended = 2131625421;
+			// aapt resource value: 0x7F0E05AF
+			public static int promoted_campaign_view_recyclerview = 2131625391;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerView = 2131625423;
+			// aapt resource value: 0x7F0E05B0
+			public static int promoted_campaign_view_title_textview = 2131625392;
+			
+			// aapt resource value: 0x7F0E05CE
+			public static int rate_name_value = 2131625422;
+			
+			// aapt resource value: 0x7F0E05D1
+			public static int rating = 2131625425;
+			
+			// aapt resource value: 0x7F0E05D3
+			public static int ratingBar = 2131625427;
 			
 			// aapt resource value: 0x7F0E05D5
-			public static int recyclerview = 2131625429;
+			public static int rating_bar = 2131625429;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int refresh_map_btn = 2131625435;
+			// aapt resource value: 0x7F0E05E4
+			public static int recomended = 2131625444;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int reviewSubmittedView = 2131625460;
+			// aapt resource value: 0x7F0E05E6
+			public static int recyclerView = 2131625446;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int review_rb = 2131625463;
+			// aapt resource value: 0x7F0E05ED
+			public static int recyclerview = 2131625453;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int reviewsWebView = 2131625465;
+			// aapt resource value: 0x7F0E05F3
+			public static int refresh_map_btn = 2131625459;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int reviews_number = 2131625466;
+			// aapt resource value: 0x7F0E0609
+			public static int reviewSubmittedView = 2131625481;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int save = 2131625499;
+			// aapt resource value: 0x7F0E0613
+			public static int review_rb = 2131625491;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int saveView = 2131625502;
+			// aapt resource value: 0x7F0E0615
+			public static int reviewsWebView = 2131625493;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int selectable = 2131625544;
+			// aapt resource value: 0x7F0E0616
+			public static int reviews_number = 2131625494;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int slope = 2131625565;
+			// aapt resource value: 0x7F0E0637
+			public static int save = 2131625527;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int smartPlay_badge = 2131625568;
-			
-			// aapt resource value: 0x7F0E0664
-			public static int sort_btn = 2131625572;
-			
-			// aapt resource value: 0x7F0E0665
-			public static int sort_by = 2131625573;
+			// aapt resource value: 0x7F0E063A
+			public static int saveView = 2131625530;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int sort_distance = 2131625574;
+			public static int selectable = 2131625574;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int sort_name = 2131625575;
+			// aapt resource value: 0x7F0E067B
+			public static int slope = 2131625595;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int sort_price = 2131625576;
+			// aapt resource value: 0x7F0E067E
+			public static int smartPlay_badge = 2131625598;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int sort_rating = 2131625577;
+			// aapt resource value: 0x7F0E0682
+			public static int sort_btn = 2131625602;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int sort_relevance = 2131625578;
+			// aapt resource value: 0x7F0E0683
+			public static int sort_by = 2131625603;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int sort_time = 2131625579;
+			// aapt resource value: 0x7F0E0684
+			public static int sort_distance = 2131625604;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int space_after_feature = 2131625582;
+			// aapt resource value: 0x7F0E0685
+			public static int sort_name = 2131625605;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int space_after_perks = 2131625583;
-			
-			// aapt resource value: 0x7F0E0670
-			public static int space_after_private = 2131625584;
-			
-			// aapt resource value: 0x7F0E0675
-			public static int sponsorImage = 2131625589;
-			
-			// aapt resource value: 0x7F0E0676
-			public static int staff_friend_rb = 2131625590;
+			// aapt resource value: 0x7F0E0686
+			public static int sort_price = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int stats_container = 2131625607;
+			public static int sort_rating = 2131625607;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int swiperefresh = 2131625639;
+			// aapt resource value: 0x7F0E0688
+			public static int sort_relevance = 2131625608;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int tag_holes_value = 2131625650;
+			// aapt resource value: 0x7F0E0689
+			public static int sort_time = 2131625609;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int tag_more_action = 2131625651;
+			// aapt resource value: 0x7F0E068C
+			public static int space_after_feature = 2131625612;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int tag_par_value = 2131625652;
+			// aapt resource value: 0x7F0E068D
+			public static int space_after_perks = 2131625613;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int tag_yard_value = 2131625653;
+			// aapt resource value: 0x7F0E068E
+			public static int space_after_private = 2131625614;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int three_golfers = 2131625690;
+			// aapt resource value: 0x7F0E0693
+			public static int sponsorImage = 2131625619;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int time = 2131625694;
+			// aapt resource value: 0x7F0E0694
+			public static int staff_friend_rb = 2131625620;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int time_range = 2131625699;
+			// aapt resource value: 0x7F0E06A5
+			public static int stats_container = 2131625637;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
+			// aapt resource value: 0x7F0E06C5
+			public static int swiperefresh = 2131625669;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int title_bar = 2131625707;
+			// aapt resource value: 0x7F0E06D0
+			public static int tag_holes_value = 2131625680;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int toolbar = 2131625722;
+			// aapt resource value: 0x7F0E06D1
+			public static int tag_more_action = 2131625681;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int topAnnoucement = 2131625726;
+			// aapt resource value: 0x7F0E06D2
+			public static int tag_par_value = 2131625682;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int topAnnoucementWebview = 2131625727;
+			// aapt resource value: 0x7F0E06D3
+			public static int tag_yard_value = 2131625683;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int top_pick_badge = 2131625730;
+			// aapt resource value: 0x7F0E06F8
+			public static int three_golfers = 2131625720;
+			
+			// aapt resource value: 0x7F0E06FC
+			public static int time = 2131625724;
+			
+			// aapt resource value: 0x7F0E0701
+			public static int time_range = 2131625729;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int top_view = 2131625731;
+			public static int title = 2131625731;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int total_number = 2131625738;
+			// aapt resource value: 0x7F0E0709
+			public static int title_bar = 2131625737;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int total_rb = 2131625739;
+			// aapt resource value: 0x7F0E0719
+			public static int toolbar = 2131625753;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int total_review = 2131625740;
+			// aapt resource value: 0x7F0E071D
+			public static int topAnnoucement = 2131625757;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int two_golfers = 2131625805;
+			// aapt resource value: 0x7F0E071E
+			public static int topAnnoucementWebview = 2131625758;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int value_rb = 2131625851;
+			// aapt resource value: 0x7F0E0721
+			public static int top_pick_badge = 2131625761;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int verified = 2131625854;
+			// aapt resource value: 0x7F0E0722
+			public static int top_view = 2131625762;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int viewAllBtn = 2131625860;
+			// aapt resource value: 0x7F0E0729
+			public static int total_number = 2131625769;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int view_pager = 2131625867;
+			// aapt resource value: 0x7F0E072A
+			public static int total_rb = 2131625770;
+			
+			// aapt resource value: 0x7F0E072B
+			public static int total_review = 2131625771;
+			
+			// aapt resource value: 0x7F0E076C
+			public static int two_golfers = 2131625836;
+			
+			// aapt resource value: 0x7F0E079A
+			public static int value_rb = 2131625882;
 			
 			// aapt resource value: 0x7F0E079D
-			public static int webView = 2131625885;
+			public static int verified = 2131625885;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int write_reviews_button = 2131625897;
+			// aapt resource value: 0x7F0E07A3
+			public static int viewAllBtn = 2131625891;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int yardage = 2131625900;
+			// aapt resource value: 0x7F0E07AA
+			public static int view_pager = 2131625898;
+			
+			// aapt resource value: 0x7F0E07BC
+			public static int webView = 2131625916;
+			
+			// aapt resource value: 0x7F0E07C8
+			public static int write_reviews_button = 2131625928;
+			
+			// aapt resource value: 0x7F0E07CB
+			public static int yardage = 2131625931;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400BC
-			public static int fragment_course_details = 2130968764;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_course_details = 2130968771;
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_facility_search = 2130968774;
+			// aapt resource value: 0x7F0400CD
+			public static int fragment_facility_search = 2130968781;
 			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_facility_teetimes_details = 2130968776;
+			// aapt resource value: 0x7F0400CF
+			public static int fragment_facility_teetimes_details = 2130968783;
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_gallery_item = 2130968784;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_gallery_item = 2130968791;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_map_search_view = 2130968806;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_map_search_view = 2130968813;
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_search_result = 2130968849;
+			// aapt resource value: 0x7F040119
+			public static int fragment_search_result = 2130968857;
 			
-			// aapt resource value: 0x7F04019C
-			public static int layout_announcement = 2130968988;
-			
-			// aapt resource value: 0x7F04019D
-			public static int layout_avaliable_promoted_campaign = 2130968989;
-			
-			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
-			
-			// aapt resource value: 0x7F0401A2
-			public static int layout_course_details_description = 2130968994;
-			
-			// aapt resource value: 0x7F0401A3
-			public static int layout_course_details_details = 2130968995;
-			
-			// aapt resource value: 0x7F0401A4
-			public static int layout_course_details_gallery = 2130968996;
-			
-			// aapt resource value: 0x7F0401A5
-			public static int layout_course_details_information = 2130968997;
-			
-			// aapt resource value: 0x7F0401A6
-			public static int layout_course_details_map = 2130968998;
-			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_course_details_review = 2130968999;
-			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_course_details_review_summary = 2130969000;
+			// aapt resource value: 0x7F0401A9
+			public static int layout_announcement = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_error_location = 2130969002;
+			public static int layout_avaliable_promoted_campaign = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_error_no_api_error = 2130969003;
-			
-			// aapt resource value: 0x7F0401AC
-			public static int layout_error_no_facility_results = 2130969004;
-			
-			// aapt resource value: 0x7F0401AD
-			public static int layout_error_no_signal = 2130969005;
-			
-			// aapt resource value: 0x7F0401AE
-			public static int layout_error_noresult = 2130969006;
+			public static int layout_blocker_view = 2130969003;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_error_teetime_hidden_search_item = 2130969007;
+			public static int layout_course_details_description = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_error_teetime_search_nearby_item = 2130969008;
+			public static int layout_course_details_details = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_error_teetime_search_next_available_item = 2130969009;
+			public static int layout_course_details_gallery = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_error_teetime_search_title = 2130969010;
+			public static int layout_course_details_information = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_expanded_error = 2130969011;
+			public static int layout_course_details_map = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_expanded_loading = 2130969012;
+			public static int layout_course_details_review = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_expanded_summary_item_result = 2130969013;
-			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_expanded_summary_item_results_no_image = 2130969014;
+			public static int layout_course_details_review_summary = 2130969013;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_expanded_teetime_result_item = 2130969015;
+			public static int layout_error_location = 2130969015;
+			
+			// aapt resource value: 0x7F0401B8
+			public static int layout_error_no_api_error = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_filter_all = 2130969017;
+			public static int layout_error_no_facility_results = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_filter_bottom_sheet = 2130969018;
+			public static int layout_error_no_signal = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_filter_distance = 2130969019;
+			public static int layout_error_noresult = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_filter_expanded_deal_time = 2130969020;
+			public static int layout_error_teetime_hidden_search_item = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_filter_golfers = 2130969021;
+			public static int layout_error_teetime_search_nearby_item = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_filter_holes = 2130969022;
+			public static int layout_error_teetime_search_next_available_item = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_filter_hotdeal = 2130969023;
+			public static int layout_error_teetime_search_title = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_filter_media = 2130969024;
+			public static int layout_expanded_error = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_filter_price = 2130969025;
+			public static int layout_expanded_loading = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_filter_private_courses = 2130969026;
+			public static int layout_expanded_summary_item_result = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_filter_sortby = 2130969027;
+			public static int layout_expanded_summary_item_results_no_image = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_filter_sponsors = 2130969028;
+			public static int layout_expanded_teetime_result_item = 2130969028;
 			
-			// aapt resource value: 0x7F0401C5
-			public static int layout_filter_time = 2130969029;
+			// aapt resource value: 0x7F0401C6
+			public static int layout_filter_all = 2130969030;
 			
-			// aapt resource value: 0x7F0401DE
-			public static int layout_hot_deal_next_tile = 2130969054;
+			// aapt resource value: 0x7F0401C7
+			public static int layout_filter_bottom_sheet = 2130969031;
 			
-			// aapt resource value: 0x7F0401DF
-			public static int layout_hot_deal_tiles = 2130969055;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_filter_distance = 2130969032;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_hot_deal_tiles_advance = 2130969056;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_filter_expanded_deal_time = 2130969033;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_item_hot_deal_soldout_tile = 2130969058;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_filter_golfers = 2130969034;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_item_hot_deal_tile = 2130969059;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_filter_holes = 2130969035;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969060;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_filter_hotdeal = 2130969036;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_item_hotdeal_teetime_details = 2130969061;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_filter_media = 2130969037;
 			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_item_rate_teetime_details = 2130969062;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_filter_price = 2130969038;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_item_teetime_details = 2130969063;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_filter_private_courses = 2130969039;
+			
+			// aapt resource value: 0x7F0401D0
+			public static int layout_filter_sortby = 2130969040;
+			
+			// aapt resource value: 0x7F0401D1
+			public static int layout_filter_sponsors = 2130969041;
+			
+			// aapt resource value: 0x7F0401D2
+			public static int layout_filter_time = 2130969042;
+			
+			// aapt resource value: 0x7F0401EB
+			public static int layout_hot_deal_next_tile = 2130969067;
+			
+			// aapt resource value: 0x7F0401EC
+			public static int layout_hot_deal_tiles = 2130969068;
+			
+			// aapt resource value: 0x7F0401ED
+			public static int layout_hot_deal_tiles_advance = 2130969069;
+			
+			// aapt resource value: 0x7F0401EF
+			public static int layout_item_hot_deal_soldout_tile = 2130969071;
+			
+			// aapt resource value: 0x7F0401F0
+			public static int layout_item_hot_deal_tile = 2130969072;
+			
+			// aapt resource value: 0x7F0401F1
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969073;
+			
+			// aapt resource value: 0x7F0401F2
+			public static int layout_item_hotdeal_teetime_details = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_multi_rate_teetime = 2130969075;
+			public static int layout_item_rate_teetime_details = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_next_days_deals = 2130969076;
+			public static int layout_item_teetime_details = 2130969076;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_price_map_marker = 2130969091;
+			// aapt resource value: 0x7F040200
+			public static int layout_multi_rate_teetime = 2130969088;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_private_course_webview = 2130969096;
+			// aapt resource value: 0x7F040201
+			public static int layout_next_days_deals = 2130969089;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_promoted_campaign = 2130969106;
+			// aapt resource value: 0x7F040210
+			public static int layout_price_map_marker = 2130969104;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_summary_item_no_image_result_tile = 2130969126;
+			// aapt resource value: 0x7F040215
+			public static int layout_private_course_webview = 2130969109;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_summary_item_result_tile = 2130969127;
+			// aapt resource value: 0x7F04021F
+			public static int layout_promoted_campaign = 2130969119;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_summary_result_tile_top_pick = 2130969128;
+			// aapt resource value: 0x7F040233
+			public static int layout_summary_item_no_image_result_tile = 2130969139;
 			
-			// aapt resource value: 0x7F040229
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969129;
+			// aapt resource value: 0x7F040234
+			public static int layout_summary_item_result_tile = 2130969140;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_write_review = 2130969133;
+			// aapt resource value: 0x7F040235
+			public static int layout_summary_result_tile_top_pick = 2130969141;
+			
+			// aapt resource value: 0x7F040236
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969142;
+			
+			// aapt resource value: 0x7F04023A
+			public static int layout_write_review = 2130969146;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -187,434 +187,434 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00F1
 			public static int arrow_up_card = 2131624177;
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int backgroundEffect = 2131624190;
+			// aapt resource value: 0x7F0E00FD
+			public static int backgroundEffect = 2131624189;
+			
+			// aapt resource value: 0x7F0E0100
+			public static int background_imageView = 2131624192;
 			
 			// aapt resource value: 0x7F0E0101
-			public static int background_imageView = 2131624193;
+			public static int background_layout = 2131624193;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int background_layout = 2131624194;
+			// aapt resource value: 0x7F0E0112
+			public static int bottomFringeImage = 2131624210;
 			
-			// aapt resource value: 0x7F0E0113
-			public static int bottomFringeImage = 2131624211;
+			// aapt resource value: 0x7F0E0119
+			public static int btExpandedWithService = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithService = 2131624218;
+			public static int btExpandedWithoutService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btExpandedWithoutService = 2131624219;
+			public static int btInCourseOrders = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrders = 2131624220;
+			public static int btInCourseOrdersImage = 2131624220;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btInCourseOrdersImage = 2131624221;
+			// aapt resource value: 0x7F0E012D
+			public static int btn_place_order = 2131624237;
 			
-			// aapt resource value: 0x7F0E012E
-			public static int btn_place_order = 2131624238;
+			// aapt resource value: 0x7F0E0134
+			public static int button = 2131624244;
 			
-			// aapt resource value: 0x7F0E0135
-			public static int button = 2131624245;
+			// aapt resource value: 0x7F0E013C
+			public static int call_us = 2131624252;
 			
-			// aapt resource value: 0x7F0E013D
-			public static int call_us = 2131624253;
+			// aapt resource value: 0x7F0E014F
+			public static int card_container = 2131624271;
 			
 			// aapt resource value: 0x7F0E0150
-			public static int card_container = 2131624272;
+			public static int cart_action = 2131624272;
 			
 			// aapt resource value: 0x7F0E0151
-			public static int cart_action = 2131624273;
+			public static int cart_badge = 2131624273;
 			
 			// aapt resource value: 0x7F0E0152
-			public static int cart_badge = 2131624274;
+			public static int cart_quantity = 2131624274;
 			
 			// aapt resource value: 0x7F0E0153
-			public static int cart_quantity = 2131624275;
+			public static int cart_view_animator = 2131624275;
 			
-			// aapt resource value: 0x7F0E0154
-			public static int cart_view_animator = 2131624276;
+			// aapt resource value: 0x7F0E015E
+			public static int checkout_button = 2131624286;
 			
-			// aapt resource value: 0x7F0E015D
-			public static int checkout_button = 2131624285;
+			// aapt resource value: 0x7F0E0165
+			public static int chevronImageView = 2131624293;
 			
-			// aapt resource value: 0x7F0E0164
-			public static int chevronImageView = 2131624292;
+			// aapt resource value: 0x7F0E0178
+			public static int close = 2131624312;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int close = 2131624311;
+			// aapt resource value: 0x7F0E017D
+			public static int close_card = 2131624317;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int close_card = 2131624316;
+			// aapt resource value: 0x7F0E0186
+			public static int competeNoteLabel = 2131624326;
 			
-			// aapt resource value: 0x7F0E0185
-			public static int competeNoteLabel = 2131624325;
+			// aapt resource value: 0x7F0E0195
+			public static int confirmationLabel = 2131624341;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int confirmationLabel = 2131624332;
+			// aapt resource value: 0x7F0E01A3
+			public static int container_loading = 2131624355;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int container_loading = 2131624346;
+			// aapt resource value: 0x7F0E01A4
+			public static int container_order_list = 2131624356;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int container_order_list = 2131624347;
+			// aapt resource value: 0x7F0E01C2
+			public static int courseAddressTextView = 2131624386;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int courseAddressTextView = 2131624377;
+			// aapt resource value: 0x7F0E01C3
+			public static int courseDeliveryButton = 2131624387;
 			
-			// aapt resource value: 0x7F0E01BA
-			public static int courseDeliveryButton = 2131624378;
+			// aapt resource value: 0x7F0E01C4
+			public static int courseDeliveryButton_disabled_whitewash = 2131624388;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int courseDeliveryButton_disabled_whitewash = 2131624379;
-			
-			// aapt resource value: 0x7F0E01C0
-			public static int courseNameTextView = 2131624384;
-			
-			// aapt resource value: 0x7F0E01C1
-			public static int courseNoteLabel = 2131624385;
-			
-			// aapt resource value: 0x7F0E01C8
-			public static int course_address = 2131624392;
+			// aapt resource value: 0x7F0E01C9
+			public static int courseNameTextView = 2131624393;
 			
 			// aapt resource value: 0x7F0E01CA
-			public static int course_container = 2131624394;
+			public static int courseNoteLabel = 2131624394;
 			
-			// aapt resource value: 0x7F0E01CE
-			public static int course_image = 2131624398;
+			// aapt resource value: 0x7F0E01D1
+			public static int course_address = 2131624401;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int course_name = 2131624400;
+			// aapt resource value: 0x7F0E01D3
+			public static int course_container = 2131624403;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int date = 2131624420;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_image = 2131624407;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int deliveryIcon = 2131624441;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_name = 2131624409;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int deliveryMessageTextView = 2131624442;
+			// aapt resource value: 0x7F0E01EF
+			public static int date = 2131624431;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int deliveryMethodTextView = 2131624443;
+			// aapt resource value: 0x7F0E0204
+			public static int deliveryIcon = 2131624452;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int deliveryOptionInfoButton = 2131624444;
+			// aapt resource value: 0x7F0E0205
+			public static int deliveryMessageTextView = 2131624453;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int deliveryOptionsHeaderTV = 2131624445;
+			// aapt resource value: 0x7F0E0206
+			public static int deliveryMethodTextView = 2131624454;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int delivery_option_info_body = 2131624446;
+			// aapt resource value: 0x7F0E0207
+			public static int deliveryOptionInfoButton = 2131624455;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int delivery_option_info_title = 2131624447;
+			// aapt resource value: 0x7F0E0208
+			public static int deliveryOptionsHeaderTV = 2131624456;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int description = 2131624448;
+			// aapt resource value: 0x7F0E0209
+			public static int delivery_option_info_body = 2131624457;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int eight_golfers_option = 2131624498;
+			// aapt resource value: 0x7F0E020A
+			public static int delivery_option_info_title = 2131624458;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int exploreMenuButton = 2131624565;
+			// aapt resource value: 0x7F0E020B
+			public static int description = 2131624459;
 			
-			// aapt resource value: 0x7F0E027E
-			public static int facilityImageView = 2131624574;
-			
-			// aapt resource value: 0x7F0E0284
-			public static int facilityLabel = 2131624580;
+			// aapt resource value: 0x7F0E0243
+			public static int eight_golfers_option = 2131624515;
 			
 			// aapt resource value: 0x7F0E0286
-			public static int facilityNameTextView = 2131624582;
+			public static int exploreMenuButton = 2131624582;
 			
-			// aapt resource value: 0x7F0E02B8
-			public static int five_golfer_option = 2131624632;
+			// aapt resource value: 0x7F0E028F
+			public static int facilityImageView = 2131624591;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int four_golfers_option = 2131624647;
+			// aapt resource value: 0x7F0E0295
+			public static int facilityLabel = 2131624597;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int fragment_ad_view = 2131624661;
+			// aapt resource value: 0x7F0E0297
+			public static int facilityNameTextView = 2131624599;
 			
-			// aapt resource value: 0x7F0E031B
-			public static int golfer_count_selection_action = 2131624731;
+			// aapt resource value: 0x7F0E02C9
+			public static int five_golfer_option = 2131624649;
 			
-			// aapt resource value: 0x7F0E031C
-			public static int golfer_count_selection_four = 2131624732;
+			// aapt resource value: 0x7F0E02D8
+			public static int four_golfers_option = 2131624664;
 			
-			// aapt resource value: 0x7F0E031D
-			public static int golfer_count_selection_group = 2131624733;
+			// aapt resource value: 0x7F0E02E6
+			public static int fragment_ad_view = 2131624678;
 			
-			// aapt resource value: 0x7F0E031E
-			public static int golfer_count_selection_one = 2131624734;
+			// aapt resource value: 0x7F0E032C
+			public static int golfer_count_selection_action = 2131624748;
 			
-			// aapt resource value: 0x7F0E031F
-			public static int golfer_count_selection_three = 2131624735;
+			// aapt resource value: 0x7F0E032D
+			public static int golfer_count_selection_four = 2131624749;
 			
-			// aapt resource value: 0x7F0E0320
-			public static int golfer_count_selection_title = 2131624736;
+			// aapt resource value: 0x7F0E032E
+			public static int golfer_count_selection_group = 2131624750;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int golfer_count_selection_two = 2131624737;
+			// aapt resource value: 0x7F0E032F
+			public static int golfer_count_selection_one = 2131624751;
 			
-			// aapt resource value: 0x7F0E0325
-			public static int golfersLabel = 2131624741;
+			// aapt resource value: 0x7F0E0330
+			public static int golfer_count_selection_three = 2131624752;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int group_image = 2131624759;
+			// aapt resource value: 0x7F0E0331
+			public static int golfer_count_selection_title = 2131624753;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E0332
+			public static int golfer_count_selection_two = 2131624754;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int imageBackground = 2131624859;
+			// aapt resource value: 0x7F0E0336
+			public static int golfersLabel = 2131624758;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageIcon = 2131624861;
+			// aapt resource value: 0x7F0E0348
+			public static int group_image = 2131624776;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E03AB
+			public static int image = 2131624875;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageView2 = 2131624864;
+			// aapt resource value: 0x7F0E03AC
+			public static int imageBackground = 2131624876;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int imageView4 = 2131624865;
+			// aapt resource value: 0x7F0E03AE
+			public static int imageIcon = 2131624878;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int imageViewContainer = 2131624866;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int image_card = 2131624873;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView2 = 2131624881;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int inner_container = 2131624913;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView4 = 2131624882;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int invoiceItemLayout = 2131624934;
+			// aapt resource value: 0x7F0E03B3
+			public static int imageViewContainer = 2131624883;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int landing_page_view_animator = 2131624996;
+			// aapt resource value: 0x7F0E03BA
+			public static int image_card = 2131624890;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int loadingContainer = 2131625028;
+			// aapt resource value: 0x7F0E03E2
+			public static int inner_container = 2131624930;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int mainNoteLabel = 2131625057;
+			// aapt resource value: 0x7F0E03F7
+			public static int invoiceItemLayout = 2131624951;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0435
+			public static int landing_page_view_animator = 2131625013;
 			
-			// aapt resource value: 0x7F0E0487
-			public static int message_container = 2131625095;
+			// aapt resource value: 0x7F0E0455
+			public static int loadingContainer = 2131625045;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int modify_img = 2131625115;
+			// aapt resource value: 0x7F0E0472
+			public static int mainNoteLabel = 2131625074;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int modify_text = 2131625116;
+			// aapt resource value: 0x7F0E0492
+			public static int message = 2131625106;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int name = 2131625122;
+			// aapt resource value: 0x7F0E0497
+			public static int message_container = 2131625111;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int nearby_card_image = 2131625135;
+			// aapt resource value: 0x7F0E04AB
+			public static int modify_img = 2131625131;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int nearby_card_image_shadow = 2131625136;
+			// aapt resource value: 0x7F0E04AC
+			public static int modify_text = 2131625132;
+			
+			// aapt resource value: 0x7F0E04B3
+			public static int name = 2131625139;
+			
+			// aapt resource value: 0x7F0E04C0
+			public static int nearby_card_image = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C1
-			public static int number = 2131625153;
-			
-			// aapt resource value: 0x7F0E04C2
-			public static int number_card = 2131625154;
-			
-			// aapt resource value: 0x7F0E04C8
-			public static int one_golfer_option = 2131625160;
+			public static int nearby_card_image_shadow = 2131625153;
 			
 			// aapt resource value: 0x7F0E04D2
-			public static int order = 2131625170;
+			public static int number = 2131625170;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int order_delivered = 2131625171;
-			
-			// aapt resource value: 0x7F0E04D4
-			public static int order_header_icon = 2131625172;
-			
-			// aapt resource value: 0x7F0E04D5
-			public static int order_header_text = 2131625173;
-			
-			// aapt resource value: 0x7F0E04D6
-			public static int order_header_text_status = 2131625174;
-			
-			// aapt resource value: 0x7F0E04D8
-			public static int order_number = 2131625176;
+			public static int number_card = 2131625171;
 			
 			// aapt resource value: 0x7F0E04D9
-			public static int orders_caption_status_layout = 2131625177;
+			public static int one_golfer_option = 2131625177;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int orerPlacedTextView = 2131625178;
+			// aapt resource value: 0x7F0E04E3
+			public static int order = 2131625187;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int overlay_imageView = 2131625185;
+			// aapt resource value: 0x7F0E04E4
+			public static int order_delivered = 2131625188;
+			
+			// aapt resource value: 0x7F0E04E5
+			public static int order_header_icon = 2131625189;
+			
+			// aapt resource value: 0x7F0E04E6
+			public static int order_header_text = 2131625190;
+			
+			// aapt resource value: 0x7F0E04E7
+			public static int order_header_text_status = 2131625191;
+			
+			// aapt resource value: 0x7F0E04E9
+			public static int order_number = 2131625193;
 			
 			// aapt resource value: 0x7F0E04EA
-			public static int parent_container = 2131625194;
+			public static int orders_caption_status_layout = 2131625194;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int parent_selected = 2131625195;
+			public static int orerPlacedTextView = 2131625195;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int payCheckinHeaderLayout = 2131625207;
+			// aapt resource value: 0x7F0E04F2
+			public static int overlay_imageView = 2131625202;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int paymentInfoLabel = 2131625215;
+			// aapt resource value: 0x7F0E04FB
+			public static int parent_container = 2131625211;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int phone_number = 2131625253;
+			// aapt resource value: 0x7F0E04FC
+			public static int parent_selected = 2131625212;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int pickUpButn = 2131625260;
+			// aapt resource value: 0x7F0E0508
+			public static int payCheckinHeaderLayout = 2131625224;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int pickUpButn_disabled_whitewash = 2131625261;
+			// aapt resource value: 0x7F0E0510
+			public static int paymentInfoLabel = 2131625232;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int price = 2131625309;
+			// aapt resource value: 0x7F0E053C
+			public static int phone_number = 2131625276;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int purchaseBtn = 2131625375;
+			// aapt resource value: 0x7F0E0543
+			public static int pickUpButn = 2131625283;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int purchateTotalLabel = 2131625380;
+			// aapt resource value: 0x7F0E0544
+			public static int pickUpButn_disabled_whitewash = 2131625284;
 			
-			// aapt resource value: 0x7F0E05A7
-			public static int quantity = 2131625383;
+			// aapt resource value: 0x7F0E0574
+			public static int price = 2131625332;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerView = 2131625423;
+			// aapt resource value: 0x7F0E05B6
+			public static int purchaseBtn = 2131625398;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int recyclerview = 2131625429;
+			// aapt resource value: 0x7F0E05BB
+			public static int purchateTotalLabel = 2131625403;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int recyclerviewGroup = 2131625430;
+			// aapt resource value: 0x7F0E05BE
+			public static int quantity = 2131625406;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int recyclerview_course = 2131625431;
+			// aapt resource value: 0x7F0E05E6
+			public static int recyclerView = 2131625446;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int recyclerview_payment = 2131625432;
+			// aapt resource value: 0x7F0E05ED
+			public static int recyclerview = 2131625453;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int recyclerview_product = 2131625433;
+			// aapt resource value: 0x7F0E05EE
+			public static int recyclerviewGroup = 2131625454;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int recyclerview_total = 2131625434;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview_course = 2131625455;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int remove = 2131625443;
+			// aapt resource value: 0x7F0E05F0
+			public static int recyclerview_payment = 2131625456;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int reservationDetailsLabel = 2131625448;
+			// aapt resource value: 0x7F0E05F1
+			public static int recyclerview_product = 2131625457;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int rightTitleTextView = 2131625480;
+			// aapt resource value: 0x7F0E05F2
+			public static int recyclerview_total = 2131625458;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int scrollView = 2131625518;
+			// aapt resource value: 0x7F0E05FB
+			public static int remove = 2131625467;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int server_name = 2131625552;
+			// aapt resource value: 0x7F0E0600
+			public static int reservationDetailsLabel = 2131625472;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int seven_golfers_option = 2131625554;
+			// aapt resource value: 0x7F0E0624
+			public static int rightTitleTextView = 2131625508;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int six_golfers_option = 2131625558;
+			// aapt resource value: 0x7F0E064A
+			public static int scrollView = 2131625546;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int smMenuViewRight = 2131625566;
+			// aapt resource value: 0x7F0E066D
+			public static int server_name = 2131625581;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int smartPlayCheckInMessage = 2131625567;
+			// aapt resource value: 0x7F0E066F
+			public static int seven_golfers_option = 2131625583;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int smartplayMenu = 2131625569;
+			// aapt resource value: 0x7F0E0674
+			public static int six_golfers_option = 2131625588;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int sml = 2131625570;
+			// aapt resource value: 0x7F0E067C
+			public static int smMenuViewRight = 2131625596;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int startOrderButton = 2131625594;
+			// aapt resource value: 0x7F0E067D
+			public static int smartPlayCheckInMessage = 2131625597;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int status = 2131625608;
+			// aapt resource value: 0x7F0E067F
+			public static int smartplayMenu = 2131625599;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int subTitleRightTextView = 2131625613;
+			// aapt resource value: 0x7F0E0680
+			public static int sml = 2131625600;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int subtitleTextView = 2131625623;
+			// aapt resource value: 0x7F0E0698
+			public static int startOrderButton = 2131625624;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int swipeToRefresh = 2131625636;
+			// aapt resource value: 0x7F0E06A6
+			public static int status = 2131625638;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int teeTimeRating = 2131625663;
+			// aapt resource value: 0x7F0E06AB
+			public static int subTitleRightTextView = 2131625643;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int textView2 = 2131625677;
+			// aapt resource value: 0x7F0E06B5
+			public static int subtitleTextView = 2131625653;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int textView3 = 2131625678;
+			// aapt resource value: 0x7F0E06C2
+			public static int swipeToRefresh = 2131625666;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int three_golfers_option = 2131625691;
+			// aapt resource value: 0x7F0E06DD
+			public static int teeTimeRating = 2131625693;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int time = 2131625694;
+			// aapt resource value: 0x7F0E06EB
+			public static int textView2 = 2131625707;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int time_header_text = 2131625698;
+			// aapt resource value: 0x7F0E06EC
+			public static int textView3 = 2131625708;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
+			// aapt resource value: 0x7F0E06F9
+			public static int three_golfers_option = 2131625721;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int titleTextView = 2131625706;
-			
-			// aapt resource value: 0x7F0E06FA
-			public static int toolbar = 2131625722;
+			// aapt resource value: 0x7F0E06FC
+			public static int time = 2131625724;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int topFringeImage = 2131625728;
+			public static int time_header_text = 2131625728;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int totalLabel = 2131625732;
+			// aapt resource value: 0x7F0E0703
+			public static int title = 2131625731;
 			
 			// aapt resource value: 0x7F0E0708
-			public static int total_info_title = 2131625736;
+			public static int titleTextView = 2131625736;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int total_info_value = 2131625737;
+			// aapt resource value: 0x7F0E0719
+			public static int toolbar = 2131625753;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int two_golfers_option = 2131625806;
+			// aapt resource value: 0x7F0E071F
+			public static int topFringeImage = 2131625759;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int txtProdName = 2131625807;
+			// aapt resource value: 0x7F0E0723
+			public static int totalLabel = 2131625763;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int vaultIcon = 2131625853;
+			// aapt resource value: 0x7F0E0727
+			public static int total_info_title = 2131625767;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int vertical_line = 2131625857;
+			// aapt resource value: 0x7F0E0728
+			public static int total_info_value = 2131625768;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int whatsNextLabel = 2131625891;
+			// aapt resource value: 0x7F0E076D
+			public static int two_golfers_option = 2131625837;
+			
+			// aapt resource value: 0x7F0E076E
+			public static int txtProdName = 2131625838;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int vaultIcon = 2131625884;
+			
+			// aapt resource value: 0x7F0E07A0
+			public static int vertical_line = 2131625888;
+			
+			// aapt resource value: 0x7F0E07C2
+			public static int whatsNextLabel = 2131625922;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_golfer_count_selection = 2130968788;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_golfer_count_selection = 2130968795;
 			
-			// aapt resource value: 0x7F0400DF
-			public static int fragment_landing_page = 2130968799;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_landing_page = 2130968806;
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_order_detail = 2130968817;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_order_detail = 2130968825;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_pay_checkIn = 2130968819;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_pay_checkIn = 2130968827;
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_product_list = 2130968824;
+			// aapt resource value: 0x7F040100
+			public static int fragment_product_list = 2130968832;
 			
-			// aapt resource value: 0x7F040118
-			public static int fragment_smart_play_check_in = 2130968856;
+			// aapt resource value: 0x7F040122
+			public static int fragment_smart_play_check_in = 2130968866;
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_smart_play_checkout = 2130968857;
+			// aapt resource value: 0x7F040123
+			public static int fragment_smart_play_checkout = 2130968867;
 			
-			// aapt resource value: 0x7F04011A
-			public static int fragment_smart_play_order_history = 2130968858;
+			// aapt resource value: 0x7F040124
+			public static int fragment_smart_play_order_history = 2130968868;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968966;
+			// aapt resource value: 0x7F040193
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968979;
 			
-			// aapt resource value: 0x7F04019F
-			public static int layout_checkIn_notes = 2130968991;
+			// aapt resource value: 0x7F0401AC
+			public static int layout_checkIn_notes = 2130969004;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_checkIn_thank_you = 2130968992;
+			// aapt resource value: 0x7F0401AD
+			public static int layout_checkIn_thank_you = 2130969005;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_checkout_product_item = 2130968993;
+			// aapt resource value: 0x7F0401AE
+			public static int layout_checkout_product_item = 2130969006;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_delivery_option_info = 2130969001;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_delivery_option_info = 2130969014;
 			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_group_item = 2130969050;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_group_item = 2130969063;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_landing_not_at_this_course_item = 2130969064;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_landing_not_at_this_course_item = 2130969077;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_landing_page_check_in_item = 2130969065;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_landing_page_check_in_item = 2130969078;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_landing_page_collapsed_item = 2130969066;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_landing_page_collapsed_item = 2130969079;
 			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_landing_page_course_item = 2130969067;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_landing_page_course_item = 2130969080;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_landing_page_expanded_item = 2130969068;
-			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_landing_page_header_item = 2130969069;
-			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_landing_page_not_found_facility = 2130969070;
-			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_landing_page_order_item = 2130969071;
-			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_landing_page_permission_item = 2130969072;
-			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_landing_page_reservation_info_item = 2130969073;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_landing_page_expanded_item = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_order_detail_product_item = 2130969082;
+			public static int layout_landing_page_header_item = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_pay_checkIn_facility_item = 2130969083;
+			public static int layout_landing_page_not_found_facility = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_pay_checkIn_header_item = 2130969084;
+			public static int layout_landing_page_order_item = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_pay_checkIn_invoice_item = 2130969085;
+			public static int layout_landing_page_permission_item = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_pay_checkIn_option_item = 2130969086;
+			public static int layout_landing_page_reservation_info_item = 2130969086;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_pay_checkIn_reservation_item = 2130969087;
+			// aapt resource value: 0x7F040207
+			public static int layout_order_detail_product_item = 2130969095;
+			
+			// aapt resource value: 0x7F040208
+			public static int layout_pay_checkIn_facility_item = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_product_group_item = 2130969097;
+			public static int layout_pay_checkIn_header_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_product_item = 2130969098;
+			public static int layout_pay_checkIn_invoice_item = 2130969098;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_smart_play_menu_item = 2130969116;
+			// aapt resource value: 0x7F04020B
+			public static int layout_pay_checkIn_option_item = 2130969099;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_smart_play_order_cell_item = 2130969117;
+			// aapt resource value: 0x7F04020C
+			public static int layout_pay_checkIn_reservation_item = 2130969100;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_smart_play_order_header_item = 2130969118;
+			// aapt resource value: 0x7F040216
+			public static int layout_product_group_item = 2130969110;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_smart_play_order_message_item = 2130969119;
+			// aapt resource value: 0x7F040217
+			public static int layout_product_item = 2130969111;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_smart_play_payment_base_item = 2130969120;
+			// aapt resource value: 0x7F040229
+			public static int layout_smart_play_menu_item = 2130969129;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_smart_play_payment_credit_card_item = 2130969121;
+			// aapt resource value: 0x7F04022A
+			public static int layout_smart_play_order_cell_item = 2130969130;
+			
+			// aapt resource value: 0x7F04022B
+			public static int layout_smart_play_order_header_item = 2130969131;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_total_info_item = 2130969132;
+			public static int layout_smart_play_order_message_item = 2130969132;
 			
-			// aapt resource value: 0x7F040255
-			public static int smart_menu_group = 2130969173;
+			// aapt resource value: 0x7F04022D
+			public static int layout_smart_play_payment_base_item = 2130969133;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_smart_play_payment_credit_card_item = 2130969134;
+			
+			// aapt resource value: 0x7F040239
+			public static int layout_total_info_item = 2130969145;
+			
+			// aapt resource value: 0x7F040262
+			public static int smart_menu_group = 2130969186;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

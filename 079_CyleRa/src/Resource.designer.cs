@@ -198,467 +198,467 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00F9
 			public static int averageScoreLabel = 2131624185;
 			
-			// aapt resource value: 0x7F0E0104
-			public static int badgeView = 2131624196;
+			// aapt resource value: 0x7F0E0103
+			public static int badgeView = 2131624195;
+			
+			// aapt resource value: 0x7F0E0106
+			public static int bestRoundScoredContainerView = 2131624198;
 			
 			// aapt resource value: 0x7F0E0107
-			public static int bestRoundScoredContainerView = 2131624199;
+			public static int bestRoundScoredLabel = 2131624199;
 			
-			// aapt resource value: 0x7F0E0108
-			public static int bestRoundScoredLabel = 2131624200;
+			// aapt resource value: 0x7F0E011D
+			public static int btnAccept = 2131624221;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btnAccept = 2131624222;
+			// aapt resource value: 0x7F0E011F
+			public static int btnCancel = 2131624223;
 			
-			// aapt resource value: 0x7F0E0120
-			public static int btnCancel = 2131624224;
+			// aapt resource value: 0x7F0E0126
+			public static int btn_close = 2131624230;
 			
 			// aapt resource value: 0x7F0E0127
-			public static int btn_close = 2131624231;
+			public static int btn_editPhoto = 2131624231;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int btn_editPhoto = 2131624232;
+			// aapt resource value: 0x7F0E0131
+			public static int btn_view_reservation = 2131624241;
 			
-			// aapt resource value: 0x7F0E0132
-			public static int btn_view_reservation = 2131624242;
+			// aapt resource value: 0x7F0E013D
+			public static int cancel = 2131624253;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int cancel = 2131624254;
-			
-			// aapt resource value: 0x7F0E0140
-			public static int cancelButton = 2131624256;
-			
-			// aapt resource value: 0x7F0E0170
-			public static int cityField = 2131624304;
+			// aapt resource value: 0x7F0E013F
+			public static int cancelButton = 2131624255;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int cityFieldLayout = 2131624305;
+			public static int cityField = 2131624305;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int collapsingToolbar = 2131624317;
+			// aapt resource value: 0x7F0E0172
+			public static int cityFieldLayout = 2131624306;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int container = 2131624340;
-			
-			// aapt resource value: 0x7F0E0199
-			public static int container_error = 2131624345;
-			
-			// aapt resource value: 0x7F0E019A
-			public static int container_loading = 2131624346;
+			// aapt resource value: 0x7F0E017E
+			public static int collapsingToolbar = 2131624318;
 			
 			// aapt resource value: 0x7F0E019D
-			public static int contentContainer = 2131624349;
+			public static int container = 2131624349;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int contentView = 2131624350;
+			// aapt resource value: 0x7F0E01A2
+			public static int container_error = 2131624354;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int countryField = 2131624372;
+			// aapt resource value: 0x7F0E01A3
+			public static int container_loading = 2131624355;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int countryFieldLayout = 2131624373;
+			// aapt resource value: 0x7F0E01A6
+			public static int contentContainer = 2131624358;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int countrySpinner = 2131624374;
+			// aapt resource value: 0x7F0E01A7
+			public static int contentView = 2131624359;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int dateOfBirthField = 2131624422;
+			// aapt resource value: 0x7F0E01BD
+			public static int countryField = 2131624381;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int dateOfBirthFieldLayout = 2131624423;
+			// aapt resource value: 0x7F0E01BE
+			public static int countryFieldLayout = 2131624382;
+			
+			// aapt resource value: 0x7F0E01BF
+			public static int countrySpinner = 2131624383;
+			
+			// aapt resource value: 0x7F0E01F1
+			public static int dateOfBirthField = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F2
-			public static int declineBtn = 2131624434;
+			public static int dateOfBirthFieldLayout = 2131624434;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int description_1 = 2131624450;
+			// aapt resource value: 0x7F0E01FD
+			public static int declineBtn = 2131624445;
 			
-			// aapt resource value: 0x7F0E0203
-			public static int description_2 = 2131624451;
+			// aapt resource value: 0x7F0E020D
+			public static int description_1 = 2131624461;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int detailButton = 2131624456;
+			// aapt resource value: 0x7F0E020E
+			public static int description_2 = 2131624462;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int editUserPhotoButton = 2131624495;
+			// aapt resource value: 0x7F0E0213
+			public static int detailButton = 2131624467;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int editUserPhotoProgressbar = 2131624496;
+			// aapt resource value: 0x7F0E023E
+			public static int editUserPhotoButton = 2131624510;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int editing_fragment_handicap_container = 2131624497;
+			// aapt resource value: 0x7F0E023F
+			public static int editUserPhotoProgressbar = 2131624511;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int emailAddressField = 2131624502;
+			// aapt resource value: 0x7F0E0242
+			public static int editing_fragment_handicap_container = 2131624514;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int emailAddressFieldLayout = 2131624503;
+			// aapt resource value: 0x7F0E0247
+			public static int emailAddressField = 2131624519;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int errorTitle = 2131624531;
+			// aapt resource value: 0x7F0E0248
+			public static int emailAddressFieldLayout = 2131624520;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int error_message = 2131624533;
+			// aapt resource value: 0x7F0E0264
+			public static int errorTitle = 2131624548;
 			
-			// aapt resource value: 0x7F0E0256
-			public static int error_messages = 2131624534;
+			// aapt resource value: 0x7F0E0266
+			public static int error_message = 2131624550;
 			
-			// aapt resource value: 0x7F0E027D
-			public static int facilityImage = 2131624573;
+			// aapt resource value: 0x7F0E0267
+			public static int error_messages = 2131624551;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int facilityName = 2131624581;
+			// aapt resource value: 0x7F0E028E
+			public static int facilityImage = 2131624590;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int firstNameField = 2131624627;
+			// aapt resource value: 0x7F0E0296
+			public static int facilityName = 2131624598;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int firstNameFieldLayout = 2131624628;
+			// aapt resource value: 0x7F0E02C4
+			public static int firstNameField = 2131624644;
 			
-			// aapt resource value: 0x7F0E02BA
-			public static int footerContainerView = 2131624634;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameFieldLayout = 2131624645;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int footerLabel = 2131624635;
+			// aapt resource value: 0x7F0E02CB
+			public static int footerContainerView = 2131624651;
 			
-			// aapt resource value: 0x7F0E02E1
-			public static int friendCountLabel = 2131624673;
+			// aapt resource value: 0x7F0E02CC
+			public static int footerLabel = 2131624652;
 			
-			// aapt resource value: 0x7F0E02F0
-			public static int genderField = 2131624688;
+			// aapt resource value: 0x7F0E02F2
+			public static int friendCountLabel = 2131624690;
 			
-			// aapt resource value: 0x7F0E02F1
-			public static int genderFieldLayout = 2131624689;
+			// aapt resource value: 0x7F0E0301
+			public static int genderField = 2131624705;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int genderSpinner = 2131624692;
+			// aapt resource value: 0x7F0E0302
+			public static int genderFieldLayout = 2131624706;
 			
-			// aapt resource value: 0x7F0E0312
-			public static int golfFrequencyContainerView = 2131624722;
+			// aapt resource value: 0x7F0E0305
+			public static int genderSpinner = 2131624709;
 			
-			// aapt resource value: 0x7F0E0313
-			public static int golfFrequencyField = 2131624723;
+			// aapt resource value: 0x7F0E0323
+			public static int golfFrequencyContainerView = 2131624739;
 			
-			// aapt resource value: 0x7F0E0314
-			public static int golfFrequencyFieldLayout = 2131624724;
+			// aapt resource value: 0x7F0E0324
+			public static int golfFrequencyField = 2131624740;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int golfFrequencyLabel = 2131624725;
+			// aapt resource value: 0x7F0E0325
+			public static int golfFrequencyFieldLayout = 2131624741;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int golfFrequencySpinner = 2131624726;
+			// aapt resource value: 0x7F0E0326
+			public static int golfFrequencyLabel = 2131624742;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int guest_description = 2131624761;
+			// aapt resource value: 0x7F0E0327
+			public static int golfFrequencySpinner = 2131624743;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int guest_link = 2131624766;
+			// aapt resource value: 0x7F0E034A
+			public static int guest_description = 2131624778;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int guest_view = 2131624768;
+			// aapt resource value: 0x7F0E034F
+			public static int guest_link = 2131624783;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int handicapContainerView = 2131624770;
+			// aapt resource value: 0x7F0E0351
+			public static int guest_view = 2131624785;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int handicapField = 2131624774;
+			// aapt resource value: 0x7F0E0353
+			public static int handicapContainerView = 2131624787;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int handicapFieldLayout = 2131624775;
+			// aapt resource value: 0x7F0E0357
+			public static int handicapField = 2131624791;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicap_message = 2131624794;
+			// aapt resource value: 0x7F0E0358
+			public static int handicapFieldLayout = 2131624792;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int handicap_title = 2131624795;
+			// aapt resource value: 0x7F0E036B
+			public static int handicap_message = 2131624811;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int handicap_value = 2131624796;
+			// aapt resource value: 0x7F0E036C
+			public static int handicap_title = 2131624812;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int headerTitle = 2131624805;
+			// aapt resource value: 0x7F0E036D
+			public static int handicap_value = 2131624813;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E0376
+			public static int headerTitle = 2131624822;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E03AB
+			public static int image = 2131624875;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int image_guest = 2131624874;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int imgProfile = 2131624877;
+			// aapt resource value: 0x7F0E03BB
+			public static int image_guest = 2131624891;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int imgStatus = 2131624879;
+			// aapt resource value: 0x7F0E03BE
+			public static int imgProfile = 2131624894;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int invitationLabel = 2131624918;
+			// aapt resource value: 0x7F0E03C0
+			public static int imgStatus = 2131624896;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int inviteAddress = 2131624919;
+			// aapt resource value: 0x7F0E03E7
+			public static int invitationLabel = 2131624935;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int inviteDescriptionTextView = 2131624920;
+			// aapt resource value: 0x7F0E03E8
+			public static int inviteAddress = 2131624936;
 			
-			// aapt resource value: 0x7F0E03D9
-			public static int inviteGolfers = 2131624921;
+			// aapt resource value: 0x7F0E03E9
+			public static int inviteDescriptionTextView = 2131624937;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int inviteLayout = 2131624924;
+			// aapt resource value: 0x7F0E03EA
+			public static int inviteGolfers = 2131624938;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int inviteTextView = 2131624925;
+			// aapt resource value: 0x7F0E03ED
+			public static int inviteLayout = 2131624941;
 			
-			// aapt resource value: 0x7F0E03DE
-			public static int inviteTime = 2131624926;
+			// aapt resource value: 0x7F0E03EE
+			public static int inviteTextView = 2131624942;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int inviterLayout = 2131624931;
+			// aapt resource value: 0x7F0E03EF
+			public static int inviteTime = 2131624943;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int iv_userPhoto = 2131624964;
+			// aapt resource value: 0x7F0E03F4
+			public static int inviterLayout = 2131624948;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameField = 2131625000;
+			// aapt resource value: 0x7F0E0415
+			public static int iv_userPhoto = 2131624981;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E0439
+			public static int lastNameField = 2131625017;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int link = 2131625016;
+			// aapt resource value: 0x7F0E043A
+			public static int lastNameFieldLayout = 2131625018;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int locationLabel = 2131625033;
+			public static int link = 2131625033;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int locationProfile = 2131625034;
+			// aapt resource value: 0x7F0E045A
+			public static int locationLabel = 2131625050;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int name = 2131625122;
+			// aapt resource value: 0x7F0E045B
+			public static int locationProfile = 2131625051;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int nameLabel = 2131625123;
+			// aapt resource value: 0x7F0E04B3
+			public static int name = 2131625139;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int nameProfile = 2131625124;
+			// aapt resource value: 0x7F0E04B4
+			public static int nameLabel = 2131625140;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int nameText = 2131625125;
+			// aapt resource value: 0x7F0E04B5
+			public static int nameProfile = 2131625141;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int pb_editPhoto = 2131625227;
-			
-			// aapt resource value: 0x7F0E051B
-			public static int pendingTag = 2131625243;
-			
-			// aapt resource value: 0x7F0E0521
-			public static int phoneNumberField = 2131625249;
+			// aapt resource value: 0x7F0E04B6
+			public static int nameText = 2131625142;
 			
 			// aapt resource value: 0x7F0E0522
-			public static int phoneNumberFieldLayout = 2131625250;
-			
-			// aapt resource value: 0x7F0E0530
-			public static int placeholderImageView = 2131625264;
-			
-			// aapt resource value: 0x7F0E0531
-			public static int playStyleContainerView = 2131625265;
+			public static int pb_editPhoto = 2131625250;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int playStyleOptionTextView = 2131625266;
+			public static int pendingTag = 2131625266;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int playStyleOptionsView = 2131625267;
+			// aapt resource value: 0x7F0E0538
+			public static int phoneNumberField = 2131625272;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int plus_handicap_radio = 2131625281;
+			// aapt resource value: 0x7F0E0539
+			public static int phoneNumberFieldLayout = 2131625273;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int plus_handicap_symbol = 2131625282;
+			// aapt resource value: 0x7F0E0547
+			public static int placeholderImageView = 2131625287;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int plus_handicap_title = 2131625283;
+			// aapt resource value: 0x7F0E0548
+			public static int playStyleContainerView = 2131625288;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int png_defaultProfile = 2131625284;
+			// aapt resource value: 0x7F0E0549
+			public static int playStyleOptionTextView = 2131625289;
+			
+			// aapt resource value: 0x7F0E054A
+			public static int playStyleOptionsView = 2131625290;
 			
 			// aapt resource value: 0x7F0E0558
-			public static int postalCodeField = 2131625304;
+			public static int plus_handicap_radio = 2131625304;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int postalCodeFieldLayout = 2131625305;
+			public static int plus_handicap_symbol = 2131625305;
+			
+			// aapt resource value: 0x7F0E055A
+			public static int plus_handicap_title = 2131625306;
+			
+			// aapt resource value: 0x7F0E055B
+			public static int png_defaultProfile = 2131625307;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int privacy_green_check = 2131625327;
+			public static int postalCodeField = 2131625327;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int privacy_loading = 2131625328;
+			public static int postalCodeFieldLayout = 2131625328;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int privacy_settings_description = 2131625329;
+			// aapt resource value: 0x7F0E0586
+			public static int privacy_green_check = 2131625350;
 			
-			// aapt resource value: 0x7F0E0572
-			public static int privacy_settings_recyclerView = 2131625330;
+			// aapt resource value: 0x7F0E0587
+			public static int privacy_loading = 2131625351;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int privacy_settings_value = 2131625331;
+			// aapt resource value: 0x7F0E0588
+			public static int privacy_settings_description = 2131625352;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int privacy_settings_value_description = 2131625332;
+			// aapt resource value: 0x7F0E0589
+			public static int privacy_settings_recyclerView = 2131625353;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int privacy_settings_values_recycler_view = 2131625333;
+			// aapt resource value: 0x7F0E058A
+			public static int privacy_settings_value = 2131625354;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int privacy_toolbar = 2131625334;
+			// aapt resource value: 0x7F0E058B
+			public static int privacy_settings_value_description = 2131625355;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int profileActionButton = 2131625337;
+			// aapt resource value: 0x7F0E058C
+			public static int privacy_settings_values_recycler_view = 2131625356;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int ratingBar = 2131625404;
+			// aapt resource value: 0x7F0E058D
+			public static int privacy_toolbar = 2131625357;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerView = 2131625423;
+			// aapt resource value: 0x7F0E0590
+			public static int profileActionButton = 2131625360;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int recyclerview = 2131625429;
+			// aapt resource value: 0x7F0E05D3
+			public static int ratingBar = 2131625427;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int requestTag = 2131625445;
+			// aapt resource value: 0x7F0E05E6
+			public static int recyclerView = 2131625446;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int roundPlayCountLabel = 2131625487;
+			// aapt resource value: 0x7F0E05ED
+			public static int recyclerview = 2131625453;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int rv_settingsValues = 2131625498;
+			// aapt resource value: 0x7F0E05FD
+			public static int requestTag = 2131625469;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int save = 2131625499;
+			// aapt resource value: 0x7F0E062B
+			public static int roundPlayCountLabel = 2131625515;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int saveButton = 2131625501;
+			// aapt resource value: 0x7F0E0636
+			public static int rv_settingsValues = 2131625526;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int scrollView = 2131625518;
+			// aapt resource value: 0x7F0E0637
+			public static int save = 2131625527;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int searchBar = 2131625519;
+			// aapt resource value: 0x7F0E0639
+			public static int saveButton = 2131625529;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int selectable = 2131625544;
+			// aapt resource value: 0x7F0E064A
+			public static int scrollView = 2131625546;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int skillLevelContainerView = 2131625559;
+			// aapt resource value: 0x7F0E064B
+			public static int searchBar = 2131625547;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int skillLevelField = 2131625560;
+			// aapt resource value: 0x7F0E0666
+			public static int selectable = 2131625574;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int skillLevelFieldLayout = 2131625561;
+			// aapt resource value: 0x7F0E0675
+			public static int skillLevelContainerView = 2131625589;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int skillLevelLabel = 2131625562;
+			// aapt resource value: 0x7F0E0676
+			public static int skillLevelField = 2131625590;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int skillLevelSpinner = 2131625563;
+			// aapt resource value: 0x7F0E0677
+			public static int skillLevelFieldLayout = 2131625591;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int stateField = 2131625599;
+			// aapt resource value: 0x7F0E0678
+			public static int skillLevelLabel = 2131625592;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int stateFieldLayout = 2131625600;
+			// aapt resource value: 0x7F0E0679
+			public static int skillLevelSpinner = 2131625593;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int stateProvinceSpinner = 2131625601;
+			// aapt resource value: 0x7F0E069D
+			public static int stateField = 2131625629;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int status = 2131625608;
+			// aapt resource value: 0x7F0E069E
+			public static int stateFieldLayout = 2131625630;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int subtitle = 2131625619;
+			// aapt resource value: 0x7F0E069F
+			public static int stateProvinceSpinner = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int swipeRefresh = 2131625634;
+			// aapt resource value: 0x7F0E06A6
+			public static int status = 2131625638;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int swipeRefreshLayout = 2131625635;
+			// aapt resource value: 0x7F0E06B1
+			public static int subtitle = 2131625649;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int tabBarLy = 2131625645;
+			// aapt resource value: 0x7F0E06C0
+			public static int swipeRefresh = 2131625664;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int tabContainerLy = 2131625646;
+			// aapt resource value: 0x7F0E06C1
+			public static int swipeRefreshLayout = 2131625665;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int textCircleView = 2131625674;
+			// aapt resource value: 0x7F0E06CB
+			public static int tabBarLy = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int textView = 2131625676;
+			public static int tabContainerLy = 2131625676;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int textView2 = 2131625677;
+			// aapt resource value: 0x7F0E06E8
+			public static int textCircleView = 2131625704;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int textView3 = 2131625678;
+			// aapt resource value: 0x7F0E06EA
+			public static int textView = 2131625706;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int textView5 = 2131625679;
+			// aapt resource value: 0x7F0E06EB
+			public static int textView2 = 2131625707;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int text_circle_view_guest = 2131625682;
+			// aapt resource value: 0x7F0E06EC
+			public static int textView3 = 2131625708;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
+			// aapt resource value: 0x7F0E06ED
+			public static int textView5 = 2131625709;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int titleLabel = 2131625702;
+			// aapt resource value: 0x7F0E06F0
+			public static int text_circle_view_guest = 2131625712;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int toolbar = 2131625722;
+			// aapt resource value: 0x7F0E0703
+			public static int title = 2131625731;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int toolbarTitle = 2131625724;
+			// aapt resource value: 0x7F0E0704
+			public static int titleLabel = 2131625732;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int toolbar_layout = 2131625725;
+			// aapt resource value: 0x7F0E0719
+			public static int toolbar = 2131625753;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int tv_averageScoreLabel = 2131625766;
+			// aapt resource value: 0x7F0E071B
+			public static int toolbarTitle = 2131625755;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int tv_friendCountLabel = 2131625774;
-			
-			// aapt resource value: 0x7F0E0741
-			public static int tv_privacySettingDescription = 2131625793;
+			// aapt resource value: 0x7F0E071C
+			public static int toolbar_layout = 2131625756;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int tv_roundPlayCountLabel = 2131625797;
+			public static int tv_averageScoreLabel = 2131625797;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int userHour = 2131625829;
+			// aapt resource value: 0x7F0E074D
+			public static int tv_friendCountLabel = 2131625805;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int userImage = 2131625830;
+			// aapt resource value: 0x7F0E0760
+			public static int tv_privacySettingDescription = 2131625824;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int userPhotoImageView = 2131625835;
+			// aapt resource value: 0x7F0E0764
+			public static int tv_roundPlayCountLabel = 2131625828;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int usernameField = 2131625844;
+			// aapt resource value: 0x7F0E0784
+			public static int userHour = 2131625860;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int usernameFieldLayout = 2131625845;
+			// aapt resource value: 0x7F0E0785
+			public static int userImage = 2131625861;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int usernameLabel = 2131625846;
+			// aapt resource value: 0x7F0E078A
+			public static int userPhotoImageView = 2131625866;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int view = 2131625859;
+			// aapt resource value: 0x7F0E0793
+			public static int usernameField = 2131625875;
+			
+			// aapt resource value: 0x7F0E0794
+			public static int usernameFieldLayout = 2131625876;
+			
+			// aapt resource value: 0x7F0E0795
+			public static int usernameLabel = 2131625877;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int welteren_privacy_policy_description = 2131625890;
+			public static int view = 2131625890;
+			
+			// aapt resource value: 0x7F0E07C1
+			public static int welteren_privacy_policy_description = 2131625921;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_friend_status_include = 2130968783;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_friend_status_include = 2130968790;
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_notification_view = 2130968814;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_notification_view = 2130968822;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_privacy_settings_view = 2130968823;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_privacy_settings_view = 2130968831;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_profile_edit_view = 2130968825;
+			// aapt resource value: 0x7F040101
+			public static int fragment_profile_edit_view = 2130968833;
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_profile_screen_view = 2130968826;
+			// aapt resource value: 0x7F040102
+			public static int fragment_profile_screen_view = 2130968834;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_search_contacts_view = 2130968845;
+			// aapt resource value: 0x7F040115
+			public static int fragment_search_contacts_view = 2130968853;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_search_facebook_view = 2130968846;
+			// aapt resource value: 0x7F040116
+			public static int fragment_search_facebook_view = 2130968854;
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_search_friend_container_view = 2130968847;
+			// aapt resource value: 0x7F040117
+			public static int fragment_search_friend_container_view = 2130968855;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_search_gn_friend_view = 2130968848;
+			// aapt resource value: 0x7F040118
+			public static int fragment_search_gn_friend_view = 2130968856;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_play_style_option = 2130968936;
+			// aapt resource value: 0x7F040173
+			public static int item_play_style_option = 2130968947;
 			
-			// aapt resource value: 0x7F0401C7
-			public static int layout_friend_invite_item = 2130969031;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_friend_invite_item = 2130969044;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_friend_list_item = 2130969032;
+			// aapt resource value: 0x7F0401D5
+			public static int layout_friend_list_item = 2130969045;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_friend_profile_dialog = 2130969033;
+			// aapt resource value: 0x7F0401D6
+			public static int layout_friend_profile_dialog = 2130969046;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_friend_status_item = 2130969034;
+			// aapt resource value: 0x7F0401D7
+			public static int layout_friend_status_item = 2130969047;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_image_selector_item = 2130969057;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_image_selector_item = 2130969070;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_notification_error_message = 2130969077;
+			// aapt resource value: 0x7F040202
+			public static int layout_notification_error_message = 2130969090;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_notification_header_item = 2130969078;
-			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_notification_invite_play_dialog = 2130969079;
-			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_notification_invite_play_item = 2130969080;
-			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_notification_no_result = 2130969081;
-			
-			// aapt resource value: 0x7F040200
-			public static int layout_pending_friend_request_item = 2130969088;
-			
-			// aapt resource value: 0x7F040201
-			public static int layout_pending_friend_request_load_more = 2130969089;
+			// aapt resource value: 0x7F040203
+			public static int layout_notification_header_item = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_privacy_settings_main = 2130969092;
+			public static int layout_notification_invite_play_dialog = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_privacy_settings_privacy_policy = 2130969093;
+			public static int layout_notification_invite_play_item = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_privacy_settings_value_description = 2130969094;
-			
-			// aapt resource value: 0x7F040207
-			public static int layout_privacy_settings_values = 2130969095;
-			
-			// aapt resource value: 0x7F04020B
-			public static int layout_profile_customer_editing_view = 2130969099;
-			
-			// aapt resource value: 0x7F04020C
-			public static int layout_profile_customer_view = 2130969100;
+			public static int layout_notification_no_result = 2130969094;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_profile_private_view = 2130969101;
+			public static int layout_pending_friend_request_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_profile_public_view = 2130969102;
-			
-			// aapt resource value: 0x7F04020F
-			public static int layout_profile_section_header_view = 2130969103;
-			
-			// aapt resource value: 0x7F040210
-			public static int layout_profile_social_editing_view = 2130969104;
+			public static int layout_pending_friend_request_load_more = 2130969102;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_profile_social_view = 2130969105;
+			public static int layout_privacy_settings_main = 2130969105;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_search_gn_invite = 2130969111;
+			// aapt resource value: 0x7F040212
+			public static int layout_privacy_settings_privacy_policy = 2130969106;
+			
+			// aapt resource value: 0x7F040213
+			public static int layout_privacy_settings_value_description = 2130969107;
+			
+			// aapt resource value: 0x7F040214
+			public static int layout_privacy_settings_values = 2130969108;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_search_gn_load_more = 2130969112;
+			public static int layout_profile_customer_editing_view = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_search_gn_profile_summary = 2130969113;
+			public static int layout_profile_customer_view = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_search_gn_suggested_friends_panel = 2130969114;
+			public static int layout_profile_private_view = 2130969114;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_spinner_dropdown = 2130969122;
+			// aapt resource value: 0x7F04021B
+			public static int layout_profile_public_view = 2130969115;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_spinner_item = 2130969123;
+			// aapt resource value: 0x7F04021C
+			public static int layout_profile_section_header_view = 2130969116;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_profile_social_editing_view = 2130969117;
+			
+			// aapt resource value: 0x7F04021E
+			public static int layout_profile_social_view = 2130969118;
+			
+			// aapt resource value: 0x7F040224
+			public static int layout_search_gn_invite = 2130969124;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_search_gn_load_more = 2130969125;
+			
+			// aapt resource value: 0x7F040226
+			public static int layout_search_gn_profile_summary = 2130969126;
+			
+			// aapt resource value: 0x7F040227
+			public static int layout_search_gn_suggested_friends_panel = 2130969127;
+			
+			// aapt resource value: 0x7F04022F
+			public static int layout_spinner_dropdown = 2130969135;
+			
+			// aapt resource value: 0x7F040230
+			public static int layout_spinner_item = 2130969136;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

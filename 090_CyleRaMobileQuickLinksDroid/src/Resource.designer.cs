@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int backgroundImageView = 2131624191;
+			// aapt resource value: 0x7F0E00FE
+			public static int backgroundImageView = 2131624190;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int container = 2131624340;
+			// aapt resource value: 0x7F0E019D
+			public static int container = 2131624349;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int overlayView = 2131625184;
+			// aapt resource value: 0x7F0E04F1
+			public static int overlayView = 2131625201;
 			
-			// aapt resource value: 0x7F0E05A8
-			public static int quickLinksGridView = 2131625384;
+			// aapt resource value: 0x7F0E05BF
+			public static int quickLinksGridView = 2131625407;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int subtitleTextView = 2131625623;
+			// aapt resource value: 0x7F0E06B5
+			public static int subtitleTextView = 2131625653;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int titleTextView = 2131625706;
+			// aapt resource value: 0x7F0E0708
+			public static int titleTextView = 2131625736;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_quick_links = 2130968830;
+			// aapt resource value: 0x7F040106
+			public static int fragment_quick_links = 2130968838;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_quick_link_header = 2130968941;
+			// aapt resource value: 0x7F040178
+			public static int item_quick_link_header = 2130968952;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_quick_link_item = 2130968942;
+			// aapt resource value: 0x7F040179
+			public static int item_quick_link_item = 2130968953;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_sponsor_item = 2130968958;
+			// aapt resource value: 0x7F04018B
+			public static int item_sponsor_item = 2130968971;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

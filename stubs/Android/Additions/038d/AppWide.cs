@@ -33,8 +33,6 @@ namespace Android.Views
             SetMeasuredDimension (widthMeasureSpec & 0x3fffffff, heightMeasureSpec & 0x3fffffff);
         }
 
-        public void Measure (int widthMeasureSpec, int heightMeasureSpec) => OnMeasure (widthMeasureSpec, heightMeasureSpec);
-
         public void Layout (int l, int t, int r, int b)
         {
             Left = l;
