@@ -8,6 +8,7 @@ using CyleRa.Compete.DeepLinking.Models;
 using CyleRa.Compete.DeepLinking.ViewModels;
 using CyleRa.Compete.Droid.Base;
 using CyleRa.Compete.Droid.Fragments;
+using CyleRa.Compete.DeepLinking.Util;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Navigation.Models;
 

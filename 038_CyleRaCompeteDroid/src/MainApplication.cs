@@ -13,6 +13,8 @@ using CyleRa.Compete.Droid.Services.IntroScreen;
 using CyleRa.Compete.Services.Analytics.Interfaces;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.IntroScreen;
+using CyleRa.Compete.Util;
+using CyleRa.Compete.Droid.Util;
 using CyleRa.Business.Privacy;
 using CyleRa.Droid.Privacy;
 using Plugin.CurrentActivity;
@@ -35,6 +37,7 @@ namespace CyleRa.Compete.Droid
             base.OnCreate();
 
             CrossCurrentActivity.Current.Init(this);
+            ReportingUtil.DeviceReportingUtil ??= new PlatformReportingUtil();
 
             var loader = ModuleLoader.Loader;
             loader.RegisterPlatform = RegisterPlatformDependencies;

@@ -1,9 +1,8 @@
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.DeepLinking.Interfaces;
 using CyleRa.Compete.DeepLinking.Models;
-using CyleRa.Compete.DeepLinking.Util;
 
-namespace CyleRa.Compete.Droid.Util
+namespace CyleRa.Compete.DeepLinking.Util
 {
     /// <summary>
     /// The app's own links: built from the scheme and host its launcher answers, opened through the

@@ -13,6 +13,7 @@ namespace Cylera.Social.Model
         Cancelled,
         Expired,
         Full,
+        Invited,
         Denied = Rejected,
         Declined = Rejected,
         InviteMarkedForRemoval = Revoked

@@ -25,6 +25,9 @@ namespace CyleRa.Social.ViewModels.Friends
         Default,
         Adding, 
         Selected,
+        Received,
+        Sent,
+        InviteByEmail,
         None = Default,
         SendRequest = Adding,
         Friend = Selected
