@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E025F
-			public static int errorContainerView = 2131624543;
-			
 			// aapt resource value: 0x7F0E0260
-			public static int errorImage = 2131624544;
+			public static int errorContainerView = 2131624544;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int fadeInView = 2131624603;
+			// aapt resource value: 0x7F0E0261
+			public static int errorImage = 2131624545;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int progressBar = 2131625368;
+			// aapt resource value: 0x7F0E029C
+			public static int fadeInView = 2131624604;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int retryBtn = 2131625479;
+			// aapt resource value: 0x7F0E059A
+			public static int progressBar = 2131625370;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int subtitleLbl = 2131625651;
+			// aapt resource value: 0x7F0E0609
+			public static int retryBtn = 2131625481;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int swipeRefreshLayout = 2131625665;
+			// aapt resource value: 0x7F0E06B5
+			public static int subtitleLbl = 2131625653;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int titleLbl = 2131625733;
+			// aapt resource value: 0x7F0E06C3
+			public static int swipeRefreshLayout = 2131625667;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int webView = 2131625916;
+			// aapt resource value: 0x7F0E0707
+			public static int titleLbl = 2131625735;
 			
 			// aapt resource value: 0x7F0E07BE
-			public static int webview_custom_toolbar = 2131625918;
+			public static int webView = 2131625918;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int webview_custom_toolbar_title = 2131625919;
+			// aapt resource value: 0x7F0E07C0
+			public static int webview_custom_toolbar = 2131625920;
+			
+			// aapt resource value: 0x7F0E07C1
+			public static int webview_custom_toolbar_title = 2131625921;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

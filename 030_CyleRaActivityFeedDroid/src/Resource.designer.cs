@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int bodyLabel = 2131624204;
+			// aapt resource value: 0x7F0E010D
+			public static int bodyLabel = 2131624205;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int dateLabel = 2131624432;
+			// aapt resource value: 0x7F0E01F1
+			public static int dateLabel = 2131624433;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int image = 2131624875;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int imageView = 2131624880;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int loadingAnimationView = 2131625044;
+			// aapt resource value: 0x7F0E0456
+			public static int loadingAnimationView = 2131625046;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int main_action = 2131625075;
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int message = 2131625106;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int overflowMenu = 2131625199;
+			// aapt resource value: 0x7F0E04F1
+			public static int overflowMenu = 2131625201;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int recyclerView = 2131625446;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int static_information_view_container = 2131625636;
+			// aapt resource value: 0x7F0E06A6
+			public static int static_information_view_container = 2131625638;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int swipeRefresh = 2131625664;
+			// aapt resource value: 0x7F0E06C2
+			public static int swipeRefresh = 2131625666;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int textCircleView = 2131625704;
+			// aapt resource value: 0x7F0E06EA
+			public static int textCircleView = 2131625706;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int textLabel = 2131625705;
+			// aapt resource value: 0x7F0E06EB
+			public static int textLabel = 2131625707;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int title = 2131625731;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int titleLabel = 2131625732;
+			// aapt resource value: 0x7F0E0706
+			public static int titleLabel = 2131625734;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int viewSwitcher = 2131625896;
+			// aapt resource value: 0x7F0E07AA
+			public static int viewSwitcher = 2131625898;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int image = 2131624875;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int iv_restaurantimage = 2131624979;
+			// aapt resource value: 0x7F0E0415
+			public static int iv_restaurantimage = 2131624981;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int ll_star_container = 2131625041;
+			// aapt resource value: 0x7F0E0453
+			public static int ll_star_container = 2131625043;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int main_action = 2131625075;
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int message = 2131625106;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int rb_star = 2131625433;
+			// aapt resource value: 0x7F0E05DB
+			public static int rb_star = 2131625435;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int title = 2131625731;
-			
-			// aapt resource value: 0x7F0E0746
-			public static int tv_course_address = 2131625798;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int tv_course_title = 2131625800;
+			public static int tv_course_address = 2131625800;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int tv_reviewcount = 2131625825;
+			// aapt resource value: 0x7F0E074A
+			public static int tv_course_title = 2131625802;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int v_menu_action = 2131625878;
+			// aapt resource value: 0x7F0E0763
+			public static int tv_reviewcount = 2131625827;
+			
+			// aapt resource value: 0x7F0E0798
+			public static int v_menu_action = 2131625880;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

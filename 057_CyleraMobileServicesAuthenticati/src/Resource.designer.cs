@@ -76,200 +76,200 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00A3
 			public static int accountEditSwipeRefresh = 2131624099;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1Field = 2131624135;
-			
 			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1FieldLayout = 2131624136;
+			public static int addressLine1Field = 2131624136;
 			
-			// aapt resource value: 0x7F0E00CE
-			public static int age_switch = 2131624142;
+			// aapt resource value: 0x7F0E00C9
+			public static int addressLine1FieldLayout = 2131624137;
 			
-			// aapt resource value: 0x7F0E010A
-			public static int blocker = 2131624202;
+			// aapt resource value: 0x7F0E00CF
+			public static int age_switch = 2131624143;
 			
-			// aapt resource value: 0x7F0E0170
-			public static int cityEd = 2131624304;
+			// aapt resource value: 0x7F0E010B
+			public static int blocker = 2131624203;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int cityField = 2131624305;
+			public static int cityEd = 2131624305;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int cityFieldLayout = 2131624306;
+			public static int cityField = 2131624306;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int closeBtn = 2131624313;
+			// aapt resource value: 0x7F0E0173
+			public static int cityFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int continueAsGuest = 2131624370;
+			// aapt resource value: 0x7F0E017A
+			public static int closeBtn = 2131624314;
 			
 			// aapt resource value: 0x7F0E01B3
-			public static int continueBtn = 2131624371;
+			public static int continueAsGuest = 2131624371;
 			
 			// aapt resource value: 0x7F0E01B4
-			public static int continueButton = 2131624372;
+			public static int continueBtn = 2131624372;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int countrySpinner = 2131624383;
+			// aapt resource value: 0x7F0E01B5
+			public static int continueButton = 2131624373;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int createAccountBtn = 2131624412;
+			// aapt resource value: 0x7F0E01C0
+			public static int countrySpinner = 2131624384;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int dateOfBirthField = 2131624433;
+			// aapt resource value: 0x7F0E01DD
+			public static int createAccountBtn = 2131624413;
 			
 			// aapt resource value: 0x7F0E01F2
-			public static int dateOfBirthFieldLayout = 2131624434;
+			public static int dateOfBirthField = 2131624434;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int emailAddressField = 2131624519;
+			// aapt resource value: 0x7F0E01F3
+			public static int dateOfBirthFieldLayout = 2131624435;
 			
 			// aapt resource value: 0x7F0E0248
-			public static int emailAddressFieldLayout = 2131624520;
+			public static int emailAddressField = 2131624520;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int emailEd = 2131624522;
+			// aapt resource value: 0x7F0E0249
+			public static int emailAddressFieldLayout = 2131624521;
 			
-			// aapt resource value: 0x7F0E024E
-			public static int email_address_ed = 2131624526;
+			// aapt resource value: 0x7F0E024B
+			public static int emailEd = 2131624523;
 			
 			// aapt resource value: 0x7F0E024F
-			public static int email_address_il = 2131624527;
+			public static int email_address_ed = 2131624527;
 			
-			// aapt resource value: 0x7F0E02C2
-			public static int firstNameEd = 2131624642;
+			// aapt resource value: 0x7F0E0250
+			public static int email_address_il = 2131624528;
 			
-			// aapt resource value: 0x7F0E02C4
-			public static int firstNameField = 2131624644;
+			// aapt resource value: 0x7F0E02C3
+			public static int firstNameEd = 2131624643;
 			
 			// aapt resource value: 0x7F0E02C5
-			public static int firstNameFieldLayout = 2131624645;
+			public static int firstNameField = 2131624645;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int genderSpinner = 2131624709;
+			// aapt resource value: 0x7F0E02C6
+			public static int firstNameFieldLayout = 2131624646;
 			
-			// aapt resource value: 0x7F0E0320
-			public static int gnImage = 2131624736;
+			// aapt resource value: 0x7F0E0306
+			public static int genderSpinner = 2131624710;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int handicapContainerView = 2131624787;
+			// aapt resource value: 0x7F0E0321
+			public static int gnImage = 2131624737;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int handicapDecreaseValueImage = 2131624788;
+			public static int handicapContainerView = 2131624788;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int handicapDecreaseValueView = 2131624789;
+			public static int handicapDecreaseValueImage = 2131624789;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int handicapIncreaseValueImage = 2131624793;
+			// aapt resource value: 0x7F0E0356
+			public static int handicapDecreaseValueView = 2131624790;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicapIncreaseValueView = 2131624794;
+			public static int handicapIncreaseValueImage = 2131624794;
 			
-			// aapt resource value: 0x7F0E035F
-			public static int handicapSlider = 2131624799;
+			// aapt resource value: 0x7F0E035B
+			public static int handicapIncreaseValueView = 2131624795;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int handicapStaticLabel = 2131624800;
+			public static int handicapSlider = 2131624800;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int handicapValueLabel = 2131624803;
+			// aapt resource value: 0x7F0E0361
+			public static int handicapStaticLabel = 2131624801;
 			
-			// aapt resource value: 0x7F0E03B7
-			public static int imageViewStep = 2131624887;
+			// aapt resource value: 0x7F0E0364
+			public static int handicapValueLabel = 2131624804;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int lastNameEd = 2131625015;
+			// aapt resource value: 0x7F0E03B8
+			public static int imageViewStep = 2131624888;
 			
 			// aapt resource value: 0x7F0E0439
-			public static int lastNameField = 2131625017;
+			public static int lastNameEd = 2131625017;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int lastNameFieldLayout = 2131625018;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameField = 2131625019;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int logInBtn = 2131625052;
+			// aapt resource value: 0x7F0E043C
+			public static int lastNameFieldLayout = 2131625020;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int loginBenefitsLabel = 2131625053;
+			// aapt resource value: 0x7F0E045E
+			public static int logInBtn = 2131625054;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int optin_desc = 2131625179;
-			
-			// aapt resource value: 0x7F0E04DC
-			public static int optin_header = 2131625180;
+			// aapt resource value: 0x7F0E045F
+			public static int loginBenefitsLabel = 2131625055;
 			
 			// aapt resource value: 0x7F0E04DD
-			public static int optin_sub_header = 2131625181;
+			public static int optin_desc = 2131625181;
 			
 			// aapt resource value: 0x7F0E04DE
-			public static int optin_switch = 2131625182;
+			public static int optin_header = 2131625182;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int passwordEd = 2131625217;
+			// aapt resource value: 0x7F0E04DF
+			public static int optin_sub_header = 2131625183;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int password_ed = 2131625222;
+			// aapt resource value: 0x7F0E04E0
+			public static int optin_switch = 2131625184;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int phoneNumberEd = 2131625271;
+			// aapt resource value: 0x7F0E0503
+			public static int passwordEd = 2131625219;
 			
-			// aapt resource value: 0x7F0E0538
-			public static int phoneNumberField = 2131625272;
+			// aapt resource value: 0x7F0E0508
+			public static int password_ed = 2131625224;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int phoneNumberFieldLayout = 2131625273;
+			public static int phoneNumberEd = 2131625273;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int phone_number_ed = 2131625277;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberField = 2131625274;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int phone_number_il = 2131625278;
+			// aapt resource value: 0x7F0E053B
+			public static int phoneNumberFieldLayout = 2131625275;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int postalCodeField = 2131625327;
+			// aapt resource value: 0x7F0E053F
+			public static int phone_number_ed = 2131625279;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int postalCodeFieldLayout = 2131625328;
+			// aapt resource value: 0x7F0E0540
+			public static int phone_number_il = 2131625280;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int resetPassword = 2131625474;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeField = 2131625329;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int spinner_country = 2131625616;
+			// aapt resource value: 0x7F0E0572
+			public static int postalCodeFieldLayout = 2131625330;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int spinner_state = 2131625617;
+			// aapt resource value: 0x7F0E0604
+			public static int resetPassword = 2131625476;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int stateProvinceSpinner = 2131625631;
+			// aapt resource value: 0x7F0E0692
+			public static int spinner_country = 2131625618;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int state_label = 2131625632;
+			// aapt resource value: 0x7F0E0693
+			public static int spinner_state = 2131625619;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int toolbar = 2131625753;
+			// aapt resource value: 0x7F0E06A1
+			public static int stateProvinceSpinner = 2131625633;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int updateProfileButton = 2131625854;
+			// aapt resource value: 0x7F0E06A2
+			public static int state_label = 2131625634;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int usernameEd = 2131625874;
+			// aapt resource value: 0x7F0E071B
+			public static int toolbar = 2131625755;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int usernameField = 2131625875;
+			// aapt resource value: 0x7F0E0780
+			public static int updateProfileButton = 2131625856;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int usernameFieldLayout = 2131625876;
+			public static int usernameEd = 2131625876;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int viewAnimator = 2131625892;
+			// aapt resource value: 0x7F0E0795
+			public static int usernameField = 2131625877;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int zipcodeEd = 2131625932;
+			// aapt resource value: 0x7F0E0796
+			public static int usernameFieldLayout = 2131625878;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int zipcodeEdLayout = 2131625933;
+			// aapt resource value: 0x7F0E07A6
+			public static int viewAnimator = 2131625894;
+			
+			// aapt resource value: 0x7F0E07CE
+			public static int zipcodeEd = 2131625934;
+			
+			// aapt resource value: 0x7F0E07CF
+			public static int zipcodeEdLayout = 2131625935;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -293,23 +293,23 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400FA
 			public static int fragment_password_recovery = 2130968826;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_account_edit_spinner = 2130968999;
+			// aapt resource value: 0x7F0401AD
+			public static int layout_account_edit_spinner = 2130969005;
 			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_account_edit_spinner_item = 2130969000;
+			// aapt resource value: 0x7F0401AE
+			public static int layout_account_edit_spinner_item = 2130969006;
 			
-			// aapt resource value: 0x7F0401AB
-			public static int layout_blocker_view = 2130969003;
+			// aapt resource value: 0x7F0401B1
+			public static int layout_blocker_view = 2130969009;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_guest_form = 2130969064;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_guest_form = 2130969070;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_spinner_item_contry_state_dropdown = 2130969137;
+			// aapt resource value: 0x7F040237
+			public static int layout_spinner_item_contry_state_dropdown = 2130969143;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_spinner_item_contry_state_white = 2130969138;
+			// aapt resource value: 0x7F040238
+			public static int layout_spinner_item_contry_state_white = 2130969144;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -172,449 +172,449 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00BD
 			public static int activityRoot = 2131624125;
 			
-			// aapt resource value: 0x7F0E00C2
-			public static int add = 2131624130;
-			
-			// aapt resource value: 0x7F0E00D5
-			public static int amount = 2131624149;
+			// aapt resource value: 0x7F0E00C3
+			public static int add = 2131624131;
 			
 			// aapt resource value: 0x7F0E00D6
-			public static int amountLabel = 2131624150;
+			public static int amount = 2131624150;
 			
-			// aapt resource value: 0x7F0E00EF
-			public static int arrow = 2131624175;
+			// aapt resource value: 0x7F0E00D7
+			public static int amountLabel = 2131624151;
 			
-			// aapt resource value: 0x7F0E00F1
-			public static int arrow_up_card = 2131624177;
+			// aapt resource value: 0x7F0E00F0
+			public static int arrow = 2131624176;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int backgroundEffect = 2131624189;
+			// aapt resource value: 0x7F0E00F2
+			public static int arrow_up_card = 2131624178;
 			
-			// aapt resource value: 0x7F0E0100
-			public static int background_imageView = 2131624192;
+			// aapt resource value: 0x7F0E00FE
+			public static int backgroundEffect = 2131624190;
 			
 			// aapt resource value: 0x7F0E0101
-			public static int background_layout = 2131624193;
+			public static int background_imageView = 2131624193;
 			
-			// aapt resource value: 0x7F0E0112
-			public static int bottomFringeImage = 2131624210;
+			// aapt resource value: 0x7F0E0102
+			public static int background_layout = 2131624194;
 			
-			// aapt resource value: 0x7F0E0119
-			public static int btExpandedWithService = 2131624217;
+			// aapt resource value: 0x7F0E0113
+			public static int bottomFringeImage = 2131624211;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithoutService = 2131624218;
+			public static int btExpandedWithService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btInCourseOrders = 2131624219;
+			public static int btExpandedWithoutService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrdersImage = 2131624220;
+			public static int btInCourseOrders = 2131624220;
 			
-			// aapt resource value: 0x7F0E012D
-			public static int btn_place_order = 2131624237;
+			// aapt resource value: 0x7F0E011D
+			public static int btInCourseOrdersImage = 2131624221;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int button = 2131624244;
+			// aapt resource value: 0x7F0E012E
+			public static int btn_place_order = 2131624238;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int call_us = 2131624252;
+			// aapt resource value: 0x7F0E0135
+			public static int button = 2131624245;
 			
-			// aapt resource value: 0x7F0E014F
-			public static int card_container = 2131624271;
+			// aapt resource value: 0x7F0E013D
+			public static int call_us = 2131624253;
 			
 			// aapt resource value: 0x7F0E0150
-			public static int cart_action = 2131624272;
+			public static int card_container = 2131624272;
 			
 			// aapt resource value: 0x7F0E0151
-			public static int cart_badge = 2131624273;
+			public static int cart_action = 2131624273;
 			
 			// aapt resource value: 0x7F0E0152
-			public static int cart_quantity = 2131624274;
+			public static int cart_badge = 2131624274;
 			
 			// aapt resource value: 0x7F0E0153
-			public static int cart_view_animator = 2131624275;
+			public static int cart_quantity = 2131624275;
 			
-			// aapt resource value: 0x7F0E015E
-			public static int checkout_button = 2131624286;
+			// aapt resource value: 0x7F0E0154
+			public static int cart_view_animator = 2131624276;
 			
-			// aapt resource value: 0x7F0E0165
-			public static int chevronImageView = 2131624293;
+			// aapt resource value: 0x7F0E015F
+			public static int checkout_button = 2131624287;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int close = 2131624312;
+			// aapt resource value: 0x7F0E0166
+			public static int chevronImageView = 2131624294;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int close_card = 2131624317;
+			// aapt resource value: 0x7F0E0179
+			public static int close = 2131624313;
 			
-			// aapt resource value: 0x7F0E0186
-			public static int competeNoteLabel = 2131624326;
+			// aapt resource value: 0x7F0E017E
+			public static int close_card = 2131624318;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int confirmationLabel = 2131624341;
+			// aapt resource value: 0x7F0E0187
+			public static int competeNoteLabel = 2131624327;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int container_loading = 2131624355;
+			// aapt resource value: 0x7F0E0196
+			public static int confirmationLabel = 2131624342;
 			
 			// aapt resource value: 0x7F0E01A4
-			public static int container_order_list = 2131624356;
+			public static int container_loading = 2131624356;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int courseAddressTextView = 2131624386;
+			// aapt resource value: 0x7F0E01A5
+			public static int container_order_list = 2131624357;
 			
 			// aapt resource value: 0x7F0E01C3
-			public static int courseDeliveryButton = 2131624387;
+			public static int courseAddressTextView = 2131624387;
 			
 			// aapt resource value: 0x7F0E01C4
-			public static int courseDeliveryButton_disabled_whitewash = 2131624388;
+			public static int courseDeliveryButton = 2131624388;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int courseNameTextView = 2131624393;
+			// aapt resource value: 0x7F0E01C5
+			public static int courseDeliveryButton_disabled_whitewash = 2131624389;
 			
 			// aapt resource value: 0x7F0E01CA
-			public static int courseNoteLabel = 2131624394;
+			public static int courseNameTextView = 2131624394;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int course_address = 2131624401;
+			// aapt resource value: 0x7F0E01CB
+			public static int courseNoteLabel = 2131624395;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int course_container = 2131624403;
+			// aapt resource value: 0x7F0E01D2
+			public static int course_address = 2131624402;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int course_image = 2131624407;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_container = 2131624404;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int course_name = 2131624409;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_image = 2131624408;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int date = 2131624431;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_name = 2131624410;
 			
-			// aapt resource value: 0x7F0E0204
-			public static int deliveryIcon = 2131624452;
+			// aapt resource value: 0x7F0E01F0
+			public static int date = 2131624432;
 			
 			// aapt resource value: 0x7F0E0205
-			public static int deliveryMessageTextView = 2131624453;
+			public static int deliveryIcon = 2131624453;
 			
 			// aapt resource value: 0x7F0E0206
-			public static int deliveryMethodTextView = 2131624454;
+			public static int deliveryMessageTextView = 2131624454;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int deliveryOptionInfoButton = 2131624455;
+			public static int deliveryMethodTextView = 2131624455;
 			
 			// aapt resource value: 0x7F0E0208
-			public static int deliveryOptionsHeaderTV = 2131624456;
+			public static int deliveryOptionInfoButton = 2131624456;
 			
 			// aapt resource value: 0x7F0E0209
-			public static int delivery_option_info_body = 2131624457;
+			public static int deliveryOptionsHeaderTV = 2131624457;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int delivery_option_info_title = 2131624458;
+			public static int delivery_option_info_body = 2131624458;
 			
 			// aapt resource value: 0x7F0E020B
-			public static int description = 2131624459;
+			public static int delivery_option_info_title = 2131624459;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int eight_golfers_option = 2131624515;
+			// aapt resource value: 0x7F0E020C
+			public static int description = 2131624460;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int exploreMenuButton = 2131624582;
+			// aapt resource value: 0x7F0E0244
+			public static int eight_golfers_option = 2131624516;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int facilityImageView = 2131624591;
+			// aapt resource value: 0x7F0E0287
+			public static int exploreMenuButton = 2131624583;
 			
-			// aapt resource value: 0x7F0E0295
-			public static int facilityLabel = 2131624597;
+			// aapt resource value: 0x7F0E0290
+			public static int facilityImageView = 2131624592;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int facilityNameTextView = 2131624599;
+			// aapt resource value: 0x7F0E0296
+			public static int facilityLabel = 2131624598;
 			
-			// aapt resource value: 0x7F0E02C9
-			public static int five_golfer_option = 2131624649;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityNameTextView = 2131624600;
 			
-			// aapt resource value: 0x7F0E02D8
-			public static int four_golfers_option = 2131624664;
+			// aapt resource value: 0x7F0E02CA
+			public static int five_golfer_option = 2131624650;
 			
-			// aapt resource value: 0x7F0E02E6
-			public static int fragment_ad_view = 2131624678;
+			// aapt resource value: 0x7F0E02D9
+			public static int four_golfers_option = 2131624665;
 			
-			// aapt resource value: 0x7F0E032C
-			public static int golfer_count_selection_action = 2131624748;
+			// aapt resource value: 0x7F0E02E7
+			public static int fragment_ad_view = 2131624679;
 			
 			// aapt resource value: 0x7F0E032D
-			public static int golfer_count_selection_four = 2131624749;
+			public static int golfer_count_selection_action = 2131624749;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int golfer_count_selection_group = 2131624750;
+			public static int golfer_count_selection_four = 2131624750;
 			
 			// aapt resource value: 0x7F0E032F
-			public static int golfer_count_selection_one = 2131624751;
+			public static int golfer_count_selection_group = 2131624751;
 			
 			// aapt resource value: 0x7F0E0330
-			public static int golfer_count_selection_three = 2131624752;
+			public static int golfer_count_selection_one = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int golfer_count_selection_title = 2131624753;
+			public static int golfer_count_selection_three = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfer_count_selection_two = 2131624754;
+			public static int golfer_count_selection_title = 2131624754;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int golfersLabel = 2131624758;
+			// aapt resource value: 0x7F0E0333
+			public static int golfer_count_selection_two = 2131624755;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int group_image = 2131624776;
+			// aapt resource value: 0x7F0E0337
+			public static int golfersLabel = 2131624759;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int image = 2131624875;
+			// aapt resource value: 0x7F0E0349
+			public static int group_image = 2131624777;
 			
 			// aapt resource value: 0x7F0E03AC
-			public static int imageBackground = 2131624876;
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int imageIcon = 2131624878;
+			// aapt resource value: 0x7F0E03AD
+			public static int imageBackground = 2131624877;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int imageView = 2131624880;
+			// aapt resource value: 0x7F0E03AF
+			public static int imageIcon = 2131624879;
 			
 			// aapt resource value: 0x7F0E03B1
-			public static int imageView2 = 2131624881;
+			public static int imageView = 2131624881;
 			
 			// aapt resource value: 0x7F0E03B2
-			public static int imageView4 = 2131624882;
+			public static int imageView2 = 2131624882;
 			
 			// aapt resource value: 0x7F0E03B3
-			public static int imageViewContainer = 2131624883;
+			public static int imageView4 = 2131624883;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image_card = 2131624890;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageViewContainer = 2131624884;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int inner_container = 2131624930;
+			// aapt resource value: 0x7F0E03BB
+			public static int image_card = 2131624891;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int invoiceItemLayout = 2131624951;
+			// aapt resource value: 0x7F0E03E3
+			public static int inner_container = 2131624931;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int landing_page_view_animator = 2131625013;
+			// aapt resource value: 0x7F0E03F9
+			public static int invoiceItemLayout = 2131624953;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int loadingContainer = 2131625045;
+			// aapt resource value: 0x7F0E0437
+			public static int landing_page_view_animator = 2131625015;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int mainNoteLabel = 2131625074;
+			// aapt resource value: 0x7F0E0457
+			public static int loadingContainer = 2131625047;
 			
-			// aapt resource value: 0x7F0E0492
-			public static int message = 2131625106;
+			// aapt resource value: 0x7F0E0474
+			public static int mainNoteLabel = 2131625076;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int message_container = 2131625111;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int modify_img = 2131625131;
+			// aapt resource value: 0x7F0E0499
+			public static int message_container = 2131625113;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int modify_text = 2131625132;
+			// aapt resource value: 0x7F0E04AD
+			public static int modify_img = 2131625133;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int name = 2131625139;
+			// aapt resource value: 0x7F0E04AE
+			public static int modify_text = 2131625134;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int nearby_card_image = 2131625152;
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int nearby_card_image_shadow = 2131625153;
+			// aapt resource value: 0x7F0E04C2
+			public static int nearby_card_image = 2131625154;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int number = 2131625170;
+			// aapt resource value: 0x7F0E04C3
+			public static int nearby_card_image_shadow = 2131625155;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int number_card = 2131625171;
+			// aapt resource value: 0x7F0E04D4
+			public static int number = 2131625172;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int one_golfer_option = 2131625177;
+			// aapt resource value: 0x7F0E04D5
+			public static int number_card = 2131625173;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int order = 2131625187;
-			
-			// aapt resource value: 0x7F0E04E4
-			public static int order_delivered = 2131625188;
+			// aapt resource value: 0x7F0E04DB
+			public static int one_golfer_option = 2131625179;
 			
 			// aapt resource value: 0x7F0E04E5
-			public static int order_header_icon = 2131625189;
+			public static int order = 2131625189;
 			
 			// aapt resource value: 0x7F0E04E6
-			public static int order_header_text = 2131625190;
+			public static int order_delivered = 2131625190;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int order_header_text_status = 2131625191;
+			public static int order_header_icon = 2131625191;
+			
+			// aapt resource value: 0x7F0E04E8
+			public static int order_header_text = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int order_number = 2131625193;
-			
-			// aapt resource value: 0x7F0E04EA
-			public static int orders_caption_status_layout = 2131625194;
+			public static int order_header_text_status = 2131625193;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int orerPlacedTextView = 2131625195;
+			public static int order_number = 2131625195;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int overlay_imageView = 2131625202;
+			// aapt resource value: 0x7F0E04EC
+			public static int orders_caption_status_layout = 2131625196;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int parent_container = 2131625211;
+			// aapt resource value: 0x7F0E04ED
+			public static int orerPlacedTextView = 2131625197;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int parent_selected = 2131625212;
+			// aapt resource value: 0x7F0E04F4
+			public static int overlay_imageView = 2131625204;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int payCheckinHeaderLayout = 2131625224;
+			// aapt resource value: 0x7F0E04FD
+			public static int parent_container = 2131625213;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int paymentInfoLabel = 2131625232;
+			// aapt resource value: 0x7F0E04FE
+			public static int parent_selected = 2131625214;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int phone_number = 2131625276;
+			// aapt resource value: 0x7F0E050A
+			public static int payCheckinHeaderLayout = 2131625226;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int pickUpButn = 2131625283;
+			// aapt resource value: 0x7F0E0512
+			public static int paymentInfoLabel = 2131625234;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int pickUpButn_disabled_whitewash = 2131625284;
+			// aapt resource value: 0x7F0E053E
+			public static int phone_number = 2131625278;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int price = 2131625332;
+			// aapt resource value: 0x7F0E0545
+			public static int pickUpButn = 2131625285;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int purchaseBtn = 2131625398;
+			// aapt resource value: 0x7F0E0546
+			public static int pickUpButn_disabled_whitewash = 2131625286;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int purchateTotalLabel = 2131625403;
+			// aapt resource value: 0x7F0E0576
+			public static int price = 2131625334;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int quantity = 2131625406;
+			// aapt resource value: 0x7F0E05B8
+			public static int purchaseBtn = 2131625400;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int recyclerView = 2131625446;
+			// aapt resource value: 0x7F0E05BD
+			public static int purchateTotalLabel = 2131625405;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int recyclerview = 2131625453;
+			// aapt resource value: 0x7F0E05C0
+			public static int quantity = 2131625408;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int recyclerviewGroup = 2131625454;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int recyclerview_course = 2131625455;
+			public static int recyclerview = 2131625455;
 			
 			// aapt resource value: 0x7F0E05F0
-			public static int recyclerview_payment = 2131625456;
+			public static int recyclerviewGroup = 2131625456;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int recyclerview_product = 2131625457;
+			public static int recyclerview_course = 2131625457;
 			
 			// aapt resource value: 0x7F0E05F2
-			public static int recyclerview_total = 2131625458;
+			public static int recyclerview_payment = 2131625458;
 			
-			// aapt resource value: 0x7F0E05FB
-			public static int remove = 2131625467;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerview_product = 2131625459;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int reservationDetailsLabel = 2131625472;
+			// aapt resource value: 0x7F0E05F4
+			public static int recyclerview_total = 2131625460;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int rightTitleTextView = 2131625508;
+			// aapt resource value: 0x7F0E05FD
+			public static int remove = 2131625469;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int scrollView = 2131625546;
+			// aapt resource value: 0x7F0E0602
+			public static int reservationDetailsLabel = 2131625474;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int server_name = 2131625581;
+			// aapt resource value: 0x7F0E0626
+			public static int rightTitleTextView = 2131625510;
+			
+			// aapt resource value: 0x7F0E064C
+			public static int scrollView = 2131625548;
 			
 			// aapt resource value: 0x7F0E066F
-			public static int seven_golfers_option = 2131625583;
+			public static int server_name = 2131625583;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int six_golfers_option = 2131625588;
+			// aapt resource value: 0x7F0E0671
+			public static int seven_golfers_option = 2131625585;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int smMenuViewRight = 2131625596;
+			// aapt resource value: 0x7F0E0676
+			public static int six_golfers_option = 2131625590;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int smartPlayCheckInMessage = 2131625597;
+			// aapt resource value: 0x7F0E067E
+			public static int smMenuViewRight = 2131625598;
 			
 			// aapt resource value: 0x7F0E067F
-			public static int smartplayMenu = 2131625599;
+			public static int smartPlayCheckInMessage = 2131625599;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int sml = 2131625600;
+			// aapt resource value: 0x7F0E0681
+			public static int smartplayMenu = 2131625601;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int startOrderButton = 2131625624;
+			// aapt resource value: 0x7F0E0682
+			public static int sml = 2131625602;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int status = 2131625638;
+			// aapt resource value: 0x7F0E069A
+			public static int startOrderButton = 2131625626;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int subTitleRightTextView = 2131625643;
+			// aapt resource value: 0x7F0E06A8
+			public static int status = 2131625640;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int subtitleTextView = 2131625653;
+			// aapt resource value: 0x7F0E06AD
+			public static int subTitleRightTextView = 2131625645;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int swipeToRefresh = 2131625666;
+			// aapt resource value: 0x7F0E06B7
+			public static int subtitleTextView = 2131625655;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int teeTimeRating = 2131625693;
+			// aapt resource value: 0x7F0E06C4
+			public static int swipeToRefresh = 2131625668;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int textView2 = 2131625707;
+			// aapt resource value: 0x7F0E06DF
+			public static int teeTimeRating = 2131625695;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int textView3 = 2131625708;
+			// aapt resource value: 0x7F0E06ED
+			public static int textView2 = 2131625709;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int three_golfers_option = 2131625721;
+			// aapt resource value: 0x7F0E06EE
+			public static int textView3 = 2131625710;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int time = 2131625724;
+			// aapt resource value: 0x7F0E06FB
+			public static int three_golfers_option = 2131625723;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int time_header_text = 2131625728;
+			// aapt resource value: 0x7F0E06FE
+			public static int time = 2131625726;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int title = 2131625731;
+			// aapt resource value: 0x7F0E0702
+			public static int time_header_text = 2131625730;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int titleTextView = 2131625736;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int toolbar = 2131625753;
+			// aapt resource value: 0x7F0E070A
+			public static int titleTextView = 2131625738;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int topFringeImage = 2131625759;
+			// aapt resource value: 0x7F0E071B
+			public static int toolbar = 2131625755;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int totalLabel = 2131625763;
+			// aapt resource value: 0x7F0E0721
+			public static int topFringeImage = 2131625761;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int total_info_title = 2131625767;
+			// aapt resource value: 0x7F0E0725
+			public static int totalLabel = 2131625765;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int total_info_value = 2131625768;
+			// aapt resource value: 0x7F0E0729
+			public static int total_info_title = 2131625769;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int two_golfers_option = 2131625837;
+			// aapt resource value: 0x7F0E072A
+			public static int total_info_value = 2131625770;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int txtProdName = 2131625838;
+			// aapt resource value: 0x7F0E076F
+			public static int two_golfers_option = 2131625839;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int vaultIcon = 2131625884;
+			// aapt resource value: 0x7F0E0770
+			public static int txtProdName = 2131625840;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int vertical_line = 2131625888;
+			// aapt resource value: 0x7F0E079E
+			public static int vaultIcon = 2131625886;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int whatsNextLabel = 2131625922;
+			// aapt resource value: 0x7F0E07A2
+			public static int vertical_line = 2131625890;
+			
+			// aapt resource value: 0x7F0E07C4
+			public static int whatsNextLabel = 2131625924;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -650,101 +650,101 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F040124
 			public static int fragment_smart_play_order_history = 2130968868;
 			
-			// aapt resource value: 0x7F040193
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968979;
+			// aapt resource value: 0x7F040199
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968985;
 			
-			// aapt resource value: 0x7F0401AC
-			public static int layout_checkIn_notes = 2130969004;
+			// aapt resource value: 0x7F0401B2
+			public static int layout_checkIn_notes = 2130969010;
 			
-			// aapt resource value: 0x7F0401AD
-			public static int layout_checkIn_thank_you = 2130969005;
+			// aapt resource value: 0x7F0401B3
+			public static int layout_checkIn_thank_you = 2130969011;
 			
-			// aapt resource value: 0x7F0401AE
-			public static int layout_checkout_product_item = 2130969006;
+			// aapt resource value: 0x7F0401B4
+			public static int layout_checkout_product_item = 2130969012;
 			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_delivery_option_info = 2130969014;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_delivery_option_info = 2130969020;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_group_item = 2130969063;
-			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_landing_not_at_this_course_item = 2130969077;
-			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_landing_page_check_in_item = 2130969078;
-			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_landing_page_collapsed_item = 2130969079;
-			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_landing_page_course_item = 2130969080;
-			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_landing_page_expanded_item = 2130969081;
-			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_landing_page_header_item = 2130969082;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_group_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_landing_page_not_found_facility = 2130969083;
+			public static int layout_landing_not_at_this_course_item = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_landing_page_order_item = 2130969084;
+			public static int layout_landing_page_check_in_item = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_landing_page_permission_item = 2130969085;
+			public static int layout_landing_page_collapsed_item = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_landing_page_reservation_info_item = 2130969086;
+			public static int layout_landing_page_course_item = 2130969086;
 			
-			// aapt resource value: 0x7F040207
-			public static int layout_order_detail_product_item = 2130969095;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_landing_page_expanded_item = 2130969087;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_pay_checkIn_facility_item = 2130969096;
+			// aapt resource value: 0x7F040200
+			public static int layout_landing_page_header_item = 2130969088;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_pay_checkIn_header_item = 2130969097;
+			// aapt resource value: 0x7F040201
+			public static int layout_landing_page_not_found_facility = 2130969089;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_pay_checkIn_invoice_item = 2130969098;
+			// aapt resource value: 0x7F040202
+			public static int layout_landing_page_order_item = 2130969090;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_pay_checkIn_option_item = 2130969099;
+			// aapt resource value: 0x7F040203
+			public static int layout_landing_page_permission_item = 2130969091;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_pay_checkIn_reservation_item = 2130969100;
+			// aapt resource value: 0x7F040204
+			public static int layout_landing_page_reservation_info_item = 2130969092;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_product_group_item = 2130969110;
+			// aapt resource value: 0x7F04020D
+			public static int layout_order_detail_product_item = 2130969101;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_product_item = 2130969111;
+			// aapt resource value: 0x7F04020E
+			public static int layout_pay_checkIn_facility_item = 2130969102;
 			
-			// aapt resource value: 0x7F040229
-			public static int layout_smart_play_menu_item = 2130969129;
+			// aapt resource value: 0x7F04020F
+			public static int layout_pay_checkIn_header_item = 2130969103;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_smart_play_order_cell_item = 2130969130;
+			// aapt resource value: 0x7F040210
+			public static int layout_pay_checkIn_invoice_item = 2130969104;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_smart_play_order_header_item = 2130969131;
+			// aapt resource value: 0x7F040211
+			public static int layout_pay_checkIn_option_item = 2130969105;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_smart_play_order_message_item = 2130969132;
+			// aapt resource value: 0x7F040212
+			public static int layout_pay_checkIn_reservation_item = 2130969106;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_smart_play_payment_base_item = 2130969133;
+			// aapt resource value: 0x7F04021C
+			public static int layout_product_group_item = 2130969116;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_smart_play_payment_credit_card_item = 2130969134;
+			// aapt resource value: 0x7F04021D
+			public static int layout_product_item = 2130969117;
 			
-			// aapt resource value: 0x7F040239
-			public static int layout_total_info_item = 2130969145;
+			// aapt resource value: 0x7F04022F
+			public static int layout_smart_play_menu_item = 2130969135;
 			
-			// aapt resource value: 0x7F040262
-			public static int smart_menu_group = 2130969186;
+			// aapt resource value: 0x7F040230
+			public static int layout_smart_play_order_cell_item = 2130969136;
+			
+			// aapt resource value: 0x7F040231
+			public static int layout_smart_play_order_header_item = 2130969137;
+			
+			// aapt resource value: 0x7F040232
+			public static int layout_smart_play_order_message_item = 2130969138;
+			
+			// aapt resource value: 0x7F040233
+			public static int layout_smart_play_payment_base_item = 2130969139;
+			
+			// aapt resource value: 0x7F040234
+			public static int layout_smart_play_payment_credit_card_item = 2130969140;
+			
+			// aapt resource value: 0x7F04023F
+			public static int layout_total_info_item = 2130969151;
+			
+			// aapt resource value: 0x7F040268
+			public static int smart_menu_group = 2130969192;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

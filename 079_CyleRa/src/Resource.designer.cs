@@ -171,494 +171,494 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00B9
 			public static int action_view_welteren_policy = 2131624121;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1Field = 2131624135;
-			
 			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1FieldLayout = 2131624136;
+			public static int addressLine1Field = 2131624136;
 			
-			// aapt resource value: 0x7F0E00CB
-			public static int addressText = 2131624139;
+			// aapt resource value: 0x7F0E00C9
+			public static int addressLine1FieldLayout = 2131624137;
 			
-			// aapt resource value: 0x7F0E00DF
-			public static int appBayLayout = 2131624159;
+			// aapt resource value: 0x7F0E00CC
+			public static int addressText = 2131624140;
 			
 			// aapt resource value: 0x7F0E00E0
-			public static int app_bar = 2131624160;
+			public static int appBayLayout = 2131624160;
 			
-			// aapt resource value: 0x7F0E00F0
-			public static int arrowTag = 2131624176;
+			// aapt resource value: 0x7F0E00E1
+			public static int app_bar = 2131624161;
 			
-			// aapt resource value: 0x7F0E00F7
-			public static int averageScoreField = 2131624183;
+			// aapt resource value: 0x7F0E00F1
+			public static int arrowTag = 2131624177;
 			
 			// aapt resource value: 0x7F0E00F8
-			public static int averageScoreFieldLayout = 2131624184;
+			public static int averageScoreField = 2131624184;
 			
 			// aapt resource value: 0x7F0E00F9
-			public static int averageScoreLabel = 2131624185;
+			public static int averageScoreFieldLayout = 2131624185;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int badgeView = 2131624195;
+			// aapt resource value: 0x7F0E00FA
+			public static int averageScoreLabel = 2131624186;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int bestRoundScoredContainerView = 2131624198;
+			// aapt resource value: 0x7F0E0104
+			public static int badgeView = 2131624196;
 			
 			// aapt resource value: 0x7F0E0107
-			public static int bestRoundScoredLabel = 2131624199;
+			public static int bestRoundScoredContainerView = 2131624199;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btnAccept = 2131624221;
+			// aapt resource value: 0x7F0E0108
+			public static int bestRoundScoredLabel = 2131624200;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btnCancel = 2131624223;
+			// aapt resource value: 0x7F0E011E
+			public static int btnAccept = 2131624222;
 			
-			// aapt resource value: 0x7F0E0126
-			public static int btn_close = 2131624230;
+			// aapt resource value: 0x7F0E0120
+			public static int btnCancel = 2131624224;
 			
 			// aapt resource value: 0x7F0E0127
-			public static int btn_editPhoto = 2131624231;
+			public static int btn_close = 2131624231;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_view_reservation = 2131624241;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_editPhoto = 2131624232;
 			
-			// aapt resource value: 0x7F0E013D
-			public static int cancel = 2131624253;
+			// aapt resource value: 0x7F0E0132
+			public static int btn_view_reservation = 2131624242;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int cancelButton = 2131624255;
+			// aapt resource value: 0x7F0E013E
+			public static int cancel = 2131624254;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int cityField = 2131624305;
+			// aapt resource value: 0x7F0E0140
+			public static int cancelButton = 2131624256;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int cityFieldLayout = 2131624306;
+			public static int cityField = 2131624306;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int collapsingToolbar = 2131624318;
+			// aapt resource value: 0x7F0E0173
+			public static int cityFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int container = 2131624349;
+			// aapt resource value: 0x7F0E017F
+			public static int collapsingToolbar = 2131624319;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int container_error = 2131624354;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
 			// aapt resource value: 0x7F0E01A3
-			public static int container_loading = 2131624355;
+			public static int container_error = 2131624355;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int contentContainer = 2131624358;
+			// aapt resource value: 0x7F0E01A4
+			public static int container_loading = 2131624356;
 			
 			// aapt resource value: 0x7F0E01A7
-			public static int contentView = 2131624359;
+			public static int contentContainer = 2131624359;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int countryField = 2131624381;
+			// aapt resource value: 0x7F0E01A8
+			public static int contentView = 2131624360;
 			
 			// aapt resource value: 0x7F0E01BE
-			public static int countryFieldLayout = 2131624382;
+			public static int countryField = 2131624382;
 			
 			// aapt resource value: 0x7F0E01BF
-			public static int countrySpinner = 2131624383;
+			public static int countryFieldLayout = 2131624383;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int dateOfBirthField = 2131624433;
+			// aapt resource value: 0x7F0E01C0
+			public static int countrySpinner = 2131624384;
 			
 			// aapt resource value: 0x7F0E01F2
-			public static int dateOfBirthFieldLayout = 2131624434;
+			public static int dateOfBirthField = 2131624434;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int declineBtn = 2131624445;
+			// aapt resource value: 0x7F0E01F3
+			public static int dateOfBirthFieldLayout = 2131624435;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int description_1 = 2131624461;
+			// aapt resource value: 0x7F0E01FE
+			public static int declineBtn = 2131624446;
 			
 			// aapt resource value: 0x7F0E020E
-			public static int description_2 = 2131624462;
+			public static int description_1 = 2131624462;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int detailButton = 2131624467;
+			// aapt resource value: 0x7F0E020F
+			public static int description_2 = 2131624463;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int editUserPhotoButton = 2131624510;
+			// aapt resource value: 0x7F0E0214
+			public static int detailButton = 2131624468;
 			
 			// aapt resource value: 0x7F0E023F
-			public static int editUserPhotoProgressbar = 2131624511;
+			public static int editUserPhotoButton = 2131624511;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int editing_fragment_handicap_container = 2131624514;
+			// aapt resource value: 0x7F0E0240
+			public static int editUserPhotoProgressbar = 2131624512;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int emailAddressField = 2131624519;
+			// aapt resource value: 0x7F0E0243
+			public static int editing_fragment_handicap_container = 2131624515;
 			
 			// aapt resource value: 0x7F0E0248
-			public static int emailAddressFieldLayout = 2131624520;
+			public static int emailAddressField = 2131624520;
 			
-			// aapt resource value: 0x7F0E0264
-			public static int errorTitle = 2131624548;
+			// aapt resource value: 0x7F0E0249
+			public static int emailAddressFieldLayout = 2131624521;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int error_message = 2131624550;
+			// aapt resource value: 0x7F0E0265
+			public static int errorTitle = 2131624549;
 			
 			// aapt resource value: 0x7F0E0267
-			public static int error_messages = 2131624551;
+			public static int error_message = 2131624551;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int facilityImage = 2131624590;
+			// aapt resource value: 0x7F0E0268
+			public static int error_messages = 2131624552;
 			
-			// aapt resource value: 0x7F0E0296
-			public static int facilityName = 2131624598;
+			// aapt resource value: 0x7F0E028F
+			public static int facilityImage = 2131624591;
 			
-			// aapt resource value: 0x7F0E02C4
-			public static int firstNameField = 2131624644;
+			// aapt resource value: 0x7F0E0297
+			public static int facilityName = 2131624599;
 			
 			// aapt resource value: 0x7F0E02C5
-			public static int firstNameFieldLayout = 2131624645;
+			public static int firstNameField = 2131624645;
 			
-			// aapt resource value: 0x7F0E02CB
-			public static int footerContainerView = 2131624651;
+			// aapt resource value: 0x7F0E02C6
+			public static int firstNameFieldLayout = 2131624646;
 			
 			// aapt resource value: 0x7F0E02CC
-			public static int footerLabel = 2131624652;
+			public static int footerContainerView = 2131624652;
 			
-			// aapt resource value: 0x7F0E02F2
-			public static int friendCountLabel = 2131624690;
+			// aapt resource value: 0x7F0E02CD
+			public static int footerLabel = 2131624653;
 			
-			// aapt resource value: 0x7F0E0301
-			public static int genderField = 2131624705;
+			// aapt resource value: 0x7F0E02F3
+			public static int friendCountLabel = 2131624691;
 			
 			// aapt resource value: 0x7F0E0302
-			public static int genderFieldLayout = 2131624706;
+			public static int genderField = 2131624706;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int genderSpinner = 2131624709;
+			// aapt resource value: 0x7F0E0303
+			public static int genderFieldLayout = 2131624707;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int golfFrequencyContainerView = 2131624739;
+			// aapt resource value: 0x7F0E0306
+			public static int genderSpinner = 2131624710;
 			
 			// aapt resource value: 0x7F0E0324
-			public static int golfFrequencyField = 2131624740;
+			public static int golfFrequencyContainerView = 2131624740;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int golfFrequencyFieldLayout = 2131624741;
+			public static int golfFrequencyField = 2131624741;
 			
 			// aapt resource value: 0x7F0E0326
-			public static int golfFrequencyLabel = 2131624742;
+			public static int golfFrequencyFieldLayout = 2131624742;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int golfFrequencySpinner = 2131624743;
+			public static int golfFrequencyLabel = 2131624743;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int guest_description = 2131624778;
+			// aapt resource value: 0x7F0E0328
+			public static int golfFrequencySpinner = 2131624744;
 			
-			// aapt resource value: 0x7F0E034F
-			public static int guest_link = 2131624783;
+			// aapt resource value: 0x7F0E034B
+			public static int guest_description = 2131624779;
 			
-			// aapt resource value: 0x7F0E0351
-			public static int guest_view = 2131624785;
+			// aapt resource value: 0x7F0E0350
+			public static int guest_link = 2131624784;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int handicapContainerView = 2131624787;
+			// aapt resource value: 0x7F0E0352
+			public static int guest_view = 2131624786;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int handicapField = 2131624791;
+			// aapt resource value: 0x7F0E0354
+			public static int handicapContainerView = 2131624788;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int handicapFieldLayout = 2131624792;
+			public static int handicapField = 2131624792;
 			
-			// aapt resource value: 0x7F0E036B
-			public static int handicap_message = 2131624811;
+			// aapt resource value: 0x7F0E0359
+			public static int handicapFieldLayout = 2131624793;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicap_title = 2131624812;
+			public static int handicap_message = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicap_value = 2131624813;
+			public static int handicap_title = 2131624813;
 			
-			// aapt resource value: 0x7F0E0376
-			public static int headerTitle = 2131624822;
+			// aapt resource value: 0x7F0E036E
+			public static int handicap_value = 2131624814;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int image = 2131624875;
+			// aapt resource value: 0x7F0E0377
+			public static int headerTitle = 2131624823;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int imageView = 2131624880;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int image_guest = 2131624891;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int imgProfile = 2131624894;
+			// aapt resource value: 0x7F0E03BC
+			public static int image_guest = 2131624892;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int imgStatus = 2131624896;
+			// aapt resource value: 0x7F0E03BF
+			public static int imgProfile = 2131624895;
 			
-			// aapt resource value: 0x7F0E03E7
-			public static int invitationLabel = 2131624935;
+			// aapt resource value: 0x7F0E03C1
+			public static int imgStatus = 2131624897;
 			
 			// aapt resource value: 0x7F0E03E8
-			public static int inviteAddress = 2131624936;
+			public static int invitationLabel = 2131624936;
 			
 			// aapt resource value: 0x7F0E03E9
-			public static int inviteDescriptionTextView = 2131624937;
+			public static int inviteAddress = 2131624937;
 			
 			// aapt resource value: 0x7F0E03EA
-			public static int inviteGolfers = 2131624938;
+			public static int inviteDescriptionTextView = 2131624938;
 			
-			// aapt resource value: 0x7F0E03ED
-			public static int inviteLayout = 2131624941;
+			// aapt resource value: 0x7F0E03EB
+			public static int inviteGolfers = 2131624939;
 			
 			// aapt resource value: 0x7F0E03EE
-			public static int inviteTextView = 2131624942;
+			public static int inviteLayout = 2131624942;
 			
 			// aapt resource value: 0x7F0E03EF
-			public static int inviteTime = 2131624943;
+			public static int inviteTextView = 2131624943;
 			
-			// aapt resource value: 0x7F0E03F4
-			public static int inviterLayout = 2131624948;
+			// aapt resource value: 0x7F0E03F0
+			public static int inviteTime = 2131624944;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int iv_userPhoto = 2131624981;
+			// aapt resource value: 0x7F0E03F6
+			public static int inviterLayout = 2131624950;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int lastNameField = 2131625017;
+			// aapt resource value: 0x7F0E0417
+			public static int iv_userPhoto = 2131624983;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int lastNameFieldLayout = 2131625018;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameField = 2131625019;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int link = 2131625033;
+			// aapt resource value: 0x7F0E043C
+			public static int lastNameFieldLayout = 2131625020;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int locationLabel = 2131625050;
+			// aapt resource value: 0x7F0E044B
+			public static int link = 2131625035;
 			
-			// aapt resource value: 0x7F0E045B
-			public static int locationProfile = 2131625051;
+			// aapt resource value: 0x7F0E045C
+			public static int locationLabel = 2131625052;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int name = 2131625139;
-			
-			// aapt resource value: 0x7F0E04B4
-			public static int nameLabel = 2131625140;
+			// aapt resource value: 0x7F0E045D
+			public static int locationProfile = 2131625053;
 			
 			// aapt resource value: 0x7F0E04B5
-			public static int nameProfile = 2131625141;
+			public static int name = 2131625141;
 			
 			// aapt resource value: 0x7F0E04B6
-			public static int nameText = 2131625142;
+			public static int nameLabel = 2131625142;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int pb_editPhoto = 2131625250;
+			// aapt resource value: 0x7F0E04B7
+			public static int nameProfile = 2131625143;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int pendingTag = 2131625266;
+			// aapt resource value: 0x7F0E04B8
+			public static int nameText = 2131625144;
 			
-			// aapt resource value: 0x7F0E0538
-			public static int phoneNumberField = 2131625272;
+			// aapt resource value: 0x7F0E0524
+			public static int pb_editPhoto = 2131625252;
 			
-			// aapt resource value: 0x7F0E0539
-			public static int phoneNumberFieldLayout = 2131625273;
+			// aapt resource value: 0x7F0E0534
+			public static int pendingTag = 2131625268;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int placeholderImageView = 2131625287;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberField = 2131625274;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int playStyleContainerView = 2131625288;
+			// aapt resource value: 0x7F0E053B
+			public static int phoneNumberFieldLayout = 2131625275;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int playStyleOptionTextView = 2131625289;
+			public static int placeholderImageView = 2131625289;
 			
 			// aapt resource value: 0x7F0E054A
-			public static int playStyleOptionsView = 2131625290;
+			public static int playStyleContainerView = 2131625290;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int plus_handicap_radio = 2131625304;
+			// aapt resource value: 0x7F0E054B
+			public static int playStyleOptionTextView = 2131625291;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int plus_handicap_symbol = 2131625305;
+			// aapt resource value: 0x7F0E054C
+			public static int playStyleOptionsView = 2131625292;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int plus_handicap_title = 2131625306;
+			public static int plus_handicap_radio = 2131625306;
 			
 			// aapt resource value: 0x7F0E055B
-			public static int png_defaultProfile = 2131625307;
+			public static int plus_handicap_symbol = 2131625307;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int postalCodeField = 2131625327;
+			// aapt resource value: 0x7F0E055C
+			public static int plus_handicap_title = 2131625308;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int postalCodeFieldLayout = 2131625328;
+			// aapt resource value: 0x7F0E055D
+			public static int png_defaultProfile = 2131625309;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int privacy_green_check = 2131625350;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeField = 2131625329;
 			
-			// aapt resource value: 0x7F0E0587
-			public static int privacy_loading = 2131625351;
+			// aapt resource value: 0x7F0E0572
+			public static int postalCodeFieldLayout = 2131625330;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int privacy_settings_description = 2131625352;
+			public static int privacy_green_check = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int privacy_settings_recyclerView = 2131625353;
+			public static int privacy_loading = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int privacy_settings_value = 2131625354;
+			public static int privacy_settings_description = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int privacy_settings_value_description = 2131625355;
+			public static int privacy_settings_recyclerView = 2131625355;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int privacy_settings_values_recycler_view = 2131625356;
+			public static int privacy_settings_value = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int privacy_toolbar = 2131625357;
+			public static int privacy_settings_value_description = 2131625357;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int profileActionButton = 2131625360;
+			// aapt resource value: 0x7F0E058E
+			public static int privacy_settings_values_recycler_view = 2131625358;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int ratingBar = 2131625427;
+			// aapt resource value: 0x7F0E058F
+			public static int privacy_toolbar = 2131625359;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int recyclerView = 2131625446;
+			// aapt resource value: 0x7F0E0592
+			public static int profileActionButton = 2131625362;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int recyclerview = 2131625453;
+			// aapt resource value: 0x7F0E05D5
+			public static int ratingBar = 2131625429;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int requestTag = 2131625469;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int roundPlayCountLabel = 2131625515;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int rv_settingsValues = 2131625526;
+			// aapt resource value: 0x7F0E05FF
+			public static int requestTag = 2131625471;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int save = 2131625527;
+			// aapt resource value: 0x7F0E062D
+			public static int roundPlayCountLabel = 2131625517;
+			
+			// aapt resource value: 0x7F0E0638
+			public static int rv_settingsValues = 2131625528;
 			
 			// aapt resource value: 0x7F0E0639
-			public static int saveButton = 2131625529;
+			public static int save = 2131625529;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int scrollView = 2131625546;
+			// aapt resource value: 0x7F0E063B
+			public static int saveButton = 2131625531;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int searchBar = 2131625547;
+			// aapt resource value: 0x7F0E064C
+			public static int scrollView = 2131625548;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int selectable = 2131625574;
+			// aapt resource value: 0x7F0E064D
+			public static int searchBar = 2131625549;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int skillLevelContainerView = 2131625589;
-			
-			// aapt resource value: 0x7F0E0676
-			public static int skillLevelField = 2131625590;
+			// aapt resource value: 0x7F0E0668
+			public static int selectable = 2131625576;
 			
 			// aapt resource value: 0x7F0E0677
-			public static int skillLevelFieldLayout = 2131625591;
+			public static int skillLevelContainerView = 2131625591;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int skillLevelLabel = 2131625592;
+			public static int skillLevelField = 2131625592;
 			
 			// aapt resource value: 0x7F0E0679
-			public static int skillLevelSpinner = 2131625593;
+			public static int skillLevelFieldLayout = 2131625593;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int stateField = 2131625629;
+			// aapt resource value: 0x7F0E067A
+			public static int skillLevelLabel = 2131625594;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int stateFieldLayout = 2131625630;
+			// aapt resource value: 0x7F0E067B
+			public static int skillLevelSpinner = 2131625595;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int stateProvinceSpinner = 2131625631;
+			public static int stateField = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int status = 2131625638;
+			// aapt resource value: 0x7F0E06A0
+			public static int stateFieldLayout = 2131625632;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int subtitle = 2131625649;
+			// aapt resource value: 0x7F0E06A1
+			public static int stateProvinceSpinner = 2131625633;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int swipeRefresh = 2131625664;
+			// aapt resource value: 0x7F0E06A8
+			public static int status = 2131625640;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int swipeRefreshLayout = 2131625665;
+			// aapt resource value: 0x7F0E06B3
+			public static int subtitle = 2131625651;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int tabBarLy = 2131625675;
+			// aapt resource value: 0x7F0E06C2
+			public static int swipeRefresh = 2131625666;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int tabContainerLy = 2131625676;
+			// aapt resource value: 0x7F0E06C3
+			public static int swipeRefreshLayout = 2131625667;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int textCircleView = 2131625704;
+			// aapt resource value: 0x7F0E06CD
+			public static int tabBarLy = 2131625677;
+			
+			// aapt resource value: 0x7F0E06CE
+			public static int tabContainerLy = 2131625678;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int textView = 2131625706;
-			
-			// aapt resource value: 0x7F0E06EB
-			public static int textView2 = 2131625707;
+			public static int textCircleView = 2131625706;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int textView3 = 2131625708;
+			public static int textView = 2131625708;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int textView5 = 2131625709;
+			public static int textView2 = 2131625709;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int text_circle_view_guest = 2131625712;
+			// aapt resource value: 0x7F0E06EE
+			public static int textView3 = 2131625710;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int title = 2131625731;
+			// aapt resource value: 0x7F0E06EF
+			public static int textView5 = 2131625711;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int titleLabel = 2131625732;
+			// aapt resource value: 0x7F0E06F2
+			public static int text_circle_view_guest = 2131625714;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int toolbar = 2131625753;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
+			
+			// aapt resource value: 0x7F0E0706
+			public static int titleLabel = 2131625734;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int toolbarTitle = 2131625755;
+			public static int toolbar = 2131625755;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int toolbar_layout = 2131625756;
+			// aapt resource value: 0x7F0E071D
+			public static int toolbarTitle = 2131625757;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int tv_averageScoreLabel = 2131625797;
+			// aapt resource value: 0x7F0E071E
+			public static int toolbar_layout = 2131625758;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int tv_friendCountLabel = 2131625805;
+			// aapt resource value: 0x7F0E0747
+			public static int tv_averageScoreLabel = 2131625799;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int tv_privacySettingDescription = 2131625824;
+			// aapt resource value: 0x7F0E074F
+			public static int tv_friendCountLabel = 2131625807;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int tv_roundPlayCountLabel = 2131625828;
+			// aapt resource value: 0x7F0E0762
+			public static int tv_privacySettingDescription = 2131625826;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int userHour = 2131625860;
+			// aapt resource value: 0x7F0E0766
+			public static int tv_roundPlayCountLabel = 2131625830;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int userImage = 2131625861;
+			// aapt resource value: 0x7F0E0786
+			public static int userHour = 2131625862;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int userPhotoImageView = 2131625866;
+			// aapt resource value: 0x7F0E0787
+			public static int userImage = 2131625863;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int usernameField = 2131625875;
-			
-			// aapt resource value: 0x7F0E0794
-			public static int usernameFieldLayout = 2131625876;
+			// aapt resource value: 0x7F0E078C
+			public static int userPhotoImageView = 2131625868;
 			
 			// aapt resource value: 0x7F0E0795
-			public static int usernameLabel = 2131625877;
+			public static int usernameField = 2131625877;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int view = 2131625890;
+			// aapt resource value: 0x7F0E0796
+			public static int usernameFieldLayout = 2131625878;
 			
-			// aapt resource value: 0x7F0E07C1
-			public static int welteren_privacy_policy_description = 2131625921;
+			// aapt resource value: 0x7F0E0797
+			public static int usernameLabel = 2131625879;
+			
+			// aapt resource value: 0x7F0E07A4
+			public static int view = 2131625892;
+			
+			// aapt resource value: 0x7F0E07C3
+			public static int welteren_privacy_policy_description = 2131625923;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -697,95 +697,95 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F040118
 			public static int fragment_search_gn_friend_view = 2130968856;
 			
-			// aapt resource value: 0x7F040173
-			public static int item_play_style_option = 2130968947;
+			// aapt resource value: 0x7F040178
+			public static int item_play_style_option = 2130968952;
 			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_friend_invite_item = 2130969044;
+			// aapt resource value: 0x7F0401DA
+			public static int layout_friend_invite_item = 2130969050;
 			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_friend_list_item = 2130969045;
+			// aapt resource value: 0x7F0401DB
+			public static int layout_friend_list_item = 2130969051;
 			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_friend_profile_dialog = 2130969046;
+			// aapt resource value: 0x7F0401DC
+			public static int layout_friend_profile_dialog = 2130969052;
 			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_friend_status_item = 2130969047;
+			// aapt resource value: 0x7F0401DD
+			public static int layout_friend_status_item = 2130969053;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_image_selector_item = 2130969070;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_image_selector_item = 2130969076;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_notification_error_message = 2130969090;
+			// aapt resource value: 0x7F040208
+			public static int layout_notification_error_message = 2130969096;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_notification_header_item = 2130969091;
+			// aapt resource value: 0x7F040209
+			public static int layout_notification_header_item = 2130969097;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_notification_invite_play_dialog = 2130969092;
+			// aapt resource value: 0x7F04020A
+			public static int layout_notification_invite_play_dialog = 2130969098;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_notification_invite_play_item = 2130969093;
+			// aapt resource value: 0x7F04020B
+			public static int layout_notification_invite_play_item = 2130969099;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_notification_no_result = 2130969094;
-			
-			// aapt resource value: 0x7F04020D
-			public static int layout_pending_friend_request_item = 2130969101;
-			
-			// aapt resource value: 0x7F04020E
-			public static int layout_pending_friend_request_load_more = 2130969102;
-			
-			// aapt resource value: 0x7F040211
-			public static int layout_privacy_settings_main = 2130969105;
-			
-			// aapt resource value: 0x7F040212
-			public static int layout_privacy_settings_privacy_policy = 2130969106;
+			// aapt resource value: 0x7F04020C
+			public static int layout_notification_no_result = 2130969100;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_privacy_settings_value_description = 2130969107;
+			public static int layout_pending_friend_request_item = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_privacy_settings_values = 2130969108;
+			public static int layout_pending_friend_request_load_more = 2130969108;
+			
+			// aapt resource value: 0x7F040217
+			public static int layout_privacy_settings_main = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_profile_customer_editing_view = 2130969112;
+			public static int layout_privacy_settings_privacy_policy = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_profile_customer_view = 2130969113;
+			public static int layout_privacy_settings_value_description = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_profile_private_view = 2130969114;
-			
-			// aapt resource value: 0x7F04021B
-			public static int layout_profile_public_view = 2130969115;
-			
-			// aapt resource value: 0x7F04021C
-			public static int layout_profile_section_header_view = 2130969116;
-			
-			// aapt resource value: 0x7F04021D
-			public static int layout_profile_social_editing_view = 2130969117;
+			public static int layout_privacy_settings_values = 2130969114;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_profile_social_view = 2130969118;
+			public static int layout_profile_customer_editing_view = 2130969118;
+			
+			// aapt resource value: 0x7F04021F
+			public static int layout_profile_customer_view = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_profile_private_view = 2130969120;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_profile_public_view = 2130969121;
+			
+			// aapt resource value: 0x7F040222
+			public static int layout_profile_section_header_view = 2130969122;
+			
+			// aapt resource value: 0x7F040223
+			public static int layout_profile_social_editing_view = 2130969123;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_search_gn_invite = 2130969124;
+			public static int layout_profile_social_view = 2130969124;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_search_gn_load_more = 2130969125;
+			// aapt resource value: 0x7F04022A
+			public static int layout_search_gn_invite = 2130969130;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_search_gn_profile_summary = 2130969126;
+			// aapt resource value: 0x7F04022B
+			public static int layout_search_gn_load_more = 2130969131;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_search_gn_suggested_friends_panel = 2130969127;
+			// aapt resource value: 0x7F04022C
+			public static int layout_search_gn_profile_summary = 2130969132;
 			
-			// aapt resource value: 0x7F04022F
-			public static int layout_spinner_dropdown = 2130969135;
+			// aapt resource value: 0x7F04022D
+			public static int layout_search_gn_suggested_friends_panel = 2130969133;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_spinner_item = 2130969136;
+			// aapt resource value: 0x7F040235
+			public static int layout_spinner_dropdown = 2130969141;
+			
+			// aapt resource value: 0x7F040236
+			public static int layout_spinner_item = 2130969142;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
