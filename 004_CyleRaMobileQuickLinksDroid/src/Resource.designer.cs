@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E024D
-			public static int errorContainerView = 2131624525;
+			// aapt resource value: 0x7F0E0260
+			public static int errorContainerView = 2131624544;
 			
-			// aapt resource value: 0x7F0E024E
-			public static int errorImage = 2131624526;
+			// aapt resource value: 0x7F0E0261
+			public static int errorImage = 2131624545;
 			
-			// aapt resource value: 0x7F0E0289
-			public static int fadeInView = 2131624585;
+			// aapt resource value: 0x7F0E029C
+			public static int fadeInView = 2131624604;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int progressBar = 2131625341;
+			// aapt resource value: 0x7F0E059A
+			public static int progressBar = 2131625370;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int retryBtn = 2131625451;
+			// aapt resource value: 0x7F0E0609
+			public static int retryBtn = 2131625481;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subtitleLbl = 2131625612;
+			// aapt resource value: 0x7F0E06B5
+			public static int subtitleLbl = 2131625653;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipeRefreshLayout = 2131625626;
+			// aapt resource value: 0x7F0E06C3
+			public static int swipeRefreshLayout = 2131625667;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int titleLbl = 2131625694;
+			// aapt resource value: 0x7F0E0707
+			public static int titleLbl = 2131625735;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int webView = 2131625876;
+			// aapt resource value: 0x7F0E07BE
+			public static int webView = 2131625918;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int webview_custom_toolbar = 2131625878;
+			// aapt resource value: 0x7F0E07C0
+			public static int webview_custom_toolbar = 2131625920;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int webview_custom_toolbar_title = 2131625879;
+			// aapt resource value: 0x7F0E07C1
+			public static int webview_custom_toolbar_title = 2131625921;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_quick_links_web = 2130968831;
+			// aapt resource value: 0x7F040107
+			public static int fragment_quick_links_web = 2130968839;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0133
 			public static int btn_view_scorecard = 2131624243;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int label_current_hole = 2131624983;
+			// aapt resource value: 0x7F0E042A
+			public static int label_current_hole = 2131625002;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int label_distance_unit = 2131624984;
+			// aapt resource value: 0x7F0E042B
+			public static int label_distance_unit = 2131625003;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int label_distance_value = 2131624985;
+			// aapt resource value: 0x7F0E042C
+			public static int label_distance_value = 2131625004;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int label_hole_handicap = 2131624986;
+			// aapt resource value: 0x7F0E042D
+			public static int label_hole_handicap = 2131625005;
 			
-			// aapt resource value: 0x7F0E041B
-			public static int label_hole_par = 2131624987;
+			// aapt resource value: 0x7F0E042E
+			public static int label_hole_par = 2131625006;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recycler_view = 2131625423;
+			// aapt resource value: 0x7F0E05ED
+			public static int recycler_view = 2131625453;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_scoring_summary = 2130968843;
+			// aapt resource value: 0x7F040113
+			public static int fragment_scoring_summary = 2130968851;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_scoring_summary_recycler_item = 2130968844;
+			// aapt resource value: 0x7F040114
+			public static int fragment_scoring_summary_recycler_item = 2130968852;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

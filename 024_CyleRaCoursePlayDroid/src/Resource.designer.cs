@@ -211,455 +211,455 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E013F
 			public static int cancelBtn = 2131624255;
 			
-			// aapt resource value: 0x7F0E015A
-			public static int check_image = 2131624282;
+			// aapt resource value: 0x7F0E015C
+			public static int check_image = 2131624284;
 			
-			// aapt resource value: 0x7F0E0176
-			public static int clickableView = 2131624310;
+			// aapt resource value: 0x7F0E0178
+			public static int clickableView = 2131624312;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int content_inner_frame = 2131624354;
+			// aapt resource value: 0x7F0E01AC
+			public static int content_inner_frame = 2131624364;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int content_map_frame = 2131624356;
+			// aapt resource value: 0x7F0E01AE
+			public static int content_map_frame = 2131624366;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int continue_action = 2131624365;
+			// aapt resource value: 0x7F0E01B7
+			public static int continue_action = 2131624375;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int courseAddress = 2131624376;
+			// aapt resource value: 0x7F0E01C2
+			public static int courseAddress = 2131624386;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int courseName = 2131624382;
+			// aapt resource value: 0x7F0E01C8
+			public static int courseName = 2131624392;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int date_view = 2131624428;
+			// aapt resource value: 0x7F0E01F9
+			public static int date_view = 2131624441;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int day_name_view = 2131624430;
+			// aapt resource value: 0x7F0E01FB
+			public static int day_name_view = 2131624443;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int day_number_view = 2131624431;
+			// aapt resource value: 0x7F0E01FC
+			public static int day_number_view = 2131624444;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int decrease_value = 2131624435;
+			// aapt resource value: 0x7F0E0200
+			public static int decrease_value = 2131624448;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int decrease_value_image = 2131624436;
+			// aapt resource value: 0x7F0E0201
+			public static int decrease_value_image = 2131624449;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int doneBtn = 2131624478;
+			// aapt resource value: 0x7F0E022F
+			public static int doneBtn = 2131624495;
 			
-			// aapt resource value: 0x7F0E0221
-			public static int doubleTxt = 2131624481;
+			// aapt resource value: 0x7F0E0232
+			public static int doubleTxt = 2131624498;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int eagleTxt = 2131624490;
+			// aapt resource value: 0x7F0E023B
+			public static int eagleTxt = 2131624507;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int email_input = 2131624510;
+			// aapt resource value: 0x7F0E0251
+			public static int email_input = 2131624529;
 			
-			// aapt resource value: 0x7F0E0240
-			public static int endRoundBtn = 2131624512;
+			// aapt resource value: 0x7F0E0253
+			public static int endRoundBtn = 2131624531;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int end_action = 2131624513;
+			// aapt resource value: 0x7F0E0254
+			public static int end_action = 2131624532;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int end_image = 2131624514;
+			// aapt resource value: 0x7F0E0255
+			public static int end_image = 2131624533;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int end_image_frame = 2131624515;
+			// aapt resource value: 0x7F0E0256
+			public static int end_image_frame = 2131624534;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int end_switch = 2131624516;
+			// aapt resource value: 0x7F0E0257
+			public static int end_switch = 2131624535;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int end_view = 2131624518;
+			// aapt resource value: 0x7F0E0259
+			public static int end_view = 2131624537;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int errorLabel = 2131624528;
+			// aapt resource value: 0x7F0E0263
+			public static int errorLabel = 2131624547;
 			
-			// aapt resource value: 0x7F0E025F
-			public static int evreVex_sponsor_img = 2131624543;
+			// aapt resource value: 0x7F0E0272
+			public static int evreVex_sponsor_img = 2131624562;
 			
-			// aapt resource value: 0x7F0E0276
-			public static int fab_gps_distances = 2131624566;
+			// aapt resource value: 0x7F0E0289
+			public static int fab_gps_distances = 2131624585;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int fab_gps_map = 2131624567;
-			
-			// aapt resource value: 0x7F0E0278
-			public static int fab_gps_scoring = 2131624568;
-			
-			// aapt resource value: 0x7F0E027A
-			public static int fab_scorecard = 2131624570;
+			// aapt resource value: 0x7F0E028A
+			public static int fab_gps_map = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int fairwayGreenTitleLabel = 2131624587;
+			public static int fab_gps_scoring = 2131624587;
 			
-			// aapt resource value: 0x7F0E028C
-			public static int fairwayNp = 2131624588;
+			// aapt resource value: 0x7F0E028D
+			public static int fab_scorecard = 2131624589;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int favorite = 2131624591;
+			// aapt resource value: 0x7F0E029E
+			public static int fairwayGreenTitleLabel = 2131624606;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int fragment_container = 2131624661;
+			// aapt resource value: 0x7F0E029F
+			public static int fairwayNp = 2131624607;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int gender_control = 2131624692;
+			// aapt resource value: 0x7F0E02A2
+			public static int favorite = 2131624610;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int gender_header = 2131624693;
+			// aapt resource value: 0x7F0E02E8
+			public static int fragment_container = 2131624680;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int golfer_image = 2131624737;
+			// aapt resource value: 0x7F0E0307
+			public static int gender_control = 2131624711;
 			
-			// aapt resource value: 0x7F0E032E
-			public static int gridLayout = 2131624750;
+			// aapt resource value: 0x7F0E0308
+			public static int gender_header = 2131624712;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int handicap_header = 2131624788;
+			// aapt resource value: 0x7F0E0334
+			public static int golfer_image = 2131624756;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int handicap_info = 2131624789;
+			// aapt resource value: 0x7F0E0341
+			public static int gridLayout = 2131624769;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int handicap_info_image = 2131624790;
+			// aapt resource value: 0x7F0E0367
+			public static int handicap_header = 2131624807;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int handicap_message = 2131624793;
-			
-			// aapt resource value: 0x7F0E035A
-			public static int handicap_title = 2131624794;
-			
-			// aapt resource value: 0x7F0E035B
-			public static int handicap_value = 2131624795;
-			
-			// aapt resource value: 0x7F0E035D
-			public static int handicap_view = 2131624797;
-			
-			// aapt resource value: 0x7F0E035E
-			public static int hcpLabel = 2131624798;
-			
-			// aapt resource value: 0x7F0E035F
-			public static int hcpNumber = 2131624799;
-			
-			// aapt resource value: 0x7F0E0361
-			public static int header = 2131624801;
+			// aapt resource value: 0x7F0E0368
+			public static int handicap_info = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int hole1 = 2131624809;
-			
-			// aapt resource value: 0x7F0E036A
-			public static int hole10 = 2131624810;
-			
-			// aapt resource value: 0x7F0E036B
-			public static int hole11 = 2131624811;
+			public static int handicap_info_image = 2131624809;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole12 = 2131624812;
+			public static int handicap_message = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole13 = 2131624813;
+			public static int handicap_title = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hole14 = 2131624814;
-			
-			// aapt resource value: 0x7F0E036F
-			public static int hole15 = 2131624815;
+			public static int handicap_value = 2131624814;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole16 = 2131624816;
+			public static int handicap_view = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hole17 = 2131624817;
+			public static int hcpLabel = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hole18 = 2131624818;
-			
-			// aapt resource value: 0x7F0E0373
-			public static int hole2 = 2131624819;
+			public static int hcpNumber = 2131624818;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int hole3 = 2131624820;
-			
-			// aapt resource value: 0x7F0E0375
-			public static int hole4 = 2131624821;
-			
-			// aapt resource value: 0x7F0E0376
-			public static int hole5 = 2131624822;
-			
-			// aapt resource value: 0x7F0E0377
-			public static int hole6 = 2131624823;
-			
-			// aapt resource value: 0x7F0E0378
-			public static int hole7 = 2131624824;
-			
-			// aapt resource value: 0x7F0E0379
-			public static int hole8 = 2131624825;
-			
-			// aapt resource value: 0x7F0E037A
-			public static int hole9 = 2131624826;
-			
-			// aapt resource value: 0x7F0E037B
-			public static int holeNumber = 2131624827;
+			public static int header = 2131624820;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int holeNumberSubText = 2131624828;
+			public static int hole1 = 2131624828;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int hole_attribute_container = 2131624829;
+			public static int hole10 = 2131624829;
+			
+			// aapt resource value: 0x7F0E037E
+			public static int hole11 = 2131624830;
+			
+			// aapt resource value: 0x7F0E037F
+			public static int hole12 = 2131624831;
+			
+			// aapt resource value: 0x7F0E0380
+			public static int hole13 = 2131624832;
+			
+			// aapt resource value: 0x7F0E0381
+			public static int hole14 = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int hole_selector = 2131624834;
+			public static int hole15 = 2131624834;
+			
+			// aapt resource value: 0x7F0E0383
+			public static int hole16 = 2131624835;
+			
+			// aapt resource value: 0x7F0E0384
+			public static int hole17 = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int holes18 = 2131624837;
+			public static int hole18 = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int holes9 = 2131624838;
+			public static int hole2 = 2131624838;
+			
+			// aapt resource value: 0x7F0E0387
+			public static int hole3 = 2131624839;
+			
+			// aapt resource value: 0x7F0E0388
+			public static int hole4 = 2131624840;
+			
+			// aapt resource value: 0x7F0E0389
+			public static int hole5 = 2131624841;
+			
+			// aapt resource value: 0x7F0E038A
+			public static int hole6 = 2131624842;
+			
+			// aapt resource value: 0x7F0E038B
+			public static int hole7 = 2131624843;
+			
+			// aapt resource value: 0x7F0E038C
+			public static int hole8 = 2131624844;
+			
+			// aapt resource value: 0x7F0E038D
+			public static int hole9 = 2131624845;
+			
+			// aapt resource value: 0x7F0E038E
+			public static int holeNumber = 2131624846;
+			
+			// aapt resource value: 0x7F0E038F
+			public static int holeNumberSubText = 2131624847;
+			
+			// aapt resource value: 0x7F0E0390
+			public static int hole_attribute_container = 2131624848;
+			
+			// aapt resource value: 0x7F0E0395
+			public static int hole_selector = 2131624853;
+			
+			// aapt resource value: 0x7F0E0398
+			public static int holes18 = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int image = 2131624857;
+			public static int holes9 = 2131624857;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int imageView = 2131624862;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int increase_value = 2131624892;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int increase_value_image = 2131624893;
+			// aapt resource value: 0x7F0E03CF
+			public static int increase_value = 2131624911;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int information_container = 2131624904;
+			// aapt resource value: 0x7F0E03D0
+			public static int increase_value_image = 2131624912;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int information_header = 2131624905;
+			// aapt resource value: 0x7F0E03DB
+			public static int information_container = 2131624923;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int information_name = 2131624906;
+			// aapt resource value: 0x7F0E03DC
+			public static int information_header = 2131624924;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int input = 2131624913;
+			// aapt resource value: 0x7F0E03DD
+			public static int information_name = 2131624925;
 			
-			// aapt resource value: 0x7F0E03D4
-			public static int invisibleLayer = 2131624916;
+			// aapt resource value: 0x7F0E03E4
+			public static int input = 2131624932;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int label = 2131624970;
+			// aapt resource value: 0x7F0E03E7
+			public static int invisibleLayer = 2131624935;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int labelDown = 2131624977;
+			// aapt resource value: 0x7F0E041D
+			public static int label = 2131624989;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int labelUp = 2131624981;
+			// aapt resource value: 0x7F0E0424
+			public static int labelDown = 2131624996;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int linearLayout_tm = 2131625015;
+			// aapt resource value: 0x7F0E0428
+			public static int labelUp = 2131625000;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int list = 2131625020;
+			// aapt resource value: 0x7F0E044A
+			public static int linearLayout_tm = 2131625034;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int loading_indicator = 2131625031;
+			// aapt resource value: 0x7F0E044F
+			public static int list = 2131625039;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E045A
+			public static int loading_indicator = 2131625050;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int main_view = 2131625062;
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int map_view = 2131625066;
+			// aapt resource value: 0x7F0E0479
+			public static int main_view = 2131625081;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E047D
+			public static int map_view = 2131625085;
 			
-			// aapt resource value: 0x7F0E0488
-			public static int middle_action = 2131625096;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int month_name_view = 2131625117;
+			// aapt resource value: 0x7F0E049B
+			public static int middle_action = 2131625115;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int name_input = 2131625127;
+			// aapt resource value: 0x7F0E04B0
+			public static int month_name_view = 2131625136;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int name_view = 2131625129;
+			// aapt resource value: 0x7F0E04BB
+			public static int name_input = 2131625147;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int nearby_card_image = 2131625134;
+			// aapt resource value: 0x7F0E04BD
+			public static int name_view = 2131625149;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int nearby_card_image_shadow = 2131625135;
+			// aapt resource value: 0x7F0E04C2
+			public static int nearby_card_image = 2131625154;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int nextBtn = 2131625145;
+			// aapt resource value: 0x7F0E04C3
+			public static int nearby_card_image_shadow = 2131625155;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int next_image = 2131625146;
+			// aapt resource value: 0x7F0E04CD
+			public static int nextBtn = 2131625165;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int order_header_icon = 2131625171;
-			
-			// aapt resource value: 0x7F0E04D4
-			public static int order_header_text = 2131625172;
-			
-			// aapt resource value: 0x7F0E04D5
-			public static int order_header_text_status = 2131625173;
-			
-			// aapt resource value: 0x7F0E04D8
-			public static int orders_caption_status_layout = 2131625176;
-			
-			// aapt resource value: 0x7F0E04DC
-			public static int oval_id = 2131625180;
-			
-			// aapt resource value: 0x7F0E04DE
-			public static int overflow_action = 2131625182;
-			
-			// aapt resource value: 0x7F0E04E5
-			public static int parLabel = 2131625189;
-			
-			// aapt resource value: 0x7F0E04E6
-			public static int parNumber = 2131625190;
+			// aapt resource value: 0x7F0E04CE
+			public static int next_image = 2131625166;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int parTxt = 2131625191;
+			public static int order_header_icon = 2131625191;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int penaltiesNp = 2131625239;
+			// aapt resource value: 0x7F0E04E8
+			public static int order_header_text = 2131625192;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phone = 2131625246;
+			// aapt resource value: 0x7F0E04E9
+			public static int order_header_text_status = 2131625193;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int playerName = 2131625269;
+			// aapt resource value: 0x7F0E04EC
+			public static int orders_caption_status_layout = 2131625196;
 			
-			// aapt resource value: 0x7F0E0539
-			public static int player_list = 2131625273;
+			// aapt resource value: 0x7F0E04F0
+			public static int oval_id = 2131625200;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_radio = 2131625280;
+			// aapt resource value: 0x7F0E04F2
+			public static int overflow_action = 2131625202;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int plus_handicap_symbol = 2131625281;
+			// aapt resource value: 0x7F0E04F9
+			public static int parLabel = 2131625209;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int plus_handicap_title = 2131625282;
+			// aapt resource value: 0x7F0E04FA
+			public static int parNumber = 2131625210;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int progressBar = 2131625341;
+			// aapt resource value: 0x7F0E04FB
+			public static int parTxt = 2131625211;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int puttsNp = 2131625377;
+			// aapt resource value: 0x7F0E0531
+			public static int penaltiesNp = 2131625265;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView = 2131625419;
+			// aapt resource value: 0x7F0E0538
+			public static int phone = 2131625272;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recycler_view = 2131625423;
+			// aapt resource value: 0x7F0E054F
+			public static int playerName = 2131625295;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview = 2131625425;
+			// aapt resource value: 0x7F0E0553
+			public static int player_list = 2131625299;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int resumeRoundBtn = 2131625450;
+			// aapt resource value: 0x7F0E055A
+			public static int plus_handicap_radio = 2131625306;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int save = 2131625492;
+			// aapt resource value: 0x7F0E055B
+			public static int plus_handicap_symbol = 2131625307;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int saveBtn = 2131625493;
+			// aapt resource value: 0x7F0E055C
+			public static int plus_handicap_title = 2131625308;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int scoreDecoration = 2131625498;
+			// aapt resource value: 0x7F0E059A
+			public static int progressBar = 2131625370;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int scoreNp = 2131625499;
+			// aapt resource value: 0x7F0E05BE
+			public static int puttsNp = 2131625406;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int score_view = 2131625503;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int scoring_type_view = 2131625510;
+			// aapt resource value: 0x7F0E05ED
+			public static int recycler_view = 2131625453;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int searchCoursesBtn = 2131625513;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
+			
+			// aapt resource value: 0x7F0E0608
+			public static int resumeRoundBtn = 2131625480;
+			
+			// aapt resource value: 0x7F0E0639
+			public static int save = 2131625529;
 			
 			// aapt resource value: 0x7F0E063A
-			public static int select = 2131625530;
+			public static int saveBtn = 2131625530;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int select_golfers = 2131625531;
+			// aapt resource value: 0x7F0E063F
+			public static int scoreDecoration = 2131625535;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int slider = 2131625555;
+			// aapt resource value: 0x7F0E0640
+			public static int scoreNp = 2131625536;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int startRoundBtn = 2131625586;
+			// aapt resource value: 0x7F0E0644
+			public static int score_view = 2131625540;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int start_action = 2131625587;
+			// aapt resource value: 0x7F0E064B
+			public static int scoring_type_view = 2131625547;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int start_view = 2131625589;
+			// aapt resource value: 0x7F0E064E
+			public static int searchCoursesBtn = 2131625550;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int static_information_view_container = 2131625597;
+			// aapt resource value: 0x7F0E065F
+			public static int select = 2131625567;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int subTitle = 2131625603;
+			// aapt resource value: 0x7F0E0660
+			public static int select_golfers = 2131625568;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int subtext_bottom = 2131625607;
+			// aapt resource value: 0x7F0E067C
+			public static int slider = 2131625596;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtext_end = 2131625608;
+			// aapt resource value: 0x7F0E069B
+			public static int startRoundBtn = 2131625627;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int swipe_refresh = 2131625628;
+			public static int start_action = 2131625628;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int swiperefresh = 2131625630;
+			public static int start_view = 2131625630;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int time_header_text = 2131625689;
+			// aapt resource value: 0x7F0E06A6
+			public static int static_information_view_container = 2131625638;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int title = 2131625692;
+			// aapt resource value: 0x7F0E06AC
+			public static int subTitle = 2131625644;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int title_view = 2131625700;
+			// aapt resource value: 0x7F0E06B0
+			public static int subtext_bottom = 2131625648;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int to_par_view = 2131625704;
+			// aapt resource value: 0x7F0E06B1
+			public static int subtext_end = 2131625649;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbar = 2131625713;
+			// aapt resource value: 0x7F0E06C5
+			public static int swipe_refresh = 2131625669;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int tripleTxt = 2131625742;
+			// aapt resource value: 0x7F0E06C7
+			public static int swiperefresh = 2131625671;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int value = 2131625839;
+			// aapt resource value: 0x7F0E0702
+			public static int time_header_text = 2131625730;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int value_view = 2131625843;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int view_switcher = 2131625859;
+			// aapt resource value: 0x7F0E070D
+			public static int title_view = 2131625741;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int view_tester23 = 2131625860;
+			// aapt resource value: 0x7F0E0712
+			public static int to_par_view = 2131625746;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int viewpager = 2131625861;
+			// aapt resource value: 0x7F0E071B
+			public static int toolbar = 2131625755;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int worstTxt = 2131625886;
+			// aapt resource value: 0x7F0E0738
+			public static int tripleTxt = 2131625784;
+			
+			// aapt resource value: 0x7F0E0799
+			public static int value = 2131625881;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int value_view = 2131625885;
+			
+			// aapt resource value: 0x7F0E07AD
+			public static int view_switcher = 2131625901;
+			
+			// aapt resource value: 0x7F0E07AE
+			public static int view_tester23 = 2131625902;
+			
+			// aapt resource value: 0x7F0E07AF
+			public static int viewpager = 2131625903;
+			
+			// aapt resource value: 0x7F0E07C8
+			public static int worstTxt = 2131625928;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040078
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968696;
+			// aapt resource value: 0x7F04007D
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968701;
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_average_driving_distance_input = 2130968756;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_average_driving_distance_input = 2130968762;
 			
-			// aapt resource value: 0x7F0400BB
-			public static int fragment_course_detail_course_play = 2130968763;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_course_detail_course_play = 2130968770;
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_course_play_settings = 2130968765;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_course_play_settings = 2130968772;
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_edit_golfer_course_play = 2130968773;
-			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_game_detail_course_play = 2130968785;
-			
-			// aapt resource value: 0x7F0400D5
-			public static int fragment_gps_data_analysis = 2130968789;
-			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_gps_hole_scoring = 2130968790;
-			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_gps_landing_page = 2130968791;
+			// aapt resource value: 0x7F0400CC
+			public static int fragment_edit_golfer_course_play = 2130968780;
 			
 			// aapt resource value: 0x7F0400D8
-			public static int fragment_gps_map_view = 2130968792;
+			public static int fragment_game_detail_course_play = 2130968792;
 			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_gps_round_view = 2130968793;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_gps_data_analysis = 2130968796;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_gps_scoring_view = 2130968794;
+			// aapt resource value: 0x7F0400DD
+			public static int fragment_gps_hole_scoring = 2130968797;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_round_detail_course_play = 2130968835;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_gps_landing_page = 2130968798;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_scorecard_history_course_play = 2130968840;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_gps_map_view = 2130968799;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_select_scoring_friend = 2130968852;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_gps_round_view = 2130968800;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_course_name_address_course_play = 2130968911;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_gps_scoring_view = 2130968801;
 			
-			// aapt resource value: 0x7F040150
-			public static int item_course_play_module_header = 2130968912;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_round_detail_course_play = 2130968843;
 			
-			// aapt resource value: 0x7F040151
-			public static int item_course_play_settings = 2130968913;
+			// aapt resource value: 0x7F040110
+			public static int fragment_scorecard_history_course_play = 2130968848;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_golfer_summary_course_play = 2130968919;
-			
-			// aapt resource value: 0x7F040158
-			public static int item_golfer_summary_course_play_plus_separator = 2130968920;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_select_scoring_friend = 2130968862;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_hole_select_course_play = 2130968922;
+			public static int item_course_name_address_course_play = 2130968922;
 			
-			// aapt resource value: 0x7F040174
-			public static int item_round_setup_action_course_play = 2130968948;
+			// aapt resource value: 0x7F04015B
+			public static int item_course_play_module_header = 2130968923;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_scorecard_history_course_play = 2130968956;
+			// aapt resource value: 0x7F04015C
+			public static int item_course_play_settings = 2130968924;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_scoring_select_info_course_play = 2130968957;
+			// aapt resource value: 0x7F040162
+			public static int item_golfer_summary_course_play = 2130968930;
 			
-			// aapt resource value: 0x7F040184
-			public static int item_team_structure_course_play = 2130968964;
+			// aapt resource value: 0x7F040163
+			public static int item_golfer_summary_course_play_plus_separator = 2130968931;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_text_check_course_play = 2130968974;
+			// aapt resource value: 0x7F040165
+			public static int item_hole_select_course_play = 2130968933;
 			
-			// aapt resource value: 0x7F04018F
-			public static int item_text_switch = 2130968975;
+			// aapt resource value: 0x7F04017F
+			public static int item_round_setup_action_course_play = 2130968959;
+			
+			// aapt resource value: 0x7F040187
+			public static int item_scorecard_history_course_play = 2130968967;
+			
+			// aapt resource value: 0x7F040188
+			public static int item_scoring_select_info_course_play = 2130968968;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_unit_measurement_course_play = 2130968977;
+			public static int item_team_structure_course_play = 2130968977;
 			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_data_analysis_item = 2130969041;
+			// aapt resource value: 0x7F04019B
+			public static int item_text_check_course_play = 2130968987;
 			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_data_analysis_item_fairways = 2130969042;
+			// aapt resource value: 0x7F04019C
+			public static int item_text_switch = 2130968988;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_data_analysis_item_hazards = 2130969043;
-			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_data_analysis_item_header = 2130969044;
-			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_data_analysis_item_no_data = 2130969045;
-			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_data_analysis_item_scores = 2130969046;
-			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_data_analysis_item_short_game = 2130969047;
-			
-			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_data_analysis_item_stroke = 2130969048;
-			
-			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_distance_item = 2130969049;
-			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_gps_distances = 2130969050;
-			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_gps_nearby_course = 2130969051;
-			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_gps_ongoing_round = 2130969052;
-			
-			// aapt resource value: 0x7F0401DD
-			public static int layout_gps_option = 2130969053;
+			// aapt resource value: 0x7F04019E
+			public static int item_unit_measurement_course_play = 2130968990;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_gps_score = 2130969054;
+			public static int layout_gps_data_analysis_item = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_gps_search_btn = 2130969055;
+			public static int layout_gps_data_analysis_item_fairways = 2130969055;
+			
+			// aapt resource value: 0x7F0401E0
+			public static int layout_gps_data_analysis_item_hazards = 2130969056;
+			
+			// aapt resource value: 0x7F0401E1
+			public static int layout_gps_data_analysis_item_header = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_header_recycler_view_course_play = 2130969058;
+			public static int layout_gps_data_analysis_item_no_data = 2130969058;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_slider_action_view_course_play = 2130969121;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_gps_data_analysis_item_scores = 2130969059;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_template_distance = 2130969136;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_gps_data_analysis_item_short_game = 2130969060;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_template_distance_icon = 2130969137;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_gps_data_analysis_item_stroke = 2130969061;
+			
+			// aapt resource value: 0x7F0401E6
+			public static int layout_gps_distance_item = 2130969062;
+			
+			// aapt resource value: 0x7F0401E7
+			public static int layout_gps_distances = 2130969063;
+			
+			// aapt resource value: 0x7F0401E8
+			public static int layout_gps_nearby_course = 2130969064;
+			
+			// aapt resource value: 0x7F0401E9
+			public static int layout_gps_ongoing_round = 2130969065;
+			
+			// aapt resource value: 0x7F0401EA
+			public static int layout_gps_option = 2130969066;
+			
+			// aapt resource value: 0x7F0401EB
+			public static int layout_gps_score = 2130969067;
+			
+			// aapt resource value: 0x7F0401EC
+			public static int layout_gps_search_btn = 2130969068;
+			
+			// aapt resource value: 0x7F0401EF
+			public static int layout_header_recycler_view_course_play = 2130969071;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_slider_action_view_course_play = 2130969134;
+			
+			// aapt resource value: 0x7F04023D
+			public static int layout_template_distance = 2130969149;
+			
+			// aapt resource value: 0x7F04023E
+			public static int layout_template_distance_icon = 2130969150;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int dateLabel = 2131624420;
+			// aapt resource value: 0x7F0E01F1
+			public static int dateLabel = 2131624433;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int image = 2131624857;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int imageView = 2131624862;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loadingAnimationView = 2131625027;
+			// aapt resource value: 0x7F0E0456
+			public static int loadingAnimationView = 2131625046;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int overflowMenu = 2131625181;
+			// aapt resource value: 0x7F0E04F1
+			public static int overflowMenu = 2131625201;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView = 2131625419;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int static_information_view_container = 2131625597;
-			
-			// aapt resource value: 0x7F0E0699
-			public static int swipeRefresh = 2131625625;
-			
-			// aapt resource value: 0x7F0E06C1
-			public static int textCircleView = 2131625665;
+			// aapt resource value: 0x7F0E06A6
+			public static int static_information_view_container = 2131625638;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int textLabel = 2131625666;
+			public static int swipeRefresh = 2131625666;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int title = 2131625692;
+			// aapt resource value: 0x7F0E06EA
+			public static int textCircleView = 2131625706;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int titleLabel = 2131625693;
+			// aapt resource value: 0x7F0E06EB
+			public static int textLabel = 2131625707;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int viewSwitcher = 2131625856;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
+			
+			// aapt resource value: 0x7F0E0706
+			public static int titleLabel = 2131625734;
+			
+			// aapt resource value: 0x7F0E07AA
+			public static int viewSwitcher = 2131625898;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_personal_activity_feed = 2130968822;
+			// aapt resource value: 0x7F0400FE
+			public static int fragment_personal_activity_feed = 2130968830;
 			
-			// aapt resource value: 0x7F040132
-			public static int item_activity_feed_footer = 2130968882;
+			// aapt resource value: 0x7F04013C
+			public static int item_activity_feed_footer = 2130968892;
 			
-			// aapt resource value: 0x7F040133
-			public static int item_activity_feed_item = 2130968883;
+			// aapt resource value: 0x7F04013D
+			public static int item_activity_feed_item = 2130968893;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int image = 2131624857;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int iv_restaurantimage = 2131624962;
+			// aapt resource value: 0x7F0E0415
+			public static int iv_restaurantimage = 2131624981;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int ll_star_container = 2131625024;
+			// aapt resource value: 0x7F0E0453
+			public static int ll_star_container = 2131625043;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int rb_star = 2131625406;
+			// aapt resource value: 0x7F0E05DB
+			public static int rb_star = 2131625435;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int title = 2131625692;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int tv_course_address = 2131625758;
+			// aapt resource value: 0x7F0E0748
+			public static int tv_course_address = 2131625800;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int tv_course_title = 2131625760;
+			// aapt resource value: 0x7F0E074A
+			public static int tv_course_title = 2131625802;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int tv_reviewcount = 2131625785;
+			// aapt resource value: 0x7F0E0763
+			public static int tv_reviewcount = 2131625827;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int v_menu_action = 2131625838;
+			// aapt resource value: 0x7F0E0798
+			public static int v_menu_action = 2131625880;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040099
-			public static int course_favorite_item_layout = 2130968729;
+			// aapt resource value: 0x7F04009F
+			public static int course_favorite_item_layout = 2130968735;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_html_dialog = 2130968797;
+			// aapt resource value: 0x7F0400E4
+			public static int fragment_html_dialog = 2130968804;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -88,188 +88,188 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E010B
 			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E016F
-			public static int cityEd = 2131624303;
-			
-			// aapt resource value: 0x7F0E0170
-			public static int cityField = 2131624304;
-			
 			// aapt resource value: 0x7F0E0171
-			public static int cityFieldLayout = 2131624305;
+			public static int cityEd = 2131624305;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int closeBtn = 2131624312;
+			// aapt resource value: 0x7F0E0172
+			public static int cityField = 2131624306;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int continueAsGuest = 2131624361;
+			// aapt resource value: 0x7F0E0173
+			public static int cityFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int continueBtn = 2131624362;
+			// aapt resource value: 0x7F0E017A
+			public static int closeBtn = 2131624314;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int continueButton = 2131624363;
+			// aapt resource value: 0x7F0E01B3
+			public static int continueAsGuest = 2131624371;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int countrySpinner = 2131624374;
+			// aapt resource value: 0x7F0E01B4
+			public static int continueBtn = 2131624372;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int createAccountBtn = 2131624403;
+			// aapt resource value: 0x7F0E01B5
+			public static int continueButton = 2131624373;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int dateOfBirthField = 2131624421;
+			// aapt resource value: 0x7F0E01C0
+			public static int countrySpinner = 2131624384;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int dateOfBirthFieldLayout = 2131624422;
+			// aapt resource value: 0x7F0E01DD
+			public static int createAccountBtn = 2131624413;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int emailAddressField = 2131624501;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateOfBirthField = 2131624434;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int emailAddressFieldLayout = 2131624502;
+			// aapt resource value: 0x7F0E01F3
+			public static int dateOfBirthFieldLayout = 2131624435;
 			
-			// aapt resource value: 0x7F0E0238
-			public static int emailEd = 2131624504;
+			// aapt resource value: 0x7F0E0248
+			public static int emailAddressField = 2131624520;
 			
-			// aapt resource value: 0x7F0E023C
-			public static int email_address_ed = 2131624508;
+			// aapt resource value: 0x7F0E0249
+			public static int emailAddressFieldLayout = 2131624521;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int email_address_il = 2131624509;
+			// aapt resource value: 0x7F0E024B
+			public static int emailEd = 2131624523;
 			
-			// aapt resource value: 0x7F0E02B0
-			public static int firstNameEd = 2131624624;
+			// aapt resource value: 0x7F0E024F
+			public static int email_address_ed = 2131624527;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int firstNameField = 2131624626;
+			// aapt resource value: 0x7F0E0250
+			public static int email_address_il = 2131624528;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int firstNameFieldLayout = 2131624627;
+			// aapt resource value: 0x7F0E02C3
+			public static int firstNameEd = 2131624643;
 			
-			// aapt resource value: 0x7F0E02F3
-			public static int genderSpinner = 2131624691;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameField = 2131624645;
 			
-			// aapt resource value: 0x7F0E030E
-			public static int gnImage = 2131624718;
+			// aapt resource value: 0x7F0E02C6
+			public static int firstNameFieldLayout = 2131624646;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int handicapContainerView = 2131624769;
+			// aapt resource value: 0x7F0E0306
+			public static int genderSpinner = 2131624710;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int handicapDecreaseValueImage = 2131624770;
+			// aapt resource value: 0x7F0E0321
+			public static int gnImage = 2131624737;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int handicapDecreaseValueView = 2131624771;
+			// aapt resource value: 0x7F0E0354
+			public static int handicapContainerView = 2131624788;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int handicapIncreaseValueImage = 2131624775;
+			// aapt resource value: 0x7F0E0355
+			public static int handicapDecreaseValueImage = 2131624789;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int handicapIncreaseValueView = 2131624776;
+			// aapt resource value: 0x7F0E0356
+			public static int handicapDecreaseValueView = 2131624790;
 			
-			// aapt resource value: 0x7F0E034D
-			public static int handicapSlider = 2131624781;
+			// aapt resource value: 0x7F0E035A
+			public static int handicapIncreaseValueImage = 2131624794;
 			
-			// aapt resource value: 0x7F0E034E
-			public static int handicapStaticLabel = 2131624782;
+			// aapt resource value: 0x7F0E035B
+			public static int handicapIncreaseValueView = 2131624795;
 			
-			// aapt resource value: 0x7F0E0351
-			public static int handicapValueLabel = 2131624785;
+			// aapt resource value: 0x7F0E0360
+			public static int handicapSlider = 2131624800;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int imageViewStep = 2131624869;
+			// aapt resource value: 0x7F0E0361
+			public static int handicapStaticLabel = 2131624801;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int lastNameEd = 2131624998;
+			// aapt resource value: 0x7F0E0364
+			public static int handicapValueLabel = 2131624804;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameField = 2131625000;
+			// aapt resource value: 0x7F0E03B8
+			public static int imageViewStep = 2131624888;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E0439
+			public static int lastNameEd = 2131625017;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int logInBtn = 2131625035;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameField = 2131625019;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int loginBenefitsLabel = 2131625036;
+			// aapt resource value: 0x7F0E043C
+			public static int lastNameFieldLayout = 2131625020;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int optin_desc = 2131625161;
+			// aapt resource value: 0x7F0E045E
+			public static int logInBtn = 2131625054;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int optin_header = 2131625162;
+			// aapt resource value: 0x7F0E045F
+			public static int loginBenefitsLabel = 2131625055;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int optin_sub_header = 2131625163;
+			// aapt resource value: 0x7F0E04DD
+			public static int optin_desc = 2131625181;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int optin_switch = 2131625164;
+			// aapt resource value: 0x7F0E04DE
+			public static int optin_header = 2131625182;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int passwordEd = 2131625199;
+			// aapt resource value: 0x7F0E04DF
+			public static int optin_sub_header = 2131625183;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int password_ed = 2131625204;
+			// aapt resource value: 0x7F0E04E0
+			public static int optin_switch = 2131625184;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phoneNumberEd = 2131625247;
+			// aapt resource value: 0x7F0E0503
+			public static int passwordEd = 2131625219;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phoneNumberField = 2131625248;
+			// aapt resource value: 0x7F0E0508
+			public static int password_ed = 2131625224;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int phoneNumberFieldLayout = 2131625249;
+			// aapt resource value: 0x7F0E0539
+			public static int phoneNumberEd = 2131625273;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int phone_number_ed = 2131625253;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberField = 2131625274;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int phone_number_il = 2131625254;
+			// aapt resource value: 0x7F0E053B
+			public static int phoneNumberFieldLayout = 2131625275;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int postalCodeField = 2131625303;
+			// aapt resource value: 0x7F0E053F
+			public static int phone_number_ed = 2131625279;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int postalCodeFieldLayout = 2131625304;
+			// aapt resource value: 0x7F0E0540
+			public static int phone_number_il = 2131625280;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int resetPassword = 2131625446;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeField = 2131625329;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int spinner_country = 2131625577;
+			// aapt resource value: 0x7F0E0572
+			public static int postalCodeFieldLayout = 2131625330;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int spinner_state = 2131625578;
+			// aapt resource value: 0x7F0E0604
+			public static int resetPassword = 2131625476;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int stateProvinceSpinner = 2131625592;
+			// aapt resource value: 0x7F0E0692
+			public static int spinner_country = 2131625618;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int state_label = 2131625593;
+			// aapt resource value: 0x7F0E0693
+			public static int spinner_state = 2131625619;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbar = 2131625713;
+			// aapt resource value: 0x7F0E06A1
+			public static int stateProvinceSpinner = 2131625633;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int updateProfileButton = 2131625814;
+			// aapt resource value: 0x7F0E06A2
+			public static int state_label = 2131625634;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int usernameEd = 2131625834;
+			// aapt resource value: 0x7F0E071B
+			public static int toolbar = 2131625755;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int usernameField = 2131625835;
+			// aapt resource value: 0x7F0E0780
+			public static int updateProfileButton = 2131625856;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int usernameFieldLayout = 2131625836;
+			// aapt resource value: 0x7F0E0794
+			public static int usernameEd = 2131625876;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int viewAnimator = 2131625852;
+			// aapt resource value: 0x7F0E0795
+			public static int usernameField = 2131625877;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int zipcodeEd = 2131625892;
+			// aapt resource value: 0x7F0E0796
+			public static int usernameFieldLayout = 2131625878;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int zipcodeEdLayout = 2131625893;
+			// aapt resource value: 0x7F0E07A6
+			public static int viewAnimator = 2131625894;
+			
+			// aapt resource value: 0x7F0E07CE
+			public static int zipcodeEd = 2131625934;
+			
+			// aapt resource value: 0x7F0E07CF
+			public static int zipcodeEdLayout = 2131625935;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_account_creation = 2130968749;
+			// aapt resource value: 0x7F0400B3
+			public static int fragment_account_creation = 2130968755;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_account_edit = 2130968752;
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_account_edit = 2130968758;
 			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_login = 2130968803;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_login = 2130968810;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_password_recovery = 2130968818;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_password_recovery = 2130968826;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_account_edit_spinner = 2130968992;
+			// aapt resource value: 0x7F0401AD
+			public static int layout_account_edit_spinner = 2130969005;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_account_edit_spinner_item = 2130968993;
+			// aapt resource value: 0x7F0401AE
+			public static int layout_account_edit_spinner_item = 2130969006;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int layout_blocker_view = 2130968996;
+			// aapt resource value: 0x7F0401B1
+			public static int layout_blocker_view = 2130969009;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_guest_form = 2130969057;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_guest_form = 2130969070;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_spinner_item_contry_state_dropdown = 2130969130;
+			// aapt resource value: 0x7F040237
+			public static int layout_spinner_item_contry_state_dropdown = 2130969143;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_spinner_item_contry_state_white = 2130969131;
+			// aapt resource value: 0x7F040238
+			public static int layout_spinner_item_contry_state_white = 2130969144;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -242,530 +242,530 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E013B
 			public static int button_review = 2131624251;
 			
-			// aapt resource value: 0x7F0E0165
-			public static int chip_distance = 2131624293;
-			
-			// aapt resource value: 0x7F0E0166
-			public static int chip_golfers = 2131624294;
-			
 			// aapt resource value: 0x7F0E0167
-			public static int chip_holes = 2131624295;
+			public static int chip_distance = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_hotdeal = 2131624296;
+			public static int chip_golfers = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_media = 2131624297;
+			public static int chip_holes = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_price = 2131624298;
+			public static int chip_hotdeal = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_privateCourses = 2131624299;
+			public static int chip_media = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_sort = 2131624300;
+			public static int chip_price = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_time = 2131624301;
+			public static int chip_privateCourses = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chips_scroll = 2131624302;
+			public static int chip_sort = 2131624302;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int close_btn = 2131624315;
+			// aapt resource value: 0x7F0E016F
+			public static int chip_time = 2131624303;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int collapsingToolbarLayout = 2131624318;
+			// aapt resource value: 0x7F0E0170
+			public static int chips_scroll = 2131624304;
+			
+			// aapt resource value: 0x7F0E017D
+			public static int close_btn = 2131624317;
 			
 			// aapt resource value: 0x7F0E0180
-			public static int comment = 2131624320;
+			public static int collapsingToolbarLayout = 2131624320;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int container = 2131624340;
+			// aapt resource value: 0x7F0E0182
+			public static int comment = 2131624322;
 			
-			// aapt resource value: 0x7F0E01B0
-			public static int coordinator = 2131624368;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_action = 2131624391;
+			// aapt resource value: 0x7F0E01BA
+			public static int coordinator = 2131624378;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int course_address = 2131624392;
+			// aapt resource value: 0x7F0E01D1
+			public static int course_action = 2131624401;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_cond_rb = 2131624393;
+			// aapt resource value: 0x7F0E01D2
+			public static int course_address = 2131624402;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_distance = 2131624397;
+			// aapt resource value: 0x7F0E01D3
+			public static int course_cond_rb = 2131624403;
 			
-			// aapt resource value: 0x7F0E01CE
-			public static int course_image = 2131624398;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_distance = 2131624407;
 			
-			// aapt resource value: 0x7F0E01CF
-			public static int course_ly_rb = 2131624399;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_image = 2131624408;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int course_name = 2131624400;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_ly_rb = 2131624409;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int date = 2131624419;
-			
-			// aapt resource value: 0x7F0E01E9
-			public static int date_action = 2131624425;
-			
-			// aapt resource value: 0x7F0E01EA
-			public static int date_selector = 2131624426;
-			
-			// aapt resource value: 0x7F0E01EB
-			public static int date_value = 2131624427;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_name = 2131624410;
 			
 			// aapt resource value: 0x7F0E01F0
-			public static int deal_badge = 2131624432;
+			public static int date = 2131624432;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int description = 2131624447;
+			// aapt resource value: 0x7F0E01F6
+			public static int date_action = 2131624438;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int details = 2131624459;
+			// aapt resource value: 0x7F0E01F7
+			public static int date_selector = 2131624439;
 			
-			// aapt resource value: 0x7F0E0211
-			public static int details_value = 2131624465;
+			// aapt resource value: 0x7F0E01F8
+			public static int date_value = 2131624440;
 			
-			// aapt resource value: 0x7F0E0214
-			public static int distance_bar = 2131624468;
+			// aapt resource value: 0x7F0E01FD
+			public static int deal_badge = 2131624445;
 			
-			// aapt resource value: 0x7F0E0218
-			public static int distance_value = 2131624472;
+			// aapt resource value: 0x7F0E020C
+			public static int description = 2131624460;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int eighteen_hole = 2131624499;
+			// aapt resource value: 0x7F0E021C
+			public static int details = 2131624476;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int error_action = 2131624531;
+			// aapt resource value: 0x7F0E0222
+			public static int details_value = 2131624482;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int expand_comment = 2131624544;
+			// aapt resource value: 0x7F0E0225
+			public static int distance_bar = 2131624485;
 			
-			// aapt resource value: 0x7F0E0261
-			public static int expanded_border_cardView = 2131624545;
+			// aapt resource value: 0x7F0E0229
+			public static int distance_value = 2131624489;
 			
-			// aapt resource value: 0x7F0E0262
-			public static int expanded_buy_button = 2131624546;
-			
-			// aapt resource value: 0x7F0E0263
-			public static int expanded_cart_imageview = 2131624547;
-			
-			// aapt resource value: 0x7F0E0264
-			public static int expanded_deals_only_imageview = 2131624548;
-			
-			// aapt resource value: 0x7F0E0265
-			public static int expanded_deals_only_linearLayout = 2131624549;
+			// aapt resource value: 0x7F0E0246
+			public static int eighteen_hole = 2131624518;
 			
 			// aapt resource value: 0x7F0E0266
-			public static int expanded_deals_only_textview = 2131624550;
+			public static int error_action = 2131624550;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int expanded_elrelix_deal_tag_imageView = 2131624551;
+			// aapt resource value: 0x7F0E0273
+			public static int expand_comment = 2131624563;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int expanded_error_button = 2131624552;
-			
-			// aapt resource value: 0x7F0E0269
-			public static int expanded_error_textView = 2131624553;
-			
-			// aapt resource value: 0x7F0E026A
-			public static int expanded_hole_18_imageview = 2131624554;
-			
-			// aapt resource value: 0x7F0E026B
-			public static int expanded_hole_9_imageview = 2131624555;
-			
-			// aapt resource value: 0x7F0E026C
-			public static int expanded_multirate_textview = 2131624556;
-			
-			// aapt resource value: 0x7F0E026D
-			public static int expanded_players_count_textview = 2131624557;
-			
-			// aapt resource value: 0x7F0E026E
-			public static int expanded_price_textview = 2131624558;
-			
-			// aapt resource value: 0x7F0E026F
-			public static int expanded_time_textview = 2131624559;
+			// aapt resource value: 0x7F0E0274
+			public static int expanded_border_cardView = 2131624564;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int fab_filters = 2131624565;
+			public static int expanded_buy_button = 2131624565;
+			
+			// aapt resource value: 0x7F0E0276
+			public static int expanded_cart_imageview = 2131624566;
+			
+			// aapt resource value: 0x7F0E0277
+			public static int expanded_deals_only_imageview = 2131624567;
+			
+			// aapt resource value: 0x7F0E0278
+			public static int expanded_deals_only_linearLayout = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int fab_map = 2131624569;
+			public static int expanded_deals_only_textview = 2131624569;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int facility_search_close_imageview = 2131624583;
+			// aapt resource value: 0x7F0E027A
+			public static int expanded_elrelix_deal_tag_imageView = 2131624570;
+			
+			// aapt resource value: 0x7F0E027B
+			public static int expanded_error_button = 2131624571;
+			
+			// aapt resource value: 0x7F0E027C
+			public static int expanded_error_textView = 2131624572;
+			
+			// aapt resource value: 0x7F0E027D
+			public static int expanded_hole_18_imageview = 2131624573;
+			
+			// aapt resource value: 0x7F0E027E
+			public static int expanded_hole_9_imageview = 2131624574;
+			
+			// aapt resource value: 0x7F0E027F
+			public static int expanded_multirate_textview = 2131624575;
+			
+			// aapt resource value: 0x7F0E0280
+			public static int expanded_players_count_textview = 2131624576;
+			
+			// aapt resource value: 0x7F0E0281
+			public static int expanded_price_textview = 2131624577;
+			
+			// aapt resource value: 0x7F0E0282
+			public static int expanded_time_textview = 2131624578;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int facility_search_title_textview = 2131624584;
+			public static int fab_filters = 2131624584;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int featured_badge = 2131624592;
+			// aapt resource value: 0x7F0E028C
+			public static int fab_map = 2131624588;
 			
 			// aapt resource value: 0x7F0E029A
-			public static int filter_container = 2131624602;
+			public static int facility_search_close_imageview = 2131624602;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int filter_price = 2131624603;
+			public static int facility_search_title_textview = 2131624603;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int filter_time = 2131624604;
+			// aapt resource value: 0x7F0E02A3
+			public static int featured_badge = 2131624611;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int four_golfers = 2131624645;
+			// aapt resource value: 0x7F0E02AD
+			public static int filter_container = 2131624621;
 			
-			// aapt resource value: 0x7F0E02E6
-			public static int front_frame = 2131624678;
+			// aapt resource value: 0x7F0E02AE
+			public static int filter_price = 2131624622;
 			
-			// aapt resource value: 0x7F0E030F
-			public static int go_back = 2131624719;
+			// aapt resource value: 0x7F0E02AF
+			public static int filter_time = 2131624623;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int go_next = 2131624720;
+			// aapt resource value: 0x7F0E02D8
+			public static int four_golfers = 2131624664;
 			
-			// aapt resource value: 0x7F0E0318
-			public static int golfer_count = 2131624728;
+			// aapt resource value: 0x7F0E02F9
+			public static int front_frame = 2131624697;
 			
 			// aapt resource value: 0x7F0E0322
-			public static int golfer_value = 2131624738;
+			public static int go_back = 2131624738;
 			
-			// aapt resource value: 0x7F0E0361
-			public static int header = 2131624801;
+			// aapt resource value: 0x7F0E0323
+			public static int go_next = 2131624739;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int header_course_name = 2131624805;
+			// aapt resource value: 0x7F0E032B
+			public static int golfer_count = 2131624747;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int highestRated = 2131624808;
+			// aapt resource value: 0x7F0E0335
+			public static int golfer_value = 2131624757;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int holes = 2131624836;
+			// aapt resource value: 0x7F0E0374
+			public static int header = 2131624820;
 			
-			// aapt resource value: 0x7F0E0388
-			public static int holes_count = 2131624840;
+			// aapt resource value: 0x7F0E0378
+			public static int header_course_name = 2131624824;
 			
-			// aapt resource value: 0x7F0E0390
-			public static int hot_label = 2131624848;
+			// aapt resource value: 0x7F0E037B
+			public static int highestRated = 2131624827;
 			
-			// aapt resource value: 0x7F0E0391
-			public static int hotdeal_switch = 2131624849;
+			// aapt resource value: 0x7F0E0397
+			public static int holes = 2131624855;
 			
-			// aapt resource value: 0x7F0E0393
-			public static int hour_bar = 2131624851;
+			// aapt resource value: 0x7F0E039B
+			public static int holes_count = 2131624859;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int hour_value = 2131624852;
+			// aapt resource value: 0x7F0E03A3
+			public static int hot_label = 2131624867;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int imageView = 2131624862;
+			// aapt resource value: 0x7F0E03A4
+			public static int hotdeal_switch = 2131624868;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int img_gallery = 2131624879;
+			// aapt resource value: 0x7F0E03A6
+			public static int hour_bar = 2131624870;
 			
-			// aapt resource value: 0x7F0E03C1
-			public static int indicator_container = 2131624897;
+			// aapt resource value: 0x7F0E03A7
+			public static int hour_value = 2131624871;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int information = 2131624903;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int location = 2131625032;
+			// aapt resource value: 0x7F0E03C2
+			public static int img_gallery = 2131624898;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int lowestRated = 2131625043;
+			// aapt resource value: 0x7F0E03D4
+			public static int indicator_container = 2131624916;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int map = 2131625063;
+			// aapt resource value: 0x7F0E03DA
+			public static int information = 2131624922;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int map_container_address = 2131625065;
+			// aapt resource value: 0x7F0E045B
+			public static int location = 2131625051;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int map_view = 2131625066;
+			// aapt resource value: 0x7F0E0466
+			public static int lowestRated = 2131625062;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int media_switch = 2131625067;
+			// aapt resource value: 0x7F0E047A
+			public static int map = 2131625082;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E047C
+			public static int map_container_address = 2131625084;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int money_value = 2131625116;
+			// aapt resource value: 0x7F0E047D
+			public static int map_view = 2131625085;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int name = 2131625121;
+			// aapt resource value: 0x7F0E047E
+			public static int media_switch = 2131625086;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int nine_hole = 2131625148;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int off_course_rb = 2131625154;
+			// aapt resource value: 0x7F0E04AF
+			public static int money_value = 2131625135;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int one_golfer = 2131625158;
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int par = 2131625188;
+			// aapt resource value: 0x7F0E04D0
+			public static int nine_hole = 2131625168;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int pc_applicable_for_textView = 2131625227;
+			// aapt resource value: 0x7F0E04D6
+			public static int off_course_rb = 2131625174;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int pc_blackout_dates_textView = 2131625228;
+			// aapt resource value: 0x7F0E04DA
+			public static int one_golfer = 2131625178;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int pc_description_textview = 2131625229;
+			// aapt resource value: 0x7F0E04F8
+			public static int par = 2131625208;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int pc_gp_savings_textView = 2131625230;
+			// aapt resource value: 0x7F0E0525
+			public static int pc_applicable_for_textView = 2131625253;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int pc_icon_imageView = 2131625231;
+			// aapt resource value: 0x7F0E0526
+			public static int pc_blackout_dates_textView = 2131625254;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int pc_linearlayout = 2131625232;
+			// aapt resource value: 0x7F0E0527
+			public static int pc_description_textview = 2131625255;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int pc_stackable_message_textView = 2131625233;
+			// aapt resource value: 0x7F0E0528
+			public static int pc_gp_savings_textView = 2131625256;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int pc_title_textview = 2131625234;
+			// aapt resource value: 0x7F0E0529
+			public static int pc_icon_imageView = 2131625257;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int pc_valid_dates_header_textView = 2131625235;
+			// aapt resource value: 0x7F0E052A
+			public static int pc_linearlayout = 2131625258;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int pc_valid_dates_textView = 2131625236;
+			// aapt resource value: 0x7F0E052B
+			public static int pc_stackable_message_textView = 2131625259;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int pc_valid_times_header_textView = 2131625237;
-			
-			// aapt resource value: 0x7F0E0516
-			public static int pc_valid_times_textView = 2131625238;
-			
-			// aapt resource value: 0x7F0E051D
-			public static int perks_image = 2131625245;
+			// aapt resource value: 0x7F0E052C
+			public static int pc_title_textview = 2131625260;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int place_play_rb = 2131625261;
+			public static int pc_valid_dates_header_textView = 2131625261;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int place_selector = 2131625262;
+			public static int pc_valid_dates_textView = 2131625262;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int price = 2131625308;
+			// aapt resource value: 0x7F0E052F
+			public static int pc_valid_times_header_textView = 2131625263;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int price_bar = 2131625311;
+			// aapt resource value: 0x7F0E0530
+			public static int pc_valid_times_textView = 2131625264;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int price_range = 2131625312;
+			// aapt resource value: 0x7F0E0537
+			public static int perks_image = 2131625271;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int price_text = 2131625314;
+			// aapt resource value: 0x7F0E0547
+			public static int place_play_rb = 2131625287;
+			
+			// aapt resource value: 0x7F0E0548
+			public static int place_selector = 2131625288;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int privateCourse_switch = 2131625334;
+			public static int price = 2131625334;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int private_badge = 2131625335;
+			// aapt resource value: 0x7F0E0579
+			public static int price_bar = 2131625337;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int progress_bar_review = 2131625342;
+			// aapt resource value: 0x7F0E057A
+			public static int price_range = 2131625338;
+			
+			// aapt resource value: 0x7F0E057C
+			public static int price_text = 2131625340;
 			
 			// aapt resource value: 0x7F0E0590
-			public static int promoted_campaign_promos_relativelayout = 2131625360;
+			public static int privateCourse_switch = 2131625360;
 			
 			// aapt resource value: 0x7F0E0591
-			public static int promoted_campaign_view = 2131625361;
+			public static int private_badge = 2131625361;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int promoted_campaign_view_background = 2131625362;
+			// aapt resource value: 0x7F0E059B
+			public static int progress_bar_review = 2131625371;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int promoted_campaign_view_close_imageview = 2131625363;
+			// aapt resource value: 0x7F0E05AD
+			public static int promoted_campaign_promos_relativelayout = 2131625389;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int promoted_campaign_view_recyclerview = 2131625364;
+			// aapt resource value: 0x7F0E05AE
+			public static int promoted_campaign_view = 2131625390;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int promoted_campaign_view_title_textview = 2131625365;
+			// aapt resource value: 0x7F0E05AF
+			public static int promoted_campaign_view_background = 2131625391;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int rate_name_value = 2131625395;
+			// aapt resource value: 0x7F0E05B0
+			public static int promoted_campaign_view_close_imageview = 2131625392;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int rating = 2131625398;
+			// aapt resource value: 0x7F0E05B1
+			public static int promoted_campaign_view_recyclerview = 2131625393;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int ratingBar = 2131625400;
+			// aapt resource value: 0x7F0E05B2
+			public static int promoted_campaign_view_title_textview = 2131625394;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int rating_bar = 2131625402;
+			// aapt resource value: 0x7F0E05D0
+			public static int rate_name_value = 2131625424;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recomended = 2131625417;
+			// aapt resource value: 0x7F0E05D3
+			public static int rating = 2131625427;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView = 2131625419;
-			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview = 2131625425;
+			// aapt resource value: 0x7F0E05D5
+			public static int ratingBar = 2131625429;
 			
 			// aapt resource value: 0x7F0E05D7
-			public static int refresh_map_btn = 2131625431;
+			public static int rating_bar = 2131625431;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int reviewSubmittedView = 2131625453;
+			// aapt resource value: 0x7F0E05E6
+			public static int recomended = 2131625446;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int review_rb = 2131625456;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int reviewsWebView = 2131625458;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int reviews_number = 2131625459;
+			// aapt resource value: 0x7F0E05F5
+			public static int refresh_map_btn = 2131625461;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int save = 2131625492;
+			// aapt resource value: 0x7F0E060B
+			public static int reviewSubmittedView = 2131625483;
+			
+			// aapt resource value: 0x7F0E0615
+			public static int review_rb = 2131625493;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int saveView = 2131625495;
+			public static int reviewsWebView = 2131625495;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int selectable = 2131625537;
+			// aapt resource value: 0x7F0E0618
+			public static int reviews_number = 2131625496;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int slope = 2131625556;
+			// aapt resource value: 0x7F0E0639
+			public static int save = 2131625529;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int smartPlay_badge = 2131625559;
+			// aapt resource value: 0x7F0E063C
+			public static int saveView = 2131625532;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int sort_btn = 2131625563;
+			// aapt resource value: 0x7F0E0668
+			public static int selectable = 2131625576;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int sort_by = 2131625564;
+			// aapt resource value: 0x7F0E067D
+			public static int slope = 2131625597;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int sort_distance = 2131625565;
+			// aapt resource value: 0x7F0E0680
+			public static int smartPlay_badge = 2131625600;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int sort_name = 2131625566;
+			// aapt resource value: 0x7F0E0684
+			public static int sort_btn = 2131625604;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int sort_price = 2131625567;
+			// aapt resource value: 0x7F0E0685
+			public static int sort_by = 2131625605;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int sort_rating = 2131625568;
+			// aapt resource value: 0x7F0E0686
+			public static int sort_distance = 2131625606;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int sort_relevance = 2131625569;
+			// aapt resource value: 0x7F0E0687
+			public static int sort_name = 2131625607;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int sort_time = 2131625570;
+			// aapt resource value: 0x7F0E0688
+			public static int sort_price = 2131625608;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int space_after_feature = 2131625573;
+			// aapt resource value: 0x7F0E0689
+			public static int sort_rating = 2131625609;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int space_after_perks = 2131625574;
+			// aapt resource value: 0x7F0E068A
+			public static int sort_relevance = 2131625610;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int space_after_private = 2131625575;
+			// aapt resource value: 0x7F0E068B
+			public static int sort_time = 2131625611;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int sponsorImage = 2131625580;
+			// aapt resource value: 0x7F0E068E
+			public static int space_after_feature = 2131625614;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int staff_friend_rb = 2131625581;
+			// aapt resource value: 0x7F0E068F
+			public static int space_after_perks = 2131625615;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int stats_container = 2131625598;
+			// aapt resource value: 0x7F0E0690
+			public static int space_after_private = 2131625616;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int swiperefresh = 2131625630;
+			// aapt resource value: 0x7F0E0695
+			public static int sponsorImage = 2131625621;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int tag_holes_value = 2131625641;
+			// aapt resource value: 0x7F0E0696
+			public static int staff_friend_rb = 2131625622;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int tag_more_action = 2131625642;
+			// aapt resource value: 0x7F0E06A7
+			public static int stats_container = 2131625639;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int tag_par_value = 2131625643;
+			// aapt resource value: 0x7F0E06C7
+			public static int swiperefresh = 2131625671;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int tag_yard_value = 2131625644;
+			// aapt resource value: 0x7F0E06D2
+			public static int tag_holes_value = 2131625682;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int three_golfers = 2131625681;
+			// aapt resource value: 0x7F0E06D3
+			public static int tag_more_action = 2131625683;
+			
+			// aapt resource value: 0x7F0E06D4
+			public static int tag_par_value = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int time = 2131625685;
-			
-			// aapt resource value: 0x7F0E06DA
-			public static int time_range = 2131625690;
-			
-			// aapt resource value: 0x7F0E06DC
-			public static int title = 2131625692;
-			
-			// aapt resource value: 0x7F0E06E2
-			public static int title_bar = 2131625698;
-			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbar = 2131625713;
-			
-			// aapt resource value: 0x7F0E06F5
-			public static int topAnnoucement = 2131625717;
-			
-			// aapt resource value: 0x7F0E06F6
-			public static int topAnnoucementWebview = 2131625718;
-			
-			// aapt resource value: 0x7F0E06F9
-			public static int top_pick_badge = 2131625721;
+			public static int tag_yard_value = 2131625685;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int top_view = 2131625722;
+			public static int three_golfers = 2131625722;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int total_number = 2131625729;
-			
-			// aapt resource value: 0x7F0E0702
-			public static int total_rb = 2131625730;
+			// aapt resource value: 0x7F0E06FE
+			public static int time = 2131625726;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int total_review = 2131625731;
+			public static int time_range = 2131625731;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int two_golfers = 2131625796;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int value_rb = 2131625842;
+			// aapt resource value: 0x7F0E070B
+			public static int title_bar = 2131625739;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int verified = 2131625845;
+			// aapt resource value: 0x7F0E071B
+			public static int toolbar = 2131625755;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int viewAllBtn = 2131625851;
+			// aapt resource value: 0x7F0E071F
+			public static int topAnnoucement = 2131625759;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int view_pager = 2131625858;
+			// aapt resource value: 0x7F0E0720
+			public static int topAnnoucementWebview = 2131625760;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int webView = 2131625876;
+			// aapt resource value: 0x7F0E0723
+			public static int top_pick_badge = 2131625763;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int write_reviews_button = 2131625888;
+			// aapt resource value: 0x7F0E0724
+			public static int top_view = 2131625764;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int yardage = 2131625891;
+			// aapt resource value: 0x7F0E072B
+			public static int total_number = 2131625771;
+			
+			// aapt resource value: 0x7F0E072C
+			public static int total_rb = 2131625772;
+			
+			// aapt resource value: 0x7F0E072D
+			public static int total_review = 2131625773;
+			
+			// aapt resource value: 0x7F0E076E
+			public static int two_golfers = 2131625838;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int value_rb = 2131625884;
+			
+			// aapt resource value: 0x7F0E079F
+			public static int verified = 2131625887;
+			
+			// aapt resource value: 0x7F0E07A5
+			public static int viewAllBtn = 2131625893;
+			
+			// aapt resource value: 0x7F0E07AC
+			public static int view_pager = 2131625900;
+			
+			// aapt resource value: 0x7F0E07BE
+			public static int webView = 2131625918;
+			
+			// aapt resource value: 0x7F0E07CA
+			public static int write_reviews_button = 2131625930;
+			
+			// aapt resource value: 0x7F0E07CD
+			public static int yardage = 2131625933;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400BC
-			public static int fragment_course_details = 2130968764;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_course_details = 2130968771;
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_facility_search = 2130968774;
+			// aapt resource value: 0x7F0400CD
+			public static int fragment_facility_search = 2130968781;
 			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_facility_teetimes_details = 2130968776;
+			// aapt resource value: 0x7F0400CF
+			public static int fragment_facility_teetimes_details = 2130968783;
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_gallery_item = 2130968784;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_gallery_item = 2130968791;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_map_search_view = 2130968806;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_map_search_view = 2130968813;
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_search_result = 2130968849;
+			// aapt resource value: 0x7F040119
+			public static int fragment_search_result = 2130968857;
 			
-			// aapt resource value: 0x7F0401A2
-			public static int layout_announcement = 2130968994;
-			
-			// aapt resource value: 0x7F0401A3
-			public static int layout_avaliable_promoted_campaign = 2130968995;
-			
-			// aapt resource value: 0x7F0401A4
-			public static int layout_blocker_view = 2130968996;
-			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_course_details_description = 2130969000;
-			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_course_details_details = 2130969001;
-			
-			// aapt resource value: 0x7F0401AA
-			public static int layout_course_details_gallery = 2130969002;
-			
-			// aapt resource value: 0x7F0401AB
-			public static int layout_course_details_information = 2130969003;
-			
-			// aapt resource value: 0x7F0401AC
-			public static int layout_course_details_map = 2130969004;
-			
-			// aapt resource value: 0x7F0401AD
-			public static int layout_course_details_review = 2130969005;
-			
-			// aapt resource value: 0x7F0401AE
-			public static int layout_course_details_review_summary = 2130969006;
+			// aapt resource value: 0x7F0401AF
+			public static int layout_announcement = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_error_location = 2130969008;
+			public static int layout_avaliable_promoted_campaign = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_error_no_api_error = 2130969009;
-			
-			// aapt resource value: 0x7F0401B2
-			public static int layout_error_no_facility_results = 2130969010;
-			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_error_no_signal = 2130969011;
-			
-			// aapt resource value: 0x7F0401B4
-			public static int layout_error_noresult = 2130969012;
+			public static int layout_blocker_view = 2130969009;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_error_teetime_hidden_search_item = 2130969013;
+			public static int layout_course_details_description = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_error_teetime_search_nearby_item = 2130969014;
+			public static int layout_course_details_details = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_error_teetime_search_next_available_item = 2130969015;
+			public static int layout_course_details_gallery = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_error_teetime_search_title = 2130969016;
+			public static int layout_course_details_information = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_expanded_error = 2130969017;
+			public static int layout_course_details_map = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_expanded_loading = 2130969018;
+			public static int layout_course_details_review = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_expanded_summary_item_result = 2130969019;
-			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_expanded_summary_item_results_no_image = 2130969020;
+			public static int layout_course_details_review_summary = 2130969019;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_expanded_teetime_result_item = 2130969021;
+			public static int layout_error_location = 2130969021;
+			
+			// aapt resource value: 0x7F0401BE
+			public static int layout_error_no_api_error = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_filter_all = 2130969023;
+			public static int layout_error_no_facility_results = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_filter_bottom_sheet = 2130969024;
+			public static int layout_error_no_signal = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_filter_distance = 2130969025;
+			public static int layout_error_noresult = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_filter_expanded_deal_time = 2130969026;
+			public static int layout_error_teetime_hidden_search_item = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_filter_golfers = 2130969027;
+			public static int layout_error_teetime_search_nearby_item = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_filter_holes = 2130969028;
+			public static int layout_error_teetime_search_next_available_item = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_filter_hotdeal = 2130969029;
+			public static int layout_error_teetime_search_title = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_filter_media = 2130969030;
+			public static int layout_expanded_error = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_filter_price = 2130969031;
+			public static int layout_expanded_loading = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_filter_private_courses = 2130969032;
+			public static int layout_expanded_summary_item_result = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_filter_sortby = 2130969033;
+			public static int layout_expanded_summary_item_results_no_image = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_filter_sponsors = 2130969034;
+			public static int layout_expanded_teetime_result_item = 2130969034;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_filter_time = 2130969035;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_filter_all = 2130969036;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_hot_deal_next_tile = 2130969060;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_filter_bottom_sheet = 2130969037;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_hot_deal_tiles = 2130969061;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_filter_distance = 2130969038;
 			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_hot_deal_tiles_advance = 2130969062;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_filter_expanded_deal_time = 2130969039;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_item_hot_deal_soldout_tile = 2130969064;
+			// aapt resource value: 0x7F0401D0
+			public static int layout_filter_golfers = 2130969040;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_item_hot_deal_tile = 2130969065;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_filter_holes = 2130969041;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969066;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_filter_hotdeal = 2130969042;
 			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_item_hotdeal_teetime_details = 2130969067;
+			// aapt resource value: 0x7F0401D3
+			public static int layout_filter_media = 2130969043;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_item_rate_teetime_details = 2130969068;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_filter_price = 2130969044;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_item_teetime_details = 2130969069;
+			// aapt resource value: 0x7F0401D5
+			public static int layout_filter_private_courses = 2130969045;
+			
+			// aapt resource value: 0x7F0401D6
+			public static int layout_filter_sortby = 2130969046;
+			
+			// aapt resource value: 0x7F0401D7
+			public static int layout_filter_sponsors = 2130969047;
+			
+			// aapt resource value: 0x7F0401D8
+			public static int layout_filter_time = 2130969048;
+			
+			// aapt resource value: 0x7F0401F1
+			public static int layout_hot_deal_next_tile = 2130969073;
+			
+			// aapt resource value: 0x7F0401F2
+			public static int layout_hot_deal_tiles = 2130969074;
+			
+			// aapt resource value: 0x7F0401F3
+			public static int layout_hot_deal_tiles_advance = 2130969075;
+			
+			// aapt resource value: 0x7F0401F5
+			public static int layout_item_hot_deal_soldout_tile = 2130969077;
+			
+			// aapt resource value: 0x7F0401F6
+			public static int layout_item_hot_deal_tile = 2130969078;
+			
+			// aapt resource value: 0x7F0401F7
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969079;
+			
+			// aapt resource value: 0x7F0401F8
+			public static int layout_item_hotdeal_teetime_details = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_multi_rate_teetime = 2130969081;
+			public static int layout_item_rate_teetime_details = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_next_days_deals = 2130969082;
+			public static int layout_item_teetime_details = 2130969082;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_price_map_marker = 2130969097;
+			// aapt resource value: 0x7F040206
+			public static int layout_multi_rate_teetime = 2130969094;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_private_course_webview = 2130969102;
+			// aapt resource value: 0x7F040207
+			public static int layout_next_days_deals = 2130969095;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_promoted_campaign = 2130969112;
+			// aapt resource value: 0x7F040216
+			public static int layout_price_map_marker = 2130969110;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_summary_item_no_image_result_tile = 2130969132;
+			// aapt resource value: 0x7F04021B
+			public static int layout_private_course_webview = 2130969115;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_summary_item_result_tile = 2130969133;
+			// aapt resource value: 0x7F040225
+			public static int layout_promoted_campaign = 2130969125;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_summary_result_tile_top_pick = 2130969134;
+			// aapt resource value: 0x7F040239
+			public static int layout_summary_item_no_image_result_tile = 2130969145;
 			
-			// aapt resource value: 0x7F04022F
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969135;
+			// aapt resource value: 0x7F04023A
+			public static int layout_summary_item_result_tile = 2130969146;
 			
-			// aapt resource value: 0x7F040233
-			public static int layout_write_review = 2130969139;
+			// aapt resource value: 0x7F04023B
+			public static int layout_summary_result_tile_top_pick = 2130969147;
+			
+			// aapt resource value: 0x7F04023C
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969148;
+			
+			// aapt resource value: 0x7F040240
+			public static int layout_write_review = 2130969152;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

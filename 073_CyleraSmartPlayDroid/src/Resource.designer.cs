@@ -235,386 +235,386 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0154
 			public static int cart_view_animator = 2131624276;
 			
-			// aapt resource value: 0x7F0E015D
-			public static int checkout_button = 2131624285;
+			// aapt resource value: 0x7F0E015F
+			public static int checkout_button = 2131624287;
 			
-			// aapt resource value: 0x7F0E0164
-			public static int chevronImageView = 2131624292;
+			// aapt resource value: 0x7F0E0166
+			public static int chevronImageView = 2131624294;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int close = 2131624311;
+			// aapt resource value: 0x7F0E0179
+			public static int close = 2131624313;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int close_card = 2131624316;
+			// aapt resource value: 0x7F0E017E
+			public static int close_card = 2131624318;
 			
-			// aapt resource value: 0x7F0E0185
-			public static int competeNoteLabel = 2131624325;
+			// aapt resource value: 0x7F0E0187
+			public static int competeNoteLabel = 2131624327;
 			
-			// aapt resource value: 0x7F0E018C
-			public static int confirmationLabel = 2131624332;
+			// aapt resource value: 0x7F0E0196
+			public static int confirmationLabel = 2131624342;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int container_loading = 2131624346;
+			// aapt resource value: 0x7F0E01A4
+			public static int container_loading = 2131624356;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int container_order_list = 2131624347;
+			// aapt resource value: 0x7F0E01A5
+			public static int container_order_list = 2131624357;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int courseAddressTextView = 2131624377;
+			// aapt resource value: 0x7F0E01C3
+			public static int courseAddressTextView = 2131624387;
 			
-			// aapt resource value: 0x7F0E01BA
-			public static int courseDeliveryButton = 2131624378;
+			// aapt resource value: 0x7F0E01C4
+			public static int courseDeliveryButton = 2131624388;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int courseDeliveryButton_disabled_whitewash = 2131624379;
-			
-			// aapt resource value: 0x7F0E01C0
-			public static int courseNameTextView = 2131624384;
-			
-			// aapt resource value: 0x7F0E01C1
-			public static int courseNoteLabel = 2131624385;
-			
-			// aapt resource value: 0x7F0E01C8
-			public static int course_address = 2131624392;
+			// aapt resource value: 0x7F0E01C5
+			public static int courseDeliveryButton_disabled_whitewash = 2131624389;
 			
 			// aapt resource value: 0x7F0E01CA
-			public static int course_container = 2131624394;
+			public static int courseNameTextView = 2131624394;
 			
-			// aapt resource value: 0x7F0E01CE
-			public static int course_image = 2131624398;
+			// aapt resource value: 0x7F0E01CB
+			public static int courseNoteLabel = 2131624395;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int course_name = 2131624400;
+			// aapt resource value: 0x7F0E01D2
+			public static int course_address = 2131624402;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int date = 2131624419;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_container = 2131624404;
 			
-			// aapt resource value: 0x7F0E01F8
-			public static int deliveryIcon = 2131624440;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_image = 2131624408;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int deliveryMessageTextView = 2131624441;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_name = 2131624410;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int deliveryMethodTextView = 2131624442;
+			// aapt resource value: 0x7F0E01F0
+			public static int date = 2131624432;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int deliveryOptionInfoButton = 2131624443;
+			// aapt resource value: 0x7F0E0205
+			public static int deliveryIcon = 2131624453;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int deliveryOptionsHeaderTV = 2131624444;
+			// aapt resource value: 0x7F0E0206
+			public static int deliveryMessageTextView = 2131624454;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int delivery_option_info_body = 2131624445;
+			// aapt resource value: 0x7F0E0207
+			public static int deliveryMethodTextView = 2131624455;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int delivery_option_info_title = 2131624446;
+			// aapt resource value: 0x7F0E0208
+			public static int deliveryOptionInfoButton = 2131624456;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int description = 2131624447;
+			// aapt resource value: 0x7F0E0209
+			public static int deliveryOptionsHeaderTV = 2131624457;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int eight_golfers_option = 2131624497;
+			// aapt resource value: 0x7F0E020A
+			public static int delivery_option_info_body = 2131624458;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int exploreMenuButton = 2131624564;
+			// aapt resource value: 0x7F0E020B
+			public static int delivery_option_info_title = 2131624459;
 			
-			// aapt resource value: 0x7F0E027D
-			public static int facilityImageView = 2131624573;
+			// aapt resource value: 0x7F0E020C
+			public static int description = 2131624460;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int facilityLabel = 2131624579;
+			// aapt resource value: 0x7F0E0244
+			public static int eight_golfers_option = 2131624516;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int facilityNameTextView = 2131624581;
+			// aapt resource value: 0x7F0E0287
+			public static int exploreMenuButton = 2131624583;
 			
-			// aapt resource value: 0x7F0E02B7
-			public static int five_golfer_option = 2131624631;
+			// aapt resource value: 0x7F0E0290
+			public static int facilityImageView = 2131624592;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int four_golfers_option = 2131624646;
+			// aapt resource value: 0x7F0E0296
+			public static int facilityLabel = 2131624598;
 			
-			// aapt resource value: 0x7F0E02D4
-			public static int fragment_ad_view = 2131624660;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityNameTextView = 2131624600;
 			
-			// aapt resource value: 0x7F0E031A
-			public static int golfer_count_selection_action = 2131624730;
+			// aapt resource value: 0x7F0E02CA
+			public static int five_golfer_option = 2131624650;
 			
-			// aapt resource value: 0x7F0E031B
-			public static int golfer_count_selection_four = 2131624731;
+			// aapt resource value: 0x7F0E02D9
+			public static int four_golfers_option = 2131624665;
 			
-			// aapt resource value: 0x7F0E031C
-			public static int golfer_count_selection_group = 2131624732;
+			// aapt resource value: 0x7F0E02E7
+			public static int fragment_ad_view = 2131624679;
 			
-			// aapt resource value: 0x7F0E031D
-			public static int golfer_count_selection_one = 2131624733;
+			// aapt resource value: 0x7F0E032D
+			public static int golfer_count_selection_action = 2131624749;
 			
-			// aapt resource value: 0x7F0E031E
-			public static int golfer_count_selection_three = 2131624734;
+			// aapt resource value: 0x7F0E032E
+			public static int golfer_count_selection_four = 2131624750;
 			
-			// aapt resource value: 0x7F0E031F
-			public static int golfer_count_selection_title = 2131624735;
+			// aapt resource value: 0x7F0E032F
+			public static int golfer_count_selection_group = 2131624751;
 			
-			// aapt resource value: 0x7F0E0320
-			public static int golfer_count_selection_two = 2131624736;
+			// aapt resource value: 0x7F0E0330
+			public static int golfer_count_selection_one = 2131624752;
 			
-			// aapt resource value: 0x7F0E0324
-			public static int golfersLabel = 2131624740;
+			// aapt resource value: 0x7F0E0331
+			public static int golfer_count_selection_three = 2131624753;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int group_image = 2131624758;
+			// aapt resource value: 0x7F0E0332
+			public static int golfer_count_selection_title = 2131624754;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int image = 2131624857;
+			// aapt resource value: 0x7F0E0333
+			public static int golfer_count_selection_two = 2131624755;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int imageBackground = 2131624858;
+			// aapt resource value: 0x7F0E0337
+			public static int golfersLabel = 2131624759;
 			
-			// aapt resource value: 0x7F0E039C
-			public static int imageIcon = 2131624860;
+			// aapt resource value: 0x7F0E0349
+			public static int group_image = 2131624777;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int imageView = 2131624862;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView2 = 2131624863;
+			// aapt resource value: 0x7F0E03AD
+			public static int imageBackground = 2131624877;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageView4 = 2131624864;
+			// aapt resource value: 0x7F0E03AF
+			public static int imageIcon = 2131624879;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int imageViewContainer = 2131624865;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int image_card = 2131624872;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView2 = 2131624882;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int inner_container = 2131624912;
+			// aapt resource value: 0x7F0E03B3
+			public static int imageView4 = 2131624883;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int invoiceItemLayout = 2131624934;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageViewContainer = 2131624884;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int landing_page_view_animator = 2131624996;
+			// aapt resource value: 0x7F0E03BB
+			public static int image_card = 2131624891;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int loadingContainer = 2131625028;
+			// aapt resource value: 0x7F0E03E3
+			public static int inner_container = 2131624931;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int mainNoteLabel = 2131625057;
+			// aapt resource value: 0x7F0E03F9
+			public static int invoiceItemLayout = 2131624953;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0437
+			public static int landing_page_view_animator = 2131625015;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int message_container = 2131625094;
+			// aapt resource value: 0x7F0E0457
+			public static int loadingContainer = 2131625047;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int modify_img = 2131625114;
+			// aapt resource value: 0x7F0E0474
+			public static int mainNoteLabel = 2131625076;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int modify_text = 2131625115;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int name = 2131625121;
+			// aapt resource value: 0x7F0E0499
+			public static int message_container = 2131625113;
+			
+			// aapt resource value: 0x7F0E04AD
+			public static int modify_img = 2131625133;
 			
 			// aapt resource value: 0x7F0E04AE
-			public static int nearby_card_image = 2131625134;
+			public static int modify_text = 2131625134;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int nearby_card_image_shadow = 2131625135;
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int number = 2131625152;
+			// aapt resource value: 0x7F0E04C2
+			public static int nearby_card_image = 2131625154;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int number_card = 2131625153;
-			
-			// aapt resource value: 0x7F0E04C7
-			public static int one_golfer_option = 2131625159;
-			
-			// aapt resource value: 0x7F0E04D1
-			public static int order = 2131625169;
-			
-			// aapt resource value: 0x7F0E04D2
-			public static int order_delivered = 2131625170;
-			
-			// aapt resource value: 0x7F0E04D3
-			public static int order_header_icon = 2131625171;
+			// aapt resource value: 0x7F0E04C3
+			public static int nearby_card_image_shadow = 2131625155;
 			
 			// aapt resource value: 0x7F0E04D4
-			public static int order_header_text = 2131625172;
+			public static int number = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D5
-			public static int order_header_text_status = 2131625173;
+			public static int number_card = 2131625173;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int order_number = 2131625175;
+			// aapt resource value: 0x7F0E04DB
+			public static int one_golfer_option = 2131625179;
 			
-			// aapt resource value: 0x7F0E04D8
-			public static int orders_caption_status_layout = 2131625176;
+			// aapt resource value: 0x7F0E04E5
+			public static int order = 2131625189;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int orerPlacedTextView = 2131625177;
+			// aapt resource value: 0x7F0E04E6
+			public static int order_delivered = 2131625190;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int overlay_imageView = 2131625184;
+			// aapt resource value: 0x7F0E04E7
+			public static int order_header_icon = 2131625191;
+			
+			// aapt resource value: 0x7F0E04E8
+			public static int order_header_text = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int parent_container = 2131625193;
+			public static int order_header_text_status = 2131625193;
 			
-			// aapt resource value: 0x7F0E04EA
-			public static int parent_selected = 2131625194;
+			// aapt resource value: 0x7F0E04EB
+			public static int order_number = 2131625195;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int payCheckinHeaderLayout = 2131625206;
+			// aapt resource value: 0x7F0E04EC
+			public static int orders_caption_status_layout = 2131625196;
+			
+			// aapt resource value: 0x7F0E04ED
+			public static int orerPlacedTextView = 2131625197;
+			
+			// aapt resource value: 0x7F0E04F4
+			public static int overlay_imageView = 2131625204;
+			
+			// aapt resource value: 0x7F0E04FD
+			public static int parent_container = 2131625213;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int paymentInfoLabel = 2131625214;
+			public static int parent_selected = 2131625214;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int phone_number = 2131625252;
+			// aapt resource value: 0x7F0E050A
+			public static int payCheckinHeaderLayout = 2131625226;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int pickUpButn = 2131625259;
+			// aapt resource value: 0x7F0E0512
+			public static int paymentInfoLabel = 2131625234;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int pickUpButn_disabled_whitewash = 2131625260;
+			// aapt resource value: 0x7F0E053E
+			public static int phone_number = 2131625278;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int price = 2131625308;
+			// aapt resource value: 0x7F0E0545
+			public static int pickUpButn = 2131625285;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int purchaseBtn = 2131625371;
+			// aapt resource value: 0x7F0E0546
+			public static int pickUpButn_disabled_whitewash = 2131625286;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int purchateTotalLabel = 2131625376;
+			// aapt resource value: 0x7F0E0576
+			public static int price = 2131625334;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int quantity = 2131625379;
+			// aapt resource value: 0x7F0E05B8
+			public static int purchaseBtn = 2131625400;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView = 2131625419;
+			// aapt resource value: 0x7F0E05BD
+			public static int purchateTotalLabel = 2131625405;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview = 2131625425;
+			// aapt resource value: 0x7F0E05C0
+			public static int quantity = 2131625408;
 			
-			// aapt resource value: 0x7F0E05D2
-			public static int recyclerviewGroup = 2131625426;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int recyclerview_course = 2131625427;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int recyclerview_payment = 2131625428;
+			// aapt resource value: 0x7F0E05F0
+			public static int recyclerviewGroup = 2131625456;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int recyclerview_product = 2131625429;
+			// aapt resource value: 0x7F0E05F1
+			public static int recyclerview_course = 2131625457;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int recyclerview_total = 2131625430;
+			// aapt resource value: 0x7F0E05F2
+			public static int recyclerview_payment = 2131625458;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int remove = 2131625439;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerview_product = 2131625459;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int reservationDetailsLabel = 2131625444;
+			// aapt resource value: 0x7F0E05F4
+			public static int recyclerview_total = 2131625460;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int rightTitleTextView = 2131625473;
+			// aapt resource value: 0x7F0E05FD
+			public static int remove = 2131625469;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int scrollView = 2131625511;
+			// aapt resource value: 0x7F0E0602
+			public static int reservationDetailsLabel = 2131625474;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int server_name = 2131625543;
+			// aapt resource value: 0x7F0E0626
+			public static int rightTitleTextView = 2131625510;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int seven_golfers_option = 2131625545;
+			// aapt resource value: 0x7F0E064C
+			public static int scrollView = 2131625548;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int six_golfers_option = 2131625549;
-			
-			// aapt resource value: 0x7F0E0655
-			public static int smMenuViewRight = 2131625557;
-			
-			// aapt resource value: 0x7F0E0656
-			public static int smartPlayCheckInMessage = 2131625558;
-			
-			// aapt resource value: 0x7F0E0658
-			public static int smartplayMenu = 2131625560;
-			
-			// aapt resource value: 0x7F0E0659
-			public static int sml = 2131625561;
+			// aapt resource value: 0x7F0E066F
+			public static int server_name = 2131625583;
 			
 			// aapt resource value: 0x7F0E0671
-			public static int startOrderButton = 2131625585;
+			public static int seven_golfers_option = 2131625585;
+			
+			// aapt resource value: 0x7F0E0676
+			public static int six_golfers_option = 2131625590;
+			
+			// aapt resource value: 0x7F0E067E
+			public static int smMenuViewRight = 2131625598;
 			
 			// aapt resource value: 0x7F0E067F
-			public static int status = 2131625599;
+			public static int smartPlayCheckInMessage = 2131625599;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int subTitleRightTextView = 2131625604;
+			// aapt resource value: 0x7F0E0681
+			public static int smartplayMenu = 2131625601;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int subtitleTextView = 2131625614;
+			// aapt resource value: 0x7F0E0682
+			public static int sml = 2131625602;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int swipeToRefresh = 2131625627;
+			// aapt resource value: 0x7F0E069A
+			public static int startOrderButton = 2131625626;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int teeTimeRating = 2131625654;
+			// aapt resource value: 0x7F0E06A8
+			public static int status = 2131625640;
+			
+			// aapt resource value: 0x7F0E06AD
+			public static int subTitleRightTextView = 2131625645;
+			
+			// aapt resource value: 0x7F0E06B7
+			public static int subtitleTextView = 2131625655;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int textView2 = 2131625668;
+			public static int swipeToRefresh = 2131625668;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int textView3 = 2131625669;
+			// aapt resource value: 0x7F0E06DF
+			public static int teeTimeRating = 2131625695;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int three_golfers_option = 2131625682;
+			// aapt resource value: 0x7F0E06ED
+			public static int textView2 = 2131625709;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int time = 2131625685;
-			
-			// aapt resource value: 0x7F0E06D9
-			public static int time_header_text = 2131625689;
-			
-			// aapt resource value: 0x7F0E06DC
-			public static int title = 2131625692;
-			
-			// aapt resource value: 0x7F0E06E1
-			public static int titleTextView = 2131625697;
-			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbar = 2131625713;
-			
-			// aapt resource value: 0x7F0E06F7
-			public static int topFringeImage = 2131625719;
+			// aapt resource value: 0x7F0E06EE
+			public static int textView3 = 2131625710;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int totalLabel = 2131625723;
+			public static int three_golfers_option = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int total_info_title = 2131625727;
+			// aapt resource value: 0x7F0E06FE
+			public static int time = 2131625726;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int total_info_value = 2131625728;
+			// aapt resource value: 0x7F0E0702
+			public static int time_header_text = 2131625730;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int two_golfers_option = 2131625797;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int txtProdName = 2131625798;
+			// aapt resource value: 0x7F0E070A
+			public static int titleTextView = 2131625738;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int vaultIcon = 2131625844;
+			// aapt resource value: 0x7F0E071B
+			public static int toolbar = 2131625755;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int vertical_line = 2131625848;
+			// aapt resource value: 0x7F0E0721
+			public static int topFringeImage = 2131625761;
 			
-			// aapt resource value: 0x7F0E079A
-			public static int whatsNextLabel = 2131625882;
+			// aapt resource value: 0x7F0E0725
+			public static int totalLabel = 2131625765;
+			
+			// aapt resource value: 0x7F0E0729
+			public static int total_info_title = 2131625769;
+			
+			// aapt resource value: 0x7F0E072A
+			public static int total_info_value = 2131625770;
+			
+			// aapt resource value: 0x7F0E076F
+			public static int two_golfers_option = 2131625839;
+			
+			// aapt resource value: 0x7F0E0770
+			public static int txtProdName = 2131625840;
+			
+			// aapt resource value: 0x7F0E079E
+			public static int vaultIcon = 2131625886;
+			
+			// aapt resource value: 0x7F0E07A2
+			public static int vertical_line = 2131625890;
+			
+			// aapt resource value: 0x7F0E07C4
+			public static int whatsNextLabel = 2131625924;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_golfer_count_selection = 2130968788;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_golfer_count_selection = 2130968795;
 			
-			// aapt resource value: 0x7F0400DF
-			public static int fragment_landing_page = 2130968799;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_landing_page = 2130968806;
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_order_detail = 2130968817;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_order_detail = 2130968825;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_pay_checkIn = 2130968819;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_pay_checkIn = 2130968827;
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_product_list = 2130968824;
+			// aapt resource value: 0x7F040100
+			public static int fragment_product_list = 2130968832;
 			
-			// aapt resource value: 0x7F040118
-			public static int fragment_smart_play_check_in = 2130968856;
+			// aapt resource value: 0x7F040122
+			public static int fragment_smart_play_check_in = 2130968866;
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_smart_play_checkout = 2130968857;
+			// aapt resource value: 0x7F040123
+			public static int fragment_smart_play_checkout = 2130968867;
 			
-			// aapt resource value: 0x7F04011A
-			public static int fragment_smart_play_order_history = 2130968858;
+			// aapt resource value: 0x7F040124
+			public static int fragment_smart_play_order_history = 2130968868;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968972;
+			// aapt resource value: 0x7F040199
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968985;
 			
-			// aapt resource value: 0x7F0401A5
-			public static int layout_checkIn_notes = 2130968997;
+			// aapt resource value: 0x7F0401B2
+			public static int layout_checkIn_notes = 2130969010;
 			
-			// aapt resource value: 0x7F0401A6
-			public static int layout_checkIn_thank_you = 2130968998;
+			// aapt resource value: 0x7F0401B3
+			public static int layout_checkIn_thank_you = 2130969011;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_checkout_product_item = 2130968999;
+			// aapt resource value: 0x7F0401B4
+			public static int layout_checkout_product_item = 2130969012;
 			
-			// aapt resource value: 0x7F0401AF
-			public static int layout_delivery_option_info = 2130969007;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_delivery_option_info = 2130969020;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_group_item = 2130969056;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_group_item = 2130969069;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_landing_not_at_this_course_item = 2130969070;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_landing_not_at_this_course_item = 2130969083;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_landing_page_check_in_item = 2130969071;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_landing_page_check_in_item = 2130969084;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_landing_page_collapsed_item = 2130969072;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_landing_page_collapsed_item = 2130969085;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_landing_page_course_item = 2130969073;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_landing_page_course_item = 2130969086;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_landing_page_expanded_item = 2130969074;
-			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_landing_page_header_item = 2130969075;
-			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_landing_page_not_found_facility = 2130969076;
-			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_landing_page_order_item = 2130969077;
-			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_landing_page_permission_item = 2130969078;
-			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_landing_page_reservation_info_item = 2130969079;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_landing_page_expanded_item = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_order_detail_product_item = 2130969088;
+			public static int layout_landing_page_header_item = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_pay_checkIn_facility_item = 2130969089;
+			public static int layout_landing_page_not_found_facility = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_pay_checkIn_header_item = 2130969090;
+			public static int layout_landing_page_order_item = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_pay_checkIn_invoice_item = 2130969091;
+			public static int layout_landing_page_permission_item = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_pay_checkIn_option_item = 2130969092;
+			public static int layout_landing_page_reservation_info_item = 2130969092;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_pay_checkIn_reservation_item = 2130969093;
+			// aapt resource value: 0x7F04020D
+			public static int layout_order_detail_product_item = 2130969101;
+			
+			// aapt resource value: 0x7F04020E
+			public static int layout_pay_checkIn_facility_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_product_group_item = 2130969103;
+			public static int layout_pay_checkIn_header_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_product_item = 2130969104;
+			public static int layout_pay_checkIn_invoice_item = 2130969104;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_smart_play_menu_item = 2130969122;
+			// aapt resource value: 0x7F040211
+			public static int layout_pay_checkIn_option_item = 2130969105;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_smart_play_order_cell_item = 2130969123;
+			// aapt resource value: 0x7F040212
+			public static int layout_pay_checkIn_reservation_item = 2130969106;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_smart_play_order_header_item = 2130969124;
+			// aapt resource value: 0x7F04021C
+			public static int layout_product_group_item = 2130969116;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_smart_play_order_message_item = 2130969125;
+			// aapt resource value: 0x7F04021D
+			public static int layout_product_item = 2130969117;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_smart_play_payment_base_item = 2130969126;
+			// aapt resource value: 0x7F04022F
+			public static int layout_smart_play_menu_item = 2130969135;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_smart_play_payment_credit_card_item = 2130969127;
+			// aapt resource value: 0x7F040230
+			public static int layout_smart_play_order_cell_item = 2130969136;
+			
+			// aapt resource value: 0x7F040231
+			public static int layout_smart_play_order_header_item = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_total_info_item = 2130969138;
+			public static int layout_smart_play_order_message_item = 2130969138;
 			
-			// aapt resource value: 0x7F04025B
-			public static int smart_menu_group = 2130969179;
+			// aapt resource value: 0x7F040233
+			public static int layout_smart_play_payment_base_item = 2130969139;
+			
+			// aapt resource value: 0x7F040234
+			public static int layout_smart_play_payment_credit_card_item = 2130969140;
+			
+			// aapt resource value: 0x7F04023F
+			public static int layout_total_info_item = 2130969151;
+			
+			// aapt resource value: 0x7F040268
+			public static int smart_menu_group = 2130969192;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -228,437 +228,437 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0140
 			public static int cancelButton = 2131624256;
 			
-			// aapt resource value: 0x7F0E0170
-			public static int cityField = 2131624304;
+			// aapt resource value: 0x7F0E0172
+			public static int cityField = 2131624306;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int cityFieldLayout = 2131624305;
+			// aapt resource value: 0x7F0E0173
+			public static int cityFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int collapsingToolbar = 2131624317;
-			
-			// aapt resource value: 0x7F0E0194
-			public static int container = 2131624340;
-			
-			// aapt resource value: 0x7F0E0199
-			public static int container_error = 2131624345;
-			
-			// aapt resource value: 0x7F0E019A
-			public static int container_loading = 2131624346;
-			
-			// aapt resource value: 0x7F0E019D
-			public static int contentContainer = 2131624349;
+			// aapt resource value: 0x7F0E017F
+			public static int collapsingToolbar = 2131624319;
 			
 			// aapt resource value: 0x7F0E019E
-			public static int contentView = 2131624350;
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int countryField = 2131624372;
+			// aapt resource value: 0x7F0E01A3
+			public static int container_error = 2131624355;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int countryFieldLayout = 2131624373;
+			// aapt resource value: 0x7F0E01A4
+			public static int container_loading = 2131624356;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int countrySpinner = 2131624374;
+			// aapt resource value: 0x7F0E01A7
+			public static int contentContainer = 2131624359;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int dateOfBirthField = 2131624421;
+			// aapt resource value: 0x7F0E01A8
+			public static int contentView = 2131624360;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int dateOfBirthFieldLayout = 2131624422;
+			// aapt resource value: 0x7F0E01BE
+			public static int countryField = 2131624382;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int declineBtn = 2131624433;
+			// aapt resource value: 0x7F0E01BF
+			public static int countryFieldLayout = 2131624383;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int description_1 = 2131624449;
+			// aapt resource value: 0x7F0E01C0
+			public static int countrySpinner = 2131624384;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int description_2 = 2131624450;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateOfBirthField = 2131624434;
 			
-			// aapt resource value: 0x7F0E0207
-			public static int detailButton = 2131624455;
+			// aapt resource value: 0x7F0E01F3
+			public static int dateOfBirthFieldLayout = 2131624435;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int editUserPhotoButton = 2131624494;
+			// aapt resource value: 0x7F0E01FE
+			public static int declineBtn = 2131624446;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int editUserPhotoProgressbar = 2131624495;
+			// aapt resource value: 0x7F0E020E
+			public static int description_1 = 2131624462;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int editing_fragment_handicap_container = 2131624496;
+			// aapt resource value: 0x7F0E020F
+			public static int description_2 = 2131624463;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int emailAddressField = 2131624501;
+			// aapt resource value: 0x7F0E0214
+			public static int detailButton = 2131624468;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int emailAddressFieldLayout = 2131624502;
+			// aapt resource value: 0x7F0E023F
+			public static int editUserPhotoButton = 2131624511;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int errorTitle = 2131624530;
+			// aapt resource value: 0x7F0E0240
+			public static int editUserPhotoProgressbar = 2131624512;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int error_message = 2131624532;
+			// aapt resource value: 0x7F0E0243
+			public static int editing_fragment_handicap_container = 2131624515;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int error_messages = 2131624533;
+			// aapt resource value: 0x7F0E0248
+			public static int emailAddressField = 2131624520;
 			
-			// aapt resource value: 0x7F0E027C
-			public static int facilityImage = 2131624572;
+			// aapt resource value: 0x7F0E0249
+			public static int emailAddressFieldLayout = 2131624521;
 			
-			// aapt resource value: 0x7F0E0284
-			public static int facilityName = 2131624580;
+			// aapt resource value: 0x7F0E0265
+			public static int errorTitle = 2131624549;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int firstNameField = 2131624626;
+			// aapt resource value: 0x7F0E0267
+			public static int error_message = 2131624551;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int firstNameFieldLayout = 2131624627;
+			// aapt resource value: 0x7F0E0268
+			public static int error_messages = 2131624552;
 			
-			// aapt resource value: 0x7F0E02B9
-			public static int footerContainerView = 2131624633;
+			// aapt resource value: 0x7F0E028F
+			public static int facilityImage = 2131624591;
 			
-			// aapt resource value: 0x7F0E02BA
-			public static int footerLabel = 2131624634;
+			// aapt resource value: 0x7F0E0297
+			public static int facilityName = 2131624599;
 			
-			// aapt resource value: 0x7F0E02E0
-			public static int friendCountLabel = 2131624672;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameField = 2131624645;
 			
-			// aapt resource value: 0x7F0E02EF
-			public static int genderField = 2131624687;
+			// aapt resource value: 0x7F0E02C6
+			public static int firstNameFieldLayout = 2131624646;
 			
-			// aapt resource value: 0x7F0E02F0
-			public static int genderFieldLayout = 2131624688;
+			// aapt resource value: 0x7F0E02CC
+			public static int footerContainerView = 2131624652;
+			
+			// aapt resource value: 0x7F0E02CD
+			public static int footerLabel = 2131624653;
 			
 			// aapt resource value: 0x7F0E02F3
-			public static int genderSpinner = 2131624691;
+			public static int friendCountLabel = 2131624691;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int golfFrequencyContainerView = 2131624721;
+			// aapt resource value: 0x7F0E0302
+			public static int genderField = 2131624706;
 			
-			// aapt resource value: 0x7F0E0312
-			public static int golfFrequencyField = 2131624722;
+			// aapt resource value: 0x7F0E0303
+			public static int genderFieldLayout = 2131624707;
 			
-			// aapt resource value: 0x7F0E0313
-			public static int golfFrequencyFieldLayout = 2131624723;
+			// aapt resource value: 0x7F0E0306
+			public static int genderSpinner = 2131624710;
 			
-			// aapt resource value: 0x7F0E0314
-			public static int golfFrequencyLabel = 2131624724;
+			// aapt resource value: 0x7F0E0324
+			public static int golfFrequencyContainerView = 2131624740;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int golfFrequencySpinner = 2131624725;
+			// aapt resource value: 0x7F0E0325
+			public static int golfFrequencyField = 2131624741;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int guest_description = 2131624760;
+			// aapt resource value: 0x7F0E0326
+			public static int golfFrequencyFieldLayout = 2131624742;
 			
-			// aapt resource value: 0x7F0E033D
-			public static int guest_link = 2131624765;
+			// aapt resource value: 0x7F0E0327
+			public static int golfFrequencyLabel = 2131624743;
 			
-			// aapt resource value: 0x7F0E033F
-			public static int guest_view = 2131624767;
+			// aapt resource value: 0x7F0E0328
+			public static int golfFrequencySpinner = 2131624744;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int handicapContainerView = 2131624769;
+			// aapt resource value: 0x7F0E034B
+			public static int guest_description = 2131624779;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int handicapField = 2131624773;
+			// aapt resource value: 0x7F0E0350
+			public static int guest_link = 2131624784;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int handicapFieldLayout = 2131624774;
+			// aapt resource value: 0x7F0E0352
+			public static int guest_view = 2131624786;
+			
+			// aapt resource value: 0x7F0E0354
+			public static int handicapContainerView = 2131624788;
+			
+			// aapt resource value: 0x7F0E0358
+			public static int handicapField = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicap_message = 2131624793;
+			public static int handicapFieldLayout = 2131624793;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicap_title = 2131624794;
+			// aapt resource value: 0x7F0E036C
+			public static int handicap_message = 2131624812;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int handicap_value = 2131624795;
+			// aapt resource value: 0x7F0E036D
+			public static int handicap_title = 2131624813;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int headerTitle = 2131624804;
+			// aapt resource value: 0x7F0E036E
+			public static int handicap_value = 2131624814;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int image = 2131624857;
-			
-			// aapt resource value: 0x7F0E039E
-			public static int imageView = 2131624862;
-			
-			// aapt resource value: 0x7F0E03A9
-			public static int image_guest = 2131624873;
+			// aapt resource value: 0x7F0E0377
+			public static int headerTitle = 2131624823;
 			
 			// aapt resource value: 0x7F0E03AC
-			public static int imgProfile = 2131624876;
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int imgStatus = 2131624878;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03D5
-			public static int invitationLabel = 2131624917;
+			// aapt resource value: 0x7F0E03BC
+			public static int image_guest = 2131624892;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int inviteAddress = 2131624918;
+			// aapt resource value: 0x7F0E03BF
+			public static int imgProfile = 2131624895;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int inviteDescriptionTextView = 2131624919;
+			// aapt resource value: 0x7F0E03C1
+			public static int imgStatus = 2131624897;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int inviteGolfers = 2131624920;
+			// aapt resource value: 0x7F0E03E8
+			public static int invitationLabel = 2131624936;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int inviteLayout = 2131624923;
+			// aapt resource value: 0x7F0E03E9
+			public static int inviteAddress = 2131624937;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int inviteTextView = 2131624924;
+			// aapt resource value: 0x7F0E03EA
+			public static int inviteDescriptionTextView = 2131624938;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int inviteTime = 2131624925;
+			// aapt resource value: 0x7F0E03EB
+			public static int inviteGolfers = 2131624939;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int inviterLayout = 2131624931;
+			// aapt resource value: 0x7F0E03EE
+			public static int inviteLayout = 2131624942;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int iv_userPhoto = 2131624964;
+			// aapt resource value: 0x7F0E03EF
+			public static int inviteTextView = 2131624943;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameField = 2131625000;
+			// aapt resource value: 0x7F0E03F0
+			public static int inviteTime = 2131624944;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E03F6
+			public static int inviterLayout = 2131624950;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int link = 2131625016;
+			// aapt resource value: 0x7F0E0417
+			public static int iv_userPhoto = 2131624983;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int locationLabel = 2131625033;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameField = 2131625019;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int locationProfile = 2131625034;
+			// aapt resource value: 0x7F0E043C
+			public static int lastNameFieldLayout = 2131625020;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int name = 2131625121;
+			// aapt resource value: 0x7F0E044B
+			public static int link = 2131625035;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int nameLabel = 2131625122;
+			// aapt resource value: 0x7F0E045C
+			public static int locationLabel = 2131625052;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int nameProfile = 2131625123;
+			// aapt resource value: 0x7F0E045D
+			public static int locationProfile = 2131625053;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int nameText = 2131625124;
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int pb_editPhoto = 2131625226;
+			// aapt resource value: 0x7F0E04B6
+			public static int nameLabel = 2131625142;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int pendingTag = 2131625242;
+			// aapt resource value: 0x7F0E04B7
+			public static int nameProfile = 2131625143;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phoneNumberField = 2131625248;
+			// aapt resource value: 0x7F0E04B8
+			public static int nameText = 2131625144;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int phoneNumberFieldLayout = 2131625249;
+			// aapt resource value: 0x7F0E0524
+			public static int pb_editPhoto = 2131625252;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int placeholderImageView = 2131625263;
+			// aapt resource value: 0x7F0E0534
+			public static int pendingTag = 2131625268;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int playStyleContainerView = 2131625264;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberField = 2131625274;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int playStyleOptionTextView = 2131625265;
+			// aapt resource value: 0x7F0E053B
+			public static int phoneNumberFieldLayout = 2131625275;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int playStyleOptionsView = 2131625266;
+			// aapt resource value: 0x7F0E0549
+			public static int placeholderImageView = 2131625289;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_radio = 2131625280;
+			// aapt resource value: 0x7F0E054A
+			public static int playStyleContainerView = 2131625290;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int plus_handicap_symbol = 2131625281;
+			// aapt resource value: 0x7F0E054B
+			public static int playStyleOptionTextView = 2131625291;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int plus_handicap_title = 2131625282;
+			// aapt resource value: 0x7F0E054C
+			public static int playStyleOptionsView = 2131625292;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int png_defaultProfile = 2131625283;
+			// aapt resource value: 0x7F0E055A
+			public static int plus_handicap_radio = 2131625306;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int postalCodeField = 2131625303;
+			// aapt resource value: 0x7F0E055B
+			public static int plus_handicap_symbol = 2131625307;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int postalCodeFieldLayout = 2131625304;
+			// aapt resource value: 0x7F0E055C
+			public static int plus_handicap_title = 2131625308;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int privacy_green_check = 2131625326;
-			
-			// aapt resource value: 0x7F0E056F
-			public static int privacy_loading = 2131625327;
-			
-			// aapt resource value: 0x7F0E0570
-			public static int privacy_settings_description = 2131625328;
+			// aapt resource value: 0x7F0E055D
+			public static int png_defaultProfile = 2131625309;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int privacy_settings_recyclerView = 2131625329;
+			public static int postalCodeField = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int privacy_settings_value = 2131625330;
+			public static int postalCodeFieldLayout = 2131625330;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int privacy_settings_value_description = 2131625331;
+			// aapt resource value: 0x7F0E0588
+			public static int privacy_green_check = 2131625352;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int privacy_settings_values_recycler_view = 2131625332;
+			// aapt resource value: 0x7F0E0589
+			public static int privacy_loading = 2131625353;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int privacy_toolbar = 2131625333;
+			// aapt resource value: 0x7F0E058A
+			public static int privacy_settings_description = 2131625354;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int profileActionButton = 2131625336;
+			// aapt resource value: 0x7F0E058B
+			public static int privacy_settings_recyclerView = 2131625355;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int ratingBar = 2131625400;
+			// aapt resource value: 0x7F0E058C
+			public static int privacy_settings_value = 2131625356;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView = 2131625419;
+			// aapt resource value: 0x7F0E058D
+			public static int privacy_settings_value_description = 2131625357;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview = 2131625425;
+			// aapt resource value: 0x7F0E058E
+			public static int privacy_settings_values_recycler_view = 2131625358;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int requestTag = 2131625441;
+			// aapt resource value: 0x7F0E058F
+			public static int privacy_toolbar = 2131625359;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int roundPlayCountLabel = 2131625480;
+			// aapt resource value: 0x7F0E0592
+			public static int profileActionButton = 2131625362;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int rv_settingsValues = 2131625491;
+			// aapt resource value: 0x7F0E05D5
+			public static int ratingBar = 2131625429;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int save = 2131625492;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int saveButton = 2131625494;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int scrollView = 2131625511;
+			// aapt resource value: 0x7F0E05FF
+			public static int requestTag = 2131625471;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int searchBar = 2131625512;
+			// aapt resource value: 0x7F0E062D
+			public static int roundPlayCountLabel = 2131625517;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int selectable = 2131625537;
+			// aapt resource value: 0x7F0E0638
+			public static int rv_settingsValues = 2131625528;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int skillLevelContainerView = 2131625550;
+			// aapt resource value: 0x7F0E0639
+			public static int save = 2131625529;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int skillLevelField = 2131625551;
+			// aapt resource value: 0x7F0E063B
+			public static int saveButton = 2131625531;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int skillLevelFieldLayout = 2131625552;
+			// aapt resource value: 0x7F0E064C
+			public static int scrollView = 2131625548;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int skillLevelLabel = 2131625553;
+			// aapt resource value: 0x7F0E064D
+			public static int searchBar = 2131625549;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int skillLevelSpinner = 2131625554;
-			
-			// aapt resource value: 0x7F0E0676
-			public static int stateField = 2131625590;
+			// aapt resource value: 0x7F0E0668
+			public static int selectable = 2131625576;
 			
 			// aapt resource value: 0x7F0E0677
-			public static int stateFieldLayout = 2131625591;
+			public static int skillLevelContainerView = 2131625591;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int stateProvinceSpinner = 2131625592;
+			public static int skillLevelField = 2131625592;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int status = 2131625599;
+			// aapt resource value: 0x7F0E0679
+			public static int skillLevelFieldLayout = 2131625593;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int subtitle = 2131625610;
+			// aapt resource value: 0x7F0E067A
+			public static int skillLevelLabel = 2131625594;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int swipeRefresh = 2131625625;
+			// aapt resource value: 0x7F0E067B
+			public static int skillLevelSpinner = 2131625595;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipeRefreshLayout = 2131625626;
+			// aapt resource value: 0x7F0E069F
+			public static int stateField = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int tabBarLy = 2131625636;
+			// aapt resource value: 0x7F0E06A0
+			public static int stateFieldLayout = 2131625632;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int tabContainerLy = 2131625637;
+			// aapt resource value: 0x7F0E06A1
+			public static int stateProvinceSpinner = 2131625633;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int textCircleView = 2131625665;
+			// aapt resource value: 0x7F0E06A8
+			public static int status = 2131625640;
+			
+			// aapt resource value: 0x7F0E06B3
+			public static int subtitle = 2131625651;
+			
+			// aapt resource value: 0x7F0E06C2
+			public static int swipeRefresh = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C3
-			public static int textView = 2131625667;
+			public static int swipeRefreshLayout = 2131625667;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int textView2 = 2131625668;
+			// aapt resource value: 0x7F0E06CD
+			public static int tabBarLy = 2131625677;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int textView3 = 2131625669;
+			// aapt resource value: 0x7F0E06CE
+			public static int tabContainerLy = 2131625678;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int textView5 = 2131625670;
+			// aapt resource value: 0x7F0E06EA
+			public static int textCircleView = 2131625706;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int text_circle_view_guest = 2131625673;
+			// aapt resource value: 0x7F0E06EC
+			public static int textView = 2131625708;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int title = 2131625692;
+			// aapt resource value: 0x7F0E06ED
+			public static int textView2 = 2131625709;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int titleLabel = 2131625693;
+			// aapt resource value: 0x7F0E06EE
+			public static int textView3 = 2131625710;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbar = 2131625713;
+			// aapt resource value: 0x7F0E06EF
+			public static int textView5 = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int toolbarTitle = 2131625715;
+			// aapt resource value: 0x7F0E06F2
+			public static int text_circle_view_guest = 2131625714;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int toolbar_layout = 2131625716;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
+			
+			// aapt resource value: 0x7F0E0706
+			public static int titleLabel = 2131625734;
+			
+			// aapt resource value: 0x7F0E071B
+			public static int toolbar = 2131625755;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int tv_averageScoreLabel = 2131625757;
+			public static int toolbarTitle = 2131625757;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int tv_friendCountLabel = 2131625765;
+			// aapt resource value: 0x7F0E071E
+			public static int toolbar_layout = 2131625758;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int tv_privacySettingDescription = 2131625784;
+			// aapt resource value: 0x7F0E0747
+			public static int tv_averageScoreLabel = 2131625799;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int tv_roundPlayCountLabel = 2131625788;
-			
-			// aapt resource value: 0x7F0E075C
-			public static int userHour = 2131625820;
-			
-			// aapt resource value: 0x7F0E075D
-			public static int userImage = 2131625821;
+			// aapt resource value: 0x7F0E074F
+			public static int tv_friendCountLabel = 2131625807;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int userPhotoImageView = 2131625826;
+			public static int tv_privacySettingDescription = 2131625826;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int usernameField = 2131625835;
+			// aapt resource value: 0x7F0E0766
+			public static int tv_roundPlayCountLabel = 2131625830;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int usernameFieldLayout = 2131625836;
+			// aapt resource value: 0x7F0E0786
+			public static int userHour = 2131625862;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int usernameLabel = 2131625837;
+			// aapt resource value: 0x7F0E0787
+			public static int userImage = 2131625863;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int view = 2131625850;
+			// aapt resource value: 0x7F0E078C
+			public static int userPhotoImageView = 2131625868;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int welteren_privacy_policy_description = 2131625881;
+			// aapt resource value: 0x7F0E0795
+			public static int usernameField = 2131625877;
+			
+			// aapt resource value: 0x7F0E0796
+			public static int usernameFieldLayout = 2131625878;
+			
+			// aapt resource value: 0x7F0E0797
+			public static int usernameLabel = 2131625879;
+			
+			// aapt resource value: 0x7F0E07A4
+			public static int view = 2131625892;
+			
+			// aapt resource value: 0x7F0E07C3
+			public static int welteren_privacy_policy_description = 2131625923;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_friend_status_include = 2130968783;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_friend_status_include = 2130968790;
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_notification_view = 2130968814;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_notification_view = 2130968822;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_privacy_settings_view = 2130968823;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_privacy_settings_view = 2130968831;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_profile_edit_view = 2130968825;
+			// aapt resource value: 0x7F040101
+			public static int fragment_profile_edit_view = 2130968833;
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_profile_screen_view = 2130968826;
+			// aapt resource value: 0x7F040102
+			public static int fragment_profile_screen_view = 2130968834;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_search_contacts_view = 2130968845;
+			// aapt resource value: 0x7F040115
+			public static int fragment_search_contacts_view = 2130968853;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_search_facebook_view = 2130968846;
+			// aapt resource value: 0x7F040116
+			public static int fragment_search_facebook_view = 2130968854;
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_search_friend_container_view = 2130968847;
+			// aapt resource value: 0x7F040117
+			public static int fragment_search_friend_container_view = 2130968855;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_search_gn_friend_view = 2130968848;
+			// aapt resource value: 0x7F040118
+			public static int fragment_search_gn_friend_view = 2130968856;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_play_style_option = 2130968941;
+			// aapt resource value: 0x7F040178
+			public static int item_play_style_option = 2130968952;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_friend_invite_item = 2130969037;
+			// aapt resource value: 0x7F0401DA
+			public static int layout_friend_invite_item = 2130969050;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_friend_list_item = 2130969038;
+			// aapt resource value: 0x7F0401DB
+			public static int layout_friend_list_item = 2130969051;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_friend_profile_dialog = 2130969039;
+			// aapt resource value: 0x7F0401DC
+			public static int layout_friend_profile_dialog = 2130969052;
 			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_friend_status_item = 2130969040;
+			// aapt resource value: 0x7F0401DD
+			public static int layout_friend_status_item = 2130969053;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_image_selector_item = 2130969063;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_image_selector_item = 2130969076;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_notification_error_message = 2130969083;
+			// aapt resource value: 0x7F040208
+			public static int layout_notification_error_message = 2130969096;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_notification_header_item = 2130969084;
-			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_notification_invite_play_dialog = 2130969085;
-			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_notification_invite_play_item = 2130969086;
-			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_notification_no_result = 2130969087;
-			
-			// aapt resource value: 0x7F040206
-			public static int layout_pending_friend_request_item = 2130969094;
-			
-			// aapt resource value: 0x7F040207
-			public static int layout_pending_friend_request_load_more = 2130969095;
+			// aapt resource value: 0x7F040209
+			public static int layout_notification_header_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_privacy_settings_main = 2130969098;
+			public static int layout_notification_invite_play_dialog = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_privacy_settings_privacy_policy = 2130969099;
+			public static int layout_notification_invite_play_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_privacy_settings_value_description = 2130969100;
-			
-			// aapt resource value: 0x7F04020D
-			public static int layout_privacy_settings_values = 2130969101;
-			
-			// aapt resource value: 0x7F040211
-			public static int layout_profile_customer_editing_view = 2130969105;
-			
-			// aapt resource value: 0x7F040212
-			public static int layout_profile_customer_view = 2130969106;
+			public static int layout_notification_no_result = 2130969100;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_profile_private_view = 2130969107;
+			public static int layout_pending_friend_request_item = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_profile_public_view = 2130969108;
-			
-			// aapt resource value: 0x7F040215
-			public static int layout_profile_section_header_view = 2130969109;
-			
-			// aapt resource value: 0x7F040216
-			public static int layout_profile_social_editing_view = 2130969110;
+			public static int layout_pending_friend_request_load_more = 2130969108;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_profile_social_view = 2130969111;
+			public static int layout_privacy_settings_main = 2130969111;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_search_gn_invite = 2130969117;
+			// aapt resource value: 0x7F040218
+			public static int layout_privacy_settings_privacy_policy = 2130969112;
+			
+			// aapt resource value: 0x7F040219
+			public static int layout_privacy_settings_value_description = 2130969113;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_privacy_settings_values = 2130969114;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_search_gn_load_more = 2130969118;
+			public static int layout_profile_customer_editing_view = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_search_gn_profile_summary = 2130969119;
+			public static int layout_profile_customer_view = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_search_gn_suggested_friends_panel = 2130969120;
+			public static int layout_profile_private_view = 2130969120;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_spinner_dropdown = 2130969128;
+			// aapt resource value: 0x7F040221
+			public static int layout_profile_public_view = 2130969121;
 			
-			// aapt resource value: 0x7F040229
-			public static int layout_spinner_item = 2130969129;
+			// aapt resource value: 0x7F040222
+			public static int layout_profile_section_header_view = 2130969122;
+			
+			// aapt resource value: 0x7F040223
+			public static int layout_profile_social_editing_view = 2130969123;
+			
+			// aapt resource value: 0x7F040224
+			public static int layout_profile_social_view = 2130969124;
+			
+			// aapt resource value: 0x7F04022A
+			public static int layout_search_gn_invite = 2130969130;
+			
+			// aapt resource value: 0x7F04022B
+			public static int layout_search_gn_load_more = 2130969131;
+			
+			// aapt resource value: 0x7F04022C
+			public static int layout_search_gn_profile_summary = 2130969132;
+			
+			// aapt resource value: 0x7F04022D
+			public static int layout_search_gn_suggested_friends_panel = 2130969133;
+			
+			// aapt resource value: 0x7F040235
+			public static int layout_spinner_dropdown = 2130969141;
+			
+			// aapt resource value: 0x7F040236
+			public static int layout_spinner_item = 2130969142;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

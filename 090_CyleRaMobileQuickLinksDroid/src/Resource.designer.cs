@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FF
 			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int container = 2131624340;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int imageView = 2131624862;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int overlayView = 2131625183;
+			// aapt resource value: 0x7F0E04F3
+			public static int overlayView = 2131625203;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int quickLinksGridView = 2131625380;
+			// aapt resource value: 0x7F0E05C1
+			public static int quickLinksGridView = 2131625409;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int subtitleTextView = 2131625614;
+			// aapt resource value: 0x7F0E06B7
+			public static int subtitleTextView = 2131625655;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int titleTextView = 2131625697;
+			// aapt resource value: 0x7F0E070A
+			public static int titleTextView = 2131625738;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_quick_links = 2130968830;
+			// aapt resource value: 0x7F040106
+			public static int fragment_quick_links = 2130968838;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_quick_link_header = 2130968946;
+			// aapt resource value: 0x7F04017D
+			public static int item_quick_link_header = 2130968957;
 			
-			// aapt resource value: 0x7F040173
-			public static int item_quick_link_item = 2130968947;
+			// aapt resource value: 0x7F04017E
+			public static int item_quick_link_item = 2130968958;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_sponsor_item = 2130968963;
+			// aapt resource value: 0x7F040190
+			public static int item_sponsor_item = 2130968976;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
