@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E025E
-			public static int errorContainerView = 2131624542;
-			
 			// aapt resource value: 0x7F0E025F
-			public static int errorImage = 2131624543;
+			public static int errorContainerView = 2131624543;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int fadeInView = 2131624602;
+			// aapt resource value: 0x7F0E0260
+			public static int errorImage = 2131624544;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int progressBar = 2131625364;
+			// aapt resource value: 0x7F0E029B
+			public static int fadeInView = 2131624603;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int retryBtn = 2131625475;
+			// aapt resource value: 0x7F0E0596
+			public static int progressBar = 2131625366;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int subtitleLbl = 2131625647;
+			// aapt resource value: 0x7F0E0605
+			public static int retryBtn = 2131625477;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int swipeRefreshLayout = 2131625661;
+			// aapt resource value: 0x7F0E06B1
+			public static int subtitleLbl = 2131625649;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int titleLbl = 2131625729;
+			// aapt resource value: 0x7F0E06BF
+			public static int swipeRefreshLayout = 2131625663;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int webView = 2131625912;
+			// aapt resource value: 0x7F0E0703
+			public static int titleLbl = 2131625731;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int webview_custom_toolbar = 2131625914;
+			public static int webView = 2131625914;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int webview_custom_toolbar_title = 2131625915;
+			// aapt resource value: 0x7F0E07BC
+			public static int webview_custom_toolbar = 2131625916;
+			
+			// aapt resource value: 0x7F0E07BD
+			public static int webview_custom_toolbar_title = 2131625917;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -151,515 +151,515 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00B3
 			public static int action_remove = 2131624115;
 			
-			// aapt resource value: 0x7F0E00C6
-			public static int address = 2131624134;
+			// aapt resource value: 0x7F0E00C7
+			public static int address = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CC
-			public static int address_view = 2131624140;
+			// aapt resource value: 0x7F0E00CD
+			public static int address_view = 2131624141;
 			
-			// aapt resource value: 0x7F0E00D4
-			public static int amazingChart = 2131624148;
+			// aapt resource value: 0x7F0E00D5
+			public static int amazingChart = 2131624149;
 			
-			// aapt resource value: 0x7F0E00F6
-			public static int aveTxt = 2131624182;
+			// aapt resource value: 0x7F0E00F7
+			public static int aveTxt = 2131624183;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int backBtn = 2131624186;
+			// aapt resource value: 0x7F0E00FB
+			public static int backBtn = 2131624187;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int background = 2131624188;
+			// aapt resource value: 0x7F0E00FD
+			public static int background = 2131624189;
 			
-			// aapt resource value: 0x7F0E0101
-			public static int background_layout = 2131624193;
-			
-			// aapt resource value: 0x7F0E0108
-			public static int bestTxt = 2131624200;
+			// aapt resource value: 0x7F0E0102
+			public static int background_layout = 2131624194;
 			
 			// aapt resource value: 0x7F0E0109
-			public static int birdieTxt = 2131624201;
+			public static int bestTxt = 2131624201;
 			
 			// aapt resource value: 0x7F0E010A
-			public static int blocker = 2131624202;
+			public static int birdieTxt = 2131624202;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bogeyTxt = 2131624206;
+			// aapt resource value: 0x7F0E010B
+			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_sheet = 2131624214;
+			// aapt resource value: 0x7F0E010F
+			public static int bogeyTxt = 2131624207;
 			
 			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			public static int bottom_sheet = 2131624215;
 			
 			// aapt resource value: 0x7F0E0118
-			public static int bottom_view = 2131624216;
+			public static int bottom_space = 2131624216;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int btExpandedWithService = 2131624217;
+			public static int bottom_view = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithoutService = 2131624218;
+			public static int btExpandedWithService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btInCourseOrders = 2131624219;
+			public static int btExpandedWithoutService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrdersImage = 2131624220;
+			public static int btInCourseOrders = 2131624220;
 			
-			// aapt resource value: 0x7F0E0133
-			public static int bunkeerNp = 2131624243;
+			// aapt resource value: 0x7F0E011D
+			public static int btInCourseOrdersImage = 2131624221;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int cancelBtn = 2131624254;
+			// aapt resource value: 0x7F0E0134
+			public static int bunkeerNp = 2131624244;
 			
-			// aapt resource value: 0x7F0E015B
-			public static int check_image = 2131624283;
+			// aapt resource value: 0x7F0E013F
+			public static int cancelBtn = 2131624255;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int clickableView = 2131624311;
+			// aapt resource value: 0x7F0E015C
+			public static int check_image = 2131624284;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int content_inner_frame = 2131624363;
+			// aapt resource value: 0x7F0E0178
+			public static int clickableView = 2131624312;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int content_map_frame = 2131624365;
+			// aapt resource value: 0x7F0E01AC
+			public static int content_inner_frame = 2131624364;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int continue_action = 2131624374;
+			// aapt resource value: 0x7F0E01AE
+			public static int content_map_frame = 2131624366;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int courseAddress = 2131624385;
+			// aapt resource value: 0x7F0E01B7
+			public static int continue_action = 2131624375;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int courseName = 2131624391;
+			// aapt resource value: 0x7F0E01C2
+			public static int courseAddress = 2131624386;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int date_view = 2131624439;
+			// aapt resource value: 0x7F0E01C8
+			public static int courseName = 2131624392;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int day_name_view = 2131624441;
+			// aapt resource value: 0x7F0E01F8
+			public static int date_view = 2131624440;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int day_number_view = 2131624442;
+			public static int day_name_view = 2131624442;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int decrease_value = 2131624446;
+			// aapt resource value: 0x7F0E01FB
+			public static int day_number_view = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FF
-			public static int decrease_value_image = 2131624447;
+			public static int decrease_value = 2131624447;
 			
-			// aapt resource value: 0x7F0E022D
-			public static int doneBtn = 2131624493;
+			// aapt resource value: 0x7F0E0200
+			public static int decrease_value_image = 2131624448;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int doubleTxt = 2131624496;
+			// aapt resource value: 0x7F0E022E
+			public static int doneBtn = 2131624494;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int eagleTxt = 2131624505;
+			// aapt resource value: 0x7F0E0231
+			public static int doubleTxt = 2131624497;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int email_input = 2131624527;
+			// aapt resource value: 0x7F0E023A
+			public static int eagleTxt = 2131624506;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int endRoundBtn = 2131624529;
+			// aapt resource value: 0x7F0E0250
+			public static int email_input = 2131624528;
 			
 			// aapt resource value: 0x7F0E0252
-			public static int end_action = 2131624530;
+			public static int endRoundBtn = 2131624530;
 			
 			// aapt resource value: 0x7F0E0253
-			public static int end_image = 2131624531;
+			public static int end_action = 2131624531;
 			
 			// aapt resource value: 0x7F0E0254
-			public static int end_image_frame = 2131624532;
+			public static int end_image = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int end_switch = 2131624533;
+			public static int end_image_frame = 2131624533;
 			
-			// aapt resource value: 0x7F0E0257
-			public static int end_view = 2131624535;
+			// aapt resource value: 0x7F0E0256
+			public static int end_switch = 2131624534;
 			
-			// aapt resource value: 0x7F0E0261
-			public static int errorLabel = 2131624545;
+			// aapt resource value: 0x7F0E0258
+			public static int end_view = 2131624536;
 			
-			// aapt resource value: 0x7F0E0270
-			public static int evreVex_sponsor_img = 2131624560;
+			// aapt resource value: 0x7F0E0262
+			public static int errorLabel = 2131624546;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int fab_gps_distances = 2131624583;
+			// aapt resource value: 0x7F0E0271
+			public static int evreVex_sponsor_img = 2131624561;
 			
 			// aapt resource value: 0x7F0E0288
-			public static int fab_gps_map = 2131624584;
+			public static int fab_gps_distances = 2131624584;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int fab_gps_scoring = 2131624585;
+			public static int fab_gps_map = 2131624585;
 			
-			// aapt resource value: 0x7F0E028B
-			public static int fab_scorecard = 2131624587;
+			// aapt resource value: 0x7F0E028A
+			public static int fab_gps_scoring = 2131624586;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int fairwayGreenTitleLabel = 2131624604;
+			// aapt resource value: 0x7F0E028C
+			public static int fab_scorecard = 2131624588;
 			
 			// aapt resource value: 0x7F0E029D
-			public static int fairwayNp = 2131624605;
+			public static int fairwayGreenTitleLabel = 2131624605;
 			
-			// aapt resource value: 0x7F0E02A0
-			public static int favorite = 2131624608;
+			// aapt resource value: 0x7F0E029E
+			public static int fairwayNp = 2131624606;
 			
-			// aapt resource value: 0x7F0E02E6
-			public static int fragment_container = 2131624678;
+			// aapt resource value: 0x7F0E02A1
+			public static int favorite = 2131624609;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int gender_control = 2131624709;
+			// aapt resource value: 0x7F0E02E7
+			public static int fragment_container = 2131624679;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int gender_header = 2131624710;
+			public static int gender_control = 2131624710;
 			
-			// aapt resource value: 0x7F0E0332
-			public static int golfer_image = 2131624754;
+			// aapt resource value: 0x7F0E0307
+			public static int gender_header = 2131624711;
 			
-			// aapt resource value: 0x7F0E033F
-			public static int gridLayout = 2131624767;
+			// aapt resource value: 0x7F0E0333
+			public static int golfer_image = 2131624755;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int handicap_header = 2131624805;
+			// aapt resource value: 0x7F0E0340
+			public static int gridLayout = 2131624768;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int handicap_info = 2131624806;
+			public static int handicap_header = 2131624806;
 			
 			// aapt resource value: 0x7F0E0367
-			public static int handicap_info_image = 2131624807;
+			public static int handicap_info = 2131624807;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int handicap_message = 2131624810;
+			// aapt resource value: 0x7F0E0368
+			public static int handicap_info_image = 2131624808;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int handicap_title = 2131624811;
+			public static int handicap_message = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicap_value = 2131624812;
+			public static int handicap_title = 2131624812;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicap_view = 2131624814;
+			// aapt resource value: 0x7F0E036D
+			public static int handicap_value = 2131624813;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int hcpLabel = 2131624815;
+			public static int handicap_view = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hcpNumber = 2131624816;
+			public static int hcpLabel = 2131624816;
 			
-			// aapt resource value: 0x7F0E0372
-			public static int header = 2131624818;
+			// aapt resource value: 0x7F0E0371
+			public static int hcpNumber = 2131624817;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int hole1 = 2131624826;
+			// aapt resource value: 0x7F0E0373
+			public static int header = 2131624819;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int hole10 = 2131624827;
+			public static int hole1 = 2131624827;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int hole11 = 2131624828;
+			public static int hole10 = 2131624828;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int hole12 = 2131624829;
+			public static int hole11 = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int hole13 = 2131624830;
+			public static int hole12 = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int hole14 = 2131624831;
+			public static int hole13 = 2131624831;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int hole15 = 2131624832;
+			public static int hole14 = 2131624832;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int hole16 = 2131624833;
+			public static int hole15 = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int hole17 = 2131624834;
+			public static int hole16 = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int hole18 = 2131624835;
+			public static int hole17 = 2131624835;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int hole2 = 2131624836;
+			public static int hole18 = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int hole3 = 2131624837;
+			public static int hole2 = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int hole4 = 2131624838;
+			public static int hole3 = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int hole5 = 2131624839;
+			public static int hole4 = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int hole6 = 2131624840;
+			public static int hole5 = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int hole7 = 2131624841;
+			public static int hole6 = 2131624841;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int hole8 = 2131624842;
+			public static int hole7 = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int hole9 = 2131624843;
+			public static int hole8 = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int holeNumber = 2131624844;
+			public static int hole9 = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int holeNumberSubText = 2131624845;
+			public static int holeNumber = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hole_attribute_container = 2131624846;
+			public static int holeNumberSubText = 2131624846;
 			
-			// aapt resource value: 0x7F0E0393
-			public static int hole_selector = 2131624851;
+			// aapt resource value: 0x7F0E038F
+			public static int hole_attribute_container = 2131624847;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int holes18 = 2131624854;
+			// aapt resource value: 0x7F0E0394
+			public static int hole_selector = 2131624852;
 			
 			// aapt resource value: 0x7F0E0397
-			public static int holes9 = 2131624855;
+			public static int holes18 = 2131624855;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int image = 2131624874;
+			// aapt resource value: 0x7F0E0398
+			public static int holes9 = 2131624856;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int imageView = 2131624879;
+			// aapt resource value: 0x7F0E03AB
+			public static int image = 2131624875;
 			
-			// aapt resource value: 0x7F0E03CD
-			public static int increase_value = 2131624909;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
 			// aapt resource value: 0x7F0E03CE
-			public static int increase_value_image = 2131624910;
+			public static int increase_value = 2131624910;
 			
-			// aapt resource value: 0x7F0E03D9
-			public static int information_container = 2131624921;
+			// aapt resource value: 0x7F0E03CF
+			public static int increase_value_image = 2131624911;
 			
 			// aapt resource value: 0x7F0E03DA
-			public static int information_header = 2131624922;
+			public static int information_container = 2131624922;
 			
 			// aapt resource value: 0x7F0E03DB
-			public static int information_name = 2131624923;
+			public static int information_header = 2131624923;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int input = 2131624930;
+			// aapt resource value: 0x7F0E03DC
+			public static int information_name = 2131624924;
 			
-			// aapt resource value: 0x7F0E03E5
-			public static int invisibleLayer = 2131624933;
+			// aapt resource value: 0x7F0E03E3
+			public static int input = 2131624931;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int label = 2131624986;
+			// aapt resource value: 0x7F0E03E6
+			public static int invisibleLayer = 2131624934;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int labelDown = 2131624993;
+			// aapt resource value: 0x7F0E041C
+			public static int label = 2131624988;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int labelUp = 2131624997;
+			// aapt resource value: 0x7F0E0423
+			public static int labelDown = 2131624995;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int linearLayout_tm = 2131625031;
+			// aapt resource value: 0x7F0E0427
+			public static int labelUp = 2131624999;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int list = 2131625036;
+			// aapt resource value: 0x7F0E0449
+			public static int linearLayout_tm = 2131625033;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int loading_indicator = 2131625047;
+			// aapt resource value: 0x7F0E044E
+			public static int list = 2131625038;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int main_action = 2131625074;
+			// aapt resource value: 0x7F0E0459
+			public static int loading_indicator = 2131625049;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int main_view = 2131625078;
+			// aapt resource value: 0x7F0E0474
+			public static int main_action = 2131625076;
 			
-			// aapt resource value: 0x7F0E047A
-			public static int map_view = 2131625082;
+			// aapt resource value: 0x7F0E0478
+			public static int main_view = 2131625080;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int message = 2131625105;
+			// aapt resource value: 0x7F0E047C
+			public static int map_view = 2131625084;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int middle_action = 2131625112;
+			// aapt resource value: 0x7F0E0493
+			public static int message = 2131625107;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int month_name_view = 2131625133;
+			// aapt resource value: 0x7F0E049A
+			public static int middle_action = 2131625114;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int name_input = 2131625144;
+			// aapt resource value: 0x7F0E04AF
+			public static int month_name_view = 2131625135;
 			
 			// aapt resource value: 0x7F0E04BA
-			public static int name_view = 2131625146;
+			public static int name_input = 2131625146;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int nearby_card_image = 2131625151;
+			// aapt resource value: 0x7F0E04BC
+			public static int name_view = 2131625148;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int nearby_card_image_shadow = 2131625152;
+			// aapt resource value: 0x7F0E04C1
+			public static int nearby_card_image = 2131625153;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int nextBtn = 2131625162;
+			// aapt resource value: 0x7F0E04C2
+			public static int nearby_card_image_shadow = 2131625154;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int next_image = 2131625163;
+			// aapt resource value: 0x7F0E04CC
+			public static int nextBtn = 2131625164;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int order_header_icon = 2131625188;
-			
-			// aapt resource value: 0x7F0E04E5
-			public static int order_header_text = 2131625189;
+			// aapt resource value: 0x7F0E04CD
+			public static int next_image = 2131625165;
 			
 			// aapt resource value: 0x7F0E04E6
-			public static int order_header_text_status = 2131625190;
+			public static int order_header_icon = 2131625190;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int orders_caption_status_layout = 2131625193;
+			// aapt resource value: 0x7F0E04E7
+			public static int order_header_text = 2131625191;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int oval_id = 2131625197;
+			// aapt resource value: 0x7F0E04E8
+			public static int order_header_text_status = 2131625192;
+			
+			// aapt resource value: 0x7F0E04EB
+			public static int orders_caption_status_layout = 2131625195;
 			
 			// aapt resource value: 0x7F0E04EF
-			public static int overflow_action = 2131625199;
+			public static int oval_id = 2131625199;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int parLabel = 2131625206;
-			
-			// aapt resource value: 0x7F0E04F7
-			public static int parNumber = 2131625207;
+			// aapt resource value: 0x7F0E04F1
+			public static int overflow_action = 2131625201;
 			
 			// aapt resource value: 0x7F0E04F8
-			public static int parTxt = 2131625208;
+			public static int parLabel = 2131625208;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int penaltiesNp = 2131625262;
+			// aapt resource value: 0x7F0E04F9
+			public static int parNumber = 2131625209;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int phone = 2131625269;
+			// aapt resource value: 0x7F0E04FA
+			public static int parTxt = 2131625210;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int playerName = 2131625292;
+			// aapt resource value: 0x7F0E0530
+			public static int penaltiesNp = 2131625264;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int player_list = 2131625296;
+			// aapt resource value: 0x7F0E0537
+			public static int phone = 2131625271;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int plus_handicap_radio = 2131625303;
+			// aapt resource value: 0x7F0E054E
+			public static int playerName = 2131625294;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int plus_handicap_symbol = 2131625304;
+			// aapt resource value: 0x7F0E0552
+			public static int player_list = 2131625298;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int plus_handicap_title = 2131625305;
+			public static int plus_handicap_radio = 2131625305;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int progressBar = 2131625364;
+			// aapt resource value: 0x7F0E055A
+			public static int plus_handicap_symbol = 2131625306;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int puttsNp = 2131625400;
+			// aapt resource value: 0x7F0E055B
+			public static int plus_handicap_title = 2131625307;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int recyclerView = 2131625442;
+			// aapt resource value: 0x7F0E0596
+			public static int progressBar = 2131625366;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int recycler_view = 2131625447;
+			// aapt resource value: 0x7F0E05BA
+			public static int puttsNp = 2131625402;
+			
+			// aapt resource value: 0x7F0E05E4
+			public static int recyclerView = 2131625444;
 			
 			// aapt resource value: 0x7F0E05E9
-			public static int recyclerview = 2131625449;
+			public static int recycler_view = 2131625449;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int resumeRoundBtn = 2131625474;
+			// aapt resource value: 0x7F0E05EB
+			public static int recyclerview = 2131625451;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int save = 2131625523;
+			// aapt resource value: 0x7F0E0604
+			public static int resumeRoundBtn = 2131625476;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int saveBtn = 2131625524;
+			// aapt resource value: 0x7F0E0635
+			public static int save = 2131625525;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int scoreDecoration = 2131625529;
+			// aapt resource value: 0x7F0E0636
+			public static int saveBtn = 2131625526;
 			
-			// aapt resource value: 0x7F0E063A
-			public static int scoreNp = 2131625530;
+			// aapt resource value: 0x7F0E063B
+			public static int scoreDecoration = 2131625531;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int score_view = 2131625534;
+			// aapt resource value: 0x7F0E063C
+			public static int scoreNp = 2131625532;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int scoring_type_view = 2131625541;
+			// aapt resource value: 0x7F0E0640
+			public static int score_view = 2131625536;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int searchCoursesBtn = 2131625544;
+			// aapt resource value: 0x7F0E0647
+			public static int scoring_type_view = 2131625543;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int select = 2131625561;
+			// aapt resource value: 0x7F0E064A
+			public static int searchCoursesBtn = 2131625546;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int select_golfers = 2131625562;
+			// aapt resource value: 0x7F0E065B
+			public static int select = 2131625563;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int slider = 2131625590;
+			// aapt resource value: 0x7F0E065C
+			public static int select_golfers = 2131625564;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int startRoundBtn = 2131625621;
+			// aapt resource value: 0x7F0E0678
+			public static int slider = 2131625592;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int start_action = 2131625622;
+			// aapt resource value: 0x7F0E0697
+			public static int startRoundBtn = 2131625623;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int start_view = 2131625624;
+			public static int start_action = 2131625624;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int static_information_view_container = 2131625632;
+			// aapt resource value: 0x7F0E069A
+			public static int start_view = 2131625626;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int subTitle = 2131625638;
+			// aapt resource value: 0x7F0E06A2
+			public static int static_information_view_container = 2131625634;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int subtext_bottom = 2131625642;
+			// aapt resource value: 0x7F0E06A8
+			public static int subTitle = 2131625640;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int subtext_end = 2131625643;
+			// aapt resource value: 0x7F0E06AC
+			public static int subtext_bottom = 2131625644;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int swipe_refresh = 2131625663;
+			// aapt resource value: 0x7F0E06AD
+			public static int subtext_end = 2131625645;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int swiperefresh = 2131625665;
+			public static int swipe_refresh = 2131625665;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int time_header_text = 2131625724;
+			// aapt resource value: 0x7F0E06C3
+			public static int swiperefresh = 2131625667;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int title = 2131625727;
+			// aapt resource value: 0x7F0E06FE
+			public static int time_header_text = 2131625726;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int title_view = 2131625735;
+			// aapt resource value: 0x7F0E0701
+			public static int title = 2131625729;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int to_par_view = 2131625740;
+			// aapt resource value: 0x7F0E0709
+			public static int title_view = 2131625737;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int toolbar = 2131625749;
+			// aapt resource value: 0x7F0E070E
+			public static int to_par_view = 2131625742;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int tripleTxt = 2131625778;
+			// aapt resource value: 0x7F0E0717
+			public static int toolbar = 2131625751;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int value = 2131625875;
+			// aapt resource value: 0x7F0E0734
+			public static int tripleTxt = 2131625780;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int value_view = 2131625879;
+			// aapt resource value: 0x7F0E0795
+			public static int value = 2131625877;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int view_switcher = 2131625895;
-			
-			// aapt resource value: 0x7F0E07A8
-			public static int view_tester23 = 2131625896;
+			// aapt resource value: 0x7F0E0799
+			public static int value_view = 2131625881;
 			
 			// aapt resource value: 0x7F0E07A9
-			public static int viewpager = 2131625897;
+			public static int view_switcher = 2131625897;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int worstTxt = 2131625922;
+			// aapt resource value: 0x7F0E07AA
+			public static int view_tester23 = 2131625898;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int viewpager = 2131625899;
+			
+			// aapt resource value: 0x7F0E07C4
+			public static int worstTxt = 2131625924;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -716,101 +716,101 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F04011E
 			public static int fragment_select_scoring_friend = 2130968862;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_course_name_address_course_play = 2130968920;
-			
-			// aapt resource value: 0x7F040159
-			public static int item_course_play_module_header = 2130968921;
-			
 			// aapt resource value: 0x7F04015A
-			public static int item_course_play_settings = 2130968922;
+			public static int item_course_name_address_course_play = 2130968922;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_golfer_summary_course_play = 2130968928;
+			// aapt resource value: 0x7F04015B
+			public static int item_course_play_module_header = 2130968923;
 			
-			// aapt resource value: 0x7F040161
-			public static int item_golfer_summary_course_play_plus_separator = 2130968929;
+			// aapt resource value: 0x7F04015C
+			public static int item_course_play_settings = 2130968924;
+			
+			// aapt resource value: 0x7F040162
+			public static int item_golfer_summary_course_play = 2130968930;
 			
 			// aapt resource value: 0x7F040163
-			public static int item_hole_select_course_play = 2130968931;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968931;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_round_setup_action_course_play = 2130968954;
+			// aapt resource value: 0x7F040165
+			public static int item_hole_select_course_play = 2130968933;
 			
-			// aapt resource value: 0x7F040182
-			public static int item_scorecard_history_course_play = 2130968962;
+			// aapt resource value: 0x7F04017F
+			public static int item_round_setup_action_course_play = 2130968959;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_scoring_select_info_course_play = 2130968963;
+			// aapt resource value: 0x7F040187
+			public static int item_scorecard_history_course_play = 2130968967;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_team_structure_course_play = 2130968972;
+			// aapt resource value: 0x7F040188
+			public static int item_scoring_select_info_course_play = 2130968968;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_text_check_course_play = 2130968981;
+			// aapt resource value: 0x7F040191
+			public static int item_team_structure_course_play = 2130968977;
 			
-			// aapt resource value: 0x7F040196
-			public static int item_text_switch = 2130968982;
+			// aapt resource value: 0x7F04019B
+			public static int item_text_check_course_play = 2130968987;
 			
-			// aapt resource value: 0x7F040198
-			public static int item_unit_measurement_course_play = 2130968984;
+			// aapt resource value: 0x7F04019C
+			public static int item_text_switch = 2130968988;
 			
-			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_data_analysis_item = 2130969048;
-			
-			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_data_analysis_item_fairways = 2130969049;
-			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_gps_data_analysis_item_hazards = 2130969050;
-			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_gps_data_analysis_item_header = 2130969051;
-			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_gps_data_analysis_item_no_data = 2130969052;
-			
-			// aapt resource value: 0x7F0401DD
-			public static int layout_gps_data_analysis_item_scores = 2130969053;
+			// aapt resource value: 0x7F04019E
+			public static int item_unit_measurement_course_play = 2130968990;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_gps_data_analysis_item_short_game = 2130969054;
+			public static int layout_gps_data_analysis_item = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_gps_data_analysis_item_stroke = 2130969055;
+			public static int layout_gps_data_analysis_item_fairways = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_gps_distance_item = 2130969056;
+			public static int layout_gps_data_analysis_item_hazards = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_gps_distances = 2130969057;
+			public static int layout_gps_data_analysis_item_header = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_gps_nearby_course = 2130969058;
+			public static int layout_gps_data_analysis_item_no_data = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_gps_ongoing_round = 2130969059;
+			public static int layout_gps_data_analysis_item_scores = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_option = 2130969060;
+			public static int layout_gps_data_analysis_item_short_game = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_gps_score = 2130969061;
+			public static int layout_gps_data_analysis_item_stroke = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_search_btn = 2130969062;
+			public static int layout_gps_distance_item = 2130969062;
+			
+			// aapt resource value: 0x7F0401E7
+			public static int layout_gps_distances = 2130969063;
+			
+			// aapt resource value: 0x7F0401E8
+			public static int layout_gps_nearby_course = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_header_recycler_view_course_play = 2130969065;
+			public static int layout_gps_ongoing_round = 2130969065;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_slider_action_view_course_play = 2130969128;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_gps_option = 2130969066;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_template_distance = 2130969143;
+			// aapt resource value: 0x7F0401EB
+			public static int layout_gps_score = 2130969067;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_template_distance_icon = 2130969144;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_gps_search_btn = 2130969068;
+			
+			// aapt resource value: 0x7F0401EF
+			public static int layout_header_recycler_view_course_play = 2130969071;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_slider_action_view_course_play = 2130969134;
+			
+			// aapt resource value: 0x7F04023D
+			public static int layout_template_distance = 2130969149;
+			
+			// aapt resource value: 0x7F04023E
+			public static int layout_template_distance_icon = 2130969150;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int bodyLabel = 2131624204;
+			// aapt resource value: 0x7F0E010D
+			public static int bodyLabel = 2131624205;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int dateLabel = 2131624431;
+			// aapt resource value: 0x7F0E01F0
+			public static int dateLabel = 2131624432;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int image = 2131624874;
+			// aapt resource value: 0x7F0E03AB
+			public static int image = 2131624875;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int imageView = 2131624879;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int loadingAnimationView = 2131625043;
+			// aapt resource value: 0x7F0E0455
+			public static int loadingAnimationView = 2131625045;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int main_action = 2131625074;
+			// aapt resource value: 0x7F0E0474
+			public static int main_action = 2131625076;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int message = 2131625105;
+			// aapt resource value: 0x7F0E0493
+			public static int message = 2131625107;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int overflowMenu = 2131625198;
+			// aapt resource value: 0x7F0E04F0
+			public static int overflowMenu = 2131625200;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int recyclerView = 2131625442;
+			// aapt resource value: 0x7F0E05E4
+			public static int recyclerView = 2131625444;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int static_information_view_container = 2131625632;
+			// aapt resource value: 0x7F0E06A2
+			public static int static_information_view_container = 2131625634;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int swipeRefresh = 2131625660;
+			// aapt resource value: 0x7F0E06BE
+			public static int swipeRefresh = 2131625662;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int textCircleView = 2131625700;
+			// aapt resource value: 0x7F0E06E6
+			public static int textCircleView = 2131625702;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int textLabel = 2131625701;
+			// aapt resource value: 0x7F0E06E7
+			public static int textLabel = 2131625703;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int title = 2131625727;
+			// aapt resource value: 0x7F0E0701
+			public static int title = 2131625729;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int titleLabel = 2131625728;
+			// aapt resource value: 0x7F0E0702
+			public static int titleLabel = 2131625730;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int viewSwitcher = 2131625892;
+			// aapt resource value: 0x7F0E07A6
+			public static int viewSwitcher = 2131625894;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int image = 2131624874;
+			// aapt resource value: 0x7F0E03AB
+			public static int image = 2131624875;
 			
-			// aapt resource value: 0x7F0E0412
-			public static int iv_restaurantimage = 2131624978;
+			// aapt resource value: 0x7F0E0414
+			public static int iv_restaurantimage = 2131624980;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int ll_star_container = 2131625040;
+			// aapt resource value: 0x7F0E0452
+			public static int ll_star_container = 2131625042;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int main_action = 2131625074;
+			// aapt resource value: 0x7F0E0474
+			public static int main_action = 2131625076;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int message = 2131625105;
+			// aapt resource value: 0x7F0E0493
+			public static int message = 2131625107;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int rb_star = 2131625429;
+			// aapt resource value: 0x7F0E05D7
+			public static int rb_star = 2131625431;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int title = 2131625727;
-			
-			// aapt resource value: 0x7F0E0742
-			public static int tv_course_address = 2131625794;
+			// aapt resource value: 0x7F0E0701
+			public static int title = 2131625729;
 			
 			// aapt resource value: 0x7F0E0744
-			public static int tv_course_title = 2131625796;
+			public static int tv_course_address = 2131625796;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int tv_reviewcount = 2131625821;
+			// aapt resource value: 0x7F0E0746
+			public static int tv_course_title = 2131625798;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int v_menu_action = 2131625874;
+			// aapt resource value: 0x7F0E075F
+			public static int tv_reviewcount = 2131625823;
+			
+			// aapt resource value: 0x7F0E0794
+			public static int v_menu_action = 2131625876;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

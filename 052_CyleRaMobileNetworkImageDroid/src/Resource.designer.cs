@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int network_image_view_current_url = 2131625159;
+			// aapt resource value: 0x7F0E04C9
+			public static int network_image_view_current_url = 2131625161;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int network_image_view_loading_url = 2131625160;
+			// aapt resource value: 0x7F0E04CA
+			public static int network_image_view_loading_url = 2131625162;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -76,200 +76,200 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00A3
 			public static int accountEditSwipeRefresh = 2131624099;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1Field = 2131624135;
-			
 			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1FieldLayout = 2131624136;
+			public static int addressLine1Field = 2131624136;
 			
-			// aapt resource value: 0x7F0E00CE
-			public static int age_switch = 2131624142;
+			// aapt resource value: 0x7F0E00C9
+			public static int addressLine1FieldLayout = 2131624137;
 			
-			// aapt resource value: 0x7F0E010A
-			public static int blocker = 2131624202;
+			// aapt resource value: 0x7F0E00CF
+			public static int age_switch = 2131624143;
 			
-			// aapt resource value: 0x7F0E0170
-			public static int cityEd = 2131624304;
+			// aapt resource value: 0x7F0E010B
+			public static int blocker = 2131624203;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int cityField = 2131624305;
+			public static int cityEd = 2131624305;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int cityFieldLayout = 2131624306;
+			public static int cityField = 2131624306;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int closeBtn = 2131624313;
+			// aapt resource value: 0x7F0E0173
+			public static int cityFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int continueAsGuest = 2131624370;
+			// aapt resource value: 0x7F0E017A
+			public static int closeBtn = 2131624314;
 			
 			// aapt resource value: 0x7F0E01B3
-			public static int continueBtn = 2131624371;
+			public static int continueAsGuest = 2131624371;
 			
 			// aapt resource value: 0x7F0E01B4
-			public static int continueButton = 2131624372;
+			public static int continueBtn = 2131624372;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int countrySpinner = 2131624383;
+			// aapt resource value: 0x7F0E01B5
+			public static int continueButton = 2131624373;
 			
-			// aapt resource value: 0x7F0E01DC
-			public static int createAccountBtn = 2131624412;
+			// aapt resource value: 0x7F0E01C0
+			public static int countrySpinner = 2131624384;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int dateOfBirthField = 2131624432;
+			// aapt resource value: 0x7F0E01DD
+			public static int createAccountBtn = 2131624413;
 			
 			// aapt resource value: 0x7F0E01F1
-			public static int dateOfBirthFieldLayout = 2131624433;
+			public static int dateOfBirthField = 2131624433;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int emailAddressField = 2131624518;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateOfBirthFieldLayout = 2131624434;
 			
 			// aapt resource value: 0x7F0E0247
-			public static int emailAddressFieldLayout = 2131624519;
+			public static int emailAddressField = 2131624519;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int emailEd = 2131624521;
+			// aapt resource value: 0x7F0E0248
+			public static int emailAddressFieldLayout = 2131624520;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int email_address_ed = 2131624525;
+			// aapt resource value: 0x7F0E024A
+			public static int emailEd = 2131624522;
 			
 			// aapt resource value: 0x7F0E024E
-			public static int email_address_il = 2131624526;
+			public static int email_address_ed = 2131624526;
 			
-			// aapt resource value: 0x7F0E02C1
-			public static int firstNameEd = 2131624641;
+			// aapt resource value: 0x7F0E024F
+			public static int email_address_il = 2131624527;
 			
-			// aapt resource value: 0x7F0E02C3
-			public static int firstNameField = 2131624643;
+			// aapt resource value: 0x7F0E02C2
+			public static int firstNameEd = 2131624642;
 			
 			// aapt resource value: 0x7F0E02C4
-			public static int firstNameFieldLayout = 2131624644;
+			public static int firstNameField = 2131624644;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int genderSpinner = 2131624708;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameFieldLayout = 2131624645;
 			
-			// aapt resource value: 0x7F0E031F
-			public static int gnImage = 2131624735;
+			// aapt resource value: 0x7F0E0305
+			public static int genderSpinner = 2131624709;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int handicapContainerView = 2131624786;
+			// aapt resource value: 0x7F0E0320
+			public static int gnImage = 2131624736;
 			
 			// aapt resource value: 0x7F0E0353
-			public static int handicapDecreaseValueImage = 2131624787;
+			public static int handicapContainerView = 2131624787;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int handicapDecreaseValueView = 2131624788;
+			public static int handicapDecreaseValueImage = 2131624788;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicapIncreaseValueImage = 2131624792;
+			// aapt resource value: 0x7F0E0355
+			public static int handicapDecreaseValueView = 2131624789;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicapIncreaseValueView = 2131624793;
+			public static int handicapIncreaseValueImage = 2131624793;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int handicapSlider = 2131624798;
+			// aapt resource value: 0x7F0E035A
+			public static int handicapIncreaseValueView = 2131624794;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int handicapStaticLabel = 2131624799;
+			public static int handicapSlider = 2131624799;
 			
-			// aapt resource value: 0x7F0E0362
-			public static int handicapValueLabel = 2131624802;
+			// aapt resource value: 0x7F0E0360
+			public static int handicapStaticLabel = 2131624800;
 			
-			// aapt resource value: 0x7F0E03B6
-			public static int imageViewStep = 2131624886;
+			// aapt resource value: 0x7F0E0363
+			public static int handicapValueLabel = 2131624803;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int lastNameEd = 2131625014;
+			// aapt resource value: 0x7F0E03B7
+			public static int imageViewStep = 2131624887;
 			
 			// aapt resource value: 0x7F0E0438
-			public static int lastNameField = 2131625016;
+			public static int lastNameEd = 2131625016;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int lastNameFieldLayout = 2131625017;
+			// aapt resource value: 0x7F0E043A
+			public static int lastNameField = 2131625018;
 			
-			// aapt resource value: 0x7F0E045B
-			public static int logInBtn = 2131625051;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameFieldLayout = 2131625019;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int loginBenefitsLabel = 2131625052;
+			// aapt resource value: 0x7F0E045D
+			public static int logInBtn = 2131625053;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int optin_desc = 2131625178;
-			
-			// aapt resource value: 0x7F0E04DB
-			public static int optin_header = 2131625179;
+			// aapt resource value: 0x7F0E045E
+			public static int loginBenefitsLabel = 2131625054;
 			
 			// aapt resource value: 0x7F0E04DC
-			public static int optin_sub_header = 2131625180;
+			public static int optin_desc = 2131625180;
 			
 			// aapt resource value: 0x7F0E04DD
-			public static int optin_switch = 2131625181;
+			public static int optin_header = 2131625181;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int passwordEd = 2131625216;
+			// aapt resource value: 0x7F0E04DE
+			public static int optin_sub_header = 2131625182;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int password_ed = 2131625221;
+			// aapt resource value: 0x7F0E04DF
+			public static int optin_switch = 2131625183;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int phoneNumberEd = 2131625270;
+			// aapt resource value: 0x7F0E0502
+			public static int passwordEd = 2131625218;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int phoneNumberField = 2131625271;
+			// aapt resource value: 0x7F0E0507
+			public static int password_ed = 2131625223;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int phoneNumberFieldLayout = 2131625272;
+			public static int phoneNumberEd = 2131625272;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int phone_number_ed = 2131625276;
+			// aapt resource value: 0x7F0E0539
+			public static int phoneNumberField = 2131625273;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int phone_number_il = 2131625277;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberFieldLayout = 2131625274;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int postalCodeField = 2131625326;
+			// aapt resource value: 0x7F0E053E
+			public static int phone_number_ed = 2131625278;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int postalCodeFieldLayout = 2131625327;
+			// aapt resource value: 0x7F0E053F
+			public static int phone_number_il = 2131625279;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int resetPassword = 2131625470;
+			// aapt resource value: 0x7F0E0570
+			public static int postalCodeField = 2131625328;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int spinner_country = 2131625612;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeFieldLayout = 2131625329;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int spinner_state = 2131625613;
+			// aapt resource value: 0x7F0E0600
+			public static int resetPassword = 2131625472;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int stateProvinceSpinner = 2131625627;
+			// aapt resource value: 0x7F0E068E
+			public static int spinner_country = 2131625614;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int state_label = 2131625628;
+			// aapt resource value: 0x7F0E068F
+			public static int spinner_state = 2131625615;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int toolbar = 2131625749;
+			// aapt resource value: 0x7F0E069D
+			public static int stateProvinceSpinner = 2131625629;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int updateProfileButton = 2131625850;
+			// aapt resource value: 0x7F0E069E
+			public static int state_label = 2131625630;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int usernameEd = 2131625870;
+			// aapt resource value: 0x7F0E0717
+			public static int toolbar = 2131625751;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int usernameField = 2131625871;
+			// aapt resource value: 0x7F0E077C
+			public static int updateProfileButton = 2131625852;
 			
 			// aapt resource value: 0x7F0E0790
-			public static int usernameFieldLayout = 2131625872;
+			public static int usernameEd = 2131625872;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int viewAnimator = 2131625888;
+			// aapt resource value: 0x7F0E0791
+			public static int usernameField = 2131625873;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int zipcodeEd = 2131625928;
+			// aapt resource value: 0x7F0E0792
+			public static int usernameFieldLayout = 2131625874;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int zipcodeEdLayout = 2131625929;
+			// aapt resource value: 0x7F0E07A2
+			public static int viewAnimator = 2131625890;
+			
+			// aapt resource value: 0x7F0E07CA
+			public static int zipcodeEd = 2131625930;
+			
+			// aapt resource value: 0x7F0E07CB
+			public static int zipcodeEdLayout = 2131625931;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -293,23 +293,23 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400FA
 			public static int fragment_password_recovery = 2130968826;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_account_edit_spinner = 2130968999;
+			// aapt resource value: 0x7F0401AD
+			public static int layout_account_edit_spinner = 2130969005;
 			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_account_edit_spinner_item = 2130969000;
+			// aapt resource value: 0x7F0401AE
+			public static int layout_account_edit_spinner_item = 2130969006;
 			
-			// aapt resource value: 0x7F0401AB
-			public static int layout_blocker_view = 2130969003;
+			// aapt resource value: 0x7F0401B1
+			public static int layout_blocker_view = 2130969009;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_guest_form = 2130969064;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_guest_form = 2130969070;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_spinner_item_contry_state_dropdown = 2130969137;
+			// aapt resource value: 0x7F040237
+			public static int layout_spinner_item_contry_state_dropdown = 2130969143;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_spinner_item_contry_state_white = 2130969138;
+			// aapt resource value: 0x7F040238
+			public static int layout_spinner_item_contry_state_white = 2130969144;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

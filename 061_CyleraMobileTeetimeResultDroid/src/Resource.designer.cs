@@ -191,581 +191,581 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00B7
 			public static int action_view = 2131624119;
 			
-			// aapt resource value: 0x7F0E00DA
-			public static int announcement_webview = 2131624154;
-			
-			// aapt resource value: 0x7F0E00DD
-			public static int any_golfer = 2131624157;
+			// aapt resource value: 0x7F0E00DB
+			public static int announcement_webview = 2131624155;
 			
 			// aapt resource value: 0x7F0E00DE
-			public static int any_hole = 2131624158;
+			public static int any_golfer = 2131624158;
 			
-			// aapt resource value: 0x7F0E00E1
-			public static int app_bar_image = 2131624161;
+			// aapt resource value: 0x7F0E00DF
+			public static int any_hole = 2131624159;
 			
-			// aapt resource value: 0x7F0E00E8
-			public static int appbar = 2131624168;
+			// aapt resource value: 0x7F0E00E2
+			public static int app_bar_image = 2131624162;
 			
-			// aapt resource value: 0x7F0E00F4
-			public static int avaliable_promoted_campaign_relativelayout = 2131624180;
+			// aapt resource value: 0x7F0E00E9
+			public static int appbar = 2131624169;
 			
 			// aapt resource value: 0x7F0E00F5
-			public static int avaliable_promoted_campaign_title_textview = 2131624181;
+			public static int avaliable_promoted_campaign_relativelayout = 2131624181;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int badge = 2131624194;
+			// aapt resource value: 0x7F0E00F6
+			public static int avaliable_promoted_campaign_title_textview = 2131624182;
 			
 			// aapt resource value: 0x7F0E0103
-			public static int badgeView = 2131624195;
+			public static int badge = 2131624195;
 			
 			// aapt resource value: 0x7F0E0104
-			public static int badge_image = 2131624196;
+			public static int badgeView = 2131624196;
 			
-			// aapt resource value: 0x7F0E0113
-			public static int bottomSeparator = 2131624211;
+			// aapt resource value: 0x7F0E0105
+			public static int badge_image = 2131624197;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_sheet = 2131624214;
+			// aapt resource value: 0x7F0E0114
+			public static int bottomSeparator = 2131624212;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_view = 2131624216;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_sheet = 2131624215;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int btn_filter = 2131624232;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_view = 2131624217;
 			
 			// aapt resource value: 0x7F0E0129
-			public static int btn_filter_now = 2131624233;
+			public static int btn_filter = 2131624233;
 			
-			// aapt resource value: 0x7F0E0130
-			public static int btn_reset_filter = 2131624240;
+			// aapt resource value: 0x7F0E012A
+			public static int btn_filter_now = 2131624234;
 			
-			// aapt resource value: 0x7F0E013A
-			public static int button_review = 2131624250;
+			// aapt resource value: 0x7F0E0131
+			public static int btn_reset_filter = 2131624241;
 			
-			// aapt resource value: 0x7F0E0166
-			public static int chip_distance = 2131624294;
+			// aapt resource value: 0x7F0E013B
+			public static int button_review = 2131624251;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int chip_golfers = 2131624295;
+			public static int chip_distance = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_holes = 2131624296;
+			public static int chip_golfers = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_hotdeal = 2131624297;
+			public static int chip_holes = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_media = 2131624298;
+			public static int chip_hotdeal = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_price = 2131624299;
+			public static int chip_media = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_privateCourses = 2131624300;
+			public static int chip_price = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_sort = 2131624301;
+			public static int chip_privateCourses = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_time = 2131624302;
+			public static int chip_sort = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chips_scroll = 2131624303;
+			public static int chip_time = 2131624303;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int close_btn = 2131624316;
+			// aapt resource value: 0x7F0E0170
+			public static int chips_scroll = 2131624304;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int collapsingToolbarLayout = 2131624319;
+			// aapt resource value: 0x7F0E017D
+			public static int close_btn = 2131624317;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int comment = 2131624321;
+			// aapt resource value: 0x7F0E0180
+			public static int collapsingToolbarLayout = 2131624320;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int container = 2131624349;
+			// aapt resource value: 0x7F0E0182
+			public static int comment = 2131624322;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int coordinator = 2131624377;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E01D0
-			public static int course_action = 2131624400;
+			// aapt resource value: 0x7F0E01BA
+			public static int coordinator = 2131624378;
 			
 			// aapt resource value: 0x7F0E01D1
-			public static int course_address = 2131624401;
+			public static int course_action = 2131624401;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int course_cond_rb = 2131624402;
+			public static int course_address = 2131624402;
 			
-			// aapt resource value: 0x7F0E01D6
-			public static int course_distance = 2131624406;
+			// aapt resource value: 0x7F0E01D3
+			public static int course_cond_rb = 2131624403;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int course_image = 2131624407;
+			public static int course_distance = 2131624407;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int course_ly_rb = 2131624408;
+			public static int course_image = 2131624408;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int course_name = 2131624409;
+			public static int course_ly_rb = 2131624409;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int date = 2131624430;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_name = 2131624410;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int date_action = 2131624436;
+			// aapt resource value: 0x7F0E01EF
+			public static int date = 2131624431;
 			
 			// aapt resource value: 0x7F0E01F5
-			public static int date_selector = 2131624437;
+			public static int date_action = 2131624437;
 			
 			// aapt resource value: 0x7F0E01F6
-			public static int date_value = 2131624438;
+			public static int date_selector = 2131624438;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int deal_badge = 2131624443;
+			// aapt resource value: 0x7F0E01F7
+			public static int date_value = 2131624439;
 			
-			// aapt resource value: 0x7F0E020A
-			public static int description = 2131624458;
+			// aapt resource value: 0x7F0E01FC
+			public static int deal_badge = 2131624444;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int details = 2131624474;
+			// aapt resource value: 0x7F0E020B
+			public static int description = 2131624459;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int details_value = 2131624480;
+			// aapt resource value: 0x7F0E021B
+			public static int details = 2131624475;
 			
-			// aapt resource value: 0x7F0E0223
-			public static int distance_bar = 2131624483;
+			// aapt resource value: 0x7F0E0221
+			public static int details_value = 2131624481;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int distance_value = 2131624487;
+			// aapt resource value: 0x7F0E0224
+			public static int distance_bar = 2131624484;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int eighteen_hole = 2131624516;
+			// aapt resource value: 0x7F0E0228
+			public static int distance_value = 2131624488;
 			
-			// aapt resource value: 0x7F0E0264
-			public static int error_action = 2131624548;
+			// aapt resource value: 0x7F0E0245
+			public static int eighteen_hole = 2131624517;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int expand_comment = 2131624561;
+			// aapt resource value: 0x7F0E0265
+			public static int error_action = 2131624549;
 			
 			// aapt resource value: 0x7F0E0272
-			public static int expanded_border_cardView = 2131624562;
+			public static int expand_comment = 2131624562;
 			
 			// aapt resource value: 0x7F0E0273
-			public static int expanded_buy_button = 2131624563;
+			public static int expanded_border_cardView = 2131624563;
 			
 			// aapt resource value: 0x7F0E0274
-			public static int expanded_cart_imageview = 2131624564;
+			public static int expanded_buy_button = 2131624564;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int expanded_deals_only_imageview = 2131624565;
+			public static int expanded_cart_imageview = 2131624565;
 			
 			// aapt resource value: 0x7F0E0276
-			public static int expanded_deals_only_linearLayout = 2131624566;
+			public static int expanded_deals_only_imageview = 2131624566;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int expanded_deals_only_textview = 2131624567;
+			public static int expanded_deals_only_linearLayout = 2131624567;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int expanded_elrelix_deal_tag_imageView = 2131624568;
+			public static int expanded_deals_only_textview = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int expanded_error_button = 2131624569;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624569;
 			
 			// aapt resource value: 0x7F0E027A
-			public static int expanded_error_textView = 2131624570;
+			public static int expanded_error_button = 2131624570;
 			
 			// aapt resource value: 0x7F0E027B
-			public static int expanded_hole_18_imageview = 2131624571;
+			public static int expanded_error_textView = 2131624571;
 			
 			// aapt resource value: 0x7F0E027C
-			public static int expanded_hole_9_imageview = 2131624572;
+			public static int expanded_hole_18_imageview = 2131624572;
 			
 			// aapt resource value: 0x7F0E027D
-			public static int expanded_multirate_textview = 2131624573;
+			public static int expanded_hole_9_imageview = 2131624573;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int expanded_players_count_textview = 2131624574;
+			public static int expanded_multirate_textview = 2131624574;
 			
 			// aapt resource value: 0x7F0E027F
-			public static int expanded_price_textview = 2131624575;
+			public static int expanded_players_count_textview = 2131624575;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int expanded_time_textview = 2131624576;
+			public static int expanded_price_textview = 2131624576;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int fab_filters = 2131624582;
+			// aapt resource value: 0x7F0E0281
+			public static int expanded_time_textview = 2131624577;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int fab_map = 2131624586;
+			// aapt resource value: 0x7F0E0287
+			public static int fab_filters = 2131624583;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int facility_search_close_imageview = 2131624600;
+			// aapt resource value: 0x7F0E028B
+			public static int fab_map = 2131624587;
 			
 			// aapt resource value: 0x7F0E0299
-			public static int facility_search_title_textview = 2131624601;
+			public static int facility_search_close_imageview = 2131624601;
 			
-			// aapt resource value: 0x7F0E02A1
-			public static int featured_badge = 2131624609;
+			// aapt resource value: 0x7F0E029A
+			public static int facility_search_title_textview = 2131624602;
 			
-			// aapt resource value: 0x7F0E02AB
-			public static int filter_container = 2131624619;
+			// aapt resource value: 0x7F0E02A2
+			public static int featured_badge = 2131624610;
 			
 			// aapt resource value: 0x7F0E02AC
-			public static int filter_price = 2131624620;
+			public static int filter_container = 2131624620;
 			
 			// aapt resource value: 0x7F0E02AD
-			public static int filter_time = 2131624621;
+			public static int filter_price = 2131624621;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int four_golfers = 2131624662;
+			// aapt resource value: 0x7F0E02AE
+			public static int filter_time = 2131624622;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int front_frame = 2131624695;
+			// aapt resource value: 0x7F0E02D7
+			public static int four_golfers = 2131624663;
 			
-			// aapt resource value: 0x7F0E0320
-			public static int go_back = 2131624736;
+			// aapt resource value: 0x7F0E02F8
+			public static int front_frame = 2131624696;
 			
 			// aapt resource value: 0x7F0E0321
-			public static int go_next = 2131624737;
+			public static int go_back = 2131624737;
 			
-			// aapt resource value: 0x7F0E0329
-			public static int golfer_count = 2131624745;
+			// aapt resource value: 0x7F0E0322
+			public static int go_next = 2131624738;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int golfer_value = 2131624755;
+			// aapt resource value: 0x7F0E032A
+			public static int golfer_count = 2131624746;
 			
-			// aapt resource value: 0x7F0E0372
-			public static int header = 2131624818;
+			// aapt resource value: 0x7F0E0334
+			public static int golfer_value = 2131624756;
 			
-			// aapt resource value: 0x7F0E0376
-			public static int header_course_name = 2131624822;
+			// aapt resource value: 0x7F0E0373
+			public static int header = 2131624819;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int highestRated = 2131624825;
+			// aapt resource value: 0x7F0E0377
+			public static int header_course_name = 2131624823;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int holes = 2131624853;
+			// aapt resource value: 0x7F0E037A
+			public static int highestRated = 2131624826;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int holes_count = 2131624857;
+			// aapt resource value: 0x7F0E0396
+			public static int holes = 2131624854;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int hot_label = 2131624865;
+			// aapt resource value: 0x7F0E039A
+			public static int holes_count = 2131624858;
 			
 			// aapt resource value: 0x7F0E03A2
-			public static int hotdeal_switch = 2131624866;
+			public static int hot_label = 2131624866;
 			
-			// aapt resource value: 0x7F0E03A4
-			public static int hour_bar = 2131624868;
+			// aapt resource value: 0x7F0E03A3
+			public static int hotdeal_switch = 2131624867;
 			
 			// aapt resource value: 0x7F0E03A5
-			public static int hour_value = 2131624869;
+			public static int hour_bar = 2131624869;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int imageView = 2131624879;
+			// aapt resource value: 0x7F0E03A6
+			public static int hour_value = 2131624870;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int img_gallery = 2131624896;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int indicator_container = 2131624914;
+			// aapt resource value: 0x7F0E03C1
+			public static int img_gallery = 2131624897;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int information = 2131624920;
+			// aapt resource value: 0x7F0E03D3
+			public static int indicator_container = 2131624915;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int location = 2131625048;
+			// aapt resource value: 0x7F0E03D9
+			public static int information = 2131624921;
 			
-			// aapt resource value: 0x7F0E0463
-			public static int lowestRated = 2131625059;
+			// aapt resource value: 0x7F0E045A
+			public static int location = 2131625050;
 			
-			// aapt resource value: 0x7F0E0477
-			public static int map = 2131625079;
+			// aapt resource value: 0x7F0E0465
+			public static int lowestRated = 2131625061;
 			
 			// aapt resource value: 0x7F0E0479
-			public static int map_container_address = 2131625081;
-			
-			// aapt resource value: 0x7F0E047A
-			public static int map_view = 2131625082;
+			public static int map = 2131625081;
 			
 			// aapt resource value: 0x7F0E047B
-			public static int media_switch = 2131625083;
+			public static int map_container_address = 2131625083;
 			
-			// aapt resource value: 0x7F0E0491
-			public static int message = 2131625105;
+			// aapt resource value: 0x7F0E047C
+			public static int map_view = 2131625084;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int money_value = 2131625132;
+			// aapt resource value: 0x7F0E047D
+			public static int media_switch = 2131625085;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int name = 2131625138;
+			// aapt resource value: 0x7F0E0493
+			public static int message = 2131625107;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int nine_hole = 2131625165;
+			// aapt resource value: 0x7F0E04AE
+			public static int money_value = 2131625134;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int off_course_rb = 2131625171;
+			// aapt resource value: 0x7F0E04B4
+			public static int name = 2131625140;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int one_golfer = 2131625175;
+			// aapt resource value: 0x7F0E04CF
+			public static int nine_hole = 2131625167;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int par = 2131625205;
+			// aapt resource value: 0x7F0E04D5
+			public static int off_course_rb = 2131625173;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int pc_applicable_for_textView = 2131625250;
+			// aapt resource value: 0x7F0E04D9
+			public static int one_golfer = 2131625177;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int pc_blackout_dates_textView = 2131625251;
+			// aapt resource value: 0x7F0E04F7
+			public static int par = 2131625207;
 			
 			// aapt resource value: 0x7F0E0524
-			public static int pc_description_textview = 2131625252;
+			public static int pc_applicable_for_textView = 2131625252;
 			
 			// aapt resource value: 0x7F0E0525
-			public static int pc_gp_savings_textView = 2131625253;
+			public static int pc_blackout_dates_textView = 2131625253;
 			
 			// aapt resource value: 0x7F0E0526
-			public static int pc_icon_imageView = 2131625254;
+			public static int pc_description_textview = 2131625254;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int pc_linearlayout = 2131625255;
+			public static int pc_gp_savings_textView = 2131625255;
 			
 			// aapt resource value: 0x7F0E0528
-			public static int pc_stackable_message_textView = 2131625256;
+			public static int pc_icon_imageView = 2131625256;
 			
 			// aapt resource value: 0x7F0E0529
-			public static int pc_title_textview = 2131625257;
+			public static int pc_linearlayout = 2131625257;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int pc_valid_dates_header_textView = 2131625258;
+			public static int pc_stackable_message_textView = 2131625258;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int pc_valid_dates_textView = 2131625259;
+			public static int pc_title_textview = 2131625259;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int pc_valid_times_header_textView = 2131625260;
+			public static int pc_valid_dates_header_textView = 2131625260;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int pc_valid_times_textView = 2131625261;
+			public static int pc_valid_dates_textView = 2131625261;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int perks_image = 2131625268;
+			// aapt resource value: 0x7F0E052E
+			public static int pc_valid_times_header_textView = 2131625262;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int place_play_rb = 2131625284;
+			// aapt resource value: 0x7F0E052F
+			public static int pc_valid_times_textView = 2131625263;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int place_selector = 2131625285;
+			// aapt resource value: 0x7F0E0536
+			public static int perks_image = 2131625270;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int price = 2131625331;
+			// aapt resource value: 0x7F0E0546
+			public static int place_play_rb = 2131625286;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int price_bar = 2131625334;
+			// aapt resource value: 0x7F0E0547
+			public static int place_selector = 2131625287;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int price_range = 2131625335;
+			// aapt resource value: 0x7F0E0575
+			public static int price = 2131625333;
+			
+			// aapt resource value: 0x7F0E0578
+			public static int price_bar = 2131625336;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int price_text = 2131625337;
+			public static int price_range = 2131625337;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int privateCourse_switch = 2131625357;
+			// aapt resource value: 0x7F0E057B
+			public static int price_text = 2131625339;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int private_badge = 2131625358;
+			// aapt resource value: 0x7F0E058F
+			public static int privateCourse_switch = 2131625359;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int progress_bar_review = 2131625365;
+			// aapt resource value: 0x7F0E0590
+			public static int private_badge = 2131625360;
 			
-			// aapt resource value: 0x7F0E05A7
-			public static int promoted_campaign_promos_relativelayout = 2131625383;
-			
-			// aapt resource value: 0x7F0E05A8
-			public static int promoted_campaign_view = 2131625384;
+			// aapt resource value: 0x7F0E0597
+			public static int progress_bar_review = 2131625367;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int promoted_campaign_view_background = 2131625385;
+			public static int promoted_campaign_promos_relativelayout = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int promoted_campaign_view_close_imageview = 2131625386;
+			public static int promoted_campaign_view = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int promoted_campaign_view_recyclerview = 2131625387;
+			public static int promoted_campaign_view_background = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int promoted_campaign_view_title_textview = 2131625388;
+			public static int promoted_campaign_view_close_imageview = 2131625388;
 			
-			// aapt resource value: 0x7F0E05CA
-			public static int rate_name_value = 2131625418;
+			// aapt resource value: 0x7F0E05AD
+			public static int promoted_campaign_view_recyclerview = 2131625389;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int rating = 2131625421;
+			// aapt resource value: 0x7F0E05AE
+			public static int promoted_campaign_view_title_textview = 2131625390;
+			
+			// aapt resource value: 0x7F0E05CC
+			public static int rate_name_value = 2131625420;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int ratingBar = 2131625423;
+			public static int rating = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D1
-			public static int rating_bar = 2131625425;
+			public static int ratingBar = 2131625425;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int recomended = 2131625440;
+			// aapt resource value: 0x7F0E05D3
+			public static int rating_bar = 2131625427;
 			
 			// aapt resource value: 0x7F0E05E2
-			public static int recyclerView = 2131625442;
+			public static int recomended = 2131625442;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int recyclerview = 2131625449;
+			// aapt resource value: 0x7F0E05E4
+			public static int recyclerView = 2131625444;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int refresh_map_btn = 2131625455;
+			// aapt resource value: 0x7F0E05EB
+			public static int recyclerview = 2131625451;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int reviewSubmittedView = 2131625477;
+			// aapt resource value: 0x7F0E05F1
+			public static int refresh_map_btn = 2131625457;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int review_rb = 2131625487;
+			// aapt resource value: 0x7F0E0607
+			public static int reviewSubmittedView = 2131625479;
 			
 			// aapt resource value: 0x7F0E0611
-			public static int reviewsWebView = 2131625489;
+			public static int review_rb = 2131625489;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int reviews_number = 2131625490;
+			// aapt resource value: 0x7F0E0613
+			public static int reviewsWebView = 2131625491;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int save = 2131625523;
+			// aapt resource value: 0x7F0E0614
+			public static int reviews_number = 2131625492;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int saveView = 2131625526;
+			// aapt resource value: 0x7F0E0635
+			public static int save = 2131625525;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int selectable = 2131625570;
+			// aapt resource value: 0x7F0E0638
+			public static int saveView = 2131625528;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int slope = 2131625591;
+			// aapt resource value: 0x7F0E0664
+			public static int selectable = 2131625572;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int smartPlay_badge = 2131625594;
+			// aapt resource value: 0x7F0E0679
+			public static int slope = 2131625593;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int sort_btn = 2131625598;
-			
-			// aapt resource value: 0x7F0E067F
-			public static int sort_by = 2131625599;
+			// aapt resource value: 0x7F0E067C
+			public static int smartPlay_badge = 2131625596;
 			
 			// aapt resource value: 0x7F0E0680
-			public static int sort_distance = 2131625600;
+			public static int sort_btn = 2131625600;
 			
 			// aapt resource value: 0x7F0E0681
-			public static int sort_name = 2131625601;
+			public static int sort_by = 2131625601;
 			
 			// aapt resource value: 0x7F0E0682
-			public static int sort_price = 2131625602;
+			public static int sort_distance = 2131625602;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int sort_rating = 2131625603;
+			public static int sort_name = 2131625603;
 			
 			// aapt resource value: 0x7F0E0684
-			public static int sort_relevance = 2131625604;
+			public static int sort_price = 2131625604;
 			
 			// aapt resource value: 0x7F0E0685
-			public static int sort_time = 2131625605;
+			public static int sort_rating = 2131625605;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int space_after_feature = 2131625608;
+			// aapt resource value: 0x7F0E0686
+			public static int sort_relevance = 2131625606;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int space_after_perks = 2131625609;
+			// aapt resource value: 0x7F0E0687
+			public static int sort_time = 2131625607;
 			
 			// aapt resource value: 0x7F0E068A
-			public static int space_after_private = 2131625610;
+			public static int space_after_feature = 2131625610;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int sponsorImage = 2131625615;
+			// aapt resource value: 0x7F0E068B
+			public static int space_after_perks = 2131625611;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int staff_friend_rb = 2131625616;
+			// aapt resource value: 0x7F0E068C
+			public static int space_after_private = 2131625612;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int stats_container = 2131625633;
+			// aapt resource value: 0x7F0E0691
+			public static int sponsorImage = 2131625617;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int swiperefresh = 2131625665;
+			// aapt resource value: 0x7F0E0692
+			public static int staff_friend_rb = 2131625618;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int tag_holes_value = 2131625676;
+			// aapt resource value: 0x7F0E06A3
+			public static int stats_container = 2131625635;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int tag_more_action = 2131625677;
+			// aapt resource value: 0x7F0E06C3
+			public static int swiperefresh = 2131625667;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int tag_par_value = 2131625678;
+			public static int tag_holes_value = 2131625678;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int tag_yard_value = 2131625679;
+			public static int tag_more_action = 2131625679;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int three_golfers = 2131625716;
+			// aapt resource value: 0x7F0E06D0
+			public static int tag_par_value = 2131625680;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int time = 2131625720;
+			// aapt resource value: 0x7F0E06D1
+			public static int tag_yard_value = 2131625681;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int time_range = 2131625725;
+			// aapt resource value: 0x7F0E06F6
+			public static int three_golfers = 2131625718;
+			
+			// aapt resource value: 0x7F0E06FA
+			public static int time = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int title = 2131625727;
+			public static int time_range = 2131625727;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int title_bar = 2131625733;
+			// aapt resource value: 0x7F0E0701
+			public static int title = 2131625729;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int toolbar = 2131625749;
+			// aapt resource value: 0x7F0E0707
+			public static int title_bar = 2131625735;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int topAnnoucement = 2131625753;
+			// aapt resource value: 0x7F0E0717
+			public static int toolbar = 2131625751;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int topAnnoucementWebview = 2131625754;
+			// aapt resource value: 0x7F0E071B
+			public static int topAnnoucement = 2131625755;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int top_pick_badge = 2131625757;
+			// aapt resource value: 0x7F0E071C
+			public static int topAnnoucementWebview = 2131625756;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int top_view = 2131625758;
+			// aapt resource value: 0x7F0E071F
+			public static int top_pick_badge = 2131625759;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int total_number = 2131625765;
-			
-			// aapt resource value: 0x7F0E0726
-			public static int total_rb = 2131625766;
+			// aapt resource value: 0x7F0E0720
+			public static int top_view = 2131625760;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int total_review = 2131625767;
+			public static int total_number = 2131625767;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int two_golfers = 2131625832;
+			// aapt resource value: 0x7F0E0728
+			public static int total_rb = 2131625768;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int value_rb = 2131625878;
+			// aapt resource value: 0x7F0E0729
+			public static int total_review = 2131625769;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int verified = 2131625881;
+			// aapt resource value: 0x7F0E076A
+			public static int two_golfers = 2131625834;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int viewAllBtn = 2131625887;
+			// aapt resource value: 0x7F0E0798
+			public static int value_rb = 2131625880;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int view_pager = 2131625894;
+			// aapt resource value: 0x7F0E079B
+			public static int verified = 2131625883;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int webView = 2131625912;
+			// aapt resource value: 0x7F0E07A1
+			public static int viewAllBtn = 2131625889;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int write_reviews_button = 2131625924;
+			// aapt resource value: 0x7F0E07A8
+			public static int view_pager = 2131625896;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int yardage = 2131625927;
+			// aapt resource value: 0x7F0E07BA
+			public static int webView = 2131625914;
+			
+			// aapt resource value: 0x7F0E07C6
+			public static int write_reviews_button = 2131625926;
+			
+			// aapt resource value: 0x7F0E07C9
+			public static int yardage = 2131625929;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -795,173 +795,173 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F040119
 			public static int fragment_search_result = 2130968857;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_announcement = 2130969001;
-			
-			// aapt resource value: 0x7F0401AA
-			public static int layout_avaliable_promoted_campaign = 2130969002;
-			
-			// aapt resource value: 0x7F0401AB
-			public static int layout_blocker_view = 2130969003;
-			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_course_details_description = 2130969007;
+			public static int layout_announcement = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_course_details_details = 2130969008;
+			public static int layout_avaliable_promoted_campaign = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_course_details_gallery = 2130969009;
-			
-			// aapt resource value: 0x7F0401B2
-			public static int layout_course_details_information = 2130969010;
-			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_course_details_map = 2130969011;
-			
-			// aapt resource value: 0x7F0401B4
-			public static int layout_course_details_review = 2130969012;
+			public static int layout_blocker_view = 2130969009;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_course_details_review_summary = 2130969013;
+			public static int layout_course_details_description = 2130969013;
+			
+			// aapt resource value: 0x7F0401B6
+			public static int layout_course_details_details = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_error_location = 2130969015;
+			public static int layout_course_details_gallery = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_error_no_api_error = 2130969016;
+			public static int layout_course_details_information = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_error_no_facility_results = 2130969017;
+			public static int layout_course_details_map = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_error_no_signal = 2130969018;
+			public static int layout_course_details_review = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_error_noresult = 2130969019;
-			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_error_teetime_hidden_search_item = 2130969020;
+			public static int layout_course_details_review_summary = 2130969019;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_error_teetime_search_nearby_item = 2130969021;
+			public static int layout_error_location = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_error_teetime_search_next_available_item = 2130969022;
+			public static int layout_error_no_api_error = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_error_teetime_search_title = 2130969023;
+			public static int layout_error_no_facility_results = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_expanded_error = 2130969024;
+			public static int layout_error_no_signal = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_expanded_loading = 2130969025;
+			public static int layout_error_noresult = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_expanded_summary_item_result = 2130969026;
+			public static int layout_error_teetime_hidden_search_item = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_expanded_summary_item_results_no_image = 2130969027;
+			public static int layout_error_teetime_search_nearby_item = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_expanded_teetime_result_item = 2130969028;
+			public static int layout_error_teetime_search_next_available_item = 2130969028;
+			
+			// aapt resource value: 0x7F0401C5
+			public static int layout_error_teetime_search_title = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_filter_all = 2130969030;
+			public static int layout_expanded_error = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_filter_bottom_sheet = 2130969031;
+			public static int layout_expanded_loading = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_filter_distance = 2130969032;
+			public static int layout_expanded_summary_item_result = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_filter_expanded_deal_time = 2130969033;
+			public static int layout_expanded_summary_item_results_no_image = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_filter_golfers = 2130969034;
-			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_filter_holes = 2130969035;
+			public static int layout_expanded_teetime_result_item = 2130969034;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_filter_hotdeal = 2130969036;
+			public static int layout_filter_all = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_filter_media = 2130969037;
+			public static int layout_filter_bottom_sheet = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_filter_price = 2130969038;
+			public static int layout_filter_distance = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_filter_private_courses = 2130969039;
+			public static int layout_filter_expanded_deal_time = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_filter_sortby = 2130969040;
+			public static int layout_filter_golfers = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_filter_sponsors = 2130969041;
+			public static int layout_filter_holes = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_filter_time = 2130969042;
+			public static int layout_filter_hotdeal = 2130969042;
 			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_hot_deal_next_tile = 2130969067;
+			// aapt resource value: 0x7F0401D3
+			public static int layout_filter_media = 2130969043;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_hot_deal_tiles = 2130969068;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_filter_price = 2130969044;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_hot_deal_tiles_advance = 2130969069;
+			// aapt resource value: 0x7F0401D5
+			public static int layout_filter_private_courses = 2130969045;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_item_hot_deal_soldout_tile = 2130969071;
+			// aapt resource value: 0x7F0401D6
+			public static int layout_filter_sortby = 2130969046;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_item_hot_deal_tile = 2130969072;
+			// aapt resource value: 0x7F0401D7
+			public static int layout_filter_sponsors = 2130969047;
+			
+			// aapt resource value: 0x7F0401D8
+			public static int layout_filter_time = 2130969048;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969073;
+			public static int layout_hot_deal_next_tile = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_item_hotdeal_teetime_details = 2130969074;
+			public static int layout_hot_deal_tiles = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_item_rate_teetime_details = 2130969075;
+			public static int layout_hot_deal_tiles_advance = 2130969075;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_item_teetime_details = 2130969076;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_item_hot_deal_soldout_tile = 2130969077;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_multi_rate_teetime = 2130969088;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_item_hot_deal_tile = 2130969078;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_next_days_deals = 2130969089;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969079;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_price_map_marker = 2130969104;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_item_hotdeal_teetime_details = 2130969080;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_private_course_webview = 2130969109;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_item_rate_teetime_details = 2130969081;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_promoted_campaign = 2130969119;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_item_teetime_details = 2130969082;
 			
-			// aapt resource value: 0x7F040233
-			public static int layout_summary_item_no_image_result_tile = 2130969139;
+			// aapt resource value: 0x7F040206
+			public static int layout_multi_rate_teetime = 2130969094;
 			
-			// aapt resource value: 0x7F040234
-			public static int layout_summary_item_result_tile = 2130969140;
+			// aapt resource value: 0x7F040207
+			public static int layout_next_days_deals = 2130969095;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_summary_result_tile_top_pick = 2130969141;
+			// aapt resource value: 0x7F040216
+			public static int layout_price_map_marker = 2130969110;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969142;
+			// aapt resource value: 0x7F04021B
+			public static int layout_private_course_webview = 2130969115;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_promoted_campaign = 2130969125;
+			
+			// aapt resource value: 0x7F040239
+			public static int layout_summary_item_no_image_result_tile = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_write_review = 2130969146;
+			public static int layout_summary_item_result_tile = 2130969146;
+			
+			// aapt resource value: 0x7F04023B
+			public static int layout_summary_result_tile_top_pick = 2130969147;
+			
+			// aapt resource value: 0x7F04023C
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969148;
+			
+			// aapt resource value: 0x7F040240
+			public static int layout_write_review = 2130969152;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -171,494 +171,494 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00B9
 			public static int action_view_welteren_policy = 2131624121;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1Field = 2131624135;
-			
 			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1FieldLayout = 2131624136;
+			public static int addressLine1Field = 2131624136;
 			
-			// aapt resource value: 0x7F0E00CB
-			public static int addressText = 2131624139;
+			// aapt resource value: 0x7F0E00C9
+			public static int addressLine1FieldLayout = 2131624137;
 			
-			// aapt resource value: 0x7F0E00DF
-			public static int appBayLayout = 2131624159;
+			// aapt resource value: 0x7F0E00CC
+			public static int addressText = 2131624140;
 			
 			// aapt resource value: 0x7F0E00E0
-			public static int app_bar = 2131624160;
+			public static int appBayLayout = 2131624160;
 			
-			// aapt resource value: 0x7F0E00F0
-			public static int arrowTag = 2131624176;
+			// aapt resource value: 0x7F0E00E1
+			public static int app_bar = 2131624161;
 			
-			// aapt resource value: 0x7F0E00F7
-			public static int averageScoreField = 2131624183;
+			// aapt resource value: 0x7F0E00F1
+			public static int arrowTag = 2131624177;
 			
 			// aapt resource value: 0x7F0E00F8
-			public static int averageScoreFieldLayout = 2131624184;
+			public static int averageScoreField = 2131624184;
 			
 			// aapt resource value: 0x7F0E00F9
-			public static int averageScoreLabel = 2131624185;
+			public static int averageScoreFieldLayout = 2131624185;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int badgeView = 2131624195;
+			// aapt resource value: 0x7F0E00FA
+			public static int averageScoreLabel = 2131624186;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int bestRoundScoredContainerView = 2131624198;
+			// aapt resource value: 0x7F0E0104
+			public static int badgeView = 2131624196;
 			
 			// aapt resource value: 0x7F0E0107
-			public static int bestRoundScoredLabel = 2131624199;
+			public static int bestRoundScoredContainerView = 2131624199;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btnAccept = 2131624221;
+			// aapt resource value: 0x7F0E0108
+			public static int bestRoundScoredLabel = 2131624200;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btnCancel = 2131624223;
+			// aapt resource value: 0x7F0E011E
+			public static int btnAccept = 2131624222;
 			
-			// aapt resource value: 0x7F0E0126
-			public static int btn_close = 2131624230;
+			// aapt resource value: 0x7F0E0120
+			public static int btnCancel = 2131624224;
 			
 			// aapt resource value: 0x7F0E0127
-			public static int btn_editPhoto = 2131624231;
+			public static int btn_close = 2131624231;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_view_reservation = 2131624241;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_editPhoto = 2131624232;
 			
-			// aapt resource value: 0x7F0E013D
-			public static int cancel = 2131624253;
+			// aapt resource value: 0x7F0E0132
+			public static int btn_view_reservation = 2131624242;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int cancelButton = 2131624255;
+			// aapt resource value: 0x7F0E013E
+			public static int cancel = 2131624254;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int cityField = 2131624305;
+			// aapt resource value: 0x7F0E0140
+			public static int cancelButton = 2131624256;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int cityFieldLayout = 2131624306;
+			public static int cityField = 2131624306;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int collapsingToolbar = 2131624318;
+			// aapt resource value: 0x7F0E0173
+			public static int cityFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int container = 2131624349;
+			// aapt resource value: 0x7F0E017F
+			public static int collapsingToolbar = 2131624319;
 			
-			// aapt resource value: 0x7F0E01A2
-			public static int container_error = 2131624354;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
 			// aapt resource value: 0x7F0E01A3
-			public static int container_loading = 2131624355;
+			public static int container_error = 2131624355;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int contentContainer = 2131624358;
+			// aapt resource value: 0x7F0E01A4
+			public static int container_loading = 2131624356;
 			
 			// aapt resource value: 0x7F0E01A7
-			public static int contentView = 2131624359;
+			public static int contentContainer = 2131624359;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int countryField = 2131624381;
+			// aapt resource value: 0x7F0E01A8
+			public static int contentView = 2131624360;
 			
 			// aapt resource value: 0x7F0E01BE
-			public static int countryFieldLayout = 2131624382;
+			public static int countryField = 2131624382;
 			
 			// aapt resource value: 0x7F0E01BF
-			public static int countrySpinner = 2131624383;
+			public static int countryFieldLayout = 2131624383;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int dateOfBirthField = 2131624432;
+			// aapt resource value: 0x7F0E01C0
+			public static int countrySpinner = 2131624384;
 			
 			// aapt resource value: 0x7F0E01F1
-			public static int dateOfBirthFieldLayout = 2131624433;
+			public static int dateOfBirthField = 2131624433;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int declineBtn = 2131624444;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateOfBirthFieldLayout = 2131624434;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int description_1 = 2131624460;
+			// aapt resource value: 0x7F0E01FD
+			public static int declineBtn = 2131624445;
 			
 			// aapt resource value: 0x7F0E020D
-			public static int description_2 = 2131624461;
+			public static int description_1 = 2131624461;
 			
-			// aapt resource value: 0x7F0E0212
-			public static int detailButton = 2131624466;
+			// aapt resource value: 0x7F0E020E
+			public static int description_2 = 2131624462;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int editUserPhotoButton = 2131624509;
+			// aapt resource value: 0x7F0E0213
+			public static int detailButton = 2131624467;
 			
 			// aapt resource value: 0x7F0E023E
-			public static int editUserPhotoProgressbar = 2131624510;
+			public static int editUserPhotoButton = 2131624510;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int editing_fragment_handicap_container = 2131624513;
+			// aapt resource value: 0x7F0E023F
+			public static int editUserPhotoProgressbar = 2131624511;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int emailAddressField = 2131624518;
+			// aapt resource value: 0x7F0E0242
+			public static int editing_fragment_handicap_container = 2131624514;
 			
 			// aapt resource value: 0x7F0E0247
-			public static int emailAddressFieldLayout = 2131624519;
+			public static int emailAddressField = 2131624519;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int errorTitle = 2131624547;
+			// aapt resource value: 0x7F0E0248
+			public static int emailAddressFieldLayout = 2131624520;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int error_message = 2131624549;
+			// aapt resource value: 0x7F0E0264
+			public static int errorTitle = 2131624548;
 			
 			// aapt resource value: 0x7F0E0266
-			public static int error_messages = 2131624550;
+			public static int error_message = 2131624550;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int facilityImage = 2131624589;
+			// aapt resource value: 0x7F0E0267
+			public static int error_messages = 2131624551;
 			
-			// aapt resource value: 0x7F0E0295
-			public static int facilityName = 2131624597;
+			// aapt resource value: 0x7F0E028E
+			public static int facilityImage = 2131624590;
 			
-			// aapt resource value: 0x7F0E02C3
-			public static int firstNameField = 2131624643;
+			// aapt resource value: 0x7F0E0296
+			public static int facilityName = 2131624598;
 			
 			// aapt resource value: 0x7F0E02C4
-			public static int firstNameFieldLayout = 2131624644;
+			public static int firstNameField = 2131624644;
 			
-			// aapt resource value: 0x7F0E02CA
-			public static int footerContainerView = 2131624650;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameFieldLayout = 2131624645;
 			
 			// aapt resource value: 0x7F0E02CB
-			public static int footerLabel = 2131624651;
+			public static int footerContainerView = 2131624651;
 			
-			// aapt resource value: 0x7F0E02F1
-			public static int friendCountLabel = 2131624689;
+			// aapt resource value: 0x7F0E02CC
+			public static int footerLabel = 2131624652;
 			
-			// aapt resource value: 0x7F0E0300
-			public static int genderField = 2131624704;
+			// aapt resource value: 0x7F0E02F2
+			public static int friendCountLabel = 2131624690;
 			
 			// aapt resource value: 0x7F0E0301
-			public static int genderFieldLayout = 2131624705;
+			public static int genderField = 2131624705;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int genderSpinner = 2131624708;
+			// aapt resource value: 0x7F0E0302
+			public static int genderFieldLayout = 2131624706;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int golfFrequencyContainerView = 2131624738;
+			// aapt resource value: 0x7F0E0305
+			public static int genderSpinner = 2131624709;
 			
 			// aapt resource value: 0x7F0E0323
-			public static int golfFrequencyField = 2131624739;
+			public static int golfFrequencyContainerView = 2131624739;
 			
 			// aapt resource value: 0x7F0E0324
-			public static int golfFrequencyFieldLayout = 2131624740;
+			public static int golfFrequencyField = 2131624740;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int golfFrequencyLabel = 2131624741;
+			public static int golfFrequencyFieldLayout = 2131624741;
 			
 			// aapt resource value: 0x7F0E0326
-			public static int golfFrequencySpinner = 2131624742;
+			public static int golfFrequencyLabel = 2131624742;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int guest_description = 2131624777;
+			// aapt resource value: 0x7F0E0327
+			public static int golfFrequencySpinner = 2131624743;
 			
-			// aapt resource value: 0x7F0E034E
-			public static int guest_link = 2131624782;
+			// aapt resource value: 0x7F0E034A
+			public static int guest_description = 2131624778;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int guest_view = 2131624784;
+			// aapt resource value: 0x7F0E034F
+			public static int guest_link = 2131624783;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int handicapContainerView = 2131624786;
+			// aapt resource value: 0x7F0E0351
+			public static int guest_view = 2131624785;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int handicapField = 2131624790;
+			// aapt resource value: 0x7F0E0353
+			public static int handicapContainerView = 2131624787;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int handicapFieldLayout = 2131624791;
+			public static int handicapField = 2131624791;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int handicap_message = 2131624810;
+			// aapt resource value: 0x7F0E0358
+			public static int handicapFieldLayout = 2131624792;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int handicap_title = 2131624811;
+			public static int handicap_message = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicap_value = 2131624812;
+			public static int handicap_title = 2131624812;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int headerTitle = 2131624821;
+			// aapt resource value: 0x7F0E036D
+			public static int handicap_value = 2131624813;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int image = 2131624874;
+			// aapt resource value: 0x7F0E0376
+			public static int headerTitle = 2131624822;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int imageView = 2131624879;
+			// aapt resource value: 0x7F0E03AB
+			public static int image = 2131624875;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int image_guest = 2131624890;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int imgProfile = 2131624893;
+			// aapt resource value: 0x7F0E03BB
+			public static int image_guest = 2131624891;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imgStatus = 2131624895;
+			// aapt resource value: 0x7F0E03BE
+			public static int imgProfile = 2131624894;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int invitationLabel = 2131624934;
+			// aapt resource value: 0x7F0E03C0
+			public static int imgStatus = 2131624896;
 			
 			// aapt resource value: 0x7F0E03E7
-			public static int inviteAddress = 2131624935;
+			public static int invitationLabel = 2131624935;
 			
 			// aapt resource value: 0x7F0E03E8
-			public static int inviteDescriptionTextView = 2131624936;
+			public static int inviteAddress = 2131624936;
 			
 			// aapt resource value: 0x7F0E03E9
-			public static int inviteGolfers = 2131624937;
+			public static int inviteDescriptionTextView = 2131624937;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int inviteLayout = 2131624940;
+			// aapt resource value: 0x7F0E03EA
+			public static int inviteGolfers = 2131624938;
 			
 			// aapt resource value: 0x7F0E03ED
-			public static int inviteTextView = 2131624941;
+			public static int inviteLayout = 2131624941;
 			
 			// aapt resource value: 0x7F0E03EE
-			public static int inviteTime = 2131624942;
+			public static int inviteTextView = 2131624942;
 			
-			// aapt resource value: 0x7F0E03F3
-			public static int inviterLayout = 2131624947;
+			// aapt resource value: 0x7F0E03EF
+			public static int inviteTime = 2131624943;
 			
-			// aapt resource value: 0x7F0E0414
-			public static int iv_userPhoto = 2131624980;
+			// aapt resource value: 0x7F0E03F5
+			public static int inviterLayout = 2131624949;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int lastNameField = 2131625016;
+			// aapt resource value: 0x7F0E0416
+			public static int iv_userPhoto = 2131624982;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int lastNameFieldLayout = 2131625017;
+			// aapt resource value: 0x7F0E043A
+			public static int lastNameField = 2131625018;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int link = 2131625032;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameFieldLayout = 2131625019;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int locationLabel = 2131625049;
+			// aapt resource value: 0x7F0E044A
+			public static int link = 2131625034;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int locationProfile = 2131625050;
+			// aapt resource value: 0x7F0E045B
+			public static int locationLabel = 2131625051;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int name = 2131625138;
-			
-			// aapt resource value: 0x7F0E04B3
-			public static int nameLabel = 2131625139;
+			// aapt resource value: 0x7F0E045C
+			public static int locationProfile = 2131625052;
 			
 			// aapt resource value: 0x7F0E04B4
-			public static int nameProfile = 2131625140;
+			public static int name = 2131625140;
 			
 			// aapt resource value: 0x7F0E04B5
-			public static int nameText = 2131625141;
+			public static int nameLabel = 2131625141;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int pb_editPhoto = 2131625249;
+			// aapt resource value: 0x7F0E04B6
+			public static int nameProfile = 2131625142;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int pendingTag = 2131625265;
+			// aapt resource value: 0x7F0E04B7
+			public static int nameText = 2131625143;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int phoneNumberField = 2131625271;
+			// aapt resource value: 0x7F0E0523
+			public static int pb_editPhoto = 2131625251;
 			
-			// aapt resource value: 0x7F0E0538
-			public static int phoneNumberFieldLayout = 2131625272;
+			// aapt resource value: 0x7F0E0533
+			public static int pendingTag = 2131625267;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int placeholderImageView = 2131625286;
+			// aapt resource value: 0x7F0E0539
+			public static int phoneNumberField = 2131625273;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int playStyleContainerView = 2131625287;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberFieldLayout = 2131625274;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int playStyleOptionTextView = 2131625288;
+			public static int placeholderImageView = 2131625288;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int playStyleOptionsView = 2131625289;
+			public static int playStyleContainerView = 2131625289;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int plus_handicap_radio = 2131625303;
+			// aapt resource value: 0x7F0E054A
+			public static int playStyleOptionTextView = 2131625290;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int plus_handicap_symbol = 2131625304;
+			// aapt resource value: 0x7F0E054B
+			public static int playStyleOptionsView = 2131625291;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int plus_handicap_title = 2131625305;
+			public static int plus_handicap_radio = 2131625305;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int png_defaultProfile = 2131625306;
+			public static int plus_handicap_symbol = 2131625306;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int postalCodeField = 2131625326;
+			// aapt resource value: 0x7F0E055B
+			public static int plus_handicap_title = 2131625307;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int postalCodeFieldLayout = 2131625327;
+			// aapt resource value: 0x7F0E055C
+			public static int png_defaultProfile = 2131625308;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int privacy_green_check = 2131625349;
+			// aapt resource value: 0x7F0E0570
+			public static int postalCodeField = 2131625328;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int privacy_loading = 2131625350;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeFieldLayout = 2131625329;
 			
 			// aapt resource value: 0x7F0E0587
-			public static int privacy_settings_description = 2131625351;
+			public static int privacy_green_check = 2131625351;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int privacy_settings_recyclerView = 2131625352;
+			public static int privacy_loading = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int privacy_settings_value = 2131625353;
+			public static int privacy_settings_description = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int privacy_settings_value_description = 2131625354;
+			public static int privacy_settings_recyclerView = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int privacy_settings_values_recycler_view = 2131625355;
+			public static int privacy_settings_value = 2131625355;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int privacy_toolbar = 2131625356;
+			public static int privacy_settings_value_description = 2131625356;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int profileActionButton = 2131625359;
+			// aapt resource value: 0x7F0E058D
+			public static int privacy_settings_values_recycler_view = 2131625357;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int ratingBar = 2131625423;
+			// aapt resource value: 0x7F0E058E
+			public static int privacy_toolbar = 2131625358;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int recyclerView = 2131625442;
+			// aapt resource value: 0x7F0E0591
+			public static int profileActionButton = 2131625361;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int recyclerview = 2131625449;
+			// aapt resource value: 0x7F0E05D1
+			public static int ratingBar = 2131625425;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int requestTag = 2131625465;
+			// aapt resource value: 0x7F0E05E4
+			public static int recyclerView = 2131625444;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int roundPlayCountLabel = 2131625511;
+			// aapt resource value: 0x7F0E05EB
+			public static int recyclerview = 2131625451;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int rv_settingsValues = 2131625522;
+			// aapt resource value: 0x7F0E05FB
+			public static int requestTag = 2131625467;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int save = 2131625523;
+			// aapt resource value: 0x7F0E0629
+			public static int roundPlayCountLabel = 2131625513;
+			
+			// aapt resource value: 0x7F0E0634
+			public static int rv_settingsValues = 2131625524;
 			
 			// aapt resource value: 0x7F0E0635
-			public static int saveButton = 2131625525;
+			public static int save = 2131625525;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int scrollView = 2131625542;
+			// aapt resource value: 0x7F0E0637
+			public static int saveButton = 2131625527;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int searchBar = 2131625543;
+			// aapt resource value: 0x7F0E0648
+			public static int scrollView = 2131625544;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int selectable = 2131625570;
+			// aapt resource value: 0x7F0E0649
+			public static int searchBar = 2131625545;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int skillLevelContainerView = 2131625585;
-			
-			// aapt resource value: 0x7F0E0672
-			public static int skillLevelField = 2131625586;
+			// aapt resource value: 0x7F0E0664
+			public static int selectable = 2131625572;
 			
 			// aapt resource value: 0x7F0E0673
-			public static int skillLevelFieldLayout = 2131625587;
+			public static int skillLevelContainerView = 2131625587;
 			
 			// aapt resource value: 0x7F0E0674
-			public static int skillLevelLabel = 2131625588;
+			public static int skillLevelField = 2131625588;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int skillLevelSpinner = 2131625589;
+			public static int skillLevelFieldLayout = 2131625589;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int stateField = 2131625625;
+			// aapt resource value: 0x7F0E0676
+			public static int skillLevelLabel = 2131625590;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int stateFieldLayout = 2131625626;
+			// aapt resource value: 0x7F0E0677
+			public static int skillLevelSpinner = 2131625591;
 			
 			// aapt resource value: 0x7F0E069B
-			public static int stateProvinceSpinner = 2131625627;
+			public static int stateField = 2131625627;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int status = 2131625634;
+			// aapt resource value: 0x7F0E069C
+			public static int stateFieldLayout = 2131625628;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int subtitle = 2131625645;
+			// aapt resource value: 0x7F0E069D
+			public static int stateProvinceSpinner = 2131625629;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int swipeRefresh = 2131625660;
+			// aapt resource value: 0x7F0E06A4
+			public static int status = 2131625636;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int swipeRefreshLayout = 2131625661;
+			// aapt resource value: 0x7F0E06AF
+			public static int subtitle = 2131625647;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int tabBarLy = 2131625671;
+			// aapt resource value: 0x7F0E06BE
+			public static int swipeRefresh = 2131625662;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int tabContainerLy = 2131625672;
+			// aapt resource value: 0x7F0E06BF
+			public static int swipeRefreshLayout = 2131625663;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int textCircleView = 2131625700;
+			// aapt resource value: 0x7F0E06C9
+			public static int tabBarLy = 2131625673;
+			
+			// aapt resource value: 0x7F0E06CA
+			public static int tabContainerLy = 2131625674;
 			
 			// aapt resource value: 0x7F0E06E6
-			public static int textView = 2131625702;
-			
-			// aapt resource value: 0x7F0E06E7
-			public static int textView2 = 2131625703;
+			public static int textCircleView = 2131625702;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int textView3 = 2131625704;
+			public static int textView = 2131625704;
 			
 			// aapt resource value: 0x7F0E06E9
-			public static int textView5 = 2131625705;
+			public static int textView2 = 2131625705;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int text_circle_view_guest = 2131625708;
+			// aapt resource value: 0x7F0E06EA
+			public static int textView3 = 2131625706;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int title = 2131625727;
+			// aapt resource value: 0x7F0E06EB
+			public static int textView5 = 2131625707;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int titleLabel = 2131625728;
+			// aapt resource value: 0x7F0E06EE
+			public static int text_circle_view_guest = 2131625710;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int toolbar = 2131625749;
+			// aapt resource value: 0x7F0E0701
+			public static int title = 2131625729;
+			
+			// aapt resource value: 0x7F0E0702
+			public static int titleLabel = 2131625730;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int toolbarTitle = 2131625751;
+			public static int toolbar = 2131625751;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int toolbar_layout = 2131625752;
+			// aapt resource value: 0x7F0E0719
+			public static int toolbarTitle = 2131625753;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int tv_averageScoreLabel = 2131625793;
+			// aapt resource value: 0x7F0E071A
+			public static int toolbar_layout = 2131625754;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int tv_friendCountLabel = 2131625801;
+			// aapt resource value: 0x7F0E0743
+			public static int tv_averageScoreLabel = 2131625795;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int tv_privacySettingDescription = 2131625820;
+			// aapt resource value: 0x7F0E074B
+			public static int tv_friendCountLabel = 2131625803;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int tv_roundPlayCountLabel = 2131625824;
+			// aapt resource value: 0x7F0E075E
+			public static int tv_privacySettingDescription = 2131625822;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int userHour = 2131625856;
+			// aapt resource value: 0x7F0E0762
+			public static int tv_roundPlayCountLabel = 2131625826;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int userImage = 2131625857;
+			// aapt resource value: 0x7F0E0782
+			public static int userHour = 2131625858;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int userPhotoImageView = 2131625862;
+			// aapt resource value: 0x7F0E0783
+			public static int userImage = 2131625859;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int usernameField = 2131625871;
-			
-			// aapt resource value: 0x7F0E0790
-			public static int usernameFieldLayout = 2131625872;
+			// aapt resource value: 0x7F0E0788
+			public static int userPhotoImageView = 2131625864;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int usernameLabel = 2131625873;
+			public static int usernameField = 2131625873;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int view = 2131625886;
+			// aapt resource value: 0x7F0E0792
+			public static int usernameFieldLayout = 2131625874;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int welteren_privacy_policy_description = 2131625917;
+			// aapt resource value: 0x7F0E0793
+			public static int usernameLabel = 2131625875;
+			
+			// aapt resource value: 0x7F0E07A0
+			public static int view = 2131625888;
+			
+			// aapt resource value: 0x7F0E07BF
+			public static int welteren_privacy_policy_description = 2131625919;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -697,95 +697,95 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F040118
 			public static int fragment_search_gn_friend_view = 2130968856;
 			
-			// aapt resource value: 0x7F040173
-			public static int item_play_style_option = 2130968947;
+			// aapt resource value: 0x7F040178
+			public static int item_play_style_option = 2130968952;
 			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_friend_invite_item = 2130969044;
+			// aapt resource value: 0x7F0401DA
+			public static int layout_friend_invite_item = 2130969050;
 			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_friend_list_item = 2130969045;
+			// aapt resource value: 0x7F0401DB
+			public static int layout_friend_list_item = 2130969051;
 			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_friend_profile_dialog = 2130969046;
+			// aapt resource value: 0x7F0401DC
+			public static int layout_friend_profile_dialog = 2130969052;
 			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_friend_status_item = 2130969047;
+			// aapt resource value: 0x7F0401DD
+			public static int layout_friend_status_item = 2130969053;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_image_selector_item = 2130969070;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_image_selector_item = 2130969076;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_notification_error_message = 2130969090;
+			// aapt resource value: 0x7F040208
+			public static int layout_notification_error_message = 2130969096;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_notification_header_item = 2130969091;
+			// aapt resource value: 0x7F040209
+			public static int layout_notification_header_item = 2130969097;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_notification_invite_play_dialog = 2130969092;
+			// aapt resource value: 0x7F04020A
+			public static int layout_notification_invite_play_dialog = 2130969098;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_notification_invite_play_item = 2130969093;
+			// aapt resource value: 0x7F04020B
+			public static int layout_notification_invite_play_item = 2130969099;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_notification_no_result = 2130969094;
-			
-			// aapt resource value: 0x7F04020D
-			public static int layout_pending_friend_request_item = 2130969101;
-			
-			// aapt resource value: 0x7F04020E
-			public static int layout_pending_friend_request_load_more = 2130969102;
-			
-			// aapt resource value: 0x7F040211
-			public static int layout_privacy_settings_main = 2130969105;
-			
-			// aapt resource value: 0x7F040212
-			public static int layout_privacy_settings_privacy_policy = 2130969106;
+			// aapt resource value: 0x7F04020C
+			public static int layout_notification_no_result = 2130969100;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_privacy_settings_value_description = 2130969107;
+			public static int layout_pending_friend_request_item = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_privacy_settings_values = 2130969108;
+			public static int layout_pending_friend_request_load_more = 2130969108;
+			
+			// aapt resource value: 0x7F040217
+			public static int layout_privacy_settings_main = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_profile_customer_editing_view = 2130969112;
+			public static int layout_privacy_settings_privacy_policy = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_profile_customer_view = 2130969113;
+			public static int layout_privacy_settings_value_description = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_profile_private_view = 2130969114;
-			
-			// aapt resource value: 0x7F04021B
-			public static int layout_profile_public_view = 2130969115;
-			
-			// aapt resource value: 0x7F04021C
-			public static int layout_profile_section_header_view = 2130969116;
-			
-			// aapt resource value: 0x7F04021D
-			public static int layout_profile_social_editing_view = 2130969117;
+			public static int layout_privacy_settings_values = 2130969114;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_profile_social_view = 2130969118;
+			public static int layout_profile_customer_editing_view = 2130969118;
+			
+			// aapt resource value: 0x7F04021F
+			public static int layout_profile_customer_view = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_profile_private_view = 2130969120;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_profile_public_view = 2130969121;
+			
+			// aapt resource value: 0x7F040222
+			public static int layout_profile_section_header_view = 2130969122;
+			
+			// aapt resource value: 0x7F040223
+			public static int layout_profile_social_editing_view = 2130969123;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_search_gn_invite = 2130969124;
+			public static int layout_profile_social_view = 2130969124;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_search_gn_load_more = 2130969125;
+			// aapt resource value: 0x7F04022A
+			public static int layout_search_gn_invite = 2130969130;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_search_gn_profile_summary = 2130969126;
+			// aapt resource value: 0x7F04022B
+			public static int layout_search_gn_load_more = 2130969131;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_search_gn_suggested_friends_panel = 2130969127;
+			// aapt resource value: 0x7F04022C
+			public static int layout_search_gn_profile_summary = 2130969132;
 			
-			// aapt resource value: 0x7F04022F
-			public static int layout_spinner_dropdown = 2130969135;
+			// aapt resource value: 0x7F04022D
+			public static int layout_search_gn_suggested_friends_panel = 2130969133;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_spinner_item = 2130969136;
+			// aapt resource value: 0x7F040235
+			public static int layout_spinner_dropdown = 2130969141;
+			
+			// aapt resource value: 0x7F040236
+			public static int layout_spinner_item = 2130969142;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int backgroundImageView = 2131624190;
+			// aapt resource value: 0x7F0E00FF
+			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int container = 2131624349;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int imageView = 2131624879;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageView = 2131624880;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int overlayView = 2131625200;
+			// aapt resource value: 0x7F0E04F2
+			public static int overlayView = 2131625202;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int quickLinksGridView = 2131625403;
+			// aapt resource value: 0x7F0E05BD
+			public static int quickLinksGridView = 2131625405;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int subtitleTextView = 2131625649;
+			// aapt resource value: 0x7F0E06B3
+			public static int subtitleTextView = 2131625651;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int titleTextView = 2131625732;
+			// aapt resource value: 0x7F0E0706
+			public static int titleTextView = 2131625734;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -53,14 +53,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F040106
 			public static int fragment_quick_links = 2130968838;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_quick_link_header = 2130968952;
+			// aapt resource value: 0x7F04017D
+			public static int item_quick_link_header = 2130968957;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_quick_link_item = 2130968953;
+			// aapt resource value: 0x7F04017E
+			public static int item_quick_link_item = 2130968958;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_sponsor_item = 2130968971;
+			// aapt resource value: 0x7F040190
+			public static int item_sponsor_item = 2130968976;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
