@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E025F
-			public static int errorContainerView = 2131624543;
+			// aapt resource value: 0x7F0E0261
+			public static int errorContainerView = 2131624545;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int errorImage = 2131624544;
+			// aapt resource value: 0x7F0E0262
+			public static int errorImage = 2131624546;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int fadeInView = 2131624603;
+			// aapt resource value: 0x7F0E029D
+			public static int fadeInView = 2131624605;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int progressBar = 2131625366;
+			// aapt resource value: 0x7F0E059C
+			public static int progressBar = 2131625372;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int retryBtn = 2131625477;
+			// aapt resource value: 0x7F0E060B
+			public static int retryBtn = 2131625483;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int subtitleLbl = 2131625649;
+			// aapt resource value: 0x7F0E06B5
+			public static int subtitleLbl = 2131625653;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int swipeRefreshLayout = 2131625663;
+			// aapt resource value: 0x7F0E06C3
+			public static int swipeRefreshLayout = 2131625667;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int titleLbl = 2131625731;
+			// aapt resource value: 0x7F0E0707
+			public static int titleLbl = 2131625735;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int webView = 2131625914;
+			// aapt resource value: 0x7F0E07BE
+			public static int webView = 2131625918;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int webview_custom_toolbar = 2131625916;
+			// aapt resource value: 0x7F0E07C0
+			public static int webview_custom_toolbar = 2131625920;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int webview_custom_toolbar_title = 2131625917;
+			// aapt resource value: 0x7F0E07C1
+			public static int webview_custom_toolbar_title = 2131625921;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -166,500 +166,500 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00FB
 			public static int backBtn = 2131624187;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int background = 2131624189;
+			// aapt resource value: 0x7F0E00FE
+			public static int background = 2131624190;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int background_layout = 2131624194;
-			
-			// aapt resource value: 0x7F0E0109
-			public static int bestTxt = 2131624201;
+			// aapt resource value: 0x7F0E0103
+			public static int background_layout = 2131624195;
 			
 			// aapt resource value: 0x7F0E010A
-			public static int birdieTxt = 2131624202;
+			public static int bestTxt = 2131624202;
 			
 			// aapt resource value: 0x7F0E010B
-			public static int blocker = 2131624203;
+			public static int birdieTxt = 2131624203;
 			
-			// aapt resource value: 0x7F0E010F
-			public static int bogeyTxt = 2131624207;
+			// aapt resource value: 0x7F0E010C
+			public static int blocker = 2131624204;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_sheet = 2131624215;
+			// aapt resource value: 0x7F0E0110
+			public static int bogeyTxt = 2131624208;
 			
 			// aapt resource value: 0x7F0E0118
-			public static int bottom_space = 2131624216;
+			public static int bottom_sheet = 2131624216;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int bottom_view = 2131624217;
+			public static int bottom_space = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithService = 2131624218;
+			public static int bottom_view = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btExpandedWithoutService = 2131624219;
+			public static int btExpandedWithService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrders = 2131624220;
+			public static int btExpandedWithoutService = 2131624220;
 			
 			// aapt resource value: 0x7F0E011D
-			public static int btInCourseOrdersImage = 2131624221;
+			public static int btInCourseOrders = 2131624221;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int bunkeerNp = 2131624244;
+			// aapt resource value: 0x7F0E011E
+			public static int btInCourseOrdersImage = 2131624222;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int cancelBtn = 2131624255;
+			// aapt resource value: 0x7F0E0135
+			public static int bunkeerNp = 2131624245;
 			
-			// aapt resource value: 0x7F0E015C
-			public static int check_image = 2131624284;
+			// aapt resource value: 0x7F0E0140
+			public static int cancelBtn = 2131624256;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int clickableView = 2131624312;
+			// aapt resource value: 0x7F0E015D
+			public static int check_image = 2131624285;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int content_inner_frame = 2131624364;
+			// aapt resource value: 0x7F0E0179
+			public static int clickableView = 2131624313;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int content_map_frame = 2131624366;
+			// aapt resource value: 0x7F0E01AD
+			public static int content_inner_frame = 2131624365;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int continue_action = 2131624375;
+			// aapt resource value: 0x7F0E01AF
+			public static int content_map_frame = 2131624367;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int courseAddress = 2131624386;
+			// aapt resource value: 0x7F0E01B8
+			public static int continue_action = 2131624376;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int courseName = 2131624392;
+			// aapt resource value: 0x7F0E01C3
+			public static int courseAddress = 2131624387;
 			
-			// aapt resource value: 0x7F0E01F8
-			public static int date_view = 2131624440;
+			// aapt resource value: 0x7F0E01C9
+			public static int courseName = 2131624393;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int day_name_view = 2131624442;
+			public static int date_view = 2131624442;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int day_number_view = 2131624443;
+			// aapt resource value: 0x7F0E01FC
+			public static int day_name_view = 2131624444;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int decrease_value = 2131624447;
+			// aapt resource value: 0x7F0E01FD
+			public static int day_number_view = 2131624445;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int decrease_value_image = 2131624448;
+			// aapt resource value: 0x7F0E0201
+			public static int decrease_value = 2131624449;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int doneBtn = 2131624494;
+			// aapt resource value: 0x7F0E0202
+			public static int decrease_value_image = 2131624450;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int doubleTxt = 2131624497;
+			// aapt resource value: 0x7F0E0230
+			public static int doneBtn = 2131624496;
 			
-			// aapt resource value: 0x7F0E023A
-			public static int eagleTxt = 2131624506;
+			// aapt resource value: 0x7F0E0233
+			public static int doubleTxt = 2131624499;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int email_input = 2131624528;
+			// aapt resource value: 0x7F0E023C
+			public static int eagleTxt = 2131624508;
 			
 			// aapt resource value: 0x7F0E0252
-			public static int endRoundBtn = 2131624530;
-			
-			// aapt resource value: 0x7F0E0253
-			public static int end_action = 2131624531;
+			public static int email_input = 2131624530;
 			
 			// aapt resource value: 0x7F0E0254
-			public static int end_image = 2131624532;
+			public static int endRoundBtn = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int end_image_frame = 2131624533;
+			public static int end_action = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int end_switch = 2131624534;
+			public static int end_image = 2131624534;
+			
+			// aapt resource value: 0x7F0E0257
+			public static int end_image_frame = 2131624535;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int end_view = 2131624536;
+			public static int end_switch = 2131624536;
 			
-			// aapt resource value: 0x7F0E0262
-			public static int errorLabel = 2131624546;
+			// aapt resource value: 0x7F0E025A
+			public static int end_view = 2131624538;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int evreVex_sponsor_img = 2131624561;
+			// aapt resource value: 0x7F0E0264
+			public static int errorLabel = 2131624548;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int fab_gps_distances = 2131624584;
-			
-			// aapt resource value: 0x7F0E0289
-			public static int fab_gps_map = 2131624585;
+			// aapt resource value: 0x7F0E0273
+			public static int evreVex_sponsor_img = 2131624563;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int fab_gps_scoring = 2131624586;
+			public static int fab_gps_distances = 2131624586;
+			
+			// aapt resource value: 0x7F0E028B
+			public static int fab_gps_map = 2131624587;
 			
 			// aapt resource value: 0x7F0E028C
-			public static int fab_scorecard = 2131624588;
+			public static int fab_gps_scoring = 2131624588;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int fairwayGreenTitleLabel = 2131624605;
+			// aapt resource value: 0x7F0E028E
+			public static int fab_scorecard = 2131624590;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int fairwayNp = 2131624606;
+			// aapt resource value: 0x7F0E029F
+			public static int fairwayGreenTitleLabel = 2131624607;
 			
-			// aapt resource value: 0x7F0E02A1
-			public static int favorite = 2131624609;
+			// aapt resource value: 0x7F0E02A0
+			public static int fairwayNp = 2131624608;
 			
-			// aapt resource value: 0x7F0E02E7
-			public static int fragment_container = 2131624679;
+			// aapt resource value: 0x7F0E02A3
+			public static int favorite = 2131624611;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int gender_control = 2131624710;
+			// aapt resource value: 0x7F0E02E9
+			public static int fragment_container = 2131624681;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int gender_header = 2131624711;
+			// aapt resource value: 0x7F0E0308
+			public static int gender_control = 2131624712;
 			
-			// aapt resource value: 0x7F0E0333
-			public static int golfer_image = 2131624755;
+			// aapt resource value: 0x7F0E0309
+			public static int gender_header = 2131624713;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int gridLayout = 2131624768;
+			// aapt resource value: 0x7F0E0335
+			public static int golfer_image = 2131624757;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int handicap_header = 2131624806;
-			
-			// aapt resource value: 0x7F0E0367
-			public static int handicap_info = 2131624807;
+			// aapt resource value: 0x7F0E0342
+			public static int gridLayout = 2131624770;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int handicap_info_image = 2131624808;
+			public static int handicap_header = 2131624808;
 			
-			// aapt resource value: 0x7F0E036B
-			public static int handicap_message = 2131624811;
+			// aapt resource value: 0x7F0E0369
+			public static int handicap_info = 2131624809;
 			
-			// aapt resource value: 0x7F0E036C
-			public static int handicap_title = 2131624812;
+			// aapt resource value: 0x7F0E036A
+			public static int handicap_info_image = 2131624810;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicap_value = 2131624813;
+			public static int handicap_message = 2131624813;
+			
+			// aapt resource value: 0x7F0E036E
+			public static int handicap_title = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int handicap_view = 2131624815;
-			
-			// aapt resource value: 0x7F0E0370
-			public static int hcpLabel = 2131624816;
+			public static int handicap_value = 2131624815;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hcpNumber = 2131624817;
+			public static int handicap_view = 2131624817;
+			
+			// aapt resource value: 0x7F0E0372
+			public static int hcpLabel = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int header = 2131624819;
+			public static int hcpNumber = 2131624819;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int hole1 = 2131624827;
-			
-			// aapt resource value: 0x7F0E037C
-			public static int hole10 = 2131624828;
+			// aapt resource value: 0x7F0E0375
+			public static int header = 2131624821;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int hole11 = 2131624829;
+			public static int hole1 = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int hole12 = 2131624830;
+			public static int hole10 = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int hole13 = 2131624831;
+			public static int hole11 = 2131624831;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int hole14 = 2131624832;
+			public static int hole12 = 2131624832;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int hole15 = 2131624833;
+			public static int hole13 = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int hole16 = 2131624834;
+			public static int hole14 = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int hole17 = 2131624835;
+			public static int hole15 = 2131624835;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int hole18 = 2131624836;
+			public static int hole16 = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int hole2 = 2131624837;
+			public static int hole17 = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int hole3 = 2131624838;
+			public static int hole18 = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int hole4 = 2131624839;
+			public static int hole2 = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int hole5 = 2131624840;
+			public static int hole3 = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int hole6 = 2131624841;
+			public static int hole4 = 2131624841;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int hole7 = 2131624842;
+			public static int hole5 = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int hole8 = 2131624843;
+			public static int hole6 = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int hole9 = 2131624844;
+			public static int hole7 = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int holeNumber = 2131624845;
+			public static int hole8 = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int holeNumberSubText = 2131624846;
+			public static int hole9 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int hole_attribute_container = 2131624847;
+			public static int holeNumber = 2131624847;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int hole_selector = 2131624852;
+			// aapt resource value: 0x7F0E0390
+			public static int holeNumberSubText = 2131624848;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int holes18 = 2131624855;
+			// aapt resource value: 0x7F0E0391
+			public static int hole_attribute_container = 2131624849;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int holes9 = 2131624856;
+			// aapt resource value: 0x7F0E0396
+			public static int hole_selector = 2131624854;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int image = 2131624875;
+			// aapt resource value: 0x7F0E0399
+			public static int holes18 = 2131624857;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int imageView = 2131624880;
+			// aapt resource value: 0x7F0E039A
+			public static int holes9 = 2131624858;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int increase_value = 2131624910;
+			// aapt resource value: 0x7F0E03AD
+			public static int image = 2131624877;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int increase_value_image = 2131624911;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView = 2131624882;
 			
-			// aapt resource value: 0x7F0E03DA
-			public static int information_container = 2131624922;
+			// aapt resource value: 0x7F0E03D0
+			public static int increase_value = 2131624912;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int information_header = 2131624923;
+			// aapt resource value: 0x7F0E03D1
+			public static int increase_value_image = 2131624913;
 			
 			// aapt resource value: 0x7F0E03DC
-			public static int information_name = 2131624924;
+			public static int information_container = 2131624924;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int input = 2131624931;
+			// aapt resource value: 0x7F0E03DD
+			public static int information_header = 2131624925;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int invisibleLayer = 2131624934;
+			// aapt resource value: 0x7F0E03DE
+			public static int information_name = 2131624926;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int label = 2131624988;
+			// aapt resource value: 0x7F0E03E5
+			public static int input = 2131624933;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int labelDown = 2131624995;
+			// aapt resource value: 0x7F0E03E8
+			public static int invisibleLayer = 2131624936;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int labelUp = 2131624999;
+			// aapt resource value: 0x7F0E041E
+			public static int label = 2131624990;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int linearLayout_tm = 2131625033;
+			// aapt resource value: 0x7F0E0425
+			public static int labelDown = 2131624997;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int list = 2131625038;
+			// aapt resource value: 0x7F0E0429
+			public static int labelUp = 2131625001;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int loading_indicator = 2131625049;
+			// aapt resource value: 0x7F0E044B
+			public static int linearLayout_tm = 2131625035;
 			
-			// aapt resource value: 0x7F0E0474
-			public static int main_action = 2131625076;
+			// aapt resource value: 0x7F0E0450
+			public static int list = 2131625040;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int main_view = 2131625080;
+			// aapt resource value: 0x7F0E045B
+			public static int loading_indicator = 2131625051;
 			
-			// aapt resource value: 0x7F0E047C
-			public static int map_view = 2131625084;
+			// aapt resource value: 0x7F0E0476
+			public static int main_action = 2131625078;
 			
-			// aapt resource value: 0x7F0E0493
-			public static int message = 2131625107;
+			// aapt resource value: 0x7F0E047A
+			public static int main_view = 2131625082;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int middle_action = 2131625114;
+			// aapt resource value: 0x7F0E047E
+			public static int map_view = 2131625086;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int month_name_view = 2131625135;
+			// aapt resource value: 0x7F0E0495
+			public static int message = 2131625109;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int name_input = 2131625146;
+			// aapt resource value: 0x7F0E049D
+			public static int middle_action = 2131625117;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int name_view = 2131625148;
+			// aapt resource value: 0x7F0E04B2
+			public static int month_name_view = 2131625138;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int nearby_card_image = 2131625153;
+			// aapt resource value: 0x7F0E04BD
+			public static int name_input = 2131625149;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int nearby_card_image_shadow = 2131625154;
+			// aapt resource value: 0x7F0E04BF
+			public static int name_view = 2131625151;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int nextBtn = 2131625164;
+			// aapt resource value: 0x7F0E04C4
+			public static int nearby_card_image = 2131625156;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int next_image = 2131625165;
+			// aapt resource value: 0x7F0E04C5
+			public static int nearby_card_image_shadow = 2131625157;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int order_header_icon = 2131625190;
+			// aapt resource value: 0x7F0E04CF
+			public static int nextBtn = 2131625167;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int order_header_text = 2131625191;
+			// aapt resource value: 0x7F0E04D0
+			public static int next_image = 2131625168;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int order_header_text_status = 2131625192;
+			// aapt resource value: 0x7F0E04E9
+			public static int order_header_icon = 2131625193;
+			
+			// aapt resource value: 0x7F0E04EA
+			public static int order_header_text = 2131625194;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int orders_caption_status_layout = 2131625195;
+			public static int order_header_text_status = 2131625195;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int oval_id = 2131625199;
+			// aapt resource value: 0x7F0E04EE
+			public static int orders_caption_status_layout = 2131625198;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int overflow_action = 2131625201;
+			// aapt resource value: 0x7F0E04F2
+			public static int oval_id = 2131625202;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int parLabel = 2131625208;
+			// aapt resource value: 0x7F0E04F4
+			public static int overflow_action = 2131625204;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int parNumber = 2131625209;
+			// aapt resource value: 0x7F0E04FB
+			public static int parLabel = 2131625211;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int parTxt = 2131625210;
+			// aapt resource value: 0x7F0E04FC
+			public static int parNumber = 2131625212;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int penaltiesNp = 2131625264;
+			// aapt resource value: 0x7F0E04FD
+			public static int parTxt = 2131625213;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int phone = 2131625271;
+			// aapt resource value: 0x7F0E0533
+			public static int penaltiesNp = 2131625267;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int playerName = 2131625294;
+			// aapt resource value: 0x7F0E053A
+			public static int phone = 2131625274;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int player_list = 2131625298;
+			// aapt resource value: 0x7F0E0551
+			public static int playerName = 2131625297;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int plus_handicap_radio = 2131625305;
+			// aapt resource value: 0x7F0E0555
+			public static int player_list = 2131625301;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int plus_handicap_symbol = 2131625306;
+			// aapt resource value: 0x7F0E055C
+			public static int plus_handicap_radio = 2131625308;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int plus_handicap_title = 2131625307;
+			// aapt resource value: 0x7F0E055D
+			public static int plus_handicap_symbol = 2131625309;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int progressBar = 2131625366;
+			// aapt resource value: 0x7F0E055E
+			public static int plus_handicap_title = 2131625310;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int puttsNp = 2131625402;
+			// aapt resource value: 0x7F0E059C
+			public static int progressBar = 2131625372;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int recyclerView = 2131625444;
+			// aapt resource value: 0x7F0E05C0
+			public static int puttsNp = 2131625408;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int recycler_view = 2131625449;
+			// aapt resource value: 0x7F0E05EA
+			public static int recyclerView = 2131625450;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int recyclerview = 2131625451;
+			// aapt resource value: 0x7F0E05EF
+			public static int recycler_view = 2131625455;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int resumeRoundBtn = 2131625476;
+			// aapt resource value: 0x7F0E05F1
+			public static int recyclerview = 2131625457;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int save = 2131625525;
+			// aapt resource value: 0x7F0E060A
+			public static int resumeRoundBtn = 2131625482;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int saveBtn = 2131625526;
+			// aapt resource value: 0x7F0E0637
+			public static int save = 2131625527;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int scoreDecoration = 2131625531;
+			// aapt resource value: 0x7F0E0638
+			public static int saveBtn = 2131625528;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int scoreNp = 2131625532;
+			// aapt resource value: 0x7F0E063D
+			public static int scoreDecoration = 2131625533;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int score_view = 2131625536;
+			// aapt resource value: 0x7F0E063E
+			public static int scoreNp = 2131625534;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int scoring_type_view = 2131625543;
+			// aapt resource value: 0x7F0E0642
+			public static int score_view = 2131625538;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int searchCoursesBtn = 2131625546;
+			// aapt resource value: 0x7F0E0649
+			public static int scoring_type_view = 2131625545;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int select = 2131625563;
+			// aapt resource value: 0x7F0E064C
+			public static int searchCoursesBtn = 2131625548;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int select_golfers = 2131625564;
+			// aapt resource value: 0x7F0E065D
+			public static int select = 2131625565;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int slider = 2131625592;
+			// aapt resource value: 0x7F0E065E
+			public static int select_golfers = 2131625566;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int startRoundBtn = 2131625623;
+			// aapt resource value: 0x7F0E067C
+			public static int slider = 2131625596;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int start_action = 2131625624;
+			// aapt resource value: 0x7F0E069B
+			public static int startRoundBtn = 2131625627;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int start_view = 2131625626;
+			// aapt resource value: 0x7F0E069C
+			public static int start_action = 2131625628;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int static_information_view_container = 2131625634;
+			// aapt resource value: 0x7F0E069E
+			public static int start_view = 2131625630;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int subTitle = 2131625640;
+			// aapt resource value: 0x7F0E06A6
+			public static int static_information_view_container = 2131625638;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int subtext_bottom = 2131625644;
+			public static int subTitle = 2131625644;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int subtext_end = 2131625645;
+			// aapt resource value: 0x7F0E06B0
+			public static int subtext_bottom = 2131625648;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int swipe_refresh = 2131625665;
+			// aapt resource value: 0x7F0E06B1
+			public static int subtext_end = 2131625649;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int swiperefresh = 2131625667;
+			// aapt resource value: 0x7F0E06C5
+			public static int swipe_refresh = 2131625669;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int time_header_text = 2131625726;
+			// aapt resource value: 0x7F0E06C7
+			public static int swiperefresh = 2131625671;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int title = 2131625729;
+			// aapt resource value: 0x7F0E0702
+			public static int time_header_text = 2131625730;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int title_view = 2131625737;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int to_par_view = 2131625742;
+			// aapt resource value: 0x7F0E070D
+			public static int title_view = 2131625741;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int toolbar = 2131625751;
+			// aapt resource value: 0x7F0E0712
+			public static int to_par_view = 2131625746;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int tripleTxt = 2131625780;
+			// aapt resource value: 0x7F0E071B
+			public static int toolbar = 2131625755;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int value = 2131625877;
+			// aapt resource value: 0x7F0E0738
+			public static int tripleTxt = 2131625784;
 			
 			// aapt resource value: 0x7F0E0799
-			public static int value_view = 2131625881;
+			public static int value = 2131625881;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int view_switcher = 2131625897;
+			// aapt resource value: 0x7F0E079D
+			public static int value_view = 2131625885;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int view_tester23 = 2131625898;
+			// aapt resource value: 0x7F0E07AD
+			public static int view_switcher = 2131625901;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int viewpager = 2131625899;
+			// aapt resource value: 0x7F0E07AE
+			public static int view_tester23 = 2131625902;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int worstTxt = 2131625924;
+			// aapt resource value: 0x7F0E07AF
+			public static int viewpager = 2131625903;
+			
+			// aapt resource value: 0x7F0E07C8
+			public static int worstTxt = 2131625928;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010D
-			public static int bodyLabel = 2131624205;
+			// aapt resource value: 0x7F0E010E
+			public static int bodyLabel = 2131624206;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_space = 2131624216;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_space = 2131624217;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int dateLabel = 2131624432;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateLabel = 2131624434;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int image = 2131624875;
+			// aapt resource value: 0x7F0E03AD
+			public static int image = 2131624877;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int imageView = 2131624880;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView = 2131624882;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int loadingAnimationView = 2131625045;
+			// aapt resource value: 0x7F0E0457
+			public static int loadingAnimationView = 2131625047;
 			
-			// aapt resource value: 0x7F0E0474
-			public static int main_action = 2131625076;
+			// aapt resource value: 0x7F0E0476
+			public static int main_action = 2131625078;
 			
-			// aapt resource value: 0x7F0E0493
-			public static int message = 2131625107;
+			// aapt resource value: 0x7F0E0495
+			public static int message = 2131625109;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int overflowMenu = 2131625200;
+			// aapt resource value: 0x7F0E04F3
+			public static int overflowMenu = 2131625203;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int recyclerView = 2131625444;
+			// aapt resource value: 0x7F0E05EA
+			public static int recyclerView = 2131625450;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int static_information_view_container = 2131625634;
+			// aapt resource value: 0x7F0E06A6
+			public static int static_information_view_container = 2131625638;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int swipeRefresh = 2131625662;
+			// aapt resource value: 0x7F0E06C2
+			public static int swipeRefresh = 2131625666;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int textCircleView = 2131625702;
+			// aapt resource value: 0x7F0E06EA
+			public static int textCircleView = 2131625706;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int textLabel = 2131625703;
+			// aapt resource value: 0x7F0E06EB
+			public static int textLabel = 2131625707;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int title = 2131625729;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int titleLabel = 2131625730;
+			// aapt resource value: 0x7F0E0706
+			public static int titleLabel = 2131625734;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int viewSwitcher = 2131625894;
+			// aapt resource value: 0x7F0E07AA
+			public static int viewSwitcher = 2131625898;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

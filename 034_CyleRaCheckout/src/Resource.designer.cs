@@ -382,758 +382,758 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E00EF
 			public static int apply_limit = 2131624175;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int balance_header = 2131624198;
+			// aapt resource value: 0x7F0E0107
+			public static int balance_header = 2131624199;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int body = 2131624204;
+			// aapt resource value: 0x7F0E010D
+			public static int body = 2131624205;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int booking_grand_total = 2131624208;
+			// aapt resource value: 0x7F0E0111
+			public static int booking_grand_total = 2131624209;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_ad = 2131624214;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_ad = 2131624215;
 			
-			// aapt resource value: 0x7F0E0139
-			public static int button_keep_benefits = 2131624249;
+			// aapt resource value: 0x7F0E013A
+			public static int button_keep_benefits = 2131624250;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int button_turn_off_auto_renewal = 2131624252;
+			// aapt resource value: 0x7F0E013D
+			public static int button_turn_off_auto_renewal = 2131624253;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int cancel = 2131624254;
-			
-			// aapt resource value: 0x7F0E0142
-			public static int cancel_button = 2131624258;
+			// aapt resource value: 0x7F0E013F
+			public static int cancel = 2131624255;
 			
 			// aapt resource value: 0x7F0E0143
-			public static int cancel_modify_text = 2131624259;
+			public static int cancel_button = 2131624259;
 			
 			// aapt resource value: 0x7F0E0144
-			public static int cancellationStatusToast = 2131624260;
+			public static int cancel_modify_text = 2131624260;
 			
 			// aapt resource value: 0x7F0E0145
-			public static int cancelled = 2131624261;
+			public static int cancellationStatusToast = 2131624261;
 			
-			// aapt resource value: 0x7F0E014F
-			public static int cardViewText = 2131624271;
+			// aapt resource value: 0x7F0E0146
+			public static int cancelled = 2131624262;
 			
-			// aapt resource value: 0x7F0E015D
-			public static int checkoutLoadingView = 2131624285;
+			// aapt resource value: 0x7F0E0150
+			public static int cardViewText = 2131624272;
 			
 			// aapt resource value: 0x7F0E015E
-			public static int checkoutRecyclerView = 2131624286;
+			public static int checkoutLoadingView = 2131624286;
 			
-			// aapt resource value: 0x7F0E0162
-			public static int checkout_sheet_close = 2131624290;
+			// aapt resource value: 0x7F0E015F
+			public static int checkoutRecyclerView = 2131624287;
 			
 			// aapt resource value: 0x7F0E0163
-			public static int checkout_sheet_container = 2131624291;
+			public static int checkout_sheet_close = 2131624291;
 			
 			// aapt resource value: 0x7F0E0164
-			public static int checkout_sheet_progress = 2131624292;
+			public static int checkout_sheet_container = 2131624292;
 			
 			// aapt resource value: 0x7F0E0165
-			public static int checkout_sheet_title = 2131624293;
+			public static int checkout_sheet_progress = 2131624293;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int cityTextField = 2131624308;
+			// aapt resource value: 0x7F0E0166
+			public static int checkout_sheet_title = 2131624294;
 			
 			// aapt resource value: 0x7F0E0175
-			public static int cityTextFieldLayout = 2131624309;
+			public static int cityTextField = 2131624309;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int confirmationRecyclerView = 2131624346;
+			// aapt resource value: 0x7F0E0176
+			public static int cityTextFieldLayout = 2131624310;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int confirmation_number = 2131624349;
+			// aapt resource value: 0x7F0E019B
+			public static int confirmationRecyclerView = 2131624347;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int content_container = 2131624361;
+			// aapt resource value: 0x7F0E019E
+			public static int confirmation_number = 2131624350;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int content_switcher = 2131624369;
+			// aapt resource value: 0x7F0E01AA
+			public static int content_container = 2131624362;
 			
 			// aapt resource value: 0x7F0E01B2
-			public static int context_menu = 2131624370;
+			public static int content_switcher = 2131624370;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int continue_action = 2131624375;
+			// aapt resource value: 0x7F0E01B3
+			public static int context_menu = 2131624371;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int country = 2131624381;
+			// aapt resource value: 0x7F0E01B8
+			public static int continue_action = 2131624376;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int countrySpinner = 2131624384;
+			// aapt resource value: 0x7F0E01BE
+			public static int country = 2131624382;
 			
 			// aapt resource value: 0x7F0E01C1
-			public static int country_select = 2131624385;
+			public static int countrySpinner = 2131624385;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int course_address = 2131624402;
+			// aapt resource value: 0x7F0E01C2
+			public static int country_select = 2131624386;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int course_image = 2131624408;
+			// aapt resource value: 0x7F0E01D3
+			public static int course_address = 2131624403;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int course_name = 2131624410;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_image = 2131624409;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int creditCardAddressNextFab = 2131624418;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_name = 2131624411;
 			
 			// aapt resource value: 0x7F0E01E3
-			public static int creditCardExpirationLabel = 2131624419;
+			public static int creditCardAddressNextFab = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int creditCardInformationNextFab = 2131624420;
+			public static int creditCardExpirationLabel = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int creditCardLastFourLabel = 2131624421;
+			public static int creditCardInformationNextFab = 2131624421;
 			
 			// aapt resource value: 0x7F0E01E6
-			public static int creditCardTypeLabel = 2131624422;
+			public static int creditCardLastFourLabel = 2131624422;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int credit_card_image = 2131624423;
+			public static int creditCardTypeLabel = 2131624423;
 			
 			// aapt resource value: 0x7F0E01E8
-			public static int credit_card_number = 2131624424;
+			public static int credit_card_image = 2131624424;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int currency_balance_segmented_group = 2131624427;
+			// aapt resource value: 0x7F0E01E9
+			public static int credit_card_number = 2131624425;
 			
 			// aapt resource value: 0x7F0E01EC
-			public static int current_balance_amount = 2131624428;
+			public static int currency_balance_segmented_group = 2131624428;
 			
 			// aapt resource value: 0x7F0E01ED
-			public static int current_balance_text = 2131624429;
+			public static int current_balance_amount = 2131624429;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int date = 2131624431;
+			// aapt resource value: 0x7F0E01EE
+			public static int current_balance_text = 2131624430;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int description = 2131624459;
+			// aapt resource value: 0x7F0E01F1
+			public static int date = 2131624433;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int descriptionLabel = 2131624460;
+			// aapt resource value: 0x7F0E020D
+			public static int description = 2131624461;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int detailsContainer = 2131624476;
+			// aapt resource value: 0x7F0E020E
+			public static int descriptionLabel = 2131624462;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int detailsTextView = 2131624477;
+			// aapt resource value: 0x7F0E021E
+			public static int detailsContainer = 2131624478;
 			
 			// aapt resource value: 0x7F0E021F
-			public static int details_header = 2131624479;
+			public static int detailsTextView = 2131624479;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int details_list = 2131624480;
+			// aapt resource value: 0x7F0E0221
+			public static int details_header = 2131624481;
 			
-			// aapt resource value: 0x7F0E022D
-			public static int dividing_line_view = 2131624493;
+			// aapt resource value: 0x7F0E0222
+			public static int details_list = 2131624482;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int dropdownLabel = 2131624502;
+			// aapt resource value: 0x7F0E022F
+			public static int dividing_line_view = 2131624495;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int dropdownLayout = 2131624503;
+			// aapt resource value: 0x7F0E0238
+			public static int dropdownLabel = 2131624504;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int eight_golfers_option = 2131624515;
+			// aapt resource value: 0x7F0E0239
+			public static int dropdownLayout = 2131624505;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int email = 2131624518;
+			// aapt resource value: 0x7F0E0245
+			public static int eight_golfers_option = 2131624517;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int end_image = 2131624532;
+			// aapt resource value: 0x7F0E0248
+			public static int email = 2131624520;
 			
-			// aapt resource value: 0x7F0E0257
-			public static int end_text = 2131624535;
+			// aapt resource value: 0x7F0E0256
+			public static int end_image = 2131624534;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int error_view = 2131624552;
+			// aapt resource value: 0x7F0E0259
+			public static int end_text = 2131624537;
 			
-			// aapt resource value: 0x7F0E026B
-			public static int estimated_savings_info_imageview = 2131624555;
-			
-			// aapt resource value: 0x7F0E026C
-			public static int estimated_savings_linearlayout = 2131624556;
+			// aapt resource value: 0x7F0E026A
+			public static int error_view = 2131624554;
 			
 			// aapt resource value: 0x7F0E026D
-			public static int estimated_savings_product_textview = 2131624557;
+			public static int estimated_savings_info_imageview = 2131624557;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int estimated_savings_value_textview = 2131624558;
+			public static int estimated_savings_linearlayout = 2131624558;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int expiration = 2131624578;
+			// aapt resource value: 0x7F0E026F
+			public static int estimated_savings_product_textview = 2131624559;
+			
+			// aapt resource value: 0x7F0E0270
+			public static int estimated_savings_value_textview = 2131624560;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int expiration_input = 2131624580;
+			public static int expiration = 2131624580;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int expired = 2131624581;
+			// aapt resource value: 0x7F0E0286
+			public static int expiration_input = 2131624582;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int firstNameTextField = 2131624646;
+			// aapt resource value: 0x7F0E0287
+			public static int expired = 2131624583;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int firstNameTextFieldLayout = 2131624647;
+			// aapt resource value: 0x7F0E02C8
+			public static int firstNameTextField = 2131624648;
 			
 			// aapt resource value: 0x7F0E02C9
-			public static int five_golfer_option = 2131624649;
+			public static int firstNameTextFieldLayout = 2131624649;
 			
-			// aapt resource value: 0x7F0E02D8
-			public static int four_golfers_option = 2131624664;
+			// aapt resource value: 0x7F0E02CB
+			public static int five_golfer_option = 2131624651;
 			
-			// aapt resource value: 0x7F0E02E7
-			public static int fragment_container = 2131624679;
+			// aapt resource value: 0x7F0E02DA
+			public static int four_golfers_option = 2131624666;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int gift_card_number = 2131624726;
-			
-			// aapt resource value: 0x7F0E0317
-			public static int gift_card_number_label = 2131624727;
+			// aapt resource value: 0x7F0E02E9
+			public static int fragment_container = 2131624681;
 			
 			// aapt resource value: 0x7F0E0318
-			public static int gift_card_pin_label = 2131624728;
+			public static int gift_card_number = 2131624728;
 			
 			// aapt resource value: 0x7F0E0319
-			public static int gift_card_pin_number = 2131624729;
+			public static int gift_card_number_label = 2131624729;
 			
 			// aapt resource value: 0x7F0E031A
-			public static int gift_card_terms = 2131624730;
+			public static int gift_card_pin_label = 2131624730;
 			
-			// aapt resource value: 0x7F0E0328
-			public static int golferCountSubtext = 2131624744;
+			// aapt resource value: 0x7F0E031B
+			public static int gift_card_pin_number = 2131624731;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int golfer_count_group = 2131624747;
+			// aapt resource value: 0x7F0E031C
+			public static int gift_card_terms = 2131624732;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int iconImageView = 2131624872;
+			// aapt resource value: 0x7F0E032A
+			public static int golferCountSubtext = 2131624746;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int imageView = 2131624880;
+			// aapt resource value: 0x7F0E032D
+			public static int golfer_count_group = 2131624749;
 			
-			// aapt resource value: 0x7F0E03B9
-			public static int imageView_benefits = 2131624889;
+			// aapt resource value: 0x7F0E03AA
+			public static int iconImageView = 2131624874;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int input = 2131624931;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView = 2131624882;
 			
-			// aapt resource value: 0x7F0E03F3
-			public static int invite_to_play_container = 2131624947;
+			// aapt resource value: 0x7F0E03BB
+			public static int imageView_benefits = 2131624891;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int joinNowButton = 2131624983;
+			// aapt resource value: 0x7F0E03E5
+			public static int input = 2131624933;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int label = 2131624988;
+			// aapt resource value: 0x7F0E03F5
+			public static int invite_to_play_container = 2131624949;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int labelTextView = 2131624997;
+			// aapt resource value: 0x7F0E0419
+			public static int joinNowButton = 2131624985;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int label_lose_benefits = 2131625006;
+			// aapt resource value: 0x7F0E041E
+			public static int label = 2131624990;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int lanreDorLogoImage = 2131625015;
+			// aapt resource value: 0x7F0E0427
+			public static int labelTextView = 2131624999;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int lastNameTextField = 2131625020;
+			// aapt resource value: 0x7F0E0430
+			public static int label_lose_benefits = 2131625008;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int lastNameTextFieldLayout = 2131625021;
+			// aapt resource value: 0x7F0E0439
+			public static int lanreDorLogoImage = 2131625017;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int learnMoreContainer = 2131625026;
+			// aapt resource value: 0x7F0E043E
+			public static int lastNameTextField = 2131625022;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int leftFieldLabel = 2131625027;
+			// aapt resource value: 0x7F0E043F
+			public static int lastNameTextFieldLayout = 2131625023;
 			
 			// aapt resource value: 0x7F0E0444
-			public static int leftValueLabel = 2131625028;
+			public static int learnMoreContainer = 2131625028;
+			
+			// aapt resource value: 0x7F0E0445
+			public static int leftFieldLabel = 2131625029;
 			
 			// aapt resource value: 0x7F0E0446
-			public static int line_item_linearLayout = 2131625030;
+			public static int leftValueLabel = 2131625030;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int linkLabel = 2131625035;
+			// aapt resource value: 0x7F0E0448
+			public static int line_item_linearLayout = 2131625032;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int list = 2131625038;
+			// aapt resource value: 0x7F0E044D
+			public static int linkLabel = 2131625037;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int loading_indicator = 2131625049;
+			// aapt resource value: 0x7F0E0450
+			public static int list = 2131625040;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int loyalty_background = 2131625062;
-			
-			// aapt resource value: 0x7F0E0467
-			public static int loyalty_description_textView = 2131625063;
+			// aapt resource value: 0x7F0E045B
+			public static int loading_indicator = 2131625051;
 			
 			// aapt resource value: 0x7F0E0468
-			public static int loyalty_earn_textView = 2131625064;
+			public static int loyalty_background = 2131625064;
 			
 			// aapt resource value: 0x7F0E0469
-			public static int loyalty_points_textView = 2131625065;
+			public static int loyalty_description_textView = 2131625065;
 			
 			// aapt resource value: 0x7F0E046A
-			public static int loyalty_promotional_points_textView = 2131625066;
+			public static int loyalty_earn_textView = 2131625066;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int main = 2131625072;
+			// aapt resource value: 0x7F0E046B
+			public static int loyalty_points_textView = 2131625067;
+			
+			// aapt resource value: 0x7F0E046C
+			public static int loyalty_promotional_points_textView = 2131625068;
 			
 			// aapt resource value: 0x7F0E0472
-			public static int mainLabel = 2131625074;
+			public static int main = 2131625074;
 			
-			// aapt resource value: 0x7F0E047C
-			public static int map_view = 2131625084;
+			// aapt resource value: 0x7F0E0474
+			public static int mainLabel = 2131625076;
 			
-			// aapt resource value: 0x7F0E0493
-			public static int message = 2131625107;
+			// aapt resource value: 0x7F0E047E
+			public static int map_view = 2131625086;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int moreInfoAction = 2131625136;
+			// aapt resource value: 0x7F0E0495
+			public static int message = 2131625109;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int name = 2131625140;
+			// aapt resource value: 0x7F0E04B3
+			public static int moreInfoAction = 2131625139;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int one_golfer_option = 2131625178;
+			// aapt resource value: 0x7F0E04B7
+			public static int name = 2131625143;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int optin_switch = 2131625183;
+			// aapt resource value: 0x7F0E04DD
+			public static int one_golfer_option = 2131625181;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int optin_title = 2131625184;
+			// aapt resource value: 0x7F0E04E2
+			public static int optin_switch = 2131625186;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int password = 2131625217;
+			// aapt resource value: 0x7F0E04E3
+			public static int optin_title = 2131625187;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int payCheckInBtn = 2131625224;
-			
-			// aapt resource value: 0x7F0E050A
-			public static int pay_image = 2131625226;
+			// aapt resource value: 0x7F0E0504
+			public static int password = 2131625220;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int payment = 2131625227;
+			public static int payCheckInBtn = 2131625227;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int phoneNumberTextField = 2131625275;
+			// aapt resource value: 0x7F0E050D
+			public static int pay_image = 2131625229;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int phoneNumberTextFieldLayout = 2131625276;
+			// aapt resource value: 0x7F0E050E
+			public static int payment = 2131625230;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int phone_number = 2131625277;
+			// aapt resource value: 0x7F0E053E
+			public static int phoneNumberTextField = 2131625278;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int pointsTextView = 2131625312;
+			// aapt resource value: 0x7F0E053F
+			public static int phoneNumberTextFieldLayout = 2131625279;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int policy = 2131625314;
+			// aapt resource value: 0x7F0E0540
+			public static int phone_number = 2131625280;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int policyAgreementSwitch = 2131625315;
-			
-			// aapt resource value: 0x7F0E0564
-			public static int policyConstraintLayout = 2131625316;
+			public static int pointsTextView = 2131625315;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int policyTextView = 2131625317;
+			public static int policy = 2131625317;
 			
-			// aapt resource value: 0x7F0E0572
-			public static int postalCodeTextField = 2131625330;
+			// aapt resource value: 0x7F0E0566
+			public static int policyAgreementSwitch = 2131625318;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int postalCodeTextFieldLayout = 2131625331;
+			// aapt resource value: 0x7F0E0567
+			public static int policyConstraintLayout = 2131625319;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int postal_code = 2131625332;
+			// aapt resource value: 0x7F0E0568
+			public static int policyTextView = 2131625320;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int price = 2131625333;
+			public static int postalCodeTextField = 2131625333;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int primaryActionButton = 2131625342;
+			// aapt resource value: 0x7F0E0576
+			public static int postalCodeTextFieldLayout = 2131625334;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int primary_action = 2131625347;
+			// aapt resource value: 0x7F0E0577
+			public static int postal_code = 2131625335;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int promo_bubble_imgview = 2131625368;
+			// aapt resource value: 0x7F0E0578
+			public static int price = 2131625336;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int promo_card_view = 2131625369;
+			// aapt resource value: 0x7F0E0581
+			public static int primaryActionButton = 2131625345;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int promo_card_view_body_TextView = 2131625370;
-			
-			// aapt resource value: 0x7F0E059B
-			public static int promo_card_view_button_TextView = 2131625371;
-			
-			// aapt resource value: 0x7F0E059C
-			public static int promo_card_view_title_TextView = 2131625372;
-			
-			// aapt resource value: 0x7F0E059D
-			public static int promo_code = 2131625373;
+			// aapt resource value: 0x7F0E0586
+			public static int primary_action = 2131625350;
 			
 			// aapt resource value: 0x7F0E059E
-			public static int promo_code_tv = 2131625374;
+			public static int promo_bubble_imgview = 2131625374;
 			
 			// aapt resource value: 0x7F0E059F
-			public static int promo_description_tv = 2131625375;
+			public static int promo_card_view = 2131625375;
 			
 			// aapt resource value: 0x7F0E05A0
-			public static int promo_disabled_whitewash = 2131625376;
+			public static int promo_card_view_body_TextView = 2131625376;
 			
 			// aapt resource value: 0x7F0E05A1
-			public static int promo_expiration_tv = 2131625377;
+			public static int promo_card_view_button_TextView = 2131625377;
 			
 			// aapt resource value: 0x7F0E05A2
-			public static int promo_layout = 2131625378;
+			public static int promo_card_view_title_TextView = 2131625378;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int promo_selector_discount_amount = 2131625379;
+			public static int promo_code = 2131625379;
 			
 			// aapt resource value: 0x7F0E05A4
-			public static int promo_selector_due_now_amount = 2131625380;
+			public static int promo_code_tv = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int promo_selector_recyclerview = 2131625381;
+			public static int promo_description_tv = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int promo_selector_remove_all_btn = 2131625382;
+			public static int promo_disabled_whitewash = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int promo_selector_retuen_button = 2131625383;
+			public static int promo_expiration_tv = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int promo_stckable_tv = 2131625384;
+			public static int promo_layout = 2131625384;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int purchase_date = 2131625398;
+			// aapt resource value: 0x7F0E05A9
+			public static int promo_selector_discount_amount = 2131625385;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int purchase_text = 2131625400;
+			// aapt resource value: 0x7F0E05AA
+			public static int promo_selector_due_now_amount = 2131625386;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int rate_tags_container = 2131625421;
+			// aapt resource value: 0x7F0E05AB
+			public static int promo_selector_recyclerview = 2131625387;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int rate_type = 2131625422;
+			// aapt resource value: 0x7F0E05AC
+			public static int promo_selector_remove_all_btn = 2131625388;
+			
+			// aapt resource value: 0x7F0E05AD
+			public static int promo_selector_retuen_button = 2131625389;
+			
+			// aapt resource value: 0x7F0E05AE
+			public static int promo_stckable_tv = 2131625390;
+			
+			// aapt resource value: 0x7F0E05BC
+			public static int purchase_date = 2131625404;
+			
+			// aapt resource value: 0x7F0E05BE
+			public static int purchase_text = 2131625406;
 			
 			// aapt resource value: 0x7F0E05D3
-			public static int rating_bar = 2131625427;
+			public static int rate_tags_container = 2131625427;
 			
 			// aapt resource value: 0x7F0E05D4
-			public static int rating_container = 2131625428;
+			public static int rate_type = 2131625428;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int rating_text = 2131625430;
+			// aapt resource value: 0x7F0E05D9
+			public static int rating_bar = 2131625433;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int recyclerView = 2131625444;
+			// aapt resource value: 0x7F0E05DA
+			public static int rating_container = 2131625434;
+			
+			// aapt resource value: 0x7F0E05DC
+			public static int rating_text = 2131625436;
 			
 			// aapt resource value: 0x7F0E05EA
-			public static int recycler_view_cancel = 2131625450;
+			public static int recyclerView = 2131625450;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int refundAmount = 2131625458;
-			
-			// aapt resource value: 0x7F0E05F3
-			public static int refundDescription = 2131625459;
-			
-			// aapt resource value: 0x7F0E05F4
-			public static int refundTitle = 2131625460;
-			
-			// aapt resource value: 0x7F0E05F5
-			public static int refundable = 2131625461;
-			
-			// aapt resource value: 0x7F0E05F7
-			public static int reject_action = 2131625463;
+			// aapt resource value: 0x7F0E05F0
+			public static int recycler_view_cancel = 2131625456;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int reject_button = 2131625464;
+			public static int refundAmount = 2131625464;
+			
+			// aapt resource value: 0x7F0E05F9
+			public static int refundDescription = 2131625465;
 			
 			// aapt resource value: 0x7F0E05FA
-			public static int remove_promo = 2131625466;
+			public static int refundTitle = 2131625466;
+			
+			// aapt resource value: 0x7F0E05FB
+			public static int refundable = 2131625467;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int reservationDetailRecyclerView = 2131625469;
+			public static int reject_action = 2131625469;
+			
+			// aapt resource value: 0x7F0E05FE
+			public static int reject_button = 2131625470;
+			
+			// aapt resource value: 0x7F0E0600
+			public static int remove_promo = 2131625472;
 			
 			// aapt resource value: 0x7F0E0603
-			public static int restricted_message = 2131625475;
+			public static int reservationDetailRecyclerView = 2131625475;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int rightFieldLabel = 2131625505;
+			// aapt resource value: 0x7F0E0609
+			public static int restricted_message = 2131625481;
 			
 			// aapt resource value: 0x7F0E0623
-			public static int rightValueLabel = 2131625507;
+			public static int rightFieldLabel = 2131625507;
 			
 			// aapt resource value: 0x7F0E0625
-			public static int rootToolbar = 2131625509;
+			public static int rightValueLabel = 2131625509;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int secondary_totals = 2131625557;
+			// aapt resource value: 0x7F0E0627
+			public static int rootToolbar = 2131625511;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int section_header_checkout_image_view = 2131625560;
+			// aapt resource value: 0x7F0E0657
+			public static int secondary_totals = 2131625559;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int section_header_checkout_text_view = 2131625561;
+			// aapt resource value: 0x7F0E065A
+			public static int section_header_checkout_image_view = 2131625562;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int select_month = 2131625567;
+			// aapt resource value: 0x7F0E065B
+			public static int section_header_checkout_text_view = 2131625563;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int select_month_label = 2131625568;
+			// aapt resource value: 0x7F0E0661
+			public static int select_month = 2131625569;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int select_year = 2131625570;
+			public static int select_month_label = 2131625570;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int select_year_label = 2131625571;
+			// aapt resource value: 0x7F0E0664
+			public static int select_year = 2131625572;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int selectedLabel = 2131625574;
+			// aapt resource value: 0x7F0E0665
+			public static int select_year_label = 2131625573;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int selected_indicator = 2131625575;
+			// aapt resource value: 0x7F0E0668
+			public static int selectedLabel = 2131625576;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int settingsRecyclerView = 2131625580;
-			
-			// aapt resource value: 0x7F0E066D
-			public static int seven_golfers_option = 2131625581;
-			
-			// aapt resource value: 0x7F0E066E
-			public static int share = 2131625582;
+			// aapt resource value: 0x7F0E0669
+			public static int selected_indicator = 2131625577;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int sidecart_webView = 2131625584;
+			public static int settingsRecyclerView = 2131625584;
+			
+			// aapt resource value: 0x7F0E0671
+			public static int seven_golfers_option = 2131625585;
 			
 			// aapt resource value: 0x7F0E0672
-			public static int six_golfers_option = 2131625586;
+			public static int share = 2131625586;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int spinner_cancellation_reason = 2131625613;
+			// aapt resource value: 0x7F0E0674
+			public static int sidecart_webView = 2131625588;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int splitPaymentSwitch = 2131625616;
+			// aapt resource value: 0x7F0E0676
+			public static int six_golfers_option = 2131625590;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int start_text = 2131625625;
+			// aapt resource value: 0x7F0E0691
+			public static int spinner_cancellation_reason = 2131625617;
+			
+			// aapt resource value: 0x7F0E0694
+			public static int splitPaymentSwitch = 2131625620;
 			
 			// aapt resource value: 0x7F0E069D
-			public static int stateProvinceSpinner = 2131625629;
+			public static int start_text = 2131625629;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int state_select = 2131625631;
+			// aapt resource value: 0x7F0E06A1
+			public static int stateProvinceSpinner = 2131625633;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int stepIndicator = 2131625638;
+			// aapt resource value: 0x7F0E06A3
+			public static int state_select = 2131625635;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int subtext = 2131625643;
-			
-			// aapt resource value: 0x7F0E06AC
-			public static int subtext_bottom = 2131625644;
-			
-			// aapt resource value: 0x7F0E06AE
-			public static int subtext_top = 2131625646;
+			// aapt resource value: 0x7F0E06AA
+			public static int stepIndicator = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int subtitle = 2131625647;
+			public static int subtext = 2131625647;
+			
+			// aapt resource value: 0x7F0E06B0
+			public static int subtext_bottom = 2131625648;
+			
+			// aapt resource value: 0x7F0E06B2
+			public static int subtext_top = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int subtitleTextView = 2131625651;
+			public static int subtitle = 2131625651;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int swipeRefresh = 2131625662;
+			// aapt resource value: 0x7F0E06B7
+			public static int subtitleTextView = 2131625655;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int swipe_refresh = 2131625665;
+			// aapt resource value: 0x7F0E06C2
+			public static int swipeRefresh = 2131625666;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int switchControl = 2131625668;
+			// aapt resource value: 0x7F0E06C5
+			public static int swipe_refresh = 2131625669;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int tee_time_agreement_label = 2131625692;
-			
-			// aapt resource value: 0x7F0E06DD
-			public static int tee_time_agreement_switch = 2131625693;
-			
-			// aapt resource value: 0x7F0E06DE
-			public static int tee_time_confirmation_primary_action_btn = 2131625694;
+			// aapt resource value: 0x7F0E06C8
+			public static int switchControl = 2131625672;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int terms = 2131625696;
+			public static int tee_time_agreement_label = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E1
-			public static int terms_and_conditions = 2131625697;
+			public static int tee_time_agreement_switch = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int terms_cond_string = 2131625698;
+			public static int tee_time_confirmation_primary_action_btn = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int terms_summary = 2131625699;
+			// aapt resource value: 0x7F0E06E4
+			public static int terms = 2131625700;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int thank_you = 2131625712;
+			// aapt resource value: 0x7F0E06E5
+			public static int terms_and_conditions = 2131625701;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int three_golfers_option = 2131625719;
+			// aapt resource value: 0x7F0E06E6
+			public static int terms_cond_string = 2131625702;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int time = 2131625722;
+			// aapt resource value: 0x7F0E06E7
+			public static int terms_summary = 2131625703;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int time_and_golfers = 2131625725;
+			// aapt resource value: 0x7F0E06F4
+			public static int thank_you = 2131625716;
+			
+			// aapt resource value: 0x7F0E06FB
+			public static int three_golfers_option = 2131625723;
+			
+			// aapt resource value: 0x7F0E06FE
+			public static int time = 2131625726;
 			
 			// aapt resource value: 0x7F0E0701
-			public static int title = 2131625729;
+			public static int time_and_golfers = 2131625729;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int titleLabel = 2131625730;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
 			// aapt resource value: 0x7F0E0706
-			public static int titleTextView = 2131625734;
+			public static int titleLabel = 2131625734;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int toastHeaderText = 2131625743;
+			// aapt resource value: 0x7F0E070A
+			public static int titleTextView = 2131625738;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int toastIcon = 2131625744;
+			// aapt resource value: 0x7F0E0713
+			public static int toastHeaderText = 2131625747;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int toastLinkLabel = 2131625745;
+			// aapt resource value: 0x7F0E0714
+			public static int toastIcon = 2131625748;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int toastSubheaderText = 2131625746;
+			// aapt resource value: 0x7F0E0715
+			public static int toastLinkLabel = 2131625749;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int toolbar = 2131625751;
+			// aapt resource value: 0x7F0E0716
+			public static int toastSubheaderText = 2131625750;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int transaction_amount_tv = 2131625773;
-			
-			// aapt resource value: 0x7F0E072E
-			public static int transaction_created_date_tv = 2131625774;
-			
-			// aapt resource value: 0x7F0E072F
-			public static int transaction_description_tv = 2131625775;
-			
-			// aapt resource value: 0x7F0E0730
-			public static int transaction_expiration_tv = 2131625776;
+			// aapt resource value: 0x7F0E071B
+			public static int toolbar = 2131625755;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int transaction_icon_fl = 2131625777;
+			public static int transaction_amount_tv = 2131625777;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int transaction_icon_iv = 2131625778;
+			public static int transaction_created_date_tv = 2131625778;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int transaction_reservation_tv = 2131625779;
+			public static int transaction_description_tv = 2131625779;
+			
+			// aapt resource value: 0x7F0E0734
+			public static int transaction_expiration_tv = 2131625780;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int ttp_add_protection_linearlayout = 2131625781;
+			public static int transaction_icon_fl = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int ttp_add_protection_radiobutton = 2131625782;
+			public static int transaction_icon_iv = 2131625782;
 			
 			// aapt resource value: 0x7F0E0737
-			public static int ttp_add_protection_title_textview = 2131625783;
-			
-			// aapt resource value: 0x7F0E0738
-			public static int ttp_add_protection_value_textview = 2131625784;
+			public static int transaction_reservation_tv = 2131625783;
 			
 			// aapt resource value: 0x7F0E0739
-			public static int ttp_description_textview = 2131625785;
+			public static int ttp_add_protection_linearlayout = 2131625785;
 			
 			// aapt resource value: 0x7F0E073A
-			public static int ttp_non_refundable_linearlayout = 2131625786;
+			public static int ttp_add_protection_radiobutton = 2131625786;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int ttp_non_refundable_radiobutton = 2131625787;
+			public static int ttp_add_protection_title_textview = 2131625787;
 			
 			// aapt resource value: 0x7F0E073C
-			public static int ttp_non_refundable_title_textview = 2131625788;
+			public static int ttp_add_protection_value_textview = 2131625788;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int ttp_non_refundable_value_textview = 2131625789;
+			public static int ttp_description_textview = 2131625789;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int ttp_policy_textview = 2131625790;
+			public static int ttp_non_refundable_linearlayout = 2131625790;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int ttp_title_textview = 2131625791;
+			public static int ttp_non_refundable_radiobutton = 2131625791;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int two_golfers_option = 2131625835;
+			// aapt resource value: 0x7F0E0740
+			public static int ttp_non_refundable_title_textview = 2131625792;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int upsaleHeaderText = 2131625854;
+			// aapt resource value: 0x7F0E0741
+			public static int ttp_non_refundable_value_textview = 2131625793;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int upsaleSubheaderText = 2131625855;
+			// aapt resource value: 0x7F0E0742
+			public static int ttp_policy_textview = 2131625794;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int use_add_header = 2131625856;
+			// aapt resource value: 0x7F0E0743
+			public static int ttp_title_textview = 2131625795;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int use_header = 2131625857;
+			// aapt resource value: 0x7F0E076F
+			public static int two_golfers_option = 2131625839;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int valueTextView = 2131625879;
+			// aapt resource value: 0x7F0E0782
+			public static int upsaleHeaderText = 2131625858;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int viewBlocker = 2131625891;
+			// aapt resource value: 0x7F0E0783
+			public static int upsaleSubheaderText = 2131625859;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int vipContinueButton = 2131625900;
+			// aapt resource value: 0x7F0E0784
+			public static int use_add_header = 2131625860;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int vipWebView = 2131625901;
+			// aapt resource value: 0x7F0E0785
+			public static int use_header = 2131625861;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int vip_button_label = 2131625902;
+			// aapt resource value: 0x7F0E079B
+			public static int valueTextView = 2131625883;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int vip_rewards_action = 2131625903;
+			// aapt resource value: 0x7F0E07A7
+			public static int viewBlocker = 2131625895;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int vip_rewards_label = 2131625904;
+			public static int vipContinueButton = 2131625904;
 			
 			// aapt resource value: 0x7F0E07B1
-			public static int vip_rewards_title = 2131625905;
+			public static int vipWebView = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int vip_text = 2131625906;
+			public static int vip_button_label = 2131625906;
 			
 			// aapt resource value: 0x7F0E07B3
-			public static int vip_web_view = 2131625907;
+			public static int vip_rewards_action = 2131625907;
 			
 			// aapt resource value: 0x7F0E07B4
-			public static int vip_web_view_done = 2131625908;
+			public static int vip_rewards_label = 2131625908;
 			
 			// aapt resource value: 0x7F0E07B5
-			public static int vox_toggle = 2131625909;
+			public static int vip_rewards_title = 2131625909;
+			
+			// aapt resource value: 0x7F0E07B6
+			public static int vip_text = 2131625910;
+			
+			// aapt resource value: 0x7F0E07B7
+			public static int vip_web_view = 2131625911;
+			
+			// aapt resource value: 0x7F0E07B8
+			public static int vip_web_view_done = 2131625912;
 			
 			// aapt resource value: 0x7F0E07B9
-			public static int walletImageView = 2131625913;
+			public static int vox_toggle = 2131625913;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int web_view = 2131625915;
+			// aapt resource value: 0x7F0E07BD
+			public static int walletImageView = 2131625917;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int weekday_details = 2131625918;
+			// aapt resource value: 0x7F0E07BF
+			public static int web_view = 2131625919;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int write_course_review = 2131625925;
+			// aapt resource value: 0x7F0E07C2
+			public static int weekday_details = 2131625922;
+			
+			// aapt resource value: 0x7F0E07C9
+			public static int write_course_review = 2131625929;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_space = 2131624216;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_space = 2131624217;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int image = 2131624875;
+			// aapt resource value: 0x7F0E03AD
+			public static int image = 2131624877;
 			
-			// aapt resource value: 0x7F0E0414
-			public static int iv_restaurantimage = 2131624980;
+			// aapt resource value: 0x7F0E0416
+			public static int iv_restaurantimage = 2131624982;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int ll_star_container = 2131625042;
+			// aapt resource value: 0x7F0E0454
+			public static int ll_star_container = 2131625044;
 			
-			// aapt resource value: 0x7F0E0474
-			public static int main_action = 2131625076;
+			// aapt resource value: 0x7F0E0476
+			public static int main_action = 2131625078;
 			
-			// aapt resource value: 0x7F0E0493
-			public static int message = 2131625107;
+			// aapt resource value: 0x7F0E0495
+			public static int message = 2131625109;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int rb_star = 2131625431;
+			// aapt resource value: 0x7F0E05DD
+			public static int rb_star = 2131625437;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int title = 2131625729;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int tv_course_address = 2131625796;
+			// aapt resource value: 0x7F0E0748
+			public static int tv_course_address = 2131625800;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int tv_course_title = 2131625798;
+			// aapt resource value: 0x7F0E074A
+			public static int tv_course_title = 2131625802;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int tv_reviewcount = 2131625823;
+			// aapt resource value: 0x7F0E0763
+			public static int tv_reviewcount = 2131625827;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int v_menu_action = 2131625876;
+			// aapt resource value: 0x7F0E0798
+			public static int v_menu_action = 2131625880;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -212,560 +212,560 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00F6
 			public static int avaliable_promoted_campaign_title_textview = 2131624182;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int badge = 2131624195;
-			
 			// aapt resource value: 0x7F0E0104
-			public static int badgeView = 2131624196;
+			public static int badge = 2131624196;
 			
 			// aapt resource value: 0x7F0E0105
-			public static int badge_image = 2131624197;
+			public static int badgeView = 2131624197;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int bottomSeparator = 2131624212;
+			// aapt resource value: 0x7F0E0106
+			public static int badge_image = 2131624198;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_sheet = 2131624215;
+			// aapt resource value: 0x7F0E0115
+			public static int bottomSeparator = 2131624213;
 			
-			// aapt resource value: 0x7F0E0119
-			public static int bottom_view = 2131624217;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_sheet = 2131624216;
 			
-			// aapt resource value: 0x7F0E0129
-			public static int btn_filter = 2131624233;
+			// aapt resource value: 0x7F0E011A
+			public static int bottom_view = 2131624218;
 			
 			// aapt resource value: 0x7F0E012A
-			public static int btn_filter_now = 2131624234;
+			public static int btn_filter = 2131624234;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_reset_filter = 2131624241;
+			// aapt resource value: 0x7F0E012B
+			public static int btn_filter_now = 2131624235;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int button_review = 2131624251;
+			// aapt resource value: 0x7F0E0132
+			public static int btn_reset_filter = 2131624242;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int chip_distance = 2131624295;
+			// aapt resource value: 0x7F0E013C
+			public static int button_review = 2131624252;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_golfers = 2131624296;
+			public static int chip_distance = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_holes = 2131624297;
+			public static int chip_golfers = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_hotdeal = 2131624298;
+			public static int chip_holes = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_media = 2131624299;
+			public static int chip_hotdeal = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_price = 2131624300;
+			public static int chip_media = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_privateCourses = 2131624301;
+			public static int chip_price = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_sort = 2131624302;
+			public static int chip_privateCourses = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chip_time = 2131624303;
+			public static int chip_sort = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int chips_scroll = 2131624304;
+			public static int chip_time = 2131624304;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int close_btn = 2131624317;
+			// aapt resource value: 0x7F0E0171
+			public static int chips_scroll = 2131624305;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int collapsingToolbarLayout = 2131624320;
+			// aapt resource value: 0x7F0E017E
+			public static int close_btn = 2131624318;
 			
-			// aapt resource value: 0x7F0E0182
-			public static int comment = 2131624322;
+			// aapt resource value: 0x7F0E0181
+			public static int collapsingToolbarLayout = 2131624321;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int container = 2131624350;
+			// aapt resource value: 0x7F0E0183
+			public static int comment = 2131624323;
 			
-			// aapt resource value: 0x7F0E01BA
-			public static int coordinator = 2131624378;
+			// aapt resource value: 0x7F0E019F
+			public static int container = 2131624351;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int course_action = 2131624401;
+			// aapt resource value: 0x7F0E01BB
+			public static int coordinator = 2131624379;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int course_address = 2131624402;
+			public static int course_action = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int course_cond_rb = 2131624403;
+			public static int course_address = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int course_distance = 2131624407;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_cond_rb = 2131624404;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int course_image = 2131624408;
+			public static int course_distance = 2131624408;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int course_ly_rb = 2131624409;
+			public static int course_image = 2131624409;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int course_name = 2131624410;
+			public static int course_ly_rb = 2131624410;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int date = 2131624431;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_name = 2131624411;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int date_action = 2131624437;
-			
-			// aapt resource value: 0x7F0E01F6
-			public static int date_selector = 2131624438;
+			// aapt resource value: 0x7F0E01F1
+			public static int date = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int date_value = 2131624439;
+			public static int date_action = 2131624439;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int deal_badge = 2131624444;
+			// aapt resource value: 0x7F0E01F8
+			public static int date_selector = 2131624440;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int description = 2131624459;
+			// aapt resource value: 0x7F0E01F9
+			public static int date_value = 2131624441;
 			
-			// aapt resource value: 0x7F0E021B
-			public static int details = 2131624475;
+			// aapt resource value: 0x7F0E01FE
+			public static int deal_badge = 2131624446;
 			
-			// aapt resource value: 0x7F0E0221
-			public static int details_value = 2131624481;
+			// aapt resource value: 0x7F0E020D
+			public static int description = 2131624461;
 			
-			// aapt resource value: 0x7F0E0224
-			public static int distance_bar = 2131624484;
+			// aapt resource value: 0x7F0E021D
+			public static int details = 2131624477;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int distance_value = 2131624488;
+			// aapt resource value: 0x7F0E0223
+			public static int details_value = 2131624483;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int eighteen_hole = 2131624517;
+			// aapt resource value: 0x7F0E0226
+			public static int distance_bar = 2131624486;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int error_action = 2131624549;
+			// aapt resource value: 0x7F0E022A
+			public static int distance_value = 2131624490;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int expand_comment = 2131624562;
+			// aapt resource value: 0x7F0E0247
+			public static int eighteen_hole = 2131624519;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int expanded_border_cardView = 2131624563;
+			// aapt resource value: 0x7F0E0267
+			public static int error_action = 2131624551;
 			
 			// aapt resource value: 0x7F0E0274
-			public static int expanded_buy_button = 2131624564;
+			public static int expand_comment = 2131624564;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int expanded_cart_imageview = 2131624565;
+			public static int expanded_border_cardView = 2131624565;
 			
 			// aapt resource value: 0x7F0E0276
-			public static int expanded_deals_only_imageview = 2131624566;
+			public static int expanded_buy_button = 2131624566;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int expanded_deals_only_linearLayout = 2131624567;
+			public static int expanded_cart_imageview = 2131624567;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int expanded_deals_only_textview = 2131624568;
+			public static int expanded_deals_only_imageview = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int expanded_elrelix_deal_tag_imageView = 2131624569;
+			public static int expanded_deals_only_linearLayout = 2131624569;
 			
 			// aapt resource value: 0x7F0E027A
-			public static int expanded_error_button = 2131624570;
+			public static int expanded_deals_only_textview = 2131624570;
 			
 			// aapt resource value: 0x7F0E027B
-			public static int expanded_error_textView = 2131624571;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624571;
 			
 			// aapt resource value: 0x7F0E027C
-			public static int expanded_hole_18_imageview = 2131624572;
+			public static int expanded_error_button = 2131624572;
 			
 			// aapt resource value: 0x7F0E027D
-			public static int expanded_hole_9_imageview = 2131624573;
+			public static int expanded_error_textView = 2131624573;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int expanded_multirate_textview = 2131624574;
+			public static int expanded_hole_18_imageview = 2131624574;
 			
 			// aapt resource value: 0x7F0E027F
-			public static int expanded_players_count_textview = 2131624575;
+			public static int expanded_hole_9_imageview = 2131624575;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int expanded_price_textview = 2131624576;
+			public static int expanded_multirate_textview = 2131624576;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int expanded_time_textview = 2131624577;
+			public static int expanded_players_count_textview = 2131624577;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int fab_filters = 2131624583;
+			// aapt resource value: 0x7F0E0282
+			public static int expanded_price_textview = 2131624578;
 			
-			// aapt resource value: 0x7F0E028B
-			public static int fab_map = 2131624587;
+			// aapt resource value: 0x7F0E0283
+			public static int expanded_time_textview = 2131624579;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int facility_search_close_imageview = 2131624601;
+			// aapt resource value: 0x7F0E0289
+			public static int fab_filters = 2131624585;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int facility_search_title_textview = 2131624602;
+			// aapt resource value: 0x7F0E028D
+			public static int fab_map = 2131624589;
 			
-			// aapt resource value: 0x7F0E02A2
-			public static int featured_badge = 2131624610;
+			// aapt resource value: 0x7F0E029B
+			public static int facility_search_close_imageview = 2131624603;
 			
-			// aapt resource value: 0x7F0E02AC
-			public static int filter_container = 2131624620;
+			// aapt resource value: 0x7F0E029C
+			public static int facility_search_title_textview = 2131624604;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int filter_price = 2131624621;
+			// aapt resource value: 0x7F0E02A4
+			public static int featured_badge = 2131624612;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int filter_time = 2131624622;
+			public static int filter_container = 2131624622;
 			
-			// aapt resource value: 0x7F0E02D7
-			public static int four_golfers = 2131624663;
+			// aapt resource value: 0x7F0E02AF
+			public static int filter_price = 2131624623;
 			
-			// aapt resource value: 0x7F0E02F8
-			public static int front_frame = 2131624696;
+			// aapt resource value: 0x7F0E02B0
+			public static int filter_time = 2131624624;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int go_back = 2131624737;
+			// aapt resource value: 0x7F0E02D9
+			public static int four_golfers = 2131624665;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int go_next = 2131624738;
+			// aapt resource value: 0x7F0E02FA
+			public static int front_frame = 2131624698;
 			
-			// aapt resource value: 0x7F0E032A
-			public static int golfer_count = 2131624746;
+			// aapt resource value: 0x7F0E0323
+			public static int go_back = 2131624739;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int golfer_value = 2131624756;
+			// aapt resource value: 0x7F0E0324
+			public static int go_next = 2131624740;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int header = 2131624819;
+			// aapt resource value: 0x7F0E032C
+			public static int golfer_count = 2131624748;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int header_course_name = 2131624823;
+			// aapt resource value: 0x7F0E0336
+			public static int golfer_value = 2131624758;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int highestRated = 2131624826;
+			// aapt resource value: 0x7F0E0375
+			public static int header = 2131624821;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int holes = 2131624854;
+			// aapt resource value: 0x7F0E0379
+			public static int header_course_name = 2131624825;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int holes_count = 2131624858;
+			// aapt resource value: 0x7F0E037C
+			public static int highestRated = 2131624828;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int hot_label = 2131624866;
+			// aapt resource value: 0x7F0E0398
+			public static int holes = 2131624856;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int hotdeal_switch = 2131624867;
+			// aapt resource value: 0x7F0E039C
+			public static int holes_count = 2131624860;
+			
+			// aapt resource value: 0x7F0E03A4
+			public static int hot_label = 2131624868;
 			
 			// aapt resource value: 0x7F0E03A5
-			public static int hour_bar = 2131624869;
+			public static int hotdeal_switch = 2131624869;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int hour_value = 2131624870;
+			// aapt resource value: 0x7F0E03A7
+			public static int hour_bar = 2131624871;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int imageView = 2131624880;
+			// aapt resource value: 0x7F0E03A8
+			public static int hour_value = 2131624872;
 			
-			// aapt resource value: 0x7F0E03C1
-			public static int img_gallery = 2131624897;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView = 2131624882;
 			
-			// aapt resource value: 0x7F0E03D3
-			public static int indicator_container = 2131624915;
+			// aapt resource value: 0x7F0E03C3
+			public static int img_gallery = 2131624899;
 			
-			// aapt resource value: 0x7F0E03D9
-			public static int information = 2131624921;
+			// aapt resource value: 0x7F0E03D5
+			public static int indicator_container = 2131624917;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int location = 2131625050;
+			// aapt resource value: 0x7F0E03DB
+			public static int information = 2131624923;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int lowestRated = 2131625061;
+			// aapt resource value: 0x7F0E045C
+			public static int location = 2131625052;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int map = 2131625081;
+			// aapt resource value: 0x7F0E0467
+			public static int lowestRated = 2131625063;
 			
 			// aapt resource value: 0x7F0E047B
-			public static int map_container_address = 2131625083;
-			
-			// aapt resource value: 0x7F0E047C
-			public static int map_view = 2131625084;
+			public static int map = 2131625083;
 			
 			// aapt resource value: 0x7F0E047D
-			public static int media_switch = 2131625085;
+			public static int map_container_address = 2131625085;
 			
-			// aapt resource value: 0x7F0E0493
-			public static int message = 2131625107;
+			// aapt resource value: 0x7F0E047E
+			public static int map_view = 2131625086;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int money_value = 2131625134;
+			// aapt resource value: 0x7F0E047F
+			public static int media_switch = 2131625087;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int name = 2131625140;
+			// aapt resource value: 0x7F0E0495
+			public static int message = 2131625109;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int nine_hole = 2131625167;
+			// aapt resource value: 0x7F0E04B1
+			public static int money_value = 2131625137;
 			
-			// aapt resource value: 0x7F0E04D5
-			public static int off_course_rb = 2131625173;
+			// aapt resource value: 0x7F0E04B7
+			public static int name = 2131625143;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int one_golfer = 2131625177;
+			// aapt resource value: 0x7F0E04D2
+			public static int nine_hole = 2131625170;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int par = 2131625207;
+			// aapt resource value: 0x7F0E04D8
+			public static int off_course_rb = 2131625176;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int pc_applicable_for_textView = 2131625252;
+			// aapt resource value: 0x7F0E04DC
+			public static int one_golfer = 2131625180;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int pc_blackout_dates_textView = 2131625253;
-			
-			// aapt resource value: 0x7F0E0526
-			public static int pc_description_textview = 2131625254;
+			// aapt resource value: 0x7F0E04FA
+			public static int par = 2131625210;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int pc_gp_savings_textView = 2131625255;
+			public static int pc_applicable_for_textView = 2131625255;
 			
 			// aapt resource value: 0x7F0E0528
-			public static int pc_icon_imageView = 2131625256;
+			public static int pc_blackout_dates_textView = 2131625256;
 			
 			// aapt resource value: 0x7F0E0529
-			public static int pc_linearlayout = 2131625257;
+			public static int pc_description_textview = 2131625257;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int pc_stackable_message_textView = 2131625258;
+			public static int pc_gp_savings_textView = 2131625258;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int pc_title_textview = 2131625259;
+			public static int pc_icon_imageView = 2131625259;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int pc_valid_dates_header_textView = 2131625260;
+			public static int pc_linearlayout = 2131625260;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int pc_valid_dates_textView = 2131625261;
+			public static int pc_stackable_message_textView = 2131625261;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int pc_valid_times_header_textView = 2131625262;
+			public static int pc_title_textview = 2131625262;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int pc_valid_times_textView = 2131625263;
+			public static int pc_valid_dates_header_textView = 2131625263;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int perks_image = 2131625270;
+			// aapt resource value: 0x7F0E0530
+			public static int pc_valid_dates_textView = 2131625264;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int place_play_rb = 2131625286;
+			// aapt resource value: 0x7F0E0531
+			public static int pc_valid_times_header_textView = 2131625265;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int place_selector = 2131625287;
+			// aapt resource value: 0x7F0E0532
+			public static int pc_valid_times_textView = 2131625266;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int price = 2131625333;
+			// aapt resource value: 0x7F0E0539
+			public static int perks_image = 2131625273;
+			
+			// aapt resource value: 0x7F0E0549
+			public static int place_play_rb = 2131625289;
+			
+			// aapt resource value: 0x7F0E054A
+			public static int place_selector = 2131625290;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int price_bar = 2131625336;
-			
-			// aapt resource value: 0x7F0E0579
-			public static int price_range = 2131625337;
+			public static int price = 2131625336;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int price_text = 2131625339;
+			public static int price_bar = 2131625339;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int privateCourse_switch = 2131625359;
+			// aapt resource value: 0x7F0E057C
+			public static int price_range = 2131625340;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int private_badge = 2131625360;
+			// aapt resource value: 0x7F0E057E
+			public static int price_text = 2131625342;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int progress_bar_review = 2131625367;
+			// aapt resource value: 0x7F0E0592
+			public static int privateCourse_switch = 2131625362;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int promoted_campaign_promos_relativelayout = 2131625385;
+			// aapt resource value: 0x7F0E0593
+			public static int private_badge = 2131625363;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int promoted_campaign_view = 2131625386;
+			// aapt resource value: 0x7F0E059D
+			public static int progress_bar_review = 2131625373;
 			
-			// aapt resource value: 0x7F0E05AB
-			public static int promoted_campaign_view_background = 2131625387;
+			// aapt resource value: 0x7F0E05AF
+			public static int promoted_campaign_promos_relativelayout = 2131625391;
 			
-			// aapt resource value: 0x7F0E05AC
-			public static int promoted_campaign_view_close_imageview = 2131625388;
+			// aapt resource value: 0x7F0E05B0
+			public static int promoted_campaign_view = 2131625392;
 			
-			// aapt resource value: 0x7F0E05AD
-			public static int promoted_campaign_view_recyclerview = 2131625389;
+			// aapt resource value: 0x7F0E05B1
+			public static int promoted_campaign_view_background = 2131625393;
 			
-			// aapt resource value: 0x7F0E05AE
-			public static int promoted_campaign_view_title_textview = 2131625390;
+			// aapt resource value: 0x7F0E05B2
+			public static int promoted_campaign_view_close_imageview = 2131625394;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int rate_name_value = 2131625420;
+			// aapt resource value: 0x7F0E05B3
+			public static int promoted_campaign_view_recyclerview = 2131625395;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int rating = 2131625423;
+			// aapt resource value: 0x7F0E05B4
+			public static int promoted_campaign_view_title_textview = 2131625396;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int ratingBar = 2131625425;
+			// aapt resource value: 0x7F0E05D2
+			public static int rate_name_value = 2131625426;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int rating_bar = 2131625427;
+			// aapt resource value: 0x7F0E05D5
+			public static int rating = 2131625429;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int recomended = 2131625442;
+			// aapt resource value: 0x7F0E05D7
+			public static int ratingBar = 2131625431;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int recyclerView = 2131625444;
+			// aapt resource value: 0x7F0E05D9
+			public static int rating_bar = 2131625433;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int recyclerview = 2131625451;
+			// aapt resource value: 0x7F0E05E8
+			public static int recomended = 2131625448;
+			
+			// aapt resource value: 0x7F0E05EA
+			public static int recyclerView = 2131625450;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int refresh_map_btn = 2131625457;
+			public static int recyclerview = 2131625457;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int reviewSubmittedView = 2131625479;
+			// aapt resource value: 0x7F0E05F7
+			public static int refresh_map_btn = 2131625463;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int review_rb = 2131625489;
+			// aapt resource value: 0x7F0E0610
+			public static int reviewSubmittedView = 2131625488;
 			
 			// aapt resource value: 0x7F0E0613
-			public static int reviewsWebView = 2131625491;
+			public static int review_rb = 2131625491;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int reviews_number = 2131625492;
+			// aapt resource value: 0x7F0E0615
+			public static int reviewsWebView = 2131625493;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int save = 2131625525;
+			// aapt resource value: 0x7F0E0616
+			public static int reviews_number = 2131625494;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int saveView = 2131625528;
+			// aapt resource value: 0x7F0E0637
+			public static int save = 2131625527;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int selectable = 2131625572;
+			// aapt resource value: 0x7F0E063A
+			public static int saveView = 2131625530;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int slope = 2131625593;
+			// aapt resource value: 0x7F0E0666
+			public static int selectable = 2131625574;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int smartPlay_badge = 2131625596;
+			// aapt resource value: 0x7F0E067D
+			public static int slope = 2131625597;
 			
 			// aapt resource value: 0x7F0E0680
-			public static int sort_btn = 2131625600;
-			
-			// aapt resource value: 0x7F0E0681
-			public static int sort_by = 2131625601;
-			
-			// aapt resource value: 0x7F0E0682
-			public static int sort_distance = 2131625602;
-			
-			// aapt resource value: 0x7F0E0683
-			public static int sort_name = 2131625603;
+			public static int smartPlay_badge = 2131625600;
 			
 			// aapt resource value: 0x7F0E0684
-			public static int sort_price = 2131625604;
+			public static int sort_btn = 2131625604;
 			
 			// aapt resource value: 0x7F0E0685
-			public static int sort_rating = 2131625605;
+			public static int sort_by = 2131625605;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int sort_relevance = 2131625606;
+			public static int sort_distance = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int sort_time = 2131625607;
+			public static int sort_name = 2131625607;
+			
+			// aapt resource value: 0x7F0E0688
+			public static int sort_price = 2131625608;
+			
+			// aapt resource value: 0x7F0E0689
+			public static int sort_rating = 2131625609;
 			
 			// aapt resource value: 0x7F0E068A
-			public static int space_after_feature = 2131625610;
+			public static int sort_relevance = 2131625610;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int space_after_perks = 2131625611;
+			public static int sort_time = 2131625611;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int space_after_private = 2131625612;
+			// aapt resource value: 0x7F0E068E
+			public static int space_after_feature = 2131625614;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int sponsorImage = 2131625617;
+			// aapt resource value: 0x7F0E068F
+			public static int space_after_perks = 2131625615;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int staff_friend_rb = 2131625618;
+			// aapt resource value: 0x7F0E0690
+			public static int space_after_private = 2131625616;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int stats_container = 2131625635;
+			// aapt resource value: 0x7F0E0695
+			public static int sponsorImage = 2131625621;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int swiperefresh = 2131625667;
+			// aapt resource value: 0x7F0E0696
+			public static int staff_friend_rb = 2131625622;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int tag_holes_value = 2131625678;
+			// aapt resource value: 0x7F0E06A7
+			public static int stats_container = 2131625639;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int tag_more_action = 2131625679;
+			// aapt resource value: 0x7F0E06C7
+			public static int swiperefresh = 2131625671;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int tag_par_value = 2131625680;
+			// aapt resource value: 0x7F0E06D2
+			public static int tag_holes_value = 2131625682;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int tag_yard_value = 2131625681;
+			// aapt resource value: 0x7F0E06D3
+			public static int tag_more_action = 2131625683;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int three_golfers = 2131625718;
+			// aapt resource value: 0x7F0E06D4
+			public static int tag_par_value = 2131625684;
+			
+			// aapt resource value: 0x7F0E06D5
+			public static int tag_yard_value = 2131625685;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int time = 2131625722;
+			public static int three_golfers = 2131625722;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int time_range = 2131625727;
+			// aapt resource value: 0x7F0E06FE
+			public static int time = 2131625726;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int title = 2131625729;
+			// aapt resource value: 0x7F0E0703
+			public static int time_range = 2131625731;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int title_bar = 2131625735;
+			// aapt resource value: 0x7F0E0705
+			public static int title = 2131625733;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int toolbar = 2131625751;
+			// aapt resource value: 0x7F0E070B
+			public static int title_bar = 2131625739;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int topAnnoucement = 2131625755;
-			
-			// aapt resource value: 0x7F0E071C
-			public static int topAnnoucementWebview = 2131625756;
+			public static int toolbar = 2131625755;
 			
 			// aapt resource value: 0x7F0E071F
-			public static int top_pick_badge = 2131625759;
+			public static int topAnnoucement = 2131625759;
 			
 			// aapt resource value: 0x7F0E0720
-			public static int top_view = 2131625760;
+			public static int topAnnoucementWebview = 2131625760;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int total_number = 2131625767;
+			// aapt resource value: 0x7F0E0723
+			public static int top_pick_badge = 2131625763;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int total_rb = 2131625768;
+			// aapt resource value: 0x7F0E0724
+			public static int top_view = 2131625764;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int total_review = 2131625769;
+			// aapt resource value: 0x7F0E072B
+			public static int total_number = 2131625771;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int two_golfers = 2131625834;
+			// aapt resource value: 0x7F0E072C
+			public static int total_rb = 2131625772;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int value_rb = 2131625880;
+			// aapt resource value: 0x7F0E072D
+			public static int total_review = 2131625773;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int verified = 2131625883;
+			// aapt resource value: 0x7F0E076E
+			public static int two_golfers = 2131625838;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int viewAllBtn = 2131625889;
+			// aapt resource value: 0x7F0E079C
+			public static int value_rb = 2131625884;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int view_pager = 2131625896;
+			// aapt resource value: 0x7F0E079F
+			public static int verified = 2131625887;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int webView = 2131625914;
+			// aapt resource value: 0x7F0E07A5
+			public static int viewAllBtn = 2131625893;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int write_reviews_button = 2131625926;
+			// aapt resource value: 0x7F0E07AC
+			public static int view_pager = 2131625900;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int yardage = 2131625929;
+			// aapt resource value: 0x7F0E07BE
+			public static int webView = 2131625918;
+			
+			// aapt resource value: 0x7F0E07CA
+			public static int write_reviews_button = 2131625930;
+			
+			// aapt resource value: 0x7F0E07CD
+			public static int yardage = 2131625933;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -63,7 +63,8 @@ namespace CyleRa.Compete.Droid.Util
         }
 
         /// <summary>
-        /// As SetTintColor, with the track in the Compete gold when active.
+        /// Compete's gold variant: active paints the thumb white and the track gold; inactive
+        /// tints only the thumb grey.
         /// </summary>
         public static void SetTintColorGoldCompete(this SwitchCompat switchCompact, bool active)
         {

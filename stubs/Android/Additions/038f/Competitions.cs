@@ -1,8 +1,7 @@
-// Stand-in for the Android framework and AndroidX members that the Compete app's competition,
-// invitation and rate-the-app screens call and that the other stand-ins do not hold: a recycler
-// view scrolled to a row, a text view's line limit, text appended with a span, an image tinted
-// with a blend mode, and a view measured (the stand-in lays nothing out, so measuring keeps no
-// size). Views keep their state; nothing is drawn. Only the members that the project's files call.
+// Stand-in for the Android framework and AndroidX members that the Compete app's competition
+// and invitation screens call and that the other stand-ins do not hold: a recycler
+// view scrolled to a row, a text view's line limit, text appended with a span and an image tinted
+// with a blend mode. Views keep their state; nothing is drawn. Only the members that the project's files call.
 using Android.Graphics;
 
 namespace AndroidX.RecyclerView.Widget
@@ -33,16 +32,6 @@ namespace Android.Widget
         public void SetColorFilter (Color color, PorterDuff.Mode mode)
         {
             ColorFilterColor = color;
-        }
-    }
-}
-
-namespace Android.Views
-{
-    public partial class View
-    {
-        public void Measure (int widthMeasureSpec, int heightMeasureSpec)
-        {
         }
     }
 }
