@@ -32,20 +32,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
+			// aapt resource value: 0x7F0E0260
+			public static int errorContainerView = 2131624544;
+			
 			// aapt resource value: 0x7F0E0261
-			public static int errorContainerView = 2131624545;
+			public static int errorImage = 2131624545;
 			
-			// aapt resource value: 0x7F0E0262
-			public static int errorImage = 2131624546;
+			// aapt resource value: 0x7F0E029C
+			public static int fadeInView = 2131624604;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int fadeInView = 2131624605;
+			// aapt resource value: 0x7F0E059A
+			public static int progressBar = 2131625370;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int progressBar = 2131625372;
-			
-			// aapt resource value: 0x7F0E060B
-			public static int retryBtn = 2131625483;
+			// aapt resource value: 0x7F0E0609
+			public static int retryBtn = 2131625481;
 			
 			// aapt resource value: 0x7F0E06B5
 			public static int subtitleLbl = 2131625653;

@@ -166,434 +166,434 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00FB
 			public static int backBtn = 2131624187;
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int background = 2131624190;
+			// aapt resource value: 0x7F0E00FD
+			public static int background = 2131624189;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int background_layout = 2131624195;
+			// aapt resource value: 0x7F0E0102
+			public static int background_layout = 2131624194;
+			
+			// aapt resource value: 0x7F0E0109
+			public static int bestTxt = 2131624201;
 			
 			// aapt resource value: 0x7F0E010A
-			public static int bestTxt = 2131624202;
+			public static int birdieTxt = 2131624202;
 			
 			// aapt resource value: 0x7F0E010B
-			public static int birdieTxt = 2131624203;
+			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int blocker = 2131624204;
+			// aapt resource value: 0x7F0E010F
+			public static int bogeyTxt = 2131624207;
 			
-			// aapt resource value: 0x7F0E0110
-			public static int bogeyTxt = 2131624208;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_sheet = 2131624215;
 			
 			// aapt resource value: 0x7F0E0118
-			public static int bottom_sheet = 2131624216;
+			public static int bottom_space = 2131624216;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int bottom_space = 2131624217;
+			public static int bottom_view = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int bottom_view = 2131624218;
+			public static int btExpandedWithService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btExpandedWithService = 2131624219;
+			public static int btExpandedWithoutService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btExpandedWithoutService = 2131624220;
+			public static int btInCourseOrders = 2131624220;
 			
 			// aapt resource value: 0x7F0E011D
-			public static int btInCourseOrders = 2131624221;
+			public static int btInCourseOrdersImage = 2131624221;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btInCourseOrdersImage = 2131624222;
+			// aapt resource value: 0x7F0E0134
+			public static int bunkeerNp = 2131624244;
 			
-			// aapt resource value: 0x7F0E0135
-			public static int bunkeerNp = 2131624245;
+			// aapt resource value: 0x7F0E013F
+			public static int cancelBtn = 2131624255;
 			
-			// aapt resource value: 0x7F0E0140
-			public static int cancelBtn = 2131624256;
+			// aapt resource value: 0x7F0E015C
+			public static int check_image = 2131624284;
 			
-			// aapt resource value: 0x7F0E015D
-			public static int check_image = 2131624285;
+			// aapt resource value: 0x7F0E0178
+			public static int clickableView = 2131624312;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int clickableView = 2131624313;
+			// aapt resource value: 0x7F0E01AC
+			public static int content_inner_frame = 2131624364;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int content_inner_frame = 2131624365;
+			// aapt resource value: 0x7F0E01AE
+			public static int content_map_frame = 2131624366;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int content_map_frame = 2131624367;
+			// aapt resource value: 0x7F0E01B7
+			public static int continue_action = 2131624375;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int continue_action = 2131624376;
+			// aapt resource value: 0x7F0E01C2
+			public static int courseAddress = 2131624386;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int courseAddress = 2131624387;
+			// aapt resource value: 0x7F0E01C8
+			public static int courseName = 2131624392;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int courseName = 2131624393;
+			// aapt resource value: 0x7F0E01F9
+			public static int date_view = 2131624441;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int date_view = 2131624442;
+			// aapt resource value: 0x7F0E01FB
+			public static int day_name_view = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int day_name_view = 2131624444;
+			public static int day_number_view = 2131624444;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int day_number_view = 2131624445;
+			// aapt resource value: 0x7F0E0200
+			public static int decrease_value = 2131624448;
 			
 			// aapt resource value: 0x7F0E0201
-			public static int decrease_value = 2131624449;
+			public static int decrease_value_image = 2131624449;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int decrease_value_image = 2131624450;
+			// aapt resource value: 0x7F0E022F
+			public static int doneBtn = 2131624495;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int doneBtn = 2131624496;
+			// aapt resource value: 0x7F0E0232
+			public static int doubleTxt = 2131624498;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int doubleTxt = 2131624499;
+			// aapt resource value: 0x7F0E023B
+			public static int eagleTxt = 2131624507;
 			
-			// aapt resource value: 0x7F0E023C
-			public static int eagleTxt = 2131624508;
+			// aapt resource value: 0x7F0E0251
+			public static int email_input = 2131624529;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int email_input = 2131624530;
+			// aapt resource value: 0x7F0E0253
+			public static int endRoundBtn = 2131624531;
 			
 			// aapt resource value: 0x7F0E0254
-			public static int endRoundBtn = 2131624532;
+			public static int end_action = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int end_action = 2131624533;
+			public static int end_image = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int end_image = 2131624534;
+			public static int end_image_frame = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int end_image_frame = 2131624535;
+			public static int end_switch = 2131624535;
 			
-			// aapt resource value: 0x7F0E0258
-			public static int end_switch = 2131624536;
+			// aapt resource value: 0x7F0E0259
+			public static int end_view = 2131624537;
 			
-			// aapt resource value: 0x7F0E025A
-			public static int end_view = 2131624538;
+			// aapt resource value: 0x7F0E0263
+			public static int errorLabel = 2131624547;
 			
-			// aapt resource value: 0x7F0E0264
-			public static int errorLabel = 2131624548;
+			// aapt resource value: 0x7F0E0272
+			public static int evreVex_sponsor_img = 2131624562;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int evreVex_sponsor_img = 2131624563;
+			// aapt resource value: 0x7F0E0289
+			public static int fab_gps_distances = 2131624585;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int fab_gps_distances = 2131624586;
+			public static int fab_gps_map = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int fab_gps_map = 2131624587;
+			public static int fab_gps_scoring = 2131624587;
 			
-			// aapt resource value: 0x7F0E028C
-			public static int fab_gps_scoring = 2131624588;
+			// aapt resource value: 0x7F0E028D
+			public static int fab_scorecard = 2131624589;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int fab_scorecard = 2131624590;
+			// aapt resource value: 0x7F0E029E
+			public static int fairwayGreenTitleLabel = 2131624606;
 			
 			// aapt resource value: 0x7F0E029F
-			public static int fairwayGreenTitleLabel = 2131624607;
+			public static int fairwayNp = 2131624607;
 			
-			// aapt resource value: 0x7F0E02A0
-			public static int fairwayNp = 2131624608;
+			// aapt resource value: 0x7F0E02A2
+			public static int favorite = 2131624610;
 			
-			// aapt resource value: 0x7F0E02A3
-			public static int favorite = 2131624611;
+			// aapt resource value: 0x7F0E02E8
+			public static int fragment_container = 2131624680;
 			
-			// aapt resource value: 0x7F0E02E9
-			public static int fragment_container = 2131624681;
+			// aapt resource value: 0x7F0E0307
+			public static int gender_control = 2131624711;
 			
 			// aapt resource value: 0x7F0E0308
-			public static int gender_control = 2131624712;
+			public static int gender_header = 2131624712;
 			
-			// aapt resource value: 0x7F0E0309
-			public static int gender_header = 2131624713;
+			// aapt resource value: 0x7F0E0334
+			public static int golfer_image = 2131624756;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int golfer_image = 2131624757;
+			// aapt resource value: 0x7F0E0341
+			public static int gridLayout = 2131624769;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int gridLayout = 2131624770;
+			// aapt resource value: 0x7F0E0367
+			public static int handicap_header = 2131624807;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int handicap_header = 2131624808;
+			public static int handicap_info = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int handicap_info = 2131624809;
+			public static int handicap_info_image = 2131624809;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int handicap_info_image = 2131624810;
+			// aapt resource value: 0x7F0E036C
+			public static int handicap_message = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicap_message = 2131624813;
+			public static int handicap_title = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int handicap_title = 2131624814;
+			public static int handicap_value = 2131624814;
 			
-			// aapt resource value: 0x7F0E036F
-			public static int handicap_value = 2131624815;
+			// aapt resource value: 0x7F0E0370
+			public static int handicap_view = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int handicap_view = 2131624817;
+			public static int hcpLabel = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hcpLabel = 2131624818;
+			public static int hcpNumber = 2131624818;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int hcpNumber = 2131624819;
+			// aapt resource value: 0x7F0E0374
+			public static int header = 2131624820;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int header = 2131624821;
+			// aapt resource value: 0x7F0E037C
+			public static int hole1 = 2131624828;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int hole1 = 2131624829;
+			public static int hole10 = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int hole10 = 2131624830;
+			public static int hole11 = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int hole11 = 2131624831;
+			public static int hole12 = 2131624831;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int hole12 = 2131624832;
+			public static int hole13 = 2131624832;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int hole13 = 2131624833;
+			public static int hole14 = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int hole14 = 2131624834;
+			public static int hole15 = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int hole15 = 2131624835;
+			public static int hole16 = 2131624835;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int hole16 = 2131624836;
+			public static int hole17 = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int hole17 = 2131624837;
+			public static int hole18 = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int hole18 = 2131624838;
+			public static int hole2 = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int hole2 = 2131624839;
+			public static int hole3 = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int hole3 = 2131624840;
+			public static int hole4 = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int hole4 = 2131624841;
+			public static int hole5 = 2131624841;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int hole5 = 2131624842;
+			public static int hole6 = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int hole6 = 2131624843;
+			public static int hole7 = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int hole7 = 2131624844;
+			public static int hole8 = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int hole8 = 2131624845;
+			public static int hole9 = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hole9 = 2131624846;
+			public static int holeNumber = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int holeNumber = 2131624847;
+			public static int holeNumberSubText = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int holeNumberSubText = 2131624848;
+			public static int hole_attribute_container = 2131624848;
 			
-			// aapt resource value: 0x7F0E0391
-			public static int hole_attribute_container = 2131624849;
+			// aapt resource value: 0x7F0E0395
+			public static int hole_selector = 2131624853;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int hole_selector = 2131624854;
+			// aapt resource value: 0x7F0E0398
+			public static int holes18 = 2131624856;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int holes18 = 2131624857;
+			public static int holes9 = 2131624857;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int holes9 = 2131624858;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int image = 2131624877;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B2
-			public static int imageView = 2131624882;
+			// aapt resource value: 0x7F0E03CF
+			public static int increase_value = 2131624911;
 			
 			// aapt resource value: 0x7F0E03D0
-			public static int increase_value = 2131624912;
+			public static int increase_value_image = 2131624912;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int increase_value_image = 2131624913;
+			// aapt resource value: 0x7F0E03DB
+			public static int information_container = 2131624923;
 			
 			// aapt resource value: 0x7F0E03DC
-			public static int information_container = 2131624924;
+			public static int information_header = 2131624924;
 			
 			// aapt resource value: 0x7F0E03DD
-			public static int information_header = 2131624925;
+			public static int information_name = 2131624925;
 			
-			// aapt resource value: 0x7F0E03DE
-			public static int information_name = 2131624926;
+			// aapt resource value: 0x7F0E03E4
+			public static int input = 2131624932;
 			
-			// aapt resource value: 0x7F0E03E5
-			public static int input = 2131624933;
+			// aapt resource value: 0x7F0E03E7
+			public static int invisibleLayer = 2131624935;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int invisibleLayer = 2131624936;
+			// aapt resource value: 0x7F0E041D
+			public static int label = 2131624989;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int label = 2131624990;
+			// aapt resource value: 0x7F0E0424
+			public static int labelDown = 2131624996;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int labelDown = 2131624997;
+			// aapt resource value: 0x7F0E0428
+			public static int labelUp = 2131625000;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int labelUp = 2131625001;
+			// aapt resource value: 0x7F0E044A
+			public static int linearLayout_tm = 2131625034;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int linearLayout_tm = 2131625035;
+			// aapt resource value: 0x7F0E044F
+			public static int list = 2131625039;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int list = 2131625040;
+			// aapt resource value: 0x7F0E045A
+			public static int loading_indicator = 2131625050;
 			
-			// aapt resource value: 0x7F0E045B
-			public static int loading_indicator = 2131625051;
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int main_action = 2131625078;
+			// aapt resource value: 0x7F0E0479
+			public static int main_view = 2131625081;
 			
-			// aapt resource value: 0x7F0E047A
-			public static int main_view = 2131625082;
+			// aapt resource value: 0x7F0E047D
+			public static int map_view = 2131625085;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int map_view = 2131625086;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int message = 2131625109;
+			// aapt resource value: 0x7F0E049B
+			public static int middle_action = 2131625115;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int middle_action = 2131625117;
+			// aapt resource value: 0x7F0E04B0
+			public static int month_name_view = 2131625136;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int month_name_view = 2131625138;
+			// aapt resource value: 0x7F0E04BB
+			public static int name_input = 2131625147;
 			
 			// aapt resource value: 0x7F0E04BD
-			public static int name_input = 2131625149;
+			public static int name_view = 2131625149;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int name_view = 2131625151;
+			// aapt resource value: 0x7F0E04C2
+			public static int nearby_card_image = 2131625154;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int nearby_card_image = 2131625156;
+			// aapt resource value: 0x7F0E04C3
+			public static int nearby_card_image_shadow = 2131625155;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int nearby_card_image_shadow = 2131625157;
+			// aapt resource value: 0x7F0E04CD
+			public static int nextBtn = 2131625165;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int nextBtn = 2131625167;
+			// aapt resource value: 0x7F0E04CE
+			public static int next_image = 2131625166;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int next_image = 2131625168;
+			// aapt resource value: 0x7F0E04E7
+			public static int order_header_icon = 2131625191;
+			
+			// aapt resource value: 0x7F0E04E8
+			public static int order_header_text = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int order_header_icon = 2131625193;
+			public static int order_header_text_status = 2131625193;
 			
-			// aapt resource value: 0x7F0E04EA
-			public static int order_header_text = 2131625194;
+			// aapt resource value: 0x7F0E04EC
+			public static int orders_caption_status_layout = 2131625196;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int order_header_text_status = 2131625195;
-			
-			// aapt resource value: 0x7F0E04EE
-			public static int orders_caption_status_layout = 2131625198;
+			// aapt resource value: 0x7F0E04F0
+			public static int oval_id = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int oval_id = 2131625202;
+			public static int overflow_action = 2131625202;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int overflow_action = 2131625204;
+			// aapt resource value: 0x7F0E04F9
+			public static int parLabel = 2131625209;
+			
+			// aapt resource value: 0x7F0E04FA
+			public static int parNumber = 2131625210;
 			
 			// aapt resource value: 0x7F0E04FB
-			public static int parLabel = 2131625211;
+			public static int parTxt = 2131625211;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int parNumber = 2131625212;
+			// aapt resource value: 0x7F0E0531
+			public static int penaltiesNp = 2131625265;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int parTxt = 2131625213;
+			// aapt resource value: 0x7F0E0538
+			public static int phone = 2131625272;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int penaltiesNp = 2131625267;
+			// aapt resource value: 0x7F0E054F
+			public static int playerName = 2131625295;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int phone = 2131625274;
+			// aapt resource value: 0x7F0E0553
+			public static int player_list = 2131625299;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int playerName = 2131625297;
+			// aapt resource value: 0x7F0E055A
+			public static int plus_handicap_radio = 2131625306;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int player_list = 2131625301;
+			// aapt resource value: 0x7F0E055B
+			public static int plus_handicap_symbol = 2131625307;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int plus_handicap_radio = 2131625308;
+			public static int plus_handicap_title = 2131625308;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int plus_handicap_symbol = 2131625309;
+			// aapt resource value: 0x7F0E059A
+			public static int progressBar = 2131625370;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int plus_handicap_title = 2131625310;
+			// aapt resource value: 0x7F0E05BE
+			public static int puttsNp = 2131625406;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int progressBar = 2131625372;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int puttsNp = 2131625408;
-			
-			// aapt resource value: 0x7F0E05EA
-			public static int recyclerView = 2131625450;
+			// aapt resource value: 0x7F0E05ED
+			public static int recycler_view = 2131625453;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int recycler_view = 2131625455;
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerview = 2131625457;
+			// aapt resource value: 0x7F0E0608
+			public static int resumeRoundBtn = 2131625480;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int resumeRoundBtn = 2131625482;
+			// aapt resource value: 0x7F0E0639
+			public static int save = 2131625529;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int save = 2131625527;
+			// aapt resource value: 0x7F0E063A
+			public static int saveBtn = 2131625530;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int saveBtn = 2131625528;
+			// aapt resource value: 0x7F0E063F
+			public static int scoreDecoration = 2131625535;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int scoreDecoration = 2131625533;
+			// aapt resource value: 0x7F0E0640
+			public static int scoreNp = 2131625536;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int scoreNp = 2131625534;
+			// aapt resource value: 0x7F0E0644
+			public static int score_view = 2131625540;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int score_view = 2131625538;
+			// aapt resource value: 0x7F0E064B
+			public static int scoring_type_view = 2131625547;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int scoring_type_view = 2131625545;
+			// aapt resource value: 0x7F0E064E
+			public static int searchCoursesBtn = 2131625550;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int searchCoursesBtn = 2131625548;
+			// aapt resource value: 0x7F0E065F
+			public static int select = 2131625567;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int select = 2131625565;
-			
-			// aapt resource value: 0x7F0E065E
-			public static int select_golfers = 2131625566;
+			// aapt resource value: 0x7F0E0660
+			public static int select_golfers = 2131625568;
 			
 			// aapt resource value: 0x7F0E067C
 			public static int slider = 2131625596;

@@ -54,35 +54,35 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bodyLabel = 2131624206;
+			// aapt resource value: 0x7F0E010D
+			public static int bodyLabel = 2131624205;
 			
-			// aapt resource value: 0x7F0E0119
-			public static int bottom_space = 2131624217;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int dateLabel = 2131624434;
+			// aapt resource value: 0x7F0E01F1
+			public static int dateLabel = 2131624433;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int image = 2131624877;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03B2
-			public static int imageView = 2131624882;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int loadingAnimationView = 2131625047;
+			// aapt resource value: 0x7F0E0456
+			public static int loadingAnimationView = 2131625046;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int main_action = 2131625078;
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int message = 2131625109;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int overflowMenu = 2131625203;
+			// aapt resource value: 0x7F0E04F1
+			public static int overflowMenu = 2131625201;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int recyclerView = 2131625450;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
 			// aapt resource value: 0x7F0E06A6
 			public static int static_information_view_container = 2131625638;

@@ -35,26 +35,26 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0119
-			public static int bottom_space = 2131624217;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int image = 2131624877;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E0416
-			public static int iv_restaurantimage = 2131624982;
+			// aapt resource value: 0x7F0E0415
+			public static int iv_restaurantimage = 2131624981;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int ll_star_container = 2131625044;
+			// aapt resource value: 0x7F0E0453
+			public static int ll_star_container = 2131625043;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int main_action = 2131625078;
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int message = 2131625109;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int rb_star = 2131625437;
+			// aapt resource value: 0x7F0E05DB
+			public static int rb_star = 2131625435;
 			
 			// aapt resource value: 0x7F0E0705
 			public static int title = 2131625733;

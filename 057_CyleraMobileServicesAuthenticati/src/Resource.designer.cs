@@ -85,155 +85,155 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00CF
 			public static int age_switch = 2131624143;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int blocker = 2131624204;
+			// aapt resource value: 0x7F0E010B
+			public static int blocker = 2131624203;
+			
+			// aapt resource value: 0x7F0E0171
+			public static int cityEd = 2131624305;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int cityEd = 2131624306;
+			public static int cityField = 2131624306;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int cityField = 2131624307;
+			public static int cityFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int cityFieldLayout = 2131624308;
+			// aapt resource value: 0x7F0E017A
+			public static int closeBtn = 2131624314;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int closeBtn = 2131624315;
+			// aapt resource value: 0x7F0E01B3
+			public static int continueAsGuest = 2131624371;
 			
 			// aapt resource value: 0x7F0E01B4
-			public static int continueAsGuest = 2131624372;
+			public static int continueBtn = 2131624372;
 			
 			// aapt resource value: 0x7F0E01B5
-			public static int continueBtn = 2131624373;
+			public static int continueButton = 2131624373;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int continueButton = 2131624374;
+			// aapt resource value: 0x7F0E01C0
+			public static int countrySpinner = 2131624384;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int countrySpinner = 2131624385;
+			// aapt resource value: 0x7F0E01DD
+			public static int createAccountBtn = 2131624413;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int createAccountBtn = 2131624414;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateOfBirthField = 2131624434;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthField = 2131624435;
+			public static int dateOfBirthFieldLayout = 2131624435;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int dateOfBirthFieldLayout = 2131624436;
+			// aapt resource value: 0x7F0E0248
+			public static int emailAddressField = 2131624520;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int emailAddressField = 2131624521;
+			public static int emailAddressFieldLayout = 2131624521;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int emailAddressFieldLayout = 2131624522;
+			// aapt resource value: 0x7F0E024B
+			public static int emailEd = 2131624523;
 			
-			// aapt resource value: 0x7F0E024C
-			public static int emailEd = 2131624524;
+			// aapt resource value: 0x7F0E024F
+			public static int email_address_ed = 2131624527;
 			
 			// aapt resource value: 0x7F0E0250
-			public static int email_address_ed = 2131624528;
+			public static int email_address_il = 2131624528;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int email_address_il = 2131624529;
+			// aapt resource value: 0x7F0E02C3
+			public static int firstNameEd = 2131624643;
 			
-			// aapt resource value: 0x7F0E02C4
-			public static int firstNameEd = 2131624644;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameField = 2131624645;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int firstNameField = 2131624646;
+			public static int firstNameFieldLayout = 2131624646;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int firstNameFieldLayout = 2131624647;
+			// aapt resource value: 0x7F0E0306
+			public static int genderSpinner = 2131624710;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int genderSpinner = 2131624711;
+			// aapt resource value: 0x7F0E0321
+			public static int gnImage = 2131624737;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int gnImage = 2131624738;
+			// aapt resource value: 0x7F0E0354
+			public static int handicapContainerView = 2131624788;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int handicapContainerView = 2131624789;
+			public static int handicapDecreaseValueImage = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicapDecreaseValueImage = 2131624790;
+			public static int handicapDecreaseValueView = 2131624790;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int handicapDecreaseValueView = 2131624791;
+			// aapt resource value: 0x7F0E035A
+			public static int handicapIncreaseValueImage = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int handicapIncreaseValueImage = 2131624795;
+			public static int handicapIncreaseValueView = 2131624795;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int handicapIncreaseValueView = 2131624796;
+			// aapt resource value: 0x7F0E0360
+			public static int handicapSlider = 2131624800;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int handicapSlider = 2131624801;
+			public static int handicapStaticLabel = 2131624801;
 			
-			// aapt resource value: 0x7F0E0362
-			public static int handicapStaticLabel = 2131624802;
+			// aapt resource value: 0x7F0E0364
+			public static int handicapValueLabel = 2131624804;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int handicapValueLabel = 2131624805;
+			// aapt resource value: 0x7F0E03B8
+			public static int imageViewStep = 2131624888;
 			
-			// aapt resource value: 0x7F0E03B9
-			public static int imageViewStep = 2131624889;
+			// aapt resource value: 0x7F0E0439
+			public static int lastNameEd = 2131625017;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int lastNameEd = 2131625018;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameField = 2131625019;
 			
 			// aapt resource value: 0x7F0E043C
-			public static int lastNameField = 2131625020;
+			public static int lastNameFieldLayout = 2131625020;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int lastNameFieldLayout = 2131625021;
+			// aapt resource value: 0x7F0E045E
+			public static int logInBtn = 2131625054;
 			
 			// aapt resource value: 0x7F0E045F
-			public static int logInBtn = 2131625055;
+			public static int loginBenefitsLabel = 2131625055;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int loginBenefitsLabel = 2131625056;
+			// aapt resource value: 0x7F0E04DD
+			public static int optin_desc = 2131625181;
+			
+			// aapt resource value: 0x7F0E04DE
+			public static int optin_header = 2131625182;
 			
 			// aapt resource value: 0x7F0E04DF
-			public static int optin_desc = 2131625183;
+			public static int optin_sub_header = 2131625183;
 			
 			// aapt resource value: 0x7F0E04E0
-			public static int optin_header = 2131625184;
+			public static int optin_switch = 2131625184;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int optin_sub_header = 2131625185;
+			// aapt resource value: 0x7F0E0503
+			public static int passwordEd = 2131625219;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int optin_switch = 2131625186;
+			// aapt resource value: 0x7F0E0508
+			public static int password_ed = 2131625224;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int passwordEd = 2131625221;
+			// aapt resource value: 0x7F0E0539
+			public static int phoneNumberEd = 2131625273;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int password_ed = 2131625226;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberField = 2131625274;
 			
 			// aapt resource value: 0x7F0E053B
-			public static int phoneNumberEd = 2131625275;
+			public static int phoneNumberFieldLayout = 2131625275;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int phoneNumberField = 2131625276;
+			// aapt resource value: 0x7F0E053F
+			public static int phone_number_ed = 2131625279;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int phoneNumberFieldLayout = 2131625277;
+			// aapt resource value: 0x7F0E0540
+			public static int phone_number_il = 2131625280;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int phone_number_ed = 2131625281;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeField = 2131625329;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int phone_number_il = 2131625282;
+			// aapt resource value: 0x7F0E0572
+			public static int postalCodeFieldLayout = 2131625330;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int postalCodeField = 2131625331;
-			
-			// aapt resource value: 0x7F0E0574
-			public static int postalCodeFieldLayout = 2131625332;
-			
-			// aapt resource value: 0x7F0E0606
-			public static int resetPassword = 2131625478;
+			// aapt resource value: 0x7F0E0604
+			public static int resetPassword = 2131625476;
 			
 			// aapt resource value: 0x7F0E0692
 			public static int spinner_country = 2131625618;

@@ -212,434 +212,434 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00F6
 			public static int avaliable_promoted_campaign_title_textview = 2131624182;
 			
+			// aapt resource value: 0x7F0E0103
+			public static int badge = 2131624195;
+			
 			// aapt resource value: 0x7F0E0104
-			public static int badge = 2131624196;
+			public static int badgeView = 2131624196;
 			
 			// aapt resource value: 0x7F0E0105
-			public static int badgeView = 2131624197;
+			public static int badge_image = 2131624197;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int badge_image = 2131624198;
+			// aapt resource value: 0x7F0E0114
+			public static int bottomSeparator = 2131624212;
 			
-			// aapt resource value: 0x7F0E0115
-			public static int bottomSeparator = 2131624213;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_sheet = 2131624215;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_sheet = 2131624216;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_view = 2131624217;
 			
-			// aapt resource value: 0x7F0E011A
-			public static int bottom_view = 2131624218;
+			// aapt resource value: 0x7F0E0129
+			public static int btn_filter = 2131624233;
 			
 			// aapt resource value: 0x7F0E012A
-			public static int btn_filter = 2131624234;
+			public static int btn_filter_now = 2131624234;
 			
-			// aapt resource value: 0x7F0E012B
-			public static int btn_filter_now = 2131624235;
+			// aapt resource value: 0x7F0E0131
+			public static int btn_reset_filter = 2131624241;
 			
-			// aapt resource value: 0x7F0E0132
-			public static int btn_reset_filter = 2131624242;
+			// aapt resource value: 0x7F0E013B
+			public static int button_review = 2131624251;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int button_review = 2131624252;
+			// aapt resource value: 0x7F0E0167
+			public static int chip_distance = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_distance = 2131624296;
+			public static int chip_golfers = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_golfers = 2131624297;
+			public static int chip_holes = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_holes = 2131624298;
+			public static int chip_hotdeal = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_hotdeal = 2131624299;
+			public static int chip_media = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_media = 2131624300;
+			public static int chip_price = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_price = 2131624301;
+			public static int chip_privateCourses = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_privateCourses = 2131624302;
+			public static int chip_sort = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chip_sort = 2131624303;
+			public static int chip_time = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int chip_time = 2131624304;
+			public static int chips_scroll = 2131624304;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int chips_scroll = 2131624305;
+			// aapt resource value: 0x7F0E017D
+			public static int close_btn = 2131624317;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int close_btn = 2131624318;
+			// aapt resource value: 0x7F0E0180
+			public static int collapsingToolbarLayout = 2131624320;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int collapsingToolbarLayout = 2131624321;
+			// aapt resource value: 0x7F0E0182
+			public static int comment = 2131624322;
 			
-			// aapt resource value: 0x7F0E0183
-			public static int comment = 2131624323;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int container = 2131624351;
+			// aapt resource value: 0x7F0E01BA
+			public static int coordinator = 2131624378;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int coordinator = 2131624379;
+			// aapt resource value: 0x7F0E01D1
+			public static int course_action = 2131624401;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int course_action = 2131624402;
+			public static int course_address = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int course_address = 2131624403;
+			public static int course_cond_rb = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int course_cond_rb = 2131624404;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_distance = 2131624407;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int course_distance = 2131624408;
+			public static int course_image = 2131624408;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int course_image = 2131624409;
+			public static int course_ly_rb = 2131624409;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int course_ly_rb = 2131624410;
+			public static int course_name = 2131624410;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int course_name = 2131624411;
+			// aapt resource value: 0x7F0E01F0
+			public static int date = 2131624432;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int date = 2131624433;
+			// aapt resource value: 0x7F0E01F6
+			public static int date_action = 2131624438;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int date_action = 2131624439;
+			public static int date_selector = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F8
-			public static int date_selector = 2131624440;
+			public static int date_value = 2131624440;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int date_value = 2131624441;
+			// aapt resource value: 0x7F0E01FD
+			public static int deal_badge = 2131624445;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int deal_badge = 2131624446;
+			// aapt resource value: 0x7F0E020C
+			public static int description = 2131624460;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int description = 2131624461;
+			// aapt resource value: 0x7F0E021C
+			public static int details = 2131624476;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int details = 2131624477;
+			// aapt resource value: 0x7F0E0222
+			public static int details_value = 2131624482;
 			
-			// aapt resource value: 0x7F0E0223
-			public static int details_value = 2131624483;
+			// aapt resource value: 0x7F0E0225
+			public static int distance_bar = 2131624485;
 			
-			// aapt resource value: 0x7F0E0226
-			public static int distance_bar = 2131624486;
+			// aapt resource value: 0x7F0E0229
+			public static int distance_value = 2131624489;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int distance_value = 2131624490;
+			// aapt resource value: 0x7F0E0246
+			public static int eighteen_hole = 2131624518;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int eighteen_hole = 2131624519;
+			// aapt resource value: 0x7F0E0266
+			public static int error_action = 2131624550;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int error_action = 2131624551;
+			// aapt resource value: 0x7F0E0273
+			public static int expand_comment = 2131624563;
 			
 			// aapt resource value: 0x7F0E0274
-			public static int expand_comment = 2131624564;
+			public static int expanded_border_cardView = 2131624564;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int expanded_border_cardView = 2131624565;
+			public static int expanded_buy_button = 2131624565;
 			
 			// aapt resource value: 0x7F0E0276
-			public static int expanded_buy_button = 2131624566;
+			public static int expanded_cart_imageview = 2131624566;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int expanded_cart_imageview = 2131624567;
+			public static int expanded_deals_only_imageview = 2131624567;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int expanded_deals_only_imageview = 2131624568;
+			public static int expanded_deals_only_linearLayout = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int expanded_deals_only_linearLayout = 2131624569;
+			public static int expanded_deals_only_textview = 2131624569;
 			
 			// aapt resource value: 0x7F0E027A
-			public static int expanded_deals_only_textview = 2131624570;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624570;
 			
 			// aapt resource value: 0x7F0E027B
-			public static int expanded_elrelix_deal_tag_imageView = 2131624571;
+			public static int expanded_error_button = 2131624571;
 			
 			// aapt resource value: 0x7F0E027C
-			public static int expanded_error_button = 2131624572;
+			public static int expanded_error_textView = 2131624572;
 			
 			// aapt resource value: 0x7F0E027D
-			public static int expanded_error_textView = 2131624573;
+			public static int expanded_hole_18_imageview = 2131624573;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int expanded_hole_18_imageview = 2131624574;
+			public static int expanded_hole_9_imageview = 2131624574;
 			
 			// aapt resource value: 0x7F0E027F
-			public static int expanded_hole_9_imageview = 2131624575;
+			public static int expanded_multirate_textview = 2131624575;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int expanded_multirate_textview = 2131624576;
+			public static int expanded_players_count_textview = 2131624576;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int expanded_players_count_textview = 2131624577;
+			public static int expanded_price_textview = 2131624577;
 			
 			// aapt resource value: 0x7F0E0282
-			public static int expanded_price_textview = 2131624578;
+			public static int expanded_time_textview = 2131624578;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int expanded_time_textview = 2131624579;
+			// aapt resource value: 0x7F0E0288
+			public static int fab_filters = 2131624584;
 			
-			// aapt resource value: 0x7F0E0289
-			public static int fab_filters = 2131624585;
+			// aapt resource value: 0x7F0E028C
+			public static int fab_map = 2131624588;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int fab_map = 2131624589;
+			// aapt resource value: 0x7F0E029A
+			public static int facility_search_close_imageview = 2131624602;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int facility_search_close_imageview = 2131624603;
+			public static int facility_search_title_textview = 2131624603;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int facility_search_title_textview = 2131624604;
+			// aapt resource value: 0x7F0E02A3
+			public static int featured_badge = 2131624611;
 			
-			// aapt resource value: 0x7F0E02A4
-			public static int featured_badge = 2131624612;
+			// aapt resource value: 0x7F0E02AD
+			public static int filter_container = 2131624621;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int filter_container = 2131624622;
+			public static int filter_price = 2131624622;
 			
 			// aapt resource value: 0x7F0E02AF
-			public static int filter_price = 2131624623;
+			public static int filter_time = 2131624623;
 			
-			// aapt resource value: 0x7F0E02B0
-			public static int filter_time = 2131624624;
+			// aapt resource value: 0x7F0E02D8
+			public static int four_golfers = 2131624664;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int four_golfers = 2131624665;
+			// aapt resource value: 0x7F0E02F9
+			public static int front_frame = 2131624697;
 			
-			// aapt resource value: 0x7F0E02FA
-			public static int front_frame = 2131624698;
+			// aapt resource value: 0x7F0E0322
+			public static int go_back = 2131624738;
 			
 			// aapt resource value: 0x7F0E0323
-			public static int go_back = 2131624739;
+			public static int go_next = 2131624739;
 			
-			// aapt resource value: 0x7F0E0324
-			public static int go_next = 2131624740;
+			// aapt resource value: 0x7F0E032B
+			public static int golfer_count = 2131624747;
 			
-			// aapt resource value: 0x7F0E032C
-			public static int golfer_count = 2131624748;
+			// aapt resource value: 0x7F0E0335
+			public static int golfer_value = 2131624757;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int golfer_value = 2131624758;
+			// aapt resource value: 0x7F0E0374
+			public static int header = 2131624820;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int header = 2131624821;
+			// aapt resource value: 0x7F0E0378
+			public static int header_course_name = 2131624824;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int header_course_name = 2131624825;
+			// aapt resource value: 0x7F0E037B
+			public static int highestRated = 2131624827;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int highestRated = 2131624828;
+			// aapt resource value: 0x7F0E0397
+			public static int holes = 2131624855;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int holes = 2131624856;
+			// aapt resource value: 0x7F0E039B
+			public static int holes_count = 2131624859;
 			
-			// aapt resource value: 0x7F0E039C
-			public static int holes_count = 2131624860;
+			// aapt resource value: 0x7F0E03A3
+			public static int hot_label = 2131624867;
 			
 			// aapt resource value: 0x7F0E03A4
-			public static int hot_label = 2131624868;
+			public static int hotdeal_switch = 2131624868;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int hotdeal_switch = 2131624869;
+			// aapt resource value: 0x7F0E03A6
+			public static int hour_bar = 2131624870;
 			
 			// aapt resource value: 0x7F0E03A7
-			public static int hour_bar = 2131624871;
+			public static int hour_value = 2131624871;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int hour_value = 2131624872;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B2
-			public static int imageView = 2131624882;
+			// aapt resource value: 0x7F0E03C2
+			public static int img_gallery = 2131624898;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int img_gallery = 2131624899;
+			// aapt resource value: 0x7F0E03D4
+			public static int indicator_container = 2131624916;
 			
-			// aapt resource value: 0x7F0E03D5
-			public static int indicator_container = 2131624917;
+			// aapt resource value: 0x7F0E03DA
+			public static int information = 2131624922;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int information = 2131624923;
+			// aapt resource value: 0x7F0E045B
+			public static int location = 2131625051;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int location = 2131625052;
+			// aapt resource value: 0x7F0E0466
+			public static int lowestRated = 2131625062;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int lowestRated = 2131625063;
+			// aapt resource value: 0x7F0E047A
+			public static int map = 2131625082;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int map = 2131625083;
+			// aapt resource value: 0x7F0E047C
+			public static int map_container_address = 2131625084;
 			
 			// aapt resource value: 0x7F0E047D
-			public static int map_container_address = 2131625085;
+			public static int map_view = 2131625085;
 			
 			// aapt resource value: 0x7F0E047E
-			public static int map_view = 2131625086;
+			public static int media_switch = 2131625086;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int media_switch = 2131625087;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int message = 2131625109;
+			// aapt resource value: 0x7F0E04AF
+			public static int money_value = 2131625135;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int money_value = 2131625137;
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int name = 2131625143;
+			// aapt resource value: 0x7F0E04D0
+			public static int nine_hole = 2131625168;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int nine_hole = 2131625170;
+			// aapt resource value: 0x7F0E04D6
+			public static int off_course_rb = 2131625174;
 			
-			// aapt resource value: 0x7F0E04D8
-			public static int off_course_rb = 2131625176;
+			// aapt resource value: 0x7F0E04DA
+			public static int one_golfer = 2131625178;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int one_golfer = 2131625180;
+			// aapt resource value: 0x7F0E04F8
+			public static int par = 2131625208;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int par = 2131625210;
+			// aapt resource value: 0x7F0E0525
+			public static int pc_applicable_for_textView = 2131625253;
+			
+			// aapt resource value: 0x7F0E0526
+			public static int pc_blackout_dates_textView = 2131625254;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int pc_applicable_for_textView = 2131625255;
+			public static int pc_description_textview = 2131625255;
 			
 			// aapt resource value: 0x7F0E0528
-			public static int pc_blackout_dates_textView = 2131625256;
+			public static int pc_gp_savings_textView = 2131625256;
 			
 			// aapt resource value: 0x7F0E0529
-			public static int pc_description_textview = 2131625257;
+			public static int pc_icon_imageView = 2131625257;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int pc_gp_savings_textView = 2131625258;
+			public static int pc_linearlayout = 2131625258;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int pc_icon_imageView = 2131625259;
+			public static int pc_stackable_message_textView = 2131625259;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int pc_linearlayout = 2131625260;
+			public static int pc_title_textview = 2131625260;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int pc_stackable_message_textView = 2131625261;
+			public static int pc_valid_dates_header_textView = 2131625261;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int pc_title_textview = 2131625262;
+			public static int pc_valid_dates_textView = 2131625262;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int pc_valid_dates_header_textView = 2131625263;
+			public static int pc_valid_times_header_textView = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int pc_valid_dates_textView = 2131625264;
+			public static int pc_valid_times_textView = 2131625264;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int pc_valid_times_header_textView = 2131625265;
+			// aapt resource value: 0x7F0E0537
+			public static int perks_image = 2131625271;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int pc_valid_times_textView = 2131625266;
+			// aapt resource value: 0x7F0E0547
+			public static int place_play_rb = 2131625287;
 			
-			// aapt resource value: 0x7F0E0539
-			public static int perks_image = 2131625273;
+			// aapt resource value: 0x7F0E0548
+			public static int place_selector = 2131625288;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int place_play_rb = 2131625289;
+			// aapt resource value: 0x7F0E0576
+			public static int price = 2131625334;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int place_selector = 2131625290;
+			// aapt resource value: 0x7F0E0579
+			public static int price_bar = 2131625337;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int price = 2131625336;
-			
-			// aapt resource value: 0x7F0E057B
-			public static int price_bar = 2131625339;
+			// aapt resource value: 0x7F0E057A
+			public static int price_range = 2131625338;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int price_range = 2131625340;
+			public static int price_text = 2131625340;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int price_text = 2131625342;
+			// aapt resource value: 0x7F0E0590
+			public static int privateCourse_switch = 2131625360;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int privateCourse_switch = 2131625362;
+			// aapt resource value: 0x7F0E0591
+			public static int private_badge = 2131625361;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int private_badge = 2131625363;
+			// aapt resource value: 0x7F0E059B
+			public static int progress_bar_review = 2131625371;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int progress_bar_review = 2131625373;
+			// aapt resource value: 0x7F0E05AD
+			public static int promoted_campaign_promos_relativelayout = 2131625389;
+			
+			// aapt resource value: 0x7F0E05AE
+			public static int promoted_campaign_view = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int promoted_campaign_promos_relativelayout = 2131625391;
+			public static int promoted_campaign_view_background = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int promoted_campaign_view = 2131625392;
+			public static int promoted_campaign_view_close_imageview = 2131625392;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int promoted_campaign_view_background = 2131625393;
+			public static int promoted_campaign_view_recyclerview = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int promoted_campaign_view_close_imageview = 2131625394;
+			public static int promoted_campaign_view_title_textview = 2131625394;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int promoted_campaign_view_recyclerview = 2131625395;
+			// aapt resource value: 0x7F0E05D0
+			public static int rate_name_value = 2131625424;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int promoted_campaign_view_title_textview = 2131625396;
-			
-			// aapt resource value: 0x7F0E05D2
-			public static int rate_name_value = 2131625426;
+			// aapt resource value: 0x7F0E05D3
+			public static int rating = 2131625427;
 			
 			// aapt resource value: 0x7F0E05D5
-			public static int rating = 2131625429;
+			public static int ratingBar = 2131625429;
 			
 			// aapt resource value: 0x7F0E05D7
-			public static int ratingBar = 2131625431;
+			public static int rating_bar = 2131625431;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int rating_bar = 2131625433;
+			// aapt resource value: 0x7F0E05E6
+			public static int recomended = 2131625446;
 			
 			// aapt resource value: 0x7F0E05E8
-			public static int recomended = 2131625448;
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int recyclerView = 2131625450;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerview = 2131625457;
+			// aapt resource value: 0x7F0E05F5
+			public static int refresh_map_btn = 2131625461;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int refresh_map_btn = 2131625463;
-			
-			// aapt resource value: 0x7F0E0610
-			public static int reviewSubmittedView = 2131625488;
-			
-			// aapt resource value: 0x7F0E0613
-			public static int review_rb = 2131625491;
+			// aapt resource value: 0x7F0E060B
+			public static int reviewSubmittedView = 2131625483;
 			
 			// aapt resource value: 0x7F0E0615
-			public static int reviewsWebView = 2131625493;
+			public static int review_rb = 2131625493;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int reviews_number = 2131625494;
+			// aapt resource value: 0x7F0E0617
+			public static int reviewsWebView = 2131625495;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int save = 2131625527;
+			// aapt resource value: 0x7F0E0618
+			public static int reviews_number = 2131625496;
 			
-			// aapt resource value: 0x7F0E063A
-			public static int saveView = 2131625530;
+			// aapt resource value: 0x7F0E0639
+			public static int save = 2131625529;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int selectable = 2131625574;
+			// aapt resource value: 0x7F0E063C
+			public static int saveView = 2131625532;
+			
+			// aapt resource value: 0x7F0E0668
+			public static int selectable = 2131625576;
 			
 			// aapt resource value: 0x7F0E067D
 			public static int slope = 2131625597;

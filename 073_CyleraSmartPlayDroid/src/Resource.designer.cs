@@ -187,344 +187,344 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00F2
 			public static int arrow_up_card = 2131624178;
 			
-			// aapt resource value: 0x7F0E00FF
-			public static int backgroundEffect = 2131624191;
+			// aapt resource value: 0x7F0E00FE
+			public static int backgroundEffect = 2131624190;
+			
+			// aapt resource value: 0x7F0E0101
+			public static int background_imageView = 2131624193;
 			
 			// aapt resource value: 0x7F0E0102
-			public static int background_imageView = 2131624194;
+			public static int background_layout = 2131624194;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int background_layout = 2131624195;
+			// aapt resource value: 0x7F0E0113
+			public static int bottomFringeImage = 2131624211;
 			
-			// aapt resource value: 0x7F0E0114
-			public static int bottomFringeImage = 2131624212;
+			// aapt resource value: 0x7F0E011A
+			public static int btExpandedWithService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btExpandedWithService = 2131624219;
+			public static int btExpandedWithoutService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btExpandedWithoutService = 2131624220;
+			public static int btInCourseOrders = 2131624220;
 			
 			// aapt resource value: 0x7F0E011D
-			public static int btInCourseOrders = 2131624221;
+			public static int btInCourseOrdersImage = 2131624221;
 			
-			// aapt resource value: 0x7F0E011E
-			public static int btInCourseOrdersImage = 2131624222;
+			// aapt resource value: 0x7F0E012E
+			public static int btn_place_order = 2131624238;
 			
-			// aapt resource value: 0x7F0E012F
-			public static int btn_place_order = 2131624239;
+			// aapt resource value: 0x7F0E0135
+			public static int button = 2131624245;
 			
-			// aapt resource value: 0x7F0E0136
-			public static int button = 2131624246;
+			// aapt resource value: 0x7F0E013D
+			public static int call_us = 2131624253;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int call_us = 2131624254;
+			// aapt resource value: 0x7F0E0150
+			public static int card_container = 2131624272;
 			
 			// aapt resource value: 0x7F0E0151
-			public static int card_container = 2131624273;
+			public static int cart_action = 2131624273;
 			
 			// aapt resource value: 0x7F0E0152
-			public static int cart_action = 2131624274;
+			public static int cart_badge = 2131624274;
 			
 			// aapt resource value: 0x7F0E0153
-			public static int cart_badge = 2131624275;
+			public static int cart_quantity = 2131624275;
 			
 			// aapt resource value: 0x7F0E0154
-			public static int cart_quantity = 2131624276;
+			public static int cart_view_animator = 2131624276;
 			
-			// aapt resource value: 0x7F0E0155
-			public static int cart_view_animator = 2131624277;
+			// aapt resource value: 0x7F0E015F
+			public static int checkout_button = 2131624287;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int checkout_button = 2131624288;
+			// aapt resource value: 0x7F0E0166
+			public static int chevronImageView = 2131624294;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int chevronImageView = 2131624295;
+			// aapt resource value: 0x7F0E0179
+			public static int close = 2131624313;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int close = 2131624314;
+			// aapt resource value: 0x7F0E017E
+			public static int close_card = 2131624318;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int close_card = 2131624319;
+			// aapt resource value: 0x7F0E0187
+			public static int competeNoteLabel = 2131624327;
 			
-			// aapt resource value: 0x7F0E0188
-			public static int competeNoteLabel = 2131624328;
+			// aapt resource value: 0x7F0E0196
+			public static int confirmationLabel = 2131624342;
 			
-			// aapt resource value: 0x7F0E0197
-			public static int confirmationLabel = 2131624343;
+			// aapt resource value: 0x7F0E01A4
+			public static int container_loading = 2131624356;
 			
 			// aapt resource value: 0x7F0E01A5
-			public static int container_loading = 2131624357;
+			public static int container_order_list = 2131624357;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int container_order_list = 2131624358;
+			// aapt resource value: 0x7F0E01C3
+			public static int courseAddressTextView = 2131624387;
 			
 			// aapt resource value: 0x7F0E01C4
-			public static int courseAddressTextView = 2131624388;
+			public static int courseDeliveryButton = 2131624388;
 			
 			// aapt resource value: 0x7F0E01C5
-			public static int courseDeliveryButton = 2131624389;
+			public static int courseDeliveryButton_disabled_whitewash = 2131624389;
 			
-			// aapt resource value: 0x7F0E01C6
-			public static int courseDeliveryButton_disabled_whitewash = 2131624390;
+			// aapt resource value: 0x7F0E01CA
+			public static int courseNameTextView = 2131624394;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int courseNameTextView = 2131624395;
+			public static int courseNoteLabel = 2131624395;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int courseNoteLabel = 2131624396;
+			// aapt resource value: 0x7F0E01D2
+			public static int course_address = 2131624402;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int course_address = 2131624403;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_container = 2131624404;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int course_container = 2131624405;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_image = 2131624408;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int course_image = 2131624409;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_name = 2131624410;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int course_name = 2131624411;
+			// aapt resource value: 0x7F0E01F0
+			public static int date = 2131624432;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int date = 2131624433;
+			// aapt resource value: 0x7F0E0205
+			public static int deliveryIcon = 2131624453;
 			
 			// aapt resource value: 0x7F0E0206
-			public static int deliveryIcon = 2131624454;
+			public static int deliveryMessageTextView = 2131624454;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int deliveryMessageTextView = 2131624455;
+			public static int deliveryMethodTextView = 2131624455;
 			
 			// aapt resource value: 0x7F0E0208
-			public static int deliveryMethodTextView = 2131624456;
+			public static int deliveryOptionInfoButton = 2131624456;
 			
 			// aapt resource value: 0x7F0E0209
-			public static int deliveryOptionInfoButton = 2131624457;
+			public static int deliveryOptionsHeaderTV = 2131624457;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int deliveryOptionsHeaderTV = 2131624458;
+			public static int delivery_option_info_body = 2131624458;
 			
 			// aapt resource value: 0x7F0E020B
-			public static int delivery_option_info_body = 2131624459;
+			public static int delivery_option_info_title = 2131624459;
 			
 			// aapt resource value: 0x7F0E020C
-			public static int delivery_option_info_title = 2131624460;
+			public static int description = 2131624460;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int description = 2131624461;
+			// aapt resource value: 0x7F0E0244
+			public static int eight_golfers_option = 2131624516;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int eight_golfers_option = 2131624517;
+			// aapt resource value: 0x7F0E0287
+			public static int exploreMenuButton = 2131624583;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int exploreMenuButton = 2131624584;
+			// aapt resource value: 0x7F0E0290
+			public static int facilityImageView = 2131624592;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int facilityImageView = 2131624593;
+			// aapt resource value: 0x7F0E0296
+			public static int facilityLabel = 2131624598;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int facilityLabel = 2131624599;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityNameTextView = 2131624600;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int facilityNameTextView = 2131624601;
+			// aapt resource value: 0x7F0E02CA
+			public static int five_golfer_option = 2131624650;
 			
-			// aapt resource value: 0x7F0E02CB
-			public static int five_golfer_option = 2131624651;
+			// aapt resource value: 0x7F0E02D9
+			public static int four_golfers_option = 2131624665;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int four_golfers_option = 2131624666;
+			// aapt resource value: 0x7F0E02E7
+			public static int fragment_ad_view = 2131624679;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int fragment_ad_view = 2131624680;
+			// aapt resource value: 0x7F0E032D
+			public static int golfer_count_selection_action = 2131624749;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int golfer_count_selection_action = 2131624750;
+			public static int golfer_count_selection_four = 2131624750;
 			
 			// aapt resource value: 0x7F0E032F
-			public static int golfer_count_selection_four = 2131624751;
+			public static int golfer_count_selection_group = 2131624751;
 			
 			// aapt resource value: 0x7F0E0330
-			public static int golfer_count_selection_group = 2131624752;
+			public static int golfer_count_selection_one = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int golfer_count_selection_one = 2131624753;
+			public static int golfer_count_selection_three = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfer_count_selection_three = 2131624754;
+			public static int golfer_count_selection_title = 2131624754;
 			
 			// aapt resource value: 0x7F0E0333
-			public static int golfer_count_selection_title = 2131624755;
+			public static int golfer_count_selection_two = 2131624755;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int golfer_count_selection_two = 2131624756;
+			// aapt resource value: 0x7F0E0337
+			public static int golfersLabel = 2131624759;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int golfersLabel = 2131624760;
+			// aapt resource value: 0x7F0E0349
+			public static int group_image = 2131624777;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int group_image = 2131624778;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int image = 2131624877;
+			public static int imageBackground = 2131624877;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int imageBackground = 2131624878;
+			// aapt resource value: 0x7F0E03AF
+			public static int imageIcon = 2131624879;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int imageIcon = 2131624880;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
 			// aapt resource value: 0x7F0E03B2
-			public static int imageView = 2131624882;
+			public static int imageView2 = 2131624882;
 			
 			// aapt resource value: 0x7F0E03B3
-			public static int imageView2 = 2131624883;
+			public static int imageView4 = 2131624883;
 			
 			// aapt resource value: 0x7F0E03B4
-			public static int imageView4 = 2131624884;
+			public static int imageViewContainer = 2131624884;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageViewContainer = 2131624885;
+			// aapt resource value: 0x7F0E03BB
+			public static int image_card = 2131624891;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int image_card = 2131624892;
+			// aapt resource value: 0x7F0E03E3
+			public static int inner_container = 2131624931;
 			
-			// aapt resource value: 0x7F0E03E4
-			public static int inner_container = 2131624932;
+			// aapt resource value: 0x7F0E03F9
+			public static int invoiceItemLayout = 2131624953;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int invoiceItemLayout = 2131624954;
+			// aapt resource value: 0x7F0E0437
+			public static int landing_page_view_animator = 2131625015;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int landing_page_view_animator = 2131625016;
+			// aapt resource value: 0x7F0E0457
+			public static int loadingContainer = 2131625047;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int loadingContainer = 2131625048;
+			// aapt resource value: 0x7F0E0474
+			public static int mainNoteLabel = 2131625076;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int mainNoteLabel = 2131625077;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int message = 2131625109;
+			// aapt resource value: 0x7F0E0499
+			public static int message_container = 2131625113;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int message_container = 2131625115;
+			// aapt resource value: 0x7F0E04AD
+			public static int modify_img = 2131625133;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int modify_img = 2131625135;
+			// aapt resource value: 0x7F0E04AE
+			public static int modify_text = 2131625134;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int modify_text = 2131625136;
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int name = 2131625143;
+			// aapt resource value: 0x7F0E04C2
+			public static int nearby_card_image = 2131625154;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int nearby_card_image = 2131625156;
+			// aapt resource value: 0x7F0E04C3
+			public static int nearby_card_image_shadow = 2131625155;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int nearby_card_image_shadow = 2131625157;
+			// aapt resource value: 0x7F0E04D4
+			public static int number = 2131625172;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int number = 2131625174;
+			// aapt resource value: 0x7F0E04D5
+			public static int number_card = 2131625173;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int number_card = 2131625175;
+			// aapt resource value: 0x7F0E04DB
+			public static int one_golfer_option = 2131625179;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int one_golfer_option = 2131625181;
+			// aapt resource value: 0x7F0E04E5
+			public static int order = 2131625189;
+			
+			// aapt resource value: 0x7F0E04E6
+			public static int order_delivered = 2131625190;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int order = 2131625191;
+			public static int order_header_icon = 2131625191;
 			
 			// aapt resource value: 0x7F0E04E8
-			public static int order_delivered = 2131625192;
+			public static int order_header_text = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int order_header_icon = 2131625193;
-			
-			// aapt resource value: 0x7F0E04EA
-			public static int order_header_text = 2131625194;
+			public static int order_header_text_status = 2131625193;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int order_header_text_status = 2131625195;
+			public static int order_number = 2131625195;
+			
+			// aapt resource value: 0x7F0E04EC
+			public static int orders_caption_status_layout = 2131625196;
 			
 			// aapt resource value: 0x7F0E04ED
-			public static int order_number = 2131625197;
+			public static int orerPlacedTextView = 2131625197;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int orders_caption_status_layout = 2131625198;
+			// aapt resource value: 0x7F0E04F4
+			public static int overlay_imageView = 2131625204;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int orerPlacedTextView = 2131625199;
+			// aapt resource value: 0x7F0E04FD
+			public static int parent_container = 2131625213;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int overlay_imageView = 2131625206;
+			// aapt resource value: 0x7F0E04FE
+			public static int parent_selected = 2131625214;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int parent_container = 2131625215;
+			// aapt resource value: 0x7F0E050A
+			public static int payCheckinHeaderLayout = 2131625226;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int parent_selected = 2131625216;
+			// aapt resource value: 0x7F0E0512
+			public static int paymentInfoLabel = 2131625234;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int payCheckinHeaderLayout = 2131625228;
+			// aapt resource value: 0x7F0E053E
+			public static int phone_number = 2131625278;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int paymentInfoLabel = 2131625236;
+			// aapt resource value: 0x7F0E0545
+			public static int pickUpButn = 2131625285;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int phone_number = 2131625280;
+			// aapt resource value: 0x7F0E0546
+			public static int pickUpButn_disabled_whitewash = 2131625286;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int pickUpButn = 2131625287;
+			// aapt resource value: 0x7F0E0576
+			public static int price = 2131625334;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int pickUpButn_disabled_whitewash = 2131625288;
+			// aapt resource value: 0x7F0E05B8
+			public static int purchaseBtn = 2131625400;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int price = 2131625336;
+			// aapt resource value: 0x7F0E05BD
+			public static int purchateTotalLabel = 2131625405;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int purchaseBtn = 2131625402;
+			// aapt resource value: 0x7F0E05C0
+			public static int quantity = 2131625408;
 			
-			// aapt resource value: 0x7F0E05BF
-			public static int purchateTotalLabel = 2131625407;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int quantity = 2131625410;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int recyclerView = 2131625450;
+			// aapt resource value: 0x7F0E05F0
+			public static int recyclerviewGroup = 2131625456;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int recyclerview = 2131625457;
+			public static int recyclerview_course = 2131625457;
 			
 			// aapt resource value: 0x7F0E05F2
-			public static int recyclerviewGroup = 2131625458;
+			public static int recyclerview_payment = 2131625458;
 			
 			// aapt resource value: 0x7F0E05F3
-			public static int recyclerview_course = 2131625459;
+			public static int recyclerview_product = 2131625459;
 			
 			// aapt resource value: 0x7F0E05F4
-			public static int recyclerview_payment = 2131625460;
+			public static int recyclerview_total = 2131625460;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int recyclerview_product = 2131625461;
+			// aapt resource value: 0x7F0E05FD
+			public static int remove = 2131625469;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recyclerview_total = 2131625462;
+			// aapt resource value: 0x7F0E0602
+			public static int reservationDetailsLabel = 2131625474;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int remove = 2131625471;
+			// aapt resource value: 0x7F0E0626
+			public static int rightTitleTextView = 2131625510;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int reservationDetailsLabel = 2131625476;
-			
-			// aapt resource value: 0x7F0E0624
-			public static int rightTitleTextView = 2131625508;
-			
-			// aapt resource value: 0x7F0E064A
-			public static int scrollView = 2131625546;
+			// aapt resource value: 0x7F0E064C
+			public static int scrollView = 2131625548;
 			
 			// aapt resource value: 0x7F0E066F
 			public static int server_name = 2131625583;

@@ -198,356 +198,356 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00FA
 			public static int averageScoreLabel = 2131624186;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int badgeView = 2131624197;
+			// aapt resource value: 0x7F0E0104
+			public static int badgeView = 2131624196;
+			
+			// aapt resource value: 0x7F0E0107
+			public static int bestRoundScoredContainerView = 2131624199;
 			
 			// aapt resource value: 0x7F0E0108
-			public static int bestRoundScoredContainerView = 2131624200;
+			public static int bestRoundScoredLabel = 2131624200;
 			
-			// aapt resource value: 0x7F0E0109
-			public static int bestRoundScoredLabel = 2131624201;
+			// aapt resource value: 0x7F0E011E
+			public static int btnAccept = 2131624222;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btnAccept = 2131624223;
+			// aapt resource value: 0x7F0E0120
+			public static int btnCancel = 2131624224;
 			
-			// aapt resource value: 0x7F0E0121
-			public static int btnCancel = 2131624225;
+			// aapt resource value: 0x7F0E0127
+			public static int btn_close = 2131624231;
 			
 			// aapt resource value: 0x7F0E0128
-			public static int btn_close = 2131624232;
+			public static int btn_editPhoto = 2131624232;
 			
-			// aapt resource value: 0x7F0E0129
-			public static int btn_editPhoto = 2131624233;
+			// aapt resource value: 0x7F0E0132
+			public static int btn_view_reservation = 2131624242;
 			
-			// aapt resource value: 0x7F0E0133
-			public static int btn_view_reservation = 2131624243;
+			// aapt resource value: 0x7F0E013E
+			public static int cancel = 2131624254;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int cancel = 2131624255;
+			// aapt resource value: 0x7F0E0140
+			public static int cancelButton = 2131624256;
 			
-			// aapt resource value: 0x7F0E0141
-			public static int cancelButton = 2131624257;
+			// aapt resource value: 0x7F0E0172
+			public static int cityField = 2131624306;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int cityField = 2131624307;
+			public static int cityFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int cityFieldLayout = 2131624308;
+			// aapt resource value: 0x7F0E017F
+			public static int collapsingToolbar = 2131624319;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int collapsingToolbar = 2131624320;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int container = 2131624351;
+			// aapt resource value: 0x7F0E01A3
+			public static int container_error = 2131624355;
 			
 			// aapt resource value: 0x7F0E01A4
-			public static int container_error = 2131624356;
+			public static int container_loading = 2131624356;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int container_loading = 2131624357;
+			// aapt resource value: 0x7F0E01A7
+			public static int contentContainer = 2131624359;
 			
 			// aapt resource value: 0x7F0E01A8
-			public static int contentContainer = 2131624360;
+			public static int contentView = 2131624360;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int contentView = 2131624361;
+			// aapt resource value: 0x7F0E01BE
+			public static int countryField = 2131624382;
 			
 			// aapt resource value: 0x7F0E01BF
-			public static int countryField = 2131624383;
+			public static int countryFieldLayout = 2131624383;
 			
 			// aapt resource value: 0x7F0E01C0
-			public static int countryFieldLayout = 2131624384;
+			public static int countrySpinner = 2131624384;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int countrySpinner = 2131624385;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateOfBirthField = 2131624434;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthField = 2131624435;
+			public static int dateOfBirthFieldLayout = 2131624435;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int dateOfBirthFieldLayout = 2131624436;
+			// aapt resource value: 0x7F0E01FE
+			public static int declineBtn = 2131624446;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int declineBtn = 2131624447;
+			// aapt resource value: 0x7F0E020E
+			public static int description_1 = 2131624462;
 			
 			// aapt resource value: 0x7F0E020F
-			public static int description_1 = 2131624463;
+			public static int description_2 = 2131624463;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int description_2 = 2131624464;
+			// aapt resource value: 0x7F0E0214
+			public static int detailButton = 2131624468;
 			
-			// aapt resource value: 0x7F0E0215
-			public static int detailButton = 2131624469;
+			// aapt resource value: 0x7F0E023F
+			public static int editUserPhotoButton = 2131624511;
 			
 			// aapt resource value: 0x7F0E0240
-			public static int editUserPhotoButton = 2131624512;
+			public static int editUserPhotoProgressbar = 2131624512;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int editUserPhotoProgressbar = 2131624513;
+			// aapt resource value: 0x7F0E0243
+			public static int editing_fragment_handicap_container = 2131624515;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int editing_fragment_handicap_container = 2131624516;
+			// aapt resource value: 0x7F0E0248
+			public static int emailAddressField = 2131624520;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int emailAddressField = 2131624521;
+			public static int emailAddressFieldLayout = 2131624521;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int emailAddressFieldLayout = 2131624522;
+			// aapt resource value: 0x7F0E0265
+			public static int errorTitle = 2131624549;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int errorTitle = 2131624550;
+			// aapt resource value: 0x7F0E0267
+			public static int error_message = 2131624551;
 			
 			// aapt resource value: 0x7F0E0268
-			public static int error_message = 2131624552;
+			public static int error_messages = 2131624552;
 			
-			// aapt resource value: 0x7F0E0269
-			public static int error_messages = 2131624553;
+			// aapt resource value: 0x7F0E028F
+			public static int facilityImage = 2131624591;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int facilityImage = 2131624592;
+			// aapt resource value: 0x7F0E0297
+			public static int facilityName = 2131624599;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int facilityName = 2131624600;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameField = 2131624645;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int firstNameField = 2131624646;
+			public static int firstNameFieldLayout = 2131624646;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int firstNameFieldLayout = 2131624647;
+			// aapt resource value: 0x7F0E02CC
+			public static int footerContainerView = 2131624652;
 			
 			// aapt resource value: 0x7F0E02CD
-			public static int footerContainerView = 2131624653;
+			public static int footerLabel = 2131624653;
 			
-			// aapt resource value: 0x7F0E02CE
-			public static int footerLabel = 2131624654;
+			// aapt resource value: 0x7F0E02F3
+			public static int friendCountLabel = 2131624691;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int friendCountLabel = 2131624692;
+			// aapt resource value: 0x7F0E0302
+			public static int genderField = 2131624706;
 			
 			// aapt resource value: 0x7F0E0303
-			public static int genderField = 2131624707;
+			public static int genderFieldLayout = 2131624707;
 			
-			// aapt resource value: 0x7F0E0304
-			public static int genderFieldLayout = 2131624708;
+			// aapt resource value: 0x7F0E0306
+			public static int genderSpinner = 2131624710;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int genderSpinner = 2131624711;
+			// aapt resource value: 0x7F0E0324
+			public static int golfFrequencyContainerView = 2131624740;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int golfFrequencyContainerView = 2131624741;
+			public static int golfFrequencyField = 2131624741;
 			
 			// aapt resource value: 0x7F0E0326
-			public static int golfFrequencyField = 2131624742;
+			public static int golfFrequencyFieldLayout = 2131624742;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int golfFrequencyFieldLayout = 2131624743;
+			public static int golfFrequencyLabel = 2131624743;
 			
 			// aapt resource value: 0x7F0E0328
-			public static int golfFrequencyLabel = 2131624744;
+			public static int golfFrequencySpinner = 2131624744;
 			
-			// aapt resource value: 0x7F0E0329
-			public static int golfFrequencySpinner = 2131624745;
+			// aapt resource value: 0x7F0E034B
+			public static int guest_description = 2131624779;
 			
-			// aapt resource value: 0x7F0E034C
-			public static int guest_description = 2131624780;
+			// aapt resource value: 0x7F0E0350
+			public static int guest_link = 2131624784;
 			
-			// aapt resource value: 0x7F0E0351
-			public static int guest_link = 2131624785;
+			// aapt resource value: 0x7F0E0352
+			public static int guest_view = 2131624786;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int guest_view = 2131624787;
+			// aapt resource value: 0x7F0E0354
+			public static int handicapContainerView = 2131624788;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int handicapContainerView = 2131624789;
+			// aapt resource value: 0x7F0E0358
+			public static int handicapField = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicapField = 2131624793;
+			public static int handicapFieldLayout = 2131624793;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicapFieldLayout = 2131624794;
+			// aapt resource value: 0x7F0E036C
+			public static int handicap_message = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicap_message = 2131624813;
+			public static int handicap_title = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int handicap_title = 2131624814;
+			public static int handicap_value = 2131624814;
 			
-			// aapt resource value: 0x7F0E036F
-			public static int handicap_value = 2131624815;
+			// aapt resource value: 0x7F0E0377
+			public static int headerTitle = 2131624823;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int headerTitle = 2131624824;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int image = 2131624877;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B2
-			public static int imageView = 2131624882;
+			// aapt resource value: 0x7F0E03BC
+			public static int image_guest = 2131624892;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int image_guest = 2131624893;
+			// aapt resource value: 0x7F0E03BF
+			public static int imgProfile = 2131624895;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int imgProfile = 2131624896;
+			// aapt resource value: 0x7F0E03C1
+			public static int imgStatus = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int imgStatus = 2131624898;
+			// aapt resource value: 0x7F0E03E8
+			public static int invitationLabel = 2131624936;
 			
 			// aapt resource value: 0x7F0E03E9
-			public static int invitationLabel = 2131624937;
+			public static int inviteAddress = 2131624937;
 			
 			// aapt resource value: 0x7F0E03EA
-			public static int inviteAddress = 2131624938;
+			public static int inviteDescriptionTextView = 2131624938;
 			
 			// aapt resource value: 0x7F0E03EB
-			public static int inviteDescriptionTextView = 2131624939;
+			public static int inviteGolfers = 2131624939;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int inviteGolfers = 2131624940;
+			// aapt resource value: 0x7F0E03EE
+			public static int inviteLayout = 2131624942;
 			
 			// aapt resource value: 0x7F0E03EF
-			public static int inviteLayout = 2131624943;
+			public static int inviteTextView = 2131624943;
 			
 			// aapt resource value: 0x7F0E03F0
-			public static int inviteTextView = 2131624944;
+			public static int inviteTime = 2131624944;
 			
-			// aapt resource value: 0x7F0E03F1
-			public static int inviteTime = 2131624945;
+			// aapt resource value: 0x7F0E03F6
+			public static int inviterLayout = 2131624950;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int inviterLayout = 2131624951;
+			// aapt resource value: 0x7F0E0417
+			public static int iv_userPhoto = 2131624983;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int iv_userPhoto = 2131624984;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameField = 2131625019;
 			
 			// aapt resource value: 0x7F0E043C
-			public static int lastNameField = 2131625020;
+			public static int lastNameFieldLayout = 2131625020;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int lastNameFieldLayout = 2131625021;
+			// aapt resource value: 0x7F0E044B
+			public static int link = 2131625035;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int link = 2131625036;
+			// aapt resource value: 0x7F0E045C
+			public static int locationLabel = 2131625052;
 			
 			// aapt resource value: 0x7F0E045D
-			public static int locationLabel = 2131625053;
+			public static int locationProfile = 2131625053;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int locationProfile = 2131625054;
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
+			
+			// aapt resource value: 0x7F0E04B6
+			public static int nameLabel = 2131625142;
 			
 			// aapt resource value: 0x7F0E04B7
-			public static int name = 2131625143;
+			public static int nameProfile = 2131625143;
 			
 			// aapt resource value: 0x7F0E04B8
-			public static int nameLabel = 2131625144;
+			public static int nameText = 2131625144;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int nameProfile = 2131625145;
+			// aapt resource value: 0x7F0E0524
+			public static int pb_editPhoto = 2131625252;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int nameText = 2131625146;
+			// aapt resource value: 0x7F0E0534
+			public static int pendingTag = 2131625268;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int pb_editPhoto = 2131625254;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberField = 2131625274;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int pendingTag = 2131625270;
+			// aapt resource value: 0x7F0E053B
+			public static int phoneNumberFieldLayout = 2131625275;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int phoneNumberField = 2131625276;
+			// aapt resource value: 0x7F0E0549
+			public static int placeholderImageView = 2131625289;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int phoneNumberFieldLayout = 2131625277;
+			// aapt resource value: 0x7F0E054A
+			public static int playStyleContainerView = 2131625290;
 			
 			// aapt resource value: 0x7F0E054B
-			public static int placeholderImageView = 2131625291;
+			public static int playStyleOptionTextView = 2131625291;
 			
 			// aapt resource value: 0x7F0E054C
-			public static int playStyleContainerView = 2131625292;
+			public static int playStyleOptionsView = 2131625292;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int playStyleOptionTextView = 2131625293;
+			// aapt resource value: 0x7F0E055A
+			public static int plus_handicap_radio = 2131625306;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int playStyleOptionsView = 2131625294;
+			// aapt resource value: 0x7F0E055B
+			public static int plus_handicap_symbol = 2131625307;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int plus_handicap_radio = 2131625308;
+			public static int plus_handicap_title = 2131625308;
 			
 			// aapt resource value: 0x7F0E055D
-			public static int plus_handicap_symbol = 2131625309;
+			public static int png_defaultProfile = 2131625309;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int plus_handicap_title = 2131625310;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeField = 2131625329;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int png_defaultProfile = 2131625311;
+			// aapt resource value: 0x7F0E0572
+			public static int postalCodeFieldLayout = 2131625330;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int postalCodeField = 2131625331;
+			// aapt resource value: 0x7F0E0588
+			public static int privacy_green_check = 2131625352;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int postalCodeFieldLayout = 2131625332;
+			// aapt resource value: 0x7F0E0589
+			public static int privacy_loading = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int privacy_green_check = 2131625354;
+			public static int privacy_settings_description = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int privacy_loading = 2131625355;
+			public static int privacy_settings_recyclerView = 2131625355;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int privacy_settings_description = 2131625356;
+			public static int privacy_settings_value = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int privacy_settings_recyclerView = 2131625357;
+			public static int privacy_settings_value_description = 2131625357;
 			
 			// aapt resource value: 0x7F0E058E
-			public static int privacy_settings_value = 2131625358;
+			public static int privacy_settings_values_recycler_view = 2131625358;
 			
 			// aapt resource value: 0x7F0E058F
-			public static int privacy_settings_value_description = 2131625359;
+			public static int privacy_toolbar = 2131625359;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int privacy_settings_values_recycler_view = 2131625360;
+			// aapt resource value: 0x7F0E0592
+			public static int profileActionButton = 2131625362;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int privacy_toolbar = 2131625361;
+			// aapt resource value: 0x7F0E05D5
+			public static int ratingBar = 2131625429;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int profileActionButton = 2131625364;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int ratingBar = 2131625431;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int recyclerView = 2131625450;
+			// aapt resource value: 0x7F0E05FF
+			public static int requestTag = 2131625471;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerview = 2131625457;
+			// aapt resource value: 0x7F0E062D
+			public static int roundPlayCountLabel = 2131625517;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int requestTag = 2131625473;
-			
-			// aapt resource value: 0x7F0E062B
-			public static int roundPlayCountLabel = 2131625515;
-			
-			// aapt resource value: 0x7F0E0636
-			public static int rv_settingsValues = 2131625526;
-			
-			// aapt resource value: 0x7F0E0637
-			public static int save = 2131625527;
+			// aapt resource value: 0x7F0E0638
+			public static int rv_settingsValues = 2131625528;
 			
 			// aapt resource value: 0x7F0E0639
-			public static int saveButton = 2131625529;
+			public static int save = 2131625529;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int scrollView = 2131625546;
+			// aapt resource value: 0x7F0E063B
+			public static int saveButton = 2131625531;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int searchBar = 2131625547;
+			// aapt resource value: 0x7F0E064C
+			public static int scrollView = 2131625548;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int selectable = 2131625574;
+			// aapt resource value: 0x7F0E064D
+			public static int searchBar = 2131625549;
+			
+			// aapt resource value: 0x7F0E0668
+			public static int selectable = 2131625576;
 			
 			// aapt resource value: 0x7F0E0677
 			public static int skillLevelContainerView = 2131625591;

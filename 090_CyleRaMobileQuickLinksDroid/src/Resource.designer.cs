@@ -19,20 +19,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0100
-			public static int backgroundImageView = 2131624192;
+			// aapt resource value: 0x7F0E00FF
+			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int container = 2131624351;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E03B2
-			public static int imageView = 2131624882;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int overlayView = 2131625205;
+			// aapt resource value: 0x7F0E04F3
+			public static int overlayView = 2131625203;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int quickLinksGridView = 2131625411;
+			// aapt resource value: 0x7F0E05C1
+			public static int quickLinksGridView = 2131625409;
 			
 			// aapt resource value: 0x7F0E06B7
 			public static int subtitleTextView = 2131625655;

@@ -1,6 +1,4 @@
-// Stands in for Xamarin.Essentials' DeviceDisplay (the served package throws on net10.0): the main
-// display's size in pixels and density, those of the stand-in phone screen (as the Android
-// stand-in's DisplayMetrics), which a run may set.
+// Stands in for Xamarin.Essentials' DeviceDisplay (the served 1.8.1 package throws NotImplementedInReferenceAssemblyException on net10.0): the main display's size, the screen that the Android stand-in's display metrics describe (1080 x 1920 pixels at density 1).
 namespace Xamarin.Essentials
 {
 	public readonly struct DisplayInfo
@@ -21,6 +19,6 @@ namespace Xamarin.Essentials
 
 	public static class DeviceDisplay
 	{
-		public static DisplayInfo MainDisplayInfo { get; set; } = new DisplayInfo(1080, 1920, 1);
+		public static DisplayInfo MainDisplayInfo => new DisplayInfo(1080, 1920, 1);
 	}
 }

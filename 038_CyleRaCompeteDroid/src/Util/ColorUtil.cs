@@ -63,8 +63,7 @@ namespace CyleRa.Compete.Droid.Util
         }
 
         /// <summary>
-        /// Compete's gold variant: active paints the thumb white and the track gold; inactive
-        /// tints only the thumb grey.
+        /// As SetTintColor, with the track in the Compete gold when active.
         /// </summary>
         public static void SetTintColorGoldCompete(this SwitchCompat switchCompact, bool active)
         {

@@ -7,6 +7,7 @@ using CyleRa.ActivityFeed.Droid.ActivityFeed.Fragments;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.DeepLinking.Util;
 using CyleRa.Compete.Services.Analytics.Util;
+using static CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Social.Media;
 using CyleRa.Social.Services;
 using Cylera.Mobile.Services.AuthenticationService;
