@@ -16,6 +16,18 @@ namespace CyleRa.Compete.Droid.Base
             SetStatusBarColor();
         }
 
+        /// <summary>
+        /// Titles the layout's toolbar (the view with id toolbar); a layout without one is left as it is.
+        /// </summary>
+        protected void SetScreenTitle(string title)
+        {
+            var toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
+            if (toolbar != null)
+            {
+                toolbar.Title = title;
+            }
+        }
+
         public virtual void SetStatusBarColor()
         {
             ActivityUtil.SetStatusBarColor(this, ColorUtil.GetColorFromResource(this, Resource.Color.colorPrimaryDark));

@@ -34,5 +34,26 @@ namespace CyleRa.Compete.Droid.Base
         {
             ScreenKeyboardUtil.ShowKeyboard(view);
         }
+
+        protected void HideKeyboard()
+        {
+            ScreenKeyboardUtil.HideKeyboard(View);
+        }
+
+        /// <summary>
+        /// Titles the fragment's toolbar, as InitToolbar does.
+        /// </summary>
+        protected void SetToolbarTitle(string title)
+        {
+            InitToolbar(View, title);
+        }
+
+        /// <summary>
+        /// The toolbar's back: the same as the back key.
+        /// </summary>
+        protected void OnBackToolbar()
+        {
+            Activity?.OnBackPressed();
+        }
     }
 }

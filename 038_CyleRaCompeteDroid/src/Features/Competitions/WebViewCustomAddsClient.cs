@@ -3,6 +3,7 @@ using Android.Webkit;
 using Android.Widget;
 using CyleRa.Compete.Util;
 using System;
+using static CyleRa.Droid.Common.WebView.CompeteWebView;
 
 namespace CyleRa.Compete.Droid.Features.Competitions
 {
