@@ -47,23 +47,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05E9
 			public static int retryBtn = 2131625449;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int subtitleLbl = 2131625610;
+			// aapt resource value: 0x7F0E0692
+			public static int subtitleLbl = 2131625618;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int swipeRefreshLayout = 2131625624;
+			// aapt resource value: 0x7F0E06A0
+			public static int swipeRefreshLayout = 2131625632;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int titleLbl = 2131625692;
+			// aapt resource value: 0x7F0E06E4
+			public static int titleLbl = 2131625700;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int webView = 2131625874;
+			// aapt resource value: 0x7F0E079A
+			public static int webView = 2131625882;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int webview_custom_toolbar = 2131625876;
+			// aapt resource value: 0x7F0E079C
+			public static int webview_custom_toolbar = 2131625884;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int webview_custom_toolbar_title = 2131625877;
+			// aapt resource value: 0x7F0E079D
+			public static int webview_custom_toolbar_title = 2131625885;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_quick_links_web = 2130968831;
+			// aapt resource value: 0x7F040100
+			public static int fragment_quick_links_web = 2130968832;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_scoring_summary = 2130968843;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_scoring_summary = 2130968845;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_scoring_summary_recycler_item = 2130968844;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_scoring_summary_recycler_item = 2130968846;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -583,83 +583,83 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E061D
 			public static int score_view = 2131625501;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int scoring_type_view = 2131625508;
+			// aapt resource value: 0x7F0E062B
+			public static int scoring_type_view = 2131625515;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int searchCoursesBtn = 2131625511;
+			// aapt resource value: 0x7F0E062E
+			public static int searchCoursesBtn = 2131625518;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int select = 2131625528;
+			// aapt resource value: 0x7F0E0640
+			public static int select = 2131625536;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int select_golfers = 2131625529;
+			// aapt resource value: 0x7F0E0641
+			public static int select_golfers = 2131625537;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int slider = 2131625553;
+			// aapt resource value: 0x7F0E0659
+			public static int slider = 2131625561;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int startRoundBtn = 2131625584;
+			// aapt resource value: 0x7F0E0678
+			public static int startRoundBtn = 2131625592;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int start_action = 2131625585;
-			
-			// aapt resource value: 0x7F0E0673
-			public static int start_view = 2131625587;
+			// aapt resource value: 0x7F0E0679
+			public static int start_action = 2131625593;
 			
 			// aapt resource value: 0x7F0E067B
-			public static int static_information_view_container = 2131625595;
+			public static int start_view = 2131625595;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int subTitle = 2131625601;
+			// aapt resource value: 0x7F0E0683
+			public static int static_information_view_container = 2131625603;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int subtext_bottom = 2131625605;
+			// aapt resource value: 0x7F0E0689
+			public static int subTitle = 2131625609;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int subtext_end = 2131625606;
+			// aapt resource value: 0x7F0E068D
+			public static int subtext_bottom = 2131625613;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipe_refresh = 2131625626;
+			// aapt resource value: 0x7F0E068E
+			public static int subtext_end = 2131625614;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int swiperefresh = 2131625628;
+			// aapt resource value: 0x7F0E06A2
+			public static int swipe_refresh = 2131625634;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int time_header_text = 2131625687;
+			// aapt resource value: 0x7F0E06A4
+			public static int swiperefresh = 2131625636;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06DF
+			public static int time_header_text = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int title_view = 2131625698;
+			public static int title = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int to_par_view = 2131625702;
+			// aapt resource value: 0x7F0E06EA
+			public static int title_view = 2131625706;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06EE
+			public static int to_par_view = 2131625710;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int tripleTxt = 2131625740;
+			// aapt resource value: 0x7F0E06F7
+			public static int toolbar = 2131625719;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int value = 2131625837;
+			// aapt resource value: 0x7F0E0714
+			public static int tripleTxt = 2131625748;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int value_view = 2131625841;
+			// aapt resource value: 0x7F0E0775
+			public static int value = 2131625845;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int view_switcher = 2131625857;
+			// aapt resource value: 0x7F0E0779
+			public static int value_view = 2131625849;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int view_tester23 = 2131625858;
+			// aapt resource value: 0x7F0E0789
+			public static int view_switcher = 2131625865;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int viewpager = 2131625859;
+			// aapt resource value: 0x7F0E078A
+			public static int view_tester23 = 2131625866;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int worstTxt = 2131625884;
+			// aapt resource value: 0x7F0E078B
+			public static int viewpager = 2131625867;
+			
+			// aapt resource value: 0x7F0E07A4
+			public static int worstTxt = 2131625892;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040078
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968696;
+			// aapt resource value: 0x7F040079
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968697;
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_average_driving_distance_input = 2130968756;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_average_driving_distance_input = 2130968757;
 			
-			// aapt resource value: 0x7F0400BB
-			public static int fragment_course_detail_course_play = 2130968763;
+			// aapt resource value: 0x7F0400BC
+			public static int fragment_course_detail_course_play = 2130968764;
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_course_play_settings = 2130968765;
+			// aapt resource value: 0x7F0400BE
+			public static int fragment_course_play_settings = 2130968766;
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_edit_golfer_course_play = 2130968773;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_edit_golfer_course_play = 2130968774;
 			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_game_detail_course_play = 2130968785;
-			
-			// aapt resource value: 0x7F0400D5
-			public static int fragment_gps_data_analysis = 2130968789;
+			// aapt resource value: 0x7F0400D2
+			public static int fragment_game_detail_course_play = 2130968786;
 			
 			// aapt resource value: 0x7F0400D6
-			public static int fragment_gps_hole_scoring = 2130968790;
+			public static int fragment_gps_data_analysis = 2130968790;
 			
 			// aapt resource value: 0x7F0400D7
-			public static int fragment_gps_landing_page = 2130968791;
+			public static int fragment_gps_hole_scoring = 2130968791;
 			
 			// aapt resource value: 0x7F0400D8
-			public static int fragment_gps_map_view = 2130968792;
+			public static int fragment_gps_landing_page = 2130968792;
 			
 			// aapt resource value: 0x7F0400D9
-			public static int fragment_gps_round_view = 2130968793;
+			public static int fragment_gps_map_view = 2130968793;
 			
 			// aapt resource value: 0x7F0400DA
-			public static int fragment_gps_scoring_view = 2130968794;
+			public static int fragment_gps_round_view = 2130968794;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_round_detail_course_play = 2130968835;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_gps_scoring_view = 2130968795;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_scorecard_history_course_play = 2130968840;
+			// aapt resource value: 0x7F040104
+			public static int fragment_round_detail_course_play = 2130968836;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_select_scoring_friend = 2130968852;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_scorecard_history_course_play = 2130968842;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_course_name_address_course_play = 2130968909;
-			
-			// aapt resource value: 0x7F04014E
-			public static int item_course_play_module_header = 2130968910;
+			// aapt resource value: 0x7F040116
+			public static int fragment_select_scoring_friend = 2130968854;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_course_play_settings = 2130968911;
+			public static int item_course_name_address_course_play = 2130968911;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_golfer_summary_course_play = 2130968917;
+			// aapt resource value: 0x7F040150
+			public static int item_course_play_module_header = 2130968912;
 			
-			// aapt resource value: 0x7F040156
-			public static int item_golfer_summary_course_play_plus_separator = 2130968918;
+			// aapt resource value: 0x7F040151
+			public static int item_course_play_settings = 2130968913;
+			
+			// aapt resource value: 0x7F040157
+			public static int item_golfer_summary_course_play = 2130968919;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_hole_select_course_play = 2130968920;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968920;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_round_setup_action_course_play = 2130968943;
+			// aapt resource value: 0x7F04015A
+			public static int item_hole_select_course_play = 2130968922;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_scorecard_history_course_play = 2130968951;
+			// aapt resource value: 0x7F040171
+			public static int item_round_setup_action_course_play = 2130968945;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_scoring_select_info_course_play = 2130968952;
+			// aapt resource value: 0x7F040179
+			public static int item_scorecard_history_course_play = 2130968953;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_team_structure_course_play = 2130968959;
+			// aapt resource value: 0x7F04017A
+			public static int item_scoring_select_info_course_play = 2130968954;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_text_check_course_play = 2130968968;
+			// aapt resource value: 0x7F040181
+			public static int item_team_structure_course_play = 2130968961;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_text_switch = 2130968969;
+			// aapt resource value: 0x7F04018A
+			public static int item_text_check_course_play = 2130968970;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_unit_measurement_course_play = 2130968971;
+			public static int item_text_switch = 2130968971;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_gps_data_analysis_item = 2130969035;
-			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_gps_data_analysis_item_fairways = 2130969036;
+			// aapt resource value: 0x7F04018D
+			public static int item_unit_measurement_course_play = 2130968973;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_gps_data_analysis_item_hazards = 2130969037;
+			public static int layout_gps_data_analysis_item = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_gps_data_analysis_item_header = 2130969038;
+			public static int layout_gps_data_analysis_item_fairways = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_gps_data_analysis_item_no_data = 2130969039;
+			public static int layout_gps_data_analysis_item_hazards = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_gps_data_analysis_item_scores = 2130969040;
+			public static int layout_gps_data_analysis_item_header = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_data_analysis_item_short_game = 2130969041;
+			public static int layout_gps_data_analysis_item_no_data = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_data_analysis_item_stroke = 2130969042;
+			public static int layout_gps_data_analysis_item_scores = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_distance_item = 2130969043;
+			public static int layout_gps_data_analysis_item_short_game = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_distances = 2130969044;
+			public static int layout_gps_data_analysis_item_stroke = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_nearby_course = 2130969045;
+			public static int layout_gps_distance_item = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_ongoing_round = 2130969046;
+			public static int layout_gps_distances = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_option = 2130969047;
+			public static int layout_gps_nearby_course = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_score = 2130969048;
+			public static int layout_gps_ongoing_round = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_search_btn = 2130969049;
+			public static int layout_gps_option = 2130969049;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_header_recycler_view_course_play = 2130969052;
+			// aapt resource value: 0x7F0401DA
+			public static int layout_gps_score = 2130969050;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_slider_action_view_course_play = 2130969115;
+			// aapt resource value: 0x7F0401DB
+			public static int layout_gps_search_btn = 2130969051;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_template_distance = 2130969130;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_header_recycler_view_course_play = 2130969054;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_template_distance_icon = 2130969131;
+			// aapt resource value: 0x7F04021D
+			public static int layout_slider_action_view_course_play = 2130969117;
+			
+			// aapt resource value: 0x7F04022C
+			public static int layout_template_distance = 2130969132;
+			
+			// aapt resource value: 0x7F04022D
+			public static int layout_template_distance_icon = 2130969133;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

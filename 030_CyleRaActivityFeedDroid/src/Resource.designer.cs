@@ -84,26 +84,26 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E05C9
 			public static int recyclerView = 2131625417;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int static_information_view_container = 2131625595;
+			// aapt resource value: 0x7F0E0683
+			public static int static_information_view_container = 2131625603;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
+			// aapt resource value: 0x7F0E069F
+			public static int swipeRefresh = 2131625631;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textCircleView = 2131625663;
+			// aapt resource value: 0x7F0E06C7
+			public static int textCircleView = 2131625671;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int textLabel = 2131625664;
+			// aapt resource value: 0x7F0E06C8
+			public static int textLabel = 2131625672;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06E2
+			public static int title = 2131625698;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			// aapt resource value: 0x7F0E06E3
+			public static int titleLabel = 2131625699;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int viewSwitcher = 2131625854;
+			// aapt resource value: 0x7F0E0786
+			public static int viewSwitcher = 2131625862;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_personal_activity_feed = 2130968822;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_personal_activity_feed = 2130968823;
 			
-			// aapt resource value: 0x7F040132
-			public static int item_activity_feed_footer = 2130968882;
+			// aapt resource value: 0x7F040134
+			public static int item_activity_feed_footer = 2130968884;
 			
-			// aapt resource value: 0x7F040133
-			public static int item_activity_feed_item = 2130968883;
+			// aapt resource value: 0x7F040135
+			public static int item_activity_feed_item = 2130968885;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -871,263 +871,263 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0602
 			public static int rootToolbar = 2131625474;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int secondary_totals = 2131625522;
-			
-			// aapt resource value: 0x7F0E0635
-			public static int section_header_checkout_image_view = 2131625525;
-			
-			// aapt resource value: 0x7F0E0636
-			public static int section_header_checkout_text_view = 2131625526;
-			
 			// aapt resource value: 0x7F0E063A
-			public static int select_month = 2131625530;
-			
-			// aapt resource value: 0x7F0E063B
-			public static int select_month_label = 2131625531;
+			public static int secondary_totals = 2131625530;
 			
 			// aapt resource value: 0x7F0E063D
-			public static int select_year = 2131625533;
+			public static int section_header_checkout_image_view = 2131625533;
 			
 			// aapt resource value: 0x7F0E063E
-			public static int select_year_label = 2131625534;
+			public static int section_header_checkout_text_view = 2131625534;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int selectedLabel = 2131625536;
+			// aapt resource value: 0x7F0E0642
+			public static int select_month = 2131625538;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int selected_indicator = 2131625537;
+			// aapt resource value: 0x7F0E0643
+			public static int select_month_label = 2131625539;
+			
+			// aapt resource value: 0x7F0E0645
+			public static int select_year = 2131625541;
 			
 			// aapt resource value: 0x7F0E0646
-			public static int settingsRecyclerView = 2131625542;
-			
-			// aapt resource value: 0x7F0E0647
-			public static int seven_golfers_option = 2131625543;
+			public static int select_year_label = 2131625542;
 			
 			// aapt resource value: 0x7F0E0648
-			public static int share = 2131625544;
+			public static int selectedLabel = 2131625544;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int sidecart_webView = 2131625545;
+			public static int selected_indicator = 2131625545;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int six_golfers_option = 2131625547;
+			// aapt resource value: 0x7F0E064E
+			public static int settingsRecyclerView = 2131625550;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int spinner_cancellation_reason = 2131625574;
+			// aapt resource value: 0x7F0E064F
+			public static int seven_golfers_option = 2131625551;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int splitPaymentSwitch = 2131625577;
+			// aapt resource value: 0x7F0E0650
+			public static int share = 2131625552;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int start_text = 2131625586;
+			// aapt resource value: 0x7F0E0651
+			public static int sidecart_webView = 2131625553;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E0653
+			public static int six_golfers_option = 2131625555;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int state_select = 2131625592;
+			// aapt resource value: 0x7F0E066E
+			public static int spinner_cancellation_reason = 2131625582;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int stepIndicator = 2131625599;
+			// aapt resource value: 0x7F0E0671
+			public static int splitPaymentSwitch = 2131625585;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int subtext = 2131625604;
+			// aapt resource value: 0x7F0E067A
+			public static int start_text = 2131625594;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int subtext_bottom = 2131625605;
+			// aapt resource value: 0x7F0E067E
+			public static int stateProvinceSpinner = 2131625598;
+			
+			// aapt resource value: 0x7F0E0680
+			public static int state_select = 2131625600;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int subtext_top = 2131625607;
-			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitle = 2131625608;
+			public static int stepIndicator = 2131625607;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int subtitleTextView = 2131625612;
+			public static int subtext = 2131625612;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
+			// aapt resource value: 0x7F0E068D
+			public static int subtext_bottom = 2131625613;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipe_refresh = 2131625626;
+			// aapt resource value: 0x7F0E068F
+			public static int subtext_top = 2131625615;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int switchControl = 2131625629;
+			// aapt resource value: 0x7F0E0690
+			public static int subtitle = 2131625616;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int tee_time_agreement_label = 2131625653;
+			// aapt resource value: 0x7F0E0694
+			public static int subtitleTextView = 2131625620;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int tee_time_agreement_switch = 2131625654;
+			// aapt resource value: 0x7F0E069F
+			public static int swipeRefresh = 2131625631;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int tee_time_confirmation_primary_action_btn = 2131625655;
+			// aapt resource value: 0x7F0E06A2
+			public static int swipe_refresh = 2131625634;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int terms = 2131625657;
+			// aapt resource value: 0x7F0E06A5
+			public static int switchControl = 2131625637;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int terms_and_conditions = 2131625658;
+			// aapt resource value: 0x7F0E06BD
+			public static int tee_time_agreement_label = 2131625661;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int terms_cond_string = 2131625659;
+			// aapt resource value: 0x7F0E06BE
+			public static int tee_time_agreement_switch = 2131625662;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int terms_summary = 2131625660;
+			// aapt resource value: 0x7F0E06BF
+			public static int tee_time_confirmation_primary_action_btn = 2131625663;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int thank_you = 2131625673;
+			// aapt resource value: 0x7F0E06C1
+			public static int terms = 2131625665;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int three_golfers_option = 2131625680;
+			// aapt resource value: 0x7F0E06C2
+			public static int terms_and_conditions = 2131625666;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int time = 2131625683;
+			// aapt resource value: 0x7F0E06C3
+			public static int terms_cond_string = 2131625667;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int time_and_golfers = 2131625686;
+			// aapt resource value: 0x7F0E06C4
+			public static int terms_summary = 2131625668;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06D1
+			public static int thank_you = 2131625681;
+			
+			// aapt resource value: 0x7F0E06D8
+			public static int three_golfers_option = 2131625688;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			public static int time = 2131625691;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
+			// aapt resource value: 0x7F0E06DE
+			public static int time_and_golfers = 2131625694;
+			
+			// aapt resource value: 0x7F0E06E2
+			public static int title = 2131625698;
+			
+			// aapt resource value: 0x7F0E06E3
+			public static int titleLabel = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E7
-			public static int toastHeaderText = 2131625703;
-			
-			// aapt resource value: 0x7F0E06E8
-			public static int toastIcon = 2131625704;
-			
-			// aapt resource value: 0x7F0E06E9
-			public static int toastLinkLabel = 2131625705;
-			
-			// aapt resource value: 0x7F0E06EA
-			public static int toastSubheaderText = 2131625706;
+			public static int titleTextView = 2131625703;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			public static int toastHeaderText = 2131625711;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int transaction_amount_tv = 2131625733;
+			// aapt resource value: 0x7F0E06F0
+			public static int toastIcon = 2131625712;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int transaction_created_date_tv = 2131625734;
+			// aapt resource value: 0x7F0E06F1
+			public static int toastLinkLabel = 2131625713;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int transaction_description_tv = 2131625735;
+			// aapt resource value: 0x7F0E06F2
+			public static int toastSubheaderText = 2131625714;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int transaction_expiration_tv = 2131625736;
-			
-			// aapt resource value: 0x7F0E0709
-			public static int transaction_icon_fl = 2131625737;
-			
-			// aapt resource value: 0x7F0E070A
-			public static int transaction_icon_iv = 2131625738;
-			
-			// aapt resource value: 0x7F0E070B
-			public static int transaction_reservation_tv = 2131625739;
+			// aapt resource value: 0x7F0E06F7
+			public static int toolbar = 2131625719;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int ttp_add_protection_linearlayout = 2131625741;
+			public static int transaction_amount_tv = 2131625741;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int ttp_add_protection_radiobutton = 2131625742;
+			public static int transaction_created_date_tv = 2131625742;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int ttp_add_protection_title_textview = 2131625743;
+			public static int transaction_description_tv = 2131625743;
 			
 			// aapt resource value: 0x7F0E0710
-			public static int ttp_add_protection_value_textview = 2131625744;
+			public static int transaction_expiration_tv = 2131625744;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int ttp_description_textview = 2131625745;
+			public static int transaction_icon_fl = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int ttp_non_refundable_linearlayout = 2131625746;
+			public static int transaction_icon_iv = 2131625746;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int ttp_non_refundable_radiobutton = 2131625747;
-			
-			// aapt resource value: 0x7F0E0714
-			public static int ttp_non_refundable_title_textview = 2131625748;
+			public static int transaction_reservation_tv = 2131625747;
 			
 			// aapt resource value: 0x7F0E0715
-			public static int ttp_non_refundable_value_textview = 2131625749;
+			public static int ttp_add_protection_linearlayout = 2131625749;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int ttp_policy_textview = 2131625750;
+			public static int ttp_add_protection_radiobutton = 2131625750;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int ttp_title_textview = 2131625751;
+			public static int ttp_add_protection_title_textview = 2131625751;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int two_golfers_option = 2131625795;
+			// aapt resource value: 0x7F0E0718
+			public static int ttp_add_protection_value_textview = 2131625752;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int upsaleHeaderText = 2131625814;
+			// aapt resource value: 0x7F0E0719
+			public static int ttp_description_textview = 2131625753;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int upsaleSubheaderText = 2131625815;
+			// aapt resource value: 0x7F0E071A
+			public static int ttp_non_refundable_linearlayout = 2131625754;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int use_add_header = 2131625816;
+			// aapt resource value: 0x7F0E071B
+			public static int ttp_non_refundable_radiobutton = 2131625755;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int use_header = 2131625817;
+			// aapt resource value: 0x7F0E071C
+			public static int ttp_non_refundable_title_textview = 2131625756;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int valueTextView = 2131625839;
+			// aapt resource value: 0x7F0E071D
+			public static int ttp_non_refundable_value_textview = 2131625757;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int viewBlocker = 2131625851;
+			// aapt resource value: 0x7F0E071E
+			public static int ttp_policy_textview = 2131625758;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int vipContinueButton = 2131625860;
+			// aapt resource value: 0x7F0E071F
+			public static int ttp_title_textview = 2131625759;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int vipWebView = 2131625861;
+			// aapt resource value: 0x7F0E074B
+			public static int two_golfers_option = 2131625803;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int vip_button_label = 2131625862;
+			// aapt resource value: 0x7F0E075E
+			public static int upsaleHeaderText = 2131625822;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int vip_rewards_action = 2131625863;
+			// aapt resource value: 0x7F0E075F
+			public static int upsaleSubheaderText = 2131625823;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int vip_rewards_label = 2131625864;
+			// aapt resource value: 0x7F0E0760
+			public static int use_add_header = 2131625824;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int vip_rewards_title = 2131625865;
+			// aapt resource value: 0x7F0E0761
+			public static int use_header = 2131625825;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int vip_text = 2131625866;
+			// aapt resource value: 0x7F0E0777
+			public static int valueTextView = 2131625847;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int vip_web_view = 2131625867;
+			// aapt resource value: 0x7F0E0783
+			public static int viewBlocker = 2131625859;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int vip_web_view_done = 2131625868;
+			public static int vipContinueButton = 2131625868;
 			
 			// aapt resource value: 0x7F0E078D
-			public static int vox_toggle = 2131625869;
+			public static int vipWebView = 2131625869;
+			
+			// aapt resource value: 0x7F0E078E
+			public static int vip_button_label = 2131625870;
+			
+			// aapt resource value: 0x7F0E078F
+			public static int vip_rewards_action = 2131625871;
+			
+			// aapt resource value: 0x7F0E0790
+			public static int vip_rewards_label = 2131625872;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int walletImageView = 2131625873;
+			public static int vip_rewards_title = 2131625873;
+			
+			// aapt resource value: 0x7F0E0792
+			public static int vip_text = 2131625874;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int web_view = 2131625875;
+			public static int vip_web_view = 2131625875;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int weekday_details = 2131625878;
+			// aapt resource value: 0x7F0E0794
+			public static int vip_web_view_done = 2131625876;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int write_course_review = 2131625885;
+			// aapt resource value: 0x7F0E0795
+			public static int vox_toggle = 2131625877;
+			
+			// aapt resource value: 0x7F0E0799
+			public static int walletImageView = 2131625881;
+			
+			// aapt resource value: 0x7F0E079B
+			public static int web_view = 2131625883;
+			
+			// aapt resource value: 0x7F0E079E
+			public static int weekday_details = 2131625886;
+			
+			// aapt resource value: 0x7F0E07A5
+			public static int write_course_review = 2131625893;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1145,260 +1145,260 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F04006F
 			public static int activity_gift_cert_checkout = 2130968687;
 			
-			// aapt resource value: 0x7F04007C
-			public static int alternate_tee_time_offer_view = 2130968700;
+			// aapt resource value: 0x7F04007D
+			public static int alternate_tee_time_offer_view = 2130968701;
 			
-			// aapt resource value: 0x7F0400AC
-			public static int fragment_account_balance = 2130968748;
-			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_account_credit_apply = 2130968750;
+			// aapt resource value: 0x7F0400AD
+			public static int fragment_account_balance = 2130968749;
 			
 			// aapt resource value: 0x7F0400AF
-			public static int fragment_account_credit_detail = 2130968751;
+			public static int fragment_account_credit_apply = 2130968751;
 			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_add_promo_dialog_fragment = 2130968753;
+			// aapt resource value: 0x7F0400B0
+			public static int fragment_account_credit_detail = 2130968752;
 			
-			// aapt resource value: 0x7F0400B3
-			public static int fragment_auto_renewal_off = 2130968755;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_add_promo_dialog_fragment = 2130968754;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_cancellation_workflow = 2130968758;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_auto_renewal_off = 2130968756;
 			
 			// aapt resource value: 0x7F0400B7
-			public static int fragment_cancellation_workflow_dropdown = 2130968759;
+			public static int fragment_cancellation_workflow = 2130968759;
 			
 			// aapt resource value: 0x7F0400B8
-			public static int fragment_charity_custom = 2130968760;
+			public static int fragment_cancellation_workflow_dropdown = 2130968760;
 			
 			// aapt resource value: 0x7F0400B9
-			public static int fragment_checkout_bottom_sheet = 2130968761;
+			public static int fragment_charity_custom = 2130968761;
 			
-			// aapt resource value: 0x7F0400BF
-			public static int fragment_credit_card_address = 2130968767;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_checkout_bottom_sheet = 2130968762;
 			
 			// aapt resource value: 0x7F0400C0
-			public static int fragment_credit_card_information = 2130968768;
+			public static int fragment_credit_card_address = 2130968768;
 			
-			// aapt resource value: 0x7F0400D2
-			public static int fragment_gift_card_manager = 2130968786;
+			// aapt resource value: 0x7F0400C1
+			public static int fragment_credit_card_information = 2130968769;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_masterpass_login = 2130968807;
+			// aapt resource value: 0x7F0400D3
+			public static int fragment_gift_card_manager = 2130968787;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_payment_manager = 2130968820;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_masterpass_login = 2130968808;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_promo_selector = 2130968827;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_payment_manager = 2130968821;
 			
-			// aapt resource value: 0x7F040113
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968851;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_promo_selector = 2130968828;
 			
-			// aapt resource value: 0x7F040117
-			public static int fragment_sidecart_create_account = 2130968855;
+			// aapt resource value: 0x7F040115
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968853;
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_split_payment_overlay = 2130968859;
+			// aapt resource value: 0x7F040119
+			public static int fragment_sidecart_create_account = 2130968857;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968861;
-			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_tee_time_confirmation = 2130968862;
+			public static int fragment_split_payment_overlay = 2130968861;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_tee_time_detail_plus = 2130968863;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968863;
 			
 			// aapt resource value: 0x7F040120
-			public static int fragment_tee_time_reservation_detail = 2130968864;
+			public static int fragment_tee_time_confirmation = 2130968864;
+			
+			// aapt resource value: 0x7F040121
+			public static int fragment_tee_time_detail_plus = 2130968865;
 			
 			// aapt resource value: 0x7F040122
-			public static int fragment_vip_checkout = 2130968866;
-			
-			// aapt resource value: 0x7F040123
-			public static int fragment_vip_confirmation = 2130968867;
+			public static int fragment_tee_time_reservation_detail = 2130968866;
 			
 			// aapt resource value: 0x7F040124
-			public static int fragment_vip_landing = 2130968868;
+			public static int fragment_vip_checkout = 2130968868;
 			
 			// aapt resource value: 0x7F040125
-			public static int fragment_vip_settings = 2130968869;
+			public static int fragment_vip_confirmation = 2130968869;
 			
 			// aapt resource value: 0x7F040126
-			public static int fragment_vip_web_view = 2130968870;
+			public static int fragment_vip_landing = 2130968870;
 			
-			// aapt resource value: 0x7F04012F
-			public static int item_account_balance_transaction = 2130968879;
+			// aapt resource value: 0x7F040127
+			public static int fragment_vip_settings = 2130968871;
 			
-			// aapt resource value: 0x7F040130
-			public static int item_account_credit_detail = 2130968880;
+			// aapt resource value: 0x7F040128
+			public static int fragment_vip_web_view = 2130968872;
 			
 			// aapt resource value: 0x7F040131
-			public static int item_account_credit_terms = 2130968881;
+			public static int item_account_balance_transaction = 2130968881;
 			
-			// aapt resource value: 0x7F040137
-			public static int item_bay_reservation = 2130968887;
+			// aapt resource value: 0x7F040132
+			public static int item_account_credit_detail = 2130968882;
 			
-			// aapt resource value: 0x7F040138
-			public static int item_cancellation_workflow_description = 2130968888;
+			// aapt resource value: 0x7F040133
+			public static int item_account_credit_terms = 2130968883;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_cancellation_workflow_dropdown_field = 2130968889;
+			public static int item_bay_reservation = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_cancellation_workflow_header = 2130968890;
+			public static int item_cancellation_workflow_description = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_cancellation_workflow_label_field = 2130968891;
+			public static int item_cancellation_workflow_dropdown_field = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_cancellation_workflow_lanredor = 2130968892;
+			public static int item_cancellation_workflow_header = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_cancellation_workflow_refund_detail_item = 2130968893;
+			public static int item_cancellation_workflow_label_field = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_cancellation_workflow_separator_line = 2130968894;
+			public static int item_cancellation_workflow_lanredor = 2130968894;
 			
 			// aapt resource value: 0x7F04013F
-			public static int item_cancellation_workflow_status_toast = 2130968895;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968895;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_cancellation_workflow_step_indicator = 2130968896;
+			public static int item_cancellation_workflow_separator_line = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_cancellation_workflow_tee_time_credits = 2130968897;
+			public static int item_cancellation_workflow_status_toast = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_charity_section = 2130968898;
+			public static int item_cancellation_workflow_step_indicator = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_checkout_eligiable_promo_view = 2130968899;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968899;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_confirmation_action_view = 2130968908;
+			// aapt resource value: 0x7F040144
+			public static int item_charity_section = 2130968900;
 			
-			// aapt resource value: 0x7F040151
-			public static int item_cvv_input = 2130968913;
+			// aapt resource value: 0x7F040145
+			public static int item_checkout_eligiable_promo_view = 2130968901;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_estimated_savings = 2130968914;
+			// aapt resource value: 0x7F04014E
+			public static int item_confirmation_action_view = 2130968910;
 			
 			// aapt resource value: 0x7F040153
-			public static int item_facility_info_reviews_checkout_module = 2130968915;
+			public static int item_cvv_input = 2130968915;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_golfer_count_checkout_module = 2130968916;
+			public static int item_estimated_savings = 2130968916;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_line_item_checkout_module = 2130968928;
+			// aapt resource value: 0x7F040155
+			public static int item_facility_info_reviews_checkout_module = 2130968917;
+			
+			// aapt resource value: 0x7F040156
+			public static int item_golfer_count_checkout_module = 2130968918;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_loyalty = 2130968930;
+			public static int item_line_item_checkout_module = 2130968930;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_loyalty_points = 2130968931;
+			// aapt resource value: 0x7F040164
+			public static int item_loyalty = 2130968932;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_optin_checkout_module = 2130968933;
-			
-			// aapt resource value: 0x7F040166
-			public static int item_payment_action_checkout_module = 2130968934;
+			public static int item_loyalty_points = 2130968933;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_payment_method_checkout_module = 2130968935;
+			public static int item_optin_checkout_module = 2130968935;
+			
+			// aapt resource value: 0x7F040168
+			public static int item_payment_action_checkout_module = 2130968936;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_policy_checkout_module = 2130968937;
-			
-			// aapt resource value: 0x7F04016A
-			public static int item_promo_code = 2130968938;
+			public static int item_payment_method_checkout_module = 2130968937;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_promo_code_remove = 2130968939;
+			public static int item_policy_checkout_module = 2130968939;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_purchase_vip = 2130968940;
+			public static int item_promo_code = 2130968940;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_section_header_checkout_module = 2130968953;
+			// aapt resource value: 0x7F04016D
+			public static int item_promo_code_remove = 2130968941;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_section_header_checkout_module_new = 2130968954;
+			// aapt resource value: 0x7F04016E
+			public static int item_purchase_vip = 2130968942;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_section_image_header_checkout_module = 2130968955;
+			public static int item_section_header_checkout_module = 2130968955;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_single_item_card_view = 2130968956;
+			public static int item_section_header_checkout_module_new = 2130968956;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_split_payment_checkout_module = 2130968957;
+			public static int item_section_image_header_checkout_module = 2130968957;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_tee_time_confirmation_error = 2130968960;
+			// aapt resource value: 0x7F04017E
+			public static int item_single_item_card_view = 2130968958;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_tee_time_confirmation_vip_purchase = 2130968961;
+			// aapt resource value: 0x7F04017F
+			public static int item_split_payment_checkout_module = 2130968959;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_tee_time_date_checkout_module = 2130968962;
+			public static int item_tee_time_confirmation_error = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_tee_time_protection = 2130968963;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_tee_time_rate_checkout_module = 2130968964;
+			public static int item_tee_time_date_checkout_module = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_tee_time_rate_tag_checkout_module = 2130968965;
+			public static int item_tee_time_protection = 2130968965;
+			
+			// aapt resource value: 0x7F040186
+			public static int item_tee_time_rate_checkout_module = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968967;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968967;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_vip_button_item = 2130968972;
-			
-			// aapt resource value: 0x7F04018D
-			public static int item_vip_header = 2130968973;
+			// aapt resource value: 0x7F040189
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968969;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_vip_line_item = 2130968974;
+			public static int item_vip_button_item = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_vip_payment_option = 2130968975;
+			public static int item_vip_header = 2130968975;
 			
 			// aapt resource value: 0x7F040190
-			public static int item_vip_rewards = 2130968976;
+			public static int item_vip_line_item = 2130968976;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_vip_spinner = 2130968977;
+			public static int item_vip_payment_option = 2130968977;
 			
 			// aapt resource value: 0x7F040192
-			public static int item_vip_spinner_list_item = 2130968978;
+			public static int item_vip_rewards = 2130968978;
 			
 			// aapt resource value: 0x7F040193
-			public static int item_vip_switch_input = 2130968979;
+			public static int item_vip_spinner = 2130968979;
 			
 			// aapt resource value: 0x7F040194
-			public static int item_vip_user_profile_input = 2130968980;
+			public static int item_vip_spinner_list_item = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int item_vox_elect = 2130968981;
+			public static int item_vip_switch_input = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_wallet_credit_card = 2130968982;
+			public static int item_vip_user_profile_input = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_wallet_image_check = 2130968983;
+			public static int item_vox_elect = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int item_wallet_two_text = 2130968984;
+			public static int item_wallet_credit_card = 2130968984;
 			
-			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
+			// aapt resource value: 0x7F040199
+			public static int item_wallet_image_check = 2130968985;
+			
+			// aapt resource value: 0x7F04019A
+			public static int item_wallet_two_text = 2130968986;
+			
+			// aapt resource value: 0x7F0401A0
+			public static int layout_blocker_view = 2130968992;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

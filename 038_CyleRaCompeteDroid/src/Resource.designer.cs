@@ -3049,469 +3049,493 @@ namespace CyleRa.Compete.Droid {
 			public static int scorecard_stroke_adjust_container = 2131625505;
 			
 			// aapt resource value: 0x7F0E0622
-			public static int scoring_summary_container = 2131625506;
+			public static int scoresGames_acceptBtn = 2131625506;
 			
 			// aapt resource value: 0x7F0E0623
-			public static int scoring_text_view = 2131625507;
+			public static int scoresGames_deleteBtn = 2131625507;
+			
+			// aapt resource value: 0x7F0E0624
+			public static int scoresGames_gamesBtn = 2131625508;
 			
 			// aapt resource value: 0x7F0E0625
-			public static int scrollView = 2131625509;
+			public static int scoresGames_pastActions = 2131625509;
 			
 			// aapt resource value: 0x7F0E0626
-			public static int searchBar = 2131625510;
+			public static int scoresGames_scorecardBtn = 2131625510;
+			
+			// aapt resource value: 0x7F0E0627
+			public static int scoresGames_toggleGroup = 2131625511;
 			
 			// aapt resource value: 0x7F0E0628
-			public static int searchView = 2131625512;
+			public static int scoresGames_viewPager = 2131625512;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int secondEarnings = 2131625515;
+			// aapt resource value: 0x7F0E0629
+			public static int scoring_summary_container = 2131625513;
+			
+			// aapt resource value: 0x7F0E062A
+			public static int scoring_text_view = 2131625514;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int secondImageView = 2131625516;
+			public static int scrollView = 2131625516;
 			
 			// aapt resource value: 0x7F0E062D
-			public static int secondInitialsTCV = 2131625517;
-			
-			// aapt resource value: 0x7F0E062E
-			public static int secondView = 2131625518;
+			public static int searchBar = 2131625517;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int secondaryActionButton = 2131625519;
+			public static int searchView = 2131625519;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int secondary_btn = 2131625520;
+			// aapt resource value: 0x7F0E0632
+			public static int secondEarnings = 2131625522;
+			
+			// aapt resource value: 0x7F0E0633
+			public static int secondImageView = 2131625523;
 			
 			// aapt resource value: 0x7F0E0634
-			public static int sectionTitleTxt = 2131625524;
+			public static int secondInitialsTCV = 2131625524;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int selectable = 2131625535;
+			// aapt resource value: 0x7F0E0635
+			public static int secondView = 2131625525;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int sendButton = 2131625538;
+			// aapt resource value: 0x7F0E0636
+			public static int secondaryActionButton = 2131625526;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int sendInvitationBtn = 2131625539;
+			// aapt resource value: 0x7F0E0637
+			public static int secondary_action_button = 2131625527;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int separator = 2131625540;
+			// aapt resource value: 0x7F0E0638
+			public static int secondary_btn = 2131625528;
+			
+			// aapt resource value: 0x7F0E063C
+			public static int sectionTitleTxt = 2131625532;
+			
+			// aapt resource value: 0x7F0E0647
+			public static int selectable = 2131625543;
 			
 			// aapt resource value: 0x7F0E064A
-			public static int signUpButton = 2131625546;
+			public static int sendButton = 2131625546;
+			
+			// aapt resource value: 0x7F0E064B
+			public static int sendInvitationBtn = 2131625547;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int skillLevelContainerView = 2131625548;
+			public static int separator = 2131625548;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int skillLevelField = 2131625549;
+			// aapt resource value: 0x7F0E0652
+			public static int signUpButton = 2131625554;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int skillLevelFieldLayout = 2131625550;
+			// aapt resource value: 0x7F0E0654
+			public static int skillLevelContainerView = 2131625556;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int skillLevelLabel = 2131625551;
+			// aapt resource value: 0x7F0E0655
+			public static int skillLevelField = 2131625557;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int skillLevelSpinner = 2131625552;
+			// aapt resource value: 0x7F0E0656
+			public static int skillLevelFieldLayout = 2131625558;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int space = 2131625570;
+			// aapt resource value: 0x7F0E0657
+			public static int skillLevelLabel = 2131625559;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int spinner_country = 2131625575;
+			// aapt resource value: 0x7F0E0658
+			public static int skillLevelSpinner = 2131625560;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int spinner_state = 2131625576;
+			// aapt resource value: 0x7F0E066A
+			public static int space = 2131625578;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int stageNameTextView = 2131625580;
+			// aapt resource value: 0x7F0E066F
+			public static int spinner_country = 2131625583;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int stage_details_label = 2131625581;
-			
-			// aapt resource value: 0x7F0E066E
-			public static int startBtn = 2131625582;
+			// aapt resource value: 0x7F0E0670
+			public static int spinner_state = 2131625584;
 			
 			// aapt resource value: 0x7F0E0674
-			public static int stateField = 2131625588;
+			public static int stageNameTextView = 2131625588;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int stateFieldLayout = 2131625589;
+			public static int stage_details_label = 2131625589;
 			
 			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			public static int startBtn = 2131625590;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int state_label = 2131625591;
-			
-			// aapt resource value: 0x7F0E067A
-			public static int staticPlaceholderContainer = 2131625594;
-			
-			// aapt resource value: 0x7F0E067B
-			public static int static_information_view_container = 2131625595;
+			// aapt resource value: 0x7F0E067C
+			public static int stateField = 2131625596;
 			
 			// aapt resource value: 0x7F0E067D
-			public static int status = 2131625597;
+			public static int stateFieldLayout = 2131625597;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int statusText = 2131625598;
+			public static int stateProvinceSpinner = 2131625598;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int strokes_picker = 2131625600;
+			// aapt resource value: 0x7F0E067F
+			public static int state_label = 2131625599;
+			
+			// aapt resource value: 0x7F0E0682
+			public static int staticPlaceholderContainer = 2131625602;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int subTitleTextView = 2131625603;
+			public static int static_information_view_container = 2131625603;
+			
+			// aapt resource value: 0x7F0E0685
+			public static int status = 2131625605;
+			
+			// aapt resource value: 0x7F0E0686
+			public static int statusText = 2131625606;
 			
 			// aapt resource value: 0x7F0E0688
-			public static int subtitle = 2131625608;
-			
-			// aapt resource value: 0x7F0E0689
-			public static int subtitleLabel = 2131625609;
+			public static int strokes_picker = 2131625608;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int subtitleTextLabel = 2131625611;
+			public static int subTitleTextView = 2131625611;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int subtitle_label = 2131625613;
+			// aapt resource value: 0x7F0E0690
+			public static int subtitle = 2131625616;
+			
+			// aapt resource value: 0x7F0E0691
+			public static int subtitleLabel = 2131625617;
+			
+			// aapt resource value: 0x7F0E0693
+			public static int subtitleTextLabel = 2131625619;
 			
 			// aapt resource value: 0x7F0E0695
-			public static int swipeContainer = 2131625621;
+			public static int subtitle_label = 2131625621;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
-			
-			// aapt resource value: 0x7F0E0698
-			public static int swipeRefreshLayout = 2131625624;
-			
-			// aapt resource value: 0x7F0E069A
-			public static int swipe_refresh = 2131625626;
-			
-			// aapt resource value: 0x7F0E069B
-			public static int swipe_refresh_layout = 2131625627;
-			
-			// aapt resource value: 0x7F0E069E
-			public static int switchTracking = 2131625630;
+			// aapt resource value: 0x7F0E069D
+			public static int swipeContainer = 2131625629;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int switch_handicap = 2131625631;
+			public static int swipeRefresh = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int switch_side_game_item_is_enabled = 2131625633;
+			// aapt resource value: 0x7F0E06A0
+			public static int swipeRefreshLayout = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int tabBarLy = 2131625634;
+			public static int swipe_refresh = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int tabContainerLy = 2131625635;
+			public static int swipe_refresh_layout = 2131625635;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int teeInfoTextView = 2131625648;
+			// aapt resource value: 0x7F0E06A6
+			public static int switchTracking = 2131625638;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int text1 = 2131625661;
+			// aapt resource value: 0x7F0E06A7
+			public static int switch_handicap = 2131625639;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int text2 = 2131625662;
+			// aapt resource value: 0x7F0E06A9
+			public static int switch_side_game_item_is_enabled = 2131625641;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textCircleView = 2131625663;
+			// aapt resource value: 0x7F0E06AA
+			public static int tabBarLy = 2131625642;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int textLabel = 2131625664;
+			// aapt resource value: 0x7F0E06AB
+			public static int tabContainerLy = 2131625643;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int textView = 2131625665;
+			// aapt resource value: 0x7F0E06B8
+			public static int teeInfoTextView = 2131625656;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int textView2 = 2131625666;
-			
-			// aapt resource value: 0x7F0E06C3
-			public static int textView3 = 2131625667;
-			
-			// aapt resource value: 0x7F0E06C4
-			public static int textView5 = 2131625668;
+			// aapt resource value: 0x7F0E06C5
+			public static int text1 = 2131625669;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int textViewTitle = 2131625670;
+			public static int text2 = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int text_circle_view_guest = 2131625671;
+			public static int textCircleView = 2131625671;
+			
+			// aapt resource value: 0x7F0E06C8
+			public static int textLabel = 2131625672;
+			
+			// aapt resource value: 0x7F0E06C9
+			public static int textView = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int thirdEarnings = 2131625674;
+			public static int textView2 = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int thirdImageView = 2131625675;
+			public static int textView3 = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int thirdInitialsTCV = 2131625676;
+			public static int textView5 = 2131625676;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int thirdView = 2131625677;
+			// aapt resource value: 0x7F0E06CE
+			public static int textViewTitle = 2131625678;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int thru_header_label = 2131625681;
+			// aapt resource value: 0x7F0E06CF
+			public static int text_circle_view_guest = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D2
-			public static int thru_label = 2131625682;
+			public static int thirdEarnings = 2131625682;
+			
+			// aapt resource value: 0x7F0E06D3
+			public static int thirdImageView = 2131625683;
 			
 			// aapt resource value: 0x7F0E06D4
-			public static int timeLabel = 2131625684;
+			public static int thirdInitialsTCV = 2131625684;
+			
+			// aapt resource value: 0x7F0E06D5
+			public static int thirdView = 2131625685;
+			
+			// aapt resource value: 0x7F0E06D9
+			public static int thru_header_label = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			public static int thru_label = 2131625690;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			// aapt resource value: 0x7F0E06DC
+			public static int timeLabel = 2131625692;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int titleText = 2131625693;
-			
-			// aapt resource value: 0x7F0E06DE
-			public static int titleTextLabel = 2131625694;
-			
-			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
-			
-			// aapt resource value: 0x7F0E06E1
-			public static int title_label = 2131625697;
+			// aapt resource value: 0x7F0E06E2
+			public static int title = 2131625698;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int toParTextView = 2131625699;
-			
-			// aapt resource value: 0x7F0E06E4
-			public static int to_par_header_label = 2131625700;
+			public static int titleLabel = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int to_par_label = 2131625701;
+			public static int titleText = 2131625701;
+			
+			// aapt resource value: 0x7F0E06E6
+			public static int titleTextLabel = 2131625702;
+			
+			// aapt resource value: 0x7F0E06E7
+			public static int titleTextView = 2131625703;
+			
+			// aapt resource value: 0x7F0E06E9
+			public static int title_label = 2131625705;
 			
 			// aapt resource value: 0x7F0E06EB
-			public static int toast_alert = 2131625707;
+			public static int toParTextView = 2131625707;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int toast_header = 2131625708;
+			public static int to_par_header_label = 2131625708;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int toast_screen = 2131625709;
+			public static int to_par_label = 2131625709;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06F3
+			public static int toast_alert = 2131625715;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbarTitle = 2131625713;
+			// aapt resource value: 0x7F0E06F4
+			public static int toast_header = 2131625716;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int toolbar_layout = 2131625714;
+			// aapt resource value: 0x7F0E06F5
+			public static int toast_screen = 2131625717;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int topMargin = 2131625718;
+			// aapt resource value: 0x7F0E06F7
+			public static int toolbar = 2131625719;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int totalValueTextView = 2131625724;
+			// aapt resource value: 0x7F0E06F9
+			public static int toolbarTitle = 2131625721;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int total_wager_text_view = 2131625730;
+			// aapt resource value: 0x7F0E06FA
+			public static int toolbar_layout = 2131625722;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int totals_container_view = 2131625731;
+			// aapt resource value: 0x7F0E06FE
+			public static int topMargin = 2131625726;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int totals_scrollview = 2131625732;
+			public static int totalValueTextView = 2131625732;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int tv_account_settings = 2131625754;
+			// aapt resource value: 0x7F0E070A
+			public static int total_wager_text_view = 2131625738;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int tv_averageScoreLabel = 2131625755;
+			// aapt resource value: 0x7F0E070B
+			public static int totals_container_view = 2131625739;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int tv_course_address = 2131625756;
+			// aapt resource value: 0x7F0E070C
+			public static int totals_scrollview = 2131625740;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int tv_course_title = 2131625758;
+			// aapt resource value: 0x7F0E0722
+			public static int tv_account_settings = 2131625762;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int tv_friendCountLabel = 2131625763;
+			public static int tv_averageScoreLabel = 2131625763;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int tv_game_amount = 2131625764;
-			
-			// aapt resource value: 0x7F0E0725
-			public static int tv_game_description = 2131625765;
+			public static int tv_course_address = 2131625764;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int tv_game_title = 2131625766;
+			public static int tv_course_title = 2131625766;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int tv_golfers_header = 2131625767;
+			// aapt resource value: 0x7F0E072B
+			public static int tv_friendCountLabel = 2131625771;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int tv_player_SendInvites = 2131625776;
+			// aapt resource value: 0x7F0E072C
+			public static int tv_game_amount = 2131625772;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int tv_player_address = 2131625777;
+			// aapt resource value: 0x7F0E072D
+			public static int tv_game_description = 2131625773;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int tv_player_initials = 2131625778;
+			// aapt resource value: 0x7F0E072E
+			public static int tv_game_title = 2131625774;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int tv_player_name = 2131625779;
+			// aapt resource value: 0x7F0E072F
+			public static int tv_golfers_header = 2131625775;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int tv_privacySettingDescription = 2131625782;
+			// aapt resource value: 0x7F0E0738
+			public static int tv_player_SendInvites = 2131625784;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int tv_reviewcount = 2131625783;
+			// aapt resource value: 0x7F0E0739
+			public static int tv_player_address = 2131625785;
 			
 			// aapt resource value: 0x7F0E073A
-			public static int tv_roundPlayCountLabel = 2131625786;
+			public static int tv_player_initials = 2131625786;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int txtViewAmount = 2131625799;
+			// aapt resource value: 0x7F0E073B
+			public static int tv_player_name = 2131625787;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int txtViewDesc = 2131625800;
+			// aapt resource value: 0x7F0E073E
+			public static int tv_privacySettingDescription = 2131625790;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int txtViewHandicap = 2131625801;
+			// aapt resource value: 0x7F0E073F
+			public static int tv_reviewcount = 2131625791;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int txtViewStatus = 2131625802;
-			
-			// aapt resource value: 0x7F0E074B
-			public static int txtViewTitle = 2131625803;
-			
-			// aapt resource value: 0x7F0E074D
-			public static int txt_handicap = 2131625805;
-			
-			// aapt resource value: 0x7F0E074E
-			public static int txt_handicap_index = 2131625806;
+			// aapt resource value: 0x7F0E0742
+			public static int tv_roundPlayCountLabel = 2131625794;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int txt_handicap_subtitle = 2131625807;
+			public static int txtViewAmount = 2131625807;
+			
+			// aapt resource value: 0x7F0E0750
+			public static int txtViewDesc = 2131625808;
+			
+			// aapt resource value: 0x7F0E0751
+			public static int txtViewHandicap = 2131625809;
+			
+			// aapt resource value: 0x7F0E0752
+			public static int txtViewStatus = 2131625810;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int upArrow = 2131625811;
-			
-			// aapt resource value: 0x7F0E0754
-			public static int updateProfileButton = 2131625812;
+			public static int txtViewTitle = 2131625811;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int update_handicap_text = 2131625813;
+			public static int txt_handicap = 2131625813;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int userHour = 2131625818;
+			// aapt resource value: 0x7F0E0756
+			public static int txt_handicap_index = 2131625814;
+			
+			// aapt resource value: 0x7F0E0757
+			public static int txt_handicap_subtitle = 2131625815;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int userImage = 2131625819;
+			public static int upArrow = 2131625819;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int userImageView = 2131625820;
+			public static int updateProfileButton = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int userInitialsTextView = 2131625821;
-			
-			// aapt resource value: 0x7F0E075E
-			public static int userInitialsView = 2131625822;
-			
-			// aapt resource value: 0x7F0E075F
-			public static int userNameTextView = 2131625823;
-			
-			// aapt resource value: 0x7F0E0760
-			public static int userPhotoImageView = 2131625824;
-			
-			// aapt resource value: 0x7F0E0761
-			public static int userPhotoInitialsView = 2131625825;
+			public static int update_handicap_text = 2131625821;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int userPhotoView = 2131625826;
+			public static int userHour = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int user_circle_photo = 2131625827;
+			public static int userImage = 2131625827;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int user_circle_text = 2131625828;
+			public static int userImageView = 2131625828;
+			
+			// aapt resource value: 0x7F0E0765
+			public static int userInitialsTextView = 2131625829;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int user_name_text = 2131625830;
+			public static int userInitialsView = 2131625830;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int username = 2131625831;
+			public static int userNameTextView = 2131625831;
 			
 			// aapt resource value: 0x7F0E0768
-			public static int usernameEd = 2131625832;
+			public static int userPhotoImageView = 2131625832;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int usernameField = 2131625833;
+			public static int userPhotoInitialsView = 2131625833;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int usernameFieldLayout = 2131625834;
+			public static int userPhotoView = 2131625834;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int usernameLabel = 2131625835;
+			public static int user_circle_photo = 2131625835;
 			
 			// aapt resource value: 0x7F0E076C
-			public static int v_menu_action = 2131625836;
+			public static int user_circle_text = 2131625836;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int valueLabel = 2131625838;
+			public static int user_name_text = 2131625838;
+			
+			// aapt resource value: 0x7F0E076F
+			public static int username = 2131625839;
+			
+			// aapt resource value: 0x7F0E0770
+			public static int usernameEd = 2131625840;
+			
+			// aapt resource value: 0x7F0E0771
+			public static int usernameField = 2131625841;
+			
+			// aapt resource value: 0x7F0E0772
+			public static int usernameFieldLayout = 2131625842;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int usernameLabel = 2131625843;
 			
 			// aapt resource value: 0x7F0E0774
-			public static int verifiedIcon = 2131625844;
+			public static int v_menu_action = 2131625844;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int verifiedTextView = 2131625845;
-			
-			// aapt resource value: 0x7F0E0777
-			public static int vertical_scrollview = 2131625847;
-			
-			// aapt resource value: 0x7F0E0778
-			public static int view = 2131625848;
-			
-			// aapt resource value: 0x7F0E077A
-			public static int viewAnimator = 2131625850;
+			// aapt resource value: 0x7F0E0776
+			public static int valueLabel = 2131625846;
 			
 			// aapt resource value: 0x7F0E077C
-			public static int viewDone = 2131625852;
+			public static int verifiedIcon = 2131625852;
 			
 			// aapt resource value: 0x7F0E077D
-			public static int viewPager = 2131625853;
+			public static int verifiedTextView = 2131625853;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int viewSwitcher = 2131625854;
+			// aapt resource value: 0x7F0E077F
+			public static int vertical_scrollview = 2131625855;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int wager_profile_image = 2131625870;
+			// aapt resource value: 0x7F0E0780
+			public static int view = 2131625856;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int wager_profile_image_cv = 2131625871;
+			// aapt resource value: 0x7F0E0782
+			public static int viewAnimator = 2131625858;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int wagers_info_layout = 2131625872;
+			// aapt resource value: 0x7F0E0784
+			public static int viewDone = 2131625860;
+			
+			// aapt resource value: 0x7F0E0785
+			public static int viewPager = 2131625861;
+			
+			// aapt resource value: 0x7F0E0786
+			public static int viewSwitcher = 2131625862;
+			
+			// aapt resource value: 0x7F0E0796
+			public static int wager_profile_image = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int welteren_privacy_policy_description = 2131625879;
+			public static int wager_profile_image_cv = 2131625879;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int wind_arrow_view = 2131625881;
-			
-			// aapt resource value: 0x7F0E079A
-			public static int wind_direction_label = 2131625882;
-			
-			// aapt resource value: 0x7F0E079B
-			public static int wind_speed_label = 2131625883;
+			// aapt resource value: 0x7F0E0798
+			public static int wagers_info_layout = 2131625880;
 			
 			// aapt resource value: 0x7F0E079F
-			public static int xBtn = 2131625887;
+			public static int welteren_privacy_policy_description = 2131625887;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int xact_content = 2131625888;
+			// aapt resource value: 0x7F0E07A1
+			public static int wind_arrow_view = 2131625889;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int zipcodeEd = 2131625890;
+			public static int wind_direction_label = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int zipcodeEdLayout = 2131625891;
+			public static int wind_speed_label = 2131625891;
+			
+			// aapt resource value: 0x7F0E07A7
+			public static int xBtn = 2131625895;
+			
+			// aapt resource value: 0x7F0E07A8
+			public static int xact_content = 2131625896;
+			
+			// aapt resource value: 0x7F0E07AA
+			public static int zipcodeEd = 2131625898;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int zipcodeEdLayout = 2131625899;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3749,541 +3773,547 @@ namespace CyleRa.Compete.Droid {
 			public static int activity_login = 2130968690;
 			
 			// aapt resource value: 0x7F040076
-			public static int activity_scoringmap = 2130968694;
+			public static int activity_scores_games = 2130968694;
 			
-			// aapt resource value: 0x7F04007E
-			public static int base_fragment_stats_view = 2130968702;
+			// aapt resource value: 0x7F040077
+			public static int activity_scoringmap = 2130968695;
 			
 			// aapt resource value: 0x7F04007F
-			public static int basicTitleDetailView = 2130968703;
+			public static int base_fragment_stats_view = 2130968703;
 			
 			// aapt resource value: 0x7F040080
-			public static int basic_title_detail_item = 2130968704;
+			public static int basicTitleDetailView = 2130968704;
 			
 			// aapt resource value: 0x7F040081
-			public static int candy_friends_circle_button = 2130968705;
+			public static int basic_title_detail_item = 2130968705;
 			
 			// aapt resource value: 0x7F040082
-			public static int cell_stats_breakdown_row = 2130968706;
+			public static int candy_friends_circle_button = 2130968706;
 			
 			// aapt resource value: 0x7F040083
-			public static int cell_stats_section_header = 2130968707;
+			public static int cell_stats_breakdown_row = 2130968707;
 			
 			// aapt resource value: 0x7F040084
-			public static int cell_user_stats_chart_row = 2130968708;
+			public static int cell_stats_section_header = 2130968708;
 			
 			// aapt resource value: 0x7F040085
-			public static int cell_user_stats_score_average_row = 2130968709;
+			public static int cell_user_stats_chart_row = 2130968709;
 			
 			// aapt resource value: 0x7F040086
-			public static int cell_user_stats_scores_perc_row = 2130968710;
+			public static int cell_user_stats_score_average_row = 2130968710;
 			
 			// aapt resource value: 0x7F040087
-			public static int change_group_x_fragment = 2130968711;
+			public static int cell_user_stats_scores_perc_row = 2130968711;
 			
-			// aapt resource value: 0x7F04008E
-			public static int common_list_item = 2130968718;
+			// aapt resource value: 0x7F040088
+			public static int change_group_x_fragment = 2130968712;
 			
 			// aapt resource value: 0x7F04008F
-			public static int compDetailDateTimeItemView = 2130968719;
+			public static int common_list_item = 2130968719;
 			
 			// aapt resource value: 0x7F040090
-			public static int compDetailEditFieldItemView = 2130968720;
+			public static int compDetailDateTimeItemView = 2130968720;
 			
 			// aapt resource value: 0x7F040091
-			public static int compDetailEntryFeeItemView = 2130968721;
+			public static int compDetailEditFieldItemView = 2130968721;
 			
 			// aapt resource value: 0x7F040092
-			public static int compDetailHandicapItemView = 2130968722;
+			public static int compDetailEntryFeeItemView = 2130968722;
 			
 			// aapt resource value: 0x7F040093
-			public static int compDetailInfoItemView = 2130968723;
+			public static int compDetailHandicapItemView = 2130968723;
 			
 			// aapt resource value: 0x7F040094
-			public static int compDetailSelectDateItemView = 2130968724;
+			public static int compDetailInfoItemView = 2130968724;
 			
 			// aapt resource value: 0x7F040095
-			public static int competition_handicap_tile = 2130968725;
+			public static int compDetailSelectDateItemView = 2130968725;
 			
 			// aapt resource value: 0x7F040096
-			public static int competition_home_row = 2130968726;
+			public static int competition_handicap_tile = 2130968726;
 			
 			// aapt resource value: 0x7F040097
-			public static int competition_host_comp_tile = 2130968727;
+			public static int competition_home_row = 2130968727;
 			
 			// aapt resource value: 0x7F040098
-			public static int competition_own_invite_item = 2130968728;
+			public static int competition_host_comp_tile = 2130968728;
 			
 			// aapt resource value: 0x7F040099
-			public static int course_favorite_item_layout = 2130968729;
+			public static int competition_own_invite_item = 2130968729;
 			
-			// aapt resource value: 0x7F04009B
-			public static int course_search_fragment = 2130968731;
+			// aapt resource value: 0x7F04009A
+			public static int course_favorite_item_layout = 2130968730;
 			
 			// aapt resource value: 0x7F04009C
-			public static int course_search_item_x = 2130968732;
+			public static int course_search_fragment = 2130968732;
 			
 			// aapt resource value: 0x7F04009D
-			public static int course_search_pager_x_item = 2130968733;
+			public static int course_search_item_x = 2130968733;
 			
 			// aapt resource value: 0x7F04009E
-			public static int cp_stats_detail_content = 2130968734;
+			public static int course_search_pager_x_item = 2130968734;
 			
 			// aapt resource value: 0x7F04009F
-			public static int create_challenge_fragment = 2130968735;
+			public static int cp_stats_detail_content = 2130968735;
 			
-			// aapt resource value: 0x7F0400A2
-			public static int dialog_action_sheet_layout = 2130968738;
+			// aapt resource value: 0x7F0400A0
+			public static int create_challenge_fragment = 2130968736;
 			
 			// aapt resource value: 0x7F0400A3
-			public static int dialog_default_horizontal_btn_layout = 2130968739;
+			public static int dialog_action_sheet_layout = 2130968739;
 			
 			// aapt resource value: 0x7F0400A4
-			public static int dialog_default_layout = 2130968740;
+			public static int dialog_default_horizontal_btn_layout = 2130968740;
 			
 			// aapt resource value: 0x7F0400A5
-			public static int dialog_default_vertical_btn_layout = 2130968741;
+			public static int dialog_default_layout = 2130968741;
 			
 			// aapt resource value: 0x7F0400A6
-			public static int dialog_guest_player_scorecard_info = 2130968742;
+			public static int dialog_default_vertical_btn_layout = 2130968742;
 			
 			// aapt resource value: 0x7F0400A7
-			public static int dialog_review_app_layout = 2130968743;
+			public static int dialog_guest_player_scorecard_info = 2130968743;
 			
 			// aapt resource value: 0x7F0400A8
-			public static int element_friend_error = 2130968744;
+			public static int dialog_review_app_layout = 2130968744;
 			
 			// aapt resource value: 0x7F0400A9
-			public static int element_static_information = 2130968745;
+			public static int element_friend_error = 2130968745;
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_account_creation = 2130968749;
+			// aapt resource value: 0x7F0400AA
+			public static int element_static_information = 2130968746;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_account_edit = 2130968752;
+			// aapt resource value: 0x7F0400AE
+			public static int fragment_account_creation = 2130968750;
 			
-			// aapt resource value: 0x7F0400B5
-			public static int fragment_basic_scorecard = 2130968757;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_account_edit = 2130968753;
 			
-			// aapt resource value: 0x7F0400BA
-			public static int fragment_competition_detail = 2130968762;
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_basic_scorecard = 2130968758;
 			
-			// aapt resource value: 0x7F0400BE
-			public static int fragment_create_competition = 2130968766;
+			// aapt resource value: 0x7F0400BB
+			public static int fragment_competition_detail = 2130968763;
 			
-			// aapt resource value: 0x7F0400C2
-			public static int fragment_developermode_network_logs = 2130968770;
+			// aapt resource value: 0x7F0400BF
+			public static int fragment_create_competition = 2130968767;
 			
 			// aapt resource value: 0x7F0400C3
-			public static int fragment_developermode_qa_toggles = 2130968771;
+			public static int fragment_developermode_network_logs = 2130968771;
 			
 			// aapt resource value: 0x7F0400C4
-			public static int fragment_developermode_simulatedcrash = 2130968772;
+			public static int fragment_developermode_qa_toggles = 2130968772;
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_friend_status_include = 2130968783;
+			// aapt resource value: 0x7F0400C5
+			public static int fragment_developermode_simulatedcrash = 2130968773;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_handicap_index_edit = 2130968795;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_friend_status_include = 2130968784;
 			
 			// aapt resource value: 0x7F0400DC
-			public static int fragment_handicap_index_info = 2130968796;
+			public static int fragment_handicap_index_edit = 2130968796;
 			
 			// aapt resource value: 0x7F0400DD
-			public static int fragment_html_dialog = 2130968797;
+			public static int fragment_handicap_index_info = 2130968797;
 			
-			// aapt resource value: 0x7F0400E0
-			public static int fragment_landing_play = 2130968800;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_html_dialog = 2130968798;
 			
 			// aapt resource value: 0x7F0400E1
-			public static int fragment_link_handicap_init = 2130968801;
+			public static int fragment_landing_play = 2130968801;
 			
 			// aapt resource value: 0x7F0400E2
-			public static int fragment_link_handicap_post_round_result = 2130968802;
+			public static int fragment_link_handicap_init = 2130968802;
 			
 			// aapt resource value: 0x7F0400E3
-			public static int fragment_login = 2130968803;
+			public static int fragment_link_handicap_post_round_result = 2130968803;
 			
 			// aapt resource value: 0x7F0400E4
-			public static int fragment_login_password_recovery = 2130968804;
+			public static int fragment_login = 2130968804;
 			
 			// aapt resource value: 0x7F0400E5
-			public static int fragment_manage_golfers = 2130968805;
+			public static int fragment_login_password_recovery = 2130968805;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_modify_round = 2130968811;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_manage_golfers = 2130968806;
 			
 			// aapt resource value: 0x7F0400EC
-			public static int fragment_modify_round_final_results = 2130968812;
+			public static int fragment_modify_round = 2130968812;
 			
 			// aapt resource value: 0x7F0400ED
-			public static int fragment_modify_round_privacy_toggle = 2130968813;
+			public static int fragment_modify_round_final_results = 2130968813;
 			
 			// aapt resource value: 0x7F0400EE
-			public static int fragment_notification_view = 2130968814;
+			public static int fragment_modify_round_privacy_toggle = 2130968814;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_password_recovery = 2130968818;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_notification_view = 2130968815;
 			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_payouts = 2130968821;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_password_recovery = 2130968819;
 			
 			// aapt resource value: 0x7F0400F6
-			public static int fragment_personal_activity_feed = 2130968822;
+			public static int fragment_payouts = 2130968822;
 			
 			// aapt resource value: 0x7F0400F7
-			public static int fragment_privacy_settings_view = 2130968823;
+			public static int fragment_personal_activity_feed = 2130968823;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_profile_edit_view = 2130968825;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_privacy_settings_view = 2130968824;
 			
 			// aapt resource value: 0x7F0400FA
-			public static int fragment_profile_screen_view = 2130968826;
+			public static int fragment_profile_edit_view = 2130968826;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_quick_scoring_input = 2130968832;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_profile_screen_view = 2130968827;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_round_scorecard_base = 2130968836;
+			// aapt resource value: 0x7F040101
+			public static int fragment_quick_scoring_input = 2130968833;
 			
 			// aapt resource value: 0x7F040105
-			public static int fragment_round_scoring = 2130968837;
+			public static int fragment_round_scorecard_base = 2130968837;
 			
 			// aapt resource value: 0x7F040106
-			public static int fragment_round_setup_hole_select = 2130968838;
+			public static int fragment_round_scoring = 2130968838;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_round_summary_setup = 2130968839;
+			public static int fragment_round_setup = 2130968839;
+			
+			// aapt resource value: 0x7F040108
+			public static int fragment_round_setup_hole_select = 2130968840;
 			
 			// aapt resource value: 0x7F040109
-			public static int fragment_scorecard_save = 2130968841;
-			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_scoring_input = 2130968842;
+			public static int fragment_round_summary_setup = 2130968841;
 			
 			// aapt resource value: 0x7F04010B
-			public static int fragment_scoring_summary = 2130968843;
+			public static int fragment_scorecard_save = 2130968843;
 			
 			// aapt resource value: 0x7F04010C
-			public static int fragment_scoring_summary_recycler_item = 2130968844;
+			public static int fragment_scoring_input = 2130968844;
 			
 			// aapt resource value: 0x7F04010D
-			public static int fragment_search_contacts_view = 2130968845;
+			public static int fragment_scoring_summary = 2130968845;
 			
 			// aapt resource value: 0x7F04010E
-			public static int fragment_search_facebook_view = 2130968846;
+			public static int fragment_scoring_summary_recycler_item = 2130968846;
 			
 			// aapt resource value: 0x7F04010F
-			public static int fragment_search_friend_container_view = 2130968847;
+			public static int fragment_search_contacts_view = 2130968847;
 			
 			// aapt resource value: 0x7F040110
-			public static int fragment_search_gn_friend_view = 2130968848;
+			public static int fragment_search_facebook_view = 2130968848;
 			
-			// aapt resource value: 0x7F040115
-			public static int fragment_select_side_games = 2130968853;
+			// aapt resource value: 0x7F040111
+			public static int fragment_search_friend_container_view = 2130968849;
 			
-			// aapt resource value: 0x7F040127
-			public static int friendAddEmailDialog = 2130968871;
+			// aapt resource value: 0x7F040112
+			public static int fragment_search_gn_friend_view = 2130968850;
 			
-			// aapt resource value: 0x7F040128
-			public static int friendProfileDialog = 2130968872;
+			// aapt resource value: 0x7F040117
+			public static int fragment_select_side_games = 2130968855;
 			
 			// aapt resource value: 0x7F040129
-			public static int game_active_round_leaderboard_fragment = 2130968873;
+			public static int friendAddEmailDialog = 2130968873;
 			
 			// aapt resource value: 0x7F04012A
-			public static int game_info_modal = 2130968874;
+			public static int friendProfileDialog = 2130968874;
 			
 			// aapt resource value: 0x7F04012B
-			public static int game_scorecard_leaderboard_list_item = 2130968875;
+			public static int game_active_round_leaderboard_fragment = 2130968875;
 			
 			// aapt resource value: 0x7F04012C
-			public static int game_scorecard_leaderboard_player_list_item = 2130968876;
+			public static int game_info_modal = 2130968876;
 			
-			// aapt resource value: 0x7F040132
-			public static int item_activity_feed_footer = 2130968882;
+			// aapt resource value: 0x7F04012D
+			public static int game_scorecard_leaderboard_list_item = 2130968877;
 			
-			// aapt resource value: 0x7F040133
-			public static int item_activity_feed_item = 2130968883;
+			// aapt resource value: 0x7F04012E
+			public static int game_scorecard_leaderboard_player_list_item = 2130968878;
 			
 			// aapt resource value: 0x7F040134
-			public static int item_add_invitation_manually = 2130968884;
+			public static int item_activity_feed_footer = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int item_add_manually = 2130968885;
+			public static int item_activity_feed_item = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int item_add_manually_list_title = 2130968886;
+			public static int item_add_invitation_manually = 2130968886;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_compDetail_date_time_enable = 2130968900;
+			// aapt resource value: 0x7F040137
+			public static int item_add_manually = 2130968887;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_compDetail_edit_field = 2130968901;
+			// aapt resource value: 0x7F040138
+			public static int item_add_manually_list_title = 2130968888;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_compDetail_entry_fee = 2130968902;
+			public static int item_compDetail_date_time_enable = 2130968902;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_compDetail_handicap = 2130968903;
+			public static int item_compDetail_edit_field = 2130968903;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_compDetail_info = 2130968904;
+			public static int item_compDetail_entry_fee = 2130968904;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_compDetail_title_detail = 2130968905;
+			public static int item_compDetail_handicap = 2130968905;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_compSetup_card_group = 2130968906;
+			public static int item_compDetail_info = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_compSetup_card_group_with_image = 2130968907;
+			public static int item_compDetail_title_detail = 2130968907;
 			
-			// aapt resource value: 0x7F040150
-			public static int item_course_search = 2130968912;
+			// aapt resource value: 0x7F04014C
+			public static int item_compSetup_card_group = 2130968908;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_header_title = 2130968919;
+			// aapt resource value: 0x7F04014D
+			public static int item_compSetup_card_group_with_image = 2130968909;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_invitatione_no_result = 2130968922;
+			// aapt resource value: 0x7F040152
+			public static int item_course_search = 2130968914;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_landing_google_ad = 2130968923;
+			// aapt resource value: 0x7F040159
+			public static int item_header_title = 2130968921;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_landing_play_create_round = 2130968924;
+			public static int item_invitatione_no_result = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_landing_play_round = 2130968925;
+			public static int item_landing_google_ad = 2130968925;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_landing_play_titleaction = 2130968926;
+			public static int item_landing_play_create_round = 2130968926;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_landing_play_wager = 2130968927;
+			public static int item_landing_play_round = 2130968927;
+			
+			// aapt resource value: 0x7F040160
+			public static int item_landing_play_titleaction = 2130968928;
 			
 			// aapt resource value: 0x7F040161
-			public static int item_list_skeleton = 2130968929;
+			public static int item_landing_play_wager = 2130968929;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_play_style_option = 2130968936;
+			// aapt resource value: 0x7F040163
+			public static int item_list_skeleton = 2130968931;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_round_setup_add_new_group = 2130968944;
-			
-			// aapt resource value: 0x7F040171
-			public static int item_round_setup_card = 2130968945;
+			// aapt resource value: 0x7F04016A
+			public static int item_play_style_option = 2130968938;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_round_setup_challenge = 2130968946;
+			public static int item_round_setup_add_new_group = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_round_setup_challenge_invites = 2130968947;
+			public static int item_round_setup_card = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_round_setup_confirm_handicap_view = 2130968948;
+			public static int item_round_setup_challenge = 2130968948;
 			
 			// aapt resource value: 0x7F040175
-			public static int item_round_setup_manage_golfers = 2130968949;
+			public static int item_round_setup_challenge_invites = 2130968949;
 			
 			// aapt resource value: 0x7F040176
-			public static int item_round_setup_side_game = 2130968950;
+			public static int item_round_setup_confirm_handicap_view = 2130968950;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_title_detail = 2130968970;
+			// aapt resource value: 0x7F040177
+			public static int item_round_setup_manage_golfers = 2130968951;
 			
-			// aapt resource value: 0x7F040199
-			public static int landing_view_ad_caddy_ad = 2130968985;
+			// aapt resource value: 0x7F040178
+			public static int item_round_setup_side_game = 2130968952;
 			
-			// aapt resource value: 0x7F04019A
-			public static int layout_account_edit_spinner = 2130968986;
+			// aapt resource value: 0x7F04018C
+			public static int item_title_detail = 2130968972;
 			
 			// aapt resource value: 0x7F04019B
-			public static int layout_account_edit_spinner_item = 2130968987;
+			public static int landing_view_ad_caddy_ad = 2130968987;
 			
-			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
+			// aapt resource value: 0x7F04019C
+			public static int layout_account_edit_spinner = 2130968988;
 			
-			// aapt resource value: 0x7F0401C7
-			public static int layout_friend_invite_item = 2130969031;
+			// aapt resource value: 0x7F04019D
+			public static int layout_account_edit_spinner_item = 2130968989;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_friend_list_item = 2130969032;
+			// aapt resource value: 0x7F0401A0
+			public static int layout_blocker_view = 2130968992;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_friend_profile_dialog = 2130969033;
+			public static int layout_friend_invite_item = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_friend_status_item = 2130969034;
+			public static int layout_friend_list_item = 2130969034;
 			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_guest_form = 2130969051;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_friend_profile_dialog = 2130969035;
+			
+			// aapt resource value: 0x7F0401CC
+			public static int layout_friend_status_item = 2130969036;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_hole_header_item_template_v2 = 2130969053;
+			public static int layout_guest_form = 2130969053;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_image_selector_item = 2130969057;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_hole_header_item_template_v2 = 2130969055;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_more_menu_item = 2130969074;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_image_selector_item = 2130969059;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_notification_error_message = 2130969077;
-			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_notification_header_item = 2130969078;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_more_menu_item = 2130969076;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_notification_invite_play_dialog = 2130969079;
+			public static int layout_notification_error_message = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_notification_invite_play_item = 2130969080;
+			public static int layout_notification_header_item = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_notification_no_result = 2130969081;
+			public static int layout_notification_invite_play_dialog = 2130969081;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_pending_friend_request_item = 2130969088;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_notification_invite_play_item = 2130969082;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_pending_friend_request_load_more = 2130969089;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_notification_no_result = 2130969083;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_player_list_item_v2 = 2130969090;
+			public static int layout_pending_friend_request_item = 2130969090;
+			
+			// aapt resource value: 0x7F040203
+			public static int layout_pending_friend_request_load_more = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_privacy_settings_main = 2130969092;
-			
-			// aapt resource value: 0x7F040205
-			public static int layout_privacy_settings_privacy_policy = 2130969093;
+			public static int layout_player_list_item_v2 = 2130969092;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_privacy_settings_value_description = 2130969094;
+			public static int layout_privacy_settings_main = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_privacy_settings_values = 2130969095;
+			public static int layout_privacy_settings_privacy_policy = 2130969095;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_profile_customer_editing_view = 2130969099;
+			// aapt resource value: 0x7F040208
+			public static int layout_privacy_settings_value_description = 2130969096;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_profile_customer_view = 2130969100;
+			// aapt resource value: 0x7F040209
+			public static int layout_privacy_settings_values = 2130969097;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_profile_private_view = 2130969101;
+			public static int layout_profile_customer_editing_view = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_profile_public_view = 2130969102;
+			public static int layout_profile_customer_view = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_profile_section_header_view = 2130969103;
+			public static int layout_profile_private_view = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_profile_social_editing_view = 2130969104;
+			public static int layout_profile_public_view = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_profile_social_view = 2130969105;
+			public static int layout_profile_section_header_view = 2130969105;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_scorecard_cell_v2 = 2130969108;
+			// aapt resource value: 0x7F040212
+			public static int layout_profile_social_editing_view = 2130969106;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_scorecard_player_stroke_marker = 2130969109;
+			// aapt resource value: 0x7F040213
+			public static int layout_profile_social_view = 2130969107;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_scorecard_player_team = 2130969110;
+			public static int layout_scorecard_cell_v2 = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_search_gn_invite = 2130969111;
+			public static int layout_scorecard_player_stroke_marker = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_search_gn_load_more = 2130969112;
+			public static int layout_scorecard_player_team = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_search_gn_profile_summary = 2130969113;
+			public static int layout_search_gn_invite = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_search_gn_suggested_friends_panel = 2130969114;
+			public static int layout_search_gn_load_more = 2130969114;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_spinner_dropdown = 2130969122;
+			// aapt resource value: 0x7F04021B
+			public static int layout_search_gn_profile_summary = 2130969115;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_spinner_item = 2130969123;
+			// aapt resource value: 0x7F04021C
+			public static int layout_search_gn_suggested_friends_panel = 2130969116;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_spinner_item_contry_state_dropdown = 2130969124;
+			public static int layout_spinner_dropdown = 2130969124;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_spinner_item_contry_state_white = 2130969125;
+			public static int layout_spinner_item = 2130969125;
 			
-			// aapt resource value: 0x7F04022E
-			public static int listItemFriend = 2130969134;
+			// aapt resource value: 0x7F040226
+			public static int layout_spinner_item_contry_state_dropdown = 2130969126;
 			
-			// aapt resource value: 0x7F04022F
-			public static int listItemFriendSelected = 2130969135;
+			// aapt resource value: 0x7F040227
+			public static int layout_spinner_item_contry_state_white = 2130969127;
 			
-			// aapt resource value: 0x7F040233
-			public static int load_more_communication_cell = 2130969139;
+			// aapt resource value: 0x7F040230
+			public static int listItemFriend = 2130969136;
 			
-			// aapt resource value: 0x7F04023A
-			public static int nearby_competition_item = 2130969146;
+			// aapt resource value: 0x7F040231
+			public static int listItemFriendSelected = 2130969137;
 			
-			// aapt resource value: 0x7F04023F
-			public static int own_competition_item = 2130969151;
+			// aapt resource value: 0x7F040235
+			public static int load_more_communication_cell = 2130969141;
 			
-			// aapt resource value: 0x7F040246
-			public static int quick_round_join_v2 = 2130969158;
+			// aapt resource value: 0x7F04023C
+			public static int nearby_competition_item = 2130969148;
 			
-			// aapt resource value: 0x7F04024A
-			public static int review_round_wager_item = 2130969162;
+			// aapt resource value: 0x7F040241
+			public static int own_competition_item = 2130969153;
 			
-			// aapt resource value: 0x7F04024B
-			public static int round_setup_update_player = 2130969163;
+			// aapt resource value: 0x7F040248
+			public static int quick_round_join_v2 = 2130969160;
 			
 			// aapt resource value: 0x7F04024C
-			public static int row_guest_invitation_email = 2130969164;
+			public static int review_round_wager_item = 2130969164;
 			
 			// aapt resource value: 0x7F04024D
-			public static int scorecard_grid_total_cell = 2130969165;
+			public static int round_setup_update_player = 2130969165;
 			
-			// aapt resource value: 0x7F040250
-			public static int select_challenges_layout = 2130969168;
+			// aapt resource value: 0x7F04024E
+			public static int row_guest_invitation_email = 2130969166;
 			
-			// aapt resource value: 0x7F040251
-			public static int setup_comp_privacy = 2130969169;
+			// aapt resource value: 0x7F04024F
+			public static int scorecard_grid_total_cell = 2130969167;
 			
 			// aapt resource value: 0x7F040252
-			public static int side_game_selected_holder = 2130969170;
+			public static int select_challenges_layout = 2130969170;
 			
 			// aapt resource value: 0x7F040253
-			public static int simplelist_item = 2130969171;
+			public static int setup_comp_privacy = 2130969171;
 			
-			// aapt resource value: 0x7F040257
-			public static int spaceDetailPickerView = 2130969175;
+			// aapt resource value: 0x7F040254
+			public static int side_game_selected_holder = 2130969172;
 			
-			// aapt resource value: 0x7F040258
-			public static int stats_average_cell = 2130969176;
+			// aapt resource value: 0x7F040255
+			public static int simplelist_item = 2130969173;
 			
 			// aapt resource value: 0x7F040259
-			public static int stats_cell = 2130969177;
+			public static int spaceDetailPickerView = 2130969177;
 			
-			// aapt resource value: 0x7F04026F
-			public static int view_holder_basic_title_detail = 2130969199;
+			// aapt resource value: 0x7F04025A
+			public static int stats_average_cell = 2130969178;
 			
-			// aapt resource value: 0x7F040272
-			public static int view_review_app_feedback_success = 2130969202;
+			// aapt resource value: 0x7F04025B
+			public static int stats_cell = 2130969179;
 			
-			// aapt resource value: 0x7F040273
-			public static int view_review_app_send_feedback = 2130969203;
+			// aapt resource value: 0x7F040271
+			public static int view_holder_basic_title_detail = 2130969201;
 			
 			// aapt resource value: 0x7F040274
-			public static int view_review_first = 2130969204;
+			public static int view_review_app_feedback_success = 2130969204;
 			
 			// aapt resource value: 0x7F040275
-			public static int view_round_starting_view_selector = 2130969205;
+			public static int view_review_app_send_feedback = 2130969205;
+			
+			// aapt resource value: 0x7F040276
+			public static int view_review_first = 2130969206;
+			
+			// aapt resource value: 0x7F040277
+			public static int view_round_starting_view_selector = 2130969207;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -56,20 +56,20 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E05BC
 			public static int rb_star = 2131625404;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06E2
+			public static int title = 2131625698;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int tv_course_address = 2131625756;
+			// aapt resource value: 0x7F0E0724
+			public static int tv_course_address = 2131625764;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int tv_course_title = 2131625758;
+			// aapt resource value: 0x7F0E0726
+			public static int tv_course_title = 2131625766;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int tv_reviewcount = 2131625783;
+			// aapt resource value: 0x7F0E073F
+			public static int tv_reviewcount = 2131625791;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int v_menu_action = 2131625836;
+			// aapt resource value: 0x7F0E0774
+			public static int v_menu_action = 2131625844;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040099
-			public static int course_favorite_item_layout = 2130968729;
+			// aapt resource value: 0x7F04009A
+			public static int course_favorite_item_layout = 2130968730;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_html_dialog = 2130968797;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_html_dialog = 2130968798;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -235,41 +235,41 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E05E4
 			public static int resetPassword = 2131625444;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int spinner_country = 2131625575;
+			// aapt resource value: 0x7F0E066F
+			public static int spinner_country = 2131625583;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int spinner_state = 2131625576;
+			// aapt resource value: 0x7F0E0670
+			public static int spinner_state = 2131625584;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E067E
+			public static int stateProvinceSpinner = 2131625598;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int state_label = 2131625591;
+			// aapt resource value: 0x7F0E067F
+			public static int state_label = 2131625599;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06F7
+			public static int toolbar = 2131625719;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int updateProfileButton = 2131625812;
+			// aapt resource value: 0x7F0E075C
+			public static int updateProfileButton = 2131625820;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int usernameEd = 2131625832;
+			// aapt resource value: 0x7F0E0770
+			public static int usernameEd = 2131625840;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int usernameField = 2131625833;
+			// aapt resource value: 0x7F0E0771
+			public static int usernameField = 2131625841;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int usernameFieldLayout = 2131625834;
+			// aapt resource value: 0x7F0E0772
+			public static int usernameFieldLayout = 2131625842;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int viewAnimator = 2131625850;
+			// aapt resource value: 0x7F0E0782
+			public static int viewAnimator = 2131625858;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int zipcodeEd = 2131625890;
+			// aapt resource value: 0x7F0E07AA
+			public static int zipcodeEd = 2131625898;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int zipcodeEdLayout = 2131625891;
+			// aapt resource value: 0x7F0E07AB
+			public static int zipcodeEdLayout = 2131625899;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_account_creation = 2130968749;
+			// aapt resource value: 0x7F0400AE
+			public static int fragment_account_creation = 2130968750;
 			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_account_edit = 2130968752;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_account_edit = 2130968753;
 			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_login = 2130968803;
+			// aapt resource value: 0x7F0400E4
+			public static int fragment_login = 2130968804;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_password_recovery = 2130968818;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_password_recovery = 2130968819;
 			
-			// aapt resource value: 0x7F04019A
-			public static int layout_account_edit_spinner = 2130968986;
+			// aapt resource value: 0x7F04019C
+			public static int layout_account_edit_spinner = 2130968988;
 			
-			// aapt resource value: 0x7F04019B
-			public static int layout_account_edit_spinner_item = 2130968987;
+			// aapt resource value: 0x7F04019D
+			public static int layout_account_edit_spinner_item = 2130968989;
 			
-			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
+			// aapt resource value: 0x7F0401A0
+			public static int layout_blocker_view = 2130968992;
 			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_guest_form = 2130969051;
+			// aapt resource value: 0x7F0401DD
+			public static int layout_guest_form = 2130969053;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_spinner_item_contry_state_dropdown = 2130969124;
+			// aapt resource value: 0x7F040226
+			public static int layout_spinner_item_contry_state_dropdown = 2130969126;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_spinner_item_contry_state_white = 2130969125;
+			// aapt resource value: 0x7F040227
+			public static int layout_spinner_item_contry_state_white = 2130969127;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

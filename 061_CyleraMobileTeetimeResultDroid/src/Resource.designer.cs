@@ -638,134 +638,134 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0615
 			public static int saveView = 2131625493;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int selectable = 2131625535;
-			
-			// aapt resource value: 0x7F0E0652
-			public static int slope = 2131625554;
-			
-			// aapt resource value: 0x7F0E0655
-			public static int smartPlay_badge = 2131625557;
-			
-			// aapt resource value: 0x7F0E0659
-			public static int sort_btn = 2131625561;
+			// aapt resource value: 0x7F0E0647
+			public static int selectable = 2131625543;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int sort_by = 2131625562;
-			
-			// aapt resource value: 0x7F0E065B
-			public static int sort_distance = 2131625563;
-			
-			// aapt resource value: 0x7F0E065C
-			public static int sort_name = 2131625564;
+			public static int slope = 2131625562;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int sort_price = 2131625565;
+			public static int smartPlay_badge = 2131625565;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int sort_rating = 2131625566;
+			// aapt resource value: 0x7F0E0661
+			public static int sort_btn = 2131625569;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int sort_relevance = 2131625567;
-			
-			// aapt resource value: 0x7F0E0660
-			public static int sort_time = 2131625568;
+			// aapt resource value: 0x7F0E0662
+			public static int sort_by = 2131625570;
 			
 			// aapt resource value: 0x7F0E0663
-			public static int space_after_feature = 2131625571;
+			public static int sort_distance = 2131625571;
 			
 			// aapt resource value: 0x7F0E0664
-			public static int space_after_perks = 2131625572;
+			public static int sort_name = 2131625572;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int space_after_private = 2131625573;
+			public static int sort_price = 2131625573;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int sponsorImage = 2131625578;
+			// aapt resource value: 0x7F0E0666
+			public static int sort_rating = 2131625574;
+			
+			// aapt resource value: 0x7F0E0667
+			public static int sort_relevance = 2131625575;
+			
+			// aapt resource value: 0x7F0E0668
+			public static int sort_time = 2131625576;
 			
 			// aapt resource value: 0x7F0E066B
-			public static int staff_friend_rb = 2131625579;
+			public static int space_after_feature = 2131625579;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int stats_container = 2131625596;
+			// aapt resource value: 0x7F0E066C
+			public static int space_after_perks = 2131625580;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int swiperefresh = 2131625628;
+			// aapt resource value: 0x7F0E066D
+			public static int space_after_private = 2131625581;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int tag_holes_value = 2131625639;
+			// aapt resource value: 0x7F0E0672
+			public static int sponsorImage = 2131625586;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int tag_more_action = 2131625640;
+			// aapt resource value: 0x7F0E0673
+			public static int staff_friend_rb = 2131625587;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int tag_par_value = 2131625641;
+			// aapt resource value: 0x7F0E0684
+			public static int stats_container = 2131625604;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int tag_yard_value = 2131625642;
+			// aapt resource value: 0x7F0E06A4
+			public static int swiperefresh = 2131625636;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int three_golfers = 2131625679;
+			// aapt resource value: 0x7F0E06AF
+			public static int tag_holes_value = 2131625647;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int time = 2131625683;
+			// aapt resource value: 0x7F0E06B0
+			public static int tag_more_action = 2131625648;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int time_range = 2131625688;
+			// aapt resource value: 0x7F0E06B1
+			public static int tag_par_value = 2131625649;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06B2
+			public static int tag_yard_value = 2131625650;
+			
+			// aapt resource value: 0x7F0E06D7
+			public static int three_golfers = 2131625687;
+			
+			// aapt resource value: 0x7F0E06DB
+			public static int time = 2131625691;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int title_bar = 2131625696;
+			public static int time_range = 2131625696;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06E2
+			public static int title = 2131625698;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int topAnnoucement = 2131625715;
-			
-			// aapt resource value: 0x7F0E06F4
-			public static int topAnnoucementWebview = 2131625716;
+			// aapt resource value: 0x7F0E06E8
+			public static int title_bar = 2131625704;
 			
 			// aapt resource value: 0x7F0E06F7
-			public static int top_pick_badge = 2131625719;
+			public static int toolbar = 2131625719;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int top_view = 2131625720;
+			// aapt resource value: 0x7F0E06FB
+			public static int topAnnoucement = 2131625723;
+			
+			// aapt resource value: 0x7F0E06FC
+			public static int topAnnoucementWebview = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int total_number = 2131625727;
+			public static int top_pick_badge = 2131625727;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int total_rb = 2131625728;
+			public static int top_view = 2131625728;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int total_review = 2131625729;
+			// aapt resource value: 0x7F0E0707
+			public static int total_number = 2131625735;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int two_golfers = 2131625794;
+			// aapt resource value: 0x7F0E0708
+			public static int total_rb = 2131625736;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int value_rb = 2131625840;
+			// aapt resource value: 0x7F0E0709
+			public static int total_review = 2131625737;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int verified = 2131625843;
+			// aapt resource value: 0x7F0E074A
+			public static int two_golfers = 2131625802;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int viewAllBtn = 2131625849;
+			// aapt resource value: 0x7F0E0778
+			public static int value_rb = 2131625848;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int view_pager = 2131625856;
+			// aapt resource value: 0x7F0E077B
+			public static int verified = 2131625851;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int webView = 2131625874;
+			// aapt resource value: 0x7F0E0781
+			public static int viewAllBtn = 2131625857;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int write_reviews_button = 2131625886;
+			// aapt resource value: 0x7F0E0788
+			public static int view_pager = 2131625864;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int yardage = 2131625889;
+			// aapt resource value: 0x7F0E079A
+			public static int webView = 2131625882;
+			
+			// aapt resource value: 0x7F0E07A6
+			public static int write_reviews_button = 2131625894;
+			
+			// aapt resource value: 0x7F0E07A9
+			public static int yardage = 2131625897;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400BC
-			public static int fragment_course_details = 2130968764;
+			// aapt resource value: 0x7F0400BD
+			public static int fragment_course_details = 2130968765;
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_facility_search = 2130968774;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_facility_search = 2130968775;
 			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_facility_teetimes_details = 2130968776;
+			// aapt resource value: 0x7F0400C9
+			public static int fragment_facility_teetimes_details = 2130968777;
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_gallery_item = 2130968784;
+			// aapt resource value: 0x7F0400D1
+			public static int fragment_gallery_item = 2130968785;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_map_search_view = 2130968806;
+			// aapt resource value: 0x7F0400E7
+			public static int fragment_map_search_view = 2130968807;
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_search_result = 2130968849;
-			
-			// aapt resource value: 0x7F04019C
-			public static int layout_announcement = 2130968988;
-			
-			// aapt resource value: 0x7F04019D
-			public static int layout_avaliable_promoted_campaign = 2130968989;
+			// aapt resource value: 0x7F040113
+			public static int fragment_search_result = 2130968851;
 			
 			// aapt resource value: 0x7F04019E
-			public static int layout_blocker_view = 2130968990;
+			public static int layout_announcement = 2130968990;
 			
-			// aapt resource value: 0x7F0401A2
-			public static int layout_course_details_description = 2130968994;
+			// aapt resource value: 0x7F04019F
+			public static int layout_avaliable_promoted_campaign = 2130968991;
 			
-			// aapt resource value: 0x7F0401A3
-			public static int layout_course_details_details = 2130968995;
+			// aapt resource value: 0x7F0401A0
+			public static int layout_blocker_view = 2130968992;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_course_details_gallery = 2130968996;
+			public static int layout_course_details_description = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_course_details_information = 2130968997;
+			public static int layout_course_details_details = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int layout_course_details_map = 2130968998;
+			public static int layout_course_details_gallery = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int layout_course_details_review = 2130968999;
+			public static int layout_course_details_information = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int layout_course_details_review_summary = 2130969000;
+			public static int layout_course_details_map = 2130969000;
+			
+			// aapt resource value: 0x7F0401A9
+			public static int layout_course_details_review = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_error_location = 2130969002;
-			
-			// aapt resource value: 0x7F0401AB
-			public static int layout_error_no_api_error = 2130969003;
+			public static int layout_course_details_review_summary = 2130969002;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_error_no_facility_results = 2130969004;
+			public static int layout_error_location = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_error_no_signal = 2130969005;
+			public static int layout_error_no_api_error = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_error_noresult = 2130969006;
+			public static int layout_error_no_facility_results = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_error_teetime_hidden_search_item = 2130969007;
+			public static int layout_error_no_signal = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_error_teetime_search_nearby_item = 2130969008;
+			public static int layout_error_noresult = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_error_teetime_search_next_available_item = 2130969009;
+			public static int layout_error_teetime_hidden_search_item = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_error_teetime_search_title = 2130969010;
+			public static int layout_error_teetime_search_nearby_item = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_expanded_error = 2130969011;
+			public static int layout_error_teetime_search_next_available_item = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_expanded_loading = 2130969012;
+			public static int layout_error_teetime_search_title = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_expanded_summary_item_result = 2130969013;
+			public static int layout_expanded_error = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_expanded_summary_item_results_no_image = 2130969014;
+			public static int layout_expanded_loading = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_expanded_teetime_result_item = 2130969015;
+			public static int layout_expanded_summary_item_result = 2130969015;
+			
+			// aapt resource value: 0x7F0401B8
+			public static int layout_expanded_summary_item_results_no_image = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_filter_all = 2130969017;
-			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_filter_bottom_sheet = 2130969018;
+			public static int layout_expanded_teetime_result_item = 2130969017;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_filter_distance = 2130969019;
+			public static int layout_filter_all = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_filter_expanded_deal_time = 2130969020;
+			public static int layout_filter_bottom_sheet = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_filter_golfers = 2130969021;
+			public static int layout_filter_distance = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_filter_holes = 2130969022;
+			public static int layout_filter_expanded_deal_time = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_filter_hotdeal = 2130969023;
+			public static int layout_filter_golfers = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_filter_media = 2130969024;
+			public static int layout_filter_holes = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_filter_price = 2130969025;
+			public static int layout_filter_hotdeal = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_filter_private_courses = 2130969026;
+			public static int layout_filter_media = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_filter_sortby = 2130969027;
+			public static int layout_filter_price = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_filter_sponsors = 2130969028;
+			public static int layout_filter_private_courses = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_filter_time = 2130969029;
+			public static int layout_filter_sortby = 2130969029;
 			
-			// aapt resource value: 0x7F0401DE
-			public static int layout_hot_deal_next_tile = 2130969054;
+			// aapt resource value: 0x7F0401C6
+			public static int layout_filter_sponsors = 2130969030;
 			
-			// aapt resource value: 0x7F0401DF
-			public static int layout_hot_deal_tiles = 2130969055;
+			// aapt resource value: 0x7F0401C7
+			public static int layout_filter_time = 2130969031;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_hot_deal_tiles_advance = 2130969056;
+			public static int layout_hot_deal_next_tile = 2130969056;
+			
+			// aapt resource value: 0x7F0401E1
+			public static int layout_hot_deal_tiles = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_item_hot_deal_soldout_tile = 2130969058;
-			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_item_hot_deal_tile = 2130969059;
+			public static int layout_hot_deal_tiles_advance = 2130969058;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969060;
+			public static int layout_item_hot_deal_soldout_tile = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_item_hotdeal_teetime_details = 2130969061;
+			public static int layout_item_hot_deal_tile = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_item_rate_teetime_details = 2130969062;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_item_teetime_details = 2130969063;
+			public static int layout_item_hotdeal_teetime_details = 2130969063;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_multi_rate_teetime = 2130969075;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_item_rate_teetime_details = 2130969064;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_next_days_deals = 2130969076;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_item_teetime_details = 2130969065;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_price_map_marker = 2130969091;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_multi_rate_teetime = 2130969077;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_private_course_webview = 2130969096;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_next_days_deals = 2130969078;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_promoted_campaign = 2130969106;
+			// aapt resource value: 0x7F040205
+			public static int layout_price_map_marker = 2130969093;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_summary_item_no_image_result_tile = 2130969126;
+			// aapt resource value: 0x7F04020A
+			public static int layout_private_course_webview = 2130969098;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_summary_item_result_tile = 2130969127;
+			// aapt resource value: 0x7F040214
+			public static int layout_promoted_campaign = 2130969108;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_summary_result_tile_top_pick = 2130969128;
+			public static int layout_summary_item_no_image_result_tile = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969129;
+			public static int layout_summary_item_result_tile = 2130969129;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_write_review = 2130969133;
+			// aapt resource value: 0x7F04022A
+			public static int layout_summary_result_tile_top_pick = 2130969130;
+			
+			// aapt resource value: 0x7F04022B
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969131;
+			
+			// aapt resource value: 0x7F04022F
+			public static int layout_write_review = 2130969135;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -523,98 +523,98 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E05FF
 			public static int rightTitleTextView = 2131625471;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int scrollView = 2131625509;
+			// aapt resource value: 0x7F0E062C
+			public static int scrollView = 2131625516;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int server_name = 2131625541;
+			// aapt resource value: 0x7F0E064D
+			public static int server_name = 2131625549;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int seven_golfers_option = 2131625543;
-			
-			// aapt resource value: 0x7F0E064B
-			public static int six_golfers_option = 2131625547;
+			// aapt resource value: 0x7F0E064F
+			public static int seven_golfers_option = 2131625551;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int smMenuViewRight = 2131625555;
+			public static int six_golfers_option = 2131625555;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int smartPlayCheckInMessage = 2131625556;
+			// aapt resource value: 0x7F0E065B
+			public static int smMenuViewRight = 2131625563;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int smartplayMenu = 2131625558;
+			// aapt resource value: 0x7F0E065C
+			public static int smartPlayCheckInMessage = 2131625564;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int sml = 2131625559;
+			// aapt resource value: 0x7F0E065E
+			public static int smartplayMenu = 2131625566;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int startOrderButton = 2131625583;
+			// aapt resource value: 0x7F0E065F
+			public static int sml = 2131625567;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int status = 2131625597;
+			// aapt resource value: 0x7F0E0677
+			public static int startOrderButton = 2131625591;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int subTitleRightTextView = 2131625602;
+			// aapt resource value: 0x7F0E0685
+			public static int status = 2131625605;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subtitleTextView = 2131625612;
+			// aapt resource value: 0x7F0E068A
+			public static int subTitleRightTextView = 2131625610;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int swipeToRefresh = 2131625625;
+			// aapt resource value: 0x7F0E0694
+			public static int subtitleTextView = 2131625620;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int teeTimeRating = 2131625652;
+			// aapt resource value: 0x7F0E06A1
+			public static int swipeToRefresh = 2131625633;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int textView2 = 2131625666;
+			// aapt resource value: 0x7F0E06BC
+			public static int teeTimeRating = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int textView3 = 2131625667;
+			// aapt resource value: 0x7F0E06CA
+			public static int textView2 = 2131625674;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int three_golfers_option = 2131625680;
+			// aapt resource value: 0x7F0E06CB
+			public static int textView3 = 2131625675;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int time = 2131625683;
+			// aapt resource value: 0x7F0E06D8
+			public static int three_golfers_option = 2131625688;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int time_header_text = 2131625687;
-			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06DB
+			public static int time = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
+			public static int time_header_text = 2131625695;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06E2
+			public static int title = 2131625698;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int topFringeImage = 2131625717;
+			// aapt resource value: 0x7F0E06E7
+			public static int titleTextView = 2131625703;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int totalLabel = 2131625721;
+			// aapt resource value: 0x7F0E06F7
+			public static int toolbar = 2131625719;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int total_info_title = 2131625725;
+			public static int topFringeImage = 2131625725;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int total_info_value = 2131625726;
+			// aapt resource value: 0x7F0E0701
+			public static int totalLabel = 2131625729;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int two_golfers_option = 2131625795;
+			// aapt resource value: 0x7F0E0705
+			public static int total_info_title = 2131625733;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int txtProdName = 2131625796;
+			// aapt resource value: 0x7F0E0706
+			public static int total_info_value = 2131625734;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int vaultIcon = 2131625842;
+			// aapt resource value: 0x7F0E074B
+			public static int two_golfers_option = 2131625803;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int vertical_line = 2131625846;
+			// aapt resource value: 0x7F0E074C
+			public static int txtProdName = 2131625804;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int whatsNextLabel = 2131625880;
+			// aapt resource value: 0x7F0E077A
+			public static int vaultIcon = 2131625850;
+			
+			// aapt resource value: 0x7F0E077E
+			public static int vertical_line = 2131625854;
+			
+			// aapt resource value: 0x7F0E07A0
+			public static int whatsNextLabel = 2131625888;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_golfer_count_selection = 2130968788;
+			// aapt resource value: 0x7F0400D5
+			public static int fragment_golfer_count_selection = 2130968789;
 			
-			// aapt resource value: 0x7F0400DF
-			public static int fragment_landing_page = 2130968799;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_landing_page = 2130968800;
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_order_detail = 2130968817;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_order_detail = 2130968818;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_pay_checkIn = 2130968819;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_pay_checkIn = 2130968820;
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_product_list = 2130968824;
-			
-			// aapt resource value: 0x7F040118
-			public static int fragment_smart_play_check_in = 2130968856;
-			
-			// aapt resource value: 0x7F040119
-			public static int fragment_smart_play_checkout = 2130968857;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_product_list = 2130968825;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_smart_play_order_history = 2130968858;
+			public static int fragment_smart_play_check_in = 2130968858;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968966;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_smart_play_checkout = 2130968859;
 			
-			// aapt resource value: 0x7F04019F
-			public static int layout_checkIn_notes = 2130968991;
+			// aapt resource value: 0x7F04011C
+			public static int fragment_smart_play_order_history = 2130968860;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_checkIn_thank_you = 2130968992;
+			// aapt resource value: 0x7F040188
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968968;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int layout_checkout_product_item = 2130968993;
+			public static int layout_checkIn_notes = 2130968993;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_delivery_option_info = 2130969001;
+			// aapt resource value: 0x7F0401A2
+			public static int layout_checkIn_thank_you = 2130968994;
 			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_group_item = 2130969050;
+			// aapt resource value: 0x7F0401A3
+			public static int layout_checkout_product_item = 2130968995;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_landing_not_at_this_course_item = 2130969064;
+			// aapt resource value: 0x7F0401AB
+			public static int layout_delivery_option_info = 2130969003;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_landing_page_check_in_item = 2130969065;
+			// aapt resource value: 0x7F0401DC
+			public static int layout_group_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_landing_page_collapsed_item = 2130969066;
+			public static int layout_landing_not_at_this_course_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_landing_page_course_item = 2130969067;
+			public static int layout_landing_page_check_in_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_landing_page_expanded_item = 2130969068;
+			public static int layout_landing_page_collapsed_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_landing_page_header_item = 2130969069;
+			public static int layout_landing_page_course_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_landing_page_not_found_facility = 2130969070;
+			public static int layout_landing_page_expanded_item = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_landing_page_order_item = 2130969071;
+			public static int layout_landing_page_header_item = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_landing_page_permission_item = 2130969072;
+			public static int layout_landing_page_not_found_facility = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_landing_page_reservation_info_item = 2130969073;
+			public static int layout_landing_page_order_item = 2130969073;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_order_detail_product_item = 2130969082;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_landing_page_permission_item = 2130969074;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_pay_checkIn_facility_item = 2130969083;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_landing_page_reservation_info_item = 2130969075;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_pay_checkIn_header_item = 2130969084;
+			public static int layout_order_detail_product_item = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_pay_checkIn_invoice_item = 2130969085;
+			public static int layout_pay_checkIn_facility_item = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_pay_checkIn_option_item = 2130969086;
+			public static int layout_pay_checkIn_header_item = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_pay_checkIn_reservation_item = 2130969087;
+			public static int layout_pay_checkIn_invoice_item = 2130969087;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_product_group_item = 2130969097;
+			// aapt resource value: 0x7F040200
+			public static int layout_pay_checkIn_option_item = 2130969088;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_product_item = 2130969098;
+			// aapt resource value: 0x7F040201
+			public static int layout_pay_checkIn_reservation_item = 2130969089;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_smart_play_menu_item = 2130969116;
+			// aapt resource value: 0x7F04020B
+			public static int layout_product_group_item = 2130969099;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_smart_play_order_cell_item = 2130969117;
+			// aapt resource value: 0x7F04020C
+			public static int layout_product_item = 2130969100;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_smart_play_order_header_item = 2130969118;
+			public static int layout_smart_play_menu_item = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_smart_play_order_message_item = 2130969119;
+			public static int layout_smart_play_order_cell_item = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_smart_play_payment_base_item = 2130969120;
+			public static int layout_smart_play_order_header_item = 2130969120;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_smart_play_payment_credit_card_item = 2130969121;
+			public static int layout_smart_play_order_message_item = 2130969121;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_total_info_item = 2130969132;
+			// aapt resource value: 0x7F040222
+			public static int layout_smart_play_payment_base_item = 2130969122;
 			
-			// aapt resource value: 0x7F040255
-			public static int smart_menu_group = 2130969173;
+			// aapt resource value: 0x7F040223
+			public static int layout_smart_play_payment_credit_card_item = 2130969123;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_total_info_item = 2130969134;
+			
+			// aapt resource value: 0x7F040257
+			public static int smart_menu_group = 2130969175;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

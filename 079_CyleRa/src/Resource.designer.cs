@@ -540,125 +540,125 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0614
 			public static int saveButton = 2131625492;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int scrollView = 2131625509;
+			// aapt resource value: 0x7F0E062C
+			public static int scrollView = 2131625516;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int searchBar = 2131625510;
+			// aapt resource value: 0x7F0E062D
+			public static int searchBar = 2131625517;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int selectable = 2131625535;
+			// aapt resource value: 0x7F0E0647
+			public static int selectable = 2131625543;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int skillLevelContainerView = 2131625548;
+			// aapt resource value: 0x7F0E0654
+			public static int skillLevelContainerView = 2131625556;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int skillLevelField = 2131625549;
+			// aapt resource value: 0x7F0E0655
+			public static int skillLevelField = 2131625557;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int skillLevelFieldLayout = 2131625550;
+			// aapt resource value: 0x7F0E0656
+			public static int skillLevelFieldLayout = 2131625558;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int skillLevelLabel = 2131625551;
+			// aapt resource value: 0x7F0E0657
+			public static int skillLevelLabel = 2131625559;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int skillLevelSpinner = 2131625552;
+			// aapt resource value: 0x7F0E0658
+			public static int skillLevelSpinner = 2131625560;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int stateField = 2131625588;
-			
-			// aapt resource value: 0x7F0E0675
-			public static int stateFieldLayout = 2131625589;
-			
-			// aapt resource value: 0x7F0E0676
-			public static int stateProvinceSpinner = 2131625590;
+			// aapt resource value: 0x7F0E067C
+			public static int stateField = 2131625596;
 			
 			// aapt resource value: 0x7F0E067D
-			public static int status = 2131625597;
+			public static int stateFieldLayout = 2131625597;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitle = 2131625608;
+			// aapt resource value: 0x7F0E067E
+			public static int stateProvinceSpinner = 2131625598;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int swipeRefresh = 2131625623;
+			// aapt resource value: 0x7F0E0685
+			public static int status = 2131625605;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int swipeRefreshLayout = 2131625624;
+			// aapt resource value: 0x7F0E0690
+			public static int subtitle = 2131625616;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int tabBarLy = 2131625634;
+			// aapt resource value: 0x7F0E069F
+			public static int swipeRefresh = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int tabContainerLy = 2131625635;
+			// aapt resource value: 0x7F0E06A0
+			public static int swipeRefreshLayout = 2131625632;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textCircleView = 2131625663;
+			// aapt resource value: 0x7F0E06AA
+			public static int tabBarLy = 2131625642;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int textView = 2131625665;
-			
-			// aapt resource value: 0x7F0E06C2
-			public static int textView2 = 2131625666;
-			
-			// aapt resource value: 0x7F0E06C3
-			public static int textView3 = 2131625667;
-			
-			// aapt resource value: 0x7F0E06C4
-			public static int textView5 = 2131625668;
+			// aapt resource value: 0x7F0E06AB
+			public static int tabContainerLy = 2131625643;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int text_circle_view_guest = 2131625671;
+			public static int textCircleView = 2131625671;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int title = 2131625690;
+			// aapt resource value: 0x7F0E06C9
+			public static int textView = 2131625673;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int titleLabel = 2131625691;
+			// aapt resource value: 0x7F0E06CA
+			public static int textView2 = 2131625674;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toolbar = 2131625711;
+			// aapt resource value: 0x7F0E06CB
+			public static int textView3 = 2131625675;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbarTitle = 2131625713;
+			// aapt resource value: 0x7F0E06CC
+			public static int textView5 = 2131625676;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int toolbar_layout = 2131625714;
+			// aapt resource value: 0x7F0E06CF
+			public static int text_circle_view_guest = 2131625679;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int tv_averageScoreLabel = 2131625755;
+			// aapt resource value: 0x7F0E06E2
+			public static int title = 2131625698;
+			
+			// aapt resource value: 0x7F0E06E3
+			public static int titleLabel = 2131625699;
+			
+			// aapt resource value: 0x7F0E06F7
+			public static int toolbar = 2131625719;
+			
+			// aapt resource value: 0x7F0E06F9
+			public static int toolbarTitle = 2131625721;
+			
+			// aapt resource value: 0x7F0E06FA
+			public static int toolbar_layout = 2131625722;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int tv_friendCountLabel = 2131625763;
+			public static int tv_averageScoreLabel = 2131625763;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int tv_privacySettingDescription = 2131625782;
+			// aapt resource value: 0x7F0E072B
+			public static int tv_friendCountLabel = 2131625771;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int tv_roundPlayCountLabel = 2131625786;
+			// aapt resource value: 0x7F0E073E
+			public static int tv_privacySettingDescription = 2131625790;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int userHour = 2131625818;
+			// aapt resource value: 0x7F0E0742
+			public static int tv_roundPlayCountLabel = 2131625794;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int userImage = 2131625819;
+			// aapt resource value: 0x7F0E0762
+			public static int userHour = 2131625826;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int userPhotoImageView = 2131625824;
+			// aapt resource value: 0x7F0E0763
+			public static int userImage = 2131625827;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int usernameField = 2131625833;
+			// aapt resource value: 0x7F0E0768
+			public static int userPhotoImageView = 2131625832;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int usernameFieldLayout = 2131625834;
+			// aapt resource value: 0x7F0E0771
+			public static int usernameField = 2131625841;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int usernameLabel = 2131625835;
+			// aapt resource value: 0x7F0E0772
+			public static int usernameFieldLayout = 2131625842;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int view = 2131625848;
+			// aapt resource value: 0x7F0E0773
+			public static int usernameLabel = 2131625843;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int welteren_privacy_policy_description = 2131625879;
+			// aapt resource value: 0x7F0E0780
+			public static int view = 2131625856;
+			
+			// aapt resource value: 0x7F0E079F
+			public static int welteren_privacy_policy_description = 2131625887;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_friend_status_include = 2130968783;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_friend_status_include = 2130968784;
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_notification_view = 2130968814;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_notification_view = 2130968815;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_privacy_settings_view = 2130968823;
-			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_profile_edit_view = 2130968825;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_privacy_settings_view = 2130968824;
 			
 			// aapt resource value: 0x7F0400FA
-			public static int fragment_profile_screen_view = 2130968826;
+			public static int fragment_profile_edit_view = 2130968826;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_search_contacts_view = 2130968845;
-			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_search_facebook_view = 2130968846;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_profile_screen_view = 2130968827;
 			
 			// aapt resource value: 0x7F04010F
-			public static int fragment_search_friend_container_view = 2130968847;
+			public static int fragment_search_contacts_view = 2130968847;
 			
 			// aapt resource value: 0x7F040110
-			public static int fragment_search_gn_friend_view = 2130968848;
+			public static int fragment_search_facebook_view = 2130968848;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_play_style_option = 2130968936;
+			// aapt resource value: 0x7F040111
+			public static int fragment_search_friend_container_view = 2130968849;
 			
-			// aapt resource value: 0x7F0401C7
-			public static int layout_friend_invite_item = 2130969031;
+			// aapt resource value: 0x7F040112
+			public static int fragment_search_gn_friend_view = 2130968850;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_friend_list_item = 2130969032;
+			// aapt resource value: 0x7F04016A
+			public static int item_play_style_option = 2130968938;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_friend_profile_dialog = 2130969033;
+			public static int layout_friend_invite_item = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_friend_status_item = 2130969034;
+			public static int layout_friend_list_item = 2130969034;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_image_selector_item = 2130969057;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_friend_profile_dialog = 2130969035;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_notification_error_message = 2130969077;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_friend_status_item = 2130969036;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_notification_header_item = 2130969078;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_image_selector_item = 2130969059;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_notification_invite_play_dialog = 2130969079;
+			public static int layout_notification_error_message = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_notification_invite_play_item = 2130969080;
+			public static int layout_notification_header_item = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_notification_no_result = 2130969081;
+			public static int layout_notification_invite_play_dialog = 2130969081;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_pending_friend_request_item = 2130969088;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_notification_invite_play_item = 2130969082;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_pending_friend_request_load_more = 2130969089;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_notification_no_result = 2130969083;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_privacy_settings_main = 2130969092;
+			// aapt resource value: 0x7F040202
+			public static int layout_pending_friend_request_item = 2130969090;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_privacy_settings_privacy_policy = 2130969093;
+			// aapt resource value: 0x7F040203
+			public static int layout_pending_friend_request_load_more = 2130969091;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_privacy_settings_value_description = 2130969094;
+			public static int layout_privacy_settings_main = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_privacy_settings_values = 2130969095;
+			public static int layout_privacy_settings_privacy_policy = 2130969095;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_profile_customer_editing_view = 2130969099;
+			// aapt resource value: 0x7F040208
+			public static int layout_privacy_settings_value_description = 2130969096;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_profile_customer_view = 2130969100;
+			// aapt resource value: 0x7F040209
+			public static int layout_privacy_settings_values = 2130969097;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_profile_private_view = 2130969101;
+			public static int layout_profile_customer_editing_view = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_profile_public_view = 2130969102;
+			public static int layout_profile_customer_view = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_profile_section_header_view = 2130969103;
+			public static int layout_profile_private_view = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_profile_social_editing_view = 2130969104;
+			public static int layout_profile_public_view = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_profile_social_view = 2130969105;
+			public static int layout_profile_section_header_view = 2130969105;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_search_gn_invite = 2130969111;
+			// aapt resource value: 0x7F040212
+			public static int layout_profile_social_editing_view = 2130969106;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_search_gn_load_more = 2130969112;
+			// aapt resource value: 0x7F040213
+			public static int layout_profile_social_view = 2130969107;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_search_gn_profile_summary = 2130969113;
+			public static int layout_search_gn_invite = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_search_gn_suggested_friends_panel = 2130969114;
+			public static int layout_search_gn_load_more = 2130969114;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_spinner_dropdown = 2130969122;
+			// aapt resource value: 0x7F04021B
+			public static int layout_search_gn_profile_summary = 2130969115;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_spinner_item = 2130969123;
+			// aapt resource value: 0x7F04021C
+			public static int layout_search_gn_suggested_friends_panel = 2130969116;
+			
+			// aapt resource value: 0x7F040224
+			public static int layout_spinner_dropdown = 2130969124;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_spinner_item = 2130969125;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -34,11 +34,11 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05A2
 			public static int quickLinksGridView = 2131625378;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subtitleTextView = 2131625612;
+			// aapt resource value: 0x7F0E0694
+			public static int subtitleTextView = 2131625620;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int titleTextView = 2131625695;
+			// aapt resource value: 0x7F0E06E7
+			public static int titleTextView = 2131625703;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_quick_links = 2130968830;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_quick_links = 2130968831;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_quick_link_header = 2130968941;
+			// aapt resource value: 0x7F04016F
+			public static int item_quick_link_header = 2130968943;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_quick_link_item = 2130968942;
+			// aapt resource value: 0x7F040170
+			public static int item_quick_link_item = 2130968944;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_sponsor_item = 2130968958;
+			// aapt resource value: 0x7F040180
+			public static int item_sponsor_item = 2130968960;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
