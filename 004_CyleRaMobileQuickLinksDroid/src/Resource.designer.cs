@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E024C
-			public static int errorContainerView = 2131624524;
+			// aapt resource value: 0x7F0E024E
+			public static int errorContainerView = 2131624526;
 			
-			// aapt resource value: 0x7F0E024D
-			public static int errorImage = 2131624525;
+			// aapt resource value: 0x7F0E024F
+			public static int errorImage = 2131624527;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int fadeInView = 2131624584;
+			// aapt resource value: 0x7F0E028A
+			public static int fadeInView = 2131624586;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int progressBar = 2131625339;
+			// aapt resource value: 0x7F0E0583
+			public static int progressBar = 2131625347;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int retryBtn = 2131625449;
+			// aapt resource value: 0x7F0E05F2
+			public static int retryBtn = 2131625458;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int subtitleLbl = 2131625618;
+			// aapt resource value: 0x7F0E069D
+			public static int subtitleLbl = 2131625629;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int swipeRefreshLayout = 2131625632;
+			// aapt resource value: 0x7F0E06AB
+			public static int swipeRefreshLayout = 2131625643;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int titleLbl = 2131625700;
+			// aapt resource value: 0x7F0E06EF
+			public static int titleLbl = 2131625711;
 			
-			// aapt resource value: 0x7F0E079A
-			public static int webView = 2131625882;
+			// aapt resource value: 0x7F0E07A6
+			public static int webView = 2131625894;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int webview_custom_toolbar = 2131625884;
+			// aapt resource value: 0x7F0E07A8
+			public static int webview_custom_toolbar = 2131625896;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int webview_custom_toolbar_title = 2131625885;
+			// aapt resource value: 0x7F0E07A9
+			public static int webview_custom_toolbar_title = 2131625897;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_quick_links_web = 2130968832;
+			// aapt resource value: 0x7F040101
+			public static int fragment_quick_links_web = 2130968833;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

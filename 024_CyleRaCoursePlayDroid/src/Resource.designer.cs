@@ -211,455 +211,455 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E013E
 			public static int cancelBtn = 2131624254;
 			
-			// aapt resource value: 0x7F0E0159
-			public static int check_image = 2131624281;
+			// aapt resource value: 0x7F0E015B
+			public static int check_image = 2131624283;
 			
-			// aapt resource value: 0x7F0E0175
-			public static int clickableView = 2131624309;
-			
-			// aapt resource value: 0x7F0E01A1
-			public static int content_inner_frame = 2131624353;
+			// aapt resource value: 0x7F0E0177
+			public static int clickableView = 2131624311;
 			
 			// aapt resource value: 0x7F0E01A3
-			public static int content_map_frame = 2131624355;
+			public static int content_inner_frame = 2131624355;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int continue_action = 2131624364;
+			// aapt resource value: 0x7F0E01A5
+			public static int content_map_frame = 2131624357;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int courseAddress = 2131624375;
+			// aapt resource value: 0x7F0E01AE
+			public static int continue_action = 2131624366;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int courseName = 2131624381;
+			// aapt resource value: 0x7F0E01B9
+			public static int courseAddress = 2131624377;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int date_view = 2131624427;
+			// aapt resource value: 0x7F0E01BF
+			public static int courseName = 2131624383;
 			
 			// aapt resource value: 0x7F0E01ED
-			public static int day_name_view = 2131624429;
+			public static int date_view = 2131624429;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int day_number_view = 2131624430;
+			// aapt resource value: 0x7F0E01EF
+			public static int day_name_view = 2131624431;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int decrease_value = 2131624434;
+			// aapt resource value: 0x7F0E01F0
+			public static int day_number_view = 2131624432;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int decrease_value_image = 2131624435;
+			// aapt resource value: 0x7F0E01F4
+			public static int decrease_value = 2131624436;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int doneBtn = 2131624477;
+			// aapt resource value: 0x7F0E01F5
+			public static int decrease_value_image = 2131624437;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int doubleTxt = 2131624480;
+			// aapt resource value: 0x7F0E021F
+			public static int doneBtn = 2131624479;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int eagleTxt = 2131624489;
+			// aapt resource value: 0x7F0E0222
+			public static int doubleTxt = 2131624482;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int email_input = 2131624509;
+			// aapt resource value: 0x7F0E022B
+			public static int eagleTxt = 2131624491;
 			
 			// aapt resource value: 0x7F0E023F
-			public static int endRoundBtn = 2131624511;
-			
-			// aapt resource value: 0x7F0E0240
-			public static int end_action = 2131624512;
+			public static int email_input = 2131624511;
 			
 			// aapt resource value: 0x7F0E0241
-			public static int end_image = 2131624513;
+			public static int endRoundBtn = 2131624513;
 			
 			// aapt resource value: 0x7F0E0242
-			public static int end_image_frame = 2131624514;
+			public static int end_action = 2131624514;
 			
 			// aapt resource value: 0x7F0E0243
-			public static int end_switch = 2131624515;
+			public static int end_image = 2131624515;
+			
+			// aapt resource value: 0x7F0E0244
+			public static int end_image_frame = 2131624516;
 			
 			// aapt resource value: 0x7F0E0245
-			public static int end_view = 2131624517;
+			public static int end_switch = 2131624517;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int errorLabel = 2131624527;
+			// aapt resource value: 0x7F0E0247
+			public static int end_view = 2131624519;
 			
-			// aapt resource value: 0x7F0E025E
-			public static int evreVex_sponsor_img = 2131624542;
+			// aapt resource value: 0x7F0E0251
+			public static int errorLabel = 2131624529;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int fab_gps_distances = 2131624565;
-			
-			// aapt resource value: 0x7F0E0276
-			public static int fab_gps_map = 2131624566;
+			// aapt resource value: 0x7F0E0260
+			public static int evreVex_sponsor_img = 2131624544;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int fab_gps_scoring = 2131624567;
+			public static int fab_gps_distances = 2131624567;
+			
+			// aapt resource value: 0x7F0E0278
+			public static int fab_gps_map = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int fab_scorecard = 2131624569;
+			public static int fab_gps_scoring = 2131624569;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int fairwayGreenTitleLabel = 2131624586;
+			// aapt resource value: 0x7F0E027B
+			public static int fab_scorecard = 2131624571;
 			
-			// aapt resource value: 0x7F0E028B
-			public static int fairwayNp = 2131624587;
+			// aapt resource value: 0x7F0E028C
+			public static int fairwayGreenTitleLabel = 2131624588;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int favorite = 2131624590;
+			// aapt resource value: 0x7F0E028D
+			public static int fairwayNp = 2131624589;
 			
-			// aapt resource value: 0x7F0E02D4
-			public static int fragment_container = 2131624660;
+			// aapt resource value: 0x7F0E0290
+			public static int favorite = 2131624592;
 			
-			// aapt resource value: 0x7F0E02F3
-			public static int gender_control = 2131624691;
+			// aapt resource value: 0x7F0E02D6
+			public static int fragment_container = 2131624662;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int gender_header = 2131624692;
+			// aapt resource value: 0x7F0E02F5
+			public static int gender_control = 2131624693;
 			
-			// aapt resource value: 0x7F0E0320
-			public static int golfer_image = 2131624736;
+			// aapt resource value: 0x7F0E02F6
+			public static int gender_header = 2131624694;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int gridLayout = 2131624749;
+			// aapt resource value: 0x7F0E0322
+			public static int golfer_image = 2131624738;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int handicap_header = 2131624787;
-			
-			// aapt resource value: 0x7F0E0354
-			public static int handicap_info = 2131624788;
+			// aapt resource value: 0x7F0E032F
+			public static int gridLayout = 2131624751;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int handicap_info_image = 2131624789;
+			public static int handicap_header = 2131624789;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicap_message = 2131624792;
+			// aapt resource value: 0x7F0E0356
+			public static int handicap_info = 2131624790;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int handicap_title = 2131624793;
+			// aapt resource value: 0x7F0E0357
+			public static int handicap_info_image = 2131624791;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicap_value = 2131624794;
+			public static int handicap_message = 2131624794;
+			
+			// aapt resource value: 0x7F0E035B
+			public static int handicap_title = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int handicap_view = 2131624796;
-			
-			// aapt resource value: 0x7F0E035D
-			public static int hcpLabel = 2131624797;
+			public static int handicap_value = 2131624796;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int hcpNumber = 2131624798;
+			public static int handicap_view = 2131624798;
+			
+			// aapt resource value: 0x7F0E035F
+			public static int hcpLabel = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int header = 2131624800;
+			public static int hcpNumber = 2131624800;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int hole1 = 2131624808;
-			
-			// aapt resource value: 0x7F0E0369
-			public static int hole10 = 2131624809;
+			// aapt resource value: 0x7F0E0362
+			public static int header = 2131624802;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int hole11 = 2131624810;
+			public static int hole1 = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hole12 = 2131624811;
+			public static int hole10 = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole13 = 2131624812;
+			public static int hole11 = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole14 = 2131624813;
+			public static int hole12 = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hole15 = 2131624814;
+			public static int hole13 = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int hole16 = 2131624815;
+			public static int hole14 = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole17 = 2131624816;
+			public static int hole15 = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hole18 = 2131624817;
+			public static int hole16 = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hole2 = 2131624818;
+			public static int hole17 = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int hole3 = 2131624819;
+			public static int hole18 = 2131624819;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int hole4 = 2131624820;
+			public static int hole2 = 2131624820;
 			
 			// aapt resource value: 0x7F0E0375
-			public static int hole5 = 2131624821;
+			public static int hole3 = 2131624821;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int hole6 = 2131624822;
+			public static int hole4 = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int hole7 = 2131624823;
+			public static int hole5 = 2131624823;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int hole8 = 2131624824;
+			public static int hole6 = 2131624824;
 			
 			// aapt resource value: 0x7F0E0379
-			public static int hole9 = 2131624825;
+			public static int hole7 = 2131624825;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int holeNumber = 2131624826;
+			public static int hole8 = 2131624826;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int holeNumberSubText = 2131624827;
+			public static int hole9 = 2131624827;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int hole_attribute_container = 2131624828;
+			public static int holeNumber = 2131624828;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int hole_selector = 2131624833;
+			// aapt resource value: 0x7F0E037D
+			public static int holeNumberSubText = 2131624829;
 			
-			// aapt resource value: 0x7F0E0384
-			public static int holes18 = 2131624836;
+			// aapt resource value: 0x7F0E037E
+			public static int hole_attribute_container = 2131624830;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int holes9 = 2131624837;
+			// aapt resource value: 0x7F0E0383
+			public static int hole_selector = 2131624835;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E0386
+			public static int holes18 = 2131624838;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E0387
+			public static int holes9 = 2131624839;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int increase_value = 2131624891;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int increase_value_image = 2131624892;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int information_container = 2131624903;
+			// aapt resource value: 0x7F0E03BD
+			public static int increase_value = 2131624893;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int information_header = 2131624904;
+			// aapt resource value: 0x7F0E03BE
+			public static int increase_value_image = 2131624894;
 			
 			// aapt resource value: 0x7F0E03C9
-			public static int information_name = 2131624905;
+			public static int information_container = 2131624905;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int input = 2131624912;
+			// aapt resource value: 0x7F0E03CA
+			public static int information_header = 2131624906;
 			
-			// aapt resource value: 0x7F0E03D3
-			public static int invisibleLayer = 2131624915;
+			// aapt resource value: 0x7F0E03CB
+			public static int information_name = 2131624907;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int label = 2131624968;
+			// aapt resource value: 0x7F0E03D2
+			public static int input = 2131624914;
 			
-			// aapt resource value: 0x7F0E040F
-			public static int labelDown = 2131624975;
+			// aapt resource value: 0x7F0E03D5
+			public static int invisibleLayer = 2131624917;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int labelUp = 2131624979;
+			// aapt resource value: 0x7F0E040A
+			public static int label = 2131624970;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int linearLayout_tm = 2131625013;
+			// aapt resource value: 0x7F0E0411
+			public static int labelDown = 2131624977;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int list = 2131625018;
+			// aapt resource value: 0x7F0E0415
+			public static int labelUp = 2131624981;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int loading_indicator = 2131625029;
+			// aapt resource value: 0x7F0E0437
+			public static int linearLayout_tm = 2131625015;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			// aapt resource value: 0x7F0E043C
+			public static int list = 2131625020;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int main_view = 2131625060;
+			// aapt resource value: 0x7F0E0447
+			public static int loading_indicator = 2131625031;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int map_view = 2131625064;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0466
+			public static int main_view = 2131625062;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int middle_action = 2131625094;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int month_name_view = 2131625115;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int name_input = 2131625125;
+			// aapt resource value: 0x7F0E0488
+			public static int middle_action = 2131625096;
+			
+			// aapt resource value: 0x7F0E049D
+			public static int month_name_view = 2131625117;
 			
 			// aapt resource value: 0x7F0E04A7
-			public static int name_view = 2131625127;
+			public static int name_input = 2131625127;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int nearby_card_image = 2131625132;
+			// aapt resource value: 0x7F0E04A9
+			public static int name_view = 2131625129;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int nearby_card_image_shadow = 2131625133;
+			// aapt resource value: 0x7F0E04AE
+			public static int nearby_card_image = 2131625134;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int nextBtn = 2131625143;
+			// aapt resource value: 0x7F0E04AF
+			public static int nearby_card_image_shadow = 2131625135;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int next_image = 2131625144;
+			// aapt resource value: 0x7F0E04B9
+			public static int nextBtn = 2131625145;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int order_header_icon = 2131625169;
-			
-			// aapt resource value: 0x7F0E04D2
-			public static int order_header_text = 2131625170;
+			// aapt resource value: 0x7F0E04BA
+			public static int next_image = 2131625146;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int order_header_text_status = 2131625171;
+			public static int order_header_icon = 2131625171;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int orders_caption_status_layout = 2131625174;
+			// aapt resource value: 0x7F0E04D4
+			public static int order_header_text = 2131625172;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int oval_id = 2131625178;
+			// aapt resource value: 0x7F0E04D5
+			public static int order_header_text_status = 2131625173;
+			
+			// aapt resource value: 0x7F0E04D8
+			public static int orders_caption_status_layout = 2131625176;
 			
 			// aapt resource value: 0x7F0E04DC
-			public static int overflow_action = 2131625180;
+			public static int oval_id = 2131625180;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int parLabel = 2131625187;
-			
-			// aapt resource value: 0x7F0E04E4
-			public static int parNumber = 2131625188;
+			// aapt resource value: 0x7F0E04DE
+			public static int overflow_action = 2131625182;
 			
 			// aapt resource value: 0x7F0E04E5
-			public static int parTxt = 2131625189;
+			public static int parLabel = 2131625189;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int penaltiesNp = 2131625237;
+			// aapt resource value: 0x7F0E04E6
+			public static int parNumber = 2131625190;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int phone = 2131625244;
+			// aapt resource value: 0x7F0E04E7
+			public static int parTxt = 2131625191;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int playerName = 2131625267;
+			// aapt resource value: 0x7F0E051D
+			public static int penaltiesNp = 2131625245;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int player_list = 2131625271;
+			// aapt resource value: 0x7F0E0524
+			public static int phone = 2131625252;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_radio = 2131625278;
+			// aapt resource value: 0x7F0E053B
+			public static int playerName = 2131625275;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int plus_handicap_symbol = 2131625279;
+			public static int player_list = 2131625279;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_title = 2131625280;
+			// aapt resource value: 0x7F0E0546
+			public static int plus_handicap_radio = 2131625286;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int progressBar = 2131625339;
+			// aapt resource value: 0x7F0E0547
+			public static int plus_handicap_symbol = 2131625287;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int puttsNp = 2131625375;
+			// aapt resource value: 0x7F0E0548
+			public static int plus_handicap_title = 2131625288;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E0583
+			public static int progressBar = 2131625347;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recycler_view = 2131625421;
+			// aapt resource value: 0x7F0E05A7
+			public static int puttsNp = 2131625383;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView = 2131625425;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int resumeRoundBtn = 2131625448;
+			// aapt resource value: 0x7F0E05D6
+			public static int recycler_view = 2131625430;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
+			// aapt resource value: 0x7F0E05D8
+			public static int recyclerview = 2131625432;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int saveBtn = 2131625491;
+			// aapt resource value: 0x7F0E05F1
+			public static int resumeRoundBtn = 2131625457;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int scoreDecoration = 2131625496;
+			// aapt resource value: 0x7F0E061B
+			public static int save = 2131625499;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int scoreNp = 2131625497;
+			// aapt resource value: 0x7F0E061C
+			public static int saveBtn = 2131625500;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int score_view = 2131625501;
+			// aapt resource value: 0x7F0E0621
+			public static int scoreDecoration = 2131625505;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int scoring_type_view = 2131625515;
+			// aapt resource value: 0x7F0E0622
+			public static int scoreNp = 2131625506;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int searchCoursesBtn = 2131625518;
+			// aapt resource value: 0x7F0E0626
+			public static int score_view = 2131625510;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int select = 2131625536;
+			// aapt resource value: 0x7F0E0634
+			public static int scoring_type_view = 2131625524;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int select_golfers = 2131625537;
+			// aapt resource value: 0x7F0E0637
+			public static int searchCoursesBtn = 2131625527;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int slider = 2131625561;
+			// aapt resource value: 0x7F0E0649
+			public static int select = 2131625545;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int startRoundBtn = 2131625592;
+			// aapt resource value: 0x7F0E064A
+			public static int select_golfers = 2131625546;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int start_action = 2131625593;
-			
-			// aapt resource value: 0x7F0E067B
-			public static int start_view = 2131625595;
+			// aapt resource value: 0x7F0E0664
+			public static int slider = 2131625572;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int static_information_view_container = 2131625603;
+			public static int startRoundBtn = 2131625603;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int subTitle = 2131625609;
+			// aapt resource value: 0x7F0E0684
+			public static int start_action = 2131625604;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int subtext_bottom = 2131625613;
+			// aapt resource value: 0x7F0E0686
+			public static int start_view = 2131625606;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int subtext_end = 2131625614;
+			public static int static_information_view_container = 2131625614;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int swipe_refresh = 2131625634;
+			// aapt resource value: 0x7F0E0694
+			public static int subTitle = 2131625620;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int swiperefresh = 2131625636;
+			// aapt resource value: 0x7F0E0698
+			public static int subtext_bottom = 2131625624;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int time_header_text = 2131625695;
+			// aapt resource value: 0x7F0E0699
+			public static int subtext_end = 2131625625;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int title = 2131625698;
+			// aapt resource value: 0x7F0E06AD
+			public static int swipe_refresh = 2131625645;
+			
+			// aapt resource value: 0x7F0E06AF
+			public static int swiperefresh = 2131625647;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int title_view = 2131625706;
+			public static int time_header_text = 2131625706;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int to_par_view = 2131625710;
+			// aapt resource value: 0x7F0E06ED
+			public static int title = 2131625709;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int toolbar = 2131625719;
+			// aapt resource value: 0x7F0E06F5
+			public static int title_view = 2131625717;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int tripleTxt = 2131625748;
+			// aapt resource value: 0x7F0E06FA
+			public static int to_par_view = 2131625722;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int value = 2131625845;
+			// aapt resource value: 0x7F0E0703
+			public static int toolbar = 2131625731;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int value_view = 2131625849;
+			// aapt resource value: 0x7F0E0720
+			public static int tripleTxt = 2131625760;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int view_switcher = 2131625865;
+			// aapt resource value: 0x7F0E0781
+			public static int value = 2131625857;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int view_tester23 = 2131625866;
+			// aapt resource value: 0x7F0E0785
+			public static int value_view = 2131625861;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int viewpager = 2131625867;
+			// aapt resource value: 0x7F0E0795
+			public static int view_switcher = 2131625877;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int worstTxt = 2131625892;
+			// aapt resource value: 0x7F0E0796
+			public static int view_tester23 = 2131625878;
+			
+			// aapt resource value: 0x7F0E0797
+			public static int viewpager = 2131625879;
+			
+			// aapt resource value: 0x7F0E07B0
+			public static int worstTxt = 2131625904;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040079
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968697;
+			// aapt resource value: 0x7F04007A
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968698;
 			
-			// aapt resource value: 0x7F0400B5
-			public static int fragment_average_driving_distance_input = 2130968757;
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_average_driving_distance_input = 2130968758;
 			
-			// aapt resource value: 0x7F0400BC
-			public static int fragment_course_detail_course_play = 2130968764;
+			// aapt resource value: 0x7F0400BD
+			public static int fragment_course_detail_course_play = 2130968765;
 			
-			// aapt resource value: 0x7F0400BE
-			public static int fragment_course_play_settings = 2130968766;
+			// aapt resource value: 0x7F0400BF
+			public static int fragment_course_play_settings = 2130968767;
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_edit_golfer_course_play = 2130968774;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_edit_golfer_course_play = 2130968775;
 			
-			// aapt resource value: 0x7F0400D2
-			public static int fragment_game_detail_course_play = 2130968786;
-			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_gps_data_analysis = 2130968790;
+			// aapt resource value: 0x7F0400D3
+			public static int fragment_game_detail_course_play = 2130968787;
 			
 			// aapt resource value: 0x7F0400D7
-			public static int fragment_gps_hole_scoring = 2130968791;
+			public static int fragment_gps_data_analysis = 2130968791;
 			
 			// aapt resource value: 0x7F0400D8
-			public static int fragment_gps_landing_page = 2130968792;
+			public static int fragment_gps_hole_scoring = 2130968792;
 			
 			// aapt resource value: 0x7F0400D9
-			public static int fragment_gps_map_view = 2130968793;
+			public static int fragment_gps_landing_page = 2130968793;
 			
 			// aapt resource value: 0x7F0400DA
-			public static int fragment_gps_round_view = 2130968794;
+			public static int fragment_gps_map_view = 2130968794;
 			
 			// aapt resource value: 0x7F0400DB
-			public static int fragment_gps_scoring_view = 2130968795;
+			public static int fragment_gps_round_view = 2130968795;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_round_detail_course_play = 2130968836;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_gps_scoring_view = 2130968796;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_scorecard_history_course_play = 2130968842;
+			// aapt resource value: 0x7F040105
+			public static int fragment_round_detail_course_play = 2130968837;
 			
-			// aapt resource value: 0x7F040116
-			public static int fragment_select_scoring_friend = 2130968854;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_scorecard_history_course_play = 2130968843;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_course_name_address_course_play = 2130968911;
+			// aapt resource value: 0x7F040118
+			public static int fragment_select_scoring_friend = 2130968856;
 			
-			// aapt resource value: 0x7F040150
-			public static int item_course_play_module_header = 2130968912;
+			// aapt resource value: 0x7F040152
+			public static int item_course_name_address_course_play = 2130968914;
 			
-			// aapt resource value: 0x7F040151
-			public static int item_course_play_settings = 2130968913;
+			// aapt resource value: 0x7F040153
+			public static int item_course_play_module_header = 2130968915;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_golfer_summary_course_play = 2130968919;
-			
-			// aapt resource value: 0x7F040158
-			public static int item_golfer_summary_course_play_plus_separator = 2130968920;
+			// aapt resource value: 0x7F040154
+			public static int item_course_play_settings = 2130968916;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_hole_select_course_play = 2130968922;
+			public static int item_golfer_summary_course_play = 2130968922;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_round_setup_action_course_play = 2130968945;
+			// aapt resource value: 0x7F04015B
+			public static int item_golfer_summary_course_play_plus_separator = 2130968923;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_scorecard_history_course_play = 2130968953;
+			// aapt resource value: 0x7F04015D
+			public static int item_hole_select_course_play = 2130968925;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_scoring_select_info_course_play = 2130968954;
+			// aapt resource value: 0x7F040174
+			public static int item_round_setup_action_course_play = 2130968948;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_team_structure_course_play = 2130968961;
+			// aapt resource value: 0x7F04017C
+			public static int item_scorecard_history_course_play = 2130968956;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_text_check_course_play = 2130968970;
+			// aapt resource value: 0x7F04017D
+			public static int item_scoring_select_info_course_play = 2130968957;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_text_switch = 2130968971;
+			// aapt resource value: 0x7F040186
+			public static int item_team_structure_course_play = 2130968966;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_unit_measurement_course_play = 2130968973;
+			// aapt resource value: 0x7F04018F
+			public static int item_text_check_course_play = 2130968975;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_gps_data_analysis_item = 2130969037;
+			// aapt resource value: 0x7F040190
+			public static int item_text_switch = 2130968976;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_gps_data_analysis_item_fairways = 2130969038;
-			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_gps_data_analysis_item_hazards = 2130969039;
-			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_gps_data_analysis_item_header = 2130969040;
-			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_data_analysis_item_no_data = 2130969041;
+			// aapt resource value: 0x7F040192
+			public static int item_unit_measurement_course_play = 2130968978;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_data_analysis_item_scores = 2130969042;
+			public static int layout_gps_data_analysis_item = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_data_analysis_item_short_game = 2130969043;
+			public static int layout_gps_data_analysis_item_fairways = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_data_analysis_item_stroke = 2130969044;
+			public static int layout_gps_data_analysis_item_hazards = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_distance_item = 2130969045;
+			public static int layout_gps_data_analysis_item_header = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_distances = 2130969046;
+			public static int layout_gps_data_analysis_item_no_data = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_nearby_course = 2130969047;
+			public static int layout_gps_data_analysis_item_scores = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_ongoing_round = 2130969048;
+			public static int layout_gps_data_analysis_item_short_game = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_option = 2130969049;
+			public static int layout_gps_data_analysis_item_stroke = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_gps_score = 2130969050;
+			public static int layout_gps_distance_item = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_gps_search_btn = 2130969051;
+			public static int layout_gps_distances = 2130969051;
+			
+			// aapt resource value: 0x7F0401DC
+			public static int layout_gps_nearby_course = 2130969052;
+			
+			// aapt resource value: 0x7F0401DD
+			public static int layout_gps_ongoing_round = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_header_recycler_view_course_play = 2130969054;
+			public static int layout_gps_option = 2130969054;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_slider_action_view_course_play = 2130969117;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_gps_score = 2130969055;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_template_distance = 2130969132;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_gps_search_btn = 2130969056;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_template_distance_icon = 2130969133;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_header_recycler_view_course_play = 2130969059;
+			
+			// aapt resource value: 0x7F040222
+			public static int layout_slider_action_view_course_play = 2130969122;
+			
+			// aapt resource value: 0x7F040231
+			public static int layout_template_distance = 2130969137;
+			
+			// aapt resource value: 0x7F040232
+			public static int layout_template_distance_icon = 2130969138;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0117
 			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int dateLabel = 2131624419;
+			// aapt resource value: 0x7F0E01E5
+			public static int dateLabel = 2131624421;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int loadingAnimationView = 2131625025;
+			// aapt resource value: 0x7F0E0443
+			public static int loadingAnimationView = 2131625027;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int overflowMenu = 2131625179;
+			// aapt resource value: 0x7F0E04DD
+			public static int overflowMenu = 2131625181;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView = 2131625425;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int static_information_view_container = 2131625603;
+			// aapt resource value: 0x7F0E068E
+			public static int static_information_view_container = 2131625614;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int swipeRefresh = 2131625631;
+			// aapt resource value: 0x7F0E06AA
+			public static int swipeRefresh = 2131625642;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int textCircleView = 2131625671;
+			// aapt resource value: 0x7F0E06D2
+			public static int textCircleView = 2131625682;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int textLabel = 2131625672;
+			// aapt resource value: 0x7F0E06D3
+			public static int textLabel = 2131625683;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int title = 2131625698;
+			// aapt resource value: 0x7F0E06ED
+			public static int title = 2131625709;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int titleLabel = 2131625699;
+			// aapt resource value: 0x7F0E06EE
+			public static int titleLabel = 2131625710;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int viewSwitcher = 2131625862;
+			// aapt resource value: 0x7F0E0792
+			public static int viewSwitcher = 2131625874;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_personal_activity_feed = 2130968823;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_personal_activity_feed = 2130968824;
 			
-			// aapt resource value: 0x7F040134
-			public static int item_activity_feed_footer = 2130968884;
+			// aapt resource value: 0x7F040136
+			public static int item_activity_feed_footer = 2130968886;
 			
-			// aapt resource value: 0x7F040135
-			public static int item_activity_feed_item = 2130968885;
+			// aapt resource value: 0x7F040137
+			public static int item_activity_feed_item = 2130968887;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -415,719 +415,719 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E014E
 			public static int cardViewText = 2131624270;
 			
-			// aapt resource value: 0x7F0E015A
-			public static int checkoutLoadingView = 2131624282;
+			// aapt resource value: 0x7F0E015C
+			public static int checkoutLoadingView = 2131624284;
 			
-			// aapt resource value: 0x7F0E015B
-			public static int checkoutRecyclerView = 2131624283;
-			
-			// aapt resource value: 0x7F0E015F
-			public static int checkout_sheet_close = 2131624287;
-			
-			// aapt resource value: 0x7F0E0160
-			public static int checkout_sheet_container = 2131624288;
+			// aapt resource value: 0x7F0E015D
+			public static int checkoutRecyclerView = 2131624285;
 			
 			// aapt resource value: 0x7F0E0161
-			public static int checkout_sheet_progress = 2131624289;
+			public static int checkout_sheet_close = 2131624289;
 			
 			// aapt resource value: 0x7F0E0162
-			public static int checkout_sheet_title = 2131624290;
+			public static int checkout_sheet_container = 2131624290;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int cityTextField = 2131624305;
+			// aapt resource value: 0x7F0E0163
+			public static int checkout_sheet_progress = 2131624291;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int cityTextFieldLayout = 2131624306;
+			// aapt resource value: 0x7F0E0164
+			public static int checkout_sheet_title = 2131624292;
 			
-			// aapt resource value: 0x7F0E018F
-			public static int confirmationRecyclerView = 2131624335;
+			// aapt resource value: 0x7F0E0173
+			public static int cityTextField = 2131624307;
 			
-			// aapt resource value: 0x7F0E0192
-			public static int confirmation_number = 2131624338;
+			// aapt resource value: 0x7F0E0174
+			public static int cityTextFieldLayout = 2131624308;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int content_container = 2131624350;
+			// aapt resource value: 0x7F0E0191
+			public static int confirmationRecyclerView = 2131624337;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int content_switcher = 2131624358;
+			// aapt resource value: 0x7F0E0194
+			public static int confirmation_number = 2131624340;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int context_menu = 2131624359;
+			// aapt resource value: 0x7F0E01A0
+			public static int content_container = 2131624352;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int continue_action = 2131624364;
+			// aapt resource value: 0x7F0E01A8
+			public static int content_switcher = 2131624360;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int country = 2131624370;
+			// aapt resource value: 0x7F0E01A9
+			public static int context_menu = 2131624361;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int countrySpinner = 2131624373;
+			// aapt resource value: 0x7F0E01AE
+			public static int continue_action = 2131624366;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int country_select = 2131624374;
+			// aapt resource value: 0x7F0E01B4
+			public static int country = 2131624372;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_address = 2131624391;
+			// aapt resource value: 0x7F0E01B7
+			public static int countrySpinner = 2131624375;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_image = 2131624397;
+			// aapt resource value: 0x7F0E01B8
+			public static int country_select = 2131624376;
+			
+			// aapt resource value: 0x7F0E01C9
+			public static int course_address = 2131624393;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int course_name = 2131624399;
+			public static int course_image = 2131624399;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int creditCardAddressNextFab = 2131624405;
-			
-			// aapt resource value: 0x7F0E01D6
-			public static int creditCardExpirationLabel = 2131624406;
+			// aapt resource value: 0x7F0E01D1
+			public static int course_name = 2131624401;
 			
 			// aapt resource value: 0x7F0E01D7
-			public static int creditCardInformationNextFab = 2131624407;
+			public static int creditCardAddressNextFab = 2131624407;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int creditCardLastFourLabel = 2131624408;
+			public static int creditCardExpirationLabel = 2131624408;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int creditCardTypeLabel = 2131624409;
+			public static int creditCardInformationNextFab = 2131624409;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int credit_card_image = 2131624410;
+			public static int creditCardLastFourLabel = 2131624410;
 			
 			// aapt resource value: 0x7F0E01DB
-			public static int credit_card_number = 2131624411;
+			public static int creditCardTypeLabel = 2131624411;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int currency_balance_segmented_group = 2131624414;
+			// aapt resource value: 0x7F0E01DC
+			public static int credit_card_image = 2131624412;
 			
-			// aapt resource value: 0x7F0E01DF
-			public static int current_balance_amount = 2131624415;
+			// aapt resource value: 0x7F0E01DD
+			public static int credit_card_number = 2131624413;
 			
 			// aapt resource value: 0x7F0E01E0
-			public static int current_balance_text = 2131624416;
+			public static int currency_balance_segmented_group = 2131624416;
+			
+			// aapt resource value: 0x7F0E01E1
+			public static int current_balance_amount = 2131624417;
 			
 			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
+			public static int current_balance_text = 2131624418;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
+			// aapt resource value: 0x7F0E01E4
+			public static int date = 2131624420;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int descriptionLabel = 2131624447;
+			// aapt resource value: 0x7F0E0200
+			public static int description = 2131624448;
 			
-			// aapt resource value: 0x7F0E020B
-			public static int detailsContainer = 2131624459;
+			// aapt resource value: 0x7F0E0201
+			public static int descriptionLabel = 2131624449;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int detailsTextView = 2131624460;
+			// aapt resource value: 0x7F0E020D
+			public static int detailsContainer = 2131624461;
 			
 			// aapt resource value: 0x7F0E020E
-			public static int details_header = 2131624462;
+			public static int detailsTextView = 2131624462;
 			
-			// aapt resource value: 0x7F0E020F
-			public static int details_list = 2131624463;
+			// aapt resource value: 0x7F0E0210
+			public static int details_header = 2131624464;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int dividing_line_view = 2131624476;
+			// aapt resource value: 0x7F0E0211
+			public static int details_list = 2131624465;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int dropdownLabel = 2131624485;
+			// aapt resource value: 0x7F0E021E
+			public static int dividing_line_view = 2131624478;
 			
-			// aapt resource value: 0x7F0E0226
-			public static int dropdownLayout = 2131624486;
+			// aapt resource value: 0x7F0E0227
+			public static int dropdownLabel = 2131624487;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int eight_golfers_option = 2131624496;
+			// aapt resource value: 0x7F0E0228
+			public static int dropdownLayout = 2131624488;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int email = 2131624499;
+			// aapt resource value: 0x7F0E0232
+			public static int eight_golfers_option = 2131624498;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int end_image = 2131624513;
+			// aapt resource value: 0x7F0E0235
+			public static int email = 2131624501;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int end_text = 2131624516;
+			// aapt resource value: 0x7F0E0243
+			public static int end_image = 2131624515;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int error_view = 2131624533;
+			// aapt resource value: 0x7F0E0246
+			public static int end_text = 2131624518;
 			
-			// aapt resource value: 0x7F0E0258
-			public static int estimated_savings_info_imageview = 2131624536;
-			
-			// aapt resource value: 0x7F0E0259
-			public static int estimated_savings_linearlayout = 2131624537;
+			// aapt resource value: 0x7F0E0257
+			public static int error_view = 2131624535;
 			
 			// aapt resource value: 0x7F0E025A
-			public static int estimated_savings_product_textview = 2131624538;
+			public static int estimated_savings_info_imageview = 2131624538;
 			
 			// aapt resource value: 0x7F0E025B
-			public static int estimated_savings_value_textview = 2131624539;
+			public static int estimated_savings_linearlayout = 2131624539;
 			
-			// aapt resource value: 0x7F0E026F
-			public static int expiration = 2131624559;
+			// aapt resource value: 0x7F0E025C
+			public static int estimated_savings_product_textview = 2131624540;
+			
+			// aapt resource value: 0x7F0E025D
+			public static int estimated_savings_value_textview = 2131624541;
 			
 			// aapt resource value: 0x7F0E0271
-			public static int expiration_input = 2131624561;
+			public static int expiration = 2131624561;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int expired = 2131624562;
+			// aapt resource value: 0x7F0E0273
+			public static int expiration_input = 2131624563;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int firstNameTextField = 2131624627;
+			// aapt resource value: 0x7F0E0274
+			public static int expired = 2131624564;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int firstNameTextFieldLayout = 2131624628;
+			// aapt resource value: 0x7F0E02B5
+			public static int firstNameTextField = 2131624629;
 			
 			// aapt resource value: 0x7F0E02B6
-			public static int five_golfer_option = 2131624630;
+			public static int firstNameTextFieldLayout = 2131624630;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int four_golfers_option = 2131624645;
+			// aapt resource value: 0x7F0E02B8
+			public static int five_golfer_option = 2131624632;
 			
-			// aapt resource value: 0x7F0E02D4
-			public static int fragment_container = 2131624660;
+			// aapt resource value: 0x7F0E02C7
+			public static int four_golfers_option = 2131624647;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int gift_card_number = 2131624707;
-			
-			// aapt resource value: 0x7F0E0304
-			public static int gift_card_number_label = 2131624708;
+			// aapt resource value: 0x7F0E02D6
+			public static int fragment_container = 2131624662;
 			
 			// aapt resource value: 0x7F0E0305
-			public static int gift_card_pin_label = 2131624709;
+			public static int gift_card_number = 2131624709;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int gift_card_pin_number = 2131624710;
+			public static int gift_card_number_label = 2131624710;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int gift_card_terms = 2131624711;
+			public static int gift_card_pin_label = 2131624711;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int golferCountSubtext = 2131624725;
+			// aapt resource value: 0x7F0E0308
+			public static int gift_card_pin_number = 2131624712;
 			
-			// aapt resource value: 0x7F0E0318
-			public static int golfer_count_group = 2131624728;
+			// aapt resource value: 0x7F0E0309
+			public static int gift_card_terms = 2131624713;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int iconImageView = 2131624853;
+			// aapt resource value: 0x7F0E0317
+			public static int golferCountSubtext = 2131624727;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E031A
+			public static int golfer_count_group = 2131624730;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int imageView_benefits = 2131624870;
+			// aapt resource value: 0x7F0E0397
+			public static int iconImageView = 2131624855;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int input = 2131624912;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E0403
-			public static int joinNowButton = 2131624963;
+			// aapt resource value: 0x7F0E03A8
+			public static int imageView_benefits = 2131624872;
 			
-			// aapt resource value: 0x7F0E0408
-			public static int label = 2131624968;
+			// aapt resource value: 0x7F0E03D2
+			public static int input = 2131624914;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int labelTextView = 2131624977;
+			// aapt resource value: 0x7F0E0405
+			public static int joinNowButton = 2131624965;
 			
-			// aapt resource value: 0x7F0E041A
-			public static int label_lose_benefits = 2131624986;
+			// aapt resource value: 0x7F0E040A
+			public static int label = 2131624970;
 			
-			// aapt resource value: 0x7F0E0423
-			public static int lanreDorLogoImage = 2131624995;
+			// aapt resource value: 0x7F0E0413
+			public static int labelTextView = 2131624979;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameTextField = 2131625000;
+			// aapt resource value: 0x7F0E041C
+			public static int label_lose_benefits = 2131624988;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameTextFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E0425
+			public static int lanreDorLogoImage = 2131624997;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int learnMoreContainer = 2131625006;
+			// aapt resource value: 0x7F0E042A
+			public static int lastNameTextField = 2131625002;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int leftFieldLabel = 2131625007;
+			// aapt resource value: 0x7F0E042B
+			public static int lastNameTextFieldLayout = 2131625003;
 			
 			// aapt resource value: 0x7F0E0430
-			public static int leftValueLabel = 2131625008;
+			public static int learnMoreContainer = 2131625008;
+			
+			// aapt resource value: 0x7F0E0431
+			public static int leftFieldLabel = 2131625009;
 			
 			// aapt resource value: 0x7F0E0432
-			public static int line_item_linearLayout = 2131625010;
+			public static int leftValueLabel = 2131625010;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int linkLabel = 2131625015;
+			// aapt resource value: 0x7F0E0434
+			public static int line_item_linearLayout = 2131625012;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int list = 2131625018;
+			// aapt resource value: 0x7F0E0439
+			public static int linkLabel = 2131625017;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int loading_indicator = 2131625029;
+			// aapt resource value: 0x7F0E043C
+			public static int list = 2131625020;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int loyalty_background = 2131625042;
-			
-			// aapt resource value: 0x7F0E0453
-			public static int loyalty_description_textView = 2131625043;
+			// aapt resource value: 0x7F0E0447
+			public static int loading_indicator = 2131625031;
 			
 			// aapt resource value: 0x7F0E0454
-			public static int loyalty_earn_textView = 2131625044;
+			public static int loyalty_background = 2131625044;
 			
 			// aapt resource value: 0x7F0E0455
-			public static int loyalty_points_textView = 2131625045;
+			public static int loyalty_description_textView = 2131625045;
 			
 			// aapt resource value: 0x7F0E0456
-			public static int loyalty_promotional_points_textView = 2131625046;
+			public static int loyalty_earn_textView = 2131625046;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int main = 2131625052;
+			// aapt resource value: 0x7F0E0457
+			public static int loyalty_points_textView = 2131625047;
+			
+			// aapt resource value: 0x7F0E0458
+			public static int loyalty_promotional_points_textView = 2131625048;
 			
 			// aapt resource value: 0x7F0E045E
-			public static int mainLabel = 2131625054;
+			public static int main = 2131625054;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int map_view = 2131625064;
+			// aapt resource value: 0x7F0E0460
+			public static int mainLabel = 2131625056;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int moreInfoAction = 2131625116;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E049E
+			public static int moreInfoAction = 2131625118;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int one_golfer_option = 2131625157;
+			// aapt resource value: 0x7F0E04A1
+			public static int name = 2131625121;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int optin_switch = 2131625162;
+			// aapt resource value: 0x7F0E04C7
+			public static int one_golfer_option = 2131625159;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int optin_title = 2131625163;
+			// aapt resource value: 0x7F0E04CC
+			public static int optin_switch = 2131625164;
 			
-			// aapt resource value: 0x7F0E04EC
-			public static int password = 2131625196;
+			// aapt resource value: 0x7F0E04CD
+			public static int optin_title = 2131625165;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int payCheckInBtn = 2131625203;
+			// aapt resource value: 0x7F0E04EE
+			public static int password = 2131625198;
 			
 			// aapt resource value: 0x7F0E04F5
-			public static int pay_image = 2131625205;
+			public static int payCheckInBtn = 2131625205;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int payment = 2131625206;
+			// aapt resource value: 0x7F0E04F7
+			public static int pay_image = 2131625207;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phoneNumberTextField = 2131625248;
+			// aapt resource value: 0x7F0E04F8
+			public static int payment = 2131625208;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int phoneNumberTextFieldLayout = 2131625249;
+			// aapt resource value: 0x7F0E0528
+			public static int phoneNumberTextField = 2131625256;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phone_number = 2131625250;
+			// aapt resource value: 0x7F0E0529
+			public static int phoneNumberTextFieldLayout = 2131625257;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int pointsTextView = 2131625285;
+			// aapt resource value: 0x7F0E052A
+			public static int phone_number = 2131625258;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int policy = 2131625287;
+			// aapt resource value: 0x7F0E054D
+			public static int pointsTextView = 2131625293;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int policyAgreementSwitch = 2131625288;
+			// aapt resource value: 0x7F0E054F
+			public static int policy = 2131625295;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int policyConstraintLayout = 2131625289;
+			// aapt resource value: 0x7F0E0550
+			public static int policyAgreementSwitch = 2131625296;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int policyTextView = 2131625290;
+			// aapt resource value: 0x7F0E0551
+			public static int policyConstraintLayout = 2131625297;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int postalCodeTextField = 2131625303;
+			// aapt resource value: 0x7F0E0552
+			public static int policyTextView = 2131625298;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int postalCodeTextFieldLayout = 2131625304;
+			// aapt resource value: 0x7F0E055F
+			public static int postalCodeTextField = 2131625311;
 			
-			// aapt resource value: 0x7F0E0559
-			public static int postal_code = 2131625305;
+			// aapt resource value: 0x7F0E0560
+			public static int postalCodeTextFieldLayout = 2131625312;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int price = 2131625306;
+			// aapt resource value: 0x7F0E0561
+			public static int postal_code = 2131625313;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int primaryActionButton = 2131625315;
+			// aapt resource value: 0x7F0E0562
+			public static int price = 2131625314;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int primary_action = 2131625320;
+			// aapt resource value: 0x7F0E056B
+			public static int primaryActionButton = 2131625323;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int promo_bubble_imgview = 2131625341;
-			
-			// aapt resource value: 0x7F0E057E
-			public static int promo_card_view = 2131625342;
-			
-			// aapt resource value: 0x7F0E057F
-			public static int promo_card_view_body_TextView = 2131625343;
-			
-			// aapt resource value: 0x7F0E0580
-			public static int promo_card_view_button_TextView = 2131625344;
-			
-			// aapt resource value: 0x7F0E0581
-			public static int promo_card_view_title_TextView = 2131625345;
-			
-			// aapt resource value: 0x7F0E0582
-			public static int promo_code = 2131625346;
-			
-			// aapt resource value: 0x7F0E0583
-			public static int promo_code_tv = 2131625347;
-			
-			// aapt resource value: 0x7F0E0584
-			public static int promo_description_tv = 2131625348;
+			// aapt resource value: 0x7F0E0570
+			public static int primary_action = 2131625328;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int promo_disabled_whitewash = 2131625349;
+			public static int promo_bubble_imgview = 2131625349;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int promo_expiration_tv = 2131625350;
+			public static int promo_card_view = 2131625350;
 			
 			// aapt resource value: 0x7F0E0587
-			public static int promo_layout = 2131625351;
+			public static int promo_card_view_body_TextView = 2131625351;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int promo_selector_discount_amount = 2131625352;
+			public static int promo_card_view_button_TextView = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int promo_selector_due_now_amount = 2131625353;
+			public static int promo_card_view_title_TextView = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int promo_selector_recyclerview = 2131625354;
+			public static int promo_code = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int promo_selector_remove_all_btn = 2131625355;
+			public static int promo_code_tv = 2131625355;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int promo_selector_retuen_button = 2131625356;
+			public static int promo_description_tv = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int promo_stckable_tv = 2131625357;
+			public static int promo_disabled_whitewash = 2131625357;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int purchase_date = 2131625371;
+			// aapt resource value: 0x7F0E058E
+			public static int promo_expiration_tv = 2131625358;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int purchase_text = 2131625373;
+			// aapt resource value: 0x7F0E058F
+			public static int promo_layout = 2131625359;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int rate_tags_container = 2131625394;
+			// aapt resource value: 0x7F0E0590
+			public static int promo_selector_discount_amount = 2131625360;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int rate_type = 2131625395;
+			// aapt resource value: 0x7F0E0591
+			public static int promo_selector_due_now_amount = 2131625361;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int rating_bar = 2131625400;
+			// aapt resource value: 0x7F0E0592
+			public static int promo_selector_recyclerview = 2131625362;
 			
-			// aapt resource value: 0x7F0E05B9
-			public static int rating_container = 2131625401;
+			// aapt resource value: 0x7F0E0593
+			public static int promo_selector_remove_all_btn = 2131625363;
+			
+			// aapt resource value: 0x7F0E0594
+			public static int promo_selector_retuen_button = 2131625364;
+			
+			// aapt resource value: 0x7F0E0595
+			public static int promo_stckable_tv = 2131625365;
+			
+			// aapt resource value: 0x7F0E05A3
+			public static int purchase_date = 2131625379;
+			
+			// aapt resource value: 0x7F0E05A5
+			public static int purchase_text = 2131625381;
+			
+			// aapt resource value: 0x7F0E05BA
+			public static int rate_tags_container = 2131625402;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int rating_text = 2131625403;
+			public static int rate_type = 2131625403;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05C0
+			public static int rating_bar = 2131625408;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int recycler_view_cancel = 2131625422;
+			// aapt resource value: 0x7F0E05C1
+			public static int rating_container = 2131625409;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int refundAmount = 2131625430;
+			// aapt resource value: 0x7F0E05C3
+			public static int rating_text = 2131625411;
+			
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D7
-			public static int refundDescription = 2131625431;
+			public static int recycler_view_cancel = 2131625431;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int refundTitle = 2131625432;
+			// aapt resource value: 0x7F0E05DF
+			public static int refundAmount = 2131625439;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int refundable = 2131625433;
-			
-			// aapt resource value: 0x7F0E05DB
-			public static int reject_action = 2131625435;
-			
-			// aapt resource value: 0x7F0E05DC
-			public static int reject_button = 2131625436;
-			
-			// aapt resource value: 0x7F0E05DE
-			public static int remove_promo = 2131625438;
+			// aapt resource value: 0x7F0E05E0
+			public static int refundDescription = 2131625440;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int reservationDetailRecyclerView = 2131625441;
+			public static int refundTitle = 2131625441;
+			
+			// aapt resource value: 0x7F0E05E2
+			public static int refundable = 2131625442;
+			
+			// aapt resource value: 0x7F0E05E4
+			public static int reject_action = 2131625444;
+			
+			// aapt resource value: 0x7F0E05E5
+			public static int reject_button = 2131625445;
 			
 			// aapt resource value: 0x7F0E05E7
-			public static int restricted_message = 2131625447;
+			public static int remove_promo = 2131625447;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int rightFieldLabel = 2131625470;
+			// aapt resource value: 0x7F0E05EA
+			public static int reservationDetailRecyclerView = 2131625450;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int rightValueLabel = 2131625472;
+			// aapt resource value: 0x7F0E05F0
+			public static int restricted_message = 2131625456;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int rootToolbar = 2131625474;
+			// aapt resource value: 0x7F0E0607
+			public static int rightFieldLabel = 2131625479;
 			
-			// aapt resource value: 0x7F0E063A
-			public static int secondary_totals = 2131625530;
+			// aapt resource value: 0x7F0E0609
+			public static int rightValueLabel = 2131625481;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int section_header_checkout_image_view = 2131625533;
-			
-			// aapt resource value: 0x7F0E063E
-			public static int section_header_checkout_text_view = 2131625534;
-			
-			// aapt resource value: 0x7F0E0642
-			public static int select_month = 2131625538;
+			// aapt resource value: 0x7F0E060B
+			public static int rootToolbar = 2131625483;
 			
 			// aapt resource value: 0x7F0E0643
-			public static int select_month_label = 2131625539;
-			
-			// aapt resource value: 0x7F0E0645
-			public static int select_year = 2131625541;
+			public static int secondary_totals = 2131625539;
 			
 			// aapt resource value: 0x7F0E0646
-			public static int select_year_label = 2131625542;
+			public static int section_header_checkout_image_view = 2131625542;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int selectedLabel = 2131625544;
+			// aapt resource value: 0x7F0E0647
+			public static int section_header_checkout_text_view = 2131625543;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int selected_indicator = 2131625545;
+			// aapt resource value: 0x7F0E064B
+			public static int select_month = 2131625547;
+			
+			// aapt resource value: 0x7F0E064C
+			public static int select_month_label = 2131625548;
 			
 			// aapt resource value: 0x7F0E064E
-			public static int settingsRecyclerView = 2131625550;
+			public static int select_year = 2131625550;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int seven_golfers_option = 2131625551;
+			public static int select_year_label = 2131625551;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int share = 2131625552;
-			
-			// aapt resource value: 0x7F0E0651
-			public static int sidecart_webView = 2131625553;
+			// aapt resource value: 0x7F0E0652
+			public static int selectedLabel = 2131625554;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int six_golfers_option = 2131625555;
+			public static int selected_indicator = 2131625555;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int spinner_cancellation_reason = 2131625582;
+			// aapt resource value: 0x7F0E0658
+			public static int settingsRecyclerView = 2131625560;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int splitPaymentSwitch = 2131625585;
+			// aapt resource value: 0x7F0E0659
+			public static int seven_golfers_option = 2131625561;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int start_text = 2131625594;
+			// aapt resource value: 0x7F0E065A
+			public static int share = 2131625562;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int stateProvinceSpinner = 2131625598;
+			// aapt resource value: 0x7F0E065C
+			public static int sidecart_webView = 2131625564;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int state_select = 2131625600;
+			// aapt resource value: 0x7F0E065E
+			public static int six_golfers_option = 2131625566;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int stepIndicator = 2131625607;
+			// aapt resource value: 0x7F0E0679
+			public static int spinner_cancellation_reason = 2131625593;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subtext = 2131625612;
+			// aapt resource value: 0x7F0E067C
+			public static int splitPaymentSwitch = 2131625596;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int subtext_bottom = 2131625613;
+			// aapt resource value: 0x7F0E0685
+			public static int start_text = 2131625605;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int subtext_top = 2131625615;
+			// aapt resource value: 0x7F0E0689
+			public static int stateProvinceSpinner = 2131625609;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int subtitle = 2131625616;
+			// aapt resource value: 0x7F0E068B
+			public static int state_select = 2131625611;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int subtitleTextView = 2131625620;
+			// aapt resource value: 0x7F0E0692
+			public static int stepIndicator = 2131625618;
+			
+			// aapt resource value: 0x7F0E0697
+			public static int subtext = 2131625623;
+			
+			// aapt resource value: 0x7F0E0698
+			public static int subtext_bottom = 2131625624;
+			
+			// aapt resource value: 0x7F0E069A
+			public static int subtext_top = 2131625626;
+			
+			// aapt resource value: 0x7F0E069B
+			public static int subtitle = 2131625627;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int swipeRefresh = 2131625631;
+			public static int subtitleTextView = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int swipe_refresh = 2131625634;
+			// aapt resource value: 0x7F0E06AA
+			public static int swipeRefresh = 2131625642;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int switchControl = 2131625637;
+			// aapt resource value: 0x7F0E06AD
+			public static int swipe_refresh = 2131625645;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int tee_time_agreement_label = 2131625661;
+			// aapt resource value: 0x7F0E06B0
+			public static int switchControl = 2131625648;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int tee_time_agreement_switch = 2131625662;
+			// aapt resource value: 0x7F0E06C8
+			public static int tee_time_agreement_label = 2131625672;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int tee_time_confirmation_primary_action_btn = 2131625663;
+			// aapt resource value: 0x7F0E06C9
+			public static int tee_time_agreement_switch = 2131625673;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int terms = 2131625665;
+			// aapt resource value: 0x7F0E06CA
+			public static int tee_time_confirmation_primary_action_btn = 2131625674;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int terms_and_conditions = 2131625666;
+			// aapt resource value: 0x7F0E06CC
+			public static int terms = 2131625676;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int terms_cond_string = 2131625667;
+			// aapt resource value: 0x7F0E06CD
+			public static int terms_and_conditions = 2131625677;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int terms_summary = 2131625668;
+			// aapt resource value: 0x7F0E06CE
+			public static int terms_cond_string = 2131625678;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int thank_you = 2131625681;
+			// aapt resource value: 0x7F0E06CF
+			public static int terms_summary = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int three_golfers_option = 2131625688;
-			
-			// aapt resource value: 0x7F0E06DB
-			public static int time = 2131625691;
-			
-			// aapt resource value: 0x7F0E06DE
-			public static int time_and_golfers = 2131625694;
-			
-			// aapt resource value: 0x7F0E06E2
-			public static int title = 2131625698;
+			// aapt resource value: 0x7F0E06DC
+			public static int thank_you = 2131625692;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int titleLabel = 2131625699;
+			public static int three_golfers_option = 2131625699;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int titleTextView = 2131625703;
+			// aapt resource value: 0x7F0E06E6
+			public static int time = 2131625702;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int toastHeaderText = 2131625711;
+			// aapt resource value: 0x7F0E06E9
+			public static int time_and_golfers = 2131625705;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int toastIcon = 2131625712;
+			// aapt resource value: 0x7F0E06ED
+			public static int title = 2131625709;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toastLinkLabel = 2131625713;
+			// aapt resource value: 0x7F0E06EE
+			public static int titleLabel = 2131625710;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int toastSubheaderText = 2131625714;
+			public static int titleTextView = 2131625714;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int toolbar = 2131625719;
+			// aapt resource value: 0x7F0E06FB
+			public static int toastHeaderText = 2131625723;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int transaction_amount_tv = 2131625741;
+			// aapt resource value: 0x7F0E06FC
+			public static int toastIcon = 2131625724;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int transaction_created_date_tv = 2131625742;
+			// aapt resource value: 0x7F0E06FD
+			public static int toastLinkLabel = 2131625725;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int transaction_description_tv = 2131625743;
+			// aapt resource value: 0x7F0E06FE
+			public static int toastSubheaderText = 2131625726;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int transaction_expiration_tv = 2131625744;
-			
-			// aapt resource value: 0x7F0E0711
-			public static int transaction_icon_fl = 2131625745;
-			
-			// aapt resource value: 0x7F0E0712
-			public static int transaction_icon_iv = 2131625746;
-			
-			// aapt resource value: 0x7F0E0713
-			public static int transaction_reservation_tv = 2131625747;
-			
-			// aapt resource value: 0x7F0E0715
-			public static int ttp_add_protection_linearlayout = 2131625749;
-			
-			// aapt resource value: 0x7F0E0716
-			public static int ttp_add_protection_radiobutton = 2131625750;
-			
-			// aapt resource value: 0x7F0E0717
-			public static int ttp_add_protection_title_textview = 2131625751;
-			
-			// aapt resource value: 0x7F0E0718
-			public static int ttp_add_protection_value_textview = 2131625752;
+			// aapt resource value: 0x7F0E0703
+			public static int toolbar = 2131625731;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int ttp_description_textview = 2131625753;
+			public static int transaction_amount_tv = 2131625753;
 			
 			// aapt resource value: 0x7F0E071A
-			public static int ttp_non_refundable_linearlayout = 2131625754;
+			public static int transaction_created_date_tv = 2131625754;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int ttp_non_refundable_radiobutton = 2131625755;
+			public static int transaction_description_tv = 2131625755;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int ttp_non_refundable_title_textview = 2131625756;
+			public static int transaction_expiration_tv = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int ttp_non_refundable_value_textview = 2131625757;
+			public static int transaction_icon_fl = 2131625757;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int ttp_policy_textview = 2131625758;
+			public static int transaction_icon_iv = 2131625758;
 			
 			// aapt resource value: 0x7F0E071F
-			public static int ttp_title_textview = 2131625759;
+			public static int transaction_reservation_tv = 2131625759;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int two_golfers_option = 2131625803;
+			// aapt resource value: 0x7F0E0721
+			public static int ttp_add_protection_linearlayout = 2131625761;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int upsaleHeaderText = 2131625822;
+			// aapt resource value: 0x7F0E0722
+			public static int ttp_add_protection_radiobutton = 2131625762;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int upsaleSubheaderText = 2131625823;
+			// aapt resource value: 0x7F0E0723
+			public static int ttp_add_protection_title_textview = 2131625763;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int use_add_header = 2131625824;
+			// aapt resource value: 0x7F0E0724
+			public static int ttp_add_protection_value_textview = 2131625764;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int use_header = 2131625825;
+			// aapt resource value: 0x7F0E0725
+			public static int ttp_description_textview = 2131625765;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int valueTextView = 2131625847;
+			// aapt resource value: 0x7F0E0726
+			public static int ttp_non_refundable_linearlayout = 2131625766;
+			
+			// aapt resource value: 0x7F0E0727
+			public static int ttp_non_refundable_radiobutton = 2131625767;
+			
+			// aapt resource value: 0x7F0E0728
+			public static int ttp_non_refundable_title_textview = 2131625768;
+			
+			// aapt resource value: 0x7F0E0729
+			public static int ttp_non_refundable_value_textview = 2131625769;
+			
+			// aapt resource value: 0x7F0E072A
+			public static int ttp_policy_textview = 2131625770;
+			
+			// aapt resource value: 0x7F0E072B
+			public static int ttp_title_textview = 2131625771;
+			
+			// aapt resource value: 0x7F0E0757
+			public static int two_golfers_option = 2131625815;
+			
+			// aapt resource value: 0x7F0E076A
+			public static int upsaleHeaderText = 2131625834;
+			
+			// aapt resource value: 0x7F0E076B
+			public static int upsaleSubheaderText = 2131625835;
+			
+			// aapt resource value: 0x7F0E076C
+			public static int use_add_header = 2131625836;
+			
+			// aapt resource value: 0x7F0E076D
+			public static int use_header = 2131625837;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int viewBlocker = 2131625859;
-			
-			// aapt resource value: 0x7F0E078C
-			public static int vipContinueButton = 2131625868;
-			
-			// aapt resource value: 0x7F0E078D
-			public static int vipWebView = 2131625869;
-			
-			// aapt resource value: 0x7F0E078E
-			public static int vip_button_label = 2131625870;
+			public static int valueTextView = 2131625859;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int vip_rewards_action = 2131625871;
+			public static int viewBlocker = 2131625871;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int vip_rewards_label = 2131625872;
-			
-			// aapt resource value: 0x7F0E0791
-			public static int vip_rewards_title = 2131625873;
-			
-			// aapt resource value: 0x7F0E0792
-			public static int vip_text = 2131625874;
-			
-			// aapt resource value: 0x7F0E0793
-			public static int vip_web_view = 2131625875;
-			
-			// aapt resource value: 0x7F0E0794
-			public static int vip_web_view_done = 2131625876;
-			
-			// aapt resource value: 0x7F0E0795
-			public static int vox_toggle = 2131625877;
+			// aapt resource value: 0x7F0E0798
+			public static int vipContinueButton = 2131625880;
 			
 			// aapt resource value: 0x7F0E0799
-			public static int walletImageView = 2131625881;
+			public static int vipWebView = 2131625881;
+			
+			// aapt resource value: 0x7F0E079A
+			public static int vip_button_label = 2131625882;
 			
 			// aapt resource value: 0x7F0E079B
-			public static int web_view = 2131625883;
+			public static int vip_rewards_action = 2131625883;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int vip_rewards_label = 2131625884;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int vip_rewards_title = 2131625885;
 			
 			// aapt resource value: 0x7F0E079E
-			public static int weekday_details = 2131625886;
+			public static int vip_text = 2131625886;
+			
+			// aapt resource value: 0x7F0E079F
+			public static int vip_web_view = 2131625887;
+			
+			// aapt resource value: 0x7F0E07A0
+			public static int vip_web_view_done = 2131625888;
+			
+			// aapt resource value: 0x7F0E07A1
+			public static int vox_toggle = 2131625889;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int write_course_review = 2131625893;
+			public static int walletImageView = 2131625893;
+			
+			// aapt resource value: 0x7F0E07A7
+			public static int web_view = 2131625895;
+			
+			// aapt resource value: 0x7F0E07AA
+			public static int weekday_details = 2131625898;
+			
+			// aapt resource value: 0x7F0E07B1
+			public static int write_course_review = 2131625905;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1145,260 +1145,260 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F04006F
 			public static int activity_gift_cert_checkout = 2130968687;
 			
-			// aapt resource value: 0x7F04007D
-			public static int alternate_tee_time_offer_view = 2130968701;
+			// aapt resource value: 0x7F04007E
+			public static int alternate_tee_time_offer_view = 2130968702;
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_account_balance = 2130968749;
-			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_account_credit_apply = 2130968751;
+			// aapt resource value: 0x7F0400AE
+			public static int fragment_account_balance = 2130968750;
 			
 			// aapt resource value: 0x7F0400B0
-			public static int fragment_account_credit_detail = 2130968752;
+			public static int fragment_account_credit_apply = 2130968752;
 			
-			// aapt resource value: 0x7F0400B2
-			public static int fragment_add_promo_dialog_fragment = 2130968754;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_account_credit_detail = 2130968753;
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_auto_renewal_off = 2130968756;
+			// aapt resource value: 0x7F0400B3
+			public static int fragment_add_promo_dialog_fragment = 2130968755;
 			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_cancellation_workflow = 2130968759;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_auto_renewal_off = 2130968757;
 			
 			// aapt resource value: 0x7F0400B8
-			public static int fragment_cancellation_workflow_dropdown = 2130968760;
+			public static int fragment_cancellation_workflow = 2130968760;
 			
 			// aapt resource value: 0x7F0400B9
-			public static int fragment_charity_custom = 2130968761;
+			public static int fragment_cancellation_workflow_dropdown = 2130968761;
 			
 			// aapt resource value: 0x7F0400BA
-			public static int fragment_checkout_bottom_sheet = 2130968762;
+			public static int fragment_charity_custom = 2130968762;
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_credit_card_address = 2130968768;
+			// aapt resource value: 0x7F0400BB
+			public static int fragment_checkout_bottom_sheet = 2130968763;
 			
 			// aapt resource value: 0x7F0400C1
-			public static int fragment_credit_card_information = 2130968769;
+			public static int fragment_credit_card_address = 2130968769;
 			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_gift_card_manager = 2130968787;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_credit_card_information = 2130968770;
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_masterpass_login = 2130968808;
+			// aapt resource value: 0x7F0400D4
+			public static int fragment_gift_card_manager = 2130968788;
 			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_payment_manager = 2130968821;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_masterpass_login = 2130968809;
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_promo_selector = 2130968828;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_payment_manager = 2130968822;
 			
-			// aapt resource value: 0x7F040115
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968853;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_promo_selector = 2130968829;
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_sidecart_create_account = 2130968857;
+			// aapt resource value: 0x7F040117
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968855;
 			
-			// aapt resource value: 0x7F04011D
-			public static int fragment_split_payment_overlay = 2130968861;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_sidecart_create_account = 2130968859;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968863;
-			
-			// aapt resource value: 0x7F040120
-			public static int fragment_tee_time_confirmation = 2130968864;
+			public static int fragment_split_payment_overlay = 2130968863;
 			
 			// aapt resource value: 0x7F040121
-			public static int fragment_tee_time_detail_plus = 2130968865;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968865;
 			
 			// aapt resource value: 0x7F040122
-			public static int fragment_tee_time_reservation_detail = 2130968866;
+			public static int fragment_tee_time_confirmation = 2130968866;
+			
+			// aapt resource value: 0x7F040123
+			public static int fragment_tee_time_detail_plus = 2130968867;
 			
 			// aapt resource value: 0x7F040124
-			public static int fragment_vip_checkout = 2130968868;
-			
-			// aapt resource value: 0x7F040125
-			public static int fragment_vip_confirmation = 2130968869;
+			public static int fragment_tee_time_reservation_detail = 2130968868;
 			
 			// aapt resource value: 0x7F040126
-			public static int fragment_vip_landing = 2130968870;
+			public static int fragment_vip_checkout = 2130968870;
 			
 			// aapt resource value: 0x7F040127
-			public static int fragment_vip_settings = 2130968871;
+			public static int fragment_vip_confirmation = 2130968871;
 			
 			// aapt resource value: 0x7F040128
-			public static int fragment_vip_web_view = 2130968872;
+			public static int fragment_vip_landing = 2130968872;
 			
-			// aapt resource value: 0x7F040131
-			public static int item_account_balance_transaction = 2130968881;
+			// aapt resource value: 0x7F040129
+			public static int fragment_vip_settings = 2130968873;
 			
-			// aapt resource value: 0x7F040132
-			public static int item_account_credit_detail = 2130968882;
+			// aapt resource value: 0x7F04012A
+			public static int fragment_vip_web_view = 2130968874;
 			
 			// aapt resource value: 0x7F040133
-			public static int item_account_credit_terms = 2130968883;
+			public static int item_account_balance_transaction = 2130968883;
 			
-			// aapt resource value: 0x7F040139
-			public static int item_bay_reservation = 2130968889;
+			// aapt resource value: 0x7F040134
+			public static int item_account_credit_detail = 2130968884;
 			
-			// aapt resource value: 0x7F04013A
-			public static int item_cancellation_workflow_description = 2130968890;
+			// aapt resource value: 0x7F040135
+			public static int item_account_credit_terms = 2130968885;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_cancellation_workflow_dropdown_field = 2130968891;
+			public static int item_bay_reservation = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_cancellation_workflow_header = 2130968892;
+			public static int item_cancellation_workflow_description = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_cancellation_workflow_label_field = 2130968893;
+			public static int item_cancellation_workflow_dropdown_field = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_cancellation_workflow_lanredor = 2130968894;
+			public static int item_cancellation_workflow_header = 2130968894;
 			
 			// aapt resource value: 0x7F04013F
-			public static int item_cancellation_workflow_refund_detail_item = 2130968895;
+			public static int item_cancellation_workflow_label_field = 2130968895;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_cancellation_workflow_separator_line = 2130968896;
+			public static int item_cancellation_workflow_lanredor = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_cancellation_workflow_status_toast = 2130968897;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_cancellation_workflow_step_indicator = 2130968898;
+			public static int item_cancellation_workflow_separator_line = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_cancellation_workflow_tee_time_credits = 2130968899;
+			public static int item_cancellation_workflow_status_toast = 2130968899;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_charity_section = 2130968900;
+			public static int item_cancellation_workflow_step_indicator = 2130968900;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_checkout_eligiable_promo_view = 2130968901;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968901;
 			
-			// aapt resource value: 0x7F04014E
-			public static int item_confirmation_action_view = 2130968910;
+			// aapt resource value: 0x7F040147
+			public static int item_charity_section = 2130968903;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_cvv_input = 2130968915;
+			// aapt resource value: 0x7F040148
+			public static int item_checkout_eligiable_promo_view = 2130968904;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_estimated_savings = 2130968916;
-			
-			// aapt resource value: 0x7F040155
-			public static int item_facility_info_reviews_checkout_module = 2130968917;
+			// aapt resource value: 0x7F040151
+			public static int item_confirmation_action_view = 2130968913;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_golfer_count_checkout_module = 2130968918;
+			public static int item_cvv_input = 2130968918;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_line_item_checkout_module = 2130968930;
+			// aapt resource value: 0x7F040157
+			public static int item_estimated_savings = 2130968919;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_loyalty = 2130968932;
+			// aapt resource value: 0x7F040158
+			public static int item_facility_info_reviews_checkout_module = 2130968920;
+			
+			// aapt resource value: 0x7F040159
+			public static int item_golfer_count_checkout_module = 2130968921;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_loyalty_points = 2130968933;
+			public static int item_line_item_checkout_module = 2130968933;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_optin_checkout_module = 2130968935;
+			public static int item_loyalty = 2130968935;
 			
 			// aapt resource value: 0x7F040168
-			public static int item_payment_action_checkout_module = 2130968936;
+			public static int item_loyalty_points = 2130968936;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_payment_method_checkout_module = 2130968937;
+			// aapt resource value: 0x7F04016A
+			public static int item_optin_checkout_module = 2130968938;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_policy_checkout_module = 2130968939;
+			public static int item_payment_action_checkout_module = 2130968939;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_promo_code = 2130968940;
-			
-			// aapt resource value: 0x7F04016D
-			public static int item_promo_code_remove = 2130968941;
+			public static int item_payment_method_checkout_module = 2130968940;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_purchase_vip = 2130968942;
+			public static int item_policy_checkout_module = 2130968942;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_section_header_checkout_module = 2130968955;
+			// aapt resource value: 0x7F04016F
+			public static int item_promo_code = 2130968943;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_section_header_checkout_module_new = 2130968956;
+			// aapt resource value: 0x7F040170
+			public static int item_promo_code_remove = 2130968944;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_section_image_header_checkout_module = 2130968957;
+			// aapt resource value: 0x7F040171
+			public static int item_purchase_vip = 2130968945;
 			
 			// aapt resource value: 0x7F04017E
-			public static int item_single_item_card_view = 2130968958;
+			public static int item_section_header_checkout_module = 2130968958;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_split_payment_checkout_module = 2130968959;
+			public static int item_section_header_checkout_module_new = 2130968959;
 			
-			// aapt resource value: 0x7F040182
-			public static int item_tee_time_confirmation_error = 2130968962;
+			// aapt resource value: 0x7F040180
+			public static int item_section_image_header_checkout_module = 2130968960;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_tee_time_confirmation_vip_purchase = 2130968963;
+			public static int item_single_item_card_view = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_tee_time_date_checkout_module = 2130968964;
-			
-			// aapt resource value: 0x7F040185
-			public static int item_tee_time_protection = 2130968965;
-			
-			// aapt resource value: 0x7F040186
-			public static int item_tee_time_rate_checkout_module = 2130968966;
+			public static int item_split_payment_checkout_module = 2130968964;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_tee_time_rate_tag_checkout_module = 2130968967;
+			public static int item_tee_time_confirmation_error = 2130968967;
+			
+			// aapt resource value: 0x7F040188
+			public static int item_tee_time_confirmation_vip_purchase = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968969;
+			public static int item_tee_time_date_checkout_module = 2130968969;
+			
+			// aapt resource value: 0x7F04018A
+			public static int item_tee_time_protection = 2130968970;
+			
+			// aapt resource value: 0x7F04018B
+			public static int item_tee_time_rate_checkout_module = 2130968971;
+			
+			// aapt resource value: 0x7F04018C
+			public static int item_tee_time_rate_tag_checkout_module = 2130968972;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_vip_button_item = 2130968974;
-			
-			// aapt resource value: 0x7F04018F
-			public static int item_vip_header = 2130968975;
-			
-			// aapt resource value: 0x7F040190
-			public static int item_vip_line_item = 2130968976;
-			
-			// aapt resource value: 0x7F040191
-			public static int item_vip_payment_option = 2130968977;
-			
-			// aapt resource value: 0x7F040192
-			public static int item_vip_rewards = 2130968978;
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968974;
 			
 			// aapt resource value: 0x7F040193
-			public static int item_vip_spinner = 2130968979;
+			public static int item_vip_button_item = 2130968979;
 			
 			// aapt resource value: 0x7F040194
-			public static int item_vip_spinner_list_item = 2130968980;
+			public static int item_vip_header = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int item_vip_switch_input = 2130968981;
+			public static int item_vip_line_item = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_vip_user_profile_input = 2130968982;
+			public static int item_vip_payment_option = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_vox_elect = 2130968983;
+			public static int item_vip_rewards = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int item_wallet_credit_card = 2130968984;
+			public static int item_vip_spinner = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_wallet_image_check = 2130968985;
+			public static int item_vip_spinner_list_item = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_wallet_two_text = 2130968986;
+			public static int item_vip_switch_input = 2130968986;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_blocker_view = 2130968992;
+			// aapt resource value: 0x7F04019B
+			public static int item_vip_user_profile_input = 2130968987;
+			
+			// aapt resource value: 0x7F04019C
+			public static int item_vox_elect = 2130968988;
+			
+			// aapt resource value: 0x7F04019D
+			public static int item_wallet_credit_card = 2130968989;
+			
+			// aapt resource value: 0x7F04019E
+			public static int item_wallet_image_check = 2130968990;
+			
+			// aapt resource value: 0x7F04019F
+			public static int item_wallet_two_text = 2130968991;
+			
+			// aapt resource value: 0x7F0401A5
+			public static int layout_blocker_view = 2130968997;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0117
 			public static int bottom_space = 2131624215;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int iv_restaurantimage = 2131624960;
+			// aapt resource value: 0x7F0E0402
+			public static int iv_restaurantimage = 2131624962;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int ll_star_container = 2131625022;
+			// aapt resource value: 0x7F0E0440
+			public static int ll_star_container = 2131625024;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main_action = 2131625056;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int rb_star = 2131625404;
+			// aapt resource value: 0x7F0E05C4
+			public static int rb_star = 2131625412;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int title = 2131625698;
+			// aapt resource value: 0x7F0E06ED
+			public static int title = 2131625709;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int tv_course_address = 2131625764;
+			// aapt resource value: 0x7F0E0730
+			public static int tv_course_address = 2131625776;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int tv_course_title = 2131625766;
+			// aapt resource value: 0x7F0E0732
+			public static int tv_course_title = 2131625778;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int tv_reviewcount = 2131625791;
+			// aapt resource value: 0x7F0E074B
+			public static int tv_reviewcount = 2131625803;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int v_menu_action = 2131625844;
+			// aapt resource value: 0x7F0E0780
+			public static int v_menu_action = 2131625856;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04009A
-			public static int course_favorite_item_layout = 2130968730;
+			// aapt resource value: 0x7F04009B
+			public static int course_favorite_item_layout = 2130968731;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_html_dialog = 2130968798;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_html_dialog = 2130968799;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

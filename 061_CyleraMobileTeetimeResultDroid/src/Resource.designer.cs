@@ -242,530 +242,530 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E013A
 			public static int button_review = 2131624250;
 			
-			// aapt resource value: 0x7F0E0164
-			public static int chip_distance = 2131624292;
-			
-			// aapt resource value: 0x7F0E0165
-			public static int chip_golfers = 2131624293;
-			
 			// aapt resource value: 0x7F0E0166
-			public static int chip_holes = 2131624294;
+			public static int chip_distance = 2131624294;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int chip_hotdeal = 2131624295;
+			public static int chip_golfers = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_media = 2131624296;
+			public static int chip_holes = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_price = 2131624297;
+			public static int chip_hotdeal = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_privateCourses = 2131624298;
+			public static int chip_media = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_sort = 2131624299;
+			public static int chip_price = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_time = 2131624300;
+			public static int chip_privateCourses = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chips_scroll = 2131624301;
+			public static int chip_sort = 2131624301;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int close_btn = 2131624314;
+			// aapt resource value: 0x7F0E016E
+			public static int chip_time = 2131624302;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int collapsingToolbarLayout = 2131624317;
+			// aapt resource value: 0x7F0E016F
+			public static int chips_scroll = 2131624303;
+			
+			// aapt resource value: 0x7F0E017C
+			public static int close_btn = 2131624316;
 			
 			// aapt resource value: 0x7F0E017F
-			public static int comment = 2131624319;
+			public static int collapsingToolbarLayout = 2131624319;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E0181
+			public static int comment = 2131624321;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int coordinator = 2131624367;
+			// aapt resource value: 0x7F0E0195
+			public static int container = 2131624341;
 			
-			// aapt resource value: 0x7F0E01C6
-			public static int course_action = 2131624390;
-			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_address = 2131624391;
+			// aapt resource value: 0x7F0E01B1
+			public static int coordinator = 2131624369;
 			
 			// aapt resource value: 0x7F0E01C8
-			public static int course_cond_rb = 2131624392;
+			public static int course_action = 2131624392;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int course_distance = 2131624396;
+			// aapt resource value: 0x7F0E01C9
+			public static int course_address = 2131624393;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_image = 2131624397;
+			// aapt resource value: 0x7F0E01CA
+			public static int course_cond_rb = 2131624394;
 			
 			// aapt resource value: 0x7F0E01CE
-			public static int course_ly_rb = 2131624398;
+			public static int course_distance = 2131624398;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int course_name = 2131624399;
+			public static int course_image = 2131624399;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
+			// aapt resource value: 0x7F0E01D0
+			public static int course_ly_rb = 2131624400;
 			
-			// aapt resource value: 0x7F0E01E8
-			public static int date_action = 2131624424;
+			// aapt resource value: 0x7F0E01D1
+			public static int course_name = 2131624401;
 			
-			// aapt resource value: 0x7F0E01E9
-			public static int date_selector = 2131624425;
+			// aapt resource value: 0x7F0E01E4
+			public static int date = 2131624420;
 			
 			// aapt resource value: 0x7F0E01EA
-			public static int date_value = 2131624426;
+			public static int date_action = 2131624426;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int deal_badge = 2131624431;
+			// aapt resource value: 0x7F0E01EB
+			public static int date_selector = 2131624427;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
+			// aapt resource value: 0x7F0E01EC
+			public static int date_value = 2131624428;
 			
-			// aapt resource value: 0x7F0E020A
-			public static int details = 2131624458;
+			// aapt resource value: 0x7F0E01F1
+			public static int deal_badge = 2131624433;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int details_value = 2131624464;
+			// aapt resource value: 0x7F0E0200
+			public static int description = 2131624448;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int distance_bar = 2131624467;
+			// aapt resource value: 0x7F0E020C
+			public static int details = 2131624460;
 			
-			// aapt resource value: 0x7F0E0217
-			public static int distance_value = 2131624471;
+			// aapt resource value: 0x7F0E0212
+			public static int details_value = 2131624466;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int eighteen_hole = 2131624498;
+			// aapt resource value: 0x7F0E0215
+			public static int distance_bar = 2131624469;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int error_action = 2131624530;
+			// aapt resource value: 0x7F0E0219
+			public static int distance_value = 2131624473;
 			
-			// aapt resource value: 0x7F0E025F
-			public static int expand_comment = 2131624543;
+			// aapt resource value: 0x7F0E0234
+			public static int eighteen_hole = 2131624500;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int expanded_border_cardView = 2131624544;
+			// aapt resource value: 0x7F0E0254
+			public static int error_action = 2131624532;
 			
 			// aapt resource value: 0x7F0E0261
-			public static int expanded_buy_button = 2131624545;
+			public static int expand_comment = 2131624545;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int expanded_cart_imageview = 2131624546;
+			public static int expanded_border_cardView = 2131624546;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int expanded_deals_only_imageview = 2131624547;
+			public static int expanded_buy_button = 2131624547;
 			
 			// aapt resource value: 0x7F0E0264
-			public static int expanded_deals_only_linearLayout = 2131624548;
+			public static int expanded_cart_imageview = 2131624548;
 			
 			// aapt resource value: 0x7F0E0265
-			public static int expanded_deals_only_textview = 2131624549;
+			public static int expanded_deals_only_imageview = 2131624549;
 			
 			// aapt resource value: 0x7F0E0266
-			public static int expanded_elrelix_deal_tag_imageView = 2131624550;
+			public static int expanded_deals_only_linearLayout = 2131624550;
 			
 			// aapt resource value: 0x7F0E0267
-			public static int expanded_error_button = 2131624551;
+			public static int expanded_deals_only_textview = 2131624551;
 			
 			// aapt resource value: 0x7F0E0268
-			public static int expanded_error_textView = 2131624552;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624552;
 			
 			// aapt resource value: 0x7F0E0269
-			public static int expanded_hole_18_imageview = 2131624553;
+			public static int expanded_error_button = 2131624553;
 			
 			// aapt resource value: 0x7F0E026A
-			public static int expanded_hole_9_imageview = 2131624554;
+			public static int expanded_error_textView = 2131624554;
 			
 			// aapt resource value: 0x7F0E026B
-			public static int expanded_multirate_textview = 2131624555;
+			public static int expanded_hole_18_imageview = 2131624555;
 			
 			// aapt resource value: 0x7F0E026C
-			public static int expanded_players_count_textview = 2131624556;
+			public static int expanded_hole_9_imageview = 2131624556;
 			
 			// aapt resource value: 0x7F0E026D
-			public static int expanded_price_textview = 2131624557;
+			public static int expanded_multirate_textview = 2131624557;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int expanded_time_textview = 2131624558;
+			public static int expanded_players_count_textview = 2131624558;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int fab_filters = 2131624564;
+			// aapt resource value: 0x7F0E026F
+			public static int expanded_price_textview = 2131624559;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int fab_map = 2131624568;
+			// aapt resource value: 0x7F0E0270
+			public static int expanded_time_textview = 2131624560;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int facility_search_close_imageview = 2131624582;
+			// aapt resource value: 0x7F0E0276
+			public static int fab_filters = 2131624566;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int facility_search_title_textview = 2131624583;
+			// aapt resource value: 0x7F0E027A
+			public static int fab_map = 2131624570;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int featured_badge = 2131624591;
+			// aapt resource value: 0x7F0E0288
+			public static int facility_search_close_imageview = 2131624584;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int filter_container = 2131624601;
+			// aapt resource value: 0x7F0E0289
+			public static int facility_search_title_textview = 2131624585;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int filter_price = 2131624602;
+			// aapt resource value: 0x7F0E0291
+			public static int featured_badge = 2131624593;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int filter_time = 2131624603;
+			public static int filter_container = 2131624603;
 			
-			// aapt resource value: 0x7F0E02C4
-			public static int four_golfers = 2131624644;
+			// aapt resource value: 0x7F0E029C
+			public static int filter_price = 2131624604;
 			
-			// aapt resource value: 0x7F0E02E5
-			public static int front_frame = 2131624677;
+			// aapt resource value: 0x7F0E029D
+			public static int filter_time = 2131624605;
 			
-			// aapt resource value: 0x7F0E030E
-			public static int go_back = 2131624718;
+			// aapt resource value: 0x7F0E02C6
+			public static int four_golfers = 2131624646;
 			
-			// aapt resource value: 0x7F0E030F
-			public static int go_next = 2131624719;
+			// aapt resource value: 0x7F0E02E7
+			public static int front_frame = 2131624679;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int golfer_count = 2131624727;
+			// aapt resource value: 0x7F0E0310
+			public static int go_back = 2131624720;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int golfer_value = 2131624737;
+			// aapt resource value: 0x7F0E0311
+			public static int go_next = 2131624721;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int header = 2131624800;
+			// aapt resource value: 0x7F0E0319
+			public static int golfer_count = 2131624729;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int header_course_name = 2131624804;
+			// aapt resource value: 0x7F0E0323
+			public static int golfer_value = 2131624739;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int highestRated = 2131624807;
+			// aapt resource value: 0x7F0E0362
+			public static int header = 2131624802;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int holes = 2131624835;
+			// aapt resource value: 0x7F0E0366
+			public static int header_course_name = 2131624806;
 			
-			// aapt resource value: 0x7F0E0387
-			public static int holes_count = 2131624839;
+			// aapt resource value: 0x7F0E0369
+			public static int highestRated = 2131624809;
 			
-			// aapt resource value: 0x7F0E038F
-			public static int hot_label = 2131624847;
+			// aapt resource value: 0x7F0E0385
+			public static int holes = 2131624837;
 			
-			// aapt resource value: 0x7F0E0390
-			public static int hotdeal_switch = 2131624848;
+			// aapt resource value: 0x7F0E0389
+			public static int holes_count = 2131624841;
+			
+			// aapt resource value: 0x7F0E0391
+			public static int hot_label = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int hour_bar = 2131624850;
+			public static int hotdeal_switch = 2131624850;
 			
-			// aapt resource value: 0x7F0E0393
-			public static int hour_value = 2131624851;
+			// aapt resource value: 0x7F0E0394
+			public static int hour_bar = 2131624852;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E0395
+			public static int hour_value = 2131624853;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int img_gallery = 2131624878;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int indicator_container = 2131624896;
+			// aapt resource value: 0x7F0E03B0
+			public static int img_gallery = 2131624880;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int information = 2131624902;
+			// aapt resource value: 0x7F0E03C2
+			public static int indicator_container = 2131624898;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int location = 2131625030;
+			// aapt resource value: 0x7F0E03C8
+			public static int information = 2131624904;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int lowestRated = 2131625041;
+			// aapt resource value: 0x7F0E0448
+			public static int location = 2131625032;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int map = 2131625061;
+			// aapt resource value: 0x7F0E0453
+			public static int lowestRated = 2131625043;
 			
 			// aapt resource value: 0x7F0E0467
-			public static int map_container_address = 2131625063;
-			
-			// aapt resource value: 0x7F0E0468
-			public static int map_view = 2131625064;
+			public static int map = 2131625063;
 			
 			// aapt resource value: 0x7F0E0469
-			public static int media_switch = 2131625065;
+			public static int map_container_address = 2131625065;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int money_value = 2131625114;
+			// aapt resource value: 0x7F0E046B
+			public static int media_switch = 2131625067;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int nine_hole = 2131625146;
+			// aapt resource value: 0x7F0E049C
+			public static int money_value = 2131625116;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int off_course_rb = 2131625152;
+			// aapt resource value: 0x7F0E04A1
+			public static int name = 2131625121;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int one_golfer = 2131625156;
+			// aapt resource value: 0x7F0E04BC
+			public static int nine_hole = 2131625148;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int par = 2131625186;
+			// aapt resource value: 0x7F0E04C2
+			public static int off_course_rb = 2131625154;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int pc_applicable_for_textView = 2131625225;
+			// aapt resource value: 0x7F0E04C6
+			public static int one_golfer = 2131625158;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int pc_blackout_dates_textView = 2131625226;
-			
-			// aapt resource value: 0x7F0E050B
-			public static int pc_description_textview = 2131625227;
-			
-			// aapt resource value: 0x7F0E050C
-			public static int pc_gp_savings_textView = 2131625228;
-			
-			// aapt resource value: 0x7F0E050D
-			public static int pc_icon_imageView = 2131625229;
-			
-			// aapt resource value: 0x7F0E050E
-			public static int pc_linearlayout = 2131625230;
-			
-			// aapt resource value: 0x7F0E050F
-			public static int pc_stackable_message_textView = 2131625231;
-			
-			// aapt resource value: 0x7F0E0510
-			public static int pc_title_textview = 2131625232;
+			// aapt resource value: 0x7F0E04E4
+			public static int par = 2131625188;
 			
 			// aapt resource value: 0x7F0E0511
-			public static int pc_valid_dates_header_textView = 2131625233;
+			public static int pc_applicable_for_textView = 2131625233;
 			
 			// aapt resource value: 0x7F0E0512
-			public static int pc_valid_dates_textView = 2131625234;
+			public static int pc_blackout_dates_textView = 2131625234;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int pc_valid_times_header_textView = 2131625235;
+			public static int pc_description_textview = 2131625235;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int pc_valid_times_textView = 2131625236;
+			public static int pc_gp_savings_textView = 2131625236;
+			
+			// aapt resource value: 0x7F0E0515
+			public static int pc_icon_imageView = 2131625237;
+			
+			// aapt resource value: 0x7F0E0516
+			public static int pc_linearlayout = 2131625238;
+			
+			// aapt resource value: 0x7F0E0517
+			public static int pc_stackable_message_textView = 2131625239;
+			
+			// aapt resource value: 0x7F0E0518
+			public static int pc_title_textview = 2131625240;
+			
+			// aapt resource value: 0x7F0E0519
+			public static int pc_valid_dates_header_textView = 2131625241;
+			
+			// aapt resource value: 0x7F0E051A
+			public static int pc_valid_dates_textView = 2131625242;
 			
 			// aapt resource value: 0x7F0E051B
-			public static int perks_image = 2131625243;
+			public static int pc_valid_times_header_textView = 2131625243;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int place_play_rb = 2131625259;
+			// aapt resource value: 0x7F0E051C
+			public static int pc_valid_times_textView = 2131625244;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int place_selector = 2131625260;
+			// aapt resource value: 0x7F0E0523
+			public static int perks_image = 2131625251;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int price = 2131625306;
+			// aapt resource value: 0x7F0E0533
+			public static int place_play_rb = 2131625267;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int price_bar = 2131625309;
+			// aapt resource value: 0x7F0E0534
+			public static int place_selector = 2131625268;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int price_range = 2131625310;
+			// aapt resource value: 0x7F0E0562
+			public static int price = 2131625314;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int price_text = 2131625312;
+			// aapt resource value: 0x7F0E0565
+			public static int price_bar = 2131625317;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int privateCourse_switch = 2131625332;
+			// aapt resource value: 0x7F0E0566
+			public static int price_range = 2131625318;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int private_badge = 2131625333;
+			// aapt resource value: 0x7F0E0568
+			public static int price_text = 2131625320;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int progress_bar_review = 2131625340;
+			public static int privateCourse_switch = 2131625340;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int promoted_campaign_promos_relativelayout = 2131625358;
+			// aapt resource value: 0x7F0E057D
+			public static int private_badge = 2131625341;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int promoted_campaign_view = 2131625359;
+			// aapt resource value: 0x7F0E0584
+			public static int progress_bar_review = 2131625348;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int promoted_campaign_view_background = 2131625360;
+			// aapt resource value: 0x7F0E0596
+			public static int promoted_campaign_promos_relativelayout = 2131625366;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int promoted_campaign_view_close_imageview = 2131625361;
+			// aapt resource value: 0x7F0E0597
+			public static int promoted_campaign_view = 2131625367;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int promoted_campaign_view_recyclerview = 2131625362;
+			// aapt resource value: 0x7F0E0598
+			public static int promoted_campaign_view_background = 2131625368;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int promoted_campaign_view_title_textview = 2131625363;
+			// aapt resource value: 0x7F0E0599
+			public static int promoted_campaign_view_close_imageview = 2131625369;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int rate_name_value = 2131625393;
+			// aapt resource value: 0x7F0E059A
+			public static int promoted_campaign_view_recyclerview = 2131625370;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int rating = 2131625396;
+			// aapt resource value: 0x7F0E059B
+			public static int promoted_campaign_view_title_textview = 2131625371;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int ratingBar = 2131625398;
+			// aapt resource value: 0x7F0E05B9
+			public static int rate_name_value = 2131625401;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int rating_bar = 2131625400;
+			// aapt resource value: 0x7F0E05BC
+			public static int rating = 2131625404;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recomended = 2131625415;
+			// aapt resource value: 0x7F0E05BE
+			public static int ratingBar = 2131625406;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05C0
+			public static int rating_bar = 2131625408;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			public static int recomended = 2131625423;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int refresh_map_btn = 2131625429;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView = 2131625425;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int reviewSubmittedView = 2131625451;
+			// aapt resource value: 0x7F0E05D8
+			public static int recyclerview = 2131625432;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int review_rb = 2131625454;
+			// aapt resource value: 0x7F0E05DE
+			public static int refresh_map_btn = 2131625438;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int reviewsWebView = 2131625456;
+			// aapt resource value: 0x7F0E05F4
+			public static int reviewSubmittedView = 2131625460;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int reviews_number = 2131625457;
+			// aapt resource value: 0x7F0E05F7
+			public static int review_rb = 2131625463;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
+			// aapt resource value: 0x7F0E05F9
+			public static int reviewsWebView = 2131625465;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int saveView = 2131625493;
+			// aapt resource value: 0x7F0E05FA
+			public static int reviews_number = 2131625466;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int selectable = 2131625543;
+			// aapt resource value: 0x7F0E061B
+			public static int save = 2131625499;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int slope = 2131625562;
+			// aapt resource value: 0x7F0E061E
+			public static int saveView = 2131625502;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int smartPlay_badge = 2131625565;
-			
-			// aapt resource value: 0x7F0E0661
-			public static int sort_btn = 2131625569;
-			
-			// aapt resource value: 0x7F0E0662
-			public static int sort_by = 2131625570;
-			
-			// aapt resource value: 0x7F0E0663
-			public static int sort_distance = 2131625571;
-			
-			// aapt resource value: 0x7F0E0664
-			public static int sort_name = 2131625572;
+			// aapt resource value: 0x7F0E0650
+			public static int selectable = 2131625552;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int sort_price = 2131625573;
-			
-			// aapt resource value: 0x7F0E0666
-			public static int sort_rating = 2131625574;
-			
-			// aapt resource value: 0x7F0E0667
-			public static int sort_relevance = 2131625575;
+			public static int slope = 2131625573;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int sort_time = 2131625576;
-			
-			// aapt resource value: 0x7F0E066B
-			public static int space_after_feature = 2131625579;
+			public static int smartPlay_badge = 2131625576;
 			
 			// aapt resource value: 0x7F0E066C
-			public static int space_after_perks = 2131625580;
+			public static int sort_btn = 2131625580;
 			
 			// aapt resource value: 0x7F0E066D
-			public static int space_after_private = 2131625581;
+			public static int sort_by = 2131625581;
+			
+			// aapt resource value: 0x7F0E066E
+			public static int sort_distance = 2131625582;
+			
+			// aapt resource value: 0x7F0E066F
+			public static int sort_name = 2131625583;
+			
+			// aapt resource value: 0x7F0E0670
+			public static int sort_price = 2131625584;
+			
+			// aapt resource value: 0x7F0E0671
+			public static int sort_rating = 2131625585;
 			
 			// aapt resource value: 0x7F0E0672
-			public static int sponsorImage = 2131625586;
+			public static int sort_relevance = 2131625586;
 			
 			// aapt resource value: 0x7F0E0673
-			public static int staff_friend_rb = 2131625587;
+			public static int sort_time = 2131625587;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int stats_container = 2131625604;
+			// aapt resource value: 0x7F0E0676
+			public static int space_after_feature = 2131625590;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int swiperefresh = 2131625636;
+			// aapt resource value: 0x7F0E0677
+			public static int space_after_perks = 2131625591;
+			
+			// aapt resource value: 0x7F0E0678
+			public static int space_after_private = 2131625592;
+			
+			// aapt resource value: 0x7F0E067D
+			public static int sponsorImage = 2131625597;
+			
+			// aapt resource value: 0x7F0E067E
+			public static int staff_friend_rb = 2131625598;
+			
+			// aapt resource value: 0x7F0E068F
+			public static int stats_container = 2131625615;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int tag_holes_value = 2131625647;
+			public static int swiperefresh = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int tag_more_action = 2131625648;
+			// aapt resource value: 0x7F0E06BA
+			public static int tag_holes_value = 2131625658;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int tag_par_value = 2131625649;
+			// aapt resource value: 0x7F0E06BB
+			public static int tag_more_action = 2131625659;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int tag_yard_value = 2131625650;
+			// aapt resource value: 0x7F0E06BC
+			public static int tag_par_value = 2131625660;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int three_golfers = 2131625687;
-			
-			// aapt resource value: 0x7F0E06DB
-			public static int time = 2131625691;
-			
-			// aapt resource value: 0x7F0E06E0
-			public static int time_range = 2131625696;
+			// aapt resource value: 0x7F0E06BD
+			public static int tag_yard_value = 2131625661;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int title = 2131625698;
+			public static int three_golfers = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int title_bar = 2131625704;
+			// aapt resource value: 0x7F0E06E6
+			public static int time = 2131625702;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int toolbar = 2131625719;
+			// aapt resource value: 0x7F0E06EB
+			public static int time_range = 2131625707;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int topAnnoucement = 2131625723;
+			// aapt resource value: 0x7F0E06ED
+			public static int title = 2131625709;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int topAnnoucementWebview = 2131625724;
+			// aapt resource value: 0x7F0E06F3
+			public static int title_bar = 2131625715;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int top_pick_badge = 2131625727;
-			
-			// aapt resource value: 0x7F0E0700
-			public static int top_view = 2131625728;
+			// aapt resource value: 0x7F0E0703
+			public static int toolbar = 2131625731;
 			
 			// aapt resource value: 0x7F0E0707
-			public static int total_number = 2131625735;
+			public static int topAnnoucement = 2131625735;
 			
 			// aapt resource value: 0x7F0E0708
-			public static int total_rb = 2131625736;
+			public static int topAnnoucementWebview = 2131625736;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int total_review = 2131625737;
+			// aapt resource value: 0x7F0E070B
+			public static int top_pick_badge = 2131625739;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int two_golfers = 2131625802;
+			// aapt resource value: 0x7F0E070C
+			public static int top_view = 2131625740;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int value_rb = 2131625848;
+			// aapt resource value: 0x7F0E0713
+			public static int total_number = 2131625747;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int verified = 2131625851;
+			// aapt resource value: 0x7F0E0714
+			public static int total_rb = 2131625748;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int viewAllBtn = 2131625857;
+			// aapt resource value: 0x7F0E0715
+			public static int total_review = 2131625749;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int view_pager = 2131625864;
+			// aapt resource value: 0x7F0E0756
+			public static int two_golfers = 2131625814;
 			
-			// aapt resource value: 0x7F0E079A
-			public static int webView = 2131625882;
+			// aapt resource value: 0x7F0E0784
+			public static int value_rb = 2131625860;
+			
+			// aapt resource value: 0x7F0E0787
+			public static int verified = 2131625863;
+			
+			// aapt resource value: 0x7F0E078D
+			public static int viewAllBtn = 2131625869;
+			
+			// aapt resource value: 0x7F0E0794
+			public static int view_pager = 2131625876;
 			
 			// aapt resource value: 0x7F0E07A6
-			public static int write_reviews_button = 2131625894;
+			public static int webView = 2131625894;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int yardage = 2131625897;
+			// aapt resource value: 0x7F0E07B2
+			public static int write_reviews_button = 2131625906;
+			
+			// aapt resource value: 0x7F0E07B5
+			public static int yardage = 2131625909;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_course_details = 2130968765;
+			// aapt resource value: 0x7F0400BE
+			public static int fragment_course_details = 2130968766;
 			
-			// aapt resource value: 0x7F0400C7
-			public static int fragment_facility_search = 2130968775;
+			// aapt resource value: 0x7F0400C8
+			public static int fragment_facility_search = 2130968776;
 			
-			// aapt resource value: 0x7F0400C9
-			public static int fragment_facility_teetimes_details = 2130968777;
+			// aapt resource value: 0x7F0400CA
+			public static int fragment_facility_teetimes_details = 2130968778;
 			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_gallery_item = 2130968785;
+			// aapt resource value: 0x7F0400D2
+			public static int fragment_gallery_item = 2130968786;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_map_search_view = 2130968807;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_map_search_view = 2130968808;
 			
-			// aapt resource value: 0x7F040113
-			public static int fragment_search_result = 2130968851;
+			// aapt resource value: 0x7F040114
+			public static int fragment_search_result = 2130968852;
 			
-			// aapt resource value: 0x7F04019E
-			public static int layout_announcement = 2130968990;
-			
-			// aapt resource value: 0x7F04019F
-			public static int layout_avaliable_promoted_campaign = 2130968991;
-			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_blocker_view = 2130968992;
+			// aapt resource value: 0x7F0401A3
+			public static int layout_announcement = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_course_details_description = 2130968996;
+			public static int layout_avaliable_promoted_campaign = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_course_details_details = 2130968997;
-			
-			// aapt resource value: 0x7F0401A6
-			public static int layout_course_details_gallery = 2130968998;
-			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_course_details_information = 2130968999;
-			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_course_details_map = 2130969000;
+			public static int layout_blocker_view = 2130968997;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_course_details_review = 2130969001;
+			public static int layout_course_details_description = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_course_details_review_summary = 2130969002;
+			public static int layout_course_details_details = 2130969002;
+			
+			// aapt resource value: 0x7F0401AB
+			public static int layout_course_details_gallery = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_error_location = 2130969004;
+			public static int layout_course_details_information = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_error_no_api_error = 2130969005;
+			public static int layout_course_details_map = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_error_no_facility_results = 2130969006;
+			public static int layout_course_details_review = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_error_no_signal = 2130969007;
-			
-			// aapt resource value: 0x7F0401B0
-			public static int layout_error_noresult = 2130969008;
+			public static int layout_course_details_review_summary = 2130969007;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_error_teetime_hidden_search_item = 2130969009;
+			public static int layout_error_location = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_error_teetime_search_nearby_item = 2130969010;
+			public static int layout_error_no_api_error = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_error_teetime_search_next_available_item = 2130969011;
+			public static int layout_error_no_facility_results = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_error_teetime_search_title = 2130969012;
+			public static int layout_error_no_signal = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_expanded_error = 2130969013;
+			public static int layout_error_noresult = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_expanded_loading = 2130969014;
+			public static int layout_error_teetime_hidden_search_item = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_expanded_summary_item_result = 2130969015;
+			public static int layout_error_teetime_search_nearby_item = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_expanded_summary_item_results_no_image = 2130969016;
+			public static int layout_error_teetime_search_next_available_item = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_expanded_teetime_result_item = 2130969017;
+			public static int layout_error_teetime_search_title = 2130969017;
+			
+			// aapt resource value: 0x7F0401BA
+			public static int layout_expanded_error = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_filter_all = 2130969019;
+			public static int layout_expanded_loading = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_filter_bottom_sheet = 2130969020;
+			public static int layout_expanded_summary_item_result = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_filter_distance = 2130969021;
+			public static int layout_expanded_summary_item_results_no_image = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_filter_expanded_deal_time = 2130969022;
-			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_filter_golfers = 2130969023;
+			public static int layout_expanded_teetime_result_item = 2130969022;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_filter_holes = 2130969024;
+			public static int layout_filter_all = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_filter_hotdeal = 2130969025;
+			public static int layout_filter_bottom_sheet = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_filter_media = 2130969026;
+			public static int layout_filter_distance = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_filter_price = 2130969027;
+			public static int layout_filter_expanded_deal_time = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_filter_private_courses = 2130969028;
+			public static int layout_filter_golfers = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_filter_sortby = 2130969029;
+			public static int layout_filter_holes = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_filter_sponsors = 2130969030;
+			public static int layout_filter_hotdeal = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_filter_time = 2130969031;
+			public static int layout_filter_media = 2130969031;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_hot_deal_next_tile = 2130969056;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_filter_price = 2130969032;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_hot_deal_tiles = 2130969057;
+			// aapt resource value: 0x7F0401C9
+			public static int layout_filter_private_courses = 2130969033;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_hot_deal_tiles_advance = 2130969058;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_filter_sortby = 2130969034;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_item_hot_deal_soldout_tile = 2130969060;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_filter_sponsors = 2130969035;
+			
+			// aapt resource value: 0x7F0401CC
+			public static int layout_filter_time = 2130969036;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_item_hot_deal_tile = 2130969061;
+			public static int layout_hot_deal_next_tile = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969062;
+			public static int layout_hot_deal_tiles = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_item_hotdeal_teetime_details = 2130969063;
-			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_item_rate_teetime_details = 2130969064;
+			public static int layout_hot_deal_tiles_advance = 2130969063;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_item_teetime_details = 2130969065;
+			public static int layout_item_hot_deal_soldout_tile = 2130969065;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_multi_rate_teetime = 2130969077;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_item_hot_deal_tile = 2130969066;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_next_days_deals = 2130969078;
+			// aapt resource value: 0x7F0401EB
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969067;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_price_map_marker = 2130969093;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_item_hotdeal_teetime_details = 2130969068;
+			
+			// aapt resource value: 0x7F0401ED
+			public static int layout_item_rate_teetime_details = 2130969069;
+			
+			// aapt resource value: 0x7F0401EE
+			public static int layout_item_teetime_details = 2130969070;
+			
+			// aapt resource value: 0x7F0401FA
+			public static int layout_multi_rate_teetime = 2130969082;
+			
+			// aapt resource value: 0x7F0401FB
+			public static int layout_next_days_deals = 2130969083;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_private_course_webview = 2130969098;
+			public static int layout_price_map_marker = 2130969098;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_promoted_campaign = 2130969108;
+			// aapt resource value: 0x7F04020F
+			public static int layout_private_course_webview = 2130969103;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_summary_item_no_image_result_tile = 2130969128;
+			// aapt resource value: 0x7F040219
+			public static int layout_promoted_campaign = 2130969113;
 			
-			// aapt resource value: 0x7F040229
-			public static int layout_summary_item_result_tile = 2130969129;
+			// aapt resource value: 0x7F04022D
+			public static int layout_summary_item_no_image_result_tile = 2130969133;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_summary_result_tile_top_pick = 2130969130;
-			
-			// aapt resource value: 0x7F04022B
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969131;
+			// aapt resource value: 0x7F04022E
+			public static int layout_summary_item_result_tile = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_write_review = 2130969135;
+			public static int layout_summary_result_tile_top_pick = 2130969135;
+			
+			// aapt resource value: 0x7F040230
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969136;
+			
+			// aapt resource value: 0x7F040234
+			public static int layout_write_review = 2130969140;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

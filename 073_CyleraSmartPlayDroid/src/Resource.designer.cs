@@ -235,386 +235,386 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0153
 			public static int cart_view_animator = 2131624275;
 			
-			// aapt resource value: 0x7F0E015C
-			public static int checkout_button = 2131624284;
+			// aapt resource value: 0x7F0E015E
+			public static int checkout_button = 2131624286;
 			
-			// aapt resource value: 0x7F0E0163
-			public static int chevronImageView = 2131624291;
+			// aapt resource value: 0x7F0E0165
+			public static int chevronImageView = 2131624293;
 			
-			// aapt resource value: 0x7F0E0176
-			public static int close = 2131624310;
+			// aapt resource value: 0x7F0E0178
+			public static int close = 2131624312;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int close_card = 2131624315;
+			// aapt resource value: 0x7F0E017D
+			public static int close_card = 2131624317;
 			
-			// aapt resource value: 0x7F0E0184
-			public static int competeNoteLabel = 2131624324;
+			// aapt resource value: 0x7F0E0186
+			public static int competeNoteLabel = 2131624326;
 			
-			// aapt resource value: 0x7F0E018B
-			public static int confirmationLabel = 2131624331;
+			// aapt resource value: 0x7F0E018D
+			public static int confirmationLabel = 2131624333;
 			
-			// aapt resource value: 0x7F0E0199
-			public static int container_loading = 2131624345;
+			// aapt resource value: 0x7F0E019B
+			public static int container_loading = 2131624347;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int container_order_list = 2131624346;
-			
-			// aapt resource value: 0x7F0E01B8
-			public static int courseAddressTextView = 2131624376;
-			
-			// aapt resource value: 0x7F0E01B9
-			public static int courseDeliveryButton = 2131624377;
+			// aapt resource value: 0x7F0E019C
+			public static int container_order_list = 2131624348;
 			
 			// aapt resource value: 0x7F0E01BA
-			public static int courseDeliveryButton_disabled_whitewash = 2131624378;
+			public static int courseAddressTextView = 2131624378;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int courseNameTextView = 2131624383;
+			// aapt resource value: 0x7F0E01BB
+			public static int courseDeliveryButton = 2131624379;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int courseNoteLabel = 2131624384;
+			// aapt resource value: 0x7F0E01BC
+			public static int courseDeliveryButton_disabled_whitewash = 2131624380;
 			
-			// aapt resource value: 0x7F0E01C7
-			public static int course_address = 2131624391;
+			// aapt resource value: 0x7F0E01C1
+			public static int courseNameTextView = 2131624385;
+			
+			// aapt resource value: 0x7F0E01C2
+			public static int courseNoteLabel = 2131624386;
 			
 			// aapt resource value: 0x7F0E01C9
-			public static int course_container = 2131624393;
+			public static int course_address = 2131624393;
 			
-			// aapt resource value: 0x7F0E01CD
-			public static int course_image = 2131624397;
+			// aapt resource value: 0x7F0E01CB
+			public static int course_container = 2131624395;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int course_name = 2131624399;
+			public static int course_image = 2131624399;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int date = 2131624418;
+			// aapt resource value: 0x7F0E01D1
+			public static int course_name = 2131624401;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int deliveryIcon = 2131624439;
-			
-			// aapt resource value: 0x7F0E01F8
-			public static int deliveryMessageTextView = 2131624440;
+			// aapt resource value: 0x7F0E01E4
+			public static int date = 2131624420;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int deliveryMethodTextView = 2131624441;
+			public static int deliveryIcon = 2131624441;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int deliveryOptionInfoButton = 2131624442;
+			public static int deliveryMessageTextView = 2131624442;
 			
 			// aapt resource value: 0x7F0E01FB
-			public static int deliveryOptionsHeaderTV = 2131624443;
+			public static int deliveryMethodTextView = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int delivery_option_info_body = 2131624444;
+			public static int deliveryOptionInfoButton = 2131624444;
 			
 			// aapt resource value: 0x7F0E01FD
-			public static int delivery_option_info_title = 2131624445;
+			public static int deliveryOptionsHeaderTV = 2131624445;
 			
 			// aapt resource value: 0x7F0E01FE
-			public static int description = 2131624446;
+			public static int delivery_option_info_body = 2131624446;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int eight_golfers_option = 2131624496;
+			// aapt resource value: 0x7F0E01FF
+			public static int delivery_option_info_title = 2131624447;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int exploreMenuButton = 2131624563;
+			// aapt resource value: 0x7F0E0200
+			public static int description = 2131624448;
 			
-			// aapt resource value: 0x7F0E027C
-			public static int facilityImageView = 2131624572;
+			// aapt resource value: 0x7F0E0232
+			public static int eight_golfers_option = 2131624498;
 			
-			// aapt resource value: 0x7F0E0282
-			public static int facilityLabel = 2131624578;
+			// aapt resource value: 0x7F0E0275
+			public static int exploreMenuButton = 2131624565;
+			
+			// aapt resource value: 0x7F0E027E
+			public static int facilityImageView = 2131624574;
 			
 			// aapt resource value: 0x7F0E0284
-			public static int facilityNameTextView = 2131624580;
+			public static int facilityLabel = 2131624580;
 			
-			// aapt resource value: 0x7F0E02B6
-			public static int five_golfer_option = 2131624630;
+			// aapt resource value: 0x7F0E0286
+			public static int facilityNameTextView = 2131624582;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int four_golfers_option = 2131624645;
+			// aapt resource value: 0x7F0E02B8
+			public static int five_golfer_option = 2131624632;
 			
-			// aapt resource value: 0x7F0E02D3
-			public static int fragment_ad_view = 2131624659;
+			// aapt resource value: 0x7F0E02C7
+			public static int four_golfers_option = 2131624647;
 			
-			// aapt resource value: 0x7F0E0319
-			public static int golfer_count_selection_action = 2131624729;
-			
-			// aapt resource value: 0x7F0E031A
-			public static int golfer_count_selection_four = 2131624730;
+			// aapt resource value: 0x7F0E02D5
+			public static int fragment_ad_view = 2131624661;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int golfer_count_selection_group = 2131624731;
+			public static int golfer_count_selection_action = 2131624731;
 			
 			// aapt resource value: 0x7F0E031C
-			public static int golfer_count_selection_one = 2131624732;
+			public static int golfer_count_selection_four = 2131624732;
 			
 			// aapt resource value: 0x7F0E031D
-			public static int golfer_count_selection_three = 2131624733;
+			public static int golfer_count_selection_group = 2131624733;
 			
 			// aapt resource value: 0x7F0E031E
-			public static int golfer_count_selection_title = 2131624734;
+			public static int golfer_count_selection_one = 2131624734;
 			
 			// aapt resource value: 0x7F0E031F
-			public static int golfer_count_selection_two = 2131624735;
+			public static int golfer_count_selection_three = 2131624735;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int golfersLabel = 2131624739;
+			// aapt resource value: 0x7F0E0320
+			public static int golfer_count_selection_title = 2131624736;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int group_image = 2131624757;
+			// aapt resource value: 0x7F0E0321
+			public static int golfer_count_selection_two = 2131624737;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E0325
+			public static int golfersLabel = 2131624741;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int imageBackground = 2131624857;
+			// aapt resource value: 0x7F0E0337
+			public static int group_image = 2131624759;
+			
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
 			// aapt resource value: 0x7F0E039B
-			public static int imageIcon = 2131624859;
+			public static int imageBackground = 2131624859;
 			
 			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
-			
-			// aapt resource value: 0x7F0E039E
-			public static int imageView2 = 2131624862;
+			public static int imageIcon = 2131624861;
 			
 			// aapt resource value: 0x7F0E039F
-			public static int imageView4 = 2131624863;
+			public static int imageView = 2131624863;
 			
 			// aapt resource value: 0x7F0E03A0
-			public static int imageViewContainer = 2131624864;
+			public static int imageView2 = 2131624864;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int image_card = 2131624871;
+			// aapt resource value: 0x7F0E03A1
+			public static int imageView4 = 2131624865;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int inner_container = 2131624911;
+			// aapt resource value: 0x7F0E03A2
+			public static int imageViewContainer = 2131624866;
 			
-			// aapt resource value: 0x7F0E03E4
-			public static int invoiceItemLayout = 2131624932;
+			// aapt resource value: 0x7F0E03A9
+			public static int image_card = 2131624873;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int landing_page_view_animator = 2131624994;
+			// aapt resource value: 0x7F0E03D1
+			public static int inner_container = 2131624913;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int loadingContainer = 2131625026;
+			// aapt resource value: 0x7F0E03E6
+			public static int invoiceItemLayout = 2131624934;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int mainNoteLabel = 2131625055;
+			// aapt resource value: 0x7F0E0424
+			public static int landing_page_view_animator = 2131624996;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int message = 2131625087;
+			// aapt resource value: 0x7F0E0444
+			public static int loadingContainer = 2131625028;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int message_container = 2131625092;
+			// aapt resource value: 0x7F0E0461
+			public static int mainNoteLabel = 2131625057;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int modify_img = 2131625112;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int modify_text = 2131625113;
+			// aapt resource value: 0x7F0E0486
+			public static int message_container = 2131625094;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E049A
+			public static int modify_img = 2131625114;
 			
-			// aapt resource value: 0x7F0E04AC
-			public static int nearby_card_image = 2131625132;
+			// aapt resource value: 0x7F0E049B
+			public static int modify_text = 2131625115;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int nearby_card_image_shadow = 2131625133;
+			// aapt resource value: 0x7F0E04A1
+			public static int name = 2131625121;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int number = 2131625150;
+			// aapt resource value: 0x7F0E04AE
+			public static int nearby_card_image = 2131625134;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int number_card = 2131625151;
+			// aapt resource value: 0x7F0E04AF
+			public static int nearby_card_image_shadow = 2131625135;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int one_golfer_option = 2131625157;
+			// aapt resource value: 0x7F0E04C0
+			public static int number = 2131625152;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int order = 2131625167;
+			// aapt resource value: 0x7F0E04C1
+			public static int number_card = 2131625153;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int order_delivered = 2131625168;
+			// aapt resource value: 0x7F0E04C7
+			public static int one_golfer_option = 2131625159;
 			
 			// aapt resource value: 0x7F0E04D1
-			public static int order_header_icon = 2131625169;
+			public static int order = 2131625169;
 			
 			// aapt resource value: 0x7F0E04D2
-			public static int order_header_text = 2131625170;
+			public static int order_delivered = 2131625170;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int order_header_text_status = 2131625171;
+			public static int order_header_icon = 2131625171;
+			
+			// aapt resource value: 0x7F0E04D4
+			public static int order_header_text = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D5
-			public static int order_number = 2131625173;
-			
-			// aapt resource value: 0x7F0E04D6
-			public static int orders_caption_status_layout = 2131625174;
+			public static int order_header_text_status = 2131625173;
 			
 			// aapt resource value: 0x7F0E04D7
-			public static int orerPlacedTextView = 2131625175;
+			public static int order_number = 2131625175;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int overlay_imageView = 2131625182;
+			// aapt resource value: 0x7F0E04D8
+			public static int orders_caption_status_layout = 2131625176;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int parent_container = 2131625191;
+			// aapt resource value: 0x7F0E04D9
+			public static int orerPlacedTextView = 2131625177;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int parent_selected = 2131625192;
+			// aapt resource value: 0x7F0E04E0
+			public static int overlay_imageView = 2131625184;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int payCheckinHeaderLayout = 2131625204;
+			// aapt resource value: 0x7F0E04E9
+			public static int parent_container = 2131625193;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int paymentInfoLabel = 2131625212;
+			// aapt resource value: 0x7F0E04EA
+			public static int parent_selected = 2131625194;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phone_number = 2131625250;
+			// aapt resource value: 0x7F0E04F6
+			public static int payCheckinHeaderLayout = 2131625206;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int pickUpButn = 2131625257;
+			// aapt resource value: 0x7F0E04FE
+			public static int paymentInfoLabel = 2131625214;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int pickUpButn_disabled_whitewash = 2131625258;
+			public static int phone_number = 2131625258;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int price = 2131625306;
+			// aapt resource value: 0x7F0E0531
+			public static int pickUpButn = 2131625265;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int purchaseBtn = 2131625369;
+			// aapt resource value: 0x7F0E0532
+			public static int pickUpButn_disabled_whitewash = 2131625266;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int purchateTotalLabel = 2131625374;
+			// aapt resource value: 0x7F0E0562
+			public static int price = 2131625314;
 			
 			// aapt resource value: 0x7F0E05A1
-			public static int quantity = 2131625377;
+			public static int purchaseBtn = 2131625377;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E05A6
+			public static int purchateTotalLabel = 2131625382;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
-			
-			// aapt resource value: 0x7F0E05D0
-			public static int recyclerviewGroup = 2131625424;
+			// aapt resource value: 0x7F0E05A9
+			public static int quantity = 2131625385;
 			
 			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview_course = 2131625425;
+			public static int recyclerView = 2131625425;
 			
-			// aapt resource value: 0x7F0E05D2
-			public static int recyclerview_payment = 2131625426;
+			// aapt resource value: 0x7F0E05D8
+			public static int recyclerview = 2131625432;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int recyclerview_product = 2131625427;
+			// aapt resource value: 0x7F0E05D9
+			public static int recyclerviewGroup = 2131625433;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int recyclerview_total = 2131625428;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerview_course = 2131625434;
+			
+			// aapt resource value: 0x7F0E05DB
+			public static int recyclerview_payment = 2131625435;
+			
+			// aapt resource value: 0x7F0E05DC
+			public static int recyclerview_product = 2131625436;
 			
 			// aapt resource value: 0x7F0E05DD
-			public static int remove = 2131625437;
+			public static int recyclerview_total = 2131625437;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int reservationDetailsLabel = 2131625442;
+			// aapt resource value: 0x7F0E05E6
+			public static int remove = 2131625446;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int rightTitleTextView = 2131625471;
+			// aapt resource value: 0x7F0E05EB
+			public static int reservationDetailsLabel = 2131625451;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int scrollView = 2131625516;
+			// aapt resource value: 0x7F0E0608
+			public static int rightTitleTextView = 2131625480;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int server_name = 2131625549;
+			// aapt resource value: 0x7F0E0635
+			public static int scrollView = 2131625525;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int seven_golfers_option = 2131625551;
+			// aapt resource value: 0x7F0E0657
+			public static int server_name = 2131625559;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int six_golfers_option = 2131625555;
-			
-			// aapt resource value: 0x7F0E065B
-			public static int smMenuViewRight = 2131625563;
-			
-			// aapt resource value: 0x7F0E065C
-			public static int smartPlayCheckInMessage = 2131625564;
+			// aapt resource value: 0x7F0E0659
+			public static int seven_golfers_option = 2131625561;
 			
 			// aapt resource value: 0x7F0E065E
-			public static int smartplayMenu = 2131625566;
+			public static int six_golfers_option = 2131625566;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int sml = 2131625567;
+			// aapt resource value: 0x7F0E0666
+			public static int smMenuViewRight = 2131625574;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int startOrderButton = 2131625591;
+			// aapt resource value: 0x7F0E0667
+			public static int smartPlayCheckInMessage = 2131625575;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int status = 2131625605;
+			// aapt resource value: 0x7F0E0669
+			public static int smartplayMenu = 2131625577;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int subTitleRightTextView = 2131625610;
+			// aapt resource value: 0x7F0E066A
+			public static int sml = 2131625578;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int subtitleTextView = 2131625620;
+			// aapt resource value: 0x7F0E0682
+			public static int startOrderButton = 2131625602;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int swipeToRefresh = 2131625633;
+			// aapt resource value: 0x7F0E0690
+			public static int status = 2131625616;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int teeTimeRating = 2131625660;
+			// aapt resource value: 0x7F0E0695
+			public static int subTitleRightTextView = 2131625621;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int textView2 = 2131625674;
+			// aapt resource value: 0x7F0E069F
+			public static int subtitleTextView = 2131625631;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int textView3 = 2131625675;
+			// aapt resource value: 0x7F0E06AC
+			public static int swipeToRefresh = 2131625644;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int three_golfers_option = 2131625688;
+			// aapt resource value: 0x7F0E06C7
+			public static int teeTimeRating = 2131625671;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int time = 2131625691;
+			// aapt resource value: 0x7F0E06D5
+			public static int textView2 = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int time_header_text = 2131625695;
+			// aapt resource value: 0x7F0E06D6
+			public static int textView3 = 2131625686;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int title = 2131625698;
+			// aapt resource value: 0x7F0E06E3
+			public static int three_golfers_option = 2131625699;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int titleTextView = 2131625703;
+			// aapt resource value: 0x7F0E06E6
+			public static int time = 2131625702;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int toolbar = 2131625719;
+			// aapt resource value: 0x7F0E06EA
+			public static int time_header_text = 2131625706;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int topFringeImage = 2131625725;
+			// aapt resource value: 0x7F0E06ED
+			public static int title = 2131625709;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int totalLabel = 2131625729;
+			// aapt resource value: 0x7F0E06F2
+			public static int titleTextView = 2131625714;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int total_info_title = 2131625733;
+			// aapt resource value: 0x7F0E0703
+			public static int toolbar = 2131625731;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int total_info_value = 2131625734;
+			// aapt resource value: 0x7F0E0709
+			public static int topFringeImage = 2131625737;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int two_golfers_option = 2131625803;
+			// aapt resource value: 0x7F0E070D
+			public static int totalLabel = 2131625741;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int txtProdName = 2131625804;
+			// aapt resource value: 0x7F0E0711
+			public static int total_info_title = 2131625745;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int vaultIcon = 2131625850;
+			// aapt resource value: 0x7F0E0712
+			public static int total_info_value = 2131625746;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int vertical_line = 2131625854;
+			// aapt resource value: 0x7F0E0757
+			public static int two_golfers_option = 2131625815;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int whatsNextLabel = 2131625888;
+			// aapt resource value: 0x7F0E0758
+			public static int txtProdName = 2131625816;
+			
+			// aapt resource value: 0x7F0E0786
+			public static int vaultIcon = 2131625862;
+			
+			// aapt resource value: 0x7F0E078A
+			public static int vertical_line = 2131625866;
+			
+			// aapt resource value: 0x7F0E07AC
+			public static int whatsNextLabel = 2131625900;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D5
-			public static int fragment_golfer_count_selection = 2130968789;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_golfer_count_selection = 2130968790;
 			
-			// aapt resource value: 0x7F0400E0
-			public static int fragment_landing_page = 2130968800;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_landing_page = 2130968801;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_order_detail = 2130968818;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_order_detail = 2130968819;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_pay_checkIn = 2130968820;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_pay_checkIn = 2130968821;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_product_list = 2130968825;
-			
-			// aapt resource value: 0x7F04011A
-			public static int fragment_smart_play_check_in = 2130968858;
-			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_smart_play_checkout = 2130968859;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_product_list = 2130968826;
 			
 			// aapt resource value: 0x7F04011C
-			public static int fragment_smart_play_order_history = 2130968860;
+			public static int fragment_smart_play_check_in = 2130968860;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968968;
+			// aapt resource value: 0x7F04011D
+			public static int fragment_smart_play_checkout = 2130968861;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_checkIn_notes = 2130968993;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_smart_play_order_history = 2130968862;
 			
-			// aapt resource value: 0x7F0401A2
-			public static int layout_checkIn_thank_you = 2130968994;
+			// aapt resource value: 0x7F04018D
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968973;
 			
-			// aapt resource value: 0x7F0401A3
-			public static int layout_checkout_product_item = 2130968995;
+			// aapt resource value: 0x7F0401A6
+			public static int layout_checkIn_notes = 2130968998;
 			
-			// aapt resource value: 0x7F0401AB
-			public static int layout_delivery_option_info = 2130969003;
+			// aapt resource value: 0x7F0401A7
+			public static int layout_checkIn_thank_you = 2130968999;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_group_item = 2130969052;
+			// aapt resource value: 0x7F0401A8
+			public static int layout_checkout_product_item = 2130969000;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_landing_not_at_this_course_item = 2130969066;
+			// aapt resource value: 0x7F0401B0
+			public static int layout_delivery_option_info = 2130969008;
 			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_landing_page_check_in_item = 2130969067;
-			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_landing_page_collapsed_item = 2130969068;
-			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_landing_page_course_item = 2130969069;
-			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_landing_page_expanded_item = 2130969070;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_group_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_landing_page_header_item = 2130969071;
+			public static int layout_landing_not_at_this_course_item = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_landing_page_not_found_facility = 2130969072;
+			public static int layout_landing_page_check_in_item = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_landing_page_order_item = 2130969073;
+			public static int layout_landing_page_collapsed_item = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_landing_page_permission_item = 2130969074;
+			public static int layout_landing_page_course_item = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_landing_page_reservation_info_item = 2130969075;
+			public static int layout_landing_page_expanded_item = 2130969075;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_order_detail_product_item = 2130969084;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_landing_page_header_item = 2130969076;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_pay_checkIn_facility_item = 2130969085;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_landing_page_not_found_facility = 2130969077;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_pay_checkIn_header_item = 2130969086;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_landing_page_order_item = 2130969078;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_pay_checkIn_invoice_item = 2130969087;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_landing_page_permission_item = 2130969079;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_pay_checkIn_option_item = 2130969088;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_landing_page_reservation_info_item = 2130969080;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_pay_checkIn_reservation_item = 2130969089;
+			public static int layout_order_detail_product_item = 2130969089;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_product_group_item = 2130969099;
+			// aapt resource value: 0x7F040202
+			public static int layout_pay_checkIn_facility_item = 2130969090;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_product_item = 2130969100;
+			// aapt resource value: 0x7F040203
+			public static int layout_pay_checkIn_header_item = 2130969091;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_smart_play_menu_item = 2130969118;
+			// aapt resource value: 0x7F040204
+			public static int layout_pay_checkIn_invoice_item = 2130969092;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_smart_play_order_cell_item = 2130969119;
+			// aapt resource value: 0x7F040205
+			public static int layout_pay_checkIn_option_item = 2130969093;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_smart_play_order_header_item = 2130969120;
+			// aapt resource value: 0x7F040206
+			public static int layout_pay_checkIn_reservation_item = 2130969094;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_smart_play_order_message_item = 2130969121;
+			// aapt resource value: 0x7F040210
+			public static int layout_product_group_item = 2130969104;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_smart_play_payment_base_item = 2130969122;
+			// aapt resource value: 0x7F040211
+			public static int layout_product_item = 2130969105;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_smart_play_payment_credit_card_item = 2130969123;
+			public static int layout_smart_play_menu_item = 2130969123;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_total_info_item = 2130969134;
+			// aapt resource value: 0x7F040224
+			public static int layout_smart_play_order_cell_item = 2130969124;
 			
-			// aapt resource value: 0x7F040257
-			public static int smart_menu_group = 2130969175;
+			// aapt resource value: 0x7F040225
+			public static int layout_smart_play_order_header_item = 2130969125;
+			
+			// aapt resource value: 0x7F040226
+			public static int layout_smart_play_order_message_item = 2130969126;
+			
+			// aapt resource value: 0x7F040227
+			public static int layout_smart_play_payment_base_item = 2130969127;
+			
+			// aapt resource value: 0x7F040228
+			public static int layout_smart_play_payment_credit_card_item = 2130969128;
+			
+			// aapt resource value: 0x7F040233
+			public static int layout_total_info_item = 2130969139;
+			
+			// aapt resource value: 0x7F04025C
+			public static int smart_menu_group = 2130969180;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -228,437 +228,437 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E013F
 			public static int cancelButton = 2131624255;
 			
-			// aapt resource value: 0x7F0E016F
-			public static int cityField = 2131624303;
+			// aapt resource value: 0x7F0E0171
+			public static int cityField = 2131624305;
 			
-			// aapt resource value: 0x7F0E0170
-			public static int cityFieldLayout = 2131624304;
+			// aapt resource value: 0x7F0E0172
+			public static int cityFieldLayout = 2131624306;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int collapsingToolbar = 2131624316;
+			// aapt resource value: 0x7F0E017E
+			public static int collapsingToolbar = 2131624318;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E0195
+			public static int container = 2131624341;
 			
-			// aapt resource value: 0x7F0E0198
-			public static int container_error = 2131624344;
+			// aapt resource value: 0x7F0E019A
+			public static int container_error = 2131624346;
 			
-			// aapt resource value: 0x7F0E0199
-			public static int container_loading = 2131624345;
+			// aapt resource value: 0x7F0E019B
+			public static int container_loading = 2131624347;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int contentContainer = 2131624348;
+			// aapt resource value: 0x7F0E019E
+			public static int contentContainer = 2131624350;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int contentView = 2131624349;
-			
-			// aapt resource value: 0x7F0E01B3
-			public static int countryField = 2131624371;
-			
-			// aapt resource value: 0x7F0E01B4
-			public static int countryFieldLayout = 2131624372;
+			// aapt resource value: 0x7F0E019F
+			public static int contentView = 2131624351;
 			
 			// aapt resource value: 0x7F0E01B5
-			public static int countrySpinner = 2131624373;
+			public static int countryField = 2131624373;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int dateOfBirthField = 2131624420;
+			// aapt resource value: 0x7F0E01B6
+			public static int countryFieldLayout = 2131624374;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int dateOfBirthFieldLayout = 2131624421;
+			// aapt resource value: 0x7F0E01B7
+			public static int countrySpinner = 2131624375;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int declineBtn = 2131624432;
+			// aapt resource value: 0x7F0E01E6
+			public static int dateOfBirthField = 2131624422;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int description_1 = 2131624448;
+			// aapt resource value: 0x7F0E01E7
+			public static int dateOfBirthFieldLayout = 2131624423;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int description_2 = 2131624449;
+			// aapt resource value: 0x7F0E01F2
+			public static int declineBtn = 2131624434;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int detailButton = 2131624454;
+			// aapt resource value: 0x7F0E0202
+			public static int description_1 = 2131624450;
 			
-			// aapt resource value: 0x7F0E022D
-			public static int editUserPhotoButton = 2131624493;
+			// aapt resource value: 0x7F0E0203
+			public static int description_2 = 2131624451;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int editUserPhotoProgressbar = 2131624494;
+			// aapt resource value: 0x7F0E0208
+			public static int detailButton = 2131624456;
 			
 			// aapt resource value: 0x7F0E022F
-			public static int editing_fragment_handicap_container = 2131624495;
+			public static int editUserPhotoButton = 2131624495;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int emailAddressField = 2131624500;
+			// aapt resource value: 0x7F0E0230
+			public static int editUserPhotoProgressbar = 2131624496;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int emailAddressFieldLayout = 2131624501;
+			// aapt resource value: 0x7F0E0231
+			public static int editing_fragment_handicap_container = 2131624497;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int errorTitle = 2131624529;
+			// aapt resource value: 0x7F0E0236
+			public static int emailAddressField = 2131624502;
+			
+			// aapt resource value: 0x7F0E0237
+			public static int emailAddressFieldLayout = 2131624503;
 			
 			// aapt resource value: 0x7F0E0253
-			public static int error_message = 2131624531;
+			public static int errorTitle = 2131624531;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int error_messages = 2131624532;
+			// aapt resource value: 0x7F0E0255
+			public static int error_message = 2131624533;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int facilityImage = 2131624571;
+			// aapt resource value: 0x7F0E0256
+			public static int error_messages = 2131624534;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int facilityName = 2131624579;
+			// aapt resource value: 0x7F0E027D
+			public static int facilityImage = 2131624573;
 			
-			// aapt resource value: 0x7F0E02B1
-			public static int firstNameField = 2131624625;
+			// aapt resource value: 0x7F0E0285
+			public static int facilityName = 2131624581;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int firstNameFieldLayout = 2131624626;
+			// aapt resource value: 0x7F0E02B3
+			public static int firstNameField = 2131624627;
 			
-			// aapt resource value: 0x7F0E02B8
-			public static int footerContainerView = 2131624632;
+			// aapt resource value: 0x7F0E02B4
+			public static int firstNameFieldLayout = 2131624628;
 			
-			// aapt resource value: 0x7F0E02B9
-			public static int footerLabel = 2131624633;
+			// aapt resource value: 0x7F0E02BA
+			public static int footerContainerView = 2131624634;
 			
-			// aapt resource value: 0x7F0E02DF
-			public static int friendCountLabel = 2131624671;
+			// aapt resource value: 0x7F0E02BB
+			public static int footerLabel = 2131624635;
 			
-			// aapt resource value: 0x7F0E02EE
-			public static int genderField = 2131624686;
+			// aapt resource value: 0x7F0E02E1
+			public static int friendCountLabel = 2131624673;
 			
-			// aapt resource value: 0x7F0E02EF
-			public static int genderFieldLayout = 2131624687;
+			// aapt resource value: 0x7F0E02F0
+			public static int genderField = 2131624688;
 			
-			// aapt resource value: 0x7F0E02F2
-			public static int genderSpinner = 2131624690;
+			// aapt resource value: 0x7F0E02F1
+			public static int genderFieldLayout = 2131624689;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencyContainerView = 2131624720;
-			
-			// aapt resource value: 0x7F0E0311
-			public static int golfFrequencyField = 2131624721;
+			// aapt resource value: 0x7F0E02F4
+			public static int genderSpinner = 2131624692;
 			
 			// aapt resource value: 0x7F0E0312
-			public static int golfFrequencyFieldLayout = 2131624722;
+			public static int golfFrequencyContainerView = 2131624722;
 			
 			// aapt resource value: 0x7F0E0313
-			public static int golfFrequencyLabel = 2131624723;
+			public static int golfFrequencyField = 2131624723;
 			
 			// aapt resource value: 0x7F0E0314
-			public static int golfFrequencySpinner = 2131624724;
+			public static int golfFrequencyFieldLayout = 2131624724;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int guest_description = 2131624759;
+			// aapt resource value: 0x7F0E0315
+			public static int golfFrequencyLabel = 2131624725;
 			
-			// aapt resource value: 0x7F0E033C
-			public static int guest_link = 2131624764;
+			// aapt resource value: 0x7F0E0316
+			public static int golfFrequencySpinner = 2131624726;
+			
+			// aapt resource value: 0x7F0E0339
+			public static int guest_description = 2131624761;
 			
 			// aapt resource value: 0x7F0E033E
-			public static int guest_view = 2131624766;
+			public static int guest_link = 2131624766;
 			
 			// aapt resource value: 0x7F0E0340
-			public static int handicapContainerView = 2131624768;
+			public static int guest_view = 2131624768;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int handicapField = 2131624772;
+			// aapt resource value: 0x7F0E0342
+			public static int handicapContainerView = 2131624770;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int handicapFieldLayout = 2131624773;
+			// aapt resource value: 0x7F0E0346
+			public static int handicapField = 2131624774;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicap_message = 2131624792;
-			
-			// aapt resource value: 0x7F0E0359
-			public static int handicap_title = 2131624793;
+			// aapt resource value: 0x7F0E0347
+			public static int handicapFieldLayout = 2131624775;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicap_value = 2131624794;
+			public static int handicap_message = 2131624794;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int headerTitle = 2131624803;
+			// aapt resource value: 0x7F0E035B
+			public static int handicap_title = 2131624795;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int image = 2131624856;
+			// aapt resource value: 0x7F0E035C
+			public static int handicap_value = 2131624796;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E0365
+			public static int headerTitle = 2131624805;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int image_guest = 2131624872;
+			// aapt resource value: 0x7F0E039A
+			public static int image = 2131624858;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int imgProfile = 2131624875;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
+			
+			// aapt resource value: 0x7F0E03AA
+			public static int image_guest = 2131624874;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int imgStatus = 2131624877;
+			public static int imgProfile = 2131624877;
 			
-			// aapt resource value: 0x7F0E03D4
-			public static int invitationLabel = 2131624916;
-			
-			// aapt resource value: 0x7F0E03D5
-			public static int inviteAddress = 2131624917;
+			// aapt resource value: 0x7F0E03AF
+			public static int imgStatus = 2131624879;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int inviteDescriptionTextView = 2131624918;
+			public static int invitationLabel = 2131624918;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int inviteGolfers = 2131624919;
+			public static int inviteAddress = 2131624919;
 			
-			// aapt resource value: 0x7F0E03DA
-			public static int inviteLayout = 2131624922;
+			// aapt resource value: 0x7F0E03D8
+			public static int inviteDescriptionTextView = 2131624920;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int inviteTextView = 2131624923;
+			// aapt resource value: 0x7F0E03D9
+			public static int inviteGolfers = 2131624921;
 			
 			// aapt resource value: 0x7F0E03DC
-			public static int inviteTime = 2131624924;
+			public static int inviteLayout = 2131624924;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int inviterLayout = 2131624929;
+			// aapt resource value: 0x7F0E03DD
+			public static int inviteTextView = 2131624925;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int iv_userPhoto = 2131624962;
+			// aapt resource value: 0x7F0E03DE
+			public static int inviteTime = 2131624926;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int lastNameField = 2131624998;
+			// aapt resource value: 0x7F0E03E3
+			public static int inviterLayout = 2131624931;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int lastNameFieldLayout = 2131624999;
+			// aapt resource value: 0x7F0E0404
+			public static int iv_userPhoto = 2131624964;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int link = 2131625014;
+			// aapt resource value: 0x7F0E0428
+			public static int lastNameField = 2131625000;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int locationLabel = 2131625031;
+			// aapt resource value: 0x7F0E0429
+			public static int lastNameFieldLayout = 2131625001;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int locationProfile = 2131625032;
+			// aapt resource value: 0x7F0E0438
+			public static int link = 2131625016;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int name = 2131625119;
+			// aapt resource value: 0x7F0E0449
+			public static int locationLabel = 2131625033;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int nameLabel = 2131625120;
+			// aapt resource value: 0x7F0E044A
+			public static int locationProfile = 2131625034;
 			
 			// aapt resource value: 0x7F0E04A1
-			public static int nameProfile = 2131625121;
+			public static int name = 2131625121;
 			
 			// aapt resource value: 0x7F0E04A2
-			public static int nameText = 2131625122;
+			public static int nameLabel = 2131625122;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int pb_editPhoto = 2131625224;
+			// aapt resource value: 0x7F0E04A3
+			public static int nameProfile = 2131625123;
 			
-			// aapt resource value: 0x7F0E0518
-			public static int pendingTag = 2131625240;
+			// aapt resource value: 0x7F0E04A4
+			public static int nameText = 2131625124;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phoneNumberField = 2131625246;
+			// aapt resource value: 0x7F0E0510
+			public static int pb_editPhoto = 2131625232;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phoneNumberFieldLayout = 2131625247;
+			// aapt resource value: 0x7F0E0520
+			public static int pendingTag = 2131625248;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int placeholderImageView = 2131625261;
+			// aapt resource value: 0x7F0E0526
+			public static int phoneNumberField = 2131625254;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int playStyleContainerView = 2131625262;
+			// aapt resource value: 0x7F0E0527
+			public static int phoneNumberFieldLayout = 2131625255;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int playStyleOptionTextView = 2131625263;
+			// aapt resource value: 0x7F0E0535
+			public static int placeholderImageView = 2131625269;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int playStyleOptionsView = 2131625264;
+			// aapt resource value: 0x7F0E0536
+			public static int playStyleContainerView = 2131625270;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_radio = 2131625278;
+			// aapt resource value: 0x7F0E0537
+			public static int playStyleOptionTextView = 2131625271;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int plus_handicap_symbol = 2131625279;
+			// aapt resource value: 0x7F0E0538
+			public static int playStyleOptionsView = 2131625272;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_title = 2131625280;
+			// aapt resource value: 0x7F0E0546
+			public static int plus_handicap_radio = 2131625286;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int png_defaultProfile = 2131625281;
+			// aapt resource value: 0x7F0E0547
+			public static int plus_handicap_symbol = 2131625287;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int postalCodeField = 2131625301;
+			// aapt resource value: 0x7F0E0548
+			public static int plus_handicap_title = 2131625288;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int postalCodeFieldLayout = 2131625302;
+			// aapt resource value: 0x7F0E0549
+			public static int png_defaultProfile = 2131625289;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int privacy_green_check = 2131625324;
+			// aapt resource value: 0x7F0E055D
+			public static int postalCodeField = 2131625309;
 			
-			// aapt resource value: 0x7F0E056D
-			public static int privacy_loading = 2131625325;
+			// aapt resource value: 0x7F0E055E
+			public static int postalCodeFieldLayout = 2131625310;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_description = 2131625326;
+			// aapt resource value: 0x7F0E0574
+			public static int privacy_green_check = 2131625332;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int privacy_settings_recyclerView = 2131625327;
-			
-			// aapt resource value: 0x7F0E0570
-			public static int privacy_settings_value = 2131625328;
-			
-			// aapt resource value: 0x7F0E0571
-			public static int privacy_settings_value_description = 2131625329;
-			
-			// aapt resource value: 0x7F0E0572
-			public static int privacy_settings_values_recycler_view = 2131625330;
-			
-			// aapt resource value: 0x7F0E0573
-			public static int privacy_toolbar = 2131625331;
+			// aapt resource value: 0x7F0E0575
+			public static int privacy_loading = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int profileActionButton = 2131625334;
+			public static int privacy_settings_description = 2131625334;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int ratingBar = 2131625398;
+			// aapt resource value: 0x7F0E0577
+			public static int privacy_settings_recyclerView = 2131625335;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView = 2131625417;
+			// aapt resource value: 0x7F0E0578
+			public static int privacy_settings_value = 2131625336;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview = 2131625423;
+			// aapt resource value: 0x7F0E0579
+			public static int privacy_settings_value_description = 2131625337;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int requestTag = 2131625439;
+			// aapt resource value: 0x7F0E057A
+			public static int privacy_settings_values_recycler_view = 2131625338;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int roundPlayCountLabel = 2131625478;
+			// aapt resource value: 0x7F0E057B
+			public static int privacy_toolbar = 2131625339;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int rv_settingsValues = 2131625489;
+			// aapt resource value: 0x7F0E057E
+			public static int profileActionButton = 2131625342;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int save = 2131625490;
+			// aapt resource value: 0x7F0E05BE
+			public static int ratingBar = 2131625406;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int saveButton = 2131625492;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerView = 2131625425;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int scrollView = 2131625516;
+			// aapt resource value: 0x7F0E05D8
+			public static int recyclerview = 2131625432;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int searchBar = 2131625517;
+			// aapt resource value: 0x7F0E05E8
+			public static int requestTag = 2131625448;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int selectable = 2131625543;
+			// aapt resource value: 0x7F0E060F
+			public static int roundPlayCountLabel = 2131625487;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int skillLevelContainerView = 2131625556;
+			// aapt resource value: 0x7F0E061A
+			public static int rv_settingsValues = 2131625498;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int skillLevelField = 2131625557;
+			// aapt resource value: 0x7F0E061B
+			public static int save = 2131625499;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int skillLevelFieldLayout = 2131625558;
+			// aapt resource value: 0x7F0E061D
+			public static int saveButton = 2131625501;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int skillLevelLabel = 2131625559;
+			// aapt resource value: 0x7F0E0635
+			public static int scrollView = 2131625525;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int skillLevelSpinner = 2131625560;
+			// aapt resource value: 0x7F0E0636
+			public static int searchBar = 2131625526;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int stateField = 2131625596;
+			// aapt resource value: 0x7F0E0650
+			public static int selectable = 2131625552;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int stateFieldLayout = 2131625597;
+			// aapt resource value: 0x7F0E065F
+			public static int skillLevelContainerView = 2131625567;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int stateProvinceSpinner = 2131625598;
+			// aapt resource value: 0x7F0E0660
+			public static int skillLevelField = 2131625568;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int status = 2131625605;
+			// aapt resource value: 0x7F0E0661
+			public static int skillLevelFieldLayout = 2131625569;
+			
+			// aapt resource value: 0x7F0E0662
+			public static int skillLevelLabel = 2131625570;
+			
+			// aapt resource value: 0x7F0E0663
+			public static int skillLevelSpinner = 2131625571;
+			
+			// aapt resource value: 0x7F0E0687
+			public static int stateField = 2131625607;
+			
+			// aapt resource value: 0x7F0E0688
+			public static int stateFieldLayout = 2131625608;
+			
+			// aapt resource value: 0x7F0E0689
+			public static int stateProvinceSpinner = 2131625609;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int subtitle = 2131625616;
+			public static int status = 2131625616;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int swipeRefresh = 2131625631;
-			
-			// aapt resource value: 0x7F0E06A0
-			public static int swipeRefreshLayout = 2131625632;
+			// aapt resource value: 0x7F0E069B
+			public static int subtitle = 2131625627;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int tabBarLy = 2131625642;
+			public static int swipeRefresh = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int tabContainerLy = 2131625643;
+			public static int swipeRefreshLayout = 2131625643;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int textCircleView = 2131625671;
+			// aapt resource value: 0x7F0E06B5
+			public static int tabBarLy = 2131625653;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int textView = 2131625673;
+			// aapt resource value: 0x7F0E06B6
+			public static int tabContainerLy = 2131625654;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int textView2 = 2131625674;
+			// aapt resource value: 0x7F0E06D2
+			public static int textCircleView = 2131625682;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int textView3 = 2131625675;
+			// aapt resource value: 0x7F0E06D4
+			public static int textView = 2131625684;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int textView5 = 2131625676;
+			// aapt resource value: 0x7F0E06D5
+			public static int textView2 = 2131625685;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int text_circle_view_guest = 2131625679;
+			// aapt resource value: 0x7F0E06D6
+			public static int textView3 = 2131625686;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int title = 2131625698;
+			// aapt resource value: 0x7F0E06D7
+			public static int textView5 = 2131625687;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int titleLabel = 2131625699;
+			// aapt resource value: 0x7F0E06DA
+			public static int text_circle_view_guest = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int toolbar = 2131625719;
+			// aapt resource value: 0x7F0E06ED
+			public static int title = 2131625709;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int toolbarTitle = 2131625721;
+			// aapt resource value: 0x7F0E06EE
+			public static int titleLabel = 2131625710;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int toolbar_layout = 2131625722;
+			// aapt resource value: 0x7F0E0703
+			public static int toolbar = 2131625731;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int tv_averageScoreLabel = 2131625763;
+			// aapt resource value: 0x7F0E0705
+			public static int toolbarTitle = 2131625733;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int tv_friendCountLabel = 2131625771;
+			// aapt resource value: 0x7F0E0706
+			public static int toolbar_layout = 2131625734;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int tv_privacySettingDescription = 2131625790;
+			// aapt resource value: 0x7F0E072F
+			public static int tv_averageScoreLabel = 2131625775;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int tv_roundPlayCountLabel = 2131625794;
+			// aapt resource value: 0x7F0E0737
+			public static int tv_friendCountLabel = 2131625783;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int userHour = 2131625826;
+			// aapt resource value: 0x7F0E074A
+			public static int tv_privacySettingDescription = 2131625802;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int userImage = 2131625827;
+			// aapt resource value: 0x7F0E074E
+			public static int tv_roundPlayCountLabel = 2131625806;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int userPhotoImageView = 2131625832;
+			// aapt resource value: 0x7F0E076E
+			public static int userHour = 2131625838;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int usernameField = 2131625841;
+			// aapt resource value: 0x7F0E076F
+			public static int userImage = 2131625839;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int usernameFieldLayout = 2131625842;
+			// aapt resource value: 0x7F0E0774
+			public static int userPhotoImageView = 2131625844;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int usernameLabel = 2131625843;
+			// aapt resource value: 0x7F0E077D
+			public static int usernameField = 2131625853;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int view = 2131625856;
+			// aapt resource value: 0x7F0E077E
+			public static int usernameFieldLayout = 2131625854;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int welteren_privacy_policy_description = 2131625887;
+			// aapt resource value: 0x7F0E077F
+			public static int usernameLabel = 2131625855;
+			
+			// aapt resource value: 0x7F0E078C
+			public static int view = 2131625868;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int welteren_privacy_policy_description = 2131625899;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_friend_status_include = 2130968784;
+			// aapt resource value: 0x7F0400D1
+			public static int fragment_friend_status_include = 2130968785;
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_notification_view = 2130968815;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_notification_view = 2130968816;
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_privacy_settings_view = 2130968824;
-			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_profile_edit_view = 2130968826;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_privacy_settings_view = 2130968825;
 			
 			// aapt resource value: 0x7F0400FB
-			public static int fragment_profile_screen_view = 2130968827;
+			public static int fragment_profile_edit_view = 2130968827;
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_search_contacts_view = 2130968847;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_profile_screen_view = 2130968828;
 			
 			// aapt resource value: 0x7F040110
-			public static int fragment_search_facebook_view = 2130968848;
+			public static int fragment_search_contacts_view = 2130968848;
 			
 			// aapt resource value: 0x7F040111
-			public static int fragment_search_friend_container_view = 2130968849;
+			public static int fragment_search_facebook_view = 2130968849;
 			
 			// aapt resource value: 0x7F040112
-			public static int fragment_search_gn_friend_view = 2130968850;
+			public static int fragment_search_friend_container_view = 2130968850;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_play_style_option = 2130968938;
+			// aapt resource value: 0x7F040113
+			public static int fragment_search_gn_friend_view = 2130968851;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_friend_invite_item = 2130969033;
+			// aapt resource value: 0x7F04016D
+			public static int item_play_style_option = 2130968941;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_friend_list_item = 2130969034;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_friend_invite_item = 2130969038;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_friend_profile_dialog = 2130969035;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_friend_list_item = 2130969039;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_friend_status_item = 2130969036;
+			// aapt resource value: 0x7F0401D0
+			public static int layout_friend_profile_dialog = 2130969040;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_image_selector_item = 2130969059;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_friend_status_item = 2130969041;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_notification_error_message = 2130969079;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_image_selector_item = 2130969064;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_notification_header_item = 2130969080;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_notification_error_message = 2130969084;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_notification_invite_play_dialog = 2130969081;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_notification_header_item = 2130969085;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_notification_invite_play_item = 2130969082;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_notification_invite_play_dialog = 2130969086;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_notification_no_result = 2130969083;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_notification_invite_play_item = 2130969087;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_pending_friend_request_item = 2130969090;
-			
-			// aapt resource value: 0x7F040203
-			public static int layout_pending_friend_request_load_more = 2130969091;
-			
-			// aapt resource value: 0x7F040206
-			public static int layout_privacy_settings_main = 2130969094;
+			// aapt resource value: 0x7F040200
+			public static int layout_notification_no_result = 2130969088;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_privacy_settings_privacy_policy = 2130969095;
+			public static int layout_pending_friend_request_item = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_privacy_settings_value_description = 2130969096;
+			public static int layout_pending_friend_request_load_more = 2130969096;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_privacy_settings_values = 2130969097;
+			// aapt resource value: 0x7F04020B
+			public static int layout_privacy_settings_main = 2130969099;
+			
+			// aapt resource value: 0x7F04020C
+			public static int layout_privacy_settings_privacy_policy = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_profile_customer_editing_view = 2130969101;
+			public static int layout_privacy_settings_value_description = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_profile_customer_view = 2130969102;
-			
-			// aapt resource value: 0x7F04020F
-			public static int layout_profile_private_view = 2130969103;
-			
-			// aapt resource value: 0x7F040210
-			public static int layout_profile_public_view = 2130969104;
-			
-			// aapt resource value: 0x7F040211
-			public static int layout_profile_section_header_view = 2130969105;
+			public static int layout_privacy_settings_values = 2130969102;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_profile_social_editing_view = 2130969106;
+			public static int layout_profile_customer_editing_view = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_profile_social_view = 2130969107;
+			public static int layout_profile_customer_view = 2130969107;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_search_gn_invite = 2130969113;
+			// aapt resource value: 0x7F040214
+			public static int layout_profile_private_view = 2130969108;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_search_gn_load_more = 2130969114;
+			// aapt resource value: 0x7F040215
+			public static int layout_profile_public_view = 2130969109;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_search_gn_profile_summary = 2130969115;
+			// aapt resource value: 0x7F040216
+			public static int layout_profile_section_header_view = 2130969110;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_search_gn_suggested_friends_panel = 2130969116;
+			// aapt resource value: 0x7F040217
+			public static int layout_profile_social_editing_view = 2130969111;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_spinner_dropdown = 2130969124;
+			// aapt resource value: 0x7F040218
+			public static int layout_profile_social_view = 2130969112;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_spinner_item = 2130969125;
+			// aapt resource value: 0x7F04021E
+			public static int layout_search_gn_invite = 2130969118;
+			
+			// aapt resource value: 0x7F04021F
+			public static int layout_search_gn_load_more = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_search_gn_profile_summary = 2130969120;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_search_gn_suggested_friends_panel = 2130969121;
+			
+			// aapt resource value: 0x7F040229
+			public static int layout_spinner_dropdown = 2130969129;
+			
+			// aapt resource value: 0x7F04022A
+			public static int layout_spinner_item = 2130969130;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FE
 			public static int backgroundImageView = 2131624190;
 			
-			// aapt resource value: 0x7F0E0193
-			public static int container = 2131624339;
+			// aapt resource value: 0x7F0E0195
+			public static int container = 2131624341;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageView = 2131624861;
+			// aapt resource value: 0x7F0E039F
+			public static int imageView = 2131624863;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int overlayView = 2131625181;
+			// aapt resource value: 0x7F0E04DF
+			public static int overlayView = 2131625183;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int quickLinksGridView = 2131625378;
+			// aapt resource value: 0x7F0E05AA
+			public static int quickLinksGridView = 2131625386;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int subtitleTextView = 2131625620;
+			// aapt resource value: 0x7F0E069F
+			public static int subtitleTextView = 2131625631;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int titleTextView = 2131625703;
+			// aapt resource value: 0x7F0E06F2
+			public static int titleTextView = 2131625714;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_quick_links = 2130968831;
+			// aapt resource value: 0x7F040100
+			public static int fragment_quick_links = 2130968832;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_quick_link_header = 2130968943;
+			// aapt resource value: 0x7F040172
+			public static int item_quick_link_header = 2130968946;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_quick_link_item = 2130968944;
+			// aapt resource value: 0x7F040173
+			public static int item_quick_link_item = 2130968947;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_sponsor_item = 2130968960;
+			// aapt resource value: 0x7F040185
+			public static int item_sponsor_item = 2130968965;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
