@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E024E
-			public static int errorContainerView = 2131624526;
-			
 			// aapt resource value: 0x7F0E024F
-			public static int errorImage = 2131624527;
+			public static int errorContainerView = 2131624527;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int fadeInView = 2131624586;
+			// aapt resource value: 0x7F0E0250
+			public static int errorImage = 2131624528;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int progressBar = 2131625347;
+			// aapt resource value: 0x7F0E028B
+			public static int fadeInView = 2131624587;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int retryBtn = 2131625458;
+			// aapt resource value: 0x7F0E0585
+			public static int progressBar = 2131625349;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int subtitleLbl = 2131625629;
+			// aapt resource value: 0x7F0E05F4
+			public static int retryBtn = 2131625460;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int swipeRefreshLayout = 2131625643;
+			// aapt resource value: 0x7F0E069F
+			public static int subtitleLbl = 2131625631;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int titleLbl = 2131625711;
+			// aapt resource value: 0x7F0E06AD
+			public static int swipeRefreshLayout = 2131625645;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int webView = 2131625894;
+			// aapt resource value: 0x7F0E06F1
+			public static int titleLbl = 2131625713;
 			
 			// aapt resource value: 0x7F0E07A8
-			public static int webview_custom_toolbar = 2131625896;
+			public static int webView = 2131625896;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int webview_custom_toolbar_title = 2131625897;
+			// aapt resource value: 0x7F0E07AA
+			public static int webview_custom_toolbar = 2131625898;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int webview_custom_toolbar_title = 2131625899;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

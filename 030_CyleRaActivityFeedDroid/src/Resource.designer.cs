@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int bodyLabel = 2131624204;
+			// aapt resource value: 0x7F0E010D
+			public static int bodyLabel = 2131624205;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int dateLabel = 2131624421;
+			// aapt resource value: 0x7F0E01E6
+			public static int dateLabel = 2131624422;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E039B
+			public static int image = 2131624859;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E03A0
+			public static int imageView = 2131624864;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loadingAnimationView = 2131625027;
+			// aapt resource value: 0x7F0E0445
+			public static int loadingAnimationView = 2131625029;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0464
+			public static int main_action = 2131625060;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0483
+			public static int message = 2131625091;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int overflowMenu = 2131625181;
+			// aapt resource value: 0x7F0E04DF
+			public static int overflowMenu = 2131625183;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerView = 2131625425;
+			// aapt resource value: 0x7F0E05D3
+			public static int recyclerView = 2131625427;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int static_information_view_container = 2131625614;
+			// aapt resource value: 0x7F0E0690
+			public static int static_information_view_container = 2131625616;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int swipeRefresh = 2131625642;
+			// aapt resource value: 0x7F0E06AC
+			public static int swipeRefresh = 2131625644;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int textCircleView = 2131625682;
+			// aapt resource value: 0x7F0E06D4
+			public static int textCircleView = 2131625684;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int textLabel = 2131625683;
+			// aapt resource value: 0x7F0E06D5
+			public static int textLabel = 2131625685;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int title = 2131625709;
+			// aapt resource value: 0x7F0E06EF
+			public static int title = 2131625711;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int titleLabel = 2131625710;
+			// aapt resource value: 0x7F0E06F0
+			public static int titleLabel = 2131625712;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int viewSwitcher = 2131625874;
+			// aapt resource value: 0x7F0E0794
+			public static int viewSwitcher = 2131625876;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E039B
+			public static int image = 2131624859;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int iv_restaurantimage = 2131624962;
+			// aapt resource value: 0x7F0E0404
+			public static int iv_restaurantimage = 2131624964;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int ll_star_container = 2131625024;
+			// aapt resource value: 0x7F0E0442
+			public static int ll_star_container = 2131625026;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0464
+			public static int main_action = 2131625060;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0483
+			public static int message = 2131625091;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int rb_star = 2131625412;
+			// aapt resource value: 0x7F0E05C6
+			public static int rb_star = 2131625414;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int title = 2131625709;
-			
-			// aapt resource value: 0x7F0E0730
-			public static int tv_course_address = 2131625776;
+			// aapt resource value: 0x7F0E06EF
+			public static int title = 2131625711;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int tv_course_title = 2131625778;
+			public static int tv_course_address = 2131625778;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int tv_reviewcount = 2131625803;
+			// aapt resource value: 0x7F0E0734
+			public static int tv_course_title = 2131625780;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int v_menu_action = 2131625856;
+			// aapt resource value: 0x7F0E074D
+			public static int tv_reviewcount = 2131625805;
+			
+			// aapt resource value: 0x7F0E0782
+			public static int v_menu_action = 2131625858;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

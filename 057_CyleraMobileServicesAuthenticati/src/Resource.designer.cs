@@ -76,200 +76,200 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E00A3
 			public static int accountEditSwipeRefresh = 2131624099;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1Field = 2131624135;
-			
 			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1FieldLayout = 2131624136;
+			public static int addressLine1Field = 2131624136;
 			
-			// aapt resource value: 0x7F0E00CE
-			public static int age_switch = 2131624142;
+			// aapt resource value: 0x7F0E00C9
+			public static int addressLine1FieldLayout = 2131624137;
 			
-			// aapt resource value: 0x7F0E010A
-			public static int blocker = 2131624202;
+			// aapt resource value: 0x7F0E00CF
+			public static int age_switch = 2131624143;
 			
-			// aapt resource value: 0x7F0E0170
-			public static int cityEd = 2131624304;
+			// aapt resource value: 0x7F0E010B
+			public static int blocker = 2131624203;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int cityField = 2131624305;
+			public static int cityEd = 2131624305;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int cityFieldLayout = 2131624306;
+			public static int cityField = 2131624306;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int closeBtn = 2131624313;
+			// aapt resource value: 0x7F0E0173
+			public static int cityFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int continueAsGuest = 2131624362;
+			// aapt resource value: 0x7F0E017A
+			public static int closeBtn = 2131624314;
 			
 			// aapt resource value: 0x7F0E01AB
-			public static int continueBtn = 2131624363;
+			public static int continueAsGuest = 2131624363;
 			
 			// aapt resource value: 0x7F0E01AC
-			public static int continueButton = 2131624364;
+			public static int continueBtn = 2131624364;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int countrySpinner = 2131624375;
+			// aapt resource value: 0x7F0E01AD
+			public static int continueButton = 2131624365;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int createAccountBtn = 2131624404;
+			// aapt resource value: 0x7F0E01B8
+			public static int countrySpinner = 2131624376;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int dateOfBirthField = 2131624422;
+			// aapt resource value: 0x7F0E01D5
+			public static int createAccountBtn = 2131624405;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int dateOfBirthFieldLayout = 2131624423;
+			public static int dateOfBirthField = 2131624423;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int emailAddressField = 2131624502;
+			// aapt resource value: 0x7F0E01E8
+			public static int dateOfBirthFieldLayout = 2131624424;
 			
 			// aapt resource value: 0x7F0E0237
-			public static int emailAddressFieldLayout = 2131624503;
+			public static int emailAddressField = 2131624503;
 			
-			// aapt resource value: 0x7F0E0239
-			public static int emailEd = 2131624505;
+			// aapt resource value: 0x7F0E0238
+			public static int emailAddressFieldLayout = 2131624504;
 			
-			// aapt resource value: 0x7F0E023D
-			public static int email_address_ed = 2131624509;
+			// aapt resource value: 0x7F0E023A
+			public static int emailEd = 2131624506;
 			
 			// aapt resource value: 0x7F0E023E
-			public static int email_address_il = 2131624510;
+			public static int email_address_ed = 2131624510;
 			
-			// aapt resource value: 0x7F0E02B1
-			public static int firstNameEd = 2131624625;
+			// aapt resource value: 0x7F0E023F
+			public static int email_address_il = 2131624511;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int firstNameField = 2131624627;
+			// aapt resource value: 0x7F0E02B2
+			public static int firstNameEd = 2131624626;
 			
 			// aapt resource value: 0x7F0E02B4
-			public static int firstNameFieldLayout = 2131624628;
+			public static int firstNameField = 2131624628;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int genderSpinner = 2131624692;
+			// aapt resource value: 0x7F0E02B5
+			public static int firstNameFieldLayout = 2131624629;
 			
-			// aapt resource value: 0x7F0E030F
-			public static int gnImage = 2131624719;
+			// aapt resource value: 0x7F0E02F5
+			public static int genderSpinner = 2131624693;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int handicapContainerView = 2131624770;
+			// aapt resource value: 0x7F0E0310
+			public static int gnImage = 2131624720;
 			
 			// aapt resource value: 0x7F0E0343
-			public static int handicapDecreaseValueImage = 2131624771;
+			public static int handicapContainerView = 2131624771;
 			
 			// aapt resource value: 0x7F0E0344
-			public static int handicapDecreaseValueView = 2131624772;
+			public static int handicapDecreaseValueImage = 2131624772;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int handicapIncreaseValueImage = 2131624776;
+			// aapt resource value: 0x7F0E0345
+			public static int handicapDecreaseValueView = 2131624773;
 			
 			// aapt resource value: 0x7F0E0349
-			public static int handicapIncreaseValueView = 2131624777;
+			public static int handicapIncreaseValueImage = 2131624777;
 			
-			// aapt resource value: 0x7F0E034E
-			public static int handicapSlider = 2131624782;
+			// aapt resource value: 0x7F0E034A
+			public static int handicapIncreaseValueView = 2131624778;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int handicapStaticLabel = 2131624783;
+			public static int handicapSlider = 2131624783;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int handicapValueLabel = 2131624786;
+			// aapt resource value: 0x7F0E0350
+			public static int handicapStaticLabel = 2131624784;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int imageViewStep = 2131624870;
+			// aapt resource value: 0x7F0E0353
+			public static int handicapValueLabel = 2131624787;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int lastNameEd = 2131624998;
+			// aapt resource value: 0x7F0E03A7
+			public static int imageViewStep = 2131624871;
 			
 			// aapt resource value: 0x7F0E0428
-			public static int lastNameField = 2131625000;
+			public static int lastNameEd = 2131625000;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E042A
+			public static int lastNameField = 2131625002;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int logInBtn = 2131625035;
+			// aapt resource value: 0x7F0E042B
+			public static int lastNameFieldLayout = 2131625003;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int loginBenefitsLabel = 2131625036;
+			// aapt resource value: 0x7F0E044D
+			public static int logInBtn = 2131625037;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int optin_desc = 2131625161;
-			
-			// aapt resource value: 0x7F0E04CA
-			public static int optin_header = 2131625162;
+			// aapt resource value: 0x7F0E044E
+			public static int loginBenefitsLabel = 2131625038;
 			
 			// aapt resource value: 0x7F0E04CB
-			public static int optin_sub_header = 2131625163;
+			public static int optin_desc = 2131625163;
 			
 			// aapt resource value: 0x7F0E04CC
-			public static int optin_switch = 2131625164;
+			public static int optin_header = 2131625164;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int passwordEd = 2131625199;
+			// aapt resource value: 0x7F0E04CD
+			public static int optin_sub_header = 2131625165;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int password_ed = 2131625204;
+			// aapt resource value: 0x7F0E04CE
+			public static int optin_switch = 2131625166;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int phoneNumberEd = 2131625253;
+			// aapt resource value: 0x7F0E04F1
+			public static int passwordEd = 2131625201;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int phoneNumberField = 2131625254;
+			// aapt resource value: 0x7F0E04F6
+			public static int password_ed = 2131625206;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int phoneNumberFieldLayout = 2131625255;
+			public static int phoneNumberEd = 2131625255;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int phone_number_ed = 2131625259;
+			// aapt resource value: 0x7F0E0528
+			public static int phoneNumberField = 2131625256;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int phone_number_il = 2131625260;
+			// aapt resource value: 0x7F0E0529
+			public static int phoneNumberFieldLayout = 2131625257;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int postalCodeField = 2131625309;
+			// aapt resource value: 0x7F0E052D
+			public static int phone_number_ed = 2131625261;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int postalCodeFieldLayout = 2131625310;
+			// aapt resource value: 0x7F0E052E
+			public static int phone_number_il = 2131625262;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int resetPassword = 2131625453;
+			// aapt resource value: 0x7F0E055F
+			public static int postalCodeField = 2131625311;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int spinner_country = 2131625594;
+			// aapt resource value: 0x7F0E0560
+			public static int postalCodeFieldLayout = 2131625312;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int spinner_state = 2131625595;
+			// aapt resource value: 0x7F0E05EF
+			public static int resetPassword = 2131625455;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int stateProvinceSpinner = 2131625609;
+			// aapt resource value: 0x7F0E067C
+			public static int spinner_country = 2131625596;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int state_label = 2131625610;
+			// aapt resource value: 0x7F0E067D
+			public static int spinner_state = 2131625597;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int toolbar = 2131625731;
+			// aapt resource value: 0x7F0E068B
+			public static int stateProvinceSpinner = 2131625611;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int updateProfileButton = 2131625832;
+			// aapt resource value: 0x7F0E068C
+			public static int state_label = 2131625612;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int usernameEd = 2131625852;
+			// aapt resource value: 0x7F0E0705
+			public static int toolbar = 2131625733;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int usernameField = 2131625853;
+			// aapt resource value: 0x7F0E076A
+			public static int updateProfileButton = 2131625834;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int usernameFieldLayout = 2131625854;
+			public static int usernameEd = 2131625854;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int viewAnimator = 2131625870;
+			// aapt resource value: 0x7F0E077F
+			public static int usernameField = 2131625855;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int zipcodeEd = 2131625910;
+			// aapt resource value: 0x7F0E0780
+			public static int usernameFieldLayout = 2131625856;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int zipcodeEdLayout = 2131625911;
+			// aapt resource value: 0x7F0E0790
+			public static int viewAnimator = 2131625872;
+			
+			// aapt resource value: 0x7F0E07B8
+			public static int zipcodeEd = 2131625912;
+			
+			// aapt resource value: 0x7F0E07B9
+			public static int zipcodeEdLayout = 2131625913;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -293,23 +293,23 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400F4
 			public static int fragment_password_recovery = 2130968820;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_account_edit_spinner = 2130968993;
+			// aapt resource value: 0x7F0401A7
+			public static int layout_account_edit_spinner = 2130968999;
 			
-			// aapt resource value: 0x7F0401A2
-			public static int layout_account_edit_spinner_item = 2130968994;
+			// aapt resource value: 0x7F0401A8
+			public static int layout_account_edit_spinner_item = 2130969000;
 			
-			// aapt resource value: 0x7F0401A5
-			public static int layout_blocker_view = 2130968997;
+			// aapt resource value: 0x7F0401AB
+			public static int layout_blocker_view = 2130969003;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_guest_form = 2130969058;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_guest_form = 2130969064;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_spinner_item_contry_state_dropdown = 2130969131;
+			// aapt resource value: 0x7F040231
+			public static int layout_spinner_item_contry_state_dropdown = 2130969137;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_spinner_item_contry_state_white = 2130969132;
+			// aapt resource value: 0x7F040232
+			public static int layout_spinner_item_contry_state_white = 2130969138;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

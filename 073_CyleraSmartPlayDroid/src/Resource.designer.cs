@@ -172,449 +172,449 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E00BD
 			public static int activityRoot = 2131624125;
 			
-			// aapt resource value: 0x7F0E00C2
-			public static int add = 2131624130;
-			
-			// aapt resource value: 0x7F0E00D5
-			public static int amount = 2131624149;
+			// aapt resource value: 0x7F0E00C3
+			public static int add = 2131624131;
 			
 			// aapt resource value: 0x7F0E00D6
-			public static int amountLabel = 2131624150;
+			public static int amount = 2131624150;
 			
-			// aapt resource value: 0x7F0E00EF
-			public static int arrow = 2131624175;
+			// aapt resource value: 0x7F0E00D7
+			public static int amountLabel = 2131624151;
 			
-			// aapt resource value: 0x7F0E00F1
-			public static int arrow_up_card = 2131624177;
+			// aapt resource value: 0x7F0E00F0
+			public static int arrow = 2131624176;
 			
-			// aapt resource value: 0x7F0E00FD
-			public static int backgroundEffect = 2131624189;
+			// aapt resource value: 0x7F0E00F2
+			public static int arrow_up_card = 2131624178;
 			
-			// aapt resource value: 0x7F0E0100
-			public static int background_imageView = 2131624192;
+			// aapt resource value: 0x7F0E00FE
+			public static int backgroundEffect = 2131624190;
 			
 			// aapt resource value: 0x7F0E0101
-			public static int background_layout = 2131624193;
+			public static int background_imageView = 2131624193;
 			
-			// aapt resource value: 0x7F0E0112
-			public static int bottomFringeImage = 2131624210;
+			// aapt resource value: 0x7F0E0102
+			public static int background_layout = 2131624194;
 			
-			// aapt resource value: 0x7F0E0119
-			public static int btExpandedWithService = 2131624217;
+			// aapt resource value: 0x7F0E0113
+			public static int bottomFringeImage = 2131624211;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithoutService = 2131624218;
+			public static int btExpandedWithService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btInCourseOrders = 2131624219;
+			public static int btExpandedWithoutService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrdersImage = 2131624220;
+			public static int btInCourseOrders = 2131624220;
 			
-			// aapt resource value: 0x7F0E012D
-			public static int btn_place_order = 2131624237;
+			// aapt resource value: 0x7F0E011D
+			public static int btInCourseOrdersImage = 2131624221;
 			
-			// aapt resource value: 0x7F0E0134
-			public static int button = 2131624244;
+			// aapt resource value: 0x7F0E012E
+			public static int btn_place_order = 2131624238;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int call_us = 2131624252;
+			// aapt resource value: 0x7F0E0135
+			public static int button = 2131624245;
 			
-			// aapt resource value: 0x7F0E014F
-			public static int card_container = 2131624271;
+			// aapt resource value: 0x7F0E013D
+			public static int call_us = 2131624253;
 			
 			// aapt resource value: 0x7F0E0150
-			public static int cart_action = 2131624272;
+			public static int card_container = 2131624272;
 			
 			// aapt resource value: 0x7F0E0151
-			public static int cart_badge = 2131624273;
+			public static int cart_action = 2131624273;
 			
 			// aapt resource value: 0x7F0E0152
-			public static int cart_quantity = 2131624274;
+			public static int cart_badge = 2131624274;
 			
 			// aapt resource value: 0x7F0E0153
-			public static int cart_view_animator = 2131624275;
+			public static int cart_quantity = 2131624275;
 			
-			// aapt resource value: 0x7F0E015E
-			public static int checkout_button = 2131624286;
+			// aapt resource value: 0x7F0E0154
+			public static int cart_view_animator = 2131624276;
 			
-			// aapt resource value: 0x7F0E0165
-			public static int chevronImageView = 2131624293;
+			// aapt resource value: 0x7F0E015F
+			public static int checkout_button = 2131624287;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int close = 2131624312;
+			// aapt resource value: 0x7F0E0166
+			public static int chevronImageView = 2131624294;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int close_card = 2131624317;
+			// aapt resource value: 0x7F0E0179
+			public static int close = 2131624313;
 			
-			// aapt resource value: 0x7F0E0186
-			public static int competeNoteLabel = 2131624326;
+			// aapt resource value: 0x7F0E017E
+			public static int close_card = 2131624318;
 			
-			// aapt resource value: 0x7F0E018D
-			public static int confirmationLabel = 2131624333;
+			// aapt resource value: 0x7F0E0187
+			public static int competeNoteLabel = 2131624327;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int container_loading = 2131624347;
+			// aapt resource value: 0x7F0E018E
+			public static int confirmationLabel = 2131624334;
 			
 			// aapt resource value: 0x7F0E019C
-			public static int container_order_list = 2131624348;
+			public static int container_loading = 2131624348;
 			
-			// aapt resource value: 0x7F0E01BA
-			public static int courseAddressTextView = 2131624378;
+			// aapt resource value: 0x7F0E019D
+			public static int container_order_list = 2131624349;
 			
 			// aapt resource value: 0x7F0E01BB
-			public static int courseDeliveryButton = 2131624379;
+			public static int courseAddressTextView = 2131624379;
 			
 			// aapt resource value: 0x7F0E01BC
-			public static int courseDeliveryButton_disabled_whitewash = 2131624380;
+			public static int courseDeliveryButton = 2131624380;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int courseNameTextView = 2131624385;
+			// aapt resource value: 0x7F0E01BD
+			public static int courseDeliveryButton_disabled_whitewash = 2131624381;
 			
 			// aapt resource value: 0x7F0E01C2
-			public static int courseNoteLabel = 2131624386;
+			public static int courseNameTextView = 2131624386;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_address = 2131624393;
+			// aapt resource value: 0x7F0E01C3
+			public static int courseNoteLabel = 2131624387;
 			
-			// aapt resource value: 0x7F0E01CB
-			public static int course_container = 2131624395;
+			// aapt resource value: 0x7F0E01CA
+			public static int course_address = 2131624394;
 			
-			// aapt resource value: 0x7F0E01CF
-			public static int course_image = 2131624399;
+			// aapt resource value: 0x7F0E01CC
+			public static int course_container = 2131624396;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int course_name = 2131624401;
+			// aapt resource value: 0x7F0E01D0
+			public static int course_image = 2131624400;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int date = 2131624420;
+			// aapt resource value: 0x7F0E01D2
+			public static int course_name = 2131624402;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int deliveryIcon = 2131624441;
+			// aapt resource value: 0x7F0E01E5
+			public static int date = 2131624421;
 			
 			// aapt resource value: 0x7F0E01FA
-			public static int deliveryMessageTextView = 2131624442;
+			public static int deliveryIcon = 2131624442;
 			
 			// aapt resource value: 0x7F0E01FB
-			public static int deliveryMethodTextView = 2131624443;
+			public static int deliveryMessageTextView = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int deliveryOptionInfoButton = 2131624444;
+			public static int deliveryMethodTextView = 2131624444;
 			
 			// aapt resource value: 0x7F0E01FD
-			public static int deliveryOptionsHeaderTV = 2131624445;
+			public static int deliveryOptionInfoButton = 2131624445;
 			
 			// aapt resource value: 0x7F0E01FE
-			public static int delivery_option_info_body = 2131624446;
+			public static int deliveryOptionsHeaderTV = 2131624446;
 			
 			// aapt resource value: 0x7F0E01FF
-			public static int delivery_option_info_title = 2131624447;
+			public static int delivery_option_info_body = 2131624447;
 			
 			// aapt resource value: 0x7F0E0200
-			public static int description = 2131624448;
+			public static int delivery_option_info_title = 2131624448;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int eight_golfers_option = 2131624498;
+			// aapt resource value: 0x7F0E0201
+			public static int description = 2131624449;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int exploreMenuButton = 2131624565;
+			// aapt resource value: 0x7F0E0233
+			public static int eight_golfers_option = 2131624499;
 			
-			// aapt resource value: 0x7F0E027E
-			public static int facilityImageView = 2131624574;
+			// aapt resource value: 0x7F0E0276
+			public static int exploreMenuButton = 2131624566;
 			
-			// aapt resource value: 0x7F0E0284
-			public static int facilityLabel = 2131624580;
+			// aapt resource value: 0x7F0E027F
+			public static int facilityImageView = 2131624575;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int facilityNameTextView = 2131624582;
+			// aapt resource value: 0x7F0E0285
+			public static int facilityLabel = 2131624581;
 			
-			// aapt resource value: 0x7F0E02B8
-			public static int five_golfer_option = 2131624632;
+			// aapt resource value: 0x7F0E0287
+			public static int facilityNameTextView = 2131624583;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int four_golfers_option = 2131624647;
+			// aapt resource value: 0x7F0E02B9
+			public static int five_golfer_option = 2131624633;
 			
-			// aapt resource value: 0x7F0E02D5
-			public static int fragment_ad_view = 2131624661;
+			// aapt resource value: 0x7F0E02C8
+			public static int four_golfers_option = 2131624648;
 			
-			// aapt resource value: 0x7F0E031B
-			public static int golfer_count_selection_action = 2131624731;
+			// aapt resource value: 0x7F0E02D6
+			public static int fragment_ad_view = 2131624662;
 			
 			// aapt resource value: 0x7F0E031C
-			public static int golfer_count_selection_four = 2131624732;
+			public static int golfer_count_selection_action = 2131624732;
 			
 			// aapt resource value: 0x7F0E031D
-			public static int golfer_count_selection_group = 2131624733;
+			public static int golfer_count_selection_four = 2131624733;
 			
 			// aapt resource value: 0x7F0E031E
-			public static int golfer_count_selection_one = 2131624734;
+			public static int golfer_count_selection_group = 2131624734;
 			
 			// aapt resource value: 0x7F0E031F
-			public static int golfer_count_selection_three = 2131624735;
+			public static int golfer_count_selection_one = 2131624735;
 			
 			// aapt resource value: 0x7F0E0320
-			public static int golfer_count_selection_title = 2131624736;
+			public static int golfer_count_selection_three = 2131624736;
 			
 			// aapt resource value: 0x7F0E0321
-			public static int golfer_count_selection_two = 2131624737;
+			public static int golfer_count_selection_title = 2131624737;
 			
-			// aapt resource value: 0x7F0E0325
-			public static int golfersLabel = 2131624741;
+			// aapt resource value: 0x7F0E0322
+			public static int golfer_count_selection_two = 2131624738;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int group_image = 2131624759;
+			// aapt resource value: 0x7F0E0326
+			public static int golfersLabel = 2131624742;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E0338
+			public static int group_image = 2131624760;
 			
 			// aapt resource value: 0x7F0E039B
-			public static int imageBackground = 2131624859;
+			public static int image = 2131624859;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int imageIcon = 2131624861;
+			// aapt resource value: 0x7F0E039C
+			public static int imageBackground = 2131624860;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E039E
+			public static int imageIcon = 2131624862;
 			
 			// aapt resource value: 0x7F0E03A0
-			public static int imageView2 = 2131624864;
+			public static int imageView = 2131624864;
 			
 			// aapt resource value: 0x7F0E03A1
-			public static int imageView4 = 2131624865;
+			public static int imageView2 = 2131624865;
 			
 			// aapt resource value: 0x7F0E03A2
-			public static int imageViewContainer = 2131624866;
+			public static int imageView4 = 2131624866;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int image_card = 2131624873;
+			// aapt resource value: 0x7F0E03A3
+			public static int imageViewContainer = 2131624867;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int inner_container = 2131624913;
+			// aapt resource value: 0x7F0E03AA
+			public static int image_card = 2131624874;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int invoiceItemLayout = 2131624934;
+			// aapt resource value: 0x7F0E03D2
+			public static int inner_container = 2131624914;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int landing_page_view_animator = 2131624996;
+			// aapt resource value: 0x7F0E03E8
+			public static int invoiceItemLayout = 2131624936;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int loadingContainer = 2131625028;
+			// aapt resource value: 0x7F0E0426
+			public static int landing_page_view_animator = 2131624998;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int mainNoteLabel = 2131625057;
+			// aapt resource value: 0x7F0E0446
+			public static int loadingContainer = 2131625030;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0463
+			public static int mainNoteLabel = 2131625059;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int message_container = 2131625094;
+			// aapt resource value: 0x7F0E0483
+			public static int message = 2131625091;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int modify_img = 2131625114;
+			// aapt resource value: 0x7F0E0488
+			public static int message_container = 2131625096;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int modify_text = 2131625115;
+			// aapt resource value: 0x7F0E049C
+			public static int modify_img = 2131625116;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int name = 2131625121;
+			// aapt resource value: 0x7F0E049D
+			public static int modify_text = 2131625117;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int nearby_card_image = 2131625134;
+			// aapt resource value: 0x7F0E04A3
+			public static int name = 2131625123;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int nearby_card_image_shadow = 2131625135;
+			// aapt resource value: 0x7F0E04B0
+			public static int nearby_card_image = 2131625136;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int number = 2131625152;
+			// aapt resource value: 0x7F0E04B1
+			public static int nearby_card_image_shadow = 2131625137;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int number_card = 2131625153;
+			// aapt resource value: 0x7F0E04C2
+			public static int number = 2131625154;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int one_golfer_option = 2131625159;
+			// aapt resource value: 0x7F0E04C3
+			public static int number_card = 2131625155;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int order = 2131625169;
-			
-			// aapt resource value: 0x7F0E04D2
-			public static int order_delivered = 2131625170;
+			// aapt resource value: 0x7F0E04C9
+			public static int one_golfer_option = 2131625161;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int order_header_icon = 2131625171;
+			public static int order = 2131625171;
 			
 			// aapt resource value: 0x7F0E04D4
-			public static int order_header_text = 2131625172;
+			public static int order_delivered = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D5
-			public static int order_header_text_status = 2131625173;
+			public static int order_header_icon = 2131625173;
+			
+			// aapt resource value: 0x7F0E04D6
+			public static int order_header_text = 2131625174;
 			
 			// aapt resource value: 0x7F0E04D7
-			public static int order_number = 2131625175;
-			
-			// aapt resource value: 0x7F0E04D8
-			public static int orders_caption_status_layout = 2131625176;
+			public static int order_header_text_status = 2131625175;
 			
 			// aapt resource value: 0x7F0E04D9
-			public static int orerPlacedTextView = 2131625177;
+			public static int order_number = 2131625177;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int overlay_imageView = 2131625184;
+			// aapt resource value: 0x7F0E04DA
+			public static int orders_caption_status_layout = 2131625178;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int parent_container = 2131625193;
+			// aapt resource value: 0x7F0E04DB
+			public static int orerPlacedTextView = 2131625179;
 			
-			// aapt resource value: 0x7F0E04EA
-			public static int parent_selected = 2131625194;
+			// aapt resource value: 0x7F0E04E2
+			public static int overlay_imageView = 2131625186;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int payCheckinHeaderLayout = 2131625206;
+			// aapt resource value: 0x7F0E04EB
+			public static int parent_container = 2131625195;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int paymentInfoLabel = 2131625214;
+			// aapt resource value: 0x7F0E04EC
+			public static int parent_selected = 2131625196;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int phone_number = 2131625258;
+			// aapt resource value: 0x7F0E04F8
+			public static int payCheckinHeaderLayout = 2131625208;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int pickUpButn = 2131625265;
+			// aapt resource value: 0x7F0E0500
+			public static int paymentInfoLabel = 2131625216;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int pickUpButn_disabled_whitewash = 2131625266;
+			// aapt resource value: 0x7F0E052C
+			public static int phone_number = 2131625260;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int price = 2131625314;
+			// aapt resource value: 0x7F0E0533
+			public static int pickUpButn = 2131625267;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int purchaseBtn = 2131625377;
+			// aapt resource value: 0x7F0E0534
+			public static int pickUpButn_disabled_whitewash = 2131625268;
 			
-			// aapt resource value: 0x7F0E05A6
-			public static int purchateTotalLabel = 2131625382;
+			// aapt resource value: 0x7F0E0564
+			public static int price = 2131625316;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int quantity = 2131625385;
+			// aapt resource value: 0x7F0E05A3
+			public static int purchaseBtn = 2131625379;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerView = 2131625425;
+			// aapt resource value: 0x7F0E05A8
+			public static int purchateTotalLabel = 2131625384;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int recyclerview = 2131625432;
+			// aapt resource value: 0x7F0E05AB
+			public static int quantity = 2131625387;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int recyclerviewGroup = 2131625433;
+			// aapt resource value: 0x7F0E05D3
+			public static int recyclerView = 2131625427;
 			
 			// aapt resource value: 0x7F0E05DA
-			public static int recyclerview_course = 2131625434;
+			public static int recyclerview = 2131625434;
 			
 			// aapt resource value: 0x7F0E05DB
-			public static int recyclerview_payment = 2131625435;
+			public static int recyclerviewGroup = 2131625435;
 			
 			// aapt resource value: 0x7F0E05DC
-			public static int recyclerview_product = 2131625436;
+			public static int recyclerview_course = 2131625436;
 			
 			// aapt resource value: 0x7F0E05DD
-			public static int recyclerview_total = 2131625437;
+			public static int recyclerview_payment = 2131625437;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int remove = 2131625446;
+			// aapt resource value: 0x7F0E05DE
+			public static int recyclerview_product = 2131625438;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int reservationDetailsLabel = 2131625451;
+			// aapt resource value: 0x7F0E05DF
+			public static int recyclerview_total = 2131625439;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int rightTitleTextView = 2131625480;
+			// aapt resource value: 0x7F0E05E8
+			public static int remove = 2131625448;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int scrollView = 2131625525;
+			// aapt resource value: 0x7F0E05ED
+			public static int reservationDetailsLabel = 2131625453;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int server_name = 2131625559;
+			// aapt resource value: 0x7F0E060A
+			public static int rightTitleTextView = 2131625482;
+			
+			// aapt resource value: 0x7F0E0637
+			public static int scrollView = 2131625527;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int seven_golfers_option = 2131625561;
+			public static int server_name = 2131625561;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int six_golfers_option = 2131625566;
+			// aapt resource value: 0x7F0E065B
+			public static int seven_golfers_option = 2131625563;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int smMenuViewRight = 2131625574;
+			// aapt resource value: 0x7F0E0660
+			public static int six_golfers_option = 2131625568;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int smartPlayCheckInMessage = 2131625575;
+			// aapt resource value: 0x7F0E0668
+			public static int smMenuViewRight = 2131625576;
 			
 			// aapt resource value: 0x7F0E0669
-			public static int smartplayMenu = 2131625577;
+			public static int smartPlayCheckInMessage = 2131625577;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int sml = 2131625578;
+			// aapt resource value: 0x7F0E066B
+			public static int smartplayMenu = 2131625579;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int startOrderButton = 2131625602;
+			// aapt resource value: 0x7F0E066C
+			public static int sml = 2131625580;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int status = 2131625616;
+			// aapt resource value: 0x7F0E0684
+			public static int startOrderButton = 2131625604;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int subTitleRightTextView = 2131625621;
+			// aapt resource value: 0x7F0E0692
+			public static int status = 2131625618;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int subtitleTextView = 2131625631;
+			// aapt resource value: 0x7F0E0697
+			public static int subTitleRightTextView = 2131625623;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int swipeToRefresh = 2131625644;
+			// aapt resource value: 0x7F0E06A1
+			public static int subtitleTextView = 2131625633;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int teeTimeRating = 2131625671;
+			// aapt resource value: 0x7F0E06AE
+			public static int swipeToRefresh = 2131625646;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int textView2 = 2131625685;
+			// aapt resource value: 0x7F0E06C9
+			public static int teeTimeRating = 2131625673;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int textView3 = 2131625686;
+			// aapt resource value: 0x7F0E06D7
+			public static int textView2 = 2131625687;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int three_golfers_option = 2131625699;
+			// aapt resource value: 0x7F0E06D8
+			public static int textView3 = 2131625688;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int time = 2131625702;
+			// aapt resource value: 0x7F0E06E5
+			public static int three_golfers_option = 2131625701;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int time_header_text = 2131625706;
+			// aapt resource value: 0x7F0E06E8
+			public static int time = 2131625704;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int title = 2131625709;
+			// aapt resource value: 0x7F0E06EC
+			public static int time_header_text = 2131625708;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int titleTextView = 2131625714;
+			// aapt resource value: 0x7F0E06EF
+			public static int title = 2131625711;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int toolbar = 2131625731;
+			// aapt resource value: 0x7F0E06F4
+			public static int titleTextView = 2131625716;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int topFringeImage = 2131625737;
+			// aapt resource value: 0x7F0E0705
+			public static int toolbar = 2131625733;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int totalLabel = 2131625741;
+			// aapt resource value: 0x7F0E070B
+			public static int topFringeImage = 2131625739;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int total_info_title = 2131625745;
+			// aapt resource value: 0x7F0E070F
+			public static int totalLabel = 2131625743;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int total_info_value = 2131625746;
+			// aapt resource value: 0x7F0E0713
+			public static int total_info_title = 2131625747;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int two_golfers_option = 2131625815;
+			// aapt resource value: 0x7F0E0714
+			public static int total_info_value = 2131625748;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int txtProdName = 2131625816;
+			// aapt resource value: 0x7F0E0759
+			public static int two_golfers_option = 2131625817;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int vaultIcon = 2131625862;
+			// aapt resource value: 0x7F0E075A
+			public static int txtProdName = 2131625818;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int vertical_line = 2131625866;
+			// aapt resource value: 0x7F0E0788
+			public static int vaultIcon = 2131625864;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int whatsNextLabel = 2131625900;
+			// aapt resource value: 0x7F0E078C
+			public static int vertical_line = 2131625868;
+			
+			// aapt resource value: 0x7F0E07AE
+			public static int whatsNextLabel = 2131625902;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -650,101 +650,101 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F04011E
 			public static int fragment_smart_play_order_history = 2130968862;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968973;
+			// aapt resource value: 0x7F040193
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968979;
 			
-			// aapt resource value: 0x7F0401A6
-			public static int layout_checkIn_notes = 2130968998;
+			// aapt resource value: 0x7F0401AC
+			public static int layout_checkIn_notes = 2130969004;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_checkIn_thank_you = 2130968999;
+			// aapt resource value: 0x7F0401AD
+			public static int layout_checkIn_thank_you = 2130969005;
 			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_checkout_product_item = 2130969000;
+			// aapt resource value: 0x7F0401AE
+			public static int layout_checkout_product_item = 2130969006;
 			
-			// aapt resource value: 0x7F0401B0
-			public static int layout_delivery_option_info = 2130969008;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_delivery_option_info = 2130969014;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_group_item = 2130969057;
-			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_landing_not_at_this_course_item = 2130969071;
-			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_landing_page_check_in_item = 2130969072;
-			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_landing_page_collapsed_item = 2130969073;
-			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_landing_page_course_item = 2130969074;
-			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_landing_page_expanded_item = 2130969075;
-			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_landing_page_header_item = 2130969076;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_group_item = 2130969063;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_landing_page_not_found_facility = 2130969077;
+			public static int layout_landing_not_at_this_course_item = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_landing_page_order_item = 2130969078;
+			public static int layout_landing_page_check_in_item = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_landing_page_permission_item = 2130969079;
+			public static int layout_landing_page_collapsed_item = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_landing_page_reservation_info_item = 2130969080;
+			public static int layout_landing_page_course_item = 2130969080;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_order_detail_product_item = 2130969089;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_landing_page_expanded_item = 2130969081;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_pay_checkIn_facility_item = 2130969090;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_landing_page_header_item = 2130969082;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_pay_checkIn_header_item = 2130969091;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_landing_page_not_found_facility = 2130969083;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_pay_checkIn_invoice_item = 2130969092;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_landing_page_order_item = 2130969084;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_pay_checkIn_option_item = 2130969093;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_landing_page_permission_item = 2130969085;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_pay_checkIn_reservation_item = 2130969094;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_landing_page_reservation_info_item = 2130969086;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_product_group_item = 2130969104;
+			// aapt resource value: 0x7F040207
+			public static int layout_order_detail_product_item = 2130969095;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_product_item = 2130969105;
+			// aapt resource value: 0x7F040208
+			public static int layout_pay_checkIn_facility_item = 2130969096;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_smart_play_menu_item = 2130969123;
+			// aapt resource value: 0x7F040209
+			public static int layout_pay_checkIn_header_item = 2130969097;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_smart_play_order_cell_item = 2130969124;
+			// aapt resource value: 0x7F04020A
+			public static int layout_pay_checkIn_invoice_item = 2130969098;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_smart_play_order_header_item = 2130969125;
+			// aapt resource value: 0x7F04020B
+			public static int layout_pay_checkIn_option_item = 2130969099;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_smart_play_order_message_item = 2130969126;
+			// aapt resource value: 0x7F04020C
+			public static int layout_pay_checkIn_reservation_item = 2130969100;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_smart_play_payment_base_item = 2130969127;
+			// aapt resource value: 0x7F040216
+			public static int layout_product_group_item = 2130969110;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_smart_play_payment_credit_card_item = 2130969128;
+			// aapt resource value: 0x7F040217
+			public static int layout_product_item = 2130969111;
 			
-			// aapt resource value: 0x7F040233
-			public static int layout_total_info_item = 2130969139;
+			// aapt resource value: 0x7F040229
+			public static int layout_smart_play_menu_item = 2130969129;
 			
-			// aapt resource value: 0x7F04025C
-			public static int smart_menu_group = 2130969180;
+			// aapt resource value: 0x7F04022A
+			public static int layout_smart_play_order_cell_item = 2130969130;
+			
+			// aapt resource value: 0x7F04022B
+			public static int layout_smart_play_order_header_item = 2130969131;
+			
+			// aapt resource value: 0x7F04022C
+			public static int layout_smart_play_order_message_item = 2130969132;
+			
+			// aapt resource value: 0x7F04022D
+			public static int layout_smart_play_payment_base_item = 2130969133;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_smart_play_payment_credit_card_item = 2130969134;
+			
+			// aapt resource value: 0x7F040239
+			public static int layout_total_info_item = 2130969145;
+			
+			// aapt resource value: 0x7F040262
+			public static int smart_menu_group = 2130969186;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

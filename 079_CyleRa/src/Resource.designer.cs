@@ -171,494 +171,494 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00B9
 			public static int action_view_welteren_policy = 2131624121;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1Field = 2131624135;
-			
 			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1FieldLayout = 2131624136;
+			public static int addressLine1Field = 2131624136;
 			
-			// aapt resource value: 0x7F0E00CB
-			public static int addressText = 2131624139;
+			// aapt resource value: 0x7F0E00C9
+			public static int addressLine1FieldLayout = 2131624137;
 			
-			// aapt resource value: 0x7F0E00DF
-			public static int appBayLayout = 2131624159;
+			// aapt resource value: 0x7F0E00CC
+			public static int addressText = 2131624140;
 			
 			// aapt resource value: 0x7F0E00E0
-			public static int app_bar = 2131624160;
+			public static int appBayLayout = 2131624160;
 			
-			// aapt resource value: 0x7F0E00F0
-			public static int arrowTag = 2131624176;
+			// aapt resource value: 0x7F0E00E1
+			public static int app_bar = 2131624161;
 			
-			// aapt resource value: 0x7F0E00F7
-			public static int averageScoreField = 2131624183;
+			// aapt resource value: 0x7F0E00F1
+			public static int arrowTag = 2131624177;
 			
 			// aapt resource value: 0x7F0E00F8
-			public static int averageScoreFieldLayout = 2131624184;
+			public static int averageScoreField = 2131624184;
 			
 			// aapt resource value: 0x7F0E00F9
-			public static int averageScoreLabel = 2131624185;
+			public static int averageScoreFieldLayout = 2131624185;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int badgeView = 2131624195;
+			// aapt resource value: 0x7F0E00FA
+			public static int averageScoreLabel = 2131624186;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int bestRoundScoredContainerView = 2131624198;
+			// aapt resource value: 0x7F0E0104
+			public static int badgeView = 2131624196;
 			
 			// aapt resource value: 0x7F0E0107
-			public static int bestRoundScoredLabel = 2131624199;
+			public static int bestRoundScoredContainerView = 2131624199;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btnAccept = 2131624221;
+			// aapt resource value: 0x7F0E0108
+			public static int bestRoundScoredLabel = 2131624200;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btnCancel = 2131624223;
+			// aapt resource value: 0x7F0E011E
+			public static int btnAccept = 2131624222;
 			
-			// aapt resource value: 0x7F0E0126
-			public static int btn_close = 2131624230;
+			// aapt resource value: 0x7F0E0120
+			public static int btnCancel = 2131624224;
 			
 			// aapt resource value: 0x7F0E0127
-			public static int btn_editPhoto = 2131624231;
+			public static int btn_close = 2131624231;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int btn_view_reservation = 2131624241;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_editPhoto = 2131624232;
 			
-			// aapt resource value: 0x7F0E013D
-			public static int cancel = 2131624253;
+			// aapt resource value: 0x7F0E0132
+			public static int btn_view_reservation = 2131624242;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int cancelButton = 2131624255;
+			// aapt resource value: 0x7F0E013E
+			public static int cancel = 2131624254;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int cityField = 2131624305;
+			// aapt resource value: 0x7F0E0140
+			public static int cancelButton = 2131624256;
 			
 			// aapt resource value: 0x7F0E0172
-			public static int cityFieldLayout = 2131624306;
+			public static int cityField = 2131624306;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int collapsingToolbar = 2131624318;
+			// aapt resource value: 0x7F0E0173
+			public static int cityFieldLayout = 2131624307;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int container = 2131624341;
+			// aapt resource value: 0x7F0E017F
+			public static int collapsingToolbar = 2131624319;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int container_error = 2131624346;
+			// aapt resource value: 0x7F0E0196
+			public static int container = 2131624342;
 			
 			// aapt resource value: 0x7F0E019B
-			public static int container_loading = 2131624347;
+			public static int container_error = 2131624347;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int contentContainer = 2131624350;
+			// aapt resource value: 0x7F0E019C
+			public static int container_loading = 2131624348;
 			
 			// aapt resource value: 0x7F0E019F
-			public static int contentView = 2131624351;
+			public static int contentContainer = 2131624351;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int countryField = 2131624373;
+			// aapt resource value: 0x7F0E01A0
+			public static int contentView = 2131624352;
 			
 			// aapt resource value: 0x7F0E01B6
-			public static int countryFieldLayout = 2131624374;
+			public static int countryField = 2131624374;
 			
 			// aapt resource value: 0x7F0E01B7
-			public static int countrySpinner = 2131624375;
+			public static int countryFieldLayout = 2131624375;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int dateOfBirthField = 2131624422;
+			// aapt resource value: 0x7F0E01B8
+			public static int countrySpinner = 2131624376;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int dateOfBirthFieldLayout = 2131624423;
+			public static int dateOfBirthField = 2131624423;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int declineBtn = 2131624434;
+			// aapt resource value: 0x7F0E01E8
+			public static int dateOfBirthFieldLayout = 2131624424;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int description_1 = 2131624450;
+			// aapt resource value: 0x7F0E01F3
+			public static int declineBtn = 2131624435;
 			
 			// aapt resource value: 0x7F0E0203
-			public static int description_2 = 2131624451;
+			public static int description_1 = 2131624451;
 			
-			// aapt resource value: 0x7F0E0208
-			public static int detailButton = 2131624456;
+			// aapt resource value: 0x7F0E0204
+			public static int description_2 = 2131624452;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int editUserPhotoButton = 2131624495;
+			// aapt resource value: 0x7F0E0209
+			public static int detailButton = 2131624457;
 			
 			// aapt resource value: 0x7F0E0230
-			public static int editUserPhotoProgressbar = 2131624496;
+			public static int editUserPhotoButton = 2131624496;
 			
 			// aapt resource value: 0x7F0E0231
-			public static int editing_fragment_handicap_container = 2131624497;
+			public static int editUserPhotoProgressbar = 2131624497;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int emailAddressField = 2131624502;
+			// aapt resource value: 0x7F0E0232
+			public static int editing_fragment_handicap_container = 2131624498;
 			
 			// aapt resource value: 0x7F0E0237
-			public static int emailAddressFieldLayout = 2131624503;
+			public static int emailAddressField = 2131624503;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int errorTitle = 2131624531;
+			// aapt resource value: 0x7F0E0238
+			public static int emailAddressFieldLayout = 2131624504;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int error_message = 2131624533;
+			// aapt resource value: 0x7F0E0254
+			public static int errorTitle = 2131624532;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int error_messages = 2131624534;
+			public static int error_message = 2131624534;
 			
-			// aapt resource value: 0x7F0E027D
-			public static int facilityImage = 2131624573;
+			// aapt resource value: 0x7F0E0257
+			public static int error_messages = 2131624535;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int facilityName = 2131624581;
+			// aapt resource value: 0x7F0E027E
+			public static int facilityImage = 2131624574;
 			
-			// aapt resource value: 0x7F0E02B3
-			public static int firstNameField = 2131624627;
+			// aapt resource value: 0x7F0E0286
+			public static int facilityName = 2131624582;
 			
 			// aapt resource value: 0x7F0E02B4
-			public static int firstNameFieldLayout = 2131624628;
+			public static int firstNameField = 2131624628;
 			
-			// aapt resource value: 0x7F0E02BA
-			public static int footerContainerView = 2131624634;
+			// aapt resource value: 0x7F0E02B5
+			public static int firstNameFieldLayout = 2131624629;
 			
 			// aapt resource value: 0x7F0E02BB
-			public static int footerLabel = 2131624635;
+			public static int footerContainerView = 2131624635;
 			
-			// aapt resource value: 0x7F0E02E1
-			public static int friendCountLabel = 2131624673;
+			// aapt resource value: 0x7F0E02BC
+			public static int footerLabel = 2131624636;
 			
-			// aapt resource value: 0x7F0E02F0
-			public static int genderField = 2131624688;
+			// aapt resource value: 0x7F0E02E2
+			public static int friendCountLabel = 2131624674;
 			
 			// aapt resource value: 0x7F0E02F1
-			public static int genderFieldLayout = 2131624689;
+			public static int genderField = 2131624689;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int genderSpinner = 2131624692;
+			// aapt resource value: 0x7F0E02F2
+			public static int genderFieldLayout = 2131624690;
 			
-			// aapt resource value: 0x7F0E0312
-			public static int golfFrequencyContainerView = 2131624722;
+			// aapt resource value: 0x7F0E02F5
+			public static int genderSpinner = 2131624693;
 			
 			// aapt resource value: 0x7F0E0313
-			public static int golfFrequencyField = 2131624723;
+			public static int golfFrequencyContainerView = 2131624723;
 			
 			// aapt resource value: 0x7F0E0314
-			public static int golfFrequencyFieldLayout = 2131624724;
+			public static int golfFrequencyField = 2131624724;
 			
 			// aapt resource value: 0x7F0E0315
-			public static int golfFrequencyLabel = 2131624725;
+			public static int golfFrequencyFieldLayout = 2131624725;
 			
 			// aapt resource value: 0x7F0E0316
-			public static int golfFrequencySpinner = 2131624726;
+			public static int golfFrequencyLabel = 2131624726;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int guest_description = 2131624761;
+			// aapt resource value: 0x7F0E0317
+			public static int golfFrequencySpinner = 2131624727;
 			
-			// aapt resource value: 0x7F0E033E
-			public static int guest_link = 2131624766;
+			// aapt resource value: 0x7F0E033A
+			public static int guest_description = 2131624762;
 			
-			// aapt resource value: 0x7F0E0340
-			public static int guest_view = 2131624768;
+			// aapt resource value: 0x7F0E033F
+			public static int guest_link = 2131624767;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int handicapContainerView = 2131624770;
+			// aapt resource value: 0x7F0E0341
+			public static int guest_view = 2131624769;
 			
-			// aapt resource value: 0x7F0E0346
-			public static int handicapField = 2131624774;
+			// aapt resource value: 0x7F0E0343
+			public static int handicapContainerView = 2131624771;
 			
 			// aapt resource value: 0x7F0E0347
-			public static int handicapFieldLayout = 2131624775;
+			public static int handicapField = 2131624775;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicap_message = 2131624794;
+			// aapt resource value: 0x7F0E0348
+			public static int handicapFieldLayout = 2131624776;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int handicap_title = 2131624795;
+			public static int handicap_message = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int handicap_value = 2131624796;
+			public static int handicap_title = 2131624796;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int headerTitle = 2131624805;
+			// aapt resource value: 0x7F0E035D
+			public static int handicap_value = 2131624797;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E0366
+			public static int headerTitle = 2131624806;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E039B
+			public static int image = 2131624859;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int image_guest = 2131624874;
+			// aapt resource value: 0x7F0E03A0
+			public static int imageView = 2131624864;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int imgProfile = 2131624877;
+			// aapt resource value: 0x7F0E03AB
+			public static int image_guest = 2131624875;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int imgStatus = 2131624879;
+			// aapt resource value: 0x7F0E03AE
+			public static int imgProfile = 2131624878;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int invitationLabel = 2131624918;
+			// aapt resource value: 0x7F0E03B0
+			public static int imgStatus = 2131624880;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int inviteAddress = 2131624919;
+			public static int invitationLabel = 2131624919;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int inviteDescriptionTextView = 2131624920;
+			public static int inviteAddress = 2131624920;
 			
 			// aapt resource value: 0x7F0E03D9
-			public static int inviteGolfers = 2131624921;
+			public static int inviteDescriptionTextView = 2131624921;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int inviteLayout = 2131624924;
+			// aapt resource value: 0x7F0E03DA
+			public static int inviteGolfers = 2131624922;
 			
 			// aapt resource value: 0x7F0E03DD
-			public static int inviteTextView = 2131624925;
+			public static int inviteLayout = 2131624925;
 			
 			// aapt resource value: 0x7F0E03DE
-			public static int inviteTime = 2131624926;
+			public static int inviteTextView = 2131624926;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int inviterLayout = 2131624931;
+			// aapt resource value: 0x7F0E03DF
+			public static int inviteTime = 2131624927;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int iv_userPhoto = 2131624964;
+			// aapt resource value: 0x7F0E03E5
+			public static int inviterLayout = 2131624933;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameField = 2131625000;
+			// aapt resource value: 0x7F0E0406
+			public static int iv_userPhoto = 2131624966;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E042A
+			public static int lastNameField = 2131625002;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int link = 2131625016;
+			// aapt resource value: 0x7F0E042B
+			public static int lastNameFieldLayout = 2131625003;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int locationLabel = 2131625033;
+			// aapt resource value: 0x7F0E043A
+			public static int link = 2131625018;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int locationProfile = 2131625034;
+			// aapt resource value: 0x7F0E044B
+			public static int locationLabel = 2131625035;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int name = 2131625121;
-			
-			// aapt resource value: 0x7F0E04A2
-			public static int nameLabel = 2131625122;
+			// aapt resource value: 0x7F0E044C
+			public static int locationProfile = 2131625036;
 			
 			// aapt resource value: 0x7F0E04A3
-			public static int nameProfile = 2131625123;
+			public static int name = 2131625123;
 			
 			// aapt resource value: 0x7F0E04A4
-			public static int nameText = 2131625124;
+			public static int nameLabel = 2131625124;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int pb_editPhoto = 2131625232;
+			// aapt resource value: 0x7F0E04A5
+			public static int nameProfile = 2131625125;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int pendingTag = 2131625248;
+			// aapt resource value: 0x7F0E04A6
+			public static int nameText = 2131625126;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int phoneNumberField = 2131625254;
+			// aapt resource value: 0x7F0E0512
+			public static int pb_editPhoto = 2131625234;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int phoneNumberFieldLayout = 2131625255;
+			// aapt resource value: 0x7F0E0522
+			public static int pendingTag = 2131625250;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int placeholderImageView = 2131625269;
+			// aapt resource value: 0x7F0E0528
+			public static int phoneNumberField = 2131625256;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int playStyleContainerView = 2131625270;
+			// aapt resource value: 0x7F0E0529
+			public static int phoneNumberFieldLayout = 2131625257;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int playStyleOptionTextView = 2131625271;
+			public static int placeholderImageView = 2131625271;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int playStyleOptionsView = 2131625272;
+			public static int playStyleContainerView = 2131625272;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int plus_handicap_radio = 2131625286;
+			// aapt resource value: 0x7F0E0539
+			public static int playStyleOptionTextView = 2131625273;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int plus_handicap_symbol = 2131625287;
+			// aapt resource value: 0x7F0E053A
+			public static int playStyleOptionsView = 2131625274;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int plus_handicap_title = 2131625288;
+			public static int plus_handicap_radio = 2131625288;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int png_defaultProfile = 2131625289;
+			public static int plus_handicap_symbol = 2131625289;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int postalCodeField = 2131625309;
+			// aapt resource value: 0x7F0E054A
+			public static int plus_handicap_title = 2131625290;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int postalCodeFieldLayout = 2131625310;
+			// aapt resource value: 0x7F0E054B
+			public static int png_defaultProfile = 2131625291;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int privacy_green_check = 2131625332;
+			// aapt resource value: 0x7F0E055F
+			public static int postalCodeField = 2131625311;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int privacy_loading = 2131625333;
+			// aapt resource value: 0x7F0E0560
+			public static int postalCodeFieldLayout = 2131625312;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int privacy_settings_description = 2131625334;
+			public static int privacy_green_check = 2131625334;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int privacy_settings_recyclerView = 2131625335;
+			public static int privacy_loading = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int privacy_settings_value = 2131625336;
+			public static int privacy_settings_description = 2131625336;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int privacy_settings_value_description = 2131625337;
+			public static int privacy_settings_recyclerView = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int privacy_settings_values_recycler_view = 2131625338;
+			public static int privacy_settings_value = 2131625338;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int privacy_toolbar = 2131625339;
+			public static int privacy_settings_value_description = 2131625339;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int profileActionButton = 2131625342;
+			// aapt resource value: 0x7F0E057C
+			public static int privacy_settings_values_recycler_view = 2131625340;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int ratingBar = 2131625406;
+			// aapt resource value: 0x7F0E057D
+			public static int privacy_toolbar = 2131625341;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerView = 2131625425;
+			// aapt resource value: 0x7F0E0580
+			public static int profileActionButton = 2131625344;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int recyclerview = 2131625432;
+			// aapt resource value: 0x7F0E05C0
+			public static int ratingBar = 2131625408;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int requestTag = 2131625448;
+			// aapt resource value: 0x7F0E05D3
+			public static int recyclerView = 2131625427;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int roundPlayCountLabel = 2131625487;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerview = 2131625434;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int rv_settingsValues = 2131625498;
+			// aapt resource value: 0x7F0E05EA
+			public static int requestTag = 2131625450;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int save = 2131625499;
+			// aapt resource value: 0x7F0E0611
+			public static int roundPlayCountLabel = 2131625489;
+			
+			// aapt resource value: 0x7F0E061C
+			public static int rv_settingsValues = 2131625500;
 			
 			// aapt resource value: 0x7F0E061D
-			public static int saveButton = 2131625501;
+			public static int save = 2131625501;
 			
-			// aapt resource value: 0x7F0E0635
-			public static int scrollView = 2131625525;
+			// aapt resource value: 0x7F0E061F
+			public static int saveButton = 2131625503;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int searchBar = 2131625526;
+			// aapt resource value: 0x7F0E0637
+			public static int scrollView = 2131625527;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int selectable = 2131625552;
+			// aapt resource value: 0x7F0E0638
+			public static int searchBar = 2131625528;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int skillLevelContainerView = 2131625567;
-			
-			// aapt resource value: 0x7F0E0660
-			public static int skillLevelField = 2131625568;
+			// aapt resource value: 0x7F0E0652
+			public static int selectable = 2131625554;
 			
 			// aapt resource value: 0x7F0E0661
-			public static int skillLevelFieldLayout = 2131625569;
+			public static int skillLevelContainerView = 2131625569;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int skillLevelLabel = 2131625570;
+			public static int skillLevelField = 2131625570;
 			
 			// aapt resource value: 0x7F0E0663
-			public static int skillLevelSpinner = 2131625571;
+			public static int skillLevelFieldLayout = 2131625571;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int stateField = 2131625607;
+			// aapt resource value: 0x7F0E0664
+			public static int skillLevelLabel = 2131625572;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int stateFieldLayout = 2131625608;
+			// aapt resource value: 0x7F0E0665
+			public static int skillLevelSpinner = 2131625573;
 			
 			// aapt resource value: 0x7F0E0689
-			public static int stateProvinceSpinner = 2131625609;
+			public static int stateField = 2131625609;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int status = 2131625616;
+			// aapt resource value: 0x7F0E068A
+			public static int stateFieldLayout = 2131625610;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int subtitle = 2131625627;
+			// aapt resource value: 0x7F0E068B
+			public static int stateProvinceSpinner = 2131625611;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int swipeRefresh = 2131625642;
+			// aapt resource value: 0x7F0E0692
+			public static int status = 2131625618;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int swipeRefreshLayout = 2131625643;
+			// aapt resource value: 0x7F0E069D
+			public static int subtitle = 2131625629;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int tabBarLy = 2131625653;
+			// aapt resource value: 0x7F0E06AC
+			public static int swipeRefresh = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int tabContainerLy = 2131625654;
+			// aapt resource value: 0x7F0E06AD
+			public static int swipeRefreshLayout = 2131625645;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int textCircleView = 2131625682;
+			// aapt resource value: 0x7F0E06B7
+			public static int tabBarLy = 2131625655;
+			
+			// aapt resource value: 0x7F0E06B8
+			public static int tabContainerLy = 2131625656;
 			
 			// aapt resource value: 0x7F0E06D4
-			public static int textView = 2131625684;
-			
-			// aapt resource value: 0x7F0E06D5
-			public static int textView2 = 2131625685;
+			public static int textCircleView = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int textView3 = 2131625686;
+			public static int textView = 2131625686;
 			
 			// aapt resource value: 0x7F0E06D7
-			public static int textView5 = 2131625687;
+			public static int textView2 = 2131625687;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int text_circle_view_guest = 2131625690;
+			// aapt resource value: 0x7F0E06D8
+			public static int textView3 = 2131625688;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int title = 2131625709;
+			// aapt resource value: 0x7F0E06D9
+			public static int textView5 = 2131625689;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int titleLabel = 2131625710;
+			// aapt resource value: 0x7F0E06DC
+			public static int text_circle_view_guest = 2131625692;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int toolbar = 2131625731;
+			// aapt resource value: 0x7F0E06EF
+			public static int title = 2131625711;
+			
+			// aapt resource value: 0x7F0E06F0
+			public static int titleLabel = 2131625712;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int toolbarTitle = 2131625733;
+			public static int toolbar = 2131625733;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int toolbar_layout = 2131625734;
+			// aapt resource value: 0x7F0E0707
+			public static int toolbarTitle = 2131625735;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int tv_averageScoreLabel = 2131625775;
+			// aapt resource value: 0x7F0E0708
+			public static int toolbar_layout = 2131625736;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int tv_friendCountLabel = 2131625783;
+			// aapt resource value: 0x7F0E0731
+			public static int tv_averageScoreLabel = 2131625777;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int tv_privacySettingDescription = 2131625802;
+			// aapt resource value: 0x7F0E0739
+			public static int tv_friendCountLabel = 2131625785;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int tv_roundPlayCountLabel = 2131625806;
+			// aapt resource value: 0x7F0E074C
+			public static int tv_privacySettingDescription = 2131625804;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int userHour = 2131625838;
+			// aapt resource value: 0x7F0E0750
+			public static int tv_roundPlayCountLabel = 2131625808;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int userImage = 2131625839;
+			// aapt resource value: 0x7F0E0770
+			public static int userHour = 2131625840;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int userPhotoImageView = 2131625844;
+			// aapt resource value: 0x7F0E0771
+			public static int userImage = 2131625841;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int usernameField = 2131625853;
-			
-			// aapt resource value: 0x7F0E077E
-			public static int usernameFieldLayout = 2131625854;
+			// aapt resource value: 0x7F0E0776
+			public static int userPhotoImageView = 2131625846;
 			
 			// aapt resource value: 0x7F0E077F
-			public static int usernameLabel = 2131625855;
+			public static int usernameField = 2131625855;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int view = 2131625868;
+			// aapt resource value: 0x7F0E0780
+			public static int usernameFieldLayout = 2131625856;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int welteren_privacy_policy_description = 2131625899;
+			// aapt resource value: 0x7F0E0781
+			public static int usernameLabel = 2131625857;
+			
+			// aapt resource value: 0x7F0E078E
+			public static int view = 2131625870;
+			
+			// aapt resource value: 0x7F0E07AD
+			public static int welteren_privacy_policy_description = 2131625901;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -697,95 +697,95 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F040113
 			public static int fragment_search_gn_friend_view = 2130968851;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_play_style_option = 2130968941;
+			// aapt resource value: 0x7F040172
+			public static int item_play_style_option = 2130968946;
 			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_friend_invite_item = 2130969038;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_friend_invite_item = 2130969044;
 			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_friend_list_item = 2130969039;
+			// aapt resource value: 0x7F0401D5
+			public static int layout_friend_list_item = 2130969045;
 			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_friend_profile_dialog = 2130969040;
+			// aapt resource value: 0x7F0401D6
+			public static int layout_friend_profile_dialog = 2130969046;
 			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_friend_status_item = 2130969041;
+			// aapt resource value: 0x7F0401D7
+			public static int layout_friend_status_item = 2130969047;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_image_selector_item = 2130969064;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_image_selector_item = 2130969070;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_notification_error_message = 2130969084;
+			// aapt resource value: 0x7F040202
+			public static int layout_notification_error_message = 2130969090;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_notification_header_item = 2130969085;
+			// aapt resource value: 0x7F040203
+			public static int layout_notification_header_item = 2130969091;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_notification_invite_play_dialog = 2130969086;
+			// aapt resource value: 0x7F040204
+			public static int layout_notification_invite_play_dialog = 2130969092;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_notification_invite_play_item = 2130969087;
+			// aapt resource value: 0x7F040205
+			public static int layout_notification_invite_play_item = 2130969093;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_notification_no_result = 2130969088;
-			
-			// aapt resource value: 0x7F040207
-			public static int layout_pending_friend_request_item = 2130969095;
-			
-			// aapt resource value: 0x7F040208
-			public static int layout_pending_friend_request_load_more = 2130969096;
-			
-			// aapt resource value: 0x7F04020B
-			public static int layout_privacy_settings_main = 2130969099;
-			
-			// aapt resource value: 0x7F04020C
-			public static int layout_privacy_settings_privacy_policy = 2130969100;
+			// aapt resource value: 0x7F040206
+			public static int layout_notification_no_result = 2130969094;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_privacy_settings_value_description = 2130969101;
+			public static int layout_pending_friend_request_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_privacy_settings_values = 2130969102;
+			public static int layout_pending_friend_request_load_more = 2130969102;
+			
+			// aapt resource value: 0x7F040211
+			public static int layout_privacy_settings_main = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_profile_customer_editing_view = 2130969106;
+			public static int layout_privacy_settings_privacy_policy = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_profile_customer_view = 2130969107;
+			public static int layout_privacy_settings_value_description = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_profile_private_view = 2130969108;
-			
-			// aapt resource value: 0x7F040215
-			public static int layout_profile_public_view = 2130969109;
-			
-			// aapt resource value: 0x7F040216
-			public static int layout_profile_section_header_view = 2130969110;
-			
-			// aapt resource value: 0x7F040217
-			public static int layout_profile_social_editing_view = 2130969111;
+			public static int layout_privacy_settings_values = 2130969108;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_profile_social_view = 2130969112;
+			public static int layout_profile_customer_editing_view = 2130969112;
+			
+			// aapt resource value: 0x7F040219
+			public static int layout_profile_customer_view = 2130969113;
+			
+			// aapt resource value: 0x7F04021A
+			public static int layout_profile_private_view = 2130969114;
+			
+			// aapt resource value: 0x7F04021B
+			public static int layout_profile_public_view = 2130969115;
+			
+			// aapt resource value: 0x7F04021C
+			public static int layout_profile_section_header_view = 2130969116;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_profile_social_editing_view = 2130969117;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_search_gn_invite = 2130969118;
+			public static int layout_profile_social_view = 2130969118;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_search_gn_load_more = 2130969119;
+			// aapt resource value: 0x7F040224
+			public static int layout_search_gn_invite = 2130969124;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_search_gn_profile_summary = 2130969120;
+			// aapt resource value: 0x7F040225
+			public static int layout_search_gn_load_more = 2130969125;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_search_gn_suggested_friends_panel = 2130969121;
+			// aapt resource value: 0x7F040226
+			public static int layout_search_gn_profile_summary = 2130969126;
 			
-			// aapt resource value: 0x7F040229
-			public static int layout_spinner_dropdown = 2130969129;
+			// aapt resource value: 0x7F040227
+			public static int layout_search_gn_suggested_friends_panel = 2130969127;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_spinner_item = 2130969130;
+			// aapt resource value: 0x7F04022F
+			public static int layout_spinner_dropdown = 2130969135;
+			
+			// aapt resource value: 0x7F040230
+			public static int layout_spinner_item = 2130969136;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

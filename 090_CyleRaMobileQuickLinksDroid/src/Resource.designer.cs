@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int backgroundImageView = 2131624190;
+			// aapt resource value: 0x7F0E00FF
+			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int container = 2131624341;
+			// aapt resource value: 0x7F0E0196
+			public static int container = 2131624342;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E03A0
+			public static int imageView = 2131624864;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int overlayView = 2131625183;
+			// aapt resource value: 0x7F0E04E1
+			public static int overlayView = 2131625185;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int quickLinksGridView = 2131625386;
+			// aapt resource value: 0x7F0E05AC
+			public static int quickLinksGridView = 2131625388;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int subtitleTextView = 2131625631;
+			// aapt resource value: 0x7F0E06A1
+			public static int subtitleTextView = 2131625633;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int titleTextView = 2131625714;
+			// aapt resource value: 0x7F0E06F4
+			public static int titleTextView = 2131625716;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -53,14 +53,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F040100
 			public static int fragment_quick_links = 2130968832;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_quick_link_header = 2130968946;
+			// aapt resource value: 0x7F040177
+			public static int item_quick_link_header = 2130968951;
 			
-			// aapt resource value: 0x7F040173
-			public static int item_quick_link_item = 2130968947;
+			// aapt resource value: 0x7F040178
+			public static int item_quick_link_item = 2130968952;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_sponsor_item = 2130968965;
+			// aapt resource value: 0x7F04018A
+			public static int item_sponsor_item = 2130968970;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
