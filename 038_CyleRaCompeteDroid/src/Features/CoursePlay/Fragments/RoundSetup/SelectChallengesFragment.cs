@@ -5,11 +5,11 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.CoursePlay.Interfaces;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Base;
-using CyleRa.Compete.Droid.Features.CoursePlay.Activities;
 using CyleRa.Compete.Droid.Features.CoursePlay.ViewHolders;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
@@ -130,8 +130,8 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments.RoundSetup
 
         public void ContinueToActiveRoundView()
         {
+            Locator.Get<IRoundStartController>().ContinueToRoundScoring();
             Activity?.Finish();
-            StartActivity(new Android.Content.Intent(Context, typeof(RoundScoringActivity)));
         }
 
         public void IsBusy(bool isBusy)
