@@ -47,23 +47,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0609
 			public static int retryBtn = 2131625481;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int subtitleLbl = 2131625653;
+			// aapt resource value: 0x7F0E06BD
+			public static int subtitleLbl = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int swipeRefreshLayout = 2131625667;
+			// aapt resource value: 0x7F0E06CB
+			public static int swipeRefreshLayout = 2131625675;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int titleLbl = 2131625735;
+			// aapt resource value: 0x7F0E070F
+			public static int titleLbl = 2131625743;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int webView = 2131625918;
+			// aapt resource value: 0x7F0E07C6
+			public static int webView = 2131625926;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int webview_custom_toolbar = 2131625920;
+			// aapt resource value: 0x7F0E07C8
+			public static int webview_custom_toolbar = 2131625928;
 			
-			// aapt resource value: 0x7F0E07C1
-			public static int webview_custom_toolbar_title = 2131625921;
+			// aapt resource value: 0x7F0E07C9
+			public static int webview_custom_toolbar_title = 2131625929;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_quick_links_web = 2130968839;
+			// aapt resource value: 0x7F040108
+			public static int fragment_quick_links_web = 2130968840;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

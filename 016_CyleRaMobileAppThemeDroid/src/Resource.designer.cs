@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040113
-			public static int fragment_scoring_summary = 2130968851;
+			// aapt resource value: 0x7F040115
+			public static int fragment_scoring_summary = 2130968853;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_scoring_summary_recycler_item = 2130968852;
+			// aapt resource value: 0x7F040116
+			public static int fragment_scoring_summary_recycler_item = 2130968854;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

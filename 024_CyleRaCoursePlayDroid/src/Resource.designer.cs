@@ -583,83 +583,83 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0644
 			public static int score_view = 2131625540;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int scoring_type_view = 2131625547;
+			// aapt resource value: 0x7F0E0652
+			public static int scoring_type_view = 2131625554;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int searchCoursesBtn = 2131625550;
+			// aapt resource value: 0x7F0E0655
+			public static int searchCoursesBtn = 2131625557;
 			
-			// aapt resource value: 0x7F0E065F
-			public static int select = 2131625567;
+			// aapt resource value: 0x7F0E0667
+			public static int select = 2131625575;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int select_golfers = 2131625568;
+			// aapt resource value: 0x7F0E0668
+			public static int select_golfers = 2131625576;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int slider = 2131625596;
+			// aapt resource value: 0x7F0E0684
+			public static int slider = 2131625604;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int startRoundBtn = 2131625627;
+			// aapt resource value: 0x7F0E06A3
+			public static int startRoundBtn = 2131625635;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int start_action = 2131625628;
-			
-			// aapt resource value: 0x7F0E069E
-			public static int start_view = 2131625630;
+			// aapt resource value: 0x7F0E06A4
+			public static int start_action = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int static_information_view_container = 2131625638;
+			public static int start_view = 2131625638;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int subTitle = 2131625644;
+			// aapt resource value: 0x7F0E06AE
+			public static int static_information_view_container = 2131625646;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int subtext_bottom = 2131625648;
+			// aapt resource value: 0x7F0E06B4
+			public static int subTitle = 2131625652;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int subtext_end = 2131625649;
+			// aapt resource value: 0x7F0E06B8
+			public static int subtext_bottom = 2131625656;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int swipe_refresh = 2131625669;
+			// aapt resource value: 0x7F0E06B9
+			public static int subtext_end = 2131625657;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int swiperefresh = 2131625671;
+			// aapt resource value: 0x7F0E06CD
+			public static int swipe_refresh = 2131625677;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int time_header_text = 2131625730;
+			// aapt resource value: 0x7F0E06CF
+			public static int swiperefresh = 2131625679;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int title = 2131625733;
+			// aapt resource value: 0x7F0E070A
+			public static int time_header_text = 2131625738;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int title_view = 2131625741;
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int to_par_view = 2131625746;
+			// aapt resource value: 0x7F0E0715
+			public static int title_view = 2131625749;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int toolbar = 2131625755;
+			// aapt resource value: 0x7F0E071A
+			public static int to_par_view = 2131625754;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int tripleTxt = 2131625784;
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int value = 2131625881;
+			// aapt resource value: 0x7F0E0740
+			public static int tripleTxt = 2131625792;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int value_view = 2131625885;
+			// aapt resource value: 0x7F0E07A1
+			public static int value = 2131625889;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int view_switcher = 2131625901;
+			// aapt resource value: 0x7F0E07A5
+			public static int value_view = 2131625893;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int view_tester23 = 2131625902;
+			// aapt resource value: 0x7F0E07B5
+			public static int view_switcher = 2131625909;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int viewpager = 2131625903;
+			// aapt resource value: 0x7F0E07B6
+			public static int view_tester23 = 2131625910;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int worstTxt = 2131625928;
+			// aapt resource value: 0x7F0E07B7
+			public static int viewpager = 2131625911;
+			
+			// aapt resource value: 0x7F0E07D0
+			public static int worstTxt = 2131625936;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04007D
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968701;
+			// aapt resource value: 0x7F04007E
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968702;
 			
-			// aapt resource value: 0x7F0400BA
-			public static int fragment_average_driving_distance_input = 2130968762;
+			// aapt resource value: 0x7F0400BB
+			public static int fragment_average_driving_distance_input = 2130968763;
 			
-			// aapt resource value: 0x7F0400C2
-			public static int fragment_course_detail_course_play = 2130968770;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_course_detail_course_play = 2130968771;
 			
-			// aapt resource value: 0x7F0400C4
-			public static int fragment_course_play_settings = 2130968772;
+			// aapt resource value: 0x7F0400C5
+			public static int fragment_course_play_settings = 2130968773;
 			
-			// aapt resource value: 0x7F0400CC
-			public static int fragment_edit_golfer_course_play = 2130968780;
+			// aapt resource value: 0x7F0400CD
+			public static int fragment_edit_golfer_course_play = 2130968781;
 			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_game_detail_course_play = 2130968792;
-			
-			// aapt resource value: 0x7F0400DC
-			public static int fragment_gps_data_analysis = 2130968796;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_game_detail_course_play = 2130968793;
 			
 			// aapt resource value: 0x7F0400DD
-			public static int fragment_gps_hole_scoring = 2130968797;
+			public static int fragment_gps_data_analysis = 2130968797;
 			
 			// aapt resource value: 0x7F0400DE
-			public static int fragment_gps_landing_page = 2130968798;
+			public static int fragment_gps_hole_scoring = 2130968798;
 			
 			// aapt resource value: 0x7F0400DF
-			public static int fragment_gps_map_view = 2130968799;
+			public static int fragment_gps_landing_page = 2130968799;
 			
 			// aapt resource value: 0x7F0400E0
-			public static int fragment_gps_round_view = 2130968800;
+			public static int fragment_gps_map_view = 2130968800;
 			
 			// aapt resource value: 0x7F0400E1
-			public static int fragment_gps_scoring_view = 2130968801;
+			public static int fragment_gps_round_view = 2130968801;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_round_detail_course_play = 2130968843;
+			// aapt resource value: 0x7F0400E2
+			public static int fragment_gps_scoring_view = 2130968802;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_scorecard_history_course_play = 2130968848;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_round_detail_course_play = 2130968844;
 			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_select_scoring_friend = 2130968862;
+			// aapt resource value: 0x7F040112
+			public static int fragment_scorecard_history_course_play = 2130968850;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_course_name_address_course_play = 2130968922;
-			
-			// aapt resource value: 0x7F04015B
-			public static int item_course_play_module_header = 2130968923;
+			// aapt resource value: 0x7F040120
+			public static int fragment_select_scoring_friend = 2130968864;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_course_play_settings = 2130968924;
+			public static int item_course_name_address_course_play = 2130968924;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_golfer_summary_course_play = 2130968930;
+			// aapt resource value: 0x7F04015D
+			public static int item_course_play_module_header = 2130968925;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_golfer_summary_course_play_plus_separator = 2130968931;
+			// aapt resource value: 0x7F04015E
+			public static int item_course_play_settings = 2130968926;
+			
+			// aapt resource value: 0x7F040164
+			public static int item_golfer_summary_course_play = 2130968932;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_hole_select_course_play = 2130968933;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968933;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_round_setup_action_course_play = 2130968959;
+			// aapt resource value: 0x7F040167
+			public static int item_hole_select_course_play = 2130968935;
 			
-			// aapt resource value: 0x7F040187
-			public static int item_scorecard_history_course_play = 2130968967;
+			// aapt resource value: 0x7F040181
+			public static int item_round_setup_action_course_play = 2130968961;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_scoring_select_info_course_play = 2130968968;
+			// aapt resource value: 0x7F040189
+			public static int item_scorecard_history_course_play = 2130968969;
 			
-			// aapt resource value: 0x7F040191
-			public static int item_team_structure_course_play = 2130968977;
+			// aapt resource value: 0x7F04018A
+			public static int item_scoring_select_info_course_play = 2130968970;
 			
-			// aapt resource value: 0x7F04019B
-			public static int item_text_check_course_play = 2130968987;
+			// aapt resource value: 0x7F040193
+			public static int item_team_structure_course_play = 2130968979;
 			
-			// aapt resource value: 0x7F04019C
-			public static int item_text_switch = 2130968988;
+			// aapt resource value: 0x7F04019D
+			public static int item_text_check_course_play = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int item_unit_measurement_course_play = 2130968990;
+			public static int item_text_switch = 2130968990;
 			
-			// aapt resource value: 0x7F0401DE
-			public static int layout_gps_data_analysis_item = 2130969054;
-			
-			// aapt resource value: 0x7F0401DF
-			public static int layout_gps_data_analysis_item_fairways = 2130969055;
+			// aapt resource value: 0x7F0401A0
+			public static int item_unit_measurement_course_play = 2130968992;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_gps_data_analysis_item_hazards = 2130969056;
+			public static int layout_gps_data_analysis_item = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_gps_data_analysis_item_header = 2130969057;
+			public static int layout_gps_data_analysis_item_fairways = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_gps_data_analysis_item_no_data = 2130969058;
+			public static int layout_gps_data_analysis_item_hazards = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_gps_data_analysis_item_scores = 2130969059;
+			public static int layout_gps_data_analysis_item_header = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_data_analysis_item_short_game = 2130969060;
+			public static int layout_gps_data_analysis_item_no_data = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_gps_data_analysis_item_stroke = 2130969061;
+			public static int layout_gps_data_analysis_item_scores = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_distance_item = 2130969062;
+			public static int layout_gps_data_analysis_item_short_game = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_gps_distances = 2130969063;
+			public static int layout_gps_data_analysis_item_stroke = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_gps_nearby_course = 2130969064;
+			public static int layout_gps_distance_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_gps_ongoing_round = 2130969065;
+			public static int layout_gps_distances = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_option = 2130969066;
+			public static int layout_gps_nearby_course = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_score = 2130969067;
+			public static int layout_gps_ongoing_round = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_search_btn = 2130969068;
+			public static int layout_gps_option = 2130969068;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_header_recycler_view_course_play = 2130969071;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_gps_score = 2130969069;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_slider_action_view_course_play = 2130969134;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_gps_search_btn = 2130969070;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_template_distance = 2130969149;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_header_recycler_view_course_play = 2130969073;
 			
-			// aapt resource value: 0x7F04023E
-			public static int layout_template_distance_icon = 2130969150;
+			// aapt resource value: 0x7F040230
+			public static int layout_slider_action_view_course_play = 2130969136;
+			
+			// aapt resource value: 0x7F04023F
+			public static int layout_template_distance = 2130969151;
+			
+			// aapt resource value: 0x7F040240
+			public static int layout_template_distance_icon = 2130969152;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -84,26 +84,26 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E05E8
 			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int static_information_view_container = 2131625638;
+			// aapt resource value: 0x7F0E06AE
+			public static int static_information_view_container = 2131625646;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int swipeRefresh = 2131625666;
+			// aapt resource value: 0x7F0E06CA
+			public static int swipeRefresh = 2131625674;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int textCircleView = 2131625706;
+			// aapt resource value: 0x7F0E06F2
+			public static int textCircleView = 2131625714;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int textLabel = 2131625707;
+			// aapt resource value: 0x7F0E06F3
+			public static int textLabel = 2131625715;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int title = 2131625733;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int titleLabel = 2131625734;
+			// aapt resource value: 0x7F0E070E
+			public static int titleLabel = 2131625742;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int viewSwitcher = 2131625898;
+			// aapt resource value: 0x7F0E07B2
+			public static int viewSwitcher = 2131625906;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_personal_activity_feed = 2130968830;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_personal_activity_feed = 2130968831;
 			
-			// aapt resource value: 0x7F04013C
-			public static int item_activity_feed_footer = 2130968892;
+			// aapt resource value: 0x7F04013E
+			public static int item_activity_feed_footer = 2130968894;
 			
-			// aapt resource value: 0x7F04013D
-			public static int item_activity_feed_item = 2130968893;
+			// aapt resource value: 0x7F04013F
+			public static int item_activity_feed_item = 2130968895;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -877,263 +877,263 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0629
 			public static int rootToolbar = 2131625513;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int secondary_totals = 2131625561;
-			
-			// aapt resource value: 0x7F0E065C
-			public static int section_header_checkout_image_view = 2131625564;
-			
-			// aapt resource value: 0x7F0E065D
-			public static int section_header_checkout_text_view = 2131625565;
-			
-			// aapt resource value: 0x7F0E0663
-			public static int select_month = 2131625571;
+			// aapt resource value: 0x7F0E0661
+			public static int secondary_totals = 2131625569;
 			
 			// aapt resource value: 0x7F0E0664
-			public static int select_month_label = 2131625572;
+			public static int section_header_checkout_image_view = 2131625572;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int select_year = 2131625574;
-			
-			// aapt resource value: 0x7F0E0667
-			public static int select_year_label = 2131625575;
-			
-			// aapt resource value: 0x7F0E066A
-			public static int selectedLabel = 2131625578;
+			// aapt resource value: 0x7F0E0665
+			public static int section_header_checkout_text_view = 2131625573;
 			
 			// aapt resource value: 0x7F0E066B
-			public static int selected_indicator = 2131625579;
+			public static int select_month = 2131625579;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int settingsRecyclerView = 2131625584;
+			// aapt resource value: 0x7F0E066C
+			public static int select_month_label = 2131625580;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int seven_golfers_option = 2131625585;
+			// aapt resource value: 0x7F0E066E
+			public static int select_year = 2131625582;
+			
+			// aapt resource value: 0x7F0E066F
+			public static int select_year_label = 2131625583;
 			
 			// aapt resource value: 0x7F0E0672
-			public static int share = 2131625586;
+			public static int selectedLabel = 2131625586;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int sidecart_webView = 2131625588;
+			// aapt resource value: 0x7F0E0673
+			public static int selected_indicator = 2131625587;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int six_golfers_option = 2131625590;
+			// aapt resource value: 0x7F0E0678
+			public static int settingsRecyclerView = 2131625592;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int spinner_cancellation_reason = 2131625617;
+			// aapt resource value: 0x7F0E0679
+			public static int seven_golfers_option = 2131625593;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int splitPaymentSwitch = 2131625620;
+			// aapt resource value: 0x7F0E067A
+			public static int share = 2131625594;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int start_text = 2131625629;
+			// aapt resource value: 0x7F0E067C
+			public static int sidecart_webView = 2131625596;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int stateProvinceSpinner = 2131625633;
+			// aapt resource value: 0x7F0E067E
+			public static int six_golfers_option = 2131625598;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int state_select = 2131625635;
+			// aapt resource value: 0x7F0E0699
+			public static int spinner_cancellation_reason = 2131625625;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int stepIndicator = 2131625642;
+			// aapt resource value: 0x7F0E069C
+			public static int splitPaymentSwitch = 2131625628;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int subtext = 2131625647;
+			// aapt resource value: 0x7F0E06A5
+			public static int start_text = 2131625637;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int subtext_bottom = 2131625648;
+			// aapt resource value: 0x7F0E06A9
+			public static int stateProvinceSpinner = 2131625641;
+			
+			// aapt resource value: 0x7F0E06AB
+			public static int state_select = 2131625643;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int subtext_top = 2131625650;
-			
-			// aapt resource value: 0x7F0E06B3
-			public static int subtitle = 2131625651;
+			public static int stepIndicator = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int subtitleTextView = 2131625655;
+			public static int subtext = 2131625655;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int swipeRefresh = 2131625666;
+			// aapt resource value: 0x7F0E06B8
+			public static int subtext_bottom = 2131625656;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int swipe_refresh = 2131625669;
+			// aapt resource value: 0x7F0E06BA
+			public static int subtext_top = 2131625658;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int switchControl = 2131625672;
+			// aapt resource value: 0x7F0E06BB
+			public static int subtitle = 2131625659;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int tee_time_agreement_label = 2131625696;
+			// aapt resource value: 0x7F0E06BF
+			public static int subtitleTextView = 2131625663;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int tee_time_agreement_switch = 2131625697;
+			// aapt resource value: 0x7F0E06CA
+			public static int swipeRefresh = 2131625674;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int tee_time_confirmation_primary_action_btn = 2131625698;
+			// aapt resource value: 0x7F0E06CD
+			public static int swipe_refresh = 2131625677;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int terms = 2131625700;
+			// aapt resource value: 0x7F0E06D0
+			public static int switchControl = 2131625680;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int terms_and_conditions = 2131625701;
+			// aapt resource value: 0x7F0E06E8
+			public static int tee_time_agreement_label = 2131625704;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int terms_cond_string = 2131625702;
+			// aapt resource value: 0x7F0E06E9
+			public static int tee_time_agreement_switch = 2131625705;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int terms_summary = 2131625703;
+			// aapt resource value: 0x7F0E06EA
+			public static int tee_time_confirmation_primary_action_btn = 2131625706;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int thank_you = 2131625716;
+			// aapt resource value: 0x7F0E06EC
+			public static int terms = 2131625708;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int three_golfers_option = 2131625723;
+			// aapt resource value: 0x7F0E06ED
+			public static int terms_and_conditions = 2131625709;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int time = 2131625726;
+			// aapt resource value: 0x7F0E06EE
+			public static int terms_cond_string = 2131625710;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int time_and_golfers = 2131625729;
+			// aapt resource value: 0x7F0E06EF
+			public static int terms_summary = 2131625711;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int title = 2131625733;
+			// aapt resource value: 0x7F0E06FC
+			public static int thank_you = 2131625724;
+			
+			// aapt resource value: 0x7F0E0703
+			public static int three_golfers_option = 2131625731;
 			
 			// aapt resource value: 0x7F0E0706
-			public static int titleLabel = 2131625734;
+			public static int time = 2131625734;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int titleTextView = 2131625738;
+			// aapt resource value: 0x7F0E0709
+			public static int time_and_golfers = 2131625737;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int toastHeaderText = 2131625747;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int toastIcon = 2131625748;
+			// aapt resource value: 0x7F0E070E
+			public static int titleLabel = 2131625742;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int toastLinkLabel = 2131625749;
-			
-			// aapt resource value: 0x7F0E0716
-			public static int toastSubheaderText = 2131625750;
+			// aapt resource value: 0x7F0E0712
+			public static int titleTextView = 2131625746;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int toolbar = 2131625755;
+			public static int toastHeaderText = 2131625755;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int transaction_amount_tv = 2131625777;
+			// aapt resource value: 0x7F0E071C
+			public static int toastIcon = 2131625756;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int transaction_created_date_tv = 2131625778;
+			// aapt resource value: 0x7F0E071D
+			public static int toastLinkLabel = 2131625757;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int transaction_description_tv = 2131625779;
+			// aapt resource value: 0x7F0E071E
+			public static int toastSubheaderText = 2131625758;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int transaction_expiration_tv = 2131625780;
-			
-			// aapt resource value: 0x7F0E0735
-			public static int transaction_icon_fl = 2131625781;
-			
-			// aapt resource value: 0x7F0E0736
-			public static int transaction_icon_iv = 2131625782;
-			
-			// aapt resource value: 0x7F0E0737
-			public static int transaction_reservation_tv = 2131625783;
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
 			
 			// aapt resource value: 0x7F0E0739
-			public static int ttp_add_protection_linearlayout = 2131625785;
+			public static int transaction_amount_tv = 2131625785;
 			
 			// aapt resource value: 0x7F0E073A
-			public static int ttp_add_protection_radiobutton = 2131625786;
+			public static int transaction_created_date_tv = 2131625786;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int ttp_add_protection_title_textview = 2131625787;
+			public static int transaction_description_tv = 2131625787;
 			
 			// aapt resource value: 0x7F0E073C
-			public static int ttp_add_protection_value_textview = 2131625788;
+			public static int transaction_expiration_tv = 2131625788;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int ttp_description_textview = 2131625789;
+			public static int transaction_icon_fl = 2131625789;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int ttp_non_refundable_linearlayout = 2131625790;
+			public static int transaction_icon_iv = 2131625790;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int ttp_non_refundable_radiobutton = 2131625791;
-			
-			// aapt resource value: 0x7F0E0740
-			public static int ttp_non_refundable_title_textview = 2131625792;
+			public static int transaction_reservation_tv = 2131625791;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int ttp_non_refundable_value_textview = 2131625793;
+			public static int ttp_add_protection_linearlayout = 2131625793;
 			
 			// aapt resource value: 0x7F0E0742
-			public static int ttp_policy_textview = 2131625794;
+			public static int ttp_add_protection_radiobutton = 2131625794;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int ttp_title_textview = 2131625795;
+			public static int ttp_add_protection_title_textview = 2131625795;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int two_golfers_option = 2131625839;
+			// aapt resource value: 0x7F0E0744
+			public static int ttp_add_protection_value_textview = 2131625796;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int upsaleHeaderText = 2131625858;
+			// aapt resource value: 0x7F0E0745
+			public static int ttp_description_textview = 2131625797;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int upsaleSubheaderText = 2131625859;
+			// aapt resource value: 0x7F0E0746
+			public static int ttp_non_refundable_linearlayout = 2131625798;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int use_add_header = 2131625860;
+			// aapt resource value: 0x7F0E0747
+			public static int ttp_non_refundable_radiobutton = 2131625799;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int use_header = 2131625861;
+			// aapt resource value: 0x7F0E0748
+			public static int ttp_non_refundable_title_textview = 2131625800;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int valueTextView = 2131625883;
+			// aapt resource value: 0x7F0E0749
+			public static int ttp_non_refundable_value_textview = 2131625801;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int viewBlocker = 2131625895;
+			// aapt resource value: 0x7F0E074A
+			public static int ttp_policy_textview = 2131625802;
 			
-			// aapt resource value: 0x7F0E07B0
-			public static int vipContinueButton = 2131625904;
+			// aapt resource value: 0x7F0E074B
+			public static int ttp_title_textview = 2131625803;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int vipWebView = 2131625905;
+			// aapt resource value: 0x7F0E0777
+			public static int two_golfers_option = 2131625847;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int vip_button_label = 2131625906;
+			// aapt resource value: 0x7F0E078A
+			public static int upsaleHeaderText = 2131625866;
 			
-			// aapt resource value: 0x7F0E07B3
-			public static int vip_rewards_action = 2131625907;
+			// aapt resource value: 0x7F0E078B
+			public static int upsaleSubheaderText = 2131625867;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int vip_rewards_label = 2131625908;
+			// aapt resource value: 0x7F0E078C
+			public static int use_add_header = 2131625868;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int vip_rewards_title = 2131625909;
+			// aapt resource value: 0x7F0E078D
+			public static int use_header = 2131625869;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int vip_text = 2131625910;
+			// aapt resource value: 0x7F0E07A3
+			public static int valueTextView = 2131625891;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int vip_web_view = 2131625911;
+			// aapt resource value: 0x7F0E07AF
+			public static int viewBlocker = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B8
-			public static int vip_web_view_done = 2131625912;
+			public static int vipContinueButton = 2131625912;
 			
 			// aapt resource value: 0x7F0E07B9
-			public static int vox_toggle = 2131625913;
+			public static int vipWebView = 2131625913;
+			
+			// aapt resource value: 0x7F0E07BA
+			public static int vip_button_label = 2131625914;
+			
+			// aapt resource value: 0x7F0E07BB
+			public static int vip_rewards_action = 2131625915;
+			
+			// aapt resource value: 0x7F0E07BC
+			public static int vip_rewards_label = 2131625916;
 			
 			// aapt resource value: 0x7F0E07BD
-			public static int walletImageView = 2131625917;
+			public static int vip_rewards_title = 2131625917;
+			
+			// aapt resource value: 0x7F0E07BE
+			public static int vip_text = 2131625918;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int web_view = 2131625919;
+			public static int vip_web_view = 2131625919;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int weekday_details = 2131625922;
+			// aapt resource value: 0x7F0E07C0
+			public static int vip_web_view_done = 2131625920;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int write_course_review = 2131625929;
+			// aapt resource value: 0x7F0E07C1
+			public static int vox_toggle = 2131625921;
+			
+			// aapt resource value: 0x7F0E07C5
+			public static int walletImageView = 2131625925;
+			
+			// aapt resource value: 0x7F0E07C7
+			public static int web_view = 2131625927;
+			
+			// aapt resource value: 0x7F0E07CA
+			public static int weekday_details = 2131625930;
+			
+			// aapt resource value: 0x7F0E07D1
+			public static int write_course_review = 2131625937;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1151,278 +1151,278 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040073
 			public static int activity_gift_cert_checkout = 2130968691;
 			
-			// aapt resource value: 0x7F040081
-			public static int alternate_tee_time_offer_view = 2130968705;
+			// aapt resource value: 0x7F040082
+			public static int alternate_tee_time_offer_view = 2130968706;
 			
-			// aapt resource value: 0x7F0400B2
-			public static int fragment_account_balance = 2130968754;
-			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_account_credit_apply = 2130968756;
+			// aapt resource value: 0x7F0400B3
+			public static int fragment_account_balance = 2130968755;
 			
 			// aapt resource value: 0x7F0400B5
-			public static int fragment_account_credit_detail = 2130968757;
+			public static int fragment_account_credit_apply = 2130968757;
 			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_add_promo_dialog_fragment = 2130968759;
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_account_credit_detail = 2130968758;
 			
-			// aapt resource value: 0x7F0400B9
-			public static int fragment_auto_renewal_off = 2130968761;
+			// aapt resource value: 0x7F0400B8
+			public static int fragment_add_promo_dialog_fragment = 2130968760;
 			
-			// aapt resource value: 0x7F0400BC
-			public static int fragment_cancellation_workflow = 2130968764;
+			// aapt resource value: 0x7F0400BA
+			public static int fragment_auto_renewal_off = 2130968762;
 			
 			// aapt resource value: 0x7F0400BD
-			public static int fragment_cancellation_workflow_dropdown = 2130968765;
+			public static int fragment_cancellation_workflow = 2130968765;
 			
 			// aapt resource value: 0x7F0400BE
-			public static int fragment_charity_custom = 2130968766;
+			public static int fragment_cancellation_workflow_dropdown = 2130968766;
 			
 			// aapt resource value: 0x7F0400BF
-			public static int fragment_checkout_bottom_sheet = 2130968767;
+			public static int fragment_charity_custom = 2130968767;
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_credit_card_address = 2130968774;
+			// aapt resource value: 0x7F0400C0
+			public static int fragment_checkout_bottom_sheet = 2130968768;
 			
 			// aapt resource value: 0x7F0400C7
-			public static int fragment_credit_card_information = 2130968775;
+			public static int fragment_credit_card_address = 2130968775;
 			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_gift_card_manager = 2130968793;
+			// aapt resource value: 0x7F0400C8
+			public static int fragment_credit_card_information = 2130968776;
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_masterpass_login = 2130968814;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_gift_card_manager = 2130968794;
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_payment_manager = 2130968828;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_masterpass_login = 2130968815;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_promo_selector = 2130968835;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_payment_manager = 2130968829;
 			
-			// aapt resource value: 0x7F04011D
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968861;
+			// aapt resource value: 0x7F040104
+			public static int fragment_promo_selector = 2130968836;
 			
-			// aapt resource value: 0x7F040121
-			public static int fragment_sidecart_create_account = 2130968865;
+			// aapt resource value: 0x7F04011F
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968863;
 			
-			// aapt resource value: 0x7F040125
-			public static int fragment_split_payment_overlay = 2130968869;
+			// aapt resource value: 0x7F040123
+			public static int fragment_sidecart_create_account = 2130968867;
 			
 			// aapt resource value: 0x7F040127
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968871;
-			
-			// aapt resource value: 0x7F040128
-			public static int fragment_tee_time_confirmation = 2130968872;
+			public static int fragment_split_payment_overlay = 2130968871;
 			
 			// aapt resource value: 0x7F040129
-			public static int fragment_tee_time_detail_plus = 2130968873;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968873;
 			
 			// aapt resource value: 0x7F04012A
-			public static int fragment_tee_time_reservation_detail = 2130968874;
+			public static int fragment_tee_time_confirmation = 2130968874;
+			
+			// aapt resource value: 0x7F04012B
+			public static int fragment_tee_time_detail_plus = 2130968875;
 			
 			// aapt resource value: 0x7F04012C
-			public static int fragment_vip_checkout = 2130968876;
-			
-			// aapt resource value: 0x7F04012D
-			public static int fragment_vip_confirmation = 2130968877;
+			public static int fragment_tee_time_reservation_detail = 2130968876;
 			
 			// aapt resource value: 0x7F04012E
-			public static int fragment_vip_landing = 2130968878;
+			public static int fragment_vip_checkout = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int fragment_vip_settings = 2130968879;
+			public static int fragment_vip_confirmation = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_vip_web_view = 2130968880;
+			public static int fragment_vip_landing = 2130968880;
 			
-			// aapt resource value: 0x7F040139
-			public static int item_account_balance_transaction = 2130968889;
+			// aapt resource value: 0x7F040131
+			public static int fragment_vip_settings = 2130968881;
 			
-			// aapt resource value: 0x7F04013A
-			public static int item_account_credit_detail = 2130968890;
+			// aapt resource value: 0x7F040132
+			public static int fragment_vip_web_view = 2130968882;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_account_credit_terms = 2130968891;
+			public static int item_account_balance_transaction = 2130968891;
 			
-			// aapt resource value: 0x7F04013E
-			public static int item_ad_web_view_container = 2130968894;
+			// aapt resource value: 0x7F04013C
+			public static int item_account_credit_detail = 2130968892;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_bay_reservation = 2130968898;
+			// aapt resource value: 0x7F04013D
+			public static int item_account_credit_terms = 2130968893;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_cancellation_workflow_description = 2130968899;
+			// aapt resource value: 0x7F040140
+			public static int item_ad_web_view_container = 2130968896;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_cancellation_workflow_dropdown_field = 2130968900;
+			public static int item_bay_reservation = 2130968900;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_cancellation_workflow_header = 2130968901;
+			public static int item_cancellation_workflow_description = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_cancellation_workflow_label_field = 2130968902;
+			public static int item_cancellation_workflow_dropdown_field = 2130968902;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_cancellation_workflow_lanredor = 2130968903;
+			public static int item_cancellation_workflow_header = 2130968903;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_cancellation_workflow_refund_detail_item = 2130968904;
+			public static int item_cancellation_workflow_label_field = 2130968904;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_cancellation_workflow_separator_line = 2130968905;
+			public static int item_cancellation_workflow_lanredor = 2130968905;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_cancellation_workflow_status_toast = 2130968906;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_cancellation_workflow_step_indicator = 2130968907;
+			public static int item_cancellation_workflow_separator_line = 2130968907;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_cancellation_workflow_tee_time_credits = 2130968908;
+			public static int item_cancellation_workflow_status_toast = 2130968908;
+			
+			// aapt resource value: 0x7F04014D
+			public static int item_cancellation_workflow_step_indicator = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_charity_section = 2130968910;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968910;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_checkout_eligiable_promo_view = 2130968911;
+			// aapt resource value: 0x7F040150
+			public static int item_charity_section = 2130968912;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_confirmation_action_view = 2130968920;
+			// aapt resource value: 0x7F040151
+			public static int item_checkout_eligiable_promo_view = 2130968913;
 			
-			// aapt resource value: 0x7F040159
-			public static int item_confirmation_policy = 2130968921;
+			// aapt resource value: 0x7F04015A
+			public static int item_confirmation_action_view = 2130968922;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_cvv_input = 2130968926;
-			
-			// aapt resource value: 0x7F04015F
-			public static int item_estimated_savings = 2130968927;
+			// aapt resource value: 0x7F04015B
+			public static int item_confirmation_policy = 2130968923;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_facility_info_reviews_checkout_module = 2130968928;
+			public static int item_cvv_input = 2130968928;
 			
 			// aapt resource value: 0x7F040161
-			public static int item_golfer_count_checkout_module = 2130968929;
+			public static int item_estimated_savings = 2130968929;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_invite_to_play_container = 2130968936;
+			// aapt resource value: 0x7F040162
+			public static int item_facility_info_reviews_checkout_module = 2130968930;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_line_item_checkout_module = 2130968942;
+			// aapt resource value: 0x7F040163
+			public static int item_golfer_count_checkout_module = 2130968931;
+			
+			// aapt resource value: 0x7F04016A
+			public static int item_invite_to_play_container = 2130968938;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_loyalty = 2130968944;
-			
-			// aapt resource value: 0x7F040171
-			public static int item_loyalty_points = 2130968945;
+			public static int item_line_item_checkout_module = 2130968944;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_map_checkout_module = 2130968946;
+			public static int item_loyalty = 2130968946;
+			
+			// aapt resource value: 0x7F040173
+			public static int item_loyalty_points = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_optin_checkout_module = 2130968948;
-			
-			// aapt resource value: 0x7F040175
-			public static int item_pay_check_in = 2130968949;
+			public static int item_map_checkout_module = 2130968948;
 			
 			// aapt resource value: 0x7F040176
-			public static int item_payment_action_checkout_module = 2130968950;
+			public static int item_optin_checkout_module = 2130968950;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_payment_method_checkout_module = 2130968951;
+			public static int item_pay_check_in = 2130968951;
+			
+			// aapt resource value: 0x7F040178
+			public static int item_payment_action_checkout_module = 2130968952;
 			
 			// aapt resource value: 0x7F040179
-			public static int item_policy_checkout_module = 2130968953;
-			
-			// aapt resource value: 0x7F04017A
-			public static int item_promo_code = 2130968954;
+			public static int item_payment_method_checkout_module = 2130968953;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_promo_code_remove = 2130968955;
+			public static int item_policy_checkout_module = 2130968955;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_purchase_vip = 2130968956;
+			public static int item_promo_code = 2130968956;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_section_header_checkout_module = 2130968969;
+			// aapt resource value: 0x7F04017D
+			public static int item_promo_code_remove = 2130968957;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_section_header_checkout_module_new = 2130968970;
+			// aapt resource value: 0x7F04017E
+			public static int item_purchase_vip = 2130968958;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_section_image_header_checkout_module = 2130968971;
+			public static int item_section_header_checkout_module = 2130968971;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_single_item_card_view = 2130968974;
+			// aapt resource value: 0x7F04018C
+			public static int item_section_header_checkout_module_new = 2130968972;
 			
-			// aapt resource value: 0x7F04018F
-			public static int item_split_payment_checkout_module = 2130968975;
+			// aapt resource value: 0x7F04018D
+			public static int item_section_image_header_checkout_module = 2130968973;
 			
-			// aapt resource value: 0x7F040192
-			public static int item_tee_time_confirmation_error = 2130968978;
+			// aapt resource value: 0x7F040190
+			public static int item_single_item_card_view = 2130968976;
 			
-			// aapt resource value: 0x7F040193
-			public static int item_tee_time_confirmation_number = 2130968979;
+			// aapt resource value: 0x7F040191
+			public static int item_split_payment_checkout_module = 2130968977;
 			
 			// aapt resource value: 0x7F040194
-			public static int item_tee_time_confirmation_vip_purchase = 2130968980;
+			public static int item_tee_time_confirmation_error = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int item_tee_time_date_checkout_module = 2130968981;
+			public static int item_tee_time_confirmation_number = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_tee_time_protection = 2130968982;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_tee_time_rate_checkout_module = 2130968983;
+			public static int item_tee_time_date_checkout_module = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int item_tee_time_rate_tag_checkout_module = 2130968984;
+			public static int item_tee_time_protection = 2130968984;
+			
+			// aapt resource value: 0x7F040199
+			public static int item_tee_time_rate_checkout_module = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968986;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968986;
 			
-			// aapt resource value: 0x7F04019F
-			public static int item_vip_button_item = 2130968991;
-			
-			// aapt resource value: 0x7F0401A0
-			public static int item_vip_header = 2130968992;
+			// aapt resource value: 0x7F04019C
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968988;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int item_vip_line_item = 2130968993;
+			public static int item_vip_button_item = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_vip_payment_option = 2130968994;
+			public static int item_vip_header = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int item_vip_rewards = 2130968995;
+			public static int item_vip_line_item = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int item_vip_spinner = 2130968996;
+			public static int item_vip_payment_option = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int item_vip_spinner_list_item = 2130968997;
+			public static int item_vip_rewards = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int item_vip_switch_input = 2130968998;
+			public static int item_vip_spinner = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int item_vip_user_profile_input = 2130968999;
+			public static int item_vip_spinner_list_item = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int item_vox_elect = 2130969000;
+			public static int item_vip_switch_input = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int item_wallet_credit_card = 2130969001;
+			public static int item_vip_user_profile_input = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int item_wallet_image_check = 2130969002;
+			public static int item_vox_elect = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int item_wallet_two_text = 2130969003;
+			public static int item_wallet_credit_card = 2130969003;
 			
-			// aapt resource value: 0x7F0401B1
-			public static int layout_blocker_view = 2130969009;
+			// aapt resource value: 0x7F0401AC
+			public static int item_wallet_image_check = 2130969004;
+			
+			// aapt resource value: 0x7F0401AD
+			public static int item_wallet_two_text = 2130969005;
+			
+			// aapt resource value: 0x7F0401B3
+			public static int layout_blocker_view = 2130969011;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

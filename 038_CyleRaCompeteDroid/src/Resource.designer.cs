@@ -3160,484 +3160,508 @@ namespace CyleRa.Compete.Droid {
 			public static int scorecard_stroke_adjust_container = 2131625544;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int scoring_summary_container = 2131625545;
+			public static int scoresGames_acceptBtn = 2131625545;
 			
 			// aapt resource value: 0x7F0E064A
-			public static int scoring_text_view = 2131625546;
+			public static int scoresGames_deleteBtn = 2131625546;
+			
+			// aapt resource value: 0x7F0E064B
+			public static int scoresGames_gamesBtn = 2131625547;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int scrollView = 2131625548;
+			public static int scoresGames_pastActions = 2131625548;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int searchBar = 2131625549;
+			public static int scoresGames_scorecardBtn = 2131625549;
+			
+			// aapt resource value: 0x7F0E064E
+			public static int scoresGames_toggleGroup = 2131625550;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int searchView = 2131625551;
+			public static int scoresGames_viewPager = 2131625551;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int secondEarnings = 2131625554;
+			// aapt resource value: 0x7F0E0650
+			public static int scoring_summary_container = 2131625552;
+			
+			// aapt resource value: 0x7F0E0651
+			public static int scoring_text_view = 2131625553;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int secondImageView = 2131625555;
+			public static int scrollView = 2131625555;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int secondInitialsTCV = 2131625556;
-			
-			// aapt resource value: 0x7F0E0655
-			public static int secondView = 2131625557;
+			public static int searchBar = 2131625556;
 			
 			// aapt resource value: 0x7F0E0656
-			public static int secondaryActionButton = 2131625558;
+			public static int searchView = 2131625558;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int secondary_btn = 2131625559;
+			// aapt resource value: 0x7F0E0659
+			public static int secondEarnings = 2131625561;
+			
+			// aapt resource value: 0x7F0E065A
+			public static int secondImageView = 2131625562;
 			
 			// aapt resource value: 0x7F0E065B
-			public static int sectionTitleTxt = 2131625563;
+			public static int secondInitialsTCV = 2131625563;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int select_location_list = 2131625569;
+			// aapt resource value: 0x7F0E065C
+			public static int secondView = 2131625564;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int select_location_search = 2131625570;
+			// aapt resource value: 0x7F0E065D
+			public static int secondaryActionButton = 2131625565;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int selectable = 2131625576;
+			// aapt resource value: 0x7F0E065E
+			public static int secondary_action_button = 2131625566;
+			
+			// aapt resource value: 0x7F0E065F
+			public static int secondary_btn = 2131625567;
+			
+			// aapt resource value: 0x7F0E0663
+			public static int sectionTitleTxt = 2131625571;
 			
 			// aapt resource value: 0x7F0E0669
-			public static int selectedChallengesContainer = 2131625577;
+			public static int select_location_list = 2131625577;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int sendButton = 2131625580;
+			// aapt resource value: 0x7F0E066A
+			public static int select_location_search = 2131625578;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int sendInvitationBtn = 2131625581;
+			// aapt resource value: 0x7F0E0670
+			public static int selectable = 2131625584;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int separator = 2131625582;
+			// aapt resource value: 0x7F0E0671
+			public static int selectedChallengesContainer = 2131625585;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int shareButton = 2131625587;
+			// aapt resource value: 0x7F0E0674
+			public static int sendButton = 2131625588;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int signUpButton = 2131625589;
+			public static int sendInvitationBtn = 2131625589;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int skillLevelContainerView = 2131625591;
-			
-			// aapt resource value: 0x7F0E0678
-			public static int skillLevelField = 2131625592;
-			
-			// aapt resource value: 0x7F0E0679
-			public static int skillLevelFieldLayout = 2131625593;
-			
-			// aapt resource value: 0x7F0E067A
-			public static int skillLevelLabel = 2131625594;
+			// aapt resource value: 0x7F0E0676
+			public static int separator = 2131625590;
 			
 			// aapt resource value: 0x7F0E067B
-			public static int skillLevelSpinner = 2131625595;
+			public static int shareButton = 2131625595;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int space = 2131625613;
+			// aapt resource value: 0x7F0E067D
+			public static int signUpButton = 2131625597;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int spinner_country = 2131625618;
+			// aapt resource value: 0x7F0E067F
+			public static int skillLevelContainerView = 2131625599;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int spinner_state = 2131625619;
+			// aapt resource value: 0x7F0E0680
+			public static int skillLevelField = 2131625600;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int stageNameTextView = 2131625623;
+			// aapt resource value: 0x7F0E0681
+			public static int skillLevelFieldLayout = 2131625601;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int stage_details_label = 2131625624;
+			// aapt resource value: 0x7F0E0682
+			public static int skillLevelLabel = 2131625602;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int startBtn = 2131625625;
+			// aapt resource value: 0x7F0E0683
+			public static int skillLevelSpinner = 2131625603;
+			
+			// aapt resource value: 0x7F0E0695
+			public static int space = 2131625621;
+			
+			// aapt resource value: 0x7F0E069A
+			public static int spinner_country = 2131625626;
+			
+			// aapt resource value: 0x7F0E069B
+			public static int spinner_state = 2131625627;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int stateField = 2131625631;
+			public static int stageNameTextView = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int stateFieldLayout = 2131625632;
+			public static int stage_details_label = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int stateProvinceSpinner = 2131625633;
+			public static int startBtn = 2131625633;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int state_label = 2131625634;
-			
-			// aapt resource value: 0x7F0E06A5
-			public static int staticPlaceholderContainer = 2131625637;
-			
-			// aapt resource value: 0x7F0E06A6
-			public static int static_information_view_container = 2131625638;
+			// aapt resource value: 0x7F0E06A7
+			public static int stateField = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int status = 2131625640;
+			public static int stateFieldLayout = 2131625640;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int statusText = 2131625641;
+			public static int stateProvinceSpinner = 2131625641;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int strokes_picker = 2131625643;
+			// aapt resource value: 0x7F0E06AA
+			public static int state_label = 2131625642;
+			
+			// aapt resource value: 0x7F0E06AD
+			public static int staticPlaceholderContainer = 2131625645;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int subTitleTextView = 2131625646;
+			public static int static_information_view_container = 2131625646;
+			
+			// aapt resource value: 0x7F0E06B0
+			public static int status = 2131625648;
+			
+			// aapt resource value: 0x7F0E06B1
+			public static int statusText = 2131625649;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int subtitle = 2131625651;
-			
-			// aapt resource value: 0x7F0E06B4
-			public static int subtitleLabel = 2131625652;
+			public static int strokes_picker = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B6
-			public static int subtitleTextLabel = 2131625654;
+			public static int subTitleTextView = 2131625654;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int subtitle_label = 2131625656;
+			// aapt resource value: 0x7F0E06BB
+			public static int subtitle = 2131625659;
+			
+			// aapt resource value: 0x7F0E06BC
+			public static int subtitleLabel = 2131625660;
+			
+			// aapt resource value: 0x7F0E06BE
+			public static int subtitleTextLabel = 2131625662;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int swipeContainer = 2131625664;
+			public static int subtitle_label = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int swipeRefresh = 2131625666;
-			
-			// aapt resource value: 0x7F0E06C3
-			public static int swipeRefreshLayout = 2131625667;
-			
-			// aapt resource value: 0x7F0E06C5
-			public static int swipe_refresh = 2131625669;
-			
-			// aapt resource value: 0x7F0E06C6
-			public static int swipe_refresh_layout = 2131625670;
-			
-			// aapt resource value: 0x7F0E06C9
-			public static int switchTracking = 2131625673;
+			// aapt resource value: 0x7F0E06C8
+			public static int swipeContainer = 2131625672;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int switch_handicap = 2131625674;
+			public static int swipeRefresh = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int switch_side_game_item_is_enabled = 2131625676;
+			// aapt resource value: 0x7F0E06CB
+			public static int swipeRefreshLayout = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int tabBarLy = 2131625677;
+			public static int swipe_refresh = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int tabContainerLy = 2131625678;
+			public static int swipe_refresh_layout = 2131625678;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int teeInfoTextView = 2131625691;
+			// aapt resource value: 0x7F0E06D1
+			public static int switchTracking = 2131625681;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int text1 = 2131625704;
+			// aapt resource value: 0x7F0E06D2
+			public static int switch_handicap = 2131625682;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int text2 = 2131625705;
+			// aapt resource value: 0x7F0E06D4
+			public static int switch_side_game_item_is_enabled = 2131625684;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int textCircleView = 2131625706;
+			// aapt resource value: 0x7F0E06D5
+			public static int tabBarLy = 2131625685;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int textLabel = 2131625707;
+			// aapt resource value: 0x7F0E06D6
+			public static int tabContainerLy = 2131625686;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int textView = 2131625708;
+			// aapt resource value: 0x7F0E06E3
+			public static int teeInfoTextView = 2131625699;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int textView2 = 2131625709;
-			
-			// aapt resource value: 0x7F0E06EE
-			public static int textView3 = 2131625710;
-			
-			// aapt resource value: 0x7F0E06EF
-			public static int textView5 = 2131625711;
+			// aapt resource value: 0x7F0E06F0
+			public static int text1 = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int textViewTitle = 2131625713;
+			public static int text2 = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int text_circle_view_guest = 2131625714;
+			public static int textCircleView = 2131625714;
+			
+			// aapt resource value: 0x7F0E06F3
+			public static int textLabel = 2131625715;
+			
+			// aapt resource value: 0x7F0E06F4
+			public static int textView = 2131625716;
 			
 			// aapt resource value: 0x7F0E06F5
-			public static int thirdEarnings = 2131625717;
+			public static int textView2 = 2131625717;
 			
 			// aapt resource value: 0x7F0E06F6
-			public static int thirdImageView = 2131625718;
+			public static int textView3 = 2131625718;
 			
 			// aapt resource value: 0x7F0E06F7
-			public static int thirdInitialsTCV = 2131625719;
+			public static int textView5 = 2131625719;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int thirdView = 2131625720;
+			// aapt resource value: 0x7F0E06F9
+			public static int textViewTitle = 2131625721;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int thru_header_label = 2131625724;
+			// aapt resource value: 0x7F0E06FA
+			public static int text_circle_view_guest = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int thru_label = 2131625725;
+			public static int thirdEarnings = 2131625725;
+			
+			// aapt resource value: 0x7F0E06FE
+			public static int thirdImageView = 2131625726;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int timeLabel = 2131625727;
+			public static int thirdInitialsTCV = 2131625727;
+			
+			// aapt resource value: 0x7F0E0700
+			public static int thirdView = 2131625728;
+			
+			// aapt resource value: 0x7F0E0704
+			public static int thru_header_label = 2131625732;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int title = 2131625733;
+			public static int thru_label = 2131625733;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int titleLabel = 2131625734;
+			// aapt resource value: 0x7F0E0707
+			public static int timeLabel = 2131625735;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int titleText = 2131625736;
-			
-			// aapt resource value: 0x7F0E0709
-			public static int titleTextLabel = 2131625737;
-			
-			// aapt resource value: 0x7F0E070A
-			public static int titleTextView = 2131625738;
-			
-			// aapt resource value: 0x7F0E070C
-			public static int title_label = 2131625740;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int toParHeaderTextView = 2131625742;
-			
-			// aapt resource value: 0x7F0E070F
-			public static int toParTextView = 2131625743;
+			public static int titleLabel = 2131625742;
 			
 			// aapt resource value: 0x7F0E0710
-			public static int to_par_header_label = 2131625744;
+			public static int titleText = 2131625744;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int to_par_label = 2131625745;
+			public static int titleTextLabel = 2131625745;
+			
+			// aapt resource value: 0x7F0E0712
+			public static int titleTextView = 2131625746;
+			
+			// aapt resource value: 0x7F0E0714
+			public static int title_label = 2131625748;
+			
+			// aapt resource value: 0x7F0E0716
+			public static int toParHeaderTextView = 2131625750;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int toast_alert = 2131625751;
+			public static int toParTextView = 2131625751;
 			
 			// aapt resource value: 0x7F0E0718
-			public static int toast_header = 2131625752;
+			public static int to_par_header_label = 2131625752;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int toast_screen = 2131625753;
+			public static int to_par_label = 2131625753;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int toolbar = 2131625755;
+			// aapt resource value: 0x7F0E071F
+			public static int toast_alert = 2131625759;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int toolbarTitle = 2131625757;
+			// aapt resource value: 0x7F0E0720
+			public static int toast_header = 2131625760;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int toolbar_layout = 2131625758;
+			// aapt resource value: 0x7F0E0721
+			public static int toast_screen = 2131625761;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int topMargin = 2131625762;
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int totalValueTextView = 2131625768;
+			// aapt resource value: 0x7F0E0725
+			public static int toolbarTitle = 2131625765;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int total_wager_text_view = 2131625774;
+			// aapt resource value: 0x7F0E0726
+			public static int toolbar_layout = 2131625766;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int totals_container_view = 2131625775;
+			// aapt resource value: 0x7F0E072A
+			public static int topMargin = 2131625770;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int totals_scrollview = 2131625776;
+			public static int totalValueTextView = 2131625776;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int tv_account_settings = 2131625798;
+			// aapt resource value: 0x7F0E0736
+			public static int total_wager_text_view = 2131625782;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int tv_averageScoreLabel = 2131625799;
+			// aapt resource value: 0x7F0E0737
+			public static int totals_container_view = 2131625783;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int tv_course_address = 2131625800;
+			// aapt resource value: 0x7F0E0738
+			public static int totals_scrollview = 2131625784;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int tv_course_title = 2131625802;
+			// aapt resource value: 0x7F0E074E
+			public static int tv_account_settings = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int tv_friendCountLabel = 2131625807;
+			public static int tv_averageScoreLabel = 2131625807;
 			
 			// aapt resource value: 0x7F0E0750
-			public static int tv_game_amount = 2131625808;
-			
-			// aapt resource value: 0x7F0E0751
-			public static int tv_game_description = 2131625809;
+			public static int tv_course_address = 2131625808;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int tv_game_title = 2131625810;
+			public static int tv_course_title = 2131625810;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int tv_golfers_header = 2131625811;
+			// aapt resource value: 0x7F0E0757
+			public static int tv_friendCountLabel = 2131625815;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int tv_player_SendInvites = 2131625820;
+			// aapt resource value: 0x7F0E0758
+			public static int tv_game_amount = 2131625816;
 			
-			// aapt resource value: 0x7F0E075D
-			public static int tv_player_address = 2131625821;
+			// aapt resource value: 0x7F0E0759
+			public static int tv_game_description = 2131625817;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int tv_player_initials = 2131625822;
+			// aapt resource value: 0x7F0E075A
+			public static int tv_game_title = 2131625818;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int tv_player_name = 2131625823;
+			// aapt resource value: 0x7F0E075B
+			public static int tv_golfers_header = 2131625819;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int tv_privacySettingDescription = 2131625826;
+			// aapt resource value: 0x7F0E0764
+			public static int tv_player_SendInvites = 2131625828;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int tv_reviewcount = 2131625827;
+			// aapt resource value: 0x7F0E0765
+			public static int tv_player_address = 2131625829;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int tv_roundPlayCountLabel = 2131625830;
+			public static int tv_player_initials = 2131625830;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int txtViewAmount = 2131625843;
+			// aapt resource value: 0x7F0E0767
+			public static int tv_player_name = 2131625831;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int txtViewDesc = 2131625844;
+			// aapt resource value: 0x7F0E076A
+			public static int tv_privacySettingDescription = 2131625834;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int txtViewHandicap = 2131625845;
+			// aapt resource value: 0x7F0E076B
+			public static int tv_reviewcount = 2131625835;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int txtViewStatus = 2131625846;
-			
-			// aapt resource value: 0x7F0E0777
-			public static int txtViewTitle = 2131625847;
-			
-			// aapt resource value: 0x7F0E0779
-			public static int txt_handicap = 2131625849;
-			
-			// aapt resource value: 0x7F0E077A
-			public static int txt_handicap_index = 2131625850;
+			// aapt resource value: 0x7F0E076E
+			public static int tv_roundPlayCountLabel = 2131625838;
 			
 			// aapt resource value: 0x7F0E077B
-			public static int txt_handicap_subtitle = 2131625851;
+			public static int txtViewAmount = 2131625851;
+			
+			// aapt resource value: 0x7F0E077C
+			public static int txtViewDesc = 2131625852;
+			
+			// aapt resource value: 0x7F0E077D
+			public static int txtViewHandicap = 2131625853;
+			
+			// aapt resource value: 0x7F0E077E
+			public static int txtViewStatus = 2131625854;
 			
 			// aapt resource value: 0x7F0E077F
-			public static int upArrow = 2131625855;
-			
-			// aapt resource value: 0x7F0E0780
-			public static int updateProfileButton = 2131625856;
+			public static int txtViewTitle = 2131625855;
 			
 			// aapt resource value: 0x7F0E0781
-			public static int update_handicap_text = 2131625857;
+			public static int txt_handicap = 2131625857;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int userHour = 2131625862;
+			// aapt resource value: 0x7F0E0782
+			public static int txt_handicap_index = 2131625858;
+			
+			// aapt resource value: 0x7F0E0783
+			public static int txt_handicap_subtitle = 2131625859;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int userImage = 2131625863;
+			public static int upArrow = 2131625863;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int userImageView = 2131625864;
+			public static int updateProfileButton = 2131625864;
 			
 			// aapt resource value: 0x7F0E0789
-			public static int userInitialsTextView = 2131625865;
-			
-			// aapt resource value: 0x7F0E078A
-			public static int userInitialsView = 2131625866;
-			
-			// aapt resource value: 0x7F0E078B
-			public static int userNameTextView = 2131625867;
-			
-			// aapt resource value: 0x7F0E078C
-			public static int userPhotoImageView = 2131625868;
-			
-			// aapt resource value: 0x7F0E078D
-			public static int userPhotoInitialsView = 2131625869;
+			public static int update_handicap_text = 2131625865;
 			
 			// aapt resource value: 0x7F0E078E
-			public static int userPhotoView = 2131625870;
+			public static int userHour = 2131625870;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int user_circle_photo = 2131625871;
+			public static int userImage = 2131625871;
 			
 			// aapt resource value: 0x7F0E0790
-			public static int user_circle_text = 2131625872;
+			public static int userImageView = 2131625872;
+			
+			// aapt resource value: 0x7F0E0791
+			public static int userInitialsTextView = 2131625873;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int user_name_text = 2131625874;
+			public static int userInitialsView = 2131625874;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int username = 2131625875;
+			public static int userNameTextView = 2131625875;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int usernameEd = 2131625876;
+			public static int userPhotoImageView = 2131625876;
 			
 			// aapt resource value: 0x7F0E0795
-			public static int usernameField = 2131625877;
+			public static int userPhotoInitialsView = 2131625877;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int usernameFieldLayout = 2131625878;
+			public static int userPhotoView = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int usernameLabel = 2131625879;
+			public static int user_circle_photo = 2131625879;
 			
 			// aapt resource value: 0x7F0E0798
-			public static int v_menu_action = 2131625880;
+			public static int user_circle_text = 2131625880;
 			
 			// aapt resource value: 0x7F0E079A
-			public static int valueLabel = 2131625882;
+			public static int user_name_text = 2131625882;
+			
+			// aapt resource value: 0x7F0E079B
+			public static int username = 2131625883;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int usernameEd = 2131625884;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int usernameField = 2131625885;
+			
+			// aapt resource value: 0x7F0E079E
+			public static int usernameFieldLayout = 2131625886;
+			
+			// aapt resource value: 0x7F0E079F
+			public static int usernameLabel = 2131625887;
 			
 			// aapt resource value: 0x7F0E07A0
-			public static int verifiedIcon = 2131625888;
+			public static int v_menu_action = 2131625888;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int verifiedTextView = 2131625889;
-			
-			// aapt resource value: 0x7F0E07A3
-			public static int vertical_scrollview = 2131625891;
-			
-			// aapt resource value: 0x7F0E07A4
-			public static int view = 2131625892;
-			
-			// aapt resource value: 0x7F0E07A6
-			public static int viewAnimator = 2131625894;
+			// aapt resource value: 0x7F0E07A2
+			public static int valueLabel = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A8
-			public static int viewDone = 2131625896;
+			public static int verifiedIcon = 2131625896;
 			
 			// aapt resource value: 0x7F0E07A9
-			public static int viewPager = 2131625897;
+			public static int verifiedTextView = 2131625897;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int viewSwitcher = 2131625898;
+			// aapt resource value: 0x7F0E07AB
+			public static int vertical_scrollview = 2131625899;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int wager_profile_image = 2131625914;
+			// aapt resource value: 0x7F0E07AC
+			public static int view = 2131625900;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int wager_profile_image_cv = 2131625915;
+			// aapt resource value: 0x7F0E07AE
+			public static int viewAnimator = 2131625902;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int wagers_info_layout = 2131625916;
+			// aapt resource value: 0x7F0E07B0
+			public static int viewDone = 2131625904;
+			
+			// aapt resource value: 0x7F0E07B1
+			public static int viewPager = 2131625905;
+			
+			// aapt resource value: 0x7F0E07B2
+			public static int viewSwitcher = 2131625906;
+			
+			// aapt resource value: 0x7F0E07C2
+			public static int wager_profile_image = 2131625922;
 			
 			// aapt resource value: 0x7F0E07C3
-			public static int welteren_privacy_policy_description = 2131625923;
+			public static int wager_profile_image_cv = 2131625923;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int wind_arrow_view = 2131625925;
-			
-			// aapt resource value: 0x7F0E07C6
-			public static int wind_direction_label = 2131625926;
-			
-			// aapt resource value: 0x7F0E07C7
-			public static int wind_speed_label = 2131625927;
+			// aapt resource value: 0x7F0E07C4
+			public static int wagers_info_layout = 2131625924;
 			
 			// aapt resource value: 0x7F0E07CB
-			public static int xBtn = 2131625931;
+			public static int welteren_privacy_policy_description = 2131625931;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int xact_content = 2131625932;
+			// aapt resource value: 0x7F0E07CD
+			public static int wind_arrow_view = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int zipcodeEd = 2131625934;
+			public static int wind_direction_label = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int zipcodeEdLayout = 2131625935;
+			public static int wind_speed_label = 2131625935;
+			
+			// aapt resource value: 0x7F0E07D3
+			public static int xBtn = 2131625939;
+			
+			// aapt resource value: 0x7F0E07D4
+			public static int xact_content = 2131625940;
+			
+			// aapt resource value: 0x7F0E07D6
+			public static int zipcodeEd = 2131625942;
+			
+			// aapt resource value: 0x7F0E07D7
+			public static int zipcodeEdLayout = 2131625943;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3890,568 +3914,574 @@ namespace CyleRa.Compete.Droid {
 			public static int activity_login = 2130968694;
 			
 			// aapt resource value: 0x7F04007A
-			public static int activity_scoringmap = 2130968698;
+			public static int activity_scores_games = 2130968698;
 			
 			// aapt resource value: 0x7F04007B
-			public static int activity_share_round = 2130968699;
+			public static int activity_scoringmap = 2130968699;
 			
-			// aapt resource value: 0x7F040083
-			public static int base_fragment_stats_view = 2130968707;
+			// aapt resource value: 0x7F04007C
+			public static int activity_share_round = 2130968700;
 			
 			// aapt resource value: 0x7F040084
-			public static int basicTitleDetailView = 2130968708;
+			public static int base_fragment_stats_view = 2130968708;
 			
 			// aapt resource value: 0x7F040085
-			public static int basic_title_detail_item = 2130968709;
+			public static int basicTitleDetailView = 2130968709;
 			
 			// aapt resource value: 0x7F040086
-			public static int candy_friends_circle_button = 2130968710;
+			public static int basic_title_detail_item = 2130968710;
 			
 			// aapt resource value: 0x7F040087
-			public static int cell_stats_breakdown_row = 2130968711;
+			public static int candy_friends_circle_button = 2130968711;
 			
 			// aapt resource value: 0x7F040088
-			public static int cell_stats_section_header = 2130968712;
+			public static int cell_stats_breakdown_row = 2130968712;
 			
 			// aapt resource value: 0x7F040089
-			public static int cell_user_stats_chart_row = 2130968713;
+			public static int cell_stats_section_header = 2130968713;
 			
 			// aapt resource value: 0x7F04008A
-			public static int cell_user_stats_score_average_row = 2130968714;
+			public static int cell_user_stats_chart_row = 2130968714;
 			
 			// aapt resource value: 0x7F04008B
-			public static int cell_user_stats_scores_perc_row = 2130968715;
+			public static int cell_user_stats_score_average_row = 2130968715;
 			
 			// aapt resource value: 0x7F04008C
-			public static int change_group_x_fragment = 2130968716;
+			public static int cell_user_stats_scores_perc_row = 2130968716;
 			
-			// aapt resource value: 0x7F040093
-			public static int common_list_item = 2130968723;
+			// aapt resource value: 0x7F04008D
+			public static int change_group_x_fragment = 2130968717;
 			
 			// aapt resource value: 0x7F040094
-			public static int compDetailDateTimeItemView = 2130968724;
+			public static int common_list_item = 2130968724;
 			
 			// aapt resource value: 0x7F040095
-			public static int compDetailEditFieldItemView = 2130968725;
+			public static int compDetailDateTimeItemView = 2130968725;
 			
 			// aapt resource value: 0x7F040096
-			public static int compDetailEntryFeeItemView = 2130968726;
+			public static int compDetailEditFieldItemView = 2130968726;
 			
 			// aapt resource value: 0x7F040097
-			public static int compDetailHandicapItemView = 2130968727;
+			public static int compDetailEntryFeeItemView = 2130968727;
 			
 			// aapt resource value: 0x7F040098
-			public static int compDetailInfoItemView = 2130968728;
+			public static int compDetailHandicapItemView = 2130968728;
 			
 			// aapt resource value: 0x7F040099
-			public static int compDetailSelectDateItemView = 2130968729;
+			public static int compDetailInfoItemView = 2130968729;
 			
 			// aapt resource value: 0x7F04009A
-			public static int competition_detail_row = 2130968730;
+			public static int compDetailSelectDateItemView = 2130968730;
 			
 			// aapt resource value: 0x7F04009B
-			public static int competition_handicap_tile = 2130968731;
+			public static int competition_detail_row = 2130968731;
 			
 			// aapt resource value: 0x7F04009C
-			public static int competition_home_row = 2130968732;
+			public static int competition_handicap_tile = 2130968732;
 			
 			// aapt resource value: 0x7F04009D
-			public static int competition_host_comp_tile = 2130968733;
+			public static int competition_home_row = 2130968733;
 			
 			// aapt resource value: 0x7F04009E
-			public static int competition_own_invite_item = 2130968734;
+			public static int competition_host_comp_tile = 2130968734;
 			
 			// aapt resource value: 0x7F04009F
-			public static int course_favorite_item_layout = 2130968735;
+			public static int competition_own_invite_item = 2130968735;
 			
-			// aapt resource value: 0x7F0400A1
-			public static int course_search_fragment = 2130968737;
+			// aapt resource value: 0x7F0400A0
+			public static int course_favorite_item_layout = 2130968736;
 			
 			// aapt resource value: 0x7F0400A2
-			public static int course_search_item_x = 2130968738;
+			public static int course_search_fragment = 2130968738;
 			
 			// aapt resource value: 0x7F0400A3
-			public static int course_search_pager_x_item = 2130968739;
+			public static int course_search_item_x = 2130968739;
 			
 			// aapt resource value: 0x7F0400A4
-			public static int cp_stats_detail_content = 2130968740;
+			public static int course_search_pager_x_item = 2130968740;
 			
 			// aapt resource value: 0x7F0400A5
-			public static int create_challenge_fragment = 2130968741;
+			public static int cp_stats_detail_content = 2130968741;
 			
-			// aapt resource value: 0x7F0400A8
-			public static int dialog_action_sheet_layout = 2130968744;
+			// aapt resource value: 0x7F0400A6
+			public static int create_challenge_fragment = 2130968742;
 			
 			// aapt resource value: 0x7F0400A9
-			public static int dialog_default_horizontal_btn_layout = 2130968745;
+			public static int dialog_action_sheet_layout = 2130968745;
 			
 			// aapt resource value: 0x7F0400AA
-			public static int dialog_default_layout = 2130968746;
+			public static int dialog_default_horizontal_btn_layout = 2130968746;
 			
 			// aapt resource value: 0x7F0400AB
-			public static int dialog_default_vertical_btn_layout = 2130968747;
+			public static int dialog_default_layout = 2130968747;
 			
 			// aapt resource value: 0x7F0400AC
-			public static int dialog_guest_player_scorecard_info = 2130968748;
+			public static int dialog_default_vertical_btn_layout = 2130968748;
 			
 			// aapt resource value: 0x7F0400AD
-			public static int dialog_review_app_layout = 2130968749;
+			public static int dialog_guest_player_scorecard_info = 2130968749;
 			
 			// aapt resource value: 0x7F0400AE
-			public static int element_friend_error = 2130968750;
+			public static int dialog_review_app_layout = 2130968750;
 			
 			// aapt resource value: 0x7F0400AF
-			public static int element_static_information = 2130968751;
+			public static int element_friend_error = 2130968751;
 			
-			// aapt resource value: 0x7F0400B3
-			public static int fragment_account_creation = 2130968755;
+			// aapt resource value: 0x7F0400B0
+			public static int element_static_information = 2130968752;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_account_edit = 2130968758;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_account_creation = 2130968756;
 			
-			// aapt resource value: 0x7F0400BB
-			public static int fragment_basic_scorecard = 2130968763;
+			// aapt resource value: 0x7F0400B7
+			public static int fragment_account_edit = 2130968759;
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_competition_detail = 2130968768;
+			// aapt resource value: 0x7F0400BC
+			public static int fragment_basic_scorecard = 2130968764;
 			
 			// aapt resource value: 0x7F0400C1
-			public static int fragment_competitions = 2130968769;
+			public static int fragment_competition_detail = 2130968769;
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_create_competition = 2130968773;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_competitions = 2130968770;
 			
-			// aapt resource value: 0x7F0400C9
-			public static int fragment_developermode_network_logs = 2130968777;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_create_competition = 2130968774;
 			
 			// aapt resource value: 0x7F0400CA
-			public static int fragment_developermode_qa_toggles = 2130968778;
+			public static int fragment_developermode_network_logs = 2130968778;
 			
 			// aapt resource value: 0x7F0400CB
-			public static int fragment_developermode_simulatedcrash = 2130968779;
+			public static int fragment_developermode_qa_toggles = 2130968779;
 			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_friend_status_include = 2130968790;
+			// aapt resource value: 0x7F0400CC
+			public static int fragment_developermode_simulatedcrash = 2130968780;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_handicap_index_edit = 2130968802;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_friend_status_include = 2130968791;
 			
 			// aapt resource value: 0x7F0400E3
-			public static int fragment_handicap_index_info = 2130968803;
+			public static int fragment_handicap_index_edit = 2130968803;
 			
 			// aapt resource value: 0x7F0400E4
-			public static int fragment_html_dialog = 2130968804;
+			public static int fragment_handicap_index_info = 2130968804;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_landing_play = 2130968807;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_html_dialog = 2130968805;
 			
 			// aapt resource value: 0x7F0400E8
-			public static int fragment_link_handicap_init = 2130968808;
+			public static int fragment_landing_play = 2130968808;
 			
 			// aapt resource value: 0x7F0400E9
-			public static int fragment_link_handicap_post_round_result = 2130968809;
+			public static int fragment_link_handicap_init = 2130968809;
 			
 			// aapt resource value: 0x7F0400EA
-			public static int fragment_login = 2130968810;
+			public static int fragment_link_handicap_post_round_result = 2130968810;
 			
 			// aapt resource value: 0x7F0400EB
-			public static int fragment_login_password_recovery = 2130968811;
+			public static int fragment_login = 2130968811;
 			
 			// aapt resource value: 0x7F0400EC
-			public static int fragment_manage_golfers = 2130968812;
+			public static int fragment_login_password_recovery = 2130968812;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_modify_round = 2130968818;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_manage_golfers = 2130968813;
 			
 			// aapt resource value: 0x7F0400F3
-			public static int fragment_modify_round_final_results = 2130968819;
+			public static int fragment_modify_round = 2130968819;
 			
 			// aapt resource value: 0x7F0400F4
-			public static int fragment_modify_round_privacy_toggle = 2130968820;
+			public static int fragment_modify_round_final_results = 2130968820;
 			
 			// aapt resource value: 0x7F0400F5
-			public static int fragment_my_competitions = 2130968821;
+			public static int fragment_modify_round_privacy_toggle = 2130968821;
 			
 			// aapt resource value: 0x7F0400F6
-			public static int fragment_notification_view = 2130968822;
+			public static int fragment_my_competitions = 2130968822;
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_password_recovery = 2130968826;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_notification_view = 2130968823;
 			
-			// aapt resource value: 0x7F0400FD
-			public static int fragment_payouts = 2130968829;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_password_recovery = 2130968827;
 			
 			// aapt resource value: 0x7F0400FE
-			public static int fragment_personal_activity_feed = 2130968830;
+			public static int fragment_payouts = 2130968830;
 			
 			// aapt resource value: 0x7F0400FF
-			public static int fragment_privacy_settings_view = 2130968831;
+			public static int fragment_personal_activity_feed = 2130968831;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_profile_edit_view = 2130968833;
+			// aapt resource value: 0x7F040100
+			public static int fragment_privacy_settings_view = 2130968832;
 			
 			// aapt resource value: 0x7F040102
-			public static int fragment_profile_screen_view = 2130968834;
+			public static int fragment_profile_edit_view = 2130968834;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_quick_scoring_input = 2130968840;
+			// aapt resource value: 0x7F040103
+			public static int fragment_profile_screen_view = 2130968835;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_round_scorecard_base = 2130968844;
+			// aapt resource value: 0x7F040109
+			public static int fragment_quick_scoring_input = 2130968841;
 			
 			// aapt resource value: 0x7F04010D
-			public static int fragment_round_scoring = 2130968845;
+			public static int fragment_round_scorecard_base = 2130968845;
 			
 			// aapt resource value: 0x7F04010E
-			public static int fragment_round_setup_hole_select = 2130968846;
+			public static int fragment_round_scoring = 2130968846;
 			
 			// aapt resource value: 0x7F04010F
-			public static int fragment_round_summary_setup = 2130968847;
+			public static int fragment_round_setup = 2130968847;
+			
+			// aapt resource value: 0x7F040110
+			public static int fragment_round_setup_hole_select = 2130968848;
 			
 			// aapt resource value: 0x7F040111
-			public static int fragment_scorecard_save = 2130968849;
-			
-			// aapt resource value: 0x7F040112
-			public static int fragment_scoring_input = 2130968850;
+			public static int fragment_round_summary_setup = 2130968849;
 			
 			// aapt resource value: 0x7F040113
-			public static int fragment_scoring_summary = 2130968851;
+			public static int fragment_scorecard_save = 2130968851;
 			
 			// aapt resource value: 0x7F040114
-			public static int fragment_scoring_summary_recycler_item = 2130968852;
+			public static int fragment_scoring_input = 2130968852;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_search_contacts_view = 2130968853;
+			public static int fragment_scoring_summary = 2130968853;
 			
 			// aapt resource value: 0x7F040116
-			public static int fragment_search_facebook_view = 2130968854;
+			public static int fragment_scoring_summary_recycler_item = 2130968854;
 			
 			// aapt resource value: 0x7F040117
-			public static int fragment_search_friend_container_view = 2130968855;
+			public static int fragment_search_contacts_view = 2130968855;
 			
 			// aapt resource value: 0x7F040118
-			public static int fragment_search_gn_friend_view = 2130968856;
+			public static int fragment_search_facebook_view = 2130968856;
+			
+			// aapt resource value: 0x7F040119
+			public static int fragment_search_friend_container_view = 2130968857;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_select_challenges = 2130968858;
+			public static int fragment_search_gn_friend_view = 2130968858;
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_select_location = 2130968859;
+			// aapt resource value: 0x7F04011C
+			public static int fragment_select_challenges = 2130968860;
 			
-			// aapt resource value: 0x7F04011F
-			public static int fragment_select_side_games = 2130968863;
+			// aapt resource value: 0x7F04011D
+			public static int fragment_select_location = 2130968861;
 			
-			// aapt resource value: 0x7F040131
-			public static int friendAddEmailDialog = 2130968881;
-			
-			// aapt resource value: 0x7F040132
-			public static int friendProfileDialog = 2130968882;
+			// aapt resource value: 0x7F040121
+			public static int fragment_select_side_games = 2130968865;
 			
 			// aapt resource value: 0x7F040133
-			public static int game_active_round_leaderboard_fragment = 2130968883;
+			public static int friendAddEmailDialog = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int game_info_modal = 2130968884;
+			public static int friendProfileDialog = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int game_scorecard_leaderboard_list_item = 2130968885;
+			public static int game_active_round_leaderboard_fragment = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int game_scorecard_leaderboard_player_list_item = 2130968886;
+			public static int game_info_modal = 2130968886;
 			
-			// aapt resource value: 0x7F04013C
-			public static int item_activity_feed_footer = 2130968892;
+			// aapt resource value: 0x7F040137
+			public static int game_scorecard_leaderboard_list_item = 2130968887;
 			
-			// aapt resource value: 0x7F04013D
-			public static int item_activity_feed_item = 2130968893;
+			// aapt resource value: 0x7F040138
+			public static int game_scorecard_leaderboard_player_list_item = 2130968888;
+			
+			// aapt resource value: 0x7F04013E
+			public static int item_activity_feed_footer = 2130968894;
 			
 			// aapt resource value: 0x7F04013F
-			public static int item_add_invitation_manually = 2130968895;
-			
-			// aapt resource value: 0x7F040140
-			public static int item_add_manually = 2130968896;
+			public static int item_activity_feed_item = 2130968895;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_add_manually_list_title = 2130968897;
+			public static int item_add_invitation_manually = 2130968897;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_challenges_group = 2130968909;
+			// aapt resource value: 0x7F040142
+			public static int item_add_manually = 2130968898;
 			
-			// aapt resource value: 0x7F040150
-			public static int item_compDetail_date_time_enable = 2130968912;
+			// aapt resource value: 0x7F040143
+			public static int item_add_manually_list_title = 2130968899;
 			
-			// aapt resource value: 0x7F040151
-			public static int item_compDetail_edit_field = 2130968913;
+			// aapt resource value: 0x7F04014F
+			public static int item_challenges_group = 2130968911;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_compDetail_entry_fee = 2130968914;
+			public static int item_compDetail_date_time_enable = 2130968914;
 			
 			// aapt resource value: 0x7F040153
-			public static int item_compDetail_handicap = 2130968915;
+			public static int item_compDetail_edit_field = 2130968915;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_compDetail_info = 2130968916;
+			public static int item_compDetail_entry_fee = 2130968916;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_compDetail_title_detail = 2130968917;
+			public static int item_compDetail_handicap = 2130968917;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_compSetup_card_group = 2130968918;
+			public static int item_compDetail_info = 2130968918;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_compSetup_card_group_with_image = 2130968919;
+			public static int item_compDetail_title_detail = 2130968919;
 			
-			// aapt resource value: 0x7F04015D
-			public static int item_course_search = 2130968925;
+			// aapt resource value: 0x7F040158
+			public static int item_compSetup_card_group = 2130968920;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_header_title = 2130968932;
+			// aapt resource value: 0x7F040159
+			public static int item_compSetup_card_group_with_image = 2130968921;
 			
-			// aapt resource value: 0x7F040167
-			public static int item_invitatione_no_result = 2130968935;
+			// aapt resource value: 0x7F04015F
+			public static int item_course_search = 2130968927;
+			
+			// aapt resource value: 0x7F040166
+			public static int item_header_title = 2130968934;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_landing_google_ad = 2130968937;
-			
-			// aapt resource value: 0x7F04016A
-			public static int item_landing_play_create_round = 2130968938;
+			public static int item_invitatione_no_result = 2130968937;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_landing_play_round = 2130968939;
+			public static int item_landing_google_ad = 2130968939;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_landing_play_titleaction = 2130968940;
+			public static int item_landing_play_create_round = 2130968940;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_landing_play_wager = 2130968941;
+			public static int item_landing_play_round = 2130968941;
+			
+			// aapt resource value: 0x7F04016E
+			public static int item_landing_play_titleaction = 2130968942;
 			
 			// aapt resource value: 0x7F04016F
-			public static int item_list_skeleton = 2130968943;
+			public static int item_landing_play_wager = 2130968943;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_play_style_option = 2130968952;
+			// aapt resource value: 0x7F040171
+			public static int item_list_skeleton = 2130968945;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_round_setup_add_new_group = 2130968960;
-			
-			// aapt resource value: 0x7F040181
-			public static int item_round_setup_card = 2130968961;
+			// aapt resource value: 0x7F04017A
+			public static int item_play_style_option = 2130968954;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_round_setup_challenge = 2130968962;
+			public static int item_round_setup_add_new_group = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_round_setup_challenge_invites = 2130968963;
+			public static int item_round_setup_card = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_round_setup_confirm_handicap_view = 2130968964;
+			public static int item_round_setup_challenge = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_round_setup_manage_golfers = 2130968965;
+			public static int item_round_setup_challenge_invites = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_round_setup_side_game = 2130968966;
+			public static int item_round_setup_confirm_handicap_view = 2130968966;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_side_game = 2130968972;
+			// aapt resource value: 0x7F040187
+			public static int item_round_setup_manage_golfers = 2130968967;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_side_game_group = 2130968973;
+			// aapt resource value: 0x7F040188
+			public static int item_round_setup_side_game = 2130968968;
 			
-			// aapt resource value: 0x7F04019D
-			public static int item_title_detail = 2130968989;
+			// aapt resource value: 0x7F04018E
+			public static int item_side_game = 2130968974;
 			
-			// aapt resource value: 0x7F0401AC
-			public static int landing_view_ad_caddy_ad = 2130969004;
+			// aapt resource value: 0x7F04018F
+			public static int item_side_game_group = 2130968975;
 			
-			// aapt resource value: 0x7F0401AD
-			public static int layout_account_edit_spinner = 2130969005;
+			// aapt resource value: 0x7F04019F
+			public static int item_title_detail = 2130968991;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_account_edit_spinner_item = 2130969006;
+			public static int landing_view_ad_caddy_ad = 2130969006;
 			
-			// aapt resource value: 0x7F0401B1
-			public static int layout_blocker_view = 2130969009;
+			// aapt resource value: 0x7F0401AF
+			public static int layout_account_edit_spinner = 2130969007;
 			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_friend_invite_item = 2130969050;
+			// aapt resource value: 0x7F0401B0
+			public static int layout_account_edit_spinner_item = 2130969008;
 			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_friend_list_item = 2130969051;
+			// aapt resource value: 0x7F0401B3
+			public static int layout_blocker_view = 2130969011;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_friend_profile_dialog = 2130969052;
+			public static int layout_friend_invite_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_friend_status_item = 2130969053;
+			public static int layout_friend_list_item = 2130969053;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_guest_form = 2130969070;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_friend_profile_dialog = 2130969054;
+			
+			// aapt resource value: 0x7F0401DF
+			public static int layout_friend_status_item = 2130969055;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_hole_header_item_template_v2 = 2130969072;
+			public static int layout_guest_form = 2130969072;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_image_selector_item = 2130969076;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_hole_header_item_template_v2 = 2130969074;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_more_menu_item = 2130969093;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_image_selector_item = 2130969078;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_notification_error_message = 2130969096;
-			
-			// aapt resource value: 0x7F040209
-			public static int layout_notification_header_item = 2130969097;
+			// aapt resource value: 0x7F040207
+			public static int layout_more_menu_item = 2130969095;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_notification_invite_play_dialog = 2130969098;
+			public static int layout_notification_error_message = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_notification_invite_play_item = 2130969099;
+			public static int layout_notification_header_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_notification_no_result = 2130969100;
+			public static int layout_notification_invite_play_dialog = 2130969100;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_pending_friend_request_item = 2130969107;
+			// aapt resource value: 0x7F04020D
+			public static int layout_notification_invite_play_item = 2130969101;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_pending_friend_request_load_more = 2130969108;
+			// aapt resource value: 0x7F04020E
+			public static int layout_notification_no_result = 2130969102;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_player_list_item_v2 = 2130969109;
+			public static int layout_pending_friend_request_item = 2130969109;
+			
+			// aapt resource value: 0x7F040216
+			public static int layout_pending_friend_request_load_more = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_privacy_settings_main = 2130969111;
-			
-			// aapt resource value: 0x7F040218
-			public static int layout_privacy_settings_privacy_policy = 2130969112;
+			public static int layout_player_list_item_v2 = 2130969111;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_privacy_settings_value_description = 2130969113;
+			public static int layout_privacy_settings_main = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_privacy_settings_values = 2130969114;
+			public static int layout_privacy_settings_privacy_policy = 2130969114;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_profile_customer_editing_view = 2130969118;
+			// aapt resource value: 0x7F04021B
+			public static int layout_privacy_settings_value_description = 2130969115;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_profile_customer_view = 2130969119;
+			// aapt resource value: 0x7F04021C
+			public static int layout_privacy_settings_values = 2130969116;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_profile_private_view = 2130969120;
+			public static int layout_profile_customer_editing_view = 2130969120;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_profile_public_view = 2130969121;
+			public static int layout_profile_customer_view = 2130969121;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_profile_section_header_view = 2130969122;
+			public static int layout_profile_private_view = 2130969122;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_profile_social_editing_view = 2130969123;
+			public static int layout_profile_public_view = 2130969123;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_profile_social_view = 2130969124;
+			public static int layout_profile_section_header_view = 2130969124;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_scorecard_cell_v2 = 2130969127;
+			// aapt resource value: 0x7F040225
+			public static int layout_profile_social_editing_view = 2130969125;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_scorecard_player_stroke_marker = 2130969128;
+			// aapt resource value: 0x7F040226
+			public static int layout_profile_social_view = 2130969126;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_scorecard_player_team = 2130969129;
+			public static int layout_scorecard_cell_v2 = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_search_gn_invite = 2130969130;
+			public static int layout_scorecard_player_stroke_marker = 2130969130;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_search_gn_load_more = 2130969131;
+			public static int layout_scorecard_player_team = 2130969131;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_search_gn_profile_summary = 2130969132;
+			public static int layout_search_gn_invite = 2130969132;
 			
 			// aapt resource value: 0x7F04022D
-			public static int layout_search_gn_suggested_friends_panel = 2130969133;
+			public static int layout_search_gn_load_more = 2130969133;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_spinner_dropdown = 2130969141;
+			// aapt resource value: 0x7F04022E
+			public static int layout_search_gn_profile_summary = 2130969134;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_spinner_item = 2130969142;
+			// aapt resource value: 0x7F04022F
+			public static int layout_search_gn_suggested_friends_panel = 2130969135;
 			
 			// aapt resource value: 0x7F040237
-			public static int layout_spinner_item_contry_state_dropdown = 2130969143;
+			public static int layout_spinner_dropdown = 2130969143;
 			
 			// aapt resource value: 0x7F040238
-			public static int layout_spinner_item_contry_state_white = 2130969144;
+			public static int layout_spinner_item = 2130969144;
 			
-			// aapt resource value: 0x7F040241
-			public static int listItemFriend = 2130969153;
+			// aapt resource value: 0x7F040239
+			public static int layout_spinner_item_contry_state_dropdown = 2130969145;
 			
-			// aapt resource value: 0x7F040242
-			public static int listItemFriendSelected = 2130969154;
+			// aapt resource value: 0x7F04023A
+			public static int layout_spinner_item_contry_state_white = 2130969146;
 			
-			// aapt resource value: 0x7F040246
-			public static int load_more_communication_cell = 2130969158;
+			// aapt resource value: 0x7F040243
+			public static int listItemFriend = 2130969155;
 			
-			// aapt resource value: 0x7F04024D
-			public static int nearby_competition_item = 2130969165;
+			// aapt resource value: 0x7F040244
+			public static int listItemFriendSelected = 2130969156;
 			
-			// aapt resource value: 0x7F040252
-			public static int own_competition_item = 2130969170;
+			// aapt resource value: 0x7F040248
+			public static int load_more_communication_cell = 2130969160;
 			
-			// aapt resource value: 0x7F040259
-			public static int quick_round_join_v2 = 2130969177;
+			// aapt resource value: 0x7F04024F
+			public static int nearby_competition_item = 2130969167;
 			
-			// aapt resource value: 0x7F04025D
-			public static int review_round_wager_item = 2130969181;
+			// aapt resource value: 0x7F040254
+			public static int own_competition_item = 2130969172;
 			
-			// aapt resource value: 0x7F04025E
-			public static int round_setup_update_player = 2130969182;
+			// aapt resource value: 0x7F04025B
+			public static int quick_round_join_v2 = 2130969179;
 			
 			// aapt resource value: 0x7F04025F
-			public static int row_guest_invitation_email = 2130969183;
+			public static int review_round_wager_item = 2130969183;
 			
 			// aapt resource value: 0x7F040260
-			public static int scorecard_grid_total_cell = 2130969184;
+			public static int round_setup_update_player = 2130969184;
 			
-			// aapt resource value: 0x7F040263
-			public static int select_challenges_layout = 2130969187;
+			// aapt resource value: 0x7F040261
+			public static int row_guest_invitation_email = 2130969185;
 			
-			// aapt resource value: 0x7F040264
-			public static int setup_comp_privacy = 2130969188;
+			// aapt resource value: 0x7F040262
+			public static int scorecard_grid_total_cell = 2130969186;
 			
 			// aapt resource value: 0x7F040265
-			public static int side_game_selected_holder = 2130969189;
+			public static int select_challenges_layout = 2130969189;
 			
 			// aapt resource value: 0x7F040266
-			public static int simplelist_item = 2130969190;
+			public static int setup_comp_privacy = 2130969190;
 			
-			// aapt resource value: 0x7F04026A
-			public static int spaceDetailPickerView = 2130969194;
+			// aapt resource value: 0x7F040267
+			public static int side_game_selected_holder = 2130969191;
 			
-			// aapt resource value: 0x7F04026B
-			public static int stats_average_cell = 2130969195;
+			// aapt resource value: 0x7F040268
+			public static int simplelist_item = 2130969192;
 			
 			// aapt resource value: 0x7F04026C
-			public static int stats_cell = 2130969196;
+			public static int spaceDetailPickerView = 2130969196;
 			
-			// aapt resource value: 0x7F040282
-			public static int view_holder_basic_title_detail = 2130969218;
+			// aapt resource value: 0x7F04026D
+			public static int stats_average_cell = 2130969197;
 			
-			// aapt resource value: 0x7F040285
-			public static int view_review_app_feedback_success = 2130969221;
+			// aapt resource value: 0x7F04026E
+			public static int stats_cell = 2130969198;
 			
-			// aapt resource value: 0x7F040286
-			public static int view_review_app_send_feedback = 2130969222;
+			// aapt resource value: 0x7F040284
+			public static int view_holder_basic_title_detail = 2130969220;
 			
 			// aapt resource value: 0x7F040287
-			public static int view_review_first = 2130969223;
+			public static int view_review_app_feedback_success = 2130969223;
 			
 			// aapt resource value: 0x7F040288
-			public static int view_round_starting_view_selector = 2130969224;
+			public static int view_review_app_send_feedback = 2130969224;
+			
+			// aapt resource value: 0x7F040289
+			public static int view_review_first = 2130969225;
+			
+			// aapt resource value: 0x7F04028A
+			public static int view_round_starting_view_selector = 2130969226;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -56,20 +56,20 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E05DB
 			public static int rb_star = 2131625435;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int title = 2131625733;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int tv_course_address = 2131625800;
+			// aapt resource value: 0x7F0E0750
+			public static int tv_course_address = 2131625808;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int tv_course_title = 2131625802;
+			// aapt resource value: 0x7F0E0752
+			public static int tv_course_title = 2131625810;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int tv_reviewcount = 2131625827;
+			// aapt resource value: 0x7F0E076B
+			public static int tv_reviewcount = 2131625835;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int v_menu_action = 2131625880;
+			// aapt resource value: 0x7F0E07A0
+			public static int v_menu_action = 2131625888;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04009F
-			public static int course_favorite_item_layout = 2130968735;
+			// aapt resource value: 0x7F0400A0
+			public static int course_favorite_item_layout = 2130968736;
 			
-			// aapt resource value: 0x7F0400E4
-			public static int fragment_html_dialog = 2130968804;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_html_dialog = 2130968805;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -235,41 +235,41 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0604
 			public static int resetPassword = 2131625476;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int spinner_country = 2131625618;
+			// aapt resource value: 0x7F0E069A
+			public static int spinner_country = 2131625626;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int spinner_state = 2131625619;
+			// aapt resource value: 0x7F0E069B
+			public static int spinner_state = 2131625627;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int stateProvinceSpinner = 2131625633;
+			// aapt resource value: 0x7F0E06A9
+			public static int stateProvinceSpinner = 2131625641;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int state_label = 2131625634;
+			// aapt resource value: 0x7F0E06AA
+			public static int state_label = 2131625642;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int toolbar = 2131625755;
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int updateProfileButton = 2131625856;
+			// aapt resource value: 0x7F0E0788
+			public static int updateProfileButton = 2131625864;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int usernameEd = 2131625876;
+			// aapt resource value: 0x7F0E079C
+			public static int usernameEd = 2131625884;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int usernameField = 2131625877;
+			// aapt resource value: 0x7F0E079D
+			public static int usernameField = 2131625885;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int usernameFieldLayout = 2131625878;
+			// aapt resource value: 0x7F0E079E
+			public static int usernameFieldLayout = 2131625886;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int viewAnimator = 2131625894;
+			// aapt resource value: 0x7F0E07AE
+			public static int viewAnimator = 2131625902;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int zipcodeEd = 2131625934;
+			// aapt resource value: 0x7F0E07D6
+			public static int zipcodeEd = 2131625942;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int zipcodeEdLayout = 2131625935;
+			// aapt resource value: 0x7F0E07D7
+			public static int zipcodeEdLayout = 2131625943;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400B3
-			public static int fragment_account_creation = 2130968755;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_account_creation = 2130968756;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_account_edit = 2130968758;
+			// aapt resource value: 0x7F0400B7
+			public static int fragment_account_edit = 2130968759;
 			
-			// aapt resource value: 0x7F0400EA
-			public static int fragment_login = 2130968810;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_login = 2130968811;
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_password_recovery = 2130968826;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_password_recovery = 2130968827;
 			
-			// aapt resource value: 0x7F0401AD
-			public static int layout_account_edit_spinner = 2130969005;
+			// aapt resource value: 0x7F0401AF
+			public static int layout_account_edit_spinner = 2130969007;
 			
-			// aapt resource value: 0x7F0401AE
-			public static int layout_account_edit_spinner_item = 2130969006;
+			// aapt resource value: 0x7F0401B0
+			public static int layout_account_edit_spinner_item = 2130969008;
 			
-			// aapt resource value: 0x7F0401B1
-			public static int layout_blocker_view = 2130969009;
+			// aapt resource value: 0x7F0401B3
+			public static int layout_blocker_view = 2130969011;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_guest_form = 2130969070;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_guest_form = 2130969072;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_spinner_item_contry_state_dropdown = 2130969143;
+			// aapt resource value: 0x7F040239
+			public static int layout_spinner_item_contry_state_dropdown = 2130969145;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_spinner_item_contry_state_white = 2130969144;
+			// aapt resource value: 0x7F04023A
+			public static int layout_spinner_item_contry_state_white = 2130969146;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -638,134 +638,134 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E063C
 			public static int saveView = 2131625532;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int selectable = 2131625576;
-			
-			// aapt resource value: 0x7F0E067D
-			public static int slope = 2131625597;
-			
-			// aapt resource value: 0x7F0E0680
-			public static int smartPlay_badge = 2131625600;
-			
-			// aapt resource value: 0x7F0E0684
-			public static int sort_btn = 2131625604;
+			// aapt resource value: 0x7F0E0670
+			public static int selectable = 2131625584;
 			
 			// aapt resource value: 0x7F0E0685
-			public static int sort_by = 2131625605;
-			
-			// aapt resource value: 0x7F0E0686
-			public static int sort_distance = 2131625606;
-			
-			// aapt resource value: 0x7F0E0687
-			public static int sort_name = 2131625607;
+			public static int slope = 2131625605;
 			
 			// aapt resource value: 0x7F0E0688
-			public static int sort_price = 2131625608;
+			public static int smartPlay_badge = 2131625608;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int sort_rating = 2131625609;
+			// aapt resource value: 0x7F0E068C
+			public static int sort_btn = 2131625612;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int sort_relevance = 2131625610;
-			
-			// aapt resource value: 0x7F0E068B
-			public static int sort_time = 2131625611;
+			// aapt resource value: 0x7F0E068D
+			public static int sort_by = 2131625613;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int space_after_feature = 2131625614;
+			public static int sort_distance = 2131625614;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int space_after_perks = 2131625615;
+			public static int sort_name = 2131625615;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int space_after_private = 2131625616;
+			public static int sort_price = 2131625616;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int sponsorImage = 2131625621;
+			// aapt resource value: 0x7F0E0691
+			public static int sort_rating = 2131625617;
+			
+			// aapt resource value: 0x7F0E0692
+			public static int sort_relevance = 2131625618;
+			
+			// aapt resource value: 0x7F0E0693
+			public static int sort_time = 2131625619;
 			
 			// aapt resource value: 0x7F0E0696
-			public static int staff_friend_rb = 2131625622;
+			public static int space_after_feature = 2131625622;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int stats_container = 2131625639;
+			// aapt resource value: 0x7F0E0697
+			public static int space_after_perks = 2131625623;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int swiperefresh = 2131625671;
+			// aapt resource value: 0x7F0E0698
+			public static int space_after_private = 2131625624;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int tag_holes_value = 2131625682;
+			// aapt resource value: 0x7F0E069D
+			public static int sponsorImage = 2131625629;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int tag_more_action = 2131625683;
+			// aapt resource value: 0x7F0E069E
+			public static int staff_friend_rb = 2131625630;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int tag_par_value = 2131625684;
+			// aapt resource value: 0x7F0E06AF
+			public static int stats_container = 2131625647;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int tag_yard_value = 2131625685;
+			// aapt resource value: 0x7F0E06CF
+			public static int swiperefresh = 2131625679;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int three_golfers = 2131625722;
+			// aapt resource value: 0x7F0E06DA
+			public static int tag_holes_value = 2131625690;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int time = 2131625726;
+			// aapt resource value: 0x7F0E06DB
+			public static int tag_more_action = 2131625691;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int time_range = 2131625731;
+			// aapt resource value: 0x7F0E06DC
+			public static int tag_par_value = 2131625692;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int title = 2131625733;
+			// aapt resource value: 0x7F0E06DD
+			public static int tag_yard_value = 2131625693;
+			
+			// aapt resource value: 0x7F0E0702
+			public static int three_golfers = 2131625730;
+			
+			// aapt resource value: 0x7F0E0706
+			public static int time = 2131625734;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int title_bar = 2131625739;
+			public static int time_range = 2131625739;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int toolbar = 2131625755;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int topAnnoucement = 2131625759;
-			
-			// aapt resource value: 0x7F0E0720
-			public static int topAnnoucementWebview = 2131625760;
+			// aapt resource value: 0x7F0E0713
+			public static int title_bar = 2131625747;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int top_pick_badge = 2131625763;
+			public static int toolbar = 2131625763;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int top_view = 2131625764;
+			// aapt resource value: 0x7F0E0727
+			public static int topAnnoucement = 2131625767;
+			
+			// aapt resource value: 0x7F0E0728
+			public static int topAnnoucementWebview = 2131625768;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int total_number = 2131625771;
+			public static int top_pick_badge = 2131625771;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int total_rb = 2131625772;
+			public static int top_view = 2131625772;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int total_review = 2131625773;
+			// aapt resource value: 0x7F0E0733
+			public static int total_number = 2131625779;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int two_golfers = 2131625838;
+			// aapt resource value: 0x7F0E0734
+			public static int total_rb = 2131625780;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int value_rb = 2131625884;
+			// aapt resource value: 0x7F0E0735
+			public static int total_review = 2131625781;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int verified = 2131625887;
+			// aapt resource value: 0x7F0E0776
+			public static int two_golfers = 2131625846;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int viewAllBtn = 2131625893;
+			// aapt resource value: 0x7F0E07A4
+			public static int value_rb = 2131625892;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int view_pager = 2131625900;
+			// aapt resource value: 0x7F0E07A7
+			public static int verified = 2131625895;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int webView = 2131625918;
+			// aapt resource value: 0x7F0E07AD
+			public static int viewAllBtn = 2131625901;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int write_reviews_button = 2131625930;
+			// aapt resource value: 0x7F0E07B4
+			public static int view_pager = 2131625908;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int yardage = 2131625933;
+			// aapt resource value: 0x7F0E07C6
+			public static int webView = 2131625926;
+			
+			// aapt resource value: 0x7F0E07D2
+			public static int write_reviews_button = 2131625938;
+			
+			// aapt resource value: 0x7F0E07D5
+			public static int yardage = 2131625941;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C3
-			public static int fragment_course_details = 2130968771;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_course_details = 2130968772;
 			
-			// aapt resource value: 0x7F0400CD
-			public static int fragment_facility_search = 2130968781;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_facility_search = 2130968782;
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_facility_teetimes_details = 2130968783;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_facility_teetimes_details = 2130968784;
 			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_gallery_item = 2130968791;
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_gallery_item = 2130968792;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_map_search_view = 2130968813;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_map_search_view = 2130968814;
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_search_result = 2130968857;
-			
-			// aapt resource value: 0x7F0401AF
-			public static int layout_announcement = 2130969007;
-			
-			// aapt resource value: 0x7F0401B0
-			public static int layout_avaliable_promoted_campaign = 2130969008;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_search_result = 2130968859;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_blocker_view = 2130969009;
+			public static int layout_announcement = 2130969009;
 			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_course_details_description = 2130969013;
+			// aapt resource value: 0x7F0401B2
+			public static int layout_avaliable_promoted_campaign = 2130969010;
 			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_course_details_details = 2130969014;
+			// aapt resource value: 0x7F0401B3
+			public static int layout_blocker_view = 2130969011;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_course_details_gallery = 2130969015;
+			public static int layout_course_details_description = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_course_details_information = 2130969016;
+			public static int layout_course_details_details = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_course_details_map = 2130969017;
+			public static int layout_course_details_gallery = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_course_details_review = 2130969018;
+			public static int layout_course_details_information = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_course_details_review_summary = 2130969019;
+			public static int layout_course_details_map = 2130969019;
+			
+			// aapt resource value: 0x7F0401BC
+			public static int layout_course_details_review = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_error_location = 2130969021;
-			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_error_no_api_error = 2130969022;
+			public static int layout_course_details_review_summary = 2130969021;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_error_no_facility_results = 2130969023;
+			public static int layout_error_location = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_error_no_signal = 2130969024;
+			public static int layout_error_no_api_error = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_error_noresult = 2130969025;
+			public static int layout_error_no_facility_results = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_error_teetime_hidden_search_item = 2130969026;
+			public static int layout_error_no_signal = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_error_teetime_search_nearby_item = 2130969027;
+			public static int layout_error_noresult = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_error_teetime_search_next_available_item = 2130969028;
+			public static int layout_error_teetime_hidden_search_item = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_error_teetime_search_title = 2130969029;
+			public static int layout_error_teetime_search_nearby_item = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_expanded_error = 2130969030;
+			public static int layout_error_teetime_search_next_available_item = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_expanded_loading = 2130969031;
+			public static int layout_error_teetime_search_title = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_expanded_summary_item_result = 2130969032;
+			public static int layout_expanded_error = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_expanded_summary_item_results_no_image = 2130969033;
+			public static int layout_expanded_loading = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_expanded_teetime_result_item = 2130969034;
+			public static int layout_expanded_summary_item_result = 2130969034;
+			
+			// aapt resource value: 0x7F0401CB
+			public static int layout_expanded_summary_item_results_no_image = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_filter_all = 2130969036;
-			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_filter_bottom_sheet = 2130969037;
+			public static int layout_expanded_teetime_result_item = 2130969036;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_filter_distance = 2130969038;
+			public static int layout_filter_all = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_filter_expanded_deal_time = 2130969039;
+			public static int layout_filter_bottom_sheet = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_filter_golfers = 2130969040;
+			public static int layout_filter_distance = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_filter_holes = 2130969041;
+			public static int layout_filter_expanded_deal_time = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_filter_hotdeal = 2130969042;
+			public static int layout_filter_golfers = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_filter_media = 2130969043;
+			public static int layout_filter_holes = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_filter_price = 2130969044;
+			public static int layout_filter_hotdeal = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_filter_private_courses = 2130969045;
+			public static int layout_filter_media = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_filter_sortby = 2130969046;
+			public static int layout_filter_price = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_filter_sponsors = 2130969047;
+			public static int layout_filter_private_courses = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_filter_time = 2130969048;
+			public static int layout_filter_sortby = 2130969048;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_hot_deal_next_tile = 2130969073;
+			// aapt resource value: 0x7F0401D9
+			public static int layout_filter_sponsors = 2130969049;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_hot_deal_tiles = 2130969074;
+			// aapt resource value: 0x7F0401DA
+			public static int layout_filter_time = 2130969050;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_hot_deal_tiles_advance = 2130969075;
+			public static int layout_hot_deal_next_tile = 2130969075;
+			
+			// aapt resource value: 0x7F0401F4
+			public static int layout_hot_deal_tiles = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_item_hot_deal_soldout_tile = 2130969077;
-			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_item_hot_deal_tile = 2130969078;
+			public static int layout_hot_deal_tiles_advance = 2130969077;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969079;
+			public static int layout_item_hot_deal_soldout_tile = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_item_hotdeal_teetime_details = 2130969080;
+			public static int layout_item_hot_deal_tile = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_item_rate_teetime_details = 2130969081;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_item_teetime_details = 2130969082;
+			public static int layout_item_hotdeal_teetime_details = 2130969082;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_multi_rate_teetime = 2130969094;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_item_rate_teetime_details = 2130969083;
 			
-			// aapt resource value: 0x7F040207
-			public static int layout_next_days_deals = 2130969095;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_item_teetime_details = 2130969084;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_price_map_marker = 2130969110;
+			// aapt resource value: 0x7F040208
+			public static int layout_multi_rate_teetime = 2130969096;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_private_course_webview = 2130969115;
+			// aapt resource value: 0x7F040209
+			public static int layout_next_days_deals = 2130969097;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_promoted_campaign = 2130969125;
+			// aapt resource value: 0x7F040218
+			public static int layout_price_map_marker = 2130969112;
 			
-			// aapt resource value: 0x7F040239
-			public static int layout_summary_item_no_image_result_tile = 2130969145;
+			// aapt resource value: 0x7F04021D
+			public static int layout_private_course_webview = 2130969117;
 			
-			// aapt resource value: 0x7F04023A
-			public static int layout_summary_item_result_tile = 2130969146;
+			// aapt resource value: 0x7F040227
+			public static int layout_promoted_campaign = 2130969127;
 			
 			// aapt resource value: 0x7F04023B
-			public static int layout_summary_result_tile_top_pick = 2130969147;
+			public static int layout_summary_item_no_image_result_tile = 2130969147;
 			
 			// aapt resource value: 0x7F04023C
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969148;
+			public static int layout_summary_item_result_tile = 2130969148;
 			
-			// aapt resource value: 0x7F040240
-			public static int layout_write_review = 2130969152;
+			// aapt resource value: 0x7F04023D
+			public static int layout_summary_result_tile_top_pick = 2130969149;
+			
+			// aapt resource value: 0x7F04023E
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969150;
+			
+			// aapt resource value: 0x7F040242
+			public static int layout_write_review = 2130969154;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

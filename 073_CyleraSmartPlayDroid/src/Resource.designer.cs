@@ -523,98 +523,98 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0626
 			public static int rightTitleTextView = 2131625510;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int scrollView = 2131625548;
+			// aapt resource value: 0x7F0E0653
+			public static int scrollView = 2131625555;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int server_name = 2131625583;
+			// aapt resource value: 0x7F0E0677
+			public static int server_name = 2131625591;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int seven_golfers_option = 2131625585;
-			
-			// aapt resource value: 0x7F0E0676
-			public static int six_golfers_option = 2131625590;
+			// aapt resource value: 0x7F0E0679
+			public static int seven_golfers_option = 2131625593;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int smMenuViewRight = 2131625598;
+			public static int six_golfers_option = 2131625598;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int smartPlayCheckInMessage = 2131625599;
+			// aapt resource value: 0x7F0E0686
+			public static int smMenuViewRight = 2131625606;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int smartplayMenu = 2131625601;
+			// aapt resource value: 0x7F0E0687
+			public static int smartPlayCheckInMessage = 2131625607;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int sml = 2131625602;
+			// aapt resource value: 0x7F0E0689
+			public static int smartplayMenu = 2131625609;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int startOrderButton = 2131625626;
+			// aapt resource value: 0x7F0E068A
+			public static int sml = 2131625610;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int status = 2131625640;
+			// aapt resource value: 0x7F0E06A2
+			public static int startOrderButton = 2131625634;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int subTitleRightTextView = 2131625645;
+			// aapt resource value: 0x7F0E06B0
+			public static int status = 2131625648;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int subtitleTextView = 2131625655;
+			// aapt resource value: 0x7F0E06B5
+			public static int subTitleRightTextView = 2131625653;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int swipeToRefresh = 2131625668;
+			// aapt resource value: 0x7F0E06BF
+			public static int subtitleTextView = 2131625663;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int teeTimeRating = 2131625695;
+			// aapt resource value: 0x7F0E06CC
+			public static int swipeToRefresh = 2131625676;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int textView2 = 2131625709;
+			// aapt resource value: 0x7F0E06E7
+			public static int teeTimeRating = 2131625703;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int textView3 = 2131625710;
+			// aapt resource value: 0x7F0E06F5
+			public static int textView2 = 2131625717;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int three_golfers_option = 2131625723;
+			// aapt resource value: 0x7F0E06F6
+			public static int textView3 = 2131625718;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int time = 2131625726;
+			// aapt resource value: 0x7F0E0703
+			public static int three_golfers_option = 2131625731;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int time_header_text = 2131625730;
-			
-			// aapt resource value: 0x7F0E0705
-			public static int title = 2131625733;
+			// aapt resource value: 0x7F0E0706
+			public static int time = 2131625734;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int titleTextView = 2131625738;
+			public static int time_header_text = 2131625738;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int toolbar = 2131625755;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int topFringeImage = 2131625761;
+			// aapt resource value: 0x7F0E0712
+			public static int titleTextView = 2131625746;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int totalLabel = 2131625765;
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int total_info_title = 2131625769;
+			public static int topFringeImage = 2131625769;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int total_info_value = 2131625770;
+			// aapt resource value: 0x7F0E072D
+			public static int totalLabel = 2131625773;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int two_golfers_option = 2131625839;
+			// aapt resource value: 0x7F0E0731
+			public static int total_info_title = 2131625777;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int txtProdName = 2131625840;
+			// aapt resource value: 0x7F0E0732
+			public static int total_info_value = 2131625778;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int vaultIcon = 2131625886;
+			// aapt resource value: 0x7F0E0777
+			public static int two_golfers_option = 2131625847;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int vertical_line = 2131625890;
+			// aapt resource value: 0x7F0E0778
+			public static int txtProdName = 2131625848;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int whatsNextLabel = 2131625924;
+			// aapt resource value: 0x7F0E07A6
+			public static int vaultIcon = 2131625894;
+			
+			// aapt resource value: 0x7F0E07AA
+			public static int vertical_line = 2131625898;
+			
+			// aapt resource value: 0x7F0E07CC
+			public static int whatsNextLabel = 2131625932;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_golfer_count_selection = 2130968795;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_golfer_count_selection = 2130968796;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_landing_page = 2130968806;
+			// aapt resource value: 0x7F0400E7
+			public static int fragment_landing_page = 2130968807;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_order_detail = 2130968825;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_order_detail = 2130968826;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_pay_checkIn = 2130968827;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_pay_checkIn = 2130968828;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_product_list = 2130968832;
-			
-			// aapt resource value: 0x7F040122
-			public static int fragment_smart_play_check_in = 2130968866;
-			
-			// aapt resource value: 0x7F040123
-			public static int fragment_smart_play_checkout = 2130968867;
+			// aapt resource value: 0x7F040101
+			public static int fragment_product_list = 2130968833;
 			
 			// aapt resource value: 0x7F040124
-			public static int fragment_smart_play_order_history = 2130968868;
+			public static int fragment_smart_play_check_in = 2130968868;
 			
-			// aapt resource value: 0x7F040199
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968985;
+			// aapt resource value: 0x7F040125
+			public static int fragment_smart_play_checkout = 2130968869;
 			
-			// aapt resource value: 0x7F0401B2
-			public static int layout_checkIn_notes = 2130969010;
+			// aapt resource value: 0x7F040126
+			public static int fragment_smart_play_order_history = 2130968870;
 			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_checkIn_thank_you = 2130969011;
+			// aapt resource value: 0x7F04019B
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968987;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_checkout_product_item = 2130969012;
+			public static int layout_checkIn_notes = 2130969012;
 			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_delivery_option_info = 2130969020;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_checkIn_thank_you = 2130969013;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_group_item = 2130969069;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_checkout_product_item = 2130969014;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_landing_not_at_this_course_item = 2130969083;
+			// aapt resource value: 0x7F0401BE
+			public static int layout_delivery_option_info = 2130969022;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_landing_page_check_in_item = 2130969084;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_group_item = 2130969071;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_landing_page_collapsed_item = 2130969085;
+			public static int layout_landing_not_at_this_course_item = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_landing_page_course_item = 2130969086;
+			public static int layout_landing_page_check_in_item = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_landing_page_expanded_item = 2130969087;
+			public static int layout_landing_page_collapsed_item = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_landing_page_header_item = 2130969088;
+			public static int layout_landing_page_course_item = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_landing_page_not_found_facility = 2130969089;
+			public static int layout_landing_page_expanded_item = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_landing_page_order_item = 2130969090;
+			public static int layout_landing_page_header_item = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_landing_page_permission_item = 2130969091;
+			public static int layout_landing_page_not_found_facility = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_landing_page_reservation_info_item = 2130969092;
+			public static int layout_landing_page_order_item = 2130969092;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_order_detail_product_item = 2130969101;
+			// aapt resource value: 0x7F040205
+			public static int layout_landing_page_permission_item = 2130969093;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_pay_checkIn_facility_item = 2130969102;
+			// aapt resource value: 0x7F040206
+			public static int layout_landing_page_reservation_info_item = 2130969094;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_pay_checkIn_header_item = 2130969103;
+			public static int layout_order_detail_product_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_pay_checkIn_invoice_item = 2130969104;
+			public static int layout_pay_checkIn_facility_item = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_pay_checkIn_option_item = 2130969105;
+			public static int layout_pay_checkIn_header_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_pay_checkIn_reservation_item = 2130969106;
+			public static int layout_pay_checkIn_invoice_item = 2130969106;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_product_group_item = 2130969116;
+			// aapt resource value: 0x7F040213
+			public static int layout_pay_checkIn_option_item = 2130969107;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_product_item = 2130969117;
+			// aapt resource value: 0x7F040214
+			public static int layout_pay_checkIn_reservation_item = 2130969108;
 			
-			// aapt resource value: 0x7F04022F
-			public static int layout_smart_play_menu_item = 2130969135;
+			// aapt resource value: 0x7F04021E
+			public static int layout_product_group_item = 2130969118;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_smart_play_order_cell_item = 2130969136;
+			// aapt resource value: 0x7F04021F
+			public static int layout_product_item = 2130969119;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_smart_play_order_header_item = 2130969137;
+			public static int layout_smart_play_menu_item = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_smart_play_order_message_item = 2130969138;
+			public static int layout_smart_play_order_cell_item = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_smart_play_payment_base_item = 2130969139;
+			public static int layout_smart_play_order_header_item = 2130969139;
 			
 			// aapt resource value: 0x7F040234
-			public static int layout_smart_play_payment_credit_card_item = 2130969140;
+			public static int layout_smart_play_order_message_item = 2130969140;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_total_info_item = 2130969151;
+			// aapt resource value: 0x7F040235
+			public static int layout_smart_play_payment_base_item = 2130969141;
 			
-			// aapt resource value: 0x7F040268
-			public static int smart_menu_group = 2130969192;
+			// aapt resource value: 0x7F040236
+			public static int layout_smart_play_payment_credit_card_item = 2130969142;
+			
+			// aapt resource value: 0x7F040241
+			public static int layout_total_info_item = 2130969153;
+			
+			// aapt resource value: 0x7F04026A
+			public static int smart_menu_group = 2130969194;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -540,125 +540,125 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E063B
 			public static int saveButton = 2131625531;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int scrollView = 2131625548;
+			// aapt resource value: 0x7F0E0653
+			public static int scrollView = 2131625555;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int searchBar = 2131625549;
+			// aapt resource value: 0x7F0E0654
+			public static int searchBar = 2131625556;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int selectable = 2131625576;
+			// aapt resource value: 0x7F0E0670
+			public static int selectable = 2131625584;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int skillLevelContainerView = 2131625591;
+			// aapt resource value: 0x7F0E067F
+			public static int skillLevelContainerView = 2131625599;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int skillLevelField = 2131625592;
+			// aapt resource value: 0x7F0E0680
+			public static int skillLevelField = 2131625600;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int skillLevelFieldLayout = 2131625593;
+			// aapt resource value: 0x7F0E0681
+			public static int skillLevelFieldLayout = 2131625601;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int skillLevelLabel = 2131625594;
+			// aapt resource value: 0x7F0E0682
+			public static int skillLevelLabel = 2131625602;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int skillLevelSpinner = 2131625595;
+			// aapt resource value: 0x7F0E0683
+			public static int skillLevelSpinner = 2131625603;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int stateField = 2131625631;
-			
-			// aapt resource value: 0x7F0E06A0
-			public static int stateFieldLayout = 2131625632;
-			
-			// aapt resource value: 0x7F0E06A1
-			public static int stateProvinceSpinner = 2131625633;
+			// aapt resource value: 0x7F0E06A7
+			public static int stateField = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int status = 2131625640;
+			public static int stateFieldLayout = 2131625640;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int subtitle = 2131625651;
+			// aapt resource value: 0x7F0E06A9
+			public static int stateProvinceSpinner = 2131625641;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int swipeRefresh = 2131625666;
+			// aapt resource value: 0x7F0E06B0
+			public static int status = 2131625648;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int swipeRefreshLayout = 2131625667;
+			// aapt resource value: 0x7F0E06BB
+			public static int subtitle = 2131625659;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int tabBarLy = 2131625677;
+			// aapt resource value: 0x7F0E06CA
+			public static int swipeRefresh = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int tabContainerLy = 2131625678;
+			// aapt resource value: 0x7F0E06CB
+			public static int swipeRefreshLayout = 2131625675;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int textCircleView = 2131625706;
+			// aapt resource value: 0x7F0E06D5
+			public static int tabBarLy = 2131625685;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int textView = 2131625708;
-			
-			// aapt resource value: 0x7F0E06ED
-			public static int textView2 = 2131625709;
-			
-			// aapt resource value: 0x7F0E06EE
-			public static int textView3 = 2131625710;
-			
-			// aapt resource value: 0x7F0E06EF
-			public static int textView5 = 2131625711;
+			// aapt resource value: 0x7F0E06D6
+			public static int tabContainerLy = 2131625686;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int text_circle_view_guest = 2131625714;
+			public static int textCircleView = 2131625714;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int title = 2131625733;
+			// aapt resource value: 0x7F0E06F4
+			public static int textView = 2131625716;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int titleLabel = 2131625734;
+			// aapt resource value: 0x7F0E06F5
+			public static int textView2 = 2131625717;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int toolbar = 2131625755;
+			// aapt resource value: 0x7F0E06F6
+			public static int textView3 = 2131625718;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int toolbarTitle = 2131625757;
+			// aapt resource value: 0x7F0E06F7
+			public static int textView5 = 2131625719;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int toolbar_layout = 2131625758;
+			// aapt resource value: 0x7F0E06FA
+			public static int text_circle_view_guest = 2131625722;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int tv_averageScoreLabel = 2131625799;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
+			
+			// aapt resource value: 0x7F0E070E
+			public static int titleLabel = 2131625742;
+			
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
+			
+			// aapt resource value: 0x7F0E0725
+			public static int toolbarTitle = 2131625765;
+			
+			// aapt resource value: 0x7F0E0726
+			public static int toolbar_layout = 2131625766;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int tv_friendCountLabel = 2131625807;
+			public static int tv_averageScoreLabel = 2131625807;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int tv_privacySettingDescription = 2131625826;
+			// aapt resource value: 0x7F0E0757
+			public static int tv_friendCountLabel = 2131625815;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int tv_roundPlayCountLabel = 2131625830;
+			// aapt resource value: 0x7F0E076A
+			public static int tv_privacySettingDescription = 2131625834;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int userHour = 2131625862;
+			// aapt resource value: 0x7F0E076E
+			public static int tv_roundPlayCountLabel = 2131625838;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int userImage = 2131625863;
+			// aapt resource value: 0x7F0E078E
+			public static int userHour = 2131625870;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int userPhotoImageView = 2131625868;
+			// aapt resource value: 0x7F0E078F
+			public static int userImage = 2131625871;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int usernameField = 2131625877;
+			// aapt resource value: 0x7F0E0794
+			public static int userPhotoImageView = 2131625876;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int usernameFieldLayout = 2131625878;
+			// aapt resource value: 0x7F0E079D
+			public static int usernameField = 2131625885;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int usernameLabel = 2131625879;
+			// aapt resource value: 0x7F0E079E
+			public static int usernameFieldLayout = 2131625886;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int view = 2131625892;
+			// aapt resource value: 0x7F0E079F
+			public static int usernameLabel = 2131625887;
 			
-			// aapt resource value: 0x7F0E07C3
-			public static int welteren_privacy_policy_description = 2131625923;
+			// aapt resource value: 0x7F0E07AC
+			public static int view = 2131625900;
+			
+			// aapt resource value: 0x7F0E07CB
+			public static int welteren_privacy_policy_description = 2131625931;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_friend_status_include = 2130968790;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_friend_status_include = 2130968791;
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_notification_view = 2130968822;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_notification_view = 2130968823;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_privacy_settings_view = 2130968831;
-			
-			// aapt resource value: 0x7F040101
-			public static int fragment_profile_edit_view = 2130968833;
+			// aapt resource value: 0x7F040100
+			public static int fragment_privacy_settings_view = 2130968832;
 			
 			// aapt resource value: 0x7F040102
-			public static int fragment_profile_screen_view = 2130968834;
+			public static int fragment_profile_edit_view = 2130968834;
 			
-			// aapt resource value: 0x7F040115
-			public static int fragment_search_contacts_view = 2130968853;
-			
-			// aapt resource value: 0x7F040116
-			public static int fragment_search_facebook_view = 2130968854;
+			// aapt resource value: 0x7F040103
+			public static int fragment_profile_screen_view = 2130968835;
 			
 			// aapt resource value: 0x7F040117
-			public static int fragment_search_friend_container_view = 2130968855;
+			public static int fragment_search_contacts_view = 2130968855;
 			
 			// aapt resource value: 0x7F040118
-			public static int fragment_search_gn_friend_view = 2130968856;
+			public static int fragment_search_facebook_view = 2130968856;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_play_style_option = 2130968952;
+			// aapt resource value: 0x7F040119
+			public static int fragment_search_friend_container_view = 2130968857;
 			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_friend_invite_item = 2130969050;
+			// aapt resource value: 0x7F04011A
+			public static int fragment_search_gn_friend_view = 2130968858;
 			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_friend_list_item = 2130969051;
+			// aapt resource value: 0x7F04017A
+			public static int item_play_style_option = 2130968954;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_friend_profile_dialog = 2130969052;
+			public static int layout_friend_invite_item = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_friend_status_item = 2130969053;
+			public static int layout_friend_list_item = 2130969053;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_image_selector_item = 2130969076;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_friend_profile_dialog = 2130969054;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_notification_error_message = 2130969096;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_friend_status_item = 2130969055;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_notification_header_item = 2130969097;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_image_selector_item = 2130969078;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_notification_invite_play_dialog = 2130969098;
+			public static int layout_notification_error_message = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_notification_invite_play_item = 2130969099;
+			public static int layout_notification_header_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_notification_no_result = 2130969100;
+			public static int layout_notification_invite_play_dialog = 2130969100;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_pending_friend_request_item = 2130969107;
+			// aapt resource value: 0x7F04020D
+			public static int layout_notification_invite_play_item = 2130969101;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_pending_friend_request_load_more = 2130969108;
+			// aapt resource value: 0x7F04020E
+			public static int layout_notification_no_result = 2130969102;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_privacy_settings_main = 2130969111;
+			// aapt resource value: 0x7F040215
+			public static int layout_pending_friend_request_item = 2130969109;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_privacy_settings_privacy_policy = 2130969112;
+			// aapt resource value: 0x7F040216
+			public static int layout_pending_friend_request_load_more = 2130969110;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_privacy_settings_value_description = 2130969113;
+			public static int layout_privacy_settings_main = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_privacy_settings_values = 2130969114;
+			public static int layout_privacy_settings_privacy_policy = 2130969114;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_profile_customer_editing_view = 2130969118;
+			// aapt resource value: 0x7F04021B
+			public static int layout_privacy_settings_value_description = 2130969115;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_profile_customer_view = 2130969119;
+			// aapt resource value: 0x7F04021C
+			public static int layout_privacy_settings_values = 2130969116;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_profile_private_view = 2130969120;
+			public static int layout_profile_customer_editing_view = 2130969120;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_profile_public_view = 2130969121;
+			public static int layout_profile_customer_view = 2130969121;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_profile_section_header_view = 2130969122;
+			public static int layout_profile_private_view = 2130969122;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_profile_social_editing_view = 2130969123;
+			public static int layout_profile_public_view = 2130969123;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_profile_social_view = 2130969124;
+			public static int layout_profile_section_header_view = 2130969124;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_search_gn_invite = 2130969130;
+			// aapt resource value: 0x7F040225
+			public static int layout_profile_social_editing_view = 2130969125;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_search_gn_load_more = 2130969131;
+			// aapt resource value: 0x7F040226
+			public static int layout_profile_social_view = 2130969126;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_search_gn_profile_summary = 2130969132;
+			public static int layout_search_gn_invite = 2130969132;
 			
 			// aapt resource value: 0x7F04022D
-			public static int layout_search_gn_suggested_friends_panel = 2130969133;
+			public static int layout_search_gn_load_more = 2130969133;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_spinner_dropdown = 2130969141;
+			// aapt resource value: 0x7F04022E
+			public static int layout_search_gn_profile_summary = 2130969134;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_spinner_item = 2130969142;
+			// aapt resource value: 0x7F04022F
+			public static int layout_search_gn_suggested_friends_panel = 2130969135;
+			
+			// aapt resource value: 0x7F040237
+			public static int layout_spinner_dropdown = 2130969143;
+			
+			// aapt resource value: 0x7F040238
+			public static int layout_spinner_item = 2130969144;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -34,11 +34,11 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05C1
 			public static int quickLinksGridView = 2131625409;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int subtitleTextView = 2131625655;
+			// aapt resource value: 0x7F0E06BF
+			public static int subtitleTextView = 2131625663;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int titleTextView = 2131625738;
+			// aapt resource value: 0x7F0E0712
+			public static int titleTextView = 2131625746;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_quick_links = 2130968838;
+			// aapt resource value: 0x7F040107
+			public static int fragment_quick_links = 2130968839;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_quick_link_header = 2130968957;
+			// aapt resource value: 0x7F04017F
+			public static int item_quick_link_header = 2130968959;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_quick_link_item = 2130968958;
+			// aapt resource value: 0x7F040180
+			public static int item_quick_link_item = 2130968960;
 			
-			// aapt resource value: 0x7F040190
-			public static int item_sponsor_item = 2130968976;
+			// aapt resource value: 0x7F040192
+			public static int item_sponsor_item = 2130968978;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
