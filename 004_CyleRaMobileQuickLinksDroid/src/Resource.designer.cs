@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E024E
-			public static int errorContainerView = 2131624526;
-			
 			// aapt resource value: 0x7F0E024F
-			public static int errorImage = 2131624527;
+			public static int errorContainerView = 2131624527;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int fadeInView = 2131624586;
+			// aapt resource value: 0x7F0E0250
+			public static int errorImage = 2131624528;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int progressBar = 2131625347;
+			// aapt resource value: 0x7F0E028B
+			public static int fadeInView = 2131624587;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int retryBtn = 2131625458;
+			// aapt resource value: 0x7F0E0585
+			public static int progressBar = 2131625349;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int subtitleLbl = 2131625621;
+			// aapt resource value: 0x7F0E05F4
+			public static int retryBtn = 2131625460;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int swipeRefreshLayout = 2131625635;
+			// aapt resource value: 0x7F0E0697
+			public static int subtitleLbl = 2131625623;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int titleLbl = 2131625703;
+			// aapt resource value: 0x7F0E06A5
+			public static int swipeRefreshLayout = 2131625637;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int webView = 2131625886;
+			// aapt resource value: 0x7F0E06E9
+			public static int titleLbl = 2131625705;
 			
 			// aapt resource value: 0x7F0E07A0
-			public static int webview_custom_toolbar = 2131625888;
+			public static int webView = 2131625888;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int webview_custom_toolbar_title = 2131625889;
+			// aapt resource value: 0x7F0E07A2
+			public static int webview_custom_toolbar = 2131625890;
+			
+			// aapt resource value: 0x7F0E07A3
+			public static int webview_custom_toolbar_title = 2131625891;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

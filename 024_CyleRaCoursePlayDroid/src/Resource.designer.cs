@@ -151,515 +151,515 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00B3
 			public static int action_remove = 2131624115;
 			
-			// aapt resource value: 0x7F0E00C6
-			public static int address = 2131624134;
+			// aapt resource value: 0x7F0E00C7
+			public static int address = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CC
-			public static int address_view = 2131624140;
+			// aapt resource value: 0x7F0E00CD
+			public static int address_view = 2131624141;
 			
-			// aapt resource value: 0x7F0E00D4
-			public static int amazingChart = 2131624148;
+			// aapt resource value: 0x7F0E00D5
+			public static int amazingChart = 2131624149;
 			
-			// aapt resource value: 0x7F0E00F6
-			public static int aveTxt = 2131624182;
+			// aapt resource value: 0x7F0E00F7
+			public static int aveTxt = 2131624183;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int backBtn = 2131624186;
+			// aapt resource value: 0x7F0E00FB
+			public static int backBtn = 2131624187;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int background = 2131624188;
+			// aapt resource value: 0x7F0E00FD
+			public static int background = 2131624189;
 			
-			// aapt resource value: 0x7F0E0101
-			public static int background_layout = 2131624193;
-			
-			// aapt resource value: 0x7F0E0108
-			public static int bestTxt = 2131624200;
+			// aapt resource value: 0x7F0E0102
+			public static int background_layout = 2131624194;
 			
 			// aapt resource value: 0x7F0E0109
-			public static int birdieTxt = 2131624201;
+			public static int bestTxt = 2131624201;
 			
 			// aapt resource value: 0x7F0E010A
-			public static int blocker = 2131624202;
+			public static int birdieTxt = 2131624202;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bogeyTxt = 2131624206;
+			// aapt resource value: 0x7F0E010B
+			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_sheet = 2131624214;
+			// aapt resource value: 0x7F0E010F
+			public static int bogeyTxt = 2131624207;
 			
 			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			public static int bottom_sheet = 2131624215;
 			
 			// aapt resource value: 0x7F0E0118
-			public static int bottom_view = 2131624216;
+			public static int bottom_space = 2131624216;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int btExpandedWithService = 2131624217;
+			public static int bottom_view = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithoutService = 2131624218;
+			public static int btExpandedWithService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btInCourseOrders = 2131624219;
+			public static int btExpandedWithoutService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrdersImage = 2131624220;
+			public static int btInCourseOrders = 2131624220;
 			
-			// aapt resource value: 0x7F0E0133
-			public static int bunkeerNp = 2131624243;
+			// aapt resource value: 0x7F0E011D
+			public static int btInCourseOrdersImage = 2131624221;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int cancelBtn = 2131624254;
+			// aapt resource value: 0x7F0E0134
+			public static int bunkeerNp = 2131624244;
 			
-			// aapt resource value: 0x7F0E015B
-			public static int check_image = 2131624283;
+			// aapt resource value: 0x7F0E013F
+			public static int cancelBtn = 2131624255;
 			
-			// aapt resource value: 0x7F0E0177
-			public static int clickableView = 2131624311;
+			// aapt resource value: 0x7F0E015C
+			public static int check_image = 2131624284;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int content_inner_frame = 2131624355;
+			// aapt resource value: 0x7F0E0178
+			public static int clickableView = 2131624312;
 			
-			// aapt resource value: 0x7F0E01A5
-			public static int content_map_frame = 2131624357;
+			// aapt resource value: 0x7F0E01A4
+			public static int content_inner_frame = 2131624356;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int continue_action = 2131624366;
+			// aapt resource value: 0x7F0E01A6
+			public static int content_map_frame = 2131624358;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int courseAddress = 2131624377;
+			// aapt resource value: 0x7F0E01AF
+			public static int continue_action = 2131624367;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int courseName = 2131624383;
+			// aapt resource value: 0x7F0E01BA
+			public static int courseAddress = 2131624378;
 			
-			// aapt resource value: 0x7F0E01ED
-			public static int date_view = 2131624429;
+			// aapt resource value: 0x7F0E01C0
+			public static int courseName = 2131624384;
 			
-			// aapt resource value: 0x7F0E01EF
-			public static int day_name_view = 2131624431;
+			// aapt resource value: 0x7F0E01EE
+			public static int date_view = 2131624430;
 			
 			// aapt resource value: 0x7F0E01F0
-			public static int day_number_view = 2131624432;
+			public static int day_name_view = 2131624432;
 			
-			// aapt resource value: 0x7F0E01F4
-			public static int decrease_value = 2131624436;
+			// aapt resource value: 0x7F0E01F1
+			public static int day_number_view = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F5
-			public static int decrease_value_image = 2131624437;
+			public static int decrease_value = 2131624437;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int doneBtn = 2131624479;
+			// aapt resource value: 0x7F0E01F6
+			public static int decrease_value_image = 2131624438;
 			
-			// aapt resource value: 0x7F0E0222
-			public static int doubleTxt = 2131624482;
+			// aapt resource value: 0x7F0E0220
+			public static int doneBtn = 2131624480;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int eagleTxt = 2131624491;
+			// aapt resource value: 0x7F0E0223
+			public static int doubleTxt = 2131624483;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int email_input = 2131624511;
+			// aapt resource value: 0x7F0E022C
+			public static int eagleTxt = 2131624492;
 			
-			// aapt resource value: 0x7F0E0241
-			public static int endRoundBtn = 2131624513;
+			// aapt resource value: 0x7F0E0240
+			public static int email_input = 2131624512;
 			
 			// aapt resource value: 0x7F0E0242
-			public static int end_action = 2131624514;
+			public static int endRoundBtn = 2131624514;
 			
 			// aapt resource value: 0x7F0E0243
-			public static int end_image = 2131624515;
+			public static int end_action = 2131624515;
 			
 			// aapt resource value: 0x7F0E0244
-			public static int end_image_frame = 2131624516;
+			public static int end_image = 2131624516;
 			
 			// aapt resource value: 0x7F0E0245
-			public static int end_switch = 2131624517;
+			public static int end_image_frame = 2131624517;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int end_view = 2131624519;
+			// aapt resource value: 0x7F0E0246
+			public static int end_switch = 2131624518;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int errorLabel = 2131624529;
+			// aapt resource value: 0x7F0E0248
+			public static int end_view = 2131624520;
 			
-			// aapt resource value: 0x7F0E0260
-			public static int evreVex_sponsor_img = 2131624544;
+			// aapt resource value: 0x7F0E0252
+			public static int errorLabel = 2131624530;
 			
-			// aapt resource value: 0x7F0E0277
-			public static int fab_gps_distances = 2131624567;
+			// aapt resource value: 0x7F0E0261
+			public static int evreVex_sponsor_img = 2131624545;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int fab_gps_map = 2131624568;
+			public static int fab_gps_distances = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int fab_gps_scoring = 2131624569;
+			public static int fab_gps_map = 2131624569;
 			
-			// aapt resource value: 0x7F0E027B
-			public static int fab_scorecard = 2131624571;
+			// aapt resource value: 0x7F0E027A
+			public static int fab_gps_scoring = 2131624570;
 			
-			// aapt resource value: 0x7F0E028C
-			public static int fairwayGreenTitleLabel = 2131624588;
+			// aapt resource value: 0x7F0E027C
+			public static int fab_scorecard = 2131624572;
 			
 			// aapt resource value: 0x7F0E028D
-			public static int fairwayNp = 2131624589;
+			public static int fairwayGreenTitleLabel = 2131624589;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int favorite = 2131624592;
+			// aapt resource value: 0x7F0E028E
+			public static int fairwayNp = 2131624590;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int fragment_container = 2131624662;
+			// aapt resource value: 0x7F0E0291
+			public static int favorite = 2131624593;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int gender_control = 2131624693;
+			// aapt resource value: 0x7F0E02D7
+			public static int fragment_container = 2131624663;
 			
 			// aapt resource value: 0x7F0E02F6
-			public static int gender_header = 2131624694;
+			public static int gender_control = 2131624694;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int golfer_image = 2131624738;
+			// aapt resource value: 0x7F0E02F7
+			public static int gender_header = 2131624695;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int gridLayout = 2131624751;
+			// aapt resource value: 0x7F0E0323
+			public static int golfer_image = 2131624739;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int handicap_header = 2131624789;
+			// aapt resource value: 0x7F0E0330
+			public static int gridLayout = 2131624752;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicap_info = 2131624790;
+			public static int handicap_header = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int handicap_info_image = 2131624791;
+			public static int handicap_info = 2131624791;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicap_message = 2131624794;
+			// aapt resource value: 0x7F0E0358
+			public static int handicap_info_image = 2131624792;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int handicap_title = 2131624795;
+			public static int handicap_message = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int handicap_value = 2131624796;
+			public static int handicap_title = 2131624796;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int handicap_view = 2131624798;
+			// aapt resource value: 0x7F0E035D
+			public static int handicap_value = 2131624797;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int hcpLabel = 2131624799;
+			public static int handicap_view = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int hcpNumber = 2131624800;
+			public static int hcpLabel = 2131624800;
 			
-			// aapt resource value: 0x7F0E0362
-			public static int header = 2131624802;
+			// aapt resource value: 0x7F0E0361
+			public static int hcpNumber = 2131624801;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int hole1 = 2131624810;
+			// aapt resource value: 0x7F0E0363
+			public static int header = 2131624803;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hole10 = 2131624811;
+			public static int hole1 = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole11 = 2131624812;
+			public static int hole10 = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole12 = 2131624813;
+			public static int hole11 = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hole13 = 2131624814;
+			public static int hole12 = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int hole14 = 2131624815;
+			public static int hole13 = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole15 = 2131624816;
+			public static int hole14 = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hole16 = 2131624817;
+			public static int hole15 = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hole17 = 2131624818;
+			public static int hole16 = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int hole18 = 2131624819;
+			public static int hole17 = 2131624819;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int hole2 = 2131624820;
+			public static int hole18 = 2131624820;
 			
 			// aapt resource value: 0x7F0E0375
-			public static int hole3 = 2131624821;
+			public static int hole2 = 2131624821;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int hole4 = 2131624822;
+			public static int hole3 = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int hole5 = 2131624823;
+			public static int hole4 = 2131624823;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int hole6 = 2131624824;
+			public static int hole5 = 2131624824;
 			
 			// aapt resource value: 0x7F0E0379
-			public static int hole7 = 2131624825;
+			public static int hole6 = 2131624825;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int hole8 = 2131624826;
+			public static int hole7 = 2131624826;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int hole9 = 2131624827;
+			public static int hole8 = 2131624827;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int holeNumber = 2131624828;
+			public static int hole9 = 2131624828;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int holeNumberSubText = 2131624829;
+			public static int holeNumber = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int hole_attribute_container = 2131624830;
+			public static int holeNumberSubText = 2131624830;
 			
-			// aapt resource value: 0x7F0E0383
-			public static int hole_selector = 2131624835;
+			// aapt resource value: 0x7F0E037F
+			public static int hole_attribute_container = 2131624831;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int holes18 = 2131624838;
+			// aapt resource value: 0x7F0E0384
+			public static int hole_selector = 2131624836;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int holes9 = 2131624839;
+			public static int holes18 = 2131624839;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E0388
+			public static int holes9 = 2131624840;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E039B
+			public static int image = 2131624859;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int increase_value = 2131624893;
+			// aapt resource value: 0x7F0E03A0
+			public static int imageView = 2131624864;
 			
 			// aapt resource value: 0x7F0E03BE
-			public static int increase_value_image = 2131624894;
+			public static int increase_value = 2131624894;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int information_container = 2131624905;
+			// aapt resource value: 0x7F0E03BF
+			public static int increase_value_image = 2131624895;
 			
 			// aapt resource value: 0x7F0E03CA
-			public static int information_header = 2131624906;
+			public static int information_container = 2131624906;
 			
 			// aapt resource value: 0x7F0E03CB
-			public static int information_name = 2131624907;
+			public static int information_header = 2131624907;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int input = 2131624914;
+			// aapt resource value: 0x7F0E03CC
+			public static int information_name = 2131624908;
 			
-			// aapt resource value: 0x7F0E03D5
-			public static int invisibleLayer = 2131624917;
+			// aapt resource value: 0x7F0E03D3
+			public static int input = 2131624915;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int label = 2131624970;
+			// aapt resource value: 0x7F0E03D6
+			public static int invisibleLayer = 2131624918;
 			
-			// aapt resource value: 0x7F0E0411
-			public static int labelDown = 2131624977;
+			// aapt resource value: 0x7F0E040C
+			public static int label = 2131624972;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int labelUp = 2131624981;
+			// aapt resource value: 0x7F0E0413
+			public static int labelDown = 2131624979;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int linearLayout_tm = 2131625015;
+			// aapt resource value: 0x7F0E0417
+			public static int labelUp = 2131624983;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int list = 2131625020;
+			// aapt resource value: 0x7F0E0439
+			public static int linearLayout_tm = 2131625017;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int loading_indicator = 2131625031;
+			// aapt resource value: 0x7F0E043E
+			public static int list = 2131625022;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0449
+			public static int loading_indicator = 2131625033;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int main_view = 2131625062;
+			// aapt resource value: 0x7F0E0464
+			public static int main_action = 2131625060;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int map_view = 2131625066;
+			// aapt resource value: 0x7F0E0468
+			public static int main_view = 2131625064;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E046C
+			public static int map_view = 2131625068;
 			
-			// aapt resource value: 0x7F0E0488
-			public static int middle_action = 2131625096;
+			// aapt resource value: 0x7F0E0483
+			public static int message = 2131625091;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int month_name_view = 2131625117;
+			// aapt resource value: 0x7F0E048A
+			public static int middle_action = 2131625098;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int name_input = 2131625127;
+			// aapt resource value: 0x7F0E049F
+			public static int month_name_view = 2131625119;
 			
 			// aapt resource value: 0x7F0E04A9
-			public static int name_view = 2131625129;
+			public static int name_input = 2131625129;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int nearby_card_image = 2131625134;
+			// aapt resource value: 0x7F0E04AB
+			public static int name_view = 2131625131;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int nearby_card_image_shadow = 2131625135;
+			// aapt resource value: 0x7F0E04B0
+			public static int nearby_card_image = 2131625136;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int nextBtn = 2131625145;
+			// aapt resource value: 0x7F0E04B1
+			public static int nearby_card_image_shadow = 2131625137;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int next_image = 2131625146;
+			// aapt resource value: 0x7F0E04BB
+			public static int nextBtn = 2131625147;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int order_header_icon = 2131625171;
-			
-			// aapt resource value: 0x7F0E04D4
-			public static int order_header_text = 2131625172;
+			// aapt resource value: 0x7F0E04BC
+			public static int next_image = 2131625148;
 			
 			// aapt resource value: 0x7F0E04D5
-			public static int order_header_text_status = 2131625173;
+			public static int order_header_icon = 2131625173;
 			
-			// aapt resource value: 0x7F0E04D8
-			public static int orders_caption_status_layout = 2131625176;
+			// aapt resource value: 0x7F0E04D6
+			public static int order_header_text = 2131625174;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int oval_id = 2131625180;
+			// aapt resource value: 0x7F0E04D7
+			public static int order_header_text_status = 2131625175;
+			
+			// aapt resource value: 0x7F0E04DA
+			public static int orders_caption_status_layout = 2131625178;
 			
 			// aapt resource value: 0x7F0E04DE
-			public static int overflow_action = 2131625182;
+			public static int oval_id = 2131625182;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int parLabel = 2131625189;
-			
-			// aapt resource value: 0x7F0E04E6
-			public static int parNumber = 2131625190;
+			// aapt resource value: 0x7F0E04E0
+			public static int overflow_action = 2131625184;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int parTxt = 2131625191;
+			public static int parLabel = 2131625191;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int penaltiesNp = 2131625245;
+			// aapt resource value: 0x7F0E04E8
+			public static int parNumber = 2131625192;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int phone = 2131625252;
+			// aapt resource value: 0x7F0E04E9
+			public static int parTxt = 2131625193;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int playerName = 2131625275;
+			// aapt resource value: 0x7F0E051F
+			public static int penaltiesNp = 2131625247;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int player_list = 2131625279;
+			// aapt resource value: 0x7F0E0526
+			public static int phone = 2131625254;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int plus_handicap_radio = 2131625286;
+			// aapt resource value: 0x7F0E053D
+			public static int playerName = 2131625277;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int plus_handicap_symbol = 2131625287;
+			// aapt resource value: 0x7F0E0541
+			public static int player_list = 2131625281;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int plus_handicap_title = 2131625288;
+			public static int plus_handicap_radio = 2131625288;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int progressBar = 2131625347;
+			// aapt resource value: 0x7F0E0549
+			public static int plus_handicap_symbol = 2131625289;
 			
-			// aapt resource value: 0x7F0E05A7
-			public static int puttsNp = 2131625383;
+			// aapt resource value: 0x7F0E054A
+			public static int plus_handicap_title = 2131625290;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerView = 2131625425;
+			// aapt resource value: 0x7F0E0585
+			public static int progressBar = 2131625349;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int recycler_view = 2131625430;
+			// aapt resource value: 0x7F0E05A9
+			public static int puttsNp = 2131625385;
+			
+			// aapt resource value: 0x7F0E05D3
+			public static int recyclerView = 2131625427;
 			
 			// aapt resource value: 0x7F0E05D8
-			public static int recyclerview = 2131625432;
+			public static int recycler_view = 2131625432;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int resumeRoundBtn = 2131625457;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerview = 2131625434;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int save = 2131625499;
+			// aapt resource value: 0x7F0E05F3
+			public static int resumeRoundBtn = 2131625459;
 			
-			// aapt resource value: 0x7F0E061C
-			public static int saveBtn = 2131625500;
+			// aapt resource value: 0x7F0E061D
+			public static int save = 2131625501;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int scoreDecoration = 2131625505;
+			// aapt resource value: 0x7F0E061E
+			public static int saveBtn = 2131625502;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int scoreNp = 2131625506;
+			// aapt resource value: 0x7F0E0623
+			public static int scoreDecoration = 2131625507;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int score_view = 2131625510;
+			// aapt resource value: 0x7F0E0624
+			public static int scoreNp = 2131625508;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int scoring_type_view = 2131625517;
+			// aapt resource value: 0x7F0E0628
+			public static int score_view = 2131625512;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int searchCoursesBtn = 2131625520;
+			// aapt resource value: 0x7F0E062F
+			public static int scoring_type_view = 2131625519;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int select = 2131625537;
+			// aapt resource value: 0x7F0E0632
+			public static int searchCoursesBtn = 2131625522;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int select_golfers = 2131625538;
+			// aapt resource value: 0x7F0E0643
+			public static int select = 2131625539;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int slider = 2131625564;
+			// aapt resource value: 0x7F0E0644
+			public static int select_golfers = 2131625540;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int startRoundBtn = 2131625595;
+			// aapt resource value: 0x7F0E065E
+			public static int slider = 2131625566;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int start_action = 2131625596;
+			// aapt resource value: 0x7F0E067D
+			public static int startRoundBtn = 2131625597;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int start_view = 2131625598;
+			public static int start_action = 2131625598;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int static_information_view_container = 2131625606;
+			// aapt resource value: 0x7F0E0680
+			public static int start_view = 2131625600;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subTitle = 2131625612;
+			// aapt resource value: 0x7F0E0688
+			public static int static_information_view_container = 2131625608;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int subtext_bottom = 2131625616;
+			// aapt resource value: 0x7F0E068E
+			public static int subTitle = 2131625614;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int subtext_end = 2131625617;
+			// aapt resource value: 0x7F0E0692
+			public static int subtext_bottom = 2131625618;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int swipe_refresh = 2131625637;
+			// aapt resource value: 0x7F0E0693
+			public static int subtext_end = 2131625619;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int swiperefresh = 2131625639;
+			public static int swipe_refresh = 2131625639;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int time_header_text = 2131625698;
+			// aapt resource value: 0x7F0E06A9
+			public static int swiperefresh = 2131625641;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
+			// aapt resource value: 0x7F0E06E4
+			public static int time_header_text = 2131625700;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int title_view = 2131625709;
+			// aapt resource value: 0x7F0E06E7
+			public static int title = 2131625703;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int to_par_view = 2131625714;
+			// aapt resource value: 0x7F0E06EF
+			public static int title_view = 2131625711;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int toolbar = 2131625723;
+			// aapt resource value: 0x7F0E06F4
+			public static int to_par_view = 2131625716;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int tripleTxt = 2131625752;
+			// aapt resource value: 0x7F0E06FD
+			public static int toolbar = 2131625725;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int value = 2131625849;
+			// aapt resource value: 0x7F0E071A
+			public static int tripleTxt = 2131625754;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int value_view = 2131625853;
+			// aapt resource value: 0x7F0E077B
+			public static int value = 2131625851;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int view_switcher = 2131625869;
-			
-			// aapt resource value: 0x7F0E078E
-			public static int view_tester23 = 2131625870;
+			// aapt resource value: 0x7F0E077F
+			public static int value_view = 2131625855;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int viewpager = 2131625871;
+			public static int view_switcher = 2131625871;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int worstTxt = 2131625896;
+			// aapt resource value: 0x7F0E0790
+			public static int view_tester23 = 2131625872;
+			
+			// aapt resource value: 0x7F0E0791
+			public static int viewpager = 2131625873;
+			
+			// aapt resource value: 0x7F0E07AA
+			public static int worstTxt = 2131625898;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -716,101 +716,101 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F040116
 			public static int fragment_select_scoring_friend = 2130968854;
 			
-			// aapt resource value: 0x7F040150
-			public static int item_course_name_address_course_play = 2130968912;
-			
-			// aapt resource value: 0x7F040151
-			public static int item_course_play_module_header = 2130968913;
-			
 			// aapt resource value: 0x7F040152
-			public static int item_course_play_settings = 2130968914;
+			public static int item_course_name_address_course_play = 2130968914;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_golfer_summary_course_play = 2130968920;
+			// aapt resource value: 0x7F040153
+			public static int item_course_play_module_header = 2130968915;
 			
-			// aapt resource value: 0x7F040159
-			public static int item_golfer_summary_course_play_plus_separator = 2130968921;
+			// aapt resource value: 0x7F040154
+			public static int item_course_play_settings = 2130968916;
+			
+			// aapt resource value: 0x7F04015A
+			public static int item_golfer_summary_course_play = 2130968922;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_hole_select_course_play = 2130968923;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968923;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_round_setup_action_course_play = 2130968946;
+			// aapt resource value: 0x7F04015D
+			public static int item_hole_select_course_play = 2130968925;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_scorecard_history_course_play = 2130968954;
+			// aapt resource value: 0x7F040177
+			public static int item_round_setup_action_course_play = 2130968951;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_scoring_select_info_course_play = 2130968955;
+			// aapt resource value: 0x7F04017F
+			public static int item_scorecard_history_course_play = 2130968959;
 			
-			// aapt resource value: 0x7F040184
-			public static int item_team_structure_course_play = 2130968964;
+			// aapt resource value: 0x7F040180
+			public static int item_scoring_select_info_course_play = 2130968960;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_text_check_course_play = 2130968973;
+			// aapt resource value: 0x7F040189
+			public static int item_team_structure_course_play = 2130968969;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_text_switch = 2130968974;
+			// aapt resource value: 0x7F040193
+			public static int item_text_check_course_play = 2130968979;
 			
-			// aapt resource value: 0x7F040190
-			public static int item_unit_measurement_course_play = 2130968976;
+			// aapt resource value: 0x7F040194
+			public static int item_text_switch = 2130968980;
 			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_gps_data_analysis_item = 2130969040;
-			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_data_analysis_item_fairways = 2130969041;
-			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_data_analysis_item_hazards = 2130969042;
-			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_data_analysis_item_header = 2130969043;
-			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_data_analysis_item_no_data = 2130969044;
-			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_data_analysis_item_scores = 2130969045;
+			// aapt resource value: 0x7F040196
+			public static int item_unit_measurement_course_play = 2130968982;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_data_analysis_item_short_game = 2130969046;
+			public static int layout_gps_data_analysis_item = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_data_analysis_item_stroke = 2130969047;
+			public static int layout_gps_data_analysis_item_fairways = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_distance_item = 2130969048;
+			public static int layout_gps_data_analysis_item_hazards = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_distances = 2130969049;
+			public static int layout_gps_data_analysis_item_header = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_gps_nearby_course = 2130969050;
+			public static int layout_gps_data_analysis_item_no_data = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_gps_ongoing_round = 2130969051;
+			public static int layout_gps_data_analysis_item_scores = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_gps_option = 2130969052;
+			public static int layout_gps_data_analysis_item_short_game = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_gps_score = 2130969053;
+			public static int layout_gps_data_analysis_item_stroke = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_gps_search_btn = 2130969054;
+			public static int layout_gps_distance_item = 2130969054;
+			
+			// aapt resource value: 0x7F0401DF
+			public static int layout_gps_distances = 2130969055;
+			
+			// aapt resource value: 0x7F0401E0
+			public static int layout_gps_nearby_course = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_header_recycler_view_course_play = 2130969057;
+			public static int layout_gps_ongoing_round = 2130969057;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_slider_action_view_course_play = 2130969120;
+			// aapt resource value: 0x7F0401E2
+			public static int layout_gps_option = 2130969058;
 			
-			// aapt resource value: 0x7F04022F
-			public static int layout_template_distance = 2130969135;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_gps_score = 2130969059;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_template_distance_icon = 2130969136;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_gps_search_btn = 2130969060;
+			
+			// aapt resource value: 0x7F0401E7
+			public static int layout_header_recycler_view_course_play = 2130969063;
+			
+			// aapt resource value: 0x7F040226
+			public static int layout_slider_action_view_course_play = 2130969126;
+			
+			// aapt resource value: 0x7F040235
+			public static int layout_template_distance = 2130969141;
+			
+			// aapt resource value: 0x7F040236
+			public static int layout_template_distance_icon = 2130969142;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -331,803 +331,809 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E00B6
 			public static int action_share = 2131624118;
 			
-			// aapt resource value: 0x7F0E00C5
-			public static int add_gift_card = 2131624133;
+			// aapt resource value: 0x7F0E00C2
+			public static int ad_web_view_container = 2131624130;
 			
 			// aapt resource value: 0x7F0E00C6
-			public static int address = 2131624134;
+			public static int add_gift_card = 2131624134;
 			
-			// aapt resource value: 0x7F0E00C9
-			public static int addressLineTextField = 2131624137;
+			// aapt resource value: 0x7F0E00C7
+			public static int address = 2131624135;
 			
 			// aapt resource value: 0x7F0E00CA
-			public static int addressLineTextFieldLayout = 2131624138;
+			public static int addressLineTextField = 2131624138;
 			
-			// aapt resource value: 0x7F0E00CF
-			public static int agree_switch = 2131624143;
+			// aapt resource value: 0x7F0E00CB
+			public static int addressLineTextFieldLayout = 2131624139;
 			
 			// aapt resource value: 0x7F0E00D0
-			public static int agreement = 2131624144;
+			public static int agree_switch = 2131624144;
 			
 			// aapt resource value: 0x7F0E00D1
-			public static int alternate_offer_banner = 2131624145;
+			public static int agreement = 2131624145;
 			
 			// aapt resource value: 0x7F0E00D2
-			public static int alternate_offer_banner_spacer = 2131624146;
+			public static int alternate_offer_banner = 2131624146;
 			
-			// aapt resource value: 0x7F0E00D5
-			public static int amount = 2131624149;
+			// aapt resource value: 0x7F0E00D3
+			public static int alternate_offer_banner_spacer = 2131624147;
 			
 			// aapt resource value: 0x7F0E00D6
-			public static int amountLabel = 2131624150;
+			public static int amount = 2131624150;
 			
-			// aapt resource value: 0x7F0E00E9
-			public static int applyButton = 2131624169;
+			// aapt resource value: 0x7F0E00D7
+			public static int amountLabel = 2131624151;
 			
 			// aapt resource value: 0x7F0E00EA
-			public static int applyTextView = 2131624170;
+			public static int applyButton = 2131624170;
 			
 			// aapt resource value: 0x7F0E00EB
-			public static int apply_balance_switch = 2131624171;
+			public static int applyTextView = 2131624171;
 			
 			// aapt resource value: 0x7F0E00EC
-			public static int apply_balance_text = 2131624172;
+			public static int apply_balance_switch = 2131624172;
 			
 			// aapt resource value: 0x7F0E00ED
-			public static int apply_container = 2131624173;
+			public static int apply_balance_text = 2131624173;
 			
 			// aapt resource value: 0x7F0E00EE
-			public static int apply_limit = 2131624174;
+			public static int apply_container = 2131624174;
 			
-			// aapt resource value: 0x7F0E0105
-			public static int balance_header = 2131624197;
+			// aapt resource value: 0x7F0E00EF
+			public static int apply_limit = 2131624175;
 			
-			// aapt resource value: 0x7F0E010B
-			public static int body = 2131624203;
+			// aapt resource value: 0x7F0E0106
+			public static int balance_header = 2131624198;
 			
-			// aapt resource value: 0x7F0E010F
-			public static int booking_grand_total = 2131624207;
+			// aapt resource value: 0x7F0E010C
+			public static int body = 2131624204;
 			
-			// aapt resource value: 0x7F0E0115
-			public static int bottom_ad = 2131624213;
+			// aapt resource value: 0x7F0E0110
+			public static int booking_grand_total = 2131624208;
 			
-			// aapt resource value: 0x7F0E0138
-			public static int button_keep_benefits = 2131624248;
+			// aapt resource value: 0x7F0E0116
+			public static int bottom_ad = 2131624214;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int button_turn_off_auto_renewal = 2131624251;
+			// aapt resource value: 0x7F0E0139
+			public static int button_keep_benefits = 2131624249;
 			
-			// aapt resource value: 0x7F0E013D
-			public static int cancel = 2131624253;
+			// aapt resource value: 0x7F0E013C
+			public static int button_turn_off_auto_renewal = 2131624252;
 			
-			// aapt resource value: 0x7F0E0141
-			public static int cancel_button = 2131624257;
+			// aapt resource value: 0x7F0E013E
+			public static int cancel = 2131624254;
 			
 			// aapt resource value: 0x7F0E0142
-			public static int cancel_modify_text = 2131624258;
+			public static int cancel_button = 2131624258;
 			
 			// aapt resource value: 0x7F0E0143
-			public static int cancellationStatusToast = 2131624259;
+			public static int cancel_modify_text = 2131624259;
 			
 			// aapt resource value: 0x7F0E0144
-			public static int cancelled = 2131624260;
+			public static int cancellationStatusToast = 2131624260;
 			
-			// aapt resource value: 0x7F0E014E
-			public static int cardViewText = 2131624270;
+			// aapt resource value: 0x7F0E0145
+			public static int cancelled = 2131624261;
 			
-			// aapt resource value: 0x7F0E015C
-			public static int checkoutLoadingView = 2131624284;
+			// aapt resource value: 0x7F0E014F
+			public static int cardViewText = 2131624271;
 			
 			// aapt resource value: 0x7F0E015D
-			public static int checkoutRecyclerView = 2131624285;
+			public static int checkoutLoadingView = 2131624285;
 			
-			// aapt resource value: 0x7F0E0161
-			public static int checkout_sheet_close = 2131624289;
+			// aapt resource value: 0x7F0E015E
+			public static int checkoutRecyclerView = 2131624286;
 			
 			// aapt resource value: 0x7F0E0162
-			public static int checkout_sheet_container = 2131624290;
+			public static int checkout_sheet_close = 2131624290;
 			
 			// aapt resource value: 0x7F0E0163
-			public static int checkout_sheet_progress = 2131624291;
+			public static int checkout_sheet_container = 2131624291;
 			
 			// aapt resource value: 0x7F0E0164
-			public static int checkout_sheet_title = 2131624292;
+			public static int checkout_sheet_progress = 2131624292;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int cityTextField = 2131624307;
+			// aapt resource value: 0x7F0E0165
+			public static int checkout_sheet_title = 2131624293;
 			
 			// aapt resource value: 0x7F0E0174
-			public static int cityTextFieldLayout = 2131624308;
+			public static int cityTextField = 2131624308;
 			
-			// aapt resource value: 0x7F0E0191
-			public static int confirmationRecyclerView = 2131624337;
+			// aapt resource value: 0x7F0E0175
+			public static int cityTextFieldLayout = 2131624309;
 			
-			// aapt resource value: 0x7F0E0194
-			public static int confirmation_number = 2131624340;
+			// aapt resource value: 0x7F0E0192
+			public static int confirmationRecyclerView = 2131624338;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int content_container = 2131624352;
+			// aapt resource value: 0x7F0E0195
+			public static int confirmation_number = 2131624341;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int content_switcher = 2131624360;
+			// aapt resource value: 0x7F0E01A1
+			public static int content_container = 2131624353;
 			
 			// aapt resource value: 0x7F0E01A9
-			public static int context_menu = 2131624361;
+			public static int content_switcher = 2131624361;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int continue_action = 2131624366;
+			// aapt resource value: 0x7F0E01AA
+			public static int context_menu = 2131624362;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int country = 2131624372;
+			// aapt resource value: 0x7F0E01AF
+			public static int continue_action = 2131624367;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int countrySpinner = 2131624375;
+			// aapt resource value: 0x7F0E01B5
+			public static int country = 2131624373;
 			
 			// aapt resource value: 0x7F0E01B8
-			public static int country_select = 2131624376;
+			public static int countrySpinner = 2131624376;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_address = 2131624393;
+			// aapt resource value: 0x7F0E01B9
+			public static int country_select = 2131624377;
 			
-			// aapt resource value: 0x7F0E01CF
-			public static int course_image = 2131624399;
+			// aapt resource value: 0x7F0E01CA
+			public static int course_address = 2131624394;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int course_name = 2131624401;
+			// aapt resource value: 0x7F0E01D0
+			public static int course_image = 2131624400;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int creditCardAddressNextFab = 2131624407;
+			// aapt resource value: 0x7F0E01D2
+			public static int course_name = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int creditCardExpirationLabel = 2131624408;
+			public static int creditCardAddressNextFab = 2131624408;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int creditCardInformationNextFab = 2131624409;
+			public static int creditCardExpirationLabel = 2131624409;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int creditCardLastFourLabel = 2131624410;
+			public static int creditCardInformationNextFab = 2131624410;
 			
 			// aapt resource value: 0x7F0E01DB
-			public static int creditCardTypeLabel = 2131624411;
+			public static int creditCardLastFourLabel = 2131624411;
 			
 			// aapt resource value: 0x7F0E01DC
-			public static int credit_card_image = 2131624412;
+			public static int creditCardTypeLabel = 2131624412;
 			
 			// aapt resource value: 0x7F0E01DD
-			public static int credit_card_number = 2131624413;
+			public static int credit_card_image = 2131624413;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int currency_balance_segmented_group = 2131624416;
+			// aapt resource value: 0x7F0E01DE
+			public static int credit_card_number = 2131624414;
 			
 			// aapt resource value: 0x7F0E01E1
-			public static int current_balance_amount = 2131624417;
+			public static int currency_balance_segmented_group = 2131624417;
 			
 			// aapt resource value: 0x7F0E01E2
-			public static int current_balance_text = 2131624418;
+			public static int current_balance_amount = 2131624418;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int date = 2131624420;
+			// aapt resource value: 0x7F0E01E3
+			public static int current_balance_text = 2131624419;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int description = 2131624448;
+			// aapt resource value: 0x7F0E01E5
+			public static int date = 2131624421;
 			
 			// aapt resource value: 0x7F0E0201
-			public static int descriptionLabel = 2131624449;
+			public static int description = 2131624449;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int detailsContainer = 2131624461;
+			// aapt resource value: 0x7F0E0202
+			public static int descriptionLabel = 2131624450;
 			
 			// aapt resource value: 0x7F0E020E
-			public static int detailsTextView = 2131624462;
+			public static int detailsContainer = 2131624462;
 			
-			// aapt resource value: 0x7F0E0210
-			public static int details_header = 2131624464;
+			// aapt resource value: 0x7F0E020F
+			public static int detailsTextView = 2131624463;
 			
 			// aapt resource value: 0x7F0E0211
-			public static int details_list = 2131624465;
+			public static int details_header = 2131624465;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int dividing_line_view = 2131624478;
+			// aapt resource value: 0x7F0E0212
+			public static int details_list = 2131624466;
 			
-			// aapt resource value: 0x7F0E0227
-			public static int dropdownLabel = 2131624487;
+			// aapt resource value: 0x7F0E021F
+			public static int dividing_line_view = 2131624479;
 			
 			// aapt resource value: 0x7F0E0228
-			public static int dropdownLayout = 2131624488;
+			public static int dropdownLabel = 2131624488;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int eight_golfers_option = 2131624498;
+			// aapt resource value: 0x7F0E0229
+			public static int dropdownLayout = 2131624489;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int email = 2131624501;
+			// aapt resource value: 0x7F0E0233
+			public static int eight_golfers_option = 2131624499;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int end_image = 2131624515;
+			// aapt resource value: 0x7F0E0236
+			public static int email = 2131624502;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int end_text = 2131624518;
+			// aapt resource value: 0x7F0E0244
+			public static int end_image = 2131624516;
 			
-			// aapt resource value: 0x7F0E0257
-			public static int error_view = 2131624535;
+			// aapt resource value: 0x7F0E0247
+			public static int end_text = 2131624519;
 			
-			// aapt resource value: 0x7F0E025A
-			public static int estimated_savings_info_imageview = 2131624538;
+			// aapt resource value: 0x7F0E0258
+			public static int error_view = 2131624536;
 			
 			// aapt resource value: 0x7F0E025B
-			public static int estimated_savings_linearlayout = 2131624539;
+			public static int estimated_savings_info_imageview = 2131624539;
 			
 			// aapt resource value: 0x7F0E025C
-			public static int estimated_savings_product_textview = 2131624540;
+			public static int estimated_savings_linearlayout = 2131624540;
 			
 			// aapt resource value: 0x7F0E025D
-			public static int estimated_savings_value_textview = 2131624541;
+			public static int estimated_savings_product_textview = 2131624541;
 			
-			// aapt resource value: 0x7F0E0271
-			public static int expiration = 2131624561;
+			// aapt resource value: 0x7F0E025E
+			public static int estimated_savings_value_textview = 2131624542;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int expiration_input = 2131624563;
+			// aapt resource value: 0x7F0E0272
+			public static int expiration = 2131624562;
 			
 			// aapt resource value: 0x7F0E0274
-			public static int expired = 2131624564;
+			public static int expiration_input = 2131624564;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int firstNameTextField = 2131624629;
+			// aapt resource value: 0x7F0E0275
+			public static int expired = 2131624565;
 			
 			// aapt resource value: 0x7F0E02B6
-			public static int firstNameTextFieldLayout = 2131624630;
+			public static int firstNameTextField = 2131624630;
 			
-			// aapt resource value: 0x7F0E02B8
-			public static int five_golfer_option = 2131624632;
+			// aapt resource value: 0x7F0E02B7
+			public static int firstNameTextFieldLayout = 2131624631;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int four_golfers_option = 2131624647;
+			// aapt resource value: 0x7F0E02B9
+			public static int five_golfer_option = 2131624633;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int fragment_container = 2131624662;
+			// aapt resource value: 0x7F0E02C8
+			public static int four_golfers_option = 2131624648;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int gift_card_number = 2131624709;
+			// aapt resource value: 0x7F0E02D7
+			public static int fragment_container = 2131624663;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int gift_card_number_label = 2131624710;
+			public static int gift_card_number = 2131624710;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int gift_card_pin_label = 2131624711;
+			public static int gift_card_number_label = 2131624711;
 			
 			// aapt resource value: 0x7F0E0308
-			public static int gift_card_pin_number = 2131624712;
+			public static int gift_card_pin_label = 2131624712;
 			
 			// aapt resource value: 0x7F0E0309
-			public static int gift_card_terms = 2131624713;
+			public static int gift_card_pin_number = 2131624713;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int golferCountSubtext = 2131624727;
+			// aapt resource value: 0x7F0E030A
+			public static int gift_card_terms = 2131624714;
 			
-			// aapt resource value: 0x7F0E031A
-			public static int golfer_count_group = 2131624730;
+			// aapt resource value: 0x7F0E0318
+			public static int golferCountSubtext = 2131624728;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int iconImageView = 2131624855;
+			// aapt resource value: 0x7F0E031B
+			public static int golfer_count_group = 2131624731;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E0398
+			public static int iconImageView = 2131624856;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int imageView_benefits = 2131624872;
+			// aapt resource value: 0x7F0E03A0
+			public static int imageView = 2131624864;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int input = 2131624914;
+			// aapt resource value: 0x7F0E03A9
+			public static int imageView_benefits = 2131624873;
 			
-			// aapt resource value: 0x7F0E0405
-			public static int joinNowButton = 2131624965;
+			// aapt resource value: 0x7F0E03D3
+			public static int input = 2131624915;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int label = 2131624970;
+			// aapt resource value: 0x7F0E03E3
+			public static int invite_to_play_container = 2131624931;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int labelTextView = 2131624979;
+			// aapt resource value: 0x7F0E0407
+			public static int joinNowButton = 2131624967;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int label_lose_benefits = 2131624988;
+			// aapt resource value: 0x7F0E040C
+			public static int label = 2131624972;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int lanreDorLogoImage = 2131624997;
+			// aapt resource value: 0x7F0E0415
+			public static int labelTextView = 2131624981;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int lastNameTextField = 2131625002;
+			// aapt resource value: 0x7F0E041E
+			public static int label_lose_benefits = 2131624990;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int lastNameTextFieldLayout = 2131625003;
+			// aapt resource value: 0x7F0E0427
+			public static int lanreDorLogoImage = 2131624999;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int learnMoreContainer = 2131625008;
+			// aapt resource value: 0x7F0E042C
+			public static int lastNameTextField = 2131625004;
 			
-			// aapt resource value: 0x7F0E0431
-			public static int leftFieldLabel = 2131625009;
+			// aapt resource value: 0x7F0E042D
+			public static int lastNameTextFieldLayout = 2131625005;
 			
 			// aapt resource value: 0x7F0E0432
-			public static int leftValueLabel = 2131625010;
+			public static int learnMoreContainer = 2131625010;
+			
+			// aapt resource value: 0x7F0E0433
+			public static int leftFieldLabel = 2131625011;
 			
 			// aapt resource value: 0x7F0E0434
-			public static int line_item_linearLayout = 2131625012;
+			public static int leftValueLabel = 2131625012;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int linkLabel = 2131625017;
+			// aapt resource value: 0x7F0E0436
+			public static int line_item_linearLayout = 2131625014;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int list = 2131625020;
+			// aapt resource value: 0x7F0E043B
+			public static int linkLabel = 2131625019;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int loading_indicator = 2131625031;
+			// aapt resource value: 0x7F0E043E
+			public static int list = 2131625022;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int loyalty_background = 2131625044;
-			
-			// aapt resource value: 0x7F0E0455
-			public static int loyalty_description_textView = 2131625045;
+			// aapt resource value: 0x7F0E0449
+			public static int loading_indicator = 2131625033;
 			
 			// aapt resource value: 0x7F0E0456
-			public static int loyalty_earn_textView = 2131625046;
+			public static int loyalty_background = 2131625046;
 			
 			// aapt resource value: 0x7F0E0457
-			public static int loyalty_points_textView = 2131625047;
+			public static int loyalty_description_textView = 2131625047;
 			
 			// aapt resource value: 0x7F0E0458
-			public static int loyalty_promotional_points_textView = 2131625048;
+			public static int loyalty_earn_textView = 2131625048;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main = 2131625054;
+			// aapt resource value: 0x7F0E0459
+			public static int loyalty_points_textView = 2131625049;
+			
+			// aapt resource value: 0x7F0E045A
+			public static int loyalty_promotional_points_textView = 2131625050;
 			
 			// aapt resource value: 0x7F0E0460
-			public static int mainLabel = 2131625056;
+			public static int main = 2131625056;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int map_view = 2131625066;
+			// aapt resource value: 0x7F0E0462
+			public static int mainLabel = 2131625058;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E046C
+			public static int map_view = 2131625068;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int moreInfoAction = 2131625118;
+			// aapt resource value: 0x7F0E0483
+			public static int message = 2131625091;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int name = 2131625121;
+			// aapt resource value: 0x7F0E04A0
+			public static int moreInfoAction = 2131625120;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int one_golfer_option = 2131625159;
+			// aapt resource value: 0x7F0E04A3
+			public static int name = 2131625123;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int optin_switch = 2131625164;
+			// aapt resource value: 0x7F0E04C9
+			public static int one_golfer_option = 2131625161;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int optin_title = 2131625165;
+			// aapt resource value: 0x7F0E04CE
+			public static int optin_switch = 2131625166;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int password = 2131625198;
+			// aapt resource value: 0x7F0E04CF
+			public static int optin_title = 2131625167;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int payCheckInBtn = 2131625205;
+			// aapt resource value: 0x7F0E04F0
+			public static int password = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F7
-			public static int pay_image = 2131625207;
+			public static int payCheckInBtn = 2131625207;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int payment = 2131625208;
+			// aapt resource value: 0x7F0E04F9
+			public static int pay_image = 2131625209;
 			
-			// aapt resource value: 0x7F0E0528
-			public static int phoneNumberTextField = 2131625256;
-			
-			// aapt resource value: 0x7F0E0529
-			public static int phoneNumberTextFieldLayout = 2131625257;
+			// aapt resource value: 0x7F0E04FA
+			public static int payment = 2131625210;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int phone_number = 2131625258;
+			public static int phoneNumberTextField = 2131625258;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int pointsTextView = 2131625293;
+			// aapt resource value: 0x7F0E052B
+			public static int phoneNumberTextFieldLayout = 2131625259;
+			
+			// aapt resource value: 0x7F0E052C
+			public static int phone_number = 2131625260;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int policy = 2131625295;
-			
-			// aapt resource value: 0x7F0E0550
-			public static int policyAgreementSwitch = 2131625296;
+			public static int pointsTextView = 2131625295;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int policyConstraintLayout = 2131625297;
+			public static int policy = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int policyTextView = 2131625298;
+			public static int policyAgreementSwitch = 2131625298;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int postalCodeTextField = 2131625311;
+			// aapt resource value: 0x7F0E0553
+			public static int policyConstraintLayout = 2131625299;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int postalCodeTextFieldLayout = 2131625312;
+			// aapt resource value: 0x7F0E0554
+			public static int policyTextView = 2131625300;
 			
 			// aapt resource value: 0x7F0E0561
-			public static int postal_code = 2131625313;
+			public static int postalCodeTextField = 2131625313;
 			
 			// aapt resource value: 0x7F0E0562
-			public static int price = 2131625314;
+			public static int postalCodeTextFieldLayout = 2131625314;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int primaryActionButton = 2131625323;
+			// aapt resource value: 0x7F0E0563
+			public static int postal_code = 2131625315;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int primary_action = 2131625328;
+			// aapt resource value: 0x7F0E0564
+			public static int price = 2131625316;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int promo_bubble_imgview = 2131625349;
+			// aapt resource value: 0x7F0E056D
+			public static int primaryActionButton = 2131625325;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int promo_card_view = 2131625350;
+			// aapt resource value: 0x7F0E0572
+			public static int primary_action = 2131625330;
 			
 			// aapt resource value: 0x7F0E0587
-			public static int promo_card_view_body_TextView = 2131625351;
+			public static int promo_bubble_imgview = 2131625351;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int promo_card_view_button_TextView = 2131625352;
+			public static int promo_card_view = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int promo_card_view_title_TextView = 2131625353;
+			public static int promo_card_view_body_TextView = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int promo_code = 2131625354;
+			public static int promo_card_view_button_TextView = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int promo_code_tv = 2131625355;
+			public static int promo_card_view_title_TextView = 2131625355;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int promo_description_tv = 2131625356;
+			public static int promo_code = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int promo_disabled_whitewash = 2131625357;
+			public static int promo_code_tv = 2131625357;
 			
 			// aapt resource value: 0x7F0E058E
-			public static int promo_expiration_tv = 2131625358;
+			public static int promo_description_tv = 2131625358;
 			
 			// aapt resource value: 0x7F0E058F
-			public static int promo_layout = 2131625359;
+			public static int promo_disabled_whitewash = 2131625359;
 			
 			// aapt resource value: 0x7F0E0590
-			public static int promo_selector_discount_amount = 2131625360;
+			public static int promo_expiration_tv = 2131625360;
 			
 			// aapt resource value: 0x7F0E0591
-			public static int promo_selector_due_now_amount = 2131625361;
+			public static int promo_layout = 2131625361;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int promo_selector_recyclerview = 2131625362;
+			public static int promo_selector_discount_amount = 2131625362;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int promo_selector_remove_all_btn = 2131625363;
+			public static int promo_selector_due_now_amount = 2131625363;
 			
 			// aapt resource value: 0x7F0E0594
-			public static int promo_selector_retuen_button = 2131625364;
+			public static int promo_selector_recyclerview = 2131625364;
 			
 			// aapt resource value: 0x7F0E0595
-			public static int promo_stckable_tv = 2131625365;
+			public static int promo_selector_remove_all_btn = 2131625365;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int purchase_date = 2131625379;
+			// aapt resource value: 0x7F0E0596
+			public static int promo_selector_retuen_button = 2131625366;
+			
+			// aapt resource value: 0x7F0E0597
+			public static int promo_stckable_tv = 2131625367;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int purchase_text = 2131625381;
+			public static int purchase_date = 2131625381;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int rate_tags_container = 2131625402;
+			// aapt resource value: 0x7F0E05A7
+			public static int purchase_text = 2131625383;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int rate_type = 2131625403;
+			// aapt resource value: 0x7F0E05BC
+			public static int rate_tags_container = 2131625404;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int rating_bar = 2131625408;
+			// aapt resource value: 0x7F0E05BD
+			public static int rate_type = 2131625405;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int rating_container = 2131625409;
+			// aapt resource value: 0x7F0E05C2
+			public static int rating_bar = 2131625410;
 			
 			// aapt resource value: 0x7F0E05C3
-			public static int rating_text = 2131625411;
+			public static int rating_container = 2131625411;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerView = 2131625425;
+			// aapt resource value: 0x7F0E05C5
+			public static int rating_text = 2131625413;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int recycler_view_cancel = 2131625431;
+			// aapt resource value: 0x7F0E05D3
+			public static int recyclerView = 2131625427;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int refundAmount = 2131625439;
-			
-			// aapt resource value: 0x7F0E05E0
-			public static int refundDescription = 2131625440;
+			// aapt resource value: 0x7F0E05D9
+			public static int recycler_view_cancel = 2131625433;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int refundTitle = 2131625441;
+			public static int refundAmount = 2131625441;
 			
 			// aapt resource value: 0x7F0E05E2
-			public static int refundable = 2131625442;
+			public static int refundDescription = 2131625442;
+			
+			// aapt resource value: 0x7F0E05E3
+			public static int refundTitle = 2131625443;
 			
 			// aapt resource value: 0x7F0E05E4
-			public static int reject_action = 2131625444;
+			public static int refundable = 2131625444;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int reject_button = 2131625445;
+			// aapt resource value: 0x7F0E05E6
+			public static int reject_action = 2131625446;
 			
 			// aapt resource value: 0x7F0E05E7
-			public static int remove_promo = 2131625447;
+			public static int reject_button = 2131625447;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int reservationDetailRecyclerView = 2131625450;
+			// aapt resource value: 0x7F0E05E9
+			public static int remove_promo = 2131625449;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int restricted_message = 2131625456;
+			// aapt resource value: 0x7F0E05EC
+			public static int reservationDetailRecyclerView = 2131625452;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int rightFieldLabel = 2131625479;
+			// aapt resource value: 0x7F0E05F2
+			public static int restricted_message = 2131625458;
 			
 			// aapt resource value: 0x7F0E0609
-			public static int rightValueLabel = 2131625481;
+			public static int rightFieldLabel = 2131625481;
 			
 			// aapt resource value: 0x7F0E060B
-			public static int rootToolbar = 2131625483;
+			public static int rightValueLabel = 2131625483;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int secondary_totals = 2131625531;
+			// aapt resource value: 0x7F0E060D
+			public static int rootToolbar = 2131625485;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int section_header_checkout_image_view = 2131625534;
+			// aapt resource value: 0x7F0E063D
+			public static int secondary_totals = 2131625533;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int section_header_checkout_text_view = 2131625535;
+			// aapt resource value: 0x7F0E0640
+			public static int section_header_checkout_image_view = 2131625536;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int select_month = 2131625539;
+			// aapt resource value: 0x7F0E0641
+			public static int section_header_checkout_text_view = 2131625537;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int select_month_label = 2131625540;
+			// aapt resource value: 0x7F0E0645
+			public static int select_month = 2131625541;
 			
 			// aapt resource value: 0x7F0E0646
-			public static int select_year = 2131625542;
+			public static int select_month_label = 2131625542;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int select_year_label = 2131625543;
+			// aapt resource value: 0x7F0E0648
+			public static int select_year = 2131625544;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int selectedLabel = 2131625546;
+			// aapt resource value: 0x7F0E0649
+			public static int select_year_label = 2131625545;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int selected_indicator = 2131625547;
+			// aapt resource value: 0x7F0E064C
+			public static int selectedLabel = 2131625548;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int settingsRecyclerView = 2131625552;
-			
-			// aapt resource value: 0x7F0E0651
-			public static int seven_golfers_option = 2131625553;
+			// aapt resource value: 0x7F0E064D
+			public static int selected_indicator = 2131625549;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int share = 2131625554;
+			public static int settingsRecyclerView = 2131625554;
+			
+			// aapt resource value: 0x7F0E0653
+			public static int seven_golfers_option = 2131625555;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int sidecart_webView = 2131625556;
+			public static int share = 2131625556;
 			
 			// aapt resource value: 0x7F0E0656
-			public static int six_golfers_option = 2131625558;
+			public static int sidecart_webView = 2131625558;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int spinner_cancellation_reason = 2131625585;
+			// aapt resource value: 0x7F0E0658
+			public static int six_golfers_option = 2131625560;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int splitPaymentSwitch = 2131625588;
+			// aapt resource value: 0x7F0E0673
+			public static int spinner_cancellation_reason = 2131625587;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int start_text = 2131625597;
+			// aapt resource value: 0x7F0E0676
+			public static int splitPaymentSwitch = 2131625590;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int stateProvinceSpinner = 2131625601;
+			// aapt resource value: 0x7F0E067F
+			public static int start_text = 2131625599;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int state_select = 2131625603;
+			public static int stateProvinceSpinner = 2131625603;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int stepIndicator = 2131625610;
+			// aapt resource value: 0x7F0E0685
+			public static int state_select = 2131625605;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int subtext = 2131625615;
+			// aapt resource value: 0x7F0E068C
+			public static int stepIndicator = 2131625612;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int subtext_bottom = 2131625616;
+			// aapt resource value: 0x7F0E0691
+			public static int subtext = 2131625617;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int subtext_top = 2131625618;
+			public static int subtext_bottom = 2131625618;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int subtitle = 2131625619;
+			// aapt resource value: 0x7F0E0694
+			public static int subtext_top = 2131625620;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int subtitleTextView = 2131625623;
+			// aapt resource value: 0x7F0E0695
+			public static int subtitle = 2131625621;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int swipeRefresh = 2131625634;
+			// aapt resource value: 0x7F0E0699
+			public static int subtitleTextView = 2131625625;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int swipe_refresh = 2131625637;
+			// aapt resource value: 0x7F0E06A4
+			public static int swipeRefresh = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int switchControl = 2131625640;
+			// aapt resource value: 0x7F0E06A7
+			public static int swipe_refresh = 2131625639;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int tee_time_agreement_label = 2131625664;
-			
-			// aapt resource value: 0x7F0E06C1
-			public static int tee_time_agreement_switch = 2131625665;
+			// aapt resource value: 0x7F0E06AA
+			public static int switchControl = 2131625642;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int tee_time_confirmation_primary_action_btn = 2131625666;
+			public static int tee_time_agreement_label = 2131625666;
+			
+			// aapt resource value: 0x7F0E06C3
+			public static int tee_time_agreement_switch = 2131625667;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int terms = 2131625668;
-			
-			// aapt resource value: 0x7F0E06C5
-			public static int terms_and_conditions = 2131625669;
+			public static int tee_time_confirmation_primary_action_btn = 2131625668;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int terms_cond_string = 2131625670;
+			public static int terms = 2131625670;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int terms_summary = 2131625671;
+			public static int terms_and_conditions = 2131625671;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int thank_you = 2131625684;
+			// aapt resource value: 0x7F0E06C8
+			public static int terms_cond_string = 2131625672;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int three_golfers_option = 2131625691;
+			// aapt resource value: 0x7F0E06C9
+			public static int terms_summary = 2131625673;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int time = 2131625694;
+			// aapt resource value: 0x7F0E06D6
+			public static int thank_you = 2131625686;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int time_and_golfers = 2131625697;
+			// aapt resource value: 0x7F0E06DD
+			public static int three_golfers_option = 2131625693;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
+			// aapt resource value: 0x7F0E06E0
+			public static int time = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int titleLabel = 2131625702;
+			// aapt resource value: 0x7F0E06E3
+			public static int time_and_golfers = 2131625699;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int titleTextView = 2131625706;
+			// aapt resource value: 0x7F0E06E7
+			public static int title = 2131625703;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int toastHeaderText = 2131625715;
+			// aapt resource value: 0x7F0E06E8
+			public static int titleLabel = 2131625704;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int toastIcon = 2131625716;
+			// aapt resource value: 0x7F0E06EC
+			public static int titleTextView = 2131625708;
 			
 			// aapt resource value: 0x7F0E06F5
-			public static int toastLinkLabel = 2131625717;
+			public static int toastHeaderText = 2131625717;
 			
 			// aapt resource value: 0x7F0E06F6
-			public static int toastSubheaderText = 2131625718;
+			public static int toastIcon = 2131625718;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int toolbar = 2131625723;
+			// aapt resource value: 0x7F0E06F7
+			public static int toastLinkLabel = 2131625719;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int transaction_amount_tv = 2131625745;
+			// aapt resource value: 0x7F0E06F8
+			public static int toastSubheaderText = 2131625720;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int transaction_created_date_tv = 2131625746;
+			// aapt resource value: 0x7F0E06FD
+			public static int toolbar = 2131625725;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int transaction_description_tv = 2131625747;
+			public static int transaction_amount_tv = 2131625747;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int transaction_expiration_tv = 2131625748;
+			public static int transaction_created_date_tv = 2131625748;
 			
 			// aapt resource value: 0x7F0E0715
-			public static int transaction_icon_fl = 2131625749;
+			public static int transaction_description_tv = 2131625749;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int transaction_icon_iv = 2131625750;
+			public static int transaction_expiration_tv = 2131625750;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int transaction_reservation_tv = 2131625751;
+			public static int transaction_icon_fl = 2131625751;
+			
+			// aapt resource value: 0x7F0E0718
+			public static int transaction_icon_iv = 2131625752;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int ttp_add_protection_linearlayout = 2131625753;
-			
-			// aapt resource value: 0x7F0E071A
-			public static int ttp_add_protection_radiobutton = 2131625754;
+			public static int transaction_reservation_tv = 2131625753;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int ttp_add_protection_title_textview = 2131625755;
+			public static int ttp_add_protection_linearlayout = 2131625755;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int ttp_add_protection_value_textview = 2131625756;
+			public static int ttp_add_protection_radiobutton = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int ttp_description_textview = 2131625757;
+			public static int ttp_add_protection_title_textview = 2131625757;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int ttp_non_refundable_linearlayout = 2131625758;
+			public static int ttp_add_protection_value_textview = 2131625758;
 			
 			// aapt resource value: 0x7F0E071F
-			public static int ttp_non_refundable_radiobutton = 2131625759;
+			public static int ttp_description_textview = 2131625759;
 			
 			// aapt resource value: 0x7F0E0720
-			public static int ttp_non_refundable_title_textview = 2131625760;
+			public static int ttp_non_refundable_linearlayout = 2131625760;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int ttp_non_refundable_value_textview = 2131625761;
+			public static int ttp_non_refundable_radiobutton = 2131625761;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int ttp_policy_textview = 2131625762;
+			public static int ttp_non_refundable_title_textview = 2131625762;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int ttp_title_textview = 2131625763;
+			public static int ttp_non_refundable_value_textview = 2131625763;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int two_golfers_option = 2131625807;
+			// aapt resource value: 0x7F0E0724
+			public static int ttp_policy_textview = 2131625764;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int upsaleHeaderText = 2131625826;
+			// aapt resource value: 0x7F0E0725
+			public static int ttp_title_textview = 2131625765;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int upsaleSubheaderText = 2131625827;
+			// aapt resource value: 0x7F0E0751
+			public static int two_golfers_option = 2131625809;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int use_add_header = 2131625828;
+			public static int upsaleHeaderText = 2131625828;
 			
 			// aapt resource value: 0x7F0E0765
-			public static int use_header = 2131625829;
+			public static int upsaleSubheaderText = 2131625829;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int valueTextView = 2131625851;
+			// aapt resource value: 0x7F0E0766
+			public static int use_add_header = 2131625830;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int viewBlocker = 2131625863;
+			// aapt resource value: 0x7F0E0767
+			public static int use_header = 2131625831;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int vipContinueButton = 2131625872;
+			// aapt resource value: 0x7F0E077D
+			public static int valueTextView = 2131625853;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int vipWebView = 2131625873;
+			// aapt resource value: 0x7F0E0789
+			public static int viewBlocker = 2131625865;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int vip_button_label = 2131625874;
+			public static int vipContinueButton = 2131625874;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int vip_rewards_action = 2131625875;
+			public static int vipWebView = 2131625875;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int vip_rewards_label = 2131625876;
+			public static int vip_button_label = 2131625876;
 			
 			// aapt resource value: 0x7F0E0795
-			public static int vip_rewards_title = 2131625877;
+			public static int vip_rewards_action = 2131625877;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int vip_text = 2131625878;
+			public static int vip_rewards_label = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int vip_web_view = 2131625879;
+			public static int vip_rewards_title = 2131625879;
 			
 			// aapt resource value: 0x7F0E0798
-			public static int vip_web_view_done = 2131625880;
+			public static int vip_text = 2131625880;
 			
 			// aapt resource value: 0x7F0E0799
-			public static int vox_toggle = 2131625881;
+			public static int vip_web_view = 2131625881;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int walletImageView = 2131625885;
+			// aapt resource value: 0x7F0E079A
+			public static int vip_web_view_done = 2131625882;
+			
+			// aapt resource value: 0x7F0E079B
+			public static int vox_toggle = 2131625883;
 			
 			// aapt resource value: 0x7F0E079F
-			public static int web_view = 2131625887;
+			public static int walletImageView = 2131625887;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int weekday_details = 2131625890;
+			// aapt resource value: 0x7F0E07A1
+			public static int web_view = 2131625889;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int write_course_review = 2131625897;
+			// aapt resource value: 0x7F0E07A4
+			public static int weekday_details = 2131625892;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int write_course_review = 2131625899;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1238,167 +1244,185 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040133
 			public static int item_account_credit_terms = 2130968883;
 			
-			// aapt resource value: 0x7F040139
-			public static int item_bay_reservation = 2130968889;
+			// aapt resource value: 0x7F040136
+			public static int item_ad_web_view_container = 2130968886;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_cancellation_workflow_description = 2130968890;
+			public static int item_bay_reservation = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_cancellation_workflow_dropdown_field = 2130968891;
+			public static int item_cancellation_workflow_description = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_cancellation_workflow_header = 2130968892;
+			public static int item_cancellation_workflow_dropdown_field = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_cancellation_workflow_label_field = 2130968893;
+			public static int item_cancellation_workflow_header = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_cancellation_workflow_lanredor = 2130968894;
+			public static int item_cancellation_workflow_label_field = 2130968894;
 			
 			// aapt resource value: 0x7F04013F
-			public static int item_cancellation_workflow_refund_detail_item = 2130968895;
+			public static int item_cancellation_workflow_lanredor = 2130968895;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_cancellation_workflow_separator_line = 2130968896;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_cancellation_workflow_status_toast = 2130968897;
+			public static int item_cancellation_workflow_separator_line = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_cancellation_workflow_step_indicator = 2130968898;
+			public static int item_cancellation_workflow_status_toast = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_cancellation_workflow_tee_time_credits = 2130968899;
+			public static int item_cancellation_workflow_step_indicator = 2130968899;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_charity_section = 2130968901;
+			// aapt resource value: 0x7F040144
+			public static int item_cancellation_workflow_tee_time_credits = 2130968900;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_checkout_eligiable_promo_view = 2130968902;
+			public static int item_charity_section = 2130968902;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_confirmation_action_view = 2130968911;
+			// aapt resource value: 0x7F040147
+			public static int item_checkout_eligiable_promo_view = 2130968903;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_cvv_input = 2130968916;
+			// aapt resource value: 0x7F040150
+			public static int item_confirmation_action_view = 2130968912;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_estimated_savings = 2130968917;
+			// aapt resource value: 0x7F040151
+			public static int item_confirmation_policy = 2130968913;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_facility_info_reviews_checkout_module = 2130968918;
+			public static int item_cvv_input = 2130968918;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_golfer_count_checkout_module = 2130968919;
+			public static int item_estimated_savings = 2130968919;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_line_item_checkout_module = 2130968931;
+			// aapt resource value: 0x7F040158
+			public static int item_facility_info_reviews_checkout_module = 2130968920;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_loyalty = 2130968933;
+			// aapt resource value: 0x7F040159
+			public static int item_golfer_count_checkout_module = 2130968921;
+			
+			// aapt resource value: 0x7F040160
+			public static int item_invite_to_play_container = 2130968928;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_loyalty_points = 2130968934;
+			public static int item_line_item_checkout_module = 2130968934;
 			
 			// aapt resource value: 0x7F040168
-			public static int item_optin_checkout_module = 2130968936;
+			public static int item_loyalty = 2130968936;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_payment_action_checkout_module = 2130968937;
+			public static int item_loyalty_points = 2130968937;
 			
 			// aapt resource value: 0x7F04016A
-			public static int item_payment_method_checkout_module = 2130968938;
+			public static int item_map_checkout_module = 2130968938;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_policy_checkout_module = 2130968940;
+			public static int item_optin_checkout_module = 2130968940;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_promo_code = 2130968941;
+			public static int item_pay_check_in = 2130968941;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_promo_code_remove = 2130968942;
+			public static int item_payment_action_checkout_module = 2130968942;
 			
 			// aapt resource value: 0x7F04016F
-			public static int item_purchase_vip = 2130968943;
+			public static int item_payment_method_checkout_module = 2130968943;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_section_header_checkout_module = 2130968956;
+			// aapt resource value: 0x7F040171
+			public static int item_policy_checkout_module = 2130968945;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_section_header_checkout_module_new = 2130968957;
+			// aapt resource value: 0x7F040172
+			public static int item_promo_code = 2130968946;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_section_image_header_checkout_module = 2130968958;
+			// aapt resource value: 0x7F040173
+			public static int item_promo_code_remove = 2130968947;
+			
+			// aapt resource value: 0x7F040174
+			public static int item_purchase_vip = 2130968948;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_single_item_card_view = 2130968961;
+			public static int item_section_header_checkout_module = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_split_payment_checkout_module = 2130968962;
+			public static int item_section_header_checkout_module_new = 2130968962;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_tee_time_confirmation_error = 2130968965;
+			// aapt resource value: 0x7F040183
+			public static int item_section_image_header_checkout_module = 2130968963;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_tee_time_confirmation_vip_purchase = 2130968966;
+			public static int item_single_item_card_view = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_tee_time_date_checkout_module = 2130968967;
-			
-			// aapt resource value: 0x7F040188
-			public static int item_tee_time_protection = 2130968968;
-			
-			// aapt resource value: 0x7F040189
-			public static int item_tee_time_rate_checkout_module = 2130968969;
+			public static int item_split_payment_checkout_module = 2130968967;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_tee_time_rate_tag_checkout_module = 2130968970;
+			public static int item_tee_time_confirmation_error = 2130968970;
+			
+			// aapt resource value: 0x7F04018B
+			public static int item_tee_time_confirmation_number = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968972;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968972;
 			
-			// aapt resource value: 0x7F040191
-			public static int item_vip_button_item = 2130968977;
+			// aapt resource value: 0x7F04018D
+			public static int item_tee_time_date_checkout_module = 2130968973;
+			
+			// aapt resource value: 0x7F04018E
+			public static int item_tee_time_protection = 2130968974;
+			
+			// aapt resource value: 0x7F04018F
+			public static int item_tee_time_rate_checkout_module = 2130968975;
+			
+			// aapt resource value: 0x7F040190
+			public static int item_tee_time_rate_tag_checkout_module = 2130968976;
 			
 			// aapt resource value: 0x7F040192
-			public static int item_vip_header = 2130968978;
-			
-			// aapt resource value: 0x7F040193
-			public static int item_vip_line_item = 2130968979;
-			
-			// aapt resource value: 0x7F040194
-			public static int item_vip_payment_option = 2130968980;
-			
-			// aapt resource value: 0x7F040195
-			public static int item_vip_rewards = 2130968981;
-			
-			// aapt resource value: 0x7F040196
-			public static int item_vip_spinner = 2130968982;
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968978;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_vip_spinner_list_item = 2130968983;
+			public static int item_vip_button_item = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int item_vip_switch_input = 2130968984;
+			public static int item_vip_header = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_vip_user_profile_input = 2130968985;
+			public static int item_vip_line_item = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_vox_elect = 2130968986;
+			public static int item_vip_payment_option = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int item_wallet_credit_card = 2130968987;
+			public static int item_vip_rewards = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int item_wallet_image_check = 2130968988;
+			public static int item_vip_spinner = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int item_wallet_two_text = 2130968989;
+			public static int item_vip_spinner_list_item = 2130968989;
+			
+			// aapt resource value: 0x7F04019E
+			public static int item_vip_switch_input = 2130968990;
+			
+			// aapt resource value: 0x7F04019F
+			public static int item_vip_user_profile_input = 2130968991;
+			
+			// aapt resource value: 0x7F0401A0
+			public static int item_vox_elect = 2130968992;
+			
+			// aapt resource value: 0x7F0401A1
+			public static int item_wallet_credit_card = 2130968993;
+			
+			// aapt resource value: 0x7F0401A2
+			public static int item_wallet_image_check = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int layout_blocker_view = 2130968995;
+			public static int item_wallet_two_text = 2130968995;
+			
+			// aapt resource value: 0x7F0401A9
+			public static int layout_blocker_view = 2130969001;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

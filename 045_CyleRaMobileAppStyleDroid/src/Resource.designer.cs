@@ -35,41 +35,41 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int image = 2131624858;
+			// aapt resource value: 0x7F0E039B
+			public static int image = 2131624859;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int iv_restaurantimage = 2131624962;
+			// aapt resource value: 0x7F0E0404
+			public static int iv_restaurantimage = 2131624964;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int ll_star_container = 2131625024;
+			// aapt resource value: 0x7F0E0442
+			public static int ll_star_container = 2131625026;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0464
+			public static int main_action = 2131625060;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0483
+			public static int message = 2131625091;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int rb_star = 2131625412;
+			// aapt resource value: 0x7F0E05C6
+			public static int rb_star = 2131625414;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
-			
-			// aapt resource value: 0x7F0E0728
-			public static int tv_course_address = 2131625768;
+			// aapt resource value: 0x7F0E06E7
+			public static int title = 2131625703;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int tv_course_title = 2131625770;
+			public static int tv_course_address = 2131625770;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int tv_reviewcount = 2131625795;
+			// aapt resource value: 0x7F0E072C
+			public static int tv_course_title = 2131625772;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int v_menu_action = 2131625848;
+			// aapt resource value: 0x7F0E0745
+			public static int tv_reviewcount = 2131625797;
+			
+			// aapt resource value: 0x7F0E077A
+			public static int v_menu_action = 2131625850;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

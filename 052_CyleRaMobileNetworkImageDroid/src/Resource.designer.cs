@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int network_image_view_current_url = 2131625142;
+			// aapt resource value: 0x7F0E04B8
+			public static int network_image_view_current_url = 2131625144;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int network_image_view_loading_url = 2131625143;
+			// aapt resource value: 0x7F0E04B9
+			public static int network_image_view_loading_url = 2131625145;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -191,581 +191,581 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E00B7
 			public static int action_view = 2131624119;
 			
-			// aapt resource value: 0x7F0E00DA
-			public static int announcement_webview = 2131624154;
-			
-			// aapt resource value: 0x7F0E00DD
-			public static int any_golfer = 2131624157;
+			// aapt resource value: 0x7F0E00DB
+			public static int announcement_webview = 2131624155;
 			
 			// aapt resource value: 0x7F0E00DE
-			public static int any_hole = 2131624158;
+			public static int any_golfer = 2131624158;
 			
-			// aapt resource value: 0x7F0E00E1
-			public static int app_bar_image = 2131624161;
+			// aapt resource value: 0x7F0E00DF
+			public static int any_hole = 2131624159;
 			
-			// aapt resource value: 0x7F0E00E8
-			public static int appbar = 2131624168;
+			// aapt resource value: 0x7F0E00E2
+			public static int app_bar_image = 2131624162;
 			
-			// aapt resource value: 0x7F0E00F4
-			public static int avaliable_promoted_campaign_relativelayout = 2131624180;
+			// aapt resource value: 0x7F0E00E9
+			public static int appbar = 2131624169;
 			
 			// aapt resource value: 0x7F0E00F5
-			public static int avaliable_promoted_campaign_title_textview = 2131624181;
+			public static int avaliable_promoted_campaign_relativelayout = 2131624181;
 			
-			// aapt resource value: 0x7F0E0102
-			public static int badge = 2131624194;
+			// aapt resource value: 0x7F0E00F6
+			public static int avaliable_promoted_campaign_title_textview = 2131624182;
 			
 			// aapt resource value: 0x7F0E0103
-			public static int badgeView = 2131624195;
+			public static int badge = 2131624195;
 			
 			// aapt resource value: 0x7F0E0104
-			public static int badge_image = 2131624196;
+			public static int badgeView = 2131624196;
 			
-			// aapt resource value: 0x7F0E0113
-			public static int bottomSeparator = 2131624211;
+			// aapt resource value: 0x7F0E0105
+			public static int badge_image = 2131624197;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_sheet = 2131624214;
+			// aapt resource value: 0x7F0E0114
+			public static int bottomSeparator = 2131624212;
 			
-			// aapt resource value: 0x7F0E0118
-			public static int bottom_view = 2131624216;
+			// aapt resource value: 0x7F0E0117
+			public static int bottom_sheet = 2131624215;
 			
-			// aapt resource value: 0x7F0E0128
-			public static int btn_filter = 2131624232;
+			// aapt resource value: 0x7F0E0119
+			public static int bottom_view = 2131624217;
 			
 			// aapt resource value: 0x7F0E0129
-			public static int btn_filter_now = 2131624233;
+			public static int btn_filter = 2131624233;
 			
-			// aapt resource value: 0x7F0E0130
-			public static int btn_reset_filter = 2131624240;
+			// aapt resource value: 0x7F0E012A
+			public static int btn_filter_now = 2131624234;
 			
-			// aapt resource value: 0x7F0E013A
-			public static int button_review = 2131624250;
+			// aapt resource value: 0x7F0E0131
+			public static int btn_reset_filter = 2131624241;
 			
-			// aapt resource value: 0x7F0E0166
-			public static int chip_distance = 2131624294;
+			// aapt resource value: 0x7F0E013B
+			public static int button_review = 2131624251;
 			
 			// aapt resource value: 0x7F0E0167
-			public static int chip_golfers = 2131624295;
+			public static int chip_distance = 2131624295;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_holes = 2131624296;
+			public static int chip_golfers = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_hotdeal = 2131624297;
+			public static int chip_holes = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_media = 2131624298;
+			public static int chip_hotdeal = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_price = 2131624299;
+			public static int chip_media = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_privateCourses = 2131624300;
+			public static int chip_price = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_sort = 2131624301;
+			public static int chip_privateCourses = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_time = 2131624302;
+			public static int chip_sort = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chips_scroll = 2131624303;
+			public static int chip_time = 2131624303;
 			
-			// aapt resource value: 0x7F0E017C
-			public static int close_btn = 2131624316;
+			// aapt resource value: 0x7F0E0170
+			public static int chips_scroll = 2131624304;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int collapsingToolbarLayout = 2131624319;
+			// aapt resource value: 0x7F0E017D
+			public static int close_btn = 2131624317;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int comment = 2131624321;
+			// aapt resource value: 0x7F0E0180
+			public static int collapsingToolbarLayout = 2131624320;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int container = 2131624341;
+			// aapt resource value: 0x7F0E0182
+			public static int comment = 2131624322;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int coordinator = 2131624369;
+			// aapt resource value: 0x7F0E0196
+			public static int container = 2131624342;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int course_action = 2131624392;
+			// aapt resource value: 0x7F0E01B2
+			public static int coordinator = 2131624370;
 			
 			// aapt resource value: 0x7F0E01C9
-			public static int course_address = 2131624393;
+			public static int course_action = 2131624393;
 			
 			// aapt resource value: 0x7F0E01CA
-			public static int course_cond_rb = 2131624394;
+			public static int course_address = 2131624394;
 			
-			// aapt resource value: 0x7F0E01CE
-			public static int course_distance = 2131624398;
+			// aapt resource value: 0x7F0E01CB
+			public static int course_cond_rb = 2131624395;
 			
 			// aapt resource value: 0x7F0E01CF
-			public static int course_image = 2131624399;
+			public static int course_distance = 2131624399;
 			
 			// aapt resource value: 0x7F0E01D0
-			public static int course_ly_rb = 2131624400;
+			public static int course_image = 2131624400;
 			
 			// aapt resource value: 0x7F0E01D1
-			public static int course_name = 2131624401;
+			public static int course_ly_rb = 2131624401;
 			
-			// aapt resource value: 0x7F0E01E4
-			public static int date = 2131624420;
+			// aapt resource value: 0x7F0E01D2
+			public static int course_name = 2131624402;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int date_action = 2131624426;
+			// aapt resource value: 0x7F0E01E5
+			public static int date = 2131624421;
 			
 			// aapt resource value: 0x7F0E01EB
-			public static int date_selector = 2131624427;
+			public static int date_action = 2131624427;
 			
 			// aapt resource value: 0x7F0E01EC
-			public static int date_value = 2131624428;
+			public static int date_selector = 2131624428;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int deal_badge = 2131624433;
+			// aapt resource value: 0x7F0E01ED
+			public static int date_value = 2131624429;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int description = 2131624448;
+			// aapt resource value: 0x7F0E01F2
+			public static int deal_badge = 2131624434;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int details = 2131624460;
+			// aapt resource value: 0x7F0E0201
+			public static int description = 2131624449;
 			
-			// aapt resource value: 0x7F0E0212
-			public static int details_value = 2131624466;
+			// aapt resource value: 0x7F0E020D
+			public static int details = 2131624461;
 			
-			// aapt resource value: 0x7F0E0215
-			public static int distance_bar = 2131624469;
+			// aapt resource value: 0x7F0E0213
+			public static int details_value = 2131624467;
 			
-			// aapt resource value: 0x7F0E0219
-			public static int distance_value = 2131624473;
+			// aapt resource value: 0x7F0E0216
+			public static int distance_bar = 2131624470;
 			
-			// aapt resource value: 0x7F0E0234
-			public static int eighteen_hole = 2131624500;
+			// aapt resource value: 0x7F0E021A
+			public static int distance_value = 2131624474;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int error_action = 2131624532;
+			// aapt resource value: 0x7F0E0235
+			public static int eighteen_hole = 2131624501;
 			
-			// aapt resource value: 0x7F0E0261
-			public static int expand_comment = 2131624545;
+			// aapt resource value: 0x7F0E0255
+			public static int error_action = 2131624533;
 			
 			// aapt resource value: 0x7F0E0262
-			public static int expanded_border_cardView = 2131624546;
+			public static int expand_comment = 2131624546;
 			
 			// aapt resource value: 0x7F0E0263
-			public static int expanded_buy_button = 2131624547;
+			public static int expanded_border_cardView = 2131624547;
 			
 			// aapt resource value: 0x7F0E0264
-			public static int expanded_cart_imageview = 2131624548;
+			public static int expanded_buy_button = 2131624548;
 			
 			// aapt resource value: 0x7F0E0265
-			public static int expanded_deals_only_imageview = 2131624549;
+			public static int expanded_cart_imageview = 2131624549;
 			
 			// aapt resource value: 0x7F0E0266
-			public static int expanded_deals_only_linearLayout = 2131624550;
+			public static int expanded_deals_only_imageview = 2131624550;
 			
 			// aapt resource value: 0x7F0E0267
-			public static int expanded_deals_only_textview = 2131624551;
+			public static int expanded_deals_only_linearLayout = 2131624551;
 			
 			// aapt resource value: 0x7F0E0268
-			public static int expanded_elrelix_deal_tag_imageView = 2131624552;
+			public static int expanded_deals_only_textview = 2131624552;
 			
 			// aapt resource value: 0x7F0E0269
-			public static int expanded_error_button = 2131624553;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624553;
 			
 			// aapt resource value: 0x7F0E026A
-			public static int expanded_error_textView = 2131624554;
+			public static int expanded_error_button = 2131624554;
 			
 			// aapt resource value: 0x7F0E026B
-			public static int expanded_hole_18_imageview = 2131624555;
+			public static int expanded_error_textView = 2131624555;
 			
 			// aapt resource value: 0x7F0E026C
-			public static int expanded_hole_9_imageview = 2131624556;
+			public static int expanded_hole_18_imageview = 2131624556;
 			
 			// aapt resource value: 0x7F0E026D
-			public static int expanded_multirate_textview = 2131624557;
+			public static int expanded_hole_9_imageview = 2131624557;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int expanded_players_count_textview = 2131624558;
+			public static int expanded_multirate_textview = 2131624558;
 			
 			// aapt resource value: 0x7F0E026F
-			public static int expanded_price_textview = 2131624559;
+			public static int expanded_players_count_textview = 2131624559;
 			
 			// aapt resource value: 0x7F0E0270
-			public static int expanded_time_textview = 2131624560;
+			public static int expanded_price_textview = 2131624560;
 			
-			// aapt resource value: 0x7F0E0276
-			public static int fab_filters = 2131624566;
+			// aapt resource value: 0x7F0E0271
+			public static int expanded_time_textview = 2131624561;
 			
-			// aapt resource value: 0x7F0E027A
-			public static int fab_map = 2131624570;
+			// aapt resource value: 0x7F0E0277
+			public static int fab_filters = 2131624567;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int facility_search_close_imageview = 2131624584;
+			// aapt resource value: 0x7F0E027B
+			public static int fab_map = 2131624571;
 			
 			// aapt resource value: 0x7F0E0289
-			public static int facility_search_title_textview = 2131624585;
+			public static int facility_search_close_imageview = 2131624585;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int featured_badge = 2131624593;
+			// aapt resource value: 0x7F0E028A
+			public static int facility_search_title_textview = 2131624586;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int filter_container = 2131624603;
+			// aapt resource value: 0x7F0E0292
+			public static int featured_badge = 2131624594;
 			
 			// aapt resource value: 0x7F0E029C
-			public static int filter_price = 2131624604;
+			public static int filter_container = 2131624604;
 			
 			// aapt resource value: 0x7F0E029D
-			public static int filter_time = 2131624605;
+			public static int filter_price = 2131624605;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int four_golfers = 2131624646;
+			// aapt resource value: 0x7F0E029E
+			public static int filter_time = 2131624606;
 			
-			// aapt resource value: 0x7F0E02E7
-			public static int front_frame = 2131624679;
+			// aapt resource value: 0x7F0E02C7
+			public static int four_golfers = 2131624647;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int go_back = 2131624720;
+			// aapt resource value: 0x7F0E02E8
+			public static int front_frame = 2131624680;
 			
 			// aapt resource value: 0x7F0E0311
-			public static int go_next = 2131624721;
+			public static int go_back = 2131624721;
 			
-			// aapt resource value: 0x7F0E0319
-			public static int golfer_count = 2131624729;
+			// aapt resource value: 0x7F0E0312
+			public static int go_next = 2131624722;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int golfer_value = 2131624739;
+			// aapt resource value: 0x7F0E031A
+			public static int golfer_count = 2131624730;
 			
-			// aapt resource value: 0x7F0E0362
-			public static int header = 2131624802;
+			// aapt resource value: 0x7F0E0324
+			public static int golfer_value = 2131624740;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int header_course_name = 2131624806;
+			// aapt resource value: 0x7F0E0363
+			public static int header = 2131624803;
 			
-			// aapt resource value: 0x7F0E0369
-			public static int highestRated = 2131624809;
+			// aapt resource value: 0x7F0E0367
+			public static int header_course_name = 2131624807;
 			
-			// aapt resource value: 0x7F0E0385
-			public static int holes = 2131624837;
+			// aapt resource value: 0x7F0E036A
+			public static int highestRated = 2131624810;
 			
-			// aapt resource value: 0x7F0E0389
-			public static int holes_count = 2131624841;
+			// aapt resource value: 0x7F0E0386
+			public static int holes = 2131624838;
 			
-			// aapt resource value: 0x7F0E0391
-			public static int hot_label = 2131624849;
+			// aapt resource value: 0x7F0E038A
+			public static int holes_count = 2131624842;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int hotdeal_switch = 2131624850;
+			public static int hot_label = 2131624850;
 			
-			// aapt resource value: 0x7F0E0394
-			public static int hour_bar = 2131624852;
+			// aapt resource value: 0x7F0E0393
+			public static int hotdeal_switch = 2131624851;
 			
 			// aapt resource value: 0x7F0E0395
-			public static int hour_value = 2131624853;
+			public static int hour_bar = 2131624853;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E0396
+			public static int hour_value = 2131624854;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int img_gallery = 2131624880;
+			// aapt resource value: 0x7F0E03A0
+			public static int imageView = 2131624864;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int indicator_container = 2131624898;
+			// aapt resource value: 0x7F0E03B1
+			public static int img_gallery = 2131624881;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int information = 2131624904;
+			// aapt resource value: 0x7F0E03C3
+			public static int indicator_container = 2131624899;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int location = 2131625032;
+			// aapt resource value: 0x7F0E03C9
+			public static int information = 2131624905;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int lowestRated = 2131625043;
+			// aapt resource value: 0x7F0E044A
+			public static int location = 2131625034;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int map = 2131625063;
+			// aapt resource value: 0x7F0E0455
+			public static int lowestRated = 2131625045;
 			
 			// aapt resource value: 0x7F0E0469
-			public static int map_container_address = 2131625065;
-			
-			// aapt resource value: 0x7F0E046A
-			public static int map_view = 2131625066;
+			public static int map = 2131625065;
 			
 			// aapt resource value: 0x7F0E046B
-			public static int media_switch = 2131625067;
+			public static int map_container_address = 2131625067;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E046C
+			public static int map_view = 2131625068;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int money_value = 2131625116;
+			// aapt resource value: 0x7F0E046D
+			public static int media_switch = 2131625069;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int name = 2131625121;
+			// aapt resource value: 0x7F0E0483
+			public static int message = 2131625091;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int nine_hole = 2131625148;
+			// aapt resource value: 0x7F0E049E
+			public static int money_value = 2131625118;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int off_course_rb = 2131625154;
+			// aapt resource value: 0x7F0E04A3
+			public static int name = 2131625123;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int one_golfer = 2131625158;
+			// aapt resource value: 0x7F0E04BE
+			public static int nine_hole = 2131625150;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int par = 2131625188;
+			// aapt resource value: 0x7F0E04C4
+			public static int off_course_rb = 2131625156;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int pc_applicable_for_textView = 2131625233;
+			// aapt resource value: 0x7F0E04C8
+			public static int one_golfer = 2131625160;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int pc_blackout_dates_textView = 2131625234;
+			// aapt resource value: 0x7F0E04E6
+			public static int par = 2131625190;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int pc_description_textview = 2131625235;
+			public static int pc_applicable_for_textView = 2131625235;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int pc_gp_savings_textView = 2131625236;
+			public static int pc_blackout_dates_textView = 2131625236;
 			
 			// aapt resource value: 0x7F0E0515
-			public static int pc_icon_imageView = 2131625237;
+			public static int pc_description_textview = 2131625237;
 			
 			// aapt resource value: 0x7F0E0516
-			public static int pc_linearlayout = 2131625238;
+			public static int pc_gp_savings_textView = 2131625238;
 			
 			// aapt resource value: 0x7F0E0517
-			public static int pc_stackable_message_textView = 2131625239;
+			public static int pc_icon_imageView = 2131625239;
 			
 			// aapt resource value: 0x7F0E0518
-			public static int pc_title_textview = 2131625240;
+			public static int pc_linearlayout = 2131625240;
 			
 			// aapt resource value: 0x7F0E0519
-			public static int pc_valid_dates_header_textView = 2131625241;
+			public static int pc_stackable_message_textView = 2131625241;
 			
 			// aapt resource value: 0x7F0E051A
-			public static int pc_valid_dates_textView = 2131625242;
+			public static int pc_title_textview = 2131625242;
 			
 			// aapt resource value: 0x7F0E051B
-			public static int pc_valid_times_header_textView = 2131625243;
+			public static int pc_valid_dates_header_textView = 2131625243;
 			
 			// aapt resource value: 0x7F0E051C
-			public static int pc_valid_times_textView = 2131625244;
+			public static int pc_valid_dates_textView = 2131625244;
 			
-			// aapt resource value: 0x7F0E0523
-			public static int perks_image = 2131625251;
+			// aapt resource value: 0x7F0E051D
+			public static int pc_valid_times_header_textView = 2131625245;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int place_play_rb = 2131625267;
+			// aapt resource value: 0x7F0E051E
+			public static int pc_valid_times_textView = 2131625246;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int place_selector = 2131625268;
+			// aapt resource value: 0x7F0E0525
+			public static int perks_image = 2131625253;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int price = 2131625314;
+			// aapt resource value: 0x7F0E0535
+			public static int place_play_rb = 2131625269;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int price_bar = 2131625317;
+			// aapt resource value: 0x7F0E0536
+			public static int place_selector = 2131625270;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int price_range = 2131625318;
+			// aapt resource value: 0x7F0E0564
+			public static int price = 2131625316;
+			
+			// aapt resource value: 0x7F0E0567
+			public static int price_bar = 2131625319;
 			
 			// aapt resource value: 0x7F0E0568
-			public static int price_text = 2131625320;
+			public static int price_range = 2131625320;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int privateCourse_switch = 2131625340;
+			// aapt resource value: 0x7F0E056A
+			public static int price_text = 2131625322;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int private_badge = 2131625341;
+			// aapt resource value: 0x7F0E057E
+			public static int privateCourse_switch = 2131625342;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int progress_bar_review = 2131625348;
+			// aapt resource value: 0x7F0E057F
+			public static int private_badge = 2131625343;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int promoted_campaign_promos_relativelayout = 2131625366;
-			
-			// aapt resource value: 0x7F0E0597
-			public static int promoted_campaign_view = 2131625367;
+			// aapt resource value: 0x7F0E0586
+			public static int progress_bar_review = 2131625350;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int promoted_campaign_view_background = 2131625368;
+			public static int promoted_campaign_promos_relativelayout = 2131625368;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int promoted_campaign_view_close_imageview = 2131625369;
+			public static int promoted_campaign_view = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int promoted_campaign_view_recyclerview = 2131625370;
+			public static int promoted_campaign_view_background = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int promoted_campaign_view_title_textview = 2131625371;
+			public static int promoted_campaign_view_close_imageview = 2131625371;
 			
-			// aapt resource value: 0x7F0E05B9
-			public static int rate_name_value = 2131625401;
+			// aapt resource value: 0x7F0E059C
+			public static int promoted_campaign_view_recyclerview = 2131625372;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int rating = 2131625404;
+			// aapt resource value: 0x7F0E059D
+			public static int promoted_campaign_view_title_textview = 2131625373;
+			
+			// aapt resource value: 0x7F0E05BB
+			public static int rate_name_value = 2131625403;
 			
 			// aapt resource value: 0x7F0E05BE
-			public static int ratingBar = 2131625406;
+			public static int rating = 2131625406;
 			
 			// aapt resource value: 0x7F0E05C0
-			public static int rating_bar = 2131625408;
+			public static int ratingBar = 2131625408;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recomended = 2131625423;
+			// aapt resource value: 0x7F0E05C2
+			public static int rating_bar = 2131625410;
 			
 			// aapt resource value: 0x7F0E05D1
-			public static int recyclerView = 2131625425;
+			public static int recomended = 2131625425;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int recyclerview = 2131625432;
+			// aapt resource value: 0x7F0E05D3
+			public static int recyclerView = 2131625427;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int refresh_map_btn = 2131625438;
+			// aapt resource value: 0x7F0E05DA
+			public static int recyclerview = 2131625434;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int reviewSubmittedView = 2131625460;
+			// aapt resource value: 0x7F0E05E0
+			public static int refresh_map_btn = 2131625440;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int review_rb = 2131625463;
+			// aapt resource value: 0x7F0E05F6
+			public static int reviewSubmittedView = 2131625462;
 			
 			// aapt resource value: 0x7F0E05F9
-			public static int reviewsWebView = 2131625465;
+			public static int review_rb = 2131625465;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int reviews_number = 2131625466;
+			// aapt resource value: 0x7F0E05FB
+			public static int reviewsWebView = 2131625467;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int save = 2131625499;
+			// aapt resource value: 0x7F0E05FC
+			public static int reviews_number = 2131625468;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int saveView = 2131625502;
+			// aapt resource value: 0x7F0E061D
+			public static int save = 2131625501;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int selectable = 2131625544;
+			// aapt resource value: 0x7F0E0620
+			public static int saveView = 2131625504;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int slope = 2131625565;
+			// aapt resource value: 0x7F0E064A
+			public static int selectable = 2131625546;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int smartPlay_badge = 2131625568;
+			// aapt resource value: 0x7F0E065F
+			public static int slope = 2131625567;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int sort_btn = 2131625572;
-			
-			// aapt resource value: 0x7F0E0665
-			public static int sort_by = 2131625573;
+			// aapt resource value: 0x7F0E0662
+			public static int smartPlay_badge = 2131625570;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int sort_distance = 2131625574;
+			public static int sort_btn = 2131625574;
 			
 			// aapt resource value: 0x7F0E0667
-			public static int sort_name = 2131625575;
+			public static int sort_by = 2131625575;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int sort_price = 2131625576;
+			public static int sort_distance = 2131625576;
 			
 			// aapt resource value: 0x7F0E0669
-			public static int sort_rating = 2131625577;
+			public static int sort_name = 2131625577;
 			
 			// aapt resource value: 0x7F0E066A
-			public static int sort_relevance = 2131625578;
+			public static int sort_price = 2131625578;
 			
 			// aapt resource value: 0x7F0E066B
-			public static int sort_time = 2131625579;
+			public static int sort_rating = 2131625579;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int space_after_feature = 2131625582;
+			// aapt resource value: 0x7F0E066C
+			public static int sort_relevance = 2131625580;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int space_after_perks = 2131625583;
+			// aapt resource value: 0x7F0E066D
+			public static int sort_time = 2131625581;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int space_after_private = 2131625584;
+			public static int space_after_feature = 2131625584;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int sponsorImage = 2131625589;
+			// aapt resource value: 0x7F0E0671
+			public static int space_after_perks = 2131625585;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int staff_friend_rb = 2131625590;
+			// aapt resource value: 0x7F0E0672
+			public static int space_after_private = 2131625586;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int stats_container = 2131625607;
+			// aapt resource value: 0x7F0E0677
+			public static int sponsorImage = 2131625591;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int swiperefresh = 2131625639;
+			// aapt resource value: 0x7F0E0678
+			public static int staff_friend_rb = 2131625592;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int tag_holes_value = 2131625650;
+			// aapt resource value: 0x7F0E0689
+			public static int stats_container = 2131625609;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int tag_more_action = 2131625651;
+			// aapt resource value: 0x7F0E06A9
+			public static int swiperefresh = 2131625641;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int tag_par_value = 2131625652;
+			public static int tag_holes_value = 2131625652;
 			
 			// aapt resource value: 0x7F0E06B5
-			public static int tag_yard_value = 2131625653;
+			public static int tag_more_action = 2131625653;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int three_golfers = 2131625690;
+			// aapt resource value: 0x7F0E06B6
+			public static int tag_par_value = 2131625654;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int time = 2131625694;
+			// aapt resource value: 0x7F0E06B7
+			public static int tag_yard_value = 2131625655;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int time_range = 2131625699;
+			// aapt resource value: 0x7F0E06DC
+			public static int three_golfers = 2131625692;
+			
+			// aapt resource value: 0x7F0E06E0
+			public static int time = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int title = 2131625701;
+			public static int time_range = 2131625701;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int title_bar = 2131625707;
+			// aapt resource value: 0x7F0E06E7
+			public static int title = 2131625703;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int toolbar = 2131625723;
+			// aapt resource value: 0x7F0E06ED
+			public static int title_bar = 2131625709;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int topAnnoucement = 2131625727;
+			// aapt resource value: 0x7F0E06FD
+			public static int toolbar = 2131625725;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int topAnnoucementWebview = 2131625728;
+			// aapt resource value: 0x7F0E0701
+			public static int topAnnoucement = 2131625729;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int top_pick_badge = 2131625731;
+			// aapt resource value: 0x7F0E0702
+			public static int topAnnoucementWebview = 2131625730;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int top_view = 2131625732;
+			// aapt resource value: 0x7F0E0705
+			public static int top_pick_badge = 2131625733;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int total_number = 2131625739;
-			
-			// aapt resource value: 0x7F0E070C
-			public static int total_rb = 2131625740;
+			// aapt resource value: 0x7F0E0706
+			public static int top_view = 2131625734;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int total_review = 2131625741;
+			public static int total_number = 2131625741;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int two_golfers = 2131625806;
+			// aapt resource value: 0x7F0E070E
+			public static int total_rb = 2131625742;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int value_rb = 2131625852;
+			// aapt resource value: 0x7F0E070F
+			public static int total_review = 2131625743;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int verified = 2131625855;
+			// aapt resource value: 0x7F0E0750
+			public static int two_golfers = 2131625808;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int viewAllBtn = 2131625861;
+			// aapt resource value: 0x7F0E077E
+			public static int value_rb = 2131625854;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int view_pager = 2131625868;
+			// aapt resource value: 0x7F0E0781
+			public static int verified = 2131625857;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int webView = 2131625886;
+			// aapt resource value: 0x7F0E0787
+			public static int viewAllBtn = 2131625863;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int write_reviews_button = 2131625898;
+			// aapt resource value: 0x7F0E078E
+			public static int view_pager = 2131625870;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int yardage = 2131625901;
+			// aapt resource value: 0x7F0E07A0
+			public static int webView = 2131625888;
+			
+			// aapt resource value: 0x7F0E07AC
+			public static int write_reviews_button = 2131625900;
+			
+			// aapt resource value: 0x7F0E07AF
+			public static int yardage = 2131625903;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -795,173 +795,173 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F040112
 			public static int fragment_search_result = 2130968850;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_announcement = 2130968993;
-			
-			// aapt resource value: 0x7F0401A2
-			public static int layout_avaliable_promoted_campaign = 2130968994;
-			
-			// aapt resource value: 0x7F0401A3
-			public static int layout_blocker_view = 2130968995;
-			
 			// aapt resource value: 0x7F0401A7
-			public static int layout_course_details_description = 2130968999;
+			public static int layout_announcement = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int layout_course_details_details = 2130969000;
+			public static int layout_avaliable_promoted_campaign = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_course_details_gallery = 2130969001;
-			
-			// aapt resource value: 0x7F0401AA
-			public static int layout_course_details_information = 2130969002;
-			
-			// aapt resource value: 0x7F0401AB
-			public static int layout_course_details_map = 2130969003;
-			
-			// aapt resource value: 0x7F0401AC
-			public static int layout_course_details_review = 2130969004;
+			public static int layout_blocker_view = 2130969001;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_course_details_review_summary = 2130969005;
+			public static int layout_course_details_description = 2130969005;
+			
+			// aapt resource value: 0x7F0401AE
+			public static int layout_course_details_details = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_error_location = 2130969007;
+			public static int layout_course_details_gallery = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_error_no_api_error = 2130969008;
+			public static int layout_course_details_information = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_error_no_facility_results = 2130969009;
+			public static int layout_course_details_map = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_error_no_signal = 2130969010;
+			public static int layout_course_details_review = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_error_noresult = 2130969011;
-			
-			// aapt resource value: 0x7F0401B4
-			public static int layout_error_teetime_hidden_search_item = 2130969012;
+			public static int layout_course_details_review_summary = 2130969011;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_error_teetime_search_nearby_item = 2130969013;
+			public static int layout_error_location = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_error_teetime_search_next_available_item = 2130969014;
+			public static int layout_error_no_api_error = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_error_teetime_search_title = 2130969015;
+			public static int layout_error_no_facility_results = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_expanded_error = 2130969016;
+			public static int layout_error_no_signal = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_expanded_loading = 2130969017;
+			public static int layout_error_noresult = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_expanded_summary_item_result = 2130969018;
+			public static int layout_error_teetime_hidden_search_item = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_expanded_summary_item_results_no_image = 2130969019;
+			public static int layout_error_teetime_search_nearby_item = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_expanded_teetime_result_item = 2130969020;
+			public static int layout_error_teetime_search_next_available_item = 2130969020;
+			
+			// aapt resource value: 0x7F0401BD
+			public static int layout_error_teetime_search_title = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_filter_all = 2130969022;
+			public static int layout_expanded_error = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_filter_bottom_sheet = 2130969023;
+			public static int layout_expanded_loading = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_filter_distance = 2130969024;
+			public static int layout_expanded_summary_item_result = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_filter_expanded_deal_time = 2130969025;
+			public static int layout_expanded_summary_item_results_no_image = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_filter_golfers = 2130969026;
-			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_filter_holes = 2130969027;
+			public static int layout_expanded_teetime_result_item = 2130969026;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_filter_hotdeal = 2130969028;
+			public static int layout_filter_all = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_filter_media = 2130969029;
+			public static int layout_filter_bottom_sheet = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_filter_price = 2130969030;
+			public static int layout_filter_distance = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_filter_private_courses = 2130969031;
+			public static int layout_filter_expanded_deal_time = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_filter_sortby = 2130969032;
+			public static int layout_filter_golfers = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_filter_sponsors = 2130969033;
+			public static int layout_filter_holes = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_filter_time = 2130969034;
+			public static int layout_filter_hotdeal = 2130969034;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_hot_deal_next_tile = 2130969059;
+			// aapt resource value: 0x7F0401CB
+			public static int layout_filter_media = 2130969035;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_hot_deal_tiles = 2130969060;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_filter_price = 2130969036;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_hot_deal_tiles_advance = 2130969061;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_filter_private_courses = 2130969037;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_item_hot_deal_soldout_tile = 2130969063;
+			// aapt resource value: 0x7F0401CE
+			public static int layout_filter_sortby = 2130969038;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_item_hot_deal_tile = 2130969064;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_filter_sponsors = 2130969039;
+			
+			// aapt resource value: 0x7F0401D0
+			public static int layout_filter_time = 2130969040;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969065;
+			public static int layout_hot_deal_next_tile = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_item_hotdeal_teetime_details = 2130969066;
+			public static int layout_hot_deal_tiles = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_item_rate_teetime_details = 2130969067;
+			public static int layout_hot_deal_tiles_advance = 2130969067;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_item_teetime_details = 2130969068;
+			// aapt resource value: 0x7F0401ED
+			public static int layout_item_hot_deal_soldout_tile = 2130969069;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_multi_rate_teetime = 2130969080;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_item_hot_deal_tile = 2130969070;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_next_days_deals = 2130969081;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969071;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_price_map_marker = 2130969096;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_item_hotdeal_teetime_details = 2130969072;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_private_course_webview = 2130969101;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_item_rate_teetime_details = 2130969073;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_promoted_campaign = 2130969111;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_item_teetime_details = 2130969074;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_summary_item_no_image_result_tile = 2130969131;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_multi_rate_teetime = 2130969086;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_summary_item_result_tile = 2130969132;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_next_days_deals = 2130969087;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_summary_result_tile_top_pick = 2130969133;
+			// aapt resource value: 0x7F04020E
+			public static int layout_price_map_marker = 2130969102;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969134;
+			// aapt resource value: 0x7F040213
+			public static int layout_private_course_webview = 2130969107;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_promoted_campaign = 2130969117;
+			
+			// aapt resource value: 0x7F040231
+			public static int layout_summary_item_no_image_result_tile = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_write_review = 2130969138;
+			public static int layout_summary_item_result_tile = 2130969138;
+			
+			// aapt resource value: 0x7F040233
+			public static int layout_summary_result_tile_top_pick = 2130969139;
+			
+			// aapt resource value: 0x7F040234
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969140;
+			
+			// aapt resource value: 0x7F040238
+			public static int layout_write_review = 2130969144;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

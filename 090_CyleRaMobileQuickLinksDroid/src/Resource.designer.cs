@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int backgroundImageView = 2131624190;
+			// aapt resource value: 0x7F0E00FF
+			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int container = 2131624341;
+			// aapt resource value: 0x7F0E0196
+			public static int container = 2131624342;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int imageView = 2131624863;
+			// aapt resource value: 0x7F0E03A0
+			public static int imageView = 2131624864;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int overlayView = 2131625183;
+			// aapt resource value: 0x7F0E04E1
+			public static int overlayView = 2131625185;
 			
-			// aapt resource value: 0x7F0E05AA
-			public static int quickLinksGridView = 2131625386;
+			// aapt resource value: 0x7F0E05AC
+			public static int quickLinksGridView = 2131625388;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int subtitleTextView = 2131625623;
+			// aapt resource value: 0x7F0E0699
+			public static int subtitleTextView = 2131625625;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int titleTextView = 2131625706;
+			// aapt resource value: 0x7F0E06EC
+			public static int titleTextView = 2131625708;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -53,14 +53,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0400FF
 			public static int fragment_quick_links = 2130968831;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_quick_link_header = 2130968944;
+			// aapt resource value: 0x7F040175
+			public static int item_quick_link_header = 2130968949;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_quick_link_item = 2130968945;
+			// aapt resource value: 0x7F040176
+			public static int item_quick_link_item = 2130968950;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_sponsor_item = 2130968963;
+			// aapt resource value: 0x7F040188
+			public static int item_sponsor_item = 2130968968;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
