@@ -47,23 +47,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05F4
 			public static int retryBtn = 2131625460;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int subtitleLbl = 2131625623;
+			// aapt resource value: 0x7F0E069F
+			public static int subtitleLbl = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int swipeRefreshLayout = 2131625637;
+			// aapt resource value: 0x7F0E06AD
+			public static int swipeRefreshLayout = 2131625645;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int titleLbl = 2131625705;
+			// aapt resource value: 0x7F0E06F1
+			public static int titleLbl = 2131625713;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int webView = 2131625888;
+			// aapt resource value: 0x7F0E07A8
+			public static int webView = 2131625896;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int webview_custom_toolbar = 2131625890;
+			// aapt resource value: 0x7F0E07AA
+			public static int webview_custom_toolbar = 2131625898;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int webview_custom_toolbar_title = 2131625891;
+			// aapt resource value: 0x7F0E07AB
+			public static int webview_custom_toolbar_title = 2131625899;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_quick_links_web = 2130968832;
+			// aapt resource value: 0x7F040101
+			public static int fragment_quick_links_web = 2130968833;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

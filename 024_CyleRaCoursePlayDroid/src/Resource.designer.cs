@@ -583,83 +583,83 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0628
 			public static int score_view = 2131625512;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int scoring_type_view = 2131625519;
+			// aapt resource value: 0x7F0E0636
+			public static int scoring_type_view = 2131625526;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int searchCoursesBtn = 2131625522;
+			// aapt resource value: 0x7F0E0639
+			public static int searchCoursesBtn = 2131625529;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int select = 2131625539;
+			// aapt resource value: 0x7F0E064B
+			public static int select = 2131625547;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int select_golfers = 2131625540;
+			// aapt resource value: 0x7F0E064C
+			public static int select_golfers = 2131625548;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int slider = 2131625566;
+			// aapt resource value: 0x7F0E0666
+			public static int slider = 2131625574;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int startRoundBtn = 2131625597;
+			// aapt resource value: 0x7F0E0685
+			public static int startRoundBtn = 2131625605;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int start_action = 2131625598;
-			
-			// aapt resource value: 0x7F0E0680
-			public static int start_view = 2131625600;
+			// aapt resource value: 0x7F0E0686
+			public static int start_action = 2131625606;
 			
 			// aapt resource value: 0x7F0E0688
-			public static int static_information_view_container = 2131625608;
+			public static int start_view = 2131625608;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int subTitle = 2131625614;
+			// aapt resource value: 0x7F0E0690
+			public static int static_information_view_container = 2131625616;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int subtext_bottom = 2131625618;
+			// aapt resource value: 0x7F0E0696
+			public static int subTitle = 2131625622;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int subtext_end = 2131625619;
+			// aapt resource value: 0x7F0E069A
+			public static int subtext_bottom = 2131625626;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int swipe_refresh = 2131625639;
+			// aapt resource value: 0x7F0E069B
+			public static int subtext_end = 2131625627;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int swiperefresh = 2131625641;
+			// aapt resource value: 0x7F0E06AF
+			public static int swipe_refresh = 2131625647;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int time_header_text = 2131625700;
+			// aapt resource value: 0x7F0E06B1
+			public static int swiperefresh = 2131625649;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int title = 2131625703;
+			// aapt resource value: 0x7F0E06EC
+			public static int time_header_text = 2131625708;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int title_view = 2131625711;
+			public static int title = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int to_par_view = 2131625716;
+			// aapt resource value: 0x7F0E06F7
+			public static int title_view = 2131625719;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int toolbar = 2131625725;
+			// aapt resource value: 0x7F0E06FC
+			public static int to_par_view = 2131625724;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int tripleTxt = 2131625754;
+			// aapt resource value: 0x7F0E0705
+			public static int toolbar = 2131625733;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int value = 2131625851;
+			// aapt resource value: 0x7F0E0722
+			public static int tripleTxt = 2131625762;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int value_view = 2131625855;
+			// aapt resource value: 0x7F0E0783
+			public static int value = 2131625859;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int view_switcher = 2131625871;
+			// aapt resource value: 0x7F0E0787
+			public static int value_view = 2131625863;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int view_tester23 = 2131625872;
+			// aapt resource value: 0x7F0E0797
+			public static int view_switcher = 2131625879;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int viewpager = 2131625873;
+			// aapt resource value: 0x7F0E0798
+			public static int view_tester23 = 2131625880;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int worstTxt = 2131625898;
+			// aapt resource value: 0x7F0E0799
+			public static int viewpager = 2131625881;
+			
+			// aapt resource value: 0x7F0E07B2
+			public static int worstTxt = 2131625906;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040079
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968697;
+			// aapt resource value: 0x7F04007A
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968698;
 			
-			// aapt resource value: 0x7F0400B5
-			public static int fragment_average_driving_distance_input = 2130968757;
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_average_driving_distance_input = 2130968758;
 			
-			// aapt resource value: 0x7F0400BC
-			public static int fragment_course_detail_course_play = 2130968764;
+			// aapt resource value: 0x7F0400BD
+			public static int fragment_course_detail_course_play = 2130968765;
 			
-			// aapt resource value: 0x7F0400BE
-			public static int fragment_course_play_settings = 2130968766;
+			// aapt resource value: 0x7F0400BF
+			public static int fragment_course_play_settings = 2130968767;
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_edit_golfer_course_play = 2130968774;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_edit_golfer_course_play = 2130968775;
 			
-			// aapt resource value: 0x7F0400D2
-			public static int fragment_game_detail_course_play = 2130968786;
-			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_gps_data_analysis = 2130968790;
+			// aapt resource value: 0x7F0400D3
+			public static int fragment_game_detail_course_play = 2130968787;
 			
 			// aapt resource value: 0x7F0400D7
-			public static int fragment_gps_hole_scoring = 2130968791;
+			public static int fragment_gps_data_analysis = 2130968791;
 			
 			// aapt resource value: 0x7F0400D8
-			public static int fragment_gps_landing_page = 2130968792;
+			public static int fragment_gps_hole_scoring = 2130968792;
 			
 			// aapt resource value: 0x7F0400D9
-			public static int fragment_gps_map_view = 2130968793;
+			public static int fragment_gps_landing_page = 2130968793;
 			
 			// aapt resource value: 0x7F0400DA
-			public static int fragment_gps_round_view = 2130968794;
+			public static int fragment_gps_map_view = 2130968794;
 			
 			// aapt resource value: 0x7F0400DB
-			public static int fragment_gps_scoring_view = 2130968795;
+			public static int fragment_gps_round_view = 2130968795;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_round_detail_course_play = 2130968836;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_gps_scoring_view = 2130968796;
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_scorecard_history_course_play = 2130968841;
+			// aapt resource value: 0x7F040105
+			public static int fragment_round_detail_course_play = 2130968837;
 			
-			// aapt resource value: 0x7F040116
-			public static int fragment_select_scoring_friend = 2130968854;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_scorecard_history_course_play = 2130968843;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_course_name_address_course_play = 2130968914;
-			
-			// aapt resource value: 0x7F040153
-			public static int item_course_play_module_header = 2130968915;
+			// aapt resource value: 0x7F040118
+			public static int fragment_select_scoring_friend = 2130968856;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_course_play_settings = 2130968916;
+			public static int item_course_name_address_course_play = 2130968916;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_golfer_summary_course_play = 2130968922;
+			// aapt resource value: 0x7F040155
+			public static int item_course_play_module_header = 2130968917;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_golfer_summary_course_play_plus_separator = 2130968923;
+			// aapt resource value: 0x7F040156
+			public static int item_course_play_settings = 2130968918;
+			
+			// aapt resource value: 0x7F04015C
+			public static int item_golfer_summary_course_play = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_hole_select_course_play = 2130968925;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968925;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_round_setup_action_course_play = 2130968951;
+			// aapt resource value: 0x7F04015F
+			public static int item_hole_select_course_play = 2130968927;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_scorecard_history_course_play = 2130968959;
+			// aapt resource value: 0x7F040179
+			public static int item_round_setup_action_course_play = 2130968953;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_scoring_select_info_course_play = 2130968960;
+			// aapt resource value: 0x7F040181
+			public static int item_scorecard_history_course_play = 2130968961;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_team_structure_course_play = 2130968969;
+			// aapt resource value: 0x7F040182
+			public static int item_scoring_select_info_course_play = 2130968962;
 			
-			// aapt resource value: 0x7F040193
-			public static int item_text_check_course_play = 2130968979;
+			// aapt resource value: 0x7F04018B
+			public static int item_team_structure_course_play = 2130968971;
 			
-			// aapt resource value: 0x7F040194
-			public static int item_text_switch = 2130968980;
+			// aapt resource value: 0x7F040195
+			public static int item_text_check_course_play = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_unit_measurement_course_play = 2130968982;
+			public static int item_text_switch = 2130968982;
 			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_data_analysis_item = 2130969046;
-			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_data_analysis_item_fairways = 2130969047;
+			// aapt resource value: 0x7F040198
+			public static int item_unit_measurement_course_play = 2130968984;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_data_analysis_item_hazards = 2130969048;
+			public static int layout_gps_data_analysis_item = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_data_analysis_item_header = 2130969049;
+			public static int layout_gps_data_analysis_item_fairways = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_gps_data_analysis_item_no_data = 2130969050;
+			public static int layout_gps_data_analysis_item_hazards = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_gps_data_analysis_item_scores = 2130969051;
+			public static int layout_gps_data_analysis_item_header = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_gps_data_analysis_item_short_game = 2130969052;
+			public static int layout_gps_data_analysis_item_no_data = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_gps_data_analysis_item_stroke = 2130969053;
+			public static int layout_gps_data_analysis_item_scores = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_gps_distance_item = 2130969054;
+			public static int layout_gps_data_analysis_item_short_game = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_gps_distances = 2130969055;
+			public static int layout_gps_data_analysis_item_stroke = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_gps_nearby_course = 2130969056;
+			public static int layout_gps_distance_item = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_gps_ongoing_round = 2130969057;
+			public static int layout_gps_distances = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_gps_option = 2130969058;
+			public static int layout_gps_nearby_course = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_gps_score = 2130969059;
+			public static int layout_gps_ongoing_round = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_search_btn = 2130969060;
+			public static int layout_gps_option = 2130969060;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_header_recycler_view_course_play = 2130969063;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_gps_score = 2130969061;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_slider_action_view_course_play = 2130969126;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_gps_search_btn = 2130969062;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_template_distance = 2130969141;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_header_recycler_view_course_play = 2130969065;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_template_distance_icon = 2130969142;
+			// aapt resource value: 0x7F040228
+			public static int layout_slider_action_view_course_play = 2130969128;
+			
+			// aapt resource value: 0x7F040237
+			public static int layout_template_distance = 2130969143;
+			
+			// aapt resource value: 0x7F040238
+			public static int layout_template_distance_icon = 2130969144;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

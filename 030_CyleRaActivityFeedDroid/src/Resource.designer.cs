@@ -84,26 +84,26 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E05D3
 			public static int recyclerView = 2131625427;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int static_information_view_container = 2131625608;
+			// aapt resource value: 0x7F0E0690
+			public static int static_information_view_container = 2131625616;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int swipeRefresh = 2131625636;
+			// aapt resource value: 0x7F0E06AC
+			public static int swipeRefresh = 2131625644;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int textCircleView = 2131625676;
+			// aapt resource value: 0x7F0E06D4
+			public static int textCircleView = 2131625684;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int textLabel = 2131625677;
+			// aapt resource value: 0x7F0E06D5
+			public static int textLabel = 2131625685;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int title = 2131625703;
+			// aapt resource value: 0x7F0E06EF
+			public static int title = 2131625711;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int titleLabel = 2131625704;
+			// aapt resource value: 0x7F0E06F0
+			public static int titleLabel = 2131625712;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int viewSwitcher = 2131625868;
+			// aapt resource value: 0x7F0E0794
+			public static int viewSwitcher = 2131625876;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_personal_activity_feed = 2130968823;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_personal_activity_feed = 2130968824;
 			
-			// aapt resource value: 0x7F040134
-			public static int item_activity_feed_footer = 2130968884;
+			// aapt resource value: 0x7F040136
+			public static int item_activity_feed_footer = 2130968886;
 			
-			// aapt resource value: 0x7F040135
-			public static int item_activity_feed_item = 2130968885;
+			// aapt resource value: 0x7F040137
+			public static int item_activity_feed_item = 2130968887;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

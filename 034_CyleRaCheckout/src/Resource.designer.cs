@@ -877,263 +877,263 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E060D
 			public static int rootToolbar = 2131625485;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int secondary_totals = 2131625533;
-			
-			// aapt resource value: 0x7F0E0640
-			public static int section_header_checkout_image_view = 2131625536;
-			
-			// aapt resource value: 0x7F0E0641
-			public static int section_header_checkout_text_view = 2131625537;
-			
 			// aapt resource value: 0x7F0E0645
-			public static int select_month = 2131625541;
-			
-			// aapt resource value: 0x7F0E0646
-			public static int select_month_label = 2131625542;
+			public static int secondary_totals = 2131625541;
 			
 			// aapt resource value: 0x7F0E0648
-			public static int select_year = 2131625544;
+			public static int section_header_checkout_image_view = 2131625544;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int select_year_label = 2131625545;
-			
-			// aapt resource value: 0x7F0E064C
-			public static int selectedLabel = 2131625548;
+			public static int section_header_checkout_text_view = 2131625545;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int selected_indicator = 2131625549;
+			public static int select_month = 2131625549;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int settingsRecyclerView = 2131625554;
+			// aapt resource value: 0x7F0E064E
+			public static int select_month_label = 2131625550;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int seven_golfers_option = 2131625555;
+			// aapt resource value: 0x7F0E0650
+			public static int select_year = 2131625552;
+			
+			// aapt resource value: 0x7F0E0651
+			public static int select_year_label = 2131625553;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int share = 2131625556;
+			public static int selectedLabel = 2131625556;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int sidecart_webView = 2131625558;
+			// aapt resource value: 0x7F0E0655
+			public static int selected_indicator = 2131625557;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int six_golfers_option = 2131625560;
+			// aapt resource value: 0x7F0E065A
+			public static int settingsRecyclerView = 2131625562;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int spinner_cancellation_reason = 2131625587;
+			// aapt resource value: 0x7F0E065B
+			public static int seven_golfers_option = 2131625563;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int splitPaymentSwitch = 2131625590;
+			// aapt resource value: 0x7F0E065C
+			public static int share = 2131625564;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int start_text = 2131625599;
+			// aapt resource value: 0x7F0E065E
+			public static int sidecart_webView = 2131625566;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int stateProvinceSpinner = 2131625603;
+			// aapt resource value: 0x7F0E0660
+			public static int six_golfers_option = 2131625568;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int state_select = 2131625605;
+			// aapt resource value: 0x7F0E067B
+			public static int spinner_cancellation_reason = 2131625595;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int stepIndicator = 2131625612;
+			// aapt resource value: 0x7F0E067E
+			public static int splitPaymentSwitch = 2131625598;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int subtext = 2131625617;
+			// aapt resource value: 0x7F0E0687
+			public static int start_text = 2131625607;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int subtext_bottom = 2131625618;
+			// aapt resource value: 0x7F0E068B
+			public static int stateProvinceSpinner = 2131625611;
+			
+			// aapt resource value: 0x7F0E068D
+			public static int state_select = 2131625613;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int subtext_top = 2131625620;
-			
-			// aapt resource value: 0x7F0E0695
-			public static int subtitle = 2131625621;
+			public static int stepIndicator = 2131625620;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int subtitleTextView = 2131625625;
+			public static int subtext = 2131625625;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int swipeRefresh = 2131625636;
+			// aapt resource value: 0x7F0E069A
+			public static int subtext_bottom = 2131625626;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int swipe_refresh = 2131625639;
+			// aapt resource value: 0x7F0E069C
+			public static int subtext_top = 2131625628;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int switchControl = 2131625642;
+			// aapt resource value: 0x7F0E069D
+			public static int subtitle = 2131625629;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int tee_time_agreement_label = 2131625666;
+			// aapt resource value: 0x7F0E06A1
+			public static int subtitleTextView = 2131625633;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int tee_time_agreement_switch = 2131625667;
+			// aapt resource value: 0x7F0E06AC
+			public static int swipeRefresh = 2131625644;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int tee_time_confirmation_primary_action_btn = 2131625668;
+			// aapt resource value: 0x7F0E06AF
+			public static int swipe_refresh = 2131625647;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int terms = 2131625670;
+			// aapt resource value: 0x7F0E06B2
+			public static int switchControl = 2131625650;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int terms_and_conditions = 2131625671;
+			// aapt resource value: 0x7F0E06CA
+			public static int tee_time_agreement_label = 2131625674;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int terms_cond_string = 2131625672;
+			// aapt resource value: 0x7F0E06CB
+			public static int tee_time_agreement_switch = 2131625675;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int terms_summary = 2131625673;
+			// aapt resource value: 0x7F0E06CC
+			public static int tee_time_confirmation_primary_action_btn = 2131625676;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int thank_you = 2131625686;
+			// aapt resource value: 0x7F0E06CE
+			public static int terms = 2131625678;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int three_golfers_option = 2131625693;
+			// aapt resource value: 0x7F0E06CF
+			public static int terms_and_conditions = 2131625679;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int time = 2131625696;
+			// aapt resource value: 0x7F0E06D0
+			public static int terms_cond_string = 2131625680;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int time_and_golfers = 2131625699;
+			// aapt resource value: 0x7F0E06D1
+			public static int terms_summary = 2131625681;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int title = 2131625703;
+			// aapt resource value: 0x7F0E06DE
+			public static int thank_you = 2131625694;
+			
+			// aapt resource value: 0x7F0E06E5
+			public static int three_golfers_option = 2131625701;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int titleLabel = 2131625704;
+			public static int time = 2131625704;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int titleTextView = 2131625708;
+			// aapt resource value: 0x7F0E06EB
+			public static int time_and_golfers = 2131625707;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int toastHeaderText = 2131625717;
+			// aapt resource value: 0x7F0E06EF
+			public static int title = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int toastIcon = 2131625718;
+			// aapt resource value: 0x7F0E06F0
+			public static int titleLabel = 2131625712;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int toastLinkLabel = 2131625719;
-			
-			// aapt resource value: 0x7F0E06F8
-			public static int toastSubheaderText = 2131625720;
+			// aapt resource value: 0x7F0E06F4
+			public static int titleTextView = 2131625716;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int toolbar = 2131625725;
+			public static int toastHeaderText = 2131625725;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int transaction_amount_tv = 2131625747;
+			// aapt resource value: 0x7F0E06FE
+			public static int toastIcon = 2131625726;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int transaction_created_date_tv = 2131625748;
+			// aapt resource value: 0x7F0E06FF
+			public static int toastLinkLabel = 2131625727;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int transaction_description_tv = 2131625749;
+			// aapt resource value: 0x7F0E0700
+			public static int toastSubheaderText = 2131625728;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int transaction_expiration_tv = 2131625750;
-			
-			// aapt resource value: 0x7F0E0717
-			public static int transaction_icon_fl = 2131625751;
-			
-			// aapt resource value: 0x7F0E0718
-			public static int transaction_icon_iv = 2131625752;
-			
-			// aapt resource value: 0x7F0E0719
-			public static int transaction_reservation_tv = 2131625753;
+			// aapt resource value: 0x7F0E0705
+			public static int toolbar = 2131625733;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int ttp_add_protection_linearlayout = 2131625755;
+			public static int transaction_amount_tv = 2131625755;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int ttp_add_protection_radiobutton = 2131625756;
+			public static int transaction_created_date_tv = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int ttp_add_protection_title_textview = 2131625757;
+			public static int transaction_description_tv = 2131625757;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int ttp_add_protection_value_textview = 2131625758;
+			public static int transaction_expiration_tv = 2131625758;
 			
 			// aapt resource value: 0x7F0E071F
-			public static int ttp_description_textview = 2131625759;
+			public static int transaction_icon_fl = 2131625759;
 			
 			// aapt resource value: 0x7F0E0720
-			public static int ttp_non_refundable_linearlayout = 2131625760;
+			public static int transaction_icon_iv = 2131625760;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int ttp_non_refundable_radiobutton = 2131625761;
-			
-			// aapt resource value: 0x7F0E0722
-			public static int ttp_non_refundable_title_textview = 2131625762;
+			public static int transaction_reservation_tv = 2131625761;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int ttp_non_refundable_value_textview = 2131625763;
+			public static int ttp_add_protection_linearlayout = 2131625763;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int ttp_policy_textview = 2131625764;
+			public static int ttp_add_protection_radiobutton = 2131625764;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int ttp_title_textview = 2131625765;
+			public static int ttp_add_protection_title_textview = 2131625765;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int two_golfers_option = 2131625809;
+			// aapt resource value: 0x7F0E0726
+			public static int ttp_add_protection_value_textview = 2131625766;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int upsaleHeaderText = 2131625828;
+			// aapt resource value: 0x7F0E0727
+			public static int ttp_description_textview = 2131625767;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int upsaleSubheaderText = 2131625829;
+			// aapt resource value: 0x7F0E0728
+			public static int ttp_non_refundable_linearlayout = 2131625768;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int use_add_header = 2131625830;
+			// aapt resource value: 0x7F0E0729
+			public static int ttp_non_refundable_radiobutton = 2131625769;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int use_header = 2131625831;
+			// aapt resource value: 0x7F0E072A
+			public static int ttp_non_refundable_title_textview = 2131625770;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int valueTextView = 2131625853;
+			// aapt resource value: 0x7F0E072B
+			public static int ttp_non_refundable_value_textview = 2131625771;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int viewBlocker = 2131625865;
+			// aapt resource value: 0x7F0E072C
+			public static int ttp_policy_textview = 2131625772;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int vipContinueButton = 2131625874;
+			// aapt resource value: 0x7F0E072D
+			public static int ttp_title_textview = 2131625773;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int vipWebView = 2131625875;
+			// aapt resource value: 0x7F0E0759
+			public static int two_golfers_option = 2131625817;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int vip_button_label = 2131625876;
+			// aapt resource value: 0x7F0E076C
+			public static int upsaleHeaderText = 2131625836;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int vip_rewards_action = 2131625877;
+			// aapt resource value: 0x7F0E076D
+			public static int upsaleSubheaderText = 2131625837;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int vip_rewards_label = 2131625878;
+			// aapt resource value: 0x7F0E076E
+			public static int use_add_header = 2131625838;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int vip_rewards_title = 2131625879;
+			// aapt resource value: 0x7F0E076F
+			public static int use_header = 2131625839;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int vip_text = 2131625880;
+			// aapt resource value: 0x7F0E0785
+			public static int valueTextView = 2131625861;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int vip_web_view = 2131625881;
+			// aapt resource value: 0x7F0E0791
+			public static int viewBlocker = 2131625873;
 			
 			// aapt resource value: 0x7F0E079A
-			public static int vip_web_view_done = 2131625882;
+			public static int vipContinueButton = 2131625882;
 			
 			// aapt resource value: 0x7F0E079B
-			public static int vox_toggle = 2131625883;
+			public static int vipWebView = 2131625883;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int vip_button_label = 2131625884;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int vip_rewards_action = 2131625885;
+			
+			// aapt resource value: 0x7F0E079E
+			public static int vip_rewards_label = 2131625886;
 			
 			// aapt resource value: 0x7F0E079F
-			public static int walletImageView = 2131625887;
+			public static int vip_rewards_title = 2131625887;
+			
+			// aapt resource value: 0x7F0E07A0
+			public static int vip_text = 2131625888;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int web_view = 2131625889;
+			public static int vip_web_view = 2131625889;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int weekday_details = 2131625892;
+			// aapt resource value: 0x7F0E07A2
+			public static int vip_web_view_done = 2131625890;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int write_course_review = 2131625899;
+			// aapt resource value: 0x7F0E07A3
+			public static int vox_toggle = 2131625891;
+			
+			// aapt resource value: 0x7F0E07A7
+			public static int walletImageView = 2131625895;
+			
+			// aapt resource value: 0x7F0E07A9
+			public static int web_view = 2131625897;
+			
+			// aapt resource value: 0x7F0E07AC
+			public static int weekday_details = 2131625900;
+			
+			// aapt resource value: 0x7F0E07B3
+			public static int write_course_review = 2131625907;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1151,278 +1151,278 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F04006F
 			public static int activity_gift_cert_checkout = 2130968687;
 			
-			// aapt resource value: 0x7F04007D
-			public static int alternate_tee_time_offer_view = 2130968701;
+			// aapt resource value: 0x7F04007E
+			public static int alternate_tee_time_offer_view = 2130968702;
 			
-			// aapt resource value: 0x7F0400AD
-			public static int fragment_account_balance = 2130968749;
-			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_account_credit_apply = 2130968751;
+			// aapt resource value: 0x7F0400AE
+			public static int fragment_account_balance = 2130968750;
 			
 			// aapt resource value: 0x7F0400B0
-			public static int fragment_account_credit_detail = 2130968752;
+			public static int fragment_account_credit_apply = 2130968752;
 			
-			// aapt resource value: 0x7F0400B2
-			public static int fragment_add_promo_dialog_fragment = 2130968754;
+			// aapt resource value: 0x7F0400B1
+			public static int fragment_account_credit_detail = 2130968753;
 			
-			// aapt resource value: 0x7F0400B4
-			public static int fragment_auto_renewal_off = 2130968756;
+			// aapt resource value: 0x7F0400B3
+			public static int fragment_add_promo_dialog_fragment = 2130968755;
 			
-			// aapt resource value: 0x7F0400B7
-			public static int fragment_cancellation_workflow = 2130968759;
+			// aapt resource value: 0x7F0400B5
+			public static int fragment_auto_renewal_off = 2130968757;
 			
 			// aapt resource value: 0x7F0400B8
-			public static int fragment_cancellation_workflow_dropdown = 2130968760;
+			public static int fragment_cancellation_workflow = 2130968760;
 			
 			// aapt resource value: 0x7F0400B9
-			public static int fragment_charity_custom = 2130968761;
+			public static int fragment_cancellation_workflow_dropdown = 2130968761;
 			
 			// aapt resource value: 0x7F0400BA
-			public static int fragment_checkout_bottom_sheet = 2130968762;
+			public static int fragment_charity_custom = 2130968762;
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_credit_card_address = 2130968768;
+			// aapt resource value: 0x7F0400BB
+			public static int fragment_checkout_bottom_sheet = 2130968763;
 			
 			// aapt resource value: 0x7F0400C1
-			public static int fragment_credit_card_information = 2130968769;
+			public static int fragment_credit_card_address = 2130968769;
 			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_gift_card_manager = 2130968787;
+			// aapt resource value: 0x7F0400C2
+			public static int fragment_credit_card_information = 2130968770;
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_masterpass_login = 2130968808;
+			// aapt resource value: 0x7F0400D4
+			public static int fragment_gift_card_manager = 2130968788;
 			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_payment_manager = 2130968821;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_masterpass_login = 2130968809;
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_promo_selector = 2130968828;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_payment_manager = 2130968822;
 			
-			// aapt resource value: 0x7F040115
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968853;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_promo_selector = 2130968829;
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_sidecart_create_account = 2130968857;
+			// aapt resource value: 0x7F040117
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968855;
 			
-			// aapt resource value: 0x7F04011D
-			public static int fragment_split_payment_overlay = 2130968861;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_sidecart_create_account = 2130968859;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968863;
-			
-			// aapt resource value: 0x7F040120
-			public static int fragment_tee_time_confirmation = 2130968864;
+			public static int fragment_split_payment_overlay = 2130968863;
 			
 			// aapt resource value: 0x7F040121
-			public static int fragment_tee_time_detail_plus = 2130968865;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968865;
 			
 			// aapt resource value: 0x7F040122
-			public static int fragment_tee_time_reservation_detail = 2130968866;
+			public static int fragment_tee_time_confirmation = 2130968866;
+			
+			// aapt resource value: 0x7F040123
+			public static int fragment_tee_time_detail_plus = 2130968867;
 			
 			// aapt resource value: 0x7F040124
-			public static int fragment_vip_checkout = 2130968868;
-			
-			// aapt resource value: 0x7F040125
-			public static int fragment_vip_confirmation = 2130968869;
+			public static int fragment_tee_time_reservation_detail = 2130968868;
 			
 			// aapt resource value: 0x7F040126
-			public static int fragment_vip_landing = 2130968870;
+			public static int fragment_vip_checkout = 2130968870;
 			
 			// aapt resource value: 0x7F040127
-			public static int fragment_vip_settings = 2130968871;
+			public static int fragment_vip_confirmation = 2130968871;
 			
 			// aapt resource value: 0x7F040128
-			public static int fragment_vip_web_view = 2130968872;
+			public static int fragment_vip_landing = 2130968872;
 			
-			// aapt resource value: 0x7F040131
-			public static int item_account_balance_transaction = 2130968881;
+			// aapt resource value: 0x7F040129
+			public static int fragment_vip_settings = 2130968873;
 			
-			// aapt resource value: 0x7F040132
-			public static int item_account_credit_detail = 2130968882;
+			// aapt resource value: 0x7F04012A
+			public static int fragment_vip_web_view = 2130968874;
 			
 			// aapt resource value: 0x7F040133
-			public static int item_account_credit_terms = 2130968883;
+			public static int item_account_balance_transaction = 2130968883;
 			
-			// aapt resource value: 0x7F040136
-			public static int item_ad_web_view_container = 2130968886;
+			// aapt resource value: 0x7F040134
+			public static int item_account_credit_detail = 2130968884;
 			
-			// aapt resource value: 0x7F04013A
-			public static int item_bay_reservation = 2130968890;
+			// aapt resource value: 0x7F040135
+			public static int item_account_credit_terms = 2130968885;
 			
-			// aapt resource value: 0x7F04013B
-			public static int item_cancellation_workflow_description = 2130968891;
+			// aapt resource value: 0x7F040138
+			public static int item_ad_web_view_container = 2130968888;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_cancellation_workflow_dropdown_field = 2130968892;
+			public static int item_bay_reservation = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_cancellation_workflow_header = 2130968893;
+			public static int item_cancellation_workflow_description = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_cancellation_workflow_label_field = 2130968894;
+			public static int item_cancellation_workflow_dropdown_field = 2130968894;
 			
 			// aapt resource value: 0x7F04013F
-			public static int item_cancellation_workflow_lanredor = 2130968895;
+			public static int item_cancellation_workflow_header = 2130968895;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_cancellation_workflow_refund_detail_item = 2130968896;
+			public static int item_cancellation_workflow_label_field = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_cancellation_workflow_separator_line = 2130968897;
+			public static int item_cancellation_workflow_lanredor = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_cancellation_workflow_status_toast = 2130968898;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_cancellation_workflow_step_indicator = 2130968899;
+			public static int item_cancellation_workflow_separator_line = 2130968899;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_cancellation_workflow_tee_time_credits = 2130968900;
+			public static int item_cancellation_workflow_status_toast = 2130968900;
+			
+			// aapt resource value: 0x7F040145
+			public static int item_cancellation_workflow_step_indicator = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_charity_section = 2130968902;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968902;
 			
-			// aapt resource value: 0x7F040147
-			public static int item_checkout_eligiable_promo_view = 2130968903;
+			// aapt resource value: 0x7F040148
+			public static int item_charity_section = 2130968904;
 			
-			// aapt resource value: 0x7F040150
-			public static int item_confirmation_action_view = 2130968912;
+			// aapt resource value: 0x7F040149
+			public static int item_checkout_eligiable_promo_view = 2130968905;
 			
-			// aapt resource value: 0x7F040151
-			public static int item_confirmation_policy = 2130968913;
+			// aapt resource value: 0x7F040152
+			public static int item_confirmation_action_view = 2130968914;
 			
-			// aapt resource value: 0x7F040156
-			public static int item_cvv_input = 2130968918;
-			
-			// aapt resource value: 0x7F040157
-			public static int item_estimated_savings = 2130968919;
+			// aapt resource value: 0x7F040153
+			public static int item_confirmation_policy = 2130968915;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_facility_info_reviews_checkout_module = 2130968920;
+			public static int item_cvv_input = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_golfer_count_checkout_module = 2130968921;
+			public static int item_estimated_savings = 2130968921;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_invite_to_play_container = 2130968928;
+			// aapt resource value: 0x7F04015A
+			public static int item_facility_info_reviews_checkout_module = 2130968922;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_line_item_checkout_module = 2130968934;
+			// aapt resource value: 0x7F04015B
+			public static int item_golfer_count_checkout_module = 2130968923;
+			
+			// aapt resource value: 0x7F040162
+			public static int item_invite_to_play_container = 2130968930;
 			
 			// aapt resource value: 0x7F040168
-			public static int item_loyalty = 2130968936;
-			
-			// aapt resource value: 0x7F040169
-			public static int item_loyalty_points = 2130968937;
+			public static int item_line_item_checkout_module = 2130968936;
 			
 			// aapt resource value: 0x7F04016A
-			public static int item_map_checkout_module = 2130968938;
+			public static int item_loyalty = 2130968938;
+			
+			// aapt resource value: 0x7F04016B
+			public static int item_loyalty_points = 2130968939;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_optin_checkout_module = 2130968940;
-			
-			// aapt resource value: 0x7F04016D
-			public static int item_pay_check_in = 2130968941;
+			public static int item_map_checkout_module = 2130968940;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_payment_action_checkout_module = 2130968942;
+			public static int item_optin_checkout_module = 2130968942;
 			
 			// aapt resource value: 0x7F04016F
-			public static int item_payment_method_checkout_module = 2130968943;
+			public static int item_pay_check_in = 2130968943;
+			
+			// aapt resource value: 0x7F040170
+			public static int item_payment_action_checkout_module = 2130968944;
 			
 			// aapt resource value: 0x7F040171
-			public static int item_policy_checkout_module = 2130968945;
-			
-			// aapt resource value: 0x7F040172
-			public static int item_promo_code = 2130968946;
+			public static int item_payment_method_checkout_module = 2130968945;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_promo_code_remove = 2130968947;
+			public static int item_policy_checkout_module = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_purchase_vip = 2130968948;
+			public static int item_promo_code = 2130968948;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_section_header_checkout_module = 2130968961;
+			// aapt resource value: 0x7F040175
+			public static int item_promo_code_remove = 2130968949;
 			
-			// aapt resource value: 0x7F040182
-			public static int item_section_header_checkout_module_new = 2130968962;
+			// aapt resource value: 0x7F040176
+			public static int item_purchase_vip = 2130968950;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_section_image_header_checkout_module = 2130968963;
+			public static int item_section_header_checkout_module = 2130968963;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_single_item_card_view = 2130968966;
+			// aapt resource value: 0x7F040184
+			public static int item_section_header_checkout_module_new = 2130968964;
 			
-			// aapt resource value: 0x7F040187
-			public static int item_split_payment_checkout_module = 2130968967;
+			// aapt resource value: 0x7F040185
+			public static int item_section_image_header_checkout_module = 2130968965;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_tee_time_confirmation_error = 2130968970;
+			// aapt resource value: 0x7F040188
+			public static int item_single_item_card_view = 2130968968;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_tee_time_confirmation_number = 2130968971;
+			// aapt resource value: 0x7F040189
+			public static int item_split_payment_checkout_module = 2130968969;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_tee_time_confirmation_vip_purchase = 2130968972;
+			public static int item_tee_time_confirmation_error = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_tee_time_date_checkout_module = 2130968973;
+			public static int item_tee_time_confirmation_number = 2130968973;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_tee_time_protection = 2130968974;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_tee_time_rate_checkout_module = 2130968975;
+			public static int item_tee_time_date_checkout_module = 2130968975;
 			
 			// aapt resource value: 0x7F040190
-			public static int item_tee_time_rate_tag_checkout_module = 2130968976;
+			public static int item_tee_time_protection = 2130968976;
+			
+			// aapt resource value: 0x7F040191
+			public static int item_tee_time_rate_checkout_module = 2130968977;
 			
 			// aapt resource value: 0x7F040192
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968978;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968978;
 			
-			// aapt resource value: 0x7F040197
-			public static int item_vip_button_item = 2130968983;
-			
-			// aapt resource value: 0x7F040198
-			public static int item_vip_header = 2130968984;
+			// aapt resource value: 0x7F040194
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968980;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_vip_line_item = 2130968985;
+			public static int item_vip_button_item = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_vip_payment_option = 2130968986;
+			public static int item_vip_header = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int item_vip_rewards = 2130968987;
+			public static int item_vip_line_item = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int item_vip_spinner = 2130968988;
+			public static int item_vip_payment_option = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int item_vip_spinner_list_item = 2130968989;
+			public static int item_vip_rewards = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int item_vip_switch_input = 2130968990;
+			public static int item_vip_spinner = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int item_vip_user_profile_input = 2130968991;
+			public static int item_vip_spinner_list_item = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int item_vox_elect = 2130968992;
+			public static int item_vip_switch_input = 2130968992;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int item_wallet_credit_card = 2130968993;
+			public static int item_vip_user_profile_input = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_wallet_image_check = 2130968994;
+			public static int item_vox_elect = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int item_wallet_two_text = 2130968995;
+			public static int item_wallet_credit_card = 2130968995;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_blocker_view = 2130969001;
+			// aapt resource value: 0x7F0401A4
+			public static int item_wallet_image_check = 2130968996;
+			
+			// aapt resource value: 0x7F0401A5
+			public static int item_wallet_two_text = 2130968997;
+			
+			// aapt resource value: 0x7F0401AB
+			public static int layout_blocker_view = 2130969003;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -56,20 +56,20 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E05C6
 			public static int rb_star = 2131625414;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int title = 2131625703;
+			// aapt resource value: 0x7F0E06EF
+			public static int title = 2131625711;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int tv_course_address = 2131625770;
+			// aapt resource value: 0x7F0E0732
+			public static int tv_course_address = 2131625778;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int tv_course_title = 2131625772;
+			// aapt resource value: 0x7F0E0734
+			public static int tv_course_title = 2131625780;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int tv_reviewcount = 2131625797;
+			// aapt resource value: 0x7F0E074D
+			public static int tv_reviewcount = 2131625805;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int v_menu_action = 2131625850;
+			// aapt resource value: 0x7F0E0782
+			public static int v_menu_action = 2131625858;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04009A
-			public static int course_favorite_item_layout = 2130968730;
+			// aapt resource value: 0x7F04009B
+			public static int course_favorite_item_layout = 2130968731;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_html_dialog = 2130968798;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_html_dialog = 2130968799;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -235,41 +235,41 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E05EF
 			public static int resetPassword = 2131625455;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int spinner_country = 2131625588;
+			// aapt resource value: 0x7F0E067C
+			public static int spinner_country = 2131625596;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int spinner_state = 2131625589;
+			// aapt resource value: 0x7F0E067D
+			public static int spinner_state = 2131625597;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int stateProvinceSpinner = 2131625603;
+			// aapt resource value: 0x7F0E068B
+			public static int stateProvinceSpinner = 2131625611;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int state_label = 2131625604;
+			// aapt resource value: 0x7F0E068C
+			public static int state_label = 2131625612;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int toolbar = 2131625725;
+			// aapt resource value: 0x7F0E0705
+			public static int toolbar = 2131625733;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int updateProfileButton = 2131625826;
+			// aapt resource value: 0x7F0E076A
+			public static int updateProfileButton = 2131625834;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int usernameEd = 2131625846;
+			// aapt resource value: 0x7F0E077E
+			public static int usernameEd = 2131625854;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int usernameField = 2131625847;
+			// aapt resource value: 0x7F0E077F
+			public static int usernameField = 2131625855;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int usernameFieldLayout = 2131625848;
+			// aapt resource value: 0x7F0E0780
+			public static int usernameFieldLayout = 2131625856;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int viewAnimator = 2131625864;
+			// aapt resource value: 0x7F0E0790
+			public static int viewAnimator = 2131625872;
 			
-			// aapt resource value: 0x7F0E07B0
-			public static int zipcodeEd = 2131625904;
+			// aapt resource value: 0x7F0E07B8
+			public static int zipcodeEd = 2131625912;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int zipcodeEdLayout = 2131625905;
+			// aapt resource value: 0x7F0E07B9
+			public static int zipcodeEdLayout = 2131625913;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_account_creation = 2130968750;
+			// aapt resource value: 0x7F0400AF
+			public static int fragment_account_creation = 2130968751;
 			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_account_edit = 2130968753;
+			// aapt resource value: 0x7F0400B2
+			public static int fragment_account_edit = 2130968754;
 			
-			// aapt resource value: 0x7F0400E4
-			public static int fragment_login = 2130968804;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_login = 2130968805;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_password_recovery = 2130968819;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_password_recovery = 2130968820;
 			
-			// aapt resource value: 0x7F0401A5
-			public static int layout_account_edit_spinner = 2130968997;
+			// aapt resource value: 0x7F0401A7
+			public static int layout_account_edit_spinner = 2130968999;
 			
-			// aapt resource value: 0x7F0401A6
-			public static int layout_account_edit_spinner_item = 2130968998;
+			// aapt resource value: 0x7F0401A8
+			public static int layout_account_edit_spinner_item = 2130969000;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_blocker_view = 2130969001;
+			// aapt resource value: 0x7F0401AB
+			public static int layout_blocker_view = 2130969003;
 			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_guest_form = 2130969062;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_guest_form = 2130969064;
 			
-			// aapt resource value: 0x7F04022F
-			public static int layout_spinner_item_contry_state_dropdown = 2130969135;
+			// aapt resource value: 0x7F040231
+			public static int layout_spinner_item_contry_state_dropdown = 2130969137;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_spinner_item_contry_state_white = 2130969136;
+			// aapt resource value: 0x7F040232
+			public static int layout_spinner_item_contry_state_white = 2130969138;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -638,134 +638,134 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0620
 			public static int saveView = 2131625504;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int selectable = 2131625546;
-			
-			// aapt resource value: 0x7F0E065F
-			public static int slope = 2131625567;
-			
-			// aapt resource value: 0x7F0E0662
-			public static int smartPlay_badge = 2131625570;
-			
-			// aapt resource value: 0x7F0E0666
-			public static int sort_btn = 2131625574;
+			// aapt resource value: 0x7F0E0652
+			public static int selectable = 2131625554;
 			
 			// aapt resource value: 0x7F0E0667
-			public static int sort_by = 2131625575;
-			
-			// aapt resource value: 0x7F0E0668
-			public static int sort_distance = 2131625576;
-			
-			// aapt resource value: 0x7F0E0669
-			public static int sort_name = 2131625577;
+			public static int slope = 2131625575;
 			
 			// aapt resource value: 0x7F0E066A
-			public static int sort_price = 2131625578;
+			public static int smartPlay_badge = 2131625578;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int sort_rating = 2131625579;
+			// aapt resource value: 0x7F0E066E
+			public static int sort_btn = 2131625582;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int sort_relevance = 2131625580;
-			
-			// aapt resource value: 0x7F0E066D
-			public static int sort_time = 2131625581;
+			// aapt resource value: 0x7F0E066F
+			public static int sort_by = 2131625583;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int space_after_feature = 2131625584;
+			public static int sort_distance = 2131625584;
 			
 			// aapt resource value: 0x7F0E0671
-			public static int space_after_perks = 2131625585;
+			public static int sort_name = 2131625585;
 			
 			// aapt resource value: 0x7F0E0672
-			public static int space_after_private = 2131625586;
+			public static int sort_price = 2131625586;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int sponsorImage = 2131625591;
+			// aapt resource value: 0x7F0E0673
+			public static int sort_rating = 2131625587;
+			
+			// aapt resource value: 0x7F0E0674
+			public static int sort_relevance = 2131625588;
+			
+			// aapt resource value: 0x7F0E0675
+			public static int sort_time = 2131625589;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int staff_friend_rb = 2131625592;
+			public static int space_after_feature = 2131625592;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int stats_container = 2131625609;
+			// aapt resource value: 0x7F0E0679
+			public static int space_after_perks = 2131625593;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int swiperefresh = 2131625641;
+			// aapt resource value: 0x7F0E067A
+			public static int space_after_private = 2131625594;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int tag_holes_value = 2131625652;
+			// aapt resource value: 0x7F0E067F
+			public static int sponsorImage = 2131625599;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int tag_more_action = 2131625653;
+			// aapt resource value: 0x7F0E0680
+			public static int staff_friend_rb = 2131625600;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int tag_par_value = 2131625654;
+			// aapt resource value: 0x7F0E0691
+			public static int stats_container = 2131625617;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int tag_yard_value = 2131625655;
+			// aapt resource value: 0x7F0E06B1
+			public static int swiperefresh = 2131625649;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int three_golfers = 2131625692;
+			// aapt resource value: 0x7F0E06BC
+			public static int tag_holes_value = 2131625660;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int time = 2131625696;
+			// aapt resource value: 0x7F0E06BD
+			public static int tag_more_action = 2131625661;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int time_range = 2131625701;
+			// aapt resource value: 0x7F0E06BE
+			public static int tag_par_value = 2131625662;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int title = 2131625703;
+			// aapt resource value: 0x7F0E06BF
+			public static int tag_yard_value = 2131625663;
+			
+			// aapt resource value: 0x7F0E06E4
+			public static int three_golfers = 2131625700;
+			
+			// aapt resource value: 0x7F0E06E8
+			public static int time = 2131625704;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int title_bar = 2131625709;
+			public static int time_range = 2131625709;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int toolbar = 2131625725;
+			// aapt resource value: 0x7F0E06EF
+			public static int title = 2131625711;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int topAnnoucement = 2131625729;
-			
-			// aapt resource value: 0x7F0E0702
-			public static int topAnnoucementWebview = 2131625730;
+			// aapt resource value: 0x7F0E06F5
+			public static int title_bar = 2131625717;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int top_pick_badge = 2131625733;
+			public static int toolbar = 2131625733;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int top_view = 2131625734;
+			// aapt resource value: 0x7F0E0709
+			public static int topAnnoucement = 2131625737;
+			
+			// aapt resource value: 0x7F0E070A
+			public static int topAnnoucementWebview = 2131625738;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int total_number = 2131625741;
+			public static int top_pick_badge = 2131625741;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int total_rb = 2131625742;
+			public static int top_view = 2131625742;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int total_review = 2131625743;
+			// aapt resource value: 0x7F0E0715
+			public static int total_number = 2131625749;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int two_golfers = 2131625808;
+			// aapt resource value: 0x7F0E0716
+			public static int total_rb = 2131625750;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int value_rb = 2131625854;
+			// aapt resource value: 0x7F0E0717
+			public static int total_review = 2131625751;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int verified = 2131625857;
+			// aapt resource value: 0x7F0E0758
+			public static int two_golfers = 2131625816;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int viewAllBtn = 2131625863;
+			// aapt resource value: 0x7F0E0786
+			public static int value_rb = 2131625862;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int view_pager = 2131625870;
+			// aapt resource value: 0x7F0E0789
+			public static int verified = 2131625865;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int webView = 2131625888;
+			// aapt resource value: 0x7F0E078F
+			public static int viewAllBtn = 2131625871;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int write_reviews_button = 2131625900;
+			// aapt resource value: 0x7F0E0796
+			public static int view_pager = 2131625878;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int yardage = 2131625903;
+			// aapt resource value: 0x7F0E07A8
+			public static int webView = 2131625896;
+			
+			// aapt resource value: 0x7F0E07B4
+			public static int write_reviews_button = 2131625908;
+			
+			// aapt resource value: 0x7F0E07B7
+			public static int yardage = 2131625911;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_course_details = 2130968765;
+			// aapt resource value: 0x7F0400BE
+			public static int fragment_course_details = 2130968766;
 			
-			// aapt resource value: 0x7F0400C7
-			public static int fragment_facility_search = 2130968775;
+			// aapt resource value: 0x7F0400C8
+			public static int fragment_facility_search = 2130968776;
 			
-			// aapt resource value: 0x7F0400C9
-			public static int fragment_facility_teetimes_details = 2130968777;
+			// aapt resource value: 0x7F0400CA
+			public static int fragment_facility_teetimes_details = 2130968778;
 			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_gallery_item = 2130968785;
+			// aapt resource value: 0x7F0400D2
+			public static int fragment_gallery_item = 2130968786;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_map_search_view = 2130968807;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_map_search_view = 2130968808;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_search_result = 2130968850;
-			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_announcement = 2130968999;
-			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_avaliable_promoted_campaign = 2130969000;
+			// aapt resource value: 0x7F040114
+			public static int fragment_search_result = 2130968852;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_blocker_view = 2130969001;
+			public static int layout_announcement = 2130969001;
 			
-			// aapt resource value: 0x7F0401AD
-			public static int layout_course_details_description = 2130969005;
+			// aapt resource value: 0x7F0401AA
+			public static int layout_avaliable_promoted_campaign = 2130969002;
 			
-			// aapt resource value: 0x7F0401AE
-			public static int layout_course_details_details = 2130969006;
+			// aapt resource value: 0x7F0401AB
+			public static int layout_blocker_view = 2130969003;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_course_details_gallery = 2130969007;
+			public static int layout_course_details_description = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_course_details_information = 2130969008;
+			public static int layout_course_details_details = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_course_details_map = 2130969009;
+			public static int layout_course_details_gallery = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_course_details_review = 2130969010;
+			public static int layout_course_details_information = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_course_details_review_summary = 2130969011;
+			public static int layout_course_details_map = 2130969011;
+			
+			// aapt resource value: 0x7F0401B4
+			public static int layout_course_details_review = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_error_location = 2130969013;
-			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_error_no_api_error = 2130969014;
+			public static int layout_course_details_review_summary = 2130969013;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_error_no_facility_results = 2130969015;
+			public static int layout_error_location = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_error_no_signal = 2130969016;
+			public static int layout_error_no_api_error = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_error_noresult = 2130969017;
+			public static int layout_error_no_facility_results = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_error_teetime_hidden_search_item = 2130969018;
+			public static int layout_error_no_signal = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_error_teetime_search_nearby_item = 2130969019;
+			public static int layout_error_noresult = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_error_teetime_search_next_available_item = 2130969020;
+			public static int layout_error_teetime_hidden_search_item = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_error_teetime_search_title = 2130969021;
+			public static int layout_error_teetime_search_nearby_item = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_expanded_error = 2130969022;
+			public static int layout_error_teetime_search_next_available_item = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_expanded_loading = 2130969023;
+			public static int layout_error_teetime_search_title = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_expanded_summary_item_result = 2130969024;
+			public static int layout_expanded_error = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_expanded_summary_item_results_no_image = 2130969025;
+			public static int layout_expanded_loading = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_expanded_teetime_result_item = 2130969026;
+			public static int layout_expanded_summary_item_result = 2130969026;
+			
+			// aapt resource value: 0x7F0401C3
+			public static int layout_expanded_summary_item_results_no_image = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_filter_all = 2130969028;
-			
-			// aapt resource value: 0x7F0401C5
-			public static int layout_filter_bottom_sheet = 2130969029;
+			public static int layout_expanded_teetime_result_item = 2130969028;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_filter_distance = 2130969030;
+			public static int layout_filter_all = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_filter_expanded_deal_time = 2130969031;
+			public static int layout_filter_bottom_sheet = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_filter_golfers = 2130969032;
+			public static int layout_filter_distance = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_filter_holes = 2130969033;
+			public static int layout_filter_expanded_deal_time = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_filter_hotdeal = 2130969034;
+			public static int layout_filter_golfers = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_filter_media = 2130969035;
+			public static int layout_filter_holes = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_filter_price = 2130969036;
+			public static int layout_filter_hotdeal = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_filter_private_courses = 2130969037;
+			public static int layout_filter_media = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_filter_sortby = 2130969038;
+			public static int layout_filter_price = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_filter_sponsors = 2130969039;
+			public static int layout_filter_private_courses = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_filter_time = 2130969040;
+			public static int layout_filter_sortby = 2130969040;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_hot_deal_next_tile = 2130969065;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_filter_sponsors = 2130969041;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_hot_deal_tiles = 2130969066;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_filter_time = 2130969042;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_hot_deal_tiles_advance = 2130969067;
+			public static int layout_hot_deal_next_tile = 2130969067;
+			
+			// aapt resource value: 0x7F0401EC
+			public static int layout_hot_deal_tiles = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_item_hot_deal_soldout_tile = 2130969069;
-			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_item_hot_deal_tile = 2130969070;
+			public static int layout_hot_deal_tiles_advance = 2130969069;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969071;
+			public static int layout_item_hot_deal_soldout_tile = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_item_hotdeal_teetime_details = 2130969072;
+			public static int layout_item_hot_deal_tile = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_item_rate_teetime_details = 2130969073;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_item_teetime_details = 2130969074;
+			public static int layout_item_hotdeal_teetime_details = 2130969074;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_multi_rate_teetime = 2130969086;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_item_rate_teetime_details = 2130969075;
 			
-			// aapt resource value: 0x7F0401FF
-			public static int layout_next_days_deals = 2130969087;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_item_teetime_details = 2130969076;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_price_map_marker = 2130969102;
+			// aapt resource value: 0x7F040200
+			public static int layout_multi_rate_teetime = 2130969088;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_private_course_webview = 2130969107;
+			// aapt resource value: 0x7F040201
+			public static int layout_next_days_deals = 2130969089;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_promoted_campaign = 2130969117;
+			// aapt resource value: 0x7F040210
+			public static int layout_price_map_marker = 2130969104;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_summary_item_no_image_result_tile = 2130969137;
+			// aapt resource value: 0x7F040215
+			public static int layout_private_course_webview = 2130969109;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_summary_item_result_tile = 2130969138;
+			// aapt resource value: 0x7F04021F
+			public static int layout_promoted_campaign = 2130969119;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_summary_result_tile_top_pick = 2130969139;
+			public static int layout_summary_item_no_image_result_tile = 2130969139;
 			
 			// aapt resource value: 0x7F040234
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969140;
+			public static int layout_summary_item_result_tile = 2130969140;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_write_review = 2130969144;
+			// aapt resource value: 0x7F040235
+			public static int layout_summary_result_tile_top_pick = 2130969141;
+			
+			// aapt resource value: 0x7F040236
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969142;
+			
+			// aapt resource value: 0x7F04023A
+			public static int layout_write_review = 2130969146;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

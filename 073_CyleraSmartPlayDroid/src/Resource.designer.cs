@@ -523,98 +523,98 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E060A
 			public static int rightTitleTextView = 2131625482;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int scrollView = 2131625520;
+			// aapt resource value: 0x7F0E0637
+			public static int scrollView = 2131625527;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int server_name = 2131625553;
+			// aapt resource value: 0x7F0E0659
+			public static int server_name = 2131625561;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int seven_golfers_option = 2131625555;
-			
-			// aapt resource value: 0x7F0E0658
-			public static int six_golfers_option = 2131625560;
+			// aapt resource value: 0x7F0E065B
+			public static int seven_golfers_option = 2131625563;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int smMenuViewRight = 2131625568;
+			public static int six_golfers_option = 2131625568;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int smartPlayCheckInMessage = 2131625569;
+			// aapt resource value: 0x7F0E0668
+			public static int smMenuViewRight = 2131625576;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int smartplayMenu = 2131625571;
+			// aapt resource value: 0x7F0E0669
+			public static int smartPlayCheckInMessage = 2131625577;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int sml = 2131625572;
+			// aapt resource value: 0x7F0E066B
+			public static int smartplayMenu = 2131625579;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int startOrderButton = 2131625596;
+			// aapt resource value: 0x7F0E066C
+			public static int sml = 2131625580;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int status = 2131625610;
+			// aapt resource value: 0x7F0E0684
+			public static int startOrderButton = 2131625604;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int subTitleRightTextView = 2131625615;
+			// aapt resource value: 0x7F0E0692
+			public static int status = 2131625618;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int subtitleTextView = 2131625625;
+			// aapt resource value: 0x7F0E0697
+			public static int subTitleRightTextView = 2131625623;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int swipeToRefresh = 2131625638;
+			// aapt resource value: 0x7F0E06A1
+			public static int subtitleTextView = 2131625633;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int teeTimeRating = 2131625665;
+			// aapt resource value: 0x7F0E06AE
+			public static int swipeToRefresh = 2131625646;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int textView2 = 2131625679;
+			// aapt resource value: 0x7F0E06C9
+			public static int teeTimeRating = 2131625673;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int textView3 = 2131625680;
+			// aapt resource value: 0x7F0E06D7
+			public static int textView2 = 2131625687;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int three_golfers_option = 2131625693;
+			// aapt resource value: 0x7F0E06D8
+			public static int textView3 = 2131625688;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int time = 2131625696;
+			// aapt resource value: 0x7F0E06E5
+			public static int three_golfers_option = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int time_header_text = 2131625700;
-			
-			// aapt resource value: 0x7F0E06E7
-			public static int title = 2131625703;
+			// aapt resource value: 0x7F0E06E8
+			public static int time = 2131625704;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int titleTextView = 2131625708;
+			public static int time_header_text = 2131625708;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int toolbar = 2131625725;
+			// aapt resource value: 0x7F0E06EF
+			public static int title = 2131625711;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int topFringeImage = 2131625731;
+			// aapt resource value: 0x7F0E06F4
+			public static int titleTextView = 2131625716;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int totalLabel = 2131625735;
+			// aapt resource value: 0x7F0E0705
+			public static int toolbar = 2131625733;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int total_info_title = 2131625739;
+			public static int topFringeImage = 2131625739;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int total_info_value = 2131625740;
+			// aapt resource value: 0x7F0E070F
+			public static int totalLabel = 2131625743;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int two_golfers_option = 2131625809;
+			// aapt resource value: 0x7F0E0713
+			public static int total_info_title = 2131625747;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int txtProdName = 2131625810;
+			// aapt resource value: 0x7F0E0714
+			public static int total_info_value = 2131625748;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int vaultIcon = 2131625856;
+			// aapt resource value: 0x7F0E0759
+			public static int two_golfers_option = 2131625817;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int vertical_line = 2131625860;
+			// aapt resource value: 0x7F0E075A
+			public static int txtProdName = 2131625818;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int whatsNextLabel = 2131625894;
+			// aapt resource value: 0x7F0E0788
+			public static int vaultIcon = 2131625864;
+			
+			// aapt resource value: 0x7F0E078C
+			public static int vertical_line = 2131625868;
+			
+			// aapt resource value: 0x7F0E07AE
+			public static int whatsNextLabel = 2131625902;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D5
-			public static int fragment_golfer_count_selection = 2130968789;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_golfer_count_selection = 2130968790;
 			
-			// aapt resource value: 0x7F0400E0
-			public static int fragment_landing_page = 2130968800;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_landing_page = 2130968801;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_order_detail = 2130968818;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_order_detail = 2130968819;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_pay_checkIn = 2130968820;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_pay_checkIn = 2130968821;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_product_list = 2130968825;
-			
-			// aapt resource value: 0x7F04011A
-			public static int fragment_smart_play_check_in = 2130968858;
-			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_smart_play_checkout = 2130968859;
+			// aapt resource value: 0x7F0400FA
+			public static int fragment_product_list = 2130968826;
 			
 			// aapt resource value: 0x7F04011C
-			public static int fragment_smart_play_order_history = 2130968860;
+			public static int fragment_smart_play_check_in = 2130968860;
 			
-			// aapt resource value: 0x7F040191
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968977;
+			// aapt resource value: 0x7F04011D
+			public static int fragment_smart_play_checkout = 2130968861;
 			
-			// aapt resource value: 0x7F0401AA
-			public static int layout_checkIn_notes = 2130969002;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_smart_play_order_history = 2130968862;
 			
-			// aapt resource value: 0x7F0401AB
-			public static int layout_checkIn_thank_you = 2130969003;
+			// aapt resource value: 0x7F040193
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968979;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_checkout_product_item = 2130969004;
+			public static int layout_checkIn_notes = 2130969004;
 			
-			// aapt resource value: 0x7F0401B4
-			public static int layout_delivery_option_info = 2130969012;
+			// aapt resource value: 0x7F0401AD
+			public static int layout_checkIn_thank_you = 2130969005;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_group_item = 2130969061;
+			// aapt resource value: 0x7F0401AE
+			public static int layout_checkout_product_item = 2130969006;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_landing_not_at_this_course_item = 2130969075;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_delivery_option_info = 2130969014;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_landing_page_check_in_item = 2130969076;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_group_item = 2130969063;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_landing_page_collapsed_item = 2130969077;
+			public static int layout_landing_not_at_this_course_item = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_landing_page_course_item = 2130969078;
+			public static int layout_landing_page_check_in_item = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_landing_page_expanded_item = 2130969079;
+			public static int layout_landing_page_collapsed_item = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_landing_page_header_item = 2130969080;
+			public static int layout_landing_page_course_item = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_landing_page_not_found_facility = 2130969081;
+			public static int layout_landing_page_expanded_item = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_landing_page_order_item = 2130969082;
+			public static int layout_landing_page_header_item = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_landing_page_permission_item = 2130969083;
+			public static int layout_landing_page_not_found_facility = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_landing_page_reservation_info_item = 2130969084;
+			public static int layout_landing_page_order_item = 2130969084;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_order_detail_product_item = 2130969093;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_landing_page_permission_item = 2130969085;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_pay_checkIn_facility_item = 2130969094;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_landing_page_reservation_info_item = 2130969086;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_pay_checkIn_header_item = 2130969095;
+			public static int layout_order_detail_product_item = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_pay_checkIn_invoice_item = 2130969096;
+			public static int layout_pay_checkIn_facility_item = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_pay_checkIn_option_item = 2130969097;
+			public static int layout_pay_checkIn_header_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_pay_checkIn_reservation_item = 2130969098;
+			public static int layout_pay_checkIn_invoice_item = 2130969098;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_product_group_item = 2130969108;
+			// aapt resource value: 0x7F04020B
+			public static int layout_pay_checkIn_option_item = 2130969099;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_product_item = 2130969109;
+			// aapt resource value: 0x7F04020C
+			public static int layout_pay_checkIn_reservation_item = 2130969100;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_smart_play_menu_item = 2130969127;
+			// aapt resource value: 0x7F040216
+			public static int layout_product_group_item = 2130969110;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_smart_play_order_cell_item = 2130969128;
+			// aapt resource value: 0x7F040217
+			public static int layout_product_item = 2130969111;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_smart_play_order_header_item = 2130969129;
+			public static int layout_smart_play_menu_item = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_smart_play_order_message_item = 2130969130;
+			public static int layout_smart_play_order_cell_item = 2130969130;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_smart_play_payment_base_item = 2130969131;
+			public static int layout_smart_play_order_header_item = 2130969131;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_smart_play_payment_credit_card_item = 2130969132;
+			public static int layout_smart_play_order_message_item = 2130969132;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_total_info_item = 2130969143;
+			// aapt resource value: 0x7F04022D
+			public static int layout_smart_play_payment_base_item = 2130969133;
 			
-			// aapt resource value: 0x7F040260
-			public static int smart_menu_group = 2130969184;
+			// aapt resource value: 0x7F04022E
+			public static int layout_smart_play_payment_credit_card_item = 2130969134;
+			
+			// aapt resource value: 0x7F040239
+			public static int layout_total_info_item = 2130969145;
+			
+			// aapt resource value: 0x7F040262
+			public static int smart_menu_group = 2130969186;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -540,125 +540,125 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E061F
 			public static int saveButton = 2131625503;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int scrollView = 2131625520;
+			// aapt resource value: 0x7F0E0637
+			public static int scrollView = 2131625527;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int searchBar = 2131625521;
+			// aapt resource value: 0x7F0E0638
+			public static int searchBar = 2131625528;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int selectable = 2131625546;
+			// aapt resource value: 0x7F0E0652
+			public static int selectable = 2131625554;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int skillLevelContainerView = 2131625561;
+			// aapt resource value: 0x7F0E0661
+			public static int skillLevelContainerView = 2131625569;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int skillLevelField = 2131625562;
+			// aapt resource value: 0x7F0E0662
+			public static int skillLevelField = 2131625570;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int skillLevelFieldLayout = 2131625563;
+			// aapt resource value: 0x7F0E0663
+			public static int skillLevelFieldLayout = 2131625571;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int skillLevelLabel = 2131625564;
+			// aapt resource value: 0x7F0E0664
+			public static int skillLevelLabel = 2131625572;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int skillLevelSpinner = 2131625565;
+			// aapt resource value: 0x7F0E0665
+			public static int skillLevelSpinner = 2131625573;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int stateField = 2131625601;
-			
-			// aapt resource value: 0x7F0E0682
-			public static int stateFieldLayout = 2131625602;
-			
-			// aapt resource value: 0x7F0E0683
-			public static int stateProvinceSpinner = 2131625603;
+			// aapt resource value: 0x7F0E0689
+			public static int stateField = 2131625609;
 			
 			// aapt resource value: 0x7F0E068A
-			public static int status = 2131625610;
+			public static int stateFieldLayout = 2131625610;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int subtitle = 2131625621;
+			// aapt resource value: 0x7F0E068B
+			public static int stateProvinceSpinner = 2131625611;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int swipeRefresh = 2131625636;
+			// aapt resource value: 0x7F0E0692
+			public static int status = 2131625618;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int swipeRefreshLayout = 2131625637;
+			// aapt resource value: 0x7F0E069D
+			public static int subtitle = 2131625629;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int tabBarLy = 2131625647;
+			// aapt resource value: 0x7F0E06AC
+			public static int swipeRefresh = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int tabContainerLy = 2131625648;
+			// aapt resource value: 0x7F0E06AD
+			public static int swipeRefreshLayout = 2131625645;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int textCircleView = 2131625676;
+			// aapt resource value: 0x7F0E06B7
+			public static int tabBarLy = 2131625655;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int textView = 2131625678;
-			
-			// aapt resource value: 0x7F0E06CF
-			public static int textView2 = 2131625679;
-			
-			// aapt resource value: 0x7F0E06D0
-			public static int textView3 = 2131625680;
-			
-			// aapt resource value: 0x7F0E06D1
-			public static int textView5 = 2131625681;
+			// aapt resource value: 0x7F0E06B8
+			public static int tabContainerLy = 2131625656;
 			
 			// aapt resource value: 0x7F0E06D4
-			public static int text_circle_view_guest = 2131625684;
+			public static int textCircleView = 2131625684;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int title = 2131625703;
+			// aapt resource value: 0x7F0E06D6
+			public static int textView = 2131625686;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int titleLabel = 2131625704;
+			// aapt resource value: 0x7F0E06D7
+			public static int textView2 = 2131625687;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int toolbar = 2131625725;
+			// aapt resource value: 0x7F0E06D8
+			public static int textView3 = 2131625688;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int toolbarTitle = 2131625727;
+			// aapt resource value: 0x7F0E06D9
+			public static int textView5 = 2131625689;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int toolbar_layout = 2131625728;
+			// aapt resource value: 0x7F0E06DC
+			public static int text_circle_view_guest = 2131625692;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int tv_averageScoreLabel = 2131625769;
+			// aapt resource value: 0x7F0E06EF
+			public static int title = 2131625711;
+			
+			// aapt resource value: 0x7F0E06F0
+			public static int titleLabel = 2131625712;
+			
+			// aapt resource value: 0x7F0E0705
+			public static int toolbar = 2131625733;
+			
+			// aapt resource value: 0x7F0E0707
+			public static int toolbarTitle = 2131625735;
+			
+			// aapt resource value: 0x7F0E0708
+			public static int toolbar_layout = 2131625736;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int tv_friendCountLabel = 2131625777;
+			public static int tv_averageScoreLabel = 2131625777;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int tv_privacySettingDescription = 2131625796;
+			// aapt resource value: 0x7F0E0739
+			public static int tv_friendCountLabel = 2131625785;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int tv_roundPlayCountLabel = 2131625800;
+			// aapt resource value: 0x7F0E074C
+			public static int tv_privacySettingDescription = 2131625804;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int userHour = 2131625832;
+			// aapt resource value: 0x7F0E0750
+			public static int tv_roundPlayCountLabel = 2131625808;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int userImage = 2131625833;
+			// aapt resource value: 0x7F0E0770
+			public static int userHour = 2131625840;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int userPhotoImageView = 2131625838;
+			// aapt resource value: 0x7F0E0771
+			public static int userImage = 2131625841;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int usernameField = 2131625847;
+			// aapt resource value: 0x7F0E0776
+			public static int userPhotoImageView = 2131625846;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int usernameFieldLayout = 2131625848;
+			// aapt resource value: 0x7F0E077F
+			public static int usernameField = 2131625855;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int usernameLabel = 2131625849;
+			// aapt resource value: 0x7F0E0780
+			public static int usernameFieldLayout = 2131625856;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int view = 2131625862;
+			// aapt resource value: 0x7F0E0781
+			public static int usernameLabel = 2131625857;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int welteren_privacy_policy_description = 2131625893;
+			// aapt resource value: 0x7F0E078E
+			public static int view = 2131625870;
+			
+			// aapt resource value: 0x7F0E07AD
+			public static int welteren_privacy_policy_description = 2131625901;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_friend_status_include = 2130968784;
+			// aapt resource value: 0x7F0400D1
+			public static int fragment_friend_status_include = 2130968785;
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_notification_view = 2130968815;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_notification_view = 2130968816;
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_privacy_settings_view = 2130968824;
-			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_profile_edit_view = 2130968826;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_privacy_settings_view = 2130968825;
 			
 			// aapt resource value: 0x7F0400FB
-			public static int fragment_profile_screen_view = 2130968827;
+			public static int fragment_profile_edit_view = 2130968827;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_search_contacts_view = 2130968846;
-			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_search_facebook_view = 2130968847;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_profile_screen_view = 2130968828;
 			
 			// aapt resource value: 0x7F040110
-			public static int fragment_search_friend_container_view = 2130968848;
+			public static int fragment_search_contacts_view = 2130968848;
 			
 			// aapt resource value: 0x7F040111
-			public static int fragment_search_gn_friend_view = 2130968849;
+			public static int fragment_search_facebook_view = 2130968849;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_play_style_option = 2130968944;
+			// aapt resource value: 0x7F040112
+			public static int fragment_search_friend_container_view = 2130968850;
 			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_friend_invite_item = 2130969042;
+			// aapt resource value: 0x7F040113
+			public static int fragment_search_gn_friend_view = 2130968851;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_friend_list_item = 2130969043;
+			// aapt resource value: 0x7F040172
+			public static int item_play_style_option = 2130968946;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_friend_profile_dialog = 2130969044;
+			public static int layout_friend_invite_item = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_friend_status_item = 2130969045;
+			public static int layout_friend_list_item = 2130969045;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_image_selector_item = 2130969068;
+			// aapt resource value: 0x7F0401D6
+			public static int layout_friend_profile_dialog = 2130969046;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_notification_error_message = 2130969088;
+			// aapt resource value: 0x7F0401D7
+			public static int layout_friend_status_item = 2130969047;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_notification_header_item = 2130969089;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_image_selector_item = 2130969070;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_notification_invite_play_dialog = 2130969090;
+			public static int layout_notification_error_message = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_notification_invite_play_item = 2130969091;
+			public static int layout_notification_header_item = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_notification_no_result = 2130969092;
+			public static int layout_notification_invite_play_dialog = 2130969092;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_pending_friend_request_item = 2130969099;
+			// aapt resource value: 0x7F040205
+			public static int layout_notification_invite_play_item = 2130969093;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_pending_friend_request_load_more = 2130969100;
+			// aapt resource value: 0x7F040206
+			public static int layout_notification_no_result = 2130969094;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_privacy_settings_main = 2130969103;
+			// aapt resource value: 0x7F04020D
+			public static int layout_pending_friend_request_item = 2130969101;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_privacy_settings_privacy_policy = 2130969104;
+			// aapt resource value: 0x7F04020E
+			public static int layout_pending_friend_request_load_more = 2130969102;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_privacy_settings_value_description = 2130969105;
+			public static int layout_privacy_settings_main = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_privacy_settings_values = 2130969106;
+			public static int layout_privacy_settings_privacy_policy = 2130969106;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_profile_customer_editing_view = 2130969110;
+			// aapt resource value: 0x7F040213
+			public static int layout_privacy_settings_value_description = 2130969107;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_profile_customer_view = 2130969111;
+			// aapt resource value: 0x7F040214
+			public static int layout_privacy_settings_values = 2130969108;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_profile_private_view = 2130969112;
+			public static int layout_profile_customer_editing_view = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_profile_public_view = 2130969113;
+			public static int layout_profile_customer_view = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_profile_section_header_view = 2130969114;
+			public static int layout_profile_private_view = 2130969114;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_profile_social_editing_view = 2130969115;
+			public static int layout_profile_public_view = 2130969115;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_profile_social_view = 2130969116;
+			public static int layout_profile_section_header_view = 2130969116;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_search_gn_invite = 2130969122;
+			// aapt resource value: 0x7F04021D
+			public static int layout_profile_social_editing_view = 2130969117;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_search_gn_load_more = 2130969123;
+			// aapt resource value: 0x7F04021E
+			public static int layout_profile_social_view = 2130969118;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_search_gn_profile_summary = 2130969124;
+			public static int layout_search_gn_invite = 2130969124;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_search_gn_suggested_friends_panel = 2130969125;
+			public static int layout_search_gn_load_more = 2130969125;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_spinner_dropdown = 2130969133;
+			// aapt resource value: 0x7F040226
+			public static int layout_search_gn_profile_summary = 2130969126;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_spinner_item = 2130969134;
+			// aapt resource value: 0x7F040227
+			public static int layout_search_gn_suggested_friends_panel = 2130969127;
+			
+			// aapt resource value: 0x7F04022F
+			public static int layout_spinner_dropdown = 2130969135;
+			
+			// aapt resource value: 0x7F040230
+			public static int layout_spinner_item = 2130969136;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -34,11 +34,11 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05AC
 			public static int quickLinksGridView = 2131625388;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int subtitleTextView = 2131625625;
+			// aapt resource value: 0x7F0E06A1
+			public static int subtitleTextView = 2131625633;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int titleTextView = 2131625708;
+			// aapt resource value: 0x7F0E06F4
+			public static int titleTextView = 2131625716;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_quick_links = 2130968831;
+			// aapt resource value: 0x7F040100
+			public static int fragment_quick_links = 2130968832;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_quick_link_header = 2130968949;
+			// aapt resource value: 0x7F040177
+			public static int item_quick_link_header = 2130968951;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_quick_link_item = 2130968950;
+			// aapt resource value: 0x7F040178
+			public static int item_quick_link_item = 2130968952;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_sponsor_item = 2130968968;
+			// aapt resource value: 0x7F04018A
+			public static int item_sponsor_item = 2130968970;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
