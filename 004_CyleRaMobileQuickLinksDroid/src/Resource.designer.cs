@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E024F
-			public static int errorContainerView = 2131624527;
+			// aapt resource value: 0x7F0E0260
+			public static int errorContainerView = 2131624544;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int errorImage = 2131624528;
+			// aapt resource value: 0x7F0E0261
+			public static int errorImage = 2131624545;
 			
-			// aapt resource value: 0x7F0E028B
-			public static int fadeInView = 2131624587;
+			// aapt resource value: 0x7F0E029C
+			public static int fadeInView = 2131624604;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int progressBar = 2131625349;
+			// aapt resource value: 0x7F0E059A
+			public static int progressBar = 2131625370;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int retryBtn = 2131625460;
+			// aapt resource value: 0x7F0E0609
+			public static int retryBtn = 2131625481;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int subtitleLbl = 2131625631;
+			// aapt resource value: 0x7F0E06BD
+			public static int subtitleLbl = 2131625661;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int swipeRefreshLayout = 2131625645;
+			// aapt resource value: 0x7F0E06CB
+			public static int swipeRefreshLayout = 2131625675;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int titleLbl = 2131625713;
+			// aapt resource value: 0x7F0E070F
+			public static int titleLbl = 2131625743;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int webView = 2131625896;
+			// aapt resource value: 0x7F0E07C6
+			public static int webView = 2131625926;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int webview_custom_toolbar = 2131625898;
+			// aapt resource value: 0x7F0E07C8
+			public static int webview_custom_toolbar = 2131625928;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int webview_custom_toolbar_title = 2131625899;
+			// aapt resource value: 0x7F0E07C9
+			public static int webview_custom_toolbar_title = 2131625929;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_quick_links_web = 2130968833;
+			// aapt resource value: 0x7F040108
+			public static int fragment_quick_links_web = 2130968840;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -442,698 +442,698 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0175
 			public static int cityTextFieldLayout = 2131624309;
 			
-			// aapt resource value: 0x7F0E0192
-			public static int confirmationRecyclerView = 2131624338;
+			// aapt resource value: 0x7F0E019A
+			public static int confirmationRecyclerView = 2131624346;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int confirmation_number = 2131624341;
-			
-			// aapt resource value: 0x7F0E01A1
-			public static int content_container = 2131624353;
+			// aapt resource value: 0x7F0E019D
+			public static int confirmation_number = 2131624349;
 			
 			// aapt resource value: 0x7F0E01A9
-			public static int content_switcher = 2131624361;
+			public static int content_container = 2131624361;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int context_menu = 2131624362;
+			// aapt resource value: 0x7F0E01B1
+			public static int content_switcher = 2131624369;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int continue_action = 2131624367;
+			// aapt resource value: 0x7F0E01B2
+			public static int context_menu = 2131624370;
 			
-			// aapt resource value: 0x7F0E01B5
-			public static int country = 2131624373;
+			// aapt resource value: 0x7F0E01B7
+			public static int continue_action = 2131624375;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int countrySpinner = 2131624376;
+			// aapt resource value: 0x7F0E01BD
+			public static int country = 2131624381;
 			
-			// aapt resource value: 0x7F0E01B9
-			public static int country_select = 2131624377;
+			// aapt resource value: 0x7F0E01C0
+			public static int countrySpinner = 2131624384;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int course_address = 2131624394;
-			
-			// aapt resource value: 0x7F0E01D0
-			public static int course_image = 2131624400;
+			// aapt resource value: 0x7F0E01C1
+			public static int country_select = 2131624385;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int course_name = 2131624402;
+			public static int course_address = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int creditCardAddressNextFab = 2131624408;
-			
-			// aapt resource value: 0x7F0E01D9
-			public static int creditCardExpirationLabel = 2131624409;
+			public static int course_image = 2131624408;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int creditCardInformationNextFab = 2131624410;
-			
-			// aapt resource value: 0x7F0E01DB
-			public static int creditCardLastFourLabel = 2131624411;
-			
-			// aapt resource value: 0x7F0E01DC
-			public static int creditCardTypeLabel = 2131624412;
-			
-			// aapt resource value: 0x7F0E01DD
-			public static int credit_card_image = 2131624413;
-			
-			// aapt resource value: 0x7F0E01DE
-			public static int credit_card_number = 2131624414;
-			
-			// aapt resource value: 0x7F0E01E1
-			public static int currency_balance_segmented_group = 2131624417;
+			public static int course_name = 2131624410;
 			
 			// aapt resource value: 0x7F0E01E2
-			public static int current_balance_amount = 2131624418;
+			public static int creditCardAddressNextFab = 2131624418;
 			
 			// aapt resource value: 0x7F0E01E3
-			public static int current_balance_text = 2131624419;
+			public static int creditCardExpirationLabel = 2131624419;
+			
+			// aapt resource value: 0x7F0E01E4
+			public static int creditCardInformationNextFab = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int date = 2131624421;
+			public static int creditCardLastFourLabel = 2131624421;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int description = 2131624449;
+			// aapt resource value: 0x7F0E01E6
+			public static int creditCardTypeLabel = 2131624422;
 			
-			// aapt resource value: 0x7F0E0202
-			public static int descriptionLabel = 2131624450;
+			// aapt resource value: 0x7F0E01E7
+			public static int credit_card_image = 2131624423;
 			
-			// aapt resource value: 0x7F0E020E
-			public static int detailsContainer = 2131624462;
+			// aapt resource value: 0x7F0E01E8
+			public static int credit_card_number = 2131624424;
 			
-			// aapt resource value: 0x7F0E020F
-			public static int detailsTextView = 2131624463;
+			// aapt resource value: 0x7F0E01EB
+			public static int currency_balance_segmented_group = 2131624427;
 			
-			// aapt resource value: 0x7F0E0211
-			public static int details_header = 2131624465;
+			// aapt resource value: 0x7F0E01EC
+			public static int current_balance_amount = 2131624428;
 			
-			// aapt resource value: 0x7F0E0212
-			public static int details_list = 2131624466;
+			// aapt resource value: 0x7F0E01ED
+			public static int current_balance_text = 2131624429;
 			
-			// aapt resource value: 0x7F0E021F
-			public static int dividing_line_view = 2131624479;
+			// aapt resource value: 0x7F0E01F0
+			public static int date = 2131624432;
 			
-			// aapt resource value: 0x7F0E0228
-			public static int dropdownLabel = 2131624488;
+			// aapt resource value: 0x7F0E020C
+			public static int description = 2131624460;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int dropdownLayout = 2131624489;
+			// aapt resource value: 0x7F0E020D
+			public static int descriptionLabel = 2131624461;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int eight_golfers_option = 2131624499;
+			// aapt resource value: 0x7F0E021D
+			public static int detailsContainer = 2131624477;
 			
-			// aapt resource value: 0x7F0E0236
-			public static int email = 2131624502;
+			// aapt resource value: 0x7F0E021E
+			public static int detailsTextView = 2131624478;
+			
+			// aapt resource value: 0x7F0E0220
+			public static int details_header = 2131624480;
+			
+			// aapt resource value: 0x7F0E0221
+			public static int details_list = 2131624481;
+			
+			// aapt resource value: 0x7F0E022E
+			public static int dividing_line_view = 2131624494;
+			
+			// aapt resource value: 0x7F0E0237
+			public static int dropdownLabel = 2131624503;
+			
+			// aapt resource value: 0x7F0E0238
+			public static int dropdownLayout = 2131624504;
 			
 			// aapt resource value: 0x7F0E0244
-			public static int end_image = 2131624516;
+			public static int eight_golfers_option = 2131624516;
 			
 			// aapt resource value: 0x7F0E0247
-			public static int end_text = 2131624519;
+			public static int email = 2131624519;
+			
+			// aapt resource value: 0x7F0E0255
+			public static int end_image = 2131624533;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int error_view = 2131624536;
+			public static int end_text = 2131624536;
 			
-			// aapt resource value: 0x7F0E025B
-			public static int estimated_savings_info_imageview = 2131624539;
+			// aapt resource value: 0x7F0E0269
+			public static int error_view = 2131624553;
 			
-			// aapt resource value: 0x7F0E025C
-			public static int estimated_savings_linearlayout = 2131624540;
+			// aapt resource value: 0x7F0E026C
+			public static int estimated_savings_info_imageview = 2131624556;
 			
-			// aapt resource value: 0x7F0E025D
-			public static int estimated_savings_product_textview = 2131624541;
+			// aapt resource value: 0x7F0E026D
+			public static int estimated_savings_linearlayout = 2131624557;
 			
-			// aapt resource value: 0x7F0E025E
-			public static int estimated_savings_value_textview = 2131624542;
+			// aapt resource value: 0x7F0E026E
+			public static int estimated_savings_product_textview = 2131624558;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int expiration = 2131624562;
+			// aapt resource value: 0x7F0E026F
+			public static int estimated_savings_value_textview = 2131624559;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int expiration_input = 2131624564;
+			// aapt resource value: 0x7F0E0283
+			public static int expiration = 2131624579;
 			
-			// aapt resource value: 0x7F0E0275
-			public static int expired = 2131624565;
+			// aapt resource value: 0x7F0E0285
+			public static int expiration_input = 2131624581;
 			
-			// aapt resource value: 0x7F0E02B6
-			public static int firstNameTextField = 2131624630;
+			// aapt resource value: 0x7F0E0286
+			public static int expired = 2131624582;
 			
-			// aapt resource value: 0x7F0E02B7
-			public static int firstNameTextFieldLayout = 2131624631;
-			
-			// aapt resource value: 0x7F0E02B9
-			public static int five_golfer_option = 2131624633;
+			// aapt resource value: 0x7F0E02C7
+			public static int firstNameTextField = 2131624647;
 			
 			// aapt resource value: 0x7F0E02C8
-			public static int four_golfers_option = 2131624648;
+			public static int firstNameTextFieldLayout = 2131624648;
 			
-			// aapt resource value: 0x7F0E02D7
-			public static int fragment_container = 2131624663;
+			// aapt resource value: 0x7F0E02CA
+			public static int five_golfer_option = 2131624650;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int gift_card_number = 2131624710;
+			// aapt resource value: 0x7F0E02D9
+			public static int four_golfers_option = 2131624665;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int gift_card_number_label = 2131624711;
+			// aapt resource value: 0x7F0E02E8
+			public static int fragment_container = 2131624680;
 			
-			// aapt resource value: 0x7F0E0308
-			public static int gift_card_pin_label = 2131624712;
-			
-			// aapt resource value: 0x7F0E0309
-			public static int gift_card_pin_number = 2131624713;
-			
-			// aapt resource value: 0x7F0E030A
-			public static int gift_card_terms = 2131624714;
+			// aapt resource value: 0x7F0E0317
+			public static int gift_card_number = 2131624727;
 			
 			// aapt resource value: 0x7F0E0318
-			public static int golferCountSubtext = 2131624728;
+			public static int gift_card_number_label = 2131624728;
+			
+			// aapt resource value: 0x7F0E0319
+			public static int gift_card_pin_label = 2131624729;
+			
+			// aapt resource value: 0x7F0E031A
+			public static int gift_card_pin_number = 2131624730;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int golfer_count_group = 2131624731;
+			public static int gift_card_terms = 2131624731;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int iconImageView = 2131624856;
+			// aapt resource value: 0x7F0E0329
+			public static int golferCountSubtext = 2131624745;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageView = 2131624864;
+			// aapt resource value: 0x7F0E032C
+			public static int golfer_count_group = 2131624748;
 			
 			// aapt resource value: 0x7F0E03A9
-			public static int imageView_benefits = 2131624873;
+			public static int iconImageView = 2131624873;
 			
-			// aapt resource value: 0x7F0E03D3
-			public static int input = 2131624915;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int invite_to_play_container = 2131624931;
+			// aapt resource value: 0x7F0E03BA
+			public static int imageView_benefits = 2131624890;
 			
-			// aapt resource value: 0x7F0E0407
-			public static int joinNowButton = 2131624967;
+			// aapt resource value: 0x7F0E03E4
+			public static int input = 2131624932;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int label = 2131624972;
+			// aapt resource value: 0x7F0E03F4
+			public static int invite_to_play_container = 2131624948;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int labelTextView = 2131624981;
+			// aapt resource value: 0x7F0E0418
+			public static int joinNowButton = 2131624984;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int label_lose_benefits = 2131624990;
+			// aapt resource value: 0x7F0E041D
+			public static int label = 2131624989;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int lanreDorLogoImage = 2131624999;
+			// aapt resource value: 0x7F0E0426
+			public static int labelTextView = 2131624998;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int lastNameTextField = 2131625004;
+			// aapt resource value: 0x7F0E042F
+			public static int label_lose_benefits = 2131625007;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int lastNameTextFieldLayout = 2131625005;
+			// aapt resource value: 0x7F0E0438
+			public static int lanreDorLogoImage = 2131625016;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int learnMoreContainer = 2131625010;
-			
-			// aapt resource value: 0x7F0E0433
-			public static int leftFieldLabel = 2131625011;
-			
-			// aapt resource value: 0x7F0E0434
-			public static int leftValueLabel = 2131625012;
-			
-			// aapt resource value: 0x7F0E0436
-			public static int line_item_linearLayout = 2131625014;
-			
-			// aapt resource value: 0x7F0E043B
-			public static int linkLabel = 2131625019;
+			// aapt resource value: 0x7F0E043D
+			public static int lastNameTextField = 2131625021;
 			
 			// aapt resource value: 0x7F0E043E
-			public static int list = 2131625022;
+			public static int lastNameTextFieldLayout = 2131625022;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int loading_indicator = 2131625033;
+			// aapt resource value: 0x7F0E0443
+			public static int learnMoreContainer = 2131625027;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int loyalty_background = 2131625046;
+			// aapt resource value: 0x7F0E0444
+			public static int leftFieldLabel = 2131625028;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int loyalty_description_textView = 2131625047;
+			// aapt resource value: 0x7F0E0445
+			public static int leftValueLabel = 2131625029;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int loyalty_earn_textView = 2131625048;
+			// aapt resource value: 0x7F0E0447
+			public static int line_item_linearLayout = 2131625031;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int loyalty_points_textView = 2131625049;
+			// aapt resource value: 0x7F0E044C
+			public static int linkLabel = 2131625036;
+			
+			// aapt resource value: 0x7F0E044F
+			public static int list = 2131625039;
 			
 			// aapt resource value: 0x7F0E045A
-			public static int loyalty_promotional_points_textView = 2131625050;
+			public static int loading_indicator = 2131625050;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int main = 2131625056;
+			// aapt resource value: 0x7F0E0467
+			public static int loyalty_background = 2131625063;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int mainLabel = 2131625058;
+			// aapt resource value: 0x7F0E0468
+			public static int loyalty_description_textView = 2131625064;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int map_view = 2131625068;
+			// aapt resource value: 0x7F0E0469
+			public static int loyalty_earn_textView = 2131625065;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int message = 2131625091;
+			// aapt resource value: 0x7F0E046A
+			public static int loyalty_points_textView = 2131625066;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int moreInfoAction = 2131625120;
+			// aapt resource value: 0x7F0E046B
+			public static int loyalty_promotional_points_textView = 2131625067;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int name = 2131625123;
+			// aapt resource value: 0x7F0E0471
+			public static int main = 2131625073;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int one_golfer_option = 2131625161;
+			// aapt resource value: 0x7F0E0473
+			public static int mainLabel = 2131625075;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int optin_switch = 2131625166;
+			// aapt resource value: 0x7F0E047D
+			public static int map_view = 2131625085;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int optin_title = 2131625167;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int password = 2131625200;
+			// aapt resource value: 0x7F0E04B1
+			public static int moreInfoAction = 2131625137;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int payCheckInBtn = 2131625207;
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int pay_image = 2131625209;
+			// aapt resource value: 0x7F0E04DB
+			public static int one_golfer_option = 2131625179;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int payment = 2131625210;
+			// aapt resource value: 0x7F0E04E0
+			public static int optin_switch = 2131625184;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int phoneNumberTextField = 2131625258;
+			// aapt resource value: 0x7F0E04E1
+			public static int optin_title = 2131625185;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int phoneNumberTextFieldLayout = 2131625259;
+			// aapt resource value: 0x7F0E0502
+			public static int password = 2131625218;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int phone_number = 2131625260;
+			// aapt resource value: 0x7F0E0509
+			public static int payCheckInBtn = 2131625225;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int pointsTextView = 2131625295;
+			// aapt resource value: 0x7F0E050B
+			public static int pay_image = 2131625227;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int policy = 2131625297;
+			// aapt resource value: 0x7F0E050C
+			public static int payment = 2131625228;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int policyAgreementSwitch = 2131625298;
+			// aapt resource value: 0x7F0E053C
+			public static int phoneNumberTextField = 2131625276;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int policyConstraintLayout = 2131625299;
+			// aapt resource value: 0x7F0E053D
+			public static int phoneNumberTextFieldLayout = 2131625277;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int policyTextView = 2131625300;
+			// aapt resource value: 0x7F0E053E
+			public static int phone_number = 2131625278;
 			
 			// aapt resource value: 0x7F0E0561
-			public static int postalCodeTextField = 2131625313;
-			
-			// aapt resource value: 0x7F0E0562
-			public static int postalCodeTextFieldLayout = 2131625314;
+			public static int pointsTextView = 2131625313;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int postal_code = 2131625315;
+			public static int policy = 2131625315;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int price = 2131625316;
+			public static int policyAgreementSwitch = 2131625316;
 			
-			// aapt resource value: 0x7F0E056D
-			public static int primaryActionButton = 2131625325;
+			// aapt resource value: 0x7F0E0565
+			public static int policyConstraintLayout = 2131625317;
 			
-			// aapt resource value: 0x7F0E0572
-			public static int primary_action = 2131625330;
+			// aapt resource value: 0x7F0E0566
+			public static int policyTextView = 2131625318;
 			
-			// aapt resource value: 0x7F0E0587
-			public static int promo_bubble_imgview = 2131625351;
+			// aapt resource value: 0x7F0E0573
+			public static int postalCodeTextField = 2131625331;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int promo_card_view = 2131625352;
+			// aapt resource value: 0x7F0E0574
+			public static int postalCodeTextFieldLayout = 2131625332;
 			
-			// aapt resource value: 0x7F0E0589
-			public static int promo_card_view_body_TextView = 2131625353;
+			// aapt resource value: 0x7F0E0575
+			public static int postal_code = 2131625333;
 			
-			// aapt resource value: 0x7F0E058A
-			public static int promo_card_view_button_TextView = 2131625354;
+			// aapt resource value: 0x7F0E0576
+			public static int price = 2131625334;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int promo_card_view_title_TextView = 2131625355;
+			// aapt resource value: 0x7F0E057F
+			public static int primaryActionButton = 2131625343;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int promo_code = 2131625356;
+			// aapt resource value: 0x7F0E0584
+			public static int primary_action = 2131625348;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int promo_code_tv = 2131625357;
+			// aapt resource value: 0x7F0E059C
+			public static int promo_bubble_imgview = 2131625372;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int promo_description_tv = 2131625358;
+			// aapt resource value: 0x7F0E059D
+			public static int promo_card_view = 2131625373;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int promo_disabled_whitewash = 2131625359;
+			// aapt resource value: 0x7F0E059E
+			public static int promo_card_view_body_TextView = 2131625374;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int promo_expiration_tv = 2131625360;
+			// aapt resource value: 0x7F0E059F
+			public static int promo_card_view_button_TextView = 2131625375;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int promo_layout = 2131625361;
+			// aapt resource value: 0x7F0E05A0
+			public static int promo_card_view_title_TextView = 2131625376;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int promo_selector_discount_amount = 2131625362;
+			// aapt resource value: 0x7F0E05A1
+			public static int promo_code = 2131625377;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int promo_selector_due_now_amount = 2131625363;
+			// aapt resource value: 0x7F0E05A2
+			public static int promo_code_tv = 2131625378;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int promo_selector_recyclerview = 2131625364;
+			// aapt resource value: 0x7F0E05A3
+			public static int promo_description_tv = 2131625379;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int promo_selector_remove_all_btn = 2131625365;
-			
-			// aapt resource value: 0x7F0E0596
-			public static int promo_selector_retuen_button = 2131625366;
-			
-			// aapt resource value: 0x7F0E0597
-			public static int promo_stckable_tv = 2131625367;
+			// aapt resource value: 0x7F0E05A4
+			public static int promo_disabled_whitewash = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int purchase_date = 2131625381;
+			public static int promo_expiration_tv = 2131625381;
+			
+			// aapt resource value: 0x7F0E05A6
+			public static int promo_layout = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int purchase_text = 2131625383;
+			public static int promo_selector_discount_amount = 2131625383;
+			
+			// aapt resource value: 0x7F0E05A8
+			public static int promo_selector_due_now_amount = 2131625384;
+			
+			// aapt resource value: 0x7F0E05A9
+			public static int promo_selector_recyclerview = 2131625385;
+			
+			// aapt resource value: 0x7F0E05AA
+			public static int promo_selector_remove_all_btn = 2131625386;
+			
+			// aapt resource value: 0x7F0E05AB
+			public static int promo_selector_retuen_button = 2131625387;
+			
+			// aapt resource value: 0x7F0E05AC
+			public static int promo_stckable_tv = 2131625388;
+			
+			// aapt resource value: 0x7F0E05BA
+			public static int purchase_date = 2131625402;
 			
 			// aapt resource value: 0x7F0E05BC
-			public static int rate_tags_container = 2131625404;
+			public static int purchase_text = 2131625404;
 			
-			// aapt resource value: 0x7F0E05BD
-			public static int rate_type = 2131625405;
+			// aapt resource value: 0x7F0E05D1
+			public static int rate_tags_container = 2131625425;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int rating_bar = 2131625410;
+			// aapt resource value: 0x7F0E05D2
+			public static int rate_type = 2131625426;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int rating_container = 2131625411;
+			// aapt resource value: 0x7F0E05D7
+			public static int rating_bar = 2131625431;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int rating_text = 2131625413;
+			// aapt resource value: 0x7F0E05D8
+			public static int rating_container = 2131625432;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int recyclerView = 2131625427;
+			// aapt resource value: 0x7F0E05DA
+			public static int rating_text = 2131625434;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int recycler_view_cancel = 2131625433;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int refundAmount = 2131625441;
+			// aapt resource value: 0x7F0E05EE
+			public static int recycler_view_cancel = 2131625454;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int refundDescription = 2131625442;
+			// aapt resource value: 0x7F0E05F6
+			public static int refundAmount = 2131625462;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int refundTitle = 2131625443;
+			// aapt resource value: 0x7F0E05F7
+			public static int refundDescription = 2131625463;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int refundable = 2131625444;
+			// aapt resource value: 0x7F0E05F8
+			public static int refundTitle = 2131625464;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int reject_action = 2131625446;
+			// aapt resource value: 0x7F0E05F9
+			public static int refundable = 2131625465;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int reject_button = 2131625447;
+			// aapt resource value: 0x7F0E05FB
+			public static int reject_action = 2131625467;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int remove_promo = 2131625449;
+			// aapt resource value: 0x7F0E05FC
+			public static int reject_button = 2131625468;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int reservationDetailRecyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05FE
+			public static int remove_promo = 2131625470;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int restricted_message = 2131625458;
+			// aapt resource value: 0x7F0E0601
+			public static int reservationDetailRecyclerView = 2131625473;
 			
-			// aapt resource value: 0x7F0E0609
-			public static int rightFieldLabel = 2131625481;
+			// aapt resource value: 0x7F0E0607
+			public static int restricted_message = 2131625479;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int rightValueLabel = 2131625483;
+			// aapt resource value: 0x7F0E0625
+			public static int rightFieldLabel = 2131625509;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int rootToolbar = 2131625485;
+			// aapt resource value: 0x7F0E0627
+			public static int rightValueLabel = 2131625511;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int secondary_totals = 2131625541;
+			// aapt resource value: 0x7F0E0629
+			public static int rootToolbar = 2131625513;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int section_header_checkout_image_view = 2131625544;
+			// aapt resource value: 0x7F0E0661
+			public static int secondary_totals = 2131625569;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int section_header_checkout_text_view = 2131625545;
+			// aapt resource value: 0x7F0E0664
+			public static int section_header_checkout_image_view = 2131625572;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int select_month = 2131625549;
+			// aapt resource value: 0x7F0E0665
+			public static int section_header_checkout_text_view = 2131625573;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int select_month_label = 2131625550;
+			// aapt resource value: 0x7F0E066B
+			public static int select_month = 2131625579;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int select_year = 2131625552;
+			// aapt resource value: 0x7F0E066C
+			public static int select_month_label = 2131625580;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int select_year_label = 2131625553;
+			// aapt resource value: 0x7F0E066E
+			public static int select_year = 2131625582;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int selectedLabel = 2131625556;
+			// aapt resource value: 0x7F0E066F
+			public static int select_year_label = 2131625583;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int selected_indicator = 2131625557;
+			// aapt resource value: 0x7F0E0672
+			public static int selectedLabel = 2131625586;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int settingsRecyclerView = 2131625562;
+			// aapt resource value: 0x7F0E0673
+			public static int selected_indicator = 2131625587;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int seven_golfers_option = 2131625563;
+			// aapt resource value: 0x7F0E0678
+			public static int settingsRecyclerView = 2131625592;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int share = 2131625564;
+			// aapt resource value: 0x7F0E0679
+			public static int seven_golfers_option = 2131625593;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int sidecart_webView = 2131625566;
+			// aapt resource value: 0x7F0E067A
+			public static int share = 2131625594;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int six_golfers_option = 2131625568;
-			
-			// aapt resource value: 0x7F0E067B
-			public static int spinner_cancellation_reason = 2131625595;
+			// aapt resource value: 0x7F0E067C
+			public static int sidecart_webView = 2131625596;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int splitPaymentSwitch = 2131625598;
-			
-			// aapt resource value: 0x7F0E0687
-			public static int start_text = 2131625607;
-			
-			// aapt resource value: 0x7F0E068B
-			public static int stateProvinceSpinner = 2131625611;
-			
-			// aapt resource value: 0x7F0E068D
-			public static int state_select = 2131625613;
-			
-			// aapt resource value: 0x7F0E0694
-			public static int stepIndicator = 2131625620;
+			public static int six_golfers_option = 2131625598;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int subtext = 2131625625;
-			
-			// aapt resource value: 0x7F0E069A
-			public static int subtext_bottom = 2131625626;
+			public static int spinner_cancellation_reason = 2131625625;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int subtext_top = 2131625628;
+			public static int splitPaymentSwitch = 2131625628;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int subtitle = 2131625629;
+			// aapt resource value: 0x7F0E06A5
+			public static int start_text = 2131625637;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int subtitleTextView = 2131625633;
+			// aapt resource value: 0x7F0E06A9
+			public static int stateProvinceSpinner = 2131625641;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int swipeRefresh = 2131625644;
-			
-			// aapt resource value: 0x7F0E06AF
-			public static int swipe_refresh = 2131625647;
+			// aapt resource value: 0x7F0E06AB
+			public static int state_select = 2131625643;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int switchControl = 2131625650;
+			public static int stepIndicator = 2131625650;
+			
+			// aapt resource value: 0x7F0E06B7
+			public static int subtext = 2131625655;
+			
+			// aapt resource value: 0x7F0E06B8
+			public static int subtext_bottom = 2131625656;
+			
+			// aapt resource value: 0x7F0E06BA
+			public static int subtext_top = 2131625658;
+			
+			// aapt resource value: 0x7F0E06BB
+			public static int subtitle = 2131625659;
+			
+			// aapt resource value: 0x7F0E06BF
+			public static int subtitleTextView = 2131625663;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int tee_time_agreement_label = 2131625674;
+			public static int swipeRefresh = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int tee_time_agreement_switch = 2131625675;
-			
-			// aapt resource value: 0x7F0E06CC
-			public static int tee_time_confirmation_primary_action_btn = 2131625676;
-			
-			// aapt resource value: 0x7F0E06CE
-			public static int terms = 2131625678;
-			
-			// aapt resource value: 0x7F0E06CF
-			public static int terms_and_conditions = 2131625679;
+			// aapt resource value: 0x7F0E06CD
+			public static int swipe_refresh = 2131625677;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int terms_cond_string = 2131625680;
-			
-			// aapt resource value: 0x7F0E06D1
-			public static int terms_summary = 2131625681;
-			
-			// aapt resource value: 0x7F0E06DE
-			public static int thank_you = 2131625694;
-			
-			// aapt resource value: 0x7F0E06E5
-			public static int three_golfers_option = 2131625701;
+			public static int switchControl = 2131625680;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int time = 2131625704;
+			public static int tee_time_agreement_label = 2131625704;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int time_and_golfers = 2131625707;
+			// aapt resource value: 0x7F0E06E9
+			public static int tee_time_agreement_switch = 2131625705;
+			
+			// aapt resource value: 0x7F0E06EA
+			public static int tee_time_confirmation_primary_action_btn = 2131625706;
+			
+			// aapt resource value: 0x7F0E06EC
+			public static int terms = 2131625708;
+			
+			// aapt resource value: 0x7F0E06ED
+			public static int terms_and_conditions = 2131625709;
+			
+			// aapt resource value: 0x7F0E06EE
+			public static int terms_cond_string = 2131625710;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int title = 2131625711;
+			public static int terms_summary = 2131625711;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int titleLabel = 2131625712;
+			// aapt resource value: 0x7F0E06FC
+			public static int thank_you = 2131625724;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int titleTextView = 2131625716;
+			// aapt resource value: 0x7F0E0703
+			public static int three_golfers_option = 2131625731;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int toastHeaderText = 2131625725;
+			// aapt resource value: 0x7F0E0706
+			public static int time = 2131625734;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int toastIcon = 2131625726;
+			// aapt resource value: 0x7F0E0709
+			public static int time_and_golfers = 2131625737;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int toastLinkLabel = 2131625727;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int toastSubheaderText = 2131625728;
+			// aapt resource value: 0x7F0E070E
+			public static int titleLabel = 2131625742;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int toolbar = 2131625733;
+			// aapt resource value: 0x7F0E0712
+			public static int titleTextView = 2131625746;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int transaction_amount_tv = 2131625755;
+			public static int toastHeaderText = 2131625755;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int transaction_created_date_tv = 2131625756;
+			public static int toastIcon = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int transaction_description_tv = 2131625757;
+			public static int toastLinkLabel = 2131625757;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int transaction_expiration_tv = 2131625758;
-			
-			// aapt resource value: 0x7F0E071F
-			public static int transaction_icon_fl = 2131625759;
-			
-			// aapt resource value: 0x7F0E0720
-			public static int transaction_icon_iv = 2131625760;
-			
-			// aapt resource value: 0x7F0E0721
-			public static int transaction_reservation_tv = 2131625761;
+			public static int toastSubheaderText = 2131625758;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int ttp_add_protection_linearlayout = 2131625763;
+			public static int toolbar = 2131625763;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int ttp_add_protection_radiobutton = 2131625764;
+			// aapt resource value: 0x7F0E0739
+			public static int transaction_amount_tv = 2131625785;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int ttp_add_protection_title_textview = 2131625765;
+			// aapt resource value: 0x7F0E073A
+			public static int transaction_created_date_tv = 2131625786;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int ttp_add_protection_value_textview = 2131625766;
+			// aapt resource value: 0x7F0E073B
+			public static int transaction_description_tv = 2131625787;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int ttp_description_textview = 2131625767;
+			// aapt resource value: 0x7F0E073C
+			public static int transaction_expiration_tv = 2131625788;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int ttp_non_refundable_linearlayout = 2131625768;
+			// aapt resource value: 0x7F0E073D
+			public static int transaction_icon_fl = 2131625789;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int ttp_non_refundable_radiobutton = 2131625769;
+			// aapt resource value: 0x7F0E073E
+			public static int transaction_icon_iv = 2131625790;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int ttp_non_refundable_title_textview = 2131625770;
+			// aapt resource value: 0x7F0E073F
+			public static int transaction_reservation_tv = 2131625791;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int ttp_non_refundable_value_textview = 2131625771;
+			// aapt resource value: 0x7F0E0741
+			public static int ttp_add_protection_linearlayout = 2131625793;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int ttp_policy_textview = 2131625772;
+			// aapt resource value: 0x7F0E0742
+			public static int ttp_add_protection_radiobutton = 2131625794;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int ttp_title_textview = 2131625773;
+			// aapt resource value: 0x7F0E0743
+			public static int ttp_add_protection_title_textview = 2131625795;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int two_golfers_option = 2131625817;
+			// aapt resource value: 0x7F0E0744
+			public static int ttp_add_protection_value_textview = 2131625796;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int upsaleHeaderText = 2131625836;
+			// aapt resource value: 0x7F0E0745
+			public static int ttp_description_textview = 2131625797;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int upsaleSubheaderText = 2131625837;
+			// aapt resource value: 0x7F0E0746
+			public static int ttp_non_refundable_linearlayout = 2131625798;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int use_add_header = 2131625838;
+			// aapt resource value: 0x7F0E0747
+			public static int ttp_non_refundable_radiobutton = 2131625799;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int use_header = 2131625839;
+			// aapt resource value: 0x7F0E0748
+			public static int ttp_non_refundable_title_textview = 2131625800;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int valueTextView = 2131625861;
+			// aapt resource value: 0x7F0E0749
+			public static int ttp_non_refundable_value_textview = 2131625801;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int viewBlocker = 2131625873;
+			// aapt resource value: 0x7F0E074A
+			public static int ttp_policy_textview = 2131625802;
 			
-			// aapt resource value: 0x7F0E079A
-			public static int vipContinueButton = 2131625882;
+			// aapt resource value: 0x7F0E074B
+			public static int ttp_title_textview = 2131625803;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int vipWebView = 2131625883;
+			// aapt resource value: 0x7F0E0777
+			public static int two_golfers_option = 2131625847;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int vip_button_label = 2131625884;
+			// aapt resource value: 0x7F0E078A
+			public static int upsaleHeaderText = 2131625866;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int vip_rewards_action = 2131625885;
+			// aapt resource value: 0x7F0E078B
+			public static int upsaleSubheaderText = 2131625867;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int vip_rewards_label = 2131625886;
+			// aapt resource value: 0x7F0E078C
+			public static int use_add_header = 2131625868;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int vip_rewards_title = 2131625887;
-			
-			// aapt resource value: 0x7F0E07A0
-			public static int vip_text = 2131625888;
-			
-			// aapt resource value: 0x7F0E07A1
-			public static int vip_web_view = 2131625889;
-			
-			// aapt resource value: 0x7F0E07A2
-			public static int vip_web_view_done = 2131625890;
+			// aapt resource value: 0x7F0E078D
+			public static int use_header = 2131625869;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int vox_toggle = 2131625891;
+			public static int valueTextView = 2131625891;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int walletImageView = 2131625895;
+			// aapt resource value: 0x7F0E07AF
+			public static int viewBlocker = 2131625903;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int web_view = 2131625897;
+			// aapt resource value: 0x7F0E07B8
+			public static int vipContinueButton = 2131625912;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int weekday_details = 2131625900;
+			// aapt resource value: 0x7F0E07B9
+			public static int vipWebView = 2131625913;
 			
-			// aapt resource value: 0x7F0E07B3
-			public static int write_course_review = 2131625907;
+			// aapt resource value: 0x7F0E07BA
+			public static int vip_button_label = 2131625914;
+			
+			// aapt resource value: 0x7F0E07BB
+			public static int vip_rewards_action = 2131625915;
+			
+			// aapt resource value: 0x7F0E07BC
+			public static int vip_rewards_label = 2131625916;
+			
+			// aapt resource value: 0x7F0E07BD
+			public static int vip_rewards_title = 2131625917;
+			
+			// aapt resource value: 0x7F0E07BE
+			public static int vip_text = 2131625918;
+			
+			// aapt resource value: 0x7F0E07BF
+			public static int vip_web_view = 2131625919;
+			
+			// aapt resource value: 0x7F0E07C0
+			public static int vip_web_view_done = 2131625920;
+			
+			// aapt resource value: 0x7F0E07C1
+			public static int vox_toggle = 2131625921;
+			
+			// aapt resource value: 0x7F0E07C5
+			public static int walletImageView = 2131625925;
+			
+			// aapt resource value: 0x7F0E07C7
+			public static int web_view = 2131625927;
+			
+			// aapt resource value: 0x7F0E07CA
+			public static int weekday_details = 2131625930;
+			
+			// aapt resource value: 0x7F0E07D1
+			public static int write_course_review = 2131625937;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1148,281 +1148,281 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040067
 			public static int activity_checkout_module = 2130968679;
 			
-			// aapt resource value: 0x7F04006F
-			public static int activity_gift_cert_checkout = 2130968687;
+			// aapt resource value: 0x7F040073
+			public static int activity_gift_cert_checkout = 2130968691;
 			
-			// aapt resource value: 0x7F04007E
-			public static int alternate_tee_time_offer_view = 2130968702;
-			
-			// aapt resource value: 0x7F0400AE
-			public static int fragment_account_balance = 2130968750;
-			
-			// aapt resource value: 0x7F0400B0
-			public static int fragment_account_credit_apply = 2130968752;
-			
-			// aapt resource value: 0x7F0400B1
-			public static int fragment_account_credit_detail = 2130968753;
+			// aapt resource value: 0x7F040082
+			public static int alternate_tee_time_offer_view = 2130968706;
 			
 			// aapt resource value: 0x7F0400B3
-			public static int fragment_add_promo_dialog_fragment = 2130968755;
+			public static int fragment_account_balance = 2130968755;
 			
 			// aapt resource value: 0x7F0400B5
-			public static int fragment_auto_renewal_off = 2130968757;
+			public static int fragment_account_credit_apply = 2130968757;
+			
+			// aapt resource value: 0x7F0400B6
+			public static int fragment_account_credit_detail = 2130968758;
 			
 			// aapt resource value: 0x7F0400B8
-			public static int fragment_cancellation_workflow = 2130968760;
-			
-			// aapt resource value: 0x7F0400B9
-			public static int fragment_cancellation_workflow_dropdown = 2130968761;
+			public static int fragment_add_promo_dialog_fragment = 2130968760;
 			
 			// aapt resource value: 0x7F0400BA
-			public static int fragment_charity_custom = 2130968762;
+			public static int fragment_auto_renewal_off = 2130968762;
 			
-			// aapt resource value: 0x7F0400BB
-			public static int fragment_checkout_bottom_sheet = 2130968763;
+			// aapt resource value: 0x7F0400BD
+			public static int fragment_cancellation_workflow = 2130968765;
 			
-			// aapt resource value: 0x7F0400C1
-			public static int fragment_credit_card_address = 2130968769;
+			// aapt resource value: 0x7F0400BE
+			public static int fragment_cancellation_workflow_dropdown = 2130968766;
 			
-			// aapt resource value: 0x7F0400C2
-			public static int fragment_credit_card_information = 2130968770;
+			// aapt resource value: 0x7F0400BF
+			public static int fragment_charity_custom = 2130968767;
 			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_gift_card_manager = 2130968788;
+			// aapt resource value: 0x7F0400C0
+			public static int fragment_checkout_bottom_sheet = 2130968768;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_masterpass_login = 2130968809;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_credit_card_address = 2130968775;
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_payment_manager = 2130968822;
+			// aapt resource value: 0x7F0400C8
+			public static int fragment_credit_card_information = 2130968776;
+			
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_gift_card_manager = 2130968794;
+			
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_masterpass_login = 2130968815;
 			
 			// aapt resource value: 0x7F0400FD
-			public static int fragment_promo_selector = 2130968829;
+			public static int fragment_payment_manager = 2130968829;
 			
-			// aapt resource value: 0x7F040117
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968855;
-			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_sidecart_create_account = 2130968859;
+			// aapt resource value: 0x7F040104
+			public static int fragment_promo_selector = 2130968836;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_split_payment_overlay = 2130968863;
-			
-			// aapt resource value: 0x7F040121
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968865;
-			
-			// aapt resource value: 0x7F040122
-			public static int fragment_tee_time_confirmation = 2130968866;
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968863;
 			
 			// aapt resource value: 0x7F040123
-			public static int fragment_tee_time_detail_plus = 2130968867;
-			
-			// aapt resource value: 0x7F040124
-			public static int fragment_tee_time_reservation_detail = 2130968868;
-			
-			// aapt resource value: 0x7F040126
-			public static int fragment_vip_checkout = 2130968870;
+			public static int fragment_sidecart_create_account = 2130968867;
 			
 			// aapt resource value: 0x7F040127
-			public static int fragment_vip_confirmation = 2130968871;
-			
-			// aapt resource value: 0x7F040128
-			public static int fragment_vip_landing = 2130968872;
+			public static int fragment_split_payment_overlay = 2130968871;
 			
 			// aapt resource value: 0x7F040129
-			public static int fragment_vip_settings = 2130968873;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968873;
 			
 			// aapt resource value: 0x7F04012A
-			public static int fragment_vip_web_view = 2130968874;
+			public static int fragment_tee_time_confirmation = 2130968874;
 			
-			// aapt resource value: 0x7F040133
-			public static int item_account_balance_transaction = 2130968883;
+			// aapt resource value: 0x7F04012B
+			public static int fragment_tee_time_detail_plus = 2130968875;
 			
-			// aapt resource value: 0x7F040134
-			public static int item_account_credit_detail = 2130968884;
+			// aapt resource value: 0x7F04012C
+			public static int fragment_tee_time_reservation_detail = 2130968876;
 			
-			// aapt resource value: 0x7F040135
-			public static int item_account_credit_terms = 2130968885;
+			// aapt resource value: 0x7F04012E
+			public static int fragment_vip_checkout = 2130968878;
 			
-			// aapt resource value: 0x7F040138
-			public static int item_ad_web_view_container = 2130968888;
+			// aapt resource value: 0x7F04012F
+			public static int fragment_vip_confirmation = 2130968879;
+			
+			// aapt resource value: 0x7F040130
+			public static int fragment_vip_landing = 2130968880;
+			
+			// aapt resource value: 0x7F040131
+			public static int fragment_vip_settings = 2130968881;
+			
+			// aapt resource value: 0x7F040132
+			public static int fragment_vip_web_view = 2130968882;
+			
+			// aapt resource value: 0x7F04013B
+			public static int item_account_balance_transaction = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_bay_reservation = 2130968892;
+			public static int item_account_credit_detail = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_cancellation_workflow_description = 2130968893;
-			
-			// aapt resource value: 0x7F04013E
-			public static int item_cancellation_workflow_dropdown_field = 2130968894;
-			
-			// aapt resource value: 0x7F04013F
-			public static int item_cancellation_workflow_header = 2130968895;
+			public static int item_account_credit_terms = 2130968893;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_cancellation_workflow_label_field = 2130968896;
-			
-			// aapt resource value: 0x7F040141
-			public static int item_cancellation_workflow_lanredor = 2130968897;
-			
-			// aapt resource value: 0x7F040142
-			public static int item_cancellation_workflow_refund_detail_item = 2130968898;
-			
-			// aapt resource value: 0x7F040143
-			public static int item_cancellation_workflow_separator_line = 2130968899;
+			public static int item_ad_web_view_container = 2130968896;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_cancellation_workflow_status_toast = 2130968900;
+			public static int item_bay_reservation = 2130968900;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_cancellation_workflow_step_indicator = 2130968901;
+			public static int item_cancellation_workflow_description = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_cancellation_workflow_tee_time_credits = 2130968902;
+			public static int item_cancellation_workflow_dropdown_field = 2130968902;
+			
+			// aapt resource value: 0x7F040147
+			public static int item_cancellation_workflow_header = 2130968903;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_charity_section = 2130968904;
+			public static int item_cancellation_workflow_label_field = 2130968904;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_checkout_eligiable_promo_view = 2130968905;
+			public static int item_cancellation_workflow_lanredor = 2130968905;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_confirmation_action_view = 2130968914;
+			// aapt resource value: 0x7F04014A
+			public static int item_cancellation_workflow_refund_detail_item = 2130968906;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_confirmation_policy = 2130968915;
+			// aapt resource value: 0x7F04014B
+			public static int item_cancellation_workflow_separator_line = 2130968907;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_cvv_input = 2130968920;
+			// aapt resource value: 0x7F04014C
+			public static int item_cancellation_workflow_status_toast = 2130968908;
 			
-			// aapt resource value: 0x7F040159
-			public static int item_estimated_savings = 2130968921;
+			// aapt resource value: 0x7F04014D
+			public static int item_cancellation_workflow_step_indicator = 2130968909;
+			
+			// aapt resource value: 0x7F04014E
+			public static int item_cancellation_workflow_tee_time_credits = 2130968910;
+			
+			// aapt resource value: 0x7F040150
+			public static int item_charity_section = 2130968912;
+			
+			// aapt resource value: 0x7F040151
+			public static int item_checkout_eligiable_promo_view = 2130968913;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_facility_info_reviews_checkout_module = 2130968922;
+			public static int item_confirmation_action_view = 2130968922;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_golfer_count_checkout_module = 2130968923;
+			public static int item_confirmation_policy = 2130968923;
+			
+			// aapt resource value: 0x7F040160
+			public static int item_cvv_input = 2130968928;
+			
+			// aapt resource value: 0x7F040161
+			public static int item_estimated_savings = 2130968929;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_invite_to_play_container = 2130968930;
+			public static int item_facility_info_reviews_checkout_module = 2130968930;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_line_item_checkout_module = 2130968936;
+			// aapt resource value: 0x7F040163
+			public static int item_golfer_count_checkout_module = 2130968931;
 			
 			// aapt resource value: 0x7F04016A
-			public static int item_loyalty = 2130968938;
-			
-			// aapt resource value: 0x7F04016B
-			public static int item_loyalty_points = 2130968939;
-			
-			// aapt resource value: 0x7F04016C
-			public static int item_map_checkout_module = 2130968940;
-			
-			// aapt resource value: 0x7F04016E
-			public static int item_optin_checkout_module = 2130968942;
-			
-			// aapt resource value: 0x7F04016F
-			public static int item_pay_check_in = 2130968943;
+			public static int item_invite_to_play_container = 2130968938;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_payment_action_checkout_module = 2130968944;
+			public static int item_line_item_checkout_module = 2130968944;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_payment_method_checkout_module = 2130968945;
+			// aapt resource value: 0x7F040172
+			public static int item_loyalty = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_policy_checkout_module = 2130968947;
+			public static int item_loyalty_points = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_promo_code = 2130968948;
-			
-			// aapt resource value: 0x7F040175
-			public static int item_promo_code_remove = 2130968949;
+			public static int item_map_checkout_module = 2130968948;
 			
 			// aapt resource value: 0x7F040176
-			public static int item_purchase_vip = 2130968950;
+			public static int item_optin_checkout_module = 2130968950;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_section_header_checkout_module = 2130968963;
+			// aapt resource value: 0x7F040177
+			public static int item_pay_check_in = 2130968951;
 			
-			// aapt resource value: 0x7F040184
-			public static int item_section_header_checkout_module_new = 2130968964;
+			// aapt resource value: 0x7F040178
+			public static int item_payment_action_checkout_module = 2130968952;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_section_image_header_checkout_module = 2130968965;
+			// aapt resource value: 0x7F040179
+			public static int item_payment_method_checkout_module = 2130968953;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_single_item_card_view = 2130968968;
+			// aapt resource value: 0x7F04017B
+			public static int item_policy_checkout_module = 2130968955;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_split_payment_checkout_module = 2130968969;
+			// aapt resource value: 0x7F04017C
+			public static int item_promo_code = 2130968956;
+			
+			// aapt resource value: 0x7F04017D
+			public static int item_promo_code_remove = 2130968957;
+			
+			// aapt resource value: 0x7F04017E
+			public static int item_purchase_vip = 2130968958;
+			
+			// aapt resource value: 0x7F04018B
+			public static int item_section_header_checkout_module = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_tee_time_confirmation_error = 2130968972;
+			public static int item_section_header_checkout_module_new = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_tee_time_confirmation_number = 2130968973;
-			
-			// aapt resource value: 0x7F04018E
-			public static int item_tee_time_confirmation_vip_purchase = 2130968974;
-			
-			// aapt resource value: 0x7F04018F
-			public static int item_tee_time_date_checkout_module = 2130968975;
+			public static int item_section_image_header_checkout_module = 2130968973;
 			
 			// aapt resource value: 0x7F040190
-			public static int item_tee_time_protection = 2130968976;
+			public static int item_single_item_card_view = 2130968976;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_tee_time_rate_checkout_module = 2130968977;
-			
-			// aapt resource value: 0x7F040192
-			public static int item_tee_time_rate_tag_checkout_module = 2130968978;
+			public static int item_split_payment_checkout_module = 2130968977;
 			
 			// aapt resource value: 0x7F040194
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968980;
+			public static int item_tee_time_confirmation_error = 2130968980;
+			
+			// aapt resource value: 0x7F040195
+			public static int item_tee_time_confirmation_number = 2130968981;
+			
+			// aapt resource value: 0x7F040196
+			public static int item_tee_time_confirmation_vip_purchase = 2130968982;
+			
+			// aapt resource value: 0x7F040197
+			public static int item_tee_time_date_checkout_module = 2130968983;
+			
+			// aapt resource value: 0x7F040198
+			public static int item_tee_time_protection = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_vip_button_item = 2130968985;
+			public static int item_tee_time_rate_checkout_module = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_vip_header = 2130968986;
-			
-			// aapt resource value: 0x7F04019B
-			public static int item_vip_line_item = 2130968987;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968986;
 			
 			// aapt resource value: 0x7F04019C
-			public static int item_vip_payment_option = 2130968988;
-			
-			// aapt resource value: 0x7F04019D
-			public static int item_vip_rewards = 2130968989;
-			
-			// aapt resource value: 0x7F04019E
-			public static int item_vip_spinner = 2130968990;
-			
-			// aapt resource value: 0x7F04019F
-			public static int item_vip_spinner_list_item = 2130968991;
-			
-			// aapt resource value: 0x7F0401A0
-			public static int item_vip_switch_input = 2130968992;
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968988;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int item_vip_user_profile_input = 2130968993;
+			public static int item_vip_button_item = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_vox_elect = 2130968994;
+			public static int item_vip_header = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int item_wallet_credit_card = 2130968995;
+			public static int item_vip_line_item = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int item_wallet_image_check = 2130968996;
+			public static int item_vip_payment_option = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int item_wallet_two_text = 2130968997;
+			public static int item_vip_rewards = 2130968997;
+			
+			// aapt resource value: 0x7F0401A6
+			public static int item_vip_spinner = 2130968998;
+			
+			// aapt resource value: 0x7F0401A7
+			public static int item_vip_spinner_list_item = 2130968999;
+			
+			// aapt resource value: 0x7F0401A8
+			public static int item_vip_switch_input = 2130969000;
+			
+			// aapt resource value: 0x7F0401A9
+			public static int item_vip_user_profile_input = 2130969001;
+			
+			// aapt resource value: 0x7F0401AA
+			public static int item_vox_elect = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_blocker_view = 2130969003;
+			public static int item_wallet_credit_card = 2130969003;
+			
+			// aapt resource value: 0x7F0401AC
+			public static int item_wallet_image_check = 2130969004;
+			
+			// aapt resource value: 0x7F0401AD
+			public static int item_wallet_two_text = 2130969005;
+			
+			// aapt resource value: 0x7F0401B3
+			public static int layout_blocker_view = 2130969011;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int image = 2131624859;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int iv_restaurantimage = 2131624964;
+			// aapt resource value: 0x7F0E0415
+			public static int iv_restaurantimage = 2131624981;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int ll_star_container = 2131625026;
+			// aapt resource value: 0x7F0E0453
+			public static int ll_star_container = 2131625043;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int main_action = 2131625060;
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int message = 2131625091;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int rb_star = 2131625414;
+			// aapt resource value: 0x7F0E05DB
+			public static int rb_star = 2131625435;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int title = 2131625711;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int tv_course_address = 2131625778;
+			// aapt resource value: 0x7F0E0750
+			public static int tv_course_address = 2131625808;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int tv_course_title = 2131625780;
+			// aapt resource value: 0x7F0E0752
+			public static int tv_course_title = 2131625810;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int tv_reviewcount = 2131625805;
+			// aapt resource value: 0x7F0E076B
+			public static int tv_reviewcount = 2131625835;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int v_menu_action = 2131625858;
+			// aapt resource value: 0x7F0E07A0
+			public static int v_menu_action = 2131625888;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -81,11 +81,11 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04009B
-			public static int course_favorite_item_layout = 2130968731;
+			// aapt resource value: 0x7F0400A0
+			public static int course_favorite_item_layout = 2130968736;
 			
-			// aapt resource value: 0x7F0400DF
-			public static int fragment_html_dialog = 2130968799;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_html_dialog = 2130968805;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -281,491 +281,491 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0182
 			public static int comment = 2131624322;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int container = 2131624342;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int coordinator = 2131624370;
-			
-			// aapt resource value: 0x7F0E01C9
-			public static int course_action = 2131624393;
-			
-			// aapt resource value: 0x7F0E01CA
-			public static int course_address = 2131624394;
-			
-			// aapt resource value: 0x7F0E01CB
-			public static int course_cond_rb = 2131624395;
-			
-			// aapt resource value: 0x7F0E01CF
-			public static int course_distance = 2131624399;
-			
-			// aapt resource value: 0x7F0E01D0
-			public static int course_image = 2131624400;
+			// aapt resource value: 0x7F0E01BA
+			public static int coordinator = 2131624378;
 			
 			// aapt resource value: 0x7F0E01D1
-			public static int course_ly_rb = 2131624401;
+			public static int course_action = 2131624401;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int course_name = 2131624402;
+			public static int course_address = 2131624402;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int date = 2131624421;
+			// aapt resource value: 0x7F0E01D3
+			public static int course_cond_rb = 2131624403;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int date_action = 2131624427;
+			// aapt resource value: 0x7F0E01D7
+			public static int course_distance = 2131624407;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int date_selector = 2131624428;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_image = 2131624408;
 			
-			// aapt resource value: 0x7F0E01ED
-			public static int date_value = 2131624429;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_ly_rb = 2131624409;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int deal_badge = 2131624434;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_name = 2131624410;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int description = 2131624449;
+			// aapt resource value: 0x7F0E01F0
+			public static int date = 2131624432;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int details = 2131624461;
+			// aapt resource value: 0x7F0E01F6
+			public static int date_action = 2131624438;
 			
-			// aapt resource value: 0x7F0E0213
-			public static int details_value = 2131624467;
+			// aapt resource value: 0x7F0E01F7
+			public static int date_selector = 2131624439;
 			
-			// aapt resource value: 0x7F0E0216
-			public static int distance_bar = 2131624470;
+			// aapt resource value: 0x7F0E01F8
+			public static int date_value = 2131624440;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int distance_value = 2131624474;
+			// aapt resource value: 0x7F0E01FD
+			public static int deal_badge = 2131624445;
 			
-			// aapt resource value: 0x7F0E0235
-			public static int eighteen_hole = 2131624501;
+			// aapt resource value: 0x7F0E020C
+			public static int description = 2131624460;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int error_action = 2131624533;
+			// aapt resource value: 0x7F0E021C
+			public static int details = 2131624476;
 			
-			// aapt resource value: 0x7F0E0262
-			public static int expand_comment = 2131624546;
+			// aapt resource value: 0x7F0E0222
+			public static int details_value = 2131624482;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int expanded_border_cardView = 2131624547;
+			// aapt resource value: 0x7F0E0225
+			public static int distance_bar = 2131624485;
 			
-			// aapt resource value: 0x7F0E0264
-			public static int expanded_buy_button = 2131624548;
+			// aapt resource value: 0x7F0E0229
+			public static int distance_value = 2131624489;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int expanded_cart_imageview = 2131624549;
+			// aapt resource value: 0x7F0E0246
+			public static int eighteen_hole = 2131624518;
 			
 			// aapt resource value: 0x7F0E0266
-			public static int expanded_deals_only_imageview = 2131624550;
+			public static int error_action = 2131624550;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int expanded_deals_only_linearLayout = 2131624551;
+			// aapt resource value: 0x7F0E0273
+			public static int expand_comment = 2131624563;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int expanded_deals_only_textview = 2131624552;
+			// aapt resource value: 0x7F0E0274
+			public static int expanded_border_cardView = 2131624564;
 			
-			// aapt resource value: 0x7F0E0269
-			public static int expanded_elrelix_deal_tag_imageView = 2131624553;
+			// aapt resource value: 0x7F0E0275
+			public static int expanded_buy_button = 2131624565;
 			
-			// aapt resource value: 0x7F0E026A
-			public static int expanded_error_button = 2131624554;
-			
-			// aapt resource value: 0x7F0E026B
-			public static int expanded_error_textView = 2131624555;
-			
-			// aapt resource value: 0x7F0E026C
-			public static int expanded_hole_18_imageview = 2131624556;
-			
-			// aapt resource value: 0x7F0E026D
-			public static int expanded_hole_9_imageview = 2131624557;
-			
-			// aapt resource value: 0x7F0E026E
-			public static int expanded_multirate_textview = 2131624558;
-			
-			// aapt resource value: 0x7F0E026F
-			public static int expanded_players_count_textview = 2131624559;
-			
-			// aapt resource value: 0x7F0E0270
-			public static int expanded_price_textview = 2131624560;
-			
-			// aapt resource value: 0x7F0E0271
-			public static int expanded_time_textview = 2131624561;
+			// aapt resource value: 0x7F0E0276
+			public static int expanded_cart_imageview = 2131624566;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int fab_filters = 2131624567;
+			public static int expanded_deals_only_imageview = 2131624567;
+			
+			// aapt resource value: 0x7F0E0278
+			public static int expanded_deals_only_linearLayout = 2131624568;
+			
+			// aapt resource value: 0x7F0E0279
+			public static int expanded_deals_only_textview = 2131624569;
+			
+			// aapt resource value: 0x7F0E027A
+			public static int expanded_elrelix_deal_tag_imageView = 2131624570;
 			
 			// aapt resource value: 0x7F0E027B
-			public static int fab_map = 2131624571;
+			public static int expanded_error_button = 2131624571;
 			
-			// aapt resource value: 0x7F0E0289
-			public static int facility_search_close_imageview = 2131624585;
+			// aapt resource value: 0x7F0E027C
+			public static int expanded_error_textView = 2131624572;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int facility_search_title_textview = 2131624586;
+			// aapt resource value: 0x7F0E027D
+			public static int expanded_hole_18_imageview = 2131624573;
 			
-			// aapt resource value: 0x7F0E0292
-			public static int featured_badge = 2131624594;
+			// aapt resource value: 0x7F0E027E
+			public static int expanded_hole_9_imageview = 2131624574;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int filter_container = 2131624604;
+			// aapt resource value: 0x7F0E027F
+			public static int expanded_multirate_textview = 2131624575;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int filter_price = 2131624605;
+			// aapt resource value: 0x7F0E0280
+			public static int expanded_players_count_textview = 2131624576;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int filter_time = 2131624606;
+			// aapt resource value: 0x7F0E0281
+			public static int expanded_price_textview = 2131624577;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int four_golfers = 2131624647;
+			// aapt resource value: 0x7F0E0282
+			public static int expanded_time_textview = 2131624578;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int front_frame = 2131624680;
+			// aapt resource value: 0x7F0E0288
+			public static int fab_filters = 2131624584;
 			
-			// aapt resource value: 0x7F0E0311
-			public static int go_back = 2131624721;
+			// aapt resource value: 0x7F0E028C
+			public static int fab_map = 2131624588;
 			
-			// aapt resource value: 0x7F0E0312
-			public static int go_next = 2131624722;
+			// aapt resource value: 0x7F0E029A
+			public static int facility_search_close_imageview = 2131624602;
 			
-			// aapt resource value: 0x7F0E031A
-			public static int golfer_count = 2131624730;
+			// aapt resource value: 0x7F0E029B
+			public static int facility_search_title_textview = 2131624603;
 			
-			// aapt resource value: 0x7F0E0324
-			public static int golfer_value = 2131624740;
+			// aapt resource value: 0x7F0E02A3
+			public static int featured_badge = 2131624611;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int header = 2131624803;
+			// aapt resource value: 0x7F0E02AD
+			public static int filter_container = 2131624621;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int header_course_name = 2131624807;
+			// aapt resource value: 0x7F0E02AE
+			public static int filter_price = 2131624622;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int highestRated = 2131624810;
+			// aapt resource value: 0x7F0E02AF
+			public static int filter_time = 2131624623;
 			
-			// aapt resource value: 0x7F0E0386
-			public static int holes = 2131624838;
+			// aapt resource value: 0x7F0E02D8
+			public static int four_golfers = 2131624664;
 			
-			// aapt resource value: 0x7F0E038A
-			public static int holes_count = 2131624842;
+			// aapt resource value: 0x7F0E02F9
+			public static int front_frame = 2131624697;
 			
-			// aapt resource value: 0x7F0E0392
-			public static int hot_label = 2131624850;
+			// aapt resource value: 0x7F0E0322
+			public static int go_back = 2131624738;
 			
-			// aapt resource value: 0x7F0E0393
-			public static int hotdeal_switch = 2131624851;
+			// aapt resource value: 0x7F0E0323
+			public static int go_next = 2131624739;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int hour_bar = 2131624853;
+			// aapt resource value: 0x7F0E032B
+			public static int golfer_count = 2131624747;
 			
-			// aapt resource value: 0x7F0E0396
-			public static int hour_value = 2131624854;
+			// aapt resource value: 0x7F0E0335
+			public static int golfer_value = 2131624757;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageView = 2131624864;
+			// aapt resource value: 0x7F0E0374
+			public static int header = 2131624820;
+			
+			// aapt resource value: 0x7F0E0378
+			public static int header_course_name = 2131624824;
+			
+			// aapt resource value: 0x7F0E037B
+			public static int highestRated = 2131624827;
+			
+			// aapt resource value: 0x7F0E0397
+			public static int holes = 2131624855;
+			
+			// aapt resource value: 0x7F0E039B
+			public static int holes_count = 2131624859;
+			
+			// aapt resource value: 0x7F0E03A3
+			public static int hot_label = 2131624867;
+			
+			// aapt resource value: 0x7F0E03A4
+			public static int hotdeal_switch = 2131624868;
+			
+			// aapt resource value: 0x7F0E03A6
+			public static int hour_bar = 2131624870;
+			
+			// aapt resource value: 0x7F0E03A7
+			public static int hour_value = 2131624871;
 			
 			// aapt resource value: 0x7F0E03B1
-			public static int img_gallery = 2131624881;
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int indicator_container = 2131624899;
+			// aapt resource value: 0x7F0E03C2
+			public static int img_gallery = 2131624898;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int information = 2131624905;
+			// aapt resource value: 0x7F0E03D4
+			public static int indicator_container = 2131624916;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int location = 2131625034;
+			// aapt resource value: 0x7F0E03DA
+			public static int information = 2131624922;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int lowestRated = 2131625045;
+			// aapt resource value: 0x7F0E045B
+			public static int location = 2131625051;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int map = 2131625065;
+			// aapt resource value: 0x7F0E0466
+			public static int lowestRated = 2131625062;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int map_container_address = 2131625067;
+			// aapt resource value: 0x7F0E047A
+			public static int map = 2131625082;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int map_view = 2131625068;
+			// aapt resource value: 0x7F0E047C
+			public static int map_container_address = 2131625084;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int media_switch = 2131625069;
+			// aapt resource value: 0x7F0E047D
+			public static int map_view = 2131625085;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int message = 2131625091;
+			// aapt resource value: 0x7F0E047E
+			public static int media_switch = 2131625086;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int money_value = 2131625118;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int name = 2131625123;
+			// aapt resource value: 0x7F0E04AF
+			public static int money_value = 2131625135;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int nine_hole = 2131625150;
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int off_course_rb = 2131625156;
+			// aapt resource value: 0x7F0E04D0
+			public static int nine_hole = 2131625168;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int one_golfer = 2131625160;
+			// aapt resource value: 0x7F0E04D6
+			public static int off_course_rb = 2131625174;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int par = 2131625190;
+			// aapt resource value: 0x7F0E04DA
+			public static int one_golfer = 2131625178;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int pc_applicable_for_textView = 2131625235;
-			
-			// aapt resource value: 0x7F0E0514
-			public static int pc_blackout_dates_textView = 2131625236;
-			
-			// aapt resource value: 0x7F0E0515
-			public static int pc_description_textview = 2131625237;
-			
-			// aapt resource value: 0x7F0E0516
-			public static int pc_gp_savings_textView = 2131625238;
-			
-			// aapt resource value: 0x7F0E0517
-			public static int pc_icon_imageView = 2131625239;
-			
-			// aapt resource value: 0x7F0E0518
-			public static int pc_linearlayout = 2131625240;
-			
-			// aapt resource value: 0x7F0E0519
-			public static int pc_stackable_message_textView = 2131625241;
-			
-			// aapt resource value: 0x7F0E051A
-			public static int pc_title_textview = 2131625242;
-			
-			// aapt resource value: 0x7F0E051B
-			public static int pc_valid_dates_header_textView = 2131625243;
-			
-			// aapt resource value: 0x7F0E051C
-			public static int pc_valid_dates_textView = 2131625244;
-			
-			// aapt resource value: 0x7F0E051D
-			public static int pc_valid_times_header_textView = 2131625245;
-			
-			// aapt resource value: 0x7F0E051E
-			public static int pc_valid_times_textView = 2131625246;
+			// aapt resource value: 0x7F0E04F8
+			public static int par = 2131625208;
 			
 			// aapt resource value: 0x7F0E0525
-			public static int perks_image = 2131625253;
+			public static int pc_applicable_for_textView = 2131625253;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int place_play_rb = 2131625269;
+			// aapt resource value: 0x7F0E0526
+			public static int pc_blackout_dates_textView = 2131625254;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int place_selector = 2131625270;
+			// aapt resource value: 0x7F0E0527
+			public static int pc_description_textview = 2131625255;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int price = 2131625316;
+			// aapt resource value: 0x7F0E0528
+			public static int pc_gp_savings_textView = 2131625256;
 			
-			// aapt resource value: 0x7F0E0567
-			public static int price_bar = 2131625319;
+			// aapt resource value: 0x7F0E0529
+			public static int pc_icon_imageView = 2131625257;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int price_range = 2131625320;
+			// aapt resource value: 0x7F0E052A
+			public static int pc_linearlayout = 2131625258;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int price_text = 2131625322;
+			// aapt resource value: 0x7F0E052B
+			public static int pc_stackable_message_textView = 2131625259;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int privateCourse_switch = 2131625342;
+			// aapt resource value: 0x7F0E052C
+			public static int pc_title_textview = 2131625260;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int private_badge = 2131625343;
+			// aapt resource value: 0x7F0E052D
+			public static int pc_valid_dates_header_textView = 2131625261;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int progress_bar_review = 2131625350;
+			// aapt resource value: 0x7F0E052E
+			public static int pc_valid_dates_textView = 2131625262;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int promoted_campaign_promos_relativelayout = 2131625368;
+			// aapt resource value: 0x7F0E052F
+			public static int pc_valid_times_header_textView = 2131625263;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int promoted_campaign_view = 2131625369;
+			// aapt resource value: 0x7F0E0530
+			public static int pc_valid_times_textView = 2131625264;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int promoted_campaign_view_background = 2131625370;
+			// aapt resource value: 0x7F0E0537
+			public static int perks_image = 2131625271;
+			
+			// aapt resource value: 0x7F0E0547
+			public static int place_play_rb = 2131625287;
+			
+			// aapt resource value: 0x7F0E0548
+			public static int place_selector = 2131625288;
+			
+			// aapt resource value: 0x7F0E0576
+			public static int price = 2131625334;
+			
+			// aapt resource value: 0x7F0E0579
+			public static int price_bar = 2131625337;
+			
+			// aapt resource value: 0x7F0E057A
+			public static int price_range = 2131625338;
+			
+			// aapt resource value: 0x7F0E057C
+			public static int price_text = 2131625340;
+			
+			// aapt resource value: 0x7F0E0590
+			public static int privateCourse_switch = 2131625360;
+			
+			// aapt resource value: 0x7F0E0591
+			public static int private_badge = 2131625361;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int promoted_campaign_view_close_imageview = 2131625371;
+			public static int progress_bar_review = 2131625371;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int promoted_campaign_view_recyclerview = 2131625372;
+			// aapt resource value: 0x7F0E05AD
+			public static int promoted_campaign_promos_relativelayout = 2131625389;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int promoted_campaign_view_title_textview = 2131625373;
+			// aapt resource value: 0x7F0E05AE
+			public static int promoted_campaign_view = 2131625390;
 			
-			// aapt resource value: 0x7F0E05BB
-			public static int rate_name_value = 2131625403;
+			// aapt resource value: 0x7F0E05AF
+			public static int promoted_campaign_view_background = 2131625391;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int rating = 2131625406;
+			// aapt resource value: 0x7F0E05B0
+			public static int promoted_campaign_view_close_imageview = 2131625392;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int ratingBar = 2131625408;
+			// aapt resource value: 0x7F0E05B1
+			public static int promoted_campaign_view_recyclerview = 2131625393;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int rating_bar = 2131625410;
+			// aapt resource value: 0x7F0E05B2
+			public static int promoted_campaign_view_title_textview = 2131625394;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recomended = 2131625425;
+			// aapt resource value: 0x7F0E05D0
+			public static int rate_name_value = 2131625424;
 			
 			// aapt resource value: 0x7F0E05D3
-			public static int recyclerView = 2131625427;
+			public static int rating = 2131625427;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int recyclerview = 2131625434;
+			// aapt resource value: 0x7F0E05D5
+			public static int ratingBar = 2131625429;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int refresh_map_btn = 2131625440;
+			// aapt resource value: 0x7F0E05D7
+			public static int rating_bar = 2131625431;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int reviewSubmittedView = 2131625462;
+			// aapt resource value: 0x7F0E05E6
+			public static int recomended = 2131625446;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int review_rb = 2131625465;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E05FB
-			public static int reviewsWebView = 2131625467;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int reviews_number = 2131625468;
+			// aapt resource value: 0x7F0E05F5
+			public static int refresh_map_btn = 2131625461;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int save = 2131625501;
+			// aapt resource value: 0x7F0E060B
+			public static int reviewSubmittedView = 2131625483;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int saveView = 2131625504;
+			// aapt resource value: 0x7F0E0615
+			public static int review_rb = 2131625493;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int selectable = 2131625554;
+			// aapt resource value: 0x7F0E0617
+			public static int reviewsWebView = 2131625495;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int slope = 2131625575;
+			// aapt resource value: 0x7F0E0618
+			public static int reviews_number = 2131625496;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int smartPlay_badge = 2131625578;
+			// aapt resource value: 0x7F0E0639
+			public static int save = 2131625529;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int sort_btn = 2131625582;
-			
-			// aapt resource value: 0x7F0E066F
-			public static int sort_by = 2131625583;
+			// aapt resource value: 0x7F0E063C
+			public static int saveView = 2131625532;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int sort_distance = 2131625584;
+			public static int selectable = 2131625584;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int sort_name = 2131625585;
+			// aapt resource value: 0x7F0E0685
+			public static int slope = 2131625605;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int sort_price = 2131625586;
+			// aapt resource value: 0x7F0E0688
+			public static int smartPlay_badge = 2131625608;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int sort_rating = 2131625587;
+			// aapt resource value: 0x7F0E068C
+			public static int sort_btn = 2131625612;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int sort_relevance = 2131625588;
+			// aapt resource value: 0x7F0E068D
+			public static int sort_by = 2131625613;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int sort_time = 2131625589;
+			// aapt resource value: 0x7F0E068E
+			public static int sort_distance = 2131625614;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int space_after_feature = 2131625592;
+			// aapt resource value: 0x7F0E068F
+			public static int sort_name = 2131625615;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int space_after_perks = 2131625593;
-			
-			// aapt resource value: 0x7F0E067A
-			public static int space_after_private = 2131625594;
-			
-			// aapt resource value: 0x7F0E067F
-			public static int sponsorImage = 2131625599;
-			
-			// aapt resource value: 0x7F0E0680
-			public static int staff_friend_rb = 2131625600;
+			// aapt resource value: 0x7F0E0690
+			public static int sort_price = 2131625616;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int stats_container = 2131625617;
+			public static int sort_rating = 2131625617;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int swiperefresh = 2131625649;
+			// aapt resource value: 0x7F0E0692
+			public static int sort_relevance = 2131625618;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int tag_holes_value = 2131625660;
+			// aapt resource value: 0x7F0E0693
+			public static int sort_time = 2131625619;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int tag_more_action = 2131625661;
+			// aapt resource value: 0x7F0E0696
+			public static int space_after_feature = 2131625622;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int tag_par_value = 2131625662;
+			// aapt resource value: 0x7F0E0697
+			public static int space_after_perks = 2131625623;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int tag_yard_value = 2131625663;
+			// aapt resource value: 0x7F0E0698
+			public static int space_after_private = 2131625624;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int three_golfers = 2131625700;
+			// aapt resource value: 0x7F0E069D
+			public static int sponsorImage = 2131625629;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int time = 2131625704;
+			// aapt resource value: 0x7F0E069E
+			public static int staff_friend_rb = 2131625630;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int time_range = 2131625709;
+			// aapt resource value: 0x7F0E06AF
+			public static int stats_container = 2131625647;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int title = 2131625711;
+			// aapt resource value: 0x7F0E06CF
+			public static int swiperefresh = 2131625679;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int title_bar = 2131625717;
+			// aapt resource value: 0x7F0E06DA
+			public static int tag_holes_value = 2131625690;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int toolbar = 2131625733;
+			// aapt resource value: 0x7F0E06DB
+			public static int tag_more_action = 2131625691;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int topAnnoucement = 2131625737;
+			// aapt resource value: 0x7F0E06DC
+			public static int tag_par_value = 2131625692;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int topAnnoucementWebview = 2131625738;
+			// aapt resource value: 0x7F0E06DD
+			public static int tag_yard_value = 2131625693;
+			
+			// aapt resource value: 0x7F0E0702
+			public static int three_golfers = 2131625730;
+			
+			// aapt resource value: 0x7F0E0706
+			public static int time = 2131625734;
+			
+			// aapt resource value: 0x7F0E070B
+			public static int time_range = 2131625739;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int top_pick_badge = 2131625741;
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int top_view = 2131625742;
+			// aapt resource value: 0x7F0E0713
+			public static int title_bar = 2131625747;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int total_number = 2131625749;
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int total_rb = 2131625750;
+			// aapt resource value: 0x7F0E0727
+			public static int topAnnoucement = 2131625767;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int total_review = 2131625751;
+			// aapt resource value: 0x7F0E0728
+			public static int topAnnoucementWebview = 2131625768;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int two_golfers = 2131625816;
+			// aapt resource value: 0x7F0E072B
+			public static int top_pick_badge = 2131625771;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int value_rb = 2131625862;
+			// aapt resource value: 0x7F0E072C
+			public static int top_view = 2131625772;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int verified = 2131625865;
+			// aapt resource value: 0x7F0E0733
+			public static int total_number = 2131625779;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int viewAllBtn = 2131625871;
+			// aapt resource value: 0x7F0E0734
+			public static int total_rb = 2131625780;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int view_pager = 2131625878;
+			// aapt resource value: 0x7F0E0735
+			public static int total_review = 2131625781;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int webView = 2131625896;
+			// aapt resource value: 0x7F0E0776
+			public static int two_golfers = 2131625846;
+			
+			// aapt resource value: 0x7F0E07A4
+			public static int value_rb = 2131625892;
+			
+			// aapt resource value: 0x7F0E07A7
+			public static int verified = 2131625895;
+			
+			// aapt resource value: 0x7F0E07AD
+			public static int viewAllBtn = 2131625901;
 			
 			// aapt resource value: 0x7F0E07B4
-			public static int write_reviews_button = 2131625908;
+			public static int view_pager = 2131625908;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int yardage = 2131625911;
+			// aapt resource value: 0x7F0E07C6
+			public static int webView = 2131625926;
+			
+			// aapt resource value: 0x7F0E07D2
+			public static int write_reviews_button = 2131625938;
+			
+			// aapt resource value: 0x7F0E07D5
+			public static int yardage = 2131625941;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400BE
-			public static int fragment_course_details = 2130968766;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_course_details = 2130968772;
 			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_facility_search = 2130968776;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_facility_search = 2130968782;
 			
-			// aapt resource value: 0x7F0400CA
-			public static int fragment_facility_teetimes_details = 2130968778;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_facility_teetimes_details = 2130968784;
 			
-			// aapt resource value: 0x7F0400D2
-			public static int fragment_gallery_item = 2130968786;
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_gallery_item = 2130968792;
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_map_search_view = 2130968808;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_map_search_view = 2130968814;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_search_result = 2130968852;
-			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_announcement = 2130969001;
-			
-			// aapt resource value: 0x7F0401AA
-			public static int layout_avaliable_promoted_campaign = 2130969002;
-			
-			// aapt resource value: 0x7F0401AB
-			public static int layout_blocker_view = 2130969003;
-			
-			// aapt resource value: 0x7F0401AF
-			public static int layout_course_details_description = 2130969007;
-			
-			// aapt resource value: 0x7F0401B0
-			public static int layout_course_details_details = 2130969008;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_search_result = 2130968859;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_course_details_gallery = 2130969009;
+			public static int layout_announcement = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_course_details_information = 2130969010;
+			public static int layout_avaliable_promoted_campaign = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_course_details_map = 2130969011;
-			
-			// aapt resource value: 0x7F0401B4
-			public static int layout_course_details_review = 2130969012;
-			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_course_details_review_summary = 2130969013;
+			public static int layout_blocker_view = 2130969011;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_error_location = 2130969015;
+			public static int layout_course_details_description = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_error_no_api_error = 2130969016;
+			public static int layout_course_details_details = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_error_no_facility_results = 2130969017;
+			public static int layout_course_details_gallery = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_error_no_signal = 2130969018;
+			public static int layout_course_details_information = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_error_noresult = 2130969019;
+			public static int layout_course_details_map = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_error_teetime_hidden_search_item = 2130969020;
+			public static int layout_course_details_review = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_error_teetime_search_nearby_item = 2130969021;
-			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_error_teetime_search_next_available_item = 2130969022;
+			public static int layout_course_details_review_summary = 2130969021;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_error_teetime_search_title = 2130969023;
+			public static int layout_error_location = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_expanded_error = 2130969024;
+			public static int layout_error_no_api_error = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_expanded_loading = 2130969025;
+			public static int layout_error_no_facility_results = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_expanded_summary_item_result = 2130969026;
+			public static int layout_error_no_signal = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_expanded_summary_item_results_no_image = 2130969027;
+			public static int layout_error_noresult = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_expanded_teetime_result_item = 2130969028;
+			public static int layout_error_teetime_hidden_search_item = 2130969028;
+			
+			// aapt resource value: 0x7F0401C5
+			public static int layout_error_teetime_search_nearby_item = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_filter_all = 2130969030;
+			public static int layout_error_teetime_search_next_available_item = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_filter_bottom_sheet = 2130969031;
+			public static int layout_error_teetime_search_title = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_filter_distance = 2130969032;
+			public static int layout_expanded_error = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_filter_expanded_deal_time = 2130969033;
+			public static int layout_expanded_loading = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_filter_golfers = 2130969034;
+			public static int layout_expanded_summary_item_result = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_filter_holes = 2130969035;
+			public static int layout_expanded_summary_item_results_no_image = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_filter_hotdeal = 2130969036;
-			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_filter_media = 2130969037;
+			public static int layout_expanded_teetime_result_item = 2130969036;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_filter_price = 2130969038;
+			public static int layout_filter_all = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_filter_private_courses = 2130969039;
+			public static int layout_filter_bottom_sheet = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_filter_sortby = 2130969040;
+			public static int layout_filter_distance = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_filter_sponsors = 2130969041;
+			public static int layout_filter_expanded_deal_time = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_filter_time = 2130969042;
+			public static int layout_filter_golfers = 2130969042;
 			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_hot_deal_next_tile = 2130969067;
+			// aapt resource value: 0x7F0401D3
+			public static int layout_filter_holes = 2130969043;
 			
-			// aapt resource value: 0x7F0401EC
-			public static int layout_hot_deal_tiles = 2130969068;
+			// aapt resource value: 0x7F0401D4
+			public static int layout_filter_hotdeal = 2130969044;
 			
-			// aapt resource value: 0x7F0401ED
-			public static int layout_hot_deal_tiles_advance = 2130969069;
+			// aapt resource value: 0x7F0401D5
+			public static int layout_filter_media = 2130969045;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_item_hot_deal_soldout_tile = 2130969071;
+			// aapt resource value: 0x7F0401D6
+			public static int layout_filter_price = 2130969046;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_item_hot_deal_tile = 2130969072;
+			// aapt resource value: 0x7F0401D7
+			public static int layout_filter_private_courses = 2130969047;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969073;
+			// aapt resource value: 0x7F0401D8
+			public static int layout_filter_sortby = 2130969048;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_item_hotdeal_teetime_details = 2130969074;
+			// aapt resource value: 0x7F0401D9
+			public static int layout_filter_sponsors = 2130969049;
+			
+			// aapt resource value: 0x7F0401DA
+			public static int layout_filter_time = 2130969050;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_item_rate_teetime_details = 2130969075;
+			public static int layout_hot_deal_next_tile = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_item_teetime_details = 2130969076;
+			public static int layout_hot_deal_tiles = 2130969076;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_multi_rate_teetime = 2130969088;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_hot_deal_tiles_advance = 2130969077;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_next_days_deals = 2130969089;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_item_hot_deal_soldout_tile = 2130969079;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_price_map_marker = 2130969104;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_item_hot_deal_tile = 2130969080;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_private_course_webview = 2130969109;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969081;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_promoted_campaign = 2130969119;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_item_hotdeal_teetime_details = 2130969082;
 			
-			// aapt resource value: 0x7F040233
-			public static int layout_summary_item_no_image_result_tile = 2130969139;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_item_rate_teetime_details = 2130969083;
 			
-			// aapt resource value: 0x7F040234
-			public static int layout_summary_item_result_tile = 2130969140;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_item_teetime_details = 2130969084;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_summary_result_tile_top_pick = 2130969141;
+			// aapt resource value: 0x7F040208
+			public static int layout_multi_rate_teetime = 2130969096;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969142;
+			// aapt resource value: 0x7F040209
+			public static int layout_next_days_deals = 2130969097;
 			
-			// aapt resource value: 0x7F04023A
-			public static int layout_write_review = 2130969146;
+			// aapt resource value: 0x7F040218
+			public static int layout_price_map_marker = 2130969112;
+			
+			// aapt resource value: 0x7F04021D
+			public static int layout_private_course_webview = 2130969117;
+			
+			// aapt resource value: 0x7F040227
+			public static int layout_promoted_campaign = 2130969127;
+			
+			// aapt resource value: 0x7F04023B
+			public static int layout_summary_item_no_image_result_tile = 2130969147;
+			
+			// aapt resource value: 0x7F04023C
+			public static int layout_summary_item_result_tile = 2130969148;
+			
+			// aapt resource value: 0x7F04023D
+			public static int layout_summary_result_tile_top_pick = 2130969149;
+			
+			// aapt resource value: 0x7F04023E
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969150;
+			
+			// aapt resource value: 0x7F040242
+			public static int layout_write_review = 2130969154;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

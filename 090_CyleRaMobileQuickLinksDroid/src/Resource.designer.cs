@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FF
 			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int container = 2131624342;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageView = 2131624864;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int overlayView = 2131625185;
+			// aapt resource value: 0x7F0E04F3
+			public static int overlayView = 2131625203;
 			
-			// aapt resource value: 0x7F0E05AC
-			public static int quickLinksGridView = 2131625388;
+			// aapt resource value: 0x7F0E05C1
+			public static int quickLinksGridView = 2131625409;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int subtitleTextView = 2131625633;
+			// aapt resource value: 0x7F0E06BF
+			public static int subtitleTextView = 2131625663;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int titleTextView = 2131625716;
+			// aapt resource value: 0x7F0E0712
+			public static int titleTextView = 2131625746;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_quick_links = 2130968832;
+			// aapt resource value: 0x7F040107
+			public static int fragment_quick_links = 2130968839;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_quick_link_header = 2130968951;
+			// aapt resource value: 0x7F04017F
+			public static int item_quick_link_header = 2130968959;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_quick_link_item = 2130968952;
+			// aapt resource value: 0x7F040180
+			public static int item_quick_link_item = 2130968960;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_sponsor_item = 2130968970;
+			// aapt resource value: 0x7F040192
+			public static int item_sponsor_item = 2130968978;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
