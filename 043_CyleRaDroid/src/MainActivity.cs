@@ -8,6 +8,8 @@ using AndroidX.ViewPager.Widget;
 using CyleRa.Business;
 using CyleRa.Business.Features;
 using CyleRa.Business.Service;
+using CyleRa.Business.Services.DeepLinks;
+using CyleRa.Business.Services.DeepLinks.ViewModel;
 using CyleRa.Business.Services.Features;
 using CyleRa.Droid.Base;
 using CyleRa.Droid.Fragments.Subnavigation;
@@ -26,6 +28,7 @@ namespace CyleRa.Droid
         protected SubnavigationAdapter subnavigationAdapter;
         protected ViewPager viewPager;
         protected TabLayout tabLayout;
+        protected DeepLinkViewModel deepLinkViewModel;
 
         protected IFeatureService FeatureService => Locator.Get<IFeatureService>();
 
@@ -42,10 +45,14 @@ namespace CyleRa.Droid
 
             FeatureService.FeatureTabActivated += OnFeatureTabActivated;
             LoadTabsAsync();
+
+            deepLinkViewModel = new DeepLinkViewModel(new DeepLinkViewManager(this), new DeepLinkServiceProvider());
+            deepLinkViewModel.Initialize();
         }
 
         protected override void OnDestroy()
         {
+            deepLinkViewModel?.Dispose();
             FeatureService.FeatureTabActivated -= OnFeatureTabActivated;
             base.OnDestroy();
         }
@@ -73,11 +80,19 @@ namespace CyleRa.Droid
             {
                 tabLayout.GetTabAt(i).SetCustomView(subnavigationAdapter.GetCustomTabView(i));
             }
+
+            // Links open once the tabs are there; one that came before (the launcher's) opens now.
+            Locator.Get<IDeepLinkService>().SetAppIsReady();
         }
 
         protected virtual void OnFeatureTabActivated(object sender, FeatureActivationEventArg e)
         {
             RunOnUiThread(() => subnavigationAdapter.SelectTab(e.FeatureItem, viewPager));
+        }
+
+        public virtual void SelectTab(int index)
+        {
+            subnavigationAdapter.SelectTab(index, viewPager);
         }
 
         public static void Show(Context context)

@@ -4,6 +4,7 @@ using Android.Content;
 using Android.OS;
 using CyleRa.Business;
 using CyleRa.Business.Service;
+using CyleRa.Business.Services.DeepLinks;
 using CyleRa.Business.Services.AppEntryFlow.Service;
 using CyleRa.Droid.AppEntry;
 using CyleRa.Droid.Base;
@@ -56,6 +57,13 @@ namespace CyleRa.Droid
         {
             if (launched) return;
             launched = true;
+
+            // A link the app was opened with waits in the deep-link service until the main screen
+            // is ready for it.
+            if (!string.IsNullOrEmpty(Intent?.DataString))
+            {
+                Locator.Get<IDeepLinkService>().TryOpenDeepLink(Intent.DataString);
+            }
 
             var presenter = Locator.Get<IAppEntryPresenterService>();
             presenter.AppEntryPresentHandler = () => RunOnUiThread(() => Launch(typeof(AppEntryActivity)));

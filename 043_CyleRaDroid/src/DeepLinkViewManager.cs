@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using CyleRa.Business;
+using CyleRa.Business.Common;
+using CyleRa.Business.DeepLinks.Models.Queries;
+using CyleRa.Business.Services.DeepLinks;
+using CyleRa.Business.Services.DeepLinks.ViewModel;
+using CyleRa.Mobile.Util.UriQuery.Model;
+using Cylera.Mobile.TeetimesResult.Models;
+
+namespace CyleRa.Droid
+{
+    /// <summary>
+    /// Opens a link's screen from the main screen. Destinations whose screens are not in the app's
+    /// build yet do nothing.
+    /// </summary>
+    public class DeepLinkViewManager : IDeepLinkViewManager
+    {
+        protected readonly MainActivity activity;
+
+        public DeepLinkViewManager(MainActivity activity)
+        {
+            this.activity = activity;
+        }
+
+        protected IAlertService AlertService => Locator.Get<IAlertService>();
+
+        public void ExecuteActionOnUiThread(Action action) => activity.RunOnUiThread(action);
+
+        public void OnError(Exception ex) => AlertService.ShowAlert("Error", ex.Message, "OK", cancelText: null);
+
+        public void ShowMessage(string message) => AlertService.ShowAlert("Info", message, "Ok", cancelText: null);
+
+        public void IsBusy(bool busy)
+        {
+        }
+
+        public void SafeOpenUrl(string sourceUri)
+        {
+            var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(sourceUri));
+            activity.StartActivity(intent);
+        }
+
+        public void ShowLogInViewBeforeAction(Action actionAfterLogin) => LoginActivity.Show(activity);
+
+        public void ShowLoginView() => LoginActivity.Show(activity);
+
+        public void ShowHomeWithActiveTab(int activeTabIndex) => activity.SelectTab(activeTabIndex);
+
+        public void ProcessValnolorDeepLink(string deepLink, Action<string> processedValnolorDeepLink)
+        {
+        }
+
+        public void ShowTeeTimesFacilityDetailsView(int facilityId, string facilityName, double distance = 0)
+        {
+        }
+
+        public void ShowTeeTimeDetailsView(int facilityId, int teeTimeRateId, int playerCount)
+        {
+        }
+
+        public void ShowVipLandingView(VipLandingQuery productQuery)
+        {
+        }
+
+        public void ShowVipCheckoutView(VipProductQuery productQuery)
+        {
+        }
+
+        public void ShowVipSettingsView()
+        {
+        }
+
+        public void ShowAccountCreationView()
+        {
+        }
+
+        public void ShowPersonalProfileView()
+        {
+        }
+
+        public void ShowReservationDetailView(long reservationId, bool isSanitizedReservation)
+        {
+        }
+
+        public void ShowPublicProfileView(int? profileId = null)
+        {
+        }
+
+        public void ShowProfileFriendListView(int profileId)
+        {
+        }
+
+        public void ShowPromotionView(PromoQuery promoQuery)
+        {
+        }
+
+        public void ShowSmartPlayOrder(long orderID)
+        {
+        }
+
+        public void ShowFacilitySearchView(FacilitySearchDeepLinkQueryInfo facilitySearchDeepLinkQueryInfo)
+        {
+        }
+
+        public void ShowPayCheckInReservation(SmartPlayPayCheckInQuery payCheckInQuery)
+        {
+        }
+
+        public void ShowInboxWithActiveTab(int activeTabIndex)
+        {
+        }
+
+        public void ShowOnlineStoreWithActiveTab(int activeTabIndex, IEnumerable<int> facilityIds)
+        {
+        }
+
+        public void ShowSmartPlayMenuView(int facilityId)
+        {
+        }
+
+        public void ShowCourseDetailsView(int facilityId)
+        {
+        }
+
+        public void ShowReviewSubmissionView(int facilityId)
+        {
+        }
+
+        public void ShowStartScoringView(int facilityId)
+        {
+        }
+
+        public void ShowFacilitySearch()
+        {
+        }
+    }
+}
