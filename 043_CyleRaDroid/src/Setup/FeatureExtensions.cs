@@ -5,6 +5,7 @@ using CyleRa.Business;
 using CyleRa.Business.Features;
 using CyleRa.Business.Services.Features;
 using CyleRa.Droid.Base;
+using CyleRa.Droid.Fragments;
 
 namespace CyleRa.Droid.Setup
 {
@@ -57,6 +58,8 @@ namespace CyleRa.Droid.Setup
         {
             switch (type)
             {
+                case GnFeatureType.Debug:
+                    return new TestFeatureActivationFragment();
                 default:
                     return null;
             }

@@ -278,6 +278,13 @@ namespace Cylera.Mobile.TeetimeResult.Droid.Views
             item.ExecuteWillDisplay(position);
         }
 
+        /// <summary>
+        /// A hook for screens that follow the results shown; the items report their own display.
+        /// </summary>
+        public virtual void OnItemDisplayed(ItemResult item)
+        {
+        }
+
         protected virtual RecyclerView.OnFlingListener CreateFlingListener(RecyclerView recyclerView)
         {
             return new OnSlowFlingListener(recyclerView, 5000);
