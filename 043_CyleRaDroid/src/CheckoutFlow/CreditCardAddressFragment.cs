@@ -8,6 +8,7 @@ using CyleRa.Checkout.Droid.PaymentView;
 using CyleRa.Checkout.Droid.Util;
 using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Manager.Payment;
+using CyleRa.Checkout.Service.Util;
 using CyleRa.Checkout.Service.Views;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Mobile.GeoData.Model;

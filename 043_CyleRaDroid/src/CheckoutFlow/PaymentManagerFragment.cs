@@ -18,6 +18,8 @@ using CyleRa.Checkout.Service.Model;
 using CyleRa.Droid.Fragments;
 using CyleRa.Droid.Util;
 using CyleRa.Droid.CheckoutFlow.Views;
+using CyleRa.Droid.Payment;
+using ActivityUtil = CyleRa.CoursePlay.Droid.Util.ActivityUtil;
 
 namespace CyleRa.Droid.CheckoutFlow
 {

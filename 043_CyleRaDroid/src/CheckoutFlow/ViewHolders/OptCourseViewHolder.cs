@@ -40,7 +40,7 @@ namespace CyleRa.Droid.CheckoutFlow.ViewHolders
             OptinSwitch.Enabled = data.Enabled;
             OptinCopy.TextFormatted = UIUtil.FromHtml(data.Message, "-");
 
-            if (data.Type == OptStatusType.TermsAndPoliciesAgreement)
+            if (data.Type == OptStatusType.Sms)
                 SetPoliciesAgreementUi(data);
         }
 

@@ -492,19 +492,19 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
                 // ToggleButtonOn resets the custom price to "0" when the other-amount field is
                 // selected. So the current price is saved first and then restored, which keeps a
                 // custom amount chosen earlier when the view is rebuilt.
-                case GiftCertificatePriceTier.Tier0:
+                case GiftCertificatePriceTier.CardValueCustom:
                     var currentPrice = _viewModel.TotalPrice;
                     SetSelectedAmount(giftOtherAmount);
                     _viewModel.SetCustomPrice(currentPrice.ToString());
                     giftOtherAmount.Text = _viewModel.TotalPriceFormatted;
                     break;
-                case GiftCertificatePriceTier.Tier1:
+                case GiftCertificatePriceTier.CardValue1:
                     SetSelectedAmount(giftCard25);
                     break;
-                case GiftCertificatePriceTier.Tier2:
+                case GiftCertificatePriceTier.CardValue2:
                     SetSelectedAmount(giftCard50);
                     break;
-                case GiftCertificatePriceTier.Tier3:
+                case GiftCertificatePriceTier.CardValue3:
                     SetSelectedAmount(giftCard100);
                     break;
                 // An unrecognised tier falls back to the first preset amount.

@@ -201,14 +201,14 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
         {
             switch (precondition)
             {
-                case CheckoutPrecondition.UnacceptedPoliciesAsync:
+                case CheckoutPrecondition.MissingTeeTimePolicyAgreement:
                     ShowErrorAcknowledgeDialog(TeeTimeCheckoutFlowResource.ErrorMissingTermsAcceptance);
                     HighlightTerms();
                     break;
                 // The CVV row may not have been bound yet. The list is scrolled first, and if the
                 // view is still missing, the highlight is retried on the UI thread after two
                 // seconds.
-                case CheckoutPrecondition.MissingCVV:
+                case CheckoutPrecondition.MissingCvv:
                     ShowErrorAcknowledgeDialog(TeeTimeCheckoutFlowResource.ErrorMissingCvv);
                     var cvvInputView = GetCvvInputView();
                     ScrollToCvv();
@@ -234,7 +234,7 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
                 case CheckoutPrecondition.ExpiredPaymentMethod:
                     ShowErrorSelectPaymentManager(TeeTimeCheckoutFlowResource.ErrorExpiredPaymentMethod);
                     break;
-                case CheckoutPrecondition.VipRestriction:
+                case CheckoutPrecondition.MissingVipInformation:
                     ShowErrorAcknowledgeDialog(TeeTimeCheckoutFlowResource.ErrorVip);
                     break;
                 case CheckoutPrecondition.AuthenticationInconsistency:
@@ -467,7 +467,7 @@ namespace CyleRa.Droid.OnlineStore.Fragments.GiftCertificates
                     title: title,
                     message: message,
                     dialogCode: dialogCode,
-                    positiveAction: positiveAction, negativeAction: negativeAction,
+                    positiveActionText: positiveAction, negativeActionText: negativeAction,
                     isModal: isModal);
                 // Setting this fragment as the target routes the button presses back to
                 // OnDialogAction and OnDialogCancel.

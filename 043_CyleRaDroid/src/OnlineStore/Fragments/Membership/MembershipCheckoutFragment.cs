@@ -498,11 +498,11 @@ namespace CyleRa.Droid.OnlineStore.Fragments.Membership
         {
             switch (precondition)
             {
-                case CheckoutPrecondition.TERMS_ACCEPTED: // notify terms not accepted
+                case CheckoutPrecondition.MissingTeeTimePolicyAgreement: // notify terms not accepted
                     ShowErrorAcknowledgeDialog(TeeTimeCheckoutFlowResource.ErrorMissingTermsAcceptance);
                     HighlightTerms();
                     break;
-                case CheckoutPrecondition.CVV_FILLED:
+                case CheckoutPrecondition.MissingCvv:
                     ShowErrorAcknowledgeDialog(TeeTimeCheckoutFlowResource.ErrorMissingCvv);
                     // The CVV row may not be bound yet because it is off screen. In that case the
                     // code scrolls first and retries the highlight after 2000 ms, when the row
@@ -524,27 +524,27 @@ namespace CyleRa.Droid.OnlineStore.Fragments.Membership
                         });
                     }
                     break;
-                case CheckoutPrecondition.PAYMENT_OPTION_SET: // notify need to set payment option
+                case CheckoutPrecondition.MissingPaymentMethod: // notify need to set payment option
                     ShowErrorSelectPaymentManager(TeeTimeCheckoutFlowResource.ErrorMissingPaymentMethod);
                     break;
-                case CheckoutPrecondition.PAYMENT_OPTION_VALID: // notify need to update payment option
+                case CheckoutPrecondition.InvalidPaymentMethod: // notify need to update payment option
                     ShowErrorSelectPaymentManager(TeeTimeCheckoutFlowResource.ErrorInvalidPaymentMethod);
                     break;
-                case CheckoutPrecondition.PAYMENT_OPTION_VIP_VALID: // notify need to update payment option
+                case CheckoutPrecondition.InvalidPaymentMethodForVip: // notify need to update payment option
                     ShowInvalidVipPaymentMethod();
                     break;
                 // Expired VIP cards get a separate message from the invalid-VIP case above, but
                 // both lead to the select-payment dialog.
-                case CheckoutPrecondition.PAYMENT_OPTION_VIP_NOT_EXPIRED: // notify need to update expired payment option. differs from valid because previus error is for vip flow
+                case CheckoutPrecondition.ExpiredPaymentMethod: // notify need to update expired payment option. differs from valid because previus error is for vip flow
                     ShowErrorSelectPaymentManager(TeeTimeCheckoutFlowResource.ErrorExpiredPaymentMethod);
                     break;
-                case CheckoutPrecondition.VIP_CREDIT_AVAILABLE:
+                case CheckoutPrecondition.MissingVipInformation:
                     ShowErrorAcknowledgeDialog(TeeTimeCheckoutFlowResource.ErrorVip);
                     break;
-                case CheckoutPrecondition.AUTHENTICATION:
+                case CheckoutPrecondition.AuthenticationInconsistency:
                     ShowErrorAuthentication(TeeTimeCheckoutFlowResource.ErrorAuthenticationInconsistency);
                     break;
-                case CheckoutPrecondition.AUTHENTICATION_PAYMENT:
+                case CheckoutPrecondition.UnauthorizedPayment:
                     ShowErrorAuthentication(TeeTimeCheckoutFlowResource.ErrorUnauthorizedPayment);
                     break;
             }
