@@ -151,515 +151,515 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E00B3
 			public static int action_remove = 2131624115;
 			
-			// aapt resource value: 0x7F0E00C6
-			public static int address = 2131624134;
+			// aapt resource value: 0x7F0E00C7
+			public static int address = 2131624135;
 			
-			// aapt resource value: 0x7F0E00CC
-			public static int address_view = 2131624140;
+			// aapt resource value: 0x7F0E00CD
+			public static int address_view = 2131624141;
 			
-			// aapt resource value: 0x7F0E00D4
-			public static int amazingChart = 2131624148;
+			// aapt resource value: 0x7F0E00D5
+			public static int amazingChart = 2131624149;
 			
-			// aapt resource value: 0x7F0E00F6
-			public static int aveTxt = 2131624182;
+			// aapt resource value: 0x7F0E00F7
+			public static int aveTxt = 2131624183;
 			
-			// aapt resource value: 0x7F0E00FA
-			public static int backBtn = 2131624186;
+			// aapt resource value: 0x7F0E00FB
+			public static int backBtn = 2131624187;
 			
-			// aapt resource value: 0x7F0E00FC
-			public static int background = 2131624188;
+			// aapt resource value: 0x7F0E00FD
+			public static int background = 2131624189;
 			
-			// aapt resource value: 0x7F0E0101
-			public static int background_layout = 2131624193;
-			
-			// aapt resource value: 0x7F0E0108
-			public static int bestTxt = 2131624200;
+			// aapt resource value: 0x7F0E0102
+			public static int background_layout = 2131624194;
 			
 			// aapt resource value: 0x7F0E0109
-			public static int birdieTxt = 2131624201;
+			public static int bestTxt = 2131624201;
 			
 			// aapt resource value: 0x7F0E010A
-			public static int blocker = 2131624202;
+			public static int birdieTxt = 2131624202;
 			
-			// aapt resource value: 0x7F0E010E
-			public static int bogeyTxt = 2131624206;
+			// aapt resource value: 0x7F0E010B
+			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E0116
-			public static int bottom_sheet = 2131624214;
+			// aapt resource value: 0x7F0E010F
+			public static int bogeyTxt = 2131624207;
 			
 			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			public static int bottom_sheet = 2131624215;
 			
 			// aapt resource value: 0x7F0E0118
-			public static int bottom_view = 2131624216;
+			public static int bottom_space = 2131624216;
 			
 			// aapt resource value: 0x7F0E0119
-			public static int btExpandedWithService = 2131624217;
+			public static int bottom_view = 2131624217;
 			
 			// aapt resource value: 0x7F0E011A
-			public static int btExpandedWithoutService = 2131624218;
+			public static int btExpandedWithService = 2131624218;
 			
 			// aapt resource value: 0x7F0E011B
-			public static int btInCourseOrders = 2131624219;
+			public static int btExpandedWithoutService = 2131624219;
 			
 			// aapt resource value: 0x7F0E011C
-			public static int btInCourseOrdersImage = 2131624220;
+			public static int btInCourseOrders = 2131624220;
 			
-			// aapt resource value: 0x7F0E0131
-			public static int bunkeerNp = 2131624241;
+			// aapt resource value: 0x7F0E011D
+			public static int btInCourseOrdersImage = 2131624221;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int cancelBtn = 2131624251;
+			// aapt resource value: 0x7F0E0134
+			public static int bunkeerNp = 2131624244;
 			
-			// aapt resource value: 0x7F0E0156
-			public static int check_image = 2131624278;
+			// aapt resource value: 0x7F0E013F
+			public static int cancelBtn = 2131624255;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int clickableView = 2131624306;
+			// aapt resource value: 0x7F0E015A
+			public static int check_image = 2131624282;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int content_inner_frame = 2131624350;
+			// aapt resource value: 0x7F0E0176
+			public static int clickableView = 2131624310;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int content_map_frame = 2131624352;
+			// aapt resource value: 0x7F0E01A2
+			public static int content_inner_frame = 2131624354;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int continue_action = 2131624361;
+			// aapt resource value: 0x7F0E01A4
+			public static int content_map_frame = 2131624356;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int courseAddress = 2131624372;
+			// aapt resource value: 0x7F0E01AD
+			public static int continue_action = 2131624365;
 			
-			// aapt resource value: 0x7F0E01BA
-			public static int courseName = 2131624378;
+			// aapt resource value: 0x7F0E01B8
+			public static int courseAddress = 2131624376;
 			
-			// aapt resource value: 0x7F0E01E8
-			public static int date_view = 2131624424;
+			// aapt resource value: 0x7F0E01BE
+			public static int courseName = 2131624382;
 			
-			// aapt resource value: 0x7F0E01EA
-			public static int day_name_view = 2131624426;
+			// aapt resource value: 0x7F0E01EC
+			public static int date_view = 2131624428;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int day_number_view = 2131624427;
+			// aapt resource value: 0x7F0E01EE
+			public static int day_name_view = 2131624430;
 			
 			// aapt resource value: 0x7F0E01EF
-			public static int decrease_value = 2131624431;
+			public static int day_number_view = 2131624431;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int decrease_value_image = 2131624432;
+			// aapt resource value: 0x7F0E01F3
+			public static int decrease_value = 2131624435;
 			
-			// aapt resource value: 0x7F0E021A
-			public static int doneBtn = 2131624474;
+			// aapt resource value: 0x7F0E01F4
+			public static int decrease_value_image = 2131624436;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int doubleTxt = 2131624477;
+			// aapt resource value: 0x7F0E021E
+			public static int doneBtn = 2131624478;
 			
-			// aapt resource value: 0x7F0E0226
-			public static int eagleTxt = 2131624486;
+			// aapt resource value: 0x7F0E0221
+			public static int doubleTxt = 2131624481;
 			
-			// aapt resource value: 0x7F0E023A
-			public static int email_input = 2131624506;
-			
-			// aapt resource value: 0x7F0E023C
-			public static int endRoundBtn = 2131624508;
-			
-			// aapt resource value: 0x7F0E023D
-			public static int end_action = 2131624509;
+			// aapt resource value: 0x7F0E022A
+			public static int eagleTxt = 2131624490;
 			
 			// aapt resource value: 0x7F0E023E
-			public static int end_image = 2131624510;
-			
-			// aapt resource value: 0x7F0E023F
-			public static int end_image_frame = 2131624511;
+			public static int email_input = 2131624510;
 			
 			// aapt resource value: 0x7F0E0240
-			public static int end_switch = 2131624512;
+			public static int endRoundBtn = 2131624512;
+			
+			// aapt resource value: 0x7F0E0241
+			public static int end_action = 2131624513;
 			
 			// aapt resource value: 0x7F0E0242
-			public static int end_view = 2131624514;
+			public static int end_image = 2131624514;
 			
-			// aapt resource value: 0x7F0E024C
-			public static int errorLabel = 2131624524;
+			// aapt resource value: 0x7F0E0243
+			public static int end_image_frame = 2131624515;
 			
-			// aapt resource value: 0x7F0E025B
-			public static int evreVex_sponsor_img = 2131624539;
+			// aapt resource value: 0x7F0E0244
+			public static int end_switch = 2131624516;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int fab_gps_distances = 2131624562;
+			// aapt resource value: 0x7F0E0246
+			public static int end_view = 2131624518;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int fab_gps_map = 2131624563;
+			// aapt resource value: 0x7F0E0250
+			public static int errorLabel = 2131624528;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int fab_gps_scoring = 2131624564;
+			// aapt resource value: 0x7F0E025F
+			public static int evreVex_sponsor_img = 2131624543;
 			
 			// aapt resource value: 0x7F0E0276
-			public static int fab_scorecard = 2131624566;
+			public static int fab_gps_distances = 2131624566;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int fairwayGreenTitleLabel = 2131624583;
+			// aapt resource value: 0x7F0E0277
+			public static int fab_gps_map = 2131624567;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int fairwayNp = 2131624584;
+			// aapt resource value: 0x7F0E0278
+			public static int fab_gps_scoring = 2131624568;
+			
+			// aapt resource value: 0x7F0E027A
+			public static int fab_scorecard = 2131624570;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int favorite = 2131624587;
+			public static int fairwayGreenTitleLabel = 2131624587;
 			
-			// aapt resource value: 0x7F0E02D1
-			public static int fragment_container = 2131624657;
+			// aapt resource value: 0x7F0E028C
+			public static int fairwayNp = 2131624588;
 			
-			// aapt resource value: 0x7F0E02F0
-			public static int gender_control = 2131624688;
+			// aapt resource value: 0x7F0E028F
+			public static int favorite = 2131624591;
 			
-			// aapt resource value: 0x7F0E02F1
-			public static int gender_header = 2131624689;
+			// aapt resource value: 0x7F0E02D5
+			public static int fragment_container = 2131624661;
 			
-			// aapt resource value: 0x7F0E031D
-			public static int golfer_image = 2131624733;
+			// aapt resource value: 0x7F0E02F4
+			public static int gender_control = 2131624692;
 			
-			// aapt resource value: 0x7F0E032A
-			public static int gridLayout = 2131624746;
+			// aapt resource value: 0x7F0E02F5
+			public static int gender_header = 2131624693;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int handicap_header = 2131624784;
+			// aapt resource value: 0x7F0E0321
+			public static int golfer_image = 2131624737;
 			
-			// aapt resource value: 0x7F0E0351
-			public static int handicap_info = 2131624785;
+			// aapt resource value: 0x7F0E032E
+			public static int gridLayout = 2131624750;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int handicap_info_image = 2131624786;
+			// aapt resource value: 0x7F0E0354
+			public static int handicap_header = 2131624788;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int handicap_message = 2131624789;
+			public static int handicap_info = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicap_title = 2131624790;
-			
-			// aapt resource value: 0x7F0E0357
-			public static int handicap_value = 2131624791;
+			public static int handicap_info_image = 2131624790;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicap_view = 2131624793;
+			public static int handicap_message = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int hcpLabel = 2131624794;
+			public static int handicap_title = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int hcpNumber = 2131624795;
+			public static int handicap_value = 2131624795;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int header = 2131624797;
+			public static int handicap_view = 2131624797;
 			
-			// aapt resource value: 0x7F0E0365
-			public static int hole1 = 2131624805;
+			// aapt resource value: 0x7F0E035E
+			public static int hcpLabel = 2131624798;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int hole10 = 2131624806;
+			// aapt resource value: 0x7F0E035F
+			public static int hcpNumber = 2131624799;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int hole11 = 2131624807;
-			
-			// aapt resource value: 0x7F0E0368
-			public static int hole12 = 2131624808;
+			// aapt resource value: 0x7F0E0361
+			public static int header = 2131624801;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int hole13 = 2131624809;
+			public static int hole1 = 2131624809;
 			
 			// aapt resource value: 0x7F0E036A
-			public static int hole14 = 2131624810;
+			public static int hole10 = 2131624810;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int hole15 = 2131624811;
+			public static int hole11 = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole16 = 2131624812;
+			public static int hole12 = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole17 = 2131624813;
+			public static int hole13 = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hole18 = 2131624814;
+			public static int hole14 = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int hole2 = 2131624815;
+			public static int hole15 = 2131624815;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole3 = 2131624816;
+			public static int hole16 = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hole4 = 2131624817;
+			public static int hole17 = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hole5 = 2131624818;
+			public static int hole18 = 2131624818;
 			
 			// aapt resource value: 0x7F0E0373
-			public static int hole6 = 2131624819;
+			public static int hole2 = 2131624819;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int hole7 = 2131624820;
+			public static int hole3 = 2131624820;
 			
 			// aapt resource value: 0x7F0E0375
-			public static int hole8 = 2131624821;
+			public static int hole4 = 2131624821;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int hole9 = 2131624822;
+			public static int hole5 = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int holeNumber = 2131624823;
+			public static int hole6 = 2131624823;
 			
 			// aapt resource value: 0x7F0E0378
-			public static int holeNumberSubText = 2131624824;
+			public static int hole7 = 2131624824;
 			
 			// aapt resource value: 0x7F0E0379
-			public static int hole_attribute_container = 2131624825;
+			public static int hole8 = 2131624825;
 			
-			// aapt resource value: 0x7F0E037E
-			public static int hole_selector = 2131624830;
+			// aapt resource value: 0x7F0E037A
+			public static int hole9 = 2131624826;
 			
-			// aapt resource value: 0x7F0E0381
-			public static int holes18 = 2131624833;
+			// aapt resource value: 0x7F0E037B
+			public static int holeNumber = 2131624827;
+			
+			// aapt resource value: 0x7F0E037C
+			public static int holeNumberSubText = 2131624828;
+			
+			// aapt resource value: 0x7F0E037D
+			public static int hole_attribute_container = 2131624829;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int holes9 = 2131624834;
+			public static int hole_selector = 2131624834;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int image = 2131624853;
+			// aapt resource value: 0x7F0E0385
+			public static int holes18 = 2131624837;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int imageView = 2131624858;
+			// aapt resource value: 0x7F0E0386
+			public static int holes9 = 2131624838;
 			
-			// aapt resource value: 0x7F0E03B8
-			public static int increase_value = 2131624888;
+			// aapt resource value: 0x7F0E0399
+			public static int image = 2131624857;
 			
-			// aapt resource value: 0x7F0E03B9
-			public static int increase_value_image = 2131624889;
+			// aapt resource value: 0x7F0E039E
+			public static int imageView = 2131624862;
 			
-			// aapt resource value: 0x7F0E03C4
-			public static int information_container = 2131624900;
+			// aapt resource value: 0x7F0E03BC
+			public static int increase_value = 2131624892;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int information_header = 2131624901;
+			// aapt resource value: 0x7F0E03BD
+			public static int increase_value_image = 2131624893;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int information_name = 2131624902;
+			// aapt resource value: 0x7F0E03C8
+			public static int information_container = 2131624904;
 			
-			// aapt resource value: 0x7F0E03CD
-			public static int input = 2131624909;
+			// aapt resource value: 0x7F0E03C9
+			public static int information_header = 2131624905;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int invisibleLayer = 2131624912;
+			// aapt resource value: 0x7F0E03CA
+			public static int information_name = 2131624906;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int label = 2131624966;
+			// aapt resource value: 0x7F0E03D1
+			public static int input = 2131624913;
 			
-			// aapt resource value: 0x7F0E040D
-			public static int labelDown = 2131624973;
+			// aapt resource value: 0x7F0E03D4
+			public static int invisibleLayer = 2131624916;
+			
+			// aapt resource value: 0x7F0E040A
+			public static int label = 2131624970;
 			
 			// aapt resource value: 0x7F0E0411
-			public static int labelUp = 2131624977;
+			public static int labelDown = 2131624977;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int linearLayout_tm = 2131625011;
+			// aapt resource value: 0x7F0E0415
+			public static int labelUp = 2131624981;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int list = 2131625016;
+			// aapt resource value: 0x7F0E0437
+			public static int linearLayout_tm = 2131625015;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loading_indicator = 2131625027;
+			// aapt resource value: 0x7F0E043C
+			public static int list = 2131625020;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main_action = 2131625054;
+			// aapt resource value: 0x7F0E0447
+			public static int loading_indicator = 2131625031;
 			
 			// aapt resource value: 0x7F0E0462
-			public static int main_view = 2131625058;
+			public static int main_action = 2131625058;
 			
 			// aapt resource value: 0x7F0E0466
-			public static int map_view = 2131625062;
+			public static int main_view = 2131625062;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int middle_action = 2131625092;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int month_name_view = 2131625113;
+			// aapt resource value: 0x7F0E0488
+			public static int middle_action = 2131625096;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int name_input = 2131625123;
+			// aapt resource value: 0x7F0E049D
+			public static int month_name_view = 2131625117;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int name_view = 2131625125;
+			// aapt resource value: 0x7F0E04A7
+			public static int name_input = 2131625127;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int nearby_card_image = 2131625130;
+			// aapt resource value: 0x7F0E04A9
+			public static int name_view = 2131625129;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int nearby_card_image_shadow = 2131625131;
+			// aapt resource value: 0x7F0E04AE
+			public static int nearby_card_image = 2131625134;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int nextBtn = 2131625141;
+			// aapt resource value: 0x7F0E04AF
+			public static int nearby_card_image_shadow = 2131625135;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int next_image = 2131625142;
+			// aapt resource value: 0x7F0E04B9
+			public static int nextBtn = 2131625145;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int order_header_icon = 2131625167;
+			// aapt resource value: 0x7F0E04BA
+			public static int next_image = 2131625146;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int order_header_text = 2131625168;
-			
-			// aapt resource value: 0x7F0E04D1
-			public static int order_header_text_status = 2131625169;
+			// aapt resource value: 0x7F0E04D3
+			public static int order_header_icon = 2131625171;
 			
 			// aapt resource value: 0x7F0E04D4
-			public static int orders_caption_status_layout = 2131625172;
+			public static int order_header_text = 2131625172;
+			
+			// aapt resource value: 0x7F0E04D5
+			public static int order_header_text_status = 2131625173;
 			
 			// aapt resource value: 0x7F0E04D8
-			public static int oval_id = 2131625176;
+			public static int orders_caption_status_layout = 2131625176;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int overflow_action = 2131625178;
+			// aapt resource value: 0x7F0E04DC
+			public static int oval_id = 2131625180;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int parLabel = 2131625185;
+			// aapt resource value: 0x7F0E04DE
+			public static int overflow_action = 2131625182;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int parNumber = 2131625186;
+			// aapt resource value: 0x7F0E04E5
+			public static int parLabel = 2131625189;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int parTxt = 2131625187;
+			// aapt resource value: 0x7F0E04E6
+			public static int parNumber = 2131625190;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int penaltiesNp = 2131625235;
+			// aapt resource value: 0x7F0E04E7
+			public static int parTxt = 2131625191;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int phone = 2131625242;
+			// aapt resource value: 0x7F0E0517
+			public static int penaltiesNp = 2131625239;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int playerName = 2131625265;
+			// aapt resource value: 0x7F0E051E
+			public static int phone = 2131625246;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int player_list = 2131625269;
+			public static int playerName = 2131625269;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int plus_handicap_radio = 2131625276;
+			// aapt resource value: 0x7F0E0539
+			public static int player_list = 2131625273;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int plus_handicap_symbol = 2131625277;
+			// aapt resource value: 0x7F0E0540
+			public static int plus_handicap_radio = 2131625280;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_title = 2131625278;
+			// aapt resource value: 0x7F0E0541
+			public static int plus_handicap_symbol = 2131625281;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int progressBar = 2131625337;
+			// aapt resource value: 0x7F0E0542
+			public static int plus_handicap_title = 2131625282;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int puttsNp = 2131625373;
+			// aapt resource value: 0x7F0E057D
+			public static int progressBar = 2131625341;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerView = 2131625415;
+			// aapt resource value: 0x7F0E05A1
+			public static int puttsNp = 2131625377;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int recycler_view = 2131625419;
+			public static int recyclerView = 2131625419;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recyclerview = 2131625421;
+			// aapt resource value: 0x7F0E05CF
+			public static int recycler_view = 2131625423;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int resumeRoundBtn = 2131625446;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerview = 2131625425;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int save = 2131625488;
+			// aapt resource value: 0x7F0E05EA
+			public static int resumeRoundBtn = 2131625450;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int saveBtn = 2131625489;
+			// aapt resource value: 0x7F0E0614
+			public static int save = 2131625492;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int scoreDecoration = 2131625494;
+			// aapt resource value: 0x7F0E0615
+			public static int saveBtn = 2131625493;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int scoreNp = 2131625495;
+			// aapt resource value: 0x7F0E061A
+			public static int scoreDecoration = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int score_view = 2131625499;
+			public static int scoreNp = 2131625499;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int scoring_type_view = 2131625506;
+			// aapt resource value: 0x7F0E061F
+			public static int score_view = 2131625503;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int searchCoursesBtn = 2131625509;
+			// aapt resource value: 0x7F0E0626
+			public static int scoring_type_view = 2131625510;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int select = 2131625526;
+			// aapt resource value: 0x7F0E0629
+			public static int searchCoursesBtn = 2131625513;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int select_golfers = 2131625527;
+			// aapt resource value: 0x7F0E063A
+			public static int select = 2131625530;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int slider = 2131625551;
+			// aapt resource value: 0x7F0E063B
+			public static int select_golfers = 2131625531;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int startRoundBtn = 2131625582;
+			// aapt resource value: 0x7F0E0653
+			public static int slider = 2131625555;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int start_action = 2131625583;
+			// aapt resource value: 0x7F0E0672
+			public static int startRoundBtn = 2131625586;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int start_view = 2131625585;
+			// aapt resource value: 0x7F0E0673
+			public static int start_action = 2131625587;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int static_information_view_container = 2131625593;
+			// aapt resource value: 0x7F0E0675
+			public static int start_view = 2131625589;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int subTitle = 2131625599;
+			// aapt resource value: 0x7F0E067D
+			public static int static_information_view_container = 2131625597;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int subtext_bottom = 2131625603;
+			public static int subTitle = 2131625603;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int subtext_end = 2131625604;
+			// aapt resource value: 0x7F0E0687
+			public static int subtext_bottom = 2131625607;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int swipe_refresh = 2131625624;
+			// aapt resource value: 0x7F0E0688
+			public static int subtext_end = 2131625608;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swiperefresh = 2131625626;
+			// aapt resource value: 0x7F0E069C
+			public static int swipe_refresh = 2131625628;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int time_header_text = 2131625684;
+			// aapt resource value: 0x7F0E069E
+			public static int swiperefresh = 2131625630;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
+			// aapt resource value: 0x7F0E06D9
+			public static int time_header_text = 2131625689;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int title_view = 2131625695;
+			// aapt resource value: 0x7F0E06DC
+			public static int title = 2131625692;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int to_par_view = 2131625699;
+			// aapt resource value: 0x7F0E06E4
+			public static int title_view = 2131625700;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int toolbar = 2131625706;
+			// aapt resource value: 0x7F0E06E8
+			public static int to_par_view = 2131625704;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int tripleTxt = 2131625735;
+			// aapt resource value: 0x7F0E06F1
+			public static int toolbar = 2131625713;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int value = 2131625832;
+			// aapt resource value: 0x7F0E070E
+			public static int tripleTxt = 2131625742;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int value_view = 2131625836;
+			// aapt resource value: 0x7F0E076F
+			public static int value = 2131625839;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int view_switcher = 2131625852;
+			// aapt resource value: 0x7F0E0773
+			public static int value_view = 2131625843;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int view_tester23 = 2131625853;
+			// aapt resource value: 0x7F0E0783
+			public static int view_switcher = 2131625859;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int viewpager = 2131625854;
+			// aapt resource value: 0x7F0E0784
+			public static int view_tester23 = 2131625860;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int worstTxt = 2131625879;
+			// aapt resource value: 0x7F0E0785
+			public static int viewpager = 2131625861;
+			
+			// aapt resource value: 0x7F0E079E
+			public static int worstTxt = 2131625886;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040073
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968691;
+			// aapt resource value: 0x7F040078
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968696;
 			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_average_driving_distance_input = 2130968751;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_average_driving_distance_input = 2130968756;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_course_detail_course_play = 2130968758;
+			// aapt resource value: 0x7F0400BB
+			public static int fragment_course_detail_course_play = 2130968763;
 			
-			// aapt resource value: 0x7F0400B8
-			public static int fragment_course_play_settings = 2130968760;
+			// aapt resource value: 0x7F0400BD
+			public static int fragment_course_play_settings = 2130968765;
 			
-			// aapt resource value: 0x7F0400C0
-			public static int fragment_edit_golfer_course_play = 2130968768;
-			
-			// aapt resource value: 0x7F0400CC
-			public static int fragment_game_detail_course_play = 2130968780;
-			
-			// aapt resource value: 0x7F0400D0
-			public static int fragment_gps_data_analysis = 2130968784;
+			// aapt resource value: 0x7F0400C5
+			public static int fragment_edit_golfer_course_play = 2130968773;
 			
 			// aapt resource value: 0x7F0400D1
-			public static int fragment_gps_hole_scoring = 2130968785;
-			
-			// aapt resource value: 0x7F0400D2
-			public static int fragment_gps_landing_page = 2130968786;
-			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_gps_map_view = 2130968787;
-			
-			// aapt resource value: 0x7F0400D4
-			public static int fragment_gps_round_view = 2130968788;
+			public static int fragment_game_detail_course_play = 2130968785;
 			
 			// aapt resource value: 0x7F0400D5
-			public static int fragment_gps_scoring_view = 2130968789;
+			public static int fragment_gps_data_analysis = 2130968789;
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_round_detail_course_play = 2130968830;
+			// aapt resource value: 0x7F0400D6
+			public static int fragment_gps_hole_scoring = 2130968790;
+			
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_gps_landing_page = 2130968791;
+			
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_gps_map_view = 2130968792;
+			
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_gps_round_view = 2130968793;
+			
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_gps_scoring_view = 2130968794;
 			
 			// aapt resource value: 0x7F040103
-			public static int fragment_scorecard_history_course_play = 2130968835;
+			public static int fragment_round_detail_course_play = 2130968835;
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_select_scoring_friend = 2130968847;
+			// aapt resource value: 0x7F040108
+			public static int fragment_scorecard_history_course_play = 2130968840;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_course_name_address_course_play = 2130968906;
+			// aapt resource value: 0x7F040114
+			public static int fragment_select_scoring_friend = 2130968852;
 			
-			// aapt resource value: 0x7F04014B
-			public static int item_course_play_module_header = 2130968907;
+			// aapt resource value: 0x7F04014F
+			public static int item_course_name_address_course_play = 2130968911;
 			
-			// aapt resource value: 0x7F04014C
-			public static int item_course_play_settings = 2130968908;
+			// aapt resource value: 0x7F040150
+			public static int item_course_play_module_header = 2130968912;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_golfer_summary_course_play = 2130968914;
+			// aapt resource value: 0x7F040151
+			public static int item_course_play_settings = 2130968913;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_golfer_summary_course_play_plus_separator = 2130968915;
+			// aapt resource value: 0x7F040157
+			public static int item_golfer_summary_course_play = 2130968919;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_hole_select_course_play = 2130968917;
+			// aapt resource value: 0x7F040158
+			public static int item_golfer_summary_course_play_plus_separator = 2130968920;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_round_setup_action_course_play = 2130968943;
+			// aapt resource value: 0x7F04015A
+			public static int item_hole_select_course_play = 2130968922;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_scorecard_history_course_play = 2130968951;
+			// aapt resource value: 0x7F040174
+			public static int item_round_setup_action_course_play = 2130968948;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_scoring_select_info_course_play = 2130968952;
+			// aapt resource value: 0x7F04017C
+			public static int item_scorecard_history_course_play = 2130968956;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_team_structure_course_play = 2130968959;
+			// aapt resource value: 0x7F04017D
+			public static int item_scoring_select_info_course_play = 2130968957;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_text_check_course_play = 2130968969;
+			// aapt resource value: 0x7F040184
+			public static int item_team_structure_course_play = 2130968964;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_text_switch = 2130968970;
+			// aapt resource value: 0x7F04018E
+			public static int item_text_check_course_play = 2130968974;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_unit_measurement_course_play = 2130968972;
+			// aapt resource value: 0x7F04018F
+			public static int item_text_switch = 2130968975;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_gps_data_analysis_item = 2130969036;
-			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_gps_data_analysis_item_fairways = 2130969037;
-			
-			// aapt resource value: 0x7F0401CE
-			public static int layout_gps_data_analysis_item_hazards = 2130969038;
-			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_gps_data_analysis_item_header = 2130969039;
-			
-			// aapt resource value: 0x7F0401D0
-			public static int layout_gps_data_analysis_item_no_data = 2130969040;
+			// aapt resource value: 0x7F040191
+			public static int item_unit_measurement_course_play = 2130968977;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_data_analysis_item_scores = 2130969041;
+			public static int layout_gps_data_analysis_item = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_data_analysis_item_short_game = 2130969042;
+			public static int layout_gps_data_analysis_item_fairways = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_data_analysis_item_stroke = 2130969043;
+			public static int layout_gps_data_analysis_item_hazards = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_distance_item = 2130969044;
+			public static int layout_gps_data_analysis_item_header = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_distances = 2130969045;
+			public static int layout_gps_data_analysis_item_no_data = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_nearby_course = 2130969046;
+			public static int layout_gps_data_analysis_item_scores = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_ongoing_round = 2130969047;
+			public static int layout_gps_data_analysis_item_short_game = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_option = 2130969048;
+			public static int layout_gps_data_analysis_item_stroke = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_score = 2130969049;
+			public static int layout_gps_distance_item = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_gps_search_btn = 2130969050;
+			public static int layout_gps_distances = 2130969050;
+			
+			// aapt resource value: 0x7F0401DB
+			public static int layout_gps_nearby_course = 2130969051;
+			
+			// aapt resource value: 0x7F0401DC
+			public static int layout_gps_ongoing_round = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_header_recycler_view_course_play = 2130969053;
+			public static int layout_gps_option = 2130969053;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_slider_action_view_course_play = 2130969116;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_gps_score = 2130969054;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_template_distance = 2130969131;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_gps_search_btn = 2130969055;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_template_distance_icon = 2130969132;
+			// aapt resource value: 0x7F0401E2
+			public static int layout_header_recycler_view_course_play = 2130969058;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_slider_action_view_course_play = 2130969121;
+			
+			// aapt resource value: 0x7F040230
+			public static int layout_template_distance = 2130969136;
+			
+			// aapt resource value: 0x7F040231
+			public static int layout_template_distance_icon = 2130969137;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -822,14 +822,14 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Menu {
 			
-			// aapt resource value: 0x7F100000
-			public static int course_play_friend_in_round_item = 2131755008;
-			
 			// aapt resource value: 0x7F100001
-			public static int course_play_scorecard_history_item = 2131755009;
+			public static int course_play_friend_in_round_item = 2131755009;
 			
 			// aapt resource value: 0x7F100002
-			public static int course_play_scoring_friend_item = 2131755010;
+			public static int course_play_scorecard_history_item = 2131755010;
+			
+			// aapt resource value: 0x7F100003
+			public static int course_play_scoring_friend_item = 2131755011;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -841,32 +841,32 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class String {
 			
-			// aapt resource value: 0x7F120003
-			public static int birdie_0_stats = 2131886083;
-			
 			// aapt resource value: 0x7F120004
-			public static int bogey_0_stats = 2131886084;
+			public static int birdie_0_stats = 2131886084;
 			
-			// aapt resource value: 0x7F12000C
-			public static int double_0_stats = 2131886092;
+			// aapt resource value: 0x7F120005
+			public static int bogey_0_stats = 2131886085;
 			
 			// aapt resource value: 0x7F12000D
-			public static int eagle_0_stats = 2131886093;
+			public static int double_0_stats = 2131886093;
 			
-			// aapt resource value: 0x7F12001D
-			public static int gps_main_title = 2131886109;
+			// aapt resource value: 0x7F12000E
+			public static int eagle_0_stats = 2131886094;
 			
 			// aapt resource value: 0x7F12001E
-			public static int gps_scoring_title = 2131886110;
+			public static int gps_main_title = 2131886110;
 			
-			// aapt resource value: 0x7F120025
-			public static int par_0_stats = 2131886117;
+			// aapt resource value: 0x7F12001F
+			public static int gps_scoring_title = 2131886111;
 			
-			// aapt resource value: 0x7F12002F
-			public static int text_stats = 2131886127;
+			// aapt resource value: 0x7F120026
+			public static int par_0_stats = 2131886118;
 			
 			// aapt resource value: 0x7F120030
-			public static int triple_0_stats = 2131886128;
+			public static int text_stats = 2131886128;
+			
+			// aapt resource value: 0x7F120031
+			public static int triple_0_stats = 2131886129;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
