@@ -1,11 +1,10 @@
 // Stands in for more of Mono.Android and AndroidX for the course app's commerce screens (043):
 // the AppCompat action bar's show/hide, background, display options and custom view (with its
 // layout params), the toolbar's slots and navigation icon, a fragment starting an activity for a
-// result, an activity's title, a holder's layout and binding positions, a layout manager
-// scrolling to a row, the list's scroll states, the snap helper, a few text view settings (caps,
-// heights, lines, ellipsis), focus, two named colours, int arrays in bundles and intents, and a
-// drawable looked up with a theme. Views keep their state; nothing is drawn or measured. Only the
-// members that the project's files call.
+// result, an activity's title, a holder's layout and binding positions, the list's scroll
+// states, the snap helper, a few text view settings (caps, heights, lines, ellipsis), focus, int
+// arrays in bundles and intents, and a drawable looked up with a theme. Views keep their state;
+// nothing is drawn or measured. Only the members that the project's files call.
 using System;
 using Android.Content;
 using Android.Graphics.Drawables;
@@ -164,15 +163,6 @@ namespace Android.Widget
     }
 }
 
-namespace Android.Graphics
-{
-    public partial struct Color
-    {
-        public static Color Yellow { get { return new Color (unchecked ((int) 0xFFFFFF00)); } }
-        public static Color LightGoldenrodYellow { get { return new Color (unchecked ((int) 0xFFFAFAD2)); } }
-    }
-}
-
 namespace Android.OS
 {
     public sealed partial class Bundle
@@ -225,14 +215,6 @@ namespace AndroidX.RecyclerView.Widget
             public int LayoutPosition => AdapterPosition;
 
             public int BindingAdapterPosition => AdapterPosition;
-        }
-
-        public abstract partial class LayoutManager
-        {
-            public virtual void ScrollToPosition (int position)
-            {
-                (this as LinearLayoutManager)?.ScrollToPositionWithOffset (position, 0);
-            }
         }
     }
 
