@@ -41,29 +41,29 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0285
 			public static int fadeInView = 2131624581;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int progressBar = 2131625337;
+			// aapt resource value: 0x7F0E057D
+			public static int progressBar = 2131625341;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int retryBtn = 2131625447;
+			// aapt resource value: 0x7F0E05EB
+			public static int retryBtn = 2131625451;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtitleLbl = 2131625608;
+			// aapt resource value: 0x7F0E068C
+			public static int subtitleLbl = 2131625612;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int swipeRefreshLayout = 2131625622;
+			// aapt resource value: 0x7F0E069A
+			public static int swipeRefreshLayout = 2131625626;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int titleLbl = 2131625689;
+			// aapt resource value: 0x7F0E06DD
+			public static int titleLbl = 2131625693;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int webView = 2131625869;
+			// aapt resource value: 0x7F0E0791
+			public static int webView = 2131625873;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int webview_custom_toolbar = 2131625871;
+			// aapt resource value: 0x7F0E0793
+			public static int webview_custom_toolbar = 2131625875;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int webview_custom_toolbar_title = 2131625872;
+			// aapt resource value: 0x7F0E0794
+			public static int webview_custom_toolbar_title = 2131625876;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_quick_links_web = 2130968826;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_quick_links_web = 2130968828;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0130
 			public static int btn_view_scorecard = 2131624240;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int label_current_hole = 2131624979;
-			
-			// aapt resource value: 0x7F0E0414
-			public static int label_distance_unit = 2131624980;
-			
-			// aapt resource value: 0x7F0E0415
-			public static int label_distance_value = 2131624981;
-			
-			// aapt resource value: 0x7F0E0416
-			public static int label_hole_handicap = 2131624982;
-			
 			// aapt resource value: 0x7F0E0417
-			public static int label_hole_par = 2131624983;
+			public static int label_current_hole = 2131624983;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recycler_view = 2131625419;
+			// aapt resource value: 0x7F0E0418
+			public static int label_distance_unit = 2131624984;
+			
+			// aapt resource value: 0x7F0E0419
+			public static int label_distance_value = 2131624985;
+			
+			// aapt resource value: 0x7F0E041A
+			public static int label_hole_handicap = 2131624986;
+			
+			// aapt resource value: 0x7F0E041B
+			public static int label_hole_par = 2131624987;
+			
+			// aapt resource value: 0x7F0E05CF
+			public static int recycler_view = 2131625423;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_scoring_summary = 2130968838;
+			// aapt resource value: 0x7F040108
+			public static int fragment_scoring_summary = 2130968840;
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_scoring_summary_recycler_item = 2130968839;
+			// aapt resource value: 0x7F040109
+			public static int fragment_scoring_summary_recycler_item = 2130968841;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -427,239 +427,239 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E039A
 			public static int imageView = 2131624858;
 			
-			// aapt resource value: 0x7F0E03B8
-			public static int increase_value = 2131624888;
+			// aapt resource value: 0x7F0E03BC
+			public static int increase_value = 2131624892;
 			
-			// aapt resource value: 0x7F0E03B9
-			public static int increase_value_image = 2131624889;
+			// aapt resource value: 0x7F0E03BD
+			public static int increase_value_image = 2131624893;
 			
-			// aapt resource value: 0x7F0E03C4
-			public static int information_container = 2131624900;
+			// aapt resource value: 0x7F0E03C8
+			public static int information_container = 2131624904;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int information_header = 2131624901;
+			// aapt resource value: 0x7F0E03C9
+			public static int information_header = 2131624905;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int information_name = 2131624902;
+			// aapt resource value: 0x7F0E03CA
+			public static int information_name = 2131624906;
 			
-			// aapt resource value: 0x7F0E03CD
-			public static int input = 2131624909;
+			// aapt resource value: 0x7F0E03D1
+			public static int input = 2131624913;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int invisibleLayer = 2131624912;
+			// aapt resource value: 0x7F0E03D4
+			public static int invisibleLayer = 2131624916;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int label = 2131624966;
-			
-			// aapt resource value: 0x7F0E040D
-			public static int labelDown = 2131624973;
+			// aapt resource value: 0x7F0E040A
+			public static int label = 2131624970;
 			
 			// aapt resource value: 0x7F0E0411
-			public static int labelUp = 2131624977;
+			public static int labelDown = 2131624977;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int linearLayout_tm = 2131625011;
+			// aapt resource value: 0x7F0E0415
+			public static int labelUp = 2131624981;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int list = 2131625016;
+			// aapt resource value: 0x7F0E0437
+			public static int linearLayout_tm = 2131625015;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loading_indicator = 2131625027;
+			// aapt resource value: 0x7F0E043C
+			public static int list = 2131625020;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main_action = 2131625054;
+			// aapt resource value: 0x7F0E0447
+			public static int loading_indicator = 2131625031;
 			
 			// aapt resource value: 0x7F0E0462
-			public static int main_view = 2131625058;
+			public static int main_action = 2131625058;
 			
 			// aapt resource value: 0x7F0E0466
-			public static int map_view = 2131625062;
+			public static int main_view = 2131625062;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int middle_action = 2131625092;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int month_name_view = 2131625113;
+			// aapt resource value: 0x7F0E0488
+			public static int middle_action = 2131625096;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int name_input = 2131625123;
+			// aapt resource value: 0x7F0E049D
+			public static int month_name_view = 2131625117;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int name_view = 2131625125;
+			// aapt resource value: 0x7F0E04A7
+			public static int name_input = 2131625127;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int nearby_card_image = 2131625130;
+			// aapt resource value: 0x7F0E04A9
+			public static int name_view = 2131625129;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int nearby_card_image_shadow = 2131625131;
+			// aapt resource value: 0x7F0E04AE
+			public static int nearby_card_image = 2131625134;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int nextBtn = 2131625141;
+			// aapt resource value: 0x7F0E04AF
+			public static int nearby_card_image_shadow = 2131625135;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int next_image = 2131625142;
+			// aapt resource value: 0x7F0E04B9
+			public static int nextBtn = 2131625145;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int order_header_icon = 2131625167;
+			// aapt resource value: 0x7F0E04BA
+			public static int next_image = 2131625146;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int order_header_text = 2131625168;
-			
-			// aapt resource value: 0x7F0E04D1
-			public static int order_header_text_status = 2131625169;
+			// aapt resource value: 0x7F0E04D3
+			public static int order_header_icon = 2131625171;
 			
 			// aapt resource value: 0x7F0E04D4
-			public static int orders_caption_status_layout = 2131625172;
+			public static int order_header_text = 2131625172;
+			
+			// aapt resource value: 0x7F0E04D5
+			public static int order_header_text_status = 2131625173;
 			
 			// aapt resource value: 0x7F0E04D8
-			public static int oval_id = 2131625176;
+			public static int orders_caption_status_layout = 2131625176;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int overflow_action = 2131625178;
+			// aapt resource value: 0x7F0E04DC
+			public static int oval_id = 2131625180;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int parLabel = 2131625185;
+			// aapt resource value: 0x7F0E04DE
+			public static int overflow_action = 2131625182;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int parNumber = 2131625186;
+			// aapt resource value: 0x7F0E04E5
+			public static int parLabel = 2131625189;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int parTxt = 2131625187;
+			// aapt resource value: 0x7F0E04E6
+			public static int parNumber = 2131625190;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int penaltiesNp = 2131625235;
+			// aapt resource value: 0x7F0E04E7
+			public static int parTxt = 2131625191;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int phone = 2131625242;
+			// aapt resource value: 0x7F0E0517
+			public static int penaltiesNp = 2131625239;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int playerName = 2131625265;
+			// aapt resource value: 0x7F0E051E
+			public static int phone = 2131625246;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int player_list = 2131625269;
+			public static int playerName = 2131625269;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int plus_handicap_radio = 2131625276;
+			// aapt resource value: 0x7F0E0539
+			public static int player_list = 2131625273;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int plus_handicap_symbol = 2131625277;
+			// aapt resource value: 0x7F0E0540
+			public static int plus_handicap_radio = 2131625280;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_title = 2131625278;
+			// aapt resource value: 0x7F0E0541
+			public static int plus_handicap_symbol = 2131625281;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int progressBar = 2131625337;
+			// aapt resource value: 0x7F0E0542
+			public static int plus_handicap_title = 2131625282;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int puttsNp = 2131625373;
+			// aapt resource value: 0x7F0E057D
+			public static int progressBar = 2131625341;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerView = 2131625415;
+			// aapt resource value: 0x7F0E05A1
+			public static int puttsNp = 2131625377;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int recycler_view = 2131625419;
+			public static int recyclerView = 2131625419;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recyclerview = 2131625421;
+			// aapt resource value: 0x7F0E05CF
+			public static int recycler_view = 2131625423;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int resumeRoundBtn = 2131625446;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerview = 2131625425;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int save = 2131625488;
+			// aapt resource value: 0x7F0E05EA
+			public static int resumeRoundBtn = 2131625450;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int saveBtn = 2131625489;
+			// aapt resource value: 0x7F0E0614
+			public static int save = 2131625492;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int scoreDecoration = 2131625494;
+			// aapt resource value: 0x7F0E0615
+			public static int saveBtn = 2131625493;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int scoreNp = 2131625495;
+			// aapt resource value: 0x7F0E061A
+			public static int scoreDecoration = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int score_view = 2131625499;
+			public static int scoreNp = 2131625499;
 			
-			// aapt resource value: 0x7F0E0622
-			public static int scoring_type_view = 2131625506;
+			// aapt resource value: 0x7F0E061F
+			public static int score_view = 2131625503;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int searchCoursesBtn = 2131625509;
+			// aapt resource value: 0x7F0E0626
+			public static int scoring_type_view = 2131625510;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int select = 2131625526;
+			// aapt resource value: 0x7F0E0629
+			public static int searchCoursesBtn = 2131625513;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int select_golfers = 2131625527;
+			// aapt resource value: 0x7F0E063A
+			public static int select = 2131625530;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int slider = 2131625551;
+			// aapt resource value: 0x7F0E063B
+			public static int select_golfers = 2131625531;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int startRoundBtn = 2131625582;
+			// aapt resource value: 0x7F0E0653
+			public static int slider = 2131625555;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int start_action = 2131625583;
+			// aapt resource value: 0x7F0E0672
+			public static int startRoundBtn = 2131625586;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int start_view = 2131625585;
+			// aapt resource value: 0x7F0E0673
+			public static int start_action = 2131625587;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int static_information_view_container = 2131625593;
+			// aapt resource value: 0x7F0E0675
+			public static int start_view = 2131625589;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int subTitle = 2131625599;
+			// aapt resource value: 0x7F0E067D
+			public static int static_information_view_container = 2131625597;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int subtext_bottom = 2131625603;
+			public static int subTitle = 2131625603;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int subtext_end = 2131625604;
+			// aapt resource value: 0x7F0E0687
+			public static int subtext_bottom = 2131625607;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int swipe_refresh = 2131625624;
+			// aapt resource value: 0x7F0E0688
+			public static int subtext_end = 2131625608;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swiperefresh = 2131625626;
+			// aapt resource value: 0x7F0E069C
+			public static int swipe_refresh = 2131625628;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int time_header_text = 2131625684;
+			// aapt resource value: 0x7F0E069E
+			public static int swiperefresh = 2131625630;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
+			// aapt resource value: 0x7F0E06D8
+			public static int time_header_text = 2131625688;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int title_view = 2131625695;
+			// aapt resource value: 0x7F0E06DB
+			public static int title = 2131625691;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int to_par_view = 2131625699;
+			public static int title_view = 2131625699;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int toolbar = 2131625706;
+			// aapt resource value: 0x7F0E06E7
+			public static int to_par_view = 2131625703;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int tripleTxt = 2131625735;
+			// aapt resource value: 0x7F0E06EE
+			public static int toolbar = 2131625710;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int value = 2131625832;
+			// aapt resource value: 0x7F0E070B
+			public static int tripleTxt = 2131625739;
 			
 			// aapt resource value: 0x7F0E076C
-			public static int value_view = 2131625836;
+			public static int value = 2131625836;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int view_switcher = 2131625852;
+			// aapt resource value: 0x7F0E0770
+			public static int value_view = 2131625840;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int view_tester23 = 2131625853;
+			// aapt resource value: 0x7F0E0780
+			public static int view_switcher = 2131625856;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int viewpager = 2131625854;
+			// aapt resource value: 0x7F0E0781
+			public static int view_tester23 = 2131625857;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int worstTxt = 2131625879;
+			// aapt resource value: 0x7F0E0782
+			public static int viewpager = 2131625858;
+			
+			// aapt resource value: 0x7F0E079B
+			public static int worstTxt = 2131625883;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -707,110 +707,110 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400D5
 			public static int fragment_gps_scoring_view = 2130968789;
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_round_detail_course_play = 2130968830;
+			// aapt resource value: 0x7F040100
+			public static int fragment_round_detail_course_play = 2130968832;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_scorecard_history_course_play = 2130968835;
+			// aapt resource value: 0x7F040105
+			public static int fragment_scorecard_history_course_play = 2130968837;
 			
-			// aapt resource value: 0x7F04010F
-			public static int fragment_select_scoring_friend = 2130968847;
-			
-			// aapt resource value: 0x7F04014A
-			public static int item_course_name_address_course_play = 2130968906;
-			
-			// aapt resource value: 0x7F04014B
-			public static int item_course_play_module_header = 2130968907;
+			// aapt resource value: 0x7F040111
+			public static int fragment_select_scoring_friend = 2130968849;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_course_play_settings = 2130968908;
+			public static int item_course_name_address_course_play = 2130968908;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_golfer_summary_course_play = 2130968914;
+			// aapt resource value: 0x7F04014D
+			public static int item_course_play_module_header = 2130968909;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_golfer_summary_course_play_plus_separator = 2130968915;
+			// aapt resource value: 0x7F04014E
+			public static int item_course_play_settings = 2130968910;
+			
+			// aapt resource value: 0x7F040154
+			public static int item_golfer_summary_course_play = 2130968916;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_hole_select_course_play = 2130968917;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968917;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_round_setup_action_course_play = 2130968943;
+			// aapt resource value: 0x7F040157
+			public static int item_hole_select_course_play = 2130968919;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_scorecard_history_course_play = 2130968951;
+			// aapt resource value: 0x7F040171
+			public static int item_round_setup_action_course_play = 2130968945;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_scoring_select_info_course_play = 2130968952;
+			// aapt resource value: 0x7F040179
+			public static int item_scorecard_history_course_play = 2130968953;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_team_structure_course_play = 2130968959;
+			// aapt resource value: 0x7F04017A
+			public static int item_scoring_select_info_course_play = 2130968954;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_text_check_course_play = 2130968969;
+			// aapt resource value: 0x7F040181
+			public static int item_team_structure_course_play = 2130968961;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_text_switch = 2130968970;
+			// aapt resource value: 0x7F04018B
+			public static int item_text_check_course_play = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_unit_measurement_course_play = 2130968972;
+			public static int item_text_switch = 2130968972;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_gps_data_analysis_item = 2130969036;
-			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_gps_data_analysis_item_fairways = 2130969037;
+			// aapt resource value: 0x7F04018E
+			public static int item_unit_measurement_course_play = 2130968974;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_gps_data_analysis_item_hazards = 2130969038;
+			public static int layout_gps_data_analysis_item = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_gps_data_analysis_item_header = 2130969039;
+			public static int layout_gps_data_analysis_item_fairways = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_gps_data_analysis_item_no_data = 2130969040;
+			public static int layout_gps_data_analysis_item_hazards = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_data_analysis_item_scores = 2130969041;
+			public static int layout_gps_data_analysis_item_header = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_data_analysis_item_short_game = 2130969042;
+			public static int layout_gps_data_analysis_item_no_data = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_data_analysis_item_stroke = 2130969043;
+			public static int layout_gps_data_analysis_item_scores = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_distance_item = 2130969044;
+			public static int layout_gps_data_analysis_item_short_game = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_distances = 2130969045;
+			public static int layout_gps_data_analysis_item_stroke = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_nearby_course = 2130969046;
+			public static int layout_gps_distance_item = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_ongoing_round = 2130969047;
+			public static int layout_gps_distances = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_option = 2130969048;
+			public static int layout_gps_nearby_course = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_score = 2130969049;
+			public static int layout_gps_ongoing_round = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_gps_search_btn = 2130969050;
+			public static int layout_gps_option = 2130969050;
 			
-			// aapt resource value: 0x7F0401DD
-			public static int layout_header_recycler_view_course_play = 2130969053;
+			// aapt resource value: 0x7F0401DB
+			public static int layout_gps_score = 2130969051;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_slider_action_view_course_play = 2130969116;
+			// aapt resource value: 0x7F0401DC
+			public static int layout_gps_search_btn = 2130969052;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_template_distance = 2130969131;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_header_recycler_view_course_play = 2130969055;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_template_distance_icon = 2130969132;
+			// aapt resource value: 0x7F04021E
+			public static int layout_slider_action_view_course_play = 2130969118;
+			
+			// aapt resource value: 0x7F04022D
+			public static int layout_template_distance = 2130969133;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_template_distance_icon = 2130969134;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -69,41 +69,41 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E039A
 			public static int imageView = 2131624858;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int loadingAnimationView = 2131625023;
+			// aapt resource value: 0x7F0E0443
+			public static int loadingAnimationView = 2131625027;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main_action = 2131625054;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int overflowMenu = 2131625177;
+			// aapt resource value: 0x7F0E04DD
+			public static int overflowMenu = 2131625181;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerView = 2131625415;
+			// aapt resource value: 0x7F0E05CB
+			public static int recyclerView = 2131625419;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int static_information_view_container = 2131625593;
+			// aapt resource value: 0x7F0E067D
+			public static int static_information_view_container = 2131625597;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int swipeRefresh = 2131625621;
+			// aapt resource value: 0x7F0E0699
+			public static int swipeRefresh = 2131625625;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int textCircleView = 2131625660;
+			// aapt resource value: 0x7F0E06C0
+			public static int textCircleView = 2131625664;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int textLabel = 2131625661;
+			// aapt resource value: 0x7F0E06C1
+			public static int textLabel = 2131625665;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
+			// aapt resource value: 0x7F0E06DB
+			public static int title = 2131625691;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int titleLabel = 2131625688;
+			// aapt resource value: 0x7F0E06DC
+			public static int titleLabel = 2131625692;
 			
-			// aapt resource value: 0x7F0E0779
-			public static int viewSwitcher = 2131625849;
+			// aapt resource value: 0x7F0E077D
+			public static int viewSwitcher = 2131625853;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_personal_activity_feed = 2130968817;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_personal_activity_feed = 2130968819;
 			
-			// aapt resource value: 0x7F04012D
-			public static int item_activity_feed_footer = 2130968877;
+			// aapt resource value: 0x7F04012F
+			public static int item_activity_feed_footer = 2130968879;
 			
-			// aapt resource value: 0x7F04012E
-			public static int item_activity_feed_item = 2130968878;
+			// aapt resource value: 0x7F040130
+			public static int item_activity_feed_item = 2130968880;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

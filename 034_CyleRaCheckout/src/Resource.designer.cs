@@ -619,521 +619,521 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E03A3
 			public static int imageView_benefits = 2131624867;
 			
-			// aapt resource value: 0x7F0E03CD
-			public static int input = 2131624909;
+			// aapt resource value: 0x7F0E03D1
+			public static int input = 2131624913;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int invite_to_play_container = 2131624925;
+			// aapt resource value: 0x7F0E03E1
+			public static int invite_to_play_container = 2131624929;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int joinNowButton = 2131624961;
+			// aapt resource value: 0x7F0E0405
+			public static int joinNowButton = 2131624965;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int label = 2131624966;
+			// aapt resource value: 0x7F0E040A
+			public static int label = 2131624970;
 			
-			// aapt resource value: 0x7F0E040F
-			public static int labelTextView = 2131624975;
+			// aapt resource value: 0x7F0E0413
+			public static int labelTextView = 2131624979;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int label_lose_benefits = 2131624984;
+			// aapt resource value: 0x7F0E041C
+			public static int label_lose_benefits = 2131624988;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int lanreDorLogoImage = 2131624993;
+			// aapt resource value: 0x7F0E0425
+			public static int lanreDorLogoImage = 2131624997;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int lastNameTextField = 2131624998;
+			// aapt resource value: 0x7F0E042A
+			public static int lastNameTextField = 2131625002;
 			
-			// aapt resource value: 0x7F0E0427
-			public static int lastNameTextFieldLayout = 2131624999;
-			
-			// aapt resource value: 0x7F0E042C
-			public static int learnMoreContainer = 2131625004;
-			
-			// aapt resource value: 0x7F0E042D
-			public static int leftFieldLabel = 2131625005;
-			
-			// aapt resource value: 0x7F0E042E
-			public static int leftValueLabel = 2131625006;
+			// aapt resource value: 0x7F0E042B
+			public static int lastNameTextFieldLayout = 2131625003;
 			
 			// aapt resource value: 0x7F0E0430
-			public static int line_item_linearLayout = 2131625008;
+			public static int learnMoreContainer = 2131625008;
 			
-			// aapt resource value: 0x7F0E0435
-			public static int linkLabel = 2131625013;
+			// aapt resource value: 0x7F0E0431
+			public static int leftFieldLabel = 2131625009;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int list = 2131625016;
+			// aapt resource value: 0x7F0E0432
+			public static int leftValueLabel = 2131625010;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loading_indicator = 2131625027;
+			// aapt resource value: 0x7F0E0434
+			public static int line_item_linearLayout = 2131625012;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int loyalty_background = 2131625040;
+			// aapt resource value: 0x7F0E0439
+			public static int linkLabel = 2131625017;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int loyalty_description_textView = 2131625041;
+			// aapt resource value: 0x7F0E043C
+			public static int list = 2131625020;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int loyalty_earn_textView = 2131625042;
-			
-			// aapt resource value: 0x7F0E0453
-			public static int loyalty_points_textView = 2131625043;
+			// aapt resource value: 0x7F0E0447
+			public static int loading_indicator = 2131625031;
 			
 			// aapt resource value: 0x7F0E0454
-			public static int loyalty_promotional_points_textView = 2131625044;
+			public static int loyalty_background = 2131625044;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int main = 2131625050;
+			// aapt resource value: 0x7F0E0455
+			public static int loyalty_description_textView = 2131625045;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int mainLabel = 2131625052;
+			// aapt resource value: 0x7F0E0456
+			public static int loyalty_earn_textView = 2131625046;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int map_view = 2131625062;
+			// aapt resource value: 0x7F0E0457
+			public static int loyalty_points_textView = 2131625047;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E0458
+			public static int loyalty_promotional_points_textView = 2131625048;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int moreInfoAction = 2131625114;
+			// aapt resource value: 0x7F0E045E
+			public static int main = 2131625054;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int name = 2131625117;
+			// aapt resource value: 0x7F0E0460
+			public static int mainLabel = 2131625056;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int one_golfer_option = 2131625155;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int optin_switch = 2131625160;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int optin_title = 2131625161;
+			// aapt resource value: 0x7F0E049E
+			public static int moreInfoAction = 2131625118;
 			
-			// aapt resource value: 0x7F0E04EA
-			public static int password = 2131625194;
+			// aapt resource value: 0x7F0E04A1
+			public static int name = 2131625121;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int payCheckInBtn = 2131625201;
+			// aapt resource value: 0x7F0E04C7
+			public static int one_golfer_option = 2131625159;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int pay_image = 2131625203;
+			// aapt resource value: 0x7F0E04CC
+			public static int optin_switch = 2131625164;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int payment = 2131625204;
+			// aapt resource value: 0x7F0E04CD
+			public static int optin_title = 2131625165;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phoneNumberTextField = 2131625246;
+			// aapt resource value: 0x7F0E04EE
+			public static int password = 2131625198;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phoneNumberTextFieldLayout = 2131625247;
+			// aapt resource value: 0x7F0E04F5
+			public static int payCheckInBtn = 2131625205;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phone_number = 2131625248;
+			// aapt resource value: 0x7F0E04F7
+			public static int pay_image = 2131625207;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int pointsTextView = 2131625283;
+			// aapt resource value: 0x7F0E04F8
+			public static int payment = 2131625208;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int policy = 2131625285;
+			// aapt resource value: 0x7F0E0522
+			public static int phoneNumberTextField = 2131625250;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int policyAgreementSwitch = 2131625286;
+			// aapt resource value: 0x7F0E0523
+			public static int phoneNumberTextFieldLayout = 2131625251;
+			
+			// aapt resource value: 0x7F0E0524
+			public static int phone_number = 2131625252;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int policyConstraintLayout = 2131625287;
+			public static int pointsTextView = 2131625287;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int policyTextView = 2131625288;
+			// aapt resource value: 0x7F0E0549
+			public static int policy = 2131625289;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int postalCodeTextField = 2131625301;
+			// aapt resource value: 0x7F0E054A
+			public static int policyAgreementSwitch = 2131625290;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int postalCodeTextFieldLayout = 2131625302;
+			// aapt resource value: 0x7F0E054B
+			public static int policyConstraintLayout = 2131625291;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int postal_code = 2131625303;
+			// aapt resource value: 0x7F0E054C
+			public static int policyTextView = 2131625292;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int price = 2131625304;
+			// aapt resource value: 0x7F0E0559
+			public static int postalCodeTextField = 2131625305;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int primaryActionButton = 2131625313;
+			// aapt resource value: 0x7F0E055A
+			public static int postalCodeTextFieldLayout = 2131625306;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int primary_action = 2131625318;
+			// aapt resource value: 0x7F0E055B
+			public static int postal_code = 2131625307;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int promo_bubble_imgview = 2131625339;
+			// aapt resource value: 0x7F0E055C
+			public static int price = 2131625308;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int promo_card_view = 2131625340;
+			// aapt resource value: 0x7F0E0565
+			public static int primaryActionButton = 2131625317;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int promo_card_view_body_TextView = 2131625341;
-			
-			// aapt resource value: 0x7F0E057E
-			public static int promo_card_view_button_TextView = 2131625342;
+			// aapt resource value: 0x7F0E056A
+			public static int primary_action = 2131625322;
 			
 			// aapt resource value: 0x7F0E057F
-			public static int promo_card_view_title_TextView = 2131625343;
+			public static int promo_bubble_imgview = 2131625343;
 			
 			// aapt resource value: 0x7F0E0580
-			public static int promo_code = 2131625344;
+			public static int promo_card_view = 2131625344;
 			
 			// aapt resource value: 0x7F0E0581
-			public static int promo_code_tv = 2131625345;
+			public static int promo_card_view_body_TextView = 2131625345;
 			
 			// aapt resource value: 0x7F0E0582
-			public static int promo_description_tv = 2131625346;
+			public static int promo_card_view_button_TextView = 2131625346;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int promo_disabled_whitewash = 2131625347;
+			public static int promo_card_view_title_TextView = 2131625347;
 			
 			// aapt resource value: 0x7F0E0584
-			public static int promo_expiration_tv = 2131625348;
+			public static int promo_code = 2131625348;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int promo_layout = 2131625349;
+			public static int promo_code_tv = 2131625349;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int promo_selector_discount_amount = 2131625350;
+			public static int promo_description_tv = 2131625350;
 			
 			// aapt resource value: 0x7F0E0587
-			public static int promo_selector_due_now_amount = 2131625351;
+			public static int promo_disabled_whitewash = 2131625351;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int promo_selector_recyclerview = 2131625352;
+			public static int promo_expiration_tv = 2131625352;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int promo_selector_remove_all_btn = 2131625353;
+			public static int promo_layout = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int promo_selector_retuen_button = 2131625354;
+			public static int promo_selector_discount_amount = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int promo_stckable_tv = 2131625355;
+			public static int promo_selector_due_now_amount = 2131625355;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int purchase_date = 2131625369;
+			// aapt resource value: 0x7F0E058C
+			public static int promo_selector_recyclerview = 2131625356;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int purchase_text = 2131625371;
+			// aapt resource value: 0x7F0E058D
+			public static int promo_selector_remove_all_btn = 2131625357;
 			
-			// aapt resource value: 0x7F0E05B0
-			public static int rate_tags_container = 2131625392;
+			// aapt resource value: 0x7F0E058E
+			public static int promo_selector_retuen_button = 2131625358;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int rate_type = 2131625393;
+			// aapt resource value: 0x7F0E058F
+			public static int promo_stckable_tv = 2131625359;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int rating_bar = 2131625398;
+			// aapt resource value: 0x7F0E059D
+			public static int purchase_date = 2131625373;
 			
-			// aapt resource value: 0x7F0E05B7
-			public static int rating_container = 2131625399;
+			// aapt resource value: 0x7F0E059F
+			public static int purchase_text = 2131625375;
 			
-			// aapt resource value: 0x7F0E05B9
-			public static int rating_text = 2131625401;
+			// aapt resource value: 0x7F0E05B4
+			public static int rate_tags_container = 2131625396;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerView = 2131625415;
+			// aapt resource value: 0x7F0E05B5
+			public static int rate_type = 2131625397;
 			
-			// aapt resource value: 0x7F0E05CC
-			public static int recycler_view_cancel = 2131625420;
+			// aapt resource value: 0x7F0E05BA
+			public static int rating_bar = 2131625402;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int refundAmount = 2131625428;
+			// aapt resource value: 0x7F0E05BB
+			public static int rating_container = 2131625403;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int refundDescription = 2131625429;
+			// aapt resource value: 0x7F0E05BD
+			public static int rating_text = 2131625405;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int refundTitle = 2131625430;
+			// aapt resource value: 0x7F0E05CB
+			public static int recyclerView = 2131625419;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int refundable = 2131625431;
+			// aapt resource value: 0x7F0E05D0
+			public static int recycler_view_cancel = 2131625424;
+			
+			// aapt resource value: 0x7F0E05D8
+			public static int refundAmount = 2131625432;
 			
 			// aapt resource value: 0x7F0E05D9
-			public static int reject_action = 2131625433;
+			public static int refundDescription = 2131625433;
 			
 			// aapt resource value: 0x7F0E05DA
-			public static int reject_button = 2131625434;
+			public static int refundTitle = 2131625434;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int remove_promo = 2131625436;
+			// aapt resource value: 0x7F0E05DB
+			public static int refundable = 2131625435;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int reservationDetailRecyclerView = 2131625439;
+			// aapt resource value: 0x7F0E05DD
+			public static int reject_action = 2131625437;
 			
-			// aapt resource value: 0x7F0E05E5
-			public static int restricted_message = 2131625445;
+			// aapt resource value: 0x7F0E05DE
+			public static int reject_button = 2131625438;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int rightFieldLabel = 2131625468;
+			// aapt resource value: 0x7F0E05E0
+			public static int remove_promo = 2131625440;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int rightValueLabel = 2131625470;
+			// aapt resource value: 0x7F0E05E3
+			public static int reservationDetailRecyclerView = 2131625443;
+			
+			// aapt resource value: 0x7F0E05E9
+			public static int restricted_message = 2131625449;
 			
 			// aapt resource value: 0x7F0E0600
-			public static int rootToolbar = 2131625472;
+			public static int rightFieldLabel = 2131625472;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int secondary_totals = 2131625520;
+			// aapt resource value: 0x7F0E0602
+			public static int rightValueLabel = 2131625474;
 			
-			// aapt resource value: 0x7F0E0633
-			public static int section_header_checkout_image_view = 2131625523;
+			// aapt resource value: 0x7F0E0604
+			public static int rootToolbar = 2131625476;
 			
 			// aapt resource value: 0x7F0E0634
-			public static int section_header_checkout_text_view = 2131625524;
+			public static int secondary_totals = 2131625524;
+			
+			// aapt resource value: 0x7F0E0637
+			public static int section_header_checkout_image_view = 2131625527;
 			
 			// aapt resource value: 0x7F0E0638
-			public static int select_month = 2131625528;
-			
-			// aapt resource value: 0x7F0E0639
-			public static int select_month_label = 2131625529;
-			
-			// aapt resource value: 0x7F0E063B
-			public static int select_year = 2131625531;
+			public static int section_header_checkout_text_view = 2131625528;
 			
 			// aapt resource value: 0x7F0E063C
-			public static int select_year_label = 2131625532;
+			public static int select_month = 2131625532;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int selectedLabel = 2131625534;
+			// aapt resource value: 0x7F0E063D
+			public static int select_month_label = 2131625533;
 			
 			// aapt resource value: 0x7F0E063F
-			public static int selected_indicator = 2131625535;
+			public static int select_year = 2131625535;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int settingsRecyclerView = 2131625540;
+			// aapt resource value: 0x7F0E0640
+			public static int select_year_label = 2131625536;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int seven_golfers_option = 2131625541;
+			// aapt resource value: 0x7F0E0642
+			public static int selectedLabel = 2131625538;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int share = 2131625542;
+			// aapt resource value: 0x7F0E0643
+			public static int selected_indicator = 2131625539;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int sidecart_webView = 2131625543;
+			// aapt resource value: 0x7F0E0648
+			public static int settingsRecyclerView = 2131625544;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int six_golfers_option = 2131625545;
+			public static int seven_golfers_option = 2131625545;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int spinner_cancellation_reason = 2131625572;
+			// aapt resource value: 0x7F0E064A
+			public static int share = 2131625546;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int splitPaymentSwitch = 2131625575;
+			// aapt resource value: 0x7F0E064B
+			public static int sidecart_webView = 2131625547;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int start_text = 2131625584;
+			// aapt resource value: 0x7F0E064D
+			public static int six_golfers_option = 2131625549;
+			
+			// aapt resource value: 0x7F0E0668
+			public static int spinner_cancellation_reason = 2131625576;
+			
+			// aapt resource value: 0x7F0E066B
+			public static int splitPaymentSwitch = 2131625579;
 			
 			// aapt resource value: 0x7F0E0674
-			public static int stateProvinceSpinner = 2131625588;
+			public static int start_text = 2131625588;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int state_select = 2131625590;
+			// aapt resource value: 0x7F0E0678
+			public static int stateProvinceSpinner = 2131625592;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int stepIndicator = 2131625597;
+			// aapt resource value: 0x7F0E067A
+			public static int state_select = 2131625594;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int subtext = 2131625602;
-			
-			// aapt resource value: 0x7F0E0683
-			public static int subtext_bottom = 2131625603;
-			
-			// aapt resource value: 0x7F0E0685
-			public static int subtext_top = 2131625605;
+			// aapt resource value: 0x7F0E0681
+			public static int stepIndicator = 2131625601;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int subtitle = 2131625606;
+			public static int subtext = 2131625606;
+			
+			// aapt resource value: 0x7F0E0687
+			public static int subtext_bottom = 2131625607;
+			
+			// aapt resource value: 0x7F0E0689
+			public static int subtext_top = 2131625609;
 			
 			// aapt resource value: 0x7F0E068A
-			public static int subtitleTextView = 2131625610;
+			public static int subtitle = 2131625610;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int swipeRefresh = 2131625621;
+			// aapt resource value: 0x7F0E068E
+			public static int subtitleTextView = 2131625614;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int swipe_refresh = 2131625624;
+			// aapt resource value: 0x7F0E0699
+			public static int swipeRefresh = 2131625625;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int switchControl = 2131625627;
+			// aapt resource value: 0x7F0E069C
+			public static int swipe_refresh = 2131625628;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int tee_time_agreement_label = 2131625650;
-			
-			// aapt resource value: 0x7F0E06B3
-			public static int tee_time_agreement_switch = 2131625651;
-			
-			// aapt resource value: 0x7F0E06B4
-			public static int tee_time_confirmation_primary_action_btn = 2131625652;
+			// aapt resource value: 0x7F0E069F
+			public static int switchControl = 2131625631;
 			
 			// aapt resource value: 0x7F0E06B6
-			public static int terms = 2131625654;
+			public static int tee_time_agreement_label = 2131625654;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int terms_and_conditions = 2131625655;
+			public static int tee_time_agreement_switch = 2131625655;
 			
 			// aapt resource value: 0x7F0E06B8
-			public static int terms_cond_string = 2131625656;
+			public static int tee_time_confirmation_primary_action_btn = 2131625656;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int terms_summary = 2131625657;
+			// aapt resource value: 0x7F0E06BA
+			public static int terms = 2131625658;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int thank_you = 2131625670;
+			// aapt resource value: 0x7F0E06BB
+			public static int terms_and_conditions = 2131625659;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int three_golfers_option = 2131625677;
+			// aapt resource value: 0x7F0E06BC
+			public static int terms_cond_string = 2131625660;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int time = 2131625680;
+			// aapt resource value: 0x7F0E06BD
+			public static int terms_summary = 2131625661;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int time_and_golfers = 2131625683;
+			// aapt resource value: 0x7F0E06CA
+			public static int thank_you = 2131625674;
+			
+			// aapt resource value: 0x7F0E06D1
+			public static int three_golfers_option = 2131625681;
+			
+			// aapt resource value: 0x7F0E06D4
+			public static int time = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
+			public static int time_and_golfers = 2131625687;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int titleLabel = 2131625688;
+			// aapt resource value: 0x7F0E06DB
+			public static int title = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DC
-			public static int titleTextView = 2131625692;
+			public static int titleLabel = 2131625692;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int toastHeaderText = 2131625700;
+			// aapt resource value: 0x7F0E06E0
+			public static int titleTextView = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int toastIcon = 2131625701;
+			// aapt resource value: 0x7F0E06E8
+			public static int toastHeaderText = 2131625704;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int toastLinkLabel = 2131625702;
-			
-			// aapt resource value: 0x7F0E06E7
-			public static int toastSubheaderText = 2131625703;
+			// aapt resource value: 0x7F0E06E9
+			public static int toastIcon = 2131625705;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int toolbar = 2131625706;
+			public static int toastLinkLabel = 2131625706;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int transaction_amount_tv = 2131625728;
+			// aapt resource value: 0x7F0E06EB
+			public static int toastSubheaderText = 2131625707;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int transaction_created_date_tv = 2131625729;
-			
-			// aapt resource value: 0x7F0E0702
-			public static int transaction_description_tv = 2131625730;
-			
-			// aapt resource value: 0x7F0E0703
-			public static int transaction_expiration_tv = 2131625731;
+			// aapt resource value: 0x7F0E06EE
+			public static int toolbar = 2131625710;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int transaction_icon_fl = 2131625732;
+			public static int transaction_amount_tv = 2131625732;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int transaction_icon_iv = 2131625733;
+			public static int transaction_created_date_tv = 2131625733;
 			
 			// aapt resource value: 0x7F0E0706
-			public static int transaction_reservation_tv = 2131625734;
+			public static int transaction_description_tv = 2131625734;
+			
+			// aapt resource value: 0x7F0E0707
+			public static int transaction_expiration_tv = 2131625735;
 			
 			// aapt resource value: 0x7F0E0708
-			public static int ttp_add_protection_linearlayout = 2131625736;
+			public static int transaction_icon_fl = 2131625736;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int ttp_add_protection_radiobutton = 2131625737;
+			public static int transaction_icon_iv = 2131625737;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int ttp_add_protection_title_textview = 2131625738;
-			
-			// aapt resource value: 0x7F0E070B
-			public static int ttp_add_protection_value_textview = 2131625739;
+			public static int transaction_reservation_tv = 2131625738;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int ttp_description_textview = 2131625740;
+			public static int ttp_add_protection_linearlayout = 2131625740;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int ttp_non_refundable_linearlayout = 2131625741;
+			public static int ttp_add_protection_radiobutton = 2131625741;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int ttp_non_refundable_radiobutton = 2131625742;
+			public static int ttp_add_protection_title_textview = 2131625742;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int ttp_non_refundable_title_textview = 2131625743;
+			public static int ttp_add_protection_value_textview = 2131625743;
 			
 			// aapt resource value: 0x7F0E0710
-			public static int ttp_non_refundable_value_textview = 2131625744;
+			public static int ttp_description_textview = 2131625744;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int ttp_policy_textview = 2131625745;
+			public static int ttp_non_refundable_linearlayout = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int ttp_title_textview = 2131625746;
+			public static int ttp_non_refundable_radiobutton = 2131625746;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int two_golfers_option = 2131625790;
+			// aapt resource value: 0x7F0E0713
+			public static int ttp_non_refundable_title_textview = 2131625747;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int upsaleHeaderText = 2131625809;
+			// aapt resource value: 0x7F0E0714
+			public static int ttp_non_refundable_value_textview = 2131625748;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int upsaleSubheaderText = 2131625810;
+			// aapt resource value: 0x7F0E0715
+			public static int ttp_policy_textview = 2131625749;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int use_add_header = 2131625811;
+			// aapt resource value: 0x7F0E0716
+			public static int ttp_title_textview = 2131625750;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int use_header = 2131625812;
+			// aapt resource value: 0x7F0E0742
+			public static int two_golfers_option = 2131625794;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int valueTextView = 2131625834;
+			// aapt resource value: 0x7F0E0755
+			public static int upsaleHeaderText = 2131625813;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int viewBlocker = 2131625846;
+			// aapt resource value: 0x7F0E0756
+			public static int upsaleSubheaderText = 2131625814;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int vipContinueButton = 2131625855;
+			// aapt resource value: 0x7F0E0757
+			public static int use_add_header = 2131625815;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int vipWebView = 2131625856;
+			// aapt resource value: 0x7F0E0758
+			public static int use_header = 2131625816;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int vip_button_label = 2131625857;
+			// aapt resource value: 0x7F0E076E
+			public static int valueTextView = 2131625838;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int vip_rewards_action = 2131625858;
+			// aapt resource value: 0x7F0E077A
+			public static int viewBlocker = 2131625850;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int vip_rewards_label = 2131625859;
+			public static int vipContinueButton = 2131625859;
 			
 			// aapt resource value: 0x7F0E0784
-			public static int vip_rewards_title = 2131625860;
+			public static int vipWebView = 2131625860;
 			
 			// aapt resource value: 0x7F0E0785
-			public static int vip_text = 2131625861;
+			public static int vip_button_label = 2131625861;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int vip_web_view = 2131625862;
+			public static int vip_rewards_action = 2131625862;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int vip_web_view_done = 2131625863;
+			public static int vip_rewards_label = 2131625863;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int vox_toggle = 2131625864;
+			public static int vip_rewards_title = 2131625864;
+			
+			// aapt resource value: 0x7F0E0789
+			public static int vip_text = 2131625865;
+			
+			// aapt resource value: 0x7F0E078A
+			public static int vip_web_view = 2131625866;
+			
+			// aapt resource value: 0x7F0E078B
+			public static int vip_web_view_done = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int walletImageView = 2131625868;
+			public static int vox_toggle = 2131625868;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int web_view = 2131625870;
+			// aapt resource value: 0x7F0E0790
+			public static int walletImageView = 2131625872;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int weekday_details = 2131625873;
+			// aapt resource value: 0x7F0E0792
+			public static int web_view = 2131625874;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int write_course_review = 2131625880;
+			// aapt resource value: 0x7F0E0795
+			public static int weekday_details = 2131625877;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int write_course_review = 2131625884;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1190,239 +1190,239 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0400CD
 			public static int fragment_gift_card_manager = 2130968781;
 			
-			// aapt resource value: 0x7F0400E2
-			public static int fragment_masterpass_login = 2130968802;
+			// aapt resource value: 0x7F0400E4
+			public static int fragment_masterpass_login = 2130968804;
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_payment_manager = 2130968815;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_payment_manager = 2130968817;
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_promo_selector = 2130968822;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_promo_selector = 2130968824;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968846;
+			// aapt resource value: 0x7F040110
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968848;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_sidecart_create_account = 2130968850;
-			
-			// aapt resource value: 0x7F040116
-			public static int fragment_split_payment_overlay = 2130968854;
+			// aapt resource value: 0x7F040114
+			public static int fragment_sidecart_create_account = 2130968852;
 			
 			// aapt resource value: 0x7F040118
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968856;
-			
-			// aapt resource value: 0x7F040119
-			public static int fragment_tee_time_confirmation = 2130968857;
+			public static int fragment_split_payment_overlay = 2130968856;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_tee_time_detail_plus = 2130968858;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968858;
 			
 			// aapt resource value: 0x7F04011B
-			public static int fragment_tee_time_reservation_detail = 2130968859;
+			public static int fragment_tee_time_confirmation = 2130968859;
+			
+			// aapt resource value: 0x7F04011C
+			public static int fragment_tee_time_detail_plus = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_vip_checkout = 2130968861;
-			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_vip_confirmation = 2130968862;
+			public static int fragment_tee_time_reservation_detail = 2130968861;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_vip_landing = 2130968863;
+			public static int fragment_vip_checkout = 2130968863;
 			
 			// aapt resource value: 0x7F040120
-			public static int fragment_vip_settings = 2130968864;
+			public static int fragment_vip_confirmation = 2130968864;
 			
 			// aapt resource value: 0x7F040121
-			public static int fragment_vip_web_view = 2130968865;
+			public static int fragment_vip_landing = 2130968865;
 			
-			// aapt resource value: 0x7F04012A
-			public static int item_account_balance_transaction = 2130968874;
+			// aapt resource value: 0x7F040122
+			public static int fragment_vip_settings = 2130968866;
 			
-			// aapt resource value: 0x7F04012B
-			public static int item_account_credit_detail = 2130968875;
+			// aapt resource value: 0x7F040123
+			public static int fragment_vip_web_view = 2130968867;
 			
 			// aapt resource value: 0x7F04012C
-			public static int item_account_credit_terms = 2130968876;
+			public static int item_account_balance_transaction = 2130968876;
 			
-			// aapt resource value: 0x7F04012F
-			public static int item_ad_web_view_container = 2130968879;
+			// aapt resource value: 0x7F04012D
+			public static int item_account_credit_detail = 2130968877;
 			
-			// aapt resource value: 0x7F040133
-			public static int item_bay_reservation = 2130968883;
+			// aapt resource value: 0x7F04012E
+			public static int item_account_credit_terms = 2130968878;
 			
-			// aapt resource value: 0x7F040134
-			public static int item_cancellation_workflow_description = 2130968884;
+			// aapt resource value: 0x7F040131
+			public static int item_ad_web_view_container = 2130968881;
 			
 			// aapt resource value: 0x7F040135
-			public static int item_cancellation_workflow_dropdown_field = 2130968885;
+			public static int item_bay_reservation = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int item_cancellation_workflow_header = 2130968886;
+			public static int item_cancellation_workflow_description = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int item_cancellation_workflow_label_field = 2130968887;
+			public static int item_cancellation_workflow_dropdown_field = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int item_cancellation_workflow_lanredor = 2130968888;
+			public static int item_cancellation_workflow_header = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int item_cancellation_workflow_refund_detail_item = 2130968889;
+			public static int item_cancellation_workflow_label_field = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int item_cancellation_workflow_separator_line = 2130968890;
+			public static int item_cancellation_workflow_lanredor = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int item_cancellation_workflow_status_toast = 2130968891;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int item_cancellation_workflow_step_indicator = 2130968892;
+			public static int item_cancellation_workflow_separator_line = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_cancellation_workflow_tee_time_credits = 2130968893;
+			public static int item_cancellation_workflow_status_toast = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int item_charity_section = 2130968894;
+			public static int item_cancellation_workflow_step_indicator = 2130968894;
 			
 			// aapt resource value: 0x7F04013F
-			public static int item_checkout_eligiable_promo_view = 2130968895;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968895;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_confirmation_action_view = 2130968904;
+			// aapt resource value: 0x7F040140
+			public static int item_charity_section = 2130968896;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_confirmation_policy = 2130968905;
+			// aapt resource value: 0x7F040141
+			public static int item_checkout_eligiable_promo_view = 2130968897;
 			
-			// aapt resource value: 0x7F04014E
-			public static int item_cvv_input = 2130968910;
+			// aapt resource value: 0x7F04014A
+			public static int item_confirmation_action_view = 2130968906;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_estimated_savings = 2130968911;
+			// aapt resource value: 0x7F04014B
+			public static int item_confirmation_policy = 2130968907;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_facility_info_reviews_checkout_module = 2130968912;
+			public static int item_cvv_input = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_golfer_count_checkout_module = 2130968913;
+			public static int item_estimated_savings = 2130968913;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_invite_to_play_container = 2130968920;
+			// aapt resource value: 0x7F040152
+			public static int item_facility_info_reviews_checkout_module = 2130968914;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_line_item_checkout_module = 2130968926;
+			// aapt resource value: 0x7F040153
+			public static int item_golfer_count_checkout_module = 2130968915;
+			
+			// aapt resource value: 0x7F04015A
+			public static int item_invite_to_play_container = 2130968922;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_loyalty = 2130968928;
-			
-			// aapt resource value: 0x7F040161
-			public static int item_loyalty_points = 2130968929;
+			public static int item_line_item_checkout_module = 2130968928;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_map_checkout_module = 2130968930;
+			public static int item_loyalty = 2130968930;
+			
+			// aapt resource value: 0x7F040163
+			public static int item_loyalty_points = 2130968931;
 			
 			// aapt resource value: 0x7F040164
-			public static int item_optin_checkout_module = 2130968932;
-			
-			// aapt resource value: 0x7F040165
-			public static int item_pay_check_in = 2130968933;
+			public static int item_map_checkout_module = 2130968932;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_payment_action_checkout_module = 2130968934;
+			public static int item_optin_checkout_module = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_payment_method_checkout_module = 2130968935;
+			public static int item_pay_check_in = 2130968935;
+			
+			// aapt resource value: 0x7F040168
+			public static int item_payment_action_checkout_module = 2130968936;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_policy_checkout_module = 2130968937;
-			
-			// aapt resource value: 0x7F04016A
-			public static int item_promo_code = 2130968938;
+			public static int item_payment_method_checkout_module = 2130968937;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_promo_code_remove = 2130968939;
+			public static int item_policy_checkout_module = 2130968939;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_purchase_vip = 2130968940;
+			public static int item_promo_code = 2130968940;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_section_header_checkout_module = 2130968953;
+			// aapt resource value: 0x7F04016D
+			public static int item_promo_code_remove = 2130968941;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_section_header_checkout_module_new = 2130968954;
+			// aapt resource value: 0x7F04016E
+			public static int item_purchase_vip = 2130968942;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_section_image_header_checkout_module = 2130968955;
+			public static int item_section_header_checkout_module = 2130968955;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_single_item_card_view = 2130968956;
+			public static int item_section_header_checkout_module_new = 2130968956;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_split_payment_checkout_module = 2130968957;
+			public static int item_section_image_header_checkout_module = 2130968957;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_tee_time_confirmation_error = 2130968960;
+			// aapt resource value: 0x7F04017E
+			public static int item_single_item_card_view = 2130968958;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_tee_time_confirmation_number = 2130968961;
+			// aapt resource value: 0x7F04017F
+			public static int item_split_payment_checkout_module = 2130968959;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_tee_time_confirmation_vip_purchase = 2130968962;
+			public static int item_tee_time_confirmation_error = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_tee_time_date_checkout_module = 2130968963;
+			public static int item_tee_time_confirmation_number = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_tee_time_protection = 2130968964;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_tee_time_rate_checkout_module = 2130968965;
+			public static int item_tee_time_date_checkout_module = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_tee_time_rate_tag_checkout_module = 2130968966;
+			public static int item_tee_time_protection = 2130968966;
+			
+			// aapt resource value: 0x7F040187
+			public static int item_tee_time_rate_checkout_module = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968968;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968968;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_vip_button_item = 2130968973;
-			
-			// aapt resource value: 0x7F04018E
-			public static int item_vip_header = 2130968974;
+			// aapt resource value: 0x7F04018A
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968970;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_vip_line_item = 2130968975;
+			public static int item_vip_button_item = 2130968975;
 			
 			// aapt resource value: 0x7F040190
-			public static int item_vip_payment_option = 2130968976;
+			public static int item_vip_header = 2130968976;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_vip_rewards = 2130968977;
+			public static int item_vip_line_item = 2130968977;
 			
 			// aapt resource value: 0x7F040192
-			public static int item_vip_spinner = 2130968978;
+			public static int item_vip_payment_option = 2130968978;
 			
 			// aapt resource value: 0x7F040193
-			public static int item_vip_spinner_list_item = 2130968979;
+			public static int item_vip_rewards = 2130968979;
 			
 			// aapt resource value: 0x7F040194
-			public static int item_vip_switch_input = 2130968980;
+			public static int item_vip_spinner = 2130968980;
 			
 			// aapt resource value: 0x7F040195
-			public static int item_vip_user_profile_input = 2130968981;
+			public static int item_vip_spinner_list_item = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_vox_elect = 2130968982;
+			public static int item_vip_switch_input = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_wallet_credit_card = 2130968983;
+			public static int item_vip_user_profile_input = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int item_wallet_image_check = 2130968984;
+			public static int item_vox_elect = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_wallet_two_text = 2130968985;
+			public static int item_wallet_credit_card = 2130968985;
 			
-			// aapt resource value: 0x7F04019F
-			public static int layout_blocker_view = 2130968991;
+			// aapt resource value: 0x7F04019A
+			public static int item_wallet_image_check = 2130968986;
+			
+			// aapt resource value: 0x7F04019B
+			public static int item_wallet_two_text = 2130968987;
+			
+			// aapt resource value: 0x7F0401A1
+			public static int layout_blocker_view = 2130968993;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -2196,1298 +2196,1298 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E03B7
 			public static int inactive_session_cover_view = 2131624887;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int indexIDEditText = 2131624890;
-			
-			// aapt resource value: 0x7F0E03BB
-			public static int indexIDTextInputLayout = 2131624891;
-			
-			// aapt resource value: 0x7F0E03BC
-			public static int indicatorView = 2131624892;
+			// aapt resource value: 0x7F0E03BE
+			public static int indexIDEditText = 2131624894;
 			
 			// aapt resource value: 0x7F0E03BF
-			public static int infoText = 2131624895;
+			public static int indexIDTextInputLayout = 2131624895;
 			
 			// aapt resource value: 0x7F0E03C0
-			public static int infoTitleLabel = 2131624896;
+			public static int indicatorView = 2131624896;
 			
-			// aapt resource value: 0x7F0E03C1
-			public static int infoValueText = 2131624897;
+			// aapt resource value: 0x7F0E03C3
+			public static int infoText = 2131624899;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int initials = 2131624903;
+			// aapt resource value: 0x7F0E03C4
+			public static int infoTitleLabel = 2131624900;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int initialsView = 2131624904;
+			// aapt resource value: 0x7F0E03C5
+			public static int infoValueText = 2131624901;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int initials_view = 2131624905;
+			// aapt resource value: 0x7F0E03CB
+			public static int initials = 2131624907;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int introScreenImg = 2131624910;
+			// aapt resource value: 0x7F0E03CC
+			public static int initialsView = 2131624908;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int introScreenStartBg = 2131624911;
-			
-			// aapt resource value: 0x7F0E03D1
-			public static int invitationLabel = 2131624913;
+			// aapt resource value: 0x7F0E03CD
+			public static int initials_view = 2131624909;
 			
 			// aapt resource value: 0x7F0E03D2
-			public static int inviteAddress = 2131624914;
+			public static int introScreenImg = 2131624914;
 			
 			// aapt resource value: 0x7F0E03D3
-			public static int inviteDescriptionTextView = 2131624915;
-			
-			// aapt resource value: 0x7F0E03D4
-			public static int inviteGolfers = 2131624916;
+			public static int introScreenStartBg = 2131624915;
 			
 			// aapt resource value: 0x7F0E03D5
-			public static int inviteImage = 2131624917;
+			public static int invitationLabel = 2131624917;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int inviteInitials = 2131624918;
+			public static int inviteAddress = 2131624918;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int inviteLayout = 2131624919;
+			public static int inviteDescriptionTextView = 2131624919;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int inviteTextView = 2131624920;
+			public static int inviteGolfers = 2131624920;
 			
 			// aapt resource value: 0x7F0E03D9
-			public static int inviteTime = 2131624921;
+			public static int inviteImage = 2131624921;
 			
-			// aapt resource value: 0x7F0E03DE
-			public static int inviteeListContainer = 2131624926;
+			// aapt resource value: 0x7F0E03DA
+			public static int inviteInitials = 2131624922;
 			
-			// aapt resource value: 0x7F0E03DF
-			public static int inviterLayout = 2131624927;
+			// aapt resource value: 0x7F0E03DB
+			public static int inviteLayout = 2131624923;
 			
-			// aapt resource value: 0x7F0E03E0
-			public static int invitesContainer = 2131624928;
+			// aapt resource value: 0x7F0E03DC
+			public static int inviteTextView = 2131624924;
+			
+			// aapt resource value: 0x7F0E03DD
+			public static int inviteTime = 2131624925;
+			
+			// aapt resource value: 0x7F0E03E2
+			public static int inviteeListContainer = 2131624930;
 			
 			// aapt resource value: 0x7F0E03E3
-			public static int is_accepted_sw = 2131624931;
+			public static int inviterLayout = 2131624931;
 			
 			// aapt resource value: 0x7F0E03E4
-			public static int itemIcon = 2131624932;
+			public static int invitesContainer = 2131624932;
 			
 			// aapt resource value: 0x7F0E03E7
-			public static int itemText = 2131624935;
+			public static int is_accepted_sw = 2131624935;
 			
-			// aapt resource value: 0x7F0E03E9
-			public static int item_image = 2131624937;
+			// aapt resource value: 0x7F0E03E8
+			public static int itemIcon = 2131624936;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int itemsContainer = 2131624949;
+			// aapt resource value: 0x7F0E03EB
+			public static int itemText = 2131624939;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int items_container = 2131624950;
-			
-			// aapt resource value: 0x7F0E03F7
-			public static int items_container_view = 2131624951;
-			
-			// aapt resource value: 0x7F0E03F8
-			public static int iv_game_icon = 2131624952;
+			// aapt resource value: 0x7F0E03ED
+			public static int item_image = 2131624941;
 			
 			// aapt resource value: 0x7F0E03F9
-			public static int iv_more_info_icon = 2131624953;
+			public static int itemsContainer = 2131624953;
+			
+			// aapt resource value: 0x7F0E03FA
+			public static int items_container = 2131624954;
+			
+			// aapt resource value: 0x7F0E03FB
+			public static int items_container_view = 2131624955;
 			
 			// aapt resource value: 0x7F0E03FC
-			public static int iv_player_Status = 2131624956;
+			public static int iv_game_icon = 2131624956;
 			
 			// aapt resource value: 0x7F0E03FD
-			public static int iv_player_image = 2131624957;
-			
-			// aapt resource value: 0x7F0E03FE
-			public static int iv_restaurantimage = 2131624958;
+			public static int iv_more_info_icon = 2131624957;
 			
 			// aapt resource value: 0x7F0E0400
-			public static int iv_userPhoto = 2131624960;
+			public static int iv_player_Status = 2131624960;
+			
+			// aapt resource value: 0x7F0E0401
+			public static int iv_player_image = 2131624961;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int join_round_btn = 2131624962;
-			
-			// aapt resource value: 0x7F0E0403
-			public static int join_round_layout = 2131624963;
+			public static int iv_restaurantimage = 2131624962;
 			
 			// aapt resource value: 0x7F0E0404
-			public static int keyIcon = 2131624964;
+			public static int iv_userPhoto = 2131624964;
 			
-			// aapt resource value: 0x7F0E0405
-			public static int keyText = 2131624965;
+			// aapt resource value: 0x7F0E0406
+			public static int join_round_btn = 2131624966;
 			
 			// aapt resource value: 0x7F0E0407
-			public static int label1 = 2131624967;
+			public static int join_round_layout = 2131624967;
 			
 			// aapt resource value: 0x7F0E0408
-			public static int label2 = 2131624968;
+			public static int keyIcon = 2131624968;
 			
 			// aapt resource value: 0x7F0E0409
-			public static int label3 = 2131624969;
-			
-			// aapt resource value: 0x7F0E040A
-			public static int label4 = 2131624970;
+			public static int keyText = 2131624969;
 			
 			// aapt resource value: 0x7F0E040B
-			public static int labelDescription = 2131624971;
+			public static int label1 = 2131624971;
 			
 			// aapt resource value: 0x7F0E040C
-			public static int labelDetail = 2131624972;
+			public static int label2 = 2131624972;
+			
+			// aapt resource value: 0x7F0E040D
+			public static int label3 = 2131624973;
 			
 			// aapt resource value: 0x7F0E040E
-			public static int labelPoweredBy = 2131624974;
+			public static int label4 = 2131624974;
+			
+			// aapt resource value: 0x7F0E040F
+			public static int labelDescription = 2131624975;
 			
 			// aapt resource value: 0x7F0E0410
-			public static int labelTitle = 2131624976;
+			public static int labelDetail = 2131624976;
 			
 			// aapt resource value: 0x7F0E0412
-			public static int label_action_info = 2131624978;
-			
-			// aapt resource value: 0x7F0E0413
-			public static int label_current_hole = 2131624979;
+			public static int labelPoweredBy = 2131624978;
 			
 			// aapt resource value: 0x7F0E0414
-			public static int label_distance_unit = 2131624980;
-			
-			// aapt resource value: 0x7F0E0415
-			public static int label_distance_value = 2131624981;
+			public static int labelTitle = 2131624980;
 			
 			// aapt resource value: 0x7F0E0416
-			public static int label_hole_handicap = 2131624982;
+			public static int label_action_info = 2131624982;
 			
 			// aapt resource value: 0x7F0E0417
-			public static int label_hole_par = 2131624983;
+			public static int label_current_hole = 2131624983;
+			
+			// aapt resource value: 0x7F0E0418
+			public static int label_distance_unit = 2131624984;
 			
 			// aapt resource value: 0x7F0E0419
-			public static int label_out = 2131624985;
+			public static int label_distance_value = 2131624985;
 			
 			// aapt resource value: 0x7F0E041A
-			public static int label_subtitle = 2131624986;
+			public static int label_hole_handicap = 2131624986;
 			
 			// aapt resource value: 0x7F0E041B
-			public static int label_title = 2131624987;
-			
-			// aapt resource value: 0x7F0E041C
-			public static int label_value1 = 2131624988;
+			public static int label_hole_par = 2131624987;
 			
 			// aapt resource value: 0x7F0E041D
-			public static int label_value2 = 2131624989;
+			public static int label_out = 2131624989;
 			
 			// aapt resource value: 0x7F0E041E
-			public static int label_value3 = 2131624990;
+			public static int label_subtitle = 2131624990;
 			
 			// aapt resource value: 0x7F0E041F
-			public static int label_value4 = 2131624991;
+			public static int label_title = 2131624991;
+			
+			// aapt resource value: 0x7F0E0420
+			public static int label_value1 = 2131624992;
+			
+			// aapt resource value: 0x7F0E0421
+			public static int label_value2 = 2131624993;
 			
 			// aapt resource value: 0x7F0E0422
-			public static int lastNameEd = 2131624994;
+			public static int label_value3 = 2131624994;
 			
 			// aapt resource value: 0x7F0E0423
-			public static int lastNameEditText = 2131624995;
+			public static int label_value4 = 2131624995;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lastNameField = 2131624996;
+			// aapt resource value: 0x7F0E0426
+			public static int lastNameEd = 2131624998;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int lastNameFieldLayout = 2131624997;
+			// aapt resource value: 0x7F0E0427
+			public static int lastNameEditText = 2131624999;
 			
 			// aapt resource value: 0x7F0E0428
-			public static int last_name_label = 2131625000;
+			public static int lastNameField = 2131625000;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int leaderboard_button = 2131625002;
+			// aapt resource value: 0x7F0E0429
+			public static int lastNameFieldLayout = 2131625001;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int leaderboard_view = 2131625003;
+			// aapt resource value: 0x7F0E042C
+			public static int last_name_label = 2131625004;
 			
-			// aapt resource value: 0x7F0E0431
-			public static int linearLayout = 2131625009;
+			// aapt resource value: 0x7F0E042E
+			public static int leaderboard_button = 2131625006;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int linearLayoutUserPhotoContainer = 2131625010;
+			// aapt resource value: 0x7F0E042F
+			public static int leaderboard_view = 2131625007;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int link = 2131625012;
+			// aapt resource value: 0x7F0E0435
+			public static int linearLayout = 2131625013;
 			
 			// aapt resource value: 0x7F0E0436
-			public static int linked_handicap_layout = 2131625014;
+			public static int linearLayoutUserPhotoContainer = 2131625014;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int linked_handicap_text = 2131625015;
+			// aapt resource value: 0x7F0E0438
+			public static int link = 2131625016;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int ll_star_container = 2131625020;
+			// aapt resource value: 0x7F0E043A
+			public static int linked_handicap_layout = 2131625018;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int loading = 2131625022;
+			// aapt resource value: 0x7F0E043B
+			public static int linked_handicap_text = 2131625019;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int loadingAnimationView = 2131625023;
+			// aapt resource value: 0x7F0E0440
+			public static int ll_star_container = 2131625024;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int loadingFullScreen = 2131625025;
+			// aapt resource value: 0x7F0E0442
+			public static int loading = 2131625026;
+			
+			// aapt resource value: 0x7F0E0443
+			public static int loadingAnimationView = 2131625027;
 			
 			// aapt resource value: 0x7F0E0445
-			public static int locationLabel = 2131625029;
-			
-			// aapt resource value: 0x7F0E0446
-			public static int locationProfile = 2131625030;
-			
-			// aapt resource value: 0x7F0E0447
-			public static int logInBtn = 2131625031;
-			
-			// aapt resource value: 0x7F0E0448
-			public static int loginBenefitsLabel = 2131625032;
+			public static int loadingFullScreen = 2131625029;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int loginButton = 2131625033;
+			public static int locationLabel = 2131625033;
 			
 			// aapt resource value: 0x7F0E044A
-			public static int loginEmailEditText = 2131625034;
+			public static int locationProfile = 2131625034;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int loginPasswordEditText = 2131625035;
+			public static int logInBtn = 2131625035;
 			
 			// aapt resource value: 0x7F0E044C
-			public static int loginTitleTextView = 2131625036;
+			public static int loginBenefitsLabel = 2131625036;
 			
 			// aapt resource value: 0x7F0E044D
-			public static int login_btn = 2131625037;
+			public static int loginButton = 2131625037;
 			
 			// aapt resource value: 0x7F0E044E
-			public static int logsRecyclerView = 2131625038;
+			public static int loginEmailEditText = 2131625038;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int m_round_review_elrelix = 2131625046;
+			// aapt resource value: 0x7F0E044F
+			public static int loginPasswordEditText = 2131625039;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int m_select_side_game_bottom_text_view = 2131625047;
+			// aapt resource value: 0x7F0E0450
+			public static int loginTitleTextView = 2131625040;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int m_select_side_game_bottom_text_view2 = 2131625048;
+			// aapt resource value: 0x7F0E0451
+			public static int login_btn = 2131625041;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int mailTextView = 2131625049;
+			// aapt resource value: 0x7F0E0452
+			public static int logsRecyclerView = 2131625042;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main_action = 2131625054;
+			// aapt resource value: 0x7F0E045A
+			public static int m_round_review_elrelix = 2131625050;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int main_layout = 2131625055;
+			// aapt resource value: 0x7F0E045B
+			public static int m_select_side_game_bottom_text_view = 2131625051;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int map_container = 2131625060;
+			// aapt resource value: 0x7F0E045C
+			public static int m_select_side_game_bottom_text_view2 = 2131625052;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E045D
+			public static int mailTextView = 2131625053;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int messageButton = 2131625086;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int messageDescriptionTextView = 2131625087;
+			// aapt resource value: 0x7F0E0463
+			public static int main_layout = 2131625059;
+			
+			// aapt resource value: 0x7F0E0468
+			public static int map_container = 2131625064;
 			
 			// aapt resource value: 0x7F0E0481
-			public static int messageTitleTextView = 2131625089;
+			public static int message = 2131625089;
+			
+			// aapt resource value: 0x7F0E0482
+			public static int messageButton = 2131625090;
 			
 			// aapt resource value: 0x7F0E0483
-			public static int message_error_label = 2131625091;
+			public static int messageDescriptionTextView = 2131625091;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int modifyRound_addGamesBtn = 2131625094;
+			// aapt resource value: 0x7F0E0485
+			public static int messageTitleTextView = 2131625093;
 			
 			// aapt resource value: 0x7F0E0487
-			public static int modifyRound_confirmBtn = 2131625095;
-			
-			// aapt resource value: 0x7F0E0488
-			public static int modifyRound_gamesChallengesBtn = 2131625096;
-			
-			// aapt resource value: 0x7F0E0489
-			public static int modifyRound_golfersBtn = 2131625097;
+			public static int message_error_label = 2131625095;
 			
 			// aapt resource value: 0x7F0E048A
-			public static int modifyRound_privateCheckbox = 2131625098;
+			public static int modifyRound_addGamesBtn = 2131625098;
 			
 			// aapt resource value: 0x7F0E048B
-			public static int modifyRound_privateContainer = 2131625099;
+			public static int modifyRound_confirmBtn = 2131625099;
 			
 			// aapt resource value: 0x7F0E048C
-			public static int modifyRound_privateDescription = 2131625100;
+			public static int modifyRound_gamesChallengesBtn = 2131625100;
 			
 			// aapt resource value: 0x7F0E048D
-			public static int modifyRound_privateLockImage = 2131625101;
+			public static int modifyRound_golfersBtn = 2131625101;
 			
 			// aapt resource value: 0x7F0E048E
-			public static int modifyRound_privateTitle = 2131625102;
+			public static int modifyRound_privateCheckbox = 2131625102;
 			
 			// aapt resource value: 0x7F0E048F
-			public static int modifyRound_publicCheckbox = 2131625103;
+			public static int modifyRound_privateContainer = 2131625103;
 			
 			// aapt resource value: 0x7F0E0490
-			public static int modifyRound_publicContainer = 2131625104;
+			public static int modifyRound_privateDescription = 2131625104;
 			
 			// aapt resource value: 0x7F0E0491
-			public static int modifyRound_publicDescription = 2131625105;
+			public static int modifyRound_privateLockImage = 2131625105;
 			
 			// aapt resource value: 0x7F0E0492
-			public static int modifyRound_publicLockImage = 2131625106;
+			public static int modifyRound_privateTitle = 2131625106;
 			
 			// aapt resource value: 0x7F0E0493
-			public static int modifyRound_publicTitle = 2131625107;
+			public static int modifyRound_publicCheckbox = 2131625107;
 			
 			// aapt resource value: 0x7F0E0494
-			public static int modifyRound_toggleGroup = 2131625108;
+			public static int modifyRound_publicContainer = 2131625108;
 			
 			// aapt resource value: 0x7F0E0495
-			public static int modifyRound_viewPager = 2131625109;
+			public static int modifyRound_publicDescription = 2131625109;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int myCompLabel = 2131625115;
+			// aapt resource value: 0x7F0E0496
+			public static int modifyRound_publicLockImage = 2131625110;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int name = 2131625117;
+			// aapt resource value: 0x7F0E0497
+			public static int modifyRound_publicTitle = 2131625111;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int nameLabel = 2131625118;
+			// aapt resource value: 0x7F0E0498
+			public static int modifyRound_toggleGroup = 2131625112;
+			
+			// aapt resource value: 0x7F0E0499
+			public static int modifyRound_viewPager = 2131625113;
 			
 			// aapt resource value: 0x7F0E049F
-			public static int nameProfile = 2131625119;
-			
-			// aapt resource value: 0x7F0E04A0
-			public static int nameText = 2131625120;
+			public static int myCompLabel = 2131625119;
 			
 			// aapt resource value: 0x7F0E04A1
-			public static int nameTextLabel = 2131625121;
+			public static int name = 2131625121;
+			
+			// aapt resource value: 0x7F0E04A2
+			public static int nameLabel = 2131625122;
+			
+			// aapt resource value: 0x7F0E04A3
+			public static int nameProfile = 2131625123;
 			
 			// aapt resource value: 0x7F0E04A4
-			public static int name_label = 2131625124;
+			public static int nameText = 2131625124;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int navigation_bar = 2131625126;
-			
-			// aapt resource value: 0x7F0E04A7
-			public static int navigation_bar_left_button = 2131625127;
+			// aapt resource value: 0x7F0E04A5
+			public static int nameTextLabel = 2131625125;
 			
 			// aapt resource value: 0x7F0E04A8
-			public static int navigation_bar_right_button = 2131625128;
+			public static int name_label = 2131625128;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int navigation_bar_title_button = 2131625129;
+			// aapt resource value: 0x7F0E04AA
+			public static int navigation_bar = 2131625130;
+			
+			// aapt resource value: 0x7F0E04AB
+			public static int navigation_bar_left_button = 2131625131;
 			
 			// aapt resource value: 0x7F0E04AC
-			public static int netValueTextView = 2131625132;
+			public static int navigation_bar_right_button = 2131625132;
 			
 			// aapt resource value: 0x7F0E04AD
-			public static int net_container = 2131625133;
-			
-			// aapt resource value: 0x7F0E04AE
-			public static int net_image = 2131625134;
-			
-			// aapt resource value: 0x7F0E04AF
-			public static int net_label = 2131625135;
+			public static int navigation_bar_title_button = 2131625133;
 			
 			// aapt resource value: 0x7F0E04B0
-			public static int net_to_par_container_view = 2131625136;
+			public static int netValueTextView = 2131625136;
 			
 			// aapt resource value: 0x7F0E04B1
-			public static int net_to_par_label = 2131625137;
+			public static int net_container = 2131625137;
 			
 			// aapt resource value: 0x7F0E04B2
-			public static int network_image_view_current_url = 2131625138;
+			public static int net_image = 2131625138;
 			
 			// aapt resource value: 0x7F0E04B3
-			public static int network_image_view_loading_url = 2131625139;
+			public static int net_label = 2131625139;
 			
 			// aapt resource value: 0x7F0E04B4
-			public static int newBadge = 2131625140;
+			public static int net_to_par_container_view = 2131625140;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int notice_text_view = 2131625147;
+			// aapt resource value: 0x7F0E04B5
+			public static int net_to_par_label = 2131625141;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int openHomepageBtn = 2131625156;
+			// aapt resource value: 0x7F0E04B6
+			public static int network_image_view_current_url = 2131625142;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int optin_desc = 2131625157;
+			// aapt resource value: 0x7F0E04B7
+			public static int network_image_view_loading_url = 2131625143;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int optin_header = 2131625158;
+			// aapt resource value: 0x7F0E04B8
+			public static int newBadge = 2131625144;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int optin_sub_header = 2131625159;
+			// aapt resource value: 0x7F0E04BF
+			public static int notice_text_view = 2131625151;
 			
 			// aapt resource value: 0x7F0E04C8
-			public static int optin_switch = 2131625160;
+			public static int openHomepageBtn = 2131625160;
+			
+			// aapt resource value: 0x7F0E04C9
+			public static int optin_desc = 2131625161;
 			
 			// aapt resource value: 0x7F0E04CA
-			public static int option1 = 2131625162;
+			public static int optin_header = 2131625162;
 			
 			// aapt resource value: 0x7F0E04CB
-			public static int option2 = 2131625163;
+			public static int optin_sub_header = 2131625163;
 			
 			// aapt resource value: 0x7F0E04CC
-			public static int option3 = 2131625164;
+			public static int optin_switch = 2131625164;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int order_img = 2131625170;
+			// aapt resource value: 0x7F0E04CE
+			public static int option1 = 2131625166;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int outerCardView = 2131625175;
+			// aapt resource value: 0x7F0E04CF
+			public static int option2 = 2131625167;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int overflowMenu = 2131625177;
+			// aapt resource value: 0x7F0E04D0
+			public static int option3 = 2131625168;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int parentFrameLayout = 2131625188;
+			// aapt resource value: 0x7F0E04D6
+			public static int order_img = 2131625174;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int passwordEd = 2131625195;
+			// aapt resource value: 0x7F0E04DB
+			public static int outerCardView = 2131625179;
 			
-			// aapt resource value: 0x7F0E04EC
-			public static int passwordRecoveryEmailEditText = 2131625196;
+			// aapt resource value: 0x7F0E04DD
+			public static int overflowMenu = 2131625181;
 			
-			// aapt resource value: 0x7F0E04ED
-			public static int passwordRecoverySendButton = 2131625197;
-			
-			// aapt resource value: 0x7F0E04EE
-			public static int passwordRecoverySubTitleTextView = 2131625198;
+			// aapt resource value: 0x7F0E04E8
+			public static int parentFrameLayout = 2131625192;
 			
 			// aapt resource value: 0x7F0E04EF
-			public static int passwordRecoveryTitleTextView = 2131625199;
+			public static int passwordEd = 2131625199;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int password_ed = 2131625200;
+			public static int passwordRecoveryEmailEditText = 2131625200;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int payout_description_label = 2131625220;
+			// aapt resource value: 0x7F0E04F1
+			public static int passwordRecoverySendButton = 2131625201;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int payouts_recyclerView = 2131625221;
+			// aapt resource value: 0x7F0E04F2
+			public static int passwordRecoverySubTitleTextView = 2131625202;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int pb_editPhoto = 2131625222;
+			// aapt resource value: 0x7F0E04F3
+			public static int passwordRecoveryTitleTextView = 2131625203;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int penalties_picker = 2131625236;
+			// aapt resource value: 0x7F0E04F4
+			public static int password_ed = 2131625204;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int pendingLayout = 2131625237;
+			// aapt resource value: 0x7F0E0508
+			public static int payout_description_label = 2131625224;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int pendingTag = 2131625238;
+			// aapt resource value: 0x7F0E0509
+			public static int payouts_recyclerView = 2131625225;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int pendingTextView = 2131625239;
+			// aapt resource value: 0x7F0E050A
+			public static int pb_editPhoto = 2131625226;
 			
 			// aapt resource value: 0x7F0E0518
-			public static int pending_layout = 2131625240;
+			public static int penalties_picker = 2131625240;
+			
+			// aapt resource value: 0x7F0E0519
+			public static int pendingLayout = 2131625241;
+			
+			// aapt resource value: 0x7F0E051A
+			public static int pendingTag = 2131625242;
 			
 			// aapt resource value: 0x7F0E051B
-			public static int phoneNumberEd = 2131625243;
+			public static int pendingTextView = 2131625243;
 			
 			// aapt resource value: 0x7F0E051C
-			public static int phoneNumberField = 2131625244;
+			public static int pending_layout = 2131625244;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int phoneNumberFieldLayout = 2131625245;
+			// aapt resource value: 0x7F0E051F
+			public static int phoneNumberEd = 2131625247;
+			
+			// aapt resource value: 0x7F0E0520
+			public static int phoneNumberField = 2131625248;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int phone_number_ed = 2131625249;
-			
-			// aapt resource value: 0x7F0E0522
-			public static int phone_number_il = 2131625250;
-			
-			// aapt resource value: 0x7F0E0523
-			public static int photo_description = 2131625251;
-			
-			// aapt resource value: 0x7F0E0524
-			public static int photo_subTitle = 2131625252;
+			public static int phoneNumberFieldLayout = 2131625249;
 			
 			// aapt resource value: 0x7F0E0525
-			public static int photo_subtitle = 2131625253;
+			public static int phone_number_ed = 2131625253;
 			
 			// aapt resource value: 0x7F0E0526
-			public static int photo_title = 2131625254;
+			public static int phone_number_il = 2131625254;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int placeholderImageView = 2131625259;
+			// aapt resource value: 0x7F0E0527
+			public static int photo_description = 2131625255;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int playStyleContainerView = 2131625260;
+			// aapt resource value: 0x7F0E0528
+			public static int photo_subTitle = 2131625256;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int playStyleOptionTextView = 2131625261;
+			// aapt resource value: 0x7F0E0529
+			public static int photo_subtitle = 2131625257;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int playStyleOptionsView = 2131625262;
+			// aapt resource value: 0x7F0E052A
+			public static int photo_title = 2131625258;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int playerImage = 2131625263;
+			public static int placeholderImageView = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int playerImageView = 2131625264;
+			public static int playStyleContainerView = 2131625264;
+			
+			// aapt resource value: 0x7F0E0531
+			public static int playStyleOptionTextView = 2131625265;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int playerNameLabel = 2131625266;
+			public static int playStyleOptionsView = 2131625266;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int playerNameTextView = 2131625267;
+			public static int playerImage = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int player_header_label = 2131625268;
+			public static int playerImageView = 2131625268;
+			
+			// aapt resource value: 0x7F0E0536
+			public static int playerNameLabel = 2131625270;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int playersText = 2131625271;
+			public static int playerNameTextView = 2131625271;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int players_container_view = 2131625272;
-			
-			// aapt resource value: 0x7F0E0539
-			public static int players_scrollview = 2131625273;
-			
-			// aapt resource value: 0x7F0E053A
-			public static int playingWithFavorite = 2131625274;
+			public static int player_header_label = 2131625272;
 			
 			// aapt resource value: 0x7F0E053B
-			public static int plusSwitch = 2131625275;
+			public static int playersText = 2131625275;
 			
 			// aapt resource value: 0x7F0E053C
-			public static int plus_handicap_radio = 2131625276;
+			public static int players_container_view = 2131625276;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int plus_handicap_symbol = 2131625277;
+			public static int players_scrollview = 2131625277;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_title = 2131625278;
+			public static int playingWithFavorite = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int png_defaultProfile = 2131625279;
+			public static int plusSwitch = 2131625279;
 			
 			// aapt resource value: 0x7F0E0540
-			public static int point_container = 2131625280;
+			public static int plus_handicap_radio = 2131625280;
 			
 			// aapt resource value: 0x7F0E0541
-			public static int point_image = 2131625281;
+			public static int plus_handicap_symbol = 2131625281;
 			
 			// aapt resource value: 0x7F0E0542
-			public static int point_label = 2131625282;
+			public static int plus_handicap_title = 2131625282;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int popupSubtitleLabel = 2131625292;
+			// aapt resource value: 0x7F0E0543
+			public static int png_defaultProfile = 2131625283;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int pos_header_label = 2131625293;
+			// aapt resource value: 0x7F0E0544
+			public static int point_container = 2131625284;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int positionTextView = 2131625294;
+			// aapt resource value: 0x7F0E0545
+			public static int point_image = 2131625285;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int position_container = 2131625295;
+			// aapt resource value: 0x7F0E0546
+			public static int point_label = 2131625286;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int position_label = 2131625296;
+			public static int popupSubtitleLabel = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int positioningView = 2131625297;
+			public static int pos_header_label = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int postBtn = 2131625298;
+			public static int positionTextView = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int postalCodeField = 2131625299;
+			public static int position_container = 2131625299;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int postalCodeFieldLayout = 2131625300;
+			public static int position_label = 2131625300;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int primaryActionButton = 2131625313;
+			// aapt resource value: 0x7F0E0555
+			public static int positioningView = 2131625301;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int primaryBtn = 2131625314;
+			// aapt resource value: 0x7F0E0556
+			public static int postBtn = 2131625302;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int primaryImage = 2131625316;
+			// aapt resource value: 0x7F0E0557
+			public static int postalCodeField = 2131625303;
+			
+			// aapt resource value: 0x7F0E0558
+			public static int postalCodeFieldLayout = 2131625304;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int primaryImg = 2131625317;
+			public static int primaryActionButton = 2131625317;
 			
-			// aapt resource value: 0x7F0E0567
-			public static int primary_action_button = 2131625319;
+			// aapt resource value: 0x7F0E0566
+			public static int primaryBtn = 2131625318;
 			
 			// aapt resource value: 0x7F0E0568
-			public static int primary_btn = 2131625320;
+			public static int primaryImage = 2131625320;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int privacy_green_check = 2131625322;
+			// aapt resource value: 0x7F0E0569
+			public static int primaryImg = 2131625321;
 			
 			// aapt resource value: 0x7F0E056B
-			public static int privacy_loading = 2131625323;
+			public static int primary_action_button = 2131625323;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int privacy_settings_description = 2131625324;
-			
-			// aapt resource value: 0x7F0E056D
-			public static int privacy_settings_recyclerView = 2131625325;
+			public static int primary_btn = 2131625324;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_value = 2131625326;
+			public static int privacy_green_check = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int privacy_settings_value_description = 2131625327;
+			public static int privacy_loading = 2131625327;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int privacy_settings_values_recycler_view = 2131625328;
+			public static int privacy_settings_description = 2131625328;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int privacy_toolbar = 2131625329;
+			public static int privacy_settings_recyclerView = 2131625329;
+			
+			// aapt resource value: 0x7F0E0572
+			public static int privacy_settings_value = 2131625330;
+			
+			// aapt resource value: 0x7F0E0573
+			public static int privacy_settings_value_description = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int profileActionButton = 2131625332;
+			public static int privacy_settings_values_recycler_view = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int profile_badge_container = 2131625333;
-			
-			// aapt resource value: 0x7F0E0576
-			public static int profile_image = 2131625334;
-			
-			// aapt resource value: 0x7F0E0577
-			public static int profile_img = 2131625335;
+			public static int privacy_toolbar = 2131625333;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int profile_initials_view = 2131625336;
+			public static int profileActionButton = 2131625336;
 			
-			// aapt resource value: 0x7F0E0593
-			public static int promptLayout = 2131625363;
+			// aapt resource value: 0x7F0E0579
+			public static int profile_badge_container = 2131625337;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int promptText = 2131625364;
+			// aapt resource value: 0x7F0E057A
+			public static int profile_image = 2131625338;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int providerLogo = 2131625365;
+			// aapt resource value: 0x7F0E057B
+			public static int profile_img = 2131625339;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int publicBtn = 2131625366;
+			// aapt resource value: 0x7F0E057C
+			public static int profile_initials_view = 2131625340;
+			
+			// aapt resource value: 0x7F0E0597
+			public static int promptLayout = 2131625367;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int purchaseHandicapIndexImage = 2131625368;
+			public static int promptText = 2131625368;
+			
+			// aapt resource value: 0x7F0E0599
+			public static int providerLogo = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int purchase_handicap_index = 2131625370;
+			public static int publicBtn = 2131625370;
+			
+			// aapt resource value: 0x7F0E059C
+			public static int purchaseHandicapIndexImage = 2131625372;
 			
 			// aapt resource value: 0x7F0E059E
-			public static int putts_picker = 2131625374;
-			
-			// aapt resource value: 0x7F0E05A1
-			public static int quick_back = 2131625377;
+			public static int purchase_handicap_index = 2131625374;
 			
 			// aapt resource value: 0x7F0E05A2
-			public static int quick_done = 2131625378;
-			
-			// aapt resource value: 0x7F0E05A3
-			public static int quick_next = 2131625379;
-			
-			// aapt resource value: 0x7F0E05A4
-			public static int quick_num_0_btn = 2131625380;
+			public static int putts_picker = 2131625378;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int quick_num_1_btn = 2131625381;
+			public static int quick_back = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int quick_num_2_btn = 2131625382;
+			public static int quick_done = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int quick_num_3_btn = 2131625383;
+			public static int quick_next = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int quick_num_4_btn = 2131625384;
+			public static int quick_num_0_btn = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int quick_num_5_btn = 2131625385;
+			public static int quick_num_1_btn = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int quick_num_6_btn = 2131625386;
+			public static int quick_num_2_btn = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int quick_num_7_btn = 2131625387;
+			public static int quick_num_3_btn = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int quick_num_8_btn = 2131625388;
+			public static int quick_num_4_btn = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int quick_num_9_btn = 2131625389;
+			public static int quick_num_5_btn = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int rangeText = 2131625390;
+			public static int quick_num_6_btn = 2131625390;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int ratingBar = 2131625396;
+			// aapt resource value: 0x7F0E05AF
+			public static int quick_num_7_btn = 2131625391;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int rb_star = 2131625402;
+			// aapt resource value: 0x7F0E05B0
+			public static int quick_num_8_btn = 2131625392;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int recycler = 2131625414;
+			// aapt resource value: 0x7F0E05B1
+			public static int quick_num_9_btn = 2131625393;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerView = 2131625415;
+			// aapt resource value: 0x7F0E05B2
+			public static int rangeText = 2131625394;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recyclerView_scores = 2131625417;
+			// aapt resource value: 0x7F0E05B8
+			public static int ratingBar = 2131625400;
+			
+			// aapt resource value: 0x7F0E05BE
+			public static int rb_star = 2131625406;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int recyclerView_side_games = 2131625418;
+			public static int recycler = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int recycler_view = 2131625419;
+			public static int recyclerView = 2131625419;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int recyclerview = 2131625421;
+			public static int recyclerView_scores = 2131625421;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int regionHeader = 2131625432;
+			// aapt resource value: 0x7F0E05CE
+			public static int recyclerView_side_games = 2131625422;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int requestTag = 2131625437;
+			// aapt resource value: 0x7F0E05CF
+			public static int recycler_view = 2131625423;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int resetPassword = 2131625442;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerview = 2131625425;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int reset_map_button = 2131625444;
+			// aapt resource value: 0x7F0E05DC
+			public static int regionHeader = 2131625436;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int review_challenges_rv = 2131625450;
+			// aapt resource value: 0x7F0E05E1
+			public static int requestTag = 2131625441;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int review_invite_layout = 2131625451;
+			// aapt resource value: 0x7F0E05E6
+			public static int resetPassword = 2131625446;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int right_overlay_view = 2131625471;
+			// aapt resource value: 0x7F0E05E8
+			public static int reset_map_button = 2131625448;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int root_view = 2131625473;
+			// aapt resource value: 0x7F0E05EE
+			public static int review_challenges_rv = 2131625454;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int roundDescription = 2131625474;
+			// aapt resource value: 0x7F0E05EF
+			public static int review_invite_layout = 2131625455;
 			
 			// aapt resource value: 0x7F0E0603
-			public static int roundDetail = 2131625475;
-			
-			// aapt resource value: 0x7F0E0604
-			public static int roundPlayCountLabel = 2131625476;
+			public static int right_overlay_view = 2131625475;
 			
 			// aapt resource value: 0x7F0E0605
-			public static int roundTitle = 2131625477;
+			public static int root_view = 2131625477;
 			
 			// aapt resource value: 0x7F0E0606
-			public static int roundTypeClickView = 2131625478;
+			public static int roundDescription = 2131625478;
 			
 			// aapt resource value: 0x7F0E0607
-			public static int roundTypeEditText = 2131625479;
+			public static int roundDetail = 2131625479;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int roundTypeInfo = 2131625480;
+			public static int roundPlayCountLabel = 2131625480;
 			
 			// aapt resource value: 0x7F0E0609
-			public static int roundTypeLayout = 2131625481;
+			public static int roundTitle = 2131625481;
 			
 			// aapt resource value: 0x7F0E060A
-			public static int round_invitation_text_view = 2131625482;
+			public static int roundTypeClickView = 2131625482;
 			
 			// aapt resource value: 0x7F0E060B
-			public static int round_invite_contents = 2131625483;
+			public static int roundTypeEditText = 2131625483;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int round_invite_usga_icon = 2131625484;
+			public static int roundTypeInfo = 2131625484;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int round_invite_verified_icon = 2131625485;
+			public static int roundTypeLayout = 2131625485;
 			
 			// aapt resource value: 0x7F0E060E
-			public static int rvSelected = 2131625486;
+			public static int round_invitation_text_view = 2131625486;
 			
 			// aapt resource value: 0x7F0E060F
-			public static int rv_settingsValues = 2131625487;
+			public static int round_invite_contents = 2131625487;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int save = 2131625488;
+			public static int round_invite_usga_icon = 2131625488;
+			
+			// aapt resource value: 0x7F0E0611
+			public static int round_invite_verified_icon = 2131625489;
 			
 			// aapt resource value: 0x7F0E0612
-			public static int saveButton = 2131625490;
+			public static int rvSelected = 2131625490;
+			
+			// aapt resource value: 0x7F0E0613
+			public static int rv_settingsValues = 2131625491;
 			
 			// aapt resource value: 0x7F0E0614
-			public static int save_button = 2131625492;
+			public static int save = 2131625492;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int scoreChart = 2131625493;
+			// aapt resource value: 0x7F0E0616
+			public static int saveButton = 2131625494;
 			
 			// aapt resource value: 0x7F0E0618
-			public static int score_mode_btn = 2131625496;
+			public static int save_button = 2131625496;
 			
 			// aapt resource value: 0x7F0E0619
-			public static int score_mode_container = 2131625497;
+			public static int scoreChart = 2131625497;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int score_stats_view = 2131625498;
+			// aapt resource value: 0x7F0E061C
+			public static int score_mode_btn = 2131625500;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int scorecard_stroke_adjust_container = 2131625503;
+			// aapt resource value: 0x7F0E061D
+			public static int score_mode_container = 2131625501;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int scoring_summary_container = 2131625504;
-			
-			// aapt resource value: 0x7F0E0621
-			public static int scoring_text_view = 2131625505;
+			// aapt resource value: 0x7F0E061E
+			public static int score_stats_view = 2131625502;
 			
 			// aapt resource value: 0x7F0E0623
-			public static int scrollView = 2131625507;
+			public static int scorecard_stroke_adjust_container = 2131625507;
 			
 			// aapt resource value: 0x7F0E0624
-			public static int searchBar = 2131625508;
+			public static int scoring_summary_container = 2131625508;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int searchView = 2131625510;
+			// aapt resource value: 0x7F0E0625
+			public static int scoring_text_view = 2131625509;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int secondEarnings = 2131625513;
+			// aapt resource value: 0x7F0E0627
+			public static int scrollView = 2131625511;
+			
+			// aapt resource value: 0x7F0E0628
+			public static int searchBar = 2131625512;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int secondImageView = 2131625514;
-			
-			// aapt resource value: 0x7F0E062B
-			public static int secondInitialsTCV = 2131625515;
-			
-			// aapt resource value: 0x7F0E062C
-			public static int secondView = 2131625516;
+			public static int searchView = 2131625514;
 			
 			// aapt resource value: 0x7F0E062D
-			public static int secondaryActionButton = 2131625517;
+			public static int secondEarnings = 2131625517;
 			
 			// aapt resource value: 0x7F0E062E
-			public static int secondary_btn = 2131625518;
+			public static int secondImageView = 2131625518;
+			
+			// aapt resource value: 0x7F0E062F
+			public static int secondInitialsTCV = 2131625519;
+			
+			// aapt resource value: 0x7F0E0630
+			public static int secondView = 2131625520;
+			
+			// aapt resource value: 0x7F0E0631
+			public static int secondaryActionButton = 2131625521;
 			
 			// aapt resource value: 0x7F0E0632
-			public static int sectionTitleTxt = 2131625522;
+			public static int secondary_btn = 2131625522;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int selectable = 2131625533;
-			
-			// aapt resource value: 0x7F0E0640
-			public static int sendButton = 2131625536;
+			// aapt resource value: 0x7F0E0636
+			public static int sectionTitleTxt = 2131625526;
 			
 			// aapt resource value: 0x7F0E0641
-			public static int sendInvitationBtn = 2131625537;
+			public static int selectable = 2131625537;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int separator = 2131625538;
+			// aapt resource value: 0x7F0E0644
+			public static int sendButton = 2131625540;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int signUpButton = 2131625544;
+			// aapt resource value: 0x7F0E0645
+			public static int sendInvitationBtn = 2131625541;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int skillLevelContainerView = 2131625546;
-			
-			// aapt resource value: 0x7F0E064B
-			public static int skillLevelField = 2131625547;
+			// aapt resource value: 0x7F0E0646
+			public static int separator = 2131625542;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int skillLevelFieldLayout = 2131625548;
-			
-			// aapt resource value: 0x7F0E064D
-			public static int skillLevelLabel = 2131625549;
+			public static int signUpButton = 2131625548;
 			
 			// aapt resource value: 0x7F0E064E
-			public static int skillLevelSpinner = 2131625550;
+			public static int skillLevelContainerView = 2131625550;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int space = 2131625568;
+			// aapt resource value: 0x7F0E064F
+			public static int skillLevelField = 2131625551;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int spinner_country = 2131625573;
+			// aapt resource value: 0x7F0E0650
+			public static int skillLevelFieldLayout = 2131625552;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int spinner_state = 2131625574;
+			// aapt resource value: 0x7F0E0651
+			public static int skillLevelLabel = 2131625553;
+			
+			// aapt resource value: 0x7F0E0652
+			public static int skillLevelSpinner = 2131625554;
+			
+			// aapt resource value: 0x7F0E0664
+			public static int space = 2131625572;
+			
+			// aapt resource value: 0x7F0E0669
+			public static int spinner_country = 2131625577;
 			
 			// aapt resource value: 0x7F0E066A
-			public static int stageNameTextView = 2131625578;
+			public static int spinner_state = 2131625578;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int stage_details_label = 2131625579;
+			// aapt resource value: 0x7F0E066E
+			public static int stageNameTextView = 2131625582;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int startBtn = 2131625580;
+			// aapt resource value: 0x7F0E066F
+			public static int stage_details_label = 2131625583;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int stateField = 2131625586;
+			// aapt resource value: 0x7F0E0670
+			public static int startBtn = 2131625584;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int stateFieldLayout = 2131625587;
+			// aapt resource value: 0x7F0E0676
+			public static int stateField = 2131625590;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int stateProvinceSpinner = 2131625588;
-			
-			// aapt resource value: 0x7F0E0675
-			public static int state_label = 2131625589;
+			// aapt resource value: 0x7F0E0677
+			public static int stateFieldLayout = 2131625591;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int staticPlaceholderContainer = 2131625592;
+			public static int stateProvinceSpinner = 2131625592;
 			
 			// aapt resource value: 0x7F0E0679
-			public static int static_information_view_container = 2131625593;
-			
-			// aapt resource value: 0x7F0E067B
-			public static int status = 2131625595;
+			public static int state_label = 2131625593;
 			
 			// aapt resource value: 0x7F0E067C
-			public static int statusText = 2131625596;
+			public static int staticPlaceholderContainer = 2131625596;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int strokes_picker = 2131625598;
+			// aapt resource value: 0x7F0E067D
+			public static int static_information_view_container = 2131625597;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int subTitleTextView = 2131625601;
+			// aapt resource value: 0x7F0E067F
+			public static int status = 2131625599;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int subtitle = 2131625606;
+			// aapt resource value: 0x7F0E0680
+			public static int statusText = 2131625600;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int subtitleLabel = 2131625607;
+			// aapt resource value: 0x7F0E0682
+			public static int strokes_picker = 2131625602;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int subtitleTextLabel = 2131625609;
+			// aapt resource value: 0x7F0E0685
+			public static int subTitleTextView = 2131625605;
+			
+			// aapt resource value: 0x7F0E068A
+			public static int subtitle = 2131625610;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int subtitle_label = 2131625611;
+			public static int subtitleLabel = 2131625611;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int swipeContainer = 2131625619;
+			// aapt resource value: 0x7F0E068D
+			public static int subtitleTextLabel = 2131625613;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int swipeRefresh = 2131625621;
+			// aapt resource value: 0x7F0E068F
+			public static int subtitle_label = 2131625615;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int swipeRefreshLayout = 2131625622;
-			
-			// aapt resource value: 0x7F0E0698
-			public static int swipe_refresh = 2131625624;
+			// aapt resource value: 0x7F0E0697
+			public static int swipeContainer = 2131625623;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int swipe_refresh_layout = 2131625625;
+			public static int swipeRefresh = 2131625625;
+			
+			// aapt resource value: 0x7F0E069A
+			public static int swipeRefreshLayout = 2131625626;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int switch_handicap = 2131625628;
+			public static int swipe_refresh = 2131625628;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int switch_side_game_item_is_enabled = 2131625630;
-			
-			// aapt resource value: 0x7F0E069F
-			public static int tabBarLy = 2131625631;
+			// aapt resource value: 0x7F0E069D
+			public static int swipe_refresh_layout = 2131625629;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int tabContainerLy = 2131625632;
+			public static int switch_handicap = 2131625632;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int teeInfoTextView = 2131625645;
+			// aapt resource value: 0x7F0E06A2
+			public static int switch_side_game_item_is_enabled = 2131625634;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int text1 = 2131625658;
+			// aapt resource value: 0x7F0E06A3
+			public static int tabBarLy = 2131625635;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int text2 = 2131625659;
+			// aapt resource value: 0x7F0E06A4
+			public static int tabContainerLy = 2131625636;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int textCircleView = 2131625660;
-			
-			// aapt resource value: 0x7F0E06BD
-			public static int textLabel = 2131625661;
+			// aapt resource value: 0x7F0E06B1
+			public static int teeInfoTextView = 2131625649;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int textView = 2131625662;
+			public static int text1 = 2131625662;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int textView2 = 2131625663;
+			public static int text2 = 2131625663;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int textView3 = 2131625664;
+			public static int textCircleView = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int textView5 = 2131625665;
+			public static int textLabel = 2131625665;
+			
+			// aapt resource value: 0x7F0E06C2
+			public static int textView = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C3
-			public static int textViewTitle = 2131625667;
+			public static int textView2 = 2131625667;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int text_circle_view_guest = 2131625668;
+			public static int textView3 = 2131625668;
+			
+			// aapt resource value: 0x7F0E06C5
+			public static int textView5 = 2131625669;
 			
 			// aapt resource value: 0x7F0E06C7
-			public static int thirdEarnings = 2131625671;
+			public static int textViewTitle = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int thirdImageView = 2131625672;
+			public static int text_circle_view_guest = 2131625672;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int thirdInitialsTCV = 2131625673;
+			// aapt resource value: 0x7F0E06CB
+			public static int thirdEarnings = 2131625675;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int thirdView = 2131625674;
+			// aapt resource value: 0x7F0E06CC
+			public static int thirdImageView = 2131625676;
+			
+			// aapt resource value: 0x7F0E06CD
+			public static int thirdInitialsTCV = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int thru_header_label = 2131625678;
+			public static int thirdView = 2131625678;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int thru_label = 2131625679;
+			// aapt resource value: 0x7F0E06D2
+			public static int thru_header_label = 2131625682;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int timeLabel = 2131625681;
+			// aapt resource value: 0x7F0E06D3
+			public static int thru_label = 2131625683;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
-			
-			// aapt resource value: 0x7F0E06D8
-			public static int titleLabel = 2131625688;
-			
-			// aapt resource value: 0x7F0E06DA
-			public static int titleText = 2131625690;
+			// aapt resource value: 0x7F0E06D5
+			public static int timeLabel = 2131625685;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int titleTextLabel = 2131625691;
+			public static int title = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DC
-			public static int titleTextView = 2131625692;
+			public static int titleLabel = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int title_label = 2131625694;
+			public static int titleText = 2131625694;
+			
+			// aapt resource value: 0x7F0E06DF
+			public static int titleTextLabel = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int toParTextView = 2131625696;
-			
-			// aapt resource value: 0x7F0E06E1
-			public static int to_par_header_label = 2131625697;
+			public static int titleTextView = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int to_par_label = 2131625698;
+			public static int title_label = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int toast_header = 2131625704;
+			// aapt resource value: 0x7F0E06E4
+			public static int toParTextView = 2131625700;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int toolbar = 2131625706;
+			// aapt resource value: 0x7F0E06E5
+			public static int to_par_header_label = 2131625701;
+			
+			// aapt resource value: 0x7F0E06E6
+			public static int to_par_label = 2131625702;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int toolbarTitle = 2131625708;
+			public static int toast_header = 2131625708;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int toolbar_layout = 2131625709;
+			// aapt resource value: 0x7F0E06EE
+			public static int toolbar = 2131625710;
+			
+			// aapt resource value: 0x7F0E06F0
+			public static int toolbarTitle = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int topMargin = 2131625713;
+			public static int toolbar_layout = 2131625713;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int totalValueTextView = 2131625719;
+			// aapt resource value: 0x7F0E06F5
+			public static int topMargin = 2131625717;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int total_wager_text_view = 2131625725;
+			// aapt resource value: 0x7F0E06FB
+			public static int totalValueTextView = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int totals_container_view = 2131625726;
+			// aapt resource value: 0x7F0E0701
+			public static int total_wager_text_view = 2131625729;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int totals_scrollview = 2131625727;
+			// aapt resource value: 0x7F0E0702
+			public static int totals_container_view = 2131625730;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int tv_account_settings = 2131625749;
-			
-			// aapt resource value: 0x7F0E0716
-			public static int tv_averageScoreLabel = 2131625750;
-			
-			// aapt resource value: 0x7F0E0717
-			public static int tv_course_address = 2131625751;
+			// aapt resource value: 0x7F0E0703
+			public static int totals_scrollview = 2131625731;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int tv_course_title = 2131625753;
+			public static int tv_account_settings = 2131625753;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int tv_friendCountLabel = 2131625758;
+			// aapt resource value: 0x7F0E071A
+			public static int tv_averageScoreLabel = 2131625754;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int tv_game_amount = 2131625759;
+			// aapt resource value: 0x7F0E071B
+			public static int tv_course_address = 2131625755;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int tv_game_description = 2131625760;
-			
-			// aapt resource value: 0x7F0E0721
-			public static int tv_game_title = 2131625761;
+			// aapt resource value: 0x7F0E071D
+			public static int tv_course_title = 2131625757;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int tv_golfers_header = 2131625762;
+			public static int tv_friendCountLabel = 2131625762;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int tv_player_SendInvites = 2131625771;
+			// aapt resource value: 0x7F0E0723
+			public static int tv_game_amount = 2131625763;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int tv_player_address = 2131625772;
+			// aapt resource value: 0x7F0E0724
+			public static int tv_game_description = 2131625764;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int tv_player_initials = 2131625773;
+			// aapt resource value: 0x7F0E0725
+			public static int tv_game_title = 2131625765;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int tv_player_name = 2131625774;
+			// aapt resource value: 0x7F0E0726
+			public static int tv_golfers_header = 2131625766;
+			
+			// aapt resource value: 0x7F0E072F
+			public static int tv_player_SendInvites = 2131625775;
+			
+			// aapt resource value: 0x7F0E0730
+			public static int tv_player_address = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int tv_privacySettingDescription = 2131625777;
+			public static int tv_player_initials = 2131625777;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int tv_reviewcount = 2131625778;
+			public static int tv_player_name = 2131625778;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int tv_roundPlayCountLabel = 2131625781;
+			public static int tv_privacySettingDescription = 2131625781;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int txtViewAmount = 2131625794;
+			// aapt resource value: 0x7F0E0736
+			public static int tv_reviewcount = 2131625782;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int txtViewDesc = 2131625795;
-			
-			// aapt resource value: 0x7F0E0744
-			public static int txtViewHandicap = 2131625796;
-			
-			// aapt resource value: 0x7F0E0745
-			public static int txtViewStatus = 2131625797;
+			// aapt resource value: 0x7F0E0739
+			public static int tv_roundPlayCountLabel = 2131625785;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int txtViewTitle = 2131625798;
+			public static int txtViewAmount = 2131625798;
+			
+			// aapt resource value: 0x7F0E0747
+			public static int txtViewDesc = 2131625799;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int txt_handicap = 2131625800;
+			public static int txtViewHandicap = 2131625800;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int txt_handicap_index = 2131625801;
+			public static int txtViewStatus = 2131625801;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int txt_handicap_subtitle = 2131625802;
+			public static int txtViewTitle = 2131625802;
+			
+			// aapt resource value: 0x7F0E074C
+			public static int txt_handicap = 2131625804;
+			
+			// aapt resource value: 0x7F0E074D
+			public static int txt_handicap_index = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int upArrow = 2131625806;
+			public static int txt_handicap_subtitle = 2131625806;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int updateProfileButton = 2131625807;
+			// aapt resource value: 0x7F0E0752
+			public static int upArrow = 2131625810;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int update_handicap_text = 2131625808;
+			// aapt resource value: 0x7F0E0753
+			public static int updateProfileButton = 2131625811;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int userHour = 2131625813;
-			
-			// aapt resource value: 0x7F0E0756
-			public static int userImage = 2131625814;
-			
-			// aapt resource value: 0x7F0E0757
-			public static int userImageView = 2131625815;
-			
-			// aapt resource value: 0x7F0E0758
-			public static int userInitialsTextView = 2131625816;
+			// aapt resource value: 0x7F0E0754
+			public static int update_handicap_text = 2131625812;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int userInitialsView = 2131625817;
+			public static int userHour = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int userNameTextView = 2131625818;
+			public static int userImage = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int userPhotoImageView = 2131625819;
+			public static int userImageView = 2131625819;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int userPhotoInitialsView = 2131625820;
+			public static int userInitialsTextView = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int userPhotoView = 2131625821;
+			public static int userInitialsView = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int user_circle_photo = 2131625822;
+			public static int userNameTextView = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int user_circle_text = 2131625823;
+			public static int userPhotoImageView = 2131625823;
+			
+			// aapt resource value: 0x7F0E0760
+			public static int userPhotoInitialsView = 2131625824;
 			
 			// aapt resource value: 0x7F0E0761
-			public static int user_name_text = 2131625825;
+			public static int userPhotoView = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int username = 2131625826;
+			public static int user_circle_photo = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int usernameEd = 2131625827;
-			
-			// aapt resource value: 0x7F0E0764
-			public static int usernameField = 2131625828;
+			public static int user_circle_text = 2131625827;
 			
 			// aapt resource value: 0x7F0E0765
-			public static int usernameFieldLayout = 2131625829;
+			public static int user_name_text = 2131625829;
 			
 			// aapt resource value: 0x7F0E0766
-			public static int usernameLabel = 2131625830;
+			public static int username = 2131625830;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int v_menu_action = 2131625831;
+			public static int usernameEd = 2131625831;
+			
+			// aapt resource value: 0x7F0E0768
+			public static int usernameField = 2131625832;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int valueLabel = 2131625833;
+			public static int usernameFieldLayout = 2131625833;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int verifiedIcon = 2131625839;
+			// aapt resource value: 0x7F0E076A
+			public static int usernameLabel = 2131625834;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int verifiedTextView = 2131625840;
+			// aapt resource value: 0x7F0E076B
+			public static int v_menu_action = 2131625835;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int vertical_scrollview = 2131625842;
+			// aapt resource value: 0x7F0E076D
+			public static int valueLabel = 2131625837;
 			
 			// aapt resource value: 0x7F0E0773
-			public static int view = 2131625843;
+			public static int verifiedIcon = 2131625843;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int viewAnimator = 2131625845;
+			// aapt resource value: 0x7F0E0774
+			public static int verifiedTextView = 2131625844;
+			
+			// aapt resource value: 0x7F0E0776
+			public static int vertical_scrollview = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int viewDone = 2131625847;
-			
-			// aapt resource value: 0x7F0E0778
-			public static int viewPager = 2131625848;
+			public static int view = 2131625847;
 			
 			// aapt resource value: 0x7F0E0779
-			public static int viewSwitcher = 2131625849;
+			public static int viewAnimator = 2131625849;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int wager_profile_image = 2131625865;
+			// aapt resource value: 0x7F0E077B
+			public static int viewDone = 2131625851;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int wager_profile_image_cv = 2131625866;
+			// aapt resource value: 0x7F0E077C
+			public static int viewPager = 2131625852;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int wagers_info_layout = 2131625867;
+			// aapt resource value: 0x7F0E077D
+			public static int viewSwitcher = 2131625853;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int welteren_privacy_policy_description = 2131625874;
+			// aapt resource value: 0x7F0E078D
+			public static int wager_profile_image = 2131625869;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int wind_arrow_view = 2131625876;
+			// aapt resource value: 0x7F0E078E
+			public static int wager_profile_image_cv = 2131625870;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int wind_direction_label = 2131625877;
+			// aapt resource value: 0x7F0E078F
+			public static int wagers_info_layout = 2131625871;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int wind_speed_label = 2131625878;
+			public static int welteren_privacy_policy_description = 2131625878;
+			
+			// aapt resource value: 0x7F0E0798
+			public static int wind_arrow_view = 2131625880;
+			
+			// aapt resource value: 0x7F0E0799
+			public static int wind_direction_label = 2131625881;
 			
 			// aapt resource value: 0x7F0E079A
-			public static int xBtn = 2131625882;
-			
-			// aapt resource value: 0x7F0E079B
-			public static int xact_content = 2131625883;
-			
-			// aapt resource value: 0x7F0E079D
-			public static int zipcodeEd = 2131625885;
+			public static int wind_speed_label = 2131625882;
 			
 			// aapt resource value: 0x7F0E079E
-			public static int zipcodeEdLayout = 2131625886;
+			public static int xBtn = 2131625886;
+			
+			// aapt resource value: 0x7F0E079F
+			public static int xact_content = 2131625887;
+			
+			// aapt resource value: 0x7F0E07A1
+			public static int zipcodeEd = 2131625889;
+			
+			// aapt resource value: 0x7F0E07A2
+			public static int zipcodeEdLayout = 2131625890;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3853,398 +3853,398 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0400D8
 			public static int fragment_html_dialog = 2130968792;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_landing_play = 2130968795;
-			
-			// aapt resource value: 0x7F0400DC
-			public static int fragment_link_handicap_init = 2130968796;
-			
 			// aapt resource value: 0x7F0400DD
-			public static int fragment_link_handicap_post_round_result = 2130968797;
+			public static int fragment_landing_play = 2130968797;
 			
 			// aapt resource value: 0x7F0400DE
-			public static int fragment_login = 2130968798;
+			public static int fragment_link_handicap_init = 2130968798;
 			
 			// aapt resource value: 0x7F0400DF
-			public static int fragment_login_password_recovery = 2130968799;
+			public static int fragment_link_handicap_post_round_result = 2130968799;
 			
 			// aapt resource value: 0x7F0400E0
-			public static int fragment_manage_golfers = 2130968800;
+			public static int fragment_login = 2130968800;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_modify_round = 2130968806;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_login_password_recovery = 2130968801;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_modify_round_final_results = 2130968807;
+			// aapt resource value: 0x7F0400E2
+			public static int fragment_manage_golfers = 2130968802;
 			
 			// aapt resource value: 0x7F0400E8
-			public static int fragment_modify_round_privacy_toggle = 2130968808;
+			public static int fragment_modify_round = 2130968808;
 			
 			// aapt resource value: 0x7F0400E9
-			public static int fragment_notification_view = 2130968809;
+			public static int fragment_modify_round_final_results = 2130968809;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_password_recovery = 2130968813;
+			// aapt resource value: 0x7F0400EA
+			public static int fragment_modify_round_privacy_toggle = 2130968810;
 			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_payouts = 2130968816;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_notification_view = 2130968811;
 			
-			// aapt resource value: 0x7F0400F1
-			public static int fragment_personal_activity_feed = 2130968817;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_password_recovery = 2130968815;
 			
 			// aapt resource value: 0x7F0400F2
-			public static int fragment_privacy_settings_view = 2130968818;
+			public static int fragment_payouts = 2130968818;
+			
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_personal_activity_feed = 2130968819;
 			
 			// aapt resource value: 0x7F0400F4
-			public static int fragment_profile_edit_view = 2130968820;
+			public static int fragment_privacy_settings_view = 2130968820;
 			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_profile_screen_view = 2130968821;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_profile_edit_view = 2130968822;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_quick_scoring_input = 2130968827;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_profile_screen_view = 2130968823;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_round_scorecard_base = 2130968831;
-			
-			// aapt resource value: 0x7F040100
-			public static int fragment_round_scoring = 2130968832;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_quick_scoring_input = 2130968829;
 			
 			// aapt resource value: 0x7F040101
-			public static int fragment_round_setup_hole_select = 2130968833;
+			public static int fragment_round_scorecard_base = 2130968833;
 			
 			// aapt resource value: 0x7F040102
-			public static int fragment_round_summary_setup = 2130968834;
+			public static int fragment_round_scoring = 2130968834;
+			
+			// aapt resource value: 0x7F040103
+			public static int fragment_round_setup_hole_select = 2130968835;
 			
 			// aapt resource value: 0x7F040104
-			public static int fragment_scorecard_save = 2130968836;
-			
-			// aapt resource value: 0x7F040105
-			public static int fragment_scoring_input = 2130968837;
+			public static int fragment_round_summary_setup = 2130968836;
 			
 			// aapt resource value: 0x7F040106
-			public static int fragment_scoring_summary = 2130968838;
+			public static int fragment_scorecard_save = 2130968838;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_scoring_summary_recycler_item = 2130968839;
+			public static int fragment_scoring_input = 2130968839;
 			
 			// aapt resource value: 0x7F040108
-			public static int fragment_search_contacts_view = 2130968840;
+			public static int fragment_scoring_summary = 2130968840;
 			
 			// aapt resource value: 0x7F040109
-			public static int fragment_search_facebook_view = 2130968841;
+			public static int fragment_scoring_summary_recycler_item = 2130968841;
 			
 			// aapt resource value: 0x7F04010A
-			public static int fragment_search_friend_container_view = 2130968842;
+			public static int fragment_search_contacts_view = 2130968842;
 			
 			// aapt resource value: 0x7F04010B
-			public static int fragment_search_gn_friend_view = 2130968843;
+			public static int fragment_search_facebook_view = 2130968843;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_select_side_games = 2130968848;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_search_friend_container_view = 2130968844;
 			
-			// aapt resource value: 0x7F040122
-			public static int friendAddEmailDialog = 2130968866;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_search_gn_friend_view = 2130968845;
 			
-			// aapt resource value: 0x7F040123
-			public static int friendProfileDialog = 2130968867;
+			// aapt resource value: 0x7F040112
+			public static int fragment_select_side_games = 2130968850;
 			
 			// aapt resource value: 0x7F040124
-			public static int game_active_round_leaderboard_fragment = 2130968868;
+			public static int friendAddEmailDialog = 2130968868;
 			
 			// aapt resource value: 0x7F040125
-			public static int game_info_modal = 2130968869;
+			public static int friendProfileDialog = 2130968869;
 			
 			// aapt resource value: 0x7F040126
-			public static int game_scorecard_leaderboard_list_item = 2130968870;
+			public static int game_active_round_leaderboard_fragment = 2130968870;
 			
 			// aapt resource value: 0x7F040127
-			public static int game_scorecard_leaderboard_player_list_item = 2130968871;
+			public static int game_info_modal = 2130968871;
 			
-			// aapt resource value: 0x7F04012D
-			public static int item_activity_feed_footer = 2130968877;
+			// aapt resource value: 0x7F040128
+			public static int game_scorecard_leaderboard_list_item = 2130968872;
 			
-			// aapt resource value: 0x7F04012E
-			public static int item_activity_feed_item = 2130968878;
+			// aapt resource value: 0x7F040129
+			public static int game_scorecard_leaderboard_player_list_item = 2130968873;
+			
+			// aapt resource value: 0x7F04012F
+			public static int item_activity_feed_footer = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int item_add_invitation_manually = 2130968880;
-			
-			// aapt resource value: 0x7F040131
-			public static int item_add_manually = 2130968881;
+			public static int item_activity_feed_item = 2130968880;
 			
 			// aapt resource value: 0x7F040132
-			public static int item_add_manually_list_title = 2130968882;
+			public static int item_add_invitation_manually = 2130968882;
 			
-			// aapt resource value: 0x7F040140
-			public static int item_compDetail_date_time_enable = 2130968896;
+			// aapt resource value: 0x7F040133
+			public static int item_add_manually = 2130968883;
 			
-			// aapt resource value: 0x7F040141
-			public static int item_compDetail_edit_field = 2130968897;
+			// aapt resource value: 0x7F040134
+			public static int item_add_manually_list_title = 2130968884;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_compDetail_entry_fee = 2130968898;
+			public static int item_compDetail_date_time_enable = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_compDetail_handicap = 2130968899;
+			public static int item_compDetail_edit_field = 2130968899;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_compDetail_info = 2130968900;
+			public static int item_compDetail_entry_fee = 2130968900;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_compDetail_title_detail = 2130968901;
+			public static int item_compDetail_handicap = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_compSetup_card_group = 2130968902;
+			public static int item_compDetail_info = 2130968902;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_compSetup_card_group_with_image = 2130968903;
+			public static int item_compDetail_title_detail = 2130968903;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_course_search = 2130968909;
+			// aapt resource value: 0x7F040148
+			public static int item_compSetup_card_group = 2130968904;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_header_title = 2130968916;
+			// aapt resource value: 0x7F040149
+			public static int item_compSetup_card_group_with_image = 2130968905;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_invitatione_no_result = 2130968919;
+			// aapt resource value: 0x7F04014F
+			public static int item_course_search = 2130968911;
+			
+			// aapt resource value: 0x7F040156
+			public static int item_header_title = 2130968918;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_landing_google_ad = 2130968921;
-			
-			// aapt resource value: 0x7F04015A
-			public static int item_landing_play_create_round = 2130968922;
+			public static int item_invitatione_no_result = 2130968921;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_landing_play_round = 2130968923;
+			public static int item_landing_google_ad = 2130968923;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_landing_play_titleaction = 2130968924;
+			public static int item_landing_play_create_round = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_landing_play_wager = 2130968925;
+			public static int item_landing_play_round = 2130968925;
+			
+			// aapt resource value: 0x7F04015E
+			public static int item_landing_play_titleaction = 2130968926;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_list_skeleton = 2130968927;
+			public static int item_landing_play_wager = 2130968927;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_play_style_option = 2130968936;
+			// aapt resource value: 0x7F040161
+			public static int item_list_skeleton = 2130968929;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_round_setup_add_new_group = 2130968944;
-			
-			// aapt resource value: 0x7F040171
-			public static int item_round_setup_card = 2130968945;
+			// aapt resource value: 0x7F04016A
+			public static int item_play_style_option = 2130968938;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_round_setup_challenge = 2130968946;
+			public static int item_round_setup_add_new_group = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_round_setup_challenge_invites = 2130968947;
+			public static int item_round_setup_card = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_round_setup_confirm_handicap_view = 2130968948;
+			public static int item_round_setup_challenge = 2130968948;
 			
 			// aapt resource value: 0x7F040175
-			public static int item_round_setup_manage_golfers = 2130968949;
+			public static int item_round_setup_challenge_invites = 2130968949;
 			
 			// aapt resource value: 0x7F040176
-			public static int item_round_setup_side_game = 2130968950;
+			public static int item_round_setup_confirm_handicap_view = 2130968950;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_title_detail = 2130968971;
+			// aapt resource value: 0x7F040177
+			public static int item_round_setup_manage_golfers = 2130968951;
 			
-			// aapt resource value: 0x7F04019A
-			public static int landing_view_ad_caddy_ad = 2130968986;
+			// aapt resource value: 0x7F040178
+			public static int item_round_setup_side_game = 2130968952;
 			
-			// aapt resource value: 0x7F04019B
-			public static int layout_account_edit_spinner = 2130968987;
+			// aapt resource value: 0x7F04018D
+			public static int item_title_detail = 2130968973;
 			
 			// aapt resource value: 0x7F04019C
-			public static int layout_account_edit_spinner_item = 2130968988;
+			public static int landing_view_ad_caddy_ad = 2130968988;
 			
-			// aapt resource value: 0x7F04019F
-			public static int layout_blocker_view = 2130968991;
+			// aapt resource value: 0x7F04019D
+			public static int layout_account_edit_spinner = 2130968989;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_friend_invite_item = 2130969032;
+			// aapt resource value: 0x7F04019E
+			public static int layout_account_edit_spinner_item = 2130968990;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_friend_list_item = 2130969033;
+			// aapt resource value: 0x7F0401A1
+			public static int layout_blocker_view = 2130968993;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_friend_profile_dialog = 2130969034;
+			public static int layout_friend_invite_item = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_friend_status_item = 2130969035;
+			public static int layout_friend_list_item = 2130969035;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_guest_form = 2130969052;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_friend_profile_dialog = 2130969036;
+			
+			// aapt resource value: 0x7F0401CD
+			public static int layout_friend_status_item = 2130969037;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_hole_header_item_template_v2 = 2130969054;
+			public static int layout_guest_form = 2130969054;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_image_selector_item = 2130969058;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_hole_header_item_template_v2 = 2130969056;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_more_menu_item = 2130969075;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_image_selector_item = 2130969060;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_notification_error_message = 2130969078;
-			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_notification_header_item = 2130969079;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_more_menu_item = 2130969077;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_notification_invite_play_dialog = 2130969080;
+			public static int layout_notification_error_message = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_notification_invite_play_item = 2130969081;
+			public static int layout_notification_header_item = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_notification_no_result = 2130969082;
+			public static int layout_notification_invite_play_dialog = 2130969082;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_pending_friend_request_item = 2130969089;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_notification_invite_play_item = 2130969083;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_pending_friend_request_load_more = 2130969090;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_notification_no_result = 2130969084;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_player_list_item_v2 = 2130969091;
+			public static int layout_pending_friend_request_item = 2130969091;
+			
+			// aapt resource value: 0x7F040204
+			public static int layout_pending_friend_request_load_more = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_privacy_settings_main = 2130969093;
-			
-			// aapt resource value: 0x7F040206
-			public static int layout_privacy_settings_privacy_policy = 2130969094;
+			public static int layout_player_list_item_v2 = 2130969093;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_privacy_settings_value_description = 2130969095;
+			public static int layout_privacy_settings_main = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_privacy_settings_values = 2130969096;
+			public static int layout_privacy_settings_privacy_policy = 2130969096;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_profile_customer_editing_view = 2130969100;
+			// aapt resource value: 0x7F040209
+			public static int layout_privacy_settings_value_description = 2130969097;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_profile_customer_view = 2130969101;
+			// aapt resource value: 0x7F04020A
+			public static int layout_privacy_settings_values = 2130969098;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_profile_private_view = 2130969102;
+			public static int layout_profile_customer_editing_view = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_profile_public_view = 2130969103;
+			public static int layout_profile_customer_view = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_profile_section_header_view = 2130969104;
+			public static int layout_profile_private_view = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_profile_social_editing_view = 2130969105;
+			public static int layout_profile_public_view = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_profile_social_view = 2130969106;
+			public static int layout_profile_section_header_view = 2130969106;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_scorecard_cell_v2 = 2130969109;
+			// aapt resource value: 0x7F040213
+			public static int layout_profile_social_editing_view = 2130969107;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_scorecard_player_stroke_marker = 2130969110;
+			// aapt resource value: 0x7F040214
+			public static int layout_profile_social_view = 2130969108;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_scorecard_player_team = 2130969111;
+			public static int layout_scorecard_cell_v2 = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_search_gn_invite = 2130969112;
+			public static int layout_scorecard_player_stroke_marker = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_search_gn_load_more = 2130969113;
+			public static int layout_scorecard_player_team = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_search_gn_profile_summary = 2130969114;
+			public static int layout_search_gn_invite = 2130969114;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_search_gn_suggested_friends_panel = 2130969115;
+			public static int layout_search_gn_load_more = 2130969115;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_spinner_dropdown = 2130969123;
+			// aapt resource value: 0x7F04021C
+			public static int layout_search_gn_profile_summary = 2130969116;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_spinner_item = 2130969124;
+			// aapt resource value: 0x7F04021D
+			public static int layout_search_gn_suggested_friends_panel = 2130969117;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_spinner_item_contry_state_dropdown = 2130969125;
+			public static int layout_spinner_dropdown = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_spinner_item_contry_state_white = 2130969126;
+			public static int layout_spinner_item = 2130969126;
 			
-			// aapt resource value: 0x7F04022F
-			public static int listItemFriend = 2130969135;
+			// aapt resource value: 0x7F040227
+			public static int layout_spinner_item_contry_state_dropdown = 2130969127;
 			
-			// aapt resource value: 0x7F040230
-			public static int listItemFriendSelected = 2130969136;
+			// aapt resource value: 0x7F040228
+			public static int layout_spinner_item_contry_state_white = 2130969128;
 			
-			// aapt resource value: 0x7F040234
-			public static int load_more_communication_cell = 2130969140;
+			// aapt resource value: 0x7F040231
+			public static int listItemFriend = 2130969137;
 			
-			// aapt resource value: 0x7F04023B
-			public static int nearby_competition_item = 2130969147;
+			// aapt resource value: 0x7F040232
+			public static int listItemFriendSelected = 2130969138;
 			
-			// aapt resource value: 0x7F040240
-			public static int own_competition_item = 2130969152;
+			// aapt resource value: 0x7F040236
+			public static int load_more_communication_cell = 2130969142;
 			
-			// aapt resource value: 0x7F040247
-			public static int quick_round_join_v2 = 2130969159;
+			// aapt resource value: 0x7F04023D
+			public static int nearby_competition_item = 2130969149;
 			
-			// aapt resource value: 0x7F04024B
-			public static int review_round_wager_item = 2130969163;
+			// aapt resource value: 0x7F040242
+			public static int own_competition_item = 2130969154;
 			
-			// aapt resource value: 0x7F04024C
-			public static int round_setup_update_player = 2130969164;
+			// aapt resource value: 0x7F040249
+			public static int quick_round_join_v2 = 2130969161;
 			
 			// aapt resource value: 0x7F04024D
-			public static int row_guest_invitation_email = 2130969165;
+			public static int review_round_wager_item = 2130969165;
 			
 			// aapt resource value: 0x7F04024E
-			public static int scorecard_grid_total_cell = 2130969166;
+			public static int round_setup_update_player = 2130969166;
 			
-			// aapt resource value: 0x7F040251
-			public static int select_challenges_layout = 2130969169;
+			// aapt resource value: 0x7F04024F
+			public static int row_guest_invitation_email = 2130969167;
 			
-			// aapt resource value: 0x7F040252
-			public static int setup_comp_privacy = 2130969170;
+			// aapt resource value: 0x7F040250
+			public static int scorecard_grid_total_cell = 2130969168;
 			
 			// aapt resource value: 0x7F040253
-			public static int side_game_selected_holder = 2130969171;
+			public static int select_challenges_layout = 2130969171;
 			
 			// aapt resource value: 0x7F040254
-			public static int simplelist_item = 2130969172;
+			public static int setup_comp_privacy = 2130969172;
 			
-			// aapt resource value: 0x7F040258
-			public static int spaceDetailPickerView = 2130969176;
+			// aapt resource value: 0x7F040255
+			public static int side_game_selected_holder = 2130969173;
 			
-			// aapt resource value: 0x7F040259
-			public static int stats_average_cell = 2130969177;
+			// aapt resource value: 0x7F040256
+			public static int simplelist_item = 2130969174;
 			
 			// aapt resource value: 0x7F04025A
-			public static int stats_cell = 2130969178;
+			public static int spaceDetailPickerView = 2130969178;
 			
-			// aapt resource value: 0x7F040270
-			public static int view_holder_basic_title_detail = 2130969200;
+			// aapt resource value: 0x7F04025B
+			public static int stats_average_cell = 2130969179;
 			
-			// aapt resource value: 0x7F040273
-			public static int view_review_app_feedback_success = 2130969203;
+			// aapt resource value: 0x7F04025C
+			public static int stats_cell = 2130969180;
 			
-			// aapt resource value: 0x7F040274
-			public static int view_review_app_send_feedback = 2130969204;
+			// aapt resource value: 0x7F040272
+			public static int view_holder_basic_title_detail = 2130969202;
 			
 			// aapt resource value: 0x7F040275
-			public static int view_review_first = 2130969205;
+			public static int view_review_app_feedback_success = 2130969205;
 			
 			// aapt resource value: 0x7F040276
-			public static int view_round_starting_view_selector = 2130969206;
+			public static int view_review_app_send_feedback = 2130969206;
+			
+			// aapt resource value: 0x7F040277
+			public static int view_review_first = 2130969207;
+			
+			// aapt resource value: 0x7F040278
+			public static int view_round_starting_view_selector = 2130969208;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

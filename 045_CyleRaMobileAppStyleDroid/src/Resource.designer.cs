@@ -41,35 +41,35 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0395
 			public static int image = 2131624853;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int iv_restaurantimage = 2131624958;
+			// aapt resource value: 0x7F0E0402
+			public static int iv_restaurantimage = 2131624962;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int ll_star_container = 2131625020;
+			// aapt resource value: 0x7F0E0440
+			public static int ll_star_container = 2131625024;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int main_action = 2131625054;
+			// aapt resource value: 0x7F0E0462
+			public static int main_action = 2131625058;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int rb_star = 2131625402;
+			// aapt resource value: 0x7F0E05BE
+			public static int rb_star = 2131625406;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
+			// aapt resource value: 0x7F0E06DB
+			public static int title = 2131625691;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int tv_course_address = 2131625751;
+			// aapt resource value: 0x7F0E071B
+			public static int tv_course_address = 2131625755;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int tv_course_title = 2131625753;
+			// aapt resource value: 0x7F0E071D
+			public static int tv_course_title = 2131625757;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int tv_reviewcount = 2131625778;
+			// aapt resource value: 0x7F0E0736
+			public static int tv_reviewcount = 2131625782;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int v_menu_action = 2131625831;
+			// aapt resource value: 0x7F0E076B
+			public static int v_menu_action = 2131625835;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

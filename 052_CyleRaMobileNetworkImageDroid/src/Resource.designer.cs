@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int network_image_view_current_url = 2131625138;
+			// aapt resource value: 0x7F0E04B6
+			public static int network_image_view_current_url = 2131625142;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int network_image_view_loading_url = 2131625139;
+			// aapt resource value: 0x7F0E04B7
+			public static int network_image_view_loading_url = 2131625143;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -178,98 +178,98 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E03A1
 			public static int imageViewStep = 2131624865;
 			
-			// aapt resource value: 0x7F0E0422
-			public static int lastNameEd = 2131624994;
+			// aapt resource value: 0x7F0E0426
+			public static int lastNameEd = 2131624998;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lastNameField = 2131624996;
+			// aapt resource value: 0x7F0E0428
+			public static int lastNameField = 2131625000;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int lastNameFieldLayout = 2131624997;
+			// aapt resource value: 0x7F0E0429
+			public static int lastNameFieldLayout = 2131625001;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int logInBtn = 2131625031;
+			// aapt resource value: 0x7F0E044B
+			public static int logInBtn = 2131625035;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int loginBenefitsLabel = 2131625032;
+			// aapt resource value: 0x7F0E044C
+			public static int loginBenefitsLabel = 2131625036;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int optin_desc = 2131625157;
+			// aapt resource value: 0x7F0E04C9
+			public static int optin_desc = 2131625161;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int optin_header = 2131625158;
+			// aapt resource value: 0x7F0E04CA
+			public static int optin_header = 2131625162;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int optin_sub_header = 2131625159;
+			// aapt resource value: 0x7F0E04CB
+			public static int optin_sub_header = 2131625163;
 			
-			// aapt resource value: 0x7F0E04C8
-			public static int optin_switch = 2131625160;
+			// aapt resource value: 0x7F0E04CC
+			public static int optin_switch = 2131625164;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int passwordEd = 2131625195;
+			// aapt resource value: 0x7F0E04EF
+			public static int passwordEd = 2131625199;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int password_ed = 2131625200;
+			// aapt resource value: 0x7F0E04F4
+			public static int password_ed = 2131625204;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int phoneNumberEd = 2131625243;
+			// aapt resource value: 0x7F0E051F
+			public static int phoneNumberEd = 2131625247;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int phoneNumberField = 2131625244;
-			
-			// aapt resource value: 0x7F0E051D
-			public static int phoneNumberFieldLayout = 2131625245;
+			// aapt resource value: 0x7F0E0520
+			public static int phoneNumberField = 2131625248;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int phone_number_ed = 2131625249;
+			public static int phoneNumberFieldLayout = 2131625249;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int phone_number_il = 2131625250;
+			// aapt resource value: 0x7F0E0525
+			public static int phone_number_ed = 2131625253;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int postalCodeField = 2131625299;
+			// aapt resource value: 0x7F0E0526
+			public static int phone_number_il = 2131625254;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int postalCodeFieldLayout = 2131625300;
+			// aapt resource value: 0x7F0E0557
+			public static int postalCodeField = 2131625303;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int resetPassword = 2131625442;
+			// aapt resource value: 0x7F0E0558
+			public static int postalCodeFieldLayout = 2131625304;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int spinner_country = 2131625573;
+			// aapt resource value: 0x7F0E05E6
+			public static int resetPassword = 2131625446;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int spinner_state = 2131625574;
+			// aapt resource value: 0x7F0E0669
+			public static int spinner_country = 2131625577;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int stateProvinceSpinner = 2131625588;
+			// aapt resource value: 0x7F0E066A
+			public static int spinner_state = 2131625578;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int state_label = 2131625589;
+			// aapt resource value: 0x7F0E0678
+			public static int stateProvinceSpinner = 2131625592;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int toolbar = 2131625706;
+			// aapt resource value: 0x7F0E0679
+			public static int state_label = 2131625593;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int updateProfileButton = 2131625807;
+			// aapt resource value: 0x7F0E06EE
+			public static int toolbar = 2131625710;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int usernameEd = 2131625827;
+			// aapt resource value: 0x7F0E0753
+			public static int updateProfileButton = 2131625811;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int usernameField = 2131625828;
+			// aapt resource value: 0x7F0E0767
+			public static int usernameEd = 2131625831;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int usernameFieldLayout = 2131625829;
+			// aapt resource value: 0x7F0E0768
+			public static int usernameField = 2131625832;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int viewAnimator = 2131625845;
+			// aapt resource value: 0x7F0E0769
+			public static int usernameFieldLayout = 2131625833;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int zipcodeEd = 2131625885;
+			// aapt resource value: 0x7F0E0779
+			public static int viewAnimator = 2131625849;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int zipcodeEdLayout = 2131625886;
+			// aapt resource value: 0x7F0E07A1
+			public static int zipcodeEd = 2131625889;
+			
+			// aapt resource value: 0x7F0E07A2
+			public static int zipcodeEdLayout = 2131625890;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -287,29 +287,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400AB
 			public static int fragment_account_edit = 2130968747;
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_login = 2130968798;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_login = 2130968800;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_password_recovery = 2130968813;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_password_recovery = 2130968815;
 			
-			// aapt resource value: 0x7F04019B
-			public static int layout_account_edit_spinner = 2130968987;
+			// aapt resource value: 0x7F04019D
+			public static int layout_account_edit_spinner = 2130968989;
 			
-			// aapt resource value: 0x7F04019C
-			public static int layout_account_edit_spinner_item = 2130968988;
+			// aapt resource value: 0x7F04019E
+			public static int layout_account_edit_spinner_item = 2130968990;
 			
-			// aapt resource value: 0x7F04019F
-			public static int layout_blocker_view = 2130968991;
+			// aapt resource value: 0x7F0401A1
+			public static int layout_blocker_view = 2130968993;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_guest_form = 2130969052;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_guest_form = 2130969054;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_spinner_item_contry_state_dropdown = 2130969125;
+			// aapt resource value: 0x7F040227
+			public static int layout_spinner_item_contry_state_dropdown = 2130969127;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_spinner_item_contry_state_white = 2130969126;
+			// aapt resource value: 0x7F040228
+			public static int layout_spinner_item_contry_state_white = 2130969128;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

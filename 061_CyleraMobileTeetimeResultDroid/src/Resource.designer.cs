@@ -467,305 +467,305 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E03AB
 			public static int img_gallery = 2131624875;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int indicator_container = 2131624893;
+			// aapt resource value: 0x7F0E03C1
+			public static int indicator_container = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int information = 2131624899;
+			// aapt resource value: 0x7F0E03C7
+			public static int information = 2131624903;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int location = 2131625028;
+			// aapt resource value: 0x7F0E0448
+			public static int location = 2131625032;
 			
-			// aapt resource value: 0x7F0E044F
-			public static int lowestRated = 2131625039;
-			
-			// aapt resource value: 0x7F0E0463
-			public static int map = 2131625059;
-			
-			// aapt resource value: 0x7F0E0465
-			public static int map_container_address = 2131625061;
-			
-			// aapt resource value: 0x7F0E0466
-			public static int map_view = 2131625062;
+			// aapt resource value: 0x7F0E0453
+			public static int lowestRated = 2131625043;
 			
 			// aapt resource value: 0x7F0E0467
-			public static int media_switch = 2131625063;
+			public static int map = 2131625063;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E0469
+			public static int map_container_address = 2131625065;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int money_value = 2131625112;
+			// aapt resource value: 0x7F0E046A
+			public static int map_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int name = 2131625117;
+			// aapt resource value: 0x7F0E046B
+			public static int media_switch = 2131625067;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int nine_hole = 2131625144;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int off_course_rb = 2131625150;
+			// aapt resource value: 0x7F0E049C
+			public static int money_value = 2131625116;
+			
+			// aapt resource value: 0x7F0E04A1
+			public static int name = 2131625121;
+			
+			// aapt resource value: 0x7F0E04BC
+			public static int nine_hole = 2131625148;
 			
 			// aapt resource value: 0x7F0E04C2
-			public static int one_golfer = 2131625154;
+			public static int off_course_rb = 2131625154;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int par = 2131625184;
+			// aapt resource value: 0x7F0E04C6
+			public static int one_golfer = 2131625158;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int pc_applicable_for_textView = 2131625223;
-			
-			// aapt resource value: 0x7F0E0508
-			public static int pc_blackout_dates_textView = 2131625224;
-			
-			// aapt resource value: 0x7F0E0509
-			public static int pc_description_textview = 2131625225;
-			
-			// aapt resource value: 0x7F0E050A
-			public static int pc_gp_savings_textView = 2131625226;
+			// aapt resource value: 0x7F0E04E4
+			public static int par = 2131625188;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int pc_icon_imageView = 2131625227;
+			public static int pc_applicable_for_textView = 2131625227;
 			
 			// aapt resource value: 0x7F0E050C
-			public static int pc_linearlayout = 2131625228;
+			public static int pc_blackout_dates_textView = 2131625228;
 			
 			// aapt resource value: 0x7F0E050D
-			public static int pc_stackable_message_textView = 2131625229;
+			public static int pc_description_textview = 2131625229;
 			
 			// aapt resource value: 0x7F0E050E
-			public static int pc_title_textview = 2131625230;
+			public static int pc_gp_savings_textView = 2131625230;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int pc_valid_dates_header_textView = 2131625231;
+			public static int pc_icon_imageView = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int pc_valid_dates_textView = 2131625232;
+			public static int pc_linearlayout = 2131625232;
 			
 			// aapt resource value: 0x7F0E0511
-			public static int pc_valid_times_header_textView = 2131625233;
+			public static int pc_stackable_message_textView = 2131625233;
 			
 			// aapt resource value: 0x7F0E0512
-			public static int pc_valid_times_textView = 2131625234;
+			public static int pc_title_textview = 2131625234;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int perks_image = 2131625241;
+			// aapt resource value: 0x7F0E0513
+			public static int pc_valid_dates_header_textView = 2131625235;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int place_play_rb = 2131625257;
+			// aapt resource value: 0x7F0E0514
+			public static int pc_valid_dates_textView = 2131625236;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int place_selector = 2131625258;
+			// aapt resource value: 0x7F0E0515
+			public static int pc_valid_times_header_textView = 2131625237;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int price = 2131625304;
+			// aapt resource value: 0x7F0E0516
+			public static int pc_valid_times_textView = 2131625238;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int price_bar = 2131625307;
+			// aapt resource value: 0x7F0E051D
+			public static int perks_image = 2131625245;
+			
+			// aapt resource value: 0x7F0E052D
+			public static int place_play_rb = 2131625261;
+			
+			// aapt resource value: 0x7F0E052E
+			public static int place_selector = 2131625262;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int price_range = 2131625308;
+			public static int price = 2131625308;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int price_text = 2131625310;
+			// aapt resource value: 0x7F0E055F
+			public static int price_bar = 2131625311;
 			
-			// aapt resource value: 0x7F0E0572
-			public static int privateCourse_switch = 2131625330;
+			// aapt resource value: 0x7F0E0560
+			public static int price_range = 2131625312;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int private_badge = 2131625331;
+			// aapt resource value: 0x7F0E0562
+			public static int price_text = 2131625314;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int progress_bar_review = 2131625338;
+			// aapt resource value: 0x7F0E0576
+			public static int privateCourse_switch = 2131625334;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int promoted_campaign_promos_relativelayout = 2131625356;
+			// aapt resource value: 0x7F0E0577
+			public static int private_badge = 2131625335;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int promoted_campaign_view = 2131625357;
-			
-			// aapt resource value: 0x7F0E058E
-			public static int promoted_campaign_view_background = 2131625358;
-			
-			// aapt resource value: 0x7F0E058F
-			public static int promoted_campaign_view_close_imageview = 2131625359;
+			// aapt resource value: 0x7F0E057E
+			public static int progress_bar_review = 2131625342;
 			
 			// aapt resource value: 0x7F0E0590
-			public static int promoted_campaign_view_recyclerview = 2131625360;
+			public static int promoted_campaign_promos_relativelayout = 2131625360;
 			
 			// aapt resource value: 0x7F0E0591
-			public static int promoted_campaign_view_title_textview = 2131625361;
+			public static int promoted_campaign_view = 2131625361;
 			
-			// aapt resource value: 0x7F0E05AF
-			public static int rate_name_value = 2131625391;
+			// aapt resource value: 0x7F0E0592
+			public static int promoted_campaign_view_background = 2131625362;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int rating = 2131625394;
+			// aapt resource value: 0x7F0E0593
+			public static int promoted_campaign_view_close_imageview = 2131625363;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int ratingBar = 2131625396;
+			// aapt resource value: 0x7F0E0594
+			public static int promoted_campaign_view_recyclerview = 2131625364;
+			
+			// aapt resource value: 0x7F0E0595
+			public static int promoted_campaign_view_title_textview = 2131625365;
+			
+			// aapt resource value: 0x7F0E05B3
+			public static int rate_name_value = 2131625395;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int rating_bar = 2131625398;
+			public static int rating = 2131625398;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int recomended = 2131625413;
+			// aapt resource value: 0x7F0E05B8
+			public static int ratingBar = 2131625400;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerView = 2131625415;
+			// aapt resource value: 0x7F0E05BA
+			public static int rating_bar = 2131625402;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recyclerview = 2131625421;
+			// aapt resource value: 0x7F0E05C9
+			public static int recomended = 2131625417;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int refresh_map_btn = 2131625427;
+			// aapt resource value: 0x7F0E05CB
+			public static int recyclerView = 2131625419;
 			
-			// aapt resource value: 0x7F0E05E9
-			public static int reviewSubmittedView = 2131625449;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerview = 2131625425;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int review_rb = 2131625452;
+			// aapt resource value: 0x7F0E05D7
+			public static int refresh_map_btn = 2131625431;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int reviewsWebView = 2131625454;
+			// aapt resource value: 0x7F0E05ED
+			public static int reviewSubmittedView = 2131625453;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int reviews_number = 2131625455;
+			// aapt resource value: 0x7F0E05F0
+			public static int review_rb = 2131625456;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int save = 2131625488;
+			// aapt resource value: 0x7F0E05F2
+			public static int reviewsWebView = 2131625458;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int saveView = 2131625491;
+			// aapt resource value: 0x7F0E05F3
+			public static int reviews_number = 2131625459;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int selectable = 2131625533;
+			// aapt resource value: 0x7F0E0614
+			public static int save = 2131625492;
 			
-			// aapt resource value: 0x7F0E0650
-			public static int slope = 2131625552;
+			// aapt resource value: 0x7F0E0617
+			public static int saveView = 2131625495;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int smartPlay_badge = 2131625555;
+			// aapt resource value: 0x7F0E0641
+			public static int selectable = 2131625537;
+			
+			// aapt resource value: 0x7F0E0654
+			public static int slope = 2131625556;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int sort_btn = 2131625559;
-			
-			// aapt resource value: 0x7F0E0658
-			public static int sort_by = 2131625560;
-			
-			// aapt resource value: 0x7F0E0659
-			public static int sort_distance = 2131625561;
-			
-			// aapt resource value: 0x7F0E065A
-			public static int sort_name = 2131625562;
+			public static int smartPlay_badge = 2131625559;
 			
 			// aapt resource value: 0x7F0E065B
-			public static int sort_price = 2131625563;
+			public static int sort_btn = 2131625563;
 			
 			// aapt resource value: 0x7F0E065C
-			public static int sort_rating = 2131625564;
+			public static int sort_by = 2131625564;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int sort_relevance = 2131625565;
+			public static int sort_distance = 2131625565;
 			
 			// aapt resource value: 0x7F0E065E
-			public static int sort_time = 2131625566;
+			public static int sort_name = 2131625566;
+			
+			// aapt resource value: 0x7F0E065F
+			public static int sort_price = 2131625567;
+			
+			// aapt resource value: 0x7F0E0660
+			public static int sort_rating = 2131625568;
 			
 			// aapt resource value: 0x7F0E0661
-			public static int space_after_feature = 2131625569;
+			public static int sort_relevance = 2131625569;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int space_after_perks = 2131625570;
+			public static int sort_time = 2131625570;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int space_after_private = 2131625571;
+			// aapt resource value: 0x7F0E0665
+			public static int space_after_feature = 2131625573;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int sponsorImage = 2131625576;
+			// aapt resource value: 0x7F0E0666
+			public static int space_after_perks = 2131625574;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int staff_friend_rb = 2131625577;
+			// aapt resource value: 0x7F0E0667
+			public static int space_after_private = 2131625575;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int stats_container = 2131625594;
+			// aapt resource value: 0x7F0E066C
+			public static int sponsorImage = 2131625580;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swiperefresh = 2131625626;
+			// aapt resource value: 0x7F0E066D
+			public static int staff_friend_rb = 2131625581;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int tag_holes_value = 2131625636;
+			// aapt resource value: 0x7F0E067E
+			public static int stats_container = 2131625598;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int tag_more_action = 2131625637;
+			// aapt resource value: 0x7F0E069E
+			public static int swiperefresh = 2131625630;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int tag_par_value = 2131625638;
+			// aapt resource value: 0x7F0E06A8
+			public static int tag_holes_value = 2131625640;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int tag_yard_value = 2131625639;
+			// aapt resource value: 0x7F0E06A9
+			public static int tag_more_action = 2131625641;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int three_golfers = 2131625676;
+			// aapt resource value: 0x7F0E06AA
+			public static int tag_par_value = 2131625642;
+			
+			// aapt resource value: 0x7F0E06AB
+			public static int tag_yard_value = 2131625643;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int time = 2131625680;
+			public static int three_golfers = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int time_range = 2131625685;
+			// aapt resource value: 0x7F0E06D4
+			public static int time = 2131625684;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
+			// aapt resource value: 0x7F0E06D9
+			public static int time_range = 2131625689;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int title_bar = 2131625693;
+			// aapt resource value: 0x7F0E06DB
+			public static int title = 2131625691;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int toolbar = 2131625706;
+			// aapt resource value: 0x7F0E06E1
+			public static int title_bar = 2131625697;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int topAnnoucement = 2131625710;
-			
-			// aapt resource value: 0x7F0E06EF
-			public static int topAnnoucementWebview = 2131625711;
+			public static int toolbar = 2131625710;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int top_pick_badge = 2131625714;
+			public static int topAnnoucement = 2131625714;
 			
 			// aapt resource value: 0x7F0E06F3
-			public static int top_view = 2131625715;
+			public static int topAnnoucementWebview = 2131625715;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int total_number = 2131625722;
+			// aapt resource value: 0x7F0E06F6
+			public static int top_pick_badge = 2131625718;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int total_rb = 2131625723;
+			// aapt resource value: 0x7F0E06F7
+			public static int top_view = 2131625719;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int total_review = 2131625724;
+			// aapt resource value: 0x7F0E06FE
+			public static int total_number = 2131625726;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int two_golfers = 2131625789;
+			// aapt resource value: 0x7F0E06FF
+			public static int total_rb = 2131625727;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int value_rb = 2131625835;
+			// aapt resource value: 0x7F0E0700
+			public static int total_review = 2131625728;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int verified = 2131625838;
+			// aapt resource value: 0x7F0E0741
+			public static int two_golfers = 2131625793;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int viewAllBtn = 2131625844;
+			// aapt resource value: 0x7F0E076F
+			public static int value_rb = 2131625839;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int view_pager = 2131625851;
+			// aapt resource value: 0x7F0E0772
+			public static int verified = 2131625842;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int webView = 2131625869;
+			// aapt resource value: 0x7F0E0778
+			public static int viewAllBtn = 2131625848;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int write_reviews_button = 2131625881;
+			// aapt resource value: 0x7F0E077F
+			public static int view_pager = 2131625855;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int yardage = 2131625884;
+			// aapt resource value: 0x7F0E0791
+			public static int webView = 2131625873;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int write_reviews_button = 2131625885;
+			
+			// aapt resource value: 0x7F0E07A0
+			public static int yardage = 2131625888;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -789,179 +789,179 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0400CB
 			public static int fragment_gallery_item = 2130968779;
 			
-			// aapt resource value: 0x7F0400E1
-			public static int fragment_map_search_view = 2130968801;
+			// aapt resource value: 0x7F0400E3
+			public static int fragment_map_search_view = 2130968803;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_search_result = 2130968844;
-			
-			// aapt resource value: 0x7F04019D
-			public static int layout_announcement = 2130968989;
-			
-			// aapt resource value: 0x7F04019E
-			public static int layout_avaliable_promoted_campaign = 2130968990;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_search_result = 2130968846;
 			
 			// aapt resource value: 0x7F04019F
-			public static int layout_blocker_view = 2130968991;
+			public static int layout_announcement = 2130968991;
 			
-			// aapt resource value: 0x7F0401A3
-			public static int layout_course_details_description = 2130968995;
+			// aapt resource value: 0x7F0401A0
+			public static int layout_avaliable_promoted_campaign = 2130968992;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int layout_course_details_details = 2130968996;
+			// aapt resource value: 0x7F0401A1
+			public static int layout_blocker_view = 2130968993;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int layout_course_details_gallery = 2130968997;
+			public static int layout_course_details_description = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int layout_course_details_information = 2130968998;
+			public static int layout_course_details_details = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int layout_course_details_map = 2130968999;
+			public static int layout_course_details_gallery = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int layout_course_details_review = 2130969000;
+			public static int layout_course_details_information = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int layout_course_details_review_summary = 2130969001;
+			public static int layout_course_details_map = 2130969001;
+			
+			// aapt resource value: 0x7F0401AA
+			public static int layout_course_details_review = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_error_location = 2130969003;
-			
-			// aapt resource value: 0x7F0401AC
-			public static int layout_error_no_api_error = 2130969004;
+			public static int layout_course_details_review_summary = 2130969003;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_error_no_facility_results = 2130969005;
+			public static int layout_error_location = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_error_no_signal = 2130969006;
+			public static int layout_error_no_api_error = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int layout_error_noresult = 2130969007;
+			public static int layout_error_no_facility_results = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_error_teetime_hidden_search_item = 2130969008;
+			public static int layout_error_no_signal = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int layout_error_teetime_search_nearby_item = 2130969009;
+			public static int layout_error_noresult = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_error_teetime_search_next_available_item = 2130969010;
+			public static int layout_error_teetime_hidden_search_item = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_error_teetime_search_title = 2130969011;
+			public static int layout_error_teetime_search_nearby_item = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_expanded_error = 2130969012;
+			public static int layout_error_teetime_search_next_available_item = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_expanded_loading = 2130969013;
+			public static int layout_error_teetime_search_title = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_expanded_summary_item_result = 2130969014;
+			public static int layout_expanded_error = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_expanded_summary_item_results_no_image = 2130969015;
+			public static int layout_expanded_loading = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_expanded_teetime_result_item = 2130969016;
+			public static int layout_expanded_summary_item_result = 2130969016;
+			
+			// aapt resource value: 0x7F0401B9
+			public static int layout_expanded_summary_item_results_no_image = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_filter_all = 2130969018;
-			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_filter_bottom_sheet = 2130969019;
+			public static int layout_expanded_teetime_result_item = 2130969018;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_filter_distance = 2130969020;
+			public static int layout_filter_all = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_filter_expanded_deal_time = 2130969021;
+			public static int layout_filter_bottom_sheet = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_filter_golfers = 2130969022;
+			public static int layout_filter_distance = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_filter_holes = 2130969023;
+			public static int layout_filter_expanded_deal_time = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_filter_hotdeal = 2130969024;
+			public static int layout_filter_golfers = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_filter_media = 2130969025;
+			public static int layout_filter_holes = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_filter_price = 2130969026;
+			public static int layout_filter_hotdeal = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_filter_private_courses = 2130969027;
+			public static int layout_filter_media = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_filter_sortby = 2130969028;
+			public static int layout_filter_price = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_filter_sponsors = 2130969029;
+			public static int layout_filter_private_courses = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_filter_time = 2130969030;
+			public static int layout_filter_sortby = 2130969030;
 			
-			// aapt resource value: 0x7F0401DF
-			public static int layout_hot_deal_next_tile = 2130969055;
+			// aapt resource value: 0x7F0401C7
+			public static int layout_filter_sponsors = 2130969031;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_hot_deal_tiles = 2130969056;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_filter_time = 2130969032;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_hot_deal_tiles_advance = 2130969057;
+			public static int layout_hot_deal_next_tile = 2130969057;
+			
+			// aapt resource value: 0x7F0401E2
+			public static int layout_hot_deal_tiles = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_item_hot_deal_soldout_tile = 2130969059;
-			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_item_hot_deal_tile = 2130969060;
+			public static int layout_hot_deal_tiles_advance = 2130969059;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969061;
+			public static int layout_item_hot_deal_soldout_tile = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_item_hotdeal_teetime_details = 2130969062;
+			public static int layout_item_hot_deal_tile = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_item_rate_teetime_details = 2130969063;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_item_teetime_details = 2130969064;
+			public static int layout_item_hotdeal_teetime_details = 2130969064;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_multi_rate_teetime = 2130969076;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_item_rate_teetime_details = 2130969065;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_next_days_deals = 2130969077;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_item_teetime_details = 2130969066;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_price_map_marker = 2130969092;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_multi_rate_teetime = 2130969078;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_private_course_webview = 2130969097;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_next_days_deals = 2130969079;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_promoted_campaign = 2130969107;
+			// aapt resource value: 0x7F040206
+			public static int layout_price_map_marker = 2130969094;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_summary_item_no_image_result_tile = 2130969127;
+			// aapt resource value: 0x7F04020B
+			public static int layout_private_course_webview = 2130969099;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_summary_item_result_tile = 2130969128;
+			// aapt resource value: 0x7F040215
+			public static int layout_promoted_campaign = 2130969109;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_summary_result_tile_top_pick = 2130969129;
+			public static int layout_summary_item_no_image_result_tile = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969130;
+			public static int layout_summary_item_result_tile = 2130969130;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_write_review = 2130969134;
+			// aapt resource value: 0x7F04022B
+			public static int layout_summary_result_tile_top_pick = 2130969131;
+			
+			// aapt resource value: 0x7F04022C
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969132;
+			
+			// aapt resource value: 0x7F040230
+			public static int layout_write_review = 2130969136;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -388,233 +388,233 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E03A4
 			public static int image_card = 2131624868;
 			
-			// aapt resource value: 0x7F0E03CC
-			public static int inner_container = 2131624908;
+			// aapt resource value: 0x7F0E03D0
+			public static int inner_container = 2131624912;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int invoiceItemLayout = 2131624930;
+			// aapt resource value: 0x7F0E03E6
+			public static int invoiceItemLayout = 2131624934;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int landing_page_view_animator = 2131624992;
+			// aapt resource value: 0x7F0E0424
+			public static int landing_page_view_animator = 2131624996;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int loadingContainer = 2131625024;
+			// aapt resource value: 0x7F0E0444
+			public static int loadingContainer = 2131625028;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int mainNoteLabel = 2131625053;
+			// aapt resource value: 0x7F0E0461
+			public static int mainNoteLabel = 2131625057;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int message = 2131625085;
+			// aapt resource value: 0x7F0E0481
+			public static int message = 2131625089;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int message_container = 2131625090;
+			// aapt resource value: 0x7F0E0486
+			public static int message_container = 2131625094;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int modify_img = 2131625110;
+			// aapt resource value: 0x7F0E049A
+			public static int modify_img = 2131625114;
 			
-			// aapt resource value: 0x7F0E0497
-			public static int modify_text = 2131625111;
+			// aapt resource value: 0x7F0E049B
+			public static int modify_text = 2131625115;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int name = 2131625117;
+			// aapt resource value: 0x7F0E04A1
+			public static int name = 2131625121;
 			
-			// aapt resource value: 0x7F0E04AA
-			public static int nearby_card_image = 2131625130;
+			// aapt resource value: 0x7F0E04AE
+			public static int nearby_card_image = 2131625134;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int nearby_card_image_shadow = 2131625131;
+			// aapt resource value: 0x7F0E04AF
+			public static int nearby_card_image_shadow = 2131625135;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int number = 2131625148;
+			// aapt resource value: 0x7F0E04C0
+			public static int number = 2131625152;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int number_card = 2131625149;
+			// aapt resource value: 0x7F0E04C1
+			public static int number_card = 2131625153;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int one_golfer_option = 2131625155;
-			
-			// aapt resource value: 0x7F0E04CD
-			public static int order = 2131625165;
-			
-			// aapt resource value: 0x7F0E04CE
-			public static int order_delivered = 2131625166;
-			
-			// aapt resource value: 0x7F0E04CF
-			public static int order_header_icon = 2131625167;
-			
-			// aapt resource value: 0x7F0E04D0
-			public static int order_header_text = 2131625168;
+			// aapt resource value: 0x7F0E04C7
+			public static int one_golfer_option = 2131625159;
 			
 			// aapt resource value: 0x7F0E04D1
-			public static int order_header_text_status = 2131625169;
+			public static int order = 2131625169;
+			
+			// aapt resource value: 0x7F0E04D2
+			public static int order_delivered = 2131625170;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int order_number = 2131625171;
+			public static int order_header_icon = 2131625171;
 			
 			// aapt resource value: 0x7F0E04D4
-			public static int orders_caption_status_layout = 2131625172;
+			public static int order_header_text = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D5
-			public static int orerPlacedTextView = 2131625173;
+			public static int order_header_text_status = 2131625173;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int overlay_imageView = 2131625180;
+			// aapt resource value: 0x7F0E04D7
+			public static int order_number = 2131625175;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int parent_container = 2131625189;
+			// aapt resource value: 0x7F0E04D8
+			public static int orders_caption_status_layout = 2131625176;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int parent_selected = 2131625190;
+			// aapt resource value: 0x7F0E04D9
+			public static int orerPlacedTextView = 2131625177;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int payCheckinHeaderLayout = 2131625202;
+			// aapt resource value: 0x7F0E04E0
+			public static int overlay_imageView = 2131625184;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int paymentInfoLabel = 2131625210;
+			// aapt resource value: 0x7F0E04E9
+			public static int parent_container = 2131625193;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phone_number = 2131625248;
+			// aapt resource value: 0x7F0E04EA
+			public static int parent_selected = 2131625194;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int pickUpButn = 2131625255;
+			// aapt resource value: 0x7F0E04F6
+			public static int payCheckinHeaderLayout = 2131625206;
 			
-			// aapt resource value: 0x7F0E0528
-			public static int pickUpButn_disabled_whitewash = 2131625256;
+			// aapt resource value: 0x7F0E04FE
+			public static int paymentInfoLabel = 2131625214;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int price = 2131625304;
+			// aapt resource value: 0x7F0E0524
+			public static int phone_number = 2131625252;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int purchaseBtn = 2131625367;
+			// aapt resource value: 0x7F0E052B
+			public static int pickUpButn = 2131625259;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int purchateTotalLabel = 2131625372;
+			// aapt resource value: 0x7F0E052C
+			public static int pickUpButn_disabled_whitewash = 2131625260;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int quantity = 2131625375;
+			// aapt resource value: 0x7F0E055C
+			public static int price = 2131625308;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerView = 2131625415;
+			// aapt resource value: 0x7F0E059B
+			public static int purchaseBtn = 2131625371;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recyclerview = 2131625421;
+			// aapt resource value: 0x7F0E05A0
+			public static int purchateTotalLabel = 2131625376;
 			
-			// aapt resource value: 0x7F0E05CE
-			public static int recyclerviewGroup = 2131625422;
+			// aapt resource value: 0x7F0E05A3
+			public static int quantity = 2131625379;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recyclerview_course = 2131625423;
-			
-			// aapt resource value: 0x7F0E05D0
-			public static int recyclerview_payment = 2131625424;
+			// aapt resource value: 0x7F0E05CB
+			public static int recyclerView = 2131625419;
 			
 			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview_product = 2131625425;
+			public static int recyclerview = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D2
-			public static int recyclerview_total = 2131625426;
+			public static int recyclerviewGroup = 2131625426;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int remove = 2131625435;
+			// aapt resource value: 0x7F0E05D3
+			public static int recyclerview_course = 2131625427;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int reservationDetailsLabel = 2131625440;
+			// aapt resource value: 0x7F0E05D4
+			public static int recyclerview_payment = 2131625428;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int rightTitleTextView = 2131625469;
+			// aapt resource value: 0x7F0E05D5
+			public static int recyclerview_product = 2131625429;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int scrollView = 2131625507;
+			// aapt resource value: 0x7F0E05D6
+			public static int recyclerview_total = 2131625430;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int server_name = 2131625539;
+			// aapt resource value: 0x7F0E05DF
+			public static int remove = 2131625439;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int seven_golfers_option = 2131625541;
+			// aapt resource value: 0x7F0E05E4
+			public static int reservationDetailsLabel = 2131625444;
+			
+			// aapt resource value: 0x7F0E0601
+			public static int rightTitleTextView = 2131625473;
+			
+			// aapt resource value: 0x7F0E0627
+			public static int scrollView = 2131625511;
+			
+			// aapt resource value: 0x7F0E0647
+			public static int server_name = 2131625543;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int six_golfers_option = 2131625545;
+			public static int seven_golfers_option = 2131625545;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int smMenuViewRight = 2131625553;
-			
-			// aapt resource value: 0x7F0E0652
-			public static int smartPlayCheckInMessage = 2131625554;
-			
-			// aapt resource value: 0x7F0E0654
-			public static int smartplayMenu = 2131625556;
+			// aapt resource value: 0x7F0E064D
+			public static int six_golfers_option = 2131625549;
 			
 			// aapt resource value: 0x7F0E0655
-			public static int sml = 2131625557;
+			public static int smMenuViewRight = 2131625557;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int startOrderButton = 2131625581;
+			// aapt resource value: 0x7F0E0656
+			public static int smartPlayCheckInMessage = 2131625558;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int status = 2131625595;
+			// aapt resource value: 0x7F0E0658
+			public static int smartplayMenu = 2131625560;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int subTitleRightTextView = 2131625600;
+			// aapt resource value: 0x7F0E0659
+			public static int sml = 2131625561;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int subtitleTextView = 2131625610;
+			// aapt resource value: 0x7F0E0671
+			public static int startOrderButton = 2131625585;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int swipeToRefresh = 2131625623;
+			// aapt resource value: 0x7F0E067F
+			public static int status = 2131625599;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int teeTimeRating = 2131625649;
+			// aapt resource value: 0x7F0E0684
+			public static int subTitleRightTextView = 2131625604;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textView2 = 2131625663;
+			// aapt resource value: 0x7F0E068E
+			public static int subtitleTextView = 2131625614;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int textView3 = 2131625664;
+			// aapt resource value: 0x7F0E069B
+			public static int swipeToRefresh = 2131625627;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int three_golfers_option = 2131625677;
+			// aapt resource value: 0x7F0E06B5
+			public static int teeTimeRating = 2131625653;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int time = 2131625680;
+			// aapt resource value: 0x7F0E06C3
+			public static int textView2 = 2131625667;
+			
+			// aapt resource value: 0x7F0E06C4
+			public static int textView3 = 2131625668;
+			
+			// aapt resource value: 0x7F0E06D1
+			public static int three_golfers_option = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D4
-			public static int time_header_text = 2131625684;
+			public static int time = 2131625684;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
+			// aapt resource value: 0x7F0E06D8
+			public static int time_header_text = 2131625688;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int titleTextView = 2131625692;
+			// aapt resource value: 0x7F0E06DB
+			public static int title = 2131625691;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int toolbar = 2131625706;
+			// aapt resource value: 0x7F0E06E0
+			public static int titleTextView = 2131625696;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int topFringeImage = 2131625712;
+			// aapt resource value: 0x7F0E06EE
+			public static int toolbar = 2131625710;
 			
 			// aapt resource value: 0x7F0E06F4
-			public static int totalLabel = 2131625716;
+			public static int topFringeImage = 2131625716;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int total_info_title = 2131625720;
+			public static int totalLabel = 2131625720;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int total_info_value = 2131625721;
+			// aapt resource value: 0x7F0E06FC
+			public static int total_info_title = 2131625724;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int two_golfers_option = 2131625790;
+			// aapt resource value: 0x7F0E06FD
+			public static int total_info_value = 2131625725;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int txtProdName = 2131625791;
+			// aapt resource value: 0x7F0E0742
+			public static int two_golfers_option = 2131625794;
 			
-			// aapt resource value: 0x7F0E076D
-			public static int vaultIcon = 2131625837;
+			// aapt resource value: 0x7F0E0743
+			public static int txtProdName = 2131625795;
 			
 			// aapt resource value: 0x7F0E0771
-			public static int vertical_line = 2131625841;
+			public static int vaultIcon = 2131625841;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int whatsNextLabel = 2131625875;
+			// aapt resource value: 0x7F0E0775
+			public static int vertical_line = 2131625845;
+			
+			// aapt resource value: 0x7F0E0797
+			public static int whatsNextLabel = 2131625879;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -629,122 +629,122 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0400CF
 			public static int fragment_golfer_count_selection = 2130968783;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_landing_page = 2130968794;
-			
-			// aapt resource value: 0x7F0400EC
-			public static int fragment_order_detail = 2130968812;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_landing_page = 2130968796;
 			
 			// aapt resource value: 0x7F0400EE
-			public static int fragment_pay_checkIn = 2130968814;
+			public static int fragment_order_detail = 2130968814;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_product_list = 2130968819;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_pay_checkIn = 2130968816;
 			
-			// aapt resource value: 0x7F040113
-			public static int fragment_smart_play_check_in = 2130968851;
-			
-			// aapt resource value: 0x7F040114
-			public static int fragment_smart_play_checkout = 2130968852;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_product_list = 2130968821;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_smart_play_order_history = 2130968853;
+			public static int fragment_smart_play_check_in = 2130968853;
 			
-			// aapt resource value: 0x7F040187
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968967;
+			// aapt resource value: 0x7F040116
+			public static int fragment_smart_play_checkout = 2130968854;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_checkIn_notes = 2130968992;
+			// aapt resource value: 0x7F040117
+			public static int fragment_smart_play_order_history = 2130968855;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_checkIn_thank_you = 2130968993;
+			// aapt resource value: 0x7F040189
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968969;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int layout_checkout_product_item = 2130968994;
+			public static int layout_checkIn_notes = 2130968994;
 			
-			// aapt resource value: 0x7F0401AA
-			public static int layout_delivery_option_info = 2130969002;
+			// aapt resource value: 0x7F0401A3
+			public static int layout_checkIn_thank_you = 2130968995;
 			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_group_item = 2130969051;
+			// aapt resource value: 0x7F0401A4
+			public static int layout_checkout_product_item = 2130968996;
 			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_landing_not_at_this_course_item = 2130969065;
+			// aapt resource value: 0x7F0401AC
+			public static int layout_delivery_option_info = 2130969004;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_landing_page_check_in_item = 2130969066;
+			// aapt resource value: 0x7F0401DD
+			public static int layout_group_item = 2130969053;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_landing_page_collapsed_item = 2130969067;
+			public static int layout_landing_not_at_this_course_item = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_landing_page_course_item = 2130969068;
+			public static int layout_landing_page_check_in_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_landing_page_expanded_item = 2130969069;
+			public static int layout_landing_page_collapsed_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_landing_page_header_item = 2130969070;
+			public static int layout_landing_page_course_item = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_landing_page_not_found_facility = 2130969071;
+			public static int layout_landing_page_expanded_item = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_landing_page_order_item = 2130969072;
+			public static int layout_landing_page_header_item = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_landing_page_permission_item = 2130969073;
+			public static int layout_landing_page_not_found_facility = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_landing_page_reservation_info_item = 2130969074;
+			public static int layout_landing_page_order_item = 2130969074;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_order_detail_product_item = 2130969083;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_landing_page_permission_item = 2130969075;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_pay_checkIn_facility_item = 2130969084;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_landing_page_reservation_info_item = 2130969076;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_pay_checkIn_header_item = 2130969085;
+			public static int layout_order_detail_product_item = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_pay_checkIn_invoice_item = 2130969086;
+			public static int layout_pay_checkIn_facility_item = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_pay_checkIn_option_item = 2130969087;
+			public static int layout_pay_checkIn_header_item = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_pay_checkIn_reservation_item = 2130969088;
+			public static int layout_pay_checkIn_invoice_item = 2130969088;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_product_group_item = 2130969098;
+			// aapt resource value: 0x7F040201
+			public static int layout_pay_checkIn_option_item = 2130969089;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_product_item = 2130969099;
+			// aapt resource value: 0x7F040202
+			public static int layout_pay_checkIn_reservation_item = 2130969090;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_smart_play_menu_item = 2130969117;
+			// aapt resource value: 0x7F04020C
+			public static int layout_product_group_item = 2130969100;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_smart_play_order_cell_item = 2130969118;
+			// aapt resource value: 0x7F04020D
+			public static int layout_product_item = 2130969101;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_smart_play_order_header_item = 2130969119;
+			public static int layout_smart_play_menu_item = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_smart_play_order_message_item = 2130969120;
+			public static int layout_smart_play_order_cell_item = 2130969120;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_smart_play_payment_base_item = 2130969121;
+			public static int layout_smart_play_order_header_item = 2130969121;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_smart_play_payment_credit_card_item = 2130969122;
+			public static int layout_smart_play_order_message_item = 2130969122;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_total_info_item = 2130969133;
+			// aapt resource value: 0x7F040223
+			public static int layout_smart_play_payment_base_item = 2130969123;
 			
-			// aapt resource value: 0x7F040256
-			public static int smart_menu_group = 2130969174;
+			// aapt resource value: 0x7F040224
+			public static int layout_smart_play_payment_credit_card_item = 2130969124;
+			
+			// aapt resource value: 0x7F04022F
+			public static int layout_total_info_item = 2130969135;
+			
+			// aapt resource value: 0x7F040258
+			public static int smart_menu_group = 2130969176;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -393,272 +393,272 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E03AA
 			public static int imgStatus = 2131624874;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int invitationLabel = 2131624913;
+			// aapt resource value: 0x7F0E03D5
+			public static int invitationLabel = 2131624917;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int inviteAddress = 2131624914;
-			
-			// aapt resource value: 0x7F0E03D3
-			public static int inviteDescriptionTextView = 2131624915;
-			
-			// aapt resource value: 0x7F0E03D4
-			public static int inviteGolfers = 2131624916;
+			// aapt resource value: 0x7F0E03D6
+			public static int inviteAddress = 2131624918;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int inviteLayout = 2131624919;
+			public static int inviteDescriptionTextView = 2131624919;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int inviteTextView = 2131624920;
+			public static int inviteGolfers = 2131624920;
 			
-			// aapt resource value: 0x7F0E03D9
-			public static int inviteTime = 2131624921;
+			// aapt resource value: 0x7F0E03DB
+			public static int inviteLayout = 2131624923;
 			
-			// aapt resource value: 0x7F0E03DF
-			public static int inviterLayout = 2131624927;
+			// aapt resource value: 0x7F0E03DC
+			public static int inviteTextView = 2131624924;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int iv_userPhoto = 2131624960;
+			// aapt resource value: 0x7F0E03DD
+			public static int inviteTime = 2131624925;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int lastNameField = 2131624996;
+			// aapt resource value: 0x7F0E03E3
+			public static int inviterLayout = 2131624931;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int lastNameFieldLayout = 2131624997;
+			// aapt resource value: 0x7F0E0404
+			public static int iv_userPhoto = 2131624964;
 			
-			// aapt resource value: 0x7F0E0434
-			public static int link = 2131625012;
+			// aapt resource value: 0x7F0E0428
+			public static int lastNameField = 2131625000;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int locationLabel = 2131625029;
+			// aapt resource value: 0x7F0E0429
+			public static int lastNameFieldLayout = 2131625001;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int locationProfile = 2131625030;
+			// aapt resource value: 0x7F0E0438
+			public static int link = 2131625016;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int name = 2131625117;
+			// aapt resource value: 0x7F0E0449
+			public static int locationLabel = 2131625033;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int nameLabel = 2131625118;
+			// aapt resource value: 0x7F0E044A
+			public static int locationProfile = 2131625034;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int nameProfile = 2131625119;
+			// aapt resource value: 0x7F0E04A1
+			public static int name = 2131625121;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int nameText = 2131625120;
+			// aapt resource value: 0x7F0E04A2
+			public static int nameLabel = 2131625122;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int pb_editPhoto = 2131625222;
+			// aapt resource value: 0x7F0E04A3
+			public static int nameProfile = 2131625123;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int pendingTag = 2131625238;
+			// aapt resource value: 0x7F0E04A4
+			public static int nameText = 2131625124;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int phoneNumberField = 2131625244;
+			// aapt resource value: 0x7F0E050A
+			public static int pb_editPhoto = 2131625226;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int phoneNumberFieldLayout = 2131625245;
+			// aapt resource value: 0x7F0E051A
+			public static int pendingTag = 2131625242;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int placeholderImageView = 2131625259;
+			// aapt resource value: 0x7F0E0520
+			public static int phoneNumberField = 2131625248;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int playStyleContainerView = 2131625260;
+			// aapt resource value: 0x7F0E0521
+			public static int phoneNumberFieldLayout = 2131625249;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int playStyleOptionTextView = 2131625261;
+			// aapt resource value: 0x7F0E052F
+			public static int placeholderImageView = 2131625263;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int playStyleOptionsView = 2131625262;
+			// aapt resource value: 0x7F0E0530
+			public static int playStyleContainerView = 2131625264;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int plus_handicap_radio = 2131625276;
+			// aapt resource value: 0x7F0E0531
+			public static int playStyleOptionTextView = 2131625265;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int plus_handicap_symbol = 2131625277;
+			// aapt resource value: 0x7F0E0532
+			public static int playStyleOptionsView = 2131625266;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int plus_handicap_title = 2131625278;
+			// aapt resource value: 0x7F0E0540
+			public static int plus_handicap_radio = 2131625280;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int png_defaultProfile = 2131625279;
+			// aapt resource value: 0x7F0E0541
+			public static int plus_handicap_symbol = 2131625281;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int postalCodeField = 2131625299;
+			// aapt resource value: 0x7F0E0542
+			public static int plus_handicap_title = 2131625282;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int postalCodeFieldLayout = 2131625300;
+			// aapt resource value: 0x7F0E0543
+			public static int png_defaultProfile = 2131625283;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int privacy_green_check = 2131625322;
+			// aapt resource value: 0x7F0E0557
+			public static int postalCodeField = 2131625303;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int privacy_loading = 2131625323;
-			
-			// aapt resource value: 0x7F0E056C
-			public static int privacy_settings_description = 2131625324;
-			
-			// aapt resource value: 0x7F0E056D
-			public static int privacy_settings_recyclerView = 2131625325;
+			// aapt resource value: 0x7F0E0558
+			public static int postalCodeFieldLayout = 2131625304;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int privacy_settings_value = 2131625326;
+			public static int privacy_green_check = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int privacy_settings_value_description = 2131625327;
+			public static int privacy_loading = 2131625327;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int privacy_settings_values_recycler_view = 2131625328;
+			public static int privacy_settings_description = 2131625328;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int privacy_toolbar = 2131625329;
+			public static int privacy_settings_recyclerView = 2131625329;
+			
+			// aapt resource value: 0x7F0E0572
+			public static int privacy_settings_value = 2131625330;
+			
+			// aapt resource value: 0x7F0E0573
+			public static int privacy_settings_value_description = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int profileActionButton = 2131625332;
+			public static int privacy_settings_values_recycler_view = 2131625332;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int ratingBar = 2131625396;
+			// aapt resource value: 0x7F0E0575
+			public static int privacy_toolbar = 2131625333;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int recyclerView = 2131625415;
+			// aapt resource value: 0x7F0E0578
+			public static int profileActionButton = 2131625336;
 			
-			// aapt resource value: 0x7F0E05CD
-			public static int recyclerview = 2131625421;
+			// aapt resource value: 0x7F0E05B8
+			public static int ratingBar = 2131625400;
 			
-			// aapt resource value: 0x7F0E05DD
-			public static int requestTag = 2131625437;
+			// aapt resource value: 0x7F0E05CB
+			public static int recyclerView = 2131625419;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int roundPlayCountLabel = 2131625476;
+			// aapt resource value: 0x7F0E05D1
+			public static int recyclerview = 2131625425;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int rv_settingsValues = 2131625487;
+			// aapt resource value: 0x7F0E05E1
+			public static int requestTag = 2131625441;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int save = 2131625488;
+			// aapt resource value: 0x7F0E0608
+			public static int roundPlayCountLabel = 2131625480;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int saveButton = 2131625490;
+			// aapt resource value: 0x7F0E0613
+			public static int rv_settingsValues = 2131625491;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int scrollView = 2131625507;
+			// aapt resource value: 0x7F0E0614
+			public static int save = 2131625492;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int searchBar = 2131625508;
+			// aapt resource value: 0x7F0E0616
+			public static int saveButton = 2131625494;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int selectable = 2131625533;
+			// aapt resource value: 0x7F0E0627
+			public static int scrollView = 2131625511;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int skillLevelContainerView = 2131625546;
+			// aapt resource value: 0x7F0E0628
+			public static int searchBar = 2131625512;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int skillLevelField = 2131625547;
-			
-			// aapt resource value: 0x7F0E064C
-			public static int skillLevelFieldLayout = 2131625548;
-			
-			// aapt resource value: 0x7F0E064D
-			public static int skillLevelLabel = 2131625549;
+			// aapt resource value: 0x7F0E0641
+			public static int selectable = 2131625537;
 			
 			// aapt resource value: 0x7F0E064E
-			public static int skillLevelSpinner = 2131625550;
+			public static int skillLevelContainerView = 2131625550;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int stateField = 2131625586;
+			// aapt resource value: 0x7F0E064F
+			public static int skillLevelField = 2131625551;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int stateFieldLayout = 2131625587;
+			// aapt resource value: 0x7F0E0650
+			public static int skillLevelFieldLayout = 2131625552;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int stateProvinceSpinner = 2131625588;
+			// aapt resource value: 0x7F0E0651
+			public static int skillLevelLabel = 2131625553;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int status = 2131625595;
+			// aapt resource value: 0x7F0E0652
+			public static int skillLevelSpinner = 2131625554;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int subtitle = 2131625606;
+			// aapt resource value: 0x7F0E0676
+			public static int stateField = 2131625590;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int swipeRefresh = 2131625621;
+			// aapt resource value: 0x7F0E0677
+			public static int stateFieldLayout = 2131625591;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int swipeRefreshLayout = 2131625622;
+			// aapt resource value: 0x7F0E0678
+			public static int stateProvinceSpinner = 2131625592;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int tabBarLy = 2131625631;
+			// aapt resource value: 0x7F0E067F
+			public static int status = 2131625599;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int tabContainerLy = 2131625632;
+			// aapt resource value: 0x7F0E068A
+			public static int subtitle = 2131625610;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int textCircleView = 2131625660;
+			// aapt resource value: 0x7F0E0699
+			public static int swipeRefresh = 2131625625;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int textView = 2131625662;
+			// aapt resource value: 0x7F0E069A
+			public static int swipeRefreshLayout = 2131625626;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int textView2 = 2131625663;
+			// aapt resource value: 0x7F0E06A3
+			public static int tabBarLy = 2131625635;
+			
+			// aapt resource value: 0x7F0E06A4
+			public static int tabContainerLy = 2131625636;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int textView3 = 2131625664;
+			public static int textCircleView = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int textView5 = 2131625665;
+			// aapt resource value: 0x7F0E06C2
+			public static int textView = 2131625666;
+			
+			// aapt resource value: 0x7F0E06C3
+			public static int textView2 = 2131625667;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int text_circle_view_guest = 2131625668;
+			public static int textView3 = 2131625668;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int title = 2131625687;
+			// aapt resource value: 0x7F0E06C5
+			public static int textView5 = 2131625669;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int titleLabel = 2131625688;
+			// aapt resource value: 0x7F0E06C8
+			public static int text_circle_view_guest = 2131625672;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int toolbar = 2131625706;
+			// aapt resource value: 0x7F0E06DB
+			public static int title = 2131625691;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int toolbarTitle = 2131625708;
+			// aapt resource value: 0x7F0E06DC
+			public static int titleLabel = 2131625692;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int toolbar_layout = 2131625709;
+			// aapt resource value: 0x7F0E06EE
+			public static int toolbar = 2131625710;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int tv_averageScoreLabel = 2131625750;
+			// aapt resource value: 0x7F0E06F0
+			public static int toolbarTitle = 2131625712;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int tv_friendCountLabel = 2131625758;
+			// aapt resource value: 0x7F0E06F1
+			public static int toolbar_layout = 2131625713;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int tv_privacySettingDescription = 2131625777;
+			// aapt resource value: 0x7F0E071A
+			public static int tv_averageScoreLabel = 2131625754;
+			
+			// aapt resource value: 0x7F0E0722
+			public static int tv_friendCountLabel = 2131625762;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int tv_roundPlayCountLabel = 2131625781;
+			public static int tv_privacySettingDescription = 2131625781;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int userHour = 2131625813;
+			// aapt resource value: 0x7F0E0739
+			public static int tv_roundPlayCountLabel = 2131625785;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int userImage = 2131625814;
+			// aapt resource value: 0x7F0E0759
+			public static int userHour = 2131625817;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int userPhotoImageView = 2131625819;
+			// aapt resource value: 0x7F0E075A
+			public static int userImage = 2131625818;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int usernameField = 2131625828;
+			// aapt resource value: 0x7F0E075F
+			public static int userPhotoImageView = 2131625823;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int usernameFieldLayout = 2131625829;
+			// aapt resource value: 0x7F0E0768
+			public static int usernameField = 2131625832;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int usernameLabel = 2131625830;
+			// aapt resource value: 0x7F0E0769
+			public static int usernameFieldLayout = 2131625833;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int view = 2131625843;
+			// aapt resource value: 0x7F0E076A
+			public static int usernameLabel = 2131625834;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int welteren_privacy_policy_description = 2131625874;
+			// aapt resource value: 0x7F0E0777
+			public static int view = 2131625847;
+			
+			// aapt resource value: 0x7F0E0796
+			public static int welteren_privacy_policy_description = 2131625878;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -673,119 +673,119 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0400CA
 			public static int fragment_friend_status_include = 2130968778;
 			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_notification_view = 2130968809;
-			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_privacy_settings_view = 2130968818;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_notification_view = 2130968811;
 			
 			// aapt resource value: 0x7F0400F4
-			public static int fragment_profile_edit_view = 2130968820;
+			public static int fragment_privacy_settings_view = 2130968820;
 			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_profile_screen_view = 2130968821;
+			// aapt resource value: 0x7F0400F6
+			public static int fragment_profile_edit_view = 2130968822;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_search_contacts_view = 2130968840;
-			
-			// aapt resource value: 0x7F040109
-			public static int fragment_search_facebook_view = 2130968841;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_profile_screen_view = 2130968823;
 			
 			// aapt resource value: 0x7F04010A
-			public static int fragment_search_friend_container_view = 2130968842;
+			public static int fragment_search_contacts_view = 2130968842;
 			
 			// aapt resource value: 0x7F04010B
-			public static int fragment_search_gn_friend_view = 2130968843;
+			public static int fragment_search_facebook_view = 2130968843;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_play_style_option = 2130968936;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_search_friend_container_view = 2130968844;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_friend_invite_item = 2130969032;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_search_gn_friend_view = 2130968845;
 			
-			// aapt resource value: 0x7F0401C9
-			public static int layout_friend_list_item = 2130969033;
+			// aapt resource value: 0x7F04016A
+			public static int item_play_style_option = 2130968938;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_friend_profile_dialog = 2130969034;
+			public static int layout_friend_invite_item = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_friend_status_item = 2130969035;
+			public static int layout_friend_list_item = 2130969035;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_image_selector_item = 2130969058;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_friend_profile_dialog = 2130969036;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_notification_error_message = 2130969078;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_friend_status_item = 2130969037;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_notification_header_item = 2130969079;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_image_selector_item = 2130969060;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_notification_invite_play_dialog = 2130969080;
+			public static int layout_notification_error_message = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_notification_invite_play_item = 2130969081;
+			public static int layout_notification_header_item = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_notification_no_result = 2130969082;
+			public static int layout_notification_invite_play_dialog = 2130969082;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_pending_friend_request_item = 2130969089;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_notification_invite_play_item = 2130969083;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_pending_friend_request_load_more = 2130969090;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_notification_no_result = 2130969084;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_privacy_settings_main = 2130969093;
+			// aapt resource value: 0x7F040203
+			public static int layout_pending_friend_request_item = 2130969091;
 			
-			// aapt resource value: 0x7F040206
-			public static int layout_privacy_settings_privacy_policy = 2130969094;
+			// aapt resource value: 0x7F040204
+			public static int layout_pending_friend_request_load_more = 2130969092;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_privacy_settings_value_description = 2130969095;
+			public static int layout_privacy_settings_main = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_privacy_settings_values = 2130969096;
+			public static int layout_privacy_settings_privacy_policy = 2130969096;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_profile_customer_editing_view = 2130969100;
+			// aapt resource value: 0x7F040209
+			public static int layout_privacy_settings_value_description = 2130969097;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_profile_customer_view = 2130969101;
+			// aapt resource value: 0x7F04020A
+			public static int layout_privacy_settings_values = 2130969098;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_profile_private_view = 2130969102;
+			public static int layout_profile_customer_editing_view = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_profile_public_view = 2130969103;
+			public static int layout_profile_customer_view = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_profile_section_header_view = 2130969104;
+			public static int layout_profile_private_view = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_profile_social_editing_view = 2130969105;
+			public static int layout_profile_public_view = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_profile_social_view = 2130969106;
+			public static int layout_profile_section_header_view = 2130969106;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_search_gn_invite = 2130969112;
+			// aapt resource value: 0x7F040213
+			public static int layout_profile_social_editing_view = 2130969107;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_search_gn_load_more = 2130969113;
+			// aapt resource value: 0x7F040214
+			public static int layout_profile_social_view = 2130969108;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_search_gn_profile_summary = 2130969114;
+			public static int layout_search_gn_invite = 2130969114;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_search_gn_suggested_friends_panel = 2130969115;
+			public static int layout_search_gn_load_more = 2130969115;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_spinner_dropdown = 2130969123;
+			// aapt resource value: 0x7F04021C
+			public static int layout_search_gn_profile_summary = 2130969116;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_spinner_item = 2130969124;
+			// aapt resource value: 0x7F04021D
+			public static int layout_search_gn_suggested_friends_panel = 2130969117;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_spinner_dropdown = 2130969125;
+			
+			// aapt resource value: 0x7F040226
+			public static int layout_spinner_item = 2130969126;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -28,17 +28,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E039A
 			public static int imageView = 2131624858;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int overlayView = 2131625179;
+			// aapt resource value: 0x7F0E04DF
+			public static int overlayView = 2131625183;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int quickLinksGridView = 2131625376;
+			// aapt resource value: 0x7F0E05A4
+			public static int quickLinksGridView = 2131625380;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int subtitleTextView = 2131625610;
+			// aapt resource value: 0x7F0E068E
+			public static int subtitleTextView = 2131625614;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int titleTextView = 2131625692;
+			// aapt resource value: 0x7F0E06E0
+			public static int titleTextView = 2131625696;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_quick_links = 2130968825;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_quick_links = 2130968827;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_quick_link_header = 2130968941;
+			// aapt resource value: 0x7F04016F
+			public static int item_quick_link_header = 2130968943;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_quick_link_item = 2130968942;
+			// aapt resource value: 0x7F040170
+			public static int item_quick_link_item = 2130968944;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_sponsor_item = 2130968958;
+			// aapt resource value: 0x7F040180
+			public static int item_sponsor_item = 2130968960;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
