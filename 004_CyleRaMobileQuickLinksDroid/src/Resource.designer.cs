@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0249
-			public static int errorContainerView = 2131624521;
+			// aapt resource value: 0x7F0E024D
+			public static int errorContainerView = 2131624525;
 			
-			// aapt resource value: 0x7F0E024A
-			public static int errorImage = 2131624522;
+			// aapt resource value: 0x7F0E024E
+			public static int errorImage = 2131624526;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int fadeInView = 2131624581;
+			// aapt resource value: 0x7F0E0289
+			public static int fadeInView = 2131624585;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int progressBar = 2131625341;
+			// aapt resource value: 0x7F0E0581
+			public static int progressBar = 2131625345;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int retryBtn = 2131625451;
+			// aapt resource value: 0x7F0E05EF
+			public static int retryBtn = 2131625455;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int subtitleLbl = 2131625612;
+			// aapt resource value: 0x7F0E0690
+			public static int subtitleLbl = 2131625616;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipeRefreshLayout = 2131625626;
+			// aapt resource value: 0x7F0E069E
+			public static int swipeRefreshLayout = 2131625630;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int titleLbl = 2131625693;
+			// aapt resource value: 0x7F0E06E2
+			public static int titleLbl = 2131625698;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int webView = 2131625873;
+			// aapt resource value: 0x7F0E0798
+			public static int webView = 2131625880;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int webview_custom_toolbar = 2131625875;
+			// aapt resource value: 0x7F0E079A
+			public static int webview_custom_toolbar = 2131625882;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int webview_custom_toolbar_title = 2131625876;
+			// aapt resource value: 0x7F0E079B
+			public static int webview_custom_toolbar_title = 2131625883;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_quick_links_web = 2130968828;
+			// aapt resource value: 0x7F040101
+			public static int fragment_quick_links_web = 2130968833;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -54,56 +54,56 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E00BA
 			public static int actionsContainerView = 2131624122;
 			
-			// aapt resource value: 0x7F0E010C
-			public static int bodyLabel = 2131624204;
+			// aapt resource value: 0x7F0E010D
+			public static int bodyLabel = 2131624205;
 			
-			// aapt resource value: 0x7F0E0117
-			public static int bottom_space = 2131624215;
+			// aapt resource value: 0x7F0E0118
+			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01E0
-			public static int dateLabel = 2131624416;
+			// aapt resource value: 0x7F0E01E4
+			public static int dateLabel = 2131624420;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int image = 2131624853;
+			// aapt resource value: 0x7F0E0399
+			public static int image = 2131624857;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int imageView = 2131624858;
+			// aapt resource value: 0x7F0E039E
+			public static int imageView = 2131624862;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loadingAnimationView = 2131625027;
+			// aapt resource value: 0x7F0E0447
+			public static int loadingAnimationView = 2131625031;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0466
+			public static int main_action = 2131625062;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0485
+			public static int message = 2131625093;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int overflowMenu = 2131625181;
+			// aapt resource value: 0x7F0E04E1
+			public static int overflowMenu = 2131625185;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView = 2131625419;
+			// aapt resource value: 0x7F0E05CF
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int static_information_view_container = 2131625597;
+			// aapt resource value: 0x7F0E0681
+			public static int static_information_view_container = 2131625601;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int swipeRefresh = 2131625625;
+			// aapt resource value: 0x7F0E069D
+			public static int swipeRefresh = 2131625629;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int textCircleView = 2131625664;
+			// aapt resource value: 0x7F0E06C5
+			public static int textCircleView = 2131625669;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int textLabel = 2131625665;
+			// aapt resource value: 0x7F0E06C6
+			public static int textLabel = 2131625670;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int title = 2131625691;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int titleLabel = 2131625692;
+			// aapt resource value: 0x7F0E06E1
+			public static int titleLabel = 2131625697;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int viewSwitcher = 2131625853;
+			// aapt resource value: 0x7F0E0784
+			public static int viewSwitcher = 2131625860;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_personal_activity_feed = 2130968819;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_personal_activity_feed = 2130968824;
 			
-			// aapt resource value: 0x7F04012F
-			public static int item_activity_feed_footer = 2130968879;
+			// aapt resource value: 0x7F040134
+			public static int item_activity_feed_footer = 2130968884;
 			
-			// aapt resource value: 0x7F040130
-			public static int item_activity_feed_item = 2130968880;
+			// aapt resource value: 0x7F040135
+			public static int item_activity_feed_item = 2130968885;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -134,8 +134,8 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Menu {
 			
-			// aapt resource value: 0x7F100003
-			public static int item_activity_feed_item_context_menu = 2131755011;
+			// aapt resource value: 0x7F100004
+			public static int item_activity_feed_item_context_menu = 2131755012;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -171,494 +171,494 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E00B9
 			public static int action_view_welteren_policy = 2131624121;
 			
-			// aapt resource value: 0x7F0E00C7
-			public static int addressLine1Field = 2131624135;
-			
 			// aapt resource value: 0x7F0E00C8
-			public static int addressLine1FieldLayout = 2131624136;
+			public static int addressLine1Field = 2131624136;
 			
-			// aapt resource value: 0x7F0E00CB
-			public static int addressText = 2131624139;
+			// aapt resource value: 0x7F0E00C9
+			public static int addressLine1FieldLayout = 2131624137;
 			
-			// aapt resource value: 0x7F0E00DF
-			public static int appBayLayout = 2131624159;
+			// aapt resource value: 0x7F0E00CC
+			public static int addressText = 2131624140;
 			
 			// aapt resource value: 0x7F0E00E0
-			public static int app_bar = 2131624160;
+			public static int appBayLayout = 2131624160;
 			
-			// aapt resource value: 0x7F0E00F0
-			public static int arrowTag = 2131624176;
+			// aapt resource value: 0x7F0E00E1
+			public static int app_bar = 2131624161;
 			
-			// aapt resource value: 0x7F0E00F7
-			public static int averageScoreField = 2131624183;
+			// aapt resource value: 0x7F0E00F1
+			public static int arrowTag = 2131624177;
 			
 			// aapt resource value: 0x7F0E00F8
-			public static int averageScoreFieldLayout = 2131624184;
+			public static int averageScoreField = 2131624184;
 			
 			// aapt resource value: 0x7F0E00F9
-			public static int averageScoreLabel = 2131624185;
+			public static int averageScoreFieldLayout = 2131624185;
 			
-			// aapt resource value: 0x7F0E0103
-			public static int badgeView = 2131624195;
+			// aapt resource value: 0x7F0E00FA
+			public static int averageScoreLabel = 2131624186;
 			
-			// aapt resource value: 0x7F0E0106
-			public static int bestRoundScoredContainerView = 2131624198;
+			// aapt resource value: 0x7F0E0104
+			public static int badgeView = 2131624196;
 			
 			// aapt resource value: 0x7F0E0107
-			public static int bestRoundScoredLabel = 2131624199;
+			public static int bestRoundScoredContainerView = 2131624199;
 			
-			// aapt resource value: 0x7F0E011D
-			public static int btnAccept = 2131624221;
+			// aapt resource value: 0x7F0E0108
+			public static int bestRoundScoredLabel = 2131624200;
 			
-			// aapt resource value: 0x7F0E011F
-			public static int btnCancel = 2131624223;
+			// aapt resource value: 0x7F0E011E
+			public static int btnAccept = 2131624222;
 			
-			// aapt resource value: 0x7F0E0124
-			public static int btn_close = 2131624228;
+			// aapt resource value: 0x7F0E0120
+			public static int btnCancel = 2131624224;
 			
-			// aapt resource value: 0x7F0E0125
-			public static int btn_editPhoto = 2131624229;
+			// aapt resource value: 0x7F0E0127
+			public static int btn_close = 2131624231;
 			
-			// aapt resource value: 0x7F0E012F
-			public static int btn_view_reservation = 2131624239;
+			// aapt resource value: 0x7F0E0128
+			public static int btn_editPhoto = 2131624232;
 			
-			// aapt resource value: 0x7F0E013A
-			public static int cancel = 2131624250;
+			// aapt resource value: 0x7F0E0132
+			public static int btn_view_reservation = 2131624242;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int cancelButton = 2131624252;
+			// aapt resource value: 0x7F0E013E
+			public static int cancel = 2131624254;
 			
-			// aapt resource value: 0x7F0E016C
-			public static int cityField = 2131624300;
+			// aapt resource value: 0x7F0E0140
+			public static int cancelButton = 2131624256;
 			
-			// aapt resource value: 0x7F0E016D
-			public static int cityFieldLayout = 2131624301;
+			// aapt resource value: 0x7F0E0170
+			public static int cityField = 2131624304;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int collapsingToolbar = 2131624313;
+			// aapt resource value: 0x7F0E0171
+			public static int cityFieldLayout = 2131624305;
 			
-			// aapt resource value: 0x7F0E0190
-			public static int container = 2131624336;
+			// aapt resource value: 0x7F0E017D
+			public static int collapsingToolbar = 2131624317;
 			
-			// aapt resource value: 0x7F0E0195
-			public static int container_error = 2131624341;
-			
-			// aapt resource value: 0x7F0E0196
-			public static int container_loading = 2131624342;
+			// aapt resource value: 0x7F0E0194
+			public static int container = 2131624340;
 			
 			// aapt resource value: 0x7F0E0199
-			public static int contentContainer = 2131624345;
+			public static int container_error = 2131624345;
 			
 			// aapt resource value: 0x7F0E019A
-			public static int contentView = 2131624346;
+			public static int container_loading = 2131624346;
 			
-			// aapt resource value: 0x7F0E01B0
-			public static int countryField = 2131624368;
+			// aapt resource value: 0x7F0E019D
+			public static int contentContainer = 2131624349;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int countryFieldLayout = 2131624369;
+			// aapt resource value: 0x7F0E019E
+			public static int contentView = 2131624350;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int countrySpinner = 2131624370;
+			// aapt resource value: 0x7F0E01B4
+			public static int countryField = 2131624372;
 			
-			// aapt resource value: 0x7F0E01E1
-			public static int dateOfBirthField = 2131624417;
+			// aapt resource value: 0x7F0E01B5
+			public static int countryFieldLayout = 2131624373;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int dateOfBirthFieldLayout = 2131624418;
+			// aapt resource value: 0x7F0E01B6
+			public static int countrySpinner = 2131624374;
 			
-			// aapt resource value: 0x7F0E01ED
-			public static int declineBtn = 2131624429;
+			// aapt resource value: 0x7F0E01E5
+			public static int dateOfBirthField = 2131624421;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int description_1 = 2131624445;
+			// aapt resource value: 0x7F0E01E6
+			public static int dateOfBirthFieldLayout = 2131624422;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int description_2 = 2131624446;
+			// aapt resource value: 0x7F0E01F1
+			public static int declineBtn = 2131624433;
 			
-			// aapt resource value: 0x7F0E0203
-			public static int detailButton = 2131624451;
+			// aapt resource value: 0x7F0E0201
+			public static int description_1 = 2131624449;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int editUserPhotoButton = 2131624490;
+			// aapt resource value: 0x7F0E0202
+			public static int description_2 = 2131624450;
 			
-			// aapt resource value: 0x7F0E022B
-			public static int editUserPhotoProgressbar = 2131624491;
+			// aapt resource value: 0x7F0E0207
+			public static int detailButton = 2131624455;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int editing_fragment_handicap_container = 2131624492;
+			// aapt resource value: 0x7F0E022E
+			public static int editUserPhotoButton = 2131624494;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int emailAddressField = 2131624497;
+			// aapt resource value: 0x7F0E022F
+			public static int editUserPhotoProgressbar = 2131624495;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int emailAddressFieldLayout = 2131624498;
+			// aapt resource value: 0x7F0E0230
+			public static int editing_fragment_handicap_container = 2131624496;
 			
-			// aapt resource value: 0x7F0E024E
-			public static int errorTitle = 2131624526;
+			// aapt resource value: 0x7F0E0235
+			public static int emailAddressField = 2131624501;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int error_message = 2131624528;
+			// aapt resource value: 0x7F0E0236
+			public static int emailAddressFieldLayout = 2131624502;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int error_messages = 2131624529;
+			// aapt resource value: 0x7F0E0252
+			public static int errorTitle = 2131624530;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int facilityImage = 2131624568;
+			// aapt resource value: 0x7F0E0254
+			public static int error_message = 2131624532;
 			
-			// aapt resource value: 0x7F0E0280
-			public static int facilityName = 2131624576;
+			// aapt resource value: 0x7F0E0255
+			public static int error_messages = 2131624533;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int firstNameField = 2131624622;
+			// aapt resource value: 0x7F0E027C
+			public static int facilityImage = 2131624572;
 			
-			// aapt resource value: 0x7F0E02AF
-			public static int firstNameFieldLayout = 2131624623;
+			// aapt resource value: 0x7F0E0284
+			public static int facilityName = 2131624580;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int footerContainerView = 2131624629;
+			// aapt resource value: 0x7F0E02B2
+			public static int firstNameField = 2131624626;
 			
-			// aapt resource value: 0x7F0E02B6
-			public static int footerLabel = 2131624630;
+			// aapt resource value: 0x7F0E02B3
+			public static int firstNameFieldLayout = 2131624627;
 			
-			// aapt resource value: 0x7F0E02DC
-			public static int friendCountLabel = 2131624668;
+			// aapt resource value: 0x7F0E02B9
+			public static int footerContainerView = 2131624633;
 			
-			// aapt resource value: 0x7F0E02EB
-			public static int genderField = 2131624683;
+			// aapt resource value: 0x7F0E02BA
+			public static int footerLabel = 2131624634;
 			
-			// aapt resource value: 0x7F0E02EC
-			public static int genderFieldLayout = 2131624684;
+			// aapt resource value: 0x7F0E02E0
+			public static int friendCountLabel = 2131624672;
 			
 			// aapt resource value: 0x7F0E02EF
-			public static int genderSpinner = 2131624687;
+			public static int genderField = 2131624687;
 			
-			// aapt resource value: 0x7F0E030D
-			public static int golfFrequencyContainerView = 2131624717;
+			// aapt resource value: 0x7F0E02F0
+			public static int genderFieldLayout = 2131624688;
 			
-			// aapt resource value: 0x7F0E030E
-			public static int golfFrequencyField = 2131624718;
-			
-			// aapt resource value: 0x7F0E030F
-			public static int golfFrequencyFieldLayout = 2131624719;
-			
-			// aapt resource value: 0x7F0E0310
-			public static int golfFrequencyLabel = 2131624720;
+			// aapt resource value: 0x7F0E02F3
+			public static int genderSpinner = 2131624691;
 			
 			// aapt resource value: 0x7F0E0311
-			public static int golfFrequencySpinner = 2131624721;
+			public static int golfFrequencyContainerView = 2131624721;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int guest_description = 2131624756;
+			// aapt resource value: 0x7F0E0312
+			public static int golfFrequencyField = 2131624722;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int guest_link = 2131624761;
+			// aapt resource value: 0x7F0E0313
+			public static int golfFrequencyFieldLayout = 2131624723;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int guest_view = 2131624763;
+			// aapt resource value: 0x7F0E0314
+			public static int golfFrequencyLabel = 2131624724;
+			
+			// aapt resource value: 0x7F0E0315
+			public static int golfFrequencySpinner = 2131624725;
+			
+			// aapt resource value: 0x7F0E0338
+			public static int guest_description = 2131624760;
 			
 			// aapt resource value: 0x7F0E033D
-			public static int handicapContainerView = 2131624765;
+			public static int guest_link = 2131624765;
+			
+			// aapt resource value: 0x7F0E033F
+			public static int guest_view = 2131624767;
 			
 			// aapt resource value: 0x7F0E0341
-			public static int handicapField = 2131624769;
+			public static int handicapContainerView = 2131624769;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int handicapFieldLayout = 2131624770;
+			// aapt resource value: 0x7F0E0345
+			public static int handicapField = 2131624773;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int handicap_message = 2131624789;
+			// aapt resource value: 0x7F0E0346
+			public static int handicapFieldLayout = 2131624774;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int handicap_title = 2131624790;
+			// aapt resource value: 0x7F0E0359
+			public static int handicap_message = 2131624793;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int handicap_value = 2131624791;
+			// aapt resource value: 0x7F0E035A
+			public static int handicap_title = 2131624794;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int headerTitle = 2131624800;
+			// aapt resource value: 0x7F0E035B
+			public static int handicap_value = 2131624795;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int image = 2131624853;
+			// aapt resource value: 0x7F0E0364
+			public static int headerTitle = 2131624804;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int imageView = 2131624858;
+			// aapt resource value: 0x7F0E0399
+			public static int image = 2131624857;
 			
-			// aapt resource value: 0x7F0E03A5
-			public static int image_guest = 2131624869;
+			// aapt resource value: 0x7F0E039E
+			public static int imageView = 2131624862;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int imgProfile = 2131624872;
+			// aapt resource value: 0x7F0E03A9
+			public static int image_guest = 2131624873;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int imgStatus = 2131624874;
+			// aapt resource value: 0x7F0E03AC
+			public static int imgProfile = 2131624876;
 			
-			// aapt resource value: 0x7F0E03D5
-			public static int invitationLabel = 2131624917;
+			// aapt resource value: 0x7F0E03AE
+			public static int imgStatus = 2131624878;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int inviteAddress = 2131624918;
+			// aapt resource value: 0x7F0E03D9
+			public static int invitationLabel = 2131624921;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int inviteDescriptionTextView = 2131624919;
-			
-			// aapt resource value: 0x7F0E03D8
-			public static int inviteGolfers = 2131624920;
+			// aapt resource value: 0x7F0E03DA
+			public static int inviteAddress = 2131624922;
 			
 			// aapt resource value: 0x7F0E03DB
-			public static int inviteLayout = 2131624923;
+			public static int inviteDescriptionTextView = 2131624923;
 			
 			// aapt resource value: 0x7F0E03DC
-			public static int inviteTextView = 2131624924;
+			public static int inviteGolfers = 2131624924;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int inviteTime = 2131624925;
+			// aapt resource value: 0x7F0E03DF
+			public static int inviteLayout = 2131624927;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int inviterLayout = 2131624931;
+			// aapt resource value: 0x7F0E03E0
+			public static int inviteTextView = 2131624928;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int iv_userPhoto = 2131624964;
+			// aapt resource value: 0x7F0E03E1
+			public static int inviteTime = 2131624929;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameField = 2131625000;
+			// aapt resource value: 0x7F0E03E7
+			public static int inviterLayout = 2131624935;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E0408
+			public static int iv_userPhoto = 2131624968;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int link = 2131625016;
+			// aapt resource value: 0x7F0E042C
+			public static int lastNameField = 2131625004;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int locationLabel = 2131625033;
+			// aapt resource value: 0x7F0E042D
+			public static int lastNameFieldLayout = 2131625005;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int locationProfile = 2131625034;
+			// aapt resource value: 0x7F0E043C
+			public static int link = 2131625020;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int name = 2131625121;
+			// aapt resource value: 0x7F0E044D
+			public static int locationLabel = 2131625037;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int nameLabel = 2131625122;
+			// aapt resource value: 0x7F0E044E
+			public static int locationProfile = 2131625038;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int nameProfile = 2131625123;
+			// aapt resource value: 0x7F0E04A5
+			public static int name = 2131625125;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int nameText = 2131625124;
+			// aapt resource value: 0x7F0E04A6
+			public static int nameLabel = 2131625126;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int pb_editPhoto = 2131625226;
+			// aapt resource value: 0x7F0E04A7
+			public static int nameProfile = 2131625127;
 			
-			// aapt resource value: 0x7F0E051A
-			public static int pendingTag = 2131625242;
+			// aapt resource value: 0x7F0E04A8
+			public static int nameText = 2131625128;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phoneNumberField = 2131625248;
+			// aapt resource value: 0x7F0E050E
+			public static int pb_editPhoto = 2131625230;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int phoneNumberFieldLayout = 2131625249;
+			// aapt resource value: 0x7F0E051E
+			public static int pendingTag = 2131625246;
 			
-			// aapt resource value: 0x7F0E052F
-			public static int placeholderImageView = 2131625263;
+			// aapt resource value: 0x7F0E0524
+			public static int phoneNumberField = 2131625252;
 			
-			// aapt resource value: 0x7F0E0530
-			public static int playStyleContainerView = 2131625264;
+			// aapt resource value: 0x7F0E0525
+			public static int phoneNumberFieldLayout = 2131625253;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int playStyleOptionTextView = 2131625265;
+			// aapt resource value: 0x7F0E0533
+			public static int placeholderImageView = 2131625267;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int playStyleOptionsView = 2131625266;
+			// aapt resource value: 0x7F0E0534
+			public static int playStyleContainerView = 2131625268;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_radio = 2131625280;
+			// aapt resource value: 0x7F0E0535
+			public static int playStyleOptionTextView = 2131625269;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int plus_handicap_symbol = 2131625281;
+			// aapt resource value: 0x7F0E0536
+			public static int playStyleOptionsView = 2131625270;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int plus_handicap_title = 2131625282;
+			// aapt resource value: 0x7F0E0544
+			public static int plus_handicap_radio = 2131625284;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int png_defaultProfile = 2131625283;
+			// aapt resource value: 0x7F0E0545
+			public static int plus_handicap_symbol = 2131625285;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int postalCodeField = 2131625303;
+			// aapt resource value: 0x7F0E0546
+			public static int plus_handicap_title = 2131625286;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int postalCodeFieldLayout = 2131625304;
+			// aapt resource value: 0x7F0E0547
+			public static int png_defaultProfile = 2131625287;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int privacy_green_check = 2131625326;
+			// aapt resource value: 0x7F0E055B
+			public static int postalCodeField = 2131625307;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int privacy_loading = 2131625327;
-			
-			// aapt resource value: 0x7F0E0570
-			public static int privacy_settings_description = 2131625328;
-			
-			// aapt resource value: 0x7F0E0571
-			public static int privacy_settings_recyclerView = 2131625329;
+			// aapt resource value: 0x7F0E055C
+			public static int postalCodeFieldLayout = 2131625308;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int privacy_settings_value = 2131625330;
+			public static int privacy_green_check = 2131625330;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int privacy_settings_value_description = 2131625331;
+			public static int privacy_loading = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int privacy_settings_values_recycler_view = 2131625332;
+			public static int privacy_settings_description = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int privacy_toolbar = 2131625333;
+			public static int privacy_settings_recyclerView = 2131625333;
+			
+			// aapt resource value: 0x7F0E0576
+			public static int privacy_settings_value = 2131625334;
+			
+			// aapt resource value: 0x7F0E0577
+			public static int privacy_settings_value_description = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int profileActionButton = 2131625336;
+			public static int privacy_settings_values_recycler_view = 2131625336;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int ratingBar = 2131625400;
+			// aapt resource value: 0x7F0E0579
+			public static int privacy_toolbar = 2131625337;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView = 2131625419;
+			// aapt resource value: 0x7F0E057C
+			public static int profileActionButton = 2131625340;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview = 2131625425;
+			// aapt resource value: 0x7F0E05BC
+			public static int ratingBar = 2131625404;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int requestTag = 2131625441;
+			// aapt resource value: 0x7F0E05CF
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int roundPlayCountLabel = 2131625480;
+			// aapt resource value: 0x7F0E05D5
+			public static int recyclerview = 2131625429;
 			
-			// aapt resource value: 0x7F0E0613
-			public static int rv_settingsValues = 2131625491;
+			// aapt resource value: 0x7F0E05E5
+			public static int requestTag = 2131625445;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int save = 2131625492;
+			// aapt resource value: 0x7F0E060C
+			public static int roundPlayCountLabel = 2131625484;
 			
-			// aapt resource value: 0x7F0E0616
-			public static int saveButton = 2131625494;
+			// aapt resource value: 0x7F0E0617
+			public static int rv_settingsValues = 2131625495;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int scrollView = 2131625511;
+			// aapt resource value: 0x7F0E0618
+			public static int save = 2131625496;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int searchBar = 2131625512;
+			// aapt resource value: 0x7F0E061A
+			public static int saveButton = 2131625498;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int selectable = 2131625537;
+			// aapt resource value: 0x7F0E062B
+			public static int scrollView = 2131625515;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int skillLevelContainerView = 2131625550;
+			// aapt resource value: 0x7F0E062C
+			public static int searchBar = 2131625516;
 			
-			// aapt resource value: 0x7F0E064F
-			public static int skillLevelField = 2131625551;
-			
-			// aapt resource value: 0x7F0E0650
-			public static int skillLevelFieldLayout = 2131625552;
-			
-			// aapt resource value: 0x7F0E0651
-			public static int skillLevelLabel = 2131625553;
+			// aapt resource value: 0x7F0E0645
+			public static int selectable = 2131625541;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int skillLevelSpinner = 2131625554;
+			public static int skillLevelContainerView = 2131625554;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int stateField = 2131625590;
+			// aapt resource value: 0x7F0E0653
+			public static int skillLevelField = 2131625555;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int stateFieldLayout = 2131625591;
+			// aapt resource value: 0x7F0E0654
+			public static int skillLevelFieldLayout = 2131625556;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int stateProvinceSpinner = 2131625592;
+			// aapt resource value: 0x7F0E0655
+			public static int skillLevelLabel = 2131625557;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int status = 2131625599;
+			// aapt resource value: 0x7F0E0656
+			public static int skillLevelSpinner = 2131625558;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int subtitle = 2131625610;
+			// aapt resource value: 0x7F0E067A
+			public static int stateField = 2131625594;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int swipeRefresh = 2131625625;
+			// aapt resource value: 0x7F0E067B
+			public static int stateFieldLayout = 2131625595;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int swipeRefreshLayout = 2131625626;
+			// aapt resource value: 0x7F0E067C
+			public static int stateProvinceSpinner = 2131625596;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int tabBarLy = 2131625635;
+			// aapt resource value: 0x7F0E0683
+			public static int status = 2131625603;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int tabContainerLy = 2131625636;
+			// aapt resource value: 0x7F0E068E
+			public static int subtitle = 2131625614;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int textCircleView = 2131625664;
+			// aapt resource value: 0x7F0E069D
+			public static int swipeRefresh = 2131625629;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int textView = 2131625666;
+			// aapt resource value: 0x7F0E069E
+			public static int swipeRefreshLayout = 2131625630;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int textView2 = 2131625667;
+			// aapt resource value: 0x7F0E06A8
+			public static int tabBarLy = 2131625640;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int textView3 = 2131625668;
+			// aapt resource value: 0x7F0E06A9
+			public static int tabContainerLy = 2131625641;
 			
 			// aapt resource value: 0x7F0E06C5
-			public static int textView5 = 2131625669;
+			public static int textCircleView = 2131625669;
+			
+			// aapt resource value: 0x7F0E06C7
+			public static int textView = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int text_circle_view_guest = 2131625672;
+			public static int textView2 = 2131625672;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int title = 2131625691;
+			// aapt resource value: 0x7F0E06C9
+			public static int textView3 = 2131625673;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int titleLabel = 2131625692;
+			// aapt resource value: 0x7F0E06CA
+			public static int textView5 = 2131625674;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int toolbar = 2131625710;
+			// aapt resource value: 0x7F0E06CD
+			public static int text_circle_view_guest = 2131625677;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int toolbarTitle = 2131625712;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbar_layout = 2131625713;
+			// aapt resource value: 0x7F0E06E1
+			public static int titleLabel = 2131625697;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int tv_averageScoreLabel = 2131625754;
+			// aapt resource value: 0x7F0E06F5
+			public static int toolbar = 2131625717;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int tv_friendCountLabel = 2131625762;
+			// aapt resource value: 0x7F0E06F7
+			public static int toolbarTitle = 2131625719;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int tv_privacySettingDescription = 2131625781;
+			// aapt resource value: 0x7F0E06F8
+			public static int toolbar_layout = 2131625720;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int tv_roundPlayCountLabel = 2131625785;
+			// aapt resource value: 0x7F0E0721
+			public static int tv_averageScoreLabel = 2131625761;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int userHour = 2131625817;
+			// aapt resource value: 0x7F0E0729
+			public static int tv_friendCountLabel = 2131625769;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int userImage = 2131625818;
+			// aapt resource value: 0x7F0E073C
+			public static int tv_privacySettingDescription = 2131625788;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int userPhotoImageView = 2131625823;
+			// aapt resource value: 0x7F0E0740
+			public static int tv_roundPlayCountLabel = 2131625792;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int usernameField = 2131625832;
+			// aapt resource value: 0x7F0E0760
+			public static int userHour = 2131625824;
 			
-			// aapt resource value: 0x7F0E0769
-			public static int usernameFieldLayout = 2131625833;
+			// aapt resource value: 0x7F0E0761
+			public static int userImage = 2131625825;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int usernameLabel = 2131625834;
+			// aapt resource value: 0x7F0E0766
+			public static int userPhotoImageView = 2131625830;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int view = 2131625847;
+			// aapt resource value: 0x7F0E076F
+			public static int usernameField = 2131625839;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int welteren_privacy_policy_description = 2131625878;
+			// aapt resource value: 0x7F0E0770
+			public static int usernameFieldLayout = 2131625840;
+			
+			// aapt resource value: 0x7F0E0771
+			public static int usernameLabel = 2131625841;
+			
+			// aapt resource value: 0x7F0E077E
+			public static int view = 2131625854;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int welteren_privacy_policy_description = 2131625885;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400CA
-			public static int fragment_friend_status_include = 2130968778;
+			// aapt resource value: 0x7F0400CF
+			public static int fragment_friend_status_include = 2130968783;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_notification_view = 2130968811;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_notification_view = 2130968816;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_privacy_settings_view = 2130968820;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_privacy_settings_view = 2130968825;
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_profile_edit_view = 2130968822;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_profile_edit_view = 2130968827;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_profile_screen_view = 2130968823;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_profile_screen_view = 2130968828;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_search_contacts_view = 2130968842;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_search_contacts_view = 2130968847;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_search_facebook_view = 2130968843;
+			// aapt resource value: 0x7F040110
+			public static int fragment_search_facebook_view = 2130968848;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_search_friend_container_view = 2130968844;
+			// aapt resource value: 0x7F040111
+			public static int fragment_search_friend_container_view = 2130968849;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_search_gn_friend_view = 2130968845;
+			// aapt resource value: 0x7F040112
+			public static int fragment_search_gn_friend_view = 2130968850;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_play_style_option = 2130968938;
+			// aapt resource value: 0x7F04016F
+			public static int item_play_style_option = 2130968943;
 			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_friend_invite_item = 2130969034;
+			// aapt resource value: 0x7F0401CF
+			public static int layout_friend_invite_item = 2130969039;
 			
-			// aapt resource value: 0x7F0401CB
-			public static int layout_friend_list_item = 2130969035;
+			// aapt resource value: 0x7F0401D0
+			public static int layout_friend_list_item = 2130969040;
 			
-			// aapt resource value: 0x7F0401CC
-			public static int layout_friend_profile_dialog = 2130969036;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_friend_profile_dialog = 2130969041;
 			
-			// aapt resource value: 0x7F0401CD
-			public static int layout_friend_status_item = 2130969037;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_friend_status_item = 2130969042;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_image_selector_item = 2130969060;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_image_selector_item = 2130969065;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_notification_error_message = 2130969080;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_notification_error_message = 2130969085;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_notification_header_item = 2130969081;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_notification_header_item = 2130969086;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_notification_invite_play_dialog = 2130969082;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_notification_invite_play_dialog = 2130969087;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_notification_invite_play_item = 2130969083;
+			// aapt resource value: 0x7F040200
+			public static int layout_notification_invite_play_item = 2130969088;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_notification_no_result = 2130969084;
-			
-			// aapt resource value: 0x7F040203
-			public static int layout_pending_friend_request_item = 2130969091;
-			
-			// aapt resource value: 0x7F040204
-			public static int layout_pending_friend_request_load_more = 2130969092;
-			
-			// aapt resource value: 0x7F040207
-			public static int layout_privacy_settings_main = 2130969095;
+			// aapt resource value: 0x7F040201
+			public static int layout_notification_no_result = 2130969089;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_privacy_settings_privacy_policy = 2130969096;
+			public static int layout_pending_friend_request_item = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_privacy_settings_value_description = 2130969097;
+			public static int layout_pending_friend_request_load_more = 2130969097;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_privacy_settings_values = 2130969098;
+			// aapt resource value: 0x7F04020C
+			public static int layout_privacy_settings_main = 2130969100;
+			
+			// aapt resource value: 0x7F04020D
+			public static int layout_privacy_settings_privacy_policy = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_profile_customer_editing_view = 2130969102;
+			public static int layout_privacy_settings_value_description = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_profile_customer_view = 2130969103;
-			
-			// aapt resource value: 0x7F040210
-			public static int layout_profile_private_view = 2130969104;
-			
-			// aapt resource value: 0x7F040211
-			public static int layout_profile_public_view = 2130969105;
-			
-			// aapt resource value: 0x7F040212
-			public static int layout_profile_section_header_view = 2130969106;
+			public static int layout_privacy_settings_values = 2130969103;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_profile_social_editing_view = 2130969107;
+			public static int layout_profile_customer_editing_view = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_profile_social_view = 2130969108;
+			public static int layout_profile_customer_view = 2130969108;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_search_gn_invite = 2130969114;
+			// aapt resource value: 0x7F040215
+			public static int layout_profile_private_view = 2130969109;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_search_gn_load_more = 2130969115;
+			// aapt resource value: 0x7F040216
+			public static int layout_profile_public_view = 2130969110;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_search_gn_profile_summary = 2130969116;
+			// aapt resource value: 0x7F040217
+			public static int layout_profile_section_header_view = 2130969111;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_search_gn_suggested_friends_panel = 2130969117;
+			// aapt resource value: 0x7F040218
+			public static int layout_profile_social_editing_view = 2130969112;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_spinner_dropdown = 2130969125;
+			// aapt resource value: 0x7F040219
+			public static int layout_profile_social_view = 2130969113;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_spinner_item = 2130969126;
+			// aapt resource value: 0x7F04021F
+			public static int layout_search_gn_invite = 2130969119;
+			
+			// aapt resource value: 0x7F040220
+			public static int layout_search_gn_load_more = 2130969120;
+			
+			// aapt resource value: 0x7F040221
+			public static int layout_search_gn_profile_summary = 2130969121;
+			
+			// aapt resource value: 0x7F040222
+			public static int layout_search_gn_suggested_friends_panel = 2130969122;
+			
+			// aapt resource value: 0x7F04022A
+			public static int layout_spinner_dropdown = 2130969130;
+			
+			// aapt resource value: 0x7F04022B
+			public static int layout_spinner_item = 2130969131;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,26 +19,26 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E00FE
-			public static int backgroundImageView = 2131624190;
+			// aapt resource value: 0x7F0E00FF
+			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E0190
-			public static int container = 2131624336;
+			// aapt resource value: 0x7F0E0194
+			public static int container = 2131624340;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int imageView = 2131624858;
+			// aapt resource value: 0x7F0E039E
+			public static int imageView = 2131624862;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int overlayView = 2131625183;
+			// aapt resource value: 0x7F0E04E3
+			public static int overlayView = 2131625187;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int quickLinksGridView = 2131625380;
+			// aapt resource value: 0x7F0E05A8
+			public static int quickLinksGridView = 2131625384;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int subtitleTextView = 2131625614;
+			// aapt resource value: 0x7F0E0692
+			public static int subtitleTextView = 2131625618;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int titleTextView = 2131625696;
+			// aapt resource value: 0x7F0E06E5
+			public static int titleTextView = 2131625701;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_quick_links = 2130968827;
+			// aapt resource value: 0x7F040100
+			public static int fragment_quick_links = 2130968832;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_quick_link_header = 2130968943;
+			// aapt resource value: 0x7F040174
+			public static int item_quick_link_header = 2130968948;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_quick_link_item = 2130968944;
+			// aapt resource value: 0x7F040175
+			public static int item_quick_link_item = 2130968949;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_sponsor_item = 2130968960;
+			// aapt resource value: 0x7F040185
+			public static int item_sponsor_item = 2130968965;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
