@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0133
 			public static int btn_view_scorecard = 2131624243;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int label_current_hole = 2131624983;
-			
-			// aapt resource value: 0x7F0E0418
-			public static int label_distance_unit = 2131624984;
-			
-			// aapt resource value: 0x7F0E0419
-			public static int label_distance_value = 2131624985;
-			
-			// aapt resource value: 0x7F0E041A
-			public static int label_hole_handicap = 2131624986;
-			
 			// aapt resource value: 0x7F0E041B
-			public static int label_hole_par = 2131624987;
+			public static int label_current_hole = 2131624987;
 			
-			// aapt resource value: 0x7F0E05CF
-			public static int recycler_view = 2131625423;
+			// aapt resource value: 0x7F0E041C
+			public static int label_distance_unit = 2131624988;
+			
+			// aapt resource value: 0x7F0E041D
+			public static int label_distance_value = 2131624989;
+			
+			// aapt resource value: 0x7F0E041E
+			public static int label_hole_handicap = 2131624990;
+			
+			// aapt resource value: 0x7F0E041F
+			public static int label_hole_par = 2131624991;
+			
+			// aapt resource value: 0x7F0E05D3
+			public static int recycler_view = 2131625427;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_scoring_summary = 2130968843;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_scoring_summary = 2130968845;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_scoring_summary_recycler_item = 2130968844;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_scoring_summary_recycler_item = 2130968846;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -427,239 +427,239 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E039E
 			public static int imageView = 2131624862;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int increase_value = 2131624892;
+			// aapt resource value: 0x7F0E03C0
+			public static int increase_value = 2131624896;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int increase_value_image = 2131624893;
+			// aapt resource value: 0x7F0E03C1
+			public static int increase_value_image = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C8
-			public static int information_container = 2131624904;
+			// aapt resource value: 0x7F0E03CC
+			public static int information_container = 2131624908;
 			
-			// aapt resource value: 0x7F0E03C9
-			public static int information_header = 2131624905;
+			// aapt resource value: 0x7F0E03CD
+			public static int information_header = 2131624909;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int information_name = 2131624906;
+			// aapt resource value: 0x7F0E03CE
+			public static int information_name = 2131624910;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int input = 2131624913;
+			// aapt resource value: 0x7F0E03D5
+			public static int input = 2131624917;
 			
-			// aapt resource value: 0x7F0E03D4
-			public static int invisibleLayer = 2131624916;
+			// aapt resource value: 0x7F0E03D8
+			public static int invisibleLayer = 2131624920;
 			
-			// aapt resource value: 0x7F0E040A
-			public static int label = 2131624970;
-			
-			// aapt resource value: 0x7F0E0411
-			public static int labelDown = 2131624977;
+			// aapt resource value: 0x7F0E040E
+			public static int label = 2131624974;
 			
 			// aapt resource value: 0x7F0E0415
-			public static int labelUp = 2131624981;
+			public static int labelDown = 2131624981;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int linearLayout_tm = 2131625015;
+			// aapt resource value: 0x7F0E0419
+			public static int labelUp = 2131624985;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int list = 2131625020;
+			// aapt resource value: 0x7F0E043B
+			public static int linearLayout_tm = 2131625019;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int loading_indicator = 2131625031;
+			// aapt resource value: 0x7F0E0440
+			public static int list = 2131625024;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E044B
+			public static int loading_indicator = 2131625035;
 			
 			// aapt resource value: 0x7F0E0466
-			public static int main_view = 2131625062;
+			public static int main_action = 2131625062;
 			
 			// aapt resource value: 0x7F0E046A
-			public static int map_view = 2131625066;
+			public static int main_view = 2131625066;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E046E
+			public static int map_view = 2131625070;
 			
-			// aapt resource value: 0x7F0E0488
-			public static int middle_action = 2131625096;
+			// aapt resource value: 0x7F0E0485
+			public static int message = 2131625093;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int month_name_view = 2131625117;
+			// aapt resource value: 0x7F0E048C
+			public static int middle_action = 2131625100;
 			
-			// aapt resource value: 0x7F0E04A7
-			public static int name_input = 2131625127;
+			// aapt resource value: 0x7F0E04A1
+			public static int month_name_view = 2131625121;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int name_view = 2131625129;
+			// aapt resource value: 0x7F0E04AB
+			public static int name_input = 2131625131;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int nearby_card_image = 2131625134;
+			// aapt resource value: 0x7F0E04AD
+			public static int name_view = 2131625133;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int nearby_card_image_shadow = 2131625135;
+			// aapt resource value: 0x7F0E04B2
+			public static int nearby_card_image = 2131625138;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int nextBtn = 2131625145;
+			// aapt resource value: 0x7F0E04B3
+			public static int nearby_card_image_shadow = 2131625139;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int next_image = 2131625146;
+			// aapt resource value: 0x7F0E04BD
+			public static int nextBtn = 2131625149;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int order_header_icon = 2131625171;
+			// aapt resource value: 0x7F0E04BE
+			public static int next_image = 2131625150;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int order_header_text = 2131625172;
-			
-			// aapt resource value: 0x7F0E04D5
-			public static int order_header_text_status = 2131625173;
+			// aapt resource value: 0x7F0E04D7
+			public static int order_header_icon = 2131625175;
 			
 			// aapt resource value: 0x7F0E04D8
-			public static int orders_caption_status_layout = 2131625176;
+			public static int order_header_text = 2131625176;
+			
+			// aapt resource value: 0x7F0E04D9
+			public static int order_header_text_status = 2131625177;
 			
 			// aapt resource value: 0x7F0E04DC
-			public static int oval_id = 2131625180;
+			public static int orders_caption_status_layout = 2131625180;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int overflow_action = 2131625182;
+			// aapt resource value: 0x7F0E04E0
+			public static int oval_id = 2131625184;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int parLabel = 2131625189;
+			// aapt resource value: 0x7F0E04E2
+			public static int overflow_action = 2131625186;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int parNumber = 2131625190;
+			// aapt resource value: 0x7F0E04E9
+			public static int parLabel = 2131625193;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int parTxt = 2131625191;
+			// aapt resource value: 0x7F0E04EA
+			public static int parNumber = 2131625194;
 			
-			// aapt resource value: 0x7F0E0517
-			public static int penaltiesNp = 2131625239;
+			// aapt resource value: 0x7F0E04EB
+			public static int parTxt = 2131625195;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int phone = 2131625246;
+			// aapt resource value: 0x7F0E051B
+			public static int penaltiesNp = 2131625243;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int playerName = 2131625269;
+			// aapt resource value: 0x7F0E0522
+			public static int phone = 2131625250;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int player_list = 2131625273;
+			public static int playerName = 2131625273;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int plus_handicap_radio = 2131625280;
+			// aapt resource value: 0x7F0E053D
+			public static int player_list = 2131625277;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int plus_handicap_symbol = 2131625281;
+			// aapt resource value: 0x7F0E0544
+			public static int plus_handicap_radio = 2131625284;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int plus_handicap_title = 2131625282;
+			// aapt resource value: 0x7F0E0545
+			public static int plus_handicap_symbol = 2131625285;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int progressBar = 2131625341;
+			// aapt resource value: 0x7F0E0546
+			public static int plus_handicap_title = 2131625286;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int puttsNp = 2131625377;
+			// aapt resource value: 0x7F0E0581
+			public static int progressBar = 2131625345;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView = 2131625419;
+			// aapt resource value: 0x7F0E05A5
+			public static int puttsNp = 2131625381;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int recycler_view = 2131625423;
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview = 2131625425;
+			// aapt resource value: 0x7F0E05D3
+			public static int recycler_view = 2131625427;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int resumeRoundBtn = 2131625450;
+			// aapt resource value: 0x7F0E05D5
+			public static int recyclerview = 2131625429;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int save = 2131625492;
+			// aapt resource value: 0x7F0E05EE
+			public static int resumeRoundBtn = 2131625454;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int saveBtn = 2131625493;
+			// aapt resource value: 0x7F0E0618
+			public static int save = 2131625496;
 			
-			// aapt resource value: 0x7F0E061A
-			public static int scoreDecoration = 2131625498;
+			// aapt resource value: 0x7F0E0619
+			public static int saveBtn = 2131625497;
 			
-			// aapt resource value: 0x7F0E061B
-			public static int scoreNp = 2131625499;
+			// aapt resource value: 0x7F0E061E
+			public static int scoreDecoration = 2131625502;
 			
 			// aapt resource value: 0x7F0E061F
-			public static int score_view = 2131625503;
+			public static int scoreNp = 2131625503;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int scoring_type_view = 2131625510;
+			// aapt resource value: 0x7F0E0623
+			public static int score_view = 2131625507;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int searchCoursesBtn = 2131625513;
+			// aapt resource value: 0x7F0E062A
+			public static int scoring_type_view = 2131625514;
 			
-			// aapt resource value: 0x7F0E063A
-			public static int select = 2131625530;
+			// aapt resource value: 0x7F0E062D
+			public static int searchCoursesBtn = 2131625517;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int select_golfers = 2131625531;
+			// aapt resource value: 0x7F0E063E
+			public static int select = 2131625534;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int slider = 2131625555;
+			// aapt resource value: 0x7F0E063F
+			public static int select_golfers = 2131625535;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int startRoundBtn = 2131625586;
+			// aapt resource value: 0x7F0E0657
+			public static int slider = 2131625559;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int start_action = 2131625587;
+			// aapt resource value: 0x7F0E0676
+			public static int startRoundBtn = 2131625590;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int start_view = 2131625589;
+			// aapt resource value: 0x7F0E0677
+			public static int start_action = 2131625591;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int static_information_view_container = 2131625597;
+			// aapt resource value: 0x7F0E0679
+			public static int start_view = 2131625593;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int subTitle = 2131625603;
+			// aapt resource value: 0x7F0E0681
+			public static int static_information_view_container = 2131625601;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int subtext_bottom = 2131625607;
+			public static int subTitle = 2131625607;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int subtext_end = 2131625608;
+			// aapt resource value: 0x7F0E068B
+			public static int subtext_bottom = 2131625611;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int swipe_refresh = 2131625628;
+			// aapt resource value: 0x7F0E068C
+			public static int subtext_end = 2131625612;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int swiperefresh = 2131625630;
+			// aapt resource value: 0x7F0E06A0
+			public static int swipe_refresh = 2131625632;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int time_header_text = 2131625689;
+			// aapt resource value: 0x7F0E06A2
+			public static int swiperefresh = 2131625634;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int title = 2131625692;
+			// aapt resource value: 0x7F0E06DD
+			public static int time_header_text = 2131625693;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int title_view = 2131625700;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int to_par_view = 2131625704;
+			public static int title_view = 2131625704;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbar = 2131625713;
+			// aapt resource value: 0x7F0E06EC
+			public static int to_par_view = 2131625708;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int tripleTxt = 2131625742;
+			// aapt resource value: 0x7F0E06F5
+			public static int toolbar = 2131625717;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int value = 2131625839;
+			// aapt resource value: 0x7F0E0712
+			public static int tripleTxt = 2131625746;
 			
 			// aapt resource value: 0x7F0E0773
-			public static int value_view = 2131625843;
+			public static int value = 2131625843;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int view_switcher = 2131625859;
+			// aapt resource value: 0x7F0E0777
+			public static int value_view = 2131625847;
 			
-			// aapt resource value: 0x7F0E0784
-			public static int view_tester23 = 2131625860;
+			// aapt resource value: 0x7F0E0787
+			public static int view_switcher = 2131625863;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int viewpager = 2131625861;
+			// aapt resource value: 0x7F0E0788
+			public static int view_tester23 = 2131625864;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int worstTxt = 2131625886;
+			// aapt resource value: 0x7F0E0789
+			public static int viewpager = 2131625865;
+			
+			// aapt resource value: 0x7F0E07A2
+			public static int worstTxt = 2131625890;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -707,110 +707,110 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400DA
 			public static int fragment_gps_scoring_view = 2130968794;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_round_detail_course_play = 2130968835;
+			// aapt resource value: 0x7F040105
+			public static int fragment_round_detail_course_play = 2130968837;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_scorecard_history_course_play = 2130968840;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_scorecard_history_course_play = 2130968842;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_select_scoring_friend = 2130968852;
-			
-			// aapt resource value: 0x7F04014F
-			public static int item_course_name_address_course_play = 2130968911;
-			
-			// aapt resource value: 0x7F040150
-			public static int item_course_play_module_header = 2130968912;
+			// aapt resource value: 0x7F040116
+			public static int fragment_select_scoring_friend = 2130968854;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_course_play_settings = 2130968913;
+			public static int item_course_name_address_course_play = 2130968913;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_golfer_summary_course_play = 2130968919;
+			// aapt resource value: 0x7F040152
+			public static int item_course_play_module_header = 2130968914;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_golfer_summary_course_play_plus_separator = 2130968920;
+			// aapt resource value: 0x7F040153
+			public static int item_course_play_settings = 2130968915;
+			
+			// aapt resource value: 0x7F040159
+			public static int item_golfer_summary_course_play = 2130968921;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_hole_select_course_play = 2130968922;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968922;
 			
-			// aapt resource value: 0x7F040174
-			public static int item_round_setup_action_course_play = 2130968948;
+			// aapt resource value: 0x7F04015C
+			public static int item_hole_select_course_play = 2130968924;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_scorecard_history_course_play = 2130968956;
+			// aapt resource value: 0x7F040176
+			public static int item_round_setup_action_course_play = 2130968950;
 			
-			// aapt resource value: 0x7F04017D
-			public static int item_scoring_select_info_course_play = 2130968957;
+			// aapt resource value: 0x7F04017E
+			public static int item_scorecard_history_course_play = 2130968958;
 			
-			// aapt resource value: 0x7F040184
-			public static int item_team_structure_course_play = 2130968964;
+			// aapt resource value: 0x7F04017F
+			public static int item_scoring_select_info_course_play = 2130968959;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_text_check_course_play = 2130968974;
+			// aapt resource value: 0x7F040186
+			public static int item_team_structure_course_play = 2130968966;
 			
-			// aapt resource value: 0x7F04018F
-			public static int item_text_switch = 2130968975;
+			// aapt resource value: 0x7F040190
+			public static int item_text_check_course_play = 2130968976;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_unit_measurement_course_play = 2130968977;
+			public static int item_text_switch = 2130968977;
 			
-			// aapt resource value: 0x7F0401D1
-			public static int layout_gps_data_analysis_item = 2130969041;
-			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_gps_data_analysis_item_fairways = 2130969042;
+			// aapt resource value: 0x7F040193
+			public static int item_unit_measurement_course_play = 2130968979;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_gps_data_analysis_item_hazards = 2130969043;
+			public static int layout_gps_data_analysis_item = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_gps_data_analysis_item_header = 2130969044;
+			public static int layout_gps_data_analysis_item_fairways = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_gps_data_analysis_item_no_data = 2130969045;
+			public static int layout_gps_data_analysis_item_hazards = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_gps_data_analysis_item_scores = 2130969046;
+			public static int layout_gps_data_analysis_item_header = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_gps_data_analysis_item_short_game = 2130969047;
+			public static int layout_gps_data_analysis_item_no_data = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_data_analysis_item_stroke = 2130969048;
+			public static int layout_gps_data_analysis_item_scores = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_distance_item = 2130969049;
+			public static int layout_gps_data_analysis_item_short_game = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_gps_distances = 2130969050;
+			public static int layout_gps_data_analysis_item_stroke = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_gps_nearby_course = 2130969051;
+			public static int layout_gps_distance_item = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_gps_ongoing_round = 2130969052;
+			public static int layout_gps_distances = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_gps_option = 2130969053;
+			public static int layout_gps_nearby_course = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_gps_score = 2130969054;
+			public static int layout_gps_ongoing_round = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_gps_search_btn = 2130969055;
+			public static int layout_gps_option = 2130969055;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_header_recycler_view_course_play = 2130969058;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_gps_score = 2130969056;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_slider_action_view_course_play = 2130969121;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_gps_search_btn = 2130969057;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_template_distance = 2130969136;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_header_recycler_view_course_play = 2130969060;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_template_distance_icon = 2130969137;
+			// aapt resource value: 0x7F040223
+			public static int layout_slider_action_view_course_play = 2130969123;
+			
+			// aapt resource value: 0x7F040232
+			public static int layout_template_distance = 2130969138;
+			
+			// aapt resource value: 0x7F040233
+			public static int layout_template_distance_icon = 2130969139;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -69,41 +69,41 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E039E
 			public static int imageView = 2131624862;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int loadingAnimationView = 2131625027;
+			// aapt resource value: 0x7F0E0447
+			public static int loadingAnimationView = 2131625031;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0466
+			public static int main_action = 2131625062;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0485
+			public static int message = 2131625093;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int overflowMenu = 2131625181;
+			// aapt resource value: 0x7F0E04E1
+			public static int overflowMenu = 2131625185;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView = 2131625419;
+			// aapt resource value: 0x7F0E05CF
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int static_information_view_container = 2131625597;
+			// aapt resource value: 0x7F0E0681
+			public static int static_information_view_container = 2131625601;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int swipeRefresh = 2131625625;
+			// aapt resource value: 0x7F0E069D
+			public static int swipeRefresh = 2131625629;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int textCircleView = 2131625665;
+			// aapt resource value: 0x7F0E06C5
+			public static int textCircleView = 2131625669;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int textLabel = 2131625666;
+			// aapt resource value: 0x7F0E06C6
+			public static int textLabel = 2131625670;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int title = 2131625692;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int titleLabel = 2131625693;
+			// aapt resource value: 0x7F0E06E1
+			public static int titleLabel = 2131625697;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int viewSwitcher = 2131625856;
+			// aapt resource value: 0x7F0E0784
+			public static int viewSwitcher = 2131625860;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F6
-			public static int fragment_personal_activity_feed = 2130968822;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_personal_activity_feed = 2130968824;
 			
-			// aapt resource value: 0x7F040132
-			public static int item_activity_feed_footer = 2130968882;
+			// aapt resource value: 0x7F040134
+			public static int item_activity_feed_footer = 2130968884;
 			
-			// aapt resource value: 0x7F040133
-			public static int item_activity_feed_item = 2130968883;
+			// aapt resource value: 0x7F040135
+			public static int item_activity_feed_item = 2130968885;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

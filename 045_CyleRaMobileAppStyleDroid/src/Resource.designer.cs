@@ -41,35 +41,35 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0399
 			public static int image = 2131624857;
 			
-			// aapt resource value: 0x7F0E0402
-			public static int iv_restaurantimage = 2131624962;
+			// aapt resource value: 0x7F0E0406
+			public static int iv_restaurantimage = 2131624966;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int ll_star_container = 2131625024;
+			// aapt resource value: 0x7F0E0444
+			public static int ll_star_container = 2131625028;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int main_action = 2131625058;
+			// aapt resource value: 0x7F0E0466
+			public static int main_action = 2131625062;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E0485
+			public static int message = 2131625093;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int rb_star = 2131625406;
+			// aapt resource value: 0x7F0E05C2
+			public static int rb_star = 2131625410;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int title = 2131625692;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int tv_course_address = 2131625758;
+			// aapt resource value: 0x7F0E0722
+			public static int tv_course_address = 2131625762;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int tv_course_title = 2131625760;
+			// aapt resource value: 0x7F0E0724
+			public static int tv_course_title = 2131625764;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int tv_reviewcount = 2131625785;
+			// aapt resource value: 0x7F0E073D
+			public static int tv_reviewcount = 2131625789;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int v_menu_action = 2131625838;
+			// aapt resource value: 0x7F0E0772
+			public static int v_menu_action = 2131625842;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

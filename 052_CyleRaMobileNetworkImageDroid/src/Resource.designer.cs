@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int network_image_view_current_url = 2131625142;
+			// aapt resource value: 0x7F0E04BA
+			public static int network_image_view_current_url = 2131625146;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int network_image_view_loading_url = 2131625143;
+			// aapt resource value: 0x7F0E04BB
+			public static int network_image_view_loading_url = 2131625147;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -178,98 +178,98 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E03A5
 			public static int imageViewStep = 2131624869;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int lastNameEd = 2131624998;
+			// aapt resource value: 0x7F0E042A
+			public static int lastNameEd = 2131625002;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameField = 2131625000;
+			// aapt resource value: 0x7F0E042C
+			public static int lastNameField = 2131625004;
 			
-			// aapt resource value: 0x7F0E0429
-			public static int lastNameFieldLayout = 2131625001;
+			// aapt resource value: 0x7F0E042D
+			public static int lastNameFieldLayout = 2131625005;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int logInBtn = 2131625035;
+			// aapt resource value: 0x7F0E044F
+			public static int logInBtn = 2131625039;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int loginBenefitsLabel = 2131625036;
+			// aapt resource value: 0x7F0E0450
+			public static int loginBenefitsLabel = 2131625040;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int optin_desc = 2131625161;
+			// aapt resource value: 0x7F0E04CD
+			public static int optin_desc = 2131625165;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int optin_header = 2131625162;
+			// aapt resource value: 0x7F0E04CE
+			public static int optin_header = 2131625166;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int optin_sub_header = 2131625163;
+			// aapt resource value: 0x7F0E04CF
+			public static int optin_sub_header = 2131625167;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int optin_switch = 2131625164;
+			// aapt resource value: 0x7F0E04D0
+			public static int optin_switch = 2131625168;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int passwordEd = 2131625199;
+			// aapt resource value: 0x7F0E04F3
+			public static int passwordEd = 2131625203;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int password_ed = 2131625204;
+			// aapt resource value: 0x7F0E04F8
+			public static int password_ed = 2131625208;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int phoneNumberEd = 2131625247;
+			// aapt resource value: 0x7F0E0523
+			public static int phoneNumberEd = 2131625251;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int phoneNumberField = 2131625248;
-			
-			// aapt resource value: 0x7F0E0521
-			public static int phoneNumberFieldLayout = 2131625249;
+			// aapt resource value: 0x7F0E0524
+			public static int phoneNumberField = 2131625252;
 			
 			// aapt resource value: 0x7F0E0525
-			public static int phone_number_ed = 2131625253;
+			public static int phoneNumberFieldLayout = 2131625253;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int phone_number_il = 2131625254;
+			// aapt resource value: 0x7F0E0529
+			public static int phone_number_ed = 2131625257;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int postalCodeField = 2131625303;
+			// aapt resource value: 0x7F0E052A
+			public static int phone_number_il = 2131625258;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int postalCodeFieldLayout = 2131625304;
+			// aapt resource value: 0x7F0E055B
+			public static int postalCodeField = 2131625307;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int resetPassword = 2131625446;
+			// aapt resource value: 0x7F0E055C
+			public static int postalCodeFieldLayout = 2131625308;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int spinner_country = 2131625577;
+			// aapt resource value: 0x7F0E05EA
+			public static int resetPassword = 2131625450;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int spinner_state = 2131625578;
+			// aapt resource value: 0x7F0E066D
+			public static int spinner_country = 2131625581;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int stateProvinceSpinner = 2131625592;
+			// aapt resource value: 0x7F0E066E
+			public static int spinner_state = 2131625582;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int state_label = 2131625593;
+			// aapt resource value: 0x7F0E067C
+			public static int stateProvinceSpinner = 2131625596;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbar = 2131625713;
+			// aapt resource value: 0x7F0E067D
+			public static int state_label = 2131625597;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int updateProfileButton = 2131625814;
+			// aapt resource value: 0x7F0E06F5
+			public static int toolbar = 2131625717;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int usernameEd = 2131625834;
+			// aapt resource value: 0x7F0E075A
+			public static int updateProfileButton = 2131625818;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int usernameField = 2131625835;
+			// aapt resource value: 0x7F0E076E
+			public static int usernameEd = 2131625838;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int usernameFieldLayout = 2131625836;
+			// aapt resource value: 0x7F0E076F
+			public static int usernameField = 2131625839;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int viewAnimator = 2131625852;
+			// aapt resource value: 0x7F0E0770
+			public static int usernameFieldLayout = 2131625840;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int zipcodeEd = 2131625892;
+			// aapt resource value: 0x7F0E0780
+			public static int viewAnimator = 2131625856;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int zipcodeEdLayout = 2131625893;
+			// aapt resource value: 0x7F0E07A8
+			public static int zipcodeEd = 2131625896;
+			
+			// aapt resource value: 0x7F0E07A9
+			public static int zipcodeEdLayout = 2131625897;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -287,29 +287,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400B0
 			public static int fragment_account_edit = 2130968752;
 			
-			// aapt resource value: 0x7F0400E3
-			public static int fragment_login = 2130968803;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_login = 2130968805;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_password_recovery = 2130968818;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_password_recovery = 2130968820;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int layout_account_edit_spinner = 2130968992;
+			// aapt resource value: 0x7F0401A2
+			public static int layout_account_edit_spinner = 2130968994;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int layout_account_edit_spinner_item = 2130968993;
+			// aapt resource value: 0x7F0401A3
+			public static int layout_account_edit_spinner_item = 2130968995;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int layout_blocker_view = 2130968996;
+			// aapt resource value: 0x7F0401A6
+			public static int layout_blocker_view = 2130968998;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_guest_form = 2130969057;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_guest_form = 2130969059;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_spinner_item_contry_state_dropdown = 2130969130;
+			// aapt resource value: 0x7F04022C
+			public static int layout_spinner_item_contry_state_dropdown = 2130969132;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_spinner_item_contry_state_white = 2130969131;
+			// aapt resource value: 0x7F04022D
+			public static int layout_spinner_item_contry_state_white = 2130969133;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -467,305 +467,305 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E03AF
 			public static int img_gallery = 2131624879;
 			
-			// aapt resource value: 0x7F0E03C1
-			public static int indicator_container = 2131624897;
+			// aapt resource value: 0x7F0E03C5
+			public static int indicator_container = 2131624901;
 			
-			// aapt resource value: 0x7F0E03C7
-			public static int information = 2131624903;
+			// aapt resource value: 0x7F0E03CB
+			public static int information = 2131624907;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int location = 2131625032;
+			// aapt resource value: 0x7F0E044C
+			public static int location = 2131625036;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int lowestRated = 2131625043;
-			
-			// aapt resource value: 0x7F0E0467
-			public static int map = 2131625063;
-			
-			// aapt resource value: 0x7F0E0469
-			public static int map_container_address = 2131625065;
-			
-			// aapt resource value: 0x7F0E046A
-			public static int map_view = 2131625066;
+			// aapt resource value: 0x7F0E0457
+			public static int lowestRated = 2131625047;
 			
 			// aapt resource value: 0x7F0E046B
-			public static int media_switch = 2131625067;
+			public static int map = 2131625067;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int message = 2131625089;
+			// aapt resource value: 0x7F0E046D
+			public static int map_container_address = 2131625069;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int money_value = 2131625116;
+			// aapt resource value: 0x7F0E046E
+			public static int map_view = 2131625070;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int name = 2131625121;
+			// aapt resource value: 0x7F0E046F
+			public static int media_switch = 2131625071;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int nine_hole = 2131625148;
+			// aapt resource value: 0x7F0E0485
+			public static int message = 2131625093;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int off_course_rb = 2131625154;
+			// aapt resource value: 0x7F0E04A0
+			public static int money_value = 2131625120;
+			
+			// aapt resource value: 0x7F0E04A5
+			public static int name = 2131625125;
+			
+			// aapt resource value: 0x7F0E04C0
+			public static int nine_hole = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C6
-			public static int one_golfer = 2131625158;
+			public static int off_course_rb = 2131625158;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int par = 2131625188;
+			// aapt resource value: 0x7F0E04CA
+			public static int one_golfer = 2131625162;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int pc_applicable_for_textView = 2131625227;
-			
-			// aapt resource value: 0x7F0E050C
-			public static int pc_blackout_dates_textView = 2131625228;
-			
-			// aapt resource value: 0x7F0E050D
-			public static int pc_description_textview = 2131625229;
-			
-			// aapt resource value: 0x7F0E050E
-			public static int pc_gp_savings_textView = 2131625230;
+			// aapt resource value: 0x7F0E04E8
+			public static int par = 2131625192;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int pc_icon_imageView = 2131625231;
+			public static int pc_applicable_for_textView = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int pc_linearlayout = 2131625232;
+			public static int pc_blackout_dates_textView = 2131625232;
 			
 			// aapt resource value: 0x7F0E0511
-			public static int pc_stackable_message_textView = 2131625233;
+			public static int pc_description_textview = 2131625233;
 			
 			// aapt resource value: 0x7F0E0512
-			public static int pc_title_textview = 2131625234;
+			public static int pc_gp_savings_textView = 2131625234;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int pc_valid_dates_header_textView = 2131625235;
+			public static int pc_icon_imageView = 2131625235;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int pc_valid_dates_textView = 2131625236;
+			public static int pc_linearlayout = 2131625236;
 			
 			// aapt resource value: 0x7F0E0515
-			public static int pc_valid_times_header_textView = 2131625237;
+			public static int pc_stackable_message_textView = 2131625237;
 			
 			// aapt resource value: 0x7F0E0516
-			public static int pc_valid_times_textView = 2131625238;
+			public static int pc_title_textview = 2131625238;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int perks_image = 2131625245;
+			// aapt resource value: 0x7F0E0517
+			public static int pc_valid_dates_header_textView = 2131625239;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int place_play_rb = 2131625261;
+			// aapt resource value: 0x7F0E0518
+			public static int pc_valid_dates_textView = 2131625240;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int place_selector = 2131625262;
+			// aapt resource value: 0x7F0E0519
+			public static int pc_valid_times_header_textView = 2131625241;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int price = 2131625308;
+			// aapt resource value: 0x7F0E051A
+			public static int pc_valid_times_textView = 2131625242;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int price_bar = 2131625311;
+			// aapt resource value: 0x7F0E0521
+			public static int perks_image = 2131625249;
+			
+			// aapt resource value: 0x7F0E0531
+			public static int place_play_rb = 2131625265;
+			
+			// aapt resource value: 0x7F0E0532
+			public static int place_selector = 2131625266;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int price_range = 2131625312;
+			public static int price = 2131625312;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int price_text = 2131625314;
+			// aapt resource value: 0x7F0E0563
+			public static int price_bar = 2131625315;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int privateCourse_switch = 2131625334;
+			// aapt resource value: 0x7F0E0564
+			public static int price_range = 2131625316;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int private_badge = 2131625335;
+			// aapt resource value: 0x7F0E0566
+			public static int price_text = 2131625318;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int progress_bar_review = 2131625342;
+			// aapt resource value: 0x7F0E057A
+			public static int privateCourse_switch = 2131625338;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int promoted_campaign_promos_relativelayout = 2131625360;
+			// aapt resource value: 0x7F0E057B
+			public static int private_badge = 2131625339;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int promoted_campaign_view = 2131625361;
-			
-			// aapt resource value: 0x7F0E0592
-			public static int promoted_campaign_view_background = 2131625362;
-			
-			// aapt resource value: 0x7F0E0593
-			public static int promoted_campaign_view_close_imageview = 2131625363;
+			// aapt resource value: 0x7F0E0582
+			public static int progress_bar_review = 2131625346;
 			
 			// aapt resource value: 0x7F0E0594
-			public static int promoted_campaign_view_recyclerview = 2131625364;
+			public static int promoted_campaign_promos_relativelayout = 2131625364;
 			
 			// aapt resource value: 0x7F0E0595
-			public static int promoted_campaign_view_title_textview = 2131625365;
+			public static int promoted_campaign_view = 2131625365;
 			
-			// aapt resource value: 0x7F0E05B3
-			public static int rate_name_value = 2131625395;
+			// aapt resource value: 0x7F0E0596
+			public static int promoted_campaign_view_background = 2131625366;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int rating = 2131625398;
+			// aapt resource value: 0x7F0E0597
+			public static int promoted_campaign_view_close_imageview = 2131625367;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int ratingBar = 2131625400;
+			// aapt resource value: 0x7F0E0598
+			public static int promoted_campaign_view_recyclerview = 2131625368;
+			
+			// aapt resource value: 0x7F0E0599
+			public static int promoted_campaign_view_title_textview = 2131625369;
+			
+			// aapt resource value: 0x7F0E05B7
+			public static int rate_name_value = 2131625399;
 			
 			// aapt resource value: 0x7F0E05BA
-			public static int rating_bar = 2131625402;
+			public static int rating = 2131625402;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int recomended = 2131625417;
+			// aapt resource value: 0x7F0E05BC
+			public static int ratingBar = 2131625404;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int recyclerView = 2131625419;
+			// aapt resource value: 0x7F0E05BE
+			public static int rating_bar = 2131625406;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int recyclerview = 2131625425;
+			// aapt resource value: 0x7F0E05CD
+			public static int recomended = 2131625421;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int refresh_map_btn = 2131625431;
+			// aapt resource value: 0x7F0E05CF
+			public static int recyclerView = 2131625423;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int reviewSubmittedView = 2131625453;
+			// aapt resource value: 0x7F0E05D5
+			public static int recyclerview = 2131625429;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int review_rb = 2131625456;
+			// aapt resource value: 0x7F0E05DB
+			public static int refresh_map_btn = 2131625435;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int reviewsWebView = 2131625458;
+			// aapt resource value: 0x7F0E05F1
+			public static int reviewSubmittedView = 2131625457;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int reviews_number = 2131625459;
+			// aapt resource value: 0x7F0E05F4
+			public static int review_rb = 2131625460;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int save = 2131625492;
+			// aapt resource value: 0x7F0E05F6
+			public static int reviewsWebView = 2131625462;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int saveView = 2131625495;
+			// aapt resource value: 0x7F0E05F7
+			public static int reviews_number = 2131625463;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int selectable = 2131625537;
+			// aapt resource value: 0x7F0E0618
+			public static int save = 2131625496;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int slope = 2131625556;
+			// aapt resource value: 0x7F0E061B
+			public static int saveView = 2131625499;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int smartPlay_badge = 2131625559;
+			// aapt resource value: 0x7F0E0645
+			public static int selectable = 2131625541;
+			
+			// aapt resource value: 0x7F0E0658
+			public static int slope = 2131625560;
 			
 			// aapt resource value: 0x7F0E065B
-			public static int sort_btn = 2131625563;
-			
-			// aapt resource value: 0x7F0E065C
-			public static int sort_by = 2131625564;
-			
-			// aapt resource value: 0x7F0E065D
-			public static int sort_distance = 2131625565;
-			
-			// aapt resource value: 0x7F0E065E
-			public static int sort_name = 2131625566;
+			public static int smartPlay_badge = 2131625563;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int sort_price = 2131625567;
+			public static int sort_btn = 2131625567;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int sort_rating = 2131625568;
+			public static int sort_by = 2131625568;
 			
 			// aapt resource value: 0x7F0E0661
-			public static int sort_relevance = 2131625569;
+			public static int sort_distance = 2131625569;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int sort_time = 2131625570;
+			public static int sort_name = 2131625570;
+			
+			// aapt resource value: 0x7F0E0663
+			public static int sort_price = 2131625571;
+			
+			// aapt resource value: 0x7F0E0664
+			public static int sort_rating = 2131625572;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int space_after_feature = 2131625573;
+			public static int sort_relevance = 2131625573;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int space_after_perks = 2131625574;
+			public static int sort_time = 2131625574;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int space_after_private = 2131625575;
+			// aapt resource value: 0x7F0E0669
+			public static int space_after_feature = 2131625577;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int sponsorImage = 2131625580;
+			// aapt resource value: 0x7F0E066A
+			public static int space_after_perks = 2131625578;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int staff_friend_rb = 2131625581;
+			// aapt resource value: 0x7F0E066B
+			public static int space_after_private = 2131625579;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int stats_container = 2131625598;
+			// aapt resource value: 0x7F0E0670
+			public static int sponsorImage = 2131625584;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int swiperefresh = 2131625630;
+			// aapt resource value: 0x7F0E0671
+			public static int staff_friend_rb = 2131625585;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int tag_holes_value = 2131625641;
+			// aapt resource value: 0x7F0E0682
+			public static int stats_container = 2131625602;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int tag_more_action = 2131625642;
+			// aapt resource value: 0x7F0E06A2
+			public static int swiperefresh = 2131625634;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int tag_par_value = 2131625643;
+			// aapt resource value: 0x7F0E06AD
+			public static int tag_holes_value = 2131625645;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int tag_yard_value = 2131625644;
+			// aapt resource value: 0x7F0E06AE
+			public static int tag_more_action = 2131625646;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int three_golfers = 2131625681;
+			// aapt resource value: 0x7F0E06AF
+			public static int tag_par_value = 2131625647;
+			
+			// aapt resource value: 0x7F0E06B0
+			public static int tag_yard_value = 2131625648;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int time = 2131625685;
+			public static int three_golfers = 2131625685;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int time_range = 2131625690;
+			// aapt resource value: 0x7F0E06D9
+			public static int time = 2131625689;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int title = 2131625692;
+			// aapt resource value: 0x7F0E06DE
+			public static int time_range = 2131625694;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int title_bar = 2131625698;
+			// aapt resource value: 0x7F0E06E0
+			public static int title = 2131625696;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int toolbar = 2131625713;
+			// aapt resource value: 0x7F0E06E6
+			public static int title_bar = 2131625702;
 			
 			// aapt resource value: 0x7F0E06F5
-			public static int topAnnoucement = 2131625717;
-			
-			// aapt resource value: 0x7F0E06F6
-			public static int topAnnoucementWebview = 2131625718;
+			public static int toolbar = 2131625717;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int top_pick_badge = 2131625721;
+			public static int topAnnoucement = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int top_view = 2131625722;
+			public static int topAnnoucementWebview = 2131625722;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int total_number = 2131625729;
+			// aapt resource value: 0x7F0E06FD
+			public static int top_pick_badge = 2131625725;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int total_rb = 2131625730;
+			// aapt resource value: 0x7F0E06FE
+			public static int top_view = 2131625726;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int total_review = 2131625731;
+			// aapt resource value: 0x7F0E0705
+			public static int total_number = 2131625733;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int two_golfers = 2131625796;
+			// aapt resource value: 0x7F0E0706
+			public static int total_rb = 2131625734;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int value_rb = 2131625842;
+			// aapt resource value: 0x7F0E0707
+			public static int total_review = 2131625735;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int verified = 2131625845;
+			// aapt resource value: 0x7F0E0748
+			public static int two_golfers = 2131625800;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int viewAllBtn = 2131625851;
+			// aapt resource value: 0x7F0E0776
+			public static int value_rb = 2131625846;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int view_pager = 2131625858;
+			// aapt resource value: 0x7F0E0779
+			public static int verified = 2131625849;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int webView = 2131625876;
+			// aapt resource value: 0x7F0E077F
+			public static int viewAllBtn = 2131625855;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int write_reviews_button = 2131625888;
+			// aapt resource value: 0x7F0E0786
+			public static int view_pager = 2131625862;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int yardage = 2131625891;
+			// aapt resource value: 0x7F0E0798
+			public static int webView = 2131625880;
+			
+			// aapt resource value: 0x7F0E07A4
+			public static int write_reviews_button = 2131625892;
+			
+			// aapt resource value: 0x7F0E07A7
+			public static int yardage = 2131625895;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -789,179 +789,179 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0400D0
 			public static int fragment_gallery_item = 2130968784;
 			
-			// aapt resource value: 0x7F0400E6
-			public static int fragment_map_search_view = 2130968806;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_map_search_view = 2130968808;
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_search_result = 2130968849;
-			
-			// aapt resource value: 0x7F0401A2
-			public static int layout_announcement = 2130968994;
-			
-			// aapt resource value: 0x7F0401A3
-			public static int layout_avaliable_promoted_campaign = 2130968995;
+			// aapt resource value: 0x7F040113
+			public static int fragment_search_result = 2130968851;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int layout_blocker_view = 2130968996;
+			public static int layout_announcement = 2130968996;
 			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_course_details_description = 2130969000;
+			// aapt resource value: 0x7F0401A5
+			public static int layout_avaliable_promoted_campaign = 2130968997;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int layout_course_details_details = 2130969001;
+			// aapt resource value: 0x7F0401A6
+			public static int layout_blocker_view = 2130968998;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int layout_course_details_gallery = 2130969002;
+			public static int layout_course_details_description = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int layout_course_details_information = 2130969003;
+			public static int layout_course_details_details = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int layout_course_details_map = 2130969004;
+			public static int layout_course_details_gallery = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int layout_course_details_review = 2130969005;
+			public static int layout_course_details_information = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int layout_course_details_review_summary = 2130969006;
+			public static int layout_course_details_map = 2130969006;
+			
+			// aapt resource value: 0x7F0401AF
+			public static int layout_course_details_review = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_error_location = 2130969008;
-			
-			// aapt resource value: 0x7F0401B1
-			public static int layout_error_no_api_error = 2130969009;
+			public static int layout_course_details_review_summary = 2130969008;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int layout_error_no_facility_results = 2130969010;
+			public static int layout_error_location = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_error_no_signal = 2130969011;
+			public static int layout_error_no_api_error = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_error_noresult = 2130969012;
+			public static int layout_error_no_facility_results = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_error_teetime_hidden_search_item = 2130969013;
+			public static int layout_error_no_signal = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_error_teetime_search_nearby_item = 2130969014;
+			public static int layout_error_noresult = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_error_teetime_search_next_available_item = 2130969015;
+			public static int layout_error_teetime_hidden_search_item = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_error_teetime_search_title = 2130969016;
+			public static int layout_error_teetime_search_nearby_item = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_expanded_error = 2130969017;
+			public static int layout_error_teetime_search_next_available_item = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_expanded_loading = 2130969018;
+			public static int layout_error_teetime_search_title = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_expanded_summary_item_result = 2130969019;
+			public static int layout_expanded_error = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_expanded_summary_item_results_no_image = 2130969020;
+			public static int layout_expanded_loading = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_expanded_teetime_result_item = 2130969021;
+			public static int layout_expanded_summary_item_result = 2130969021;
+			
+			// aapt resource value: 0x7F0401BE
+			public static int layout_expanded_summary_item_results_no_image = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_filter_all = 2130969023;
-			
-			// aapt resource value: 0x7F0401C0
-			public static int layout_filter_bottom_sheet = 2130969024;
+			public static int layout_expanded_teetime_result_item = 2130969023;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_filter_distance = 2130969025;
+			public static int layout_filter_all = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_filter_expanded_deal_time = 2130969026;
+			public static int layout_filter_bottom_sheet = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_filter_golfers = 2130969027;
+			public static int layout_filter_distance = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_filter_holes = 2130969028;
+			public static int layout_filter_expanded_deal_time = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_filter_hotdeal = 2130969029;
+			public static int layout_filter_golfers = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_filter_media = 2130969030;
+			public static int layout_filter_holes = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_filter_price = 2130969031;
+			public static int layout_filter_hotdeal = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_filter_private_courses = 2130969032;
+			public static int layout_filter_media = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_filter_sortby = 2130969033;
+			public static int layout_filter_price = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_filter_sponsors = 2130969034;
+			public static int layout_filter_private_courses = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_filter_time = 2130969035;
+			public static int layout_filter_sortby = 2130969035;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_hot_deal_next_tile = 2130969060;
+			// aapt resource value: 0x7F0401CC
+			public static int layout_filter_sponsors = 2130969036;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_hot_deal_tiles = 2130969061;
+			// aapt resource value: 0x7F0401CD
+			public static int layout_filter_time = 2130969037;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_hot_deal_tiles_advance = 2130969062;
+			public static int layout_hot_deal_next_tile = 2130969062;
+			
+			// aapt resource value: 0x7F0401E7
+			public static int layout_hot_deal_tiles = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_item_hot_deal_soldout_tile = 2130969064;
-			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_item_hot_deal_tile = 2130969065;
+			public static int layout_hot_deal_tiles_advance = 2130969064;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969066;
+			public static int layout_item_hot_deal_soldout_tile = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_item_hotdeal_teetime_details = 2130969067;
+			public static int layout_item_hot_deal_tile = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_item_rate_teetime_details = 2130969068;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_item_teetime_details = 2130969069;
+			public static int layout_item_hotdeal_teetime_details = 2130969069;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_multi_rate_teetime = 2130969081;
+			// aapt resource value: 0x7F0401EE
+			public static int layout_item_rate_teetime_details = 2130969070;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_next_days_deals = 2130969082;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_item_teetime_details = 2130969071;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_price_map_marker = 2130969097;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_multi_rate_teetime = 2130969083;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_private_course_webview = 2130969102;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_next_days_deals = 2130969084;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_promoted_campaign = 2130969112;
+			// aapt resource value: 0x7F04020B
+			public static int layout_price_map_marker = 2130969099;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_summary_item_no_image_result_tile = 2130969132;
+			// aapt resource value: 0x7F040210
+			public static int layout_private_course_webview = 2130969104;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_summary_item_result_tile = 2130969133;
+			// aapt resource value: 0x7F04021A
+			public static int layout_promoted_campaign = 2130969114;
 			
 			// aapt resource value: 0x7F04022E
-			public static int layout_summary_result_tile_top_pick = 2130969134;
+			public static int layout_summary_item_no_image_result_tile = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969135;
+			public static int layout_summary_item_result_tile = 2130969135;
 			
-			// aapt resource value: 0x7F040233
-			public static int layout_write_review = 2130969139;
+			// aapt resource value: 0x7F040230
+			public static int layout_summary_result_tile_top_pick = 2130969136;
+			
+			// aapt resource value: 0x7F040231
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969137;
+			
+			// aapt resource value: 0x7F040235
+			public static int layout_write_review = 2130969141;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
