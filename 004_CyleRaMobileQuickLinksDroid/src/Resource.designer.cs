@@ -41,29 +41,29 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E029C
 			public static int fadeInView = 2131624604;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int progressBar = 2131625370;
+			// aapt resource value: 0x7F0E059E
+			public static int progressBar = 2131625374;
 			
-			// aapt resource value: 0x7F0E0609
-			public static int retryBtn = 2131625481;
+			// aapt resource value: 0x7F0E060D
+			public static int retryBtn = 2131625485;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int subtitleLbl = 2131625661;
+			// aapt resource value: 0x7F0E06C1
+			public static int subtitleLbl = 2131625665;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int swipeRefreshLayout = 2131625675;
+			// aapt resource value: 0x7F0E06CF
+			public static int swipeRefreshLayout = 2131625679;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int titleLbl = 2131625743;
+			// aapt resource value: 0x7F0E0713
+			public static int titleLbl = 2131625747;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int webView = 2131625926;
+			// aapt resource value: 0x7F0E07CA
+			public static int webView = 2131625930;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int webview_custom_toolbar = 2131625928;
+			// aapt resource value: 0x7F0E07CC
+			public static int webview_custom_toolbar = 2131625932;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int webview_custom_toolbar_title = 2131625929;
+			// aapt resource value: 0x7F0E07CD
+			public static int webview_custom_toolbar_title = 2131625933;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_quick_links_web = 2130968840;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_quick_links_web = 2130968842;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -427,239 +427,239 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E03B1
 			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03CF
-			public static int increase_value = 2131624911;
+			// aapt resource value: 0x7F0E03D3
+			public static int increase_value = 2131624915;
 			
-			// aapt resource value: 0x7F0E03D0
-			public static int increase_value_image = 2131624912;
+			// aapt resource value: 0x7F0E03D4
+			public static int increase_value_image = 2131624916;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int information_container = 2131624923;
+			// aapt resource value: 0x7F0E03DF
+			public static int information_container = 2131624927;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int information_header = 2131624924;
+			// aapt resource value: 0x7F0E03E0
+			public static int information_header = 2131624928;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int information_name = 2131624925;
+			// aapt resource value: 0x7F0E03E1
+			public static int information_name = 2131624929;
 			
-			// aapt resource value: 0x7F0E03E4
-			public static int input = 2131624932;
+			// aapt resource value: 0x7F0E03E8
+			public static int input = 2131624936;
 			
-			// aapt resource value: 0x7F0E03E7
-			public static int invisibleLayer = 2131624935;
+			// aapt resource value: 0x7F0E03EB
+			public static int invisibleLayer = 2131624939;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int label = 2131624989;
-			
-			// aapt resource value: 0x7F0E0424
-			public static int labelDown = 2131624996;
+			// aapt resource value: 0x7F0E0421
+			public static int label = 2131624993;
 			
 			// aapt resource value: 0x7F0E0428
-			public static int labelUp = 2131625000;
+			public static int labelDown = 2131625000;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int linearLayout_tm = 2131625034;
+			// aapt resource value: 0x7F0E042C
+			public static int labelUp = 2131625004;
 			
-			// aapt resource value: 0x7F0E044F
-			public static int list = 2131625039;
+			// aapt resource value: 0x7F0E044E
+			public static int linearLayout_tm = 2131625038;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int loading_indicator = 2131625050;
+			// aapt resource value: 0x7F0E0453
+			public static int list = 2131625043;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int main_action = 2131625077;
+			// aapt resource value: 0x7F0E045E
+			public static int loading_indicator = 2131625054;
 			
 			// aapt resource value: 0x7F0E0479
-			public static int main_view = 2131625081;
+			public static int main_action = 2131625081;
 			
 			// aapt resource value: 0x7F0E047D
-			public static int map_view = 2131625085;
+			public static int main_view = 2131625085;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int message = 2131625108;
+			// aapt resource value: 0x7F0E0481
+			public static int map_view = 2131625089;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int middle_action = 2131625115;
+			// aapt resource value: 0x7F0E0498
+			public static int message = 2131625112;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int month_name_view = 2131625136;
+			// aapt resource value: 0x7F0E049F
+			public static int middle_action = 2131625119;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int name_input = 2131625147;
+			// aapt resource value: 0x7F0E04B4
+			public static int month_name_view = 2131625140;
 			
-			// aapt resource value: 0x7F0E04BD
-			public static int name_view = 2131625149;
+			// aapt resource value: 0x7F0E04BF
+			public static int name_input = 2131625151;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int nearby_card_image = 2131625154;
+			// aapt resource value: 0x7F0E04C1
+			public static int name_view = 2131625153;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int nearby_card_image_shadow = 2131625155;
+			// aapt resource value: 0x7F0E04C6
+			public static int nearby_card_image = 2131625158;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int nextBtn = 2131625165;
+			// aapt resource value: 0x7F0E04C7
+			public static int nearby_card_image_shadow = 2131625159;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int next_image = 2131625166;
+			// aapt resource value: 0x7F0E04D1
+			public static int nextBtn = 2131625169;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int order_header_icon = 2131625191;
+			// aapt resource value: 0x7F0E04D2
+			public static int next_image = 2131625170;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int order_header_text = 2131625192;
-			
-			// aapt resource value: 0x7F0E04E9
-			public static int order_header_text_status = 2131625193;
+			// aapt resource value: 0x7F0E04EB
+			public static int order_header_icon = 2131625195;
 			
 			// aapt resource value: 0x7F0E04EC
-			public static int orders_caption_status_layout = 2131625196;
+			public static int order_header_text = 2131625196;
+			
+			// aapt resource value: 0x7F0E04ED
+			public static int order_header_text_status = 2131625197;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int oval_id = 2131625200;
+			public static int orders_caption_status_layout = 2131625200;
 			
-			// aapt resource value: 0x7F0E04F2
-			public static int overflow_action = 2131625202;
+			// aapt resource value: 0x7F0E04F4
+			public static int oval_id = 2131625204;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int parLabel = 2131625209;
+			// aapt resource value: 0x7F0E04F6
+			public static int overflow_action = 2131625206;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int parNumber = 2131625210;
+			// aapt resource value: 0x7F0E04FD
+			public static int parLabel = 2131625213;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int parTxt = 2131625211;
+			// aapt resource value: 0x7F0E04FE
+			public static int parNumber = 2131625214;
 			
-			// aapt resource value: 0x7F0E0531
-			public static int penaltiesNp = 2131625265;
+			// aapt resource value: 0x7F0E04FF
+			public static int parTxt = 2131625215;
 			
-			// aapt resource value: 0x7F0E0538
-			public static int phone = 2131625272;
+			// aapt resource value: 0x7F0E0535
+			public static int penaltiesNp = 2131625269;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int playerName = 2131625295;
+			// aapt resource value: 0x7F0E053C
+			public static int phone = 2131625276;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int player_list = 2131625299;
+			public static int playerName = 2131625299;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int plus_handicap_radio = 2131625306;
+			// aapt resource value: 0x7F0E0557
+			public static int player_list = 2131625303;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int plus_handicap_symbol = 2131625307;
+			// aapt resource value: 0x7F0E055E
+			public static int plus_handicap_radio = 2131625310;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int plus_handicap_title = 2131625308;
+			// aapt resource value: 0x7F0E055F
+			public static int plus_handicap_symbol = 2131625311;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int progressBar = 2131625370;
+			// aapt resource value: 0x7F0E0560
+			public static int plus_handicap_title = 2131625312;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int puttsNp = 2131625406;
+			// aapt resource value: 0x7F0E059E
+			public static int progressBar = 2131625374;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int recyclerView = 2131625448;
+			// aapt resource value: 0x7F0E05C2
+			public static int puttsNp = 2131625410;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int recycler_view = 2131625453;
+			// aapt resource value: 0x7F0E05EC
+			public static int recyclerView = 2131625452;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recyclerview = 2131625455;
+			// aapt resource value: 0x7F0E05F1
+			public static int recycler_view = 2131625457;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int resumeRoundBtn = 2131625480;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerview = 2131625459;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int save = 2131625529;
+			// aapt resource value: 0x7F0E060C
+			public static int resumeRoundBtn = 2131625484;
 			
-			// aapt resource value: 0x7F0E063A
-			public static int saveBtn = 2131625530;
+			// aapt resource value: 0x7F0E063D
+			public static int save = 2131625533;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int scoreDecoration = 2131625535;
+			// aapt resource value: 0x7F0E063E
+			public static int saveBtn = 2131625534;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int scoreNp = 2131625536;
+			// aapt resource value: 0x7F0E0643
+			public static int scoreDecoration = 2131625539;
 			
 			// aapt resource value: 0x7F0E0644
-			public static int score_view = 2131625540;
+			public static int scoreNp = 2131625540;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int scoring_type_view = 2131625554;
+			// aapt resource value: 0x7F0E0648
+			public static int score_view = 2131625544;
 			
-			// aapt resource value: 0x7F0E0655
-			public static int searchCoursesBtn = 2131625557;
+			// aapt resource value: 0x7F0E0656
+			public static int scoring_type_view = 2131625558;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int select = 2131625575;
+			// aapt resource value: 0x7F0E0659
+			public static int searchCoursesBtn = 2131625561;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int select_golfers = 2131625576;
+			// aapt resource value: 0x7F0E066B
+			public static int select = 2131625579;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int slider = 2131625604;
+			// aapt resource value: 0x7F0E066C
+			public static int select_golfers = 2131625580;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int startRoundBtn = 2131625635;
+			// aapt resource value: 0x7F0E0688
+			public static int slider = 2131625608;
 			
-			// aapt resource value: 0x7F0E06A4
-			public static int start_action = 2131625636;
+			// aapt resource value: 0x7F0E06A7
+			public static int startRoundBtn = 2131625639;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int start_view = 2131625638;
+			// aapt resource value: 0x7F0E06A8
+			public static int start_action = 2131625640;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int static_information_view_container = 2131625646;
+			// aapt resource value: 0x7F0E06AA
+			public static int start_view = 2131625642;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int subTitle = 2131625652;
+			// aapt resource value: 0x7F0E06B2
+			public static int static_information_view_container = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B8
-			public static int subtext_bottom = 2131625656;
+			public static int subTitle = 2131625656;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int subtext_end = 2131625657;
+			// aapt resource value: 0x7F0E06BC
+			public static int subtext_bottom = 2131625660;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int swipe_refresh = 2131625677;
+			// aapt resource value: 0x7F0E06BD
+			public static int subtext_end = 2131625661;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int swiperefresh = 2131625679;
+			// aapt resource value: 0x7F0E06D1
+			public static int swipe_refresh = 2131625681;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int time_header_text = 2131625738;
+			// aapt resource value: 0x7F0E06D3
+			public static int swiperefresh = 2131625683;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int title = 2131625741;
+			// aapt resource value: 0x7F0E070E
+			public static int time_header_text = 2131625742;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int title_view = 2131625749;
+			// aapt resource value: 0x7F0E0711
+			public static int title = 2131625745;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int to_par_view = 2131625754;
+			// aapt resource value: 0x7F0E0719
+			public static int title_view = 2131625753;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int toolbar = 2131625763;
+			// aapt resource value: 0x7F0E071E
+			public static int to_par_view = 2131625758;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int tripleTxt = 2131625792;
+			// aapt resource value: 0x7F0E0727
+			public static int toolbar = 2131625767;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int value = 2131625889;
+			// aapt resource value: 0x7F0E0744
+			public static int tripleTxt = 2131625796;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int value_view = 2131625893;
+			public static int value = 2131625893;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int view_switcher = 2131625909;
+			// aapt resource value: 0x7F0E07A9
+			public static int value_view = 2131625897;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int view_tester23 = 2131625910;
+			// aapt resource value: 0x7F0E07B9
+			public static int view_switcher = 2131625913;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int viewpager = 2131625911;
+			// aapt resource value: 0x7F0E07BA
+			public static int view_tester23 = 2131625914;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int worstTxt = 2131625936;
+			// aapt resource value: 0x7F0E07BB
+			public static int viewpager = 2131625915;
+			
+			// aapt resource value: 0x7F0E07D4
+			public static int worstTxt = 2131625940;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -707,110 +707,110 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400E2
 			public static int fragment_gps_scoring_view = 2130968802;
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_round_detail_course_play = 2130968844;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_round_detail_course_play = 2130968846;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_scorecard_history_course_play = 2130968850;
+			// aapt resource value: 0x7F040114
+			public static int fragment_scorecard_history_course_play = 2130968852;
 			
-			// aapt resource value: 0x7F040120
-			public static int fragment_select_scoring_friend = 2130968864;
-			
-			// aapt resource value: 0x7F04015C
-			public static int item_course_name_address_course_play = 2130968924;
-			
-			// aapt resource value: 0x7F04015D
-			public static int item_course_play_module_header = 2130968925;
+			// aapt resource value: 0x7F040122
+			public static int fragment_select_scoring_friend = 2130968866;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_course_play_settings = 2130968926;
+			public static int item_course_name_address_course_play = 2130968926;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_golfer_summary_course_play = 2130968932;
+			// aapt resource value: 0x7F04015F
+			public static int item_course_play_module_header = 2130968927;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_golfer_summary_course_play_plus_separator = 2130968933;
+			// aapt resource value: 0x7F040160
+			public static int item_course_play_settings = 2130968928;
+			
+			// aapt resource value: 0x7F040166
+			public static int item_golfer_summary_course_play = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_hole_select_course_play = 2130968935;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968935;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_round_setup_action_course_play = 2130968961;
+			// aapt resource value: 0x7F040169
+			public static int item_hole_select_course_play = 2130968937;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_scorecard_history_course_play = 2130968969;
+			// aapt resource value: 0x7F040183
+			public static int item_round_setup_action_course_play = 2130968963;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_scoring_select_info_course_play = 2130968970;
+			// aapt resource value: 0x7F04018B
+			public static int item_scorecard_history_course_play = 2130968971;
 			
-			// aapt resource value: 0x7F040193
-			public static int item_team_structure_course_play = 2130968979;
+			// aapt resource value: 0x7F04018C
+			public static int item_scoring_select_info_course_play = 2130968972;
 			
-			// aapt resource value: 0x7F04019D
-			public static int item_text_check_course_play = 2130968989;
+			// aapt resource value: 0x7F040195
+			public static int item_team_structure_course_play = 2130968981;
 			
-			// aapt resource value: 0x7F04019E
-			public static int item_text_switch = 2130968990;
+			// aapt resource value: 0x7F04019F
+			public static int item_text_check_course_play = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int item_unit_measurement_course_play = 2130968992;
+			public static int item_text_switch = 2130968992;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_gps_data_analysis_item = 2130969056;
-			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_gps_data_analysis_item_fairways = 2130969057;
+			// aapt resource value: 0x7F0401A2
+			public static int item_unit_measurement_course_play = 2130968994;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_gps_data_analysis_item_hazards = 2130969058;
+			public static int layout_gps_data_analysis_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_gps_data_analysis_item_header = 2130969059;
+			public static int layout_gps_data_analysis_item_fairways = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_data_analysis_item_no_data = 2130969060;
+			public static int layout_gps_data_analysis_item_hazards = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_gps_data_analysis_item_scores = 2130969061;
+			public static int layout_gps_data_analysis_item_header = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_data_analysis_item_short_game = 2130969062;
+			public static int layout_gps_data_analysis_item_no_data = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_gps_data_analysis_item_stroke = 2130969063;
+			public static int layout_gps_data_analysis_item_scores = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_gps_distance_item = 2130969064;
+			public static int layout_gps_data_analysis_item_short_game = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_gps_distances = 2130969065;
+			public static int layout_gps_data_analysis_item_stroke = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_nearby_course = 2130969066;
+			public static int layout_gps_distance_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_ongoing_round = 2130969067;
+			public static int layout_gps_distances = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_option = 2130969068;
+			public static int layout_gps_nearby_course = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_score = 2130969069;
+			public static int layout_gps_ongoing_round = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_search_btn = 2130969070;
+			public static int layout_gps_option = 2130969070;
 			
-			// aapt resource value: 0x7F0401F1
-			public static int layout_header_recycler_view_course_play = 2130969073;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_gps_score = 2130969071;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_slider_action_view_course_play = 2130969136;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_gps_search_btn = 2130969072;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_template_distance = 2130969151;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_header_recycler_view_course_play = 2130969075;
 			
-			// aapt resource value: 0x7F040240
-			public static int layout_template_distance_icon = 2130969152;
+			// aapt resource value: 0x7F040232
+			public static int layout_slider_action_view_course_play = 2130969138;
+			
+			// aapt resource value: 0x7F040241
+			public static int layout_template_distance = 2130969153;
+			
+			// aapt resource value: 0x7F040242
+			public static int layout_template_distance_icon = 2130969154;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -619,521 +619,521 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E03BA
 			public static int imageView_benefits = 2131624890;
 			
-			// aapt resource value: 0x7F0E03E4
-			public static int input = 2131624932;
+			// aapt resource value: 0x7F0E03E8
+			public static int input = 2131624936;
 			
-			// aapt resource value: 0x7F0E03F4
-			public static int invite_to_play_container = 2131624948;
+			// aapt resource value: 0x7F0E03F8
+			public static int invite_to_play_container = 2131624952;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int joinNowButton = 2131624984;
+			// aapt resource value: 0x7F0E041C
+			public static int joinNowButton = 2131624988;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int label = 2131624989;
+			// aapt resource value: 0x7F0E0421
+			public static int label = 2131624993;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int labelTextView = 2131624998;
+			// aapt resource value: 0x7F0E042A
+			public static int labelTextView = 2131625002;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int label_lose_benefits = 2131625007;
+			// aapt resource value: 0x7F0E0433
+			public static int label_lose_benefits = 2131625011;
 			
-			// aapt resource value: 0x7F0E0438
-			public static int lanreDorLogoImage = 2131625016;
+			// aapt resource value: 0x7F0E043C
+			public static int lanreDorLogoImage = 2131625020;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int lastNameTextField = 2131625021;
+			// aapt resource value: 0x7F0E0441
+			public static int lastNameTextField = 2131625025;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int lastNameTextFieldLayout = 2131625022;
-			
-			// aapt resource value: 0x7F0E0443
-			public static int learnMoreContainer = 2131625027;
-			
-			// aapt resource value: 0x7F0E0444
-			public static int leftFieldLabel = 2131625028;
-			
-			// aapt resource value: 0x7F0E0445
-			public static int leftValueLabel = 2131625029;
+			// aapt resource value: 0x7F0E0442
+			public static int lastNameTextFieldLayout = 2131625026;
 			
 			// aapt resource value: 0x7F0E0447
-			public static int line_item_linearLayout = 2131625031;
+			public static int learnMoreContainer = 2131625031;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int linkLabel = 2131625036;
+			// aapt resource value: 0x7F0E0448
+			public static int leftFieldLabel = 2131625032;
 			
-			// aapt resource value: 0x7F0E044F
-			public static int list = 2131625039;
+			// aapt resource value: 0x7F0E0449
+			public static int leftValueLabel = 2131625033;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int loading_indicator = 2131625050;
+			// aapt resource value: 0x7F0E044B
+			public static int line_item_linearLayout = 2131625035;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int loyalty_background = 2131625063;
+			// aapt resource value: 0x7F0E0450
+			public static int linkLabel = 2131625040;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int loyalty_description_textView = 2131625064;
+			// aapt resource value: 0x7F0E0453
+			public static int list = 2131625043;
 			
-			// aapt resource value: 0x7F0E0469
-			public static int loyalty_earn_textView = 2131625065;
-			
-			// aapt resource value: 0x7F0E046A
-			public static int loyalty_points_textView = 2131625066;
+			// aapt resource value: 0x7F0E045E
+			public static int loading_indicator = 2131625054;
 			
 			// aapt resource value: 0x7F0E046B
-			public static int loyalty_promotional_points_textView = 2131625067;
+			public static int loyalty_background = 2131625067;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int main = 2131625073;
+			// aapt resource value: 0x7F0E046C
+			public static int loyalty_description_textView = 2131625068;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int mainLabel = 2131625075;
+			// aapt resource value: 0x7F0E046D
+			public static int loyalty_earn_textView = 2131625069;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int map_view = 2131625085;
+			// aapt resource value: 0x7F0E046E
+			public static int loyalty_points_textView = 2131625070;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int message = 2131625108;
+			// aapt resource value: 0x7F0E046F
+			public static int loyalty_promotional_points_textView = 2131625071;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int moreInfoAction = 2131625137;
+			// aapt resource value: 0x7F0E0475
+			public static int main = 2131625077;
+			
+			// aapt resource value: 0x7F0E0477
+			public static int mainLabel = 2131625079;
+			
+			// aapt resource value: 0x7F0E0481
+			public static int map_view = 2131625089;
+			
+			// aapt resource value: 0x7F0E0498
+			public static int message = 2131625112;
 			
 			// aapt resource value: 0x7F0E04B5
-			public static int name = 2131625141;
+			public static int moreInfoAction = 2131625141;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int one_golfer_option = 2131625179;
+			// aapt resource value: 0x7F0E04B9
+			public static int name = 2131625145;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int optin_switch = 2131625184;
+			// aapt resource value: 0x7F0E04DF
+			public static int one_golfer_option = 2131625183;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int optin_title = 2131625185;
+			// aapt resource value: 0x7F0E04E4
+			public static int optin_switch = 2131625188;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int password = 2131625218;
+			// aapt resource value: 0x7F0E04E5
+			public static int optin_title = 2131625189;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int payCheckInBtn = 2131625225;
+			// aapt resource value: 0x7F0E0506
+			public static int password = 2131625222;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int pay_image = 2131625227;
+			// aapt resource value: 0x7F0E050D
+			public static int payCheckInBtn = 2131625229;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int payment = 2131625228;
+			// aapt resource value: 0x7F0E050F
+			public static int pay_image = 2131625231;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int phoneNumberTextField = 2131625276;
+			// aapt resource value: 0x7F0E0510
+			public static int payment = 2131625232;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int phoneNumberTextFieldLayout = 2131625277;
+			// aapt resource value: 0x7F0E0540
+			public static int phoneNumberTextField = 2131625280;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int phone_number = 2131625278;
+			// aapt resource value: 0x7F0E0541
+			public static int phoneNumberTextFieldLayout = 2131625281;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int pointsTextView = 2131625313;
-			
-			// aapt resource value: 0x7F0E0563
-			public static int policy = 2131625315;
-			
-			// aapt resource value: 0x7F0E0564
-			public static int policyAgreementSwitch = 2131625316;
+			// aapt resource value: 0x7F0E0542
+			public static int phone_number = 2131625282;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int policyConstraintLayout = 2131625317;
+			public static int pointsTextView = 2131625317;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int policyTextView = 2131625318;
+			// aapt resource value: 0x7F0E0567
+			public static int policy = 2131625319;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int postalCodeTextField = 2131625331;
+			// aapt resource value: 0x7F0E0568
+			public static int policyAgreementSwitch = 2131625320;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int postalCodeTextFieldLayout = 2131625332;
+			// aapt resource value: 0x7F0E0569
+			public static int policyConstraintLayout = 2131625321;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int postal_code = 2131625333;
+			// aapt resource value: 0x7F0E056A
+			public static int policyTextView = 2131625322;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int price = 2131625334;
+			// aapt resource value: 0x7F0E0577
+			public static int postalCodeTextField = 2131625335;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int primaryActionButton = 2131625343;
+			// aapt resource value: 0x7F0E0578
+			public static int postalCodeTextFieldLayout = 2131625336;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int primary_action = 2131625348;
+			// aapt resource value: 0x7F0E0579
+			public static int postal_code = 2131625337;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int promo_bubble_imgview = 2131625372;
+			// aapt resource value: 0x7F0E057A
+			public static int price = 2131625338;
 			
-			// aapt resource value: 0x7F0E059D
-			public static int promo_card_view = 2131625373;
+			// aapt resource value: 0x7F0E0583
+			public static int primaryActionButton = 2131625347;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int promo_card_view_body_TextView = 2131625374;
-			
-			// aapt resource value: 0x7F0E059F
-			public static int promo_card_view_button_TextView = 2131625375;
+			// aapt resource value: 0x7F0E0588
+			public static int primary_action = 2131625352;
 			
 			// aapt resource value: 0x7F0E05A0
-			public static int promo_card_view_title_TextView = 2131625376;
+			public static int promo_bubble_imgview = 2131625376;
 			
 			// aapt resource value: 0x7F0E05A1
-			public static int promo_code = 2131625377;
+			public static int promo_card_view = 2131625377;
 			
 			// aapt resource value: 0x7F0E05A2
-			public static int promo_code_tv = 2131625378;
+			public static int promo_card_view_body_TextView = 2131625378;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int promo_description_tv = 2131625379;
+			public static int promo_card_view_button_TextView = 2131625379;
 			
 			// aapt resource value: 0x7F0E05A4
-			public static int promo_disabled_whitewash = 2131625380;
+			public static int promo_card_view_title_TextView = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int promo_expiration_tv = 2131625381;
+			public static int promo_code = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int promo_layout = 2131625382;
+			public static int promo_code_tv = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int promo_selector_discount_amount = 2131625383;
+			public static int promo_description_tv = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int promo_selector_due_now_amount = 2131625384;
+			public static int promo_disabled_whitewash = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int promo_selector_recyclerview = 2131625385;
+			public static int promo_expiration_tv = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int promo_selector_remove_all_btn = 2131625386;
+			public static int promo_layout = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int promo_selector_retuen_button = 2131625387;
+			public static int promo_selector_discount_amount = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int promo_stckable_tv = 2131625388;
+			public static int promo_selector_due_now_amount = 2131625388;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int purchase_date = 2131625402;
+			// aapt resource value: 0x7F0E05AD
+			public static int promo_selector_recyclerview = 2131625389;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int purchase_text = 2131625404;
+			// aapt resource value: 0x7F0E05AE
+			public static int promo_selector_remove_all_btn = 2131625390;
 			
-			// aapt resource value: 0x7F0E05D1
-			public static int rate_tags_container = 2131625425;
+			// aapt resource value: 0x7F0E05AF
+			public static int promo_selector_retuen_button = 2131625391;
 			
-			// aapt resource value: 0x7F0E05D2
-			public static int rate_type = 2131625426;
+			// aapt resource value: 0x7F0E05B0
+			public static int promo_stckable_tv = 2131625392;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int rating_bar = 2131625431;
+			// aapt resource value: 0x7F0E05BE
+			public static int purchase_date = 2131625406;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int rating_container = 2131625432;
+			// aapt resource value: 0x7F0E05C0
+			public static int purchase_text = 2131625408;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int rating_text = 2131625434;
+			// aapt resource value: 0x7F0E05D5
+			public static int rate_tags_container = 2131625429;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int recyclerView = 2131625448;
+			// aapt resource value: 0x7F0E05D6
+			public static int rate_type = 2131625430;
 			
-			// aapt resource value: 0x7F0E05EE
-			public static int recycler_view_cancel = 2131625454;
+			// aapt resource value: 0x7F0E05DB
+			public static int rating_bar = 2131625435;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int refundAmount = 2131625462;
+			// aapt resource value: 0x7F0E05DC
+			public static int rating_container = 2131625436;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int refundDescription = 2131625463;
+			// aapt resource value: 0x7F0E05DE
+			public static int rating_text = 2131625438;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int refundTitle = 2131625464;
+			// aapt resource value: 0x7F0E05EC
+			public static int recyclerView = 2131625452;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int refundable = 2131625465;
+			// aapt resource value: 0x7F0E05F2
+			public static int recycler_view_cancel = 2131625458;
+			
+			// aapt resource value: 0x7F0E05FA
+			public static int refundAmount = 2131625466;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int reject_action = 2131625467;
+			public static int refundDescription = 2131625467;
 			
 			// aapt resource value: 0x7F0E05FC
-			public static int reject_button = 2131625468;
+			public static int refundTitle = 2131625468;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int remove_promo = 2131625470;
+			// aapt resource value: 0x7F0E05FD
+			public static int refundable = 2131625469;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int reservationDetailRecyclerView = 2131625473;
+			// aapt resource value: 0x7F0E05FF
+			public static int reject_action = 2131625471;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int restricted_message = 2131625479;
+			// aapt resource value: 0x7F0E0600
+			public static int reject_button = 2131625472;
 			
-			// aapt resource value: 0x7F0E0625
-			public static int rightFieldLabel = 2131625509;
+			// aapt resource value: 0x7F0E0602
+			public static int remove_promo = 2131625474;
 			
-			// aapt resource value: 0x7F0E0627
-			public static int rightValueLabel = 2131625511;
+			// aapt resource value: 0x7F0E0605
+			public static int reservationDetailRecyclerView = 2131625477;
+			
+			// aapt resource value: 0x7F0E060B
+			public static int restricted_message = 2131625483;
 			
 			// aapt resource value: 0x7F0E0629
-			public static int rootToolbar = 2131625513;
+			public static int rightFieldLabel = 2131625513;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int secondary_totals = 2131625569;
+			// aapt resource value: 0x7F0E062B
+			public static int rightValueLabel = 2131625515;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int section_header_checkout_image_view = 2131625572;
+			// aapt resource value: 0x7F0E062D
+			public static int rootToolbar = 2131625517;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int section_header_checkout_text_view = 2131625573;
+			public static int secondary_totals = 2131625573;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int select_month = 2131625579;
+			// aapt resource value: 0x7F0E0668
+			public static int section_header_checkout_image_view = 2131625576;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int select_month_label = 2131625580;
-			
-			// aapt resource value: 0x7F0E066E
-			public static int select_year = 2131625582;
+			// aapt resource value: 0x7F0E0669
+			public static int section_header_checkout_text_view = 2131625577;
 			
 			// aapt resource value: 0x7F0E066F
-			public static int select_year_label = 2131625583;
+			public static int select_month = 2131625583;
+			
+			// aapt resource value: 0x7F0E0670
+			public static int select_month_label = 2131625584;
 			
 			// aapt resource value: 0x7F0E0672
-			public static int selectedLabel = 2131625586;
+			public static int select_year = 2131625586;
 			
 			// aapt resource value: 0x7F0E0673
-			public static int selected_indicator = 2131625587;
+			public static int select_year_label = 2131625587;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int settingsRecyclerView = 2131625592;
+			// aapt resource value: 0x7F0E0676
+			public static int selectedLabel = 2131625590;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int seven_golfers_option = 2131625593;
-			
-			// aapt resource value: 0x7F0E067A
-			public static int share = 2131625594;
+			// aapt resource value: 0x7F0E0677
+			public static int selected_indicator = 2131625591;
 			
 			// aapt resource value: 0x7F0E067C
-			public static int sidecart_webView = 2131625596;
+			public static int settingsRecyclerView = 2131625596;
+			
+			// aapt resource value: 0x7F0E067D
+			public static int seven_golfers_option = 2131625597;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int six_golfers_option = 2131625598;
+			public static int share = 2131625598;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int spinner_cancellation_reason = 2131625625;
+			// aapt resource value: 0x7F0E0680
+			public static int sidecart_webView = 2131625600;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int splitPaymentSwitch = 2131625628;
+			// aapt resource value: 0x7F0E0682
+			public static int six_golfers_option = 2131625602;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int start_text = 2131625637;
+			// aapt resource value: 0x7F0E069D
+			public static int spinner_cancellation_reason = 2131625629;
+			
+			// aapt resource value: 0x7F0E06A0
+			public static int splitPaymentSwitch = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int stateProvinceSpinner = 2131625641;
+			public static int start_text = 2131625641;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int state_select = 2131625643;
+			// aapt resource value: 0x7F0E06AD
+			public static int stateProvinceSpinner = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int stepIndicator = 2131625650;
+			// aapt resource value: 0x7F0E06AF
+			public static int state_select = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int subtext = 2131625655;
-			
-			// aapt resource value: 0x7F0E06B8
-			public static int subtext_bottom = 2131625656;
-			
-			// aapt resource value: 0x7F0E06BA
-			public static int subtext_top = 2131625658;
+			// aapt resource value: 0x7F0E06B6
+			public static int stepIndicator = 2131625654;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int subtitle = 2131625659;
+			public static int subtext = 2131625659;
+			
+			// aapt resource value: 0x7F0E06BC
+			public static int subtext_bottom = 2131625660;
+			
+			// aapt resource value: 0x7F0E06BE
+			public static int subtext_top = 2131625662;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int subtitleTextView = 2131625663;
+			public static int subtitle = 2131625663;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int swipeRefresh = 2131625674;
+			// aapt resource value: 0x7F0E06C3
+			public static int subtitleTextView = 2131625667;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int swipe_refresh = 2131625677;
+			// aapt resource value: 0x7F0E06CE
+			public static int swipeRefresh = 2131625678;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int switchControl = 2131625680;
+			// aapt resource value: 0x7F0E06D1
+			public static int swipe_refresh = 2131625681;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int tee_time_agreement_label = 2131625704;
-			
-			// aapt resource value: 0x7F0E06E9
-			public static int tee_time_agreement_switch = 2131625705;
-			
-			// aapt resource value: 0x7F0E06EA
-			public static int tee_time_confirmation_primary_action_btn = 2131625706;
+			// aapt resource value: 0x7F0E06D4
+			public static int switchControl = 2131625684;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int terms = 2131625708;
+			public static int tee_time_agreement_label = 2131625708;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int terms_and_conditions = 2131625709;
+			public static int tee_time_agreement_switch = 2131625709;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int terms_cond_string = 2131625710;
+			public static int tee_time_confirmation_primary_action_btn = 2131625710;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int terms_summary = 2131625711;
+			// aapt resource value: 0x7F0E06F0
+			public static int terms = 2131625712;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int thank_you = 2131625724;
+			// aapt resource value: 0x7F0E06F1
+			public static int terms_and_conditions = 2131625713;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int three_golfers_option = 2131625731;
+			// aapt resource value: 0x7F0E06F2
+			public static int terms_cond_string = 2131625714;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int time = 2131625734;
+			// aapt resource value: 0x7F0E06F3
+			public static int terms_summary = 2131625715;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int time_and_golfers = 2131625737;
+			// aapt resource value: 0x7F0E0700
+			public static int thank_you = 2131625728;
+			
+			// aapt resource value: 0x7F0E0707
+			public static int three_golfers_option = 2131625735;
+			
+			// aapt resource value: 0x7F0E070A
+			public static int time = 2131625738;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int title = 2131625741;
+			public static int time_and_golfers = 2131625741;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int titleLabel = 2131625742;
+			// aapt resource value: 0x7F0E0711
+			public static int title = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int titleTextView = 2131625746;
+			public static int titleLabel = 2131625746;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int toastHeaderText = 2131625755;
+			// aapt resource value: 0x7F0E0716
+			public static int titleTextView = 2131625750;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int toastIcon = 2131625756;
+			// aapt resource value: 0x7F0E071F
+			public static int toastHeaderText = 2131625759;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int toastLinkLabel = 2131625757;
+			// aapt resource value: 0x7F0E0720
+			public static int toastIcon = 2131625760;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int toastSubheaderText = 2131625758;
+			// aapt resource value: 0x7F0E0721
+			public static int toastLinkLabel = 2131625761;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int toolbar = 2131625763;
+			// aapt resource value: 0x7F0E0722
+			public static int toastSubheaderText = 2131625762;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int transaction_amount_tv = 2131625785;
-			
-			// aapt resource value: 0x7F0E073A
-			public static int transaction_created_date_tv = 2131625786;
-			
-			// aapt resource value: 0x7F0E073B
-			public static int transaction_description_tv = 2131625787;
-			
-			// aapt resource value: 0x7F0E073C
-			public static int transaction_expiration_tv = 2131625788;
+			// aapt resource value: 0x7F0E0727
+			public static int toolbar = 2131625767;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int transaction_icon_fl = 2131625789;
+			public static int transaction_amount_tv = 2131625789;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int transaction_icon_iv = 2131625790;
+			public static int transaction_created_date_tv = 2131625790;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int transaction_reservation_tv = 2131625791;
+			public static int transaction_description_tv = 2131625791;
+			
+			// aapt resource value: 0x7F0E0740
+			public static int transaction_expiration_tv = 2131625792;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int ttp_add_protection_linearlayout = 2131625793;
+			public static int transaction_icon_fl = 2131625793;
 			
 			// aapt resource value: 0x7F0E0742
-			public static int ttp_add_protection_radiobutton = 2131625794;
+			public static int transaction_icon_iv = 2131625794;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int ttp_add_protection_title_textview = 2131625795;
-			
-			// aapt resource value: 0x7F0E0744
-			public static int ttp_add_protection_value_textview = 2131625796;
+			public static int transaction_reservation_tv = 2131625795;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int ttp_description_textview = 2131625797;
+			public static int ttp_add_protection_linearlayout = 2131625797;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int ttp_non_refundable_linearlayout = 2131625798;
+			public static int ttp_add_protection_radiobutton = 2131625798;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int ttp_non_refundable_radiobutton = 2131625799;
+			public static int ttp_add_protection_title_textview = 2131625799;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int ttp_non_refundable_title_textview = 2131625800;
+			public static int ttp_add_protection_value_textview = 2131625800;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int ttp_non_refundable_value_textview = 2131625801;
+			public static int ttp_description_textview = 2131625801;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int ttp_policy_textview = 2131625802;
+			public static int ttp_non_refundable_linearlayout = 2131625802;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int ttp_title_textview = 2131625803;
+			public static int ttp_non_refundable_radiobutton = 2131625803;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int two_golfers_option = 2131625847;
+			// aapt resource value: 0x7F0E074C
+			public static int ttp_non_refundable_title_textview = 2131625804;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int upsaleHeaderText = 2131625866;
+			// aapt resource value: 0x7F0E074D
+			public static int ttp_non_refundable_value_textview = 2131625805;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int upsaleSubheaderText = 2131625867;
+			// aapt resource value: 0x7F0E074E
+			public static int ttp_policy_textview = 2131625806;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int use_add_header = 2131625868;
+			// aapt resource value: 0x7F0E074F
+			public static int ttp_title_textview = 2131625807;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int use_header = 2131625869;
+			// aapt resource value: 0x7F0E077B
+			public static int two_golfers_option = 2131625851;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int valueTextView = 2131625891;
+			// aapt resource value: 0x7F0E078E
+			public static int upsaleHeaderText = 2131625870;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int viewBlocker = 2131625903;
+			// aapt resource value: 0x7F0E078F
+			public static int upsaleSubheaderText = 2131625871;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int vipContinueButton = 2131625912;
+			// aapt resource value: 0x7F0E0790
+			public static int use_add_header = 2131625872;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int vipWebView = 2131625913;
+			// aapt resource value: 0x7F0E0791
+			public static int use_header = 2131625873;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int vip_button_label = 2131625914;
+			// aapt resource value: 0x7F0E07A7
+			public static int valueTextView = 2131625895;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int vip_rewards_action = 2131625915;
+			// aapt resource value: 0x7F0E07B3
+			public static int viewBlocker = 2131625907;
 			
 			// aapt resource value: 0x7F0E07BC
-			public static int vip_rewards_label = 2131625916;
+			public static int vipContinueButton = 2131625916;
 			
 			// aapt resource value: 0x7F0E07BD
-			public static int vip_rewards_title = 2131625917;
+			public static int vipWebView = 2131625917;
 			
 			// aapt resource value: 0x7F0E07BE
-			public static int vip_text = 2131625918;
+			public static int vip_button_label = 2131625918;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int vip_web_view = 2131625919;
+			public static int vip_rewards_action = 2131625919;
 			
 			// aapt resource value: 0x7F0E07C0
-			public static int vip_web_view_done = 2131625920;
+			public static int vip_rewards_label = 2131625920;
 			
 			// aapt resource value: 0x7F0E07C1
-			public static int vox_toggle = 2131625921;
+			public static int vip_rewards_title = 2131625921;
+			
+			// aapt resource value: 0x7F0E07C2
+			public static int vip_text = 2131625922;
+			
+			// aapt resource value: 0x7F0E07C3
+			public static int vip_web_view = 2131625923;
+			
+			// aapt resource value: 0x7F0E07C4
+			public static int vip_web_view_done = 2131625924;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int walletImageView = 2131625925;
+			public static int vox_toggle = 2131625925;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int web_view = 2131625927;
+			// aapt resource value: 0x7F0E07C9
+			public static int walletImageView = 2131625929;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int weekday_details = 2131625930;
+			// aapt resource value: 0x7F0E07CB
+			public static int web_view = 2131625931;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int write_course_review = 2131625937;
+			// aapt resource value: 0x7F0E07CE
+			public static int weekday_details = 2131625934;
+			
+			// aapt resource value: 0x7F0E07D5
+			public static int write_course_review = 2131625941;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1190,239 +1190,239 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0400DA
 			public static int fragment_gift_card_manager = 2130968794;
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_masterpass_login = 2130968815;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_masterpass_login = 2130968817;
 			
-			// aapt resource value: 0x7F0400FD
-			public static int fragment_payment_manager = 2130968829;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_payment_manager = 2130968831;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_promo_selector = 2130968836;
+			// aapt resource value: 0x7F040106
+			public static int fragment_promo_selector = 2130968838;
 			
-			// aapt resource value: 0x7F04011F
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968863;
+			// aapt resource value: 0x7F040121
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968865;
 			
-			// aapt resource value: 0x7F040123
-			public static int fragment_sidecart_create_account = 2130968867;
-			
-			// aapt resource value: 0x7F040127
-			public static int fragment_split_payment_overlay = 2130968871;
+			// aapt resource value: 0x7F040125
+			public static int fragment_sidecart_create_account = 2130968869;
 			
 			// aapt resource value: 0x7F040129
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968873;
-			
-			// aapt resource value: 0x7F04012A
-			public static int fragment_tee_time_confirmation = 2130968874;
+			public static int fragment_split_payment_overlay = 2130968873;
 			
 			// aapt resource value: 0x7F04012B
-			public static int fragment_tee_time_detail_plus = 2130968875;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968875;
 			
 			// aapt resource value: 0x7F04012C
-			public static int fragment_tee_time_reservation_detail = 2130968876;
+			public static int fragment_tee_time_confirmation = 2130968876;
+			
+			// aapt resource value: 0x7F04012D
+			public static int fragment_tee_time_detail_plus = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int fragment_vip_checkout = 2130968878;
-			
-			// aapt resource value: 0x7F04012F
-			public static int fragment_vip_confirmation = 2130968879;
+			public static int fragment_tee_time_reservation_detail = 2130968878;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_vip_landing = 2130968880;
+			public static int fragment_vip_checkout = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int fragment_vip_settings = 2130968881;
+			public static int fragment_vip_confirmation = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int fragment_vip_web_view = 2130968882;
+			public static int fragment_vip_landing = 2130968882;
 			
-			// aapt resource value: 0x7F04013B
-			public static int item_account_balance_transaction = 2130968891;
+			// aapt resource value: 0x7F040133
+			public static int fragment_vip_settings = 2130968883;
 			
-			// aapt resource value: 0x7F04013C
-			public static int item_account_credit_detail = 2130968892;
+			// aapt resource value: 0x7F040134
+			public static int fragment_vip_web_view = 2130968884;
 			
 			// aapt resource value: 0x7F04013D
-			public static int item_account_credit_terms = 2130968893;
+			public static int item_account_balance_transaction = 2130968893;
 			
-			// aapt resource value: 0x7F040140
-			public static int item_ad_web_view_container = 2130968896;
+			// aapt resource value: 0x7F04013E
+			public static int item_account_credit_detail = 2130968894;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_bay_reservation = 2130968900;
+			// aapt resource value: 0x7F04013F
+			public static int item_account_credit_terms = 2130968895;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_cancellation_workflow_description = 2130968901;
+			// aapt resource value: 0x7F040142
+			public static int item_ad_web_view_container = 2130968898;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_cancellation_workflow_dropdown_field = 2130968902;
+			public static int item_bay_reservation = 2130968902;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_cancellation_workflow_header = 2130968903;
+			public static int item_cancellation_workflow_description = 2130968903;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_cancellation_workflow_label_field = 2130968904;
+			public static int item_cancellation_workflow_dropdown_field = 2130968904;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_cancellation_workflow_lanredor = 2130968905;
+			public static int item_cancellation_workflow_header = 2130968905;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_cancellation_workflow_refund_detail_item = 2130968906;
+			public static int item_cancellation_workflow_label_field = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_cancellation_workflow_separator_line = 2130968907;
+			public static int item_cancellation_workflow_lanredor = 2130968907;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_cancellation_workflow_status_toast = 2130968908;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968908;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_cancellation_workflow_step_indicator = 2130968909;
+			public static int item_cancellation_workflow_separator_line = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_cancellation_workflow_tee_time_credits = 2130968910;
+			public static int item_cancellation_workflow_status_toast = 2130968910;
+			
+			// aapt resource value: 0x7F04014F
+			public static int item_cancellation_workflow_step_indicator = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_charity_section = 2130968912;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968912;
 			
-			// aapt resource value: 0x7F040151
-			public static int item_checkout_eligiable_promo_view = 2130968913;
+			// aapt resource value: 0x7F040152
+			public static int item_charity_section = 2130968914;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_confirmation_action_view = 2130968922;
+			// aapt resource value: 0x7F040153
+			public static int item_checkout_eligiable_promo_view = 2130968915;
 			
-			// aapt resource value: 0x7F04015B
-			public static int item_confirmation_policy = 2130968923;
+			// aapt resource value: 0x7F04015C
+			public static int item_confirmation_action_view = 2130968924;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_cvv_input = 2130968928;
-			
-			// aapt resource value: 0x7F040161
-			public static int item_estimated_savings = 2130968929;
+			// aapt resource value: 0x7F04015D
+			public static int item_confirmation_policy = 2130968925;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_facility_info_reviews_checkout_module = 2130968930;
+			public static int item_cvv_input = 2130968930;
 			
 			// aapt resource value: 0x7F040163
-			public static int item_golfer_count_checkout_module = 2130968931;
+			public static int item_estimated_savings = 2130968931;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_invite_to_play_container = 2130968938;
+			// aapt resource value: 0x7F040164
+			public static int item_facility_info_reviews_checkout_module = 2130968932;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_line_item_checkout_module = 2130968944;
+			// aapt resource value: 0x7F040165
+			public static int item_golfer_count_checkout_module = 2130968933;
+			
+			// aapt resource value: 0x7F04016C
+			public static int item_invite_to_play_container = 2130968940;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_loyalty = 2130968946;
-			
-			// aapt resource value: 0x7F040173
-			public static int item_loyalty_points = 2130968947;
+			public static int item_line_item_checkout_module = 2130968946;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_map_checkout_module = 2130968948;
+			public static int item_loyalty = 2130968948;
+			
+			// aapt resource value: 0x7F040175
+			public static int item_loyalty_points = 2130968949;
 			
 			// aapt resource value: 0x7F040176
-			public static int item_optin_checkout_module = 2130968950;
-			
-			// aapt resource value: 0x7F040177
-			public static int item_pay_check_in = 2130968951;
+			public static int item_map_checkout_module = 2130968950;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_payment_action_checkout_module = 2130968952;
+			public static int item_optin_checkout_module = 2130968952;
 			
 			// aapt resource value: 0x7F040179
-			public static int item_payment_method_checkout_module = 2130968953;
+			public static int item_pay_check_in = 2130968953;
+			
+			// aapt resource value: 0x7F04017A
+			public static int item_payment_action_checkout_module = 2130968954;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_policy_checkout_module = 2130968955;
-			
-			// aapt resource value: 0x7F04017C
-			public static int item_promo_code = 2130968956;
+			public static int item_payment_method_checkout_module = 2130968955;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_promo_code_remove = 2130968957;
+			public static int item_policy_checkout_module = 2130968957;
 			
 			// aapt resource value: 0x7F04017E
-			public static int item_purchase_vip = 2130968958;
+			public static int item_promo_code = 2130968958;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_section_header_checkout_module = 2130968971;
+			// aapt resource value: 0x7F04017F
+			public static int item_promo_code_remove = 2130968959;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_section_header_checkout_module_new = 2130968972;
+			// aapt resource value: 0x7F040180
+			public static int item_purchase_vip = 2130968960;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_section_image_header_checkout_module = 2130968973;
+			public static int item_section_header_checkout_module = 2130968973;
 			
-			// aapt resource value: 0x7F040190
-			public static int item_single_item_card_view = 2130968976;
+			// aapt resource value: 0x7F04018E
+			public static int item_section_header_checkout_module_new = 2130968974;
 			
-			// aapt resource value: 0x7F040191
-			public static int item_split_payment_checkout_module = 2130968977;
+			// aapt resource value: 0x7F04018F
+			public static int item_section_image_header_checkout_module = 2130968975;
 			
-			// aapt resource value: 0x7F040194
-			public static int item_tee_time_confirmation_error = 2130968980;
+			// aapt resource value: 0x7F040192
+			public static int item_single_item_card_view = 2130968978;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_tee_time_confirmation_number = 2130968981;
+			// aapt resource value: 0x7F040193
+			public static int item_split_payment_checkout_module = 2130968979;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_tee_time_confirmation_vip_purchase = 2130968982;
+			public static int item_tee_time_confirmation_error = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_tee_time_date_checkout_module = 2130968983;
+			public static int item_tee_time_confirmation_number = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int item_tee_time_protection = 2130968984;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_tee_time_rate_checkout_module = 2130968985;
+			public static int item_tee_time_date_checkout_module = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_tee_time_rate_tag_checkout_module = 2130968986;
+			public static int item_tee_time_protection = 2130968986;
+			
+			// aapt resource value: 0x7F04019B
+			public static int item_tee_time_rate_checkout_module = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968988;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968988;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int item_vip_button_item = 2130968993;
-			
-			// aapt resource value: 0x7F0401A2
-			public static int item_vip_header = 2130968994;
+			// aapt resource value: 0x7F04019E
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968990;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int item_vip_line_item = 2130968995;
+			public static int item_vip_button_item = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int item_vip_payment_option = 2130968996;
+			public static int item_vip_header = 2130968996;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int item_vip_rewards = 2130968997;
+			public static int item_vip_line_item = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int item_vip_spinner = 2130968998;
+			public static int item_vip_payment_option = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int item_vip_spinner_list_item = 2130968999;
+			public static int item_vip_rewards = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int item_vip_switch_input = 2130969000;
+			public static int item_vip_spinner = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int item_vip_user_profile_input = 2130969001;
+			public static int item_vip_spinner_list_item = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int item_vox_elect = 2130969002;
+			public static int item_vip_switch_input = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int item_wallet_credit_card = 2130969003;
+			public static int item_vip_user_profile_input = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int item_wallet_image_check = 2130969004;
+			public static int item_vox_elect = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int item_wallet_two_text = 2130969005;
+			public static int item_wallet_credit_card = 2130969005;
 			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_blocker_view = 2130969011;
+			// aapt resource value: 0x7F0401AE
+			public static int item_wallet_image_check = 2130969006;
+			
+			// aapt resource value: 0x7F0401AF
+			public static int item_wallet_two_text = 2130969007;
+			
+			// aapt resource value: 0x7F0401B5
+			public static int layout_blocker_view = 2130969013;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

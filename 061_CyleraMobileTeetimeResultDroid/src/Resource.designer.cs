@@ -467,305 +467,305 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E03C2
 			public static int img_gallery = 2131624898;
 			
-			// aapt resource value: 0x7F0E03D4
-			public static int indicator_container = 2131624916;
+			// aapt resource value: 0x7F0E03D8
+			public static int indicator_container = 2131624920;
 			
-			// aapt resource value: 0x7F0E03DA
-			public static int information = 2131624922;
+			// aapt resource value: 0x7F0E03DE
+			public static int information = 2131624926;
 			
-			// aapt resource value: 0x7F0E045B
-			public static int location = 2131625051;
+			// aapt resource value: 0x7F0E045F
+			public static int location = 2131625055;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int lowestRated = 2131625062;
-			
-			// aapt resource value: 0x7F0E047A
-			public static int map = 2131625082;
-			
-			// aapt resource value: 0x7F0E047C
-			public static int map_container_address = 2131625084;
-			
-			// aapt resource value: 0x7F0E047D
-			public static int map_view = 2131625085;
+			// aapt resource value: 0x7F0E046A
+			public static int lowestRated = 2131625066;
 			
 			// aapt resource value: 0x7F0E047E
-			public static int media_switch = 2131625086;
+			public static int map = 2131625086;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int message = 2131625108;
+			// aapt resource value: 0x7F0E0480
+			public static int map_container_address = 2131625088;
 			
-			// aapt resource value: 0x7F0E04AF
-			public static int money_value = 2131625135;
+			// aapt resource value: 0x7F0E0481
+			public static int map_view = 2131625089;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int name = 2131625141;
+			// aapt resource value: 0x7F0E0482
+			public static int media_switch = 2131625090;
 			
-			// aapt resource value: 0x7F0E04D0
-			public static int nine_hole = 2131625168;
+			// aapt resource value: 0x7F0E0498
+			public static int message = 2131625112;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int off_course_rb = 2131625174;
+			// aapt resource value: 0x7F0E04B3
+			public static int money_value = 2131625139;
+			
+			// aapt resource value: 0x7F0E04B9
+			public static int name = 2131625145;
+			
+			// aapt resource value: 0x7F0E04D4
+			public static int nine_hole = 2131625172;
 			
 			// aapt resource value: 0x7F0E04DA
-			public static int one_golfer = 2131625178;
+			public static int off_course_rb = 2131625178;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int par = 2131625208;
+			// aapt resource value: 0x7F0E04DE
+			public static int one_golfer = 2131625182;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int pc_applicable_for_textView = 2131625253;
-			
-			// aapt resource value: 0x7F0E0526
-			public static int pc_blackout_dates_textView = 2131625254;
-			
-			// aapt resource value: 0x7F0E0527
-			public static int pc_description_textview = 2131625255;
-			
-			// aapt resource value: 0x7F0E0528
-			public static int pc_gp_savings_textView = 2131625256;
+			// aapt resource value: 0x7F0E04FC
+			public static int par = 2131625212;
 			
 			// aapt resource value: 0x7F0E0529
-			public static int pc_icon_imageView = 2131625257;
+			public static int pc_applicable_for_textView = 2131625257;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int pc_linearlayout = 2131625258;
+			public static int pc_blackout_dates_textView = 2131625258;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int pc_stackable_message_textView = 2131625259;
+			public static int pc_description_textview = 2131625259;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int pc_title_textview = 2131625260;
+			public static int pc_gp_savings_textView = 2131625260;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int pc_valid_dates_header_textView = 2131625261;
+			public static int pc_icon_imageView = 2131625261;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int pc_valid_dates_textView = 2131625262;
+			public static int pc_linearlayout = 2131625262;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int pc_valid_times_header_textView = 2131625263;
+			public static int pc_stackable_message_textView = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int pc_valid_times_textView = 2131625264;
+			public static int pc_title_textview = 2131625264;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int perks_image = 2131625271;
+			// aapt resource value: 0x7F0E0531
+			public static int pc_valid_dates_header_textView = 2131625265;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int place_play_rb = 2131625287;
+			// aapt resource value: 0x7F0E0532
+			public static int pc_valid_dates_textView = 2131625266;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int place_selector = 2131625288;
+			// aapt resource value: 0x7F0E0533
+			public static int pc_valid_times_header_textView = 2131625267;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int price = 2131625334;
+			// aapt resource value: 0x7F0E0534
+			public static int pc_valid_times_textView = 2131625268;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int price_bar = 2131625337;
+			// aapt resource value: 0x7F0E053B
+			public static int perks_image = 2131625275;
+			
+			// aapt resource value: 0x7F0E054B
+			public static int place_play_rb = 2131625291;
+			
+			// aapt resource value: 0x7F0E054C
+			public static int place_selector = 2131625292;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int price_range = 2131625338;
+			public static int price = 2131625338;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int price_text = 2131625340;
+			// aapt resource value: 0x7F0E057D
+			public static int price_bar = 2131625341;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int privateCourse_switch = 2131625360;
+			// aapt resource value: 0x7F0E057E
+			public static int price_range = 2131625342;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int private_badge = 2131625361;
+			// aapt resource value: 0x7F0E0580
+			public static int price_text = 2131625344;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int progress_bar_review = 2131625371;
+			// aapt resource value: 0x7F0E0594
+			public static int privateCourse_switch = 2131625364;
 			
-			// aapt resource value: 0x7F0E05AD
-			public static int promoted_campaign_promos_relativelayout = 2131625389;
+			// aapt resource value: 0x7F0E0595
+			public static int private_badge = 2131625365;
 			
-			// aapt resource value: 0x7F0E05AE
-			public static int promoted_campaign_view = 2131625390;
-			
-			// aapt resource value: 0x7F0E05AF
-			public static int promoted_campaign_view_background = 2131625391;
-			
-			// aapt resource value: 0x7F0E05B0
-			public static int promoted_campaign_view_close_imageview = 2131625392;
+			// aapt resource value: 0x7F0E059F
+			public static int progress_bar_review = 2131625375;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int promoted_campaign_view_recyclerview = 2131625393;
+			public static int promoted_campaign_promos_relativelayout = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int promoted_campaign_view_title_textview = 2131625394;
+			public static int promoted_campaign_view = 2131625394;
 			
-			// aapt resource value: 0x7F0E05D0
-			public static int rate_name_value = 2131625424;
+			// aapt resource value: 0x7F0E05B3
+			public static int promoted_campaign_view_background = 2131625395;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int rating = 2131625427;
+			// aapt resource value: 0x7F0E05B4
+			public static int promoted_campaign_view_close_imageview = 2131625396;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int ratingBar = 2131625429;
+			// aapt resource value: 0x7F0E05B5
+			public static int promoted_campaign_view_recyclerview = 2131625397;
+			
+			// aapt resource value: 0x7F0E05B6
+			public static int promoted_campaign_view_title_textview = 2131625398;
+			
+			// aapt resource value: 0x7F0E05D4
+			public static int rate_name_value = 2131625428;
 			
 			// aapt resource value: 0x7F0E05D7
-			public static int rating_bar = 2131625431;
+			public static int rating = 2131625431;
 			
-			// aapt resource value: 0x7F0E05E6
-			public static int recomended = 2131625446;
+			// aapt resource value: 0x7F0E05D9
+			public static int ratingBar = 2131625433;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int recyclerView = 2131625448;
+			// aapt resource value: 0x7F0E05DB
+			public static int rating_bar = 2131625435;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recyclerview = 2131625455;
+			// aapt resource value: 0x7F0E05EA
+			public static int recomended = 2131625450;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int refresh_map_btn = 2131625461;
+			// aapt resource value: 0x7F0E05EC
+			public static int recyclerView = 2131625452;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int reviewSubmittedView = 2131625483;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerview = 2131625459;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int review_rb = 2131625493;
+			// aapt resource value: 0x7F0E05F9
+			public static int refresh_map_btn = 2131625465;
 			
-			// aapt resource value: 0x7F0E0617
-			public static int reviewsWebView = 2131625495;
+			// aapt resource value: 0x7F0E060F
+			public static int reviewSubmittedView = 2131625487;
 			
-			// aapt resource value: 0x7F0E0618
-			public static int reviews_number = 2131625496;
+			// aapt resource value: 0x7F0E0619
+			public static int review_rb = 2131625497;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int save = 2131625529;
+			// aapt resource value: 0x7F0E061B
+			public static int reviewsWebView = 2131625499;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int saveView = 2131625532;
+			// aapt resource value: 0x7F0E061C
+			public static int reviews_number = 2131625500;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int selectable = 2131625584;
+			// aapt resource value: 0x7F0E063D
+			public static int save = 2131625533;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int slope = 2131625605;
+			// aapt resource value: 0x7F0E0640
+			public static int saveView = 2131625536;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int smartPlay_badge = 2131625608;
+			// aapt resource value: 0x7F0E0674
+			public static int selectable = 2131625588;
+			
+			// aapt resource value: 0x7F0E0689
+			public static int slope = 2131625609;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int sort_btn = 2131625612;
-			
-			// aapt resource value: 0x7F0E068D
-			public static int sort_by = 2131625613;
-			
-			// aapt resource value: 0x7F0E068E
-			public static int sort_distance = 2131625614;
-			
-			// aapt resource value: 0x7F0E068F
-			public static int sort_name = 2131625615;
+			public static int smartPlay_badge = 2131625612;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int sort_price = 2131625616;
+			public static int sort_btn = 2131625616;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int sort_rating = 2131625617;
+			public static int sort_by = 2131625617;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int sort_relevance = 2131625618;
+			public static int sort_distance = 2131625618;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int sort_time = 2131625619;
+			public static int sort_name = 2131625619;
+			
+			// aapt resource value: 0x7F0E0694
+			public static int sort_price = 2131625620;
+			
+			// aapt resource value: 0x7F0E0695
+			public static int sort_rating = 2131625621;
 			
 			// aapt resource value: 0x7F0E0696
-			public static int space_after_feature = 2131625622;
+			public static int sort_relevance = 2131625622;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int space_after_perks = 2131625623;
+			public static int sort_time = 2131625623;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int space_after_private = 2131625624;
+			// aapt resource value: 0x7F0E069A
+			public static int space_after_feature = 2131625626;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int sponsorImage = 2131625629;
+			// aapt resource value: 0x7F0E069B
+			public static int space_after_perks = 2131625627;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int staff_friend_rb = 2131625630;
+			// aapt resource value: 0x7F0E069C
+			public static int space_after_private = 2131625628;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int stats_container = 2131625647;
+			// aapt resource value: 0x7F0E06A1
+			public static int sponsorImage = 2131625633;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int swiperefresh = 2131625679;
+			// aapt resource value: 0x7F0E06A2
+			public static int staff_friend_rb = 2131625634;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int tag_holes_value = 2131625690;
+			// aapt resource value: 0x7F0E06B3
+			public static int stats_container = 2131625651;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int tag_more_action = 2131625691;
+			// aapt resource value: 0x7F0E06D3
+			public static int swiperefresh = 2131625683;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int tag_par_value = 2131625692;
+			// aapt resource value: 0x7F0E06DE
+			public static int tag_holes_value = 2131625694;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int tag_yard_value = 2131625693;
+			// aapt resource value: 0x7F0E06DF
+			public static int tag_more_action = 2131625695;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int three_golfers = 2131625730;
+			// aapt resource value: 0x7F0E06E0
+			public static int tag_par_value = 2131625696;
+			
+			// aapt resource value: 0x7F0E06E1
+			public static int tag_yard_value = 2131625697;
 			
 			// aapt resource value: 0x7F0E0706
-			public static int time = 2131625734;
+			public static int three_golfers = 2131625734;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int time_range = 2131625739;
+			// aapt resource value: 0x7F0E070A
+			public static int time = 2131625738;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int title = 2131625741;
+			// aapt resource value: 0x7F0E070F
+			public static int time_range = 2131625743;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int title_bar = 2131625747;
+			// aapt resource value: 0x7F0E0711
+			public static int title = 2131625745;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int toolbar = 2131625763;
+			// aapt resource value: 0x7F0E0717
+			public static int title_bar = 2131625751;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int topAnnoucement = 2131625767;
-			
-			// aapt resource value: 0x7F0E0728
-			public static int topAnnoucementWebview = 2131625768;
+			public static int toolbar = 2131625767;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int top_pick_badge = 2131625771;
+			public static int topAnnoucement = 2131625771;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int top_view = 2131625772;
+			public static int topAnnoucementWebview = 2131625772;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int total_number = 2131625779;
+			// aapt resource value: 0x7F0E072F
+			public static int top_pick_badge = 2131625775;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int total_rb = 2131625780;
+			// aapt resource value: 0x7F0E0730
+			public static int top_view = 2131625776;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int total_review = 2131625781;
+			// aapt resource value: 0x7F0E0737
+			public static int total_number = 2131625783;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int two_golfers = 2131625846;
+			// aapt resource value: 0x7F0E0738
+			public static int total_rb = 2131625784;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int value_rb = 2131625892;
+			// aapt resource value: 0x7F0E0739
+			public static int total_review = 2131625785;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int verified = 2131625895;
+			// aapt resource value: 0x7F0E077A
+			public static int two_golfers = 2131625850;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int viewAllBtn = 2131625901;
+			// aapt resource value: 0x7F0E07A8
+			public static int value_rb = 2131625896;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int view_pager = 2131625908;
+			// aapt resource value: 0x7F0E07AB
+			public static int verified = 2131625899;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int webView = 2131625926;
+			// aapt resource value: 0x7F0E07B1
+			public static int viewAllBtn = 2131625905;
 			
-			// aapt resource value: 0x7F0E07D2
-			public static int write_reviews_button = 2131625938;
+			// aapt resource value: 0x7F0E07B8
+			public static int view_pager = 2131625912;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int yardage = 2131625941;
+			// aapt resource value: 0x7F0E07CA
+			public static int webView = 2131625930;
+			
+			// aapt resource value: 0x7F0E07D6
+			public static int write_reviews_button = 2131625942;
+			
+			// aapt resource value: 0x7F0E07D9
+			public static int yardage = 2131625945;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -789,179 +789,179 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0400D8
 			public static int fragment_gallery_item = 2130968792;
 			
-			// aapt resource value: 0x7F0400EE
-			public static int fragment_map_search_view = 2130968814;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_map_search_view = 2130968816;
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_search_result = 2130968859;
-			
-			// aapt resource value: 0x7F0401B1
-			public static int layout_announcement = 2130969009;
-			
-			// aapt resource value: 0x7F0401B2
-			public static int layout_avaliable_promoted_campaign = 2130969010;
+			// aapt resource value: 0x7F04011D
+			public static int fragment_search_result = 2130968861;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_blocker_view = 2130969011;
+			public static int layout_announcement = 2130969011;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_course_details_description = 2130969015;
+			// aapt resource value: 0x7F0401B4
+			public static int layout_avaliable_promoted_campaign = 2130969012;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_course_details_details = 2130969016;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_blocker_view = 2130969013;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_course_details_gallery = 2130969017;
+			public static int layout_course_details_description = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_course_details_information = 2130969018;
+			public static int layout_course_details_details = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_course_details_map = 2130969019;
+			public static int layout_course_details_gallery = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_course_details_review = 2130969020;
+			public static int layout_course_details_information = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_course_details_review_summary = 2130969021;
+			public static int layout_course_details_map = 2130969021;
+			
+			// aapt resource value: 0x7F0401BE
+			public static int layout_course_details_review = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_error_location = 2130969023;
-			
-			// aapt resource value: 0x7F0401C0
-			public static int layout_error_no_api_error = 2130969024;
+			public static int layout_course_details_review_summary = 2130969023;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_error_no_facility_results = 2130969025;
+			public static int layout_error_location = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_error_no_signal = 2130969026;
+			public static int layout_error_no_api_error = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_error_noresult = 2130969027;
+			public static int layout_error_no_facility_results = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_error_teetime_hidden_search_item = 2130969028;
+			public static int layout_error_no_signal = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_error_teetime_search_nearby_item = 2130969029;
+			public static int layout_error_noresult = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_error_teetime_search_next_available_item = 2130969030;
+			public static int layout_error_teetime_hidden_search_item = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_error_teetime_search_title = 2130969031;
+			public static int layout_error_teetime_search_nearby_item = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_expanded_error = 2130969032;
+			public static int layout_error_teetime_search_next_available_item = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_expanded_loading = 2130969033;
+			public static int layout_error_teetime_search_title = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_expanded_summary_item_result = 2130969034;
+			public static int layout_expanded_error = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_expanded_summary_item_results_no_image = 2130969035;
+			public static int layout_expanded_loading = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_expanded_teetime_result_item = 2130969036;
+			public static int layout_expanded_summary_item_result = 2130969036;
+			
+			// aapt resource value: 0x7F0401CD
+			public static int layout_expanded_summary_item_results_no_image = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_filter_all = 2130969038;
-			
-			// aapt resource value: 0x7F0401CF
-			public static int layout_filter_bottom_sheet = 2130969039;
+			public static int layout_expanded_teetime_result_item = 2130969038;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_filter_distance = 2130969040;
+			public static int layout_filter_all = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_filter_expanded_deal_time = 2130969041;
+			public static int layout_filter_bottom_sheet = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_filter_golfers = 2130969042;
+			public static int layout_filter_distance = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_filter_holes = 2130969043;
+			public static int layout_filter_expanded_deal_time = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_filter_hotdeal = 2130969044;
+			public static int layout_filter_golfers = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_filter_media = 2130969045;
+			public static int layout_filter_holes = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_filter_price = 2130969046;
+			public static int layout_filter_hotdeal = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_filter_private_courses = 2130969047;
+			public static int layout_filter_media = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_filter_sortby = 2130969048;
+			public static int layout_filter_price = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_filter_sponsors = 2130969049;
+			public static int layout_filter_private_courses = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_filter_time = 2130969050;
+			public static int layout_filter_sortby = 2130969050;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_hot_deal_next_tile = 2130969075;
+			// aapt resource value: 0x7F0401DB
+			public static int layout_filter_sponsors = 2130969051;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_hot_deal_tiles = 2130969076;
+			// aapt resource value: 0x7F0401DC
+			public static int layout_filter_time = 2130969052;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_hot_deal_tiles_advance = 2130969077;
+			public static int layout_hot_deal_next_tile = 2130969077;
+			
+			// aapt resource value: 0x7F0401F6
+			public static int layout_hot_deal_tiles = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_item_hot_deal_soldout_tile = 2130969079;
-			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_item_hot_deal_tile = 2130969080;
+			public static int layout_hot_deal_tiles_advance = 2130969079;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969081;
+			public static int layout_item_hot_deal_soldout_tile = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_item_hotdeal_teetime_details = 2130969082;
+			public static int layout_item_hot_deal_tile = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_item_rate_teetime_details = 2130969083;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_item_teetime_details = 2130969084;
+			public static int layout_item_hotdeal_teetime_details = 2130969084;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_multi_rate_teetime = 2130969096;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_item_rate_teetime_details = 2130969085;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_next_days_deals = 2130969097;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_item_teetime_details = 2130969086;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_price_map_marker = 2130969112;
+			// aapt resource value: 0x7F04020A
+			public static int layout_multi_rate_teetime = 2130969098;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_private_course_webview = 2130969117;
+			// aapt resource value: 0x7F04020B
+			public static int layout_next_days_deals = 2130969099;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_promoted_campaign = 2130969127;
+			// aapt resource value: 0x7F04021A
+			public static int layout_price_map_marker = 2130969114;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_summary_item_no_image_result_tile = 2130969147;
+			// aapt resource value: 0x7F04021F
+			public static int layout_private_course_webview = 2130969119;
 			
-			// aapt resource value: 0x7F04023C
-			public static int layout_summary_item_result_tile = 2130969148;
+			// aapt resource value: 0x7F040229
+			public static int layout_promoted_campaign = 2130969129;
 			
 			// aapt resource value: 0x7F04023D
-			public static int layout_summary_result_tile_top_pick = 2130969149;
+			public static int layout_summary_item_no_image_result_tile = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969150;
+			public static int layout_summary_item_result_tile = 2130969150;
 			
-			// aapt resource value: 0x7F040242
-			public static int layout_write_review = 2130969154;
+			// aapt resource value: 0x7F04023F
+			public static int layout_summary_result_tile_top_pick = 2130969151;
+			
+			// aapt resource value: 0x7F040240
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969152;
+			
+			// aapt resource value: 0x7F040244
+			public static int layout_write_review = 2130969156;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

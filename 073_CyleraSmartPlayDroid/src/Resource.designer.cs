@@ -388,233 +388,233 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E03BB
 			public static int image_card = 2131624891;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int inner_container = 2131624931;
+			// aapt resource value: 0x7F0E03E7
+			public static int inner_container = 2131624935;
 			
-			// aapt resource value: 0x7F0E03F9
-			public static int invoiceItemLayout = 2131624953;
+			// aapt resource value: 0x7F0E03FD
+			public static int invoiceItemLayout = 2131624957;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int landing_page_view_animator = 2131625015;
+			// aapt resource value: 0x7F0E043B
+			public static int landing_page_view_animator = 2131625019;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int loadingContainer = 2131625047;
+			// aapt resource value: 0x7F0E045B
+			public static int loadingContainer = 2131625051;
 			
-			// aapt resource value: 0x7F0E0474
-			public static int mainNoteLabel = 2131625076;
+			// aapt resource value: 0x7F0E0478
+			public static int mainNoteLabel = 2131625080;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int message = 2131625108;
+			// aapt resource value: 0x7F0E0498
+			public static int message = 2131625112;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int message_container = 2131625113;
+			// aapt resource value: 0x7F0E049D
+			public static int message_container = 2131625117;
 			
-			// aapt resource value: 0x7F0E04AD
-			public static int modify_img = 2131625133;
+			// aapt resource value: 0x7F0E04B1
+			public static int modify_img = 2131625137;
 			
-			// aapt resource value: 0x7F0E04AE
-			public static int modify_text = 2131625134;
+			// aapt resource value: 0x7F0E04B2
+			public static int modify_text = 2131625138;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int name = 2131625141;
+			// aapt resource value: 0x7F0E04B9
+			public static int name = 2131625145;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int nearby_card_image = 2131625154;
+			// aapt resource value: 0x7F0E04C6
+			public static int nearby_card_image = 2131625158;
 			
-			// aapt resource value: 0x7F0E04C3
-			public static int nearby_card_image_shadow = 2131625155;
+			// aapt resource value: 0x7F0E04C7
+			public static int nearby_card_image_shadow = 2131625159;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int number = 2131625172;
+			// aapt resource value: 0x7F0E04D8
+			public static int number = 2131625176;
 			
-			// aapt resource value: 0x7F0E04D5
-			public static int number_card = 2131625173;
+			// aapt resource value: 0x7F0E04D9
+			public static int number_card = 2131625177;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int one_golfer_option = 2131625179;
-			
-			// aapt resource value: 0x7F0E04E5
-			public static int order = 2131625189;
-			
-			// aapt resource value: 0x7F0E04E6
-			public static int order_delivered = 2131625190;
-			
-			// aapt resource value: 0x7F0E04E7
-			public static int order_header_icon = 2131625191;
-			
-			// aapt resource value: 0x7F0E04E8
-			public static int order_header_text = 2131625192;
+			// aapt resource value: 0x7F0E04DF
+			public static int one_golfer_option = 2131625183;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int order_header_text_status = 2131625193;
+			public static int order = 2131625193;
+			
+			// aapt resource value: 0x7F0E04EA
+			public static int order_delivered = 2131625194;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int order_number = 2131625195;
+			public static int order_header_icon = 2131625195;
 			
 			// aapt resource value: 0x7F0E04EC
-			public static int orders_caption_status_layout = 2131625196;
+			public static int order_header_text = 2131625196;
 			
 			// aapt resource value: 0x7F0E04ED
-			public static int orerPlacedTextView = 2131625197;
+			public static int order_header_text_status = 2131625197;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int overlay_imageView = 2131625204;
+			// aapt resource value: 0x7F0E04EF
+			public static int order_number = 2131625199;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int parent_container = 2131625213;
+			// aapt resource value: 0x7F0E04F0
+			public static int orders_caption_status_layout = 2131625200;
 			
-			// aapt resource value: 0x7F0E04FE
-			public static int parent_selected = 2131625214;
+			// aapt resource value: 0x7F0E04F1
+			public static int orerPlacedTextView = 2131625201;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int payCheckinHeaderLayout = 2131625226;
+			// aapt resource value: 0x7F0E04F8
+			public static int overlay_imageView = 2131625208;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int paymentInfoLabel = 2131625234;
+			// aapt resource value: 0x7F0E0501
+			public static int parent_container = 2131625217;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int phone_number = 2131625278;
+			// aapt resource value: 0x7F0E0502
+			public static int parent_selected = 2131625218;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int pickUpButn = 2131625285;
+			// aapt resource value: 0x7F0E050E
+			public static int payCheckinHeaderLayout = 2131625230;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int pickUpButn_disabled_whitewash = 2131625286;
+			// aapt resource value: 0x7F0E0516
+			public static int paymentInfoLabel = 2131625238;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int price = 2131625334;
+			// aapt resource value: 0x7F0E0542
+			public static int phone_number = 2131625282;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int purchaseBtn = 2131625400;
+			// aapt resource value: 0x7F0E0549
+			public static int pickUpButn = 2131625289;
 			
-			// aapt resource value: 0x7F0E05BD
-			public static int purchateTotalLabel = 2131625405;
+			// aapt resource value: 0x7F0E054A
+			public static int pickUpButn_disabled_whitewash = 2131625290;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int quantity = 2131625408;
+			// aapt resource value: 0x7F0E057A
+			public static int price = 2131625338;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int recyclerView = 2131625448;
+			// aapt resource value: 0x7F0E05BC
+			public static int purchaseBtn = 2131625404;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recyclerview = 2131625455;
+			// aapt resource value: 0x7F0E05C1
+			public static int purchateTotalLabel = 2131625409;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int recyclerviewGroup = 2131625456;
+			// aapt resource value: 0x7F0E05C4
+			public static int quantity = 2131625412;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerview_course = 2131625457;
-			
-			// aapt resource value: 0x7F0E05F2
-			public static int recyclerview_payment = 2131625458;
+			// aapt resource value: 0x7F0E05EC
+			public static int recyclerView = 2131625452;
 			
 			// aapt resource value: 0x7F0E05F3
-			public static int recyclerview_product = 2131625459;
+			public static int recyclerview = 2131625459;
 			
 			// aapt resource value: 0x7F0E05F4
-			public static int recyclerview_total = 2131625460;
+			public static int recyclerviewGroup = 2131625460;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int remove = 2131625469;
+			// aapt resource value: 0x7F0E05F5
+			public static int recyclerview_course = 2131625461;
 			
-			// aapt resource value: 0x7F0E0602
-			public static int reservationDetailsLabel = 2131625474;
+			// aapt resource value: 0x7F0E05F6
+			public static int recyclerview_payment = 2131625462;
 			
-			// aapt resource value: 0x7F0E0626
-			public static int rightTitleTextView = 2131625510;
+			// aapt resource value: 0x7F0E05F7
+			public static int recyclerview_product = 2131625463;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int scrollView = 2131625555;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerview_total = 2131625464;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int server_name = 2131625591;
+			// aapt resource value: 0x7F0E0601
+			public static int remove = 2131625473;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int seven_golfers_option = 2131625593;
+			// aapt resource value: 0x7F0E0606
+			public static int reservationDetailsLabel = 2131625478;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int six_golfers_option = 2131625598;
+			// aapt resource value: 0x7F0E062A
+			public static int rightTitleTextView = 2131625514;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int smMenuViewRight = 2131625606;
+			// aapt resource value: 0x7F0E0657
+			public static int scrollView = 2131625559;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int smartPlayCheckInMessage = 2131625607;
+			// aapt resource value: 0x7F0E067B
+			public static int server_name = 2131625595;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int smartplayMenu = 2131625609;
+			// aapt resource value: 0x7F0E067D
+			public static int seven_golfers_option = 2131625597;
+			
+			// aapt resource value: 0x7F0E0682
+			public static int six_golfers_option = 2131625602;
 			
 			// aapt resource value: 0x7F0E068A
-			public static int sml = 2131625610;
+			public static int smMenuViewRight = 2131625610;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int startOrderButton = 2131625634;
+			// aapt resource value: 0x7F0E068B
+			public static int smartPlayCheckInMessage = 2131625611;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int status = 2131625648;
+			// aapt resource value: 0x7F0E068D
+			public static int smartplayMenu = 2131625613;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int subTitleRightTextView = 2131625653;
+			// aapt resource value: 0x7F0E068E
+			public static int sml = 2131625614;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int subtitleTextView = 2131625663;
+			// aapt resource value: 0x7F0E06A6
+			public static int startOrderButton = 2131625638;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int swipeToRefresh = 2131625676;
+			// aapt resource value: 0x7F0E06B4
+			public static int status = 2131625652;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int teeTimeRating = 2131625703;
+			// aapt resource value: 0x7F0E06B9
+			public static int subTitleRightTextView = 2131625657;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int textView2 = 2131625717;
+			// aapt resource value: 0x7F0E06C3
+			public static int subtitleTextView = 2131625667;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int textView3 = 2131625718;
+			// aapt resource value: 0x7F0E06D0
+			public static int swipeToRefresh = 2131625680;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int three_golfers_option = 2131625731;
+			// aapt resource value: 0x7F0E06EB
+			public static int teeTimeRating = 2131625707;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int time = 2131625734;
+			// aapt resource value: 0x7F0E06F9
+			public static int textView2 = 2131625721;
+			
+			// aapt resource value: 0x7F0E06FA
+			public static int textView3 = 2131625722;
+			
+			// aapt resource value: 0x7F0E0707
+			public static int three_golfers_option = 2131625735;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int time_header_text = 2131625738;
+			public static int time = 2131625738;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int title = 2131625741;
+			// aapt resource value: 0x7F0E070E
+			public static int time_header_text = 2131625742;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int titleTextView = 2131625746;
+			// aapt resource value: 0x7F0E0711
+			public static int title = 2131625745;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int toolbar = 2131625763;
+			// aapt resource value: 0x7F0E0716
+			public static int titleTextView = 2131625750;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int topFringeImage = 2131625769;
+			// aapt resource value: 0x7F0E0727
+			public static int toolbar = 2131625767;
 			
 			// aapt resource value: 0x7F0E072D
-			public static int totalLabel = 2131625773;
+			public static int topFringeImage = 2131625773;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int total_info_title = 2131625777;
+			public static int totalLabel = 2131625777;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int total_info_value = 2131625778;
+			// aapt resource value: 0x7F0E0735
+			public static int total_info_title = 2131625781;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int two_golfers_option = 2131625847;
+			// aapt resource value: 0x7F0E0736
+			public static int total_info_value = 2131625782;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int txtProdName = 2131625848;
+			// aapt resource value: 0x7F0E077B
+			public static int two_golfers_option = 2131625851;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int vaultIcon = 2131625894;
+			// aapt resource value: 0x7F0E077C
+			public static int txtProdName = 2131625852;
 			
 			// aapt resource value: 0x7F0E07AA
-			public static int vertical_line = 2131625898;
+			public static int vaultIcon = 2131625898;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int whatsNextLabel = 2131625932;
+			// aapt resource value: 0x7F0E07AE
+			public static int vertical_line = 2131625902;
+			
+			// aapt resource value: 0x7F0E07D0
+			public static int whatsNextLabel = 2131625936;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -629,122 +629,122 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0400DC
 			public static int fragment_golfer_count_selection = 2130968796;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_landing_page = 2130968807;
-			
-			// aapt resource value: 0x7F0400FA
-			public static int fragment_order_detail = 2130968826;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_landing_page = 2130968809;
 			
 			// aapt resource value: 0x7F0400FC
-			public static int fragment_pay_checkIn = 2130968828;
+			public static int fragment_order_detail = 2130968828;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_product_list = 2130968833;
+			// aapt resource value: 0x7F0400FE
+			public static int fragment_pay_checkIn = 2130968830;
 			
-			// aapt resource value: 0x7F040124
-			public static int fragment_smart_play_check_in = 2130968868;
-			
-			// aapt resource value: 0x7F040125
-			public static int fragment_smart_play_checkout = 2130968869;
+			// aapt resource value: 0x7F040103
+			public static int fragment_product_list = 2130968835;
 			
 			// aapt resource value: 0x7F040126
-			public static int fragment_smart_play_order_history = 2130968870;
+			public static int fragment_smart_play_check_in = 2130968870;
 			
-			// aapt resource value: 0x7F04019B
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968987;
+			// aapt resource value: 0x7F040127
+			public static int fragment_smart_play_checkout = 2130968871;
 			
-			// aapt resource value: 0x7F0401B4
-			public static int layout_checkIn_notes = 2130969012;
+			// aapt resource value: 0x7F040128
+			public static int fragment_smart_play_order_history = 2130968872;
 			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_checkIn_thank_you = 2130969013;
+			// aapt resource value: 0x7F04019D
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968989;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_checkout_product_item = 2130969014;
+			public static int layout_checkIn_notes = 2130969014;
 			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_delivery_option_info = 2130969022;
+			// aapt resource value: 0x7F0401B7
+			public static int layout_checkIn_thank_you = 2130969015;
 			
-			// aapt resource value: 0x7F0401EF
-			public static int layout_group_item = 2130969071;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_checkout_product_item = 2130969016;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_landing_not_at_this_course_item = 2130969085;
+			// aapt resource value: 0x7F0401C0
+			public static int layout_delivery_option_info = 2130969024;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_landing_page_check_in_item = 2130969086;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_group_item = 2130969073;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_landing_page_collapsed_item = 2130969087;
+			public static int layout_landing_not_at_this_course_item = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_landing_page_course_item = 2130969088;
+			public static int layout_landing_page_check_in_item = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_landing_page_expanded_item = 2130969089;
+			public static int layout_landing_page_collapsed_item = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_landing_page_header_item = 2130969090;
+			public static int layout_landing_page_course_item = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_landing_page_not_found_facility = 2130969091;
+			public static int layout_landing_page_expanded_item = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_landing_page_order_item = 2130969092;
+			public static int layout_landing_page_header_item = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_landing_page_permission_item = 2130969093;
+			public static int layout_landing_page_not_found_facility = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_landing_page_reservation_info_item = 2130969094;
+			public static int layout_landing_page_order_item = 2130969094;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_order_detail_product_item = 2130969103;
+			// aapt resource value: 0x7F040207
+			public static int layout_landing_page_permission_item = 2130969095;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_pay_checkIn_facility_item = 2130969104;
+			// aapt resource value: 0x7F040208
+			public static int layout_landing_page_reservation_info_item = 2130969096;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_pay_checkIn_header_item = 2130969105;
+			public static int layout_order_detail_product_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_pay_checkIn_invoice_item = 2130969106;
+			public static int layout_pay_checkIn_facility_item = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_pay_checkIn_option_item = 2130969107;
+			public static int layout_pay_checkIn_header_item = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_pay_checkIn_reservation_item = 2130969108;
+			public static int layout_pay_checkIn_invoice_item = 2130969108;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_product_group_item = 2130969118;
+			// aapt resource value: 0x7F040215
+			public static int layout_pay_checkIn_option_item = 2130969109;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_product_item = 2130969119;
+			// aapt resource value: 0x7F040216
+			public static int layout_pay_checkIn_reservation_item = 2130969110;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_smart_play_menu_item = 2130969137;
+			// aapt resource value: 0x7F040220
+			public static int layout_product_group_item = 2130969120;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_smart_play_order_cell_item = 2130969138;
+			// aapt resource value: 0x7F040221
+			public static int layout_product_item = 2130969121;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_smart_play_order_header_item = 2130969139;
+			public static int layout_smart_play_menu_item = 2130969139;
 			
 			// aapt resource value: 0x7F040234
-			public static int layout_smart_play_order_message_item = 2130969140;
+			public static int layout_smart_play_order_cell_item = 2130969140;
 			
 			// aapt resource value: 0x7F040235
-			public static int layout_smart_play_payment_base_item = 2130969141;
+			public static int layout_smart_play_order_header_item = 2130969141;
 			
 			// aapt resource value: 0x7F040236
-			public static int layout_smart_play_payment_credit_card_item = 2130969142;
+			public static int layout_smart_play_order_message_item = 2130969142;
 			
-			// aapt resource value: 0x7F040241
-			public static int layout_total_info_item = 2130969153;
+			// aapt resource value: 0x7F040237
+			public static int layout_smart_play_payment_base_item = 2130969143;
 			
-			// aapt resource value: 0x7F04026A
-			public static int smart_menu_group = 2130969194;
+			// aapt resource value: 0x7F040238
+			public static int layout_smart_play_payment_credit_card_item = 2130969144;
+			
+			// aapt resource value: 0x7F040243
+			public static int layout_total_info_item = 2130969155;
+			
+			// aapt resource value: 0x7F04026C
+			public static int smart_menu_group = 2130969196;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

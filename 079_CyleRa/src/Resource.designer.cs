@@ -393,272 +393,272 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E03C1
 			public static int imgStatus = 2131624897;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int invitationLabel = 2131624936;
+			// aapt resource value: 0x7F0E03EC
+			public static int invitationLabel = 2131624940;
 			
-			// aapt resource value: 0x7F0E03E9
-			public static int inviteAddress = 2131624937;
-			
-			// aapt resource value: 0x7F0E03EA
-			public static int inviteDescriptionTextView = 2131624938;
-			
-			// aapt resource value: 0x7F0E03EB
-			public static int inviteGolfers = 2131624939;
+			// aapt resource value: 0x7F0E03ED
+			public static int inviteAddress = 2131624941;
 			
 			// aapt resource value: 0x7F0E03EE
-			public static int inviteLayout = 2131624942;
+			public static int inviteDescriptionTextView = 2131624942;
 			
 			// aapt resource value: 0x7F0E03EF
-			public static int inviteTextView = 2131624943;
+			public static int inviteGolfers = 2131624943;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int inviteTime = 2131624944;
+			// aapt resource value: 0x7F0E03F2
+			public static int inviteLayout = 2131624946;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int inviterLayout = 2131624950;
+			// aapt resource value: 0x7F0E03F3
+			public static int inviteTextView = 2131624947;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int iv_userPhoto = 2131624983;
+			// aapt resource value: 0x7F0E03F4
+			public static int inviteTime = 2131624948;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int lastNameField = 2131625019;
+			// aapt resource value: 0x7F0E03FA
+			public static int inviterLayout = 2131624954;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int lastNameFieldLayout = 2131625020;
+			// aapt resource value: 0x7F0E041B
+			public static int iv_userPhoto = 2131624987;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int link = 2131625035;
+			// aapt resource value: 0x7F0E043F
+			public static int lastNameField = 2131625023;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int locationLabel = 2131625052;
+			// aapt resource value: 0x7F0E0440
+			public static int lastNameFieldLayout = 2131625024;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int locationProfile = 2131625053;
+			// aapt resource value: 0x7F0E044F
+			public static int link = 2131625039;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int name = 2131625141;
+			// aapt resource value: 0x7F0E0460
+			public static int locationLabel = 2131625056;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int nameLabel = 2131625142;
+			// aapt resource value: 0x7F0E0461
+			public static int locationProfile = 2131625057;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int nameProfile = 2131625143;
+			// aapt resource value: 0x7F0E04B9
+			public static int name = 2131625145;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int nameText = 2131625144;
+			// aapt resource value: 0x7F0E04BA
+			public static int nameLabel = 2131625146;
 			
-			// aapt resource value: 0x7F0E0524
-			public static int pb_editPhoto = 2131625252;
+			// aapt resource value: 0x7F0E04BB
+			public static int nameProfile = 2131625147;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int pendingTag = 2131625268;
+			// aapt resource value: 0x7F0E04BC
+			public static int nameText = 2131625148;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int phoneNumberField = 2131625274;
+			// aapt resource value: 0x7F0E0528
+			public static int pb_editPhoto = 2131625256;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int phoneNumberFieldLayout = 2131625275;
+			// aapt resource value: 0x7F0E0538
+			public static int pendingTag = 2131625272;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int placeholderImageView = 2131625289;
+			// aapt resource value: 0x7F0E053E
+			public static int phoneNumberField = 2131625278;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int playStyleContainerView = 2131625290;
+			// aapt resource value: 0x7F0E053F
+			public static int phoneNumberFieldLayout = 2131625279;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int playStyleOptionTextView = 2131625291;
+			// aapt resource value: 0x7F0E054D
+			public static int placeholderImageView = 2131625293;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int playStyleOptionsView = 2131625292;
+			// aapt resource value: 0x7F0E054E
+			public static int playStyleContainerView = 2131625294;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int plus_handicap_radio = 2131625306;
+			// aapt resource value: 0x7F0E054F
+			public static int playStyleOptionTextView = 2131625295;
 			
-			// aapt resource value: 0x7F0E055B
-			public static int plus_handicap_symbol = 2131625307;
+			// aapt resource value: 0x7F0E0550
+			public static int playStyleOptionsView = 2131625296;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int plus_handicap_title = 2131625308;
+			// aapt resource value: 0x7F0E055E
+			public static int plus_handicap_radio = 2131625310;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int png_defaultProfile = 2131625309;
+			// aapt resource value: 0x7F0E055F
+			public static int plus_handicap_symbol = 2131625311;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int postalCodeField = 2131625329;
+			// aapt resource value: 0x7F0E0560
+			public static int plus_handicap_title = 2131625312;
 			
-			// aapt resource value: 0x7F0E0572
-			public static int postalCodeFieldLayout = 2131625330;
+			// aapt resource value: 0x7F0E0561
+			public static int png_defaultProfile = 2131625313;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int privacy_green_check = 2131625352;
+			// aapt resource value: 0x7F0E0575
+			public static int postalCodeField = 2131625333;
 			
-			// aapt resource value: 0x7F0E0589
-			public static int privacy_loading = 2131625353;
-			
-			// aapt resource value: 0x7F0E058A
-			public static int privacy_settings_description = 2131625354;
-			
-			// aapt resource value: 0x7F0E058B
-			public static int privacy_settings_recyclerView = 2131625355;
+			// aapt resource value: 0x7F0E0576
+			public static int postalCodeFieldLayout = 2131625334;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int privacy_settings_value = 2131625356;
+			public static int privacy_green_check = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int privacy_settings_value_description = 2131625357;
+			public static int privacy_loading = 2131625357;
 			
 			// aapt resource value: 0x7F0E058E
-			public static int privacy_settings_values_recycler_view = 2131625358;
+			public static int privacy_settings_description = 2131625358;
 			
 			// aapt resource value: 0x7F0E058F
-			public static int privacy_toolbar = 2131625359;
+			public static int privacy_settings_recyclerView = 2131625359;
+			
+			// aapt resource value: 0x7F0E0590
+			public static int privacy_settings_value = 2131625360;
+			
+			// aapt resource value: 0x7F0E0591
+			public static int privacy_settings_value_description = 2131625361;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int profileActionButton = 2131625362;
+			public static int privacy_settings_values_recycler_view = 2131625362;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int ratingBar = 2131625429;
+			// aapt resource value: 0x7F0E0593
+			public static int privacy_toolbar = 2131625363;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int recyclerView = 2131625448;
+			// aapt resource value: 0x7F0E0596
+			public static int profileActionButton = 2131625366;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recyclerview = 2131625455;
+			// aapt resource value: 0x7F0E05D9
+			public static int ratingBar = 2131625433;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int requestTag = 2131625471;
+			// aapt resource value: 0x7F0E05EC
+			public static int recyclerView = 2131625452;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int roundPlayCountLabel = 2131625517;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerview = 2131625459;
 			
-			// aapt resource value: 0x7F0E0638
-			public static int rv_settingsValues = 2131625528;
+			// aapt resource value: 0x7F0E0603
+			public static int requestTag = 2131625475;
 			
-			// aapt resource value: 0x7F0E0639
-			public static int save = 2131625529;
+			// aapt resource value: 0x7F0E0631
+			public static int roundPlayCountLabel = 2131625521;
 			
-			// aapt resource value: 0x7F0E063B
-			public static int saveButton = 2131625531;
+			// aapt resource value: 0x7F0E063C
+			public static int rv_settingsValues = 2131625532;
 			
-			// aapt resource value: 0x7F0E0653
-			public static int scrollView = 2131625555;
+			// aapt resource value: 0x7F0E063D
+			public static int save = 2131625533;
 			
-			// aapt resource value: 0x7F0E0654
-			public static int searchBar = 2131625556;
+			// aapt resource value: 0x7F0E063F
+			public static int saveButton = 2131625535;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int selectable = 2131625584;
+			// aapt resource value: 0x7F0E0657
+			public static int scrollView = 2131625559;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int skillLevelContainerView = 2131625599;
+			// aapt resource value: 0x7F0E0658
+			public static int searchBar = 2131625560;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int skillLevelField = 2131625600;
-			
-			// aapt resource value: 0x7F0E0681
-			public static int skillLevelFieldLayout = 2131625601;
-			
-			// aapt resource value: 0x7F0E0682
-			public static int skillLevelLabel = 2131625602;
+			// aapt resource value: 0x7F0E0674
+			public static int selectable = 2131625588;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int skillLevelSpinner = 2131625603;
+			public static int skillLevelContainerView = 2131625603;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int stateField = 2131625639;
+			// aapt resource value: 0x7F0E0684
+			public static int skillLevelField = 2131625604;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int stateFieldLayout = 2131625640;
+			// aapt resource value: 0x7F0E0685
+			public static int skillLevelFieldLayout = 2131625605;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int stateProvinceSpinner = 2131625641;
+			// aapt resource value: 0x7F0E0686
+			public static int skillLevelLabel = 2131625606;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int status = 2131625648;
+			// aapt resource value: 0x7F0E0687
+			public static int skillLevelSpinner = 2131625607;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int subtitle = 2131625659;
+			// aapt resource value: 0x7F0E06AB
+			public static int stateField = 2131625643;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int swipeRefresh = 2131625674;
+			// aapt resource value: 0x7F0E06AC
+			public static int stateFieldLayout = 2131625644;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int swipeRefreshLayout = 2131625675;
+			// aapt resource value: 0x7F0E06AD
+			public static int stateProvinceSpinner = 2131625645;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int tabBarLy = 2131625685;
+			// aapt resource value: 0x7F0E06B4
+			public static int status = 2131625652;
 			
-			// aapt resource value: 0x7F0E06D6
-			public static int tabContainerLy = 2131625686;
+			// aapt resource value: 0x7F0E06BF
+			public static int subtitle = 2131625663;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int textCircleView = 2131625714;
+			// aapt resource value: 0x7F0E06CE
+			public static int swipeRefresh = 2131625678;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int textView = 2131625716;
+			// aapt resource value: 0x7F0E06CF
+			public static int swipeRefreshLayout = 2131625679;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int textView2 = 2131625717;
+			// aapt resource value: 0x7F0E06D9
+			public static int tabBarLy = 2131625689;
+			
+			// aapt resource value: 0x7F0E06DA
+			public static int tabContainerLy = 2131625690;
 			
 			// aapt resource value: 0x7F0E06F6
-			public static int textView3 = 2131625718;
+			public static int textCircleView = 2131625718;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int textView5 = 2131625719;
+			// aapt resource value: 0x7F0E06F8
+			public static int textView = 2131625720;
+			
+			// aapt resource value: 0x7F0E06F9
+			public static int textView2 = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int text_circle_view_guest = 2131625722;
+			public static int textView3 = 2131625722;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int title = 2131625741;
+			// aapt resource value: 0x7F0E06FB
+			public static int textView5 = 2131625723;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int titleLabel = 2131625742;
+			// aapt resource value: 0x7F0E06FE
+			public static int text_circle_view_guest = 2131625726;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int toolbar = 2131625763;
+			// aapt resource value: 0x7F0E0711
+			public static int title = 2131625745;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int toolbarTitle = 2131625765;
+			// aapt resource value: 0x7F0E0712
+			public static int titleLabel = 2131625746;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int toolbar_layout = 2131625766;
+			// aapt resource value: 0x7F0E0727
+			public static int toolbar = 2131625767;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int tv_averageScoreLabel = 2131625807;
+			// aapt resource value: 0x7F0E0729
+			public static int toolbarTitle = 2131625769;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int tv_friendCountLabel = 2131625815;
+			// aapt resource value: 0x7F0E072A
+			public static int toolbar_layout = 2131625770;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int tv_privacySettingDescription = 2131625834;
+			// aapt resource value: 0x7F0E0753
+			public static int tv_averageScoreLabel = 2131625811;
+			
+			// aapt resource value: 0x7F0E075B
+			public static int tv_friendCountLabel = 2131625819;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int tv_roundPlayCountLabel = 2131625838;
+			public static int tv_privacySettingDescription = 2131625838;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int userHour = 2131625870;
+			// aapt resource value: 0x7F0E0772
+			public static int tv_roundPlayCountLabel = 2131625842;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int userImage = 2131625871;
+			// aapt resource value: 0x7F0E0792
+			public static int userHour = 2131625874;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int userPhotoImageView = 2131625876;
+			// aapt resource value: 0x7F0E0793
+			public static int userImage = 2131625875;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int usernameField = 2131625885;
+			// aapt resource value: 0x7F0E0798
+			public static int userPhotoImageView = 2131625880;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int usernameFieldLayout = 2131625886;
+			// aapt resource value: 0x7F0E07A1
+			public static int usernameField = 2131625889;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int usernameLabel = 2131625887;
+			// aapt resource value: 0x7F0E07A2
+			public static int usernameFieldLayout = 2131625890;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int view = 2131625900;
+			// aapt resource value: 0x7F0E07A3
+			public static int usernameLabel = 2131625891;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int welteren_privacy_policy_description = 2131625931;
+			// aapt resource value: 0x7F0E07B0
+			public static int view = 2131625904;
+			
+			// aapt resource value: 0x7F0E07CF
+			public static int welteren_privacy_policy_description = 2131625935;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -673,119 +673,119 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0400D7
 			public static int fragment_friend_status_include = 2130968791;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_notification_view = 2130968823;
-			
-			// aapt resource value: 0x7F040100
-			public static int fragment_privacy_settings_view = 2130968832;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_notification_view = 2130968825;
 			
 			// aapt resource value: 0x7F040102
-			public static int fragment_profile_edit_view = 2130968834;
+			public static int fragment_privacy_settings_view = 2130968834;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_profile_screen_view = 2130968835;
+			// aapt resource value: 0x7F040104
+			public static int fragment_profile_edit_view = 2130968836;
 			
-			// aapt resource value: 0x7F040117
-			public static int fragment_search_contacts_view = 2130968855;
-			
-			// aapt resource value: 0x7F040118
-			public static int fragment_search_facebook_view = 2130968856;
+			// aapt resource value: 0x7F040105
+			public static int fragment_profile_screen_view = 2130968837;
 			
 			// aapt resource value: 0x7F040119
-			public static int fragment_search_friend_container_view = 2130968857;
+			public static int fragment_search_contacts_view = 2130968857;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_search_gn_friend_view = 2130968858;
+			public static int fragment_search_facebook_view = 2130968858;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_play_style_option = 2130968954;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_search_friend_container_view = 2130968859;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_friend_invite_item = 2130969052;
+			// aapt resource value: 0x7F04011C
+			public static int fragment_search_gn_friend_view = 2130968860;
 			
-			// aapt resource value: 0x7F0401DD
-			public static int layout_friend_list_item = 2130969053;
+			// aapt resource value: 0x7F04017C
+			public static int item_play_style_option = 2130968956;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_friend_profile_dialog = 2130969054;
+			public static int layout_friend_invite_item = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_friend_status_item = 2130969055;
+			public static int layout_friend_list_item = 2130969055;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_image_selector_item = 2130969078;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_friend_profile_dialog = 2130969056;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_notification_error_message = 2130969098;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_friend_status_item = 2130969057;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_notification_header_item = 2130969099;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_image_selector_item = 2130969080;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_notification_invite_play_dialog = 2130969100;
+			public static int layout_notification_error_message = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_notification_invite_play_item = 2130969101;
+			public static int layout_notification_header_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_notification_no_result = 2130969102;
+			public static int layout_notification_invite_play_dialog = 2130969102;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_pending_friend_request_item = 2130969109;
+			// aapt resource value: 0x7F04020F
+			public static int layout_notification_invite_play_item = 2130969103;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_pending_friend_request_load_more = 2130969110;
+			// aapt resource value: 0x7F040210
+			public static int layout_notification_no_result = 2130969104;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_privacy_settings_main = 2130969113;
+			// aapt resource value: 0x7F040217
+			public static int layout_pending_friend_request_item = 2130969111;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_privacy_settings_privacy_policy = 2130969114;
+			// aapt resource value: 0x7F040218
+			public static int layout_pending_friend_request_load_more = 2130969112;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_privacy_settings_value_description = 2130969115;
+			public static int layout_privacy_settings_main = 2130969115;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_privacy_settings_values = 2130969116;
+			public static int layout_privacy_settings_privacy_policy = 2130969116;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_profile_customer_editing_view = 2130969120;
+			// aapt resource value: 0x7F04021D
+			public static int layout_privacy_settings_value_description = 2130969117;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_profile_customer_view = 2130969121;
+			// aapt resource value: 0x7F04021E
+			public static int layout_privacy_settings_values = 2130969118;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_profile_private_view = 2130969122;
+			public static int layout_profile_customer_editing_view = 2130969122;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_profile_public_view = 2130969123;
+			public static int layout_profile_customer_view = 2130969123;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_profile_section_header_view = 2130969124;
+			public static int layout_profile_private_view = 2130969124;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_profile_social_editing_view = 2130969125;
+			public static int layout_profile_public_view = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_social_view = 2130969126;
+			public static int layout_profile_section_header_view = 2130969126;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_search_gn_invite = 2130969132;
+			// aapt resource value: 0x7F040227
+			public static int layout_profile_social_editing_view = 2130969127;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_search_gn_load_more = 2130969133;
+			// aapt resource value: 0x7F040228
+			public static int layout_profile_social_view = 2130969128;
 			
 			// aapt resource value: 0x7F04022E
-			public static int layout_search_gn_profile_summary = 2130969134;
+			public static int layout_search_gn_invite = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_search_gn_suggested_friends_panel = 2130969135;
+			public static int layout_search_gn_load_more = 2130969135;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_spinner_dropdown = 2130969143;
+			// aapt resource value: 0x7F040230
+			public static int layout_search_gn_profile_summary = 2130969136;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_spinner_item = 2130969144;
+			// aapt resource value: 0x7F040231
+			public static int layout_search_gn_suggested_friends_panel = 2130969137;
+			
+			// aapt resource value: 0x7F040239
+			public static int layout_spinner_dropdown = 2130969145;
+			
+			// aapt resource value: 0x7F04023A
+			public static int layout_spinner_item = 2130969146;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
