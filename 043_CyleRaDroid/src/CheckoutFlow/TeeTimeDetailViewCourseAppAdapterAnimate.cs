@@ -440,9 +440,9 @@ namespace CyleRa.Droid.CheckoutFlow
         /// Explicit interface members expose the base values so the interface does not see any
         /// override here.
         /// </summary>
-        ItemSummaryPrice ITeeTimeAlternateRateDetailScreen.TotalPrice => base.TotalPrice;
+        ItemSummaryPrice ITeeTimeAlternateRateDetailScreen.TotalPrice { get => base.TotalPrice; set => base.TotalPrice = value; }
 
-        decimal ITeeTimeAlternateRateDetailScreen.SinglePlayerPriceAmount => base.SinglePlayerPriceAmount;
+        decimal ITeeTimeAlternateRateDetailScreen.SinglePlayerPriceAmount { get => base.SinglePlayerPriceAmount; set => base.SinglePlayerPriceAmount = value; }
 
         private void UpdateInvoiceTotalStyles(LineItemViewHolder liHolder)
         {
