@@ -111,10 +111,6 @@ namespace Android.Views
             ((Android.App.Activity) Context).CurrentFocus = null;
             DispatchFocusChange (false);
         }
-
-        public int MinimumHeight { get; private set; }
-
-        public virtual void SetMinimumHeight (int minHeight) => MinimumHeight = minHeight;
     }
 }
 
@@ -147,10 +143,6 @@ namespace Android.Widget
         public int Height { get; private set; }
 
         public virtual void SetHeight (int pixels) => Height = pixels;
-
-        public int MaxLines { get; private set; } = int.MaxValue;
-
-        public virtual void SetMaxLines (int maxLines) => MaxLines = maxLines;
 
         public virtual Android.Text.TextUtils.TruncateAt Ellipsize { get; set; }
     }
