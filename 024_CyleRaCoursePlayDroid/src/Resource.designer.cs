@@ -217,449 +217,449 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0178
 			public static int clickableView = 2131624312;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int content_inner_frame = 2131624356;
+			// aapt resource value: 0x7F0E01AC
+			public static int content_inner_frame = 2131624364;
 			
-			// aapt resource value: 0x7F0E01A6
-			public static int content_map_frame = 2131624358;
+			// aapt resource value: 0x7F0E01AE
+			public static int content_map_frame = 2131624366;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int continue_action = 2131624367;
+			// aapt resource value: 0x7F0E01B7
+			public static int continue_action = 2131624375;
 			
-			// aapt resource value: 0x7F0E01BA
-			public static int courseAddress = 2131624378;
+			// aapt resource value: 0x7F0E01C2
+			public static int courseAddress = 2131624386;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int courseName = 2131624384;
+			// aapt resource value: 0x7F0E01C8
+			public static int courseName = 2131624392;
 			
-			// aapt resource value: 0x7F0E01EE
-			public static int date_view = 2131624430;
+			// aapt resource value: 0x7F0E01F9
+			public static int date_view = 2131624441;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int day_name_view = 2131624432;
+			// aapt resource value: 0x7F0E01FB
+			public static int day_name_view = 2131624443;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int day_number_view = 2131624433;
+			// aapt resource value: 0x7F0E01FC
+			public static int day_number_view = 2131624444;
 			
-			// aapt resource value: 0x7F0E01F5
-			public static int decrease_value = 2131624437;
+			// aapt resource value: 0x7F0E0200
+			public static int decrease_value = 2131624448;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int decrease_value_image = 2131624438;
+			// aapt resource value: 0x7F0E0201
+			public static int decrease_value_image = 2131624449;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int doneBtn = 2131624480;
+			// aapt resource value: 0x7F0E022F
+			public static int doneBtn = 2131624495;
 			
-			// aapt resource value: 0x7F0E0223
-			public static int doubleTxt = 2131624483;
+			// aapt resource value: 0x7F0E0232
+			public static int doubleTxt = 2131624498;
 			
-			// aapt resource value: 0x7F0E022C
-			public static int eagleTxt = 2131624492;
+			// aapt resource value: 0x7F0E023B
+			public static int eagleTxt = 2131624507;
 			
-			// aapt resource value: 0x7F0E0240
-			public static int email_input = 2131624512;
+			// aapt resource value: 0x7F0E0251
+			public static int email_input = 2131624529;
 			
-			// aapt resource value: 0x7F0E0242
-			public static int endRoundBtn = 2131624514;
+			// aapt resource value: 0x7F0E0253
+			public static int endRoundBtn = 2131624531;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int end_action = 2131624515;
+			// aapt resource value: 0x7F0E0254
+			public static int end_action = 2131624532;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int end_image = 2131624516;
+			// aapt resource value: 0x7F0E0255
+			public static int end_image = 2131624533;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int end_image_frame = 2131624517;
+			// aapt resource value: 0x7F0E0256
+			public static int end_image_frame = 2131624534;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int end_switch = 2131624518;
+			// aapt resource value: 0x7F0E0257
+			public static int end_switch = 2131624535;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int end_view = 2131624520;
+			// aapt resource value: 0x7F0E0259
+			public static int end_view = 2131624537;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int errorLabel = 2131624530;
+			// aapt resource value: 0x7F0E0263
+			public static int errorLabel = 2131624547;
 			
-			// aapt resource value: 0x7F0E0261
-			public static int evreVex_sponsor_img = 2131624545;
+			// aapt resource value: 0x7F0E0272
+			public static int evreVex_sponsor_img = 2131624562;
 			
-			// aapt resource value: 0x7F0E0278
-			public static int fab_gps_distances = 2131624568;
+			// aapt resource value: 0x7F0E0289
+			public static int fab_gps_distances = 2131624585;
 			
-			// aapt resource value: 0x7F0E0279
-			public static int fab_gps_map = 2131624569;
+			// aapt resource value: 0x7F0E028A
+			public static int fab_gps_map = 2131624586;
 			
-			// aapt resource value: 0x7F0E027A
-			public static int fab_gps_scoring = 2131624570;
-			
-			// aapt resource value: 0x7F0E027C
-			public static int fab_scorecard = 2131624572;
+			// aapt resource value: 0x7F0E028B
+			public static int fab_gps_scoring = 2131624587;
 			
 			// aapt resource value: 0x7F0E028D
-			public static int fairwayGreenTitleLabel = 2131624589;
+			public static int fab_scorecard = 2131624589;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int fairwayNp = 2131624590;
+			// aapt resource value: 0x7F0E029E
+			public static int fairwayGreenTitleLabel = 2131624606;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int favorite = 2131624593;
+			// aapt resource value: 0x7F0E029F
+			public static int fairwayNp = 2131624607;
 			
-			// aapt resource value: 0x7F0E02D7
-			public static int fragment_container = 2131624663;
+			// aapt resource value: 0x7F0E02A2
+			public static int favorite = 2131624610;
 			
-			// aapt resource value: 0x7F0E02F6
-			public static int gender_control = 2131624694;
+			// aapt resource value: 0x7F0E02E8
+			public static int fragment_container = 2131624680;
 			
-			// aapt resource value: 0x7F0E02F7
-			public static int gender_header = 2131624695;
+			// aapt resource value: 0x7F0E0307
+			public static int gender_control = 2131624711;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int golfer_image = 2131624739;
+			// aapt resource value: 0x7F0E0308
+			public static int gender_header = 2131624712;
 			
-			// aapt resource value: 0x7F0E0330
-			public static int gridLayout = 2131624752;
+			// aapt resource value: 0x7F0E0334
+			public static int golfer_image = 2131624756;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int handicap_header = 2131624790;
+			// aapt resource value: 0x7F0E0341
+			public static int gridLayout = 2131624769;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int handicap_info = 2131624791;
+			// aapt resource value: 0x7F0E0367
+			public static int handicap_header = 2131624807;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicap_info_image = 2131624792;
+			// aapt resource value: 0x7F0E0368
+			public static int handicap_info = 2131624808;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int handicap_message = 2131624795;
-			
-			// aapt resource value: 0x7F0E035C
-			public static int handicap_title = 2131624796;
-			
-			// aapt resource value: 0x7F0E035D
-			public static int handicap_value = 2131624797;
-			
-			// aapt resource value: 0x7F0E035F
-			public static int handicap_view = 2131624799;
-			
-			// aapt resource value: 0x7F0E0360
-			public static int hcpLabel = 2131624800;
-			
-			// aapt resource value: 0x7F0E0361
-			public static int hcpNumber = 2131624801;
-			
-			// aapt resource value: 0x7F0E0363
-			public static int header = 2131624803;
-			
-			// aapt resource value: 0x7F0E036B
-			public static int hole1 = 2131624811;
+			// aapt resource value: 0x7F0E0369
+			public static int handicap_info_image = 2131624809;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int hole10 = 2131624812;
+			public static int handicap_message = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int hole11 = 2131624813;
+			public static int handicap_title = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int hole12 = 2131624814;
-			
-			// aapt resource value: 0x7F0E036F
-			public static int hole13 = 2131624815;
+			public static int handicap_value = 2131624814;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int hole14 = 2131624816;
+			public static int handicap_view = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hole15 = 2131624817;
+			public static int hcpLabel = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hole16 = 2131624818;
-			
-			// aapt resource value: 0x7F0E0373
-			public static int hole17 = 2131624819;
+			public static int hcpNumber = 2131624818;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int hole18 = 2131624820;
-			
-			// aapt resource value: 0x7F0E0375
-			public static int hole2 = 2131624821;
-			
-			// aapt resource value: 0x7F0E0376
-			public static int hole3 = 2131624822;
-			
-			// aapt resource value: 0x7F0E0377
-			public static int hole4 = 2131624823;
-			
-			// aapt resource value: 0x7F0E0378
-			public static int hole5 = 2131624824;
-			
-			// aapt resource value: 0x7F0E0379
-			public static int hole6 = 2131624825;
-			
-			// aapt resource value: 0x7F0E037A
-			public static int hole7 = 2131624826;
-			
-			// aapt resource value: 0x7F0E037B
-			public static int hole8 = 2131624827;
+			public static int header = 2131624820;
 			
 			// aapt resource value: 0x7F0E037C
-			public static int hole9 = 2131624828;
+			public static int hole1 = 2131624828;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int holeNumber = 2131624829;
+			public static int hole10 = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int holeNumberSubText = 2131624830;
+			public static int hole11 = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int hole_attribute_container = 2131624831;
+			public static int hole12 = 2131624831;
+			
+			// aapt resource value: 0x7F0E0380
+			public static int hole13 = 2131624832;
+			
+			// aapt resource value: 0x7F0E0381
+			public static int hole14 = 2131624833;
+			
+			// aapt resource value: 0x7F0E0382
+			public static int hole15 = 2131624834;
+			
+			// aapt resource value: 0x7F0E0383
+			public static int hole16 = 2131624835;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int hole_selector = 2131624836;
+			public static int hole17 = 2131624836;
+			
+			// aapt resource value: 0x7F0E0385
+			public static int hole18 = 2131624837;
+			
+			// aapt resource value: 0x7F0E0386
+			public static int hole2 = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int holes18 = 2131624839;
+			public static int hole3 = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int holes9 = 2131624840;
+			public static int hole4 = 2131624840;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int image = 2131624859;
+			// aapt resource value: 0x7F0E0389
+			public static int hole5 = 2131624841;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageView = 2131624864;
+			// aapt resource value: 0x7F0E038A
+			public static int hole6 = 2131624842;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int increase_value = 2131624894;
+			// aapt resource value: 0x7F0E038B
+			public static int hole7 = 2131624843;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int increase_value_image = 2131624895;
+			// aapt resource value: 0x7F0E038C
+			public static int hole8 = 2131624844;
 			
-			// aapt resource value: 0x7F0E03CA
-			public static int information_container = 2131624906;
+			// aapt resource value: 0x7F0E038D
+			public static int hole9 = 2131624845;
 			
-			// aapt resource value: 0x7F0E03CB
-			public static int information_header = 2131624907;
+			// aapt resource value: 0x7F0E038E
+			public static int holeNumber = 2131624846;
 			
-			// aapt resource value: 0x7F0E03CC
-			public static int information_name = 2131624908;
+			// aapt resource value: 0x7F0E038F
+			public static int holeNumberSubText = 2131624847;
 			
-			// aapt resource value: 0x7F0E03D3
-			public static int input = 2131624915;
+			// aapt resource value: 0x7F0E0390
+			public static int hole_attribute_container = 2131624848;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int invisibleLayer = 2131624918;
+			// aapt resource value: 0x7F0E0395
+			public static int hole_selector = 2131624853;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int label = 2131624972;
+			// aapt resource value: 0x7F0E0398
+			public static int holes18 = 2131624856;
 			
-			// aapt resource value: 0x7F0E0413
-			public static int labelDown = 2131624979;
+			// aapt resource value: 0x7F0E0399
+			public static int holes9 = 2131624857;
 			
-			// aapt resource value: 0x7F0E0417
-			public static int labelUp = 2131624983;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int linearLayout_tm = 2131625017;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int list = 2131625022;
+			// aapt resource value: 0x7F0E03CF
+			public static int increase_value = 2131624911;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int loading_indicator = 2131625033;
+			// aapt resource value: 0x7F0E03D0
+			public static int increase_value_image = 2131624912;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int main_action = 2131625060;
+			// aapt resource value: 0x7F0E03DB
+			public static int information_container = 2131624923;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int main_view = 2131625064;
+			// aapt resource value: 0x7F0E03DC
+			public static int information_header = 2131624924;
 			
-			// aapt resource value: 0x7F0E046C
-			public static int map_view = 2131625068;
+			// aapt resource value: 0x7F0E03DD
+			public static int information_name = 2131624925;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int message = 2131625091;
+			// aapt resource value: 0x7F0E03E4
+			public static int input = 2131624932;
 			
-			// aapt resource value: 0x7F0E048A
-			public static int middle_action = 2131625098;
+			// aapt resource value: 0x7F0E03E7
+			public static int invisibleLayer = 2131624935;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int month_name_view = 2131625119;
+			// aapt resource value: 0x7F0E041D
+			public static int label = 2131624989;
 			
-			// aapt resource value: 0x7F0E04A9
-			public static int name_input = 2131625129;
+			// aapt resource value: 0x7F0E0424
+			public static int labelDown = 2131624996;
 			
-			// aapt resource value: 0x7F0E04AB
-			public static int name_view = 2131625131;
+			// aapt resource value: 0x7F0E0428
+			public static int labelUp = 2131625000;
+			
+			// aapt resource value: 0x7F0E044A
+			public static int linearLayout_tm = 2131625034;
+			
+			// aapt resource value: 0x7F0E044F
+			public static int list = 2131625039;
+			
+			// aapt resource value: 0x7F0E045A
+			public static int loading_indicator = 2131625050;
+			
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
+			
+			// aapt resource value: 0x7F0E0479
+			public static int main_view = 2131625081;
+			
+			// aapt resource value: 0x7F0E047D
+			public static int map_view = 2131625085;
+			
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
+			
+			// aapt resource value: 0x7F0E049B
+			public static int middle_action = 2131625115;
 			
 			// aapt resource value: 0x7F0E04B0
-			public static int nearby_card_image = 2131625136;
-			
-			// aapt resource value: 0x7F0E04B1
-			public static int nearby_card_image_shadow = 2131625137;
+			public static int month_name_view = 2131625136;
 			
 			// aapt resource value: 0x7F0E04BB
-			public static int nextBtn = 2131625147;
+			public static int name_input = 2131625147;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int next_image = 2131625148;
+			// aapt resource value: 0x7F0E04BD
+			public static int name_view = 2131625149;
 			
-			// aapt resource value: 0x7F0E04D5
-			public static int order_header_icon = 2131625173;
+			// aapt resource value: 0x7F0E04C2
+			public static int nearby_card_image = 2131625154;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int order_header_text = 2131625174;
+			// aapt resource value: 0x7F0E04C3
+			public static int nearby_card_image_shadow = 2131625155;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int order_header_text_status = 2131625175;
+			// aapt resource value: 0x7F0E04CD
+			public static int nextBtn = 2131625165;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int orders_caption_status_layout = 2131625178;
-			
-			// aapt resource value: 0x7F0E04DE
-			public static int oval_id = 2131625182;
-			
-			// aapt resource value: 0x7F0E04E0
-			public static int overflow_action = 2131625184;
+			// aapt resource value: 0x7F0E04CE
+			public static int next_image = 2131625166;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int parLabel = 2131625191;
+			public static int order_header_icon = 2131625191;
 			
 			// aapt resource value: 0x7F0E04E8
-			public static int parNumber = 2131625192;
+			public static int order_header_text = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int parTxt = 2131625193;
+			public static int order_header_text_status = 2131625193;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int penaltiesNp = 2131625247;
+			// aapt resource value: 0x7F0E04EC
+			public static int orders_caption_status_layout = 2131625196;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int phone = 2131625254;
+			// aapt resource value: 0x7F0E04F0
+			public static int oval_id = 2131625200;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int playerName = 2131625277;
+			// aapt resource value: 0x7F0E04F2
+			public static int overflow_action = 2131625202;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int player_list = 2131625281;
+			// aapt resource value: 0x7F0E04F9
+			public static int parLabel = 2131625209;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int plus_handicap_radio = 2131625288;
+			// aapt resource value: 0x7F0E04FA
+			public static int parNumber = 2131625210;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int plus_handicap_symbol = 2131625289;
+			// aapt resource value: 0x7F0E04FB
+			public static int parTxt = 2131625211;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int plus_handicap_title = 2131625290;
+			// aapt resource value: 0x7F0E0531
+			public static int penaltiesNp = 2131625265;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int progressBar = 2131625349;
+			// aapt resource value: 0x7F0E0538
+			public static int phone = 2131625272;
 			
-			// aapt resource value: 0x7F0E05A9
-			public static int puttsNp = 2131625385;
+			// aapt resource value: 0x7F0E054F
+			public static int playerName = 2131625295;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int recyclerView = 2131625427;
+			// aapt resource value: 0x7F0E0553
+			public static int player_list = 2131625299;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int recycler_view = 2131625432;
+			// aapt resource value: 0x7F0E055A
+			public static int plus_handicap_radio = 2131625306;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int recyclerview = 2131625434;
+			// aapt resource value: 0x7F0E055B
+			public static int plus_handicap_symbol = 2131625307;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int resumeRoundBtn = 2131625459;
+			// aapt resource value: 0x7F0E055C
+			public static int plus_handicap_title = 2131625308;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int save = 2131625501;
+			// aapt resource value: 0x7F0E059A
+			public static int progressBar = 2131625370;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int saveBtn = 2131625502;
+			// aapt resource value: 0x7F0E05BE
+			public static int puttsNp = 2131625406;
 			
-			// aapt resource value: 0x7F0E0623
-			public static int scoreDecoration = 2131625507;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E0624
-			public static int scoreNp = 2131625508;
+			// aapt resource value: 0x7F0E05ED
+			public static int recycler_view = 2131625453;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int score_view = 2131625512;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int scoring_type_view = 2131625526;
+			// aapt resource value: 0x7F0E0608
+			public static int resumeRoundBtn = 2131625480;
 			
 			// aapt resource value: 0x7F0E0639
-			public static int searchCoursesBtn = 2131625529;
+			public static int save = 2131625529;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int select = 2131625547;
+			// aapt resource value: 0x7F0E063A
+			public static int saveBtn = 2131625530;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int select_golfers = 2131625548;
+			// aapt resource value: 0x7F0E063F
+			public static int scoreDecoration = 2131625535;
 			
-			// aapt resource value: 0x7F0E0666
-			public static int slider = 2131625574;
+			// aapt resource value: 0x7F0E0640
+			public static int scoreNp = 2131625536;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int startRoundBtn = 2131625605;
+			// aapt resource value: 0x7F0E0644
+			public static int score_view = 2131625540;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int start_action = 2131625606;
+			// aapt resource value: 0x7F0E0652
+			public static int scoring_type_view = 2131625554;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int start_view = 2131625608;
+			// aapt resource value: 0x7F0E0655
+			public static int searchCoursesBtn = 2131625557;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int static_information_view_container = 2131625616;
+			// aapt resource value: 0x7F0E0667
+			public static int select = 2131625575;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int subTitle = 2131625622;
+			// aapt resource value: 0x7F0E0668
+			public static int select_golfers = 2131625576;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int subtext_bottom = 2131625626;
+			// aapt resource value: 0x7F0E0684
+			public static int slider = 2131625604;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int subtext_end = 2131625627;
+			// aapt resource value: 0x7F0E06A3
+			public static int startRoundBtn = 2131625635;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int swipe_refresh = 2131625647;
+			// aapt resource value: 0x7F0E06A4
+			public static int start_action = 2131625636;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int swiperefresh = 2131625649;
+			// aapt resource value: 0x7F0E06A6
+			public static int start_view = 2131625638;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int time_header_text = 2131625708;
+			// aapt resource value: 0x7F0E06AE
+			public static int static_information_view_container = 2131625646;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int title = 2131625711;
+			// aapt resource value: 0x7F0E06B4
+			public static int subTitle = 2131625652;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int title_view = 2131625719;
+			// aapt resource value: 0x7F0E06B8
+			public static int subtext_bottom = 2131625656;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int to_par_view = 2131625724;
+			// aapt resource value: 0x7F0E06B9
+			public static int subtext_end = 2131625657;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int toolbar = 2131625733;
+			// aapt resource value: 0x7F0E06CD
+			public static int swipe_refresh = 2131625677;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int tripleTxt = 2131625762;
+			// aapt resource value: 0x7F0E06CF
+			public static int swiperefresh = 2131625679;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int value = 2131625859;
+			// aapt resource value: 0x7F0E070A
+			public static int time_header_text = 2131625738;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int value_view = 2131625863;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int view_switcher = 2131625879;
+			// aapt resource value: 0x7F0E0715
+			public static int title_view = 2131625749;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int view_tester23 = 2131625880;
+			// aapt resource value: 0x7F0E071A
+			public static int to_par_view = 2131625754;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int viewpager = 2131625881;
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int worstTxt = 2131625906;
+			// aapt resource value: 0x7F0E0740
+			public static int tripleTxt = 2131625792;
+			
+			// aapt resource value: 0x7F0E07A1
+			public static int value = 2131625889;
+			
+			// aapt resource value: 0x7F0E07A5
+			public static int value_view = 2131625893;
+			
+			// aapt resource value: 0x7F0E07B5
+			public static int view_switcher = 2131625909;
+			
+			// aapt resource value: 0x7F0E07B6
+			public static int view_tester23 = 2131625910;
+			
+			// aapt resource value: 0x7F0E07B7
+			public static int viewpager = 2131625911;
+			
+			// aapt resource value: 0x7F0E07D0
+			public static int worstTxt = 2131625936;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -671,146 +671,146 @@ namespace CyleRa.CoursePlay.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04007A
-			public static int activity_toolbar_fragment_host_course_play_module = 2130968698;
+			// aapt resource value: 0x7F04007E
+			public static int activity_toolbar_fragment_host_course_play_module = 2130968702;
 			
-			// aapt resource value: 0x7F0400B6
-			public static int fragment_average_driving_distance_input = 2130968758;
+			// aapt resource value: 0x7F0400BB
+			public static int fragment_average_driving_distance_input = 2130968763;
 			
-			// aapt resource value: 0x7F0400BD
-			public static int fragment_course_detail_course_play = 2130968765;
+			// aapt resource value: 0x7F0400C3
+			public static int fragment_course_detail_course_play = 2130968771;
 			
-			// aapt resource value: 0x7F0400BF
-			public static int fragment_course_play_settings = 2130968767;
+			// aapt resource value: 0x7F0400C5
+			public static int fragment_course_play_settings = 2130968773;
 			
-			// aapt resource value: 0x7F0400C7
-			public static int fragment_edit_golfer_course_play = 2130968775;
-			
-			// aapt resource value: 0x7F0400D3
-			public static int fragment_game_detail_course_play = 2130968787;
-			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_gps_data_analysis = 2130968791;
-			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_gps_hole_scoring = 2130968792;
+			// aapt resource value: 0x7F0400CD
+			public static int fragment_edit_golfer_course_play = 2130968781;
 			
 			// aapt resource value: 0x7F0400D9
-			public static int fragment_gps_landing_page = 2130968793;
+			public static int fragment_game_detail_course_play = 2130968793;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_gps_map_view = 2130968794;
+			// aapt resource value: 0x7F0400DD
+			public static int fragment_gps_data_analysis = 2130968797;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_gps_round_view = 2130968795;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_gps_hole_scoring = 2130968798;
 			
-			// aapt resource value: 0x7F0400DC
-			public static int fragment_gps_scoring_view = 2130968796;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_gps_landing_page = 2130968799;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_round_detail_course_play = 2130968837;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_gps_map_view = 2130968800;
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_scorecard_history_course_play = 2130968843;
+			// aapt resource value: 0x7F0400E1
+			public static int fragment_gps_round_view = 2130968801;
 			
-			// aapt resource value: 0x7F040118
-			public static int fragment_select_scoring_friend = 2130968856;
+			// aapt resource value: 0x7F0400E2
+			public static int fragment_gps_scoring_view = 2130968802;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_course_name_address_course_play = 2130968916;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_round_detail_course_play = 2130968844;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_course_play_module_header = 2130968917;
+			// aapt resource value: 0x7F040112
+			public static int fragment_scorecard_history_course_play = 2130968850;
 			
-			// aapt resource value: 0x7F040156
-			public static int item_course_play_settings = 2130968918;
+			// aapt resource value: 0x7F040120
+			public static int fragment_select_scoring_friend = 2130968864;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_golfer_summary_course_play = 2130968924;
+			public static int item_course_name_address_course_play = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_golfer_summary_course_play_plus_separator = 2130968925;
+			public static int item_course_play_module_header = 2130968925;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_hole_select_course_play = 2130968927;
+			// aapt resource value: 0x7F04015E
+			public static int item_course_play_settings = 2130968926;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_round_setup_action_course_play = 2130968953;
+			// aapt resource value: 0x7F040164
+			public static int item_golfer_summary_course_play = 2130968932;
+			
+			// aapt resource value: 0x7F040165
+			public static int item_golfer_summary_course_play_plus_separator = 2130968933;
+			
+			// aapt resource value: 0x7F040167
+			public static int item_hole_select_course_play = 2130968935;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_scorecard_history_course_play = 2130968961;
+			public static int item_round_setup_action_course_play = 2130968961;
 			
-			// aapt resource value: 0x7F040182
-			public static int item_scoring_select_info_course_play = 2130968962;
+			// aapt resource value: 0x7F040189
+			public static int item_scorecard_history_course_play = 2130968969;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_team_structure_course_play = 2130968971;
+			// aapt resource value: 0x7F04018A
+			public static int item_scoring_select_info_course_play = 2130968970;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_text_check_course_play = 2130968981;
+			// aapt resource value: 0x7F040193
+			public static int item_team_structure_course_play = 2130968979;
 			
-			// aapt resource value: 0x7F040196
-			public static int item_text_switch = 2130968982;
+			// aapt resource value: 0x7F04019D
+			public static int item_text_check_course_play = 2130968989;
 			
-			// aapt resource value: 0x7F040198
-			public static int item_unit_measurement_course_play = 2130968984;
+			// aapt resource value: 0x7F04019E
+			public static int item_text_switch = 2130968990;
 			
-			// aapt resource value: 0x7F0401D8
-			public static int layout_gps_data_analysis_item = 2130969048;
-			
-			// aapt resource value: 0x7F0401D9
-			public static int layout_gps_data_analysis_item_fairways = 2130969049;
-			
-			// aapt resource value: 0x7F0401DA
-			public static int layout_gps_data_analysis_item_hazards = 2130969050;
-			
-			// aapt resource value: 0x7F0401DB
-			public static int layout_gps_data_analysis_item_header = 2130969051;
-			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_gps_data_analysis_item_no_data = 2130969052;
-			
-			// aapt resource value: 0x7F0401DD
-			public static int layout_gps_data_analysis_item_scores = 2130969053;
-			
-			// aapt resource value: 0x7F0401DE
-			public static int layout_gps_data_analysis_item_short_game = 2130969054;
-			
-			// aapt resource value: 0x7F0401DF
-			public static int layout_gps_data_analysis_item_stroke = 2130969055;
+			// aapt resource value: 0x7F0401A0
+			public static int item_unit_measurement_course_play = 2130968992;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_gps_distance_item = 2130969056;
+			public static int layout_gps_data_analysis_item = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_gps_distances = 2130969057;
+			public static int layout_gps_data_analysis_item_fairways = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_gps_nearby_course = 2130969058;
+			public static int layout_gps_data_analysis_item_hazards = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_gps_ongoing_round = 2130969059;
+			public static int layout_gps_data_analysis_item_header = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_option = 2130969060;
+			public static int layout_gps_data_analysis_item_no_data = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_gps_score = 2130969061;
+			public static int layout_gps_data_analysis_item_scores = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_search_btn = 2130969062;
+			public static int layout_gps_data_analysis_item_short_game = 2130969062;
+			
+			// aapt resource value: 0x7F0401E7
+			public static int layout_gps_data_analysis_item_stroke = 2130969063;
+			
+			// aapt resource value: 0x7F0401E8
+			public static int layout_gps_distance_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_header_recycler_view_course_play = 2130969065;
+			public static int layout_gps_distances = 2130969065;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_slider_action_view_course_play = 2130969128;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_gps_nearby_course = 2130969066;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_template_distance = 2130969143;
+			// aapt resource value: 0x7F0401EB
+			public static int layout_gps_ongoing_round = 2130969067;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_template_distance_icon = 2130969144;
+			// aapt resource value: 0x7F0401EC
+			public static int layout_gps_option = 2130969068;
+			
+			// aapt resource value: 0x7F0401ED
+			public static int layout_gps_score = 2130969069;
+			
+			// aapt resource value: 0x7F0401EE
+			public static int layout_gps_search_btn = 2130969070;
+			
+			// aapt resource value: 0x7F0401F1
+			public static int layout_header_recycler_view_course_play = 2130969073;
+			
+			// aapt resource value: 0x7F040230
+			public static int layout_slider_action_view_course_play = 2130969136;
+			
+			// aapt resource value: 0x7F04023F
+			public static int layout_template_distance = 2130969151;
+			
+			// aapt resource value: 0x7F040240
+			public static int layout_template_distance_icon = 2130969152;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

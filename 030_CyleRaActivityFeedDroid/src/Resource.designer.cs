@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01E6
-			public static int dateLabel = 2131624422;
+			// aapt resource value: 0x7F0E01F1
+			public static int dateLabel = 2131624433;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int image = 2131624859;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageView = 2131624864;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int loadingAnimationView = 2131625029;
+			// aapt resource value: 0x7F0E0456
+			public static int loadingAnimationView = 2131625046;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int main_action = 2131625060;
+			// aapt resource value: 0x7F0E0475
+			public static int main_action = 2131625077;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int message = 2131625091;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int overflowMenu = 2131625183;
+			// aapt resource value: 0x7F0E04F1
+			public static int overflowMenu = 2131625201;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int recyclerView = 2131625427;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int static_information_view_container = 2131625616;
+			// aapt resource value: 0x7F0E06AE
+			public static int static_information_view_container = 2131625646;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int swipeRefresh = 2131625644;
+			// aapt resource value: 0x7F0E06CA
+			public static int swipeRefresh = 2131625674;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int textCircleView = 2131625684;
+			// aapt resource value: 0x7F0E06F2
+			public static int textCircleView = 2131625714;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int textLabel = 2131625685;
+			// aapt resource value: 0x7F0E06F3
+			public static int textLabel = 2131625715;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int title = 2131625711;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int titleLabel = 2131625712;
+			// aapt resource value: 0x7F0E070E
+			public static int titleLabel = 2131625742;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int viewSwitcher = 2131625876;
+			// aapt resource value: 0x7F0E07B2
+			public static int viewSwitcher = 2131625906;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_personal_activity_feed = 2130968824;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_personal_activity_feed = 2130968831;
 			
-			// aapt resource value: 0x7F040136
-			public static int item_activity_feed_footer = 2130968886;
+			// aapt resource value: 0x7F04013E
+			public static int item_activity_feed_footer = 2130968894;
 			
-			// aapt resource value: 0x7F040137
-			public static int item_activity_feed_item = 2130968887;
+			// aapt resource value: 0x7F04013F
+			public static int item_activity_feed_item = 2130968895;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -13,6 +13,10 @@ using CyleRa.Compete.Droid.Services.IntroScreen;
 using CyleRa.Compete.Services.Analytics.Interfaces;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.IntroScreen;
+using CyleRa.Compete.Util;
+using CyleRa.Compete.Droid.Util;
+using CyleRa.Business.Privacy;
+using CyleRa.Droid.Privacy;
 using Plugin.CurrentActivity;
 
 namespace CyleRa.Compete.Droid
@@ -33,6 +37,7 @@ namespace CyleRa.Compete.Droid
             base.OnCreate();
 
             CrossCurrentActivity.Current.Init(this);
+            ReportingUtil.DeviceReportingUtil ??= new PlatformReportingUtil();
 
             var loader = ModuleLoader.Loader;
             loader.RegisterPlatform = RegisterPlatformDependencies;
@@ -42,6 +47,7 @@ namespace CyleRa.Compete.Droid
         private static void RegisterPlatformDependencies()
         {
             Locator.RegisterType<IAlertPresenter, AlertPresenter>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IReviewAppPresenter, ReviewAppPresenter>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceInfoService, DroidDeviceInfoService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAppIntroScreenService, AppIntroScreenServiceDroid>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceLocationManager, DroidDeviceLocationManager>(LifetimeManagers.SingletonTypeManager);
@@ -49,6 +55,7 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IDeviceAltimeterManager, DroidDeviceAltimeterManager>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IPlatformService, PlatformService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAnalyticsService, AnalyticsService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IPrivacyService, PrivacyService>(LifetimeManagers.SingletonTypeManager);
         }
     }
 }

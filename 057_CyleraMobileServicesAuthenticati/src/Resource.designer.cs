@@ -100,176 +100,176 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E017A
 			public static int closeBtn = 2131624314;
 			
-			// aapt resource value: 0x7F0E01AB
-			public static int continueAsGuest = 2131624363;
+			// aapt resource value: 0x7F0E01B3
+			public static int continueAsGuest = 2131624371;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int continueBtn = 2131624364;
+			// aapt resource value: 0x7F0E01B4
+			public static int continueBtn = 2131624372;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int continueButton = 2131624365;
+			// aapt resource value: 0x7F0E01B5
+			public static int continueButton = 2131624373;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int countrySpinner = 2131624376;
+			// aapt resource value: 0x7F0E01C0
+			public static int countrySpinner = 2131624384;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int createAccountBtn = 2131624405;
+			// aapt resource value: 0x7F0E01DD
+			public static int createAccountBtn = 2131624413;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int dateOfBirthField = 2131624423;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateOfBirthField = 2131624434;
 			
-			// aapt resource value: 0x7F0E01E8
-			public static int dateOfBirthFieldLayout = 2131624424;
+			// aapt resource value: 0x7F0E01F3
+			public static int dateOfBirthFieldLayout = 2131624435;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int emailAddressField = 2131624503;
+			// aapt resource value: 0x7F0E0248
+			public static int emailAddressField = 2131624520;
 			
-			// aapt resource value: 0x7F0E0238
-			public static int emailAddressFieldLayout = 2131624504;
+			// aapt resource value: 0x7F0E0249
+			public static int emailAddressFieldLayout = 2131624521;
 			
-			// aapt resource value: 0x7F0E023A
-			public static int emailEd = 2131624506;
+			// aapt resource value: 0x7F0E024B
+			public static int emailEd = 2131624523;
 			
-			// aapt resource value: 0x7F0E023E
-			public static int email_address_ed = 2131624510;
+			// aapt resource value: 0x7F0E024F
+			public static int email_address_ed = 2131624527;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int email_address_il = 2131624511;
+			// aapt resource value: 0x7F0E0250
+			public static int email_address_il = 2131624528;
 			
-			// aapt resource value: 0x7F0E02B2
-			public static int firstNameEd = 2131624626;
+			// aapt resource value: 0x7F0E02C3
+			public static int firstNameEd = 2131624643;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int firstNameField = 2131624628;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameField = 2131624645;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int firstNameFieldLayout = 2131624629;
+			// aapt resource value: 0x7F0E02C6
+			public static int firstNameFieldLayout = 2131624646;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int genderSpinner = 2131624693;
+			// aapt resource value: 0x7F0E0306
+			public static int genderSpinner = 2131624710;
 			
-			// aapt resource value: 0x7F0E0310
-			public static int gnImage = 2131624720;
+			// aapt resource value: 0x7F0E0321
+			public static int gnImage = 2131624737;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int handicapContainerView = 2131624771;
+			// aapt resource value: 0x7F0E0354
+			public static int handicapContainerView = 2131624788;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int handicapDecreaseValueImage = 2131624772;
+			// aapt resource value: 0x7F0E0355
+			public static int handicapDecreaseValueImage = 2131624789;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int handicapDecreaseValueView = 2131624773;
+			// aapt resource value: 0x7F0E0356
+			public static int handicapDecreaseValueView = 2131624790;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int handicapIncreaseValueImage = 2131624777;
+			// aapt resource value: 0x7F0E035A
+			public static int handicapIncreaseValueImage = 2131624794;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int handicapIncreaseValueView = 2131624778;
+			// aapt resource value: 0x7F0E035B
+			public static int handicapIncreaseValueView = 2131624795;
 			
-			// aapt resource value: 0x7F0E034F
-			public static int handicapSlider = 2131624783;
+			// aapt resource value: 0x7F0E0360
+			public static int handicapSlider = 2131624800;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int handicapStaticLabel = 2131624784;
+			// aapt resource value: 0x7F0E0361
+			public static int handicapStaticLabel = 2131624801;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int handicapValueLabel = 2131624787;
+			// aapt resource value: 0x7F0E0364
+			public static int handicapValueLabel = 2131624804;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int imageViewStep = 2131624871;
+			// aapt resource value: 0x7F0E03B8
+			public static int imageViewStep = 2131624888;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int lastNameEd = 2131625000;
+			// aapt resource value: 0x7F0E0439
+			public static int lastNameEd = 2131625017;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int lastNameField = 2131625002;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameField = 2131625019;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int lastNameFieldLayout = 2131625003;
+			// aapt resource value: 0x7F0E043C
+			public static int lastNameFieldLayout = 2131625020;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int logInBtn = 2131625037;
+			// aapt resource value: 0x7F0E045E
+			public static int logInBtn = 2131625054;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int loginBenefitsLabel = 2131625038;
+			// aapt resource value: 0x7F0E045F
+			public static int loginBenefitsLabel = 2131625055;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int optin_desc = 2131625163;
+			// aapt resource value: 0x7F0E04DD
+			public static int optin_desc = 2131625181;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int optin_header = 2131625164;
+			// aapt resource value: 0x7F0E04DE
+			public static int optin_header = 2131625182;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int optin_sub_header = 2131625165;
+			// aapt resource value: 0x7F0E04DF
+			public static int optin_sub_header = 2131625183;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int optin_switch = 2131625166;
+			// aapt resource value: 0x7F0E04E0
+			public static int optin_switch = 2131625184;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int passwordEd = 2131625201;
+			// aapt resource value: 0x7F0E0503
+			public static int passwordEd = 2131625219;
 			
-			// aapt resource value: 0x7F0E04F6
-			public static int password_ed = 2131625206;
+			// aapt resource value: 0x7F0E0508
+			public static int password_ed = 2131625224;
 			
-			// aapt resource value: 0x7F0E0527
-			public static int phoneNumberEd = 2131625255;
+			// aapt resource value: 0x7F0E0539
+			public static int phoneNumberEd = 2131625273;
 			
-			// aapt resource value: 0x7F0E0528
-			public static int phoneNumberField = 2131625256;
+			// aapt resource value: 0x7F0E053A
+			public static int phoneNumberField = 2131625274;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int phoneNumberFieldLayout = 2131625257;
+			// aapt resource value: 0x7F0E053B
+			public static int phoneNumberFieldLayout = 2131625275;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int phone_number_ed = 2131625261;
+			// aapt resource value: 0x7F0E053F
+			public static int phone_number_ed = 2131625279;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int phone_number_il = 2131625262;
+			// aapt resource value: 0x7F0E0540
+			public static int phone_number_il = 2131625280;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int postalCodeField = 2131625311;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeField = 2131625329;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int postalCodeFieldLayout = 2131625312;
+			// aapt resource value: 0x7F0E0572
+			public static int postalCodeFieldLayout = 2131625330;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int resetPassword = 2131625455;
+			// aapt resource value: 0x7F0E0604
+			public static int resetPassword = 2131625476;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int spinner_country = 2131625596;
+			// aapt resource value: 0x7F0E069A
+			public static int spinner_country = 2131625626;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int spinner_state = 2131625597;
+			// aapt resource value: 0x7F0E069B
+			public static int spinner_state = 2131625627;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int stateProvinceSpinner = 2131625611;
+			// aapt resource value: 0x7F0E06A9
+			public static int stateProvinceSpinner = 2131625641;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int state_label = 2131625612;
+			// aapt resource value: 0x7F0E06AA
+			public static int state_label = 2131625642;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int toolbar = 2131625733;
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int updateProfileButton = 2131625834;
+			// aapt resource value: 0x7F0E0788
+			public static int updateProfileButton = 2131625864;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int usernameEd = 2131625854;
+			// aapt resource value: 0x7F0E079C
+			public static int usernameEd = 2131625884;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int usernameField = 2131625855;
+			// aapt resource value: 0x7F0E079D
+			public static int usernameField = 2131625885;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int usernameFieldLayout = 2131625856;
+			// aapt resource value: 0x7F0E079E
+			public static int usernameFieldLayout = 2131625886;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int viewAnimator = 2131625872;
+			// aapt resource value: 0x7F0E07AE
+			public static int viewAnimator = 2131625902;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int zipcodeEd = 2131625912;
+			// aapt resource value: 0x7F0E07D6
+			public static int zipcodeEd = 2131625942;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int zipcodeEdLayout = 2131625913;
+			// aapt resource value: 0x7F0E07D7
+			public static int zipcodeEdLayout = 2131625943;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -281,35 +281,35 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400AF
-			public static int fragment_account_creation = 2130968751;
+			// aapt resource value: 0x7F0400B4
+			public static int fragment_account_creation = 2130968756;
 			
-			// aapt resource value: 0x7F0400B2
-			public static int fragment_account_edit = 2130968754;
+			// aapt resource value: 0x7F0400B7
+			public static int fragment_account_edit = 2130968759;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_login = 2130968805;
+			// aapt resource value: 0x7F0400EB
+			public static int fragment_login = 2130968811;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_password_recovery = 2130968820;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_password_recovery = 2130968827;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int layout_account_edit_spinner = 2130968999;
+			// aapt resource value: 0x7F0401AF
+			public static int layout_account_edit_spinner = 2130969007;
 			
-			// aapt resource value: 0x7F0401A8
-			public static int layout_account_edit_spinner_item = 2130969000;
+			// aapt resource value: 0x7F0401B0
+			public static int layout_account_edit_spinner_item = 2130969008;
 			
-			// aapt resource value: 0x7F0401AB
-			public static int layout_blocker_view = 2130969003;
+			// aapt resource value: 0x7F0401B3
+			public static int layout_blocker_view = 2130969011;
 			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_guest_form = 2130969064;
+			// aapt resource value: 0x7F0401F0
+			public static int layout_guest_form = 2130969072;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_spinner_item_contry_state_dropdown = 2130969137;
+			// aapt resource value: 0x7F040239
+			public static int layout_spinner_item_contry_state_dropdown = 2130969145;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_spinner_item_contry_state_white = 2130969138;
+			// aapt resource value: 0x7F04023A
+			public static int layout_spinner_item_contry_state_white = 2130969146;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -250,371 +250,371 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0187
 			public static int competeNoteLabel = 2131624327;
 			
-			// aapt resource value: 0x7F0E018E
-			public static int confirmationLabel = 2131624334;
+			// aapt resource value: 0x7F0E0196
+			public static int confirmationLabel = 2131624342;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int container_loading = 2131624348;
+			// aapt resource value: 0x7F0E01A4
+			public static int container_loading = 2131624356;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int container_order_list = 2131624349;
-			
-			// aapt resource value: 0x7F0E01BB
-			public static int courseAddressTextView = 2131624379;
-			
-			// aapt resource value: 0x7F0E01BC
-			public static int courseDeliveryButton = 2131624380;
-			
-			// aapt resource value: 0x7F0E01BD
-			public static int courseDeliveryButton_disabled_whitewash = 2131624381;
-			
-			// aapt resource value: 0x7F0E01C2
-			public static int courseNameTextView = 2131624386;
+			// aapt resource value: 0x7F0E01A5
+			public static int container_order_list = 2131624357;
 			
 			// aapt resource value: 0x7F0E01C3
-			public static int courseNoteLabel = 2131624387;
+			public static int courseAddressTextView = 2131624387;
+			
+			// aapt resource value: 0x7F0E01C4
+			public static int courseDeliveryButton = 2131624388;
+			
+			// aapt resource value: 0x7F0E01C5
+			public static int courseDeliveryButton_disabled_whitewash = 2131624389;
 			
 			// aapt resource value: 0x7F0E01CA
-			public static int course_address = 2131624394;
+			public static int courseNameTextView = 2131624394;
 			
-			// aapt resource value: 0x7F0E01CC
-			public static int course_container = 2131624396;
-			
-			// aapt resource value: 0x7F0E01D0
-			public static int course_image = 2131624400;
+			// aapt resource value: 0x7F0E01CB
+			public static int courseNoteLabel = 2131624395;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int course_name = 2131624402;
+			public static int course_address = 2131624402;
 			
-			// aapt resource value: 0x7F0E01E5
-			public static int date = 2131624421;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_container = 2131624404;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int deliveryIcon = 2131624442;
+			// aapt resource value: 0x7F0E01D8
+			public static int course_image = 2131624408;
 			
-			// aapt resource value: 0x7F0E01FB
-			public static int deliveryMessageTextView = 2131624443;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_name = 2131624410;
 			
-			// aapt resource value: 0x7F0E01FC
-			public static int deliveryMethodTextView = 2131624444;
+			// aapt resource value: 0x7F0E01F0
+			public static int date = 2131624432;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int deliveryOptionInfoButton = 2131624445;
+			// aapt resource value: 0x7F0E0205
+			public static int deliveryIcon = 2131624453;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int deliveryOptionsHeaderTV = 2131624446;
+			// aapt resource value: 0x7F0E0206
+			public static int deliveryMessageTextView = 2131624454;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int delivery_option_info_body = 2131624447;
+			// aapt resource value: 0x7F0E0207
+			public static int deliveryMethodTextView = 2131624455;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int delivery_option_info_title = 2131624448;
+			// aapt resource value: 0x7F0E0208
+			public static int deliveryOptionInfoButton = 2131624456;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int description = 2131624449;
+			// aapt resource value: 0x7F0E0209
+			public static int deliveryOptionsHeaderTV = 2131624457;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int eight_golfers_option = 2131624499;
+			// aapt resource value: 0x7F0E020A
+			public static int delivery_option_info_body = 2131624458;
 			
-			// aapt resource value: 0x7F0E0276
-			public static int exploreMenuButton = 2131624566;
+			// aapt resource value: 0x7F0E020B
+			public static int delivery_option_info_title = 2131624459;
 			
-			// aapt resource value: 0x7F0E027F
-			public static int facilityImageView = 2131624575;
+			// aapt resource value: 0x7F0E020C
+			public static int description = 2131624460;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int facilityLabel = 2131624581;
+			// aapt resource value: 0x7F0E0244
+			public static int eight_golfers_option = 2131624516;
 			
 			// aapt resource value: 0x7F0E0287
-			public static int facilityNameTextView = 2131624583;
+			public static int exploreMenuButton = 2131624583;
 			
-			// aapt resource value: 0x7F0E02B9
-			public static int five_golfer_option = 2131624633;
+			// aapt resource value: 0x7F0E0290
+			public static int facilityImageView = 2131624592;
 			
-			// aapt resource value: 0x7F0E02C8
-			public static int four_golfers_option = 2131624648;
+			// aapt resource value: 0x7F0E0296
+			public static int facilityLabel = 2131624598;
 			
-			// aapt resource value: 0x7F0E02D6
-			public static int fragment_ad_view = 2131624662;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityNameTextView = 2131624600;
 			
-			// aapt resource value: 0x7F0E031C
-			public static int golfer_count_selection_action = 2131624732;
+			// aapt resource value: 0x7F0E02CA
+			public static int five_golfer_option = 2131624650;
 			
-			// aapt resource value: 0x7F0E031D
-			public static int golfer_count_selection_four = 2131624733;
+			// aapt resource value: 0x7F0E02D9
+			public static int four_golfers_option = 2131624665;
 			
-			// aapt resource value: 0x7F0E031E
-			public static int golfer_count_selection_group = 2131624734;
+			// aapt resource value: 0x7F0E02E7
+			public static int fragment_ad_view = 2131624679;
 			
-			// aapt resource value: 0x7F0E031F
-			public static int golfer_count_selection_one = 2131624735;
+			// aapt resource value: 0x7F0E032D
+			public static int golfer_count_selection_action = 2131624749;
 			
-			// aapt resource value: 0x7F0E0320
-			public static int golfer_count_selection_three = 2131624736;
+			// aapt resource value: 0x7F0E032E
+			public static int golfer_count_selection_four = 2131624750;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int golfer_count_selection_title = 2131624737;
+			// aapt resource value: 0x7F0E032F
+			public static int golfer_count_selection_group = 2131624751;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int golfer_count_selection_two = 2131624738;
+			// aapt resource value: 0x7F0E0330
+			public static int golfer_count_selection_one = 2131624752;
 			
-			// aapt resource value: 0x7F0E0326
-			public static int golfersLabel = 2131624742;
+			// aapt resource value: 0x7F0E0331
+			public static int golfer_count_selection_three = 2131624753;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int group_image = 2131624760;
+			// aapt resource value: 0x7F0E0332
+			public static int golfer_count_selection_title = 2131624754;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int image = 2131624859;
+			// aapt resource value: 0x7F0E0333
+			public static int golfer_count_selection_two = 2131624755;
 			
-			// aapt resource value: 0x7F0E039C
-			public static int imageBackground = 2131624860;
+			// aapt resource value: 0x7F0E0337
+			public static int golfersLabel = 2131624759;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int imageIcon = 2131624862;
+			// aapt resource value: 0x7F0E0349
+			public static int group_image = 2131624777;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageView = 2131624864;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03A1
-			public static int imageView2 = 2131624865;
+			// aapt resource value: 0x7F0E03AD
+			public static int imageBackground = 2131624877;
 			
-			// aapt resource value: 0x7F0E03A2
-			public static int imageView4 = 2131624866;
+			// aapt resource value: 0x7F0E03AF
+			public static int imageIcon = 2131624879;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int imageViewContainer = 2131624867;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int image_card = 2131624874;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView2 = 2131624882;
 			
-			// aapt resource value: 0x7F0E03D2
-			public static int inner_container = 2131624914;
+			// aapt resource value: 0x7F0E03B3
+			public static int imageView4 = 2131624883;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int invoiceItemLayout = 2131624936;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageViewContainer = 2131624884;
 			
-			// aapt resource value: 0x7F0E0426
-			public static int landing_page_view_animator = 2131624998;
+			// aapt resource value: 0x7F0E03BB
+			public static int image_card = 2131624891;
 			
-			// aapt resource value: 0x7F0E0446
-			public static int loadingContainer = 2131625030;
+			// aapt resource value: 0x7F0E03E3
+			public static int inner_container = 2131624931;
 			
-			// aapt resource value: 0x7F0E0463
-			public static int mainNoteLabel = 2131625059;
+			// aapt resource value: 0x7F0E03F9
+			public static int invoiceItemLayout = 2131624953;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int message = 2131625091;
+			// aapt resource value: 0x7F0E0437
+			public static int landing_page_view_animator = 2131625015;
 			
-			// aapt resource value: 0x7F0E0488
-			public static int message_container = 2131625096;
+			// aapt resource value: 0x7F0E0457
+			public static int loadingContainer = 2131625047;
 			
-			// aapt resource value: 0x7F0E049C
-			public static int modify_img = 2131625116;
+			// aapt resource value: 0x7F0E0474
+			public static int mainNoteLabel = 2131625076;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int modify_text = 2131625117;
+			// aapt resource value: 0x7F0E0494
+			public static int message = 2131625108;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int name = 2131625123;
+			// aapt resource value: 0x7F0E0499
+			public static int message_container = 2131625113;
 			
-			// aapt resource value: 0x7F0E04B0
-			public static int nearby_card_image = 2131625136;
+			// aapt resource value: 0x7F0E04AD
+			public static int modify_img = 2131625133;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int nearby_card_image_shadow = 2131625137;
+			// aapt resource value: 0x7F0E04AE
+			public static int modify_text = 2131625134;
+			
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
 			
 			// aapt resource value: 0x7F0E04C2
-			public static int number = 2131625154;
+			public static int nearby_card_image = 2131625154;
 			
 			// aapt resource value: 0x7F0E04C3
-			public static int number_card = 2131625155;
-			
-			// aapt resource value: 0x7F0E04C9
-			public static int one_golfer_option = 2131625161;
-			
-			// aapt resource value: 0x7F0E04D3
-			public static int order = 2131625171;
+			public static int nearby_card_image_shadow = 2131625155;
 			
 			// aapt resource value: 0x7F0E04D4
-			public static int order_delivered = 2131625172;
+			public static int number = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D5
-			public static int order_header_icon = 2131625173;
-			
-			// aapt resource value: 0x7F0E04D6
-			public static int order_header_text = 2131625174;
-			
-			// aapt resource value: 0x7F0E04D7
-			public static int order_header_text_status = 2131625175;
-			
-			// aapt resource value: 0x7F0E04D9
-			public static int order_number = 2131625177;
-			
-			// aapt resource value: 0x7F0E04DA
-			public static int orders_caption_status_layout = 2131625178;
+			public static int number_card = 2131625173;
 			
 			// aapt resource value: 0x7F0E04DB
-			public static int orerPlacedTextView = 2131625179;
+			public static int one_golfer_option = 2131625179;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int overlay_imageView = 2131625186;
+			// aapt resource value: 0x7F0E04E5
+			public static int order = 2131625189;
+			
+			// aapt resource value: 0x7F0E04E6
+			public static int order_delivered = 2131625190;
+			
+			// aapt resource value: 0x7F0E04E7
+			public static int order_header_icon = 2131625191;
+			
+			// aapt resource value: 0x7F0E04E8
+			public static int order_header_text = 2131625192;
+			
+			// aapt resource value: 0x7F0E04E9
+			public static int order_header_text_status = 2131625193;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int parent_container = 2131625195;
+			public static int order_number = 2131625195;
 			
 			// aapt resource value: 0x7F0E04EC
-			public static int parent_selected = 2131625196;
+			public static int orders_caption_status_layout = 2131625196;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int payCheckinHeaderLayout = 2131625208;
+			// aapt resource value: 0x7F0E04ED
+			public static int orerPlacedTextView = 2131625197;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int paymentInfoLabel = 2131625216;
+			// aapt resource value: 0x7F0E04F4
+			public static int overlay_imageView = 2131625204;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int phone_number = 2131625260;
+			// aapt resource value: 0x7F0E04FD
+			public static int parent_container = 2131625213;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int pickUpButn = 2131625267;
+			// aapt resource value: 0x7F0E04FE
+			public static int parent_selected = 2131625214;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int pickUpButn_disabled_whitewash = 2131625268;
+			// aapt resource value: 0x7F0E050A
+			public static int payCheckinHeaderLayout = 2131625226;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int price = 2131625316;
+			// aapt resource value: 0x7F0E0512
+			public static int paymentInfoLabel = 2131625234;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int purchaseBtn = 2131625379;
+			// aapt resource value: 0x7F0E053E
+			public static int phone_number = 2131625278;
 			
-			// aapt resource value: 0x7F0E05A8
-			public static int purchateTotalLabel = 2131625384;
+			// aapt resource value: 0x7F0E0545
+			public static int pickUpButn = 2131625285;
 			
-			// aapt resource value: 0x7F0E05AB
-			public static int quantity = 2131625387;
+			// aapt resource value: 0x7F0E0546
+			public static int pickUpButn_disabled_whitewash = 2131625286;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int recyclerView = 2131625427;
+			// aapt resource value: 0x7F0E0576
+			public static int price = 2131625334;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int recyclerview = 2131625434;
+			// aapt resource value: 0x7F0E05B8
+			public static int purchaseBtn = 2131625400;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int recyclerviewGroup = 2131625435;
+			// aapt resource value: 0x7F0E05BD
+			public static int purchateTotalLabel = 2131625405;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int recyclerview_course = 2131625436;
-			
-			// aapt resource value: 0x7F0E05DD
-			public static int recyclerview_payment = 2131625437;
-			
-			// aapt resource value: 0x7F0E05DE
-			public static int recyclerview_product = 2131625438;
-			
-			// aapt resource value: 0x7F0E05DF
-			public static int recyclerview_total = 2131625439;
+			// aapt resource value: 0x7F0E05C0
+			public static int quantity = 2131625408;
 			
 			// aapt resource value: 0x7F0E05E8
-			public static int remove = 2131625448;
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int reservationDetailsLabel = 2131625453;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int rightTitleTextView = 2131625482;
+			// aapt resource value: 0x7F0E05F0
+			public static int recyclerviewGroup = 2131625456;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int scrollView = 2131625527;
+			// aapt resource value: 0x7F0E05F1
+			public static int recyclerview_course = 2131625457;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int server_name = 2131625561;
+			// aapt resource value: 0x7F0E05F2
+			public static int recyclerview_payment = 2131625458;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int seven_golfers_option = 2131625563;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerview_product = 2131625459;
 			
-			// aapt resource value: 0x7F0E0660
-			public static int six_golfers_option = 2131625568;
+			// aapt resource value: 0x7F0E05F4
+			public static int recyclerview_total = 2131625460;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int smMenuViewRight = 2131625576;
+			// aapt resource value: 0x7F0E05FD
+			public static int remove = 2131625469;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int smartPlayCheckInMessage = 2131625577;
+			// aapt resource value: 0x7F0E0602
+			public static int reservationDetailsLabel = 2131625474;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int smartplayMenu = 2131625579;
+			// aapt resource value: 0x7F0E0626
+			public static int rightTitleTextView = 2131625510;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int sml = 2131625580;
+			// aapt resource value: 0x7F0E0653
+			public static int scrollView = 2131625555;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int startOrderButton = 2131625604;
+			// aapt resource value: 0x7F0E0677
+			public static int server_name = 2131625591;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int status = 2131625618;
+			// aapt resource value: 0x7F0E0679
+			public static int seven_golfers_option = 2131625593;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int subTitleRightTextView = 2131625623;
+			// aapt resource value: 0x7F0E067E
+			public static int six_golfers_option = 2131625598;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int subtitleTextView = 2131625633;
+			// aapt resource value: 0x7F0E0686
+			public static int smMenuViewRight = 2131625606;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int swipeToRefresh = 2131625646;
+			// aapt resource value: 0x7F0E0687
+			public static int smartPlayCheckInMessage = 2131625607;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int teeTimeRating = 2131625673;
+			// aapt resource value: 0x7F0E0689
+			public static int smartplayMenu = 2131625609;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int textView2 = 2131625687;
+			// aapt resource value: 0x7F0E068A
+			public static int sml = 2131625610;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int textView3 = 2131625688;
+			// aapt resource value: 0x7F0E06A2
+			public static int startOrderButton = 2131625634;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int three_golfers_option = 2131625701;
+			// aapt resource value: 0x7F0E06B0
+			public static int status = 2131625648;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int time = 2131625704;
+			// aapt resource value: 0x7F0E06B5
+			public static int subTitleRightTextView = 2131625653;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int time_header_text = 2131625708;
+			// aapt resource value: 0x7F0E06BF
+			public static int subtitleTextView = 2131625663;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int title = 2131625711;
+			// aapt resource value: 0x7F0E06CC
+			public static int swipeToRefresh = 2131625676;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int titleTextView = 2131625716;
+			// aapt resource value: 0x7F0E06E7
+			public static int teeTimeRating = 2131625703;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int toolbar = 2131625733;
+			// aapt resource value: 0x7F0E06F5
+			public static int textView2 = 2131625717;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int topFringeImage = 2131625739;
+			// aapt resource value: 0x7F0E06F6
+			public static int textView3 = 2131625718;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int totalLabel = 2131625743;
+			// aapt resource value: 0x7F0E0703
+			public static int three_golfers_option = 2131625731;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int total_info_title = 2131625747;
+			// aapt resource value: 0x7F0E0706
+			public static int time = 2131625734;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int total_info_value = 2131625748;
+			// aapt resource value: 0x7F0E070A
+			public static int time_header_text = 2131625738;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int two_golfers_option = 2131625817;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int txtProdName = 2131625818;
+			// aapt resource value: 0x7F0E0712
+			public static int titleTextView = 2131625746;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int vaultIcon = 2131625864;
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int vertical_line = 2131625868;
+			// aapt resource value: 0x7F0E0729
+			public static int topFringeImage = 2131625769;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int whatsNextLabel = 2131625902;
+			// aapt resource value: 0x7F0E072D
+			public static int totalLabel = 2131625773;
+			
+			// aapt resource value: 0x7F0E0731
+			public static int total_info_title = 2131625777;
+			
+			// aapt resource value: 0x7F0E0732
+			public static int total_info_value = 2131625778;
+			
+			// aapt resource value: 0x7F0E0777
+			public static int two_golfers_option = 2131625847;
+			
+			// aapt resource value: 0x7F0E0778
+			public static int txtProdName = 2131625848;
+			
+			// aapt resource value: 0x7F0E07A6
+			public static int vaultIcon = 2131625894;
+			
+			// aapt resource value: 0x7F0E07AA
+			public static int vertical_line = 2131625898;
+			
+			// aapt resource value: 0x7F0E07CC
+			public static int whatsNextLabel = 2131625932;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D6
-			public static int fragment_golfer_count_selection = 2130968790;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_golfer_count_selection = 2130968796;
 			
-			// aapt resource value: 0x7F0400E1
-			public static int fragment_landing_page = 2130968801;
-			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_order_detail = 2130968819;
-			
-			// aapt resource value: 0x7F0400F5
-			public static int fragment_pay_checkIn = 2130968821;
+			// aapt resource value: 0x7F0400E7
+			public static int fragment_landing_page = 2130968807;
 			
 			// aapt resource value: 0x7F0400FA
-			public static int fragment_product_list = 2130968826;
+			public static int fragment_order_detail = 2130968826;
 			
-			// aapt resource value: 0x7F04011C
-			public static int fragment_smart_play_check_in = 2130968860;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_pay_checkIn = 2130968828;
 			
-			// aapt resource value: 0x7F04011D
-			public static int fragment_smart_play_checkout = 2130968861;
+			// aapt resource value: 0x7F040101
+			public static int fragment_product_list = 2130968833;
 			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_smart_play_order_history = 2130968862;
+			// aapt resource value: 0x7F040124
+			public static int fragment_smart_play_check_in = 2130968868;
 			
-			// aapt resource value: 0x7F040193
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968979;
+			// aapt resource value: 0x7F040125
+			public static int fragment_smart_play_checkout = 2130968869;
 			
-			// aapt resource value: 0x7F0401AC
-			public static int layout_checkIn_notes = 2130969004;
+			// aapt resource value: 0x7F040126
+			public static int fragment_smart_play_order_history = 2130968870;
 			
-			// aapt resource value: 0x7F0401AD
-			public static int layout_checkIn_thank_you = 2130969005;
+			// aapt resource value: 0x7F04019B
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968987;
 			
-			// aapt resource value: 0x7F0401AE
-			public static int layout_checkout_product_item = 2130969006;
+			// aapt resource value: 0x7F0401B4
+			public static int layout_checkIn_notes = 2130969012;
+			
+			// aapt resource value: 0x7F0401B5
+			public static int layout_checkIn_thank_you = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_delivery_option_info = 2130969014;
+			public static int layout_checkout_product_item = 2130969014;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_group_item = 2130969063;
+			// aapt resource value: 0x7F0401BE
+			public static int layout_delivery_option_info = 2130969022;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_landing_not_at_this_course_item = 2130969077;
-			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_landing_page_check_in_item = 2130969078;
-			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_landing_page_collapsed_item = 2130969079;
-			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_landing_page_course_item = 2130969080;
-			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_landing_page_expanded_item = 2130969081;
-			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_landing_page_header_item = 2130969082;
-			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_landing_page_not_found_facility = 2130969083;
-			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_landing_page_order_item = 2130969084;
+			// aapt resource value: 0x7F0401EF
+			public static int layout_group_item = 2130969071;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_landing_page_permission_item = 2130969085;
+			public static int layout_landing_not_at_this_course_item = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_landing_page_reservation_info_item = 2130969086;
+			public static int layout_landing_page_check_in_item = 2130969086;
 			
-			// aapt resource value: 0x7F040207
-			public static int layout_order_detail_product_item = 2130969095;
+			// aapt resource value: 0x7F0401FF
+			public static int layout_landing_page_collapsed_item = 2130969087;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_pay_checkIn_facility_item = 2130969096;
+			// aapt resource value: 0x7F040200
+			public static int layout_landing_page_course_item = 2130969088;
 			
-			// aapt resource value: 0x7F040209
-			public static int layout_pay_checkIn_header_item = 2130969097;
+			// aapt resource value: 0x7F040201
+			public static int layout_landing_page_expanded_item = 2130969089;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_pay_checkIn_invoice_item = 2130969098;
+			// aapt resource value: 0x7F040202
+			public static int layout_landing_page_header_item = 2130969090;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_pay_checkIn_option_item = 2130969099;
+			// aapt resource value: 0x7F040203
+			public static int layout_landing_page_not_found_facility = 2130969091;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_pay_checkIn_reservation_item = 2130969100;
+			// aapt resource value: 0x7F040204
+			public static int layout_landing_page_order_item = 2130969092;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_product_group_item = 2130969110;
+			// aapt resource value: 0x7F040205
+			public static int layout_landing_page_permission_item = 2130969093;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_product_item = 2130969111;
+			// aapt resource value: 0x7F040206
+			public static int layout_landing_page_reservation_info_item = 2130969094;
 			
-			// aapt resource value: 0x7F040229
-			public static int layout_smart_play_menu_item = 2130969129;
+			// aapt resource value: 0x7F04020F
+			public static int layout_order_detail_product_item = 2130969103;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_smart_play_order_cell_item = 2130969130;
+			// aapt resource value: 0x7F040210
+			public static int layout_pay_checkIn_facility_item = 2130969104;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_smart_play_order_header_item = 2130969131;
+			// aapt resource value: 0x7F040211
+			public static int layout_pay_checkIn_header_item = 2130969105;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_smart_play_order_message_item = 2130969132;
+			// aapt resource value: 0x7F040212
+			public static int layout_pay_checkIn_invoice_item = 2130969106;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_smart_play_payment_base_item = 2130969133;
+			// aapt resource value: 0x7F040213
+			public static int layout_pay_checkIn_option_item = 2130969107;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_smart_play_payment_credit_card_item = 2130969134;
+			// aapt resource value: 0x7F040214
+			public static int layout_pay_checkIn_reservation_item = 2130969108;
 			
-			// aapt resource value: 0x7F040239
-			public static int layout_total_info_item = 2130969145;
+			// aapt resource value: 0x7F04021E
+			public static int layout_product_group_item = 2130969118;
 			
-			// aapt resource value: 0x7F040262
-			public static int smart_menu_group = 2130969186;
+			// aapt resource value: 0x7F04021F
+			public static int layout_product_item = 2130969119;
+			
+			// aapt resource value: 0x7F040231
+			public static int layout_smart_play_menu_item = 2130969137;
+			
+			// aapt resource value: 0x7F040232
+			public static int layout_smart_play_order_cell_item = 2130969138;
+			
+			// aapt resource value: 0x7F040233
+			public static int layout_smart_play_order_header_item = 2130969139;
+			
+			// aapt resource value: 0x7F040234
+			public static int layout_smart_play_order_message_item = 2130969140;
+			
+			// aapt resource value: 0x7F040235
+			public static int layout_smart_play_payment_base_item = 2130969141;
+			
+			// aapt resource value: 0x7F040236
+			public static int layout_smart_play_payment_credit_card_item = 2130969142;
+			
+			// aapt resource value: 0x7F040241
+			public static int layout_total_info_item = 2130969153;
+			
+			// aapt resource value: 0x7F04026A
+			public static int smart_menu_group = 2130969194;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -237,428 +237,428 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E017F
 			public static int collapsingToolbar = 2131624319;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int container = 2131624342;
+			// aapt resource value: 0x7F0E019E
+			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int container_error = 2131624347;
+			// aapt resource value: 0x7F0E01A3
+			public static int container_error = 2131624355;
 			
-			// aapt resource value: 0x7F0E019C
-			public static int container_loading = 2131624348;
+			// aapt resource value: 0x7F0E01A4
+			public static int container_loading = 2131624356;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int contentContainer = 2131624351;
+			// aapt resource value: 0x7F0E01A7
+			public static int contentContainer = 2131624359;
 			
-			// aapt resource value: 0x7F0E01A0
-			public static int contentView = 2131624352;
+			// aapt resource value: 0x7F0E01A8
+			public static int contentView = 2131624360;
 			
-			// aapt resource value: 0x7F0E01B6
-			public static int countryField = 2131624374;
+			// aapt resource value: 0x7F0E01BE
+			public static int countryField = 2131624382;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int countryFieldLayout = 2131624375;
+			// aapt resource value: 0x7F0E01BF
+			public static int countryFieldLayout = 2131624383;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int countrySpinner = 2131624376;
+			// aapt resource value: 0x7F0E01C0
+			public static int countrySpinner = 2131624384;
 			
-			// aapt resource value: 0x7F0E01E7
-			public static int dateOfBirthField = 2131624423;
-			
-			// aapt resource value: 0x7F0E01E8
-			public static int dateOfBirthFieldLayout = 2131624424;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateOfBirthField = 2131624434;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int declineBtn = 2131624435;
+			public static int dateOfBirthFieldLayout = 2131624435;
 			
-			// aapt resource value: 0x7F0E0203
-			public static int description_1 = 2131624451;
+			// aapt resource value: 0x7F0E01FE
+			public static int declineBtn = 2131624446;
 			
-			// aapt resource value: 0x7F0E0204
-			public static int description_2 = 2131624452;
+			// aapt resource value: 0x7F0E020E
+			public static int description_1 = 2131624462;
 			
-			// aapt resource value: 0x7F0E0209
-			public static int detailButton = 2131624457;
+			// aapt resource value: 0x7F0E020F
+			public static int description_2 = 2131624463;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int editUserPhotoButton = 2131624496;
+			// aapt resource value: 0x7F0E0214
+			public static int detailButton = 2131624468;
 			
-			// aapt resource value: 0x7F0E0231
-			public static int editUserPhotoProgressbar = 2131624497;
+			// aapt resource value: 0x7F0E023F
+			public static int editUserPhotoButton = 2131624511;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int editing_fragment_handicap_container = 2131624498;
+			// aapt resource value: 0x7F0E0240
+			public static int editUserPhotoProgressbar = 2131624512;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int emailAddressField = 2131624503;
+			// aapt resource value: 0x7F0E0243
+			public static int editing_fragment_handicap_container = 2131624515;
 			
-			// aapt resource value: 0x7F0E0238
-			public static int emailAddressFieldLayout = 2131624504;
+			// aapt resource value: 0x7F0E0248
+			public static int emailAddressField = 2131624520;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int errorTitle = 2131624532;
+			// aapt resource value: 0x7F0E0249
+			public static int emailAddressFieldLayout = 2131624521;
 			
-			// aapt resource value: 0x7F0E0256
-			public static int error_message = 2131624534;
+			// aapt resource value: 0x7F0E0265
+			public static int errorTitle = 2131624549;
 			
-			// aapt resource value: 0x7F0E0257
-			public static int error_messages = 2131624535;
+			// aapt resource value: 0x7F0E0267
+			public static int error_message = 2131624551;
 			
-			// aapt resource value: 0x7F0E027E
-			public static int facilityImage = 2131624574;
+			// aapt resource value: 0x7F0E0268
+			public static int error_messages = 2131624552;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int facilityName = 2131624582;
+			// aapt resource value: 0x7F0E028F
+			public static int facilityImage = 2131624591;
 			
-			// aapt resource value: 0x7F0E02B4
-			public static int firstNameField = 2131624628;
+			// aapt resource value: 0x7F0E0297
+			public static int facilityName = 2131624599;
 			
-			// aapt resource value: 0x7F0E02B5
-			public static int firstNameFieldLayout = 2131624629;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameField = 2131624645;
 			
-			// aapt resource value: 0x7F0E02BB
-			public static int footerContainerView = 2131624635;
+			// aapt resource value: 0x7F0E02C6
+			public static int firstNameFieldLayout = 2131624646;
 			
-			// aapt resource value: 0x7F0E02BC
-			public static int footerLabel = 2131624636;
+			// aapt resource value: 0x7F0E02CC
+			public static int footerContainerView = 2131624652;
 			
-			// aapt resource value: 0x7F0E02E2
-			public static int friendCountLabel = 2131624674;
+			// aapt resource value: 0x7F0E02CD
+			public static int footerLabel = 2131624653;
 			
-			// aapt resource value: 0x7F0E02F1
-			public static int genderField = 2131624689;
+			// aapt resource value: 0x7F0E02F3
+			public static int friendCountLabel = 2131624691;
 			
-			// aapt resource value: 0x7F0E02F2
-			public static int genderFieldLayout = 2131624690;
+			// aapt resource value: 0x7F0E0302
+			public static int genderField = 2131624706;
 			
-			// aapt resource value: 0x7F0E02F5
-			public static int genderSpinner = 2131624693;
+			// aapt resource value: 0x7F0E0303
+			public static int genderFieldLayout = 2131624707;
 			
-			// aapt resource value: 0x7F0E0313
-			public static int golfFrequencyContainerView = 2131624723;
+			// aapt resource value: 0x7F0E0306
+			public static int genderSpinner = 2131624710;
 			
-			// aapt resource value: 0x7F0E0314
-			public static int golfFrequencyField = 2131624724;
+			// aapt resource value: 0x7F0E0324
+			public static int golfFrequencyContainerView = 2131624740;
 			
-			// aapt resource value: 0x7F0E0315
-			public static int golfFrequencyFieldLayout = 2131624725;
+			// aapt resource value: 0x7F0E0325
+			public static int golfFrequencyField = 2131624741;
 			
-			// aapt resource value: 0x7F0E0316
-			public static int golfFrequencyLabel = 2131624726;
+			// aapt resource value: 0x7F0E0326
+			public static int golfFrequencyFieldLayout = 2131624742;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int golfFrequencySpinner = 2131624727;
+			// aapt resource value: 0x7F0E0327
+			public static int golfFrequencyLabel = 2131624743;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int guest_description = 2131624762;
+			// aapt resource value: 0x7F0E0328
+			public static int golfFrequencySpinner = 2131624744;
 			
-			// aapt resource value: 0x7F0E033F
-			public static int guest_link = 2131624767;
+			// aapt resource value: 0x7F0E034B
+			public static int guest_description = 2131624779;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int guest_view = 2131624769;
+			// aapt resource value: 0x7F0E0350
+			public static int guest_link = 2131624784;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int handicapContainerView = 2131624771;
+			// aapt resource value: 0x7F0E0352
+			public static int guest_view = 2131624786;
 			
-			// aapt resource value: 0x7F0E0347
-			public static int handicapField = 2131624775;
+			// aapt resource value: 0x7F0E0354
+			public static int handicapContainerView = 2131624788;
 			
-			// aapt resource value: 0x7F0E0348
-			public static int handicapFieldLayout = 2131624776;
+			// aapt resource value: 0x7F0E0358
+			public static int handicapField = 2131624792;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int handicap_message = 2131624795;
+			// aapt resource value: 0x7F0E0359
+			public static int handicapFieldLayout = 2131624793;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int handicap_title = 2131624796;
+			// aapt resource value: 0x7F0E036C
+			public static int handicap_message = 2131624812;
 			
-			// aapt resource value: 0x7F0E035D
-			public static int handicap_value = 2131624797;
+			// aapt resource value: 0x7F0E036D
+			public static int handicap_title = 2131624813;
 			
-			// aapt resource value: 0x7F0E0366
-			public static int headerTitle = 2131624806;
+			// aapt resource value: 0x7F0E036E
+			public static int handicap_value = 2131624814;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int image = 2131624859;
+			// aapt resource value: 0x7F0E0377
+			public static int headerTitle = 2131624823;
 			
-			// aapt resource value: 0x7F0E03A0
-			public static int imageView = 2131624864;
+			// aapt resource value: 0x7F0E03AC
+			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E03AB
-			public static int image_guest = 2131624875;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E03AE
-			public static int imgProfile = 2131624878;
+			// aapt resource value: 0x7F0E03BC
+			public static int image_guest = 2131624892;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int imgStatus = 2131624880;
+			// aapt resource value: 0x7F0E03BF
+			public static int imgProfile = 2131624895;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int invitationLabel = 2131624919;
+			// aapt resource value: 0x7F0E03C1
+			public static int imgStatus = 2131624897;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int inviteAddress = 2131624920;
+			// aapt resource value: 0x7F0E03E8
+			public static int invitationLabel = 2131624936;
 			
-			// aapt resource value: 0x7F0E03D9
-			public static int inviteDescriptionTextView = 2131624921;
+			// aapt resource value: 0x7F0E03E9
+			public static int inviteAddress = 2131624937;
 			
-			// aapt resource value: 0x7F0E03DA
-			public static int inviteGolfers = 2131624922;
+			// aapt resource value: 0x7F0E03EA
+			public static int inviteDescriptionTextView = 2131624938;
 			
-			// aapt resource value: 0x7F0E03DD
-			public static int inviteLayout = 2131624925;
+			// aapt resource value: 0x7F0E03EB
+			public static int inviteGolfers = 2131624939;
 			
-			// aapt resource value: 0x7F0E03DE
-			public static int inviteTextView = 2131624926;
+			// aapt resource value: 0x7F0E03EE
+			public static int inviteLayout = 2131624942;
 			
-			// aapt resource value: 0x7F0E03DF
-			public static int inviteTime = 2131624927;
+			// aapt resource value: 0x7F0E03EF
+			public static int inviteTextView = 2131624943;
 			
-			// aapt resource value: 0x7F0E03E5
-			public static int inviterLayout = 2131624933;
+			// aapt resource value: 0x7F0E03F0
+			public static int inviteTime = 2131624944;
 			
-			// aapt resource value: 0x7F0E0406
-			public static int iv_userPhoto = 2131624966;
+			// aapt resource value: 0x7F0E03F6
+			public static int inviterLayout = 2131624950;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int lastNameField = 2131625002;
+			// aapt resource value: 0x7F0E0417
+			public static int iv_userPhoto = 2131624983;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int lastNameFieldLayout = 2131625003;
+			// aapt resource value: 0x7F0E043B
+			public static int lastNameField = 2131625019;
 			
-			// aapt resource value: 0x7F0E043A
-			public static int link = 2131625018;
+			// aapt resource value: 0x7F0E043C
+			public static int lastNameFieldLayout = 2131625020;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int locationLabel = 2131625035;
+			public static int link = 2131625035;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int locationProfile = 2131625036;
+			// aapt resource value: 0x7F0E045C
+			public static int locationLabel = 2131625052;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int name = 2131625123;
+			// aapt resource value: 0x7F0E045D
+			public static int locationProfile = 2131625053;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int nameLabel = 2131625124;
+			// aapt resource value: 0x7F0E04B5
+			public static int name = 2131625141;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int nameProfile = 2131625125;
+			// aapt resource value: 0x7F0E04B6
+			public static int nameLabel = 2131625142;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int nameText = 2131625126;
+			// aapt resource value: 0x7F0E04B7
+			public static int nameProfile = 2131625143;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int pb_editPhoto = 2131625234;
+			// aapt resource value: 0x7F0E04B8
+			public static int nameText = 2131625144;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int pendingTag = 2131625250;
+			// aapt resource value: 0x7F0E0524
+			public static int pb_editPhoto = 2131625252;
 			
-			// aapt resource value: 0x7F0E0528
-			public static int phoneNumberField = 2131625256;
-			
-			// aapt resource value: 0x7F0E0529
-			public static int phoneNumberFieldLayout = 2131625257;
-			
-			// aapt resource value: 0x7F0E0537
-			public static int placeholderImageView = 2131625271;
-			
-			// aapt resource value: 0x7F0E0538
-			public static int playStyleContainerView = 2131625272;
-			
-			// aapt resource value: 0x7F0E0539
-			public static int playStyleOptionTextView = 2131625273;
+			// aapt resource value: 0x7F0E0534
+			public static int pendingTag = 2131625268;
 			
 			// aapt resource value: 0x7F0E053A
-			public static int playStyleOptionsView = 2131625274;
+			public static int phoneNumberField = 2131625274;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int plus_handicap_radio = 2131625288;
+			// aapt resource value: 0x7F0E053B
+			public static int phoneNumberFieldLayout = 2131625275;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int plus_handicap_symbol = 2131625289;
+			public static int placeholderImageView = 2131625289;
 			
 			// aapt resource value: 0x7F0E054A
-			public static int plus_handicap_title = 2131625290;
+			public static int playStyleContainerView = 2131625290;
 			
 			// aapt resource value: 0x7F0E054B
-			public static int png_defaultProfile = 2131625291;
+			public static int playStyleOptionTextView = 2131625291;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int postalCodeField = 2131625311;
+			// aapt resource value: 0x7F0E054C
+			public static int playStyleOptionsView = 2131625292;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int postalCodeFieldLayout = 2131625312;
+			// aapt resource value: 0x7F0E055A
+			public static int plus_handicap_radio = 2131625306;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int privacy_green_check = 2131625334;
+			// aapt resource value: 0x7F0E055B
+			public static int plus_handicap_symbol = 2131625307;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int privacy_loading = 2131625335;
+			// aapt resource value: 0x7F0E055C
+			public static int plus_handicap_title = 2131625308;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int privacy_settings_description = 2131625336;
+			// aapt resource value: 0x7F0E055D
+			public static int png_defaultProfile = 2131625309;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int privacy_settings_recyclerView = 2131625337;
+			// aapt resource value: 0x7F0E0571
+			public static int postalCodeField = 2131625329;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int privacy_settings_value = 2131625338;
+			// aapt resource value: 0x7F0E0572
+			public static int postalCodeFieldLayout = 2131625330;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int privacy_settings_value_description = 2131625339;
+			// aapt resource value: 0x7F0E0588
+			public static int privacy_green_check = 2131625352;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int privacy_settings_values_recycler_view = 2131625340;
+			// aapt resource value: 0x7F0E0589
+			public static int privacy_loading = 2131625353;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int privacy_toolbar = 2131625341;
+			// aapt resource value: 0x7F0E058A
+			public static int privacy_settings_description = 2131625354;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int profileActionButton = 2131625344;
+			// aapt resource value: 0x7F0E058B
+			public static int privacy_settings_recyclerView = 2131625355;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int ratingBar = 2131625408;
+			// aapt resource value: 0x7F0E058C
+			public static int privacy_settings_value = 2131625356;
 			
-			// aapt resource value: 0x7F0E05D3
-			public static int recyclerView = 2131625427;
+			// aapt resource value: 0x7F0E058D
+			public static int privacy_settings_value_description = 2131625357;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int recyclerview = 2131625434;
+			// aapt resource value: 0x7F0E058E
+			public static int privacy_settings_values_recycler_view = 2131625358;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int requestTag = 2131625450;
+			// aapt resource value: 0x7F0E058F
+			public static int privacy_toolbar = 2131625359;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int roundPlayCountLabel = 2131625489;
+			// aapt resource value: 0x7F0E0592
+			public static int profileActionButton = 2131625362;
 			
-			// aapt resource value: 0x7F0E061C
-			public static int rv_settingsValues = 2131625500;
+			// aapt resource value: 0x7F0E05D5
+			public static int ratingBar = 2131625429;
 			
-			// aapt resource value: 0x7F0E061D
-			public static int save = 2131625501;
+			// aapt resource value: 0x7F0E05E8
+			public static int recyclerView = 2131625448;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int saveButton = 2131625503;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerview = 2131625455;
 			
-			// aapt resource value: 0x7F0E0637
-			public static int scrollView = 2131625527;
+			// aapt resource value: 0x7F0E05FF
+			public static int requestTag = 2131625471;
+			
+			// aapt resource value: 0x7F0E062D
+			public static int roundPlayCountLabel = 2131625517;
 			
 			// aapt resource value: 0x7F0E0638
-			public static int searchBar = 2131625528;
+			public static int rv_settingsValues = 2131625528;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int selectable = 2131625554;
+			// aapt resource value: 0x7F0E0639
+			public static int save = 2131625529;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int skillLevelContainerView = 2131625569;
+			// aapt resource value: 0x7F0E063B
+			public static int saveButton = 2131625531;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int skillLevelField = 2131625570;
+			// aapt resource value: 0x7F0E0653
+			public static int scrollView = 2131625555;
 			
-			// aapt resource value: 0x7F0E0663
-			public static int skillLevelFieldLayout = 2131625571;
+			// aapt resource value: 0x7F0E0654
+			public static int searchBar = 2131625556;
 			
-			// aapt resource value: 0x7F0E0664
-			public static int skillLevelLabel = 2131625572;
+			// aapt resource value: 0x7F0E0670
+			public static int selectable = 2131625584;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int skillLevelSpinner = 2131625573;
+			// aapt resource value: 0x7F0E067F
+			public static int skillLevelContainerView = 2131625599;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int stateField = 2131625609;
+			// aapt resource value: 0x7F0E0680
+			public static int skillLevelField = 2131625600;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int stateFieldLayout = 2131625610;
+			// aapt resource value: 0x7F0E0681
+			public static int skillLevelFieldLayout = 2131625601;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int stateProvinceSpinner = 2131625611;
+			// aapt resource value: 0x7F0E0682
+			public static int skillLevelLabel = 2131625602;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int status = 2131625618;
+			// aapt resource value: 0x7F0E0683
+			public static int skillLevelSpinner = 2131625603;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int subtitle = 2131625629;
+			// aapt resource value: 0x7F0E06A7
+			public static int stateField = 2131625639;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int swipeRefresh = 2131625644;
+			// aapt resource value: 0x7F0E06A8
+			public static int stateFieldLayout = 2131625640;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int swipeRefreshLayout = 2131625645;
+			// aapt resource value: 0x7F0E06A9
+			public static int stateProvinceSpinner = 2131625641;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int tabBarLy = 2131625655;
+			// aapt resource value: 0x7F0E06B0
+			public static int status = 2131625648;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int tabContainerLy = 2131625656;
+			// aapt resource value: 0x7F0E06BB
+			public static int subtitle = 2131625659;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int textCircleView = 2131625684;
+			// aapt resource value: 0x7F0E06CA
+			public static int swipeRefresh = 2131625674;
+			
+			// aapt resource value: 0x7F0E06CB
+			public static int swipeRefreshLayout = 2131625675;
+			
+			// aapt resource value: 0x7F0E06D5
+			public static int tabBarLy = 2131625685;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int textView = 2131625686;
+			public static int tabContainerLy = 2131625686;
 			
-			// aapt resource value: 0x7F0E06D7
-			public static int textView2 = 2131625687;
+			// aapt resource value: 0x7F0E06F2
+			public static int textCircleView = 2131625714;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int textView3 = 2131625688;
+			// aapt resource value: 0x7F0E06F4
+			public static int textView = 2131625716;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int textView5 = 2131625689;
+			// aapt resource value: 0x7F0E06F5
+			public static int textView2 = 2131625717;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int text_circle_view_guest = 2131625692;
+			// aapt resource value: 0x7F0E06F6
+			public static int textView3 = 2131625718;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int title = 2131625711;
+			// aapt resource value: 0x7F0E06F7
+			public static int textView5 = 2131625719;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int titleLabel = 2131625712;
+			// aapt resource value: 0x7F0E06FA
+			public static int text_circle_view_guest = 2131625722;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int toolbar = 2131625733;
+			// aapt resource value: 0x7F0E070D
+			public static int title = 2131625741;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int toolbarTitle = 2131625735;
+			// aapt resource value: 0x7F0E070E
+			public static int titleLabel = 2131625742;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int toolbar_layout = 2131625736;
+			// aapt resource value: 0x7F0E0723
+			public static int toolbar = 2131625763;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int tv_averageScoreLabel = 2131625777;
+			// aapt resource value: 0x7F0E0725
+			public static int toolbarTitle = 2131625765;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int tv_friendCountLabel = 2131625785;
+			// aapt resource value: 0x7F0E0726
+			public static int toolbar_layout = 2131625766;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int tv_privacySettingDescription = 2131625804;
+			// aapt resource value: 0x7F0E074F
+			public static int tv_averageScoreLabel = 2131625807;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int tv_roundPlayCountLabel = 2131625808;
+			// aapt resource value: 0x7F0E0757
+			public static int tv_friendCountLabel = 2131625815;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int userHour = 2131625840;
+			// aapt resource value: 0x7F0E076A
+			public static int tv_privacySettingDescription = 2131625834;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int userImage = 2131625841;
-			
-			// aapt resource value: 0x7F0E0776
-			public static int userPhotoImageView = 2131625846;
-			
-			// aapt resource value: 0x7F0E077F
-			public static int usernameField = 2131625855;
-			
-			// aapt resource value: 0x7F0E0780
-			public static int usernameFieldLayout = 2131625856;
-			
-			// aapt resource value: 0x7F0E0781
-			public static int usernameLabel = 2131625857;
+			// aapt resource value: 0x7F0E076E
+			public static int tv_roundPlayCountLabel = 2131625838;
 			
 			// aapt resource value: 0x7F0E078E
-			public static int view = 2131625870;
+			public static int userHour = 2131625870;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int welteren_privacy_policy_description = 2131625901;
+			// aapt resource value: 0x7F0E078F
+			public static int userImage = 2131625871;
+			
+			// aapt resource value: 0x7F0E0794
+			public static int userPhotoImageView = 2131625876;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int usernameField = 2131625885;
+			
+			// aapt resource value: 0x7F0E079E
+			public static int usernameFieldLayout = 2131625886;
+			
+			// aapt resource value: 0x7F0E079F
+			public static int usernameLabel = 2131625887;
+			
+			// aapt resource value: 0x7F0E07AC
+			public static int view = 2131625900;
+			
+			// aapt resource value: 0x7F0E07CB
+			public static int welteren_privacy_policy_description = 2131625931;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_friend_status_include = 2130968785;
+			// aapt resource value: 0x7F0400D7
+			public static int fragment_friend_status_include = 2130968791;
 			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_notification_view = 2130968816;
+			// aapt resource value: 0x7F0400F7
+			public static int fragment_notification_view = 2130968823;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_privacy_settings_view = 2130968825;
+			// aapt resource value: 0x7F040100
+			public static int fragment_privacy_settings_view = 2130968832;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_profile_edit_view = 2130968827;
+			// aapt resource value: 0x7F040102
+			public static int fragment_profile_edit_view = 2130968834;
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_profile_screen_view = 2130968828;
+			// aapt resource value: 0x7F040103
+			public static int fragment_profile_screen_view = 2130968835;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_search_contacts_view = 2130968848;
+			// aapt resource value: 0x7F040117
+			public static int fragment_search_contacts_view = 2130968855;
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_search_facebook_view = 2130968849;
+			// aapt resource value: 0x7F040118
+			public static int fragment_search_facebook_view = 2130968856;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_search_friend_container_view = 2130968850;
+			// aapt resource value: 0x7F040119
+			public static int fragment_search_friend_container_view = 2130968857;
 			
-			// aapt resource value: 0x7F040113
-			public static int fragment_search_gn_friend_view = 2130968851;
+			// aapt resource value: 0x7F04011A
+			public static int fragment_search_gn_friend_view = 2130968858;
 			
-			// aapt resource value: 0x7F040172
-			public static int item_play_style_option = 2130968946;
+			// aapt resource value: 0x7F04017A
+			public static int item_play_style_option = 2130968954;
 			
-			// aapt resource value: 0x7F0401D4
-			public static int layout_friend_invite_item = 2130969044;
+			// aapt resource value: 0x7F0401DC
+			public static int layout_friend_invite_item = 2130969052;
 			
-			// aapt resource value: 0x7F0401D5
-			public static int layout_friend_list_item = 2130969045;
+			// aapt resource value: 0x7F0401DD
+			public static int layout_friend_list_item = 2130969053;
 			
-			// aapt resource value: 0x7F0401D6
-			public static int layout_friend_profile_dialog = 2130969046;
+			// aapt resource value: 0x7F0401DE
+			public static int layout_friend_profile_dialog = 2130969054;
 			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_friend_status_item = 2130969047;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_friend_status_item = 2130969055;
 			
-			// aapt resource value: 0x7F0401EE
-			public static int layout_image_selector_item = 2130969070;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_image_selector_item = 2130969078;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_notification_error_message = 2130969090;
+			// aapt resource value: 0x7F04020A
+			public static int layout_notification_error_message = 2130969098;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_notification_header_item = 2130969091;
+			// aapt resource value: 0x7F04020B
+			public static int layout_notification_header_item = 2130969099;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_notification_invite_play_dialog = 2130969092;
-			
-			// aapt resource value: 0x7F040205
-			public static int layout_notification_invite_play_item = 2130969093;
-			
-			// aapt resource value: 0x7F040206
-			public static int layout_notification_no_result = 2130969094;
+			// aapt resource value: 0x7F04020C
+			public static int layout_notification_invite_play_dialog = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_pending_friend_request_item = 2130969101;
+			public static int layout_notification_invite_play_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_pending_friend_request_load_more = 2130969102;
+			public static int layout_notification_no_result = 2130969102;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_privacy_settings_main = 2130969105;
+			// aapt resource value: 0x7F040215
+			public static int layout_pending_friend_request_item = 2130969109;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_privacy_settings_privacy_policy = 2130969106;
-			
-			// aapt resource value: 0x7F040213
-			public static int layout_privacy_settings_value_description = 2130969107;
-			
-			// aapt resource value: 0x7F040214
-			public static int layout_privacy_settings_values = 2130969108;
-			
-			// aapt resource value: 0x7F040218
-			public static int layout_profile_customer_editing_view = 2130969112;
+			// aapt resource value: 0x7F040216
+			public static int layout_pending_friend_request_load_more = 2130969110;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_profile_customer_view = 2130969113;
+			public static int layout_privacy_settings_main = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_profile_private_view = 2130969114;
+			public static int layout_privacy_settings_privacy_policy = 2130969114;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_profile_public_view = 2130969115;
+			public static int layout_privacy_settings_value_description = 2130969115;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_profile_section_header_view = 2130969116;
+			public static int layout_privacy_settings_values = 2130969116;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_profile_social_editing_view = 2130969117;
+			// aapt resource value: 0x7F040220
+			public static int layout_profile_customer_editing_view = 2130969120;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_profile_social_view = 2130969118;
+			// aapt resource value: 0x7F040221
+			public static int layout_profile_customer_view = 2130969121;
+			
+			// aapt resource value: 0x7F040222
+			public static int layout_profile_private_view = 2130969122;
+			
+			// aapt resource value: 0x7F040223
+			public static int layout_profile_public_view = 2130969123;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_search_gn_invite = 2130969124;
+			public static int layout_profile_section_header_view = 2130969124;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_search_gn_load_more = 2130969125;
+			public static int layout_profile_social_editing_view = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_search_gn_profile_summary = 2130969126;
+			public static int layout_profile_social_view = 2130969126;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_search_gn_suggested_friends_panel = 2130969127;
+			// aapt resource value: 0x7F04022C
+			public static int layout_search_gn_invite = 2130969132;
+			
+			// aapt resource value: 0x7F04022D
+			public static int layout_search_gn_load_more = 2130969133;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_search_gn_profile_summary = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_spinner_dropdown = 2130969135;
+			public static int layout_search_gn_suggested_friends_panel = 2130969135;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_spinner_item = 2130969136;
+			// aapt resource value: 0x7F040237
+			public static int layout_spinner_dropdown = 2130969143;
+			
+			// aapt resource value: 0x7F040238
+			public static int layout_spinner_item = 2130969144;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
