@@ -103,7 +103,6 @@ namespace Android.Webkit
     {
         public virtual bool AllowUniversalAccessFromFileURLs { get; set; }
         public virtual bool AllowFileAccessFromFileURLs { get; set; }
-        public virtual bool MediaPlaybackRequiresUserGesture { get; set; } = true;
     }
 
     public partial class WebResourceResponse
