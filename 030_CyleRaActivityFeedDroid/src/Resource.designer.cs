@@ -69,41 +69,41 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E03B1
 			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int loadingAnimationView = 2131625046;
+			// aapt resource value: 0x7F0E045A
+			public static int loadingAnimationView = 2131625050;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int main_action = 2131625077;
+			// aapt resource value: 0x7F0E0479
+			public static int main_action = 2131625081;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int message = 2131625108;
+			// aapt resource value: 0x7F0E0498
+			public static int message = 2131625112;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int overflowMenu = 2131625201;
+			// aapt resource value: 0x7F0E04F5
+			public static int overflowMenu = 2131625205;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int recyclerView = 2131625448;
+			// aapt resource value: 0x7F0E05EC
+			public static int recyclerView = 2131625452;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int static_information_view_container = 2131625646;
+			// aapt resource value: 0x7F0E06B2
+			public static int static_information_view_container = 2131625650;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int swipeRefresh = 2131625674;
+			// aapt resource value: 0x7F0E06CE
+			public static int swipeRefresh = 2131625678;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int textCircleView = 2131625714;
+			// aapt resource value: 0x7F0E06F6
+			public static int textCircleView = 2131625718;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int textLabel = 2131625715;
+			// aapt resource value: 0x7F0E06F7
+			public static int textLabel = 2131625719;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int title = 2131625741;
+			// aapt resource value: 0x7F0E0711
+			public static int title = 2131625745;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int titleLabel = 2131625742;
+			// aapt resource value: 0x7F0E0712
+			public static int titleLabel = 2131625746;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int viewSwitcher = 2131625906;
+			// aapt resource value: 0x7F0E07B6
+			public static int viewSwitcher = 2131625910;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_personal_activity_feed = 2130968831;
+			// aapt resource value: 0x7F040101
+			public static int fragment_personal_activity_feed = 2130968833;
 			
-			// aapt resource value: 0x7F04013E
-			public static int item_activity_feed_footer = 2130968894;
+			// aapt resource value: 0x7F040140
+			public static int item_activity_feed_footer = 2130968896;
 			
-			// aapt resource value: 0x7F04013F
-			public static int item_activity_feed_item = 2130968895;
+			// aapt resource value: 0x7F040141
+			public static int item_activity_feed_item = 2130968897;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

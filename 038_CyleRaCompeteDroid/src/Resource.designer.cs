@@ -2265,1403 +2265,1403 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E03CE
 			public static int inactive_session_cover_view = 2131624910;
 			
-			// aapt resource value: 0x7F0E03D1
-			public static int indexIDEditText = 2131624913;
-			
-			// aapt resource value: 0x7F0E03D2
-			public static int indexIDTextInputLayout = 2131624914;
-			
-			// aapt resource value: 0x7F0E03D3
-			public static int indicatorView = 2131624915;
+			// aapt resource value: 0x7F0E03D5
+			public static int indexIDEditText = 2131624917;
 			
 			// aapt resource value: 0x7F0E03D6
-			public static int infoText = 2131624918;
+			public static int indexIDTextInputLayout = 2131624918;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int infoTitleLabel = 2131624919;
+			public static int indicatorView = 2131624919;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int infoValueText = 2131624920;
+			// aapt resource value: 0x7F0E03DA
+			public static int infoText = 2131624922;
 			
-			// aapt resource value: 0x7F0E03DE
-			public static int initials = 2131624926;
+			// aapt resource value: 0x7F0E03DB
+			public static int infoTitleLabel = 2131624923;
 			
-			// aapt resource value: 0x7F0E03DF
-			public static int initialsView = 2131624927;
+			// aapt resource value: 0x7F0E03DC
+			public static int infoValueText = 2131624924;
 			
-			// aapt resource value: 0x7F0E03E0
-			public static int initials_view = 2131624928;
+			// aapt resource value: 0x7F0E03E2
+			public static int initials = 2131624930;
 			
-			// aapt resource value: 0x7F0E03E5
-			public static int introScreenImg = 2131624933;
+			// aapt resource value: 0x7F0E03E3
+			public static int initialsView = 2131624931;
 			
-			// aapt resource value: 0x7F0E03E6
-			public static int introScreenStartBg = 2131624934;
-			
-			// aapt resource value: 0x7F0E03E8
-			public static int invitationLabel = 2131624936;
+			// aapt resource value: 0x7F0E03E4
+			public static int initials_view = 2131624932;
 			
 			// aapt resource value: 0x7F0E03E9
-			public static int inviteAddress = 2131624937;
+			public static int introScreenImg = 2131624937;
 			
 			// aapt resource value: 0x7F0E03EA
-			public static int inviteDescriptionTextView = 2131624938;
-			
-			// aapt resource value: 0x7F0E03EB
-			public static int inviteGolfers = 2131624939;
+			public static int introScreenStartBg = 2131624938;
 			
 			// aapt resource value: 0x7F0E03EC
-			public static int inviteImage = 2131624940;
+			public static int invitationLabel = 2131624940;
 			
 			// aapt resource value: 0x7F0E03ED
-			public static int inviteInitials = 2131624941;
+			public static int inviteAddress = 2131624941;
 			
 			// aapt resource value: 0x7F0E03EE
-			public static int inviteLayout = 2131624942;
+			public static int inviteDescriptionTextView = 2131624942;
 			
 			// aapt resource value: 0x7F0E03EF
-			public static int inviteTextView = 2131624943;
+			public static int inviteGolfers = 2131624943;
 			
 			// aapt resource value: 0x7F0E03F0
-			public static int inviteTime = 2131624944;
+			public static int inviteImage = 2131624944;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int inviteeListContainer = 2131624949;
+			// aapt resource value: 0x7F0E03F1
+			public static int inviteInitials = 2131624945;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int inviterLayout = 2131624950;
+			// aapt resource value: 0x7F0E03F2
+			public static int inviteLayout = 2131624946;
 			
-			// aapt resource value: 0x7F0E03F7
-			public static int invitesContainer = 2131624951;
+			// aapt resource value: 0x7F0E03F3
+			public static int inviteTextView = 2131624947;
+			
+			// aapt resource value: 0x7F0E03F4
+			public static int inviteTime = 2131624948;
+			
+			// aapt resource value: 0x7F0E03F9
+			public static int inviteeListContainer = 2131624953;
 			
 			// aapt resource value: 0x7F0E03FA
-			public static int is_accepted_sw = 2131624954;
+			public static int inviterLayout = 2131624954;
 			
 			// aapt resource value: 0x7F0E03FB
-			public static int itemIcon = 2131624955;
+			public static int invitesContainer = 2131624955;
 			
 			// aapt resource value: 0x7F0E03FE
-			public static int itemText = 2131624958;
+			public static int is_accepted_sw = 2131624958;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int item_image = 2131624960;
+			// aapt resource value: 0x7F0E03FF
+			public static int itemIcon = 2131624959;
 			
-			// aapt resource value: 0x7F0E040C
-			public static int itemsContainer = 2131624972;
+			// aapt resource value: 0x7F0E0402
+			public static int itemText = 2131624962;
 			
-			// aapt resource value: 0x7F0E040D
-			public static int items_container = 2131624973;
-			
-			// aapt resource value: 0x7F0E040E
-			public static int items_container_view = 2131624974;
-			
-			// aapt resource value: 0x7F0E040F
-			public static int iv_game_icon = 2131624975;
+			// aapt resource value: 0x7F0E0404
+			public static int item_image = 2131624964;
 			
 			// aapt resource value: 0x7F0E0410
-			public static int iv_more_info_icon = 2131624976;
+			public static int itemsContainer = 2131624976;
+			
+			// aapt resource value: 0x7F0E0411
+			public static int items_container = 2131624977;
+			
+			// aapt resource value: 0x7F0E0412
+			public static int items_container_view = 2131624978;
 			
 			// aapt resource value: 0x7F0E0413
-			public static int iv_player_Status = 2131624979;
+			public static int iv_game_icon = 2131624979;
 			
 			// aapt resource value: 0x7F0E0414
-			public static int iv_player_image = 2131624980;
-			
-			// aapt resource value: 0x7F0E0415
-			public static int iv_restaurantimage = 2131624981;
+			public static int iv_more_info_icon = 2131624980;
 			
 			// aapt resource value: 0x7F0E0417
-			public static int iv_userPhoto = 2131624983;
+			public static int iv_player_Status = 2131624983;
+			
+			// aapt resource value: 0x7F0E0418
+			public static int iv_player_image = 2131624984;
 			
 			// aapt resource value: 0x7F0E0419
-			public static int join_round_btn = 2131624985;
-			
-			// aapt resource value: 0x7F0E041A
-			public static int join_round_layout = 2131624986;
+			public static int iv_restaurantimage = 2131624985;
 			
 			// aapt resource value: 0x7F0E041B
-			public static int keyIcon = 2131624987;
+			public static int iv_userPhoto = 2131624987;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int keyText = 2131624988;
+			// aapt resource value: 0x7F0E041D
+			public static int join_round_btn = 2131624989;
 			
 			// aapt resource value: 0x7F0E041E
-			public static int label1 = 2131624990;
+			public static int join_round_layout = 2131624990;
 			
 			// aapt resource value: 0x7F0E041F
-			public static int label2 = 2131624991;
+			public static int keyIcon = 2131624991;
 			
 			// aapt resource value: 0x7F0E0420
-			public static int label3 = 2131624992;
-			
-			// aapt resource value: 0x7F0E0421
-			public static int label4 = 2131624993;
+			public static int keyText = 2131624992;
 			
 			// aapt resource value: 0x7F0E0422
-			public static int labelDescription = 2131624994;
+			public static int label1 = 2131624994;
 			
 			// aapt resource value: 0x7F0E0423
-			public static int labelDetail = 2131624995;
+			public static int label2 = 2131624995;
+			
+			// aapt resource value: 0x7F0E0424
+			public static int label3 = 2131624996;
 			
 			// aapt resource value: 0x7F0E0425
-			public static int labelPoweredBy = 2131624997;
+			public static int label4 = 2131624997;
+			
+			// aapt resource value: 0x7F0E0426
+			public static int labelDescription = 2131624998;
 			
 			// aapt resource value: 0x7F0E0427
-			public static int labelTitle = 2131624999;
+			public static int labelDetail = 2131624999;
 			
 			// aapt resource value: 0x7F0E0429
-			public static int label_action_info = 2131625001;
-			
-			// aapt resource value: 0x7F0E042A
-			public static int label_current_hole = 2131625002;
+			public static int labelPoweredBy = 2131625001;
 			
 			// aapt resource value: 0x7F0E042B
-			public static int label_distance_unit = 2131625003;
-			
-			// aapt resource value: 0x7F0E042C
-			public static int label_distance_value = 2131625004;
+			public static int labelTitle = 2131625003;
 			
 			// aapt resource value: 0x7F0E042D
-			public static int label_hole_handicap = 2131625005;
+			public static int label_action_info = 2131625005;
 			
 			// aapt resource value: 0x7F0E042E
-			public static int label_hole_par = 2131625006;
+			public static int label_current_hole = 2131625006;
+			
+			// aapt resource value: 0x7F0E042F
+			public static int label_distance_unit = 2131625007;
 			
 			// aapt resource value: 0x7F0E0430
-			public static int label_out = 2131625008;
+			public static int label_distance_value = 2131625008;
 			
 			// aapt resource value: 0x7F0E0431
-			public static int label_subtitle = 2131625009;
+			public static int label_hole_handicap = 2131625009;
 			
 			// aapt resource value: 0x7F0E0432
-			public static int label_title = 2131625010;
-			
-			// aapt resource value: 0x7F0E0433
-			public static int label_value1 = 2131625011;
+			public static int label_hole_par = 2131625010;
 			
 			// aapt resource value: 0x7F0E0434
-			public static int label_value2 = 2131625012;
+			public static int label_out = 2131625012;
 			
 			// aapt resource value: 0x7F0E0435
-			public static int label_value3 = 2131625013;
+			public static int label_subtitle = 2131625013;
 			
 			// aapt resource value: 0x7F0E0436
-			public static int label_value4 = 2131625014;
+			public static int label_title = 2131625014;
+			
+			// aapt resource value: 0x7F0E0437
+			public static int label_value1 = 2131625015;
+			
+			// aapt resource value: 0x7F0E0438
+			public static int label_value2 = 2131625016;
 			
 			// aapt resource value: 0x7F0E0439
-			public static int lastNameEd = 2131625017;
+			public static int label_value3 = 2131625017;
 			
 			// aapt resource value: 0x7F0E043A
-			public static int lastNameEditText = 2131625018;
+			public static int label_value4 = 2131625018;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int lastNameField = 2131625019;
+			// aapt resource value: 0x7F0E043D
+			public static int lastNameEd = 2131625021;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int lastNameFieldLayout = 2131625020;
+			// aapt resource value: 0x7F0E043E
+			public static int lastNameEditText = 2131625022;
 			
 			// aapt resource value: 0x7F0E043F
-			public static int last_name_label = 2131625023;
+			public static int lastNameField = 2131625023;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int leaderboard_button = 2131625025;
+			// aapt resource value: 0x7F0E0440
+			public static int lastNameFieldLayout = 2131625024;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int leaderboard_view = 2131625026;
+			// aapt resource value: 0x7F0E0443
+			public static int last_name_label = 2131625027;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int linearLayout = 2131625032;
+			// aapt resource value: 0x7F0E0445
+			public static int leaderboard_button = 2131625029;
 			
-			// aapt resource value: 0x7F0E0449
-			public static int linearLayoutUserPhotoContainer = 2131625033;
+			// aapt resource value: 0x7F0E0446
+			public static int leaderboard_view = 2131625030;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int link = 2131625035;
+			// aapt resource value: 0x7F0E044C
+			public static int linearLayout = 2131625036;
 			
 			// aapt resource value: 0x7F0E044D
-			public static int linked_handicap_layout = 2131625037;
+			public static int linearLayoutUserPhotoContainer = 2131625037;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int linked_handicap_text = 2131625038;
+			// aapt resource value: 0x7F0E044F
+			public static int link = 2131625039;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int ll_star_container = 2131625043;
+			// aapt resource value: 0x7F0E0451
+			public static int linked_handicap_layout = 2131625041;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int loading = 2131625045;
+			// aapt resource value: 0x7F0E0452
+			public static int linked_handicap_text = 2131625042;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int loadingAnimationView = 2131625046;
+			// aapt resource value: 0x7F0E0457
+			public static int ll_star_container = 2131625047;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int loadingFullScreen = 2131625048;
+			// aapt resource value: 0x7F0E0459
+			public static int loading = 2131625049;
+			
+			// aapt resource value: 0x7F0E045A
+			public static int loadingAnimationView = 2131625050;
 			
 			// aapt resource value: 0x7F0E045C
-			public static int locationLabel = 2131625052;
-			
-			// aapt resource value: 0x7F0E045D
-			public static int locationProfile = 2131625053;
-			
-			// aapt resource value: 0x7F0E045E
-			public static int logInBtn = 2131625054;
-			
-			// aapt resource value: 0x7F0E045F
-			public static int loginBenefitsLabel = 2131625055;
+			public static int loadingFullScreen = 2131625052;
 			
 			// aapt resource value: 0x7F0E0460
-			public static int loginButton = 2131625056;
+			public static int locationLabel = 2131625056;
 			
 			// aapt resource value: 0x7F0E0461
-			public static int loginEmailEditText = 2131625057;
+			public static int locationProfile = 2131625057;
 			
 			// aapt resource value: 0x7F0E0462
-			public static int loginPasswordEditText = 2131625058;
+			public static int logInBtn = 2131625058;
 			
 			// aapt resource value: 0x7F0E0463
-			public static int loginTitleTextView = 2131625059;
+			public static int loginBenefitsLabel = 2131625059;
 			
 			// aapt resource value: 0x7F0E0464
-			public static int login_btn = 2131625060;
+			public static int loginButton = 2131625060;
 			
 			// aapt resource value: 0x7F0E0465
-			public static int logsRecyclerView = 2131625061;
+			public static int loginEmailEditText = 2131625061;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int m_round_review_elrelix = 2131625069;
+			// aapt resource value: 0x7F0E0466
+			public static int loginPasswordEditText = 2131625062;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int m_select_side_game_bottom_text_view = 2131625070;
+			// aapt resource value: 0x7F0E0467
+			public static int loginTitleTextView = 2131625063;
 			
-			// aapt resource value: 0x7F0E046F
-			public static int m_select_side_game_bottom_text_view2 = 2131625071;
+			// aapt resource value: 0x7F0E0468
+			public static int login_btn = 2131625064;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int mailTextView = 2131625072;
+			// aapt resource value: 0x7F0E0469
+			public static int logsRecyclerView = 2131625065;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int main_action = 2131625077;
+			// aapt resource value: 0x7F0E0471
+			public static int m_round_review_elrelix = 2131625073;
 			
-			// aapt resource value: 0x7F0E0476
-			public static int main_layout = 2131625078;
+			// aapt resource value: 0x7F0E0472
+			public static int m_select_side_game_bottom_text_view = 2131625074;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int map_container = 2131625083;
+			// aapt resource value: 0x7F0E0473
+			public static int m_select_side_game_bottom_text_view2 = 2131625075;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int message = 2131625108;
+			// aapt resource value: 0x7F0E0474
+			public static int mailTextView = 2131625076;
 			
-			// aapt resource value: 0x7F0E0495
-			public static int messageButton = 2131625109;
+			// aapt resource value: 0x7F0E0479
+			public static int main_action = 2131625081;
 			
-			// aapt resource value: 0x7F0E0496
-			public static int messageDescriptionTextView = 2131625110;
+			// aapt resource value: 0x7F0E047A
+			public static int main_layout = 2131625082;
+			
+			// aapt resource value: 0x7F0E047F
+			public static int map_container = 2131625087;
 			
 			// aapt resource value: 0x7F0E0498
-			public static int messageTitleTextView = 2131625112;
+			public static int message = 2131625112;
+			
+			// aapt resource value: 0x7F0E0499
+			public static int messageButton = 2131625113;
 			
 			// aapt resource value: 0x7F0E049A
-			public static int message_error_label = 2131625114;
+			public static int messageDescriptionTextView = 2131625114;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int modifyRound_addGamesBtn = 2131625117;
+			// aapt resource value: 0x7F0E049C
+			public static int messageTitleTextView = 2131625116;
 			
 			// aapt resource value: 0x7F0E049E
-			public static int modifyRound_confirmBtn = 2131625118;
-			
-			// aapt resource value: 0x7F0E049F
-			public static int modifyRound_gamesChallengesBtn = 2131625119;
-			
-			// aapt resource value: 0x7F0E04A0
-			public static int modifyRound_golfersBtn = 2131625120;
+			public static int message_error_label = 2131625118;
 			
 			// aapt resource value: 0x7F0E04A1
-			public static int modifyRound_privateCheckbox = 2131625121;
+			public static int modifyRound_addGamesBtn = 2131625121;
 			
 			// aapt resource value: 0x7F0E04A2
-			public static int modifyRound_privateContainer = 2131625122;
+			public static int modifyRound_confirmBtn = 2131625122;
 			
 			// aapt resource value: 0x7F0E04A3
-			public static int modifyRound_privateDescription = 2131625123;
+			public static int modifyRound_gamesChallengesBtn = 2131625123;
 			
 			// aapt resource value: 0x7F0E04A4
-			public static int modifyRound_privateLockImage = 2131625124;
+			public static int modifyRound_golfersBtn = 2131625124;
 			
 			// aapt resource value: 0x7F0E04A5
-			public static int modifyRound_privateTitle = 2131625125;
+			public static int modifyRound_privateCheckbox = 2131625125;
 			
 			// aapt resource value: 0x7F0E04A6
-			public static int modifyRound_publicCheckbox = 2131625126;
+			public static int modifyRound_privateContainer = 2131625126;
 			
 			// aapt resource value: 0x7F0E04A7
-			public static int modifyRound_publicContainer = 2131625127;
+			public static int modifyRound_privateDescription = 2131625127;
 			
 			// aapt resource value: 0x7F0E04A8
-			public static int modifyRound_publicDescription = 2131625128;
+			public static int modifyRound_privateLockImage = 2131625128;
 			
 			// aapt resource value: 0x7F0E04A9
-			public static int modifyRound_publicLockImage = 2131625129;
+			public static int modifyRound_privateTitle = 2131625129;
 			
 			// aapt resource value: 0x7F0E04AA
-			public static int modifyRound_publicTitle = 2131625130;
+			public static int modifyRound_publicCheckbox = 2131625130;
 			
 			// aapt resource value: 0x7F0E04AB
-			public static int modifyRound_toggleGroup = 2131625131;
+			public static int modifyRound_publicContainer = 2131625131;
 			
 			// aapt resource value: 0x7F0E04AC
-			public static int modifyRound_viewPager = 2131625132;
+			public static int modifyRound_publicDescription = 2131625132;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int myCompLabel = 2131625138;
+			// aapt resource value: 0x7F0E04AD
+			public static int modifyRound_publicLockImage = 2131625133;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int my_competitions_list = 2131625140;
+			// aapt resource value: 0x7F0E04AE
+			public static int modifyRound_publicTitle = 2131625134;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int name = 2131625141;
+			// aapt resource value: 0x7F0E04AF
+			public static int modifyRound_toggleGroup = 2131625135;
+			
+			// aapt resource value: 0x7F0E04B0
+			public static int modifyRound_viewPager = 2131625136;
 			
 			// aapt resource value: 0x7F0E04B6
-			public static int nameLabel = 2131625142;
-			
-			// aapt resource value: 0x7F0E04B7
-			public static int nameProfile = 2131625143;
+			public static int myCompLabel = 2131625142;
 			
 			// aapt resource value: 0x7F0E04B8
-			public static int nameText = 2131625144;
+			public static int my_competitions_list = 2131625144;
 			
 			// aapt resource value: 0x7F0E04B9
-			public static int nameTextLabel = 2131625145;
+			public static int name = 2131625145;
+			
+			// aapt resource value: 0x7F0E04BA
+			public static int nameLabel = 2131625146;
+			
+			// aapt resource value: 0x7F0E04BB
+			public static int nameProfile = 2131625147;
 			
 			// aapt resource value: 0x7F0E04BC
-			public static int name_label = 2131625148;
+			public static int nameText = 2131625148;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int navigation_bar = 2131625150;
-			
-			// aapt resource value: 0x7F0E04BF
-			public static int navigation_bar_left_button = 2131625151;
+			// aapt resource value: 0x7F0E04BD
+			public static int nameTextLabel = 2131625149;
 			
 			// aapt resource value: 0x7F0E04C0
-			public static int navigation_bar_right_button = 2131625152;
+			public static int name_label = 2131625152;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int navigation_bar_title_button = 2131625153;
+			// aapt resource value: 0x7F0E04C2
+			public static int navigation_bar = 2131625154;
+			
+			// aapt resource value: 0x7F0E04C3
+			public static int navigation_bar_left_button = 2131625155;
 			
 			// aapt resource value: 0x7F0E04C4
-			public static int netValueTextView = 2131625156;
+			public static int navigation_bar_right_button = 2131625156;
 			
 			// aapt resource value: 0x7F0E04C5
-			public static int net_container = 2131625157;
-			
-			// aapt resource value: 0x7F0E04C6
-			public static int net_image = 2131625158;
-			
-			// aapt resource value: 0x7F0E04C7
-			public static int net_label = 2131625159;
+			public static int navigation_bar_title_button = 2131625157;
 			
 			// aapt resource value: 0x7F0E04C8
-			public static int net_to_par_container_view = 2131625160;
+			public static int netValueTextView = 2131625160;
 			
 			// aapt resource value: 0x7F0E04C9
-			public static int net_to_par_label = 2131625161;
+			public static int net_container = 2131625161;
 			
 			// aapt resource value: 0x7F0E04CA
-			public static int network_image_view_current_url = 2131625162;
+			public static int net_image = 2131625162;
 			
 			// aapt resource value: 0x7F0E04CB
-			public static int network_image_view_loading_url = 2131625163;
+			public static int net_label = 2131625163;
 			
 			// aapt resource value: 0x7F0E04CC
-			public static int newBadge = 2131625164;
+			public static int net_to_par_container_view = 2131625164;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int notice_text_view = 2131625171;
+			// aapt resource value: 0x7F0E04CD
+			public static int net_to_par_label = 2131625165;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int openHomepageBtn = 2131625180;
+			// aapt resource value: 0x7F0E04CE
+			public static int network_image_view_current_url = 2131625166;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int optin_desc = 2131625181;
+			// aapt resource value: 0x7F0E04CF
+			public static int network_image_view_loading_url = 2131625167;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int optin_header = 2131625182;
+			// aapt resource value: 0x7F0E04D0
+			public static int newBadge = 2131625168;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int optin_sub_header = 2131625183;
+			// aapt resource value: 0x7F0E04D7
+			public static int notice_text_view = 2131625175;
 			
 			// aapt resource value: 0x7F0E04E0
-			public static int optin_switch = 2131625184;
+			public static int openHomepageBtn = 2131625184;
+			
+			// aapt resource value: 0x7F0E04E1
+			public static int optin_desc = 2131625185;
 			
 			// aapt resource value: 0x7F0E04E2
-			public static int option1 = 2131625186;
+			public static int optin_header = 2131625186;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int option2 = 2131625187;
+			public static int optin_sub_header = 2131625187;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int option3 = 2131625188;
+			public static int optin_switch = 2131625188;
 			
-			// aapt resource value: 0x7F0E04EA
-			public static int order_img = 2131625194;
+			// aapt resource value: 0x7F0E04E6
+			public static int option1 = 2131625190;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int outerCardView = 2131625199;
+			// aapt resource value: 0x7F0E04E7
+			public static int option2 = 2131625191;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int overflowMenu = 2131625201;
+			// aapt resource value: 0x7F0E04E8
+			public static int option3 = 2131625192;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int parentFrameLayout = 2131625212;
+			// aapt resource value: 0x7F0E04EE
+			public static int order_img = 2131625198;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int passwordEd = 2131625219;
+			// aapt resource value: 0x7F0E04F3
+			public static int outerCardView = 2131625203;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int passwordRecoveryEmailEditText = 2131625220;
+			// aapt resource value: 0x7F0E04F5
+			public static int overflowMenu = 2131625205;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int passwordRecoverySendButton = 2131625221;
-			
-			// aapt resource value: 0x7F0E0506
-			public static int passwordRecoverySubTitleTextView = 2131625222;
+			// aapt resource value: 0x7F0E0500
+			public static int parentFrameLayout = 2131625216;
 			
 			// aapt resource value: 0x7F0E0507
-			public static int passwordRecoveryTitleTextView = 2131625223;
+			public static int passwordEd = 2131625223;
 			
 			// aapt resource value: 0x7F0E0508
-			public static int password_ed = 2131625224;
+			public static int passwordRecoveryEmailEditText = 2131625224;
 			
-			// aapt resource value: 0x7F0E051C
-			public static int payoutAmountTextView = 2131625244;
+			// aapt resource value: 0x7F0E0509
+			public static int passwordRecoverySendButton = 2131625225;
 			
-			// aapt resource value: 0x7F0E051D
-			public static int payoutEmptyTextView = 2131625245;
+			// aapt resource value: 0x7F0E050A
+			public static int passwordRecoverySubTitleTextView = 2131625226;
 			
-			// aapt resource value: 0x7F0E051E
-			public static int payoutHeaderTextView = 2131625246;
+			// aapt resource value: 0x7F0E050B
+			public static int passwordRecoveryTitleTextView = 2131625227;
 			
-			// aapt resource value: 0x7F0E051F
-			public static int payoutNameTextView = 2131625247;
+			// aapt resource value: 0x7F0E050C
+			public static int password_ed = 2131625228;
 			
 			// aapt resource value: 0x7F0E0520
-			public static int payoutPendingBodyTextView = 2131625248;
+			public static int payoutAmountTextView = 2131625248;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int payoutPendingHeaderTextView = 2131625249;
+			public static int payoutEmptyTextView = 2131625249;
 			
 			// aapt resource value: 0x7F0E0522
-			public static int payout_description_label = 2131625250;
+			public static int payoutHeaderTextView = 2131625250;
 			
 			// aapt resource value: 0x7F0E0523
-			public static int payouts_recyclerView = 2131625251;
+			public static int payoutNameTextView = 2131625251;
 			
 			// aapt resource value: 0x7F0E0524
-			public static int pb_editPhoto = 2131625252;
+			public static int payoutPendingBodyTextView = 2131625252;
 			
-			// aapt resource value: 0x7F0E0532
-			public static int penalties_picker = 2131625266;
+			// aapt resource value: 0x7F0E0525
+			public static int payoutPendingHeaderTextView = 2131625253;
 			
-			// aapt resource value: 0x7F0E0533
-			public static int pendingLayout = 2131625267;
+			// aapt resource value: 0x7F0E0526
+			public static int payout_description_label = 2131625254;
 			
-			// aapt resource value: 0x7F0E0534
-			public static int pendingTag = 2131625268;
+			// aapt resource value: 0x7F0E0527
+			public static int payouts_recyclerView = 2131625255;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int pendingTextView = 2131625269;
+			// aapt resource value: 0x7F0E0528
+			public static int pb_editPhoto = 2131625256;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int pending_layout = 2131625270;
+			public static int penalties_picker = 2131625270;
+			
+			// aapt resource value: 0x7F0E0537
+			public static int pendingLayout = 2131625271;
+			
+			// aapt resource value: 0x7F0E0538
+			public static int pendingTag = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int phoneNumberEd = 2131625273;
+			public static int pendingTextView = 2131625273;
 			
 			// aapt resource value: 0x7F0E053A
-			public static int phoneNumberField = 2131625274;
+			public static int pending_layout = 2131625274;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int phoneNumberFieldLayout = 2131625275;
+			// aapt resource value: 0x7F0E053D
+			public static int phoneNumberEd = 2131625277;
+			
+			// aapt resource value: 0x7F0E053E
+			public static int phoneNumberField = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int phone_number_ed = 2131625279;
-			
-			// aapt resource value: 0x7F0E0540
-			public static int phone_number_il = 2131625280;
-			
-			// aapt resource value: 0x7F0E0541
-			public static int photo_description = 2131625281;
-			
-			// aapt resource value: 0x7F0E0542
-			public static int photo_subTitle = 2131625282;
+			public static int phoneNumberFieldLayout = 2131625279;
 			
 			// aapt resource value: 0x7F0E0543
-			public static int photo_subtitle = 2131625283;
+			public static int phone_number_ed = 2131625283;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int photo_title = 2131625284;
+			public static int phone_number_il = 2131625284;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int placeholderImageView = 2131625289;
+			// aapt resource value: 0x7F0E0545
+			public static int photo_description = 2131625285;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int playStyleContainerView = 2131625290;
+			// aapt resource value: 0x7F0E0546
+			public static int photo_subTitle = 2131625286;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int playStyleOptionTextView = 2131625291;
+			// aapt resource value: 0x7F0E0547
+			public static int photo_subtitle = 2131625287;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int playStyleOptionsView = 2131625292;
+			// aapt resource value: 0x7F0E0548
+			public static int photo_title = 2131625288;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int playerImage = 2131625293;
+			public static int placeholderImageView = 2131625293;
 			
 			// aapt resource value: 0x7F0E054E
-			public static int playerImageView = 2131625294;
+			public static int playStyleContainerView = 2131625294;
+			
+			// aapt resource value: 0x7F0E054F
+			public static int playStyleOptionTextView = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int playerNameLabel = 2131625296;
+			public static int playStyleOptionsView = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int playerNameTextView = 2131625297;
+			public static int playerImage = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int player_header_label = 2131625298;
+			public static int playerImageView = 2131625298;
+			
+			// aapt resource value: 0x7F0E0554
+			public static int playerNameLabel = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int playersText = 2131625301;
+			public static int playerNameTextView = 2131625301;
 			
 			// aapt resource value: 0x7F0E0556
-			public static int players_container_view = 2131625302;
-			
-			// aapt resource value: 0x7F0E0557
-			public static int players_scrollview = 2131625303;
-			
-			// aapt resource value: 0x7F0E0558
-			public static int playingWithFavorite = 2131625304;
+			public static int player_header_label = 2131625302;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int plusSwitch = 2131625305;
+			public static int playersText = 2131625305;
 			
 			// aapt resource value: 0x7F0E055A
-			public static int plus_handicap_radio = 2131625306;
+			public static int players_container_view = 2131625306;
 			
 			// aapt resource value: 0x7F0E055B
-			public static int plus_handicap_symbol = 2131625307;
+			public static int players_scrollview = 2131625307;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int plus_handicap_title = 2131625308;
+			public static int playingWithFavorite = 2131625308;
 			
 			// aapt resource value: 0x7F0E055D
-			public static int png_defaultProfile = 2131625309;
+			public static int plusSwitch = 2131625309;
 			
 			// aapt resource value: 0x7F0E055E
-			public static int point_container = 2131625310;
+			public static int plus_handicap_radio = 2131625310;
 			
 			// aapt resource value: 0x7F0E055F
-			public static int point_image = 2131625311;
+			public static int plus_handicap_symbol = 2131625311;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int point_label = 2131625312;
+			public static int plus_handicap_title = 2131625312;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int popupSubtitleLabel = 2131625322;
+			// aapt resource value: 0x7F0E0561
+			public static int png_defaultProfile = 2131625313;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int pos_header_label = 2131625323;
+			// aapt resource value: 0x7F0E0562
+			public static int point_container = 2131625314;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int positionTextView = 2131625324;
+			// aapt resource value: 0x7F0E0563
+			public static int point_image = 2131625315;
 			
-			// aapt resource value: 0x7F0E056D
-			public static int position_container = 2131625325;
+			// aapt resource value: 0x7F0E0564
+			public static int point_label = 2131625316;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int position_label = 2131625326;
+			public static int popupSubtitleLabel = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int positioningView = 2131625327;
+			public static int pos_header_label = 2131625327;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int postBtn = 2131625328;
+			public static int positionTextView = 2131625328;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int postalCodeField = 2131625329;
+			public static int position_container = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int postalCodeFieldLayout = 2131625330;
+			public static int position_label = 2131625330;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int primaryActionButton = 2131625343;
+			// aapt resource value: 0x7F0E0573
+			public static int positioningView = 2131625331;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int primaryBtn = 2131625344;
+			// aapt resource value: 0x7F0E0574
+			public static int postBtn = 2131625332;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int primaryImage = 2131625346;
+			// aapt resource value: 0x7F0E0575
+			public static int postalCodeField = 2131625333;
+			
+			// aapt resource value: 0x7F0E0576
+			public static int postalCodeFieldLayout = 2131625334;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int primaryImg = 2131625347;
+			public static int primaryActionButton = 2131625347;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int primary_action_button = 2131625349;
+			// aapt resource value: 0x7F0E0584
+			public static int primaryBtn = 2131625348;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int primary_btn = 2131625350;
+			public static int primaryImage = 2131625350;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int privacy_green_check = 2131625352;
+			// aapt resource value: 0x7F0E0587
+			public static int primaryImg = 2131625351;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int privacy_loading = 2131625353;
+			public static int primary_action_button = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int privacy_settings_description = 2131625354;
-			
-			// aapt resource value: 0x7F0E058B
-			public static int privacy_settings_recyclerView = 2131625355;
+			public static int primary_btn = 2131625354;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int privacy_settings_value = 2131625356;
+			public static int privacy_green_check = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int privacy_settings_value_description = 2131625357;
+			public static int privacy_loading = 2131625357;
 			
 			// aapt resource value: 0x7F0E058E
-			public static int privacy_settings_values_recycler_view = 2131625358;
+			public static int privacy_settings_description = 2131625358;
 			
 			// aapt resource value: 0x7F0E058F
-			public static int privacy_toolbar = 2131625359;
+			public static int privacy_settings_recyclerView = 2131625359;
+			
+			// aapt resource value: 0x7F0E0590
+			public static int privacy_settings_value = 2131625360;
+			
+			// aapt resource value: 0x7F0E0591
+			public static int privacy_settings_value_description = 2131625361;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int profileActionButton = 2131625362;
+			public static int privacy_settings_values_recycler_view = 2131625362;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int profile_badge_container = 2131625363;
-			
-			// aapt resource value: 0x7F0E0594
-			public static int profile_badge_image = 2131625364;
-			
-			// aapt resource value: 0x7F0E0595
-			public static int profile_badge_number_text = 2131625365;
+			public static int privacy_toolbar = 2131625363;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int profile_firstname_lastname = 2131625366;
+			public static int profileActionButton = 2131625366;
 			
 			// aapt resource value: 0x7F0E0597
-			public static int profile_image = 2131625367;
+			public static int profile_badge_container = 2131625367;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int profile_img = 2131625368;
+			public static int profile_badge_image = 2131625368;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int profile_initials_view = 2131625369;
+			public static int profile_badge_number_text = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int progressBar = 2131625370;
+			public static int profile_firstname_lastname = 2131625370;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int promptLayout = 2131625396;
+			// aapt resource value: 0x7F0E059B
+			public static int profile_image = 2131625371;
 			
-			// aapt resource value: 0x7F0E05B5
-			public static int promptText = 2131625397;
+			// aapt resource value: 0x7F0E059C
+			public static int profile_img = 2131625372;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int providerLogo = 2131625398;
+			// aapt resource value: 0x7F0E059D
+			public static int profile_initials_view = 2131625373;
 			
-			// aapt resource value: 0x7F0E05B7
-			public static int publicBtn = 2131625399;
+			// aapt resource value: 0x7F0E059E
+			public static int progressBar = 2131625374;
+			
+			// aapt resource value: 0x7F0E05B8
+			public static int promptLayout = 2131625400;
 			
 			// aapt resource value: 0x7F0E05B9
-			public static int purchaseHandicapIndexImage = 2131625401;
+			public static int promptText = 2131625401;
+			
+			// aapt resource value: 0x7F0E05BA
+			public static int providerLogo = 2131625402;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int purchase_handicap_index = 2131625403;
+			public static int publicBtn = 2131625403;
+			
+			// aapt resource value: 0x7F0E05BD
+			public static int purchaseHandicapIndexImage = 2131625405;
 			
 			// aapt resource value: 0x7F0E05BF
-			public static int putts_picker = 2131625407;
-			
-			// aapt resource value: 0x7F0E05C2
-			public static int quick_back = 2131625410;
+			public static int purchase_handicap_index = 2131625407;
 			
 			// aapt resource value: 0x7F0E05C3
-			public static int quick_done = 2131625411;
-			
-			// aapt resource value: 0x7F0E05C4
-			public static int quick_next = 2131625412;
-			
-			// aapt resource value: 0x7F0E05C5
-			public static int quick_num_0_btn = 2131625413;
+			public static int putts_picker = 2131625411;
 			
 			// aapt resource value: 0x7F0E05C6
-			public static int quick_num_1_btn = 2131625414;
+			public static int quick_back = 2131625414;
 			
 			// aapt resource value: 0x7F0E05C7
-			public static int quick_num_2_btn = 2131625415;
+			public static int quick_done = 2131625415;
 			
 			// aapt resource value: 0x7F0E05C8
-			public static int quick_num_3_btn = 2131625416;
+			public static int quick_next = 2131625416;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int quick_num_4_btn = 2131625417;
+			public static int quick_num_0_btn = 2131625417;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int quick_num_5_btn = 2131625418;
+			public static int quick_num_1_btn = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int quick_num_6_btn = 2131625419;
+			public static int quick_num_2_btn = 2131625419;
 			
 			// aapt resource value: 0x7F0E05CC
-			public static int quick_num_7_btn = 2131625420;
+			public static int quick_num_3_btn = 2131625420;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int quick_num_8_btn = 2131625421;
+			public static int quick_num_4_btn = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CE
-			public static int quick_num_9_btn = 2131625422;
+			public static int quick_num_5_btn = 2131625422;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int rangeText = 2131625423;
+			public static int quick_num_6_btn = 2131625423;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int ratingBar = 2131625429;
+			// aapt resource value: 0x7F0E05D0
+			public static int quick_num_7_btn = 2131625424;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int rb_star = 2131625435;
+			// aapt resource value: 0x7F0E05D1
+			public static int quick_num_8_btn = 2131625425;
 			
-			// aapt resource value: 0x7F0E05E7
-			public static int recycler = 2131625447;
+			// aapt resource value: 0x7F0E05D2
+			public static int quick_num_9_btn = 2131625426;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int recyclerView = 2131625448;
+			// aapt resource value: 0x7F0E05D3
+			public static int rangeText = 2131625427;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int recyclerView_challenges = 2131625450;
+			// aapt resource value: 0x7F0E05D9
+			public static int ratingBar = 2131625433;
+			
+			// aapt resource value: 0x7F0E05DF
+			public static int rb_star = 2131625439;
 			
 			// aapt resource value: 0x7F0E05EB
-			public static int recyclerView_scores = 2131625451;
+			public static int recycler = 2131625451;
 			
 			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView_side_games = 2131625452;
+			public static int recyclerView = 2131625452;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int recycler_view = 2131625453;
+			// aapt resource value: 0x7F0E05EE
+			public static int recyclerView_challenges = 2131625454;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int recyclerview = 2131625455;
+			public static int recyclerView_scores = 2131625455;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int regionHeader = 2131625466;
+			// aapt resource value: 0x7F0E05F0
+			public static int recyclerView_side_games = 2131625456;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int requestTag = 2131625471;
+			// aapt resource value: 0x7F0E05F1
+			public static int recycler_view = 2131625457;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int resetPassword = 2131625476;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerview = 2131625459;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int reset_map_button = 2131625478;
+			// aapt resource value: 0x7F0E05FE
+			public static int regionHeader = 2131625470;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int review_app_close = 2131625484;
+			// aapt resource value: 0x7F0E0603
+			public static int requestTag = 2131625475;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int review_app_feedback_btn = 2131625485;
+			// aapt resource value: 0x7F0E0608
+			public static int resetPassword = 2131625480;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int review_app_home_btn = 2131625486;
-			
-			// aapt resource value: 0x7F0E060F
-			public static int review_app_message = 2131625487;
+			// aapt resource value: 0x7F0E060A
+			public static int reset_map_button = 2131625482;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int review_app_message_count = 2131625488;
+			public static int review_app_close = 2131625488;
 			
 			// aapt resource value: 0x7F0E0611
-			public static int review_app_rate_btn = 2131625489;
+			public static int review_app_feedback_btn = 2131625489;
 			
 			// aapt resource value: 0x7F0E0612
-			public static int review_app_send_btn = 2131625490;
+			public static int review_app_home_btn = 2131625490;
 			
 			// aapt resource value: 0x7F0E0613
-			public static int review_challenges_rv = 2131625491;
+			public static int review_app_message = 2131625491;
 			
 			// aapt resource value: 0x7F0E0614
-			public static int review_invite_layout = 2131625492;
+			public static int review_app_message_count = 2131625492;
 			
-			// aapt resource value: 0x7F0E0628
-			public static int right_overlay_view = 2131625512;
+			// aapt resource value: 0x7F0E0615
+			public static int review_app_rate_btn = 2131625493;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int root_view = 2131625514;
+			// aapt resource value: 0x7F0E0616
+			public static int review_app_send_btn = 2131625494;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int roundDescription = 2131625515;
+			// aapt resource value: 0x7F0E0617
+			public static int review_challenges_rv = 2131625495;
+			
+			// aapt resource value: 0x7F0E0618
+			public static int review_invite_layout = 2131625496;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int roundDetail = 2131625516;
-			
-			// aapt resource value: 0x7F0E062D
-			public static int roundPlayCountLabel = 2131625517;
+			public static int right_overlay_view = 2131625516;
 			
 			// aapt resource value: 0x7F0E062E
-			public static int roundTitle = 2131625518;
+			public static int root_view = 2131625518;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int roundTypeClickView = 2131625519;
+			public static int roundDescription = 2131625519;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int roundTypeEditText = 2131625520;
+			public static int roundDetail = 2131625520;
 			
 			// aapt resource value: 0x7F0E0631
-			public static int roundTypeInfo = 2131625521;
+			public static int roundPlayCountLabel = 2131625521;
 			
 			// aapt resource value: 0x7F0E0632
-			public static int roundTypeLayout = 2131625522;
+			public static int roundTitle = 2131625522;
 			
 			// aapt resource value: 0x7F0E0633
-			public static int round_invitation_text_view = 2131625523;
+			public static int roundTypeClickView = 2131625523;
 			
 			// aapt resource value: 0x7F0E0634
-			public static int round_invite_contents = 2131625524;
+			public static int roundTypeEditText = 2131625524;
 			
 			// aapt resource value: 0x7F0E0635
-			public static int round_invite_usga_icon = 2131625525;
+			public static int roundTypeInfo = 2131625525;
 			
 			// aapt resource value: 0x7F0E0636
-			public static int round_invite_verified_icon = 2131625526;
+			public static int roundTypeLayout = 2131625526;
 			
 			// aapt resource value: 0x7F0E0637
-			public static int rvSelected = 2131625527;
+			public static int round_invitation_text_view = 2131625527;
 			
 			// aapt resource value: 0x7F0E0638
-			public static int rv_settingsValues = 2131625528;
+			public static int round_invite_contents = 2131625528;
 			
 			// aapt resource value: 0x7F0E0639
-			public static int save = 2131625529;
+			public static int round_invite_usga_icon = 2131625529;
+			
+			// aapt resource value: 0x7F0E063A
+			public static int round_invite_verified_icon = 2131625530;
 			
 			// aapt resource value: 0x7F0E063B
-			public static int saveButton = 2131625531;
+			public static int rvSelected = 2131625531;
+			
+			// aapt resource value: 0x7F0E063C
+			public static int rv_settingsValues = 2131625532;
 			
 			// aapt resource value: 0x7F0E063D
-			public static int save_button = 2131625533;
+			public static int save = 2131625533;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int scoreChart = 2131625534;
+			// aapt resource value: 0x7F0E063F
+			public static int saveButton = 2131625535;
 			
 			// aapt resource value: 0x7F0E0641
-			public static int score_mode_btn = 2131625537;
+			public static int save_button = 2131625537;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int score_mode_container = 2131625538;
+			public static int scoreChart = 2131625538;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int score_stats_view = 2131625539;
+			// aapt resource value: 0x7F0E0645
+			public static int score_mode_btn = 2131625541;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int scorecard_stroke_adjust_container = 2131625544;
+			// aapt resource value: 0x7F0E0646
+			public static int score_mode_container = 2131625542;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int scoresGames_acceptBtn = 2131625545;
-			
-			// aapt resource value: 0x7F0E064A
-			public static int scoresGames_deleteBtn = 2131625546;
-			
-			// aapt resource value: 0x7F0E064B
-			public static int scoresGames_gamesBtn = 2131625547;
+			// aapt resource value: 0x7F0E0647
+			public static int score_stats_view = 2131625543;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int scoresGames_pastActions = 2131625548;
+			public static int scorecard_stroke_adjust_container = 2131625548;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int scoresGames_scorecardBtn = 2131625549;
+			public static int scoresGames_acceptBtn = 2131625549;
 			
 			// aapt resource value: 0x7F0E064E
-			public static int scoresGames_toggleGroup = 2131625550;
+			public static int scoresGames_deleteBtn = 2131625550;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int scoresGames_viewPager = 2131625551;
+			public static int scoresGames_gamesBtn = 2131625551;
 			
 			// aapt resource value: 0x7F0E0650
-			public static int scoring_summary_container = 2131625552;
+			public static int scoresGames_pastActions = 2131625552;
 			
 			// aapt resource value: 0x7F0E0651
-			public static int scoring_text_view = 2131625553;
+			public static int scoresGames_scorecardBtn = 2131625553;
+			
+			// aapt resource value: 0x7F0E0652
+			public static int scoresGames_toggleGroup = 2131625554;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int scrollView = 2131625555;
+			public static int scoresGames_viewPager = 2131625555;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int searchBar = 2131625556;
+			public static int scoring_summary_container = 2131625556;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int searchView = 2131625558;
+			// aapt resource value: 0x7F0E0655
+			public static int scoring_text_view = 2131625557;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int secondEarnings = 2131625561;
+			// aapt resource value: 0x7F0E0657
+			public static int scrollView = 2131625559;
+			
+			// aapt resource value: 0x7F0E0658
+			public static int searchBar = 2131625560;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int secondImageView = 2131625562;
-			
-			// aapt resource value: 0x7F0E065B
-			public static int secondInitialsTCV = 2131625563;
-			
-			// aapt resource value: 0x7F0E065C
-			public static int secondView = 2131625564;
+			public static int searchView = 2131625562;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int secondaryActionButton = 2131625565;
+			public static int secondEarnings = 2131625565;
 			
 			// aapt resource value: 0x7F0E065E
-			public static int secondary_action_button = 2131625566;
+			public static int secondImageView = 2131625566;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int secondary_btn = 2131625567;
+			public static int secondInitialsTCV = 2131625567;
+			
+			// aapt resource value: 0x7F0E0660
+			public static int secondView = 2131625568;
+			
+			// aapt resource value: 0x7F0E0661
+			public static int secondaryActionButton = 2131625569;
+			
+			// aapt resource value: 0x7F0E0662
+			public static int secondary_action_button = 2131625570;
 			
 			// aapt resource value: 0x7F0E0663
-			public static int sectionTitleTxt = 2131625571;
+			public static int secondary_btn = 2131625571;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int select_location_list = 2131625577;
+			// aapt resource value: 0x7F0E0667
+			public static int sectionTitleTxt = 2131625575;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int select_location_search = 2131625578;
+			// aapt resource value: 0x7F0E066D
+			public static int select_location_list = 2131625581;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int selectable = 2131625584;
-			
-			// aapt resource value: 0x7F0E0671
-			public static int selectedChallengesContainer = 2131625585;
+			// aapt resource value: 0x7F0E066E
+			public static int select_location_search = 2131625582;
 			
 			// aapt resource value: 0x7F0E0674
-			public static int sendButton = 2131625588;
+			public static int selectable = 2131625588;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int sendInvitationBtn = 2131625589;
+			public static int selectedChallengesContainer = 2131625589;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int separator = 2131625590;
+			// aapt resource value: 0x7F0E0678
+			public static int sendButton = 2131625592;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int shareButton = 2131625595;
+			// aapt resource value: 0x7F0E0679
+			public static int sendInvitationBtn = 2131625593;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int signUpButton = 2131625597;
+			// aapt resource value: 0x7F0E067A
+			public static int separator = 2131625594;
 			
 			// aapt resource value: 0x7F0E067F
-			public static int skillLevelContainerView = 2131625599;
-			
-			// aapt resource value: 0x7F0E0680
-			public static int skillLevelField = 2131625600;
+			public static int shareButton = 2131625599;
 			
 			// aapt resource value: 0x7F0E0681
-			public static int skillLevelFieldLayout = 2131625601;
-			
-			// aapt resource value: 0x7F0E0682
-			public static int skillLevelLabel = 2131625602;
+			public static int signUpButton = 2131625601;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int skillLevelSpinner = 2131625603;
+			public static int skillLevelContainerView = 2131625603;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int space = 2131625621;
+			// aapt resource value: 0x7F0E0684
+			public static int skillLevelField = 2131625604;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int spinner_country = 2131625626;
+			// aapt resource value: 0x7F0E0685
+			public static int skillLevelFieldLayout = 2131625605;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int spinner_state = 2131625627;
+			// aapt resource value: 0x7F0E0686
+			public static int skillLevelLabel = 2131625606;
+			
+			// aapt resource value: 0x7F0E0687
+			public static int skillLevelSpinner = 2131625607;
+			
+			// aapt resource value: 0x7F0E0699
+			public static int space = 2131625625;
+			
+			// aapt resource value: 0x7F0E069E
+			public static int spinner_country = 2131625630;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int stageNameTextView = 2131625631;
+			public static int spinner_state = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int stage_details_label = 2131625632;
+			// aapt resource value: 0x7F0E06A3
+			public static int stageNameTextView = 2131625635;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int startBtn = 2131625633;
+			// aapt resource value: 0x7F0E06A4
+			public static int stage_details_label = 2131625636;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int stateField = 2131625639;
+			// aapt resource value: 0x7F0E06A5
+			public static int startBtn = 2131625637;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int stateFieldLayout = 2131625640;
+			// aapt resource value: 0x7F0E06AB
+			public static int stateField = 2131625643;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int stateProvinceSpinner = 2131625641;
-			
-			// aapt resource value: 0x7F0E06AA
-			public static int state_label = 2131625642;
+			// aapt resource value: 0x7F0E06AC
+			public static int stateFieldLayout = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int staticPlaceholderContainer = 2131625645;
+			public static int stateProvinceSpinner = 2131625645;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int static_information_view_container = 2131625646;
-			
-			// aapt resource value: 0x7F0E06B0
-			public static int status = 2131625648;
+			public static int state_label = 2131625646;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int statusText = 2131625649;
+			public static int staticPlaceholderContainer = 2131625649;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int strokes_picker = 2131625651;
+			// aapt resource value: 0x7F0E06B2
+			public static int static_information_view_container = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int subTitleTextView = 2131625654;
+			// aapt resource value: 0x7F0E06B4
+			public static int status = 2131625652;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int subtitle = 2131625659;
+			// aapt resource value: 0x7F0E06B5
+			public static int statusText = 2131625653;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int subtitleLabel = 2131625660;
+			// aapt resource value: 0x7F0E06B7
+			public static int strokes_picker = 2131625655;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int subtitleTextLabel = 2131625662;
+			// aapt resource value: 0x7F0E06BA
+			public static int subTitleTextView = 2131625658;
+			
+			// aapt resource value: 0x7F0E06BF
+			public static int subtitle = 2131625663;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int subtitle_label = 2131625664;
+			public static int subtitleLabel = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int swipeContainer = 2131625672;
+			// aapt resource value: 0x7F0E06C2
+			public static int subtitleTextLabel = 2131625666;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int swipeRefresh = 2131625674;
+			// aapt resource value: 0x7F0E06C4
+			public static int subtitle_label = 2131625668;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int swipeRefreshLayout = 2131625675;
-			
-			// aapt resource value: 0x7F0E06CD
-			public static int swipe_refresh = 2131625677;
+			// aapt resource value: 0x7F0E06CC
+			public static int swipeContainer = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int swipe_refresh_layout = 2131625678;
+			public static int swipeRefresh = 2131625678;
+			
+			// aapt resource value: 0x7F0E06CF
+			public static int swipeRefreshLayout = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int switchTracking = 2131625681;
+			public static int swipe_refresh = 2131625681;
 			
 			// aapt resource value: 0x7F0E06D2
-			public static int switch_handicap = 2131625682;
-			
-			// aapt resource value: 0x7F0E06D4
-			public static int switch_side_game_item_is_enabled = 2131625684;
+			public static int swipe_refresh_layout = 2131625682;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int tabBarLy = 2131625685;
+			public static int switchTracking = 2131625685;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int tabContainerLy = 2131625686;
+			public static int switch_handicap = 2131625686;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int teeInfoTextView = 2131625699;
+			// aapt resource value: 0x7F0E06D8
+			public static int switch_side_game_item_is_enabled = 2131625688;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int text1 = 2131625712;
+			// aapt resource value: 0x7F0E06D9
+			public static int tabBarLy = 2131625689;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int text2 = 2131625713;
+			// aapt resource value: 0x7F0E06DA
+			public static int tabContainerLy = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int textCircleView = 2131625714;
-			
-			// aapt resource value: 0x7F0E06F3
-			public static int textLabel = 2131625715;
+			// aapt resource value: 0x7F0E06E7
+			public static int teeInfoTextView = 2131625703;
 			
 			// aapt resource value: 0x7F0E06F4
-			public static int textView = 2131625716;
+			public static int text1 = 2131625716;
 			
 			// aapt resource value: 0x7F0E06F5
-			public static int textView2 = 2131625717;
+			public static int text2 = 2131625717;
 			
 			// aapt resource value: 0x7F0E06F6
-			public static int textView3 = 2131625718;
+			public static int textCircleView = 2131625718;
 			
 			// aapt resource value: 0x7F0E06F7
-			public static int textView5 = 2131625719;
+			public static int textLabel = 2131625719;
+			
+			// aapt resource value: 0x7F0E06F8
+			public static int textView = 2131625720;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int textViewTitle = 2131625721;
+			public static int textView2 = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int text_circle_view_guest = 2131625722;
+			public static int textView3 = 2131625722;
+			
+			// aapt resource value: 0x7F0E06FB
+			public static int textView5 = 2131625723;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int thirdEarnings = 2131625725;
+			public static int textViewTitle = 2131625725;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int thirdImageView = 2131625726;
+			public static int text_circle_view_guest = 2131625726;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int thirdInitialsTCV = 2131625727;
+			// aapt resource value: 0x7F0E0701
+			public static int thirdEarnings = 2131625729;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int thirdView = 2131625728;
+			// aapt resource value: 0x7F0E0702
+			public static int thirdImageView = 2131625730;
+			
+			// aapt resource value: 0x7F0E0703
+			public static int thirdInitialsTCV = 2131625731;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int thru_header_label = 2131625732;
+			public static int thirdView = 2131625732;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int thru_label = 2131625733;
+			// aapt resource value: 0x7F0E0708
+			public static int thru_header_label = 2131625736;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int timeLabel = 2131625735;
+			// aapt resource value: 0x7F0E0709
+			public static int thru_label = 2131625737;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int title = 2131625741;
-			
-			// aapt resource value: 0x7F0E070E
-			public static int titleLabel = 2131625742;
-			
-			// aapt resource value: 0x7F0E0710
-			public static int titleText = 2131625744;
+			// aapt resource value: 0x7F0E070B
+			public static int timeLabel = 2131625739;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int titleTextLabel = 2131625745;
+			public static int title = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int titleTextView = 2131625746;
+			public static int titleLabel = 2131625746;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int title_label = 2131625748;
+			public static int titleText = 2131625748;
+			
+			// aapt resource value: 0x7F0E0715
+			public static int titleTextLabel = 2131625749;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int toParHeaderTextView = 2131625750;
-			
-			// aapt resource value: 0x7F0E0717
-			public static int toParTextView = 2131625751;
+			public static int titleTextView = 2131625750;
 			
 			// aapt resource value: 0x7F0E0718
-			public static int to_par_header_label = 2131625752;
+			public static int title_label = 2131625752;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int to_par_label = 2131625753;
+			// aapt resource value: 0x7F0E071A
+			public static int toParHeaderTextView = 2131625754;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int toast_alert = 2131625759;
+			// aapt resource value: 0x7F0E071B
+			public static int toParTextView = 2131625755;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int toast_header = 2131625760;
+			// aapt resource value: 0x7F0E071C
+			public static int to_par_header_label = 2131625756;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int toast_screen = 2131625761;
+			// aapt resource value: 0x7F0E071D
+			public static int to_par_label = 2131625757;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int toolbar = 2131625763;
+			public static int toast_alert = 2131625763;
+			
+			// aapt resource value: 0x7F0E0724
+			public static int toast_header = 2131625764;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int toolbarTitle = 2131625765;
+			public static int toast_screen = 2131625765;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int toolbar_layout = 2131625766;
+			// aapt resource value: 0x7F0E0727
+			public static int toolbar = 2131625767;
+			
+			// aapt resource value: 0x7F0E0729
+			public static int toolbarTitle = 2131625769;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int topMargin = 2131625770;
+			public static int toolbar_layout = 2131625770;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int totalValueTextView = 2131625776;
+			// aapt resource value: 0x7F0E072E
+			public static int topMargin = 2131625774;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int total_wager_text_view = 2131625782;
+			// aapt resource value: 0x7F0E0734
+			public static int totalValueTextView = 2131625780;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int totals_container_view = 2131625783;
+			// aapt resource value: 0x7F0E073A
+			public static int total_wager_text_view = 2131625786;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int totals_scrollview = 2131625784;
+			// aapt resource value: 0x7F0E073B
+			public static int totals_container_view = 2131625787;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int tv_account_settings = 2131625806;
-			
-			// aapt resource value: 0x7F0E074F
-			public static int tv_averageScoreLabel = 2131625807;
-			
-			// aapt resource value: 0x7F0E0750
-			public static int tv_course_address = 2131625808;
+			// aapt resource value: 0x7F0E073C
+			public static int totals_scrollview = 2131625788;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int tv_course_title = 2131625810;
+			public static int tv_account_settings = 2131625810;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int tv_friendCountLabel = 2131625815;
+			// aapt resource value: 0x7F0E0753
+			public static int tv_averageScoreLabel = 2131625811;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int tv_game_amount = 2131625816;
+			// aapt resource value: 0x7F0E0754
+			public static int tv_course_address = 2131625812;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int tv_game_description = 2131625817;
-			
-			// aapt resource value: 0x7F0E075A
-			public static int tv_game_title = 2131625818;
+			// aapt resource value: 0x7F0E0756
+			public static int tv_course_title = 2131625814;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int tv_golfers_header = 2131625819;
+			public static int tv_friendCountLabel = 2131625819;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int tv_player_SendInvites = 2131625828;
+			// aapt resource value: 0x7F0E075C
+			public static int tv_game_amount = 2131625820;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int tv_player_address = 2131625829;
+			// aapt resource value: 0x7F0E075D
+			public static int tv_game_description = 2131625821;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int tv_player_initials = 2131625830;
+			// aapt resource value: 0x7F0E075E
+			public static int tv_game_title = 2131625822;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int tv_player_name = 2131625831;
+			// aapt resource value: 0x7F0E075F
+			public static int tv_golfers_header = 2131625823;
+			
+			// aapt resource value: 0x7F0E0768
+			public static int tv_player_SendInvites = 2131625832;
+			
+			// aapt resource value: 0x7F0E0769
+			public static int tv_player_address = 2131625833;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int tv_privacySettingDescription = 2131625834;
+			public static int tv_player_initials = 2131625834;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int tv_reviewcount = 2131625835;
+			public static int tv_player_name = 2131625835;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int tv_roundPlayCountLabel = 2131625838;
+			public static int tv_privacySettingDescription = 2131625838;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int txtViewAmount = 2131625851;
+			// aapt resource value: 0x7F0E076F
+			public static int tv_reviewcount = 2131625839;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int txtViewDesc = 2131625852;
-			
-			// aapt resource value: 0x7F0E077D
-			public static int txtViewHandicap = 2131625853;
-			
-			// aapt resource value: 0x7F0E077E
-			public static int txtViewStatus = 2131625854;
+			// aapt resource value: 0x7F0E0772
+			public static int tv_roundPlayCountLabel = 2131625842;
 			
 			// aapt resource value: 0x7F0E077F
-			public static int txtViewTitle = 2131625855;
+			public static int txtViewAmount = 2131625855;
+			
+			// aapt resource value: 0x7F0E0780
+			public static int txtViewDesc = 2131625856;
 			
 			// aapt resource value: 0x7F0E0781
-			public static int txt_handicap = 2131625857;
+			public static int txtViewHandicap = 2131625857;
 			
 			// aapt resource value: 0x7F0E0782
-			public static int txt_handicap_index = 2131625858;
+			public static int txtViewStatus = 2131625858;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int txt_handicap_subtitle = 2131625859;
+			public static int txtViewTitle = 2131625859;
+			
+			// aapt resource value: 0x7F0E0785
+			public static int txt_handicap = 2131625861;
+			
+			// aapt resource value: 0x7F0E0786
+			public static int txt_handicap_index = 2131625862;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int upArrow = 2131625863;
+			public static int txt_handicap_subtitle = 2131625863;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int updateProfileButton = 2131625864;
+			// aapt resource value: 0x7F0E078B
+			public static int upArrow = 2131625867;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int update_handicap_text = 2131625865;
+			// aapt resource value: 0x7F0E078C
+			public static int updateProfileButton = 2131625868;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int userHour = 2131625870;
-			
-			// aapt resource value: 0x7F0E078F
-			public static int userImage = 2131625871;
-			
-			// aapt resource value: 0x7F0E0790
-			public static int userImageView = 2131625872;
-			
-			// aapt resource value: 0x7F0E0791
-			public static int userInitialsTextView = 2131625873;
+			// aapt resource value: 0x7F0E078D
+			public static int update_handicap_text = 2131625869;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int userInitialsView = 2131625874;
+			public static int userHour = 2131625874;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int userNameTextView = 2131625875;
+			public static int userImage = 2131625875;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int userPhotoImageView = 2131625876;
+			public static int userImageView = 2131625876;
 			
 			// aapt resource value: 0x7F0E0795
-			public static int userPhotoInitialsView = 2131625877;
+			public static int userInitialsTextView = 2131625877;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int userPhotoView = 2131625878;
+			public static int userInitialsView = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int user_circle_photo = 2131625879;
+			public static int userNameTextView = 2131625879;
 			
 			// aapt resource value: 0x7F0E0798
-			public static int user_circle_text = 2131625880;
+			public static int userPhotoImageView = 2131625880;
+			
+			// aapt resource value: 0x7F0E0799
+			public static int userPhotoInitialsView = 2131625881;
 			
 			// aapt resource value: 0x7F0E079A
-			public static int user_name_text = 2131625882;
+			public static int userPhotoView = 2131625882;
 			
 			// aapt resource value: 0x7F0E079B
-			public static int username = 2131625883;
+			public static int user_circle_photo = 2131625883;
 			
 			// aapt resource value: 0x7F0E079C
-			public static int usernameEd = 2131625884;
-			
-			// aapt resource value: 0x7F0E079D
-			public static int usernameField = 2131625885;
+			public static int user_circle_text = 2131625884;
 			
 			// aapt resource value: 0x7F0E079E
-			public static int usernameFieldLayout = 2131625886;
+			public static int user_name_text = 2131625886;
 			
 			// aapt resource value: 0x7F0E079F
-			public static int usernameLabel = 2131625887;
+			public static int username = 2131625887;
 			
 			// aapt resource value: 0x7F0E07A0
-			public static int v_menu_action = 2131625888;
+			public static int usernameEd = 2131625888;
+			
+			// aapt resource value: 0x7F0E07A1
+			public static int usernameField = 2131625889;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int valueLabel = 2131625890;
+			public static int usernameFieldLayout = 2131625890;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int verifiedIcon = 2131625896;
+			// aapt resource value: 0x7F0E07A3
+			public static int usernameLabel = 2131625891;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int verifiedTextView = 2131625897;
+			// aapt resource value: 0x7F0E07A4
+			public static int v_menu_action = 2131625892;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int vertical_scrollview = 2131625899;
+			// aapt resource value: 0x7F0E07A6
+			public static int valueLabel = 2131625894;
 			
 			// aapt resource value: 0x7F0E07AC
-			public static int view = 2131625900;
+			public static int verifiedIcon = 2131625900;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int viewAnimator = 2131625902;
+			// aapt resource value: 0x7F0E07AD
+			public static int verifiedTextView = 2131625901;
+			
+			// aapt resource value: 0x7F0E07AF
+			public static int vertical_scrollview = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int viewDone = 2131625904;
-			
-			// aapt resource value: 0x7F0E07B1
-			public static int viewPager = 2131625905;
+			public static int view = 2131625904;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int viewSwitcher = 2131625906;
+			public static int viewAnimator = 2131625906;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int wager_profile_image = 2131625922;
+			// aapt resource value: 0x7F0E07B4
+			public static int viewDone = 2131625908;
 			
-			// aapt resource value: 0x7F0E07C3
-			public static int wager_profile_image_cv = 2131625923;
+			// aapt resource value: 0x7F0E07B5
+			public static int viewPager = 2131625909;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int wagers_info_layout = 2131625924;
+			// aapt resource value: 0x7F0E07B6
+			public static int viewSwitcher = 2131625910;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int welteren_privacy_policy_description = 2131625931;
+			// aapt resource value: 0x7F0E07C6
+			public static int wager_profile_image = 2131625926;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int wind_arrow_view = 2131625933;
+			// aapt resource value: 0x7F0E07C7
+			public static int wager_profile_image_cv = 2131625927;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int wind_direction_label = 2131625934;
+			// aapt resource value: 0x7F0E07C8
+			public static int wagers_info_layout = 2131625928;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int wind_speed_label = 2131625935;
+			public static int welteren_privacy_policy_description = 2131625935;
+			
+			// aapt resource value: 0x7F0E07D1
+			public static int wind_arrow_view = 2131625937;
+			
+			// aapt resource value: 0x7F0E07D2
+			public static int wind_direction_label = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int xBtn = 2131625939;
-			
-			// aapt resource value: 0x7F0E07D4
-			public static int xact_content = 2131625940;
-			
-			// aapt resource value: 0x7F0E07D6
-			public static int zipcodeEd = 2131625942;
+			public static int wind_speed_label = 2131625939;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int zipcodeEdLayout = 2131625943;
+			public static int xBtn = 2131625943;
+			
+			// aapt resource value: 0x7F0E07D8
+			public static int xact_content = 2131625944;
+			
+			// aapt resource value: 0x7F0E07DA
+			public static int zipcodeEd = 2131625946;
+			
+			// aapt resource value: 0x7F0E07DB
+			public static int zipcodeEdLayout = 2131625947;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -4069,419 +4069,419 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0400E5
 			public static int fragment_html_dialog = 2130968805;
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_landing_play = 2130968808;
-			
-			// aapt resource value: 0x7F0400E9
-			public static int fragment_link_handicap_init = 2130968809;
-			
 			// aapt resource value: 0x7F0400EA
-			public static int fragment_link_handicap_post_round_result = 2130968810;
+			public static int fragment_landing_play = 2130968810;
 			
 			// aapt resource value: 0x7F0400EB
-			public static int fragment_login = 2130968811;
+			public static int fragment_link_handicap_init = 2130968811;
 			
 			// aapt resource value: 0x7F0400EC
-			public static int fragment_login_password_recovery = 2130968812;
+			public static int fragment_link_handicap_post_round_result = 2130968812;
 			
 			// aapt resource value: 0x7F0400ED
-			public static int fragment_manage_golfers = 2130968813;
+			public static int fragment_login = 2130968813;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_modify_round = 2130968819;
+			// aapt resource value: 0x7F0400EE
+			public static int fragment_login_password_recovery = 2130968814;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_modify_round_final_results = 2130968820;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_manage_golfers = 2130968815;
 			
 			// aapt resource value: 0x7F0400F5
-			public static int fragment_modify_round_privacy_toggle = 2130968821;
+			public static int fragment_modify_round = 2130968821;
 			
 			// aapt resource value: 0x7F0400F6
-			public static int fragment_my_competitions = 2130968822;
+			public static int fragment_modify_round_final_results = 2130968822;
 			
 			// aapt resource value: 0x7F0400F7
-			public static int fragment_notification_view = 2130968823;
+			public static int fragment_modify_round_privacy_toggle = 2130968823;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_password_recovery = 2130968827;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_my_competitions = 2130968824;
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_payouts = 2130968830;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_notification_view = 2130968825;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_personal_activity_feed = 2130968831;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_password_recovery = 2130968829;
 			
 			// aapt resource value: 0x7F040100
-			public static int fragment_privacy_settings_view = 2130968832;
+			public static int fragment_payouts = 2130968832;
+			
+			// aapt resource value: 0x7F040101
+			public static int fragment_personal_activity_feed = 2130968833;
 			
 			// aapt resource value: 0x7F040102
-			public static int fragment_profile_edit_view = 2130968834;
+			public static int fragment_privacy_settings_view = 2130968834;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_profile_screen_view = 2130968835;
+			// aapt resource value: 0x7F040104
+			public static int fragment_profile_edit_view = 2130968836;
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_quick_scoring_input = 2130968841;
+			// aapt resource value: 0x7F040105
+			public static int fragment_profile_screen_view = 2130968837;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_round_scorecard_base = 2130968845;
-			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_round_scoring = 2130968846;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_quick_scoring_input = 2130968843;
 			
 			// aapt resource value: 0x7F04010F
-			public static int fragment_round_setup = 2130968847;
+			public static int fragment_round_scorecard_base = 2130968847;
 			
 			// aapt resource value: 0x7F040110
-			public static int fragment_round_setup_hole_select = 2130968848;
+			public static int fragment_round_scoring = 2130968848;
 			
 			// aapt resource value: 0x7F040111
-			public static int fragment_round_summary_setup = 2130968849;
+			public static int fragment_round_setup = 2130968849;
+			
+			// aapt resource value: 0x7F040112
+			public static int fragment_round_setup_hole_select = 2130968850;
 			
 			// aapt resource value: 0x7F040113
-			public static int fragment_scorecard_save = 2130968851;
-			
-			// aapt resource value: 0x7F040114
-			public static int fragment_scoring_input = 2130968852;
+			public static int fragment_round_summary_setup = 2130968851;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_scoring_summary = 2130968853;
+			public static int fragment_scorecard_save = 2130968853;
 			
 			// aapt resource value: 0x7F040116
-			public static int fragment_scoring_summary_recycler_item = 2130968854;
+			public static int fragment_scoring_input = 2130968854;
 			
 			// aapt resource value: 0x7F040117
-			public static int fragment_search_contacts_view = 2130968855;
+			public static int fragment_scoring_summary = 2130968855;
 			
 			// aapt resource value: 0x7F040118
-			public static int fragment_search_facebook_view = 2130968856;
+			public static int fragment_scoring_summary_recycler_item = 2130968856;
 			
 			// aapt resource value: 0x7F040119
-			public static int fragment_search_friend_container_view = 2130968857;
+			public static int fragment_search_contacts_view = 2130968857;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_search_gn_friend_view = 2130968858;
+			public static int fragment_search_facebook_view = 2130968858;
+			
+			// aapt resource value: 0x7F04011B
+			public static int fragment_search_friend_container_view = 2130968859;
 			
 			// aapt resource value: 0x7F04011C
-			public static int fragment_select_challenges = 2130968860;
+			public static int fragment_search_gn_friend_view = 2130968860;
 			
-			// aapt resource value: 0x7F04011D
-			public static int fragment_select_location = 2130968861;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_select_challenges = 2130968862;
 			
-			// aapt resource value: 0x7F040121
-			public static int fragment_select_side_games = 2130968865;
+			// aapt resource value: 0x7F04011F
+			public static int fragment_select_location = 2130968863;
 			
-			// aapt resource value: 0x7F040133
-			public static int friendAddEmailDialog = 2130968883;
-			
-			// aapt resource value: 0x7F040134
-			public static int friendProfileDialog = 2130968884;
+			// aapt resource value: 0x7F040123
+			public static int fragment_select_side_games = 2130968867;
 			
 			// aapt resource value: 0x7F040135
-			public static int game_active_round_leaderboard_fragment = 2130968885;
+			public static int friendAddEmailDialog = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int game_info_modal = 2130968886;
+			public static int friendProfileDialog = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int game_scorecard_leaderboard_list_item = 2130968887;
+			public static int game_active_round_leaderboard_fragment = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int game_scorecard_leaderboard_player_list_item = 2130968888;
+			public static int game_info_modal = 2130968888;
 			
-			// aapt resource value: 0x7F04013E
-			public static int item_activity_feed_footer = 2130968894;
+			// aapt resource value: 0x7F040139
+			public static int game_scorecard_leaderboard_list_item = 2130968889;
 			
-			// aapt resource value: 0x7F04013F
-			public static int item_activity_feed_item = 2130968895;
+			// aapt resource value: 0x7F04013A
+			public static int game_scorecard_leaderboard_player_list_item = 2130968890;
+			
+			// aapt resource value: 0x7F040140
+			public static int item_activity_feed_footer = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_add_invitation_manually = 2130968897;
-			
-			// aapt resource value: 0x7F040142
-			public static int item_add_manually = 2130968898;
+			public static int item_activity_feed_item = 2130968897;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_add_manually_list_title = 2130968899;
+			public static int item_add_invitation_manually = 2130968899;
 			
-			// aapt resource value: 0x7F04014F
-			public static int item_challenges_group = 2130968911;
+			// aapt resource value: 0x7F040144
+			public static int item_add_manually = 2130968900;
 			
-			// aapt resource value: 0x7F040152
-			public static int item_compDetail_date_time_enable = 2130968914;
+			// aapt resource value: 0x7F040145
+			public static int item_add_manually_list_title = 2130968901;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_compDetail_edit_field = 2130968915;
+			// aapt resource value: 0x7F040151
+			public static int item_challenges_group = 2130968913;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_compDetail_entry_fee = 2130968916;
+			public static int item_compDetail_date_time_enable = 2130968916;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_compDetail_handicap = 2130968917;
+			public static int item_compDetail_edit_field = 2130968917;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_compDetail_info = 2130968918;
+			public static int item_compDetail_entry_fee = 2130968918;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_compDetail_title_detail = 2130968919;
+			public static int item_compDetail_handicap = 2130968919;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_compSetup_card_group = 2130968920;
+			public static int item_compDetail_info = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_compSetup_card_group_with_image = 2130968921;
+			public static int item_compDetail_title_detail = 2130968921;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_course_search = 2130968927;
+			// aapt resource value: 0x7F04015A
+			public static int item_compSetup_card_group = 2130968922;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_header_title = 2130968934;
+			// aapt resource value: 0x7F04015B
+			public static int item_compSetup_card_group_with_image = 2130968923;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_invitatione_no_result = 2130968937;
+			// aapt resource value: 0x7F040161
+			public static int item_course_search = 2130968929;
+			
+			// aapt resource value: 0x7F040168
+			public static int item_header_title = 2130968936;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_landing_google_ad = 2130968939;
-			
-			// aapt resource value: 0x7F04016C
-			public static int item_landing_play_create_round = 2130968940;
+			public static int item_invitatione_no_result = 2130968939;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_landing_play_round = 2130968941;
+			public static int item_landing_google_ad = 2130968941;
 			
 			// aapt resource value: 0x7F04016E
-			public static int item_landing_play_titleaction = 2130968942;
+			public static int item_landing_play_create_round = 2130968942;
 			
 			// aapt resource value: 0x7F04016F
-			public static int item_landing_play_wager = 2130968943;
+			public static int item_landing_play_round = 2130968943;
+			
+			// aapt resource value: 0x7F040170
+			public static int item_landing_play_titleaction = 2130968944;
 			
 			// aapt resource value: 0x7F040171
-			public static int item_list_skeleton = 2130968945;
+			public static int item_landing_play_wager = 2130968945;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_play_style_option = 2130968954;
+			// aapt resource value: 0x7F040173
+			public static int item_list_skeleton = 2130968947;
 			
-			// aapt resource value: 0x7F040182
-			public static int item_round_setup_add_new_group = 2130968962;
-			
-			// aapt resource value: 0x7F040183
-			public static int item_round_setup_card = 2130968963;
+			// aapt resource value: 0x7F04017C
+			public static int item_play_style_option = 2130968956;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_round_setup_challenge = 2130968964;
+			public static int item_round_setup_add_new_group = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_round_setup_challenge_invites = 2130968965;
+			public static int item_round_setup_card = 2130968965;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_round_setup_confirm_handicap_view = 2130968966;
+			public static int item_round_setup_challenge = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_round_setup_manage_golfers = 2130968967;
+			public static int item_round_setup_challenge_invites = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_round_setup_side_game = 2130968968;
+			public static int item_round_setup_confirm_handicap_view = 2130968968;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_side_game = 2130968974;
+			// aapt resource value: 0x7F040189
+			public static int item_round_setup_manage_golfers = 2130968969;
 			
-			// aapt resource value: 0x7F04018F
-			public static int item_side_game_group = 2130968975;
+			// aapt resource value: 0x7F04018A
+			public static int item_round_setup_side_game = 2130968970;
 			
-			// aapt resource value: 0x7F04019F
-			public static int item_title_detail = 2130968991;
+			// aapt resource value: 0x7F040190
+			public static int item_side_game = 2130968976;
 			
-			// aapt resource value: 0x7F0401AE
-			public static int landing_view_ad_caddy_ad = 2130969006;
+			// aapt resource value: 0x7F040191
+			public static int item_side_game_group = 2130968977;
 			
-			// aapt resource value: 0x7F0401AF
-			public static int layout_account_edit_spinner = 2130969007;
+			// aapt resource value: 0x7F0401A1
+			public static int item_title_detail = 2130968993;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int layout_account_edit_spinner_item = 2130969008;
+			public static int landing_view_ad_caddy_ad = 2130969008;
 			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_blocker_view = 2130969011;
+			// aapt resource value: 0x7F0401B1
+			public static int layout_account_edit_spinner = 2130969009;
 			
-			// aapt resource value: 0x7F0401DC
-			public static int layout_friend_invite_item = 2130969052;
+			// aapt resource value: 0x7F0401B2
+			public static int layout_account_edit_spinner_item = 2130969010;
 			
-			// aapt resource value: 0x7F0401DD
-			public static int layout_friend_list_item = 2130969053;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_blocker_view = 2130969013;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_friend_profile_dialog = 2130969054;
+			public static int layout_friend_invite_item = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_friend_status_item = 2130969055;
+			public static int layout_friend_list_item = 2130969055;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_guest_form = 2130969072;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_friend_profile_dialog = 2130969056;
+			
+			// aapt resource value: 0x7F0401E1
+			public static int layout_friend_status_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_hole_header_item_template_v2 = 2130969074;
+			public static int layout_guest_form = 2130969074;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_image_selector_item = 2130969078;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_hole_header_item_template_v2 = 2130969076;
 			
-			// aapt resource value: 0x7F040207
-			public static int layout_more_menu_item = 2130969095;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_image_selector_item = 2130969080;
 			
-			// aapt resource value: 0x7F04020A
-			public static int layout_notification_error_message = 2130969098;
-			
-			// aapt resource value: 0x7F04020B
-			public static int layout_notification_header_item = 2130969099;
+			// aapt resource value: 0x7F040209
+			public static int layout_more_menu_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_notification_invite_play_dialog = 2130969100;
+			public static int layout_notification_error_message = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_notification_invite_play_item = 2130969101;
+			public static int layout_notification_header_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_notification_no_result = 2130969102;
+			public static int layout_notification_invite_play_dialog = 2130969102;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_pending_friend_request_item = 2130969109;
+			// aapt resource value: 0x7F04020F
+			public static int layout_notification_invite_play_item = 2130969103;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_pending_friend_request_load_more = 2130969110;
+			// aapt resource value: 0x7F040210
+			public static int layout_notification_no_result = 2130969104;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_player_list_item_v2 = 2130969111;
+			public static int layout_pending_friend_request_item = 2130969111;
+			
+			// aapt resource value: 0x7F040218
+			public static int layout_pending_friend_request_load_more = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_privacy_settings_main = 2130969113;
-			
-			// aapt resource value: 0x7F04021A
-			public static int layout_privacy_settings_privacy_policy = 2130969114;
+			public static int layout_player_list_item_v2 = 2130969113;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_privacy_settings_value_description = 2130969115;
+			public static int layout_privacy_settings_main = 2130969115;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_privacy_settings_values = 2130969116;
+			public static int layout_privacy_settings_privacy_policy = 2130969116;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_profile_customer_editing_view = 2130969120;
+			// aapt resource value: 0x7F04021D
+			public static int layout_privacy_settings_value_description = 2130969117;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_profile_customer_view = 2130969121;
+			// aapt resource value: 0x7F04021E
+			public static int layout_privacy_settings_values = 2130969118;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_profile_private_view = 2130969122;
+			public static int layout_profile_customer_editing_view = 2130969122;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_profile_public_view = 2130969123;
+			public static int layout_profile_customer_view = 2130969123;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_profile_section_header_view = 2130969124;
+			public static int layout_profile_private_view = 2130969124;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_profile_social_editing_view = 2130969125;
+			public static int layout_profile_public_view = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_social_view = 2130969126;
+			public static int layout_profile_section_header_view = 2130969126;
 			
-			// aapt resource value: 0x7F040229
-			public static int layout_scorecard_cell_v2 = 2130969129;
+			// aapt resource value: 0x7F040227
+			public static int layout_profile_social_editing_view = 2130969127;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_scorecard_player_stroke_marker = 2130969130;
+			// aapt resource value: 0x7F040228
+			public static int layout_profile_social_view = 2130969128;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_scorecard_player_team = 2130969131;
+			public static int layout_scorecard_cell_v2 = 2130969131;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_search_gn_invite = 2130969132;
+			public static int layout_scorecard_player_stroke_marker = 2130969132;
 			
 			// aapt resource value: 0x7F04022D
-			public static int layout_search_gn_load_more = 2130969133;
+			public static int layout_scorecard_player_team = 2130969133;
 			
 			// aapt resource value: 0x7F04022E
-			public static int layout_search_gn_profile_summary = 2130969134;
+			public static int layout_search_gn_invite = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_search_gn_suggested_friends_panel = 2130969135;
+			public static int layout_search_gn_load_more = 2130969135;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_spinner_dropdown = 2130969143;
+			// aapt resource value: 0x7F040230
+			public static int layout_search_gn_profile_summary = 2130969136;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_spinner_item = 2130969144;
+			// aapt resource value: 0x7F040231
+			public static int layout_search_gn_suggested_friends_panel = 2130969137;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_spinner_item_contry_state_dropdown = 2130969145;
+			public static int layout_spinner_dropdown = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_spinner_item_contry_state_white = 2130969146;
+			public static int layout_spinner_item = 2130969146;
 			
-			// aapt resource value: 0x7F040243
-			public static int listItemFriend = 2130969155;
+			// aapt resource value: 0x7F04023B
+			public static int layout_spinner_item_contry_state_dropdown = 2130969147;
 			
-			// aapt resource value: 0x7F040244
-			public static int listItemFriendSelected = 2130969156;
+			// aapt resource value: 0x7F04023C
+			public static int layout_spinner_item_contry_state_white = 2130969148;
 			
-			// aapt resource value: 0x7F040248
-			public static int load_more_communication_cell = 2130969160;
+			// aapt resource value: 0x7F040245
+			public static int listItemFriend = 2130969157;
 			
-			// aapt resource value: 0x7F04024F
-			public static int nearby_competition_item = 2130969167;
+			// aapt resource value: 0x7F040246
+			public static int listItemFriendSelected = 2130969158;
 			
-			// aapt resource value: 0x7F040254
-			public static int own_competition_item = 2130969172;
+			// aapt resource value: 0x7F04024A
+			public static int load_more_communication_cell = 2130969162;
 			
-			// aapt resource value: 0x7F04025B
-			public static int quick_round_join_v2 = 2130969179;
+			// aapt resource value: 0x7F040251
+			public static int nearby_competition_item = 2130969169;
 			
-			// aapt resource value: 0x7F04025F
-			public static int review_round_wager_item = 2130969183;
+			// aapt resource value: 0x7F040256
+			public static int own_competition_item = 2130969174;
 			
-			// aapt resource value: 0x7F040260
-			public static int round_setup_update_player = 2130969184;
+			// aapt resource value: 0x7F04025D
+			public static int quick_round_join_v2 = 2130969181;
 			
 			// aapt resource value: 0x7F040261
-			public static int row_guest_invitation_email = 2130969185;
+			public static int review_round_wager_item = 2130969185;
 			
 			// aapt resource value: 0x7F040262
-			public static int scorecard_grid_total_cell = 2130969186;
+			public static int round_setup_update_player = 2130969186;
 			
-			// aapt resource value: 0x7F040265
-			public static int select_challenges_layout = 2130969189;
+			// aapt resource value: 0x7F040263
+			public static int row_guest_invitation_email = 2130969187;
 			
-			// aapt resource value: 0x7F040266
-			public static int setup_comp_privacy = 2130969190;
+			// aapt resource value: 0x7F040264
+			public static int scorecard_grid_total_cell = 2130969188;
 			
 			// aapt resource value: 0x7F040267
-			public static int side_game_selected_holder = 2130969191;
+			public static int select_challenges_layout = 2130969191;
 			
 			// aapt resource value: 0x7F040268
-			public static int simplelist_item = 2130969192;
+			public static int setup_comp_privacy = 2130969192;
 			
-			// aapt resource value: 0x7F04026C
-			public static int spaceDetailPickerView = 2130969196;
+			// aapt resource value: 0x7F040269
+			public static int side_game_selected_holder = 2130969193;
 			
-			// aapt resource value: 0x7F04026D
-			public static int stats_average_cell = 2130969197;
+			// aapt resource value: 0x7F04026A
+			public static int simplelist_item = 2130969194;
 			
 			// aapt resource value: 0x7F04026E
-			public static int stats_cell = 2130969198;
+			public static int spaceDetailPickerView = 2130969198;
 			
-			// aapt resource value: 0x7F040284
-			public static int view_holder_basic_title_detail = 2130969220;
+			// aapt resource value: 0x7F04026F
+			public static int stats_average_cell = 2130969199;
 			
-			// aapt resource value: 0x7F040287
-			public static int view_review_app_feedback_success = 2130969223;
+			// aapt resource value: 0x7F040270
+			public static int stats_cell = 2130969200;
 			
-			// aapt resource value: 0x7F040288
-			public static int view_review_app_send_feedback = 2130969224;
+			// aapt resource value: 0x7F040286
+			public static int view_holder_basic_title_detail = 2130969222;
 			
 			// aapt resource value: 0x7F040289
-			public static int view_review_first = 2130969225;
+			public static int view_review_app_feedback_success = 2130969225;
 			
 			// aapt resource value: 0x7F04028A
-			public static int view_round_starting_view_selector = 2130969226;
+			public static int view_review_app_send_feedback = 2130969226;
+			
+			// aapt resource value: 0x7F04028B
+			public static int view_review_first = 2130969227;
+			
+			// aapt resource value: 0x7F04028C
+			public static int view_round_starting_view_selector = 2130969228;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -41,35 +41,35 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E03AC
 			public static int image = 2131624876;
 			
-			// aapt resource value: 0x7F0E0415
-			public static int iv_restaurantimage = 2131624981;
+			// aapt resource value: 0x7F0E0419
+			public static int iv_restaurantimage = 2131624985;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int ll_star_container = 2131625043;
+			// aapt resource value: 0x7F0E0457
+			public static int ll_star_container = 2131625047;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int main_action = 2131625077;
+			// aapt resource value: 0x7F0E0479
+			public static int main_action = 2131625081;
 			
-			// aapt resource value: 0x7F0E0494
-			public static int message = 2131625108;
+			// aapt resource value: 0x7F0E0498
+			public static int message = 2131625112;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int rb_star = 2131625435;
+			// aapt resource value: 0x7F0E05DF
+			public static int rb_star = 2131625439;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int title = 2131625741;
+			// aapt resource value: 0x7F0E0711
+			public static int title = 2131625745;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int tv_course_address = 2131625808;
+			// aapt resource value: 0x7F0E0754
+			public static int tv_course_address = 2131625812;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int tv_course_title = 2131625810;
+			// aapt resource value: 0x7F0E0756
+			public static int tv_course_title = 2131625814;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int tv_reviewcount = 2131625835;
+			// aapt resource value: 0x7F0E076F
+			public static int tv_reviewcount = 2131625839;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int v_menu_action = 2131625888;
+			// aapt resource value: 0x7F0E07A4
+			public static int v_menu_action = 2131625892;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -178,98 +178,98 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E03B8
 			public static int imageViewStep = 2131624888;
 			
-			// aapt resource value: 0x7F0E0439
-			public static int lastNameEd = 2131625017;
+			// aapt resource value: 0x7F0E043D
+			public static int lastNameEd = 2131625021;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int lastNameField = 2131625019;
+			// aapt resource value: 0x7F0E043F
+			public static int lastNameField = 2131625023;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int lastNameFieldLayout = 2131625020;
+			// aapt resource value: 0x7F0E0440
+			public static int lastNameFieldLayout = 2131625024;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int logInBtn = 2131625054;
+			// aapt resource value: 0x7F0E0462
+			public static int logInBtn = 2131625058;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int loginBenefitsLabel = 2131625055;
+			// aapt resource value: 0x7F0E0463
+			public static int loginBenefitsLabel = 2131625059;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int optin_desc = 2131625181;
+			// aapt resource value: 0x7F0E04E1
+			public static int optin_desc = 2131625185;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int optin_header = 2131625182;
+			// aapt resource value: 0x7F0E04E2
+			public static int optin_header = 2131625186;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int optin_sub_header = 2131625183;
+			// aapt resource value: 0x7F0E04E3
+			public static int optin_sub_header = 2131625187;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int optin_switch = 2131625184;
+			// aapt resource value: 0x7F0E04E4
+			public static int optin_switch = 2131625188;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int passwordEd = 2131625219;
+			// aapt resource value: 0x7F0E0507
+			public static int passwordEd = 2131625223;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int password_ed = 2131625224;
+			// aapt resource value: 0x7F0E050C
+			public static int password_ed = 2131625228;
 			
-			// aapt resource value: 0x7F0E0539
-			public static int phoneNumberEd = 2131625273;
+			// aapt resource value: 0x7F0E053D
+			public static int phoneNumberEd = 2131625277;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int phoneNumberField = 2131625274;
-			
-			// aapt resource value: 0x7F0E053B
-			public static int phoneNumberFieldLayout = 2131625275;
+			// aapt resource value: 0x7F0E053E
+			public static int phoneNumberField = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int phone_number_ed = 2131625279;
+			public static int phoneNumberFieldLayout = 2131625279;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int phone_number_il = 2131625280;
+			// aapt resource value: 0x7F0E0543
+			public static int phone_number_ed = 2131625283;
 			
-			// aapt resource value: 0x7F0E0571
-			public static int postalCodeField = 2131625329;
+			// aapt resource value: 0x7F0E0544
+			public static int phone_number_il = 2131625284;
 			
-			// aapt resource value: 0x7F0E0572
-			public static int postalCodeFieldLayout = 2131625330;
+			// aapt resource value: 0x7F0E0575
+			public static int postalCodeField = 2131625333;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int resetPassword = 2131625476;
+			// aapt resource value: 0x7F0E0576
+			public static int postalCodeFieldLayout = 2131625334;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int spinner_country = 2131625626;
+			// aapt resource value: 0x7F0E0608
+			public static int resetPassword = 2131625480;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int spinner_state = 2131625627;
+			// aapt resource value: 0x7F0E069E
+			public static int spinner_country = 2131625630;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int stateProvinceSpinner = 2131625641;
+			// aapt resource value: 0x7F0E069F
+			public static int spinner_state = 2131625631;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int state_label = 2131625642;
+			// aapt resource value: 0x7F0E06AD
+			public static int stateProvinceSpinner = 2131625645;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int toolbar = 2131625763;
+			// aapt resource value: 0x7F0E06AE
+			public static int state_label = 2131625646;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int updateProfileButton = 2131625864;
+			// aapt resource value: 0x7F0E0727
+			public static int toolbar = 2131625767;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int usernameEd = 2131625884;
+			// aapt resource value: 0x7F0E078C
+			public static int updateProfileButton = 2131625868;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int usernameField = 2131625885;
+			// aapt resource value: 0x7F0E07A0
+			public static int usernameEd = 2131625888;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int usernameFieldLayout = 2131625886;
+			// aapt resource value: 0x7F0E07A1
+			public static int usernameField = 2131625889;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int viewAnimator = 2131625902;
+			// aapt resource value: 0x7F0E07A2
+			public static int usernameFieldLayout = 2131625890;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int zipcodeEd = 2131625942;
+			// aapt resource value: 0x7F0E07B2
+			public static int viewAnimator = 2131625906;
 			
-			// aapt resource value: 0x7F0E07D7
-			public static int zipcodeEdLayout = 2131625943;
+			// aapt resource value: 0x7F0E07DA
+			public static int zipcodeEd = 2131625946;
+			
+			// aapt resource value: 0x7F0E07DB
+			public static int zipcodeEdLayout = 2131625947;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -287,29 +287,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400B7
 			public static int fragment_account_edit = 2130968759;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_login = 2130968811;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_login = 2130968813;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_password_recovery = 2130968827;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_password_recovery = 2130968829;
 			
-			// aapt resource value: 0x7F0401AF
-			public static int layout_account_edit_spinner = 2130969007;
+			// aapt resource value: 0x7F0401B1
+			public static int layout_account_edit_spinner = 2130969009;
 			
-			// aapt resource value: 0x7F0401B0
-			public static int layout_account_edit_spinner_item = 2130969008;
+			// aapt resource value: 0x7F0401B2
+			public static int layout_account_edit_spinner_item = 2130969010;
 			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_blocker_view = 2130969011;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_blocker_view = 2130969013;
 			
-			// aapt resource value: 0x7F0401F0
-			public static int layout_guest_form = 2130969072;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_guest_form = 2130969074;
 			
-			// aapt resource value: 0x7F040239
-			public static int layout_spinner_item_contry_state_dropdown = 2130969145;
+			// aapt resource value: 0x7F04023B
+			public static int layout_spinner_item_contry_state_dropdown = 2130969147;
 			
-			// aapt resource value: 0x7F04023A
-			public static int layout_spinner_item_contry_state_white = 2130969146;
+			// aapt resource value: 0x7F04023C
+			public static int layout_spinner_item_contry_state_white = 2130969148;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

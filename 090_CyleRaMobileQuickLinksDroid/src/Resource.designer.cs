@@ -28,17 +28,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E03B1
 			public static int imageView = 2131624881;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int overlayView = 2131625203;
+			// aapt resource value: 0x7F0E04F7
+			public static int overlayView = 2131625207;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int quickLinksGridView = 2131625409;
+			// aapt resource value: 0x7F0E05C5
+			public static int quickLinksGridView = 2131625413;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int subtitleTextView = 2131625663;
+			// aapt resource value: 0x7F0E06C3
+			public static int subtitleTextView = 2131625667;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int titleTextView = 2131625746;
+			// aapt resource value: 0x7F0E0716
+			public static int titleTextView = 2131625750;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_quick_links = 2130968839;
+			// aapt resource value: 0x7F040109
+			public static int fragment_quick_links = 2130968841;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_quick_link_header = 2130968959;
+			// aapt resource value: 0x7F040181
+			public static int item_quick_link_header = 2130968961;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_quick_link_item = 2130968960;
+			// aapt resource value: 0x7F040182
+			public static int item_quick_link_item = 2130968962;
 			
-			// aapt resource value: 0x7F040192
-			public static int item_sponsor_item = 2130968978;
+			// aapt resource value: 0x7F040194
+			public static int item_sponsor_item = 2130968980;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
