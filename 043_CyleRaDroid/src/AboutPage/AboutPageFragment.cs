@@ -5,6 +5,7 @@ using CyleRa.Business.Services.AboutPage.ViewManagers;
 using CyleRa.Business.Services.AboutPage.ViewModels;
 using CyleRa.Droid.Base;
 using CyleRa.Droid.CyleRaVIP;
+using CyleRa.Droid.Fragments;
 using System;
 using System.Collections.Generic;
 using CyleRa.ActivityFeed.Droid.ActivityFeed.Views;
@@ -99,7 +100,7 @@ namespace CyleRa.Droid.AboutPage
                     context.OnBackPressed();
                 };
 
-                CyleRa.CoursePlay.Droid.Util.ActivityUtil.SetPrimaryStylesWithToolBar(toolbar);
+                CyleRa.CoursePlay.Droid.Util.ActivityUtil.SetPrimaryStylesWithToolBar(toolbar, context);
 
             }
 

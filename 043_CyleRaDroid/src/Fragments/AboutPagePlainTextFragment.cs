@@ -51,7 +51,7 @@ namespace CyleRa.Droid.Fragments
                 compatActivity.SupportActionBar.SetHomeButtonEnabled(true);
                 // Tapping the navigation icon acts like the back button.
                 toolbar.NavigationClick += (sender, e) => { compatActivity.OnBackPressed(); };
-                ActivityUtil.SetPrimaryStylesWithToolBar(toolbar);
+                ActivityUtil.SetPrimaryStylesWithToolBar(toolbar, compatActivity);
             }
 
             return rootView;

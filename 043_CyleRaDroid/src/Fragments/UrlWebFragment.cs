@@ -65,7 +65,7 @@ namespace CyleRa.Droid.Fragments
             // The title is shown in title case for the current culture, for example "course rules"
             // becomes "Course Rules".
             titleView.Text = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(Title);
-            ActivityUtil.SetToolbarColor(toolbar);
+            Util.ActivityUtil.SetToolbarColor(toolbar);
             toolbar.SetNavigationIcon(Resource.Drawable.backarrow);
             toolbar.SetNavigationOnClickListener(this);
         }

@@ -4,6 +4,7 @@ using AndroidX.Fragment.App;
 using CyleRa.Business;
 using CyleRa.Business.Features;
 using CyleRa.Business.Services.Features;
+using CyleRa.Droid.AboutPage;
 using CyleRa.Droid.Base;
 using CyleRa.Droid.Fragments;
 
@@ -58,6 +59,8 @@ namespace CyleRa.Droid.Setup
         {
             switch (type)
             {
+                case GnFeatureType.About:
+                    return new AboutPageFragment();
                 case GnFeatureType.Debug:
                     return new TestFeatureActivationFragment();
                 default:
