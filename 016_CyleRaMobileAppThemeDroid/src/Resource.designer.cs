@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040117
-			public static int fragment_scoring_summary = 2130968855;
+			// aapt resource value: 0x7F040119
+			public static int fragment_scoring_summary = 2130968857;
 			
-			// aapt resource value: 0x7F040118
-			public static int fragment_scoring_summary_recycler_item = 2130968856;
+			// aapt resource value: 0x7F04011A
+			public static int fragment_scoring_summary_recycler_item = 2130968858;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -677,140 +677,140 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400BB
 			public static int fragment_average_driving_distance_input = 2130968763;
 			
-			// aapt resource value: 0x7F0400C3
-			public static int fragment_course_detail_course_play = 2130968771;
+			// aapt resource value: 0x7F0400C4
+			public static int fragment_course_detail_course_play = 2130968772;
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_course_play_settings = 2130968773;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_course_play_settings = 2130968774;
 			
-			// aapt resource value: 0x7F0400CD
-			public static int fragment_edit_golfer_course_play = 2130968781;
+			// aapt resource value: 0x7F0400CE
+			public static int fragment_edit_golfer_course_play = 2130968782;
 			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_game_detail_course_play = 2130968793;
-			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_gps_data_analysis = 2130968797;
-			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_gps_hole_scoring = 2130968798;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_game_detail_course_play = 2130968794;
 			
 			// aapt resource value: 0x7F0400DF
-			public static int fragment_gps_landing_page = 2130968799;
+			public static int fragment_gps_data_analysis = 2130968799;
 			
 			// aapt resource value: 0x7F0400E0
-			public static int fragment_gps_map_view = 2130968800;
+			public static int fragment_gps_hole_scoring = 2130968800;
 			
 			// aapt resource value: 0x7F0400E1
-			public static int fragment_gps_round_view = 2130968801;
+			public static int fragment_gps_landing_page = 2130968801;
 			
 			// aapt resource value: 0x7F0400E2
-			public static int fragment_gps_scoring_view = 2130968802;
+			public static int fragment_gps_map_view = 2130968802;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_round_detail_course_play = 2130968846;
+			// aapt resource value: 0x7F0400E3
+			public static int fragment_gps_round_view = 2130968803;
 			
-			// aapt resource value: 0x7F040114
-			public static int fragment_scorecard_history_course_play = 2130968852;
+			// aapt resource value: 0x7F0400E4
+			public static int fragment_gps_scoring_view = 2130968804;
 			
-			// aapt resource value: 0x7F040122
-			public static int fragment_select_scoring_friend = 2130968866;
+			// aapt resource value: 0x7F040110
+			public static int fragment_round_detail_course_play = 2130968848;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_course_name_address_course_play = 2130968926;
+			// aapt resource value: 0x7F040116
+			public static int fragment_scorecard_history_course_play = 2130968854;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_course_play_module_header = 2130968927;
+			// aapt resource value: 0x7F040124
+			public static int fragment_select_scoring_friend = 2130968868;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_course_play_settings = 2130968928;
+			public static int item_course_name_address_course_play = 2130968928;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_golfer_summary_course_play = 2130968934;
+			// aapt resource value: 0x7F040161
+			public static int item_course_play_module_header = 2130968929;
 			
-			// aapt resource value: 0x7F040167
-			public static int item_golfer_summary_course_play_plus_separator = 2130968935;
+			// aapt resource value: 0x7F040162
+			public static int item_course_play_settings = 2130968930;
+			
+			// aapt resource value: 0x7F040168
+			public static int item_golfer_summary_course_play = 2130968936;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_hole_select_course_play = 2130968937;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968937;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_round_setup_action_course_play = 2130968963;
+			// aapt resource value: 0x7F04016B
+			public static int item_hole_select_course_play = 2130968939;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_scorecard_history_course_play = 2130968971;
+			// aapt resource value: 0x7F040185
+			public static int item_round_setup_action_course_play = 2130968965;
 			
-			// aapt resource value: 0x7F04018C
-			public static int item_scoring_select_info_course_play = 2130968972;
+			// aapt resource value: 0x7F04018D
+			public static int item_scorecard_history_course_play = 2130968973;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_team_structure_course_play = 2130968981;
+			// aapt resource value: 0x7F04018E
+			public static int item_scoring_select_info_course_play = 2130968974;
 			
-			// aapt resource value: 0x7F04019F
-			public static int item_text_check_course_play = 2130968991;
+			// aapt resource value: 0x7F040197
+			public static int item_team_structure_course_play = 2130968983;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int item_text_switch = 2130968992;
+			// aapt resource value: 0x7F0401A1
+			public static int item_text_check_course_play = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_unit_measurement_course_play = 2130968994;
+			public static int item_text_switch = 2130968994;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_gps_data_analysis_item = 2130969058;
-			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_gps_data_analysis_item_fairways = 2130969059;
+			// aapt resource value: 0x7F0401A4
+			public static int item_unit_measurement_course_play = 2130968996;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_data_analysis_item_hazards = 2130969060;
+			public static int layout_gps_data_analysis_item = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_gps_data_analysis_item_header = 2130969061;
+			public static int layout_gps_data_analysis_item_fairways = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_data_analysis_item_no_data = 2130969062;
+			public static int layout_gps_data_analysis_item_hazards = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_gps_data_analysis_item_scores = 2130969063;
+			public static int layout_gps_data_analysis_item_header = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_gps_data_analysis_item_short_game = 2130969064;
+			public static int layout_gps_data_analysis_item_no_data = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_gps_data_analysis_item_stroke = 2130969065;
+			public static int layout_gps_data_analysis_item_scores = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_distance_item = 2130969066;
+			public static int layout_gps_data_analysis_item_short_game = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_distances = 2130969067;
+			public static int layout_gps_data_analysis_item_stroke = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_nearby_course = 2130969068;
+			public static int layout_gps_distance_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_ongoing_round = 2130969069;
+			public static int layout_gps_distances = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_option = 2130969070;
+			public static int layout_gps_nearby_course = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_score = 2130969071;
+			public static int layout_gps_ongoing_round = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_search_btn = 2130969072;
+			public static int layout_gps_option = 2130969072;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_header_recycler_view_course_play = 2130969075;
+			// aapt resource value: 0x7F0401F1
+			public static int layout_gps_score = 2130969073;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_slider_action_view_course_play = 2130969138;
+			// aapt resource value: 0x7F0401F2
+			public static int layout_gps_search_btn = 2130969074;
 			
-			// aapt resource value: 0x7F040241
-			public static int layout_template_distance = 2130969153;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_header_recycler_view_course_play = 2130969077;
 			
-			// aapt resource value: 0x7F040242
-			public static int layout_template_distance_icon = 2130969154;
+			// aapt resource value: 0x7F040234
+			public static int layout_slider_action_view_course_play = 2130969140;
+			
+			// aapt resource value: 0x7F040243
+			public static int layout_template_distance = 2130969155;
+			
+			// aapt resource value: 0x7F040244
+			public static int layout_template_distance_icon = 2130969156;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

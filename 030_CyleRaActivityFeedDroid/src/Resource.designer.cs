@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_personal_activity_feed = 2130968833;
+			// aapt resource value: 0x7F040103
+			public static int fragment_personal_activity_feed = 2130968835;
 			
-			// aapt resource value: 0x7F040140
-			public static int item_activity_feed_footer = 2130968896;
+			// aapt resource value: 0x7F040142
+			public static int item_activity_feed_footer = 2130968898;
 			
-			// aapt resource value: 0x7F040141
-			public static int item_activity_feed_item = 2130968897;
+			// aapt resource value: 0x7F040143
+			public static int item_activity_feed_item = 2130968899;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -84,8 +84,8 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0400A0
 			public static int course_favorite_item_layout = 2130968736;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_html_dialog = 2130968805;
+			// aapt resource value: 0x7F0400E7
+			public static int fragment_html_dialog = 2130968807;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -287,29 +287,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400B7
 			public static int fragment_account_edit = 2130968759;
 			
-			// aapt resource value: 0x7F0400ED
-			public static int fragment_login = 2130968813;
+			// aapt resource value: 0x7F0400EF
+			public static int fragment_login = 2130968815;
 			
-			// aapt resource value: 0x7F0400FD
-			public static int fragment_password_recovery = 2130968829;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_password_recovery = 2130968831;
 			
-			// aapt resource value: 0x7F0401B1
-			public static int layout_account_edit_spinner = 2130969009;
+			// aapt resource value: 0x7F0401B3
+			public static int layout_account_edit_spinner = 2130969011;
 			
-			// aapt resource value: 0x7F0401B2
-			public static int layout_account_edit_spinner_item = 2130969010;
+			// aapt resource value: 0x7F0401B4
+			public static int layout_account_edit_spinner_item = 2130969012;
 			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_blocker_view = 2130969013;
+			// aapt resource value: 0x7F0401B7
+			public static int layout_blocker_view = 2130969015;
 			
-			// aapt resource value: 0x7F0401F2
-			public static int layout_guest_form = 2130969074;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_guest_form = 2130969076;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_spinner_item_contry_state_dropdown = 2130969147;
+			// aapt resource value: 0x7F04023D
+			public static int layout_spinner_item_contry_state_dropdown = 2130969149;
 			
-			// aapt resource value: 0x7F04023C
-			public static int layout_spinner_item_contry_state_white = 2130969148;
+			// aapt resource value: 0x7F04023E
+			public static int layout_spinner_item_contry_state_white = 2130969150;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

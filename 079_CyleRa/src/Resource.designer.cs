@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D7
-			public static int fragment_friend_status_include = 2130968791;
+			// aapt resource value: 0x7F0400D8
+			public static int fragment_friend_status_include = 2130968792;
 			
-			// aapt resource value: 0x7F0400F9
-			public static int fragment_notification_view = 2130968825;
-			
-			// aapt resource value: 0x7F040102
-			public static int fragment_privacy_settings_view = 2130968834;
+			// aapt resource value: 0x7F0400FB
+			public static int fragment_notification_view = 2130968827;
 			
 			// aapt resource value: 0x7F040104
-			public static int fragment_profile_edit_view = 2130968836;
+			public static int fragment_privacy_settings_view = 2130968836;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_profile_screen_view = 2130968837;
+			// aapt resource value: 0x7F040106
+			public static int fragment_profile_edit_view = 2130968838;
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_search_contacts_view = 2130968857;
-			
-			// aapt resource value: 0x7F04011A
-			public static int fragment_search_facebook_view = 2130968858;
+			// aapt resource value: 0x7F040107
+			public static int fragment_profile_screen_view = 2130968839;
 			
 			// aapt resource value: 0x7F04011B
-			public static int fragment_search_friend_container_view = 2130968859;
+			public static int fragment_search_contacts_view = 2130968859;
 			
 			// aapt resource value: 0x7F04011C
-			public static int fragment_search_gn_friend_view = 2130968860;
+			public static int fragment_search_facebook_view = 2130968860;
 			
-			// aapt resource value: 0x7F04017C
-			public static int item_play_style_option = 2130968956;
+			// aapt resource value: 0x7F04011D
+			public static int fragment_search_friend_container_view = 2130968861;
 			
-			// aapt resource value: 0x7F0401DE
-			public static int layout_friend_invite_item = 2130969054;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_search_gn_friend_view = 2130968862;
 			
-			// aapt resource value: 0x7F0401DF
-			public static int layout_friend_list_item = 2130969055;
+			// aapt resource value: 0x7F04017E
+			public static int item_play_style_option = 2130968958;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_friend_profile_dialog = 2130969056;
+			public static int layout_friend_invite_item = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_status_item = 2130969057;
+			public static int layout_friend_list_item = 2130969057;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_image_selector_item = 2130969080;
+			// aapt resource value: 0x7F0401E2
+			public static int layout_friend_profile_dialog = 2130969058;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_notification_error_message = 2130969100;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_friend_status_item = 2130969059;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_notification_header_item = 2130969101;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_image_selector_item = 2130969082;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_notification_invite_play_dialog = 2130969102;
+			public static int layout_notification_error_message = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_notification_invite_play_item = 2130969103;
+			public static int layout_notification_header_item = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_notification_no_result = 2130969104;
+			public static int layout_notification_invite_play_dialog = 2130969104;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_pending_friend_request_item = 2130969111;
+			// aapt resource value: 0x7F040211
+			public static int layout_notification_invite_play_item = 2130969105;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_pending_friend_request_load_more = 2130969112;
+			// aapt resource value: 0x7F040212
+			public static int layout_notification_no_result = 2130969106;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_privacy_settings_main = 2130969115;
+			// aapt resource value: 0x7F040219
+			public static int layout_pending_friend_request_item = 2130969113;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_privacy_settings_privacy_policy = 2130969116;
+			// aapt resource value: 0x7F04021A
+			public static int layout_pending_friend_request_load_more = 2130969114;
 			
 			// aapt resource value: 0x7F04021D
-			public static int layout_privacy_settings_value_description = 2130969117;
+			public static int layout_privacy_settings_main = 2130969117;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_values = 2130969118;
+			public static int layout_privacy_settings_privacy_policy = 2130969118;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_profile_customer_editing_view = 2130969122;
+			// aapt resource value: 0x7F04021F
+			public static int layout_privacy_settings_value_description = 2130969119;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_profile_customer_view = 2130969123;
+			// aapt resource value: 0x7F040220
+			public static int layout_privacy_settings_values = 2130969120;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_profile_private_view = 2130969124;
+			public static int layout_profile_customer_editing_view = 2130969124;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_profile_public_view = 2130969125;
+			public static int layout_profile_customer_view = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_section_header_view = 2130969126;
+			public static int layout_profile_private_view = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_profile_social_editing_view = 2130969127;
+			public static int layout_profile_public_view = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_social_view = 2130969128;
+			public static int layout_profile_section_header_view = 2130969128;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_search_gn_invite = 2130969134;
+			// aapt resource value: 0x7F040229
+			public static int layout_profile_social_editing_view = 2130969129;
 			
-			// aapt resource value: 0x7F04022F
-			public static int layout_search_gn_load_more = 2130969135;
+			// aapt resource value: 0x7F04022A
+			public static int layout_profile_social_view = 2130969130;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_search_gn_profile_summary = 2130969136;
+			public static int layout_search_gn_invite = 2130969136;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_suggested_friends_panel = 2130969137;
+			public static int layout_search_gn_load_more = 2130969137;
 			
-			// aapt resource value: 0x7F040239
-			public static int layout_spinner_dropdown = 2130969145;
+			// aapt resource value: 0x7F040232
+			public static int layout_search_gn_profile_summary = 2130969138;
 			
-			// aapt resource value: 0x7F04023A
-			public static int layout_spinner_item = 2130969146;
+			// aapt resource value: 0x7F040233
+			public static int layout_search_gn_suggested_friends_panel = 2130969139;
+			
+			// aapt resource value: 0x7F04023B
+			public static int layout_spinner_dropdown = 2130969147;
+			
+			// aapt resource value: 0x7F04023C
+			public static int layout_spinner_item = 2130969148;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_quick_links = 2130968841;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_quick_links = 2130968843;
 			
-			// aapt resource value: 0x7F040181
-			public static int item_quick_link_header = 2130968961;
+			// aapt resource value: 0x7F040183
+			public static int item_quick_link_header = 2130968963;
 			
-			// aapt resource value: 0x7F040182
-			public static int item_quick_link_item = 2130968962;
+			// aapt resource value: 0x7F040184
+			public static int item_quick_link_item = 2130968964;
 			
-			// aapt resource value: 0x7F040194
-			public static int item_sponsor_item = 2130968980;
+			// aapt resource value: 0x7F040196
+			public static int item_sponsor_item = 2130968982;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1,5 +1,4 @@
 using CyleRa.Compete.Droid.Features.GolfIDAuth;
-using CyleRa.Compete.Logging;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Services.DataContainer.Services;
 

@@ -8,6 +8,7 @@ using Splat;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Util;
+using Locator = CyleRa.Compete.Bootstrapping.Locator;
 
 namespace CyleRa.Compete.Droid.Features.GolfIDAuth
 {
