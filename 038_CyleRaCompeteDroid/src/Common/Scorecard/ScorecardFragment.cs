@@ -30,6 +30,7 @@ using FFImageLoading.Work;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Mobile.AppTheme.Droid;
 using Cylera.AmazingViews.Droid;
+using ColorUtil = CyleRa.Mobile.AppStyle.Droid.ColorUtil;
 
 namespace CyleRa.Compete.Droid.Common.Scorecard
 {

@@ -24,13 +24,13 @@ namespace CyleRa.Compete.Droid.Common.Scorecard
         {
             switch (scoreImage)
             {
-                case ScoreImage.Green:
+                case ScoreImage.DoubleCircle:
                     return ContextCompat.GetDrawable(context, Resource.Drawable.on_green);
-                case ScoreImage.Blue:
+                case ScoreImage.Square:
                     return ContextCompat.GetDrawable(context, Resource.Drawable.blue_square);
-                case ScoreImage.Red:
+                case ScoreImage.Circle:
                     return ContextCompat.GetDrawable(context, Resource.Drawable.red_dot);
-                case ScoreImage.Black:
+                case ScoreImage.DoubleSquare:
                     return ContextCompat.GetDrawable(context, Resource.Drawable.black_dot);
                 default:
                     return null;
@@ -185,7 +185,7 @@ namespace CyleRa.Compete.Droid.Common.Scorecard
             Initialize();
         }
 
-        protected void Initialize()
+        public virtual void Initialize()
         {
             Invalidate();
 

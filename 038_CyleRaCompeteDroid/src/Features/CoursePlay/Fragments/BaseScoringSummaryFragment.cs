@@ -281,7 +281,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
                         // The load callbacks may run off the UI thread, so the visibility change
                         // is posted back to the UI thread.
                         void Hide(bool hidden)
-                            => Compete.Util.ThreadingUtil.RunOnUiThread(
+                            => CyleRa.Social.ViewModels.Utils.ThreadingUtil.RunOnUiThread(
                                 () => viewHolder.UserInitialsView.Visibility
                                     = hidden ? ViewStates.Gone : ViewStates.Visible);
 

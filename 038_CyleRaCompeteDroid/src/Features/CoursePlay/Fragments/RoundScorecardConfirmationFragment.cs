@@ -18,6 +18,7 @@ using static CyleRa.Compete.Services.Analytics.Compete;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using FFImageLoading;
 using FFImageLoading.Transformations;
 

@@ -75,7 +75,7 @@ namespace CyleRa.Compete.Droid.Features.CoursePlay.Fragments
         public override void OnResume()
         {
             base.OnResume();
-            Analytics.SetScreen(Services.Analytics.Compete.ScreenName.SubmitScore);
+            Analytics.SetScreen(Compete.Services.Analytics.Compete.ScreenName.SubmitScore);
         }
 
         protected override void SetupView(View view)

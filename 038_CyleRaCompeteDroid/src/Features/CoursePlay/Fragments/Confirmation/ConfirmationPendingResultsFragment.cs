@@ -14,6 +14,7 @@ using CyleRa.Compete.Droid.Util;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges;
 using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.Util;
+using CyleRa.Social.ViewModels.Utils;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using Splat;
 
