@@ -53,17 +53,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E06CF
 			public static int swipeRefreshLayout = 2131625679;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int titleLbl = 2131625747;
+			// aapt resource value: 0x7F0E0714
+			public static int titleLbl = 2131625748;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int webView = 2131625930;
-			
-			// aapt resource value: 0x7F0E07CC
-			public static int webview_custom_toolbar = 2131625932;
+			// aapt resource value: 0x7F0E07CB
+			public static int webView = 2131625931;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int webview_custom_toolbar_title = 2131625933;
+			public static int webview_custom_toolbar = 2131625933;
+			
+			// aapt resource value: 0x7F0E07CE
+			public static int webview_custom_toolbar_title = 2131625934;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

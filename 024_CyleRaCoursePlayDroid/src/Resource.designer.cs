@@ -625,41 +625,41 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E06D3
 			public static int swiperefresh = 2131625683;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int time_header_text = 2131625742;
+			// aapt resource value: 0x7F0E070F
+			public static int time_header_text = 2131625743;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E0712
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int title_view = 2131625753;
+			// aapt resource value: 0x7F0E071A
+			public static int title_view = 2131625754;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int to_par_view = 2131625758;
+			// aapt resource value: 0x7F0E071F
+			public static int to_par_view = 2131625759;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E0728
+			public static int toolbar = 2131625768;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int tripleTxt = 2131625796;
+			// aapt resource value: 0x7F0E0745
+			public static int tripleTxt = 2131625797;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int value = 2131625893;
+			// aapt resource value: 0x7F0E07A6
+			public static int value = 2131625894;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int value_view = 2131625897;
-			
-			// aapt resource value: 0x7F0E07B9
-			public static int view_switcher = 2131625913;
+			// aapt resource value: 0x7F0E07AA
+			public static int value_view = 2131625898;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int view_tester23 = 2131625914;
+			public static int view_switcher = 2131625914;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int viewpager = 2131625915;
+			public static int view_tester23 = 2131625915;
 			
-			// aapt resource value: 0x7F0E07D4
-			public static int worstTxt = 2131625940;
+			// aapt resource value: 0x7F0E07BC
+			public static int viewpager = 2131625916;
+			
+			// aapt resource value: 0x7F0E07D5
+			public static int worstTxt = 2131625941;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -96,14 +96,14 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E06F7
 			public static int textLabel = 2131625719;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
-			
 			// aapt resource value: 0x7F0E0712
-			public static int titleLabel = 2131625746;
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int viewSwitcher = 2131625910;
+			// aapt resource value: 0x7F0E0713
+			public static int titleLabel = 2131625747;
+			
+			// aapt resource value: 0x7F0E07B7
+			public static int viewSwitcher = 2131625911;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

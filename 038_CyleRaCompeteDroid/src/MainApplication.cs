@@ -6,6 +6,7 @@ using CyleRa.Compete.Alerts.Services;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Droid.Features.Alerts.Services;
+using CyleRa.Compete.Droid.Features.GolfIDAuth;
 using CyleRa.Compete.Droid.Services;
 using CyleRa.Compete.Droid.Services.Analytics;
 using CyleRa.Compete.Droid.Services.DeviceServices;
@@ -13,6 +14,7 @@ using CyleRa.Compete.Droid.Services.IntroScreen;
 using CyleRa.Compete.Services.Analytics.Interfaces;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.IntroScreen;
+using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Util;
 using CyleRa.Compete.Droid.Util;
 using CyleRa.Business.Privacy;
@@ -56,6 +58,7 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IPlatformService, PlatformService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAnalyticsService, AnalyticsService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IPrivacyService, PrivacyService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterInstance<IAuthDataContainer>(new AuthDataContainer(DataPolicy.Default), LifetimeManagers.SingletonInstanceManager);
         }
     }
 }

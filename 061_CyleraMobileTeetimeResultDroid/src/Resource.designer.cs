@@ -704,68 +704,68 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E06E1
 			public static int tag_yard_value = 2131625697;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int three_golfers = 2131625734;
+			// aapt resource value: 0x7F0E0707
+			public static int three_golfers = 2131625735;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int time = 2131625738;
+			// aapt resource value: 0x7F0E070B
+			public static int time = 2131625739;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int time_range = 2131625743;
+			// aapt resource value: 0x7F0E0710
+			public static int time_range = 2131625744;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E0712
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int title_bar = 2131625751;
+			// aapt resource value: 0x7F0E0718
+			public static int title_bar = 2131625752;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
-			
-			// aapt resource value: 0x7F0E072B
-			public static int topAnnoucement = 2131625771;
+			// aapt resource value: 0x7F0E0728
+			public static int toolbar = 2131625768;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int topAnnoucementWebview = 2131625772;
+			public static int topAnnoucement = 2131625772;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int top_pick_badge = 2131625775;
+			// aapt resource value: 0x7F0E072D
+			public static int topAnnoucementWebview = 2131625773;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int top_view = 2131625776;
+			public static int top_pick_badge = 2131625776;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int total_number = 2131625783;
+			// aapt resource value: 0x7F0E0731
+			public static int top_view = 2131625777;
 			
 			// aapt resource value: 0x7F0E0738
-			public static int total_rb = 2131625784;
+			public static int total_number = 2131625784;
 			
 			// aapt resource value: 0x7F0E0739
-			public static int total_review = 2131625785;
+			public static int total_rb = 2131625785;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int two_golfers = 2131625850;
+			// aapt resource value: 0x7F0E073A
+			public static int total_review = 2131625786;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int value_rb = 2131625896;
+			// aapt resource value: 0x7F0E077B
+			public static int two_golfers = 2131625851;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int verified = 2131625899;
+			// aapt resource value: 0x7F0E07A9
+			public static int value_rb = 2131625897;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int viewAllBtn = 2131625905;
+			// aapt resource value: 0x7F0E07AC
+			public static int verified = 2131625900;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int view_pager = 2131625912;
+			// aapt resource value: 0x7F0E07B2
+			public static int viewAllBtn = 2131625906;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int webView = 2131625930;
+			// aapt resource value: 0x7F0E07B9
+			public static int view_pager = 2131625913;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int write_reviews_button = 2131625942;
+			// aapt resource value: 0x7F0E07CB
+			public static int webView = 2131625931;
 			
-			// aapt resource value: 0x7F0E07D9
-			public static int yardage = 2131625945;
+			// aapt resource value: 0x7F0E07D7
+			public static int write_reviews_button = 2131625943;
+			
+			// aapt resource value: 0x7F0E07DA
+			public static int yardage = 2131625946;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -606,59 +606,59 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E06FB
 			public static int textView5 = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int text_circle_view_guest = 2131625726;
-			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E06FF
+			public static int text_circle_view_guest = 2131625727;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int titleLabel = 2131625746;
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E0713
+			public static int titleLabel = 2131625747;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int toolbarTitle = 2131625769;
+			// aapt resource value: 0x7F0E0728
+			public static int toolbar = 2131625768;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int toolbar_layout = 2131625770;
+			public static int toolbarTitle = 2131625770;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int tv_averageScoreLabel = 2131625811;
+			// aapt resource value: 0x7F0E072B
+			public static int toolbar_layout = 2131625771;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int tv_friendCountLabel = 2131625819;
+			// aapt resource value: 0x7F0E0754
+			public static int tv_averageScoreLabel = 2131625812;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int tv_privacySettingDescription = 2131625838;
+			// aapt resource value: 0x7F0E075C
+			public static int tv_friendCountLabel = 2131625820;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int tv_roundPlayCountLabel = 2131625842;
+			// aapt resource value: 0x7F0E076F
+			public static int tv_privacySettingDescription = 2131625839;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int userHour = 2131625874;
+			// aapt resource value: 0x7F0E0773
+			public static int tv_roundPlayCountLabel = 2131625843;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int userImage = 2131625875;
+			public static int userHour = 2131625875;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int userPhotoImageView = 2131625880;
+			// aapt resource value: 0x7F0E0794
+			public static int userImage = 2131625876;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int usernameField = 2131625889;
+			// aapt resource value: 0x7F0E0799
+			public static int userPhotoImageView = 2131625881;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int usernameFieldLayout = 2131625890;
+			public static int usernameField = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int usernameLabel = 2131625891;
+			public static int usernameFieldLayout = 2131625891;
 			
-			// aapt resource value: 0x7F0E07B0
-			public static int view = 2131625904;
+			// aapt resource value: 0x7F0E07A4
+			public static int usernameLabel = 2131625892;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int welteren_privacy_policy_description = 2131625935;
+			// aapt resource value: 0x7F0E07B1
+			public static int view = 2131625905;
+			
+			// aapt resource value: 0x7F0E07D0
+			public static int welteren_privacy_policy_description = 2131625936;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

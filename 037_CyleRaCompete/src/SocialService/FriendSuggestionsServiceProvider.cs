@@ -1,6 +1,7 @@
 using System;
 using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Social.Services;
+using CyleRa.Compete.Bootstrapping;
 using CyleRa.Social.Media;
 using CyleRa.Social.ViewModels.FriendSuggestions;
 
@@ -11,6 +12,13 @@ namespace CyleRa.Compete.SocialService
     /// </summary>
     public class FriendSuggestionsServiceProvider : IFriendSuggestionsServiceProvider
     {
+        /// <summary>
+        /// Takes the services the app has registered.
+        /// </summary>
+        public FriendSuggestionsServiceProvider() : this(Locator.Get<IFriendRequestService>(), Locator.Get<IAuthenticationService>(), Locator.Get<IBitmapPhotoRepository>(), Locator.Get<ISocialSearchFriendService>())
+        {
+        }
+
         public FriendSuggestionsServiceProvider(IFriendRequestService friendRequestService, IAuthenticationService authenticationService, IBitmapPhotoRepository bitmapPhotoRepository, ISocialSearchFriendService socialSearchFriendService)
         {
             FriendRequestService = friendRequestService ?? throw new ArgumentNullException(nameof(friendRequestService));

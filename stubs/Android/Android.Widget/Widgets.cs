@@ -85,5 +85,7 @@ namespace Android.Views
         Center = 17,
         Start = 8388611,
         End = 8388613,
+        HorizontalGravityMask = 7,
+        VerticalGravityMask = 112,
     }
 }

@@ -27,5 +27,7 @@ namespace CyleRa.Compete.Services.Common
         }
 
         public abstract string GetDeviceModelDescription();
+
+        public string SFMCContactKey { get; set; }
     }
 }

@@ -33,5 +33,10 @@ namespace CyleRa.Compete.Services.Common
         /// </summary>
         Task<string> GetDeviceInstallationIdAsync();
         string GetDeviceModelDescription();
+
+        /// <summary>
+        /// The contact key last handed to the Marketing Cloud SDK.
+        /// </summary>
+        string SFMCContactKey { get; set; }
     }
 }

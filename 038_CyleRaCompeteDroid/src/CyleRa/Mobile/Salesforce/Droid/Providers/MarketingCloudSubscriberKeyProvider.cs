@@ -14,7 +14,7 @@ namespace CyleRa.Mobile.Salesforce.Droid.Providers;
 /// fault.
 /// </summary>
 [Preserve(AllMembers = true)]
-public class MarketingCloudSubscriberKeyProvider : Java.Lang.Object, gn.mobile.salesforce.Providers.IMarketingCloudSubscriberKeyProvider, ISFMCSdkReadyListener
+public class MarketingCloudSubscriberKeyProvider : Java.Lang.Object, CyleRa.Mobile.Salesforce.Providers.IMarketingCloudSubscriberKeyProvider, ISFMCSdkReadyListener
 {
     /// <summary>
     /// Returns null when the SDK instance is missing, not yet usable, or throws.
