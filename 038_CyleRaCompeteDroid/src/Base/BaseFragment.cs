@@ -10,11 +10,16 @@ namespace CyleRa.Compete.Droid.Base
     public abstract class BaseFragment : AndroidX.Fragment.App.Fragment
     {
         /// <summary>
+        /// The layout's toolbar, found by InitToolbar.
+        /// </summary>
+        protected AndroidX.AppCompat.Widget.Toolbar toolbar;
+
+        /// <summary>
         /// Titles the layout's toolbar (the view with id toolbar); a layout without one is left as it is.
         /// </summary>
         protected virtual void InitToolbar(View view, string title = null, bool addBg = true)
         {
-            var toolbar = view?.FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
+            toolbar = view?.FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
             if (toolbar != null)
             {
                 toolbar.Title = title;
@@ -54,6 +59,11 @@ namespace CyleRa.Compete.Droid.Base
         protected void OnBackToolbar()
         {
             Activity?.OnBackPressed();
+        }
+
+        protected void InvokeActionOnMainThread(System.Action action)
+        {
+            Activity?.RunOnUiThread(action);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace CyleRa.Compete.Droid.Util
         /// text size for the text style. The TextStyle.Primary default sets 14 sp.
         /// </summary>
         public static void ApplyStyle(this TextView button,
-            ControlStyle controlStyle,
+            ControlStyle controlStyle = ControlStyle.Primary,
             TextStyle textStyle = TextStyle.Primary)
         {
             button.Gravity = GravityFlags.Center;

@@ -54,5 +54,7 @@ namespace CyleRa.Compete.Social.Models
         public string SecundaryText { get; set; }
 
         public Action SecundaryAction { get; set; }
+
+        public Action ShowCustomerProfileAction { get; set; }
     }
 }

@@ -196,7 +196,7 @@ namespace CyleRa.Compete.Droid.Common.Views
         /// </summary>
         public virtual void SetHandicapSliderRange(Mobile.Models.Enumerations.Gender? gender = null)
         {
-            (float min, float max) = gender.GetValueOrDefault().GetHandicapRange();
+            (float min, float max) = ResourceUtil.GetHandicapRange(gender.GetValueOrDefault());
             HandicapSliderView.MinValue = min;
             HandicapSliderView.MaxValue = max;
 
@@ -218,7 +218,7 @@ namespace CyleRa.Compete.Droid.Common.Views
             var genderItems = new List<ViewItem>();
             genderItems.AddRange(ViewModel.GenderList);
             // The chosen gender comes back through RefreshSelectedGender, not through this method.
-            genderBottomDialog.Fragment = BaseListViewItemFragment<GenderListViewItemAdapter>.Instance(genderItems, null);
+            genderBottomDialog.Fragment = BaseListViewItemXFragment<GenderListViewItemAdapter>.Instance(genderItems, null);
             genderBottomDialog.ShowNow(ChildFragmentManager, "GenderListDialogTag");
         }
 

@@ -131,7 +131,7 @@ namespace CyleRa.Compete.Droid.Features.Competitions.Create
             // Tees are listed from shortest to longest, using the total yardage for the given
             // gender.
             var teeMarkers = markers?.OrderBy(x => x.GetTotalDistanceYards(gender)).ToList();
-            var teesItemList = teeMarkers?.Select(x => ViewItemFactory.CreateForList<SetupTeeMarkerItem, TeeMarker>(x)).ToList();
+            var teesItemList = teeMarkers?.Select(x => (ViewItem)ViewItemFactory.CreateForList<SetupTeeMarkerItem, TeeMarker>(x)).ToList();
             // Both loops assume the markers list is not null, and each item is a
             // SetupTeeMarkerItem.
             foreach (var item in teesItemList)
