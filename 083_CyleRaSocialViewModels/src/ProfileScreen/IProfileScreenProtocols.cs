@@ -22,7 +22,11 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
         /// <summary>
         /// A profile that lacks required fields: state and postal code follow the country.
         /// </summary>
-        FIELD_EDITING
+        FIELD_EDITING,
+        /// <summary>
+        /// Opened from round setup to edit the handicap.
+        /// </summary>
+        Handicap
     }
 
     /// <summary>

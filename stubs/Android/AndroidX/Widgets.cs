@@ -131,7 +131,7 @@ namespace AndroidX.RecyclerView.Widget
             {
             }
 
-            public View ItemView { get; private set; }
+            public View ItemView { get; set; }
         }
 
         [Register ("androidx/recyclerview/widget/RecyclerView$LayoutManager", DoNotGenerateAcw = true)]
