@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewManagers;
+using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring;
 
@@ -16,10 +19,16 @@ namespace CyleRa.Compete.CoursePlay.ViewManagers
 
 		void ContinueToSetupRoundView();
 
-		void ContinueToActiveRoundView();
+		void ContinueToActiveRoundView(RoundStartingView startingView);
+
+		void ContinueToSetupCompetitionView();
+
+		void ShowLinkHandicapPrompt();
+
+		void ShowToast();
 
 		void OnNotAuthenticated();
 
-		void UpdateUi();
+		void UpdateUi(List<ViewItem> items);
 	}
 }

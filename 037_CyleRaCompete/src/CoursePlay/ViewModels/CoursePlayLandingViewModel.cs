@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Linq;
+using Akavache;
 using System.Threading.Tasks;
 using CyleRa.Compete.Alerts.Models;
+using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.Util;
@@ -16,6 +20,8 @@ using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Util;
 using CyleRa.Compete.Features.Base.Util;
+using CyleRa.Compete.Features.CoursePlay.Models;
+using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.Competitions.Util;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
@@ -48,6 +54,16 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
     public RoundGame RoundGame { get; protected set; }
 
+    /// <summary>
+    /// Whether the notice pointing to Account Settings shows; the screen sets it when it shows or
+    /// closes the notice.
+    /// </summary>
+    public bool ShowToast { get; set; }
+
+    public bool HasLinkedHandicap { get; set; }
+
+    public bool LinkedHandicapEnabled { get; set; }
+
     #endregion State
 
     #region Imports & Services
@@ -67,6 +83,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
     protected IRoundSetupService RoundSetupService { get; }
 
     protected IGolfCoursesService CoursesService { get; }
+
+    protected IBlobCache BlobCache { get; }
 
     #endregion Imports & Services
 
@@ -96,6 +114,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
     public string InitialsText => SocialProfile?.FormatNameInitials();
 
     public string HandicapText => UserProfile?.Handicap.HandicapText();
+
+    public string HandicapLabel => TextResource.Handicap;
 
     public string NameText => SocialProfileUtil.GetName(SocialProfile);
 
@@ -181,7 +201,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
       IDeviceLocationManager locationManager,
       ICompeteRoundScoringService roundScoringService,
       IRoundSetupService roundSetupService,
-      IGolfCoursesService coursesService
+      IGolfCoursesService coursesService,
+      IBlobCache blobCache
     )
       : base(viewManager)
     {
@@ -193,6 +214,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
       RoundScoringService = roundScoringService ?? throw new ArgumentNullException(nameof(roundScoringService));
       RoundSetupService = roundSetupService ?? throw new ArgumentNullException(nameof(roundSetupService));
       CoursesService = coursesService ?? throw new ArgumentNullException(nameof(coursesService));
+      BlobCache = blobCache ?? throw new ArgumentNullException(nameof(blobCache));
 
       AuthServiceListener = new AuthServiceEventListener(this);
 
@@ -253,7 +275,9 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         }
         else
         {
-          RunOnUiThread(ViewManager.ContinueToActiveRoundView);
+          // Resuming opens round scoring (the landing screen opens scores and games only for
+          // ScoreView).
+          RunOnUiThread(() => ViewManager.ContinueToActiveRoundView(RoundStartingView.ScoresGames));
         }
         
       }
@@ -326,13 +350,88 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             GetNearestCourse(forceFetch),
             GetSelectedCourse(forceFetch)
           );
-          RunOnUiThread(ViewManager.UpdateUi);
+          var items = BuildItems();
+          RunOnUiThread(() => ViewManager.UpdateUi(items));
+          await PromptLinkHandicap();
         }
         else
         {
           RunOnUiThread(ViewManager.OnNotAuthenticated);
         }
       });
+    }
+
+    /// <summary>
+    /// The play home cards: the active round's card, or else the create card (round first,
+    /// competition second).
+    /// </summary>
+    protected virtual List<ViewItem> BuildItems()
+    {
+      var items = new List<ViewItem>();
+      if (IsPlayingRound)
+      {
+        items.Add(new LandingRoundItem
+        {
+          GameType = IsScoringCompetition ? GameType.Competition : GameType.Casual,
+          Detail = Field1ValueText,
+          Subtitle = RoundLabelText,
+          Description = RoundInfoText,
+          ActionText = SecondaryActionText,
+          Click = PerformSecondaryAction,
+          EndRoundText = PrimaryActionText,
+          EndRoundAction = PerformPrimaryAction
+        });
+      }
+      else
+      {
+        items.Add(new CreateGameViewItem
+        {
+          GameTypeList = new List<ViewItem>
+          {
+            new GameTypeViewItem
+            {
+              Title = TextResource.RoundSetup,
+              Description = CourseNameText,
+              Click = PerformSecondaryAction
+            },
+            new GameTypeViewItem
+            {
+              Title = GameTypeUtil.GetName(GameType.Competition),
+              Click = () => RunOnUiThread(ViewManager.ContinueToSetupCompetitionView)
+            }
+          }
+        });
+      }
+      return items;
+    }
+
+    /// <summary>
+    /// Asks once (remembered in the blob cache) to link a handicap when linking is on and none is
+    /// linked.
+    /// </summary>
+    protected async Task PromptLinkHandicap()
+    {
+      if (!LinkedHandicapEnabled || HasLinkedHandicap)
+        return;
+
+      if (await BlobCache.GetOrCreateObject(LinkHandicapPromptShownKey, () => false))
+        return;
+
+      await BlobCache.InsertObject(LinkHandicapPromptShownKey, true);
+      RunOnUiThread(ViewManager.ShowLinkHandicapPrompt);
+    }
+
+    protected const string LinkHandicapPromptShownKey = "LinkHandicapPromptShown";
+
+    /// <summary>
+    /// Runs when the link prompt closes: without a linked handicap, the notice pointing to Account
+    /// Settings shows.
+    /// </summary>
+    public Task HandleToast()
+    {
+      if (!HasLinkedHandicap)
+        RunOnUiThread(ViewManager.ShowToast);
+      return Task.CompletedTask;
     }
 
     protected async Task GetUserProfile(bool forceFetch = false)
