@@ -61,7 +61,10 @@ namespace CyleRa.Compete.Droid.Base
             Activity?.OnBackPressed();
         }
 
-        protected void InvokeActionOnMainThread(System.Action action)
+        /// <summary>
+        /// Runs the action on the UI thread of the host activity; does nothing when detached.
+        /// </summary>
+        public virtual void InvokeActionOnMainThread(System.Action action)
         {
             Activity?.RunOnUiThread(action);
         }
