@@ -47,23 +47,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E060D
 			public static int retryBtn = 2131625485;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int subtitleLbl = 2131625665;
+			// aapt resource value: 0x7F0E06C2
+			public static int subtitleLbl = 2131625666;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int swipeRefreshLayout = 2131625679;
+			// aapt resource value: 0x7F0E06D0
+			public static int swipeRefreshLayout = 2131625680;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int titleLbl = 2131625747;
+			// aapt resource value: 0x7F0E0714
+			public static int titleLbl = 2131625748;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int webView = 2131625930;
-			
-			// aapt resource value: 0x7F0E07CC
-			public static int webview_custom_toolbar = 2131625932;
+			// aapt resource value: 0x7F0E07CB
+			public static int webView = 2131625931;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int webview_custom_toolbar_title = 2131625933;
+			public static int webview_custom_toolbar = 2131625933;
+			
+			// aapt resource value: 0x7F0E07CE
+			public static int webview_custom_toolbar_title = 2131625934;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -595,71 +595,71 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E066C
 			public static int select_golfers = 2131625580;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int slider = 2131625608;
-			
-			// aapt resource value: 0x7F0E06A7
-			public static int startRoundBtn = 2131625639;
+			// aapt resource value: 0x7F0E0689
+			public static int slider = 2131625609;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int start_action = 2131625640;
+			public static int startRoundBtn = 2131625640;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int start_view = 2131625642;
+			// aapt resource value: 0x7F0E06A9
+			public static int start_action = 2131625641;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int static_information_view_container = 2131625650;
+			// aapt resource value: 0x7F0E06AB
+			public static int start_view = 2131625643;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int subTitle = 2131625656;
+			// aapt resource value: 0x7F0E06B3
+			public static int static_information_view_container = 2131625651;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int subtext_bottom = 2131625660;
+			// aapt resource value: 0x7F0E06B9
+			public static int subTitle = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int subtext_end = 2131625661;
+			public static int subtext_bottom = 2131625661;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int swipe_refresh = 2131625681;
+			// aapt resource value: 0x7F0E06BE
+			public static int subtext_end = 2131625662;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int swiperefresh = 2131625683;
+			// aapt resource value: 0x7F0E06D2
+			public static int swipe_refresh = 2131625682;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int time_header_text = 2131625742;
+			// aapt resource value: 0x7F0E06D4
+			public static int swiperefresh = 2131625684;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E070F
+			public static int time_header_text = 2131625743;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int title_view = 2131625753;
+			// aapt resource value: 0x7F0E0712
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int to_par_view = 2131625758;
+			// aapt resource value: 0x7F0E071A
+			public static int title_view = 2131625754;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E071F
+			public static int to_par_view = 2131625759;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int tripleTxt = 2131625796;
+			// aapt resource value: 0x7F0E0728
+			public static int toolbar = 2131625768;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int value = 2131625893;
+			// aapt resource value: 0x7F0E0745
+			public static int tripleTxt = 2131625797;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int value_view = 2131625897;
+			// aapt resource value: 0x7F0E07A6
+			public static int value = 2131625894;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int view_switcher = 2131625913;
+			// aapt resource value: 0x7F0E07AA
+			public static int value_view = 2131625898;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int view_tester23 = 2131625914;
+			public static int view_switcher = 2131625914;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int viewpager = 2131625915;
+			public static int view_tester23 = 2131625915;
 			
-			// aapt resource value: 0x7F0E07D4
-			public static int worstTxt = 2131625940;
+			// aapt resource value: 0x7F0E07BC
+			public static int viewpager = 2131625916;
+			
+			// aapt resource value: 0x7F0E07D5
+			public static int worstTxt = 2131625941;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -84,26 +84,26 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E05EC
 			public static int recyclerView = 2131625452;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int static_information_view_container = 2131625650;
+			// aapt resource value: 0x7F0E06B3
+			public static int static_information_view_container = 2131625651;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
-			
-			// aapt resource value: 0x7F0E06F6
-			public static int textCircleView = 2131625718;
+			// aapt resource value: 0x7F0E06CF
+			public static int swipeRefresh = 2131625679;
 			
 			// aapt resource value: 0x7F0E06F7
-			public static int textLabel = 2131625719;
+			public static int textCircleView = 2131625719;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E06F8
+			public static int textLabel = 2131625720;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int titleLabel = 2131625746;
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int viewSwitcher = 2131625910;
+			// aapt resource value: 0x7F0E0713
+			public static int titleLabel = 2131625747;
+			
+			// aapt resource value: 0x7F0E07B7
+			public static int viewSwitcher = 2131625911;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -916,224 +916,224 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0680
 			public static int sidecart_webView = 2131625600;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int six_golfers_option = 2131625602;
+			// aapt resource value: 0x7F0E0683
+			public static int six_golfers_option = 2131625603;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int spinner_cancellation_reason = 2131625629;
+			// aapt resource value: 0x7F0E069E
+			public static int spinner_cancellation_reason = 2131625630;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int splitPaymentSwitch = 2131625632;
+			// aapt resource value: 0x7F0E06A1
+			public static int splitPaymentSwitch = 2131625633;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int start_text = 2131625641;
+			// aapt resource value: 0x7F0E06AA
+			public static int start_text = 2131625642;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			// aapt resource value: 0x7F0E06AE
+			public static int stateProvinceSpinner = 2131625646;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int state_select = 2131625647;
+			// aapt resource value: 0x7F0E06B0
+			public static int state_select = 2131625648;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int stepIndicator = 2131625654;
-			
-			// aapt resource value: 0x7F0E06BB
-			public static int subtext = 2131625659;
+			// aapt resource value: 0x7F0E06B7
+			public static int stepIndicator = 2131625655;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int subtext_bottom = 2131625660;
+			public static int subtext = 2131625660;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int subtext_top = 2131625662;
+			// aapt resource value: 0x7F0E06BD
+			public static int subtext_bottom = 2131625661;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int subtitle = 2131625663;
+			public static int subtext_top = 2131625663;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06C0
+			public static int subtitle = 2131625664;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			// aapt resource value: 0x7F0E06C4
+			public static int subtitleTextView = 2131625668;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int swipe_refresh = 2131625681;
+			// aapt resource value: 0x7F0E06CF
+			public static int swipeRefresh = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int switchControl = 2131625684;
+			// aapt resource value: 0x7F0E06D2
+			public static int swipe_refresh = 2131625682;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int tee_time_agreement_label = 2131625708;
+			// aapt resource value: 0x7F0E06D5
+			public static int switchControl = 2131625685;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int tee_time_agreement_switch = 2131625709;
+			public static int tee_time_agreement_label = 2131625709;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int tee_time_confirmation_primary_action_btn = 2131625710;
+			public static int tee_time_agreement_switch = 2131625710;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int terms = 2131625712;
+			// aapt resource value: 0x7F0E06EF
+			public static int tee_time_confirmation_primary_action_btn = 2131625711;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int terms_and_conditions = 2131625713;
+			public static int terms = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int terms_cond_string = 2131625714;
+			public static int terms_and_conditions = 2131625714;
 			
 			// aapt resource value: 0x7F0E06F3
-			public static int terms_summary = 2131625715;
+			public static int terms_cond_string = 2131625715;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int thank_you = 2131625728;
+			// aapt resource value: 0x7F0E06F4
+			public static int terms_summary = 2131625716;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int three_golfers_option = 2131625735;
+			// aapt resource value: 0x7F0E0701
+			public static int thank_you = 2131625729;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int time = 2131625738;
+			// aapt resource value: 0x7F0E0708
+			public static int three_golfers_option = 2131625736;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int time_and_golfers = 2131625741;
+			// aapt resource value: 0x7F0E070B
+			public static int time = 2131625739;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E070E
+			public static int time_and_golfers = 2131625742;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int titleLabel = 2131625746;
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int titleTextView = 2131625750;
+			// aapt resource value: 0x7F0E0713
+			public static int titleLabel = 2131625747;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int toastHeaderText = 2131625759;
+			// aapt resource value: 0x7F0E0717
+			public static int titleTextView = 2131625751;
 			
 			// aapt resource value: 0x7F0E0720
-			public static int toastIcon = 2131625760;
+			public static int toastHeaderText = 2131625760;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int toastLinkLabel = 2131625761;
+			public static int toastIcon = 2131625761;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int toastSubheaderText = 2131625762;
+			public static int toastLinkLabel = 2131625762;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E0723
+			public static int toastSubheaderText = 2131625763;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int transaction_amount_tv = 2131625789;
+			// aapt resource value: 0x7F0E0728
+			public static int toolbar = 2131625768;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int transaction_created_date_tv = 2131625790;
+			public static int transaction_amount_tv = 2131625790;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int transaction_description_tv = 2131625791;
+			public static int transaction_created_date_tv = 2131625791;
 			
 			// aapt resource value: 0x7F0E0740
-			public static int transaction_expiration_tv = 2131625792;
+			public static int transaction_description_tv = 2131625792;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int transaction_icon_fl = 2131625793;
+			public static int transaction_expiration_tv = 2131625793;
 			
 			// aapt resource value: 0x7F0E0742
-			public static int transaction_icon_iv = 2131625794;
+			public static int transaction_icon_fl = 2131625794;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int transaction_reservation_tv = 2131625795;
+			public static int transaction_icon_iv = 2131625795;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int ttp_add_protection_linearlayout = 2131625797;
+			// aapt resource value: 0x7F0E0744
+			public static int transaction_reservation_tv = 2131625796;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int ttp_add_protection_radiobutton = 2131625798;
+			public static int ttp_add_protection_linearlayout = 2131625798;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int ttp_add_protection_title_textview = 2131625799;
+			public static int ttp_add_protection_radiobutton = 2131625799;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int ttp_add_protection_value_textview = 2131625800;
+			public static int ttp_add_protection_title_textview = 2131625800;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int ttp_description_textview = 2131625801;
+			public static int ttp_add_protection_value_textview = 2131625801;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int ttp_non_refundable_linearlayout = 2131625802;
+			public static int ttp_description_textview = 2131625802;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int ttp_non_refundable_radiobutton = 2131625803;
+			public static int ttp_non_refundable_linearlayout = 2131625803;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int ttp_non_refundable_title_textview = 2131625804;
+			public static int ttp_non_refundable_radiobutton = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int ttp_non_refundable_value_textview = 2131625805;
+			public static int ttp_non_refundable_title_textview = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int ttp_policy_textview = 2131625806;
+			public static int ttp_non_refundable_value_textview = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int ttp_title_textview = 2131625807;
+			public static int ttp_policy_textview = 2131625807;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int two_golfers_option = 2131625851;
+			// aapt resource value: 0x7F0E0750
+			public static int ttp_title_textview = 2131625808;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int upsaleHeaderText = 2131625870;
+			// aapt resource value: 0x7F0E077C
+			public static int two_golfers_option = 2131625852;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int upsaleSubheaderText = 2131625871;
+			public static int upsaleHeaderText = 2131625871;
 			
 			// aapt resource value: 0x7F0E0790
-			public static int use_add_header = 2131625872;
+			public static int upsaleSubheaderText = 2131625872;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int use_header = 2131625873;
+			public static int use_add_header = 2131625873;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int valueTextView = 2131625895;
+			// aapt resource value: 0x7F0E0792
+			public static int use_header = 2131625874;
 			
-			// aapt resource value: 0x7F0E07B3
-			public static int viewBlocker = 2131625907;
+			// aapt resource value: 0x7F0E07A8
+			public static int valueTextView = 2131625896;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int vipContinueButton = 2131625916;
+			// aapt resource value: 0x7F0E07B4
+			public static int viewBlocker = 2131625908;
 			
 			// aapt resource value: 0x7F0E07BD
-			public static int vipWebView = 2131625917;
+			public static int vipContinueButton = 2131625917;
 			
 			// aapt resource value: 0x7F0E07BE
-			public static int vip_button_label = 2131625918;
+			public static int vipWebView = 2131625918;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int vip_rewards_action = 2131625919;
+			public static int vip_button_label = 2131625919;
 			
 			// aapt resource value: 0x7F0E07C0
-			public static int vip_rewards_label = 2131625920;
+			public static int vip_rewards_action = 2131625920;
 			
 			// aapt resource value: 0x7F0E07C1
-			public static int vip_rewards_title = 2131625921;
+			public static int vip_rewards_label = 2131625921;
 			
 			// aapt resource value: 0x7F0E07C2
-			public static int vip_text = 2131625922;
+			public static int vip_rewards_title = 2131625922;
 			
 			// aapt resource value: 0x7F0E07C3
-			public static int vip_web_view = 2131625923;
+			public static int vip_text = 2131625923;
 			
 			// aapt resource value: 0x7F0E07C4
-			public static int vip_web_view_done = 2131625924;
+			public static int vip_web_view = 2131625924;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int vox_toggle = 2131625925;
+			public static int vip_web_view_done = 2131625925;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int walletImageView = 2131625929;
+			// aapt resource value: 0x7F0E07C6
+			public static int vox_toggle = 2131625926;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int web_view = 2131625931;
+			// aapt resource value: 0x7F0E07CA
+			public static int walletImageView = 2131625930;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int weekday_details = 2131625934;
+			// aapt resource value: 0x7F0E07CC
+			public static int web_view = 2131625932;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int write_course_review = 2131625941;
+			// aapt resource value: 0x7F0E07CF
+			public static int weekday_details = 2131625935;
+			
+			// aapt resource value: 0x7F0E07D6
+			public static int write_course_review = 2131625942;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -3246,422 +3246,422 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E0681
 			public static int signUpButton = 2131625601;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int skillLevelContainerView = 2131625603;
-			
 			// aapt resource value: 0x7F0E0684
-			public static int skillLevelField = 2131625604;
+			public static int skillLevelContainerView = 2131625604;
 			
 			// aapt resource value: 0x7F0E0685
-			public static int skillLevelFieldLayout = 2131625605;
+			public static int skillLevelField = 2131625605;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int skillLevelLabel = 2131625606;
+			public static int skillLevelFieldLayout = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int skillLevelSpinner = 2131625607;
+			public static int skillLevelLabel = 2131625607;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int space = 2131625625;
+			// aapt resource value: 0x7F0E0688
+			public static int skillLevelSpinner = 2131625608;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int spinner_country = 2131625630;
+			// aapt resource value: 0x7F0E069A
+			public static int space = 2131625626;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int spinner_state = 2131625631;
+			public static int spinner_country = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int stageNameTextView = 2131625635;
+			// aapt resource value: 0x7F0E06A0
+			public static int spinner_state = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int stage_details_label = 2131625636;
+			public static int stageNameTextView = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int startBtn = 2131625637;
+			public static int stage_details_label = 2131625637;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int stateField = 2131625643;
+			// aapt resource value: 0x7F0E06A6
+			public static int startBtn = 2131625638;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int stateFieldLayout = 2131625644;
+			public static int stateField = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			public static int stateFieldLayout = 2131625645;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int state_label = 2131625646;
+			public static int stateProvinceSpinner = 2131625646;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int staticPlaceholderContainer = 2131625649;
+			// aapt resource value: 0x7F0E06AF
+			public static int state_label = 2131625647;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int static_information_view_container = 2131625650;
+			public static int staticPlaceholderContainer = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int status = 2131625652;
+			// aapt resource value: 0x7F0E06B3
+			public static int static_information_view_container = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B5
-			public static int statusText = 2131625653;
+			public static int status = 2131625653;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int strokes_picker = 2131625655;
+			// aapt resource value: 0x7F0E06B6
+			public static int statusText = 2131625654;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int subTitleTextView = 2131625658;
+			// aapt resource value: 0x7F0E06B8
+			public static int strokes_picker = 2131625656;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int subtitle = 2131625663;
+			// aapt resource value: 0x7F0E06BB
+			public static int subTitleTextView = 2131625659;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int subtitleLabel = 2131625664;
+			public static int subtitle = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int subtitleTextLabel = 2131625666;
+			// aapt resource value: 0x7F0E06C1
+			public static int subtitleLabel = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int subtitle_label = 2131625668;
+			// aapt resource value: 0x7F0E06C3
+			public static int subtitleTextLabel = 2131625667;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int swipeContainer = 2131625676;
+			// aapt resource value: 0x7F0E06C5
+			public static int subtitle_label = 2131625669;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			// aapt resource value: 0x7F0E06CD
+			public static int swipeContainer = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int swipeRefreshLayout = 2131625679;
+			public static int swipeRefresh = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int swipe_refresh = 2131625681;
+			// aapt resource value: 0x7F0E06D0
+			public static int swipeRefreshLayout = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D2
-			public static int swipe_refresh_layout = 2131625682;
+			public static int swipe_refresh = 2131625682;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int switchTracking = 2131625685;
+			// aapt resource value: 0x7F0E06D3
+			public static int swipe_refresh_layout = 2131625683;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int switch_handicap = 2131625686;
+			public static int switchTracking = 2131625686;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int switch_side_game_item_is_enabled = 2131625688;
+			// aapt resource value: 0x7F0E06D7
+			public static int switch_handicap = 2131625687;
 			
 			// aapt resource value: 0x7F0E06D9
-			public static int tabBarLy = 2131625689;
+			public static int switch_side_game_item_is_enabled = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int tabContainerLy = 2131625690;
+			public static int tabBarLy = 2131625690;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int teeInfoTextView = 2131625703;
+			// aapt resource value: 0x7F0E06DB
+			public static int tabContainerLy = 2131625691;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int text1 = 2131625716;
+			// aapt resource value: 0x7F0E06E8
+			public static int teeInfoTextView = 2131625704;
 			
 			// aapt resource value: 0x7F0E06F5
-			public static int text2 = 2131625717;
+			public static int text1 = 2131625717;
 			
 			// aapt resource value: 0x7F0E06F6
-			public static int textCircleView = 2131625718;
+			public static int text2 = 2131625718;
 			
 			// aapt resource value: 0x7F0E06F7
-			public static int textLabel = 2131625719;
+			public static int textCircleView = 2131625719;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int textView = 2131625720;
+			public static int textLabel = 2131625720;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int textView2 = 2131625721;
+			public static int textView = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int textView3 = 2131625722;
+			public static int textView2 = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int textView5 = 2131625723;
+			public static int textView3 = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int textViewTitle = 2131625725;
+			// aapt resource value: 0x7F0E06FC
+			public static int textView5 = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int text_circle_view_guest = 2131625726;
+			public static int textViewTitle = 2131625726;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int thirdEarnings = 2131625729;
+			// aapt resource value: 0x7F0E06FF
+			public static int text_circle_view_guest = 2131625727;
 			
 			// aapt resource value: 0x7F0E0702
-			public static int thirdImageView = 2131625730;
+			public static int thirdEarnings = 2131625730;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int thirdInitialsTCV = 2131625731;
+			public static int thirdImageView = 2131625731;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int thirdView = 2131625732;
+			public static int thirdInitialsTCV = 2131625732;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int thru_header_label = 2131625736;
+			// aapt resource value: 0x7F0E0705
+			public static int thirdView = 2131625733;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int thru_label = 2131625737;
+			public static int thru_header_label = 2131625737;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int timeLabel = 2131625739;
+			// aapt resource value: 0x7F0E070A
+			public static int thru_label = 2131625738;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E070C
+			public static int timeLabel = 2131625740;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int titleLabel = 2131625746;
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int titleText = 2131625748;
+			// aapt resource value: 0x7F0E0713
+			public static int titleLabel = 2131625747;
 			
 			// aapt resource value: 0x7F0E0715
-			public static int titleTextLabel = 2131625749;
+			public static int titleText = 2131625749;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int titleTextView = 2131625750;
+			public static int titleTextLabel = 2131625750;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int title_label = 2131625752;
+			// aapt resource value: 0x7F0E0717
+			public static int titleTextView = 2131625751;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int toParHeaderTextView = 2131625754;
+			// aapt resource value: 0x7F0E0719
+			public static int title_label = 2131625753;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int toParTextView = 2131625755;
+			public static int toParHeaderTextView = 2131625755;
 			
 			// aapt resource value: 0x7F0E071C
-			public static int to_par_header_label = 2131625756;
+			public static int toParTextView = 2131625756;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int to_par_label = 2131625757;
+			public static int to_par_header_label = 2131625757;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int toast_alert = 2131625763;
+			// aapt resource value: 0x7F0E071E
+			public static int to_par_label = 2131625758;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int toast_header = 2131625764;
+			public static int toast_alert = 2131625764;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int toast_screen = 2131625765;
+			public static int toast_header = 2131625765;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E0726
+			public static int toast_screen = 2131625766;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int toolbarTitle = 2131625769;
+			// aapt resource value: 0x7F0E0728
+			public static int toolbar = 2131625768;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int toolbar_layout = 2131625770;
+			public static int toolbarTitle = 2131625770;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int topMargin = 2131625774;
+			// aapt resource value: 0x7F0E072B
+			public static int toolbar_layout = 2131625771;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int totalValueTextView = 2131625780;
+			// aapt resource value: 0x7F0E072F
+			public static int topMargin = 2131625775;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int total_wager_text_view = 2131625786;
+			// aapt resource value: 0x7F0E0735
+			public static int totalValueTextView = 2131625781;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int totals_container_view = 2131625787;
+			public static int total_wager_text_view = 2131625787;
 			
 			// aapt resource value: 0x7F0E073C
-			public static int totals_scrollview = 2131625788;
+			public static int totals_container_view = 2131625788;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int tv_account_settings = 2131625810;
+			// aapt resource value: 0x7F0E073D
+			public static int totals_scrollview = 2131625789;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int tv_averageScoreLabel = 2131625811;
+			public static int tv_account_settings = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int tv_course_address = 2131625812;
+			public static int tv_averageScoreLabel = 2131625812;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int tv_course_title = 2131625814;
+			// aapt resource value: 0x7F0E0755
+			public static int tv_course_address = 2131625813;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int tv_friendCountLabel = 2131625819;
+			// aapt resource value: 0x7F0E0757
+			public static int tv_course_title = 2131625815;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int tv_game_amount = 2131625820;
+			public static int tv_friendCountLabel = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int tv_game_description = 2131625821;
+			public static int tv_game_amount = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int tv_game_title = 2131625822;
+			public static int tv_game_description = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int tv_golfers_header = 2131625823;
+			public static int tv_game_title = 2131625823;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int tv_player_SendInvites = 2131625832;
+			// aapt resource value: 0x7F0E0760
+			public static int tv_golfers_header = 2131625824;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int tv_player_address = 2131625833;
+			public static int tv_player_SendInvites = 2131625833;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int tv_player_initials = 2131625834;
+			public static int tv_player_address = 2131625834;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int tv_player_name = 2131625835;
+			public static int tv_player_initials = 2131625835;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int tv_privacySettingDescription = 2131625838;
+			// aapt resource value: 0x7F0E076C
+			public static int tv_player_name = 2131625836;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int tv_reviewcount = 2131625839;
+			public static int tv_privacySettingDescription = 2131625839;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int tv_roundPlayCountLabel = 2131625842;
+			// aapt resource value: 0x7F0E0770
+			public static int tv_reviewcount = 2131625840;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int txtViewAmount = 2131625855;
+			// aapt resource value: 0x7F0E0773
+			public static int tv_roundPlayCountLabel = 2131625843;
 			
 			// aapt resource value: 0x7F0E0780
-			public static int txtViewDesc = 2131625856;
+			public static int txtViewAmount = 2131625856;
 			
 			// aapt resource value: 0x7F0E0781
-			public static int txtViewHandicap = 2131625857;
+			public static int txtViewDesc = 2131625857;
 			
 			// aapt resource value: 0x7F0E0782
-			public static int txtViewStatus = 2131625858;
+			public static int txtViewHandicap = 2131625858;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int txtViewTitle = 2131625859;
+			public static int txtViewStatus = 2131625859;
 			
-			// aapt resource value: 0x7F0E0785
-			public static int txt_handicap = 2131625861;
+			// aapt resource value: 0x7F0E0784
+			public static int txtViewTitle = 2131625860;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int txt_handicap_index = 2131625862;
+			public static int txt_handicap = 2131625862;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int txt_handicap_subtitle = 2131625863;
+			public static int txt_handicap_index = 2131625863;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int upArrow = 2131625867;
+			// aapt resource value: 0x7F0E0788
+			public static int txt_handicap_subtitle = 2131625864;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int updateProfileButton = 2131625868;
+			public static int upArrow = 2131625868;
 			
 			// aapt resource value: 0x7F0E078D
-			public static int update_handicap_text = 2131625869;
+			public static int updateProfileButton = 2131625869;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int userHour = 2131625874;
+			// aapt resource value: 0x7F0E078E
+			public static int update_handicap_text = 2131625870;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int userImage = 2131625875;
+			public static int userHour = 2131625875;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int userImageView = 2131625876;
+			public static int userImage = 2131625876;
 			
 			// aapt resource value: 0x7F0E0795
-			public static int userInitialsTextView = 2131625877;
+			public static int userImageView = 2131625877;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int userInitialsView = 2131625878;
+			public static int userInitialsTextView = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int userNameTextView = 2131625879;
+			public static int userInitialsView = 2131625879;
 			
 			// aapt resource value: 0x7F0E0798
-			public static int userPhotoImageView = 2131625880;
+			public static int userNameTextView = 2131625880;
 			
 			// aapt resource value: 0x7F0E0799
-			public static int userPhotoInitialsView = 2131625881;
+			public static int userPhotoImageView = 2131625881;
 			
 			// aapt resource value: 0x7F0E079A
-			public static int userPhotoView = 2131625882;
+			public static int userPhotoInitialsView = 2131625882;
 			
 			// aapt resource value: 0x7F0E079B
-			public static int user_circle_photo = 2131625883;
+			public static int userPhotoView = 2131625883;
 			
 			// aapt resource value: 0x7F0E079C
-			public static int user_circle_text = 2131625884;
+			public static int user_circle_photo = 2131625884;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int user_name_text = 2131625886;
+			// aapt resource value: 0x7F0E079D
+			public static int user_circle_text = 2131625885;
 			
 			// aapt resource value: 0x7F0E079F
-			public static int username = 2131625887;
+			public static int user_name_text = 2131625887;
 			
 			// aapt resource value: 0x7F0E07A0
-			public static int usernameEd = 2131625888;
+			public static int username = 2131625888;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int usernameField = 2131625889;
+			public static int usernameEd = 2131625889;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int usernameFieldLayout = 2131625890;
+			public static int usernameField = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int usernameLabel = 2131625891;
+			public static int usernameFieldLayout = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int v_menu_action = 2131625892;
+			public static int usernameLabel = 2131625892;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int valueLabel = 2131625894;
+			// aapt resource value: 0x7F0E07A5
+			public static int v_menu_action = 2131625893;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int verifiedIcon = 2131625900;
+			// aapt resource value: 0x7F0E07A7
+			public static int valueLabel = 2131625895;
 			
 			// aapt resource value: 0x7F0E07AD
-			public static int verifiedTextView = 2131625901;
+			public static int verifiedIcon = 2131625901;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int vertical_scrollview = 2131625903;
+			// aapt resource value: 0x7F0E07AE
+			public static int verifiedTextView = 2131625902;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int view = 2131625904;
+			public static int vertical_scrollview = 2131625904;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int viewAnimator = 2131625906;
+			// aapt resource value: 0x7F0E07B1
+			public static int view = 2131625905;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int viewDone = 2131625908;
+			// aapt resource value: 0x7F0E07B3
+			public static int viewAnimator = 2131625907;
 			
 			// aapt resource value: 0x7F0E07B5
-			public static int viewPager = 2131625909;
+			public static int viewDone = 2131625909;
 			
 			// aapt resource value: 0x7F0E07B6
-			public static int viewSwitcher = 2131625910;
+			public static int viewPager = 2131625910;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int wager_profile_image = 2131625926;
+			// aapt resource value: 0x7F0E07B7
+			public static int viewSwitcher = 2131625911;
 			
 			// aapt resource value: 0x7F0E07C7
-			public static int wager_profile_image_cv = 2131625927;
+			public static int wager_profile_image = 2131625927;
 			
 			// aapt resource value: 0x7F0E07C8
-			public static int wagers_info_layout = 2131625928;
+			public static int wager_profile_image_cv = 2131625928;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int welteren_privacy_policy_description = 2131625935;
+			// aapt resource value: 0x7F0E07C9
+			public static int wagers_info_layout = 2131625929;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int wind_arrow_view = 2131625937;
+			// aapt resource value: 0x7F0E07D0
+			public static int welteren_privacy_policy_description = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int wind_direction_label = 2131625938;
+			public static int wind_arrow_view = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int wind_speed_label = 2131625939;
+			public static int wind_direction_label = 2131625939;
 			
-			// aapt resource value: 0x7F0E07D7
-			public static int xBtn = 2131625943;
+			// aapt resource value: 0x7F0E07D4
+			public static int wind_speed_label = 2131625940;
 			
 			// aapt resource value: 0x7F0E07D8
-			public static int xact_content = 2131625944;
+			public static int xBtn = 2131625944;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int zipcodeEd = 2131625946;
+			// aapt resource value: 0x7F0E07D9
+			public static int xact_content = 2131625945;
 			
 			// aapt resource value: 0x7F0E07DB
-			public static int zipcodeEdLayout = 2131625947;
+			public static int zipcodeEd = 2131625947;
+			
+			// aapt resource value: 0x7F0E07DC
+			public static int zipcodeEdLayout = 2131625948;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -11,7 +11,6 @@ using CyleRa.Business.TeetimesResult;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Droid.SearchResult;
 using CyleRa.Droid.Views;
-using Cylera.Mobile.Models.DataContracts;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Filters;
 using IO.Taltenix.Widget;
 using System;

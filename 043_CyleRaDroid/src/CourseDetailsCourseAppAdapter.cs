@@ -15,15 +15,10 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.Core.Content.Resources;
 using Cylera.Mobile.TeetimeResult.Droid.Views.CourseDetails.Adapter;
 using Cylera.Mobile.TeetimeResult.Droid.Views.CourseDetails;
-using Cylera.Mobile.TeetimesResult.CourseDetails.Models;
 using Cylera.Mobile.TeetimesResult.Models;
-using Cylera.Mobile.Services.Common.Abstraction;
-using CyleRa.Mobile.AppStyle.Droid.Style.Model;
 using Cylera.Mobile.Services.Common;
-using Cylera.Mobile.TeetimeResult.Droid.CourseDetails.CoursePlay;
 using Cylera.Mobile.TeetimesResult.ViewModels;
 using CyleRa.Droid.Util;
-using Cylera.Mobile.TeetimeResult.Droid.Util;
 
 namespace CyleRa.Droid
 {
@@ -31,9 +26,9 @@ namespace CyleRa.Droid
 	/// Applies the app's primary colour styling to course detail rows on top of the shared
 	/// adapter's binding.
 	/// </summary>
-	public class CourseDetailsCourseAppAdapter : CourseDetailsAdapterOverride
+	public class CourseDetailsCourseAppAdapter : CourseDetailsAdapter
 	{
-		public CourseDetailsCourseAppAdapter(CourseDetailsViewFragment fragment, List<ItemCourseDetailBase> items) : base(fragment, items)
+		public CourseDetailsCourseAppAdapter(CourseDetailsView fragment, List<ItemCourseDetailBase> items) : base(fragment, items)
 		{
 		}
 

@@ -9,7 +9,7 @@ using Java.Util;
 
 namespace CyleRa.Droid
 {
-    public class DatePickerCourseAppFragment : CyleRa.Mobile.TeetimeResult.Droid.Views.Utils.DatePickerFragment
+    public class DatePickerCourseAppFragment : Cylera.Mobile.TeetimeResult.Droid.Views.Utils.DatePickerFragment
     {
         DatePickerDialog _dialog;
         /// <summary>

@@ -58,6 +58,7 @@ namespace CyleRa.Droid
             analyticsService.Initialize(this);
             Locator.RegisterInstance<CyleRa.Business.Service.IAnalyticsService>(analyticsService);
             Locator.RegisterInstance<ILocalNotificationsService>(new LocalNotificationsService(this, Locator.Get<INotificationCache>()));
+            Locator.Register<CyleRa.Checkout.Service.Presenter.IPayServicePresenter, CheckoutFlow.PayPalServicePresenter>(new ContainerControlledLifetimeManager());
         }
     }
 }

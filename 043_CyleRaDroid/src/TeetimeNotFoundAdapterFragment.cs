@@ -3,7 +3,6 @@ using System.Linq;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using CyleRa.Droid.AppDebug.DeveloperMode.AnalyticsLogs;
 using Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult.Adapters;
 using Cylera.Mobile.TeetimesResult.ViewModels.ViewModels.TeetimeDetails;
 

@@ -5,7 +5,6 @@ using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.CoursePlay.Droid.Util;
-using CyleRa.Droid.AppDebug.DeveloperMode.AnalyticsLogs;
 using Cylera.Mobile.TeetimeResult.Droid.Views.FacilityTeetimesResult;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Utils;
 using Cylera.Mobile.TeetimesResult.Models;
@@ -91,7 +90,7 @@ namespace CyleRa.Droid
                     
                     textView.Text = facName;
                     textView.TextSize = 12f;
-                    textView.SetMargins(marginTop: 4 * dpis);
+                    textView.SetMargins(t: 4 * dpis);
                     textView.Id = Resource.Id.tvFacilityName;
                     textView.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 

@@ -56,20 +56,20 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E05DF
 			public static int rb_star = 2131625439;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E0712
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int tv_course_address = 2131625812;
+			// aapt resource value: 0x7F0E0755
+			public static int tv_course_address = 2131625813;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int tv_course_title = 2131625814;
+			// aapt resource value: 0x7F0E0757
+			public static int tv_course_title = 2131625815;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int tv_reviewcount = 2131625839;
+			// aapt resource value: 0x7F0E0770
+			public static int tv_reviewcount = 2131625840;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int v_menu_action = 2131625892;
+			// aapt resource value: 0x7F0E07A5
+			public static int v_menu_action = 2131625893;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

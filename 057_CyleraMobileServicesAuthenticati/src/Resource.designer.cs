@@ -235,41 +235,41 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0608
 			public static int resetPassword = 2131625480;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int spinner_country = 2131625630;
-			
 			// aapt resource value: 0x7F0E069F
-			public static int spinner_state = 2131625631;
+			public static int spinner_country = 2131625631;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			// aapt resource value: 0x7F0E06A0
+			public static int spinner_state = 2131625632;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int state_label = 2131625646;
+			public static int stateProvinceSpinner = 2131625646;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E06AF
+			public static int state_label = 2131625647;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int updateProfileButton = 2131625868;
+			// aapt resource value: 0x7F0E0728
+			public static int toolbar = 2131625768;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int usernameEd = 2131625888;
+			// aapt resource value: 0x7F0E078D
+			public static int updateProfileButton = 2131625869;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int usernameField = 2131625889;
+			public static int usernameEd = 2131625889;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int usernameFieldLayout = 2131625890;
+			public static int usernameField = 2131625890;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int viewAnimator = 2131625906;
+			// aapt resource value: 0x7F0E07A3
+			public static int usernameFieldLayout = 2131625891;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int zipcodeEd = 2131625946;
+			// aapt resource value: 0x7F0E07B3
+			public static int viewAnimator = 2131625907;
 			
 			// aapt resource value: 0x7F0E07DB
-			public static int zipcodeEdLayout = 2131625947;
+			public static int zipcodeEd = 2131625947;
+			
+			// aapt resource value: 0x7F0E07DC
+			public static int zipcodeEdLayout = 2131625948;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -641,131 +641,131 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0674
 			public static int selectable = 2131625588;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int slope = 2131625609;
+			// aapt resource value: 0x7F0E068A
+			public static int slope = 2131625610;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int smartPlay_badge = 2131625612;
-			
-			// aapt resource value: 0x7F0E0690
-			public static int sort_btn = 2131625616;
+			// aapt resource value: 0x7F0E068D
+			public static int smartPlay_badge = 2131625613;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int sort_by = 2131625617;
+			public static int sort_btn = 2131625617;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int sort_distance = 2131625618;
+			public static int sort_by = 2131625618;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int sort_name = 2131625619;
+			public static int sort_distance = 2131625619;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int sort_price = 2131625620;
+			public static int sort_name = 2131625620;
 			
 			// aapt resource value: 0x7F0E0695
-			public static int sort_rating = 2131625621;
+			public static int sort_price = 2131625621;
 			
 			// aapt resource value: 0x7F0E0696
-			public static int sort_relevance = 2131625622;
+			public static int sort_rating = 2131625622;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int sort_time = 2131625623;
+			public static int sort_relevance = 2131625623;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int space_after_feature = 2131625626;
+			// aapt resource value: 0x7F0E0698
+			public static int sort_time = 2131625624;
 			
 			// aapt resource value: 0x7F0E069B
-			public static int space_after_perks = 2131625627;
+			public static int space_after_feature = 2131625627;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int space_after_private = 2131625628;
+			public static int space_after_perks = 2131625628;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int sponsorImage = 2131625633;
+			// aapt resource value: 0x7F0E069D
+			public static int space_after_private = 2131625629;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int staff_friend_rb = 2131625634;
+			public static int sponsorImage = 2131625634;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int stats_container = 2131625651;
+			// aapt resource value: 0x7F0E06A3
+			public static int staff_friend_rb = 2131625635;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int swiperefresh = 2131625683;
+			// aapt resource value: 0x7F0E06B4
+			public static int stats_container = 2131625652;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int tag_holes_value = 2131625694;
+			// aapt resource value: 0x7F0E06D4
+			public static int swiperefresh = 2131625684;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int tag_more_action = 2131625695;
+			public static int tag_holes_value = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int tag_par_value = 2131625696;
+			public static int tag_more_action = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E1
-			public static int tag_yard_value = 2131625697;
+			public static int tag_par_value = 2131625697;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int three_golfers = 2131625734;
+			// aapt resource value: 0x7F0E06E2
+			public static int tag_yard_value = 2131625698;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int time = 2131625738;
+			// aapt resource value: 0x7F0E0707
+			public static int three_golfers = 2131625735;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int time_range = 2131625743;
+			// aapt resource value: 0x7F0E070B
+			public static int time = 2131625739;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E0710
+			public static int time_range = 2131625744;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int title_bar = 2131625751;
+			// aapt resource value: 0x7F0E0712
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E0718
+			public static int title_bar = 2131625752;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int topAnnoucement = 2131625771;
+			// aapt resource value: 0x7F0E0728
+			public static int toolbar = 2131625768;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int topAnnoucementWebview = 2131625772;
+			public static int topAnnoucement = 2131625772;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int top_pick_badge = 2131625775;
+			// aapt resource value: 0x7F0E072D
+			public static int topAnnoucementWebview = 2131625773;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int top_view = 2131625776;
+			public static int top_pick_badge = 2131625776;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int total_number = 2131625783;
+			// aapt resource value: 0x7F0E0731
+			public static int top_view = 2131625777;
 			
 			// aapt resource value: 0x7F0E0738
-			public static int total_rb = 2131625784;
+			public static int total_number = 2131625784;
 			
 			// aapt resource value: 0x7F0E0739
-			public static int total_review = 2131625785;
+			public static int total_rb = 2131625785;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int two_golfers = 2131625850;
+			// aapt resource value: 0x7F0E073A
+			public static int total_review = 2131625786;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int value_rb = 2131625896;
+			// aapt resource value: 0x7F0E077B
+			public static int two_golfers = 2131625851;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int verified = 2131625899;
+			// aapt resource value: 0x7F0E07A9
+			public static int value_rb = 2131625897;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int viewAllBtn = 2131625905;
+			// aapt resource value: 0x7F0E07AC
+			public static int verified = 2131625900;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int view_pager = 2131625912;
+			// aapt resource value: 0x7F0E07B2
+			public static int viewAllBtn = 2131625906;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int webView = 2131625930;
+			// aapt resource value: 0x7F0E07B9
+			public static int view_pager = 2131625913;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int write_reviews_button = 2131625942;
+			// aapt resource value: 0x7F0E07CB
+			public static int webView = 2131625931;
 			
-			// aapt resource value: 0x7F0E07D9
-			public static int yardage = 2131625945;
+			// aapt resource value: 0x7F0E07D7
+			public static int write_reviews_button = 2131625943;
+			
+			// aapt resource value: 0x7F0E07DA
+			public static int yardage = 2131625946;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -532,89 +532,89 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E067D
 			public static int seven_golfers_option = 2131625597;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int six_golfers_option = 2131625602;
-			
-			// aapt resource value: 0x7F0E068A
-			public static int smMenuViewRight = 2131625610;
+			// aapt resource value: 0x7F0E0683
+			public static int six_golfers_option = 2131625603;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int smartPlayCheckInMessage = 2131625611;
+			public static int smMenuViewRight = 2131625611;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int smartplayMenu = 2131625613;
+			// aapt resource value: 0x7F0E068C
+			public static int smartPlayCheckInMessage = 2131625612;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int sml = 2131625614;
+			public static int smartplayMenu = 2131625614;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int startOrderButton = 2131625638;
+			// aapt resource value: 0x7F0E068F
+			public static int sml = 2131625615;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int status = 2131625652;
+			// aapt resource value: 0x7F0E06A7
+			public static int startOrderButton = 2131625639;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int subTitleRightTextView = 2131625657;
+			// aapt resource value: 0x7F0E06B5
+			public static int status = 2131625653;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06BA
+			public static int subTitleRightTextView = 2131625658;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int swipeToRefresh = 2131625680;
+			// aapt resource value: 0x7F0E06C4
+			public static int subtitleTextView = 2131625668;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int teeTimeRating = 2131625707;
+			// aapt resource value: 0x7F0E06D1
+			public static int swipeToRefresh = 2131625681;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int textView2 = 2131625721;
+			// aapt resource value: 0x7F0E06EC
+			public static int teeTimeRating = 2131625708;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int textView3 = 2131625722;
+			public static int textView2 = 2131625722;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int three_golfers_option = 2131625735;
+			// aapt resource value: 0x7F0E06FB
+			public static int textView3 = 2131625723;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int time = 2131625738;
+			// aapt resource value: 0x7F0E0708
+			public static int three_golfers_option = 2131625736;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int time_header_text = 2131625742;
+			// aapt resource value: 0x7F0E070B
+			public static int time = 2131625739;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E070F
+			public static int time_header_text = 2131625743;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int titleTextView = 2131625750;
+			// aapt resource value: 0x7F0E0712
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E0717
+			public static int titleTextView = 2131625751;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int topFringeImage = 2131625773;
+			// aapt resource value: 0x7F0E0728
+			public static int toolbar = 2131625768;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int totalLabel = 2131625777;
+			// aapt resource value: 0x7F0E072E
+			public static int topFringeImage = 2131625774;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int total_info_title = 2131625781;
+			// aapt resource value: 0x7F0E0732
+			public static int totalLabel = 2131625778;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int total_info_value = 2131625782;
+			public static int total_info_title = 2131625782;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int two_golfers_option = 2131625851;
+			// aapt resource value: 0x7F0E0737
+			public static int total_info_value = 2131625783;
 			
 			// aapt resource value: 0x7F0E077C
-			public static int txtProdName = 2131625852;
+			public static int two_golfers_option = 2131625852;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int vaultIcon = 2131625898;
+			// aapt resource value: 0x7F0E077D
+			public static int txtProdName = 2131625853;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int vertical_line = 2131625902;
+			// aapt resource value: 0x7F0E07AB
+			public static int vaultIcon = 2131625899;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int whatsNextLabel = 2131625936;
+			// aapt resource value: 0x7F0E07AF
+			public static int vertical_line = 2131625903;
+			
+			// aapt resource value: 0x7F0E07D1
+			public static int whatsNextLabel = 2131625937;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

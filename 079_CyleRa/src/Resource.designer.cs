@@ -549,116 +549,116 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0674
 			public static int selectable = 2131625588;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int skillLevelContainerView = 2131625603;
-			
 			// aapt resource value: 0x7F0E0684
-			public static int skillLevelField = 2131625604;
+			public static int skillLevelContainerView = 2131625604;
 			
 			// aapt resource value: 0x7F0E0685
-			public static int skillLevelFieldLayout = 2131625605;
+			public static int skillLevelField = 2131625605;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int skillLevelLabel = 2131625606;
+			public static int skillLevelFieldLayout = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int skillLevelSpinner = 2131625607;
+			public static int skillLevelLabel = 2131625607;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int stateField = 2131625643;
+			// aapt resource value: 0x7F0E0688
+			public static int skillLevelSpinner = 2131625608;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int stateFieldLayout = 2131625644;
+			public static int stateField = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			public static int stateFieldLayout = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int status = 2131625652;
+			// aapt resource value: 0x7F0E06AE
+			public static int stateProvinceSpinner = 2131625646;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int subtitle = 2131625663;
+			// aapt resource value: 0x7F0E06B5
+			public static int status = 2131625653;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			// aapt resource value: 0x7F0E06C0
+			public static int subtitle = 2131625664;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int swipeRefreshLayout = 2131625679;
+			public static int swipeRefresh = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int tabBarLy = 2131625689;
+			// aapt resource value: 0x7F0E06D0
+			public static int swipeRefreshLayout = 2131625680;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int tabContainerLy = 2131625690;
+			public static int tabBarLy = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int textCircleView = 2131625718;
+			// aapt resource value: 0x7F0E06DB
+			public static int tabContainerLy = 2131625691;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int textView = 2131625720;
+			// aapt resource value: 0x7F0E06F7
+			public static int textCircleView = 2131625719;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int textView2 = 2131625721;
+			public static int textView = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int textView3 = 2131625722;
+			public static int textView2 = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int textView5 = 2131625723;
+			public static int textView3 = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int text_circle_view_guest = 2131625726;
+			// aapt resource value: 0x7F0E06FC
+			public static int textView5 = 2131625724;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E06FF
+			public static int text_circle_view_guest = 2131625727;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int titleLabel = 2131625746;
+			public static int title = 2131625746;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E0713
+			public static int titleLabel = 2131625747;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int toolbarTitle = 2131625769;
+			// aapt resource value: 0x7F0E0728
+			public static int toolbar = 2131625768;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int toolbar_layout = 2131625770;
+			public static int toolbarTitle = 2131625770;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int tv_averageScoreLabel = 2131625811;
+			// aapt resource value: 0x7F0E072B
+			public static int toolbar_layout = 2131625771;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int tv_friendCountLabel = 2131625819;
+			// aapt resource value: 0x7F0E0754
+			public static int tv_averageScoreLabel = 2131625812;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int tv_privacySettingDescription = 2131625838;
+			// aapt resource value: 0x7F0E075C
+			public static int tv_friendCountLabel = 2131625820;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int tv_roundPlayCountLabel = 2131625842;
+			// aapt resource value: 0x7F0E076F
+			public static int tv_privacySettingDescription = 2131625839;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int userHour = 2131625874;
+			// aapt resource value: 0x7F0E0773
+			public static int tv_roundPlayCountLabel = 2131625843;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int userImage = 2131625875;
+			public static int userHour = 2131625875;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int userPhotoImageView = 2131625880;
+			// aapt resource value: 0x7F0E0794
+			public static int userImage = 2131625876;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int usernameField = 2131625889;
+			// aapt resource value: 0x7F0E0799
+			public static int userPhotoImageView = 2131625881;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int usernameFieldLayout = 2131625890;
+			public static int usernameField = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int usernameLabel = 2131625891;
+			public static int usernameFieldLayout = 2131625891;
 			
-			// aapt resource value: 0x7F0E07B0
-			public static int view = 2131625904;
+			// aapt resource value: 0x7F0E07A4
+			public static int usernameLabel = 2131625892;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int welteren_privacy_policy_description = 2131625935;
+			// aapt resource value: 0x7F0E07B1
+			public static int view = 2131625905;
+			
+			// aapt resource value: 0x7F0E07D0
+			public static int welteren_privacy_policy_description = 2131625936;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -34,11 +34,11 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05C5
 			public static int quickLinksGridView = 2131625413;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06C4
+			public static int subtitleTextView = 2131625668;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int titleTextView = 2131625750;
+			// aapt resource value: 0x7F0E0717
+			public static int titleTextView = 2131625751;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

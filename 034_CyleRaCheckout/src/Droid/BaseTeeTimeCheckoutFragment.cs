@@ -265,9 +265,11 @@ namespace CyleRa.Checkout.Droid {
 
         public override void OnResume() {
             base.OnResume();
-            BaseCheckoutModuleActivity.SetScreenTitle(this, TeeTimeCheckoutFlowResource.TeeTimeCheckoutScreenTitle);
+            OnSetScreenTitle();
             UpdateAuthenticatedGuestState();
         }
+
+        protected virtual void OnSetScreenTitle() => BaseCheckoutModuleActivity.SetScreenTitle(this, TeeTimeCheckoutFlowResource.TeeTimeCheckoutScreenTitle);
 
         public override void OnSaveInstanceState(Bundle outState) {
             base.OnSaveInstanceState(outState);

@@ -313,6 +313,17 @@ namespace CyleRa.Checkout.Droid
             {
                 OnPrimaryAction();
             }
+            else if(actionKey == CheckoutActionKey.TeeTimePolicyAgreement)
+            {
+                ShowTeeTimePolicyAgreement();
+            }
+        }
+
+        /// <summary>
+        /// The tee-time policy row's action; a screen that shows the policy overrides it.
+        /// </summary>
+        protected virtual void ShowTeeTimePolicyAgreement()
+        {
         }
 
         protected virtual void OpenMasterPass()

@@ -37,6 +37,7 @@ using CyleRa.Mobile.AppTheme.Droid;
 using CyleRa.Mobile.Models.DataContracts;
 using CyleRa.Model;
 using Cylera.Mobile.Services.Common.EventArguments;
+using CheckoutScreenUtil = CyleRa.Business.CheckoutFlow.CheckoutScreenUtil;
 
 namespace CyleRa.Droid.CheckoutFlow
 {
@@ -132,6 +133,10 @@ namespace CyleRa.Droid.CheckoutFlow
         protected override IPaymentManager GetPaymentManager() => Locator.Get<IPaymentManager>();
 
         protected override CheckoutOptinManager GetOptinCheckoutManager() => Locator.Get<CheckoutOptinManager>();
+
+        protected override Checkout.Service.Presenter.IPayServicePresenter GetPayPalManager() => Locator.Get<Checkout.Service.Presenter.IPayServicePresenter>();
+
+        protected override IVipAccountManager GetVIPAccountManager() => Locator.Get<IVipAccountManager>();
 
         protected override Fragment NewAccountCreditApplyFragment() => new AccountCreditApplyFragment();
 

@@ -33,6 +33,7 @@ using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Util;
 using CyleRa.Checkout.Service.Model;
 using CyleRa.Droid.CheckoutFlow.Views;
+using CyleRa.Droid.QuickLinks;
 using Android.Widget;
 using FFImageLoading;
 

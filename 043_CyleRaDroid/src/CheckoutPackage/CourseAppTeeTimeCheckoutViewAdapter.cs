@@ -17,12 +17,8 @@ using CyleRa.Business.Resources;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Utils;
 using CyleRa.Checkout.Model.PayOption;
 using CyleRa.CoursePlay.Droid.Util;
-using CyleRa.CoursePlay.Droid.Util.Recycler;
-using CyleRa.Mobile.GeoData.Service.Common;
 using CyleRa.Droid.Util;
 using CyleRa.Droid.CheckoutFlow.ViewHolders;
-using CyleRa.Droid.Util.AdjustTracker;
-using CyleRa.Mobile.AppTheme.Droid.Util;
 
 namespace CyleRa.Droid.CheckoutPackage
 {

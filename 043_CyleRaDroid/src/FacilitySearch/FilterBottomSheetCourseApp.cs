@@ -13,6 +13,7 @@ using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Droid.FacilitySearch.Filters;
 using Google.Android.Material.BottomSheet;
 using TextViewStyles = CyleRa.CoursePlay.Droid.Util.TextViewStyles;
+using UiUtils = Cylera.Mobile.TeetimeResult.Droid.Views.Utils.UiUtils;
 
 namespace CyleRa.Droid.FacilitySearch
 {

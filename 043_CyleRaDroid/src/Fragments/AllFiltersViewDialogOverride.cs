@@ -6,7 +6,7 @@ using CyleRa.Droid.CheckoutFlow;
 using CyleRa.Business.QuickLinks;
 using CyleRa.Droid.Fragments;
 using CyleRa.Droid.Util;
-using Cylera.Mobile.TeetimeResult.Droid.ComboBoxes;
+using CyleRa.Droid.QuickLinks;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Filters;
 using CyleRa.Model;
 using System;

@@ -1,5 +1,4 @@
 using System;
-using CyleRa.CoursePlay.Droid.CustomView;
 using Cylera.Mobile.TeetimeResult.Droid.Views;
 using Android.Content;
 

@@ -7,6 +7,7 @@ using CyleRa.Business.Services.Features;
 using CyleRa.Droid.AboutPage;
 using CyleRa.Droid.Base;
 using CyleRa.Droid.Fragments;
+using CyleRa.Droid.QuickLinks;
 
 namespace CyleRa.Droid.Setup
 {
@@ -63,6 +64,8 @@ namespace CyleRa.Droid.Setup
                     return new AboutPageFragment();
                 case GnFeatureType.Debug:
                     return new TestFeatureActivationFragment();
+                case GnFeatureType.Advertisement:
+                    return AdFragment.NewInstance(context);
                 default:
                     return null;
             }

@@ -87,7 +87,20 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 			layoutInflater = LayoutInflater.From(context);
 			SplitPaymentChangedListener = (sender,e) => OnSplitPaymentChangeEvent?.Invoke(sender, e);
 			CheckoutUiUtil.IsPriceDetailsExpanded = TeeTimeCheckoutFlowResource.IsCheckoutPriceDetailsExpanded;
+			SetupViewTypes();
 		}
+
+		/// <summary>
+		/// An app's adapter that lists its own rows numbers the view types again here.
+		/// </summary>
+		protected virtual void SetupViewTypes()
+		{
+		}
+
+		/// <summary>
+		/// The title of a section header row; an app's adapter that titles its sections overrides it.
+		/// </summary>
+		protected virtual string GetHeaderSectionText(int viewType) => string.Empty;
 
 		/// <summary>
 		/// Restores the elections before any view holders exist; the VIP flag comes from the caller

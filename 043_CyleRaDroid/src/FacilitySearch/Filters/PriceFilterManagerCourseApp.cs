@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using CyleRa.CoursePlay.Droid.Services.Core;
 using CyleRa.CoursePlay.Droid.Util;
 using Cylera.Mobile.TeetimeResult.Droid.Views.Filters;
 using Cylera.Mobile.TeetimesResult.Providers;

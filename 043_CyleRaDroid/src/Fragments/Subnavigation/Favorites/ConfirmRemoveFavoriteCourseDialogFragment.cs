@@ -28,7 +28,7 @@ namespace CyleRa.Droid.Fragments.Subnavigation.Favorites
 
             Bundle args = GetArguments(CourseFavoriteModuleResource.ConfirmRemoveFavoriteTitle,
                 CourseFavoriteModuleResource.ConfirmRemoveFavoriteMessage, 0,
-                CourseFavoriteModuleResource.RemoveFavoriteAction, CourseFavoriteModuleResource.CancelAction);
+                CourseFavoriteModuleResource.RemoveFavoriteAction, CourseFavoriteModuleResource.CancelAction, false);
 
             args.PutInt(LIST_INDEX_KEY, listIndex);
             args.PutInt(COURSE_ID_KEY, courseId);

@@ -1,6 +1,5 @@
 using AndroidX.Fragment.App;
 using CyleRa.Droid.Fragments.Subnavigation.Favorites;
-using CyleRa.Droid.Subnavigation.Favorites;
 
 namespace CyleRa.Droid.Fragments.Subnavigation.Favorites
 {

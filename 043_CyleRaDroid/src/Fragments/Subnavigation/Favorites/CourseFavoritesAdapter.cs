@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using Android.Animation;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Business.Extensions;
-using CyleRa.Business.Models.DataContracts;
 using CyleRa.Business.ViewModels.CourseFavorites;
-using CyleRa.Mobile.Dependency;
 using CyleRa.Mobile.ImageService;
 
 namespace CyleRa.Droid.Fragments.Subnavigation.Favorites
@@ -15,7 +13,6 @@ namespace CyleRa.Droid.Fragments.Subnavigation.Favorites
     using Android.Widget;
     using AndroidX.RecyclerView.Widget;
     using Business.ViewModels.CourseFavorites;
-    using Controls;
     using CyleRa.Mobile.AppStyle.Droid;
     using CyleRa.Mobile.ImageService;
     using CyleRa.Mobile.Models.DataContracts;

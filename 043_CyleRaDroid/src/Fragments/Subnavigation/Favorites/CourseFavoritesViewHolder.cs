@@ -2,7 +2,6 @@ using System;
 using AndroidX.AppCompat.Widget;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Business.Extensions;
-using CyleRa.Droid.Controls;
 using CyleRa.Droid.Fragments.Subnavigation;
 using CyleRa.Droid.Util;
 using CyleRa.Mobile.ImageService;
