@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_quick_links_web = 2130968844;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_quick_links_web = 2130968845;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

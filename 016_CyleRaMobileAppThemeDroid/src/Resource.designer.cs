@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_scoring_summary = 2130968857;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_scoring_summary = 2130968859;
 			
-			// aapt resource value: 0x7F04011A
-			public static int fragment_scoring_summary_recycler_item = 2130968858;
+			// aapt resource value: 0x7F04011C
+			public static int fragment_scoring_summary_recycler_item = 2130968860;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

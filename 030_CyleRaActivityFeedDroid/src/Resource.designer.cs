@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_personal_activity_feed = 2130968835;
+			// aapt resource value: 0x7F040104
+			public static int fragment_personal_activity_feed = 2130968836;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_activity_feed_footer = 2130968898;
+			// aapt resource value: 0x7F040144
+			public static int item_activity_feed_footer = 2130968900;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_activity_feed_item = 2130968899;
+			// aapt resource value: 0x7F040145
+			public static int item_activity_feed_item = 2130968901;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -290,26 +290,26 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400EF
 			public static int fragment_login = 2130968815;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_password_recovery = 2130968831;
+			// aapt resource value: 0x7F040100
+			public static int fragment_password_recovery = 2130968832;
 			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_account_edit_spinner = 2130969011;
-			
-			// aapt resource value: 0x7F0401B4
-			public static int layout_account_edit_spinner_item = 2130969012;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_account_edit_spinner = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			public static int layout_account_edit_spinner_item = 2130969015;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_guest_form = 2130969076;
+			// aapt resource value: 0x7F0401BA
+			public static int layout_blocker_view = 2130969018;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_spinner_item_contry_state_dropdown = 2130969149;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_guest_form = 2130969079;
 			
-			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_item_contry_state_white = 2130969150;
+			// aapt resource value: 0x7F040240
+			public static int layout_spinner_item_contry_state_dropdown = 2130969152;
+			
+			// aapt resource value: 0x7F040241
+			public static int layout_spinner_item_contry_state_white = 2130969153;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -673,119 +673,119 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0400D8
 			public static int fragment_friend_status_include = 2130968792;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_notification_view = 2130968827;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_notification_view = 2130968828;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_privacy_settings_view = 2130968836;
-			
-			// aapt resource value: 0x7F040106
-			public static int fragment_profile_edit_view = 2130968838;
+			// aapt resource value: 0x7F040105
+			public static int fragment_privacy_settings_view = 2130968837;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_profile_screen_view = 2130968839;
+			public static int fragment_profile_edit_view = 2130968839;
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_search_contacts_view = 2130968859;
-			
-			// aapt resource value: 0x7F04011C
-			public static int fragment_search_facebook_view = 2130968860;
+			// aapt resource value: 0x7F040108
+			public static int fragment_profile_screen_view = 2130968840;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_search_friend_container_view = 2130968861;
+			public static int fragment_search_contacts_view = 2130968861;
 			
 			// aapt resource value: 0x7F04011E
-			public static int fragment_search_gn_friend_view = 2130968862;
+			public static int fragment_search_facebook_view = 2130968862;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_play_style_option = 2130968958;
+			// aapt resource value: 0x7F04011F
+			public static int fragment_search_friend_container_view = 2130968863;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_friend_invite_item = 2130969056;
+			// aapt resource value: 0x7F040120
+			public static int fragment_search_gn_friend_view = 2130968864;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_list_item = 2130969057;
-			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_profile_dialog = 2130969058;
+			// aapt resource value: 0x7F040180
+			public static int item_play_style_option = 2130968960;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_status_item = 2130969059;
+			public static int layout_friend_invite_item = 2130969059;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_image_selector_item = 2130969082;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_friend_list_item = 2130969060;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_notification_error_message = 2130969102;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_friend_profile_dialog = 2130969061;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_notification_header_item = 2130969103;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_friend_status_item = 2130969062;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_notification_invite_play_dialog = 2130969104;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_image_selector_item = 2130969085;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_notification_invite_play_item = 2130969105;
+			public static int layout_notification_error_message = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_no_result = 2130969106;
+			public static int layout_notification_header_item = 2130969106;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_pending_friend_request_item = 2130969113;
+			// aapt resource value: 0x7F040213
+			public static int layout_notification_invite_play_dialog = 2130969107;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_pending_friend_request_load_more = 2130969114;
+			// aapt resource value: 0x7F040214
+			public static int layout_notification_invite_play_item = 2130969108;
+			
+			// aapt resource value: 0x7F040215
+			public static int layout_notification_no_result = 2130969109;
+			
+			// aapt resource value: 0x7F04021C
+			public static int layout_pending_friend_request_item = 2130969116;
 			
 			// aapt resource value: 0x7F04021D
-			public static int layout_privacy_settings_main = 2130969117;
-			
-			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_privacy_policy = 2130969118;
-			
-			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_value_description = 2130969119;
+			public static int layout_pending_friend_request_load_more = 2130969117;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_values = 2130969120;
+			public static int layout_privacy_settings_main = 2130969120;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_profile_customer_editing_view = 2130969124;
+			// aapt resource value: 0x7F040221
+			public static int layout_privacy_settings_privacy_policy = 2130969121;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_profile_customer_view = 2130969125;
+			// aapt resource value: 0x7F040222
+			public static int layout_privacy_settings_value_description = 2130969122;
 			
-			// aapt resource value: 0x7F040226
-			public static int layout_profile_private_view = 2130969126;
+			// aapt resource value: 0x7F040223
+			public static int layout_privacy_settings_values = 2130969123;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_profile_public_view = 2130969127;
+			public static int layout_profile_customer_editing_view = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_section_header_view = 2130969128;
+			public static int layout_profile_customer_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_social_editing_view = 2130969129;
+			public static int layout_profile_private_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_social_view = 2130969130;
+			public static int layout_profile_public_view = 2130969130;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_search_gn_invite = 2130969136;
+			// aapt resource value: 0x7F04022B
+			public static int layout_profile_section_header_view = 2130969131;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_load_more = 2130969137;
+			// aapt resource value: 0x7F04022C
+			public static int layout_profile_social_editing_view = 2130969132;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_profile_summary = 2130969138;
+			// aapt resource value: 0x7F04022D
+			public static int layout_profile_social_view = 2130969133;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_suggested_friends_panel = 2130969139;
+			public static int layout_search_gn_invite = 2130969139;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_spinner_dropdown = 2130969147;
+			// aapt resource value: 0x7F040234
+			public static int layout_search_gn_load_more = 2130969140;
 			
-			// aapt resource value: 0x7F04023C
-			public static int layout_spinner_item = 2130969148;
+			// aapt resource value: 0x7F040235
+			public static int layout_search_gn_profile_summary = 2130969141;
+			
+			// aapt resource value: 0x7F040236
+			public static int layout_search_gn_suggested_friends_panel = 2130969142;
+			
+			// aapt resource value: 0x7F04023E
+			public static int layout_spinner_dropdown = 2130969150;
+			
+			// aapt resource value: 0x7F04023F
+			public static int layout_spinner_item = 2130969151;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

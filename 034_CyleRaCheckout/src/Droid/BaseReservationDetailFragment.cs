@@ -40,6 +40,7 @@ namespace CyleRa.Checkout.Droid
         , IReservationAdjustorPresenter
         , IOnBackListener
         , IInviteToPlayFragmentProvider
+        , IModifyReservationListener
     {
         protected static int ModifyReservationCode = 52;
         protected static int CancelReservationCode = 53;
@@ -367,6 +368,8 @@ namespace CyleRa.Checkout.Droid
             string key = args.Value;
             if (key == CheckoutActionKey.CancelReservation)
                 this.StartCancellationProcess();
+            else if (key == CheckoutActionKey.ModifyReservation)
+                this.StartModifyProcess();
             else if (key == CheckoutActionKey.OpenMasterPassSite)
                 this.OpenMasterPass();
             else if (key == CheckoutActionKey.PurchaseVip)
@@ -377,6 +380,19 @@ namespace CyleRa.Checkout.Droid
 
         protected virtual void StartCancellationProcess()
         {
+        }
+
+        protected virtual void StartModifyProcess()
+        {
+        }
+
+        /// <summary>
+        /// The new player count chosen in the modify dialog goes to the manager, which changes the
+        /// reservation and answers through the adjustor callbacks.
+        /// </summary>
+        public virtual void OnModifyReservation(int numOfPlayers)
+        {
+            this.AdjustReservation?.Invoke(this, new AdjustReservationEventArgs(this.ReservationId, numOfPlayers, null, null));
         }
 
         protected virtual void OpenMasterPass()

@@ -76,6 +76,8 @@ namespace CyleRa.Droid.Fragments
             manager.ShowSimpleBottomSheet(title, description);
         }
 
+        public override void OnSelectGiftCardInfo(string title, string description) => ChildFragmentManager?.ShowSimpleBottomSheet(title, description);
+
         protected override void UpdateViewAdapterProperties()
         {
             base.UpdateViewAdapterProperties();
