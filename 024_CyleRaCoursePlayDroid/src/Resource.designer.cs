@@ -716,101 +716,101 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F040124
 			public static int fragment_select_scoring_friend = 2130968868;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_course_name_address_course_play = 2130968928;
-			
 			// aapt resource value: 0x7F040161
-			public static int item_course_play_module_header = 2130968929;
+			public static int item_course_name_address_course_play = 2130968929;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_course_play_settings = 2130968930;
+			public static int item_course_play_module_header = 2130968930;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_golfer_summary_course_play = 2130968936;
+			// aapt resource value: 0x7F040163
+			public static int item_course_play_settings = 2130968931;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_golfer_summary_course_play_plus_separator = 2130968937;
+			public static int item_golfer_summary_course_play = 2130968937;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_hole_select_course_play = 2130968939;
+			// aapt resource value: 0x7F04016A
+			public static int item_golfer_summary_course_play_plus_separator = 2130968938;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_round_setup_action_course_play = 2130968965;
+			// aapt resource value: 0x7F04016C
+			public static int item_hole_select_course_play = 2130968940;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_scorecard_history_course_play = 2130968973;
+			// aapt resource value: 0x7F040186
+			public static int item_round_setup_action_course_play = 2130968966;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_scoring_select_info_course_play = 2130968974;
+			public static int item_scorecard_history_course_play = 2130968974;
 			
-			// aapt resource value: 0x7F040197
-			public static int item_team_structure_course_play = 2130968983;
+			// aapt resource value: 0x7F04018F
+			public static int item_scoring_select_info_course_play = 2130968975;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int item_text_check_course_play = 2130968993;
+			// aapt resource value: 0x7F040198
+			public static int item_team_structure_course_play = 2130968984;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_text_switch = 2130968994;
+			public static int item_text_check_course_play = 2130968994;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int item_unit_measurement_course_play = 2130968996;
+			// aapt resource value: 0x7F0401A3
+			public static int item_text_switch = 2130968995;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_data_analysis_item = 2130969060;
+			// aapt resource value: 0x7F0401A5
+			public static int item_unit_measurement_course_play = 2130968997;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_gps_data_analysis_item_fairways = 2130969061;
+			public static int layout_gps_data_analysis_item = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_data_analysis_item_hazards = 2130969062;
+			public static int layout_gps_data_analysis_item_fairways = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_gps_data_analysis_item_header = 2130969063;
+			public static int layout_gps_data_analysis_item_hazards = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_gps_data_analysis_item_no_data = 2130969064;
+			public static int layout_gps_data_analysis_item_header = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_gps_data_analysis_item_scores = 2130969065;
+			public static int layout_gps_data_analysis_item_no_data = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_data_analysis_item_short_game = 2130969066;
+			public static int layout_gps_data_analysis_item_scores = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_data_analysis_item_stroke = 2130969067;
+			public static int layout_gps_data_analysis_item_short_game = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_distance_item = 2130969068;
+			public static int layout_gps_data_analysis_item_stroke = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_distances = 2130969069;
+			public static int layout_gps_distance_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_nearby_course = 2130969070;
+			public static int layout_gps_distances = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_ongoing_round = 2130969071;
+			public static int layout_gps_nearby_course = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_option = 2130969072;
+			public static int layout_gps_ongoing_round = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_score = 2130969073;
+			public static int layout_gps_option = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_search_btn = 2130969074;
+			public static int layout_gps_score = 2130969074;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_header_recycler_view_course_play = 2130969077;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_gps_search_btn = 2130969075;
 			
-			// aapt resource value: 0x7F040234
-			public static int layout_slider_action_view_course_play = 2130969140;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_header_recycler_view_course_play = 2130969078;
 			
-			// aapt resource value: 0x7F040243
-			public static int layout_template_distance = 2130969155;
+			// aapt resource value: 0x7F040235
+			public static int layout_slider_action_view_course_play = 2130969141;
 			
 			// aapt resource value: 0x7F040244
-			public static int layout_template_distance_icon = 2130969156;
+			public static int layout_template_distance = 2130969156;
+			
+			// aapt resource value: 0x7F040245
+			public static int layout_template_distance_icon = 2130969157;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

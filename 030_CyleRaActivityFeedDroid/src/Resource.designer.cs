@@ -118,11 +118,11 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F040103
 			public static int fragment_personal_activity_feed = 2130968835;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_activity_feed_footer = 2130968898;
-			
 			// aapt resource value: 0x7F040143
-			public static int item_activity_feed_item = 2130968899;
+			public static int item_activity_feed_footer = 2130968899;
+			
+			// aapt resource value: 0x7F040144
+			public static int item_activity_feed_item = 2130968900;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

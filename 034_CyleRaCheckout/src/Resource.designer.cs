@@ -1205,224 +1205,224 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040127
 			public static int fragment_sidecart_create_account = 2130968871;
 			
-			// aapt resource value: 0x7F04012B
-			public static int fragment_split_payment_overlay = 2130968875;
-			
-			// aapt resource value: 0x7F04012D
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968877;
+			// aapt resource value: 0x7F04012C
+			public static int fragment_split_payment_overlay = 2130968876;
 			
 			// aapt resource value: 0x7F04012E
-			public static int fragment_tee_time_confirmation = 2130968878;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int fragment_tee_time_detail_plus = 2130968879;
+			public static int fragment_tee_time_confirmation = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_tee_time_reservation_detail = 2130968880;
+			public static int fragment_tee_time_detail_plus = 2130968880;
 			
-			// aapt resource value: 0x7F040132
-			public static int fragment_vip_checkout = 2130968882;
+			// aapt resource value: 0x7F040131
+			public static int fragment_tee_time_reservation_detail = 2130968881;
 			
 			// aapt resource value: 0x7F040133
-			public static int fragment_vip_confirmation = 2130968883;
+			public static int fragment_vip_checkout = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int fragment_vip_landing = 2130968884;
+			public static int fragment_vip_confirmation = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int fragment_vip_settings = 2130968885;
+			public static int fragment_vip_landing = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int fragment_vip_web_view = 2130968886;
+			public static int fragment_vip_settings = 2130968886;
 			
-			// aapt resource value: 0x7F04013F
-			public static int item_account_balance_transaction = 2130968895;
+			// aapt resource value: 0x7F040137
+			public static int fragment_vip_web_view = 2130968887;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_account_credit_detail = 2130968896;
+			public static int item_account_balance_transaction = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_account_credit_terms = 2130968897;
+			public static int item_account_credit_detail = 2130968897;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_ad_web_view_container = 2130968900;
+			// aapt resource value: 0x7F040142
+			public static int item_account_credit_terms = 2130968898;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_bay_reservation = 2130968904;
+			// aapt resource value: 0x7F040145
+			public static int item_ad_web_view_container = 2130968901;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_cancellation_workflow_description = 2130968905;
+			public static int item_bay_reservation = 2130968905;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_cancellation_workflow_dropdown_field = 2130968906;
+			public static int item_cancellation_workflow_description = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_cancellation_workflow_header = 2130968907;
+			public static int item_cancellation_workflow_dropdown_field = 2130968907;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_cancellation_workflow_label_field = 2130968908;
+			public static int item_cancellation_workflow_header = 2130968908;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_cancellation_workflow_lanredor = 2130968909;
+			public static int item_cancellation_workflow_label_field = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_cancellation_workflow_refund_detail_item = 2130968910;
+			public static int item_cancellation_workflow_lanredor = 2130968910;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_cancellation_workflow_separator_line = 2130968911;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_cancellation_workflow_status_toast = 2130968912;
+			public static int item_cancellation_workflow_separator_line = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_cancellation_workflow_step_indicator = 2130968913;
+			public static int item_cancellation_workflow_status_toast = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_cancellation_workflow_tee_time_credits = 2130968914;
+			public static int item_cancellation_workflow_step_indicator = 2130968914;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_charity_section = 2130968916;
+			// aapt resource value: 0x7F040153
+			public static int item_cancellation_workflow_tee_time_credits = 2130968915;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_checkout_eligiable_promo_view = 2130968917;
+			public static int item_charity_section = 2130968917;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_confirmation_action_view = 2130968926;
+			// aapt resource value: 0x7F040156
+			public static int item_checkout_eligiable_promo_view = 2130968918;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_confirmation_policy = 2130968927;
+			public static int item_confirmation_action_view = 2130968927;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_cvv_input = 2130968932;
+			// aapt resource value: 0x7F040160
+			public static int item_confirmation_policy = 2130968928;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_estimated_savings = 2130968933;
+			public static int item_cvv_input = 2130968933;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_facility_info_reviews_checkout_module = 2130968934;
+			public static int item_estimated_savings = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_golfer_count_checkout_module = 2130968935;
+			public static int item_facility_info_reviews_checkout_module = 2130968935;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_invite_to_play_container = 2130968942;
+			// aapt resource value: 0x7F040168
+			public static int item_golfer_count_checkout_module = 2130968936;
 			
-			// aapt resource value: 0x7F040174
-			public static int item_line_item_checkout_module = 2130968948;
+			// aapt resource value: 0x7F04016F
+			public static int item_invite_to_play_container = 2130968943;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_loyalty = 2130968950;
+			// aapt resource value: 0x7F040175
+			public static int item_line_item_checkout_module = 2130968949;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_loyalty_points = 2130968951;
+			public static int item_loyalty = 2130968951;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_map_checkout_module = 2130968952;
+			public static int item_loyalty_points = 2130968952;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_optin_checkout_module = 2130968954;
+			// aapt resource value: 0x7F040179
+			public static int item_map_checkout_module = 2130968953;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_pay_check_in = 2130968955;
+			public static int item_optin_checkout_module = 2130968955;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_payment_action_checkout_module = 2130968956;
+			public static int item_pay_check_in = 2130968956;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_payment_method_checkout_module = 2130968957;
+			public static int item_payment_action_checkout_module = 2130968957;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_policy_checkout_module = 2130968959;
+			// aapt resource value: 0x7F04017E
+			public static int item_payment_method_checkout_module = 2130968958;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_promo_code = 2130968960;
+			public static int item_policy_checkout_module = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_promo_code_remove = 2130968961;
+			public static int item_promo_code = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_purchase_vip = 2130968962;
+			public static int item_promo_code_remove = 2130968962;
 			
-			// aapt resource value: 0x7F04018F
-			public static int item_section_header_checkout_module = 2130968975;
+			// aapt resource value: 0x7F040183
+			public static int item_purchase_vip = 2130968963;
 			
 			// aapt resource value: 0x7F040190
-			public static int item_section_header_checkout_module_new = 2130968976;
+			public static int item_section_header_checkout_module = 2130968976;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_section_image_header_checkout_module = 2130968977;
+			public static int item_section_header_checkout_module_new = 2130968977;
 			
-			// aapt resource value: 0x7F040194
-			public static int item_single_item_card_view = 2130968980;
+			// aapt resource value: 0x7F040192
+			public static int item_section_image_header_checkout_module = 2130968978;
 			
 			// aapt resource value: 0x7F040195
-			public static int item_split_payment_checkout_module = 2130968981;
+			public static int item_single_item_card_view = 2130968981;
 			
-			// aapt resource value: 0x7F040198
-			public static int item_tee_time_confirmation_error = 2130968984;
+			// aapt resource value: 0x7F040196
+			public static int item_split_payment_checkout_module = 2130968982;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_tee_time_confirmation_number = 2130968985;
+			public static int item_tee_time_confirmation_error = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_tee_time_confirmation_vip_purchase = 2130968986;
+			public static int item_tee_time_confirmation_number = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int item_tee_time_date_checkout_module = 2130968987;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int item_tee_time_protection = 2130968988;
+			public static int item_tee_time_date_checkout_module = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int item_tee_time_rate_checkout_module = 2130968989;
+			public static int item_tee_time_protection = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int item_tee_time_rate_tag_checkout_module = 2130968990;
+			public static int item_tee_time_rate_checkout_module = 2130968990;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968992;
+			// aapt resource value: 0x7F04019F
+			public static int item_tee_time_rate_tag_checkout_module = 2130968991;
 			
-			// aapt resource value: 0x7F0401A5
-			public static int item_vip_button_item = 2130968997;
+			// aapt resource value: 0x7F0401A1
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968993;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int item_vip_header = 2130968998;
+			public static int item_vip_button_item = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int item_vip_line_item = 2130968999;
+			public static int item_vip_header = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int item_vip_payment_option = 2130969000;
+			public static int item_vip_line_item = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int item_vip_rewards = 2130969001;
+			public static int item_vip_payment_option = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int item_vip_spinner = 2130969002;
+			public static int item_vip_rewards = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int item_vip_spinner_list_item = 2130969003;
+			public static int item_vip_spinner = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int item_vip_switch_input = 2130969004;
+			public static int item_vip_spinner_list_item = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int item_vip_user_profile_input = 2130969005;
+			public static int item_vip_switch_input = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int item_vox_elect = 2130969006;
+			public static int item_vip_user_profile_input = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int item_wallet_credit_card = 2130969007;
+			public static int item_vox_elect = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int item_wallet_image_check = 2130969008;
+			public static int item_wallet_credit_card = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int item_wallet_two_text = 2130969009;
+			public static int item_wallet_image_check = 2130969009;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			// aapt resource value: 0x7F0401B2
+			public static int item_wallet_two_text = 2130969010;
+			
+			// aapt resource value: 0x7F0401B8
+			public static int layout_blocker_view = 2130969016;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

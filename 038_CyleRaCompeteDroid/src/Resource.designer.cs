@@ -4177,317 +4177,317 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F040125
 			public static int fragment_select_side_games = 2130968869;
 			
-			// aapt resource value: 0x7F040137
-			public static int friendAddEmailDialog = 2130968887;
-			
 			// aapt resource value: 0x7F040138
-			public static int friendProfileDialog = 2130968888;
+			public static int friendAddEmailDialog = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int game_active_round_leaderboard_fragment = 2130968889;
+			public static int friendProfileDialog = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int game_info_modal = 2130968890;
+			public static int game_active_round_leaderboard_fragment = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int game_scorecard_leaderboard_list_item = 2130968891;
+			public static int game_info_modal = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int game_scorecard_leaderboard_player_list_item = 2130968892;
+			public static int game_scorecard_leaderboard_list_item = 2130968892;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_activity_feed_footer = 2130968898;
+			// aapt resource value: 0x7F04013D
+			public static int game_scorecard_leaderboard_player_list_item = 2130968893;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_activity_feed_item = 2130968899;
+			public static int item_activity_feed_footer = 2130968899;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_add_invitation_manually = 2130968901;
+			// aapt resource value: 0x7F040144
+			public static int item_activity_feed_item = 2130968900;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_add_manually = 2130968902;
+			public static int item_add_invitation_manually = 2130968902;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_add_manually_list_title = 2130968903;
+			public static int item_add_manually = 2130968903;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_challenges_group = 2130968915;
+			// aapt resource value: 0x7F040148
+			public static int item_add_manually_list_title = 2130968904;
 			
-			// aapt resource value: 0x7F040156
-			public static int item_compDetail_date_time_enable = 2130968918;
+			// aapt resource value: 0x7F040154
+			public static int item_challenges_group = 2130968916;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_compDetail_edit_field = 2130968919;
+			public static int item_compDetail_date_time_enable = 2130968919;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_compDetail_entry_fee = 2130968920;
+			public static int item_compDetail_edit_field = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_compDetail_handicap = 2130968921;
+			public static int item_compDetail_entry_fee = 2130968921;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_compDetail_info = 2130968922;
+			public static int item_compDetail_handicap = 2130968922;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_compDetail_title_detail = 2130968923;
+			public static int item_compDetail_info = 2130968923;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_compSetup_card_group = 2130968924;
+			public static int item_compDetail_title_detail = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_compSetup_card_group_with_image = 2130968925;
+			public static int item_compSetup_card_group = 2130968925;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_course_search = 2130968931;
+			// aapt resource value: 0x7F04015E
+			public static int item_compSetup_card_group_with_image = 2130968926;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_header_title = 2130968938;
+			// aapt resource value: 0x7F040164
+			public static int item_course_search = 2130968932;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_invitatione_no_result = 2130968941;
+			// aapt resource value: 0x7F04016B
+			public static int item_header_title = 2130968939;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_landing_google_ad = 2130968943;
+			// aapt resource value: 0x7F04016E
+			public static int item_invitatione_no_result = 2130968942;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_landing_play_create_round = 2130968944;
+			public static int item_landing_google_ad = 2130968944;
 			
 			// aapt resource value: 0x7F040171
-			public static int item_landing_play_round = 2130968945;
+			public static int item_landing_play_create_round = 2130968945;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_landing_play_titleaction = 2130968946;
+			public static int item_landing_play_round = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_landing_play_wager = 2130968947;
+			public static int item_landing_play_titleaction = 2130968947;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_list_skeleton = 2130968949;
+			// aapt resource value: 0x7F040174
+			public static int item_landing_play_wager = 2130968948;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_play_style_option = 2130968958;
+			// aapt resource value: 0x7F040176
+			public static int item_list_skeleton = 2130968950;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_round_setup_add_new_group = 2130968966;
+			// aapt resource value: 0x7F04017F
+			public static int item_play_style_option = 2130968959;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_round_setup_card = 2130968967;
+			public static int item_round_setup_add_new_group = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_round_setup_challenge = 2130968968;
+			public static int item_round_setup_card = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_round_setup_challenge_invites = 2130968969;
+			public static int item_round_setup_challenge = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_round_setup_confirm_handicap_view = 2130968970;
+			public static int item_round_setup_challenge_invites = 2130968970;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_round_setup_manage_golfers = 2130968971;
+			public static int item_round_setup_confirm_handicap_view = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_round_setup_side_game = 2130968972;
+			public static int item_round_setup_manage_golfers = 2130968972;
 			
-			// aapt resource value: 0x7F040192
-			public static int item_side_game = 2130968978;
+			// aapt resource value: 0x7F04018D
+			public static int item_round_setup_side_game = 2130968973;
 			
 			// aapt resource value: 0x7F040193
-			public static int item_side_game_group = 2130968979;
+			public static int item_side_game = 2130968979;
 			
-			// aapt resource value: 0x7F0401A3
-			public static int item_title_detail = 2130968995;
+			// aapt resource value: 0x7F040194
+			public static int item_side_game_group = 2130968980;
 			
-			// aapt resource value: 0x7F0401B2
-			public static int landing_view_ad_caddy_ad = 2130969010;
+			// aapt resource value: 0x7F0401A4
+			public static int item_title_detail = 2130968996;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_account_edit_spinner = 2130969011;
+			public static int landing_view_ad_caddy_ad = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_account_edit_spinner_item = 2130969012;
+			public static int layout_account_edit_spinner = 2130969012;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_account_edit_spinner_item = 2130969013;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_friend_invite_item = 2130969056;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_blocker_view = 2130969016;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_list_item = 2130969057;
+			public static int layout_friend_invite_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_profile_dialog = 2130969058;
+			public static int layout_friend_list_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_status_item = 2130969059;
+			public static int layout_friend_profile_dialog = 2130969059;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_guest_form = 2130969076;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_friend_status_item = 2130969060;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_hole_header_item_template_v2 = 2130969078;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_guest_form = 2130969077;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_image_selector_item = 2130969082;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_hole_header_item_template_v2 = 2130969079;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_more_menu_item = 2130969099;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_image_selector_item = 2130969083;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_notification_error_message = 2130969102;
+			// aapt resource value: 0x7F04020C
+			public static int layout_more_menu_item = 2130969100;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_notification_header_item = 2130969103;
+			public static int layout_notification_error_message = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_notification_invite_play_dialog = 2130969104;
+			public static int layout_notification_header_item = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_notification_invite_play_item = 2130969105;
+			public static int layout_notification_invite_play_dialog = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_no_result = 2130969106;
+			public static int layout_notification_invite_play_item = 2130969106;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_pending_friend_request_item = 2130969113;
+			// aapt resource value: 0x7F040213
+			public static int layout_notification_no_result = 2130969107;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_pending_friend_request_load_more = 2130969114;
+			public static int layout_pending_friend_request_item = 2130969114;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_player_list_item_v2 = 2130969115;
+			public static int layout_pending_friend_request_load_more = 2130969115;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_privacy_settings_main = 2130969117;
+			// aapt resource value: 0x7F04021C
+			public static int layout_player_list_item_v2 = 2130969116;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_privacy_policy = 2130969118;
+			public static int layout_privacy_settings_main = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_value_description = 2130969119;
+			public static int layout_privacy_settings_privacy_policy = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_values = 2130969120;
+			public static int layout_privacy_settings_value_description = 2130969120;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_profile_customer_editing_view = 2130969124;
+			// aapt resource value: 0x7F040221
+			public static int layout_privacy_settings_values = 2130969121;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_profile_customer_view = 2130969125;
+			public static int layout_profile_customer_editing_view = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_private_view = 2130969126;
+			public static int layout_profile_customer_view = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_profile_public_view = 2130969127;
+			public static int layout_profile_private_view = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_section_header_view = 2130969128;
+			public static int layout_profile_public_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_social_editing_view = 2130969129;
+			public static int layout_profile_section_header_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_social_view = 2130969130;
+			public static int layout_profile_social_editing_view = 2130969130;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_scorecard_cell_v2 = 2130969133;
+			// aapt resource value: 0x7F04022B
+			public static int layout_profile_social_view = 2130969131;
 			
 			// aapt resource value: 0x7F04022E
-			public static int layout_scorecard_player_stroke_marker = 2130969134;
+			public static int layout_scorecard_cell_v2 = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_scorecard_player_team = 2130969135;
+			public static int layout_scorecard_player_stroke_marker = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_search_gn_invite = 2130969136;
+			public static int layout_scorecard_player_team = 2130969136;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_load_more = 2130969137;
+			public static int layout_search_gn_invite = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_profile_summary = 2130969138;
+			public static int layout_search_gn_load_more = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_suggested_friends_panel = 2130969139;
+			public static int layout_search_gn_profile_summary = 2130969139;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_spinner_dropdown = 2130969147;
+			// aapt resource value: 0x7F040234
+			public static int layout_search_gn_suggested_friends_panel = 2130969140;
 			
 			// aapt resource value: 0x7F04023C
-			public static int layout_spinner_item = 2130969148;
+			public static int layout_spinner_dropdown = 2130969148;
 			
 			// aapt resource value: 0x7F04023D
-			public static int layout_spinner_item_contry_state_dropdown = 2130969149;
+			public static int layout_spinner_item = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_item_contry_state_white = 2130969150;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969150;
 			
-			// aapt resource value: 0x7F040247
-			public static int listItemFriend = 2130969159;
+			// aapt resource value: 0x7F04023F
+			public static int layout_spinner_item_contry_state_white = 2130969151;
 			
 			// aapt resource value: 0x7F040248
-			public static int listItemFriendSelected = 2130969160;
+			public static int listItemFriend = 2130969160;
 			
-			// aapt resource value: 0x7F04024C
-			public static int load_more_communication_cell = 2130969164;
+			// aapt resource value: 0x7F040249
+			public static int listItemFriendSelected = 2130969161;
 			
-			// aapt resource value: 0x7F040253
-			public static int nearby_competition_item = 2130969171;
+			// aapt resource value: 0x7F04024D
+			public static int load_more_communication_cell = 2130969165;
 			
-			// aapt resource value: 0x7F040258
-			public static int own_competition_item = 2130969176;
+			// aapt resource value: 0x7F040254
+			public static int nearby_competition_item = 2130969172;
 			
-			// aapt resource value: 0x7F04025F
-			public static int quick_round_join_v2 = 2130969183;
+			// aapt resource value: 0x7F040259
+			public static int own_competition_item = 2130969177;
 			
-			// aapt resource value: 0x7F040263
-			public static int review_round_wager_item = 2130969187;
+			// aapt resource value: 0x7F040260
+			public static int quick_round_join_v2 = 2130969184;
 			
 			// aapt resource value: 0x7F040264
-			public static int round_setup_update_player = 2130969188;
+			public static int review_round_wager_item = 2130969188;
 			
 			// aapt resource value: 0x7F040265
-			public static int row_guest_invitation_email = 2130969189;
+			public static int round_setup_update_player = 2130969189;
 			
 			// aapt resource value: 0x7F040266
-			public static int scorecard_grid_total_cell = 2130969190;
+			public static int row_guest_invitation_email = 2130969190;
 			
-			// aapt resource value: 0x7F040269
-			public static int select_challenges_layout = 2130969193;
+			// aapt resource value: 0x7F040267
+			public static int scorecard_grid_total_cell = 2130969191;
 			
 			// aapt resource value: 0x7F04026A
-			public static int setup_comp_privacy = 2130969194;
+			public static int select_challenges_layout = 2130969194;
 			
 			// aapt resource value: 0x7F04026B
-			public static int side_game_selected_holder = 2130969195;
+			public static int setup_comp_privacy = 2130969195;
 			
 			// aapt resource value: 0x7F04026C
-			public static int simplelist_item = 2130969196;
+			public static int side_game_selected_holder = 2130969196;
 			
-			// aapt resource value: 0x7F040270
-			public static int spaceDetailPickerView = 2130969200;
+			// aapt resource value: 0x7F04026D
+			public static int simplelist_item = 2130969197;
 			
 			// aapt resource value: 0x7F040271
-			public static int stats_average_cell = 2130969201;
+			public static int spaceDetailPickerView = 2130969201;
 			
 			// aapt resource value: 0x7F040272
-			public static int stats_cell = 2130969202;
+			public static int stats_average_cell = 2130969202;
 			
-			// aapt resource value: 0x7F040288
-			public static int view_holder_basic_title_detail = 2130969224;
+			// aapt resource value: 0x7F040273
+			public static int stats_cell = 2130969203;
 			
-			// aapt resource value: 0x7F04028B
-			public static int view_review_app_feedback_success = 2130969227;
+			// aapt resource value: 0x7F040289
+			public static int view_holder_basic_title_detail = 2130969225;
 			
 			// aapt resource value: 0x7F04028C
-			public static int view_review_app_send_feedback = 2130969228;
+			public static int view_review_app_feedback_success = 2130969228;
 			
 			// aapt resource value: 0x7F04028D
-			public static int view_review_first = 2130969229;
+			public static int view_review_app_send_feedback = 2130969229;
 			
 			// aapt resource value: 0x7F04028E
-			public static int view_round_starting_view_selector = 2130969230;
+			public static int view_review_first = 2130969230;
+			
+			// aapt resource value: 0x7F04028F
+			public static int view_round_starting_view_selector = 2130969231;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

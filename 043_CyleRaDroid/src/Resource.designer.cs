@@ -5208,877 +5208,880 @@ namespace CyleRa.Droid {
 			public static int fragment_smart_play_checkout = 2130968873;
 			
 			// aapt resource value: 0x7F04012A
-			public static int fragment_smart_play_order_history = 2130968874;
+			public static int fragment_smart_play_menu = 2130968874;
 			
 			// aapt resource value: 0x7F04012B
-			public static int fragment_split_payment_overlay = 2130968875;
+			public static int fragment_smart_play_order_history = 2130968875;
 			
 			// aapt resource value: 0x7F04012C
-			public static int fragment_tee_time_bottom_sheet = 2130968876;
+			public static int fragment_split_payment_overlay = 2130968876;
 			
 			// aapt resource value: 0x7F04012D
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968877;
+			public static int fragment_tee_time_bottom_sheet = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int fragment_tee_time_confirmation = 2130968878;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int fragment_tee_time_detail_plus = 2130968879;
+			public static int fragment_tee_time_confirmation = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_tee_time_reservation_detail = 2130968880;
+			public static int fragment_tee_time_detail_plus = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int fragment_test_feature = 2130968881;
+			public static int fragment_tee_time_reservation_detail = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int fragment_vip_checkout = 2130968882;
+			public static int fragment_test_feature = 2130968882;
 			
 			// aapt resource value: 0x7F040133
-			public static int fragment_vip_confirmation = 2130968883;
+			public static int fragment_vip_checkout = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int fragment_vip_landing = 2130968884;
+			public static int fragment_vip_confirmation = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int fragment_vip_settings = 2130968885;
+			public static int fragment_vip_landing = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int fragment_vip_web_view = 2130968886;
+			public static int fragment_vip_settings = 2130968886;
 			
-			// aapt resource value: 0x7F04013D
-			public static int gift_certificate_purchased = 2130968893;
+			// aapt resource value: 0x7F040137
+			public static int fragment_vip_web_view = 2130968887;
 			
 			// aapt resource value: 0x7F04013E
-			public static int ia_action_bar_title = 2130968894;
+			public static int gift_certificate_purchased = 2130968894;
 			
 			// aapt resource value: 0x7F04013F
-			public static int item_account_balance_transaction = 2130968895;
+			public static int ia_action_bar_title = 2130968895;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_account_credit_detail = 2130968896;
+			public static int item_account_balance_transaction = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_account_credit_terms = 2130968897;
+			public static int item_account_credit_detail = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_activity_feed_footer = 2130968898;
+			public static int item_account_credit_terms = 2130968898;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_activity_feed_item = 2130968899;
+			public static int item_activity_feed_footer = 2130968899;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_ad_web_view_container = 2130968900;
+			public static int item_activity_feed_item = 2130968900;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_bay_reservation = 2130968904;
+			// aapt resource value: 0x7F040145
+			public static int item_ad_web_view_container = 2130968901;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_cancellation_workflow_description = 2130968905;
+			public static int item_bay_reservation = 2130968905;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_cancellation_workflow_dropdown_field = 2130968906;
+			public static int item_cancellation_workflow_description = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_cancellation_workflow_header = 2130968907;
+			public static int item_cancellation_workflow_dropdown_field = 2130968907;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_cancellation_workflow_label_field = 2130968908;
+			public static int item_cancellation_workflow_header = 2130968908;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_cancellation_workflow_lanredor = 2130968909;
+			public static int item_cancellation_workflow_label_field = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_cancellation_workflow_refund_detail_item = 2130968910;
+			public static int item_cancellation_workflow_lanredor = 2130968910;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_cancellation_workflow_separator_line = 2130968911;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_cancellation_workflow_status_toast = 2130968912;
+			public static int item_cancellation_workflow_separator_line = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_cancellation_workflow_step_indicator = 2130968913;
+			public static int item_cancellation_workflow_status_toast = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_cancellation_workflow_tee_time_credits = 2130968914;
+			public static int item_cancellation_workflow_step_indicator = 2130968914;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_charity_section = 2130968916;
+			// aapt resource value: 0x7F040153
+			public static int item_cancellation_workflow_tee_time_credits = 2130968915;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_checkout_eligiable_promo_view = 2130968917;
+			public static int item_charity_section = 2130968917;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_confirmation_action_view = 2130968926;
+			// aapt resource value: 0x7F040156
+			public static int item_checkout_eligiable_promo_view = 2130968918;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_confirmation_policy = 2130968927;
+			public static int item_confirmation_action_view = 2130968927;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_course_name_address_course_play = 2130968928;
+			public static int item_confirmation_policy = 2130968928;
 			
 			// aapt resource value: 0x7F040161
-			public static int item_course_play_module_header = 2130968929;
+			public static int item_course_name_address_course_play = 2130968929;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_course_play_settings = 2130968930;
+			public static int item_course_play_module_header = 2130968930;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_cvv_input = 2130968932;
+			// aapt resource value: 0x7F040163
+			public static int item_course_play_settings = 2130968931;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_estimated_savings = 2130968933;
+			public static int item_cvv_input = 2130968933;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_facility_info_reviews_checkout_module = 2130968934;
+			public static int item_estimated_savings = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_golfer_count_checkout_module = 2130968935;
+			public static int item_facility_info_reviews_checkout_module = 2130968935;
 			
 			// aapt resource value: 0x7F040168
-			public static int item_golfer_summary_course_play = 2130968936;
+			public static int item_golfer_count_checkout_module = 2130968936;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_golfer_summary_course_play_plus_separator = 2130968937;
+			public static int item_golfer_summary_course_play = 2130968937;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_hole_select_course_play = 2130968939;
+			// aapt resource value: 0x7F04016A
+			public static int item_golfer_summary_course_play_plus_separator = 2130968938;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_inbox_notification = 2130968940;
+			public static int item_hole_select_course_play = 2130968940;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_invite_to_play_container = 2130968942;
+			// aapt resource value: 0x7F04016D
+			public static int item_inbox_notification = 2130968941;
 			
-			// aapt resource value: 0x7F040174
-			public static int item_line_item_checkout_module = 2130968948;
+			// aapt resource value: 0x7F04016F
+			public static int item_invite_to_play_container = 2130968943;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_loyalty = 2130968950;
+			// aapt resource value: 0x7F040175
+			public static int item_line_item_checkout_module = 2130968949;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_loyalty_points = 2130968951;
+			public static int item_loyalty = 2130968951;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_map_checkout_module = 2130968952;
+			public static int item_loyalty_points = 2130968952;
 			
 			// aapt resource value: 0x7F040179
-			public static int item_membership_info = 2130968953;
+			public static int item_map_checkout_module = 2130968953;
 			
 			// aapt resource value: 0x7F04017A
-			public static int item_optin_checkout_module = 2130968954;
+			public static int item_membership_info = 2130968954;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_pay_check_in = 2130968955;
+			public static int item_optin_checkout_module = 2130968955;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_payment_action_checkout_module = 2130968956;
+			public static int item_pay_check_in = 2130968956;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_payment_method_checkout_module = 2130968957;
+			public static int item_payment_action_checkout_module = 2130968957;
 			
 			// aapt resource value: 0x7F04017E
-			public static int item_play_style_option = 2130968958;
+			public static int item_payment_method_checkout_module = 2130968958;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_policy_checkout_module = 2130968959;
+			public static int item_play_style_option = 2130968959;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_promo_code = 2130968960;
+			public static int item_policy_checkout_module = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_promo_code_remove = 2130968961;
+			public static int item_promo_code = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_purchase_vip = 2130968962;
+			public static int item_promo_code_remove = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_quick_link_header = 2130968963;
+			public static int item_purchase_vip = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_quick_link_item = 2130968964;
+			public static int item_quick_link_header = 2130968964;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_round_setup_action_course_play = 2130968965;
+			public static int item_quick_link_item = 2130968965;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_scorecard_history_course_play = 2130968973;
+			// aapt resource value: 0x7F040186
+			public static int item_round_setup_action_course_play = 2130968966;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_scoring_select_info_course_play = 2130968974;
+			public static int item_scorecard_history_course_play = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_section_header_checkout_module = 2130968975;
+			public static int item_scoring_select_info_course_play = 2130968975;
 			
 			// aapt resource value: 0x7F040190
-			public static int item_section_header_checkout_module_new = 2130968976;
+			public static int item_section_header_checkout_module = 2130968976;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_section_image_header_checkout_module = 2130968977;
+			public static int item_section_header_checkout_module_new = 2130968977;
 			
-			// aapt resource value: 0x7F040194
-			public static int item_single_item_card_view = 2130968980;
+			// aapt resource value: 0x7F040192
+			public static int item_section_image_header_checkout_module = 2130968978;
 			
 			// aapt resource value: 0x7F040195
-			public static int item_split_payment_checkout_module = 2130968981;
+			public static int item_single_item_card_view = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_sponsor_item = 2130968982;
+			public static int item_split_payment_checkout_module = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_team_structure_course_play = 2130968983;
+			public static int item_sponsor_item = 2130968983;
 			
 			// aapt resource value: 0x7F040198
-			public static int item_tee_time_confirmation_error = 2130968984;
+			public static int item_team_structure_course_play = 2130968984;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_tee_time_confirmation_number = 2130968985;
+			public static int item_tee_time_confirmation_error = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_tee_time_confirmation_vip_purchase = 2130968986;
+			public static int item_tee_time_confirmation_number = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int item_tee_time_date_checkout_module = 2130968987;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int item_tee_time_protection = 2130968988;
+			public static int item_tee_time_date_checkout_module = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int item_tee_time_rate_checkout_module = 2130968989;
+			public static int item_tee_time_protection = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int item_tee_time_rate_tag_checkout_module = 2130968990;
+			public static int item_tee_time_rate_checkout_module = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968991;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968992;
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968992;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int item_text_check_course_play = 2130968993;
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_text_switch = 2130968994;
+			public static int item_text_check_course_play = 2130968994;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int item_unit_measurement_course_play = 2130968996;
+			// aapt resource value: 0x7F0401A3
+			public static int item_text_switch = 2130968995;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int item_vip_button_item = 2130968997;
+			public static int item_unit_measurement_course_play = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int item_vip_header = 2130968998;
+			public static int item_vip_button_item = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int item_vip_line_item = 2130968999;
+			public static int item_vip_header = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int item_vip_payment_option = 2130969000;
+			public static int item_vip_line_item = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int item_vip_rewards = 2130969001;
+			public static int item_vip_payment_option = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int item_vip_spinner = 2130969002;
+			public static int item_vip_rewards = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int item_vip_spinner_list_item = 2130969003;
+			public static int item_vip_spinner = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int item_vip_switch_input = 2130969004;
+			public static int item_vip_spinner_list_item = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int item_vip_user_profile_input = 2130969005;
+			public static int item_vip_switch_input = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int item_vox_elect = 2130969006;
+			public static int item_vip_user_profile_input = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int item_wallet_credit_card = 2130969007;
+			public static int item_vox_elect = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int item_wallet_image_check = 2130969008;
+			public static int item_wallet_credit_card = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int item_wallet_two_text = 2130969009;
+			public static int item_wallet_image_check = 2130969009;
 			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_account_edit_spinner = 2130969011;
+			// aapt resource value: 0x7F0401B2
+			public static int item_wallet_two_text = 2130969010;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_account_edit_spinner_item = 2130969012;
+			public static int layout_account_edit_spinner = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_announcement = 2130969013;
+			public static int layout_account_edit_spinner_item = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_avaliable_promoted_campaign = 2130969014;
+			public static int layout_announcement = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			public static int layout_avaliable_promoted_campaign = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_checkIn_notes = 2130969016;
+			public static int layout_blocker_view = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_checkIn_thank_you = 2130969017;
+			public static int layout_checkIn_notes = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_checkout_product_item = 2130969018;
+			public static int layout_checkIn_thank_you = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_course_details_description = 2130969019;
+			public static int layout_checkout_product_item = 2130969019;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_course_details_details = 2130969020;
+			public static int layout_course_details_description = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_course_details_gallery = 2130969021;
+			public static int layout_course_details_details = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_course_details_information = 2130969022;
+			public static int layout_course_details_gallery = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_course_details_map = 2130969023;
+			public static int layout_course_details_information = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_course_details_review = 2130969024;
+			public static int layout_course_details_map = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_course_details_review_summary = 2130969025;
+			public static int layout_course_details_review = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_delivery_option_info = 2130969026;
+			public static int layout_course_details_review_summary = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_error_location = 2130969027;
+			public static int layout_delivery_option_info = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_error_no_api_error = 2130969028;
+			public static int layout_error_location = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_error_no_facility_results = 2130969029;
+			public static int layout_error_no_api_error = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_error_no_signal = 2130969030;
+			public static int layout_error_no_facility_results = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_error_noresult = 2130969031;
+			public static int layout_error_no_signal = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_error_teetime_hidden_search_item = 2130969032;
+			public static int layout_error_noresult = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_error_teetime_search_nearby_item = 2130969033;
+			public static int layout_error_teetime_hidden_search_item = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_error_teetime_search_next_available_item = 2130969034;
+			public static int layout_error_teetime_search_nearby_item = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_error_teetime_search_title = 2130969035;
+			public static int layout_error_teetime_search_next_available_item = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_expanded_error = 2130969036;
+			public static int layout_error_teetime_search_title = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_expanded_loading = 2130969037;
+			public static int layout_expanded_error = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_expanded_summary_item_result = 2130969038;
+			public static int layout_expanded_loading = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_expanded_summary_item_results_no_image = 2130969039;
+			public static int layout_expanded_summary_item_result = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_expanded_teetime_result_item = 2130969040;
+			public static int layout_expanded_summary_item_results_no_image = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_feok_invite_to_pay_view = 2130969041;
+			public static int layout_expanded_teetime_result_item = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_filter_all = 2130969042;
+			public static int layout_feok_invite_to_pay_view = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_filter_bottom_sheet = 2130969043;
+			public static int layout_filter_all = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_filter_distance = 2130969044;
+			public static int layout_filter_bottom_sheet = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_filter_expanded_deal_time = 2130969045;
+			public static int layout_filter_distance = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_filter_golfers = 2130969046;
+			public static int layout_filter_expanded_deal_time = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_filter_holes = 2130969047;
+			public static int layout_filter_golfers = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_filter_hotdeal = 2130969048;
+			public static int layout_filter_holes = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_filter_media = 2130969049;
+			public static int layout_filter_hotdeal = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_filter_price = 2130969050;
+			public static int layout_filter_media = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_filter_private_courses = 2130969051;
+			public static int layout_filter_price = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_filter_sortby = 2130969052;
+			public static int layout_filter_private_courses = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_filter_sponsors = 2130969053;
+			public static int layout_filter_sortby = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_filter_time = 2130969054;
+			public static int layout_filter_sponsors = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_fragment_with_toolbar = 2130969055;
+			public static int layout_filter_time = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_friend_invite_item = 2130969056;
+			public static int layout_fragment_with_toolbar = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_list_item = 2130969057;
+			public static int layout_friend_invite_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_profile_dialog = 2130969058;
+			public static int layout_friend_list_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_status_item = 2130969059;
+			public static int layout_friend_profile_dialog = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_data_analysis_item = 2130969060;
+			public static int layout_friend_status_item = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_gps_data_analysis_item_fairways = 2130969061;
+			public static int layout_gps_data_analysis_item = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_data_analysis_item_hazards = 2130969062;
+			public static int layout_gps_data_analysis_item_fairways = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_gps_data_analysis_item_header = 2130969063;
+			public static int layout_gps_data_analysis_item_hazards = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_gps_data_analysis_item_no_data = 2130969064;
+			public static int layout_gps_data_analysis_item_header = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_gps_data_analysis_item_scores = 2130969065;
+			public static int layout_gps_data_analysis_item_no_data = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_data_analysis_item_short_game = 2130969066;
+			public static int layout_gps_data_analysis_item_scores = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_data_analysis_item_stroke = 2130969067;
+			public static int layout_gps_data_analysis_item_short_game = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_distance_item = 2130969068;
+			public static int layout_gps_data_analysis_item_stroke = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_distances = 2130969069;
+			public static int layout_gps_distance_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_nearby_course = 2130969070;
+			public static int layout_gps_distances = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_ongoing_round = 2130969071;
+			public static int layout_gps_nearby_course = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_option = 2130969072;
+			public static int layout_gps_ongoing_round = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_score = 2130969073;
+			public static int layout_gps_option = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_search_btn = 2130969074;
+			public static int layout_gps_score = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_group_item = 2130969075;
+			public static int layout_gps_search_btn = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_guest_form = 2130969076;
+			public static int layout_group_item = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_header_recycler_view_course_play = 2130969077;
+			public static int layout_guest_form = 2130969077;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_hot_deal_next_tile = 2130969079;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_header_recycler_view_course_play = 2130969078;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_hot_deal_tiles = 2130969080;
+			public static int layout_hot_deal_next_tile = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_hot_deal_tiles_advance = 2130969081;
+			public static int layout_hot_deal_tiles = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_image_selector_item = 2130969082;
+			public static int layout_hot_deal_tiles_advance = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_item_hot_deal_soldout_tile = 2130969083;
+			public static int layout_image_selector_item = 2130969083;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_item_hot_deal_tile = 2130969084;
+			public static int layout_item_hot_deal_soldout_tile = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969085;
+			public static int layout_item_hot_deal_tile = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_item_hotdeal_teetime_details = 2130969086;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_item_rate_teetime_details = 2130969087;
+			public static int layout_item_hotdeal_teetime_details = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_item_teetime_details = 2130969088;
+			public static int layout_item_rate_teetime_details = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_landing_not_at_this_course_item = 2130969089;
+			public static int layout_item_teetime_details = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_landing_page_check_in_item = 2130969090;
+			public static int layout_landing_not_at_this_course_item = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_landing_page_collapsed_item = 2130969091;
+			public static int layout_landing_page_check_in_item = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_landing_page_course_item = 2130969092;
+			public static int layout_landing_page_collapsed_item = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_landing_page_expanded_item = 2130969093;
+			public static int layout_landing_page_course_item = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_landing_page_header_item = 2130969094;
+			public static int layout_landing_page_expanded_item = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_landing_page_not_found_facility = 2130969095;
+			public static int layout_landing_page_header_item = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_landing_page_order_item = 2130969096;
+			public static int layout_landing_page_not_found_facility = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_landing_page_permission_item = 2130969097;
+			public static int layout_landing_page_order_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_reservation_info_item = 2130969098;
+			public static int layout_landing_page_permission_item = 2130969098;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_multi_rate_teetime = 2130969100;
+			// aapt resource value: 0x7F04020B
+			public static int layout_landing_page_reservation_info_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_next_days_deals = 2130969101;
+			public static int layout_multi_rate_teetime = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_notification_error_message = 2130969102;
+			public static int layout_next_days_deals = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_notification_header_item = 2130969103;
+			public static int layout_notification_error_message = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_notification_invite_play_dialog = 2130969104;
+			public static int layout_notification_header_item = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_notification_invite_play_item = 2130969105;
+			public static int layout_notification_invite_play_dialog = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_no_result = 2130969106;
+			public static int layout_notification_invite_play_item = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_order_detail_product_item = 2130969107;
+			public static int layout_notification_no_result = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_pay_checkIn_facility_item = 2130969108;
+			public static int layout_order_detail_product_item = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_pay_checkIn_header_item = 2130969109;
+			public static int layout_pay_checkIn_facility_item = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_pay_checkIn_invoice_item = 2130969110;
+			public static int layout_pay_checkIn_header_item = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_pay_checkIn_option_item = 2130969111;
+			public static int layout_pay_checkIn_invoice_item = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_pay_checkIn_reservation_item = 2130969112;
+			public static int layout_pay_checkIn_option_item = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_pending_friend_request_item = 2130969113;
+			public static int layout_pay_checkIn_reservation_item = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_pending_friend_request_load_more = 2130969114;
+			public static int layout_pending_friend_request_item = 2130969114;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_price_map_marker = 2130969116;
+			// aapt resource value: 0x7F04021B
+			public static int layout_pending_friend_request_load_more = 2130969115;
 			
 			// aapt resource value: 0x7F04021D
-			public static int layout_privacy_settings_main = 2130969117;
+			public static int layout_price_map_marker = 2130969117;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_privacy_policy = 2130969118;
+			public static int layout_privacy_settings_main = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_value_description = 2130969119;
+			public static int layout_privacy_settings_privacy_policy = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_values = 2130969120;
+			public static int layout_privacy_settings_value_description = 2130969120;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_private_course_webview = 2130969121;
+			public static int layout_privacy_settings_values = 2130969121;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_product_group_item = 2130969122;
+			public static int layout_private_course_webview = 2130969122;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_product_item = 2130969123;
+			public static int layout_product_group_item = 2130969123;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_profile_customer_editing_view = 2130969124;
+			public static int layout_product_item = 2130969124;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_profile_customer_view = 2130969125;
+			public static int layout_profile_customer_editing_view = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_private_view = 2130969126;
+			public static int layout_profile_customer_view = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_profile_public_view = 2130969127;
+			public static int layout_profile_private_view = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_section_header_view = 2130969128;
+			public static int layout_profile_public_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_social_editing_view = 2130969129;
+			public static int layout_profile_section_header_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_social_view = 2130969130;
+			public static int layout_profile_social_editing_view = 2130969130;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_promoted_campaign = 2130969131;
+			public static int layout_profile_social_view = 2130969131;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_rate_appV3 = 2130969132;
+			public static int layout_promoted_campaign = 2130969132;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_search_gn_invite = 2130969136;
+			// aapt resource value: 0x7F04022D
+			public static int layout_rate_appV3 = 2130969133;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_load_more = 2130969137;
+			public static int layout_search_gn_invite = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_profile_summary = 2130969138;
+			public static int layout_search_gn_load_more = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_suggested_friends_panel = 2130969139;
+			public static int layout_search_gn_profile_summary = 2130969139;
 			
 			// aapt resource value: 0x7F040234
-			public static int layout_slider_action_view_course_play = 2130969140;
+			public static int layout_search_gn_suggested_friends_panel = 2130969140;
 			
 			// aapt resource value: 0x7F040235
-			public static int layout_smart_play_menu_item = 2130969141;
+			public static int layout_slider_action_view_course_play = 2130969141;
 			
 			// aapt resource value: 0x7F040236
-			public static int layout_smart_play_order_cell_item = 2130969142;
+			public static int layout_smart_play_menu_item = 2130969142;
 			
 			// aapt resource value: 0x7F040237
-			public static int layout_smart_play_order_header_item = 2130969143;
+			public static int layout_smart_play_order_cell_item = 2130969143;
 			
 			// aapt resource value: 0x7F040238
-			public static int layout_smart_play_order_message_item = 2130969144;
+			public static int layout_smart_play_order_header_item = 2130969144;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_smart_play_payment_base_item = 2130969145;
+			public static int layout_smart_play_order_message_item = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_smart_play_payment_credit_card_item = 2130969146;
+			public static int layout_smart_play_payment_base_item = 2130969146;
 			
 			// aapt resource value: 0x7F04023B
-			public static int layout_spinner_dropdown = 2130969147;
+			public static int layout_smart_play_payment_credit_card_item = 2130969147;
 			
 			// aapt resource value: 0x7F04023C
-			public static int layout_spinner_item = 2130969148;
+			public static int layout_spinner_dropdown = 2130969148;
 			
 			// aapt resource value: 0x7F04023D
-			public static int layout_spinner_item_contry_state_dropdown = 2130969149;
+			public static int layout_spinner_item = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_item_contry_state_white = 2130969150;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969150;
 			
 			// aapt resource value: 0x7F04023F
-			public static int layout_summary_item_no_image_result_tile = 2130969151;
+			public static int layout_spinner_item_contry_state_white = 2130969151;
 			
 			// aapt resource value: 0x7F040240
-			public static int layout_summary_item_result_tile = 2130969152;
+			public static int layout_summary_item_no_image_result_tile = 2130969152;
 			
 			// aapt resource value: 0x7F040241
-			public static int layout_summary_result_tile_top_pick = 2130969153;
+			public static int layout_summary_item_result_tile = 2130969153;
 			
 			// aapt resource value: 0x7F040242
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969154;
+			public static int layout_summary_result_tile_top_pick = 2130969154;
 			
 			// aapt resource value: 0x7F040243
-			public static int layout_template_distance = 2130969155;
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969155;
 			
 			// aapt resource value: 0x7F040244
-			public static int layout_template_distance_icon = 2130969156;
+			public static int layout_template_distance = 2130969156;
 			
 			// aapt resource value: 0x7F040245
-			public static int layout_total_info_item = 2130969157;
+			public static int layout_template_distance_icon = 2130969157;
 			
 			// aapt resource value: 0x7F040246
-			public static int layout_write_review = 2130969158;
+			public static int layout_total_info_item = 2130969158;
 			
-			// aapt resource value: 0x7F040249
-			public static int listitem_adapterposition_textview_disclose = 2130969161;
+			// aapt resource value: 0x7F040247
+			public static int layout_write_review = 2130969159;
 			
 			// aapt resource value: 0x7F04024A
-			public static int listitem_settings_three_text_view = 2130969162;
+			public static int listitem_adapterposition_textview_disclose = 2130969162;
 			
 			// aapt resource value: 0x7F04024B
-			public static int listitem_settings_two_text_switch_view = 2130969163;
+			public static int listitem_settings_three_text_view = 2130969163;
 			
-			// aapt resource value: 0x7F04024D
-			public static int membership_confirmation_membership = 2130969165;
+			// aapt resource value: 0x7F04024C
+			public static int listitem_settings_two_text_switch_view = 2130969164;
 			
 			// aapt resource value: 0x7F04024E
-			public static int membership_confirmation_order = 2130969166;
+			public static int membership_confirmation_membership = 2130969166;
 			
 			// aapt resource value: 0x7F04024F
-			public static int membership_confirmation_payment_summary = 2130969167;
+			public static int membership_confirmation_order = 2130969167;
 			
 			// aapt resource value: 0x7F040250
-			public static int membership_confirmation_policy_link = 2130969168;
+			public static int membership_confirmation_payment_summary = 2130969168;
 			
 			// aapt resource value: 0x7F040251
-			public static int membership_info_activity = 2130969169;
+			public static int membership_confirmation_policy_link = 2130969169;
 			
 			// aapt resource value: 0x7F040252
-			public static int membership_item = 2130969170;
+			public static int membership_info_activity = 2130969170;
 			
-			// aapt resource value: 0x7F040254
-			public static int online_store_payment_plan_card_view = 2130969172;
+			// aapt resource value: 0x7F040253
+			public static int membership_item = 2130969171;
 			
 			// aapt resource value: 0x7F040255
-			public static int onlinestore_checkout_gift_certificate_facility_details = 2130969173;
+			public static int online_store_payment_plan_card_view = 2130969173;
 			
 			// aapt resource value: 0x7F040256
-			public static int onlinestore_checkout_gift_certificate_invoice = 2130969174;
+			public static int onlinestore_checkout_gift_certificate_facility_details = 2130969174;
 			
 			// aapt resource value: 0x7F040257
-			public static int onlinestore_list_frag = 2130969175;
+			public static int onlinestore_checkout_gift_certificate_invoice = 2130969175;
 			
-			// aapt resource value: 0x7F040259
-			public static int payment_method = 2130969177;
+			// aapt resource value: 0x7F040258
+			public static int onlinestore_list_frag = 2130969176;
 			
 			// aapt resource value: 0x7F04025A
-			public static int player_invite_item = 2130969178;
+			public static int payment_method = 2130969178;
 			
 			// aapt resource value: 0x7F04025B
-			public static int players_search_layout = 2130969179;
+			public static int player_invite_item = 2130969179;
 			
 			// aapt resource value: 0x7F04025C
-			public static int pn_app_notification_item = 2130969180;
+			public static int players_search_layout = 2130969180;
 			
 			// aapt resource value: 0x7F04025D
-			public static int profile_header_section = 2130969181;
+			public static int pn_app_notification_item = 2130969181;
 			
 			// aapt resource value: 0x7F04025E
-			public static int progress_loader_fragment = 2130969182;
+			public static int profile_header_section = 2130969182;
 			
-			// aapt resource value: 0x7F040260
-			public static int recyclerview_item_rewards = 2130969184;
+			// aapt resource value: 0x7F04025F
+			public static int progress_loader_fragment = 2130969183;
 			
 			// aapt resource value: 0x7F040261
-			public static int reservation_check_in_instructions_layout = 2130969185;
+			public static int recyclerview_item_rewards = 2130969185;
 			
 			// aapt resource value: 0x7F040262
-			public static int reservationitemcircles = 2130969186;
+			public static int reservation_check_in_instructions_layout = 2130969186;
 			
-			// aapt resource value: 0x7F040267
-			public static int scorecard_history_fragment = 2130969191;
+			// aapt resource value: 0x7F040263
+			public static int reservationitemcircles = 2130969187;
 			
 			// aapt resource value: 0x7F040268
-			public static int scorecard_item = 2130969192;
+			public static int scorecard_history_fragment = 2130969192;
 			
-			// aapt resource value: 0x7F04026D
-			public static int single_action_checkout_button = 2130969197;
+			// aapt resource value: 0x7F040269
+			public static int scorecard_item = 2130969193;
 			
 			// aapt resource value: 0x7F04026E
-			public static int smart_menu_group = 2130969198;
+			public static int single_action_checkout_button = 2130969198;
 			
 			// aapt resource value: 0x7F04026F
-			public static int smartplay_course_app_list_items_products = 2130969199;
+			public static int smart_menu_group = 2130969199;
 			
-			// aapt resource value: 0x7F040273
-			public static int teetime_golfer_count_item = 2130969203;
+			// aapt resource value: 0x7F040270
+			public static int smartplay_course_app_list_items_products = 2130969200;
 			
 			// aapt resource value: 0x7F040274
-			public static int teetime_invoice_item = 2130969204;
+			public static int teetime_golfer_count_item = 2130969204;
 			
 			// aapt resource value: 0x7F040275
-			public static int teetimeaddplayerpartner = 2130969205;
+			public static int teetime_invoice_item = 2130969205;
 			
 			// aapt resource value: 0x7F040276
-			public static int teetimeplayerpartner = 2130969206;
+			public static int teetimeaddplayerpartner = 2130969206;
 			
 			// aapt resource value: 0x7F040277
-			public static int teetimes_details_none_found_header = 2130969207;
+			public static int teetimeplayerpartner = 2130969207;
 			
 			// aapt resource value: 0x7F040278
-			public static int tt_bay_reservation_view_holder = 2130969208;
+			public static int teetimes_details_none_found_header = 2130969208;
 			
 			// aapt resource value: 0x7F040279
-			public static int tt_charity_info_view_holders = 2130969209;
+			public static int tt_bay_reservation_view_holder = 2130969209;
 			
 			// aapt resource value: 0x7F04027A
-			public static int tt_cvv_input_view_holder = 2130969210;
+			public static int tt_charity_info_view_holders = 2130969210;
 			
 			// aapt resource value: 0x7F04027B
-			public static int tt_eligible_promocodes_card_view_holder = 2130969211;
+			public static int tt_cvv_input_view_holder = 2130969211;
 			
 			// aapt resource value: 0x7F04027C
-			public static int tt_estimated_savings_view_holder = 2130969212;
+			public static int tt_eligible_promocodes_card_view_holder = 2130969212;
 			
 			// aapt resource value: 0x7F04027D
-			public static int tt_facility_info_reviews_view_holder = 2130969213;
+			public static int tt_estimated_savings_view_holder = 2130969213;
 			
 			// aapt resource value: 0x7F04027E
-			public static int tt_header_item = 2130969214;
+			public static int tt_facility_info_reviews_view_holder = 2130969214;
 			
 			// aapt resource value: 0x7F04027F
-			public static int tt_line_item_view_holder = 2130969215;
+			public static int tt_header_item = 2130969215;
 			
 			// aapt resource value: 0x7F040280
-			public static int tt_optin_toggle_view_holder = 2130969216;
+			public static int tt_line_item_view_holder = 2130969216;
 			
 			// aapt resource value: 0x7F040281
-			public static int tt_payment_action_view_holder = 2130969217;
+			public static int tt_optin_toggle_view_holder = 2130969217;
 			
 			// aapt resource value: 0x7F040282
-			public static int tt_payment_method_good_view_holder = 2130969218;
+			public static int tt_payment_action_view_holder = 2130969218;
 			
 			// aapt resource value: 0x7F040283
-			public static int tt_promo_code_view_holder = 2130969219;
+			public static int tt_payment_method_good_view_holder = 2130969219;
 			
 			// aapt resource value: 0x7F040284
-			public static int tt_split_payment_view_holder = 2130969220;
+			public static int tt_promo_code_view_holder = 2130969220;
 			
 			// aapt resource value: 0x7F040285
-			public static int tt_tee_time_date_view_holder = 2130969221;
+			public static int tt_split_payment_view_holder = 2130969221;
 			
 			// aapt resource value: 0x7F040286
-			public static int tt_tee_time_rate_view_holder = 2130969222;
+			public static int tt_tee_time_date_view_holder = 2130969222;
 			
 			// aapt resource value: 0x7F040287
-			public static int tt_vox_view_holder = 2130969223;
+			public static int tt_tee_time_rate_view_holder = 2130969223;
 			
-			// aapt resource value: 0x7F040289
-			public static int view_membership_checkout_product_info = 2130969225;
+			// aapt resource value: 0x7F040288
+			public static int tt_vox_view_holder = 2130969224;
 			
 			// aapt resource value: 0x7F04028A
-			public static int view_reservation_detail_modify_cancel_button = 2130969226;
+			public static int view_membership_checkout_product_info = 2130969226;
+			
+			// aapt resource value: 0x7F04028B
+			public static int view_reservation_detail_modify_cancel_button = 2130969227;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

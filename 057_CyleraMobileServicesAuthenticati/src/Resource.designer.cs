@@ -293,23 +293,23 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400FF
 			public static int fragment_password_recovery = 2130968831;
 			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_account_edit_spinner = 2130969011;
-			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_account_edit_spinner_item = 2130969012;
+			public static int layout_account_edit_spinner = 2130969012;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_account_edit_spinner_item = 2130969013;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_guest_form = 2130969076;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_blocker_view = 2130969016;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_spinner_item_contry_state_dropdown = 2130969149;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_guest_form = 2130969077;
 			
 			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_item_contry_state_white = 2130969150;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969150;
+			
+			// aapt resource value: 0x7F04023F
+			public static int layout_spinner_item_contry_state_white = 2130969151;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -795,173 +795,173 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F04011F
 			public static int fragment_search_result = 2130968863;
 			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_announcement = 2130969013;
-			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_avaliable_promoted_campaign = 2130969014;
+			public static int layout_announcement = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			public static int layout_avaliable_promoted_campaign = 2130969015;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_course_details_description = 2130969019;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_blocker_view = 2130969016;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_course_details_details = 2130969020;
+			public static int layout_course_details_description = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_course_details_gallery = 2130969021;
+			public static int layout_course_details_details = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_course_details_information = 2130969022;
+			public static int layout_course_details_gallery = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_course_details_map = 2130969023;
+			public static int layout_course_details_information = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_course_details_review = 2130969024;
+			public static int layout_course_details_map = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_course_details_review_summary = 2130969025;
+			public static int layout_course_details_review = 2130969025;
 			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_error_location = 2130969027;
+			// aapt resource value: 0x7F0401C2
+			public static int layout_course_details_review_summary = 2130969026;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_error_no_api_error = 2130969028;
+			public static int layout_error_location = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_error_no_facility_results = 2130969029;
+			public static int layout_error_no_api_error = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_error_no_signal = 2130969030;
+			public static int layout_error_no_facility_results = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_error_noresult = 2130969031;
+			public static int layout_error_no_signal = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_error_teetime_hidden_search_item = 2130969032;
+			public static int layout_error_noresult = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_error_teetime_search_nearby_item = 2130969033;
+			public static int layout_error_teetime_hidden_search_item = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_error_teetime_search_next_available_item = 2130969034;
+			public static int layout_error_teetime_search_nearby_item = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_error_teetime_search_title = 2130969035;
+			public static int layout_error_teetime_search_next_available_item = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_expanded_error = 2130969036;
+			public static int layout_error_teetime_search_title = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_expanded_loading = 2130969037;
+			public static int layout_expanded_error = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_expanded_summary_item_result = 2130969038;
+			public static int layout_expanded_loading = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_expanded_summary_item_results_no_image = 2130969039;
+			public static int layout_expanded_summary_item_result = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_expanded_teetime_result_item = 2130969040;
+			public static int layout_expanded_summary_item_results_no_image = 2130969040;
 			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_filter_all = 2130969042;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_expanded_teetime_result_item = 2130969041;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_filter_bottom_sheet = 2130969043;
+			public static int layout_filter_all = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_filter_distance = 2130969044;
+			public static int layout_filter_bottom_sheet = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_filter_expanded_deal_time = 2130969045;
+			public static int layout_filter_distance = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_filter_golfers = 2130969046;
+			public static int layout_filter_expanded_deal_time = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_filter_holes = 2130969047;
+			public static int layout_filter_golfers = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_filter_hotdeal = 2130969048;
+			public static int layout_filter_holes = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_filter_media = 2130969049;
+			public static int layout_filter_hotdeal = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_filter_price = 2130969050;
+			public static int layout_filter_media = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_filter_private_courses = 2130969051;
+			public static int layout_filter_price = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_filter_sortby = 2130969052;
+			public static int layout_filter_private_courses = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_filter_sponsors = 2130969053;
+			public static int layout_filter_sortby = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_filter_time = 2130969054;
+			public static int layout_filter_sponsors = 2130969054;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_hot_deal_next_tile = 2130969079;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_filter_time = 2130969055;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_hot_deal_tiles = 2130969080;
+			public static int layout_hot_deal_next_tile = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_hot_deal_tiles_advance = 2130969081;
+			public static int layout_hot_deal_tiles = 2130969081;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_item_hot_deal_soldout_tile = 2130969083;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_hot_deal_tiles_advance = 2130969082;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_item_hot_deal_tile = 2130969084;
+			public static int layout_item_hot_deal_soldout_tile = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969085;
+			public static int layout_item_hot_deal_tile = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_item_hotdeal_teetime_details = 2130969086;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_item_rate_teetime_details = 2130969087;
+			public static int layout_item_hotdeal_teetime_details = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_item_teetime_details = 2130969088;
+			public static int layout_item_rate_teetime_details = 2130969088;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_multi_rate_teetime = 2130969100;
+			// aapt resource value: 0x7F040201
+			public static int layout_item_teetime_details = 2130969089;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_next_days_deals = 2130969101;
+			public static int layout_multi_rate_teetime = 2130969101;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_price_map_marker = 2130969116;
+			// aapt resource value: 0x7F04020E
+			public static int layout_next_days_deals = 2130969102;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_private_course_webview = 2130969121;
+			// aapt resource value: 0x7F04021D
+			public static int layout_price_map_marker = 2130969117;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_promoted_campaign = 2130969131;
+			// aapt resource value: 0x7F040222
+			public static int layout_private_course_webview = 2130969122;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_summary_item_no_image_result_tile = 2130969151;
+			// aapt resource value: 0x7F04022C
+			public static int layout_promoted_campaign = 2130969132;
 			
 			// aapt resource value: 0x7F040240
-			public static int layout_summary_item_result_tile = 2130969152;
+			public static int layout_summary_item_no_image_result_tile = 2130969152;
 			
 			// aapt resource value: 0x7F040241
-			public static int layout_summary_result_tile_top_pick = 2130969153;
+			public static int layout_summary_item_result_tile = 2130969153;
 			
 			// aapt resource value: 0x7F040242
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969154;
+			public static int layout_summary_result_tile_top_pick = 2130969154;
 			
-			// aapt resource value: 0x7F040246
-			public static int layout_write_review = 2130969158;
+			// aapt resource value: 0x7F040243
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969155;
+			
+			// aapt resource value: 0x7F040247
+			public static int layout_write_review = 2130969159;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

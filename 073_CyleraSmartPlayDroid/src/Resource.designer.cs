@@ -648,103 +648,106 @@ namespace Cylera.Smart.Play.Droid {
 			public static int fragment_smart_play_checkout = 2130968873;
 			
 			// aapt resource value: 0x7F04012A
-			public static int fragment_smart_play_order_history = 2130968874;
+			public static int fragment_smart_play_menu = 2130968874;
 			
-			// aapt resource value: 0x7F04019F
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968991;
+			// aapt resource value: 0x7F04012B
+			public static int fragment_smart_play_order_history = 2130968875;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_checkIn_notes = 2130969016;
+			// aapt resource value: 0x7F0401A0
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968992;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_checkIn_thank_you = 2130969017;
+			public static int layout_checkIn_notes = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_checkout_product_item = 2130969018;
+			public static int layout_checkIn_thank_you = 2130969018;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_delivery_option_info = 2130969026;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_checkout_product_item = 2130969019;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_group_item = 2130969075;
+			// aapt resource value: 0x7F0401C3
+			public static int layout_delivery_option_info = 2130969027;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_landing_not_at_this_course_item = 2130969089;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_group_item = 2130969076;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_landing_page_check_in_item = 2130969090;
+			public static int layout_landing_not_at_this_course_item = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_landing_page_collapsed_item = 2130969091;
+			public static int layout_landing_page_check_in_item = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_landing_page_course_item = 2130969092;
+			public static int layout_landing_page_collapsed_item = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_landing_page_expanded_item = 2130969093;
+			public static int layout_landing_page_course_item = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_landing_page_header_item = 2130969094;
+			public static int layout_landing_page_expanded_item = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_landing_page_not_found_facility = 2130969095;
+			public static int layout_landing_page_header_item = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_landing_page_order_item = 2130969096;
+			public static int layout_landing_page_not_found_facility = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_landing_page_permission_item = 2130969097;
+			public static int layout_landing_page_order_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_reservation_info_item = 2130969098;
+			public static int layout_landing_page_permission_item = 2130969098;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_order_detail_product_item = 2130969107;
+			// aapt resource value: 0x7F04020B
+			public static int layout_landing_page_reservation_info_item = 2130969099;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_pay_checkIn_facility_item = 2130969108;
+			public static int layout_order_detail_product_item = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_pay_checkIn_header_item = 2130969109;
+			public static int layout_pay_checkIn_facility_item = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_pay_checkIn_invoice_item = 2130969110;
+			public static int layout_pay_checkIn_header_item = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_pay_checkIn_option_item = 2130969111;
+			public static int layout_pay_checkIn_invoice_item = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_pay_checkIn_reservation_item = 2130969112;
+			public static int layout_pay_checkIn_option_item = 2130969112;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_product_group_item = 2130969122;
+			// aapt resource value: 0x7F040219
+			public static int layout_pay_checkIn_reservation_item = 2130969113;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_product_item = 2130969123;
+			public static int layout_product_group_item = 2130969123;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_smart_play_menu_item = 2130969141;
+			// aapt resource value: 0x7F040224
+			public static int layout_product_item = 2130969124;
 			
 			// aapt resource value: 0x7F040236
-			public static int layout_smart_play_order_cell_item = 2130969142;
+			public static int layout_smart_play_menu_item = 2130969142;
 			
 			// aapt resource value: 0x7F040237
-			public static int layout_smart_play_order_header_item = 2130969143;
+			public static int layout_smart_play_order_cell_item = 2130969143;
 			
 			// aapt resource value: 0x7F040238
-			public static int layout_smart_play_order_message_item = 2130969144;
+			public static int layout_smart_play_order_header_item = 2130969144;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_smart_play_payment_base_item = 2130969145;
+			public static int layout_smart_play_order_message_item = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_smart_play_payment_credit_card_item = 2130969146;
+			public static int layout_smart_play_payment_base_item = 2130969146;
 			
-			// aapt resource value: 0x7F040245
-			public static int layout_total_info_item = 2130969157;
+			// aapt resource value: 0x7F04023B
+			public static int layout_smart_play_payment_credit_card_item = 2130969147;
 			
-			// aapt resource value: 0x7F04026E
-			public static int smart_menu_group = 2130969198;
+			// aapt resource value: 0x7F040246
+			public static int layout_total_info_item = 2130969158;
+			
+			// aapt resource value: 0x7F04026F
+			public static int smart_menu_group = 2130969199;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -697,95 +697,95 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F04011E
 			public static int fragment_search_gn_friend_view = 2130968862;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_play_style_option = 2130968958;
-			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_friend_invite_item = 2130969056;
+			// aapt resource value: 0x7F04017F
+			public static int item_play_style_option = 2130968959;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_list_item = 2130969057;
+			public static int layout_friend_invite_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_profile_dialog = 2130969058;
+			public static int layout_friend_list_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_status_item = 2130969059;
+			public static int layout_friend_profile_dialog = 2130969059;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_image_selector_item = 2130969082;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_friend_status_item = 2130969060;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_notification_error_message = 2130969102;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_image_selector_item = 2130969083;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_notification_header_item = 2130969103;
+			public static int layout_notification_error_message = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_notification_invite_play_dialog = 2130969104;
+			public static int layout_notification_header_item = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_notification_invite_play_item = 2130969105;
+			public static int layout_notification_invite_play_dialog = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_no_result = 2130969106;
+			public static int layout_notification_invite_play_item = 2130969106;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_pending_friend_request_item = 2130969113;
+			// aapt resource value: 0x7F040213
+			public static int layout_notification_no_result = 2130969107;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_pending_friend_request_load_more = 2130969114;
+			public static int layout_pending_friend_request_item = 2130969114;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_privacy_settings_main = 2130969117;
+			// aapt resource value: 0x7F04021B
+			public static int layout_pending_friend_request_load_more = 2130969115;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_privacy_policy = 2130969118;
+			public static int layout_privacy_settings_main = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_value_description = 2130969119;
+			public static int layout_privacy_settings_privacy_policy = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_values = 2130969120;
+			public static int layout_privacy_settings_value_description = 2130969120;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_profile_customer_editing_view = 2130969124;
+			// aapt resource value: 0x7F040221
+			public static int layout_privacy_settings_values = 2130969121;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_profile_customer_view = 2130969125;
+			public static int layout_profile_customer_editing_view = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_private_view = 2130969126;
+			public static int layout_profile_customer_view = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_profile_public_view = 2130969127;
+			public static int layout_profile_private_view = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_section_header_view = 2130969128;
+			public static int layout_profile_public_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_social_editing_view = 2130969129;
+			public static int layout_profile_section_header_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_social_view = 2130969130;
+			public static int layout_profile_social_editing_view = 2130969130;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_search_gn_invite = 2130969136;
+			// aapt resource value: 0x7F04022B
+			public static int layout_profile_social_view = 2130969131;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_load_more = 2130969137;
+			public static int layout_search_gn_invite = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_profile_summary = 2130969138;
+			public static int layout_search_gn_load_more = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_suggested_friends_panel = 2130969139;
+			public static int layout_search_gn_profile_summary = 2130969139;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_spinner_dropdown = 2130969147;
+			// aapt resource value: 0x7F040234
+			public static int layout_search_gn_suggested_friends_panel = 2130969140;
 			
 			// aapt resource value: 0x7F04023C
-			public static int layout_spinner_item = 2130969148;
+			public static int layout_spinner_dropdown = 2130969148;
+			
+			// aapt resource value: 0x7F04023D
+			public static int layout_spinner_item = 2130969149;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

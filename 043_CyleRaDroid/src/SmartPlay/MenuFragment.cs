@@ -7,6 +7,7 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
+using Com.Nguyenhoanglam.Imagepicker.Widget;
 using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.CoursePlay.Droid.Util;
 using Cylera.Smart.Play.Droid.Menu.Adapters;

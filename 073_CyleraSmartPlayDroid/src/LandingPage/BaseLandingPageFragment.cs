@@ -133,6 +133,11 @@ namespace Cylera.Smart.Play.Droid.LandingPage
             recyclerViewCourse.SetItemAnimator(new DefaultItemAnimator());
         }
 
+        protected virtual void ShowProgress()
+        {
+            swipeRefreshLayout.Refreshing = true;
+        }
+
         protected virtual void StopRefresh()
         {
             // Ends the pull-to-refresh spinner; it is called after both results and errors so the

@@ -126,7 +126,7 @@ namespace Cylera.Smart.Play.Droid.PayAndCheckIn
             viewModel.PayAndCheckInNow();
         }
 
-        public void EnablePurchaseBtn(bool enable)
+        public virtual void EnablePurchaseBtn(bool enable)
         {
             purchaseBtn.Enabled = enable;
             purchaseBtn.SetBackgroundResource(

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using Android.Content;
+using Cylera.Smart.Play.Droid.CheckIn;
 using AndroidX.RecyclerView.Widget;
 using Android.Widget;
 using Cylera.Smart.Play.Droid.CheckIn.Adapter;
@@ -11,7 +13,7 @@ namespace CyleRa.Droid.SmartPlay.CheckIn
 {
     public class CheckInCourseAppAdapter : CheckInAdapter
     {
-        public CheckInCourseAppAdapter(IList<PayCheckInItem> items) : base(items)
+        public CheckInCourseAppAdapter(Context context, IList<IPayCheckInItem> items, IConfirmationAdFragmentProvider adFragmentProvider) : base(context, items, adFragmentProvider)
         {
         }
 

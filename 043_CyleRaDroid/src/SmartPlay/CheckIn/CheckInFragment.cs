@@ -22,9 +22,9 @@ namespace CyleRa.Droid.SmartPlay.CheckIn
 {
     public class CheckInFragment : BaseCheckInFragment
     {
-        public override ISmartPlayCheckInService CheckInService => Locator.Get<ISmartPlayCheckInService>();
-        public override IAuthenticationService AuthenticationService => Locator.Get<IAuthenticationService>();
-        public override ISmartPlayVendorService VendorService => Locator.Get<ISmartPlayVendorService>();
+        public ISmartPlayCheckInService CheckInService => Locator.Get<ISmartPlayCheckInService>();
+        public IAuthenticationService AuthenticationService => Locator.Get<IAuthenticationService>();
+        public ISmartPlayVendorService VendorService => Locator.Get<ISmartPlayVendorService>();
 
         public override int ContainerId => Resource.Id.inner_container;
 
@@ -49,6 +49,11 @@ namespace CyleRa.Droid.SmartPlay.CheckIn
 
         protected override CheckInViewModel CreateViewModel() => new CustomCheckInViewModel(this, VendorService);
 
+        /// <summary>
+        /// Ads stay off on this screen (ShowAd is not overridden), so no ad fragment is made.
+        /// </summary>
+        protected override AndroidX.Fragment.App.Fragment NewAdViewFragment() => null;
+
         public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
@@ -57,33 +62,25 @@ namespace CyleRa.Droid.SmartPlay.CheckIn
         }
 
         /// <summary>
-        /// Applies the branded look to the check-in, cancel and toolbar views once the view exists.
+        /// Applies the branded look to the toolbar once the view exists.
         /// </summary>
         private void SetStyles()
         {
-            TextViewStyles.SetPrimaryStyleDrawAsButton(checkInBtn);
-            TextViewStyles.SetInversePrimaryStyleWithBorderAsButton(cancelBtn);
             ActivityUtil.SetPrimaryStylesWithToolBar(toolbar, Activity);
         }
 
-        public override void RefreshUi(string title, bool isConfirmation, bool isAllowedToCheckIn, IList<PayCheckInItem> items)
+        public override void RefreshUi(string title, IList<IPayCheckInItem> items)
         {
             // Assumes the host is an AppCompatActivity with a support action bar; otherwise this
             // throws.
             var activity = (AppCompatActivity)(Activity as AppCompatActivity);
             activity.SupportActionBar.Title = title;
-            // Buttons are hidden both on the confirmation view and when check-in is not allowed,
-            // so a confirmation never offers check-in again.
-            var hideButtons = isConfirmation || !isAllowedToCheckIn;
 
 	        // A new adapter is built on every refresh rather than updating the old one's items.
-	        var adapter = new CheckInCourseAppAdapter(items);
-            recyclerView.SetAdapter(adapter);
+	        viewAdapter = new CheckInCourseAppAdapter(Context, items, this);
+            recyclerView.SetAdapter(viewAdapter);
             RefreshViewAdapterSafely(recyclerView);
-            checkInBtn.Visibility = hideButtons ? ViewStates.Gone : ViewStates.Visible;
-            cancelBtn.Visibility = hideButtons ? ViewStates.Gone : ViewStates.Visible;
-            // The container is hidden too, so no empty button area is left.
-            buttonContainer.Visibility = hideButtons ? ViewStates.Gone : ViewStates.Visible;
+            SetAdView();
         }
     }
 }

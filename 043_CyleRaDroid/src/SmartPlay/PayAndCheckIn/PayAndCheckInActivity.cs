@@ -40,7 +40,7 @@ namespace CyleRa.Droid.SmartPlay.PayAndCheckIn
             var intent = new Intent(context, typeof(PayAndCheckInActivity));
             // intent.Extras is null on a new Intent; what GetPayAndCheckInArguments builds from it
             // is what gets attached.
-            Bundle extras = BasePayAndCheckInFragment.GetPayAndCheckInArguments(intent.Extras, reservationId, facilityId, avaliableBookingSlots, reservationDetail);
+            Bundle extras = BasePayAndCheckInFragment.GetPayAndCheckInArguments(intent.Extras, reservationId, facilityId);
             intent.PutExtras(extras);
             context.StartActivity(intent);
         }

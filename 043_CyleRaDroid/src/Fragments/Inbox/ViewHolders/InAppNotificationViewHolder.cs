@@ -8,7 +8,6 @@ using Android.Widget;
 using FFImageLoading;
 using CyleRa.Business.Inbox.ViewModels;
 using CyleRa.CoursePlay.Droid.Util;
-using DynamicLinkUtil = CyleRa.Business.Services.AppConfig.DynamicLinkUtil;
 using AndroidX.RecyclerView.Widget;
 
 namespace CyleRa.Droid.Fragments.Inbox.ViewHolders
