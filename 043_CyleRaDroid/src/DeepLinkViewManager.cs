@@ -6,6 +6,7 @@ using CyleRa.Business.Common;
 using CyleRa.Business.DeepLinks.Models.Queries;
 using CyleRa.Business.Services.DeepLinks;
 using CyleRa.Business.Services.DeepLinks.ViewModel;
+using CyleRa.Droid.Inbox;
 using CyleRa.Mobile.Util.UriQuery.Model;
 using Cylera.Mobile.TeetimesResult.Models;
 
@@ -108,9 +109,7 @@ namespace CyleRa.Droid
         {
         }
 
-        public void ShowInboxWithActiveTab(int activeTabIndex)
-        {
-        }
+        public void ShowInboxWithActiveTab(int activeTabIndex) => InboxActivity.Show(activity, activeTabIndex);
 
         public void ShowOnlineStoreWithActiveTab(int activeTabIndex, IEnumerable<int> facilityIds)
         {
