@@ -716,101 +716,101 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F040126
 			public static int fragment_select_scoring_friend = 2130968870;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_course_name_address_course_play = 2130968930;
-			
 			// aapt resource value: 0x7F040163
-			public static int item_course_play_module_header = 2130968931;
+			public static int item_course_name_address_course_play = 2130968931;
 			
 			// aapt resource value: 0x7F040164
-			public static int item_course_play_settings = 2130968932;
+			public static int item_course_play_module_header = 2130968932;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_golfer_summary_course_play = 2130968938;
+			// aapt resource value: 0x7F040165
+			public static int item_course_play_settings = 2130968933;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_golfer_summary_course_play_plus_separator = 2130968939;
+			public static int item_golfer_summary_course_play = 2130968939;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_hole_select_course_play = 2130968941;
+			// aapt resource value: 0x7F04016C
+			public static int item_golfer_summary_course_play_plus_separator = 2130968940;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_round_setup_action_course_play = 2130968968;
+			// aapt resource value: 0x7F04016E
+			public static int item_hole_select_course_play = 2130968942;
 			
-			// aapt resource value: 0x7F040190
-			public static int item_scorecard_history_course_play = 2130968976;
+			// aapt resource value: 0x7F040189
+			public static int item_round_setup_action_course_play = 2130968969;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_scoring_select_info_course_play = 2130968977;
+			public static int item_scorecard_history_course_play = 2130968977;
 			
-			// aapt resource value: 0x7F04019A
-			public static int item_team_structure_course_play = 2130968986;
+			// aapt resource value: 0x7F040192
+			public static int item_scoring_select_info_course_play = 2130968978;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int item_text_check_course_play = 2130968996;
+			// aapt resource value: 0x7F04019B
+			public static int item_team_structure_course_play = 2130968987;
 			
 			// aapt resource value: 0x7F0401A5
-			public static int item_text_switch = 2130968997;
+			public static int item_text_check_course_play = 2130968997;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int item_unit_measurement_course_play = 2130968999;
+			// aapt resource value: 0x7F0401A6
+			public static int item_text_switch = 2130968998;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_gps_data_analysis_item = 2130969063;
+			// aapt resource value: 0x7F0401A8
+			public static int item_unit_measurement_course_play = 2130969000;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_gps_data_analysis_item_fairways = 2130969064;
+			public static int layout_gps_data_analysis_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_gps_data_analysis_item_hazards = 2130969065;
+			public static int layout_gps_data_analysis_item_fairways = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_data_analysis_item_header = 2130969066;
+			public static int layout_gps_data_analysis_item_hazards = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_data_analysis_item_no_data = 2130969067;
+			public static int layout_gps_data_analysis_item_header = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_data_analysis_item_scores = 2130969068;
+			public static int layout_gps_data_analysis_item_no_data = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_data_analysis_item_short_game = 2130969069;
+			public static int layout_gps_data_analysis_item_scores = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_data_analysis_item_stroke = 2130969070;
+			public static int layout_gps_data_analysis_item_short_game = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_distance_item = 2130969071;
+			public static int layout_gps_data_analysis_item_stroke = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_distances = 2130969072;
+			public static int layout_gps_distance_item = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_nearby_course = 2130969073;
+			public static int layout_gps_distances = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_ongoing_round = 2130969074;
+			public static int layout_gps_nearby_course = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_gps_option = 2130969075;
+			public static int layout_gps_ongoing_round = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_gps_score = 2130969076;
+			public static int layout_gps_option = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_gps_search_btn = 2130969077;
+			public static int layout_gps_score = 2130969077;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_header_recycler_view_course_play = 2130969080;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_gps_search_btn = 2130969078;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_slider_action_view_course_play = 2130969143;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_header_recycler_view_course_play = 2130969081;
 			
-			// aapt resource value: 0x7F040246
-			public static int layout_template_distance = 2130969158;
+			// aapt resource value: 0x7F040238
+			public static int layout_slider_action_view_course_play = 2130969144;
 			
 			// aapt resource value: 0x7F040247
-			public static int layout_template_distance_icon = 2130969159;
+			public static int layout_template_distance = 2130969159;
+			
+			// aapt resource value: 0x7F040248
+			public static int layout_template_distance_icon = 2130969160;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -118,11 +118,11 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F040104
 			public static int fragment_personal_activity_feed = 2130968836;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_activity_feed_footer = 2130968900;
-			
 			// aapt resource value: 0x7F040145
-			public static int item_activity_feed_item = 2130968901;
+			public static int item_activity_feed_footer = 2130968901;
+			
+			// aapt resource value: 0x7F040146
+			public static int item_activity_feed_item = 2130968902;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

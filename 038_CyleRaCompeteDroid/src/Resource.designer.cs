@@ -4180,317 +4180,317 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F040127
 			public static int fragment_select_side_games = 2130968871;
 			
-			// aapt resource value: 0x7F040139
-			public static int friendAddEmailDialog = 2130968889;
-			
 			// aapt resource value: 0x7F04013A
-			public static int friendProfileDialog = 2130968890;
+			public static int friendAddEmailDialog = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int game_active_round_leaderboard_fragment = 2130968891;
+			public static int friendProfileDialog = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int game_info_modal = 2130968892;
+			public static int game_active_round_leaderboard_fragment = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int game_scorecard_leaderboard_list_item = 2130968893;
+			public static int game_info_modal = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int game_scorecard_leaderboard_player_list_item = 2130968894;
+			public static int game_scorecard_leaderboard_list_item = 2130968894;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_activity_feed_footer = 2130968900;
+			// aapt resource value: 0x7F04013F
+			public static int game_scorecard_leaderboard_player_list_item = 2130968895;
 			
 			// aapt resource value: 0x7F040145
-			public static int item_activity_feed_item = 2130968901;
+			public static int item_activity_feed_footer = 2130968901;
 			
-			// aapt resource value: 0x7F040147
-			public static int item_add_invitation_manually = 2130968903;
+			// aapt resource value: 0x7F040146
+			public static int item_activity_feed_item = 2130968902;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_add_manually = 2130968904;
+			public static int item_add_invitation_manually = 2130968904;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_add_manually_list_title = 2130968905;
+			public static int item_add_manually = 2130968905;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_challenges_group = 2130968917;
+			// aapt resource value: 0x7F04014A
+			public static int item_add_manually_list_title = 2130968906;
 			
-			// aapt resource value: 0x7F040158
-			public static int item_compDetail_date_time_enable = 2130968920;
+			// aapt resource value: 0x7F040156
+			public static int item_challenges_group = 2130968918;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_compDetail_edit_field = 2130968921;
+			public static int item_compDetail_date_time_enable = 2130968921;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_compDetail_entry_fee = 2130968922;
+			public static int item_compDetail_edit_field = 2130968922;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_compDetail_handicap = 2130968923;
+			public static int item_compDetail_entry_fee = 2130968923;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_compDetail_info = 2130968924;
+			public static int item_compDetail_handicap = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_compDetail_title_detail = 2130968925;
+			public static int item_compDetail_info = 2130968925;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_compSetup_card_group = 2130968926;
+			public static int item_compDetail_title_detail = 2130968926;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_compSetup_card_group_with_image = 2130968927;
+			public static int item_compSetup_card_group = 2130968927;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_course_search = 2130968933;
+			// aapt resource value: 0x7F040160
+			public static int item_compSetup_card_group_with_image = 2130968928;
 			
-			// aapt resource value: 0x7F04016C
-			public static int item_header_title = 2130968940;
+			// aapt resource value: 0x7F040166
+			public static int item_course_search = 2130968934;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_invitatione_no_result = 2130968943;
+			// aapt resource value: 0x7F04016D
+			public static int item_header_title = 2130968941;
 			
-			// aapt resource value: 0x7F040171
-			public static int item_landing_google_ad = 2130968945;
+			// aapt resource value: 0x7F040170
+			public static int item_invitatione_no_result = 2130968944;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_landing_play_create_round = 2130968946;
+			public static int item_landing_google_ad = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_landing_play_round = 2130968947;
+			public static int item_landing_play_create_round = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_landing_play_titleaction = 2130968948;
+			public static int item_landing_play_round = 2130968948;
 			
 			// aapt resource value: 0x7F040175
-			public static int item_landing_play_wager = 2130968949;
+			public static int item_landing_play_titleaction = 2130968949;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_list_skeleton = 2130968951;
+			// aapt resource value: 0x7F040176
+			public static int item_landing_play_wager = 2130968950;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_play_style_option = 2130968960;
+			// aapt resource value: 0x7F040178
+			public static int item_list_skeleton = 2130968952;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_round_setup_add_new_group = 2130968969;
+			// aapt resource value: 0x7F040181
+			public static int item_play_style_option = 2130968961;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_round_setup_card = 2130968970;
+			public static int item_round_setup_add_new_group = 2130968970;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_round_setup_challenge = 2130968971;
+			public static int item_round_setup_card = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_round_setup_challenge_invites = 2130968972;
+			public static int item_round_setup_challenge = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_round_setup_confirm_handicap_view = 2130968973;
+			public static int item_round_setup_challenge_invites = 2130968973;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_round_setup_manage_golfers = 2130968974;
+			public static int item_round_setup_confirm_handicap_view = 2130968974;
 			
 			// aapt resource value: 0x7F04018F
-			public static int item_round_setup_side_game = 2130968975;
+			public static int item_round_setup_manage_golfers = 2130968975;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_side_game = 2130968981;
+			// aapt resource value: 0x7F040190
+			public static int item_round_setup_side_game = 2130968976;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_side_game_group = 2130968982;
+			public static int item_side_game = 2130968982;
 			
-			// aapt resource value: 0x7F0401A6
-			public static int item_title_detail = 2130968998;
+			// aapt resource value: 0x7F040197
+			public static int item_side_game_group = 2130968983;
 			
-			// aapt resource value: 0x7F0401B5
-			public static int landing_view_ad_caddy_ad = 2130969013;
+			// aapt resource value: 0x7F0401A7
+			public static int item_title_detail = 2130968999;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_account_edit_spinner = 2130969014;
+			public static int landing_view_ad_caddy_ad = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_account_edit_spinner_item = 2130969015;
+			public static int layout_account_edit_spinner = 2130969015;
 			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_blocker_view = 2130969018;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_account_edit_spinner_item = 2130969016;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_invite_item = 2130969059;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_blocker_view = 2130969019;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_friend_list_item = 2130969060;
+			public static int layout_friend_invite_item = 2130969060;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_friend_profile_dialog = 2130969061;
+			public static int layout_friend_list_item = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_friend_status_item = 2130969062;
+			public static int layout_friend_profile_dialog = 2130969062;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_guest_form = 2130969079;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_friend_status_item = 2130969063;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_hole_header_item_template_v2 = 2130969081;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_guest_form = 2130969080;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_image_selector_item = 2130969085;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_hole_header_item_template_v2 = 2130969082;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_more_menu_item = 2130969102;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_image_selector_item = 2130969086;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_notification_error_message = 2130969105;
+			// aapt resource value: 0x7F04020F
+			public static int layout_more_menu_item = 2130969103;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_header_item = 2130969106;
+			public static int layout_notification_error_message = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_notification_invite_play_dialog = 2130969107;
+			public static int layout_notification_header_item = 2130969107;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_notification_invite_play_item = 2130969108;
+			public static int layout_notification_invite_play_dialog = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_notification_no_result = 2130969109;
+			public static int layout_notification_invite_play_item = 2130969109;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_pending_friend_request_item = 2130969116;
+			// aapt resource value: 0x7F040216
+			public static int layout_notification_no_result = 2130969110;
 			
 			// aapt resource value: 0x7F04021D
-			public static int layout_pending_friend_request_load_more = 2130969117;
+			public static int layout_pending_friend_request_item = 2130969117;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_player_list_item_v2 = 2130969118;
+			public static int layout_pending_friend_request_load_more = 2130969118;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_main = 2130969120;
+			// aapt resource value: 0x7F04021F
+			public static int layout_player_list_item_v2 = 2130969119;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_privacy_settings_privacy_policy = 2130969121;
+			public static int layout_privacy_settings_main = 2130969121;
 			
 			// aapt resource value: 0x7F040222
-			public static int layout_privacy_settings_value_description = 2130969122;
+			public static int layout_privacy_settings_privacy_policy = 2130969122;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_privacy_settings_values = 2130969123;
+			public static int layout_privacy_settings_value_description = 2130969123;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_profile_customer_editing_view = 2130969127;
+			// aapt resource value: 0x7F040224
+			public static int layout_privacy_settings_values = 2130969124;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_customer_view = 2130969128;
+			public static int layout_profile_customer_editing_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_private_view = 2130969129;
+			public static int layout_profile_customer_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_public_view = 2130969130;
+			public static int layout_profile_private_view = 2130969130;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_profile_section_header_view = 2130969131;
+			public static int layout_profile_public_view = 2130969131;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_profile_social_editing_view = 2130969132;
+			public static int layout_profile_section_header_view = 2130969132;
 			
 			// aapt resource value: 0x7F04022D
-			public static int layout_profile_social_view = 2130969133;
+			public static int layout_profile_social_editing_view = 2130969133;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_scorecard_cell_v2 = 2130969136;
+			// aapt resource value: 0x7F04022E
+			public static int layout_profile_social_view = 2130969134;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_scorecard_player_stroke_marker = 2130969137;
+			public static int layout_scorecard_cell_v2 = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_scorecard_player_team = 2130969138;
+			public static int layout_scorecard_player_stroke_marker = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_invite = 2130969139;
+			public static int layout_scorecard_player_team = 2130969139;
 			
 			// aapt resource value: 0x7F040234
-			public static int layout_search_gn_load_more = 2130969140;
+			public static int layout_search_gn_invite = 2130969140;
 			
 			// aapt resource value: 0x7F040235
-			public static int layout_search_gn_profile_summary = 2130969141;
+			public static int layout_search_gn_load_more = 2130969141;
 			
 			// aapt resource value: 0x7F040236
-			public static int layout_search_gn_suggested_friends_panel = 2130969142;
+			public static int layout_search_gn_profile_summary = 2130969142;
 			
-			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_dropdown = 2130969150;
+			// aapt resource value: 0x7F040237
+			public static int layout_search_gn_suggested_friends_panel = 2130969143;
 			
 			// aapt resource value: 0x7F04023F
-			public static int layout_spinner_item = 2130969151;
+			public static int layout_spinner_dropdown = 2130969151;
 			
 			// aapt resource value: 0x7F040240
-			public static int layout_spinner_item_contry_state_dropdown = 2130969152;
+			public static int layout_spinner_item = 2130969152;
 			
 			// aapt resource value: 0x7F040241
-			public static int layout_spinner_item_contry_state_white = 2130969153;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969153;
 			
-			// aapt resource value: 0x7F04024A
-			public static int listItemFriend = 2130969162;
+			// aapt resource value: 0x7F040242
+			public static int layout_spinner_item_contry_state_white = 2130969154;
 			
 			// aapt resource value: 0x7F04024B
-			public static int listItemFriendSelected = 2130969163;
+			public static int listItemFriend = 2130969163;
 			
-			// aapt resource value: 0x7F04024F
-			public static int load_more_communication_cell = 2130969167;
+			// aapt resource value: 0x7F04024C
+			public static int listItemFriendSelected = 2130969164;
 			
-			// aapt resource value: 0x7F040256
-			public static int nearby_competition_item = 2130969174;
+			// aapt resource value: 0x7F040250
+			public static int load_more_communication_cell = 2130969168;
 			
-			// aapt resource value: 0x7F04025B
-			public static int own_competition_item = 2130969179;
+			// aapt resource value: 0x7F040257
+			public static int nearby_competition_item = 2130969175;
 			
-			// aapt resource value: 0x7F040262
-			public static int quick_round_join_v2 = 2130969186;
+			// aapt resource value: 0x7F04025C
+			public static int own_competition_item = 2130969180;
 			
-			// aapt resource value: 0x7F040266
-			public static int review_round_wager_item = 2130969190;
+			// aapt resource value: 0x7F040263
+			public static int quick_round_join_v2 = 2130969187;
 			
 			// aapt resource value: 0x7F040267
-			public static int round_setup_update_player = 2130969191;
+			public static int review_round_wager_item = 2130969191;
 			
 			// aapt resource value: 0x7F040268
-			public static int row_guest_invitation_email = 2130969192;
+			public static int round_setup_update_player = 2130969192;
 			
 			// aapt resource value: 0x7F040269
-			public static int scorecard_grid_total_cell = 2130969193;
+			public static int row_guest_invitation_email = 2130969193;
 			
-			// aapt resource value: 0x7F04026C
-			public static int select_challenges_layout = 2130969196;
+			// aapt resource value: 0x7F04026A
+			public static int scorecard_grid_total_cell = 2130969194;
 			
 			// aapt resource value: 0x7F04026D
-			public static int setup_comp_privacy = 2130969197;
+			public static int select_challenges_layout = 2130969197;
 			
 			// aapt resource value: 0x7F04026E
-			public static int side_game_selected_holder = 2130969198;
+			public static int setup_comp_privacy = 2130969198;
 			
 			// aapt resource value: 0x7F04026F
-			public static int simplelist_item = 2130969199;
+			public static int side_game_selected_holder = 2130969199;
 			
-			// aapt resource value: 0x7F040273
-			public static int spaceDetailPickerView = 2130969203;
+			// aapt resource value: 0x7F040270
+			public static int simplelist_item = 2130969200;
 			
 			// aapt resource value: 0x7F040274
-			public static int stats_average_cell = 2130969204;
+			public static int spaceDetailPickerView = 2130969204;
 			
 			// aapt resource value: 0x7F040275
-			public static int stats_cell = 2130969205;
+			public static int stats_average_cell = 2130969205;
 			
-			// aapt resource value: 0x7F04028B
-			public static int view_holder_basic_title_detail = 2130969227;
+			// aapt resource value: 0x7F040276
+			public static int stats_cell = 2130969206;
 			
-			// aapt resource value: 0x7F04028E
-			public static int view_review_app_feedback_success = 2130969230;
+			// aapt resource value: 0x7F04028C
+			public static int view_holder_basic_title_detail = 2130969228;
 			
 			// aapt resource value: 0x7F04028F
-			public static int view_review_app_send_feedback = 2130969231;
+			public static int view_review_app_feedback_success = 2130969231;
 			
 			// aapt resource value: 0x7F040290
-			public static int view_review_first = 2130969232;
+			public static int view_review_app_send_feedback = 2130969232;
 			
 			// aapt resource value: 0x7F040291
-			public static int view_round_starting_view_selector = 2130969233;
+			public static int view_review_first = 2130969233;
+			
+			// aapt resource value: 0x7F040292
+			public static int view_round_starting_view_selector = 2130969234;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -293,23 +293,23 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F040100
 			public static int fragment_password_recovery = 2130968832;
 			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_account_edit_spinner = 2130969014;
-			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_account_edit_spinner_item = 2130969015;
+			public static int layout_account_edit_spinner = 2130969015;
 			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_blocker_view = 2130969018;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_account_edit_spinner_item = 2130969016;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_guest_form = 2130969079;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_blocker_view = 2130969019;
 			
-			// aapt resource value: 0x7F040240
-			public static int layout_spinner_item_contry_state_dropdown = 2130969152;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_guest_form = 2130969080;
 			
 			// aapt resource value: 0x7F040241
-			public static int layout_spinner_item_contry_state_white = 2130969153;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969153;
+			
+			// aapt resource value: 0x7F040242
+			public static int layout_spinner_item_contry_state_white = 2130969154;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -53,14 +53,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F04010C
 			public static int fragment_quick_links = 2130968844;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_quick_link_header = 2130968965;
-			
 			// aapt resource value: 0x7F040186
-			public static int item_quick_link_item = 2130968966;
+			public static int item_quick_link_header = 2130968966;
 			
-			// aapt resource value: 0x7F040199
-			public static int item_sponsor_item = 2130968985;
+			// aapt resource value: 0x7F040187
+			public static int item_quick_link_item = 2130968967;
+			
+			// aapt resource value: 0x7F04019A
+			public static int item_sponsor_item = 2130968986;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
