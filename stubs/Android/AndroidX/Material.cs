@@ -85,18 +85,6 @@ namespace Android.Views
     }
 }
 
-namespace AndroidX.Fragment.App
-{
-    /// <summary>The styles a dialog fragment's window can take.</summary>
-    public enum DialogFragmentStyle
-    {
-        Normal = 0,
-        NoTitle = 1,
-        NoFrame = 2,
-        NoInput = 3,
-    }
-}
-
 namespace Google.Android.Material.BottomSheet
 {
     /// <summary>The dialog a bottom sheet fragment shows: it carries the sheet's behaviour.</summary>
