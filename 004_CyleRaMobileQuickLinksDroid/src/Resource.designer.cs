@@ -47,23 +47,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E060D
 			public static int retryBtn = 2131625485;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int subtitleLbl = 2131625665;
+			// aapt resource value: 0x7F0E06CD
+			public static int subtitleLbl = 2131625677;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int swipeRefreshLayout = 2131625679;
+			// aapt resource value: 0x7F0E06DB
+			public static int swipeRefreshLayout = 2131625691;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int titleLbl = 2131625747;
+			// aapt resource value: 0x7F0E071F
+			public static int titleLbl = 2131625759;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int webView = 2131625930;
+			// aapt resource value: 0x7F0E07D6
+			public static int webView = 2131625942;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int webview_custom_toolbar = 2131625932;
+			// aapt resource value: 0x7F0E07D8
+			public static int webview_custom_toolbar = 2131625944;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int webview_custom_toolbar_title = 2131625933;
+			// aapt resource value: 0x7F0E07D9
+			public static int webview_custom_toolbar_title = 2131625945;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -595,71 +595,71 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E066C
 			public static int select_golfers = 2131625580;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int slider = 2131625608;
+			// aapt resource value: 0x7F0E068E
+			public static int slider = 2131625614;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int startRoundBtn = 2131625639;
+			// aapt resource value: 0x7F0E06B3
+			public static int startRoundBtn = 2131625651;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int start_action = 2131625640;
+			// aapt resource value: 0x7F0E06B4
+			public static int start_action = 2131625652;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int start_view = 2131625642;
+			// aapt resource value: 0x7F0E06B6
+			public static int start_view = 2131625654;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int static_information_view_container = 2131625650;
+			// aapt resource value: 0x7F0E06BE
+			public static int static_information_view_container = 2131625662;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int subTitle = 2131625656;
+			// aapt resource value: 0x7F0E06C4
+			public static int subTitle = 2131625668;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int subtext_bottom = 2131625660;
+			// aapt resource value: 0x7F0E06C8
+			public static int subtext_bottom = 2131625672;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int subtext_end = 2131625661;
+			// aapt resource value: 0x7F0E06C9
+			public static int subtext_end = 2131625673;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int swipe_refresh = 2131625681;
+			// aapt resource value: 0x7F0E06DD
+			public static int swipe_refresh = 2131625693;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int swiperefresh = 2131625683;
+			// aapt resource value: 0x7F0E06DF
+			public static int swiperefresh = 2131625695;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int time_header_text = 2131625742;
+			// aapt resource value: 0x7F0E071A
+			public static int time_header_text = 2131625754;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E071D
+			public static int title = 2131625757;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int title_view = 2131625753;
+			// aapt resource value: 0x7F0E0725
+			public static int title_view = 2131625765;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int to_par_view = 2131625758;
+			// aapt resource value: 0x7F0E072A
+			public static int to_par_view = 2131625770;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E0733
+			public static int toolbar = 2131625779;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int tripleTxt = 2131625796;
+			// aapt resource value: 0x7F0E0750
+			public static int tripleTxt = 2131625808;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int value = 2131625893;
+			// aapt resource value: 0x7F0E07B1
+			public static int value = 2131625905;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int value_view = 2131625897;
+			// aapt resource value: 0x7F0E07B5
+			public static int value_view = 2131625909;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int view_switcher = 2131625913;
+			// aapt resource value: 0x7F0E07C5
+			public static int view_switcher = 2131625925;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int view_tester23 = 2131625914;
+			// aapt resource value: 0x7F0E07C6
+			public static int view_tester23 = 2131625926;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int viewpager = 2131625915;
+			// aapt resource value: 0x7F0E07C7
+			public static int viewpager = 2131625927;
 			
-			// aapt resource value: 0x7F0E07D4
-			public static int worstTxt = 2131625940;
+			// aapt resource value: 0x7F0E07E0
+			public static int worstTxt = 2131625952;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -716,101 +716,101 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F040124
 			public static int fragment_select_scoring_friend = 2130968868;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_course_name_address_course_play = 2130968928;
-			
 			// aapt resource value: 0x7F040161
-			public static int item_course_play_module_header = 2130968929;
+			public static int item_course_name_address_course_play = 2130968929;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_course_play_settings = 2130968930;
+			public static int item_course_play_module_header = 2130968930;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_golfer_summary_course_play = 2130968936;
+			// aapt resource value: 0x7F040163
+			public static int item_course_play_settings = 2130968931;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_golfer_summary_course_play_plus_separator = 2130968937;
+			public static int item_golfer_summary_course_play = 2130968937;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_hole_select_course_play = 2130968939;
+			// aapt resource value: 0x7F04016A
+			public static int item_golfer_summary_course_play_plus_separator = 2130968938;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_round_setup_action_course_play = 2130968965;
+			// aapt resource value: 0x7F04016C
+			public static int item_hole_select_course_play = 2130968940;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_scorecard_history_course_play = 2130968973;
+			// aapt resource value: 0x7F040186
+			public static int item_round_setup_action_course_play = 2130968966;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_scoring_select_info_course_play = 2130968974;
+			public static int item_scorecard_history_course_play = 2130968974;
 			
-			// aapt resource value: 0x7F040197
-			public static int item_team_structure_course_play = 2130968983;
+			// aapt resource value: 0x7F04018F
+			public static int item_scoring_select_info_course_play = 2130968975;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int item_text_check_course_play = 2130968993;
+			// aapt resource value: 0x7F040198
+			public static int item_team_structure_course_play = 2130968984;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_text_switch = 2130968994;
+			public static int item_text_check_course_play = 2130968994;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int item_unit_measurement_course_play = 2130968996;
+			// aapt resource value: 0x7F0401A3
+			public static int item_text_switch = 2130968995;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_data_analysis_item = 2130969060;
+			// aapt resource value: 0x7F0401A5
+			public static int item_unit_measurement_course_play = 2130968997;
 			
 			// aapt resource value: 0x7F0401E5
-			public static int layout_gps_data_analysis_item_fairways = 2130969061;
+			public static int layout_gps_data_analysis_item = 2130969061;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_data_analysis_item_hazards = 2130969062;
+			public static int layout_gps_data_analysis_item_fairways = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_gps_data_analysis_item_header = 2130969063;
+			public static int layout_gps_data_analysis_item_hazards = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_gps_data_analysis_item_no_data = 2130969064;
+			public static int layout_gps_data_analysis_item_header = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_gps_data_analysis_item_scores = 2130969065;
+			public static int layout_gps_data_analysis_item_no_data = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_data_analysis_item_short_game = 2130969066;
+			public static int layout_gps_data_analysis_item_scores = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_data_analysis_item_stroke = 2130969067;
+			public static int layout_gps_data_analysis_item_short_game = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_distance_item = 2130969068;
+			public static int layout_gps_data_analysis_item_stroke = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_distances = 2130969069;
+			public static int layout_gps_distance_item = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_nearby_course = 2130969070;
+			public static int layout_gps_distances = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_ongoing_round = 2130969071;
+			public static int layout_gps_nearby_course = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_option = 2130969072;
+			public static int layout_gps_ongoing_round = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_score = 2130969073;
+			public static int layout_gps_option = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_search_btn = 2130969074;
+			public static int layout_gps_score = 2130969074;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_header_recycler_view_course_play = 2130969077;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_gps_search_btn = 2130969075;
 			
-			// aapt resource value: 0x7F040234
-			public static int layout_slider_action_view_course_play = 2130969140;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_header_recycler_view_course_play = 2130969078;
 			
-			// aapt resource value: 0x7F040243
-			public static int layout_template_distance = 2130969155;
+			// aapt resource value: 0x7F040235
+			public static int layout_slider_action_view_course_play = 2130969141;
 			
-			// aapt resource value: 0x7F040244
-			public static int layout_template_distance_icon = 2130969156;
+			// aapt resource value: 0x7F040245
+			public static int layout_template_distance = 2130969157;
+			
+			// aapt resource value: 0x7F040246
+			public static int layout_template_distance_icon = 2130969158;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

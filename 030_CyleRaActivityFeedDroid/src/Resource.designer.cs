@@ -84,26 +84,26 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E05EC
 			public static int recyclerView = 2131625452;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int static_information_view_container = 2131625650;
+			// aapt resource value: 0x7F0E06BE
+			public static int static_information_view_container = 2131625662;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			// aapt resource value: 0x7F0E06DA
+			public static int swipeRefresh = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int textCircleView = 2131625718;
+			// aapt resource value: 0x7F0E0702
+			public static int textCircleView = 2131625730;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int textLabel = 2131625719;
+			// aapt resource value: 0x7F0E0703
+			public static int textLabel = 2131625731;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E071D
+			public static int title = 2131625757;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int titleLabel = 2131625746;
+			// aapt resource value: 0x7F0E071E
+			public static int titleLabel = 2131625758;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int viewSwitcher = 2131625910;
+			// aapt resource value: 0x7F0E07C2
+			public static int viewSwitcher = 2131625922;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -118,11 +118,11 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F040103
 			public static int fragment_personal_activity_feed = 2130968835;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_activity_feed_footer = 2130968898;
-			
 			// aapt resource value: 0x7F040143
-			public static int item_activity_feed_item = 2130968899;
+			public static int item_activity_feed_footer = 2130968899;
+			
+			// aapt resource value: 0x7F040144
+			public static int item_activity_feed_item = 2130968900;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -907,233 +907,233 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E067C
 			public static int settingsRecyclerView = 2131625596;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int seven_golfers_option = 2131625597;
+			// aapt resource value: 0x7F0E0683
+			public static int seven_golfers_option = 2131625603;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int share = 2131625598;
+			// aapt resource value: 0x7F0E0684
+			public static int share = 2131625604;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int sidecart_webView = 2131625600;
+			// aapt resource value: 0x7F0E0686
+			public static int sidecart_webView = 2131625606;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int six_golfers_option = 2131625602;
-			
-			// aapt resource value: 0x7F0E069D
-			public static int spinner_cancellation_reason = 2131625629;
-			
-			// aapt resource value: 0x7F0E06A0
-			public static int splitPaymentSwitch = 2131625632;
+			// aapt resource value: 0x7F0E0688
+			public static int six_golfers_option = 2131625608;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int start_text = 2131625641;
+			public static int spinner_cancellation_reason = 2131625641;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			// aapt resource value: 0x7F0E06AC
+			public static int splitPaymentSwitch = 2131625644;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int state_select = 2131625647;
+			// aapt resource value: 0x7F0E06B5
+			public static int start_text = 2131625653;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int stepIndicator = 2131625654;
+			// aapt resource value: 0x7F0E06B9
+			public static int stateProvinceSpinner = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int subtext = 2131625659;
+			public static int state_select = 2131625659;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int subtext_bottom = 2131625660;
+			// aapt resource value: 0x7F0E06C2
+			public static int stepIndicator = 2131625666;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int subtext_top = 2131625662;
+			// aapt resource value: 0x7F0E06C7
+			public static int subtext = 2131625671;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int subtitle = 2131625663;
+			// aapt resource value: 0x7F0E06C8
+			public static int subtext_bottom = 2131625672;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06CA
+			public static int subtext_top = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			// aapt resource value: 0x7F0E06CB
+			public static int subtitle = 2131625675;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int swipe_refresh = 2131625681;
+			// aapt resource value: 0x7F0E06CF
+			public static int subtitleTextView = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int switchControl = 2131625684;
+			// aapt resource value: 0x7F0E06DA
+			public static int swipeRefresh = 2131625690;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int tee_time_agreement_label = 2131625708;
+			// aapt resource value: 0x7F0E06DD
+			public static int swipe_refresh = 2131625693;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int tee_time_agreement_switch = 2131625709;
+			// aapt resource value: 0x7F0E06E0
+			public static int switchControl = 2131625696;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int tee_time_confirmation_primary_action_btn = 2131625710;
+			// aapt resource value: 0x7F0E06F8
+			public static int tee_time_agreement_label = 2131625720;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int terms = 2131625712;
+			// aapt resource value: 0x7F0E06F9
+			public static int tee_time_agreement_switch = 2131625721;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int terms_and_conditions = 2131625713;
+			// aapt resource value: 0x7F0E06FA
+			public static int tee_time_confirmation_primary_action_btn = 2131625722;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int terms_cond_string = 2131625714;
+			// aapt resource value: 0x7F0E06FC
+			public static int terms = 2131625724;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int terms_summary = 2131625715;
+			// aapt resource value: 0x7F0E06FD
+			public static int terms_and_conditions = 2131625725;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int thank_you = 2131625728;
+			// aapt resource value: 0x7F0E06FE
+			public static int terms_cond_string = 2131625726;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int three_golfers_option = 2131625735;
+			// aapt resource value: 0x7F0E06FF
+			public static int terms_summary = 2131625727;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int time = 2131625738;
+			// aapt resource value: 0x7F0E070C
+			public static int thank_you = 2131625740;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int time_and_golfers = 2131625741;
-			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
-			
-			// aapt resource value: 0x7F0E0712
-			public static int titleLabel = 2131625746;
+			// aapt resource value: 0x7F0E0713
+			public static int three_golfers_option = 2131625747;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int titleTextView = 2131625750;
+			public static int time = 2131625750;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int toastHeaderText = 2131625759;
+			// aapt resource value: 0x7F0E0719
+			public static int time_and_golfers = 2131625753;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int toastIcon = 2131625760;
+			// aapt resource value: 0x7F0E071D
+			public static int title = 2131625757;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int toastLinkLabel = 2131625761;
+			// aapt resource value: 0x7F0E071E
+			public static int titleLabel = 2131625758;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int toastSubheaderText = 2131625762;
+			public static int titleTextView = 2131625762;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E072B
+			public static int toastHeaderText = 2131625771;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int transaction_amount_tv = 2131625789;
+			// aapt resource value: 0x7F0E072C
+			public static int toastIcon = 2131625772;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int transaction_created_date_tv = 2131625790;
+			// aapt resource value: 0x7F0E072D
+			public static int toastLinkLabel = 2131625773;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int transaction_description_tv = 2131625791;
+			// aapt resource value: 0x7F0E072E
+			public static int toastSubheaderText = 2131625774;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int transaction_expiration_tv = 2131625792;
-			
-			// aapt resource value: 0x7F0E0741
-			public static int transaction_icon_fl = 2131625793;
-			
-			// aapt resource value: 0x7F0E0742
-			public static int transaction_icon_iv = 2131625794;
-			
-			// aapt resource value: 0x7F0E0743
-			public static int transaction_reservation_tv = 2131625795;
-			
-			// aapt resource value: 0x7F0E0745
-			public static int ttp_add_protection_linearlayout = 2131625797;
-			
-			// aapt resource value: 0x7F0E0746
-			public static int ttp_add_protection_radiobutton = 2131625798;
-			
-			// aapt resource value: 0x7F0E0747
-			public static int ttp_add_protection_title_textview = 2131625799;
-			
-			// aapt resource value: 0x7F0E0748
-			public static int ttp_add_protection_value_textview = 2131625800;
+			// aapt resource value: 0x7F0E0733
+			public static int toolbar = 2131625779;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int ttp_description_textview = 2131625801;
+			public static int transaction_amount_tv = 2131625801;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int ttp_non_refundable_linearlayout = 2131625802;
+			public static int transaction_created_date_tv = 2131625802;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int ttp_non_refundable_radiobutton = 2131625803;
+			public static int transaction_description_tv = 2131625803;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int ttp_non_refundable_title_textview = 2131625804;
+			public static int transaction_expiration_tv = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int ttp_non_refundable_value_textview = 2131625805;
+			public static int transaction_icon_fl = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int ttp_policy_textview = 2131625806;
+			public static int transaction_icon_iv = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int ttp_title_textview = 2131625807;
+			public static int transaction_reservation_tv = 2131625807;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int two_golfers_option = 2131625851;
+			// aapt resource value: 0x7F0E0751
+			public static int ttp_add_protection_linearlayout = 2131625809;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int upsaleHeaderText = 2131625870;
+			// aapt resource value: 0x7F0E0752
+			public static int ttp_add_protection_radiobutton = 2131625810;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int upsaleSubheaderText = 2131625871;
+			// aapt resource value: 0x7F0E0753
+			public static int ttp_add_protection_title_textview = 2131625811;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int use_add_header = 2131625872;
+			// aapt resource value: 0x7F0E0754
+			public static int ttp_add_protection_value_textview = 2131625812;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int use_header = 2131625873;
+			// aapt resource value: 0x7F0E0755
+			public static int ttp_description_textview = 2131625813;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int valueTextView = 2131625895;
+			// aapt resource value: 0x7F0E0756
+			public static int ttp_non_refundable_linearlayout = 2131625814;
+			
+			// aapt resource value: 0x7F0E0757
+			public static int ttp_non_refundable_radiobutton = 2131625815;
+			
+			// aapt resource value: 0x7F0E0758
+			public static int ttp_non_refundable_title_textview = 2131625816;
+			
+			// aapt resource value: 0x7F0E0759
+			public static int ttp_non_refundable_value_textview = 2131625817;
+			
+			// aapt resource value: 0x7F0E075A
+			public static int ttp_policy_textview = 2131625818;
+			
+			// aapt resource value: 0x7F0E075B
+			public static int ttp_title_textview = 2131625819;
+			
+			// aapt resource value: 0x7F0E0787
+			public static int two_golfers_option = 2131625863;
+			
+			// aapt resource value: 0x7F0E079A
+			public static int upsaleHeaderText = 2131625882;
+			
+			// aapt resource value: 0x7F0E079B
+			public static int upsaleSubheaderText = 2131625883;
+			
+			// aapt resource value: 0x7F0E079C
+			public static int use_add_header = 2131625884;
+			
+			// aapt resource value: 0x7F0E079D
+			public static int use_header = 2131625885;
 			
 			// aapt resource value: 0x7F0E07B3
-			public static int viewBlocker = 2131625907;
-			
-			// aapt resource value: 0x7F0E07BC
-			public static int vipContinueButton = 2131625916;
-			
-			// aapt resource value: 0x7F0E07BD
-			public static int vipWebView = 2131625917;
-			
-			// aapt resource value: 0x7F0E07BE
-			public static int vip_button_label = 2131625918;
+			public static int valueTextView = 2131625907;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int vip_rewards_action = 2131625919;
+			public static int viewBlocker = 2131625919;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int vip_rewards_label = 2131625920;
-			
-			// aapt resource value: 0x7F0E07C1
-			public static int vip_rewards_title = 2131625921;
-			
-			// aapt resource value: 0x7F0E07C2
-			public static int vip_text = 2131625922;
-			
-			// aapt resource value: 0x7F0E07C3
-			public static int vip_web_view = 2131625923;
-			
-			// aapt resource value: 0x7F0E07C4
-			public static int vip_web_view_done = 2131625924;
-			
-			// aapt resource value: 0x7F0E07C5
-			public static int vox_toggle = 2131625925;
+			// aapt resource value: 0x7F0E07C8
+			public static int vipContinueButton = 2131625928;
 			
 			// aapt resource value: 0x7F0E07C9
-			public static int walletImageView = 2131625929;
+			public static int vipWebView = 2131625929;
+			
+			// aapt resource value: 0x7F0E07CA
+			public static int vip_button_label = 2131625930;
 			
 			// aapt resource value: 0x7F0E07CB
-			public static int web_view = 2131625931;
+			public static int vip_rewards_action = 2131625931;
+			
+			// aapt resource value: 0x7F0E07CC
+			public static int vip_rewards_label = 2131625932;
+			
+			// aapt resource value: 0x7F0E07CD
+			public static int vip_rewards_title = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int weekday_details = 2131625934;
+			public static int vip_text = 2131625934;
+			
+			// aapt resource value: 0x7F0E07CF
+			public static int vip_web_view = 2131625935;
+			
+			// aapt resource value: 0x7F0E07D0
+			public static int vip_web_view_done = 2131625936;
+			
+			// aapt resource value: 0x7F0E07D1
+			public static int vox_toggle = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int write_course_review = 2131625941;
+			public static int walletImageView = 2131625941;
+			
+			// aapt resource value: 0x7F0E07D7
+			public static int web_view = 2131625943;
+			
+			// aapt resource value: 0x7F0E07DA
+			public static int weekday_details = 2131625946;
+			
+			// aapt resource value: 0x7F0E07E1
+			public static int write_course_review = 2131625953;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1205,224 +1205,224 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F040127
 			public static int fragment_sidecart_create_account = 2130968871;
 			
-			// aapt resource value: 0x7F04012B
-			public static int fragment_split_payment_overlay = 2130968875;
-			
-			// aapt resource value: 0x7F04012D
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968877;
+			// aapt resource value: 0x7F04012C
+			public static int fragment_split_payment_overlay = 2130968876;
 			
 			// aapt resource value: 0x7F04012E
-			public static int fragment_tee_time_confirmation = 2130968878;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968878;
 			
 			// aapt resource value: 0x7F04012F
-			public static int fragment_tee_time_detail_plus = 2130968879;
+			public static int fragment_tee_time_confirmation = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_tee_time_reservation_detail = 2130968880;
+			public static int fragment_tee_time_detail_plus = 2130968880;
 			
-			// aapt resource value: 0x7F040132
-			public static int fragment_vip_checkout = 2130968882;
+			// aapt resource value: 0x7F040131
+			public static int fragment_tee_time_reservation_detail = 2130968881;
 			
 			// aapt resource value: 0x7F040133
-			public static int fragment_vip_confirmation = 2130968883;
+			public static int fragment_vip_checkout = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int fragment_vip_landing = 2130968884;
+			public static int fragment_vip_confirmation = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int fragment_vip_settings = 2130968885;
+			public static int fragment_vip_landing = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int fragment_vip_web_view = 2130968886;
+			public static int fragment_vip_settings = 2130968886;
 			
-			// aapt resource value: 0x7F04013F
-			public static int item_account_balance_transaction = 2130968895;
+			// aapt resource value: 0x7F040137
+			public static int fragment_vip_web_view = 2130968887;
 			
 			// aapt resource value: 0x7F040140
-			public static int item_account_credit_detail = 2130968896;
+			public static int item_account_balance_transaction = 2130968896;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_account_credit_terms = 2130968897;
+			public static int item_account_credit_detail = 2130968897;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_ad_web_view_container = 2130968900;
+			// aapt resource value: 0x7F040142
+			public static int item_account_credit_terms = 2130968898;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_bay_reservation = 2130968904;
+			// aapt resource value: 0x7F040145
+			public static int item_ad_web_view_container = 2130968901;
 			
 			// aapt resource value: 0x7F040149
-			public static int item_cancellation_workflow_description = 2130968905;
+			public static int item_bay_reservation = 2130968905;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_cancellation_workflow_dropdown_field = 2130968906;
+			public static int item_cancellation_workflow_description = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_cancellation_workflow_header = 2130968907;
+			public static int item_cancellation_workflow_dropdown_field = 2130968907;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_cancellation_workflow_label_field = 2130968908;
+			public static int item_cancellation_workflow_header = 2130968908;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_cancellation_workflow_lanredor = 2130968909;
+			public static int item_cancellation_workflow_label_field = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_cancellation_workflow_refund_detail_item = 2130968910;
+			public static int item_cancellation_workflow_lanredor = 2130968910;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_cancellation_workflow_separator_line = 2130968911;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_cancellation_workflow_status_toast = 2130968912;
+			public static int item_cancellation_workflow_separator_line = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_cancellation_workflow_step_indicator = 2130968913;
+			public static int item_cancellation_workflow_status_toast = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_cancellation_workflow_tee_time_credits = 2130968914;
+			public static int item_cancellation_workflow_step_indicator = 2130968914;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_charity_section = 2130968916;
+			// aapt resource value: 0x7F040153
+			public static int item_cancellation_workflow_tee_time_credits = 2130968915;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_checkout_eligiable_promo_view = 2130968917;
+			public static int item_charity_section = 2130968917;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_confirmation_action_view = 2130968926;
+			// aapt resource value: 0x7F040156
+			public static int item_checkout_eligiable_promo_view = 2130968918;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_confirmation_policy = 2130968927;
+			public static int item_confirmation_action_view = 2130968927;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_cvv_input = 2130968932;
+			// aapt resource value: 0x7F040160
+			public static int item_confirmation_policy = 2130968928;
 			
 			// aapt resource value: 0x7F040165
-			public static int item_estimated_savings = 2130968933;
+			public static int item_cvv_input = 2130968933;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_facility_info_reviews_checkout_module = 2130968934;
+			public static int item_estimated_savings = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_golfer_count_checkout_module = 2130968935;
+			public static int item_facility_info_reviews_checkout_module = 2130968935;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_invite_to_play_container = 2130968942;
+			// aapt resource value: 0x7F040168
+			public static int item_golfer_count_checkout_module = 2130968936;
 			
-			// aapt resource value: 0x7F040174
-			public static int item_line_item_checkout_module = 2130968948;
+			// aapt resource value: 0x7F04016F
+			public static int item_invite_to_play_container = 2130968943;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_loyalty = 2130968950;
+			// aapt resource value: 0x7F040175
+			public static int item_line_item_checkout_module = 2130968949;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_loyalty_points = 2130968951;
+			public static int item_loyalty = 2130968951;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_map_checkout_module = 2130968952;
+			public static int item_loyalty_points = 2130968952;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_optin_checkout_module = 2130968954;
+			// aapt resource value: 0x7F040179
+			public static int item_map_checkout_module = 2130968953;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_pay_check_in = 2130968955;
+			public static int item_optin_checkout_module = 2130968955;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_payment_action_checkout_module = 2130968956;
+			public static int item_pay_check_in = 2130968956;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_payment_method_checkout_module = 2130968957;
+			public static int item_payment_action_checkout_module = 2130968957;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_policy_checkout_module = 2130968959;
+			// aapt resource value: 0x7F04017E
+			public static int item_payment_method_checkout_module = 2130968958;
 			
 			// aapt resource value: 0x7F040180
-			public static int item_promo_code = 2130968960;
+			public static int item_policy_checkout_module = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_promo_code_remove = 2130968961;
+			public static int item_promo_code = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_purchase_vip = 2130968962;
+			public static int item_promo_code_remove = 2130968962;
 			
-			// aapt resource value: 0x7F04018F
-			public static int item_section_header_checkout_module = 2130968975;
+			// aapt resource value: 0x7F040183
+			public static int item_purchase_vip = 2130968963;
 			
 			// aapt resource value: 0x7F040190
-			public static int item_section_header_checkout_module_new = 2130968976;
+			public static int item_section_header_checkout_module = 2130968976;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_section_image_header_checkout_module = 2130968977;
+			public static int item_section_header_checkout_module_new = 2130968977;
 			
-			// aapt resource value: 0x7F040194
-			public static int item_single_item_card_view = 2130968980;
+			// aapt resource value: 0x7F040192
+			public static int item_section_image_header_checkout_module = 2130968978;
 			
 			// aapt resource value: 0x7F040195
-			public static int item_split_payment_checkout_module = 2130968981;
+			public static int item_single_item_card_view = 2130968981;
 			
-			// aapt resource value: 0x7F040198
-			public static int item_tee_time_confirmation_error = 2130968984;
+			// aapt resource value: 0x7F040196
+			public static int item_split_payment_checkout_module = 2130968982;
 			
 			// aapt resource value: 0x7F040199
-			public static int item_tee_time_confirmation_number = 2130968985;
+			public static int item_tee_time_confirmation_error = 2130968985;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_tee_time_confirmation_vip_purchase = 2130968986;
+			public static int item_tee_time_confirmation_number = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int item_tee_time_date_checkout_module = 2130968987;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int item_tee_time_protection = 2130968988;
+			public static int item_tee_time_date_checkout_module = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int item_tee_time_rate_checkout_module = 2130968989;
+			public static int item_tee_time_protection = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int item_tee_time_rate_tag_checkout_module = 2130968990;
+			public static int item_tee_time_rate_checkout_module = 2130968990;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968992;
+			// aapt resource value: 0x7F04019F
+			public static int item_tee_time_rate_tag_checkout_module = 2130968991;
 			
-			// aapt resource value: 0x7F0401A5
-			public static int item_vip_button_item = 2130968997;
+			// aapt resource value: 0x7F0401A1
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968993;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int item_vip_header = 2130968998;
+			public static int item_vip_button_item = 2130968998;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int item_vip_line_item = 2130968999;
+			public static int item_vip_header = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int item_vip_payment_option = 2130969000;
+			public static int item_vip_line_item = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int item_vip_rewards = 2130969001;
+			public static int item_vip_payment_option = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int item_vip_spinner = 2130969002;
+			public static int item_vip_rewards = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int item_vip_spinner_list_item = 2130969003;
+			public static int item_vip_spinner = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int item_vip_switch_input = 2130969004;
+			public static int item_vip_spinner_list_item = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int item_vip_user_profile_input = 2130969005;
+			public static int item_vip_switch_input = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int item_vox_elect = 2130969006;
+			public static int item_vip_user_profile_input = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int item_wallet_credit_card = 2130969007;
+			public static int item_vox_elect = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int item_wallet_image_check = 2130969008;
+			public static int item_wallet_credit_card = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int item_wallet_two_text = 2130969009;
+			public static int item_wallet_image_check = 2130969009;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			// aapt resource value: 0x7F0401B2
+			public static int item_wallet_two_text = 2130969010;
+			
+			// aapt resource value: 0x7F0401B8
+			public static int layout_blocker_view = 2130969016;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -3240,428 +3240,446 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E067A
 			public static int separator = 2131625594;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int shareButton = 2131625599;
-			
-			// aapt resource value: 0x7F0E0681
-			public static int signUpButton = 2131625601;
-			
-			// aapt resource value: 0x7F0E0683
-			public static int skillLevelContainerView = 2131625603;
-			
-			// aapt resource value: 0x7F0E0684
-			public static int skillLevelField = 2131625604;
-			
 			// aapt resource value: 0x7F0E0685
-			public static int skillLevelFieldLayout = 2131625605;
-			
-			// aapt resource value: 0x7F0E0686
-			public static int skillLevelLabel = 2131625606;
+			public static int shareButton = 2131625605;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int skillLevelSpinner = 2131625607;
+			public static int signUpButton = 2131625607;
+			
+			// aapt resource value: 0x7F0E0689
+			public static int skillLevelContainerView = 2131625609;
+			
+			// aapt resource value: 0x7F0E068A
+			public static int skillLevelField = 2131625610;
+			
+			// aapt resource value: 0x7F0E068B
+			public static int skillLevelFieldLayout = 2131625611;
+			
+			// aapt resource value: 0x7F0E068C
+			public static int skillLevelLabel = 2131625612;
+			
+			// aapt resource value: 0x7F0E068D
+			public static int skillLevelSpinner = 2131625613;
+			
+			// aapt resource value: 0x7F0E0696
+			public static int solvitro_confirm = 2131625622;
+			
+			// aapt resource value: 0x7F0E0697
+			public static int solvitro_item_description = 2131625623;
+			
+			// aapt resource value: 0x7F0E0698
+			public static int solvitro_item_status = 2131625624;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int space = 2131625625;
+			public static int solvitro_item_switch = 2131625625;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int spinner_country = 2131625630;
+			// aapt resource value: 0x7F0E069A
+			public static int solvitro_item_title = 2131625626;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int spinner_state = 2131625631;
-			
-			// aapt resource value: 0x7F0E06A3
-			public static int stageNameTextView = 2131625635;
-			
-			// aapt resource value: 0x7F0E06A4
-			public static int stage_details_label = 2131625636;
+			// aapt resource value: 0x7F0E069B
+			public static int solvitro_list = 2131625627;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int startBtn = 2131625637;
+			public static int space = 2131625637;
+			
+			// aapt resource value: 0x7F0E06AA
+			public static int spinner_country = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int stateField = 2131625643;
+			public static int spinner_state = 2131625643;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int stateFieldLayout = 2131625644;
+			// aapt resource value: 0x7F0E06AF
+			public static int stageNameTextView = 2131625647;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
-			
-			// aapt resource value: 0x7F0E06AE
-			public static int state_label = 2131625646;
+			// aapt resource value: 0x7F0E06B0
+			public static int stage_details_label = 2131625648;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int staticPlaceholderContainer = 2131625649;
-			
-			// aapt resource value: 0x7F0E06B2
-			public static int static_information_view_container = 2131625650;
-			
-			// aapt resource value: 0x7F0E06B4
-			public static int status = 2131625652;
-			
-			// aapt resource value: 0x7F0E06B5
-			public static int statusText = 2131625653;
+			public static int startBtn = 2131625649;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int strokes_picker = 2131625655;
+			public static int stateField = 2131625655;
+			
+			// aapt resource value: 0x7F0E06B8
+			public static int stateFieldLayout = 2131625656;
+			
+			// aapt resource value: 0x7F0E06B9
+			public static int stateProvinceSpinner = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int subTitleTextView = 2131625658;
+			public static int state_label = 2131625658;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int subtitle = 2131625663;
+			// aapt resource value: 0x7F0E06BD
+			public static int staticPlaceholderContainer = 2131625661;
+			
+			// aapt resource value: 0x7F0E06BE
+			public static int static_information_view_container = 2131625662;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int subtitleLabel = 2131625664;
+			public static int status = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int subtitleTextLabel = 2131625666;
+			// aapt resource value: 0x7F0E06C1
+			public static int statusText = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int subtitle_label = 2131625668;
+			// aapt resource value: 0x7F0E06C3
+			public static int strokes_picker = 2131625667;
+			
+			// aapt resource value: 0x7F0E06C6
+			public static int subTitleTextView = 2131625670;
+			
+			// aapt resource value: 0x7F0E06CB
+			public static int subtitle = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CC
-			public static int swipeContainer = 2131625676;
+			public static int subtitleLabel = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			public static int subtitleTextLabel = 2131625678;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int swipeRefreshLayout = 2131625679;
-			
-			// aapt resource value: 0x7F0E06D1
-			public static int swipe_refresh = 2131625681;
-			
-			// aapt resource value: 0x7F0E06D2
-			public static int swipe_refresh_layout = 2131625682;
-			
-			// aapt resource value: 0x7F0E06D5
-			public static int switchTracking = 2131625685;
-			
-			// aapt resource value: 0x7F0E06D6
-			public static int switch_handicap = 2131625686;
+			// aapt resource value: 0x7F0E06D0
+			public static int subtitle_label = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D8
-			public static int switch_side_game_item_is_enabled = 2131625688;
-			
-			// aapt resource value: 0x7F0E06D9
-			public static int tabBarLy = 2131625689;
+			public static int swipeContainer = 2131625688;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int tabContainerLy = 2131625690;
+			public static int swipeRefresh = 2131625690;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int teeInfoTextView = 2131625703;
+			// aapt resource value: 0x7F0E06DB
+			public static int swipeRefreshLayout = 2131625691;
 			
-			// aapt resource value: 0x7F0E06F4
-			public static int text1 = 2131625716;
+			// aapt resource value: 0x7F0E06DD
+			public static int swipe_refresh = 2131625693;
 			
-			// aapt resource value: 0x7F0E06F5
-			public static int text2 = 2131625717;
+			// aapt resource value: 0x7F0E06DE
+			public static int swipe_refresh_layout = 2131625694;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int textCircleView = 2131625718;
+			// aapt resource value: 0x7F0E06E1
+			public static int switchTracking = 2131625697;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int textLabel = 2131625719;
+			// aapt resource value: 0x7F0E06E2
+			public static int switch_handicap = 2131625698;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int textView = 2131625720;
+			// aapt resource value: 0x7F0E06E4
+			public static int switch_side_game_item_is_enabled = 2131625700;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int textView2 = 2131625721;
+			// aapt resource value: 0x7F0E06E5
+			public static int tabBarLy = 2131625701;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int textView3 = 2131625722;
+			// aapt resource value: 0x7F0E06E6
+			public static int tabContainerLy = 2131625702;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int textView5 = 2131625723;
+			// aapt resource value: 0x7F0E06F3
+			public static int teeInfoTextView = 2131625715;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int textViewTitle = 2131625725;
-			
-			// aapt resource value: 0x7F0E06FE
-			public static int text_circle_view_guest = 2131625726;
+			// aapt resource value: 0x7F0E0700
+			public static int text1 = 2131625728;
 			
 			// aapt resource value: 0x7F0E0701
-			public static int thirdEarnings = 2131625729;
+			public static int text2 = 2131625729;
 			
 			// aapt resource value: 0x7F0E0702
-			public static int thirdImageView = 2131625730;
+			public static int textCircleView = 2131625730;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int thirdInitialsTCV = 2131625731;
+			public static int textLabel = 2131625731;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int thirdView = 2131625732;
+			public static int textView = 2131625732;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int thru_header_label = 2131625736;
+			// aapt resource value: 0x7F0E0705
+			public static int textView2 = 2131625733;
+			
+			// aapt resource value: 0x7F0E0706
+			public static int textView3 = 2131625734;
+			
+			// aapt resource value: 0x7F0E0707
+			public static int textView5 = 2131625735;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int thru_label = 2131625737;
+			public static int textViewTitle = 2131625737;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int timeLabel = 2131625739;
+			// aapt resource value: 0x7F0E070A
+			public static int text_circle_view_guest = 2131625738;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E070D
+			public static int thirdEarnings = 2131625741;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int titleLabel = 2131625746;
+			// aapt resource value: 0x7F0E070E
+			public static int thirdImageView = 2131625742;
+			
+			// aapt resource value: 0x7F0E070F
+			public static int thirdInitialsTCV = 2131625743;
+			
+			// aapt resource value: 0x7F0E0710
+			public static int thirdView = 2131625744;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int titleText = 2131625748;
+			public static int thru_header_label = 2131625748;
 			
 			// aapt resource value: 0x7F0E0715
-			public static int titleTextLabel = 2131625749;
+			public static int thru_label = 2131625749;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int titleTextView = 2131625750;
-			
-			// aapt resource value: 0x7F0E0718
-			public static int title_label = 2131625752;
-			
-			// aapt resource value: 0x7F0E071A
-			public static int toParHeaderTextView = 2131625754;
-			
-			// aapt resource value: 0x7F0E071B
-			public static int toParTextView = 2131625755;
-			
-			// aapt resource value: 0x7F0E071C
-			public static int to_par_header_label = 2131625756;
+			// aapt resource value: 0x7F0E0717
+			public static int timeLabel = 2131625751;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int to_par_label = 2131625757;
+			public static int title = 2131625757;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int toast_alert = 2131625763;
+			// aapt resource value: 0x7F0E071E
+			public static int titleLabel = 2131625758;
+			
+			// aapt resource value: 0x7F0E0720
+			public static int titleText = 2131625760;
+			
+			// aapt resource value: 0x7F0E0721
+			public static int titleTextLabel = 2131625761;
+			
+			// aapt resource value: 0x7F0E0722
+			public static int titleTextView = 2131625762;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int toast_header = 2131625764;
+			public static int title_label = 2131625764;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int toast_screen = 2131625765;
+			// aapt resource value: 0x7F0E0726
+			public static int toParHeaderTextView = 2131625766;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			public static int toParTextView = 2131625767;
+			
+			// aapt resource value: 0x7F0E0728
+			public static int to_par_header_label = 2131625768;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int toolbarTitle = 2131625769;
+			public static int to_par_label = 2131625769;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int toolbar_layout = 2131625770;
+			// aapt resource value: 0x7F0E072F
+			public static int toast_alert = 2131625775;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int topMargin = 2131625774;
+			// aapt resource value: 0x7F0E0730
+			public static int toast_header = 2131625776;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int totalValueTextView = 2131625780;
+			// aapt resource value: 0x7F0E0731
+			public static int toast_screen = 2131625777;
+			
+			// aapt resource value: 0x7F0E0733
+			public static int toolbar = 2131625779;
+			
+			// aapt resource value: 0x7F0E0735
+			public static int toolbarTitle = 2131625781;
+			
+			// aapt resource value: 0x7F0E0736
+			public static int toolbar_layout = 2131625782;
 			
 			// aapt resource value: 0x7F0E073A
-			public static int total_wager_text_view = 2131625786;
+			public static int topMargin = 2131625786;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int totals_container_view = 2131625787;
+			// aapt resource value: 0x7F0E0740
+			public static int totalValueTextView = 2131625792;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int totals_scrollview = 2131625788;
+			// aapt resource value: 0x7F0E0746
+			public static int total_wager_text_view = 2131625798;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int tv_account_settings = 2131625810;
+			// aapt resource value: 0x7F0E0747
+			public static int totals_container_view = 2131625799;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int tv_averageScoreLabel = 2131625811;
-			
-			// aapt resource value: 0x7F0E0754
-			public static int tv_course_address = 2131625812;
-			
-			// aapt resource value: 0x7F0E0756
-			public static int tv_course_title = 2131625814;
-			
-			// aapt resource value: 0x7F0E075B
-			public static int tv_friendCountLabel = 2131625819;
-			
-			// aapt resource value: 0x7F0E075C
-			public static int tv_game_amount = 2131625820;
-			
-			// aapt resource value: 0x7F0E075D
-			public static int tv_game_description = 2131625821;
+			// aapt resource value: 0x7F0E0748
+			public static int totals_scrollview = 2131625800;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int tv_game_title = 2131625822;
+			public static int tv_account_settings = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int tv_golfers_header = 2131625823;
+			public static int tv_averageScoreLabel = 2131625823;
+			
+			// aapt resource value: 0x7F0E0760
+			public static int tv_course_address = 2131625824;
+			
+			// aapt resource value: 0x7F0E0762
+			public static int tv_course_title = 2131625826;
+			
+			// aapt resource value: 0x7F0E0767
+			public static int tv_friendCountLabel = 2131625831;
 			
 			// aapt resource value: 0x7F0E0768
-			public static int tv_player_SendInvites = 2131625832;
+			public static int tv_game_amount = 2131625832;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int tv_player_address = 2131625833;
+			public static int tv_game_description = 2131625833;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int tv_player_initials = 2131625834;
+			public static int tv_game_title = 2131625834;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int tv_player_name = 2131625835;
+			public static int tv_golfers_header = 2131625835;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int tv_privacySettingDescription = 2131625838;
+			// aapt resource value: 0x7F0E0774
+			public static int tv_player_SendInvites = 2131625844;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int tv_reviewcount = 2131625839;
+			// aapt resource value: 0x7F0E0775
+			public static int tv_player_address = 2131625845;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int tv_roundPlayCountLabel = 2131625842;
+			// aapt resource value: 0x7F0E0776
+			public static int tv_player_initials = 2131625846;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int txtViewAmount = 2131625855;
+			// aapt resource value: 0x7F0E0777
+			public static int tv_player_name = 2131625847;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int txtViewDesc = 2131625856;
+			// aapt resource value: 0x7F0E077A
+			public static int tv_privacySettingDescription = 2131625850;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int txtViewHandicap = 2131625857;
+			// aapt resource value: 0x7F0E077B
+			public static int tv_reviewcount = 2131625851;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int txtViewStatus = 2131625858;
-			
-			// aapt resource value: 0x7F0E0783
-			public static int txtViewTitle = 2131625859;
-			
-			// aapt resource value: 0x7F0E0785
-			public static int txt_handicap = 2131625861;
-			
-			// aapt resource value: 0x7F0E0786
-			public static int txt_handicap_index = 2131625862;
-			
-			// aapt resource value: 0x7F0E0787
-			public static int txt_handicap_subtitle = 2131625863;
+			// aapt resource value: 0x7F0E077E
+			public static int tv_roundPlayCountLabel = 2131625854;
 			
 			// aapt resource value: 0x7F0E078B
-			public static int upArrow = 2131625867;
+			public static int txtViewAmount = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int updateProfileButton = 2131625868;
+			public static int txtViewDesc = 2131625868;
 			
 			// aapt resource value: 0x7F0E078D
-			public static int update_handicap_text = 2131625869;
+			public static int txtViewHandicap = 2131625869;
+			
+			// aapt resource value: 0x7F0E078E
+			public static int txtViewStatus = 2131625870;
+			
+			// aapt resource value: 0x7F0E078F
+			public static int txtViewTitle = 2131625871;
+			
+			// aapt resource value: 0x7F0E0791
+			public static int txt_handicap = 2131625873;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int userHour = 2131625874;
+			public static int txt_handicap_index = 2131625874;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int userImage = 2131625875;
-			
-			// aapt resource value: 0x7F0E0794
-			public static int userImageView = 2131625876;
-			
-			// aapt resource value: 0x7F0E0795
-			public static int userInitialsTextView = 2131625877;
-			
-			// aapt resource value: 0x7F0E0796
-			public static int userInitialsView = 2131625878;
+			public static int txt_handicap_subtitle = 2131625875;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int userNameTextView = 2131625879;
+			public static int upArrow = 2131625879;
 			
 			// aapt resource value: 0x7F0E0798
-			public static int userPhotoImageView = 2131625880;
+			public static int updateProfileButton = 2131625880;
 			
 			// aapt resource value: 0x7F0E0799
-			public static int userPhotoInitialsView = 2131625881;
-			
-			// aapt resource value: 0x7F0E079A
-			public static int userPhotoView = 2131625882;
-			
-			// aapt resource value: 0x7F0E079B
-			public static int user_circle_photo = 2131625883;
-			
-			// aapt resource value: 0x7F0E079C
-			public static int user_circle_text = 2131625884;
+			public static int update_handicap_text = 2131625881;
 			
 			// aapt resource value: 0x7F0E079E
-			public static int user_name_text = 2131625886;
+			public static int userHour = 2131625886;
 			
 			// aapt resource value: 0x7F0E079F
-			public static int username = 2131625887;
+			public static int userImage = 2131625887;
 			
 			// aapt resource value: 0x7F0E07A0
-			public static int usernameEd = 2131625888;
+			public static int userImageView = 2131625888;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int usernameField = 2131625889;
+			public static int userInitialsTextView = 2131625889;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int usernameFieldLayout = 2131625890;
+			public static int userInitialsView = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int usernameLabel = 2131625891;
+			public static int userNameTextView = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int v_menu_action = 2131625892;
+			public static int userPhotoImageView = 2131625892;
+			
+			// aapt resource value: 0x7F0E07A5
+			public static int userPhotoInitialsView = 2131625893;
 			
 			// aapt resource value: 0x7F0E07A6
-			public static int valueLabel = 2131625894;
+			public static int userPhotoView = 2131625894;
+			
+			// aapt resource value: 0x7F0E07A7
+			public static int user_circle_photo = 2131625895;
+			
+			// aapt resource value: 0x7F0E07A8
+			public static int user_circle_text = 2131625896;
+			
+			// aapt resource value: 0x7F0E07AA
+			public static int user_name_text = 2131625898;
+			
+			// aapt resource value: 0x7F0E07AB
+			public static int username = 2131625899;
 			
 			// aapt resource value: 0x7F0E07AC
-			public static int verifiedIcon = 2131625900;
+			public static int usernameEd = 2131625900;
 			
 			// aapt resource value: 0x7F0E07AD
-			public static int verifiedTextView = 2131625901;
+			public static int usernameField = 2131625901;
+			
+			// aapt resource value: 0x7F0E07AE
+			public static int usernameFieldLayout = 2131625902;
 			
 			// aapt resource value: 0x7F0E07AF
-			public static int vertical_scrollview = 2131625903;
+			public static int usernameLabel = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int view = 2131625904;
+			public static int v_menu_action = 2131625904;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int viewAnimator = 2131625906;
+			public static int valueLabel = 2131625906;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int viewDone = 2131625908;
+			// aapt resource value: 0x7F0E07B8
+			public static int verifiedIcon = 2131625912;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int viewPager = 2131625909;
+			// aapt resource value: 0x7F0E07B9
+			public static int verifiedTextView = 2131625913;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int viewSwitcher = 2131625910;
+			// aapt resource value: 0x7F0E07BB
+			public static int vertical_scrollview = 2131625915;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int wager_profile_image = 2131625926;
+			// aapt resource value: 0x7F0E07BC
+			public static int view = 2131625916;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int wager_profile_image_cv = 2131625927;
+			// aapt resource value: 0x7F0E07BE
+			public static int viewAnimator = 2131625918;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int wagers_info_layout = 2131625928;
+			// aapt resource value: 0x7F0E07C0
+			public static int viewDone = 2131625920;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int welteren_privacy_policy_description = 2131625935;
+			// aapt resource value: 0x7F0E07C1
+			public static int viewPager = 2131625921;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int wind_arrow_view = 2131625937;
+			// aapt resource value: 0x7F0E07C2
+			public static int viewSwitcher = 2131625922;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int wind_direction_label = 2131625938;
+			public static int wager_profile_image = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int wind_speed_label = 2131625939;
+			public static int wager_profile_image_cv = 2131625939;
 			
-			// aapt resource value: 0x7F0E07D7
-			public static int xBtn = 2131625943;
-			
-			// aapt resource value: 0x7F0E07D8
-			public static int xact_content = 2131625944;
-			
-			// aapt resource value: 0x7F0E07DA
-			public static int zipcodeEd = 2131625946;
+			// aapt resource value: 0x7F0E07D4
+			public static int wagers_info_layout = 2131625940;
 			
 			// aapt resource value: 0x7F0E07DB
-			public static int zipcodeEdLayout = 2131625947;
+			public static int welteren_privacy_policy_description = 2131625947;
+			
+			// aapt resource value: 0x7F0E07DD
+			public static int wind_arrow_view = 2131625949;
+			
+			// aapt resource value: 0x7F0E07DE
+			public static int wind_direction_label = 2131625950;
+			
+			// aapt resource value: 0x7F0E07DF
+			public static int wind_speed_label = 2131625951;
+			
+			// aapt resource value: 0x7F0E07E3
+			public static int xBtn = 2131625955;
+			
+			// aapt resource value: 0x7F0E07E4
+			public static int xact_content = 2131625956;
+			
+			// aapt resource value: 0x7F0E07E6
+			public static int zipcodeEd = 2131625958;
+			
+			// aapt resource value: 0x7F0E07E7
+			public static int zipcodeEdLayout = 2131625959;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -4177,317 +4195,323 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F040125
 			public static int fragment_select_side_games = 2130968869;
 			
-			// aapt resource value: 0x7F040137
-			public static int friendAddEmailDialog = 2130968887;
+			// aapt resource value: 0x7F04012B
+			public static int fragment_solvitro = 2130968875;
 			
 			// aapt resource value: 0x7F040138
-			public static int friendProfileDialog = 2130968888;
+			public static int friendAddEmailDialog = 2130968888;
 			
 			// aapt resource value: 0x7F040139
-			public static int game_active_round_leaderboard_fragment = 2130968889;
+			public static int friendProfileDialog = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int game_info_modal = 2130968890;
+			public static int game_active_round_leaderboard_fragment = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int game_scorecard_leaderboard_list_item = 2130968891;
+			public static int game_info_modal = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int game_scorecard_leaderboard_player_list_item = 2130968892;
+			public static int game_scorecard_leaderboard_list_item = 2130968892;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_activity_feed_footer = 2130968898;
+			// aapt resource value: 0x7F04013D
+			public static int game_scorecard_leaderboard_player_list_item = 2130968893;
 			
 			// aapt resource value: 0x7F040143
-			public static int item_activity_feed_item = 2130968899;
+			public static int item_activity_feed_footer = 2130968899;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_add_invitation_manually = 2130968901;
+			// aapt resource value: 0x7F040144
+			public static int item_activity_feed_item = 2130968900;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_add_manually = 2130968902;
+			public static int item_add_invitation_manually = 2130968902;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_add_manually_list_title = 2130968903;
+			public static int item_add_manually = 2130968903;
 			
-			// aapt resource value: 0x7F040153
-			public static int item_challenges_group = 2130968915;
+			// aapt resource value: 0x7F040148
+			public static int item_add_manually_list_title = 2130968904;
 			
-			// aapt resource value: 0x7F040156
-			public static int item_compDetail_date_time_enable = 2130968918;
+			// aapt resource value: 0x7F040154
+			public static int item_challenges_group = 2130968916;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_compDetail_edit_field = 2130968919;
+			public static int item_compDetail_date_time_enable = 2130968919;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_compDetail_entry_fee = 2130968920;
+			public static int item_compDetail_edit_field = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_compDetail_handicap = 2130968921;
+			public static int item_compDetail_entry_fee = 2130968921;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_compDetail_info = 2130968922;
+			public static int item_compDetail_handicap = 2130968922;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_compDetail_title_detail = 2130968923;
+			public static int item_compDetail_info = 2130968923;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_compSetup_card_group = 2130968924;
+			public static int item_compDetail_title_detail = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_compSetup_card_group_with_image = 2130968925;
+			public static int item_compSetup_card_group = 2130968925;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_course_search = 2130968931;
+			// aapt resource value: 0x7F04015E
+			public static int item_compSetup_card_group_with_image = 2130968926;
 			
-			// aapt resource value: 0x7F04016A
-			public static int item_header_title = 2130968938;
+			// aapt resource value: 0x7F040164
+			public static int item_course_search = 2130968932;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_invitatione_no_result = 2130968941;
+			// aapt resource value: 0x7F04016B
+			public static int item_header_title = 2130968939;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_landing_google_ad = 2130968943;
+			// aapt resource value: 0x7F04016E
+			public static int item_invitatione_no_result = 2130968942;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_landing_play_create_round = 2130968944;
+			public static int item_landing_google_ad = 2130968944;
 			
 			// aapt resource value: 0x7F040171
-			public static int item_landing_play_round = 2130968945;
+			public static int item_landing_play_create_round = 2130968945;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_landing_play_titleaction = 2130968946;
+			public static int item_landing_play_round = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_landing_play_wager = 2130968947;
+			public static int item_landing_play_titleaction = 2130968947;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_list_skeleton = 2130968949;
+			// aapt resource value: 0x7F040174
+			public static int item_landing_play_wager = 2130968948;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_play_style_option = 2130968958;
+			// aapt resource value: 0x7F040176
+			public static int item_list_skeleton = 2130968950;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_round_setup_add_new_group = 2130968966;
+			// aapt resource value: 0x7F04017F
+			public static int item_play_style_option = 2130968959;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_round_setup_card = 2130968967;
+			public static int item_round_setup_add_new_group = 2130968967;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_round_setup_challenge = 2130968968;
+			public static int item_round_setup_card = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_round_setup_challenge_invites = 2130968969;
+			public static int item_round_setup_challenge = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_round_setup_confirm_handicap_view = 2130968970;
+			public static int item_round_setup_challenge_invites = 2130968970;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_round_setup_manage_golfers = 2130968971;
+			public static int item_round_setup_confirm_handicap_view = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_round_setup_side_game = 2130968972;
+			public static int item_round_setup_manage_golfers = 2130968972;
 			
-			// aapt resource value: 0x7F040192
-			public static int item_side_game = 2130968978;
+			// aapt resource value: 0x7F04018D
+			public static int item_round_setup_side_game = 2130968973;
 			
 			// aapt resource value: 0x7F040193
-			public static int item_side_game_group = 2130968979;
+			public static int item_side_game = 2130968979;
 			
-			// aapt resource value: 0x7F0401A3
-			public static int item_title_detail = 2130968995;
+			// aapt resource value: 0x7F040194
+			public static int item_side_game_group = 2130968980;
 			
-			// aapt resource value: 0x7F0401B2
-			public static int landing_view_ad_caddy_ad = 2130969010;
+			// aapt resource value: 0x7F0401A4
+			public static int item_title_detail = 2130968996;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int layout_account_edit_spinner = 2130969011;
+			public static int landing_view_ad_caddy_ad = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_account_edit_spinner_item = 2130969012;
+			public static int layout_account_edit_spinner = 2130969012;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_account_edit_spinner_item = 2130969013;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_friend_invite_item = 2130969056;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_blocker_view = 2130969016;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_list_item = 2130969057;
+			public static int layout_friend_invite_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_profile_dialog = 2130969058;
+			public static int layout_friend_list_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_status_item = 2130969059;
+			public static int layout_friend_profile_dialog = 2130969059;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_guest_form = 2130969076;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_friend_status_item = 2130969060;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_hole_header_item_template_v2 = 2130969078;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_guest_form = 2130969077;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_image_selector_item = 2130969082;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_hole_header_item_template_v2 = 2130969079;
 			
-			// aapt resource value: 0x7F04020B
-			public static int layout_more_menu_item = 2130969099;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_image_selector_item = 2130969083;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_notification_error_message = 2130969102;
+			// aapt resource value: 0x7F04020C
+			public static int layout_more_menu_item = 2130969100;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_notification_header_item = 2130969103;
+			public static int layout_notification_error_message = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_notification_invite_play_dialog = 2130969104;
+			public static int layout_notification_header_item = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_notification_invite_play_item = 2130969105;
+			public static int layout_notification_invite_play_dialog = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_no_result = 2130969106;
+			public static int layout_notification_invite_play_item = 2130969106;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_pending_friend_request_item = 2130969113;
+			// aapt resource value: 0x7F040213
+			public static int layout_notification_no_result = 2130969107;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_pending_friend_request_load_more = 2130969114;
+			public static int layout_pending_friend_request_item = 2130969114;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_player_list_item_v2 = 2130969115;
+			public static int layout_pending_friend_request_load_more = 2130969115;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_privacy_settings_main = 2130969117;
+			// aapt resource value: 0x7F04021C
+			public static int layout_player_list_item_v2 = 2130969116;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_privacy_policy = 2130969118;
+			public static int layout_privacy_settings_main = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_value_description = 2130969119;
+			public static int layout_privacy_settings_privacy_policy = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_values = 2130969120;
+			public static int layout_privacy_settings_value_description = 2130969120;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_profile_customer_editing_view = 2130969124;
+			// aapt resource value: 0x7F040221
+			public static int layout_privacy_settings_values = 2130969121;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_profile_customer_view = 2130969125;
+			public static int layout_profile_customer_editing_view = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_private_view = 2130969126;
+			public static int layout_profile_customer_view = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_profile_public_view = 2130969127;
+			public static int layout_profile_private_view = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_section_header_view = 2130969128;
+			public static int layout_profile_public_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_social_editing_view = 2130969129;
+			public static int layout_profile_section_header_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_social_view = 2130969130;
+			public static int layout_profile_social_editing_view = 2130969130;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_scorecard_cell_v2 = 2130969133;
+			// aapt resource value: 0x7F04022B
+			public static int layout_profile_social_view = 2130969131;
 			
 			// aapt resource value: 0x7F04022E
-			public static int layout_scorecard_player_stroke_marker = 2130969134;
+			public static int layout_scorecard_cell_v2 = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_scorecard_player_team = 2130969135;
+			public static int layout_scorecard_player_stroke_marker = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_search_gn_invite = 2130969136;
+			public static int layout_scorecard_player_team = 2130969136;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_load_more = 2130969137;
+			public static int layout_search_gn_invite = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_profile_summary = 2130969138;
+			public static int layout_search_gn_load_more = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_suggested_friends_panel = 2130969139;
+			public static int layout_search_gn_profile_summary = 2130969139;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_spinner_dropdown = 2130969147;
+			// aapt resource value: 0x7F040234
+			public static int layout_search_gn_suggested_friends_panel = 2130969140;
 			
 			// aapt resource value: 0x7F04023C
-			public static int layout_spinner_item = 2130969148;
+			public static int layout_solvitro_item = 2130969148;
 			
 			// aapt resource value: 0x7F04023D
-			public static int layout_spinner_item_contry_state_dropdown = 2130969149;
+			public static int layout_spinner_dropdown = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_item_contry_state_white = 2130969150;
+			public static int layout_spinner_item = 2130969150;
 			
-			// aapt resource value: 0x7F040247
-			public static int listItemFriend = 2130969159;
+			// aapt resource value: 0x7F04023F
+			public static int layout_spinner_item_contry_state_dropdown = 2130969151;
 			
-			// aapt resource value: 0x7F040248
-			public static int listItemFriendSelected = 2130969160;
+			// aapt resource value: 0x7F040240
+			public static int layout_spinner_item_contry_state_white = 2130969152;
 			
-			// aapt resource value: 0x7F04024C
-			public static int load_more_communication_cell = 2130969164;
+			// aapt resource value: 0x7F040249
+			public static int listItemFriend = 2130969161;
 			
-			// aapt resource value: 0x7F040253
-			public static int nearby_competition_item = 2130969171;
+			// aapt resource value: 0x7F04024A
+			public static int listItemFriendSelected = 2130969162;
 			
-			// aapt resource value: 0x7F040258
-			public static int own_competition_item = 2130969176;
+			// aapt resource value: 0x7F04024E
+			public static int load_more_communication_cell = 2130969166;
 			
-			// aapt resource value: 0x7F04025F
-			public static int quick_round_join_v2 = 2130969183;
+			// aapt resource value: 0x7F040255
+			public static int nearby_competition_item = 2130969173;
 			
-			// aapt resource value: 0x7F040263
-			public static int review_round_wager_item = 2130969187;
+			// aapt resource value: 0x7F04025A
+			public static int own_competition_item = 2130969178;
 			
-			// aapt resource value: 0x7F040264
-			public static int round_setup_update_player = 2130969188;
+			// aapt resource value: 0x7F040261
+			public static int quick_round_join_v2 = 2130969185;
 			
 			// aapt resource value: 0x7F040265
-			public static int row_guest_invitation_email = 2130969189;
+			public static int review_round_wager_item = 2130969189;
 			
 			// aapt resource value: 0x7F040266
-			public static int scorecard_grid_total_cell = 2130969190;
+			public static int round_setup_update_player = 2130969190;
 			
-			// aapt resource value: 0x7F040269
-			public static int select_challenges_layout = 2130969193;
+			// aapt resource value: 0x7F040267
+			public static int row_guest_invitation_email = 2130969191;
 			
-			// aapt resource value: 0x7F04026A
-			public static int setup_comp_privacy = 2130969194;
+			// aapt resource value: 0x7F040268
+			public static int scorecard_grid_total_cell = 2130969192;
 			
 			// aapt resource value: 0x7F04026B
-			public static int side_game_selected_holder = 2130969195;
+			public static int select_challenges_layout = 2130969195;
 			
 			// aapt resource value: 0x7F04026C
-			public static int simplelist_item = 2130969196;
+			public static int setup_comp_privacy = 2130969196;
 			
-			// aapt resource value: 0x7F040270
-			public static int spaceDetailPickerView = 2130969200;
+			// aapt resource value: 0x7F04026D
+			public static int side_game_selected_holder = 2130969197;
 			
-			// aapt resource value: 0x7F040271
-			public static int stats_average_cell = 2130969201;
+			// aapt resource value: 0x7F04026E
+			public static int simplelist_item = 2130969198;
 			
 			// aapt resource value: 0x7F040272
-			public static int stats_cell = 2130969202;
+			public static int spaceDetailPickerView = 2130969202;
 			
-			// aapt resource value: 0x7F040288
-			public static int view_holder_basic_title_detail = 2130969224;
+			// aapt resource value: 0x7F040273
+			public static int stats_average_cell = 2130969203;
 			
-			// aapt resource value: 0x7F04028B
-			public static int view_review_app_feedback_success = 2130969227;
+			// aapt resource value: 0x7F040274
+			public static int stats_cell = 2130969204;
 			
-			// aapt resource value: 0x7F04028C
-			public static int view_review_app_send_feedback = 2130969228;
+			// aapt resource value: 0x7F04028A
+			public static int view_holder_basic_title_detail = 2130969226;
 			
 			// aapt resource value: 0x7F04028D
-			public static int view_review_first = 2130969229;
+			public static int view_review_app_feedback_success = 2130969229;
 			
 			// aapt resource value: 0x7F04028E
-			public static int view_round_starting_view_selector = 2130969230;
+			public static int view_review_app_send_feedback = 2130969230;
+			
+			// aapt resource value: 0x7F04028F
+			public static int view_review_first = 2130969231;
+			
+			// aapt resource value: 0x7F040290
+			public static int view_round_starting_view_selector = 2130969232;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

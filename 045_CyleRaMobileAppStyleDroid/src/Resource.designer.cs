@@ -56,20 +56,20 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E05DF
 			public static int rb_star = 2131625439;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E071D
+			public static int title = 2131625757;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int tv_course_address = 2131625812;
+			// aapt resource value: 0x7F0E0760
+			public static int tv_course_address = 2131625824;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int tv_course_title = 2131625814;
+			// aapt resource value: 0x7F0E0762
+			public static int tv_course_title = 2131625826;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int tv_reviewcount = 2131625839;
+			// aapt resource value: 0x7F0E077B
+			public static int tv_reviewcount = 2131625851;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int v_menu_action = 2131625892;
+			// aapt resource value: 0x7F0E07B0
+			public static int v_menu_action = 2131625904;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -235,41 +235,41 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0608
 			public static int resetPassword = 2131625480;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int spinner_country = 2131625630;
+			// aapt resource value: 0x7F0E06AA
+			public static int spinner_country = 2131625642;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int spinner_state = 2131625631;
+			// aapt resource value: 0x7F0E06AB
+			public static int spinner_state = 2131625643;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			// aapt resource value: 0x7F0E06B9
+			public static int stateProvinceSpinner = 2131625657;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int state_label = 2131625646;
+			// aapt resource value: 0x7F0E06BA
+			public static int state_label = 2131625658;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E0733
+			public static int toolbar = 2131625779;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int updateProfileButton = 2131625868;
+			// aapt resource value: 0x7F0E0798
+			public static int updateProfileButton = 2131625880;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int usernameEd = 2131625888;
+			// aapt resource value: 0x7F0E07AC
+			public static int usernameEd = 2131625900;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int usernameField = 2131625889;
+			// aapt resource value: 0x7F0E07AD
+			public static int usernameField = 2131625901;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int usernameFieldLayout = 2131625890;
+			// aapt resource value: 0x7F0E07AE
+			public static int usernameFieldLayout = 2131625902;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int viewAnimator = 2131625906;
+			// aapt resource value: 0x7F0E07BE
+			public static int viewAnimator = 2131625918;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int zipcodeEd = 2131625946;
+			// aapt resource value: 0x7F0E07E6
+			public static int zipcodeEd = 2131625958;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int zipcodeEdLayout = 2131625947;
+			// aapt resource value: 0x7F0E07E7
+			public static int zipcodeEdLayout = 2131625959;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -293,23 +293,23 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400FF
 			public static int fragment_password_recovery = 2130968831;
 			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_account_edit_spinner = 2130969011;
-			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_account_edit_spinner_item = 2130969012;
+			public static int layout_account_edit_spinner = 2130969012;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_account_edit_spinner_item = 2130969013;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_guest_form = 2130969076;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_blocker_view = 2130969016;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_spinner_item_contry_state_dropdown = 2130969149;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_guest_form = 2130969077;
 			
-			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_item_contry_state_white = 2130969150;
+			// aapt resource value: 0x7F04023F
+			public static int layout_spinner_item_contry_state_dropdown = 2130969151;
+			
+			// aapt resource value: 0x7F040240
+			public static int layout_spinner_item_contry_state_white = 2130969152;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -641,131 +641,131 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0674
 			public static int selectable = 2131625588;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int slope = 2131625609;
-			
-			// aapt resource value: 0x7F0E068C
-			public static int smartPlay_badge = 2131625612;
-			
-			// aapt resource value: 0x7F0E0690
-			public static int sort_btn = 2131625616;
-			
-			// aapt resource value: 0x7F0E0691
-			public static int sort_by = 2131625617;
+			// aapt resource value: 0x7F0E068F
+			public static int slope = 2131625615;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int sort_distance = 2131625618;
-			
-			// aapt resource value: 0x7F0E0693
-			public static int sort_name = 2131625619;
-			
-			// aapt resource value: 0x7F0E0694
-			public static int sort_price = 2131625620;
-			
-			// aapt resource value: 0x7F0E0695
-			public static int sort_rating = 2131625621;
-			
-			// aapt resource value: 0x7F0E0696
-			public static int sort_relevance = 2131625622;
-			
-			// aapt resource value: 0x7F0E0697
-			public static int sort_time = 2131625623;
-			
-			// aapt resource value: 0x7F0E069A
-			public static int space_after_feature = 2131625626;
-			
-			// aapt resource value: 0x7F0E069B
-			public static int space_after_perks = 2131625627;
+			public static int smartPlay_badge = 2131625618;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int space_after_private = 2131625628;
+			public static int sort_btn = 2131625628;
+			
+			// aapt resource value: 0x7F0E069D
+			public static int sort_by = 2131625629;
+			
+			// aapt resource value: 0x7F0E069E
+			public static int sort_distance = 2131625630;
+			
+			// aapt resource value: 0x7F0E069F
+			public static int sort_name = 2131625631;
+			
+			// aapt resource value: 0x7F0E06A0
+			public static int sort_price = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int sponsorImage = 2131625633;
+			public static int sort_rating = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int staff_friend_rb = 2131625634;
+			public static int sort_relevance = 2131625634;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int stats_container = 2131625651;
+			// aapt resource value: 0x7F0E06A3
+			public static int sort_time = 2131625635;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int swiperefresh = 2131625683;
+			// aapt resource value: 0x7F0E06A6
+			public static int space_after_feature = 2131625638;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int tag_holes_value = 2131625694;
+			// aapt resource value: 0x7F0E06A7
+			public static int space_after_perks = 2131625639;
+			
+			// aapt resource value: 0x7F0E06A8
+			public static int space_after_private = 2131625640;
+			
+			// aapt resource value: 0x7F0E06AD
+			public static int sponsorImage = 2131625645;
+			
+			// aapt resource value: 0x7F0E06AE
+			public static int staff_friend_rb = 2131625646;
+			
+			// aapt resource value: 0x7F0E06BF
+			public static int stats_container = 2131625663;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int tag_more_action = 2131625695;
+			public static int swiperefresh = 2131625695;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int tag_par_value = 2131625696;
+			// aapt resource value: 0x7F0E06EA
+			public static int tag_holes_value = 2131625706;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int tag_yard_value = 2131625697;
+			// aapt resource value: 0x7F0E06EB
+			public static int tag_more_action = 2131625707;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int three_golfers = 2131625734;
+			// aapt resource value: 0x7F0E06EC
+			public static int tag_par_value = 2131625708;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int time = 2131625738;
+			// aapt resource value: 0x7F0E06ED
+			public static int tag_yard_value = 2131625709;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int time_range = 2131625743;
+			// aapt resource value: 0x7F0E0712
+			public static int three_golfers = 2131625746;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E0716
+			public static int time = 2131625750;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int title_bar = 2131625751;
+			// aapt resource value: 0x7F0E071B
+			public static int time_range = 2131625755;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E071D
+			public static int title = 2131625757;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int topAnnoucement = 2131625771;
+			// aapt resource value: 0x7F0E0723
+			public static int title_bar = 2131625763;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int topAnnoucementWebview = 2131625772;
-			
-			// aapt resource value: 0x7F0E072F
-			public static int top_pick_badge = 2131625775;
-			
-			// aapt resource value: 0x7F0E0730
-			public static int top_view = 2131625776;
+			// aapt resource value: 0x7F0E0733
+			public static int toolbar = 2131625779;
 			
 			// aapt resource value: 0x7F0E0737
-			public static int total_number = 2131625783;
+			public static int topAnnoucement = 2131625783;
 			
 			// aapt resource value: 0x7F0E0738
-			public static int total_rb = 2131625784;
+			public static int topAnnoucementWebview = 2131625784;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int total_review = 2131625785;
+			// aapt resource value: 0x7F0E073B
+			public static int top_pick_badge = 2131625787;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int two_golfers = 2131625850;
+			// aapt resource value: 0x7F0E073C
+			public static int top_view = 2131625788;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int value_rb = 2131625896;
+			// aapt resource value: 0x7F0E0743
+			public static int total_number = 2131625795;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int verified = 2131625899;
+			// aapt resource value: 0x7F0E0744
+			public static int total_rb = 2131625796;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int viewAllBtn = 2131625905;
+			// aapt resource value: 0x7F0E0745
+			public static int total_review = 2131625797;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int view_pager = 2131625912;
+			// aapt resource value: 0x7F0E0786
+			public static int two_golfers = 2131625862;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int webView = 2131625930;
+			// aapt resource value: 0x7F0E07B4
+			public static int value_rb = 2131625908;
+			
+			// aapt resource value: 0x7F0E07B7
+			public static int verified = 2131625911;
+			
+			// aapt resource value: 0x7F0E07BD
+			public static int viewAllBtn = 2131625917;
+			
+			// aapt resource value: 0x7F0E07C4
+			public static int view_pager = 2131625924;
 			
 			// aapt resource value: 0x7F0E07D6
-			public static int write_reviews_button = 2131625942;
+			public static int webView = 2131625942;
 			
-			// aapt resource value: 0x7F0E07D9
-			public static int yardage = 2131625945;
+			// aapt resource value: 0x7F0E07E2
+			public static int write_reviews_button = 2131625954;
+			
+			// aapt resource value: 0x7F0E07E5
+			public static int yardage = 2131625957;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -795,173 +795,173 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F04011F
 			public static int fragment_search_result = 2130968863;
 			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_announcement = 2130969013;
-			
 			// aapt resource value: 0x7F0401B6
-			public static int layout_avaliable_promoted_campaign = 2130969014;
+			public static int layout_announcement = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			public static int layout_avaliable_promoted_campaign = 2130969015;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_course_details_description = 2130969019;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_blocker_view = 2130969016;
 			
 			// aapt resource value: 0x7F0401BC
-			public static int layout_course_details_details = 2130969020;
+			public static int layout_course_details_description = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_course_details_gallery = 2130969021;
+			public static int layout_course_details_details = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_course_details_information = 2130969022;
+			public static int layout_course_details_gallery = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_course_details_map = 2130969023;
+			public static int layout_course_details_information = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_course_details_review = 2130969024;
+			public static int layout_course_details_map = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_course_details_review_summary = 2130969025;
+			public static int layout_course_details_review = 2130969025;
 			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_error_location = 2130969027;
+			// aapt resource value: 0x7F0401C2
+			public static int layout_course_details_review_summary = 2130969026;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_error_no_api_error = 2130969028;
+			public static int layout_error_location = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_error_no_facility_results = 2130969029;
+			public static int layout_error_no_api_error = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_error_no_signal = 2130969030;
+			public static int layout_error_no_facility_results = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_error_noresult = 2130969031;
+			public static int layout_error_no_signal = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_error_teetime_hidden_search_item = 2130969032;
+			public static int layout_error_noresult = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_error_teetime_search_nearby_item = 2130969033;
+			public static int layout_error_teetime_hidden_search_item = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_error_teetime_search_next_available_item = 2130969034;
+			public static int layout_error_teetime_search_nearby_item = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_error_teetime_search_title = 2130969035;
+			public static int layout_error_teetime_search_next_available_item = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_expanded_error = 2130969036;
+			public static int layout_error_teetime_search_title = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_expanded_loading = 2130969037;
+			public static int layout_expanded_error = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_expanded_summary_item_result = 2130969038;
+			public static int layout_expanded_loading = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_expanded_summary_item_results_no_image = 2130969039;
+			public static int layout_expanded_summary_item_result = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_expanded_teetime_result_item = 2130969040;
+			public static int layout_expanded_summary_item_results_no_image = 2130969040;
 			
-			// aapt resource value: 0x7F0401D2
-			public static int layout_filter_all = 2130969042;
+			// aapt resource value: 0x7F0401D1
+			public static int layout_expanded_teetime_result_item = 2130969041;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_filter_bottom_sheet = 2130969043;
+			public static int layout_filter_all = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_filter_distance = 2130969044;
+			public static int layout_filter_bottom_sheet = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_filter_expanded_deal_time = 2130969045;
+			public static int layout_filter_distance = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_filter_golfers = 2130969046;
+			public static int layout_filter_expanded_deal_time = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_filter_holes = 2130969047;
+			public static int layout_filter_golfers = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_filter_hotdeal = 2130969048;
+			public static int layout_filter_holes = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_filter_media = 2130969049;
+			public static int layout_filter_hotdeal = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_filter_price = 2130969050;
+			public static int layout_filter_media = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_filter_private_courses = 2130969051;
+			public static int layout_filter_price = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_filter_sortby = 2130969052;
+			public static int layout_filter_private_courses = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_filter_sponsors = 2130969053;
+			public static int layout_filter_sortby = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_filter_time = 2130969054;
+			public static int layout_filter_sponsors = 2130969054;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_hot_deal_next_tile = 2130969079;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_filter_time = 2130969055;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_hot_deal_tiles = 2130969080;
+			public static int layout_hot_deal_next_tile = 2130969080;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_hot_deal_tiles_advance = 2130969081;
+			public static int layout_hot_deal_tiles = 2130969081;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_item_hot_deal_soldout_tile = 2130969083;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_hot_deal_tiles_advance = 2130969082;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_item_hot_deal_tile = 2130969084;
+			public static int layout_item_hot_deal_soldout_tile = 2130969084;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969085;
+			public static int layout_item_hot_deal_tile = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_item_hotdeal_teetime_details = 2130969086;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_item_rate_teetime_details = 2130969087;
+			public static int layout_item_hotdeal_teetime_details = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_item_teetime_details = 2130969088;
+			public static int layout_item_rate_teetime_details = 2130969088;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_multi_rate_teetime = 2130969100;
+			// aapt resource value: 0x7F040201
+			public static int layout_item_teetime_details = 2130969089;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_next_days_deals = 2130969101;
+			public static int layout_multi_rate_teetime = 2130969101;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_price_map_marker = 2130969116;
+			// aapt resource value: 0x7F04020E
+			public static int layout_next_days_deals = 2130969102;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_private_course_webview = 2130969121;
+			// aapt resource value: 0x7F04021D
+			public static int layout_price_map_marker = 2130969117;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_promoted_campaign = 2130969131;
+			// aapt resource value: 0x7F040222
+			public static int layout_private_course_webview = 2130969122;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_summary_item_no_image_result_tile = 2130969151;
-			
-			// aapt resource value: 0x7F040240
-			public static int layout_summary_item_result_tile = 2130969152;
+			// aapt resource value: 0x7F04022C
+			public static int layout_promoted_campaign = 2130969132;
 			
 			// aapt resource value: 0x7F040241
-			public static int layout_summary_result_tile_top_pick = 2130969153;
+			public static int layout_summary_item_no_image_result_tile = 2130969153;
 			
 			// aapt resource value: 0x7F040242
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969154;
+			public static int layout_summary_item_result_tile = 2130969154;
 			
-			// aapt resource value: 0x7F040246
-			public static int layout_write_review = 2130969158;
+			// aapt resource value: 0x7F040243
+			public static int layout_summary_result_tile_top_pick = 2130969155;
+			
+			// aapt resource value: 0x7F040244
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969156;
+			
+			// aapt resource value: 0x7F040248
+			public static int layout_write_review = 2130969160;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

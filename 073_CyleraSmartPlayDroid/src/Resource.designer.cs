@@ -529,92 +529,92 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E067B
 			public static int server_name = 2131625595;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int seven_golfers_option = 2131625597;
+			// aapt resource value: 0x7F0E0683
+			public static int seven_golfers_option = 2131625603;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int six_golfers_option = 2131625602;
+			// aapt resource value: 0x7F0E0688
+			public static int six_golfers_option = 2131625608;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int smMenuViewRight = 2131625610;
+			// aapt resource value: 0x7F0E0690
+			public static int smMenuViewRight = 2131625616;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int smartPlayCheckInMessage = 2131625611;
+			// aapt resource value: 0x7F0E0691
+			public static int smartPlayCheckInMessage = 2131625617;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int smartplayMenu = 2131625613;
+			// aapt resource value: 0x7F0E0693
+			public static int smartplayMenu = 2131625619;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int sml = 2131625614;
+			// aapt resource value: 0x7F0E0694
+			public static int sml = 2131625620;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int startOrderButton = 2131625638;
+			// aapt resource value: 0x7F0E06B2
+			public static int startOrderButton = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int status = 2131625652;
+			// aapt resource value: 0x7F0E06C0
+			public static int status = 2131625664;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int subTitleRightTextView = 2131625657;
+			// aapt resource value: 0x7F0E06C5
+			public static int subTitleRightTextView = 2131625669;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06CF
+			public static int subtitleTextView = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int swipeToRefresh = 2131625680;
+			// aapt resource value: 0x7F0E06DC
+			public static int swipeToRefresh = 2131625692;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int teeTimeRating = 2131625707;
+			// aapt resource value: 0x7F0E06F7
+			public static int teeTimeRating = 2131625719;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int textView2 = 2131625721;
+			// aapt resource value: 0x7F0E0705
+			public static int textView2 = 2131625733;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int textView3 = 2131625722;
+			// aapt resource value: 0x7F0E0706
+			public static int textView3 = 2131625734;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int three_golfers_option = 2131625735;
-			
-			// aapt resource value: 0x7F0E070A
-			public static int time = 2131625738;
-			
-			// aapt resource value: 0x7F0E070E
-			public static int time_header_text = 2131625742;
-			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E0713
+			public static int three_golfers_option = 2131625747;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int titleTextView = 2131625750;
+			public static int time = 2131625750;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E071A
+			public static int time_header_text = 2131625754;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int topFringeImage = 2131625773;
+			// aapt resource value: 0x7F0E071D
+			public static int title = 2131625757;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int totalLabel = 2131625777;
+			// aapt resource value: 0x7F0E0722
+			public static int titleTextView = 2131625762;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int total_info_title = 2131625781;
+			// aapt resource value: 0x7F0E0733
+			public static int toolbar = 2131625779;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int total_info_value = 2131625782;
+			// aapt resource value: 0x7F0E0739
+			public static int topFringeImage = 2131625785;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int two_golfers_option = 2131625851;
+			// aapt resource value: 0x7F0E073D
+			public static int totalLabel = 2131625789;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int txtProdName = 2131625852;
+			// aapt resource value: 0x7F0E0741
+			public static int total_info_title = 2131625793;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int vaultIcon = 2131625898;
+			// aapt resource value: 0x7F0E0742
+			public static int total_info_value = 2131625794;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int vertical_line = 2131625902;
+			// aapt resource value: 0x7F0E0787
+			public static int two_golfers_option = 2131625863;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int whatsNextLabel = 2131625936;
+			// aapt resource value: 0x7F0E0788
+			public static int txtProdName = 2131625864;
+			
+			// aapt resource value: 0x7F0E07B6
+			public static int vaultIcon = 2131625910;
+			
+			// aapt resource value: 0x7F0E07BA
+			public static int vertical_line = 2131625914;
+			
+			// aapt resource value: 0x7F0E07DC
+			public static int whatsNextLabel = 2131625948;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -650,101 +650,101 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F04012A
 			public static int fragment_smart_play_order_history = 2130968874;
 			
-			// aapt resource value: 0x7F04019F
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968991;
-			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_checkIn_notes = 2130969016;
+			// aapt resource value: 0x7F0401A0
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968992;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_checkIn_thank_you = 2130969017;
+			public static int layout_checkIn_notes = 2130969017;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_checkout_product_item = 2130969018;
+			public static int layout_checkIn_thank_you = 2130969018;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_delivery_option_info = 2130969026;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_checkout_product_item = 2130969019;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_group_item = 2130969075;
+			// aapt resource value: 0x7F0401C3
+			public static int layout_delivery_option_info = 2130969027;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_landing_not_at_this_course_item = 2130969089;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_group_item = 2130969076;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_landing_page_check_in_item = 2130969090;
+			public static int layout_landing_not_at_this_course_item = 2130969090;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_landing_page_collapsed_item = 2130969091;
+			public static int layout_landing_page_check_in_item = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_landing_page_course_item = 2130969092;
+			public static int layout_landing_page_collapsed_item = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_landing_page_expanded_item = 2130969093;
+			public static int layout_landing_page_course_item = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_landing_page_header_item = 2130969094;
+			public static int layout_landing_page_expanded_item = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_landing_page_not_found_facility = 2130969095;
+			public static int layout_landing_page_header_item = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_landing_page_order_item = 2130969096;
+			public static int layout_landing_page_not_found_facility = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_landing_page_permission_item = 2130969097;
+			public static int layout_landing_page_order_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_reservation_info_item = 2130969098;
+			public static int layout_landing_page_permission_item = 2130969098;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_order_detail_product_item = 2130969107;
+			// aapt resource value: 0x7F04020B
+			public static int layout_landing_page_reservation_info_item = 2130969099;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_pay_checkIn_facility_item = 2130969108;
+			public static int layout_order_detail_product_item = 2130969108;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_pay_checkIn_header_item = 2130969109;
+			public static int layout_pay_checkIn_facility_item = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_pay_checkIn_invoice_item = 2130969110;
+			public static int layout_pay_checkIn_header_item = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_pay_checkIn_option_item = 2130969111;
+			public static int layout_pay_checkIn_invoice_item = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_pay_checkIn_reservation_item = 2130969112;
+			public static int layout_pay_checkIn_option_item = 2130969112;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_product_group_item = 2130969122;
+			// aapt resource value: 0x7F040219
+			public static int layout_pay_checkIn_reservation_item = 2130969113;
 			
 			// aapt resource value: 0x7F040223
-			public static int layout_product_item = 2130969123;
+			public static int layout_product_group_item = 2130969123;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_smart_play_menu_item = 2130969141;
+			// aapt resource value: 0x7F040224
+			public static int layout_product_item = 2130969124;
 			
 			// aapt resource value: 0x7F040236
-			public static int layout_smart_play_order_cell_item = 2130969142;
+			public static int layout_smart_play_menu_item = 2130969142;
 			
 			// aapt resource value: 0x7F040237
-			public static int layout_smart_play_order_header_item = 2130969143;
+			public static int layout_smart_play_order_cell_item = 2130969143;
 			
 			// aapt resource value: 0x7F040238
-			public static int layout_smart_play_order_message_item = 2130969144;
+			public static int layout_smart_play_order_header_item = 2130969144;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_smart_play_payment_base_item = 2130969145;
+			public static int layout_smart_play_order_message_item = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_smart_play_payment_credit_card_item = 2130969146;
+			public static int layout_smart_play_payment_base_item = 2130969146;
 			
-			// aapt resource value: 0x7F040245
-			public static int layout_total_info_item = 2130969157;
+			// aapt resource value: 0x7F04023B
+			public static int layout_smart_play_payment_credit_card_item = 2130969147;
 			
-			// aapt resource value: 0x7F04026E
-			public static int smart_menu_group = 2130969198;
+			// aapt resource value: 0x7F040247
+			public static int layout_total_info_item = 2130969159;
+			
+			// aapt resource value: 0x7F040270
+			public static int smart_menu_group = 2130969200;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -549,116 +549,134 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0674
 			public static int selectable = 2131625588;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int skillLevelContainerView = 2131625603;
+			// aapt resource value: 0x7F0E0689
+			public static int skillLevelContainerView = 2131625609;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int skillLevelField = 2131625604;
+			// aapt resource value: 0x7F0E068A
+			public static int skillLevelField = 2131625610;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int skillLevelFieldLayout = 2131625605;
+			// aapt resource value: 0x7F0E068B
+			public static int skillLevelFieldLayout = 2131625611;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int skillLevelLabel = 2131625606;
+			// aapt resource value: 0x7F0E068C
+			public static int skillLevelLabel = 2131625612;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int skillLevelSpinner = 2131625607;
+			// aapt resource value: 0x7F0E068D
+			public static int skillLevelSpinner = 2131625613;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int stateField = 2131625643;
+			// aapt resource value: 0x7F0E0696
+			public static int solvitro_confirm = 2131625622;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int stateFieldLayout = 2131625644;
+			// aapt resource value: 0x7F0E0697
+			public static int solvitro_item_description = 2131625623;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			// aapt resource value: 0x7F0E0698
+			public static int solvitro_item_status = 2131625624;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int status = 2131625652;
+			// aapt resource value: 0x7F0E0699
+			public static int solvitro_item_switch = 2131625625;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int subtitle = 2131625663;
+			// aapt resource value: 0x7F0E069A
+			public static int solvitro_item_title = 2131625626;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			// aapt resource value: 0x7F0E069B
+			public static int solvitro_list = 2131625627;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int swipeRefreshLayout = 2131625679;
+			// aapt resource value: 0x7F0E06B7
+			public static int stateField = 2131625655;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int tabBarLy = 2131625689;
+			// aapt resource value: 0x7F0E06B8
+			public static int stateFieldLayout = 2131625656;
+			
+			// aapt resource value: 0x7F0E06B9
+			public static int stateProvinceSpinner = 2131625657;
+			
+			// aapt resource value: 0x7F0E06C0
+			public static int status = 2131625664;
+			
+			// aapt resource value: 0x7F0E06CB
+			public static int subtitle = 2131625675;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int tabContainerLy = 2131625690;
+			public static int swipeRefresh = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int textCircleView = 2131625718;
+			// aapt resource value: 0x7F0E06DB
+			public static int swipeRefreshLayout = 2131625691;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int textView = 2131625720;
+			// aapt resource value: 0x7F0E06E5
+			public static int tabBarLy = 2131625701;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int textView2 = 2131625721;
+			// aapt resource value: 0x7F0E06E6
+			public static int tabContainerLy = 2131625702;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int textView3 = 2131625722;
+			// aapt resource value: 0x7F0E0702
+			public static int textCircleView = 2131625730;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int textView5 = 2131625723;
+			// aapt resource value: 0x7F0E0704
+			public static int textView = 2131625732;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int text_circle_view_guest = 2131625726;
+			// aapt resource value: 0x7F0E0705
+			public static int textView2 = 2131625733;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int title = 2131625745;
+			// aapt resource value: 0x7F0E0706
+			public static int textView3 = 2131625734;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int titleLabel = 2131625746;
+			// aapt resource value: 0x7F0E0707
+			public static int textView5 = 2131625735;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int toolbar = 2131625767;
+			// aapt resource value: 0x7F0E070A
+			public static int text_circle_view_guest = 2131625738;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int toolbarTitle = 2131625769;
+			// aapt resource value: 0x7F0E071D
+			public static int title = 2131625757;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int toolbar_layout = 2131625770;
+			// aapt resource value: 0x7F0E071E
+			public static int titleLabel = 2131625758;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int tv_averageScoreLabel = 2131625811;
+			// aapt resource value: 0x7F0E0733
+			public static int toolbar = 2131625779;
 			
-			// aapt resource value: 0x7F0E075B
-			public static int tv_friendCountLabel = 2131625819;
+			// aapt resource value: 0x7F0E0735
+			public static int toolbarTitle = 2131625781;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int tv_privacySettingDescription = 2131625838;
+			// aapt resource value: 0x7F0E0736
+			public static int toolbar_layout = 2131625782;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int tv_roundPlayCountLabel = 2131625842;
+			// aapt resource value: 0x7F0E075F
+			public static int tv_averageScoreLabel = 2131625823;
 			
-			// aapt resource value: 0x7F0E0792
-			public static int userHour = 2131625874;
+			// aapt resource value: 0x7F0E0767
+			public static int tv_friendCountLabel = 2131625831;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int userImage = 2131625875;
+			// aapt resource value: 0x7F0E077A
+			public static int tv_privacySettingDescription = 2131625850;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int userPhotoImageView = 2131625880;
+			// aapt resource value: 0x7F0E077E
+			public static int tv_roundPlayCountLabel = 2131625854;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int usernameField = 2131625889;
+			// aapt resource value: 0x7F0E079E
+			public static int userHour = 2131625886;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int usernameFieldLayout = 2131625890;
+			// aapt resource value: 0x7F0E079F
+			public static int userImage = 2131625887;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int usernameLabel = 2131625891;
+			// aapt resource value: 0x7F0E07A4
+			public static int userPhotoImageView = 2131625892;
 			
-			// aapt resource value: 0x7F0E07B0
-			public static int view = 2131625904;
+			// aapt resource value: 0x7F0E07AD
+			public static int usernameField = 2131625901;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int welteren_privacy_policy_description = 2131625935;
+			// aapt resource value: 0x7F0E07AE
+			public static int usernameFieldLayout = 2131625902;
+			
+			// aapt resource value: 0x7F0E07AF
+			public static int usernameLabel = 2131625903;
+			
+			// aapt resource value: 0x7F0E07BC
+			public static int view = 2131625916;
+			
+			// aapt resource value: 0x7F0E07DB
+			public static int welteren_privacy_policy_description = 2131625947;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -697,95 +715,101 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F04011E
 			public static int fragment_search_gn_friend_view = 2130968862;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_play_style_option = 2130968958;
+			// aapt resource value: 0x7F04012B
+			public static int fragment_solvitro = 2130968875;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_friend_invite_item = 2130969056;
+			// aapt resource value: 0x7F04017F
+			public static int item_play_style_option = 2130968959;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_list_item = 2130969057;
+			public static int layout_friend_invite_item = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_profile_dialog = 2130969058;
+			public static int layout_friend_list_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_status_item = 2130969059;
+			public static int layout_friend_profile_dialog = 2130969059;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_image_selector_item = 2130969082;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_friend_status_item = 2130969060;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_notification_error_message = 2130969102;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_image_selector_item = 2130969083;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_notification_header_item = 2130969103;
+			public static int layout_notification_error_message = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_notification_invite_play_dialog = 2130969104;
+			public static int layout_notification_header_item = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_notification_invite_play_item = 2130969105;
+			public static int layout_notification_invite_play_dialog = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_no_result = 2130969106;
+			public static int layout_notification_invite_play_item = 2130969106;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_pending_friend_request_item = 2130969113;
+			// aapt resource value: 0x7F040213
+			public static int layout_notification_no_result = 2130969107;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_pending_friend_request_load_more = 2130969114;
+			public static int layout_pending_friend_request_item = 2130969114;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_privacy_settings_main = 2130969117;
+			// aapt resource value: 0x7F04021B
+			public static int layout_pending_friend_request_load_more = 2130969115;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_privacy_policy = 2130969118;
+			public static int layout_privacy_settings_main = 2130969118;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_value_description = 2130969119;
+			public static int layout_privacy_settings_privacy_policy = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_values = 2130969120;
+			public static int layout_privacy_settings_value_description = 2130969120;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_profile_customer_editing_view = 2130969124;
+			// aapt resource value: 0x7F040221
+			public static int layout_privacy_settings_values = 2130969121;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_profile_customer_view = 2130969125;
+			public static int layout_profile_customer_editing_view = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_private_view = 2130969126;
+			public static int layout_profile_customer_view = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_profile_public_view = 2130969127;
+			public static int layout_profile_private_view = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_section_header_view = 2130969128;
+			public static int layout_profile_public_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_social_editing_view = 2130969129;
+			public static int layout_profile_section_header_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_social_view = 2130969130;
+			public static int layout_profile_social_editing_view = 2130969130;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_search_gn_invite = 2130969136;
+			// aapt resource value: 0x7F04022B
+			public static int layout_profile_social_view = 2130969131;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_load_more = 2130969137;
+			public static int layout_search_gn_invite = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_profile_summary = 2130969138;
+			public static int layout_search_gn_load_more = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_suggested_friends_panel = 2130969139;
+			public static int layout_search_gn_profile_summary = 2130969139;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_spinner_dropdown = 2130969147;
+			// aapt resource value: 0x7F040234
+			public static int layout_search_gn_suggested_friends_panel = 2130969140;
 			
 			// aapt resource value: 0x7F04023C
-			public static int layout_spinner_item = 2130969148;
+			public static int layout_solvitro_item = 2130969148;
+			
+			// aapt resource value: 0x7F04023D
+			public static int layout_spinner_dropdown = 2130969149;
+			
+			// aapt resource value: 0x7F04023E
+			public static int layout_spinner_item = 2130969150;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

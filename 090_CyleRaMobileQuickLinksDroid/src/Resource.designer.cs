@@ -34,11 +34,11 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05C5
 			public static int quickLinksGridView = 2131625413;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06CF
+			public static int subtitleTextView = 2131625679;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int titleTextView = 2131625750;
+			// aapt resource value: 0x7F0E0722
+			public static int titleTextView = 2131625762;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -53,14 +53,14 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F04010B
 			public static int fragment_quick_links = 2130968843;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_quick_link_header = 2130968963;
-			
 			// aapt resource value: 0x7F040184
-			public static int item_quick_link_item = 2130968964;
+			public static int item_quick_link_header = 2130968964;
 			
-			// aapt resource value: 0x7F040196
-			public static int item_sponsor_item = 2130968982;
+			// aapt resource value: 0x7F040185
+			public static int item_quick_link_item = 2130968965;
+			
+			// aapt resource value: 0x7F040197
+			public static int item_sponsor_item = 2130968983;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -7,5 +7,8 @@ namespace CyleRa.Mobile.Models.DataContracts
     {
         [DataMember]
         public int TotalPlayerCount { get; set; }
+
+        [DataMember]
+        public OrganizerProfile OrganizerProfile { get; set; }
     }
 }

@@ -7,7 +7,7 @@ using FFImageLoading.Work;
 
 namespace FFImageLoading
 {
-    public class ImageService
+    public partial class ImageService
     {
         static readonly Lazy<ImageService> instance = new Lazy<ImageService>(() => new ImageService());
 

@@ -25,7 +25,7 @@ namespace Xamarin.Essentials
 		public static Version Version => Environment.OSVersion.Version;
 	}
 
-	public static class AppInfo
+	public static partial class AppInfo
 	{
 		// The program's own assembly version: major.minor.build is the version name, the revision the build number.
 		static Version AppVersion => (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Version ?? new Version(1, 0);

@@ -12,7 +12,6 @@ using CyleRa.CoursePlay.Service.BackendRoundScorecard;
 using CyleRa.CoursePlay.Droid.ViewHolders;
 using CyleRa.Mobile.AppStyle.Droid;
 using Cylera.Mobile.Services.Common.EventArguments;
-using CyleRa.Mobile.AppStyle.Droid.Views.Adapters;
 using CyleRa.CoursePlay.Service.Views;
 using CyleRa.CoursePlay;
 

@@ -4,7 +4,6 @@ using AndroidX.Fragment.App;
 using CyleRa.Business;
 using CyleRa.CoursePlay.Droid.Scorecards;
 using CyleRa.CoursePlay.Service.BackendRoundScorecard;
-using CyleRa.Droid.AppTheme;
 using CyleRa.Droid.CoursePlayM;
 
 namespace CyleRa.Droid.CoursePlayM

@@ -2,6 +2,7 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using CyleRa.Business;
+using CyleRa.CoursePlay.Droid;
 using CyleRa.CoursePlay.Droid.RoundScoring;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.CoursePlay.Scoring.Score;

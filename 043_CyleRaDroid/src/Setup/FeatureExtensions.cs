@@ -63,6 +63,8 @@ namespace CyleRa.Droid.Setup
                     return new AboutPageFragment();
                 case GnFeatureType.Debug:
                     return new TestFeatureActivationFragment();
+                case GnFeatureType.Gps:
+                    return GpsLandingFragment.NewInstance();
                 default:
                     return null;
             }

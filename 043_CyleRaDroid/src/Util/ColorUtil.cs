@@ -41,7 +41,7 @@ namespace CyleRa.Droid.Util
         }
 
 
-        public static void OptionsPlayStyle(Mobile.Social.Droid.ProfileScreen.Controls.PlayStyleOptionsView ops)
+        public static void OptionsPlayStyle(this Mobile.Social.Droid.ProfileScreen.Controls.PlayStyleOptionsView ops)
         {
             // Each child is restyled on every call, so selected and unselected states always match
             // the current Selected flags.

@@ -268,7 +268,7 @@ namespace Android.App
     }
 }
 
-namespace Android.Content
+namespace Android.App
 {
     /// <summary>Declares the intents an activity answers (the manifest's intent-filter element).</summary>
     [AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]

@@ -55,6 +55,8 @@ namespace Android.Content
         ClearTask = 0x00008000,
         NoAnimation = 0x00010000,
         ReorderToFront = 0x00020000,
+        NewDocument = 0x00080000,
+        MultipleTask = 0x08000000,
         ClearTop = 0x04000000,
         NewTask = 0x10000000,
         SingleTop = 0x20000000,

@@ -383,6 +383,8 @@ namespace Android.Views
             int value;
             if (id != null && id.StartsWith ("@+id/", StringComparison.Ordinal) && Android.Content.Res.ResourceTable.TryGetId (id.Substring (5).Replace ('.', '_'), out value))
                 view.Id = value;
+            else if (id != null && id.StartsWith ("@android:id/", StringComparison.Ordinal))
+                view.Id = FrameworkId (id.Substring (12));
             var orientation = (string) element.Attribute (AndroidNs + "orientation");
             var linear = view as Android.Widget.LinearLayout;
             if (linear != null && orientation != null)
@@ -397,6 +399,15 @@ namespace Android.Views
             }
             view.OnFinishInflate ();
             return view;
+        }
+
+        /// <summary>A framework id (@android:id/text1) by its name in Android.Resource.Id; 0 when it has none.</summary>
+        static int FrameworkId (string name)
+        {
+            foreach (var field in typeof (Android.Resource.Id).GetFields ())
+                if (field.IsLiteral && string.Equals (field.Name, name.Replace ("_", ""), StringComparison.OrdinalIgnoreCase))
+                    return (int) field.GetRawConstantValue ();
+            return 0;
         }
 
         static int Size (string size)

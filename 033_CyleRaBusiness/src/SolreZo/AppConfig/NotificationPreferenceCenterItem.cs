@@ -5,5 +5,16 @@ namespace SolreZo.AppConfig
     [DataContract]
     public class NotificationPreferenceCenterItem
     {
+        [DataMember]
+        public string Key { get; set; }
+
+        [DataMember]
+        public string Title { get; set; }
+
+        [DataMember]
+        public string SubTitle { get; set; }
+
+        [DataMember]
+        public bool DefaultValue { get; set; }
     }
 }

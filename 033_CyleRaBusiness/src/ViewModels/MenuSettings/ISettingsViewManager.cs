@@ -6,5 +6,10 @@ namespace CyleRa.Business.ViewModels.MenuSettings
         void IsBusy(bool busy);
         void ReloadUi(bool isAuthenticated);
         void OnError(string message, System.Exception ex);
+        bool IsRichMedia { get; }
+        void OnClearSearchHistory();
+        void OnPrivacyClicked();
+        void OnAccountSettings(string accountUrl);
+        void OnToggleRichMedia(bool isChecked);
     }
 }

@@ -23,6 +23,10 @@ namespace CyleRa.Business.ViewModels.MenuSettings
 
         public static string SearchHistoryCleared = "Search history cleared";
 
+        public static string NotificationDisabledTitleText = "Notifications are off";
+
+        public static string NotificationDisabledSubText = "Turn on notifications in your device settings to choose what you receive";
+
         public static string UnexpectedError = "An unexpected error has occurred";
 
         // Personal Data

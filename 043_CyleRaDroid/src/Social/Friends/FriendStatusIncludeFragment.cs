@@ -10,12 +10,10 @@ using CyleRa.Business;
 using CyleRa.Business.Helpers.SearchFriend;
 using CyleRa.Checkout.Droid.SplitPaymentView;
 using CyleRa.Droid.Setup;
-using CyleRa.Droid.Social.Media;
 using CyleRa.Droid.Social.ProfileScreen;
 using CyleRa.Model;
 using CyleRa.Social.Droid.Friends;
 using CyleRa.Social.ViewModels.Friends;
-using CyleRa.Social.ViewModels.SocialDeeplinks;
 
 namespace CyleRa.Droid.Social.Friends
 {

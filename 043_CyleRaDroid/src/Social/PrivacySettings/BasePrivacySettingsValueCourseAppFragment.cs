@@ -5,7 +5,6 @@ using Cylera.Social.Model;
 using CyleRa.Social.ViewModels.PrivacySettings;
 using CyleRa.Mobile.Social.Droid.PrivacySettings;
 using CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters;
-using CyleRa.Mobile.Social.PrivacySettings;
 
 namespace CyleRa.Droid.Social.PrivacySettings
 {

@@ -13,6 +13,7 @@ using Cylera.Social.Model;
 using CyleRa.Social.ViewModels.PrivacySettings;
 using System.Collections.Generic;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
+using ActivityUtil = CyleRa.Droid.Util.ActivityUtil;
 
 namespace CyleRa.Droid.Social.PrivacySettings
 {

@@ -9,10 +9,8 @@ using CyleRa.Business;
 using CyleRa.Business.Services.ProfileScreen;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Mobile.GeoData.Service;
-using CyleRa.Mobile.Social.Droid.Controls;
 using CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments;
 using CyleRa.Mobile.Social.Droid.ProfileScreen.Views;
-using CyleRa.Social.Droid.ProfileScreen.ViewModels;
 using CyleRa.Social.ViewModels.ProfileScreen;
 
 namespace CyleRa.Droid.Social.ProfileScreen
@@ -98,7 +96,7 @@ namespace CyleRa.Droid.Social.ProfileScreen
         {
             ButtonStyles.SetPrimaryStyle(SaveButton);
             ButtonStyles.SetInversePrimaryStyleWithBorder(CancelButton);
-            ActivityUtil.SetPrimaryStylesWithToolBar(Toolbar);
+            ActivityUtil.SetPrimaryStylesWithToolBar(Toolbar, Activity);
             EditTextStyles.SetPrimaryStyle(EditingView.FirstNameField);
             EditTextStyles.SetPrimaryStyle(EditingView.LastNameField);
             TextViewStyles.SetDarkStyle(EditingView.PhoneNumberField);

@@ -20,6 +20,7 @@ using Context = Android.Content.Context;
 using Intent = Android.Content.Intent;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 using SocialResource = CyleRa.Social.ViewModels.ProfileScreen.Util.Resource;
+using ActivityUtil = CyleRa.Droid.Util.ActivityUtil;
 
 namespace CyleRa.Droid.Social.ProfileScreen
 {

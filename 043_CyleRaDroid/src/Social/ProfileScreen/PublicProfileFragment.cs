@@ -19,6 +19,7 @@ using CyleRa.Social.ViewModels.ProfileScreen;
 using CyleRa.Droid.Social.Friends;
 using CyleRa.Mobile.Social.Droid.ProfileScreen.Views;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
+using ActivityUtil = CyleRa.Droid.Util.ActivityUtil;
 
 namespace CyleRa.Droid.Social.ProfileScreen
 {

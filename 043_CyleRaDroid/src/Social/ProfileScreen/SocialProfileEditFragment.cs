@@ -13,6 +13,7 @@ using CyleRa.Social.Services;
 using CyleRa.Social.ViewModels.ProfileScreen;
 using CyleRa.Business.Services.ProfileScreen;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
+using ActivityUtil = CyleRa.Droid.Util.ActivityUtil;
 
 namespace CyleRa.Droid.Social.ProfileScreen
 {

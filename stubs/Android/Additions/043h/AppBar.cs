@@ -1,0 +1,53 @@
+// Stand-in for Google Material's AppBarLayout.Behavior and its drag callback, and AndroidX
+// CoordinatorLayout's LayoutParams with its behavior, for the course app's profile screen (043):
+// the layout params keep the behavior set on them; the behavior keeps its drag callback and asks
+// it whether the bar may be dragged.
+using System;
+using Android.Runtime;
+using Android.Views;
+
+namespace AndroidX.CoordinatorLayout.Widget
+{
+    public partial class CoordinatorLayout
+    {
+        [Register ("androidx/coordinatorlayout/widget/CoordinatorLayout$LayoutParams", DoNotGenerateAcw = true)]
+        public new partial class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams (int width, int height) : base (width, height)
+            {
+            }
+
+            public Behavior Behavior { get; set; }
+        }
+    }
+}
+
+namespace Google.Android.Material.AppBar
+{
+    public partial class AppBarLayout
+    {
+        [Register ("com/google/android/material/appbar/AppBarLayout$Behavior", DoNotGenerateAcw = true)]
+        public partial class Behavior : AndroidX.CoordinatorLayout.Widget.CoordinatorLayout.Behavior
+        {
+            DragCallback dragCallback;
+
+            public Behavior ()
+            {
+            }
+
+            public void SetDragCallback (DragCallback callback)
+            {
+                dragCallback = callback;
+            }
+
+            /// <summary>Whether the bar may be dragged: the callback decides, else it may.</summary>
+            public bool CanDrag (AppBarLayout appBarLayout) => dragCallback?.CanDrag (appBarLayout) ?? true;
+
+            [Register ("com/google/android/material/appbar/AppBarLayout$Behavior$DragCallback", DoNotGenerateAcw = true)]
+            public abstract partial class DragCallback : Java.Lang.Object
+            {
+                public abstract bool CanDrag (Java.Lang.Object appBarLayout);
+            }
+        }
+    }
+}
