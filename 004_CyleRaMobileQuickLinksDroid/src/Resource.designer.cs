@@ -41,29 +41,29 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E029C
 			public static int fadeInView = 2131624604;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int progressBar = 2131625374;
+			// aapt resource value: 0x7F0E05A1
+			public static int progressBar = 2131625377;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int retryBtn = 2131625485;
+			// aapt resource value: 0x7F0E0610
+			public static int retryBtn = 2131625488;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int subtitleLbl = 2131625677;
+			// aapt resource value: 0x7F0E06D0
+			public static int subtitleLbl = 2131625680;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int swipeRefreshLayout = 2131625691;
+			// aapt resource value: 0x7F0E06DE
+			public static int swipeRefreshLayout = 2131625694;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int titleLbl = 2131625759;
-			
-			// aapt resource value: 0x7F0E07D6
-			public static int webView = 2131625942;
-			
-			// aapt resource value: 0x7F0E07D8
-			public static int webview_custom_toolbar = 2131625944;
+			// aapt resource value: 0x7F0E0722
+			public static int titleLbl = 2131625762;
 			
 			// aapt resource value: 0x7F0E07D9
-			public static int webview_custom_toolbar_title = 2131625945;
+			public static int webView = 2131625945;
+			
+			// aapt resource value: 0x7F0E07DB
+			public static int webview_custom_toolbar = 2131625947;
+			
+			// aapt resource value: 0x7F0E07DC
+			public static int webview_custom_toolbar_title = 2131625948;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_quick_links_web = 2130968844;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_quick_links_web = 2130968845;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -63,47 +63,47 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E01F1
 			public static int dateLabel = 2131624433;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E03AF
+			public static int image = 2131624879;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageView = 2131624884;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int loadingAnimationView = 2131625050;
+			// aapt resource value: 0x7F0E045D
+			public static int loadingAnimationView = 2131625053;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int main_action = 2131625081;
+			// aapt resource value: 0x7F0E047C
+			public static int main_action = 2131625084;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E049B
+			public static int message = 2131625115;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int overflowMenu = 2131625205;
+			// aapt resource value: 0x7F0E04F8
+			public static int overflowMenu = 2131625208;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerView = 2131625455;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int static_information_view_container = 2131625662;
+			// aapt resource value: 0x7F0E06C1
+			public static int static_information_view_container = 2131625665;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int swipeRefresh = 2131625690;
+			// aapt resource value: 0x7F0E06DD
+			public static int swipeRefresh = 2131625693;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int textCircleView = 2131625730;
+			// aapt resource value: 0x7F0E0705
+			public static int textCircleView = 2131625733;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int textLabel = 2131625731;
+			// aapt resource value: 0x7F0E0706
+			public static int textLabel = 2131625734;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int title = 2131625757;
+			// aapt resource value: 0x7F0E0720
+			public static int title = 2131625760;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int titleLabel = 2131625758;
+			// aapt resource value: 0x7F0E0721
+			public static int titleLabel = 2131625761;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int viewSwitcher = 2131625922;
+			// aapt resource value: 0x7F0E07C5
+			public static int viewSwitcher = 2131625925;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_personal_activity_feed = 2130968835;
-			
-			// aapt resource value: 0x7F040143
-			public static int item_activity_feed_footer = 2130968899;
+			// aapt resource value: 0x7F040104
+			public static int fragment_personal_activity_feed = 2130968836;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_activity_feed_item = 2130968900;
+			public static int item_activity_feed_footer = 2130968900;
+			
+			// aapt resource value: 0x7F040145
+			public static int item_activity_feed_item = 2130968901;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

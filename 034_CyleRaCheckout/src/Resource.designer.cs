@@ -589,551 +589,551 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E02E8
 			public static int fragment_container = 2131624680;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int gift_card_number = 2131624727;
-			
-			// aapt resource value: 0x7F0E0318
-			public static int gift_card_number_label = 2131624728;
-			
-			// aapt resource value: 0x7F0E0319
-			public static int gift_card_pin_label = 2131624729;
-			
 			// aapt resource value: 0x7F0E031A
-			public static int gift_card_pin_number = 2131624730;
+			public static int gift_card_number = 2131624730;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int gift_card_terms = 2131624731;
+			public static int gift_card_number_label = 2131624731;
 			
-			// aapt resource value: 0x7F0E0329
-			public static int golferCountSubtext = 2131624745;
+			// aapt resource value: 0x7F0E031C
+			public static int gift_card_pin_label = 2131624732;
+			
+			// aapt resource value: 0x7F0E031D
+			public static int gift_card_pin_number = 2131624733;
+			
+			// aapt resource value: 0x7F0E031E
+			public static int gift_card_terms = 2131624734;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int golfer_count_group = 2131624748;
+			public static int golferCountSubtext = 2131624748;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int iconImageView = 2131624873;
+			// aapt resource value: 0x7F0E032F
+			public static int golfer_count_group = 2131624751;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03AC
+			public static int iconImageView = 2131624876;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int imageView_benefits = 2131624890;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageView = 2131624884;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int input = 2131624936;
+			// aapt resource value: 0x7F0E03BD
+			public static int imageView_benefits = 2131624893;
 			
-			// aapt resource value: 0x7F0E03F8
-			public static int invite_to_play_container = 2131624952;
+			// aapt resource value: 0x7F0E03EB
+			public static int input = 2131624939;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int joinNowButton = 2131624988;
+			// aapt resource value: 0x7F0E03FB
+			public static int invite_to_play_container = 2131624955;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int label = 2131624993;
+			// aapt resource value: 0x7F0E041F
+			public static int joinNowButton = 2131624991;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int labelTextView = 2131625002;
+			// aapt resource value: 0x7F0E0424
+			public static int label = 2131624996;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int label_lose_benefits = 2131625011;
+			// aapt resource value: 0x7F0E042D
+			public static int labelTextView = 2131625005;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int lanreDorLogoImage = 2131625020;
+			// aapt resource value: 0x7F0E0436
+			public static int label_lose_benefits = 2131625014;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int lastNameTextField = 2131625025;
+			// aapt resource value: 0x7F0E043F
+			public static int lanreDorLogoImage = 2131625023;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int lastNameTextFieldLayout = 2131625026;
+			// aapt resource value: 0x7F0E0444
+			public static int lastNameTextField = 2131625028;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int learnMoreContainer = 2131625031;
+			// aapt resource value: 0x7F0E0445
+			public static int lastNameTextFieldLayout = 2131625029;
 			
-			// aapt resource value: 0x7F0E0448
-			public static int leftFieldLabel = 2131625032;
-			
-			// aapt resource value: 0x7F0E0449
-			public static int leftValueLabel = 2131625033;
+			// aapt resource value: 0x7F0E044A
+			public static int learnMoreContainer = 2131625034;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int line_item_linearLayout = 2131625035;
+			public static int leftFieldLabel = 2131625035;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int linkLabel = 2131625040;
+			// aapt resource value: 0x7F0E044C
+			public static int leftValueLabel = 2131625036;
+			
+			// aapt resource value: 0x7F0E044E
+			public static int line_item_linearLayout = 2131625038;
 			
 			// aapt resource value: 0x7F0E0453
-			public static int list = 2131625043;
+			public static int linkLabel = 2131625043;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int loading_indicator = 2131625054;
+			// aapt resource value: 0x7F0E0456
+			public static int list = 2131625046;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int loyalty_background = 2131625067;
-			
-			// aapt resource value: 0x7F0E046C
-			public static int loyalty_description_textView = 2131625068;
-			
-			// aapt resource value: 0x7F0E046D
-			public static int loyalty_earn_textView = 2131625069;
+			// aapt resource value: 0x7F0E0461
+			public static int loading_indicator = 2131625057;
 			
 			// aapt resource value: 0x7F0E046E
-			public static int loyalty_points_textView = 2131625070;
+			public static int loyalty_background = 2131625070;
 			
 			// aapt resource value: 0x7F0E046F
-			public static int loyalty_promotional_points_textView = 2131625071;
+			public static int loyalty_description_textView = 2131625071;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int main = 2131625077;
+			// aapt resource value: 0x7F0E0470
+			public static int loyalty_earn_textView = 2131625072;
 			
-			// aapt resource value: 0x7F0E0477
-			public static int mainLabel = 2131625079;
+			// aapt resource value: 0x7F0E0471
+			public static int loyalty_points_textView = 2131625073;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int map_view = 2131625089;
+			// aapt resource value: 0x7F0E0472
+			public static int loyalty_promotional_points_textView = 2131625074;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E0478
+			public static int main = 2131625080;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int moreInfoAction = 2131625141;
+			// aapt resource value: 0x7F0E047A
+			public static int mainLabel = 2131625082;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int name = 2131625145;
+			// aapt resource value: 0x7F0E0484
+			public static int map_view = 2131625092;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int one_golfer_option = 2131625183;
+			// aapt resource value: 0x7F0E049B
+			public static int message = 2131625115;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int optin_switch = 2131625188;
+			// aapt resource value: 0x7F0E04B8
+			public static int moreInfoAction = 2131625144;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int optin_title = 2131625189;
+			// aapt resource value: 0x7F0E04BC
+			public static int name = 2131625148;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int password = 2131625222;
+			// aapt resource value: 0x7F0E04E2
+			public static int one_golfer_option = 2131625186;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int payCheckInBtn = 2131625229;
+			// aapt resource value: 0x7F0E04E7
+			public static int optin_switch = 2131625191;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int pay_image = 2131625231;
+			// aapt resource value: 0x7F0E04E8
+			public static int optin_title = 2131625192;
+			
+			// aapt resource value: 0x7F0E0509
+			public static int password = 2131625225;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int payment = 2131625232;
+			public static int payCheckInBtn = 2131625232;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int phoneNumberTextField = 2131625280;
+			// aapt resource value: 0x7F0E0512
+			public static int pay_image = 2131625234;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int phoneNumberTextFieldLayout = 2131625281;
+			// aapt resource value: 0x7F0E0513
+			public static int payment = 2131625235;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int phone_number = 2131625282;
+			// aapt resource value: 0x7F0E0543
+			public static int phoneNumberTextField = 2131625283;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int pointsTextView = 2131625317;
+			// aapt resource value: 0x7F0E0544
+			public static int phoneNumberTextFieldLayout = 2131625284;
 			
-			// aapt resource value: 0x7F0E0567
-			public static int policy = 2131625319;
+			// aapt resource value: 0x7F0E0545
+			public static int phone_number = 2131625285;
 			
 			// aapt resource value: 0x7F0E0568
-			public static int policyAgreementSwitch = 2131625320;
-			
-			// aapt resource value: 0x7F0E0569
-			public static int policyConstraintLayout = 2131625321;
+			public static int pointsTextView = 2131625320;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int policyTextView = 2131625322;
+			public static int policy = 2131625322;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int postalCodeTextField = 2131625335;
+			// aapt resource value: 0x7F0E056B
+			public static int policyAgreementSwitch = 2131625323;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int postalCodeTextFieldLayout = 2131625336;
+			// aapt resource value: 0x7F0E056C
+			public static int policyConstraintLayout = 2131625324;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int postal_code = 2131625337;
+			// aapt resource value: 0x7F0E056D
+			public static int policyTextView = 2131625325;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int price = 2131625338;
+			public static int postalCodeTextField = 2131625338;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int primaryActionButton = 2131625347;
+			// aapt resource value: 0x7F0E057B
+			public static int postalCodeTextFieldLayout = 2131625339;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int primary_action = 2131625352;
+			// aapt resource value: 0x7F0E057C
+			public static int postal_code = 2131625340;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int promo_bubble_imgview = 2131625376;
+			// aapt resource value: 0x7F0E057D
+			public static int price = 2131625341;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int promo_card_view = 2131625377;
+			// aapt resource value: 0x7F0E0586
+			public static int primaryActionButton = 2131625350;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int promo_card_view_body_TextView = 2131625378;
+			// aapt resource value: 0x7F0E058B
+			public static int primary_action = 2131625355;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int promo_card_view_button_TextView = 2131625379;
+			public static int promo_bubble_imgview = 2131625379;
 			
 			// aapt resource value: 0x7F0E05A4
-			public static int promo_card_view_title_TextView = 2131625380;
+			public static int promo_card_view = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int promo_code = 2131625381;
+			public static int promo_card_view_body_TextView = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int promo_code_tv = 2131625382;
+			public static int promo_card_view_button_TextView = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int promo_description_tv = 2131625383;
+			public static int promo_card_view_title_TextView = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int promo_disabled_whitewash = 2131625384;
+			public static int promo_code = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int promo_expiration_tv = 2131625385;
+			public static int promo_code_tv = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int promo_layout = 2131625386;
+			public static int promo_description_tv = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int promo_selector_discount_amount = 2131625387;
+			public static int promo_disabled_whitewash = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int promo_selector_due_now_amount = 2131625388;
+			public static int promo_expiration_tv = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int promo_selector_recyclerview = 2131625389;
+			public static int promo_layout = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int promo_selector_remove_all_btn = 2131625390;
+			public static int promo_selector_discount_amount = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int promo_selector_retuen_button = 2131625391;
+			public static int promo_selector_due_now_amount = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int promo_stckable_tv = 2131625392;
+			public static int promo_selector_recyclerview = 2131625392;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int purchase_date = 2131625406;
+			// aapt resource value: 0x7F0E05B1
+			public static int promo_selector_remove_all_btn = 2131625393;
 			
-			// aapt resource value: 0x7F0E05C0
-			public static int purchase_text = 2131625408;
+			// aapt resource value: 0x7F0E05B2
+			public static int promo_selector_retuen_button = 2131625394;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int rate_tags_container = 2131625429;
+			// aapt resource value: 0x7F0E05B3
+			public static int promo_stckable_tv = 2131625395;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int rate_type = 2131625430;
+			// aapt resource value: 0x7F0E05C1
+			public static int purchase_date = 2131625409;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int rating_bar = 2131625435;
+			// aapt resource value: 0x7F0E05C3
+			public static int purchase_text = 2131625411;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int rating_container = 2131625436;
+			// aapt resource value: 0x7F0E05D8
+			public static int rate_tags_container = 2131625432;
+			
+			// aapt resource value: 0x7F0E05D9
+			public static int rate_type = 2131625433;
 			
 			// aapt resource value: 0x7F0E05DE
-			public static int rating_text = 2131625438;
+			public static int rating_bar = 2131625438;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05DF
+			public static int rating_container = 2131625439;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int recycler_view_cancel = 2131625458;
+			// aapt resource value: 0x7F0E05E1
+			public static int rating_text = 2131625441;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int refundAmount = 2131625466;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerView = 2131625455;
 			
-			// aapt resource value: 0x7F0E05FB
-			public static int refundDescription = 2131625467;
-			
-			// aapt resource value: 0x7F0E05FC
-			public static int refundTitle = 2131625468;
+			// aapt resource value: 0x7F0E05F5
+			public static int recycler_view_cancel = 2131625461;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int refundable = 2131625469;
+			public static int refundAmount = 2131625469;
+			
+			// aapt resource value: 0x7F0E05FE
+			public static int refundDescription = 2131625470;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int reject_action = 2131625471;
+			public static int refundTitle = 2131625471;
 			
 			// aapt resource value: 0x7F0E0600
-			public static int reject_button = 2131625472;
+			public static int refundable = 2131625472;
 			
 			// aapt resource value: 0x7F0E0602
-			public static int remove_promo = 2131625474;
+			public static int reject_action = 2131625474;
+			
+			// aapt resource value: 0x7F0E0603
+			public static int reject_button = 2131625475;
 			
 			// aapt resource value: 0x7F0E0605
-			public static int reservationDetailRecyclerView = 2131625477;
+			public static int remove_promo = 2131625477;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int restricted_message = 2131625483;
+			// aapt resource value: 0x7F0E0608
+			public static int reservationDetailRecyclerView = 2131625480;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int rightFieldLabel = 2131625513;
+			// aapt resource value: 0x7F0E060E
+			public static int restricted_message = 2131625486;
 			
-			// aapt resource value: 0x7F0E062B
-			public static int rightValueLabel = 2131625515;
+			// aapt resource value: 0x7F0E062C
+			public static int rightFieldLabel = 2131625516;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int rootToolbar = 2131625517;
+			// aapt resource value: 0x7F0E062E
+			public static int rightValueLabel = 2131625518;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int secondary_totals = 2131625573;
+			// aapt resource value: 0x7F0E0630
+			public static int rootToolbar = 2131625520;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int section_header_checkout_image_view = 2131625576;
+			public static int secondary_totals = 2131625576;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int section_header_checkout_text_view = 2131625577;
+			// aapt resource value: 0x7F0E066B
+			public static int section_header_checkout_image_view = 2131625579;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int select_month = 2131625583;
-			
-			// aapt resource value: 0x7F0E0670
-			public static int select_month_label = 2131625584;
+			// aapt resource value: 0x7F0E066C
+			public static int section_header_checkout_text_view = 2131625580;
 			
 			// aapt resource value: 0x7F0E0672
-			public static int select_year = 2131625586;
+			public static int select_month = 2131625586;
 			
 			// aapt resource value: 0x7F0E0673
-			public static int select_year_label = 2131625587;
+			public static int select_month_label = 2131625587;
+			
+			// aapt resource value: 0x7F0E0675
+			public static int select_year = 2131625589;
 			
 			// aapt resource value: 0x7F0E0676
-			public static int selectedLabel = 2131625590;
+			public static int select_year_label = 2131625590;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int selected_indicator = 2131625591;
+			// aapt resource value: 0x7F0E0679
+			public static int selectedLabel = 2131625593;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int settingsRecyclerView = 2131625596;
+			// aapt resource value: 0x7F0E067A
+			public static int selected_indicator = 2131625594;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int seven_golfers_option = 2131625603;
-			
-			// aapt resource value: 0x7F0E0684
-			public static int share = 2131625604;
+			// aapt resource value: 0x7F0E067F
+			public static int settingsRecyclerView = 2131625599;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int sidecart_webView = 2131625606;
+			public static int seven_golfers_option = 2131625606;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int six_golfers_option = 2131625608;
+			// aapt resource value: 0x7F0E0687
+			public static int share = 2131625607;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int spinner_cancellation_reason = 2131625641;
+			// aapt resource value: 0x7F0E0689
+			public static int sidecart_webView = 2131625609;
+			
+			// aapt resource value: 0x7F0E068B
+			public static int six_golfers_option = 2131625611;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int splitPaymentSwitch = 2131625644;
+			public static int spinner_cancellation_reason = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int start_text = 2131625653;
+			// aapt resource value: 0x7F0E06AF
+			public static int splitPaymentSwitch = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int stateProvinceSpinner = 2131625657;
+			// aapt resource value: 0x7F0E06B8
+			public static int start_text = 2131625656;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int state_select = 2131625659;
+			// aapt resource value: 0x7F0E06BC
+			public static int stateProvinceSpinner = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int stepIndicator = 2131625666;
+			// aapt resource value: 0x7F0E06BE
+			public static int state_select = 2131625662;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int subtext = 2131625671;
-			
-			// aapt resource value: 0x7F0E06C8
-			public static int subtext_bottom = 2131625672;
+			// aapt resource value: 0x7F0E06C5
+			public static int stepIndicator = 2131625669;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int subtext_top = 2131625674;
+			public static int subtext = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int subtitle = 2131625675;
+			public static int subtext_bottom = 2131625675;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subtitleTextView = 2131625679;
+			// aapt resource value: 0x7F0E06CD
+			public static int subtext_top = 2131625677;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int swipeRefresh = 2131625690;
+			// aapt resource value: 0x7F0E06CE
+			public static int subtitle = 2131625678;
+			
+			// aapt resource value: 0x7F0E06D2
+			public static int subtitleTextView = 2131625682;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int swipe_refresh = 2131625693;
+			public static int swipeRefresh = 2131625693;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int switchControl = 2131625696;
+			public static int swipe_refresh = 2131625696;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int tee_time_agreement_label = 2131625720;
+			// aapt resource value: 0x7F0E06E3
+			public static int switchControl = 2131625699;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int tee_time_agreement_switch = 2131625721;
-			
-			// aapt resource value: 0x7F0E06FA
-			public static int tee_time_confirmation_primary_action_btn = 2131625722;
+			// aapt resource value: 0x7F0E06FB
+			public static int tee_time_agreement_label = 2131625723;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int terms = 2131625724;
+			public static int tee_time_agreement_switch = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int terms_and_conditions = 2131625725;
-			
-			// aapt resource value: 0x7F0E06FE
-			public static int terms_cond_string = 2131625726;
+			public static int tee_time_confirmation_primary_action_btn = 2131625725;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int terms_summary = 2131625727;
+			public static int terms = 2131625727;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int thank_you = 2131625740;
+			// aapt resource value: 0x7F0E0700
+			public static int terms_and_conditions = 2131625728;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int three_golfers_option = 2131625747;
+			// aapt resource value: 0x7F0E0701
+			public static int terms_cond_string = 2131625729;
+			
+			// aapt resource value: 0x7F0E0702
+			public static int terms_summary = 2131625730;
+			
+			// aapt resource value: 0x7F0E070F
+			public static int thank_you = 2131625743;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int time = 2131625750;
+			public static int three_golfers_option = 2131625750;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int time_and_golfers = 2131625753;
+			public static int time = 2131625753;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int title = 2131625757;
+			// aapt resource value: 0x7F0E071C
+			public static int time_and_golfers = 2131625756;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int titleLabel = 2131625758;
+			// aapt resource value: 0x7F0E0720
+			public static int title = 2131625760;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int titleTextView = 2131625762;
+			// aapt resource value: 0x7F0E0721
+			public static int titleLabel = 2131625761;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int toastHeaderText = 2131625771;
-			
-			// aapt resource value: 0x7F0E072C
-			public static int toastIcon = 2131625772;
-			
-			// aapt resource value: 0x7F0E072D
-			public static int toastLinkLabel = 2131625773;
+			// aapt resource value: 0x7F0E0725
+			public static int titleTextView = 2131625765;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int toastSubheaderText = 2131625774;
+			public static int toastHeaderText = 2131625774;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int toolbar = 2131625779;
+			// aapt resource value: 0x7F0E072F
+			public static int toastIcon = 2131625775;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int transaction_amount_tv = 2131625801;
+			// aapt resource value: 0x7F0E0730
+			public static int toastLinkLabel = 2131625776;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int transaction_created_date_tv = 2131625802;
+			// aapt resource value: 0x7F0E0731
+			public static int toastSubheaderText = 2131625777;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int transaction_description_tv = 2131625803;
+			// aapt resource value: 0x7F0E0736
+			public static int toolbar = 2131625782;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int transaction_expiration_tv = 2131625804;
+			public static int transaction_amount_tv = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int transaction_icon_fl = 2131625805;
+			public static int transaction_created_date_tv = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int transaction_icon_iv = 2131625806;
+			public static int transaction_description_tv = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int transaction_reservation_tv = 2131625807;
+			public static int transaction_expiration_tv = 2131625807;
+			
+			// aapt resource value: 0x7F0E0750
+			public static int transaction_icon_fl = 2131625808;
 			
 			// aapt resource value: 0x7F0E0751
-			public static int ttp_add_protection_linearlayout = 2131625809;
+			public static int transaction_icon_iv = 2131625809;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int ttp_add_protection_radiobutton = 2131625810;
-			
-			// aapt resource value: 0x7F0E0753
-			public static int ttp_add_protection_title_textview = 2131625811;
+			public static int transaction_reservation_tv = 2131625810;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int ttp_add_protection_value_textview = 2131625812;
+			public static int ttp_add_protection_linearlayout = 2131625812;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int ttp_description_textview = 2131625813;
+			public static int ttp_add_protection_radiobutton = 2131625813;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int ttp_non_refundable_linearlayout = 2131625814;
+			public static int ttp_add_protection_title_textview = 2131625814;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int ttp_non_refundable_radiobutton = 2131625815;
+			public static int ttp_add_protection_value_textview = 2131625815;
 			
 			// aapt resource value: 0x7F0E0758
-			public static int ttp_non_refundable_title_textview = 2131625816;
+			public static int ttp_description_textview = 2131625816;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int ttp_non_refundable_value_textview = 2131625817;
+			public static int ttp_non_refundable_linearlayout = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int ttp_policy_textview = 2131625818;
+			public static int ttp_non_refundable_radiobutton = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int ttp_title_textview = 2131625819;
+			public static int ttp_non_refundable_title_textview = 2131625819;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int two_golfers_option = 2131625863;
+			// aapt resource value: 0x7F0E075C
+			public static int ttp_non_refundable_value_textview = 2131625820;
 			
-			// aapt resource value: 0x7F0E079A
-			public static int upsaleHeaderText = 2131625882;
+			// aapt resource value: 0x7F0E075D
+			public static int ttp_policy_textview = 2131625821;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int upsaleSubheaderText = 2131625883;
+			// aapt resource value: 0x7F0E075E
+			public static int ttp_title_textview = 2131625822;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int use_add_header = 2131625884;
+			// aapt resource value: 0x7F0E078A
+			public static int two_golfers_option = 2131625866;
 			
 			// aapt resource value: 0x7F0E079D
-			public static int use_header = 2131625885;
+			public static int upsaleHeaderText = 2131625885;
 			
-			// aapt resource value: 0x7F0E07B3
-			public static int valueTextView = 2131625907;
+			// aapt resource value: 0x7F0E079E
+			public static int upsaleSubheaderText = 2131625886;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int viewBlocker = 2131625919;
+			// aapt resource value: 0x7F0E079F
+			public static int use_add_header = 2131625887;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int vipContinueButton = 2131625928;
+			// aapt resource value: 0x7F0E07A0
+			public static int use_header = 2131625888;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int vipWebView = 2131625929;
+			// aapt resource value: 0x7F0E07B6
+			public static int valueTextView = 2131625910;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int vip_button_label = 2131625930;
+			// aapt resource value: 0x7F0E07C2
+			public static int viewBlocker = 2131625922;
 			
 			// aapt resource value: 0x7F0E07CB
-			public static int vip_rewards_action = 2131625931;
+			public static int vipContinueButton = 2131625931;
 			
 			// aapt resource value: 0x7F0E07CC
-			public static int vip_rewards_label = 2131625932;
+			public static int vipWebView = 2131625932;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int vip_rewards_title = 2131625933;
+			public static int vip_button_label = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int vip_text = 2131625934;
+			public static int vip_rewards_action = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int vip_web_view = 2131625935;
+			public static int vip_rewards_label = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int vip_web_view_done = 2131625936;
+			public static int vip_rewards_title = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int vox_toggle = 2131625937;
+			public static int vip_text = 2131625937;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int walletImageView = 2131625941;
+			// aapt resource value: 0x7F0E07D2
+			public static int vip_web_view = 2131625938;
 			
-			// aapt resource value: 0x7F0E07D7
-			public static int web_view = 2131625943;
+			// aapt resource value: 0x7F0E07D3
+			public static int vip_web_view_done = 2131625939;
+			
+			// aapt resource value: 0x7F0E07D4
+			public static int vox_toggle = 2131625940;
+			
+			// aapt resource value: 0x7F0E07D8
+			public static int walletImageView = 2131625944;
 			
 			// aapt resource value: 0x7F0E07DA
-			public static int weekday_details = 2131625946;
+			public static int web_view = 2131625946;
 			
-			// aapt resource value: 0x7F0E07E1
-			public static int write_course_review = 2131625953;
+			// aapt resource value: 0x7F0E07DD
+			public static int weekday_details = 2131625949;
+			
+			// aapt resource value: 0x7F0E07E4
+			public static int write_course_review = 2131625956;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1187,242 +1187,242 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0400C9
 			public static int fragment_credit_card_information = 2130968777;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_gift_card_manager = 2130968795;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_gift_card_manager = 2130968796;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_masterpass_login = 2130968819;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_masterpass_login = 2130968820;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_payment_manager = 2130968833;
+			// aapt resource value: 0x7F040102
+			public static int fragment_payment_manager = 2130968834;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_promo_selector = 2130968840;
+			// aapt resource value: 0x7F040109
+			public static int fragment_promo_selector = 2130968841;
 			
-			// aapt resource value: 0x7F040123
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968867;
+			// aapt resource value: 0x7F040124
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968868;
 			
-			// aapt resource value: 0x7F040127
-			public static int fragment_sidecart_create_account = 2130968871;
+			// aapt resource value: 0x7F040128
+			public static int fragment_sidecart_create_account = 2130968872;
 			
-			// aapt resource value: 0x7F04012C
-			public static int fragment_split_payment_overlay = 2130968876;
-			
-			// aapt resource value: 0x7F04012E
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968878;
+			// aapt resource value: 0x7F04012D
+			public static int fragment_split_payment_overlay = 2130968877;
 			
 			// aapt resource value: 0x7F04012F
-			public static int fragment_tee_time_confirmation = 2130968879;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_tee_time_detail_plus = 2130968880;
+			public static int fragment_tee_time_confirmation = 2130968880;
 			
 			// aapt resource value: 0x7F040131
-			public static int fragment_tee_time_reservation_detail = 2130968881;
+			public static int fragment_tee_time_detail_plus = 2130968881;
 			
-			// aapt resource value: 0x7F040133
-			public static int fragment_vip_checkout = 2130968883;
+			// aapt resource value: 0x7F040132
+			public static int fragment_tee_time_reservation_detail = 2130968882;
 			
 			// aapt resource value: 0x7F040134
-			public static int fragment_vip_confirmation = 2130968884;
+			public static int fragment_vip_checkout = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int fragment_vip_landing = 2130968885;
+			public static int fragment_vip_confirmation = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int fragment_vip_settings = 2130968886;
+			public static int fragment_vip_landing = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int fragment_vip_web_view = 2130968887;
+			public static int fragment_vip_settings = 2130968887;
 			
-			// aapt resource value: 0x7F040140
-			public static int item_account_balance_transaction = 2130968896;
+			// aapt resource value: 0x7F040138
+			public static int fragment_vip_web_view = 2130968888;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_account_credit_detail = 2130968897;
+			public static int item_account_balance_transaction = 2130968897;
 			
 			// aapt resource value: 0x7F040142
-			public static int item_account_credit_terms = 2130968898;
+			public static int item_account_credit_detail = 2130968898;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_ad_web_view_container = 2130968901;
+			// aapt resource value: 0x7F040143
+			public static int item_account_credit_terms = 2130968899;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_bay_reservation = 2130968905;
+			// aapt resource value: 0x7F040146
+			public static int item_ad_web_view_container = 2130968902;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_cancellation_workflow_description = 2130968906;
+			public static int item_bay_reservation = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_cancellation_workflow_dropdown_field = 2130968907;
+			public static int item_cancellation_workflow_description = 2130968907;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_cancellation_workflow_header = 2130968908;
+			public static int item_cancellation_workflow_dropdown_field = 2130968908;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_cancellation_workflow_label_field = 2130968909;
+			public static int item_cancellation_workflow_header = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_cancellation_workflow_lanredor = 2130968910;
+			public static int item_cancellation_workflow_label_field = 2130968910;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_cancellation_workflow_refund_detail_item = 2130968911;
+			public static int item_cancellation_workflow_lanredor = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_cancellation_workflow_separator_line = 2130968912;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_cancellation_workflow_status_toast = 2130968913;
+			public static int item_cancellation_workflow_separator_line = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_cancellation_workflow_step_indicator = 2130968914;
+			public static int item_cancellation_workflow_status_toast = 2130968914;
 			
 			// aapt resource value: 0x7F040153
-			public static int item_cancellation_workflow_tee_time_credits = 2130968915;
+			public static int item_cancellation_workflow_step_indicator = 2130968915;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_charity_section = 2130968917;
+			// aapt resource value: 0x7F040154
+			public static int item_cancellation_workflow_tee_time_credits = 2130968916;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_checkout_eligiable_promo_view = 2130968918;
+			public static int item_charity_section = 2130968918;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_confirmation_action_view = 2130968927;
+			// aapt resource value: 0x7F040157
+			public static int item_checkout_eligiable_promo_view = 2130968919;
 			
 			// aapt resource value: 0x7F040160
-			public static int item_confirmation_policy = 2130968928;
+			public static int item_confirmation_action_view = 2130968928;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_cvv_input = 2130968933;
+			// aapt resource value: 0x7F040161
+			public static int item_confirmation_policy = 2130968929;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_estimated_savings = 2130968934;
+			public static int item_cvv_input = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_facility_info_reviews_checkout_module = 2130968935;
+			public static int item_estimated_savings = 2130968935;
 			
 			// aapt resource value: 0x7F040168
-			public static int item_golfer_count_checkout_module = 2130968936;
+			public static int item_facility_info_reviews_checkout_module = 2130968936;
 			
-			// aapt resource value: 0x7F04016F
-			public static int item_invite_to_play_container = 2130968943;
+			// aapt resource value: 0x7F040169
+			public static int item_golfer_count_checkout_module = 2130968937;
 			
-			// aapt resource value: 0x7F040175
-			public static int item_line_item_checkout_module = 2130968949;
+			// aapt resource value: 0x7F040170
+			public static int item_invite_to_play_container = 2130968944;
 			
-			// aapt resource value: 0x7F040177
-			public static int item_loyalty = 2130968951;
+			// aapt resource value: 0x7F040176
+			public static int item_line_item_checkout_module = 2130968950;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_loyalty_points = 2130968952;
+			public static int item_loyalty = 2130968952;
 			
 			// aapt resource value: 0x7F040179
-			public static int item_map_checkout_module = 2130968953;
+			public static int item_loyalty_points = 2130968953;
 			
-			// aapt resource value: 0x7F04017B
-			public static int item_optin_checkout_module = 2130968955;
+			// aapt resource value: 0x7F04017A
+			public static int item_map_checkout_module = 2130968954;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_pay_check_in = 2130968956;
+			public static int item_optin_checkout_module = 2130968956;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_payment_action_checkout_module = 2130968957;
+			public static int item_pay_check_in = 2130968957;
 			
 			// aapt resource value: 0x7F04017E
-			public static int item_payment_method_checkout_module = 2130968958;
+			public static int item_payment_action_checkout_module = 2130968958;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_policy_checkout_module = 2130968960;
+			// aapt resource value: 0x7F04017F
+			public static int item_payment_method_checkout_module = 2130968959;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_promo_code = 2130968961;
+			public static int item_policy_checkout_module = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_promo_code_remove = 2130968962;
+			public static int item_promo_code = 2130968962;
 			
 			// aapt resource value: 0x7F040183
-			public static int item_purchase_vip = 2130968963;
+			public static int item_promo_code_remove = 2130968963;
 			
-			// aapt resource value: 0x7F040190
-			public static int item_section_header_checkout_module = 2130968976;
+			// aapt resource value: 0x7F040184
+			public static int item_purchase_vip = 2130968964;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_section_header_checkout_module_new = 2130968977;
+			public static int item_section_header_checkout_module = 2130968977;
 			
 			// aapt resource value: 0x7F040192
-			public static int item_section_image_header_checkout_module = 2130968978;
+			public static int item_section_header_checkout_module_new = 2130968978;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_single_item_card_view = 2130968981;
+			// aapt resource value: 0x7F040193
+			public static int item_section_image_header_checkout_module = 2130968979;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_split_payment_checkout_module = 2130968982;
+			public static int item_single_item_card_view = 2130968982;
 			
-			// aapt resource value: 0x7F040199
-			public static int item_tee_time_confirmation_error = 2130968985;
+			// aapt resource value: 0x7F040197
+			public static int item_split_payment_checkout_module = 2130968983;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_tee_time_confirmation_number = 2130968986;
+			public static int item_tee_time_confirmation_error = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int item_tee_time_confirmation_vip_purchase = 2130968987;
+			public static int item_tee_time_confirmation_number = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int item_tee_time_date_checkout_module = 2130968988;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int item_tee_time_protection = 2130968989;
+			public static int item_tee_time_date_checkout_module = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int item_tee_time_rate_checkout_module = 2130968990;
+			public static int item_tee_time_protection = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int item_tee_time_rate_tag_checkout_module = 2130968991;
+			public static int item_tee_time_rate_checkout_module = 2130968991;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968993;
+			// aapt resource value: 0x7F0401A0
+			public static int item_tee_time_rate_tag_checkout_module = 2130968992;
 			
-			// aapt resource value: 0x7F0401A6
-			public static int item_vip_button_item = 2130968998;
+			// aapt resource value: 0x7F0401A2
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968994;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int item_vip_header = 2130968999;
+			public static int item_vip_button_item = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int item_vip_line_item = 2130969000;
+			public static int item_vip_header = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int item_vip_payment_option = 2130969001;
+			public static int item_vip_line_item = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int item_vip_rewards = 2130969002;
+			public static int item_vip_payment_option = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int item_vip_spinner = 2130969003;
+			public static int item_vip_rewards = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int item_vip_spinner_list_item = 2130969004;
+			public static int item_vip_spinner = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int item_vip_switch_input = 2130969005;
+			public static int item_vip_spinner_list_item = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int item_vip_user_profile_input = 2130969006;
+			public static int item_vip_switch_input = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int item_vox_elect = 2130969007;
+			public static int item_vip_user_profile_input = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int item_wallet_credit_card = 2130969008;
+			public static int item_vox_elect = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int item_wallet_image_check = 2130969009;
+			public static int item_wallet_credit_card = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int item_wallet_two_text = 2130969010;
+			public static int item_wallet_image_check = 2130969010;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_blocker_view = 2130969016;
+			// aapt resource value: 0x7F0401B3
+			public static int item_wallet_two_text = 2130969011;
+			
+			// aapt resource value: 0x7F0401B9
+			public static int layout_blocker_view = 2130969017;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

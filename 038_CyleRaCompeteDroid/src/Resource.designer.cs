@@ -1954,1732 +1954,1741 @@ namespace CyleRa.Compete.Droid {
 			public static int friendCountLabel = 2131624691;
 			
 			// aapt resource value: 0x7F0E02F4
-			public static int friendsAdapterRecyclerView = 2131624692;
+			public static int friend_list = 2131624692;
 			
 			// aapt resource value: 0x7F0E02F5
-			public static int friendsAddFriendTitle = 2131624693;
+			public static int friend_list_refresh = 2131624693;
 			
 			// aapt resource value: 0x7F0E02F6
-			public static int friendsCacheTournaments = 2131624694;
+			public static int friend_list_save = 2131624694;
 			
 			// aapt resource value: 0x7F0E02F7
-			public static int friendsrecyclerview = 2131624695;
+			public static int friendsAdapterRecyclerView = 2131624695;
 			
 			// aapt resource value: 0x7F0E02F8
-			public static int frontValueTextView = 2131624696;
+			public static int friendsAddFriendTitle = 2131624696;
+			
+			// aapt resource value: 0x7F0E02F9
+			public static int friendsCacheTournaments = 2131624697;
 			
 			// aapt resource value: 0x7F0E02FA
-			public static int fullSelectionBackground = 2131624698;
+			public static int friendsrecyclerview = 2131624698;
 			
 			// aapt resource value: 0x7F0E02FB
-			public static int full_name_label = 2131624699;
-			
-			// aapt resource value: 0x7F0E02FC
-			public static int gameContainer = 2131624700;
+			public static int frontValueTextView = 2131624699;
 			
 			// aapt resource value: 0x7F0E02FD
-			public static int gameImage = 2131624701;
+			public static int fullSelectionBackground = 2131624701;
 			
 			// aapt resource value: 0x7F0E02FE
-			public static int gameName = 2131624702;
+			public static int full_name_label = 2131624702;
 			
 			// aapt resource value: 0x7F0E02FF
-			public static int gameSectionTitle = 2131624703;
+			public static int gameContainer = 2131624703;
 			
 			// aapt resource value: 0x7F0E0300
-			public static int game_amount_text_view = 2131624704;
+			public static int gameImage = 2131624704;
 			
 			// aapt resource value: 0x7F0E0301
-			public static int game_name_text_view = 2131624705;
+			public static int gameName = 2131624705;
 			
 			// aapt resource value: 0x7F0E0302
-			public static int genderField = 2131624706;
+			public static int gameSectionTitle = 2131624706;
 			
 			// aapt resource value: 0x7F0E0303
-			public static int genderFieldLayout = 2131624707;
+			public static int game_amount_text_view = 2131624707;
 			
 			// aapt resource value: 0x7F0E0304
-			public static int genderInput = 2131624708;
+			public static int game_name_text_view = 2131624708;
 			
 			// aapt resource value: 0x7F0E0305
-			public static int genderSelectionButton = 2131624709;
+			public static int genderField = 2131624709;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int genderSpinner = 2131624710;
+			public static int genderFieldLayout = 2131624710;
+			
+			// aapt resource value: 0x7F0E0307
+			public static int genderInput = 2131624711;
+			
+			// aapt resource value: 0x7F0E0308
+			public static int genderSelectionButton = 2131624712;
 			
 			// aapt resource value: 0x7F0E0309
-			public static int gender_label = 2131624713;
+			public static int genderSpinner = 2131624713;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int gnImage = 2131624737;
+			// aapt resource value: 0x7F0E030C
+			public static int gender_label = 2131624716;
 			
 			// aapt resource value: 0x7F0E0324
-			public static int golfFrequencyContainerView = 2131624740;
-			
-			// aapt resource value: 0x7F0E0325
-			public static int golfFrequencyField = 2131624741;
-			
-			// aapt resource value: 0x7F0E0326
-			public static int golfFrequencyFieldLayout = 2131624742;
+			public static int gnImage = 2131624740;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int golfFrequencyLabel = 2131624743;
+			public static int golfFrequencyContainerView = 2131624743;
 			
 			// aapt resource value: 0x7F0E0328
-			public static int golfFrequencySpinner = 2131624744;
+			public static int golfFrequencyField = 2131624744;
+			
+			// aapt resource value: 0x7F0E0329
+			public static int golfFrequencyFieldLayout = 2131624745;
 			
 			// aapt resource value: 0x7F0E032A
-			public static int golferUserRecyclerView = 2131624746;
+			public static int golfFrequencyLabel = 2131624746;
 			
-			// aapt resource value: 0x7F0E0336
-			public static int golfersContainer = 2131624758;
+			// aapt resource value: 0x7F0E032B
+			public static int golfFrequencySpinner = 2131624747;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int googlePlacesAttribution = 2131624760;
+			// aapt resource value: 0x7F0E032D
+			public static int golferUserRecyclerView = 2131624749;
 			
-			// aapt resource value: 0x7F0E0342
-			public static int grossValueTextView = 2131624770;
+			// aapt resource value: 0x7F0E0339
+			public static int golfersContainer = 2131624761;
 			
-			// aapt resource value: 0x7F0E0343
-			public static int gross_container = 2131624771;
-			
-			// aapt resource value: 0x7F0E0344
-			public static int gross_image = 2131624772;
+			// aapt resource value: 0x7F0E033B
+			public static int googlePlacesAttribution = 2131624763;
 			
 			// aapt resource value: 0x7F0E0345
-			public static int gross_label = 2131624773;
+			public static int grossValueTextView = 2131624773;
 			
 			// aapt resource value: 0x7F0E0346
-			public static int gross_to_par_label = 2131624774;
+			public static int gross_container = 2131624774;
 			
-			// aapt resource value: 0x7F0E034A
-			public static int guestEmailField = 2131624778;
+			// aapt resource value: 0x7F0E0347
+			public static int gross_image = 2131624775;
 			
-			// aapt resource value: 0x7F0E034B
-			public static int guest_description = 2131624779;
+			// aapt resource value: 0x7F0E0348
+			public static int gross_label = 2131624776;
 			
-			// aapt resource value: 0x7F0E034C
-			public static int guest_description_label = 2131624780;
+			// aapt resource value: 0x7F0E0349
+			public static int gross_to_par_label = 2131624777;
 			
 			// aapt resource value: 0x7F0E034D
-			public static int guest_email_edittext = 2131624781;
+			public static int guestEmailField = 2131624781;
 			
 			// aapt resource value: 0x7F0E034E
-			public static int guest_gender_edittext = 2131624782;
+			public static int guest_description = 2131624782;
 			
 			// aapt resource value: 0x7F0E034F
-			public static int guest_last_name_edittext = 2131624783;
+			public static int guest_description_label = 2131624783;
 			
 			// aapt resource value: 0x7F0E0350
-			public static int guest_link = 2131624784;
+			public static int guest_email_edittext = 2131624784;
 			
 			// aapt resource value: 0x7F0E0351
-			public static int guest_name_edittext = 2131624785;
+			public static int guest_gender_edittext = 2131624785;
 			
 			// aapt resource value: 0x7F0E0352
-			public static int guest_view = 2131624786;
+			public static int guest_last_name_edittext = 2131624786;
 			
 			// aapt resource value: 0x7F0E0353
-			public static int handicapContainer = 2131624787;
+			public static int guest_link = 2131624787;
 			
 			// aapt resource value: 0x7F0E0354
-			public static int handicapContainerView = 2131624788;
+			public static int guest_name_edittext = 2131624788;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int handicapDecreaseValueImage = 2131624789;
+			public static int guest_view = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicapDecreaseValueView = 2131624790;
+			public static int handicapContainer = 2131624790;
 			
 			// aapt resource value: 0x7F0E0357
-			public static int handicapEditText = 2131624791;
+			public static int handicapContainerView = 2131624791;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int handicapField = 2131624792;
+			public static int handicapDecreaseValueImage = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicapFieldLayout = 2131624793;
+			public static int handicapDecreaseValueView = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicapIncreaseValueImage = 2131624794;
+			public static int handicapEditText = 2131624794;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int handicapIncreaseValueView = 2131624795;
+			public static int handicapField = 2131624795;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int handicapInput = 2131624796;
+			public static int handicapFieldLayout = 2131624796;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int handicapLabel = 2131624797;
+			public static int handicapIncreaseValueImage = 2131624797;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int handicapPercentLabel = 2131624798;
+			public static int handicapIncreaseValueView = 2131624798;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int handicapSeekBar = 2131624799;
+			public static int handicapInput = 2131624799;
 			
 			// aapt resource value: 0x7F0E0360
-			public static int handicapSlider = 2131624800;
+			public static int handicapLabel = 2131624800;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int handicapStaticLabel = 2131624801;
+			public static int handicapPercentLabel = 2131624801;
 			
 			// aapt resource value: 0x7F0E0362
-			public static int handicapSwitch = 2131624802;
+			public static int handicapSeekBar = 2131624802;
 			
 			// aapt resource value: 0x7F0E0363
-			public static int handicapTitleLabel = 2131624803;
+			public static int handicapSlider = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapValueLabel = 2131624804;
+			public static int handicapStaticLabel = 2131624804;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicapView = 2131624805;
+			public static int handicapSwitch = 2131624805;
 			
 			// aapt resource value: 0x7F0E0366
-			public static int handicap_container = 2131624806;
+			public static int handicapTitleLabel = 2131624806;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int handicap_layout = 2131624810;
+			// aapt resource value: 0x7F0E0367
+			public static int handicapValueLabel = 2131624807;
 			
-			// aapt resource value: 0x7F0E036B
-			public static int handicap_linked_value = 2131624811;
+			// aapt resource value: 0x7F0E0368
+			public static int handicapView = 2131624808;
 			
-			// aapt resource value: 0x7F0E036C
-			public static int handicap_message = 2131624812;
+			// aapt resource value: 0x7F0E0369
+			public static int handicap_container = 2131624809;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicap_title = 2131624813;
+			public static int handicap_layout = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int handicap_value = 2131624814;
+			public static int handicap_linked_value = 2131624814;
 			
 			// aapt resource value: 0x7F0E036F
-			public static int handicap_value_container = 2131624815;
+			public static int handicap_message = 2131624815;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int hcp_label = 2131624819;
+			// aapt resource value: 0x7F0E0370
+			public static int handicap_title = 2131624816;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int header = 2131624820;
+			// aapt resource value: 0x7F0E0371
+			public static int handicap_value = 2131624817;
 			
-			// aapt resource value: 0x7F0E0375
-			public static int headerText = 2131624821;
+			// aapt resource value: 0x7F0E0372
+			public static int handicap_value_container = 2131624818;
+			
+			// aapt resource value: 0x7F0E0376
+			public static int hcp_label = 2131624822;
 			
 			// aapt resource value: 0x7F0E0377
-			public static int headerTitle = 2131624823;
+			public static int header = 2131624823;
 			
-			// aapt resource value: 0x7F0E0379
-			public static int header_scrollview = 2131624825;
+			// aapt resource value: 0x7F0E0378
+			public static int headerText = 2131624824;
 			
 			// aapt resource value: 0x7F0E037A
-			public static int header_text_view = 2131624826;
+			public static int headerTitle = 2131624826;
 			
-			// aapt resource value: 0x7F0E0391
-			public static int hole_hcp = 2131624849;
+			// aapt resource value: 0x7F0E037C
+			public static int header_scrollview = 2131624828;
 			
-			// aapt resource value: 0x7F0E0392
-			public static int hole_info_label = 2131624850;
-			
-			// aapt resource value: 0x7F0E0393
-			public static int hole_number = 2131624851;
+			// aapt resource value: 0x7F0E037D
+			public static int header_text_view = 2131624829;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int hole_par = 2131624852;
+			public static int hole_hcp = 2131624852;
+			
+			// aapt resource value: 0x7F0E0395
+			public static int hole_info_label = 2131624853;
 			
 			// aapt resource value: 0x7F0E0396
-			public static int hole_separator = 2131624854;
+			public static int hole_number = 2131624854;
 			
-			// aapt resource value: 0x7F0E039C
-			public static int homeRowAction = 2131624860;
+			// aapt resource value: 0x7F0E0397
+			public static int hole_par = 2131624855;
 			
-			// aapt resource value: 0x7F0E039D
-			public static int homeRowCode = 2131624861;
-			
-			// aapt resource value: 0x7F0E039E
-			public static int homeRowDetail = 2131624862;
+			// aapt resource value: 0x7F0E0399
+			public static int hole_separator = 2131624857;
 			
 			// aapt resource value: 0x7F0E039F
-			public static int homeRowList = 2131624863;
+			public static int homeRowAction = 2131624863;
 			
 			// aapt resource value: 0x7F0E03A0
-			public static int homeRowTitle = 2131624864;
+			public static int homeRowCode = 2131624864;
 			
 			// aapt resource value: 0x7F0E03A1
-			public static int hostingContainer = 2131624865;
+			public static int homeRowDetail = 2131624865;
 			
 			// aapt resource value: 0x7F0E03A2
-			public static int hostingText = 2131624866;
+			public static int homeRowList = 2131624866;
 			
-			// aapt resource value: 0x7F0E03A8
-			public static int i_imageview = 2131624872;
+			// aapt resource value: 0x7F0E03A3
+			public static int homeRowTitle = 2131624867;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int iconImgView = 2131624874;
+			// aapt resource value: 0x7F0E03A4
+			public static int hostingContainer = 2131624868;
+			
+			// aapt resource value: 0x7F0E03A5
+			public static int hostingText = 2131624869;
 			
 			// aapt resource value: 0x7F0E03AB
-			public static int icon_image = 2131624875;
-			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			public static int i_imageview = 2131624875;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int imageBackground = 2131624877;
+			public static int iconImgView = 2131624877;
 			
 			// aapt resource value: 0x7F0E03AE
-			public static int imageContainer = 2131624878;
+			public static int icon_image = 2131624878;
+			
+			// aapt resource value: 0x7F0E03AF
+			public static int image = 2131624879;
+			
+			// aapt resource value: 0x7F0E03B0
+			public static int imageBackground = 2131624880;
 			
 			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			public static int imageContainer = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageViewCount = 2131624885;
-			
-			// aapt resource value: 0x7F0E03B6
-			public static int imageViewPhoto = 2131624886;
-			
-			// aapt resource value: 0x7F0E03B7
-			public static int imageViewRoundType = 2131624887;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageView = 2131624884;
 			
 			// aapt resource value: 0x7F0E03B8
-			public static int imageViewStep = 2131624888;
+			public static int imageViewCount = 2131624888;
 			
 			// aapt resource value: 0x7F0E03B9
-			public static int imageViewWhyUseCaddie = 2131624889;
+			public static int imageViewPhoto = 2131624889;
+			
+			// aapt resource value: 0x7F0E03BA
+			public static int imageViewRoundType = 2131624890;
+			
+			// aapt resource value: 0x7F0E03BB
+			public static int imageViewStep = 2131624891;
 			
 			// aapt resource value: 0x7F0E03BC
-			public static int image_guest = 2131624892;
-			
-			// aapt resource value: 0x7F0E03BD
-			public static int imgCheck = 2131624893;
-			
-			// aapt resource value: 0x7F0E03BE
-			public static int imgClose = 2131624894;
+			public static int imageViewWhyUseCaddie = 2131624892;
 			
 			// aapt resource value: 0x7F0E03BF
-			public static int imgProfile = 2131624895;
+			public static int image_guest = 2131624895;
+			
+			// aapt resource value: 0x7F0E03C0
+			public static int imgCheck = 2131624896;
 			
 			// aapt resource value: 0x7F0E03C1
-			public static int imgStatus = 2131624897;
+			public static int imgClose = 2131624897;
 			
-			// aapt resource value: 0x7F0E03CE
-			public static int inactive_session_cover_view = 2131624910;
+			// aapt resource value: 0x7F0E03C2
+			public static int imgProfile = 2131624898;
 			
-			// aapt resource value: 0x7F0E03D5
-			public static int indexIDEditText = 2131624917;
+			// aapt resource value: 0x7F0E03C4
+			public static int imgStatus = 2131624900;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int indexIDTextInputLayout = 2131624918;
+			// aapt resource value: 0x7F0E03D1
+			public static int inactive_session_cover_view = 2131624913;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int indicatorView = 2131624919;
+			// aapt resource value: 0x7F0E03D8
+			public static int indexIDEditText = 2131624920;
+			
+			// aapt resource value: 0x7F0E03D9
+			public static int indexIDTextInputLayout = 2131624921;
 			
 			// aapt resource value: 0x7F0E03DA
-			public static int infoText = 2131624922;
+			public static int indicatorView = 2131624922;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int infoTitleLabel = 2131624923;
+			// aapt resource value: 0x7F0E03DD
+			public static int infoText = 2131624925;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int infoValueText = 2131624924;
+			// aapt resource value: 0x7F0E03DE
+			public static int infoTitleLabel = 2131624926;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int initials = 2131624930;
+			// aapt resource value: 0x7F0E03DF
+			public static int infoValueText = 2131624927;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int initialsView = 2131624931;
+			// aapt resource value: 0x7F0E03E5
+			public static int initials = 2131624933;
 			
-			// aapt resource value: 0x7F0E03E4
-			public static int initials_view = 2131624932;
+			// aapt resource value: 0x7F0E03E6
+			public static int initialsView = 2131624934;
 			
-			// aapt resource value: 0x7F0E03E9
-			public static int introScreenImg = 2131624937;
-			
-			// aapt resource value: 0x7F0E03EA
-			public static int introScreenStartBg = 2131624938;
+			// aapt resource value: 0x7F0E03E7
+			public static int initials_view = 2131624935;
 			
 			// aapt resource value: 0x7F0E03EC
-			public static int invitationLabel = 2131624940;
+			public static int introScreenImg = 2131624940;
 			
 			// aapt resource value: 0x7F0E03ED
-			public static int inviteAddress = 2131624941;
-			
-			// aapt resource value: 0x7F0E03EE
-			public static int inviteDescriptionTextView = 2131624942;
+			public static int introScreenStartBg = 2131624941;
 			
 			// aapt resource value: 0x7F0E03EF
-			public static int inviteGolfers = 2131624943;
+			public static int invitationLabel = 2131624943;
 			
 			// aapt resource value: 0x7F0E03F0
-			public static int inviteImage = 2131624944;
+			public static int inviteAddress = 2131624944;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int inviteInitials = 2131624945;
+			public static int inviteDescriptionTextView = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int inviteLayout = 2131624946;
+			public static int inviteGolfers = 2131624946;
 			
 			// aapt resource value: 0x7F0E03F3
-			public static int inviteTextView = 2131624947;
+			public static int inviteImage = 2131624947;
 			
 			// aapt resource value: 0x7F0E03F4
-			public static int inviteTime = 2131624948;
+			public static int inviteInitials = 2131624948;
 			
-			// aapt resource value: 0x7F0E03F9
-			public static int inviteeListContainer = 2131624953;
+			// aapt resource value: 0x7F0E03F5
+			public static int inviteLayout = 2131624949;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int inviterLayout = 2131624954;
+			// aapt resource value: 0x7F0E03F6
+			public static int inviteTextView = 2131624950;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int invitesContainer = 2131624955;
+			// aapt resource value: 0x7F0E03F7
+			public static int inviteTime = 2131624951;
+			
+			// aapt resource value: 0x7F0E03FC
+			public static int inviteeListContainer = 2131624956;
+			
+			// aapt resource value: 0x7F0E03FD
+			public static int inviterLayout = 2131624957;
 			
 			// aapt resource value: 0x7F0E03FE
-			public static int is_accepted_sw = 2131624958;
+			public static int invitesContainer = 2131624958;
 			
-			// aapt resource value: 0x7F0E03FF
-			public static int itemIcon = 2131624959;
+			// aapt resource value: 0x7F0E0401
+			public static int is_accepted_sw = 2131624961;
 			
 			// aapt resource value: 0x7F0E0402
-			public static int itemText = 2131624962;
+			public static int itemIcon = 2131624962;
 			
-			// aapt resource value: 0x7F0E0404
-			public static int item_image = 2131624964;
+			// aapt resource value: 0x7F0E0405
+			public static int itemText = 2131624965;
 			
-			// aapt resource value: 0x7F0E0410
-			public static int itemsContainer = 2131624976;
-			
-			// aapt resource value: 0x7F0E0411
-			public static int items_container = 2131624977;
-			
-			// aapt resource value: 0x7F0E0412
-			public static int items_container_view = 2131624978;
+			// aapt resource value: 0x7F0E0407
+			public static int item_image = 2131624967;
 			
 			// aapt resource value: 0x7F0E0413
-			public static int iv_game_icon = 2131624979;
+			public static int itemsContainer = 2131624979;
 			
 			// aapt resource value: 0x7F0E0414
-			public static int iv_more_info_icon = 2131624980;
+			public static int items_container = 2131624980;
+			
+			// aapt resource value: 0x7F0E0415
+			public static int items_container_view = 2131624981;
+			
+			// aapt resource value: 0x7F0E0416
+			public static int iv_game_icon = 2131624982;
 			
 			// aapt resource value: 0x7F0E0417
-			public static int iv_player_Status = 2131624983;
+			public static int iv_more_info_icon = 2131624983;
 			
-			// aapt resource value: 0x7F0E0418
-			public static int iv_player_image = 2131624984;
-			
-			// aapt resource value: 0x7F0E0419
-			public static int iv_restaurantimage = 2131624985;
+			// aapt resource value: 0x7F0E041A
+			public static int iv_player_Status = 2131624986;
 			
 			// aapt resource value: 0x7F0E041B
-			public static int iv_userPhoto = 2131624987;
+			public static int iv_player_image = 2131624987;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int join_round_btn = 2131624989;
+			// aapt resource value: 0x7F0E041C
+			public static int iv_restaurantimage = 2131624988;
 			
 			// aapt resource value: 0x7F0E041E
-			public static int join_round_layout = 2131624990;
-			
-			// aapt resource value: 0x7F0E041F
-			public static int keyIcon = 2131624991;
+			public static int iv_userPhoto = 2131624990;
 			
 			// aapt resource value: 0x7F0E0420
-			public static int keyText = 2131624992;
+			public static int join_round_btn = 2131624992;
+			
+			// aapt resource value: 0x7F0E0421
+			public static int join_round_layout = 2131624993;
 			
 			// aapt resource value: 0x7F0E0422
-			public static int label1 = 2131624994;
+			public static int keyIcon = 2131624994;
 			
 			// aapt resource value: 0x7F0E0423
-			public static int label2 = 2131624995;
-			
-			// aapt resource value: 0x7F0E0424
-			public static int label3 = 2131624996;
+			public static int keyText = 2131624995;
 			
 			// aapt resource value: 0x7F0E0425
-			public static int label4 = 2131624997;
+			public static int label1 = 2131624997;
 			
 			// aapt resource value: 0x7F0E0426
-			public static int labelDescription = 2131624998;
+			public static int label2 = 2131624998;
 			
 			// aapt resource value: 0x7F0E0427
-			public static int labelDetail = 2131624999;
+			public static int label3 = 2131624999;
+			
+			// aapt resource value: 0x7F0E0428
+			public static int label4 = 2131625000;
 			
 			// aapt resource value: 0x7F0E0429
-			public static int labelPoweredBy = 2131625001;
+			public static int labelDescription = 2131625001;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int labelTitle = 2131625003;
+			// aapt resource value: 0x7F0E042A
+			public static int labelDetail = 2131625002;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int label_action_info = 2131625005;
+			// aapt resource value: 0x7F0E042C
+			public static int labelPoweredBy = 2131625004;
 			
 			// aapt resource value: 0x7F0E042E
-			public static int label_current_hole = 2131625006;
-			
-			// aapt resource value: 0x7F0E042F
-			public static int label_distance_unit = 2131625007;
+			public static int labelTitle = 2131625006;
 			
 			// aapt resource value: 0x7F0E0430
-			public static int label_distance_value = 2131625008;
+			public static int label_action_info = 2131625008;
 			
 			// aapt resource value: 0x7F0E0431
-			public static int label_hole_handicap = 2131625009;
+			public static int label_current_hole = 2131625009;
 			
 			// aapt resource value: 0x7F0E0432
-			public static int label_hole_par = 2131625010;
+			public static int label_distance_unit = 2131625010;
+			
+			// aapt resource value: 0x7F0E0433
+			public static int label_distance_value = 2131625011;
 			
 			// aapt resource value: 0x7F0E0434
-			public static int label_out = 2131625012;
+			public static int label_hole_handicap = 2131625012;
 			
 			// aapt resource value: 0x7F0E0435
-			public static int label_subtitle = 2131625013;
-			
-			// aapt resource value: 0x7F0E0436
-			public static int label_title = 2131625014;
+			public static int label_hole_par = 2131625013;
 			
 			// aapt resource value: 0x7F0E0437
-			public static int label_value1 = 2131625015;
+			public static int label_out = 2131625015;
 			
 			// aapt resource value: 0x7F0E0438
-			public static int label_value2 = 2131625016;
+			public static int label_subtitle = 2131625016;
 			
 			// aapt resource value: 0x7F0E0439
-			public static int label_value3 = 2131625017;
+			public static int label_title = 2131625017;
 			
 			// aapt resource value: 0x7F0E043A
-			public static int label_value4 = 2131625018;
+			public static int label_value1 = 2131625018;
+			
+			// aapt resource value: 0x7F0E043B
+			public static int label_value2 = 2131625019;
+			
+			// aapt resource value: 0x7F0E043C
+			public static int label_value3 = 2131625020;
 			
 			// aapt resource value: 0x7F0E043D
-			public static int lastNameEd = 2131625021;
-			
-			// aapt resource value: 0x7F0E043E
-			public static int lastNameEditText = 2131625022;
-			
-			// aapt resource value: 0x7F0E043F
-			public static int lastNameField = 2131625023;
+			public static int label_value4 = 2131625021;
 			
 			// aapt resource value: 0x7F0E0440
-			public static int lastNameFieldLayout = 2131625024;
+			public static int lastNameEd = 2131625024;
+			
+			// aapt resource value: 0x7F0E0441
+			public static int lastNameEditText = 2131625025;
+			
+			// aapt resource value: 0x7F0E0442
+			public static int lastNameField = 2131625026;
 			
 			// aapt resource value: 0x7F0E0443
-			public static int last_name_label = 2131625027;
-			
-			// aapt resource value: 0x7F0E0445
-			public static int leaderboard_button = 2131625029;
+			public static int lastNameFieldLayout = 2131625027;
 			
 			// aapt resource value: 0x7F0E0446
-			public static int leaderboard_view = 2131625030;
+			public static int last_name_label = 2131625030;
 			
-			// aapt resource value: 0x7F0E044C
-			public static int linearLayout = 2131625036;
+			// aapt resource value: 0x7F0E0448
+			public static int leaderboard_button = 2131625032;
 			
-			// aapt resource value: 0x7F0E044D
-			public static int linearLayoutUserPhotoContainer = 2131625037;
+			// aapt resource value: 0x7F0E0449
+			public static int leaderboard_view = 2131625033;
 			
 			// aapt resource value: 0x7F0E044F
-			public static int link = 2131625039;
+			public static int linearLayout = 2131625039;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int linked_handicap_layout = 2131625041;
+			// aapt resource value: 0x7F0E0450
+			public static int linearLayoutUserPhotoContainer = 2131625040;
 			
 			// aapt resource value: 0x7F0E0452
-			public static int linked_handicap_text = 2131625042;
+			public static int link = 2131625042;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int ll_star_container = 2131625047;
+			// aapt resource value: 0x7F0E0454
+			public static int linked_handicap_layout = 2131625044;
 			
-			// aapt resource value: 0x7F0E0459
-			public static int loading = 2131625049;
+			// aapt resource value: 0x7F0E0455
+			public static int linked_handicap_text = 2131625045;
 			
 			// aapt resource value: 0x7F0E045A
-			public static int loadingAnimationView = 2131625050;
+			public static int ll_star_container = 2131625050;
 			
 			// aapt resource value: 0x7F0E045C
-			public static int loadingFullScreen = 2131625052;
+			public static int loading = 2131625052;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int locationLabel = 2131625056;
+			// aapt resource value: 0x7F0E045D
+			public static int loadingAnimationView = 2131625053;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int locationProfile = 2131625057;
-			
-			// aapt resource value: 0x7F0E0462
-			public static int logInBtn = 2131625058;
+			// aapt resource value: 0x7F0E045F
+			public static int loadingFullScreen = 2131625055;
 			
 			// aapt resource value: 0x7F0E0463
-			public static int loginBenefitsLabel = 2131625059;
+			public static int locationLabel = 2131625059;
 			
 			// aapt resource value: 0x7F0E0464
-			public static int loginButton = 2131625060;
+			public static int locationProfile = 2131625060;
 			
 			// aapt resource value: 0x7F0E0465
-			public static int loginEmailEditText = 2131625061;
+			public static int logInBtn = 2131625061;
 			
 			// aapt resource value: 0x7F0E0466
-			public static int loginPasswordEditText = 2131625062;
+			public static int loginBenefitsLabel = 2131625062;
 			
 			// aapt resource value: 0x7F0E0467
-			public static int loginTitleTextView = 2131625063;
+			public static int loginButton = 2131625063;
 			
 			// aapt resource value: 0x7F0E0468
-			public static int login_btn = 2131625064;
+			public static int loginEmailEditText = 2131625064;
 			
 			// aapt resource value: 0x7F0E0469
-			public static int logsRecyclerView = 2131625065;
+			public static int loginPasswordEditText = 2131625065;
 			
-			// aapt resource value: 0x7F0E0471
-			public static int m_round_review_elrelix = 2131625073;
+			// aapt resource value: 0x7F0E046A
+			public static int loginTitleTextView = 2131625066;
 			
-			// aapt resource value: 0x7F0E0472
-			public static int m_select_side_game_bottom_text_view = 2131625074;
+			// aapt resource value: 0x7F0E046B
+			public static int login_btn = 2131625067;
 			
-			// aapt resource value: 0x7F0E0473
-			public static int m_select_side_game_bottom_text_view2 = 2131625075;
+			// aapt resource value: 0x7F0E046C
+			public static int logsRecyclerView = 2131625068;
 			
 			// aapt resource value: 0x7F0E0474
-			public static int mailTextView = 2131625076;
+			public static int m_round_review_elrelix = 2131625076;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int main_action = 2131625081;
+			// aapt resource value: 0x7F0E0475
+			public static int m_select_side_game_bottom_text_view = 2131625077;
 			
-			// aapt resource value: 0x7F0E047A
-			public static int main_layout = 2131625082;
+			// aapt resource value: 0x7F0E0476
+			public static int m_select_side_game_bottom_text_view2 = 2131625078;
 			
-			// aapt resource value: 0x7F0E047F
-			public static int map_container = 2131625087;
+			// aapt resource value: 0x7F0E0477
+			public static int mailTextView = 2131625079;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E047C
+			public static int main_action = 2131625084;
 			
-			// aapt resource value: 0x7F0E0499
-			public static int messageButton = 2131625113;
+			// aapt resource value: 0x7F0E047D
+			public static int main_layout = 2131625085;
 			
-			// aapt resource value: 0x7F0E049A
-			public static int messageDescriptionTextView = 2131625114;
+			// aapt resource value: 0x7F0E0482
+			public static int map_container = 2131625090;
+			
+			// aapt resource value: 0x7F0E049B
+			public static int message = 2131625115;
 			
 			// aapt resource value: 0x7F0E049C
-			public static int messageTitleTextView = 2131625116;
+			public static int messageButton = 2131625116;
 			
-			// aapt resource value: 0x7F0E049E
-			public static int message_error_label = 2131625118;
+			// aapt resource value: 0x7F0E049D
+			public static int messageDescriptionTextView = 2131625117;
+			
+			// aapt resource value: 0x7F0E049F
+			public static int messageTitleTextView = 2131625119;
 			
 			// aapt resource value: 0x7F0E04A1
-			public static int modifyRound_addGamesBtn = 2131625121;
-			
-			// aapt resource value: 0x7F0E04A2
-			public static int modifyRound_confirmBtn = 2131625122;
-			
-			// aapt resource value: 0x7F0E04A3
-			public static int modifyRound_gamesChallengesBtn = 2131625123;
+			public static int message_error_label = 2131625121;
 			
 			// aapt resource value: 0x7F0E04A4
-			public static int modifyRound_golfersBtn = 2131625124;
+			public static int modifyRound_addGamesBtn = 2131625124;
 			
 			// aapt resource value: 0x7F0E04A5
-			public static int modifyRound_privateCheckbox = 2131625125;
+			public static int modifyRound_confirmBtn = 2131625125;
 			
 			// aapt resource value: 0x7F0E04A6
-			public static int modifyRound_privateContainer = 2131625126;
+			public static int modifyRound_gamesChallengesBtn = 2131625126;
 			
 			// aapt resource value: 0x7F0E04A7
-			public static int modifyRound_privateDescription = 2131625127;
+			public static int modifyRound_golfersBtn = 2131625127;
 			
 			// aapt resource value: 0x7F0E04A8
-			public static int modifyRound_privateLockImage = 2131625128;
+			public static int modifyRound_privateCheckbox = 2131625128;
 			
 			// aapt resource value: 0x7F0E04A9
-			public static int modifyRound_privateTitle = 2131625129;
+			public static int modifyRound_privateContainer = 2131625129;
 			
 			// aapt resource value: 0x7F0E04AA
-			public static int modifyRound_publicCheckbox = 2131625130;
+			public static int modifyRound_privateDescription = 2131625130;
 			
 			// aapt resource value: 0x7F0E04AB
-			public static int modifyRound_publicContainer = 2131625131;
+			public static int modifyRound_privateLockImage = 2131625131;
 			
 			// aapt resource value: 0x7F0E04AC
-			public static int modifyRound_publicDescription = 2131625132;
+			public static int modifyRound_privateTitle = 2131625132;
 			
 			// aapt resource value: 0x7F0E04AD
-			public static int modifyRound_publicLockImage = 2131625133;
+			public static int modifyRound_publicCheckbox = 2131625133;
 			
 			// aapt resource value: 0x7F0E04AE
-			public static int modifyRound_publicTitle = 2131625134;
+			public static int modifyRound_publicContainer = 2131625134;
 			
 			// aapt resource value: 0x7F0E04AF
-			public static int modifyRound_toggleGroup = 2131625135;
+			public static int modifyRound_publicDescription = 2131625135;
 			
 			// aapt resource value: 0x7F0E04B0
-			public static int modifyRound_viewPager = 2131625136;
+			public static int modifyRound_publicLockImage = 2131625136;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int myCompLabel = 2131625142;
+			// aapt resource value: 0x7F0E04B1
+			public static int modifyRound_publicTitle = 2131625137;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int my_competitions_list = 2131625144;
+			// aapt resource value: 0x7F0E04B2
+			public static int modifyRound_toggleGroup = 2131625138;
+			
+			// aapt resource value: 0x7F0E04B3
+			public static int modifyRound_viewPager = 2131625139;
 			
 			// aapt resource value: 0x7F0E04B9
-			public static int name = 2131625145;
-			
-			// aapt resource value: 0x7F0E04BA
-			public static int nameLabel = 2131625146;
+			public static int myCompLabel = 2131625145;
 			
 			// aapt resource value: 0x7F0E04BB
-			public static int nameProfile = 2131625147;
+			public static int my_competitions_list = 2131625147;
 			
 			// aapt resource value: 0x7F0E04BC
-			public static int nameText = 2131625148;
+			public static int name = 2131625148;
 			
 			// aapt resource value: 0x7F0E04BD
-			public static int nameTextLabel = 2131625149;
+			public static int nameLabel = 2131625149;
+			
+			// aapt resource value: 0x7F0E04BE
+			public static int nameProfile = 2131625150;
+			
+			// aapt resource value: 0x7F0E04BF
+			public static int nameText = 2131625151;
 			
 			// aapt resource value: 0x7F0E04C0
-			public static int name_label = 2131625152;
-			
-			// aapt resource value: 0x7F0E04C2
-			public static int navigation_bar = 2131625154;
+			public static int nameTextLabel = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C3
-			public static int navigation_bar_left_button = 2131625155;
-			
-			// aapt resource value: 0x7F0E04C4
-			public static int navigation_bar_right_button = 2131625156;
+			public static int name_label = 2131625155;
 			
 			// aapt resource value: 0x7F0E04C5
-			public static int navigation_bar_title_button = 2131625157;
+			public static int navigation_bar = 2131625157;
+			
+			// aapt resource value: 0x7F0E04C6
+			public static int navigation_bar_left_button = 2131625158;
+			
+			// aapt resource value: 0x7F0E04C7
+			public static int navigation_bar_right_button = 2131625159;
 			
 			// aapt resource value: 0x7F0E04C8
-			public static int netValueTextView = 2131625160;
-			
-			// aapt resource value: 0x7F0E04C9
-			public static int net_container = 2131625161;
-			
-			// aapt resource value: 0x7F0E04CA
-			public static int net_image = 2131625162;
+			public static int navigation_bar_title_button = 2131625160;
 			
 			// aapt resource value: 0x7F0E04CB
-			public static int net_label = 2131625163;
+			public static int netValueTextView = 2131625163;
 			
 			// aapt resource value: 0x7F0E04CC
-			public static int net_to_par_container_view = 2131625164;
+			public static int net_container = 2131625164;
 			
 			// aapt resource value: 0x7F0E04CD
-			public static int net_to_par_label = 2131625165;
+			public static int net_image = 2131625165;
 			
 			// aapt resource value: 0x7F0E04CE
-			public static int network_image_view_current_url = 2131625166;
+			public static int net_label = 2131625166;
 			
 			// aapt resource value: 0x7F0E04CF
-			public static int network_image_view_loading_url = 2131625167;
+			public static int net_to_par_container_view = 2131625167;
 			
 			// aapt resource value: 0x7F0E04D0
-			public static int newBadge = 2131625168;
+			public static int net_to_par_label = 2131625168;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int notice_text_view = 2131625175;
+			// aapt resource value: 0x7F0E04D1
+			public static int network_image_view_current_url = 2131625169;
 			
-			// aapt resource value: 0x7F0E04E0
-			public static int openHomepageBtn = 2131625184;
+			// aapt resource value: 0x7F0E04D2
+			public static int network_image_view_loading_url = 2131625170;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int optin_desc = 2131625185;
+			// aapt resource value: 0x7F0E04D3
+			public static int newBadge = 2131625171;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int optin_header = 2131625186;
+			// aapt resource value: 0x7F0E04DA
+			public static int notice_text_view = 2131625178;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int optin_sub_header = 2131625187;
+			public static int openHomepageBtn = 2131625187;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int optin_switch = 2131625188;
+			public static int optin_desc = 2131625188;
+			
+			// aapt resource value: 0x7F0E04E5
+			public static int optin_header = 2131625189;
 			
 			// aapt resource value: 0x7F0E04E6
-			public static int option1 = 2131625190;
+			public static int optin_sub_header = 2131625190;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int option2 = 2131625191;
+			public static int optin_switch = 2131625191;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int option3 = 2131625192;
+			// aapt resource value: 0x7F0E04E9
+			public static int option1 = 2131625193;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int order_img = 2131625198;
+			// aapt resource value: 0x7F0E04EA
+			public static int option2 = 2131625194;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int outerCardView = 2131625203;
+			// aapt resource value: 0x7F0E04EB
+			public static int option3 = 2131625195;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int overflowMenu = 2131625205;
+			// aapt resource value: 0x7F0E04F1
+			public static int order_img = 2131625201;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int parentFrameLayout = 2131625216;
+			// aapt resource value: 0x7F0E04F6
+			public static int outerCardView = 2131625206;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int passwordEd = 2131625223;
+			// aapt resource value: 0x7F0E04F8
+			public static int overflowMenu = 2131625208;
 			
-			// aapt resource value: 0x7F0E0508
-			public static int passwordRecoveryEmailEditText = 2131625224;
-			
-			// aapt resource value: 0x7F0E0509
-			public static int passwordRecoverySendButton = 2131625225;
+			// aapt resource value: 0x7F0E0503
+			public static int parentFrameLayout = 2131625219;
 			
 			// aapt resource value: 0x7F0E050A
-			public static int passwordRecoverySubTitleTextView = 2131625226;
+			public static int passwordEd = 2131625226;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int passwordRecoveryTitleTextView = 2131625227;
+			public static int passwordRecoveryEmailEditText = 2131625227;
 			
 			// aapt resource value: 0x7F0E050C
-			public static int password_ed = 2131625228;
+			public static int passwordRecoverySendButton = 2131625228;
 			
-			// aapt resource value: 0x7F0E0520
-			public static int payoutAmountTextView = 2131625248;
+			// aapt resource value: 0x7F0E050D
+			public static int passwordRecoverySubTitleTextView = 2131625229;
 			
-			// aapt resource value: 0x7F0E0521
-			public static int payoutEmptyTextView = 2131625249;
+			// aapt resource value: 0x7F0E050E
+			public static int passwordRecoveryTitleTextView = 2131625230;
 			
-			// aapt resource value: 0x7F0E0522
-			public static int payoutHeaderTextView = 2131625250;
+			// aapt resource value: 0x7F0E050F
+			public static int password_ed = 2131625231;
 			
 			// aapt resource value: 0x7F0E0523
-			public static int payoutNameTextView = 2131625251;
+			public static int payoutAmountTextView = 2131625251;
 			
 			// aapt resource value: 0x7F0E0524
-			public static int payoutPendingBodyTextView = 2131625252;
+			public static int payoutEmptyTextView = 2131625252;
 			
 			// aapt resource value: 0x7F0E0525
-			public static int payoutPendingHeaderTextView = 2131625253;
+			public static int payoutHeaderTextView = 2131625253;
 			
 			// aapt resource value: 0x7F0E0526
-			public static int payout_description_label = 2131625254;
+			public static int payoutNameTextView = 2131625254;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int payouts_recyclerView = 2131625255;
+			public static int payoutPendingBodyTextView = 2131625255;
 			
 			// aapt resource value: 0x7F0E0528
-			public static int pb_editPhoto = 2131625256;
+			public static int payoutPendingHeaderTextView = 2131625256;
 			
-			// aapt resource value: 0x7F0E0536
-			public static int penalties_picker = 2131625270;
+			// aapt resource value: 0x7F0E0529
+			public static int payout_description_label = 2131625257;
 			
-			// aapt resource value: 0x7F0E0537
-			public static int pendingLayout = 2131625271;
+			// aapt resource value: 0x7F0E052A
+			public static int payouts_recyclerView = 2131625258;
 			
-			// aapt resource value: 0x7F0E0538
-			public static int pendingTag = 2131625272;
+			// aapt resource value: 0x7F0E052B
+			public static int pb_editPhoto = 2131625259;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int pendingTextView = 2131625273;
+			public static int penalties_picker = 2131625273;
 			
 			// aapt resource value: 0x7F0E053A
-			public static int pending_layout = 2131625274;
+			public static int pendingLayout = 2131625274;
+			
+			// aapt resource value: 0x7F0E053B
+			public static int pendingTag = 2131625275;
+			
+			// aapt resource value: 0x7F0E053C
+			public static int pendingTextView = 2131625276;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int phoneNumberEd = 2131625277;
+			public static int pending_layout = 2131625277;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int phoneNumberField = 2131625278;
+			// aapt resource value: 0x7F0E0540
+			public static int phoneNumberEd = 2131625280;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int phoneNumberFieldLayout = 2131625279;
+			// aapt resource value: 0x7F0E0541
+			public static int phoneNumberField = 2131625281;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phone_number_ed = 2131625283;
-			
-			// aapt resource value: 0x7F0E0544
-			public static int phone_number_il = 2131625284;
-			
-			// aapt resource value: 0x7F0E0545
-			public static int photo_description = 2131625285;
+			// aapt resource value: 0x7F0E0542
+			public static int phoneNumberFieldLayout = 2131625282;
 			
 			// aapt resource value: 0x7F0E0546
-			public static int photo_subTitle = 2131625286;
+			public static int phone_number_ed = 2131625286;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int photo_subtitle = 2131625287;
+			public static int phone_number_il = 2131625287;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int photo_title = 2131625288;
+			public static int photo_description = 2131625288;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int placeholderImageView = 2131625293;
+			// aapt resource value: 0x7F0E0549
+			public static int photo_subTitle = 2131625289;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int playStyleContainerView = 2131625294;
+			// aapt resource value: 0x7F0E054A
+			public static int photo_subtitle = 2131625290;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int playStyleOptionTextView = 2131625295;
+			// aapt resource value: 0x7F0E054B
+			public static int photo_title = 2131625291;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int playStyleOptionsView = 2131625296;
+			public static int placeholderImageView = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int playerImage = 2131625297;
+			public static int playStyleContainerView = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int playerImageView = 2131625298;
+			public static int playStyleOptionTextView = 2131625298;
+			
+			// aapt resource value: 0x7F0E0553
+			public static int playStyleOptionsView = 2131625299;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int playerNameLabel = 2131625300;
+			public static int playerImage = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int playerNameTextView = 2131625301;
+			public static int playerImageView = 2131625301;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int player_header_label = 2131625302;
+			// aapt resource value: 0x7F0E0557
+			public static int playerNameLabel = 2131625303;
+			
+			// aapt resource value: 0x7F0E0558
+			public static int playerNameTextView = 2131625304;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int playersText = 2131625305;
-			
-			// aapt resource value: 0x7F0E055A
-			public static int players_container_view = 2131625306;
-			
-			// aapt resource value: 0x7F0E055B
-			public static int players_scrollview = 2131625307;
+			public static int player_header_label = 2131625305;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int playingWithFavorite = 2131625308;
+			public static int playersText = 2131625308;
 			
 			// aapt resource value: 0x7F0E055D
-			public static int plusSwitch = 2131625309;
+			public static int players_container_view = 2131625309;
 			
 			// aapt resource value: 0x7F0E055E
-			public static int plus_handicap_radio = 2131625310;
+			public static int players_scrollview = 2131625310;
 			
 			// aapt resource value: 0x7F0E055F
-			public static int plus_handicap_symbol = 2131625311;
+			public static int playingWithFavorite = 2131625311;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int plus_handicap_title = 2131625312;
+			public static int plusSwitch = 2131625312;
 			
 			// aapt resource value: 0x7F0E0561
-			public static int png_defaultProfile = 2131625313;
+			public static int plus_handicap_radio = 2131625313;
 			
 			// aapt resource value: 0x7F0E0562
-			public static int point_container = 2131625314;
+			public static int plus_handicap_symbol = 2131625314;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int point_image = 2131625315;
+			public static int plus_handicap_title = 2131625315;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int point_label = 2131625316;
+			public static int png_defaultProfile = 2131625316;
 			
-			// aapt resource value: 0x7F0E056E
-			public static int popupSubtitleLabel = 2131625326;
+			// aapt resource value: 0x7F0E0565
+			public static int point_container = 2131625317;
 			
-			// aapt resource value: 0x7F0E056F
-			public static int pos_header_label = 2131625327;
+			// aapt resource value: 0x7F0E0566
+			public static int point_image = 2131625318;
 			
-			// aapt resource value: 0x7F0E0570
-			public static int positionTextView = 2131625328;
+			// aapt resource value: 0x7F0E0567
+			public static int point_label = 2131625319;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int position_container = 2131625329;
+			public static int popupSubtitleLabel = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int position_label = 2131625330;
+			public static int pos_header_label = 2131625330;
 			
 			// aapt resource value: 0x7F0E0573
-			public static int positioningView = 2131625331;
+			public static int positionTextView = 2131625331;
 			
 			// aapt resource value: 0x7F0E0574
-			public static int postBtn = 2131625332;
+			public static int position_container = 2131625332;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int postalCodeField = 2131625333;
+			public static int position_label = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int postalCodeFieldLayout = 2131625334;
+			public static int positioningView = 2131625334;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int primaryActionButton = 2131625347;
+			// aapt resource value: 0x7F0E0577
+			public static int postBtn = 2131625335;
 			
-			// aapt resource value: 0x7F0E0584
-			public static int primaryBtn = 2131625348;
+			// aapt resource value: 0x7F0E0578
+			public static int postalCodeField = 2131625336;
+			
+			// aapt resource value: 0x7F0E0579
+			public static int postalCodeFieldLayout = 2131625337;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int primaryImage = 2131625350;
+			public static int primaryActionButton = 2131625350;
 			
 			// aapt resource value: 0x7F0E0587
-			public static int primaryImg = 2131625351;
+			public static int primaryBtn = 2131625351;
 			
 			// aapt resource value: 0x7F0E0589
-			public static int primary_action_button = 2131625353;
+			public static int primaryImage = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int primary_btn = 2131625354;
+			public static int primaryImg = 2131625354;
 			
 			// aapt resource value: 0x7F0E058C
-			public static int privacy_green_check = 2131625356;
+			public static int primary_action_button = 2131625356;
 			
 			// aapt resource value: 0x7F0E058D
-			public static int privacy_loading = 2131625357;
-			
-			// aapt resource value: 0x7F0E058E
-			public static int privacy_settings_description = 2131625358;
+			public static int primary_btn = 2131625357;
 			
 			// aapt resource value: 0x7F0E058F
-			public static int privacy_settings_recyclerView = 2131625359;
+			public static int privacy_green_check = 2131625359;
 			
 			// aapt resource value: 0x7F0E0590
-			public static int privacy_settings_value = 2131625360;
+			public static int privacy_loading = 2131625360;
 			
 			// aapt resource value: 0x7F0E0591
-			public static int privacy_settings_value_description = 2131625361;
+			public static int privacy_settings_description = 2131625361;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int privacy_settings_values_recycler_view = 2131625362;
+			public static int privacy_settings_recyclerView = 2131625362;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int privacy_toolbar = 2131625363;
+			public static int privacy_settings_value = 2131625363;
+			
+			// aapt resource value: 0x7F0E0594
+			public static int privacy_settings_value_description = 2131625364;
+			
+			// aapt resource value: 0x7F0E0595
+			public static int privacy_settings_values_recycler_view = 2131625365;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int profileActionButton = 2131625366;
-			
-			// aapt resource value: 0x7F0E0597
-			public static int profile_badge_container = 2131625367;
-			
-			// aapt resource value: 0x7F0E0598
-			public static int profile_badge_image = 2131625368;
+			public static int privacy_toolbar = 2131625366;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int profile_badge_number_text = 2131625369;
+			public static int profileActionButton = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int profile_firstname_lastname = 2131625370;
+			public static int profile_badge_container = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int profile_image = 2131625371;
+			public static int profile_badge_image = 2131625371;
 			
 			// aapt resource value: 0x7F0E059C
-			public static int profile_img = 2131625372;
+			public static int profile_badge_number_text = 2131625372;
 			
 			// aapt resource value: 0x7F0E059D
-			public static int profile_initials_view = 2131625373;
+			public static int profile_firstname_lastname = 2131625373;
 			
 			// aapt resource value: 0x7F0E059E
-			public static int progressBar = 2131625374;
+			public static int profile_image = 2131625374;
 			
-			// aapt resource value: 0x7F0E05B8
-			public static int promptLayout = 2131625400;
+			// aapt resource value: 0x7F0E059F
+			public static int profile_img = 2131625375;
 			
-			// aapt resource value: 0x7F0E05B9
-			public static int promptText = 2131625401;
+			// aapt resource value: 0x7F0E05A0
+			public static int profile_initials_view = 2131625376;
 			
-			// aapt resource value: 0x7F0E05BA
-			public static int providerLogo = 2131625402;
+			// aapt resource value: 0x7F0E05A1
+			public static int progressBar = 2131625377;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int publicBtn = 2131625403;
+			public static int promptLayout = 2131625403;
+			
+			// aapt resource value: 0x7F0E05BC
+			public static int promptText = 2131625404;
 			
 			// aapt resource value: 0x7F0E05BD
-			public static int purchaseHandicapIndexImage = 2131625405;
+			public static int providerLogo = 2131625405;
 			
-			// aapt resource value: 0x7F0E05BF
-			public static int purchase_handicap_index = 2131625407;
+			// aapt resource value: 0x7F0E05BE
+			public static int publicBtn = 2131625406;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int putts_picker = 2131625411;
+			// aapt resource value: 0x7F0E05C0
+			public static int purchaseHandicapIndexImage = 2131625408;
+			
+			// aapt resource value: 0x7F0E05C2
+			public static int purchase_handicap_index = 2131625410;
 			
 			// aapt resource value: 0x7F0E05C6
-			public static int quick_back = 2131625414;
-			
-			// aapt resource value: 0x7F0E05C7
-			public static int quick_done = 2131625415;
-			
-			// aapt resource value: 0x7F0E05C8
-			public static int quick_next = 2131625416;
+			public static int putts_picker = 2131625414;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int quick_num_0_btn = 2131625417;
+			public static int quick_back = 2131625417;
 			
 			// aapt resource value: 0x7F0E05CA
-			public static int quick_num_1_btn = 2131625418;
+			public static int quick_done = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CB
-			public static int quick_num_2_btn = 2131625419;
+			public static int quick_next = 2131625419;
 			
 			// aapt resource value: 0x7F0E05CC
-			public static int quick_num_3_btn = 2131625420;
+			public static int quick_num_0_btn = 2131625420;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int quick_num_4_btn = 2131625421;
+			public static int quick_num_1_btn = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CE
-			public static int quick_num_5_btn = 2131625422;
+			public static int quick_num_2_btn = 2131625422;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int quick_num_6_btn = 2131625423;
+			public static int quick_num_3_btn = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int quick_num_7_btn = 2131625424;
+			public static int quick_num_4_btn = 2131625424;
 			
 			// aapt resource value: 0x7F0E05D1
-			public static int quick_num_8_btn = 2131625425;
+			public static int quick_num_5_btn = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D2
-			public static int quick_num_9_btn = 2131625426;
+			public static int quick_num_6_btn = 2131625426;
 			
 			// aapt resource value: 0x7F0E05D3
-			public static int rangeText = 2131625427;
+			public static int quick_num_7_btn = 2131625427;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int ratingBar = 2131625433;
+			// aapt resource value: 0x7F0E05D4
+			public static int quick_num_8_btn = 2131625428;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int rb_star = 2131625439;
+			// aapt resource value: 0x7F0E05D5
+			public static int quick_num_9_btn = 2131625429;
 			
-			// aapt resource value: 0x7F0E05EB
-			public static int recycler = 2131625451;
+			// aapt resource value: 0x7F0E05D6
+			public static int rangeText = 2131625430;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05DC
+			public static int ratingBar = 2131625436;
+			
+			// aapt resource value: 0x7F0E05E2
+			public static int rb_star = 2131625442;
 			
 			// aapt resource value: 0x7F0E05EE
-			public static int recyclerView_challenges = 2131625454;
+			public static int recycler = 2131625454;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int recyclerView_scores = 2131625455;
-			
-			// aapt resource value: 0x7F0E05F0
-			public static int recyclerView_side_games = 2131625456;
+			public static int recyclerView = 2131625455;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int recycler_view = 2131625457;
+			public static int recyclerView_challenges = 2131625457;
+			
+			// aapt resource value: 0x7F0E05F2
+			public static int recyclerView_scores = 2131625458;
 			
 			// aapt resource value: 0x7F0E05F3
-			public static int recyclerview = 2131625459;
+			public static int recyclerView_side_games = 2131625459;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int regionHeader = 2131625470;
+			// aapt resource value: 0x7F0E05F4
+			public static int recycler_view = 2131625460;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int requestTag = 2131625475;
+			// aapt resource value: 0x7F0E05F6
+			public static int recyclerview = 2131625462;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int resetPassword = 2131625480;
+			// aapt resource value: 0x7F0E0601
+			public static int regionHeader = 2131625473;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int reset_map_button = 2131625482;
+			// aapt resource value: 0x7F0E0606
+			public static int requestTag = 2131625478;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int review_app_close = 2131625488;
+			// aapt resource value: 0x7F0E060B
+			public static int resetPassword = 2131625483;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int review_app_feedback_btn = 2131625489;
-			
-			// aapt resource value: 0x7F0E0612
-			public static int review_app_home_btn = 2131625490;
+			// aapt resource value: 0x7F0E060D
+			public static int reset_map_button = 2131625485;
 			
 			// aapt resource value: 0x7F0E0613
-			public static int review_app_message = 2131625491;
+			public static int review_app_close = 2131625491;
 			
 			// aapt resource value: 0x7F0E0614
-			public static int review_app_message_count = 2131625492;
+			public static int review_app_feedback_btn = 2131625492;
 			
 			// aapt resource value: 0x7F0E0615
-			public static int review_app_rate_btn = 2131625493;
+			public static int review_app_home_btn = 2131625493;
 			
 			// aapt resource value: 0x7F0E0616
-			public static int review_app_send_btn = 2131625494;
+			public static int review_app_message = 2131625494;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int review_challenges_rv = 2131625495;
+			public static int review_app_message_count = 2131625495;
 			
 			// aapt resource value: 0x7F0E0618
-			public static int review_invite_layout = 2131625496;
+			public static int review_app_rate_btn = 2131625496;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int right_overlay_view = 2131625516;
+			// aapt resource value: 0x7F0E0619
+			public static int review_app_send_btn = 2131625497;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int root_view = 2131625518;
+			// aapt resource value: 0x7F0E061A
+			public static int review_challenges_rv = 2131625498;
+			
+			// aapt resource value: 0x7F0E061B
+			public static int review_invite_layout = 2131625499;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int roundDescription = 2131625519;
-			
-			// aapt resource value: 0x7F0E0630
-			public static int roundDetail = 2131625520;
+			public static int right_overlay_view = 2131625519;
 			
 			// aapt resource value: 0x7F0E0631
-			public static int roundPlayCountLabel = 2131625521;
+			public static int root_view = 2131625521;
 			
 			// aapt resource value: 0x7F0E0632
-			public static int roundTitle = 2131625522;
+			public static int roundDescription = 2131625522;
 			
 			// aapt resource value: 0x7F0E0633
-			public static int roundTypeClickView = 2131625523;
+			public static int roundDetail = 2131625523;
 			
 			// aapt resource value: 0x7F0E0634
-			public static int roundTypeEditText = 2131625524;
+			public static int roundPlayCountLabel = 2131625524;
 			
 			// aapt resource value: 0x7F0E0635
-			public static int roundTypeInfo = 2131625525;
+			public static int roundTitle = 2131625525;
 			
 			// aapt resource value: 0x7F0E0636
-			public static int roundTypeLayout = 2131625526;
+			public static int roundTypeClickView = 2131625526;
 			
 			// aapt resource value: 0x7F0E0637
-			public static int round_invitation_text_view = 2131625527;
+			public static int roundTypeEditText = 2131625527;
 			
 			// aapt resource value: 0x7F0E0638
-			public static int round_invite_contents = 2131625528;
+			public static int roundTypeInfo = 2131625528;
 			
 			// aapt resource value: 0x7F0E0639
-			public static int round_invite_usga_icon = 2131625529;
+			public static int roundTypeLayout = 2131625529;
 			
 			// aapt resource value: 0x7F0E063A
-			public static int round_invite_verified_icon = 2131625530;
+			public static int round_invitation_text_view = 2131625530;
 			
 			// aapt resource value: 0x7F0E063B
-			public static int rvSelected = 2131625531;
+			public static int round_invite_contents = 2131625531;
 			
 			// aapt resource value: 0x7F0E063C
-			public static int rv_settingsValues = 2131625532;
+			public static int round_invite_usga_icon = 2131625532;
 			
 			// aapt resource value: 0x7F0E063D
-			public static int save = 2131625533;
+			public static int round_invite_verified_icon = 2131625533;
+			
+			// aapt resource value: 0x7F0E063E
+			public static int rvSelected = 2131625534;
 			
 			// aapt resource value: 0x7F0E063F
-			public static int saveButton = 2131625535;
+			public static int rv_settingsValues = 2131625535;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int save_button = 2131625537;
+			// aapt resource value: 0x7F0E0640
+			public static int save = 2131625536;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int scoreChart = 2131625538;
+			public static int saveButton = 2131625538;
+			
+			// aapt resource value: 0x7F0E0644
+			public static int save_button = 2131625540;
 			
 			// aapt resource value: 0x7F0E0645
-			public static int score_mode_btn = 2131625541;
+			public static int scoreChart = 2131625541;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int score_mode_container = 2131625542;
+			// aapt resource value: 0x7F0E0648
+			public static int score_mode_btn = 2131625544;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int score_stats_view = 2131625543;
+			// aapt resource value: 0x7F0E0649
+			public static int score_mode_container = 2131625545;
 			
-			// aapt resource value: 0x7F0E064C
-			public static int scorecard_stroke_adjust_container = 2131625548;
-			
-			// aapt resource value: 0x7F0E064D
-			public static int scoresGames_acceptBtn = 2131625549;
-			
-			// aapt resource value: 0x7F0E064E
-			public static int scoresGames_deleteBtn = 2131625550;
+			// aapt resource value: 0x7F0E064A
+			public static int score_stats_view = 2131625546;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int scoresGames_gamesBtn = 2131625551;
+			public static int scorecard_stroke_adjust_container = 2131625551;
 			
 			// aapt resource value: 0x7F0E0650
-			public static int scoresGames_pastActions = 2131625552;
+			public static int scoresGames_acceptBtn = 2131625552;
 			
 			// aapt resource value: 0x7F0E0651
-			public static int scoresGames_scorecardBtn = 2131625553;
+			public static int scoresGames_deleteBtn = 2131625553;
 			
 			// aapt resource value: 0x7F0E0652
-			public static int scoresGames_toggleGroup = 2131625554;
+			public static int scoresGames_gamesBtn = 2131625554;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int scoresGames_viewPager = 2131625555;
+			public static int scoresGames_pastActions = 2131625555;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int scoring_summary_container = 2131625556;
+			public static int scoresGames_scorecardBtn = 2131625556;
 			
 			// aapt resource value: 0x7F0E0655
-			public static int scoring_text_view = 2131625557;
+			public static int scoresGames_toggleGroup = 2131625557;
+			
+			// aapt resource value: 0x7F0E0656
+			public static int scoresGames_viewPager = 2131625558;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int scrollView = 2131625559;
+			public static int scoring_summary_container = 2131625559;
 			
 			// aapt resource value: 0x7F0E0658
-			public static int searchBar = 2131625560;
+			public static int scoring_text_view = 2131625560;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int searchView = 2131625562;
+			public static int scrollView = 2131625562;
+			
+			// aapt resource value: 0x7F0E065B
+			public static int searchBar = 2131625563;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int secondEarnings = 2131625565;
-			
-			// aapt resource value: 0x7F0E065E
-			public static int secondImageView = 2131625566;
-			
-			// aapt resource value: 0x7F0E065F
-			public static int secondInitialsTCV = 2131625567;
+			public static int searchView = 2131625565;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int secondView = 2131625568;
+			public static int secondEarnings = 2131625568;
 			
 			// aapt resource value: 0x7F0E0661
-			public static int secondaryActionButton = 2131625569;
+			public static int secondImageView = 2131625569;
 			
 			// aapt resource value: 0x7F0E0662
-			public static int secondary_action_button = 2131625570;
+			public static int secondInitialsTCV = 2131625570;
 			
 			// aapt resource value: 0x7F0E0663
-			public static int secondary_btn = 2131625571;
+			public static int secondView = 2131625571;
 			
-			// aapt resource value: 0x7F0E0667
-			public static int sectionTitleTxt = 2131625575;
+			// aapt resource value: 0x7F0E0664
+			public static int secondaryActionButton = 2131625572;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int select_location_list = 2131625581;
+			// aapt resource value: 0x7F0E0665
+			public static int secondary_action_button = 2131625573;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int select_location_search = 2131625582;
+			// aapt resource value: 0x7F0E0666
+			public static int secondary_btn = 2131625574;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int selectable = 2131625588;
+			// aapt resource value: 0x7F0E066A
+			public static int sectionTitleTxt = 2131625578;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int selectedChallengesContainer = 2131625589;
+			// aapt resource value: 0x7F0E0670
+			public static int select_location_list = 2131625584;
+			
+			// aapt resource value: 0x7F0E0671
+			public static int select_location_search = 2131625585;
+			
+			// aapt resource value: 0x7F0E0677
+			public static int selectable = 2131625591;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int sendButton = 2131625592;
+			public static int selectedChallengesContainer = 2131625592;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int sendInvitationBtn = 2131625593;
+			// aapt resource value: 0x7F0E067B
+			public static int sendButton = 2131625595;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int separator = 2131625594;
+			// aapt resource value: 0x7F0E067C
+			public static int sendInvitationBtn = 2131625596;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int shareButton = 2131625605;
+			// aapt resource value: 0x7F0E067D
+			public static int separator = 2131625597;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int signUpButton = 2131625607;
-			
-			// aapt resource value: 0x7F0E0689
-			public static int skillLevelContainerView = 2131625609;
+			// aapt resource value: 0x7F0E0688
+			public static int shareButton = 2131625608;
 			
 			// aapt resource value: 0x7F0E068A
-			public static int skillLevelField = 2131625610;
-			
-			// aapt resource value: 0x7F0E068B
-			public static int skillLevelFieldLayout = 2131625611;
+			public static int signUpButton = 2131625610;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int skillLevelLabel = 2131625612;
+			public static int skillLevelContainerView = 2131625612;
 			
 			// aapt resource value: 0x7F0E068D
-			public static int skillLevelSpinner = 2131625613;
+			public static int skillLevelField = 2131625613;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int solvitro_confirm = 2131625622;
+			// aapt resource value: 0x7F0E068E
+			public static int skillLevelFieldLayout = 2131625614;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int solvitro_item_description = 2131625623;
+			// aapt resource value: 0x7F0E068F
+			public static int skillLevelLabel = 2131625615;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int solvitro_item_status = 2131625624;
+			// aapt resource value: 0x7F0E0690
+			public static int skillLevelSpinner = 2131625616;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int solvitro_item_switch = 2131625625;
+			public static int solvitro_confirm = 2131625625;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int solvitro_item_title = 2131625626;
+			public static int solvitro_item_description = 2131625626;
 			
 			// aapt resource value: 0x7F0E069B
-			public static int solvitro_list = 2131625627;
+			public static int solvitro_item_status = 2131625627;
 			
-			// aapt resource value: 0x7F0E06A5
-			public static int space = 2131625637;
+			// aapt resource value: 0x7F0E069C
+			public static int solvitro_item_switch = 2131625628;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int spinner_country = 2131625642;
+			// aapt resource value: 0x7F0E069D
+			public static int solvitro_item_title = 2131625629;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int spinner_state = 2131625643;
+			// aapt resource value: 0x7F0E069E
+			public static int solvitro_list = 2131625630;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int stageNameTextView = 2131625647;
+			// aapt resource value: 0x7F0E06A8
+			public static int space = 2131625640;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int stage_details_label = 2131625648;
+			// aapt resource value: 0x7F0E06AD
+			public static int spinner_country = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int startBtn = 2131625649;
+			// aapt resource value: 0x7F0E06AE
+			public static int spinner_state = 2131625646;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int stateField = 2131625655;
+			// aapt resource value: 0x7F0E06B2
+			public static int stageNameTextView = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int stateFieldLayout = 2131625656;
+			// aapt resource value: 0x7F0E06B3
+			public static int stage_details_label = 2131625651;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int stateProvinceSpinner = 2131625657;
+			// aapt resource value: 0x7F0E06B4
+			public static int startBtn = 2131625652;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int state_label = 2131625658;
+			public static int stateField = 2131625658;
+			
+			// aapt resource value: 0x7F0E06BB
+			public static int stateFieldLayout = 2131625659;
+			
+			// aapt resource value: 0x7F0E06BC
+			public static int stateProvinceSpinner = 2131625660;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int staticPlaceholderContainer = 2131625661;
-			
-			// aapt resource value: 0x7F0E06BE
-			public static int static_information_view_container = 2131625662;
+			public static int state_label = 2131625661;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int status = 2131625664;
+			public static int staticPlaceholderContainer = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int statusText = 2131625665;
+			public static int static_information_view_container = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C3
-			public static int strokes_picker = 2131625667;
+			public static int status = 2131625667;
+			
+			// aapt resource value: 0x7F0E06C4
+			public static int statusText = 2131625668;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int subTitleTextView = 2131625670;
+			public static int strokes_picker = 2131625670;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int subtitle = 2131625675;
-			
-			// aapt resource value: 0x7F0E06CC
-			public static int subtitleLabel = 2131625676;
+			// aapt resource value: 0x7F0E06C9
+			public static int subTitleTextView = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int subtitleTextLabel = 2131625678;
+			public static int subtitle = 2131625678;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int subtitle_label = 2131625680;
+			// aapt resource value: 0x7F0E06CF
+			public static int subtitleLabel = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D8
-			public static int swipeContainer = 2131625688;
+			// aapt resource value: 0x7F0E06D1
+			public static int subtitleTextLabel = 2131625681;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int swipeRefresh = 2131625690;
+			// aapt resource value: 0x7F0E06D3
+			public static int subtitle_label = 2131625683;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int swipeRefreshLayout = 2131625691;
+			public static int swipeContainer = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int swipe_refresh = 2131625693;
+			public static int swipeRefresh = 2131625693;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int swipe_refresh_layout = 2131625694;
+			public static int swipeRefreshLayout = 2131625694;
+			
+			// aapt resource value: 0x7F0E06E0
+			public static int swipe_refresh = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E1
-			public static int switchTracking = 2131625697;
-			
-			// aapt resource value: 0x7F0E06E2
-			public static int switch_handicap = 2131625698;
+			public static int swipe_refresh_layout = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E4
-			public static int switch_side_game_item_is_enabled = 2131625700;
+			public static int switchTracking = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int tabBarLy = 2131625701;
+			public static int switch_handicap = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int tabContainerLy = 2131625702;
+			// aapt resource value: 0x7F0E06E7
+			public static int switch_side_game_item_is_enabled = 2131625703;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int teeInfoTextView = 2131625715;
+			// aapt resource value: 0x7F0E06E8
+			public static int tabBarLy = 2131625704;
 			
-			// aapt resource value: 0x7F0E0700
-			public static int text1 = 2131625728;
+			// aapt resource value: 0x7F0E06E9
+			public static int tabContainerLy = 2131625705;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int text2 = 2131625729;
-			
-			// aapt resource value: 0x7F0E0702
-			public static int textCircleView = 2131625730;
+			// aapt resource value: 0x7F0E06F6
+			public static int teeInfoTextView = 2131625718;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int textLabel = 2131625731;
+			public static int text1 = 2131625731;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int textView = 2131625732;
+			public static int text2 = 2131625732;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int textView2 = 2131625733;
+			public static int textCircleView = 2131625733;
 			
 			// aapt resource value: 0x7F0E0706
-			public static int textView3 = 2131625734;
+			public static int textLabel = 2131625734;
 			
 			// aapt resource value: 0x7F0E0707
-			public static int textView5 = 2131625735;
+			public static int textView = 2131625735;
+			
+			// aapt resource value: 0x7F0E0708
+			public static int textView2 = 2131625736;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int textViewTitle = 2131625737;
+			public static int textView3 = 2131625737;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int text_circle_view_guest = 2131625738;
+			public static int textView5 = 2131625738;
+			
+			// aapt resource value: 0x7F0E070C
+			public static int textViewTitle = 2131625740;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int thirdEarnings = 2131625741;
-			
-			// aapt resource value: 0x7F0E070E
-			public static int thirdImageView = 2131625742;
-			
-			// aapt resource value: 0x7F0E070F
-			public static int thirdInitialsTCV = 2131625743;
+			public static int text_circle_view_guest = 2131625741;
 			
 			// aapt resource value: 0x7F0E0710
-			public static int thirdView = 2131625744;
+			public static int thirdEarnings = 2131625744;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int thru_header_label = 2131625748;
+			// aapt resource value: 0x7F0E0711
+			public static int thirdImageView = 2131625745;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int thru_label = 2131625749;
+			// aapt resource value: 0x7F0E0712
+			public static int thirdInitialsTCV = 2131625746;
+			
+			// aapt resource value: 0x7F0E0713
+			public static int thirdView = 2131625747;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int timeLabel = 2131625751;
+			public static int thru_header_label = 2131625751;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int title = 2131625757;
+			// aapt resource value: 0x7F0E0718
+			public static int thru_label = 2131625752;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int titleLabel = 2131625758;
+			// aapt resource value: 0x7F0E071A
+			public static int timeLabel = 2131625754;
 			
 			// aapt resource value: 0x7F0E0720
-			public static int titleText = 2131625760;
+			public static int title = 2131625760;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int titleTextLabel = 2131625761;
+			public static int titleLabel = 2131625761;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int titleTextView = 2131625762;
+			// aapt resource value: 0x7F0E0723
+			public static int titleText = 2131625763;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int title_label = 2131625764;
+			public static int titleTextLabel = 2131625764;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int toParHeaderTextView = 2131625766;
+			// aapt resource value: 0x7F0E0725
+			public static int titleTextView = 2131625765;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int toParTextView = 2131625767;
-			
-			// aapt resource value: 0x7F0E0728
-			public static int to_par_header_label = 2131625768;
+			public static int title_label = 2131625767;
 			
 			// aapt resource value: 0x7F0E0729
-			public static int to_par_label = 2131625769;
+			public static int toParHeaderTextView = 2131625769;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int toast_alert = 2131625775;
+			// aapt resource value: 0x7F0E072A
+			public static int toParTextView = 2131625770;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int toast_header = 2131625776;
+			// aapt resource value: 0x7F0E072B
+			public static int to_par_header_label = 2131625771;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int toast_screen = 2131625777;
+			// aapt resource value: 0x7F0E072C
+			public static int to_par_label = 2131625772;
+			
+			// aapt resource value: 0x7F0E0732
+			public static int toast_alert = 2131625778;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int toolbar = 2131625779;
+			public static int toast_header = 2131625779;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int toolbarTitle = 2131625781;
+			// aapt resource value: 0x7F0E0734
+			public static int toast_screen = 2131625780;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int toolbar_layout = 2131625782;
+			public static int toolbar = 2131625782;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int topMargin = 2131625786;
+			// aapt resource value: 0x7F0E0738
+			public static int toolbarTitle = 2131625784;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int totalValueTextView = 2131625792;
+			// aapt resource value: 0x7F0E0739
+			public static int toolbar_layout = 2131625785;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int total_wager_text_view = 2131625798;
+			// aapt resource value: 0x7F0E073D
+			public static int topMargin = 2131625789;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int totals_container_view = 2131625799;
+			// aapt resource value: 0x7F0E0743
+			public static int totalValueTextView = 2131625795;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int totals_scrollview = 2131625800;
+			// aapt resource value: 0x7F0E0749
+			public static int total_wager_text_view = 2131625801;
 			
-			// aapt resource value: 0x7F0E075E
-			public static int tv_account_settings = 2131625822;
+			// aapt resource value: 0x7F0E074A
+			public static int totals_container_view = 2131625802;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int tv_averageScoreLabel = 2131625823;
+			// aapt resource value: 0x7F0E074B
+			public static int totals_scrollview = 2131625803;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int tv_course_address = 2131625824;
+			// aapt resource value: 0x7F0E0761
+			public static int tv_account_settings = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int tv_course_title = 2131625826;
+			public static int tv_averageScoreLabel = 2131625826;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int tv_friendCountLabel = 2131625831;
+			// aapt resource value: 0x7F0E0763
+			public static int tv_course_address = 2131625827;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int tv_game_amount = 2131625832;
-			
-			// aapt resource value: 0x7F0E0769
-			public static int tv_game_description = 2131625833;
+			// aapt resource value: 0x7F0E0765
+			public static int tv_course_title = 2131625829;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int tv_game_title = 2131625834;
+			public static int tv_friendCountLabel = 2131625834;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int tv_golfers_header = 2131625835;
+			public static int tv_game_amount = 2131625835;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int tv_player_SendInvites = 2131625844;
+			// aapt resource value: 0x7F0E076C
+			public static int tv_game_description = 2131625836;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int tv_player_address = 2131625845;
+			// aapt resource value: 0x7F0E076D
+			public static int tv_game_title = 2131625837;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int tv_player_initials = 2131625846;
+			// aapt resource value: 0x7F0E076E
+			public static int tv_golfers_header = 2131625838;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int tv_player_name = 2131625847;
+			public static int tv_player_SendInvites = 2131625847;
+			
+			// aapt resource value: 0x7F0E0778
+			public static int tv_player_address = 2131625848;
+			
+			// aapt resource value: 0x7F0E0779
+			public static int tv_player_initials = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int tv_privacySettingDescription = 2131625850;
+			public static int tv_player_name = 2131625850;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int tv_reviewcount = 2131625851;
+			// aapt resource value: 0x7F0E077D
+			public static int tv_privacySettingDescription = 2131625853;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int tv_roundPlayCountLabel = 2131625854;
+			public static int tv_reviewcount = 2131625854;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int txtViewAmount = 2131625867;
-			
-			// aapt resource value: 0x7F0E078C
-			public static int txtViewDesc = 2131625868;
-			
-			// aapt resource value: 0x7F0E078D
-			public static int txtViewHandicap = 2131625869;
+			// aapt resource value: 0x7F0E0781
+			public static int tv_roundPlayCountLabel = 2131625857;
 			
 			// aapt resource value: 0x7F0E078E
-			public static int txtViewStatus = 2131625870;
+			public static int txtViewAmount = 2131625870;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int txtViewTitle = 2131625871;
+			public static int txtViewDesc = 2131625871;
+			
+			// aapt resource value: 0x7F0E0790
+			public static int txtViewHandicap = 2131625872;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int txt_handicap = 2131625873;
+			public static int txtViewStatus = 2131625873;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int txt_handicap_index = 2131625874;
+			public static int txtViewTitle = 2131625874;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int txt_handicap_subtitle = 2131625875;
+			// aapt resource value: 0x7F0E0794
+			public static int txt_handicap = 2131625876;
 			
-			// aapt resource value: 0x7F0E0797
-			public static int upArrow = 2131625879;
+			// aapt resource value: 0x7F0E0795
+			public static int txt_handicap_index = 2131625877;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int updateProfileButton = 2131625880;
+			// aapt resource value: 0x7F0E0796
+			public static int txt_handicap_subtitle = 2131625878;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int update_handicap_text = 2131625881;
+			// aapt resource value: 0x7F0E079A
+			public static int upArrow = 2131625882;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int userHour = 2131625886;
+			// aapt resource value: 0x7F0E079B
+			public static int updateProfileButton = 2131625883;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int userImage = 2131625887;
-			
-			// aapt resource value: 0x7F0E07A0
-			public static int userImageView = 2131625888;
+			// aapt resource value: 0x7F0E079C
+			public static int update_handicap_text = 2131625884;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int userInitialsTextView = 2131625889;
+			public static int userHour = 2131625889;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int userInitialsView = 2131625890;
+			public static int userImage = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int userNameTextView = 2131625891;
+			public static int userImageView = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int userPhotoImageView = 2131625892;
+			public static int userInitialsTextView = 2131625892;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int userPhotoInitialsView = 2131625893;
+			public static int userInitialsView = 2131625893;
 			
 			// aapt resource value: 0x7F0E07A6
-			public static int userPhotoView = 2131625894;
+			public static int userNameTextView = 2131625894;
 			
 			// aapt resource value: 0x7F0E07A7
-			public static int user_circle_photo = 2131625895;
+			public static int userPhotoImageView = 2131625895;
 			
 			// aapt resource value: 0x7F0E07A8
-			public static int user_circle_text = 2131625896;
+			public static int userPhotoInitialsView = 2131625896;
+			
+			// aapt resource value: 0x7F0E07A9
+			public static int userPhotoView = 2131625897;
 			
 			// aapt resource value: 0x7F0E07AA
-			public static int user_name_text = 2131625898;
+			public static int user_circle_photo = 2131625898;
 			
 			// aapt resource value: 0x7F0E07AB
-			public static int username = 2131625899;
-			
-			// aapt resource value: 0x7F0E07AC
-			public static int usernameEd = 2131625900;
+			public static int user_circle_text = 2131625899;
 			
 			// aapt resource value: 0x7F0E07AD
-			public static int usernameField = 2131625901;
+			public static int user_name_text = 2131625901;
 			
 			// aapt resource value: 0x7F0E07AE
-			public static int usernameFieldLayout = 2131625902;
+			public static int username = 2131625902;
 			
 			// aapt resource value: 0x7F0E07AF
-			public static int usernameLabel = 2131625903;
+			public static int usernameEd = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int v_menu_action = 2131625904;
+			public static int usernameField = 2131625904;
+			
+			// aapt resource value: 0x7F0E07B1
+			public static int usernameFieldLayout = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int valueLabel = 2131625906;
+			public static int usernameLabel = 2131625906;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int verifiedIcon = 2131625912;
+			// aapt resource value: 0x7F0E07B3
+			public static int v_menu_action = 2131625907;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int verifiedTextView = 2131625913;
+			// aapt resource value: 0x7F0E07B5
+			public static int valueLabel = 2131625909;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int vertical_scrollview = 2131625915;
+			public static int verifiedIcon = 2131625915;
 			
 			// aapt resource value: 0x7F0E07BC
-			public static int view = 2131625916;
+			public static int verifiedTextView = 2131625916;
 			
 			// aapt resource value: 0x7F0E07BE
-			public static int viewAnimator = 2131625918;
+			public static int vertical_scrollview = 2131625918;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int viewDone = 2131625920;
+			// aapt resource value: 0x7F0E07BF
+			public static int view = 2131625919;
 			
 			// aapt resource value: 0x7F0E07C1
-			public static int viewPager = 2131625921;
+			public static int viewAnimator = 2131625921;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int viewSwitcher = 2131625922;
+			// aapt resource value: 0x7F0E07C3
+			public static int viewDone = 2131625923;
 			
-			// aapt resource value: 0x7F0E07D2
-			public static int wager_profile_image = 2131625938;
+			// aapt resource value: 0x7F0E07C4
+			public static int viewPager = 2131625924;
 			
-			// aapt resource value: 0x7F0E07D3
-			public static int wager_profile_image_cv = 2131625939;
+			// aapt resource value: 0x7F0E07C5
+			public static int viewSwitcher = 2131625925;
 			
-			// aapt resource value: 0x7F0E07D4
-			public static int wagers_info_layout = 2131625940;
+			// aapt resource value: 0x7F0E07D5
+			public static int wager_profile_image = 2131625941;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int welteren_privacy_policy_description = 2131625947;
+			// aapt resource value: 0x7F0E07D6
+			public static int wager_profile_image_cv = 2131625942;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int wind_arrow_view = 2131625949;
+			// aapt resource value: 0x7F0E07D7
+			public static int wagers_info_layout = 2131625943;
 			
 			// aapt resource value: 0x7F0E07DE
-			public static int wind_direction_label = 2131625950;
+			public static int welteren_privacy_policy_description = 2131625950;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int wind_speed_label = 2131625951;
+			// aapt resource value: 0x7F0E07E0
+			public static int wind_arrow_view = 2131625952;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int xBtn = 2131625955;
+			// aapt resource value: 0x7F0E07E1
+			public static int wind_direction_label = 2131625953;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int xact_content = 2131625956;
+			// aapt resource value: 0x7F0E07E2
+			public static int wind_speed_label = 2131625954;
 			
 			// aapt resource value: 0x7F0E07E6
-			public static int zipcodeEd = 2131625958;
+			public static int xBtn = 2131625958;
 			
 			// aapt resource value: 0x7F0E07E7
-			public static int zipcodeEdLayout = 2131625959;
+			public static int xact_content = 2131625959;
+			
+			// aapt resource value: 0x7F0E07E9
+			public static int zipcodeEd = 2131625961;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int zipcodeEdLayout = 2131625962;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -4079,439 +4088,442 @@ namespace CyleRa.Compete.Droid {
 			public static int fragment_developermode_simulatedcrash = 2130968781;
 			
 			// aapt resource value: 0x7F0400D8
-			public static int fragment_friend_status_include = 2130968792;
+			public static int fragment_friend_list = 2130968792;
 			
-			// aapt resource value: 0x7F0400DD
-			public static int fragment_golf_id_auth = 2130968797;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_friend_status_include = 2130968793;
 			
-			// aapt resource value: 0x7F0400E5
-			public static int fragment_handicap_index_edit = 2130968805;
+			// aapt resource value: 0x7F0400DE
+			public static int fragment_golf_id_auth = 2130968798;
 			
 			// aapt resource value: 0x7F0400E6
-			public static int fragment_handicap_index_info = 2130968806;
+			public static int fragment_handicap_index_edit = 2130968806;
 			
 			// aapt resource value: 0x7F0400E7
-			public static int fragment_html_dialog = 2130968807;
+			public static int fragment_handicap_index_info = 2130968807;
 			
-			// aapt resource value: 0x7F0400EC
-			public static int fragment_landing_play = 2130968812;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_html_dialog = 2130968808;
 			
 			// aapt resource value: 0x7F0400ED
-			public static int fragment_link_handicap_init = 2130968813;
+			public static int fragment_landing_play = 2130968813;
 			
 			// aapt resource value: 0x7F0400EE
-			public static int fragment_link_handicap_post_round_result = 2130968814;
+			public static int fragment_link_handicap_init = 2130968814;
 			
 			// aapt resource value: 0x7F0400EF
-			public static int fragment_login = 2130968815;
+			public static int fragment_link_handicap_post_round_result = 2130968815;
 			
 			// aapt resource value: 0x7F0400F0
-			public static int fragment_login_password_recovery = 2130968816;
+			public static int fragment_login = 2130968816;
 			
 			// aapt resource value: 0x7F0400F1
-			public static int fragment_manage_golfers = 2130968817;
+			public static int fragment_login_password_recovery = 2130968817;
 			
-			// aapt resource value: 0x7F0400F7
-			public static int fragment_modify_round = 2130968823;
+			// aapt resource value: 0x7F0400F2
+			public static int fragment_manage_golfers = 2130968818;
 			
 			// aapt resource value: 0x7F0400F8
-			public static int fragment_modify_round_final_results = 2130968824;
+			public static int fragment_modify_round = 2130968824;
 			
 			// aapt resource value: 0x7F0400F9
-			public static int fragment_modify_round_privacy_toggle = 2130968825;
+			public static int fragment_modify_round_final_results = 2130968825;
 			
 			// aapt resource value: 0x7F0400FA
-			public static int fragment_my_competitions = 2130968826;
+			public static int fragment_modify_round_privacy_toggle = 2130968826;
 			
 			// aapt resource value: 0x7F0400FB
-			public static int fragment_notification_view = 2130968827;
+			public static int fragment_my_competitions = 2130968827;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_password_recovery = 2130968831;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_notification_view = 2130968828;
 			
-			// aapt resource value: 0x7F040102
-			public static int fragment_payouts = 2130968834;
+			// aapt resource value: 0x7F040100
+			public static int fragment_password_recovery = 2130968832;
 			
 			// aapt resource value: 0x7F040103
-			public static int fragment_personal_activity_feed = 2130968835;
+			public static int fragment_payouts = 2130968835;
 			
 			// aapt resource value: 0x7F040104
-			public static int fragment_privacy_settings_view = 2130968836;
+			public static int fragment_personal_activity_feed = 2130968836;
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_profile_edit_view = 2130968838;
+			// aapt resource value: 0x7F040105
+			public static int fragment_privacy_settings_view = 2130968837;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_profile_screen_view = 2130968839;
+			public static int fragment_profile_edit_view = 2130968839;
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_quick_scoring_input = 2130968845;
+			// aapt resource value: 0x7F040108
+			public static int fragment_profile_screen_view = 2130968840;
 			
-			// aapt resource value: 0x7F040111
-			public static int fragment_round_scorecard_base = 2130968849;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_quick_scoring_input = 2130968846;
 			
 			// aapt resource value: 0x7F040112
-			public static int fragment_round_scoring = 2130968850;
+			public static int fragment_round_scorecard_base = 2130968850;
 			
 			// aapt resource value: 0x7F040113
-			public static int fragment_round_setup = 2130968851;
+			public static int fragment_round_scoring = 2130968851;
 			
 			// aapt resource value: 0x7F040114
-			public static int fragment_round_setup_hole_select = 2130968852;
+			public static int fragment_round_setup = 2130968852;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_round_summary_setup = 2130968853;
+			public static int fragment_round_setup_hole_select = 2130968853;
 			
-			// aapt resource value: 0x7F040117
-			public static int fragment_scorecard_save = 2130968855;
+			// aapt resource value: 0x7F040116
+			public static int fragment_round_summary_setup = 2130968854;
 			
 			// aapt resource value: 0x7F040118
-			public static int fragment_scoring_input = 2130968856;
+			public static int fragment_scorecard_save = 2130968856;
 			
 			// aapt resource value: 0x7F040119
-			public static int fragment_scoring_summary = 2130968857;
+			public static int fragment_scoring_input = 2130968857;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_scoring_summary_recycler_item = 2130968858;
+			public static int fragment_scoring_summary = 2130968858;
 			
 			// aapt resource value: 0x7F04011B
-			public static int fragment_search_contacts_view = 2130968859;
+			public static int fragment_scoring_summary_recycler_item = 2130968859;
 			
 			// aapt resource value: 0x7F04011C
-			public static int fragment_search_facebook_view = 2130968860;
+			public static int fragment_search_contacts_view = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_search_friend_container_view = 2130968861;
+			public static int fragment_search_facebook_view = 2130968861;
 			
 			// aapt resource value: 0x7F04011E
-			public static int fragment_search_gn_friend_view = 2130968862;
+			public static int fragment_search_friend_container_view = 2130968862;
 			
-			// aapt resource value: 0x7F040120
-			public static int fragment_select_challenges = 2130968864;
+			// aapt resource value: 0x7F04011F
+			public static int fragment_search_gn_friend_view = 2130968863;
 			
 			// aapt resource value: 0x7F040121
-			public static int fragment_select_location = 2130968865;
+			public static int fragment_select_challenges = 2130968865;
 			
-			// aapt resource value: 0x7F040125
-			public static int fragment_select_side_games = 2130968869;
+			// aapt resource value: 0x7F040122
+			public static int fragment_select_location = 2130968866;
 			
-			// aapt resource value: 0x7F04012B
-			public static int fragment_solvitro = 2130968875;
+			// aapt resource value: 0x7F040126
+			public static int fragment_select_side_games = 2130968870;
 			
-			// aapt resource value: 0x7F040138
-			public static int friendAddEmailDialog = 2130968888;
+			// aapt resource value: 0x7F04012C
+			public static int fragment_solvitro = 2130968876;
 			
 			// aapt resource value: 0x7F040139
-			public static int friendProfileDialog = 2130968889;
+			public static int friendAddEmailDialog = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int game_active_round_leaderboard_fragment = 2130968890;
+			public static int friendProfileDialog = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int game_info_modal = 2130968891;
+			public static int game_active_round_leaderboard_fragment = 2130968891;
 			
 			// aapt resource value: 0x7F04013C
-			public static int game_scorecard_leaderboard_list_item = 2130968892;
+			public static int game_info_modal = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int game_scorecard_leaderboard_player_list_item = 2130968893;
+			public static int game_scorecard_leaderboard_list_item = 2130968893;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_activity_feed_footer = 2130968899;
+			// aapt resource value: 0x7F04013E
+			public static int game_scorecard_leaderboard_player_list_item = 2130968894;
 			
 			// aapt resource value: 0x7F040144
-			public static int item_activity_feed_item = 2130968900;
+			public static int item_activity_feed_footer = 2130968900;
 			
-			// aapt resource value: 0x7F040146
-			public static int item_add_invitation_manually = 2130968902;
+			// aapt resource value: 0x7F040145
+			public static int item_activity_feed_item = 2130968901;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_add_manually = 2130968903;
+			public static int item_add_invitation_manually = 2130968903;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_add_manually_list_title = 2130968904;
+			public static int item_add_manually = 2130968904;
 			
-			// aapt resource value: 0x7F040154
-			public static int item_challenges_group = 2130968916;
+			// aapt resource value: 0x7F040149
+			public static int item_add_manually_list_title = 2130968905;
 			
-			// aapt resource value: 0x7F040157
-			public static int item_compDetail_date_time_enable = 2130968919;
+			// aapt resource value: 0x7F040155
+			public static int item_challenges_group = 2130968917;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_compDetail_edit_field = 2130968920;
+			public static int item_compDetail_date_time_enable = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_compDetail_entry_fee = 2130968921;
+			public static int item_compDetail_edit_field = 2130968921;
 			
 			// aapt resource value: 0x7F04015A
-			public static int item_compDetail_handicap = 2130968922;
+			public static int item_compDetail_entry_fee = 2130968922;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_compDetail_info = 2130968923;
+			public static int item_compDetail_handicap = 2130968923;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_compDetail_title_detail = 2130968924;
+			public static int item_compDetail_info = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_compSetup_card_group = 2130968925;
+			public static int item_compDetail_title_detail = 2130968925;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_compSetup_card_group_with_image = 2130968926;
+			public static int item_compSetup_card_group = 2130968926;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_course_search = 2130968932;
+			// aapt resource value: 0x7F04015F
+			public static int item_compSetup_card_group_with_image = 2130968927;
 			
-			// aapt resource value: 0x7F04016B
-			public static int item_header_title = 2130968939;
+			// aapt resource value: 0x7F040165
+			public static int item_course_search = 2130968933;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_invitatione_no_result = 2130968942;
+			// aapt resource value: 0x7F04016C
+			public static int item_header_title = 2130968940;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_landing_google_ad = 2130968944;
+			// aapt resource value: 0x7F04016F
+			public static int item_invitatione_no_result = 2130968943;
 			
 			// aapt resource value: 0x7F040171
-			public static int item_landing_play_create_round = 2130968945;
+			public static int item_landing_google_ad = 2130968945;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_landing_play_round = 2130968946;
+			public static int item_landing_play_create_round = 2130968946;
 			
 			// aapt resource value: 0x7F040173
-			public static int item_landing_play_titleaction = 2130968947;
+			public static int item_landing_play_round = 2130968947;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_landing_play_wager = 2130968948;
+			public static int item_landing_play_titleaction = 2130968948;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_list_skeleton = 2130968950;
+			// aapt resource value: 0x7F040175
+			public static int item_landing_play_wager = 2130968949;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_play_style_option = 2130968959;
+			// aapt resource value: 0x7F040177
+			public static int item_list_skeleton = 2130968951;
 			
-			// aapt resource value: 0x7F040187
-			public static int item_round_setup_add_new_group = 2130968967;
+			// aapt resource value: 0x7F040180
+			public static int item_play_style_option = 2130968960;
 			
 			// aapt resource value: 0x7F040188
-			public static int item_round_setup_card = 2130968968;
+			public static int item_round_setup_add_new_group = 2130968968;
 			
 			// aapt resource value: 0x7F040189
-			public static int item_round_setup_challenge = 2130968969;
+			public static int item_round_setup_card = 2130968969;
 			
 			// aapt resource value: 0x7F04018A
-			public static int item_round_setup_challenge_invites = 2130968970;
+			public static int item_round_setup_challenge = 2130968970;
 			
 			// aapt resource value: 0x7F04018B
-			public static int item_round_setup_confirm_handicap_view = 2130968971;
+			public static int item_round_setup_challenge_invites = 2130968971;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_round_setup_manage_golfers = 2130968972;
+			public static int item_round_setup_confirm_handicap_view = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_round_setup_side_game = 2130968973;
+			public static int item_round_setup_manage_golfers = 2130968973;
 			
-			// aapt resource value: 0x7F040193
-			public static int item_side_game = 2130968979;
+			// aapt resource value: 0x7F04018E
+			public static int item_round_setup_side_game = 2130968974;
 			
 			// aapt resource value: 0x7F040194
-			public static int item_side_game_group = 2130968980;
+			public static int item_side_game = 2130968980;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int item_title_detail = 2130968996;
+			// aapt resource value: 0x7F040195
+			public static int item_side_game_group = 2130968981;
 			
-			// aapt resource value: 0x7F0401B3
-			public static int landing_view_ad_caddy_ad = 2130969011;
+			// aapt resource value: 0x7F0401A5
+			public static int item_title_detail = 2130968997;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int layout_account_edit_spinner = 2130969012;
+			public static int landing_view_ad_caddy_ad = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_account_edit_spinner_item = 2130969013;
+			public static int layout_account_edit_spinner = 2130969013;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_blocker_view = 2130969016;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_account_edit_spinner_item = 2130969014;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_invite_item = 2130969057;
+			// aapt resource value: 0x7F0401B9
+			public static int layout_blocker_view = 2130969017;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_list_item = 2130969058;
+			public static int layout_friend_invite_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_profile_dialog = 2130969059;
+			public static int layout_friend_list_item = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_friend_status_item = 2130969060;
+			public static int layout_friend_profile_dialog = 2130969060;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_guest_form = 2130969077;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_friend_status_item = 2130969061;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_hole_header_item_template_v2 = 2130969079;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_guest_form = 2130969078;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_image_selector_item = 2130969083;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_hole_header_item_template_v2 = 2130969080;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_more_menu_item = 2130969100;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_image_selector_item = 2130969084;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_notification_error_message = 2130969103;
+			// aapt resource value: 0x7F04020D
+			public static int layout_more_menu_item = 2130969101;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_notification_header_item = 2130969104;
+			public static int layout_notification_error_message = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_notification_invite_play_dialog = 2130969105;
+			public static int layout_notification_header_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_invite_play_item = 2130969106;
+			public static int layout_notification_invite_play_dialog = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_notification_no_result = 2130969107;
+			public static int layout_notification_invite_play_item = 2130969107;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_pending_friend_request_item = 2130969114;
+			// aapt resource value: 0x7F040214
+			public static int layout_notification_no_result = 2130969108;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_pending_friend_request_load_more = 2130969115;
+			public static int layout_pending_friend_request_item = 2130969115;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_player_list_item_v2 = 2130969116;
+			public static int layout_pending_friend_request_load_more = 2130969116;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_main = 2130969118;
+			// aapt resource value: 0x7F04021D
+			public static int layout_player_list_item_v2 = 2130969117;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_privacy_policy = 2130969119;
+			public static int layout_privacy_settings_main = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_value_description = 2130969120;
+			public static int layout_privacy_settings_privacy_policy = 2130969120;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_privacy_settings_values = 2130969121;
+			public static int layout_privacy_settings_value_description = 2130969121;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_profile_customer_editing_view = 2130969125;
+			// aapt resource value: 0x7F040222
+			public static int layout_privacy_settings_values = 2130969122;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_customer_view = 2130969126;
+			public static int layout_profile_customer_editing_view = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_profile_private_view = 2130969127;
+			public static int layout_profile_customer_view = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_public_view = 2130969128;
+			public static int layout_profile_private_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_section_header_view = 2130969129;
+			public static int layout_profile_public_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_social_editing_view = 2130969130;
+			public static int layout_profile_section_header_view = 2130969130;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_profile_social_view = 2130969131;
+			public static int layout_profile_social_editing_view = 2130969131;
 			
-			// aapt resource value: 0x7F04022E
-			public static int layout_scorecard_cell_v2 = 2130969134;
+			// aapt resource value: 0x7F04022C
+			public static int layout_profile_social_view = 2130969132;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_scorecard_player_stroke_marker = 2130969135;
+			public static int layout_scorecard_cell_v2 = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_scorecard_player_team = 2130969136;
+			public static int layout_scorecard_player_stroke_marker = 2130969136;
 			
 			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_invite = 2130969137;
+			public static int layout_scorecard_player_team = 2130969137;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_load_more = 2130969138;
+			public static int layout_search_gn_invite = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_profile_summary = 2130969139;
+			public static int layout_search_gn_load_more = 2130969139;
 			
 			// aapt resource value: 0x7F040234
-			public static int layout_search_gn_suggested_friends_panel = 2130969140;
+			public static int layout_search_gn_profile_summary = 2130969140;
 			
-			// aapt resource value: 0x7F04023C
-			public static int layout_solvitro_item = 2130969148;
+			// aapt resource value: 0x7F040235
+			public static int layout_search_gn_suggested_friends_panel = 2130969141;
 			
 			// aapt resource value: 0x7F04023D
-			public static int layout_spinner_dropdown = 2130969149;
+			public static int layout_solvitro_item = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_item = 2130969150;
+			public static int layout_spinner_dropdown = 2130969150;
 			
 			// aapt resource value: 0x7F04023F
-			public static int layout_spinner_item_contry_state_dropdown = 2130969151;
+			public static int layout_spinner_item = 2130969151;
 			
 			// aapt resource value: 0x7F040240
-			public static int layout_spinner_item_contry_state_white = 2130969152;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969152;
 			
-			// aapt resource value: 0x7F040249
-			public static int listItemFriend = 2130969161;
+			// aapt resource value: 0x7F040241
+			public static int layout_spinner_item_contry_state_white = 2130969153;
 			
 			// aapt resource value: 0x7F04024A
-			public static int listItemFriendSelected = 2130969162;
+			public static int listItemFriend = 2130969162;
 			
-			// aapt resource value: 0x7F04024E
-			public static int load_more_communication_cell = 2130969166;
+			// aapt resource value: 0x7F04024B
+			public static int listItemFriendSelected = 2130969163;
 			
-			// aapt resource value: 0x7F040255
-			public static int nearby_competition_item = 2130969173;
+			// aapt resource value: 0x7F04024F
+			public static int load_more_communication_cell = 2130969167;
 			
-			// aapt resource value: 0x7F04025A
-			public static int own_competition_item = 2130969178;
+			// aapt resource value: 0x7F040256
+			public static int nearby_competition_item = 2130969174;
 			
-			// aapt resource value: 0x7F040261
-			public static int quick_round_join_v2 = 2130969185;
+			// aapt resource value: 0x7F04025B
+			public static int own_competition_item = 2130969179;
 			
-			// aapt resource value: 0x7F040265
-			public static int review_round_wager_item = 2130969189;
+			// aapt resource value: 0x7F040262
+			public static int quick_round_join_v2 = 2130969186;
 			
 			// aapt resource value: 0x7F040266
-			public static int round_setup_update_player = 2130969190;
+			public static int review_round_wager_item = 2130969190;
 			
 			// aapt resource value: 0x7F040267
-			public static int row_guest_invitation_email = 2130969191;
+			public static int round_setup_update_player = 2130969191;
 			
 			// aapt resource value: 0x7F040268
-			public static int scorecard_grid_total_cell = 2130969192;
+			public static int row_guest_invitation_email = 2130969192;
 			
-			// aapt resource value: 0x7F04026B
-			public static int select_challenges_layout = 2130969195;
+			// aapt resource value: 0x7F040269
+			public static int scorecard_grid_total_cell = 2130969193;
 			
 			// aapt resource value: 0x7F04026C
-			public static int setup_comp_privacy = 2130969196;
+			public static int select_challenges_layout = 2130969196;
 			
 			// aapt resource value: 0x7F04026D
-			public static int side_game_selected_holder = 2130969197;
+			public static int setup_comp_privacy = 2130969197;
 			
 			// aapt resource value: 0x7F04026E
-			public static int simplelist_item = 2130969198;
+			public static int side_game_selected_holder = 2130969198;
 			
-			// aapt resource value: 0x7F040272
-			public static int spaceDetailPickerView = 2130969202;
+			// aapt resource value: 0x7F04026F
+			public static int simplelist_item = 2130969199;
 			
 			// aapt resource value: 0x7F040273
-			public static int stats_average_cell = 2130969203;
+			public static int spaceDetailPickerView = 2130969203;
 			
 			// aapt resource value: 0x7F040274
-			public static int stats_cell = 2130969204;
+			public static int stats_average_cell = 2130969204;
 			
-			// aapt resource value: 0x7F04028A
-			public static int view_holder_basic_title_detail = 2130969226;
+			// aapt resource value: 0x7F040275
+			public static int stats_cell = 2130969205;
 			
-			// aapt resource value: 0x7F04028D
-			public static int view_review_app_feedback_success = 2130969229;
+			// aapt resource value: 0x7F04028B
+			public static int view_holder_basic_title_detail = 2130969227;
 			
 			// aapt resource value: 0x7F04028E
-			public static int view_review_app_send_feedback = 2130969230;
+			public static int view_review_app_feedback_success = 2130969230;
 			
 			// aapt resource value: 0x7F04028F
-			public static int view_review_first = 2130969231;
+			public static int view_review_app_send_feedback = 2130969231;
 			
 			// aapt resource value: 0x7F040290
-			public static int view_round_starting_view_selector = 2130969232;
+			public static int view_review_first = 2130969232;
+			
+			// aapt resource value: 0x7F040291
+			public static int view_round_starting_view_selector = 2130969233;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

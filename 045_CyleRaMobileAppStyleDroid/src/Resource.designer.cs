@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E03AF
+			public static int image = 2131624879;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int iv_restaurantimage = 2131624985;
+			// aapt resource value: 0x7F0E041C
+			public static int iv_restaurantimage = 2131624988;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int ll_star_container = 2131625047;
+			// aapt resource value: 0x7F0E045A
+			public static int ll_star_container = 2131625050;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int main_action = 2131625081;
+			// aapt resource value: 0x7F0E047C
+			public static int main_action = 2131625084;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E049B
+			public static int message = 2131625115;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int rb_star = 2131625439;
+			// aapt resource value: 0x7F0E05E2
+			public static int rb_star = 2131625442;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int title = 2131625757;
+			// aapt resource value: 0x7F0E0720
+			public static int title = 2131625760;
 			
-			// aapt resource value: 0x7F0E0760
-			public static int tv_course_address = 2131625824;
+			// aapt resource value: 0x7F0E0763
+			public static int tv_course_address = 2131625827;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int tv_course_title = 2131625826;
+			// aapt resource value: 0x7F0E0765
+			public static int tv_course_title = 2131625829;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int tv_reviewcount = 2131625851;
+			// aapt resource value: 0x7F0E077E
+			public static int tv_reviewcount = 2131625854;
 			
-			// aapt resource value: 0x7F0E07B0
-			public static int v_menu_action = 2131625904;
+			// aapt resource value: 0x7F0E07B3
+			public static int v_menu_action = 2131625907;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -84,8 +84,8 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0400A0
 			public static int course_favorite_item_layout = 2130968736;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_html_dialog = 2130968807;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_html_dialog = 2130968808;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

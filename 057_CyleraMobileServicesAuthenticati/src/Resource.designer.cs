@@ -145,131 +145,131 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E02C6
 			public static int firstNameFieldLayout = 2131624646;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int genderSpinner = 2131624710;
+			// aapt resource value: 0x7F0E0309
+			public static int genderSpinner = 2131624713;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int gnImage = 2131624737;
+			// aapt resource value: 0x7F0E0324
+			public static int gnImage = 2131624740;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int handicapContainerView = 2131624788;
+			// aapt resource value: 0x7F0E0357
+			public static int handicapContainerView = 2131624791;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int handicapDecreaseValueImage = 2131624789;
+			// aapt resource value: 0x7F0E0358
+			public static int handicapDecreaseValueImage = 2131624792;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int handicapDecreaseValueView = 2131624790;
+			// aapt resource value: 0x7F0E0359
+			public static int handicapDecreaseValueView = 2131624793;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicapIncreaseValueImage = 2131624794;
+			// aapt resource value: 0x7F0E035D
+			public static int handicapIncreaseValueImage = 2131624797;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int handicapIncreaseValueView = 2131624795;
+			// aapt resource value: 0x7F0E035E
+			public static int handicapIncreaseValueView = 2131624798;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int handicapSlider = 2131624800;
-			
-			// aapt resource value: 0x7F0E0361
-			public static int handicapStaticLabel = 2131624801;
+			// aapt resource value: 0x7F0E0363
+			public static int handicapSlider = 2131624803;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapValueLabel = 2131624804;
+			public static int handicapStaticLabel = 2131624804;
 			
-			// aapt resource value: 0x7F0E03B8
-			public static int imageViewStep = 2131624888;
+			// aapt resource value: 0x7F0E0367
+			public static int handicapValueLabel = 2131624807;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int lastNameEd = 2131625021;
-			
-			// aapt resource value: 0x7F0E043F
-			public static int lastNameField = 2131625023;
+			// aapt resource value: 0x7F0E03BB
+			public static int imageViewStep = 2131624891;
 			
 			// aapt resource value: 0x7F0E0440
-			public static int lastNameFieldLayout = 2131625024;
+			public static int lastNameEd = 2131625024;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int logInBtn = 2131625058;
+			// aapt resource value: 0x7F0E0442
+			public static int lastNameField = 2131625026;
 			
-			// aapt resource value: 0x7F0E0463
-			public static int loginBenefitsLabel = 2131625059;
+			// aapt resource value: 0x7F0E0443
+			public static int lastNameFieldLayout = 2131625027;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int optin_desc = 2131625185;
+			// aapt resource value: 0x7F0E0465
+			public static int logInBtn = 2131625061;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int optin_header = 2131625186;
-			
-			// aapt resource value: 0x7F0E04E3
-			public static int optin_sub_header = 2131625187;
+			// aapt resource value: 0x7F0E0466
+			public static int loginBenefitsLabel = 2131625062;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int optin_switch = 2131625188;
+			public static int optin_desc = 2131625188;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int passwordEd = 2131625223;
+			// aapt resource value: 0x7F0E04E5
+			public static int optin_header = 2131625189;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int password_ed = 2131625228;
+			// aapt resource value: 0x7F0E04E6
+			public static int optin_sub_header = 2131625190;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int phoneNumberEd = 2131625277;
+			// aapt resource value: 0x7F0E04E7
+			public static int optin_switch = 2131625191;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int phoneNumberField = 2131625278;
+			// aapt resource value: 0x7F0E050A
+			public static int passwordEd = 2131625226;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int phoneNumberFieldLayout = 2131625279;
+			// aapt resource value: 0x7F0E050F
+			public static int password_ed = 2131625231;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phone_number_ed = 2131625283;
+			// aapt resource value: 0x7F0E0540
+			public static int phoneNumberEd = 2131625280;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int phone_number_il = 2131625284;
+			// aapt resource value: 0x7F0E0541
+			public static int phoneNumberField = 2131625281;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int postalCodeField = 2131625333;
+			// aapt resource value: 0x7F0E0542
+			public static int phoneNumberFieldLayout = 2131625282;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int postalCodeFieldLayout = 2131625334;
+			// aapt resource value: 0x7F0E0546
+			public static int phone_number_ed = 2131625286;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int resetPassword = 2131625480;
+			// aapt resource value: 0x7F0E0547
+			public static int phone_number_il = 2131625287;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int spinner_country = 2131625642;
+			// aapt resource value: 0x7F0E0578
+			public static int postalCodeField = 2131625336;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int spinner_state = 2131625643;
+			// aapt resource value: 0x7F0E0579
+			public static int postalCodeFieldLayout = 2131625337;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int stateProvinceSpinner = 2131625657;
+			// aapt resource value: 0x7F0E060B
+			public static int resetPassword = 2131625483;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int state_label = 2131625658;
+			// aapt resource value: 0x7F0E06AD
+			public static int spinner_country = 2131625645;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int toolbar = 2131625779;
+			// aapt resource value: 0x7F0E06AE
+			public static int spinner_state = 2131625646;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int updateProfileButton = 2131625880;
+			// aapt resource value: 0x7F0E06BC
+			public static int stateProvinceSpinner = 2131625660;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int usernameEd = 2131625900;
+			// aapt resource value: 0x7F0E06BD
+			public static int state_label = 2131625661;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int usernameField = 2131625901;
+			// aapt resource value: 0x7F0E0736
+			public static int toolbar = 2131625782;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int usernameFieldLayout = 2131625902;
+			// aapt resource value: 0x7F0E079B
+			public static int updateProfileButton = 2131625883;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int viewAnimator = 2131625918;
+			// aapt resource value: 0x7F0E07AF
+			public static int usernameEd = 2131625903;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int zipcodeEd = 2131625958;
+			// aapt resource value: 0x7F0E07B0
+			public static int usernameField = 2131625904;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int zipcodeEdLayout = 2131625959;
+			// aapt resource value: 0x7F0E07B1
+			public static int usernameFieldLayout = 2131625905;
+			
+			// aapt resource value: 0x7F0E07C1
+			public static int viewAnimator = 2131625921;
+			
+			// aapt resource value: 0x7F0E07E9
+			public static int zipcodeEd = 2131625961;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int zipcodeEdLayout = 2131625962;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -287,29 +287,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400B7
 			public static int fragment_account_edit = 2130968759;
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_login = 2130968815;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_login = 2130968816;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_password_recovery = 2130968831;
-			
-			// aapt resource value: 0x7F0401B4
-			public static int layout_account_edit_spinner = 2130969012;
+			// aapt resource value: 0x7F040100
+			public static int fragment_password_recovery = 2130968832;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int layout_account_edit_spinner_item = 2130969013;
+			public static int layout_account_edit_spinner = 2130969013;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_blocker_view = 2130969016;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_account_edit_spinner_item = 2130969014;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_guest_form = 2130969077;
+			// aapt resource value: 0x7F0401B9
+			public static int layout_blocker_view = 2130969017;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_spinner_item_contry_state_dropdown = 2130969151;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_guest_form = 2130969078;
 			
 			// aapt resource value: 0x7F040240
-			public static int layout_spinner_item_contry_state_white = 2130969152;
+			public static int layout_spinner_item_contry_state_dropdown = 2130969152;
+			
+			// aapt resource value: 0x7F040241
+			public static int layout_spinner_item_contry_state_white = 2130969153;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -419,353 +419,353 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E02D8
 			public static int four_golfers = 2131624664;
 			
-			// aapt resource value: 0x7F0E02F9
-			public static int front_frame = 2131624697;
+			// aapt resource value: 0x7F0E02FC
+			public static int front_frame = 2131624700;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int go_back = 2131624738;
+			// aapt resource value: 0x7F0E0325
+			public static int go_back = 2131624741;
 			
-			// aapt resource value: 0x7F0E0323
-			public static int go_next = 2131624739;
+			// aapt resource value: 0x7F0E0326
+			public static int go_next = 2131624742;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int golfer_count = 2131624747;
+			// aapt resource value: 0x7F0E032E
+			public static int golfer_count = 2131624750;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int golfer_value = 2131624757;
+			// aapt resource value: 0x7F0E0338
+			public static int golfer_value = 2131624760;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int header = 2131624820;
-			
-			// aapt resource value: 0x7F0E0378
-			public static int header_course_name = 2131624824;
+			// aapt resource value: 0x7F0E0377
+			public static int header = 2131624823;
 			
 			// aapt resource value: 0x7F0E037B
-			public static int highestRated = 2131624827;
+			public static int header_course_name = 2131624827;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int holes = 2131624855;
+			// aapt resource value: 0x7F0E037E
+			public static int highestRated = 2131624830;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int holes_count = 2131624859;
+			// aapt resource value: 0x7F0E039A
+			public static int holes = 2131624858;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int hot_label = 2131624867;
-			
-			// aapt resource value: 0x7F0E03A4
-			public static int hotdeal_switch = 2131624868;
+			// aapt resource value: 0x7F0E039E
+			public static int holes_count = 2131624862;
 			
 			// aapt resource value: 0x7F0E03A6
-			public static int hour_bar = 2131624870;
+			public static int hot_label = 2131624870;
 			
 			// aapt resource value: 0x7F0E03A7
-			public static int hour_value = 2131624871;
+			public static int hotdeal_switch = 2131624871;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03A9
+			public static int hour_bar = 2131624873;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int img_gallery = 2131624898;
+			// aapt resource value: 0x7F0E03AA
+			public static int hour_value = 2131624874;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int indicator_container = 2131624920;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageView = 2131624884;
 			
-			// aapt resource value: 0x7F0E03DE
-			public static int information = 2131624926;
+			// aapt resource value: 0x7F0E03C5
+			public static int img_gallery = 2131624901;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int location = 2131625055;
+			// aapt resource value: 0x7F0E03DB
+			public static int indicator_container = 2131624923;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int lowestRated = 2131625066;
+			// aapt resource value: 0x7F0E03E1
+			public static int information = 2131624929;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int map = 2131625086;
+			// aapt resource value: 0x7F0E0462
+			public static int location = 2131625058;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int map_container_address = 2131625088;
+			// aapt resource value: 0x7F0E046D
+			public static int lowestRated = 2131625069;
 			
 			// aapt resource value: 0x7F0E0481
-			public static int map_view = 2131625089;
+			public static int map = 2131625089;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int media_switch = 2131625090;
+			// aapt resource value: 0x7F0E0483
+			public static int map_container_address = 2131625091;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E0484
+			public static int map_view = 2131625092;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int money_value = 2131625139;
+			// aapt resource value: 0x7F0E0485
+			public static int media_switch = 2131625093;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int name = 2131625145;
+			// aapt resource value: 0x7F0E049B
+			public static int message = 2131625115;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int nine_hole = 2131625172;
+			// aapt resource value: 0x7F0E04B6
+			public static int money_value = 2131625142;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int off_course_rb = 2131625178;
+			// aapt resource value: 0x7F0E04BC
+			public static int name = 2131625148;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int one_golfer = 2131625182;
+			// aapt resource value: 0x7F0E04D7
+			public static int nine_hole = 2131625175;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int par = 2131625212;
+			// aapt resource value: 0x7F0E04DD
+			public static int off_course_rb = 2131625181;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int pc_applicable_for_textView = 2131625257;
+			// aapt resource value: 0x7F0E04E1
+			public static int one_golfer = 2131625185;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int pc_blackout_dates_textView = 2131625258;
-			
-			// aapt resource value: 0x7F0E052B
-			public static int pc_description_textview = 2131625259;
+			// aapt resource value: 0x7F0E04FF
+			public static int par = 2131625215;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int pc_gp_savings_textView = 2131625260;
+			public static int pc_applicable_for_textView = 2131625260;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int pc_icon_imageView = 2131625261;
+			public static int pc_blackout_dates_textView = 2131625261;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int pc_linearlayout = 2131625262;
+			public static int pc_description_textview = 2131625262;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int pc_stackable_message_textView = 2131625263;
+			public static int pc_gp_savings_textView = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int pc_title_textview = 2131625264;
+			public static int pc_icon_imageView = 2131625264;
 			
 			// aapt resource value: 0x7F0E0531
-			public static int pc_valid_dates_header_textView = 2131625265;
+			public static int pc_linearlayout = 2131625265;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int pc_valid_dates_textView = 2131625266;
+			public static int pc_stackable_message_textView = 2131625266;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int pc_valid_times_header_textView = 2131625267;
+			public static int pc_title_textview = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int pc_valid_times_textView = 2131625268;
+			public static int pc_valid_dates_header_textView = 2131625268;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int perks_image = 2131625275;
+			// aapt resource value: 0x7F0E0535
+			public static int pc_valid_dates_textView = 2131625269;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int place_play_rb = 2131625291;
+			// aapt resource value: 0x7F0E0536
+			public static int pc_valid_times_header_textView = 2131625270;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int place_selector = 2131625292;
+			// aapt resource value: 0x7F0E0537
+			public static int pc_valid_times_textView = 2131625271;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int price = 2131625338;
+			// aapt resource value: 0x7F0E053E
+			public static int perks_image = 2131625278;
+			
+			// aapt resource value: 0x7F0E054E
+			public static int place_play_rb = 2131625294;
+			
+			// aapt resource value: 0x7F0E054F
+			public static int place_selector = 2131625295;
 			
 			// aapt resource value: 0x7F0E057D
-			public static int price_bar = 2131625341;
-			
-			// aapt resource value: 0x7F0E057E
-			public static int price_range = 2131625342;
+			public static int price = 2131625341;
 			
 			// aapt resource value: 0x7F0E0580
-			public static int price_text = 2131625344;
+			public static int price_bar = 2131625344;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int privateCourse_switch = 2131625364;
+			// aapt resource value: 0x7F0E0581
+			public static int price_range = 2131625345;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int private_badge = 2131625365;
+			// aapt resource value: 0x7F0E0583
+			public static int price_text = 2131625347;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int progress_bar_review = 2131625375;
+			// aapt resource value: 0x7F0E0597
+			public static int privateCourse_switch = 2131625367;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int promoted_campaign_promos_relativelayout = 2131625393;
+			// aapt resource value: 0x7F0E0598
+			public static int private_badge = 2131625368;
 			
-			// aapt resource value: 0x7F0E05B2
-			public static int promoted_campaign_view = 2131625394;
-			
-			// aapt resource value: 0x7F0E05B3
-			public static int promoted_campaign_view_background = 2131625395;
+			// aapt resource value: 0x7F0E05A2
+			public static int progress_bar_review = 2131625378;
 			
 			// aapt resource value: 0x7F0E05B4
-			public static int promoted_campaign_view_close_imageview = 2131625396;
+			public static int promoted_campaign_promos_relativelayout = 2131625396;
 			
 			// aapt resource value: 0x7F0E05B5
-			public static int promoted_campaign_view_recyclerview = 2131625397;
+			public static int promoted_campaign_view = 2131625397;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int promoted_campaign_view_title_textview = 2131625398;
+			public static int promoted_campaign_view_background = 2131625398;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int rate_name_value = 2131625428;
+			// aapt resource value: 0x7F0E05B7
+			public static int promoted_campaign_view_close_imageview = 2131625399;
+			
+			// aapt resource value: 0x7F0E05B8
+			public static int promoted_campaign_view_recyclerview = 2131625400;
+			
+			// aapt resource value: 0x7F0E05B9
+			public static int promoted_campaign_view_title_textview = 2131625401;
 			
 			// aapt resource value: 0x7F0E05D7
-			public static int rating = 2131625431;
+			public static int rate_name_value = 2131625431;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int ratingBar = 2131625433;
+			// aapt resource value: 0x7F0E05DA
+			public static int rating = 2131625434;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int rating_bar = 2131625435;
+			// aapt resource value: 0x7F0E05DC
+			public static int ratingBar = 2131625436;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int recomended = 2131625450;
+			// aapt resource value: 0x7F0E05DE
+			public static int rating_bar = 2131625438;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05ED
+			public static int recomended = 2131625453;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int recyclerview = 2131625459;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerView = 2131625455;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int refresh_map_btn = 2131625465;
+			// aapt resource value: 0x7F0E05F6
+			public static int recyclerview = 2131625462;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int reviewSubmittedView = 2131625487;
+			// aapt resource value: 0x7F0E05FC
+			public static int refresh_map_btn = 2131625468;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int review_rb = 2131625497;
-			
-			// aapt resource value: 0x7F0E061B
-			public static int reviewsWebView = 2131625499;
+			// aapt resource value: 0x7F0E0612
+			public static int reviewSubmittedView = 2131625490;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int reviews_number = 2131625500;
+			public static int review_rb = 2131625500;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int save = 2131625533;
+			// aapt resource value: 0x7F0E061E
+			public static int reviewsWebView = 2131625502;
+			
+			// aapt resource value: 0x7F0E061F
+			public static int reviews_number = 2131625503;
 			
 			// aapt resource value: 0x7F0E0640
-			public static int saveView = 2131625536;
+			public static int save = 2131625536;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int selectable = 2131625588;
+			// aapt resource value: 0x7F0E0643
+			public static int saveView = 2131625539;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int slope = 2131625615;
+			// aapt resource value: 0x7F0E0677
+			public static int selectable = 2131625591;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int smartPlay_badge = 2131625618;
+			public static int slope = 2131625618;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int sort_btn = 2131625628;
-			
-			// aapt resource value: 0x7F0E069D
-			public static int sort_by = 2131625629;
-			
-			// aapt resource value: 0x7F0E069E
-			public static int sort_distance = 2131625630;
+			// aapt resource value: 0x7F0E0695
+			public static int smartPlay_badge = 2131625621;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int sort_name = 2131625631;
+			public static int sort_btn = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int sort_price = 2131625632;
+			public static int sort_by = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int sort_rating = 2131625633;
+			public static int sort_distance = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int sort_relevance = 2131625634;
+			public static int sort_name = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int sort_time = 2131625635;
+			public static int sort_price = 2131625635;
+			
+			// aapt resource value: 0x7F0E06A4
+			public static int sort_rating = 2131625636;
+			
+			// aapt resource value: 0x7F0E06A5
+			public static int sort_relevance = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int space_after_feature = 2131625638;
+			public static int sort_time = 2131625638;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int space_after_perks = 2131625639;
+			// aapt resource value: 0x7F0E06A9
+			public static int space_after_feature = 2131625641;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int space_after_private = 2131625640;
+			// aapt resource value: 0x7F0E06AA
+			public static int space_after_perks = 2131625642;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int sponsorImage = 2131625645;
+			// aapt resource value: 0x7F0E06AB
+			public static int space_after_private = 2131625643;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int staff_friend_rb = 2131625646;
+			// aapt resource value: 0x7F0E06B0
+			public static int sponsorImage = 2131625648;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int stats_container = 2131625663;
+			// aapt resource value: 0x7F0E06B1
+			public static int staff_friend_rb = 2131625649;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int swiperefresh = 2131625695;
+			// aapt resource value: 0x7F0E06C2
+			public static int stats_container = 2131625666;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int tag_holes_value = 2131625706;
-			
-			// aapt resource value: 0x7F0E06EB
-			public static int tag_more_action = 2131625707;
-			
-			// aapt resource value: 0x7F0E06EC
-			public static int tag_par_value = 2131625708;
+			// aapt resource value: 0x7F0E06E2
+			public static int swiperefresh = 2131625698;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int tag_yard_value = 2131625709;
+			public static int tag_holes_value = 2131625709;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int three_golfers = 2131625746;
+			// aapt resource value: 0x7F0E06EE
+			public static int tag_more_action = 2131625710;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int time = 2131625750;
+			// aapt resource value: 0x7F0E06EF
+			public static int tag_par_value = 2131625711;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int time_range = 2131625755;
+			// aapt resource value: 0x7F0E06F0
+			public static int tag_yard_value = 2131625712;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int title = 2131625757;
+			// aapt resource value: 0x7F0E0715
+			public static int three_golfers = 2131625749;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int title_bar = 2131625763;
+			// aapt resource value: 0x7F0E0719
+			public static int time = 2131625753;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int toolbar = 2131625779;
+			// aapt resource value: 0x7F0E071E
+			public static int time_range = 2131625758;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int topAnnoucement = 2131625783;
+			// aapt resource value: 0x7F0E0720
+			public static int title = 2131625760;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int topAnnoucementWebview = 2131625784;
+			// aapt resource value: 0x7F0E0726
+			public static int title_bar = 2131625766;
+			
+			// aapt resource value: 0x7F0E0736
+			public static int toolbar = 2131625782;
+			
+			// aapt resource value: 0x7F0E073A
+			public static int topAnnoucement = 2131625786;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int top_pick_badge = 2131625787;
+			public static int topAnnoucementWebview = 2131625787;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int top_view = 2131625788;
+			// aapt resource value: 0x7F0E073E
+			public static int top_pick_badge = 2131625790;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int total_number = 2131625795;
+			// aapt resource value: 0x7F0E073F
+			public static int top_view = 2131625791;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int total_rb = 2131625796;
+			// aapt resource value: 0x7F0E0746
+			public static int total_number = 2131625798;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int total_review = 2131625797;
+			// aapt resource value: 0x7F0E0747
+			public static int total_rb = 2131625799;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int two_golfers = 2131625862;
+			// aapt resource value: 0x7F0E0748
+			public static int total_review = 2131625800;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int value_rb = 2131625908;
+			// aapt resource value: 0x7F0E0789
+			public static int two_golfers = 2131625865;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int verified = 2131625911;
+			public static int value_rb = 2131625911;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int viewAllBtn = 2131625917;
+			// aapt resource value: 0x7F0E07BA
+			public static int verified = 2131625914;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int view_pager = 2131625924;
+			// aapt resource value: 0x7F0E07C0
+			public static int viewAllBtn = 2131625920;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int webView = 2131625942;
+			// aapt resource value: 0x7F0E07C7
+			public static int view_pager = 2131625927;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int write_reviews_button = 2131625954;
+			// aapt resource value: 0x7F0E07D9
+			public static int webView = 2131625945;
 			
 			// aapt resource value: 0x7F0E07E5
-			public static int yardage = 2131625957;
+			public static int write_reviews_button = 2131625957;
+			
+			// aapt resource value: 0x7F0E07E8
+			public static int yardage = 2131625960;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -786,182 +786,182 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0400D1
 			public static int fragment_facility_teetimes_details = 2130968785;
 			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_gallery_item = 2130968793;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_gallery_item = 2130968794;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_map_search_view = 2130968818;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_map_search_view = 2130968819;
 			
-			// aapt resource value: 0x7F04011F
-			public static int fragment_search_result = 2130968863;
-			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_announcement = 2130969014;
+			// aapt resource value: 0x7F040120
+			public static int fragment_search_result = 2130968864;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_avaliable_promoted_campaign = 2130969015;
+			public static int layout_announcement = 2130969015;
 			
 			// aapt resource value: 0x7F0401B8
-			public static int layout_blocker_view = 2130969016;
+			public static int layout_avaliable_promoted_campaign = 2130969016;
 			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_course_details_description = 2130969020;
+			// aapt resource value: 0x7F0401B9
+			public static int layout_blocker_view = 2130969017;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_course_details_details = 2130969021;
+			public static int layout_course_details_description = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_course_details_gallery = 2130969022;
+			public static int layout_course_details_details = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_course_details_information = 2130969023;
+			public static int layout_course_details_gallery = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_course_details_map = 2130969024;
+			public static int layout_course_details_information = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_course_details_review = 2130969025;
+			public static int layout_course_details_map = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_course_details_review_summary = 2130969026;
+			public static int layout_course_details_review = 2130969026;
 			
-			// aapt resource value: 0x7F0401C4
-			public static int layout_error_location = 2130969028;
+			// aapt resource value: 0x7F0401C3
+			public static int layout_course_details_review_summary = 2130969027;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_error_no_api_error = 2130969029;
+			public static int layout_error_location = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_error_no_facility_results = 2130969030;
+			public static int layout_error_no_api_error = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_error_no_signal = 2130969031;
+			public static int layout_error_no_facility_results = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_error_noresult = 2130969032;
+			public static int layout_error_no_signal = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_error_teetime_hidden_search_item = 2130969033;
+			public static int layout_error_noresult = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_error_teetime_search_nearby_item = 2130969034;
+			public static int layout_error_teetime_hidden_search_item = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_error_teetime_search_next_available_item = 2130969035;
+			public static int layout_error_teetime_search_nearby_item = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_error_teetime_search_title = 2130969036;
+			public static int layout_error_teetime_search_next_available_item = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_expanded_error = 2130969037;
+			public static int layout_error_teetime_search_title = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_expanded_loading = 2130969038;
+			public static int layout_expanded_error = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_expanded_summary_item_result = 2130969039;
+			public static int layout_expanded_loading = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_expanded_summary_item_results_no_image = 2130969040;
+			public static int layout_expanded_summary_item_result = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_expanded_teetime_result_item = 2130969041;
+			public static int layout_expanded_summary_item_results_no_image = 2130969041;
 			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_filter_all = 2130969043;
+			// aapt resource value: 0x7F0401D2
+			public static int layout_expanded_teetime_result_item = 2130969042;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_filter_bottom_sheet = 2130969044;
+			public static int layout_filter_all = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_filter_distance = 2130969045;
+			public static int layout_filter_bottom_sheet = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_filter_expanded_deal_time = 2130969046;
+			public static int layout_filter_distance = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_filter_golfers = 2130969047;
+			public static int layout_filter_expanded_deal_time = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_filter_holes = 2130969048;
+			public static int layout_filter_golfers = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_filter_hotdeal = 2130969049;
+			public static int layout_filter_holes = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_filter_media = 2130969050;
+			public static int layout_filter_hotdeal = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_filter_price = 2130969051;
+			public static int layout_filter_media = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_filter_private_courses = 2130969052;
+			public static int layout_filter_price = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_filter_sortby = 2130969053;
+			public static int layout_filter_private_courses = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_filter_sponsors = 2130969054;
+			public static int layout_filter_sortby = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_filter_time = 2130969055;
+			public static int layout_filter_sponsors = 2130969055;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_hot_deal_next_tile = 2130969080;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_filter_time = 2130969056;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_hot_deal_tiles = 2130969081;
+			public static int layout_hot_deal_next_tile = 2130969081;
 			
 			// aapt resource value: 0x7F0401FA
-			public static int layout_hot_deal_tiles_advance = 2130969082;
+			public static int layout_hot_deal_tiles = 2130969082;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_item_hot_deal_soldout_tile = 2130969084;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_hot_deal_tiles_advance = 2130969083;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_item_hot_deal_tile = 2130969085;
+			public static int layout_item_hot_deal_soldout_tile = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969086;
+			public static int layout_item_hot_deal_tile = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_item_hotdeal_teetime_details = 2130969087;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_item_rate_teetime_details = 2130969088;
+			public static int layout_item_hotdeal_teetime_details = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_item_teetime_details = 2130969089;
+			public static int layout_item_rate_teetime_details = 2130969089;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_multi_rate_teetime = 2130969101;
+			// aapt resource value: 0x7F040202
+			public static int layout_item_teetime_details = 2130969090;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_next_days_deals = 2130969102;
+			public static int layout_multi_rate_teetime = 2130969102;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_price_map_marker = 2130969117;
+			// aapt resource value: 0x7F04020F
+			public static int layout_next_days_deals = 2130969103;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_private_course_webview = 2130969122;
+			// aapt resource value: 0x7F04021E
+			public static int layout_price_map_marker = 2130969118;
 			
-			// aapt resource value: 0x7F04022C
-			public static int layout_promoted_campaign = 2130969132;
+			// aapt resource value: 0x7F040223
+			public static int layout_private_course_webview = 2130969123;
 			
-			// aapt resource value: 0x7F040241
-			public static int layout_summary_item_no_image_result_tile = 2130969153;
+			// aapt resource value: 0x7F04022D
+			public static int layout_promoted_campaign = 2130969133;
 			
 			// aapt resource value: 0x7F040242
-			public static int layout_summary_item_result_tile = 2130969154;
+			public static int layout_summary_item_no_image_result_tile = 2130969154;
 			
 			// aapt resource value: 0x7F040243
-			public static int layout_summary_result_tile_top_pick = 2130969155;
+			public static int layout_summary_item_result_tile = 2130969155;
 			
 			// aapt resource value: 0x7F040244
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969156;
+			public static int layout_summary_result_tile_top_pick = 2130969156;
 			
-			// aapt resource value: 0x7F040248
-			public static int layout_write_review = 2130969160;
+			// aapt resource value: 0x7F040245
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969157;
+			
+			// aapt resource value: 0x7F040249
+			public static int layout_write_review = 2130969161;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

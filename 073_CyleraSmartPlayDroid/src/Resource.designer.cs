@@ -337,284 +337,284 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E02E7
 			public static int fragment_ad_view = 2131624679;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int golfer_count_selection_action = 2131624749;
-			
-			// aapt resource value: 0x7F0E032E
-			public static int golfer_count_selection_four = 2131624750;
-			
-			// aapt resource value: 0x7F0E032F
-			public static int golfer_count_selection_group = 2131624751;
-			
 			// aapt resource value: 0x7F0E0330
-			public static int golfer_count_selection_one = 2131624752;
+			public static int golfer_count_selection_action = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int golfer_count_selection_three = 2131624753;
+			public static int golfer_count_selection_four = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfer_count_selection_title = 2131624754;
+			public static int golfer_count_selection_group = 2131624754;
 			
 			// aapt resource value: 0x7F0E0333
-			public static int golfer_count_selection_two = 2131624755;
+			public static int golfer_count_selection_one = 2131624755;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int golfersLabel = 2131624759;
+			// aapt resource value: 0x7F0E0334
+			public static int golfer_count_selection_three = 2131624756;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int group_image = 2131624777;
+			// aapt resource value: 0x7F0E0335
+			public static int golfer_count_selection_title = 2131624757;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E0336
+			public static int golfer_count_selection_two = 2131624758;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int imageBackground = 2131624877;
+			// aapt resource value: 0x7F0E033A
+			public static int golfersLabel = 2131624762;
+			
+			// aapt resource value: 0x7F0E034C
+			public static int group_image = 2131624780;
 			
 			// aapt resource value: 0x7F0E03AF
-			public static int imageIcon = 2131624879;
+			public static int image = 2131624879;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageBackground = 2131624880;
 			
 			// aapt resource value: 0x7F0E03B2
-			public static int imageView2 = 2131624882;
-			
-			// aapt resource value: 0x7F0E03B3
-			public static int imageView4 = 2131624883;
+			public static int imageIcon = 2131624882;
 			
 			// aapt resource value: 0x7F0E03B4
-			public static int imageViewContainer = 2131624884;
+			public static int imageView = 2131624884;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int image_card = 2131624891;
+			// aapt resource value: 0x7F0E03B5
+			public static int imageView2 = 2131624885;
 			
-			// aapt resource value: 0x7F0E03E7
-			public static int inner_container = 2131624935;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView4 = 2131624886;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int invoiceItemLayout = 2131624957;
+			// aapt resource value: 0x7F0E03B7
+			public static int imageViewContainer = 2131624887;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int landing_page_view_animator = 2131625019;
+			// aapt resource value: 0x7F0E03BE
+			public static int image_card = 2131624894;
 			
-			// aapt resource value: 0x7F0E045B
-			public static int loadingContainer = 2131625051;
+			// aapt resource value: 0x7F0E03EA
+			public static int inner_container = 2131624938;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int mainNoteLabel = 2131625080;
+			// aapt resource value: 0x7F0E0400
+			public static int invoiceItemLayout = 2131624960;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E043E
+			public static int landing_page_view_animator = 2131625022;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message_container = 2131625117;
+			// aapt resource value: 0x7F0E045E
+			public static int loadingContainer = 2131625054;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int modify_img = 2131625137;
+			// aapt resource value: 0x7F0E047B
+			public static int mainNoteLabel = 2131625083;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int modify_text = 2131625138;
+			// aapt resource value: 0x7F0E049B
+			public static int message = 2131625115;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int name = 2131625145;
+			// aapt resource value: 0x7F0E04A0
+			public static int message_container = 2131625120;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int nearby_card_image = 2131625158;
+			// aapt resource value: 0x7F0E04B4
+			public static int modify_img = 2131625140;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int nearby_card_image_shadow = 2131625159;
+			// aapt resource value: 0x7F0E04B5
+			public static int modify_text = 2131625141;
 			
-			// aapt resource value: 0x7F0E04D8
-			public static int number = 2131625176;
+			// aapt resource value: 0x7F0E04BC
+			public static int name = 2131625148;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int number_card = 2131625177;
+			// aapt resource value: 0x7F0E04C9
+			public static int nearby_card_image = 2131625161;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int one_golfer_option = 2131625183;
+			// aapt resource value: 0x7F0E04CA
+			public static int nearby_card_image_shadow = 2131625162;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int order = 2131625193;
+			// aapt resource value: 0x7F0E04DB
+			public static int number = 2131625179;
 			
-			// aapt resource value: 0x7F0E04EA
-			public static int order_delivered = 2131625194;
+			// aapt resource value: 0x7F0E04DC
+			public static int number_card = 2131625180;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int order_header_icon = 2131625195;
+			// aapt resource value: 0x7F0E04E2
+			public static int one_golfer_option = 2131625186;
 			
 			// aapt resource value: 0x7F0E04EC
-			public static int order_header_text = 2131625196;
+			public static int order = 2131625196;
 			
 			// aapt resource value: 0x7F0E04ED
-			public static int order_header_text_status = 2131625197;
+			public static int order_delivered = 2131625197;
+			
+			// aapt resource value: 0x7F0E04EE
+			public static int order_header_icon = 2131625198;
 			
 			// aapt resource value: 0x7F0E04EF
-			public static int order_number = 2131625199;
+			public static int order_header_text = 2131625199;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int orders_caption_status_layout = 2131625200;
+			public static int order_header_text_status = 2131625200;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int orerPlacedTextView = 2131625201;
+			// aapt resource value: 0x7F0E04F2
+			public static int order_number = 2131625202;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int overlay_imageView = 2131625208;
+			// aapt resource value: 0x7F0E04F3
+			public static int orders_caption_status_layout = 2131625203;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int parent_container = 2131625217;
+			// aapt resource value: 0x7F0E04F4
+			public static int orerPlacedTextView = 2131625204;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int parent_selected = 2131625218;
+			// aapt resource value: 0x7F0E04FB
+			public static int overlay_imageView = 2131625211;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int payCheckinHeaderLayout = 2131625230;
+			// aapt resource value: 0x7F0E0504
+			public static int parent_container = 2131625220;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int paymentInfoLabel = 2131625238;
+			// aapt resource value: 0x7F0E0505
+			public static int parent_selected = 2131625221;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int phone_number = 2131625282;
+			// aapt resource value: 0x7F0E0511
+			public static int payCheckinHeaderLayout = 2131625233;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int pickUpButn = 2131625289;
+			// aapt resource value: 0x7F0E0519
+			public static int paymentInfoLabel = 2131625241;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int pickUpButn_disabled_whitewash = 2131625290;
+			// aapt resource value: 0x7F0E0545
+			public static int phone_number = 2131625285;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int price = 2131625338;
+			// aapt resource value: 0x7F0E054C
+			public static int pickUpButn = 2131625292;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int purchaseBtn = 2131625404;
+			// aapt resource value: 0x7F0E054D
+			public static int pickUpButn_disabled_whitewash = 2131625293;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int purchateTotalLabel = 2131625409;
+			// aapt resource value: 0x7F0E057D
+			public static int price = 2131625341;
+			
+			// aapt resource value: 0x7F0E05BF
+			public static int purchaseBtn = 2131625407;
 			
 			// aapt resource value: 0x7F0E05C4
-			public static int quantity = 2131625412;
+			public static int purchateTotalLabel = 2131625412;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05C7
+			public static int quantity = 2131625415;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int recyclerview = 2131625459;
-			
-			// aapt resource value: 0x7F0E05F4
-			public static int recyclerviewGroup = 2131625460;
-			
-			// aapt resource value: 0x7F0E05F5
-			public static int recyclerview_course = 2131625461;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerView = 2131625455;
 			
 			// aapt resource value: 0x7F0E05F6
-			public static int recyclerview_payment = 2131625462;
+			public static int recyclerview = 2131625462;
 			
 			// aapt resource value: 0x7F0E05F7
-			public static int recyclerview_product = 2131625463;
+			public static int recyclerviewGroup = 2131625463;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview_total = 2131625464;
+			public static int recyclerview_course = 2131625464;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int remove = 2131625473;
+			// aapt resource value: 0x7F0E05F9
+			public static int recyclerview_payment = 2131625465;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int reservationDetailsLabel = 2131625478;
+			// aapt resource value: 0x7F0E05FA
+			public static int recyclerview_product = 2131625466;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int rightTitleTextView = 2131625514;
+			// aapt resource value: 0x7F0E05FB
+			public static int recyclerview_total = 2131625467;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int scrollView = 2131625559;
+			// aapt resource value: 0x7F0E0604
+			public static int remove = 2131625476;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int server_name = 2131625595;
+			// aapt resource value: 0x7F0E0609
+			public static int reservationDetailsLabel = 2131625481;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int seven_golfers_option = 2131625603;
+			// aapt resource value: 0x7F0E062D
+			public static int rightTitleTextView = 2131625517;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int six_golfers_option = 2131625608;
+			// aapt resource value: 0x7F0E065A
+			public static int scrollView = 2131625562;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int smMenuViewRight = 2131625616;
+			// aapt resource value: 0x7F0E067E
+			public static int server_name = 2131625598;
 			
-			// aapt resource value: 0x7F0E0691
-			public static int smartPlayCheckInMessage = 2131625617;
+			// aapt resource value: 0x7F0E0686
+			public static int seven_golfers_option = 2131625606;
+			
+			// aapt resource value: 0x7F0E068B
+			public static int six_golfers_option = 2131625611;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int smartplayMenu = 2131625619;
+			public static int smMenuViewRight = 2131625619;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int sml = 2131625620;
+			public static int smartPlayCheckInMessage = 2131625620;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int startOrderButton = 2131625650;
+			// aapt resource value: 0x7F0E0696
+			public static int smartplayMenu = 2131625622;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int status = 2131625664;
+			// aapt resource value: 0x7F0E0697
+			public static int sml = 2131625623;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int subTitleRightTextView = 2131625669;
+			// aapt resource value: 0x7F0E06B5
+			public static int startOrderButton = 2131625653;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subtitleTextView = 2131625679;
+			// aapt resource value: 0x7F0E06C3
+			public static int status = 2131625667;
 			
-			// aapt resource value: 0x7F0E06DC
-			public static int swipeToRefresh = 2131625692;
+			// aapt resource value: 0x7F0E06C8
+			public static int subTitleRightTextView = 2131625672;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int teeTimeRating = 2131625719;
+			// aapt resource value: 0x7F0E06D2
+			public static int subtitleTextView = 2131625682;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int textView2 = 2131625733;
+			// aapt resource value: 0x7F0E06DF
+			public static int swipeToRefresh = 2131625695;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int textView3 = 2131625734;
+			// aapt resource value: 0x7F0E06FA
+			public static int teeTimeRating = 2131625722;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int three_golfers_option = 2131625747;
+			// aapt resource value: 0x7F0E0708
+			public static int textView2 = 2131625736;
+			
+			// aapt resource value: 0x7F0E0709
+			public static int textView3 = 2131625737;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int time = 2131625750;
+			public static int three_golfers_option = 2131625750;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int time_header_text = 2131625754;
+			// aapt resource value: 0x7F0E0719
+			public static int time = 2131625753;
 			
 			// aapt resource value: 0x7F0E071D
-			public static int title = 2131625757;
+			public static int time_header_text = 2131625757;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int titleTextView = 2131625762;
+			// aapt resource value: 0x7F0E0720
+			public static int title = 2131625760;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int toolbar = 2131625779;
+			// aapt resource value: 0x7F0E0725
+			public static int titleTextView = 2131625765;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int topFringeImage = 2131625785;
+			// aapt resource value: 0x7F0E0736
+			public static int toolbar = 2131625782;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int totalLabel = 2131625789;
+			// aapt resource value: 0x7F0E073C
+			public static int topFringeImage = 2131625788;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int total_info_title = 2131625793;
+			// aapt resource value: 0x7F0E0740
+			public static int totalLabel = 2131625792;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int total_info_value = 2131625794;
+			// aapt resource value: 0x7F0E0744
+			public static int total_info_title = 2131625796;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int two_golfers_option = 2131625863;
+			// aapt resource value: 0x7F0E0745
+			public static int total_info_value = 2131625797;
 			
-			// aapt resource value: 0x7F0E0788
-			public static int txtProdName = 2131625864;
+			// aapt resource value: 0x7F0E078A
+			public static int two_golfers_option = 2131625866;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int vaultIcon = 2131625910;
+			// aapt resource value: 0x7F0E078B
+			public static int txtProdName = 2131625867;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int vertical_line = 2131625914;
+			// aapt resource value: 0x7F0E07B9
+			public static int vaultIcon = 2131625913;
 			
-			// aapt resource value: 0x7F0E07DC
-			public static int whatsNextLabel = 2131625948;
+			// aapt resource value: 0x7F0E07BD
+			public static int vertical_line = 2131625917;
+			
+			// aapt resource value: 0x7F0E07DF
+			public static int whatsNextLabel = 2131625951;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_golfer_count_selection = 2130968798;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_golfer_count_selection = 2130968799;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_landing_page = 2130968811;
+			// aapt resource value: 0x7F0400EC
+			public static int fragment_landing_page = 2130968812;
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_order_detail = 2130968830;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_order_detail = 2130968831;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_pay_checkIn = 2130968832;
+			// aapt resource value: 0x7F040101
+			public static int fragment_pay_checkIn = 2130968833;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_product_list = 2130968837;
-			
-			// aapt resource value: 0x7F040128
-			public static int fragment_smart_play_check_in = 2130968872;
+			// aapt resource value: 0x7F040106
+			public static int fragment_product_list = 2130968838;
 			
 			// aapt resource value: 0x7F040129
-			public static int fragment_smart_play_checkout = 2130968873;
+			public static int fragment_smart_play_check_in = 2130968873;
 			
 			// aapt resource value: 0x7F04012A
-			public static int fragment_smart_play_order_history = 2130968874;
+			public static int fragment_smart_play_checkout = 2130968874;
 			
-			// aapt resource value: 0x7F0401A0
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968992;
+			// aapt resource value: 0x7F04012B
+			public static int fragment_smart_play_order_history = 2130968875;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_checkIn_notes = 2130969017;
+			// aapt resource value: 0x7F0401A1
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968993;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_checkIn_thank_you = 2130969018;
+			public static int layout_checkIn_notes = 2130969018;
 			
 			// aapt resource value: 0x7F0401BB
-			public static int layout_checkout_product_item = 2130969019;
+			public static int layout_checkIn_thank_you = 2130969019;
 			
-			// aapt resource value: 0x7F0401C3
-			public static int layout_delivery_option_info = 2130969027;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_checkout_product_item = 2130969020;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_group_item = 2130969076;
+			// aapt resource value: 0x7F0401C4
+			public static int layout_delivery_option_info = 2130969028;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_landing_not_at_this_course_item = 2130969090;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_group_item = 2130969077;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_landing_page_check_in_item = 2130969091;
+			public static int layout_landing_not_at_this_course_item = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_landing_page_collapsed_item = 2130969092;
+			public static int layout_landing_page_check_in_item = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_landing_page_course_item = 2130969093;
+			public static int layout_landing_page_collapsed_item = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_landing_page_expanded_item = 2130969094;
+			public static int layout_landing_page_course_item = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_landing_page_header_item = 2130969095;
+			public static int layout_landing_page_expanded_item = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_landing_page_not_found_facility = 2130969096;
+			public static int layout_landing_page_header_item = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_landing_page_order_item = 2130969097;
+			public static int layout_landing_page_not_found_facility = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_permission_item = 2130969098;
+			public static int layout_landing_page_order_item = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_landing_page_reservation_info_item = 2130969099;
+			public static int layout_landing_page_permission_item = 2130969099;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_order_detail_product_item = 2130969108;
+			// aapt resource value: 0x7F04020C
+			public static int layout_landing_page_reservation_info_item = 2130969100;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_pay_checkIn_facility_item = 2130969109;
+			public static int layout_order_detail_product_item = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_pay_checkIn_header_item = 2130969110;
+			public static int layout_pay_checkIn_facility_item = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_pay_checkIn_invoice_item = 2130969111;
+			public static int layout_pay_checkIn_header_item = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_pay_checkIn_option_item = 2130969112;
+			public static int layout_pay_checkIn_invoice_item = 2130969112;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_pay_checkIn_reservation_item = 2130969113;
+			public static int layout_pay_checkIn_option_item = 2130969113;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_product_group_item = 2130969123;
+			// aapt resource value: 0x7F04021A
+			public static int layout_pay_checkIn_reservation_item = 2130969114;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_product_item = 2130969124;
+			public static int layout_product_group_item = 2130969124;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_smart_play_menu_item = 2130969142;
+			// aapt resource value: 0x7F040225
+			public static int layout_product_item = 2130969125;
 			
 			// aapt resource value: 0x7F040237
-			public static int layout_smart_play_order_cell_item = 2130969143;
+			public static int layout_smart_play_menu_item = 2130969143;
 			
 			// aapt resource value: 0x7F040238
-			public static int layout_smart_play_order_header_item = 2130969144;
+			public static int layout_smart_play_order_cell_item = 2130969144;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_smart_play_order_message_item = 2130969145;
+			public static int layout_smart_play_order_header_item = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_smart_play_payment_base_item = 2130969146;
+			public static int layout_smart_play_order_message_item = 2130969146;
 			
 			// aapt resource value: 0x7F04023B
-			public static int layout_smart_play_payment_credit_card_item = 2130969147;
+			public static int layout_smart_play_payment_base_item = 2130969147;
 			
-			// aapt resource value: 0x7F040247
-			public static int layout_total_info_item = 2130969159;
+			// aapt resource value: 0x7F04023C
+			public static int layout_smart_play_payment_credit_card_item = 2130969148;
 			
-			// aapt resource value: 0x7F040270
-			public static int smart_menu_group = 2130969200;
+			// aapt resource value: 0x7F040248
+			public static int layout_total_info_item = 2130969160;
+			
+			// aapt resource value: 0x7F040271
+			public static int smart_menu_group = 2130969201;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -324,359 +324,368 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E02F3
 			public static int friendCountLabel = 2131624691;
 			
-			// aapt resource value: 0x7F0E0302
-			public static int genderField = 2131624706;
+			// aapt resource value: 0x7F0E02F4
+			public static int friend_list = 2131624692;
 			
-			// aapt resource value: 0x7F0E0303
-			public static int genderFieldLayout = 2131624707;
+			// aapt resource value: 0x7F0E02F5
+			public static int friend_list_refresh = 2131624693;
+			
+			// aapt resource value: 0x7F0E02F6
+			public static int friend_list_save = 2131624694;
+			
+			// aapt resource value: 0x7F0E0305
+			public static int genderField = 2131624709;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int genderSpinner = 2131624710;
+			public static int genderFieldLayout = 2131624710;
 			
-			// aapt resource value: 0x7F0E0324
-			public static int golfFrequencyContainerView = 2131624740;
-			
-			// aapt resource value: 0x7F0E0325
-			public static int golfFrequencyField = 2131624741;
-			
-			// aapt resource value: 0x7F0E0326
-			public static int golfFrequencyFieldLayout = 2131624742;
+			// aapt resource value: 0x7F0E0309
+			public static int genderSpinner = 2131624713;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int golfFrequencyLabel = 2131624743;
+			public static int golfFrequencyContainerView = 2131624743;
 			
 			// aapt resource value: 0x7F0E0328
-			public static int golfFrequencySpinner = 2131624744;
+			public static int golfFrequencyField = 2131624744;
 			
-			// aapt resource value: 0x7F0E034B
-			public static int guest_description = 2131624779;
+			// aapt resource value: 0x7F0E0329
+			public static int golfFrequencyFieldLayout = 2131624745;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int guest_link = 2131624784;
+			// aapt resource value: 0x7F0E032A
+			public static int golfFrequencyLabel = 2131624746;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int guest_view = 2131624786;
+			// aapt resource value: 0x7F0E032B
+			public static int golfFrequencySpinner = 2131624747;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int handicapContainerView = 2131624788;
+			// aapt resource value: 0x7F0E034E
+			public static int guest_description = 2131624782;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicapField = 2131624792;
+			// aapt resource value: 0x7F0E0353
+			public static int guest_link = 2131624787;
 			
-			// aapt resource value: 0x7F0E0359
-			public static int handicapFieldLayout = 2131624793;
+			// aapt resource value: 0x7F0E0355
+			public static int guest_view = 2131624789;
 			
-			// aapt resource value: 0x7F0E036C
-			public static int handicap_message = 2131624812;
+			// aapt resource value: 0x7F0E0357
+			public static int handicapContainerView = 2131624791;
 			
-			// aapt resource value: 0x7F0E036D
-			public static int handicap_title = 2131624813;
+			// aapt resource value: 0x7F0E035B
+			public static int handicapField = 2131624795;
 			
-			// aapt resource value: 0x7F0E036E
-			public static int handicap_value = 2131624814;
+			// aapt resource value: 0x7F0E035C
+			public static int handicapFieldLayout = 2131624796;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int headerTitle = 2131624823;
+			// aapt resource value: 0x7F0E036F
+			public static int handicap_message = 2131624815;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E0370
+			public static int handicap_title = 2131624816;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E0371
+			public static int handicap_value = 2131624817;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int image_guest = 2131624892;
+			// aapt resource value: 0x7F0E037A
+			public static int headerTitle = 2131624826;
+			
+			// aapt resource value: 0x7F0E03AF
+			public static int image = 2131624879;
+			
+			// aapt resource value: 0x7F0E03B4
+			public static int imageView = 2131624884;
 			
 			// aapt resource value: 0x7F0E03BF
-			public static int imgProfile = 2131624895;
+			public static int image_guest = 2131624895;
 			
-			// aapt resource value: 0x7F0E03C1
-			public static int imgStatus = 2131624897;
+			// aapt resource value: 0x7F0E03C2
+			public static int imgProfile = 2131624898;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int invitationLabel = 2131624940;
-			
-			// aapt resource value: 0x7F0E03ED
-			public static int inviteAddress = 2131624941;
-			
-			// aapt resource value: 0x7F0E03EE
-			public static int inviteDescriptionTextView = 2131624942;
+			// aapt resource value: 0x7F0E03C4
+			public static int imgStatus = 2131624900;
 			
 			// aapt resource value: 0x7F0E03EF
-			public static int inviteGolfers = 2131624943;
+			public static int invitationLabel = 2131624943;
+			
+			// aapt resource value: 0x7F0E03F0
+			public static int inviteAddress = 2131624944;
+			
+			// aapt resource value: 0x7F0E03F1
+			public static int inviteDescriptionTextView = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int inviteLayout = 2131624946;
+			public static int inviteGolfers = 2131624946;
 			
-			// aapt resource value: 0x7F0E03F3
-			public static int inviteTextView = 2131624947;
+			// aapt resource value: 0x7F0E03F5
+			public static int inviteLayout = 2131624949;
 			
-			// aapt resource value: 0x7F0E03F4
-			public static int inviteTime = 2131624948;
+			// aapt resource value: 0x7F0E03F6
+			public static int inviteTextView = 2131624950;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int inviterLayout = 2131624954;
+			// aapt resource value: 0x7F0E03F7
+			public static int inviteTime = 2131624951;
 			
-			// aapt resource value: 0x7F0E041B
-			public static int iv_userPhoto = 2131624987;
+			// aapt resource value: 0x7F0E03FD
+			public static int inviterLayout = 2131624957;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int lastNameField = 2131625023;
+			// aapt resource value: 0x7F0E041E
+			public static int iv_userPhoto = 2131624990;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int lastNameFieldLayout = 2131625024;
+			// aapt resource value: 0x7F0E0442
+			public static int lastNameField = 2131625026;
 			
-			// aapt resource value: 0x7F0E044F
-			public static int link = 2131625039;
+			// aapt resource value: 0x7F0E0443
+			public static int lastNameFieldLayout = 2131625027;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int locationLabel = 2131625056;
+			// aapt resource value: 0x7F0E0452
+			public static int link = 2131625042;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int locationProfile = 2131625057;
+			// aapt resource value: 0x7F0E0463
+			public static int locationLabel = 2131625059;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int name = 2131625145;
-			
-			// aapt resource value: 0x7F0E04BA
-			public static int nameLabel = 2131625146;
-			
-			// aapt resource value: 0x7F0E04BB
-			public static int nameProfile = 2131625147;
+			// aapt resource value: 0x7F0E0464
+			public static int locationProfile = 2131625060;
 			
 			// aapt resource value: 0x7F0E04BC
-			public static int nameText = 2131625148;
+			public static int name = 2131625148;
 			
-			// aapt resource value: 0x7F0E0528
-			public static int pb_editPhoto = 2131625256;
+			// aapt resource value: 0x7F0E04BD
+			public static int nameLabel = 2131625149;
 			
-			// aapt resource value: 0x7F0E0538
-			public static int pendingTag = 2131625272;
+			// aapt resource value: 0x7F0E04BE
+			public static int nameProfile = 2131625150;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int phoneNumberField = 2131625278;
+			// aapt resource value: 0x7F0E04BF
+			public static int nameText = 2131625151;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int phoneNumberFieldLayout = 2131625279;
+			// aapt resource value: 0x7F0E052B
+			public static int pb_editPhoto = 2131625259;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int placeholderImageView = 2131625293;
+			// aapt resource value: 0x7F0E053B
+			public static int pendingTag = 2131625275;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int playStyleContainerView = 2131625294;
+			// aapt resource value: 0x7F0E0541
+			public static int phoneNumberField = 2131625281;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int playStyleOptionTextView = 2131625295;
+			// aapt resource value: 0x7F0E0542
+			public static int phoneNumberFieldLayout = 2131625282;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int playStyleOptionsView = 2131625296;
+			public static int placeholderImageView = 2131625296;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int plus_handicap_radio = 2131625310;
+			// aapt resource value: 0x7F0E0551
+			public static int playStyleContainerView = 2131625297;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int plus_handicap_symbol = 2131625311;
+			// aapt resource value: 0x7F0E0552
+			public static int playStyleOptionTextView = 2131625298;
 			
-			// aapt resource value: 0x7F0E0560
-			public static int plus_handicap_title = 2131625312;
+			// aapt resource value: 0x7F0E0553
+			public static int playStyleOptionsView = 2131625299;
 			
 			// aapt resource value: 0x7F0E0561
-			public static int png_defaultProfile = 2131625313;
+			public static int plus_handicap_radio = 2131625313;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int postalCodeField = 2131625333;
+			// aapt resource value: 0x7F0E0562
+			public static int plus_handicap_symbol = 2131625314;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int postalCodeFieldLayout = 2131625334;
+			// aapt resource value: 0x7F0E0563
+			public static int plus_handicap_title = 2131625315;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int privacy_green_check = 2131625356;
+			// aapt resource value: 0x7F0E0564
+			public static int png_defaultProfile = 2131625316;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int privacy_loading = 2131625357;
+			// aapt resource value: 0x7F0E0578
+			public static int postalCodeField = 2131625336;
 			
-			// aapt resource value: 0x7F0E058E
-			public static int privacy_settings_description = 2131625358;
+			// aapt resource value: 0x7F0E0579
+			public static int postalCodeFieldLayout = 2131625337;
 			
 			// aapt resource value: 0x7F0E058F
-			public static int privacy_settings_recyclerView = 2131625359;
+			public static int privacy_green_check = 2131625359;
 			
 			// aapt resource value: 0x7F0E0590
-			public static int privacy_settings_value = 2131625360;
+			public static int privacy_loading = 2131625360;
 			
 			// aapt resource value: 0x7F0E0591
-			public static int privacy_settings_value_description = 2131625361;
+			public static int privacy_settings_description = 2131625361;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int privacy_settings_values_recycler_view = 2131625362;
+			public static int privacy_settings_recyclerView = 2131625362;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int privacy_toolbar = 2131625363;
+			public static int privacy_settings_value = 2131625363;
+			
+			// aapt resource value: 0x7F0E0594
+			public static int privacy_settings_value_description = 2131625364;
+			
+			// aapt resource value: 0x7F0E0595
+			public static int privacy_settings_values_recycler_view = 2131625365;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int profileActionButton = 2131625366;
+			public static int privacy_toolbar = 2131625366;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int ratingBar = 2131625433;
+			// aapt resource value: 0x7F0E0599
+			public static int profileActionButton = 2131625369;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05DC
+			public static int ratingBar = 2131625436;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int recyclerview = 2131625459;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerView = 2131625455;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int requestTag = 2131625475;
+			// aapt resource value: 0x7F0E05F6
+			public static int recyclerview = 2131625462;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int roundPlayCountLabel = 2131625521;
+			// aapt resource value: 0x7F0E0606
+			public static int requestTag = 2131625478;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int rv_settingsValues = 2131625532;
-			
-			// aapt resource value: 0x7F0E063D
-			public static int save = 2131625533;
+			// aapt resource value: 0x7F0E0634
+			public static int roundPlayCountLabel = 2131625524;
 			
 			// aapt resource value: 0x7F0E063F
-			public static int saveButton = 2131625535;
+			public static int rv_settingsValues = 2131625535;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int scrollView = 2131625559;
+			// aapt resource value: 0x7F0E0640
+			public static int save = 2131625536;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int searchBar = 2131625560;
+			// aapt resource value: 0x7F0E0642
+			public static int saveButton = 2131625538;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int selectable = 2131625588;
+			// aapt resource value: 0x7F0E065A
+			public static int scrollView = 2131625562;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int skillLevelContainerView = 2131625609;
+			// aapt resource value: 0x7F0E065B
+			public static int searchBar = 2131625563;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int skillLevelField = 2131625610;
-			
-			// aapt resource value: 0x7F0E068B
-			public static int skillLevelFieldLayout = 2131625611;
+			// aapt resource value: 0x7F0E0677
+			public static int selectable = 2131625591;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int skillLevelLabel = 2131625612;
+			public static int skillLevelContainerView = 2131625612;
 			
 			// aapt resource value: 0x7F0E068D
-			public static int skillLevelSpinner = 2131625613;
+			public static int skillLevelField = 2131625613;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int solvitro_confirm = 2131625622;
+			// aapt resource value: 0x7F0E068E
+			public static int skillLevelFieldLayout = 2131625614;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int solvitro_item_description = 2131625623;
+			// aapt resource value: 0x7F0E068F
+			public static int skillLevelLabel = 2131625615;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int solvitro_item_status = 2131625624;
+			// aapt resource value: 0x7F0E0690
+			public static int skillLevelSpinner = 2131625616;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int solvitro_item_switch = 2131625625;
+			public static int solvitro_confirm = 2131625625;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int solvitro_item_title = 2131625626;
+			public static int solvitro_item_description = 2131625626;
 			
 			// aapt resource value: 0x7F0E069B
-			public static int solvitro_list = 2131625627;
+			public static int solvitro_item_status = 2131625627;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int stateField = 2131625655;
+			// aapt resource value: 0x7F0E069C
+			public static int solvitro_item_switch = 2131625628;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int stateFieldLayout = 2131625656;
+			// aapt resource value: 0x7F0E069D
+			public static int solvitro_item_title = 2131625629;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int stateProvinceSpinner = 2131625657;
+			// aapt resource value: 0x7F0E069E
+			public static int solvitro_list = 2131625630;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int status = 2131625664;
+			// aapt resource value: 0x7F0E06BA
+			public static int stateField = 2131625658;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int subtitle = 2131625675;
+			// aapt resource value: 0x7F0E06BB
+			public static int stateFieldLayout = 2131625659;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int swipeRefresh = 2131625690;
+			// aapt resource value: 0x7F0E06BC
+			public static int stateProvinceSpinner = 2131625660;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int swipeRefreshLayout = 2131625691;
+			// aapt resource value: 0x7F0E06C3
+			public static int status = 2131625667;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int tabBarLy = 2131625701;
+			// aapt resource value: 0x7F0E06CE
+			public static int subtitle = 2131625678;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int tabContainerLy = 2131625702;
+			// aapt resource value: 0x7F0E06DD
+			public static int swipeRefresh = 2131625693;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int textCircleView = 2131625730;
+			// aapt resource value: 0x7F0E06DE
+			public static int swipeRefreshLayout = 2131625694;
 			
-			// aapt resource value: 0x7F0E0704
-			public static int textView = 2131625732;
+			// aapt resource value: 0x7F0E06E8
+			public static int tabBarLy = 2131625704;
+			
+			// aapt resource value: 0x7F0E06E9
+			public static int tabContainerLy = 2131625705;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int textView2 = 2131625733;
-			
-			// aapt resource value: 0x7F0E0706
-			public static int textView3 = 2131625734;
+			public static int textCircleView = 2131625733;
 			
 			// aapt resource value: 0x7F0E0707
-			public static int textView5 = 2131625735;
+			public static int textView = 2131625735;
+			
+			// aapt resource value: 0x7F0E0708
+			public static int textView2 = 2131625736;
+			
+			// aapt resource value: 0x7F0E0709
+			public static int textView3 = 2131625737;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int text_circle_view_guest = 2131625738;
+			public static int textView5 = 2131625738;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int title = 2131625757;
+			// aapt resource value: 0x7F0E070D
+			public static int text_circle_view_guest = 2131625741;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int titleLabel = 2131625758;
+			// aapt resource value: 0x7F0E0720
+			public static int title = 2131625760;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int toolbar = 2131625779;
-			
-			// aapt resource value: 0x7F0E0735
-			public static int toolbarTitle = 2131625781;
+			// aapt resource value: 0x7F0E0721
+			public static int titleLabel = 2131625761;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int toolbar_layout = 2131625782;
+			public static int toolbar = 2131625782;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int tv_averageScoreLabel = 2131625823;
+			// aapt resource value: 0x7F0E0738
+			public static int toolbarTitle = 2131625784;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int tv_friendCountLabel = 2131625831;
+			// aapt resource value: 0x7F0E0739
+			public static int toolbar_layout = 2131625785;
 			
-			// aapt resource value: 0x7F0E077A
-			public static int tv_privacySettingDescription = 2131625850;
+			// aapt resource value: 0x7F0E0762
+			public static int tv_averageScoreLabel = 2131625826;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int tv_roundPlayCountLabel = 2131625854;
+			// aapt resource value: 0x7F0E076A
+			public static int tv_friendCountLabel = 2131625834;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int userHour = 2131625886;
+			// aapt resource value: 0x7F0E077D
+			public static int tv_privacySettingDescription = 2131625853;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int userImage = 2131625887;
+			// aapt resource value: 0x7F0E0781
+			public static int tv_roundPlayCountLabel = 2131625857;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int userPhotoImageView = 2131625892;
+			// aapt resource value: 0x7F0E07A1
+			public static int userHour = 2131625889;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int usernameField = 2131625901;
+			// aapt resource value: 0x7F0E07A2
+			public static int userImage = 2131625890;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int usernameFieldLayout = 2131625902;
+			// aapt resource value: 0x7F0E07A7
+			public static int userPhotoImageView = 2131625895;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int usernameLabel = 2131625903;
+			// aapt resource value: 0x7F0E07B0
+			public static int usernameField = 2131625904;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int view = 2131625916;
+			// aapt resource value: 0x7F0E07B1
+			public static int usernameFieldLayout = 2131625905;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int welteren_privacy_policy_description = 2131625947;
+			// aapt resource value: 0x7F0E07B2
+			public static int usernameLabel = 2131625906;
+			
+			// aapt resource value: 0x7F0E07BF
+			public static int view = 2131625919;
+			
+			// aapt resource value: 0x7F0E07DE
+			public static int welteren_privacy_policy_description = 2131625950;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -689,127 +698,130 @@ namespace CyleRa.Social.Droid {
 		public class Layout {
 			
 			// aapt resource value: 0x7F0400D8
-			public static int fragment_friend_status_include = 2130968792;
+			public static int fragment_friend_list = 2130968792;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_notification_view = 2130968827;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_friend_status_include = 2130968793;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_privacy_settings_view = 2130968836;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_notification_view = 2130968828;
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_profile_edit_view = 2130968838;
+			// aapt resource value: 0x7F040105
+			public static int fragment_privacy_settings_view = 2130968837;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_profile_screen_view = 2130968839;
+			public static int fragment_profile_edit_view = 2130968839;
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_search_contacts_view = 2130968859;
+			// aapt resource value: 0x7F040108
+			public static int fragment_profile_screen_view = 2130968840;
 			
 			// aapt resource value: 0x7F04011C
-			public static int fragment_search_facebook_view = 2130968860;
+			public static int fragment_search_contacts_view = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_search_friend_container_view = 2130968861;
+			public static int fragment_search_facebook_view = 2130968861;
 			
 			// aapt resource value: 0x7F04011E
-			public static int fragment_search_gn_friend_view = 2130968862;
+			public static int fragment_search_friend_container_view = 2130968862;
 			
-			// aapt resource value: 0x7F04012B
-			public static int fragment_solvitro = 2130968875;
+			// aapt resource value: 0x7F04011F
+			public static int fragment_search_gn_friend_view = 2130968863;
 			
-			// aapt resource value: 0x7F04017F
-			public static int item_play_style_option = 2130968959;
+			// aapt resource value: 0x7F04012C
+			public static int fragment_solvitro = 2130968876;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_invite_item = 2130969057;
+			// aapt resource value: 0x7F040180
+			public static int item_play_style_option = 2130968960;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_list_item = 2130969058;
+			public static int layout_friend_invite_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_profile_dialog = 2130969059;
+			public static int layout_friend_list_item = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_friend_status_item = 2130969060;
+			public static int layout_friend_profile_dialog = 2130969060;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_image_selector_item = 2130969083;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_friend_status_item = 2130969061;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_notification_error_message = 2130969103;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_image_selector_item = 2130969084;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_notification_header_item = 2130969104;
+			public static int layout_notification_error_message = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_notification_invite_play_dialog = 2130969105;
+			public static int layout_notification_header_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_invite_play_item = 2130969106;
+			public static int layout_notification_invite_play_dialog = 2130969106;
 			
 			// aapt resource value: 0x7F040213
-			public static int layout_notification_no_result = 2130969107;
+			public static int layout_notification_invite_play_item = 2130969107;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_pending_friend_request_item = 2130969114;
+			// aapt resource value: 0x7F040214
+			public static int layout_notification_no_result = 2130969108;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_pending_friend_request_load_more = 2130969115;
+			public static int layout_pending_friend_request_item = 2130969115;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_main = 2130969118;
+			// aapt resource value: 0x7F04021C
+			public static int layout_pending_friend_request_load_more = 2130969116;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_privacy_policy = 2130969119;
+			public static int layout_privacy_settings_main = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_value_description = 2130969120;
+			public static int layout_privacy_settings_privacy_policy = 2130969120;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_privacy_settings_values = 2130969121;
+			public static int layout_privacy_settings_value_description = 2130969121;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_profile_customer_editing_view = 2130969125;
+			// aapt resource value: 0x7F040222
+			public static int layout_privacy_settings_values = 2130969122;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_customer_view = 2130969126;
+			public static int layout_profile_customer_editing_view = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_profile_private_view = 2130969127;
+			public static int layout_profile_customer_view = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_public_view = 2130969128;
+			public static int layout_profile_private_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_section_header_view = 2130969129;
+			public static int layout_profile_public_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_social_editing_view = 2130969130;
+			public static int layout_profile_section_header_view = 2130969130;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_profile_social_view = 2130969131;
+			public static int layout_profile_social_editing_view = 2130969131;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_invite = 2130969137;
+			// aapt resource value: 0x7F04022C
+			public static int layout_profile_social_view = 2130969132;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_load_more = 2130969138;
+			public static int layout_search_gn_invite = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_profile_summary = 2130969139;
+			public static int layout_search_gn_load_more = 2130969139;
 			
 			// aapt resource value: 0x7F040234
-			public static int layout_search_gn_suggested_friends_panel = 2130969140;
+			public static int layout_search_gn_profile_summary = 2130969140;
 			
-			// aapt resource value: 0x7F04023C
-			public static int layout_solvitro_item = 2130969148;
+			// aapt resource value: 0x7F040235
+			public static int layout_search_gn_suggested_friends_panel = 2130969141;
 			
 			// aapt resource value: 0x7F04023D
-			public static int layout_spinner_dropdown = 2130969149;
+			public static int layout_solvitro_item = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_item = 2130969150;
+			public static int layout_spinner_dropdown = 2130969150;
+			
+			// aapt resource value: 0x7F04023F
+			public static int layout_spinner_item = 2130969151;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -25,20 +25,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E019E
 			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageView = 2131624884;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int overlayView = 2131625207;
+			// aapt resource value: 0x7F0E04FA
+			public static int overlayView = 2131625210;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int quickLinksGridView = 2131625413;
+			// aapt resource value: 0x7F0E05C8
+			public static int quickLinksGridView = 2131625416;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subtitleTextView = 2131625679;
+			// aapt resource value: 0x7F0E06D2
+			public static int subtitleTextView = 2131625682;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int titleTextView = 2131625762;
+			// aapt resource value: 0x7F0E0725
+			public static int titleTextView = 2131625765;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_quick_links = 2130968843;
-			
-			// aapt resource value: 0x7F040184
-			public static int item_quick_link_header = 2130968964;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_quick_links = 2130968844;
 			
 			// aapt resource value: 0x7F040185
-			public static int item_quick_link_item = 2130968965;
+			public static int item_quick_link_header = 2130968965;
 			
-			// aapt resource value: 0x7F040197
-			public static int item_sponsor_item = 2130968983;
+			// aapt resource value: 0x7F040186
+			public static int item_quick_link_item = 2130968966;
+			
+			// aapt resource value: 0x7F040198
+			public static int item_sponsor_item = 2130968984;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -4,7 +4,6 @@ using Firebase.Messaging;
 using CyleRa.Business;
 using CyleRa.Business.Geofence;
 using CyleRa.Business.Inbox;
-using CyleRa.Business.Services.Authentication;
 using CyleRa.Business.Services.CoursePlay;
 using CyleRa.Droid.Geofence;
 using Cylera.Mobile.Services.AuthenticationService;

@@ -65,6 +65,9 @@ namespace CyleRa.Droid.Setup
                     return new TestFeatureActivationFragment();
                 case GnFeatureType.Gps:
                     return GpsLandingFragment.NewInstance();
+                case GnFeatureType.SolviTro:
+                case GnFeatureType.SolviTroPrefCenter:
+                    return SolviTroFragment.NewInstance();
                 default:
                     return null;
             }

@@ -14,6 +14,15 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
         /// Editing mode for the GPS scoring flow, as opposed to the normal profile edit.
         /// </summary>
         GPSScoring,
+        /// <summary>
+        /// Every field of the form, as the profile edit screen opens by default. Numbered after
+        /// the modes of this list so that none shares its value.
+        /// </summary>
+        All = 4,
+        /// <summary>
+        /// Opened from the personal profile: the account details are shown read-only.
+        /// </summary>
+        CoursePlayReadOnly,
         PreProfileRefactorStyle = Default,
         /// <summary>
         /// The compact form: the fields after gender are hidden.

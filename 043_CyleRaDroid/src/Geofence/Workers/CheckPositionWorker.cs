@@ -5,6 +5,7 @@ using Android.Content;
 using Android.Util;
 using CyleRa.Business;
 using CyleRa.Business.Geofence;
+using CyleRa.Business.Services.Geofence;
 using CyleRa.Droid.Geofence.Util;
 using CyleRa.Model;
 

@@ -7,6 +7,7 @@ using Android.OS;
 using Cylera.Social.Model;
 
 using CyleRa.Business;
+using CyleRa.Business.Features;
 using CyleRa.Business.Helpers.SearchFriend;
 using CyleRa.Checkout.Droid.SplitPaymentView;
 using CyleRa.Droid.Setup;
