@@ -1,3 +1,5 @@
+using Android.Content;
+using AndroidX.Core.App;
 using Firebase.Messaging;
 using CyleRa.Compete.Notifications.Models;
 
@@ -23,6 +25,14 @@ namespace CyleRa.Compete.Droid.Util
                 return new NotificationPayload(data);
             }
             return null;
+        }
+
+        /// <summary>
+        /// Whether the user lets the app post notifications.
+        /// </summary>
+        public static bool HasNotificationPermission(Context context)
+        {
+            return NotificationManagerCompat.From(context).AreNotificationsEnabled();
         }
     }
 }
