@@ -7,6 +7,10 @@ using CyleRa.Compete.DeepLinking.Interfaces;
 using CyleRa.Compete.DeepLinking.Models;
 using CyleRa.Compete.DeepLinking.ViewModels;
 using CyleRa.Compete.Droid.Base;
+using CyleRa.Compete.Droid.Features.Competitions;
+using CyleRa.Compete.Droid.Features.Competitions.Create;
+using CyleRa.Compete.Droid.Features.Competitions.Leaderboard;
+using CyleRa.Compete.Droid.Features.Invites.Fragments;
 using CyleRa.Compete.Droid.Fragments;
 using CyleRa.Compete.DeepLinking.Util;
 using CyleRa.Compete.Droid.Util;
@@ -81,6 +85,11 @@ namespace CyleRa.Compete.Droid
         /// </summary>
         private static AndroidX.Fragment.App.Fragment FeatureFragment(FeatureItem featureItem)
         {
+            switch (featureItem)
+            {
+                case FeatureItem.Competitions: return CompetitionsFragment.NewInstance();
+                case FeatureItem.Invites: return InvitationFragment.NewInstance();
+            }
             var fragment = new StaticPlaceholderXFragment();
             fragment.SetUI(Title(featureItem));
             return fragment;
@@ -120,13 +129,13 @@ namespace CyleRa.Compete.Droid
             return int.Parse(new Uri(deepLink.Query.SourceUri).Segments[2].TrimEnd('/'));
         }
 
-        public void ShowCompetitionsSearch() => ShowFeature(FeatureItem.Competitions);
+        public void ShowCompetitionsSearch() => CompetitionSearchActivity.ShowCompetitionSearchActivity(this);
 
-        public void ShowCompetitionsCreate() => ShowFeature(FeatureItem.Competitions);
+        public void ShowCompetitionsCreate() => CreateCompetitionActivity.ShowCreateCompetition(this);
 
-        public void ShowCompetitionDetails(int id) => ShowFeature(FeatureItem.Competitions);
+        public void ShowCompetitionDetails(int id) => CompetitionDetailActivity.ShowCompetitionDetails(this, id);
 
-        public void ShowCompetitionLeaderboard(int id) => ShowFeature(FeatureItem.Competitions);
+        public void ShowCompetitionLeaderboard(int id) => LiveLeaderboardActivity.ShowLiveLeaderboardActivity(this, id);
 
         public void ShowRoundHistory() => ShowFeature(FeatureItem.RoundHistory);
 

@@ -102,7 +102,8 @@ namespace Tests.Host
 
                 var screen = AppHost.Start("compete", AppHost.FindRoot(), data, "https://compete.example/invites");
                 Assert.StartsWith("CyleRa.Compete.Droid.MainActivity", screen);
-                Assert.Contains("TextView #titleLabel \"Invites\"", screen);
+                Assert.Contains("RecyclerView #recycler_view", screen);
+                Assert.Contains("TextView #title \"Round invitations\"", screen);
             }
             finally
             {

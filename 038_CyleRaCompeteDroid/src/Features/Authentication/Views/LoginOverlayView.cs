@@ -149,6 +149,7 @@ namespace CyleRa.Compete.Droid.Features.Authentication.Views
 				descriptionTextValue = TextResource.SignInRoundProfileDescription;
 				break;
 				case FeatureItem.Invitation:
+				case FeatureItem.Invites:
                 iconImageResId = Resource.Drawable.icon_round_signin_invitations;
                 titleTextValue = TextResource.SignInRoundInvitationsTitle;
                 descriptionTextValue = TextResource.SignInRoundInvitationsDescription;
