@@ -53,17 +53,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E06DE
 			public static int swipeRefreshLayout = 2131625694;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int titleLbl = 2131625762;
+			// aapt resource value: 0x7F0E0723
+			public static int titleLbl = 2131625763;
 			
-			// aapt resource value: 0x7F0E07D9
-			public static int webView = 2131625945;
-			
-			// aapt resource value: 0x7F0E07DB
-			public static int webview_custom_toolbar = 2131625947;
+			// aapt resource value: 0x7F0E07DA
+			public static int webView = 2131625946;
 			
 			// aapt resource value: 0x7F0E07DC
-			public static int webview_custom_toolbar_title = 2131625948;
+			public static int webview_custom_toolbar = 2131625948;
+			
+			// aapt resource value: 0x7F0E07DD
+			public static int webview_custom_toolbar_title = 2131625949;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -625,41 +625,41 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E06E2
 			public static int swiperefresh = 2131625698;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int time_header_text = 2131625757;
+			// aapt resource value: 0x7F0E071E
+			public static int time_header_text = 2131625758;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int title = 2131625760;
+			// aapt resource value: 0x7F0E0721
+			public static int title = 2131625761;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int title_view = 2131625768;
+			// aapt resource value: 0x7F0E0729
+			public static int title_view = 2131625769;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int to_par_view = 2131625773;
+			// aapt resource value: 0x7F0E072E
+			public static int to_par_view = 2131625774;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int toolbar = 2131625782;
+			// aapt resource value: 0x7F0E0737
+			public static int toolbar = 2131625783;
 			
-			// aapt resource value: 0x7F0E0753
-			public static int tripleTxt = 2131625811;
+			// aapt resource value: 0x7F0E0754
+			public static int tripleTxt = 2131625812;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int value = 2131625908;
+			// aapt resource value: 0x7F0E07B5
+			public static int value = 2131625909;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int value_view = 2131625912;
-			
-			// aapt resource value: 0x7F0E07C8
-			public static int view_switcher = 2131625928;
+			// aapt resource value: 0x7F0E07B9
+			public static int value_view = 2131625913;
 			
 			// aapt resource value: 0x7F0E07C9
-			public static int view_tester23 = 2131625929;
+			public static int view_switcher = 2131625929;
 			
 			// aapt resource value: 0x7F0E07CA
-			public static int viewpager = 2131625930;
+			public static int view_tester23 = 2131625930;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int worstTxt = 2131625955;
+			// aapt resource value: 0x7F0E07CB
+			public static int viewpager = 2131625931;
+			
+			// aapt resource value: 0x7F0E07E4
+			public static int worstTxt = 2131625956;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

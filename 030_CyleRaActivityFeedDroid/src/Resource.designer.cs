@@ -96,14 +96,14 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0706
 			public static int textLabel = 2131625734;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int title = 2131625760;
-			
 			// aapt resource value: 0x7F0E0721
-			public static int titleLabel = 2131625761;
+			public static int title = 2131625761;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int viewSwitcher = 2131625925;
+			// aapt resource value: 0x7F0E0722
+			public static int titleLabel = 2131625762;
+			
+			// aapt resource value: 0x7F0E07C6
+			public static int viewSwitcher = 2131625926;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -982,158 +982,158 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0702
 			public static int terms_summary = 2131625730;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int thank_you = 2131625743;
+			// aapt resource value: 0x7F0E0710
+			public static int thank_you = 2131625744;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int three_golfers_option = 2131625750;
+			// aapt resource value: 0x7F0E0717
+			public static int three_golfers_option = 2131625751;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int time = 2131625753;
+			// aapt resource value: 0x7F0E071A
+			public static int time = 2131625754;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int time_and_golfers = 2131625756;
-			
-			// aapt resource value: 0x7F0E0720
-			public static int title = 2131625760;
+			// aapt resource value: 0x7F0E071D
+			public static int time_and_golfers = 2131625757;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int titleLabel = 2131625761;
+			public static int title = 2131625761;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int titleTextView = 2131625765;
+			// aapt resource value: 0x7F0E0722
+			public static int titleLabel = 2131625762;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int toastHeaderText = 2131625774;
+			// aapt resource value: 0x7F0E0726
+			public static int titleTextView = 2131625766;
 			
 			// aapt resource value: 0x7F0E072F
-			public static int toastIcon = 2131625775;
+			public static int toastHeaderText = 2131625775;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int toastLinkLabel = 2131625776;
+			public static int toastIcon = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int toastSubheaderText = 2131625777;
+			public static int toastLinkLabel = 2131625777;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int toolbar = 2131625782;
+			// aapt resource value: 0x7F0E0732
+			public static int toastSubheaderText = 2131625778;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int transaction_amount_tv = 2131625804;
+			// aapt resource value: 0x7F0E0737
+			public static int toolbar = 2131625783;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int transaction_created_date_tv = 2131625805;
+			public static int transaction_amount_tv = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int transaction_description_tv = 2131625806;
+			public static int transaction_created_date_tv = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int transaction_expiration_tv = 2131625807;
+			public static int transaction_description_tv = 2131625807;
 			
 			// aapt resource value: 0x7F0E0750
-			public static int transaction_icon_fl = 2131625808;
+			public static int transaction_expiration_tv = 2131625808;
 			
 			// aapt resource value: 0x7F0E0751
-			public static int transaction_icon_iv = 2131625809;
+			public static int transaction_icon_fl = 2131625809;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int transaction_reservation_tv = 2131625810;
+			public static int transaction_icon_iv = 2131625810;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int ttp_add_protection_linearlayout = 2131625812;
+			// aapt resource value: 0x7F0E0753
+			public static int transaction_reservation_tv = 2131625811;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int ttp_add_protection_radiobutton = 2131625813;
+			public static int ttp_add_protection_linearlayout = 2131625813;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int ttp_add_protection_title_textview = 2131625814;
+			public static int ttp_add_protection_radiobutton = 2131625814;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int ttp_add_protection_value_textview = 2131625815;
+			public static int ttp_add_protection_title_textview = 2131625815;
 			
 			// aapt resource value: 0x7F0E0758
-			public static int ttp_description_textview = 2131625816;
+			public static int ttp_add_protection_value_textview = 2131625816;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int ttp_non_refundable_linearlayout = 2131625817;
+			public static int ttp_description_textview = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int ttp_non_refundable_radiobutton = 2131625818;
+			public static int ttp_non_refundable_linearlayout = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int ttp_non_refundable_title_textview = 2131625819;
+			public static int ttp_non_refundable_radiobutton = 2131625819;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int ttp_non_refundable_value_textview = 2131625820;
+			public static int ttp_non_refundable_title_textview = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int ttp_policy_textview = 2131625821;
+			public static int ttp_non_refundable_value_textview = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int ttp_title_textview = 2131625822;
+			public static int ttp_policy_textview = 2131625822;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int two_golfers_option = 2131625866;
+			// aapt resource value: 0x7F0E075F
+			public static int ttp_title_textview = 2131625823;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int upsaleHeaderText = 2131625885;
+			// aapt resource value: 0x7F0E078B
+			public static int two_golfers_option = 2131625867;
 			
 			// aapt resource value: 0x7F0E079E
-			public static int upsaleSubheaderText = 2131625886;
+			public static int upsaleHeaderText = 2131625886;
 			
 			// aapt resource value: 0x7F0E079F
-			public static int use_add_header = 2131625887;
+			public static int upsaleSubheaderText = 2131625887;
 			
 			// aapt resource value: 0x7F0E07A0
-			public static int use_header = 2131625888;
+			public static int use_add_header = 2131625888;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int valueTextView = 2131625910;
+			// aapt resource value: 0x7F0E07A1
+			public static int use_header = 2131625889;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int viewBlocker = 2131625922;
+			// aapt resource value: 0x7F0E07B7
+			public static int valueTextView = 2131625911;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int vipContinueButton = 2131625931;
+			// aapt resource value: 0x7F0E07C3
+			public static int viewBlocker = 2131625923;
 			
 			// aapt resource value: 0x7F0E07CC
-			public static int vipWebView = 2131625932;
+			public static int vipContinueButton = 2131625932;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int vip_button_label = 2131625933;
+			public static int vipWebView = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int vip_rewards_action = 2131625934;
+			public static int vip_button_label = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int vip_rewards_label = 2131625935;
+			public static int vip_rewards_action = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int vip_rewards_title = 2131625936;
+			public static int vip_rewards_label = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int vip_text = 2131625937;
+			public static int vip_rewards_title = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int vip_web_view = 2131625938;
+			public static int vip_text = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int vip_web_view_done = 2131625939;
+			public static int vip_web_view = 2131625939;
 			
 			// aapt resource value: 0x7F0E07D4
-			public static int vox_toggle = 2131625940;
+			public static int vip_web_view_done = 2131625940;
 			
-			// aapt resource value: 0x7F0E07D8
-			public static int walletImageView = 2131625944;
+			// aapt resource value: 0x7F0E07D5
+			public static int vox_toggle = 2131625941;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int web_view = 2131625946;
+			// aapt resource value: 0x7F0E07D9
+			public static int walletImageView = 2131625945;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int weekday_details = 2131625949;
+			// aapt resource value: 0x7F0E07DB
+			public static int web_view = 2131625947;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int write_course_review = 2131625956;
+			// aapt resource value: 0x7F0E07DE
+			public static int weekday_details = 2131625950;
+			
+			// aapt resource value: 0x7F0E07E5
+			public static int write_course_review = 2131625957;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -3405,290 +3405,293 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E070A
 			public static int textView5 = 2131625738;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int textViewTitle = 2131625740;
+			// aapt resource value: 0x7F0E070B
+			public static int textViewMoreMenuItemTitle = 2131625739;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int text_circle_view_guest = 2131625741;
+			public static int textViewTitle = 2131625741;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int thirdEarnings = 2131625744;
+			// aapt resource value: 0x7F0E070E
+			public static int text_circle_view_guest = 2131625742;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int thirdImageView = 2131625745;
+			public static int thirdEarnings = 2131625745;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int thirdInitialsTCV = 2131625746;
+			public static int thirdImageView = 2131625746;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int thirdView = 2131625747;
+			public static int thirdInitialsTCV = 2131625747;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int thru_header_label = 2131625751;
+			// aapt resource value: 0x7F0E0714
+			public static int thirdView = 2131625748;
 			
 			// aapt resource value: 0x7F0E0718
-			public static int thru_label = 2131625752;
+			public static int thru_header_label = 2131625752;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int timeLabel = 2131625754;
+			// aapt resource value: 0x7F0E0719
+			public static int thru_label = 2131625753;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int title = 2131625760;
+			// aapt resource value: 0x7F0E071B
+			public static int timeLabel = 2131625755;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int titleLabel = 2131625761;
+			public static int title = 2131625761;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int titleText = 2131625763;
+			// aapt resource value: 0x7F0E0722
+			public static int titleLabel = 2131625762;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int titleTextLabel = 2131625764;
+			public static int titleText = 2131625764;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int titleTextView = 2131625765;
+			public static int titleTextLabel = 2131625765;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int title_label = 2131625767;
+			// aapt resource value: 0x7F0E0726
+			public static int titleTextView = 2131625766;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int toParHeaderTextView = 2131625769;
+			// aapt resource value: 0x7F0E0728
+			public static int title_label = 2131625768;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int toParTextView = 2131625770;
+			public static int toParHeaderTextView = 2131625770;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int to_par_header_label = 2131625771;
+			public static int toParTextView = 2131625771;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int to_par_label = 2131625772;
+			public static int to_par_header_label = 2131625772;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int toast_alert = 2131625778;
+			// aapt resource value: 0x7F0E072D
+			public static int to_par_label = 2131625773;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int toast_header = 2131625779;
+			public static int toast_alert = 2131625779;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int toast_screen = 2131625780;
+			public static int toast_header = 2131625780;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int toolbar = 2131625782;
+			// aapt resource value: 0x7F0E0735
+			public static int toast_screen = 2131625781;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toolbarTitle = 2131625784;
+			// aapt resource value: 0x7F0E0737
+			public static int toolbar = 2131625783;
 			
 			// aapt resource value: 0x7F0E0739
-			public static int toolbar_layout = 2131625785;
+			public static int toolbarTitle = 2131625785;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int topMargin = 2131625789;
+			// aapt resource value: 0x7F0E073A
+			public static int toolbar_layout = 2131625786;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int totalValueTextView = 2131625795;
+			// aapt resource value: 0x7F0E073E
+			public static int topMargin = 2131625790;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int total_wager_text_view = 2131625801;
+			// aapt resource value: 0x7F0E0744
+			public static int totalValueTextView = 2131625796;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int totals_container_view = 2131625802;
+			public static int total_wager_text_view = 2131625802;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int totals_scrollview = 2131625803;
+			public static int totals_container_view = 2131625803;
 			
-			// aapt resource value: 0x7F0E0761
-			public static int tv_account_settings = 2131625825;
+			// aapt resource value: 0x7F0E074C
+			public static int totals_scrollview = 2131625804;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int tv_averageScoreLabel = 2131625826;
+			public static int tv_account_settings = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int tv_course_address = 2131625827;
+			public static int tv_averageScoreLabel = 2131625827;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int tv_course_title = 2131625829;
+			// aapt resource value: 0x7F0E0764
+			public static int tv_course_address = 2131625828;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int tv_friendCountLabel = 2131625834;
+			// aapt resource value: 0x7F0E0766
+			public static int tv_course_title = 2131625830;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int tv_game_amount = 2131625835;
+			public static int tv_friendCountLabel = 2131625835;
 			
 			// aapt resource value: 0x7F0E076C
-			public static int tv_game_description = 2131625836;
+			public static int tv_game_amount = 2131625836;
 			
 			// aapt resource value: 0x7F0E076D
-			public static int tv_game_title = 2131625837;
+			public static int tv_game_description = 2131625837;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int tv_golfers_header = 2131625838;
+			public static int tv_game_title = 2131625838;
 			
-			// aapt resource value: 0x7F0E0777
-			public static int tv_player_SendInvites = 2131625847;
+			// aapt resource value: 0x7F0E076F
+			public static int tv_golfers_header = 2131625839;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int tv_player_address = 2131625848;
+			public static int tv_player_SendInvites = 2131625848;
 			
 			// aapt resource value: 0x7F0E0779
-			public static int tv_player_initials = 2131625849;
+			public static int tv_player_address = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int tv_player_name = 2131625850;
+			public static int tv_player_initials = 2131625850;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int tv_privacySettingDescription = 2131625853;
+			// aapt resource value: 0x7F0E077B
+			public static int tv_player_name = 2131625851;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int tv_reviewcount = 2131625854;
+			public static int tv_privacySettingDescription = 2131625854;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int tv_roundPlayCountLabel = 2131625857;
+			// aapt resource value: 0x7F0E077F
+			public static int tv_reviewcount = 2131625855;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int txtViewAmount = 2131625870;
+			// aapt resource value: 0x7F0E0782
+			public static int tv_roundPlayCountLabel = 2131625858;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int txtViewDesc = 2131625871;
+			public static int txtViewAmount = 2131625871;
 			
 			// aapt resource value: 0x7F0E0790
-			public static int txtViewHandicap = 2131625872;
+			public static int txtViewDesc = 2131625872;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int txtViewStatus = 2131625873;
+			public static int txtViewHandicap = 2131625873;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int txtViewTitle = 2131625874;
+			public static int txtViewStatus = 2131625874;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int txt_handicap = 2131625876;
+			// aapt resource value: 0x7F0E0793
+			public static int txtViewTitle = 2131625875;
 			
 			// aapt resource value: 0x7F0E0795
-			public static int txt_handicap_index = 2131625877;
+			public static int txt_handicap = 2131625877;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int txt_handicap_subtitle = 2131625878;
+			public static int txt_handicap_index = 2131625878;
 			
-			// aapt resource value: 0x7F0E079A
-			public static int upArrow = 2131625882;
+			// aapt resource value: 0x7F0E0797
+			public static int txt_handicap_subtitle = 2131625879;
 			
 			// aapt resource value: 0x7F0E079B
-			public static int updateProfileButton = 2131625883;
+			public static int upArrow = 2131625883;
 			
 			// aapt resource value: 0x7F0E079C
-			public static int update_handicap_text = 2131625884;
+			public static int updateProfileButton = 2131625884;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int userHour = 2131625889;
+			// aapt resource value: 0x7F0E079D
+			public static int update_handicap_text = 2131625885;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int userImage = 2131625890;
+			public static int userHour = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int userImageView = 2131625891;
+			public static int userImage = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int userInitialsTextView = 2131625892;
+			public static int userImageView = 2131625892;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int userInitialsView = 2131625893;
+			public static int userInitialsTextView = 2131625893;
 			
 			// aapt resource value: 0x7F0E07A6
-			public static int userNameTextView = 2131625894;
+			public static int userInitialsView = 2131625894;
 			
 			// aapt resource value: 0x7F0E07A7
-			public static int userPhotoImageView = 2131625895;
+			public static int userNameTextView = 2131625895;
 			
 			// aapt resource value: 0x7F0E07A8
-			public static int userPhotoInitialsView = 2131625896;
+			public static int userPhotoImageView = 2131625896;
 			
 			// aapt resource value: 0x7F0E07A9
-			public static int userPhotoView = 2131625897;
+			public static int userPhotoInitialsView = 2131625897;
 			
 			// aapt resource value: 0x7F0E07AA
-			public static int user_circle_photo = 2131625898;
+			public static int userPhotoView = 2131625898;
 			
 			// aapt resource value: 0x7F0E07AB
-			public static int user_circle_text = 2131625899;
+			public static int user_circle_photo = 2131625899;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int user_name_text = 2131625901;
+			// aapt resource value: 0x7F0E07AC
+			public static int user_circle_text = 2131625900;
 			
 			// aapt resource value: 0x7F0E07AE
-			public static int username = 2131625902;
+			public static int user_name_text = 2131625902;
 			
 			// aapt resource value: 0x7F0E07AF
-			public static int usernameEd = 2131625903;
+			public static int username = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int usernameField = 2131625904;
+			public static int usernameEd = 2131625904;
 			
 			// aapt resource value: 0x7F0E07B1
-			public static int usernameFieldLayout = 2131625905;
+			public static int usernameField = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int usernameLabel = 2131625906;
+			public static int usernameFieldLayout = 2131625906;
 			
 			// aapt resource value: 0x7F0E07B3
-			public static int v_menu_action = 2131625907;
+			public static int usernameLabel = 2131625907;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int valueLabel = 2131625909;
+			// aapt resource value: 0x7F0E07B4
+			public static int v_menu_action = 2131625908;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int verifiedIcon = 2131625915;
+			// aapt resource value: 0x7F0E07B6
+			public static int valueLabel = 2131625910;
 			
 			// aapt resource value: 0x7F0E07BC
-			public static int verifiedTextView = 2131625916;
+			public static int verifiedIcon = 2131625916;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int vertical_scrollview = 2131625918;
+			// aapt resource value: 0x7F0E07BD
+			public static int verifiedTextView = 2131625917;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int view = 2131625919;
+			public static int vertical_scrollview = 2131625919;
 			
-			// aapt resource value: 0x7F0E07C1
-			public static int viewAnimator = 2131625921;
+			// aapt resource value: 0x7F0E07C0
+			public static int view = 2131625920;
 			
-			// aapt resource value: 0x7F0E07C3
-			public static int viewDone = 2131625923;
+			// aapt resource value: 0x7F0E07C2
+			public static int viewAnimator = 2131625922;
 			
 			// aapt resource value: 0x7F0E07C4
-			public static int viewPager = 2131625924;
+			public static int viewDone = 2131625924;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int viewSwitcher = 2131625925;
+			public static int viewPager = 2131625925;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int wager_profile_image = 2131625941;
+			// aapt resource value: 0x7F0E07C6
+			public static int viewSwitcher = 2131625926;
 			
 			// aapt resource value: 0x7F0E07D6
-			public static int wager_profile_image_cv = 2131625942;
+			public static int wager_profile_image = 2131625942;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int wagers_info_layout = 2131625943;
+			public static int wager_profile_image_cv = 2131625943;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int welteren_privacy_policy_description = 2131625950;
+			// aapt resource value: 0x7F0E07D8
+			public static int wagers_info_layout = 2131625944;
 			
-			// aapt resource value: 0x7F0E07E0
-			public static int wind_arrow_view = 2131625952;
+			// aapt resource value: 0x7F0E07DF
+			public static int welteren_privacy_policy_description = 2131625951;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int wind_direction_label = 2131625953;
+			public static int wind_arrow_view = 2131625953;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int wind_speed_label = 2131625954;
+			public static int wind_direction_label = 2131625954;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int xBtn = 2131625958;
+			// aapt resource value: 0x7F0E07E3
+			public static int wind_speed_label = 2131625955;
 			
 			// aapt resource value: 0x7F0E07E7
-			public static int xact_content = 2131625959;
+			public static int xBtn = 2131625959;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int zipcodeEd = 2131625961;
+			// aapt resource value: 0x7F0E07E8
+			public static int xact_content = 2131625960;
 			
 			// aapt resource value: 0x7F0E07EA
-			public static int zipcodeEdLayout = 2131625962;
+			public static int zipcodeEd = 2131625962;
+			
+			// aapt resource value: 0x7F0E07EB
+			public static int zipcodeEdLayout = 2131625963;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

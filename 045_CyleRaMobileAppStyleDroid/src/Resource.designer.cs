@@ -56,20 +56,20 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E05E2
 			public static int rb_star = 2131625442;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int title = 2131625760;
+			// aapt resource value: 0x7F0E0721
+			public static int title = 2131625761;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int tv_course_address = 2131625827;
+			// aapt resource value: 0x7F0E0764
+			public static int tv_course_address = 2131625828;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int tv_course_title = 2131625829;
+			// aapt resource value: 0x7F0E0766
+			public static int tv_course_title = 2131625830;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int tv_reviewcount = 2131625854;
+			// aapt resource value: 0x7F0E077F
+			public static int tv_reviewcount = 2131625855;
 			
-			// aapt resource value: 0x7F0E07B3
-			public static int v_menu_action = 2131625907;
+			// aapt resource value: 0x7F0E07B4
+			public static int v_menu_action = 2131625908;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -247,29 +247,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E06BD
 			public static int state_label = 2131625661;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int toolbar = 2131625782;
+			// aapt resource value: 0x7F0E0737
+			public static int toolbar = 2131625783;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int updateProfileButton = 2131625883;
-			
-			// aapt resource value: 0x7F0E07AF
-			public static int usernameEd = 2131625903;
+			// aapt resource value: 0x7F0E079C
+			public static int updateProfileButton = 2131625884;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int usernameField = 2131625904;
+			public static int usernameEd = 2131625904;
 			
 			// aapt resource value: 0x7F0E07B1
-			public static int usernameFieldLayout = 2131625905;
+			public static int usernameField = 2131625905;
 			
-			// aapt resource value: 0x7F0E07C1
-			public static int viewAnimator = 2131625921;
+			// aapt resource value: 0x7F0E07B2
+			public static int usernameFieldLayout = 2131625906;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int zipcodeEd = 2131625961;
+			// aapt resource value: 0x7F0E07C2
+			public static int viewAnimator = 2131625922;
 			
 			// aapt resource value: 0x7F0E07EA
-			public static int zipcodeEdLayout = 2131625962;
+			public static int zipcodeEd = 2131625962;
+			
+			// aapt resource value: 0x7F0E07EB
+			public static int zipcodeEdLayout = 2131625963;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

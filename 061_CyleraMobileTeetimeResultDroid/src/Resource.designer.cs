@@ -704,68 +704,68 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E06F0
 			public static int tag_yard_value = 2131625712;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int three_golfers = 2131625749;
+			// aapt resource value: 0x7F0E0716
+			public static int three_golfers = 2131625750;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int time = 2131625753;
+			// aapt resource value: 0x7F0E071A
+			public static int time = 2131625754;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int time_range = 2131625758;
+			// aapt resource value: 0x7F0E071F
+			public static int time_range = 2131625759;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int title = 2131625760;
+			// aapt resource value: 0x7F0E0721
+			public static int title = 2131625761;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int title_bar = 2131625766;
+			// aapt resource value: 0x7F0E0727
+			public static int title_bar = 2131625767;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int toolbar = 2131625782;
-			
-			// aapt resource value: 0x7F0E073A
-			public static int topAnnoucement = 2131625786;
+			// aapt resource value: 0x7F0E0737
+			public static int toolbar = 2131625783;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int topAnnoucementWebview = 2131625787;
+			public static int topAnnoucement = 2131625787;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int top_pick_badge = 2131625790;
+			// aapt resource value: 0x7F0E073C
+			public static int topAnnoucementWebview = 2131625788;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int top_view = 2131625791;
+			public static int top_pick_badge = 2131625791;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int total_number = 2131625798;
+			// aapt resource value: 0x7F0E0740
+			public static int top_view = 2131625792;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int total_rb = 2131625799;
+			public static int total_number = 2131625799;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int total_review = 2131625800;
+			public static int total_rb = 2131625800;
 			
-			// aapt resource value: 0x7F0E0789
-			public static int two_golfers = 2131625865;
+			// aapt resource value: 0x7F0E0749
+			public static int total_review = 2131625801;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int value_rb = 2131625911;
+			// aapt resource value: 0x7F0E078A
+			public static int two_golfers = 2131625866;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int verified = 2131625914;
+			// aapt resource value: 0x7F0E07B8
+			public static int value_rb = 2131625912;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int viewAllBtn = 2131625920;
+			// aapt resource value: 0x7F0E07BB
+			public static int verified = 2131625915;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int view_pager = 2131625927;
+			// aapt resource value: 0x7F0E07C1
+			public static int viewAllBtn = 2131625921;
 			
-			// aapt resource value: 0x7F0E07D9
-			public static int webView = 2131625945;
+			// aapt resource value: 0x7F0E07C8
+			public static int view_pager = 2131625928;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int write_reviews_button = 2131625957;
+			// aapt resource value: 0x7F0E07DA
+			public static int webView = 2131625946;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int yardage = 2131625960;
+			// aapt resource value: 0x7F0E07E6
+			public static int write_reviews_button = 2131625958;
+			
+			// aapt resource value: 0x7F0E07E9
+			public static int yardage = 2131625961;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

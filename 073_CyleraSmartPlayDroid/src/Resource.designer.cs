@@ -571,50 +571,50 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0709
 			public static int textView3 = 2131625737;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int three_golfers_option = 2131625750;
+			// aapt resource value: 0x7F0E0717
+			public static int three_golfers_option = 2131625751;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int time = 2131625753;
+			// aapt resource value: 0x7F0E071A
+			public static int time = 2131625754;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int time_header_text = 2131625757;
+			// aapt resource value: 0x7F0E071E
+			public static int time_header_text = 2131625758;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int title = 2131625760;
+			// aapt resource value: 0x7F0E0721
+			public static int title = 2131625761;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int titleTextView = 2131625765;
+			// aapt resource value: 0x7F0E0726
+			public static int titleTextView = 2131625766;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int toolbar = 2131625782;
+			// aapt resource value: 0x7F0E0737
+			public static int toolbar = 2131625783;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int topFringeImage = 2131625788;
+			// aapt resource value: 0x7F0E073D
+			public static int topFringeImage = 2131625789;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int totalLabel = 2131625792;
-			
-			// aapt resource value: 0x7F0E0744
-			public static int total_info_title = 2131625796;
+			// aapt resource value: 0x7F0E0741
+			public static int totalLabel = 2131625793;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int total_info_value = 2131625797;
+			public static int total_info_title = 2131625797;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int two_golfers_option = 2131625866;
+			// aapt resource value: 0x7F0E0746
+			public static int total_info_value = 2131625798;
 			
 			// aapt resource value: 0x7F0E078B
-			public static int txtProdName = 2131625867;
+			public static int two_golfers_option = 2131625867;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int vaultIcon = 2131625913;
+			// aapt resource value: 0x7F0E078C
+			public static int txtProdName = 2131625868;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int vertical_line = 2131625917;
+			// aapt resource value: 0x7F0E07BA
+			public static int vaultIcon = 2131625914;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int whatsNextLabel = 2131625951;
+			// aapt resource value: 0x7F0E07BE
+			public static int vertical_line = 2131625918;
+			
+			// aapt resource value: 0x7F0E07E0
+			public static int whatsNextLabel = 2131625952;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

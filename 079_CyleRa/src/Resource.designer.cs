@@ -633,59 +633,59 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E070A
 			public static int textView5 = 2131625738;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int text_circle_view_guest = 2131625741;
-			
-			// aapt resource value: 0x7F0E0720
-			public static int title = 2131625760;
+			// aapt resource value: 0x7F0E070E
+			public static int text_circle_view_guest = 2131625742;
 			
 			// aapt resource value: 0x7F0E0721
-			public static int titleLabel = 2131625761;
+			public static int title = 2131625761;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int toolbar = 2131625782;
+			// aapt resource value: 0x7F0E0722
+			public static int titleLabel = 2131625762;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toolbarTitle = 2131625784;
+			// aapt resource value: 0x7F0E0737
+			public static int toolbar = 2131625783;
 			
 			// aapt resource value: 0x7F0E0739
-			public static int toolbar_layout = 2131625785;
+			public static int toolbarTitle = 2131625785;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int tv_averageScoreLabel = 2131625826;
+			// aapt resource value: 0x7F0E073A
+			public static int toolbar_layout = 2131625786;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int tv_friendCountLabel = 2131625834;
+			// aapt resource value: 0x7F0E0763
+			public static int tv_averageScoreLabel = 2131625827;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int tv_privacySettingDescription = 2131625853;
+			// aapt resource value: 0x7F0E076B
+			public static int tv_friendCountLabel = 2131625835;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int tv_roundPlayCountLabel = 2131625857;
+			// aapt resource value: 0x7F0E077E
+			public static int tv_privacySettingDescription = 2131625854;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int userHour = 2131625889;
+			// aapt resource value: 0x7F0E0782
+			public static int tv_roundPlayCountLabel = 2131625858;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int userImage = 2131625890;
+			public static int userHour = 2131625890;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int userPhotoImageView = 2131625895;
+			// aapt resource value: 0x7F0E07A3
+			public static int userImage = 2131625891;
 			
-			// aapt resource value: 0x7F0E07B0
-			public static int usernameField = 2131625904;
+			// aapt resource value: 0x7F0E07A8
+			public static int userPhotoImageView = 2131625896;
 			
 			// aapt resource value: 0x7F0E07B1
-			public static int usernameFieldLayout = 2131625905;
+			public static int usernameField = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int usernameLabel = 2131625906;
+			public static int usernameFieldLayout = 2131625906;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int view = 2131625919;
+			// aapt resource value: 0x7F0E07B3
+			public static int usernameLabel = 2131625907;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int welteren_privacy_policy_description = 2131625950;
+			// aapt resource value: 0x7F0E07C0
+			public static int view = 2131625920;
+			
+			// aapt resource value: 0x7F0E07DF
+			public static int welteren_privacy_policy_description = 2131625951;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -37,8 +37,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E06D2
 			public static int subtitleTextView = 2131625682;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int titleTextView = 2131625765;
+			// aapt resource value: 0x7F0E0726
+			public static int titleTextView = 2131625766;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
