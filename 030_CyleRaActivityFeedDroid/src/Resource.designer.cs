@@ -63,47 +63,47 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E01F1
 			public static int dateLabel = 2131624433;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E03AF
+			public static int image = 2131624879;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageView = 2131624884;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int loadingAnimationView = 2131625050;
+			// aapt resource value: 0x7F0E045D
+			public static int loadingAnimationView = 2131625053;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int main_action = 2131625081;
+			// aapt resource value: 0x7F0E047C
+			public static int main_action = 2131625084;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E049B
+			public static int message = 2131625115;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int overflowMenu = 2131625205;
+			// aapt resource value: 0x7F0E04F8
+			public static int overflowMenu = 2131625208;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05EF
+			public static int recyclerView = 2131625455;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int static_information_view_container = 2131625651;
+			// aapt resource value: 0x7F0E06C2
+			public static int static_information_view_container = 2131625666;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int swipeRefresh = 2131625679;
+			// aapt resource value: 0x7F0E06DE
+			public static int swipeRefresh = 2131625694;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int textCircleView = 2131625719;
+			// aapt resource value: 0x7F0E0706
+			public static int textCircleView = 2131625734;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int textLabel = 2131625720;
+			// aapt resource value: 0x7F0E0707
+			public static int textLabel = 2131625735;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int title = 2131625747;
+			// aapt resource value: 0x7F0E0722
+			public static int title = 2131625762;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int titleLabel = 2131625748;
+			// aapt resource value: 0x7F0E0723
+			public static int titleLabel = 2131625763;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int viewSwitcher = 2131625912;
+			// aapt resource value: 0x7F0E07C7
+			public static int viewSwitcher = 2131625927;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_personal_activity_feed = 2130968836;
+			// aapt resource value: 0x7F040105
+			public static int fragment_personal_activity_feed = 2130968837;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_activity_feed_footer = 2130968901;
+			// aapt resource value: 0x7F040147
+			public static int item_activity_feed_footer = 2130968903;
 			
-			// aapt resource value: 0x7F040146
-			public static int item_activity_feed_item = 2130968902;
+			// aapt resource value: 0x7F040148
+			public static int item_activity_feed_item = 2130968904;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

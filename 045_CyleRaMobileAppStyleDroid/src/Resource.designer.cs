@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E03AF
+			public static int image = 2131624879;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int iv_restaurantimage = 2131624985;
+			// aapt resource value: 0x7F0E041C
+			public static int iv_restaurantimage = 2131624988;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int ll_star_container = 2131625047;
+			// aapt resource value: 0x7F0E045A
+			public static int ll_star_container = 2131625050;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int main_action = 2131625081;
+			// aapt resource value: 0x7F0E047C
+			public static int main_action = 2131625084;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E049B
+			public static int message = 2131625115;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int rb_star = 2131625439;
+			// aapt resource value: 0x7F0E05E2
+			public static int rb_star = 2131625442;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int title = 2131625747;
+			// aapt resource value: 0x7F0E0722
+			public static int title = 2131625762;
 			
-			// aapt resource value: 0x7F0E0756
-			public static int tv_course_address = 2131625814;
+			// aapt resource value: 0x7F0E0765
+			public static int tv_course_address = 2131625829;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int tv_course_title = 2131625816;
+			// aapt resource value: 0x7F0E0767
+			public static int tv_course_title = 2131625831;
 			
-			// aapt resource value: 0x7F0E0771
-			public static int tv_reviewcount = 2131625841;
+			// aapt resource value: 0x7F0E0780
+			public static int tv_reviewcount = 2131625856;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int v_menu_action = 2131625894;
+			// aapt resource value: 0x7F0E07B5
+			public static int v_menu_action = 2131625909;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -84,8 +84,8 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0400A0
 			public static int course_favorite_item_layout = 2130968736;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_html_dialog = 2130968807;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_html_dialog = 2130968808;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

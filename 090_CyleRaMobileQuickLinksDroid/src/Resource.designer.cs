@@ -25,20 +25,20 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E019E
 			public static int container = 2131624350;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageView = 2131624884;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int overlayView = 2131625207;
+			// aapt resource value: 0x7F0E04FA
+			public static int overlayView = 2131625210;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int quickLinksGridView = 2131625413;
+			// aapt resource value: 0x7F0E05C8
+			public static int quickLinksGridView = 2131625416;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int subtitleTextView = 2131625668;
+			// aapt resource value: 0x7F0E06D3
+			public static int subtitleTextView = 2131625683;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int titleTextView = 2131625752;
+			// aapt resource value: 0x7F0E0727
+			public static int titleTextView = 2131625767;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_quick_links = 2130968844;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_quick_links = 2130968845;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_quick_link_header = 2130968966;
+			// aapt resource value: 0x7F040188
+			public static int item_quick_link_header = 2130968968;
 			
-			// aapt resource value: 0x7F040187
-			public static int item_quick_link_item = 2130968967;
+			// aapt resource value: 0x7F040189
+			public static int item_quick_link_item = 2130968969;
 			
-			// aapt resource value: 0x7F04019A
-			public static int item_sponsor_item = 2130968986;
+			// aapt resource value: 0x7F04019C
+			public static int item_sponsor_item = 2130968988;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -66,6 +66,11 @@ namespace CyleRa.Droid.Setup
                     return new TestFeatureActivationFragment();
                 case GnFeatureType.Advertisement:
                     return AdFragment.NewInstance(context);
+                case GnFeatureType.Gps:
+                    return GpsLandingFragment.NewInstance();
+                case GnFeatureType.SolviTro:
+                case GnFeatureType.SolviTroPrefCenter:
+                    return SolviTroFragment.NewInstance();
                 default:
                     return null;
             }
