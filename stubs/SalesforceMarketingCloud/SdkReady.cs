@@ -1,4 +1,4 @@
-// Stand-in for the Salesforce Marketing Cloud SDK's SFMCSdk.requestSdk and Identity.setProfileId.
+// Stand-in for the Salesforce Marketing Cloud SDK's SFMCSdk.requestSdk (the identity is in Identity043h.cs).
 // The SDK's Java code is absent, so it never becomes ready: a request is kept and never answered.
 using Android.Runtime;
 
@@ -8,18 +8,6 @@ namespace Com.Salesforce.Marketingcloud.Sfmcsdk
     {
         /// <summary>Asks for the SDK; the listener's ready callback runs once it is up, which never happens here.</summary>
         public static void RequestSdk (IJavaObject readyListener)
-        {
-        }
-
-        public virtual global::Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Identity.Identity Identity { get; }
-    }
-}
-
-namespace Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Identity
-{
-    public partial class Identity
-    {
-        public virtual void SetProfileId (string profileId)
         {
         }
     }
