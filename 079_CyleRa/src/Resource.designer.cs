@@ -549,116 +549,116 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0674
 			public static int selectable = 2131625588;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int skillLevelContainerView = 2131625603;
-			
 			// aapt resource value: 0x7F0E0684
-			public static int skillLevelField = 2131625604;
+			public static int skillLevelContainerView = 2131625604;
 			
 			// aapt resource value: 0x7F0E0685
-			public static int skillLevelFieldLayout = 2131625605;
+			public static int skillLevelField = 2131625605;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int skillLevelLabel = 2131625606;
+			public static int skillLevelFieldLayout = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int skillLevelSpinner = 2131625607;
+			public static int skillLevelLabel = 2131625607;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int stateField = 2131625643;
+			// aapt resource value: 0x7F0E0688
+			public static int skillLevelSpinner = 2131625608;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int stateFieldLayout = 2131625644;
+			public static int stateField = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			public static int stateFieldLayout = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int status = 2131625652;
+			// aapt resource value: 0x7F0E06AE
+			public static int stateProvinceSpinner = 2131625646;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int subtitle = 2131625663;
+			// aapt resource value: 0x7F0E06B5
+			public static int status = 2131625653;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			// aapt resource value: 0x7F0E06C0
+			public static int subtitle = 2131625664;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int swipeRefreshLayout = 2131625679;
+			public static int swipeRefresh = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int tabBarLy = 2131625689;
+			// aapt resource value: 0x7F0E06D0
+			public static int swipeRefreshLayout = 2131625680;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int tabContainerLy = 2131625690;
+			public static int tabBarLy = 2131625690;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int textCircleView = 2131625718;
+			// aapt resource value: 0x7F0E06DB
+			public static int tabContainerLy = 2131625691;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int textView = 2131625720;
+			// aapt resource value: 0x7F0E06F7
+			public static int textCircleView = 2131625719;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int textView2 = 2131625721;
+			public static int textView = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int textView3 = 2131625722;
+			public static int textView2 = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int textView5 = 2131625723;
+			public static int textView3 = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int text_circle_view_guest = 2131625727;
+			// aapt resource value: 0x7F0E06FC
+			public static int textView5 = 2131625724;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
+			// aapt resource value: 0x7F0E0700
+			public static int text_circle_view_guest = 2131625728;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int titleLabel = 2131625747;
+			public static int title = 2131625747;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int toolbar = 2131625768;
+			// aapt resource value: 0x7F0E0714
+			public static int titleLabel = 2131625748;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int toolbarTitle = 2131625770;
+			// aapt resource value: 0x7F0E0729
+			public static int toolbar = 2131625769;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int toolbar_layout = 2131625771;
+			public static int toolbarTitle = 2131625771;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int tv_averageScoreLabel = 2131625812;
+			// aapt resource value: 0x7F0E072C
+			public static int toolbar_layout = 2131625772;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int tv_friendCountLabel = 2131625820;
+			// aapt resource value: 0x7F0E0755
+			public static int tv_averageScoreLabel = 2131625813;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int tv_privacySettingDescription = 2131625839;
+			// aapt resource value: 0x7F0E075D
+			public static int tv_friendCountLabel = 2131625821;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int tv_roundPlayCountLabel = 2131625843;
+			// aapt resource value: 0x7F0E0770
+			public static int tv_privacySettingDescription = 2131625840;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int userHour = 2131625875;
+			// aapt resource value: 0x7F0E0774
+			public static int tv_roundPlayCountLabel = 2131625844;
 			
 			// aapt resource value: 0x7F0E0794
-			public static int userImage = 2131625876;
+			public static int userHour = 2131625876;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int userPhotoImageView = 2131625881;
+			// aapt resource value: 0x7F0E0795
+			public static int userImage = 2131625877;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int usernameField = 2131625890;
+			// aapt resource value: 0x7F0E079A
+			public static int userPhotoImageView = 2131625882;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int usernameFieldLayout = 2131625891;
+			public static int usernameField = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int usernameLabel = 2131625892;
+			public static int usernameFieldLayout = 2131625892;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int view = 2131625905;
+			// aapt resource value: 0x7F0E07A5
+			public static int usernameLabel = 2131625893;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int welteren_privacy_policy_description = 2131625936;
+			// aapt resource value: 0x7F0E07B2
+			public static int view = 2131625906;
+			
+			// aapt resource value: 0x7F0E07D1
+			public static int welteren_privacy_policy_description = 2131625937;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -673,119 +673,119 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0400D8
 			public static int fragment_friend_status_include = 2130968792;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_notification_view = 2130968827;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_notification_view = 2130968828;
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_privacy_settings_view = 2130968836;
-			
-			// aapt resource value: 0x7F040106
-			public static int fragment_profile_edit_view = 2130968838;
+			// aapt resource value: 0x7F040105
+			public static int fragment_privacy_settings_view = 2130968837;
 			
 			// aapt resource value: 0x7F040107
-			public static int fragment_profile_screen_view = 2130968839;
+			public static int fragment_profile_edit_view = 2130968839;
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_search_contacts_view = 2130968859;
-			
-			// aapt resource value: 0x7F04011C
-			public static int fragment_search_facebook_view = 2130968860;
+			// aapt resource value: 0x7F040108
+			public static int fragment_profile_screen_view = 2130968840;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_search_friend_container_view = 2130968861;
+			public static int fragment_search_contacts_view = 2130968861;
 			
 			// aapt resource value: 0x7F04011E
-			public static int fragment_search_gn_friend_view = 2130968862;
+			public static int fragment_search_facebook_view = 2130968862;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_play_style_option = 2130968958;
+			// aapt resource value: 0x7F04011F
+			public static int fragment_search_friend_container_view = 2130968863;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_friend_invite_item = 2130969056;
+			// aapt resource value: 0x7F040120
+			public static int fragment_search_gn_friend_view = 2130968864;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_list_item = 2130969057;
+			// aapt resource value: 0x7F040181
+			public static int item_play_style_option = 2130968961;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_profile_dialog = 2130969058;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_friend_invite_item = 2130969060;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_status_item = 2130969059;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_friend_list_item = 2130969061;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_image_selector_item = 2130969082;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_friend_profile_dialog = 2130969062;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_notification_error_message = 2130969102;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_friend_status_item = 2130969063;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_notification_header_item = 2130969103;
-			
-			// aapt resource value: 0x7F040210
-			public static int layout_notification_invite_play_dialog = 2130969104;
-			
-			// aapt resource value: 0x7F040211
-			public static int layout_notification_invite_play_item = 2130969105;
+			// aapt resource value: 0x7F0401FE
+			public static int layout_image_selector_item = 2130969086;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_no_result = 2130969106;
+			public static int layout_notification_error_message = 2130969106;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_pending_friend_request_item = 2130969113;
+			// aapt resource value: 0x7F040213
+			public static int layout_notification_header_item = 2130969107;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_pending_friend_request_load_more = 2130969114;
+			// aapt resource value: 0x7F040214
+			public static int layout_notification_invite_play_dialog = 2130969108;
+			
+			// aapt resource value: 0x7F040215
+			public static int layout_notification_invite_play_item = 2130969109;
+			
+			// aapt resource value: 0x7F040216
+			public static int layout_notification_no_result = 2130969110;
 			
 			// aapt resource value: 0x7F04021D
-			public static int layout_privacy_settings_main = 2130969117;
+			public static int layout_pending_friend_request_item = 2130969117;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_privacy_policy = 2130969118;
+			public static int layout_pending_friend_request_load_more = 2130969118;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_value_description = 2130969119;
+			// aapt resource value: 0x7F040221
+			public static int layout_privacy_settings_main = 2130969121;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_values = 2130969120;
+			// aapt resource value: 0x7F040222
+			public static int layout_privacy_settings_privacy_policy = 2130969122;
+			
+			// aapt resource value: 0x7F040223
+			public static int layout_privacy_settings_value_description = 2130969123;
 			
 			// aapt resource value: 0x7F040224
-			public static int layout_profile_customer_editing_view = 2130969124;
-			
-			// aapt resource value: 0x7F040225
-			public static int layout_profile_customer_view = 2130969125;
-			
-			// aapt resource value: 0x7F040226
-			public static int layout_profile_private_view = 2130969126;
-			
-			// aapt resource value: 0x7F040227
-			public static int layout_profile_public_view = 2130969127;
+			public static int layout_privacy_settings_values = 2130969124;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_section_header_view = 2130969128;
+			public static int layout_profile_customer_editing_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_social_editing_view = 2130969129;
+			public static int layout_profile_customer_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_social_view = 2130969130;
+			public static int layout_profile_private_view = 2130969130;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_search_gn_invite = 2130969136;
+			// aapt resource value: 0x7F04022B
+			public static int layout_profile_public_view = 2130969131;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_load_more = 2130969137;
+			// aapt resource value: 0x7F04022C
+			public static int layout_profile_section_header_view = 2130969132;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_profile_summary = 2130969138;
+			// aapt resource value: 0x7F04022D
+			public static int layout_profile_social_editing_view = 2130969133;
 			
-			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_suggested_friends_panel = 2130969139;
+			// aapt resource value: 0x7F04022E
+			public static int layout_profile_social_view = 2130969134;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_spinner_dropdown = 2130969147;
+			// aapt resource value: 0x7F040234
+			public static int layout_search_gn_invite = 2130969140;
 			
-			// aapt resource value: 0x7F04023C
-			public static int layout_spinner_item = 2130969148;
+			// aapt resource value: 0x7F040235
+			public static int layout_search_gn_load_more = 2130969141;
+			
+			// aapt resource value: 0x7F040236
+			public static int layout_search_gn_profile_summary = 2130969142;
+			
+			// aapt resource value: 0x7F040237
+			public static int layout_search_gn_suggested_friends_panel = 2130969143;
+			
+			// aapt resource value: 0x7F04023F
+			public static int layout_spinner_dropdown = 2130969151;
+			
+			// aapt resource value: 0x7F040240
+			public static int layout_spinner_item = 2130969152;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
