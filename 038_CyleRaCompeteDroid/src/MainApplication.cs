@@ -48,6 +48,7 @@ namespace CyleRa.Compete.Droid
 
         private static void RegisterPlatformDependencies()
         {
+            Locator.RegisterType<Cylera.Mobile.Services.Common.MessageHandler.INetworkStatusProvider, NetworkStatusProvider>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAlertPresenter, AlertPresenter>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IReviewAppPresenter, ReviewAppPresenter>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceInfoService, DroidDeviceInfoService>(LifetimeManagers.SingletonTypeManager);
