@@ -532,89 +532,89 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E067D
 			public static int seven_golfers_option = 2131625597;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int six_golfers_option = 2131625602;
-			
-			// aapt resource value: 0x7F0E068A
-			public static int smMenuViewRight = 2131625610;
+			// aapt resource value: 0x7F0E0683
+			public static int six_golfers_option = 2131625603;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int smartPlayCheckInMessage = 2131625611;
+			public static int smMenuViewRight = 2131625611;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int smartplayMenu = 2131625613;
+			// aapt resource value: 0x7F0E068C
+			public static int smartPlayCheckInMessage = 2131625612;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int sml = 2131625614;
+			public static int smartplayMenu = 2131625614;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int startOrderButton = 2131625638;
+			// aapt resource value: 0x7F0E068F
+			public static int sml = 2131625615;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int status = 2131625652;
+			// aapt resource value: 0x7F0E06A7
+			public static int startOrderButton = 2131625639;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int subTitleRightTextView = 2131625657;
+			// aapt resource value: 0x7F0E06B5
+			public static int status = 2131625653;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06BA
+			public static int subTitleRightTextView = 2131625658;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int swipeToRefresh = 2131625680;
+			// aapt resource value: 0x7F0E06C4
+			public static int subtitleTextView = 2131625668;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int teeTimeRating = 2131625707;
+			// aapt resource value: 0x7F0E06D1
+			public static int swipeToRefresh = 2131625681;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int textView2 = 2131625721;
+			// aapt resource value: 0x7F0E06EC
+			public static int teeTimeRating = 2131625708;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int textView3 = 2131625722;
+			public static int textView2 = 2131625722;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int three_golfers_option = 2131625736;
+			// aapt resource value: 0x7F0E06FB
+			public static int textView3 = 2131625723;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int time = 2131625739;
+			// aapt resource value: 0x7F0E0709
+			public static int three_golfers_option = 2131625737;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int time_header_text = 2131625743;
+			// aapt resource value: 0x7F0E070C
+			public static int time = 2131625740;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
+			// aapt resource value: 0x7F0E0710
+			public static int time_header_text = 2131625744;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int titleTextView = 2131625751;
+			// aapt resource value: 0x7F0E0713
+			public static int title = 2131625747;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int toolbar = 2131625768;
+			// aapt resource value: 0x7F0E0718
+			public static int titleTextView = 2131625752;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int topFringeImage = 2131625774;
+			// aapt resource value: 0x7F0E0729
+			public static int toolbar = 2131625769;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int totalLabel = 2131625778;
+			// aapt resource value: 0x7F0E072F
+			public static int topFringeImage = 2131625775;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int total_info_title = 2131625782;
+			// aapt resource value: 0x7F0E0733
+			public static int totalLabel = 2131625779;
 			
 			// aapt resource value: 0x7F0E0737
-			public static int total_info_value = 2131625783;
+			public static int total_info_title = 2131625783;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int two_golfers_option = 2131625852;
+			// aapt resource value: 0x7F0E0738
+			public static int total_info_value = 2131625784;
 			
 			// aapt resource value: 0x7F0E077D
-			public static int txtProdName = 2131625853;
+			public static int two_golfers_option = 2131625853;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int vaultIcon = 2131625899;
+			// aapt resource value: 0x7F0E077E
+			public static int txtProdName = 2131625854;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int vertical_line = 2131625903;
+			// aapt resource value: 0x7F0E07AC
+			public static int vaultIcon = 2131625900;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int whatsNextLabel = 2131625937;
+			// aapt resource value: 0x7F0E07B0
+			public static int vertical_line = 2131625904;
+			
+			// aapt resource value: 0x7F0E07D2
+			public static int whatsNextLabel = 2131625938;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -632,119 +632,122 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0400EB
 			public static int fragment_landing_page = 2130968811;
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_order_detail = 2130968830;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_order_detail = 2130968831;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_pay_checkIn = 2130968832;
+			// aapt resource value: 0x7F040101
+			public static int fragment_pay_checkIn = 2130968833;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_product_list = 2130968837;
-			
-			// aapt resource value: 0x7F040128
-			public static int fragment_smart_play_check_in = 2130968872;
-			
-			// aapt resource value: 0x7F040129
-			public static int fragment_smart_play_checkout = 2130968873;
+			// aapt resource value: 0x7F040106
+			public static int fragment_product_list = 2130968838;
 			
 			// aapt resource value: 0x7F04012A
-			public static int fragment_smart_play_order_history = 2130968874;
+			public static int fragment_smart_play_check_in = 2130968874;
 			
-			// aapt resource value: 0x7F04019F
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968991;
+			// aapt resource value: 0x7F04012B
+			public static int fragment_smart_play_checkout = 2130968875;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_checkIn_notes = 2130969016;
+			// aapt resource value: 0x7F04012C
+			public static int fragment_smart_play_menu = 2130968876;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_checkIn_thank_you = 2130969017;
+			// aapt resource value: 0x7F04012D
+			public static int fragment_smart_play_order_history = 2130968877;
 			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_checkout_product_item = 2130969018;
+			// aapt resource value: 0x7F0401A3
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968995;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_delivery_option_info = 2130969026;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_checkIn_notes = 2130969020;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_group_item = 2130969075;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_checkIn_thank_you = 2130969021;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_landing_not_at_this_course_item = 2130969089;
+			// aapt resource value: 0x7F0401BE
+			public static int layout_checkout_product_item = 2130969022;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_landing_page_check_in_item = 2130969090;
+			// aapt resource value: 0x7F0401C6
+			public static int layout_delivery_option_info = 2130969030;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_landing_page_collapsed_item = 2130969091;
-			
-			// aapt resource value: 0x7F040204
-			public static int layout_landing_page_course_item = 2130969092;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_group_item = 2130969079;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_landing_page_expanded_item = 2130969093;
+			public static int layout_landing_not_at_this_course_item = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_landing_page_header_item = 2130969094;
+			public static int layout_landing_page_check_in_item = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_landing_page_not_found_facility = 2130969095;
+			public static int layout_landing_page_collapsed_item = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_landing_page_order_item = 2130969096;
+			public static int layout_landing_page_course_item = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_landing_page_permission_item = 2130969097;
+			public static int layout_landing_page_expanded_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_reservation_info_item = 2130969098;
+			public static int layout_landing_page_header_item = 2130969098;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_order_detail_product_item = 2130969107;
+			// aapt resource value: 0x7F04020B
+			public static int layout_landing_page_not_found_facility = 2130969099;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_pay_checkIn_facility_item = 2130969108;
+			// aapt resource value: 0x7F04020C
+			public static int layout_landing_page_order_item = 2130969100;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_pay_checkIn_header_item = 2130969109;
+			// aapt resource value: 0x7F04020D
+			public static int layout_landing_page_permission_item = 2130969101;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_pay_checkIn_invoice_item = 2130969110;
+			// aapt resource value: 0x7F04020E
+			public static int layout_landing_page_reservation_info_item = 2130969102;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_pay_checkIn_option_item = 2130969111;
+			public static int layout_order_detail_product_item = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_pay_checkIn_reservation_item = 2130969112;
+			public static int layout_pay_checkIn_facility_item = 2130969112;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_product_group_item = 2130969122;
+			// aapt resource value: 0x7F040219
+			public static int layout_pay_checkIn_header_item = 2130969113;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_product_item = 2130969123;
+			// aapt resource value: 0x7F04021A
+			public static int layout_pay_checkIn_invoice_item = 2130969114;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_smart_play_menu_item = 2130969141;
+			// aapt resource value: 0x7F04021B
+			public static int layout_pay_checkIn_option_item = 2130969115;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_smart_play_order_cell_item = 2130969142;
+			// aapt resource value: 0x7F04021C
+			public static int layout_pay_checkIn_reservation_item = 2130969116;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_smart_play_order_header_item = 2130969143;
+			// aapt resource value: 0x7F040226
+			public static int layout_product_group_item = 2130969126;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_smart_play_order_message_item = 2130969144;
+			// aapt resource value: 0x7F040227
+			public static int layout_product_item = 2130969127;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_smart_play_payment_base_item = 2130969145;
+			public static int layout_smart_play_menu_item = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_smart_play_payment_credit_card_item = 2130969146;
+			public static int layout_smart_play_order_cell_item = 2130969146;
 			
-			// aapt resource value: 0x7F040245
-			public static int layout_total_info_item = 2130969157;
+			// aapt resource value: 0x7F04023B
+			public static int layout_smart_play_order_header_item = 2130969147;
 			
-			// aapt resource value: 0x7F04026E
-			public static int smart_menu_group = 2130969198;
+			// aapt resource value: 0x7F04023C
+			public static int layout_smart_play_order_message_item = 2130969148;
+			
+			// aapt resource value: 0x7F04023D
+			public static int layout_smart_play_payment_base_item = 2130969149;
+			
+			// aapt resource value: 0x7F04023E
+			public static int layout_smart_play_payment_credit_card_item = 2130969150;
+			
+			// aapt resource value: 0x7F040249
+			public static int layout_total_info_item = 2130969161;
+			
+			// aapt resource value: 0x7F040272
+			public static int smart_menu_group = 2130969202;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
