@@ -37,6 +37,11 @@ namespace CyleRa.Checkout.Droid
         /// </summary>
         protected const string PURCHASES_KEY = "PURCHASES_KEY";
 
+        /// <summary>
+        /// Dialog code of the tee-time policy shown from the confirmation, as on the checkout.
+        /// </summary>
+        protected static int AcceptAgreementsDialogCode = 205;
+
         private RecyclerView recyclerView;
         protected TeeTimeConfirmationViewAdapter viewAdapter;
 

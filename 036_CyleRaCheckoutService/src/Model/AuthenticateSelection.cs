@@ -10,6 +10,8 @@ namespace CyleRa.Checkout.Service.Model
         Authenticate,
         // The name the detail manager uses for None.
         NotSet = None,
+        // The name the detail fragment uses for None.
+        DoNothing = None,
         // The name the detail authentication util uses for Guest.
         GuestAuthenticate = Guest,
     }

@@ -91,6 +91,9 @@ namespace Android.OS
 {
     public enum BuildVersionCodes
     {
+        JellyBean = 16,
+        JellyBeanMr1 = 17,
+        Kitkat = 19,
         Lollipop = 21,
         M = 23,
         N = 24,

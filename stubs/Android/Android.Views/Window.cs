@@ -41,7 +41,7 @@ namespace Android.Views
     {
         WindowManagerLayoutParams attributes;
 
-        public WindowManagerLayoutParams Attributes { get { return attributes ?? (attributes = new WindowManagerLayoutParams ()); } }
+        public WindowManagerLayoutParams Attributes { get { return attributes ?? (attributes = new WindowManagerLayoutParams ()); } set { attributes = value; } }
 
         public virtual void AddFlags (WindowManagerFlags flags) { Attributes.Flags |= flags; }
 

@@ -29,6 +29,8 @@ namespace CyleRa.Business.Services.Membership
     {
         Cancel,
         RemindLater,
-        PrimaryAction
+        PrimaryAction,
+        // The name the checkout screen uses for PrimaryAction.
+        PurchaseVip = PrimaryAction
     }
 }

@@ -1,7 +1,11 @@
 // Stands in for more of Mono.Android and AndroidX for the course app's search tab and tee-time
-// checkout screens (043): the AppCompat edit text, the accelerate-decelerate interpolator, and a
-// list decoration's drawing over the list. Views keep their state; nothing is drawn or measured.
-// Only the members that the project's files call.
+// checkout screens (043): the AppCompat edit text, the accelerate-decelerate interpolator, a list
+// decoration's drawing over the list, a dialog's show event and view lookup, over-scroll mode,
+// generated view ids, touch interception, removing children, the window service and display
+// metrics, paint and canvas calls, a progress bar's drawable, fragment instantiation by class
+// name, the constraint set, the coordinator layout's params, JavaCast for framework objects and
+// AndroidX's popup menu. Views keep their state; nothing is drawn or measured. Only the members
+// that the project's files call.
 using System;
 using Android.Content;
 using Android.Runtime;
