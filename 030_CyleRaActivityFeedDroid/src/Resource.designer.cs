@@ -96,14 +96,14 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E06F8
 			public static int textLabel = 2131625720;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
-			
 			// aapt resource value: 0x7F0E0713
-			public static int titleLabel = 2131625747;
+			public static int title = 2131625747;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int viewSwitcher = 2131625911;
+			// aapt resource value: 0x7F0E0714
+			public static int titleLabel = 2131625748;
+			
+			// aapt resource value: 0x7F0E07B8
+			public static int viewSwitcher = 2131625912;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_personal_activity_feed = 2130968835;
+			// aapt resource value: 0x7F040104
+			public static int fragment_personal_activity_feed = 2130968836;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_activity_feed_footer = 2130968898;
+			// aapt resource value: 0x7F040145
+			public static int item_activity_feed_footer = 2130968901;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_activity_feed_item = 2130968899;
+			// aapt resource value: 0x7F040146
+			public static int item_activity_feed_item = 2130968902;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1,6 +1,6 @@
 using System;
 
-namespace CyleRa.Droid.Util
+namespace CyleRa.Droid.Setup
 {
     public static class TypeExtensions
     {
