@@ -53,6 +53,15 @@ namespace AndroidX.RecyclerView.Widget
 
 namespace Android.App
 {
+    /// <summary>The styles a dialog fragment's window can take.</summary>
+    public enum DialogFragmentStyle
+    {
+        Normal = 0,
+        NoTitle = 1,
+        NoFrame = 2,
+        NoInput = 3,
+    }
+
     public partial class Dialog
     {
         /// <summary>Raised when the dialog is shown.</summary>
