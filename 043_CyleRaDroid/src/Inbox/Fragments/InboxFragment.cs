@@ -7,14 +7,15 @@ using Fragment = AndroidX.Fragment.App.Fragment;
 namespace CyleRa.Droid.Inbox.Fragments
 {
     /// <summary>
-    /// The inbox: a notifications tab and a promotions tab, each a list shown below the tab row.
-    /// The tab named by the "ActiveTabByDefaultKey" argument is selected first.
+    /// The inbox: a promotions tab and a notifications tab (in the order the inbox links number
+    /// them), each a list shown below the tab row. The tab named by the "ActiveTabByDefaultKey"
+    /// argument is selected first.
     /// </summary>
     public class InboxFragment : BaseFragment
     {
         public const string ActiveTabByDefaultKey = "ActiveTabByDefaultKey";
-        public const int NotificationsTabIndex = 0;
-        public const int PromotionsTabIndex = 1;
+        public const int PromotionsTabIndex = 0;
+        public const int NotificationsTabIndex = 1;
 
         protected TabLayout Tabs { get; private set; }
 
@@ -22,8 +23,8 @@ namespace CyleRa.Droid.Inbox.Fragments
         {
             var view = inflater.Inflate(Resource.Layout.fragment_inbox, container, false);
             Tabs = view.FindViewById<TabLayout>(Resource.Id.inbox_tabs);
-            Tabs.AddTab(Tabs.NewTab().SetText("Notifications"));
             Tabs.AddTab(Tabs.NewTab().SetText("Promotions"));
+            Tabs.AddTab(Tabs.NewTab().SetText("Notifications"));
             Tabs.TabSelected += (sender, e) => ShowTab(e.Tab.Position);
 
             var activeTab = Arguments?.GetInt(ActiveTabByDefaultKey, NotificationsTabIndex) ?? NotificationsTabIndex;
