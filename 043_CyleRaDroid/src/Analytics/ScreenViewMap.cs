@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using CyleRa.Droid.AboutPage;
+using CyleRa.Droid.AccountCreation;
 using CyleRa.Droid.Fragments;
 using CyleRa.Droid.Fragments.Subnavigation;
+using CyleRa.Droid.Login;
 using CyleRa.Droid.Social.ProfileScreen;
 using CyleRa.Droid.Views.FederatedSearch;
 
