@@ -1,10 +1,7 @@
-// Stands in for more of Mono.Android, AndroidX and the image picker library for the course app's
-// rewards and SmartPlay screens (043): AppCompat's image view, and the image picker's grid spacing decoration (kept
-// with its settings; nothing is laid out). Only the members that the project's files call.
-using System;
-using System.Linq;
+// Stands in for more of AndroidX and the image picker library for the course app's SmartPlay
+// screens (043): AppCompat's image view, and the image picker's grid spacing decoration (kept with
+// its settings; nothing is laid out). Only the members that the project's files call.
 using Android.Content;
-using Android.OS;
 using Android.Runtime;
 using Android.Util;
 using Android.Widget;
