@@ -595,71 +595,71 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E066C
 			public static int select_golfers = 2131625580;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int slider = 2131625608;
-			
-			// aapt resource value: 0x7F0E06A7
-			public static int startRoundBtn = 2131625639;
+			// aapt resource value: 0x7F0E0689
+			public static int slider = 2131625609;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int start_action = 2131625640;
+			public static int startRoundBtn = 2131625640;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int start_view = 2131625642;
+			// aapt resource value: 0x7F0E06A9
+			public static int start_action = 2131625641;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int static_information_view_container = 2131625650;
+			// aapt resource value: 0x7F0E06AB
+			public static int start_view = 2131625643;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int subTitle = 2131625656;
+			// aapt resource value: 0x7F0E06B3
+			public static int static_information_view_container = 2131625651;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int subtext_bottom = 2131625660;
+			// aapt resource value: 0x7F0E06B9
+			public static int subTitle = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int subtext_end = 2131625661;
+			public static int subtext_bottom = 2131625661;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int swipe_refresh = 2131625681;
+			// aapt resource value: 0x7F0E06BE
+			public static int subtext_end = 2131625662;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int swiperefresh = 2131625683;
+			// aapt resource value: 0x7F0E06D2
+			public static int swipe_refresh = 2131625682;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int time_header_text = 2131625743;
+			// aapt resource value: 0x7F0E06D4
+			public static int swiperefresh = 2131625684;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
+			// aapt resource value: 0x7F0E0710
+			public static int time_header_text = 2131625744;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int title_view = 2131625754;
+			// aapt resource value: 0x7F0E0713
+			public static int title = 2131625747;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int to_par_view = 2131625759;
+			// aapt resource value: 0x7F0E071B
+			public static int title_view = 2131625755;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int toolbar = 2131625768;
+			// aapt resource value: 0x7F0E0720
+			public static int to_par_view = 2131625760;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int tripleTxt = 2131625797;
+			// aapt resource value: 0x7F0E0729
+			public static int toolbar = 2131625769;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int value = 2131625894;
+			// aapt resource value: 0x7F0E0746
+			public static int tripleTxt = 2131625798;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int value_view = 2131625898;
+			// aapt resource value: 0x7F0E07A7
+			public static int value = 2131625895;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int view_switcher = 2131625914;
+			// aapt resource value: 0x7F0E07AB
+			public static int value_view = 2131625899;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int view_tester23 = 2131625915;
+			public static int view_switcher = 2131625915;
 			
 			// aapt resource value: 0x7F0E07BC
-			public static int viewpager = 2131625916;
+			public static int view_tester23 = 2131625916;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int worstTxt = 2131625941;
+			// aapt resource value: 0x7F0E07BD
+			public static int viewpager = 2131625917;
+			
+			// aapt resource value: 0x7F0E07D6
+			public static int worstTxt = 2131625942;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -707,110 +707,110 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400E4
 			public static int fragment_gps_scoring_view = 2130968804;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_round_detail_course_play = 2130968848;
+			// aapt resource value: 0x7F040112
+			public static int fragment_round_detail_course_play = 2130968850;
 			
-			// aapt resource value: 0x7F040116
-			public static int fragment_scorecard_history_course_play = 2130968854;
+			// aapt resource value: 0x7F040118
+			public static int fragment_scorecard_history_course_play = 2130968856;
 			
-			// aapt resource value: 0x7F040124
-			public static int fragment_select_scoring_friend = 2130968868;
+			// aapt resource value: 0x7F040126
+			public static int fragment_select_scoring_friend = 2130968870;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_course_name_address_course_play = 2130968928;
+			// aapt resource value: 0x7F040163
+			public static int item_course_name_address_course_play = 2130968931;
 			
-			// aapt resource value: 0x7F040161
-			public static int item_course_play_module_header = 2130968929;
+			// aapt resource value: 0x7F040164
+			public static int item_course_play_module_header = 2130968932;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_course_play_settings = 2130968930;
-			
-			// aapt resource value: 0x7F040168
-			public static int item_golfer_summary_course_play = 2130968936;
-			
-			// aapt resource value: 0x7F040169
-			public static int item_golfer_summary_course_play_plus_separator = 2130968937;
+			// aapt resource value: 0x7F040165
+			public static int item_course_play_settings = 2130968933;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_hole_select_course_play = 2130968939;
+			public static int item_golfer_summary_course_play = 2130968939;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_round_setup_action_course_play = 2130968965;
+			// aapt resource value: 0x7F04016C
+			public static int item_golfer_summary_course_play_plus_separator = 2130968940;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_scorecard_history_course_play = 2130968973;
+			// aapt resource value: 0x7F04016E
+			public static int item_hole_select_course_play = 2130968942;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_scoring_select_info_course_play = 2130968974;
+			// aapt resource value: 0x7F040189
+			public static int item_round_setup_action_course_play = 2130968969;
 			
-			// aapt resource value: 0x7F040197
-			public static int item_team_structure_course_play = 2130968983;
+			// aapt resource value: 0x7F040191
+			public static int item_scorecard_history_course_play = 2130968977;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int item_text_check_course_play = 2130968993;
+			// aapt resource value: 0x7F040192
+			public static int item_scoring_select_info_course_play = 2130968978;
 			
-			// aapt resource value: 0x7F0401A2
-			public static int item_text_switch = 2130968994;
+			// aapt resource value: 0x7F04019B
+			public static int item_team_structure_course_play = 2130968987;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int item_unit_measurement_course_play = 2130968996;
+			// aapt resource value: 0x7F0401A5
+			public static int item_text_check_course_play = 2130968997;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_data_analysis_item = 2130969060;
+			// aapt resource value: 0x7F0401A6
+			public static int item_text_switch = 2130968998;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_gps_data_analysis_item_fairways = 2130969061;
-			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_data_analysis_item_hazards = 2130969062;
-			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_gps_data_analysis_item_header = 2130969063;
+			// aapt resource value: 0x7F0401A8
+			public static int item_unit_measurement_course_play = 2130969000;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_gps_data_analysis_item_no_data = 2130969064;
+			public static int layout_gps_data_analysis_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_gps_data_analysis_item_scores = 2130969065;
+			public static int layout_gps_data_analysis_item_fairways = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_data_analysis_item_short_game = 2130969066;
+			public static int layout_gps_data_analysis_item_hazards = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_data_analysis_item_stroke = 2130969067;
+			public static int layout_gps_data_analysis_item_header = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_distance_item = 2130969068;
+			public static int layout_gps_data_analysis_item_no_data = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_distances = 2130969069;
+			public static int layout_gps_data_analysis_item_scores = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_nearby_course = 2130969070;
+			public static int layout_gps_data_analysis_item_short_game = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_ongoing_round = 2130969071;
+			public static int layout_gps_data_analysis_item_stroke = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_option = 2130969072;
+			public static int layout_gps_distance_item = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_score = 2130969073;
+			public static int layout_gps_distances = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_search_btn = 2130969074;
+			public static int layout_gps_nearby_course = 2130969074;
+			
+			// aapt resource value: 0x7F0401F3
+			public static int layout_gps_ongoing_round = 2130969075;
+			
+			// aapt resource value: 0x7F0401F4
+			public static int layout_gps_option = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_header_recycler_view_course_play = 2130969077;
+			public static int layout_gps_score = 2130969077;
 			
-			// aapt resource value: 0x7F040234
-			public static int layout_slider_action_view_course_play = 2130969140;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_gps_search_btn = 2130969078;
 			
-			// aapt resource value: 0x7F040243
-			public static int layout_template_distance = 2130969155;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_header_recycler_view_course_play = 2130969081;
 			
-			// aapt resource value: 0x7F040244
-			public static int layout_template_distance_icon = 2130969156;
+			// aapt resource value: 0x7F040238
+			public static int layout_slider_action_view_course_play = 2130969144;
+			
+			// aapt resource value: 0x7F040247
+			public static int layout_template_distance = 2130969159;
+			
+			// aapt resource value: 0x7F040248
+			public static int layout_template_distance_icon = 2130969160;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -34,11 +34,11 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05C5
 			public static int quickLinksGridView = 2131625413;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06C4
+			public static int subtitleTextView = 2131625668;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int titleTextView = 2131625751;
+			// aapt resource value: 0x7F0E0718
+			public static int titleTextView = 2131625752;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_quick_links = 2130968843;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_quick_links = 2130968844;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_quick_link_header = 2130968963;
+			// aapt resource value: 0x7F040186
+			public static int item_quick_link_header = 2130968966;
 			
-			// aapt resource value: 0x7F040184
-			public static int item_quick_link_item = 2130968964;
+			// aapt resource value: 0x7F040187
+			public static int item_quick_link_item = 2130968967;
 			
-			// aapt resource value: 0x7F040196
-			public static int item_sponsor_item = 2130968982;
+			// aapt resource value: 0x7F04019A
+			public static int item_sponsor_item = 2130968986;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
