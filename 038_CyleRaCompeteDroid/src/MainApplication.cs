@@ -4,8 +4,10 @@ using Android.Runtime;
 using CyleRa.Compete.Alerts.Interfaces;
 using CyleRa.Compete.Alerts.Services;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.CoursePlay.Interfaces;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Droid.Features.Alerts.Services;
+using CyleRa.Compete.Droid.Features.CoursePlay.Util;
 using CyleRa.Compete.Droid.Features.GolfIDAuth;
 using CyleRa.Compete.Droid.Services;
 using CyleRa.Compete.Droid.Services.Analytics;
@@ -51,6 +53,7 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IAlertPresenter, AlertPresenter>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IReviewAppPresenter, ReviewAppPresenter>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceInfoService, DroidDeviceInfoService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IRoundStartController, RoundStartController>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAppIntroScreenService, AppIntroScreenServiceDroid>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceLocationManager, DroidDeviceLocationManager>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceMovementManager, DroidDeviceMovementManager>(LifetimeManagers.SingletonTypeManager);
