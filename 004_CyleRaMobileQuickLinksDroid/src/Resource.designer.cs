@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0260
-			public static int errorContainerView = 2131624544;
-			
 			// aapt resource value: 0x7F0E0261
-			public static int errorImage = 2131624545;
+			public static int errorContainerView = 2131624545;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int fadeInView = 2131624604;
+			// aapt resource value: 0x7F0E0262
+			public static int errorImage = 2131624546;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int progressBar = 2131625374;
+			// aapt resource value: 0x7F0E029D
+			public static int fadeInView = 2131624605;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int retryBtn = 2131625485;
+			// aapt resource value: 0x7F0E05A0
+			public static int progressBar = 2131625376;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int subtitleLbl = 2131625665;
+			// aapt resource value: 0x7F0E060F
+			public static int retryBtn = 2131625487;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int swipeRefreshLayout = 2131625679;
+			// aapt resource value: 0x7F0E06C3
+			public static int subtitleLbl = 2131625667;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int titleLbl = 2131625748;
+			// aapt resource value: 0x7F0E06D1
+			public static int swipeRefreshLayout = 2131625681;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int webView = 2131625931;
-			
-			// aapt resource value: 0x7F0E07CD
-			public static int webview_custom_toolbar = 2131625933;
+			// aapt resource value: 0x7F0E0717
+			public static int titleLbl = 2131625751;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int webview_custom_toolbar_title = 2131625934;
+			public static int webView = 2131625934;
+			
+			// aapt resource value: 0x7F0E07D0
+			public static int webview_custom_toolbar = 2131625936;
+			
+			// aapt resource value: 0x7F0E07D1
+			public static int webview_custom_toolbar_title = 2131625937;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_quick_links_web = 2130968844;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_quick_links_web = 2130968846;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

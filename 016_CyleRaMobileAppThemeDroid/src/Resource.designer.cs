@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0133
 			public static int btn_view_scorecard = 2131624243;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int label_current_hole = 2131625006;
-			
 			// aapt resource value: 0x7F0E042F
-			public static int label_distance_unit = 2131625007;
+			public static int label_current_hole = 2131625007;
 			
 			// aapt resource value: 0x7F0E0430
-			public static int label_distance_value = 2131625008;
+			public static int label_distance_unit = 2131625008;
 			
 			// aapt resource value: 0x7F0E0431
-			public static int label_hole_handicap = 2131625009;
+			public static int label_distance_value = 2131625009;
 			
 			// aapt resource value: 0x7F0E0432
-			public static int label_hole_par = 2131625010;
+			public static int label_hole_handicap = 2131625010;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recycler_view = 2131625457;
+			// aapt resource value: 0x7F0E0433
+			public static int label_hole_par = 2131625011;
+			
+			// aapt resource value: 0x7F0E05F3
+			public static int recycler_view = 2131625459;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_scoring_summary = 2130968857;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_scoring_summary = 2130968859;
 			
-			// aapt resource value: 0x7F04011A
-			public static int fragment_scoring_summary_recycler_item = 2130968858;
+			// aapt resource value: 0x7F04011C
+			public static int fragment_scoring_summary_recycler_item = 2130968860;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

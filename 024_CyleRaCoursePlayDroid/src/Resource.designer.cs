@@ -208,458 +208,458 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0134
 			public static int bunkeerNp = 2131624244;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int cancelBtn = 2131624255;
+			// aapt resource value: 0x7F0E0140
+			public static int cancelBtn = 2131624256;
 			
-			// aapt resource value: 0x7F0E015C
-			public static int check_image = 2131624284;
+			// aapt resource value: 0x7F0E015D
+			public static int check_image = 2131624285;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int clickableView = 2131624312;
+			// aapt resource value: 0x7F0E0179
+			public static int clickableView = 2131624313;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int content_inner_frame = 2131624364;
+			// aapt resource value: 0x7F0E01AD
+			public static int content_inner_frame = 2131624365;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int content_map_frame = 2131624366;
+			// aapt resource value: 0x7F0E01AF
+			public static int content_map_frame = 2131624367;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int continue_action = 2131624375;
+			// aapt resource value: 0x7F0E01B8
+			public static int continue_action = 2131624376;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int courseAddress = 2131624386;
+			// aapt resource value: 0x7F0E01C3
+			public static int courseAddress = 2131624387;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int courseName = 2131624392;
+			// aapt resource value: 0x7F0E01C9
+			public static int courseName = 2131624393;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int date_view = 2131624441;
-			
-			// aapt resource value: 0x7F0E01FB
-			public static int day_name_view = 2131624443;
+			// aapt resource value: 0x7F0E01FA
+			public static int date_view = 2131624442;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int day_number_view = 2131624444;
+			public static int day_name_view = 2131624444;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int decrease_value = 2131624448;
+			// aapt resource value: 0x7F0E01FD
+			public static int day_number_view = 2131624445;
 			
 			// aapt resource value: 0x7F0E0201
-			public static int decrease_value_image = 2131624449;
+			public static int decrease_value = 2131624449;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int doneBtn = 2131624495;
+			// aapt resource value: 0x7F0E0202
+			public static int decrease_value_image = 2131624450;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int doubleTxt = 2131624498;
+			// aapt resource value: 0x7F0E0230
+			public static int doneBtn = 2131624496;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int eagleTxt = 2131624507;
+			// aapt resource value: 0x7F0E0233
+			public static int doubleTxt = 2131624499;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int email_input = 2131624529;
+			// aapt resource value: 0x7F0E023C
+			public static int eagleTxt = 2131624508;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int endRoundBtn = 2131624531;
+			// aapt resource value: 0x7F0E0252
+			public static int email_input = 2131624530;
 			
 			// aapt resource value: 0x7F0E0254
-			public static int end_action = 2131624532;
+			public static int endRoundBtn = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int end_image = 2131624533;
+			public static int end_action = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int end_image_frame = 2131624534;
+			public static int end_image = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int end_switch = 2131624535;
+			public static int end_image_frame = 2131624535;
 			
-			// aapt resource value: 0x7F0E0259
-			public static int end_view = 2131624537;
+			// aapt resource value: 0x7F0E0258
+			public static int end_switch = 2131624536;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int errorLabel = 2131624547;
+			// aapt resource value: 0x7F0E025A
+			public static int end_view = 2131624538;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int evreVex_sponsor_img = 2131624562;
+			// aapt resource value: 0x7F0E0264
+			public static int errorLabel = 2131624548;
 			
-			// aapt resource value: 0x7F0E0289
-			public static int fab_gps_distances = 2131624585;
+			// aapt resource value: 0x7F0E0273
+			public static int evreVex_sponsor_img = 2131624563;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int fab_gps_map = 2131624586;
+			public static int fab_gps_distances = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int fab_gps_scoring = 2131624587;
+			public static int fab_gps_map = 2131624587;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int fab_scorecard = 2131624589;
+			// aapt resource value: 0x7F0E028C
+			public static int fab_gps_scoring = 2131624588;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int fairwayGreenTitleLabel = 2131624606;
+			// aapt resource value: 0x7F0E028E
+			public static int fab_scorecard = 2131624590;
 			
 			// aapt resource value: 0x7F0E029F
-			public static int fairwayNp = 2131624607;
+			public static int fairwayGreenTitleLabel = 2131624607;
 			
-			// aapt resource value: 0x7F0E02A2
-			public static int favorite = 2131624610;
+			// aapt resource value: 0x7F0E02A0
+			public static int fairwayNp = 2131624608;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int fragment_container = 2131624680;
+			// aapt resource value: 0x7F0E02A3
+			public static int favorite = 2131624611;
 			
-			// aapt resource value: 0x7F0E0307
-			public static int gender_control = 2131624711;
+			// aapt resource value: 0x7F0E02E9
+			public static int fragment_container = 2131624681;
 			
 			// aapt resource value: 0x7F0E0308
-			public static int gender_header = 2131624712;
+			public static int gender_control = 2131624712;
 			
-			// aapt resource value: 0x7F0E0334
-			public static int golfer_image = 2131624756;
+			// aapt resource value: 0x7F0E0309
+			public static int gender_header = 2131624713;
 			
-			// aapt resource value: 0x7F0E0341
-			public static int gridLayout = 2131624769;
+			// aapt resource value: 0x7F0E0335
+			public static int golfer_image = 2131624757;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int handicap_header = 2131624807;
+			// aapt resource value: 0x7F0E0342
+			public static int gridLayout = 2131624770;
 			
 			// aapt resource value: 0x7F0E0368
-			public static int handicap_info = 2131624808;
+			public static int handicap_header = 2131624808;
 			
 			// aapt resource value: 0x7F0E0369
-			public static int handicap_info_image = 2131624809;
+			public static int handicap_info = 2131624809;
 			
-			// aapt resource value: 0x7F0E036C
-			public static int handicap_message = 2131624812;
+			// aapt resource value: 0x7F0E036A
+			public static int handicap_info_image = 2131624810;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicap_title = 2131624813;
+			public static int handicap_message = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int handicap_value = 2131624814;
+			public static int handicap_title = 2131624814;
 			
-			// aapt resource value: 0x7F0E0370
-			public static int handicap_view = 2131624816;
+			// aapt resource value: 0x7F0E036F
+			public static int handicap_value = 2131624815;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int hcpLabel = 2131624817;
+			public static int handicap_view = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int hcpNumber = 2131624818;
+			public static int hcpLabel = 2131624818;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int header = 2131624820;
+			// aapt resource value: 0x7F0E0373
+			public static int hcpNumber = 2131624819;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int hole1 = 2131624828;
+			// aapt resource value: 0x7F0E0375
+			public static int header = 2131624821;
 			
 			// aapt resource value: 0x7F0E037D
-			public static int hole10 = 2131624829;
+			public static int hole1 = 2131624829;
 			
 			// aapt resource value: 0x7F0E037E
-			public static int hole11 = 2131624830;
+			public static int hole10 = 2131624830;
 			
 			// aapt resource value: 0x7F0E037F
-			public static int hole12 = 2131624831;
+			public static int hole11 = 2131624831;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int hole13 = 2131624832;
+			public static int hole12 = 2131624832;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int hole14 = 2131624833;
+			public static int hole13 = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int hole15 = 2131624834;
+			public static int hole14 = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int hole16 = 2131624835;
+			public static int hole15 = 2131624835;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int hole17 = 2131624836;
+			public static int hole16 = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int hole18 = 2131624837;
+			public static int hole17 = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int hole2 = 2131624838;
+			public static int hole18 = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int hole3 = 2131624839;
+			public static int hole2 = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int hole4 = 2131624840;
+			public static int hole3 = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int hole5 = 2131624841;
+			public static int hole4 = 2131624841;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int hole6 = 2131624842;
+			public static int hole5 = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int hole7 = 2131624843;
+			public static int hole6 = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int hole8 = 2131624844;
+			public static int hole7 = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int hole9 = 2131624845;
+			public static int hole8 = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int holeNumber = 2131624846;
+			public static int hole9 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int holeNumberSubText = 2131624847;
+			public static int holeNumber = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int hole_attribute_container = 2131624848;
+			public static int holeNumberSubText = 2131624848;
 			
-			// aapt resource value: 0x7F0E0395
-			public static int hole_selector = 2131624853;
+			// aapt resource value: 0x7F0E0391
+			public static int hole_attribute_container = 2131624849;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int holes18 = 2131624856;
+			// aapt resource value: 0x7F0E0396
+			public static int hole_selector = 2131624854;
 			
 			// aapt resource value: 0x7F0E0399
-			public static int holes9 = 2131624857;
+			public static int holes18 = 2131624857;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E039A
+			public static int holes9 = 2131624858;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03AD
+			public static int image = 2131624877;
 			
-			// aapt resource value: 0x7F0E03D3
-			public static int increase_value = 2131624915;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView = 2131624882;
 			
 			// aapt resource value: 0x7F0E03D4
-			public static int increase_value_image = 2131624916;
+			public static int increase_value = 2131624916;
 			
-			// aapt resource value: 0x7F0E03DF
-			public static int information_container = 2131624927;
+			// aapt resource value: 0x7F0E03D5
+			public static int increase_value_image = 2131624917;
 			
 			// aapt resource value: 0x7F0E03E0
-			public static int information_header = 2131624928;
+			public static int information_container = 2131624928;
 			
 			// aapt resource value: 0x7F0E03E1
-			public static int information_name = 2131624929;
+			public static int information_header = 2131624929;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int input = 2131624936;
+			// aapt resource value: 0x7F0E03E2
+			public static int information_name = 2131624930;
 			
-			// aapt resource value: 0x7F0E03EB
-			public static int invisibleLayer = 2131624939;
+			// aapt resource value: 0x7F0E03E9
+			public static int input = 2131624937;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int label = 2131624993;
+			// aapt resource value: 0x7F0E03EC
+			public static int invisibleLayer = 2131624940;
 			
-			// aapt resource value: 0x7F0E0428
-			public static int labelDown = 2131625000;
+			// aapt resource value: 0x7F0E0422
+			public static int label = 2131624994;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int labelUp = 2131625004;
+			// aapt resource value: 0x7F0E0429
+			public static int labelDown = 2131625001;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int linearLayout_tm = 2131625038;
+			// aapt resource value: 0x7F0E042D
+			public static int labelUp = 2131625005;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int list = 2131625043;
+			// aapt resource value: 0x7F0E0450
+			public static int linearLayout_tm = 2131625040;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int loading_indicator = 2131625054;
+			// aapt resource value: 0x7F0E0455
+			public static int list = 2131625045;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int main_action = 2131625081;
+			// aapt resource value: 0x7F0E0460
+			public static int loading_indicator = 2131625056;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int main_view = 2131625085;
+			// aapt resource value: 0x7F0E047B
+			public static int main_action = 2131625083;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int map_view = 2131625089;
+			// aapt resource value: 0x7F0E047F
+			public static int main_view = 2131625087;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E0483
+			public static int map_view = 2131625091;
 			
-			// aapt resource value: 0x7F0E049F
-			public static int middle_action = 2131625119;
+			// aapt resource value: 0x7F0E049A
+			public static int message = 2131625114;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int month_name_view = 2131625140;
+			// aapt resource value: 0x7F0E04A1
+			public static int middle_action = 2131625121;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int name_input = 2131625151;
+			// aapt resource value: 0x7F0E04B6
+			public static int month_name_view = 2131625142;
 			
 			// aapt resource value: 0x7F0E04C1
-			public static int name_view = 2131625153;
+			public static int name_input = 2131625153;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int nearby_card_image = 2131625158;
+			// aapt resource value: 0x7F0E04C3
+			public static int name_view = 2131625155;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int nearby_card_image_shadow = 2131625159;
+			// aapt resource value: 0x7F0E04C8
+			public static int nearby_card_image = 2131625160;
 			
-			// aapt resource value: 0x7F0E04D1
-			public static int nextBtn = 2131625169;
+			// aapt resource value: 0x7F0E04C9
+			public static int nearby_card_image_shadow = 2131625161;
 			
-			// aapt resource value: 0x7F0E04D2
-			public static int next_image = 2131625170;
+			// aapt resource value: 0x7F0E04D3
+			public static int nextBtn = 2131625171;
 			
-			// aapt resource value: 0x7F0E04EB
-			public static int order_header_icon = 2131625195;
-			
-			// aapt resource value: 0x7F0E04EC
-			public static int order_header_text = 2131625196;
+			// aapt resource value: 0x7F0E04D4
+			public static int next_image = 2131625172;
 			
 			// aapt resource value: 0x7F0E04ED
-			public static int order_header_text_status = 2131625197;
+			public static int order_header_icon = 2131625197;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int orders_caption_status_layout = 2131625200;
+			// aapt resource value: 0x7F0E04EE
+			public static int order_header_text = 2131625198;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int oval_id = 2131625204;
+			// aapt resource value: 0x7F0E04EF
+			public static int order_header_text_status = 2131625199;
+			
+			// aapt resource value: 0x7F0E04F2
+			public static int orders_caption_status_layout = 2131625202;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int overflow_action = 2131625206;
+			public static int oval_id = 2131625206;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int parLabel = 2131625213;
-			
-			// aapt resource value: 0x7F0E04FE
-			public static int parNumber = 2131625214;
+			// aapt resource value: 0x7F0E04F8
+			public static int overflow_action = 2131625208;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int parTxt = 2131625215;
+			public static int parLabel = 2131625215;
 			
-			// aapt resource value: 0x7F0E0535
-			public static int penaltiesNp = 2131625269;
+			// aapt resource value: 0x7F0E0500
+			public static int parNumber = 2131625216;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int phone = 2131625276;
+			// aapt resource value: 0x7F0E0501
+			public static int parTxt = 2131625217;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int playerName = 2131625299;
+			// aapt resource value: 0x7F0E0537
+			public static int penaltiesNp = 2131625271;
 			
-			// aapt resource value: 0x7F0E0557
-			public static int player_list = 2131625303;
+			// aapt resource value: 0x7F0E053E
+			public static int phone = 2131625278;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int plus_handicap_radio = 2131625310;
+			// aapt resource value: 0x7F0E0555
+			public static int playerName = 2131625301;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int plus_handicap_symbol = 2131625311;
+			// aapt resource value: 0x7F0E0559
+			public static int player_list = 2131625305;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int plus_handicap_title = 2131625312;
+			public static int plus_handicap_radio = 2131625312;
 			
-			// aapt resource value: 0x7F0E059E
-			public static int progressBar = 2131625374;
+			// aapt resource value: 0x7F0E0561
+			public static int plus_handicap_symbol = 2131625313;
 			
-			// aapt resource value: 0x7F0E05C2
-			public static int puttsNp = 2131625410;
+			// aapt resource value: 0x7F0E0562
+			public static int plus_handicap_title = 2131625314;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05A0
+			public static int progressBar = 2131625376;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recycler_view = 2131625457;
+			// aapt resource value: 0x7F0E05C4
+			public static int puttsNp = 2131625412;
+			
+			// aapt resource value: 0x7F0E05EE
+			public static int recyclerView = 2131625454;
 			
 			// aapt resource value: 0x7F0E05F3
-			public static int recyclerview = 2131625459;
+			public static int recycler_view = 2131625459;
 			
-			// aapt resource value: 0x7F0E060C
-			public static int resumeRoundBtn = 2131625484;
+			// aapt resource value: 0x7F0E05F5
+			public static int recyclerview = 2131625461;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int save = 2131625533;
+			// aapt resource value: 0x7F0E060E
+			public static int resumeRoundBtn = 2131625486;
 			
-			// aapt resource value: 0x7F0E063E
-			public static int saveBtn = 2131625534;
+			// aapt resource value: 0x7F0E063F
+			public static int save = 2131625535;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int scoreDecoration = 2131625539;
+			// aapt resource value: 0x7F0E0640
+			public static int saveBtn = 2131625536;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int scoreNp = 2131625540;
+			// aapt resource value: 0x7F0E0645
+			public static int scoreDecoration = 2131625541;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int score_view = 2131625544;
+			// aapt resource value: 0x7F0E0646
+			public static int scoreNp = 2131625542;
 			
-			// aapt resource value: 0x7F0E0656
-			public static int scoring_type_view = 2131625558;
+			// aapt resource value: 0x7F0E064A
+			public static int score_view = 2131625546;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int searchCoursesBtn = 2131625561;
+			// aapt resource value: 0x7F0E0658
+			public static int scoring_type_view = 2131625560;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int select = 2131625579;
+			// aapt resource value: 0x7F0E065B
+			public static int searchCoursesBtn = 2131625563;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int select_golfers = 2131625580;
+			// aapt resource value: 0x7F0E066D
+			public static int select = 2131625581;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int slider = 2131625608;
+			// aapt resource value: 0x7F0E066E
+			public static int select_golfers = 2131625582;
 			
-			// aapt resource value: 0x7F0E06A7
-			public static int startRoundBtn = 2131625639;
+			// aapt resource value: 0x7F0E068A
+			public static int slider = 2131625610;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int start_action = 2131625640;
+			// aapt resource value: 0x7F0E06A9
+			public static int startRoundBtn = 2131625641;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int start_view = 2131625642;
+			public static int start_action = 2131625642;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int static_information_view_container = 2131625650;
+			// aapt resource value: 0x7F0E06AC
+			public static int start_view = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int subTitle = 2131625656;
+			// aapt resource value: 0x7F0E06B4
+			public static int static_information_view_container = 2131625652;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int subtext_bottom = 2131625660;
+			// aapt resource value: 0x7F0E06BA
+			public static int subTitle = 2131625658;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int subtext_end = 2131625661;
+			// aapt resource value: 0x7F0E06BE
+			public static int subtext_bottom = 2131625662;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int swipe_refresh = 2131625681;
+			// aapt resource value: 0x7F0E06BF
+			public static int subtext_end = 2131625663;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int swiperefresh = 2131625683;
+			public static int swipe_refresh = 2131625683;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int time_header_text = 2131625743;
+			// aapt resource value: 0x7F0E06D5
+			public static int swiperefresh = 2131625685;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
+			public static int time_header_text = 2131625746;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int title_view = 2131625754;
+			// aapt resource value: 0x7F0E0715
+			public static int title = 2131625749;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int to_par_view = 2131625759;
+			// aapt resource value: 0x7F0E071D
+			public static int title_view = 2131625757;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int toolbar = 2131625768;
+			// aapt resource value: 0x7F0E0722
+			public static int to_par_view = 2131625762;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int tripleTxt = 2131625797;
+			// aapt resource value: 0x7F0E072B
+			public static int toolbar = 2131625771;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int value = 2131625894;
+			// aapt resource value: 0x7F0E0748
+			public static int tripleTxt = 2131625800;
 			
-			// aapt resource value: 0x7F0E07AA
-			public static int value_view = 2131625898;
+			// aapt resource value: 0x7F0E07A9
+			public static int value = 2131625897;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int view_switcher = 2131625914;
+			// aapt resource value: 0x7F0E07AD
+			public static int value_view = 2131625901;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int view_tester23 = 2131625915;
+			// aapt resource value: 0x7F0E07BD
+			public static int view_switcher = 2131625917;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int viewpager = 2131625916;
+			// aapt resource value: 0x7F0E07BE
+			public static int view_tester23 = 2131625918;
 			
-			// aapt resource value: 0x7F0E07D5
-			public static int worstTxt = 2131625941;
+			// aapt resource value: 0x7F0E07BF
+			public static int viewpager = 2131625919;
+			
+			// aapt resource value: 0x7F0E07D8
+			public static int worstTxt = 2131625944;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -677,140 +677,140 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400BB
 			public static int fragment_average_driving_distance_input = 2130968763;
 			
-			// aapt resource value: 0x7F0400C4
-			public static int fragment_course_detail_course_play = 2130968772;
+			// aapt resource value: 0x7F0400C5
+			public static int fragment_course_detail_course_play = 2130968773;
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_course_play_settings = 2130968774;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_course_play_settings = 2130968775;
 			
-			// aapt resource value: 0x7F0400CE
-			public static int fragment_edit_golfer_course_play = 2130968782;
+			// aapt resource value: 0x7F0400CF
+			public static int fragment_edit_golfer_course_play = 2130968783;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_game_detail_course_play = 2130968794;
-			
-			// aapt resource value: 0x7F0400DF
-			public static int fragment_gps_data_analysis = 2130968799;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_game_detail_course_play = 2130968795;
 			
 			// aapt resource value: 0x7F0400E0
-			public static int fragment_gps_hole_scoring = 2130968800;
+			public static int fragment_gps_data_analysis = 2130968800;
 			
 			// aapt resource value: 0x7F0400E1
-			public static int fragment_gps_landing_page = 2130968801;
+			public static int fragment_gps_hole_scoring = 2130968801;
 			
 			// aapt resource value: 0x7F0400E2
-			public static int fragment_gps_map_view = 2130968802;
+			public static int fragment_gps_landing_page = 2130968802;
 			
 			// aapt resource value: 0x7F0400E3
-			public static int fragment_gps_round_view = 2130968803;
+			public static int fragment_gps_map_view = 2130968803;
 			
 			// aapt resource value: 0x7F0400E4
-			public static int fragment_gps_scoring_view = 2130968804;
+			public static int fragment_gps_round_view = 2130968804;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_round_detail_course_play = 2130968848;
+			// aapt resource value: 0x7F0400E5
+			public static int fragment_gps_scoring_view = 2130968805;
 			
-			// aapt resource value: 0x7F040116
-			public static int fragment_scorecard_history_course_play = 2130968854;
+			// aapt resource value: 0x7F040112
+			public static int fragment_round_detail_course_play = 2130968850;
 			
-			// aapt resource value: 0x7F040124
-			public static int fragment_select_scoring_friend = 2130968868;
+			// aapt resource value: 0x7F040118
+			public static int fragment_scorecard_history_course_play = 2130968856;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_course_name_address_course_play = 2130968928;
-			
-			// aapt resource value: 0x7F040161
-			public static int item_course_play_module_header = 2130968929;
+			// aapt resource value: 0x7F040126
+			public static int fragment_select_scoring_friend = 2130968870;
 			
 			// aapt resource value: 0x7F040162
-			public static int item_course_play_settings = 2130968930;
+			public static int item_course_name_address_course_play = 2130968930;
 			
-			// aapt resource value: 0x7F040168
-			public static int item_golfer_summary_course_play = 2130968936;
+			// aapt resource value: 0x7F040163
+			public static int item_course_play_module_header = 2130968931;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_golfer_summary_course_play_plus_separator = 2130968937;
+			// aapt resource value: 0x7F040164
+			public static int item_course_play_settings = 2130968932;
+			
+			// aapt resource value: 0x7F04016A
+			public static int item_golfer_summary_course_play = 2130968938;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_hole_select_course_play = 2130968939;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968939;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_round_setup_action_course_play = 2130968965;
+			// aapt resource value: 0x7F04016D
+			public static int item_hole_select_course_play = 2130968941;
 			
-			// aapt resource value: 0x7F04018D
-			public static int item_scorecard_history_course_play = 2130968973;
+			// aapt resource value: 0x7F040187
+			public static int item_round_setup_action_course_play = 2130968967;
 			
-			// aapt resource value: 0x7F04018E
-			public static int item_scoring_select_info_course_play = 2130968974;
+			// aapt resource value: 0x7F04018F
+			public static int item_scorecard_history_course_play = 2130968975;
 			
-			// aapt resource value: 0x7F040197
-			public static int item_team_structure_course_play = 2130968983;
+			// aapt resource value: 0x7F040190
+			public static int item_scoring_select_info_course_play = 2130968976;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int item_text_check_course_play = 2130968993;
+			// aapt resource value: 0x7F040199
+			public static int item_team_structure_course_play = 2130968985;
 			
-			// aapt resource value: 0x7F0401A2
-			public static int item_text_switch = 2130968994;
+			// aapt resource value: 0x7F0401A3
+			public static int item_text_check_course_play = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int item_unit_measurement_course_play = 2130968996;
+			public static int item_text_switch = 2130968996;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_gps_data_analysis_item = 2130969060;
-			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_gps_data_analysis_item_fairways = 2130969061;
+			// aapt resource value: 0x7F0401A6
+			public static int item_unit_measurement_course_play = 2130968998;
 			
 			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_data_analysis_item_hazards = 2130969062;
+			public static int layout_gps_data_analysis_item = 2130969062;
 			
 			// aapt resource value: 0x7F0401E7
-			public static int layout_gps_data_analysis_item_header = 2130969063;
+			public static int layout_gps_data_analysis_item_fairways = 2130969063;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_gps_data_analysis_item_no_data = 2130969064;
+			public static int layout_gps_data_analysis_item_hazards = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_gps_data_analysis_item_scores = 2130969065;
+			public static int layout_gps_data_analysis_item_header = 2130969065;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_data_analysis_item_short_game = 2130969066;
+			public static int layout_gps_data_analysis_item_no_data = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_data_analysis_item_stroke = 2130969067;
+			public static int layout_gps_data_analysis_item_scores = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_distance_item = 2130969068;
+			public static int layout_gps_data_analysis_item_short_game = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_distances = 2130969069;
+			public static int layout_gps_data_analysis_item_stroke = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_nearby_course = 2130969070;
+			public static int layout_gps_distance_item = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_ongoing_round = 2130969071;
+			public static int layout_gps_distances = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_option = 2130969072;
+			public static int layout_gps_nearby_course = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_score = 2130969073;
+			public static int layout_gps_ongoing_round = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_search_btn = 2130969074;
+			public static int layout_gps_option = 2130969074;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_header_recycler_view_course_play = 2130969077;
+			// aapt resource value: 0x7F0401F3
+			public static int layout_gps_score = 2130969075;
 			
-			// aapt resource value: 0x7F040234
-			public static int layout_slider_action_view_course_play = 2130969140;
+			// aapt resource value: 0x7F0401F4
+			public static int layout_gps_search_btn = 2130969076;
 			
-			// aapt resource value: 0x7F040243
-			public static int layout_template_distance = 2130969155;
+			// aapt resource value: 0x7F0401F7
+			public static int layout_header_recycler_view_course_play = 2130969079;
 			
-			// aapt resource value: 0x7F040244
-			public static int layout_template_distance_icon = 2130969156;
+			// aapt resource value: 0x7F040236
+			public static int layout_slider_action_view_course_play = 2130969142;
+			
+			// aapt resource value: 0x7F040245
+			public static int layout_template_distance = 2130969157;
+			
+			// aapt resource value: 0x7F040246
+			public static int layout_template_distance_icon = 2130969158;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

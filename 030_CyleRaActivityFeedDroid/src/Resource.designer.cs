@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int dateLabel = 2131624433;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateLabel = 2131624434;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E03AD
+			public static int image = 2131624877;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView = 2131624882;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int loadingAnimationView = 2131625050;
+			// aapt resource value: 0x7F0E045C
+			public static int loadingAnimationView = 2131625052;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int main_action = 2131625081;
+			// aapt resource value: 0x7F0E047B
+			public static int main_action = 2131625083;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E049A
+			public static int message = 2131625114;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int overflowMenu = 2131625205;
+			// aapt resource value: 0x7F0E04F7
+			public static int overflowMenu = 2131625207;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05EE
+			public static int recyclerView = 2131625454;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int static_information_view_container = 2131625650;
+			// aapt resource value: 0x7F0E06B4
+			public static int static_information_view_container = 2131625652;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			// aapt resource value: 0x7F0E06D0
+			public static int swipeRefresh = 2131625680;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int textCircleView = 2131625718;
+			// aapt resource value: 0x7F0E06F8
+			public static int textCircleView = 2131625720;
 			
-			// aapt resource value: 0x7F0E06F7
-			public static int textLabel = 2131625719;
+			// aapt resource value: 0x7F0E06F9
+			public static int textLabel = 2131625721;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
+			// aapt resource value: 0x7F0E0715
+			public static int title = 2131625749;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int titleLabel = 2131625747;
+			// aapt resource value: 0x7F0E0716
+			public static int titleLabel = 2131625750;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int viewSwitcher = 2131625911;
+			// aapt resource value: 0x7F0E07BA
+			public static int viewSwitcher = 2131625914;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_personal_activity_feed = 2130968835;
+			// aapt resource value: 0x7F040104
+			public static int fragment_personal_activity_feed = 2130968836;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_activity_feed_footer = 2130968898;
+			// aapt resource value: 0x7F040144
+			public static int item_activity_feed_footer = 2130968900;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_activity_feed_item = 2130968899;
+			// aapt resource value: 0x7F040145
+			public static int item_activity_feed_item = 2130968901;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

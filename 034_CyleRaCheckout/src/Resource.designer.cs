@@ -394,746 +394,746 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0116
 			public static int bottom_ad = 2131624214;
 			
-			// aapt resource value: 0x7F0E0139
-			public static int button_keep_benefits = 2131624249;
+			// aapt resource value: 0x7F0E013A
+			public static int button_keep_benefits = 2131624250;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int button_turn_off_auto_renewal = 2131624252;
+			// aapt resource value: 0x7F0E013D
+			public static int button_turn_off_auto_renewal = 2131624253;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int cancel = 2131624254;
-			
-			// aapt resource value: 0x7F0E0142
-			public static int cancel_button = 2131624258;
+			// aapt resource value: 0x7F0E013F
+			public static int cancel = 2131624255;
 			
 			// aapt resource value: 0x7F0E0143
-			public static int cancel_modify_text = 2131624259;
+			public static int cancel_button = 2131624259;
 			
 			// aapt resource value: 0x7F0E0144
-			public static int cancellationStatusToast = 2131624260;
+			public static int cancel_modify_text = 2131624260;
 			
 			// aapt resource value: 0x7F0E0145
-			public static int cancelled = 2131624261;
+			public static int cancellationStatusToast = 2131624261;
 			
-			// aapt resource value: 0x7F0E014F
-			public static int cardViewText = 2131624271;
+			// aapt resource value: 0x7F0E0146
+			public static int cancelled = 2131624262;
 			
-			// aapt resource value: 0x7F0E015D
-			public static int checkoutLoadingView = 2131624285;
+			// aapt resource value: 0x7F0E0150
+			public static int cardViewText = 2131624272;
 			
 			// aapt resource value: 0x7F0E015E
-			public static int checkoutRecyclerView = 2131624286;
+			public static int checkoutLoadingView = 2131624286;
 			
-			// aapt resource value: 0x7F0E0162
-			public static int checkout_sheet_close = 2131624290;
+			// aapt resource value: 0x7F0E015F
+			public static int checkoutRecyclerView = 2131624287;
 			
 			// aapt resource value: 0x7F0E0163
-			public static int checkout_sheet_container = 2131624291;
+			public static int checkout_sheet_close = 2131624291;
 			
 			// aapt resource value: 0x7F0E0164
-			public static int checkout_sheet_progress = 2131624292;
+			public static int checkout_sheet_container = 2131624292;
 			
 			// aapt resource value: 0x7F0E0165
-			public static int checkout_sheet_title = 2131624293;
+			public static int checkout_sheet_progress = 2131624293;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int cityTextField = 2131624308;
+			// aapt resource value: 0x7F0E0166
+			public static int checkout_sheet_title = 2131624294;
 			
 			// aapt resource value: 0x7F0E0175
-			public static int cityTextFieldLayout = 2131624309;
+			public static int cityTextField = 2131624309;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int confirmationRecyclerView = 2131624346;
+			// aapt resource value: 0x7F0E0176
+			public static int cityTextFieldLayout = 2131624310;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int confirmation_number = 2131624349;
+			// aapt resource value: 0x7F0E019B
+			public static int confirmationRecyclerView = 2131624347;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int content_container = 2131624361;
+			// aapt resource value: 0x7F0E019E
+			public static int confirmation_number = 2131624350;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int content_switcher = 2131624369;
+			// aapt resource value: 0x7F0E01AA
+			public static int content_container = 2131624362;
 			
 			// aapt resource value: 0x7F0E01B2
-			public static int context_menu = 2131624370;
+			public static int content_switcher = 2131624370;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int continue_action = 2131624375;
+			// aapt resource value: 0x7F0E01B3
+			public static int context_menu = 2131624371;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int country = 2131624381;
+			// aapt resource value: 0x7F0E01B8
+			public static int continue_action = 2131624376;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int countrySpinner = 2131624384;
+			// aapt resource value: 0x7F0E01BE
+			public static int country = 2131624382;
 			
 			// aapt resource value: 0x7F0E01C1
-			public static int country_select = 2131624385;
+			public static int countrySpinner = 2131624385;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int course_address = 2131624402;
+			// aapt resource value: 0x7F0E01C2
+			public static int country_select = 2131624386;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int course_image = 2131624408;
+			// aapt resource value: 0x7F0E01D3
+			public static int course_address = 2131624403;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int course_name = 2131624410;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_image = 2131624409;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int creditCardAddressNextFab = 2131624418;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_name = 2131624411;
 			
 			// aapt resource value: 0x7F0E01E3
-			public static int creditCardExpirationLabel = 2131624419;
+			public static int creditCardAddressNextFab = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int creditCardInformationNextFab = 2131624420;
+			public static int creditCardExpirationLabel = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int creditCardLastFourLabel = 2131624421;
+			public static int creditCardInformationNextFab = 2131624421;
 			
 			// aapt resource value: 0x7F0E01E6
-			public static int creditCardTypeLabel = 2131624422;
+			public static int creditCardLastFourLabel = 2131624422;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int credit_card_image = 2131624423;
+			public static int creditCardTypeLabel = 2131624423;
 			
 			// aapt resource value: 0x7F0E01E8
-			public static int credit_card_number = 2131624424;
+			public static int credit_card_image = 2131624424;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int currency_balance_segmented_group = 2131624427;
+			// aapt resource value: 0x7F0E01E9
+			public static int credit_card_number = 2131624425;
 			
 			// aapt resource value: 0x7F0E01EC
-			public static int current_balance_amount = 2131624428;
+			public static int currency_balance_segmented_group = 2131624428;
 			
 			// aapt resource value: 0x7F0E01ED
-			public static int current_balance_text = 2131624429;
+			public static int current_balance_amount = 2131624429;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int date = 2131624432;
+			// aapt resource value: 0x7F0E01EE
+			public static int current_balance_text = 2131624430;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int description = 2131624460;
+			// aapt resource value: 0x7F0E01F1
+			public static int date = 2131624433;
 			
 			// aapt resource value: 0x7F0E020D
-			public static int descriptionLabel = 2131624461;
+			public static int description = 2131624461;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int detailsContainer = 2131624477;
+			// aapt resource value: 0x7F0E020E
+			public static int descriptionLabel = 2131624462;
 			
 			// aapt resource value: 0x7F0E021E
-			public static int detailsTextView = 2131624478;
+			public static int detailsContainer = 2131624478;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int details_header = 2131624480;
+			// aapt resource value: 0x7F0E021F
+			public static int detailsTextView = 2131624479;
 			
 			// aapt resource value: 0x7F0E0221
-			public static int details_list = 2131624481;
+			public static int details_header = 2131624481;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int dividing_line_view = 2131624494;
+			// aapt resource value: 0x7F0E0222
+			public static int details_list = 2131624482;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int dropdownLabel = 2131624503;
+			// aapt resource value: 0x7F0E022F
+			public static int dividing_line_view = 2131624495;
 			
 			// aapt resource value: 0x7F0E0238
-			public static int dropdownLayout = 2131624504;
+			public static int dropdownLabel = 2131624504;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int eight_golfers_option = 2131624516;
+			// aapt resource value: 0x7F0E0239
+			public static int dropdownLayout = 2131624505;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int email = 2131624519;
+			// aapt resource value: 0x7F0E0245
+			public static int eight_golfers_option = 2131624517;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int end_image = 2131624533;
+			// aapt resource value: 0x7F0E0248
+			public static int email = 2131624520;
 			
-			// aapt resource value: 0x7F0E0258
-			public static int end_text = 2131624536;
+			// aapt resource value: 0x7F0E0256
+			public static int end_image = 2131624534;
 			
-			// aapt resource value: 0x7F0E0269
-			public static int error_view = 2131624553;
+			// aapt resource value: 0x7F0E0259
+			public static int end_text = 2131624537;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int estimated_savings_info_imageview = 2131624556;
+			// aapt resource value: 0x7F0E026A
+			public static int error_view = 2131624554;
 			
 			// aapt resource value: 0x7F0E026D
-			public static int estimated_savings_linearlayout = 2131624557;
+			public static int estimated_savings_info_imageview = 2131624557;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int estimated_savings_product_textview = 2131624558;
+			public static int estimated_savings_linearlayout = 2131624558;
 			
 			// aapt resource value: 0x7F0E026F
-			public static int estimated_savings_value_textview = 2131624559;
+			public static int estimated_savings_product_textview = 2131624559;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int expiration = 2131624579;
+			// aapt resource value: 0x7F0E0270
+			public static int estimated_savings_value_textview = 2131624560;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int expiration_input = 2131624581;
+			// aapt resource value: 0x7F0E0284
+			public static int expiration = 2131624580;
 			
 			// aapt resource value: 0x7F0E0286
-			public static int expired = 2131624582;
+			public static int expiration_input = 2131624582;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int firstNameTextField = 2131624647;
+			// aapt resource value: 0x7F0E0287
+			public static int expired = 2131624583;
 			
 			// aapt resource value: 0x7F0E02C8
-			public static int firstNameTextFieldLayout = 2131624648;
+			public static int firstNameTextField = 2131624648;
 			
-			// aapt resource value: 0x7F0E02CA
-			public static int five_golfer_option = 2131624650;
+			// aapt resource value: 0x7F0E02C9
+			public static int firstNameTextFieldLayout = 2131624649;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int four_golfers_option = 2131624665;
+			// aapt resource value: 0x7F0E02CB
+			public static int five_golfer_option = 2131624651;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int fragment_container = 2131624680;
+			// aapt resource value: 0x7F0E02DA
+			public static int four_golfers_option = 2131624666;
 			
-			// aapt resource value: 0x7F0E0317
-			public static int gift_card_number = 2131624727;
+			// aapt resource value: 0x7F0E02E9
+			public static int fragment_container = 2131624681;
 			
 			// aapt resource value: 0x7F0E0318
-			public static int gift_card_number_label = 2131624728;
+			public static int gift_card_number = 2131624728;
 			
 			// aapt resource value: 0x7F0E0319
-			public static int gift_card_pin_label = 2131624729;
+			public static int gift_card_number_label = 2131624729;
 			
 			// aapt resource value: 0x7F0E031A
-			public static int gift_card_pin_number = 2131624730;
+			public static int gift_card_pin_label = 2131624730;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int gift_card_terms = 2131624731;
+			public static int gift_card_pin_number = 2131624731;
 			
-			// aapt resource value: 0x7F0E0329
-			public static int golferCountSubtext = 2131624745;
+			// aapt resource value: 0x7F0E031C
+			public static int gift_card_terms = 2131624732;
 			
-			// aapt resource value: 0x7F0E032C
-			public static int golfer_count_group = 2131624748;
+			// aapt resource value: 0x7F0E032A
+			public static int golferCountSubtext = 2131624746;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int iconImageView = 2131624873;
+			// aapt resource value: 0x7F0E032D
+			public static int golfer_count_group = 2131624749;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03AA
+			public static int iconImageView = 2131624874;
 			
-			// aapt resource value: 0x7F0E03BA
-			public static int imageView_benefits = 2131624890;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView = 2131624882;
 			
-			// aapt resource value: 0x7F0E03E8
-			public static int input = 2131624936;
+			// aapt resource value: 0x7F0E03BB
+			public static int imageView_benefits = 2131624891;
 			
-			// aapt resource value: 0x7F0E03F8
-			public static int invite_to_play_container = 2131624952;
+			// aapt resource value: 0x7F0E03E9
+			public static int input = 2131624937;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int joinNowButton = 2131624988;
+			// aapt resource value: 0x7F0E03F9
+			public static int invite_to_play_container = 2131624953;
 			
-			// aapt resource value: 0x7F0E0421
-			public static int label = 2131624993;
+			// aapt resource value: 0x7F0E041D
+			public static int joinNowButton = 2131624989;
 			
-			// aapt resource value: 0x7F0E042A
-			public static int labelTextView = 2131625002;
+			// aapt resource value: 0x7F0E0422
+			public static int label = 2131624994;
 			
-			// aapt resource value: 0x7F0E0433
-			public static int label_lose_benefits = 2131625011;
+			// aapt resource value: 0x7F0E042B
+			public static int labelTextView = 2131625003;
 			
-			// aapt resource value: 0x7F0E043C
-			public static int lanreDorLogoImage = 2131625020;
+			// aapt resource value: 0x7F0E0434
+			public static int label_lose_benefits = 2131625012;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int lastNameTextField = 2131625025;
+			// aapt resource value: 0x7F0E043D
+			public static int lanreDorLogoImage = 2131625021;
 			
 			// aapt resource value: 0x7F0E0442
-			public static int lastNameTextFieldLayout = 2131625026;
+			public static int lastNameTextField = 2131625026;
 			
-			// aapt resource value: 0x7F0E0447
-			public static int learnMoreContainer = 2131625031;
+			// aapt resource value: 0x7F0E0443
+			public static int lastNameTextFieldLayout = 2131625027;
 			
 			// aapt resource value: 0x7F0E0448
-			public static int leftFieldLabel = 2131625032;
+			public static int learnMoreContainer = 2131625032;
 			
 			// aapt resource value: 0x7F0E0449
-			public static int leftValueLabel = 2131625033;
+			public static int leftFieldLabel = 2131625033;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int line_item_linearLayout = 2131625035;
+			// aapt resource value: 0x7F0E044A
+			public static int leftValueLabel = 2131625034;
 			
-			// aapt resource value: 0x7F0E0450
-			public static int linkLabel = 2131625040;
+			// aapt resource value: 0x7F0E044C
+			public static int line_item_linearLayout = 2131625036;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int list = 2131625043;
+			// aapt resource value: 0x7F0E0452
+			public static int linkLabel = 2131625042;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int loading_indicator = 2131625054;
+			// aapt resource value: 0x7F0E0455
+			public static int list = 2131625045;
 			
-			// aapt resource value: 0x7F0E046B
-			public static int loyalty_background = 2131625067;
-			
-			// aapt resource value: 0x7F0E046C
-			public static int loyalty_description_textView = 2131625068;
+			// aapt resource value: 0x7F0E0460
+			public static int loading_indicator = 2131625056;
 			
 			// aapt resource value: 0x7F0E046D
-			public static int loyalty_earn_textView = 2131625069;
+			public static int loyalty_background = 2131625069;
 			
 			// aapt resource value: 0x7F0E046E
-			public static int loyalty_points_textView = 2131625070;
+			public static int loyalty_description_textView = 2131625070;
 			
 			// aapt resource value: 0x7F0E046F
-			public static int loyalty_promotional_points_textView = 2131625071;
+			public static int loyalty_earn_textView = 2131625071;
 			
-			// aapt resource value: 0x7F0E0475
-			public static int main = 2131625077;
+			// aapt resource value: 0x7F0E0470
+			public static int loyalty_points_textView = 2131625072;
+			
+			// aapt resource value: 0x7F0E0471
+			public static int loyalty_promotional_points_textView = 2131625073;
 			
 			// aapt resource value: 0x7F0E0477
-			public static int mainLabel = 2131625079;
+			public static int main = 2131625079;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int map_view = 2131625089;
+			// aapt resource value: 0x7F0E0479
+			public static int mainLabel = 2131625081;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E0483
+			public static int map_view = 2131625091;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int moreInfoAction = 2131625141;
+			// aapt resource value: 0x7F0E049A
+			public static int message = 2131625114;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int name = 2131625145;
+			// aapt resource value: 0x7F0E04B7
+			public static int moreInfoAction = 2131625143;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int one_golfer_option = 2131625183;
+			// aapt resource value: 0x7F0E04BB
+			public static int name = 2131625147;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int optin_switch = 2131625188;
+			// aapt resource value: 0x7F0E04E1
+			public static int one_golfer_option = 2131625185;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int optin_title = 2131625189;
+			// aapt resource value: 0x7F0E04E6
+			public static int optin_switch = 2131625190;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int password = 2131625222;
+			// aapt resource value: 0x7F0E04E7
+			public static int optin_title = 2131625191;
 			
-			// aapt resource value: 0x7F0E050D
-			public static int payCheckInBtn = 2131625229;
+			// aapt resource value: 0x7F0E0508
+			public static int password = 2131625224;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int pay_image = 2131625231;
+			public static int payCheckInBtn = 2131625231;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int payment = 2131625232;
+			// aapt resource value: 0x7F0E0511
+			public static int pay_image = 2131625233;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int phoneNumberTextField = 2131625280;
-			
-			// aapt resource value: 0x7F0E0541
-			public static int phoneNumberTextFieldLayout = 2131625281;
+			// aapt resource value: 0x7F0E0512
+			public static int payment = 2131625234;
 			
 			// aapt resource value: 0x7F0E0542
-			public static int phone_number = 2131625282;
+			public static int phoneNumberTextField = 2131625282;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int pointsTextView = 2131625317;
+			// aapt resource value: 0x7F0E0543
+			public static int phoneNumberTextFieldLayout = 2131625283;
+			
+			// aapt resource value: 0x7F0E0544
+			public static int phone_number = 2131625284;
 			
 			// aapt resource value: 0x7F0E0567
-			public static int policy = 2131625319;
-			
-			// aapt resource value: 0x7F0E0568
-			public static int policyAgreementSwitch = 2131625320;
+			public static int pointsTextView = 2131625319;
 			
 			// aapt resource value: 0x7F0E0569
-			public static int policyConstraintLayout = 2131625321;
+			public static int policy = 2131625321;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int policyTextView = 2131625322;
+			public static int policyAgreementSwitch = 2131625322;
 			
-			// aapt resource value: 0x7F0E0577
-			public static int postalCodeTextField = 2131625335;
+			// aapt resource value: 0x7F0E056B
+			public static int policyConstraintLayout = 2131625323;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int postalCodeTextFieldLayout = 2131625336;
+			// aapt resource value: 0x7F0E056C
+			public static int policyTextView = 2131625324;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int postal_code = 2131625337;
+			public static int postalCodeTextField = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int price = 2131625338;
+			public static int postalCodeTextFieldLayout = 2131625338;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int primaryActionButton = 2131625347;
+			// aapt resource value: 0x7F0E057B
+			public static int postal_code = 2131625339;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int primary_action = 2131625352;
+			// aapt resource value: 0x7F0E057C
+			public static int price = 2131625340;
 			
-			// aapt resource value: 0x7F0E05A0
-			public static int promo_bubble_imgview = 2131625376;
+			// aapt resource value: 0x7F0E0585
+			public static int primaryActionButton = 2131625349;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int promo_card_view = 2131625377;
+			// aapt resource value: 0x7F0E058A
+			public static int primary_action = 2131625354;
 			
 			// aapt resource value: 0x7F0E05A2
-			public static int promo_card_view_body_TextView = 2131625378;
+			public static int promo_bubble_imgview = 2131625378;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int promo_card_view_button_TextView = 2131625379;
+			public static int promo_card_view = 2131625379;
 			
 			// aapt resource value: 0x7F0E05A4
-			public static int promo_card_view_title_TextView = 2131625380;
+			public static int promo_card_view_body_TextView = 2131625380;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int promo_code = 2131625381;
+			public static int promo_card_view_button_TextView = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int promo_code_tv = 2131625382;
+			public static int promo_card_view_title_TextView = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int promo_description_tv = 2131625383;
+			public static int promo_code = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int promo_disabled_whitewash = 2131625384;
+			public static int promo_code_tv = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int promo_expiration_tv = 2131625385;
+			public static int promo_description_tv = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int promo_layout = 2131625386;
+			public static int promo_disabled_whitewash = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int promo_selector_discount_amount = 2131625387;
+			public static int promo_expiration_tv = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int promo_selector_due_now_amount = 2131625388;
+			public static int promo_layout = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int promo_selector_recyclerview = 2131625389;
+			public static int promo_selector_discount_amount = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int promo_selector_remove_all_btn = 2131625390;
+			public static int promo_selector_due_now_amount = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int promo_selector_retuen_button = 2131625391;
+			public static int promo_selector_recyclerview = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int promo_stckable_tv = 2131625392;
+			public static int promo_selector_remove_all_btn = 2131625392;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int purchase_date = 2131625406;
+			// aapt resource value: 0x7F0E05B1
+			public static int promo_selector_retuen_button = 2131625393;
+			
+			// aapt resource value: 0x7F0E05B2
+			public static int promo_stckable_tv = 2131625394;
 			
 			// aapt resource value: 0x7F0E05C0
-			public static int purchase_text = 2131625408;
+			public static int purchase_date = 2131625408;
 			
-			// aapt resource value: 0x7F0E05D5
-			public static int rate_tags_container = 2131625429;
+			// aapt resource value: 0x7F0E05C2
+			public static int purchase_text = 2131625410;
 			
-			// aapt resource value: 0x7F0E05D6
-			public static int rate_type = 2131625430;
+			// aapt resource value: 0x7F0E05D7
+			public static int rate_tags_container = 2131625431;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int rating_bar = 2131625435;
+			// aapt resource value: 0x7F0E05D8
+			public static int rate_type = 2131625432;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int rating_container = 2131625436;
+			// aapt resource value: 0x7F0E05DD
+			public static int rating_bar = 2131625437;
 			
 			// aapt resource value: 0x7F0E05DE
-			public static int rating_text = 2131625438;
+			public static int rating_container = 2131625438;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05E0
+			public static int rating_text = 2131625440;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int recycler_view_cancel = 2131625458;
+			// aapt resource value: 0x7F0E05EE
+			public static int recyclerView = 2131625454;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int refundAmount = 2131625466;
-			
-			// aapt resource value: 0x7F0E05FB
-			public static int refundDescription = 2131625467;
+			// aapt resource value: 0x7F0E05F4
+			public static int recycler_view_cancel = 2131625460;
 			
 			// aapt resource value: 0x7F0E05FC
-			public static int refundTitle = 2131625468;
+			public static int refundAmount = 2131625468;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int refundable = 2131625469;
+			public static int refundDescription = 2131625469;
+			
+			// aapt resource value: 0x7F0E05FE
+			public static int refundTitle = 2131625470;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int reject_action = 2131625471;
+			public static int refundable = 2131625471;
 			
-			// aapt resource value: 0x7F0E0600
-			public static int reject_button = 2131625472;
+			// aapt resource value: 0x7F0E0601
+			public static int reject_action = 2131625473;
 			
 			// aapt resource value: 0x7F0E0602
-			public static int remove_promo = 2131625474;
+			public static int reject_button = 2131625474;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int reservationDetailRecyclerView = 2131625477;
+			// aapt resource value: 0x7F0E0604
+			public static int remove_promo = 2131625476;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int restricted_message = 2131625483;
+			// aapt resource value: 0x7F0E0607
+			public static int reservationDetailRecyclerView = 2131625479;
 			
-			// aapt resource value: 0x7F0E0629
-			public static int rightFieldLabel = 2131625513;
+			// aapt resource value: 0x7F0E060D
+			public static int restricted_message = 2131625485;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int rightValueLabel = 2131625515;
+			public static int rightFieldLabel = 2131625515;
 			
 			// aapt resource value: 0x7F0E062D
-			public static int rootToolbar = 2131625517;
+			public static int rightValueLabel = 2131625517;
 			
-			// aapt resource value: 0x7F0E0665
-			public static int secondary_totals = 2131625573;
+			// aapt resource value: 0x7F0E062F
+			public static int rootToolbar = 2131625519;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int section_header_checkout_image_view = 2131625576;
+			// aapt resource value: 0x7F0E0667
+			public static int secondary_totals = 2131625575;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int section_header_checkout_text_view = 2131625577;
+			// aapt resource value: 0x7F0E066A
+			public static int section_header_checkout_image_view = 2131625578;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int select_month = 2131625583;
+			// aapt resource value: 0x7F0E066B
+			public static int section_header_checkout_text_view = 2131625579;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int select_month_label = 2131625584;
+			// aapt resource value: 0x7F0E0671
+			public static int select_month = 2131625585;
 			
 			// aapt resource value: 0x7F0E0672
-			public static int select_year = 2131625586;
+			public static int select_month_label = 2131625586;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int select_year_label = 2131625587;
+			// aapt resource value: 0x7F0E0674
+			public static int select_year = 2131625588;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int selectedLabel = 2131625590;
+			// aapt resource value: 0x7F0E0675
+			public static int select_year_label = 2131625589;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int selected_indicator = 2131625591;
+			// aapt resource value: 0x7F0E0678
+			public static int selectedLabel = 2131625592;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int settingsRecyclerView = 2131625596;
-			
-			// aapt resource value: 0x7F0E067D
-			public static int seven_golfers_option = 2131625597;
+			// aapt resource value: 0x7F0E0679
+			public static int selected_indicator = 2131625593;
 			
 			// aapt resource value: 0x7F0E067E
-			public static int share = 2131625598;
+			public static int settingsRecyclerView = 2131625598;
+			
+			// aapt resource value: 0x7F0E067F
+			public static int seven_golfers_option = 2131625599;
 			
 			// aapt resource value: 0x7F0E0680
-			public static int sidecart_webView = 2131625600;
+			public static int share = 2131625600;
 			
 			// aapt resource value: 0x7F0E0682
-			public static int six_golfers_option = 2131625602;
+			public static int sidecart_webView = 2131625602;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int spinner_cancellation_reason = 2131625629;
+			// aapt resource value: 0x7F0E0684
+			public static int six_golfers_option = 2131625604;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int splitPaymentSwitch = 2131625632;
+			// aapt resource value: 0x7F0E069F
+			public static int spinner_cancellation_reason = 2131625631;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int start_text = 2131625641;
+			// aapt resource value: 0x7F0E06A2
+			public static int splitPaymentSwitch = 2131625634;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			// aapt resource value: 0x7F0E06AB
+			public static int start_text = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int state_select = 2131625647;
+			public static int stateProvinceSpinner = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int stepIndicator = 2131625654;
+			// aapt resource value: 0x7F0E06B1
+			public static int state_select = 2131625649;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int subtext = 2131625659;
+			// aapt resource value: 0x7F0E06B8
+			public static int stepIndicator = 2131625656;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int subtext_bottom = 2131625660;
+			// aapt resource value: 0x7F0E06BD
+			public static int subtext = 2131625661;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int subtext_top = 2131625662;
+			public static int subtext_bottom = 2131625662;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int subtitle = 2131625663;
+			// aapt resource value: 0x7F0E06C0
+			public static int subtext_top = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06C1
+			public static int subtitle = 2131625665;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			// aapt resource value: 0x7F0E06C5
+			public static int subtitleTextView = 2131625669;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int swipe_refresh = 2131625681;
+			// aapt resource value: 0x7F0E06D0
+			public static int swipeRefresh = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D4
-			public static int switchControl = 2131625684;
+			// aapt resource value: 0x7F0E06D3
+			public static int swipe_refresh = 2131625683;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int tee_time_agreement_label = 2131625708;
-			
-			// aapt resource value: 0x7F0E06ED
-			public static int tee_time_agreement_switch = 2131625709;
+			// aapt resource value: 0x7F0E06D6
+			public static int switchControl = 2131625686;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int tee_time_confirmation_primary_action_btn = 2131625710;
+			public static int tee_time_agreement_label = 2131625710;
+			
+			// aapt resource value: 0x7F0E06EF
+			public static int tee_time_agreement_switch = 2131625711;
 			
 			// aapt resource value: 0x7F0E06F0
-			public static int terms = 2131625712;
-			
-			// aapt resource value: 0x7F0E06F1
-			public static int terms_and_conditions = 2131625713;
+			public static int tee_time_confirmation_primary_action_btn = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int terms_cond_string = 2131625714;
+			public static int terms = 2131625714;
 			
 			// aapt resource value: 0x7F0E06F3
-			public static int terms_summary = 2131625715;
+			public static int terms_and_conditions = 2131625715;
 			
-			// aapt resource value: 0x7F0E0701
-			public static int thank_you = 2131625729;
+			// aapt resource value: 0x7F0E06F4
+			public static int terms_cond_string = 2131625716;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int three_golfers_option = 2131625736;
+			// aapt resource value: 0x7F0E06F5
+			public static int terms_summary = 2131625717;
+			
+			// aapt resource value: 0x7F0E0704
+			public static int thank_you = 2131625732;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int time = 2131625739;
+			public static int three_golfers_option = 2131625739;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int time_and_golfers = 2131625742;
+			public static int time = 2131625742;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
+			// aapt resource value: 0x7F0E0711
+			public static int time_and_golfers = 2131625745;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int titleLabel = 2131625747;
+			// aapt resource value: 0x7F0E0715
+			public static int title = 2131625749;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int titleTextView = 2131625751;
+			// aapt resource value: 0x7F0E0716
+			public static int titleLabel = 2131625750;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int toastHeaderText = 2131625760;
-			
-			// aapt resource value: 0x7F0E0721
-			public static int toastIcon = 2131625761;
-			
-			// aapt resource value: 0x7F0E0722
-			public static int toastLinkLabel = 2131625762;
+			// aapt resource value: 0x7F0E071A
+			public static int titleTextView = 2131625754;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int toastSubheaderText = 2131625763;
+			public static int toastHeaderText = 2131625763;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int toolbar = 2131625768;
+			// aapt resource value: 0x7F0E0724
+			public static int toastIcon = 2131625764;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int transaction_amount_tv = 2131625790;
+			// aapt resource value: 0x7F0E0725
+			public static int toastLinkLabel = 2131625765;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int transaction_created_date_tv = 2131625791;
+			// aapt resource value: 0x7F0E0726
+			public static int toastSubheaderText = 2131625766;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int transaction_description_tv = 2131625792;
+			// aapt resource value: 0x7F0E072B
+			public static int toolbar = 2131625771;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int transaction_expiration_tv = 2131625793;
+			public static int transaction_amount_tv = 2131625793;
 			
 			// aapt resource value: 0x7F0E0742
-			public static int transaction_icon_fl = 2131625794;
+			public static int transaction_created_date_tv = 2131625794;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int transaction_icon_iv = 2131625795;
+			public static int transaction_description_tv = 2131625795;
 			
 			// aapt resource value: 0x7F0E0744
-			public static int transaction_reservation_tv = 2131625796;
+			public static int transaction_expiration_tv = 2131625796;
+			
+			// aapt resource value: 0x7F0E0745
+			public static int transaction_icon_fl = 2131625797;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int ttp_add_protection_linearlayout = 2131625798;
+			public static int transaction_icon_iv = 2131625798;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int ttp_add_protection_radiobutton = 2131625799;
-			
-			// aapt resource value: 0x7F0E0748
-			public static int ttp_add_protection_title_textview = 2131625800;
+			public static int transaction_reservation_tv = 2131625799;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int ttp_add_protection_value_textview = 2131625801;
+			public static int ttp_add_protection_linearlayout = 2131625801;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int ttp_description_textview = 2131625802;
+			public static int ttp_add_protection_radiobutton = 2131625802;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int ttp_non_refundable_linearlayout = 2131625803;
+			public static int ttp_add_protection_title_textview = 2131625803;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int ttp_non_refundable_radiobutton = 2131625804;
+			public static int ttp_add_protection_value_textview = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int ttp_non_refundable_title_textview = 2131625805;
+			public static int ttp_description_textview = 2131625805;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int ttp_non_refundable_value_textview = 2131625806;
+			public static int ttp_non_refundable_linearlayout = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int ttp_policy_textview = 2131625807;
+			public static int ttp_non_refundable_radiobutton = 2131625807;
 			
 			// aapt resource value: 0x7F0E0750
-			public static int ttp_title_textview = 2131625808;
+			public static int ttp_non_refundable_title_textview = 2131625808;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int two_golfers_option = 2131625852;
+			// aapt resource value: 0x7F0E0751
+			public static int ttp_non_refundable_value_textview = 2131625809;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int upsaleHeaderText = 2131625871;
+			// aapt resource value: 0x7F0E0752
+			public static int ttp_policy_textview = 2131625810;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int upsaleSubheaderText = 2131625872;
+			// aapt resource value: 0x7F0E0753
+			public static int ttp_title_textview = 2131625811;
 			
-			// aapt resource value: 0x7F0E0791
-			public static int use_add_header = 2131625873;
+			// aapt resource value: 0x7F0E077F
+			public static int two_golfers_option = 2131625855;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int use_header = 2131625874;
+			public static int upsaleHeaderText = 2131625874;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int valueTextView = 2131625896;
+			// aapt resource value: 0x7F0E0793
+			public static int upsaleSubheaderText = 2131625875;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int viewBlocker = 2131625908;
+			// aapt resource value: 0x7F0E0794
+			public static int use_add_header = 2131625876;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int vipContinueButton = 2131625917;
+			// aapt resource value: 0x7F0E0795
+			public static int use_header = 2131625877;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int vipWebView = 2131625918;
+			// aapt resource value: 0x7F0E07AB
+			public static int valueTextView = 2131625899;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int vip_button_label = 2131625919;
+			// aapt resource value: 0x7F0E07B7
+			public static int viewBlocker = 2131625911;
 			
 			// aapt resource value: 0x7F0E07C0
-			public static int vip_rewards_action = 2131625920;
+			public static int vipContinueButton = 2131625920;
 			
 			// aapt resource value: 0x7F0E07C1
-			public static int vip_rewards_label = 2131625921;
+			public static int vipWebView = 2131625921;
 			
 			// aapt resource value: 0x7F0E07C2
-			public static int vip_rewards_title = 2131625922;
+			public static int vip_button_label = 2131625922;
 			
 			// aapt resource value: 0x7F0E07C3
-			public static int vip_text = 2131625923;
+			public static int vip_rewards_action = 2131625923;
 			
 			// aapt resource value: 0x7F0E07C4
-			public static int vip_web_view = 2131625924;
+			public static int vip_rewards_label = 2131625924;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int vip_web_view_done = 2131625925;
+			public static int vip_rewards_title = 2131625925;
 			
 			// aapt resource value: 0x7F0E07C6
-			public static int vox_toggle = 2131625926;
+			public static int vip_text = 2131625926;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int walletImageView = 2131625930;
+			// aapt resource value: 0x7F0E07C7
+			public static int vip_web_view = 2131625927;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int web_view = 2131625932;
+			// aapt resource value: 0x7F0E07C8
+			public static int vip_web_view_done = 2131625928;
+			
+			// aapt resource value: 0x7F0E07C9
+			public static int vox_toggle = 2131625929;
+			
+			// aapt resource value: 0x7F0E07CD
+			public static int walletImageView = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int weekday_details = 2131625935;
+			public static int web_view = 2131625935;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int write_course_review = 2131625942;
+			// aapt resource value: 0x7F0E07D2
+			public static int weekday_details = 2131625938;
+			
+			// aapt resource value: 0x7F0E07D9
+			public static int write_course_review = 2131625945;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1181,248 +1181,248 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0400C0
 			public static int fragment_checkout_bottom_sheet = 2130968768;
 			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_credit_card_address = 2130968776;
-			
 			// aapt resource value: 0x7F0400C9
-			public static int fragment_credit_card_information = 2130968777;
+			public static int fragment_credit_card_address = 2130968777;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_gift_card_manager = 2130968795;
+			// aapt resource value: 0x7F0400CA
+			public static int fragment_credit_card_information = 2130968778;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_masterpass_login = 2130968819;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_gift_card_manager = 2130968796;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_payment_manager = 2130968833;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_masterpass_login = 2130968820;
 			
-			// aapt resource value: 0x7F040108
-			public static int fragment_promo_selector = 2130968840;
+			// aapt resource value: 0x7F040102
+			public static int fragment_payment_manager = 2130968834;
 			
-			// aapt resource value: 0x7F040123
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968867;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_promo_selector = 2130968842;
 			
-			// aapt resource value: 0x7F040127
-			public static int fragment_sidecart_create_account = 2130968871;
+			// aapt resource value: 0x7F040125
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968869;
 			
-			// aapt resource value: 0x7F04012B
-			public static int fragment_split_payment_overlay = 2130968875;
+			// aapt resource value: 0x7F040129
+			public static int fragment_sidecart_create_account = 2130968873;
 			
 			// aapt resource value: 0x7F04012D
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968877;
-			
-			// aapt resource value: 0x7F04012E
-			public static int fragment_tee_time_confirmation = 2130968878;
+			public static int fragment_split_payment_overlay = 2130968877;
 			
 			// aapt resource value: 0x7F04012F
-			public static int fragment_tee_time_detail_plus = 2130968879;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968879;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_tee_time_reservation_detail = 2130968880;
+			public static int fragment_tee_time_confirmation = 2130968880;
+			
+			// aapt resource value: 0x7F040131
+			public static int fragment_tee_time_detail_plus = 2130968881;
 			
 			// aapt resource value: 0x7F040132
-			public static int fragment_vip_checkout = 2130968882;
-			
-			// aapt resource value: 0x7F040133
-			public static int fragment_vip_confirmation = 2130968883;
+			public static int fragment_tee_time_reservation_detail = 2130968882;
 			
 			// aapt resource value: 0x7F040134
-			public static int fragment_vip_landing = 2130968884;
+			public static int fragment_vip_checkout = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int fragment_vip_settings = 2130968885;
+			public static int fragment_vip_confirmation = 2130968885;
 			
 			// aapt resource value: 0x7F040136
-			public static int fragment_vip_web_view = 2130968886;
+			public static int fragment_vip_landing = 2130968886;
 			
-			// aapt resource value: 0x7F04013F
-			public static int item_account_balance_transaction = 2130968895;
+			// aapt resource value: 0x7F040137
+			public static int fragment_vip_settings = 2130968887;
 			
-			// aapt resource value: 0x7F040140
-			public static int item_account_credit_detail = 2130968896;
+			// aapt resource value: 0x7F040138
+			public static int fragment_vip_web_view = 2130968888;
 			
 			// aapt resource value: 0x7F040141
-			public static int item_account_credit_terms = 2130968897;
+			public static int item_account_balance_transaction = 2130968897;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_ad_web_view_container = 2130968900;
+			// aapt resource value: 0x7F040142
+			public static int item_account_credit_detail = 2130968898;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_bay_reservation = 2130968904;
+			// aapt resource value: 0x7F040143
+			public static int item_account_credit_terms = 2130968899;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_cancellation_workflow_description = 2130968905;
+			// aapt resource value: 0x7F040146
+			public static int item_ad_web_view_container = 2130968902;
 			
 			// aapt resource value: 0x7F04014A
-			public static int item_cancellation_workflow_dropdown_field = 2130968906;
+			public static int item_bay_reservation = 2130968906;
 			
 			// aapt resource value: 0x7F04014B
-			public static int item_cancellation_workflow_header = 2130968907;
+			public static int item_cancellation_workflow_description = 2130968907;
 			
 			// aapt resource value: 0x7F04014C
-			public static int item_cancellation_workflow_label_field = 2130968908;
+			public static int item_cancellation_workflow_dropdown_field = 2130968908;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_cancellation_workflow_lanredor = 2130968909;
+			public static int item_cancellation_workflow_header = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_cancellation_workflow_refund_detail_item = 2130968910;
+			public static int item_cancellation_workflow_label_field = 2130968910;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_cancellation_workflow_separator_line = 2130968911;
+			public static int item_cancellation_workflow_lanredor = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_cancellation_workflow_status_toast = 2130968912;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_cancellation_workflow_step_indicator = 2130968913;
+			public static int item_cancellation_workflow_separator_line = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_cancellation_workflow_tee_time_credits = 2130968914;
+			public static int item_cancellation_workflow_status_toast = 2130968914;
+			
+			// aapt resource value: 0x7F040153
+			public static int item_cancellation_workflow_step_indicator = 2130968915;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_charity_section = 2130968916;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968916;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_checkout_eligiable_promo_view = 2130968917;
+			// aapt resource value: 0x7F040156
+			public static int item_charity_section = 2130968918;
 			
-			// aapt resource value: 0x7F04015E
-			public static int item_confirmation_action_view = 2130968926;
+			// aapt resource value: 0x7F040157
+			public static int item_checkout_eligiable_promo_view = 2130968919;
 			
-			// aapt resource value: 0x7F04015F
-			public static int item_confirmation_policy = 2130968927;
+			// aapt resource value: 0x7F040160
+			public static int item_confirmation_action_view = 2130968928;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_cvv_input = 2130968932;
-			
-			// aapt resource value: 0x7F040165
-			public static int item_estimated_savings = 2130968933;
+			// aapt resource value: 0x7F040161
+			public static int item_confirmation_policy = 2130968929;
 			
 			// aapt resource value: 0x7F040166
-			public static int item_facility_info_reviews_checkout_module = 2130968934;
+			public static int item_cvv_input = 2130968934;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_golfer_count_checkout_module = 2130968935;
+			public static int item_estimated_savings = 2130968935;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_invite_to_play_container = 2130968942;
+			// aapt resource value: 0x7F040168
+			public static int item_facility_info_reviews_checkout_module = 2130968936;
 			
-			// aapt resource value: 0x7F040174
-			public static int item_line_item_checkout_module = 2130968948;
+			// aapt resource value: 0x7F040169
+			public static int item_golfer_count_checkout_module = 2130968937;
+			
+			// aapt resource value: 0x7F040170
+			public static int item_invite_to_play_container = 2130968944;
 			
 			// aapt resource value: 0x7F040176
-			public static int item_loyalty = 2130968950;
-			
-			// aapt resource value: 0x7F040177
-			public static int item_loyalty_points = 2130968951;
+			public static int item_line_item_checkout_module = 2130968950;
 			
 			// aapt resource value: 0x7F040178
-			public static int item_map_checkout_module = 2130968952;
+			public static int item_loyalty = 2130968952;
+			
+			// aapt resource value: 0x7F040179
+			public static int item_loyalty_points = 2130968953;
 			
 			// aapt resource value: 0x7F04017A
-			public static int item_optin_checkout_module = 2130968954;
-			
-			// aapt resource value: 0x7F04017B
-			public static int item_pay_check_in = 2130968955;
+			public static int item_map_checkout_module = 2130968954;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_payment_action_checkout_module = 2130968956;
+			public static int item_optin_checkout_module = 2130968956;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_payment_method_checkout_module = 2130968957;
+			public static int item_pay_check_in = 2130968957;
+			
+			// aapt resource value: 0x7F04017E
+			public static int item_payment_action_checkout_module = 2130968958;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_policy_checkout_module = 2130968959;
-			
-			// aapt resource value: 0x7F040180
-			public static int item_promo_code = 2130968960;
+			public static int item_payment_method_checkout_module = 2130968959;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_promo_code_remove = 2130968961;
+			public static int item_policy_checkout_module = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_purchase_vip = 2130968962;
+			public static int item_promo_code = 2130968962;
 			
-			// aapt resource value: 0x7F04018F
-			public static int item_section_header_checkout_module = 2130968975;
+			// aapt resource value: 0x7F040183
+			public static int item_promo_code_remove = 2130968963;
 			
-			// aapt resource value: 0x7F040190
-			public static int item_section_header_checkout_module_new = 2130968976;
+			// aapt resource value: 0x7F040184
+			public static int item_purchase_vip = 2130968964;
 			
 			// aapt resource value: 0x7F040191
-			public static int item_section_image_header_checkout_module = 2130968977;
+			public static int item_section_header_checkout_module = 2130968977;
 			
-			// aapt resource value: 0x7F040194
-			public static int item_single_item_card_view = 2130968980;
+			// aapt resource value: 0x7F040192
+			public static int item_section_header_checkout_module_new = 2130968978;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_split_payment_checkout_module = 2130968981;
+			// aapt resource value: 0x7F040193
+			public static int item_section_image_header_checkout_module = 2130968979;
 			
-			// aapt resource value: 0x7F040198
-			public static int item_tee_time_confirmation_error = 2130968984;
+			// aapt resource value: 0x7F040196
+			public static int item_single_item_card_view = 2130968982;
 			
-			// aapt resource value: 0x7F040199
-			public static int item_tee_time_confirmation_number = 2130968985;
+			// aapt resource value: 0x7F040197
+			public static int item_split_payment_checkout_module = 2130968983;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_tee_time_confirmation_vip_purchase = 2130968986;
+			public static int item_tee_time_confirmation_error = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int item_tee_time_date_checkout_module = 2130968987;
+			public static int item_tee_time_confirmation_number = 2130968987;
 			
 			// aapt resource value: 0x7F04019C
-			public static int item_tee_time_protection = 2130968988;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968988;
 			
 			// aapt resource value: 0x7F04019D
-			public static int item_tee_time_rate_checkout_module = 2130968989;
+			public static int item_tee_time_date_checkout_module = 2130968989;
 			
 			// aapt resource value: 0x7F04019E
-			public static int item_tee_time_rate_tag_checkout_module = 2130968990;
+			public static int item_tee_time_protection = 2130968990;
+			
+			// aapt resource value: 0x7F04019F
+			public static int item_tee_time_rate_checkout_module = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968992;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968992;
 			
-			// aapt resource value: 0x7F0401A5
-			public static int item_vip_button_item = 2130968997;
-			
-			// aapt resource value: 0x7F0401A6
-			public static int item_vip_header = 2130968998;
+			// aapt resource value: 0x7F0401A2
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968994;
 			
 			// aapt resource value: 0x7F0401A7
-			public static int item_vip_line_item = 2130968999;
+			public static int item_vip_button_item = 2130968999;
 			
 			// aapt resource value: 0x7F0401A8
-			public static int item_vip_payment_option = 2130969000;
+			public static int item_vip_header = 2130969000;
 			
 			// aapt resource value: 0x7F0401A9
-			public static int item_vip_rewards = 2130969001;
+			public static int item_vip_line_item = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int item_vip_spinner = 2130969002;
+			public static int item_vip_payment_option = 2130969002;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int item_vip_spinner_list_item = 2130969003;
+			public static int item_vip_rewards = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int item_vip_switch_input = 2130969004;
+			public static int item_vip_spinner = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int item_vip_user_profile_input = 2130969005;
+			public static int item_vip_spinner_list_item = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int item_vox_elect = 2130969006;
+			public static int item_vip_switch_input = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int item_wallet_credit_card = 2130969007;
+			public static int item_vip_user_profile_input = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int item_wallet_image_check = 2130969008;
+			public static int item_vox_elect = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int item_wallet_two_text = 2130969009;
+			public static int item_wallet_credit_card = 2130969009;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			// aapt resource value: 0x7F0401B2
+			public static int item_wallet_image_check = 2130969010;
+			
+			// aapt resource value: 0x7F0401B3
+			public static int item_wallet_two_text = 2130969011;
+			
+			// aapt resource value: 0x7F0401B9
+			public static int layout_blocker_view = 2130969017;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

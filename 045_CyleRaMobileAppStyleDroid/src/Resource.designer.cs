@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E03AD
+			public static int image = 2131624877;
 			
-			// aapt resource value: 0x7F0E0419
-			public static int iv_restaurantimage = 2131624985;
+			// aapt resource value: 0x7F0E041A
+			public static int iv_restaurantimage = 2131624986;
 			
-			// aapt resource value: 0x7F0E0457
-			public static int ll_star_container = 2131625047;
+			// aapt resource value: 0x7F0E0459
+			public static int ll_star_container = 2131625049;
 			
-			// aapt resource value: 0x7F0E0479
-			public static int main_action = 2131625081;
+			// aapt resource value: 0x7F0E047B
+			public static int main_action = 2131625083;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E049A
+			public static int message = 2131625114;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int rb_star = 2131625439;
+			// aapt resource value: 0x7F0E05E1
+			public static int rb_star = 2131625441;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
+			// aapt resource value: 0x7F0E0715
+			public static int title = 2131625749;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int tv_course_address = 2131625813;
+			// aapt resource value: 0x7F0E0758
+			public static int tv_course_address = 2131625816;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int tv_course_title = 2131625815;
+			// aapt resource value: 0x7F0E075A
+			public static int tv_course_title = 2131625818;
 			
-			// aapt resource value: 0x7F0E0770
-			public static int tv_reviewcount = 2131625840;
+			// aapt resource value: 0x7F0E0773
+			public static int tv_reviewcount = 2131625843;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int v_menu_action = 2131625893;
+			// aapt resource value: 0x7F0E07A8
+			public static int v_menu_action = 2131625896;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -84,8 +84,8 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0400A0
 			public static int course_favorite_item_layout = 2130968736;
 			
-			// aapt resource value: 0x7F0400E7
-			public static int fragment_html_dialog = 2130968807;
+			// aapt resource value: 0x7F0400E8
+			public static int fragment_html_dialog = 2130968808;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

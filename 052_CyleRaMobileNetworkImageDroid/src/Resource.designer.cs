@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int network_image_view_current_url = 2131625166;
+			// aapt resource value: 0x7F0E04D0
+			public static int network_image_view_current_url = 2131625168;
 			
-			// aapt resource value: 0x7F0E04CF
-			public static int network_image_view_loading_url = 2131625167;
+			// aapt resource value: 0x7F0E04D1
+			public static int network_image_view_loading_url = 2131625169;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -88,188 +88,188 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E010B
 			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int cityEd = 2131624305;
-			
 			// aapt resource value: 0x7F0E0172
-			public static int cityField = 2131624306;
+			public static int cityEd = 2131624306;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int cityFieldLayout = 2131624307;
+			public static int cityField = 2131624307;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int closeBtn = 2131624314;
+			// aapt resource value: 0x7F0E0174
+			public static int cityFieldLayout = 2131624308;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int continueAsGuest = 2131624371;
+			// aapt resource value: 0x7F0E017B
+			public static int closeBtn = 2131624315;
 			
 			// aapt resource value: 0x7F0E01B4
-			public static int continueBtn = 2131624372;
+			public static int continueAsGuest = 2131624372;
 			
 			// aapt resource value: 0x7F0E01B5
-			public static int continueButton = 2131624373;
+			public static int continueBtn = 2131624373;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int countrySpinner = 2131624384;
+			// aapt resource value: 0x7F0E01B6
+			public static int continueButton = 2131624374;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int createAccountBtn = 2131624413;
+			// aapt resource value: 0x7F0E01C1
+			public static int countrySpinner = 2131624385;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int dateOfBirthField = 2131624434;
+			// aapt resource value: 0x7F0E01DE
+			public static int createAccountBtn = 2131624414;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthFieldLayout = 2131624435;
+			public static int dateOfBirthField = 2131624435;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int emailAddressField = 2131624520;
+			// aapt resource value: 0x7F0E01F4
+			public static int dateOfBirthFieldLayout = 2131624436;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int emailAddressFieldLayout = 2131624521;
+			public static int emailAddressField = 2131624521;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int emailEd = 2131624523;
+			// aapt resource value: 0x7F0E024A
+			public static int emailAddressFieldLayout = 2131624522;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int email_address_ed = 2131624527;
+			// aapt resource value: 0x7F0E024C
+			public static int emailEd = 2131624524;
 			
 			// aapt resource value: 0x7F0E0250
-			public static int email_address_il = 2131624528;
+			public static int email_address_ed = 2131624528;
 			
-			// aapt resource value: 0x7F0E02C3
-			public static int firstNameEd = 2131624643;
+			// aapt resource value: 0x7F0E0251
+			public static int email_address_il = 2131624529;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int firstNameField = 2131624645;
+			// aapt resource value: 0x7F0E02C4
+			public static int firstNameEd = 2131624644;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int firstNameFieldLayout = 2131624646;
+			public static int firstNameField = 2131624646;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int genderSpinner = 2131624710;
+			// aapt resource value: 0x7F0E02C7
+			public static int firstNameFieldLayout = 2131624647;
 			
-			// aapt resource value: 0x7F0E0321
-			public static int gnImage = 2131624737;
+			// aapt resource value: 0x7F0E0307
+			public static int genderSpinner = 2131624711;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int handicapContainerView = 2131624788;
+			// aapt resource value: 0x7F0E0322
+			public static int gnImage = 2131624738;
 			
 			// aapt resource value: 0x7F0E0355
-			public static int handicapDecreaseValueImage = 2131624789;
+			public static int handicapContainerView = 2131624789;
 			
 			// aapt resource value: 0x7F0E0356
-			public static int handicapDecreaseValueView = 2131624790;
+			public static int handicapDecreaseValueImage = 2131624790;
 			
-			// aapt resource value: 0x7F0E035A
-			public static int handicapIncreaseValueImage = 2131624794;
+			// aapt resource value: 0x7F0E0357
+			public static int handicapDecreaseValueView = 2131624791;
 			
 			// aapt resource value: 0x7F0E035B
-			public static int handicapIncreaseValueView = 2131624795;
+			public static int handicapIncreaseValueImage = 2131624795;
 			
-			// aapt resource value: 0x7F0E0360
-			public static int handicapSlider = 2131624800;
+			// aapt resource value: 0x7F0E035C
+			public static int handicapIncreaseValueView = 2131624796;
 			
 			// aapt resource value: 0x7F0E0361
-			public static int handicapStaticLabel = 2131624801;
+			public static int handicapSlider = 2131624801;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int handicapValueLabel = 2131624804;
+			// aapt resource value: 0x7F0E0362
+			public static int handicapStaticLabel = 2131624802;
 			
-			// aapt resource value: 0x7F0E03B8
-			public static int imageViewStep = 2131624888;
+			// aapt resource value: 0x7F0E0365
+			public static int handicapValueLabel = 2131624805;
 			
-			// aapt resource value: 0x7F0E043D
-			public static int lastNameEd = 2131625021;
+			// aapt resource value: 0x7F0E03B9
+			public static int imageViewStep = 2131624889;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int lastNameField = 2131625023;
+			// aapt resource value: 0x7F0E043E
+			public static int lastNameEd = 2131625022;
 			
 			// aapt resource value: 0x7F0E0440
-			public static int lastNameFieldLayout = 2131625024;
+			public static int lastNameField = 2131625024;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int logInBtn = 2131625058;
+			// aapt resource value: 0x7F0E0441
+			public static int lastNameFieldLayout = 2131625025;
 			
-			// aapt resource value: 0x7F0E0463
-			public static int loginBenefitsLabel = 2131625059;
+			// aapt resource value: 0x7F0E0464
+			public static int logInBtn = 2131625060;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int optin_desc = 2131625185;
-			
-			// aapt resource value: 0x7F0E04E2
-			public static int optin_header = 2131625186;
+			// aapt resource value: 0x7F0E0465
+			public static int loginBenefitsLabel = 2131625061;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int optin_sub_header = 2131625187;
+			public static int optin_desc = 2131625187;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int optin_switch = 2131625188;
+			public static int optin_header = 2131625188;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int passwordEd = 2131625223;
+			// aapt resource value: 0x7F0E04E5
+			public static int optin_sub_header = 2131625189;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int password_ed = 2131625228;
+			// aapt resource value: 0x7F0E04E6
+			public static int optin_switch = 2131625190;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int phoneNumberEd = 2131625277;
+			// aapt resource value: 0x7F0E0509
+			public static int passwordEd = 2131625225;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int phoneNumberField = 2131625278;
+			// aapt resource value: 0x7F0E050E
+			public static int password_ed = 2131625230;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int phoneNumberFieldLayout = 2131625279;
+			public static int phoneNumberEd = 2131625279;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phone_number_ed = 2131625283;
+			// aapt resource value: 0x7F0E0540
+			public static int phoneNumberField = 2131625280;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int phone_number_il = 2131625284;
+			// aapt resource value: 0x7F0E0541
+			public static int phoneNumberFieldLayout = 2131625281;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int postalCodeField = 2131625333;
+			// aapt resource value: 0x7F0E0545
+			public static int phone_number_ed = 2131625285;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int postalCodeFieldLayout = 2131625334;
+			// aapt resource value: 0x7F0E0546
+			public static int phone_number_il = 2131625286;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int resetPassword = 2131625480;
+			// aapt resource value: 0x7F0E0577
+			public static int postalCodeField = 2131625335;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int spinner_country = 2131625630;
+			// aapt resource value: 0x7F0E0578
+			public static int postalCodeFieldLayout = 2131625336;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int spinner_state = 2131625631;
+			// aapt resource value: 0x7F0E060A
+			public static int resetPassword = 2131625482;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			// aapt resource value: 0x7F0E06A0
+			public static int spinner_country = 2131625632;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int state_label = 2131625646;
+			// aapt resource value: 0x7F0E06A1
+			public static int spinner_state = 2131625633;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int toolbar = 2131625768;
+			// aapt resource value: 0x7F0E06AF
+			public static int stateProvinceSpinner = 2131625647;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int updateProfileButton = 2131625869;
+			// aapt resource value: 0x7F0E06B0
+			public static int state_label = 2131625648;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int usernameEd = 2131625889;
+			// aapt resource value: 0x7F0E072B
+			public static int toolbar = 2131625771;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int usernameField = 2131625890;
+			// aapt resource value: 0x7F0E0790
+			public static int updateProfileButton = 2131625872;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int usernameFieldLayout = 2131625891;
+			// aapt resource value: 0x7F0E07A4
+			public static int usernameEd = 2131625892;
 			
-			// aapt resource value: 0x7F0E07B3
-			public static int viewAnimator = 2131625907;
+			// aapt resource value: 0x7F0E07A5
+			public static int usernameField = 2131625893;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int zipcodeEd = 2131625947;
+			// aapt resource value: 0x7F0E07A6
+			public static int usernameFieldLayout = 2131625894;
 			
-			// aapt resource value: 0x7F0E07DC
-			public static int zipcodeEdLayout = 2131625948;
+			// aapt resource value: 0x7F0E07B6
+			public static int viewAnimator = 2131625910;
+			
+			// aapt resource value: 0x7F0E07DE
+			public static int zipcodeEd = 2131625950;
+			
+			// aapt resource value: 0x7F0E07DF
+			public static int zipcodeEdLayout = 2131625951;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -287,29 +287,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400B7
 			public static int fragment_account_edit = 2130968759;
 			
-			// aapt resource value: 0x7F0400EF
-			public static int fragment_login = 2130968815;
+			// aapt resource value: 0x7F0400F0
+			public static int fragment_login = 2130968816;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_password_recovery = 2130968831;
+			// aapt resource value: 0x7F040100
+			public static int fragment_password_recovery = 2130968832;
 			
-			// aapt resource value: 0x7F0401B3
-			public static int layout_account_edit_spinner = 2130969011;
+			// aapt resource value: 0x7F0401B5
+			public static int layout_account_edit_spinner = 2130969013;
 			
-			// aapt resource value: 0x7F0401B4
-			public static int layout_account_edit_spinner_item = 2130969012;
+			// aapt resource value: 0x7F0401B6
+			public static int layout_account_edit_spinner_item = 2130969014;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			// aapt resource value: 0x7F0401B9
+			public static int layout_blocker_view = 2130969017;
 			
-			// aapt resource value: 0x7F0401F4
-			public static int layout_guest_form = 2130969076;
+			// aapt resource value: 0x7F0401F6
+			public static int layout_guest_form = 2130969078;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_spinner_item_contry_state_dropdown = 2130969149;
+			// aapt resource value: 0x7F04023F
+			public static int layout_spinner_item_contry_state_dropdown = 2130969151;
 			
-			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_item_contry_state_white = 2130969150;
+			// aapt resource value: 0x7F040240
+			public static int layout_spinner_item_contry_state_white = 2130969152;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

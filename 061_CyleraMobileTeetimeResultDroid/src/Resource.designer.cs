@@ -239,533 +239,533 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0131
 			public static int btn_reset_filter = 2131624241;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int button_review = 2131624251;
-			
-			// aapt resource value: 0x7F0E0167
-			public static int chip_distance = 2131624295;
+			// aapt resource value: 0x7F0E013C
+			public static int button_review = 2131624252;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_golfers = 2131624296;
+			public static int chip_distance = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_holes = 2131624297;
+			public static int chip_golfers = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_hotdeal = 2131624298;
+			public static int chip_holes = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_media = 2131624299;
+			public static int chip_hotdeal = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_price = 2131624300;
+			public static int chip_media = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_privateCourses = 2131624301;
+			public static int chip_price = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_sort = 2131624302;
+			public static int chip_privateCourses = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chip_time = 2131624303;
+			public static int chip_sort = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int chips_scroll = 2131624304;
+			public static int chip_time = 2131624304;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int close_btn = 2131624317;
+			// aapt resource value: 0x7F0E0171
+			public static int chips_scroll = 2131624305;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int collapsingToolbarLayout = 2131624320;
+			// aapt resource value: 0x7F0E017E
+			public static int close_btn = 2131624318;
 			
-			// aapt resource value: 0x7F0E0182
-			public static int comment = 2131624322;
+			// aapt resource value: 0x7F0E0181
+			public static int collapsingToolbarLayout = 2131624321;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int container = 2131624350;
+			// aapt resource value: 0x7F0E0183
+			public static int comment = 2131624323;
 			
-			// aapt resource value: 0x7F0E01BA
-			public static int coordinator = 2131624378;
+			// aapt resource value: 0x7F0E019F
+			public static int container = 2131624351;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int course_action = 2131624401;
+			// aapt resource value: 0x7F0E01BB
+			public static int coordinator = 2131624379;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int course_address = 2131624402;
+			public static int course_action = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int course_cond_rb = 2131624403;
+			public static int course_address = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int course_distance = 2131624407;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_cond_rb = 2131624404;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int course_image = 2131624408;
+			public static int course_distance = 2131624408;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int course_ly_rb = 2131624409;
+			public static int course_image = 2131624409;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int course_name = 2131624410;
+			public static int course_ly_rb = 2131624410;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int date = 2131624432;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_name = 2131624411;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int date_action = 2131624438;
+			// aapt resource value: 0x7F0E01F1
+			public static int date = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int date_selector = 2131624439;
+			public static int date_action = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F8
-			public static int date_value = 2131624440;
+			public static int date_selector = 2131624440;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int deal_badge = 2131624445;
+			// aapt resource value: 0x7F0E01F9
+			public static int date_value = 2131624441;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int description = 2131624460;
+			// aapt resource value: 0x7F0E01FE
+			public static int deal_badge = 2131624446;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int details = 2131624476;
+			// aapt resource value: 0x7F0E020D
+			public static int description = 2131624461;
 			
-			// aapt resource value: 0x7F0E0222
-			public static int details_value = 2131624482;
+			// aapt resource value: 0x7F0E021D
+			public static int details = 2131624477;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int distance_bar = 2131624485;
+			// aapt resource value: 0x7F0E0223
+			public static int details_value = 2131624483;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int distance_value = 2131624489;
+			// aapt resource value: 0x7F0E0226
+			public static int distance_bar = 2131624486;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int eighteen_hole = 2131624518;
+			// aapt resource value: 0x7F0E022A
+			public static int distance_value = 2131624490;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int error_action = 2131624550;
+			// aapt resource value: 0x7F0E0247
+			public static int eighteen_hole = 2131624519;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int expand_comment = 2131624563;
+			// aapt resource value: 0x7F0E0267
+			public static int error_action = 2131624551;
 			
 			// aapt resource value: 0x7F0E0274
-			public static int expanded_border_cardView = 2131624564;
+			public static int expand_comment = 2131624564;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int expanded_buy_button = 2131624565;
+			public static int expanded_border_cardView = 2131624565;
 			
 			// aapt resource value: 0x7F0E0276
-			public static int expanded_cart_imageview = 2131624566;
+			public static int expanded_buy_button = 2131624566;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int expanded_deals_only_imageview = 2131624567;
+			public static int expanded_cart_imageview = 2131624567;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int expanded_deals_only_linearLayout = 2131624568;
+			public static int expanded_deals_only_imageview = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int expanded_deals_only_textview = 2131624569;
+			public static int expanded_deals_only_linearLayout = 2131624569;
 			
 			// aapt resource value: 0x7F0E027A
-			public static int expanded_elrelix_deal_tag_imageView = 2131624570;
+			public static int expanded_deals_only_textview = 2131624570;
 			
 			// aapt resource value: 0x7F0E027B
-			public static int expanded_error_button = 2131624571;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624571;
 			
 			// aapt resource value: 0x7F0E027C
-			public static int expanded_error_textView = 2131624572;
+			public static int expanded_error_button = 2131624572;
 			
 			// aapt resource value: 0x7F0E027D
-			public static int expanded_hole_18_imageview = 2131624573;
+			public static int expanded_error_textView = 2131624573;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int expanded_hole_9_imageview = 2131624574;
+			public static int expanded_hole_18_imageview = 2131624574;
 			
 			// aapt resource value: 0x7F0E027F
-			public static int expanded_multirate_textview = 2131624575;
+			public static int expanded_hole_9_imageview = 2131624575;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int expanded_players_count_textview = 2131624576;
+			public static int expanded_multirate_textview = 2131624576;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int expanded_price_textview = 2131624577;
+			public static int expanded_players_count_textview = 2131624577;
 			
 			// aapt resource value: 0x7F0E0282
-			public static int expanded_time_textview = 2131624578;
+			public static int expanded_price_textview = 2131624578;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int fab_filters = 2131624584;
+			// aapt resource value: 0x7F0E0283
+			public static int expanded_time_textview = 2131624579;
 			
-			// aapt resource value: 0x7F0E028C
-			public static int fab_map = 2131624588;
+			// aapt resource value: 0x7F0E0289
+			public static int fab_filters = 2131624585;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int facility_search_close_imageview = 2131624602;
+			// aapt resource value: 0x7F0E028D
+			public static int fab_map = 2131624589;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int facility_search_title_textview = 2131624603;
+			public static int facility_search_close_imageview = 2131624603;
 			
-			// aapt resource value: 0x7F0E02A3
-			public static int featured_badge = 2131624611;
+			// aapt resource value: 0x7F0E029C
+			public static int facility_search_title_textview = 2131624604;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int filter_container = 2131624621;
+			// aapt resource value: 0x7F0E02A4
+			public static int featured_badge = 2131624612;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int filter_price = 2131624622;
+			public static int filter_container = 2131624622;
 			
 			// aapt resource value: 0x7F0E02AF
-			public static int filter_time = 2131624623;
+			public static int filter_price = 2131624623;
 			
-			// aapt resource value: 0x7F0E02D8
-			public static int four_golfers = 2131624664;
+			// aapt resource value: 0x7F0E02B0
+			public static int filter_time = 2131624624;
 			
-			// aapt resource value: 0x7F0E02F9
-			public static int front_frame = 2131624697;
+			// aapt resource value: 0x7F0E02D9
+			public static int four_golfers = 2131624665;
 			
-			// aapt resource value: 0x7F0E0322
-			public static int go_back = 2131624738;
+			// aapt resource value: 0x7F0E02FA
+			public static int front_frame = 2131624698;
 			
 			// aapt resource value: 0x7F0E0323
-			public static int go_next = 2131624739;
+			public static int go_back = 2131624739;
 			
-			// aapt resource value: 0x7F0E032B
-			public static int golfer_count = 2131624747;
+			// aapt resource value: 0x7F0E0324
+			public static int go_next = 2131624740;
 			
-			// aapt resource value: 0x7F0E0335
-			public static int golfer_value = 2131624757;
+			// aapt resource value: 0x7F0E032C
+			public static int golfer_count = 2131624748;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int header = 2131624820;
+			// aapt resource value: 0x7F0E0336
+			public static int golfer_value = 2131624758;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int header_course_name = 2131624824;
+			// aapt resource value: 0x7F0E0375
+			public static int header = 2131624821;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int highestRated = 2131624827;
+			// aapt resource value: 0x7F0E0379
+			public static int header_course_name = 2131624825;
 			
-			// aapt resource value: 0x7F0E0397
-			public static int holes = 2131624855;
+			// aapt resource value: 0x7F0E037C
+			public static int highestRated = 2131624828;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int holes_count = 2131624859;
+			// aapt resource value: 0x7F0E0398
+			public static int holes = 2131624856;
 			
-			// aapt resource value: 0x7F0E03A3
-			public static int hot_label = 2131624867;
+			// aapt resource value: 0x7F0E039C
+			public static int holes_count = 2131624860;
 			
 			// aapt resource value: 0x7F0E03A4
-			public static int hotdeal_switch = 2131624868;
+			public static int hot_label = 2131624868;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int hour_bar = 2131624870;
+			// aapt resource value: 0x7F0E03A5
+			public static int hotdeal_switch = 2131624869;
 			
 			// aapt resource value: 0x7F0E03A7
-			public static int hour_value = 2131624871;
+			public static int hour_bar = 2131624871;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03A8
+			public static int hour_value = 2131624872;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int img_gallery = 2131624898;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView = 2131624882;
 			
-			// aapt resource value: 0x7F0E03D8
-			public static int indicator_container = 2131624920;
+			// aapt resource value: 0x7F0E03C3
+			public static int img_gallery = 2131624899;
 			
-			// aapt resource value: 0x7F0E03DE
-			public static int information = 2131624926;
+			// aapt resource value: 0x7F0E03D9
+			public static int indicator_container = 2131624921;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int location = 2131625055;
+			// aapt resource value: 0x7F0E03DF
+			public static int information = 2131624927;
 			
-			// aapt resource value: 0x7F0E046A
-			public static int lowestRated = 2131625066;
+			// aapt resource value: 0x7F0E0461
+			public static int location = 2131625057;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int map = 2131625086;
+			// aapt resource value: 0x7F0E046C
+			public static int lowestRated = 2131625068;
 			
 			// aapt resource value: 0x7F0E0480
-			public static int map_container_address = 2131625088;
-			
-			// aapt resource value: 0x7F0E0481
-			public static int map_view = 2131625089;
+			public static int map = 2131625088;
 			
 			// aapt resource value: 0x7F0E0482
-			public static int media_switch = 2131625090;
+			public static int map_container_address = 2131625090;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E0483
+			public static int map_view = 2131625091;
 			
-			// aapt resource value: 0x7F0E04B3
-			public static int money_value = 2131625139;
+			// aapt resource value: 0x7F0E0484
+			public static int media_switch = 2131625092;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int name = 2131625145;
+			// aapt resource value: 0x7F0E049A
+			public static int message = 2131625114;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int nine_hole = 2131625172;
+			// aapt resource value: 0x7F0E04B5
+			public static int money_value = 2131625141;
 			
-			// aapt resource value: 0x7F0E04DA
-			public static int off_course_rb = 2131625178;
+			// aapt resource value: 0x7F0E04BB
+			public static int name = 2131625147;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int one_golfer = 2131625182;
+			// aapt resource value: 0x7F0E04D6
+			public static int nine_hole = 2131625174;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int par = 2131625212;
+			// aapt resource value: 0x7F0E04DC
+			public static int off_course_rb = 2131625180;
 			
-			// aapt resource value: 0x7F0E0529
-			public static int pc_applicable_for_textView = 2131625257;
+			// aapt resource value: 0x7F0E04E0
+			public static int one_golfer = 2131625184;
 			
-			// aapt resource value: 0x7F0E052A
-			public static int pc_blackout_dates_textView = 2131625258;
+			// aapt resource value: 0x7F0E04FE
+			public static int par = 2131625214;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int pc_description_textview = 2131625259;
+			public static int pc_applicable_for_textView = 2131625259;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int pc_gp_savings_textView = 2131625260;
+			public static int pc_blackout_dates_textView = 2131625260;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int pc_icon_imageView = 2131625261;
+			public static int pc_description_textview = 2131625261;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int pc_linearlayout = 2131625262;
+			public static int pc_gp_savings_textView = 2131625262;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int pc_stackable_message_textView = 2131625263;
+			public static int pc_icon_imageView = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int pc_title_textview = 2131625264;
+			public static int pc_linearlayout = 2131625264;
 			
 			// aapt resource value: 0x7F0E0531
-			public static int pc_valid_dates_header_textView = 2131625265;
+			public static int pc_stackable_message_textView = 2131625265;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int pc_valid_dates_textView = 2131625266;
+			public static int pc_title_textview = 2131625266;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int pc_valid_times_header_textView = 2131625267;
+			public static int pc_valid_dates_header_textView = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int pc_valid_times_textView = 2131625268;
+			public static int pc_valid_dates_textView = 2131625268;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int perks_image = 2131625275;
+			// aapt resource value: 0x7F0E0535
+			public static int pc_valid_times_header_textView = 2131625269;
 			
-			// aapt resource value: 0x7F0E054B
-			public static int place_play_rb = 2131625291;
+			// aapt resource value: 0x7F0E0536
+			public static int pc_valid_times_textView = 2131625270;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int place_selector = 2131625292;
+			// aapt resource value: 0x7F0E053D
+			public static int perks_image = 2131625277;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int price = 2131625338;
+			// aapt resource value: 0x7F0E054D
+			public static int place_play_rb = 2131625293;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int price_bar = 2131625341;
+			// aapt resource value: 0x7F0E054E
+			public static int place_selector = 2131625294;
 			
-			// aapt resource value: 0x7F0E057E
-			public static int price_range = 2131625342;
+			// aapt resource value: 0x7F0E057C
+			public static int price = 2131625340;
+			
+			// aapt resource value: 0x7F0E057F
+			public static int price_bar = 2131625343;
 			
 			// aapt resource value: 0x7F0E0580
-			public static int price_text = 2131625344;
+			public static int price_range = 2131625344;
 			
-			// aapt resource value: 0x7F0E0594
-			public static int privateCourse_switch = 2131625364;
+			// aapt resource value: 0x7F0E0582
+			public static int price_text = 2131625346;
 			
-			// aapt resource value: 0x7F0E0595
-			public static int private_badge = 2131625365;
+			// aapt resource value: 0x7F0E0596
+			public static int privateCourse_switch = 2131625366;
 			
-			// aapt resource value: 0x7F0E059F
-			public static int progress_bar_review = 2131625375;
+			// aapt resource value: 0x7F0E0597
+			public static int private_badge = 2131625367;
 			
-			// aapt resource value: 0x7F0E05B1
-			public static int promoted_campaign_promos_relativelayout = 2131625393;
-			
-			// aapt resource value: 0x7F0E05B2
-			public static int promoted_campaign_view = 2131625394;
+			// aapt resource value: 0x7F0E05A1
+			public static int progress_bar_review = 2131625377;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int promoted_campaign_view_background = 2131625395;
+			public static int promoted_campaign_promos_relativelayout = 2131625395;
 			
 			// aapt resource value: 0x7F0E05B4
-			public static int promoted_campaign_view_close_imageview = 2131625396;
+			public static int promoted_campaign_view = 2131625396;
 			
 			// aapt resource value: 0x7F0E05B5
-			public static int promoted_campaign_view_recyclerview = 2131625397;
+			public static int promoted_campaign_view_background = 2131625397;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int promoted_campaign_view_title_textview = 2131625398;
+			public static int promoted_campaign_view_close_imageview = 2131625398;
 			
-			// aapt resource value: 0x7F0E05D4
-			public static int rate_name_value = 2131625428;
+			// aapt resource value: 0x7F0E05B7
+			public static int promoted_campaign_view_recyclerview = 2131625399;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int rating = 2131625431;
+			// aapt resource value: 0x7F0E05B8
+			public static int promoted_campaign_view_title_textview = 2131625400;
+			
+			// aapt resource value: 0x7F0E05D6
+			public static int rate_name_value = 2131625430;
 			
 			// aapt resource value: 0x7F0E05D9
-			public static int ratingBar = 2131625433;
+			public static int rating = 2131625433;
 			
 			// aapt resource value: 0x7F0E05DB
-			public static int rating_bar = 2131625435;
+			public static int ratingBar = 2131625435;
 			
-			// aapt resource value: 0x7F0E05EA
-			public static int recomended = 2131625450;
+			// aapt resource value: 0x7F0E05DD
+			public static int rating_bar = 2131625437;
 			
 			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			public static int recomended = 2131625452;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int recyclerview = 2131625459;
+			// aapt resource value: 0x7F0E05EE
+			public static int recyclerView = 2131625454;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int refresh_map_btn = 2131625465;
+			// aapt resource value: 0x7F0E05F5
+			public static int recyclerview = 2131625461;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int reviewSubmittedView = 2131625487;
+			// aapt resource value: 0x7F0E05FB
+			public static int refresh_map_btn = 2131625467;
 			
-			// aapt resource value: 0x7F0E0619
-			public static int review_rb = 2131625497;
+			// aapt resource value: 0x7F0E0611
+			public static int reviewSubmittedView = 2131625489;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int reviewsWebView = 2131625499;
+			public static int review_rb = 2131625499;
 			
-			// aapt resource value: 0x7F0E061C
-			public static int reviews_number = 2131625500;
+			// aapt resource value: 0x7F0E061D
+			public static int reviewsWebView = 2131625501;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int save = 2131625533;
+			// aapt resource value: 0x7F0E061E
+			public static int reviews_number = 2131625502;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int saveView = 2131625536;
+			// aapt resource value: 0x7F0E063F
+			public static int save = 2131625535;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int selectable = 2131625588;
+			// aapt resource value: 0x7F0E0642
+			public static int saveView = 2131625538;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int slope = 2131625609;
+			// aapt resource value: 0x7F0E0676
+			public static int selectable = 2131625590;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int smartPlay_badge = 2131625612;
+			// aapt resource value: 0x7F0E068B
+			public static int slope = 2131625611;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int sort_btn = 2131625616;
-			
-			// aapt resource value: 0x7F0E0691
-			public static int sort_by = 2131625617;
+			// aapt resource value: 0x7F0E068E
+			public static int smartPlay_badge = 2131625614;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int sort_distance = 2131625618;
+			public static int sort_btn = 2131625618;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int sort_name = 2131625619;
+			public static int sort_by = 2131625619;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int sort_price = 2131625620;
+			public static int sort_distance = 2131625620;
 			
 			// aapt resource value: 0x7F0E0695
-			public static int sort_rating = 2131625621;
+			public static int sort_name = 2131625621;
 			
 			// aapt resource value: 0x7F0E0696
-			public static int sort_relevance = 2131625622;
+			public static int sort_price = 2131625622;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int sort_time = 2131625623;
+			public static int sort_rating = 2131625623;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int space_after_feature = 2131625626;
+			// aapt resource value: 0x7F0E0698
+			public static int sort_relevance = 2131625624;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int space_after_perks = 2131625627;
+			// aapt resource value: 0x7F0E0699
+			public static int sort_time = 2131625625;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int space_after_private = 2131625628;
+			public static int space_after_feature = 2131625628;
 			
-			// aapt resource value: 0x7F0E06A1
-			public static int sponsorImage = 2131625633;
+			// aapt resource value: 0x7F0E069D
+			public static int space_after_perks = 2131625629;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int staff_friend_rb = 2131625634;
+			// aapt resource value: 0x7F0E069E
+			public static int space_after_private = 2131625630;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int stats_container = 2131625651;
+			// aapt resource value: 0x7F0E06A3
+			public static int sponsorImage = 2131625635;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int swiperefresh = 2131625683;
+			// aapt resource value: 0x7F0E06A4
+			public static int staff_friend_rb = 2131625636;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int tag_holes_value = 2131625694;
+			// aapt resource value: 0x7F0E06B5
+			public static int stats_container = 2131625653;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int tag_more_action = 2131625695;
+			// aapt resource value: 0x7F0E06D5
+			public static int swiperefresh = 2131625685;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int tag_par_value = 2131625696;
+			public static int tag_holes_value = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E1
-			public static int tag_yard_value = 2131625697;
+			public static int tag_more_action = 2131625697;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int three_golfers = 2131625735;
+			// aapt resource value: 0x7F0E06E2
+			public static int tag_par_value = 2131625698;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int time = 2131625739;
+			// aapt resource value: 0x7F0E06E3
+			public static int tag_yard_value = 2131625699;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int time_range = 2131625744;
+			// aapt resource value: 0x7F0E070A
+			public static int three_golfers = 2131625738;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
+			// aapt resource value: 0x7F0E070E
+			public static int time = 2131625742;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int title_bar = 2131625752;
+			// aapt resource value: 0x7F0E0713
+			public static int time_range = 2131625747;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int toolbar = 2131625768;
+			// aapt resource value: 0x7F0E0715
+			public static int title = 2131625749;
 			
-			// aapt resource value: 0x7F0E072C
-			public static int topAnnoucement = 2131625772;
+			// aapt resource value: 0x7F0E071B
+			public static int title_bar = 2131625755;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int topAnnoucementWebview = 2131625773;
+			// aapt resource value: 0x7F0E072B
+			public static int toolbar = 2131625771;
+			
+			// aapt resource value: 0x7F0E072F
+			public static int topAnnoucement = 2131625775;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int top_pick_badge = 2131625776;
+			public static int topAnnoucementWebview = 2131625776;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int top_view = 2131625777;
+			// aapt resource value: 0x7F0E0733
+			public static int top_pick_badge = 2131625779;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int total_number = 2131625784;
+			// aapt resource value: 0x7F0E0734
+			public static int top_view = 2131625780;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int total_rb = 2131625785;
+			// aapt resource value: 0x7F0E073B
+			public static int total_number = 2131625787;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int total_review = 2131625786;
+			// aapt resource value: 0x7F0E073C
+			public static int total_rb = 2131625788;
 			
-			// aapt resource value: 0x7F0E077B
-			public static int two_golfers = 2131625851;
+			// aapt resource value: 0x7F0E073D
+			public static int total_review = 2131625789;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int value_rb = 2131625897;
+			// aapt resource value: 0x7F0E077E
+			public static int two_golfers = 2131625854;
 			
 			// aapt resource value: 0x7F0E07AC
-			public static int verified = 2131625900;
+			public static int value_rb = 2131625900;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int viewAllBtn = 2131625906;
+			// aapt resource value: 0x7F0E07AF
+			public static int verified = 2131625903;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int view_pager = 2131625913;
+			// aapt resource value: 0x7F0E07B5
+			public static int viewAllBtn = 2131625909;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int webView = 2131625931;
+			// aapt resource value: 0x7F0E07BC
+			public static int view_pager = 2131625916;
 			
-			// aapt resource value: 0x7F0E07D7
-			public static int write_reviews_button = 2131625943;
+			// aapt resource value: 0x7F0E07CE
+			public static int webView = 2131625934;
 			
 			// aapt resource value: 0x7F0E07DA
-			public static int yardage = 2131625946;
+			public static int write_reviews_button = 2131625946;
+			
+			// aapt resource value: 0x7F0E07DD
+			public static int yardage = 2131625949;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_course_details = 2130968773;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_course_details = 2130968774;
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_facility_search = 2130968783;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_facility_search = 2130968784;
 			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_facility_teetimes_details = 2130968785;
+			// aapt resource value: 0x7F0400D2
+			public static int fragment_facility_teetimes_details = 2130968786;
 			
-			// aapt resource value: 0x7F0400D9
-			public static int fragment_gallery_item = 2130968793;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_gallery_item = 2130968794;
 			
-			// aapt resource value: 0x7F0400F2
-			public static int fragment_map_search_view = 2130968818;
+			// aapt resource value: 0x7F0400F3
+			public static int fragment_map_search_view = 2130968819;
 			
-			// aapt resource value: 0x7F04011F
-			public static int fragment_search_result = 2130968863;
-			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_announcement = 2130969013;
-			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_avaliable_promoted_campaign = 2130969014;
+			// aapt resource value: 0x7F040121
+			public static int fragment_search_result = 2130968865;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int layout_blocker_view = 2130969015;
+			public static int layout_announcement = 2130969015;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_course_details_description = 2130969019;
+			// aapt resource value: 0x7F0401B8
+			public static int layout_avaliable_promoted_campaign = 2130969016;
 			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_course_details_details = 2130969020;
+			// aapt resource value: 0x7F0401B9
+			public static int layout_blocker_view = 2130969017;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_course_details_gallery = 2130969021;
+			public static int layout_course_details_description = 2130969021;
 			
 			// aapt resource value: 0x7F0401BE
-			public static int layout_course_details_information = 2130969022;
+			public static int layout_course_details_details = 2130969022;
 			
 			// aapt resource value: 0x7F0401BF
-			public static int layout_course_details_map = 2130969023;
+			public static int layout_course_details_gallery = 2130969023;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_course_details_review = 2130969024;
+			public static int layout_course_details_information = 2130969024;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_course_details_review_summary = 2130969025;
+			public static int layout_course_details_map = 2130969025;
+			
+			// aapt resource value: 0x7F0401C2
+			public static int layout_course_details_review = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_error_location = 2130969027;
-			
-			// aapt resource value: 0x7F0401C4
-			public static int layout_error_no_api_error = 2130969028;
+			public static int layout_course_details_review_summary = 2130969027;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_error_no_facility_results = 2130969029;
+			public static int layout_error_location = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_error_no_signal = 2130969030;
+			public static int layout_error_no_api_error = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_error_noresult = 2130969031;
+			public static int layout_error_no_facility_results = 2130969031;
 			
 			// aapt resource value: 0x7F0401C8
-			public static int layout_error_teetime_hidden_search_item = 2130969032;
+			public static int layout_error_no_signal = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_error_teetime_search_nearby_item = 2130969033;
+			public static int layout_error_noresult = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_error_teetime_search_next_available_item = 2130969034;
+			public static int layout_error_teetime_hidden_search_item = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_error_teetime_search_title = 2130969035;
+			public static int layout_error_teetime_search_nearby_item = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_expanded_error = 2130969036;
+			public static int layout_error_teetime_search_next_available_item = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_expanded_loading = 2130969037;
+			public static int layout_error_teetime_search_title = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_expanded_summary_item_result = 2130969038;
+			public static int layout_expanded_error = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_expanded_summary_item_results_no_image = 2130969039;
+			public static int layout_expanded_loading = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_expanded_teetime_result_item = 2130969040;
+			public static int layout_expanded_summary_item_result = 2130969040;
+			
+			// aapt resource value: 0x7F0401D1
+			public static int layout_expanded_summary_item_results_no_image = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_filter_all = 2130969042;
-			
-			// aapt resource value: 0x7F0401D3
-			public static int layout_filter_bottom_sheet = 2130969043;
+			public static int layout_expanded_teetime_result_item = 2130969042;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_filter_distance = 2130969044;
+			public static int layout_filter_all = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_filter_expanded_deal_time = 2130969045;
+			public static int layout_filter_bottom_sheet = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_filter_golfers = 2130969046;
+			public static int layout_filter_distance = 2130969046;
 			
 			// aapt resource value: 0x7F0401D7
-			public static int layout_filter_holes = 2130969047;
+			public static int layout_filter_expanded_deal_time = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_filter_hotdeal = 2130969048;
+			public static int layout_filter_golfers = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_filter_media = 2130969049;
+			public static int layout_filter_holes = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_filter_price = 2130969050;
+			public static int layout_filter_hotdeal = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_filter_private_courses = 2130969051;
+			public static int layout_filter_media = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_filter_sortby = 2130969052;
+			public static int layout_filter_price = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_filter_sponsors = 2130969053;
+			public static int layout_filter_private_courses = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_filter_time = 2130969054;
+			public static int layout_filter_sortby = 2130969054;
 			
-			// aapt resource value: 0x7F0401F7
-			public static int layout_hot_deal_next_tile = 2130969079;
+			// aapt resource value: 0x7F0401DF
+			public static int layout_filter_sponsors = 2130969055;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_hot_deal_tiles = 2130969080;
+			// aapt resource value: 0x7F0401E0
+			public static int layout_filter_time = 2130969056;
 			
 			// aapt resource value: 0x7F0401F9
-			public static int layout_hot_deal_tiles_advance = 2130969081;
+			public static int layout_hot_deal_next_tile = 2130969081;
+			
+			// aapt resource value: 0x7F0401FA
+			public static int layout_hot_deal_tiles = 2130969082;
 			
 			// aapt resource value: 0x7F0401FB
-			public static int layout_item_hot_deal_soldout_tile = 2130969083;
-			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_item_hot_deal_tile = 2130969084;
+			public static int layout_hot_deal_tiles_advance = 2130969083;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969085;
+			public static int layout_item_hot_deal_soldout_tile = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_item_hotdeal_teetime_details = 2130969086;
+			public static int layout_item_hot_deal_tile = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_item_rate_teetime_details = 2130969087;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969087;
 			
 			// aapt resource value: 0x7F040200
-			public static int layout_item_teetime_details = 2130969088;
+			public static int layout_item_hotdeal_teetime_details = 2130969088;
 			
-			// aapt resource value: 0x7F04020C
-			public static int layout_multi_rate_teetime = 2130969100;
+			// aapt resource value: 0x7F040201
+			public static int layout_item_rate_teetime_details = 2130969089;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_next_days_deals = 2130969101;
+			// aapt resource value: 0x7F040202
+			public static int layout_item_teetime_details = 2130969090;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_price_map_marker = 2130969116;
+			// aapt resource value: 0x7F04020E
+			public static int layout_multi_rate_teetime = 2130969102;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_private_course_webview = 2130969121;
+			// aapt resource value: 0x7F04020F
+			public static int layout_next_days_deals = 2130969103;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_promoted_campaign = 2130969131;
+			// aapt resource value: 0x7F04021E
+			public static int layout_price_map_marker = 2130969118;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_summary_item_no_image_result_tile = 2130969151;
+			// aapt resource value: 0x7F040223
+			public static int layout_private_course_webview = 2130969123;
 			
-			// aapt resource value: 0x7F040240
-			public static int layout_summary_item_result_tile = 2130969152;
+			// aapt resource value: 0x7F04022D
+			public static int layout_promoted_campaign = 2130969133;
 			
 			// aapt resource value: 0x7F040241
-			public static int layout_summary_result_tile_top_pick = 2130969153;
+			public static int layout_summary_item_no_image_result_tile = 2130969153;
 			
 			// aapt resource value: 0x7F040242
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969154;
+			public static int layout_summary_item_result_tile = 2130969154;
 			
-			// aapt resource value: 0x7F040246
-			public static int layout_write_review = 2130969158;
+			// aapt resource value: 0x7F040243
+			public static int layout_summary_result_tile_top_pick = 2130969155;
+			
+			// aapt resource value: 0x7F040244
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969156;
+			
+			// aapt resource value: 0x7F040248
+			public static int layout_write_review = 2130969160;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -217,404 +217,404 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0135
 			public static int button = 2131624245;
 			
-			// aapt resource value: 0x7F0E013D
-			public static int call_us = 2131624253;
-			
-			// aapt resource value: 0x7F0E0150
-			public static int card_container = 2131624272;
+			// aapt resource value: 0x7F0E013E
+			public static int call_us = 2131624254;
 			
 			// aapt resource value: 0x7F0E0151
-			public static int cart_action = 2131624273;
+			public static int card_container = 2131624273;
 			
 			// aapt resource value: 0x7F0E0152
-			public static int cart_badge = 2131624274;
+			public static int cart_action = 2131624274;
 			
 			// aapt resource value: 0x7F0E0153
-			public static int cart_quantity = 2131624275;
+			public static int cart_badge = 2131624275;
 			
 			// aapt resource value: 0x7F0E0154
-			public static int cart_view_animator = 2131624276;
+			public static int cart_quantity = 2131624276;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int checkout_button = 2131624287;
+			// aapt resource value: 0x7F0E0155
+			public static int cart_view_animator = 2131624277;
 			
-			// aapt resource value: 0x7F0E0166
-			public static int chevronImageView = 2131624294;
+			// aapt resource value: 0x7F0E0160
+			public static int checkout_button = 2131624288;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int close = 2131624313;
+			// aapt resource value: 0x7F0E0167
+			public static int chevronImageView = 2131624295;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int close_card = 2131624318;
+			// aapt resource value: 0x7F0E017A
+			public static int close = 2131624314;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int competeNoteLabel = 2131624327;
+			// aapt resource value: 0x7F0E017F
+			public static int close_card = 2131624319;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int confirmationLabel = 2131624342;
+			// aapt resource value: 0x7F0E0188
+			public static int competeNoteLabel = 2131624328;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int container_loading = 2131624356;
+			// aapt resource value: 0x7F0E0197
+			public static int confirmationLabel = 2131624343;
 			
 			// aapt resource value: 0x7F0E01A5
-			public static int container_order_list = 2131624357;
+			public static int container_loading = 2131624357;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int courseAddressTextView = 2131624387;
+			// aapt resource value: 0x7F0E01A6
+			public static int container_order_list = 2131624358;
 			
 			// aapt resource value: 0x7F0E01C4
-			public static int courseDeliveryButton = 2131624388;
+			public static int courseAddressTextView = 2131624388;
 			
 			// aapt resource value: 0x7F0E01C5
-			public static int courseDeliveryButton_disabled_whitewash = 2131624389;
+			public static int courseDeliveryButton = 2131624389;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int courseNameTextView = 2131624394;
+			// aapt resource value: 0x7F0E01C6
+			public static int courseDeliveryButton_disabled_whitewash = 2131624390;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int courseNoteLabel = 2131624395;
+			public static int courseNameTextView = 2131624395;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int course_address = 2131624402;
+			// aapt resource value: 0x7F0E01CC
+			public static int courseNoteLabel = 2131624396;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int course_container = 2131624404;
+			// aapt resource value: 0x7F0E01D3
+			public static int course_address = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int course_image = 2131624408;
+			// aapt resource value: 0x7F0E01D5
+			public static int course_container = 2131624405;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int course_name = 2131624410;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_image = 2131624409;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int date = 2131624432;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_name = 2131624411;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int deliveryIcon = 2131624453;
+			// aapt resource value: 0x7F0E01F1
+			public static int date = 2131624433;
 			
 			// aapt resource value: 0x7F0E0206
-			public static int deliveryMessageTextView = 2131624454;
+			public static int deliveryIcon = 2131624454;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int deliveryMethodTextView = 2131624455;
+			public static int deliveryMessageTextView = 2131624455;
 			
 			// aapt resource value: 0x7F0E0208
-			public static int deliveryOptionInfoButton = 2131624456;
+			public static int deliveryMethodTextView = 2131624456;
 			
 			// aapt resource value: 0x7F0E0209
-			public static int deliveryOptionsHeaderTV = 2131624457;
+			public static int deliveryOptionInfoButton = 2131624457;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int delivery_option_info_body = 2131624458;
+			public static int deliveryOptionsHeaderTV = 2131624458;
 			
 			// aapt resource value: 0x7F0E020B
-			public static int delivery_option_info_title = 2131624459;
+			public static int delivery_option_info_body = 2131624459;
 			
 			// aapt resource value: 0x7F0E020C
-			public static int description = 2131624460;
+			public static int delivery_option_info_title = 2131624460;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int eight_golfers_option = 2131624516;
+			// aapt resource value: 0x7F0E020D
+			public static int description = 2131624461;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int exploreMenuButton = 2131624583;
+			// aapt resource value: 0x7F0E0245
+			public static int eight_golfers_option = 2131624517;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int facilityImageView = 2131624592;
+			// aapt resource value: 0x7F0E0288
+			public static int exploreMenuButton = 2131624584;
 			
-			// aapt resource value: 0x7F0E0296
-			public static int facilityLabel = 2131624598;
+			// aapt resource value: 0x7F0E0291
+			public static int facilityImageView = 2131624593;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int facilityNameTextView = 2131624600;
+			// aapt resource value: 0x7F0E0297
+			public static int facilityLabel = 2131624599;
 			
-			// aapt resource value: 0x7F0E02CA
-			public static int five_golfer_option = 2131624650;
+			// aapt resource value: 0x7F0E0299
+			public static int facilityNameTextView = 2131624601;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int four_golfers_option = 2131624665;
+			// aapt resource value: 0x7F0E02CB
+			public static int five_golfer_option = 2131624651;
 			
-			// aapt resource value: 0x7F0E02E7
-			public static int fragment_ad_view = 2131624679;
+			// aapt resource value: 0x7F0E02DA
+			public static int four_golfers_option = 2131624666;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int golfer_count_selection_action = 2131624749;
+			// aapt resource value: 0x7F0E02E8
+			public static int fragment_ad_view = 2131624680;
 			
 			// aapt resource value: 0x7F0E032E
-			public static int golfer_count_selection_four = 2131624750;
+			public static int golfer_count_selection_action = 2131624750;
 			
 			// aapt resource value: 0x7F0E032F
-			public static int golfer_count_selection_group = 2131624751;
+			public static int golfer_count_selection_four = 2131624751;
 			
 			// aapt resource value: 0x7F0E0330
-			public static int golfer_count_selection_one = 2131624752;
+			public static int golfer_count_selection_group = 2131624752;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int golfer_count_selection_three = 2131624753;
+			public static int golfer_count_selection_one = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfer_count_selection_title = 2131624754;
+			public static int golfer_count_selection_three = 2131624754;
 			
 			// aapt resource value: 0x7F0E0333
-			public static int golfer_count_selection_two = 2131624755;
+			public static int golfer_count_selection_title = 2131624755;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int golfersLabel = 2131624759;
+			// aapt resource value: 0x7F0E0334
+			public static int golfer_count_selection_two = 2131624756;
 			
-			// aapt resource value: 0x7F0E0349
-			public static int group_image = 2131624777;
+			// aapt resource value: 0x7F0E0338
+			public static int golfersLabel = 2131624760;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E034A
+			public static int group_image = 2131624778;
 			
 			// aapt resource value: 0x7F0E03AD
-			public static int imageBackground = 2131624877;
+			public static int image = 2131624877;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int imageIcon = 2131624879;
+			// aapt resource value: 0x7F0E03AE
+			public static int imageBackground = 2131624878;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03B0
+			public static int imageIcon = 2131624880;
 			
 			// aapt resource value: 0x7F0E03B2
-			public static int imageView2 = 2131624882;
+			public static int imageView = 2131624882;
 			
 			// aapt resource value: 0x7F0E03B3
-			public static int imageView4 = 2131624883;
+			public static int imageView2 = 2131624883;
 			
 			// aapt resource value: 0x7F0E03B4
-			public static int imageViewContainer = 2131624884;
+			public static int imageView4 = 2131624884;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int image_card = 2131624891;
+			// aapt resource value: 0x7F0E03B5
+			public static int imageViewContainer = 2131624885;
 			
-			// aapt resource value: 0x7F0E03E7
-			public static int inner_container = 2131624935;
+			// aapt resource value: 0x7F0E03BC
+			public static int image_card = 2131624892;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int invoiceItemLayout = 2131624957;
+			// aapt resource value: 0x7F0E03E8
+			public static int inner_container = 2131624936;
 			
-			// aapt resource value: 0x7F0E043B
-			public static int landing_page_view_animator = 2131625019;
+			// aapt resource value: 0x7F0E03FE
+			public static int invoiceItemLayout = 2131624958;
 			
-			// aapt resource value: 0x7F0E045B
-			public static int loadingContainer = 2131625051;
+			// aapt resource value: 0x7F0E043C
+			public static int landing_page_view_animator = 2131625020;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int mainNoteLabel = 2131625080;
+			// aapt resource value: 0x7F0E045D
+			public static int loadingContainer = 2131625053;
 			
-			// aapt resource value: 0x7F0E0498
-			public static int message = 2131625112;
+			// aapt resource value: 0x7F0E047A
+			public static int mainNoteLabel = 2131625082;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message_container = 2131625117;
+			// aapt resource value: 0x7F0E049A
+			public static int message = 2131625114;
 			
-			// aapt resource value: 0x7F0E04B1
-			public static int modify_img = 2131625137;
+			// aapt resource value: 0x7F0E049F
+			public static int message_container = 2131625119;
 			
-			// aapt resource value: 0x7F0E04B2
-			public static int modify_text = 2131625138;
+			// aapt resource value: 0x7F0E04B3
+			public static int modify_img = 2131625139;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int name = 2131625145;
+			// aapt resource value: 0x7F0E04B4
+			public static int modify_text = 2131625140;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int nearby_card_image = 2131625158;
+			// aapt resource value: 0x7F0E04BB
+			public static int name = 2131625147;
 			
-			// aapt resource value: 0x7F0E04C7
-			public static int nearby_card_image_shadow = 2131625159;
+			// aapt resource value: 0x7F0E04C8
+			public static int nearby_card_image = 2131625160;
 			
-			// aapt resource value: 0x7F0E04D8
-			public static int number = 2131625176;
+			// aapt resource value: 0x7F0E04C9
+			public static int nearby_card_image_shadow = 2131625161;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int number_card = 2131625177;
+			// aapt resource value: 0x7F0E04DA
+			public static int number = 2131625178;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int one_golfer_option = 2131625183;
+			// aapt resource value: 0x7F0E04DB
+			public static int number_card = 2131625179;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int order = 2131625193;
-			
-			// aapt resource value: 0x7F0E04EA
-			public static int order_delivered = 2131625194;
+			// aapt resource value: 0x7F0E04E1
+			public static int one_golfer_option = 2131625185;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int order_header_icon = 2131625195;
+			public static int order = 2131625195;
 			
 			// aapt resource value: 0x7F0E04EC
-			public static int order_header_text = 2131625196;
+			public static int order_delivered = 2131625196;
 			
 			// aapt resource value: 0x7F0E04ED
-			public static int order_header_text_status = 2131625197;
+			public static int order_header_icon = 2131625197;
+			
+			// aapt resource value: 0x7F0E04EE
+			public static int order_header_text = 2131625198;
 			
 			// aapt resource value: 0x7F0E04EF
-			public static int order_number = 2131625199;
-			
-			// aapt resource value: 0x7F0E04F0
-			public static int orders_caption_status_layout = 2131625200;
+			public static int order_header_text_status = 2131625199;
 			
 			// aapt resource value: 0x7F0E04F1
-			public static int orerPlacedTextView = 2131625201;
+			public static int order_number = 2131625201;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int overlay_imageView = 2131625208;
+			// aapt resource value: 0x7F0E04F2
+			public static int orders_caption_status_layout = 2131625202;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int parent_container = 2131625217;
+			// aapt resource value: 0x7F0E04F3
+			public static int orerPlacedTextView = 2131625203;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int parent_selected = 2131625218;
+			// aapt resource value: 0x7F0E04FA
+			public static int overlay_imageView = 2131625210;
 			
-			// aapt resource value: 0x7F0E050E
-			public static int payCheckinHeaderLayout = 2131625230;
+			// aapt resource value: 0x7F0E0503
+			public static int parent_container = 2131625219;
 			
-			// aapt resource value: 0x7F0E0516
-			public static int paymentInfoLabel = 2131625238;
+			// aapt resource value: 0x7F0E0504
+			public static int parent_selected = 2131625220;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int phone_number = 2131625282;
+			// aapt resource value: 0x7F0E0510
+			public static int payCheckinHeaderLayout = 2131625232;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int pickUpButn = 2131625289;
+			// aapt resource value: 0x7F0E0518
+			public static int paymentInfoLabel = 2131625240;
 			
-			// aapt resource value: 0x7F0E054A
-			public static int pickUpButn_disabled_whitewash = 2131625290;
+			// aapt resource value: 0x7F0E0544
+			public static int phone_number = 2131625284;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int price = 2131625338;
+			// aapt resource value: 0x7F0E054B
+			public static int pickUpButn = 2131625291;
 			
-			// aapt resource value: 0x7F0E05BC
-			public static int purchaseBtn = 2131625404;
+			// aapt resource value: 0x7F0E054C
+			public static int pickUpButn_disabled_whitewash = 2131625292;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int purchateTotalLabel = 2131625409;
+			// aapt resource value: 0x7F0E057C
+			public static int price = 2131625340;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int quantity = 2131625412;
+			// aapt resource value: 0x7F0E05BE
+			public static int purchaseBtn = 2131625406;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E05C3
+			public static int purchateTotalLabel = 2131625411;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int recyclerview = 2131625459;
+			// aapt resource value: 0x7F0E05C6
+			public static int quantity = 2131625414;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int recyclerviewGroup = 2131625460;
+			// aapt resource value: 0x7F0E05EE
+			public static int recyclerView = 2131625454;
 			
 			// aapt resource value: 0x7F0E05F5
-			public static int recyclerview_course = 2131625461;
+			public static int recyclerview = 2131625461;
 			
 			// aapt resource value: 0x7F0E05F6
-			public static int recyclerview_payment = 2131625462;
+			public static int recyclerviewGroup = 2131625462;
 			
 			// aapt resource value: 0x7F0E05F7
-			public static int recyclerview_product = 2131625463;
+			public static int recyclerview_course = 2131625463;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview_total = 2131625464;
+			public static int recyclerview_payment = 2131625464;
 			
-			// aapt resource value: 0x7F0E0601
-			public static int remove = 2131625473;
+			// aapt resource value: 0x7F0E05F9
+			public static int recyclerview_product = 2131625465;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int reservationDetailsLabel = 2131625478;
+			// aapt resource value: 0x7F0E05FA
+			public static int recyclerview_total = 2131625466;
 			
-			// aapt resource value: 0x7F0E062A
-			public static int rightTitleTextView = 2131625514;
+			// aapt resource value: 0x7F0E0603
+			public static int remove = 2131625475;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int scrollView = 2131625559;
+			// aapt resource value: 0x7F0E0608
+			public static int reservationDetailsLabel = 2131625480;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int server_name = 2131625595;
+			// aapt resource value: 0x7F0E062C
+			public static int rightTitleTextView = 2131625516;
+			
+			// aapt resource value: 0x7F0E0659
+			public static int scrollView = 2131625561;
 			
 			// aapt resource value: 0x7F0E067D
-			public static int seven_golfers_option = 2131625597;
+			public static int server_name = 2131625597;
 			
-			// aapt resource value: 0x7F0E0682
-			public static int six_golfers_option = 2131625602;
+			// aapt resource value: 0x7F0E067F
+			public static int seven_golfers_option = 2131625599;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int smMenuViewRight = 2131625610;
+			// aapt resource value: 0x7F0E0684
+			public static int six_golfers_option = 2131625604;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int smartPlayCheckInMessage = 2131625611;
+			// aapt resource value: 0x7F0E068C
+			public static int smMenuViewRight = 2131625612;
 			
 			// aapt resource value: 0x7F0E068D
-			public static int smartplayMenu = 2131625613;
+			public static int smartPlayCheckInMessage = 2131625613;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int sml = 2131625614;
+			// aapt resource value: 0x7F0E068F
+			public static int smartplayMenu = 2131625615;
 			
-			// aapt resource value: 0x7F0E06A6
-			public static int startOrderButton = 2131625638;
+			// aapt resource value: 0x7F0E0690
+			public static int sml = 2131625616;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int status = 2131625652;
+			// aapt resource value: 0x7F0E06A8
+			public static int startOrderButton = 2131625640;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int subTitleRightTextView = 2131625657;
+			// aapt resource value: 0x7F0E06B6
+			public static int status = 2131625654;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06BB
+			public static int subTitleRightTextView = 2131625659;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int swipeToRefresh = 2131625680;
+			// aapt resource value: 0x7F0E06C5
+			public static int subtitleTextView = 2131625669;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int teeTimeRating = 2131625707;
+			// aapt resource value: 0x7F0E06D2
+			public static int swipeToRefresh = 2131625682;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int textView2 = 2131625721;
+			// aapt resource value: 0x7F0E06ED
+			public static int teeTimeRating = 2131625709;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int textView3 = 2131625722;
+			// aapt resource value: 0x7F0E06FB
+			public static int textView2 = 2131625723;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int three_golfers_option = 2131625736;
+			// aapt resource value: 0x7F0E06FC
+			public static int textView3 = 2131625724;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int time = 2131625739;
+			public static int three_golfers_option = 2131625739;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int time_header_text = 2131625743;
+			// aapt resource value: 0x7F0E070E
+			public static int time = 2131625742;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
+			public static int time_header_text = 2131625746;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int titleTextView = 2131625751;
+			// aapt resource value: 0x7F0E0715
+			public static int title = 2131625749;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int toolbar = 2131625768;
+			// aapt resource value: 0x7F0E071A
+			public static int titleTextView = 2131625754;
 			
-			// aapt resource value: 0x7F0E072E
-			public static int topFringeImage = 2131625774;
+			// aapt resource value: 0x7F0E072B
+			public static int toolbar = 2131625771;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int totalLabel = 2131625778;
+			// aapt resource value: 0x7F0E0731
+			public static int topFringeImage = 2131625777;
 			
-			// aapt resource value: 0x7F0E0736
-			public static int total_info_title = 2131625782;
+			// aapt resource value: 0x7F0E0735
+			public static int totalLabel = 2131625781;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int total_info_value = 2131625783;
+			// aapt resource value: 0x7F0E0739
+			public static int total_info_title = 2131625785;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int two_golfers_option = 2131625852;
+			// aapt resource value: 0x7F0E073A
+			public static int total_info_value = 2131625786;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int txtProdName = 2131625853;
+			// aapt resource value: 0x7F0E077F
+			public static int two_golfers_option = 2131625855;
 			
-			// aapt resource value: 0x7F0E07AB
-			public static int vaultIcon = 2131625899;
+			// aapt resource value: 0x7F0E0780
+			public static int txtProdName = 2131625856;
 			
-			// aapt resource value: 0x7F0E07AF
-			public static int vertical_line = 2131625903;
+			// aapt resource value: 0x7F0E07AE
+			public static int vaultIcon = 2131625902;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int whatsNextLabel = 2131625937;
+			// aapt resource value: 0x7F0E07B2
+			public static int vertical_line = 2131625906;
+			
+			// aapt resource value: 0x7F0E07D4
+			public static int whatsNextLabel = 2131625940;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,125 +626,125 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400DE
-			public static int fragment_golfer_count_selection = 2130968798;
+			// aapt resource value: 0x7F0400DF
+			public static int fragment_golfer_count_selection = 2130968799;
 			
-			// aapt resource value: 0x7F0400EB
-			public static int fragment_landing_page = 2130968811;
+			// aapt resource value: 0x7F0400EC
+			public static int fragment_landing_page = 2130968812;
 			
-			// aapt resource value: 0x7F0400FE
-			public static int fragment_order_detail = 2130968830;
+			// aapt resource value: 0x7F0400FF
+			public static int fragment_order_detail = 2130968831;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_pay_checkIn = 2130968832;
+			// aapt resource value: 0x7F040101
+			public static int fragment_pay_checkIn = 2130968833;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_product_list = 2130968837;
-			
-			// aapt resource value: 0x7F040128
-			public static int fragment_smart_play_check_in = 2130968872;
-			
-			// aapt resource value: 0x7F040129
-			public static int fragment_smart_play_checkout = 2130968873;
+			// aapt resource value: 0x7F040107
+			public static int fragment_product_list = 2130968839;
 			
 			// aapt resource value: 0x7F04012A
-			public static int fragment_smart_play_order_history = 2130968874;
+			public static int fragment_smart_play_check_in = 2130968874;
 			
-			// aapt resource value: 0x7F04019F
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968991;
+			// aapt resource value: 0x7F04012B
+			public static int fragment_smart_play_checkout = 2130968875;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_checkIn_notes = 2130969016;
+			// aapt resource value: 0x7F04012C
+			public static int fragment_smart_play_order_history = 2130968876;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_checkIn_thank_you = 2130969017;
+			// aapt resource value: 0x7F0401A1
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968993;
 			
 			// aapt resource value: 0x7F0401BA
-			public static int layout_checkout_product_item = 2130969018;
+			public static int layout_checkIn_notes = 2130969018;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_delivery_option_info = 2130969026;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_checkIn_thank_you = 2130969019;
 			
-			// aapt resource value: 0x7F0401F3
-			public static int layout_group_item = 2130969075;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_checkout_product_item = 2130969020;
 			
-			// aapt resource value: 0x7F040201
-			public static int layout_landing_not_at_this_course_item = 2130969089;
+			// aapt resource value: 0x7F0401C4
+			public static int layout_delivery_option_info = 2130969028;
 			
-			// aapt resource value: 0x7F040202
-			public static int layout_landing_page_check_in_item = 2130969090;
+			// aapt resource value: 0x7F0401F5
+			public static int layout_group_item = 2130969077;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_landing_page_collapsed_item = 2130969091;
+			public static int layout_landing_not_at_this_course_item = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_landing_page_course_item = 2130969092;
+			public static int layout_landing_page_check_in_item = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_landing_page_expanded_item = 2130969093;
+			public static int layout_landing_page_collapsed_item = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_landing_page_header_item = 2130969094;
+			public static int layout_landing_page_course_item = 2130969094;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_landing_page_not_found_facility = 2130969095;
+			public static int layout_landing_page_expanded_item = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_landing_page_order_item = 2130969096;
+			public static int layout_landing_page_header_item = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_landing_page_permission_item = 2130969097;
+			public static int layout_landing_page_not_found_facility = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_reservation_info_item = 2130969098;
+			public static int layout_landing_page_order_item = 2130969098;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_order_detail_product_item = 2130969107;
+			// aapt resource value: 0x7F04020B
+			public static int layout_landing_page_permission_item = 2130969099;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_pay_checkIn_facility_item = 2130969108;
+			// aapt resource value: 0x7F04020C
+			public static int layout_landing_page_reservation_info_item = 2130969100;
 			
 			// aapt resource value: 0x7F040215
-			public static int layout_pay_checkIn_header_item = 2130969109;
+			public static int layout_order_detail_product_item = 2130969109;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_pay_checkIn_invoice_item = 2130969110;
+			public static int layout_pay_checkIn_facility_item = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_pay_checkIn_option_item = 2130969111;
+			public static int layout_pay_checkIn_header_item = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_pay_checkIn_reservation_item = 2130969112;
+			public static int layout_pay_checkIn_invoice_item = 2130969112;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_product_group_item = 2130969122;
+			// aapt resource value: 0x7F040219
+			public static int layout_pay_checkIn_option_item = 2130969113;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_product_item = 2130969123;
+			// aapt resource value: 0x7F04021A
+			public static int layout_pay_checkIn_reservation_item = 2130969114;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_smart_play_menu_item = 2130969141;
+			// aapt resource value: 0x7F040224
+			public static int layout_product_group_item = 2130969124;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_smart_play_order_cell_item = 2130969142;
+			// aapt resource value: 0x7F040225
+			public static int layout_product_item = 2130969125;
 			
 			// aapt resource value: 0x7F040237
-			public static int layout_smart_play_order_header_item = 2130969143;
+			public static int layout_smart_play_menu_item = 2130969143;
 			
 			// aapt resource value: 0x7F040238
-			public static int layout_smart_play_order_message_item = 2130969144;
+			public static int layout_smart_play_order_cell_item = 2130969144;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_smart_play_payment_base_item = 2130969145;
+			public static int layout_smart_play_order_header_item = 2130969145;
 			
 			// aapt resource value: 0x7F04023A
-			public static int layout_smart_play_payment_credit_card_item = 2130969146;
+			public static int layout_smart_play_order_message_item = 2130969146;
 			
-			// aapt resource value: 0x7F040245
-			public static int layout_total_info_item = 2130969157;
+			// aapt resource value: 0x7F04023B
+			public static int layout_smart_play_payment_base_item = 2130969147;
 			
-			// aapt resource value: 0x7F04026E
-			public static int smart_menu_group = 2130969198;
+			// aapt resource value: 0x7F04023C
+			public static int layout_smart_play_payment_credit_card_item = 2130969148;
+			
+			// aapt resource value: 0x7F040247
+			public static int layout_total_info_item = 2130969159;
+			
+			// aapt resource value: 0x7F040270
+			public static int smart_menu_group = 2130969200;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -222,443 +222,443 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0132
 			public static int btn_view_reservation = 2131624242;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int cancel = 2131624254;
+			// aapt resource value: 0x7F0E013F
+			public static int cancel = 2131624255;
 			
-			// aapt resource value: 0x7F0E0140
-			public static int cancelButton = 2131624256;
-			
-			// aapt resource value: 0x7F0E0172
-			public static int cityField = 2131624306;
+			// aapt resource value: 0x7F0E0141
+			public static int cancelButton = 2131624257;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int cityFieldLayout = 2131624307;
+			public static int cityField = 2131624307;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int collapsingToolbar = 2131624319;
+			// aapt resource value: 0x7F0E0174
+			public static int cityFieldLayout = 2131624308;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int container = 2131624350;
+			// aapt resource value: 0x7F0E0180
+			public static int collapsingToolbar = 2131624320;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int container_error = 2131624355;
+			// aapt resource value: 0x7F0E019F
+			public static int container = 2131624351;
 			
 			// aapt resource value: 0x7F0E01A4
-			public static int container_loading = 2131624356;
+			public static int container_error = 2131624356;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int contentContainer = 2131624359;
+			// aapt resource value: 0x7F0E01A5
+			public static int container_loading = 2131624357;
 			
 			// aapt resource value: 0x7F0E01A8
-			public static int contentView = 2131624360;
+			public static int contentContainer = 2131624360;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int countryField = 2131624382;
+			// aapt resource value: 0x7F0E01A9
+			public static int contentView = 2131624361;
 			
 			// aapt resource value: 0x7F0E01BF
-			public static int countryFieldLayout = 2131624383;
+			public static int countryField = 2131624383;
 			
 			// aapt resource value: 0x7F0E01C0
-			public static int countrySpinner = 2131624384;
+			public static int countryFieldLayout = 2131624384;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int dateOfBirthField = 2131624434;
+			// aapt resource value: 0x7F0E01C1
+			public static int countrySpinner = 2131624385;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthFieldLayout = 2131624435;
+			public static int dateOfBirthField = 2131624435;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int declineBtn = 2131624446;
+			// aapt resource value: 0x7F0E01F4
+			public static int dateOfBirthFieldLayout = 2131624436;
 			
-			// aapt resource value: 0x7F0E020E
-			public static int description_1 = 2131624462;
+			// aapt resource value: 0x7F0E01FF
+			public static int declineBtn = 2131624447;
 			
 			// aapt resource value: 0x7F0E020F
-			public static int description_2 = 2131624463;
+			public static int description_1 = 2131624463;
 			
-			// aapt resource value: 0x7F0E0214
-			public static int detailButton = 2131624468;
+			// aapt resource value: 0x7F0E0210
+			public static int description_2 = 2131624464;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int editUserPhotoButton = 2131624511;
+			// aapt resource value: 0x7F0E0215
+			public static int detailButton = 2131624469;
 			
 			// aapt resource value: 0x7F0E0240
-			public static int editUserPhotoProgressbar = 2131624512;
+			public static int editUserPhotoButton = 2131624512;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int editing_fragment_handicap_container = 2131624515;
+			// aapt resource value: 0x7F0E0241
+			public static int editUserPhotoProgressbar = 2131624513;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int emailAddressField = 2131624520;
+			// aapt resource value: 0x7F0E0244
+			public static int editing_fragment_handicap_container = 2131624516;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int emailAddressFieldLayout = 2131624521;
+			public static int emailAddressField = 2131624521;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int errorTitle = 2131624549;
+			// aapt resource value: 0x7F0E024A
+			public static int emailAddressFieldLayout = 2131624522;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int error_message = 2131624551;
+			// aapt resource value: 0x7F0E0266
+			public static int errorTitle = 2131624550;
 			
 			// aapt resource value: 0x7F0E0268
-			public static int error_messages = 2131624552;
+			public static int error_message = 2131624552;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int facilityImage = 2131624591;
+			// aapt resource value: 0x7F0E0269
+			public static int error_messages = 2131624553;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int facilityName = 2131624599;
+			// aapt resource value: 0x7F0E0290
+			public static int facilityImage = 2131624592;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int firstNameField = 2131624645;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityName = 2131624600;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int firstNameFieldLayout = 2131624646;
+			public static int firstNameField = 2131624646;
 			
-			// aapt resource value: 0x7F0E02CC
-			public static int footerContainerView = 2131624652;
+			// aapt resource value: 0x7F0E02C7
+			public static int firstNameFieldLayout = 2131624647;
 			
 			// aapt resource value: 0x7F0E02CD
-			public static int footerLabel = 2131624653;
+			public static int footerContainerView = 2131624653;
 			
-			// aapt resource value: 0x7F0E02F3
-			public static int friendCountLabel = 2131624691;
+			// aapt resource value: 0x7F0E02CE
+			public static int footerLabel = 2131624654;
 			
-			// aapt resource value: 0x7F0E0302
-			public static int genderField = 2131624706;
+			// aapt resource value: 0x7F0E02F4
+			public static int friendCountLabel = 2131624692;
 			
 			// aapt resource value: 0x7F0E0303
-			public static int genderFieldLayout = 2131624707;
+			public static int genderField = 2131624707;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int genderSpinner = 2131624710;
+			// aapt resource value: 0x7F0E0304
+			public static int genderFieldLayout = 2131624708;
 			
-			// aapt resource value: 0x7F0E0324
-			public static int golfFrequencyContainerView = 2131624740;
+			// aapt resource value: 0x7F0E0307
+			public static int genderSpinner = 2131624711;
 			
 			// aapt resource value: 0x7F0E0325
-			public static int golfFrequencyField = 2131624741;
+			public static int golfFrequencyContainerView = 2131624741;
 			
 			// aapt resource value: 0x7F0E0326
-			public static int golfFrequencyFieldLayout = 2131624742;
+			public static int golfFrequencyField = 2131624742;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int golfFrequencyLabel = 2131624743;
+			public static int golfFrequencyFieldLayout = 2131624743;
 			
 			// aapt resource value: 0x7F0E0328
-			public static int golfFrequencySpinner = 2131624744;
+			public static int golfFrequencyLabel = 2131624744;
 			
-			// aapt resource value: 0x7F0E034B
-			public static int guest_description = 2131624779;
+			// aapt resource value: 0x7F0E0329
+			public static int golfFrequencySpinner = 2131624745;
 			
-			// aapt resource value: 0x7F0E0350
-			public static int guest_link = 2131624784;
+			// aapt resource value: 0x7F0E034C
+			public static int guest_description = 2131624780;
 			
-			// aapt resource value: 0x7F0E0352
-			public static int guest_view = 2131624786;
+			// aapt resource value: 0x7F0E0351
+			public static int guest_link = 2131624785;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int handicapContainerView = 2131624788;
+			// aapt resource value: 0x7F0E0353
+			public static int guest_view = 2131624787;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicapField = 2131624792;
+			// aapt resource value: 0x7F0E0355
+			public static int handicapContainerView = 2131624789;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicapFieldLayout = 2131624793;
+			public static int handicapField = 2131624793;
 			
-			// aapt resource value: 0x7F0E036C
-			public static int handicap_message = 2131624812;
+			// aapt resource value: 0x7F0E035A
+			public static int handicapFieldLayout = 2131624794;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicap_title = 2131624813;
+			public static int handicap_message = 2131624813;
 			
 			// aapt resource value: 0x7F0E036E
-			public static int handicap_value = 2131624814;
+			public static int handicap_title = 2131624814;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int headerTitle = 2131624823;
+			// aapt resource value: 0x7F0E036F
+			public static int handicap_value = 2131624815;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int image = 2131624876;
+			// aapt resource value: 0x7F0E0378
+			public static int headerTitle = 2131624824;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03AD
+			public static int image = 2131624877;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int image_guest = 2131624892;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView = 2131624882;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int imgProfile = 2131624895;
+			// aapt resource value: 0x7F0E03BD
+			public static int image_guest = 2131624893;
 			
-			// aapt resource value: 0x7F0E03C1
-			public static int imgStatus = 2131624897;
+			// aapt resource value: 0x7F0E03C0
+			public static int imgProfile = 2131624896;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int invitationLabel = 2131624940;
+			// aapt resource value: 0x7F0E03C2
+			public static int imgStatus = 2131624898;
 			
 			// aapt resource value: 0x7F0E03ED
-			public static int inviteAddress = 2131624941;
+			public static int invitationLabel = 2131624941;
 			
 			// aapt resource value: 0x7F0E03EE
-			public static int inviteDescriptionTextView = 2131624942;
+			public static int inviteAddress = 2131624942;
 			
 			// aapt resource value: 0x7F0E03EF
-			public static int inviteGolfers = 2131624943;
+			public static int inviteDescriptionTextView = 2131624943;
 			
-			// aapt resource value: 0x7F0E03F2
-			public static int inviteLayout = 2131624946;
+			// aapt resource value: 0x7F0E03F0
+			public static int inviteGolfers = 2131624944;
 			
 			// aapt resource value: 0x7F0E03F3
-			public static int inviteTextView = 2131624947;
+			public static int inviteLayout = 2131624947;
 			
 			// aapt resource value: 0x7F0E03F4
-			public static int inviteTime = 2131624948;
+			public static int inviteTextView = 2131624948;
 			
-			// aapt resource value: 0x7F0E03FA
-			public static int inviterLayout = 2131624954;
+			// aapt resource value: 0x7F0E03F5
+			public static int inviteTime = 2131624949;
 			
-			// aapt resource value: 0x7F0E041B
-			public static int iv_userPhoto = 2131624987;
+			// aapt resource value: 0x7F0E03FB
+			public static int inviterLayout = 2131624955;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int lastNameField = 2131625023;
+			// aapt resource value: 0x7F0E041C
+			public static int iv_userPhoto = 2131624988;
 			
 			// aapt resource value: 0x7F0E0440
-			public static int lastNameFieldLayout = 2131625024;
+			public static int lastNameField = 2131625024;
 			
-			// aapt resource value: 0x7F0E044F
-			public static int link = 2131625039;
+			// aapt resource value: 0x7F0E0441
+			public static int lastNameFieldLayout = 2131625025;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int locationLabel = 2131625056;
+			// aapt resource value: 0x7F0E0451
+			public static int link = 2131625041;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int locationProfile = 2131625057;
+			// aapt resource value: 0x7F0E0462
+			public static int locationLabel = 2131625058;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int name = 2131625145;
-			
-			// aapt resource value: 0x7F0E04BA
-			public static int nameLabel = 2131625146;
+			// aapt resource value: 0x7F0E0463
+			public static int locationProfile = 2131625059;
 			
 			// aapt resource value: 0x7F0E04BB
-			public static int nameProfile = 2131625147;
+			public static int name = 2131625147;
 			
 			// aapt resource value: 0x7F0E04BC
-			public static int nameText = 2131625148;
+			public static int nameLabel = 2131625148;
 			
-			// aapt resource value: 0x7F0E0528
-			public static int pb_editPhoto = 2131625256;
+			// aapt resource value: 0x7F0E04BD
+			public static int nameProfile = 2131625149;
 			
-			// aapt resource value: 0x7F0E0538
-			public static int pendingTag = 2131625272;
+			// aapt resource value: 0x7F0E04BE
+			public static int nameText = 2131625150;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int phoneNumberField = 2131625278;
+			// aapt resource value: 0x7F0E052A
+			public static int pb_editPhoto = 2131625258;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int phoneNumberFieldLayout = 2131625279;
+			// aapt resource value: 0x7F0E053A
+			public static int pendingTag = 2131625274;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int placeholderImageView = 2131625293;
+			// aapt resource value: 0x7F0E0540
+			public static int phoneNumberField = 2131625280;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int playStyleContainerView = 2131625294;
+			// aapt resource value: 0x7F0E0541
+			public static int phoneNumberFieldLayout = 2131625281;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int playStyleOptionTextView = 2131625295;
+			public static int placeholderImageView = 2131625295;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int playStyleOptionsView = 2131625296;
+			public static int playStyleContainerView = 2131625296;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int plus_handicap_radio = 2131625310;
+			// aapt resource value: 0x7F0E0551
+			public static int playStyleOptionTextView = 2131625297;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int plus_handicap_symbol = 2131625311;
+			// aapt resource value: 0x7F0E0552
+			public static int playStyleOptionsView = 2131625298;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int plus_handicap_title = 2131625312;
+			public static int plus_handicap_radio = 2131625312;
 			
 			// aapt resource value: 0x7F0E0561
-			public static int png_defaultProfile = 2131625313;
+			public static int plus_handicap_symbol = 2131625313;
 			
-			// aapt resource value: 0x7F0E0575
-			public static int postalCodeField = 2131625333;
+			// aapt resource value: 0x7F0E0562
+			public static int plus_handicap_title = 2131625314;
 			
-			// aapt resource value: 0x7F0E0576
-			public static int postalCodeFieldLayout = 2131625334;
+			// aapt resource value: 0x7F0E0563
+			public static int png_defaultProfile = 2131625315;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int privacy_green_check = 2131625356;
+			// aapt resource value: 0x7F0E0577
+			public static int postalCodeField = 2131625335;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int privacy_loading = 2131625357;
+			// aapt resource value: 0x7F0E0578
+			public static int postalCodeFieldLayout = 2131625336;
 			
 			// aapt resource value: 0x7F0E058E
-			public static int privacy_settings_description = 2131625358;
+			public static int privacy_green_check = 2131625358;
 			
 			// aapt resource value: 0x7F0E058F
-			public static int privacy_settings_recyclerView = 2131625359;
+			public static int privacy_loading = 2131625359;
 			
 			// aapt resource value: 0x7F0E0590
-			public static int privacy_settings_value = 2131625360;
+			public static int privacy_settings_description = 2131625360;
 			
 			// aapt resource value: 0x7F0E0591
-			public static int privacy_settings_value_description = 2131625361;
+			public static int privacy_settings_recyclerView = 2131625361;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int privacy_settings_values_recycler_view = 2131625362;
+			public static int privacy_settings_value = 2131625362;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int privacy_toolbar = 2131625363;
+			public static int privacy_settings_value_description = 2131625363;
 			
-			// aapt resource value: 0x7F0E0596
-			public static int profileActionButton = 2131625366;
+			// aapt resource value: 0x7F0E0594
+			public static int privacy_settings_values_recycler_view = 2131625364;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int ratingBar = 2131625433;
+			// aapt resource value: 0x7F0E0595
+			public static int privacy_toolbar = 2131625365;
 			
-			// aapt resource value: 0x7F0E05EC
-			public static int recyclerView = 2131625452;
+			// aapt resource value: 0x7F0E0598
+			public static int profileActionButton = 2131625368;
 			
-			// aapt resource value: 0x7F0E05F3
-			public static int recyclerview = 2131625459;
+			// aapt resource value: 0x7F0E05DB
+			public static int ratingBar = 2131625435;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int requestTag = 2131625475;
+			// aapt resource value: 0x7F0E05EE
+			public static int recyclerView = 2131625454;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int roundPlayCountLabel = 2131625521;
+			// aapt resource value: 0x7F0E05F5
+			public static int recyclerview = 2131625461;
 			
-			// aapt resource value: 0x7F0E063C
-			public static int rv_settingsValues = 2131625532;
+			// aapt resource value: 0x7F0E0605
+			public static int requestTag = 2131625477;
 			
-			// aapt resource value: 0x7F0E063D
-			public static int save = 2131625533;
+			// aapt resource value: 0x7F0E0633
+			public static int roundPlayCountLabel = 2131625523;
+			
+			// aapt resource value: 0x7F0E063E
+			public static int rv_settingsValues = 2131625534;
 			
 			// aapt resource value: 0x7F0E063F
-			public static int saveButton = 2131625535;
+			public static int save = 2131625535;
 			
-			// aapt resource value: 0x7F0E0657
-			public static int scrollView = 2131625559;
+			// aapt resource value: 0x7F0E0641
+			public static int saveButton = 2131625537;
 			
-			// aapt resource value: 0x7F0E0658
-			public static int searchBar = 2131625560;
+			// aapt resource value: 0x7F0E0659
+			public static int scrollView = 2131625561;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int selectable = 2131625588;
+			// aapt resource value: 0x7F0E065A
+			public static int searchBar = 2131625562;
 			
-			// aapt resource value: 0x7F0E0683
-			public static int skillLevelContainerView = 2131625603;
-			
-			// aapt resource value: 0x7F0E0684
-			public static int skillLevelField = 2131625604;
+			// aapt resource value: 0x7F0E0676
+			public static int selectable = 2131625590;
 			
 			// aapt resource value: 0x7F0E0685
-			public static int skillLevelFieldLayout = 2131625605;
+			public static int skillLevelContainerView = 2131625605;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int skillLevelLabel = 2131625606;
+			public static int skillLevelField = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int skillLevelSpinner = 2131625607;
+			public static int skillLevelFieldLayout = 2131625607;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int stateField = 2131625643;
+			// aapt resource value: 0x7F0E0688
+			public static int skillLevelLabel = 2131625608;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int stateFieldLayout = 2131625644;
+			// aapt resource value: 0x7F0E0689
+			public static int skillLevelSpinner = 2131625609;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int stateProvinceSpinner = 2131625645;
+			public static int stateField = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int status = 2131625652;
+			// aapt resource value: 0x7F0E06AE
+			public static int stateFieldLayout = 2131625646;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int subtitle = 2131625663;
+			// aapt resource value: 0x7F0E06AF
+			public static int stateProvinceSpinner = 2131625647;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int swipeRefresh = 2131625678;
+			// aapt resource value: 0x7F0E06B6
+			public static int status = 2131625654;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int swipeRefreshLayout = 2131625679;
+			// aapt resource value: 0x7F0E06C1
+			public static int subtitle = 2131625665;
 			
-			// aapt resource value: 0x7F0E06D9
-			public static int tabBarLy = 2131625689;
+			// aapt resource value: 0x7F0E06D0
+			public static int swipeRefresh = 2131625680;
 			
-			// aapt resource value: 0x7F0E06DA
-			public static int tabContainerLy = 2131625690;
+			// aapt resource value: 0x7F0E06D1
+			public static int swipeRefreshLayout = 2131625681;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int textCircleView = 2131625718;
+			// aapt resource value: 0x7F0E06DB
+			public static int tabBarLy = 2131625691;
+			
+			// aapt resource value: 0x7F0E06DC
+			public static int tabContainerLy = 2131625692;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int textView = 2131625720;
-			
-			// aapt resource value: 0x7F0E06F9
-			public static int textView2 = 2131625721;
+			public static int textCircleView = 2131625720;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int textView3 = 2131625722;
+			public static int textView = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int textView5 = 2131625723;
+			public static int textView2 = 2131625723;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int text_circle_view_guest = 2131625727;
+			// aapt resource value: 0x7F0E06FC
+			public static int textView3 = 2131625724;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int title = 2131625746;
+			// aapt resource value: 0x7F0E06FD
+			public static int textView5 = 2131625725;
 			
-			// aapt resource value: 0x7F0E0713
-			public static int titleLabel = 2131625747;
+			// aapt resource value: 0x7F0E0702
+			public static int text_circle_view_guest = 2131625730;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int toolbar = 2131625768;
+			// aapt resource value: 0x7F0E0715
+			public static int title = 2131625749;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int toolbarTitle = 2131625770;
+			// aapt resource value: 0x7F0E0716
+			public static int titleLabel = 2131625750;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int toolbar_layout = 2131625771;
+			public static int toolbar = 2131625771;
 			
-			// aapt resource value: 0x7F0E0754
-			public static int tv_averageScoreLabel = 2131625812;
+			// aapt resource value: 0x7F0E072D
+			public static int toolbarTitle = 2131625773;
 			
-			// aapt resource value: 0x7F0E075C
-			public static int tv_friendCountLabel = 2131625820;
+			// aapt resource value: 0x7F0E072E
+			public static int toolbar_layout = 2131625774;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int tv_privacySettingDescription = 2131625839;
+			// aapt resource value: 0x7F0E0757
+			public static int tv_averageScoreLabel = 2131625815;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int tv_roundPlayCountLabel = 2131625843;
+			// aapt resource value: 0x7F0E075F
+			public static int tv_friendCountLabel = 2131625823;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int userHour = 2131625875;
+			// aapt resource value: 0x7F0E0772
+			public static int tv_privacySettingDescription = 2131625842;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int userImage = 2131625876;
+			// aapt resource value: 0x7F0E0776
+			public static int tv_roundPlayCountLabel = 2131625846;
 			
-			// aapt resource value: 0x7F0E0799
-			public static int userPhotoImageView = 2131625881;
+			// aapt resource value: 0x7F0E0796
+			public static int userHour = 2131625878;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int usernameField = 2131625890;
+			// aapt resource value: 0x7F0E0797
+			public static int userImage = 2131625879;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int usernameFieldLayout = 2131625891;
+			// aapt resource value: 0x7F0E079C
+			public static int userPhotoImageView = 2131625884;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int usernameLabel = 2131625892;
+			// aapt resource value: 0x7F0E07A5
+			public static int usernameField = 2131625893;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int view = 2131625905;
+			// aapt resource value: 0x7F0E07A6
+			public static int usernameFieldLayout = 2131625894;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int welteren_privacy_policy_description = 2131625936;
+			// aapt resource value: 0x7F0E07A7
+			public static int usernameLabel = 2131625895;
+			
+			// aapt resource value: 0x7F0E07B4
+			public static int view = 2131625908;
+			
+			// aapt resource value: 0x7F0E07D3
+			public static int welteren_privacy_policy_description = 2131625939;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -670,122 +670,122 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_friend_status_include = 2130968792;
+			// aapt resource value: 0x7F0400D9
+			public static int fragment_friend_status_include = 2130968793;
 			
-			// aapt resource value: 0x7F0400FB
-			public static int fragment_notification_view = 2130968827;
-			
-			// aapt resource value: 0x7F040104
-			public static int fragment_privacy_settings_view = 2130968836;
+			// aapt resource value: 0x7F0400FC
+			public static int fragment_notification_view = 2130968828;
 			
 			// aapt resource value: 0x7F040106
-			public static int fragment_profile_edit_view = 2130968838;
+			public static int fragment_privacy_settings_view = 2130968838;
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_profile_screen_view = 2130968839;
+			// aapt resource value: 0x7F040108
+			public static int fragment_profile_edit_view = 2130968840;
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_search_contacts_view = 2130968859;
-			
-			// aapt resource value: 0x7F04011C
-			public static int fragment_search_facebook_view = 2130968860;
+			// aapt resource value: 0x7F040109
+			public static int fragment_profile_screen_view = 2130968841;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_search_friend_container_view = 2130968861;
+			public static int fragment_search_contacts_view = 2130968861;
 			
 			// aapt resource value: 0x7F04011E
-			public static int fragment_search_gn_friend_view = 2130968862;
+			public static int fragment_search_facebook_view = 2130968862;
 			
-			// aapt resource value: 0x7F04017E
-			public static int item_play_style_option = 2130968958;
+			// aapt resource value: 0x7F04011F
+			public static int fragment_search_friend_container_view = 2130968863;
 			
-			// aapt resource value: 0x7F0401E0
-			public static int layout_friend_invite_item = 2130969056;
+			// aapt resource value: 0x7F040120
+			public static int fragment_search_gn_friend_view = 2130968864;
 			
-			// aapt resource value: 0x7F0401E1
-			public static int layout_friend_list_item = 2130969057;
+			// aapt resource value: 0x7F040180
+			public static int item_play_style_option = 2130968960;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_profile_dialog = 2130969058;
+			public static int layout_friend_invite_item = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_status_item = 2130969059;
+			public static int layout_friend_list_item = 2130969059;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_image_selector_item = 2130969082;
+			// aapt resource value: 0x7F0401E4
+			public static int layout_friend_profile_dialog = 2130969060;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_notification_error_message = 2130969102;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_friend_status_item = 2130969061;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_notification_header_item = 2130969103;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_image_selector_item = 2130969084;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_notification_invite_play_dialog = 2130969104;
+			public static int layout_notification_error_message = 2130969104;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_notification_invite_play_item = 2130969105;
+			public static int layout_notification_header_item = 2130969105;
 			
 			// aapt resource value: 0x7F040212
-			public static int layout_notification_no_result = 2130969106;
+			public static int layout_notification_invite_play_dialog = 2130969106;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_pending_friend_request_item = 2130969113;
+			// aapt resource value: 0x7F040213
+			public static int layout_notification_invite_play_item = 2130969107;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_pending_friend_request_load_more = 2130969114;
+			// aapt resource value: 0x7F040214
+			public static int layout_notification_no_result = 2130969108;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_privacy_settings_main = 2130969117;
+			// aapt resource value: 0x7F04021B
+			public static int layout_pending_friend_request_item = 2130969115;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_privacy_settings_privacy_policy = 2130969118;
+			// aapt resource value: 0x7F04021C
+			public static int layout_pending_friend_request_load_more = 2130969116;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_value_description = 2130969119;
+			public static int layout_privacy_settings_main = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_values = 2130969120;
+			public static int layout_privacy_settings_privacy_policy = 2130969120;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_profile_customer_editing_view = 2130969124;
+			// aapt resource value: 0x7F040221
+			public static int layout_privacy_settings_value_description = 2130969121;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_profile_customer_view = 2130969125;
+			// aapt resource value: 0x7F040222
+			public static int layout_privacy_settings_values = 2130969122;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_private_view = 2130969126;
+			public static int layout_profile_customer_editing_view = 2130969126;
 			
 			// aapt resource value: 0x7F040227
-			public static int layout_profile_public_view = 2130969127;
+			public static int layout_profile_customer_view = 2130969127;
 			
 			// aapt resource value: 0x7F040228
-			public static int layout_profile_section_header_view = 2130969128;
+			public static int layout_profile_private_view = 2130969128;
 			
 			// aapt resource value: 0x7F040229
-			public static int layout_profile_social_editing_view = 2130969129;
+			public static int layout_profile_public_view = 2130969129;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_social_view = 2130969130;
+			public static int layout_profile_section_header_view = 2130969130;
 			
-			// aapt resource value: 0x7F040230
-			public static int layout_search_gn_invite = 2130969136;
+			// aapt resource value: 0x7F04022B
+			public static int layout_profile_social_editing_view = 2130969131;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_search_gn_load_more = 2130969137;
+			// aapt resource value: 0x7F04022C
+			public static int layout_profile_social_view = 2130969132;
 			
 			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_profile_summary = 2130969138;
+			public static int layout_search_gn_invite = 2130969138;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_suggested_friends_panel = 2130969139;
+			public static int layout_search_gn_load_more = 2130969139;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_spinner_dropdown = 2130969147;
+			// aapt resource value: 0x7F040234
+			public static int layout_search_gn_profile_summary = 2130969140;
 			
-			// aapt resource value: 0x7F04023C
-			public static int layout_spinner_item = 2130969148;
+			// aapt resource value: 0x7F040235
+			public static int layout_search_gn_suggested_friends_panel = 2130969141;
+			
+			// aapt resource value: 0x7F04023D
+			public static int layout_spinner_dropdown = 2130969149;
+			
+			// aapt resource value: 0x7F04023E
+			public static int layout_spinner_item = 2130969150;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FF
 			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int container = 2131624350;
+			// aapt resource value: 0x7F0E019F
+			public static int container = 2131624351;
 			
-			// aapt resource value: 0x7F0E03B1
-			public static int imageView = 2131624881;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageView = 2131624882;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int overlayView = 2131625207;
+			// aapt resource value: 0x7F0E04F9
+			public static int overlayView = 2131625209;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int quickLinksGridView = 2131625413;
+			// aapt resource value: 0x7F0E05C7
+			public static int quickLinksGridView = 2131625415;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleTextView = 2131625667;
+			// aapt resource value: 0x7F0E06C5
+			public static int subtitleTextView = 2131625669;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int titleTextView = 2131625751;
+			// aapt resource value: 0x7F0E071A
+			public static int titleTextView = 2131625754;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010B
-			public static int fragment_quick_links = 2130968843;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_quick_links = 2130968845;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_quick_link_header = 2130968963;
+			// aapt resource value: 0x7F040185
+			public static int item_quick_link_header = 2130968965;
 			
-			// aapt resource value: 0x7F040184
-			public static int item_quick_link_item = 2130968964;
+			// aapt resource value: 0x7F040186
+			public static int item_quick_link_item = 2130968966;
 			
-			// aapt resource value: 0x7F040196
-			public static int item_sponsor_item = 2130968982;
+			// aapt resource value: 0x7F040198
+			public static int item_sponsor_item = 2130968984;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -55,13 +55,5 @@ namespace CyleRa.Compete.Droid.Base
         {
             Activity?.OnBackPressed();
         }
-
-        /// <summary>
-        /// Runs the action on the UI thread of the host activity; does nothing when detached.
-        /// </summary>
-        public virtual void InvokeActionOnMainThread(System.Action action)
-        {
-            Activity?.RunOnUiThread(action);
-        }
     }
 }

@@ -5,5 +5,13 @@ namespace CyleRa.Compete.Droid.Base
     /// </summary>
     public abstract class BaseXFragment : BaseFragment
     {
+        /// <summary>
+        /// Runs the action on the UI thread of the host activity; does nothing when detached.
+        /// Public, as the social view managers the fragments implement call for it.
+        /// </summary>
+        public new virtual void InvokeActionOnMainThread(System.Action action)
+        {
+            Activity?.RunOnUiThread(action);
+        }
     }
 }

@@ -18,6 +18,11 @@ namespace CyleRa.Compete.Alerts.Models
         /// </summary>
         public IList<AlertAction> Actions { get; }
 
+        /// <summary>
+        /// Runs once the alert has been dismissed, after its chosen action.
+        /// </summary>
+        public Action OnDismissAction { get; set; }
+
 
         public Alert()
         {
@@ -64,6 +69,12 @@ namespace CyleRa.Compete.Alerts.Models
             public Builder SetMessage(string message)
             {
                 alert.Message = message;
+                return this;
+            }
+
+            public Builder AddOnDismissAction(Action action)
+            {
+                alert.OnDismissAction = action;
                 return this;
             }
 

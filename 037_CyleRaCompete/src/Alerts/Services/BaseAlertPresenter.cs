@@ -80,7 +80,13 @@ namespace CyleRa.Compete.Alerts.Services
                 return Task.FromCanceled<AlertAction>(cts);
             }
 
-            return PlatformPresentAlertAsync(alert);
+            var task = PlatformPresentAlertAsync(alert);
+            if (alert.OnDismissAction != null)
+            {
+                task.ContinueWith(_ => alert.OnDismissAction());
+            }
+
+            return task;
         }
 
         /// <summary>

@@ -146,3 +146,53 @@ namespace Android.Widget
         public virtual int ExtendedPaddingTop => PaddingTop;
     }
 }
+
+namespace Google.Android.Material.Tabs
+{
+    /// <summary>Joins a TabLayout to a ViewPager2: each page gets a tab the strategy titles.</summary>
+    [Register ("com/google/android/material/tabs/TabLayoutMediator", DoNotGenerateAcw = true)]
+    public partial class TabLayoutMediator : Java.Lang.Object
+    {
+        [Register ("com/google/android/material/tabs/TabLayoutMediator$TabConfigurationStrategy", "", "Google.Android.Material.Tabs.TabLayoutMediator/ITabConfigurationStrategyInvoker")]
+        public partial interface ITabConfigurationStrategy : IJavaObject, Java.Interop.IJavaPeerable
+        {
+            void OnConfigureTab (TabLayout.Tab tab, int position);
+        }
+    }
+}
+
+namespace Android.Provider
+{
+    /// <summary>The call log's contract; nothing of it is called.</summary>
+    [Register ("android/provider/CallLog", DoNotGenerateAcw = true)]
+    public partial class CallLog : Java.Lang.Object
+    {
+    }
+}
+
+namespace Com.Airbnb.Lottie
+{
+    public partial class LottieAnimationView
+    {
+        readonly List<global::Android.Animation.Animator.IAnimatorListener> animatorListeners = new List<global::Android.Animation.Animator.IAnimatorListener> ();
+
+        /// <summary>The listeners told of the animation's start and end.</summary>
+        public IList<global::Android.Animation.Animator.IAnimatorListener> AnimatorListeners => animatorListeners.AsReadOnly ();
+
+        public virtual void AddAnimatorListener (global::Android.Animation.Animator.IAnimatorListener listener)
+        {
+            animatorListeners.Add (listener);
+        }
+    }
+}
+
+namespace Android.Views
+{
+    public abstract partial class ViewGroup
+    {
+        /// <summary>Nothing is animated on the host.</summary>
+        public virtual void ScheduleLayoutAnimation ()
+        {
+        }
+    }
+}
