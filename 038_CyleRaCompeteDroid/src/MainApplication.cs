@@ -12,6 +12,8 @@ using CyleRa.Compete.Droid.Services.Analytics;
 using CyleRa.Compete.Droid.Services.DeviceServices;
 using CyleRa.Compete.Droid.Services.IntroScreen;
 using CyleRa.Compete.Services.Analytics.Interfaces;
+using CyleRa.Compete.Services.Analytics.Developer;
+using CyleRa.Compete.Droid.Services.DebugAnalytics.Developer;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.IntroScreen;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
@@ -58,6 +60,7 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IPlatformService, PlatformService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAnalyticsService, AnalyticsService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IPrivacyService, PrivacyService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IAnalyticsDebugLogsService, AnalyticsDebugLogsService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterInstance<IAuthDataContainer>(new AuthDataContainer(DataPolicy.Default), LifetimeManagers.SingletonInstanceManager);
         }
     }

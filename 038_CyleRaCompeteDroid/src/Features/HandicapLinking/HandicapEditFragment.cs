@@ -191,8 +191,9 @@ namespace CyleRa.Compete.Droid.Features.HandicapLinking
             // don't allow removal of the period
             if (oldText.Contains('.') && !rawText.Contains('.'))
             {
-                // Get rid of the decimal and the char before to revert to old amount
-                int indexOfDecimal = oldText.IndexOf('.') - 1;
+                // Get rid of the decimal and the char before to revert to old amount (only the
+                // decimal when nothing stands before it)
+                int indexOfDecimal = Math.Max(oldText.IndexOf('.') - 1, 0);
                 ignoreTextChange = true;
                 HandicapEditText.Text = oldText.Substring(0, indexOfDecimal) + oldText.Substring(indexOfDecimal + 1);
                 rawText = HandicapEditText.Text ?? string.Empty;

@@ -196,3 +196,14 @@ namespace Android.Views
         }
     }
 }
+
+namespace Android.Views
+{
+    public partial interface IMenuItem
+    {
+        /// <summary>The item's title and enabled state; the host draws no menus, so they are taken and not shown.</summary>
+        IMenuItem SetTitle (string title) => this;
+
+        IMenuItem SetEnabled (bool enabled) => this;
+    }
+}

@@ -8,5 +8,10 @@ namespace CyleRa.Compete.Services.Analytics.Interfaces
     public interface IAnalyticsService
     {
         void ReportEvent(Event analyticsEvent);
+
+        /// <summary>
+        /// Raised with each event reported, for the developer logs.
+        /// </summary>
+        event System.EventHandler<Event> OnReport;
     }
 }

@@ -7,9 +7,16 @@ namespace CyleRa.Compete.Services.Analytics.Services
     /// </summary>
     public abstract class BaseAnalyticsService : Interfaces.IAnalyticsService
     {
+        /// <summary>
+        /// Raised with each event reported, for the developer logs.
+        /// </summary>
+        public event System.EventHandler<Event> OnReport;
+
         /// <param name="analyticsEvent"><see cref="Event"/> instance to record in the Analytics platform</param>
         public void ReportEvent(Event analyticsEvent)
         {
+            OnReport?.Invoke(this, analyticsEvent);
+
             // Dispatch goes through RunOnUiThread instead of running inline, so the LogEvent and
             // SetScreen overrides are reached only from that callback.
             CyleRa.Social.ViewModels.Utils.ThreadingUtil.RunOnUiThread(() => {
