@@ -47,23 +47,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E060F
 			public static int retryBtn = 2131625487;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int subtitleLbl = 2131625667;
+			// aapt resource value: 0x7F0E06C4
+			public static int subtitleLbl = 2131625668;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int swipeRefreshLayout = 2131625681;
+			// aapt resource value: 0x7F0E06D2
+			public static int swipeRefreshLayout = 2131625682;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int titleLbl = 2131625751;
+			// aapt resource value: 0x7F0E0718
+			public static int titleLbl = 2131625752;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int webView = 2131625934;
-			
-			// aapt resource value: 0x7F0E07D0
-			public static int webview_custom_toolbar = 2131625936;
+			// aapt resource value: 0x7F0E07CF
+			public static int webView = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int webview_custom_toolbar_title = 2131625937;
+			public static int webview_custom_toolbar = 2131625937;
+			
+			// aapt resource value: 0x7F0E07D2
+			public static int webview_custom_toolbar_title = 2131625938;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_quick_links_web = 2130968846;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_quick_links_web = 2130968847;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -90,11 +90,11 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04011B
-			public static int fragment_scoring_summary = 2130968859;
+			// aapt resource value: 0x7F04011D
+			public static int fragment_scoring_summary = 2130968861;
 			
-			// aapt resource value: 0x7F04011C
-			public static int fragment_scoring_summary_recycler_item = 2130968860;
+			// aapt resource value: 0x7F04011E
+			public static int fragment_scoring_summary_recycler_item = 2130968862;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -595,71 +595,71 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E066E
 			public static int select_golfers = 2131625582;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int slider = 2131625610;
-			
-			// aapt resource value: 0x7F0E06A9
-			public static int startRoundBtn = 2131625641;
+			// aapt resource value: 0x7F0E068B
+			public static int slider = 2131625611;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int start_action = 2131625642;
+			public static int startRoundBtn = 2131625642;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int start_view = 2131625644;
+			// aapt resource value: 0x7F0E06AB
+			public static int start_action = 2131625643;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int static_information_view_container = 2131625652;
+			// aapt resource value: 0x7F0E06AD
+			public static int start_view = 2131625645;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int subTitle = 2131625658;
+			// aapt resource value: 0x7F0E06B5
+			public static int static_information_view_container = 2131625653;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int subtext_bottom = 2131625662;
+			// aapt resource value: 0x7F0E06BB
+			public static int subTitle = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int subtext_end = 2131625663;
+			public static int subtext_bottom = 2131625663;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int swipe_refresh = 2131625683;
+			// aapt resource value: 0x7F0E06C0
+			public static int subtext_end = 2131625664;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int swiperefresh = 2131625685;
+			// aapt resource value: 0x7F0E06D4
+			public static int swipe_refresh = 2131625684;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int time_header_text = 2131625746;
+			// aapt resource value: 0x7F0E06D6
+			public static int swiperefresh = 2131625686;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int title = 2131625749;
+			// aapt resource value: 0x7F0E0713
+			public static int time_header_text = 2131625747;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int title_view = 2131625757;
+			// aapt resource value: 0x7F0E0716
+			public static int title = 2131625750;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int to_par_view = 2131625762;
+			// aapt resource value: 0x7F0E071E
+			public static int title_view = 2131625758;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int toolbar = 2131625771;
+			// aapt resource value: 0x7F0E0723
+			public static int to_par_view = 2131625763;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int tripleTxt = 2131625800;
+			// aapt resource value: 0x7F0E072C
+			public static int toolbar = 2131625772;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int value = 2131625897;
+			// aapt resource value: 0x7F0E0749
+			public static int tripleTxt = 2131625801;
 			
-			// aapt resource value: 0x7F0E07AD
-			public static int value_view = 2131625901;
+			// aapt resource value: 0x7F0E07AA
+			public static int value = 2131625898;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int view_switcher = 2131625917;
+			// aapt resource value: 0x7F0E07AE
+			public static int value_view = 2131625902;
 			
 			// aapt resource value: 0x7F0E07BE
-			public static int view_tester23 = 2131625918;
+			public static int view_switcher = 2131625918;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int viewpager = 2131625919;
+			public static int view_tester23 = 2131625919;
 			
-			// aapt resource value: 0x7F0E07D8
-			public static int worstTxt = 2131625944;
+			// aapt resource value: 0x7F0E07C0
+			public static int viewpager = 2131625920;
+			
+			// aapt resource value: 0x7F0E07D9
+			public static int worstTxt = 2131625945;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -707,110 +707,110 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400E5
 			public static int fragment_gps_scoring_view = 2130968805;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_round_detail_course_play = 2130968850;
+			// aapt resource value: 0x7F040114
+			public static int fragment_round_detail_course_play = 2130968852;
 			
-			// aapt resource value: 0x7F040118
-			public static int fragment_scorecard_history_course_play = 2130968856;
+			// aapt resource value: 0x7F04011A
+			public static int fragment_scorecard_history_course_play = 2130968858;
 			
-			// aapt resource value: 0x7F040126
-			public static int fragment_select_scoring_friend = 2130968870;
+			// aapt resource value: 0x7F040128
+			public static int fragment_select_scoring_friend = 2130968872;
 			
-			// aapt resource value: 0x7F040162
-			public static int item_course_name_address_course_play = 2130968930;
+			// aapt resource value: 0x7F040165
+			public static int item_course_name_address_course_play = 2130968933;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_course_play_module_header = 2130968931;
+			// aapt resource value: 0x7F040166
+			public static int item_course_play_module_header = 2130968934;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_course_play_settings = 2130968932;
-			
-			// aapt resource value: 0x7F04016A
-			public static int item_golfer_summary_course_play = 2130968938;
-			
-			// aapt resource value: 0x7F04016B
-			public static int item_golfer_summary_course_play_plus_separator = 2130968939;
+			// aapt resource value: 0x7F040167
+			public static int item_course_play_settings = 2130968935;
 			
 			// aapt resource value: 0x7F04016D
-			public static int item_hole_select_course_play = 2130968941;
+			public static int item_golfer_summary_course_play = 2130968941;
 			
-			// aapt resource value: 0x7F040187
-			public static int item_round_setup_action_course_play = 2130968967;
+			// aapt resource value: 0x7F04016E
+			public static int item_golfer_summary_course_play_plus_separator = 2130968942;
 			
-			// aapt resource value: 0x7F04018F
-			public static int item_scorecard_history_course_play = 2130968975;
+			// aapt resource value: 0x7F040170
+			public static int item_hole_select_course_play = 2130968944;
 			
-			// aapt resource value: 0x7F040190
-			public static int item_scoring_select_info_course_play = 2130968976;
+			// aapt resource value: 0x7F04018B
+			public static int item_round_setup_action_course_play = 2130968971;
 			
-			// aapt resource value: 0x7F040199
-			public static int item_team_structure_course_play = 2130968985;
+			// aapt resource value: 0x7F040193
+			public static int item_scorecard_history_course_play = 2130968979;
 			
-			// aapt resource value: 0x7F0401A3
-			public static int item_text_check_course_play = 2130968995;
+			// aapt resource value: 0x7F040194
+			public static int item_scoring_select_info_course_play = 2130968980;
 			
-			// aapt resource value: 0x7F0401A4
-			public static int item_text_switch = 2130968996;
+			// aapt resource value: 0x7F04019D
+			public static int item_team_structure_course_play = 2130968989;
 			
-			// aapt resource value: 0x7F0401A6
-			public static int item_unit_measurement_course_play = 2130968998;
+			// aapt resource value: 0x7F0401A7
+			public static int item_text_check_course_play = 2130968999;
 			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_gps_data_analysis_item = 2130969062;
+			// aapt resource value: 0x7F0401A8
+			public static int item_text_switch = 2130969000;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_gps_data_analysis_item_fairways = 2130969063;
-			
-			// aapt resource value: 0x7F0401E8
-			public static int layout_gps_data_analysis_item_hazards = 2130969064;
-			
-			// aapt resource value: 0x7F0401E9
-			public static int layout_gps_data_analysis_item_header = 2130969065;
+			// aapt resource value: 0x7F0401AA
+			public static int item_unit_measurement_course_play = 2130969002;
 			
 			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_data_analysis_item_no_data = 2130969066;
+			public static int layout_gps_data_analysis_item = 2130969066;
 			
 			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_data_analysis_item_scores = 2130969067;
+			public static int layout_gps_data_analysis_item_fairways = 2130969067;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_data_analysis_item_short_game = 2130969068;
+			public static int layout_gps_data_analysis_item_hazards = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_data_analysis_item_stroke = 2130969069;
+			public static int layout_gps_data_analysis_item_header = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_distance_item = 2130969070;
+			public static int layout_gps_data_analysis_item_no_data = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_distances = 2130969071;
+			public static int layout_gps_data_analysis_item_scores = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_nearby_course = 2130969072;
+			public static int layout_gps_data_analysis_item_short_game = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_ongoing_round = 2130969073;
+			public static int layout_gps_data_analysis_item_stroke = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_option = 2130969074;
+			public static int layout_gps_distance_item = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_gps_score = 2130969075;
+			public static int layout_gps_distances = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_gps_search_btn = 2130969076;
+			public static int layout_gps_nearby_course = 2130969076;
+			
+			// aapt resource value: 0x7F0401F5
+			public static int layout_gps_ongoing_round = 2130969077;
+			
+			// aapt resource value: 0x7F0401F6
+			public static int layout_gps_option = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_header_recycler_view_course_play = 2130969079;
+			public static int layout_gps_score = 2130969079;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_slider_action_view_course_play = 2130969142;
+			// aapt resource value: 0x7F0401F8
+			public static int layout_gps_search_btn = 2130969080;
 			
-			// aapt resource value: 0x7F040245
-			public static int layout_template_distance = 2130969157;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_header_recycler_view_course_play = 2130969083;
 			
-			// aapt resource value: 0x7F040246
-			public static int layout_template_distance_icon = 2130969158;
+			// aapt resource value: 0x7F04023A
+			public static int layout_slider_action_view_course_play = 2130969146;
+			
+			// aapt resource value: 0x7F040249
+			public static int layout_template_distance = 2130969161;
+			
+			// aapt resource value: 0x7F04024A
+			public static int layout_template_distance_icon = 2130969162;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -84,26 +84,26 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E05EE
 			public static int recyclerView = 2131625454;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int static_information_view_container = 2131625652;
+			// aapt resource value: 0x7F0E06B5
+			public static int static_information_view_container = 2131625653;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int swipeRefresh = 2131625680;
-			
-			// aapt resource value: 0x7F0E06F8
-			public static int textCircleView = 2131625720;
+			// aapt resource value: 0x7F0E06D1
+			public static int swipeRefresh = 2131625681;
 			
 			// aapt resource value: 0x7F0E06F9
-			public static int textLabel = 2131625721;
+			public static int textCircleView = 2131625721;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int title = 2131625749;
+			// aapt resource value: 0x7F0E06FA
+			public static int textLabel = 2131625722;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int titleLabel = 2131625750;
+			public static int title = 2131625750;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int viewSwitcher = 2131625914;
+			// aapt resource value: 0x7F0E0717
+			public static int titleLabel = 2131625751;
+			
+			// aapt resource value: 0x7F0E07BB
+			public static int viewSwitcher = 2131625915;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_personal_activity_feed = 2130968836;
+			// aapt resource value: 0x7F040105
+			public static int fragment_personal_activity_feed = 2130968837;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_activity_feed_footer = 2130968900;
+			// aapt resource value: 0x7F040147
+			public static int item_activity_feed_footer = 2130968903;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_activity_feed_item = 2130968901;
+			// aapt resource value: 0x7F040148
+			public static int item_activity_feed_item = 2130968904;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -56,20 +56,20 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E05E1
 			public static int rb_star = 2131625441;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int title = 2131625749;
+			// aapt resource value: 0x7F0E0716
+			public static int title = 2131625750;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int tv_course_address = 2131625816;
+			// aapt resource value: 0x7F0E0759
+			public static int tv_course_address = 2131625817;
 			
-			// aapt resource value: 0x7F0E075A
-			public static int tv_course_title = 2131625818;
+			// aapt resource value: 0x7F0E075B
+			public static int tv_course_title = 2131625819;
 			
-			// aapt resource value: 0x7F0E0773
-			public static int tv_reviewcount = 2131625843;
+			// aapt resource value: 0x7F0E0774
+			public static int tv_reviewcount = 2131625844;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int v_menu_action = 2131625896;
+			// aapt resource value: 0x7F0E07A9
+			public static int v_menu_action = 2131625897;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

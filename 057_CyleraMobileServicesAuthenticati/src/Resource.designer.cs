@@ -235,41 +235,41 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E060A
 			public static int resetPassword = 2131625482;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int spinner_country = 2131625632;
-			
 			// aapt resource value: 0x7F0E06A1
-			public static int spinner_state = 2131625633;
+			public static int spinner_country = 2131625633;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int stateProvinceSpinner = 2131625647;
+			// aapt resource value: 0x7F0E06A2
+			public static int spinner_state = 2131625634;
 			
 			// aapt resource value: 0x7F0E06B0
-			public static int state_label = 2131625648;
+			public static int stateProvinceSpinner = 2131625648;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int toolbar = 2131625771;
+			// aapt resource value: 0x7F0E06B1
+			public static int state_label = 2131625649;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int updateProfileButton = 2131625872;
+			// aapt resource value: 0x7F0E072C
+			public static int toolbar = 2131625772;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int usernameEd = 2131625892;
+			// aapt resource value: 0x7F0E0791
+			public static int updateProfileButton = 2131625873;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int usernameField = 2131625893;
+			public static int usernameEd = 2131625893;
 			
 			// aapt resource value: 0x7F0E07A6
-			public static int usernameFieldLayout = 2131625894;
+			public static int usernameField = 2131625894;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int viewAnimator = 2131625910;
+			// aapt resource value: 0x7F0E07A7
+			public static int usernameFieldLayout = 2131625895;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int zipcodeEd = 2131625950;
+			// aapt resource value: 0x7F0E07B7
+			public static int viewAnimator = 2131625911;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int zipcodeEdLayout = 2131625951;
+			public static int zipcodeEd = 2131625951;
+			
+			// aapt resource value: 0x7F0E07E0
+			public static int zipcodeEdLayout = 2131625952;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -290,26 +290,26 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400F0
 			public static int fragment_login = 2130968816;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_password_recovery = 2130968832;
-			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_account_edit_spinner = 2130969013;
-			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_account_edit_spinner_item = 2130969014;
+			// aapt resource value: 0x7F040101
+			public static int fragment_password_recovery = 2130968833;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_blocker_view = 2130969017;
+			public static int layout_account_edit_spinner = 2130969017;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_guest_form = 2130969078;
+			// aapt resource value: 0x7F0401BA
+			public static int layout_account_edit_spinner_item = 2130969018;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_spinner_item_contry_state_dropdown = 2130969151;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_blocker_view = 2130969021;
 			
-			// aapt resource value: 0x7F040240
-			public static int layout_spinner_item_contry_state_white = 2130969152;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_guest_form = 2130969082;
+			
+			// aapt resource value: 0x7F040243
+			public static int layout_spinner_item_contry_state_dropdown = 2130969155;
+			
+			// aapt resource value: 0x7F040244
+			public static int layout_spinner_item_contry_state_white = 2130969156;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

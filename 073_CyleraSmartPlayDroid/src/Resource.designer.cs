@@ -532,89 +532,89 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E067F
 			public static int seven_golfers_option = 2131625599;
 			
-			// aapt resource value: 0x7F0E0684
-			public static int six_golfers_option = 2131625604;
-			
-			// aapt resource value: 0x7F0E068C
-			public static int smMenuViewRight = 2131625612;
+			// aapt resource value: 0x7F0E0685
+			public static int six_golfers_option = 2131625605;
 			
 			// aapt resource value: 0x7F0E068D
-			public static int smartPlayCheckInMessage = 2131625613;
+			public static int smMenuViewRight = 2131625613;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int smartplayMenu = 2131625615;
+			// aapt resource value: 0x7F0E068E
+			public static int smartPlayCheckInMessage = 2131625614;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int sml = 2131625616;
+			public static int smartplayMenu = 2131625616;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int startOrderButton = 2131625640;
+			// aapt resource value: 0x7F0E0691
+			public static int sml = 2131625617;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int status = 2131625654;
+			// aapt resource value: 0x7F0E06A9
+			public static int startOrderButton = 2131625641;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int subTitleRightTextView = 2131625659;
+			// aapt resource value: 0x7F0E06B7
+			public static int status = 2131625655;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int subtitleTextView = 2131625669;
+			// aapt resource value: 0x7F0E06BC
+			public static int subTitleRightTextView = 2131625660;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int swipeToRefresh = 2131625682;
+			// aapt resource value: 0x7F0E06C6
+			public static int subtitleTextView = 2131625670;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int teeTimeRating = 2131625709;
+			// aapt resource value: 0x7F0E06D3
+			public static int swipeToRefresh = 2131625683;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int textView2 = 2131625723;
+			// aapt resource value: 0x7F0E06EE
+			public static int teeTimeRating = 2131625710;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int textView3 = 2131625724;
+			public static int textView2 = 2131625724;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int three_golfers_option = 2131625739;
+			// aapt resource value: 0x7F0E06FD
+			public static int textView3 = 2131625725;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int time = 2131625742;
+			// aapt resource value: 0x7F0E070C
+			public static int three_golfers_option = 2131625740;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int time_header_text = 2131625746;
+			// aapt resource value: 0x7F0E070F
+			public static int time = 2131625743;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int title = 2131625749;
+			// aapt resource value: 0x7F0E0713
+			public static int time_header_text = 2131625747;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int titleTextView = 2131625754;
+			// aapt resource value: 0x7F0E0716
+			public static int title = 2131625750;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int toolbar = 2131625771;
+			// aapt resource value: 0x7F0E071B
+			public static int titleTextView = 2131625755;
 			
-			// aapt resource value: 0x7F0E0731
-			public static int topFringeImage = 2131625777;
+			// aapt resource value: 0x7F0E072C
+			public static int toolbar = 2131625772;
 			
-			// aapt resource value: 0x7F0E0735
-			public static int totalLabel = 2131625781;
+			// aapt resource value: 0x7F0E0732
+			public static int topFringeImage = 2131625778;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int total_info_title = 2131625785;
+			// aapt resource value: 0x7F0E0736
+			public static int totalLabel = 2131625782;
 			
 			// aapt resource value: 0x7F0E073A
-			public static int total_info_value = 2131625786;
+			public static int total_info_title = 2131625786;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int two_golfers_option = 2131625855;
+			// aapt resource value: 0x7F0E073B
+			public static int total_info_value = 2131625787;
 			
 			// aapt resource value: 0x7F0E0780
-			public static int txtProdName = 2131625856;
+			public static int two_golfers_option = 2131625856;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int vaultIcon = 2131625902;
+			// aapt resource value: 0x7F0E0781
+			public static int txtProdName = 2131625857;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int vertical_line = 2131625906;
+			// aapt resource value: 0x7F0E07AF
+			public static int vaultIcon = 2131625903;
 			
-			// aapt resource value: 0x7F0E07D4
-			public static int whatsNextLabel = 2131625940;
+			// aapt resource value: 0x7F0E07B3
+			public static int vertical_line = 2131625907;
+			
+			// aapt resource value: 0x7F0E07D5
+			public static int whatsNextLabel = 2131625941;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -632,119 +632,122 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0400EC
 			public static int fragment_landing_page = 2130968812;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_order_detail = 2130968831;
+			// aapt resource value: 0x7F040100
+			public static int fragment_order_detail = 2130968832;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_pay_checkIn = 2130968833;
+			// aapt resource value: 0x7F040102
+			public static int fragment_pay_checkIn = 2130968834;
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_product_list = 2130968839;
-			
-			// aapt resource value: 0x7F04012A
-			public static int fragment_smart_play_check_in = 2130968874;
-			
-			// aapt resource value: 0x7F04012B
-			public static int fragment_smart_play_checkout = 2130968875;
+			// aapt resource value: 0x7F040108
+			public static int fragment_product_list = 2130968840;
 			
 			// aapt resource value: 0x7F04012C
-			public static int fragment_smart_play_order_history = 2130968876;
+			public static int fragment_smart_play_check_in = 2130968876;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968993;
+			// aapt resource value: 0x7F04012D
+			public static int fragment_smart_play_checkout = 2130968877;
 			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_checkIn_notes = 2130969018;
+			// aapt resource value: 0x7F04012E
+			public static int fragment_smart_play_menu = 2130968878;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_checkIn_thank_you = 2130969019;
+			// aapt resource value: 0x7F04012F
+			public static int fragment_smart_play_order_history = 2130968879;
 			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_checkout_product_item = 2130969020;
+			// aapt resource value: 0x7F0401A5
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968997;
 			
-			// aapt resource value: 0x7F0401C4
-			public static int layout_delivery_option_info = 2130969028;
+			// aapt resource value: 0x7F0401BE
+			public static int layout_checkIn_notes = 2130969022;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_group_item = 2130969077;
+			// aapt resource value: 0x7F0401BF
+			public static int layout_checkIn_thank_you = 2130969023;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_landing_not_at_this_course_item = 2130969091;
+			// aapt resource value: 0x7F0401C0
+			public static int layout_checkout_product_item = 2130969024;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_landing_page_check_in_item = 2130969092;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_delivery_option_info = 2130969032;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_landing_page_collapsed_item = 2130969093;
-			
-			// aapt resource value: 0x7F040206
-			public static int layout_landing_page_course_item = 2130969094;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_group_item = 2130969081;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_landing_page_expanded_item = 2130969095;
+			public static int layout_landing_not_at_this_course_item = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_landing_page_header_item = 2130969096;
+			public static int layout_landing_page_check_in_item = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_landing_page_not_found_facility = 2130969097;
+			public static int layout_landing_page_collapsed_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_order_item = 2130969098;
+			public static int layout_landing_page_course_item = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_landing_page_permission_item = 2130969099;
+			public static int layout_landing_page_expanded_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_landing_page_reservation_info_item = 2130969100;
+			public static int layout_landing_page_header_item = 2130969100;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_order_detail_product_item = 2130969109;
+			// aapt resource value: 0x7F04020D
+			public static int layout_landing_page_not_found_facility = 2130969101;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_pay_checkIn_facility_item = 2130969110;
+			// aapt resource value: 0x7F04020E
+			public static int layout_landing_page_order_item = 2130969102;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_pay_checkIn_header_item = 2130969111;
+			// aapt resource value: 0x7F04020F
+			public static int layout_landing_page_permission_item = 2130969103;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_pay_checkIn_invoice_item = 2130969112;
+			// aapt resource value: 0x7F040210
+			public static int layout_landing_page_reservation_info_item = 2130969104;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_pay_checkIn_option_item = 2130969113;
+			public static int layout_order_detail_product_item = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_pay_checkIn_reservation_item = 2130969114;
+			public static int layout_pay_checkIn_facility_item = 2130969114;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_product_group_item = 2130969124;
+			// aapt resource value: 0x7F04021B
+			public static int layout_pay_checkIn_header_item = 2130969115;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_product_item = 2130969125;
+			// aapt resource value: 0x7F04021C
+			public static int layout_pay_checkIn_invoice_item = 2130969116;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_smart_play_menu_item = 2130969143;
+			// aapt resource value: 0x7F04021D
+			public static int layout_pay_checkIn_option_item = 2130969117;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_smart_play_order_cell_item = 2130969144;
+			// aapt resource value: 0x7F04021E
+			public static int layout_pay_checkIn_reservation_item = 2130969118;
 			
-			// aapt resource value: 0x7F040239
-			public static int layout_smart_play_order_header_item = 2130969145;
+			// aapt resource value: 0x7F040228
+			public static int layout_product_group_item = 2130969128;
 			
-			// aapt resource value: 0x7F04023A
-			public static int layout_smart_play_order_message_item = 2130969146;
+			// aapt resource value: 0x7F040229
+			public static int layout_product_item = 2130969129;
 			
 			// aapt resource value: 0x7F04023B
-			public static int layout_smart_play_payment_base_item = 2130969147;
+			public static int layout_smart_play_menu_item = 2130969147;
 			
 			// aapt resource value: 0x7F04023C
-			public static int layout_smart_play_payment_credit_card_item = 2130969148;
+			public static int layout_smart_play_order_cell_item = 2130969148;
 			
-			// aapt resource value: 0x7F040247
-			public static int layout_total_info_item = 2130969159;
+			// aapt resource value: 0x7F04023D
+			public static int layout_smart_play_order_header_item = 2130969149;
 			
-			// aapt resource value: 0x7F040270
-			public static int smart_menu_group = 2130969200;
+			// aapt resource value: 0x7F04023E
+			public static int layout_smart_play_order_message_item = 2130969150;
+			
+			// aapt resource value: 0x7F04023F
+			public static int layout_smart_play_payment_base_item = 2130969151;
+			
+			// aapt resource value: 0x7F040240
+			public static int layout_smart_play_payment_credit_card_item = 2130969152;
+			
+			// aapt resource value: 0x7F04024B
+			public static int layout_total_info_item = 2130969163;
+			
+			// aapt resource value: 0x7F040274
+			public static int smart_menu_group = 2130969204;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

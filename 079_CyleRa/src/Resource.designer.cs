@@ -549,116 +549,116 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0676
 			public static int selectable = 2131625590;
 			
-			// aapt resource value: 0x7F0E0685
-			public static int skillLevelContainerView = 2131625605;
-			
 			// aapt resource value: 0x7F0E0686
-			public static int skillLevelField = 2131625606;
+			public static int skillLevelContainerView = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int skillLevelFieldLayout = 2131625607;
+			public static int skillLevelField = 2131625607;
 			
 			// aapt resource value: 0x7F0E0688
-			public static int skillLevelLabel = 2131625608;
+			public static int skillLevelFieldLayout = 2131625608;
 			
 			// aapt resource value: 0x7F0E0689
-			public static int skillLevelSpinner = 2131625609;
+			public static int skillLevelLabel = 2131625609;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int stateField = 2131625645;
+			// aapt resource value: 0x7F0E068A
+			public static int skillLevelSpinner = 2131625610;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int stateFieldLayout = 2131625646;
+			public static int stateField = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int stateProvinceSpinner = 2131625647;
+			public static int stateFieldLayout = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int status = 2131625654;
+			// aapt resource value: 0x7F0E06B0
+			public static int stateProvinceSpinner = 2131625648;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int subtitle = 2131625665;
+			// aapt resource value: 0x7F0E06B7
+			public static int status = 2131625655;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int swipeRefresh = 2131625680;
+			// aapt resource value: 0x7F0E06C2
+			public static int subtitle = 2131625666;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int swipeRefreshLayout = 2131625681;
+			public static int swipeRefresh = 2131625681;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int tabBarLy = 2131625691;
+			// aapt resource value: 0x7F0E06D2
+			public static int swipeRefreshLayout = 2131625682;
 			
 			// aapt resource value: 0x7F0E06DC
-			public static int tabContainerLy = 2131625692;
+			public static int tabBarLy = 2131625692;
 			
-			// aapt resource value: 0x7F0E06F8
-			public static int textCircleView = 2131625720;
+			// aapt resource value: 0x7F0E06DD
+			public static int tabContainerLy = 2131625693;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int textView = 2131625722;
+			// aapt resource value: 0x7F0E06F9
+			public static int textCircleView = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FB
-			public static int textView2 = 2131625723;
+			public static int textView = 2131625723;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int textView3 = 2131625724;
+			public static int textView2 = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int textView5 = 2131625725;
+			public static int textView3 = 2131625725;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int text_circle_view_guest = 2131625730;
+			// aapt resource value: 0x7F0E06FE
+			public static int textView5 = 2131625726;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int title = 2131625749;
+			// aapt resource value: 0x7F0E0703
+			public static int text_circle_view_guest = 2131625731;
 			
 			// aapt resource value: 0x7F0E0716
-			public static int titleLabel = 2131625750;
+			public static int title = 2131625750;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int toolbar = 2131625771;
+			// aapt resource value: 0x7F0E0717
+			public static int titleLabel = 2131625751;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int toolbarTitle = 2131625773;
+			// aapt resource value: 0x7F0E072C
+			public static int toolbar = 2131625772;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int toolbar_layout = 2131625774;
+			public static int toolbarTitle = 2131625774;
 			
-			// aapt resource value: 0x7F0E0757
-			public static int tv_averageScoreLabel = 2131625815;
+			// aapt resource value: 0x7F0E072F
+			public static int toolbar_layout = 2131625775;
 			
-			// aapt resource value: 0x7F0E075F
-			public static int tv_friendCountLabel = 2131625823;
+			// aapt resource value: 0x7F0E0758
+			public static int tv_averageScoreLabel = 2131625816;
 			
-			// aapt resource value: 0x7F0E0772
-			public static int tv_privacySettingDescription = 2131625842;
+			// aapt resource value: 0x7F0E0760
+			public static int tv_friendCountLabel = 2131625824;
 			
-			// aapt resource value: 0x7F0E0776
-			public static int tv_roundPlayCountLabel = 2131625846;
+			// aapt resource value: 0x7F0E0773
+			public static int tv_privacySettingDescription = 2131625843;
 			
-			// aapt resource value: 0x7F0E0796
-			public static int userHour = 2131625878;
+			// aapt resource value: 0x7F0E0777
+			public static int tv_roundPlayCountLabel = 2131625847;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int userImage = 2131625879;
+			public static int userHour = 2131625879;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int userPhotoImageView = 2131625884;
+			// aapt resource value: 0x7F0E0798
+			public static int userImage = 2131625880;
 			
-			// aapt resource value: 0x7F0E07A5
-			public static int usernameField = 2131625893;
+			// aapt resource value: 0x7F0E079D
+			public static int userPhotoImageView = 2131625885;
 			
 			// aapt resource value: 0x7F0E07A6
-			public static int usernameFieldLayout = 2131625894;
+			public static int usernameField = 2131625894;
 			
 			// aapt resource value: 0x7F0E07A7
-			public static int usernameLabel = 2131625895;
+			public static int usernameFieldLayout = 2131625895;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int view = 2131625908;
+			// aapt resource value: 0x7F0E07A8
+			public static int usernameLabel = 2131625896;
 			
-			// aapt resource value: 0x7F0E07D3
-			public static int welteren_privacy_policy_description = 2131625939;
+			// aapt resource value: 0x7F0E07B5
+			public static int view = 2131625909;
+			
+			// aapt resource value: 0x7F0E07D4
+			public static int welteren_privacy_policy_description = 2131625940;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -673,119 +673,119 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0400D9
 			public static int fragment_friend_status_include = 2130968793;
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_notification_view = 2130968828;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_notification_view = 2130968829;
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_privacy_settings_view = 2130968838;
-			
-			// aapt resource value: 0x7F040108
-			public static int fragment_profile_edit_view = 2130968840;
+			// aapt resource value: 0x7F040107
+			public static int fragment_privacy_settings_view = 2130968839;
 			
 			// aapt resource value: 0x7F040109
-			public static int fragment_profile_screen_view = 2130968841;
+			public static int fragment_profile_edit_view = 2130968841;
 			
-			// aapt resource value: 0x7F04011D
-			public static int fragment_search_contacts_view = 2130968861;
-			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_search_facebook_view = 2130968862;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_profile_screen_view = 2130968842;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_search_friend_container_view = 2130968863;
+			public static int fragment_search_contacts_view = 2130968863;
 			
 			// aapt resource value: 0x7F040120
-			public static int fragment_search_gn_friend_view = 2130968864;
+			public static int fragment_search_facebook_view = 2130968864;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_play_style_option = 2130968960;
+			// aapt resource value: 0x7F040121
+			public static int fragment_search_friend_container_view = 2130968865;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_invite_item = 2130969058;
+			// aapt resource value: 0x7F040122
+			public static int fragment_search_gn_friend_view = 2130968866;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_list_item = 2130969059;
+			// aapt resource value: 0x7F040183
+			public static int item_play_style_option = 2130968963;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_friend_profile_dialog = 2130969060;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_friend_invite_item = 2130969062;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_friend_status_item = 2130969061;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_friend_list_item = 2130969063;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_image_selector_item = 2130969084;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_friend_profile_dialog = 2130969064;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_notification_error_message = 2130969104;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_friend_status_item = 2130969065;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_notification_header_item = 2130969105;
-			
-			// aapt resource value: 0x7F040212
-			public static int layout_notification_invite_play_dialog = 2130969106;
-			
-			// aapt resource value: 0x7F040213
-			public static int layout_notification_invite_play_item = 2130969107;
+			// aapt resource value: 0x7F040200
+			public static int layout_image_selector_item = 2130969088;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_notification_no_result = 2130969108;
+			public static int layout_notification_error_message = 2130969108;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_pending_friend_request_item = 2130969115;
+			// aapt resource value: 0x7F040215
+			public static int layout_notification_header_item = 2130969109;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_pending_friend_request_load_more = 2130969116;
+			// aapt resource value: 0x7F040216
+			public static int layout_notification_invite_play_dialog = 2130969110;
+			
+			// aapt resource value: 0x7F040217
+			public static int layout_notification_invite_play_item = 2130969111;
+			
+			// aapt resource value: 0x7F040218
+			public static int layout_notification_no_result = 2130969112;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_main = 2130969119;
+			public static int layout_pending_friend_request_item = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_privacy_policy = 2130969120;
+			public static int layout_pending_friend_request_load_more = 2130969120;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_privacy_settings_value_description = 2130969121;
+			// aapt resource value: 0x7F040223
+			public static int layout_privacy_settings_main = 2130969123;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_privacy_settings_values = 2130969122;
+			// aapt resource value: 0x7F040224
+			public static int layout_privacy_settings_privacy_policy = 2130969124;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_privacy_settings_value_description = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_customer_editing_view = 2130969126;
-			
-			// aapt resource value: 0x7F040227
-			public static int layout_profile_customer_view = 2130969127;
-			
-			// aapt resource value: 0x7F040228
-			public static int layout_profile_private_view = 2130969128;
-			
-			// aapt resource value: 0x7F040229
-			public static int layout_profile_public_view = 2130969129;
+			public static int layout_privacy_settings_values = 2130969126;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_section_header_view = 2130969130;
+			public static int layout_profile_customer_editing_view = 2130969130;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_profile_social_editing_view = 2130969131;
+			public static int layout_profile_customer_view = 2130969131;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_profile_social_view = 2130969132;
+			public static int layout_profile_private_view = 2130969132;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_invite = 2130969138;
+			// aapt resource value: 0x7F04022D
+			public static int layout_profile_public_view = 2130969133;
 			
-			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_load_more = 2130969139;
+			// aapt resource value: 0x7F04022E
+			public static int layout_profile_section_header_view = 2130969134;
 			
-			// aapt resource value: 0x7F040234
-			public static int layout_search_gn_profile_summary = 2130969140;
+			// aapt resource value: 0x7F04022F
+			public static int layout_profile_social_editing_view = 2130969135;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_search_gn_suggested_friends_panel = 2130969141;
+			// aapt resource value: 0x7F040230
+			public static int layout_profile_social_view = 2130969136;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_spinner_dropdown = 2130969149;
+			// aapt resource value: 0x7F040236
+			public static int layout_search_gn_invite = 2130969142;
 			
-			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_item = 2130969150;
+			// aapt resource value: 0x7F040237
+			public static int layout_search_gn_load_more = 2130969143;
+			
+			// aapt resource value: 0x7F040238
+			public static int layout_search_gn_profile_summary = 2130969144;
+			
+			// aapt resource value: 0x7F040239
+			public static int layout_search_gn_suggested_friends_panel = 2130969145;
+			
+			// aapt resource value: 0x7F040241
+			public static int layout_spinner_dropdown = 2130969153;
+			
+			// aapt resource value: 0x7F040242
+			public static int layout_spinner_item = 2130969154;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

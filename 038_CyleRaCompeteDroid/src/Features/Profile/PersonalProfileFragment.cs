@@ -18,7 +18,7 @@ namespace CyleRa.Compete.Droid.Features.Profile
         protected override ILocationLookupService LocationLookupService => Locator.Get<ILocationLookupService>();
         protected override IBitmapPhotoRepository BitmapPhotoRepository => Locator.Get<IBitmapPhotoRepository>();
 
-        protected override BaseCustomerProfileEditFragment GetCustomerProfileEditFragment() => CustomerProfileEditFragment.NewInstance();
+        protected override BaseCustomerProfileEditFragment GetCustomerProfileEditFragment() => new CustomerProfileEditFragment();
 
         protected override BaseSocialProfileEditFragment GetSocialProfileEditFragment() => SocialProfileEditFragment.NewInstance();
 
