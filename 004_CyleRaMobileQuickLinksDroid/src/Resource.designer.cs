@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0260
-			public static int errorContainerView = 2131624544;
-			
 			// aapt resource value: 0x7F0E0261
-			public static int errorImage = 2131624545;
+			public static int errorContainerView = 2131624545;
 			
-			// aapt resource value: 0x7F0E029C
-			public static int fadeInView = 2131624604;
+			// aapt resource value: 0x7F0E0262
+			public static int errorImage = 2131624546;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int progressBar = 2131625377;
+			// aapt resource value: 0x7F0E029D
+			public static int fadeInView = 2131624605;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int retryBtn = 2131625488;
+			// aapt resource value: 0x7F0E05A3
+			public static int progressBar = 2131625379;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int subtitleLbl = 2131625681;
+			// aapt resource value: 0x7F0E0612
+			public static int retryBtn = 2131625490;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int swipeRefreshLayout = 2131625695;
+			// aapt resource value: 0x7F0E06D3
+			public static int subtitleLbl = 2131625683;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int titleLbl = 2131625764;
+			// aapt resource value: 0x7F0E06E1
+			public static int swipeRefreshLayout = 2131625697;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int webView = 2131625947;
-			
-			// aapt resource value: 0x7F0E07DD
-			public static int webview_custom_toolbar = 2131625949;
+			// aapt resource value: 0x7F0E0727
+			public static int titleLbl = 2131625767;
 			
 			// aapt resource value: 0x7F0E07DE
-			public static int webview_custom_toolbar_title = 2131625950;
+			public static int webView = 2131625950;
+			
+			// aapt resource value: 0x7F0E07E0
+			public static int webview_custom_toolbar = 2131625952;
+			
+			// aapt resource value: 0x7F0E07E1
+			public static int webview_custom_toolbar_title = 2131625953;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_quick_links_web = 2130968846;
+			// aapt resource value: 0x7F040110
+			public static int fragment_quick_links_web = 2130968848;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -208,458 +208,458 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0134
 			public static int bunkeerNp = 2131624244;
 			
-			// aapt resource value: 0x7F0E013F
-			public static int cancelBtn = 2131624255;
+			// aapt resource value: 0x7F0E0140
+			public static int cancelBtn = 2131624256;
 			
-			// aapt resource value: 0x7F0E015C
-			public static int check_image = 2131624284;
+			// aapt resource value: 0x7F0E015D
+			public static int check_image = 2131624285;
 			
-			// aapt resource value: 0x7F0E0178
-			public static int clickableView = 2131624312;
+			// aapt resource value: 0x7F0E0179
+			public static int clickableView = 2131624313;
 			
-			// aapt resource value: 0x7F0E01AC
-			public static int content_inner_frame = 2131624364;
+			// aapt resource value: 0x7F0E01AD
+			public static int content_inner_frame = 2131624365;
 			
-			// aapt resource value: 0x7F0E01AE
-			public static int content_map_frame = 2131624366;
+			// aapt resource value: 0x7F0E01AF
+			public static int content_map_frame = 2131624367;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int continue_action = 2131624375;
+			// aapt resource value: 0x7F0E01B8
+			public static int continue_action = 2131624376;
 			
-			// aapt resource value: 0x7F0E01C2
-			public static int courseAddress = 2131624386;
+			// aapt resource value: 0x7F0E01C3
+			public static int courseAddress = 2131624387;
 			
-			// aapt resource value: 0x7F0E01C8
-			public static int courseName = 2131624392;
+			// aapt resource value: 0x7F0E01C9
+			public static int courseName = 2131624393;
 			
-			// aapt resource value: 0x7F0E01F9
-			public static int date_view = 2131624441;
-			
-			// aapt resource value: 0x7F0E01FB
-			public static int day_name_view = 2131624443;
+			// aapt resource value: 0x7F0E01FA
+			public static int date_view = 2131624442;
 			
 			// aapt resource value: 0x7F0E01FC
-			public static int day_number_view = 2131624444;
+			public static int day_name_view = 2131624444;
 			
-			// aapt resource value: 0x7F0E0200
-			public static int decrease_value = 2131624448;
+			// aapt resource value: 0x7F0E01FD
+			public static int day_number_view = 2131624445;
 			
 			// aapt resource value: 0x7F0E0201
-			public static int decrease_value_image = 2131624449;
+			public static int decrease_value = 2131624449;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int doneBtn = 2131624495;
+			// aapt resource value: 0x7F0E0202
+			public static int decrease_value_image = 2131624450;
 			
-			// aapt resource value: 0x7F0E0232
-			public static int doubleTxt = 2131624498;
+			// aapt resource value: 0x7F0E0230
+			public static int doneBtn = 2131624496;
 			
-			// aapt resource value: 0x7F0E023B
-			public static int eagleTxt = 2131624507;
+			// aapt resource value: 0x7F0E0233
+			public static int doubleTxt = 2131624499;
 			
-			// aapt resource value: 0x7F0E0251
-			public static int email_input = 2131624529;
+			// aapt resource value: 0x7F0E023C
+			public static int eagleTxt = 2131624508;
 			
-			// aapt resource value: 0x7F0E0253
-			public static int endRoundBtn = 2131624531;
+			// aapt resource value: 0x7F0E0252
+			public static int email_input = 2131624530;
 			
 			// aapt resource value: 0x7F0E0254
-			public static int end_action = 2131624532;
+			public static int endRoundBtn = 2131624532;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int end_image = 2131624533;
+			public static int end_action = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int end_image_frame = 2131624534;
+			public static int end_image = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int end_switch = 2131624535;
+			public static int end_image_frame = 2131624535;
 			
-			// aapt resource value: 0x7F0E0259
-			public static int end_view = 2131624537;
+			// aapt resource value: 0x7F0E0258
+			public static int end_switch = 2131624536;
 			
-			// aapt resource value: 0x7F0E0263
-			public static int errorLabel = 2131624547;
+			// aapt resource value: 0x7F0E025A
+			public static int end_view = 2131624538;
 			
-			// aapt resource value: 0x7F0E0272
-			public static int evreVex_sponsor_img = 2131624562;
+			// aapt resource value: 0x7F0E0264
+			public static int errorLabel = 2131624548;
 			
-			// aapt resource value: 0x7F0E0289
-			public static int fab_gps_distances = 2131624585;
+			// aapt resource value: 0x7F0E0273
+			public static int evreVex_sponsor_img = 2131624563;
 			
 			// aapt resource value: 0x7F0E028A
-			public static int fab_gps_map = 2131624586;
+			public static int fab_gps_distances = 2131624586;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int fab_gps_scoring = 2131624587;
+			public static int fab_gps_map = 2131624587;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int fab_scorecard = 2131624589;
+			// aapt resource value: 0x7F0E028C
+			public static int fab_gps_scoring = 2131624588;
 			
-			// aapt resource value: 0x7F0E029E
-			public static int fairwayGreenTitleLabel = 2131624606;
+			// aapt resource value: 0x7F0E028E
+			public static int fab_scorecard = 2131624590;
 			
 			// aapt resource value: 0x7F0E029F
-			public static int fairwayNp = 2131624607;
+			public static int fairwayGreenTitleLabel = 2131624607;
 			
-			// aapt resource value: 0x7F0E02A2
-			public static int favorite = 2131624610;
+			// aapt resource value: 0x7F0E02A0
+			public static int fairwayNp = 2131624608;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int fragment_container = 2131624680;
+			// aapt resource value: 0x7F0E02A3
+			public static int favorite = 2131624611;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int gender_control = 2131624714;
+			// aapt resource value: 0x7F0E02E9
+			public static int fragment_container = 2131624681;
 			
 			// aapt resource value: 0x7F0E030B
-			public static int gender_header = 2131624715;
+			public static int gender_control = 2131624715;
 			
-			// aapt resource value: 0x7F0E0337
-			public static int golfer_image = 2131624759;
+			// aapt resource value: 0x7F0E030C
+			public static int gender_header = 2131624716;
 			
-			// aapt resource value: 0x7F0E0344
-			public static int gridLayout = 2131624772;
+			// aapt resource value: 0x7F0E0338
+			public static int golfer_image = 2131624760;
 			
-			// aapt resource value: 0x7F0E036A
-			public static int handicap_header = 2131624810;
+			// aapt resource value: 0x7F0E0345
+			public static int gridLayout = 2131624773;
 			
 			// aapt resource value: 0x7F0E036B
-			public static int handicap_info = 2131624811;
+			public static int handicap_header = 2131624811;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicap_info_image = 2131624812;
+			public static int handicap_info = 2131624812;
 			
-			// aapt resource value: 0x7F0E036F
-			public static int handicap_message = 2131624815;
+			// aapt resource value: 0x7F0E036D
+			public static int handicap_info_image = 2131624813;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int handicap_title = 2131624816;
+			public static int handicap_message = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int handicap_value = 2131624817;
+			public static int handicap_title = 2131624817;
 			
-			// aapt resource value: 0x7F0E0373
-			public static int handicap_view = 2131624819;
+			// aapt resource value: 0x7F0E0372
+			public static int handicap_value = 2131624818;
 			
 			// aapt resource value: 0x7F0E0374
-			public static int hcpLabel = 2131624820;
+			public static int handicap_view = 2131624820;
 			
 			// aapt resource value: 0x7F0E0375
-			public static int hcpNumber = 2131624821;
+			public static int hcpLabel = 2131624821;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int header = 2131624823;
+			// aapt resource value: 0x7F0E0376
+			public static int hcpNumber = 2131624822;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int hole1 = 2131624831;
+			// aapt resource value: 0x7F0E0378
+			public static int header = 2131624824;
 			
 			// aapt resource value: 0x7F0E0380
-			public static int hole10 = 2131624832;
+			public static int hole1 = 2131624832;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int hole11 = 2131624833;
+			public static int hole10 = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int hole12 = 2131624834;
+			public static int hole11 = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int hole13 = 2131624835;
+			public static int hole12 = 2131624835;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int hole14 = 2131624836;
+			public static int hole13 = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int hole15 = 2131624837;
+			public static int hole14 = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int hole16 = 2131624838;
+			public static int hole15 = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int hole17 = 2131624839;
+			public static int hole16 = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int hole18 = 2131624840;
+			public static int hole17 = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int hole2 = 2131624841;
+			public static int hole18 = 2131624841;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int hole3 = 2131624842;
+			public static int hole2 = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int hole4 = 2131624843;
+			public static int hole3 = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int hole5 = 2131624844;
+			public static int hole4 = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int hole6 = 2131624845;
+			public static int hole5 = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hole7 = 2131624846;
+			public static int hole6 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int hole8 = 2131624847;
+			public static int hole7 = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int hole9 = 2131624848;
+			public static int hole8 = 2131624848;
 			
 			// aapt resource value: 0x7F0E0391
-			public static int holeNumber = 2131624849;
+			public static int hole9 = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int holeNumberSubText = 2131624850;
+			public static int holeNumber = 2131624850;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int hole_attribute_container = 2131624851;
+			public static int holeNumberSubText = 2131624851;
 			
-			// aapt resource value: 0x7F0E0398
-			public static int hole_selector = 2131624856;
+			// aapt resource value: 0x7F0E0394
+			public static int hole_attribute_container = 2131624852;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int holes18 = 2131624859;
+			// aapt resource value: 0x7F0E0399
+			public static int hole_selector = 2131624857;
 			
 			// aapt resource value: 0x7F0E039C
-			public static int holes9 = 2131624860;
+			public static int holes18 = 2131624860;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int image = 2131624879;
+			// aapt resource value: 0x7F0E039D
+			public static int holes9 = 2131624861;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int imageView = 2131624884;
+			// aapt resource value: 0x7F0E03B0
+			public static int image = 2131624880;
 			
-			// aapt resource value: 0x7F0E03D6
-			public static int increase_value = 2131624918;
+			// aapt resource value: 0x7F0E03B5
+			public static int imageView = 2131624885;
 			
 			// aapt resource value: 0x7F0E03D7
-			public static int increase_value_image = 2131624919;
+			public static int increase_value = 2131624919;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int information_container = 2131624930;
+			// aapt resource value: 0x7F0E03D8
+			public static int increase_value_image = 2131624920;
 			
 			// aapt resource value: 0x7F0E03E3
-			public static int information_header = 2131624931;
+			public static int information_container = 2131624931;
 			
 			// aapt resource value: 0x7F0E03E4
-			public static int information_name = 2131624932;
+			public static int information_header = 2131624932;
 			
-			// aapt resource value: 0x7F0E03EB
-			public static int input = 2131624939;
+			// aapt resource value: 0x7F0E03E5
+			public static int information_name = 2131624933;
 			
-			// aapt resource value: 0x7F0E03EE
-			public static int invisibleLayer = 2131624942;
+			// aapt resource value: 0x7F0E03EC
+			public static int input = 2131624940;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int label = 2131624996;
+			// aapt resource value: 0x7F0E03EF
+			public static int invisibleLayer = 2131624943;
 			
-			// aapt resource value: 0x7F0E042B
-			public static int labelDown = 2131625003;
+			// aapt resource value: 0x7F0E0425
+			public static int label = 2131624997;
 			
-			// aapt resource value: 0x7F0E042F
-			public static int labelUp = 2131625007;
+			// aapt resource value: 0x7F0E042C
+			public static int labelDown = 2131625004;
 			
-			// aapt resource value: 0x7F0E0451
-			public static int linearLayout_tm = 2131625041;
+			// aapt resource value: 0x7F0E0430
+			public static int labelUp = 2131625008;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int list = 2131625046;
+			// aapt resource value: 0x7F0E0453
+			public static int linearLayout_tm = 2131625043;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int loading_indicator = 2131625057;
+			// aapt resource value: 0x7F0E0458
+			public static int list = 2131625048;
 			
-			// aapt resource value: 0x7F0E047C
-			public static int main_action = 2131625084;
+			// aapt resource value: 0x7F0E0463
+			public static int loading_indicator = 2131625059;
 			
-			// aapt resource value: 0x7F0E0480
-			public static int main_view = 2131625088;
+			// aapt resource value: 0x7F0E047E
+			public static int main_action = 2131625086;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int map_view = 2131625092;
+			// aapt resource value: 0x7F0E0482
+			public static int main_view = 2131625090;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int message = 2131625115;
+			// aapt resource value: 0x7F0E0486
+			public static int map_view = 2131625094;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int middle_action = 2131625122;
+			// aapt resource value: 0x7F0E049D
+			public static int message = 2131625117;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int month_name_view = 2131625143;
+			// aapt resource value: 0x7F0E04A4
+			public static int middle_action = 2131625124;
 			
-			// aapt resource value: 0x7F0E04C2
-			public static int name_input = 2131625154;
+			// aapt resource value: 0x7F0E04B9
+			public static int month_name_view = 2131625145;
 			
 			// aapt resource value: 0x7F0E04C4
-			public static int name_view = 2131625156;
+			public static int name_input = 2131625156;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int nearby_card_image = 2131625161;
+			// aapt resource value: 0x7F0E04C6
+			public static int name_view = 2131625158;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int nearby_card_image_shadow = 2131625162;
+			// aapt resource value: 0x7F0E04CB
+			public static int nearby_card_image = 2131625163;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int nextBtn = 2131625172;
+			// aapt resource value: 0x7F0E04CC
+			public static int nearby_card_image_shadow = 2131625164;
 			
-			// aapt resource value: 0x7F0E04D5
-			public static int next_image = 2131625173;
+			// aapt resource value: 0x7F0E04D6
+			public static int nextBtn = 2131625174;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int order_header_icon = 2131625198;
-			
-			// aapt resource value: 0x7F0E04EF
-			public static int order_header_text = 2131625199;
+			// aapt resource value: 0x7F0E04D7
+			public static int next_image = 2131625175;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int order_header_text_status = 2131625200;
+			public static int order_header_icon = 2131625200;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int orders_caption_status_layout = 2131625203;
+			// aapt resource value: 0x7F0E04F1
+			public static int order_header_text = 2131625201;
 			
-			// aapt resource value: 0x7F0E04F7
-			public static int oval_id = 2131625207;
+			// aapt resource value: 0x7F0E04F2
+			public static int order_header_text_status = 2131625202;
+			
+			// aapt resource value: 0x7F0E04F5
+			public static int orders_caption_status_layout = 2131625205;
 			
 			// aapt resource value: 0x7F0E04F9
-			public static int overflow_action = 2131625209;
+			public static int oval_id = 2131625209;
 			
-			// aapt resource value: 0x7F0E0500
-			public static int parLabel = 2131625216;
-			
-			// aapt resource value: 0x7F0E0501
-			public static int parNumber = 2131625217;
+			// aapt resource value: 0x7F0E04FB
+			public static int overflow_action = 2131625211;
 			
 			// aapt resource value: 0x7F0E0502
-			public static int parTxt = 2131625218;
+			public static int parLabel = 2131625218;
 			
-			// aapt resource value: 0x7F0E0538
-			public static int penaltiesNp = 2131625272;
+			// aapt resource value: 0x7F0E0503
+			public static int parNumber = 2131625219;
 			
-			// aapt resource value: 0x7F0E053F
-			public static int phone = 2131625279;
+			// aapt resource value: 0x7F0E0504
+			public static int parTxt = 2131625220;
 			
-			// aapt resource value: 0x7F0E0556
-			public static int playerName = 2131625302;
+			// aapt resource value: 0x7F0E053A
+			public static int penaltiesNp = 2131625274;
 			
-			// aapt resource value: 0x7F0E055A
-			public static int player_list = 2131625306;
+			// aapt resource value: 0x7F0E0541
+			public static int phone = 2131625281;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int plus_handicap_radio = 2131625313;
+			// aapt resource value: 0x7F0E0558
+			public static int playerName = 2131625304;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int plus_handicap_symbol = 2131625314;
+			// aapt resource value: 0x7F0E055C
+			public static int player_list = 2131625308;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int plus_handicap_title = 2131625315;
+			public static int plus_handicap_radio = 2131625315;
 			
-			// aapt resource value: 0x7F0E05A1
-			public static int progressBar = 2131625377;
+			// aapt resource value: 0x7F0E0564
+			public static int plus_handicap_symbol = 2131625316;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int puttsNp = 2131625413;
+			// aapt resource value: 0x7F0E0565
+			public static int plus_handicap_title = 2131625317;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recyclerView = 2131625455;
+			// aapt resource value: 0x7F0E05A3
+			public static int progressBar = 2131625379;
 			
-			// aapt resource value: 0x7F0E05F4
-			public static int recycler_view = 2131625460;
+			// aapt resource value: 0x7F0E05C7
+			public static int puttsNp = 2131625415;
+			
+			// aapt resource value: 0x7F0E05F1
+			public static int recyclerView = 2131625457;
 			
 			// aapt resource value: 0x7F0E05F6
-			public static int recyclerview = 2131625462;
+			public static int recycler_view = 2131625462;
 			
-			// aapt resource value: 0x7F0E060F
-			public static int resumeRoundBtn = 2131625487;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerview = 2131625464;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int save = 2131625536;
+			// aapt resource value: 0x7F0E0611
+			public static int resumeRoundBtn = 2131625489;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int saveBtn = 2131625537;
+			// aapt resource value: 0x7F0E0642
+			public static int save = 2131625538;
 			
-			// aapt resource value: 0x7F0E0646
-			public static int scoreDecoration = 2131625542;
+			// aapt resource value: 0x7F0E0643
+			public static int saveBtn = 2131625539;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int scoreNp = 2131625543;
+			// aapt resource value: 0x7F0E0648
+			public static int scoreDecoration = 2131625544;
 			
-			// aapt resource value: 0x7F0E064B
-			public static int score_view = 2131625547;
+			// aapt resource value: 0x7F0E0649
+			public static int scoreNp = 2131625545;
 			
-			// aapt resource value: 0x7F0E0659
-			public static int scoring_type_view = 2131625561;
+			// aapt resource value: 0x7F0E064D
+			public static int score_view = 2131625549;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int searchCoursesBtn = 2131625564;
+			// aapt resource value: 0x7F0E065B
+			public static int scoring_type_view = 2131625563;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int select = 2131625582;
+			// aapt resource value: 0x7F0E065E
+			public static int searchCoursesBtn = 2131625566;
 			
-			// aapt resource value: 0x7F0E066F
-			public static int select_golfers = 2131625583;
+			// aapt resource value: 0x7F0E0670
+			public static int select = 2131625584;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int slider = 2131625618;
+			// aapt resource value: 0x7F0E0671
+			public static int select_golfers = 2131625585;
 			
-			// aapt resource value: 0x7F0E06B7
-			public static int startRoundBtn = 2131625655;
+			// aapt resource value: 0x7F0E0694
+			public static int slider = 2131625620;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int start_action = 2131625656;
+			// aapt resource value: 0x7F0E06B9
+			public static int startRoundBtn = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int start_view = 2131625658;
+			public static int start_action = 2131625658;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int static_information_view_container = 2131625666;
+			// aapt resource value: 0x7F0E06BC
+			public static int start_view = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int subTitle = 2131625672;
+			// aapt resource value: 0x7F0E06C4
+			public static int static_information_view_container = 2131625668;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int subtext_bottom = 2131625676;
+			// aapt resource value: 0x7F0E06CA
+			public static int subTitle = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int subtext_end = 2131625677;
+			// aapt resource value: 0x7F0E06CE
+			public static int subtext_bottom = 2131625678;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int swipe_refresh = 2131625697;
+			// aapt resource value: 0x7F0E06CF
+			public static int subtext_end = 2131625679;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int swiperefresh = 2131625699;
+			public static int swipe_refresh = 2131625699;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int time_header_text = 2131625759;
+			// aapt resource value: 0x7F0E06E5
+			public static int swiperefresh = 2131625701;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int title = 2131625762;
+			public static int time_header_text = 2131625762;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int title_view = 2131625770;
+			// aapt resource value: 0x7F0E0725
+			public static int title = 2131625765;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int to_par_view = 2131625775;
+			// aapt resource value: 0x7F0E072D
+			public static int title_view = 2131625773;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toolbar = 2131625784;
+			// aapt resource value: 0x7F0E0732
+			public static int to_par_view = 2131625778;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int tripleTxt = 2131625813;
+			// aapt resource value: 0x7F0E073B
+			public static int toolbar = 2131625787;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int value = 2131625910;
+			// aapt resource value: 0x7F0E0758
+			public static int tripleTxt = 2131625816;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int value_view = 2131625914;
+			// aapt resource value: 0x7F0E07B9
+			public static int value = 2131625913;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int view_switcher = 2131625930;
+			// aapt resource value: 0x7F0E07BD
+			public static int value_view = 2131625917;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int view_tester23 = 2131625931;
+			// aapt resource value: 0x7F0E07CD
+			public static int view_switcher = 2131625933;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int viewpager = 2131625932;
+			// aapt resource value: 0x7F0E07CE
+			public static int view_tester23 = 2131625934;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int worstTxt = 2131625957;
+			// aapt resource value: 0x7F0E07CF
+			public static int viewpager = 2131625935;
+			
+			// aapt resource value: 0x7F0E07E8
+			public static int worstTxt = 2131625960;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -677,140 +677,140 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0400BB
 			public static int fragment_average_driving_distance_input = 2130968763;
 			
-			// aapt resource value: 0x7F0400C4
-			public static int fragment_course_detail_course_play = 2130968772;
+			// aapt resource value: 0x7F0400C5
+			public static int fragment_course_detail_course_play = 2130968773;
 			
-			// aapt resource value: 0x7F0400C6
-			public static int fragment_course_play_settings = 2130968774;
+			// aapt resource value: 0x7F0400C7
+			public static int fragment_course_play_settings = 2130968775;
 			
-			// aapt resource value: 0x7F0400CE
-			public static int fragment_edit_golfer_course_play = 2130968782;
+			// aapt resource value: 0x7F0400CF
+			public static int fragment_edit_golfer_course_play = 2130968783;
 			
-			// aapt resource value: 0x7F0400DB
-			public static int fragment_game_detail_course_play = 2130968795;
-			
-			// aapt resource value: 0x7F0400E0
-			public static int fragment_gps_data_analysis = 2130968800;
+			// aapt resource value: 0x7F0400DC
+			public static int fragment_game_detail_course_play = 2130968796;
 			
 			// aapt resource value: 0x7F0400E1
-			public static int fragment_gps_hole_scoring = 2130968801;
+			public static int fragment_gps_data_analysis = 2130968801;
 			
 			// aapt resource value: 0x7F0400E2
-			public static int fragment_gps_landing_page = 2130968802;
+			public static int fragment_gps_hole_scoring = 2130968802;
 			
 			// aapt resource value: 0x7F0400E3
-			public static int fragment_gps_map_view = 2130968803;
+			public static int fragment_gps_landing_page = 2130968803;
 			
 			// aapt resource value: 0x7F0400E4
-			public static int fragment_gps_round_view = 2130968804;
+			public static int fragment_gps_map_view = 2130968804;
 			
 			// aapt resource value: 0x7F0400E5
-			public static int fragment_gps_scoring_view = 2130968805;
+			public static int fragment_gps_round_view = 2130968805;
 			
-			// aapt resource value: 0x7F040113
-			public static int fragment_round_detail_course_play = 2130968851;
+			// aapt resource value: 0x7F0400E6
+			public static int fragment_gps_scoring_view = 2130968806;
 			
-			// aapt resource value: 0x7F040119
-			public static int fragment_scorecard_history_course_play = 2130968857;
+			// aapt resource value: 0x7F040115
+			public static int fragment_round_detail_course_play = 2130968853;
 			
-			// aapt resource value: 0x7F040127
-			public static int fragment_select_scoring_friend = 2130968871;
+			// aapt resource value: 0x7F04011B
+			public static int fragment_scorecard_history_course_play = 2130968859;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_course_name_address_course_play = 2130968933;
-			
-			// aapt resource value: 0x7F040166
-			public static int item_course_play_module_header = 2130968934;
+			// aapt resource value: 0x7F040129
+			public static int fragment_select_scoring_friend = 2130968873;
 			
 			// aapt resource value: 0x7F040167
-			public static int item_course_play_settings = 2130968935;
+			public static int item_course_name_address_course_play = 2130968935;
 			
-			// aapt resource value: 0x7F04016D
-			public static int item_golfer_summary_course_play = 2130968941;
+			// aapt resource value: 0x7F040168
+			public static int item_course_play_module_header = 2130968936;
 			
-			// aapt resource value: 0x7F04016E
-			public static int item_golfer_summary_course_play_plus_separator = 2130968942;
+			// aapt resource value: 0x7F040169
+			public static int item_course_play_settings = 2130968937;
+			
+			// aapt resource value: 0x7F04016F
+			public static int item_golfer_summary_course_play = 2130968943;
 			
 			// aapt resource value: 0x7F040170
-			public static int item_hole_select_course_play = 2130968944;
+			public static int item_golfer_summary_course_play_plus_separator = 2130968944;
 			
-			// aapt resource value: 0x7F04018B
-			public static int item_round_setup_action_course_play = 2130968971;
+			// aapt resource value: 0x7F040172
+			public static int item_hole_select_course_play = 2130968946;
 			
-			// aapt resource value: 0x7F040193
-			public static int item_scorecard_history_course_play = 2130968979;
+			// aapt resource value: 0x7F04018D
+			public static int item_round_setup_action_course_play = 2130968973;
 			
-			// aapt resource value: 0x7F040194
-			public static int item_scoring_select_info_course_play = 2130968980;
+			// aapt resource value: 0x7F040195
+			public static int item_scorecard_history_course_play = 2130968981;
 			
-			// aapt resource value: 0x7F04019D
-			public static int item_team_structure_course_play = 2130968989;
+			// aapt resource value: 0x7F040196
+			public static int item_scoring_select_info_course_play = 2130968982;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int item_text_check_course_play = 2130968999;
+			// aapt resource value: 0x7F04019F
+			public static int item_team_structure_course_play = 2130968991;
 			
-			// aapt resource value: 0x7F0401A8
-			public static int item_text_switch = 2130969000;
+			// aapt resource value: 0x7F0401A9
+			public static int item_text_check_course_play = 2130969001;
 			
 			// aapt resource value: 0x7F0401AA
-			public static int item_unit_measurement_course_play = 2130969002;
+			public static int item_text_switch = 2130969002;
 			
-			// aapt resource value: 0x7F0401EA
-			public static int layout_gps_data_analysis_item = 2130969066;
-			
-			// aapt resource value: 0x7F0401EB
-			public static int layout_gps_data_analysis_item_fairways = 2130969067;
+			// aapt resource value: 0x7F0401AC
+			public static int item_unit_measurement_course_play = 2130969004;
 			
 			// aapt resource value: 0x7F0401EC
-			public static int layout_gps_data_analysis_item_hazards = 2130969068;
+			public static int layout_gps_data_analysis_item = 2130969068;
 			
 			// aapt resource value: 0x7F0401ED
-			public static int layout_gps_data_analysis_item_header = 2130969069;
+			public static int layout_gps_data_analysis_item_fairways = 2130969069;
 			
 			// aapt resource value: 0x7F0401EE
-			public static int layout_gps_data_analysis_item_no_data = 2130969070;
+			public static int layout_gps_data_analysis_item_hazards = 2130969070;
 			
 			// aapt resource value: 0x7F0401EF
-			public static int layout_gps_data_analysis_item_scores = 2130969071;
+			public static int layout_gps_data_analysis_item_header = 2130969071;
 			
 			// aapt resource value: 0x7F0401F0
-			public static int layout_gps_data_analysis_item_short_game = 2130969072;
+			public static int layout_gps_data_analysis_item_no_data = 2130969072;
 			
 			// aapt resource value: 0x7F0401F1
-			public static int layout_gps_data_analysis_item_stroke = 2130969073;
+			public static int layout_gps_data_analysis_item_scores = 2130969073;
 			
 			// aapt resource value: 0x7F0401F2
-			public static int layout_gps_distance_item = 2130969074;
+			public static int layout_gps_data_analysis_item_short_game = 2130969074;
 			
 			// aapt resource value: 0x7F0401F3
-			public static int layout_gps_distances = 2130969075;
+			public static int layout_gps_data_analysis_item_stroke = 2130969075;
 			
 			// aapt resource value: 0x7F0401F4
-			public static int layout_gps_nearby_course = 2130969076;
+			public static int layout_gps_distance_item = 2130969076;
 			
 			// aapt resource value: 0x7F0401F5
-			public static int layout_gps_ongoing_round = 2130969077;
+			public static int layout_gps_distances = 2130969077;
 			
 			// aapt resource value: 0x7F0401F6
-			public static int layout_gps_option = 2130969078;
+			public static int layout_gps_nearby_course = 2130969078;
 			
 			// aapt resource value: 0x7F0401F7
-			public static int layout_gps_score = 2130969079;
+			public static int layout_gps_ongoing_round = 2130969079;
 			
 			// aapt resource value: 0x7F0401F8
-			public static int layout_gps_search_btn = 2130969080;
+			public static int layout_gps_option = 2130969080;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_header_recycler_view_course_play = 2130969083;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_gps_score = 2130969081;
 			
-			// aapt resource value: 0x7F04023A
-			public static int layout_slider_action_view_course_play = 2130969146;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_gps_search_btn = 2130969082;
 			
-			// aapt resource value: 0x7F04024A
-			public static int layout_template_distance = 2130969162;
+			// aapt resource value: 0x7F0401FD
+			public static int layout_header_recycler_view_course_play = 2130969085;
 			
-			// aapt resource value: 0x7F04024B
-			public static int layout_template_distance_icon = 2130969163;
+			// aapt resource value: 0x7F04023C
+			public static int layout_slider_action_view_course_play = 2130969148;
+			
+			// aapt resource value: 0x7F04024C
+			public static int layout_template_distance = 2130969164;
+			
+			// aapt resource value: 0x7F04024D
+			public static int layout_template_distance_icon = 2130969165;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int dateLabel = 2131624433;
+			// aapt resource value: 0x7F0E01F2
+			public static int dateLabel = 2131624434;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int image = 2131624879;
+			// aapt resource value: 0x7F0E03B0
+			public static int image = 2131624880;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int imageView = 2131624884;
+			// aapt resource value: 0x7F0E03B5
+			public static int imageView = 2131624885;
 			
-			// aapt resource value: 0x7F0E045D
-			public static int loadingAnimationView = 2131625053;
+			// aapt resource value: 0x7F0E045F
+			public static int loadingAnimationView = 2131625055;
 			
-			// aapt resource value: 0x7F0E047C
-			public static int main_action = 2131625084;
+			// aapt resource value: 0x7F0E047E
+			public static int main_action = 2131625086;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int message = 2131625115;
+			// aapt resource value: 0x7F0E049D
+			public static int message = 2131625117;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int overflowMenu = 2131625208;
+			// aapt resource value: 0x7F0E04FA
+			public static int overflowMenu = 2131625210;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recyclerView = 2131625455;
+			// aapt resource value: 0x7F0E05F1
+			public static int recyclerView = 2131625457;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int static_information_view_container = 2131625666;
+			// aapt resource value: 0x7F0E06C4
+			public static int static_information_view_container = 2131625668;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int swipeRefresh = 2131625694;
+			// aapt resource value: 0x7F0E06E0
+			public static int swipeRefresh = 2131625696;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int textCircleView = 2131625734;
+			// aapt resource value: 0x7F0E0708
+			public static int textCircleView = 2131625736;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int textLabel = 2131625735;
+			// aapt resource value: 0x7F0E0709
+			public static int textLabel = 2131625737;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int title = 2131625762;
+			// aapt resource value: 0x7F0E0725
+			public static int title = 2131625765;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int titleLabel = 2131625763;
+			// aapt resource value: 0x7F0E0726
+			public static int titleLabel = 2131625766;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int viewSwitcher = 2131625927;
+			// aapt resource value: 0x7F0E07CA
+			public static int viewSwitcher = 2131625930;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_personal_activity_feed = 2130968837;
+			// aapt resource value: 0x7F040106
+			public static int fragment_personal_activity_feed = 2130968838;
 			
-			// aapt resource value: 0x7F040147
-			public static int item_activity_feed_footer = 2130968903;
+			// aapt resource value: 0x7F040149
+			public static int item_activity_feed_footer = 2130968905;
 			
-			// aapt resource value: 0x7F040148
-			public static int item_activity_feed_item = 2130968904;
+			// aapt resource value: 0x7F04014A
+			public static int item_activity_feed_item = 2130968906;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -394,761 +394,761 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0116
 			public static int bottom_ad = 2131624214;
 			
-			// aapt resource value: 0x7F0E0139
-			public static int button_keep_benefits = 2131624249;
+			// aapt resource value: 0x7F0E013A
+			public static int button_keep_benefits = 2131624250;
 			
-			// aapt resource value: 0x7F0E013C
-			public static int button_turn_off_auto_renewal = 2131624252;
+			// aapt resource value: 0x7F0E013D
+			public static int button_turn_off_auto_renewal = 2131624253;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int cancel = 2131624254;
-			
-			// aapt resource value: 0x7F0E0142
-			public static int cancel_button = 2131624258;
+			// aapt resource value: 0x7F0E013F
+			public static int cancel = 2131624255;
 			
 			// aapt resource value: 0x7F0E0143
-			public static int cancel_modify_text = 2131624259;
+			public static int cancel_button = 2131624259;
 			
 			// aapt resource value: 0x7F0E0144
-			public static int cancellationStatusToast = 2131624260;
+			public static int cancel_modify_text = 2131624260;
 			
 			// aapt resource value: 0x7F0E0145
-			public static int cancelled = 2131624261;
+			public static int cancellationStatusToast = 2131624261;
 			
-			// aapt resource value: 0x7F0E014F
-			public static int cardViewText = 2131624271;
+			// aapt resource value: 0x7F0E0146
+			public static int cancelled = 2131624262;
 			
-			// aapt resource value: 0x7F0E015D
-			public static int checkoutLoadingView = 2131624285;
+			// aapt resource value: 0x7F0E0150
+			public static int cardViewText = 2131624272;
 			
 			// aapt resource value: 0x7F0E015E
-			public static int checkoutRecyclerView = 2131624286;
+			public static int checkoutLoadingView = 2131624286;
 			
-			// aapt resource value: 0x7F0E0162
-			public static int checkout_sheet_close = 2131624290;
+			// aapt resource value: 0x7F0E015F
+			public static int checkoutRecyclerView = 2131624287;
 			
 			// aapt resource value: 0x7F0E0163
-			public static int checkout_sheet_container = 2131624291;
+			public static int checkout_sheet_close = 2131624291;
 			
 			// aapt resource value: 0x7F0E0164
-			public static int checkout_sheet_progress = 2131624292;
+			public static int checkout_sheet_container = 2131624292;
 			
 			// aapt resource value: 0x7F0E0165
-			public static int checkout_sheet_title = 2131624293;
+			public static int checkout_sheet_progress = 2131624293;
 			
-			// aapt resource value: 0x7F0E0174
-			public static int cityTextField = 2131624308;
+			// aapt resource value: 0x7F0E0166
+			public static int checkout_sheet_title = 2131624294;
 			
 			// aapt resource value: 0x7F0E0175
-			public static int cityTextFieldLayout = 2131624309;
+			public static int cityTextField = 2131624309;
 			
-			// aapt resource value: 0x7F0E019A
-			public static int confirmationRecyclerView = 2131624346;
+			// aapt resource value: 0x7F0E0176
+			public static int cityTextFieldLayout = 2131624310;
 			
-			// aapt resource value: 0x7F0E019D
-			public static int confirmation_number = 2131624349;
+			// aapt resource value: 0x7F0E019B
+			public static int confirmationRecyclerView = 2131624347;
 			
-			// aapt resource value: 0x7F0E01A9
-			public static int content_container = 2131624361;
+			// aapt resource value: 0x7F0E019E
+			public static int confirmation_number = 2131624350;
 			
-			// aapt resource value: 0x7F0E01B1
-			public static int content_switcher = 2131624369;
+			// aapt resource value: 0x7F0E01AA
+			public static int content_container = 2131624362;
 			
 			// aapt resource value: 0x7F0E01B2
-			public static int context_menu = 2131624370;
+			public static int content_switcher = 2131624370;
 			
-			// aapt resource value: 0x7F0E01B7
-			public static int continue_action = 2131624375;
+			// aapt resource value: 0x7F0E01B3
+			public static int context_menu = 2131624371;
 			
-			// aapt resource value: 0x7F0E01BD
-			public static int country = 2131624381;
+			// aapt resource value: 0x7F0E01B8
+			public static int continue_action = 2131624376;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int countrySpinner = 2131624384;
+			// aapt resource value: 0x7F0E01BE
+			public static int country = 2131624382;
 			
 			// aapt resource value: 0x7F0E01C1
-			public static int country_select = 2131624385;
+			public static int countrySpinner = 2131624385;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int course_address = 2131624402;
+			// aapt resource value: 0x7F0E01C2
+			public static int country_select = 2131624386;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int course_image = 2131624408;
+			// aapt resource value: 0x7F0E01D3
+			public static int course_address = 2131624403;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int course_name = 2131624410;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_image = 2131624409;
 			
-			// aapt resource value: 0x7F0E01E2
-			public static int creditCardAddressNextFab = 2131624418;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_name = 2131624411;
 			
 			// aapt resource value: 0x7F0E01E3
-			public static int creditCardExpirationLabel = 2131624419;
+			public static int creditCardAddressNextFab = 2131624419;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int creditCardInformationNextFab = 2131624420;
+			public static int creditCardExpirationLabel = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int creditCardLastFourLabel = 2131624421;
+			public static int creditCardInformationNextFab = 2131624421;
 			
 			// aapt resource value: 0x7F0E01E6
-			public static int creditCardTypeLabel = 2131624422;
+			public static int creditCardLastFourLabel = 2131624422;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int credit_card_image = 2131624423;
+			public static int creditCardTypeLabel = 2131624423;
 			
 			// aapt resource value: 0x7F0E01E8
-			public static int credit_card_number = 2131624424;
+			public static int credit_card_image = 2131624424;
 			
-			// aapt resource value: 0x7F0E01EB
-			public static int currency_balance_segmented_group = 2131624427;
+			// aapt resource value: 0x7F0E01E9
+			public static int credit_card_number = 2131624425;
 			
 			// aapt resource value: 0x7F0E01EC
-			public static int current_balance_amount = 2131624428;
+			public static int currency_balance_segmented_group = 2131624428;
 			
 			// aapt resource value: 0x7F0E01ED
-			public static int current_balance_text = 2131624429;
+			public static int current_balance_amount = 2131624429;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int date = 2131624432;
+			// aapt resource value: 0x7F0E01EE
+			public static int current_balance_text = 2131624430;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int description = 2131624460;
+			// aapt resource value: 0x7F0E01F1
+			public static int date = 2131624433;
 			
 			// aapt resource value: 0x7F0E020D
-			public static int descriptionLabel = 2131624461;
+			public static int description = 2131624461;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int detailsContainer = 2131624477;
+			// aapt resource value: 0x7F0E020E
+			public static int descriptionLabel = 2131624462;
 			
 			// aapt resource value: 0x7F0E021E
-			public static int detailsTextView = 2131624478;
+			public static int detailsContainer = 2131624478;
 			
-			// aapt resource value: 0x7F0E0220
-			public static int details_header = 2131624480;
+			// aapt resource value: 0x7F0E021F
+			public static int detailsTextView = 2131624479;
 			
 			// aapt resource value: 0x7F0E0221
-			public static int details_list = 2131624481;
+			public static int details_header = 2131624481;
 			
-			// aapt resource value: 0x7F0E022E
-			public static int dividing_line_view = 2131624494;
+			// aapt resource value: 0x7F0E0222
+			public static int details_list = 2131624482;
 			
-			// aapt resource value: 0x7F0E0237
-			public static int dropdownLabel = 2131624503;
+			// aapt resource value: 0x7F0E022F
+			public static int dividing_line_view = 2131624495;
 			
 			// aapt resource value: 0x7F0E0238
-			public static int dropdownLayout = 2131624504;
+			public static int dropdownLabel = 2131624504;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int eight_golfers_option = 2131624516;
+			// aapt resource value: 0x7F0E0239
+			public static int dropdownLayout = 2131624505;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int email = 2131624519;
+			// aapt resource value: 0x7F0E0245
+			public static int eight_golfers_option = 2131624517;
 			
-			// aapt resource value: 0x7F0E0255
-			public static int end_image = 2131624533;
+			// aapt resource value: 0x7F0E0248
+			public static int email = 2131624520;
 			
-			// aapt resource value: 0x7F0E0258
-			public static int end_text = 2131624536;
+			// aapt resource value: 0x7F0E0256
+			public static int end_image = 2131624534;
 			
-			// aapt resource value: 0x7F0E0269
-			public static int error_view = 2131624553;
+			// aapt resource value: 0x7F0E0259
+			public static int end_text = 2131624537;
 			
-			// aapt resource value: 0x7F0E026C
-			public static int estimated_savings_info_imageview = 2131624556;
+			// aapt resource value: 0x7F0E026A
+			public static int error_view = 2131624554;
 			
 			// aapt resource value: 0x7F0E026D
-			public static int estimated_savings_linearlayout = 2131624557;
+			public static int estimated_savings_info_imageview = 2131624557;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int estimated_savings_product_textview = 2131624558;
+			public static int estimated_savings_linearlayout = 2131624558;
 			
 			// aapt resource value: 0x7F0E026F
-			public static int estimated_savings_value_textview = 2131624559;
+			public static int estimated_savings_product_textview = 2131624559;
 			
-			// aapt resource value: 0x7F0E0283
-			public static int expiration = 2131624579;
+			// aapt resource value: 0x7F0E0270
+			public static int estimated_savings_value_textview = 2131624560;
 			
-			// aapt resource value: 0x7F0E0285
-			public static int expiration_input = 2131624581;
+			// aapt resource value: 0x7F0E0284
+			public static int expiration = 2131624580;
 			
 			// aapt resource value: 0x7F0E0286
-			public static int expired = 2131624582;
+			public static int expiration_input = 2131624582;
 			
-			// aapt resource value: 0x7F0E02C7
-			public static int firstNameTextField = 2131624647;
+			// aapt resource value: 0x7F0E0287
+			public static int expired = 2131624583;
 			
 			// aapt resource value: 0x7F0E02C8
-			public static int firstNameTextFieldLayout = 2131624648;
+			public static int firstNameTextField = 2131624648;
 			
-			// aapt resource value: 0x7F0E02CA
-			public static int five_golfer_option = 2131624650;
+			// aapt resource value: 0x7F0E02C9
+			public static int firstNameTextFieldLayout = 2131624649;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int four_golfers_option = 2131624665;
+			// aapt resource value: 0x7F0E02CB
+			public static int five_golfer_option = 2131624651;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int fragment_container = 2131624680;
+			// aapt resource value: 0x7F0E02DA
+			public static int four_golfers_option = 2131624666;
 			
-			// aapt resource value: 0x7F0E031A
-			public static int gift_card_number = 2131624730;
+			// aapt resource value: 0x7F0E02E9
+			public static int fragment_container = 2131624681;
 			
 			// aapt resource value: 0x7F0E031B
-			public static int gift_card_number_label = 2131624731;
+			public static int gift_card_number = 2131624731;
 			
 			// aapt resource value: 0x7F0E031C
-			public static int gift_card_pin_label = 2131624732;
+			public static int gift_card_number_label = 2131624732;
 			
 			// aapt resource value: 0x7F0E031D
-			public static int gift_card_pin_number = 2131624733;
+			public static int gift_card_pin_label = 2131624733;
 			
 			// aapt resource value: 0x7F0E031E
-			public static int gift_card_terms = 2131624734;
+			public static int gift_card_pin_number = 2131624734;
 			
-			// aapt resource value: 0x7F0E032C
-			public static int golferCountSubtext = 2131624748;
+			// aapt resource value: 0x7F0E031F
+			public static int gift_card_terms = 2131624735;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int golfer_count_group = 2131624751;
+			// aapt resource value: 0x7F0E032D
+			public static int golferCountSubtext = 2131624749;
 			
-			// aapt resource value: 0x7F0E03AC
-			public static int iconImageView = 2131624876;
+			// aapt resource value: 0x7F0E0330
+			public static int golfer_count_group = 2131624752;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int image = 2131624879;
+			// aapt resource value: 0x7F0E03AD
+			public static int iconImageView = 2131624877;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int imageView = 2131624884;
+			// aapt resource value: 0x7F0E03B0
+			public static int image = 2131624880;
 			
-			// aapt resource value: 0x7F0E03BD
-			public static int imageView_benefits = 2131624893;
+			// aapt resource value: 0x7F0E03B5
+			public static int imageView = 2131624885;
 			
-			// aapt resource value: 0x7F0E03E0
-			public static int info_view_includes = 2131624928;
+			// aapt resource value: 0x7F0E03BE
+			public static int imageView_benefits = 2131624894;
 			
-			// aapt resource value: 0x7F0E03EB
-			public static int input = 2131624939;
+			// aapt resource value: 0x7F0E03E1
+			public static int info_view_includes = 2131624929;
 			
-			// aapt resource value: 0x7F0E03FB
-			public static int invite_to_play_container = 2131624955;
+			// aapt resource value: 0x7F0E03EC
+			public static int input = 2131624940;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int joinNowButton = 2131624991;
+			// aapt resource value: 0x7F0E03FC
+			public static int invite_to_play_container = 2131624956;
 			
-			// aapt resource value: 0x7F0E0424
-			public static int label = 2131624996;
+			// aapt resource value: 0x7F0E0420
+			public static int joinNowButton = 2131624992;
 			
-			// aapt resource value: 0x7F0E042D
-			public static int labelTextView = 2131625005;
+			// aapt resource value: 0x7F0E0425
+			public static int label = 2131624997;
 			
-			// aapt resource value: 0x7F0E0436
-			public static int label_lose_benefits = 2131625014;
+			// aapt resource value: 0x7F0E042E
+			public static int labelTextView = 2131625006;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int lanreDorLogoImage = 2131625023;
+			// aapt resource value: 0x7F0E0437
+			public static int label_lose_benefits = 2131625015;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int lastNameTextField = 2131625028;
+			// aapt resource value: 0x7F0E0440
+			public static int lanreDorLogoImage = 2131625024;
 			
 			// aapt resource value: 0x7F0E0445
-			public static int lastNameTextFieldLayout = 2131625029;
+			public static int lastNameTextField = 2131625029;
 			
-			// aapt resource value: 0x7F0E044A
-			public static int learnMoreContainer = 2131625034;
+			// aapt resource value: 0x7F0E0446
+			public static int lastNameTextFieldLayout = 2131625030;
 			
 			// aapt resource value: 0x7F0E044B
-			public static int leftFieldLabel = 2131625035;
+			public static int learnMoreContainer = 2131625035;
 			
 			// aapt resource value: 0x7F0E044C
-			public static int leftValueLabel = 2131625036;
+			public static int leftFieldLabel = 2131625036;
 			
-			// aapt resource value: 0x7F0E044E
-			public static int line_item_linearLayout = 2131625038;
+			// aapt resource value: 0x7F0E044D
+			public static int leftValueLabel = 2131625037;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int linkLabel = 2131625043;
+			// aapt resource value: 0x7F0E044F
+			public static int line_item_linearLayout = 2131625039;
 			
-			// aapt resource value: 0x7F0E0456
-			public static int list = 2131625046;
+			// aapt resource value: 0x7F0E0455
+			public static int linkLabel = 2131625045;
 			
-			// aapt resource value: 0x7F0E0461
-			public static int loading_indicator = 2131625057;
+			// aapt resource value: 0x7F0E0458
+			public static int list = 2131625048;
 			
-			// aapt resource value: 0x7F0E046E
-			public static int loyalty_background = 2131625070;
-			
-			// aapt resource value: 0x7F0E046F
-			public static int loyalty_description_textView = 2131625071;
+			// aapt resource value: 0x7F0E0463
+			public static int loading_indicator = 2131625059;
 			
 			// aapt resource value: 0x7F0E0470
-			public static int loyalty_earn_textView = 2131625072;
+			public static int loyalty_background = 2131625072;
 			
 			// aapt resource value: 0x7F0E0471
-			public static int loyalty_points_textView = 2131625073;
+			public static int loyalty_description_textView = 2131625073;
 			
 			// aapt resource value: 0x7F0E0472
-			public static int loyalty_promotional_points_textView = 2131625074;
+			public static int loyalty_earn_textView = 2131625074;
 			
-			// aapt resource value: 0x7F0E0478
-			public static int main = 2131625080;
+			// aapt resource value: 0x7F0E0473
+			public static int loyalty_points_textView = 2131625075;
+			
+			// aapt resource value: 0x7F0E0474
+			public static int loyalty_promotional_points_textView = 2131625076;
 			
 			// aapt resource value: 0x7F0E047A
-			public static int mainLabel = 2131625082;
+			public static int main = 2131625082;
 			
 			// aapt resource value: 0x7F0E047C
-			public static int main_action = 2131625084;
+			public static int mainLabel = 2131625084;
 			
-			// aapt resource value: 0x7F0E0484
-			public static int map_view = 2131625092;
+			// aapt resource value: 0x7F0E047E
+			public static int main_action = 2131625086;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int message = 2131625115;
+			// aapt resource value: 0x7F0E0486
+			public static int map_view = 2131625094;
 			
-			// aapt resource value: 0x7F0E04A3
-			public static int modifyReservationNumberOfPlayersGroup = 2131625123;
+			// aapt resource value: 0x7F0E049D
+			public static int message = 2131625117;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int moreInfoAction = 2131625144;
+			// aapt resource value: 0x7F0E04A5
+			public static int modifyReservationNumberOfPlayersGroup = 2131625125;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int name = 2131625148;
+			// aapt resource value: 0x7F0E04BA
+			public static int moreInfoAction = 2131625146;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int one_golfer_option = 2131625186;
+			// aapt resource value: 0x7F0E04BE
+			public static int name = 2131625150;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int optin_switch = 2131625191;
+			// aapt resource value: 0x7F0E04E4
+			public static int one_golfer_option = 2131625188;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int optin_title = 2131625192;
+			// aapt resource value: 0x7F0E04E9
+			public static int optin_switch = 2131625193;
 			
-			// aapt resource value: 0x7F0E0509
-			public static int password = 2131625225;
+			// aapt resource value: 0x7F0E04EA
+			public static int optin_title = 2131625194;
 			
-			// aapt resource value: 0x7F0E0510
-			public static int payCheckInBtn = 2131625232;
+			// aapt resource value: 0x7F0E050B
+			public static int password = 2131625227;
 			
 			// aapt resource value: 0x7F0E0512
-			public static int pay_image = 2131625234;
+			public static int payCheckInBtn = 2131625234;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int payment = 2131625235;
+			// aapt resource value: 0x7F0E0514
+			public static int pay_image = 2131625236;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phoneNumberTextField = 2131625283;
-			
-			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberTextFieldLayout = 2131625284;
+			// aapt resource value: 0x7F0E0515
+			public static int payment = 2131625237;
 			
 			// aapt resource value: 0x7F0E0545
-			public static int phone_number = 2131625285;
+			public static int phoneNumberTextField = 2131625285;
 			
-			// aapt resource value: 0x7F0E0568
-			public static int pointsTextView = 2131625320;
+			// aapt resource value: 0x7F0E0546
+			public static int phoneNumberTextFieldLayout = 2131625286;
+			
+			// aapt resource value: 0x7F0E0547
+			public static int phone_number = 2131625287;
 			
 			// aapt resource value: 0x7F0E056A
-			public static int policy = 2131625322;
-			
-			// aapt resource value: 0x7F0E056B
-			public static int policyAgreementSwitch = 2131625323;
+			public static int pointsTextView = 2131625322;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int policyConstraintLayout = 2131625324;
+			public static int policy = 2131625324;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int policyTextView = 2131625325;
+			public static int policyAgreementSwitch = 2131625325;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int postalCodeTextField = 2131625338;
+			// aapt resource value: 0x7F0E056E
+			public static int policyConstraintLayout = 2131625326;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int postalCodeTextFieldLayout = 2131625339;
+			// aapt resource value: 0x7F0E056F
+			public static int policyTextView = 2131625327;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int postal_code = 2131625340;
+			public static int postalCodeTextField = 2131625340;
 			
 			// aapt resource value: 0x7F0E057D
-			public static int price = 2131625341;
+			public static int postalCodeTextFieldLayout = 2131625341;
 			
-			// aapt resource value: 0x7F0E0586
-			public static int primaryActionButton = 2131625350;
+			// aapt resource value: 0x7F0E057E
+			public static int postal_code = 2131625342;
 			
-			// aapt resource value: 0x7F0E058B
-			public static int primary_action = 2131625355;
+			// aapt resource value: 0x7F0E057F
+			public static int price = 2131625343;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int promo_bubble_imgview = 2131625379;
+			// aapt resource value: 0x7F0E0588
+			public static int primaryActionButton = 2131625352;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int promo_card_view = 2131625380;
+			// aapt resource value: 0x7F0E058D
+			public static int primary_action = 2131625357;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int promo_card_view_body_TextView = 2131625381;
+			public static int promo_bubble_imgview = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int promo_card_view_button_TextView = 2131625382;
+			public static int promo_card_view = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int promo_card_view_title_TextView = 2131625383;
+			public static int promo_card_view_body_TextView = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int promo_code = 2131625384;
+			public static int promo_card_view_button_TextView = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int promo_code_tv = 2131625385;
+			public static int promo_card_view_title_TextView = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int promo_description_tv = 2131625386;
+			public static int promo_code = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int promo_disabled_whitewash = 2131625387;
+			public static int promo_code_tv = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int promo_expiration_tv = 2131625388;
+			public static int promo_description_tv = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int promo_layout = 2131625389;
+			public static int promo_disabled_whitewash = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int promo_selector_discount_amount = 2131625390;
+			public static int promo_expiration_tv = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int promo_selector_due_now_amount = 2131625391;
+			public static int promo_layout = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int promo_selector_recyclerview = 2131625392;
+			public static int promo_selector_discount_amount = 2131625392;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int promo_selector_remove_all_btn = 2131625393;
+			public static int promo_selector_due_now_amount = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int promo_selector_retuen_button = 2131625394;
+			public static int promo_selector_recyclerview = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int promo_stckable_tv = 2131625395;
+			public static int promo_selector_remove_all_btn = 2131625395;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int purchase_date = 2131625409;
+			// aapt resource value: 0x7F0E05B4
+			public static int promo_selector_retuen_button = 2131625396;
+			
+			// aapt resource value: 0x7F0E05B5
+			public static int promo_stckable_tv = 2131625397;
 			
 			// aapt resource value: 0x7F0E05C3
-			public static int purchase_text = 2131625411;
+			public static int purchase_date = 2131625411;
 			
-			// aapt resource value: 0x7F0E05D8
-			public static int rate_tags_container = 2131625432;
+			// aapt resource value: 0x7F0E05C5
+			public static int purchase_text = 2131625413;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int rate_type = 2131625433;
+			// aapt resource value: 0x7F0E05DA
+			public static int rate_tags_container = 2131625434;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int rating_bar = 2131625438;
+			// aapt resource value: 0x7F0E05DB
+			public static int rate_type = 2131625435;
 			
-			// aapt resource value: 0x7F0E05DF
-			public static int rating_container = 2131625439;
+			// aapt resource value: 0x7F0E05E0
+			public static int rating_bar = 2131625440;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int rating_text = 2131625441;
+			public static int rating_container = 2131625441;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recyclerView = 2131625455;
+			// aapt resource value: 0x7F0E05E3
+			public static int rating_text = 2131625443;
 			
-			// aapt resource value: 0x7F0E05F5
-			public static int recycler_view_cancel = 2131625461;
+			// aapt resource value: 0x7F0E05F1
+			public static int recyclerView = 2131625457;
 			
-			// aapt resource value: 0x7F0E05FD
-			public static int refundAmount = 2131625469;
-			
-			// aapt resource value: 0x7F0E05FE
-			public static int refundDescription = 2131625470;
+			// aapt resource value: 0x7F0E05F7
+			public static int recycler_view_cancel = 2131625463;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int refundTitle = 2131625471;
+			public static int refundAmount = 2131625471;
 			
 			// aapt resource value: 0x7F0E0600
-			public static int refundable = 2131625472;
+			public static int refundDescription = 2131625472;
+			
+			// aapt resource value: 0x7F0E0601
+			public static int refundTitle = 2131625473;
 			
 			// aapt resource value: 0x7F0E0602
-			public static int reject_action = 2131625474;
+			public static int refundable = 2131625474;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int reject_button = 2131625475;
+			// aapt resource value: 0x7F0E0604
+			public static int reject_action = 2131625476;
 			
 			// aapt resource value: 0x7F0E0605
-			public static int remove_promo = 2131625477;
+			public static int reject_button = 2131625477;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int reservationDetailRecyclerView = 2131625480;
+			// aapt resource value: 0x7F0E0607
+			public static int remove_promo = 2131625479;
 			
-			// aapt resource value: 0x7F0E060E
-			public static int restricted_message = 2131625486;
+			// aapt resource value: 0x7F0E060A
+			public static int reservationDetailRecyclerView = 2131625482;
 			
-			// aapt resource value: 0x7F0E062C
-			public static int rightFieldLabel = 2131625516;
+			// aapt resource value: 0x7F0E0610
+			public static int restricted_message = 2131625488;
 			
 			// aapt resource value: 0x7F0E062E
-			public static int rightValueLabel = 2131625518;
+			public static int rightFieldLabel = 2131625518;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int rootToolbar = 2131625520;
+			public static int rightValueLabel = 2131625520;
 			
-			// aapt resource value: 0x7F0E0668
-			public static int secondary_totals = 2131625576;
+			// aapt resource value: 0x7F0E0632
+			public static int rootToolbar = 2131625522;
 			
-			// aapt resource value: 0x7F0E066B
-			public static int section_header_checkout_image_view = 2131625579;
+			// aapt resource value: 0x7F0E066A
+			public static int secondary_totals = 2131625578;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int section_header_checkout_text_view = 2131625580;
+			// aapt resource value: 0x7F0E066D
+			public static int section_header_checkout_image_view = 2131625581;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int select_month = 2131625586;
+			// aapt resource value: 0x7F0E066E
+			public static int section_header_checkout_text_view = 2131625582;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int select_month_label = 2131625587;
+			// aapt resource value: 0x7F0E0674
+			public static int select_month = 2131625588;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int select_year = 2131625589;
+			public static int select_month_label = 2131625589;
 			
-			// aapt resource value: 0x7F0E0676
-			public static int select_year_label = 2131625590;
+			// aapt resource value: 0x7F0E0677
+			public static int select_year = 2131625591;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int selectedLabel = 2131625593;
+			// aapt resource value: 0x7F0E0678
+			public static int select_year_label = 2131625592;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int selected_indicator = 2131625594;
+			// aapt resource value: 0x7F0E067B
+			public static int selectedLabel = 2131625595;
 			
-			// aapt resource value: 0x7F0E067F
-			public static int settingsRecyclerView = 2131625599;
+			// aapt resource value: 0x7F0E067C
+			public static int selected_indicator = 2131625596;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int seven_golfers_option = 2131625606;
+			// aapt resource value: 0x7F0E0681
+			public static int settingsRecyclerView = 2131625601;
 			
-			// aapt resource value: 0x7F0E0687
-			public static int share = 2131625607;
+			// aapt resource value: 0x7F0E0688
+			public static int seven_golfers_option = 2131625608;
 			
 			// aapt resource value: 0x7F0E0689
-			public static int sidecart_webView = 2131625609;
+			public static int share = 2131625609;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int six_golfers_option = 2131625612;
+			// aapt resource value: 0x7F0E068B
+			public static int sidecart_webView = 2131625611;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int spinner_cancellation_reason = 2131625645;
+			// aapt resource value: 0x7F0E068E
+			public static int six_golfers_option = 2131625614;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int splitPaymentSwitch = 2131625648;
+			// aapt resource value: 0x7F0E06AF
+			public static int spinner_cancellation_reason = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int start_text = 2131625657;
+			// aapt resource value: 0x7F0E06B2
+			public static int splitPaymentSwitch = 2131625650;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int stateProvinceSpinner = 2131625661;
+			// aapt resource value: 0x7F0E06BB
+			public static int start_text = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int state_select = 2131625663;
+			public static int stateProvinceSpinner = 2131625663;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int stepIndicator = 2131625670;
+			// aapt resource value: 0x7F0E06C1
+			public static int state_select = 2131625665;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int subtext = 2131625675;
+			// aapt resource value: 0x7F0E06C8
+			public static int stepIndicator = 2131625672;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int subtext_bottom = 2131625676;
+			// aapt resource value: 0x7F0E06CD
+			public static int subtext = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int subtext_top = 2131625678;
+			public static int subtext_bottom = 2131625678;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subtitle = 2131625679;
+			// aapt resource value: 0x7F0E06D0
+			public static int subtext_top = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int subtitleTextView = 2131625683;
+			// aapt resource value: 0x7F0E06D1
+			public static int subtitle = 2131625681;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int swipeRefresh = 2131625694;
+			// aapt resource value: 0x7F0E06D5
+			public static int subtitleTextView = 2131625685;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int swipe_refresh = 2131625697;
+			// aapt resource value: 0x7F0E06E0
+			public static int swipeRefresh = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int switchControl = 2131625700;
+			// aapt resource value: 0x7F0E06E3
+			public static int swipe_refresh = 2131625699;
 			
-			// aapt resource value: 0x7F0E06FC
-			public static int tee_time_agreement_label = 2131625724;
-			
-			// aapt resource value: 0x7F0E06FD
-			public static int tee_time_agreement_switch = 2131625725;
+			// aapt resource value: 0x7F0E06E6
+			public static int switchControl = 2131625702;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int tee_time_confirmation_primary_action_btn = 2131625726;
+			public static int tee_time_agreement_label = 2131625726;
+			
+			// aapt resource value: 0x7F0E06FF
+			public static int tee_time_agreement_switch = 2131625727;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int terms = 2131625728;
-			
-			// aapt resource value: 0x7F0E0701
-			public static int terms_and_conditions = 2131625729;
+			public static int tee_time_confirmation_primary_action_btn = 2131625728;
 			
 			// aapt resource value: 0x7F0E0702
-			public static int terms_cond_string = 2131625730;
+			public static int terms = 2131625730;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int terms_summary = 2131625731;
+			public static int terms_and_conditions = 2131625731;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int thank_you = 2131625745;
+			// aapt resource value: 0x7F0E0704
+			public static int terms_cond_string = 2131625732;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int three_golfers_option = 2131625752;
+			// aapt resource value: 0x7F0E0705
+			public static int terms_summary = 2131625733;
+			
+			// aapt resource value: 0x7F0E0714
+			public static int thank_you = 2131625748;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int time = 2131625755;
+			public static int three_golfers_option = 2131625755;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int time_and_golfers = 2131625758;
+			public static int time = 2131625758;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int title = 2131625762;
+			// aapt resource value: 0x7F0E0721
+			public static int time_and_golfers = 2131625761;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int titleLabel = 2131625763;
+			// aapt resource value: 0x7F0E0725
+			public static int title = 2131625765;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int titleTextView = 2131625767;
+			// aapt resource value: 0x7F0E0726
+			public static int titleLabel = 2131625766;
 			
-			// aapt resource value: 0x7F0E0730
-			public static int toastHeaderText = 2131625776;
-			
-			// aapt resource value: 0x7F0E0731
-			public static int toastIcon = 2131625777;
-			
-			// aapt resource value: 0x7F0E0732
-			public static int toastLinkLabel = 2131625778;
+			// aapt resource value: 0x7F0E072A
+			public static int titleTextView = 2131625770;
 			
 			// aapt resource value: 0x7F0E0733
-			public static int toastSubheaderText = 2131625779;
+			public static int toastHeaderText = 2131625779;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toolbar = 2131625784;
+			// aapt resource value: 0x7F0E0734
+			public static int toastIcon = 2131625780;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int transaction_amount_tv = 2131625806;
+			// aapt resource value: 0x7F0E0735
+			public static int toastLinkLabel = 2131625781;
 			
-			// aapt resource value: 0x7F0E074F
-			public static int transaction_created_date_tv = 2131625807;
+			// aapt resource value: 0x7F0E0736
+			public static int toastSubheaderText = 2131625782;
 			
-			// aapt resource value: 0x7F0E0750
-			public static int transaction_description_tv = 2131625808;
+			// aapt resource value: 0x7F0E073B
+			public static int toolbar = 2131625787;
 			
 			// aapt resource value: 0x7F0E0751
-			public static int transaction_expiration_tv = 2131625809;
+			public static int transaction_amount_tv = 2131625809;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int transaction_icon_fl = 2131625810;
+			public static int transaction_created_date_tv = 2131625810;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int transaction_icon_iv = 2131625811;
+			public static int transaction_description_tv = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int transaction_reservation_tv = 2131625812;
+			public static int transaction_expiration_tv = 2131625812;
+			
+			// aapt resource value: 0x7F0E0755
+			public static int transaction_icon_fl = 2131625813;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int ttp_add_protection_linearlayout = 2131625814;
+			public static int transaction_icon_iv = 2131625814;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int ttp_add_protection_radiobutton = 2131625815;
-			
-			// aapt resource value: 0x7F0E0758
-			public static int ttp_add_protection_title_textview = 2131625816;
+			public static int transaction_reservation_tv = 2131625815;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int ttp_add_protection_value_textview = 2131625817;
+			public static int ttp_add_protection_linearlayout = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int ttp_description_textview = 2131625818;
+			public static int ttp_add_protection_radiobutton = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int ttp_non_refundable_linearlayout = 2131625819;
+			public static int ttp_add_protection_title_textview = 2131625819;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int ttp_non_refundable_radiobutton = 2131625820;
+			public static int ttp_add_protection_value_textview = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int ttp_non_refundable_title_textview = 2131625821;
+			public static int ttp_description_textview = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int ttp_non_refundable_value_textview = 2131625822;
+			public static int ttp_non_refundable_linearlayout = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int ttp_policy_textview = 2131625823;
+			public static int ttp_non_refundable_radiobutton = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int ttp_title_textview = 2131625824;
+			public static int ttp_non_refundable_title_textview = 2131625824;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int two_golfers_option = 2131625868;
+			// aapt resource value: 0x7F0E0761
+			public static int ttp_non_refundable_value_textview = 2131625825;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int upsaleHeaderText = 2131625887;
+			// aapt resource value: 0x7F0E0762
+			public static int ttp_policy_textview = 2131625826;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int upsaleSubheaderText = 2131625888;
+			// aapt resource value: 0x7F0E0763
+			public static int ttp_title_textview = 2131625827;
 			
-			// aapt resource value: 0x7F0E07A1
-			public static int use_add_header = 2131625889;
+			// aapt resource value: 0x7F0E078F
+			public static int two_golfers_option = 2131625871;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int use_header = 2131625890;
+			public static int upsaleHeaderText = 2131625890;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int valueTextView = 2131625912;
+			// aapt resource value: 0x7F0E07A3
+			public static int upsaleSubheaderText = 2131625891;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int viewBlocker = 2131625924;
+			// aapt resource value: 0x7F0E07A4
+			public static int use_add_header = 2131625892;
+			
+			// aapt resource value: 0x7F0E07A5
+			public static int use_header = 2131625893;
+			
+			// aapt resource value: 0x7F0E07BB
+			public static int valueTextView = 2131625915;
 			
 			// aapt resource value: 0x7F0E07C7
-			public static int viewSwitcher = 2131625927;
+			public static int viewBlocker = 2131625927;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int vipContinueButton = 2131625933;
-			
-			// aapt resource value: 0x7F0E07CE
-			public static int vipWebView = 2131625934;
-			
-			// aapt resource value: 0x7F0E07CF
-			public static int vip_button_label = 2131625935;
+			// aapt resource value: 0x7F0E07CA
+			public static int viewSwitcher = 2131625930;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int vip_rewards_action = 2131625936;
+			public static int vipContinueButton = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int vip_rewards_label = 2131625937;
+			public static int vipWebView = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int vip_rewards_title = 2131625938;
+			public static int vip_button_label = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int vip_text = 2131625939;
+			public static int vip_rewards_action = 2131625939;
 			
 			// aapt resource value: 0x7F0E07D4
-			public static int vip_web_view = 2131625940;
+			public static int vip_rewards_label = 2131625940;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int vip_web_view_done = 2131625941;
+			public static int vip_rewards_title = 2131625941;
 			
 			// aapt resource value: 0x7F0E07D6
-			public static int vox_toggle = 2131625942;
+			public static int vip_text = 2131625942;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int walletImageView = 2131625946;
+			// aapt resource value: 0x7F0E07D7
+			public static int vip_web_view = 2131625943;
 			
-			// aapt resource value: 0x7F0E07DC
-			public static int web_view = 2131625948;
+			// aapt resource value: 0x7F0E07D8
+			public static int vip_web_view_done = 2131625944;
+			
+			// aapt resource value: 0x7F0E07D9
+			public static int vox_toggle = 2131625945;
+			
+			// aapt resource value: 0x7F0E07DD
+			public static int walletImageView = 2131625949;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int weekday_details = 2131625951;
+			public static int web_view = 2131625951;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int write_course_review = 2131625958;
+			// aapt resource value: 0x7F0E07E2
+			public static int weekday_details = 2131625954;
+			
+			// aapt resource value: 0x7F0E07E9
+			public static int write_course_review = 2131625961;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1196,257 +1196,257 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0400C0
 			public static int fragment_checkout_bottom_sheet = 2130968768;
 			
-			// aapt resource value: 0x7F0400C8
-			public static int fragment_credit_card_address = 2130968776;
-			
 			// aapt resource value: 0x7F0400C9
-			public static int fragment_credit_card_information = 2130968777;
+			public static int fragment_credit_card_address = 2130968777;
 			
-			// aapt resource value: 0x7F0400DC
-			public static int fragment_gift_card_manager = 2130968796;
+			// aapt resource value: 0x7F0400CA
+			public static int fragment_credit_card_information = 2130968778;
 			
-			// aapt resource value: 0x7F0400F4
-			public static int fragment_masterpass_login = 2130968820;
+			// aapt resource value: 0x7F0400DD
+			public static int fragment_gift_card_manager = 2130968797;
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_modify_reservation = 2130968824;
+			// aapt resource value: 0x7F0400F5
+			public static int fragment_masterpass_login = 2130968821;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_payment_manager = 2130968835;
+			// aapt resource value: 0x7F0400F9
+			public static int fragment_modify_reservation = 2130968825;
 			
-			// aapt resource value: 0x7F04010A
-			public static int fragment_promo_selector = 2130968842;
+			// aapt resource value: 0x7F040104
+			public static int fragment_payment_manager = 2130968836;
 			
-			// aapt resource value: 0x7F040110
-			public static int fragment_reservation_history = 2130968848;
+			// aapt resource value: 0x7F04010C
+			public static int fragment_promo_selector = 2130968844;
 			
-			// aapt resource value: 0x7F040126
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968870;
+			// aapt resource value: 0x7F040112
+			public static int fragment_reservation_history = 2130968850;
 			
-			// aapt resource value: 0x7F04012A
-			public static int fragment_sidecart_create_account = 2130968874;
+			// aapt resource value: 0x7F040128
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968872;
 			
-			// aapt resource value: 0x7F040130
-			public static int fragment_split_payment_overlay = 2130968880;
+			// aapt resource value: 0x7F04012C
+			public static int fragment_sidecart_create_account = 2130968876;
 			
 			// aapt resource value: 0x7F040132
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968882;
-			
-			// aapt resource value: 0x7F040133
-			public static int fragment_tee_time_confirmation = 2130968883;
+			public static int fragment_split_payment_overlay = 2130968882;
 			
 			// aapt resource value: 0x7F040134
-			public static int fragment_tee_time_detail_plus = 2130968884;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int fragment_tee_time_reservation_detail = 2130968885;
+			public static int fragment_tee_time_confirmation = 2130968885;
+			
+			// aapt resource value: 0x7F040136
+			public static int fragment_tee_time_detail_plus = 2130968886;
 			
 			// aapt resource value: 0x7F040137
-			public static int fragment_vip_checkout = 2130968887;
-			
-			// aapt resource value: 0x7F040138
-			public static int fragment_vip_confirmation = 2130968888;
+			public static int fragment_tee_time_reservation_detail = 2130968887;
 			
 			// aapt resource value: 0x7F040139
-			public static int fragment_vip_landing = 2130968889;
+			public static int fragment_vip_checkout = 2130968889;
 			
 			// aapt resource value: 0x7F04013A
-			public static int fragment_vip_settings = 2130968890;
+			public static int fragment_vip_confirmation = 2130968890;
 			
 			// aapt resource value: 0x7F04013B
-			public static int fragment_vip_web_view = 2130968891;
+			public static int fragment_vip_landing = 2130968891;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_account_balance_transaction = 2130968900;
+			// aapt resource value: 0x7F04013C
+			public static int fragment_vip_settings = 2130968892;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_account_credit_detail = 2130968901;
+			// aapt resource value: 0x7F04013D
+			public static int fragment_vip_web_view = 2130968893;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_account_credit_terms = 2130968902;
+			public static int item_account_balance_transaction = 2130968902;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_ad_web_view_container = 2130968905;
+			// aapt resource value: 0x7F040147
+			public static int item_account_credit_detail = 2130968903;
 			
-			// aapt resource value: 0x7F04014D
-			public static int item_bay_reservation = 2130968909;
+			// aapt resource value: 0x7F040148
+			public static int item_account_credit_terms = 2130968904;
 			
-			// aapt resource value: 0x7F04014E
-			public static int item_cancellation_workflow_description = 2130968910;
+			// aapt resource value: 0x7F04014B
+			public static int item_ad_web_view_container = 2130968907;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_cancellation_workflow_dropdown_field = 2130968911;
+			public static int item_bay_reservation = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_cancellation_workflow_header = 2130968912;
+			public static int item_cancellation_workflow_description = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_cancellation_workflow_label_field = 2130968913;
+			public static int item_cancellation_workflow_dropdown_field = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_cancellation_workflow_lanredor = 2130968914;
+			public static int item_cancellation_workflow_header = 2130968914;
 			
 			// aapt resource value: 0x7F040153
-			public static int item_cancellation_workflow_refund_detail_item = 2130968915;
+			public static int item_cancellation_workflow_label_field = 2130968915;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_cancellation_workflow_separator_line = 2130968916;
+			public static int item_cancellation_workflow_lanredor = 2130968916;
 			
 			// aapt resource value: 0x7F040155
-			public static int item_cancellation_workflow_status_toast = 2130968917;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968917;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_cancellation_workflow_step_indicator = 2130968918;
+			public static int item_cancellation_workflow_separator_line = 2130968918;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_cancellation_workflow_tee_time_credits = 2130968919;
+			public static int item_cancellation_workflow_status_toast = 2130968919;
+			
+			// aapt resource value: 0x7F040158
+			public static int item_cancellation_workflow_step_indicator = 2130968920;
 			
 			// aapt resource value: 0x7F040159
-			public static int item_charity_section = 2130968921;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968921;
 			
-			// aapt resource value: 0x7F04015A
-			public static int item_checkout_eligiable_promo_view = 2130968922;
+			// aapt resource value: 0x7F04015B
+			public static int item_charity_section = 2130968923;
 			
-			// aapt resource value: 0x7F040163
-			public static int item_confirmation_action_view = 2130968931;
+			// aapt resource value: 0x7F04015C
+			public static int item_checkout_eligiable_promo_view = 2130968924;
 			
-			// aapt resource value: 0x7F040164
-			public static int item_confirmation_policy = 2130968932;
+			// aapt resource value: 0x7F040165
+			public static int item_confirmation_action_view = 2130968933;
 			
-			// aapt resource value: 0x7F040169
-			public static int item_cvv_input = 2130968937;
-			
-			// aapt resource value: 0x7F04016A
-			public static int item_estimated_savings = 2130968938;
+			// aapt resource value: 0x7F040166
+			public static int item_confirmation_policy = 2130968934;
 			
 			// aapt resource value: 0x7F04016B
-			public static int item_facility_info_reviews_checkout_module = 2130968939;
+			public static int item_cvv_input = 2130968939;
 			
 			// aapt resource value: 0x7F04016C
-			public static int item_golfer_count_checkout_module = 2130968940;
+			public static int item_estimated_savings = 2130968940;
 			
-			// aapt resource value: 0x7F040173
-			public static int item_invite_to_play_container = 2130968947;
+			// aapt resource value: 0x7F04016D
+			public static int item_facility_info_reviews_checkout_module = 2130968941;
 			
-			// aapt resource value: 0x7F040179
-			public static int item_line_item_checkout_module = 2130968953;
+			// aapt resource value: 0x7F04016E
+			public static int item_golfer_count_checkout_module = 2130968942;
+			
+			// aapt resource value: 0x7F040175
+			public static int item_invite_to_play_container = 2130968949;
 			
 			// aapt resource value: 0x7F04017B
-			public static int item_loyalty = 2130968955;
-			
-			// aapt resource value: 0x7F04017C
-			public static int item_loyalty_points = 2130968956;
+			public static int item_line_item_checkout_module = 2130968955;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_map_checkout_module = 2130968957;
+			public static int item_loyalty = 2130968957;
+			
+			// aapt resource value: 0x7F04017E
+			public static int item_loyalty_points = 2130968958;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_optin_checkout_module = 2130968959;
-			
-			// aapt resource value: 0x7F040180
-			public static int item_pay_check_in = 2130968960;
+			public static int item_map_checkout_module = 2130968959;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_payment_action_checkout_module = 2130968961;
+			public static int item_optin_checkout_module = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_payment_method_checkout_module = 2130968962;
+			public static int item_pay_check_in = 2130968962;
+			
+			// aapt resource value: 0x7F040183
+			public static int item_payment_action_checkout_module = 2130968963;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_policy_checkout_module = 2130968964;
-			
-			// aapt resource value: 0x7F040185
-			public static int item_promo_code = 2130968965;
+			public static int item_payment_method_checkout_module = 2130968964;
 			
 			// aapt resource value: 0x7F040186
-			public static int item_promo_code_remove = 2130968966;
+			public static int item_policy_checkout_module = 2130968966;
 			
 			// aapt resource value: 0x7F040187
-			public static int item_purchase_vip = 2130968967;
+			public static int item_promo_code = 2130968967;
 			
-			// aapt resource value: 0x7F04018A
-			public static int item_reservation_history = 2130968970;
+			// aapt resource value: 0x7F040188
+			public static int item_promo_code_remove = 2130968968;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_section_header_checkout_module = 2130968981;
+			// aapt resource value: 0x7F040189
+			public static int item_purchase_vip = 2130968969;
 			
-			// aapt resource value: 0x7F040196
-			public static int item_section_header_checkout_module_new = 2130968982;
+			// aapt resource value: 0x7F04018C
+			public static int item_reservation_history = 2130968972;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_section_image_header_checkout_module = 2130968983;
+			public static int item_section_header_checkout_module = 2130968983;
 			
-			// aapt resource value: 0x7F04019A
-			public static int item_single_item_card_view = 2130968986;
+			// aapt resource value: 0x7F040198
+			public static int item_section_header_checkout_module_new = 2130968984;
 			
-			// aapt resource value: 0x7F04019B
-			public static int item_split_payment_checkout_module = 2130968987;
+			// aapt resource value: 0x7F040199
+			public static int item_section_image_header_checkout_module = 2130968985;
 			
-			// aapt resource value: 0x7F04019E
-			public static int item_tee_time_confirmation_error = 2130968990;
+			// aapt resource value: 0x7F04019C
+			public static int item_single_item_card_view = 2130968988;
 			
-			// aapt resource value: 0x7F04019F
-			public static int item_tee_time_confirmation_number = 2130968991;
+			// aapt resource value: 0x7F04019D
+			public static int item_split_payment_checkout_module = 2130968989;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int item_tee_time_confirmation_vip_purchase = 2130968992;
+			public static int item_tee_time_confirmation_error = 2130968992;
 			
 			// aapt resource value: 0x7F0401A1
-			public static int item_tee_time_date_checkout_module = 2130968993;
+			public static int item_tee_time_confirmation_number = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_tee_time_protection = 2130968994;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968994;
 			
 			// aapt resource value: 0x7F0401A3
-			public static int item_tee_time_rate_checkout_module = 2130968995;
+			public static int item_tee_time_date_checkout_module = 2130968995;
 			
 			// aapt resource value: 0x7F0401A4
-			public static int item_tee_time_rate_tag_checkout_module = 2130968996;
+			public static int item_tee_time_protection = 2130968996;
+			
+			// aapt resource value: 0x7F0401A5
+			public static int item_tee_time_rate_checkout_module = 2130968997;
 			
 			// aapt resource value: 0x7F0401A6
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968998;
+			public static int item_tee_time_rate_tag_checkout_module = 2130968998;
 			
-			// aapt resource value: 0x7F0401AB
-			public static int item_vip_button_item = 2130969003;
-			
-			// aapt resource value: 0x7F0401AC
-			public static int item_vip_header = 2130969004;
+			// aapt resource value: 0x7F0401A8
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130969000;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int item_vip_line_item = 2130969005;
+			public static int item_vip_button_item = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int item_vip_payment_option = 2130969006;
+			public static int item_vip_header = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int item_vip_rewards = 2130969007;
+			public static int item_vip_line_item = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int item_vip_spinner = 2130969008;
+			public static int item_vip_payment_option = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int item_vip_spinner_list_item = 2130969009;
+			public static int item_vip_rewards = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int item_vip_switch_input = 2130969010;
+			public static int item_vip_spinner = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int item_vip_user_profile_input = 2130969011;
+			public static int item_vip_spinner_list_item = 2130969011;
 			
 			// aapt resource value: 0x7F0401B4
-			public static int item_vox_elect = 2130969012;
+			public static int item_vip_switch_input = 2130969012;
 			
 			// aapt resource value: 0x7F0401B5
-			public static int item_wallet_credit_card = 2130969013;
+			public static int item_vip_user_profile_input = 2130969013;
 			
 			// aapt resource value: 0x7F0401B6
-			public static int item_wallet_image_check = 2130969014;
+			public static int item_vox_elect = 2130969014;
 			
 			// aapt resource value: 0x7F0401B7
-			public static int item_wallet_two_text = 2130969015;
+			public static int item_wallet_credit_card = 2130969015;
 			
-			// aapt resource value: 0x7F0401BD
-			public static int layout_blocker_view = 2130969021;
+			// aapt resource value: 0x7F0401B8
+			public static int item_wallet_image_check = 2130969016;
+			
+			// aapt resource value: 0x7F0401B9
+			public static int item_wallet_two_text = 2130969017;
+			
+			// aapt resource value: 0x7F0401BF
+			public static int layout_blocker_view = 2130969023;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int image = 2131624879;
+			// aapt resource value: 0x7F0E03B0
+			public static int image = 2131624880;
 			
-			// aapt resource value: 0x7F0E041C
-			public static int iv_restaurantimage = 2131624988;
+			// aapt resource value: 0x7F0E041D
+			public static int iv_restaurantimage = 2131624989;
 			
-			// aapt resource value: 0x7F0E045A
-			public static int ll_star_container = 2131625050;
+			// aapt resource value: 0x7F0E045C
+			public static int ll_star_container = 2131625052;
 			
-			// aapt resource value: 0x7F0E047C
-			public static int main_action = 2131625084;
+			// aapt resource value: 0x7F0E047E
+			public static int main_action = 2131625086;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int message = 2131625115;
+			// aapt resource value: 0x7F0E049D
+			public static int message = 2131625117;
 			
-			// aapt resource value: 0x7F0E05E2
-			public static int rb_star = 2131625442;
+			// aapt resource value: 0x7F0E05E4
+			public static int rb_star = 2131625444;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int title = 2131625762;
+			// aapt resource value: 0x7F0E0725
+			public static int title = 2131625765;
 			
-			// aapt resource value: 0x7F0E0765
-			public static int tv_course_address = 2131625829;
+			// aapt resource value: 0x7F0E0768
+			public static int tv_course_address = 2131625832;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int tv_course_title = 2131625831;
+			// aapt resource value: 0x7F0E076A
+			public static int tv_course_title = 2131625834;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int tv_reviewcount = 2131625856;
+			// aapt resource value: 0x7F0E0783
+			public static int tv_reviewcount = 2131625859;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int v_menu_action = 2131625909;
+			// aapt resource value: 0x7F0E07B8
+			public static int v_menu_action = 2131625912;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -84,8 +84,8 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0400A0
 			public static int course_favorite_item_layout = 2130968736;
 			
-			// aapt resource value: 0x7F0400E8
-			public static int fragment_html_dialog = 2130968808;
+			// aapt resource value: 0x7F0400E9
+			public static int fragment_html_dialog = 2130968809;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

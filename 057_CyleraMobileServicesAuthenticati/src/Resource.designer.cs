@@ -88,188 +88,188 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E010B
 			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E0171
-			public static int cityEd = 2131624305;
-			
 			// aapt resource value: 0x7F0E0172
-			public static int cityField = 2131624306;
+			public static int cityEd = 2131624306;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int cityFieldLayout = 2131624307;
+			public static int cityField = 2131624307;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int closeBtn = 2131624314;
+			// aapt resource value: 0x7F0E0174
+			public static int cityFieldLayout = 2131624308;
 			
-			// aapt resource value: 0x7F0E01B3
-			public static int continueAsGuest = 2131624371;
+			// aapt resource value: 0x7F0E017B
+			public static int closeBtn = 2131624315;
 			
 			// aapt resource value: 0x7F0E01B4
-			public static int continueBtn = 2131624372;
+			public static int continueAsGuest = 2131624372;
 			
 			// aapt resource value: 0x7F0E01B5
-			public static int continueButton = 2131624373;
+			public static int continueBtn = 2131624373;
 			
-			// aapt resource value: 0x7F0E01C0
-			public static int countrySpinner = 2131624384;
+			// aapt resource value: 0x7F0E01B6
+			public static int continueButton = 2131624374;
 			
-			// aapt resource value: 0x7F0E01DD
-			public static int createAccountBtn = 2131624413;
+			// aapt resource value: 0x7F0E01C1
+			public static int countrySpinner = 2131624385;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int dateOfBirthField = 2131624434;
+			// aapt resource value: 0x7F0E01DE
+			public static int createAccountBtn = 2131624414;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthFieldLayout = 2131624435;
+			public static int dateOfBirthField = 2131624435;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int emailAddressField = 2131624520;
+			// aapt resource value: 0x7F0E01F4
+			public static int dateOfBirthFieldLayout = 2131624436;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int emailAddressFieldLayout = 2131624521;
+			public static int emailAddressField = 2131624521;
 			
-			// aapt resource value: 0x7F0E024B
-			public static int emailEd = 2131624523;
+			// aapt resource value: 0x7F0E024A
+			public static int emailAddressFieldLayout = 2131624522;
 			
-			// aapt resource value: 0x7F0E024F
-			public static int email_address_ed = 2131624527;
+			// aapt resource value: 0x7F0E024C
+			public static int emailEd = 2131624524;
 			
 			// aapt resource value: 0x7F0E0250
-			public static int email_address_il = 2131624528;
+			public static int email_address_ed = 2131624528;
 			
-			// aapt resource value: 0x7F0E02C3
-			public static int firstNameEd = 2131624643;
+			// aapt resource value: 0x7F0E0251
+			public static int email_address_il = 2131624529;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int firstNameField = 2131624645;
+			// aapt resource value: 0x7F0E02C4
+			public static int firstNameEd = 2131624644;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int firstNameFieldLayout = 2131624646;
+			public static int firstNameField = 2131624646;
 			
-			// aapt resource value: 0x7F0E0309
-			public static int genderSpinner = 2131624713;
+			// aapt resource value: 0x7F0E02C7
+			public static int firstNameFieldLayout = 2131624647;
 			
-			// aapt resource value: 0x7F0E0324
-			public static int gnImage = 2131624740;
+			// aapt resource value: 0x7F0E030A
+			public static int genderSpinner = 2131624714;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int handicapContainerView = 2131624791;
+			// aapt resource value: 0x7F0E0325
+			public static int gnImage = 2131624741;
 			
 			// aapt resource value: 0x7F0E0358
-			public static int handicapDecreaseValueImage = 2131624792;
+			public static int handicapContainerView = 2131624792;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicapDecreaseValueView = 2131624793;
+			public static int handicapDecreaseValueImage = 2131624793;
 			
-			// aapt resource value: 0x7F0E035D
-			public static int handicapIncreaseValueImage = 2131624797;
+			// aapt resource value: 0x7F0E035A
+			public static int handicapDecreaseValueView = 2131624794;
 			
 			// aapt resource value: 0x7F0E035E
-			public static int handicapIncreaseValueView = 2131624798;
+			public static int handicapIncreaseValueImage = 2131624798;
 			
-			// aapt resource value: 0x7F0E0363
-			public static int handicapSlider = 2131624803;
+			// aapt resource value: 0x7F0E035F
+			public static int handicapIncreaseValueView = 2131624799;
 			
 			// aapt resource value: 0x7F0E0364
-			public static int handicapStaticLabel = 2131624804;
+			public static int handicapSlider = 2131624804;
 			
-			// aapt resource value: 0x7F0E0367
-			public static int handicapValueLabel = 2131624807;
+			// aapt resource value: 0x7F0E0365
+			public static int handicapStaticLabel = 2131624805;
 			
-			// aapt resource value: 0x7F0E03BB
-			public static int imageViewStep = 2131624891;
+			// aapt resource value: 0x7F0E0368
+			public static int handicapValueLabel = 2131624808;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int lastNameEd = 2131625024;
+			// aapt resource value: 0x7F0E03BC
+			public static int imageViewStep = 2131624892;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int lastNameField = 2131625026;
+			// aapt resource value: 0x7F0E0441
+			public static int lastNameEd = 2131625025;
 			
 			// aapt resource value: 0x7F0E0443
-			public static int lastNameFieldLayout = 2131625027;
+			public static int lastNameField = 2131625027;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int logInBtn = 2131625061;
+			// aapt resource value: 0x7F0E0444
+			public static int lastNameFieldLayout = 2131625028;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int loginBenefitsLabel = 2131625062;
+			// aapt resource value: 0x7F0E0467
+			public static int logInBtn = 2131625063;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int optin_desc = 2131625188;
-			
-			// aapt resource value: 0x7F0E04E5
-			public static int optin_header = 2131625189;
+			// aapt resource value: 0x7F0E0468
+			public static int loginBenefitsLabel = 2131625064;
 			
 			// aapt resource value: 0x7F0E04E6
-			public static int optin_sub_header = 2131625190;
+			public static int optin_desc = 2131625190;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int optin_switch = 2131625191;
+			public static int optin_header = 2131625191;
 			
-			// aapt resource value: 0x7F0E050A
-			public static int passwordEd = 2131625226;
+			// aapt resource value: 0x7F0E04E8
+			public static int optin_sub_header = 2131625192;
 			
-			// aapt resource value: 0x7F0E050F
-			public static int password_ed = 2131625231;
+			// aapt resource value: 0x7F0E04E9
+			public static int optin_switch = 2131625193;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int phoneNumberEd = 2131625280;
+			// aapt resource value: 0x7F0E050C
+			public static int passwordEd = 2131625228;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int phoneNumberField = 2131625281;
+			// aapt resource value: 0x7F0E0511
+			public static int password_ed = 2131625233;
 			
 			// aapt resource value: 0x7F0E0542
-			public static int phoneNumberFieldLayout = 2131625282;
+			public static int phoneNumberEd = 2131625282;
 			
-			// aapt resource value: 0x7F0E0546
-			public static int phone_number_ed = 2131625286;
+			// aapt resource value: 0x7F0E0543
+			public static int phoneNumberField = 2131625283;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int phone_number_il = 2131625287;
+			// aapt resource value: 0x7F0E0544
+			public static int phoneNumberFieldLayout = 2131625284;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int postalCodeField = 2131625336;
+			// aapt resource value: 0x7F0E0548
+			public static int phone_number_ed = 2131625288;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int postalCodeFieldLayout = 2131625337;
+			// aapt resource value: 0x7F0E0549
+			public static int phone_number_il = 2131625289;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int resetPassword = 2131625483;
+			// aapt resource value: 0x7F0E057A
+			public static int postalCodeField = 2131625338;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int spinner_country = 2131625646;
+			// aapt resource value: 0x7F0E057B
+			public static int postalCodeFieldLayout = 2131625339;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int spinner_state = 2131625647;
+			// aapt resource value: 0x7F0E060D
+			public static int resetPassword = 2131625485;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int stateProvinceSpinner = 2131625661;
+			// aapt resource value: 0x7F0E06B0
+			public static int spinner_country = 2131625648;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int state_label = 2131625662;
+			// aapt resource value: 0x7F0E06B1
+			public static int spinner_state = 2131625649;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toolbar = 2131625784;
+			// aapt resource value: 0x7F0E06BF
+			public static int stateProvinceSpinner = 2131625663;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int updateProfileButton = 2131625885;
+			// aapt resource value: 0x7F0E06C0
+			public static int state_label = 2131625664;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int usernameEd = 2131625905;
+			// aapt resource value: 0x7F0E073B
+			public static int toolbar = 2131625787;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int usernameField = 2131625906;
+			// aapt resource value: 0x7F0E07A0
+			public static int updateProfileButton = 2131625888;
 			
-			// aapt resource value: 0x7F0E07B3
-			public static int usernameFieldLayout = 2131625907;
+			// aapt resource value: 0x7F0E07B4
+			public static int usernameEd = 2131625908;
 			
-			// aapt resource value: 0x7F0E07C3
-			public static int viewAnimator = 2131625923;
+			// aapt resource value: 0x7F0E07B5
+			public static int usernameField = 2131625909;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int zipcodeEd = 2131625963;
+			// aapt resource value: 0x7F0E07B6
+			public static int usernameFieldLayout = 2131625910;
 			
-			// aapt resource value: 0x7F0E07EC
-			public static int zipcodeEdLayout = 2131625964;
+			// aapt resource value: 0x7F0E07C6
+			public static int viewAnimator = 2131625926;
+			
+			// aapt resource value: 0x7F0E07EE
+			public static int zipcodeEd = 2131625966;
+			
+			// aapt resource value: 0x7F0E07EF
+			public static int zipcodeEdLayout = 2131625967;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -287,29 +287,29 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400B7
 			public static int fragment_account_edit = 2130968759;
 			
-			// aapt resource value: 0x7F0400F0
-			public static int fragment_login = 2130968816;
+			// aapt resource value: 0x7F0400F1
+			public static int fragment_login = 2130968817;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_password_recovery = 2130968833;
+			// aapt resource value: 0x7F040102
+			public static int fragment_password_recovery = 2130968834;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_account_edit_spinner = 2130969017;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_account_edit_spinner = 2130969019;
 			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_account_edit_spinner_item = 2130969018;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_account_edit_spinner_item = 2130969020;
 			
-			// aapt resource value: 0x7F0401BD
-			public static int layout_blocker_view = 2130969021;
+			// aapt resource value: 0x7F0401BF
+			public static int layout_blocker_view = 2130969023;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_guest_form = 2130969082;
+			// aapt resource value: 0x7F0401FC
+			public static int layout_guest_form = 2130969084;
 			
-			// aapt resource value: 0x7F040244
-			public static int layout_spinner_item_contry_state_dropdown = 2130969156;
+			// aapt resource value: 0x7F040246
+			public static int layout_spinner_item_contry_state_dropdown = 2130969158;
 			
-			// aapt resource value: 0x7F040245
-			public static int layout_spinner_item_contry_state_white = 2130969157;
+			// aapt resource value: 0x7F040247
+			public static int layout_spinner_item_contry_state_white = 2130969159;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -239,533 +239,533 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0131
 			public static int btn_reset_filter = 2131624241;
 			
-			// aapt resource value: 0x7F0E013B
-			public static int button_review = 2131624251;
-			
-			// aapt resource value: 0x7F0E0167
-			public static int chip_distance = 2131624295;
+			// aapt resource value: 0x7F0E013C
+			public static int button_review = 2131624252;
 			
 			// aapt resource value: 0x7F0E0168
-			public static int chip_golfers = 2131624296;
+			public static int chip_distance = 2131624296;
 			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_holes = 2131624297;
+			public static int chip_golfers = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_hotdeal = 2131624298;
+			public static int chip_holes = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_media = 2131624299;
+			public static int chip_hotdeal = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_price = 2131624300;
+			public static int chip_media = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_privateCourses = 2131624301;
+			public static int chip_price = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_sort = 2131624302;
+			public static int chip_privateCourses = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chip_time = 2131624303;
+			public static int chip_sort = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int chips_scroll = 2131624304;
+			public static int chip_time = 2131624304;
 			
-			// aapt resource value: 0x7F0E017D
-			public static int close_btn = 2131624317;
+			// aapt resource value: 0x7F0E0171
+			public static int chips_scroll = 2131624305;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int collapsingToolbarLayout = 2131624320;
+			// aapt resource value: 0x7F0E017E
+			public static int close_btn = 2131624318;
 			
-			// aapt resource value: 0x7F0E0182
-			public static int comment = 2131624322;
+			// aapt resource value: 0x7F0E0181
+			public static int collapsingToolbarLayout = 2131624321;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int container = 2131624350;
+			// aapt resource value: 0x7F0E0183
+			public static int comment = 2131624323;
 			
-			// aapt resource value: 0x7F0E01BA
-			public static int coordinator = 2131624378;
+			// aapt resource value: 0x7F0E019F
+			public static int container = 2131624351;
 			
-			// aapt resource value: 0x7F0E01D1
-			public static int course_action = 2131624401;
+			// aapt resource value: 0x7F0E01BB
+			public static int coordinator = 2131624379;
 			
 			// aapt resource value: 0x7F0E01D2
-			public static int course_address = 2131624402;
+			public static int course_action = 2131624402;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int course_cond_rb = 2131624403;
+			public static int course_address = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D7
-			public static int course_distance = 2131624407;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_cond_rb = 2131624404;
 			
 			// aapt resource value: 0x7F0E01D8
-			public static int course_image = 2131624408;
+			public static int course_distance = 2131624408;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int course_ly_rb = 2131624409;
+			public static int course_image = 2131624409;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int course_name = 2131624410;
+			public static int course_ly_rb = 2131624410;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int date = 2131624432;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_name = 2131624411;
 			
-			// aapt resource value: 0x7F0E01F6
-			public static int date_action = 2131624438;
+			// aapt resource value: 0x7F0E01F1
+			public static int date = 2131624433;
 			
 			// aapt resource value: 0x7F0E01F7
-			public static int date_selector = 2131624439;
+			public static int date_action = 2131624439;
 			
 			// aapt resource value: 0x7F0E01F8
-			public static int date_value = 2131624440;
+			public static int date_selector = 2131624440;
 			
-			// aapt resource value: 0x7F0E01FD
-			public static int deal_badge = 2131624445;
+			// aapt resource value: 0x7F0E01F9
+			public static int date_value = 2131624441;
 			
-			// aapt resource value: 0x7F0E020C
-			public static int description = 2131624460;
+			// aapt resource value: 0x7F0E01FE
+			public static int deal_badge = 2131624446;
 			
-			// aapt resource value: 0x7F0E021C
-			public static int details = 2131624476;
+			// aapt resource value: 0x7F0E020D
+			public static int description = 2131624461;
 			
-			// aapt resource value: 0x7F0E0222
-			public static int details_value = 2131624482;
+			// aapt resource value: 0x7F0E021D
+			public static int details = 2131624477;
 			
-			// aapt resource value: 0x7F0E0225
-			public static int distance_bar = 2131624485;
+			// aapt resource value: 0x7F0E0223
+			public static int details_value = 2131624483;
 			
-			// aapt resource value: 0x7F0E0229
-			public static int distance_value = 2131624489;
+			// aapt resource value: 0x7F0E0226
+			public static int distance_bar = 2131624486;
 			
-			// aapt resource value: 0x7F0E0246
-			public static int eighteen_hole = 2131624518;
+			// aapt resource value: 0x7F0E022A
+			public static int distance_value = 2131624490;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int error_action = 2131624550;
+			// aapt resource value: 0x7F0E0247
+			public static int eighteen_hole = 2131624519;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int expand_comment = 2131624563;
+			// aapt resource value: 0x7F0E0267
+			public static int error_action = 2131624551;
 			
 			// aapt resource value: 0x7F0E0274
-			public static int expanded_border_cardView = 2131624564;
+			public static int expand_comment = 2131624564;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int expanded_buy_button = 2131624565;
+			public static int expanded_border_cardView = 2131624565;
 			
 			// aapt resource value: 0x7F0E0276
-			public static int expanded_cart_imageview = 2131624566;
+			public static int expanded_buy_button = 2131624566;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int expanded_deals_only_imageview = 2131624567;
+			public static int expanded_cart_imageview = 2131624567;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int expanded_deals_only_linearLayout = 2131624568;
+			public static int expanded_deals_only_imageview = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int expanded_deals_only_textview = 2131624569;
+			public static int expanded_deals_only_linearLayout = 2131624569;
 			
 			// aapt resource value: 0x7F0E027A
-			public static int expanded_elrelix_deal_tag_imageView = 2131624570;
+			public static int expanded_deals_only_textview = 2131624570;
 			
 			// aapt resource value: 0x7F0E027B
-			public static int expanded_error_button = 2131624571;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624571;
 			
 			// aapt resource value: 0x7F0E027C
-			public static int expanded_error_textView = 2131624572;
+			public static int expanded_error_button = 2131624572;
 			
 			// aapt resource value: 0x7F0E027D
-			public static int expanded_hole_18_imageview = 2131624573;
+			public static int expanded_error_textView = 2131624573;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int expanded_hole_9_imageview = 2131624574;
+			public static int expanded_hole_18_imageview = 2131624574;
 			
 			// aapt resource value: 0x7F0E027F
-			public static int expanded_multirate_textview = 2131624575;
+			public static int expanded_hole_9_imageview = 2131624575;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int expanded_players_count_textview = 2131624576;
+			public static int expanded_multirate_textview = 2131624576;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int expanded_price_textview = 2131624577;
+			public static int expanded_players_count_textview = 2131624577;
 			
 			// aapt resource value: 0x7F0E0282
-			public static int expanded_time_textview = 2131624578;
+			public static int expanded_price_textview = 2131624578;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int fab_filters = 2131624584;
+			// aapt resource value: 0x7F0E0283
+			public static int expanded_time_textview = 2131624579;
 			
-			// aapt resource value: 0x7F0E028C
-			public static int fab_map = 2131624588;
+			// aapt resource value: 0x7F0E0289
+			public static int fab_filters = 2131624585;
 			
-			// aapt resource value: 0x7F0E029A
-			public static int facility_search_close_imageview = 2131624602;
+			// aapt resource value: 0x7F0E028D
+			public static int fab_map = 2131624589;
 			
 			// aapt resource value: 0x7F0E029B
-			public static int facility_search_title_textview = 2131624603;
+			public static int facility_search_close_imageview = 2131624603;
 			
-			// aapt resource value: 0x7F0E02A3
-			public static int featured_badge = 2131624611;
+			// aapt resource value: 0x7F0E029C
+			public static int facility_search_title_textview = 2131624604;
 			
-			// aapt resource value: 0x7F0E02AD
-			public static int filter_container = 2131624621;
+			// aapt resource value: 0x7F0E02A4
+			public static int featured_badge = 2131624612;
 			
 			// aapt resource value: 0x7F0E02AE
-			public static int filter_price = 2131624622;
+			public static int filter_container = 2131624622;
 			
 			// aapt resource value: 0x7F0E02AF
-			public static int filter_time = 2131624623;
+			public static int filter_price = 2131624623;
 			
-			// aapt resource value: 0x7F0E02D8
-			public static int four_golfers = 2131624664;
+			// aapt resource value: 0x7F0E02B0
+			public static int filter_time = 2131624624;
 			
-			// aapt resource value: 0x7F0E02FC
-			public static int front_frame = 2131624700;
+			// aapt resource value: 0x7F0E02D9
+			public static int four_golfers = 2131624665;
 			
-			// aapt resource value: 0x7F0E0325
-			public static int go_back = 2131624741;
+			// aapt resource value: 0x7F0E02FD
+			public static int front_frame = 2131624701;
 			
 			// aapt resource value: 0x7F0E0326
-			public static int go_next = 2131624742;
+			public static int go_back = 2131624742;
 			
-			// aapt resource value: 0x7F0E032E
-			public static int golfer_count = 2131624750;
+			// aapt resource value: 0x7F0E0327
+			public static int go_next = 2131624743;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int golfer_value = 2131624760;
+			// aapt resource value: 0x7F0E032F
+			public static int golfer_count = 2131624751;
 			
-			// aapt resource value: 0x7F0E0377
-			public static int header = 2131624823;
+			// aapt resource value: 0x7F0E0339
+			public static int golfer_value = 2131624761;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int header_course_name = 2131624827;
+			// aapt resource value: 0x7F0E0378
+			public static int header = 2131624824;
 			
-			// aapt resource value: 0x7F0E037E
-			public static int highestRated = 2131624830;
+			// aapt resource value: 0x7F0E037C
+			public static int header_course_name = 2131624828;
 			
-			// aapt resource value: 0x7F0E039A
-			public static int holes = 2131624858;
+			// aapt resource value: 0x7F0E037F
+			public static int highestRated = 2131624831;
 			
-			// aapt resource value: 0x7F0E039E
-			public static int holes_count = 2131624862;
+			// aapt resource value: 0x7F0E039B
+			public static int holes = 2131624859;
 			
-			// aapt resource value: 0x7F0E03A6
-			public static int hot_label = 2131624870;
+			// aapt resource value: 0x7F0E039F
+			public static int holes_count = 2131624863;
 			
 			// aapt resource value: 0x7F0E03A7
-			public static int hotdeal_switch = 2131624871;
+			public static int hot_label = 2131624871;
 			
-			// aapt resource value: 0x7F0E03A9
-			public static int hour_bar = 2131624873;
+			// aapt resource value: 0x7F0E03A8
+			public static int hotdeal_switch = 2131624872;
 			
 			// aapt resource value: 0x7F0E03AA
-			public static int hour_value = 2131624874;
+			public static int hour_bar = 2131624874;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int imageView = 2131624884;
+			// aapt resource value: 0x7F0E03AB
+			public static int hour_value = 2131624875;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int img_gallery = 2131624901;
+			// aapt resource value: 0x7F0E03B5
+			public static int imageView = 2131624885;
 			
-			// aapt resource value: 0x7F0E03DB
-			public static int indicator_container = 2131624923;
+			// aapt resource value: 0x7F0E03C6
+			public static int img_gallery = 2131624902;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int information = 2131624929;
+			// aapt resource value: 0x7F0E03DC
+			public static int indicator_container = 2131624924;
 			
-			// aapt resource value: 0x7F0E0462
-			public static int location = 2131625058;
+			// aapt resource value: 0x7F0E03E2
+			public static int information = 2131624930;
 			
-			// aapt resource value: 0x7F0E046D
-			public static int lowestRated = 2131625069;
+			// aapt resource value: 0x7F0E0464
+			public static int location = 2131625060;
 			
-			// aapt resource value: 0x7F0E0481
-			public static int map = 2131625089;
+			// aapt resource value: 0x7F0E046F
+			public static int lowestRated = 2131625071;
 			
 			// aapt resource value: 0x7F0E0483
-			public static int map_container_address = 2131625091;
-			
-			// aapt resource value: 0x7F0E0484
-			public static int map_view = 2131625092;
+			public static int map = 2131625091;
 			
 			// aapt resource value: 0x7F0E0485
-			public static int media_switch = 2131625093;
+			public static int map_container_address = 2131625093;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int message = 2131625115;
+			// aapt resource value: 0x7F0E0486
+			public static int map_view = 2131625094;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int money_value = 2131625142;
+			// aapt resource value: 0x7F0E0487
+			public static int media_switch = 2131625095;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int name = 2131625148;
+			// aapt resource value: 0x7F0E049D
+			public static int message = 2131625117;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int nine_hole = 2131625175;
+			// aapt resource value: 0x7F0E04B8
+			public static int money_value = 2131625144;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int off_course_rb = 2131625181;
+			// aapt resource value: 0x7F0E04BE
+			public static int name = 2131625150;
 			
-			// aapt resource value: 0x7F0E04E1
-			public static int one_golfer = 2131625185;
+			// aapt resource value: 0x7F0E04D9
+			public static int nine_hole = 2131625177;
 			
-			// aapt resource value: 0x7F0E04FF
-			public static int par = 2131625215;
+			// aapt resource value: 0x7F0E04DF
+			public static int off_course_rb = 2131625183;
 			
-			// aapt resource value: 0x7F0E052C
-			public static int pc_applicable_for_textView = 2131625260;
+			// aapt resource value: 0x7F0E04E3
+			public static int one_golfer = 2131625187;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int pc_blackout_dates_textView = 2131625261;
+			// aapt resource value: 0x7F0E0501
+			public static int par = 2131625217;
 			
 			// aapt resource value: 0x7F0E052E
-			public static int pc_description_textview = 2131625262;
+			public static int pc_applicable_for_textView = 2131625262;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int pc_gp_savings_textView = 2131625263;
+			public static int pc_blackout_dates_textView = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int pc_icon_imageView = 2131625264;
+			public static int pc_description_textview = 2131625264;
 			
 			// aapt resource value: 0x7F0E0531
-			public static int pc_linearlayout = 2131625265;
+			public static int pc_gp_savings_textView = 2131625265;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int pc_stackable_message_textView = 2131625266;
+			public static int pc_icon_imageView = 2131625266;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int pc_title_textview = 2131625267;
+			public static int pc_linearlayout = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int pc_valid_dates_header_textView = 2131625268;
+			public static int pc_stackable_message_textView = 2131625268;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int pc_valid_dates_textView = 2131625269;
+			public static int pc_title_textview = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int pc_valid_times_header_textView = 2131625270;
+			public static int pc_valid_dates_header_textView = 2131625270;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int pc_valid_times_textView = 2131625271;
+			public static int pc_valid_dates_textView = 2131625271;
 			
-			// aapt resource value: 0x7F0E053E
-			public static int perks_image = 2131625278;
+			// aapt resource value: 0x7F0E0538
+			public static int pc_valid_times_header_textView = 2131625272;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int place_play_rb = 2131625294;
+			// aapt resource value: 0x7F0E0539
+			public static int pc_valid_times_textView = 2131625273;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int place_selector = 2131625295;
+			// aapt resource value: 0x7F0E0540
+			public static int perks_image = 2131625280;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int price = 2131625341;
+			// aapt resource value: 0x7F0E0550
+			public static int place_play_rb = 2131625296;
 			
-			// aapt resource value: 0x7F0E0580
-			public static int price_bar = 2131625344;
+			// aapt resource value: 0x7F0E0551
+			public static int place_selector = 2131625297;
 			
-			// aapt resource value: 0x7F0E0581
-			public static int price_range = 2131625345;
+			// aapt resource value: 0x7F0E057F
+			public static int price = 2131625343;
+			
+			// aapt resource value: 0x7F0E0582
+			public static int price_bar = 2131625346;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int price_text = 2131625347;
+			public static int price_range = 2131625347;
 			
-			// aapt resource value: 0x7F0E0597
-			public static int privateCourse_switch = 2131625367;
+			// aapt resource value: 0x7F0E0585
+			public static int price_text = 2131625349;
 			
-			// aapt resource value: 0x7F0E0598
-			public static int private_badge = 2131625368;
+			// aapt resource value: 0x7F0E0599
+			public static int privateCourse_switch = 2131625369;
 			
-			// aapt resource value: 0x7F0E05A2
-			public static int progress_bar_review = 2131625378;
+			// aapt resource value: 0x7F0E059A
+			public static int private_badge = 2131625370;
 			
-			// aapt resource value: 0x7F0E05B4
-			public static int promoted_campaign_promos_relativelayout = 2131625396;
-			
-			// aapt resource value: 0x7F0E05B5
-			public static int promoted_campaign_view = 2131625397;
+			// aapt resource value: 0x7F0E05A4
+			public static int progress_bar_review = 2131625380;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int promoted_campaign_view_background = 2131625398;
+			public static int promoted_campaign_promos_relativelayout = 2131625398;
 			
 			// aapt resource value: 0x7F0E05B7
-			public static int promoted_campaign_view_close_imageview = 2131625399;
+			public static int promoted_campaign_view = 2131625399;
 			
 			// aapt resource value: 0x7F0E05B8
-			public static int promoted_campaign_view_recyclerview = 2131625400;
+			public static int promoted_campaign_view_background = 2131625400;
 			
 			// aapt resource value: 0x7F0E05B9
-			public static int promoted_campaign_view_title_textview = 2131625401;
+			public static int promoted_campaign_view_close_imageview = 2131625401;
 			
-			// aapt resource value: 0x7F0E05D7
-			public static int rate_name_value = 2131625431;
+			// aapt resource value: 0x7F0E05BA
+			public static int promoted_campaign_view_recyclerview = 2131625402;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int rating = 2131625434;
+			// aapt resource value: 0x7F0E05BB
+			public static int promoted_campaign_view_title_textview = 2131625403;
+			
+			// aapt resource value: 0x7F0E05D9
+			public static int rate_name_value = 2131625433;
 			
 			// aapt resource value: 0x7F0E05DC
-			public static int ratingBar = 2131625436;
+			public static int rating = 2131625436;
 			
 			// aapt resource value: 0x7F0E05DE
-			public static int rating_bar = 2131625438;
+			public static int ratingBar = 2131625438;
 			
-			// aapt resource value: 0x7F0E05ED
-			public static int recomended = 2131625453;
+			// aapt resource value: 0x7F0E05E0
+			public static int rating_bar = 2131625440;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int recyclerView = 2131625455;
+			public static int recomended = 2131625455;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recyclerview = 2131625462;
+			// aapt resource value: 0x7F0E05F1
+			public static int recyclerView = 2131625457;
 			
-			// aapt resource value: 0x7F0E05FC
-			public static int refresh_map_btn = 2131625468;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerview = 2131625464;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int reviewSubmittedView = 2131625490;
+			// aapt resource value: 0x7F0E05FE
+			public static int refresh_map_btn = 2131625470;
 			
-			// aapt resource value: 0x7F0E061C
-			public static int review_rb = 2131625500;
+			// aapt resource value: 0x7F0E0614
+			public static int reviewSubmittedView = 2131625492;
 			
 			// aapt resource value: 0x7F0E061E
-			public static int reviewsWebView = 2131625502;
+			public static int review_rb = 2131625502;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int reviews_number = 2131625503;
+			// aapt resource value: 0x7F0E0620
+			public static int reviewsWebView = 2131625504;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int save = 2131625536;
+			// aapt resource value: 0x7F0E0621
+			public static int reviews_number = 2131625505;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int saveView = 2131625539;
+			// aapt resource value: 0x7F0E0642
+			public static int save = 2131625538;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int selectable = 2131625591;
+			// aapt resource value: 0x7F0E0645
+			public static int saveView = 2131625541;
 			
-			// aapt resource value: 0x7F0E0693
-			public static int slope = 2131625619;
+			// aapt resource value: 0x7F0E0679
+			public static int selectable = 2131625593;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int smartPlay_badge = 2131625622;
+			// aapt resource value: 0x7F0E0695
+			public static int slope = 2131625621;
 			
-			// aapt resource value: 0x7F0E06A0
-			public static int sort_btn = 2131625632;
-			
-			// aapt resource value: 0x7F0E06A1
-			public static int sort_by = 2131625633;
+			// aapt resource value: 0x7F0E0698
+			public static int smartPlay_badge = 2131625624;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int sort_distance = 2131625634;
+			public static int sort_btn = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int sort_name = 2131625635;
+			public static int sort_by = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int sort_price = 2131625636;
+			public static int sort_distance = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int sort_rating = 2131625637;
+			public static int sort_name = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int sort_relevance = 2131625638;
+			public static int sort_price = 2131625638;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int sort_time = 2131625639;
+			public static int sort_rating = 2131625639;
 			
-			// aapt resource value: 0x7F0E06AA
-			public static int space_after_feature = 2131625642;
+			// aapt resource value: 0x7F0E06A8
+			public static int sort_relevance = 2131625640;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int space_after_perks = 2131625643;
+			// aapt resource value: 0x7F0E06A9
+			public static int sort_time = 2131625641;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int space_after_private = 2131625644;
+			public static int space_after_feature = 2131625644;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int sponsorImage = 2131625649;
+			// aapt resource value: 0x7F0E06AD
+			public static int space_after_perks = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int staff_friend_rb = 2131625650;
+			// aapt resource value: 0x7F0E06AE
+			public static int space_after_private = 2131625646;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int stats_container = 2131625667;
+			// aapt resource value: 0x7F0E06B3
+			public static int sponsorImage = 2131625651;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int swiperefresh = 2131625699;
+			// aapt resource value: 0x7F0E06B4
+			public static int staff_friend_rb = 2131625652;
 			
-			// aapt resource value: 0x7F0E06EE
-			public static int tag_holes_value = 2131625710;
+			// aapt resource value: 0x7F0E06C5
+			public static int stats_container = 2131625669;
 			
-			// aapt resource value: 0x7F0E06EF
-			public static int tag_more_action = 2131625711;
+			// aapt resource value: 0x7F0E06E5
+			public static int swiperefresh = 2131625701;
 			
 			// aapt resource value: 0x7F0E06F0
-			public static int tag_par_value = 2131625712;
+			public static int tag_holes_value = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int tag_yard_value = 2131625713;
+			public static int tag_more_action = 2131625713;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int three_golfers = 2131625751;
+			// aapt resource value: 0x7F0E06F2
+			public static int tag_par_value = 2131625714;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int time = 2131625755;
+			// aapt resource value: 0x7F0E06F3
+			public static int tag_yard_value = 2131625715;
 			
-			// aapt resource value: 0x7F0E0720
-			public static int time_range = 2131625760;
+			// aapt resource value: 0x7F0E071A
+			public static int three_golfers = 2131625754;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int title = 2131625762;
+			// aapt resource value: 0x7F0E071E
+			public static int time = 2131625758;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int title_bar = 2131625768;
+			// aapt resource value: 0x7F0E0723
+			public static int time_range = 2131625763;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toolbar = 2131625784;
+			// aapt resource value: 0x7F0E0725
+			public static int title = 2131625765;
 			
-			// aapt resource value: 0x7F0E073C
-			public static int topAnnoucement = 2131625788;
+			// aapt resource value: 0x7F0E072B
+			public static int title_bar = 2131625771;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int topAnnoucementWebview = 2131625789;
+			// aapt resource value: 0x7F0E073B
+			public static int toolbar = 2131625787;
+			
+			// aapt resource value: 0x7F0E073F
+			public static int topAnnoucement = 2131625791;
 			
 			// aapt resource value: 0x7F0E0740
-			public static int top_pick_badge = 2131625792;
+			public static int topAnnoucementWebview = 2131625792;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int top_view = 2131625793;
+			// aapt resource value: 0x7F0E0743
+			public static int top_pick_badge = 2131625795;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int total_number = 2131625800;
+			// aapt resource value: 0x7F0E0744
+			public static int top_view = 2131625796;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int total_rb = 2131625801;
+			// aapt resource value: 0x7F0E074B
+			public static int total_number = 2131625803;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int total_review = 2131625802;
+			// aapt resource value: 0x7F0E074C
+			public static int total_rb = 2131625804;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int two_golfers = 2131625867;
+			// aapt resource value: 0x7F0E074D
+			public static int total_review = 2131625805;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int value_rb = 2131625913;
+			// aapt resource value: 0x7F0E078E
+			public static int two_golfers = 2131625870;
 			
 			// aapt resource value: 0x7F0E07BC
-			public static int verified = 2131625916;
+			public static int value_rb = 2131625916;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int viewAllBtn = 2131625922;
+			// aapt resource value: 0x7F0E07BF
+			public static int verified = 2131625919;
 			
-			// aapt resource value: 0x7F0E07C9
-			public static int view_pager = 2131625929;
+			// aapt resource value: 0x7F0E07C5
+			public static int viewAllBtn = 2131625925;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int webView = 2131625947;
+			// aapt resource value: 0x7F0E07CC
+			public static int view_pager = 2131625932;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int write_reviews_button = 2131625959;
+			// aapt resource value: 0x7F0E07DE
+			public static int webView = 2131625950;
 			
 			// aapt resource value: 0x7F0E07EA
-			public static int yardage = 2131625962;
+			public static int write_reviews_button = 2131625962;
+			
+			// aapt resource value: 0x7F0E07ED
+			public static int yardage = 2131625965;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -777,191 +777,191 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400C5
-			public static int fragment_course_details = 2130968773;
+			// aapt resource value: 0x7F0400C6
+			public static int fragment_course_details = 2130968774;
 			
-			// aapt resource value: 0x7F0400CF
-			public static int fragment_facility_search = 2130968783;
+			// aapt resource value: 0x7F0400D0
+			public static int fragment_facility_search = 2130968784;
 			
-			// aapt resource value: 0x7F0400D1
-			public static int fragment_facility_teetimes_details = 2130968785;
+			// aapt resource value: 0x7F0400D2
+			public static int fragment_facility_teetimes_details = 2130968786;
 			
-			// aapt resource value: 0x7F0400DA
-			public static int fragment_gallery_item = 2130968794;
+			// aapt resource value: 0x7F0400DB
+			public static int fragment_gallery_item = 2130968795;
 			
-			// aapt resource value: 0x7F0400F3
-			public static int fragment_map_search_view = 2130968819;
+			// aapt resource value: 0x7F0400F4
+			public static int fragment_map_search_view = 2130968820;
 			
-			// aapt resource value: 0x7F040122
-			public static int fragment_search_result = 2130968866;
-			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_announcement = 2130969019;
-			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_avaliable_promoted_campaign = 2130969020;
+			// aapt resource value: 0x7F040124
+			public static int fragment_search_result = 2130968868;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_blocker_view = 2130969021;
+			public static int layout_announcement = 2130969021;
 			
-			// aapt resource value: 0x7F0401C1
-			public static int layout_course_details_description = 2130969025;
+			// aapt resource value: 0x7F0401BE
+			public static int layout_avaliable_promoted_campaign = 2130969022;
 			
-			// aapt resource value: 0x7F0401C2
-			public static int layout_course_details_details = 2130969026;
+			// aapt resource value: 0x7F0401BF
+			public static int layout_blocker_view = 2130969023;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_course_details_gallery = 2130969027;
+			public static int layout_course_details_description = 2130969027;
 			
 			// aapt resource value: 0x7F0401C4
-			public static int layout_course_details_information = 2130969028;
+			public static int layout_course_details_details = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_course_details_map = 2130969029;
+			public static int layout_course_details_gallery = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_course_details_review = 2130969030;
+			public static int layout_course_details_information = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_course_details_review_summary = 2130969031;
+			public static int layout_course_details_map = 2130969031;
+			
+			// aapt resource value: 0x7F0401C8
+			public static int layout_course_details_review = 2130969032;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_error_location = 2130969033;
-			
-			// aapt resource value: 0x7F0401CA
-			public static int layout_error_no_api_error = 2130969034;
+			public static int layout_course_details_review_summary = 2130969033;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_error_no_facility_results = 2130969035;
+			public static int layout_error_location = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_error_no_signal = 2130969036;
+			public static int layout_error_no_api_error = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_error_noresult = 2130969037;
+			public static int layout_error_no_facility_results = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_error_teetime_hidden_search_item = 2130969038;
+			public static int layout_error_no_signal = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_error_teetime_search_nearby_item = 2130969039;
+			public static int layout_error_noresult = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_error_teetime_search_next_available_item = 2130969040;
+			public static int layout_error_teetime_hidden_search_item = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_error_teetime_search_title = 2130969041;
+			public static int layout_error_teetime_search_nearby_item = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_expanded_error = 2130969042;
+			public static int layout_error_teetime_search_next_available_item = 2130969042;
 			
 			// aapt resource value: 0x7F0401D3
-			public static int layout_expanded_loading = 2130969043;
+			public static int layout_error_teetime_search_title = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_expanded_summary_item_result = 2130969044;
+			public static int layout_expanded_error = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_expanded_summary_item_results_no_image = 2130969045;
+			public static int layout_expanded_loading = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_expanded_teetime_result_item = 2130969046;
+			public static int layout_expanded_summary_item_result = 2130969046;
+			
+			// aapt resource value: 0x7F0401D7
+			public static int layout_expanded_summary_item_results_no_image = 2130969047;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_filter_all = 2130969048;
-			
-			// aapt resource value: 0x7F0401D9
-			public static int layout_filter_bottom_sheet = 2130969049;
+			public static int layout_expanded_teetime_result_item = 2130969048;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_filter_distance = 2130969050;
+			public static int layout_filter_all = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_filter_expanded_deal_time = 2130969051;
+			public static int layout_filter_bottom_sheet = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_filter_golfers = 2130969052;
+			public static int layout_filter_distance = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_filter_holes = 2130969053;
+			public static int layout_filter_expanded_deal_time = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_filter_hotdeal = 2130969054;
+			public static int layout_filter_golfers = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_filter_media = 2130969055;
+			public static int layout_filter_holes = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_filter_price = 2130969056;
+			public static int layout_filter_hotdeal = 2130969056;
 			
 			// aapt resource value: 0x7F0401E1
-			public static int layout_filter_private_courses = 2130969057;
+			public static int layout_filter_media = 2130969057;
 			
 			// aapt resource value: 0x7F0401E2
-			public static int layout_filter_sortby = 2130969058;
+			public static int layout_filter_price = 2130969058;
 			
 			// aapt resource value: 0x7F0401E3
-			public static int layout_filter_sponsors = 2130969059;
+			public static int layout_filter_private_courses = 2130969059;
 			
 			// aapt resource value: 0x7F0401E4
-			public static int layout_filter_time = 2130969060;
+			public static int layout_filter_sortby = 2130969060;
 			
-			// aapt resource value: 0x7F0401FD
-			public static int layout_hot_deal_next_tile = 2130969085;
+			// aapt resource value: 0x7F0401E5
+			public static int layout_filter_sponsors = 2130969061;
 			
-			// aapt resource value: 0x7F0401FE
-			public static int layout_hot_deal_tiles = 2130969086;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_filter_time = 2130969062;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_hot_deal_tiles_advance = 2130969087;
+			public static int layout_hot_deal_next_tile = 2130969087;
+			
+			// aapt resource value: 0x7F040200
+			public static int layout_hot_deal_tiles = 2130969088;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_item_hot_deal_soldout_tile = 2130969089;
-			
-			// aapt resource value: 0x7F040202
-			public static int layout_item_hot_deal_tile = 2130969090;
+			public static int layout_hot_deal_tiles_advance = 2130969089;
 			
 			// aapt resource value: 0x7F040203
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969091;
+			public static int layout_item_hot_deal_soldout_tile = 2130969091;
 			
 			// aapt resource value: 0x7F040204
-			public static int layout_item_hotdeal_teetime_details = 2130969092;
+			public static int layout_item_hot_deal_tile = 2130969092;
 			
 			// aapt resource value: 0x7F040205
-			public static int layout_item_rate_teetime_details = 2130969093;
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969093;
 			
 			// aapt resource value: 0x7F040206
-			public static int layout_item_teetime_details = 2130969094;
+			public static int layout_item_hotdeal_teetime_details = 2130969094;
 			
-			// aapt resource value: 0x7F040212
-			public static int layout_multi_rate_teetime = 2130969106;
+			// aapt resource value: 0x7F040207
+			public static int layout_item_rate_teetime_details = 2130969095;
 			
-			// aapt resource value: 0x7F040213
-			public static int layout_next_days_deals = 2130969107;
+			// aapt resource value: 0x7F040208
+			public static int layout_item_teetime_details = 2130969096;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_price_map_marker = 2130969122;
+			// aapt resource value: 0x7F040214
+			public static int layout_multi_rate_teetime = 2130969108;
 			
-			// aapt resource value: 0x7F040227
-			public static int layout_private_course_webview = 2130969127;
+			// aapt resource value: 0x7F040215
+			public static int layout_next_days_deals = 2130969109;
 			
-			// aapt resource value: 0x7F040231
-			public static int layout_promoted_campaign = 2130969137;
+			// aapt resource value: 0x7F040224
+			public static int layout_price_map_marker = 2130969124;
 			
-			// aapt resource value: 0x7F040246
-			public static int layout_summary_item_no_image_result_tile = 2130969158;
+			// aapt resource value: 0x7F040229
+			public static int layout_private_course_webview = 2130969129;
 			
-			// aapt resource value: 0x7F040247
-			public static int layout_summary_item_result_tile = 2130969159;
+			// aapt resource value: 0x7F040233
+			public static int layout_promoted_campaign = 2130969139;
 			
 			// aapt resource value: 0x7F040248
-			public static int layout_summary_result_tile_top_pick = 2130969160;
+			public static int layout_summary_item_no_image_result_tile = 2130969160;
 			
 			// aapt resource value: 0x7F040249
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969161;
+			public static int layout_summary_item_result_tile = 2130969161;
 			
-			// aapt resource value: 0x7F04024D
-			public static int layout_write_review = 2130969165;
+			// aapt resource value: 0x7F04024A
+			public static int layout_summary_result_tile_top_pick = 2130969162;
+			
+			// aapt resource value: 0x7F04024B
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969163;
+			
+			// aapt resource value: 0x7F04024F
+			public static int layout_write_review = 2130969167;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

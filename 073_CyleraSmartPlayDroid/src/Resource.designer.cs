@@ -217,404 +217,404 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0135
 			public static int button = 2131624245;
 			
-			// aapt resource value: 0x7F0E013D
-			public static int call_us = 2131624253;
-			
-			// aapt resource value: 0x7F0E0150
-			public static int card_container = 2131624272;
+			// aapt resource value: 0x7F0E013E
+			public static int call_us = 2131624254;
 			
 			// aapt resource value: 0x7F0E0151
-			public static int cart_action = 2131624273;
+			public static int card_container = 2131624273;
 			
 			// aapt resource value: 0x7F0E0152
-			public static int cart_badge = 2131624274;
+			public static int cart_action = 2131624274;
 			
 			// aapt resource value: 0x7F0E0153
-			public static int cart_quantity = 2131624275;
+			public static int cart_badge = 2131624275;
 			
 			// aapt resource value: 0x7F0E0154
-			public static int cart_view_animator = 2131624276;
+			public static int cart_quantity = 2131624276;
 			
-			// aapt resource value: 0x7F0E015F
-			public static int checkout_button = 2131624287;
+			// aapt resource value: 0x7F0E0155
+			public static int cart_view_animator = 2131624277;
 			
-			// aapt resource value: 0x7F0E0166
-			public static int chevronImageView = 2131624294;
+			// aapt resource value: 0x7F0E0160
+			public static int checkout_button = 2131624288;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int close = 2131624313;
+			// aapt resource value: 0x7F0E0167
+			public static int chevronImageView = 2131624295;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int close_card = 2131624318;
+			// aapt resource value: 0x7F0E017A
+			public static int close = 2131624314;
 			
-			// aapt resource value: 0x7F0E0187
-			public static int competeNoteLabel = 2131624327;
+			// aapt resource value: 0x7F0E017F
+			public static int close_card = 2131624319;
 			
-			// aapt resource value: 0x7F0E0196
-			public static int confirmationLabel = 2131624342;
+			// aapt resource value: 0x7F0E0188
+			public static int competeNoteLabel = 2131624328;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int container_loading = 2131624356;
+			// aapt resource value: 0x7F0E0197
+			public static int confirmationLabel = 2131624343;
 			
 			// aapt resource value: 0x7F0E01A5
-			public static int container_order_list = 2131624357;
+			public static int container_loading = 2131624357;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int courseAddressTextView = 2131624387;
+			// aapt resource value: 0x7F0E01A6
+			public static int container_order_list = 2131624358;
 			
 			// aapt resource value: 0x7F0E01C4
-			public static int courseDeliveryButton = 2131624388;
+			public static int courseAddressTextView = 2131624388;
 			
 			// aapt resource value: 0x7F0E01C5
-			public static int courseDeliveryButton_disabled_whitewash = 2131624389;
+			public static int courseDeliveryButton = 2131624389;
 			
-			// aapt resource value: 0x7F0E01CA
-			public static int courseNameTextView = 2131624394;
+			// aapt resource value: 0x7F0E01C6
+			public static int courseDeliveryButton_disabled_whitewash = 2131624390;
 			
 			// aapt resource value: 0x7F0E01CB
-			public static int courseNoteLabel = 2131624395;
+			public static int courseNameTextView = 2131624395;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int course_address = 2131624402;
+			// aapt resource value: 0x7F0E01CC
+			public static int courseNoteLabel = 2131624396;
 			
-			// aapt resource value: 0x7F0E01D4
-			public static int course_container = 2131624404;
+			// aapt resource value: 0x7F0E01D3
+			public static int course_address = 2131624403;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int course_image = 2131624408;
+			// aapt resource value: 0x7F0E01D5
+			public static int course_container = 2131624405;
 			
-			// aapt resource value: 0x7F0E01DA
-			public static int course_name = 2131624410;
+			// aapt resource value: 0x7F0E01D9
+			public static int course_image = 2131624409;
 			
-			// aapt resource value: 0x7F0E01F0
-			public static int date = 2131624432;
+			// aapt resource value: 0x7F0E01DB
+			public static int course_name = 2131624411;
 			
-			// aapt resource value: 0x7F0E0205
-			public static int deliveryIcon = 2131624453;
+			// aapt resource value: 0x7F0E01F1
+			public static int date = 2131624433;
 			
 			// aapt resource value: 0x7F0E0206
-			public static int deliveryMessageTextView = 2131624454;
+			public static int deliveryIcon = 2131624454;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int deliveryMethodTextView = 2131624455;
+			public static int deliveryMessageTextView = 2131624455;
 			
 			// aapt resource value: 0x7F0E0208
-			public static int deliveryOptionInfoButton = 2131624456;
+			public static int deliveryMethodTextView = 2131624456;
 			
 			// aapt resource value: 0x7F0E0209
-			public static int deliveryOptionsHeaderTV = 2131624457;
+			public static int deliveryOptionInfoButton = 2131624457;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int delivery_option_info_body = 2131624458;
+			public static int deliveryOptionsHeaderTV = 2131624458;
 			
 			// aapt resource value: 0x7F0E020B
-			public static int delivery_option_info_title = 2131624459;
+			public static int delivery_option_info_body = 2131624459;
 			
 			// aapt resource value: 0x7F0E020C
-			public static int description = 2131624460;
+			public static int delivery_option_info_title = 2131624460;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int eight_golfers_option = 2131624516;
+			// aapt resource value: 0x7F0E020D
+			public static int description = 2131624461;
 			
-			// aapt resource value: 0x7F0E0287
-			public static int exploreMenuButton = 2131624583;
+			// aapt resource value: 0x7F0E0245
+			public static int eight_golfers_option = 2131624517;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int facilityImageView = 2131624592;
+			// aapt resource value: 0x7F0E0288
+			public static int exploreMenuButton = 2131624584;
 			
-			// aapt resource value: 0x7F0E0296
-			public static int facilityLabel = 2131624598;
+			// aapt resource value: 0x7F0E0291
+			public static int facilityImageView = 2131624593;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int facilityNameTextView = 2131624600;
+			// aapt resource value: 0x7F0E0297
+			public static int facilityLabel = 2131624599;
 			
-			// aapt resource value: 0x7F0E02CA
-			public static int five_golfer_option = 2131624650;
+			// aapt resource value: 0x7F0E0299
+			public static int facilityNameTextView = 2131624601;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int four_golfers_option = 2131624665;
+			// aapt resource value: 0x7F0E02CB
+			public static int five_golfer_option = 2131624651;
 			
-			// aapt resource value: 0x7F0E02E7
-			public static int fragment_ad_view = 2131624679;
+			// aapt resource value: 0x7F0E02DA
+			public static int four_golfers_option = 2131624666;
 			
-			// aapt resource value: 0x7F0E0330
-			public static int golfer_count_selection_action = 2131624752;
+			// aapt resource value: 0x7F0E02E8
+			public static int fragment_ad_view = 2131624680;
 			
 			// aapt resource value: 0x7F0E0331
-			public static int golfer_count_selection_four = 2131624753;
+			public static int golfer_count_selection_action = 2131624753;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfer_count_selection_group = 2131624754;
+			public static int golfer_count_selection_four = 2131624754;
 			
 			// aapt resource value: 0x7F0E0333
-			public static int golfer_count_selection_one = 2131624755;
+			public static int golfer_count_selection_group = 2131624755;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int golfer_count_selection_three = 2131624756;
+			public static int golfer_count_selection_one = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int golfer_count_selection_title = 2131624757;
+			public static int golfer_count_selection_three = 2131624757;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int golfer_count_selection_two = 2131624758;
+			public static int golfer_count_selection_title = 2131624758;
 			
-			// aapt resource value: 0x7F0E033A
-			public static int golfersLabel = 2131624762;
+			// aapt resource value: 0x7F0E0337
+			public static int golfer_count_selection_two = 2131624759;
 			
-			// aapt resource value: 0x7F0E034C
-			public static int group_image = 2131624780;
+			// aapt resource value: 0x7F0E033B
+			public static int golfersLabel = 2131624763;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int image = 2131624879;
+			// aapt resource value: 0x7F0E034D
+			public static int group_image = 2131624781;
 			
 			// aapt resource value: 0x7F0E03B0
-			public static int imageBackground = 2131624880;
+			public static int image = 2131624880;
 			
-			// aapt resource value: 0x7F0E03B2
-			public static int imageIcon = 2131624882;
+			// aapt resource value: 0x7F0E03B1
+			public static int imageBackground = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int imageView = 2131624884;
+			// aapt resource value: 0x7F0E03B3
+			public static int imageIcon = 2131624883;
 			
 			// aapt resource value: 0x7F0E03B5
-			public static int imageView2 = 2131624885;
+			public static int imageView = 2131624885;
 			
 			// aapt resource value: 0x7F0E03B6
-			public static int imageView4 = 2131624886;
+			public static int imageView2 = 2131624886;
 			
 			// aapt resource value: 0x7F0E03B7
-			public static int imageViewContainer = 2131624887;
+			public static int imageView4 = 2131624887;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int image_card = 2131624894;
+			// aapt resource value: 0x7F0E03B8
+			public static int imageViewContainer = 2131624888;
 			
-			// aapt resource value: 0x7F0E03EA
-			public static int inner_container = 2131624938;
+			// aapt resource value: 0x7F0E03BF
+			public static int image_card = 2131624895;
 			
-			// aapt resource value: 0x7F0E0400
-			public static int invoiceItemLayout = 2131624960;
+			// aapt resource value: 0x7F0E03EB
+			public static int inner_container = 2131624939;
 			
-			// aapt resource value: 0x7F0E043E
-			public static int landing_page_view_animator = 2131625022;
+			// aapt resource value: 0x7F0E0401
+			public static int invoiceItemLayout = 2131624961;
 			
-			// aapt resource value: 0x7F0E045E
-			public static int loadingContainer = 2131625054;
+			// aapt resource value: 0x7F0E043F
+			public static int landing_page_view_animator = 2131625023;
 			
-			// aapt resource value: 0x7F0E047B
-			public static int mainNoteLabel = 2131625083;
+			// aapt resource value: 0x7F0E0460
+			public static int loadingContainer = 2131625056;
 			
-			// aapt resource value: 0x7F0E049B
-			public static int message = 2131625115;
+			// aapt resource value: 0x7F0E047D
+			public static int mainNoteLabel = 2131625085;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int message_container = 2131625120;
+			// aapt resource value: 0x7F0E049D
+			public static int message = 2131625117;
 			
-			// aapt resource value: 0x7F0E04B4
-			public static int modify_img = 2131625140;
+			// aapt resource value: 0x7F0E04A2
+			public static int message_container = 2131625122;
 			
-			// aapt resource value: 0x7F0E04B5
-			public static int modify_text = 2131625141;
+			// aapt resource value: 0x7F0E04B6
+			public static int modify_img = 2131625142;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int name = 2131625148;
+			// aapt resource value: 0x7F0E04B7
+			public static int modify_text = 2131625143;
 			
-			// aapt resource value: 0x7F0E04C9
-			public static int nearby_card_image = 2131625161;
+			// aapt resource value: 0x7F0E04BE
+			public static int name = 2131625150;
 			
-			// aapt resource value: 0x7F0E04CA
-			public static int nearby_card_image_shadow = 2131625162;
+			// aapt resource value: 0x7F0E04CB
+			public static int nearby_card_image = 2131625163;
 			
-			// aapt resource value: 0x7F0E04DB
-			public static int number = 2131625179;
+			// aapt resource value: 0x7F0E04CC
+			public static int nearby_card_image_shadow = 2131625164;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int number_card = 2131625180;
+			// aapt resource value: 0x7F0E04DD
+			public static int number = 2131625181;
 			
-			// aapt resource value: 0x7F0E04E2
-			public static int one_golfer_option = 2131625186;
+			// aapt resource value: 0x7F0E04DE
+			public static int number_card = 2131625182;
 			
-			// aapt resource value: 0x7F0E04EC
-			public static int order = 2131625196;
-			
-			// aapt resource value: 0x7F0E04ED
-			public static int order_delivered = 2131625197;
+			// aapt resource value: 0x7F0E04E4
+			public static int one_golfer_option = 2131625188;
 			
 			// aapt resource value: 0x7F0E04EE
-			public static int order_header_icon = 2131625198;
+			public static int order = 2131625198;
 			
 			// aapt resource value: 0x7F0E04EF
-			public static int order_header_text = 2131625199;
+			public static int order_delivered = 2131625199;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int order_header_text_status = 2131625200;
+			public static int order_header_icon = 2131625200;
+			
+			// aapt resource value: 0x7F0E04F1
+			public static int order_header_text = 2131625201;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int order_number = 2131625202;
-			
-			// aapt resource value: 0x7F0E04F3
-			public static int orders_caption_status_layout = 2131625203;
+			public static int order_header_text_status = 2131625202;
 			
 			// aapt resource value: 0x7F0E04F4
-			public static int orerPlacedTextView = 2131625204;
+			public static int order_number = 2131625204;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int overlay_imageView = 2131625211;
+			// aapt resource value: 0x7F0E04F5
+			public static int orders_caption_status_layout = 2131625205;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int parent_container = 2131625220;
+			// aapt resource value: 0x7F0E04F6
+			public static int orerPlacedTextView = 2131625206;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int parent_selected = 2131625221;
+			// aapt resource value: 0x7F0E04FD
+			public static int overlay_imageView = 2131625213;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int payCheckinHeaderLayout = 2131625233;
+			// aapt resource value: 0x7F0E0506
+			public static int parent_container = 2131625222;
 			
-			// aapt resource value: 0x7F0E0519
-			public static int paymentInfoLabel = 2131625241;
+			// aapt resource value: 0x7F0E0507
+			public static int parent_selected = 2131625223;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int phone_number = 2131625285;
+			// aapt resource value: 0x7F0E0513
+			public static int payCheckinHeaderLayout = 2131625235;
 			
-			// aapt resource value: 0x7F0E054C
-			public static int pickUpButn = 2131625292;
+			// aapt resource value: 0x7F0E051B
+			public static int paymentInfoLabel = 2131625243;
 			
-			// aapt resource value: 0x7F0E054D
-			public static int pickUpButn_disabled_whitewash = 2131625293;
+			// aapt resource value: 0x7F0E0547
+			public static int phone_number = 2131625287;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int price = 2131625341;
+			// aapt resource value: 0x7F0E054E
+			public static int pickUpButn = 2131625294;
 			
-			// aapt resource value: 0x7F0E05BF
-			public static int purchaseBtn = 2131625407;
+			// aapt resource value: 0x7F0E054F
+			public static int pickUpButn_disabled_whitewash = 2131625295;
 			
-			// aapt resource value: 0x7F0E05C4
-			public static int purchateTotalLabel = 2131625412;
+			// aapt resource value: 0x7F0E057F
+			public static int price = 2131625343;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int quantity = 2131625415;
+			// aapt resource value: 0x7F0E05C1
+			public static int purchaseBtn = 2131625409;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recyclerView = 2131625455;
+			// aapt resource value: 0x7F0E05C6
+			public static int purchateTotalLabel = 2131625414;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recyclerview = 2131625462;
+			// aapt resource value: 0x7F0E05C9
+			public static int quantity = 2131625417;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int recyclerviewGroup = 2131625463;
+			// aapt resource value: 0x7F0E05F1
+			public static int recyclerView = 2131625457;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview_course = 2131625464;
+			public static int recyclerview = 2131625464;
 			
 			// aapt resource value: 0x7F0E05F9
-			public static int recyclerview_payment = 2131625465;
+			public static int recyclerviewGroup = 2131625465;
 			
 			// aapt resource value: 0x7F0E05FA
-			public static int recyclerview_product = 2131625466;
+			public static int recyclerview_course = 2131625466;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int recyclerview_total = 2131625467;
+			public static int recyclerview_payment = 2131625467;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int remove = 2131625476;
+			// aapt resource value: 0x7F0E05FC
+			public static int recyclerview_product = 2131625468;
 			
-			// aapt resource value: 0x7F0E0609
-			public static int reservationDetailsLabel = 2131625481;
+			// aapt resource value: 0x7F0E05FD
+			public static int recyclerview_total = 2131625469;
 			
-			// aapt resource value: 0x7F0E062D
-			public static int rightTitleTextView = 2131625517;
+			// aapt resource value: 0x7F0E0606
+			public static int remove = 2131625478;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int scrollView = 2131625562;
+			// aapt resource value: 0x7F0E060B
+			public static int reservationDetailsLabel = 2131625483;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int server_name = 2131625598;
+			// aapt resource value: 0x7F0E062F
+			public static int rightTitleTextView = 2131625519;
 			
-			// aapt resource value: 0x7F0E0686
-			public static int seven_golfers_option = 2131625606;
+			// aapt resource value: 0x7F0E065C
+			public static int scrollView = 2131625564;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int six_golfers_option = 2131625612;
+			// aapt resource value: 0x7F0E0680
+			public static int server_name = 2131625600;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int smMenuViewRight = 2131625620;
+			// aapt resource value: 0x7F0E0688
+			public static int seven_golfers_option = 2131625608;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int smartPlayCheckInMessage = 2131625621;
+			// aapt resource value: 0x7F0E068E
+			public static int six_golfers_option = 2131625614;
+			
+			// aapt resource value: 0x7F0E0696
+			public static int smMenuViewRight = 2131625622;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int smartplayMenu = 2131625623;
+			public static int smartPlayCheckInMessage = 2131625623;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int sml = 2131625624;
+			// aapt resource value: 0x7F0E0699
+			public static int smartplayMenu = 2131625625;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int startOrderButton = 2131625654;
+			// aapt resource value: 0x7F0E069A
+			public static int sml = 2131625626;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int status = 2131625668;
+			// aapt resource value: 0x7F0E06B8
+			public static int startOrderButton = 2131625656;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int subTitleRightTextView = 2131625673;
+			// aapt resource value: 0x7F0E06C6
+			public static int status = 2131625670;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int subtitleTextView = 2131625683;
+			// aapt resource value: 0x7F0E06CB
+			public static int subTitleRightTextView = 2131625675;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipeToRefresh = 2131625696;
+			// aapt resource value: 0x7F0E06D5
+			public static int subtitleTextView = 2131625685;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int teeTimeRating = 2131625723;
+			// aapt resource value: 0x7F0E06E2
+			public static int swipeToRefresh = 2131625698;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int textView2 = 2131625737;
+			// aapt resource value: 0x7F0E06FD
+			public static int teeTimeRating = 2131625725;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int textView3 = 2131625738;
+			// aapt resource value: 0x7F0E070B
+			public static int textView2 = 2131625739;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int three_golfers_option = 2131625752;
+			// aapt resource value: 0x7F0E070C
+			public static int textView3 = 2131625740;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int time = 2131625755;
+			public static int three_golfers_option = 2131625755;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int time_header_text = 2131625759;
+			// aapt resource value: 0x7F0E071E
+			public static int time = 2131625758;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int title = 2131625762;
+			public static int time_header_text = 2131625762;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int titleTextView = 2131625767;
+			// aapt resource value: 0x7F0E0725
+			public static int title = 2131625765;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toolbar = 2131625784;
+			// aapt resource value: 0x7F0E072A
+			public static int titleTextView = 2131625770;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int topFringeImage = 2131625790;
+			// aapt resource value: 0x7F0E073B
+			public static int toolbar = 2131625787;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int totalLabel = 2131625794;
+			// aapt resource value: 0x7F0E0741
+			public static int topFringeImage = 2131625793;
 			
-			// aapt resource value: 0x7F0E0746
-			public static int total_info_title = 2131625798;
+			// aapt resource value: 0x7F0E0745
+			public static int totalLabel = 2131625797;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int total_info_value = 2131625799;
+			// aapt resource value: 0x7F0E0749
+			public static int total_info_title = 2131625801;
 			
-			// aapt resource value: 0x7F0E078C
-			public static int two_golfers_option = 2131625868;
+			// aapt resource value: 0x7F0E074A
+			public static int total_info_value = 2131625802;
 			
-			// aapt resource value: 0x7F0E078D
-			public static int txtProdName = 2131625869;
+			// aapt resource value: 0x7F0E078F
+			public static int two_golfers_option = 2131625871;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int vaultIcon = 2131625915;
+			// aapt resource value: 0x7F0E0790
+			public static int txtProdName = 2131625872;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int vertical_line = 2131625919;
+			// aapt resource value: 0x7F0E07BE
+			public static int vaultIcon = 2131625918;
 			
-			// aapt resource value: 0x7F0E07E1
-			public static int whatsNextLabel = 2131625953;
+			// aapt resource value: 0x7F0E07C2
+			public static int vertical_line = 2131625922;
+			
+			// aapt resource value: 0x7F0E07E4
+			public static int whatsNextLabel = 2131625956;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -626,128 +626,128 @@ namespace Cylera.Smart.Play.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400DF
-			public static int fragment_golfer_count_selection = 2130968799;
+			// aapt resource value: 0x7F0400E0
+			public static int fragment_golfer_count_selection = 2130968800;
 			
-			// aapt resource value: 0x7F0400EC
-			public static int fragment_landing_page = 2130968812;
+			// aapt resource value: 0x7F0400ED
+			public static int fragment_landing_page = 2130968813;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_order_detail = 2130968832;
+			// aapt resource value: 0x7F040101
+			public static int fragment_order_detail = 2130968833;
 			
-			// aapt resource value: 0x7F040102
-			public static int fragment_pay_checkIn = 2130968834;
+			// aapt resource value: 0x7F040103
+			public static int fragment_pay_checkIn = 2130968835;
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_product_list = 2130968839;
-			
-			// aapt resource value: 0x7F04012B
-			public static int fragment_smart_play_check_in = 2130968875;
-			
-			// aapt resource value: 0x7F04012C
-			public static int fragment_smart_play_checkout = 2130968876;
+			// aapt resource value: 0x7F040109
+			public static int fragment_product_list = 2130968841;
 			
 			// aapt resource value: 0x7F04012D
-			public static int fragment_smart_play_menu = 2130968877;
+			public static int fragment_smart_play_check_in = 2130968877;
 			
 			// aapt resource value: 0x7F04012E
-			public static int fragment_smart_play_order_history = 2130968878;
+			public static int fragment_smart_play_checkout = 2130968878;
 			
-			// aapt resource value: 0x7F0401A5
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968997;
+			// aapt resource value: 0x7F04012F
+			public static int fragment_smart_play_menu = 2130968879;
 			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_checkIn_notes = 2130969022;
+			// aapt resource value: 0x7F040130
+			public static int fragment_smart_play_order_history = 2130968880;
 			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_checkIn_thank_you = 2130969023;
+			// aapt resource value: 0x7F0401A7
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968999;
 			
 			// aapt resource value: 0x7F0401C0
-			public static int layout_checkout_product_item = 2130969024;
+			public static int layout_checkIn_notes = 2130969024;
 			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_delivery_option_info = 2130969032;
+			// aapt resource value: 0x7F0401C1
+			public static int layout_checkIn_thank_you = 2130969025;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_group_item = 2130969081;
+			// aapt resource value: 0x7F0401C2
+			public static int layout_checkout_product_item = 2130969026;
 			
-			// aapt resource value: 0x7F040207
-			public static int layout_landing_not_at_this_course_item = 2130969095;
+			// aapt resource value: 0x7F0401CA
+			public static int layout_delivery_option_info = 2130969034;
 			
-			// aapt resource value: 0x7F040208
-			public static int layout_landing_page_check_in_item = 2130969096;
+			// aapt resource value: 0x7F0401FB
+			public static int layout_group_item = 2130969083;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_landing_page_collapsed_item = 2130969097;
+			public static int layout_landing_not_at_this_course_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_course_item = 2130969098;
+			public static int layout_landing_page_check_in_item = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_landing_page_expanded_item = 2130969099;
+			public static int layout_landing_page_collapsed_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_landing_page_header_item = 2130969100;
+			public static int layout_landing_page_course_item = 2130969100;
 			
 			// aapt resource value: 0x7F04020D
-			public static int layout_landing_page_not_found_facility = 2130969101;
+			public static int layout_landing_page_expanded_item = 2130969101;
 			
 			// aapt resource value: 0x7F04020E
-			public static int layout_landing_page_order_item = 2130969102;
+			public static int layout_landing_page_header_item = 2130969102;
 			
 			// aapt resource value: 0x7F04020F
-			public static int layout_landing_page_permission_item = 2130969103;
+			public static int layout_landing_page_not_found_facility = 2130969103;
 			
 			// aapt resource value: 0x7F040210
-			public static int layout_landing_page_reservation_info_item = 2130969104;
+			public static int layout_landing_page_order_item = 2130969104;
 			
-			// aapt resource value: 0x7F040219
-			public static int layout_order_detail_product_item = 2130969113;
+			// aapt resource value: 0x7F040211
+			public static int layout_landing_page_permission_item = 2130969105;
 			
-			// aapt resource value: 0x7F04021A
-			public static int layout_pay_checkIn_facility_item = 2130969114;
+			// aapt resource value: 0x7F040212
+			public static int layout_landing_page_reservation_info_item = 2130969106;
 			
 			// aapt resource value: 0x7F04021B
-			public static int layout_pay_checkIn_header_item = 2130969115;
+			public static int layout_order_detail_product_item = 2130969115;
 			
 			// aapt resource value: 0x7F04021C
-			public static int layout_pay_checkIn_invoice_item = 2130969116;
+			public static int layout_pay_checkIn_facility_item = 2130969116;
 			
 			// aapt resource value: 0x7F04021D
-			public static int layout_pay_checkIn_option_item = 2130969117;
+			public static int layout_pay_checkIn_header_item = 2130969117;
 			
 			// aapt resource value: 0x7F04021E
-			public static int layout_pay_checkIn_reservation_item = 2130969118;
+			public static int layout_pay_checkIn_invoice_item = 2130969118;
 			
-			// aapt resource value: 0x7F040228
-			public static int layout_product_group_item = 2130969128;
+			// aapt resource value: 0x7F04021F
+			public static int layout_pay_checkIn_option_item = 2130969119;
 			
-			// aapt resource value: 0x7F040229
-			public static int layout_product_item = 2130969129;
+			// aapt resource value: 0x7F040220
+			public static int layout_pay_checkIn_reservation_item = 2130969120;
 			
-			// aapt resource value: 0x7F04023B
-			public static int layout_smart_play_menu_item = 2130969147;
+			// aapt resource value: 0x7F04022A
+			public static int layout_product_group_item = 2130969130;
 			
-			// aapt resource value: 0x7F04023C
-			public static int layout_smart_play_order_cell_item = 2130969148;
+			// aapt resource value: 0x7F04022B
+			public static int layout_product_item = 2130969131;
 			
 			// aapt resource value: 0x7F04023D
-			public static int layout_smart_play_order_header_item = 2130969149;
+			public static int layout_smart_play_menu_item = 2130969149;
 			
 			// aapt resource value: 0x7F04023E
-			public static int layout_smart_play_order_message_item = 2130969150;
+			public static int layout_smart_play_order_cell_item = 2130969150;
 			
 			// aapt resource value: 0x7F04023F
-			public static int layout_smart_play_payment_base_item = 2130969151;
+			public static int layout_smart_play_order_header_item = 2130969151;
 			
 			// aapt resource value: 0x7F040240
-			public static int layout_smart_play_payment_credit_card_item = 2130969152;
+			public static int layout_smart_play_order_message_item = 2130969152;
 			
-			// aapt resource value: 0x7F04024C
-			public static int layout_total_info_item = 2130969164;
+			// aapt resource value: 0x7F040241
+			public static int layout_smart_play_payment_base_item = 2130969153;
 			
-			// aapt resource value: 0x7F040275
-			public static int smart_menu_group = 2130969205;
+			// aapt resource value: 0x7F040242
+			public static int layout_smart_play_payment_credit_card_item = 2130969154;
+			
+			// aapt resource value: 0x7F04024E
+			public static int layout_total_info_item = 2130969166;
+			
+			// aapt resource value: 0x7F040277
+			public static int smart_menu_group = 2130969207;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -222,470 +222,470 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0132
 			public static int btn_view_reservation = 2131624242;
 			
-			// aapt resource value: 0x7F0E013E
-			public static int cancel = 2131624254;
+			// aapt resource value: 0x7F0E013F
+			public static int cancel = 2131624255;
 			
-			// aapt resource value: 0x7F0E0140
-			public static int cancelButton = 2131624256;
-			
-			// aapt resource value: 0x7F0E0172
-			public static int cityField = 2131624306;
+			// aapt resource value: 0x7F0E0141
+			public static int cancelButton = 2131624257;
 			
 			// aapt resource value: 0x7F0E0173
-			public static int cityFieldLayout = 2131624307;
+			public static int cityField = 2131624307;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int collapsingToolbar = 2131624319;
+			// aapt resource value: 0x7F0E0174
+			public static int cityFieldLayout = 2131624308;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int container = 2131624350;
+			// aapt resource value: 0x7F0E0180
+			public static int collapsingToolbar = 2131624320;
 			
-			// aapt resource value: 0x7F0E01A3
-			public static int container_error = 2131624355;
+			// aapt resource value: 0x7F0E019F
+			public static int container = 2131624351;
 			
 			// aapt resource value: 0x7F0E01A4
-			public static int container_loading = 2131624356;
+			public static int container_error = 2131624356;
 			
-			// aapt resource value: 0x7F0E01A7
-			public static int contentContainer = 2131624359;
+			// aapt resource value: 0x7F0E01A5
+			public static int container_loading = 2131624357;
 			
 			// aapt resource value: 0x7F0E01A8
-			public static int contentView = 2131624360;
+			public static int contentContainer = 2131624360;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int countryField = 2131624382;
+			// aapt resource value: 0x7F0E01A9
+			public static int contentView = 2131624361;
 			
 			// aapt resource value: 0x7F0E01BF
-			public static int countryFieldLayout = 2131624383;
+			public static int countryField = 2131624383;
 			
 			// aapt resource value: 0x7F0E01C0
-			public static int countrySpinner = 2131624384;
+			public static int countryFieldLayout = 2131624384;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int dateOfBirthField = 2131624434;
+			// aapt resource value: 0x7F0E01C1
+			public static int countrySpinner = 2131624385;
 			
 			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthFieldLayout = 2131624435;
+			public static int dateOfBirthField = 2131624435;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int declineBtn = 2131624446;
+			// aapt resource value: 0x7F0E01F4
+			public static int dateOfBirthFieldLayout = 2131624436;
 			
-			// aapt resource value: 0x7F0E020E
-			public static int description_1 = 2131624462;
+			// aapt resource value: 0x7F0E01FF
+			public static int declineBtn = 2131624447;
 			
 			// aapt resource value: 0x7F0E020F
-			public static int description_2 = 2131624463;
+			public static int description_1 = 2131624463;
 			
-			// aapt resource value: 0x7F0E0214
-			public static int detailButton = 2131624468;
+			// aapt resource value: 0x7F0E0210
+			public static int description_2 = 2131624464;
 			
-			// aapt resource value: 0x7F0E023F
-			public static int editUserPhotoButton = 2131624511;
+			// aapt resource value: 0x7F0E0215
+			public static int detailButton = 2131624469;
 			
 			// aapt resource value: 0x7F0E0240
-			public static int editUserPhotoProgressbar = 2131624512;
+			public static int editUserPhotoButton = 2131624512;
 			
-			// aapt resource value: 0x7F0E0243
-			public static int editing_fragment_handicap_container = 2131624515;
+			// aapt resource value: 0x7F0E0241
+			public static int editUserPhotoProgressbar = 2131624513;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int emailAddressField = 2131624520;
+			// aapt resource value: 0x7F0E0244
+			public static int editing_fragment_handicap_container = 2131624516;
 			
 			// aapt resource value: 0x7F0E0249
-			public static int emailAddressFieldLayout = 2131624521;
+			public static int emailAddressField = 2131624521;
 			
-			// aapt resource value: 0x7F0E0265
-			public static int errorTitle = 2131624549;
+			// aapt resource value: 0x7F0E024A
+			public static int emailAddressFieldLayout = 2131624522;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int error_message = 2131624551;
+			// aapt resource value: 0x7F0E0266
+			public static int errorTitle = 2131624550;
 			
 			// aapt resource value: 0x7F0E0268
-			public static int error_messages = 2131624552;
+			public static int error_message = 2131624552;
 			
-			// aapt resource value: 0x7F0E028F
-			public static int facilityImage = 2131624591;
+			// aapt resource value: 0x7F0E0269
+			public static int error_messages = 2131624553;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int facilityName = 2131624599;
+			// aapt resource value: 0x7F0E0290
+			public static int facilityImage = 2131624592;
 			
-			// aapt resource value: 0x7F0E02C5
-			public static int firstNameField = 2131624645;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityName = 2131624600;
 			
 			// aapt resource value: 0x7F0E02C6
-			public static int firstNameFieldLayout = 2131624646;
+			public static int firstNameField = 2131624646;
 			
-			// aapt resource value: 0x7F0E02CC
-			public static int footerContainerView = 2131624652;
+			// aapt resource value: 0x7F0E02C7
+			public static int firstNameFieldLayout = 2131624647;
 			
 			// aapt resource value: 0x7F0E02CD
-			public static int footerLabel = 2131624653;
+			public static int footerContainerView = 2131624653;
 			
-			// aapt resource value: 0x7F0E02F3
-			public static int friendCountLabel = 2131624691;
+			// aapt resource value: 0x7F0E02CE
+			public static int footerLabel = 2131624654;
 			
 			// aapt resource value: 0x7F0E02F4
-			public static int friend_list = 2131624692;
+			public static int friendCountLabel = 2131624692;
 			
 			// aapt resource value: 0x7F0E02F5
-			public static int friend_list_refresh = 2131624693;
+			public static int friend_list = 2131624693;
 			
 			// aapt resource value: 0x7F0E02F6
-			public static int friend_list_save = 2131624694;
+			public static int friend_list_refresh = 2131624694;
 			
-			// aapt resource value: 0x7F0E0305
-			public static int genderField = 2131624709;
+			// aapt resource value: 0x7F0E02F7
+			public static int friend_list_save = 2131624695;
 			
 			// aapt resource value: 0x7F0E0306
-			public static int genderFieldLayout = 2131624710;
+			public static int genderField = 2131624710;
 			
-			// aapt resource value: 0x7F0E0309
-			public static int genderSpinner = 2131624713;
+			// aapt resource value: 0x7F0E0307
+			public static int genderFieldLayout = 2131624711;
 			
-			// aapt resource value: 0x7F0E0327
-			public static int golfFrequencyContainerView = 2131624743;
+			// aapt resource value: 0x7F0E030A
+			public static int genderSpinner = 2131624714;
 			
 			// aapt resource value: 0x7F0E0328
-			public static int golfFrequencyField = 2131624744;
+			public static int golfFrequencyContainerView = 2131624744;
 			
 			// aapt resource value: 0x7F0E0329
-			public static int golfFrequencyFieldLayout = 2131624745;
+			public static int golfFrequencyField = 2131624745;
 			
 			// aapt resource value: 0x7F0E032A
-			public static int golfFrequencyLabel = 2131624746;
+			public static int golfFrequencyFieldLayout = 2131624746;
 			
 			// aapt resource value: 0x7F0E032B
-			public static int golfFrequencySpinner = 2131624747;
+			public static int golfFrequencyLabel = 2131624747;
 			
-			// aapt resource value: 0x7F0E034E
-			public static int guest_description = 2131624782;
+			// aapt resource value: 0x7F0E032C
+			public static int golfFrequencySpinner = 2131624748;
 			
-			// aapt resource value: 0x7F0E0353
-			public static int guest_link = 2131624787;
+			// aapt resource value: 0x7F0E034F
+			public static int guest_description = 2131624783;
 			
-			// aapt resource value: 0x7F0E0355
-			public static int guest_view = 2131624789;
+			// aapt resource value: 0x7F0E0354
+			public static int guest_link = 2131624788;
 			
-			// aapt resource value: 0x7F0E0357
-			public static int handicapContainerView = 2131624791;
+			// aapt resource value: 0x7F0E0356
+			public static int guest_view = 2131624790;
 			
-			// aapt resource value: 0x7F0E035B
-			public static int handicapField = 2131624795;
+			// aapt resource value: 0x7F0E0358
+			public static int handicapContainerView = 2131624792;
 			
 			// aapt resource value: 0x7F0E035C
-			public static int handicapFieldLayout = 2131624796;
+			public static int handicapField = 2131624796;
 			
-			// aapt resource value: 0x7F0E036F
-			public static int handicap_message = 2131624815;
+			// aapt resource value: 0x7F0E035D
+			public static int handicapFieldLayout = 2131624797;
 			
 			// aapt resource value: 0x7F0E0370
-			public static int handicap_title = 2131624816;
+			public static int handicap_message = 2131624816;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int handicap_value = 2131624817;
+			public static int handicap_title = 2131624817;
 			
-			// aapt resource value: 0x7F0E037A
-			public static int headerTitle = 2131624826;
+			// aapt resource value: 0x7F0E0372
+			public static int handicap_value = 2131624818;
 			
-			// aapt resource value: 0x7F0E03AF
-			public static int image = 2131624879;
+			// aapt resource value: 0x7F0E037B
+			public static int headerTitle = 2131624827;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int imageView = 2131624884;
+			// aapt resource value: 0x7F0E03B0
+			public static int image = 2131624880;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int image_guest = 2131624895;
+			// aapt resource value: 0x7F0E03B5
+			public static int imageView = 2131624885;
 			
-			// aapt resource value: 0x7F0E03C2
-			public static int imgProfile = 2131624898;
+			// aapt resource value: 0x7F0E03C0
+			public static int image_guest = 2131624896;
 			
-			// aapt resource value: 0x7F0E03C4
-			public static int imgStatus = 2131624900;
+			// aapt resource value: 0x7F0E03C3
+			public static int imgProfile = 2131624899;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int invitationLabel = 2131624943;
+			// aapt resource value: 0x7F0E03C5
+			public static int imgStatus = 2131624901;
 			
 			// aapt resource value: 0x7F0E03F0
-			public static int inviteAddress = 2131624944;
+			public static int invitationLabel = 2131624944;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int inviteDescriptionTextView = 2131624945;
+			public static int inviteAddress = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int inviteGolfers = 2131624946;
+			public static int inviteDescriptionTextView = 2131624946;
 			
-			// aapt resource value: 0x7F0E03F5
-			public static int inviteLayout = 2131624949;
+			// aapt resource value: 0x7F0E03F3
+			public static int inviteGolfers = 2131624947;
 			
 			// aapt resource value: 0x7F0E03F6
-			public static int inviteTextView = 2131624950;
+			public static int inviteLayout = 2131624950;
 			
 			// aapt resource value: 0x7F0E03F7
-			public static int inviteTime = 2131624951;
+			public static int inviteTextView = 2131624951;
 			
-			// aapt resource value: 0x7F0E03FD
-			public static int inviterLayout = 2131624957;
+			// aapt resource value: 0x7F0E03F8
+			public static int inviteTime = 2131624952;
 			
-			// aapt resource value: 0x7F0E041E
-			public static int iv_userPhoto = 2131624990;
+			// aapt resource value: 0x7F0E03FE
+			public static int inviterLayout = 2131624958;
 			
-			// aapt resource value: 0x7F0E0442
-			public static int lastNameField = 2131625026;
+			// aapt resource value: 0x7F0E041F
+			public static int iv_userPhoto = 2131624991;
 			
 			// aapt resource value: 0x7F0E0443
-			public static int lastNameFieldLayout = 2131625027;
+			public static int lastNameField = 2131625027;
 			
-			// aapt resource value: 0x7F0E0452
-			public static int link = 2131625042;
+			// aapt resource value: 0x7F0E0444
+			public static int lastNameFieldLayout = 2131625028;
 			
-			// aapt resource value: 0x7F0E0463
-			public static int locationLabel = 2131625059;
+			// aapt resource value: 0x7F0E0454
+			public static int link = 2131625044;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int locationProfile = 2131625060;
+			// aapt resource value: 0x7F0E0465
+			public static int locationLabel = 2131625061;
 			
-			// aapt resource value: 0x7F0E04BC
-			public static int name = 2131625148;
-			
-			// aapt resource value: 0x7F0E04BD
-			public static int nameLabel = 2131625149;
+			// aapt resource value: 0x7F0E0466
+			public static int locationProfile = 2131625062;
 			
 			// aapt resource value: 0x7F0E04BE
-			public static int nameProfile = 2131625150;
+			public static int name = 2131625150;
 			
 			// aapt resource value: 0x7F0E04BF
-			public static int nameText = 2131625151;
+			public static int nameLabel = 2131625151;
 			
-			// aapt resource value: 0x7F0E052B
-			public static int pb_editPhoto = 2131625259;
+			// aapt resource value: 0x7F0E04C0
+			public static int nameProfile = 2131625152;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int pendingTag = 2131625275;
+			// aapt resource value: 0x7F0E04C1
+			public static int nameText = 2131625153;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int phoneNumberField = 2131625281;
+			// aapt resource value: 0x7F0E052D
+			public static int pb_editPhoto = 2131625261;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int phoneNumberFieldLayout = 2131625282;
+			// aapt resource value: 0x7F0E053D
+			public static int pendingTag = 2131625277;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int placeholderImageView = 2131625296;
+			// aapt resource value: 0x7F0E0543
+			public static int phoneNumberField = 2131625283;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int playStyleContainerView = 2131625297;
+			// aapt resource value: 0x7F0E0544
+			public static int phoneNumberFieldLayout = 2131625284;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int playStyleOptionTextView = 2131625298;
+			public static int placeholderImageView = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int playStyleOptionsView = 2131625299;
+			public static int playStyleContainerView = 2131625299;
 			
-			// aapt resource value: 0x7F0E0561
-			public static int plus_handicap_radio = 2131625313;
+			// aapt resource value: 0x7F0E0554
+			public static int playStyleOptionTextView = 2131625300;
 			
-			// aapt resource value: 0x7F0E0562
-			public static int plus_handicap_symbol = 2131625314;
+			// aapt resource value: 0x7F0E0555
+			public static int playStyleOptionsView = 2131625301;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int plus_handicap_title = 2131625315;
+			public static int plus_handicap_radio = 2131625315;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int png_defaultProfile = 2131625316;
+			public static int plus_handicap_symbol = 2131625316;
 			
-			// aapt resource value: 0x7F0E0578
-			public static int postalCodeField = 2131625336;
+			// aapt resource value: 0x7F0E0565
+			public static int plus_handicap_title = 2131625317;
 			
-			// aapt resource value: 0x7F0E0579
-			public static int postalCodeFieldLayout = 2131625337;
+			// aapt resource value: 0x7F0E0566
+			public static int png_defaultProfile = 2131625318;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int privacy_green_check = 2131625359;
+			// aapt resource value: 0x7F0E057A
+			public static int postalCodeField = 2131625338;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int privacy_loading = 2131625360;
+			// aapt resource value: 0x7F0E057B
+			public static int postalCodeFieldLayout = 2131625339;
 			
 			// aapt resource value: 0x7F0E0591
-			public static int privacy_settings_description = 2131625361;
+			public static int privacy_green_check = 2131625361;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int privacy_settings_recyclerView = 2131625362;
+			public static int privacy_loading = 2131625362;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int privacy_settings_value = 2131625363;
+			public static int privacy_settings_description = 2131625363;
 			
 			// aapt resource value: 0x7F0E0594
-			public static int privacy_settings_value_description = 2131625364;
+			public static int privacy_settings_recyclerView = 2131625364;
 			
 			// aapt resource value: 0x7F0E0595
-			public static int privacy_settings_values_recycler_view = 2131625365;
+			public static int privacy_settings_value = 2131625365;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int privacy_toolbar = 2131625366;
+			public static int privacy_settings_value_description = 2131625366;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int profileActionButton = 2131625369;
+			// aapt resource value: 0x7F0E0597
+			public static int privacy_settings_values_recycler_view = 2131625367;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int ratingBar = 2131625436;
+			// aapt resource value: 0x7F0E0598
+			public static int privacy_toolbar = 2131625368;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recyclerView = 2131625455;
+			// aapt resource value: 0x7F0E059B
+			public static int profileActionButton = 2131625371;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recyclerview = 2131625462;
+			// aapt resource value: 0x7F0E05DE
+			public static int ratingBar = 2131625438;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int requestTag = 2131625478;
+			// aapt resource value: 0x7F0E05F1
+			public static int recyclerView = 2131625457;
 			
-			// aapt resource value: 0x7F0E0634
-			public static int roundPlayCountLabel = 2131625524;
+			// aapt resource value: 0x7F0E05F8
+			public static int recyclerview = 2131625464;
 			
-			// aapt resource value: 0x7F0E063F
-			public static int rv_settingsValues = 2131625535;
+			// aapt resource value: 0x7F0E0608
+			public static int requestTag = 2131625480;
 			
-			// aapt resource value: 0x7F0E0640
-			public static int save = 2131625536;
+			// aapt resource value: 0x7F0E0636
+			public static int roundPlayCountLabel = 2131625526;
+			
+			// aapt resource value: 0x7F0E0641
+			public static int rv_settingsValues = 2131625537;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int saveButton = 2131625538;
+			public static int save = 2131625538;
 			
-			// aapt resource value: 0x7F0E065A
-			public static int scrollView = 2131625562;
+			// aapt resource value: 0x7F0E0644
+			public static int saveButton = 2131625540;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int searchBar = 2131625563;
+			// aapt resource value: 0x7F0E065C
+			public static int scrollView = 2131625564;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int selectable = 2131625591;
+			// aapt resource value: 0x7F0E065D
+			public static int searchBar = 2131625565;
 			
-			// aapt resource value: 0x7F0E068D
-			public static int skillLevelContainerView = 2131625613;
-			
-			// aapt resource value: 0x7F0E068E
-			public static int skillLevelField = 2131625614;
+			// aapt resource value: 0x7F0E0679
+			public static int selectable = 2131625593;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int skillLevelFieldLayout = 2131625615;
+			public static int skillLevelContainerView = 2131625615;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int skillLevelLabel = 2131625616;
+			public static int skillLevelField = 2131625616;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int skillLevelSpinner = 2131625617;
+			public static int skillLevelFieldLayout = 2131625617;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int solvitro_confirm = 2131625626;
+			// aapt resource value: 0x7F0E0692
+			public static int skillLevelLabel = 2131625618;
 			
-			// aapt resource value: 0x7F0E069B
-			public static int solvitro_item_description = 2131625627;
+			// aapt resource value: 0x7F0E0693
+			public static int skillLevelSpinner = 2131625619;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int solvitro_item_status = 2131625628;
+			public static int solvitro_confirm = 2131625628;
 			
 			// aapt resource value: 0x7F0E069D
-			public static int solvitro_item_switch = 2131625629;
+			public static int solvitro_item_description = 2131625629;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int solvitro_item_title = 2131625630;
+			public static int solvitro_item_status = 2131625630;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int solvitro_list = 2131625631;
+			public static int solvitro_item_switch = 2131625631;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int stateField = 2131625659;
+			// aapt resource value: 0x7F0E06A0
+			public static int solvitro_item_title = 2131625632;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int stateFieldLayout = 2131625660;
+			// aapt resource value: 0x7F0E06A1
+			public static int solvitro_list = 2131625633;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int stateProvinceSpinner = 2131625661;
+			public static int stateField = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int status = 2131625668;
+			// aapt resource value: 0x7F0E06BE
+			public static int stateFieldLayout = 2131625662;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subtitle = 2131625679;
+			// aapt resource value: 0x7F0E06BF
+			public static int stateProvinceSpinner = 2131625663;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int swipeRefresh = 2131625694;
+			// aapt resource value: 0x7F0E06C6
+			public static int status = 2131625670;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int swipeRefreshLayout = 2131625695;
+			// aapt resource value: 0x7F0E06D1
+			public static int subtitle = 2131625681;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int tabBarLy = 2131625705;
+			// aapt resource value: 0x7F0E06E0
+			public static int swipeRefresh = 2131625696;
 			
-			// aapt resource value: 0x7F0E06EA
-			public static int tabContainerLy = 2131625706;
+			// aapt resource value: 0x7F0E06E1
+			public static int swipeRefreshLayout = 2131625697;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int textCircleView = 2131625734;
+			// aapt resource value: 0x7F0E06EB
+			public static int tabBarLy = 2131625707;
+			
+			// aapt resource value: 0x7F0E06EC
+			public static int tabContainerLy = 2131625708;
 			
 			// aapt resource value: 0x7F0E0708
-			public static int textView = 2131625736;
-			
-			// aapt resource value: 0x7F0E0709
-			public static int textView2 = 2131625737;
+			public static int textCircleView = 2131625736;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int textView3 = 2131625738;
+			public static int textView = 2131625738;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int textView5 = 2131625739;
+			public static int textView2 = 2131625739;
 			
-			// aapt resource value: 0x7F0E070F
-			public static int text_circle_view_guest = 2131625743;
+			// aapt resource value: 0x7F0E070C
+			public static int textView3 = 2131625740;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int title = 2131625762;
+			// aapt resource value: 0x7F0E070D
+			public static int textView5 = 2131625741;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int titleLabel = 2131625763;
+			// aapt resource value: 0x7F0E0712
+			public static int text_circle_view_guest = 2131625746;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toolbar = 2131625784;
+			// aapt resource value: 0x7F0E0725
+			public static int title = 2131625765;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int toolbarTitle = 2131625786;
+			// aapt resource value: 0x7F0E0726
+			public static int titleLabel = 2131625766;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int toolbar_layout = 2131625787;
+			public static int toolbar = 2131625787;
 			
-			// aapt resource value: 0x7F0E0764
-			public static int tv_averageScoreLabel = 2131625828;
+			// aapt resource value: 0x7F0E073D
+			public static int toolbarTitle = 2131625789;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int tv_friendCountLabel = 2131625836;
+			// aapt resource value: 0x7F0E073E
+			public static int toolbar_layout = 2131625790;
 			
-			// aapt resource value: 0x7F0E077F
-			public static int tv_privacySettingDescription = 2131625855;
+			// aapt resource value: 0x7F0E0767
+			public static int tv_averageScoreLabel = 2131625831;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int tv_roundPlayCountLabel = 2131625859;
+			// aapt resource value: 0x7F0E076F
+			public static int tv_friendCountLabel = 2131625839;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int userHour = 2131625891;
+			// aapt resource value: 0x7F0E0782
+			public static int tv_privacySettingDescription = 2131625858;
 			
-			// aapt resource value: 0x7F0E07A4
-			public static int userImage = 2131625892;
+			// aapt resource value: 0x7F0E0786
+			public static int tv_roundPlayCountLabel = 2131625862;
 			
-			// aapt resource value: 0x7F0E07A9
-			public static int userPhotoImageView = 2131625897;
+			// aapt resource value: 0x7F0E07A6
+			public static int userHour = 2131625894;
 			
-			// aapt resource value: 0x7F0E07B2
-			public static int usernameField = 2131625906;
+			// aapt resource value: 0x7F0E07A7
+			public static int userImage = 2131625895;
 			
-			// aapt resource value: 0x7F0E07B3
-			public static int usernameFieldLayout = 2131625907;
+			// aapt resource value: 0x7F0E07AC
+			public static int userPhotoImageView = 2131625900;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int usernameLabel = 2131625908;
+			// aapt resource value: 0x7F0E07B5
+			public static int usernameField = 2131625909;
 			
-			// aapt resource value: 0x7F0E07C1
-			public static int view = 2131625921;
+			// aapt resource value: 0x7F0E07B6
+			public static int usernameFieldLayout = 2131625910;
 			
-			// aapt resource value: 0x7F0E07E0
-			public static int welteren_privacy_policy_description = 2131625952;
+			// aapt resource value: 0x7F0E07B7
+			public static int usernameLabel = 2131625911;
+			
+			// aapt resource value: 0x7F0E07C4
+			public static int view = 2131625924;
+			
+			// aapt resource value: 0x7F0E07E3
+			public static int welteren_privacy_policy_description = 2131625955;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -697,131 +697,131 @@ namespace CyleRa.Social.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F0400D8
-			public static int fragment_friend_list = 2130968792;
-			
 			// aapt resource value: 0x7F0400D9
-			public static int fragment_friend_status_include = 2130968793;
+			public static int fragment_friend_list = 2130968793;
 			
-			// aapt resource value: 0x7F0400FD
-			public static int fragment_notification_view = 2130968829;
+			// aapt resource value: 0x7F0400DA
+			public static int fragment_friend_status_include = 2130968794;
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_privacy_settings_view = 2130968838;
+			// aapt resource value: 0x7F0400FE
+			public static int fragment_notification_view = 2130968830;
 			
 			// aapt resource value: 0x7F040108
-			public static int fragment_profile_edit_view = 2130968840;
+			public static int fragment_privacy_settings_view = 2130968840;
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_profile_screen_view = 2130968841;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_profile_edit_view = 2130968842;
 			
-			// aapt resource value: 0x7F04011E
-			public static int fragment_search_contacts_view = 2130968862;
-			
-			// aapt resource value: 0x7F04011F
-			public static int fragment_search_facebook_view = 2130968863;
+			// aapt resource value: 0x7F04010B
+			public static int fragment_profile_screen_view = 2130968843;
 			
 			// aapt resource value: 0x7F040120
-			public static int fragment_search_friend_container_view = 2130968864;
+			public static int fragment_search_contacts_view = 2130968864;
 			
 			// aapt resource value: 0x7F040121
-			public static int fragment_search_gn_friend_view = 2130968865;
+			public static int fragment_search_facebook_view = 2130968865;
 			
-			// aapt resource value: 0x7F04012F
-			public static int fragment_solvitro = 2130968879;
+			// aapt resource value: 0x7F040122
+			public static int fragment_search_friend_container_view = 2130968866;
 			
-			// aapt resource value: 0x7F040183
-			public static int item_play_style_option = 2130968963;
+			// aapt resource value: 0x7F040123
+			public static int fragment_search_gn_friend_view = 2130968867;
 			
-			// aapt resource value: 0x7F0401E6
-			public static int layout_friend_invite_item = 2130969062;
+			// aapt resource value: 0x7F040131
+			public static int fragment_solvitro = 2130968881;
 			
-			// aapt resource value: 0x7F0401E7
-			public static int layout_friend_list_item = 2130969063;
+			// aapt resource value: 0x7F040185
+			public static int item_play_style_option = 2130968965;
 			
 			// aapt resource value: 0x7F0401E8
-			public static int layout_friend_profile_dialog = 2130969064;
+			public static int layout_friend_invite_item = 2130969064;
 			
 			// aapt resource value: 0x7F0401E9
-			public static int layout_friend_status_item = 2130969065;
+			public static int layout_friend_list_item = 2130969065;
 			
-			// aapt resource value: 0x7F040200
-			public static int layout_image_selector_item = 2130969088;
+			// aapt resource value: 0x7F0401EA
+			public static int layout_friend_profile_dialog = 2130969066;
 			
-			// aapt resource value: 0x7F040214
-			public static int layout_notification_error_message = 2130969108;
+			// aapt resource value: 0x7F0401EB
+			public static int layout_friend_status_item = 2130969067;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_notification_header_item = 2130969109;
+			// aapt resource value: 0x7F040202
+			public static int layout_image_selector_item = 2130969090;
 			
 			// aapt resource value: 0x7F040216
-			public static int layout_notification_invite_play_dialog = 2130969110;
+			public static int layout_notification_error_message = 2130969110;
 			
 			// aapt resource value: 0x7F040217
-			public static int layout_notification_invite_play_item = 2130969111;
+			public static int layout_notification_header_item = 2130969111;
 			
 			// aapt resource value: 0x7F040218
-			public static int layout_notification_no_result = 2130969112;
+			public static int layout_notification_invite_play_dialog = 2130969112;
 			
-			// aapt resource value: 0x7F04021F
-			public static int layout_pending_friend_request_item = 2130969119;
+			// aapt resource value: 0x7F040219
+			public static int layout_notification_invite_play_item = 2130969113;
 			
-			// aapt resource value: 0x7F040220
-			public static int layout_pending_friend_request_load_more = 2130969120;
+			// aapt resource value: 0x7F04021A
+			public static int layout_notification_no_result = 2130969114;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_privacy_settings_main = 2130969123;
+			// aapt resource value: 0x7F040221
+			public static int layout_pending_friend_request_item = 2130969121;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_privacy_settings_privacy_policy = 2130969124;
+			// aapt resource value: 0x7F040222
+			public static int layout_pending_friend_request_load_more = 2130969122;
 			
 			// aapt resource value: 0x7F040225
-			public static int layout_privacy_settings_value_description = 2130969125;
+			public static int layout_privacy_settings_main = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_privacy_settings_values = 2130969126;
+			public static int layout_privacy_settings_privacy_policy = 2130969126;
 			
-			// aapt resource value: 0x7F04022A
-			public static int layout_profile_customer_editing_view = 2130969130;
+			// aapt resource value: 0x7F040227
+			public static int layout_privacy_settings_value_description = 2130969127;
 			
-			// aapt resource value: 0x7F04022B
-			public static int layout_profile_customer_view = 2130969131;
+			// aapt resource value: 0x7F040228
+			public static int layout_privacy_settings_values = 2130969128;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_profile_private_view = 2130969132;
+			public static int layout_profile_customer_editing_view = 2130969132;
 			
 			// aapt resource value: 0x7F04022D
-			public static int layout_profile_public_view = 2130969133;
+			public static int layout_profile_customer_view = 2130969133;
 			
 			// aapt resource value: 0x7F04022E
-			public static int layout_profile_section_header_view = 2130969134;
+			public static int layout_profile_private_view = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_profile_social_editing_view = 2130969135;
+			public static int layout_profile_public_view = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_profile_social_view = 2130969136;
+			public static int layout_profile_section_header_view = 2130969136;
 			
-			// aapt resource value: 0x7F040236
-			public static int layout_search_gn_invite = 2130969142;
+			// aapt resource value: 0x7F040231
+			public static int layout_profile_social_editing_view = 2130969137;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_search_gn_load_more = 2130969143;
+			// aapt resource value: 0x7F040232
+			public static int layout_profile_social_view = 2130969138;
 			
 			// aapt resource value: 0x7F040238
-			public static int layout_search_gn_profile_summary = 2130969144;
+			public static int layout_search_gn_invite = 2130969144;
 			
 			// aapt resource value: 0x7F040239
-			public static int layout_search_gn_suggested_friends_panel = 2130969145;
+			public static int layout_search_gn_load_more = 2130969145;
 			
-			// aapt resource value: 0x7F040241
-			public static int layout_solvitro_item = 2130969153;
+			// aapt resource value: 0x7F04023A
+			public static int layout_search_gn_profile_summary = 2130969146;
 			
-			// aapt resource value: 0x7F040242
-			public static int layout_spinner_dropdown = 2130969154;
+			// aapt resource value: 0x7F04023B
+			public static int layout_search_gn_suggested_friends_panel = 2130969147;
 			
 			// aapt resource value: 0x7F040243
-			public static int layout_spinner_item = 2130969155;
+			public static int layout_solvitro_item = 2130969155;
+			
+			// aapt resource value: 0x7F040244
+			public static int layout_spinner_dropdown = 2130969156;
+			
+			// aapt resource value: 0x7F040245
+			public static int layout_spinner_item = 2130969157;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

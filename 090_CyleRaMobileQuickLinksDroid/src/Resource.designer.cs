@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FF
 			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int container = 2131624350;
+			// aapt resource value: 0x7F0E019F
+			public static int container = 2131624351;
 			
-			// aapt resource value: 0x7F0E03B4
-			public static int imageView = 2131624884;
+			// aapt resource value: 0x7F0E03B5
+			public static int imageView = 2131624885;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int overlayView = 2131625210;
+			// aapt resource value: 0x7F0E04FC
+			public static int overlayView = 2131625212;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int quickLinksGridView = 2131625416;
+			// aapt resource value: 0x7F0E05CA
+			public static int quickLinksGridView = 2131625418;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int subtitleTextView = 2131625683;
+			// aapt resource value: 0x7F0E06D5
+			public static int subtitleTextView = 2131625685;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int titleTextView = 2131625767;
+			// aapt resource value: 0x7F0E072A
+			public static int titleTextView = 2131625770;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_quick_links = 2130968845;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_quick_links = 2130968847;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_quick_link_header = 2130968968;
+			// aapt resource value: 0x7F04018A
+			public static int item_quick_link_header = 2130968970;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_quick_link_item = 2130968969;
+			// aapt resource value: 0x7F04018B
+			public static int item_quick_link_item = 2130968971;
 			
-			// aapt resource value: 0x7F04019C
-			public static int item_sponsor_item = 2130968988;
+			// aapt resource value: 0x7F04019E
+			public static int item_sponsor_item = 2130968990;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
