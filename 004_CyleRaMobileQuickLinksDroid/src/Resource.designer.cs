@@ -47,23 +47,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E0610
 			public static int retryBtn = 2131625488;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int subtitleLbl = 2131625680;
+			// aapt resource value: 0x7F0E06D1
+			public static int subtitleLbl = 2131625681;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int swipeRefreshLayout = 2131625694;
+			// aapt resource value: 0x7F0E06DF
+			public static int swipeRefreshLayout = 2131625695;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int titleLbl = 2131625763;
+			// aapt resource value: 0x7F0E0724
+			public static int titleLbl = 2131625764;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int webView = 2131625946;
-			
-			// aapt resource value: 0x7F0E07DC
-			public static int webview_custom_toolbar = 2131625948;
+			// aapt resource value: 0x7F0E07DB
+			public static int webView = 2131625947;
 			
 			// aapt resource value: 0x7F0E07DD
-			public static int webview_custom_toolbar_title = 2131625949;
+			public static int webview_custom_toolbar = 2131625949;
+			
+			// aapt resource value: 0x7F0E07DE
+			public static int webview_custom_toolbar_title = 2131625950;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -75,8 +75,8 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010D
-			public static int fragment_quick_links_web = 2130968845;
+			// aapt resource value: 0x7F04010E
+			public static int fragment_quick_links_web = 2130968846;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -84,26 +84,26 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E05EF
 			public static int recyclerView = 2131625455;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int static_information_view_container = 2131625665;
+			// aapt resource value: 0x7F0E06C2
+			public static int static_information_view_container = 2131625666;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int swipeRefresh = 2131625693;
-			
-			// aapt resource value: 0x7F0E0705
-			public static int textCircleView = 2131625733;
+			// aapt resource value: 0x7F0E06DE
+			public static int swipeRefresh = 2131625694;
 			
 			// aapt resource value: 0x7F0E0706
-			public static int textLabel = 2131625734;
+			public static int textCircleView = 2131625734;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int title = 2131625761;
+			// aapt resource value: 0x7F0E0707
+			public static int textLabel = 2131625735;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int titleLabel = 2131625762;
+			public static int title = 2131625762;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int viewSwitcher = 2131625926;
+			// aapt resource value: 0x7F0E0723
+			public static int titleLabel = 2131625763;
+			
+			// aapt resource value: 0x7F0E07C7
+			public static int viewSwitcher = 2131625927;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -115,14 +115,14 @@ namespace CyleRa.ActivityFeed.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F040104
-			public static int fragment_personal_activity_feed = 2130968836;
+			// aapt resource value: 0x7F040105
+			public static int fragment_personal_activity_feed = 2130968837;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_activity_feed_footer = 2130968900;
+			// aapt resource value: 0x7F040147
+			public static int item_activity_feed_footer = 2130968903;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_activity_feed_item = 2130968901;
+			// aapt resource value: 0x7F040148
+			public static int item_activity_feed_item = 2130968904;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

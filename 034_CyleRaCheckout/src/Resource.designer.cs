@@ -613,11 +613,17 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E03AC
 			public static int iconImageView = 2131624876;
 			
+			// aapt resource value: 0x7F0E03AF
+			public static int image = 2131624879;
+			
 			// aapt resource value: 0x7F0E03B4
 			public static int imageView = 2131624884;
 			
 			// aapt resource value: 0x7F0E03BD
 			public static int imageView_benefits = 2131624893;
+			
+			// aapt resource value: 0x7F0E03E0
+			public static int info_view_includes = 2131624928;
 			
 			// aapt resource value: 0x7F0E03EB
 			public static int input = 2131624939;
@@ -688,11 +694,17 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E047A
 			public static int mainLabel = 2131625082;
 			
+			// aapt resource value: 0x7F0E047C
+			public static int main_action = 2131625084;
+			
 			// aapt resource value: 0x7F0E0484
 			public static int map_view = 2131625092;
 			
 			// aapt resource value: 0x7F0E049B
 			public static int message = 2131625115;
+			
+			// aapt resource value: 0x7F0E04A3
+			public static int modifyReservationNumberOfPlayersGroup = 2131625123;
 			
 			// aapt resource value: 0x7F0E04B8
 			public static int moreInfoAction = 2131625144;
@@ -916,224 +928,227 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0689
 			public static int sidecart_webView = 2131625609;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int six_golfers_option = 2131625611;
+			// aapt resource value: 0x7F0E068C
+			public static int six_golfers_option = 2131625612;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int spinner_cancellation_reason = 2131625644;
+			// aapt resource value: 0x7F0E06AD
+			public static int spinner_cancellation_reason = 2131625645;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int splitPaymentSwitch = 2131625647;
+			// aapt resource value: 0x7F0E06B0
+			public static int splitPaymentSwitch = 2131625648;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int start_text = 2131625656;
+			// aapt resource value: 0x7F0E06B9
+			public static int start_text = 2131625657;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int stateProvinceSpinner = 2131625660;
+			// aapt resource value: 0x7F0E06BD
+			public static int stateProvinceSpinner = 2131625661;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int state_select = 2131625662;
+			// aapt resource value: 0x7F0E06BF
+			public static int state_select = 2131625663;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int stepIndicator = 2131625669;
-			
-			// aapt resource value: 0x7F0E06CA
-			public static int subtext = 2131625674;
+			// aapt resource value: 0x7F0E06C6
+			public static int stepIndicator = 2131625670;
 			
 			// aapt resource value: 0x7F0E06CB
-			public static int subtext_bottom = 2131625675;
+			public static int subtext = 2131625675;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int subtext_top = 2131625677;
+			// aapt resource value: 0x7F0E06CC
+			public static int subtext_bottom = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int subtitle = 2131625678;
+			public static int subtext_top = 2131625678;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int subtitleTextView = 2131625682;
+			// aapt resource value: 0x7F0E06CF
+			public static int subtitle = 2131625679;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int swipeRefresh = 2131625693;
+			// aapt resource value: 0x7F0E06D3
+			public static int subtitleTextView = 2131625683;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipe_refresh = 2131625696;
+			// aapt resource value: 0x7F0E06DE
+			public static int swipeRefresh = 2131625694;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int switchControl = 2131625699;
+			// aapt resource value: 0x7F0E06E1
+			public static int swipe_refresh = 2131625697;
 			
-			// aapt resource value: 0x7F0E06FB
-			public static int tee_time_agreement_label = 2131625723;
+			// aapt resource value: 0x7F0E06E4
+			public static int switchControl = 2131625700;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int tee_time_agreement_switch = 2131625724;
+			public static int tee_time_agreement_label = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int tee_time_confirmation_primary_action_btn = 2131625725;
+			public static int tee_time_agreement_switch = 2131625725;
 			
-			// aapt resource value: 0x7F0E06FF
-			public static int terms = 2131625727;
+			// aapt resource value: 0x7F0E06FE
+			public static int tee_time_confirmation_primary_action_btn = 2131625726;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int terms_and_conditions = 2131625728;
+			public static int terms = 2131625728;
 			
 			// aapt resource value: 0x7F0E0701
-			public static int terms_cond_string = 2131625729;
+			public static int terms_and_conditions = 2131625729;
 			
 			// aapt resource value: 0x7F0E0702
-			public static int terms_summary = 2131625730;
+			public static int terms_cond_string = 2131625730;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int thank_you = 2131625744;
+			// aapt resource value: 0x7F0E0703
+			public static int terms_summary = 2131625731;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int three_golfers_option = 2131625751;
+			// aapt resource value: 0x7F0E0711
+			public static int thank_you = 2131625745;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int time = 2131625754;
+			// aapt resource value: 0x7F0E0718
+			public static int three_golfers_option = 2131625752;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int time_and_golfers = 2131625757;
+			// aapt resource value: 0x7F0E071B
+			public static int time = 2131625755;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int title = 2131625761;
+			// aapt resource value: 0x7F0E071E
+			public static int time_and_golfers = 2131625758;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int titleLabel = 2131625762;
+			public static int title = 2131625762;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int titleTextView = 2131625766;
+			// aapt resource value: 0x7F0E0723
+			public static int titleLabel = 2131625763;
 			
-			// aapt resource value: 0x7F0E072F
-			public static int toastHeaderText = 2131625775;
+			// aapt resource value: 0x7F0E0727
+			public static int titleTextView = 2131625767;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int toastIcon = 2131625776;
+			public static int toastHeaderText = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int toastLinkLabel = 2131625777;
+			public static int toastIcon = 2131625777;
 			
 			// aapt resource value: 0x7F0E0732
-			public static int toastSubheaderText = 2131625778;
+			public static int toastLinkLabel = 2131625778;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int toolbar = 2131625783;
+			// aapt resource value: 0x7F0E0733
+			public static int toastSubheaderText = 2131625779;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int transaction_amount_tv = 2131625805;
+			// aapt resource value: 0x7F0E0738
+			public static int toolbar = 2131625784;
 			
 			// aapt resource value: 0x7F0E074E
-			public static int transaction_created_date_tv = 2131625806;
+			public static int transaction_amount_tv = 2131625806;
 			
 			// aapt resource value: 0x7F0E074F
-			public static int transaction_description_tv = 2131625807;
+			public static int transaction_created_date_tv = 2131625807;
 			
 			// aapt resource value: 0x7F0E0750
-			public static int transaction_expiration_tv = 2131625808;
+			public static int transaction_description_tv = 2131625808;
 			
 			// aapt resource value: 0x7F0E0751
-			public static int transaction_icon_fl = 2131625809;
+			public static int transaction_expiration_tv = 2131625809;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int transaction_icon_iv = 2131625810;
+			public static int transaction_icon_fl = 2131625810;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int transaction_reservation_tv = 2131625811;
+			public static int transaction_icon_iv = 2131625811;
 			
-			// aapt resource value: 0x7F0E0755
-			public static int ttp_add_protection_linearlayout = 2131625813;
+			// aapt resource value: 0x7F0E0754
+			public static int transaction_reservation_tv = 2131625812;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int ttp_add_protection_radiobutton = 2131625814;
+			public static int ttp_add_protection_linearlayout = 2131625814;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int ttp_add_protection_title_textview = 2131625815;
+			public static int ttp_add_protection_radiobutton = 2131625815;
 			
 			// aapt resource value: 0x7F0E0758
-			public static int ttp_add_protection_value_textview = 2131625816;
+			public static int ttp_add_protection_title_textview = 2131625816;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int ttp_description_textview = 2131625817;
+			public static int ttp_add_protection_value_textview = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int ttp_non_refundable_linearlayout = 2131625818;
+			public static int ttp_description_textview = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int ttp_non_refundable_radiobutton = 2131625819;
+			public static int ttp_non_refundable_linearlayout = 2131625819;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int ttp_non_refundable_title_textview = 2131625820;
+			public static int ttp_non_refundable_radiobutton = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int ttp_non_refundable_value_textview = 2131625821;
+			public static int ttp_non_refundable_title_textview = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int ttp_policy_textview = 2131625822;
+			public static int ttp_non_refundable_value_textview = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int ttp_title_textview = 2131625823;
+			public static int ttp_policy_textview = 2131625823;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int two_golfers_option = 2131625867;
+			// aapt resource value: 0x7F0E0760
+			public static int ttp_title_textview = 2131625824;
 			
-			// aapt resource value: 0x7F0E079E
-			public static int upsaleHeaderText = 2131625886;
+			// aapt resource value: 0x7F0E078C
+			public static int two_golfers_option = 2131625868;
 			
 			// aapt resource value: 0x7F0E079F
-			public static int upsaleSubheaderText = 2131625887;
+			public static int upsaleHeaderText = 2131625887;
 			
 			// aapt resource value: 0x7F0E07A0
-			public static int use_add_header = 2131625888;
+			public static int upsaleSubheaderText = 2131625888;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int use_header = 2131625889;
+			public static int use_add_header = 2131625889;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int valueTextView = 2131625911;
+			// aapt resource value: 0x7F0E07A2
+			public static int use_header = 2131625890;
 			
-			// aapt resource value: 0x7F0E07C3
-			public static int viewBlocker = 2131625923;
+			// aapt resource value: 0x7F0E07B8
+			public static int valueTextView = 2131625912;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int vipContinueButton = 2131625932;
+			// aapt resource value: 0x7F0E07C4
+			public static int viewBlocker = 2131625924;
+			
+			// aapt resource value: 0x7F0E07C7
+			public static int viewSwitcher = 2131625927;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int vipWebView = 2131625933;
+			public static int vipContinueButton = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int vip_button_label = 2131625934;
+			public static int vipWebView = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int vip_rewards_action = 2131625935;
+			public static int vip_button_label = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int vip_rewards_label = 2131625936;
+			public static int vip_rewards_action = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int vip_rewards_title = 2131625937;
+			public static int vip_rewards_label = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int vip_text = 2131625938;
+			public static int vip_rewards_title = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int vip_web_view = 2131625939;
+			public static int vip_text = 2131625939;
 			
 			// aapt resource value: 0x7F0E07D4
-			public static int vip_web_view_done = 2131625940;
+			public static int vip_web_view = 2131625940;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int vox_toggle = 2131625941;
+			public static int vip_web_view_done = 2131625941;
 			
-			// aapt resource value: 0x7F0E07D9
-			public static int walletImageView = 2131625945;
+			// aapt resource value: 0x7F0E07D6
+			public static int vox_toggle = 2131625942;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int web_view = 2131625947;
+			// aapt resource value: 0x7F0E07DA
+			public static int walletImageView = 2131625946;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int weekday_details = 2131625950;
+			// aapt resource value: 0x7F0E07DC
+			public static int web_view = 2131625948;
 			
-			// aapt resource value: 0x7F0E07E5
-			public static int write_course_review = 2131625957;
+			// aapt resource value: 0x7F0E07DF
+			public static int weekday_details = 2131625951;
+			
+			// aapt resource value: 0x7F0E07E6
+			public static int write_course_review = 2131625958;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1193,236 +1208,245 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0400F4
 			public static int fragment_masterpass_login = 2130968820;
 			
-			// aapt resource value: 0x7F040102
-			public static int fragment_payment_manager = 2130968834;
+			// aapt resource value: 0x7F0400F8
+			public static int fragment_modify_reservation = 2130968824;
 			
-			// aapt resource value: 0x7F040109
-			public static int fragment_promo_selector = 2130968841;
+			// aapt resource value: 0x7F040103
+			public static int fragment_payment_manager = 2130968835;
 			
-			// aapt resource value: 0x7F040124
-			public static int fragment_select_month_year_dialog_checkout_module = 2130968868;
+			// aapt resource value: 0x7F04010A
+			public static int fragment_promo_selector = 2130968842;
 			
-			// aapt resource value: 0x7F040128
-			public static int fragment_sidecart_create_account = 2130968872;
+			// aapt resource value: 0x7F040110
+			public static int fragment_reservation_history = 2130968848;
 			
-			// aapt resource value: 0x7F04012D
-			public static int fragment_split_payment_overlay = 2130968877;
+			// aapt resource value: 0x7F040126
+			public static int fragment_select_month_year_dialog_checkout_module = 2130968870;
 			
-			// aapt resource value: 0x7F04012F
-			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968879;
+			// aapt resource value: 0x7F04012A
+			public static int fragment_sidecart_create_account = 2130968874;
 			
 			// aapt resource value: 0x7F040130
-			public static int fragment_tee_time_confirmation = 2130968880;
-			
-			// aapt resource value: 0x7F040131
-			public static int fragment_tee_time_detail_plus = 2130968881;
+			public static int fragment_split_payment_overlay = 2130968880;
 			
 			// aapt resource value: 0x7F040132
-			public static int fragment_tee_time_reservation_detail = 2130968882;
+			public static int fragment_tee_time_checkout_plus_alternate_banner = 2130968882;
+			
+			// aapt resource value: 0x7F040133
+			public static int fragment_tee_time_confirmation = 2130968883;
 			
 			// aapt resource value: 0x7F040134
-			public static int fragment_vip_checkout = 2130968884;
+			public static int fragment_tee_time_detail_plus = 2130968884;
 			
 			// aapt resource value: 0x7F040135
-			public static int fragment_vip_confirmation = 2130968885;
-			
-			// aapt resource value: 0x7F040136
-			public static int fragment_vip_landing = 2130968886;
+			public static int fragment_tee_time_reservation_detail = 2130968885;
 			
 			// aapt resource value: 0x7F040137
-			public static int fragment_vip_settings = 2130968887;
+			public static int fragment_vip_checkout = 2130968887;
 			
 			// aapt resource value: 0x7F040138
-			public static int fragment_vip_web_view = 2130968888;
+			public static int fragment_vip_confirmation = 2130968888;
 			
-			// aapt resource value: 0x7F040141
-			public static int item_account_balance_transaction = 2130968897;
+			// aapt resource value: 0x7F040139
+			public static int fragment_vip_landing = 2130968889;
 			
-			// aapt resource value: 0x7F040142
-			public static int item_account_credit_detail = 2130968898;
+			// aapt resource value: 0x7F04013A
+			public static int fragment_vip_settings = 2130968890;
 			
-			// aapt resource value: 0x7F040143
-			public static int item_account_credit_terms = 2130968899;
+			// aapt resource value: 0x7F04013B
+			public static int fragment_vip_web_view = 2130968891;
+			
+			// aapt resource value: 0x7F040144
+			public static int item_account_balance_transaction = 2130968900;
+			
+			// aapt resource value: 0x7F040145
+			public static int item_account_credit_detail = 2130968901;
 			
 			// aapt resource value: 0x7F040146
-			public static int item_ad_web_view_container = 2130968902;
+			public static int item_account_credit_terms = 2130968902;
 			
-			// aapt resource value: 0x7F04014A
-			public static int item_bay_reservation = 2130968906;
-			
-			// aapt resource value: 0x7F04014B
-			public static int item_cancellation_workflow_description = 2130968907;
-			
-			// aapt resource value: 0x7F04014C
-			public static int item_cancellation_workflow_dropdown_field = 2130968908;
+			// aapt resource value: 0x7F040149
+			public static int item_ad_web_view_container = 2130968905;
 			
 			// aapt resource value: 0x7F04014D
-			public static int item_cancellation_workflow_header = 2130968909;
+			public static int item_bay_reservation = 2130968909;
 			
 			// aapt resource value: 0x7F04014E
-			public static int item_cancellation_workflow_label_field = 2130968910;
+			public static int item_cancellation_workflow_description = 2130968910;
 			
 			// aapt resource value: 0x7F04014F
-			public static int item_cancellation_workflow_lanredor = 2130968911;
+			public static int item_cancellation_workflow_dropdown_field = 2130968911;
 			
 			// aapt resource value: 0x7F040150
-			public static int item_cancellation_workflow_refund_detail_item = 2130968912;
+			public static int item_cancellation_workflow_header = 2130968912;
 			
 			// aapt resource value: 0x7F040151
-			public static int item_cancellation_workflow_separator_line = 2130968913;
+			public static int item_cancellation_workflow_label_field = 2130968913;
 			
 			// aapt resource value: 0x7F040152
-			public static int item_cancellation_workflow_status_toast = 2130968914;
+			public static int item_cancellation_workflow_lanredor = 2130968914;
 			
 			// aapt resource value: 0x7F040153
-			public static int item_cancellation_workflow_step_indicator = 2130968915;
+			public static int item_cancellation_workflow_refund_detail_item = 2130968915;
 			
 			// aapt resource value: 0x7F040154
-			public static int item_cancellation_workflow_tee_time_credits = 2130968916;
+			public static int item_cancellation_workflow_separator_line = 2130968916;
+			
+			// aapt resource value: 0x7F040155
+			public static int item_cancellation_workflow_status_toast = 2130968917;
 			
 			// aapt resource value: 0x7F040156
-			public static int item_charity_section = 2130968918;
+			public static int item_cancellation_workflow_step_indicator = 2130968918;
 			
 			// aapt resource value: 0x7F040157
-			public static int item_checkout_eligiable_promo_view = 2130968919;
+			public static int item_cancellation_workflow_tee_time_credits = 2130968919;
 			
-			// aapt resource value: 0x7F040160
-			public static int item_confirmation_action_view = 2130968928;
+			// aapt resource value: 0x7F040159
+			public static int item_charity_section = 2130968921;
 			
-			// aapt resource value: 0x7F040161
-			public static int item_confirmation_policy = 2130968929;
+			// aapt resource value: 0x7F04015A
+			public static int item_checkout_eligiable_promo_view = 2130968922;
 			
-			// aapt resource value: 0x7F040166
-			public static int item_cvv_input = 2130968934;
+			// aapt resource value: 0x7F040163
+			public static int item_confirmation_action_view = 2130968931;
 			
-			// aapt resource value: 0x7F040167
-			public static int item_estimated_savings = 2130968935;
-			
-			// aapt resource value: 0x7F040168
-			public static int item_facility_info_reviews_checkout_module = 2130968936;
+			// aapt resource value: 0x7F040164
+			public static int item_confirmation_policy = 2130968932;
 			
 			// aapt resource value: 0x7F040169
-			public static int item_golfer_count_checkout_module = 2130968937;
+			public static int item_cvv_input = 2130968937;
 			
-			// aapt resource value: 0x7F040170
-			public static int item_invite_to_play_container = 2130968944;
+			// aapt resource value: 0x7F04016A
+			public static int item_estimated_savings = 2130968938;
 			
-			// aapt resource value: 0x7F040176
-			public static int item_line_item_checkout_module = 2130968950;
+			// aapt resource value: 0x7F04016B
+			public static int item_facility_info_reviews_checkout_module = 2130968939;
 			
-			// aapt resource value: 0x7F040178
-			public static int item_loyalty = 2130968952;
+			// aapt resource value: 0x7F04016C
+			public static int item_golfer_count_checkout_module = 2130968940;
+			
+			// aapt resource value: 0x7F040173
+			public static int item_invite_to_play_container = 2130968947;
 			
 			// aapt resource value: 0x7F040179
-			public static int item_loyalty_points = 2130968953;
+			public static int item_line_item_checkout_module = 2130968953;
 			
-			// aapt resource value: 0x7F04017A
-			public static int item_map_checkout_module = 2130968954;
+			// aapt resource value: 0x7F04017B
+			public static int item_loyalty = 2130968955;
 			
 			// aapt resource value: 0x7F04017C
-			public static int item_optin_checkout_module = 2130968956;
+			public static int item_loyalty_points = 2130968956;
 			
 			// aapt resource value: 0x7F04017D
-			public static int item_pay_check_in = 2130968957;
-			
-			// aapt resource value: 0x7F04017E
-			public static int item_payment_action_checkout_module = 2130968958;
+			public static int item_map_checkout_module = 2130968957;
 			
 			// aapt resource value: 0x7F04017F
-			public static int item_payment_method_checkout_module = 2130968959;
+			public static int item_optin_checkout_module = 2130968959;
+			
+			// aapt resource value: 0x7F040180
+			public static int item_pay_check_in = 2130968960;
 			
 			// aapt resource value: 0x7F040181
-			public static int item_policy_checkout_module = 2130968961;
+			public static int item_payment_action_checkout_module = 2130968961;
 			
 			// aapt resource value: 0x7F040182
-			public static int item_promo_code = 2130968962;
-			
-			// aapt resource value: 0x7F040183
-			public static int item_promo_code_remove = 2130968963;
+			public static int item_payment_method_checkout_module = 2130968962;
 			
 			// aapt resource value: 0x7F040184
-			public static int item_purchase_vip = 2130968964;
+			public static int item_policy_checkout_module = 2130968964;
 			
-			// aapt resource value: 0x7F040191
-			public static int item_section_header_checkout_module = 2130968977;
+			// aapt resource value: 0x7F040185
+			public static int item_promo_code = 2130968965;
 			
-			// aapt resource value: 0x7F040192
-			public static int item_section_header_checkout_module_new = 2130968978;
+			// aapt resource value: 0x7F040186
+			public static int item_promo_code_remove = 2130968966;
 			
-			// aapt resource value: 0x7F040193
-			public static int item_section_image_header_checkout_module = 2130968979;
+			// aapt resource value: 0x7F040187
+			public static int item_purchase_vip = 2130968967;
+			
+			// aapt resource value: 0x7F04018A
+			public static int item_reservation_history = 2130968970;
+			
+			// aapt resource value: 0x7F040195
+			public static int item_section_header_checkout_module = 2130968981;
 			
 			// aapt resource value: 0x7F040196
-			public static int item_single_item_card_view = 2130968982;
+			public static int item_section_header_checkout_module_new = 2130968982;
 			
 			// aapt resource value: 0x7F040197
-			public static int item_split_payment_checkout_module = 2130968983;
+			public static int item_section_image_header_checkout_module = 2130968983;
 			
 			// aapt resource value: 0x7F04019A
-			public static int item_tee_time_confirmation_error = 2130968986;
+			public static int item_single_item_card_view = 2130968986;
 			
 			// aapt resource value: 0x7F04019B
-			public static int item_tee_time_confirmation_number = 2130968987;
-			
-			// aapt resource value: 0x7F04019C
-			public static int item_tee_time_confirmation_vip_purchase = 2130968988;
-			
-			// aapt resource value: 0x7F04019D
-			public static int item_tee_time_date_checkout_module = 2130968989;
+			public static int item_split_payment_checkout_module = 2130968987;
 			
 			// aapt resource value: 0x7F04019E
-			public static int item_tee_time_protection = 2130968990;
+			public static int item_tee_time_confirmation_error = 2130968990;
 			
 			// aapt resource value: 0x7F04019F
-			public static int item_tee_time_rate_checkout_module = 2130968991;
+			public static int item_tee_time_confirmation_number = 2130968991;
 			
 			// aapt resource value: 0x7F0401A0
-			public static int item_tee_time_rate_tag_checkout_module = 2130968992;
+			public static int item_tee_time_confirmation_vip_purchase = 2130968992;
+			
+			// aapt resource value: 0x7F0401A1
+			public static int item_tee_time_date_checkout_module = 2130968993;
 			
 			// aapt resource value: 0x7F0401A2
-			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968994;
+			public static int item_tee_time_protection = 2130968994;
 			
-			// aapt resource value: 0x7F0401A7
-			public static int item_vip_button_item = 2130968999;
+			// aapt resource value: 0x7F0401A3
+			public static int item_tee_time_rate_checkout_module = 2130968995;
 			
-			// aapt resource value: 0x7F0401A8
-			public static int item_vip_header = 2130969000;
+			// aapt resource value: 0x7F0401A4
+			public static int item_tee_time_rate_tag_checkout_module = 2130968996;
 			
-			// aapt resource value: 0x7F0401A9
-			public static int item_vip_line_item = 2130969001;
-			
-			// aapt resource value: 0x7F0401AA
-			public static int item_vip_payment_option = 2130969002;
+			// aapt resource value: 0x7F0401A6
+			public static int item_tee_time_reservation_detail_history_cancel_reason = 2130968998;
 			
 			// aapt resource value: 0x7F0401AB
-			public static int item_vip_rewards = 2130969003;
+			public static int item_vip_button_item = 2130969003;
 			
 			// aapt resource value: 0x7F0401AC
-			public static int item_vip_spinner = 2130969004;
+			public static int item_vip_header = 2130969004;
 			
 			// aapt resource value: 0x7F0401AD
-			public static int item_vip_spinner_list_item = 2130969005;
+			public static int item_vip_line_item = 2130969005;
 			
 			// aapt resource value: 0x7F0401AE
-			public static int item_vip_switch_input = 2130969006;
+			public static int item_vip_payment_option = 2130969006;
 			
 			// aapt resource value: 0x7F0401AF
-			public static int item_vip_user_profile_input = 2130969007;
+			public static int item_vip_rewards = 2130969007;
 			
 			// aapt resource value: 0x7F0401B0
-			public static int item_vox_elect = 2130969008;
+			public static int item_vip_spinner = 2130969008;
 			
 			// aapt resource value: 0x7F0401B1
-			public static int item_wallet_credit_card = 2130969009;
+			public static int item_vip_spinner_list_item = 2130969009;
 			
 			// aapt resource value: 0x7F0401B2
-			public static int item_wallet_image_check = 2130969010;
+			public static int item_vip_switch_input = 2130969010;
 			
 			// aapt resource value: 0x7F0401B3
-			public static int item_wallet_two_text = 2130969011;
+			public static int item_vip_user_profile_input = 2130969011;
 			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_blocker_view = 2130969017;
+			// aapt resource value: 0x7F0401B4
+			public static int item_vox_elect = 2130969012;
+			
+			// aapt resource value: 0x7F0401B5
+			public static int item_wallet_credit_card = 2130969013;
+			
+			// aapt resource value: 0x7F0401B6
+			public static int item_wallet_image_check = 2130969014;
+			
+			// aapt resource value: 0x7F0401B7
+			public static int item_wallet_two_text = 2130969015;
+			
+			// aapt resource value: 0x7F0401BD
+			public static int layout_blocker_view = 2130969021;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -3255,443 +3255,443 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E068A
 			public static int signUpButton = 2131625610;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int skillLevelContainerView = 2131625612;
-			
 			// aapt resource value: 0x7F0E068D
-			public static int skillLevelField = 2131625613;
+			public static int skillLevelContainerView = 2131625613;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int skillLevelFieldLayout = 2131625614;
+			public static int skillLevelField = 2131625614;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int skillLevelLabel = 2131625615;
+			public static int skillLevelFieldLayout = 2131625615;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int skillLevelSpinner = 2131625616;
+			public static int skillLevelLabel = 2131625616;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int solvitro_confirm = 2131625625;
+			// aapt resource value: 0x7F0E0691
+			public static int skillLevelSpinner = 2131625617;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int solvitro_item_description = 2131625626;
+			public static int solvitro_confirm = 2131625626;
 			
 			// aapt resource value: 0x7F0E069B
-			public static int solvitro_item_status = 2131625627;
+			public static int solvitro_item_description = 2131625627;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int solvitro_item_switch = 2131625628;
+			public static int solvitro_item_status = 2131625628;
 			
 			// aapt resource value: 0x7F0E069D
-			public static int solvitro_item_title = 2131625629;
+			public static int solvitro_item_switch = 2131625629;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int solvitro_list = 2131625630;
+			public static int solvitro_item_title = 2131625630;
 			
-			// aapt resource value: 0x7F0E06A8
-			public static int space = 2131625640;
+			// aapt resource value: 0x7F0E069F
+			public static int solvitro_list = 2131625631;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int spinner_country = 2131625645;
+			// aapt resource value: 0x7F0E06A9
+			public static int space = 2131625641;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int spinner_state = 2131625646;
+			public static int spinner_country = 2131625646;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int stageNameTextView = 2131625650;
+			// aapt resource value: 0x7F0E06AF
+			public static int spinner_state = 2131625647;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int stage_details_label = 2131625651;
+			public static int stageNameTextView = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int startBtn = 2131625652;
+			public static int stage_details_label = 2131625652;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int stateField = 2131625658;
+			// aapt resource value: 0x7F0E06B5
+			public static int startBtn = 2131625653;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int stateFieldLayout = 2131625659;
+			public static int stateField = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int stateProvinceSpinner = 2131625660;
+			public static int stateFieldLayout = 2131625660;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int state_label = 2131625661;
+			public static int stateProvinceSpinner = 2131625661;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int staticPlaceholderContainer = 2131625664;
+			// aapt resource value: 0x7F0E06BE
+			public static int state_label = 2131625662;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int static_information_view_container = 2131625665;
+			public static int staticPlaceholderContainer = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int status = 2131625667;
+			// aapt resource value: 0x7F0E06C2
+			public static int static_information_view_container = 2131625666;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int statusText = 2131625668;
+			public static int status = 2131625668;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int strokes_picker = 2131625670;
+			// aapt resource value: 0x7F0E06C5
+			public static int statusText = 2131625669;
 			
-			// aapt resource value: 0x7F0E06C9
-			public static int subTitleTextView = 2131625673;
+			// aapt resource value: 0x7F0E06C7
+			public static int strokes_picker = 2131625671;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int subtitle = 2131625678;
+			// aapt resource value: 0x7F0E06CA
+			public static int subTitleTextView = 2131625674;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int subtitleLabel = 2131625679;
+			public static int subtitle = 2131625679;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int subtitleTextLabel = 2131625681;
+			// aapt resource value: 0x7F0E06D0
+			public static int subtitleLabel = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int subtitle_label = 2131625683;
+			// aapt resource value: 0x7F0E06D2
+			public static int subtitleTextLabel = 2131625682;
 			
-			// aapt resource value: 0x7F0E06DB
-			public static int swipeContainer = 2131625691;
+			// aapt resource value: 0x7F0E06D4
+			public static int subtitle_label = 2131625684;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int swipeRefresh = 2131625693;
+			// aapt resource value: 0x7F0E06DC
+			public static int swipeContainer = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int swipeRefreshLayout = 2131625694;
+			public static int swipeRefresh = 2131625694;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipe_refresh = 2131625696;
+			// aapt resource value: 0x7F0E06DF
+			public static int swipeRefreshLayout = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E1
-			public static int swipe_refresh_layout = 2131625697;
+			public static int swipe_refresh = 2131625697;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int switchTracking = 2131625700;
+			// aapt resource value: 0x7F0E06E2
+			public static int swipe_refresh_layout = 2131625698;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int switch_handicap = 2131625701;
+			public static int switchTracking = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int switch_side_game_item_is_enabled = 2131625703;
+			// aapt resource value: 0x7F0E06E6
+			public static int switch_handicap = 2131625702;
 			
 			// aapt resource value: 0x7F0E06E8
-			public static int tabBarLy = 2131625704;
+			public static int switch_side_game_item_is_enabled = 2131625704;
 			
 			// aapt resource value: 0x7F0E06E9
-			public static int tabContainerLy = 2131625705;
+			public static int tabBarLy = 2131625705;
 			
-			// aapt resource value: 0x7F0E06F6
-			public static int teeInfoTextView = 2131625718;
+			// aapt resource value: 0x7F0E06EA
+			public static int tabContainerLy = 2131625706;
 			
-			// aapt resource value: 0x7F0E0703
-			public static int text1 = 2131625731;
+			// aapt resource value: 0x7F0E06F7
+			public static int teeInfoTextView = 2131625719;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int text2 = 2131625732;
+			public static int text1 = 2131625732;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int textCircleView = 2131625733;
+			public static int text2 = 2131625733;
 			
 			// aapt resource value: 0x7F0E0706
-			public static int textLabel = 2131625734;
+			public static int textCircleView = 2131625734;
 			
 			// aapt resource value: 0x7F0E0707
-			public static int textView = 2131625735;
+			public static int textLabel = 2131625735;
 			
 			// aapt resource value: 0x7F0E0708
-			public static int textView2 = 2131625736;
+			public static int textView = 2131625736;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int textView3 = 2131625737;
+			public static int textView2 = 2131625737;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int textView5 = 2131625738;
+			public static int textView3 = 2131625738;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int textViewMoreMenuItemTitle = 2131625739;
+			public static int textView5 = 2131625739;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int textViewTitle = 2131625741;
+			// aapt resource value: 0x7F0E070C
+			public static int textViewMoreMenuItemTitle = 2131625740;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int text_circle_view_guest = 2131625742;
+			public static int textViewTitle = 2131625742;
 			
-			// aapt resource value: 0x7F0E0711
-			public static int thirdEarnings = 2131625745;
+			// aapt resource value: 0x7F0E070F
+			public static int text_circle_view_guest = 2131625743;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int thirdImageView = 2131625746;
+			public static int thirdEarnings = 2131625746;
 			
 			// aapt resource value: 0x7F0E0713
-			public static int thirdInitialsTCV = 2131625747;
+			public static int thirdImageView = 2131625747;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int thirdView = 2131625748;
+			public static int thirdInitialsTCV = 2131625748;
 			
-			// aapt resource value: 0x7F0E0718
-			public static int thru_header_label = 2131625752;
+			// aapt resource value: 0x7F0E0715
+			public static int thirdView = 2131625749;
 			
 			// aapt resource value: 0x7F0E0719
-			public static int thru_label = 2131625753;
+			public static int thru_header_label = 2131625753;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int timeLabel = 2131625755;
+			// aapt resource value: 0x7F0E071A
+			public static int thru_label = 2131625754;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int title = 2131625761;
+			// aapt resource value: 0x7F0E071C
+			public static int timeLabel = 2131625756;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int titleLabel = 2131625762;
+			public static int title = 2131625762;
 			
-			// aapt resource value: 0x7F0E0724
-			public static int titleText = 2131625764;
+			// aapt resource value: 0x7F0E0723
+			public static int titleLabel = 2131625763;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int titleTextLabel = 2131625765;
+			public static int titleText = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int titleTextView = 2131625766;
+			public static int titleTextLabel = 2131625766;
 			
-			// aapt resource value: 0x7F0E0728
-			public static int title_label = 2131625768;
+			// aapt resource value: 0x7F0E0727
+			public static int titleTextView = 2131625767;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int toParHeaderTextView = 2131625770;
+			// aapt resource value: 0x7F0E0729
+			public static int title_label = 2131625769;
 			
 			// aapt resource value: 0x7F0E072B
-			public static int toParTextView = 2131625771;
+			public static int toParHeaderTextView = 2131625771;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int to_par_header_label = 2131625772;
+			public static int toParTextView = 2131625772;
 			
 			// aapt resource value: 0x7F0E072D
-			public static int to_par_label = 2131625773;
+			public static int to_par_header_label = 2131625773;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int toast_alert = 2131625779;
+			// aapt resource value: 0x7F0E072E
+			public static int to_par_label = 2131625774;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int toast_header = 2131625780;
+			public static int toast_alert = 2131625780;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int toast_screen = 2131625781;
+			public static int toast_header = 2131625781;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int toolbar = 2131625783;
+			// aapt resource value: 0x7F0E0736
+			public static int toast_screen = 2131625782;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int toolbarTitle = 2131625785;
+			// aapt resource value: 0x7F0E0738
+			public static int toolbar = 2131625784;
 			
 			// aapt resource value: 0x7F0E073A
-			public static int toolbar_layout = 2131625786;
+			public static int toolbarTitle = 2131625786;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int topMargin = 2131625790;
+			// aapt resource value: 0x7F0E073B
+			public static int toolbar_layout = 2131625787;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int totalValueTextView = 2131625796;
+			// aapt resource value: 0x7F0E073F
+			public static int topMargin = 2131625791;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int total_wager_text_view = 2131625802;
+			// aapt resource value: 0x7F0E0745
+			public static int totalValueTextView = 2131625797;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int totals_container_view = 2131625803;
+			public static int total_wager_text_view = 2131625803;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int totals_scrollview = 2131625804;
+			public static int totals_container_view = 2131625804;
 			
-			// aapt resource value: 0x7F0E0762
-			public static int tv_account_settings = 2131625826;
+			// aapt resource value: 0x7F0E074D
+			public static int totals_scrollview = 2131625805;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int tv_averageScoreLabel = 2131625827;
+			public static int tv_account_settings = 2131625827;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int tv_course_address = 2131625828;
+			public static int tv_averageScoreLabel = 2131625828;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int tv_course_title = 2131625830;
+			// aapt resource value: 0x7F0E0765
+			public static int tv_course_address = 2131625829;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int tv_friendCountLabel = 2131625835;
+			// aapt resource value: 0x7F0E0767
+			public static int tv_course_title = 2131625831;
 			
 			// aapt resource value: 0x7F0E076C
-			public static int tv_game_amount = 2131625836;
+			public static int tv_friendCountLabel = 2131625836;
 			
 			// aapt resource value: 0x7F0E076D
-			public static int tv_game_description = 2131625837;
+			public static int tv_game_amount = 2131625837;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int tv_game_title = 2131625838;
+			public static int tv_game_description = 2131625838;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int tv_golfers_header = 2131625839;
+			public static int tv_game_title = 2131625839;
 			
-			// aapt resource value: 0x7F0E0778
-			public static int tv_player_SendInvites = 2131625848;
+			// aapt resource value: 0x7F0E0770
+			public static int tv_golfers_header = 2131625840;
 			
 			// aapt resource value: 0x7F0E0779
-			public static int tv_player_address = 2131625849;
+			public static int tv_player_SendInvites = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int tv_player_initials = 2131625850;
+			public static int tv_player_address = 2131625850;
 			
 			// aapt resource value: 0x7F0E077B
-			public static int tv_player_name = 2131625851;
+			public static int tv_player_initials = 2131625851;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int tv_privacySettingDescription = 2131625854;
+			// aapt resource value: 0x7F0E077C
+			public static int tv_player_name = 2131625852;
 			
 			// aapt resource value: 0x7F0E077F
-			public static int tv_reviewcount = 2131625855;
+			public static int tv_privacySettingDescription = 2131625855;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int tv_roundPlayCountLabel = 2131625858;
+			// aapt resource value: 0x7F0E0780
+			public static int tv_reviewcount = 2131625856;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int txtViewAmount = 2131625871;
+			// aapt resource value: 0x7F0E0783
+			public static int tv_roundPlayCountLabel = 2131625859;
 			
 			// aapt resource value: 0x7F0E0790
-			public static int txtViewDesc = 2131625872;
+			public static int txtViewAmount = 2131625872;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int txtViewHandicap = 2131625873;
+			public static int txtViewDesc = 2131625873;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int txtViewStatus = 2131625874;
+			public static int txtViewHandicap = 2131625874;
 			
 			// aapt resource value: 0x7F0E0793
-			public static int txtViewTitle = 2131625875;
+			public static int txtViewStatus = 2131625875;
 			
-			// aapt resource value: 0x7F0E0795
-			public static int txt_handicap = 2131625877;
+			// aapt resource value: 0x7F0E0794
+			public static int txtViewTitle = 2131625876;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int txt_handicap_index = 2131625878;
+			public static int txt_handicap = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int txt_handicap_subtitle = 2131625879;
+			public static int txt_handicap_index = 2131625879;
 			
-			// aapt resource value: 0x7F0E079B
-			public static int upArrow = 2131625883;
+			// aapt resource value: 0x7F0E0798
+			public static int txt_handicap_subtitle = 2131625880;
 			
 			// aapt resource value: 0x7F0E079C
-			public static int updateProfileButton = 2131625884;
+			public static int upArrow = 2131625884;
 			
 			// aapt resource value: 0x7F0E079D
-			public static int update_handicap_text = 2131625885;
+			public static int updateProfileButton = 2131625885;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int userHour = 2131625890;
+			// aapt resource value: 0x7F0E079E
+			public static int update_handicap_text = 2131625886;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int userImage = 2131625891;
+			public static int userHour = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int userImageView = 2131625892;
+			public static int userImage = 2131625892;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int userInitialsTextView = 2131625893;
+			public static int userImageView = 2131625893;
 			
 			// aapt resource value: 0x7F0E07A6
-			public static int userInitialsView = 2131625894;
+			public static int userInitialsTextView = 2131625894;
 			
 			// aapt resource value: 0x7F0E07A7
-			public static int userNameTextView = 2131625895;
+			public static int userInitialsView = 2131625895;
 			
 			// aapt resource value: 0x7F0E07A8
-			public static int userPhotoImageView = 2131625896;
+			public static int userNameTextView = 2131625896;
 			
 			// aapt resource value: 0x7F0E07A9
-			public static int userPhotoInitialsView = 2131625897;
+			public static int userPhotoImageView = 2131625897;
 			
 			// aapt resource value: 0x7F0E07AA
-			public static int userPhotoView = 2131625898;
+			public static int userPhotoInitialsView = 2131625898;
 			
 			// aapt resource value: 0x7F0E07AB
-			public static int user_circle_photo = 2131625899;
+			public static int userPhotoView = 2131625899;
 			
 			// aapt resource value: 0x7F0E07AC
-			public static int user_circle_text = 2131625900;
+			public static int user_circle_photo = 2131625900;
 			
-			// aapt resource value: 0x7F0E07AE
-			public static int user_name_text = 2131625902;
+			// aapt resource value: 0x7F0E07AD
+			public static int user_circle_text = 2131625901;
 			
 			// aapt resource value: 0x7F0E07AF
-			public static int username = 2131625903;
+			public static int user_name_text = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int usernameEd = 2131625904;
+			public static int username = 2131625904;
 			
 			// aapt resource value: 0x7F0E07B1
-			public static int usernameField = 2131625905;
+			public static int usernameEd = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int usernameFieldLayout = 2131625906;
+			public static int usernameField = 2131625906;
 			
 			// aapt resource value: 0x7F0E07B3
-			public static int usernameLabel = 2131625907;
+			public static int usernameFieldLayout = 2131625907;
 			
 			// aapt resource value: 0x7F0E07B4
-			public static int v_menu_action = 2131625908;
+			public static int usernameLabel = 2131625908;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int valueLabel = 2131625910;
+			// aapt resource value: 0x7F0E07B5
+			public static int v_menu_action = 2131625909;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int verifiedIcon = 2131625916;
+			// aapt resource value: 0x7F0E07B7
+			public static int valueLabel = 2131625911;
 			
 			// aapt resource value: 0x7F0E07BD
-			public static int verifiedTextView = 2131625917;
+			public static int verifiedIcon = 2131625917;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int vertical_scrollview = 2131625919;
+			// aapt resource value: 0x7F0E07BE
+			public static int verifiedTextView = 2131625918;
 			
 			// aapt resource value: 0x7F0E07C0
-			public static int view = 2131625920;
+			public static int vertical_scrollview = 2131625920;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int viewAnimator = 2131625922;
+			// aapt resource value: 0x7F0E07C1
+			public static int view = 2131625921;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int viewDone = 2131625924;
+			// aapt resource value: 0x7F0E07C3
+			public static int viewAnimator = 2131625923;
 			
 			// aapt resource value: 0x7F0E07C5
-			public static int viewPager = 2131625925;
+			public static int viewDone = 2131625925;
 			
 			// aapt resource value: 0x7F0E07C6
-			public static int viewSwitcher = 2131625926;
+			public static int viewPager = 2131625926;
 			
-			// aapt resource value: 0x7F0E07D6
-			public static int wager_profile_image = 2131625942;
+			// aapt resource value: 0x7F0E07C7
+			public static int viewSwitcher = 2131625927;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int wager_profile_image_cv = 2131625943;
+			public static int wager_profile_image = 2131625943;
 			
 			// aapt resource value: 0x7F0E07D8
-			public static int wagers_info_layout = 2131625944;
+			public static int wager_profile_image_cv = 2131625944;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int welteren_privacy_policy_description = 2131625951;
+			// aapt resource value: 0x7F0E07D9
+			public static int wagers_info_layout = 2131625945;
 			
-			// aapt resource value: 0x7F0E07E1
-			public static int wind_arrow_view = 2131625953;
+			// aapt resource value: 0x7F0E07E0
+			public static int welteren_privacy_policy_description = 2131625952;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int wind_direction_label = 2131625954;
+			public static int wind_arrow_view = 2131625954;
 			
 			// aapt resource value: 0x7F0E07E3
-			public static int wind_speed_label = 2131625955;
+			public static int wind_direction_label = 2131625955;
 			
-			// aapt resource value: 0x7F0E07E7
-			public static int xBtn = 2131625959;
+			// aapt resource value: 0x7F0E07E4
+			public static int wind_speed_label = 2131625956;
 			
 			// aapt resource value: 0x7F0E07E8
-			public static int xact_content = 2131625960;
+			public static int xBtn = 2131625960;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int zipcodeEd = 2131625962;
+			// aapt resource value: 0x7F0E07E9
+			public static int xact_content = 2131625961;
 			
 			// aapt resource value: 0x7F0E07EB
-			public static int zipcodeEdLayout = 2131625963;
+			public static int zipcodeEd = 2131625963;
+			
+			// aapt resource value: 0x7F0E07EC
+			public static int zipcodeEdLayout = 2131625964;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -4126,407 +4126,407 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0400F2
 			public static int fragment_manage_golfers = 2130968818;
 			
-			// aapt resource value: 0x7F0400F8
-			public static int fragment_modify_round = 2130968824;
-			
 			// aapt resource value: 0x7F0400F9
-			public static int fragment_modify_round_final_results = 2130968825;
+			public static int fragment_modify_round = 2130968825;
 			
 			// aapt resource value: 0x7F0400FA
-			public static int fragment_modify_round_privacy_toggle = 2130968826;
+			public static int fragment_modify_round_final_results = 2130968826;
 			
 			// aapt resource value: 0x7F0400FB
-			public static int fragment_my_competitions = 2130968827;
+			public static int fragment_modify_round_privacy_toggle = 2130968827;
 			
 			// aapt resource value: 0x7F0400FC
-			public static int fragment_notification_view = 2130968828;
+			public static int fragment_my_competitions = 2130968828;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_password_recovery = 2130968832;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_notification_view = 2130968829;
 			
-			// aapt resource value: 0x7F040103
-			public static int fragment_payouts = 2130968835;
+			// aapt resource value: 0x7F040101
+			public static int fragment_password_recovery = 2130968833;
 			
 			// aapt resource value: 0x7F040104
-			public static int fragment_personal_activity_feed = 2130968836;
+			public static int fragment_payouts = 2130968836;
 			
 			// aapt resource value: 0x7F040105
-			public static int fragment_privacy_settings_view = 2130968837;
+			public static int fragment_personal_activity_feed = 2130968837;
 			
-			// aapt resource value: 0x7F040107
-			public static int fragment_profile_edit_view = 2130968839;
+			// aapt resource value: 0x7F040106
+			public static int fragment_privacy_settings_view = 2130968838;
 			
 			// aapt resource value: 0x7F040108
-			public static int fragment_profile_screen_view = 2130968840;
+			public static int fragment_profile_edit_view = 2130968840;
 			
-			// aapt resource value: 0x7F04010E
-			public static int fragment_quick_scoring_input = 2130968846;
+			// aapt resource value: 0x7F040109
+			public static int fragment_profile_screen_view = 2130968841;
 			
-			// aapt resource value: 0x7F040112
-			public static int fragment_round_scorecard_base = 2130968850;
-			
-			// aapt resource value: 0x7F040113
-			public static int fragment_round_scoring = 2130968851;
+			// aapt resource value: 0x7F04010F
+			public static int fragment_quick_scoring_input = 2130968847;
 			
 			// aapt resource value: 0x7F040114
-			public static int fragment_round_setup = 2130968852;
+			public static int fragment_round_scorecard_base = 2130968852;
 			
 			// aapt resource value: 0x7F040115
-			public static int fragment_round_setup_hole_select = 2130968853;
+			public static int fragment_round_scoring = 2130968853;
 			
 			// aapt resource value: 0x7F040116
-			public static int fragment_round_summary_setup = 2130968854;
+			public static int fragment_round_setup = 2130968854;
+			
+			// aapt resource value: 0x7F040117
+			public static int fragment_round_setup_hole_select = 2130968855;
 			
 			// aapt resource value: 0x7F040118
-			public static int fragment_scorecard_save = 2130968856;
-			
-			// aapt resource value: 0x7F040119
-			public static int fragment_scoring_input = 2130968857;
+			public static int fragment_round_summary_setup = 2130968856;
 			
 			// aapt resource value: 0x7F04011A
-			public static int fragment_scoring_summary = 2130968858;
+			public static int fragment_scorecard_save = 2130968858;
 			
 			// aapt resource value: 0x7F04011B
-			public static int fragment_scoring_summary_recycler_item = 2130968859;
+			public static int fragment_scoring_input = 2130968859;
 			
 			// aapt resource value: 0x7F04011C
-			public static int fragment_search_contacts_view = 2130968860;
+			public static int fragment_scoring_summary = 2130968860;
 			
 			// aapt resource value: 0x7F04011D
-			public static int fragment_search_facebook_view = 2130968861;
+			public static int fragment_scoring_summary_recycler_item = 2130968861;
 			
 			// aapt resource value: 0x7F04011E
-			public static int fragment_search_friend_container_view = 2130968862;
+			public static int fragment_search_contacts_view = 2130968862;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_search_gn_friend_view = 2130968863;
+			public static int fragment_search_facebook_view = 2130968863;
+			
+			// aapt resource value: 0x7F040120
+			public static int fragment_search_friend_container_view = 2130968864;
 			
 			// aapt resource value: 0x7F040121
-			public static int fragment_select_challenges = 2130968865;
+			public static int fragment_search_gn_friend_view = 2130968865;
 			
-			// aapt resource value: 0x7F040122
-			public static int fragment_select_location = 2130968866;
+			// aapt resource value: 0x7F040123
+			public static int fragment_select_challenges = 2130968867;
 			
-			// aapt resource value: 0x7F040126
-			public static int fragment_select_side_games = 2130968870;
+			// aapt resource value: 0x7F040124
+			public static int fragment_select_location = 2130968868;
 			
-			// aapt resource value: 0x7F04012C
-			public static int fragment_solvitro = 2130968876;
+			// aapt resource value: 0x7F040128
+			public static int fragment_select_side_games = 2130968872;
 			
-			// aapt resource value: 0x7F040139
-			public static int friendAddEmailDialog = 2130968889;
-			
-			// aapt resource value: 0x7F04013A
-			public static int friendProfileDialog = 2130968890;
-			
-			// aapt resource value: 0x7F04013B
-			public static int game_active_round_leaderboard_fragment = 2130968891;
+			// aapt resource value: 0x7F04012F
+			public static int fragment_solvitro = 2130968879;
 			
 			// aapt resource value: 0x7F04013C
-			public static int game_info_modal = 2130968892;
+			public static int friendAddEmailDialog = 2130968892;
 			
 			// aapt resource value: 0x7F04013D
-			public static int game_scorecard_leaderboard_list_item = 2130968893;
+			public static int friendProfileDialog = 2130968893;
 			
 			// aapt resource value: 0x7F04013E
-			public static int game_scorecard_leaderboard_player_list_item = 2130968894;
+			public static int game_active_round_leaderboard_fragment = 2130968894;
 			
-			// aapt resource value: 0x7F040144
-			public static int item_activity_feed_footer = 2130968900;
+			// aapt resource value: 0x7F04013F
+			public static int game_info_modal = 2130968895;
 			
-			// aapt resource value: 0x7F040145
-			public static int item_activity_feed_item = 2130968901;
+			// aapt resource value: 0x7F040140
+			public static int game_scorecard_leaderboard_list_item = 2130968896;
+			
+			// aapt resource value: 0x7F040141
+			public static int game_scorecard_leaderboard_player_list_item = 2130968897;
 			
 			// aapt resource value: 0x7F040147
-			public static int item_add_invitation_manually = 2130968903;
+			public static int item_activity_feed_footer = 2130968903;
 			
 			// aapt resource value: 0x7F040148
-			public static int item_add_manually = 2130968904;
+			public static int item_activity_feed_item = 2130968904;
 			
-			// aapt resource value: 0x7F040149
-			public static int item_add_manually_list_title = 2130968905;
+			// aapt resource value: 0x7F04014A
+			public static int item_add_invitation_manually = 2130968906;
 			
-			// aapt resource value: 0x7F040155
-			public static int item_challenges_group = 2130968917;
+			// aapt resource value: 0x7F04014B
+			public static int item_add_manually = 2130968907;
+			
+			// aapt resource value: 0x7F04014C
+			public static int item_add_manually_list_title = 2130968908;
 			
 			// aapt resource value: 0x7F040158
-			public static int item_compDetail_date_time_enable = 2130968920;
-			
-			// aapt resource value: 0x7F040159
-			public static int item_compDetail_edit_field = 2130968921;
-			
-			// aapt resource value: 0x7F04015A
-			public static int item_compDetail_entry_fee = 2130968922;
+			public static int item_challenges_group = 2130968920;
 			
 			// aapt resource value: 0x7F04015B
-			public static int item_compDetail_handicap = 2130968923;
+			public static int item_compDetail_date_time_enable = 2130968923;
 			
 			// aapt resource value: 0x7F04015C
-			public static int item_compDetail_info = 2130968924;
+			public static int item_compDetail_edit_field = 2130968924;
 			
 			// aapt resource value: 0x7F04015D
-			public static int item_compDetail_title_detail = 2130968925;
+			public static int item_compDetail_entry_fee = 2130968925;
 			
 			// aapt resource value: 0x7F04015E
-			public static int item_compSetup_card_group = 2130968926;
+			public static int item_compDetail_handicap = 2130968926;
 			
 			// aapt resource value: 0x7F04015F
-			public static int item_compSetup_card_group_with_image = 2130968927;
+			public static int item_compDetail_info = 2130968927;
 			
-			// aapt resource value: 0x7F040165
-			public static int item_course_search = 2130968933;
+			// aapt resource value: 0x7F040160
+			public static int item_compDetail_title_detail = 2130968928;
 			
-			// aapt resource value: 0x7F04016C
-			public static int item_header_title = 2130968940;
+			// aapt resource value: 0x7F040161
+			public static int item_compSetup_card_group = 2130968929;
+			
+			// aapt resource value: 0x7F040162
+			public static int item_compSetup_card_group_with_image = 2130968930;
+			
+			// aapt resource value: 0x7F040168
+			public static int item_course_search = 2130968936;
 			
 			// aapt resource value: 0x7F04016F
-			public static int item_invitatione_no_result = 2130968943;
-			
-			// aapt resource value: 0x7F040171
-			public static int item_landing_google_ad = 2130968945;
+			public static int item_header_title = 2130968943;
 			
 			// aapt resource value: 0x7F040172
-			public static int item_landing_play_create_round = 2130968946;
-			
-			// aapt resource value: 0x7F040173
-			public static int item_landing_play_round = 2130968947;
+			public static int item_invitatione_no_result = 2130968946;
 			
 			// aapt resource value: 0x7F040174
-			public static int item_landing_play_titleaction = 2130968948;
+			public static int item_landing_google_ad = 2130968948;
 			
 			// aapt resource value: 0x7F040175
-			public static int item_landing_play_wager = 2130968949;
+			public static int item_landing_play_create_round = 2130968949;
+			
+			// aapt resource value: 0x7F040176
+			public static int item_landing_play_round = 2130968950;
 			
 			// aapt resource value: 0x7F040177
-			public static int item_list_skeleton = 2130968951;
+			public static int item_landing_play_titleaction = 2130968951;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_play_style_option = 2130968960;
+			// aapt resource value: 0x7F040178
+			public static int item_landing_play_wager = 2130968952;
 			
-			// aapt resource value: 0x7F040188
-			public static int item_round_setup_add_new_group = 2130968968;
+			// aapt resource value: 0x7F04017A
+			public static int item_list_skeleton = 2130968954;
 			
-			// aapt resource value: 0x7F040189
-			public static int item_round_setup_card = 2130968969;
-			
-			// aapt resource value: 0x7F04018A
-			public static int item_round_setup_challenge = 2130968970;
-			
-			// aapt resource value: 0x7F04018B
-			public static int item_round_setup_challenge_invites = 2130968971;
+			// aapt resource value: 0x7F040183
+			public static int item_play_style_option = 2130968963;
 			
 			// aapt resource value: 0x7F04018C
-			public static int item_round_setup_confirm_handicap_view = 2130968972;
+			public static int item_round_setup_add_new_group = 2130968972;
 			
 			// aapt resource value: 0x7F04018D
-			public static int item_round_setup_manage_golfers = 2130968973;
+			public static int item_round_setup_card = 2130968973;
 			
 			// aapt resource value: 0x7F04018E
-			public static int item_round_setup_side_game = 2130968974;
+			public static int item_round_setup_challenge = 2130968974;
 			
-			// aapt resource value: 0x7F040194
-			public static int item_side_game = 2130968980;
+			// aapt resource value: 0x7F04018F
+			public static int item_round_setup_challenge_invites = 2130968975;
 			
-			// aapt resource value: 0x7F040195
-			public static int item_side_game_group = 2130968981;
+			// aapt resource value: 0x7F040190
+			public static int item_round_setup_confirm_handicap_view = 2130968976;
 			
-			// aapt resource value: 0x7F0401A5
-			public static int item_title_detail = 2130968997;
+			// aapt resource value: 0x7F040191
+			public static int item_round_setup_manage_golfers = 2130968977;
 			
-			// aapt resource value: 0x7F0401B4
-			public static int landing_view_ad_caddy_ad = 2130969012;
+			// aapt resource value: 0x7F040192
+			public static int item_round_setup_side_game = 2130968978;
 			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_account_edit_spinner = 2130969013;
+			// aapt resource value: 0x7F040198
+			public static int item_side_game = 2130968984;
 			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_account_edit_spinner_item = 2130969014;
+			// aapt resource value: 0x7F040199
+			public static int item_side_game_group = 2130968985;
+			
+			// aapt resource value: 0x7F0401A9
+			public static int item_title_detail = 2130969001;
+			
+			// aapt resource value: 0x7F0401B8
+			public static int landing_view_ad_caddy_ad = 2130969016;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_blocker_view = 2130969017;
+			public static int layout_account_edit_spinner = 2130969017;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_invite_item = 2130969058;
+			// aapt resource value: 0x7F0401BA
+			public static int layout_account_edit_spinner_item = 2130969018;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_list_item = 2130969059;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_blocker_view = 2130969021;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_friend_profile_dialog = 2130969060;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_friend_invite_item = 2130969062;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_friend_status_item = 2130969061;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_friend_list_item = 2130969063;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_guest_form = 2130969078;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_friend_profile_dialog = 2130969064;
 			
-			// aapt resource value: 0x7F0401F8
-			public static int layout_hole_header_item_template_v2 = 2130969080;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_friend_status_item = 2130969065;
+			
+			// aapt resource value: 0x7F0401FA
+			public static int layout_guest_form = 2130969082;
 			
 			// aapt resource value: 0x7F0401FC
-			public static int layout_image_selector_item = 2130969084;
+			public static int layout_hole_header_item_template_v2 = 2130969084;
 			
-			// aapt resource value: 0x7F04020D
-			public static int layout_more_menu_item = 2130969101;
-			
-			// aapt resource value: 0x7F040210
-			public static int layout_notification_error_message = 2130969104;
+			// aapt resource value: 0x7F040200
+			public static int layout_image_selector_item = 2130969088;
 			
 			// aapt resource value: 0x7F040211
-			public static int layout_notification_header_item = 2130969105;
-			
-			// aapt resource value: 0x7F040212
-			public static int layout_notification_invite_play_dialog = 2130969106;
-			
-			// aapt resource value: 0x7F040213
-			public static int layout_notification_invite_play_item = 2130969107;
+			public static int layout_more_menu_item = 2130969105;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_notification_no_result = 2130969108;
+			public static int layout_notification_error_message = 2130969108;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_pending_friend_request_item = 2130969115;
+			// aapt resource value: 0x7F040215
+			public static int layout_notification_header_item = 2130969109;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_pending_friend_request_load_more = 2130969116;
+			// aapt resource value: 0x7F040216
+			public static int layout_notification_invite_play_dialog = 2130969110;
 			
-			// aapt resource value: 0x7F04021D
-			public static int layout_player_list_item_v2 = 2130969117;
+			// aapt resource value: 0x7F040217
+			public static int layout_notification_invite_play_item = 2130969111;
+			
+			// aapt resource value: 0x7F040218
+			public static int layout_notification_no_result = 2130969112;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_main = 2130969119;
+			public static int layout_pending_friend_request_item = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_privacy_policy = 2130969120;
+			public static int layout_pending_friend_request_load_more = 2130969120;
 			
 			// aapt resource value: 0x7F040221
-			public static int layout_privacy_settings_value_description = 2130969121;
+			public static int layout_player_list_item_v2 = 2130969121;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_privacy_settings_values = 2130969122;
+			// aapt resource value: 0x7F040223
+			public static int layout_privacy_settings_main = 2130969123;
+			
+			// aapt resource value: 0x7F040224
+			public static int layout_privacy_settings_privacy_policy = 2130969124;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_privacy_settings_value_description = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_customer_editing_view = 2130969126;
-			
-			// aapt resource value: 0x7F040227
-			public static int layout_profile_customer_view = 2130969127;
-			
-			// aapt resource value: 0x7F040228
-			public static int layout_profile_private_view = 2130969128;
-			
-			// aapt resource value: 0x7F040229
-			public static int layout_profile_public_view = 2130969129;
+			public static int layout_privacy_settings_values = 2130969126;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_section_header_view = 2130969130;
+			public static int layout_profile_customer_editing_view = 2130969130;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_profile_social_editing_view = 2130969131;
+			public static int layout_profile_customer_view = 2130969131;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_profile_social_view = 2130969132;
+			public static int layout_profile_private_view = 2130969132;
+			
+			// aapt resource value: 0x7F04022D
+			public static int layout_profile_public_view = 2130969133;
+			
+			// aapt resource value: 0x7F04022E
+			public static int layout_profile_section_header_view = 2130969134;
 			
 			// aapt resource value: 0x7F04022F
-			public static int layout_scorecard_cell_v2 = 2130969135;
+			public static int layout_profile_social_editing_view = 2130969135;
 			
 			// aapt resource value: 0x7F040230
-			public static int layout_scorecard_player_stroke_marker = 2130969136;
-			
-			// aapt resource value: 0x7F040231
-			public static int layout_scorecard_player_team = 2130969137;
-			
-			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_invite = 2130969138;
+			public static int layout_profile_social_view = 2130969136;
 			
 			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_load_more = 2130969139;
+			public static int layout_scorecard_cell_v2 = 2130969139;
 			
 			// aapt resource value: 0x7F040234
-			public static int layout_search_gn_profile_summary = 2130969140;
+			public static int layout_scorecard_player_stroke_marker = 2130969140;
 			
 			// aapt resource value: 0x7F040235
-			public static int layout_search_gn_suggested_friends_panel = 2130969141;
+			public static int layout_scorecard_player_team = 2130969141;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_solvitro_item = 2130969149;
+			// aapt resource value: 0x7F040236
+			public static int layout_search_gn_invite = 2130969142;
 			
-			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_dropdown = 2130969150;
+			// aapt resource value: 0x7F040237
+			public static int layout_search_gn_load_more = 2130969143;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_spinner_item = 2130969151;
+			// aapt resource value: 0x7F040238
+			public static int layout_search_gn_profile_summary = 2130969144;
 			
-			// aapt resource value: 0x7F040240
-			public static int layout_spinner_item_contry_state_dropdown = 2130969152;
+			// aapt resource value: 0x7F040239
+			public static int layout_search_gn_suggested_friends_panel = 2130969145;
 			
 			// aapt resource value: 0x7F040241
-			public static int layout_spinner_item_contry_state_white = 2130969153;
+			public static int layout_solvitro_item = 2130969153;
 			
-			// aapt resource value: 0x7F04024A
-			public static int listItemFriend = 2130969162;
+			// aapt resource value: 0x7F040242
+			public static int layout_spinner_dropdown = 2130969154;
 			
-			// aapt resource value: 0x7F04024B
-			public static int listItemFriendSelected = 2130969163;
+			// aapt resource value: 0x7F040243
+			public static int layout_spinner_item = 2130969155;
+			
+			// aapt resource value: 0x7F040244
+			public static int layout_spinner_item_contry_state_dropdown = 2130969156;
+			
+			// aapt resource value: 0x7F040245
+			public static int layout_spinner_item_contry_state_white = 2130969157;
+			
+			// aapt resource value: 0x7F04024E
+			public static int listItemFriend = 2130969166;
 			
 			// aapt resource value: 0x7F04024F
-			public static int load_more_communication_cell = 2130969167;
+			public static int listItemFriendSelected = 2130969167;
 			
-			// aapt resource value: 0x7F040256
-			public static int nearby_competition_item = 2130969174;
+			// aapt resource value: 0x7F040253
+			public static int load_more_communication_cell = 2130969171;
 			
-			// aapt resource value: 0x7F04025B
-			public static int own_competition_item = 2130969179;
+			// aapt resource value: 0x7F04025A
+			public static int nearby_competition_item = 2130969178;
 			
-			// aapt resource value: 0x7F040262
-			public static int quick_round_join_v2 = 2130969186;
+			// aapt resource value: 0x7F04025F
+			public static int own_competition_item = 2130969183;
 			
 			// aapt resource value: 0x7F040266
-			public static int review_round_wager_item = 2130969190;
+			public static int quick_round_join_v2 = 2130969190;
 			
-			// aapt resource value: 0x7F040267
-			public static int round_setup_update_player = 2130969191;
+			// aapt resource value: 0x7F04026A
+			public static int review_round_wager_item = 2130969194;
 			
-			// aapt resource value: 0x7F040268
-			public static int row_guest_invitation_email = 2130969192;
-			
-			// aapt resource value: 0x7F040269
-			public static int scorecard_grid_total_cell = 2130969193;
+			// aapt resource value: 0x7F04026B
+			public static int round_setup_update_player = 2130969195;
 			
 			// aapt resource value: 0x7F04026C
-			public static int select_challenges_layout = 2130969196;
+			public static int row_guest_invitation_email = 2130969196;
 			
 			// aapt resource value: 0x7F04026D
-			public static int setup_comp_privacy = 2130969197;
+			public static int scorecard_grid_total_cell = 2130969197;
 			
-			// aapt resource value: 0x7F04026E
-			public static int side_game_selected_holder = 2130969198;
+			// aapt resource value: 0x7F040270
+			public static int select_challenges_layout = 2130969200;
 			
-			// aapt resource value: 0x7F04026F
-			public static int simplelist_item = 2130969199;
+			// aapt resource value: 0x7F040271
+			public static int setup_comp_privacy = 2130969201;
+			
+			// aapt resource value: 0x7F040272
+			public static int side_game_selected_holder = 2130969202;
 			
 			// aapt resource value: 0x7F040273
-			public static int spaceDetailPickerView = 2130969203;
+			public static int simplelist_item = 2130969203;
 			
-			// aapt resource value: 0x7F040274
-			public static int stats_average_cell = 2130969204;
+			// aapt resource value: 0x7F040277
+			public static int spaceDetailPickerView = 2130969207;
 			
-			// aapt resource value: 0x7F040275
-			public static int stats_cell = 2130969205;
+			// aapt resource value: 0x7F040278
+			public static int stats_average_cell = 2130969208;
 			
-			// aapt resource value: 0x7F04028B
-			public static int view_holder_basic_title_detail = 2130969227;
-			
-			// aapt resource value: 0x7F04028E
-			public static int view_review_app_feedback_success = 2130969230;
+			// aapt resource value: 0x7F040279
+			public static int stats_cell = 2130969209;
 			
 			// aapt resource value: 0x7F04028F
-			public static int view_review_app_send_feedback = 2130969231;
+			public static int view_holder_basic_title_detail = 2130969231;
 			
-			// aapt resource value: 0x7F040290
-			public static int view_review_first = 2130969232;
+			// aapt resource value: 0x7F040292
+			public static int view_review_app_feedback_success = 2130969234;
 			
-			// aapt resource value: 0x7F040291
-			public static int view_round_starting_view_selector = 2130969233;
+			// aapt resource value: 0x7F040293
+			public static int view_review_app_send_feedback = 2130969235;
+			
+			// aapt resource value: 0x7F040294
+			public static int view_review_first = 2130969236;
+			
+			// aapt resource value: 0x7F040295
+			public static int view_round_starting_view_selector = 2130969237;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -235,41 +235,41 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E060B
 			public static int resetPassword = 2131625483;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int spinner_country = 2131625645;
-			
 			// aapt resource value: 0x7F0E06AE
-			public static int spinner_state = 2131625646;
+			public static int spinner_country = 2131625646;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int stateProvinceSpinner = 2131625660;
+			// aapt resource value: 0x7F0E06AF
+			public static int spinner_state = 2131625647;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int state_label = 2131625661;
+			public static int stateProvinceSpinner = 2131625661;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int toolbar = 2131625783;
+			// aapt resource value: 0x7F0E06BE
+			public static int state_label = 2131625662;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int updateProfileButton = 2131625884;
+			// aapt resource value: 0x7F0E0738
+			public static int toolbar = 2131625784;
 			
-			// aapt resource value: 0x7F0E07B0
-			public static int usernameEd = 2131625904;
+			// aapt resource value: 0x7F0E079D
+			public static int updateProfileButton = 2131625885;
 			
 			// aapt resource value: 0x7F0E07B1
-			public static int usernameField = 2131625905;
+			public static int usernameEd = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int usernameFieldLayout = 2131625906;
+			public static int usernameField = 2131625906;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int viewAnimator = 2131625922;
+			// aapt resource value: 0x7F0E07B3
+			public static int usernameFieldLayout = 2131625907;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int zipcodeEd = 2131625962;
+			// aapt resource value: 0x7F0E07C3
+			public static int viewAnimator = 2131625923;
 			
 			// aapt resource value: 0x7F0E07EB
-			public static int zipcodeEdLayout = 2131625963;
+			public static int zipcodeEd = 2131625963;
+			
+			// aapt resource value: 0x7F0E07EC
+			public static int zipcodeEdLayout = 2131625964;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -290,26 +290,26 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0400F0
 			public static int fragment_login = 2130968816;
 			
-			// aapt resource value: 0x7F040100
-			public static int fragment_password_recovery = 2130968832;
-			
-			// aapt resource value: 0x7F0401B5
-			public static int layout_account_edit_spinner = 2130969013;
-			
-			// aapt resource value: 0x7F0401B6
-			public static int layout_account_edit_spinner_item = 2130969014;
+			// aapt resource value: 0x7F040101
+			public static int fragment_password_recovery = 2130968833;
 			
 			// aapt resource value: 0x7F0401B9
-			public static int layout_blocker_view = 2130969017;
+			public static int layout_account_edit_spinner = 2130969017;
 			
-			// aapt resource value: 0x7F0401F6
-			public static int layout_guest_form = 2130969078;
+			// aapt resource value: 0x7F0401BA
+			public static int layout_account_edit_spinner_item = 2130969018;
 			
-			// aapt resource value: 0x7F040240
-			public static int layout_spinner_item_contry_state_dropdown = 2130969152;
+			// aapt resource value: 0x7F0401BD
+			public static int layout_blocker_view = 2130969021;
 			
-			// aapt resource value: 0x7F040241
-			public static int layout_spinner_item_contry_state_white = 2130969153;
+			// aapt resource value: 0x7F0401FA
+			public static int layout_guest_form = 2130969082;
+			
+			// aapt resource value: 0x7F040244
+			public static int layout_spinner_item_contry_state_dropdown = 2130969156;
+			
+			// aapt resource value: 0x7F040245
+			public static int layout_spinner_item_contry_state_white = 2130969157;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

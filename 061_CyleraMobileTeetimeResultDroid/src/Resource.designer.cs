@@ -641,131 +641,131 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0677
 			public static int selectable = 2131625591;
 			
-			// aapt resource value: 0x7F0E0692
-			public static int slope = 2131625618;
+			// aapt resource value: 0x7F0E0693
+			public static int slope = 2131625619;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int smartPlay_badge = 2131625621;
-			
-			// aapt resource value: 0x7F0E069F
-			public static int sort_btn = 2131625631;
+			// aapt resource value: 0x7F0E0696
+			public static int smartPlay_badge = 2131625622;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int sort_by = 2131625632;
+			public static int sort_btn = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int sort_distance = 2131625633;
+			public static int sort_by = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int sort_name = 2131625634;
+			public static int sort_distance = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int sort_price = 2131625635;
+			public static int sort_name = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int sort_rating = 2131625636;
+			public static int sort_price = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int sort_relevance = 2131625637;
+			public static int sort_rating = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int sort_time = 2131625638;
+			public static int sort_relevance = 2131625638;
 			
-			// aapt resource value: 0x7F0E06A9
-			public static int space_after_feature = 2131625641;
+			// aapt resource value: 0x7F0E06A7
+			public static int sort_time = 2131625639;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int space_after_perks = 2131625642;
+			public static int space_after_feature = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AB
-			public static int space_after_private = 2131625643;
+			public static int space_after_perks = 2131625643;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int sponsorImage = 2131625648;
+			// aapt resource value: 0x7F0E06AC
+			public static int space_after_private = 2131625644;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int staff_friend_rb = 2131625649;
+			public static int sponsorImage = 2131625649;
 			
-			// aapt resource value: 0x7F0E06C2
-			public static int stats_container = 2131625666;
+			// aapt resource value: 0x7F0E06B2
+			public static int staff_friend_rb = 2131625650;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swiperefresh = 2131625698;
+			// aapt resource value: 0x7F0E06C3
+			public static int stats_container = 2131625667;
 			
-			// aapt resource value: 0x7F0E06ED
-			public static int tag_holes_value = 2131625709;
+			// aapt resource value: 0x7F0E06E3
+			public static int swiperefresh = 2131625699;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int tag_more_action = 2131625710;
+			public static int tag_holes_value = 2131625710;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int tag_par_value = 2131625711;
+			public static int tag_more_action = 2131625711;
 			
 			// aapt resource value: 0x7F0E06F0
-			public static int tag_yard_value = 2131625712;
+			public static int tag_par_value = 2131625712;
 			
-			// aapt resource value: 0x7F0E0716
-			public static int three_golfers = 2131625750;
+			// aapt resource value: 0x7F0E06F1
+			public static int tag_yard_value = 2131625713;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int time = 2131625754;
+			// aapt resource value: 0x7F0E0717
+			public static int three_golfers = 2131625751;
 			
-			// aapt resource value: 0x7F0E071F
-			public static int time_range = 2131625759;
+			// aapt resource value: 0x7F0E071B
+			public static int time = 2131625755;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int title = 2131625761;
+			// aapt resource value: 0x7F0E0720
+			public static int time_range = 2131625760;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int title_bar = 2131625767;
+			// aapt resource value: 0x7F0E0722
+			public static int title = 2131625762;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int toolbar = 2131625783;
+			// aapt resource value: 0x7F0E0728
+			public static int title_bar = 2131625768;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int topAnnoucement = 2131625787;
+			// aapt resource value: 0x7F0E0738
+			public static int toolbar = 2131625784;
 			
 			// aapt resource value: 0x7F0E073C
-			public static int topAnnoucementWebview = 2131625788;
+			public static int topAnnoucement = 2131625788;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int top_pick_badge = 2131625791;
+			// aapt resource value: 0x7F0E073D
+			public static int topAnnoucementWebview = 2131625789;
 			
 			// aapt resource value: 0x7F0E0740
-			public static int top_view = 2131625792;
+			public static int top_pick_badge = 2131625792;
 			
-			// aapt resource value: 0x7F0E0747
-			public static int total_number = 2131625799;
+			// aapt resource value: 0x7F0E0741
+			public static int top_view = 2131625793;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int total_rb = 2131625800;
+			public static int total_number = 2131625800;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int total_review = 2131625801;
+			public static int total_rb = 2131625801;
 			
-			// aapt resource value: 0x7F0E078A
-			public static int two_golfers = 2131625866;
+			// aapt resource value: 0x7F0E074A
+			public static int total_review = 2131625802;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int value_rb = 2131625912;
+			// aapt resource value: 0x7F0E078B
+			public static int two_golfers = 2131625867;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int verified = 2131625915;
+			// aapt resource value: 0x7F0E07B9
+			public static int value_rb = 2131625913;
 			
-			// aapt resource value: 0x7F0E07C1
-			public static int viewAllBtn = 2131625921;
+			// aapt resource value: 0x7F0E07BC
+			public static int verified = 2131625916;
 			
-			// aapt resource value: 0x7F0E07C8
-			public static int view_pager = 2131625928;
+			// aapt resource value: 0x7F0E07C2
+			public static int viewAllBtn = 2131625922;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int webView = 2131625946;
+			// aapt resource value: 0x7F0E07C9
+			public static int view_pager = 2131625929;
 			
-			// aapt resource value: 0x7F0E07E6
-			public static int write_reviews_button = 2131625958;
+			// aapt resource value: 0x7F0E07DB
+			public static int webView = 2131625947;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int yardage = 2131625961;
+			// aapt resource value: 0x7F0E07E7
+			public static int write_reviews_button = 2131625959;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int yardage = 2131625962;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -792,176 +792,176 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0400F3
 			public static int fragment_map_search_view = 2130968819;
 			
-			// aapt resource value: 0x7F040120
-			public static int fragment_search_result = 2130968864;
+			// aapt resource value: 0x7F040122
+			public static int fragment_search_result = 2130968866;
 			
-			// aapt resource value: 0x7F0401B7
-			public static int layout_announcement = 2130969015;
+			// aapt resource value: 0x7F0401BB
+			public static int layout_announcement = 2130969019;
 			
-			// aapt resource value: 0x7F0401B8
-			public static int layout_avaliable_promoted_campaign = 2130969016;
-			
-			// aapt resource value: 0x7F0401B9
-			public static int layout_blocker_view = 2130969017;
+			// aapt resource value: 0x7F0401BC
+			public static int layout_avaliable_promoted_campaign = 2130969020;
 			
 			// aapt resource value: 0x7F0401BD
-			public static int layout_course_details_description = 2130969021;
-			
-			// aapt resource value: 0x7F0401BE
-			public static int layout_course_details_details = 2130969022;
-			
-			// aapt resource value: 0x7F0401BF
-			public static int layout_course_details_gallery = 2130969023;
-			
-			// aapt resource value: 0x7F0401C0
-			public static int layout_course_details_information = 2130969024;
+			public static int layout_blocker_view = 2130969021;
 			
 			// aapt resource value: 0x7F0401C1
-			public static int layout_course_details_map = 2130969025;
+			public static int layout_course_details_description = 2130969025;
 			
 			// aapt resource value: 0x7F0401C2
-			public static int layout_course_details_review = 2130969026;
+			public static int layout_course_details_details = 2130969026;
 			
 			// aapt resource value: 0x7F0401C3
-			public static int layout_course_details_review_summary = 2130969027;
+			public static int layout_course_details_gallery = 2130969027;
+			
+			// aapt resource value: 0x7F0401C4
+			public static int layout_course_details_information = 2130969028;
 			
 			// aapt resource value: 0x7F0401C5
-			public static int layout_error_location = 2130969029;
+			public static int layout_course_details_map = 2130969029;
 			
 			// aapt resource value: 0x7F0401C6
-			public static int layout_error_no_api_error = 2130969030;
+			public static int layout_course_details_review = 2130969030;
 			
 			// aapt resource value: 0x7F0401C7
-			public static int layout_error_no_facility_results = 2130969031;
-			
-			// aapt resource value: 0x7F0401C8
-			public static int layout_error_no_signal = 2130969032;
+			public static int layout_course_details_review_summary = 2130969031;
 			
 			// aapt resource value: 0x7F0401C9
-			public static int layout_error_noresult = 2130969033;
+			public static int layout_error_location = 2130969033;
 			
 			// aapt resource value: 0x7F0401CA
-			public static int layout_error_teetime_hidden_search_item = 2130969034;
+			public static int layout_error_no_api_error = 2130969034;
 			
 			// aapt resource value: 0x7F0401CB
-			public static int layout_error_teetime_search_nearby_item = 2130969035;
+			public static int layout_error_no_facility_results = 2130969035;
 			
 			// aapt resource value: 0x7F0401CC
-			public static int layout_error_teetime_search_next_available_item = 2130969036;
+			public static int layout_error_no_signal = 2130969036;
 			
 			// aapt resource value: 0x7F0401CD
-			public static int layout_error_teetime_search_title = 2130969037;
+			public static int layout_error_noresult = 2130969037;
 			
 			// aapt resource value: 0x7F0401CE
-			public static int layout_expanded_error = 2130969038;
+			public static int layout_error_teetime_hidden_search_item = 2130969038;
 			
 			// aapt resource value: 0x7F0401CF
-			public static int layout_expanded_loading = 2130969039;
+			public static int layout_error_teetime_search_nearby_item = 2130969039;
 			
 			// aapt resource value: 0x7F0401D0
-			public static int layout_expanded_summary_item_result = 2130969040;
+			public static int layout_error_teetime_search_next_available_item = 2130969040;
 			
 			// aapt resource value: 0x7F0401D1
-			public static int layout_expanded_summary_item_results_no_image = 2130969041;
+			public static int layout_error_teetime_search_title = 2130969041;
 			
 			// aapt resource value: 0x7F0401D2
-			public static int layout_expanded_teetime_result_item = 2130969042;
+			public static int layout_expanded_error = 2130969042;
+			
+			// aapt resource value: 0x7F0401D3
+			public static int layout_expanded_loading = 2130969043;
 			
 			// aapt resource value: 0x7F0401D4
-			public static int layout_filter_all = 2130969044;
+			public static int layout_expanded_summary_item_result = 2130969044;
 			
 			// aapt resource value: 0x7F0401D5
-			public static int layout_filter_bottom_sheet = 2130969045;
+			public static int layout_expanded_summary_item_results_no_image = 2130969045;
 			
 			// aapt resource value: 0x7F0401D6
-			public static int layout_filter_distance = 2130969046;
-			
-			// aapt resource value: 0x7F0401D7
-			public static int layout_filter_expanded_deal_time = 2130969047;
+			public static int layout_expanded_teetime_result_item = 2130969046;
 			
 			// aapt resource value: 0x7F0401D8
-			public static int layout_filter_golfers = 2130969048;
+			public static int layout_filter_all = 2130969048;
 			
 			// aapt resource value: 0x7F0401D9
-			public static int layout_filter_holes = 2130969049;
+			public static int layout_filter_bottom_sheet = 2130969049;
 			
 			// aapt resource value: 0x7F0401DA
-			public static int layout_filter_hotdeal = 2130969050;
+			public static int layout_filter_distance = 2130969050;
 			
 			// aapt resource value: 0x7F0401DB
-			public static int layout_filter_media = 2130969051;
+			public static int layout_filter_expanded_deal_time = 2130969051;
 			
 			// aapt resource value: 0x7F0401DC
-			public static int layout_filter_price = 2130969052;
+			public static int layout_filter_golfers = 2130969052;
 			
 			// aapt resource value: 0x7F0401DD
-			public static int layout_filter_private_courses = 2130969053;
+			public static int layout_filter_holes = 2130969053;
 			
 			// aapt resource value: 0x7F0401DE
-			public static int layout_filter_sortby = 2130969054;
+			public static int layout_filter_hotdeal = 2130969054;
 			
 			// aapt resource value: 0x7F0401DF
-			public static int layout_filter_sponsors = 2130969055;
+			public static int layout_filter_media = 2130969055;
 			
 			// aapt resource value: 0x7F0401E0
-			public static int layout_filter_time = 2130969056;
+			public static int layout_filter_price = 2130969056;
 			
-			// aapt resource value: 0x7F0401F9
-			public static int layout_hot_deal_next_tile = 2130969081;
+			// aapt resource value: 0x7F0401E1
+			public static int layout_filter_private_courses = 2130969057;
 			
-			// aapt resource value: 0x7F0401FA
-			public static int layout_hot_deal_tiles = 2130969082;
+			// aapt resource value: 0x7F0401E2
+			public static int layout_filter_sortby = 2130969058;
 			
-			// aapt resource value: 0x7F0401FB
-			public static int layout_hot_deal_tiles_advance = 2130969083;
+			// aapt resource value: 0x7F0401E3
+			public static int layout_filter_sponsors = 2130969059;
+			
+			// aapt resource value: 0x7F0401E4
+			public static int layout_filter_time = 2130969060;
 			
 			// aapt resource value: 0x7F0401FD
-			public static int layout_item_hot_deal_soldout_tile = 2130969085;
+			public static int layout_hot_deal_next_tile = 2130969085;
 			
 			// aapt resource value: 0x7F0401FE
-			public static int layout_item_hot_deal_tile = 2130969086;
+			public static int layout_hot_deal_tiles = 2130969086;
 			
 			// aapt resource value: 0x7F0401FF
-			public static int layout_item_hotdeal_rate_teetime_details = 2130969087;
-			
-			// aapt resource value: 0x7F040200
-			public static int layout_item_hotdeal_teetime_details = 2130969088;
+			public static int layout_hot_deal_tiles_advance = 2130969087;
 			
 			// aapt resource value: 0x7F040201
-			public static int layout_item_rate_teetime_details = 2130969089;
+			public static int layout_item_hot_deal_soldout_tile = 2130969089;
 			
 			// aapt resource value: 0x7F040202
-			public static int layout_item_teetime_details = 2130969090;
+			public static int layout_item_hot_deal_tile = 2130969090;
 			
-			// aapt resource value: 0x7F04020E
-			public static int layout_multi_rate_teetime = 2130969102;
+			// aapt resource value: 0x7F040203
+			public static int layout_item_hotdeal_rate_teetime_details = 2130969091;
 			
-			// aapt resource value: 0x7F04020F
-			public static int layout_next_days_deals = 2130969103;
+			// aapt resource value: 0x7F040204
+			public static int layout_item_hotdeal_teetime_details = 2130969092;
 			
-			// aapt resource value: 0x7F04021E
-			public static int layout_price_map_marker = 2130969118;
+			// aapt resource value: 0x7F040205
+			public static int layout_item_rate_teetime_details = 2130969093;
 			
-			// aapt resource value: 0x7F040223
-			public static int layout_private_course_webview = 2130969123;
+			// aapt resource value: 0x7F040206
+			public static int layout_item_teetime_details = 2130969094;
 			
-			// aapt resource value: 0x7F04022D
-			public static int layout_promoted_campaign = 2130969133;
+			// aapt resource value: 0x7F040212
+			public static int layout_multi_rate_teetime = 2130969106;
 			
-			// aapt resource value: 0x7F040242
-			public static int layout_summary_item_no_image_result_tile = 2130969154;
+			// aapt resource value: 0x7F040213
+			public static int layout_next_days_deals = 2130969107;
 			
-			// aapt resource value: 0x7F040243
-			public static int layout_summary_item_result_tile = 2130969155;
+			// aapt resource value: 0x7F040222
+			public static int layout_price_map_marker = 2130969122;
 			
-			// aapt resource value: 0x7F040244
-			public static int layout_summary_result_tile_top_pick = 2130969156;
+			// aapt resource value: 0x7F040227
+			public static int layout_private_course_webview = 2130969127;
 			
-			// aapt resource value: 0x7F040245
-			public static int layout_summary_result_tile_top_pick_no_image = 2130969157;
+			// aapt resource value: 0x7F040231
+			public static int layout_promoted_campaign = 2130969137;
+			
+			// aapt resource value: 0x7F040246
+			public static int layout_summary_item_no_image_result_tile = 2130969158;
+			
+			// aapt resource value: 0x7F040247
+			public static int layout_summary_item_result_tile = 2130969159;
+			
+			// aapt resource value: 0x7F040248
+			public static int layout_summary_result_tile_top_pick = 2130969160;
 			
 			// aapt resource value: 0x7F040249
-			public static int layout_write_review = 2130969161;
+			public static int layout_summary_result_tile_top_pick_no_image = 2130969161;
+			
+			// aapt resource value: 0x7F04024D
+			public static int layout_write_review = 2130969165;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -532,89 +532,89 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0686
 			public static int seven_golfers_option = 2131625606;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int six_golfers_option = 2131625611;
-			
-			// aapt resource value: 0x7F0E0693
-			public static int smMenuViewRight = 2131625619;
+			// aapt resource value: 0x7F0E068C
+			public static int six_golfers_option = 2131625612;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int smartPlayCheckInMessage = 2131625620;
+			public static int smMenuViewRight = 2131625620;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int smartplayMenu = 2131625622;
+			// aapt resource value: 0x7F0E0695
+			public static int smartPlayCheckInMessage = 2131625621;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int sml = 2131625623;
+			public static int smartplayMenu = 2131625623;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int startOrderButton = 2131625653;
+			// aapt resource value: 0x7F0E0698
+			public static int sml = 2131625624;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int status = 2131625667;
+			// aapt resource value: 0x7F0E06B6
+			public static int startOrderButton = 2131625654;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int subTitleRightTextView = 2131625672;
+			// aapt resource value: 0x7F0E06C4
+			public static int status = 2131625668;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int subtitleTextView = 2131625682;
+			// aapt resource value: 0x7F0E06C9
+			public static int subTitleRightTextView = 2131625673;
 			
-			// aapt resource value: 0x7F0E06DF
-			public static int swipeToRefresh = 2131625695;
+			// aapt resource value: 0x7F0E06D3
+			public static int subtitleTextView = 2131625683;
 			
-			// aapt resource value: 0x7F0E06FA
-			public static int teeTimeRating = 2131625722;
+			// aapt resource value: 0x7F0E06E0
+			public static int swipeToRefresh = 2131625696;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int textView2 = 2131625736;
+			// aapt resource value: 0x7F0E06FB
+			public static int teeTimeRating = 2131625723;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int textView3 = 2131625737;
+			public static int textView2 = 2131625737;
 			
-			// aapt resource value: 0x7F0E0717
-			public static int three_golfers_option = 2131625751;
+			// aapt resource value: 0x7F0E070A
+			public static int textView3 = 2131625738;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int time = 2131625754;
+			// aapt resource value: 0x7F0E0718
+			public static int three_golfers_option = 2131625752;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int time_header_text = 2131625758;
+			// aapt resource value: 0x7F0E071B
+			public static int time = 2131625755;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int title = 2131625761;
+			// aapt resource value: 0x7F0E071F
+			public static int time_header_text = 2131625759;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int titleTextView = 2131625766;
+			// aapt resource value: 0x7F0E0722
+			public static int title = 2131625762;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int toolbar = 2131625783;
+			// aapt resource value: 0x7F0E0727
+			public static int titleTextView = 2131625767;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int topFringeImage = 2131625789;
+			// aapt resource value: 0x7F0E0738
+			public static int toolbar = 2131625784;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int totalLabel = 2131625793;
+			// aapt resource value: 0x7F0E073E
+			public static int topFringeImage = 2131625790;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int total_info_title = 2131625797;
+			// aapt resource value: 0x7F0E0742
+			public static int totalLabel = 2131625794;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int total_info_value = 2131625798;
+			public static int total_info_title = 2131625798;
 			
-			// aapt resource value: 0x7F0E078B
-			public static int two_golfers_option = 2131625867;
+			// aapt resource value: 0x7F0E0747
+			public static int total_info_value = 2131625799;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int txtProdName = 2131625868;
+			public static int two_golfers_option = 2131625868;
 			
-			// aapt resource value: 0x7F0E07BA
-			public static int vaultIcon = 2131625914;
+			// aapt resource value: 0x7F0E078D
+			public static int txtProdName = 2131625869;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int vertical_line = 2131625918;
+			// aapt resource value: 0x7F0E07BB
+			public static int vaultIcon = 2131625915;
 			
-			// aapt resource value: 0x7F0E07E0
-			public static int whatsNextLabel = 2131625952;
+			// aapt resource value: 0x7F0E07BF
+			public static int vertical_line = 2131625919;
+			
+			// aapt resource value: 0x7F0E07E1
+			public static int whatsNextLabel = 2131625953;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -632,119 +632,122 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0400EC
 			public static int fragment_landing_page = 2130968812;
 			
-			// aapt resource value: 0x7F0400FF
-			public static int fragment_order_detail = 2130968831;
+			// aapt resource value: 0x7F040100
+			public static int fragment_order_detail = 2130968832;
 			
-			// aapt resource value: 0x7F040101
-			public static int fragment_pay_checkIn = 2130968833;
+			// aapt resource value: 0x7F040102
+			public static int fragment_pay_checkIn = 2130968834;
 			
-			// aapt resource value: 0x7F040106
-			public static int fragment_product_list = 2130968838;
-			
-			// aapt resource value: 0x7F040129
-			public static int fragment_smart_play_check_in = 2130968873;
-			
-			// aapt resource value: 0x7F04012A
-			public static int fragment_smart_play_checkout = 2130968874;
+			// aapt resource value: 0x7F040107
+			public static int fragment_product_list = 2130968839;
 			
 			// aapt resource value: 0x7F04012B
-			public static int fragment_smart_play_order_history = 2130968875;
+			public static int fragment_smart_play_check_in = 2130968875;
 			
-			// aapt resource value: 0x7F0401A1
-			public static int item_tee_time_reservation_confirmation_ad_view = 2130968993;
+			// aapt resource value: 0x7F04012C
+			public static int fragment_smart_play_checkout = 2130968876;
 			
-			// aapt resource value: 0x7F0401BA
-			public static int layout_checkIn_notes = 2130969018;
+			// aapt resource value: 0x7F04012D
+			public static int fragment_smart_play_menu = 2130968877;
 			
-			// aapt resource value: 0x7F0401BB
-			public static int layout_checkIn_thank_you = 2130969019;
+			// aapt resource value: 0x7F04012E
+			public static int fragment_smart_play_order_history = 2130968878;
 			
-			// aapt resource value: 0x7F0401BC
-			public static int layout_checkout_product_item = 2130969020;
+			// aapt resource value: 0x7F0401A5
+			public static int item_tee_time_reservation_confirmation_ad_view = 2130968997;
 			
-			// aapt resource value: 0x7F0401C4
-			public static int layout_delivery_option_info = 2130969028;
+			// aapt resource value: 0x7F0401BE
+			public static int layout_checkIn_notes = 2130969022;
 			
-			// aapt resource value: 0x7F0401F5
-			public static int layout_group_item = 2130969077;
+			// aapt resource value: 0x7F0401BF
+			public static int layout_checkIn_thank_you = 2130969023;
 			
-			// aapt resource value: 0x7F040203
-			public static int layout_landing_not_at_this_course_item = 2130969091;
+			// aapt resource value: 0x7F0401C0
+			public static int layout_checkout_product_item = 2130969024;
 			
-			// aapt resource value: 0x7F040204
-			public static int layout_landing_page_check_in_item = 2130969092;
+			// aapt resource value: 0x7F0401C8
+			public static int layout_delivery_option_info = 2130969032;
 			
-			// aapt resource value: 0x7F040205
-			public static int layout_landing_page_collapsed_item = 2130969093;
-			
-			// aapt resource value: 0x7F040206
-			public static int layout_landing_page_course_item = 2130969094;
+			// aapt resource value: 0x7F0401F9
+			public static int layout_group_item = 2130969081;
 			
 			// aapt resource value: 0x7F040207
-			public static int layout_landing_page_expanded_item = 2130969095;
+			public static int layout_landing_not_at_this_course_item = 2130969095;
 			
 			// aapt resource value: 0x7F040208
-			public static int layout_landing_page_header_item = 2130969096;
+			public static int layout_landing_page_check_in_item = 2130969096;
 			
 			// aapt resource value: 0x7F040209
-			public static int layout_landing_page_not_found_facility = 2130969097;
+			public static int layout_landing_page_collapsed_item = 2130969097;
 			
 			// aapt resource value: 0x7F04020A
-			public static int layout_landing_page_order_item = 2130969098;
+			public static int layout_landing_page_course_item = 2130969098;
 			
 			// aapt resource value: 0x7F04020B
-			public static int layout_landing_page_permission_item = 2130969099;
+			public static int layout_landing_page_expanded_item = 2130969099;
 			
 			// aapt resource value: 0x7F04020C
-			public static int layout_landing_page_reservation_info_item = 2130969100;
+			public static int layout_landing_page_header_item = 2130969100;
 			
-			// aapt resource value: 0x7F040215
-			public static int layout_order_detail_product_item = 2130969109;
+			// aapt resource value: 0x7F04020D
+			public static int layout_landing_page_not_found_facility = 2130969101;
 			
-			// aapt resource value: 0x7F040216
-			public static int layout_pay_checkIn_facility_item = 2130969110;
+			// aapt resource value: 0x7F04020E
+			public static int layout_landing_page_order_item = 2130969102;
 			
-			// aapt resource value: 0x7F040217
-			public static int layout_pay_checkIn_header_item = 2130969111;
+			// aapt resource value: 0x7F04020F
+			public static int layout_landing_page_permission_item = 2130969103;
 			
-			// aapt resource value: 0x7F040218
-			public static int layout_pay_checkIn_invoice_item = 2130969112;
+			// aapt resource value: 0x7F040210
+			public static int layout_landing_page_reservation_info_item = 2130969104;
 			
 			// aapt resource value: 0x7F040219
-			public static int layout_pay_checkIn_option_item = 2130969113;
+			public static int layout_order_detail_product_item = 2130969113;
 			
 			// aapt resource value: 0x7F04021A
-			public static int layout_pay_checkIn_reservation_item = 2130969114;
+			public static int layout_pay_checkIn_facility_item = 2130969114;
 			
-			// aapt resource value: 0x7F040224
-			public static int layout_product_group_item = 2130969124;
+			// aapt resource value: 0x7F04021B
+			public static int layout_pay_checkIn_header_item = 2130969115;
 			
-			// aapt resource value: 0x7F040225
-			public static int layout_product_item = 2130969125;
+			// aapt resource value: 0x7F04021C
+			public static int layout_pay_checkIn_invoice_item = 2130969116;
 			
-			// aapt resource value: 0x7F040237
-			public static int layout_smart_play_menu_item = 2130969143;
+			// aapt resource value: 0x7F04021D
+			public static int layout_pay_checkIn_option_item = 2130969117;
 			
-			// aapt resource value: 0x7F040238
-			public static int layout_smart_play_order_cell_item = 2130969144;
+			// aapt resource value: 0x7F04021E
+			public static int layout_pay_checkIn_reservation_item = 2130969118;
 			
-			// aapt resource value: 0x7F040239
-			public static int layout_smart_play_order_header_item = 2130969145;
+			// aapt resource value: 0x7F040228
+			public static int layout_product_group_item = 2130969128;
 			
-			// aapt resource value: 0x7F04023A
-			public static int layout_smart_play_order_message_item = 2130969146;
+			// aapt resource value: 0x7F040229
+			public static int layout_product_item = 2130969129;
 			
 			// aapt resource value: 0x7F04023B
-			public static int layout_smart_play_payment_base_item = 2130969147;
+			public static int layout_smart_play_menu_item = 2130969147;
 			
 			// aapt resource value: 0x7F04023C
-			public static int layout_smart_play_payment_credit_card_item = 2130969148;
+			public static int layout_smart_play_order_cell_item = 2130969148;
 			
-			// aapt resource value: 0x7F040248
-			public static int layout_total_info_item = 2130969160;
+			// aapt resource value: 0x7F04023D
+			public static int layout_smart_play_order_header_item = 2130969149;
 			
-			// aapt resource value: 0x7F040271
-			public static int smart_menu_group = 2130969201;
+			// aapt resource value: 0x7F04023E
+			public static int layout_smart_play_order_message_item = 2130969150;
+			
+			// aapt resource value: 0x7F04023F
+			public static int layout_smart_play_payment_base_item = 2130969151;
+			
+			// aapt resource value: 0x7F040240
+			public static int layout_smart_play_payment_credit_card_item = 2130969152;
+			
+			// aapt resource value: 0x7F04024C
+			public static int layout_total_info_item = 2130969164;
+			
+			// aapt resource value: 0x7F040275
+			public static int smart_menu_group = 2130969205;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

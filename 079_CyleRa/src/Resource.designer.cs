@@ -558,134 +558,134 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0677
 			public static int selectable = 2131625591;
 			
-			// aapt resource value: 0x7F0E068C
-			public static int skillLevelContainerView = 2131625612;
-			
 			// aapt resource value: 0x7F0E068D
-			public static int skillLevelField = 2131625613;
+			public static int skillLevelContainerView = 2131625613;
 			
 			// aapt resource value: 0x7F0E068E
-			public static int skillLevelFieldLayout = 2131625614;
+			public static int skillLevelField = 2131625614;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int skillLevelLabel = 2131625615;
+			public static int skillLevelFieldLayout = 2131625615;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int skillLevelSpinner = 2131625616;
+			public static int skillLevelLabel = 2131625616;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int solvitro_confirm = 2131625625;
+			// aapt resource value: 0x7F0E0691
+			public static int skillLevelSpinner = 2131625617;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int solvitro_item_description = 2131625626;
+			public static int solvitro_confirm = 2131625626;
 			
 			// aapt resource value: 0x7F0E069B
-			public static int solvitro_item_status = 2131625627;
+			public static int solvitro_item_description = 2131625627;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int solvitro_item_switch = 2131625628;
+			public static int solvitro_item_status = 2131625628;
 			
 			// aapt resource value: 0x7F0E069D
-			public static int solvitro_item_title = 2131625629;
+			public static int solvitro_item_switch = 2131625629;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int solvitro_list = 2131625630;
+			public static int solvitro_item_title = 2131625630;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int stateField = 2131625658;
+			// aapt resource value: 0x7F0E069F
+			public static int solvitro_list = 2131625631;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int stateFieldLayout = 2131625659;
+			public static int stateField = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int stateProvinceSpinner = 2131625660;
+			public static int stateFieldLayout = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int status = 2131625667;
+			// aapt resource value: 0x7F0E06BD
+			public static int stateProvinceSpinner = 2131625661;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int subtitle = 2131625678;
+			// aapt resource value: 0x7F0E06C4
+			public static int status = 2131625668;
 			
-			// aapt resource value: 0x7F0E06DD
-			public static int swipeRefresh = 2131625693;
+			// aapt resource value: 0x7F0E06CF
+			public static int subtitle = 2131625679;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int swipeRefreshLayout = 2131625694;
+			public static int swipeRefresh = 2131625694;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int tabBarLy = 2131625704;
+			// aapt resource value: 0x7F0E06DF
+			public static int swipeRefreshLayout = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E9
-			public static int tabContainerLy = 2131625705;
+			public static int tabBarLy = 2131625705;
 			
-			// aapt resource value: 0x7F0E0705
-			public static int textCircleView = 2131625733;
+			// aapt resource value: 0x7F0E06EA
+			public static int tabContainerLy = 2131625706;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int textView = 2131625735;
+			// aapt resource value: 0x7F0E0706
+			public static int textCircleView = 2131625734;
 			
 			// aapt resource value: 0x7F0E0708
-			public static int textView2 = 2131625736;
+			public static int textView = 2131625736;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int textView3 = 2131625737;
+			public static int textView2 = 2131625737;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int textView5 = 2131625738;
+			public static int textView3 = 2131625738;
 			
-			// aapt resource value: 0x7F0E070E
-			public static int text_circle_view_guest = 2131625742;
+			// aapt resource value: 0x7F0E070B
+			public static int textView5 = 2131625739;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int title = 2131625761;
+			// aapt resource value: 0x7F0E070F
+			public static int text_circle_view_guest = 2131625743;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int titleLabel = 2131625762;
+			public static int title = 2131625762;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int toolbar = 2131625783;
+			// aapt resource value: 0x7F0E0723
+			public static int titleLabel = 2131625763;
 			
-			// aapt resource value: 0x7F0E0739
-			public static int toolbarTitle = 2131625785;
+			// aapt resource value: 0x7F0E0738
+			public static int toolbar = 2131625784;
 			
 			// aapt resource value: 0x7F0E073A
-			public static int toolbar_layout = 2131625786;
+			public static int toolbarTitle = 2131625786;
 			
-			// aapt resource value: 0x7F0E0763
-			public static int tv_averageScoreLabel = 2131625827;
+			// aapt resource value: 0x7F0E073B
+			public static int toolbar_layout = 2131625787;
 			
-			// aapt resource value: 0x7F0E076B
-			public static int tv_friendCountLabel = 2131625835;
+			// aapt resource value: 0x7F0E0764
+			public static int tv_averageScoreLabel = 2131625828;
 			
-			// aapt resource value: 0x7F0E077E
-			public static int tv_privacySettingDescription = 2131625854;
+			// aapt resource value: 0x7F0E076C
+			public static int tv_friendCountLabel = 2131625836;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int tv_roundPlayCountLabel = 2131625858;
+			// aapt resource value: 0x7F0E077F
+			public static int tv_privacySettingDescription = 2131625855;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int userHour = 2131625890;
+			// aapt resource value: 0x7F0E0783
+			public static int tv_roundPlayCountLabel = 2131625859;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int userImage = 2131625891;
+			public static int userHour = 2131625891;
 			
-			// aapt resource value: 0x7F0E07A8
-			public static int userPhotoImageView = 2131625896;
+			// aapt resource value: 0x7F0E07A4
+			public static int userImage = 2131625892;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int usernameField = 2131625905;
+			// aapt resource value: 0x7F0E07A9
+			public static int userPhotoImageView = 2131625897;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int usernameFieldLayout = 2131625906;
+			public static int usernameField = 2131625906;
 			
 			// aapt resource value: 0x7F0E07B3
-			public static int usernameLabel = 2131625907;
+			public static int usernameFieldLayout = 2131625907;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int view = 2131625920;
+			// aapt resource value: 0x7F0E07B4
+			public static int usernameLabel = 2131625908;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int welteren_privacy_policy_description = 2131625951;
+			// aapt resource value: 0x7F0E07C1
+			public static int view = 2131625921;
+			
+			// aapt resource value: 0x7F0E07E0
+			public static int welteren_privacy_policy_description = 2131625952;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -703,125 +703,125 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0400D9
 			public static int fragment_friend_status_include = 2130968793;
 			
-			// aapt resource value: 0x7F0400FC
-			public static int fragment_notification_view = 2130968828;
+			// aapt resource value: 0x7F0400FD
+			public static int fragment_notification_view = 2130968829;
 			
-			// aapt resource value: 0x7F040105
-			public static int fragment_privacy_settings_view = 2130968837;
-			
-			// aapt resource value: 0x7F040107
-			public static int fragment_profile_edit_view = 2130968839;
+			// aapt resource value: 0x7F040106
+			public static int fragment_privacy_settings_view = 2130968838;
 			
 			// aapt resource value: 0x7F040108
-			public static int fragment_profile_screen_view = 2130968840;
+			public static int fragment_profile_edit_view = 2130968840;
 			
-			// aapt resource value: 0x7F04011C
-			public static int fragment_search_contacts_view = 2130968860;
-			
-			// aapt resource value: 0x7F04011D
-			public static int fragment_search_facebook_view = 2130968861;
+			// aapt resource value: 0x7F040109
+			public static int fragment_profile_screen_view = 2130968841;
 			
 			// aapt resource value: 0x7F04011E
-			public static int fragment_search_friend_container_view = 2130968862;
+			public static int fragment_search_contacts_view = 2130968862;
 			
 			// aapt resource value: 0x7F04011F
-			public static int fragment_search_gn_friend_view = 2130968863;
+			public static int fragment_search_facebook_view = 2130968863;
 			
-			// aapt resource value: 0x7F04012C
-			public static int fragment_solvitro = 2130968876;
+			// aapt resource value: 0x7F040120
+			public static int fragment_search_friend_container_view = 2130968864;
 			
-			// aapt resource value: 0x7F040180
-			public static int item_play_style_option = 2130968960;
+			// aapt resource value: 0x7F040121
+			public static int fragment_search_gn_friend_view = 2130968865;
 			
-			// aapt resource value: 0x7F0401E2
-			public static int layout_friend_invite_item = 2130969058;
+			// aapt resource value: 0x7F04012F
+			public static int fragment_solvitro = 2130968879;
 			
-			// aapt resource value: 0x7F0401E3
-			public static int layout_friend_list_item = 2130969059;
+			// aapt resource value: 0x7F040183
+			public static int item_play_style_option = 2130968963;
 			
-			// aapt resource value: 0x7F0401E4
-			public static int layout_friend_profile_dialog = 2130969060;
+			// aapt resource value: 0x7F0401E6
+			public static int layout_friend_invite_item = 2130969062;
 			
-			// aapt resource value: 0x7F0401E5
-			public static int layout_friend_status_item = 2130969061;
+			// aapt resource value: 0x7F0401E7
+			public static int layout_friend_list_item = 2130969063;
 			
-			// aapt resource value: 0x7F0401FC
-			public static int layout_image_selector_item = 2130969084;
+			// aapt resource value: 0x7F0401E8
+			public static int layout_friend_profile_dialog = 2130969064;
 			
-			// aapt resource value: 0x7F040210
-			public static int layout_notification_error_message = 2130969104;
+			// aapt resource value: 0x7F0401E9
+			public static int layout_friend_status_item = 2130969065;
 			
-			// aapt resource value: 0x7F040211
-			public static int layout_notification_header_item = 2130969105;
-			
-			// aapt resource value: 0x7F040212
-			public static int layout_notification_invite_play_dialog = 2130969106;
-			
-			// aapt resource value: 0x7F040213
-			public static int layout_notification_invite_play_item = 2130969107;
+			// aapt resource value: 0x7F040200
+			public static int layout_image_selector_item = 2130969088;
 			
 			// aapt resource value: 0x7F040214
-			public static int layout_notification_no_result = 2130969108;
+			public static int layout_notification_error_message = 2130969108;
 			
-			// aapt resource value: 0x7F04021B
-			public static int layout_pending_friend_request_item = 2130969115;
+			// aapt resource value: 0x7F040215
+			public static int layout_notification_header_item = 2130969109;
 			
-			// aapt resource value: 0x7F04021C
-			public static int layout_pending_friend_request_load_more = 2130969116;
+			// aapt resource value: 0x7F040216
+			public static int layout_notification_invite_play_dialog = 2130969110;
+			
+			// aapt resource value: 0x7F040217
+			public static int layout_notification_invite_play_item = 2130969111;
+			
+			// aapt resource value: 0x7F040218
+			public static int layout_notification_no_result = 2130969112;
 			
 			// aapt resource value: 0x7F04021F
-			public static int layout_privacy_settings_main = 2130969119;
+			public static int layout_pending_friend_request_item = 2130969119;
 			
 			// aapt resource value: 0x7F040220
-			public static int layout_privacy_settings_privacy_policy = 2130969120;
+			public static int layout_pending_friend_request_load_more = 2130969120;
 			
-			// aapt resource value: 0x7F040221
-			public static int layout_privacy_settings_value_description = 2130969121;
+			// aapt resource value: 0x7F040223
+			public static int layout_privacy_settings_main = 2130969123;
 			
-			// aapt resource value: 0x7F040222
-			public static int layout_privacy_settings_values = 2130969122;
+			// aapt resource value: 0x7F040224
+			public static int layout_privacy_settings_privacy_policy = 2130969124;
+			
+			// aapt resource value: 0x7F040225
+			public static int layout_privacy_settings_value_description = 2130969125;
 			
 			// aapt resource value: 0x7F040226
-			public static int layout_profile_customer_editing_view = 2130969126;
-			
-			// aapt resource value: 0x7F040227
-			public static int layout_profile_customer_view = 2130969127;
-			
-			// aapt resource value: 0x7F040228
-			public static int layout_profile_private_view = 2130969128;
-			
-			// aapt resource value: 0x7F040229
-			public static int layout_profile_public_view = 2130969129;
+			public static int layout_privacy_settings_values = 2130969126;
 			
 			// aapt resource value: 0x7F04022A
-			public static int layout_profile_section_header_view = 2130969130;
+			public static int layout_profile_customer_editing_view = 2130969130;
 			
 			// aapt resource value: 0x7F04022B
-			public static int layout_profile_social_editing_view = 2130969131;
+			public static int layout_profile_customer_view = 2130969131;
 			
 			// aapt resource value: 0x7F04022C
-			public static int layout_profile_social_view = 2130969132;
+			public static int layout_profile_private_view = 2130969132;
 			
-			// aapt resource value: 0x7F040232
-			public static int layout_search_gn_invite = 2130969138;
+			// aapt resource value: 0x7F04022D
+			public static int layout_profile_public_view = 2130969133;
 			
-			// aapt resource value: 0x7F040233
-			public static int layout_search_gn_load_more = 2130969139;
+			// aapt resource value: 0x7F04022E
+			public static int layout_profile_section_header_view = 2130969134;
 			
-			// aapt resource value: 0x7F040234
-			public static int layout_search_gn_profile_summary = 2130969140;
+			// aapt resource value: 0x7F04022F
+			public static int layout_profile_social_editing_view = 2130969135;
 			
-			// aapt resource value: 0x7F040235
-			public static int layout_search_gn_suggested_friends_panel = 2130969141;
+			// aapt resource value: 0x7F040230
+			public static int layout_profile_social_view = 2130969136;
 			
-			// aapt resource value: 0x7F04023D
-			public static int layout_solvitro_item = 2130969149;
+			// aapt resource value: 0x7F040236
+			public static int layout_search_gn_invite = 2130969142;
 			
-			// aapt resource value: 0x7F04023E
-			public static int layout_spinner_dropdown = 2130969150;
+			// aapt resource value: 0x7F040237
+			public static int layout_search_gn_load_more = 2130969143;
 			
-			// aapt resource value: 0x7F04023F
-			public static int layout_spinner_item = 2130969151;
+			// aapt resource value: 0x7F040238
+			public static int layout_search_gn_profile_summary = 2130969144;
+			
+			// aapt resource value: 0x7F040239
+			public static int layout_search_gn_suggested_friends_panel = 2130969145;
+			
+			// aapt resource value: 0x7F040241
+			public static int layout_solvitro_item = 2130969153;
+			
+			// aapt resource value: 0x7F040242
+			public static int layout_spinner_dropdown = 2130969154;
+			
+			// aapt resource value: 0x7F040243
+			public static int layout_spinner_item = 2130969155;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

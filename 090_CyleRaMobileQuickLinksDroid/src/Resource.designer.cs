@@ -34,11 +34,11 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E05C8
 			public static int quickLinksGridView = 2131625416;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int subtitleTextView = 2131625682;
+			// aapt resource value: 0x7F0E06D3
+			public static int subtitleTextView = 2131625683;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int titleTextView = 2131625766;
+			// aapt resource value: 0x7F0E0727
+			public static int titleTextView = 2131625767;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -50,17 +50,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Layout {
 			
-			// aapt resource value: 0x7F04010C
-			public static int fragment_quick_links = 2130968844;
+			// aapt resource value: 0x7F04010D
+			public static int fragment_quick_links = 2130968845;
 			
-			// aapt resource value: 0x7F040185
-			public static int item_quick_link_header = 2130968965;
+			// aapt resource value: 0x7F040188
+			public static int item_quick_link_header = 2130968968;
 			
-			// aapt resource value: 0x7F040186
-			public static int item_quick_link_item = 2130968966;
+			// aapt resource value: 0x7F040189
+			public static int item_quick_link_item = 2130968969;
 			
-			// aapt resource value: 0x7F040198
-			public static int item_sponsor_item = 2130968984;
+			// aapt resource value: 0x7F04019C
+			public static int item_sponsor_item = 2130968988;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

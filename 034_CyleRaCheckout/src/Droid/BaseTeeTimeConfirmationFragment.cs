@@ -37,6 +37,11 @@ namespace CyleRa.Checkout.Droid
         /// </summary>
         protected const string PURCHASES_KEY = "PURCHASES_KEY";
 
+        /// <summary>
+        /// Dialog code of the tee-time policy shown from the confirmation, as on the checkout.
+        /// </summary>
+        protected static int AcceptAgreementsDialogCode = 205;
+
         private RecyclerView recyclerView;
         protected TeeTimeConfirmationViewAdapter viewAdapter;
 
@@ -313,6 +318,17 @@ namespace CyleRa.Checkout.Droid
             {
                 OnPrimaryAction();
             }
+            else if(actionKey == CheckoutActionKey.TeeTimePolicyAgreement)
+            {
+                ShowTeeTimePolicyAgreement();
+            }
+        }
+
+        /// <summary>
+        /// The tee-time policy row's action; a screen that shows the policy overrides it.
+        /// </summary>
+        protected virtual void ShowTeeTimePolicyAgreement()
+        {
         }
 
         protected virtual void OpenMasterPass()

@@ -7,6 +7,7 @@ using CyleRa.Business.Services.Features;
 using CyleRa.Droid.AboutPage;
 using CyleRa.Droid.Base;
 using CyleRa.Droid.Fragments;
+using CyleRa.Droid.QuickLinks;
 
 namespace CyleRa.Droid.Setup
 {
@@ -68,6 +69,8 @@ namespace CyleRa.Droid.Setup
                 case GnFeatureType.SolviTro:
                 case GnFeatureType.SolviTroPrefCenter:
                     return SolviTroFragment.NewInstance();
+                case GnFeatureType.Advertisement:
+                    return AdFragment.NewInstance(context);
                 default:
                     return null;
             }
