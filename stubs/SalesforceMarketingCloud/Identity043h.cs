@@ -1,17 +1,7 @@
 // Stand-in for the Marketing Cloud SDK's identity component (com.salesforce.marketingcloud.sfmcsdk
 // .components.identity.Identity) for the course app's notification preferences (043): the SDK's
-// identity keeps the profile id and the profile attributes set on it for the run.
+// identity keeps the profile attributes set on it for the run.
 using System.Collections.Generic;
-
-namespace Com.Salesforce.Marketingcloud.Sfmcsdk
-{
-    public partial class SFMCSdk
-    {
-        global::Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Identity.Identity identity;
-
-        public global::Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Identity.Identity Identity => identity ??= new global::Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Identity.Identity ();
-    }
-}
 
 namespace Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Identity
 {
@@ -23,15 +13,8 @@ namespace Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Identity
         {
         }
 
-        public string ProfileId { get; private set; }
-
         /// <summary>The profile attributes set so far.</summary>
         public IReadOnlyDictionary<string, string> ProfileAttributes => attributes;
-
-        public void SetProfileId (string profileId)
-        {
-            ProfileId = profileId;
-        }
 
         public void SetProfileAttribute (string key, string value)
         {

@@ -11,7 +11,7 @@ namespace Com.Salesforce.Marketingcloud.Sfmcsdk
         {
         }
 
-        public virtual global::Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Identity.Identity Identity { get; }
+        public virtual global::Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Identity.Identity Identity { get; } = new global::Com.Salesforce.Marketingcloud.Sfmcsdk.Components.Identity.Identity ();
     }
 }
 

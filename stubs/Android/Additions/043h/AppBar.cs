@@ -1,26 +1,9 @@
-// Stand-in for Google Material's AppBarLayout.Behavior and its drag callback, and AndroidX
-// CoordinatorLayout's LayoutParams with its behavior, for the course app's profile screen (043):
-// the layout params keep the behavior set on them; the behavior keeps its drag callback and asks
-// it whether the bar may be dragged.
+// Stand-in for Google Material's AppBarLayout.Behavior and its drag callback, for the course app's
+// profile screen (043): the behavior keeps its drag callback and asks it whether the bar may be
+// dragged.
 using System;
 using Android.Runtime;
 using Android.Views;
-
-namespace AndroidX.CoordinatorLayout.Widget
-{
-    public partial class CoordinatorLayout
-    {
-        [Register ("androidx/coordinatorlayout/widget/CoordinatorLayout$LayoutParams", DoNotGenerateAcw = true)]
-        public new partial class LayoutParams : ViewGroup.MarginLayoutParams
-        {
-            public LayoutParams (int width, int height) : base (width, height)
-            {
-            }
-
-            public Behavior Behavior { get; set; }
-        }
-    }
-}
 
 namespace Google.Android.Material.AppBar
 {

@@ -28,6 +28,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
         public CustomerProfilePresenter.IValueChangeHandler ValueChangeHandler { get; set; }
         public HandicapView HandicapView { get; protected set; }
         public LinearLayout HandicapContainerView { get; protected set; }
+        public HandicapSliderView HandicapSliderView { get; protected set; }
         protected CustomerProfileEditingMode editingMode = CustomerProfileEditingMode.PreProfileRefactorStyle;
         protected int layoutSpinnerItem = CyleRa.Social.Droid.Resource.Layout.layout_spinner_item;
         protected int layoutSpinnerDropDown = CyleRa.Social.Droid.Resource.Layout.layout_spinner_dropdown;
@@ -123,6 +124,16 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
             HandicapView.GenderUpdated();
         }
         
+        /// <summary>
+        /// Sets the slider's range for the provider's gender; the slider pulls its value back inside.
+        /// </summary>
+        protected virtual void SetHandicapSliderRange()
+        {
+            var (min, max) = ResourceUtil.GetHandicapRange(HandicapGenderProvider());
+            HandicapSliderView.MinValue = min;
+            HandicapSliderView.MaxValue = max;
+        }
+
         public virtual Gender HandicapGenderProvider()
         {
             // Without a provider or gender the enum default is used.
