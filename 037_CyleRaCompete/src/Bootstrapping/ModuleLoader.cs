@@ -240,6 +240,7 @@ namespace CyleRa.Compete.Bootstrapping
             Locator.RegisterInstance(cyleRaApis.InvitesRefitApi);
             Locator.RegisterInstance(cyleRaApis.SideGamesApi);
             Locator.RegisterInstance(cyleRaApis.ChallengesApi);
+            Locator.RegisterInstance(cyleRaApis.GolfOutingsApi);
 
             Locator.RegisterInstance(cyleRaApis.GNNotificationsApi);
 
@@ -349,6 +350,7 @@ namespace CyleRa.Compete.Bootstrapping
             Locator.RegisterType<Services.GraphApi.Interfaces.IInvitesService, Services.GraphApi.Services.InvitesService>(LifetimeManagers.TransientTypeManager);
             Locator.RegisterType<Services.GraphApi.Interfaces.ISideGamesService, Services.GraphApi.Services.SideGamesService>(LifetimeManagers.TransientTypeManager);
             Locator.RegisterType<Services.GraphApi.Interfaces.ISideGameChallengesService, Services.GraphApi.Services.SideGameChallengesService>(LifetimeManagers.TransientTypeManager);
+            Locator.RegisterType<Services.CoursePlay.Interfaces.IGolfOutingsService, Services.GraphApi.Services.GolfOutingsService>(LifetimeManagers.TransientTypeManager);
             Locator.RegisterType<Services.Invites.Interfaces.ICompeteInvitationService, Services.Invites.Services.CompeteInvitationService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<Services.NotificationApi.ICompeteNotificationApiProvider, Services.NotificationApi.CompeteNotificationApiProvider>(LifetimeManagers.SingletonTypeManager);
         }

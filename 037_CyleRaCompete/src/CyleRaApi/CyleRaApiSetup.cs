@@ -103,6 +103,7 @@ namespace CyleRa.Compete.CyleRaApi
         public IInvitesRefitApi InvitesRefitApi => For<IInvitesRefitApi>();
         public ISideGamesApi SideGamesApi => For<ISideGamesApi>();
         public ISideGameChallengesApi ChallengesApi => For<ISideGameChallengesApi>();
+        public IGolfOutingsApi GolfOutingsApi => For<IGolfOutingsApi>();
 
         public IGNNotificationsAPI GNNotificationsApi => RestService.For<IGNNotificationsAPI>(notificationsHttpClient, refitSettings);
 

@@ -1,5 +1,6 @@
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Library;
+using CyleRa.Compete.Services.AppSettings.Model;
 
 namespace CyleRa.Compete.CoursePlay.ViewManagers
 {
@@ -17,5 +18,17 @@ namespace CyleRa.Compete.CoursePlay.ViewManagers
         void RefreshSelectedSideGameItems();
 
         void ShowSideGameDetail();
+
+        void ContinueToActiveRoundView(RoundStartingView startingView);
+
+        /// <summary>
+        /// Goes back to the round whose games were changed.
+        /// </summary>
+        void ReturnToRound();
+
+        /// <summary>
+        /// A round started from the side-game step opens on round scoring.
+        /// </summary>
+        void IRoundSetupFlowViewManager.ContinueToActiveRoundView() => ContinueToActiveRoundView(RoundStartingView.ScoreView);
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewModels;
+using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
@@ -13,6 +14,7 @@ using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 
 namespace CyleRa.Compete.CoursePlay.ViewModels
 {
@@ -189,6 +191,67 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
                 ReloadView();
             }
+        }
+
+        #endregion
+
+        #region Change Group
+
+        /// <summary>
+        /// The group at a row of the change-group list; the row after the last group is a new,
+        /// empty group the golfer can move to.
+        /// </summary>
+        public GolfOutingRoundTeeGroup GetGroupWithIndex(IList<GolfOutingRoundTeeGroup> groups, int index)
+        {
+            if (index < groups.Count)
+            {
+                return groups[index];
+            }
+
+            return new GolfOutingRoundTeeGroup
+            {
+                TeeGroupId = groups.Count == 0 ? 1 : groups.Max(x => x.TeeGroupId) + 1,
+                GolfOutingRoundId = groups.FirstOrDefault()?.GolfOutingRoundId ?? 0,
+                Players = new List<GolfOutingRoundPlayer>()
+            };
+        }
+
+        public ChangeGroupGroupData GetChangeGroupGroupData(GolfOutingRoundTeeGroup group, RoundGolferItem golferItem, IList<GolfOutingRoundTeeGroup> groups)
+        {
+            var position = groups.IndexOf(group);
+            var playerCount = group?.Players?.Count ?? 0;
+
+            return new ChangeGroupGroupData
+            {
+                GroupName = group?.TeeGroupName ?? $"Group {(position < 0 ? groups.Count : position) + 1}",
+                NumberOfPlayersText = playerCount == 1 ? "1 player" : $"{playerCount} players",
+                CurrentGroup = group?.TeeGroupId == (golferItem?.PlayerRound?.TeeGroupId ?? 0)
+            };
+        }
+
+        /// <summary>
+        /// Moves the golfer's round to the tapped group and closes the view; tapping the
+        /// golfer's own group only closes it.
+        /// </summary>
+        public void ChangeGroupGroupClicked(GolfOutingRoundTeeGroup group, RoundGolferItem golferItem, IList<GolfOutingRoundTeeGroup> groups)
+        {
+            if (GetChangeGroupGroupData(group, golferItem, groups).CurrentGroup)
+            {
+                RunOnUiThread(ViewManager.CloseView);
+                return;
+            }
+
+            ExecuteLoadingTask(async () =>
+            {
+                await Locator.Get<IGolfOutingsService>().SwapPlayerRoundTeeGroupAsync(new SwapPlayerRoundTeeGroupRequest
+                {
+                    TeeGroupId = (byte)group.TeeGroupId,
+                    PlayerRoundId = golferItem?.PlayerRound?.PlayerRoundId
+                });
+
+                RoundScoringService.ScheduleRoundGameRefresh();
+                RunOnUiThread(ViewManager.CloseView);
+            }, true);
         }
 
         #endregion

@@ -6,11 +6,13 @@ using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.Library;
+using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Util;
+using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame;
 
 namespace CyleRa.Compete.CoursePlay.ViewModels
@@ -31,7 +33,22 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
 		public bool SelectedSideGamesEmpty => (SelectedSideGameItems?.Count ?? 0 ) < 1;
 
-		public string PrimaryActionText => TextResource.StartRound;
+		/// <summary>
+		/// Set when the games of a round already being played are changed (the modify-round
+		/// screen): the primary action then adds the chosen games to that round.
+		/// </summary>
+		public bool IsModifyingRound { get; }
+
+		/// <summary>
+		/// The course whose games are offered; 0 takes the course of the round being set up.
+		/// </summary>
+		protected int CourseId { get; }
+
+		protected IGamesChallengesProvider GamesChallengesProvider { get; }
+
+		protected ISideGameChallengesService SideGameChallengesService { get; }
+
+		public string PrimaryActionText => IsModifyingRound ? TextResource.ManageGolfersSaveChanges : TextResource.StartRound;
 		public bool PrimaryActionEnabled => CanStartRound;
 		public bool PrimaryActionHidden => false;
 
@@ -53,6 +70,24 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 			DataContainer = dataContainer ?? throw new ArgumentNullException(nameof(dataContainer));
 
 			SelectedSideGameItems = new List<SideGameTemplateVariantItem>();
+		}
+
+		public SelectSideGamesViewModel(
+			ISelectSideGamesViewManager viewManager,
+			IRoundSetupService roundSetupService,
+			IRoundScoringService roundScoringService,
+			ISideGamesService sideGamesService,
+			IDataContainer dataContainer,
+			int courseId,
+			bool isModifyingRound,
+			IGamesChallengesProvider gamesChallengesProvider,
+			ISideGameChallengesService sideGameChallengesService
+			) : this(viewManager, roundSetupService, roundScoringService, sideGamesService, dataContainer)
+		{
+			CourseId = courseId;
+			IsModifyingRound = isModifyingRound;
+			GamesChallengesProvider = gamesChallengesProvider;
+			SideGameChallengesService = sideGameChallengesService ?? throw new ArgumentNullException(nameof(sideGameChallengesService));
 		}
 
 		#region State Accessors
@@ -98,7 +133,48 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
 		public void PerformPrimaryAction()
 		{
+			if (IsModifyingRound)
+			{
+				UpdateRoundSideGames();
+				return;
+			}
+
 			StartRound();
+		}
+
+		/// <summary>
+		/// Creates the chosen games the round does not have yet on its shared scorecard, keeps the
+		/// round's games with them, and goes back to the round. A round without a shared scorecard
+		/// gets no games.
+		/// </summary>
+		protected void UpdateRoundSideGames()
+		{
+			ExecuteLoadingTask(async () =>
+			{
+				var roundGame = await RoundScoringService.GetRoundGame();
+				var playerRound = roundGame?.PlayerRound;
+				var sharedScorecardId = playerRound?.SharedScorecardId;
+
+				if (sharedScorecardId != null)
+				{
+					var sideGames = roundGame.SideGames?.ToList() ?? new List<CasualPlaySideGameDetail>();
+					var tasks = SelectedSideGameItems
+						.Where(x => !sideGames.Any(y => y.SideGameTemplateVariantId == x.TemplateVariantId))
+						.Select(x => SideGamesService.CreateSideGameAsync(new CreateSideGameFromTemplateRequest
+						{
+							SharedScorecardId = sharedScorecardId,
+							HandicapPercentage = playerRound.HandicapPercentage,
+							SideGameTemplateVariantId = x.TemplateVariantId
+						}));
+
+					sideGames.AddRange(await Task.WhenAll(tasks));
+
+					await Bootstrapping.Locator.Get<IRoundScoringCache>().SetRoundSideGames(sideGames);
+					roundGame.SideGames = sideGames;
+				}
+
+				RunOnUiThread(ViewManager.ReturnToRound);
+			}, true);
 		}
 
 		public void PerformSecondaryAction()
@@ -115,7 +191,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 		{
 			ExecuteLoadingTask(async () =>
 			{
-				var sideGames = await SideGamesService.GetSideGameTemplatesAsync(0, 20, RoundSetupService.SelectedGolfCourse?.CourseId ?? 0).ConfigureAwait(false);
+				var courseId = CourseId != 0 ? CourseId : RoundSetupService.SelectedGolfCourse?.CourseId ?? 0;
+				var sideGames = await SideGamesService.GetSideGameTemplatesAsync(0, 20, courseId).ConfigureAwait(false);
 
 				var categories = sideGames?.Items?
 					.GroupBy(x => x.SideGameCategory)

@@ -1,4 +1,6 @@
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.DeepLinking.Interfaces;
+using CyleRa.Compete.DeepLinking.Models;
 using CyleRa.Compete.Util;
 using CyleRa.Social.ViewModels.Utils;
 
@@ -24,6 +26,14 @@ namespace CyleRa.Compete.Services.Common
             PlatformService.IsLoginViewShowing = false;
 
             ThreadingUtil.RunOnUiThread(() => navigationListener?.OnNavigateToHomeRequested());
+        }
+
+        /// <summary>
+        /// Opens the play tab the way its deep link does.
+        /// </summary>
+        public virtual void NavigateToPlayTab()
+        {
+            Locator.Get<IDeepLinkService>().TryOpenDeepLink($"https://{CyleRa.Compete.DeepLinking.Util.Constants.Authorities[0]}{DeepLinkRoutes.RouteCoursePlayLanding}", out _);
         }
     }
 }

@@ -24,6 +24,8 @@ namespace CyleRa.Compete.Services.Common
         void Initialize(INavigationListener navigationListener);
 
         void NavigateToHome();
+
+        void NavigateToPlayTab();
     }
 
     public interface IDeviceInfoService

@@ -4,6 +4,8 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
     using CyleRa.Compete.Services.CoursePlay.Interfaces;
     using CyleRa.Compete.Services.GraphApi.Interfaces;
     using CyleRa.Compete.Services.ScoringEngine.Models;
+    using System.Linq;
+    using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
     using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 
     /// <summary>
@@ -30,6 +32,16 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
         public static IGamesChallengesProvider Create(PlayerRoundDetail playerRoundDetail)
         {
             return new PlayerRoundSideGamesProvider(GamesChallengesProviderFactory.SideGamesService, GamesChallengesProviderFactory.PlayerRoundsService, playerRoundDetail);
+        }
+
+        /// <summary>
+        /// An outing round's games are those of its first player round (the caller's own); with
+        /// no outing round or no player round there is no provider.
+        /// </summary>
+        public static IGamesChallengesProvider Create(GolfOutingRoundDetail golfOutingRound)
+        {
+            var playerRoundDetail = golfOutingRound?.PlayerRounds?.FirstOrDefault();
+            return playerRoundDetail == null ? null : Create(playerRoundDetail);
         }
     }
 }

@@ -1,5 +1,8 @@
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
+using System;
+using System.Linq;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 
 namespace CyleRa.Compete.Services.CoursePlay.Providers
@@ -23,6 +26,17 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
             var scoresProvider = RoundScorecardProviderFactory.Create(playerRoundDetail);
             var gamesProvider = GamesChallengesProviderFactory.Create(playerRoundDetail);
             return new CompositeScoresGamesProvider(scoresProvider, gamesProvider);
+        }
+
+        /// <summary>
+        /// The scores and games of the golfer's own round in an outing round: the player round
+        /// whose player is playerGuid, else the first one.
+        /// </summary>
+        public static IScoresGamesProvider Create(GolfOutingRoundDetail golfOutingRound, Guid playerGuid)
+        {
+            var playerRounds = golfOutingRound?.PlayerRounds;
+            var playerRoundDetail = playerRounds?.FirstOrDefault(x => x.PlayerCustomerId == playerGuid) ?? playerRounds?.FirstOrDefault();
+            return Create(playerRoundDetail);
         }
     }
 }

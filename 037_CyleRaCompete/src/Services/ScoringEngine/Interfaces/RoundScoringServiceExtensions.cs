@@ -41,5 +41,19 @@ namespace CyleRa.Compete.Services.ScoringEngine.Interfaces
             // The same null-service rule applies here, so the result is a null Task.
             return roundScoringService?.UpdateRoundScore(holeRequests);
         }
+
+        /// <summary>
+        /// The round game as the service holds it; with forceRefresh a refresh of its player
+        /// rounds is scheduled first.
+        /// </summary>
+        public static Task<RoundGame> GetRoundGame(this IRoundScoringService roundScoringService, bool forceRefresh)
+        {
+            if (forceRefresh)
+            {
+                roundScoringService.ScheduleRoundGameRefresh();
+            }
+
+            return roundScoringService.GetRoundGame();
+        }
     }
 }

@@ -1,5 +1,7 @@
+using System.Linq;
 using System.Runtime.Serialization;
 using CyleRa.Compete.Services.ScoringEngine.Util;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 
 namespace CyleRa.Compete.Services.ScoringEngine.Models
 {
@@ -41,5 +43,31 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
         /// </summary>
         [IgnoreDataMember]
         public bool IsGroupScoringRound => PlayerRound?.IsGroupScoring() ?? false;
+
+        /// <summary>
+        /// Gets or sets the golf outing round this round is played in, if any.
+        /// </summary>
+        [DataMember]
+        public GolfOutingRoundDetail GolfOutingRound { get; set; }
+
+        /// <summary>
+        /// Gets the round's tee groups, one for each tee group of its player rounds (a round
+        /// without tee groups is one group), in group order.
+        /// </summary>
+        [IgnoreDataMember]
+        public System.Collections.Generic.IList<GolfOutingRoundTeeGroup> TeeGroups => PlayerRounds?.AllRounds?
+            .GroupBy(x => (int)(x.TeeGroupId ?? 0))
+            .OrderBy(x => x.Key)
+            .Select(x => new GolfOutingRoundTeeGroup
+            {
+                TeeGroupId = x.Key,
+                GolfOutingRoundId = GolfOutingRound?.GolfOutingRoundId ?? 0,
+                Players = x.Select(y => new GolfOutingRoundPlayer
+                {
+                    PlayerRoundId = y.PlayerRoundId,
+                    TeeGroupId = x.Key
+                }).ToList()
+            })
+            .ToList();
     }
 }

@@ -1,4 +1,3 @@
-using Acr.UserDialogs;
 using Android.Graphics;
 using Android.OS;
 using Android.Views;

@@ -1,3 +1,4 @@
+using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Droid.Base;
