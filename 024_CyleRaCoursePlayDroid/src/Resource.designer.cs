@@ -448,218 +448,218 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E03EF
 			public static int invisibleLayer = 2131624943;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int label = 2131624997;
+			// aapt resource value: 0x7F0E0428
+			public static int label = 2131625000;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int labelDown = 2131625004;
+			// aapt resource value: 0x7F0E042F
+			public static int labelDown = 2131625007;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int labelUp = 2131625008;
+			// aapt resource value: 0x7F0E0433
+			public static int labelUp = 2131625011;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int linearLayout_tm = 2131625043;
+			// aapt resource value: 0x7F0E0457
+			public static int linearLayout_tm = 2131625047;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int list = 2131625048;
+			// aapt resource value: 0x7F0E045C
+			public static int list = 2131625052;
 			
-			// aapt resource value: 0x7F0E0463
-			public static int loading_indicator = 2131625059;
-			
-			// aapt resource value: 0x7F0E047E
-			public static int main_action = 2131625086;
+			// aapt resource value: 0x7F0E0467
+			public static int loading_indicator = 2131625063;
 			
 			// aapt resource value: 0x7F0E0482
-			public static int main_view = 2131625090;
+			public static int main_action = 2131625090;
 			
 			// aapt resource value: 0x7F0E0486
-			public static int map_view = 2131625094;
+			public static int main_view = 2131625094;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E048A
+			public static int map_view = 2131625098;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int middle_action = 2131625124;
+			// aapt resource value: 0x7F0E04A1
+			public static int message = 2131625121;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int month_name_view = 2131625145;
+			// aapt resource value: 0x7F0E04A8
+			public static int middle_action = 2131625128;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int name_input = 2131625156;
+			// aapt resource value: 0x7F0E04BD
+			public static int month_name_view = 2131625149;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int name_view = 2131625158;
+			// aapt resource value: 0x7F0E04C8
+			public static int name_input = 2131625160;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int nearby_card_image = 2131625163;
+			// aapt resource value: 0x7F0E04CA
+			public static int name_view = 2131625162;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int nearby_card_image_shadow = 2131625164;
+			// aapt resource value: 0x7F0E04CF
+			public static int nearby_card_image = 2131625167;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int nextBtn = 2131625174;
+			// aapt resource value: 0x7F0E04D0
+			public static int nearby_card_image_shadow = 2131625168;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int next_image = 2131625175;
+			// aapt resource value: 0x7F0E04DA
+			public static int nextBtn = 2131625178;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int order_header_icon = 2131625200;
+			// aapt resource value: 0x7F0E04DB
+			public static int next_image = 2131625179;
 			
-			// aapt resource value: 0x7F0E04F1
-			public static int order_header_text = 2131625201;
-			
-			// aapt resource value: 0x7F0E04F2
-			public static int order_header_text_status = 2131625202;
+			// aapt resource value: 0x7F0E04F4
+			public static int order_header_icon = 2131625204;
 			
 			// aapt resource value: 0x7F0E04F5
-			public static int orders_caption_status_layout = 2131625205;
+			public static int order_header_text = 2131625205;
+			
+			// aapt resource value: 0x7F0E04F6
+			public static int order_header_text_status = 2131625206;
 			
 			// aapt resource value: 0x7F0E04F9
-			public static int oval_id = 2131625209;
+			public static int orders_caption_status_layout = 2131625209;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int overflow_action = 2131625211;
+			// aapt resource value: 0x7F0E04FD
+			public static int oval_id = 2131625213;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int parLabel = 2131625218;
+			// aapt resource value: 0x7F0E04FF
+			public static int overflow_action = 2131625215;
 			
-			// aapt resource value: 0x7F0E0503
-			public static int parNumber = 2131625219;
+			// aapt resource value: 0x7F0E0506
+			public static int parLabel = 2131625222;
 			
-			// aapt resource value: 0x7F0E0504
-			public static int parTxt = 2131625220;
+			// aapt resource value: 0x7F0E0507
+			public static int parNumber = 2131625223;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int penaltiesNp = 2131625274;
+			// aapt resource value: 0x7F0E0508
+			public static int parTxt = 2131625224;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int phone = 2131625281;
+			// aapt resource value: 0x7F0E053E
+			public static int penaltiesNp = 2131625278;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int playerName = 2131625304;
+			// aapt resource value: 0x7F0E0545
+			public static int phone = 2131625285;
 			
 			// aapt resource value: 0x7F0E055C
-			public static int player_list = 2131625308;
+			public static int playerName = 2131625308;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int plus_handicap_radio = 2131625315;
+			// aapt resource value: 0x7F0E0560
+			public static int player_list = 2131625312;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int plus_handicap_symbol = 2131625316;
+			// aapt resource value: 0x7F0E0567
+			public static int plus_handicap_radio = 2131625319;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_title = 2131625317;
+			// aapt resource value: 0x7F0E0568
+			public static int plus_handicap_symbol = 2131625320;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int progressBar = 2131625379;
+			// aapt resource value: 0x7F0E0569
+			public static int plus_handicap_title = 2131625321;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int puttsNp = 2131625415;
+			// aapt resource value: 0x7F0E05A7
+			public static int progressBar = 2131625383;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05CB
+			public static int puttsNp = 2131625419;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recycler_view = 2131625462;
+			// aapt resource value: 0x7F0E05F5
+			public static int recyclerView = 2131625461;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05FA
+			public static int recycler_view = 2131625466;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int resumeRoundBtn = 2131625489;
+			// aapt resource value: 0x7F0E05FC
+			public static int recyclerview = 2131625468;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			// aapt resource value: 0x7F0E0615
+			public static int resumeRoundBtn = 2131625493;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int saveBtn = 2131625539;
+			// aapt resource value: 0x7F0E0646
+			public static int save = 2131625542;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int scoreDecoration = 2131625544;
+			// aapt resource value: 0x7F0E0647
+			public static int saveBtn = 2131625543;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int scoreNp = 2131625545;
+			// aapt resource value: 0x7F0E064C
+			public static int scoreDecoration = 2131625548;
 			
 			// aapt resource value: 0x7F0E064D
-			public static int score_view = 2131625549;
+			public static int scoreNp = 2131625549;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int scoring_type_view = 2131625563;
+			// aapt resource value: 0x7F0E0651
+			public static int score_view = 2131625553;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int searchCoursesBtn = 2131625566;
+			// aapt resource value: 0x7F0E065F
+			public static int scoring_type_view = 2131625567;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int select = 2131625584;
+			// aapt resource value: 0x7F0E0662
+			public static int searchCoursesBtn = 2131625570;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int select_golfers = 2131625585;
+			// aapt resource value: 0x7F0E0674
+			public static int select = 2131625588;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int slider = 2131625620;
+			// aapt resource value: 0x7F0E0675
+			public static int select_golfers = 2131625589;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int startRoundBtn = 2131625657;
+			// aapt resource value: 0x7F0E0698
+			public static int slider = 2131625624;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int start_action = 2131625658;
+			// aapt resource value: 0x7F0E06BD
+			public static int startRoundBtn = 2131625661;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int start_view = 2131625660;
+			// aapt resource value: 0x7F0E06BE
+			public static int start_action = 2131625662;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int static_information_view_container = 2131625668;
+			// aapt resource value: 0x7F0E06C0
+			public static int start_view = 2131625664;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int subTitle = 2131625674;
+			// aapt resource value: 0x7F0E06C8
+			public static int static_information_view_container = 2131625672;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int subtext_bottom = 2131625678;
+			public static int subTitle = 2131625678;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subtext_end = 2131625679;
+			// aapt resource value: 0x7F0E06D2
+			public static int subtext_bottom = 2131625682;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int swipe_refresh = 2131625699;
+			// aapt resource value: 0x7F0E06D3
+			public static int subtext_end = 2131625683;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swiperefresh = 2131625701;
+			// aapt resource value: 0x7F0E06E7
+			public static int swipe_refresh = 2131625703;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int time_header_text = 2131625762;
+			// aapt resource value: 0x7F0E06E9
+			public static int swiperefresh = 2131625705;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0726
+			public static int time_header_text = 2131625766;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int title_view = 2131625773;
+			// aapt resource value: 0x7F0E0729
+			public static int title = 2131625769;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int to_par_view = 2131625778;
+			// aapt resource value: 0x7F0E0731
+			public static int title_view = 2131625777;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E0736
+			public static int to_par_view = 2131625782;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int tripleTxt = 2131625816;
+			// aapt resource value: 0x7F0E073F
+			public static int toolbar = 2131625791;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int value = 2131625913;
+			// aapt resource value: 0x7F0E075C
+			public static int tripleTxt = 2131625820;
 			
 			// aapt resource value: 0x7F0E07BD
-			public static int value_view = 2131625917;
+			public static int value = 2131625917;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int view_switcher = 2131625933;
+			// aapt resource value: 0x7F0E07C1
+			public static int value_view = 2131625921;
 			
-			// aapt resource value: 0x7F0E07CE
-			public static int view_tester23 = 2131625934;
+			// aapt resource value: 0x7F0E07D1
+			public static int view_switcher = 2131625937;
 			
-			// aapt resource value: 0x7F0E07CF
-			public static int viewpager = 2131625935;
+			// aapt resource value: 0x7F0E07D2
+			public static int view_tester23 = 2131625938;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int worstTxt = 2131625960;
+			// aapt resource value: 0x7F0E07D3
+			public static int viewpager = 2131625939;
+			
+			// aapt resource value: 0x7F0E07EC
+			public static int worstTxt = 2131625964;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

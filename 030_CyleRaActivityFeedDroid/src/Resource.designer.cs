@@ -69,41 +69,41 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E03B5
 			public static int imageView = 2131624885;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int loadingAnimationView = 2131625055;
+			// aapt resource value: 0x7F0E0463
+			public static int loadingAnimationView = 2131625059;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int main_action = 2131625086;
+			// aapt resource value: 0x7F0E0482
+			public static int main_action = 2131625090;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E04A1
+			public static int message = 2131625121;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int overflowMenu = 2131625210;
+			// aapt resource value: 0x7F0E04FE
+			public static int overflowMenu = 2131625214;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05F5
+			public static int recyclerView = 2131625461;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int static_information_view_container = 2131625668;
+			// aapt resource value: 0x7F0E06C8
+			public static int static_information_view_container = 2131625672;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipeRefresh = 2131625696;
+			// aapt resource value: 0x7F0E06E4
+			public static int swipeRefresh = 2131625700;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int textCircleView = 2131625736;
+			// aapt resource value: 0x7F0E070C
+			public static int textCircleView = 2131625740;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int textLabel = 2131625737;
+			// aapt resource value: 0x7F0E070D
+			public static int textLabel = 2131625741;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0729
+			public static int title = 2131625769;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int titleLabel = 2131625766;
+			// aapt resource value: 0x7F0E072A
+			public static int titleLabel = 2131625770;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int viewSwitcher = 2131625930;
+			// aapt resource value: 0x7F0E07CE
+			public static int viewSwitcher = 2131625934;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -41,35 +41,35 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E03B0
 			public static int image = 2131624880;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int iv_restaurantimage = 2131624989;
+			// aapt resource value: 0x7F0E0420
+			public static int iv_restaurantimage = 2131624992;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int ll_star_container = 2131625052;
+			// aapt resource value: 0x7F0E0460
+			public static int ll_star_container = 2131625056;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int main_action = 2131625086;
+			// aapt resource value: 0x7F0E0482
+			public static int main_action = 2131625090;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E04A1
+			public static int message = 2131625121;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int rb_star = 2131625444;
+			// aapt resource value: 0x7F0E05E8
+			public static int rb_star = 2131625448;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0729
+			public static int title = 2131625769;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int tv_course_address = 2131625832;
+			// aapt resource value: 0x7F0E076C
+			public static int tv_course_address = 2131625836;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int tv_course_title = 2131625834;
+			// aapt resource value: 0x7F0E076E
+			public static int tv_course_title = 2131625838;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int tv_reviewcount = 2131625859;
+			// aapt resource value: 0x7F0E0787
+			public static int tv_reviewcount = 2131625863;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int v_menu_action = 2131625912;
+			// aapt resource value: 0x7F0E07BC
+			public static int v_menu_action = 2131625916;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -178,98 +178,98 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E03BC
 			public static int imageViewStep = 2131624892;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int lastNameEd = 2131625025;
-			
-			// aapt resource value: 0x7F0E0443
-			public static int lastNameField = 2131625027;
-			
 			// aapt resource value: 0x7F0E0444
-			public static int lastNameFieldLayout = 2131625028;
+			public static int lastNameEd = 2131625028;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int logInBtn = 2131625063;
+			// aapt resource value: 0x7F0E0446
+			public static int lastNameField = 2131625030;
 			
-			// aapt resource value: 0x7F0E0468
-			public static int loginBenefitsLabel = 2131625064;
+			// aapt resource value: 0x7F0E0447
+			public static int lastNameFieldLayout = 2131625031;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int optin_desc = 2131625190;
+			// aapt resource value: 0x7F0E046B
+			public static int logInBtn = 2131625067;
 			
-			// aapt resource value: 0x7F0E04E7
-			public static int optin_header = 2131625191;
+			// aapt resource value: 0x7F0E046C
+			public static int loginBenefitsLabel = 2131625068;
 			
-			// aapt resource value: 0x7F0E04E8
-			public static int optin_sub_header = 2131625192;
+			// aapt resource value: 0x7F0E04EA
+			public static int optin_desc = 2131625194;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int optin_switch = 2131625193;
+			// aapt resource value: 0x7F0E04EB
+			public static int optin_header = 2131625195;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int passwordEd = 2131625228;
+			// aapt resource value: 0x7F0E04EC
+			public static int optin_sub_header = 2131625196;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int password_ed = 2131625233;
+			// aapt resource value: 0x7F0E04ED
+			public static int optin_switch = 2131625197;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int phoneNumberEd = 2131625282;
+			// aapt resource value: 0x7F0E0510
+			public static int passwordEd = 2131625232;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phoneNumberField = 2131625283;
+			// aapt resource value: 0x7F0E0515
+			public static int password_ed = 2131625237;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberFieldLayout = 2131625284;
+			// aapt resource value: 0x7F0E0546
+			public static int phoneNumberEd = 2131625286;
+			
+			// aapt resource value: 0x7F0E0547
+			public static int phoneNumberField = 2131625287;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int phone_number_ed = 2131625288;
+			public static int phoneNumberFieldLayout = 2131625288;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int phone_number_il = 2131625289;
+			// aapt resource value: 0x7F0E054C
+			public static int phone_number_ed = 2131625292;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int postalCodeField = 2131625338;
+			// aapt resource value: 0x7F0E054D
+			public static int phone_number_il = 2131625293;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int postalCodeFieldLayout = 2131625339;
+			// aapt resource value: 0x7F0E057E
+			public static int postalCodeField = 2131625342;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int resetPassword = 2131625485;
+			// aapt resource value: 0x7F0E057F
+			public static int postalCodeFieldLayout = 2131625343;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int spinner_country = 2131625648;
+			// aapt resource value: 0x7F0E0611
+			public static int resetPassword = 2131625489;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int spinner_state = 2131625649;
+			// aapt resource value: 0x7F0E06B4
+			public static int spinner_country = 2131625652;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int stateProvinceSpinner = 2131625663;
+			// aapt resource value: 0x7F0E06B5
+			public static int spinner_state = 2131625653;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int state_label = 2131625664;
+			// aapt resource value: 0x7F0E06C3
+			public static int stateProvinceSpinner = 2131625667;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E06C4
+			public static int state_label = 2131625668;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int updateProfileButton = 2131625888;
+			// aapt resource value: 0x7F0E073F
+			public static int toolbar = 2131625791;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int usernameEd = 2131625908;
+			// aapt resource value: 0x7F0E07A4
+			public static int updateProfileButton = 2131625892;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int usernameField = 2131625909;
+			// aapt resource value: 0x7F0E07B8
+			public static int usernameEd = 2131625912;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int usernameFieldLayout = 2131625910;
+			// aapt resource value: 0x7F0E07B9
+			public static int usernameField = 2131625913;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int viewAnimator = 2131625926;
+			// aapt resource value: 0x7F0E07BA
+			public static int usernameFieldLayout = 2131625914;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int zipcodeEd = 2131625966;
+			// aapt resource value: 0x7F0E07CA
+			public static int viewAnimator = 2131625930;
 			
-			// aapt resource value: 0x7F0E07EF
-			public static int zipcodeEdLayout = 2131625967;
+			// aapt resource value: 0x7F0E07F2
+			public static int zipcodeEd = 2131625970;
+			
+			// aapt resource value: 0x7F0E07F3
+			public static int zipcodeEdLayout = 2131625971;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -473,299 +473,299 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E03E2
 			public static int information = 2131624930;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int location = 2131625060;
+			// aapt resource value: 0x7F0E0468
+			public static int location = 2131625064;
 			
-			// aapt resource value: 0x7F0E046F
-			public static int lowestRated = 2131625071;
-			
-			// aapt resource value: 0x7F0E0483
-			public static int map = 2131625091;
-			
-			// aapt resource value: 0x7F0E0485
-			public static int map_container_address = 2131625093;
-			
-			// aapt resource value: 0x7F0E0486
-			public static int map_view = 2131625094;
+			// aapt resource value: 0x7F0E0473
+			public static int lowestRated = 2131625075;
 			
 			// aapt resource value: 0x7F0E0487
-			public static int media_switch = 2131625095;
+			public static int map = 2131625095;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E0489
+			public static int map_container_address = 2131625097;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int money_value = 2131625144;
+			// aapt resource value: 0x7F0E048A
+			public static int map_view = 2131625098;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			// aapt resource value: 0x7F0E048B
+			public static int media_switch = 2131625099;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int nine_hole = 2131625177;
+			// aapt resource value: 0x7F0E04A1
+			public static int message = 2131625121;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int off_course_rb = 2131625183;
+			// aapt resource value: 0x7F0E04BC
+			public static int money_value = 2131625148;
+			
+			// aapt resource value: 0x7F0E04C2
+			public static int name = 2131625154;
+			
+			// aapt resource value: 0x7F0E04DD
+			public static int nine_hole = 2131625181;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int one_golfer = 2131625187;
+			public static int off_course_rb = 2131625187;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int par = 2131625217;
+			// aapt resource value: 0x7F0E04E7
+			public static int one_golfer = 2131625191;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int pc_applicable_for_textView = 2131625262;
-			
-			// aapt resource value: 0x7F0E052F
-			public static int pc_blackout_dates_textView = 2131625263;
-			
-			// aapt resource value: 0x7F0E0530
-			public static int pc_description_textview = 2131625264;
-			
-			// aapt resource value: 0x7F0E0531
-			public static int pc_gp_savings_textView = 2131625265;
+			// aapt resource value: 0x7F0E0505
+			public static int par = 2131625221;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int pc_icon_imageView = 2131625266;
+			public static int pc_applicable_for_textView = 2131625266;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int pc_linearlayout = 2131625267;
+			public static int pc_blackout_dates_textView = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int pc_stackable_message_textView = 2131625268;
+			public static int pc_description_textview = 2131625268;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int pc_title_textview = 2131625269;
+			public static int pc_gp_savings_textView = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int pc_valid_dates_header_textView = 2131625270;
+			public static int pc_icon_imageView = 2131625270;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int pc_valid_dates_textView = 2131625271;
+			public static int pc_linearlayout = 2131625271;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int pc_valid_times_header_textView = 2131625272;
+			public static int pc_stackable_message_textView = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int pc_valid_times_textView = 2131625273;
+			public static int pc_title_textview = 2131625273;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int perks_image = 2131625280;
+			// aapt resource value: 0x7F0E053A
+			public static int pc_valid_dates_header_textView = 2131625274;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int place_play_rb = 2131625296;
+			// aapt resource value: 0x7F0E053B
+			public static int pc_valid_dates_textView = 2131625275;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int place_selector = 2131625297;
+			// aapt resource value: 0x7F0E053C
+			public static int pc_valid_times_header_textView = 2131625276;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int price = 2131625343;
+			// aapt resource value: 0x7F0E053D
+			public static int pc_valid_times_textView = 2131625277;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int price_bar = 2131625346;
+			// aapt resource value: 0x7F0E0544
+			public static int perks_image = 2131625284;
+			
+			// aapt resource value: 0x7F0E0554
+			public static int place_play_rb = 2131625300;
+			
+			// aapt resource value: 0x7F0E0555
+			public static int place_selector = 2131625301;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int price_range = 2131625347;
+			public static int price = 2131625347;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int price_text = 2131625349;
+			// aapt resource value: 0x7F0E0586
+			public static int price_bar = 2131625350;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int privateCourse_switch = 2131625369;
+			// aapt resource value: 0x7F0E0587
+			public static int price_range = 2131625351;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int private_badge = 2131625370;
+			// aapt resource value: 0x7F0E0589
+			public static int price_text = 2131625353;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int progress_bar_review = 2131625380;
+			// aapt resource value: 0x7F0E059D
+			public static int privateCourse_switch = 2131625373;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int promoted_campaign_promos_relativelayout = 2131625398;
+			// aapt resource value: 0x7F0E059E
+			public static int private_badge = 2131625374;
 			
-			// aapt resource value: 0x7F0E05B7
-			public static int promoted_campaign_view = 2131625399;
-			
-			// aapt resource value: 0x7F0E05B8
-			public static int promoted_campaign_view_background = 2131625400;
-			
-			// aapt resource value: 0x7F0E05B9
-			public static int promoted_campaign_view_close_imageview = 2131625401;
+			// aapt resource value: 0x7F0E05A8
+			public static int progress_bar_review = 2131625384;
 			
 			// aapt resource value: 0x7F0E05BA
-			public static int promoted_campaign_view_recyclerview = 2131625402;
+			public static int promoted_campaign_promos_relativelayout = 2131625402;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int promoted_campaign_view_title_textview = 2131625403;
+			public static int promoted_campaign_view = 2131625403;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int rate_name_value = 2131625433;
+			// aapt resource value: 0x7F0E05BC
+			public static int promoted_campaign_view_background = 2131625404;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int rating = 2131625436;
+			// aapt resource value: 0x7F0E05BD
+			public static int promoted_campaign_view_close_imageview = 2131625405;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int ratingBar = 2131625438;
+			// aapt resource value: 0x7F0E05BE
+			public static int promoted_campaign_view_recyclerview = 2131625406;
+			
+			// aapt resource value: 0x7F0E05BF
+			public static int promoted_campaign_view_title_textview = 2131625407;
+			
+			// aapt resource value: 0x7F0E05DD
+			public static int rate_name_value = 2131625437;
 			
 			// aapt resource value: 0x7F0E05E0
-			public static int rating_bar = 2131625440;
+			public static int rating = 2131625440;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recomended = 2131625455;
+			// aapt resource value: 0x7F0E05E2
+			public static int ratingBar = 2131625442;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05E4
+			public static int rating_bar = 2131625444;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05F3
+			public static int recomended = 2131625459;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int refresh_map_btn = 2131625470;
+			// aapt resource value: 0x7F0E05F5
+			public static int recyclerView = 2131625461;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int reviewSubmittedView = 2131625492;
+			// aapt resource value: 0x7F0E05FC
+			public static int recyclerview = 2131625468;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int review_rb = 2131625502;
+			// aapt resource value: 0x7F0E0602
+			public static int refresh_map_btn = 2131625474;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int reviewsWebView = 2131625504;
+			// aapt resource value: 0x7F0E0618
+			public static int reviewSubmittedView = 2131625496;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int reviews_number = 2131625505;
+			// aapt resource value: 0x7F0E0622
+			public static int review_rb = 2131625506;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			// aapt resource value: 0x7F0E0624
+			public static int reviewsWebView = 2131625508;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int saveView = 2131625541;
+			// aapt resource value: 0x7F0E0625
+			public static int reviews_number = 2131625509;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int selectable = 2131625593;
+			// aapt resource value: 0x7F0E0646
+			public static int save = 2131625542;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int slope = 2131625621;
+			// aapt resource value: 0x7F0E0649
+			public static int saveView = 2131625545;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int smartPlay_badge = 2131625624;
+			// aapt resource value: 0x7F0E067D
+			public static int selectable = 2131625597;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int sort_btn = 2131625634;
+			// aapt resource value: 0x7F0E0699
+			public static int slope = 2131625625;
 			
-			// aapt resource value: 0x7F0E06A3
-			public static int sort_by = 2131625635;
-			
-			// aapt resource value: 0x7F0E06A4
-			public static int sort_distance = 2131625636;
-			
-			// aapt resource value: 0x7F0E06A5
-			public static int sort_name = 2131625637;
+			// aapt resource value: 0x7F0E069C
+			public static int smartPlay_badge = 2131625628;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int sort_price = 2131625638;
+			public static int sort_btn = 2131625638;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int sort_rating = 2131625639;
+			public static int sort_by = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int sort_relevance = 2131625640;
+			public static int sort_distance = 2131625640;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int sort_time = 2131625641;
+			public static int sort_name = 2131625641;
+			
+			// aapt resource value: 0x7F0E06AA
+			public static int sort_price = 2131625642;
+			
+			// aapt resource value: 0x7F0E06AB
+			public static int sort_rating = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int space_after_feature = 2131625644;
+			public static int sort_relevance = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int space_after_perks = 2131625645;
+			public static int sort_time = 2131625645;
 			
-			// aapt resource value: 0x7F0E06AE
-			public static int space_after_private = 2131625646;
+			// aapt resource value: 0x7F0E06B0
+			public static int space_after_feature = 2131625648;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int sponsorImage = 2131625651;
+			// aapt resource value: 0x7F0E06B1
+			public static int space_after_perks = 2131625649;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int staff_friend_rb = 2131625652;
+			// aapt resource value: 0x7F0E06B2
+			public static int space_after_private = 2131625650;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int stats_container = 2131625669;
+			// aapt resource value: 0x7F0E06B7
+			public static int sponsorImage = 2131625655;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swiperefresh = 2131625701;
+			// aapt resource value: 0x7F0E06B8
+			public static int staff_friend_rb = 2131625656;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int tag_holes_value = 2131625712;
+			// aapt resource value: 0x7F0E06C9
+			public static int stats_container = 2131625673;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int tag_more_action = 2131625713;
+			// aapt resource value: 0x7F0E06E9
+			public static int swiperefresh = 2131625705;
 			
-			// aapt resource value: 0x7F0E06F2
-			public static int tag_par_value = 2131625714;
+			// aapt resource value: 0x7F0E06F4
+			public static int tag_holes_value = 2131625716;
 			
-			// aapt resource value: 0x7F0E06F3
-			public static int tag_yard_value = 2131625715;
+			// aapt resource value: 0x7F0E06F5
+			public static int tag_more_action = 2131625717;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int three_golfers = 2131625754;
+			// aapt resource value: 0x7F0E06F6
+			public static int tag_par_value = 2131625718;
+			
+			// aapt resource value: 0x7F0E06F7
+			public static int tag_yard_value = 2131625719;
 			
 			// aapt resource value: 0x7F0E071E
-			public static int time = 2131625758;
+			public static int three_golfers = 2131625758;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int time_range = 2131625763;
+			// aapt resource value: 0x7F0E0722
+			public static int time = 2131625762;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0727
+			public static int time_range = 2131625767;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int title_bar = 2131625771;
+			// aapt resource value: 0x7F0E0729
+			public static int title = 2131625769;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E072F
+			public static int title_bar = 2131625775;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int topAnnoucement = 2131625791;
-			
-			// aapt resource value: 0x7F0E0740
-			public static int topAnnoucementWebview = 2131625792;
+			public static int toolbar = 2131625791;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int top_pick_badge = 2131625795;
+			public static int topAnnoucement = 2131625795;
 			
 			// aapt resource value: 0x7F0E0744
-			public static int top_view = 2131625796;
+			public static int topAnnoucementWebview = 2131625796;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int total_number = 2131625803;
+			// aapt resource value: 0x7F0E0747
+			public static int top_pick_badge = 2131625799;
 			
-			// aapt resource value: 0x7F0E074C
-			public static int total_rb = 2131625804;
+			// aapt resource value: 0x7F0E0748
+			public static int top_view = 2131625800;
 			
-			// aapt resource value: 0x7F0E074D
-			public static int total_review = 2131625805;
+			// aapt resource value: 0x7F0E074F
+			public static int total_number = 2131625807;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int two_golfers = 2131625870;
+			// aapt resource value: 0x7F0E0750
+			public static int total_rb = 2131625808;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int value_rb = 2131625916;
+			// aapt resource value: 0x7F0E0751
+			public static int total_review = 2131625809;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int verified = 2131625919;
+			// aapt resource value: 0x7F0E0792
+			public static int two_golfers = 2131625874;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int viewAllBtn = 2131625925;
+			// aapt resource value: 0x7F0E07C0
+			public static int value_rb = 2131625920;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int view_pager = 2131625932;
+			// aapt resource value: 0x7F0E07C3
+			public static int verified = 2131625923;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int webView = 2131625950;
+			// aapt resource value: 0x7F0E07C9
+			public static int viewAllBtn = 2131625929;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int write_reviews_button = 2131625962;
+			// aapt resource value: 0x7F0E07D0
+			public static int view_pager = 2131625936;
 			
-			// aapt resource value: 0x7F0E07ED
-			public static int yardage = 2131625965;
+			// aapt resource value: 0x7F0E07E2
+			public static int webView = 2131625954;
+			
+			// aapt resource value: 0x7F0E07EE
+			public static int write_reviews_button = 2131625966;
+			
+			// aapt resource value: 0x7F0E07F1
+			public static int yardage = 2131625969;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -394,227 +394,227 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0401
 			public static int invoiceItemLayout = 2131624961;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int landing_page_view_animator = 2131625023;
+			// aapt resource value: 0x7F0E0442
+			public static int landing_page_view_animator = 2131625026;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int loadingContainer = 2131625056;
+			// aapt resource value: 0x7F0E0464
+			public static int loadingContainer = 2131625060;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int mainNoteLabel = 2131625085;
+			// aapt resource value: 0x7F0E0481
+			public static int mainNoteLabel = 2131625089;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E04A1
+			public static int message = 2131625121;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int message_container = 2131625122;
+			// aapt resource value: 0x7F0E04A6
+			public static int message_container = 2131625126;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int modify_img = 2131625142;
+			// aapt resource value: 0x7F0E04BA
+			public static int modify_img = 2131625146;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int modify_text = 2131625143;
+			// aapt resource value: 0x7F0E04BB
+			public static int modify_text = 2131625147;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			// aapt resource value: 0x7F0E04C2
+			public static int name = 2131625154;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int nearby_card_image = 2131625163;
+			// aapt resource value: 0x7F0E04CF
+			public static int nearby_card_image = 2131625167;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int nearby_card_image_shadow = 2131625164;
+			// aapt resource value: 0x7F0E04D0
+			public static int nearby_card_image_shadow = 2131625168;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int number = 2131625181;
+			// aapt resource value: 0x7F0E04E1
+			public static int number = 2131625185;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int number_card = 2131625182;
+			// aapt resource value: 0x7F0E04E2
+			public static int number_card = 2131625186;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int one_golfer_option = 2131625188;
-			
-			// aapt resource value: 0x7F0E04EE
-			public static int order = 2131625198;
-			
-			// aapt resource value: 0x7F0E04EF
-			public static int order_delivered = 2131625199;
-			
-			// aapt resource value: 0x7F0E04F0
-			public static int order_header_icon = 2131625200;
-			
-			// aapt resource value: 0x7F0E04F1
-			public static int order_header_text = 2131625201;
+			// aapt resource value: 0x7F0E04E8
+			public static int one_golfer_option = 2131625192;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int order_header_text_status = 2131625202;
+			public static int order = 2131625202;
+			
+			// aapt resource value: 0x7F0E04F3
+			public static int order_delivered = 2131625203;
 			
 			// aapt resource value: 0x7F0E04F4
-			public static int order_number = 2131625204;
+			public static int order_header_icon = 2131625204;
 			
 			// aapt resource value: 0x7F0E04F5
-			public static int orders_caption_status_layout = 2131625205;
+			public static int order_header_text = 2131625205;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int orerPlacedTextView = 2131625206;
+			public static int order_header_text_status = 2131625206;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int overlay_imageView = 2131625213;
+			// aapt resource value: 0x7F0E04F8
+			public static int order_number = 2131625208;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int parent_container = 2131625222;
+			// aapt resource value: 0x7F0E04F9
+			public static int orders_caption_status_layout = 2131625209;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int parent_selected = 2131625223;
+			// aapt resource value: 0x7F0E04FA
+			public static int orerPlacedTextView = 2131625210;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int payCheckinHeaderLayout = 2131625235;
+			// aapt resource value: 0x7F0E0501
+			public static int overlay_imageView = 2131625217;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int paymentInfoLabel = 2131625243;
+			// aapt resource value: 0x7F0E050A
+			public static int parent_container = 2131625226;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int phone_number = 2131625287;
+			// aapt resource value: 0x7F0E050B
+			public static int parent_selected = 2131625227;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int pickUpButn = 2131625294;
+			// aapt resource value: 0x7F0E0517
+			public static int payCheckinHeaderLayout = 2131625239;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int pickUpButn_disabled_whitewash = 2131625295;
+			// aapt resource value: 0x7F0E051F
+			public static int paymentInfoLabel = 2131625247;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int price = 2131625343;
+			// aapt resource value: 0x7F0E054B
+			public static int phone_number = 2131625291;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int purchaseBtn = 2131625409;
+			// aapt resource value: 0x7F0E0552
+			public static int pickUpButn = 2131625298;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int purchateTotalLabel = 2131625414;
+			// aapt resource value: 0x7F0E0553
+			public static int pickUpButn_disabled_whitewash = 2131625299;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int quantity = 2131625417;
+			// aapt resource value: 0x7F0E0583
+			public static int price = 2131625347;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05C5
+			public static int purchaseBtn = 2131625413;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05CA
+			public static int purchateTotalLabel = 2131625418;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int recyclerviewGroup = 2131625465;
+			// aapt resource value: 0x7F0E05CD
+			public static int quantity = 2131625421;
 			
-			// aapt resource value: 0x7F0E05FA
-			public static int recyclerview_course = 2131625466;
-			
-			// aapt resource value: 0x7F0E05FB
-			public static int recyclerview_payment = 2131625467;
+			// aapt resource value: 0x7F0E05F5
+			public static int recyclerView = 2131625461;
 			
 			// aapt resource value: 0x7F0E05FC
-			public static int recyclerview_product = 2131625468;
+			public static int recyclerview = 2131625468;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int recyclerview_total = 2131625469;
+			public static int recyclerviewGroup = 2131625469;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int remove = 2131625478;
+			// aapt resource value: 0x7F0E05FE
+			public static int recyclerview_course = 2131625470;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int reservationDetailsLabel = 2131625483;
+			// aapt resource value: 0x7F0E05FF
+			public static int recyclerview_payment = 2131625471;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int rightTitleTextView = 2131625519;
+			// aapt resource value: 0x7F0E0600
+			public static int recyclerview_product = 2131625472;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int scrollView = 2131625564;
+			// aapt resource value: 0x7F0E0601
+			public static int recyclerview_total = 2131625473;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int server_name = 2131625600;
+			// aapt resource value: 0x7F0E060A
+			public static int remove = 2131625482;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int seven_golfers_option = 2131625608;
+			// aapt resource value: 0x7F0E060F
+			public static int reservationDetailsLabel = 2131625487;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int six_golfers_option = 2131625614;
+			// aapt resource value: 0x7F0E0633
+			public static int rightTitleTextView = 2131625523;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int smMenuViewRight = 2131625622;
+			// aapt resource value: 0x7F0E0660
+			public static int scrollView = 2131625568;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int smartPlayCheckInMessage = 2131625623;
+			// aapt resource value: 0x7F0E0684
+			public static int server_name = 2131625604;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int smartplayMenu = 2131625625;
+			// aapt resource value: 0x7F0E068C
+			public static int seven_golfers_option = 2131625612;
+			
+			// aapt resource value: 0x7F0E0692
+			public static int six_golfers_option = 2131625618;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int sml = 2131625626;
+			public static int smMenuViewRight = 2131625626;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int startOrderButton = 2131625656;
+			// aapt resource value: 0x7F0E069B
+			public static int smartPlayCheckInMessage = 2131625627;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int status = 2131625670;
+			// aapt resource value: 0x7F0E069D
+			public static int smartplayMenu = 2131625629;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int subTitleRightTextView = 2131625675;
+			// aapt resource value: 0x7F0E069E
+			public static int sml = 2131625630;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitleTextView = 2131625685;
+			// aapt resource value: 0x7F0E06BC
+			public static int startOrderButton = 2131625660;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swipeToRefresh = 2131625698;
+			// aapt resource value: 0x7F0E06CA
+			public static int status = 2131625674;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int teeTimeRating = 2131625725;
+			// aapt resource value: 0x7F0E06CF
+			public static int subTitleRightTextView = 2131625679;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int textView2 = 2131625739;
+			// aapt resource value: 0x7F0E06D9
+			public static int subtitleTextView = 2131625689;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int textView3 = 2131625740;
+			// aapt resource value: 0x7F0E06E6
+			public static int swipeToRefresh = 2131625702;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int three_golfers_option = 2131625755;
+			// aapt resource value: 0x7F0E0701
+			public static int teeTimeRating = 2131625729;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int time = 2131625758;
+			// aapt resource value: 0x7F0E070F
+			public static int textView2 = 2131625743;
+			
+			// aapt resource value: 0x7F0E0710
+			public static int textView3 = 2131625744;
+			
+			// aapt resource value: 0x7F0E071F
+			public static int three_golfers_option = 2131625759;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int time_header_text = 2131625762;
+			public static int time = 2131625762;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0726
+			public static int time_header_text = 2131625766;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			// aapt resource value: 0x7F0E0729
+			public static int title = 2131625769;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E072E
+			public static int titleTextView = 2131625774;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int topFringeImage = 2131625793;
+			// aapt resource value: 0x7F0E073F
+			public static int toolbar = 2131625791;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int totalLabel = 2131625797;
+			public static int topFringeImage = 2131625797;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int total_info_title = 2131625801;
+			public static int totalLabel = 2131625801;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int total_info_value = 2131625802;
+			// aapt resource value: 0x7F0E074D
+			public static int total_info_title = 2131625805;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int two_golfers_option = 2131625871;
+			// aapt resource value: 0x7F0E074E
+			public static int total_info_value = 2131625806;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int txtProdName = 2131625872;
+			// aapt resource value: 0x7F0E0793
+			public static int two_golfers_option = 2131625875;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int vaultIcon = 2131625918;
+			// aapt resource value: 0x7F0E0794
+			public static int txtProdName = 2131625876;
 			
 			// aapt resource value: 0x7F0E07C2
-			public static int vertical_line = 2131625922;
+			public static int vaultIcon = 2131625922;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int whatsNextLabel = 2131625956;
+			// aapt resource value: 0x7F0E07C6
+			public static int vertical_line = 2131625926;
+			
+			// aapt resource value: 0x7F0E07E8
+			public static int whatsNextLabel = 2131625960;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

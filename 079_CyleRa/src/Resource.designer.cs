@@ -426,266 +426,266 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E03FE
 			public static int inviterLayout = 2131624958;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int iv_userPhoto = 2131624991;
+			// aapt resource value: 0x7F0E0422
+			public static int iv_userPhoto = 2131624994;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int lastNameField = 2131625027;
+			// aapt resource value: 0x7F0E0446
+			public static int lastNameField = 2131625030;
 			
-			// aapt resource value: 0x7F0E0444
-			public static int lastNameFieldLayout = 2131625028;
+			// aapt resource value: 0x7F0E0447
+			public static int lastNameFieldLayout = 2131625031;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int link = 2131625044;
+			// aapt resource value: 0x7F0E0458
+			public static int link = 2131625048;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int locationLabel = 2131625061;
+			// aapt resource value: 0x7F0E0469
+			public static int locationLabel = 2131625065;
 			
-			// aapt resource value: 0x7F0E0466
-			public static int locationProfile = 2131625062;
+			// aapt resource value: 0x7F0E046A
+			public static int locationProfile = 2131625066;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			// aapt resource value: 0x7F0E04C2
+			public static int name = 2131625154;
 			
-			// aapt resource value: 0x7F0E04BF
-			public static int nameLabel = 2131625151;
+			// aapt resource value: 0x7F0E04C3
+			public static int nameLabel = 2131625155;
 			
-			// aapt resource value: 0x7F0E04C0
-			public static int nameProfile = 2131625152;
+			// aapt resource value: 0x7F0E04C4
+			public static int nameProfile = 2131625156;
 			
-			// aapt resource value: 0x7F0E04C1
-			public static int nameText = 2131625153;
+			// aapt resource value: 0x7F0E04C5
+			public static int nameText = 2131625157;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int pb_editPhoto = 2131625261;
+			// aapt resource value: 0x7F0E0531
+			public static int pb_editPhoto = 2131625265;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int pendingTag = 2131625277;
+			// aapt resource value: 0x7F0E0541
+			public static int pendingTag = 2131625281;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phoneNumberField = 2131625283;
+			// aapt resource value: 0x7F0E0547
+			public static int phoneNumberField = 2131625287;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberFieldLayout = 2131625284;
+			// aapt resource value: 0x7F0E0548
+			public static int phoneNumberFieldLayout = 2131625288;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int placeholderImageView = 2131625298;
+			// aapt resource value: 0x7F0E0556
+			public static int placeholderImageView = 2131625302;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int playStyleContainerView = 2131625299;
+			// aapt resource value: 0x7F0E0557
+			public static int playStyleContainerView = 2131625303;
 			
-			// aapt resource value: 0x7F0E0554
-			public static int playStyleOptionTextView = 2131625300;
+			// aapt resource value: 0x7F0E0558
+			public static int playStyleOptionTextView = 2131625304;
 			
-			// aapt resource value: 0x7F0E0555
-			public static int playStyleOptionsView = 2131625301;
+			// aapt resource value: 0x7F0E0559
+			public static int playStyleOptionsView = 2131625305;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int plus_handicap_radio = 2131625315;
+			// aapt resource value: 0x7F0E0567
+			public static int plus_handicap_radio = 2131625319;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int plus_handicap_symbol = 2131625316;
+			// aapt resource value: 0x7F0E0568
+			public static int plus_handicap_symbol = 2131625320;
 			
-			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_title = 2131625317;
+			// aapt resource value: 0x7F0E0569
+			public static int plus_handicap_title = 2131625321;
 			
-			// aapt resource value: 0x7F0E0566
-			public static int png_defaultProfile = 2131625318;
+			// aapt resource value: 0x7F0E056A
+			public static int png_defaultProfile = 2131625322;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int postalCodeField = 2131625338;
+			// aapt resource value: 0x7F0E057E
+			public static int postalCodeField = 2131625342;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int postalCodeFieldLayout = 2131625339;
-			
-			// aapt resource value: 0x7F0E0591
-			public static int privacy_green_check = 2131625361;
-			
-			// aapt resource value: 0x7F0E0592
-			public static int privacy_loading = 2131625362;
-			
-			// aapt resource value: 0x7F0E0593
-			public static int privacy_settings_description = 2131625363;
-			
-			// aapt resource value: 0x7F0E0594
-			public static int privacy_settings_recyclerView = 2131625364;
+			// aapt resource value: 0x7F0E057F
+			public static int postalCodeFieldLayout = 2131625343;
 			
 			// aapt resource value: 0x7F0E0595
-			public static int privacy_settings_value = 2131625365;
+			public static int privacy_green_check = 2131625365;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int privacy_settings_value_description = 2131625366;
+			public static int privacy_loading = 2131625366;
 			
 			// aapt resource value: 0x7F0E0597
-			public static int privacy_settings_values_recycler_view = 2131625367;
+			public static int privacy_settings_description = 2131625367;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int privacy_toolbar = 2131625368;
+			public static int privacy_settings_recyclerView = 2131625368;
+			
+			// aapt resource value: 0x7F0E0599
+			public static int privacy_settings_value = 2131625369;
+			
+			// aapt resource value: 0x7F0E059A
+			public static int privacy_settings_value_description = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int profileActionButton = 2131625371;
+			public static int privacy_settings_values_recycler_view = 2131625371;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int ratingBar = 2131625438;
+			// aapt resource value: 0x7F0E059C
+			public static int privacy_toolbar = 2131625372;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E059F
+			public static int profileActionButton = 2131625375;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05E2
+			public static int ratingBar = 2131625442;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int requestTag = 2131625480;
+			// aapt resource value: 0x7F0E05F5
+			public static int recyclerView = 2131625461;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int roundPlayCountLabel = 2131625526;
+			// aapt resource value: 0x7F0E05FC
+			public static int recyclerview = 2131625468;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int rv_settingsValues = 2131625537;
+			// aapt resource value: 0x7F0E060C
+			public static int requestTag = 2131625484;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			// aapt resource value: 0x7F0E063A
+			public static int roundPlayCountLabel = 2131625530;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int saveButton = 2131625540;
+			// aapt resource value: 0x7F0E0645
+			public static int rv_settingsValues = 2131625541;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int scrollView = 2131625564;
+			// aapt resource value: 0x7F0E0646
+			public static int save = 2131625542;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int searchBar = 2131625565;
+			// aapt resource value: 0x7F0E0648
+			public static int saveButton = 2131625544;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int selectable = 2131625593;
+			// aapt resource value: 0x7F0E0660
+			public static int scrollView = 2131625568;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int skillLevelContainerView = 2131625615;
+			// aapt resource value: 0x7F0E0661
+			public static int searchBar = 2131625569;
 			
-			// aapt resource value: 0x7F0E0690
-			public static int skillLevelField = 2131625616;
-			
-			// aapt resource value: 0x7F0E0691
-			public static int skillLevelFieldLayout = 2131625617;
-			
-			// aapt resource value: 0x7F0E0692
-			public static int skillLevelLabel = 2131625618;
+			// aapt resource value: 0x7F0E067D
+			public static int selectable = 2131625597;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int skillLevelSpinner = 2131625619;
+			public static int skillLevelContainerView = 2131625619;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int solvitro_confirm = 2131625628;
+			// aapt resource value: 0x7F0E0694
+			public static int skillLevelField = 2131625620;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int solvitro_item_description = 2131625629;
+			// aapt resource value: 0x7F0E0695
+			public static int skillLevelFieldLayout = 2131625621;
 			
-			// aapt resource value: 0x7F0E069E
-			public static int solvitro_item_status = 2131625630;
+			// aapt resource value: 0x7F0E0696
+			public static int skillLevelLabel = 2131625622;
 			
-			// aapt resource value: 0x7F0E069F
-			public static int solvitro_item_switch = 2131625631;
+			// aapt resource value: 0x7F0E0697
+			public static int skillLevelSpinner = 2131625623;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int solvitro_item_title = 2131625632;
+			public static int solvitro_confirm = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_list = 2131625633;
+			public static int solvitro_item_description = 2131625633;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int stateField = 2131625661;
+			// aapt resource value: 0x7F0E06A2
+			public static int solvitro_item_status = 2131625634;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int stateFieldLayout = 2131625662;
+			// aapt resource value: 0x7F0E06A3
+			public static int solvitro_item_switch = 2131625635;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int stateProvinceSpinner = 2131625663;
+			// aapt resource value: 0x7F0E06A4
+			public static int solvitro_item_title = 2131625636;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int status = 2131625670;
+			// aapt resource value: 0x7F0E06A5
+			public static int solvitro_list = 2131625637;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int subtitle = 2131625681;
+			// aapt resource value: 0x7F0E06C1
+			public static int stateField = 2131625665;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipeRefresh = 2131625696;
+			// aapt resource value: 0x7F0E06C2
+			public static int stateFieldLayout = 2131625666;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int swipeRefreshLayout = 2131625697;
+			// aapt resource value: 0x7F0E06C3
+			public static int stateProvinceSpinner = 2131625667;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int tabBarLy = 2131625707;
+			// aapt resource value: 0x7F0E06CA
+			public static int status = 2131625674;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int tabContainerLy = 2131625708;
+			// aapt resource value: 0x7F0E06D5
+			public static int subtitle = 2131625685;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int textCircleView = 2131625736;
+			// aapt resource value: 0x7F0E06E4
+			public static int swipeRefresh = 2131625700;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int textView = 2131625738;
+			// aapt resource value: 0x7F0E06E5
+			public static int swipeRefreshLayout = 2131625701;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int textView2 = 2131625739;
+			// aapt resource value: 0x7F0E06EF
+			public static int tabBarLy = 2131625711;
+			
+			// aapt resource value: 0x7F0E06F0
+			public static int tabContainerLy = 2131625712;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int textView3 = 2131625740;
+			public static int textCircleView = 2131625740;
 			
-			// aapt resource value: 0x7F0E070D
-			public static int textView5 = 2131625741;
+			// aapt resource value: 0x7F0E070E
+			public static int textView = 2131625742;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int text_circle_view_guest = 2131625746;
+			// aapt resource value: 0x7F0E070F
+			public static int textView2 = 2131625743;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0710
+			public static int textView3 = 2131625744;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int titleLabel = 2131625766;
+			// aapt resource value: 0x7F0E0711
+			public static int textView5 = 2131625745;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E0716
+			public static int text_circle_view_guest = 2131625750;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int toolbarTitle = 2131625789;
+			// aapt resource value: 0x7F0E0729
+			public static int title = 2131625769;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int toolbar_layout = 2131625790;
+			// aapt resource value: 0x7F0E072A
+			public static int titleLabel = 2131625770;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int tv_averageScoreLabel = 2131625831;
+			// aapt resource value: 0x7F0E073F
+			public static int toolbar = 2131625791;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int tv_friendCountLabel = 2131625839;
+			// aapt resource value: 0x7F0E0741
+			public static int toolbarTitle = 2131625793;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int tv_privacySettingDescription = 2131625858;
+			// aapt resource value: 0x7F0E0742
+			public static int toolbar_layout = 2131625794;
+			
+			// aapt resource value: 0x7F0E076B
+			public static int tv_averageScoreLabel = 2131625835;
+			
+			// aapt resource value: 0x7F0E0773
+			public static int tv_friendCountLabel = 2131625843;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int tv_roundPlayCountLabel = 2131625862;
+			public static int tv_privacySettingDescription = 2131625862;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int userHour = 2131625894;
+			// aapt resource value: 0x7F0E078A
+			public static int tv_roundPlayCountLabel = 2131625866;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int userImage = 2131625895;
+			// aapt resource value: 0x7F0E07AA
+			public static int userHour = 2131625898;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int userPhotoImageView = 2131625900;
+			// aapt resource value: 0x7F0E07AB
+			public static int userImage = 2131625899;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int usernameField = 2131625909;
+			// aapt resource value: 0x7F0E07B0
+			public static int userPhotoImageView = 2131625904;
 			
-			// aapt resource value: 0x7F0E07B6
-			public static int usernameFieldLayout = 2131625910;
+			// aapt resource value: 0x7F0E07B9
+			public static int usernameField = 2131625913;
 			
-			// aapt resource value: 0x7F0E07B7
-			public static int usernameLabel = 2131625911;
+			// aapt resource value: 0x7F0E07BA
+			public static int usernameFieldLayout = 2131625914;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int view = 2131625924;
+			// aapt resource value: 0x7F0E07BB
+			public static int usernameLabel = 2131625915;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int welteren_privacy_policy_description = 2131625955;
+			// aapt resource value: 0x7F0E07C8
+			public static int view = 2131625928;
+			
+			// aapt resource value: 0x7F0E07E7
+			public static int welteren_privacy_policy_description = 2131625959;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

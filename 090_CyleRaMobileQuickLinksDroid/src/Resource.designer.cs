@@ -28,17 +28,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E03B5
 			public static int imageView = 2131624885;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int overlayView = 2131625212;
+			// aapt resource value: 0x7F0E0500
+			public static int overlayView = 2131625216;
 			
-			// aapt resource value: 0x7F0E05CA
-			public static int quickLinksGridView = 2131625418;
+			// aapt resource value: 0x7F0E05CE
+			public static int quickLinksGridView = 2131625422;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitleTextView = 2131625685;
+			// aapt resource value: 0x7F0E06D9
+			public static int subtitleTextView = 2131625689;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			// aapt resource value: 0x7F0E072E
+			public static int titleTextView = 2131625774;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -13,6 +13,10 @@ namespace CyleRa.Checkout.Model.Reservation
 
 		[EnumMember]
 		Reserved = 1,
+
+		// Booked through the course's own system: the app shows it without an invoice.
+		[EnumMember]
+		Internal = 2,
 		// Names the checkout code uses for the members above.
 		Confirmed = Reserved,
 		Success = Reserved,

@@ -19,6 +19,7 @@ using CyleRa.Checkout.Model.PayOption;
 using CyleRa.CoursePlay.Droid.Util;
 using CyleRa.Droid.Util;
 using CyleRa.Droid.CheckoutFlow.ViewHolders;
+using UiUtils = Cylera.Mobile.TeetimeResult.Droid.Views.Utils.UiUtils;
 
 namespace CyleRa.Droid.CheckoutPackage
 {

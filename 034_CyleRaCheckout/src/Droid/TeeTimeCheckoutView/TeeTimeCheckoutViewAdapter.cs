@@ -69,8 +69,8 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 		private SwitchCompat _splitPaymentSwitch;
 		private TextView _splitPaymentOverlayAction;
 		private readonly EventHandler<CompoundButton.CheckedChangeEventArgs> SplitPaymentChangedListener;
-		private bool _lastVoxElection;
-		private bool _lastOptinElection;
+		protected bool _lastVoxElection;
+		protected bool _lastOptinElection;
 		private bool _isPurchasing;
 
 		protected Activity activity;
@@ -81,9 +81,9 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 		protected Context context;
 		protected CharityConfig charity;
 		private bool IsVipHeaderShowing;
-		public TeeTimeCheckoutViewAdapter(Activity context)
+		public TeeTimeCheckoutViewAdapter(Context context)
 		{
-			activity = context;
+			activity = context as Activity;
 			layoutInflater = LayoutInflater.From(context);
 			SplitPaymentChangedListener = (sender,e) => OnSplitPaymentChangeEvent?.Invoke(sender, e);
 			CheckoutUiUtil.IsPriceDetailsExpanded = TeeTimeCheckoutFlowResource.IsCheckoutPriceDetailsExpanded;
@@ -215,6 +215,16 @@ namespace CyleRa.Checkout.Droid.TeeTimeCheckoutView
 		protected bool ShowInviteToPay => InviteToPayView != null;
 		protected virtual decimal AccountCreditApplied => IsAccountCreditApplicable ? InvoiceBill?.AccountCreditApplied ?? 0 : 0;
 		protected virtual int InvoiceLineItemCount => InvoiceBill?.DisplayCount ?? 0;
+
+		protected bool ShowPrepaidRequirement => InvoiceBill?.ShowPrepaidRequired ?? false;
+		protected bool ShowSchedulePayment => InvoiceBill?.ShowScheduledPaymentItem ?? false;
+		protected int LastInvoiceSectionRowIndex => InvoiceLineItemCount - 1;
+
+		/// <summary>
+		/// When a prepaid-required row is present it takes the last invoice row, so the scheduled
+		/// payment row moves up one.
+		/// </summary>
+		protected int ShowSchedulePaymentRowIndex => ShowPrepaidRequirement ? LastInvoiceSectionRowIndex - 1 : LastInvoiceSectionRowIndex;
 
 		public bool IsAccountCreditApplicable { get; set; }
 		public bool IsGiftCardApplicable { get; set; }

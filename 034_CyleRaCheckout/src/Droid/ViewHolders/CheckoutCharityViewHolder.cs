@@ -62,6 +62,11 @@ namespace CyleRa.Checkout.Droid.ViewHolders
         }
 
         /// <summary>
+        /// Without a round-up amount or a custom amount view.
+        /// </summary>
+        public virtual void SetUi(CharityConfig item) => SetUi(item, 0, null);
+
+        /// <summary>
         /// Sets the title, the starting choice, the image and the colors from the config.
         /// roundUpAmt is added to ZeroMoney to show the round-up amount.
         /// </summary>

@@ -26,6 +26,17 @@ namespace CyleRa.Checkout.Droid.ViewHolders
         protected TextView PriceView => ItemView.FindViewById<TextView>(Resource.Id.price);
         protected LinearLayout LinearLayout => ItemView.FindViewById<LinearLayout>(Resource.Id.line_item_linearLayout);
         protected View DividingLineView => ItemView.FindViewById<View>(Resource.Id.dividing_line_view);
+        protected TextView HeaderLabelView => ItemView.FindViewById<TextView>(Resource.Id.line_item_header_label);
+
+        /// <summary>
+        /// The row's background; an app's adapter colours it for notices.
+        /// </summary>
+        public View relativeLayout => ItemView;
+
+        /// <summary>
+        /// The section title above the row (a collapsing section shows it on its first row).
+        /// </summary>
+        public bool HeaderLabelVisible { set => HeaderLabelView.Visibility = value ? ViewStates.Visible : ViewStates.Gone; }
 
         protected PriceDetailsInvoiceUiItems invoiceUiItems;
         protected bool isInitalized;
@@ -51,7 +62,14 @@ namespace CyleRa.Checkout.Droid.ViewHolders
         // row field by field, and UpdatePrice then styles it as SetUi does. The row has no image.
         protected readonly LabelPriceRow labelPriceRow = new LabelPriceRow();
 
-        public string SectionTitle { set => labelPriceRow.SectionTitle = value; }
+        public string SectionTitle
+        {
+            set
+            {
+                labelPriceRow.SectionTitle = value;
+                HeaderLabelView.Text = value;
+            }
+        }
         public bool TopSeparatorVisible { set => labelPriceRow.TopSeparatorVisible = value; }
         public bool BottomSeparatorVisible { set => labelPriceRow.BottomSeparatorVisible = value; }
         public bool UseFullWidthView { set => labelPriceRow.UseFullWidthView = value; }

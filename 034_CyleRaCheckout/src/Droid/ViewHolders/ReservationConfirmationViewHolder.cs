@@ -22,6 +22,7 @@ namespace CyleRa.Checkout.Droid.ViewHolders
 
         public string ThankYouText { set => ConfirmView.Text = value; }
         public string ConfirmationNumber { set => NumberView.Text = value; }
+        public Android.Graphics.Color NumberColor { set => NumberView.SetTextColor(value); }
         public Action<string> ButtonAction { get; set; }
         public string LabelText { get; set; }
     }
