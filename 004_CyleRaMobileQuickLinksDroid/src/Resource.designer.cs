@@ -32,38 +32,38 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E0261
-			public static int errorContainerView = 2131624545;
-			
 			// aapt resource value: 0x7F0E0262
-			public static int errorImage = 2131624546;
+			public static int errorContainerView = 2131624546;
 			
-			// aapt resource value: 0x7F0E029D
-			public static int fadeInView = 2131624605;
+			// aapt resource value: 0x7F0E0263
+			public static int errorImage = 2131624547;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int progressBar = 2131625379;
+			// aapt resource value: 0x7F0E029E
+			public static int fadeInView = 2131624606;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int retryBtn = 2131625490;
+			// aapt resource value: 0x7F0E05A4
+			public static int progressBar = 2131625380;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int subtitleLbl = 2131625683;
+			// aapt resource value: 0x7F0E0613
+			public static int retryBtn = 2131625491;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int swipeRefreshLayout = 2131625697;
+			// aapt resource value: 0x7F0E06D4
+			public static int subtitleLbl = 2131625684;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int titleLbl = 2131625767;
+			// aapt resource value: 0x7F0E06E2
+			public static int swipeRefreshLayout = 2131625698;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int webView = 2131625950;
+			// aapt resource value: 0x7F0E0728
+			public static int titleLbl = 2131625768;
 			
-			// aapt resource value: 0x7F0E07E0
-			public static int webview_custom_toolbar = 2131625952;
+			// aapt resource value: 0x7F0E07DF
+			public static int webView = 2131625951;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int webview_custom_toolbar_title = 2131625953;
+			public static int webview_custom_toolbar = 2131625953;
+			
+			// aapt resource value: 0x7F0E07E2
+			public static int webview_custom_toolbar_title = 2131625954;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

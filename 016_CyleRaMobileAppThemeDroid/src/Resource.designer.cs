@@ -62,23 +62,23 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0133
 			public static int btn_view_scorecard = 2131624243;
 			
-			// aapt resource value: 0x7F0E0432
-			public static int label_current_hole = 2131625010;
-			
 			// aapt resource value: 0x7F0E0433
-			public static int label_distance_unit = 2131625011;
+			public static int label_current_hole = 2131625011;
 			
 			// aapt resource value: 0x7F0E0434
-			public static int label_distance_value = 2131625012;
+			public static int label_distance_unit = 2131625012;
 			
 			// aapt resource value: 0x7F0E0435
-			public static int label_hole_handicap = 2131625013;
+			public static int label_distance_value = 2131625013;
 			
 			// aapt resource value: 0x7F0E0436
-			public static int label_hole_par = 2131625014;
+			public static int label_hole_handicap = 2131625014;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recycler_view = 2131625462;
+			// aapt resource value: 0x7F0E0437
+			public static int label_hole_par = 2131625015;
+			
+			// aapt resource value: 0x7F0E05F7
+			public static int recycler_view = 2131625463;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

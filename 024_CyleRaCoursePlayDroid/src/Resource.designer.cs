@@ -214,452 +214,452 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E015D
 			public static int check_image = 2131624285;
 			
-			// aapt resource value: 0x7F0E0179
-			public static int clickableView = 2131624313;
+			// aapt resource value: 0x7F0E017A
+			public static int clickableView = 2131624314;
 			
-			// aapt resource value: 0x7F0E01AD
-			public static int content_inner_frame = 2131624365;
+			// aapt resource value: 0x7F0E01AE
+			public static int content_inner_frame = 2131624366;
 			
-			// aapt resource value: 0x7F0E01AF
-			public static int content_map_frame = 2131624367;
+			// aapt resource value: 0x7F0E01B0
+			public static int content_map_frame = 2131624368;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int continue_action = 2131624376;
+			// aapt resource value: 0x7F0E01B9
+			public static int continue_action = 2131624377;
 			
-			// aapt resource value: 0x7F0E01C3
-			public static int courseAddress = 2131624387;
+			// aapt resource value: 0x7F0E01C4
+			public static int courseAddress = 2131624388;
 			
-			// aapt resource value: 0x7F0E01C9
-			public static int courseName = 2131624393;
+			// aapt resource value: 0x7F0E01CA
+			public static int courseName = 2131624394;
 			
-			// aapt resource value: 0x7F0E01FA
-			public static int date_view = 2131624442;
-			
-			// aapt resource value: 0x7F0E01FC
-			public static int day_name_view = 2131624444;
+			// aapt resource value: 0x7F0E01FB
+			public static int date_view = 2131624443;
 			
 			// aapt resource value: 0x7F0E01FD
-			public static int day_number_view = 2131624445;
+			public static int day_name_view = 2131624445;
 			
-			// aapt resource value: 0x7F0E0201
-			public static int decrease_value = 2131624449;
+			// aapt resource value: 0x7F0E01FE
+			public static int day_number_view = 2131624446;
 			
 			// aapt resource value: 0x7F0E0202
-			public static int decrease_value_image = 2131624450;
+			public static int decrease_value = 2131624450;
 			
-			// aapt resource value: 0x7F0E0230
-			public static int doneBtn = 2131624496;
+			// aapt resource value: 0x7F0E0203
+			public static int decrease_value_image = 2131624451;
 			
-			// aapt resource value: 0x7F0E0233
-			public static int doubleTxt = 2131624499;
+			// aapt resource value: 0x7F0E0231
+			public static int doneBtn = 2131624497;
 			
-			// aapt resource value: 0x7F0E023C
-			public static int eagleTxt = 2131624508;
+			// aapt resource value: 0x7F0E0234
+			public static int doubleTxt = 2131624500;
 			
-			// aapt resource value: 0x7F0E0252
-			public static int email_input = 2131624530;
+			// aapt resource value: 0x7F0E023D
+			public static int eagleTxt = 2131624509;
 			
-			// aapt resource value: 0x7F0E0254
-			public static int endRoundBtn = 2131624532;
+			// aapt resource value: 0x7F0E0253
+			public static int email_input = 2131624531;
 			
 			// aapt resource value: 0x7F0E0255
-			public static int end_action = 2131624533;
+			public static int endRoundBtn = 2131624533;
 			
 			// aapt resource value: 0x7F0E0256
-			public static int end_image = 2131624534;
+			public static int end_action = 2131624534;
 			
 			// aapt resource value: 0x7F0E0257
-			public static int end_image_frame = 2131624535;
+			public static int end_image = 2131624535;
 			
 			// aapt resource value: 0x7F0E0258
-			public static int end_switch = 2131624536;
+			public static int end_image_frame = 2131624536;
 			
-			// aapt resource value: 0x7F0E025A
-			public static int end_view = 2131624538;
+			// aapt resource value: 0x7F0E0259
+			public static int end_switch = 2131624537;
 			
-			// aapt resource value: 0x7F0E0264
-			public static int errorLabel = 2131624548;
+			// aapt resource value: 0x7F0E025B
+			public static int end_view = 2131624539;
 			
-			// aapt resource value: 0x7F0E0273
-			public static int evreVex_sponsor_img = 2131624563;
+			// aapt resource value: 0x7F0E0265
+			public static int errorLabel = 2131624549;
 			
-			// aapt resource value: 0x7F0E028A
-			public static int fab_gps_distances = 2131624586;
+			// aapt resource value: 0x7F0E0274
+			public static int evreVex_sponsor_img = 2131624564;
 			
 			// aapt resource value: 0x7F0E028B
-			public static int fab_gps_map = 2131624587;
+			public static int fab_gps_distances = 2131624587;
 			
 			// aapt resource value: 0x7F0E028C
-			public static int fab_gps_scoring = 2131624588;
+			public static int fab_gps_map = 2131624588;
 			
-			// aapt resource value: 0x7F0E028E
-			public static int fab_scorecard = 2131624590;
+			// aapt resource value: 0x7F0E028D
+			public static int fab_gps_scoring = 2131624589;
 			
-			// aapt resource value: 0x7F0E029F
-			public static int fairwayGreenTitleLabel = 2131624607;
+			// aapt resource value: 0x7F0E028F
+			public static int fab_scorecard = 2131624591;
 			
 			// aapt resource value: 0x7F0E02A0
-			public static int fairwayNp = 2131624608;
+			public static int fairwayGreenTitleLabel = 2131624608;
 			
-			// aapt resource value: 0x7F0E02A3
-			public static int favorite = 2131624611;
+			// aapt resource value: 0x7F0E02A1
+			public static int fairwayNp = 2131624609;
 			
-			// aapt resource value: 0x7F0E02E9
-			public static int fragment_container = 2131624681;
+			// aapt resource value: 0x7F0E02A4
+			public static int favorite = 2131624612;
 			
-			// aapt resource value: 0x7F0E030B
-			public static int gender_control = 2131624715;
+			// aapt resource value: 0x7F0E02EA
+			public static int fragment_container = 2131624682;
 			
 			// aapt resource value: 0x7F0E030C
-			public static int gender_header = 2131624716;
+			public static int gender_control = 2131624716;
 			
-			// aapt resource value: 0x7F0E0338
-			public static int golfer_image = 2131624760;
+			// aapt resource value: 0x7F0E030D
+			public static int gender_header = 2131624717;
 			
-			// aapt resource value: 0x7F0E0345
-			public static int gridLayout = 2131624773;
+			// aapt resource value: 0x7F0E0339
+			public static int golfer_image = 2131624761;
 			
-			// aapt resource value: 0x7F0E036B
-			public static int handicap_header = 2131624811;
+			// aapt resource value: 0x7F0E0346
+			public static int gridLayout = 2131624774;
 			
 			// aapt resource value: 0x7F0E036C
-			public static int handicap_info = 2131624812;
+			public static int handicap_header = 2131624812;
 			
 			// aapt resource value: 0x7F0E036D
-			public static int handicap_info_image = 2131624813;
+			public static int handicap_info = 2131624813;
 			
-			// aapt resource value: 0x7F0E0370
-			public static int handicap_message = 2131624816;
+			// aapt resource value: 0x7F0E036E
+			public static int handicap_info_image = 2131624814;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int handicap_title = 2131624817;
+			public static int handicap_message = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int handicap_value = 2131624818;
+			public static int handicap_title = 2131624818;
 			
-			// aapt resource value: 0x7F0E0374
-			public static int handicap_view = 2131624820;
+			// aapt resource value: 0x7F0E0373
+			public static int handicap_value = 2131624819;
 			
 			// aapt resource value: 0x7F0E0375
-			public static int hcpLabel = 2131624821;
+			public static int handicap_view = 2131624821;
 			
 			// aapt resource value: 0x7F0E0376
-			public static int hcpNumber = 2131624822;
+			public static int hcpLabel = 2131624822;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int header = 2131624824;
+			// aapt resource value: 0x7F0E0377
+			public static int hcpNumber = 2131624823;
 			
-			// aapt resource value: 0x7F0E0380
-			public static int hole1 = 2131624832;
+			// aapt resource value: 0x7F0E0379
+			public static int header = 2131624825;
 			
 			// aapt resource value: 0x7F0E0381
-			public static int hole10 = 2131624833;
+			public static int hole1 = 2131624833;
 			
 			// aapt resource value: 0x7F0E0382
-			public static int hole11 = 2131624834;
+			public static int hole10 = 2131624834;
 			
 			// aapt resource value: 0x7F0E0383
-			public static int hole12 = 2131624835;
+			public static int hole11 = 2131624835;
 			
 			// aapt resource value: 0x7F0E0384
-			public static int hole13 = 2131624836;
+			public static int hole12 = 2131624836;
 			
 			// aapt resource value: 0x7F0E0385
-			public static int hole14 = 2131624837;
+			public static int hole13 = 2131624837;
 			
 			// aapt resource value: 0x7F0E0386
-			public static int hole15 = 2131624838;
+			public static int hole14 = 2131624838;
 			
 			// aapt resource value: 0x7F0E0387
-			public static int hole16 = 2131624839;
+			public static int hole15 = 2131624839;
 			
 			// aapt resource value: 0x7F0E0388
-			public static int hole17 = 2131624840;
+			public static int hole16 = 2131624840;
 			
 			// aapt resource value: 0x7F0E0389
-			public static int hole18 = 2131624841;
+			public static int hole17 = 2131624841;
 			
 			// aapt resource value: 0x7F0E038A
-			public static int hole2 = 2131624842;
+			public static int hole18 = 2131624842;
 			
 			// aapt resource value: 0x7F0E038B
-			public static int hole3 = 2131624843;
+			public static int hole2 = 2131624843;
 			
 			// aapt resource value: 0x7F0E038C
-			public static int hole4 = 2131624844;
+			public static int hole3 = 2131624844;
 			
 			// aapt resource value: 0x7F0E038D
-			public static int hole5 = 2131624845;
+			public static int hole4 = 2131624845;
 			
 			// aapt resource value: 0x7F0E038E
-			public static int hole6 = 2131624846;
+			public static int hole5 = 2131624846;
 			
 			// aapt resource value: 0x7F0E038F
-			public static int hole7 = 2131624847;
+			public static int hole6 = 2131624847;
 			
 			// aapt resource value: 0x7F0E0390
-			public static int hole8 = 2131624848;
+			public static int hole7 = 2131624848;
 			
 			// aapt resource value: 0x7F0E0391
-			public static int hole9 = 2131624849;
+			public static int hole8 = 2131624849;
 			
 			// aapt resource value: 0x7F0E0392
-			public static int holeNumber = 2131624850;
+			public static int hole9 = 2131624850;
 			
 			// aapt resource value: 0x7F0E0393
-			public static int holeNumberSubText = 2131624851;
+			public static int holeNumber = 2131624851;
 			
 			// aapt resource value: 0x7F0E0394
-			public static int hole_attribute_container = 2131624852;
+			public static int holeNumberSubText = 2131624852;
 			
-			// aapt resource value: 0x7F0E0399
-			public static int hole_selector = 2131624857;
+			// aapt resource value: 0x7F0E0395
+			public static int hole_attribute_container = 2131624853;
 			
-			// aapt resource value: 0x7F0E039C
-			public static int holes18 = 2131624860;
+			// aapt resource value: 0x7F0E039A
+			public static int hole_selector = 2131624858;
 			
 			// aapt resource value: 0x7F0E039D
-			public static int holes9 = 2131624861;
+			public static int holes18 = 2131624861;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E039E
+			public static int holes9 = 2131624862;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03D7
-			public static int increase_value = 2131624919;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
 			// aapt resource value: 0x7F0E03D8
-			public static int increase_value_image = 2131624920;
+			public static int increase_value = 2131624920;
 			
-			// aapt resource value: 0x7F0E03E3
-			public static int information_container = 2131624931;
+			// aapt resource value: 0x7F0E03D9
+			public static int increase_value_image = 2131624921;
 			
 			// aapt resource value: 0x7F0E03E4
-			public static int information_header = 2131624932;
+			public static int information_container = 2131624932;
 			
 			// aapt resource value: 0x7F0E03E5
-			public static int information_name = 2131624933;
+			public static int information_header = 2131624933;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int input = 2131624940;
+			// aapt resource value: 0x7F0E03E6
+			public static int information_name = 2131624934;
 			
-			// aapt resource value: 0x7F0E03EF
-			public static int invisibleLayer = 2131624943;
+			// aapt resource value: 0x7F0E03ED
+			public static int input = 2131624941;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int label = 2131624997;
+			// aapt resource value: 0x7F0E03F0
+			public static int invisibleLayer = 2131624944;
 			
-			// aapt resource value: 0x7F0E042C
-			public static int labelDown = 2131625004;
+			// aapt resource value: 0x7F0E0426
+			public static int label = 2131624998;
 			
-			// aapt resource value: 0x7F0E0430
-			public static int labelUp = 2131625008;
+			// aapt resource value: 0x7F0E042D
+			public static int labelDown = 2131625005;
 			
-			// aapt resource value: 0x7F0E0453
-			public static int linearLayout_tm = 2131625043;
+			// aapt resource value: 0x7F0E0431
+			public static int labelUp = 2131625009;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int list = 2131625048;
+			// aapt resource value: 0x7F0E0454
+			public static int linearLayout_tm = 2131625044;
 			
-			// aapt resource value: 0x7F0E0463
-			public static int loading_indicator = 2131625059;
+			// aapt resource value: 0x7F0E0459
+			public static int list = 2131625049;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int main_action = 2131625086;
+			// aapt resource value: 0x7F0E0464
+			public static int loading_indicator = 2131625060;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int main_view = 2131625090;
+			// aapt resource value: 0x7F0E047F
+			public static int main_action = 2131625087;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int map_view = 2131625094;
+			// aapt resource value: 0x7F0E0483
+			public static int main_view = 2131625091;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E0487
+			public static int map_view = 2131625095;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int middle_action = 2131625124;
+			// aapt resource value: 0x7F0E049E
+			public static int message = 2131625118;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int month_name_view = 2131625145;
+			// aapt resource value: 0x7F0E04A5
+			public static int middle_action = 2131625125;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int name_input = 2131625156;
+			// aapt resource value: 0x7F0E04BA
+			public static int month_name_view = 2131625146;
 			
-			// aapt resource value: 0x7F0E04C6
-			public static int name_view = 2131625158;
+			// aapt resource value: 0x7F0E04C5
+			public static int name_input = 2131625157;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int nearby_card_image = 2131625163;
+			// aapt resource value: 0x7F0E04C7
+			public static int name_view = 2131625159;
 			
 			// aapt resource value: 0x7F0E04CC
-			public static int nearby_card_image_shadow = 2131625164;
+			public static int nearby_card_image = 2131625164;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int nextBtn = 2131625174;
+			// aapt resource value: 0x7F0E04CD
+			public static int nearby_card_image_shadow = 2131625165;
 			
 			// aapt resource value: 0x7F0E04D7
-			public static int next_image = 2131625175;
+			public static int nextBtn = 2131625175;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int order_header_icon = 2131625200;
+			// aapt resource value: 0x7F0E04D8
+			public static int next_image = 2131625176;
 			
 			// aapt resource value: 0x7F0E04F1
-			public static int order_header_text = 2131625201;
+			public static int order_header_icon = 2131625201;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int order_header_text_status = 2131625202;
+			public static int order_header_text = 2131625202;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int orders_caption_status_layout = 2131625205;
+			// aapt resource value: 0x7F0E04F3
+			public static int order_header_text_status = 2131625203;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int oval_id = 2131625209;
+			// aapt resource value: 0x7F0E04F6
+			public static int orders_caption_status_layout = 2131625206;
 			
-			// aapt resource value: 0x7F0E04FB
-			public static int overflow_action = 2131625211;
+			// aapt resource value: 0x7F0E04FA
+			public static int oval_id = 2131625210;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int parLabel = 2131625218;
+			// aapt resource value: 0x7F0E04FC
+			public static int overflow_action = 2131625212;
 			
 			// aapt resource value: 0x7F0E0503
-			public static int parNumber = 2131625219;
+			public static int parLabel = 2131625219;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int parTxt = 2131625220;
+			public static int parNumber = 2131625220;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int penaltiesNp = 2131625274;
+			// aapt resource value: 0x7F0E0505
+			public static int parTxt = 2131625221;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int phone = 2131625281;
+			// aapt resource value: 0x7F0E053B
+			public static int penaltiesNp = 2131625275;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int playerName = 2131625304;
+			// aapt resource value: 0x7F0E0542
+			public static int phone = 2131625282;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int player_list = 2131625308;
+			// aapt resource value: 0x7F0E0559
+			public static int playerName = 2131625305;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int plus_handicap_radio = 2131625315;
+			// aapt resource value: 0x7F0E055D
+			public static int player_list = 2131625309;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int plus_handicap_symbol = 2131625316;
+			public static int plus_handicap_radio = 2131625316;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_title = 2131625317;
+			public static int plus_handicap_symbol = 2131625317;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int progressBar = 2131625379;
+			// aapt resource value: 0x7F0E0566
+			public static int plus_handicap_title = 2131625318;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int puttsNp = 2131625415;
+			// aapt resource value: 0x7F0E05A4
+			public static int progressBar = 2131625380;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05C8
+			public static int puttsNp = 2131625416;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recycler_view = 2131625462;
+			// aapt resource value: 0x7F0E05F2
+			public static int recyclerView = 2131625458;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05F7
+			public static int recycler_view = 2131625463;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int resumeRoundBtn = 2131625489;
+			// aapt resource value: 0x7F0E05F9
+			public static int recyclerview = 2131625465;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			// aapt resource value: 0x7F0E0612
+			public static int resumeRoundBtn = 2131625490;
 			
 			// aapt resource value: 0x7F0E0643
-			public static int saveBtn = 2131625539;
+			public static int save = 2131625539;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int scoreDecoration = 2131625544;
+			// aapt resource value: 0x7F0E0644
+			public static int saveBtn = 2131625540;
 			
 			// aapt resource value: 0x7F0E0649
-			public static int scoreNp = 2131625545;
+			public static int scoreDecoration = 2131625545;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int score_view = 2131625549;
+			// aapt resource value: 0x7F0E064A
+			public static int scoreNp = 2131625546;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int scoring_type_view = 2131625563;
+			// aapt resource value: 0x7F0E064E
+			public static int score_view = 2131625550;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int searchCoursesBtn = 2131625566;
+			// aapt resource value: 0x7F0E065C
+			public static int scoring_type_view = 2131625564;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int select = 2131625584;
+			// aapt resource value: 0x7F0E065F
+			public static int searchCoursesBtn = 2131625567;
 			
 			// aapt resource value: 0x7F0E0671
-			public static int select_golfers = 2131625585;
+			public static int select = 2131625585;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int slider = 2131625620;
+			// aapt resource value: 0x7F0E0672
+			public static int select_golfers = 2131625586;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int startRoundBtn = 2131625657;
+			// aapt resource value: 0x7F0E0695
+			public static int slider = 2131625621;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int start_action = 2131625658;
+			public static int startRoundBtn = 2131625658;
 			
-			// aapt resource value: 0x7F0E06BC
-			public static int start_view = 2131625660;
+			// aapt resource value: 0x7F0E06BB
+			public static int start_action = 2131625659;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int static_information_view_container = 2131625668;
+			// aapt resource value: 0x7F0E06BD
+			public static int start_view = 2131625661;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int subTitle = 2131625674;
+			// aapt resource value: 0x7F0E06C5
+			public static int static_information_view_container = 2131625669;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int subtext_bottom = 2131625678;
+			// aapt resource value: 0x7F0E06CB
+			public static int subTitle = 2131625675;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int subtext_end = 2131625679;
+			public static int subtext_bottom = 2131625679;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int swipe_refresh = 2131625699;
+			// aapt resource value: 0x7F0E06D0
+			public static int subtext_end = 2131625680;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swiperefresh = 2131625701;
+			// aapt resource value: 0x7F0E06E4
+			public static int swipe_refresh = 2131625700;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int time_header_text = 2131625762;
+			// aapt resource value: 0x7F0E06E6
+			public static int swiperefresh = 2131625702;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0723
+			public static int time_header_text = 2131625763;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int title_view = 2131625773;
+			// aapt resource value: 0x7F0E0726
+			public static int title = 2131625766;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int to_par_view = 2131625778;
+			// aapt resource value: 0x7F0E072E
+			public static int title_view = 2131625774;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E0733
+			public static int to_par_view = 2131625779;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int tripleTxt = 2131625816;
+			// aapt resource value: 0x7F0E073C
+			public static int toolbar = 2131625788;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int value = 2131625913;
+			// aapt resource value: 0x7F0E0759
+			public static int tripleTxt = 2131625817;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int value_view = 2131625917;
+			// aapt resource value: 0x7F0E07BA
+			public static int value = 2131625914;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int view_switcher = 2131625933;
+			// aapt resource value: 0x7F0E07BE
+			public static int value_view = 2131625918;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int view_tester23 = 2131625934;
+			public static int view_switcher = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int viewpager = 2131625935;
+			public static int view_tester23 = 2131625935;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int worstTxt = 2131625960;
+			// aapt resource value: 0x7F0E07D0
+			public static int viewpager = 2131625936;
+			
+			// aapt resource value: 0x7F0E07E9
+			public static int worstTxt = 2131625961;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

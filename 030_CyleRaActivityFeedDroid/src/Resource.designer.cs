@@ -60,50 +60,50 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E01F2
-			public static int dateLabel = 2131624434;
+			// aapt resource value: 0x7F0E01F3
+			public static int dateLabel = 2131624435;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E045F
-			public static int loadingAnimationView = 2131625055;
+			// aapt resource value: 0x7F0E0460
+			public static int loadingAnimationView = 2131625056;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int main_action = 2131625086;
+			// aapt resource value: 0x7F0E047F
+			public static int main_action = 2131625087;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E049E
+			public static int message = 2131625118;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int overflowMenu = 2131625210;
+			// aapt resource value: 0x7F0E04FB
+			public static int overflowMenu = 2131625211;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05F2
+			public static int recyclerView = 2131625458;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int static_information_view_container = 2131625668;
+			// aapt resource value: 0x7F0E06C5
+			public static int static_information_view_container = 2131625669;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipeRefresh = 2131625696;
-			
-			// aapt resource value: 0x7F0E0708
-			public static int textCircleView = 2131625736;
+			// aapt resource value: 0x7F0E06E1
+			public static int swipeRefresh = 2131625697;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int textLabel = 2131625737;
+			public static int textCircleView = 2131625737;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E070A
+			public static int textLabel = 2131625738;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int titleLabel = 2131625766;
+			public static int title = 2131625766;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int viewSwitcher = 2131625930;
+			// aapt resource value: 0x7F0E0727
+			public static int titleLabel = 2131625767;
+			
+			// aapt resource value: 0x7F0E07CB
+			public static int viewSwitcher = 2131625931;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1418,7 +1418,8 @@ namespace CyleRa.Business
         {
             Impression,
             Tapped,
-            CheckedIn
+            CheckedIn,
+            Initiated = Tapped
         }
 
         public static void OnEligiblePromoBoxTapped()

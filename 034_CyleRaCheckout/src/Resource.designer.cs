@@ -418,737 +418,737 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0150
 			public static int cardViewText = 2131624272;
 			
-			// aapt resource value: 0x7F0E015E
-			public static int checkoutLoadingView = 2131624286;
-			
 			// aapt resource value: 0x7F0E015F
-			public static int checkoutRecyclerView = 2131624287;
+			public static int checkoutLoadingView = 2131624287;
 			
-			// aapt resource value: 0x7F0E0163
-			public static int checkout_sheet_close = 2131624291;
+			// aapt resource value: 0x7F0E0160
+			public static int checkoutRecyclerView = 2131624288;
 			
 			// aapt resource value: 0x7F0E0164
-			public static int checkout_sheet_container = 2131624292;
+			public static int checkout_sheet_close = 2131624292;
 			
 			// aapt resource value: 0x7F0E0165
-			public static int checkout_sheet_progress = 2131624293;
+			public static int checkout_sheet_container = 2131624293;
 			
 			// aapt resource value: 0x7F0E0166
-			public static int checkout_sheet_title = 2131624294;
+			public static int checkout_sheet_progress = 2131624294;
 			
-			// aapt resource value: 0x7F0E0175
-			public static int cityTextField = 2131624309;
+			// aapt resource value: 0x7F0E0167
+			public static int checkout_sheet_title = 2131624295;
 			
 			// aapt resource value: 0x7F0E0176
-			public static int cityTextFieldLayout = 2131624310;
+			public static int cityTextField = 2131624310;
 			
-			// aapt resource value: 0x7F0E019B
-			public static int confirmationRecyclerView = 2131624347;
+			// aapt resource value: 0x7F0E0177
+			public static int cityTextFieldLayout = 2131624311;
 			
-			// aapt resource value: 0x7F0E019E
-			public static int confirmation_number = 2131624350;
+			// aapt resource value: 0x7F0E019C
+			public static int confirmationRecyclerView = 2131624348;
 			
-			// aapt resource value: 0x7F0E01AA
-			public static int content_container = 2131624362;
+			// aapt resource value: 0x7F0E019F
+			public static int confirmation_number = 2131624351;
 			
-			// aapt resource value: 0x7F0E01B2
-			public static int content_switcher = 2131624370;
+			// aapt resource value: 0x7F0E01AB
+			public static int content_container = 2131624363;
 			
 			// aapt resource value: 0x7F0E01B3
-			public static int context_menu = 2131624371;
+			public static int content_switcher = 2131624371;
 			
-			// aapt resource value: 0x7F0E01B8
-			public static int continue_action = 2131624376;
+			// aapt resource value: 0x7F0E01B4
+			public static int context_menu = 2131624372;
 			
-			// aapt resource value: 0x7F0E01BE
-			public static int country = 2131624382;
+			// aapt resource value: 0x7F0E01B9
+			public static int continue_action = 2131624377;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int countrySpinner = 2131624385;
+			// aapt resource value: 0x7F0E01BF
+			public static int country = 2131624383;
 			
 			// aapt resource value: 0x7F0E01C2
-			public static int country_select = 2131624386;
+			public static int countrySpinner = 2131624386;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int course_address = 2131624403;
+			// aapt resource value: 0x7F0E01C3
+			public static int country_select = 2131624387;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int course_image = 2131624409;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_address = 2131624404;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int course_name = 2131624411;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_image = 2131624410;
 			
-			// aapt resource value: 0x7F0E01E3
-			public static int creditCardAddressNextFab = 2131624419;
+			// aapt resource value: 0x7F0E01DC
+			public static int course_name = 2131624412;
 			
 			// aapt resource value: 0x7F0E01E4
-			public static int creditCardExpirationLabel = 2131624420;
+			public static int creditCardAddressNextFab = 2131624420;
 			
 			// aapt resource value: 0x7F0E01E5
-			public static int creditCardInformationNextFab = 2131624421;
+			public static int creditCardExpirationLabel = 2131624421;
 			
 			// aapt resource value: 0x7F0E01E6
-			public static int creditCardLastFourLabel = 2131624422;
+			public static int creditCardInformationNextFab = 2131624422;
 			
 			// aapt resource value: 0x7F0E01E7
-			public static int creditCardTypeLabel = 2131624423;
+			public static int creditCardLastFourLabel = 2131624423;
 			
 			// aapt resource value: 0x7F0E01E8
-			public static int credit_card_image = 2131624424;
+			public static int creditCardTypeLabel = 2131624424;
 			
 			// aapt resource value: 0x7F0E01E9
-			public static int credit_card_number = 2131624425;
+			public static int credit_card_image = 2131624425;
 			
-			// aapt resource value: 0x7F0E01EC
-			public static int currency_balance_segmented_group = 2131624428;
+			// aapt resource value: 0x7F0E01EA
+			public static int credit_card_number = 2131624426;
 			
 			// aapt resource value: 0x7F0E01ED
-			public static int current_balance_amount = 2131624429;
+			public static int currency_balance_segmented_group = 2131624429;
 			
 			// aapt resource value: 0x7F0E01EE
-			public static int current_balance_text = 2131624430;
+			public static int current_balance_amount = 2131624430;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int date = 2131624433;
+			// aapt resource value: 0x7F0E01EF
+			public static int current_balance_text = 2131624431;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int description = 2131624461;
+			// aapt resource value: 0x7F0E01F2
+			public static int date = 2131624434;
 			
 			// aapt resource value: 0x7F0E020E
-			public static int descriptionLabel = 2131624462;
+			public static int description = 2131624462;
 			
-			// aapt resource value: 0x7F0E021E
-			public static int detailsContainer = 2131624478;
+			// aapt resource value: 0x7F0E020F
+			public static int descriptionLabel = 2131624463;
 			
 			// aapt resource value: 0x7F0E021F
-			public static int detailsTextView = 2131624479;
+			public static int detailsContainer = 2131624479;
 			
-			// aapt resource value: 0x7F0E0221
-			public static int details_header = 2131624481;
+			// aapt resource value: 0x7F0E0220
+			public static int detailsTextView = 2131624480;
 			
 			// aapt resource value: 0x7F0E0222
-			public static int details_list = 2131624482;
+			public static int details_header = 2131624482;
 			
-			// aapt resource value: 0x7F0E022F
-			public static int dividing_line_view = 2131624495;
+			// aapt resource value: 0x7F0E0223
+			public static int details_list = 2131624483;
 			
-			// aapt resource value: 0x7F0E0238
-			public static int dropdownLabel = 2131624504;
+			// aapt resource value: 0x7F0E0230
+			public static int dividing_line_view = 2131624496;
 			
 			// aapt resource value: 0x7F0E0239
-			public static int dropdownLayout = 2131624505;
+			public static int dropdownLabel = 2131624505;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int eight_golfers_option = 2131624517;
+			// aapt resource value: 0x7F0E023A
+			public static int dropdownLayout = 2131624506;
 			
-			// aapt resource value: 0x7F0E0248
-			public static int email = 2131624520;
+			// aapt resource value: 0x7F0E0246
+			public static int eight_golfers_option = 2131624518;
 			
-			// aapt resource value: 0x7F0E0256
-			public static int end_image = 2131624534;
+			// aapt resource value: 0x7F0E0249
+			public static int email = 2131624521;
 			
-			// aapt resource value: 0x7F0E0259
-			public static int end_text = 2131624537;
+			// aapt resource value: 0x7F0E0257
+			public static int end_image = 2131624535;
 			
-			// aapt resource value: 0x7F0E026A
-			public static int error_view = 2131624554;
+			// aapt resource value: 0x7F0E025A
+			public static int end_text = 2131624538;
 			
-			// aapt resource value: 0x7F0E026D
-			public static int estimated_savings_info_imageview = 2131624557;
+			// aapt resource value: 0x7F0E026B
+			public static int error_view = 2131624555;
 			
 			// aapt resource value: 0x7F0E026E
-			public static int estimated_savings_linearlayout = 2131624558;
+			public static int estimated_savings_info_imageview = 2131624558;
 			
 			// aapt resource value: 0x7F0E026F
-			public static int estimated_savings_product_textview = 2131624559;
+			public static int estimated_savings_linearlayout = 2131624559;
 			
 			// aapt resource value: 0x7F0E0270
-			public static int estimated_savings_value_textview = 2131624560;
+			public static int estimated_savings_product_textview = 2131624560;
 			
-			// aapt resource value: 0x7F0E0284
-			public static int expiration = 2131624580;
+			// aapt resource value: 0x7F0E0271
+			public static int estimated_savings_value_textview = 2131624561;
 			
-			// aapt resource value: 0x7F0E0286
-			public static int expiration_input = 2131624582;
+			// aapt resource value: 0x7F0E0285
+			public static int expiration = 2131624581;
 			
 			// aapt resource value: 0x7F0E0287
-			public static int expired = 2131624583;
+			public static int expiration_input = 2131624583;
 			
-			// aapt resource value: 0x7F0E02C8
-			public static int firstNameTextField = 2131624648;
+			// aapt resource value: 0x7F0E0288
+			public static int expired = 2131624584;
 			
 			// aapt resource value: 0x7F0E02C9
-			public static int firstNameTextFieldLayout = 2131624649;
+			public static int firstNameTextField = 2131624649;
 			
-			// aapt resource value: 0x7F0E02CB
-			public static int five_golfer_option = 2131624651;
+			// aapt resource value: 0x7F0E02CA
+			public static int firstNameTextFieldLayout = 2131624650;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int four_golfers_option = 2131624666;
+			// aapt resource value: 0x7F0E02CC
+			public static int five_golfer_option = 2131624652;
 			
-			// aapt resource value: 0x7F0E02E9
-			public static int fragment_container = 2131624681;
+			// aapt resource value: 0x7F0E02DB
+			public static int four_golfers_option = 2131624667;
 			
-			// aapt resource value: 0x7F0E031B
-			public static int gift_card_number = 2131624731;
+			// aapt resource value: 0x7F0E02EA
+			public static int fragment_container = 2131624682;
 			
 			// aapt resource value: 0x7F0E031C
-			public static int gift_card_number_label = 2131624732;
+			public static int gift_card_number = 2131624732;
 			
 			// aapt resource value: 0x7F0E031D
-			public static int gift_card_pin_label = 2131624733;
+			public static int gift_card_number_label = 2131624733;
 			
 			// aapt resource value: 0x7F0E031E
-			public static int gift_card_pin_number = 2131624734;
+			public static int gift_card_pin_label = 2131624734;
 			
 			// aapt resource value: 0x7F0E031F
-			public static int gift_card_terms = 2131624735;
+			public static int gift_card_pin_number = 2131624735;
 			
-			// aapt resource value: 0x7F0E032D
-			public static int golferCountSubtext = 2131624749;
+			// aapt resource value: 0x7F0E0320
+			public static int gift_card_terms = 2131624736;
 			
-			// aapt resource value: 0x7F0E0330
-			public static int golfer_count_group = 2131624752;
+			// aapt resource value: 0x7F0E032E
+			public static int golferCountSubtext = 2131624750;
 			
-			// aapt resource value: 0x7F0E03AD
-			public static int iconImageView = 2131624877;
+			// aapt resource value: 0x7F0E0331
+			public static int golfer_count_group = 2131624753;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E03AE
+			public static int iconImageView = 2131624878;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03BE
-			public static int imageView_benefits = 2131624894;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E03E1
-			public static int info_view_includes = 2131624929;
+			// aapt resource value: 0x7F0E03BF
+			public static int imageView_benefits = 2131624895;
 			
-			// aapt resource value: 0x7F0E03EC
-			public static int input = 2131624940;
+			// aapt resource value: 0x7F0E03E2
+			public static int info_view_includes = 2131624930;
 			
-			// aapt resource value: 0x7F0E03FC
-			public static int invite_to_play_container = 2131624956;
+			// aapt resource value: 0x7F0E03ED
+			public static int input = 2131624941;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int joinNowButton = 2131624992;
+			// aapt resource value: 0x7F0E03FD
+			public static int invite_to_play_container = 2131624957;
 			
-			// aapt resource value: 0x7F0E0425
-			public static int label = 2131624997;
+			// aapt resource value: 0x7F0E0421
+			public static int joinNowButton = 2131624993;
 			
-			// aapt resource value: 0x7F0E042E
-			public static int labelTextView = 2131625006;
+			// aapt resource value: 0x7F0E0426
+			public static int label = 2131624998;
 			
-			// aapt resource value: 0x7F0E0437
-			public static int label_lose_benefits = 2131625015;
+			// aapt resource value: 0x7F0E042F
+			public static int labelTextView = 2131625007;
 			
-			// aapt resource value: 0x7F0E0440
-			public static int lanreDorLogoImage = 2131625024;
+			// aapt resource value: 0x7F0E0438
+			public static int label_lose_benefits = 2131625016;
 			
-			// aapt resource value: 0x7F0E0445
-			public static int lastNameTextField = 2131625029;
+			// aapt resource value: 0x7F0E0441
+			public static int lanreDorLogoImage = 2131625025;
 			
 			// aapt resource value: 0x7F0E0446
-			public static int lastNameTextFieldLayout = 2131625030;
+			public static int lastNameTextField = 2131625030;
 			
-			// aapt resource value: 0x7F0E044B
-			public static int learnMoreContainer = 2131625035;
+			// aapt resource value: 0x7F0E0447
+			public static int lastNameTextFieldLayout = 2131625031;
 			
 			// aapt resource value: 0x7F0E044C
-			public static int leftFieldLabel = 2131625036;
+			public static int learnMoreContainer = 2131625036;
 			
 			// aapt resource value: 0x7F0E044D
-			public static int leftValueLabel = 2131625037;
+			public static int leftFieldLabel = 2131625037;
 			
-			// aapt resource value: 0x7F0E044F
-			public static int line_item_linearLayout = 2131625039;
+			// aapt resource value: 0x7F0E044E
+			public static int leftValueLabel = 2131625038;
 			
-			// aapt resource value: 0x7F0E0455
-			public static int linkLabel = 2131625045;
+			// aapt resource value: 0x7F0E0450
+			public static int line_item_linearLayout = 2131625040;
 			
-			// aapt resource value: 0x7F0E0458
-			public static int list = 2131625048;
+			// aapt resource value: 0x7F0E0456
+			public static int linkLabel = 2131625046;
 			
-			// aapt resource value: 0x7F0E0463
-			public static int loading_indicator = 2131625059;
+			// aapt resource value: 0x7F0E0459
+			public static int list = 2131625049;
 			
-			// aapt resource value: 0x7F0E0470
-			public static int loyalty_background = 2131625072;
+			// aapt resource value: 0x7F0E0464
+			public static int loading_indicator = 2131625060;
 			
 			// aapt resource value: 0x7F0E0471
-			public static int loyalty_description_textView = 2131625073;
+			public static int loyalty_background = 2131625073;
 			
 			// aapt resource value: 0x7F0E0472
-			public static int loyalty_earn_textView = 2131625074;
+			public static int loyalty_description_textView = 2131625074;
 			
 			// aapt resource value: 0x7F0E0473
-			public static int loyalty_points_textView = 2131625075;
+			public static int loyalty_earn_textView = 2131625075;
 			
 			// aapt resource value: 0x7F0E0474
-			public static int loyalty_promotional_points_textView = 2131625076;
+			public static int loyalty_points_textView = 2131625076;
 			
-			// aapt resource value: 0x7F0E047A
-			public static int main = 2131625082;
+			// aapt resource value: 0x7F0E0475
+			public static int loyalty_promotional_points_textView = 2131625077;
 			
-			// aapt resource value: 0x7F0E047C
-			public static int mainLabel = 2131625084;
+			// aapt resource value: 0x7F0E047B
+			public static int main = 2131625083;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int main_action = 2131625086;
+			// aapt resource value: 0x7F0E047D
+			public static int mainLabel = 2131625085;
 			
-			// aapt resource value: 0x7F0E0486
-			public static int map_view = 2131625094;
+			// aapt resource value: 0x7F0E047F
+			public static int main_action = 2131625087;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E0487
+			public static int map_view = 2131625095;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int modifyReservationNumberOfPlayersGroup = 2131625125;
+			// aapt resource value: 0x7F0E049E
+			public static int message = 2131625118;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int moreInfoAction = 2131625146;
+			// aapt resource value: 0x7F0E04A6
+			public static int modifyReservationNumberOfPlayersGroup = 2131625126;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			// aapt resource value: 0x7F0E04BB
+			public static int moreInfoAction = 2131625147;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int one_golfer_option = 2131625188;
+			// aapt resource value: 0x7F0E04BF
+			public static int name = 2131625151;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int optin_switch = 2131625193;
+			// aapt resource value: 0x7F0E04E5
+			public static int one_golfer_option = 2131625189;
 			
 			// aapt resource value: 0x7F0E04EA
-			public static int optin_title = 2131625194;
+			public static int optin_switch = 2131625194;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int password = 2131625227;
+			// aapt resource value: 0x7F0E04EB
+			public static int optin_title = 2131625195;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int payCheckInBtn = 2131625234;
+			// aapt resource value: 0x7F0E050C
+			public static int password = 2131625228;
 			
-			// aapt resource value: 0x7F0E0514
-			public static int pay_image = 2131625236;
+			// aapt resource value: 0x7F0E0513
+			public static int payCheckInBtn = 2131625235;
 			
 			// aapt resource value: 0x7F0E0515
-			public static int payment = 2131625237;
+			public static int pay_image = 2131625237;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int phoneNumberTextField = 2131625285;
+			// aapt resource value: 0x7F0E0516
+			public static int payment = 2131625238;
 			
 			// aapt resource value: 0x7F0E0546
-			public static int phoneNumberTextFieldLayout = 2131625286;
+			public static int phoneNumberTextField = 2131625286;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int phone_number = 2131625287;
+			public static int phoneNumberTextFieldLayout = 2131625287;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int pointsTextView = 2131625322;
+			// aapt resource value: 0x7F0E0548
+			public static int phone_number = 2131625288;
 			
-			// aapt resource value: 0x7F0E056C
-			public static int policy = 2131625324;
+			// aapt resource value: 0x7F0E056B
+			public static int pointsTextView = 2131625323;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int policyAgreementSwitch = 2131625325;
+			public static int policy = 2131625325;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int policyConstraintLayout = 2131625326;
+			public static int policyAgreementSwitch = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int policyTextView = 2131625327;
+			public static int policyConstraintLayout = 2131625327;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int postalCodeTextField = 2131625340;
+			// aapt resource value: 0x7F0E0570
+			public static int policyTextView = 2131625328;
 			
 			// aapt resource value: 0x7F0E057D
-			public static int postalCodeTextFieldLayout = 2131625341;
+			public static int postalCodeTextField = 2131625341;
 			
 			// aapt resource value: 0x7F0E057E
-			public static int postal_code = 2131625342;
+			public static int postalCodeTextFieldLayout = 2131625342;
 			
 			// aapt resource value: 0x7F0E057F
-			public static int price = 2131625343;
+			public static int postal_code = 2131625343;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int primaryActionButton = 2131625352;
+			// aapt resource value: 0x7F0E0580
+			public static int price = 2131625344;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int primary_action = 2131625357;
+			// aapt resource value: 0x7F0E0589
+			public static int primaryActionButton = 2131625353;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int promo_bubble_imgview = 2131625381;
+			// aapt resource value: 0x7F0E058E
+			public static int primary_action = 2131625358;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int promo_card_view = 2131625382;
+			public static int promo_bubble_imgview = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int promo_card_view_body_TextView = 2131625383;
+			public static int promo_card_view = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int promo_card_view_button_TextView = 2131625384;
+			public static int promo_card_view_body_TextView = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int promo_card_view_title_TextView = 2131625385;
+			public static int promo_card_view_button_TextView = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int promo_code = 2131625386;
+			public static int promo_card_view_title_TextView = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int promo_code_tv = 2131625387;
+			public static int promo_code = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int promo_description_tv = 2131625388;
+			public static int promo_code_tv = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int promo_disabled_whitewash = 2131625389;
+			public static int promo_description_tv = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int promo_expiration_tv = 2131625390;
+			public static int promo_disabled_whitewash = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int promo_layout = 2131625391;
+			public static int promo_expiration_tv = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int promo_selector_discount_amount = 2131625392;
+			public static int promo_layout = 2131625392;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int promo_selector_due_now_amount = 2131625393;
+			public static int promo_selector_discount_amount = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int promo_selector_recyclerview = 2131625394;
+			public static int promo_selector_due_now_amount = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int promo_selector_remove_all_btn = 2131625395;
+			public static int promo_selector_recyclerview = 2131625395;
 			
 			// aapt resource value: 0x7F0E05B4
-			public static int promo_selector_retuen_button = 2131625396;
+			public static int promo_selector_remove_all_btn = 2131625396;
 			
 			// aapt resource value: 0x7F0E05B5
-			public static int promo_stckable_tv = 2131625397;
+			public static int promo_selector_retuen_button = 2131625397;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int purchase_date = 2131625411;
+			// aapt resource value: 0x7F0E05B6
+			public static int promo_stckable_tv = 2131625398;
 			
-			// aapt resource value: 0x7F0E05C5
-			public static int purchase_text = 2131625413;
+			// aapt resource value: 0x7F0E05C4
+			public static int purchase_date = 2131625412;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int rate_tags_container = 2131625434;
+			// aapt resource value: 0x7F0E05C6
+			public static int purchase_text = 2131625414;
 			
 			// aapt resource value: 0x7F0E05DB
-			public static int rate_type = 2131625435;
+			public static int rate_tags_container = 2131625435;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int rating_bar = 2131625440;
+			// aapt resource value: 0x7F0E05DC
+			public static int rate_type = 2131625436;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int rating_container = 2131625441;
+			public static int rating_bar = 2131625441;
 			
-			// aapt resource value: 0x7F0E05E3
-			public static int rating_text = 2131625443;
+			// aapt resource value: 0x7F0E05E2
+			public static int rating_container = 2131625442;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05E4
+			public static int rating_text = 2131625444;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int recycler_view_cancel = 2131625463;
+			// aapt resource value: 0x7F0E05F2
+			public static int recyclerView = 2131625458;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int refundAmount = 2131625471;
+			// aapt resource value: 0x7F0E05F8
+			public static int recycler_view_cancel = 2131625464;
 			
 			// aapt resource value: 0x7F0E0600
-			public static int refundDescription = 2131625472;
+			public static int refundAmount = 2131625472;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int refundTitle = 2131625473;
+			public static int refundDescription = 2131625473;
 			
 			// aapt resource value: 0x7F0E0602
-			public static int refundable = 2131625474;
+			public static int refundTitle = 2131625474;
 			
-			// aapt resource value: 0x7F0E0604
-			public static int reject_action = 2131625476;
+			// aapt resource value: 0x7F0E0603
+			public static int refundable = 2131625475;
 			
 			// aapt resource value: 0x7F0E0605
-			public static int reject_button = 2131625477;
+			public static int reject_action = 2131625477;
 			
-			// aapt resource value: 0x7F0E0607
-			public static int remove_promo = 2131625479;
+			// aapt resource value: 0x7F0E0606
+			public static int reject_button = 2131625478;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int reservationDetailRecyclerView = 2131625482;
+			// aapt resource value: 0x7F0E0608
+			public static int remove_promo = 2131625480;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int restricted_message = 2131625488;
+			// aapt resource value: 0x7F0E060B
+			public static int reservationDetailRecyclerView = 2131625483;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int rightFieldLabel = 2131625518;
+			// aapt resource value: 0x7F0E0611
+			public static int restricted_message = 2131625489;
 			
-			// aapt resource value: 0x7F0E0630
-			public static int rightValueLabel = 2131625520;
+			// aapt resource value: 0x7F0E062F
+			public static int rightFieldLabel = 2131625519;
 			
-			// aapt resource value: 0x7F0E0632
-			public static int rootToolbar = 2131625522;
+			// aapt resource value: 0x7F0E0631
+			public static int rightValueLabel = 2131625521;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int secondary_totals = 2131625578;
+			// aapt resource value: 0x7F0E0633
+			public static int rootToolbar = 2131625523;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int section_header_checkout_image_view = 2131625581;
+			// aapt resource value: 0x7F0E066B
+			public static int secondary_totals = 2131625579;
 			
 			// aapt resource value: 0x7F0E066E
-			public static int section_header_checkout_text_view = 2131625582;
+			public static int section_header_checkout_image_view = 2131625582;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int select_month = 2131625588;
+			// aapt resource value: 0x7F0E066F
+			public static int section_header_checkout_text_view = 2131625583;
 			
 			// aapt resource value: 0x7F0E0675
-			public static int select_month_label = 2131625589;
+			public static int select_month = 2131625589;
 			
-			// aapt resource value: 0x7F0E0677
-			public static int select_year = 2131625591;
+			// aapt resource value: 0x7F0E0676
+			public static int select_month_label = 2131625590;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int select_year_label = 2131625592;
+			public static int select_year = 2131625592;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int selectedLabel = 2131625595;
+			// aapt resource value: 0x7F0E0679
+			public static int select_year_label = 2131625593;
 			
 			// aapt resource value: 0x7F0E067C
-			public static int selected_indicator = 2131625596;
+			public static int selectedLabel = 2131625596;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int settingsRecyclerView = 2131625601;
+			// aapt resource value: 0x7F0E067D
+			public static int selected_indicator = 2131625597;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int seven_golfers_option = 2131625608;
+			// aapt resource value: 0x7F0E0682
+			public static int settingsRecyclerView = 2131625602;
 			
 			// aapt resource value: 0x7F0E0689
-			public static int share = 2131625609;
+			public static int seven_golfers_option = 2131625609;
 			
-			// aapt resource value: 0x7F0E068B
-			public static int sidecart_webView = 2131625611;
+			// aapt resource value: 0x7F0E068A
+			public static int share = 2131625610;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int six_golfers_option = 2131625614;
+			// aapt resource value: 0x7F0E068C
+			public static int sidecart_webView = 2131625612;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int spinner_cancellation_reason = 2131625647;
+			// aapt resource value: 0x7F0E068F
+			public static int six_golfers_option = 2131625615;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int splitPaymentSwitch = 2131625650;
+			// aapt resource value: 0x7F0E06B0
+			public static int spinner_cancellation_reason = 2131625648;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int start_text = 2131625659;
+			// aapt resource value: 0x7F0E06B3
+			public static int splitPaymentSwitch = 2131625651;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int stateProvinceSpinner = 2131625663;
+			// aapt resource value: 0x7F0E06BC
+			public static int start_text = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C1
-			public static int state_select = 2131625665;
+			// aapt resource value: 0x7F0E06C0
+			public static int stateProvinceSpinner = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int stepIndicator = 2131625672;
+			// aapt resource value: 0x7F0E06C2
+			public static int state_select = 2131625666;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int subtext = 2131625677;
+			// aapt resource value: 0x7F0E06C9
+			public static int stepIndicator = 2131625673;
 			
 			// aapt resource value: 0x7F0E06CE
-			public static int subtext_bottom = 2131625678;
+			public static int subtext = 2131625678;
 			
-			// aapt resource value: 0x7F0E06D0
-			public static int subtext_top = 2131625680;
+			// aapt resource value: 0x7F0E06CF
+			public static int subtext_bottom = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int subtitle = 2131625681;
+			public static int subtext_top = 2131625681;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitleTextView = 2131625685;
+			// aapt resource value: 0x7F0E06D2
+			public static int subtitle = 2131625682;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipeRefresh = 2131625696;
+			// aapt resource value: 0x7F0E06D6
+			public static int subtitleTextView = 2131625686;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int swipe_refresh = 2131625699;
+			// aapt resource value: 0x7F0E06E1
+			public static int swipeRefresh = 2131625697;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int switchControl = 2131625702;
+			// aapt resource value: 0x7F0E06E4
+			public static int swipe_refresh = 2131625700;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int tee_time_agreement_label = 2131625726;
+			// aapt resource value: 0x7F0E06E7
+			public static int switchControl = 2131625703;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int tee_time_agreement_switch = 2131625727;
+			public static int tee_time_agreement_label = 2131625727;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int tee_time_confirmation_primary_action_btn = 2131625728;
+			public static int tee_time_agreement_switch = 2131625728;
 			
-			// aapt resource value: 0x7F0E0702
-			public static int terms = 2131625730;
+			// aapt resource value: 0x7F0E0701
+			public static int tee_time_confirmation_primary_action_btn = 2131625729;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int terms_and_conditions = 2131625731;
+			public static int terms = 2131625731;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int terms_cond_string = 2131625732;
+			public static int terms_and_conditions = 2131625732;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int terms_summary = 2131625733;
+			public static int terms_cond_string = 2131625733;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int thank_you = 2131625748;
+			// aapt resource value: 0x7F0E0706
+			public static int terms_summary = 2131625734;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int three_golfers_option = 2131625755;
+			// aapt resource value: 0x7F0E0715
+			public static int thank_you = 2131625749;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int time = 2131625758;
+			// aapt resource value: 0x7F0E071C
+			public static int three_golfers_option = 2131625756;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int time_and_golfers = 2131625761;
+			// aapt resource value: 0x7F0E071F
+			public static int time = 2131625759;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0722
+			public static int time_and_golfers = 2131625762;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int titleLabel = 2131625766;
+			public static int title = 2131625766;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			// aapt resource value: 0x7F0E0727
+			public static int titleLabel = 2131625767;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int toastHeaderText = 2131625779;
+			// aapt resource value: 0x7F0E072B
+			public static int titleTextView = 2131625771;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int toastIcon = 2131625780;
+			public static int toastHeaderText = 2131625780;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int toastLinkLabel = 2131625781;
+			public static int toastIcon = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int toastSubheaderText = 2131625782;
+			public static int toastLinkLabel = 2131625782;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E0737
+			public static int toastSubheaderText = 2131625783;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int transaction_amount_tv = 2131625809;
+			// aapt resource value: 0x7F0E073C
+			public static int toolbar = 2131625788;
 			
 			// aapt resource value: 0x7F0E0752
-			public static int transaction_created_date_tv = 2131625810;
+			public static int transaction_amount_tv = 2131625810;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int transaction_description_tv = 2131625811;
+			public static int transaction_created_date_tv = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int transaction_expiration_tv = 2131625812;
+			public static int transaction_description_tv = 2131625812;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int transaction_icon_fl = 2131625813;
+			public static int transaction_expiration_tv = 2131625813;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int transaction_icon_iv = 2131625814;
+			public static int transaction_icon_fl = 2131625814;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int transaction_reservation_tv = 2131625815;
+			public static int transaction_icon_iv = 2131625815;
 			
-			// aapt resource value: 0x7F0E0759
-			public static int ttp_add_protection_linearlayout = 2131625817;
+			// aapt resource value: 0x7F0E0758
+			public static int transaction_reservation_tv = 2131625816;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int ttp_add_protection_radiobutton = 2131625818;
+			public static int ttp_add_protection_linearlayout = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int ttp_add_protection_title_textview = 2131625819;
+			public static int ttp_add_protection_radiobutton = 2131625819;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int ttp_add_protection_value_textview = 2131625820;
+			public static int ttp_add_protection_title_textview = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int ttp_description_textview = 2131625821;
+			public static int ttp_add_protection_value_textview = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int ttp_non_refundable_linearlayout = 2131625822;
+			public static int ttp_description_textview = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int ttp_non_refundable_radiobutton = 2131625823;
+			public static int ttp_non_refundable_linearlayout = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int ttp_non_refundable_title_textview = 2131625824;
+			public static int ttp_non_refundable_radiobutton = 2131625824;
 			
 			// aapt resource value: 0x7F0E0761
-			public static int ttp_non_refundable_value_textview = 2131625825;
+			public static int ttp_non_refundable_title_textview = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int ttp_policy_textview = 2131625826;
+			public static int ttp_non_refundable_value_textview = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int ttp_title_textview = 2131625827;
+			public static int ttp_policy_textview = 2131625827;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int two_golfers_option = 2131625871;
+			// aapt resource value: 0x7F0E0764
+			public static int ttp_title_textview = 2131625828;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int upsaleHeaderText = 2131625890;
+			// aapt resource value: 0x7F0E0790
+			public static int two_golfers_option = 2131625872;
 			
 			// aapt resource value: 0x7F0E07A3
-			public static int upsaleSubheaderText = 2131625891;
+			public static int upsaleHeaderText = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int use_add_header = 2131625892;
+			public static int upsaleSubheaderText = 2131625892;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int use_header = 2131625893;
+			public static int use_add_header = 2131625893;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int valueTextView = 2131625915;
+			// aapt resource value: 0x7F0E07A6
+			public static int use_header = 2131625894;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int viewBlocker = 2131625927;
+			// aapt resource value: 0x7F0E07BC
+			public static int valueTextView = 2131625916;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int viewSwitcher = 2131625930;
+			// aapt resource value: 0x7F0E07C8
+			public static int viewBlocker = 2131625928;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int vipContinueButton = 2131625936;
+			// aapt resource value: 0x7F0E07CB
+			public static int viewSwitcher = 2131625931;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int vipWebView = 2131625937;
+			public static int vipContinueButton = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int vip_button_label = 2131625938;
+			public static int vipWebView = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int vip_rewards_action = 2131625939;
+			public static int vip_button_label = 2131625939;
 			
 			// aapt resource value: 0x7F0E07D4
-			public static int vip_rewards_label = 2131625940;
+			public static int vip_rewards_action = 2131625940;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int vip_rewards_title = 2131625941;
+			public static int vip_rewards_label = 2131625941;
 			
 			// aapt resource value: 0x7F0E07D6
-			public static int vip_text = 2131625942;
+			public static int vip_rewards_title = 2131625942;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int vip_web_view = 2131625943;
+			public static int vip_text = 2131625943;
 			
 			// aapt resource value: 0x7F0E07D8
-			public static int vip_web_view_done = 2131625944;
+			public static int vip_web_view = 2131625944;
 			
 			// aapt resource value: 0x7F0E07D9
-			public static int vox_toggle = 2131625945;
+			public static int vip_web_view_done = 2131625945;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int walletImageView = 2131625949;
+			// aapt resource value: 0x7F0E07DA
+			public static int vox_toggle = 2131625946;
 			
-			// aapt resource value: 0x7F0E07DF
-			public static int web_view = 2131625951;
+			// aapt resource value: 0x7F0E07DE
+			public static int walletImageView = 2131625950;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int weekday_details = 2131625954;
+			// aapt resource value: 0x7F0E07E0
+			public static int web_view = 2131625952;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int write_course_review = 2131625961;
+			// aapt resource value: 0x7F0E07E3
+			public static int weekday_details = 2131625955;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int write_course_review = 2131625962;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E041D
-			public static int iv_restaurantimage = 2131624989;
+			// aapt resource value: 0x7F0E041E
+			public static int iv_restaurantimage = 2131624990;
 			
-			// aapt resource value: 0x7F0E045C
-			public static int ll_star_container = 2131625052;
+			// aapt resource value: 0x7F0E045D
+			public static int ll_star_container = 2131625053;
 			
-			// aapt resource value: 0x7F0E047E
-			public static int main_action = 2131625086;
+			// aapt resource value: 0x7F0E047F
+			public static int main_action = 2131625087;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E049E
+			public static int message = 2131625118;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int rb_star = 2131625444;
+			// aapt resource value: 0x7F0E05E5
+			public static int rb_star = 2131625445;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0726
+			public static int title = 2131625766;
 			
-			// aapt resource value: 0x7F0E0768
-			public static int tv_course_address = 2131625832;
+			// aapt resource value: 0x7F0E0769
+			public static int tv_course_address = 2131625833;
 			
-			// aapt resource value: 0x7F0E076A
-			public static int tv_course_title = 2131625834;
+			// aapt resource value: 0x7F0E076B
+			public static int tv_course_title = 2131625835;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int tv_reviewcount = 2131625859;
+			// aapt resource value: 0x7F0E0784
+			public static int tv_reviewcount = 2131625860;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int v_menu_action = 2131625912;
+			// aapt resource value: 0x7F0E07B9
+			public static int v_menu_action = 2131625913;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -88,188 +88,188 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E010B
 			public static int blocker = 2131624203;
 			
-			// aapt resource value: 0x7F0E0172
-			public static int cityEd = 2131624306;
-			
 			// aapt resource value: 0x7F0E0173
-			public static int cityField = 2131624307;
+			public static int cityEd = 2131624307;
 			
 			// aapt resource value: 0x7F0E0174
-			public static int cityFieldLayout = 2131624308;
+			public static int cityField = 2131624308;
 			
-			// aapt resource value: 0x7F0E017B
-			public static int closeBtn = 2131624315;
+			// aapt resource value: 0x7F0E0175
+			public static int cityFieldLayout = 2131624309;
 			
-			// aapt resource value: 0x7F0E01B4
-			public static int continueAsGuest = 2131624372;
+			// aapt resource value: 0x7F0E017C
+			public static int closeBtn = 2131624316;
 			
 			// aapt resource value: 0x7F0E01B5
-			public static int continueBtn = 2131624373;
+			public static int continueAsGuest = 2131624373;
 			
 			// aapt resource value: 0x7F0E01B6
-			public static int continueButton = 2131624374;
+			public static int continueBtn = 2131624374;
 			
-			// aapt resource value: 0x7F0E01C1
-			public static int countrySpinner = 2131624385;
+			// aapt resource value: 0x7F0E01B7
+			public static int continueButton = 2131624375;
 			
-			// aapt resource value: 0x7F0E01DE
-			public static int createAccountBtn = 2131624414;
+			// aapt resource value: 0x7F0E01C2
+			public static int countrySpinner = 2131624386;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthField = 2131624435;
+			// aapt resource value: 0x7F0E01DF
+			public static int createAccountBtn = 2131624415;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int dateOfBirthFieldLayout = 2131624436;
+			public static int dateOfBirthField = 2131624436;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int emailAddressField = 2131624521;
+			// aapt resource value: 0x7F0E01F5
+			public static int dateOfBirthFieldLayout = 2131624437;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int emailAddressFieldLayout = 2131624522;
+			public static int emailAddressField = 2131624522;
 			
-			// aapt resource value: 0x7F0E024C
-			public static int emailEd = 2131624524;
+			// aapt resource value: 0x7F0E024B
+			public static int emailAddressFieldLayout = 2131624523;
 			
-			// aapt resource value: 0x7F0E0250
-			public static int email_address_ed = 2131624528;
+			// aapt resource value: 0x7F0E024D
+			public static int emailEd = 2131624525;
 			
 			// aapt resource value: 0x7F0E0251
-			public static int email_address_il = 2131624529;
+			public static int email_address_ed = 2131624529;
 			
-			// aapt resource value: 0x7F0E02C4
-			public static int firstNameEd = 2131624644;
+			// aapt resource value: 0x7F0E0252
+			public static int email_address_il = 2131624530;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int firstNameField = 2131624646;
+			// aapt resource value: 0x7F0E02C5
+			public static int firstNameEd = 2131624645;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int firstNameFieldLayout = 2131624647;
+			public static int firstNameField = 2131624647;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int genderSpinner = 2131624714;
+			// aapt resource value: 0x7F0E02C8
+			public static int firstNameFieldLayout = 2131624648;
 			
-			// aapt resource value: 0x7F0E0325
-			public static int gnImage = 2131624741;
+			// aapt resource value: 0x7F0E030B
+			public static int genderSpinner = 2131624715;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicapContainerView = 2131624792;
+			// aapt resource value: 0x7F0E0326
+			public static int gnImage = 2131624742;
 			
 			// aapt resource value: 0x7F0E0359
-			public static int handicapDecreaseValueImage = 2131624793;
+			public static int handicapContainerView = 2131624793;
 			
 			// aapt resource value: 0x7F0E035A
-			public static int handicapDecreaseValueView = 2131624794;
+			public static int handicapDecreaseValueImage = 2131624794;
 			
-			// aapt resource value: 0x7F0E035E
-			public static int handicapIncreaseValueImage = 2131624798;
+			// aapt resource value: 0x7F0E035B
+			public static int handicapDecreaseValueView = 2131624795;
 			
 			// aapt resource value: 0x7F0E035F
-			public static int handicapIncreaseValueView = 2131624799;
+			public static int handicapIncreaseValueImage = 2131624799;
 			
-			// aapt resource value: 0x7F0E0364
-			public static int handicapSlider = 2131624804;
+			// aapt resource value: 0x7F0E0360
+			public static int handicapIncreaseValueView = 2131624800;
 			
 			// aapt resource value: 0x7F0E0365
-			public static int handicapStaticLabel = 2131624805;
+			public static int handicapSlider = 2131624805;
 			
-			// aapt resource value: 0x7F0E0368
-			public static int handicapValueLabel = 2131624808;
+			// aapt resource value: 0x7F0E0366
+			public static int handicapStaticLabel = 2131624806;
 			
-			// aapt resource value: 0x7F0E03BC
-			public static int imageViewStep = 2131624892;
+			// aapt resource value: 0x7F0E0369
+			public static int handicapValueLabel = 2131624809;
 			
-			// aapt resource value: 0x7F0E0441
-			public static int lastNameEd = 2131625025;
+			// aapt resource value: 0x7F0E03BD
+			public static int imageViewStep = 2131624893;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int lastNameField = 2131625027;
+			// aapt resource value: 0x7F0E0442
+			public static int lastNameEd = 2131625026;
 			
 			// aapt resource value: 0x7F0E0444
-			public static int lastNameFieldLayout = 2131625028;
+			public static int lastNameField = 2131625028;
 			
-			// aapt resource value: 0x7F0E0467
-			public static int logInBtn = 2131625063;
+			// aapt resource value: 0x7F0E0445
+			public static int lastNameFieldLayout = 2131625029;
 			
 			// aapt resource value: 0x7F0E0468
-			public static int loginBenefitsLabel = 2131625064;
+			public static int logInBtn = 2131625064;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int optin_desc = 2131625190;
+			// aapt resource value: 0x7F0E0469
+			public static int loginBenefitsLabel = 2131625065;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int optin_header = 2131625191;
+			public static int optin_desc = 2131625191;
 			
 			// aapt resource value: 0x7F0E04E8
-			public static int optin_sub_header = 2131625192;
+			public static int optin_header = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int optin_switch = 2131625193;
+			public static int optin_sub_header = 2131625193;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int passwordEd = 2131625228;
+			// aapt resource value: 0x7F0E04EA
+			public static int optin_switch = 2131625194;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int password_ed = 2131625233;
+			// aapt resource value: 0x7F0E050D
+			public static int passwordEd = 2131625229;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int phoneNumberEd = 2131625282;
+			// aapt resource value: 0x7F0E0512
+			public static int password_ed = 2131625234;
 			
 			// aapt resource value: 0x7F0E0543
-			public static int phoneNumberField = 2131625283;
+			public static int phoneNumberEd = 2131625283;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberFieldLayout = 2131625284;
+			public static int phoneNumberField = 2131625284;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int phone_number_ed = 2131625288;
+			// aapt resource value: 0x7F0E0545
+			public static int phoneNumberFieldLayout = 2131625285;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int phone_number_il = 2131625289;
+			public static int phone_number_ed = 2131625289;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int postalCodeField = 2131625338;
+			// aapt resource value: 0x7F0E054A
+			public static int phone_number_il = 2131625290;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int postalCodeFieldLayout = 2131625339;
+			public static int postalCodeField = 2131625339;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int resetPassword = 2131625485;
+			// aapt resource value: 0x7F0E057C
+			public static int postalCodeFieldLayout = 2131625340;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int spinner_country = 2131625648;
+			// aapt resource value: 0x7F0E060E
+			public static int resetPassword = 2131625486;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int spinner_state = 2131625649;
+			public static int spinner_country = 2131625649;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int stateProvinceSpinner = 2131625663;
+			// aapt resource value: 0x7F0E06B2
+			public static int spinner_state = 2131625650;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int state_label = 2131625664;
+			public static int stateProvinceSpinner = 2131625664;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E06C1
+			public static int state_label = 2131625665;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int updateProfileButton = 2131625888;
+			// aapt resource value: 0x7F0E073C
+			public static int toolbar = 2131625788;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int usernameEd = 2131625908;
+			// aapt resource value: 0x7F0E07A1
+			public static int updateProfileButton = 2131625889;
 			
 			// aapt resource value: 0x7F0E07B5
-			public static int usernameField = 2131625909;
+			public static int usernameEd = 2131625909;
 			
 			// aapt resource value: 0x7F0E07B6
-			public static int usernameFieldLayout = 2131625910;
+			public static int usernameField = 2131625910;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int viewAnimator = 2131625926;
+			// aapt resource value: 0x7F0E07B7
+			public static int usernameFieldLayout = 2131625911;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int zipcodeEd = 2131625966;
+			// aapt resource value: 0x7F0E07C7
+			public static int viewAnimator = 2131625927;
 			
 			// aapt resource value: 0x7F0E07EF
-			public static int zipcodeEdLayout = 2131625967;
+			public static int zipcodeEd = 2131625967;
+			
+			// aapt resource value: 0x7F0E07F0
+			public static int zipcodeEdLayout = 2131625968;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -242,530 +242,530 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E013C
 			public static int button_review = 2131624252;
 			
-			// aapt resource value: 0x7F0E0168
-			public static int chip_distance = 2131624296;
-			
 			// aapt resource value: 0x7F0E0169
-			public static int chip_golfers = 2131624297;
+			public static int chip_distance = 2131624297;
 			
 			// aapt resource value: 0x7F0E016A
-			public static int chip_holes = 2131624298;
+			public static int chip_golfers = 2131624298;
 			
 			// aapt resource value: 0x7F0E016B
-			public static int chip_hotdeal = 2131624299;
+			public static int chip_holes = 2131624299;
 			
 			// aapt resource value: 0x7F0E016C
-			public static int chip_media = 2131624300;
+			public static int chip_hotdeal = 2131624300;
 			
 			// aapt resource value: 0x7F0E016D
-			public static int chip_price = 2131624301;
+			public static int chip_media = 2131624301;
 			
 			// aapt resource value: 0x7F0E016E
-			public static int chip_privateCourses = 2131624302;
+			public static int chip_price = 2131624302;
 			
 			// aapt resource value: 0x7F0E016F
-			public static int chip_sort = 2131624303;
+			public static int chip_privateCourses = 2131624303;
 			
 			// aapt resource value: 0x7F0E0170
-			public static int chip_time = 2131624304;
+			public static int chip_sort = 2131624304;
 			
 			// aapt resource value: 0x7F0E0171
-			public static int chips_scroll = 2131624305;
+			public static int chip_time = 2131624305;
 			
-			// aapt resource value: 0x7F0E017E
-			public static int close_btn = 2131624318;
+			// aapt resource value: 0x7F0E0172
+			public static int chips_scroll = 2131624306;
 			
-			// aapt resource value: 0x7F0E0181
-			public static int collapsingToolbarLayout = 2131624321;
+			// aapt resource value: 0x7F0E017F
+			public static int close_btn = 2131624319;
 			
-			// aapt resource value: 0x7F0E0183
-			public static int comment = 2131624323;
+			// aapt resource value: 0x7F0E0182
+			public static int collapsingToolbarLayout = 2131624322;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int container = 2131624351;
+			// aapt resource value: 0x7F0E0184
+			public static int comment = 2131624324;
 			
-			// aapt resource value: 0x7F0E01BB
-			public static int coordinator = 2131624379;
+			// aapt resource value: 0x7F0E01A0
+			public static int container = 2131624352;
 			
-			// aapt resource value: 0x7F0E01D2
-			public static int course_action = 2131624402;
+			// aapt resource value: 0x7F0E01BC
+			public static int coordinator = 2131624380;
 			
 			// aapt resource value: 0x7F0E01D3
-			public static int course_address = 2131624403;
+			public static int course_action = 2131624403;
 			
 			// aapt resource value: 0x7F0E01D4
-			public static int course_cond_rb = 2131624404;
+			public static int course_address = 2131624404;
 			
-			// aapt resource value: 0x7F0E01D8
-			public static int course_distance = 2131624408;
+			// aapt resource value: 0x7F0E01D5
+			public static int course_cond_rb = 2131624405;
 			
 			// aapt resource value: 0x7F0E01D9
-			public static int course_image = 2131624409;
+			public static int course_distance = 2131624409;
 			
 			// aapt resource value: 0x7F0E01DA
-			public static int course_ly_rb = 2131624410;
+			public static int course_image = 2131624410;
 			
 			// aapt resource value: 0x7F0E01DB
-			public static int course_name = 2131624411;
+			public static int course_ly_rb = 2131624411;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int date = 2131624433;
+			// aapt resource value: 0x7F0E01DC
+			public static int course_name = 2131624412;
 			
-			// aapt resource value: 0x7F0E01F7
-			public static int date_action = 2131624439;
+			// aapt resource value: 0x7F0E01F2
+			public static int date = 2131624434;
 			
 			// aapt resource value: 0x7F0E01F8
-			public static int date_selector = 2131624440;
+			public static int date_action = 2131624440;
 			
 			// aapt resource value: 0x7F0E01F9
-			public static int date_value = 2131624441;
+			public static int date_selector = 2131624441;
 			
-			// aapt resource value: 0x7F0E01FE
-			public static int deal_badge = 2131624446;
+			// aapt resource value: 0x7F0E01FA
+			public static int date_value = 2131624442;
 			
-			// aapt resource value: 0x7F0E020D
-			public static int description = 2131624461;
+			// aapt resource value: 0x7F0E01FF
+			public static int deal_badge = 2131624447;
 			
-			// aapt resource value: 0x7F0E021D
-			public static int details = 2131624477;
+			// aapt resource value: 0x7F0E020E
+			public static int description = 2131624462;
 			
-			// aapt resource value: 0x7F0E0223
-			public static int details_value = 2131624483;
+			// aapt resource value: 0x7F0E021E
+			public static int details = 2131624478;
 			
-			// aapt resource value: 0x7F0E0226
-			public static int distance_bar = 2131624486;
+			// aapt resource value: 0x7F0E0224
+			public static int details_value = 2131624484;
 			
-			// aapt resource value: 0x7F0E022A
-			public static int distance_value = 2131624490;
+			// aapt resource value: 0x7F0E0227
+			public static int distance_bar = 2131624487;
 			
-			// aapt resource value: 0x7F0E0247
-			public static int eighteen_hole = 2131624519;
+			// aapt resource value: 0x7F0E022B
+			public static int distance_value = 2131624491;
 			
-			// aapt resource value: 0x7F0E0267
-			public static int error_action = 2131624551;
+			// aapt resource value: 0x7F0E0248
+			public static int eighteen_hole = 2131624520;
 			
-			// aapt resource value: 0x7F0E0274
-			public static int expand_comment = 2131624564;
+			// aapt resource value: 0x7F0E0268
+			public static int error_action = 2131624552;
 			
 			// aapt resource value: 0x7F0E0275
-			public static int expanded_border_cardView = 2131624565;
+			public static int expand_comment = 2131624565;
 			
 			// aapt resource value: 0x7F0E0276
-			public static int expanded_buy_button = 2131624566;
+			public static int expanded_border_cardView = 2131624566;
 			
 			// aapt resource value: 0x7F0E0277
-			public static int expanded_cart_imageview = 2131624567;
+			public static int expanded_buy_button = 2131624567;
 			
 			// aapt resource value: 0x7F0E0278
-			public static int expanded_deals_only_imageview = 2131624568;
+			public static int expanded_cart_imageview = 2131624568;
 			
 			// aapt resource value: 0x7F0E0279
-			public static int expanded_deals_only_linearLayout = 2131624569;
+			public static int expanded_deals_only_imageview = 2131624569;
 			
 			// aapt resource value: 0x7F0E027A
-			public static int expanded_deals_only_textview = 2131624570;
+			public static int expanded_deals_only_linearLayout = 2131624570;
 			
 			// aapt resource value: 0x7F0E027B
-			public static int expanded_elrelix_deal_tag_imageView = 2131624571;
+			public static int expanded_deals_only_textview = 2131624571;
 			
 			// aapt resource value: 0x7F0E027C
-			public static int expanded_error_button = 2131624572;
+			public static int expanded_elrelix_deal_tag_imageView = 2131624572;
 			
 			// aapt resource value: 0x7F0E027D
-			public static int expanded_error_textView = 2131624573;
+			public static int expanded_error_button = 2131624573;
 			
 			// aapt resource value: 0x7F0E027E
-			public static int expanded_hole_18_imageview = 2131624574;
+			public static int expanded_error_textView = 2131624574;
 			
 			// aapt resource value: 0x7F0E027F
-			public static int expanded_hole_9_imageview = 2131624575;
+			public static int expanded_hole_18_imageview = 2131624575;
 			
 			// aapt resource value: 0x7F0E0280
-			public static int expanded_multirate_textview = 2131624576;
+			public static int expanded_hole_9_imageview = 2131624576;
 			
 			// aapt resource value: 0x7F0E0281
-			public static int expanded_players_count_textview = 2131624577;
+			public static int expanded_multirate_textview = 2131624577;
 			
 			// aapt resource value: 0x7F0E0282
-			public static int expanded_price_textview = 2131624578;
+			public static int expanded_players_count_textview = 2131624578;
 			
 			// aapt resource value: 0x7F0E0283
-			public static int expanded_time_textview = 2131624579;
+			public static int expanded_price_textview = 2131624579;
 			
-			// aapt resource value: 0x7F0E0289
-			public static int fab_filters = 2131624585;
+			// aapt resource value: 0x7F0E0284
+			public static int expanded_time_textview = 2131624580;
 			
-			// aapt resource value: 0x7F0E028D
-			public static int fab_map = 2131624589;
+			// aapt resource value: 0x7F0E028A
+			public static int fab_filters = 2131624586;
 			
-			// aapt resource value: 0x7F0E029B
-			public static int facility_search_close_imageview = 2131624603;
+			// aapt resource value: 0x7F0E028E
+			public static int fab_map = 2131624590;
 			
 			// aapt resource value: 0x7F0E029C
-			public static int facility_search_title_textview = 2131624604;
+			public static int facility_search_close_imageview = 2131624604;
 			
-			// aapt resource value: 0x7F0E02A4
-			public static int featured_badge = 2131624612;
+			// aapt resource value: 0x7F0E029D
+			public static int facility_search_title_textview = 2131624605;
 			
-			// aapt resource value: 0x7F0E02AE
-			public static int filter_container = 2131624622;
+			// aapt resource value: 0x7F0E02A5
+			public static int featured_badge = 2131624613;
 			
 			// aapt resource value: 0x7F0E02AF
-			public static int filter_price = 2131624623;
+			public static int filter_container = 2131624623;
 			
 			// aapt resource value: 0x7F0E02B0
-			public static int filter_time = 2131624624;
+			public static int filter_price = 2131624624;
 			
-			// aapt resource value: 0x7F0E02D9
-			public static int four_golfers = 2131624665;
+			// aapt resource value: 0x7F0E02B1
+			public static int filter_time = 2131624625;
 			
-			// aapt resource value: 0x7F0E02FD
-			public static int front_frame = 2131624701;
+			// aapt resource value: 0x7F0E02DA
+			public static int four_golfers = 2131624666;
 			
-			// aapt resource value: 0x7F0E0326
-			public static int go_back = 2131624742;
+			// aapt resource value: 0x7F0E02FE
+			public static int front_frame = 2131624702;
 			
 			// aapt resource value: 0x7F0E0327
-			public static int go_next = 2131624743;
+			public static int go_back = 2131624743;
 			
-			// aapt resource value: 0x7F0E032F
-			public static int golfer_count = 2131624751;
+			// aapt resource value: 0x7F0E0328
+			public static int go_next = 2131624744;
 			
-			// aapt resource value: 0x7F0E0339
-			public static int golfer_value = 2131624761;
+			// aapt resource value: 0x7F0E0330
+			public static int golfer_count = 2131624752;
 			
-			// aapt resource value: 0x7F0E0378
-			public static int header = 2131624824;
+			// aapt resource value: 0x7F0E033A
+			public static int golfer_value = 2131624762;
 			
-			// aapt resource value: 0x7F0E037C
-			public static int header_course_name = 2131624828;
+			// aapt resource value: 0x7F0E0379
+			public static int header = 2131624825;
 			
-			// aapt resource value: 0x7F0E037F
-			public static int highestRated = 2131624831;
+			// aapt resource value: 0x7F0E037D
+			public static int header_course_name = 2131624829;
 			
-			// aapt resource value: 0x7F0E039B
-			public static int holes = 2131624859;
+			// aapt resource value: 0x7F0E0380
+			public static int highestRated = 2131624832;
 			
-			// aapt resource value: 0x7F0E039F
-			public static int holes_count = 2131624863;
+			// aapt resource value: 0x7F0E039C
+			public static int holes = 2131624860;
 			
-			// aapt resource value: 0x7F0E03A7
-			public static int hot_label = 2131624871;
+			// aapt resource value: 0x7F0E03A0
+			public static int holes_count = 2131624864;
 			
 			// aapt resource value: 0x7F0E03A8
-			public static int hotdeal_switch = 2131624872;
+			public static int hot_label = 2131624872;
 			
-			// aapt resource value: 0x7F0E03AA
-			public static int hour_bar = 2131624874;
+			// aapt resource value: 0x7F0E03A9
+			public static int hotdeal_switch = 2131624873;
 			
 			// aapt resource value: 0x7F0E03AB
-			public static int hour_value = 2131624875;
+			public static int hour_bar = 2131624875;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03AC
+			public static int hour_value = 2131624876;
 			
-			// aapt resource value: 0x7F0E03C6
-			public static int img_gallery = 2131624902;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E03DC
-			public static int indicator_container = 2131624924;
+			// aapt resource value: 0x7F0E03C7
+			public static int img_gallery = 2131624903;
 			
-			// aapt resource value: 0x7F0E03E2
-			public static int information = 2131624930;
+			// aapt resource value: 0x7F0E03DD
+			public static int indicator_container = 2131624925;
 			
-			// aapt resource value: 0x7F0E0464
-			public static int location = 2131625060;
+			// aapt resource value: 0x7F0E03E3
+			public static int information = 2131624931;
 			
-			// aapt resource value: 0x7F0E046F
-			public static int lowestRated = 2131625071;
+			// aapt resource value: 0x7F0E0465
+			public static int location = 2131625061;
 			
-			// aapt resource value: 0x7F0E0483
-			public static int map = 2131625091;
+			// aapt resource value: 0x7F0E0470
+			public static int lowestRated = 2131625072;
 			
-			// aapt resource value: 0x7F0E0485
-			public static int map_container_address = 2131625093;
+			// aapt resource value: 0x7F0E0484
+			public static int map = 2131625092;
 			
 			// aapt resource value: 0x7F0E0486
-			public static int map_view = 2131625094;
+			public static int map_container_address = 2131625094;
 			
 			// aapt resource value: 0x7F0E0487
-			public static int media_switch = 2131625095;
+			public static int map_view = 2131625095;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E0488
+			public static int media_switch = 2131625096;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int money_value = 2131625144;
+			// aapt resource value: 0x7F0E049E
+			public static int message = 2131625118;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			// aapt resource value: 0x7F0E04B9
+			public static int money_value = 2131625145;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int nine_hole = 2131625177;
+			// aapt resource value: 0x7F0E04BF
+			public static int name = 2131625151;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int off_course_rb = 2131625183;
+			// aapt resource value: 0x7F0E04DA
+			public static int nine_hole = 2131625178;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int one_golfer = 2131625187;
+			// aapt resource value: 0x7F0E04E0
+			public static int off_course_rb = 2131625184;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int par = 2131625217;
+			// aapt resource value: 0x7F0E04E4
+			public static int one_golfer = 2131625188;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int pc_applicable_for_textView = 2131625262;
+			// aapt resource value: 0x7F0E0502
+			public static int par = 2131625218;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int pc_blackout_dates_textView = 2131625263;
+			public static int pc_applicable_for_textView = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int pc_description_textview = 2131625264;
+			public static int pc_blackout_dates_textView = 2131625264;
 			
 			// aapt resource value: 0x7F0E0531
-			public static int pc_gp_savings_textView = 2131625265;
+			public static int pc_description_textview = 2131625265;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int pc_icon_imageView = 2131625266;
+			public static int pc_gp_savings_textView = 2131625266;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int pc_linearlayout = 2131625267;
+			public static int pc_icon_imageView = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int pc_stackable_message_textView = 2131625268;
+			public static int pc_linearlayout = 2131625268;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int pc_title_textview = 2131625269;
+			public static int pc_stackable_message_textView = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int pc_valid_dates_header_textView = 2131625270;
+			public static int pc_title_textview = 2131625270;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int pc_valid_dates_textView = 2131625271;
+			public static int pc_valid_dates_header_textView = 2131625271;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int pc_valid_times_header_textView = 2131625272;
+			public static int pc_valid_dates_textView = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int pc_valid_times_textView = 2131625273;
+			public static int pc_valid_times_header_textView = 2131625273;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int perks_image = 2131625280;
+			// aapt resource value: 0x7F0E053A
+			public static int pc_valid_times_textView = 2131625274;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int place_play_rb = 2131625296;
+			// aapt resource value: 0x7F0E0541
+			public static int perks_image = 2131625281;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int place_selector = 2131625297;
+			public static int place_play_rb = 2131625297;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int price = 2131625343;
+			// aapt resource value: 0x7F0E0552
+			public static int place_selector = 2131625298;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int price_bar = 2131625346;
+			// aapt resource value: 0x7F0E0580
+			public static int price = 2131625344;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int price_range = 2131625347;
+			public static int price_bar = 2131625347;
 			
-			// aapt resource value: 0x7F0E0585
-			public static int price_text = 2131625349;
+			// aapt resource value: 0x7F0E0584
+			public static int price_range = 2131625348;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int privateCourse_switch = 2131625369;
+			// aapt resource value: 0x7F0E0586
+			public static int price_text = 2131625350;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int private_badge = 2131625370;
+			public static int privateCourse_switch = 2131625370;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int progress_bar_review = 2131625380;
+			// aapt resource value: 0x7F0E059B
+			public static int private_badge = 2131625371;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int promoted_campaign_promos_relativelayout = 2131625398;
+			// aapt resource value: 0x7F0E05A5
+			public static int progress_bar_review = 2131625381;
 			
 			// aapt resource value: 0x7F0E05B7
-			public static int promoted_campaign_view = 2131625399;
+			public static int promoted_campaign_promos_relativelayout = 2131625399;
 			
 			// aapt resource value: 0x7F0E05B8
-			public static int promoted_campaign_view_background = 2131625400;
+			public static int promoted_campaign_view = 2131625400;
 			
 			// aapt resource value: 0x7F0E05B9
-			public static int promoted_campaign_view_close_imageview = 2131625401;
+			public static int promoted_campaign_view_background = 2131625401;
 			
 			// aapt resource value: 0x7F0E05BA
-			public static int promoted_campaign_view_recyclerview = 2131625402;
+			public static int promoted_campaign_view_close_imageview = 2131625402;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int promoted_campaign_view_title_textview = 2131625403;
+			public static int promoted_campaign_view_recyclerview = 2131625403;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int rate_name_value = 2131625433;
+			// aapt resource value: 0x7F0E05BC
+			public static int promoted_campaign_view_title_textview = 2131625404;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int rating = 2131625436;
+			// aapt resource value: 0x7F0E05DA
+			public static int rate_name_value = 2131625434;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int ratingBar = 2131625438;
+			// aapt resource value: 0x7F0E05DD
+			public static int rating = 2131625437;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int rating_bar = 2131625440;
+			// aapt resource value: 0x7F0E05DF
+			public static int ratingBar = 2131625439;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recomended = 2131625455;
+			// aapt resource value: 0x7F0E05E1
+			public static int rating_bar = 2131625441;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05F0
+			public static int recomended = 2131625456;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05F2
+			public static int recyclerView = 2131625458;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int refresh_map_btn = 2131625470;
+			// aapt resource value: 0x7F0E05F9
+			public static int recyclerview = 2131625465;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int reviewSubmittedView = 2131625492;
+			// aapt resource value: 0x7F0E05FF
+			public static int refresh_map_btn = 2131625471;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int review_rb = 2131625502;
+			// aapt resource value: 0x7F0E0615
+			public static int reviewSubmittedView = 2131625493;
 			
-			// aapt resource value: 0x7F0E0620
-			public static int reviewsWebView = 2131625504;
+			// aapt resource value: 0x7F0E061F
+			public static int review_rb = 2131625503;
 			
 			// aapt resource value: 0x7F0E0621
-			public static int reviews_number = 2131625505;
+			public static int reviewsWebView = 2131625505;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			// aapt resource value: 0x7F0E0622
+			public static int reviews_number = 2131625506;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int saveView = 2131625541;
+			// aapt resource value: 0x7F0E0643
+			public static int save = 2131625539;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int selectable = 2131625593;
+			// aapt resource value: 0x7F0E0646
+			public static int saveView = 2131625542;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int slope = 2131625621;
+			// aapt resource value: 0x7F0E067A
+			public static int selectable = 2131625594;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int smartPlay_badge = 2131625624;
+			// aapt resource value: 0x7F0E0696
+			public static int slope = 2131625622;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int sort_btn = 2131625634;
+			// aapt resource value: 0x7F0E0699
+			public static int smartPlay_badge = 2131625625;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int sort_by = 2131625635;
+			public static int sort_btn = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int sort_distance = 2131625636;
+			public static int sort_by = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int sort_name = 2131625637;
+			public static int sort_distance = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int sort_price = 2131625638;
+			public static int sort_name = 2131625638;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int sort_rating = 2131625639;
+			public static int sort_price = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int sort_relevance = 2131625640;
+			public static int sort_rating = 2131625640;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int sort_time = 2131625641;
+			public static int sort_relevance = 2131625641;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int space_after_feature = 2131625644;
+			// aapt resource value: 0x7F0E06AA
+			public static int sort_time = 2131625642;
 			
 			// aapt resource value: 0x7F0E06AD
-			public static int space_after_perks = 2131625645;
+			public static int space_after_feature = 2131625645;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int space_after_private = 2131625646;
+			public static int space_after_perks = 2131625646;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int sponsorImage = 2131625651;
+			// aapt resource value: 0x7F0E06AF
+			public static int space_after_private = 2131625647;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int staff_friend_rb = 2131625652;
+			public static int sponsorImage = 2131625652;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int stats_container = 2131625669;
+			// aapt resource value: 0x7F0E06B5
+			public static int staff_friend_rb = 2131625653;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swiperefresh = 2131625701;
+			// aapt resource value: 0x7F0E06C6
+			public static int stats_container = 2131625670;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int tag_holes_value = 2131625712;
+			// aapt resource value: 0x7F0E06E6
+			public static int swiperefresh = 2131625702;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int tag_more_action = 2131625713;
+			public static int tag_holes_value = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int tag_par_value = 2131625714;
+			public static int tag_more_action = 2131625714;
 			
 			// aapt resource value: 0x7F0E06F3
-			public static int tag_yard_value = 2131625715;
+			public static int tag_par_value = 2131625715;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int three_golfers = 2131625754;
+			// aapt resource value: 0x7F0E06F4
+			public static int tag_yard_value = 2131625716;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int time = 2131625758;
+			// aapt resource value: 0x7F0E071B
+			public static int three_golfers = 2131625755;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int time_range = 2131625763;
+			// aapt resource value: 0x7F0E071F
+			public static int time = 2131625759;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0724
+			public static int time_range = 2131625764;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int title_bar = 2131625771;
+			// aapt resource value: 0x7F0E0726
+			public static int title = 2131625766;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E072C
+			public static int title_bar = 2131625772;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int topAnnoucement = 2131625791;
+			// aapt resource value: 0x7F0E073C
+			public static int toolbar = 2131625788;
 			
 			// aapt resource value: 0x7F0E0740
-			public static int topAnnoucementWebview = 2131625792;
+			public static int topAnnoucement = 2131625792;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int top_pick_badge = 2131625795;
+			// aapt resource value: 0x7F0E0741
+			public static int topAnnoucementWebview = 2131625793;
 			
 			// aapt resource value: 0x7F0E0744
-			public static int top_view = 2131625796;
+			public static int top_pick_badge = 2131625796;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int total_number = 2131625803;
+			// aapt resource value: 0x7F0E0745
+			public static int top_view = 2131625797;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int total_rb = 2131625804;
+			public static int total_number = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int total_review = 2131625805;
+			public static int total_rb = 2131625805;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int two_golfers = 2131625870;
+			// aapt resource value: 0x7F0E074E
+			public static int total_review = 2131625806;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int value_rb = 2131625916;
+			// aapt resource value: 0x7F0E078F
+			public static int two_golfers = 2131625871;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int verified = 2131625919;
+			// aapt resource value: 0x7F0E07BD
+			public static int value_rb = 2131625917;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int viewAllBtn = 2131625925;
+			// aapt resource value: 0x7F0E07C0
+			public static int verified = 2131625920;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int view_pager = 2131625932;
+			// aapt resource value: 0x7F0E07C6
+			public static int viewAllBtn = 2131625926;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int webView = 2131625950;
+			// aapt resource value: 0x7F0E07CD
+			public static int view_pager = 2131625933;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int write_reviews_button = 2131625962;
+			// aapt resource value: 0x7F0E07DF
+			public static int webView = 2131625951;
 			
-			// aapt resource value: 0x7F0E07ED
-			public static int yardage = 2131625965;
+			// aapt resource value: 0x7F0E07EB
+			public static int write_reviews_button = 2131625963;
+			
+			// aapt resource value: 0x7F0E07EE
+			public static int yardage = 2131625966;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -235,386 +235,386 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E0155
 			public static int cart_view_animator = 2131624277;
 			
-			// aapt resource value: 0x7F0E0160
-			public static int checkout_button = 2131624288;
+			// aapt resource value: 0x7F0E0161
+			public static int checkout_button = 2131624289;
 			
-			// aapt resource value: 0x7F0E0167
-			public static int chevronImageView = 2131624295;
+			// aapt resource value: 0x7F0E0168
+			public static int chevronImageView = 2131624296;
 			
-			// aapt resource value: 0x7F0E017A
-			public static int close = 2131624314;
+			// aapt resource value: 0x7F0E017B
+			public static int close = 2131624315;
 			
-			// aapt resource value: 0x7F0E017F
-			public static int close_card = 2131624319;
+			// aapt resource value: 0x7F0E0180
+			public static int close_card = 2131624320;
 			
-			// aapt resource value: 0x7F0E0188
-			public static int competeNoteLabel = 2131624328;
+			// aapt resource value: 0x7F0E0189
+			public static int competeNoteLabel = 2131624329;
 			
-			// aapt resource value: 0x7F0E0197
-			public static int confirmationLabel = 2131624343;
-			
-			// aapt resource value: 0x7F0E01A5
-			public static int container_loading = 2131624357;
+			// aapt resource value: 0x7F0E0198
+			public static int confirmationLabel = 2131624344;
 			
 			// aapt resource value: 0x7F0E01A6
-			public static int container_order_list = 2131624358;
+			public static int container_loading = 2131624358;
 			
-			// aapt resource value: 0x7F0E01C4
-			public static int courseAddressTextView = 2131624388;
+			// aapt resource value: 0x7F0E01A7
+			public static int container_order_list = 2131624359;
 			
 			// aapt resource value: 0x7F0E01C5
-			public static int courseDeliveryButton = 2131624389;
+			public static int courseAddressTextView = 2131624389;
 			
 			// aapt resource value: 0x7F0E01C6
-			public static int courseDeliveryButton_disabled_whitewash = 2131624390;
+			public static int courseDeliveryButton = 2131624390;
 			
-			// aapt resource value: 0x7F0E01CB
-			public static int courseNameTextView = 2131624395;
+			// aapt resource value: 0x7F0E01C7
+			public static int courseDeliveryButton_disabled_whitewash = 2131624391;
 			
 			// aapt resource value: 0x7F0E01CC
-			public static int courseNoteLabel = 2131624396;
+			public static int courseNameTextView = 2131624396;
 			
-			// aapt resource value: 0x7F0E01D3
-			public static int course_address = 2131624403;
+			// aapt resource value: 0x7F0E01CD
+			public static int courseNoteLabel = 2131624397;
 			
-			// aapt resource value: 0x7F0E01D5
-			public static int course_container = 2131624405;
+			// aapt resource value: 0x7F0E01D4
+			public static int course_address = 2131624404;
 			
-			// aapt resource value: 0x7F0E01D9
-			public static int course_image = 2131624409;
+			// aapt resource value: 0x7F0E01D6
+			public static int course_container = 2131624406;
 			
-			// aapt resource value: 0x7F0E01DB
-			public static int course_name = 2131624411;
+			// aapt resource value: 0x7F0E01DA
+			public static int course_image = 2131624410;
 			
-			// aapt resource value: 0x7F0E01F1
-			public static int date = 2131624433;
+			// aapt resource value: 0x7F0E01DC
+			public static int course_name = 2131624412;
 			
-			// aapt resource value: 0x7F0E0206
-			public static int deliveryIcon = 2131624454;
+			// aapt resource value: 0x7F0E01F2
+			public static int date = 2131624434;
 			
 			// aapt resource value: 0x7F0E0207
-			public static int deliveryMessageTextView = 2131624455;
+			public static int deliveryIcon = 2131624455;
 			
 			// aapt resource value: 0x7F0E0208
-			public static int deliveryMethodTextView = 2131624456;
+			public static int deliveryMessageTextView = 2131624456;
 			
 			// aapt resource value: 0x7F0E0209
-			public static int deliveryOptionInfoButton = 2131624457;
+			public static int deliveryMethodTextView = 2131624457;
 			
 			// aapt resource value: 0x7F0E020A
-			public static int deliveryOptionsHeaderTV = 2131624458;
+			public static int deliveryOptionInfoButton = 2131624458;
 			
 			// aapt resource value: 0x7F0E020B
-			public static int delivery_option_info_body = 2131624459;
+			public static int deliveryOptionsHeaderTV = 2131624459;
 			
 			// aapt resource value: 0x7F0E020C
-			public static int delivery_option_info_title = 2131624460;
+			public static int delivery_option_info_body = 2131624460;
 			
 			// aapt resource value: 0x7F0E020D
-			public static int description = 2131624461;
+			public static int delivery_option_info_title = 2131624461;
 			
-			// aapt resource value: 0x7F0E0245
-			public static int eight_golfers_option = 2131624517;
+			// aapt resource value: 0x7F0E020E
+			public static int description = 2131624462;
 			
-			// aapt resource value: 0x7F0E0288
-			public static int exploreMenuButton = 2131624584;
+			// aapt resource value: 0x7F0E0246
+			public static int eight_golfers_option = 2131624518;
 			
-			// aapt resource value: 0x7F0E0291
-			public static int facilityImageView = 2131624593;
+			// aapt resource value: 0x7F0E0289
+			public static int exploreMenuButton = 2131624585;
 			
-			// aapt resource value: 0x7F0E0297
-			public static int facilityLabel = 2131624599;
+			// aapt resource value: 0x7F0E0292
+			public static int facilityImageView = 2131624594;
 			
-			// aapt resource value: 0x7F0E0299
-			public static int facilityNameTextView = 2131624601;
+			// aapt resource value: 0x7F0E0298
+			public static int facilityLabel = 2131624600;
 			
-			// aapt resource value: 0x7F0E02CB
-			public static int five_golfer_option = 2131624651;
+			// aapt resource value: 0x7F0E029A
+			public static int facilityNameTextView = 2131624602;
 			
-			// aapt resource value: 0x7F0E02DA
-			public static int four_golfers_option = 2131624666;
+			// aapt resource value: 0x7F0E02CC
+			public static int five_golfer_option = 2131624652;
 			
-			// aapt resource value: 0x7F0E02E8
-			public static int fragment_ad_view = 2131624680;
+			// aapt resource value: 0x7F0E02DB
+			public static int four_golfers_option = 2131624667;
 			
-			// aapt resource value: 0x7F0E0331
-			public static int golfer_count_selection_action = 2131624753;
+			// aapt resource value: 0x7F0E02E9
+			public static int fragment_ad_view = 2131624681;
 			
 			// aapt resource value: 0x7F0E0332
-			public static int golfer_count_selection_four = 2131624754;
+			public static int golfer_count_selection_action = 2131624754;
 			
 			// aapt resource value: 0x7F0E0333
-			public static int golfer_count_selection_group = 2131624755;
+			public static int golfer_count_selection_four = 2131624755;
 			
 			// aapt resource value: 0x7F0E0334
-			public static int golfer_count_selection_one = 2131624756;
+			public static int golfer_count_selection_group = 2131624756;
 			
 			// aapt resource value: 0x7F0E0335
-			public static int golfer_count_selection_three = 2131624757;
+			public static int golfer_count_selection_one = 2131624757;
 			
 			// aapt resource value: 0x7F0E0336
-			public static int golfer_count_selection_title = 2131624758;
+			public static int golfer_count_selection_three = 2131624758;
 			
 			// aapt resource value: 0x7F0E0337
-			public static int golfer_count_selection_two = 2131624759;
+			public static int golfer_count_selection_title = 2131624759;
 			
-			// aapt resource value: 0x7F0E033B
-			public static int golfersLabel = 2131624763;
+			// aapt resource value: 0x7F0E0338
+			public static int golfer_count_selection_two = 2131624760;
 			
-			// aapt resource value: 0x7F0E034D
-			public static int group_image = 2131624781;
+			// aapt resource value: 0x7F0E033C
+			public static int golfersLabel = 2131624764;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E034E
+			public static int group_image = 2131624782;
 			
 			// aapt resource value: 0x7F0E03B1
-			public static int imageBackground = 2131624881;
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03B3
-			public static int imageIcon = 2131624883;
+			// aapt resource value: 0x7F0E03B2
+			public static int imageBackground = 2131624882;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B4
+			public static int imageIcon = 2131624884;
 			
 			// aapt resource value: 0x7F0E03B6
-			public static int imageView2 = 2131624886;
+			public static int imageView = 2131624886;
 			
 			// aapt resource value: 0x7F0E03B7
-			public static int imageView4 = 2131624887;
+			public static int imageView2 = 2131624887;
 			
 			// aapt resource value: 0x7F0E03B8
-			public static int imageViewContainer = 2131624888;
+			public static int imageView4 = 2131624888;
 			
-			// aapt resource value: 0x7F0E03BF
-			public static int image_card = 2131624895;
+			// aapt resource value: 0x7F0E03B9
+			public static int imageViewContainer = 2131624889;
 			
-			// aapt resource value: 0x7F0E03EB
-			public static int inner_container = 2131624939;
+			// aapt resource value: 0x7F0E03C0
+			public static int image_card = 2131624896;
 			
-			// aapt resource value: 0x7F0E0401
-			public static int invoiceItemLayout = 2131624961;
+			// aapt resource value: 0x7F0E03EC
+			public static int inner_container = 2131624940;
 			
-			// aapt resource value: 0x7F0E043F
-			public static int landing_page_view_animator = 2131625023;
+			// aapt resource value: 0x7F0E0402
+			public static int invoiceItemLayout = 2131624962;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int loadingContainer = 2131625056;
+			// aapt resource value: 0x7F0E0440
+			public static int landing_page_view_animator = 2131625024;
 			
-			// aapt resource value: 0x7F0E047D
-			public static int mainNoteLabel = 2131625085;
+			// aapt resource value: 0x7F0E0461
+			public static int loadingContainer = 2131625057;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E047E
+			public static int mainNoteLabel = 2131625086;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int message_container = 2131625122;
+			// aapt resource value: 0x7F0E049E
+			public static int message = 2131625118;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int modify_img = 2131625142;
+			// aapt resource value: 0x7F0E04A3
+			public static int message_container = 2131625123;
 			
 			// aapt resource value: 0x7F0E04B7
-			public static int modify_text = 2131625143;
+			public static int modify_img = 2131625143;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			// aapt resource value: 0x7F0E04B8
+			public static int modify_text = 2131625144;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int nearby_card_image = 2131625163;
+			// aapt resource value: 0x7F0E04BF
+			public static int name = 2131625151;
 			
 			// aapt resource value: 0x7F0E04CC
-			public static int nearby_card_image_shadow = 2131625164;
+			public static int nearby_card_image = 2131625164;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int number = 2131625181;
+			// aapt resource value: 0x7F0E04CD
+			public static int nearby_card_image_shadow = 2131625165;
 			
 			// aapt resource value: 0x7F0E04DE
-			public static int number_card = 2131625182;
+			public static int number = 2131625182;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int one_golfer_option = 2131625188;
+			// aapt resource value: 0x7F0E04DF
+			public static int number_card = 2131625183;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int order = 2131625198;
+			// aapt resource value: 0x7F0E04E5
+			public static int one_golfer_option = 2131625189;
 			
 			// aapt resource value: 0x7F0E04EF
-			public static int order_delivered = 2131625199;
+			public static int order = 2131625199;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int order_header_icon = 2131625200;
+			public static int order_delivered = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F1
-			public static int order_header_text = 2131625201;
+			public static int order_header_icon = 2131625201;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int order_header_text_status = 2131625202;
+			public static int order_header_text = 2131625202;
 			
-			// aapt resource value: 0x7F0E04F4
-			public static int order_number = 2131625204;
+			// aapt resource value: 0x7F0E04F3
+			public static int order_header_text_status = 2131625203;
 			
 			// aapt resource value: 0x7F0E04F5
-			public static int orders_caption_status_layout = 2131625205;
+			public static int order_number = 2131625205;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int orerPlacedTextView = 2131625206;
+			public static int orders_caption_status_layout = 2131625206;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int overlay_imageView = 2131625213;
+			// aapt resource value: 0x7F0E04F7
+			public static int orerPlacedTextView = 2131625207;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int parent_container = 2131625222;
+			// aapt resource value: 0x7F0E04FE
+			public static int overlay_imageView = 2131625214;
 			
 			// aapt resource value: 0x7F0E0507
-			public static int parent_selected = 2131625223;
+			public static int parent_container = 2131625223;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int payCheckinHeaderLayout = 2131625235;
+			// aapt resource value: 0x7F0E0508
+			public static int parent_selected = 2131625224;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int paymentInfoLabel = 2131625243;
+			// aapt resource value: 0x7F0E0514
+			public static int payCheckinHeaderLayout = 2131625236;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int phone_number = 2131625287;
+			// aapt resource value: 0x7F0E051C
+			public static int paymentInfoLabel = 2131625244;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int pickUpButn = 2131625294;
+			// aapt resource value: 0x7F0E0548
+			public static int phone_number = 2131625288;
 			
 			// aapt resource value: 0x7F0E054F
-			public static int pickUpButn_disabled_whitewash = 2131625295;
+			public static int pickUpButn = 2131625295;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int price = 2131625343;
+			// aapt resource value: 0x7F0E0550
+			public static int pickUpButn_disabled_whitewash = 2131625296;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int purchaseBtn = 2131625409;
+			// aapt resource value: 0x7F0E0580
+			public static int price = 2131625344;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int purchateTotalLabel = 2131625414;
+			// aapt resource value: 0x7F0E05C2
+			public static int purchaseBtn = 2131625410;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int quantity = 2131625417;
+			// aapt resource value: 0x7F0E05C7
+			public static int purchateTotalLabel = 2131625415;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05CA
+			public static int quantity = 2131625418;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05F2
+			public static int recyclerView = 2131625458;
 			
 			// aapt resource value: 0x7F0E05F9
-			public static int recyclerviewGroup = 2131625465;
+			public static int recyclerview = 2131625465;
 			
 			// aapt resource value: 0x7F0E05FA
-			public static int recyclerview_course = 2131625466;
+			public static int recyclerviewGroup = 2131625466;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int recyclerview_payment = 2131625467;
+			public static int recyclerview_course = 2131625467;
 			
 			// aapt resource value: 0x7F0E05FC
-			public static int recyclerview_product = 2131625468;
+			public static int recyclerview_payment = 2131625468;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int recyclerview_total = 2131625469;
+			public static int recyclerview_product = 2131625469;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int remove = 2131625478;
+			// aapt resource value: 0x7F0E05FE
+			public static int recyclerview_total = 2131625470;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int reservationDetailsLabel = 2131625483;
+			// aapt resource value: 0x7F0E0607
+			public static int remove = 2131625479;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int rightTitleTextView = 2131625519;
+			// aapt resource value: 0x7F0E060C
+			public static int reservationDetailsLabel = 2131625484;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int scrollView = 2131625564;
+			// aapt resource value: 0x7F0E0630
+			public static int rightTitleTextView = 2131625520;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int server_name = 2131625600;
+			// aapt resource value: 0x7F0E065D
+			public static int scrollView = 2131625565;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int seven_golfers_option = 2131625608;
+			// aapt resource value: 0x7F0E0681
+			public static int server_name = 2131625601;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int six_golfers_option = 2131625614;
+			// aapt resource value: 0x7F0E0689
+			public static int seven_golfers_option = 2131625609;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int smMenuViewRight = 2131625622;
+			// aapt resource value: 0x7F0E068F
+			public static int six_golfers_option = 2131625615;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int smartPlayCheckInMessage = 2131625623;
+			public static int smMenuViewRight = 2131625623;
 			
-			// aapt resource value: 0x7F0E0699
-			public static int smartplayMenu = 2131625625;
+			// aapt resource value: 0x7F0E0698
+			public static int smartPlayCheckInMessage = 2131625624;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int sml = 2131625626;
+			public static int smartplayMenu = 2131625626;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int startOrderButton = 2131625656;
+			// aapt resource value: 0x7F0E069B
+			public static int sml = 2131625627;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int status = 2131625670;
+			// aapt resource value: 0x7F0E06B9
+			public static int startOrderButton = 2131625657;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int subTitleRightTextView = 2131625675;
+			// aapt resource value: 0x7F0E06C7
+			public static int status = 2131625671;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitleTextView = 2131625685;
+			// aapt resource value: 0x7F0E06CC
+			public static int subTitleRightTextView = 2131625676;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swipeToRefresh = 2131625698;
+			// aapt resource value: 0x7F0E06D6
+			public static int subtitleTextView = 2131625686;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int teeTimeRating = 2131625725;
+			// aapt resource value: 0x7F0E06E3
+			public static int swipeToRefresh = 2131625699;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int textView2 = 2131625739;
+			// aapt resource value: 0x7F0E06FE
+			public static int teeTimeRating = 2131625726;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int textView3 = 2131625740;
+			public static int textView2 = 2131625740;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int three_golfers_option = 2131625755;
+			// aapt resource value: 0x7F0E070D
+			public static int textView3 = 2131625741;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int time = 2131625758;
+			// aapt resource value: 0x7F0E071C
+			public static int three_golfers_option = 2131625756;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int time_header_text = 2131625762;
+			// aapt resource value: 0x7F0E071F
+			public static int time = 2131625759;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0723
+			public static int time_header_text = 2131625763;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			// aapt resource value: 0x7F0E0726
+			public static int title = 2131625766;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E072B
+			public static int titleTextView = 2131625771;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int topFringeImage = 2131625793;
+			// aapt resource value: 0x7F0E073C
+			public static int toolbar = 2131625788;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int totalLabel = 2131625797;
+			// aapt resource value: 0x7F0E0742
+			public static int topFringeImage = 2131625794;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int total_info_title = 2131625801;
+			// aapt resource value: 0x7F0E0746
+			public static int totalLabel = 2131625798;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int total_info_value = 2131625802;
+			public static int total_info_title = 2131625802;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int two_golfers_option = 2131625871;
+			// aapt resource value: 0x7F0E074B
+			public static int total_info_value = 2131625803;
 			
 			// aapt resource value: 0x7F0E0790
-			public static int txtProdName = 2131625872;
+			public static int two_golfers_option = 2131625872;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int vaultIcon = 2131625918;
+			// aapt resource value: 0x7F0E0791
+			public static int txtProdName = 2131625873;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int vertical_line = 2131625922;
+			// aapt resource value: 0x7F0E07BF
+			public static int vaultIcon = 2131625919;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int whatsNextLabel = 2131625956;
+			// aapt resource value: 0x7F0E07C3
+			public static int vertical_line = 2131625923;
+			
+			// aapt resource value: 0x7F0E07E5
+			public static int whatsNextLabel = 2131625957;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

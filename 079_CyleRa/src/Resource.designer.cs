@@ -228,464 +228,464 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0141
 			public static int cancelButton = 2131624257;
 			
-			// aapt resource value: 0x7F0E0173
-			public static int cityField = 2131624307;
-			
 			// aapt resource value: 0x7F0E0174
-			public static int cityFieldLayout = 2131624308;
+			public static int cityField = 2131624308;
 			
-			// aapt resource value: 0x7F0E0180
-			public static int collapsingToolbar = 2131624320;
+			// aapt resource value: 0x7F0E0175
+			public static int cityFieldLayout = 2131624309;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int container = 2131624351;
+			// aapt resource value: 0x7F0E0181
+			public static int collapsingToolbar = 2131624321;
 			
-			// aapt resource value: 0x7F0E01A4
-			public static int container_error = 2131624356;
+			// aapt resource value: 0x7F0E01A0
+			public static int container = 2131624352;
 			
 			// aapt resource value: 0x7F0E01A5
-			public static int container_loading = 2131624357;
+			public static int container_error = 2131624357;
 			
-			// aapt resource value: 0x7F0E01A8
-			public static int contentContainer = 2131624360;
+			// aapt resource value: 0x7F0E01A6
+			public static int container_loading = 2131624358;
 			
 			// aapt resource value: 0x7F0E01A9
-			public static int contentView = 2131624361;
+			public static int contentContainer = 2131624361;
 			
-			// aapt resource value: 0x7F0E01BF
-			public static int countryField = 2131624383;
+			// aapt resource value: 0x7F0E01AA
+			public static int contentView = 2131624362;
 			
 			// aapt resource value: 0x7F0E01C0
-			public static int countryFieldLayout = 2131624384;
+			public static int countryField = 2131624384;
 			
 			// aapt resource value: 0x7F0E01C1
-			public static int countrySpinner = 2131624385;
+			public static int countryFieldLayout = 2131624385;
 			
-			// aapt resource value: 0x7F0E01F3
-			public static int dateOfBirthField = 2131624435;
+			// aapt resource value: 0x7F0E01C2
+			public static int countrySpinner = 2131624386;
 			
 			// aapt resource value: 0x7F0E01F4
-			public static int dateOfBirthFieldLayout = 2131624436;
+			public static int dateOfBirthField = 2131624436;
 			
-			// aapt resource value: 0x7F0E01FF
-			public static int declineBtn = 2131624447;
+			// aapt resource value: 0x7F0E01F5
+			public static int dateOfBirthFieldLayout = 2131624437;
 			
-			// aapt resource value: 0x7F0E020F
-			public static int description_1 = 2131624463;
+			// aapt resource value: 0x7F0E0200
+			public static int declineBtn = 2131624448;
 			
 			// aapt resource value: 0x7F0E0210
-			public static int description_2 = 2131624464;
+			public static int description_1 = 2131624464;
 			
-			// aapt resource value: 0x7F0E0215
-			public static int detailButton = 2131624469;
+			// aapt resource value: 0x7F0E0211
+			public static int description_2 = 2131624465;
 			
-			// aapt resource value: 0x7F0E0240
-			public static int editUserPhotoButton = 2131624512;
+			// aapt resource value: 0x7F0E0216
+			public static int detailButton = 2131624470;
 			
 			// aapt resource value: 0x7F0E0241
-			public static int editUserPhotoProgressbar = 2131624513;
+			public static int editUserPhotoButton = 2131624513;
 			
-			// aapt resource value: 0x7F0E0244
-			public static int editing_fragment_handicap_container = 2131624516;
+			// aapt resource value: 0x7F0E0242
+			public static int editUserPhotoProgressbar = 2131624514;
 			
-			// aapt resource value: 0x7F0E0249
-			public static int emailAddressField = 2131624521;
+			// aapt resource value: 0x7F0E0245
+			public static int editing_fragment_handicap_container = 2131624517;
 			
 			// aapt resource value: 0x7F0E024A
-			public static int emailAddressFieldLayout = 2131624522;
+			public static int emailAddressField = 2131624522;
 			
-			// aapt resource value: 0x7F0E0266
-			public static int errorTitle = 2131624550;
+			// aapt resource value: 0x7F0E024B
+			public static int emailAddressFieldLayout = 2131624523;
 			
-			// aapt resource value: 0x7F0E0268
-			public static int error_message = 2131624552;
+			// aapt resource value: 0x7F0E0267
+			public static int errorTitle = 2131624551;
 			
 			// aapt resource value: 0x7F0E0269
-			public static int error_messages = 2131624553;
+			public static int error_message = 2131624553;
 			
-			// aapt resource value: 0x7F0E0290
-			public static int facilityImage = 2131624592;
+			// aapt resource value: 0x7F0E026A
+			public static int error_messages = 2131624554;
 			
-			// aapt resource value: 0x7F0E0298
-			public static int facilityName = 2131624600;
+			// aapt resource value: 0x7F0E0291
+			public static int facilityImage = 2131624593;
 			
-			// aapt resource value: 0x7F0E02C6
-			public static int firstNameField = 2131624646;
+			// aapt resource value: 0x7F0E0299
+			public static int facilityName = 2131624601;
 			
 			// aapt resource value: 0x7F0E02C7
-			public static int firstNameFieldLayout = 2131624647;
+			public static int firstNameField = 2131624647;
 			
-			// aapt resource value: 0x7F0E02CD
-			public static int footerContainerView = 2131624653;
+			// aapt resource value: 0x7F0E02C8
+			public static int firstNameFieldLayout = 2131624648;
 			
 			// aapt resource value: 0x7F0E02CE
-			public static int footerLabel = 2131624654;
+			public static int footerContainerView = 2131624654;
 			
-			// aapt resource value: 0x7F0E02F4
-			public static int friendCountLabel = 2131624692;
+			// aapt resource value: 0x7F0E02CF
+			public static int footerLabel = 2131624655;
 			
 			// aapt resource value: 0x7F0E02F5
-			public static int friend_list = 2131624693;
+			public static int friendCountLabel = 2131624693;
 			
 			// aapt resource value: 0x7F0E02F6
-			public static int friend_list_refresh = 2131624694;
+			public static int friend_list = 2131624694;
 			
 			// aapt resource value: 0x7F0E02F7
-			public static int friend_list_save = 2131624695;
+			public static int friend_list_refresh = 2131624695;
 			
-			// aapt resource value: 0x7F0E0306
-			public static int genderField = 2131624710;
+			// aapt resource value: 0x7F0E02F8
+			public static int friend_list_save = 2131624696;
 			
 			// aapt resource value: 0x7F0E0307
-			public static int genderFieldLayout = 2131624711;
+			public static int genderField = 2131624711;
 			
-			// aapt resource value: 0x7F0E030A
-			public static int genderSpinner = 2131624714;
+			// aapt resource value: 0x7F0E0308
+			public static int genderFieldLayout = 2131624712;
 			
-			// aapt resource value: 0x7F0E0328
-			public static int golfFrequencyContainerView = 2131624744;
+			// aapt resource value: 0x7F0E030B
+			public static int genderSpinner = 2131624715;
 			
 			// aapt resource value: 0x7F0E0329
-			public static int golfFrequencyField = 2131624745;
+			public static int golfFrequencyContainerView = 2131624745;
 			
 			// aapt resource value: 0x7F0E032A
-			public static int golfFrequencyFieldLayout = 2131624746;
+			public static int golfFrequencyField = 2131624746;
 			
 			// aapt resource value: 0x7F0E032B
-			public static int golfFrequencyLabel = 2131624747;
+			public static int golfFrequencyFieldLayout = 2131624747;
 			
 			// aapt resource value: 0x7F0E032C
-			public static int golfFrequencySpinner = 2131624748;
+			public static int golfFrequencyLabel = 2131624748;
 			
-			// aapt resource value: 0x7F0E034F
-			public static int guest_description = 2131624783;
+			// aapt resource value: 0x7F0E032D
+			public static int golfFrequencySpinner = 2131624749;
 			
-			// aapt resource value: 0x7F0E0354
-			public static int guest_link = 2131624788;
+			// aapt resource value: 0x7F0E0350
+			public static int guest_description = 2131624784;
 			
-			// aapt resource value: 0x7F0E0356
-			public static int guest_view = 2131624790;
+			// aapt resource value: 0x7F0E0355
+			public static int guest_link = 2131624789;
 			
-			// aapt resource value: 0x7F0E0358
-			public static int handicapContainerView = 2131624792;
+			// aapt resource value: 0x7F0E0357
+			public static int guest_view = 2131624791;
 			
-			// aapt resource value: 0x7F0E035C
-			public static int handicapField = 2131624796;
+			// aapt resource value: 0x7F0E0359
+			public static int handicapContainerView = 2131624793;
 			
 			// aapt resource value: 0x7F0E035D
-			public static int handicapFieldLayout = 2131624797;
+			public static int handicapField = 2131624797;
 			
-			// aapt resource value: 0x7F0E0370
-			public static int handicap_message = 2131624816;
+			// aapt resource value: 0x7F0E035E
+			public static int handicapFieldLayout = 2131624798;
 			
 			// aapt resource value: 0x7F0E0371
-			public static int handicap_title = 2131624817;
+			public static int handicap_message = 2131624817;
 			
 			// aapt resource value: 0x7F0E0372
-			public static int handicap_value = 2131624818;
+			public static int handicap_title = 2131624818;
 			
-			// aapt resource value: 0x7F0E037B
-			public static int headerTitle = 2131624827;
+			// aapt resource value: 0x7F0E0373
+			public static int handicap_value = 2131624819;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E037C
+			public static int headerTitle = 2131624828;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E03C0
-			public static int image_guest = 2131624896;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E03C3
-			public static int imgProfile = 2131624899;
+			// aapt resource value: 0x7F0E03C1
+			public static int image_guest = 2131624897;
 			
-			// aapt resource value: 0x7F0E03C5
-			public static int imgStatus = 2131624901;
+			// aapt resource value: 0x7F0E03C4
+			public static int imgProfile = 2131624900;
 			
-			// aapt resource value: 0x7F0E03F0
-			public static int invitationLabel = 2131624944;
+			// aapt resource value: 0x7F0E03C6
+			public static int imgStatus = 2131624902;
 			
 			// aapt resource value: 0x7F0E03F1
-			public static int inviteAddress = 2131624945;
+			public static int invitationLabel = 2131624945;
 			
 			// aapt resource value: 0x7F0E03F2
-			public static int inviteDescriptionTextView = 2131624946;
+			public static int inviteAddress = 2131624946;
 			
 			// aapt resource value: 0x7F0E03F3
-			public static int inviteGolfers = 2131624947;
+			public static int inviteDescriptionTextView = 2131624947;
 			
-			// aapt resource value: 0x7F0E03F6
-			public static int inviteLayout = 2131624950;
+			// aapt resource value: 0x7F0E03F4
+			public static int inviteGolfers = 2131624948;
 			
 			// aapt resource value: 0x7F0E03F7
-			public static int inviteTextView = 2131624951;
+			public static int inviteLayout = 2131624951;
 			
 			// aapt resource value: 0x7F0E03F8
-			public static int inviteTime = 2131624952;
+			public static int inviteTextView = 2131624952;
 			
-			// aapt resource value: 0x7F0E03FE
-			public static int inviterLayout = 2131624958;
+			// aapt resource value: 0x7F0E03F9
+			public static int inviteTime = 2131624953;
 			
-			// aapt resource value: 0x7F0E041F
-			public static int iv_userPhoto = 2131624991;
+			// aapt resource value: 0x7F0E03FF
+			public static int inviterLayout = 2131624959;
 			
-			// aapt resource value: 0x7F0E0443
-			public static int lastNameField = 2131625027;
+			// aapt resource value: 0x7F0E0420
+			public static int iv_userPhoto = 2131624992;
 			
 			// aapt resource value: 0x7F0E0444
-			public static int lastNameFieldLayout = 2131625028;
+			public static int lastNameField = 2131625028;
 			
-			// aapt resource value: 0x7F0E0454
-			public static int link = 2131625044;
+			// aapt resource value: 0x7F0E0445
+			public static int lastNameFieldLayout = 2131625029;
 			
-			// aapt resource value: 0x7F0E0465
-			public static int locationLabel = 2131625061;
+			// aapt resource value: 0x7F0E0455
+			public static int link = 2131625045;
 			
 			// aapt resource value: 0x7F0E0466
-			public static int locationProfile = 2131625062;
+			public static int locationLabel = 2131625062;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			// aapt resource value: 0x7F0E0467
+			public static int locationProfile = 2131625063;
 			
 			// aapt resource value: 0x7F0E04BF
-			public static int nameLabel = 2131625151;
+			public static int name = 2131625151;
 			
 			// aapt resource value: 0x7F0E04C0
-			public static int nameProfile = 2131625152;
+			public static int nameLabel = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C1
-			public static int nameText = 2131625153;
+			public static int nameProfile = 2131625153;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int pb_editPhoto = 2131625261;
+			// aapt resource value: 0x7F0E04C2
+			public static int nameText = 2131625154;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int pendingTag = 2131625277;
+			// aapt resource value: 0x7F0E052E
+			public static int pb_editPhoto = 2131625262;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phoneNumberField = 2131625283;
+			// aapt resource value: 0x7F0E053E
+			public static int pendingTag = 2131625278;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberFieldLayout = 2131625284;
+			public static int phoneNumberField = 2131625284;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int placeholderImageView = 2131625298;
+			// aapt resource value: 0x7F0E0545
+			public static int phoneNumberFieldLayout = 2131625285;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int playStyleContainerView = 2131625299;
+			public static int placeholderImageView = 2131625299;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int playStyleOptionTextView = 2131625300;
+			public static int playStyleContainerView = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int playStyleOptionsView = 2131625301;
+			public static int playStyleOptionTextView = 2131625301;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int plus_handicap_radio = 2131625315;
+			// aapt resource value: 0x7F0E0556
+			public static int playStyleOptionsView = 2131625302;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int plus_handicap_symbol = 2131625316;
+			public static int plus_handicap_radio = 2131625316;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_title = 2131625317;
+			public static int plus_handicap_symbol = 2131625317;
 			
 			// aapt resource value: 0x7F0E0566
-			public static int png_defaultProfile = 2131625318;
+			public static int plus_handicap_title = 2131625318;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int postalCodeField = 2131625338;
+			// aapt resource value: 0x7F0E0567
+			public static int png_defaultProfile = 2131625319;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int postalCodeFieldLayout = 2131625339;
+			public static int postalCodeField = 2131625339;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int privacy_green_check = 2131625361;
+			// aapt resource value: 0x7F0E057C
+			public static int postalCodeFieldLayout = 2131625340;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int privacy_loading = 2131625362;
+			public static int privacy_green_check = 2131625362;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int privacy_settings_description = 2131625363;
+			public static int privacy_loading = 2131625363;
 			
 			// aapt resource value: 0x7F0E0594
-			public static int privacy_settings_recyclerView = 2131625364;
+			public static int privacy_settings_description = 2131625364;
 			
 			// aapt resource value: 0x7F0E0595
-			public static int privacy_settings_value = 2131625365;
+			public static int privacy_settings_recyclerView = 2131625365;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int privacy_settings_value_description = 2131625366;
+			public static int privacy_settings_value = 2131625366;
 			
 			// aapt resource value: 0x7F0E0597
-			public static int privacy_settings_values_recycler_view = 2131625367;
+			public static int privacy_settings_value_description = 2131625367;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int privacy_toolbar = 2131625368;
+			public static int privacy_settings_values_recycler_view = 2131625368;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int profileActionButton = 2131625371;
+			// aapt resource value: 0x7F0E0599
+			public static int privacy_toolbar = 2131625369;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int ratingBar = 2131625438;
+			// aapt resource value: 0x7F0E059C
+			public static int profileActionButton = 2131625372;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05DF
+			public static int ratingBar = 2131625439;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05F2
+			public static int recyclerView = 2131625458;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int requestTag = 2131625480;
+			// aapt resource value: 0x7F0E05F9
+			public static int recyclerview = 2131625465;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int roundPlayCountLabel = 2131625526;
+			// aapt resource value: 0x7F0E0609
+			public static int requestTag = 2131625481;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int rv_settingsValues = 2131625537;
+			// aapt resource value: 0x7F0E0637
+			public static int roundPlayCountLabel = 2131625527;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			public static int rv_settingsValues = 2131625538;
 			
-			// aapt resource value: 0x7F0E0644
-			public static int saveButton = 2131625540;
+			// aapt resource value: 0x7F0E0643
+			public static int save = 2131625539;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int scrollView = 2131625564;
+			// aapt resource value: 0x7F0E0645
+			public static int saveButton = 2131625541;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int searchBar = 2131625565;
+			public static int scrollView = 2131625565;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int selectable = 2131625593;
+			// aapt resource value: 0x7F0E065E
+			public static int searchBar = 2131625566;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int skillLevelContainerView = 2131625615;
+			// aapt resource value: 0x7F0E067A
+			public static int selectable = 2131625594;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int skillLevelField = 2131625616;
+			public static int skillLevelContainerView = 2131625616;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int skillLevelFieldLayout = 2131625617;
+			public static int skillLevelField = 2131625617;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int skillLevelLabel = 2131625618;
+			public static int skillLevelFieldLayout = 2131625618;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int skillLevelSpinner = 2131625619;
+			public static int skillLevelLabel = 2131625619;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int solvitro_confirm = 2131625628;
+			// aapt resource value: 0x7F0E0694
+			public static int skillLevelSpinner = 2131625620;
 			
 			// aapt resource value: 0x7F0E069D
-			public static int solvitro_item_description = 2131625629;
+			public static int solvitro_confirm = 2131625629;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int solvitro_item_status = 2131625630;
+			public static int solvitro_item_description = 2131625630;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int solvitro_item_switch = 2131625631;
+			public static int solvitro_item_status = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int solvitro_item_title = 2131625632;
+			public static int solvitro_item_switch = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_list = 2131625633;
+			public static int solvitro_item_title = 2131625633;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int stateField = 2131625661;
+			// aapt resource value: 0x7F0E06A2
+			public static int solvitro_list = 2131625634;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int stateFieldLayout = 2131625662;
+			public static int stateField = 2131625662;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int stateProvinceSpinner = 2131625663;
+			public static int stateFieldLayout = 2131625663;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int status = 2131625670;
+			// aapt resource value: 0x7F0E06C0
+			public static int stateProvinceSpinner = 2131625664;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int subtitle = 2131625681;
+			// aapt resource value: 0x7F0E06C7
+			public static int status = 2131625671;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipeRefresh = 2131625696;
+			// aapt resource value: 0x7F0E06D2
+			public static int subtitle = 2131625682;
 			
 			// aapt resource value: 0x7F0E06E1
-			public static int swipeRefreshLayout = 2131625697;
+			public static int swipeRefresh = 2131625697;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int tabBarLy = 2131625707;
+			// aapt resource value: 0x7F0E06E2
+			public static int swipeRefreshLayout = 2131625698;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int tabContainerLy = 2131625708;
+			public static int tabBarLy = 2131625708;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int textCircleView = 2131625736;
+			// aapt resource value: 0x7F0E06ED
+			public static int tabContainerLy = 2131625709;
 			
-			// aapt resource value: 0x7F0E070A
-			public static int textView = 2131625738;
+			// aapt resource value: 0x7F0E0709
+			public static int textCircleView = 2131625737;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int textView2 = 2131625739;
+			public static int textView = 2131625739;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int textView3 = 2131625740;
+			public static int textView2 = 2131625740;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int textView5 = 2131625741;
+			public static int textView3 = 2131625741;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int text_circle_view_guest = 2131625746;
+			// aapt resource value: 0x7F0E070E
+			public static int textView5 = 2131625742;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0713
+			public static int text_circle_view_guest = 2131625747;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int titleLabel = 2131625766;
+			public static int title = 2131625766;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E0727
+			public static int titleLabel = 2131625767;
 			
-			// aapt resource value: 0x7F0E073D
-			public static int toolbarTitle = 2131625789;
+			// aapt resource value: 0x7F0E073C
+			public static int toolbar = 2131625788;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int toolbar_layout = 2131625790;
+			public static int toolbarTitle = 2131625790;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int tv_averageScoreLabel = 2131625831;
+			// aapt resource value: 0x7F0E073F
+			public static int toolbar_layout = 2131625791;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int tv_friendCountLabel = 2131625839;
+			// aapt resource value: 0x7F0E0768
+			public static int tv_averageScoreLabel = 2131625832;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int tv_privacySettingDescription = 2131625858;
+			// aapt resource value: 0x7F0E0770
+			public static int tv_friendCountLabel = 2131625840;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int tv_roundPlayCountLabel = 2131625862;
+			// aapt resource value: 0x7F0E0783
+			public static int tv_privacySettingDescription = 2131625859;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int userHour = 2131625894;
+			// aapt resource value: 0x7F0E0787
+			public static int tv_roundPlayCountLabel = 2131625863;
 			
 			// aapt resource value: 0x7F0E07A7
-			public static int userImage = 2131625895;
+			public static int userHour = 2131625895;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int userPhotoImageView = 2131625900;
+			// aapt resource value: 0x7F0E07A8
+			public static int userImage = 2131625896;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int usernameField = 2131625909;
+			// aapt resource value: 0x7F0E07AD
+			public static int userPhotoImageView = 2131625901;
 			
 			// aapt resource value: 0x7F0E07B6
-			public static int usernameFieldLayout = 2131625910;
+			public static int usernameField = 2131625910;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int usernameLabel = 2131625911;
+			public static int usernameFieldLayout = 2131625911;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int view = 2131625924;
+			// aapt resource value: 0x7F0E07B8
+			public static int usernameLabel = 2131625912;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int welteren_privacy_policy_description = 2131625955;
+			// aapt resource value: 0x7F0E07C5
+			public static int view = 2131625925;
+			
+			// aapt resource value: 0x7F0E07E4
+			public static int welteren_privacy_policy_description = 2131625956;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -22,23 +22,23 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E00FF
 			public static int backgroundImageView = 2131624191;
 			
-			// aapt resource value: 0x7F0E019F
-			public static int container = 2131624351;
+			// aapt resource value: 0x7F0E01A0
+			public static int container = 2131624352;
 			
-			// aapt resource value: 0x7F0E03B5
-			public static int imageView = 2131624885;
+			// aapt resource value: 0x7F0E03B6
+			public static int imageView = 2131624886;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int overlayView = 2131625212;
+			// aapt resource value: 0x7F0E04FD
+			public static int overlayView = 2131625213;
 			
-			// aapt resource value: 0x7F0E05CA
-			public static int quickLinksGridView = 2131625418;
+			// aapt resource value: 0x7F0E05CB
+			public static int quickLinksGridView = 2131625419;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitleTextView = 2131625685;
+			// aapt resource value: 0x7F0E06D6
+			public static int subtitleTextView = 2131625686;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			// aapt resource value: 0x7F0E072B
+			public static int titleTextView = 2131625771;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

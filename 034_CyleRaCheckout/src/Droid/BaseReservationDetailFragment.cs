@@ -50,7 +50,7 @@ namespace CyleRa.Checkout.Droid
         private RecyclerView recyclerView;
 
         // gets setup in OnCreateView
-        private SwipeRefreshLayout swipeRefresh;
+        protected SwipeRefreshLayout swipeRefresh;
 
         protected TeeTimeReservationViewAdapter viewAdapter;
 

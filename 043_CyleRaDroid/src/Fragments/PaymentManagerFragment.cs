@@ -10,7 +10,9 @@ using CyleRa.Checkout.Service;
 using CyleRa.Checkout.Service.Manager.Payment;
 using CyleRa.Checkout.Service.Presenter;
 using CyleRa.CoursePlay.Droid.Util;
+using CyleRa.Droid.Base;
 using CyleRa.Droid.CheckoutFlow;
+using CyleRa.Droid.Payment;
 using CyleRa.Droid.Setup;
 using CyleRa.Droid.Util;
 

@@ -53,6 +53,7 @@ namespace Cylera.Smart.Play.ViewModels.Utils
         public static string CheckInHeaderReview = "Review";
         public static string CheckInHeaderPaymentMethod = "Payment Method";
         public static string CheckInNumGolfersTitle = "Number of Golfers";
+        public static string PayCheckInPlayerSelectionTitle = CheckInNumGolfersTitle;
         public static string CheckInNumGolfersSubTitle = "Select how many golfers to check-in and pay.";
         public static string CheckInAndPayTitle = "Pay & Check In";
         public static string CheckInEstimatedTaxes = "Estimated Taxes";

@@ -49,5 +49,17 @@ namespace CyleRa.Checkout.Droid.ViewHolders
                 ShowPayCheckInBtn.Text = PayCheckInBtnLabel;
             }
         }
+
+        /// <summary>
+        /// As above, with the app's own colour for the button while players can still check in.
+        /// </summary>
+        public void SetUI(System.Action ShowPayCheckInAction, string PayCheckInBtnLabel, bool AllPlayersAreCheckedIn, Color buttonColor)
+        {
+            SetUI(ShowPayCheckInAction, PayCheckInBtnLabel, AllPlayersAreCheckedIn);
+            if (!AllPlayersAreCheckedIn)
+            {
+                ShowPayCheckInBtn.SetBackgroundColor(buttonColor);
+            }
+        }
     }
 }
