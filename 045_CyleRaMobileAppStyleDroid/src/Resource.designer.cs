@@ -38,38 +38,38 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E0118
 			public static int bottom_space = 2131624216;
 			
-			// aapt resource value: 0x7F0E03B0
-			public static int image = 2131624880;
+			// aapt resource value: 0x7F0E03B1
+			public static int image = 2131624881;
 			
-			// aapt resource value: 0x7F0E0420
-			public static int iv_restaurantimage = 2131624992;
+			// aapt resource value: 0x7F0E0421
+			public static int iv_restaurantimage = 2131624993;
 			
-			// aapt resource value: 0x7F0E0460
-			public static int ll_star_container = 2131625056;
+			// aapt resource value: 0x7F0E0461
+			public static int ll_star_container = 2131625057;
 			
-			// aapt resource value: 0x7F0E0482
-			public static int main_action = 2131625090;
+			// aapt resource value: 0x7F0E0483
+			public static int main_action = 2131625091;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int message = 2131625121;
+			// aapt resource value: 0x7F0E04A2
+			public static int message = 2131625122;
 			
-			// aapt resource value: 0x7F0E05E8
-			public static int rb_star = 2131625448;
+			// aapt resource value: 0x7F0E05E9
+			public static int rb_star = 2131625449;
 			
-			// aapt resource value: 0x7F0E0729
-			public static int title = 2131625769;
+			// aapt resource value: 0x7F0E072A
+			public static int title = 2131625770;
 			
-			// aapt resource value: 0x7F0E076C
-			public static int tv_course_address = 2131625836;
+			// aapt resource value: 0x7F0E076D
+			public static int tv_course_address = 2131625837;
 			
-			// aapt resource value: 0x7F0E076E
-			public static int tv_course_title = 2131625838;
+			// aapt resource value: 0x7F0E076F
+			public static int tv_course_title = 2131625839;
 			
-			// aapt resource value: 0x7F0E0787
-			public static int tv_reviewcount = 2131625863;
+			// aapt resource value: 0x7F0E0788
+			public static int tv_reviewcount = 2131625864;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int v_menu_action = 2131625916;
+			// aapt resource value: 0x7F0E07BD
+			public static int v_menu_action = 2131625917;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

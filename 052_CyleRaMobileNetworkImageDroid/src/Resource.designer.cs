@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int network_image_view_current_url = 2131625175;
-			
 			// aapt resource value: 0x7F0E04D8
-			public static int network_image_view_loading_url = 2131625176;
+			public static int network_image_view_current_url = 2131625176;
+			
+			// aapt resource value: 0x7F0E04D9
+			public static int network_image_view_loading_url = 2131625177;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
