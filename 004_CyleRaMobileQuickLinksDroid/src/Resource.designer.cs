@@ -41,29 +41,29 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E029D
 			public static int fadeInView = 2131624605;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int progressBar = 2131625379;
+			// aapt resource value: 0x7F0E05A5
+			public static int progressBar = 2131625381;
 			
-			// aapt resource value: 0x7F0E0612
-			public static int retryBtn = 2131625490;
+			// aapt resource value: 0x7F0E0614
+			public static int retryBtn = 2131625492;
 			
-			// aapt resource value: 0x7F0E06D3
-			public static int subtitleLbl = 2131625683;
+			// aapt resource value: 0x7F0E06D5
+			public static int subtitleLbl = 2131625685;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int swipeRefreshLayout = 2131625697;
+			// aapt resource value: 0x7F0E06E3
+			public static int swipeRefreshLayout = 2131625699;
 			
-			// aapt resource value: 0x7F0E0727
-			public static int titleLbl = 2131625767;
-			
-			// aapt resource value: 0x7F0E07DE
-			public static int webView = 2131625950;
+			// aapt resource value: 0x7F0E0729
+			public static int titleLbl = 2131625769;
 			
 			// aapt resource value: 0x7F0E07E0
-			public static int webview_custom_toolbar = 2131625952;
+			public static int webView = 2131625952;
 			
-			// aapt resource value: 0x7F0E07E1
-			public static int webview_custom_toolbar_title = 2131625953;
+			// aapt resource value: 0x7F0E07E2
+			public static int webview_custom_toolbar = 2131625954;
+			
+			// aapt resource value: 0x7F0E07E3
+			public static int webview_custom_toolbar_title = 2131625955;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -77,8 +77,8 @@ namespace CyleRa.Mobile.AppTheme.Droid {
 			// aapt resource value: 0x7F0E0436
 			public static int label_hole_par = 2131625014;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recycler_view = 2131625462;
+			// aapt resource value: 0x7F0E05F8
+			public static int recycler_view = 2131625464;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -475,191 +475,191 @@ namespace CyleRa.CoursePlay.Droid {
 			// aapt resource value: 0x7F0E0486
 			public static int map_view = 2131625094;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E049F
+			public static int message = 2131625119;
 			
-			// aapt resource value: 0x7F0E04A4
-			public static int middle_action = 2131625124;
+			// aapt resource value: 0x7F0E04A6
+			public static int middle_action = 2131625126;
 			
-			// aapt resource value: 0x7F0E04B9
-			public static int month_name_view = 2131625145;
-			
-			// aapt resource value: 0x7F0E04C4
-			public static int name_input = 2131625156;
+			// aapt resource value: 0x7F0E04BB
+			public static int month_name_view = 2131625147;
 			
 			// aapt resource value: 0x7F0E04C6
-			public static int name_view = 2131625158;
+			public static int name_input = 2131625158;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int nearby_card_image = 2131625163;
+			// aapt resource value: 0x7F0E04C8
+			public static int name_view = 2131625160;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int nearby_card_image_shadow = 2131625164;
+			// aapt resource value: 0x7F0E04CD
+			public static int nearby_card_image = 2131625165;
 			
-			// aapt resource value: 0x7F0E04D6
-			public static int nextBtn = 2131625174;
+			// aapt resource value: 0x7F0E04CE
+			public static int nearby_card_image_shadow = 2131625166;
 			
-			// aapt resource value: 0x7F0E04D7
-			public static int next_image = 2131625175;
+			// aapt resource value: 0x7F0E04D8
+			public static int nextBtn = 2131625176;
 			
-			// aapt resource value: 0x7F0E04F0
-			public static int order_header_icon = 2131625200;
-			
-			// aapt resource value: 0x7F0E04F1
-			public static int order_header_text = 2131625201;
+			// aapt resource value: 0x7F0E04D9
+			public static int next_image = 2131625177;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int order_header_text_status = 2131625202;
+			public static int order_header_icon = 2131625202;
 			
-			// aapt resource value: 0x7F0E04F5
-			public static int orders_caption_status_layout = 2131625205;
+			// aapt resource value: 0x7F0E04F3
+			public static int order_header_text = 2131625203;
 			
-			// aapt resource value: 0x7F0E04F9
-			public static int oval_id = 2131625209;
+			// aapt resource value: 0x7F0E04F4
+			public static int order_header_text_status = 2131625204;
+			
+			// aapt resource value: 0x7F0E04F7
+			public static int orders_caption_status_layout = 2131625207;
 			
 			// aapt resource value: 0x7F0E04FB
-			public static int overflow_action = 2131625211;
+			public static int oval_id = 2131625211;
 			
-			// aapt resource value: 0x7F0E0502
-			public static int parLabel = 2131625218;
-			
-			// aapt resource value: 0x7F0E0503
-			public static int parNumber = 2131625219;
+			// aapt resource value: 0x7F0E04FD
+			public static int overflow_action = 2131625213;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int parTxt = 2131625220;
+			public static int parLabel = 2131625220;
 			
-			// aapt resource value: 0x7F0E053A
-			public static int penaltiesNp = 2131625274;
+			// aapt resource value: 0x7F0E0505
+			public static int parNumber = 2131625221;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int phone = 2131625281;
+			// aapt resource value: 0x7F0E0506
+			public static int parTxt = 2131625222;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int playerName = 2131625304;
+			// aapt resource value: 0x7F0E053C
+			public static int penaltiesNp = 2131625276;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int player_list = 2131625308;
+			// aapt resource value: 0x7F0E0543
+			public static int phone = 2131625283;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int plus_handicap_radio = 2131625315;
+			// aapt resource value: 0x7F0E055A
+			public static int playerName = 2131625306;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int plus_handicap_symbol = 2131625316;
+			// aapt resource value: 0x7F0E055E
+			public static int player_list = 2131625310;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_title = 2131625317;
+			public static int plus_handicap_radio = 2131625317;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int progressBar = 2131625379;
+			// aapt resource value: 0x7F0E0566
+			public static int plus_handicap_symbol = 2131625318;
 			
-			// aapt resource value: 0x7F0E05C7
-			public static int puttsNp = 2131625415;
+			// aapt resource value: 0x7F0E0567
+			public static int plus_handicap_title = 2131625319;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05A5
+			public static int progressBar = 2131625381;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recycler_view = 2131625462;
+			// aapt resource value: 0x7F0E05C9
+			public static int puttsNp = 2131625417;
+			
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerView = 2131625459;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			public static int recycler_view = 2131625464;
 			
-			// aapt resource value: 0x7F0E0611
-			public static int resumeRoundBtn = 2131625489;
+			// aapt resource value: 0x7F0E05FA
+			public static int recyclerview = 2131625466;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			// aapt resource value: 0x7F0E0613
+			public static int resumeRoundBtn = 2131625491;
 			
-			// aapt resource value: 0x7F0E0643
-			public static int saveBtn = 2131625539;
+			// aapt resource value: 0x7F0E0644
+			public static int save = 2131625540;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int scoreDecoration = 2131625544;
+			// aapt resource value: 0x7F0E0645
+			public static int saveBtn = 2131625541;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int scoreNp = 2131625545;
+			// aapt resource value: 0x7F0E064A
+			public static int scoreDecoration = 2131625546;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int score_view = 2131625549;
+			// aapt resource value: 0x7F0E064B
+			public static int scoreNp = 2131625547;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int scoring_type_view = 2131625563;
+			// aapt resource value: 0x7F0E064F
+			public static int score_view = 2131625551;
 			
-			// aapt resource value: 0x7F0E065E
-			public static int searchCoursesBtn = 2131625566;
+			// aapt resource value: 0x7F0E065D
+			public static int scoring_type_view = 2131625565;
 			
-			// aapt resource value: 0x7F0E0670
-			public static int select = 2131625584;
+			// aapt resource value: 0x7F0E0660
+			public static int searchCoursesBtn = 2131625568;
 			
-			// aapt resource value: 0x7F0E0671
-			public static int select_golfers = 2131625585;
+			// aapt resource value: 0x7F0E0672
+			public static int select = 2131625586;
 			
-			// aapt resource value: 0x7F0E0694
-			public static int slider = 2131625620;
+			// aapt resource value: 0x7F0E0673
+			public static int select_golfers = 2131625587;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int startRoundBtn = 2131625657;
+			// aapt resource value: 0x7F0E0696
+			public static int slider = 2131625622;
 			
-			// aapt resource value: 0x7F0E06BA
-			public static int start_action = 2131625658;
+			// aapt resource value: 0x7F0E06BB
+			public static int startRoundBtn = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int start_view = 2131625660;
+			public static int start_action = 2131625660;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int static_information_view_container = 2131625668;
+			// aapt resource value: 0x7F0E06BE
+			public static int start_view = 2131625662;
 			
-			// aapt resource value: 0x7F0E06CA
-			public static int subTitle = 2131625674;
+			// aapt resource value: 0x7F0E06C6
+			public static int static_information_view_container = 2131625670;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int subtext_bottom = 2131625678;
+			// aapt resource value: 0x7F0E06CC
+			public static int subTitle = 2131625676;
 			
-			// aapt resource value: 0x7F0E06CF
-			public static int subtext_end = 2131625679;
+			// aapt resource value: 0x7F0E06D0
+			public static int subtext_bottom = 2131625680;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int swipe_refresh = 2131625699;
+			// aapt resource value: 0x7F0E06D1
+			public static int subtext_end = 2131625681;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int swiperefresh = 2131625701;
+			public static int swipe_refresh = 2131625701;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int time_header_text = 2131625762;
+			// aapt resource value: 0x7F0E06E7
+			public static int swiperefresh = 2131625703;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0724
+			public static int time_header_text = 2131625764;
 			
-			// aapt resource value: 0x7F0E072D
-			public static int title_view = 2131625773;
+			// aapt resource value: 0x7F0E0727
+			public static int title = 2131625767;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int to_par_view = 2131625778;
+			// aapt resource value: 0x7F0E072F
+			public static int title_view = 2131625775;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E0734
+			public static int to_par_view = 2131625780;
 			
-			// aapt resource value: 0x7F0E0758
-			public static int tripleTxt = 2131625816;
+			// aapt resource value: 0x7F0E073D
+			public static int toolbar = 2131625789;
 			
-			// aapt resource value: 0x7F0E07B9
-			public static int value = 2131625913;
+			// aapt resource value: 0x7F0E075A
+			public static int tripleTxt = 2131625818;
 			
-			// aapt resource value: 0x7F0E07BD
-			public static int value_view = 2131625917;
+			// aapt resource value: 0x7F0E07BB
+			public static int value = 2131625915;
 			
-			// aapt resource value: 0x7F0E07CD
-			public static int view_switcher = 2131625933;
-			
-			// aapt resource value: 0x7F0E07CE
-			public static int view_tester23 = 2131625934;
+			// aapt resource value: 0x7F0E07BF
+			public static int value_view = 2131625919;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int viewpager = 2131625935;
+			public static int view_switcher = 2131625935;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int worstTxt = 2131625960;
+			// aapt resource value: 0x7F0E07D0
+			public static int view_tester23 = 2131625936;
+			
+			// aapt resource value: 0x7F0E07D1
+			public static int viewpager = 2131625937;
+			
+			// aapt resource value: 0x7F0E07EA
+			public static int worstTxt = 2131625962;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

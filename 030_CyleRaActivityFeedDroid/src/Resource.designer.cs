@@ -75,35 +75,35 @@ namespace CyleRa.ActivityFeed.Droid {
 			// aapt resource value: 0x7F0E047E
 			public static int main_action = 2131625086;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E049F
+			public static int message = 2131625119;
 			
-			// aapt resource value: 0x7F0E04FA
-			public static int overflowMenu = 2131625210;
+			// aapt resource value: 0x7F0E04FC
+			public static int overflowMenu = 2131625212;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerView = 2131625459;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int static_information_view_container = 2131625668;
+			// aapt resource value: 0x7F0E06C6
+			public static int static_information_view_container = 2131625670;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipeRefresh = 2131625696;
+			// aapt resource value: 0x7F0E06E2
+			public static int swipeRefresh = 2131625698;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int textCircleView = 2131625736;
+			// aapt resource value: 0x7F0E070A
+			public static int textCircleView = 2131625738;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int textLabel = 2131625737;
+			// aapt resource value: 0x7F0E070B
+			public static int textLabel = 2131625739;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0727
+			public static int title = 2131625767;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int titleLabel = 2131625766;
+			// aapt resource value: 0x7F0E0728
+			public static int titleLabel = 2131625768;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int viewSwitcher = 2131625930;
+			// aapt resource value: 0x7F0E07CC
+			public static int viewSwitcher = 2131625932;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

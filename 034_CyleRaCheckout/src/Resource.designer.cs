@@ -700,455 +700,455 @@ namespace CyleRa.Checkout.Droid {
 			// aapt resource value: 0x7F0E0486
 			public static int map_view = 2131625094;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E049F
+			public static int message = 2131625119;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int modifyReservationNumberOfPlayersGroup = 2131625125;
+			// aapt resource value: 0x7F0E04A7
+			public static int modifyReservationNumberOfPlayersGroup = 2131625127;
 			
-			// aapt resource value: 0x7F0E04BA
-			public static int moreInfoAction = 2131625146;
+			// aapt resource value: 0x7F0E04BC
+			public static int moreInfoAction = 2131625148;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			// aapt resource value: 0x7F0E04C0
+			public static int name = 2131625152;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int one_golfer_option = 2131625188;
+			// aapt resource value: 0x7F0E04E6
+			public static int one_golfer_option = 2131625190;
 			
-			// aapt resource value: 0x7F0E04E9
-			public static int optin_switch = 2131625193;
+			// aapt resource value: 0x7F0E04EB
+			public static int optin_switch = 2131625195;
 			
-			// aapt resource value: 0x7F0E04EA
-			public static int optin_title = 2131625194;
+			// aapt resource value: 0x7F0E04EC
+			public static int optin_title = 2131625196;
 			
-			// aapt resource value: 0x7F0E050B
-			public static int password = 2131625227;
-			
-			// aapt resource value: 0x7F0E0512
-			public static int payCheckInBtn = 2131625234;
+			// aapt resource value: 0x7F0E050D
+			public static int password = 2131625229;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int pay_image = 2131625236;
+			public static int payCheckInBtn = 2131625236;
 			
-			// aapt resource value: 0x7F0E0515
-			public static int payment = 2131625237;
+			// aapt resource value: 0x7F0E0516
+			public static int pay_image = 2131625238;
 			
-			// aapt resource value: 0x7F0E0545
-			public static int phoneNumberTextField = 2131625285;
-			
-			// aapt resource value: 0x7F0E0546
-			public static int phoneNumberTextFieldLayout = 2131625286;
+			// aapt resource value: 0x7F0E0517
+			public static int payment = 2131625239;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int phone_number = 2131625287;
+			public static int phoneNumberTextField = 2131625287;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int pointsTextView = 2131625322;
+			// aapt resource value: 0x7F0E0548
+			public static int phoneNumberTextFieldLayout = 2131625288;
+			
+			// aapt resource value: 0x7F0E0549
+			public static int phone_number = 2131625289;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int policy = 2131625324;
-			
-			// aapt resource value: 0x7F0E056D
-			public static int policyAgreementSwitch = 2131625325;
+			public static int pointsTextView = 2131625324;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int policyConstraintLayout = 2131625326;
+			public static int policy = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int policyTextView = 2131625327;
+			public static int policyAgreementSwitch = 2131625327;
 			
-			// aapt resource value: 0x7F0E057C
-			public static int postalCodeTextField = 2131625340;
+			// aapt resource value: 0x7F0E0570
+			public static int policyConstraintLayout = 2131625328;
 			
-			// aapt resource value: 0x7F0E057D
-			public static int postalCodeTextFieldLayout = 2131625341;
+			// aapt resource value: 0x7F0E0571
+			public static int policyTextView = 2131625329;
 			
 			// aapt resource value: 0x7F0E057E
-			public static int postal_code = 2131625342;
+			public static int postalCodeTextField = 2131625342;
 			
 			// aapt resource value: 0x7F0E057F
-			public static int price = 2131625343;
+			public static int postalCodeTextFieldLayout = 2131625343;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int primaryActionButton = 2131625352;
+			// aapt resource value: 0x7F0E0580
+			public static int postal_code = 2131625344;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int primary_action = 2131625357;
+			// aapt resource value: 0x7F0E0581
+			public static int price = 2131625345;
 			
-			// aapt resource value: 0x7F0E05A5
-			public static int promo_bubble_imgview = 2131625381;
+			// aapt resource value: 0x7F0E058A
+			public static int primaryActionButton = 2131625354;
 			
-			// aapt resource value: 0x7F0E05A6
-			public static int promo_card_view = 2131625382;
+			// aapt resource value: 0x7F0E058F
+			public static int primary_action = 2131625359;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int promo_card_view_body_TextView = 2131625383;
+			public static int promo_bubble_imgview = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int promo_card_view_button_TextView = 2131625384;
+			public static int promo_card_view = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int promo_card_view_title_TextView = 2131625385;
+			public static int promo_card_view_body_TextView = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int promo_code = 2131625386;
+			public static int promo_card_view_button_TextView = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int promo_code_tv = 2131625387;
+			public static int promo_card_view_title_TextView = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int promo_description_tv = 2131625388;
+			public static int promo_code = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int promo_disabled_whitewash = 2131625389;
+			public static int promo_code_tv = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int promo_expiration_tv = 2131625390;
+			public static int promo_description_tv = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int promo_layout = 2131625391;
+			public static int promo_disabled_whitewash = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int promo_selector_discount_amount = 2131625392;
+			public static int promo_expiration_tv = 2131625392;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int promo_selector_due_now_amount = 2131625393;
+			public static int promo_layout = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int promo_selector_recyclerview = 2131625394;
+			public static int promo_selector_discount_amount = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int promo_selector_remove_all_btn = 2131625395;
+			public static int promo_selector_due_now_amount = 2131625395;
 			
 			// aapt resource value: 0x7F0E05B4
-			public static int promo_selector_retuen_button = 2131625396;
+			public static int promo_selector_recyclerview = 2131625396;
 			
 			// aapt resource value: 0x7F0E05B5
-			public static int promo_stckable_tv = 2131625397;
+			public static int promo_selector_remove_all_btn = 2131625397;
 			
-			// aapt resource value: 0x7F0E05C3
-			public static int purchase_date = 2131625411;
+			// aapt resource value: 0x7F0E05B6
+			public static int promo_selector_retuen_button = 2131625398;
+			
+			// aapt resource value: 0x7F0E05B7
+			public static int promo_stckable_tv = 2131625399;
 			
 			// aapt resource value: 0x7F0E05C5
-			public static int purchase_text = 2131625413;
+			public static int purchase_date = 2131625413;
 			
-			// aapt resource value: 0x7F0E05DA
-			public static int rate_tags_container = 2131625434;
+			// aapt resource value: 0x7F0E05C7
+			public static int purchase_text = 2131625415;
 			
-			// aapt resource value: 0x7F0E05DB
-			public static int rate_type = 2131625435;
+			// aapt resource value: 0x7F0E05DC
+			public static int rate_tags_container = 2131625436;
 			
-			// aapt resource value: 0x7F0E05E0
-			public static int rating_bar = 2131625440;
+			// aapt resource value: 0x7F0E05DD
+			public static int rate_type = 2131625437;
 			
-			// aapt resource value: 0x7F0E05E1
-			public static int rating_container = 2131625441;
+			// aapt resource value: 0x7F0E05E2
+			public static int rating_bar = 2131625442;
 			
 			// aapt resource value: 0x7F0E05E3
-			public static int rating_text = 2131625443;
+			public static int rating_container = 2131625443;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05E5
+			public static int rating_text = 2131625445;
 			
-			// aapt resource value: 0x7F0E05F7
-			public static int recycler_view_cancel = 2131625463;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerView = 2131625459;
 			
-			// aapt resource value: 0x7F0E05FF
-			public static int refundAmount = 2131625471;
-			
-			// aapt resource value: 0x7F0E0600
-			public static int refundDescription = 2131625472;
+			// aapt resource value: 0x7F0E05F9
+			public static int recycler_view_cancel = 2131625465;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int refundTitle = 2131625473;
+			public static int refundAmount = 2131625473;
 			
 			// aapt resource value: 0x7F0E0602
-			public static int refundable = 2131625474;
+			public static int refundDescription = 2131625474;
+			
+			// aapt resource value: 0x7F0E0603
+			public static int refundTitle = 2131625475;
 			
 			// aapt resource value: 0x7F0E0604
-			public static int reject_action = 2131625476;
+			public static int refundable = 2131625476;
 			
-			// aapt resource value: 0x7F0E0605
-			public static int reject_button = 2131625477;
+			// aapt resource value: 0x7F0E0606
+			public static int reject_action = 2131625478;
 			
 			// aapt resource value: 0x7F0E0607
-			public static int remove_promo = 2131625479;
+			public static int reject_button = 2131625479;
 			
-			// aapt resource value: 0x7F0E060A
-			public static int reservationDetailRecyclerView = 2131625482;
+			// aapt resource value: 0x7F0E0609
+			public static int remove_promo = 2131625481;
 			
-			// aapt resource value: 0x7F0E0610
-			public static int restricted_message = 2131625488;
+			// aapt resource value: 0x7F0E060C
+			public static int reservationDetailRecyclerView = 2131625484;
 			
-			// aapt resource value: 0x7F0E062E
-			public static int rightFieldLabel = 2131625518;
+			// aapt resource value: 0x7F0E0612
+			public static int restricted_message = 2131625490;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int rightValueLabel = 2131625520;
+			public static int rightFieldLabel = 2131625520;
 			
 			// aapt resource value: 0x7F0E0632
-			public static int rootToolbar = 2131625522;
+			public static int rightValueLabel = 2131625522;
 			
-			// aapt resource value: 0x7F0E066A
-			public static int secondary_totals = 2131625578;
+			// aapt resource value: 0x7F0E0634
+			public static int rootToolbar = 2131625524;
 			
-			// aapt resource value: 0x7F0E066D
-			public static int section_header_checkout_image_view = 2131625581;
+			// aapt resource value: 0x7F0E066C
+			public static int secondary_totals = 2131625580;
 			
-			// aapt resource value: 0x7F0E066E
-			public static int section_header_checkout_text_view = 2131625582;
+			// aapt resource value: 0x7F0E066F
+			public static int section_header_checkout_image_view = 2131625583;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int select_month = 2131625588;
+			// aapt resource value: 0x7F0E0670
+			public static int section_header_checkout_text_view = 2131625584;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int select_month_label = 2131625589;
+			// aapt resource value: 0x7F0E0676
+			public static int select_month = 2131625590;
 			
 			// aapt resource value: 0x7F0E0677
-			public static int select_year = 2131625591;
+			public static int select_month_label = 2131625591;
 			
-			// aapt resource value: 0x7F0E0678
-			public static int select_year_label = 2131625592;
+			// aapt resource value: 0x7F0E0679
+			public static int select_year = 2131625593;
 			
-			// aapt resource value: 0x7F0E067B
-			public static int selectedLabel = 2131625595;
+			// aapt resource value: 0x7F0E067A
+			public static int select_year_label = 2131625594;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int selected_indicator = 2131625596;
+			// aapt resource value: 0x7F0E067D
+			public static int selectedLabel = 2131625597;
 			
-			// aapt resource value: 0x7F0E0681
-			public static int settingsRecyclerView = 2131625601;
+			// aapt resource value: 0x7F0E067E
+			public static int selected_indicator = 2131625598;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int seven_golfers_option = 2131625608;
+			// aapt resource value: 0x7F0E0683
+			public static int settingsRecyclerView = 2131625603;
 			
-			// aapt resource value: 0x7F0E0689
-			public static int share = 2131625609;
+			// aapt resource value: 0x7F0E068A
+			public static int seven_golfers_option = 2131625610;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int sidecart_webView = 2131625611;
+			public static int share = 2131625611;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int six_golfers_option = 2131625614;
+			// aapt resource value: 0x7F0E068D
+			public static int sidecart_webView = 2131625613;
 			
-			// aapt resource value: 0x7F0E06AF
-			public static int spinner_cancellation_reason = 2131625647;
+			// aapt resource value: 0x7F0E0690
+			public static int six_golfers_option = 2131625616;
 			
-			// aapt resource value: 0x7F0E06B2
-			public static int splitPaymentSwitch = 2131625650;
+			// aapt resource value: 0x7F0E06B1
+			public static int spinner_cancellation_reason = 2131625649;
 			
-			// aapt resource value: 0x7F0E06BB
-			public static int start_text = 2131625659;
+			// aapt resource value: 0x7F0E06B4
+			public static int splitPaymentSwitch = 2131625652;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int stateProvinceSpinner = 2131625663;
+			// aapt resource value: 0x7F0E06BD
+			public static int start_text = 2131625661;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int state_select = 2131625665;
+			public static int stateProvinceSpinner = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C8
-			public static int stepIndicator = 2131625672;
+			// aapt resource value: 0x7F0E06C3
+			public static int state_select = 2131625667;
 			
-			// aapt resource value: 0x7F0E06CD
-			public static int subtext = 2131625677;
+			// aapt resource value: 0x7F0E06CA
+			public static int stepIndicator = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CE
-			public static int subtext_bottom = 2131625678;
+			// aapt resource value: 0x7F0E06CF
+			public static int subtext = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int subtext_top = 2131625680;
+			public static int subtext_bottom = 2131625680;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int subtitle = 2131625681;
+			// aapt resource value: 0x7F0E06D2
+			public static int subtext_top = 2131625682;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitleTextView = 2131625685;
+			// aapt resource value: 0x7F0E06D3
+			public static int subtitle = 2131625683;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipeRefresh = 2131625696;
+			// aapt resource value: 0x7F0E06D7
+			public static int subtitleTextView = 2131625687;
 			
-			// aapt resource value: 0x7F0E06E3
-			public static int swipe_refresh = 2131625699;
+			// aapt resource value: 0x7F0E06E2
+			public static int swipeRefresh = 2131625698;
 			
-			// aapt resource value: 0x7F0E06E6
-			public static int switchControl = 2131625702;
+			// aapt resource value: 0x7F0E06E5
+			public static int swipe_refresh = 2131625701;
 			
-			// aapt resource value: 0x7F0E06FE
-			public static int tee_time_agreement_label = 2131625726;
-			
-			// aapt resource value: 0x7F0E06FF
-			public static int tee_time_agreement_switch = 2131625727;
+			// aapt resource value: 0x7F0E06E8
+			public static int switchControl = 2131625704;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int tee_time_confirmation_primary_action_btn = 2131625728;
+			public static int tee_time_agreement_label = 2131625728;
+			
+			// aapt resource value: 0x7F0E0701
+			public static int tee_time_agreement_switch = 2131625729;
 			
 			// aapt resource value: 0x7F0E0702
-			public static int terms = 2131625730;
-			
-			// aapt resource value: 0x7F0E0703
-			public static int terms_and_conditions = 2131625731;
+			public static int tee_time_confirmation_primary_action_btn = 2131625730;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int terms_cond_string = 2131625732;
+			public static int terms = 2131625732;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int terms_summary = 2131625733;
+			public static int terms_and_conditions = 2131625733;
 			
-			// aapt resource value: 0x7F0E0714
-			public static int thank_you = 2131625748;
+			// aapt resource value: 0x7F0E0706
+			public static int terms_cond_string = 2131625734;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int three_golfers_option = 2131625755;
+			// aapt resource value: 0x7F0E0707
+			public static int terms_summary = 2131625735;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int time = 2131625758;
+			// aapt resource value: 0x7F0E0716
+			public static int thank_you = 2131625750;
 			
-			// aapt resource value: 0x7F0E0721
-			public static int time_and_golfers = 2131625761;
+			// aapt resource value: 0x7F0E071D
+			public static int three_golfers_option = 2131625757;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0720
+			public static int time = 2131625760;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int titleLabel = 2131625766;
+			// aapt resource value: 0x7F0E0723
+			public static int time_and_golfers = 2131625763;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			// aapt resource value: 0x7F0E0727
+			public static int title = 2131625767;
 			
-			// aapt resource value: 0x7F0E0733
-			public static int toastHeaderText = 2131625779;
+			// aapt resource value: 0x7F0E0728
+			public static int titleLabel = 2131625768;
 			
-			// aapt resource value: 0x7F0E0734
-			public static int toastIcon = 2131625780;
+			// aapt resource value: 0x7F0E072C
+			public static int titleTextView = 2131625772;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int toastLinkLabel = 2131625781;
+			public static int toastHeaderText = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int toastSubheaderText = 2131625782;
+			public static int toastIcon = 2131625782;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E0737
+			public static int toastLinkLabel = 2131625783;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int transaction_amount_tv = 2131625809;
+			// aapt resource value: 0x7F0E0738
+			public static int toastSubheaderText = 2131625784;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int transaction_created_date_tv = 2131625810;
+			// aapt resource value: 0x7F0E073D
+			public static int toolbar = 2131625789;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int transaction_description_tv = 2131625811;
+			public static int transaction_amount_tv = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int transaction_expiration_tv = 2131625812;
+			public static int transaction_created_date_tv = 2131625812;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int transaction_icon_fl = 2131625813;
+			public static int transaction_description_tv = 2131625813;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int transaction_icon_iv = 2131625814;
+			public static int transaction_expiration_tv = 2131625814;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int transaction_reservation_tv = 2131625815;
+			public static int transaction_icon_fl = 2131625815;
+			
+			// aapt resource value: 0x7F0E0758
+			public static int transaction_icon_iv = 2131625816;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int ttp_add_protection_linearlayout = 2131625817;
-			
-			// aapt resource value: 0x7F0E075A
-			public static int ttp_add_protection_radiobutton = 2131625818;
+			public static int transaction_reservation_tv = 2131625817;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int ttp_add_protection_title_textview = 2131625819;
+			public static int ttp_add_protection_linearlayout = 2131625819;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int ttp_add_protection_value_textview = 2131625820;
+			public static int ttp_add_protection_radiobutton = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int ttp_description_textview = 2131625821;
+			public static int ttp_add_protection_title_textview = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int ttp_non_refundable_linearlayout = 2131625822;
+			public static int ttp_add_protection_value_textview = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int ttp_non_refundable_radiobutton = 2131625823;
+			public static int ttp_description_textview = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int ttp_non_refundable_title_textview = 2131625824;
+			public static int ttp_non_refundable_linearlayout = 2131625824;
 			
 			// aapt resource value: 0x7F0E0761
-			public static int ttp_non_refundable_value_textview = 2131625825;
+			public static int ttp_non_refundable_radiobutton = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int ttp_policy_textview = 2131625826;
+			public static int ttp_non_refundable_title_textview = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int ttp_title_textview = 2131625827;
+			public static int ttp_non_refundable_value_textview = 2131625827;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int two_golfers_option = 2131625871;
+			// aapt resource value: 0x7F0E0764
+			public static int ttp_policy_textview = 2131625828;
 			
-			// aapt resource value: 0x7F0E07A2
-			public static int upsaleHeaderText = 2131625890;
+			// aapt resource value: 0x7F0E0765
+			public static int ttp_title_textview = 2131625829;
 			
-			// aapt resource value: 0x7F0E07A3
-			public static int upsaleSubheaderText = 2131625891;
+			// aapt resource value: 0x7F0E0791
+			public static int two_golfers_option = 2131625873;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int use_add_header = 2131625892;
+			public static int upsaleHeaderText = 2131625892;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int use_header = 2131625893;
+			public static int upsaleSubheaderText = 2131625893;
 			
-			// aapt resource value: 0x7F0E07BB
-			public static int valueTextView = 2131625915;
+			// aapt resource value: 0x7F0E07A6
+			public static int use_add_header = 2131625894;
 			
-			// aapt resource value: 0x7F0E07C7
-			public static int viewBlocker = 2131625927;
+			// aapt resource value: 0x7F0E07A7
+			public static int use_header = 2131625895;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int viewSwitcher = 2131625930;
+			// aapt resource value: 0x7F0E07BD
+			public static int valueTextView = 2131625917;
 			
-			// aapt resource value: 0x7F0E07D0
-			public static int vipContinueButton = 2131625936;
+			// aapt resource value: 0x7F0E07C9
+			public static int viewBlocker = 2131625929;
 			
-			// aapt resource value: 0x7F0E07D1
-			public static int vipWebView = 2131625937;
+			// aapt resource value: 0x7F0E07CC
+			public static int viewSwitcher = 2131625932;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int vip_button_label = 2131625938;
+			public static int vipContinueButton = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int vip_rewards_action = 2131625939;
+			public static int vipWebView = 2131625939;
 			
 			// aapt resource value: 0x7F0E07D4
-			public static int vip_rewards_label = 2131625940;
+			public static int vip_button_label = 2131625940;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int vip_rewards_title = 2131625941;
+			public static int vip_rewards_action = 2131625941;
 			
 			// aapt resource value: 0x7F0E07D6
-			public static int vip_text = 2131625942;
+			public static int vip_rewards_label = 2131625942;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int vip_web_view = 2131625943;
+			public static int vip_rewards_title = 2131625943;
 			
 			// aapt resource value: 0x7F0E07D8
-			public static int vip_web_view_done = 2131625944;
+			public static int vip_text = 2131625944;
 			
 			// aapt resource value: 0x7F0E07D9
-			public static int vox_toggle = 2131625945;
+			public static int vip_web_view = 2131625945;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int walletImageView = 2131625949;
+			// aapt resource value: 0x7F0E07DA
+			public static int vip_web_view_done = 2131625946;
+			
+			// aapt resource value: 0x7F0E07DB
+			public static int vox_toggle = 2131625947;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int web_view = 2131625951;
+			public static int walletImageView = 2131625951;
 			
-			// aapt resource value: 0x7F0E07E2
-			public static int weekday_details = 2131625954;
+			// aapt resource value: 0x7F0E07E1
+			public static int web_view = 2131625953;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int write_course_review = 2131625961;
+			// aapt resource value: 0x7F0E07E4
+			public static int weekday_details = 2131625956;
+			
+			// aapt resource value: 0x7F0E07EB
+			public static int write_course_review = 2131625963;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

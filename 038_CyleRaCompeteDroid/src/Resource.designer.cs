@@ -2562,1145 +2562,1145 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F0E0484
 			public static int map_container = 2131625092;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
-			
-			// aapt resource value: 0x7F0E049E
-			public static int messageButton = 2131625118;
-			
 			// aapt resource value: 0x7F0E049F
-			public static int messageDescriptionTextView = 2131625119;
+			public static int message = 2131625119;
+			
+			// aapt resource value: 0x7F0E04A0
+			public static int messageButton = 2131625120;
 			
 			// aapt resource value: 0x7F0E04A1
-			public static int messageTitleTextView = 2131625121;
+			public static int messageDescriptionTextView = 2131625121;
 			
 			// aapt resource value: 0x7F0E04A3
-			public static int message_error_label = 2131625123;
+			public static int messageTitleTextView = 2131625123;
 			
-			// aapt resource value: 0x7F0E04A6
-			public static int modifyRound_addGamesBtn = 2131625126;
-			
-			// aapt resource value: 0x7F0E04A7
-			public static int modifyRound_confirmBtn = 2131625127;
+			// aapt resource value: 0x7F0E04A5
+			public static int message_error_label = 2131625125;
 			
 			// aapt resource value: 0x7F0E04A8
-			public static int modifyRound_gamesChallengesBtn = 2131625128;
+			public static int modifyRound_addGamesBtn = 2131625128;
 			
 			// aapt resource value: 0x7F0E04A9
-			public static int modifyRound_golfersBtn = 2131625129;
+			public static int modifyRound_confirmBtn = 2131625129;
 			
 			// aapt resource value: 0x7F0E04AA
-			public static int modifyRound_privateCheckbox = 2131625130;
+			public static int modifyRound_gamesChallengesBtn = 2131625130;
 			
 			// aapt resource value: 0x7F0E04AB
-			public static int modifyRound_privateContainer = 2131625131;
+			public static int modifyRound_golfersBtn = 2131625131;
 			
 			// aapt resource value: 0x7F0E04AC
-			public static int modifyRound_privateDescription = 2131625132;
+			public static int modifyRound_privateCheckbox = 2131625132;
 			
 			// aapt resource value: 0x7F0E04AD
-			public static int modifyRound_privateLockImage = 2131625133;
+			public static int modifyRound_privateContainer = 2131625133;
 			
 			// aapt resource value: 0x7F0E04AE
-			public static int modifyRound_privateTitle = 2131625134;
+			public static int modifyRound_privateDescription = 2131625134;
 			
 			// aapt resource value: 0x7F0E04AF
-			public static int modifyRound_publicCheckbox = 2131625135;
+			public static int modifyRound_privateLockImage = 2131625135;
 			
 			// aapt resource value: 0x7F0E04B0
-			public static int modifyRound_publicContainer = 2131625136;
+			public static int modifyRound_privateTitle = 2131625136;
 			
 			// aapt resource value: 0x7F0E04B1
-			public static int modifyRound_publicDescription = 2131625137;
+			public static int modifyRound_publicCheckbox = 2131625137;
 			
 			// aapt resource value: 0x7F0E04B2
-			public static int modifyRound_publicLockImage = 2131625138;
+			public static int modifyRound_publicContainer = 2131625138;
 			
 			// aapt resource value: 0x7F0E04B3
-			public static int modifyRound_publicTitle = 2131625139;
+			public static int modifyRound_publicDescription = 2131625139;
 			
 			// aapt resource value: 0x7F0E04B4
-			public static int modifyRound_toggleGroup = 2131625140;
+			public static int modifyRound_publicLockImage = 2131625140;
 			
 			// aapt resource value: 0x7F0E04B5
-			public static int modifyRound_viewPager = 2131625141;
+			public static int modifyRound_publicTitle = 2131625141;
 			
-			// aapt resource value: 0x7F0E04BB
-			public static int myCompLabel = 2131625147;
+			// aapt resource value: 0x7F0E04B6
+			public static int modifyRound_toggleGroup = 2131625142;
+			
+			// aapt resource value: 0x7F0E04B7
+			public static int modifyRound_viewPager = 2131625143;
 			
 			// aapt resource value: 0x7F0E04BD
-			public static int my_competitions_list = 2131625149;
-			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			public static int myCompLabel = 2131625149;
 			
 			// aapt resource value: 0x7F0E04BF
-			public static int nameLabel = 2131625151;
+			public static int my_competitions_list = 2131625151;
 			
 			// aapt resource value: 0x7F0E04C0
-			public static int nameProfile = 2131625152;
+			public static int name = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C1
-			public static int nameText = 2131625153;
+			public static int nameLabel = 2131625153;
 			
 			// aapt resource value: 0x7F0E04C2
-			public static int nameTextLabel = 2131625154;
+			public static int nameProfile = 2131625154;
 			
-			// aapt resource value: 0x7F0E04C5
-			public static int name_label = 2131625157;
+			// aapt resource value: 0x7F0E04C3
+			public static int nameText = 2131625155;
+			
+			// aapt resource value: 0x7F0E04C4
+			public static int nameTextLabel = 2131625156;
 			
 			// aapt resource value: 0x7F0E04C7
-			public static int navigation_bar = 2131625159;
-			
-			// aapt resource value: 0x7F0E04C8
-			public static int navigation_bar_left_button = 2131625160;
+			public static int name_label = 2131625159;
 			
 			// aapt resource value: 0x7F0E04C9
-			public static int navigation_bar_right_button = 2131625161;
+			public static int navigation_bar = 2131625161;
 			
 			// aapt resource value: 0x7F0E04CA
-			public static int navigation_bar_title_button = 2131625162;
+			public static int navigation_bar_left_button = 2131625162;
 			
-			// aapt resource value: 0x7F0E04CD
-			public static int netValueTextView = 2131625165;
+			// aapt resource value: 0x7F0E04CB
+			public static int navigation_bar_right_button = 2131625163;
 			
-			// aapt resource value: 0x7F0E04CE
-			public static int net_container = 2131625166;
+			// aapt resource value: 0x7F0E04CC
+			public static int navigation_bar_title_button = 2131625164;
 			
 			// aapt resource value: 0x7F0E04CF
-			public static int net_image = 2131625167;
+			public static int netValueTextView = 2131625167;
 			
 			// aapt resource value: 0x7F0E04D0
-			public static int net_label = 2131625168;
+			public static int net_container = 2131625168;
 			
 			// aapt resource value: 0x7F0E04D1
-			public static int net_to_par_container_view = 2131625169;
+			public static int net_image = 2131625169;
 			
 			// aapt resource value: 0x7F0E04D2
-			public static int net_to_par_label = 2131625170;
+			public static int net_label = 2131625170;
 			
 			// aapt resource value: 0x7F0E04D3
-			public static int network_image_view_current_url = 2131625171;
+			public static int net_to_par_container_view = 2131625171;
 			
 			// aapt resource value: 0x7F0E04D4
-			public static int network_image_view_loading_url = 2131625172;
+			public static int net_to_par_label = 2131625172;
 			
 			// aapt resource value: 0x7F0E04D5
-			public static int newBadge = 2131625173;
+			public static int network_image_view_current_url = 2131625173;
 			
-			// aapt resource value: 0x7F0E04DC
-			public static int notice_text_view = 2131625180;
+			// aapt resource value: 0x7F0E04D6
+			public static int network_image_view_loading_url = 2131625174;
 			
-			// aapt resource value: 0x7F0E04E5
-			public static int openHomepageBtn = 2131625189;
+			// aapt resource value: 0x7F0E04D7
+			public static int newBadge = 2131625175;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int optin_desc = 2131625190;
+			// aapt resource value: 0x7F0E04DE
+			public static int notice_text_view = 2131625182;
 			
 			// aapt resource value: 0x7F0E04E7
-			public static int optin_header = 2131625191;
+			public static int openHomepageBtn = 2131625191;
 			
 			// aapt resource value: 0x7F0E04E8
-			public static int optin_sub_header = 2131625192;
+			public static int optin_desc = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int optin_switch = 2131625193;
+			public static int optin_header = 2131625193;
+			
+			// aapt resource value: 0x7F0E04EA
+			public static int optin_sub_header = 2131625194;
 			
 			// aapt resource value: 0x7F0E04EB
-			public static int option1 = 2131625195;
-			
-			// aapt resource value: 0x7F0E04EC
-			public static int option2 = 2131625196;
+			public static int optin_switch = 2131625195;
 			
 			// aapt resource value: 0x7F0E04ED
-			public static int option3 = 2131625197;
+			public static int option1 = 2131625197;
 			
-			// aapt resource value: 0x7F0E04F3
-			public static int order_img = 2131625203;
+			// aapt resource value: 0x7F0E04EE
+			public static int option2 = 2131625198;
 			
-			// aapt resource value: 0x7F0E04F8
-			public static int outerCardView = 2131625208;
+			// aapt resource value: 0x7F0E04EF
+			public static int option3 = 2131625199;
+			
+			// aapt resource value: 0x7F0E04F5
+			public static int order_img = 2131625205;
 			
 			// aapt resource value: 0x7F0E04FA
-			public static int overflowMenu = 2131625210;
+			public static int outerCardView = 2131625210;
 			
-			// aapt resource value: 0x7F0E0505
-			public static int parentFrameLayout = 2131625221;
+			// aapt resource value: 0x7F0E04FC
+			public static int overflowMenu = 2131625212;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int passwordEd = 2131625228;
-			
-			// aapt resource value: 0x7F0E050D
-			public static int passwordRecoveryEmailEditText = 2131625229;
+			// aapt resource value: 0x7F0E0507
+			public static int parentFrameLayout = 2131625223;
 			
 			// aapt resource value: 0x7F0E050E
-			public static int passwordRecoverySendButton = 2131625230;
+			public static int passwordEd = 2131625230;
 			
 			// aapt resource value: 0x7F0E050F
-			public static int passwordRecoverySubTitleTextView = 2131625231;
+			public static int passwordRecoveryEmailEditText = 2131625231;
 			
 			// aapt resource value: 0x7F0E0510
-			public static int passwordRecoveryTitleTextView = 2131625232;
+			public static int passwordRecoverySendButton = 2131625232;
 			
 			// aapt resource value: 0x7F0E0511
-			public static int password_ed = 2131625233;
+			public static int passwordRecoverySubTitleTextView = 2131625233;
 			
-			// aapt resource value: 0x7F0E0525
-			public static int payoutAmountTextView = 2131625253;
+			// aapt resource value: 0x7F0E0512
+			public static int passwordRecoveryTitleTextView = 2131625234;
 			
-			// aapt resource value: 0x7F0E0526
-			public static int payoutEmptyTextView = 2131625254;
+			// aapt resource value: 0x7F0E0513
+			public static int password_ed = 2131625235;
 			
 			// aapt resource value: 0x7F0E0527
-			public static int payoutHeaderTextView = 2131625255;
+			public static int payoutAmountTextView = 2131625255;
 			
 			// aapt resource value: 0x7F0E0528
-			public static int payoutNameTextView = 2131625256;
+			public static int payoutEmptyTextView = 2131625256;
 			
 			// aapt resource value: 0x7F0E0529
-			public static int payoutPendingBodyTextView = 2131625257;
+			public static int payoutHeaderTextView = 2131625257;
 			
 			// aapt resource value: 0x7F0E052A
-			public static int payoutPendingHeaderTextView = 2131625258;
+			public static int payoutNameTextView = 2131625258;
 			
 			// aapt resource value: 0x7F0E052B
-			public static int payout_description_label = 2131625259;
+			public static int payoutPendingBodyTextView = 2131625259;
 			
 			// aapt resource value: 0x7F0E052C
-			public static int payouts_recyclerView = 2131625260;
+			public static int payoutPendingHeaderTextView = 2131625260;
 			
 			// aapt resource value: 0x7F0E052D
-			public static int pb_editPhoto = 2131625261;
+			public static int payout_description_label = 2131625261;
 			
-			// aapt resource value: 0x7F0E053B
-			public static int penalties_picker = 2131625275;
+			// aapt resource value: 0x7F0E052E
+			public static int payouts_recyclerView = 2131625262;
 			
-			// aapt resource value: 0x7F0E053C
-			public static int pendingLayout = 2131625276;
+			// aapt resource value: 0x7F0E052F
+			public static int pb_editPhoto = 2131625263;
 			
 			// aapt resource value: 0x7F0E053D
-			public static int pendingTag = 2131625277;
+			public static int penalties_picker = 2131625277;
 			
 			// aapt resource value: 0x7F0E053E
-			public static int pendingTextView = 2131625278;
+			public static int pendingLayout = 2131625278;
 			
 			// aapt resource value: 0x7F0E053F
-			public static int pending_layout = 2131625279;
+			public static int pendingTag = 2131625279;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int phoneNumberEd = 2131625282;
+			// aapt resource value: 0x7F0E0540
+			public static int pendingTextView = 2131625280;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phoneNumberField = 2131625283;
+			// aapt resource value: 0x7F0E0541
+			public static int pending_layout = 2131625281;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberFieldLayout = 2131625284;
+			public static int phoneNumberEd = 2131625284;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int phone_number_ed = 2131625288;
+			// aapt resource value: 0x7F0E0545
+			public static int phoneNumberField = 2131625285;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int phone_number_il = 2131625289;
+			// aapt resource value: 0x7F0E0546
+			public static int phoneNumberFieldLayout = 2131625286;
 			
 			// aapt resource value: 0x7F0E054A
-			public static int photo_description = 2131625290;
+			public static int phone_number_ed = 2131625290;
 			
 			// aapt resource value: 0x7F0E054B
-			public static int photo_subTitle = 2131625291;
+			public static int phone_number_il = 2131625291;
 			
 			// aapt resource value: 0x7F0E054C
-			public static int photo_subtitle = 2131625292;
+			public static int photo_description = 2131625292;
 			
 			// aapt resource value: 0x7F0E054D
-			public static int photo_title = 2131625293;
+			public static int photo_subTitle = 2131625293;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int placeholderImageView = 2131625298;
+			// aapt resource value: 0x7F0E054E
+			public static int photo_subtitle = 2131625294;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int playStyleContainerView = 2131625299;
+			// aapt resource value: 0x7F0E054F
+			public static int photo_title = 2131625295;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int playStyleOptionTextView = 2131625300;
+			public static int placeholderImageView = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int playStyleOptionsView = 2131625301;
+			public static int playStyleContainerView = 2131625301;
 			
 			// aapt resource value: 0x7F0E0556
-			public static int playerImage = 2131625302;
+			public static int playStyleOptionTextView = 2131625302;
 			
 			// aapt resource value: 0x7F0E0557
-			public static int playerImageView = 2131625303;
+			public static int playStyleOptionsView = 2131625303;
+			
+			// aapt resource value: 0x7F0E0558
+			public static int playerImage = 2131625304;
 			
 			// aapt resource value: 0x7F0E0559
-			public static int playerNameLabel = 2131625305;
-			
-			// aapt resource value: 0x7F0E055A
-			public static int playerNameTextView = 2131625306;
+			public static int playerImageView = 2131625305;
 			
 			// aapt resource value: 0x7F0E055B
-			public static int player_header_label = 2131625307;
+			public static int playerNameLabel = 2131625307;
 			
-			// aapt resource value: 0x7F0E055E
-			public static int playersText = 2131625310;
+			// aapt resource value: 0x7F0E055C
+			public static int playerNameTextView = 2131625308;
 			
-			// aapt resource value: 0x7F0E055F
-			public static int players_container_view = 2131625311;
+			// aapt resource value: 0x7F0E055D
+			public static int player_header_label = 2131625309;
 			
 			// aapt resource value: 0x7F0E0560
-			public static int players_scrollview = 2131625312;
+			public static int playersText = 2131625312;
 			
 			// aapt resource value: 0x7F0E0561
-			public static int playingWithFavorite = 2131625313;
+			public static int players_container_view = 2131625313;
 			
 			// aapt resource value: 0x7F0E0562
-			public static int plusSwitch = 2131625314;
+			public static int players_scrollview = 2131625314;
 			
 			// aapt resource value: 0x7F0E0563
-			public static int plus_handicap_radio = 2131625315;
+			public static int playingWithFavorite = 2131625315;
 			
 			// aapt resource value: 0x7F0E0564
-			public static int plus_handicap_symbol = 2131625316;
+			public static int plusSwitch = 2131625316;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_title = 2131625317;
+			public static int plus_handicap_radio = 2131625317;
 			
 			// aapt resource value: 0x7F0E0566
-			public static int png_defaultProfile = 2131625318;
+			public static int plus_handicap_symbol = 2131625318;
 			
 			// aapt resource value: 0x7F0E0567
-			public static int point_container = 2131625319;
+			public static int plus_handicap_title = 2131625319;
 			
 			// aapt resource value: 0x7F0E0568
-			public static int point_image = 2131625320;
+			public static int png_defaultProfile = 2131625320;
 			
 			// aapt resource value: 0x7F0E0569
-			public static int point_label = 2131625321;
+			public static int point_container = 2131625321;
 			
-			// aapt resource value: 0x7F0E0573
-			public static int popupSubtitleLabel = 2131625331;
+			// aapt resource value: 0x7F0E056A
+			public static int point_image = 2131625322;
 			
-			// aapt resource value: 0x7F0E0574
-			public static int pos_header_label = 2131625332;
+			// aapt resource value: 0x7F0E056B
+			public static int point_label = 2131625323;
 			
 			// aapt resource value: 0x7F0E0575
-			public static int positionTextView = 2131625333;
+			public static int popupSubtitleLabel = 2131625333;
 			
 			// aapt resource value: 0x7F0E0576
-			public static int position_container = 2131625334;
+			public static int pos_header_label = 2131625334;
 			
 			// aapt resource value: 0x7F0E0577
-			public static int position_label = 2131625335;
+			public static int positionTextView = 2131625335;
 			
 			// aapt resource value: 0x7F0E0578
-			public static int positioningView = 2131625336;
+			public static int position_container = 2131625336;
 			
 			// aapt resource value: 0x7F0E0579
-			public static int postBtn = 2131625337;
+			public static int position_label = 2131625337;
 			
 			// aapt resource value: 0x7F0E057A
-			public static int postalCodeField = 2131625338;
+			public static int positioningView = 2131625338;
 			
 			// aapt resource value: 0x7F0E057B
-			public static int postalCodeFieldLayout = 2131625339;
+			public static int postBtn = 2131625339;
 			
-			// aapt resource value: 0x7F0E0588
-			public static int primaryActionButton = 2131625352;
+			// aapt resource value: 0x7F0E057C
+			public static int postalCodeField = 2131625340;
 			
-			// aapt resource value: 0x7F0E0589
-			public static int primaryBtn = 2131625353;
+			// aapt resource value: 0x7F0E057D
+			public static int postalCodeFieldLayout = 2131625341;
+			
+			// aapt resource value: 0x7F0E058A
+			public static int primaryActionButton = 2131625354;
 			
 			// aapt resource value: 0x7F0E058B
-			public static int primaryImage = 2131625355;
+			public static int primaryBtn = 2131625355;
 			
-			// aapt resource value: 0x7F0E058C
-			public static int primaryImg = 2131625356;
+			// aapt resource value: 0x7F0E058D
+			public static int primaryImage = 2131625357;
 			
 			// aapt resource value: 0x7F0E058E
-			public static int primary_action_button = 2131625358;
+			public static int primaryImg = 2131625358;
 			
-			// aapt resource value: 0x7F0E058F
-			public static int primary_btn = 2131625359;
+			// aapt resource value: 0x7F0E0590
+			public static int primary_action_button = 2131625360;
 			
 			// aapt resource value: 0x7F0E0591
-			public static int privacy_green_check = 2131625361;
-			
-			// aapt resource value: 0x7F0E0592
-			public static int privacy_loading = 2131625362;
+			public static int primary_btn = 2131625361;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int privacy_settings_description = 2131625363;
+			public static int privacy_green_check = 2131625363;
 			
 			// aapt resource value: 0x7F0E0594
-			public static int privacy_settings_recyclerView = 2131625364;
+			public static int privacy_loading = 2131625364;
 			
 			// aapt resource value: 0x7F0E0595
-			public static int privacy_settings_value = 2131625365;
+			public static int privacy_settings_description = 2131625365;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int privacy_settings_value_description = 2131625366;
+			public static int privacy_settings_recyclerView = 2131625366;
 			
 			// aapt resource value: 0x7F0E0597
-			public static int privacy_settings_values_recycler_view = 2131625367;
+			public static int privacy_settings_value = 2131625367;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int privacy_toolbar = 2131625368;
+			public static int privacy_settings_value_description = 2131625368;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int profileActionButton = 2131625371;
+			// aapt resource value: 0x7F0E0599
+			public static int privacy_settings_values_recycler_view = 2131625369;
 			
-			// aapt resource value: 0x7F0E059C
-			public static int profile_badge_container = 2131625372;
+			// aapt resource value: 0x7F0E059A
+			public static int privacy_toolbar = 2131625370;
 			
 			// aapt resource value: 0x7F0E059D
-			public static int profile_badge_image = 2131625373;
+			public static int profileActionButton = 2131625373;
 			
 			// aapt resource value: 0x7F0E059E
-			public static int profile_badge_number_text = 2131625374;
+			public static int profile_badge_container = 2131625374;
 			
 			// aapt resource value: 0x7F0E059F
-			public static int profile_firstname_lastname = 2131625375;
+			public static int profile_badge_image = 2131625375;
 			
 			// aapt resource value: 0x7F0E05A0
-			public static int profile_image = 2131625376;
+			public static int profile_badge_number_text = 2131625376;
 			
 			// aapt resource value: 0x7F0E05A1
-			public static int profile_img = 2131625377;
+			public static int profile_firstname_lastname = 2131625377;
 			
 			// aapt resource value: 0x7F0E05A2
-			public static int profile_initials_view = 2131625378;
+			public static int profile_image = 2131625378;
 			
 			// aapt resource value: 0x7F0E05A3
-			public static int progressBar = 2131625379;
+			public static int profile_img = 2131625379;
 			
-			// aapt resource value: 0x7F0E05BD
-			public static int promptLayout = 2131625405;
+			// aapt resource value: 0x7F0E05A4
+			public static int profile_initials_view = 2131625380;
 			
-			// aapt resource value: 0x7F0E05BE
-			public static int promptText = 2131625406;
+			// aapt resource value: 0x7F0E05A5
+			public static int progressBar = 2131625381;
 			
 			// aapt resource value: 0x7F0E05BF
-			public static int providerLogo = 2131625407;
+			public static int promptLayout = 2131625407;
 			
 			// aapt resource value: 0x7F0E05C0
-			public static int publicBtn = 2131625408;
+			public static int promptText = 2131625408;
+			
+			// aapt resource value: 0x7F0E05C1
+			public static int providerLogo = 2131625409;
 			
 			// aapt resource value: 0x7F0E05C2
-			public static int purchaseHandicapIndexImage = 2131625410;
+			public static int publicBtn = 2131625410;
 			
 			// aapt resource value: 0x7F0E05C4
-			public static int purchase_handicap_index = 2131625412;
+			public static int purchaseHandicapIndexImage = 2131625412;
 			
-			// aapt resource value: 0x7F0E05C8
-			public static int putts_picker = 2131625416;
+			// aapt resource value: 0x7F0E05C6
+			public static int purchase_handicap_index = 2131625414;
 			
-			// aapt resource value: 0x7F0E05CB
-			public static int quick_back = 2131625419;
-			
-			// aapt resource value: 0x7F0E05CC
-			public static int quick_done = 2131625420;
+			// aapt resource value: 0x7F0E05CA
+			public static int putts_picker = 2131625418;
 			
 			// aapt resource value: 0x7F0E05CD
-			public static int quick_next = 2131625421;
+			public static int quick_back = 2131625421;
 			
 			// aapt resource value: 0x7F0E05CE
-			public static int quick_num_0_btn = 2131625422;
+			public static int quick_done = 2131625422;
 			
 			// aapt resource value: 0x7F0E05CF
-			public static int quick_num_1_btn = 2131625423;
+			public static int quick_next = 2131625423;
 			
 			// aapt resource value: 0x7F0E05D0
-			public static int quick_num_2_btn = 2131625424;
+			public static int quick_num_0_btn = 2131625424;
 			
 			// aapt resource value: 0x7F0E05D1
-			public static int quick_num_3_btn = 2131625425;
+			public static int quick_num_1_btn = 2131625425;
 			
 			// aapt resource value: 0x7F0E05D2
-			public static int quick_num_4_btn = 2131625426;
+			public static int quick_num_2_btn = 2131625426;
 			
 			// aapt resource value: 0x7F0E05D3
-			public static int quick_num_5_btn = 2131625427;
+			public static int quick_num_3_btn = 2131625427;
 			
 			// aapt resource value: 0x7F0E05D4
-			public static int quick_num_6_btn = 2131625428;
+			public static int quick_num_4_btn = 2131625428;
 			
 			// aapt resource value: 0x7F0E05D5
-			public static int quick_num_7_btn = 2131625429;
+			public static int quick_num_5_btn = 2131625429;
 			
 			// aapt resource value: 0x7F0E05D6
-			public static int quick_num_8_btn = 2131625430;
+			public static int quick_num_6_btn = 2131625430;
 			
 			// aapt resource value: 0x7F0E05D7
-			public static int quick_num_9_btn = 2131625431;
+			public static int quick_num_7_btn = 2131625431;
 			
 			// aapt resource value: 0x7F0E05D8
-			public static int rangeText = 2131625432;
+			public static int quick_num_8_btn = 2131625432;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int ratingBar = 2131625438;
+			// aapt resource value: 0x7F0E05D9
+			public static int quick_num_9_btn = 2131625433;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int rb_star = 2131625444;
+			// aapt resource value: 0x7F0E05DA
+			public static int rangeText = 2131625434;
 			
-			// aapt resource value: 0x7F0E05F0
-			public static int recycler = 2131625456;
+			// aapt resource value: 0x7F0E05E0
+			public static int ratingBar = 2131625440;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05E6
+			public static int rb_star = 2131625446;
+			
+			// aapt resource value: 0x7F0E05F2
+			public static int recycler = 2131625458;
 			
 			// aapt resource value: 0x7F0E05F3
-			public static int recyclerView_challenges = 2131625459;
-			
-			// aapt resource value: 0x7F0E05F4
-			public static int recyclerView_scores = 2131625460;
+			public static int recyclerView = 2131625459;
 			
 			// aapt resource value: 0x7F0E05F5
-			public static int recyclerView_side_games = 2131625461;
+			public static int recyclerView_challenges = 2131625461;
 			
 			// aapt resource value: 0x7F0E05F6
-			public static int recycler_view = 2131625462;
+			public static int recyclerView_scores = 2131625462;
+			
+			// aapt resource value: 0x7F0E05F7
+			public static int recyclerView_side_games = 2131625463;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			public static int recycler_view = 2131625464;
 			
-			// aapt resource value: 0x7F0E0603
-			public static int regionHeader = 2131625475;
+			// aapt resource value: 0x7F0E05FA
+			public static int recyclerview = 2131625466;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int requestTag = 2131625480;
+			// aapt resource value: 0x7F0E0605
+			public static int regionHeader = 2131625477;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int resetPassword = 2131625485;
+			// aapt resource value: 0x7F0E060A
+			public static int requestTag = 2131625482;
 			
 			// aapt resource value: 0x7F0E060F
-			public static int reset_map_button = 2131625487;
+			public static int resetPassword = 2131625487;
 			
-			// aapt resource value: 0x7F0E0615
-			public static int review_app_close = 2131625493;
-			
-			// aapt resource value: 0x7F0E0616
-			public static int review_app_feedback_btn = 2131625494;
+			// aapt resource value: 0x7F0E0611
+			public static int reset_map_button = 2131625489;
 			
 			// aapt resource value: 0x7F0E0617
-			public static int review_app_home_btn = 2131625495;
+			public static int review_app_close = 2131625495;
 			
 			// aapt resource value: 0x7F0E0618
-			public static int review_app_message = 2131625496;
+			public static int review_app_feedback_btn = 2131625496;
 			
 			// aapt resource value: 0x7F0E0619
-			public static int review_app_message_count = 2131625497;
+			public static int review_app_home_btn = 2131625497;
 			
 			// aapt resource value: 0x7F0E061A
-			public static int review_app_rate_btn = 2131625498;
+			public static int review_app_message = 2131625498;
 			
 			// aapt resource value: 0x7F0E061B
-			public static int review_app_send_btn = 2131625499;
+			public static int review_app_message_count = 2131625499;
 			
 			// aapt resource value: 0x7F0E061C
-			public static int review_challenges_rv = 2131625500;
+			public static int review_app_rate_btn = 2131625500;
 			
 			// aapt resource value: 0x7F0E061D
-			public static int review_invite_layout = 2131625501;
+			public static int review_app_send_btn = 2131625501;
 			
-			// aapt resource value: 0x7F0E0631
-			public static int right_overlay_view = 2131625521;
+			// aapt resource value: 0x7F0E061E
+			public static int review_challenges_rv = 2131625502;
+			
+			// aapt resource value: 0x7F0E061F
+			public static int review_invite_layout = 2131625503;
 			
 			// aapt resource value: 0x7F0E0633
-			public static int root_view = 2131625523;
-			
-			// aapt resource value: 0x7F0E0634
-			public static int roundDescription = 2131625524;
+			public static int right_overlay_view = 2131625523;
 			
 			// aapt resource value: 0x7F0E0635
-			public static int roundDetail = 2131625525;
+			public static int root_view = 2131625525;
 			
 			// aapt resource value: 0x7F0E0636
-			public static int roundPlayCountLabel = 2131625526;
+			public static int roundDescription = 2131625526;
 			
 			// aapt resource value: 0x7F0E0637
-			public static int roundTitle = 2131625527;
+			public static int roundDetail = 2131625527;
 			
 			// aapt resource value: 0x7F0E0638
-			public static int roundTypeClickView = 2131625528;
+			public static int roundPlayCountLabel = 2131625528;
 			
 			// aapt resource value: 0x7F0E0639
-			public static int roundTypeEditText = 2131625529;
+			public static int roundTitle = 2131625529;
 			
 			// aapt resource value: 0x7F0E063A
-			public static int roundTypeInfo = 2131625530;
+			public static int roundTypeClickView = 2131625530;
 			
 			// aapt resource value: 0x7F0E063B
-			public static int roundTypeLayout = 2131625531;
+			public static int roundTypeEditText = 2131625531;
 			
 			// aapt resource value: 0x7F0E063C
-			public static int round_invitation_text_view = 2131625532;
+			public static int roundTypeInfo = 2131625532;
 			
 			// aapt resource value: 0x7F0E063D
-			public static int round_invite_contents = 2131625533;
+			public static int roundTypeLayout = 2131625533;
 			
 			// aapt resource value: 0x7F0E063E
-			public static int round_invite_usga_icon = 2131625534;
+			public static int round_invitation_text_view = 2131625534;
 			
 			// aapt resource value: 0x7F0E063F
-			public static int round_invite_verified_icon = 2131625535;
+			public static int round_invite_contents = 2131625535;
 			
 			// aapt resource value: 0x7F0E0640
-			public static int rvSelected = 2131625536;
+			public static int round_invite_usga_icon = 2131625536;
 			
 			// aapt resource value: 0x7F0E0641
-			public static int rv_settingsValues = 2131625537;
+			public static int round_invite_verified_icon = 2131625537;
 			
 			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			public static int rvSelected = 2131625538;
+			
+			// aapt resource value: 0x7F0E0643
+			public static int rv_settingsValues = 2131625539;
 			
 			// aapt resource value: 0x7F0E0644
-			public static int saveButton = 2131625540;
+			public static int save = 2131625540;
 			
 			// aapt resource value: 0x7F0E0646
-			public static int save_button = 2131625542;
+			public static int saveButton = 2131625542;
 			
-			// aapt resource value: 0x7F0E0647
-			public static int scoreChart = 2131625543;
+			// aapt resource value: 0x7F0E0648
+			public static int save_button = 2131625544;
 			
-			// aapt resource value: 0x7F0E064A
-			public static int score_mode_btn = 2131625546;
-			
-			// aapt resource value: 0x7F0E064B
-			public static int score_mode_container = 2131625547;
+			// aapt resource value: 0x7F0E0649
+			public static int scoreChart = 2131625545;
 			
 			// aapt resource value: 0x7F0E064C
-			public static int score_stats_view = 2131625548;
+			public static int score_mode_btn = 2131625548;
 			
-			// aapt resource value: 0x7F0E0651
-			public static int scorecard_stroke_adjust_container = 2131625553;
+			// aapt resource value: 0x7F0E064D
+			public static int score_mode_container = 2131625549;
 			
-			// aapt resource value: 0x7F0E0652
-			public static int scoresGames_acceptBtn = 2131625554;
+			// aapt resource value: 0x7F0E064E
+			public static int score_stats_view = 2131625550;
 			
 			// aapt resource value: 0x7F0E0653
-			public static int scoresGames_deleteBtn = 2131625555;
+			public static int scorecard_stroke_adjust_container = 2131625555;
 			
 			// aapt resource value: 0x7F0E0654
-			public static int scoresGames_gamesBtn = 2131625556;
+			public static int scoresGames_acceptBtn = 2131625556;
 			
 			// aapt resource value: 0x7F0E0655
-			public static int scoresGames_pastActions = 2131625557;
+			public static int scoresGames_deleteBtn = 2131625557;
 			
 			// aapt resource value: 0x7F0E0656
-			public static int scoresGames_scorecardBtn = 2131625558;
+			public static int scoresGames_gamesBtn = 2131625558;
 			
 			// aapt resource value: 0x7F0E0657
-			public static int scoresGames_toggleGroup = 2131625559;
+			public static int scoresGames_pastActions = 2131625559;
 			
 			// aapt resource value: 0x7F0E0658
-			public static int scoresGames_viewPager = 2131625560;
+			public static int scoresGames_scorecardBtn = 2131625560;
 			
 			// aapt resource value: 0x7F0E0659
-			public static int scoring_summary_container = 2131625561;
+			public static int scoresGames_toggleGroup = 2131625561;
 			
 			// aapt resource value: 0x7F0E065A
-			public static int scoring_text_view = 2131625562;
+			public static int scoresGames_viewPager = 2131625562;
+			
+			// aapt resource value: 0x7F0E065B
+			public static int scoring_summary_container = 2131625563;
 			
 			// aapt resource value: 0x7F0E065C
-			public static int scrollView = 2131625564;
+			public static int scoring_text_view = 2131625564;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int searchBar = 2131625565;
+			// aapt resource value: 0x7F0E065E
+			public static int scrollView = 2131625566;
 			
 			// aapt resource value: 0x7F0E065F
-			public static int searchView = 2131625567;
+			public static int searchBar = 2131625567;
 			
-			// aapt resource value: 0x7F0E0662
-			public static int secondEarnings = 2131625570;
-			
-			// aapt resource value: 0x7F0E0663
-			public static int secondImageView = 2131625571;
+			// aapt resource value: 0x7F0E0661
+			public static int searchView = 2131625569;
 			
 			// aapt resource value: 0x7F0E0664
-			public static int secondInitialsTCV = 2131625572;
+			public static int secondEarnings = 2131625572;
 			
 			// aapt resource value: 0x7F0E0665
-			public static int secondView = 2131625573;
+			public static int secondImageView = 2131625573;
 			
 			// aapt resource value: 0x7F0E0666
-			public static int secondaryActionButton = 2131625574;
+			public static int secondInitialsTCV = 2131625574;
 			
 			// aapt resource value: 0x7F0E0667
-			public static int secondary_action_button = 2131625575;
+			public static int secondView = 2131625575;
 			
 			// aapt resource value: 0x7F0E0668
-			public static int secondary_btn = 2131625576;
+			public static int secondaryActionButton = 2131625576;
 			
-			// aapt resource value: 0x7F0E066C
-			public static int sectionTitleTxt = 2131625580;
+			// aapt resource value: 0x7F0E0669
+			public static int secondary_action_button = 2131625577;
 			
-			// aapt resource value: 0x7F0E0672
-			public static int select_location_list = 2131625586;
+			// aapt resource value: 0x7F0E066A
+			public static int secondary_btn = 2131625578;
 			
-			// aapt resource value: 0x7F0E0673
-			public static int select_location_search = 2131625587;
+			// aapt resource value: 0x7F0E066E
+			public static int sectionTitleTxt = 2131625582;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int selectable = 2131625593;
+			// aapt resource value: 0x7F0E0674
+			public static int select_location_list = 2131625588;
 			
-			// aapt resource value: 0x7F0E067A
-			public static int selectedChallengesContainer = 2131625594;
+			// aapt resource value: 0x7F0E0675
+			public static int select_location_search = 2131625589;
 			
-			// aapt resource value: 0x7F0E067D
-			public static int sendButton = 2131625597;
+			// aapt resource value: 0x7F0E067B
+			public static int selectable = 2131625595;
 			
-			// aapt resource value: 0x7F0E067E
-			public static int sendInvitationBtn = 2131625598;
+			// aapt resource value: 0x7F0E067C
+			public static int selectedChallengesContainer = 2131625596;
 			
 			// aapt resource value: 0x7F0E067F
-			public static int separator = 2131625599;
+			public static int sendButton = 2131625599;
 			
-			// aapt resource value: 0x7F0E068A
-			public static int shareButton = 2131625610;
+			// aapt resource value: 0x7F0E0680
+			public static int sendInvitationBtn = 2131625600;
+			
+			// aapt resource value: 0x7F0E0681
+			public static int separator = 2131625601;
 			
 			// aapt resource value: 0x7F0E068C
-			public static int signUpButton = 2131625612;
+			public static int shareButton = 2131625612;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int skillLevelContainerView = 2131625615;
-			
-			// aapt resource value: 0x7F0E0690
-			public static int skillLevelField = 2131625616;
+			// aapt resource value: 0x7F0E068E
+			public static int signUpButton = 2131625614;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int skillLevelFieldLayout = 2131625617;
+			public static int skillLevelContainerView = 2131625617;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int skillLevelLabel = 2131625618;
+			public static int skillLevelField = 2131625618;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int skillLevelSpinner = 2131625619;
+			public static int skillLevelFieldLayout = 2131625619;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int solvitro_confirm = 2131625628;
+			// aapt resource value: 0x7F0E0694
+			public static int skillLevelLabel = 2131625620;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int solvitro_item_description = 2131625629;
+			// aapt resource value: 0x7F0E0695
+			public static int skillLevelSpinner = 2131625621;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int solvitro_item_status = 2131625630;
+			public static int solvitro_confirm = 2131625630;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int solvitro_item_switch = 2131625631;
+			public static int solvitro_item_description = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int solvitro_item_title = 2131625632;
+			public static int solvitro_item_status = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_list = 2131625633;
+			public static int solvitro_item_switch = 2131625633;
 			
-			// aapt resource value: 0x7F0E06AB
-			public static int space = 2131625643;
+			// aapt resource value: 0x7F0E06A2
+			public static int solvitro_item_title = 2131625634;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int spinner_country = 2131625648;
+			// aapt resource value: 0x7F0E06A3
+			public static int solvitro_list = 2131625635;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int spinner_state = 2131625649;
+			// aapt resource value: 0x7F0E06AD
+			public static int space = 2131625645;
 			
-			// aapt resource value: 0x7F0E06B5
-			public static int stageNameTextView = 2131625653;
+			// aapt resource value: 0x7F0E06B2
+			public static int spinner_country = 2131625650;
 			
-			// aapt resource value: 0x7F0E06B6
-			public static int stage_details_label = 2131625654;
+			// aapt resource value: 0x7F0E06B3
+			public static int spinner_state = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B7
-			public static int startBtn = 2131625655;
+			public static int stageNameTextView = 2131625655;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int stateField = 2131625661;
+			// aapt resource value: 0x7F0E06B8
+			public static int stage_details_label = 2131625656;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int stateFieldLayout = 2131625662;
+			// aapt resource value: 0x7F0E06B9
+			public static int startBtn = 2131625657;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int stateProvinceSpinner = 2131625663;
+			public static int stateField = 2131625663;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int state_label = 2131625664;
+			public static int stateFieldLayout = 2131625664;
 			
-			// aapt resource value: 0x7F0E06C3
-			public static int staticPlaceholderContainer = 2131625667;
+			// aapt resource value: 0x7F0E06C1
+			public static int stateProvinceSpinner = 2131625665;
 			
-			// aapt resource value: 0x7F0E06C4
-			public static int static_information_view_container = 2131625668;
+			// aapt resource value: 0x7F0E06C2
+			public static int state_label = 2131625666;
+			
+			// aapt resource value: 0x7F0E06C5
+			public static int staticPlaceholderContainer = 2131625669;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int status = 2131625670;
+			public static int static_information_view_container = 2131625670;
 			
-			// aapt resource value: 0x7F0E06C7
-			public static int statusText = 2131625671;
+			// aapt resource value: 0x7F0E06C8
+			public static int status = 2131625672;
 			
 			// aapt resource value: 0x7F0E06C9
-			public static int strokes_picker = 2131625673;
+			public static int statusText = 2131625673;
 			
-			// aapt resource value: 0x7F0E06CC
-			public static int subTitleTextView = 2131625676;
+			// aapt resource value: 0x7F0E06CB
+			public static int strokes_picker = 2131625675;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int subtitle = 2131625681;
+			// aapt resource value: 0x7F0E06CE
+			public static int subTitleTextView = 2131625678;
 			
-			// aapt resource value: 0x7F0E06D2
-			public static int subtitleLabel = 2131625682;
+			// aapt resource value: 0x7F0E06D3
+			public static int subtitle = 2131625683;
 			
 			// aapt resource value: 0x7F0E06D4
-			public static int subtitleTextLabel = 2131625684;
+			public static int subtitleLabel = 2131625684;
 			
 			// aapt resource value: 0x7F0E06D6
-			public static int subtitle_label = 2131625686;
+			public static int subtitleTextLabel = 2131625686;
 			
-			// aapt resource value: 0x7F0E06DE
-			public static int swipeContainer = 2131625694;
+			// aapt resource value: 0x7F0E06D8
+			public static int subtitle_label = 2131625688;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int swipeRefresh = 2131625696;
+			public static int swipeContainer = 2131625696;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int swipeRefreshLayout = 2131625697;
+			// aapt resource value: 0x7F0E06E2
+			public static int swipeRefresh = 2131625698;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int swipe_refresh = 2131625699;
+			public static int swipeRefreshLayout = 2131625699;
 			
-			// aapt resource value: 0x7F0E06E4
-			public static int swipe_refresh_layout = 2131625700;
+			// aapt resource value: 0x7F0E06E5
+			public static int swipe_refresh = 2131625701;
 			
-			// aapt resource value: 0x7F0E06E7
-			public static int switchTracking = 2131625703;
+			// aapt resource value: 0x7F0E06E6
+			public static int swipe_refresh_layout = 2131625702;
 			
-			// aapt resource value: 0x7F0E06E8
-			public static int switch_handicap = 2131625704;
+			// aapt resource value: 0x7F0E06E9
+			public static int switchTracking = 2131625705;
 			
 			// aapt resource value: 0x7F0E06EA
-			public static int switch_side_game_item_is_enabled = 2131625706;
-			
-			// aapt resource value: 0x7F0E06EB
-			public static int tabBarLy = 2131625707;
+			public static int switch_handicap = 2131625706;
 			
 			// aapt resource value: 0x7F0E06EC
-			public static int tabContainerLy = 2131625708;
+			public static int switch_side_game_item_is_enabled = 2131625708;
 			
-			// aapt resource value: 0x7F0E06F9
-			public static int teeInfoTextView = 2131625721;
+			// aapt resource value: 0x7F0E06ED
+			public static int tabBarLy = 2131625709;
 			
-			// aapt resource value: 0x7F0E0706
-			public static int text1 = 2131625734;
+			// aapt resource value: 0x7F0E06EE
+			public static int tabContainerLy = 2131625710;
 			
-			// aapt resource value: 0x7F0E0707
-			public static int text2 = 2131625735;
+			// aapt resource value: 0x7F0E06FB
+			public static int teeInfoTextView = 2131625723;
 			
 			// aapt resource value: 0x7F0E0708
-			public static int textCircleView = 2131625736;
+			public static int text1 = 2131625736;
 			
 			// aapt resource value: 0x7F0E0709
-			public static int textLabel = 2131625737;
+			public static int text2 = 2131625737;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int textView = 2131625738;
+			public static int textCircleView = 2131625738;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int textView2 = 2131625739;
+			public static int textLabel = 2131625739;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int textView3 = 2131625740;
+			public static int textView = 2131625740;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int textView5 = 2131625741;
+			public static int textView2 = 2131625741;
 			
 			// aapt resource value: 0x7F0E070E
-			public static int textViewMoreMenuItemTitle = 2131625742;
+			public static int textView3 = 2131625742;
 			
 			// aapt resource value: 0x7F0E070F
-			public static int textViewPublicProfileName = 2131625743;
+			public static int textView5 = 2131625743;
+			
+			// aapt resource value: 0x7F0E0710
+			public static int textViewMoreMenuItemTitle = 2131625744;
 			
 			// aapt resource value: 0x7F0E0711
-			public static int textViewTitle = 2131625745;
+			public static int textViewPublicProfileName = 2131625745;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int text_circle_view_guest = 2131625746;
+			// aapt resource value: 0x7F0E0713
+			public static int textViewTitle = 2131625747;
 			
-			// aapt resource value: 0x7F0E0715
-			public static int thirdEarnings = 2131625749;
-			
-			// aapt resource value: 0x7F0E0716
-			public static int thirdImageView = 2131625750;
+			// aapt resource value: 0x7F0E0714
+			public static int text_circle_view_guest = 2131625748;
 			
 			// aapt resource value: 0x7F0E0717
-			public static int thirdInitialsTCV = 2131625751;
+			public static int thirdEarnings = 2131625751;
 			
 			// aapt resource value: 0x7F0E0718
-			public static int thirdView = 2131625752;
+			public static int thirdImageView = 2131625752;
 			
-			// aapt resource value: 0x7F0E071C
-			public static int thru_header_label = 2131625756;
+			// aapt resource value: 0x7F0E0719
+			public static int thirdInitialsTCV = 2131625753;
 			
-			// aapt resource value: 0x7F0E071D
-			public static int thru_label = 2131625757;
+			// aapt resource value: 0x7F0E071A
+			public static int thirdView = 2131625754;
+			
+			// aapt resource value: 0x7F0E071E
+			public static int thru_header_label = 2131625758;
 			
 			// aapt resource value: 0x7F0E071F
-			public static int timeLabel = 2131625759;
+			public static int thru_label = 2131625759;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0721
+			public static int timeLabel = 2131625761;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int titleLabel = 2131625766;
+			// aapt resource value: 0x7F0E0727
+			public static int title = 2131625767;
 			
 			// aapt resource value: 0x7F0E0728
-			public static int titleText = 2131625768;
-			
-			// aapt resource value: 0x7F0E0729
-			public static int titleTextLabel = 2131625769;
+			public static int titleLabel = 2131625768;
 			
 			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			public static int titleText = 2131625770;
+			
+			// aapt resource value: 0x7F0E072B
+			public static int titleTextLabel = 2131625771;
 			
 			// aapt resource value: 0x7F0E072C
-			public static int title_label = 2131625772;
+			public static int titleTextView = 2131625772;
 			
 			// aapt resource value: 0x7F0E072E
-			public static int toParHeaderTextView = 2131625774;
-			
-			// aapt resource value: 0x7F0E072F
-			public static int toParTextView = 2131625775;
+			public static int title_label = 2131625774;
 			
 			// aapt resource value: 0x7F0E0730
-			public static int to_par_header_label = 2131625776;
+			public static int toParHeaderTextView = 2131625776;
 			
 			// aapt resource value: 0x7F0E0731
-			public static int to_par_label = 2131625777;
+			public static int toParTextView = 2131625777;
 			
-			// aapt resource value: 0x7F0E0737
-			public static int toast_alert = 2131625783;
+			// aapt resource value: 0x7F0E0732
+			public static int to_par_header_label = 2131625778;
 			
-			// aapt resource value: 0x7F0E0738
-			public static int toast_header = 2131625784;
+			// aapt resource value: 0x7F0E0733
+			public static int to_par_label = 2131625779;
 			
 			// aapt resource value: 0x7F0E0739
-			public static int toast_screen = 2131625785;
+			public static int toast_alert = 2131625785;
+			
+			// aapt resource value: 0x7F0E073A
+			public static int toast_header = 2131625786;
 			
 			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			public static int toast_screen = 2131625787;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int toolbarTitle = 2131625789;
+			public static int toolbar = 2131625789;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int toolbar_layout = 2131625790;
+			// aapt resource value: 0x7F0E073F
+			public static int toolbarTitle = 2131625791;
 			
-			// aapt resource value: 0x7F0E0742
-			public static int topMargin = 2131625794;
+			// aapt resource value: 0x7F0E0740
+			public static int toolbar_layout = 2131625792;
 			
-			// aapt resource value: 0x7F0E0748
-			public static int totalValueTextView = 2131625800;
+			// aapt resource value: 0x7F0E0744
+			public static int topMargin = 2131625796;
 			
-			// aapt resource value: 0x7F0E074E
-			public static int total_wager_text_view = 2131625806;
-			
-			// aapt resource value: 0x7F0E074F
-			public static int totals_container_view = 2131625807;
+			// aapt resource value: 0x7F0E074A
+			public static int totalValueTextView = 2131625802;
 			
 			// aapt resource value: 0x7F0E0750
-			public static int totals_scrollview = 2131625808;
+			public static int total_wager_text_view = 2131625808;
 			
-			// aapt resource value: 0x7F0E0766
-			public static int tv_account_settings = 2131625830;
+			// aapt resource value: 0x7F0E0751
+			public static int totals_container_view = 2131625809;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int tv_averageScoreLabel = 2131625831;
+			// aapt resource value: 0x7F0E0752
+			public static int totals_scrollview = 2131625810;
 			
 			// aapt resource value: 0x7F0E0768
-			public static int tv_course_address = 2131625832;
+			public static int tv_account_settings = 2131625832;
+			
+			// aapt resource value: 0x7F0E0769
+			public static int tv_averageScoreLabel = 2131625833;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int tv_course_title = 2131625834;
+			public static int tv_course_address = 2131625834;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int tv_friendCountLabel = 2131625839;
-			
-			// aapt resource value: 0x7F0E0770
-			public static int tv_game_amount = 2131625840;
+			// aapt resource value: 0x7F0E076C
+			public static int tv_course_title = 2131625836;
 			
 			// aapt resource value: 0x7F0E0771
-			public static int tv_game_description = 2131625841;
+			public static int tv_friendCountLabel = 2131625841;
 			
 			// aapt resource value: 0x7F0E0772
-			public static int tv_game_title = 2131625842;
+			public static int tv_game_amount = 2131625842;
 			
 			// aapt resource value: 0x7F0E0773
-			public static int tv_golfers_header = 2131625843;
+			public static int tv_game_description = 2131625843;
 			
-			// aapt resource value: 0x7F0E077C
-			public static int tv_player_SendInvites = 2131625852;
+			// aapt resource value: 0x7F0E0774
+			public static int tv_game_title = 2131625844;
 			
-			// aapt resource value: 0x7F0E077D
-			public static int tv_player_address = 2131625853;
+			// aapt resource value: 0x7F0E0775
+			public static int tv_golfers_header = 2131625845;
 			
 			// aapt resource value: 0x7F0E077E
-			public static int tv_player_initials = 2131625854;
+			public static int tv_player_SendInvites = 2131625854;
 			
 			// aapt resource value: 0x7F0E077F
-			public static int tv_player_name = 2131625855;
+			public static int tv_player_address = 2131625855;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int tv_privacySettingDescription = 2131625858;
+			// aapt resource value: 0x7F0E0780
+			public static int tv_player_initials = 2131625856;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int tv_reviewcount = 2131625859;
+			// aapt resource value: 0x7F0E0781
+			public static int tv_player_name = 2131625857;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int tv_roundPlayCountLabel = 2131625862;
+			// aapt resource value: 0x7F0E0784
+			public static int tv_privacySettingDescription = 2131625860;
 			
-			// aapt resource value: 0x7F0E0793
-			public static int txtViewAmount = 2131625875;
+			// aapt resource value: 0x7F0E0785
+			public static int tv_reviewcount = 2131625861;
 			
-			// aapt resource value: 0x7F0E0794
-			public static int txtViewDesc = 2131625876;
+			// aapt resource value: 0x7F0E0788
+			public static int tv_roundPlayCountLabel = 2131625864;
 			
 			// aapt resource value: 0x7F0E0795
-			public static int txtViewHandicap = 2131625877;
+			public static int txtViewAmount = 2131625877;
 			
 			// aapt resource value: 0x7F0E0796
-			public static int txtViewStatus = 2131625878;
+			public static int txtViewDesc = 2131625878;
 			
 			// aapt resource value: 0x7F0E0797
-			public static int txtViewTitle = 2131625879;
+			public static int txtViewHandicap = 2131625879;
+			
+			// aapt resource value: 0x7F0E0798
+			public static int txtViewStatus = 2131625880;
 			
 			// aapt resource value: 0x7F0E0799
-			public static int txt_handicap = 2131625881;
-			
-			// aapt resource value: 0x7F0E079A
-			public static int txt_handicap_index = 2131625882;
+			public static int txtViewTitle = 2131625881;
 			
 			// aapt resource value: 0x7F0E079B
-			public static int txt_handicap_subtitle = 2131625883;
+			public static int txt_handicap = 2131625883;
 			
-			// aapt resource value: 0x7F0E079F
-			public static int upArrow = 2131625887;
+			// aapt resource value: 0x7F0E079C
+			public static int txt_handicap_index = 2131625884;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int updateProfileButton = 2131625888;
+			// aapt resource value: 0x7F0E079D
+			public static int txt_handicap_subtitle = 2131625885;
 			
 			// aapt resource value: 0x7F0E07A1
-			public static int update_handicap_text = 2131625889;
+			public static int upArrow = 2131625889;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int userHour = 2131625894;
+			// aapt resource value: 0x7F0E07A2
+			public static int updateProfileButton = 2131625890;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int userImage = 2131625895;
+			// aapt resource value: 0x7F0E07A3
+			public static int update_handicap_text = 2131625891;
 			
 			// aapt resource value: 0x7F0E07A8
-			public static int userImageView = 2131625896;
+			public static int userHour = 2131625896;
 			
 			// aapt resource value: 0x7F0E07A9
-			public static int userInitialsTextView = 2131625897;
+			public static int userImage = 2131625897;
 			
 			// aapt resource value: 0x7F0E07AA
-			public static int userInitialsView = 2131625898;
+			public static int userImageView = 2131625898;
 			
 			// aapt resource value: 0x7F0E07AB
-			public static int userNameTextView = 2131625899;
+			public static int userInitialsTextView = 2131625899;
 			
 			// aapt resource value: 0x7F0E07AC
-			public static int userPhotoImageView = 2131625900;
+			public static int userInitialsView = 2131625900;
 			
 			// aapt resource value: 0x7F0E07AD
-			public static int userPhotoInitialsView = 2131625901;
+			public static int userNameTextView = 2131625901;
 			
 			// aapt resource value: 0x7F0E07AE
-			public static int userPhotoView = 2131625902;
+			public static int userPhotoImageView = 2131625902;
 			
 			// aapt resource value: 0x7F0E07AF
-			public static int user_circle_photo = 2131625903;
+			public static int userPhotoInitialsView = 2131625903;
 			
 			// aapt resource value: 0x7F0E07B0
-			public static int user_circle_text = 2131625904;
+			public static int userPhotoView = 2131625904;
+			
+			// aapt resource value: 0x7F0E07B1
+			public static int user_circle_photo = 2131625905;
 			
 			// aapt resource value: 0x7F0E07B2
-			public static int user_name_text = 2131625906;
-			
-			// aapt resource value: 0x7F0E07B3
-			public static int username = 2131625907;
+			public static int user_circle_text = 2131625906;
 			
 			// aapt resource value: 0x7F0E07B4
-			public static int usernameEd = 2131625908;
+			public static int user_name_text = 2131625908;
 			
 			// aapt resource value: 0x7F0E07B5
-			public static int usernameField = 2131625909;
+			public static int username = 2131625909;
 			
 			// aapt resource value: 0x7F0E07B6
-			public static int usernameFieldLayout = 2131625910;
+			public static int usernameEd = 2131625910;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int usernameLabel = 2131625911;
+			public static int usernameField = 2131625911;
 			
 			// aapt resource value: 0x7F0E07B8
-			public static int v_menu_action = 2131625912;
+			public static int usernameFieldLayout = 2131625912;
+			
+			// aapt resource value: 0x7F0E07B9
+			public static int usernameLabel = 2131625913;
 			
 			// aapt resource value: 0x7F0E07BA
-			public static int valueLabel = 2131625914;
+			public static int v_menu_action = 2131625914;
 			
-			// aapt resource value: 0x7F0E07C0
-			public static int verifiedIcon = 2131625920;
+			// aapt resource value: 0x7F0E07BC
+			public static int valueLabel = 2131625916;
 			
-			// aapt resource value: 0x7F0E07C1
-			public static int verifiedTextView = 2131625921;
+			// aapt resource value: 0x7F0E07C2
+			public static int verifiedIcon = 2131625922;
 			
 			// aapt resource value: 0x7F0E07C3
-			public static int vertical_scrollview = 2131625923;
+			public static int verifiedTextView = 2131625923;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int view = 2131625924;
+			// aapt resource value: 0x7F0E07C5
+			public static int vertical_scrollview = 2131625925;
 			
 			// aapt resource value: 0x7F0E07C6
-			public static int viewAnimator = 2131625926;
+			public static int view = 2131625926;
 			
 			// aapt resource value: 0x7F0E07C8
-			public static int viewDone = 2131625928;
-			
-			// aapt resource value: 0x7F0E07C9
-			public static int viewPager = 2131625929;
+			public static int viewAnimator = 2131625928;
 			
 			// aapt resource value: 0x7F0E07CA
-			public static int viewSwitcher = 2131625930;
+			public static int viewDone = 2131625930;
 			
-			// aapt resource value: 0x7F0E07DA
-			public static int wager_profile_image = 2131625946;
+			// aapt resource value: 0x7F0E07CB
+			public static int viewPager = 2131625931;
 			
-			// aapt resource value: 0x7F0E07DB
-			public static int wager_profile_image_cv = 2131625947;
+			// aapt resource value: 0x7F0E07CC
+			public static int viewSwitcher = 2131625932;
 			
 			// aapt resource value: 0x7F0E07DC
-			public static int wagers_info_layout = 2131625948;
+			public static int wager_profile_image = 2131625948;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int welteren_privacy_policy_description = 2131625955;
+			// aapt resource value: 0x7F0E07DD
+			public static int wager_profile_image_cv = 2131625949;
+			
+			// aapt resource value: 0x7F0E07DE
+			public static int wagers_info_layout = 2131625950;
 			
 			// aapt resource value: 0x7F0E07E5
-			public static int wind_arrow_view = 2131625957;
-			
-			// aapt resource value: 0x7F0E07E6
-			public static int wind_direction_label = 2131625958;
+			public static int welteren_privacy_policy_description = 2131625957;
 			
 			// aapt resource value: 0x7F0E07E7
-			public static int wind_speed_label = 2131625959;
+			public static int wind_arrow_view = 2131625959;
 			
-			// aapt resource value: 0x7F0E07EB
-			public static int xBtn = 2131625963;
+			// aapt resource value: 0x7F0E07E8
+			public static int wind_direction_label = 2131625960;
 			
-			// aapt resource value: 0x7F0E07EC
-			public static int xact_content = 2131625964;
+			// aapt resource value: 0x7F0E07E9
+			public static int wind_speed_label = 2131625961;
+			
+			// aapt resource value: 0x7F0E07ED
+			public static int xBtn = 2131625965;
 			
 			// aapt resource value: 0x7F0E07EE
-			public static int zipcodeEd = 2131625966;
+			public static int xact_content = 2131625966;
 			
-			// aapt resource value: 0x7F0E07EF
-			public static int zipcodeEdLayout = 2131625967;
+			// aapt resource value: 0x7F0E07F0
+			public static int zipcodeEd = 2131625968;
+			
+			// aapt resource value: 0x7F0E07F1
+			public static int zipcodeEdLayout = 2131625969;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -4486,62 +4486,62 @@ namespace CyleRa.Compete.Droid {
 			// aapt resource value: 0x7F040255
 			public static int load_more_communication_cell = 2130969173;
 			
-			// aapt resource value: 0x7F04025C
-			public static int nearby_competition_item = 2130969180;
+			// aapt resource value: 0x7F04025E
+			public static int nearby_competition_item = 2130969182;
 			
-			// aapt resource value: 0x7F040261
-			public static int own_competition_item = 2130969185;
+			// aapt resource value: 0x7F040263
+			public static int own_competition_item = 2130969187;
 			
-			// aapt resource value: 0x7F040268
-			public static int quick_round_join_v2 = 2130969192;
-			
-			// aapt resource value: 0x7F04026C
-			public static int review_round_wager_item = 2130969196;
-			
-			// aapt resource value: 0x7F04026D
-			public static int round_setup_update_player = 2130969197;
+			// aapt resource value: 0x7F04026A
+			public static int quick_round_join_v2 = 2130969194;
 			
 			// aapt resource value: 0x7F04026E
-			public static int row_guest_invitation_email = 2130969198;
+			public static int review_round_wager_item = 2130969198;
 			
 			// aapt resource value: 0x7F04026F
-			public static int scorecard_grid_total_cell = 2130969199;
+			public static int round_setup_update_player = 2130969199;
 			
-			// aapt resource value: 0x7F040272
-			public static int select_challenges_layout = 2130969202;
+			// aapt resource value: 0x7F040270
+			public static int row_guest_invitation_email = 2130969200;
 			
-			// aapt resource value: 0x7F040273
-			public static int setup_comp_privacy = 2130969203;
+			// aapt resource value: 0x7F040271
+			public static int scorecard_grid_total_cell = 2130969201;
 			
 			// aapt resource value: 0x7F040274
-			public static int side_game_selected_holder = 2130969204;
+			public static int select_challenges_layout = 2130969204;
 			
 			// aapt resource value: 0x7F040275
-			public static int simplelist_item = 2130969205;
+			public static int setup_comp_privacy = 2130969205;
 			
-			// aapt resource value: 0x7F040279
-			public static int spaceDetailPickerView = 2130969209;
+			// aapt resource value: 0x7F040276
+			public static int side_game_selected_holder = 2130969206;
 			
-			// aapt resource value: 0x7F04027A
-			public static int stats_average_cell = 2130969210;
+			// aapt resource value: 0x7F040277
+			public static int simplelist_item = 2130969207;
 			
 			// aapt resource value: 0x7F04027B
-			public static int stats_cell = 2130969211;
+			public static int spaceDetailPickerView = 2130969211;
 			
-			// aapt resource value: 0x7F040291
-			public static int view_holder_basic_title_detail = 2130969233;
+			// aapt resource value: 0x7F04027C
+			public static int stats_average_cell = 2130969212;
 			
-			// aapt resource value: 0x7F040294
-			public static int view_review_app_feedback_success = 2130969236;
+			// aapt resource value: 0x7F04027D
+			public static int stats_cell = 2130969213;
 			
-			// aapt resource value: 0x7F040295
-			public static int view_review_app_send_feedback = 2130969237;
+			// aapt resource value: 0x7F040293
+			public static int view_holder_basic_title_detail = 2130969235;
 			
 			// aapt resource value: 0x7F040296
-			public static int view_review_first = 2130969238;
+			public static int view_review_app_feedback_success = 2130969238;
 			
 			// aapt resource value: 0x7F040297
-			public static int view_round_starting_view_selector = 2130969239;
+			public static int view_review_app_send_feedback = 2130969239;
+			
+			// aapt resource value: 0x7F040298
+			public static int view_review_first = 2130969240;
+			
+			// aapt resource value: 0x7F040299
+			public static int view_round_starting_view_selector = 2130969241;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

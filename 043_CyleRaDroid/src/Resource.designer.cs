@@ -3074,1792 +3074,1798 @@ namespace CyleRa.Droid {
 			public static int membershipPlanNameTextView = 2131625112;
 			
 			// aapt resource value: 0x7F0E0499
-			public static int menu_create_account_button_view = 2131625113;
+			public static int menu_ad_container = 2131625113;
 			
 			// aapt resource value: 0x7F0E049A
-			public static int menu_layout_top_color = 2131625114;
+			public static int menu_create_account_button_view = 2131625114;
 			
 			// aapt resource value: 0x7F0E049B
-			public static int menu_list_view = 2131625115;
+			public static int menu_item_label = 2131625115;
 			
 			// aapt resource value: 0x7F0E049C
-			public static int menu_login_button_view = 2131625116;
+			public static int menu_layout_top_color = 2131625116;
 			
 			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			public static int menu_list_view = 2131625117;
 			
-			// aapt resource value: 0x7F0E04A0
-			public static int messageTextView = 2131625120;
+			// aapt resource value: 0x7F0E049E
+			public static int menu_login_button_view = 2131625118;
 			
-			// aapt resource value: 0x7F0E04A1
-			public static int messageTitleTextView = 2131625121;
+			// aapt resource value: 0x7F0E049F
+			public static int message = 2131625119;
 			
 			// aapt resource value: 0x7F0E04A2
-			public static int message_container = 2131625122;
+			public static int messageTextView = 2131625122;
+			
+			// aapt resource value: 0x7F0E04A3
+			public static int messageTitleTextView = 2131625123;
 			
 			// aapt resource value: 0x7F0E04A4
-			public static int middle_action = 2131625124;
+			public static int message_container = 2131625124;
 			
-			// aapt resource value: 0x7F0E04A5
-			public static int modifyReservationNumberOfPlayersGroup = 2131625125;
+			// aapt resource value: 0x7F0E04A6
+			public static int middle_action = 2131625126;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int modify_img = 2131625142;
-			
-			// aapt resource value: 0x7F0E04B7
-			public static int modify_text = 2131625143;
+			// aapt resource value: 0x7F0E04A7
+			public static int modifyReservationNumberOfPlayersGroup = 2131625127;
 			
 			// aapt resource value: 0x7F0E04B8
-			public static int money_value = 2131625144;
+			public static int modify_img = 2131625144;
 			
 			// aapt resource value: 0x7F0E04B9
-			public static int month_name_view = 2131625145;
+			public static int modify_text = 2131625145;
 			
 			// aapt resource value: 0x7F0E04BA
-			public static int moreInfoAction = 2131625146;
+			public static int money_value = 2131625146;
+			
+			// aapt resource value: 0x7F0E04BB
+			public static int month_name_view = 2131625147;
 			
 			// aapt resource value: 0x7F0E04BC
-			public static int myTeeTimesProgressBar = 2131625148;
+			public static int moreInfoAction = 2131625148;
 			
 			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
-			
-			// aapt resource value: 0x7F0E04BF
-			public static int nameLabel = 2131625151;
+			public static int myTeeTimesProgressBar = 2131625150;
 			
 			// aapt resource value: 0x7F0E04C0
-			public static int nameProfile = 2131625152;
+			public static int name = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C1
-			public static int nameText = 2131625153;
+			public static int nameLabel = 2131625153;
+			
+			// aapt resource value: 0x7F0E04C2
+			public static int nameProfile = 2131625154;
 			
 			// aapt resource value: 0x7F0E04C3
-			public static int nameTextView = 2131625155;
+			public static int nameText = 2131625155;
 			
-			// aapt resource value: 0x7F0E04C4
-			public static int name_input = 2131625156;
+			// aapt resource value: 0x7F0E04C5
+			public static int nameTextView = 2131625157;
 			
 			// aapt resource value: 0x7F0E04C6
-			public static int name_view = 2131625158;
+			public static int name_input = 2131625158;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int nearby_card_image = 2131625163;
+			// aapt resource value: 0x7F0E04C8
+			public static int name_view = 2131625160;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int nearby_card_image_shadow = 2131625164;
+			// aapt resource value: 0x7F0E04CD
+			public static int nearby_card_image = 2131625165;
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int network_image_view_current_url = 2131625171;
+			// aapt resource value: 0x7F0E04CE
+			public static int nearby_card_image_shadow = 2131625166;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int network_image_view_loading_url = 2131625172;
+			// aapt resource value: 0x7F0E04D5
+			public static int network_image_view_current_url = 2131625173;
 			
 			// aapt resource value: 0x7F0E04D6
-			public static int nextBtn = 2131625174;
-			
-			// aapt resource value: 0x7F0E04D7
-			public static int next_image = 2131625175;
+			public static int network_image_view_loading_url = 2131625174;
 			
 			// aapt resource value: 0x7F0E04D8
-			public static int nineHoles = 2131625176;
+			public static int nextBtn = 2131625176;
 			
 			// aapt resource value: 0x7F0E04D9
-			public static int nine_hole = 2131625177;
+			public static int next_image = 2131625177;
 			
 			// aapt resource value: 0x7F0E04DA
-			public static int noItemsMessage = 2131625178;
+			public static int nineHoles = 2131625178;
 			
 			// aapt resource value: 0x7F0E04DB
-			public static int no_items_text_view = 2131625179;
+			public static int nine_hole = 2131625179;
+			
+			// aapt resource value: 0x7F0E04DC
+			public static int noItemsMessage = 2131625180;
 			
 			// aapt resource value: 0x7F0E04DD
-			public static int number = 2131625181;
-			
-			// aapt resource value: 0x7F0E04DE
-			public static int number_card = 2131625182;
+			public static int no_items_text_view = 2131625181;
 			
 			// aapt resource value: 0x7F0E04DF
-			public static int off_course_rb = 2131625183;
+			public static int number = 2131625183;
 			
 			// aapt resource value: 0x7F0E04E0
-			public static int onePlayer = 2131625184;
+			public static int number_card = 2131625184;
 			
 			// aapt resource value: 0x7F0E04E1
-			public static int oneTimeInitiationTitleTextView = 2131625185;
+			public static int off_course_rb = 2131625185;
 			
 			// aapt resource value: 0x7F0E04E2
-			public static int oneTimeInitiationValueTextView = 2131625186;
+			public static int onePlayer = 2131625186;
 			
 			// aapt resource value: 0x7F0E04E3
-			public static int one_golfer = 2131625187;
+			public static int oneTimeInitiationTitleTextView = 2131625187;
 			
 			// aapt resource value: 0x7F0E04E4
-			public static int one_golfer_option = 2131625188;
+			public static int oneTimeInitiationValueTextView = 2131625188;
+			
+			// aapt resource value: 0x7F0E04E5
+			public static int one_golfer = 2131625189;
 			
 			// aapt resource value: 0x7F0E04E6
-			public static int optin_desc = 2131625190;
-			
-			// aapt resource value: 0x7F0E04E7
-			public static int optin_header = 2131625191;
+			public static int one_golfer_option = 2131625190;
 			
 			// aapt resource value: 0x7F0E04E8
-			public static int optin_sub_header = 2131625192;
+			public static int optin_desc = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int optin_switch = 2131625193;
+			public static int optin_header = 2131625193;
 			
 			// aapt resource value: 0x7F0E04EA
-			public static int optin_title = 2131625194;
+			public static int optin_sub_header = 2131625194;
 			
-			// aapt resource value: 0x7F0E04EE
-			public static int order = 2131625198;
+			// aapt resource value: 0x7F0E04EB
+			public static int optin_switch = 2131625195;
 			
-			// aapt resource value: 0x7F0E04EF
-			public static int order_delivered = 2131625199;
+			// aapt resource value: 0x7F0E04EC
+			public static int optin_title = 2131625196;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int order_header_icon = 2131625200;
+			public static int order = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F1
-			public static int order_header_text = 2131625201;
+			public static int order_delivered = 2131625201;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int order_header_text_status = 2131625202;
+			public static int order_header_icon = 2131625202;
+			
+			// aapt resource value: 0x7F0E04F3
+			public static int order_header_text = 2131625203;
 			
 			// aapt resource value: 0x7F0E04F4
-			public static int order_number = 2131625204;
-			
-			// aapt resource value: 0x7F0E04F5
-			public static int orders_caption_status_layout = 2131625205;
+			public static int order_header_text_status = 2131625204;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int orerPlacedTextView = 2131625206;
+			public static int order_number = 2131625206;
 			
 			// aapt resource value: 0x7F0E04F7
-			public static int otherMembershipProgramsTitleTextView = 2131625207;
+			public static int orders_caption_status_layout = 2131625207;
+			
+			// aapt resource value: 0x7F0E04F8
+			public static int orerPlacedTextView = 2131625208;
 			
 			// aapt resource value: 0x7F0E04F9
-			public static int oval_id = 2131625209;
-			
-			// aapt resource value: 0x7F0E04FA
-			public static int overflowMenu = 2131625210;
+			public static int otherMembershipProgramsTitleTextView = 2131625209;
 			
 			// aapt resource value: 0x7F0E04FB
-			public static int overflow_action = 2131625211;
+			public static int oval_id = 2131625211;
 			
 			// aapt resource value: 0x7F0E04FC
-			public static int overlayView = 2131625212;
+			public static int overflowMenu = 2131625212;
 			
 			// aapt resource value: 0x7F0E04FD
-			public static int overlay_imageView = 2131625213;
+			public static int overflow_action = 2131625213;
 			
 			// aapt resource value: 0x7F0E04FE
-			public static int pagerOnlineStore = 2131625214;
+			public static int overlayView = 2131625214;
 			
 			// aapt resource value: 0x7F0E04FF
-			public static int paid_title = 2131625215;
+			public static int overlay_imageView = 2131625215;
 			
 			// aapt resource value: 0x7F0E0500
-			public static int paid_value = 2131625216;
+			public static int pagerOnlineStore = 2131625216;
 			
 			// aapt resource value: 0x7F0E0501
-			public static int par = 2131625217;
+			public static int paid_title = 2131625217;
 			
 			// aapt resource value: 0x7F0E0502
-			public static int parLabel = 2131625218;
+			public static int paid_value = 2131625218;
 			
 			// aapt resource value: 0x7F0E0503
-			public static int parNumber = 2131625219;
+			public static int par = 2131625219;
 			
 			// aapt resource value: 0x7F0E0504
-			public static int parTxt = 2131625220;
+			public static int parLabel = 2131625220;
+			
+			// aapt resource value: 0x7F0E0505
+			public static int parNumber = 2131625221;
 			
 			// aapt resource value: 0x7F0E0506
-			public static int parent_container = 2131625222;
-			
-			// aapt resource value: 0x7F0E0507
-			public static int parent_selected = 2131625223;
+			public static int parTxt = 2131625222;
 			
 			// aapt resource value: 0x7F0E0508
-			public static int partner_booking_head_column_button = 2131625224;
+			public static int parent_container = 2131625224;
 			
 			// aapt resource value: 0x7F0E0509
-			public static int partner_booking_head_column_player = 2131625225;
+			public static int parent_selected = 2131625225;
 			
 			// aapt resource value: 0x7F0E050A
-			public static int partner_booking_head_column_reservation = 2131625226;
+			public static int partner_booking_head_column_button = 2131625226;
 			
 			// aapt resource value: 0x7F0E050B
-			public static int password = 2131625227;
+			public static int partner_booking_head_column_player = 2131625227;
 			
 			// aapt resource value: 0x7F0E050C
-			public static int passwordEd = 2131625228;
+			public static int partner_booking_head_column_reservation = 2131625228;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int password_ed = 2131625233;
+			// aapt resource value: 0x7F0E050D
+			public static int password = 2131625229;
 			
-			// aapt resource value: 0x7F0E0512
-			public static int payCheckInBtn = 2131625234;
+			// aapt resource value: 0x7F0E050E
+			public static int passwordEd = 2131625230;
 			
 			// aapt resource value: 0x7F0E0513
-			public static int payCheckinHeaderLayout = 2131625235;
+			public static int password_ed = 2131625235;
 			
 			// aapt resource value: 0x7F0E0514
-			public static int pay_image = 2131625236;
+			public static int payCheckInBtn = 2131625236;
 			
 			// aapt resource value: 0x7F0E0515
-			public static int payment = 2131625237;
+			public static int payCheckinHeaderLayout = 2131625237;
 			
 			// aapt resource value: 0x7F0E0516
-			public static int paymentAmount = 2131625238;
+			public static int pay_image = 2131625238;
 			
 			// aapt resource value: 0x7F0E0517
-			public static int paymentAmountTextView = 2131625239;
+			public static int payment = 2131625239;
 			
 			// aapt resource value: 0x7F0E0518
-			public static int paymentFrequencyTextView = 2131625240;
+			public static int paymentAmount = 2131625240;
 			
 			// aapt resource value: 0x7F0E0519
-			public static int paymentFrequencyTitleTextView = 2131625241;
+			public static int paymentAmountTextView = 2131625241;
 			
 			// aapt resource value: 0x7F0E051A
-			public static int paymentFrequencyValueTextView = 2131625242;
+			public static int paymentFrequencyTextView = 2131625242;
 			
 			// aapt resource value: 0x7F0E051B
-			public static int paymentInfoLabel = 2131625243;
+			public static int paymentFrequencyTitleTextView = 2131625243;
 			
 			// aapt resource value: 0x7F0E051C
-			public static int paymentPlanCardView = 2131625244;
+			public static int paymentFrequencyValueTextView = 2131625244;
 			
 			// aapt resource value: 0x7F0E051D
-			public static int paymentPlanCardsLayout = 2131625245;
+			public static int paymentInfoLabel = 2131625245;
 			
 			// aapt resource value: 0x7F0E051E
-			public static int paymentPlanDescriptionTextView = 2131625246;
+			public static int paymentPlanCardView = 2131625246;
 			
 			// aapt resource value: 0x7F0E051F
-			public static int paymentPlanDescriptionTitle = 2131625247;
+			public static int paymentPlanCardsLayout = 2131625247;
 			
 			// aapt resource value: 0x7F0E0520
-			public static int paymentPlanHeaderTextView = 2131625248;
+			public static int paymentPlanDescriptionTextView = 2131625248;
 			
 			// aapt resource value: 0x7F0E0521
-			public static int paymentPlanTitleTextView = 2131625249;
+			public static int paymentPlanDescriptionTitle = 2131625249;
 			
 			// aapt resource value: 0x7F0E0522
-			public static int paymentTitle = 2131625250;
+			public static int paymentPlanHeaderTextView = 2131625250;
 			
 			// aapt resource value: 0x7F0E0523
-			public static int payment_info_title = 2131625251;
+			public static int paymentPlanTitleTextView = 2131625251;
 			
 			// aapt resource value: 0x7F0E0524
-			public static int payment_info_value = 2131625252;
+			public static int paymentTitle = 2131625252;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int pb_editPhoto = 2131625261;
+			// aapt resource value: 0x7F0E0525
+			public static int payment_info_title = 2131625253;
 			
-			// aapt resource value: 0x7F0E052E
-			public static int pc_applicable_for_textView = 2131625262;
+			// aapt resource value: 0x7F0E0526
+			public static int payment_info_value = 2131625254;
 			
 			// aapt resource value: 0x7F0E052F
-			public static int pc_blackout_dates_textView = 2131625263;
+			public static int pb_editPhoto = 2131625263;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int pc_description_textview = 2131625264;
+			public static int pc_applicable_for_textView = 2131625264;
 			
 			// aapt resource value: 0x7F0E0531
-			public static int pc_gp_savings_textView = 2131625265;
+			public static int pc_blackout_dates_textView = 2131625265;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int pc_icon_imageView = 2131625266;
+			public static int pc_description_textview = 2131625266;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int pc_linearlayout = 2131625267;
+			public static int pc_gp_savings_textView = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int pc_stackable_message_textView = 2131625268;
+			public static int pc_icon_imageView = 2131625268;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int pc_title_textview = 2131625269;
+			public static int pc_linearlayout = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int pc_valid_dates_header_textView = 2131625270;
+			public static int pc_stackable_message_textView = 2131625270;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int pc_valid_dates_textView = 2131625271;
+			public static int pc_title_textview = 2131625271;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int pc_valid_times_header_textView = 2131625272;
+			public static int pc_valid_dates_header_textView = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int pc_valid_times_textView = 2131625273;
+			public static int pc_valid_dates_textView = 2131625273;
 			
 			// aapt resource value: 0x7F0E053A
-			public static int penaltiesNp = 2131625274;
+			public static int pc_valid_times_header_textView = 2131625274;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int pendingTag = 2131625277;
+			// aapt resource value: 0x7F0E053B
+			public static int pc_valid_times_textView = 2131625275;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int perks_image = 2131625280;
+			// aapt resource value: 0x7F0E053C
+			public static int penaltiesNp = 2131625276;
 			
-			// aapt resource value: 0x7F0E0541
-			public static int phone = 2131625281;
+			// aapt resource value: 0x7F0E053F
+			public static int pendingTag = 2131625279;
 			
 			// aapt resource value: 0x7F0E0542
-			public static int phoneNumberEd = 2131625282;
+			public static int perks_image = 2131625282;
 			
 			// aapt resource value: 0x7F0E0543
-			public static int phoneNumberField = 2131625283;
+			public static int phone = 2131625283;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberFieldLayout = 2131625284;
+			public static int phoneNumberEd = 2131625284;
 			
 			// aapt resource value: 0x7F0E0545
-			public static int phoneNumberTextField = 2131625285;
+			public static int phoneNumberField = 2131625285;
 			
 			// aapt resource value: 0x7F0E0546
-			public static int phoneNumberTextFieldLayout = 2131625286;
+			public static int phoneNumberFieldLayout = 2131625286;
 			
 			// aapt resource value: 0x7F0E0547
-			public static int phone_number = 2131625287;
+			public static int phoneNumberTextField = 2131625287;
 			
 			// aapt resource value: 0x7F0E0548
-			public static int phone_number_ed = 2131625288;
+			public static int phoneNumberTextFieldLayout = 2131625288;
 			
 			// aapt resource value: 0x7F0E0549
-			public static int phone_number_il = 2131625289;
+			public static int phone_number = 2131625289;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int pickUpButn = 2131625294;
+			// aapt resource value: 0x7F0E054A
+			public static int phone_number_ed = 2131625290;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int pickUpButn_disabled_whitewash = 2131625295;
+			// aapt resource value: 0x7F0E054B
+			public static int phone_number_il = 2131625291;
 			
 			// aapt resource value: 0x7F0E0550
-			public static int place_play_rb = 2131625296;
+			public static int pickUpButn = 2131625296;
 			
 			// aapt resource value: 0x7F0E0551
-			public static int place_selector = 2131625297;
+			public static int pickUpButn_disabled_whitewash = 2131625297;
 			
 			// aapt resource value: 0x7F0E0552
-			public static int placeholderImageView = 2131625298;
+			public static int place_play_rb = 2131625298;
 			
 			// aapt resource value: 0x7F0E0553
-			public static int playStyleContainerView = 2131625299;
+			public static int place_selector = 2131625299;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int playStyleOptionTextView = 2131625300;
+			public static int placeholderImageView = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int playStyleOptionsView = 2131625301;
+			public static int playStyleContainerView = 2131625301;
 			
-			// aapt resource value: 0x7F0E0558
-			public static int playerName = 2131625304;
+			// aapt resource value: 0x7F0E0556
+			public static int playStyleOptionTextView = 2131625302;
 			
-			// aapt resource value: 0x7F0E055C
-			public static int player_list = 2131625308;
+			// aapt resource value: 0x7F0E0557
+			public static int playStyleOptionsView = 2131625303;
 			
-			// aapt resource value: 0x7F0E055D
-			public static int players = 2131625309;
+			// aapt resource value: 0x7F0E055A
+			public static int playerName = 2131625306;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int plus_handicap_radio = 2131625315;
+			// aapt resource value: 0x7F0E055E
+			public static int player_list = 2131625310;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int plus_handicap_symbol = 2131625316;
+			// aapt resource value: 0x7F0E055F
+			public static int players = 2131625311;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_title = 2131625317;
+			public static int plus_handicap_radio = 2131625317;
 			
 			// aapt resource value: 0x7F0E0566
-			public static int png_defaultProfile = 2131625318;
+			public static int plus_handicap_symbol = 2131625318;
 			
-			// aapt resource value: 0x7F0E056A
-			public static int pointsTextView = 2131625322;
+			// aapt resource value: 0x7F0E0567
+			public static int plus_handicap_title = 2131625319;
 			
-			// aapt resource value: 0x7F0E056B
-			public static int policies = 2131625323;
+			// aapt resource value: 0x7F0E0568
+			public static int png_defaultProfile = 2131625320;
 			
 			// aapt resource value: 0x7F0E056C
-			public static int policy = 2131625324;
+			public static int pointsTextView = 2131625324;
 			
 			// aapt resource value: 0x7F0E056D
-			public static int policyAgreementSwitch = 2131625325;
+			public static int policies = 2131625325;
 			
 			// aapt resource value: 0x7F0E056E
-			public static int policyConstraintLayout = 2131625326;
+			public static int policy = 2131625326;
 			
 			// aapt resource value: 0x7F0E056F
-			public static int policyTextView = 2131625327;
+			public static int policyAgreementSwitch = 2131625327;
 			
 			// aapt resource value: 0x7F0E0570
-			public static int policy_terms_message_container = 2131625328;
+			public static int policyConstraintLayout = 2131625328;
 			
 			// aapt resource value: 0x7F0E0571
-			public static int policy_terms_switch = 2131625329;
+			public static int policyTextView = 2131625329;
 			
 			// aapt resource value: 0x7F0E0572
-			public static int policy_terms_text_view_date = 2131625330;
+			public static int policy_terms_message_container = 2131625330;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int postalCodeField = 2131625338;
+			// aapt resource value: 0x7F0E0573
+			public static int policy_terms_switch = 2131625331;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int postalCodeFieldLayout = 2131625339;
+			// aapt resource value: 0x7F0E0574
+			public static int policy_terms_text_view_date = 2131625332;
 			
 			// aapt resource value: 0x7F0E057C
-			public static int postalCodeTextField = 2131625340;
+			public static int postalCodeField = 2131625340;
 			
 			// aapt resource value: 0x7F0E057D
-			public static int postalCodeTextFieldLayout = 2131625341;
+			public static int postalCodeFieldLayout = 2131625341;
 			
 			// aapt resource value: 0x7F0E057E
-			public static int postal_code = 2131625342;
+			public static int postalCodeTextField = 2131625342;
 			
 			// aapt resource value: 0x7F0E057F
-			public static int price = 2131625343;
+			public static int postalCodeTextFieldLayout = 2131625343;
 			
 			// aapt resource value: 0x7F0E0580
-			public static int priceLabel = 2131625344;
+			public static int postal_code = 2131625344;
 			
 			// aapt resource value: 0x7F0E0581
-			public static int priceTextView = 2131625345;
+			public static int price = 2131625345;
 			
 			// aapt resource value: 0x7F0E0582
-			public static int price_bar = 2131625346;
+			public static int priceLabel = 2131625346;
 			
 			// aapt resource value: 0x7F0E0583
-			public static int price_range = 2131625347;
+			public static int priceTextView = 2131625347;
 			
 			// aapt resource value: 0x7F0E0584
-			public static int price_slider = 2131625348;
+			public static int price_bar = 2131625348;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int price_text = 2131625349;
+			public static int price_range = 2131625349;
 			
 			// aapt resource value: 0x7F0E0586
-			public static int price_title = 2131625350;
+			public static int price_slider = 2131625350;
 			
 			// aapt resource value: 0x7F0E0587
-			public static int price_value = 2131625351;
+			public static int price_text = 2131625351;
 			
 			// aapt resource value: 0x7F0E0588
-			public static int primaryActionButton = 2131625352;
+			public static int price_title = 2131625352;
+			
+			// aapt resource value: 0x7F0E0589
+			public static int price_value = 2131625353;
 			
 			// aapt resource value: 0x7F0E058A
-			public static int primaryButton = 2131625354;
+			public static int primaryActionButton = 2131625354;
 			
-			// aapt resource value: 0x7F0E058D
-			public static int primary_action = 2131625357;
+			// aapt resource value: 0x7F0E058C
+			public static int primaryButton = 2131625356;
 			
-			// aapt resource value: 0x7F0E0590
-			public static int primary_button = 2131625360;
-			
-			// aapt resource value: 0x7F0E0591
-			public static int privacy_green_check = 2131625361;
+			// aapt resource value: 0x7F0E058F
+			public static int primary_action = 2131625359;
 			
 			// aapt resource value: 0x7F0E0592
-			public static int privacy_loading = 2131625362;
+			public static int primary_button = 2131625362;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int privacy_settings_description = 2131625363;
+			public static int privacy_green_check = 2131625363;
 			
 			// aapt resource value: 0x7F0E0594
-			public static int privacy_settings_recyclerView = 2131625364;
+			public static int privacy_loading = 2131625364;
 			
 			// aapt resource value: 0x7F0E0595
-			public static int privacy_settings_value = 2131625365;
+			public static int privacy_settings_description = 2131625365;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int privacy_settings_value_description = 2131625366;
+			public static int privacy_settings_recyclerView = 2131625366;
 			
 			// aapt resource value: 0x7F0E0597
-			public static int privacy_settings_values_recycler_view = 2131625367;
+			public static int privacy_settings_value = 2131625367;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int privacy_toolbar = 2131625368;
+			public static int privacy_settings_value_description = 2131625368;
 			
 			// aapt resource value: 0x7F0E0599
-			public static int privateCourse_switch = 2131625369;
+			public static int privacy_settings_values_recycler_view = 2131625369;
 			
 			// aapt resource value: 0x7F0E059A
-			public static int private_badge = 2131625370;
+			public static int privacy_toolbar = 2131625370;
 			
 			// aapt resource value: 0x7F0E059B
-			public static int profileActionButton = 2131625371;
+			public static int privateCourse_switch = 2131625371;
 			
-			// aapt resource value: 0x7F0E05A3
-			public static int progressBar = 2131625379;
+			// aapt resource value: 0x7F0E059C
+			public static int private_badge = 2131625372;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int progress_bar_review = 2131625380;
+			// aapt resource value: 0x7F0E059D
+			public static int profileActionButton = 2131625373;
 			
 			// aapt resource value: 0x7F0E05A5
-			public static int promo_bubble_imgview = 2131625381;
+			public static int progressBar = 2131625381;
 			
 			// aapt resource value: 0x7F0E05A6
-			public static int promo_card_view = 2131625382;
+			public static int progress_bar_review = 2131625382;
 			
 			// aapt resource value: 0x7F0E05A7
-			public static int promo_card_view_body_TextView = 2131625383;
+			public static int promo_bubble_imgview = 2131625383;
 			
 			// aapt resource value: 0x7F0E05A8
-			public static int promo_card_view_button_TextView = 2131625384;
+			public static int promo_card_view = 2131625384;
 			
 			// aapt resource value: 0x7F0E05A9
-			public static int promo_card_view_title_TextView = 2131625385;
+			public static int promo_card_view_body_TextView = 2131625385;
 			
 			// aapt resource value: 0x7F0E05AA
-			public static int promo_code = 2131625386;
+			public static int promo_card_view_button_TextView = 2131625386;
 			
 			// aapt resource value: 0x7F0E05AB
-			public static int promo_code_tv = 2131625387;
+			public static int promo_card_view_title_TextView = 2131625387;
 			
 			// aapt resource value: 0x7F0E05AC
-			public static int promo_description_tv = 2131625388;
+			public static int promo_code = 2131625388;
 			
 			// aapt resource value: 0x7F0E05AD
-			public static int promo_disabled_whitewash = 2131625389;
+			public static int promo_code_tv = 2131625389;
 			
 			// aapt resource value: 0x7F0E05AE
-			public static int promo_expiration_tv = 2131625390;
+			public static int promo_description_tv = 2131625390;
 			
 			// aapt resource value: 0x7F0E05AF
-			public static int promo_layout = 2131625391;
+			public static int promo_disabled_whitewash = 2131625391;
 			
 			// aapt resource value: 0x7F0E05B0
-			public static int promo_selector_discount_amount = 2131625392;
+			public static int promo_expiration_tv = 2131625392;
 			
 			// aapt resource value: 0x7F0E05B1
-			public static int promo_selector_due_now_amount = 2131625393;
+			public static int promo_layout = 2131625393;
 			
 			// aapt resource value: 0x7F0E05B2
-			public static int promo_selector_recyclerview = 2131625394;
+			public static int promo_selector_discount_amount = 2131625394;
 			
 			// aapt resource value: 0x7F0E05B3
-			public static int promo_selector_remove_all_btn = 2131625395;
+			public static int promo_selector_due_now_amount = 2131625395;
 			
 			// aapt resource value: 0x7F0E05B4
-			public static int promo_selector_retuen_button = 2131625396;
+			public static int promo_selector_recyclerview = 2131625396;
 			
 			// aapt resource value: 0x7F0E05B5
-			public static int promo_stckable_tv = 2131625397;
+			public static int promo_selector_remove_all_btn = 2131625397;
 			
 			// aapt resource value: 0x7F0E05B6
-			public static int promoted_campaign_promos_relativelayout = 2131625398;
+			public static int promo_selector_retuen_button = 2131625398;
 			
 			// aapt resource value: 0x7F0E05B7
-			public static int promoted_campaign_view = 2131625399;
+			public static int promo_stckable_tv = 2131625399;
 			
 			// aapt resource value: 0x7F0E05B8
-			public static int promoted_campaign_view_background = 2131625400;
+			public static int promoted_campaign_promos_relativelayout = 2131625400;
 			
 			// aapt resource value: 0x7F0E05B9
-			public static int promoted_campaign_view_close_imageview = 2131625401;
+			public static int promoted_campaign_view = 2131625401;
 			
 			// aapt resource value: 0x7F0E05BA
-			public static int promoted_campaign_view_recyclerview = 2131625402;
+			public static int promoted_campaign_view_background = 2131625402;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int promoted_campaign_view_title_textview = 2131625403;
+			public static int promoted_campaign_view_close_imageview = 2131625403;
 			
 			// aapt resource value: 0x7F0E05BC
-			public static int promotional_webview = 2131625404;
+			public static int promoted_campaign_view_recyclerview = 2131625404;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int purchaseBtn = 2131625409;
+			// aapt resource value: 0x7F0E05BD
+			public static int promoted_campaign_view_title_textview = 2131625405;
+			
+			// aapt resource value: 0x7F0E05BE
+			public static int promotional_webview = 2131625406;
 			
 			// aapt resource value: 0x7F0E05C3
-			public static int purchase_date = 2131625411;
+			public static int purchaseBtn = 2131625411;
 			
 			// aapt resource value: 0x7F0E05C5
-			public static int purchase_text = 2131625413;
-			
-			// aapt resource value: 0x7F0E05C6
-			public static int purchateTotalLabel = 2131625414;
+			public static int purchase_date = 2131625413;
 			
 			// aapt resource value: 0x7F0E05C7
-			public static int puttsNp = 2131625415;
+			public static int purchase_text = 2131625415;
+			
+			// aapt resource value: 0x7F0E05C8
+			public static int purchateTotalLabel = 2131625416;
 			
 			// aapt resource value: 0x7F0E05C9
-			public static int quantity = 2131625417;
+			public static int puttsNp = 2131625417;
 			
-			// aapt resource value: 0x7F0E05CA
-			public static int quickLinksGridView = 2131625418;
+			// aapt resource value: 0x7F0E05CB
+			public static int quantity = 2131625419;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int rate_name_value = 2131625433;
-			
-			// aapt resource value: 0x7F0E05DA
-			public static int rate_tags_container = 2131625434;
+			// aapt resource value: 0x7F0E05CC
+			public static int quickLinksGridView = 2131625420;
 			
 			// aapt resource value: 0x7F0E05DB
-			public static int rate_type = 2131625435;
+			public static int rate_name_value = 2131625435;
 			
 			// aapt resource value: 0x7F0E05DC
-			public static int rating = 2131625436;
+			public static int rate_tags_container = 2131625436;
 			
 			// aapt resource value: 0x7F0E05DD
-			public static int ratingAverageRatingBar = 2131625437;
+			public static int rate_type = 2131625437;
 			
 			// aapt resource value: 0x7F0E05DE
-			public static int ratingBar = 2131625438;
+			public static int rating = 2131625438;
 			
 			// aapt resource value: 0x7F0E05DF
-			public static int ratingValue = 2131625439;
+			public static int ratingAverageRatingBar = 2131625439;
 			
 			// aapt resource value: 0x7F0E05E0
-			public static int rating_bar = 2131625440;
+			public static int ratingBar = 2131625440;
 			
 			// aapt resource value: 0x7F0E05E1
-			public static int rating_container = 2131625441;
+			public static int ratingValue = 2131625441;
 			
 			// aapt resource value: 0x7F0E05E2
-			public static int rating_facility_name_reservation = 2131625442;
+			public static int rating_bar = 2131625442;
 			
 			// aapt resource value: 0x7F0E05E3
-			public static int rating_text = 2131625443;
+			public static int rating_container = 2131625443;
 			
 			// aapt resource value: 0x7F0E05E4
-			public static int rb_star = 2131625444;
+			public static int rating_facility_name_reservation = 2131625444;
 			
 			// aapt resource value: 0x7F0E05E5
-			public static int recipientEmail = 2131625445;
+			public static int rating_text = 2131625445;
 			
 			// aapt resource value: 0x7F0E05E6
-			public static int recipientEmailLabel = 2131625446;
+			public static int rb_star = 2131625446;
 			
 			// aapt resource value: 0x7F0E05E7
-			public static int recipientHeaderTextView = 2131625447;
+			public static int recipientEmail = 2131625447;
 			
 			// aapt resource value: 0x7F0E05E8
-			public static int recipientName = 2131625448;
+			public static int recipientEmailLabel = 2131625448;
 			
 			// aapt resource value: 0x7F0E05E9
-			public static int recipientNameLabel = 2131625449;
+			public static int recipientHeaderTextView = 2131625449;
 			
 			// aapt resource value: 0x7F0E05EA
-			public static int recipientTextView = 2131625450;
+			public static int recipientName = 2131625450;
 			
 			// aapt resource value: 0x7F0E05EB
-			public static int recipient_email = 2131625451;
+			public static int recipientNameLabel = 2131625451;
 			
 			// aapt resource value: 0x7F0E05EC
-			public static int recipient_email_label = 2131625452;
+			public static int recipientTextView = 2131625452;
 			
 			// aapt resource value: 0x7F0E05ED
-			public static int recipient_name = 2131625453;
+			public static int recipient_email = 2131625453;
 			
 			// aapt resource value: 0x7F0E05EE
-			public static int recipient_name_label = 2131625454;
+			public static int recipient_email_label = 2131625454;
 			
 			// aapt resource value: 0x7F0E05EF
-			public static int recomended = 2131625455;
+			public static int recipient_name = 2131625455;
+			
+			// aapt resource value: 0x7F0E05F0
+			public static int recipient_name_label = 2131625456;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			public static int recomended = 2131625457;
 			
-			// aapt resource value: 0x7F0E05F2
-			public static int recyclerViewMain = 2131625458;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerView = 2131625459;
 			
-			// aapt resource value: 0x7F0E05F6
-			public static int recycler_view = 2131625462;
-			
-			// aapt resource value: 0x7F0E05F7
-			public static int recycler_view_cancel = 2131625463;
+			// aapt resource value: 0x7F0E05F4
+			public static int recyclerViewMain = 2131625460;
 			
 			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			public static int recycler_view = 2131625464;
 			
 			// aapt resource value: 0x7F0E05F9
-			public static int recyclerviewGroup = 2131625465;
+			public static int recycler_view_cancel = 2131625465;
 			
 			// aapt resource value: 0x7F0E05FA
-			public static int recyclerview_course = 2131625466;
+			public static int recyclerview = 2131625466;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int recyclerview_payment = 2131625467;
+			public static int recyclerviewGroup = 2131625467;
 			
 			// aapt resource value: 0x7F0E05FC
-			public static int recyclerview_product = 2131625468;
+			public static int recyclerview_course = 2131625468;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int recyclerview_total = 2131625469;
+			public static int recyclerview_payment = 2131625469;
 			
 			// aapt resource value: 0x7F0E05FE
-			public static int refresh_map_btn = 2131625470;
+			public static int recyclerview_product = 2131625470;
 			
 			// aapt resource value: 0x7F0E05FF
-			public static int refundAmount = 2131625471;
+			public static int recyclerview_total = 2131625471;
 			
 			// aapt resource value: 0x7F0E0600
-			public static int refundDescription = 2131625472;
+			public static int refresh_map_btn = 2131625472;
 			
 			// aapt resource value: 0x7F0E0601
-			public static int refundTitle = 2131625473;
+			public static int refundAmount = 2131625473;
 			
 			// aapt resource value: 0x7F0E0602
-			public static int refundable = 2131625474;
+			public static int refundDescription = 2131625474;
+			
+			// aapt resource value: 0x7F0E0603
+			public static int refundTitle = 2131625475;
 			
 			// aapt resource value: 0x7F0E0604
-			public static int reject_action = 2131625476;
-			
-			// aapt resource value: 0x7F0E0605
-			public static int reject_button = 2131625477;
+			public static int refundable = 2131625476;
 			
 			// aapt resource value: 0x7F0E0606
-			public static int remove = 2131625478;
+			public static int reject_action = 2131625478;
 			
 			// aapt resource value: 0x7F0E0607
-			public static int remove_promo = 2131625479;
+			public static int reject_button = 2131625479;
 			
 			// aapt resource value: 0x7F0E0608
-			public static int requestTag = 2131625480;
+			public static int remove = 2131625480;
 			
 			// aapt resource value: 0x7F0E0609
-			public static int reservationConfirmationCodeNumber = 2131625481;
+			public static int remove_promo = 2131625481;
 			
 			// aapt resource value: 0x7F0E060A
-			public static int reservationDetailRecyclerView = 2131625482;
+			public static int requestTag = 2131625482;
 			
 			// aapt resource value: 0x7F0E060B
-			public static int reservationDetailsLabel = 2131625483;
+			public static int reservationConfirmationCodeNumber = 2131625483;
 			
 			// aapt resource value: 0x7F0E060C
-			public static int reservation_date_time = 2131625484;
+			public static int reservationDetailRecyclerView = 2131625484;
 			
 			// aapt resource value: 0x7F0E060D
-			public static int resetPassword = 2131625485;
+			public static int reservationDetailsLabel = 2131625485;
 			
 			// aapt resource value: 0x7F0E060E
-			public static int reset_btn = 2131625486;
+			public static int reservation_date_time = 2131625486;
+			
+			// aapt resource value: 0x7F0E060F
+			public static int resetPassword = 2131625487;
 			
 			// aapt resource value: 0x7F0E0610
-			public static int restricted_message = 2131625488;
-			
-			// aapt resource value: 0x7F0E0611
-			public static int resumeRoundBtn = 2131625489;
+			public static int reset_btn = 2131625488;
 			
 			// aapt resource value: 0x7F0E0612
-			public static int retryBtn = 2131625490;
+			public static int restricted_message = 2131625490;
 			
 			// aapt resource value: 0x7F0E0613
-			public static int reviewCount = 2131625491;
+			public static int resumeRoundBtn = 2131625491;
 			
 			// aapt resource value: 0x7F0E0614
-			public static int reviewSubmittedView = 2131625492;
+			public static int retryBtn = 2131625492;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int review_rb = 2131625502;
+			// aapt resource value: 0x7F0E0615
+			public static int reviewCount = 2131625493;
 			
-			// aapt resource value: 0x7F0E061F
-			public static int reviewsText = 2131625503;
+			// aapt resource value: 0x7F0E0616
+			public static int reviewSubmittedView = 2131625494;
 			
 			// aapt resource value: 0x7F0E0620
-			public static int reviewsWebView = 2131625504;
+			public static int review_rb = 2131625504;
 			
 			// aapt resource value: 0x7F0E0621
-			public static int reviews_number = 2131625505;
+			public static int reviewsText = 2131625505;
 			
 			// aapt resource value: 0x7F0E0622
-			public static int rewardsAvailableRecyclerView = 2131625506;
+			public static int reviewsWebView = 2131625506;
 			
 			// aapt resource value: 0x7F0E0623
-			public static int rewardsAvailableViewHolder = 2131625507;
+			public static int reviews_number = 2131625507;
 			
 			// aapt resource value: 0x7F0E0624
-			public static int rewardsCodeLabel = 2131625508;
+			public static int rewardsAvailableRecyclerView = 2131625508;
 			
 			// aapt resource value: 0x7F0E0625
-			public static int rewardsExpirationDateLabel = 2131625509;
+			public static int rewardsAvailableViewHolder = 2131625509;
 			
 			// aapt resource value: 0x7F0E0626
-			public static int rewardsGaugeViewHolder = 2131625510;
+			public static int rewardsCodeLabel = 2131625510;
 			
 			// aapt resource value: 0x7F0E0627
-			public static int rewardsIssueDateLabel = 2131625511;
+			public static int rewardsExpirationDateLabel = 2131625511;
 			
 			// aapt resource value: 0x7F0E0628
-			public static int rewardsLineItemViewHolder = 2131625512;
+			public static int rewardsGaugeViewHolder = 2131625512;
 			
 			// aapt resource value: 0x7F0E0629
-			public static int rewardsLogoImageView = 2131625513;
+			public static int rewardsIssueDateLabel = 2131625513;
 			
 			// aapt resource value: 0x7F0E062A
-			public static int rewardsNameLabel = 2131625514;
+			public static int rewardsLineItemViewHolder = 2131625514;
 			
 			// aapt resource value: 0x7F0E062B
-			public static int rewardsPointsLabel = 2131625515;
+			public static int rewardsLogoImageView = 2131625515;
 			
 			// aapt resource value: 0x7F0E062C
-			public static int rewardsSwipeRefreshLayout = 2131625516;
+			public static int rewardsNameLabel = 2131625516;
 			
 			// aapt resource value: 0x7F0E062D
-			public static int rewardsViewSwitcher = 2131625517;
+			public static int rewardsPointsLabel = 2131625517;
 			
 			// aapt resource value: 0x7F0E062E
-			public static int rightFieldLabel = 2131625518;
+			public static int rewardsSwipeRefreshLayout = 2131625518;
 			
 			// aapt resource value: 0x7F0E062F
-			public static int rightTitleTextView = 2131625519;
+			public static int rewardsViewSwitcher = 2131625519;
 			
 			// aapt resource value: 0x7F0E0630
-			public static int rightValueLabel = 2131625520;
+			public static int rightFieldLabel = 2131625520;
+			
+			// aapt resource value: 0x7F0E0631
+			public static int rightTitleTextView = 2131625521;
 			
 			// aapt resource value: 0x7F0E0632
-			public static int rootToolbar = 2131625522;
+			public static int rightValueLabel = 2131625522;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int roundPlayCountLabel = 2131625526;
+			// aapt resource value: 0x7F0E0634
+			public static int rootToolbar = 2131625524;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int rv_settingsValues = 2131625537;
-			
-			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			// aapt resource value: 0x7F0E0638
+			public static int roundPlayCountLabel = 2131625528;
 			
 			// aapt resource value: 0x7F0E0643
-			public static int saveBtn = 2131625539;
+			public static int rv_settingsValues = 2131625539;
 			
 			// aapt resource value: 0x7F0E0644
-			public static int saveButton = 2131625540;
+			public static int save = 2131625540;
 			
 			// aapt resource value: 0x7F0E0645
-			public static int saveView = 2131625541;
+			public static int saveBtn = 2131625541;
 			
-			// aapt resource value: 0x7F0E0648
-			public static int scoreDecoration = 2131625544;
+			// aapt resource value: 0x7F0E0646
+			public static int saveButton = 2131625542;
 			
-			// aapt resource value: 0x7F0E0649
-			public static int scoreNp = 2131625545;
+			// aapt resource value: 0x7F0E0647
+			public static int saveView = 2131625543;
 			
-			// aapt resource value: 0x7F0E064D
-			public static int score_view = 2131625549;
+			// aapt resource value: 0x7F0E064A
+			public static int scoreDecoration = 2131625546;
 			
-			// aapt resource value: 0x7F0E064E
-			public static int scorecardImage = 2131625550;
+			// aapt resource value: 0x7F0E064B
+			public static int scoreNp = 2131625547;
 			
 			// aapt resource value: 0x7F0E064F
-			public static int scorecard_item_background = 2131625551;
+			public static int score_view = 2131625551;
 			
 			// aapt resource value: 0x7F0E0650
-			public static int scorecard_item_score_textview = 2131625552;
+			public static int scorecardImage = 2131625552;
 			
-			// aapt resource value: 0x7F0E065B
-			public static int scoring_type_view = 2131625563;
+			// aapt resource value: 0x7F0E0651
+			public static int scorecard_item_background = 2131625553;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int scrollView = 2131625564;
+			// aapt resource value: 0x7F0E0652
+			public static int scorecard_item_score_textview = 2131625554;
 			
 			// aapt resource value: 0x7F0E065D
-			public static int searchBar = 2131625565;
+			public static int scoring_type_view = 2131625565;
 			
 			// aapt resource value: 0x7F0E065E
-			public static int searchCoursesBtn = 2131625566;
+			public static int scrollView = 2131625566;
+			
+			// aapt resource value: 0x7F0E065F
+			public static int searchBar = 2131625567;
 			
 			// aapt resource value: 0x7F0E0660
-			public static int search_editText = 2131625568;
+			public static int searchCoursesBtn = 2131625568;
 			
-			// aapt resource value: 0x7F0E0661
-			public static int search_recyclerview = 2131625569;
+			// aapt resource value: 0x7F0E0662
+			public static int search_editText = 2131625570;
 			
-			// aapt resource value: 0x7F0E0669
-			public static int secondary_button = 2131625577;
-			
-			// aapt resource value: 0x7F0E066A
-			public static int secondary_totals = 2131625578;
+			// aapt resource value: 0x7F0E0663
+			public static int search_recyclerview = 2131625571;
 			
 			// aapt resource value: 0x7F0E066B
-			public static int sectionTitleTextView = 2131625579;
+			public static int secondary_button = 2131625579;
+			
+			// aapt resource value: 0x7F0E066C
+			public static int secondary_totals = 2131625580;
 			
 			// aapt resource value: 0x7F0E066D
-			public static int section_header_checkout_image_view = 2131625581;
-			
-			// aapt resource value: 0x7F0E066E
-			public static int section_header_checkout_text_view = 2131625582;
+			public static int sectionTitleTextView = 2131625581;
 			
 			// aapt resource value: 0x7F0E066F
-			public static int seekbar = 2131625583;
+			public static int section_header_checkout_image_view = 2131625583;
 			
 			// aapt resource value: 0x7F0E0670
-			public static int select = 2131625584;
+			public static int section_header_checkout_text_view = 2131625584;
 			
 			// aapt resource value: 0x7F0E0671
-			public static int select_golfers = 2131625585;
+			public static int seekbar = 2131625585;
 			
-			// aapt resource value: 0x7F0E0674
-			public static int select_month = 2131625588;
+			// aapt resource value: 0x7F0E0672
+			public static int select = 2131625586;
 			
-			// aapt resource value: 0x7F0E0675
-			public static int select_month_label = 2131625589;
+			// aapt resource value: 0x7F0E0673
+			public static int select_golfers = 2131625587;
 			
 			// aapt resource value: 0x7F0E0676
-			public static int select_search_container = 2131625590;
+			public static int select_month = 2131625590;
 			
 			// aapt resource value: 0x7F0E0677
-			public static int select_year = 2131625591;
+			public static int select_month_label = 2131625591;
 			
 			// aapt resource value: 0x7F0E0678
-			public static int select_year_label = 2131625592;
+			public static int select_search_container = 2131625592;
 			
 			// aapt resource value: 0x7F0E0679
-			public static int selectable = 2131625593;
+			public static int select_year = 2131625593;
+			
+			// aapt resource value: 0x7F0E067A
+			public static int select_year_label = 2131625594;
 			
 			// aapt resource value: 0x7F0E067B
-			public static int selectedLabel = 2131625595;
+			public static int selectable = 2131625595;
 			
-			// aapt resource value: 0x7F0E067C
-			public static int selected_indicator = 2131625596;
+			// aapt resource value: 0x7F0E067D
+			public static int selectedLabel = 2131625597;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int server_name = 2131625600;
-			
-			// aapt resource value: 0x7F0E0681
-			public static int settingsRecyclerView = 2131625601;
+			// aapt resource value: 0x7F0E067E
+			public static int selected_indicator = 2131625598;
 			
 			// aapt resource value: 0x7F0E0682
-			public static int settings_arrow = 2131625602;
+			public static int server_name = 2131625602;
 			
 			// aapt resource value: 0x7F0E0683
-			public static int settings_end_text = 2131625603;
+			public static int settingsRecyclerView = 2131625603;
 			
 			// aapt resource value: 0x7F0E0684
-			public static int settings_image = 2131625604;
+			public static int settings_arrow = 2131625604;
 			
 			// aapt resource value: 0x7F0E0685
-			public static int settings_main_text = 2131625605;
+			public static int settings_end_text = 2131625605;
 			
 			// aapt resource value: 0x7F0E0686
-			public static int settings_sub_text = 2131625606;
+			public static int settings_image = 2131625606;
 			
 			// aapt resource value: 0x7F0E0687
-			public static int settings_switch = 2131625607;
+			public static int settings_main_text = 2131625607;
 			
 			// aapt resource value: 0x7F0E0688
-			public static int seven_golfers_option = 2131625608;
+			public static int settings_sub_text = 2131625608;
 			
 			// aapt resource value: 0x7F0E0689
-			public static int share = 2131625609;
+			public static int settings_switch = 2131625609;
+			
+			// aapt resource value: 0x7F0E068A
+			public static int seven_golfers_option = 2131625610;
 			
 			// aapt resource value: 0x7F0E068B
-			public static int sidecart_webView = 2131625611;
+			public static int share = 2131625611;
 			
 			// aapt resource value: 0x7F0E068D
-			public static int simple_ui_message = 2131625613;
-			
-			// aapt resource value: 0x7F0E068E
-			public static int six_golfers_option = 2131625614;
+			public static int sidecart_webView = 2131625613;
 			
 			// aapt resource value: 0x7F0E068F
-			public static int skillLevelContainerView = 2131625615;
+			public static int simple_ui_message = 2131625615;
 			
 			// aapt resource value: 0x7F0E0690
-			public static int skillLevelField = 2131625616;
+			public static int six_golfers_option = 2131625616;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int skillLevelFieldLayout = 2131625617;
+			public static int skillLevelContainerView = 2131625617;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int skillLevelLabel = 2131625618;
+			public static int skillLevelField = 2131625618;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int skillLevelSpinner = 2131625619;
+			public static int skillLevelFieldLayout = 2131625619;
 			
 			// aapt resource value: 0x7F0E0694
-			public static int slider = 2131625620;
+			public static int skillLevelLabel = 2131625620;
 			
 			// aapt resource value: 0x7F0E0695
-			public static int slope = 2131625621;
+			public static int skillLevelSpinner = 2131625621;
 			
 			// aapt resource value: 0x7F0E0696
-			public static int smMenuViewRight = 2131625622;
+			public static int slider = 2131625622;
 			
 			// aapt resource value: 0x7F0E0697
-			public static int smartPlayCheckInMessage = 2131625623;
+			public static int slope = 2131625623;
 			
 			// aapt resource value: 0x7F0E0698
-			public static int smartPlay_badge = 2131625624;
+			public static int smMenuViewRight = 2131625624;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int smartplayMenu = 2131625625;
+			public static int smartPlayCheckInMessage = 2131625625;
 			
 			// aapt resource value: 0x7F0E069A
-			public static int sml = 2131625626;
+			public static int smartPlay_badge = 2131625626;
 			
 			// aapt resource value: 0x7F0E069B
-			public static int solid_option_buttonPrimary = 2131625627;
+			public static int smartplayMenu = 2131625627;
 			
 			// aapt resource value: 0x7F0E069C
-			public static int solvitro_confirm = 2131625628;
+			public static int sml = 2131625628;
 			
 			// aapt resource value: 0x7F0E069D
-			public static int solvitro_item_description = 2131625629;
+			public static int solid_option_buttonPrimary = 2131625629;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int solvitro_item_status = 2131625630;
+			public static int solvitro_confirm = 2131625630;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int solvitro_item_switch = 2131625631;
+			public static int solvitro_item_description = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int solvitro_item_title = 2131625632;
+			public static int solvitro_item_status = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_list = 2131625633;
+			public static int solvitro_item_switch = 2131625633;
 			
 			// aapt resource value: 0x7F0E06A2
-			public static int sort_btn = 2131625634;
+			public static int solvitro_item_title = 2131625634;
 			
 			// aapt resource value: 0x7F0E06A3
-			public static int sort_by = 2131625635;
+			public static int solvitro_list = 2131625635;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int sort_distance = 2131625636;
+			public static int sort_btn = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int sort_name = 2131625637;
+			public static int sort_by = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int sort_price = 2131625638;
+			public static int sort_distance = 2131625638;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int sort_rating = 2131625639;
+			public static int sort_name = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int sort_relevance = 2131625640;
+			public static int sort_price = 2131625640;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int sort_time = 2131625641;
+			public static int sort_rating = 2131625641;
 			
 			// aapt resource value: 0x7F0E06AA
-			public static int soundswitch = 2131625642;
+			public static int sort_relevance = 2131625642;
+			
+			// aapt resource value: 0x7F0E06AB
+			public static int sort_time = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AC
-			public static int space_after_feature = 2131625644;
-			
-			// aapt resource value: 0x7F0E06AD
-			public static int space_after_perks = 2131625645;
+			public static int soundswitch = 2131625644;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int space_after_private = 2131625646;
+			public static int space_after_feature = 2131625646;
 			
 			// aapt resource value: 0x7F0E06AF
-			public static int spinner_cancellation_reason = 2131625647;
+			public static int space_after_perks = 2131625647;
 			
 			// aapt resource value: 0x7F0E06B0
-			public static int spinner_country = 2131625648;
+			public static int space_after_private = 2131625648;
 			
 			// aapt resource value: 0x7F0E06B1
-			public static int spinner_state = 2131625649;
+			public static int spinner_cancellation_reason = 2131625649;
 			
 			// aapt resource value: 0x7F0E06B2
-			public static int splitPaymentSwitch = 2131625650;
+			public static int spinner_country = 2131625650;
 			
 			// aapt resource value: 0x7F0E06B3
-			public static int sponsorImage = 2131625651;
+			public static int spinner_state = 2131625651;
 			
 			// aapt resource value: 0x7F0E06B4
-			public static int staff_friend_rb = 2131625652;
+			public static int splitPaymentSwitch = 2131625652;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int startOrderButton = 2131625656;
+			// aapt resource value: 0x7F0E06B5
+			public static int sponsorImage = 2131625653;
 			
-			// aapt resource value: 0x7F0E06B9
-			public static int startRoundBtn = 2131625657;
+			// aapt resource value: 0x7F0E06B6
+			public static int staff_friend_rb = 2131625654;
 			
 			// aapt resource value: 0x7F0E06BA
-			public static int start_action = 2131625658;
+			public static int startOrderButton = 2131625658;
 			
 			// aapt resource value: 0x7F0E06BB
-			public static int start_text = 2131625659;
+			public static int startRoundBtn = 2131625659;
 			
 			// aapt resource value: 0x7F0E06BC
-			public static int start_view = 2131625660;
+			public static int start_action = 2131625660;
 			
 			// aapt resource value: 0x7F0E06BD
-			public static int stateField = 2131625661;
+			public static int start_text = 2131625661;
 			
 			// aapt resource value: 0x7F0E06BE
-			public static int stateFieldLayout = 2131625662;
+			public static int start_view = 2131625662;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int stateProvinceSpinner = 2131625663;
+			public static int stateField = 2131625663;
 			
 			// aapt resource value: 0x7F0E06C0
-			public static int state_label = 2131625664;
+			public static int stateFieldLayout = 2131625664;
 			
 			// aapt resource value: 0x7F0E06C1
-			public static int state_select = 2131625665;
+			public static int stateProvinceSpinner = 2131625665;
 			
 			// aapt resource value: 0x7F0E06C2
-			public static int staticInformationViewContainer = 2131625666;
+			public static int state_label = 2131625666;
+			
+			// aapt resource value: 0x7F0E06C3
+			public static int state_select = 2131625667;
 			
 			// aapt resource value: 0x7F0E06C4
-			public static int static_information_view_container = 2131625668;
-			
-			// aapt resource value: 0x7F0E06C5
-			public static int stats_container = 2131625669;
+			public static int staticInformationViewContainer = 2131625668;
 			
 			// aapt resource value: 0x7F0E06C6
-			public static int status = 2131625670;
+			public static int static_information_view_container = 2131625670;
+			
+			// aapt resource value: 0x7F0E06C7
+			public static int stats_container = 2131625671;
 			
 			// aapt resource value: 0x7F0E06C8
-			public static int stepIndicator = 2131625672;
+			public static int status = 2131625672;
 			
 			// aapt resource value: 0x7F0E06CA
-			public static int subTitle = 2131625674;
+			public static int stepIndicator = 2131625674;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int subTitleRightTextView = 2131625675;
+			// aapt resource value: 0x7F0E06CC
+			public static int subTitle = 2131625676;
 			
 			// aapt resource value: 0x7F0E06CD
-			public static int subtext = 2131625677;
-			
-			// aapt resource value: 0x7F0E06CE
-			public static int subtext_bottom = 2131625678;
+			public static int subTitleRightTextView = 2131625677;
 			
 			// aapt resource value: 0x7F0E06CF
-			public static int subtext_end = 2131625679;
+			public static int subtext = 2131625679;
 			
 			// aapt resource value: 0x7F0E06D0
-			public static int subtext_top = 2131625680;
+			public static int subtext_bottom = 2131625680;
 			
 			// aapt resource value: 0x7F0E06D1
-			public static int subtitle = 2131625681;
+			public static int subtext_end = 2131625681;
+			
+			// aapt resource value: 0x7F0E06D2
+			public static int subtext_top = 2131625682;
 			
 			// aapt resource value: 0x7F0E06D3
-			public static int subtitleLbl = 2131625683;
+			public static int subtitle = 2131625683;
 			
 			// aapt resource value: 0x7F0E06D5
-			public static int subtitleTextView = 2131625685;
+			public static int subtitleLbl = 2131625685;
 			
 			// aapt resource value: 0x7F0E06D7
-			public static int subtotalTitle = 2131625687;
-			
-			// aapt resource value: 0x7F0E06D8
-			public static int subtotalTitleTextView = 2131625688;
+			public static int subtitleTextView = 2131625687;
 			
 			// aapt resource value: 0x7F0E06D9
-			public static int subtotalValue = 2131625689;
+			public static int subtotalTitle = 2131625689;
 			
 			// aapt resource value: 0x7F0E06DA
-			public static int subtotalValueTextView = 2131625690;
+			public static int subtotalTitleTextView = 2131625690;
 			
 			// aapt resource value: 0x7F0E06DB
-			public static int subtotal_title = 2131625691;
+			public static int subtotalValue = 2131625691;
 			
 			// aapt resource value: 0x7F0E06DC
-			public static int subtotal_value = 2131625692;
+			public static int subtotalValueTextView = 2131625692;
 			
 			// aapt resource value: 0x7F0E06DD
-			public static int summary_title = 2131625693;
+			public static int subtotal_title = 2131625693;
 			
 			// aapt resource value: 0x7F0E06DE
-			public static int swipeContainer = 2131625694;
+			public static int subtotal_value = 2131625694;
 			
 			// aapt resource value: 0x7F0E06DF
-			public static int swipeLayout = 2131625695;
+			public static int summary_title = 2131625695;
 			
 			// aapt resource value: 0x7F0E06E0
-			public static int swipeRefresh = 2131625696;
+			public static int swipeContainer = 2131625696;
 			
 			// aapt resource value: 0x7F0E06E1
-			public static int swipeRefreshLayout = 2131625697;
+			public static int swipeLayout = 2131625697;
 			
 			// aapt resource value: 0x7F0E06E2
-			public static int swipeToRefresh = 2131625698;
+			public static int swipeRefresh = 2131625698;
 			
 			// aapt resource value: 0x7F0E06E3
-			public static int swipe_refresh = 2131625699;
+			public static int swipeRefreshLayout = 2131625699;
 			
 			// aapt resource value: 0x7F0E06E4
-			public static int swipe_refresh_layout = 2131625700;
+			public static int swipeToRefresh = 2131625700;
 			
 			// aapt resource value: 0x7F0E06E5
-			public static int swiperefresh = 2131625701;
+			public static int swipe_refresh = 2131625701;
 			
 			// aapt resource value: 0x7F0E06E6
-			public static int switchControl = 2131625702;
+			public static int swipe_refresh_layout = 2131625702;
 			
-			// aapt resource value: 0x7F0E06E9
-			public static int switch_policy_agreement = 2131625705;
+			// aapt resource value: 0x7F0E06E7
+			public static int swiperefresh = 2131625703;
+			
+			// aapt resource value: 0x7F0E06E8
+			public static int switchControl = 2131625704;
 			
 			// aapt resource value: 0x7F0E06EB
-			public static int tabBarLy = 2131625707;
-			
-			// aapt resource value: 0x7F0E06EC
-			public static int tabContainerLy = 2131625708;
+			public static int switch_policy_agreement = 2131625707;
 			
 			// aapt resource value: 0x7F0E06ED
-			public static int tab_notification_badge = 2131625709;
+			public static int tabBarLy = 2131625709;
 			
 			// aapt resource value: 0x7F0E06EE
-			public static int tab_text = 2131625710;
+			public static int tabContainerLy = 2131625710;
 			
 			// aapt resource value: 0x7F0E06EF
-			public static int tabbarOnlineStore = 2131625711;
+			public static int tab_notification_badge = 2131625711;
 			
 			// aapt resource value: 0x7F0E06F0
-			public static int tag_holes_value = 2131625712;
+			public static int tab_text = 2131625712;
 			
 			// aapt resource value: 0x7F0E06F1
-			public static int tag_more_action = 2131625713;
+			public static int tabbarOnlineStore = 2131625713;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int tag_par_value = 2131625714;
+			public static int tag_holes_value = 2131625714;
 			
 			// aapt resource value: 0x7F0E06F3
-			public static int tag_yard_value = 2131625715;
+			public static int tag_more_action = 2131625715;
 			
 			// aapt resource value: 0x7F0E06F4
-			public static int tax_amount_value = 2131625716;
+			public static int tag_par_value = 2131625716;
 			
 			// aapt resource value: 0x7F0E06F5
-			public static int taxesTitle = 2131625717;
+			public static int tag_yard_value = 2131625717;
 			
 			// aapt resource value: 0x7F0E06F6
-			public static int taxesTitleTextView = 2131625718;
+			public static int tax_amount_value = 2131625718;
 			
 			// aapt resource value: 0x7F0E06F7
-			public static int taxesValue = 2131625719;
+			public static int taxesTitle = 2131625719;
 			
 			// aapt resource value: 0x7F0E06F8
-			public static int taxesValueTextView = 2131625720;
+			public static int taxesTitleTextView = 2131625720;
+			
+			// aapt resource value: 0x7F0E06F9
+			public static int taxesValue = 2131625721;
 			
 			// aapt resource value: 0x7F0E06FA
-			public static int teeTimeLineItemPrice = 2131625722;
-			
-			// aapt resource value: 0x7F0E06FB
-			public static int teeTimeLineItemSubText = 2131625723;
+			public static int taxesValueTextView = 2131625722;
 			
 			// aapt resource value: 0x7F0E06FC
-			public static int teeTimeLineItemTitle = 2131625724;
+			public static int teeTimeLineItemPrice = 2131625724;
 			
 			// aapt resource value: 0x7F0E06FD
-			public static int teeTimeRating = 2131625725;
+			public static int teeTimeLineItemSubText = 2131625725;
 			
 			// aapt resource value: 0x7F0E06FE
-			public static int tee_time_agreement_label = 2131625726;
+			public static int teeTimeLineItemTitle = 2131625726;
 			
 			// aapt resource value: 0x7F0E06FF
-			public static int tee_time_agreement_switch = 2131625727;
+			public static int teeTimeRating = 2131625727;
 			
 			// aapt resource value: 0x7F0E0700
-			public static int tee_time_confirmation_primary_action_btn = 2131625728;
+			public static int tee_time_agreement_label = 2131625728;
 			
 			// aapt resource value: 0x7F0E0701
-			public static int teetimeresult_details_holecount = 2131625729;
+			public static int tee_time_agreement_switch = 2131625729;
 			
 			// aapt resource value: 0x7F0E0702
-			public static int terms = 2131625730;
+			public static int tee_time_confirmation_primary_action_btn = 2131625730;
 			
 			// aapt resource value: 0x7F0E0703
-			public static int terms_and_conditions = 2131625731;
+			public static int teetimeresult_details_holecount = 2131625731;
 			
 			// aapt resource value: 0x7F0E0704
-			public static int terms_cond_string = 2131625732;
+			public static int terms = 2131625732;
 			
 			// aapt resource value: 0x7F0E0705
-			public static int terms_summary = 2131625733;
+			public static int terms_and_conditions = 2131625733;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int textCircleView = 2131625736;
+			// aapt resource value: 0x7F0E0706
+			public static int terms_cond_string = 2131625734;
 			
-			// aapt resource value: 0x7F0E0709
-			public static int textLabel = 2131625737;
+			// aapt resource value: 0x7F0E0707
+			public static int terms_summary = 2131625735;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int textView = 2131625738;
+			public static int textCircleView = 2131625738;
 			
 			// aapt resource value: 0x7F0E070B
-			public static int textView2 = 2131625739;
+			public static int textLabel = 2131625739;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int textView3 = 2131625740;
+			public static int textView = 2131625740;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int textView5 = 2131625741;
+			public static int textView2 = 2131625741;
 			
-			// aapt resource value: 0x7F0E0710
-			public static int textViewSure = 2131625744;
+			// aapt resource value: 0x7F0E070E
+			public static int textView3 = 2131625742;
+			
+			// aapt resource value: 0x7F0E070F
+			public static int textView5 = 2131625743;
 			
 			// aapt resource value: 0x7F0E0712
-			public static int text_circle_view_guest = 2131625746;
-			
-			// aapt resource value: 0x7F0E0713
-			public static int thankYouTextView = 2131625747;
+			public static int textViewSure = 2131625746;
 			
 			// aapt resource value: 0x7F0E0714
-			public static int thank_you = 2131625748;
+			public static int text_circle_view_guest = 2131625748;
 			
-			// aapt resource value: 0x7F0E0719
-			public static int threePlayers = 2131625753;
+			// aapt resource value: 0x7F0E0715
+			public static int thankYouTextView = 2131625749;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int three_golfers = 2131625754;
+			// aapt resource value: 0x7F0E0716
+			public static int thank_you = 2131625750;
 			
 			// aapt resource value: 0x7F0E071B
-			public static int three_golfers_option = 2131625755;
+			public static int threePlayers = 2131625755;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int time = 2131625758;
+			// aapt resource value: 0x7F0E071C
+			public static int three_golfers = 2131625756;
+			
+			// aapt resource value: 0x7F0E071D
+			public static int three_golfers_option = 2131625757;
 			
 			// aapt resource value: 0x7F0E0720
-			public static int timeRangeText = 2131625760;
-			
-			// aapt resource value: 0x7F0E0721
-			public static int time_and_golfers = 2131625761;
+			public static int time = 2131625760;
 			
 			// aapt resource value: 0x7F0E0722
-			public static int time_header_text = 2131625762;
+			public static int timeRangeText = 2131625762;
 			
 			// aapt resource value: 0x7F0E0723
-			public static int time_range = 2131625763;
+			public static int time_and_golfers = 2131625763;
 			
 			// aapt resource value: 0x7F0E0724
-			public static int time_slider = 2131625764;
+			public static int time_header_text = 2131625764;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			public static int time_range = 2131625765;
 			
 			// aapt resource value: 0x7F0E0726
-			public static int titleLabel = 2131625766;
+			public static int time_slider = 2131625766;
 			
 			// aapt resource value: 0x7F0E0727
-			public static int titleLbl = 2131625767;
+			public static int title = 2131625767;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			// aapt resource value: 0x7F0E0728
+			public static int titleLabel = 2131625768;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int title_bar = 2131625771;
+			// aapt resource value: 0x7F0E0729
+			public static int titleLbl = 2131625769;
+			
+			// aapt resource value: 0x7F0E072C
+			public static int titleTextView = 2131625772;
 			
 			// aapt resource value: 0x7F0E072D
-			public static int title_view = 2131625773;
+			public static int title_bar = 2131625773;
 			
-			// aapt resource value: 0x7F0E0732
-			public static int to_par_view = 2131625778;
-			
-			// aapt resource value: 0x7F0E0733
-			public static int toastHeaderText = 2131625779;
+			// aapt resource value: 0x7F0E072F
+			public static int title_view = 2131625775;
 			
 			// aapt resource value: 0x7F0E0734
-			public static int toastIcon = 2131625780;
+			public static int to_par_view = 2131625780;
 			
 			// aapt resource value: 0x7F0E0735
-			public static int toastLinkLabel = 2131625781;
+			public static int toastHeaderText = 2131625781;
 			
 			// aapt resource value: 0x7F0E0736
-			public static int toastSubheaderText = 2131625782;
+			public static int toastIcon = 2131625782;
 			
-			// aapt resource value: 0x7F0E073A
-			public static int toggle_login_button = 2131625786;
+			// aapt resource value: 0x7F0E0737
+			public static int toastLinkLabel = 2131625783;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E0738
+			public static int toastSubheaderText = 2131625784;
 			
 			// aapt resource value: 0x7F0E073C
-			public static int toolbarPayments = 2131625788;
+			public static int toggle_login_button = 2131625788;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int toolbarTitle = 2131625789;
+			public static int toolbar = 2131625789;
 			
 			// aapt resource value: 0x7F0E073E
-			public static int toolbar_layout = 2131625790;
+			public static int toolbarPayments = 2131625790;
 			
 			// aapt resource value: 0x7F0E073F
-			public static int topAnnoucement = 2131625791;
+			public static int toolbarTitle = 2131625791;
 			
 			// aapt resource value: 0x7F0E0740
-			public static int topAnnoucementWebview = 2131625792;
+			public static int toolbar_layout = 2131625792;
 			
 			// aapt resource value: 0x7F0E0741
-			public static int topFringeImage = 2131625793;
+			public static int topAnnoucement = 2131625793;
+			
+			// aapt resource value: 0x7F0E0742
+			public static int topAnnoucementWebview = 2131625794;
 			
 			// aapt resource value: 0x7F0E0743
-			public static int top_pick_badge = 2131625795;
-			
-			// aapt resource value: 0x7F0E0744
-			public static int top_view = 2131625796;
+			public static int topFringeImage = 2131625795;
 			
 			// aapt resource value: 0x7F0E0745
-			public static int totalLabel = 2131625797;
+			public static int top_pick_badge = 2131625797;
 			
 			// aapt resource value: 0x7F0E0746
-			public static int totalTitleTextView = 2131625798;
+			public static int top_view = 2131625798;
 			
 			// aapt resource value: 0x7F0E0747
-			public static int totalValue = 2131625799;
+			public static int totalLabel = 2131625799;
 			
 			// aapt resource value: 0x7F0E0748
-			public static int totalValueTextView = 2131625800;
+			public static int totalTitleTextView = 2131625800;
 			
 			// aapt resource value: 0x7F0E0749
-			public static int total_info_title = 2131625801;
+			public static int totalValue = 2131625801;
 			
 			// aapt resource value: 0x7F0E074A
-			public static int total_info_value = 2131625802;
+			public static int totalValueTextView = 2131625802;
 			
 			// aapt resource value: 0x7F0E074B
-			public static int total_number = 2131625803;
+			public static int total_info_title = 2131625803;
 			
 			// aapt resource value: 0x7F0E074C
-			public static int total_rb = 2131625804;
+			public static int total_info_value = 2131625804;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int total_review = 2131625805;
+			public static int total_number = 2131625805;
 			
-			// aapt resource value: 0x7F0E0751
-			public static int transaction_amount_tv = 2131625809;
+			// aapt resource value: 0x7F0E074E
+			public static int total_rb = 2131625806;
 			
-			// aapt resource value: 0x7F0E0752
-			public static int transaction_created_date_tv = 2131625810;
+			// aapt resource value: 0x7F0E074F
+			public static int total_review = 2131625807;
 			
 			// aapt resource value: 0x7F0E0753
-			public static int transaction_description_tv = 2131625811;
+			public static int transaction_amount_tv = 2131625811;
 			
 			// aapt resource value: 0x7F0E0754
-			public static int transaction_expiration_tv = 2131625812;
+			public static int transaction_created_date_tv = 2131625812;
 			
 			// aapt resource value: 0x7F0E0755
-			public static int transaction_icon_fl = 2131625813;
+			public static int transaction_description_tv = 2131625813;
 			
 			// aapt resource value: 0x7F0E0756
-			public static int transaction_icon_iv = 2131625814;
+			public static int transaction_expiration_tv = 2131625814;
 			
 			// aapt resource value: 0x7F0E0757
-			public static int transaction_reservation_tv = 2131625815;
+			public static int transaction_icon_fl = 2131625815;
 			
 			// aapt resource value: 0x7F0E0758
-			public static int tripleTxt = 2131625816;
+			public static int transaction_icon_iv = 2131625816;
 			
 			// aapt resource value: 0x7F0E0759
-			public static int ttp_add_protection_linearlayout = 2131625817;
+			public static int transaction_reservation_tv = 2131625817;
 			
 			// aapt resource value: 0x7F0E075A
-			public static int ttp_add_protection_radiobutton = 2131625818;
+			public static int tripleTxt = 2131625818;
 			
 			// aapt resource value: 0x7F0E075B
-			public static int ttp_add_protection_title_textview = 2131625819;
+			public static int ttp_add_protection_linearlayout = 2131625819;
 			
 			// aapt resource value: 0x7F0E075C
-			public static int ttp_add_protection_value_textview = 2131625820;
+			public static int ttp_add_protection_radiobutton = 2131625820;
 			
 			// aapt resource value: 0x7F0E075D
-			public static int ttp_description_textview = 2131625821;
+			public static int ttp_add_protection_title_textview = 2131625821;
 			
 			// aapt resource value: 0x7F0E075E
-			public static int ttp_non_refundable_linearlayout = 2131625822;
+			public static int ttp_add_protection_value_textview = 2131625822;
 			
 			// aapt resource value: 0x7F0E075F
-			public static int ttp_non_refundable_radiobutton = 2131625823;
+			public static int ttp_description_textview = 2131625823;
 			
 			// aapt resource value: 0x7F0E0760
-			public static int ttp_non_refundable_title_textview = 2131625824;
+			public static int ttp_non_refundable_linearlayout = 2131625824;
 			
 			// aapt resource value: 0x7F0E0761
-			public static int ttp_non_refundable_value_textview = 2131625825;
+			public static int ttp_non_refundable_radiobutton = 2131625825;
 			
 			// aapt resource value: 0x7F0E0762
-			public static int ttp_policy_textview = 2131625826;
+			public static int ttp_non_refundable_title_textview = 2131625826;
 			
 			// aapt resource value: 0x7F0E0763
-			public static int ttp_title_textview = 2131625827;
+			public static int ttp_non_refundable_value_textview = 2131625827;
 			
 			// aapt resource value: 0x7F0E0764
-			public static int tvFacilityName = 2131625828;
+			public static int ttp_policy_textview = 2131625828;
 			
 			// aapt resource value: 0x7F0E0765
-			public static int tvNotFestivalTeeTimes = 2131625829;
+			public static int ttp_title_textview = 2131625829;
+			
+			// aapt resource value: 0x7F0E0766
+			public static int tvFacilityName = 2131625830;
 			
 			// aapt resource value: 0x7F0E0767
-			public static int tv_averageScoreLabel = 2131625831;
-			
-			// aapt resource value: 0x7F0E0768
-			public static int tv_course_address = 2131625832;
+			public static int tvNotFestivalTeeTimes = 2131625831;
 			
 			// aapt resource value: 0x7F0E0769
-			public static int tv_course_name = 2131625833;
+			public static int tv_averageScoreLabel = 2131625833;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int tv_course_title = 2131625834;
+			public static int tv_course_address = 2131625834;
 			
 			// aapt resource value: 0x7F0E076B
-			public static int tv_description = 2131625835;
+			public static int tv_course_name = 2131625835;
 			
 			// aapt resource value: 0x7F0E076C
-			public static int tv_expiration_date = 2131625836;
+			public static int tv_course_title = 2131625836;
 			
 			// aapt resource value: 0x7F0E076D
-			public static int tv_expiring_soon = 2131625837;
+			public static int tv_description = 2131625837;
 			
 			// aapt resource value: 0x7F0E076E
-			public static int tv_free = 2131625838;
+			public static int tv_expiration_date = 2131625838;
 			
 			// aapt resource value: 0x7F0E076F
-			public static int tv_friendCountLabel = 2131625839;
+			public static int tv_expiring_soon = 2131625839;
 			
-			// aapt resource value: 0x7F0E0774
-			public static int tv_gp_join = 2131625844;
+			// aapt resource value: 0x7F0E0770
+			public static int tv_free = 2131625840;
 			
-			// aapt resource value: 0x7F0E0775
-			public static int tv_header = 2131625845;
+			// aapt resource value: 0x7F0E0771
+			public static int tv_friendCountLabel = 2131625841;
 			
 			// aapt resource value: 0x7F0E0776
-			public static int tv_left_card_number = 2131625846;
+			public static int tv_gp_join = 2131625846;
 			
 			// aapt resource value: 0x7F0E0777
-			public static int tv_left_card_text = 2131625847;
+			public static int tv_header = 2131625847;
 			
 			// aapt resource value: 0x7F0E0778
-			public static int tv_mid_card_number = 2131625848;
+			public static int tv_left_card_number = 2131625848;
 			
 			// aapt resource value: 0x7F0E0779
-			public static int tv_mid_card_text = 2131625849;
+			public static int tv_left_card_text = 2131625849;
 			
 			// aapt resource value: 0x7F0E077A
-			public static int tv_partner_code = 2131625850;
+			public static int tv_mid_card_number = 2131625850;
 			
 			// aapt resource value: 0x7F0E077B
-			public static int tv_partner_desc = 2131625851;
+			public static int tv_mid_card_text = 2131625851;
 			
-			// aapt resource value: 0x7F0E0780
-			public static int tv_points = 2131625856;
+			// aapt resource value: 0x7F0E077C
+			public static int tv_partner_code = 2131625852;
 			
-			// aapt resource value: 0x7F0E0781
-			public static int tv_points_label = 2131625857;
+			// aapt resource value: 0x7F0E077D
+			public static int tv_partner_desc = 2131625853;
 			
 			// aapt resource value: 0x7F0E0782
-			public static int tv_privacySettingDescription = 2131625858;
+			public static int tv_points = 2131625858;
 			
 			// aapt resource value: 0x7F0E0783
-			public static int tv_reviewcount = 2131625859;
+			public static int tv_points_label = 2131625859;
 			
 			// aapt resource value: 0x7F0E0784
-			public static int tv_right_card_number = 2131625860;
+			public static int tv_privacySettingDescription = 2131625860;
 			
 			// aapt resource value: 0x7F0E0785
-			public static int tv_right_card_text = 2131625861;
+			public static int tv_reviewcount = 2131625861;
 			
 			// aapt resource value: 0x7F0E0786
-			public static int tv_roundPlayCountLabel = 2131625862;
+			public static int tv_right_card_number = 2131625862;
 			
 			// aapt resource value: 0x7F0E0787
-			public static int tv_savings_amount = 2131625863;
+			public static int tv_right_card_text = 2131625863;
 			
 			// aapt resource value: 0x7F0E0788
-			public static int tv_savings_text = 2131625864;
+			public static int tv_roundPlayCountLabel = 2131625864;
 			
 			// aapt resource value: 0x7F0E0789
-			public static int tv_second_expiration_date = 2131625865;
+			public static int tv_savings_amount = 2131625865;
 			
 			// aapt resource value: 0x7F0E078A
-			public static int tv_second_expiring_soon = 2131625866;
+			public static int tv_savings_text = 2131625866;
 			
 			// aapt resource value: 0x7F0E078B
-			public static int tv_second_partner_code = 2131625867;
+			public static int tv_second_expiration_date = 2131625867;
 			
 			// aapt resource value: 0x7F0E078C
-			public static int tv_terms_and_conditions = 2131625868;
+			public static int tv_second_expiring_soon = 2131625868;
 			
 			// aapt resource value: 0x7F0E078D
-			public static int twoPlayers = 2131625869;
+			public static int tv_second_partner_code = 2131625869;
 			
 			// aapt resource value: 0x7F0E078E
-			public static int two_golfers = 2131625870;
+			public static int tv_terms_and_conditions = 2131625870;
 			
 			// aapt resource value: 0x7F0E078F
-			public static int two_golfers_option = 2131625871;
+			public static int twoPlayers = 2131625871;
 			
 			// aapt resource value: 0x7F0E0790
-			public static int txtProdName = 2131625872;
+			public static int two_golfers = 2131625872;
 			
 			// aapt resource value: 0x7F0E0791
-			public static int txtRemove = 2131625873;
+			public static int two_golfers_option = 2131625873;
 			
 			// aapt resource value: 0x7F0E0792
-			public static int txtUserCyleRaVersion = 2131625874;
+			public static int txtProdName = 2131625874;
 			
-			// aapt resource value: 0x7F0E0798
-			public static int txt_facility_name_reservation = 2131625880;
+			// aapt resource value: 0x7F0E0793
+			public static int txtRemove = 2131625875;
 			
-			// aapt resource value: 0x7F0E079C
-			public static int txt_upper_reservation_number = 2131625884;
+			// aapt resource value: 0x7F0E0794
+			public static int txtUserCyleRaVersion = 2131625876;
 			
-			// aapt resource value: 0x7F0E079D
-			public static int unable_to_find_partner_viewblocker = 2131625885;
+			// aapt resource value: 0x7F0E079A
+			public static int txt_facility_name_reservation = 2131625882;
 			
 			// aapt resource value: 0x7F0E079E
-			public static int unreadIndicatorView = 2131625886;
+			public static int txt_upper_reservation_number = 2131625886;
+			
+			// aapt resource value: 0x7F0E079F
+			public static int unable_to_find_partner_viewblocker = 2131625887;
 			
 			// aapt resource value: 0x7F0E07A0
-			public static int updateProfileButton = 2131625888;
+			public static int unreadIndicatorView = 2131625888;
 			
 			// aapt resource value: 0x7F0E07A2
-			public static int upsaleHeaderText = 2131625890;
-			
-			// aapt resource value: 0x7F0E07A3
-			public static int upsaleSubheaderText = 2131625891;
+			public static int updateProfileButton = 2131625890;
 			
 			// aapt resource value: 0x7F0E07A4
-			public static int use_add_header = 2131625892;
+			public static int upsaleHeaderText = 2131625892;
 			
 			// aapt resource value: 0x7F0E07A5
-			public static int use_header = 2131625893;
+			public static int upsaleSubheaderText = 2131625893;
 			
 			// aapt resource value: 0x7F0E07A6
-			public static int userHour = 2131625894;
+			public static int use_add_header = 2131625894;
 			
 			// aapt resource value: 0x7F0E07A7
-			public static int userImage = 2131625895;
+			public static int use_header = 2131625895;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int userPhotoImageView = 2131625900;
+			// aapt resource value: 0x7F0E07A8
+			public static int userHour = 2131625896;
 			
-			// aapt resource value: 0x7F0E07B1
-			public static int user_greeting_block = 2131625905;
+			// aapt resource value: 0x7F0E07A9
+			public static int userImage = 2131625897;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int usernameEd = 2131625908;
+			// aapt resource value: 0x7F0E07AE
+			public static int userPhotoImageView = 2131625902;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int usernameField = 2131625909;
+			// aapt resource value: 0x7F0E07B3
+			public static int user_greeting_block = 2131625907;
 			
 			// aapt resource value: 0x7F0E07B6
-			public static int usernameFieldLayout = 2131625910;
+			public static int usernameEd = 2131625910;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int usernameLabel = 2131625911;
+			public static int usernameField = 2131625911;
 			
 			// aapt resource value: 0x7F0E07B8
-			public static int v_menu_action = 2131625912;
+			public static int usernameFieldLayout = 2131625912;
 			
 			// aapt resource value: 0x7F0E07B9
-			public static int value = 2131625913;
+			public static int usernameLabel = 2131625913;
+			
+			// aapt resource value: 0x7F0E07BA
+			public static int v_menu_action = 2131625914;
 			
 			// aapt resource value: 0x7F0E07BB
-			public static int valueTextView = 2131625915;
-			
-			// aapt resource value: 0x7F0E07BC
-			public static int value_rb = 2131625916;
+			public static int value = 2131625915;
 			
 			// aapt resource value: 0x7F0E07BD
-			public static int value_view = 2131625917;
+			public static int valueTextView = 2131625917;
 			
 			// aapt resource value: 0x7F0E07BE
-			public static int vaultIcon = 2131625918;
+			public static int value_rb = 2131625918;
 			
 			// aapt resource value: 0x7F0E07BF
-			public static int verified = 2131625919;
+			public static int value_view = 2131625919;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int vertical_line = 2131625922;
+			// aapt resource value: 0x7F0E07C0
+			public static int vaultIcon = 2131625920;
+			
+			// aapt resource value: 0x7F0E07C1
+			public static int verified = 2131625921;
 			
 			// aapt resource value: 0x7F0E07C4
-			public static int view = 2131625924;
-			
-			// aapt resource value: 0x7F0E07C5
-			public static int viewAllBtn = 2131625925;
+			public static int vertical_line = 2131625924;
 			
 			// aapt resource value: 0x7F0E07C6
-			public static int viewAnimator = 2131625926;
+			public static int view = 2131625926;
 			
 			// aapt resource value: 0x7F0E07C7
-			public static int viewBlocker = 2131625927;
+			public static int viewAllBtn = 2131625927;
 			
-			// aapt resource value: 0x7F0E07CA
-			public static int viewSwitcher = 2131625930;
+			// aapt resource value: 0x7F0E07C8
+			public static int viewAnimator = 2131625928;
 			
-			// aapt resource value: 0x7F0E07CB
-			public static int viewToolbar = 2131625931;
+			// aapt resource value: 0x7F0E07C9
+			public static int viewBlocker = 2131625929;
 			
 			// aapt resource value: 0x7F0E07CC
-			public static int view_pager = 2131625932;
+			public static int viewSwitcher = 2131625932;
 			
 			// aapt resource value: 0x7F0E07CD
-			public static int view_switcher = 2131625933;
+			public static int viewToolbar = 2131625933;
 			
 			// aapt resource value: 0x7F0E07CE
-			public static int view_tester23 = 2131625934;
+			public static int view_pager = 2131625934;
 			
 			// aapt resource value: 0x7F0E07CF
-			public static int viewpager = 2131625935;
+			public static int view_switcher = 2131625935;
 			
 			// aapt resource value: 0x7F0E07D0
-			public static int vipContinueButton = 2131625936;
+			public static int view_tester23 = 2131625936;
 			
 			// aapt resource value: 0x7F0E07D1
-			public static int vipWebView = 2131625937;
+			public static int viewpager = 2131625937;
 			
 			// aapt resource value: 0x7F0E07D2
-			public static int vip_button_label = 2131625938;
+			public static int vipContinueButton = 2131625938;
 			
 			// aapt resource value: 0x7F0E07D3
-			public static int vip_rewards_action = 2131625939;
+			public static int vipWebView = 2131625939;
 			
 			// aapt resource value: 0x7F0E07D4
-			public static int vip_rewards_label = 2131625940;
+			public static int vip_button_label = 2131625940;
 			
 			// aapt resource value: 0x7F0E07D5
-			public static int vip_rewards_title = 2131625941;
+			public static int vip_rewards_action = 2131625941;
 			
 			// aapt resource value: 0x7F0E07D6
-			public static int vip_text = 2131625942;
+			public static int vip_rewards_label = 2131625942;
 			
 			// aapt resource value: 0x7F0E07D7
-			public static int vip_web_view = 2131625943;
+			public static int vip_rewards_title = 2131625943;
 			
 			// aapt resource value: 0x7F0E07D8
-			public static int vip_web_view_done = 2131625944;
+			public static int vip_text = 2131625944;
 			
 			// aapt resource value: 0x7F0E07D9
-			public static int vox_toggle = 2131625945;
+			public static int vip_web_view = 2131625945;
 			
-			// aapt resource value: 0x7F0E07DD
-			public static int walletImageView = 2131625949;
+			// aapt resource value: 0x7F0E07DA
+			public static int vip_web_view_done = 2131625946;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int webView = 2131625950;
+			// aapt resource value: 0x7F0E07DB
+			public static int vox_toggle = 2131625947;
 			
 			// aapt resource value: 0x7F0E07DF
-			public static int web_view = 2131625951;
+			public static int walletImageView = 2131625951;
 			
 			// aapt resource value: 0x7F0E07E0
-			public static int webview_custom_toolbar = 2131625952;
+			public static int webView = 2131625952;
 			
 			// aapt resource value: 0x7F0E07E1
-			public static int webview_custom_toolbar_title = 2131625953;
+			public static int web_view = 2131625953;
 			
 			// aapt resource value: 0x7F0E07E2
-			public static int weekday_details = 2131625954;
+			public static int webview_custom_toolbar = 2131625954;
 			
 			// aapt resource value: 0x7F0E07E3
-			public static int welteren_privacy_policy_description = 2131625955;
+			public static int webview_custom_toolbar_title = 2131625955;
 			
 			// aapt resource value: 0x7F0E07E4
-			public static int whatsNextLabel = 2131625956;
+			public static int weekday_details = 2131625956;
 			
-			// aapt resource value: 0x7F0E07E8
-			public static int worstTxt = 2131625960;
+			// aapt resource value: 0x7F0E07E5
+			public static int welteren_privacy_policy_description = 2131625957;
 			
-			// aapt resource value: 0x7F0E07E9
-			public static int write_course_review = 2131625961;
+			// aapt resource value: 0x7F0E07E6
+			public static int whatsNextLabel = 2131625958;
 			
 			// aapt resource value: 0x7F0E07EA
-			public static int write_reviews_button = 2131625962;
+			public static int worstTxt = 2131625962;
 			
-			// aapt resource value: 0x7F0E07ED
-			public static int yardage = 2131625965;
+			// aapt resource value: 0x7F0E07EB
+			public static int write_course_review = 2131625963;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int zipcodeEd = 2131625966;
+			// aapt resource value: 0x7F0E07EC
+			public static int write_reviews_button = 2131625964;
 			
 			// aapt resource value: 0x7F0E07EF
-			public static int zipcodeEdLayout = 2131625967;
+			public static int yardage = 2131625967;
 			
 			// aapt resource value: 0x7F0E07F0
-			public static int zoomLayout = 2131625968;
+			public static int zipcodeEd = 2131625968;
+			
+			// aapt resource value: 0x7F0E07F1
+			public static int zipcodeEdLayout = 2131625969;
+			
+			// aapt resource value: 0x7F0E07F2
+			public static int zoomLayout = 2131625970;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -6026,128 +6032,134 @@ namespace CyleRa.Droid {
 			// aapt resource value: 0x7F04025B
 			public static int membership_item = 2130969179;
 			
-			// aapt resource value: 0x7F04025D
-			public static int online_store_payment_plan_card_view = 2130969181;
+			// aapt resource value: 0x7F04025C
+			public static int menu_ad_item = 2130969180;
 			
-			// aapt resource value: 0x7F04025E
-			public static int onlinestore_checkout_gift_certificate_facility_details = 2130969182;
+			// aapt resource value: 0x7F04025D
+			public static int menu_item = 2130969181;
 			
 			// aapt resource value: 0x7F04025F
-			public static int onlinestore_checkout_gift_certificate_invoice = 2130969183;
+			public static int online_store_payment_plan_card_view = 2130969183;
 			
 			// aapt resource value: 0x7F040260
-			public static int onlinestore_list_frag = 2130969184;
+			public static int onlinestore_checkout_gift_certificate_facility_details = 2130969184;
+			
+			// aapt resource value: 0x7F040261
+			public static int onlinestore_checkout_gift_certificate_invoice = 2130969185;
 			
 			// aapt resource value: 0x7F040262
-			public static int payment_method = 2130969186;
-			
-			// aapt resource value: 0x7F040263
-			public static int player_invite_item = 2130969187;
+			public static int onlinestore_list_frag = 2130969186;
 			
 			// aapt resource value: 0x7F040264
-			public static int players_search_layout = 2130969188;
+			public static int payment_method = 2130969188;
 			
 			// aapt resource value: 0x7F040265
-			public static int pn_app_notification_item = 2130969189;
+			public static int player_invite_item = 2130969189;
 			
 			// aapt resource value: 0x7F040266
-			public static int profile_header_section = 2130969190;
+			public static int players_search_layout = 2130969190;
 			
 			// aapt resource value: 0x7F040267
-			public static int progress_loader_fragment = 2130969191;
+			public static int pn_app_notification_item = 2130969191;
+			
+			// aapt resource value: 0x7F040268
+			public static int profile_header_section = 2130969192;
 			
 			// aapt resource value: 0x7F040269
-			public static int recyclerview_item_rewards = 2130969193;
-			
-			// aapt resource value: 0x7F04026A
-			public static int reservation_check_in_instructions_layout = 2130969194;
+			public static int progress_loader_fragment = 2130969193;
 			
 			// aapt resource value: 0x7F04026B
-			public static int reservationitemcircles = 2130969195;
+			public static int recyclerview_item_rewards = 2130969195;
 			
-			// aapt resource value: 0x7F040270
-			public static int scorecard_history_fragment = 2130969200;
+			// aapt resource value: 0x7F04026C
+			public static int reservation_check_in_instructions_layout = 2130969196;
 			
-			// aapt resource value: 0x7F040271
-			public static int scorecard_item = 2130969201;
+			// aapt resource value: 0x7F04026D
+			public static int reservationitemcircles = 2130969197;
 			
-			// aapt resource value: 0x7F040276
-			public static int single_action_checkout_button = 2130969206;
+			// aapt resource value: 0x7F040272
+			public static int scorecard_history_fragment = 2130969202;
 			
-			// aapt resource value: 0x7F040277
-			public static int smart_menu_group = 2130969207;
+			// aapt resource value: 0x7F040273
+			public static int scorecard_item = 2130969203;
 			
 			// aapt resource value: 0x7F040278
-			public static int smartplay_course_app_list_items_products = 2130969208;
+			public static int single_action_checkout_button = 2130969208;
 			
-			// aapt resource value: 0x7F04027C
-			public static int teetime_golfer_count_item = 2130969212;
+			// aapt resource value: 0x7F040279
+			public static int smart_menu_group = 2130969209;
 			
-			// aapt resource value: 0x7F04027D
-			public static int teetime_invoice_item = 2130969213;
+			// aapt resource value: 0x7F04027A
+			public static int smartplay_course_app_list_items_products = 2130969210;
 			
 			// aapt resource value: 0x7F04027E
-			public static int teetimeaddplayerpartner = 2130969214;
+			public static int teetime_golfer_count_item = 2130969214;
 			
 			// aapt resource value: 0x7F04027F
-			public static int teetimeplayerpartner = 2130969215;
+			public static int teetime_invoice_item = 2130969215;
 			
 			// aapt resource value: 0x7F040280
-			public static int teetimes_details_none_found_header = 2130969216;
+			public static int teetimeaddplayerpartner = 2130969216;
 			
 			// aapt resource value: 0x7F040281
-			public static int tt_bay_reservation_view_holder = 2130969217;
+			public static int teetimeplayerpartner = 2130969217;
 			
 			// aapt resource value: 0x7F040282
-			public static int tt_charity_info_view_holders = 2130969218;
+			public static int teetimes_details_none_found_header = 2130969218;
 			
 			// aapt resource value: 0x7F040283
-			public static int tt_cvv_input_view_holder = 2130969219;
+			public static int tt_bay_reservation_view_holder = 2130969219;
 			
 			// aapt resource value: 0x7F040284
-			public static int tt_eligible_promocodes_card_view_holder = 2130969220;
+			public static int tt_charity_info_view_holders = 2130969220;
 			
 			// aapt resource value: 0x7F040285
-			public static int tt_estimated_savings_view_holder = 2130969221;
+			public static int tt_cvv_input_view_holder = 2130969221;
 			
 			// aapt resource value: 0x7F040286
-			public static int tt_facility_info_reviews_view_holder = 2130969222;
+			public static int tt_eligible_promocodes_card_view_holder = 2130969222;
 			
 			// aapt resource value: 0x7F040287
-			public static int tt_header_item = 2130969223;
+			public static int tt_estimated_savings_view_holder = 2130969223;
 			
 			// aapt resource value: 0x7F040288
-			public static int tt_line_item_view_holder = 2130969224;
+			public static int tt_facility_info_reviews_view_holder = 2130969224;
 			
 			// aapt resource value: 0x7F040289
-			public static int tt_optin_toggle_view_holder = 2130969225;
+			public static int tt_header_item = 2130969225;
 			
 			// aapt resource value: 0x7F04028A
-			public static int tt_payment_action_view_holder = 2130969226;
+			public static int tt_line_item_view_holder = 2130969226;
 			
 			// aapt resource value: 0x7F04028B
-			public static int tt_payment_method_good_view_holder = 2130969227;
+			public static int tt_optin_toggle_view_holder = 2130969227;
 			
 			// aapt resource value: 0x7F04028C
-			public static int tt_promo_code_view_holder = 2130969228;
+			public static int tt_payment_action_view_holder = 2130969228;
 			
 			// aapt resource value: 0x7F04028D
-			public static int tt_split_payment_view_holder = 2130969229;
+			public static int tt_payment_method_good_view_holder = 2130969229;
 			
 			// aapt resource value: 0x7F04028E
-			public static int tt_tee_time_date_view_holder = 2130969230;
+			public static int tt_promo_code_view_holder = 2130969230;
 			
 			// aapt resource value: 0x7F04028F
-			public static int tt_tee_time_rate_view_holder = 2130969231;
+			public static int tt_split_payment_view_holder = 2130969231;
 			
 			// aapt resource value: 0x7F040290
-			public static int tt_vox_view_holder = 2130969232;
+			public static int tt_tee_time_date_view_holder = 2130969232;
+			
+			// aapt resource value: 0x7F040291
+			public static int tt_tee_time_rate_view_holder = 2130969233;
 			
 			// aapt resource value: 0x7F040292
-			public static int view_membership_checkout_product_info = 2130969234;
+			public static int tt_vox_view_holder = 2130969234;
 			
-			// aapt resource value: 0x7F040293
-			public static int view_reservation_detail_modify_cancel_button = 2130969235;
+			// aapt resource value: 0x7F040294
+			public static int view_membership_checkout_product_info = 2130969236;
+			
+			// aapt resource value: 0x7F040295
+			public static int view_reservation_detail_modify_cancel_button = 2130969237;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -50,26 +50,26 @@ namespace CyleRa.Mobile.AppStyle.Droid {
 			// aapt resource value: 0x7F0E047E
 			public static int main_action = 2131625086;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E049F
+			public static int message = 2131625119;
 			
-			// aapt resource value: 0x7F0E05E4
-			public static int rb_star = 2131625444;
+			// aapt resource value: 0x7F0E05E6
+			public static int rb_star = 2131625446;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
-			
-			// aapt resource value: 0x7F0E0768
-			public static int tv_course_address = 2131625832;
+			// aapt resource value: 0x7F0E0727
+			public static int title = 2131625767;
 			
 			// aapt resource value: 0x7F0E076A
-			public static int tv_course_title = 2131625834;
+			public static int tv_course_address = 2131625834;
 			
-			// aapt resource value: 0x7F0E0783
-			public static int tv_reviewcount = 2131625859;
+			// aapt resource value: 0x7F0E076C
+			public static int tv_course_title = 2131625836;
 			
-			// aapt resource value: 0x7F0E07B8
-			public static int v_menu_action = 2131625912;
+			// aapt resource value: 0x7F0E0785
+			public static int tv_reviewcount = 2131625861;
+			
+			// aapt resource value: 0x7F0E07BA
+			public static int v_menu_action = 2131625914;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -19,11 +19,11 @@ namespace CyleRa.Mobile.NetworkImage.Droid {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7F0E04D3
-			public static int network_image_view_current_url = 2131625171;
+			// aapt resource value: 0x7F0E04D5
+			public static int network_image_view_current_url = 2131625173;
 			
-			// aapt resource value: 0x7F0E04D4
-			public static int network_image_view_loading_url = 2131625172;
+			// aapt resource value: 0x7F0E04D6
+			public static int network_image_view_loading_url = 2131625174;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -193,83 +193,83 @@ namespace Cylera.Mobile.Services.Authentication.Droid {
 			// aapt resource value: 0x7F0E0468
 			public static int loginBenefitsLabel = 2131625064;
 			
-			// aapt resource value: 0x7F0E04E6
-			public static int optin_desc = 2131625190;
-			
-			// aapt resource value: 0x7F0E04E7
-			public static int optin_header = 2131625191;
-			
 			// aapt resource value: 0x7F0E04E8
-			public static int optin_sub_header = 2131625192;
+			public static int optin_desc = 2131625192;
 			
 			// aapt resource value: 0x7F0E04E9
-			public static int optin_switch = 2131625193;
+			public static int optin_header = 2131625193;
 			
-			// aapt resource value: 0x7F0E050C
-			public static int passwordEd = 2131625228;
+			// aapt resource value: 0x7F0E04EA
+			public static int optin_sub_header = 2131625194;
 			
-			// aapt resource value: 0x7F0E0511
-			public static int password_ed = 2131625233;
+			// aapt resource value: 0x7F0E04EB
+			public static int optin_switch = 2131625195;
 			
-			// aapt resource value: 0x7F0E0542
-			public static int phoneNumberEd = 2131625282;
+			// aapt resource value: 0x7F0E050E
+			public static int passwordEd = 2131625230;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phoneNumberField = 2131625283;
+			// aapt resource value: 0x7F0E0513
+			public static int password_ed = 2131625235;
 			
 			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberFieldLayout = 2131625284;
+			public static int phoneNumberEd = 2131625284;
 			
-			// aapt resource value: 0x7F0E0548
-			public static int phone_number_ed = 2131625288;
+			// aapt resource value: 0x7F0E0545
+			public static int phoneNumberField = 2131625285;
 			
-			// aapt resource value: 0x7F0E0549
-			public static int phone_number_il = 2131625289;
+			// aapt resource value: 0x7F0E0546
+			public static int phoneNumberFieldLayout = 2131625286;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int postalCodeField = 2131625338;
+			// aapt resource value: 0x7F0E054A
+			public static int phone_number_ed = 2131625290;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int postalCodeFieldLayout = 2131625339;
+			// aapt resource value: 0x7F0E054B
+			public static int phone_number_il = 2131625291;
 			
-			// aapt resource value: 0x7F0E060D
-			public static int resetPassword = 2131625485;
+			// aapt resource value: 0x7F0E057C
+			public static int postalCodeField = 2131625340;
 			
-			// aapt resource value: 0x7F0E06B0
-			public static int spinner_country = 2131625648;
+			// aapt resource value: 0x7F0E057D
+			public static int postalCodeFieldLayout = 2131625341;
 			
-			// aapt resource value: 0x7F0E06B1
-			public static int spinner_state = 2131625649;
+			// aapt resource value: 0x7F0E060F
+			public static int resetPassword = 2131625487;
 			
-			// aapt resource value: 0x7F0E06BF
-			public static int stateProvinceSpinner = 2131625663;
+			// aapt resource value: 0x7F0E06B2
+			public static int spinner_country = 2131625650;
 			
-			// aapt resource value: 0x7F0E06C0
-			public static int state_label = 2131625664;
+			// aapt resource value: 0x7F0E06B3
+			public static int spinner_state = 2131625651;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E06C1
+			public static int stateProvinceSpinner = 2131625665;
 			
-			// aapt resource value: 0x7F0E07A0
-			public static int updateProfileButton = 2131625888;
+			// aapt resource value: 0x7F0E06C2
+			public static int state_label = 2131625666;
 			
-			// aapt resource value: 0x7F0E07B4
-			public static int usernameEd = 2131625908;
+			// aapt resource value: 0x7F0E073D
+			public static int toolbar = 2131625789;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int usernameField = 2131625909;
+			// aapt resource value: 0x7F0E07A2
+			public static int updateProfileButton = 2131625890;
 			
 			// aapt resource value: 0x7F0E07B6
-			public static int usernameFieldLayout = 2131625910;
+			public static int usernameEd = 2131625910;
 			
-			// aapt resource value: 0x7F0E07C6
-			public static int viewAnimator = 2131625926;
+			// aapt resource value: 0x7F0E07B7
+			public static int usernameField = 2131625911;
 			
-			// aapt resource value: 0x7F0E07EE
-			public static int zipcodeEd = 2131625966;
+			// aapt resource value: 0x7F0E07B8
+			public static int usernameFieldLayout = 2131625912;
 			
-			// aapt resource value: 0x7F0E07EF
-			public static int zipcodeEdLayout = 2131625967;
+			// aapt resource value: 0x7F0E07C8
+			public static int viewAnimator = 2131625928;
+			
+			// aapt resource value: 0x7F0E07F0
+			public static int zipcodeEd = 2131625968;
+			
+			// aapt resource value: 0x7F0E07F1
+			public static int zipcodeEdLayout = 2131625969;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

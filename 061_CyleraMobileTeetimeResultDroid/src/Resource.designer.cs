@@ -491,281 +491,281 @@ namespace Cylera.Mobile.TeetimeResult.Droid {
 			// aapt resource value: 0x7F0E0487
 			public static int media_switch = 2131625095;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E049F
+			public static int message = 2131625119;
 			
-			// aapt resource value: 0x7F0E04B8
-			public static int money_value = 2131625144;
+			// aapt resource value: 0x7F0E04BA
+			public static int money_value = 2131625146;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			// aapt resource value: 0x7F0E04C0
+			public static int name = 2131625152;
 			
-			// aapt resource value: 0x7F0E04D9
-			public static int nine_hole = 2131625177;
+			// aapt resource value: 0x7F0E04DB
+			public static int nine_hole = 2131625179;
 			
-			// aapt resource value: 0x7F0E04DF
-			public static int off_course_rb = 2131625183;
+			// aapt resource value: 0x7F0E04E1
+			public static int off_course_rb = 2131625185;
 			
-			// aapt resource value: 0x7F0E04E3
-			public static int one_golfer = 2131625187;
+			// aapt resource value: 0x7F0E04E5
+			public static int one_golfer = 2131625189;
 			
-			// aapt resource value: 0x7F0E0501
-			public static int par = 2131625217;
-			
-			// aapt resource value: 0x7F0E052E
-			public static int pc_applicable_for_textView = 2131625262;
-			
-			// aapt resource value: 0x7F0E052F
-			public static int pc_blackout_dates_textView = 2131625263;
+			// aapt resource value: 0x7F0E0503
+			public static int par = 2131625219;
 			
 			// aapt resource value: 0x7F0E0530
-			public static int pc_description_textview = 2131625264;
+			public static int pc_applicable_for_textView = 2131625264;
 			
 			// aapt resource value: 0x7F0E0531
-			public static int pc_gp_savings_textView = 2131625265;
+			public static int pc_blackout_dates_textView = 2131625265;
 			
 			// aapt resource value: 0x7F0E0532
-			public static int pc_icon_imageView = 2131625266;
+			public static int pc_description_textview = 2131625266;
 			
 			// aapt resource value: 0x7F0E0533
-			public static int pc_linearlayout = 2131625267;
+			public static int pc_gp_savings_textView = 2131625267;
 			
 			// aapt resource value: 0x7F0E0534
-			public static int pc_stackable_message_textView = 2131625268;
+			public static int pc_icon_imageView = 2131625268;
 			
 			// aapt resource value: 0x7F0E0535
-			public static int pc_title_textview = 2131625269;
+			public static int pc_linearlayout = 2131625269;
 			
 			// aapt resource value: 0x7F0E0536
-			public static int pc_valid_dates_header_textView = 2131625270;
+			public static int pc_stackable_message_textView = 2131625270;
 			
 			// aapt resource value: 0x7F0E0537
-			public static int pc_valid_dates_textView = 2131625271;
+			public static int pc_title_textview = 2131625271;
 			
 			// aapt resource value: 0x7F0E0538
-			public static int pc_valid_times_header_textView = 2131625272;
+			public static int pc_valid_dates_header_textView = 2131625272;
 			
 			// aapt resource value: 0x7F0E0539
-			public static int pc_valid_times_textView = 2131625273;
+			public static int pc_valid_dates_textView = 2131625273;
 			
-			// aapt resource value: 0x7F0E0540
-			public static int perks_image = 2131625280;
+			// aapt resource value: 0x7F0E053A
+			public static int pc_valid_times_header_textView = 2131625274;
 			
-			// aapt resource value: 0x7F0E0550
-			public static int place_play_rb = 2131625296;
+			// aapt resource value: 0x7F0E053B
+			public static int pc_valid_times_textView = 2131625275;
 			
-			// aapt resource value: 0x7F0E0551
-			public static int place_selector = 2131625297;
+			// aapt resource value: 0x7F0E0542
+			public static int perks_image = 2131625282;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int price = 2131625343;
+			// aapt resource value: 0x7F0E0552
+			public static int place_play_rb = 2131625298;
 			
-			// aapt resource value: 0x7F0E0582
-			public static int price_bar = 2131625346;
+			// aapt resource value: 0x7F0E0553
+			public static int place_selector = 2131625299;
 			
-			// aapt resource value: 0x7F0E0583
-			public static int price_range = 2131625347;
+			// aapt resource value: 0x7F0E0581
+			public static int price = 2131625345;
+			
+			// aapt resource value: 0x7F0E0584
+			public static int price_bar = 2131625348;
 			
 			// aapt resource value: 0x7F0E0585
-			public static int price_text = 2131625349;
+			public static int price_range = 2131625349;
 			
-			// aapt resource value: 0x7F0E0599
-			public static int privateCourse_switch = 2131625369;
+			// aapt resource value: 0x7F0E0587
+			public static int price_text = 2131625351;
 			
-			// aapt resource value: 0x7F0E059A
-			public static int private_badge = 2131625370;
+			// aapt resource value: 0x7F0E059B
+			public static int privateCourse_switch = 2131625371;
 			
-			// aapt resource value: 0x7F0E05A4
-			public static int progress_bar_review = 2131625380;
+			// aapt resource value: 0x7F0E059C
+			public static int private_badge = 2131625372;
 			
-			// aapt resource value: 0x7F0E05B6
-			public static int promoted_campaign_promos_relativelayout = 2131625398;
-			
-			// aapt resource value: 0x7F0E05B7
-			public static int promoted_campaign_view = 2131625399;
+			// aapt resource value: 0x7F0E05A6
+			public static int progress_bar_review = 2131625382;
 			
 			// aapt resource value: 0x7F0E05B8
-			public static int promoted_campaign_view_background = 2131625400;
+			public static int promoted_campaign_promos_relativelayout = 2131625400;
 			
 			// aapt resource value: 0x7F0E05B9
-			public static int promoted_campaign_view_close_imageview = 2131625401;
+			public static int promoted_campaign_view = 2131625401;
 			
 			// aapt resource value: 0x7F0E05BA
-			public static int promoted_campaign_view_recyclerview = 2131625402;
+			public static int promoted_campaign_view_background = 2131625402;
 			
 			// aapt resource value: 0x7F0E05BB
-			public static int promoted_campaign_view_title_textview = 2131625403;
+			public static int promoted_campaign_view_close_imageview = 2131625403;
 			
-			// aapt resource value: 0x7F0E05D9
-			public static int rate_name_value = 2131625433;
+			// aapt resource value: 0x7F0E05BC
+			public static int promoted_campaign_view_recyclerview = 2131625404;
 			
-			// aapt resource value: 0x7F0E05DC
-			public static int rating = 2131625436;
+			// aapt resource value: 0x7F0E05BD
+			public static int promoted_campaign_view_title_textview = 2131625405;
+			
+			// aapt resource value: 0x7F0E05DB
+			public static int rate_name_value = 2131625435;
 			
 			// aapt resource value: 0x7F0E05DE
-			public static int ratingBar = 2131625438;
+			public static int rating = 2131625438;
 			
 			// aapt resource value: 0x7F0E05E0
-			public static int rating_bar = 2131625440;
+			public static int ratingBar = 2131625440;
 			
-			// aapt resource value: 0x7F0E05EF
-			public static int recomended = 2131625455;
+			// aapt resource value: 0x7F0E05E2
+			public static int rating_bar = 2131625442;
 			
 			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			public static int recomended = 2131625457;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerView = 2131625459;
 			
-			// aapt resource value: 0x7F0E05FE
-			public static int refresh_map_btn = 2131625470;
+			// aapt resource value: 0x7F0E05FA
+			public static int recyclerview = 2131625466;
 			
-			// aapt resource value: 0x7F0E0614
-			public static int reviewSubmittedView = 2131625492;
+			// aapt resource value: 0x7F0E0600
+			public static int refresh_map_btn = 2131625472;
 			
-			// aapt resource value: 0x7F0E061E
-			public static int review_rb = 2131625502;
+			// aapt resource value: 0x7F0E0616
+			public static int reviewSubmittedView = 2131625494;
 			
 			// aapt resource value: 0x7F0E0620
-			public static int reviewsWebView = 2131625504;
+			public static int review_rb = 2131625504;
 			
-			// aapt resource value: 0x7F0E0621
-			public static int reviews_number = 2131625505;
+			// aapt resource value: 0x7F0E0622
+			public static int reviewsWebView = 2131625506;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			// aapt resource value: 0x7F0E0623
+			public static int reviews_number = 2131625507;
 			
-			// aapt resource value: 0x7F0E0645
-			public static int saveView = 2131625541;
+			// aapt resource value: 0x7F0E0644
+			public static int save = 2131625540;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int selectable = 2131625593;
+			// aapt resource value: 0x7F0E0647
+			public static int saveView = 2131625543;
 			
-			// aapt resource value: 0x7F0E0695
-			public static int slope = 2131625621;
+			// aapt resource value: 0x7F0E067B
+			public static int selectable = 2131625595;
 			
-			// aapt resource value: 0x7F0E0698
-			public static int smartPlay_badge = 2131625624;
+			// aapt resource value: 0x7F0E0697
+			public static int slope = 2131625623;
 			
-			// aapt resource value: 0x7F0E06A2
-			public static int sort_btn = 2131625634;
-			
-			// aapt resource value: 0x7F0E06A3
-			public static int sort_by = 2131625635;
+			// aapt resource value: 0x7F0E069A
+			public static int smartPlay_badge = 2131625626;
 			
 			// aapt resource value: 0x7F0E06A4
-			public static int sort_distance = 2131625636;
+			public static int sort_btn = 2131625636;
 			
 			// aapt resource value: 0x7F0E06A5
-			public static int sort_name = 2131625637;
+			public static int sort_by = 2131625637;
 			
 			// aapt resource value: 0x7F0E06A6
-			public static int sort_price = 2131625638;
+			public static int sort_distance = 2131625638;
 			
 			// aapt resource value: 0x7F0E06A7
-			public static int sort_rating = 2131625639;
+			public static int sort_name = 2131625639;
 			
 			// aapt resource value: 0x7F0E06A8
-			public static int sort_relevance = 2131625640;
+			public static int sort_price = 2131625640;
 			
 			// aapt resource value: 0x7F0E06A9
-			public static int sort_time = 2131625641;
+			public static int sort_rating = 2131625641;
 			
-			// aapt resource value: 0x7F0E06AC
-			public static int space_after_feature = 2131625644;
+			// aapt resource value: 0x7F0E06AA
+			public static int sort_relevance = 2131625642;
 			
-			// aapt resource value: 0x7F0E06AD
-			public static int space_after_perks = 2131625645;
+			// aapt resource value: 0x7F0E06AB
+			public static int sort_time = 2131625643;
 			
 			// aapt resource value: 0x7F0E06AE
-			public static int space_after_private = 2131625646;
+			public static int space_after_feature = 2131625646;
 			
-			// aapt resource value: 0x7F0E06B3
-			public static int sponsorImage = 2131625651;
+			// aapt resource value: 0x7F0E06AF
+			public static int space_after_perks = 2131625647;
 			
-			// aapt resource value: 0x7F0E06B4
-			public static int staff_friend_rb = 2131625652;
+			// aapt resource value: 0x7F0E06B0
+			public static int space_after_private = 2131625648;
 			
-			// aapt resource value: 0x7F0E06C5
-			public static int stats_container = 2131625669;
+			// aapt resource value: 0x7F0E06B5
+			public static int sponsorImage = 2131625653;
 			
-			// aapt resource value: 0x7F0E06E5
-			public static int swiperefresh = 2131625701;
+			// aapt resource value: 0x7F0E06B6
+			public static int staff_friend_rb = 2131625654;
 			
-			// aapt resource value: 0x7F0E06F0
-			public static int tag_holes_value = 2131625712;
+			// aapt resource value: 0x7F0E06C7
+			public static int stats_container = 2131625671;
 			
-			// aapt resource value: 0x7F0E06F1
-			public static int tag_more_action = 2131625713;
+			// aapt resource value: 0x7F0E06E7
+			public static int swiperefresh = 2131625703;
 			
 			// aapt resource value: 0x7F0E06F2
-			public static int tag_par_value = 2131625714;
+			public static int tag_holes_value = 2131625714;
 			
 			// aapt resource value: 0x7F0E06F3
-			public static int tag_yard_value = 2131625715;
+			public static int tag_more_action = 2131625715;
 			
-			// aapt resource value: 0x7F0E071A
-			public static int three_golfers = 2131625754;
+			// aapt resource value: 0x7F0E06F4
+			public static int tag_par_value = 2131625716;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int time = 2131625758;
+			// aapt resource value: 0x7F0E06F5
+			public static int tag_yard_value = 2131625717;
 			
-			// aapt resource value: 0x7F0E0723
-			public static int time_range = 2131625763;
+			// aapt resource value: 0x7F0E071C
+			public static int three_golfers = 2131625756;
+			
+			// aapt resource value: 0x7F0E0720
+			public static int time = 2131625760;
 			
 			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			public static int time_range = 2131625765;
 			
-			// aapt resource value: 0x7F0E072B
-			public static int title_bar = 2131625771;
+			// aapt resource value: 0x7F0E0727
+			public static int title = 2131625767;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E072D
+			public static int title_bar = 2131625773;
 			
-			// aapt resource value: 0x7F0E073F
-			public static int topAnnoucement = 2131625791;
+			// aapt resource value: 0x7F0E073D
+			public static int toolbar = 2131625789;
 			
-			// aapt resource value: 0x7F0E0740
-			public static int topAnnoucementWebview = 2131625792;
+			// aapt resource value: 0x7F0E0741
+			public static int topAnnoucement = 2131625793;
 			
-			// aapt resource value: 0x7F0E0743
-			public static int top_pick_badge = 2131625795;
+			// aapt resource value: 0x7F0E0742
+			public static int topAnnoucementWebview = 2131625794;
 			
-			// aapt resource value: 0x7F0E0744
-			public static int top_view = 2131625796;
+			// aapt resource value: 0x7F0E0745
+			public static int top_pick_badge = 2131625797;
 			
-			// aapt resource value: 0x7F0E074B
-			public static int total_number = 2131625803;
-			
-			// aapt resource value: 0x7F0E074C
-			public static int total_rb = 2131625804;
+			// aapt resource value: 0x7F0E0746
+			public static int top_view = 2131625798;
 			
 			// aapt resource value: 0x7F0E074D
-			public static int total_review = 2131625805;
+			public static int total_number = 2131625805;
 			
-			// aapt resource value: 0x7F0E078E
-			public static int two_golfers = 2131625870;
+			// aapt resource value: 0x7F0E074E
+			public static int total_rb = 2131625806;
 			
-			// aapt resource value: 0x7F0E07BC
-			public static int value_rb = 2131625916;
+			// aapt resource value: 0x7F0E074F
+			public static int total_review = 2131625807;
 			
-			// aapt resource value: 0x7F0E07BF
-			public static int verified = 2131625919;
+			// aapt resource value: 0x7F0E0790
+			public static int two_golfers = 2131625872;
 			
-			// aapt resource value: 0x7F0E07C5
-			public static int viewAllBtn = 2131625925;
+			// aapt resource value: 0x7F0E07BE
+			public static int value_rb = 2131625918;
 			
-			// aapt resource value: 0x7F0E07CC
-			public static int view_pager = 2131625932;
+			// aapt resource value: 0x7F0E07C1
+			public static int verified = 2131625921;
 			
-			// aapt resource value: 0x7F0E07DE
-			public static int webView = 2131625950;
+			// aapt resource value: 0x7F0E07C7
+			public static int viewAllBtn = 2131625927;
 			
-			// aapt resource value: 0x7F0E07EA
-			public static int write_reviews_button = 2131625962;
+			// aapt resource value: 0x7F0E07CE
+			public static int view_pager = 2131625934;
 			
-			// aapt resource value: 0x7F0E07ED
-			public static int yardage = 2131625965;
+			// aapt resource value: 0x7F0E07E0
+			public static int webView = 2131625952;
+			
+			// aapt resource value: 0x7F0E07EC
+			public static int write_reviews_button = 2131625964;
+			
+			// aapt resource value: 0x7F0E07EF
+			public static int yardage = 2131625967;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

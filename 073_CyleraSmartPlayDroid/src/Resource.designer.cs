@@ -403,218 +403,218 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F0E047D
 			public static int mainNoteLabel = 2131625085;
 			
-			// aapt resource value: 0x7F0E049D
-			public static int message = 2131625117;
+			// aapt resource value: 0x7F0E049F
+			public static int message = 2131625119;
 			
-			// aapt resource value: 0x7F0E04A2
-			public static int message_container = 2131625122;
+			// aapt resource value: 0x7F0E04A4
+			public static int message_container = 2131625124;
 			
-			// aapt resource value: 0x7F0E04B6
-			public static int modify_img = 2131625142;
+			// aapt resource value: 0x7F0E04B8
+			public static int modify_img = 2131625144;
 			
-			// aapt resource value: 0x7F0E04B7
-			public static int modify_text = 2131625143;
+			// aapt resource value: 0x7F0E04B9
+			public static int modify_text = 2131625145;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
+			// aapt resource value: 0x7F0E04C0
+			public static int name = 2131625152;
 			
-			// aapt resource value: 0x7F0E04CB
-			public static int nearby_card_image = 2131625163;
+			// aapt resource value: 0x7F0E04CD
+			public static int nearby_card_image = 2131625165;
 			
-			// aapt resource value: 0x7F0E04CC
-			public static int nearby_card_image_shadow = 2131625164;
+			// aapt resource value: 0x7F0E04CE
+			public static int nearby_card_image_shadow = 2131625166;
 			
-			// aapt resource value: 0x7F0E04DD
-			public static int number = 2131625181;
+			// aapt resource value: 0x7F0E04DF
+			public static int number = 2131625183;
 			
-			// aapt resource value: 0x7F0E04DE
-			public static int number_card = 2131625182;
+			// aapt resource value: 0x7F0E04E0
+			public static int number_card = 2131625184;
 			
-			// aapt resource value: 0x7F0E04E4
-			public static int one_golfer_option = 2131625188;
-			
-			// aapt resource value: 0x7F0E04EE
-			public static int order = 2131625198;
-			
-			// aapt resource value: 0x7F0E04EF
-			public static int order_delivered = 2131625199;
+			// aapt resource value: 0x7F0E04E6
+			public static int one_golfer_option = 2131625190;
 			
 			// aapt resource value: 0x7F0E04F0
-			public static int order_header_icon = 2131625200;
+			public static int order = 2131625200;
 			
 			// aapt resource value: 0x7F0E04F1
-			public static int order_header_text = 2131625201;
+			public static int order_delivered = 2131625201;
 			
 			// aapt resource value: 0x7F0E04F2
-			public static int order_header_text_status = 2131625202;
+			public static int order_header_icon = 2131625202;
+			
+			// aapt resource value: 0x7F0E04F3
+			public static int order_header_text = 2131625203;
 			
 			// aapt resource value: 0x7F0E04F4
-			public static int order_number = 2131625204;
-			
-			// aapt resource value: 0x7F0E04F5
-			public static int orders_caption_status_layout = 2131625205;
+			public static int order_header_text_status = 2131625204;
 			
 			// aapt resource value: 0x7F0E04F6
-			public static int orerPlacedTextView = 2131625206;
+			public static int order_number = 2131625206;
 			
-			// aapt resource value: 0x7F0E04FD
-			public static int overlay_imageView = 2131625213;
+			// aapt resource value: 0x7F0E04F7
+			public static int orders_caption_status_layout = 2131625207;
 			
-			// aapt resource value: 0x7F0E0506
-			public static int parent_container = 2131625222;
+			// aapt resource value: 0x7F0E04F8
+			public static int orerPlacedTextView = 2131625208;
 			
-			// aapt resource value: 0x7F0E0507
-			public static int parent_selected = 2131625223;
+			// aapt resource value: 0x7F0E04FF
+			public static int overlay_imageView = 2131625215;
 			
-			// aapt resource value: 0x7F0E0513
-			public static int payCheckinHeaderLayout = 2131625235;
+			// aapt resource value: 0x7F0E0508
+			public static int parent_container = 2131625224;
 			
-			// aapt resource value: 0x7F0E051B
-			public static int paymentInfoLabel = 2131625243;
+			// aapt resource value: 0x7F0E0509
+			public static int parent_selected = 2131625225;
 			
-			// aapt resource value: 0x7F0E0547
-			public static int phone_number = 2131625287;
+			// aapt resource value: 0x7F0E0515
+			public static int payCheckinHeaderLayout = 2131625237;
 			
-			// aapt resource value: 0x7F0E054E
-			public static int pickUpButn = 2131625294;
+			// aapt resource value: 0x7F0E051D
+			public static int paymentInfoLabel = 2131625245;
 			
-			// aapt resource value: 0x7F0E054F
-			public static int pickUpButn_disabled_whitewash = 2131625295;
+			// aapt resource value: 0x7F0E0549
+			public static int phone_number = 2131625289;
 			
-			// aapt resource value: 0x7F0E057F
-			public static int price = 2131625343;
+			// aapt resource value: 0x7F0E0550
+			public static int pickUpButn = 2131625296;
 			
-			// aapt resource value: 0x7F0E05C1
-			public static int purchaseBtn = 2131625409;
+			// aapt resource value: 0x7F0E0551
+			public static int pickUpButn_disabled_whitewash = 2131625297;
 			
-			// aapt resource value: 0x7F0E05C6
-			public static int purchateTotalLabel = 2131625414;
+			// aapt resource value: 0x7F0E0581
+			public static int price = 2131625345;
 			
-			// aapt resource value: 0x7F0E05C9
-			public static int quantity = 2131625417;
+			// aapt resource value: 0x7F0E05C3
+			public static int purchaseBtn = 2131625411;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E05C8
+			public static int purchateTotalLabel = 2131625416;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05CB
+			public static int quantity = 2131625419;
 			
-			// aapt resource value: 0x7F0E05F9
-			public static int recyclerviewGroup = 2131625465;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerView = 2131625459;
 			
 			// aapt resource value: 0x7F0E05FA
-			public static int recyclerview_course = 2131625466;
+			public static int recyclerview = 2131625466;
 			
 			// aapt resource value: 0x7F0E05FB
-			public static int recyclerview_payment = 2131625467;
+			public static int recyclerviewGroup = 2131625467;
 			
 			// aapt resource value: 0x7F0E05FC
-			public static int recyclerview_product = 2131625468;
+			public static int recyclerview_course = 2131625468;
 			
 			// aapt resource value: 0x7F0E05FD
-			public static int recyclerview_total = 2131625469;
+			public static int recyclerview_payment = 2131625469;
 			
-			// aapt resource value: 0x7F0E0606
-			public static int remove = 2131625478;
+			// aapt resource value: 0x7F0E05FE
+			public static int recyclerview_product = 2131625470;
 			
-			// aapt resource value: 0x7F0E060B
-			public static int reservationDetailsLabel = 2131625483;
+			// aapt resource value: 0x7F0E05FF
+			public static int recyclerview_total = 2131625471;
 			
-			// aapt resource value: 0x7F0E062F
-			public static int rightTitleTextView = 2131625519;
+			// aapt resource value: 0x7F0E0608
+			public static int remove = 2131625480;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int scrollView = 2131625564;
+			// aapt resource value: 0x7F0E060D
+			public static int reservationDetailsLabel = 2131625485;
 			
-			// aapt resource value: 0x7F0E0680
-			public static int server_name = 2131625600;
+			// aapt resource value: 0x7F0E0631
+			public static int rightTitleTextView = 2131625521;
 			
-			// aapt resource value: 0x7F0E0688
-			public static int seven_golfers_option = 2131625608;
+			// aapt resource value: 0x7F0E065E
+			public static int scrollView = 2131625566;
 			
-			// aapt resource value: 0x7F0E068E
-			public static int six_golfers_option = 2131625614;
+			// aapt resource value: 0x7F0E0682
+			public static int server_name = 2131625602;
 			
-			// aapt resource value: 0x7F0E0696
-			public static int smMenuViewRight = 2131625622;
+			// aapt resource value: 0x7F0E068A
+			public static int seven_golfers_option = 2131625610;
 			
-			// aapt resource value: 0x7F0E0697
-			public static int smartPlayCheckInMessage = 2131625623;
+			// aapt resource value: 0x7F0E0690
+			public static int six_golfers_option = 2131625616;
+			
+			// aapt resource value: 0x7F0E0698
+			public static int smMenuViewRight = 2131625624;
 			
 			// aapt resource value: 0x7F0E0699
-			public static int smartplayMenu = 2131625625;
+			public static int smartPlayCheckInMessage = 2131625625;
 			
-			// aapt resource value: 0x7F0E069A
-			public static int sml = 2131625626;
+			// aapt resource value: 0x7F0E069B
+			public static int smartplayMenu = 2131625627;
 			
-			// aapt resource value: 0x7F0E06B8
-			public static int startOrderButton = 2131625656;
+			// aapt resource value: 0x7F0E069C
+			public static int sml = 2131625628;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int status = 2131625670;
+			// aapt resource value: 0x7F0E06BA
+			public static int startOrderButton = 2131625658;
 			
-			// aapt resource value: 0x7F0E06CB
-			public static int subTitleRightTextView = 2131625675;
+			// aapt resource value: 0x7F0E06C8
+			public static int status = 2131625672;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitleTextView = 2131625685;
+			// aapt resource value: 0x7F0E06CD
+			public static int subTitleRightTextView = 2131625677;
 			
-			// aapt resource value: 0x7F0E06E2
-			public static int swipeToRefresh = 2131625698;
+			// aapt resource value: 0x7F0E06D7
+			public static int subtitleTextView = 2131625687;
 			
-			// aapt resource value: 0x7F0E06FD
-			public static int teeTimeRating = 2131625725;
+			// aapt resource value: 0x7F0E06E4
+			public static int swipeToRefresh = 2131625700;
 			
-			// aapt resource value: 0x7F0E070B
-			public static int textView2 = 2131625739;
+			// aapt resource value: 0x7F0E06FF
+			public static int teeTimeRating = 2131625727;
 			
-			// aapt resource value: 0x7F0E070C
-			public static int textView3 = 2131625740;
+			// aapt resource value: 0x7F0E070D
+			public static int textView2 = 2131625741;
 			
-			// aapt resource value: 0x7F0E071B
-			public static int three_golfers_option = 2131625755;
+			// aapt resource value: 0x7F0E070E
+			public static int textView3 = 2131625742;
 			
-			// aapt resource value: 0x7F0E071E
-			public static int time = 2131625758;
+			// aapt resource value: 0x7F0E071D
+			public static int three_golfers_option = 2131625757;
 			
-			// aapt resource value: 0x7F0E0722
-			public static int time_header_text = 2131625762;
+			// aapt resource value: 0x7F0E0720
+			public static int time = 2131625760;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E0724
+			public static int time_header_text = 2131625764;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			// aapt resource value: 0x7F0E0727
+			public static int title = 2131625767;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E072C
+			public static int titleTextView = 2131625772;
 			
-			// aapt resource value: 0x7F0E0741
-			public static int topFringeImage = 2131625793;
+			// aapt resource value: 0x7F0E073D
+			public static int toolbar = 2131625789;
 			
-			// aapt resource value: 0x7F0E0745
-			public static int totalLabel = 2131625797;
+			// aapt resource value: 0x7F0E0743
+			public static int topFringeImage = 2131625795;
 			
-			// aapt resource value: 0x7F0E0749
-			public static int total_info_title = 2131625801;
+			// aapt resource value: 0x7F0E0747
+			public static int totalLabel = 2131625799;
 			
-			// aapt resource value: 0x7F0E074A
-			public static int total_info_value = 2131625802;
+			// aapt resource value: 0x7F0E074B
+			public static int total_info_title = 2131625803;
 			
-			// aapt resource value: 0x7F0E078F
-			public static int two_golfers_option = 2131625871;
+			// aapt resource value: 0x7F0E074C
+			public static int total_info_value = 2131625804;
 			
-			// aapt resource value: 0x7F0E0790
-			public static int txtProdName = 2131625872;
+			// aapt resource value: 0x7F0E0791
+			public static int two_golfers_option = 2131625873;
 			
-			// aapt resource value: 0x7F0E07BE
-			public static int vaultIcon = 2131625918;
+			// aapt resource value: 0x7F0E0792
+			public static int txtProdName = 2131625874;
 			
-			// aapt resource value: 0x7F0E07C2
-			public static int vertical_line = 2131625922;
+			// aapt resource value: 0x7F0E07C0
+			public static int vaultIcon = 2131625920;
 			
-			// aapt resource value: 0x7F0E07E4
-			public static int whatsNextLabel = 2131625956;
+			// aapt resource value: 0x7F0E07C4
+			public static int vertical_line = 2131625924;
+			
+			// aapt resource value: 0x7F0E07E6
+			public static int whatsNextLabel = 2131625958;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -746,8 +746,8 @@ namespace Cylera.Smart.Play.Droid {
 			// aapt resource value: 0x7F04024E
 			public static int layout_total_info_item = 2130969166;
 			
-			// aapt resource value: 0x7F040277
-			public static int smart_menu_group = 2130969207;
+			// aapt resource value: 0x7F040279
+			public static int smart_menu_group = 2130969209;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

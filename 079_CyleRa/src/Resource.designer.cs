@@ -444,248 +444,248 @@ namespace CyleRa.Social.Droid {
 			// aapt resource value: 0x7F0E0466
 			public static int locationProfile = 2131625062;
 			
-			// aapt resource value: 0x7F0E04BE
-			public static int name = 2131625150;
-			
-			// aapt resource value: 0x7F0E04BF
-			public static int nameLabel = 2131625151;
-			
 			// aapt resource value: 0x7F0E04C0
-			public static int nameProfile = 2131625152;
+			public static int name = 2131625152;
 			
 			// aapt resource value: 0x7F0E04C1
-			public static int nameText = 2131625153;
+			public static int nameLabel = 2131625153;
 			
-			// aapt resource value: 0x7F0E052D
-			public static int pb_editPhoto = 2131625261;
+			// aapt resource value: 0x7F0E04C2
+			public static int nameProfile = 2131625154;
 			
-			// aapt resource value: 0x7F0E053D
-			public static int pendingTag = 2131625277;
+			// aapt resource value: 0x7F0E04C3
+			public static int nameText = 2131625155;
 			
-			// aapt resource value: 0x7F0E0543
-			public static int phoneNumberField = 2131625283;
+			// aapt resource value: 0x7F0E052F
+			public static int pb_editPhoto = 2131625263;
 			
-			// aapt resource value: 0x7F0E0544
-			public static int phoneNumberFieldLayout = 2131625284;
+			// aapt resource value: 0x7F0E053F
+			public static int pendingTag = 2131625279;
 			
-			// aapt resource value: 0x7F0E0552
-			public static int placeholderImageView = 2131625298;
+			// aapt resource value: 0x7F0E0545
+			public static int phoneNumberField = 2131625285;
 			
-			// aapt resource value: 0x7F0E0553
-			public static int playStyleContainerView = 2131625299;
+			// aapt resource value: 0x7F0E0546
+			public static int phoneNumberFieldLayout = 2131625286;
 			
 			// aapt resource value: 0x7F0E0554
-			public static int playStyleOptionTextView = 2131625300;
+			public static int placeholderImageView = 2131625300;
 			
 			// aapt resource value: 0x7F0E0555
-			public static int playStyleOptionsView = 2131625301;
+			public static int playStyleContainerView = 2131625301;
 			
-			// aapt resource value: 0x7F0E0563
-			public static int plus_handicap_radio = 2131625315;
+			// aapt resource value: 0x7F0E0556
+			public static int playStyleOptionTextView = 2131625302;
 			
-			// aapt resource value: 0x7F0E0564
-			public static int plus_handicap_symbol = 2131625316;
+			// aapt resource value: 0x7F0E0557
+			public static int playStyleOptionsView = 2131625303;
 			
 			// aapt resource value: 0x7F0E0565
-			public static int plus_handicap_title = 2131625317;
+			public static int plus_handicap_radio = 2131625317;
 			
 			// aapt resource value: 0x7F0E0566
-			public static int png_defaultProfile = 2131625318;
+			public static int plus_handicap_symbol = 2131625318;
 			
-			// aapt resource value: 0x7F0E057A
-			public static int postalCodeField = 2131625338;
+			// aapt resource value: 0x7F0E0567
+			public static int plus_handicap_title = 2131625319;
 			
-			// aapt resource value: 0x7F0E057B
-			public static int postalCodeFieldLayout = 2131625339;
+			// aapt resource value: 0x7F0E0568
+			public static int png_defaultProfile = 2131625320;
 			
-			// aapt resource value: 0x7F0E0591
-			public static int privacy_green_check = 2131625361;
+			// aapt resource value: 0x7F0E057C
+			public static int postalCodeField = 2131625340;
 			
-			// aapt resource value: 0x7F0E0592
-			public static int privacy_loading = 2131625362;
+			// aapt resource value: 0x7F0E057D
+			public static int postalCodeFieldLayout = 2131625341;
 			
 			// aapt resource value: 0x7F0E0593
-			public static int privacy_settings_description = 2131625363;
+			public static int privacy_green_check = 2131625363;
 			
 			// aapt resource value: 0x7F0E0594
-			public static int privacy_settings_recyclerView = 2131625364;
+			public static int privacy_loading = 2131625364;
 			
 			// aapt resource value: 0x7F0E0595
-			public static int privacy_settings_value = 2131625365;
+			public static int privacy_settings_description = 2131625365;
 			
 			// aapt resource value: 0x7F0E0596
-			public static int privacy_settings_value_description = 2131625366;
+			public static int privacy_settings_recyclerView = 2131625366;
 			
 			// aapt resource value: 0x7F0E0597
-			public static int privacy_settings_values_recycler_view = 2131625367;
+			public static int privacy_settings_value = 2131625367;
 			
 			// aapt resource value: 0x7F0E0598
-			public static int privacy_toolbar = 2131625368;
+			public static int privacy_settings_value_description = 2131625368;
 			
-			// aapt resource value: 0x7F0E059B
-			public static int profileActionButton = 2131625371;
+			// aapt resource value: 0x7F0E0599
+			public static int privacy_settings_values_recycler_view = 2131625369;
 			
-			// aapt resource value: 0x7F0E05DE
-			public static int ratingBar = 2131625438;
+			// aapt resource value: 0x7F0E059A
+			public static int privacy_toolbar = 2131625370;
 			
-			// aapt resource value: 0x7F0E05F1
-			public static int recyclerView = 2131625457;
+			// aapt resource value: 0x7F0E059D
+			public static int profileActionButton = 2131625373;
 			
-			// aapt resource value: 0x7F0E05F8
-			public static int recyclerview = 2131625464;
+			// aapt resource value: 0x7F0E05E0
+			public static int ratingBar = 2131625440;
 			
-			// aapt resource value: 0x7F0E0608
-			public static int requestTag = 2131625480;
+			// aapt resource value: 0x7F0E05F3
+			public static int recyclerView = 2131625459;
 			
-			// aapt resource value: 0x7F0E0636
-			public static int roundPlayCountLabel = 2131625526;
+			// aapt resource value: 0x7F0E05FA
+			public static int recyclerview = 2131625466;
 			
-			// aapt resource value: 0x7F0E0641
-			public static int rv_settingsValues = 2131625537;
+			// aapt resource value: 0x7F0E060A
+			public static int requestTag = 2131625482;
 			
-			// aapt resource value: 0x7F0E0642
-			public static int save = 2131625538;
+			// aapt resource value: 0x7F0E0638
+			public static int roundPlayCountLabel = 2131625528;
+			
+			// aapt resource value: 0x7F0E0643
+			public static int rv_settingsValues = 2131625539;
 			
 			// aapt resource value: 0x7F0E0644
-			public static int saveButton = 2131625540;
+			public static int save = 2131625540;
 			
-			// aapt resource value: 0x7F0E065C
-			public static int scrollView = 2131625564;
+			// aapt resource value: 0x7F0E0646
+			public static int saveButton = 2131625542;
 			
-			// aapt resource value: 0x7F0E065D
-			public static int searchBar = 2131625565;
+			// aapt resource value: 0x7F0E065E
+			public static int scrollView = 2131625566;
 			
-			// aapt resource value: 0x7F0E0679
-			public static int selectable = 2131625593;
+			// aapt resource value: 0x7F0E065F
+			public static int searchBar = 2131625567;
 			
-			// aapt resource value: 0x7F0E068F
-			public static int skillLevelContainerView = 2131625615;
-			
-			// aapt resource value: 0x7F0E0690
-			public static int skillLevelField = 2131625616;
+			// aapt resource value: 0x7F0E067B
+			public static int selectable = 2131625595;
 			
 			// aapt resource value: 0x7F0E0691
-			public static int skillLevelFieldLayout = 2131625617;
+			public static int skillLevelContainerView = 2131625617;
 			
 			// aapt resource value: 0x7F0E0692
-			public static int skillLevelLabel = 2131625618;
+			public static int skillLevelField = 2131625618;
 			
 			// aapt resource value: 0x7F0E0693
-			public static int skillLevelSpinner = 2131625619;
+			public static int skillLevelFieldLayout = 2131625619;
 			
-			// aapt resource value: 0x7F0E069C
-			public static int solvitro_confirm = 2131625628;
+			// aapt resource value: 0x7F0E0694
+			public static int skillLevelLabel = 2131625620;
 			
-			// aapt resource value: 0x7F0E069D
-			public static int solvitro_item_description = 2131625629;
+			// aapt resource value: 0x7F0E0695
+			public static int skillLevelSpinner = 2131625621;
 			
 			// aapt resource value: 0x7F0E069E
-			public static int solvitro_item_status = 2131625630;
+			public static int solvitro_confirm = 2131625630;
 			
 			// aapt resource value: 0x7F0E069F
-			public static int solvitro_item_switch = 2131625631;
+			public static int solvitro_item_description = 2131625631;
 			
 			// aapt resource value: 0x7F0E06A0
-			public static int solvitro_item_title = 2131625632;
+			public static int solvitro_item_status = 2131625632;
 			
 			// aapt resource value: 0x7F0E06A1
-			public static int solvitro_list = 2131625633;
+			public static int solvitro_item_switch = 2131625633;
 			
-			// aapt resource value: 0x7F0E06BD
-			public static int stateField = 2131625661;
+			// aapt resource value: 0x7F0E06A2
+			public static int solvitro_item_title = 2131625634;
 			
-			// aapt resource value: 0x7F0E06BE
-			public static int stateFieldLayout = 2131625662;
+			// aapt resource value: 0x7F0E06A3
+			public static int solvitro_list = 2131625635;
 			
 			// aapt resource value: 0x7F0E06BF
-			public static int stateProvinceSpinner = 2131625663;
+			public static int stateField = 2131625663;
 			
-			// aapt resource value: 0x7F0E06C6
-			public static int status = 2131625670;
+			// aapt resource value: 0x7F0E06C0
+			public static int stateFieldLayout = 2131625664;
 			
-			// aapt resource value: 0x7F0E06D1
-			public static int subtitle = 2131625681;
+			// aapt resource value: 0x7F0E06C1
+			public static int stateProvinceSpinner = 2131625665;
 			
-			// aapt resource value: 0x7F0E06E0
-			public static int swipeRefresh = 2131625696;
+			// aapt resource value: 0x7F0E06C8
+			public static int status = 2131625672;
 			
-			// aapt resource value: 0x7F0E06E1
-			public static int swipeRefreshLayout = 2131625697;
+			// aapt resource value: 0x7F0E06D3
+			public static int subtitle = 2131625683;
 			
-			// aapt resource value: 0x7F0E06EB
-			public static int tabBarLy = 2131625707;
+			// aapt resource value: 0x7F0E06E2
+			public static int swipeRefresh = 2131625698;
 			
-			// aapt resource value: 0x7F0E06EC
-			public static int tabContainerLy = 2131625708;
+			// aapt resource value: 0x7F0E06E3
+			public static int swipeRefreshLayout = 2131625699;
 			
-			// aapt resource value: 0x7F0E0708
-			public static int textCircleView = 2131625736;
+			// aapt resource value: 0x7F0E06ED
+			public static int tabBarLy = 2131625709;
+			
+			// aapt resource value: 0x7F0E06EE
+			public static int tabContainerLy = 2131625710;
 			
 			// aapt resource value: 0x7F0E070A
-			public static int textView = 2131625738;
-			
-			// aapt resource value: 0x7F0E070B
-			public static int textView2 = 2131625739;
+			public static int textCircleView = 2131625738;
 			
 			// aapt resource value: 0x7F0E070C
-			public static int textView3 = 2131625740;
+			public static int textView = 2131625740;
 			
 			// aapt resource value: 0x7F0E070D
-			public static int textView5 = 2131625741;
+			public static int textView2 = 2131625741;
 			
-			// aapt resource value: 0x7F0E0712
-			public static int text_circle_view_guest = 2131625746;
+			// aapt resource value: 0x7F0E070E
+			public static int textView3 = 2131625742;
 			
-			// aapt resource value: 0x7F0E0725
-			public static int title = 2131625765;
+			// aapt resource value: 0x7F0E070F
+			public static int textView5 = 2131625743;
 			
-			// aapt resource value: 0x7F0E0726
-			public static int titleLabel = 2131625766;
+			// aapt resource value: 0x7F0E0714
+			public static int text_circle_view_guest = 2131625748;
 			
-			// aapt resource value: 0x7F0E073B
-			public static int toolbar = 2131625787;
+			// aapt resource value: 0x7F0E0727
+			public static int title = 2131625767;
+			
+			// aapt resource value: 0x7F0E0728
+			public static int titleLabel = 2131625768;
 			
 			// aapt resource value: 0x7F0E073D
-			public static int toolbarTitle = 2131625789;
+			public static int toolbar = 2131625789;
 			
-			// aapt resource value: 0x7F0E073E
-			public static int toolbar_layout = 2131625790;
+			// aapt resource value: 0x7F0E073F
+			public static int toolbarTitle = 2131625791;
 			
-			// aapt resource value: 0x7F0E0767
-			public static int tv_averageScoreLabel = 2131625831;
+			// aapt resource value: 0x7F0E0740
+			public static int toolbar_layout = 2131625792;
 			
-			// aapt resource value: 0x7F0E076F
-			public static int tv_friendCountLabel = 2131625839;
+			// aapt resource value: 0x7F0E0769
+			public static int tv_averageScoreLabel = 2131625833;
 			
-			// aapt resource value: 0x7F0E0782
-			public static int tv_privacySettingDescription = 2131625858;
+			// aapt resource value: 0x7F0E0771
+			public static int tv_friendCountLabel = 2131625841;
 			
-			// aapt resource value: 0x7F0E0786
-			public static int tv_roundPlayCountLabel = 2131625862;
+			// aapt resource value: 0x7F0E0784
+			public static int tv_privacySettingDescription = 2131625860;
 			
-			// aapt resource value: 0x7F0E07A6
-			public static int userHour = 2131625894;
+			// aapt resource value: 0x7F0E0788
+			public static int tv_roundPlayCountLabel = 2131625864;
 			
-			// aapt resource value: 0x7F0E07A7
-			public static int userImage = 2131625895;
+			// aapt resource value: 0x7F0E07A8
+			public static int userHour = 2131625896;
 			
-			// aapt resource value: 0x7F0E07AC
-			public static int userPhotoImageView = 2131625900;
+			// aapt resource value: 0x7F0E07A9
+			public static int userImage = 2131625897;
 			
-			// aapt resource value: 0x7F0E07B5
-			public static int usernameField = 2131625909;
-			
-			// aapt resource value: 0x7F0E07B6
-			public static int usernameFieldLayout = 2131625910;
+			// aapt resource value: 0x7F0E07AE
+			public static int userPhotoImageView = 2131625902;
 			
 			// aapt resource value: 0x7F0E07B7
-			public static int usernameLabel = 2131625911;
+			public static int usernameField = 2131625911;
 			
-			// aapt resource value: 0x7F0E07C4
-			public static int view = 2131625924;
+			// aapt resource value: 0x7F0E07B8
+			public static int usernameFieldLayout = 2131625912;
 			
-			// aapt resource value: 0x7F0E07E3
-			public static int welteren_privacy_policy_description = 2131625955;
+			// aapt resource value: 0x7F0E07B9
+			public static int usernameLabel = 2131625913;
+			
+			// aapt resource value: 0x7F0E07C6
+			public static int view = 2131625926;
+			
+			// aapt resource value: 0x7F0E07E5
+			public static int welteren_privacy_policy_description = 2131625957;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

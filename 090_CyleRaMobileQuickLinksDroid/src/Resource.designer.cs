@@ -28,17 +28,17 @@ namespace CyleRa.Mobile.QuickLinks.Droid {
 			// aapt resource value: 0x7F0E03B5
 			public static int imageView = 2131624885;
 			
-			// aapt resource value: 0x7F0E04FC
-			public static int overlayView = 2131625212;
+			// aapt resource value: 0x7F0E04FE
+			public static int overlayView = 2131625214;
 			
-			// aapt resource value: 0x7F0E05CA
-			public static int quickLinksGridView = 2131625418;
+			// aapt resource value: 0x7F0E05CC
+			public static int quickLinksGridView = 2131625420;
 			
-			// aapt resource value: 0x7F0E06D5
-			public static int subtitleTextView = 2131625685;
+			// aapt resource value: 0x7F0E06D7
+			public static int subtitleTextView = 2131625687;
 			
-			// aapt resource value: 0x7F0E072A
-			public static int titleTextView = 2131625770;
+			// aapt resource value: 0x7F0E072C
+			public static int titleTextView = 2131625772;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -11,6 +11,8 @@ using CyleRa.Business;
 using CyleRa.Business.ViewModels;
 using CyleRa.Droid.CheckoutFlow;
 using CyleRa.Droid.MenuScreen;
+using CyleRa.Droid.QuickLinks;
+using MenuSettings = CyleRa.Business.ViewModels.MenuSettings;
 using CyleRa.Mobile.AppStyle.Droid;
 using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Droid.AccountCreation;
